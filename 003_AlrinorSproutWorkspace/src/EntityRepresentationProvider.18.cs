@@ -1,0 +1,45 @@
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Utility.Collections;
+namespace Alrinor.Sprout.Workspace
+{
+    public sealed partial class EntityRepresentationProvider
+    {
+        private struct EntityRepresentationCacheItem
+        {
+            internal StringIdSet EntityDependencies;
+
+            internal EntityRepresentation EntityRepresentation;
+        }
+
+
+		private sealed partial class aj
+		{
+		    /// <summary>
+		    /// Drops this item from the dependents of the given dependency, and removes the
+		    /// dependency's entry once no dependents remain.
+		    /// </summary>
+		    internal void li(string dependencyId)
+			{
+				SyncedHashSet<string> dependents;
+				if (!lh.entityDependencies.TryGetValue(dependencyId, out dependents))
+				{
+					return;
+				}
+
+				if (!dependents.Remove(id))
+				{
+					return;
+				}
+
+				// The set is kept while other items still depend on it.
+				if (dependents.Count != 0)
+				{
+					return;
+				}
+
+				lh.entityDependencies.TryRemove(dependencyId, out dependents);
+			}
+		}
+
+    }
+}

@@ -1,0 +1,17 @@
+namespace Alrinor.Sprout.Workspace.Project
+{
+  using Alrinor.Sprout.Dom.Project;
+
+  /// <summary>
+  /// Provides information to the <see cref="WorkspaceManager.ProjectUnregistering"/> event.
+  /// </summary>
+  public sealed class ProjectUnregisteringEventArgs : ProjectReferenceEventArgs
+  {
+    /// <summary>
+    /// Internal, so only this assembly can raise the event; the base constructor rejects a null
+    /// reference.
+    /// </summary>
+    internal ProjectUnregisteringEventArgs(IProjectReference projectReference) :
+      base(projectReference) { }
+  }
+}

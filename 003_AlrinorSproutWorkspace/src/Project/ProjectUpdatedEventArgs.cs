@@ -1,0 +1,17 @@
+namespace Alrinor.Sprout.Workspace.Project
+{
+  using Alrinor.Sprout.Dom.Project;
+
+  /// <summary>
+  /// Provides information to the <see cref="WorkspaceManager.ProjectUpdated"/> event.
+  /// </summary>
+  public sealed class ProjectUpdatedEventArgs : ProjectReferenceEventArgs
+  {
+    /// <summary>
+    /// Internal, so only this assembly can raise the event; the base constructor rejects a null
+    /// reference.
+    /// </summary>
+    internal ProjectUpdatedEventArgs(IProjectReference projectReference) :
+      base(projectReference) { }
+  }
+}

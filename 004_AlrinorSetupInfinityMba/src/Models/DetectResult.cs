@@ -1,0 +1,12 @@
+namespace Alrinor.Setup.Infinity.Mba.Models
+{
+    /// <summary>
+    /// Contains additional information about why the package was not installed.
+    /// </summary>
+    enum DetectResult
+    {
+        Undefined,
+        UnsupportedOperatingSystem,
+        NotInstalled
+    }
+}

@@ -1,0 +1,14 @@
+namespace Alrinor.Setup.Infinity.Mba.Models
+{
+    /// <summary>
+    /// Progress of the installer as a whole, moving from None to Finished.
+    /// </summary>
+    enum InstallationState
+    {
+        None,
+        Initializing,
+        Initialized,
+        Applying,
+        Finished
+    }
+}

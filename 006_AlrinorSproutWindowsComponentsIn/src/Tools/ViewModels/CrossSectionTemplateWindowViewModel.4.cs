@@ -1,0 +1,347 @@
+#region Using Directives
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using Alrinor.Sprout.Core;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Infrastructure.Road;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Geometry;
+using Alrinor.Sprout.Graphics.Xna;
+using Alrinor.Sprout.Interactivity;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Windows.Components.DocumentContext;
+using Alrinor.Sprout.Windows.Components.Geometry;
+using Alrinor.Sprout.Windows.Components.Infrastructure.Primitives;
+using Alrinor.Sprout.Windows.Components.Infrastructure.ViewModels;
+using Alrinor.Sprout.Windows.Components.UserControls;
+using Alrinor.Sprout.Windows.Components.ViewModels;
+using Alrinor.Sprout.Windows.ViewModels;
+using Alrinor.Sprout.Windows.Components.Contracts;
+using Alrinor.Sprout.Geomatics.Infrastructure;
+using Alrinor.Sprout.Windows.Components.Infrastructure.UserControls;
+using Alrinor.Sprout.Windows.Components.Infrastructure.Geometry;
+using Alrinor.Sprout.Windows.UserControls;
+using Alrinor.Sprout.Workspace;
+
+#endregion
+
+namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
+{
+    public sealed partial class CrossSectionTemplateWindowViewModel : InfrastructureWindowViewModel
+    {
+        #region Public Properties
+
+        /// <summary>
+        /// Mirrors the construction points of the selected (or last) cross section point
+        /// to the other side of the component.
+        /// </summary>
+        /// <param name="o"></param>
+        protected internal override void EditInfrastructureMirror(object o)
+        {
+            var node = crossSectionTemplateNodeViewModel?.Children.ElementAtOrDefault(SelectedIndex);
+
+            if (node == null)
+                return;
+
+            if (node.HasItems == false)
+                return;
+
+            var validCrossSectionConstructionPointViewModels = node.Children
+                .OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>()
+                .OrderBy(t => t.IsSelected ? 0 : 1)
+                .ToList();
+
+            // Selected points were sorted to the front, so FirstOrDefault picks a selected point
+            // when there is one. With no selection, the last point in the node is used.
+            NodeViewModel<CrossSectionConstructionPointGridViewModel> cscpNode =
+                validCrossSectionConstructionPointViewModels.Count(t => t.IsSelected) != 0
+                    ? validCrossSectionConstructionPointViewModels.FirstOrDefault()
+                    : validCrossSectionConstructionPointViewModels.LastOrDefault();
+
+            if (cscpNode == null)
+                return;
+
+            var csct = cscpNode.Value;
+
+            ICrossSectionComponentTemplate crossSectionComponentTemplate = (ICrossSectionComponentTemplate)csct.CrossSectionComponentTemplate;
+
+            if (crossSectionComponentTemplate == null)
+                return;
+
+            // points are mirrored to the start of the component if there is no predecessor point
+            bool isMirroredToStart = csct.Predecessor != null ? csct.Predecessor.IsPointOnCenterline : true;
+
+            int index;
+            if (isMirroredToStart)
+            {
+                index = 0;
+            }
+            else if (csct.IsPointOnCenterline && csct.HasMirrorPoint)
+            {
+                // A point on the centerline that already has a mirror takes its insert position
+                // from MirrorInsertIndex, not from the slot right after itself.
+                index = csct.MirrorInsertIndex;
+            }
+            else
+            {
+                index = csct.IndexCrossSectionConstructionPoint + 1;
+            }
+
+            CrossSectionConstructionPointGridViewModel childCrossSectionConstructionPoint = null;
+            CrossSectionConstructionPointGridViewModel precedingCSCPViewModel = csct;
+
+            childCrossSectionConstructionPoint = csct;
+            while (childCrossSectionConstructionPoint != null)
+            {
+                // A point on the slope axis ends the mirrored run, and that point itself is not
+                // copied.
+                if (childCrossSectionConstructionPoint.CSCPConstructionKind == CrossSectionPointConstructionKind.PointOnSlopeAxis)
+                {
+                    break;
+                }
+
+                // create new point
+                CrossSectionConstructionPoint newCrossSectionConstructionPoint = new CrossSectionConstructionPoint();
+                newCrossSectionConstructionPoint.PointId = CreateNewPointId(crossSectionComponentTemplate);
+                // Only the horizontal offset changes sign. A point at (2.5, 0.3) becomes (-2.5,
+                // 0.3).
+                newCrossSectionConstructionPoint.Position = new Vector2D(-childCrossSectionConstructionPoint.POSITION,
+                    childCrossSectionConstructionPoint.ELEVATION);
+
+                // When mirroring to the start, index stays 0, so each new point goes in front of
+                // the one inserted before it. Mirroring A, B, C this way gives C', B', A' ahead of
+                // the existing points.
+                crossSectionComponentTemplate.Points.Insert(index, newCrossSectionConstructionPoint);
+
+                CrossSectionConstructionPointGridViewModel cscpNode2 = CreateCrossSectionConstructionPointGridViewModel(
+                    (ICrossSectionTemplate) childCrossSectionConstructionPoint.CrossSectionTemplate,
+                    (ICrossSectionComponentTemplate) childCrossSectionConstructionPoint.CrossSectionComponentTemplate,
+                    newCrossSectionConstructionPoint,
+                    childCrossSectionConstructionPoint.ParentNodeViewModel,
+                    index,
+                    false,
+                    childCrossSectionConstructionPoint.CSCPConstructionKind,
+                    childCrossSectionConstructionPoint.IsSideConstruction);
+
+                // Each new point is linked to the point created just before it, and the first one
+                // to the chosen point, so the mirrored points form one chain.
+                base.InfrastructureDataMediator.LinkCrossSectionConstructionPoints(cscpNode2, precedingCSCPViewModel, false, isMirroredToStart);
+                base.InfrastructureDataMediator.RaiseCrossSectionConstructionPointCreated(cscpNode2);
+
+                // The new tree node is always appended at the end of the children, even when the
+                // point was inserted at index 0 in the component's point list.
+                node.Children.Add(new NodeViewModelWithErrorInfo<CrossSectionConstructionPointGridViewModel>(cscpNode2));
+                precedingCSCPViewModel = cscpNode2;
+
+                if (isMirroredToStart == false)
+                {
+                    // When mirroring to the end, index advances so the mirrored points keep their
+                    // walking order behind the insert position. Starting at index 3, the points go
+                    // to 3, 4, 5.
+                    index++;
+                }
+
+                // The walk moves away from the centerline: forward through successors when
+                // mirroring to the start, back through predecessors otherwise. It stops when the
+                // chain ends or at a point on the slope axis.
+                childCrossSectionConstructionPoint = isMirroredToStart
+                    ? childCrossSectionConstructionPoint.Successor as CrossSectionConstructionPointGridViewModel
+                    : childCrossSectionConstructionPoint.Predecessor as CrossSectionConstructionPointGridViewModel;
+            }
+
+            // Redraw and dirty flag are raised once after all points are inserted, not once per
+            // point.
+            OnGeometryChanged(this, EventArgs.Empty);
+            InfrastructureManagerContext.SetModified();
+        }
+
+        /// <summary>
+        /// Removes all components without points.
+        /// </summary>
+        protected internal override void Prepare()
+        {
+            if (crossSectionTemplate == null)
+                return;
+
+            if (crossSectionTemplate.Components.Count == 0)
+                return;
+
+            // Components with no points are dropped; components that have points stay in the
+            // template.
+            crossSectionTemplate.Components.RemoveWhere(component => component.Points.Count == 0);
+        }
+
+        /// <summary>
+        /// Reset to base state.
+        /// </summary>
+        protected internal override void Reset()
+        {
+            // Initialize runs before base.Reset, and the current template is chosen again only
+            // afterwards, so the selection refers to freshly created nodes.
+            Initialize();
+
+            // Reset to base state.
+            base.Reset();
+
+            if (IsActive || IsSelected)
+            {
+                NodeViewModel<CrossSectionTemplateGridViewModel> nodeViewModelWithErrorInfo
+                    = NodeViewModel.Children.OfType<NodeViewModel<CrossSectionTemplateGridViewModel>>().FirstOrDefault(item => item.Value.DOMOBJ == crossSectionTemplate);
+
+                SetCurrentCrossSectionTemplate(nodeViewModelWithErrorInfo);
+            }
+
+            if (ControlHost == null)
+                return;
+
+            // The host may not exist yet before OnInitialize or after a closing deactivate, so the
+            // flag is set only when it is present.
+            ControlHost.RenderConstantsOnce = true;
+        }
+
+        /// <summary>
+        /// Called when the node gets expanded in the TreeView for the first time.
+        /// This method creates all child ViewModels needed for the TreeView.
+        /// </summary>
+        protected override void CreateNodes()
+        {
+            if (this.InfrastructureManagerContext.Branding == null)
+                return;
+
+            // A disposed branding perspective can no longer produce entity representations, so no
+            // nodes are built from it.
+            if (((Perspective<IProjectCatalog>)this.InfrastructureManagerContext.Branding).IsDisposed)
+                return;
+
+            if (crossSectionTemplate == null)
+                return;
+
+            EntityRepresentation entityRepresentation =
+                crossSectionTemplate.CreateEntityRepresentation(this.InfrastructureManagerContext.Branding);
+
+            var crossSectionModel = new CrossSectionTemplateGridViewModel(
+                (DomainItemViewModelContext) this.InfrastructureManagerContext.DomainItemViewModelContext,
+                crossSectionTemplate,
+                (string)entityRepresentation.Label,
+                String.Empty,
+                (string)entityRepresentation.ImagePathAtSelectionState);
+
+            NodeViewModel.Children.Add(new NodeViewModel<CrossSectionTemplateGridViewModel>(crossSectionModel));
+        }
+
+        /// <summary>
+        /// Determine if node has child nodes.
+        /// </summary>
+        /// <returns></returns>
+        protected override bool HasItems()
+        {
+            return base.NodeViewModel.HasItems;
+        }
+
+        /// <summary>
+        /// Window was activated
+        /// </summary>
+        protected override void OnActivate()
+        {
+            base.OnActivate();
+
+            // Runs only while no template node is chosen yet and services are ready; later
+            // activations keep the current choice.
+            if (crossSectionTemplateNodeViewModel != null)
+                return;
+
+            if (crossSectionTemplate == null)
+                return;
+
+            if (IsServicesInitialized == false)
+                return;
+
+            CrossSectionTemplate = (
+                from item in NodeViewModel.Children.OfType<NodeViewModel<CrossSectionTemplateGridViewModel>>()
+                where item.Value.DOMOBJ == crossSectionTemplate
+                select item
+                ).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Perspective was deactivated
+        /// </summary>
+        protected override void OnDeactivate(bool close)
+        {
+            base.OnDeactivate(close);
+
+            if (close == false)
+                return;
+
+            // The size handler is detached before the host is disposed so the control no longer
+            // calls back into a disposed host.
+            ControlHost.Control.SizeChanged -= OnSizeChanged;
+            ((IDisposable)ControlHost)?.Dispose();
+            ControlHost = null;
+        }
+
+        protected override void OnInitialize()
+        {
+            InitializeServices();
+            UpdateControlHost();
+        }
+
+        /// <summary>
+        /// Called when IsSelected property is changed.
+        /// </summary>
+        protected override void OnIsSelecteChanged()
+        {
+            base.OnIsSelecteChanged();
+            // A change in selection rebuilds the view state through Reset, which also re-picks the
+            // current template.
+            Reset();
+        }
+
+        /// <summary>
+        /// Called when the SelectedIndex is changed. 
+        /// </summary>
+        protected override void OnSelectedIndexChanged()
+        {
+            base.OnSelectedIndexChanged();
+
+            var projectDocumentContext = ProjectDocumentContext;
+            if (projectDocumentContext?.SelectionManager != null)
+            {
+                var selectedItems = base.SelectedItems;
+
+                List<IObjectReference> objectReferences = new List<IObjectReference>();
+                foreach (var item in selectedItems)
+                {
+                    var viewmodel = item.Value as IDomainItemViewModel;
+
+                    if (viewmodel == null)
+                        continue;
+
+                    objectReferences.AddIfNotNull(viewmodel.ERef);
+                }
+
+                if (objectReferences.Count > 0)
+                {
+                    // Items picked in this window are taken out of the project-wide selection.
+                    // Items that are not domain view models, or have no ERef, are skipped.
+                    ProjectDocumentContext.SelectionManager.RemoveFromSelection(objectReferences);
+                }
+            }
+
+            // A negative index means nothing is selected, so CrossSectionTemplate is not announced
+            // as changed.
+            if (SelectedIndex < 0)
+            {
+                return;
+            }
+
+            this.NotifyOfPropertyChange("CrossSectionTemplate");
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace Alrinor.Sprout.Pcl.Core
+{
+    /// <summary>
+    /// An opaque 8-byte struct. Size wins over the 4-byte field it declares.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct PclColorRange
+    {
+        private int storage;
+    }
+}

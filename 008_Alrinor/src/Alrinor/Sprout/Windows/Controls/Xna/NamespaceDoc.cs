@@ -1,0 +1,6 @@
+namespace Alrinor.Sprout.Windows.Controls.Xna;
+
+/// <summary>
+/// Namespace documentation.
+/// </summary>
+internal class NamespaceDoc;

@@ -1,0 +1,18 @@
+namespace Alrinor.Sprout.Graphics.Xna.Contracts
+{
+	/// <summary>
+	/// Describes the projection type of the viewport.
+	/// </summary>
+    public enum ProjectionType
+    {
+		/// <summary>
+		/// Orthometric view.
+		/// </summary>
+        Orthometric,
+
+		/// <summary>
+		/// Perspective view.
+		/// </summary>
+		Perspective
+    }
+}

@@ -1,0 +1,13 @@
+using Telerik.Reporting.Processing;
+
+namespace Telerik.Reporting.Paging
+{
+    /// <summary>
+    /// A group item that may repeat on every page and may force page breaks.
+    /// </summary>
+    internal interface IGroupItem
+    {
+        bool PrintOnEveryPage { get; }
+        PageBreak PageBreak { get; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows;
+using Alrinor.Sprout.ComponentModel;
+namespace Alrinor.Sprout.Windows.Controls
+{
+    /// <summary>
+    /// Default, value 0, is what an unset field of this type holds.
+    /// </summary>
+    public enum FlyoutClosingBehavior
+    {
+        Default,
+        Modal,
+        CloseByUser
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Xml.Serialization;
+using Alrinor.Sprout.Media;
+using Alrinor.Sprout.Math;
+namespace Alrinor.Sprout.Windows.Controls
+{
+    /// <summary>
+    /// Top, value 0, is what an unset field of this type holds.
+    /// </summary>
+    public enum FlyoutPlacement
+    {
+        Top,
+        Right,
+        Bottom,
+        Left
+    }
+}

@@ -1,0 +1,48 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
+{
+	/// <summary>
+	/// Provides a mapping between RGB values and RYB values.
+	/// RGB is additive color model, RYB is subtractive color model.
+	/// </summary>
+	[SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "RGB")]
+	public class RGBColorWheel : ColorWheel
+	{
+		/// <summary>
+		/// Gets the color from given angle.
+		/// </summary>
+		/// <param name="angle">The angle.</param>
+		/// <returns></returns>
+		public override DoubleColor GetColor(double angle)
+		{
+			// The angle is normalized before it is divided, so the hue fraction handed to AHSB
+			// stays within one turn.
+			angle = NormalizeAngle(angle);
+			// Full alpha, saturation and brightness; the hue argument is a fraction of a turn, so
+			// 120 degrees becomes 0.333.
+			return new AHSB(1.0, angle / 360.0, 1.0, 1.0);
+		}
+		/// <summary>
+		/// Gets the angle from a given color.
+		/// </summary>
+		/// <param name="color">The color.</param>
+		/// <returns></returns>
+		public override double GetAngle(DoubleColor color)
+		{
+			// On this wheel the colour's own hue is used as the angle, with no remapping.
+			return NormalizeAngle(color.AHSB.Hue);
+		}
+		/// <summary>
+		/// Gets the angle from given AHSB color.
+		/// </summary>
+		/// <param name="color">The color.</param>
+		/// <returns>
+		/// The hue angle of the given colors.
+		/// </returns>
+		public override double GetAngle(AHSB color)
+		{
+			return NormalizeAngle(color.Hue);
+		}
+	}
+}

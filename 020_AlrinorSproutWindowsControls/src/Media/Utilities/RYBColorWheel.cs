@@ -1,0 +1,74 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
+{
+	/// <summary>
+	/// Provides a mapping between RGB values and RYB values.
+	/// RGB is additive color model, RYB is subtractive color model.
+	/// </summary>
+	[SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "RYB")]
+	public class RYBColorWheel : RGBColorWheel
+	{
+		/// <summary>
+		/// Gets the angle from a given color.
+		/// </summary>
+		/// <param name="color">The color.</param>
+		/// <returns></returns>
+		public override double GetAngle(DoubleColor color)
+		{
+			// This defers to the base wheel, so the angle returned is the colour's plain hue.
+			return base.GetAngle(color);
+		}
+		/// <summary>
+		/// Gets the angle from given AHSB color.
+		/// </summary>
+		/// <param name="color">The color.</param>
+		/// <returns>
+		/// The hue angle of the given colors.
+		/// </returns>
+		public override double GetAngle(AHSB color)
+		{
+			// The AHSB is turned into a DoubleColor first, so both overloads go through the same
+			// path and give the same angle.
+			return base.GetAngle(color.ToDoubleColor());
+		}
+		/// <summary>
+		/// Gets the color from given angle.
+		/// </summary>
+		/// <param name="angle">The angle.</param>
+		/// <returns></returns>
+		public override DoubleColor GetColor(double angle)
+		{
+			angle = NormalizeAngle(angle);
+			// The angle is used directly as the hue fraction, as on the base wheel, with no RYB
+			// remapping here.
+			return new AHSB(1.0, angle / 360.0, 1.0, 1.0);
+		}
+		/// <summary>
+		/// Converts from RYB-hue-angle to color-wheel angle
+		/// </summary>
+		/// <param name="angle">Angle in RYB-DOMAIN.</param>
+		/// <returns>
+		/// Angle in RGB-DOMAIN.
+		/// </returns>
+		protected override double ToWheelAngle(double angle)
+		{
+			// The wheel itself is passed along so Utilities.ToWheelHue can choose the mapping that
+			// fits this wheel type.
+			return Utilities.ToWheelHue(angle, this);
+		}
+		/// <summary>
+		/// Hue the RYB angle.
+		/// Will consider the hue angle as the RYB color model and return the RGB-hue angle value.
+		/// This is the angle in the  color wheel.
+		/// </summary>
+		/// <param name="angle">The angle.</param>
+		/// <returns></returns>
+		protected override double ToRGBAngle(double angle)
+		{
+			// This calls the base ToWheelAngle, not this class's override, so Utilities.ToWheelHue
+			// is not used here.
+			return base.ToWheelAngle(angle);
+		}
+	}
+}

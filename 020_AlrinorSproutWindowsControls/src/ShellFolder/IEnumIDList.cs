@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+namespace Alrinor.Sprout.Windows.Controls.ShellFolder
+{
+    /// <summary>
+    /// Member order must match the native vtable; reordering breaks every call.
+    /// </summary>
+    [ComImport]
+    [Guid("000214F2-0000-0000-C000-000000000046")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    internal interface IEnumIDList
+    {
+        /// <summary>
+        /// PreserveSig returns the status code instead of throwing. rgelt receives only one
+        /// pointer, so callers pass celt of 1.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig)]
+        long Next(int celt, out IntPtr rgelt, out int pceltFetched);
+
+        [MethodImpl(MethodImplOptions.PreserveSig)]
+        long Skip(int celt);
+
+        [MethodImpl(MethodImplOptions.PreserveSig)]
+        long Reset();
+
+        [MethodImpl(MethodImplOptions.PreserveSig)]
+        long Clone(out IEnumIDList ppenum);
+    }
+}

@@ -1,0 +1,67 @@
+using Caliburn.Micro;
+using Alrinor.Sprout.Configuration;
+using Alrinor.Sprout.Math.Units;
+using Alrinor.Sprout.Persistence.Settings;
+using Alrinor.Sprout.Windows.Settings;
+
+namespace Alrinor.Sprout.Windows.Controls
+{
+    /// <summary>
+    /// View Model for the Temperature Control
+    /// </summary>
+    public class TemperatureControlViewModel : UnitAwareBaseControlViewModel
+    {
+        #region Fields
+
+        /// <summary>
+        /// Nothing in this class assigns the unit, so it stays at the enum's default value.
+        /// </summary>
+        private TemperatureUnit unit;
+
+        #endregion
+
+        #region Constructor
+
+        #endregion
+
+        #region Public Properties
+
+        /// <summary>
+        /// Gets the precision.
+        /// </summary>
+        /// <value>The precision.</value>
+        public int Precision { get; protected set; }
+
+        /// <summary>
+        /// Gets the temperature unit.
+        /// </summary>
+        /// <value>The temperature unit.</value>
+        public TemperatureUnit Unit
+        {
+            // The property is read-only, so callers cannot change the unit here.
+            get { return unit; }
+        }
+
+        #endregion
+
+        #region Public Methods
+
+
+        #endregion
+
+        #region Non-Public Methods
+
+        /// <summary>
+        /// Sets the temperature unit and precision.
+        /// </summary>
+        /// <param name="projectSettings">The project settings.</param>
+        protected override bool RefreshUnitAndPrecision(ProjectSettings projectSettings)
+        {
+            // Returns true without reading the settings, so the unit and precision keep their
+            // current values.
+            return true;
+        }
+
+        #endregion
+    }
+}

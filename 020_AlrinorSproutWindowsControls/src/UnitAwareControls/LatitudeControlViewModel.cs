@@ -1,0 +1,28 @@
+namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
+{
+    using Alrinor.Sprout.Math.Units;
+    using Alrinor.Sprout.Persistence.Settings;
+
+    /// <summary>
+    /// Provides properties and methods for formatting an latitude value for displaying it in an latitude control.
+    /// </summary>
+    public class LatitudeControlViewModel : AngleControlViewModel
+    {
+        /// <summary>
+        /// Refreshes the cached unit and precision value according to current active project settings.
+        /// </summary>
+        /// <param name="projectSettings">The project settings.</param>
+        /// <returns><c>false</c> if unit could not be found.</returns>
+        /// <exception cref="System.ArgumentNullException"><paramref name="projectSettings"/> is <see langword="null"/>.</exception>
+        protected override bool RefreshUnitAndPrecision(ProjectSettings projectSettings)
+        {
+            // The unit and the precision both come from the active project. A change to the
+            // latitude settings shows only after this refresh runs again. A null projectSettings
+            // throws on this first access.
+            this.Unit = projectSettings.UnitSettings.LatitudeUnit;
+            this.Precision = projectSettings.OutputPrecisionSettings.SelectedLatitudePrecision;
+            // Always true, because neither read can fail a lookup.
+            return true;
+        }
+    }
+}

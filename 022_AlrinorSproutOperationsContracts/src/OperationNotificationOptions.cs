@@ -1,0 +1,18 @@
+using System;
+
+namespace Alrinor.Sprout.Operations.Contracts
+{
+    [Flags]
+    public enum OperationNotificationOptions
+    {
+        None = (0),
+
+        /// <summary>
+        /// Bit values combine with OR; None asks for no notification at all.
+        /// </summary>
+        Always = (1 << 0),
+        OnFailure = (1 << 1),
+        OnSuccess = (1 << 2),
+        OnCanceled = (1 << 3)
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+using Alrinor.Sprout.Pcl.Reshaper.Native;
+
+namespace Alrinor.Sprout.Pcl.Reshaper.h
+{
+  /// <summary>
+  /// Orders contours by ascending Level only; equal levels compare as equal.
+  /// </summary>
+  internal class ContourLevelComparer : IComparer<Dom.Features.IContour>
+  {
+    public static IComparer<Dom.Features.IContour> Instance => instance;
+
+    public int Compare(Dom.Features.IContour a, Dom.Features.IContour b)
+    {
+      // Neither argument may be null, since a null contour throws here.
+      return a.Level.CompareTo(b.Level);
+    }
+
+    private ContourLevelComparer()
+    {
+    }
+
+    private static ContourLevelComparer instance = new ContourLevelComparer();
+  }
+}

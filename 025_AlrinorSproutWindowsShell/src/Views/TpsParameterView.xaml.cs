@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+
+namespace Alrinor.Sprout.Windows.Shell.Views
+{
+	/// <summary>
+	/// TpsParameterView.xaml 的交互逻辑
+	/// </summary>
+	public partial class TpsParameterView : UserControl
+	{
+		/// <summary>
+		/// Code-behind only loads the XAML; the view model is expected to carry the screen's logic.
+		/// </summary>
+		public TpsParameterView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Alrinor.Sprout.Windows.Components.Contracts
+{
+    /// <summary>
+    /// Called when an info flyout closes.
+    /// </summary>
+    public interface IInfoFlyoutViewModel
+    {
+        void OnClose();
+    }
+}

@@ -1,0 +1,13 @@
+using Alrinor.Sprout.Model;
+
+namespace Alrinor.Sprout.Windows.Components.Contracts
+{
+    /// <summary>
+    /// Typed form of the rule, restricted to Identifyable types.
+    /// </summary>
+    public interface INotificationValidityRule<T> : INotificationValidityRule
+        where T : Identifyable
+    {
+        ComponentModel.Notification GetNotification(IDocumentContext context, T identifyable);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Alrinor.Sprout.Windows.Components.Imaging
+{
+    public abstract partial class Assembly
+    {
+    }
+}

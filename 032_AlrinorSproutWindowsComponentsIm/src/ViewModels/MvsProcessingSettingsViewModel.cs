@@ -1,0 +1,25 @@
+using Alrinor.Sprout.Dom.Settings;
+using Alrinor.Sprout.Windows.Components.Contracts.ViewModels;
+using Alrinor.Sprout.Windows.Dom.Persistence.Settings;
+using Caliburn.PresentationFramework.Screens;
+namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels;
+using static Alrinor.Sprout.Windows.Components.Imaging.ViewModels.MvsProcessingSettingsViewModel;
+/// <summary>
+/// The general mvs settings which need to be set for mvs process to execute MVS and NVM operations.
+/// </summary>
+/// <remarks>
+/// This class inherits from <see cref="MvsProcessingSettingsParameterViewModel"/> which implements basic functionality about setting a internal mvs settings value.
+/// </remarks>
+/// <seealso cref="MvsProcessingSettingsParameterViewModel" />
+public sealed class MvsProcessingSettingsViewModel : MvsProcessingSettingsParameterViewModel
+{
+    /// <inheritdoc />
+    public MvsProcessingSettingsViewModel()
+        : base(false, true) { }
+
+    /// <inheritdoc />
+    public MvsProcessingSettingsViewModel(
+        ActiveProjectSettingMediator<Alrinor.Sprout.Dom.Persistence.Settings.ImagingSettings> imagingSettingMediator,
+        ActiveProjectSettingMediator<Alrinor.Sprout.Dom.Persistence.Settings.ProjectSettings> projectSettingMediator)
+        : base(imagingSettingMediator, projectSettingMediator, false, true) { }
+}

@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
+{
+    /// <summary>
+    /// Adds no members; all behaviour comes from the base wrapper.
+    /// </summary>
+    internal class MethodWrapperByCountViewModel : MethodWrapperBaseViewModel
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard
+{
+    /// <summary>
+    /// Specifies a way to compute the parameter of a shift rotate or scale operation.
+    /// </summary>
+    public enum ShiftRotateScaleKind
+    {
+        /// <summary>
+        /// User defined.
+        /// </summary>
+        UserDefined = 0,
+
+        /// <summary>
+        /// Point pairs.
+        /// </summary>
+        PointPairs = 1
+    }
+}

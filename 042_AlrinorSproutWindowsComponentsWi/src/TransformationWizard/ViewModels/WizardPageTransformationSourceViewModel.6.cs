@@ -1,0 +1,286 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using System.Windows;
+using Caliburn.Micro;
+using Alrinor.Sprout.Caliburn;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.CoordinateSystems;
+using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
+using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
+using Alrinor.Sprout.Dom.Extended.CoordinateSystems;
+using Alrinor.Sprout.Dom.Persistence;
+using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
+using Alrinor.Sprout.Geomatics.CoordinateSystems;
+using Alrinor.Sprout.Geomatics.Level.CalculationMvvm.PostProcessing;
+using Alrinor.Sprout.Geomatics.Math;
+using Alrinor.Sprout.Geomatics.NumberHandling.CalculationMvvm.Result;
+using Alrinor.Sprout.Geomatics.Tps;
+using Alrinor.Sprout.Persistence.Contracts;
+using Alrinor.Sprout.Reporting;
+using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Windows.Components.ViewModels;
+using Alrinor.Sprout.Windows.Components.Wizards.Properties;
+using Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels;
+using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
+using Alrinor.Sprout.Windows.Controls;
+using Alrinor.Sprout.Windows.Controls.Dialogs.ViewModels;
+using Alrinor.Sprout.Windows.Controls.Dialogs.Views;
+using Alrinor.Sprout.Windows.UserControls.Wizard;
+using NLog;
+using MessageBox = Alrinor.Sprout.Windows.Controls.MessageBox;
+
+namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
+{
+    public partial class WizardPageTransformationSourceViewModel : WizardPageViewModelBase
+    {
+        private bool TryDetermineTransformation()
+        {
+            // Without pairs nothing is determined and the grids are not refreshed.
+            if (controlPointPairs.Count == 0)
+            {
+                return false;
+            }
+
+            IGeoidModel destinationGeoidModel = null;
+            if (!Equals(TransformationWizardContext.EmptyGeoidModel, TransformationWizardContext.TransformationSettings.GeoidModel))
+            {
+                destinationGeoidModel = TransformationWizardContext.TransformationSettings.GeoidModel as IGeoidModel;
+            }
+
+            // If the geoid model's local file cannot be resolved, the determination goes on
+            // without a geoid model instead of failing.
+            if (destinationGeoidModel != null && !TrySetGeoidModelLocalFileName(ref destinationGeoidModel))
+            {
+                destinationGeoidModel = null;
+            }
+
+            ICscsModel destinationCscsModel = null;
+            // A Cartesian-shifts CSCS model is never passed to the determination. Only a model
+            // selected in the settings can be used.
+            if (!hasCartesianShiftsCscsModel && !Equals(TransformationWizardContext.EmptyCscsModel, TransformationWizardContext.TransformationSettings.CscsModel))
+            {
+                destinationCscsModel = TransformationWizardContext.TransformationSettings.CscsModel as ICscsModel;
+            }
+
+            // The CSCS model is handled the same way: if its local file cannot be resolved, it is
+            // dropped and the determination still runs.
+            if (destinationCscsModel != null && !TrySetCscsModelLocalFileName(ref destinationCscsModel))
+            {
+                destinationCscsModel = null;
+            }
+
+            var transformationDetermination = new TransformationDetermination();
+            TransformationMethod transformationMethod = selectedTransformationMethod;
+            bool isTransformationDetermined;
+            switch (transformationMethod)
+            {
+                case TransformationMethod.Classical3D:
+                    // Classical 3D cannot be determined without an ellipsoid, so the method
+                    // returns before the grids are refreshed.
+                    if (Equals(TransformationWizardContext.EmptyEllipsoid, TransformationWizardContext.TransformationSettings.Ellipsoid))
+                    {
+                        return false;
+                    }
+
+                    // The empty projection placeholder is passed on as null, meaning no
+                    // projection.
+                    var projection = TransformationWizardContext.EmptyProjection == TransformationWizardContext.TransformationSettings.Projection
+                        ? null
+                        : TransformationWizardContext.TransformationSettings.Projection as IProjection;
+
+                    if (!TransformationWizardContext.IsOnePointLocalization)
+                        isTransformationDetermined = transformationDetermination.TryDetermineClassical3D(
+                            controlPointPairs,
+                            TransformationWizardContext.TransformationParamViewModel.DeterminationMethod,
+                            TransformationWizardContext.TransformationSettings.Ellipsoid,
+                            projection,
+                            destinationGeoidModel,
+                            destinationCscsModel,
+                            TransformationWizardContext.TransformationParamViewModel as IHelmert3D);
+                    else
+                        isTransformationDetermined = transformationDetermination.TryDetermineClassical3DOnePointLocalization(
+                            controlPointPairs,
+                            TransformationWizardContext.TransformationSettings.Ellipsoid,
+                            projection,
+                            destinationGeoidModel,
+                            destinationCscsModel,
+                            TransformationWizardContext.TransformationParamViewModel as IHelmert3D);
+
+                    foreach (var controlPointPair in controlPointPairs)
+                    {
+                        IPosition destinationPosition = controlPointPair.Destination.Position;
+                        // A successful conversion replaces destinationPosition through ref, and
+                        // that pair is then left as it is.
+                        if (destinationPosition.IsLocalCartesian || TryConvertToLocalCartesian(ref destinationPosition))
+                        {
+                            continue;
+                        }
+
+                        // Destinations that are neither local Cartesian nor convertible to it get
+                        // NaN coordinates and an empty residual, so the grids show no stale values
+                        // for them. This runs after the determination call, so the determination
+                        // still saw the original coordinates.
+                        destinationPosition.X = double.NaN;
+                        destinationPosition.Y = double.NaN;
+                        destinationPosition.Z = double.NaN;
+                        controlPointPair.DestinationResidual = Residual.Empty;
+                    }
+
+                    break;
+                case TransformationMethod.OneStep:
+                    if (!TransformationWizardContext.IsOnePointLocalization)
+                        isTransformationDetermined = transformationDetermination.TryDetermineOneStep(
+                            controlPointPairs,
+                            TransformationWizardContext.TransformationParamViewModel.DeterminationMethod,
+                            TransformationWizardContext.TransformationSettings.AverageHeightMode == AverageHeightMode.Plane,
+                            destinationGeoidModel,
+                            TransformationWizardContext.TransformationParamViewModel as IOnestep);
+                    else
+                        isTransformationDetermined = transformationDetermination.TryDetermineOneStepOnePointLocalization(
+                            controlPointPairs,
+                            new RotationDeterminationParam() { Kind = RotationDeterminationKind.HorizontalOffsetScale },
+                            new ScaleDeterminationParam()
+                            {
+                                ReferenceScale = new ScaleDeterminationParam()
+                                {
+                                    Kind = ScaleDeterminationKind.PointScale,
+                                    Point = (controlPointPairs.FirstOrDefault()?.Source).GetTechnicalPoint()
+                                }
+                            },
+                            destinationGeoidModel,
+                            TransformationWizardContext.TransformationParamViewModel as IOnestep);
+                    break;
+                case TransformationMethod.TwoStep:
+                    if (!TransformationWizardContext.IsOnePointLocalization)
+                        isTransformationDetermined = transformationDetermination.TryDetermineTwoStep(
+                            controlPointPairs,
+                            TransformationWizardContext.TransformationParamViewModel.DeterminationMethod,
+                            TransformationWizardContext.TransformationSettings.AverageHeightMode == AverageHeightMode.Plane,
+                            destinationGeoidModel,
+                            TransformationWizardContext.TransformationParamViewModel as Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ITwostep);
+                    else
+                        isTransformationDetermined = transformationDetermination.TryDetermineTwoStepOnePointLocalization(
+                            controlPointPairs,
+                            new RotationDeterminationParam()
+                            { Kind = Geomatics.Contracts.CoordinateSystems.RotationDeterminationKind.HorizontalOffsetScale },
+                            new ScaleDeterminationParam()
+                            {
+                                Kind = Geomatics.Contracts.CoordinateSystems.ScaleDeterminationKind.Specify,
+                                Scale = 1,
+                                ProjectionScale = new ScaleDeterminationParam()
+                                {
+                                    Kind = Geomatics.Contracts.CoordinateSystems.ScaleDeterminationKind.PointScale,
+                                    Point = (controlPointPairs.FirstOrDefault()?.Destination).GetTechnicalPoint()
+                                },
+                                ReferenceScale = new ScaleDeterminationParam()
+                                {
+                                    Kind = Geomatics.Contracts.CoordinateSystems.ScaleDeterminationKind.PointScale,
+                                    Point = (controlPointPairs.FirstOrDefault()?.Destination).GetTechnicalPoint()
+                                }
+                            },
+                            destinationGeoidModel,
+                            TransformationWizardContext.TransformationParamViewModel as Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ITwostep);
+                    break;
+
+                // Unknown methods return false and leave the grids unrefreshed.
+                default:
+                    return false;
+            }
+
+            // The grids are refreshed after every determination attempt, whether it succeeded or
+            // not, because residuals may have changed.
+            UpdateControlPointPairGridViewModels();
+            return isTransformationDetermined;
+        }
+
+        private void UpdateControlPointPairGridViewModels()
+        {
+            foreach (var grid in ControlPointPairGridViewModels)
+            {
+                grid.RaisePropertyChangedOnTabsAndResiduals();
+                grid.RaisePropertyChangedOnGridView();
+            }
+        }
+
+        private string ValidateMatchPoints()
+        {
+            // The one-point limits are checked before the empty-grid check, so a list that is too
+            // long reports too many points rather than an invalid transformation.
+            if (TransformationWizardContext.IsOnePointLocalization)
+            {
+                var transformationMethod = selectedTransformationMethod;
+                switch (transformationMethod)
+                {
+                    case TransformationMethod.Classical3D:
+                        // Classical 3D one-point localization accepts a single control point pair
+                        // only.
+                        if (ControlPointPairGridViewModels.Count > 1)
+                        {
+                            return Resources.ToolTip_InvalidTransformation;
+                        }
+
+                        break;
+                    case TransformationMethod.OneStep:
+                    case TransformationMethod.TwoStep:
+                        if (ControlPointPairGridViewModels.Count > 2)
+                        {
+                            return Resources.ToolTip_TooManyPoints;
+                        }
+
+                        var positionAndHeightRows = ControlPointPairGridViewModels.Count(pair => pair.IsPositionAndHeight);
+                        var positionRows = positionAndHeightRows + ControlPointPairGridViewModels.Count(pair => pair.IsPositionOnly);
+                        var heightRows = positionAndHeightRows + ControlPointPairGridViewModels.Count(pair => pair.IsHeightOnly);
+
+                        // In one-point localization at most one row may supply a position and at
+                        // most one a height, and a position-and-height row counts toward both. For
+                        // example, one position-only row plus one height-only row gives 1 and 1
+                        // and passes, while two position-only rows give positionRows = 2 and are
+                        // rejected.
+                        if (positionRows > 1 || heightRows > 1)
+                        {
+                            return Resources.ToolTip_TooManyPoints;
+                        }
+
+                        break;
+                }
+            }
+
+            if (ControlPointPairGridViewModels == null || ControlPointPairGridViewModels.Count == 0)
+            {
+                return Resources.ToolTip_InvalidTransformation;
+            }
+
+            // A grid that passes the row checks is still rejected while the last determination is
+            // invalid.
+            if (!isValidTransformationDetermination)
+            {
+                return Resources.ToolTip_InvalidTransformation;
+            }
+
+            // An empty string means the match points are valid.
+            return string.Empty;
+        }
+
+        private void ClearTransformationDetermination()
+        {
+            // Taking taskSync keeps the evaluator from being disposed while another holder of the
+            // lock is using it.
+            lock (taskSync)
+            {
+                // The busy ticket is released when the using block ends, even if Dispose throws.
+                using (BusyManager.Instance.TakeTicket(this, UiThreadBusyContext.InstanceId, Resources.BusyMessage_DetermineTransformation))
+                {
+                    if (transformationSetEvaluator != null)
+                    {
+                        transformationSetEvaluator.Dispose();
+                        transformationSetEvaluator = null;
+                        // Resetting the flag allows the evaluator to be created again on the next
+                        // attempt.
+                        hasTriedToCreateTransformationSetEvaluator = false;
+                    }
+                }
+            }
+        }
+    }
+}

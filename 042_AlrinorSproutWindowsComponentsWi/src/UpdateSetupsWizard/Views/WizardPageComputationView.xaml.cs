@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.Views
+{
+    public partial class WizardPageComputationView : UserControl
+    {
+    }
+}

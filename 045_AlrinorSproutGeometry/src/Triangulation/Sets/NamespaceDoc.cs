@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Geometry.Triangulation.Sets
+{
+    /// <summary>
+    /// Empty type used only to carry namespace documentation.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Runtime.CompilerServices;
+
+namespace vc.cppcli.modopts
+{
+	internal class ThisPointer
+	{
+	}
+}

@@ -1,0 +1,24 @@
+namespace Alrinor.Sprout.Data.Oda
+{
+    internal sealed class OdaFileOptions
+    {
+        public Alrinor.Sprout.Dom.CoordinateSystemKind CoordinateSystem { get; set; }
+
+        public Alrinor.Sprout.Dom.GeodeticDatumKind Datum { get; set; }
+
+        public bool ExplodeBlockReferences { get; set; }
+
+        public Alrinor.Sprout.Dom.HeightKind HeightKind { get; set; }
+
+        /// <summary>
+        /// Defaults apply until a caller sets other values: LV95 coordinates, SwissRef95 datum,
+        /// EVRF2000 orthometric heights.
+        /// </summary>
+        public OdaFileOptions()
+        {
+            CoordinateSystem = Alrinor.Sprout.Dom.CoordinateSystemKind.LV95;
+            Datum = Alrinor.Sprout.Dom.GeodeticDatumKind.SwissRef95;
+            HeightKind = Alrinor.Sprout.Dom.HeightKind.OrthometricEvrf2000;
+        }
+    }
+}

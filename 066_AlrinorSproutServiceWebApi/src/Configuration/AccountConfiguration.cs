@@ -1,0 +1,7 @@
+namespace Alrinor.Sprout.Service.WebApi.Configuration
+{
+    public sealed class AccountConfiguration
+    {
+        public string SecurityTokenKey { get; set; }
+    }
+}

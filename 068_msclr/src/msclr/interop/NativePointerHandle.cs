@@ -1,0 +1,40 @@
+using System;
+
+namespace msclr.interop
+{
+  internal unsafe class NativePointerHandle : context_node_base, IDisposable
+  {
+    private sbyte* _ptr;
+
+    ~NativePointerHandle()
+    {
+      Dispose(false);
+    }
+
+    private void ReleasePointer()
+    {
+      Module1.ant((void*)_ptr);
+    }
+
+    /// <summary>
+    /// Both paths release the pointer, so it is freed on explicit disposal and on finalization.
+    /// </summary>
+    protected virtual void Dispose(bool disposing)
+    {
+      if (disposing)
+      {
+        ReleasePointer();
+      }
+      else
+      {
+        ReleasePointer();
+      }
+    }
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+  }
+}

@@ -1,0 +1,11 @@
+namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
+{
+    /// <summary>
+    /// Inclusion is zero, the default value.
+    /// </summary>
+    public enum TimeWindowKind
+    {
+        Inclusion,
+        Exclusion
+    }
+}

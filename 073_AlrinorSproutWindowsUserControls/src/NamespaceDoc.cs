@@ -1,0 +1,7 @@
+namespace Alrinor.Sprout.Windows.UserControls
+{
+    /// <summary>
+    /// Träger der Namespace-Dokumentation.
+    /// </summary>
+    internal class NamespaceDoc {}
+}

@@ -1,0 +1,16 @@
+namespace Alrinor.Sprout.Windows.UserControls
+{
+	/// <summary>
+	///     Source of a selected value.
+	/// </summary>
+	public enum SelectorValueSource
+	{
+		/// <summary>
+		/// Zero is the default value of an unset field of this type.
+		/// </summary>
+		Undefined = 0,
+		ByCode = 1,
+		ByLayer = 2,
+		Custom = 3,
+	}
+}

@@ -1,0 +1,71 @@
+namespace Alrinor.Sprout.Dom.Persistence.Settings
+{
+    /// <summary>
+    /// Enumeration defining which coordinates are displayed.
+    /// </summary>
+    public enum CoordinateDisplay : int
+    {
+        /// <summary>
+        /// Only local coordinates are displayed.
+        /// </summary>
+        LocalOnly = 0,
+
+        /// <summary>
+        /// Local and WGS84 coordinates are displayed.
+        /// </summary>
+        LocalAndWGS84 = 1
+    }
+
+    /// <summary>
+    /// Enumeration defining the order of the coordinate components.
+    /// </summary>
+    public enum CoordinateOrder : int
+    {
+        /// <summary>
+        /// Easting before northing.
+        /// </summary>
+        EastingNorthing = 0,
+
+        /// <summary>
+        /// Northing before easting.
+        /// </summary>
+        NorthingEasting = 1
+    }
+
+    /// <summary>
+    /// Enumeration defining how cut and fill are defined.
+    /// </summary>
+    public enum CutFillDefinitionKind : int
+    {
+        /// <summary>
+        /// Cut is above the reference.
+        /// </summary>
+        AboveReference = 0,
+
+        /// <summary>
+        /// Cut is below the reference.
+        /// </summary>
+        BelowReference = 1
+    }
+
+    /// <summary>
+    /// Enumeration defining the possible GNSS processing modes.
+    /// </summary>
+    public enum GNSSProcessingMode : int
+    {
+        /// <summary>
+        /// Unknown GNSS processing mode.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// GNSS processing mode to process imported GNSS data.
+        /// </summary>
+        Process = 1,
+
+        /// <summary>
+        /// GNSS processing mode to process and analyze imported GNSS data.
+        /// </summary>
+        ProcessAndAnalyse = 2
+    }
+}

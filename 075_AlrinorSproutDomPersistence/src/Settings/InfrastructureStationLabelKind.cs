@@ -1,0 +1,12 @@
+namespace Alrinor.Sprout.Dom.Persistence.Settings {
+  public enum InfrastructureStationLabelKind : int {
+    /// <summary>
+    /// Zero is the default for an unset field, so Undefined must stay first.
+    /// </summary>
+    Undefined = 0,
+
+    Station = 1,
+
+    Chainage = 2
+  }
+}

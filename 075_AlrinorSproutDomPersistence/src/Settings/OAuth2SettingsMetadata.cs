@@ -1,0 +1,82 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Math.Units;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Model.Constraints;
+using Alrinor.Sprout.Model.Diff;
+using Alrinor.Sprout.Model.Measures;
+using Alrinor.Sprout.Persistence;
+using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Dom;
+
+namespace Alrinor.Sprout.Dom.Persistence.Settings {
+    [Serializable]
+    [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+    public sealed class OAuth2SettingsMetadata : MetadataObject {
+        private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
+
+        /// <inheritdoc />
+        public override IDictionary<string, IPropertyMetadata> Properties => properties.Value;
+
+        /// <inheritdoc />
+        public override Type DomType => typeof (OAuth2Settings);
+
+        /// <inheritdoc />
+        public override Type InterfaceType => typeof (IOAuth2Settings);
+
+
+        static OAuth2SettingsMetadata() {
+                    properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+                    EqualsBuilder = new EqualsBuilder<IOAuth2Settings>()
+                        .Include(a => a.OAuth2AccessToken)
+        .Include(a => a.OAuth2RefreshToken)
+        .Include(a => a.OAuth2AuthenticationDate)
+                        .Include(a => a.OAuth2ExpirationTime)
+                        .Compile();
+                }
+        
+                private static readonly EqualsBuilder<IOAuth2Settings> EqualsBuilder;
+
+        public static bool AreEqual(IOAuth2Settings a, IOAuth2Settings b) {
+                    return EqualsBuilder.AreInterfaceEqual(a, b);
+        }
+        
+        /// <inheritdoc />
+        public override bool AreInterfaceEqual(object a, object b) { return AreEqual(a as IOAuth2Settings, b as IOAuth2Settings); }
+        
+        private static Dictionary<string, IPropertyMetadata> CreateProperties() {
+            return new Dictionary<string, IPropertyMetadata>() {
+                    {
+            "OAuth2AccessToken", new PropertyMetadata<IOAuth2Settings, string>(
+            "OAuth2AccessToken",
+            null,
+            CheckedConstraints<string>.Empty,
+            EnforcedConstraints<string>.Empty,
+            isReadOnly: false)},
+            {
+            "OAuth2RefreshToken", new PropertyMetadata<IOAuth2Settings, string>(
+            "OAuth2RefreshToken",
+            null,
+            CheckedConstraints<string>.Empty,
+            EnforcedConstraints<string>.Empty,
+            isReadOnly: false)},
+            {
+            "OAuth2AuthenticationDate", new PropertyMetadata<IOAuth2Settings, System.DateTime>(
+            "OAuth2AuthenticationDate",
+        new Alrinor.Sprout.Model.Measures.DateTime(default(DateTimeFormat)),
+            CheckedConstraints<System.DateTime>.Empty,
+            EnforcedConstraints<System.DateTime>.Empty,
+            isReadOnly: false)},
+            {
+            "OAuth2ExpirationTime", new PropertyMetadata<IOAuth2Settings, long>(
+            "OAuth2ExpirationTime",
+            null,
+            CheckedConstraints<long>.Empty,
+            EnforcedConstraints<long>.Empty,
+            isReadOnly: false)},    };
+        }
+    }
+}

@@ -1,0 +1,131 @@
+#region Using Directives
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Input;
+
+using Caliburn.Micro;
+
+using GeoJSON.Net.Feature;
+using GeoJSON.Net.Geometry;
+
+using Alrinor.Sprout.Core.Cryptography;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Coding;
+using Alrinor.Sprout.Dom.Extended;
+using Alrinor.Sprout.Dom.Persistence.Settings;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Geomatics.Geospatial;
+using Alrinor.Sprout.Interactivity;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Operations;
+using Alrinor.Sprout.Persistence.Contracts;
+using Alrinor.Sprout.Telemetry.Contracts;
+using Alrinor.Sprout.Utility.Events;
+using Alrinor.Sprout.Windows.Components.Events;
+using Alrinor.Sprout.Windows.Components.Extensions;
+using Alrinor.Sprout.Windows.Components.Geospatial.Actions;
+using Alrinor.Sprout.Windows.Components.Geospatial.UserControls;
+using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
+using Alrinor.Sprout.Windows.Controls.Primitives;
+using Alrinor.Sprout.Windows.ViewModels;
+using Alrinor.Sprout.Windows.ViewModels.Actions;
+using Alrinor.Sprout.Workspace.Contracts;
+using Alrinor.Sprout.Workspace.Project;
+
+using NLog;
+
+#endregion
+
+namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools;
+
+/// <summary>
+/// Mouse info for web service feature info layer
+/// </summary>
+public sealed partial class WebServiceFeatureInfoViewModel : Screen, IViewModeHandler,
+ IWeakEventListener<ISettingsChangedEventArgs<ServiceSettings>>,
+ IWeakEventListener<ProjectDeactivatingEventArgs>,
+ IWeakEventListener<ProjectPostActivatedEventArgs>
+{
+    #region Public Methods and Operators
+
+    private Operation? GetCreateCodeOperation()
+    {
+        // Only features the user has selected become codes; a null item collection is treated the
+        // same as an empty selection.
+        List<NodeViewModel<WebFeatureInfoItemViewModel>>? items = WebFeatureInfoItemViewModels?
+         .Where(item => item.IsSelected).ToList();
+        // With nothing selected there is no operation, and the catalog unit is never opened.
+        if (items is null || items.Count == 0) return null;
+
+        using ICatalogOperationUnit catalogOperationUnit =
+         DocumentContext.OperationUnitManager.CreateCatalogOperationUnit();
+
+        // SingleOrDefault throws if the catalog holds more than one lookup table; with none, a
+        // fresh table is used instead.
+        CodeLookupTable codeLookupTable =
+         catalogOperationUnit.Get<CodeLookupTable>().SingleOrDefault();
+        if (codeLookupTable is null) codeLookupTable = new CodeLookupTable();
+
+        // code table builder
+        CodeTableBuilder codeTableBuilder = new();
+
+        // code group
+        CodeGroup codeGroup = (CodeGroup)Resources.UserEnteredCodeGroup.CloneAsUserEntered();
+
+        IEnumerable<ICode> codes = items.Select(item => item.Display?.Code).WhereNotNull();
+        // Codes are compared by Value, not by reference, so two selected features carrying the
+        // same code value contribute one entry to the group.
+        foreach (ICode? code in codes)
+            if (!codeGroup.Codes.Any(c => c.Value.CompareTo(code.Value) == 0))
+            {
+                codeGroup.Codes.Add(code);
+            }
+
+        // Duplicate values are never added twice, so an empty group means the selection held only
+        // features without a code; building an empty operation is skipped by returning null.
+        if (codeGroup.Codes.Count == 0) return null;
+
+        // add the code group to the code table builder
+        codeTableBuilder.Add(codeGroup);
+
+        // The existing table is mutated in place before the operation is built, so it already
+        // holds the user-entered group.
+        CodeLookupTable lookupTable = codeLookupTable;
+
+        // user entered code lookup table
+        lookupTable.Add(DataSource.UserEntered, codeTableBuilder);
+
+        // terrain classification operation
+        Operation? operation = Resources.ClassificationProperty.
+         GetAddCodeValueOperation(lookupTable, true, codeGroup);
+        return operation;
+    }
+
+    private async Task GetFeatureImages(double wgs84Latitude, double wgs84Longitude)
+    {
+    }
+
+    private async Task GetFeatureInfo(TileDefinition tileDefinition, ExtendedPosition extendedPosition)
+    {
+    }
+
+    private async Task GetFeatureReverseGeocoding(double wgs84Latitude, double wgs84Longitude)
+    {
+    }
+
+    private void LoadCursor()
+    {
+        SharedResourceDictionary cursorDictionary = new();
+
+        cursorDictionary.Source = new Uri("/Cursors/BaseLayer/WebService.cur", UriKind.Relative);
+        // The cursor comes from the element keyed "ButtonPressed" in the dictionary loaded from
+        // the cursor resource.
+        cursor = ((FrameworkElement)cursorDictionary["ButtonPressed"]).Cursor;
+    }
+
+    #endregion
+}

@@ -1,0 +1,26 @@
+using System;
+
+namespace Alrinor.Sprout.Dom.Adjustment
+{
+    /// <summary>
+    /// Traverse and special adjustment result flags.
+    /// </summary>
+    [Flags]
+    public enum AdjustmentResultFlags
+    {
+        /// <summary>
+        /// None.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// The measured span has been stored as survey point.
+        /// </summary>
+        Stored = 1 << 0,
+
+        /// <summary>
+        /// Traverse computation method: Least squares.
+        /// </summary>
+        TraverseMethodLeastSquares = 1 << 1
+    }
+}

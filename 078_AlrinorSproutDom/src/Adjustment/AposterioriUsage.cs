@@ -1,0 +1,23 @@
+namespace Alrinor.Sprout.Dom.Adjustment
+{
+    /// <summary>
+    /// A-posteriori error computation usage.
+    /// </summary>
+    public enum AposterioriUsage
+    {
+        /// <summary>
+        /// A-posteriori error is computed but not used.
+        /// </summary> 
+        Ignore = 0,
+
+        /// <summary>
+        /// A-posteriori error is computed and used if adjustment fails F-test.
+        /// </summary>
+        UseOnlyIfFailsFTest = 1,
+
+        /// <summary>
+        /// Adjusted errors are used.
+        /// </summary>
+        Use = 2
+    }
+}

@@ -1,0 +1,23 @@
+namespace Alrinor.Sprout.Dom.Adjustment
+{
+    /// <summary>
+    /// Usage of A-priori centring and height error of IInstrumentSetup and IReflector entity.
+    /// </summary>
+    public enum CentringAndHeightErrorUsage
+    {
+        /// <summary>
+        /// Centring and height errors are ignored.
+        /// </summary>
+        Ignore = 0,
+
+        /// <summary>
+        /// Individual errors of instrument or reflector are used.
+        /// </summary>
+        Individual = 1,
+
+        /// <summary>
+        /// Default settings are used for all observations.
+        /// </summary>
+        DefaultSettingsForAllObservations = 2
+    }
+}

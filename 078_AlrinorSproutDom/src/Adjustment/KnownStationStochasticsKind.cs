@@ -1,0 +1,33 @@
+namespace Alrinor.Sprout.Dom.Adjustment
+
+{
+using System.CodeDom.Compiler;
+
+/// <summary>
+/// Defines the values for <see cref="KnownStationStochasticsKind"/>.
+/// </summary>
+public enum KnownStationStochasticsKind
+{
+        /// <summary>
+        /// value="Free"
+        /// </summary>
+        Free = 0,
+
+        /// <summary>
+        /// value="InnerConstraints"
+        /// </summary>
+        InnerConstraints = 1,
+
+        /// <summary>
+        /// value="Constraints"
+        /// </summary>
+        Constraints = 2,
+
+        /// <summary>
+        /// value="Weighted"
+        /// </summary>
+        Weighted = 3,
+
+}
+
+}

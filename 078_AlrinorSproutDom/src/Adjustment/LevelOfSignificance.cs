@@ -1,0 +1,28 @@
+namespace Alrinor.Sprout.Dom.Adjustment
+
+{
+using System.CodeDom.Compiler;
+
+/// <summary>
+/// Defines the values for <see cref="LevelOfSignificance"/>.
+/// </summary>
+public enum LevelOfSignificance
+{
+        /// <summary>
+        /// value="Alpha01"
+        /// </summary>
+        Alpha01 = 0,
+
+        /// <summary>
+        /// value="Alpha10"
+        /// </summary>
+        Alpha10 = 1,
+
+        /// <summary>
+        /// value="Alpha50"
+        /// </summary>
+        Alpha50 = 2,
+
+}
+
+}

@@ -1,0 +1,28 @@
+namespace Alrinor.Sprout.Dom.Adjustment
+
+{
+using System.CodeDom.Compiler;
+
+/// <summary>
+/// Defines the values for <see cref="ParameterUsage"/>.
+/// </summary>
+public enum ParameterUsage
+{
+        /// <summary>
+        /// value="Ignore"
+        /// </summary>
+        Ignore = 0,
+
+        /// <summary>
+        /// value="Compute"
+        /// </summary>
+        Compute = 1,
+
+        /// <summary>
+        /// value="Use"
+        /// </summary>
+        Use = 2,
+
+}
+
+}

@@ -1,0 +1,28 @@
+namespace Alrinor.Sprout.Dom.Adjustment
+
+{
+using System.CodeDom.Compiler;
+
+/// <summary>
+/// Defines the values for <see cref="PowerOfTest"/>.
+/// </summary>
+public enum PowerOfTest
+{
+        /// <summary>
+        /// value="Beta70"
+        /// </summary>
+        Beta70 = 0,
+
+        /// <summary>
+        /// value="Beta80"
+        /// </summary>
+        Beta80 = 1,
+
+        /// <summary>
+        /// value="Beta90"
+        /// </summary>
+        Beta90 = 2,
+
+}
+
+}

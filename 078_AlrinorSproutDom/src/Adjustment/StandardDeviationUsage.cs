@@ -1,0 +1,23 @@
+namespace Alrinor.Sprout.Dom.Adjustment
+
+{
+using System.CodeDom.Compiler;
+
+/// <summary>
+/// Defines the values for <see cref="StandardDeviationUsage"/>.
+/// </summary>
+public enum StandardDeviationUsage
+{
+        /// <summary>
+        /// value="Individual"
+        /// </summary>
+        Individual = 0,
+
+        /// <summary>
+        /// value="Use Defaults"
+        /// </summary>
+        UseDefaults = 1,
+
+}
+
+}

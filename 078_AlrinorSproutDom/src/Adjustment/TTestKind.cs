@@ -1,0 +1,33 @@
+namespace Alrinor.Sprout.Dom.Adjustment
+
+{
+using System.CodeDom.Compiler;
+
+/// <summary>
+/// Defines the values for <see cref="TTestKind"/>.
+/// </summary>
+public enum TTestKind
+{
+        /// <summary>
+        /// value="Undefined"
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// value="XY"
+        /// </summary>
+        XY = 1,
+
+        /// <summary>
+        /// value="XYZ"
+        /// </summary>
+        XYZ = 2,
+
+        /// <summary>
+        /// value="GNSSBaseline"
+        /// </summary>
+        GNSSBaseline = 3,
+
+}
+
+}

@@ -1,0 +1,101 @@
+namespace Alrinor.Sprout.Dom.Bim
+{
+    /// <summary>
+    /// Values carry no explicit numbers, so each member's integer is its position in this list.
+    /// Inserting, removing or reordering a member renumbers every member after it and changes the
+    /// meaning of any stored or serialized integer.
+    /// </summary>
+    public enum IfcPhysicalQuantity
+    {
+        /// <summary>
+        /// As the first member this is 0, the value a default-initialized field of this type takes,
+        /// so an unset quantity reads as Undefined.
+        /// </summary>
+        Undefined,
+        Volume,
+        Time,
+        Temperature,
+        SolidAngle,
+        PlaneAngle,
+        Mass,
+        Length,
+        ElectricCurrent,
+        Area,
+        AmountOfSubstance,
+        LuminousIntensity,
+        AbsorbedDose,
+        Acceleration,
+        AngularVelocity,
+        AreaDensity,
+        CompoundPlaneAngle,
+        Curvature,
+        DoseEquivalent,
+        DynamicViscosity,
+        ElectricCapacitance,
+        ElectricCharge,
+        ElectricConductance,
+        ElectricResistance,
+        /// <summary>
+        /// The spelling is part of the member name; renaming it breaks code and text-based
+        /// serialization that use this name.
+        /// </summary>
+        ElectricvVoltage,
+        Energy,
+        Force,
+        Frequency,
+        HeatFluxDensity,
+        HeatingValue,
+        Illuminance,
+        Inductance,
+        IntegerCountRate,
+        IonConcentration,
+        IsothermalMoistureCapacity,
+        KinematicViscosity,
+        LinearForce,
+        LinearMoment,
+        LinearStiffness,
+        LinearVelocity,
+        LuminousFlux,
+        LuminousIntensityDistribution,
+        MagneticFluxDensity,
+        MagneticFlux,
+        MassDensity,
+        MassFlowRate,
+        MassPerLength,
+        ModulusOfElasticity,
+        ModulusOfLinearSubgradeReaction,
+        ModulusOfRotationalSubgradeReaction,
+        ModulusOfSubgradeReaction,
+        MoistureDiffusivity,
+        MolecularWeight,
+        MomentOfInertia,
+        Ph,
+        PlanarForce,
+        Power,
+        Pressure,
+        RadioActivity,
+        RotationalFrequency,
+        RotationalMass,
+        RotationalStiffness,
+        SectionModulus,
+        SectionaAreaIntegral,
+        ShearModulus,
+        SoundPowerLevel,
+        SoundPower,
+        SoundPressureLevel,
+        SoundPressure,
+        SpecificHeatCapacity,
+        TemperatureGradient,
+        TemperatureRateOfChange,
+        ThermalAdmittance,
+        ThermalConductance,
+        ThermalExpansionCoefficient,
+        ThermalResistance,
+        ThermalTransmittance,
+        Torque,
+        VaporPermeability,
+        VolumetricFlowRate,
+        WarpingConstant,
+        WarpingMoment
+    }
+}

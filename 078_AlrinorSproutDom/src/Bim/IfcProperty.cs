@@ -1,0 +1,124 @@
+using Alrinor.Sprout.Dom.Bim.Constraints;
+using Alrinor.Sprout.Dom.Bim.Units;
+using Alrinor.Sprout.Geometry;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Media;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Model.Constraints;
+using Alrinor.Sprout.Model.Measures;
+using Alrinor.Sprout.Search;
+using Alrinor.Sprout.Utility;
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Dom.Bim {
+    [Serializable()]
+    [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+    [MetadataType(typeof(IfcPropertyMetadata))]
+    public class IfcProperty : IfcRoot, IIfcProperty, IEquatable<IIfcProperty>, IEquatable<IfcProperty> {
+        
+        private static readonly EqualsBuilder<IfcProperty> EqualsBuilder;
+
+        private static readonly HashCodeBuilder<IfcProperty> HashCodeBuilder;
+          
+        
+
+        #region Constructors
+        
+        /// <summary>
+        /// Initializes a new instance of the <see cref="IfcProperty"/> class.
+        /// </summary>
+        public IfcProperty() {
+        }
+        
+        /// <summary>
+        /// Initializes a new instance of the <see cref="IfcProperty"/> class.
+        /// </summary>
+        /// <param name="other">
+        /// the object to clone from.
+        /// </param>
+        /// <exception cref="DomainObjectException">
+        /// if other is <see cref="DomainObject.ReadOnly" /> and this instance is not.
+        /// </exception>
+        public IfcProperty(IfcProperty other) {
+            this.CloneFrom(other);
+        }
+        #endregion
+
+        
+        #region Methods
+        
+        /// <summary>
+        /// Indicates whether the current object is equal to another object of the same type.
+        /// </summary>
+        /// <param name="other">An object to compare with this object.</param>
+        /// <returns>
+        /// <c>true</c> if the current object is equal to the other parameter; otherwise, <c>false</c>.
+        /// </returns>
+        public bool Equals(IfcProperty other) {
+            return base.Equals(other) && EqualsBuilder.AreEqual(this, other);
+        }
+        
+        /// <summary>
+        /// Determines whether the specified <see cref="System.Object"/> is equal to the current <see cref="System.Object"/>.
+        /// </summary>
+        /// <returns>
+        /// <c>true</c> if the specified <see cref="System.Object"/> is equal to the current <see cref="System.Object"/>; otherwise, <c>false</c>.
+        /// </returns>
+        /// <param name="obj">The <see cref="System.Object"/> to compare with the current <see cref="System.Object"/>. </param><filterpriority>2</filterpriority>
+        public override bool Equals(object obj)
+            => this.Equals(obj as IfcProperty);
+        
+        /// <summary>
+        /// Indicates whether the current object is equal to another object of the same type.
+        /// </summary>
+        /// <param name="other">An object to compare with this object.</param>
+        /// <returns>
+        /// <c>true</c> if the current object is equal to the other parameter; otherwise, <c>false</c>.
+        /// </returns>
+        public bool Equals(IIfcProperty other) => IfcPropertyMetadata.AreEqual(this, other);
+        
+        /// <summary>
+        /// Serves as a hash function for a particular type. 
+        /// </summary>
+        /// <returns>
+        /// A hash code for the current <see cref="System.Object"/>.
+        /// </returns>
+        /// <seealso cref="Object.Equals(Object)"/>
+        /// <filterpriority>2</filterpriority>
+        public override int GetHashCode() {
+            return HashCodeBuilder.ComputeHashCode(this, base.GetHashCode());
+        }
+
+        /// <summary>
+        /// Set <see cref="DomainObject.ReadOnly" /> for this instance.
+        /// </summary>
+        public new IfcProperty AsReadOnly() {
+            MakeReadOnly();
+            return this;
+        }
+        
+        /// <summary>
+        /// Set <see cref="DomainObject.Constant" /> for this instance.
+        /// </summary>
+        /// <returns>This domain object.</returns>
+        public IfcProperty AsConstant() {
+            MakeConstant();
+            return this;
+        }
+        #endregion
+
+        #region Schema Metadata
+
+        static IfcProperty() {
+            EqualsBuilder = new EqualsBuilder<IfcProperty>().Compile();
+            HashCodeBuilder = new HashCodeBuilder<IfcProperty>().Compile();
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,110 @@
+using System;
+using System.CodeDom.Compiler;
+using NLog;
+using Alrinor.Sprout.Dom;
+using PropertyChanged;
+using Alrinor.Sprout.Extensions;
+
+namespace Alrinor.Sprout.Dom.Coding
+{
+    /// <summary>
+    /// Scope of codes. For verifying and navigation.
+    /// </summary>
+    public enum CodeKind
+    {
+        /// <summary>
+        /// not set
+        /// </summary>
+        Undefined,
+        /// <summary>
+        /// Free Code
+        /// </summary>
+        Free,
+        /// <summary>
+        /// Generic Code
+        /// </summary>
+        Generic ,
+        /// <summary>
+        /// Code for (Features) Lines
+        /// </summary>
+        Feature,
+        /// <summary>
+        /// Code has to be interpreted as a point
+        /// </summary>
+        Point,
+        /// <summary>
+        /// Code has to be interpreted as a line
+        /// </summary>
+        Line,
+        /// <summary>
+        /// Code has to be interpreted as a area
+        /// </summary>
+        Area,
+    }
+
+    /// <summary>
+    /// Implicit values follow declaration order (None is 0), so inserting a member shifts every
+    /// later value.
+    /// </summary>
+    public enum StringableCode
+    {
+        None,
+        Line,
+        Area
+    }
+
+    public enum CodeAttributeKind
+    {
+        Normal,
+        Mandatory,
+        Fixed
+    }
+    /// <summary>
+    /// Undefined comes first and is 0, so an unset field of this type reads as Undefined.
+    /// </summary>
+    public enum CodeAttributeType
+    {
+        Undefined,
+        Text,
+        Cardinal,
+        Real
+
+    }
+    public enum CodeAttributePhysicalQuantity
+    {
+        Undefined,
+        Length,
+        Mass,
+        Time,
+        ModifiedJulianDate,
+        Temperature,
+        Area,
+        Volume,
+        Speed,
+        PlaneAngle,
+        SolidAngle,
+        Pressure,
+        RelativeHumidity
+
+    }
+    /// <summary>
+    /// Flags enum, so values combine with bitwise OR and are tested by bit. None is 0, so a new
+    /// member needs the next unused power of two, not the next integer.
+    /// </summary>
+    [Flags]
+    public enum CodeGroupFlags
+    {
+        None = 0,
+        Default = 1
+    }
+
+    /// <summary>
+    /// Undefined is 0, so an unset region reads as Undefined rather than Range.
+    /// </summary>
+    public enum CodeAttributeRegion
+    {
+        Undefined,
+        Range,
+        Choicelist
+    }
+}

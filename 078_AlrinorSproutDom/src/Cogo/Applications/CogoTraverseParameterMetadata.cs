@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.CodeDom.Compiler;
+using System.Linq.Expressions;
+
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Model.Constraints;
+using Alrinor.Sprout.Model.Measures;
+using Alrinor.Sprout.Dom.Measures;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Geometry;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Media;
+using Alrinor.Sprout.Model.CodeGen;
+
+namespace Alrinor.Sprout.Dom.Cogo.Applications
+{
+  #region CodeGen: MetaData should not be changed manually and is only based on merged Changes
+  #endregion
+  [Serializable()]
+  [GeneratedCodeAttribute("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+  public sealed class CogoTraverseParameterMetadata
+    : MetadataObject
+  {
+
+    #region Properties
+
+    private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);    
+
+    public override IDictionary<string, IPropertyMetadata> Properties
+    { get { return properties.Value; } }
+
+    public override Type DomType
+    { get { return typeof(CogoTraverseParameter); } }
+
+    public override Type InterfaceType
+    { get { return typeof(ICogoTraverseParameter); } }
+
+    #endregion
+
+    #region Equality-Methods
+
+    private static EqualsBuilder<ICogoTraverseParameter> EqualsBuilder = new EqualsBuilder<ICogoTraverseParameter>
+      ()
+      .Compile();
+
+    public static Boolean AreEqual(ICogoTraverseParameter a, ICogoTraverseParameter b)
+    {
+      if (EqualsBuilder.AreInterfaceEqual(a, b))
+        return CogoCalculationParameterMetadata.AreEqual(a, b);
+
+      return false;
+    }
+
+    public override Boolean AreInterfaceEqual(object a, object b)
+=>
+      AreEqual(a as ICogoTraverseParameter, b as ICogoTraverseParameter);
+
+    #endregion
+
+    #region Create
+
+    private static Dictionary<string, IPropertyMetadata> CreateProperties()
+    {
+      return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(ICogoTraverseParameter))
+)
+      {
+        { "InitialMethod", new PropertyMetadata<ICogoTraverseParameter, CogoTraverseMethod>
+          (
+            "InitialMethod",
+            null,
+            CheckedConstraints<CogoTraverseMethod>.Empty,
+            EnforcedConstraints<CogoTraverseMethod>.Empty,
+            false
+          )
+        },
+        { "StartPoint", new PropertyMetadata<ICogoTraverseParameter, IPoint3>
+          (
+            "StartPoint",
+            null,
+            CheckedConstraints<IPoint3>.Empty,
+            EnforcedConstraints<IPoint3>.Empty,
+            false
+          )
+        },
+        { "EndPoint", new PropertyMetadata<ICogoTraverseParameter, IPoint3>
+          (
+            "EndPoint",
+            null,
+            CheckedConstraints<IPoint3>.Empty,
+            EnforcedConstraints<IPoint3>.Empty,
+            false
+          )
+        },
+        { "HorizontalAngleClosure", new PropertyMetadata<ICogoTraverseParameter, Double>
+          (
+            "HorizontalAngleClosure",
+            new Angle(true),
+            CheckedConstraints<Double>.Empty,
+            EnforcedConstraints<Double>.Empty,
+            false
+          )
+        },
+        { "DistanceCorrection", new PropertyMetadata<ICogoTraverseParameter, Double>
+          (
+            "DistanceCorrection",
+            new Distance(),
+            CheckedConstraints<Double>.Empty,
+            EnforcedConstraints<Double>.Empty,
+            false
+          )
+        },
+        { "CoordinatesCorrection", new PropertyMetadata<ICogoTraverseParameter, Double>
+          (
+            "CoordinatesCorrection",
+            new Distance(),
+            CheckedConstraints<Double>.Empty,
+            EnforcedConstraints<Double>.Empty,
+            false
+          )
+        }
+      };
+    }
+    #endregion
+  }
+}

@@ -1,0 +1,109 @@
+using System.CodeDom.Compiler;
+using Alrinor.Sprout.Geometry;
+using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Model;
+using NLog;
+using PropertyChanged;
+using System;
+using SXM = System.Xml.Linq;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Model.Converter;
+
+namespace Alrinor.Sprout.Dom.CoordinateSystems
+{
+    /// <summary>
+    /// Undefined is 0 and is the value of an unset model kind.
+    /// </summary>
+    public enum CscsModelKind
+    {
+        Undefined,
+        Cartesian,
+        Geodetic,
+        Grid,
+        Ellipsoidal
+    }
+
+    /// <summary>
+    /// None is 0, so an unset distribution kind means None. The other members are numbered in
+    /// declaration order.
+    /// </summary>
+    public enum ResidualDistributionKind
+    {
+        None,
+
+        /// <summary>
+        /// Distance weighted
+        /// </summary>
+        Distance,
+
+        SquareDistance,
+
+        SquareRootDistancePow3,
+
+        MultiQuadratic,
+
+        InverseHeight
+    }
+
+    /// <summary>
+    /// Flags enum: Master is bit 0x1 and is tested with a bitwise AND. A new flag needs the next
+    /// free bit, 0x2.
+    /// </summary>
+    [Flags]
+    public enum TransformationSetFlags
+    {
+        None = 0,
+        Master = 0x00000001
+    }
+
+    /// <summary>
+    /// Values are explicit, from 0 to 10. Any new kind needs a new number that has not been used.
+    /// </summary>
+    public enum TransformationSetKind
+    {
+        /// <summary>
+        /// Never assigned TransformationSet
+        /// </summary>
+        Undefined = 0,
+        /// <summary>
+        /// No transformation; identity.
+        /// </summary>
+        None = 1,
+        /// <summary>
+        /// WGS-84 Simple
+        /// </summary>
+        WGS84 = 2,
+        /// <summary>
+        /// PZ 90 Simple
+        /// </summary>
+        PZ90 = 3,
+        /// <summary>
+        /// Used in GNSS-Rover, TachyWin, AlrinorGeoOffice. Not User editable. 
+        /// </summary>
+        Strict = 4,
+        /// <summary>
+        /// Used in GNSS-Rover, TachyWin, AlrinorGeoOffice (Now QuickTransformation). Used in Site Plan
+        /// </summary>
+        OneStep = 5,
+        /// <summary>
+        /// Used in AlrinorGeoOffice. Not User editable. 
+        /// </summary>
+        TwoStep = 6,
+        /// <summary>
+        /// Used in AlrinorGeoOffice  Not User editable.       Not implemented
+        /// </summary>
+        Stepwise = 7,
+        /// <summary>
+        /// Interpolate is fixed at 8, between Stepwise (7) and Local (9).
+        /// </summary>
+        Interpolate = 8,
+        /// <summary>
+        /// Used  AlrinorGeoOffice, GNSS-Rover, TachyWin Not User editable.      
+        /// </summary>
+        Local = 9,
+        /// <summary>
+        /// Used in AlrinorGeoOffice. Planned for version 1.x 
+        /// </summary>
+        Complete = 10,
+    }
+}

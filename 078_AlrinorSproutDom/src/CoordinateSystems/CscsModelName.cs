@@ -1,0 +1,39 @@
+namespace Alrinor.Sprout.Dom.CoordinateSystems
+{
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Name pairs a culture tag with its text: serialized as a culture attribute plus element text,
+    /// so each instance yields one localized name.
+    /// </summary>
+    public class CscsModelName
+    {
+        private string culture;
+
+        private string name;
+
+        [XmlAttribute("culture")]
+        public string Culture
+        {
+            get { return this.culture; }
+            set { this.culture = value; }
+        }
+
+        /// <summary>
+        /// XmlIgnore keeps this flag out of the output; neutrality comes from the runtime type, not
+        /// from serialized data.
+        /// </summary>
+        [XmlIgnore]
+        public virtual bool IsNeutral
+        {
+            get { return false; }
+        }
+
+        [XmlText]
+        public string Name
+        {
+            get { return this.name; }
+            set { this.name = value; }
+        }
+    }
+}

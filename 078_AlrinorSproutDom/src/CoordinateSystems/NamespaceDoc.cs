@@ -1,0 +1,7 @@
+namespace Alrinor.Sprout.Dom.CoordinateSystems
+{
+    /// <summary/>
+    internal class NamespaceDoc
+    {
+    }
+}

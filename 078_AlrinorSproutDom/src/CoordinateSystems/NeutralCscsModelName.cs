@@ -1,0 +1,13 @@
+namespace Alrinor.Sprout.Dom.CoordinateSystems
+{
+    /// <summary>
+    /// Marks the culture-neutral variant; only this subclass reports IsNeutral as true.
+    /// </summary>
+    public sealed class NeutralCscsModelName : CscsModelName
+    {
+        public override bool IsNeutral
+        {
+            get { return true; }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using PropertyChanged;
+using System;
+using System.CodeDom.Compiler;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Geometry.Contracts;
+
+namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
+{
+    using MetadataType = Projections.LambertMetadata;
+
+    [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+    [MetadataType(typeof(MetadataType))]
+    public interface ILambert : IMetadataProvider, System.IEquatable<ILambert>
+    {
+        double FalseE
+        {
+            get;
+            set;
+        }
+        double FalseN
+        {
+            get;
+            set;
+        }
+        double Phi0
+        {
+            get;
+            set;
+        }
+        double Phi
+        {
+            get;
+            set;
+        }
+        double Lambda0
+        {
+            get;
+            set;
+        }
+        double Scale
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using PropertyChanged;
+using System;
+using System.CodeDom.Compiler;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Geometry.Contracts;
+
+namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
+{
+    using MetadataType = Projections.ObliqueMercatorMetadata;
+
+    [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+    [MetadataType(typeof(MetadataType))]
+    public interface IObliqueMercator : IMetadataProvider, System.IEquatable<IObliqueMercator>
+    {
+        double FalseE
+        {
+            get;
+            set;
+        }
+        double FalseN
+        {
+            get;
+            set;
+        }
+        double Phi0
+        {
+            get;
+            set;
+        }
+        double Lambda0
+        {
+            get;
+            set;
+        }
+        double Scale
+        {
+            get;
+            set;
+        }
+        double Angle
+        {
+            get;
+            set;
+        }
+        AngleKind AngleKind
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using PropertyChanged;
+using System;
+using System.CodeDom.Compiler;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Geometry.Contracts;
+
+namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
+{
+    using MetadataType = Projections.PolarStereographicMetadata;
+
+    [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+    [MetadataType(typeof(MetadataType))]
+    public interface IPolarStereographic : IMetadataProvider, System.IEquatable<IPolarStereographic>
+    {
+        double FalseE
+        {
+            get;
+            set;
+        }
+        double FalseN
+        {
+            get;
+            set;
+        }
+        double Phi0
+        {
+            get;
+            set;
+        }
+        double Lambda0
+        {
+            get;
+            set;
+        }
+        double Scale
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
+{
+	/// <summary>
+	/// Carries the namespace-level documentation only; it is never instantiated.
+	/// </summary>
+	internal class NamespaceDoc
+	{
+	}
+}

@@ -1,0 +1,83 @@
+using System.CodeDom.Compiler;
+using Alrinor.Sprout.Geometry;
+using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Model;
+using NLog;
+using PropertyChanged;
+using SXM = System.Xml.Linq;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Model.Converter;
+
+namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
+{
+    /// <summary>
+    /// Undefined is 0, so an unset angle kind reads as Undefined and not as Gamma0.
+    /// </summary>
+    public enum AngleKind
+    {
+        Undefined,
+        Gamma0,
+        AlphaC
+    }
+
+    /// <summary>
+    /// Types of the different types of customized projections that typically require a C++ implementation.
+    /// </summary>
+    public enum CustomizedProjectionKind
+    {
+        /// <summary>
+        /// Not set.
+        /// </summary>
+        Undefined = 0,
+        /// <summary>
+        /// Swiss Grid.
+        /// </summary>
+        Swiss,
+        /// <summary>
+        /// New Zealand Grid.
+        /// </summary>
+        NewZealand,
+        /// <summary>
+        /// Malyan Grid.
+        /// </summary>
+        MalayanRSO,
+        /// <summary>
+        /// From here on members have no explicit values. Each one counts on from the one before it:
+        /// MalayanRSO is 3, Hungarian 4, and so on up to SKCzechJTSK at 17. Inserting a member
+        /// renumbers every member after it.
+        /// </summary>
+        Hungarian,
+        SoldnerBerlin,
+        Dutch,
+        FinishKKJ,
+        Swiss95,
+        DenmarkBornholm,
+        DenmarkJylland,
+        DenmarkSjelland,
+        SKKrovak,
+        RomaniaStereo70,
+        DenmarkBornholmS34,
+        DenmarkJyllandS34,
+        DenmarkSjellandS34,
+        SKCzechJTSK
+    }
+
+    /// <summary>
+    /// Hemisphere for UTM projection.
+    /// </summary>
+    public enum Hemisphere
+    {
+        /// <summary>
+        /// Not set.
+        /// </summary>
+        Undefined,
+        /// <summary>
+        /// North.
+        /// </summary>
+        North,
+        /// <summary>
+        /// South.
+        /// </summary>
+        South
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Model.Measures;
+using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
+using Alrinor.Sprout.Model.Constraints;
+using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
+
+#pragma warning disable 1591
+
+namespace Alrinor.Sprout.Dom.CoordinateSystems
+{
+    [Serializable, System.CodeDom.Compiler.GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+    public sealed class TransformationSetMetadata: MetadataObject
+    {
+    /// <summary>
+    /// Every instance returns the same shared dictionary.
+    /// </summary>
+    public override IDictionary<string, IPropertyMetadata> Properties => properties.Value;
+
+    public override Type DomType => typeof(TransformationSet);
+    
+    public override Type InterfaceType => typeof(ITransformationSet);
+    
+    /// <summary>
+    /// Lazy builds the table once, on first access to Properties. Its default mode is thread-safe,
+    /// so concurrent first reads share one dictionary.
+    /// </summary>
+    static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+    
+    private static EqualsBuilder<ITransformationSet> EqualsBuilder;
+    
+    /// <summary>
+    /// Compares interface values and then grouping data. Both checks must pass for the two sets to
+    /// count as equal.
+    /// </summary>
+    public static bool AreEqual(ITransformationSet a, ITransformationSet b)
+    {
+        // Interface values are compared first, so the grouping comparison runs only when they
+        // already match.
+        if (!EqualsBuilder.AreInterfaceEqual(a, b))
+          return false;
+        // The direct cast throws InvalidCastException when an ITransformationSet argument does not
+        // also implement IGroupable. A null argument passes through the cast as null.
+        return GroupableMetadata.AreEqual((IGroupable)a, (IGroupable)b);
+    }
+    
+    public override bool AreInterfaceEqual(object a, object b)
+    {
+        // An argument that is not an ITransformationSet reaches AreEqual as null rather than
+        // failing here.
+        return AreEqual(a as ITransformationSet, b as ITransformationSet);
+    }
+
+    private static Dictionary<string, IPropertyMetadata> CreateProperties()
+    {
+        // The grouping properties are copied in first. Dictionary.Add below throws
+        // ArgumentException if any name added here is already defined by GroupableMetadata, so
+        // property names must stay distinct across both.
+        Dictionary<string, IPropertyMetadata> result = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(
+            typeof(GroupableMetadata)));
+
+
+
+            // Key is the only property with checked constraints. It must be non-null and
+            // non-empty; every other property accepts any value.
+            result.Add(nameof(ITransformationSet.Key), new PropertyMetadata<ITransformationSet, string>(nameof(ITransformationSet.Key), null, new CheckedConstraints<String>(new NotNullConstraint(), new NotEmptyConstraint()), EnforcedConstraints<String>.Empty, isImmutable: false));
+            result.Add(nameof(ITransformationSet.Kind), new PropertyMetadata<ITransformationSet, TransformationSetKind>(nameof(ITransformationSet.Kind), null, CheckedConstraints<TransformationSetKind>.Empty, EnforcedConstraints<TransformationSetKind>.Empty, isImmutable: false));
+            result.Add(nameof(ITransformationSet.Flags), new PropertyMetadata<ITransformationSet, TransformationSetFlags>(nameof(ITransformationSet.Flags), null, CheckedConstraints<TransformationSetFlags>.Empty, EnforcedConstraints<TransformationSetFlags>.Empty, isImmutable: false));
+            result.Add(nameof(ITransformationSet.Ellipsoid), new PropertyMetadata<ITransformationSet, IEllipsoid>(nameof(ITransformationSet.Ellipsoid), null, CheckedConstraints<IEllipsoid>.Empty, EnforcedConstraints<IEllipsoid>.Empty, isImmutable: false));
+            result.Add(nameof(ITransformationSet.Map), new PropertyMetadata<ITransformationSet, IProjection>(nameof(ITransformationSet.Map), null, CheckedConstraints<IProjection>.Empty, EnforcedConstraints<IProjection>.Empty, isImmutable: false));
+            result.Add(nameof(ITransformationSet.CrsToGrid), new PropertyMetadata<ITransformationSet, ITransformation>(nameof(ITransformationSet.CrsToGrid), null, CheckedConstraints<ITransformation>.Empty, EnforcedConstraints<ITransformation>.Empty, isImmutable: false));
+            result.Add(nameof(ITransformationSet.GridToCrs), new PropertyMetadata<ITransformationSet, ITransformation>(nameof(ITransformationSet.GridToCrs), null, CheckedConstraints<ITransformation>.Empty, EnforcedConstraints<ITransformation>.Empty, isImmutable: false));
+            result.Add(nameof(ITransformationSet.NetworkToGeocentric), new PropertyMetadata<ITransformationSet, ITransformation>(nameof(ITransformationSet.NetworkToGeocentric), null, CheckedConstraints<ITransformation>.Empty, EnforcedConstraints<ITransformation>.Empty, isImmutable: false));
+            result.Add(nameof(ITransformationSet.CscsModelDefinition), new PropertyMetadata<ITransformationSet, ICscsModel>(nameof(ITransformationSet.CscsModelDefinition), null, CheckedConstraints<ICscsModel>.Empty, EnforcedConstraints<ICscsModel>.Empty, isImmutable: false));
+            result.Add(nameof(ITransformationSet.GeoidModelDefinition), new PropertyMetadata<ITransformationSet, IGeoidModel>(nameof(ITransformationSet.GeoidModelDefinition), null, CheckedConstraints<IGeoidModel>.Empty, EnforcedConstraints<IGeoidModel>.Empty, isImmutable: false));
+            result.Add(nameof(ITransformationSet.DatumDefinition), new PropertyMetadata<ITransformationSet, GeodeticDatumKind>(nameof(ITransformationSet.DatumDefinition), null, CheckedConstraints<GeodeticDatumKind>.Empty, EnforcedConstraints<GeodeticDatumKind>.Empty, isImmutable: false));
+            result.Add(nameof(ITransformationSet.ResidualDistribution), new PropertyMetadata<ITransformationSet, ResidualDistributionKind>(nameof(ITransformationSet.ResidualDistribution), null, CheckedConstraints<ResidualDistributionKind>.Empty, EnforcedConstraints<ResidualDistributionKind>.Empty, isImmutable: false));
+            // The type is List<IEntity>, so the constraints and equality apply to the list
+            // reference as a whole rather than to each entry.
+            result.Add(nameof(ITransformationSet.ResidualGrids), new PropertyMetadata<ITransformationSet, List<IEntity>>(nameof(ITransformationSet.ResidualGrids), null, CheckedConstraints<List<IEntity>>.Empty, EnforcedConstraints<List<IEntity>>.Empty, isImmutable: false));
+
+        return result;
+    }
+
+    public TransformationSetMetadata()
+    {
+    }
+
+
+
+
+
+}
+}
+#pragma warning restore 1591

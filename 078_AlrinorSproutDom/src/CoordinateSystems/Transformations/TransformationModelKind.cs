@@ -1,0 +1,23 @@
+namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
+{
+    /// <summary>
+    /// Defines the Helmert transformation model kind.
+    /// </summary>
+    public enum TransformationModelKind
+    {
+        /// <summary>
+        /// The transformation model is not specified and is undefined.
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// The Bursa-Wolf model is used.
+        /// </summary>
+        BursaWolf = 1,
+
+        /// <summary>
+        /// The Molodensky model is used.
+        /// </summary>
+        Molodensky = 2
+    }
+}

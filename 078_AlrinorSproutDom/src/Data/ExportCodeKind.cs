@@ -1,0 +1,18 @@
+namespace Alrinor.Sprout.Dom.Data
+{
+    /// <summary>
+    /// Defines the code export kind.
+    /// </summary>
+    public enum ExportCodeKind
+    {
+        /// <summary>
+        /// Uses the coding of the data source itself.
+        /// </summary>
+        Default = 0,
+
+        /// <summary>
+        /// Uses a custom coding.
+        /// </summary>
+        Custom = 1
+    }
+}

@@ -1,0 +1,23 @@
+namespace Alrinor.Sprout.Dom.Data
+{
+    /// <summary>
+    /// Represents the coding kind of a Gsi file.
+    /// </summary>
+    public enum GsiCodingKind
+    {
+        /// <summary>
+        /// Coding kind is undefined.
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// Coding is organised in thematic blocks.
+        /// </summary>
+        Thematic,
+
+        /// <summary>
+        /// Coding is line based.
+        /// </summary>
+        Free
+    }
+}

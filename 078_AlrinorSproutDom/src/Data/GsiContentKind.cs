@@ -1,0 +1,173 @@
+namespace Alrinor.Sprout.Dom.Data
+{
+    /// <summary>
+    /// Defines a gsi content kind.
+    /// </summary>
+    public enum GsiContentKind
+    {
+        /// <summary>
+        /// Not defined.
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// The row id.
+        /// </summary>
+        RowId,
+
+        /// <summary>
+        /// The point id.
+        /// </summary>
+        PointId,
+
+        /// <summary>
+        /// The instrument type used to meausre the point(s).
+        /// </summary>
+        InstrumentType,
+
+        /// <summary>
+        /// The simple time format.
+        /// </summary>
+        SimpleTimeFormat,
+
+        /// <summary>
+        /// The line extended time format.
+        /// </summary>
+        ExtendedTimeFormat,
+
+        /// <summary>
+        /// The horizontal observed circle value in radians.
+        /// </summary>
+        HorizontalAngle,
+
+        /// <summary>
+        /// The vertical observed circle value in radians.
+        /// </summary>
+        VerticalAngle,
+
+        /// <summary>
+        /// The plate orientation correction value in radians.
+        /// </summary>
+        Orientation,
+
+        /// <summary>
+        /// The slope distance without geometric ppm in metres
+        /// </summary>
+        SlopeDistance,
+
+        /// <summary>
+        /// The horizontal distance without geometric ppm in metres
+        /// </summary>
+        HorizontalDistance,
+
+        /// <summary>
+        /// The height difference between two points in metres.
+        /// </summary>
+        HeightDifference,
+
+        /// <summary>
+        /// The total PPM correction in parts per million.
+        /// </summary>
+        TotalPpm,
+
+        /// <summary>
+        /// The reflector constant in metres.
+        /// </summary>
+        ReflectorConstant,
+
+        /// <summary>
+        /// The code id.
+        /// </summary>
+        CodeId,
+
+        /// <summary>
+        /// The code attribute 1.
+        /// </summary>
+        CodeAttribute1,
+
+        /// <summary>
+        /// The code attribute 2..
+        /// </summary>
+        CodeAttribute2,
+
+        /// <summary>
+        /// The code attribute 3.
+        /// </summary>
+        CodeAttribute3,
+
+        /// <summary>
+        /// The code attribute 4.
+        /// </summary>
+        CodeAttribute4,
+
+        /// <summary>
+        /// The code attribute 5.
+        /// </summary>
+        CodeAttribute5,
+
+        /// <summary>
+        /// The code attribute 6.
+        /// </summary>
+        CodeAttribute6,
+
+        /// <summary>
+        /// The code attribute 7.
+        /// </summary>
+        CodeAttribute7,
+
+        /// <summary>
+        /// The code attribute 8.
+        /// </summary>
+        CodeAttribute8,
+
+        /// <summary>
+        /// The coordinate easting read as string.
+        /// </summary>
+        Easting,
+
+        /// <summary>
+        /// The coordinate northing read as string.
+        /// </summary>
+        Northing,
+
+        /// <summary>
+        /// The coordinate height read as string.
+        /// </summary>
+        Height,
+
+        /// <summary>
+        /// The reflector height.
+        /// </summary>
+        ReflectorHeight,
+
+        /// <summary>
+        /// The instrument height.
+        /// </summary>
+        InstrumentHeight,
+
+        /// <summary>
+        /// The point spezific ppm correction read as string.
+        /// </summary>
+        Ppm,
+
+        /// <summary>
+        /// The point annotation 1.
+        /// </summary>
+        Annotation1,
+
+        /// <summary>
+        /// The point annotation 2.
+        /// </summary>
+        Annotation2,
+
+        /// <summary>
+        /// The point annotation 3.
+        /// </summary>
+        Annotation3,
+
+        /// <summary>
+        /// The point annotation 4.
+        /// </summary>
+        Annotation4
+    }
+}

@@ -1,0 +1,20 @@
+namespace Alrinor.Sprout.Dom.Data {
+    
+    
+    /// <summary>
+    /// Options for storing image data associated to another feature or entity.
+    /// </summary>
+    public enum ImageDataStoreKind {
+        
+        /// <summary>
+        /// Undefined is zero, so an unset field or default instance reads as this value.
+        /// </summary>
+        Undefined = 0,
+        
+        AsBlob = 1,
+        
+        AbsolutePath = 2,
+        
+        RelativePath = 3,
+    }
+}

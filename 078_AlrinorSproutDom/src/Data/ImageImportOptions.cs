@@ -1,0 +1,3 @@
+namespace Alrinor.Sprout.Dom.Data
+{
+}

@@ -1,0 +1,19 @@
+namespace Alrinor.Sprout.Dom.Data {
+    
+    
+    /// <summary>
+    /// The SkiAsciiFileKind enumeration.
+    /// </summary>
+    public enum SkiAsciiFileKind {
+        
+        /// <summary>
+        /// Plane object description
+        /// </summary>
+        Points = 0,
+        
+        /// <summary>
+        /// Baseline vector description
+        /// </summary>
+        Baselines = 1,
+    }
+}

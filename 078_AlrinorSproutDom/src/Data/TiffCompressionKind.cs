@@ -1,0 +1,24 @@
+namespace Alrinor.Sprout.Dom.Data {
+    
+    
+    /// <summary>
+    /// Kind of a TIF or TIFF file.
+    /// </summary>
+    public enum TiffCompressionKind {
+        
+        /// <summary>
+        /// No compression.
+        /// </summary>
+        None = 0,
+        
+        /// <summary>
+        /// Use JPG compression.
+        /// </summary>
+        JPG = 1,
+        
+        /// <summary>
+        /// Use LZW compression.
+        /// </summary>
+        LZW = 2,
+    }
+}

@@ -1,0 +1,25 @@
+namespace Alrinor.Sprout.Dom.Features {
+    
+    
+    /// <summary>
+    /// Options for applying tolerance if value inside.
+    /// </summary>
+    [System.FlagsAttribute()]
+    public enum ComparisonMapCalculationOptions {
+        
+        /// <summary>
+        /// No options
+        /// </summary>
+        None = 0,
+        
+        /// <summary>
+        /// Applying tolerance
+        /// </summary>
+        Tolerance = 1,
+        
+        /// <summary>
+        /// Setting value null whether distance is bigger than max distance.
+        /// </summary>
+        UseMaxDistance = 2,
+    }
+}

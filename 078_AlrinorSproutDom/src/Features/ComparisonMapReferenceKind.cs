@@ -1,0 +1,59 @@
+namespace Alrinor.Sprout.Dom.Features {
+    
+    
+    /// <summary>
+    /// Kind of a comparison reference.
+    /// </summary>
+    public enum ComparisonMapReferenceKind {
+        
+        /// <summary>
+        /// Undefined referencing.
+        /// </summary>
+        Unknown = 0,
+        
+        /// <summary>
+        /// A surface feature.
+        /// </summary>
+        Surface = 1,
+        
+        /// <summary>
+        /// A single scan.
+        /// </summary>
+        Scan = 2,
+        
+        /// <summary>
+        /// A group of scans (ScanGroup).
+        /// </summary>
+        ScanGroup = 3,
+        
+        /// <summary>
+        /// A point feature.
+        /// </summary>
+        TechnicalPoint = 4,
+        
+        /// <summary>
+        /// An imaginary plane.
+        /// </summary>
+        Plane = 5,
+        
+        /// <summary>
+        /// An IFC model.
+        /// </summary>
+        IfcModel = 6,
+        
+        /// <summary>
+        /// An IFC object.
+        /// </summary>
+        IfcObject = 7,
+        
+        /// <summary>
+        /// An area feature.
+        /// </summary>
+        Area = 8,
+        
+        /// <summary>
+        /// A line or polygon feature.
+        /// </summary>
+        Line = 9,
+    }
+}

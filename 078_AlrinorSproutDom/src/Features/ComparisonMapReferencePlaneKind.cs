@@ -1,0 +1,29 @@
+namespace Alrinor.Sprout.Dom.Features {
+    
+    
+    /// <summary>
+    /// Kind of comparison reference plane.
+    /// </summary>
+    public enum ComparisonMapReferencePlaneKind {
+        
+        /// <summary>
+        /// Undefined referencing.
+        /// </summary>
+        Unknown = 0,
+        
+        /// <summary>
+        /// A horizontal plane.
+        /// </summary>
+        Horizontal = 1,
+        
+        /// <summary>
+        /// A vertical plane.
+        /// </summary>
+        Vertical = 2,
+        
+        /// <summary>
+        /// A any plane.
+        /// </summary>
+        Free = 3,
+    }
+}

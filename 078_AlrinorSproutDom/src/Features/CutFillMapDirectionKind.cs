@@ -1,0 +1,24 @@
+namespace Alrinor.Sprout.Dom.Features {
+    
+    
+    /// <summary>
+    /// Kind of cut fill map direction
+    /// </summary>
+    public enum CutFillMapDirectionKind {
+        
+        /// <summary>
+        /// Unkown kind of direction. Used for sub cutfill-maps only.
+        /// </summary>
+        Unknown = 0,
+        
+        /// <summary>
+        /// Points' three values.
+        /// </summary>
+        XYZ = 1,
+        
+        /// <summary>
+        /// Only added height/reference/point's Z value
+        /// </summary>
+        Z = 2,
+    }
+}

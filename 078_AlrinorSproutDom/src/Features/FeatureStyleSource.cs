@@ -1,0 +1,34 @@
+namespace Alrinor.Sprout.Dom.Features {
+    
+    
+    /// <summary>
+    /// Kind of a possible styling source of a feature.
+    /// </summary>
+    public enum FeatureStyleSource {
+        
+        /// <summary>
+        /// Undefined source
+        /// </summary>
+        Default = 0,
+        
+        /// <summary>
+        /// Style of the feature.
+        /// </summary>
+        Style = 1,
+        
+        /// <summary>
+        /// Style of the layer.
+        /// </summary>
+        Layer = 2,
+        
+        /// <summary>
+        /// Style by code of the feature.
+        /// </summary>
+        Code = 3,
+        
+        /// <summary>
+        /// Style by code group.
+        /// </summary>
+        CodeGroup = 4,
+    }
+}

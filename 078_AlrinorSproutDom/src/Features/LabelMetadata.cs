@@ -1,0 +1,76 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Geometry;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Utility;
+
+namespace Alrinor.Sprout.Dom.Features
+{
+    [Serializable()]
+    [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+    public sealed class LabelMetadata : MetadataObject
+    {
+        
+        private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
+        
+        private static EqualsBuilder<ILabel> EqualsBuilder;
+        
+        
+        static LabelMetadata()
+        {
+            EqualsBuilder = new global::Alrinor.Sprout.Utility.EqualsBuilder<ILabel>().Compile();
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+        }
+        
+        public override IDictionary<string, IPropertyMetadata> Properties
+        {
+            get
+            {
+                return properties.Value;
+            }
+        }
+        
+        public override Type DomType
+        {
+            get
+            {
+                return typeof(Label);
+            }
+        }
+        
+        public override Type InterfaceType
+        {
+            get
+            {
+                return typeof(ILabel);
+            }
+        }
+        
+        public static bool AreEqual(ILabel a, ILabel b)
+        {
+            if (EqualsBuilder.AreInterfaceEqual(a, b))
+            {
+                return FeatureMetadata.AreEqual(a, b);
+            }
+            return false;
+        }
+        
+        public override bool AreInterfaceEqual(object a, object b)
+        {
+            return AreEqual(a as ILabel, b as ILabel);
+        }
+        
+        private static Dictionary<string, IPropertyMetadata> CreateProperties()
+        {
+            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(FeatureMetadata)));
+        }
+
+        public LabelMetadata()
+        {
+        }
+    }
+}

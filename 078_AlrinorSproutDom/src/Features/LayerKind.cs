@@ -1,0 +1,29 @@
+namespace Alrinor.Sprout.Dom.Features
+{
+    /// <summary>
+    /// Defines the kind of features for a layer.
+    /// </summary>
+    public enum LayerKind
+    {
+        /// <summary>
+        /// The undefined
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// The survey
+        /// </summary>
+        Survey = 1,
+
+        /// <summary>
+        /// The thematic
+        /// </summary>
+        Thematic = 2,
+
+        /// <summary>
+        /// Reference is the highest value; a new kind needs a new number, because stored values map
+        /// to these integers.
+        /// </summary>
+        Reference = 3
+    } // LayerKind
+} // Alrinor.Sprout.Dom.Features

@@ -1,0 +1,38 @@
+namespace Alrinor.Sprout.Dom.Features
+{
+	/// <summary>
+	/// Stored as integers, so existing values must keep their numbers; Undefined (0) is what an
+	/// unset field reads as.
+	/// </summary>
+	public enum MeshingMethod
+	{
+		/// <summary>
+		/// The undefined
+		/// </summary>
+		Undefined = 0,
+		/// <summary>
+		/// The regular
+		/// </summary>
+		Regular = 1,
+		/// <summary>
+		/// The refined
+		/// </summary>
+		Refined = 2,
+		/// <summary>
+		/// The interpolated
+		/// </summary>
+		Interpolated = 3,
+		/// <summary>
+		/// The strict
+		/// </summary>
+		Strict = 4,
+		/// <summary>
+		/// The immutable
+		/// </summary>
+		Immutable = 5,
+		/// <summary>
+		/// The triangulate2 d
+		/// </summary>
+		Triangulate2D = 6,
+	} // MeshingMethod
+} // Alrinor.Sprout.Dom.Features

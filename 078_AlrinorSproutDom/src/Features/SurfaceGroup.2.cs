@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Dom.Features
+{
+    /// <summary>
+    /// Surface group.
+    /// </summary>
+    partial class SurfaceGroup
+    {
+    }
+}

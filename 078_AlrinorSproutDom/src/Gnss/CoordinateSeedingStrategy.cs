@@ -1,0 +1,22 @@
+namespace Alrinor.Sprout.Dom.Gnss
+{
+	/// <summary>
+	/// Unknown (0) is the unset value; the other values pick the seeding criterion, distance or
+	/// time.
+	/// </summary>
+	public enum CoordinateSeedingStrategy
+	{
+        /// <summary>
+        /// The unknown
+        /// </summary>
+        Unknown = 0,
+		/// <summary>
+		/// The by distance
+		/// </summary>
+		ByDistance = 1,
+		/// <summary>
+		/// The by time
+		/// </summary>
+		ByTime = 2,
+	} // CoordinateSeedingStrategy
+} // Alrinor.Sprout.Dom.Gnss

@@ -1,0 +1,44 @@
+namespace Alrinor.Sprout.Dom.Gnss
+{
+	public enum CorrectionMessageFormat
+	{
+		/// <summary>
+		/// The unknown
+		/// </summary>
+		Unknown = 0,
+		/// <summary>
+		/// Two proprietary formats, numbered before the RTCM, CMR and SBAS values; the numbers are
+		/// part of the stored contract.
+		/// </summary>
+		ALRINOR4G = 1,
+		ALRINOR = 2,
+		/// <summary>
+		/// The RTC m3
+		/// </summary>
+		RTCM_V3 = 3,
+		/// <summary>
+		/// The CMR
+		/// </summary>
+		CMR = 4,
+		/// <summary>
+		/// The RTCM v21 2
+		/// </summary>
+		RTCM_V2_1_2 = 5,
+		/// <summary>
+		/// The RTCM v29 2
+		/// </summary>
+		RTCM_V2_9_2 = 6,
+		/// <summary>
+		/// The RTCM v21819
+		/// </summary>
+		RTCM_V2_18_19 = 7,
+		/// <summary>
+		/// The RTCM v20 21
+		/// </summary>
+		RTCM_V2_20_21 = 8,
+		/// <summary>
+		/// The SBAS
+		/// </summary>
+		SBAS = 9,
+	} // CorrectionMessageFormat
+} // Alrinor.Sprout.Dom.Gnss

@@ -1,0 +1,1154 @@
+namespace Alrinor.Sprout.Dom.Gnss
+{
+    /// <summary>
+    /// Provides administrative information associated with a GNSS processing result.
+    /// </summary>
+    [System.Flags]
+    public enum GNSSProcessingResultFlags
+    {
+    }
+
+    /// <summary>
+    /// The kind of DOP values.
+    /// </summary>
+    public enum DOPKind
+    {
+        /// <summary>
+        /// Indicates the DOP kind value is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Indicates it is horizontal DOP.
+        /// </summary>
+        HDOP = 1,
+
+        /// <summary>
+        /// Indicates it is vertical DOP.
+        /// </summary>
+        VDOP = 2,
+
+        /// <summary>
+        /// Indicates it is position DOP.
+        /// </summary>
+        PDOP = 3,
+
+        /// <summary>
+        /// Indicates it is geometric DOP.
+        /// </summary>
+        GDOP = 4,
+
+        /// <summary>
+        /// Indicates it is time DOP.
+        /// </summary>
+        TDOP = 5,
+    }
+
+    /// <summary>
+    /// The observational frequencies.
+    /// </summary>
+    public enum FrequencyBand
+    {
+        /// <summary>
+        ///  No frequency information is available.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// L1 frequency band used.
+        /// </summary>
+        L1 = 1,
+
+        /// <summary>
+        /// L2 frequency band used.
+        /// </summary>
+        L2 = 2,
+
+        /// <summary>
+        /// L1/L2 frequency band used.
+        /// </summary>
+        L1L2 = 3
+    }
+
+    /// <summary>
+    /// Method used for cycle slip detection.
+    /// </summary>
+    public enum CycleSlipDetection
+    {
+        /// <summary>
+        /// The cycle slip detection kind is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// The cMC combination is used for cycle slip detection.
+        /// </summary>
+        Simple,
+
+        /// <summary>
+        /// Multiple cMC combinations are used for cycle slip detection.
+        /// </summary>
+        Robust
+    }
+
+    /// <summary>
+    /// Different techniques for propagation errors and the resulting lens can mode.
+    /// </summary>
+    public enum MappingFunction
+    {
+        /// <summary>
+        /// The mapping function is not defined.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// No tropospheric mapping function is used.
+        /// </summary>
+        None = 1,
+
+        /// <summary>
+        /// Reziprocal z the cosine of z mapping function.
+        /// Both z: satellite nadirange in radians. 
+        /// </summary>
+        ReziCozZ = 2,
+
+        /// <summary>
+        /// Modified simplified Lanyi mapping function.
+        /// Both z: satellite nadirange in radians.
+        /// </summary>
+        MSLM = 3,
+
+        /// <summary>
+        /// Extended simple dry  mapping function for improved accuracy. 
+        /// Both z: satellite nadirange in radians.
+        /// </summary>
+        ESDM = 4
+    }
+
+    /// <summary>
+    /// Method used for tropospheric model.
+    /// </summary>
+    public enum TroposphericModel
+    {
+        /// <summary>
+        /// The tropospheric model is unknown.
+        /// </summary>
+        Unknown,
+
+        /// <summary>
+        /// The tropospheric model is given by the engine.
+        /// </summary>
+        Automatic,
+
+        /// <summary>
+        /// No tropospheric model is used.
+        /// </summary>
+        NoModel,
+
+        /// <summary>
+        /// The tropospheric model is computed from SPP positions.
+        /// </summary>
+        Computed,
+
+        /// <summary>
+        /// The tropospheric model is set accordingly to the Hopfield model.
+        /// </summary>
+        Hopfield,
+
+        /// <summary>
+        /// The tropospheric model is set accordingly to the simplified Hopfield model.
+        /// </summary>
+        SimplifiedHopfield,
+
+        /// <summary>
+        /// The tropospheric model is set accordingly to the Saastamoinen model.
+        /// </summary>
+        Saastamoinen,
+
+        /// <summary>
+        /// The tropospheric model is set accordingly to the Essen and Froome model.
+        /// </summary>
+        EssenAndFroome,
+
+        /// <summary>
+        /// The tropospheric model is set accordingly to the UNB (a, b, c) model.
+        /// </summary>
+        UNBabc,
+
+        /// <summary>
+        /// The tropospheric model is set accordingly to the VMF model.
+        /// </summary>
+        VMF,
+    }
+
+    /// <summary>
+    /// Method used for interpolation when epehmerides are provided.
+    /// </summary>
+    public enum InterpolationKind
+    {
+        /// <summary>
+        /// The interpolation kind is unknown.
+        /// </summary>
+        Unknown,
+
+        /// <summary>
+        /// The interpolation kind is set accordingly to use the Lagrange			method.
+        /// </summary>
+        Lagrange,
+
+        /// <summary>
+        /// The interpolation kind is set accordingly to use a polynomial method.
+        /// </summary>
+        Polynom
+
+    }
+
+    /// <summary>
+    /// Method used for computing the ionosphere delay.
+    /// </summary>
+    public enum ComputedIonoModelMode
+    {
+        /// <summary>
+        /// The computed iono model mode is unknown.
+        /// </summary>
+        Unknown,
+
+        /// <summary>
+        /// Computed ionospheric delays are computed from coefficients.
+        /// </summary>
+        FromCoefficients,
+
+        /// <summary>
+        /// Compute a new ionospheric models using SPP and iono-free positions as reference.
+        /// </summary>
+        NewIonoModelFromSPPandIFpositions,
+
+        /// <summary>
+        /// Compute a new ionospheric models using SPP positions as reference.
+        /// </summary>
+        NewIonoModelFromSPPpositions,
+
+        /// <summary>
+        /// Compute a new ionospheric models using iono-free positions as reference.
+        /// </summary>
+        NewIonoModelFromIFpostions,
+
+        /// <summary>
+        /// Compute a new ionospheric models using float observation phase ambiguities.
+        /// </summary>
+        NewIonoModelFromFloatObsAmb,
+
+        /// <summary>
+        /// Compute a new ionospheric models using fixed observation phase ambiguities.
+        /// </summary>
+        NewIonoModelFromFixedObsAmb
+    }
+
+    /// <summary>
+    /// Method to be used for each global station ionospheric delay computation.
+    /// </summary>
+    public enum IonosphericModel
+    {
+        /// <summary>
+        /// The ionospheric model is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Automatic is used for each global station computation.
+        /// </summary>
+        Automatic,
+
+        /// <summary>
+        /// No model is used for each global station computation.
+        /// </summary>
+        NoModel,
+
+        /// <summary>
+        /// Standard is used for each global station computation.
+        /// </summary>
+        Standard,
+
+        /// <summary>
+        /// Klobuchar is used for each global station computation.
+        /// </summary>
+        Klobuchar,
+
+        /// <summary>
+        /// Computed is used for each global station computation.
+        /// </summary>
+        Computed,
+
+        /// <summary>
+        /// GlobalRegional is used for each global station computation.
+        /// </summary>
+        GlobalRegional
+    }
+
+    /// <summary>
+    /// Degree of fitting for each global station computation.
+    /// </summary>
+    public enum DegreeOfFitting
+    {
+        /// <summary>
+        /// No fitting.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Degree M.
+        /// </summary>
+        DegreeM,
+
+        /// <summary>
+        /// Degree M plus. 
+        /// </summary>
+        DegreeMPlus,
+
+        /// <summary>
+        /// Degree M plus plus.
+        /// </summary>
+        DegreeMPlusPlus
+    }
+
+    /// <summary>
+    /// Method to be used for each global station DCB computation.
+    /// </summary>
+    public enum DCBComputation
+    {
+        /// <summary>
+        /// Disable DCB computation.
+        /// </summary>
+        Disable = 0,
+
+        /// <summary>
+        /// Enable DCB computation considering all satellite system.
+        /// </summary>
+        EnableAllSatelliteSystem,
+
+        /// <summary>
+        /// Enable DCB computation only for GPS.
+        /// </summary>
+        EnableOnlyGPS,
+
+        /// <summary>
+        /// Enable DCB computation only for Glonass.
+        /// </summary>
+        EnableOnlyGlonass,
+
+        /// <summary>
+        /// Enable DCB computation only for Galileo.
+        /// </summary>
+        EnableOnlyGalileo
+    }
+
+    /// <summary>
+    /// Method to be used for InputWL4 computation instead of combining WLCs.
+    /// </summary>
+    public enum InputWL4CompMethod
+    {
+        /// <summary>
+        /// Disable InputWL4 computation.
+        /// </summary>
+        Disable = 0,
+
+        /// <summary>
+        /// Enable InputWL4 computation only considering float ambiguity.
+        /// </summary>
+        EnableFloatAmbOnly,
+
+        /// <summary>
+        /// Enable InputWL4 computation only considering ambiguity set.
+        /// </summary>
+        EnableAmbSetOnly,
+
+        /// <summary>
+        /// Enable InputWL4 computation considering both float ambiguity and ambiguity set.
+        /// </summary>
+        EnableFloatAmbAndAmbSet
+    }
+
+    /// <summary>
+    /// Role of the points in a baseline.
+    /// </summary>
+    public enum ProcessingTool
+    {
+        /// <summary>
+        /// The type of processing tool is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Take point as a known point.
+        /// </summary>
+        Reference = 1,
+
+        /// <summary>
+        /// A point computed automatically.
+        /// </summary>
+        InitAutomatic = 2,
+
+        /// <summary>
+        /// The point is initialized with given coordinates.
+        /// </summary>
+        InitOnKnownMarker = 3,
+
+        /// <summary>
+        /// The point is computed with the pseudo range engine.
+        /// </summary>
+        SPP = 4,
+
+        /// <summary>
+        /// The point is automatically computed.
+        /// </summary>
+
+        AutoProcessing = 5,
+    }
+
+    /// <summary>
+    /// Method of occupationing a point.
+    /// The values of the occupation mode is not directly interpreted within Sprout,
+    /// but is passed on to the Smart Receiver. Through the Smart Receiver the occupation
+    /// mode is passed to the GPS firmware.
+    /// </summary>
+    public enum OccupationMode
+    {
+        /// <summary>
+        /// The occupation mode is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Occupation by hand.
+        /// </summary>
+        Manually = 1,
+
+        /// <summary>
+        /// Automatic occupation.
+        /// </summary>
+        Automatic = 2,
+
+        /// <summary>
+        /// Occupation by time.
+        /// </summary>
+        AutomaticByTime = 3,
+
+        /// <summary>
+        /// Occupation by distance.
+        /// </summary>
+        AutomaticByDistance = 4,
+
+        /// <summary>
+        /// Occupation by height.
+        /// </summary>
+        AutomaticByHeight = 5,
+
+        /// <summary>
+        /// Occupation by distance and height.
+        /// </summary>
+        AutomaticByDistanceAndHeight = 6,
+
+        /// <summary>
+        /// Occupation by automatic stop and go.
+        /// </summary>
+        AutomaticStopAndGo = 7,
+
+        /// <summary>
+        /// Occupation by event.
+        /// </summary>
+        Event = 8
+    }
+
+    /// <summary>
+    /// Indicates the polarity of the event for events timing messages.
+    /// </summary>
+    public enum PolarityKind
+    {
+        /// <summary>
+        /// The polarity is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Sets polarity from low to high level (rising edge).
+        /// </summary>
+        PositiveEdge = 1,
+
+        /// <summary>
+        /// Sets polarity from high to low level (falling edge).
+        /// </summary>
+        NegativeEdge
+    }
+
+    /// <summary>
+    /// Indicates whether a phase shift correction has been applied.
+    /// </summary>
+    public enum PhaseShiftCorrectionKind
+    {
+        /// <summary>
+        /// It is unknown whether the phase shift correction is applied.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// The phase shift correction is applied.
+        /// </summary>
+        Applied = 1,
+
+        /// <summary>
+        /// The phase shift correction is not applied.
+        /// </summary>
+        NotApplied = 2
+    }
+
+    /// <summary>
+    /// Method of interpreting the position reference type.
+    /// </summary>
+    public enum PositionReferenceKind
+    {
+        /// <summary>
+        /// The position reference kind is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Static position is reference to the position of the marker.
+        /// </summary>
+        Marker,
+
+        /// <summary>
+        /// Static position is reference to the position of the ARP.
+        /// </summary>
+        AntennaReferencePoint,
+
+        /// <summary>
+        /// Static position is reference to the position of the phase center.
+        /// </summary>
+        L1PhaseCenter
+    }
+
+    /// <summary>
+    /// Satellite system (or type of satellite) to use.
+    /// </summary>
+    [System.Flags]
+    public enum SatelliteSystem
+    {
+        /// <summary>
+        /// The processing of the satellite system could not be identified.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// NONE
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Automatic
+        /// </summary>
+        Automatic = 0,
+
+        /// <summary>
+        /// Only GPS satellites.
+        /// </summary>
+        GPS = 1,
+
+        /// <summary>
+        /// Only GLONASS satellites.
+        /// </summary>
+        Glonass = 2,
+
+        /// <summary>
+        /// Only GALILEO satellites.
+        /// </summary>
+        Galileo = 4,
+
+        /// <summary>
+        /// Only BeiDou satellites.
+        /// </summary>
+        Beidou = 8,
+
+        /// <summary>
+        /// QZSS
+        /// </summary>        
+        QZSS = 16,
+
+        /// <summary>
+        /// SBAS
+        /// </summary>
+        SBAS = 32
+    }
+
+    /// <summary>
+    /// The solution type.
+    /// </summary>
+    public enum SolutionKind
+    {
+        /// <summary>
+        /// The solution kind is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// The solution kind is set accordingly to the smart solution kind,
+        /// chosen automatically on base of the sample interval and the length of the track as follows:
+        /// - RAW data for observational timestep &lt; 30s and observation length &lt; 2 minutes
+        /// - Iono-free data for observational timestep &lt; 30s and observation length &gt;= 2 minutes
+        /// - RAW for observational timestep &gt;= 30s.
+        /// </summary>
+        Automatic = 1,
+
+        /// <summary>
+        /// The solution kind is set accordingly to raw data.
+        /// </summary>
+        Raw = 2,
+
+        /// <summary>
+        /// The solution kind is set accordingly to iono-free data.
+        /// </summary>
+        IonoFree = 3
+    }
+    /// <summary>
+    /// The method used to calibrate an antenna.
+    /// </summary>
+    public enum AntennaCalibrationMethod
+    {
+        /// <summary>
+        /// Calibration method unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Calibrated inside a chamber without possibility to calibrate on different levels.
+        /// </summary>
+        Chamber = 1,
+
+        /// <summary>
+        /// Absolutely calibrated by the user in his working environment.
+        /// </summary>
+        Field = 2,
+
+        /// <summary>
+        /// Calibrated inside a chamber using a robot, which is moving the phase center around. Higher resolution is possible than chamber.
+        /// </summary>
+        Robot = 3,
+
+        /// <summary>
+        /// Calibration values from a different antenna.
+        /// </summary>
+        Copied = 4,
+
+        /// <summary>
+        /// <c>PCV</c> and <c>PCO</c> values were converted from another correction that was not suitable in the context (e.g. relative correction converted to absolute correction).
+        /// </summary>
+        Converted = 5
+    }
+
+    /// <summary>
+    /// The correction scheme used for an antenna correction.
+    /// </summary>
+    public enum AntennaCorrectionKind
+    {
+        /// <summary>
+        /// Kind of antenna correction is not known.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// The 3rd level algorithm is based on absolute values of the phase center variations.
+        /// </summary>
+        Absolute = 1,
+
+        /// <summary>
+        /// The 3rd level algorithm is based on relative values of the phase center variations.
+        /// </summary>
+        Relative = 2,
+    }
+
+    /// <summary>
+    /// Defines the granularity type of the antenna positions.
+    /// </summary>
+    public enum PositionKind
+    {
+        /// <summary>
+        /// Unknown positions.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Uses the earth rotation parameter (ERP) found in the RINEX
+        /// navigation message during post processing. 
+        /// This data type uses the following observation types: L1, P1 and D1.
+        /// </summary>
+        Automatic = 0,
+
+        /// <summary>
+        /// Uses broadcast earth rotation parameters in the RINEX navigation 
+        /// message during post processing. This data type uses the 
+        /// following observation types: L1, P1 and D1.
+        /// </summary>
+        Navigated = 1,
+
+        /// <summary>
+        /// Coordinates were determined using only the code observations.
+        /// This data type uses the following observation types: L1 and P1.
+        /// </summary>
+        Code = 2,
+
+        /// <summary>
+        /// Coordinates were determined using the double-difference carrier 
+        /// phase observation equations with ambiguities determined as float.
+        /// This data type uses the following observation types: L1 and P1. 
+        /// </summary>
+        PhaseFloat = 3,
+
+        /// <summary>
+        /// Coordinates were determined using the double-difference carrier 
+        /// phase observation equations with ambiguities determined as 
+        /// float by the automatic real time kinematic(RTK) solution.
+        /// This data type uses the following observation types: L1 and P1.
+        /// </summary>
+        xRTK = 4,
+
+        /// <summary>
+        /// Coordinates were determined using the double-difference carrier phase
+        /// observation equations with ambiguities determined as integer.
+        /// This data type uses the following observation types: L1 and P1.
+        /// </summary>
+        PhaseFixed = 5,
+    }
+
+    /// <summary>
+    /// Different observable data types.
+    /// </summary>
+    public enum ObservableKind
+    {
+        /// <summary>
+        /// Zero is the default value of any enum field, so an observable that was never set or read
+        /// reads as Unknown rather than as Code. Code and Phase carry explicit numbers, so
+        /// reordering the members does not change the values that are stored or compared.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// The code measurements are made by the receiver by correlating
+        /// the satellite code and an internally generated code.
+        /// </summary>
+        Code = 1,
+
+        /// <summary>
+        /// The carrier phase typically is measured by the receiver itself
+        /// accumulating the beat between the satellite generated carrier
+        /// phase and an internally generated and controlled carrier signal.
+        /// This is a fundamental data type of processing carrier phase 
+        /// position determination.
+        /// </summary>
+        Phase = 2,
+    }
+
+    /// <summary>
+    /// The validity areas of the corrections as the correction source is geographically limited.
+    /// The areas are getting larger from single station (smallest area), local network and global network (largest area).
+    /// </summary>
+    public enum ValidAreaKind
+    {
+        /// <summary>
+        /// Unknown validity area.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Corrections are provided by a dense (&lt; 100 km) set of reference GPS stations.
+        /// </summary>
+        LocalNetwork = 1,
+
+        /// <summary>
+        /// Corrections are provided by a global GPS network (e.g. like IGS).
+        /// </summary>
+        GlobalNetwork = 2,
+
+        /// <summary>
+        /// User needs a GPS 'base' station in order to receive and use differential corrections for his rover GPS.
+        /// </summary>
+        SingleStation = 3
+    }
+
+    /// <summary>
+    /// The reliability type of the ambiguities.
+    /// </summary>
+    public enum AmbiguityReliability
+    {
+        /// <summary>
+        /// The type of the reliability ambiguity is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// The ambiguity vector has lower reliability (standard).
+        /// </summary>
+        Standard = 1,
+
+        /// <summary>
+        /// Uses higher reliability using more ambiguity and error combinations.
+        /// </summary>
+        Hard = 2
+    }
+
+    /// <summary>
+    /// Strategy for automatic coordinate generation.
+    /// This is a combination of using approximation or processed coordinates.
+    /// </summary>
+    public enum AutoProcessingMode
+    {
+        /// <summary>
+        /// The automatic processing mode kind is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Use automatic coordinate generation for all points which do not have coordinates obtained by processing. 
+        /// The type of coordinates is either approximation or processed.            
+        /// </summary>
+        All = 1,
+
+        /// <summary>
+        /// All previous approximation coordinates for the non-processed points are recomputed.
+        /// If a computation fails because of insufficient data, the processed coordinates of the point are deleted.  
+        /// Whenever possible only processed coordinates are used for non-processed points.  
+        /// </summary>
+        ProcessedOnly = 2
+    }
+
+    /// <summary>
+    /// Determination strategy for doing the coordinate seeding for each point in an observation set.
+    /// </summary>
+    public enum CoordinateSeedingStrategy
+    {
+        /// <summary>
+        /// Unknown strategies.
+        /// </summary>
+        Unknown,
+
+        /// <summary>
+        /// Uses single point positioning, if it fails, it checks existing processed coordinates.
+        /// </summary>
+        Automatic,
+
+        /// <summary>
+        /// Uses existing processed coordinates, if it find no suitable coordinates,
+        /// it'll use then the single point positioning.
+        /// </summary>
+        ProcessedPriority
+    }
+
+    /// <summary>
+    /// This enumeration is used to store a processing state. This enumeration describes if a position result is still
+    /// valid with the current processing parameters.
+    /// </summary>
+    [System.Flags]
+    public enum StoreProcessingResultFilter
+    {
+        /// <summary>
+        /// Returns all processing results.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Ignore all processing results that are not solved.
+        /// </summary>
+        ExcludeNotFixed = 2,
+
+        /// <summary>
+        /// Ignore all processing results with a static single point position.
+        /// </summary>
+        ExcludeStaticSPP = 4,
+
+        /// <summary>
+        /// Ignore all processing results with a single instantaneous single point position.
+        /// This excludes only a single sample. Multiple neighbored epochs with more than one
+        /// sample are kept.
+        /// </summary>
+        ExcludeInstantaneousSPP = 8,
+
+        /// <summary>
+        /// Ignore all processing results with a instantaneous single point position.
+        /// This excludes only a single sample. Multiple neighbored epochs with more than one
+        /// sample are kept.
+        /// </summary>
+        ExcludeNextEpochSPP = 16,
+
+        /// <summary>
+        /// Ignore all processing results with a moving single point position.
+        /// </summary>
+        ExcludeMovingSPP = 32,
+
+        /// <summary>
+        /// Exclude all single point positions.
+        /// </summary>
+        ExcludeSPP = ExcludeStaticSPP | ExcludeInstantaneousSPP | ExcludeNextEpochSPP | ExcludeMovingSPP,
+    }
+
+    /// <summary>
+    /// The occupation kind.
+    /// </summary>
+    public enum OccupationKind
+    {
+        /// <summary>
+        /// The occupation kind is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Static occupation.
+        /// </summary>
+        Static = 1,
+
+        /// <summary>
+        /// Instantaneous occupation.
+        /// </summary>
+        Instantaneous = 2,
+
+        /// <summary>
+        /// Next epoch ocuupation.
+        /// </summary>
+        NextEpoch = 3,
+
+        /// <summary>
+        /// Moving occupation.
+        /// </summary>
+        Moving = 4
+    }
+
+    /// <summary>
+    /// Correction message formats.
+    /// </summary>
+    public enum CorrectionMessageFormat
+    {
+        /// <summary>
+        /// The correction message format is unknown.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// iMax correction messages.
+        /// This format includes GPS corrections and GLONASS corrections.
+        /// </summary>
+        iMax = 1,
+
+        /// <summary>
+        /// Max correction messages.
+        /// This format includes GPS corrections, GLONASS corrections and network corrections.
+        /// Based on iMax format.
+        /// </summary>
+        Max = 2,
+
+        /// <summary>
+        /// RTCM version 3 messages.
+        /// RTCM messages version 3 include GPS corrections and GLONASS corrections.
+        /// Based on iMax format.
+        /// </summary>
+        RTCM = 3,
+
+        /// <summary>
+        /// CMR correction messages.
+        /// CMR messages include GPS corrections and GLONASS corrections.
+        /// </summary>
+        CMR = 4,
+
+        /// <summary>
+        /// The format for correction messages used in non-real-time network solutions.
+        /// This format includes network corrections and is based on ASCII (txt) format with CR LF as delimiter. 
+        /// </summary>
+        Network = 5
+    }
+
+    /// <summary>
+    /// Different types of network correction models.
+    /// </summary>
+    public enum NetworkCorrectionKind
+    {
+        /// <summary>
+        /// Undefined network correction.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Virtual Reference Station correction.
+        /// </summary>
+        VRS = 1,
+
+        /// <summary>
+        /// FKP correction.
+        /// </summary>
+        FKP = 2,
+
+        /// <summary>
+        /// Nearest network correction.
+        /// </summary>
+        Nearest = 3,
+
+        /// <summary>
+        /// iMax network correction model.
+        /// </summary>
+        iMax = 4,
+
+        /// <summary>
+        /// Max network correction model.
+        /// </summary>
+        Max = 5
+    }
+
+    /// <summary>
+    /// The status of the receiver time.
+    /// </summary>
+    public enum TimeStatus
+    {
+        /// <summary>
+        /// Invalid.
+        /// </summary>
+        Invalid = 0,
+
+        /// <summary>
+        /// Unknown.
+        /// </summary>
+        Unknown = 20,
+
+        /// <summary>
+        /// Approximate.
+        /// </summary>
+        Approximate = 60,
+
+        /// <summary>
+        /// Coarse adjusting.
+        /// </summary>
+        CoarseAdjusting = 80,
+
+        /// <summary>
+        /// Coarse.
+        /// </summary>
+        Coarse = 100,
+
+        /// <summary>
+        /// Coarse steering.
+        /// </summary>
+        CoarseSteering = 120,
+
+        /// <summary>
+        /// Free wheeling.
+        /// </summary>
+        FreeWheeling = 130,
+
+        /// <summary>
+        /// Fine adjusting.
+        /// </summary>
+        FineAdjusting = 140,
+
+        /// <summary>
+        /// Fine.
+        /// </summary>
+        Fine = 160,
+
+        /// <summary>
+        /// Fine steering.
+        /// </summary>
+        FineSteering = 180
+    }
+
+    /// <summary>
+    /// Flags which display the satellite tracking and usage status.
+    /// </summary>
+    [System.Flags]
+    public enum TrackingStatus
+    {
+        /// <summary>
+        /// Tracking status is unknown. This is an error condition.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Satellite is being tracked.
+        /// </summary>
+        Tracked = 1,
+
+        /// <summary>
+        /// Satellite is being used.
+        /// </summary>
+        Used = 2,
+
+        /// <summary>
+        /// Antenna is being blocked on this channel; antenna status is
+        /// reported in the extended range.
+        /// </summary>
+        MaxCoverage = 4
+    }
+
+    /// <summary>
+    /// Defines the valid frequency bands.
+    /// </summary>
+    public enum Signal
+    {
+        /// <summary>
+        /// Zero is the default value of the field, so a signal that was never assigned reads as
+        /// Unknown rather than L1CA. Every member carries an explicit number from 1 to 11, so
+        /// inserting or reordering members keeps the existing mapping. The enum is not marked as
+        /// flags, so a value names exactly one signal and values must not be OR-ed together. For
+        /// example, L1CA | L1P gives 3, which is L2PY.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// L1 C/A.
+        /// </summary>
+        L1CA = 1,
+
+        /// <summary>
+        /// L1 P.
+        /// </summary>
+        L1P = 2,
+
+        /// <summary>
+        /// L2 P(Y).
+        /// </summary>
+        L2PY = 3,
+
+        /// <summary>
+        /// L2 P.
+        /// </summary>
+        L2P = 4,
+
+        /// <summary>
+        /// L2 C.
+        /// </summary>
+        L2C = 5,
+
+        /// <summary>
+        /// L5 Q.
+        /// </summary>
+        L5 = 6,
+
+        /// <summary>
+        /// E5a, Q component.
+        /// </summary>
+        E5A = 7,
+
+        /// <summary>
+        /// E5b, I component.
+        /// </summary>
+        E5B = 8,
+
+        /// <summary>
+        /// E1 B.
+        /// </summary>
+        E1 = 9,
+
+        /// <summary>
+        /// E5 ALTBOC.
+        /// </summary>
+        E5AB = 10,
+
+        /// <summary>
+        /// E6 C.
+        /// </summary>
+        E6 = 11
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace Alrinor.Sprout.Dom.Gnss
+{
+	/// <summary>
+	/// Flags, so one value can hold several kinds at once, for example Broadcast | Precise = 3;
+	/// Unknown (0) means none.
+	/// </summary>
+	[Flags]
+	public enum EphemerisKind
+	{
+		/// <summary>
+		/// The unknown
+		/// </summary>
+		Unknown = 0,
+		/// <summary>
+		/// The broadcast
+		/// </summary>
+		Broadcast = 1 << 0,
+		/// <summary>
+		/// The precise
+		/// </summary>
+		Precise = 1 << 1,
+		/// <summary>
+		/// The almanac
+		/// </summary>
+		Almanach = 1 << 2,
+	} // EphemerisKind
+} // Alrinor.Sprout.Dom.Gnss

@@ -1,0 +1,47 @@
+using System;
+
+namespace Alrinor.Sprout.Dom.Gnss
+{
+    /// <summary>
+    /// Flags describing how a baseline was processed.
+    /// </summary>
+    [Flags]
+    public enum GNSSBaselineFlags
+    {
+        /// <summary>The none</summary>
+        None = 0,
+
+        /// <summary>The predicted</summary>
+        Predicted = 1 << 0,
+
+        /// <summary>The height fixed</summary>
+        HeightFixed = 1 << 1,
+
+        /// <summary>The init on known marker</summary>
+        InitOnKnownMarker = 1 << 2,
+
+        /// <summary>The maximum track used</summary>
+        MaxTrackUsed = 1 << 3,
+
+        /// <summary>The iono free</summary>
+        IonoFree = 1 << 4,
+
+        /// <summary>The network solution</summary>
+        NetworkSolution = 1 << 5,
+
+        /// <summary>The inside network</summary>
+        InsideNetwork = 1 << 6,
+
+        /// <summary>The ambiguity resolved</summary>
+        AmbiguityResolved = 1 << 7,
+
+        /// <summary>The no solution</summary>
+        NoSolution = 1 << 8,
+
+        /// <summary>The precise ephemeris</summary>
+        PreciseEphemeris = 1 << 9,
+
+        /// <summary>The RTK</summary>
+        Rtk = 1 << 10,
+    } // GNSSBaselineFlags
+} // Alrinor.Sprout.Dom.Gnss

@@ -1,0 +1,30 @@
+namespace Alrinor.Sprout.Dom.Gnss
+{
+	/// <summary>
+	/// Unknown (0) is the unset value; each other value names how the chain's positions were
+	/// obtained.
+	/// </summary>
+	public enum GNSSChainKind
+	{
+		/// <summary>
+		/// The unknown
+		/// </summary>
+		Unknown = 0,
+		/// <summary>
+		/// The nav
+		/// </summary>
+		Navigated = 1,
+		/// <summary>
+		/// The post
+		/// </summary>
+		PostProcessed = 2,
+		/// <summary>
+		/// The RTK
+		/// </summary>
+		RTK = 3,
+        /// <summary>
+        /// The Average
+        /// </summary>
+        Averaged = 4,
+    } // GNSSChainKind
+} // Alrinor.Sprout.Dom.Gnss

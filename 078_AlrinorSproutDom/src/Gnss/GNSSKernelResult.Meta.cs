@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using System.CodeDom.Compiler;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Model.Constraints;
+using Alrinor.Sprout.Model.Measures;
+using Alrinor.Sprout.Sets;
+using Alrinor.Sprout.Utility;
+
+using Alrinor.Sprout.Dom.Units;
+namespace Alrinor.Sprout.Dom.Gnss
+{
+    [Serializable]
+    [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+    public sealed partial class GNSSKernelResultMetadata : MetadataObject
+    {
+        
+        public GNSSKernelResultMetadata()
+        {
+        }
+
+        private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(() => CreateProperties());
+
+        
+        public override  IDictionary<string, IPropertyMetadata> Properties
+        {
+            get
+            {
+                return properties.Value;
+            }
+        }
+
+        public override Type DomType => typeof(GNSSKernelResult);
+        public override Type InterfaceType => typeof(IGNSSKernelResult);
+
+
+        private static EqualsBuilder<IGNSSKernelResult> EqualsBuilder;
+
+        public static bool AreEqual(IGNSSKernelResult a, IGNSSKernelResult b)
+        {
+            return EqualsBuilder.AreInterfaceEqual(a, b);
+        }
+
+        public override bool AreInterfaceEqual(object a, object b)
+        {
+            return AreEqual(a as IGNSSKernelResult, b as IGNSSKernelResult);
+        }
+
+        private static Dictionary<string, IPropertyMetadata> CreateProperties()
+        {
+            return new Dictionary<string, IPropertyMetadata>
+            {
+                { 
+				"PositionStamps", new PropertyMetadata<IGNSSKernelResult, List<IGNSSPosition>>("PositionStamps", null, CheckedConstraints<List<IGNSSPosition>>.Empty, EnforcedConstraints<List<IGNSSPosition>>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"AntennaStamps", new PropertyMetadata<IGNSSKernelResult, List<IGNSSAntenna>>("AntennaStamps", null, CheckedConstraints<List<IGNSSAntenna>>.Empty, EnforcedConstraints<List<IGNSSAntenna>>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"ProcessingParameters", new PropertyMetadata<IGNSSKernelResult, IGNSSProcessingParameters>("ProcessingParameters", null, CheckedConstraints<IGNSSProcessingParameters>.Empty, EnforcedConstraints<IGNSSProcessingParameters>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"KernelStatistics", new PropertyMetadata<IGNSSKernelResult, IGNSSKernelStatistic>("KernelStatistics", null, CheckedConstraints<IGNSSKernelStatistic>.Empty, EnforcedConstraints<IGNSSKernelStatistic>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"AmbiguityStatistics", new PropertyMetadata<IGNSSKernelResult, IGNSSAmbiguityStatistic>("AmbiguityStatistics", null, CheckedConstraints<IGNSSAmbiguityStatistic>.Empty, EnforcedConstraints<IGNSSAmbiguityStatistic>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"CycleSlips", new PropertyMetadata<IGNSSKernelResult, Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSCycleSlip>>>>("CycleSlips", null, CheckedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSCycleSlip>>>>.Empty, EnforcedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSCycleSlip>>>>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"TrackingStatuses", new PropertyMetadata<IGNSSKernelResult, Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSTrackingStatus>>>>("TrackingStatuses", null, CheckedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSTrackingStatus>>>>.Empty, EnforcedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, List<GNSSTrackingStatus>>>>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"Dops", new PropertyMetadata<IGNSSKernelResult, List<IGNSSDOP>>("Dops", null, CheckedConstraints<List<IGNSSDOP>>.Empty, EnforcedConstraints<List<IGNSSDOP>>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"ElevationAzimuths", new PropertyMetadata<IGNSSKernelResult, Dictionary<GNSSSatelliteId, List<GNSSElevationAzimuth>>>("ElevationAzimuths", null, CheckedConstraints<Dictionary<GNSSSatelliteId, List<GNSSElevationAzimuth>>>.Empty, EnforcedConstraints<Dictionary<GNSSSatelliteId, List<GNSSElevationAzimuth>>>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"ObservationNumerations", new PropertyMetadata<IGNSSKernelResult, Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, GNSSObservationNumeration>>>("ObservationNumerations", null, CheckedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, GNSSObservationNumeration>>>.Empty, EnforcedConstraints<Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, GNSSObservationNumeration>>>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"Residuals", new PropertyMetadata<IGNSSKernelResult, Dictionary<GNSSObservable, Dictionary<GNSSSatelliteId, List<GNSSResidual>>>>("Residuals", null, CheckedConstraints<Dictionary<GNSSObservable, Dictionary<GNSSSatelliteId, List<GNSSResidual>>>>.Empty, EnforcedConstraints<Dictionary<GNSSObservable, Dictionary<GNSSSatelliteId, List<GNSSResidual>>>>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"ProcessingErrors", new PropertyMetadata<IGNSSKernelResult, List<IGNSSProcessingError>>("ProcessingErrors", null, CheckedConstraints<List<IGNSSProcessingError>>.Empty, EnforcedConstraints<List<IGNSSProcessingError>>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"ComputedIonoModels", new PropertyMetadata<IGNSSKernelResult, List<IGNSSComputedIonoModel>>("ComputedIonoModels", null, CheckedConstraints<List<IGNSSComputedIonoModel>>.Empty, EnforcedConstraints<List<IGNSSComputedIonoModel>>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"Warnings", new PropertyMetadata<IGNSSKernelResult, List<IGNSSProcessingError>>("Warnings", null, CheckedConstraints<List<IGNSSProcessingError>>.Empty, EnforcedConstraints<List<IGNSSProcessingError>>.Empty, false)
+                }
+
+
+            ,
+                { 
+				"KernelGroup", new PropertyMetadata<IGNSSKernelResult, IGNSSKernelResult>("KernelGroup", null, CheckedConstraints<IGNSSKernelResult>.Empty, EnforcedConstraints<IGNSSKernelResult>.Empty, false)
+                }
+
+            };
+        }
+
+        private static GNSSKernelResultMetadata instance;
+        }
+}

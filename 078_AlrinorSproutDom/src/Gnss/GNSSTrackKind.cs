@@ -1,0 +1,25 @@
+namespace Alrinor.Sprout.Dom.Gnss
+{
+	/// <summary>
+	/// Mixed (3) is its own value, not Static | Moving, because this type is not a flags enum.
+	/// </summary>
+	public enum GNSSTrackKind
+	{
+		/// <summary>
+		/// The unknown
+		/// </summary>
+		Unknown = 0,
+		/// <summary>
+		/// The static
+		/// </summary>
+		Static = 1,
+		/// <summary>
+		/// The moving
+		/// </summary>
+		Moving = 2,
+		/// <summary>
+		/// The mixed
+		/// </summary>
+		Mixed = 3,
+	} // GNSSTrackKind
+} // Alrinor.Sprout.Dom.Gnss

@@ -1,0 +1,15 @@
+namespace Alrinor.Sprout.Dom
+{
+    /// <summary>
+    /// Kind of the height.
+    /// </summary>
+    public enum HeightKind
+    {
+        /// <summary>
+        /// Zero is Undefined, so an unset field reads as no height kind.
+        /// </summary>
+        Undefined = 0,
+        Ellipsoidal = 1,
+        Orthometric = 2
+    }
+}

@@ -1,0 +1,43 @@
+namespace Alrinor.Sprout.Dom.Imaging.Applications
+{
+    using System;
+
+	/// <summary>
+	/// This is a bit set, so tasks can be combined; for example SfM | BundleAdjustment is 3.
+	/// Statistics aggregate the tasks performed this way, and any new task needs the next power of
+	/// two, 32.
+	/// </summary>
+	[Flags]
+	public enum MvsProcessingTask
+	{
+		/// <summary>
+		/// The undefined processing mode.
+        /// </summary>
+        Undefined = 0,
+
+		/// <summary>
+		/// The sfm processing mode.
+		/// </summary>
+		SfM = 1,
+
+		/// <summary>
+		/// The bundle adjustment processing mode.
+        /// </summary>
+        BundleAdjustment = 2,
+
+		/// <summary>
+		/// The dense reconstruction processing mode.
+		/// </summary>
+		DenseReconstruction = 4,
+
+		/// <summary>
+		/// The create orthophoto processing mode.
+		/// </summary>
+		CreateOrthophoto = 8,
+
+		/// <summary>
+		/// The filter dense point cloud processing mode.
+		/// </summary>
+		FilterDensePointCloud = 16,
+	}
+}

@@ -1,0 +1,28 @@
+namespace Alrinor.Sprout.Dom.Imaging.Applications
+{
+    /// <summary>
+    /// Unknown is zero and means not set. This enum is shared by SfM and orthophoto processing.
+    /// Precise is 1 and Fast is 2 implicitly.
+    /// </summary>
+    public enum ProcessingMode
+    {
+        /// <summary>
+        /// The unknown processing mode.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// The precise processing mode, recommended in all cases.
+        /// </summary>
+        Precise,
+
+        /// <summary>
+        /// The fast processing mode, not recommended.
+        /// </summary>
+        /// <remarks>
+        /// Fast processing mode should not be used! It was the first approach to accelerate processing.
+        /// It throws away tie points that could be necessary for matching certain images.
+        /// </remarks>
+        Fast,
+    }
+}

@@ -1,0 +1,34 @@
+namespace Alrinor.Sprout.Dom.Imaging.Applications
+{
+    /// <summary>
+    /// Each step halves the image size of the one before: Full is 1, Half 2, Quarter 3 and Eight 4
+    /// (one eighth). The numeric value is an ordinal, not a divisor.
+    /// </summary>
+    public enum Resolution
+    {
+        /// <summary>
+        /// The undefined resolution size.
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// Full-size images.
+        /// </summary>
+        Full,
+
+        /// <summary>
+        /// Half-size images.
+        /// </summary>
+        Half,
+
+        /// <summary>
+        /// One quarter of the image size.
+        /// </summary>
+        Quarter,
+
+        /// <summary>
+        /// One eighth of the image size.
+        /// </summary>
+        Eight,
+    }
+}

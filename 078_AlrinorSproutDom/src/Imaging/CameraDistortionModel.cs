@@ -1,0 +1,49 @@
+namespace Alrinor.Sprout.Dom.Imaging
+{
+    /// <summary>
+    /// Values are explicit and OpenCV8 is 6, not 8, so the number is not the coefficient count.
+    /// Unknown (0) differs from None (1), which means deliberately having no parameters.
+    /// </summary>
+    public enum CameraDistortionModel
+    {
+        /// <summary>
+        /// Unknown distortion model.
+        /// </summary>
+        Unknown = 0,
+
+        /// <summary>
+        /// Has no distortion model parameters, use this only for special cases.
+        /// </summary>
+        None = 1,
+
+        /// <summary>
+        /// Agisoft distortion
+        /// </summary>
+        Agisoft = 2,
+
+        /// <summary>
+        /// Luhmann distortion used in MVS
+        /// </summary>
+        Luhmann = 3,
+
+        /// <summary>
+        /// OpenCV distortion model with 4 coefficients
+        /// </summary>
+        OpenCV4 = 4,
+
+        /// <summary>
+        /// OpenCV distortion model with 5 coefficients
+        /// </summary>
+        OpenCV5 = 5,
+
+        /// <summary>
+        /// OpenCV distortion model with 8 coefficients
+        /// </summary>
+        OpenCV8 = 6,
+
+        /// <summary>
+        /// OpenCV distortion model with 17 coefficients
+        /// </summary>
+        OpenCV17 = 7
+    }
+}

@@ -1,0 +1,44 @@
+namespace Alrinor.Sprout.Dom.Imaging
+{
+    /// <summary>
+    /// Values are fixed explicitly, so members can be reordered without changing stored numbers.
+    /// Undefined (0) means unset, while None (1) states that there is no camera.
+    /// </summary>
+    public enum CameraKind
+    {
+        /// <summary>
+        /// Undefined camera kind.
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// No Camera
+        /// </summary>
+        None = 1,
+
+        /// <summary>
+        /// Wide angle camera.
+        /// </summary>
+        WideAngle = 2,
+
+        /// <summary>
+        /// OnAxis camera.
+        /// </summary>
+        OnAxis = 3,
+
+        /// <summary>
+        /// Cs camera.
+        /// </summary>
+        Cs = 4,
+
+        /// <summary>
+        /// Arial camera.
+        /// </summary>
+        Arial = 5,
+
+        /// <summary>
+        /// GS camera, 3 different sub cameras.
+        /// </summary>
+        GS = 6
+    }
+}

@@ -1,0 +1,48 @@
+namespace Alrinor.Sprout.Dom.Imaging
+{
+    /// <summary>
+    /// Undefined is zero and the default for an unset kind. The members after it are implicitly
+    /// numbered in order, so inserting before KeyFrame changes the stored value of every member
+    /// that follows.
+    /// </summary>
+    public enum ImageKind
+    {
+        /// <summary>
+        /// An undefined image
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// Photo.
+        /// </summary>
+        /// <remarks>
+        /// The blob contains a decodable image encoded like, for example, a JPEG image. The projection model is related to the camera and frame sensor.
+        /// </remarks>
+        Photo,
+
+        /// <summary>
+        /// Screenshot.
+        /// </summary>
+        Screenshot,
+
+        /// <summary>
+        /// Video.
+        /// </summary>
+        Video,
+
+        /// <summary>
+        /// Fieldsketch.
+        /// </summary>
+        Fieldsketch,
+
+        /// <summary>
+        /// Panorama.
+        /// </summary>
+        Panorama,
+
+        /// <summary>
+        /// Key Frame.
+        /// </summary>
+        KeyFrame,
+    }
+}

@@ -1,0 +1,252 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Model.Constraints;
+using Alrinor.Sprout.Model.Constraints.CollectionConstraints;
+using Alrinor.Sprout.Model.Constraints.ComparableConstraints;
+using Alrinor.Sprout.Model.Measures;
+using Alrinor.Sprout.Utility;
+
+namespace Alrinor.Sprout.Dom.Imaging
+{
+   /// <summary>
+   /// Additional metadata for images.
+   /// </summary>
+   [System.Serializable]
+   [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+   public sealed class ImageMetadata : MetadataObject
+   {
+
+      public static class MediaTags
+      {
+         public const string Altitude = "Altitude";
+         public const string Brightness = "Brightness";
+         public const string DateTime = "DateTime";
+         public const string ExposureBias = "ExposureBias";
+         public const string ExposureTime = "ExposureTime";
+         public const string FocalLength = "FocalLength";
+         public const string FocalLengthIn35mmFilm = "FocalLengthIn35mmFilm";
+         public const string FocalPlaneXResolution = "FocalPlaneXResolution";
+         public const string FocalPlaneYResolution = "FocalPlaneYResolution";
+         public const string Latitude = "Latitude";
+         public const string Longitude = "Longitude";
+         public const string Make = "Make";
+         public const string MaxAperture = "MaxAperture";
+         public const string Model = "Model";
+         public const string ShutterSpeed = "ShutterSpeed";
+      };
+
+      #region Dynamically Generated Metadata and Construction
+
+      public override IDictionary<string, IPropertyMetadata> Properties
+      {
+         get { return properties.Value; }
+      }
+
+      public override Type DomType
+      {
+         get { return typeof(DomImageMetadata); }
+      }
+
+      public override Type InterfaceType
+      {
+         get { return typeof(IImageMetadata); }
+      }
+
+      private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+      private static EqualsBuilder<IImage> EqualsBuilder;
+
+      private static Dictionary<string, IPropertyMetadata> CreateProperties()
+      {
+         return new Dictionary<string, IPropertyMetadata>(
+            TypeMetadataProvider.Instance.GetMergedProperties(
+               typeof(HasMetadataMetadata))) {
+                        {
+                SelectHelper.GetName<IImage>(x => x.BaseName), new PropertyMetadata<IImage, ISetup>(
+                                                                           SelectHelper.GetName<IImage>(x => x.BaseName),
+                                                                           null,
+                                                                           CheckedConstraints<ISetup>.Empty,
+                                                                           EnforcedConstraints<ISetup>.Empty,
+                                                                           false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.ExtendedPropertyGroups), new PropertyMetadata<IImage, List<IEntity>>(
+                                                                                   SelectHelper.GetName<IImage>(x => x.ExtendedPropertyGroups),
+                                                                                   null,
+                                                                                   CheckedConstraints<List<IEntity>>.Empty,
+                                                                                   EnforcedConstraints<List<IEntity>>.Empty,
+                                                                                   false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Camera), new PropertyMetadata<IImage, string>(
+                                                                         SelectHelper.GetName<IImage>(x => x.Camera),
+                                                                         null,
+                                                                         CheckedConstraints<string>.Empty,
+                                                                         EnforcedConstraints<string>.Empty,
+                                                                         false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Lens), new PropertyMetadata<IImage, string>(
+                                                                       SelectHelper.GetName<IImage>(x => x.Lens),
+                                                                       null,
+                                                                       CheckedConstraints<string>.Empty,
+                                                                       EnforcedConstraints<string>.Empty,
+                                                                       false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Time), new PropertyMetadata<IImage, System.DateTime>(
+                                                                       SelectHelper.GetName<IImage>(x => x.Time),
+                                                                       new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Full),
+                                                                       CheckedConstraints<System.DateTime>.Empty,
+                                                                       EnforcedConstraints<System.DateTime>.Empty,
+                                                                       false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Kind), new PropertyMetadata<IImage, ImageKind>(
+                                                                       SelectHelper.GetName<IImage>(x => x.Kind),
+                                                                       null,
+                                                                       CheckedConstraints<ImageKind>.Empty,
+                                                                       EnforcedConstraints<ImageKind>.Empty,
+                                                                       false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Flags), new PropertyMetadata<IImage, ImageFlags>(
+                                                                       SelectHelper.GetName<IImage>(x => x.Flags),
+                                                                       null,
+                                                                       CheckedConstraints<ImageFlags>.Empty,
+                                                                       EnforcedConstraints<ImageFlags>.Empty,
+                                                                       false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Technology), new PropertyMetadata<IImage, CameraKind>(
+                                                                             SelectHelper.GetName<IImage>(x => x.Technology),
+                                                                             null,
+                                                                             CheckedConstraints<CameraKind>.Empty,
+                                                                             EnforcedConstraints<CameraKind>.Empty,
+                                                                             false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.ResolutionX), new PropertyMetadata<IImage, double>(
+                                                                             SelectHelper.GetName<IImage>(x => x.ResolutionX),
+                                                                             new Angle(true),
+                                                                             CheckedConstraints<double>.Empty,
+                                                                             EnforcedConstraints<double>.Empty,
+                                                                             false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.ResolutionY), new PropertyMetadata<IImage, double>(
+                                                                             SelectHelper.GetName<IImage>(x => x.ResolutionY),
+                                                                             new Angle(true),
+                                                                             CheckedConstraints<double>.Empty,
+                                                                             EnforcedConstraints<double>.Empty,
+                                                                             false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.SensorCellSize), new PropertyMetadata<IImage, IInclination>(
+                                                                                SelectHelper.GetName<IImage>(x => x.SensorCellSize),
+                                                                                null,
+                                                                                CheckedConstraints<IInclination>.Empty,
+                                                                                EnforcedConstraints<IInclination>.Empty,
+                                                                                false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.SensorSizeHorizontal), new PropertyMetadata<IImage, System.Int32>(
+                                                                                      SelectHelper.GetName<IImage>(x => x.SensorSizeHorizontal),
+                                                                                      null,
+                                                                                      CheckedConstraints<System.Int32>.Empty,
+                                                                                      EnforcedConstraints<System.Int32>.Empty,
+                                                                                      false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.SensorSizeVertical), new PropertyMetadata<IImage, System.Int32>(
+                                                                                    SelectHelper.GetName<IImage>(x => x.SensorSizeVertical),
+                                                                                    null,
+                                                                                    CheckedConstraints<System.Int32>.Empty,
+                                                                                    EnforcedConstraints<System.Int32>.Empty,
+                                                                                    false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Tags), new PropertyMetadata<IImage, IDictionary<string, object>>(
+                                                                      SelectHelper.GetName<IImage>(x => x.Tags),
+                                                                      null,
+                                                                      CheckedConstraints<IDictionary<string, object>>.Empty,
+                                                                      EnforcedConstraints<IDictionary<string, object>>.Empty,
+                                                                      false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.CameraInteriorOrientation), new PropertyMetadata<IImage, IInteriorOrientation>(
+                                                                                           SelectHelper.GetName<IImage>(x => x.CameraInteriorOrientation),
+                                                                                           null,
+                                                                                           CheckedConstraints<IInteriorOrientation>.Empty,
+                                                                                           EnforcedConstraints<IInteriorOrientation>.Empty,
+                                                                                           false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.CameraWindowBorder), new PropertyMetadata<IImage, IInteriorOrientation>(
+                                                                                    SelectHelper.GetName<IImage>(x => x.CameraWindowBorder),
+                                                                                    null,
+                                                                                    CheckedConstraints<IInteriorOrientation>.Empty,
+                                                                                    EnforcedConstraints<IInteriorOrientation>.Empty,
+                                                                                    false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Chip), new PropertyMetadata<IImage, IChipWindow>(
+                                                                      SelectHelper.GetName<IImage>(x => x.Chip),
+                                                                      null,
+                                                                      CheckedConstraints<IChipWindow>.Empty,
+                                                                      EnforcedConstraints<IChipWindow>.Empty,
+                                                                      false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Version), new PropertyMetadata<IImage, VersionInfo>(
+                                                                         SelectHelper.GetName<IImage>(x => x.Version),
+                                                                         null,
+                                                                         CheckedConstraints<VersionInfo>.Empty,
+                                                                         EnforcedConstraints<VersionInfo>.Empty,
+                                                                         false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Raw), new PropertyMetadata<IImage, byte[]>(
+                                                                     SelectHelper.GetName<IImage>(x => x.Raw),
+                                                                     null,
+                                                                     CheckedConstraints<byte[]>.Empty,
+                                                                     EnforcedConstraints<byte[]>.Empty,
+                                                                     false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Name), new PropertyMetadata<IImage, string>(
+                                                                      SelectHelper.GetName<IImage>(x => x.Name),
+                                                                      null,
+                                                                      CheckedConstraints<string>.Empty,
+                                                                      EnforcedConstraints<string>.Empty,
+                                                                      false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.Type), new PropertyMetadata<IImage, string>(
+                                                                      SelectHelper.GetName<IImage>(x => x.Type),
+                                                                      null,
+                                                                      CheckedConstraints<string>.Empty,
+                                                                      EnforcedConstraints<string>.Empty,
+                                                                      false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.InternalResults), new PropertyMetadata<IImage, IMvsProcessingImageResult>(
+                                                                                 SelectHelper.GetName<IImage>(x => x.InternalResults),
+                                                                                 null,
+                                                                                 CheckedConstraints<IMvsProcessingImageResult>.Empty,
+                                                                                 EnforcedConstraints<IMvsProcessingImageResult>.Empty,
+                                                                                 false)
+                }, {
+                SelectHelper.GetName<IImage>(x => x.ImageFeatures), new PropertyMetadata<IImage, List<IImageFeature>>(
+                                                                               SelectHelper.GetName<IImage>(x => x.ImageFeatures),
+                                                                               null,
+                                                                               CheckedConstraints<List<IImageFeature>>.Empty,
+                                                                               EnforcedConstraints<List<IImageFeature>>.Empty,
+                                                                               false)
+                }
+            };
+      }
+
+      public ImageMetadata()
+      {
+      }
+
+      #endregion
+
+      public static bool AreEqual(IImage a, IImage b)
+      {
+         if (EqualsBuilder.AreInterfaceEqual(a, b)) {
+            return GroupableMetadata.AreEqual(a, b);
+         }
+         return false;
+      }
+
+      public override bool AreInterfaceEqual(object a, object b)
+      {
+         return AreEqual(a as IImage, b as IImage);
+      }
+   }
+
+
+}

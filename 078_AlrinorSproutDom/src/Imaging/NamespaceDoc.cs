@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Dom.Imaging
+{
+   /// <summary>
+   /// Empty holder class for namespace-level documentation only.
+   /// </summary>
+   class NamespaceDoc
+   {
+   }
+}

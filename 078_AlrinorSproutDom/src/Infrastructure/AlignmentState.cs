@@ -1,0 +1,34 @@
+namespace Alrinor.Sprout.Dom.Infrastructure
+{
+    /// <summary>
+    /// Undefined is zero and is the state of an unset alignment. The remaining states are
+    /// implicitly numbered 1 to 4 in lifecycle order, which must be kept.
+    /// </summary>
+    public enum AlignmentState
+    {
+        /// <summary>
+        /// Undefined state
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// The alignment is proposed.
+        /// </summary>
+        Proposed,
+
+        /// <summary>
+        /// The alignment was realised.
+        /// </summary>
+        Existing,
+
+        /// <summary>
+        /// The alignment is no longer available.
+        /// </summary>
+        Abandoned,
+
+        /// <summary>
+        /// The alignment was destroyed.
+        /// </summary>
+        Destroyed
+    }
+}

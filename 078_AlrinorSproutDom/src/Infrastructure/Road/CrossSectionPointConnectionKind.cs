@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Dom.Infrastructure.Road
+{
+    /// <summary>
+    /// Undefined is explicitly zero, so a connection whose kind was never set reads as Undefined.
+    /// </summary>
+    public enum CrossSectionPointConnectionKind
+    {
+        Undefined = 0,
+
+        Interpolate,
+
+        Continue
+    }
+}

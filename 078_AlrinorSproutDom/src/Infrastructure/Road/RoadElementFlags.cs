@@ -1,0 +1,22 @@
+using System;
+using System.CodeDom.Compiler;
+
+namespace Alrinor.Sprout.Dom.Infrastructure.Road
+{
+    /// <summary>
+    /// Road element flags.
+    /// </summary>
+    [Flags]
+    public enum RoadElementFlags
+    {
+        /// <summary>
+        /// No flags.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// The linked <see cref="IRoadElement.LocatedBy"/> is maybe visualized but will not be processed, i.e. replaced.
+        /// </summary>
+        ExcludeLocatedByFromSurface = 1 << 1,
+    }
+}

@@ -1,0 +1,25 @@
+using System.CodeDom.Compiler;
+
+namespace Alrinor.Sprout.Dom.Infrastructure
+{
+    /// <summary>
+    /// Describes a side of an alignment.
+    /// </summary>
+    public enum SideOfAlignment
+    {
+        /// <summary>
+        /// Undefined.
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// Left side of an alignment.
+        /// </summary>
+        Left = 1 << 0,
+
+        /// <summary>
+        /// Right side of an alignment.
+        /// </summary>
+        Right = 1 << 1,
+    }
+}

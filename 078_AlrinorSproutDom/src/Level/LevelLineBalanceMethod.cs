@@ -1,0 +1,16 @@
+namespace Alrinor.Sprout.Dom.Level
+{
+    /// <summary>
+    /// Undefined is zero and the default; None is a separate value.
+    /// </summary>
+    public enum LevelLineBalanceMethod
+    {
+        Undefined,
+
+        None,
+
+        Equally,
+
+        ByDistance,
+    }
+}

@@ -1,0 +1,22 @@
+namespace Alrinor.Sprout.Dom.Level
+{
+    /// <summary>
+    /// Values follow declaration order, so inserting a member renumbers every member after it.
+    /// </summary>
+    public enum LevelMeasureMode
+    {
+        Unknown,
+
+        Single,
+
+        Mean,
+
+        MeanS,
+
+        Median,
+
+        RepeatSingle,
+
+        Track,
+    }
+}

@@ -1,0 +1,24 @@
+namespace Alrinor.Sprout.Dom.Level
+{
+    /// <summary>
+    /// Unknown is zero, so an unset Kind reads as Unknown.
+    /// </summary>
+    public enum LevelMeasurementKind
+    {
+        Unknown,
+
+        BacksightOne,
+
+        BacksightTwo,
+
+        ForesightOne,
+
+        ForesightTwo,
+
+        Intermediate,
+
+        Setout,
+
+        MeasureOnly,
+    }
+}

@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Dom.Level
+{
+    /// <summary>
+    /// Unknown is zero, so an unset SourceKind reads as Unknown.
+    /// </summary>
+    public enum LevelMeasurementSourceKind
+    {
+        Unknown,
+
+        Measured,
+
+        UserEntered,
+    }
+}

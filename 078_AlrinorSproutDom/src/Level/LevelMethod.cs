@@ -1,0 +1,36 @@
+using System.CodeDom.Compiler;
+
+namespace Alrinor.Sprout.Dom.Level
+{
+    /// <summary>
+    /// Values follow declaration order, so new methods go at the end to keep existing numbers.
+    /// </summary>
+    public enum LevelMethod
+    {
+        Unknown,
+
+        UserEntered,
+
+        BF,
+
+        BFFB,
+
+        AlternateBF,
+
+        AlternateBFFB,
+
+        MeasureOnly,
+
+        CheckAndAdjust,
+
+        BBFF,
+
+        BFBF,
+
+        AlternateFBBF,
+
+        SimultaneousBF,
+
+        SimultaneousBFFB,
+    }
+}

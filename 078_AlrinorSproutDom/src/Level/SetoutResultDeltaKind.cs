@@ -1,0 +1,18 @@
+using System.CodeDom.Compiler;
+
+namespace Alrinor.Sprout.Dom.Level
+{
+    /// <summary>
+    /// Unknown is zero, so an unset DeltaKind reads as Unknown.
+    /// </summary>
+    public enum SetoutResultDeltaKind
+    {
+        Unknown,
+
+        Height,
+
+        HeightDifference,
+
+        Distance,
+    }
+}

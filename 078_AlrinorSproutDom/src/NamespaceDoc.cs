@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Dom
+{
+    /// <summary>
+    /// Namespace documentation.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

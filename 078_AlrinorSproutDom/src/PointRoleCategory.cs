@@ -1,0 +1,19 @@
+namespace Alrinor.Sprout.Dom
+{
+    /// <summary>
+    /// Category of a point role.
+    /// </summary>
+    public enum PointRoleCategory
+    {
+        /// <summary>
+        /// There is no zero member, so a default value matches no category.
+        /// </summary>
+        Others = 1,
+        Measured = 2,
+        Reduced = 3,
+        Averaged = 4,
+        Setup = 5,
+        Adjusted = 6,
+        Control = 7
+    }
+}

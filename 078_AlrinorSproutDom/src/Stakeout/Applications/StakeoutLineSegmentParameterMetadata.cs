@@ -1,0 +1,84 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Linq.Expressions;
+using System.Collections.Generic;
+
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Model.Constraints;
+using Alrinor.Sprout.Model.Measures;
+using Alrinor.Sprout.Utility;
+
+namespace Alrinor.Sprout.Dom.Stakeout.Applications
+{
+    [Serializable]
+    [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+    public sealed class StakeoutLineSegmentParameterMetadata : MetadataObject
+    {
+        static StakeoutLineSegmentParameterMetadata()
+        {
+            properties = new Lazy<IDictionary<string,IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<IStakeoutLineSegmentParameter>().
+                                Include (x => x.FeatureId).
+                                Include (x => x.StartPointId).
+                                Include (x => x.StartPosition).
+                                Include (x => x.EndPointId).
+                                Include (x => x.EndPosition).
+                                Include (x => x.Length).
+                                Include (x => x.Azimuth).
+                                Include (x => x.Grade).
+                                Compile ();
+        }
+        
+        public override IDictionary<string, IPropertyMetadata> Properties 
+        {
+            get
+            {
+                return properties.Value;
+            }
+        }
+
+        public override System.Type DomType
+        {
+            get
+            {
+                return typeof(StakeoutLineSegmentParameter);
+            }
+        }
+
+        public override System.Type InterfaceType
+        {
+            get
+            {
+                return typeof(IStakeoutLineSegmentParameter);
+            }
+        }
+
+        public static bool AreEqual (IStakeoutLineSegmentParameter a, IStakeoutLineSegmentParameter b)
+        {
+            if(!EqualsBuilder.AreInterfaceEqual(a, b))
+                return false;
+            return StakeoutPointParameterMetadata.AreEqual(a, b);
+        }
+
+        public override bool AreInterfaceEqual (object a, object b)
+        {
+            return AreEqual (a as IStakeoutLineSegmentParameter, b as IStakeoutLineSegmentParameter);
+        }
+       
+    	private static Dictionary<string, IPropertyMetadata> CreateProperties ()
+		{    	
+        	return new Dictionary<string,IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof (StakeoutPointParameter))){
+                {"FeatureId", new PropertyMetadata< IStakeoutLineSegmentParameter, System.String >("FeatureId") },
+                {"StartPointId", new PropertyMetadata< IStakeoutLineSegmentParameter, System.String >("StartPointId") },
+                {"StartPosition", new PropertyMetadata< IStakeoutLineSegmentParameter, IPosition >("StartPosition", new Ordinate()) },
+                {"EndPointId", new PropertyMetadata< IStakeoutLineSegmentParameter, System.String >("EndPointId") },
+                {"EndPosition", new PropertyMetadata< IStakeoutLineSegmentParameter, IPosition >("EndPosition", new Ordinate()) },
+                {"Length", new PropertyMetadata< IStakeoutLineSegmentParameter, System.Double >("Length", new Distance()) },
+                {"Azimuth", new PropertyMetadata< IStakeoutLineSegmentParameter, System.Double >("Azimuth", new Angle(true)) },
+                {"Grade", new PropertyMetadata< IStakeoutLineSegmentParameter, System.Double >("Grade", new Angle(true)) }
+            };
+		}
+        private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
+        private static EqualsBuilder<IStakeoutLineSegmentParameter> EqualsBuilder;
+    }
+}

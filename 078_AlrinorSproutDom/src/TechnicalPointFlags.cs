@@ -1,0 +1,26 @@
+using System;
+
+namespace Alrinor.Sprout.Dom
+{
+    /// <summary>
+    /// Flags of a technical point.
+    /// </summary>
+    [Flags]
+    public enum TechnicalPointFlags
+    {
+        None = 0,
+        RawDataDeleted = 1,
+        Staked = 2,
+        IsTiltCompensated = 4,
+        AveragingPositionLimitExceeded = 8,
+        AveragingHeightLimitExceeded = 16,
+        /// <summary>
+        /// AveragingLimitExceeded is 24, which is 8 | 16, so it marks both the position and the
+        /// height limits.
+        /// </summary>
+        AveragingLimitExceeded = 24,
+        InsideMvsTrajectory = 32,
+        RemotePoint = 64,
+        ExtractedFromKinematicTrack = 128
+    }
+}

@@ -1,0 +1,43 @@
+namespace Alrinor.Sprout.Dom.Tps.Applications
+{
+using System.Collections.Generic;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Model.Validation;
+using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Dom.Dimension;
+using Alrinor.Sprout.Dom.Adjustment;
+using Alrinor.Sprout.Dom.Instrument;
+using Alrinor.Sprout.Dom.Point;
+using Alrinor.Sprout.Dom.Units;
+using Alrinor.Sprout.Dom.Tps.Applications;
+using Alrinor.Sprout.Dom.Tps.Targets;
+
+
+/// <summary>
+/// Traverse job settings and results; the Minimum* values carry the unit kinds and limits listed in
+/// TPSTraverseApplicationMetadata.
+/// </summary>
+public interface ITPSTraverseApplication : IApplication
+{
+    bool IncludeCalculatedOffsetsForOrientation { get; set; }
+    bool IncludeGeometryInformation { get; set; }
+     double MinimumHorizontalAngleDifference { get; set; }
+     bool IncludeCalculatedOffsetsForSetups { get; set; }
+     double MinimumVerticalAngleDifference { get; set; }
+     double MinimumDirectDistance { get; set; }
+    /// <summary>
+    /// Get-only, so the parameter object is replaced only by the implementing class, not by
+    /// callers.
+    /// </summary>
+    ITPSTraverseParameter TraverseParameter { get; }
+    ITPSTraverseResult TraverseResult { get; set; }
+    /// <summary>
+    /// Get-only list; callers add or remove setups on the returned list rather than assigning a new
+    /// one.
+    /// </summary>
+    List<ITPSTraverseSetup> Setups { get; }
+    Alrinor.Sprout.Dom.Adjustment.IAdjustedTPSTraverseResult AdjustedTraverseResult { get; set; }
+}
+}

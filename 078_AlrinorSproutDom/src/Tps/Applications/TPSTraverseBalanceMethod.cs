@@ -1,0 +1,19 @@
+namespace Alrinor.Sprout.Dom.Tps.Applications
+{
+    /// <summary>
+    /// <para><b>References:</b></para>
+    /// <para>Alrinor.Sprout.Dom.Tps.Applications.TPSTraverseApplication</para>
+    /// </summary>
+    public enum TPSTraverseBalanceMethod
+    {
+        /// <summary>
+        /// Undefined is the zero default; None and NoDistribution are distinct members with
+        /// different values.
+        /// </summary>
+        Undefined,
+        None,
+        Equally,
+        ByDistance,
+        NoDistribution
+    }
+} // namespace Alrinor.Sprout.Dom.Tps.Applications

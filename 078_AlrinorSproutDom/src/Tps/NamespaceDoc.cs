@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Dom.Tps
+{
+    /// <summary>
+    /// Namespace documentation for reflector
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

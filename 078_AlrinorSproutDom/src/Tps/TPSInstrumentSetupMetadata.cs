@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using Alrinor.Sprout.Dom.Tps.Applications;
+using Alrinor.Sprout.Dom.Tps.Compensations;
+using Alrinor.Sprout.Dom.Tps.TargetMeasurementConcept;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Model.Conversions;
+using Alrinor.Sprout.Model.Measures;
+using Alrinor.Sprout.Model.Constraints;
+using Alrinor.Sprout.Model.ExpressionHelpers;
+using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Geometry;
+using Alrinor.Sprout.Geometry.Curves;
+using Alrinor.Sprout.Geometry.Solids;
+using Alrinor.Sprout.Geometry.Surfaces;
+using Alrinor.Sprout.Geometry.Triangulations;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Media.Fonts;
+using Alrinor.Sprout.Media.Geometry;
+using Alrinor.Sprout.Media.Imaging.Metadata;
+
+namespace Alrinor.Sprout.Dom.Tps
+{
+    [System.CodeDom.Compiler.GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
+    #pragma warning disable 0612, 0618
+    [Serializable]
+    public sealed class TPSInstrumentSetupMetadata : MetadataObject
+    {
+      private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
+      private static EqualsBuilder<ITPSInstrumentSetup> EqualsBuilder;
+
+      static TPSInstrumentSetupMetadata()
+      {
+        EqualsBuilder = new EqualsBuilder<ITPSInstrumentSetup>()
+          .Include(x => x.OrientationAzimuthSource)
+          .Include(x => x.OrientationAzimuth)
+          .Include(x => x.DeltaAngleRight)
+          .Include(x => x.SdOrientationAzimuth)
+          .Include(x => x.InstrumentHeight)
+          .Include(x => x.CenteringPositionAccuracy)
+          .Include(x => x.CenteringHeightAccuracy)
+          .Include(x => x.InstrumentInfo)
+          .Include(x => x.AppliedHorizontalDistanceScale)
+          .Include(x => x.SetupApplication)
+          .Include(x => x.SetsOfAnglesApplication)
+          .Include(x => x.MeasureForesightApplications)
+          .Include(x => x.Transform)
+          .Compile();
+        properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+      }
+
+      public override IDictionary<string, IPropertyMetadata> Properties
+      {
+        get { return properties.Value; }
+      }
+
+      public override Type DomType
+      {
+        get { return typeof(TPSInstrumentSetup); }
+      }
+
+      public override Type InterfaceType
+      {
+        get { return typeof(ITPSInstrumentSetup); }
+      }
+
+      public override Type BareType
+      {
+        get { return typeof(ITPSInstrumentSetup); }
+      }
+
+      public static bool AreEqual(ITPSInstrumentSetup a, ITPSInstrumentSetup b)
+      {
+        if (!EqualsBuilder.AreInterfaceEqual(a, b))
+          return false;
+        else
+          return SetupMetadata.AreEqual(a, b);
+      }
+
+      public override bool AreInterfaceEqual(object a, object b)
+      {
+        return AreEqual(a as ITPSInstrumentSetup, b as ITPSInstrumentSetup);
+      }
+
+      private static Dictionary<string, IPropertyMetadata> CreateProperties()
+      {
+        var properties = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(ISetup)));
+        properties.Add(nameof(ITPSInstrumentSetup.OrientationAzimuthSource), new PropertyMetadata<ITPSInstrumentSetup, OrientationAzimuthSource>(nameof(ITPSInstrumentSetup.OrientationAzimuthSource), null, CheckedConstraints<OrientationAzimuthSource>.Empty, EnforcedConstraints<OrientationAzimuthSource>.Empty, false));
+        properties.Add(nameof(ITPSInstrumentSetup.OrientationAzimuth), new PropertyMetadata<ITPSInstrumentSetup, double>(nameof(ITPSInstrumentSetup.OrientationAzimuth), new Angle(false), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new DoubleWrapConstraint(-2 * System.Math.PI, 2 * System.Math.PI)), false));
+        properties.Add(nameof(ITPSInstrumentSetup.DeltaAngleRight), new PropertyMetadata<ITPSInstrumentSetup, double>(nameof(ITPSInstrumentSetup.DeltaAngleRight), new Angle(false), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new DoubleWrapConstraint(-2 * System.Math.PI, 2 * System.Math.PI)), false));
+        properties.Add(nameof(ITPSInstrumentSetup.SdOrientationAzimuth), new PropertyMetadata<ITPSInstrumentSetup, double>(nameof(ITPSInstrumentSetup.SdOrientationAzimuth), new Angle(true), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+        properties.Add(nameof(ITPSInstrumentSetup.InstrumentHeight), new PropertyMetadata<ITPSInstrumentSetup, double>(nameof(ITPSInstrumentSetup.InstrumentHeight), new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+        properties.Add(nameof(ITPSInstrumentSetup.CenteringPositionAccuracy), new PropertyMetadata<ITPSInstrumentSetup, double>(nameof(ITPSInstrumentSetup.CenteringPositionAccuracy), new Distance(), new CheckedConstraints<double>(new PositiveConstraint<double>()), EnforcedConstraints<double>.Empty, false));
+        properties.Add(nameof(ITPSInstrumentSetup.CenteringHeightAccuracy), new PropertyMetadata<ITPSInstrumentSetup, double>(nameof(ITPSInstrumentSetup.CenteringHeightAccuracy), new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+        properties.Add(nameof(ITPSInstrumentSetup.InstrumentInfo), new PropertyMetadata<ITPSInstrumentSetup, ITPSInstrumentInfo>(nameof(ITPSInstrumentSetup.InstrumentInfo), null, CheckedConstraints<ITPSInstrumentInfo>.Empty, EnforcedConstraints<ITPSInstrumentInfo>.Empty, false));
+        properties.Add(nameof(ITPSInstrumentSetup.AppliedHorizontalDistanceScale), new PropertyMetadata<ITPSInstrumentSetup, double>(nameof(ITPSInstrumentSetup.AppliedHorizontalDistanceScale), new Scale(), new CheckedConstraints<double>(new PositiveConstraint<double>()), EnforcedConstraints<double>.Empty, false));
+        properties.Add("UnknownProperty1", new PropertyMetadata<ITPSInstrumentSetup, ITechnicalPoint>("UnknownProperty1", null, CheckedConstraints<ITechnicalPoint>.Empty, EnforcedConstraints<ITechnicalPoint>.Empty, false));
+        properties.Add("UnknownProperty2", new PropertyMetadata<ITPSInstrumentSetup, IPosition>("UnknownProperty2", null, CheckedConstraints<IPosition>.Empty, EnforcedConstraints<IPosition>.Empty, false));
+        properties.Add("UnknownProperty3", new PropertyMetadata<ITPSInstrumentSetup, double>("UnknownProperty3", new Angle(false), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new DoubleWrapConstraint(-2 * System.Math.PI, 2 * System.Math.PI)), false));
+        properties.Add("UnknownProperty4", new PropertyMetadata<ITPSInstrumentSetup, ITechnicalPoint>("UnknownProperty4", null, CheckedConstraints<ITechnicalPoint>.Empty, EnforcedConstraints<ITechnicalPoint>.Empty, false));
+        properties.Add("UnknownProperty5", new PropertyMetadata<ITPSInstrumentSetup, IPosition>("UnknownProperty5", null, CheckedConstraints<IPosition>.Empty, EnforcedConstraints<IPosition>.Empty, false));
+        properties.Add("UnknownProperty6", new PropertyMetadata<ITPSInstrumentSetup, double>("UnknownProperty6", new Angle(true), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+        properties.Add("UnknownProperty7", new PropertyMetadata<ITPSInstrumentSetup, OrientationAzimuthSource>("UnknownProperty7", null, CheckedConstraints<OrientationAzimuthSource>.Empty, EnforcedConstraints<OrientationAzimuthSource>.Empty, false));
+        properties.Add(nameof(ITPSInstrumentSetup.SetupApplication), new PropertyMetadata<ITPSInstrumentSetup, ITPSSetupApplication>(nameof(ITPSInstrumentSetup.SetupApplication), null, CheckedConstraints<ITPSSetupApplication>.Empty, EnforcedConstraints<ITPSSetupApplication>.Empty, false));
+        properties.Add(nameof(ITPSInstrumentSetup.SetsOfAnglesApplication), new PropertyMetadata<ITPSInstrumentSetup, ITPSSetsOfAnglesApplication>(nameof(ITPSInstrumentSetup.SetsOfAnglesApplication), null, CheckedConstraints<ITPSSetsOfAnglesApplication>.Empty, EnforcedConstraints<ITPSSetsOfAnglesApplication>.Empty, false));
+        properties.Add(nameof(ITPSInstrumentSetup.MeasureForesightApplications), new PropertyMetadata<ITPSInstrumentSetup, List<ITPSMeasureForesightApplication>>(nameof(ITPSInstrumentSetup.MeasureForesightApplications), null, CheckedConstraints<List<ITPSMeasureForesightApplication>>.Empty, EnforcedConstraints<List<ITPSMeasureForesightApplication>>.Empty, false));
+        properties.Add(nameof(ITPSInstrumentSetup.Transform), new PropertyMetadata<ITPSInstrumentSetup, Matrix4D?>(nameof(ITPSInstrumentSetup.Transform), null, CheckedConstraints<Matrix4D?>.Empty, EnforcedConstraints<Matrix4D?>.Empty, false));
+        return properties;
+      }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Reporting
+{
+  /// <summary>
+  /// Namespace documentation
+  /// </summary>
+  class NamespaceDoc
+  {
+  }
+}

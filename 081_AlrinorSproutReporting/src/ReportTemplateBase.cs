@@ -1,0 +1,23 @@
+using System.Dynamic;
+using Alrinor.Sprout.Data;
+using Alrinor.Sprout.Data.Template;
+using Alrinor.Sprout.Logging;
+using Alrinor.Sprout.Reporting.Utilities;
+using RazorEngine.Templating;
+
+namespace Alrinor.Sprout.Reporting
+{
+  /// <summary>
+  /// Base class for a report template
+  /// </summary>
+  /// <typeparam name="T">any class</typeparam>
+  public abstract class ReportTemplateBase<T> : ExportTemplateBase<T>
+  {
+    /// <summary>
+    /// ctor
+    /// </summary>
+    protected ReportTemplateBase()
+    {
+    }
+  }
+}

@@ -1,0 +1,6 @@
+namespace Alrinor.Sprout.Reporting.Reports
+{
+    public partial class ReportSectionTraverseAdjustment : ReportTemplateBase<ReportTemplateModel>
+    {
+    }
+}

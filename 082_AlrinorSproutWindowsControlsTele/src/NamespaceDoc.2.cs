@@ -1,0 +1,7 @@
+namespace Alrinor.Sprout.Windows.Controls.Telerik
+{
+	/// <exclude />
+	internal class NamespaceDoc
+	{
+	}
+}

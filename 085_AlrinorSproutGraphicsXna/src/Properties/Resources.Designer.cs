@@ -1,0 +1,2 @@
+namespace Alrinor.Sprout.Graphics.Xna.Properties {
+}

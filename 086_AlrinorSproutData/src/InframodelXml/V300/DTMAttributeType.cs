@@ -1,0 +1,54 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V300 {
+    using System;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.inframodel.fi/inframodel-3.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-3.0.0", IsNullable=false)]
+    public enum DTMAttributeType {
+        
+        /// <remarks/>
+        determinebyfeature,
+        
+        /// <remarks/>
+        donotinclude,
+        
+        /// <remarks/>
+        spot,
+        
+        /// <remarks/>
+        spotandbreak,
+        
+        /// <remarks/>
+        @void,
+        
+        /// <remarks/>
+        drapevoid,
+        
+        /// <remarks/>
+        breakvoid,
+        
+        /// <remarks/>
+        island,
+        
+        /// <remarks/>
+        boundary,
+        
+        /// <remarks/>
+        contour,
+        
+        /// <remarks/>
+        feature,
+        
+        /// <remarks/>
+        ground,
+        
+        /// <remarks/>
+        xsection,
+        
+        /// <remarks/>
+        user,
+    }
+}

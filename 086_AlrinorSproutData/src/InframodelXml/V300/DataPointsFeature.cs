@@ -1,0 +1,70 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V300
+{
+    using System.Xml.Serialization;
+
+    [System.Xml.Serialization.XmlRootAttribute("DataPointsFeature", Namespace="http://www.inframodel.fi/inframodel-3.0.0", IsNullable=false)]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-3.0.0")]
+    public class DataPointsFeature : InframodelAbstractFeatureType
+        {
+        private Property[] propertyField;
+        private DocFileRef[] docFileRefField;
+        private FeatureType[] featureField;
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Property", Order=0)]
+        public Property[] Property {
+            get {
+                return this.propertyField;
+            }
+            set {
+                this.propertyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("DocFileRef", Order=1)]
+        public DocFileRef[] DocFileRef {
+            get {
+                return this.docFileRefField;
+            }
+            set {
+                this.docFileRefField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=2)]
+        public FeatureType[] Feature {
+            get {
+                return this.featureField;
+            }
+            set {
+                this.featureField = value;
+            }
+        }
+
+        /// <remarks/>
+        public bool PropertySpecified {
+            get {
+                return !object.Equals(this.propertyField, null);
+            }
+        }
+
+        /// <remarks/>
+        public bool DocFileRefSpecified {
+            get {
+                return !object.Equals(this.docFileRefField, null);
+            }
+        }
+
+        /// <remarks/>
+        public bool FeatureSpecified {
+            get {
+                return !object.Equals(this.featureField, null);
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V300 {
+    using System;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.inframodel.fi/inframodel-3.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-3.0.0", IsNullable=false)]
+    public enum GPSSolutionFrequencyEnum {
+        
+        /// <remarks/>
+        Unknown,
+        
+        /// <remarks/>
+        L1,
+        
+        /// <remarks/>
+        L2,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("L2 Squared")]
+        L2Squared,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Wide Lane")]
+        WideLane,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Narrow Lane")]
+        NarrowLane,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Iono Free")]
+        IonoFree,
+    }
+}

@@ -1,0 +1,386 @@
+using System;
+using System.Xml.Serialization;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+
+namespace Alrinor.Sprout.Data.InframodelXml.V300
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.inframodel.fi/inframodel-3.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.inframodel.fi/inframodel-3.0.0", IsNullable = false)]
+    public class Imperial
+    {
+
+        private impArea areaUnitField;
+
+        private impLinear linearUnitField;
+
+        private impVolume volumeUnitField;
+
+        private impTemperature temperatureUnitField;
+
+        private impPressure pressureUnitField;
+
+        private impDiameter diameterUnitField;
+
+        private bool diameterUnitFieldSpecified;
+
+        private impWidth widthUnitField;
+
+        private bool widthUnitFieldSpecified;
+
+        private impHeight heightUnitField;
+
+        private bool heightUnitFieldSpecified;
+
+        private impVelocity velocityUnitField;
+
+        private bool velocityUnitFieldSpecified;
+
+        private impFlow flowUnitField;
+
+        private bool flowUnitFieldSpecified;
+
+        private angularType angularUnitField;
+
+        private angularType directionUnitField;
+
+        private latLongAngularType latLongAngularUnitField;
+
+        private elevationType elevationUnitField;
+
+        public Imperial()
+        {
+            this.angularUnitField = angularType.radians;
+            this.directionUnitField = angularType.radians;
+            this.latLongAngularUnitField = latLongAngularType.decimaldegrees;
+            this.elevationUnitField = elevationType.meter;
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public impArea areaUnit
+        {
+            get
+            {
+                return this.areaUnitField;
+            }
+            set
+            {
+                this.areaUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public impLinear linearUnit
+        {
+            get
+            {
+                return this.linearUnitField;
+            }
+            set
+            {
+                this.linearUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public impVolume volumeUnit
+        {
+            get
+            {
+                return this.volumeUnitField;
+            }
+            set
+            {
+                this.volumeUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public impTemperature temperatureUnit
+        {
+            get
+            {
+                return this.temperatureUnitField;
+            }
+            set
+            {
+                this.temperatureUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public impPressure pressureUnit
+        {
+            get
+            {
+                return this.pressureUnitField;
+            }
+            set
+            {
+                this.pressureUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public impDiameter diameterUnit
+        {
+            get
+            {
+                return this.diameterUnitField;
+            }
+            set
+            {
+                this.diameterUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool diameterUnitSpecified
+        {
+            get
+            {
+                return this.diameterUnitFieldSpecified;
+            }
+            set
+            {
+                this.diameterUnitFieldSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public impWidth widthUnit
+        {
+            get
+            {
+                return this.widthUnitField;
+            }
+            set
+            {
+                this.widthUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool widthUnitSpecified
+        {
+            get
+            {
+                return this.widthUnitFieldSpecified;
+            }
+            set
+            {
+                this.widthUnitFieldSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public impHeight heightUnit
+        {
+            get
+            {
+                return this.heightUnitField;
+            }
+            set
+            {
+                this.heightUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool heightUnitSpecified
+        {
+            get
+            {
+                return this.heightUnitFieldSpecified;
+            }
+            set
+            {
+                this.heightUnitFieldSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public impVelocity velocityUnit
+        {
+            get
+            {
+                return this.velocityUnitField;
+            }
+            set
+            {
+                this.velocityUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool velocityUnitSpecified
+        {
+            get
+            {
+                return this.velocityUnitFieldSpecified;
+            }
+            set
+            {
+                this.velocityUnitFieldSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public impFlow flowUnit
+        {
+            get
+            {
+                return this.flowUnitField;
+            }
+            set
+            {
+                this.flowUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool flowUnitSpecified
+        {
+            get
+            {
+                return this.flowUnitFieldSpecified;
+            }
+            set
+            {
+                this.flowUnitFieldSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(angularType.radians)]
+        public angularType angularUnit
+        {
+            get
+            {
+                return this.angularUnitField;
+            }
+            set
+            {
+                this.angularUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(angularType.radians)]
+        public angularType directionUnit
+        {
+            get
+            {
+                return this.directionUnitField;
+            }
+            set
+            {
+                this.directionUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(latLongAngularType.decimaldegrees)]
+        public latLongAngularType latLongAngularUnit
+        {
+            get
+            {
+                return this.latLongAngularUnitField;
+            }
+            set
+            {
+                this.latLongAngularUnitField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(elevationType.meter)]
+        public elevationType elevationUnit
+        {
+            get
+            {
+                return this.elevationUnitField;
+            }
+            set
+            {
+                this.elevationUnitField = value;
+            }
+        }
+
+        public bool areaUnitSpecified
+        {
+            get
+            {
+                return this.areaUnit != null;
+            }
+        }
+        public bool linearUnitSpecified
+        {
+            get
+            {
+                return (this.linearUnit != null);
+            }
+        }
+
+        public bool volumeUnitSpecified
+        {
+            get
+            {
+                return this.volumeUnit != null;
+            }
+        }
+
+        public bool temperatureUnitSpecified
+        {
+            get
+            {
+                return this.temperatureUnit != null;
+            }
+        }
+
+        public bool pressureUnitSpecified
+        {
+            get
+            {
+                return this.pressureUnit != null;
+            }
+        }
+
+        public bool angularUnitSpecified
+        {
+            get
+            {
+                return this.angularUnit != null;
+            }
+        }
+
+        public bool directionUnitSpecified
+        {
+            get
+            {
+                return this.directionUnit != null;
+            }
+        }
+
+        public bool latLongAngularUnitSpecified
+        {
+            get
+            {
+                return this.latLongAngularUnit != null;
+            }
+        }
+
+        public bool elevationUnitSpecified
+        {
+            get
+            {
+                return this.elevationUnit != null;
+            }
+        }
+    }
+}

@@ -1,0 +1,139 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Data.InframodelXml.V300 {
+    [Serializable]
+    [DebuggerStepThrough]
+    [GeneratedCode("System.Xml", "4.7.2117.0")]
+    [XmlType(AnonymousType = true, Namespace = "http://www.inframodel.fi/inframodel-3.0.0")]
+    [XmlRoot(Namespace = "http://www.inframodel.fi/inframodel-3.0.0", IsNullable = false)]
+    [DesignerCategory("code")]
+    public class TwoWayLeftTurnLane {
+        private FeatureType[] itemsField;
+        private double staStartField;
+        private bool staStartFieldSpecified;
+        private double staEndField;
+        private bool staEndFieldSpecified;
+        private double beginFullWidthStaField;
+        private bool beginFullWidthStaFieldSpecified;
+        private double endFullWidthStaField;
+        private bool endFullWidthStaFieldSpecified;
+        private double startOffsetField;
+        private bool startOffsetFieldSpecified;
+        private double endOffsetField;
+        private bool endOffsetFieldSpecified;
+        private double widthField;
+        private bool widthFieldSpecified;
+        private sideofRoadType sideofRoadField;
+        private bool sideofRoadFieldSpecified;
+
+        [XmlElement("Feature", Order = 0)]
+        public FeatureType[] Items {
+            get { return this.itemsField; }
+            set { this.itemsField = value; }
+        }
+
+        [XmlAttribute]
+        public double staStart {
+            get { return this.staStartField; }
+            set { this.staStartField = value; }
+        }
+
+        [XmlIgnore]
+        public bool staStartSpecified {
+            get { return this.staStartFieldSpecified; }
+            set { this.staStartFieldSpecified = value; }
+        }
+
+        [XmlAttribute]
+        public double staEnd {
+            get { return this.staEndField; }
+            set { this.staEndField = value; }
+        }
+
+        [XmlIgnore]
+        public bool staEndSpecified {
+            get { return this.staEndFieldSpecified; }
+            set { this.staEndFieldSpecified = value; }
+        }
+
+        [XmlAttribute]
+        public double beginFullWidthSta {
+            get { return this.beginFullWidthStaField; }
+            set { this.beginFullWidthStaField = value; }
+        }
+
+        [XmlIgnore]
+        public bool beginFullWidthStaSpecified {
+            get { return this.beginFullWidthStaFieldSpecified; }
+            set { this.beginFullWidthStaFieldSpecified = value; }
+        }
+
+        [XmlAttribute]
+        public double endFullWidthSta {
+            get { return this.endFullWidthStaField; }
+            set { this.endFullWidthStaField = value; }
+        }
+
+        [XmlIgnore]
+        public bool endFullWidthStaSpecified {
+            get { return this.endFullWidthStaFieldSpecified; }
+            set { this.endFullWidthStaFieldSpecified = value; }
+        }
+
+        [XmlAttribute]
+        public double startOffset {
+            get { return this.startOffsetField; }
+            set { this.startOffsetField = value; }
+        }
+
+        [XmlIgnore]
+        public bool startOffsetSpecified {
+            get { return this.startOffsetFieldSpecified; }
+            set { this.startOffsetFieldSpecified = value; }
+        }
+
+        [XmlAttribute]
+        public double endOffset {
+            get { return this.endOffsetField; }
+            set { this.endOffsetField = value; }
+        }
+
+        [XmlIgnore]
+        public bool endOffsetSpecified {
+            get { return this.endOffsetFieldSpecified; }
+            set { this.endOffsetFieldSpecified = value; }
+        }
+
+        [XmlAttribute]
+        public double width {
+            get { return this.widthField; }
+            set { this.widthField = value; }
+        }
+
+        [XmlIgnore]
+        public bool widthSpecified {
+            get { return this.widthFieldSpecified; }
+            set { this.widthFieldSpecified = value; }
+        }
+
+        [XmlAttribute]
+        public sideofRoadType sideofRoad {
+            get { return this.sideofRoadField; }
+            set { this.sideofRoadField = value; }
+        }
+
+        [XmlIgnore]
+        public bool sideofRoadSpecified {
+            get { return this.sideofRoadFieldSpecified; }
+            set { this.sideofRoadFieldSpecified = value; }
+        }
+
+        public bool ItemsSpecified {
+            get { return this.itemsField != null; }
+        }
+    }
+}

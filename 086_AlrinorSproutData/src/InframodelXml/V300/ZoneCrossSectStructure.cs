@@ -1,0 +1,264 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V300 {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-3.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-3.0.0", IsNullable=false)]
+    public class ZoneCrossSectStructure {
+        
+        private string pntList2DField;
+        
+        private FeatureType[] featureField;
+        
+        private string nameField;
+        
+        private string innerConnectPntField;
+        
+        private string outerConnectPntField;
+        
+        private zoneOffsetType offsetModeField;
+        
+        private double startOffsetField;
+        
+        private double startOffsetElevField;
+        
+        private double endOffsetField;
+        
+        private double endOffsetElevField;
+        
+        private zoneTransitionType transitionField;
+        
+        private zonePlacementType placementField;
+        
+        private string catalogReferenceField;
+        
+        public ZoneCrossSectStructure() {
+            this.offsetModeField = zoneOffsetType.zone;
+            this.startOffsetField = 0F;
+            this.startOffsetElevField = 0F;
+            this.endOffsetField = 0F;
+            this.endOffsetElevField = 0F;
+            this.transitionField = zoneTransitionType.parallel;
+            this.placementField = zonePlacementType.dependent;
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string PntList2D {
+            get {
+                return this.pntList2DField;
+            }
+            set {
+                this.pntList2DField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=1)]
+        public FeatureType[] Feature {
+            get {
+                return this.featureField;
+            }
+            set {
+                this.featureField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string innerConnectPnt {
+            get {
+                return this.innerConnectPntField;
+            }
+            set {
+                this.innerConnectPntField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string outerConnectPnt {
+            get {
+                return this.outerConnectPntField;
+            }
+            set {
+                this.outerConnectPntField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(zoneOffsetType.zone)]
+        public zoneOffsetType offsetMode {
+            get {
+                return this.offsetModeField;
+            }
+            set {
+                this.offsetModeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(0d)]
+        public double startOffset {
+            get {
+                return this.startOffsetField;
+            }
+            set {
+                this.startOffsetField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(0d)]
+        public double startOffsetElev {
+            get {
+                return this.startOffsetElevField;
+            }
+            set {
+                this.startOffsetElevField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(0d)]
+        public double endOffset {
+            get {
+                return this.endOffsetField;
+            }
+            set {
+                this.endOffsetField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(0d)]
+        public double endOffsetElev {
+            get {
+                return this.endOffsetElevField;
+            }
+            set {
+                this.endOffsetElevField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(zoneTransitionType.parallel)]
+        public zoneTransitionType transition {
+            get {
+                return this.transitionField;
+            }
+            set {
+                this.transitionField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(zonePlacementType.dependent)]
+        public zonePlacementType placement {
+            get {
+                return this.placementField;
+            }
+            set {
+                this.placementField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="anyURI")]
+        public string catalogReference {
+            get {
+                return this.catalogReferenceField;
+            }
+            set {
+                this.catalogReferenceField = value;
+            }
+        }
+        
+        public bool PntList2DSpecified {
+            get {
+                return !object.Equals(pntList2DField, null);
+            }
+        }
+        
+        public bool FeatureSpecified {
+            get {
+                return !object.Equals(featureField, null);
+            }
+        }
+        
+        public bool nameSpecified {
+            get {
+                return !object.Equals(nameField, null);
+            }
+        }
+        
+        public bool innerConnectPntSpecified {
+            get {
+                return !object.Equals(innerConnectPntField, null);
+            }
+        }
+        
+        public bool outerConnectPntSpecified {
+            get {
+                return !object.Equals(outerConnectPntField, null);
+            }
+        }
+        
+        public bool offsetModeSpecified {
+            get {
+                return !object.Equals(offsetModeField, null);
+            }
+        }
+        
+        public bool startOffsetSpecified {
+            get {
+                return !object.Equals(startOffsetField, null);
+            }
+        }
+        
+        public bool startOffsetElevSpecified {
+            get {
+                return !object.Equals(startOffsetElevField, null);
+            }
+        }
+        
+        public bool endOffsetSpecified {
+            get {
+                return !object.Equals(endOffsetField, null);
+            }
+        }
+        
+        public bool endOffsetElevSpecified {
+            get {
+                return !object.Equals(endOffsetElevField, null);
+            }
+        }
+        
+        public bool transitionSpecified {
+            get {
+                return !object.Equals(transitionField, null);
+            }
+        }
+        
+        public bool placementSpecified {
+            get {
+                return !object.Equals(placementField, null);
+            }
+        }
+        
+        public bool catalogReferenceSpecified {
+            get {
+                return !object.Equals(catalogReferenceField, null);
+            }
+        }
+    }
+}

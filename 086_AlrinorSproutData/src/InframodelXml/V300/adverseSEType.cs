@@ -1,0 +1,19 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V300 {
+    using System;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.inframodel.fi/inframodel-3.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute("AdverseSE", Namespace="http://www.inframodel.fi/inframodel-3.0.0", IsNullable=false)]
+    public enum adverseSEType {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("non-adverse")]
+        nonadverse,
+        
+        /// <remarks/>
+        adverse,
+    }
+}

@@ -1,0 +1,191 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+namespace Alrinor.Sprout.Data.InframodelXml.V400 {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.0", IsNullable=false)]
+    public class Channel {
+        
+        private Feature[] featureField;
+        
+        private double heightField;
+        
+        private double widthTopField;
+        
+        private double widthBottomField;
+        
+        private string descField;
+        
+        private double hazenWilliamsField;
+        
+        private bool hazenWilliamsFieldSpecified;
+        
+        private double manningsField;
+        
+        private bool manningsFieldSpecified;
+        
+        private InframodelPipeNetworkMaterialType materialField;
+        
+        private double thicknessField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=0)]
+        public Feature[] Feature {
+            get {
+                return this.featureField;
+            }
+            set {
+                this.featureField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double height {
+            get {
+                return this.heightField;
+            }
+            set {
+                this.heightField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double widthTop {
+            get {
+                return this.widthTopField;
+            }
+            set {
+                this.widthTopField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double widthBottom {
+            get {
+                return this.widthBottomField;
+            }
+            set {
+                this.widthBottomField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc {
+            get {
+                return this.descField;
+            }
+            set {
+                this.descField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double hazenWilliams {
+            get {
+                return this.hazenWilliamsField;
+            }
+            set {
+                this.hazenWilliamsField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hazenWilliamsSpecified {
+            get {
+                return this.hazenWilliamsFieldSpecified;
+            }
+            set {
+                this.hazenWilliamsFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double mannings {
+            get {
+                return this.manningsField;
+            }
+            set {
+                this.manningsField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool manningsSpecified {
+            get {
+                return this.manningsFieldSpecified;
+            }
+            set {
+                this.manningsFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public InframodelPipeNetworkMaterialType material {
+            get {
+                return this.materialField;
+            }
+            set {
+                this.materialField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double thickness {
+            get {
+                return this.thicknessField;
+            }
+            set {
+                this.thicknessField = value;
+            }
+        }
+        
+        public bool FeatureSpecified {
+            get {
+                return !object.Equals(this.featureField, null);
+            }
+        }
+        
+        public bool heightSpecified {
+            get {
+                return !object.Equals(this.heightField, null);
+            }
+        }
+        
+        public bool widthTopSpecified {
+            get {
+                return !object.Equals(this.widthTopField, null);
+            }
+        }
+        
+        public bool widthBottomSpecified {
+            get {
+                return !object.Equals(this.widthBottomField, null);
+            }
+        }
+        
+        public bool descSpecified {
+            get {
+                return !object.Equals(this.descField, null);
+            }
+        }
+        
+        public bool materialSpecified {
+            get {
+                return !object.Equals(this.materialField, null);
+            }
+        }
+        
+        public bool thicknessSpecified {
+            get {
+                return !object.Equals(this.thicknessField, null);
+            }
+        }
+    }
+}

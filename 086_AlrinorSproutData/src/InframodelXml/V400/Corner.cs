@@ -1,0 +1,103 @@
+using System;
+
+namespace Alrinor.Sprout.Data.InframodelXml.V400
+{
+	[Serializable]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.inframodel.fi/inframodel-4.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.0", IsNullable=false)]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    public class Corner {
+        
+        private Feature[] itemsField;
+        
+        private double staStartField;
+        
+        private bool staStartFieldSpecified;
+        
+        private double staEndField;
+        
+        private bool staEndFieldSpecified;
+        
+        private cornerType typeField;
+        
+        private bool typeFieldSpecified;
+
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=0)]
+        public Feature[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staStart {
+            get {
+                return this.staStartField;
+            }
+            set {
+                this.staStartField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staStartSpecified {
+            get {
+                return this.staStartFieldSpecified;
+            }
+            set {
+                this.staStartFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staEnd {
+            get {
+                return this.staEndField;
+            }
+            set {
+                this.staEndField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staEndSpecified {
+            get {
+                return this.staEndFieldSpecified;
+            }
+            set {
+                this.staEndFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public cornerType type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool typeSpecified {
+            get {
+                return this.typeFieldSpecified;
+            }
+            set {
+                this.typeFieldSpecified = value;
+            }
+        }
+        
+        public bool ItemsSpecified {
+            get {
+                return !( object.Equals( itemsField, null ) );
+            }
+        }
+    }
+}

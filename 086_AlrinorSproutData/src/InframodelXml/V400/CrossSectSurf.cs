@@ -1,0 +1,112 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V400 {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.0", IsNullable=false)]
+    public class CrossSectSurf {
+        
+        private string[] pntList2DField;
+        
+        private Feature[] featureField;
+        
+        private string nameField;
+        
+        private string descField;
+        
+        private stateType stateField;
+        
+        private bool stateFieldSpecified;
+        
+        [System.Xml.Serialization.XmlElementAttribute("PntList2D", Order=0)]
+        public string[] PntList2D {
+            get {
+                return this.pntList2DField;
+            }
+            set {
+                this.pntList2DField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=1)]
+        public Feature[] Feature {
+            get {
+                return this.featureField;
+            }
+            set {
+                this.featureField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc {
+            get {
+                return this.descField;
+            }
+            set {
+                this.descField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public stateType state {
+            get {
+                return this.stateField;
+            }
+            set {
+                this.stateField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool stateSpecified {
+            get {
+                return this.stateFieldSpecified;
+            }
+            set {
+                this.stateFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PntList2DSpecified {
+            get {
+                return !object.Equals(this.pntList2DField, null);
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool FeatureSpecified {
+            get {
+                return !object.Equals(this.featureField, null);
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool nameSpecified {
+            get {
+                return !object.Equals(this.nameField, null);
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool descSpecified {
+            get {
+                return !object.Equals(this.descField, null);
+            }
+        }
+    }
+}

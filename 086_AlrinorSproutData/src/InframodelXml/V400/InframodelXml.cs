@@ -1,0 +1,630 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V400 {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.0", IsNullable=false)]
+    public class WideningLane {
+        private Feature[] itemsField;
+
+        private double staStartField;
+
+        private bool staStartFieldSpecified;
+
+        private double staEndField;
+
+        private bool staEndFieldSpecified;
+
+        private double beginFullWidthStaField;
+
+        private bool beginFullWidthStaFieldSpecified;
+
+        private double endFullWidthStaField;
+
+        private bool endFullWidthStaFieldSpecified;
+
+        private double offsetField;
+
+        private bool offsetFieldSpecified;
+
+        private double wideningField;
+
+        private bool wideningFieldSpecified;
+
+        private double widthField;
+
+        private bool widthFieldSpecified;
+
+        private sideofRoadType sideofRoadField;
+
+        private bool sideofRoadFieldSpecified;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=0)]
+        public Feature[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staStart {
+            get {
+                return this.staStartField;
+            }
+            set {
+                this.staStartField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staStartSpecified {
+            get {
+                return this.staStartFieldSpecified;
+            }
+            set {
+                this.staStartFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staEnd {
+            get {
+                return this.staEndField;
+            }
+            set {
+                this.staEndField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staEndSpecified {
+            get {
+                return this.staEndFieldSpecified;
+            }
+            set {
+                this.staEndFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double beginFullWidthSta {
+            get {
+                return this.beginFullWidthStaField;
+            }
+            set {
+                this.beginFullWidthStaField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool beginFullWidthStaSpecified {
+            get {
+                return this.beginFullWidthStaFieldSpecified;
+            }
+            set {
+                this.beginFullWidthStaFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double endFullWidthSta {
+            get {
+                return this.endFullWidthStaField;
+            }
+            set {
+                this.endFullWidthStaField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool endFullWidthStaSpecified {
+            get {
+                return this.endFullWidthStaFieldSpecified;
+            }
+            set {
+                this.endFullWidthStaFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double offset {
+            get {
+                return this.offsetField;
+            }
+            set {
+                this.offsetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool offsetSpecified {
+            get {
+                return this.offsetFieldSpecified;
+            }
+            set {
+                this.offsetFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double widening {
+            get {
+                return this.wideningField;
+            }
+            set {
+                this.wideningField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool wideningSpecified {
+            get {
+                return this.wideningFieldSpecified;
+            }
+            set {
+                this.wideningFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double width {
+            get {
+                return this.widthField;
+            }
+            set {
+                this.widthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool widthSpecified {
+            get {
+                return this.widthFieldSpecified;
+            }
+            set {
+                this.widthFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public sideofRoadType sideofRoad {
+            get {
+                return this.sideofRoadField;
+            }
+            set {
+                this.sideofRoadField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sideofRoadSpecified {
+            get {
+                return this.sideofRoadFieldSpecified;
+            }
+            set {
+                this.sideofRoadFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        public bool ItemsSpecified {
+            get {
+                return !object.Equals(this.itemsField, null);
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.0", IsNullable=false)]
+    public class NoPassingZone {
+        private Feature[] itemsField;
+
+        private double staStartField;
+
+        private bool staStartFieldSpecified;
+
+        private double staEndField;
+
+        private bool staEndFieldSpecified;
+
+        private sideofRoadType sideofRoadField;
+
+        private bool sideofRoadFieldSpecified;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=0)]
+        public Feature[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staStart {
+            get {
+                return this.staStartField;
+            }
+            set {
+                this.staStartField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staStartSpecified {
+            get {
+                return this.staStartFieldSpecified;
+            }
+            set {
+                this.staStartFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staEnd {
+            get {
+                return this.staEndField;
+            }
+            set {
+                this.staEndField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staEndSpecified {
+            get {
+                return this.staEndFieldSpecified;
+            }
+            set {
+                this.staEndFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public sideofRoadType sideofRoad {
+            get {
+                return this.sideofRoadField;
+            }
+            set {
+                this.sideofRoadField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sideofRoadSpecified {
+            get {
+                return this.sideofRoadFieldSpecified;
+            }
+            set {
+                this.sideofRoadFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        public bool ItemsSpecified {
+            get {
+                return !object.Equals(this.itemsField, null);
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.0", IsNullable=false)]
+    public class Roadside {
+        private object[] itemsField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ObstructionOffset", typeof(ObstructionOffset), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("RoadSign", typeof(RoadSign), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("BikeFacilities", typeof(BikeFacilities), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("HazardRating", typeof(HazardRating), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Ditch", typeof(Ditch), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("DrivewayDensity", typeof(DrivewayDensity), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Feature", typeof(Feature), Order=0)]
+        public object[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+
+        /// <remarks/>
+        public bool ItemsSpecified {
+            get {
+                return !object.Equals(this.itemsField, null);
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.0", IsNullable=false)]
+    public class BikeFacilities {
+        private Feature[] itemsField;
+
+        private double staStartField;
+
+        private bool staStartFieldSpecified;
+
+        private double staEndField;
+
+        private bool staEndFieldSpecified;
+
+        private double widthField;
+
+        private bool widthFieldSpecified;
+
+        private sideofRoadType sideofRoadField;
+
+        private bool sideofRoadFieldSpecified;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=0)]
+        public Feature[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staStart {
+            get {
+                return this.staStartField;
+            }
+            set {
+                this.staStartField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staStartSpecified {
+            get {
+                return this.staStartFieldSpecified;
+            }
+            set {
+                this.staStartFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staEnd {
+            get {
+                return this.staEndField;
+            }
+            set {
+                this.staEndField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staEndSpecified {
+            get {
+                return this.staEndFieldSpecified;
+            }
+            set {
+                this.staEndFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double width {
+            get {
+                return this.widthField;
+            }
+            set {
+                this.widthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool widthSpecified {
+            get {
+                return this.widthFieldSpecified;
+            }
+            set {
+                this.widthFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public sideofRoadType sideofRoad {
+            get {
+                return this.sideofRoadField;
+            }
+            set {
+                this.sideofRoadField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sideofRoadSpecified {
+            get {
+                return this.sideofRoadFieldSpecified;
+            }
+            set {
+                this.sideofRoadFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        public bool ItemsSpecified {
+            get {
+                return !object.Equals(this.itemsField, null);
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.0", IsNullable=false)]
+    public class Ditch {
+        private Feature[] itemsField;
+
+        private double staStartField;
+
+        private double staEndField;
+
+        private double bottomWidthField;
+
+        private ditchBottomShape bottomShapeField;
+
+        private bool bottomShapeFieldSpecified;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=0)]
+        public Feature[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staStart {
+            get {
+                return this.staStartField;
+            }
+            set {
+                this.staStartField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staEnd {
+            get {
+                return this.staEndField;
+            }
+            set {
+                this.staEndField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double bottomWidth {
+            get {
+                return this.bottomWidthField;
+            }
+            set {
+                this.bottomWidthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ditchBottomShape bottomShape {
+            get {
+                return this.bottomShapeField;
+            }
+            set {
+                this.bottomShapeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool bottomShapeSpecified {
+            get {
+                return this.bottomShapeFieldSpecified;
+            }
+            set {
+                this.bottomShapeFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        public bool ItemsSpecified {
+            get {
+                return !object.Equals(this.itemsField, null);
+            }
+        }
+        
+        /// <remarks/>
+        public bool staStartSpecified {
+            get {
+                return !object.Equals(this.staStartField, null);
+            }
+        }
+        
+        /// <remarks/>
+        public bool staEndSpecified {
+            get {
+                return !object.Equals(this.staEndField, null);
+            }
+        }
+        
+        /// <remarks/>
+        public bool bottomWidthSpecified {
+            get {
+                return !object.Equals(this.bottomWidthField, null);
+            }
+        }
+    }
+}

@@ -1,0 +1,141 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V400 {
+    using System.Xml.Serialization;
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.0", IsNullable=false)]
+    public class LaserDetails {
+        
+        private object[] itemsField;
+        
+        private string idField;
+        
+        private double laserVertOffsetField;
+        
+        private bool laserVertOffsetFieldSpecified;
+        
+        private string manufacturerField;
+        
+        private string modelField;
+        
+        private string serialNumberField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature", typeof(Feature), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("FieldNote", typeof(FieldNote), Order=0)]
+        public object[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="ID")]
+        public string id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double laserVertOffset {
+            get {
+                return this.laserVertOffsetField;
+            }
+            set {
+                this.laserVertOffsetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool laserVertOffsetSpecified {
+            get {
+                return this.laserVertOffsetFieldSpecified;
+            }
+            set {
+                this.laserVertOffsetFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string manufacturer {
+            get {
+                return this.manufacturerField;
+            }
+            set {
+                this.manufacturerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string model {
+            get {
+                return this.modelField;
+            }
+            set {
+                this.modelField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string serialNumber {
+            get {
+                return this.serialNumberField;
+            }
+            set {
+                this.serialNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool ItemsSpecified {
+            get {
+                return !object.Equals(this.itemsField, null);
+            }
+        }
+        
+        /// <remarks/>
+        public bool idSpecified {
+            get {
+                return !object.Equals(this.idField, null);
+            }
+        }
+        
+        /// <remarks/>
+        public bool manufacturerSpecified {
+            get {
+                return !object.Equals(this.manufacturerField, null);
+            }
+        }
+        
+        /// <remarks/>
+        public bool modelSpecified {
+            get {
+                return !object.Equals(this.modelField, null);
+            }
+        }
+        
+        /// <remarks/>
+        public bool serialNumberSpecified {
+            get {
+                return !object.Equals(this.serialNumberField, null);
+            }
+        }
+    }
+}

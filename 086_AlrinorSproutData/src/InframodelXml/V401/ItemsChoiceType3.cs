@@ -1,0 +1,44 @@
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Data.InframodelXml.V401;
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.1", IncludeInSchema=false)]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.1", IsNullable=false)]
+public enum ItemsChoiceType3 {
+    
+    /// <remarks/>
+    BridgeElement,
+    
+    /// <remarks/>
+    Classification,
+    
+    /// <remarks/>
+    CrashData,
+    
+    /// <remarks/>
+    DecisionSightDistance,
+    
+    /// <remarks/>
+    Feature,
+    
+    /// <remarks/>
+    Lanes,
+    
+    /// <remarks/>
+    NoPassingZone,
+    
+    /// <remarks/>
+    PlanFeature,
+    
+    /// <remarks/>
+    Roadside,
+    
+    /// <remarks/>
+    Speeds,
+    
+    /// <remarks/>
+    TrafficVolume,
+}

@@ -1,0 +1,27 @@
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Data.InframodelXml.V401;
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.1")]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.1", IsNullable=false)]
+public enum laneTaperType {
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlEnumAttribute("straight-line")]
+    straightline,
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlEnumAttribute("partial-tangent")]
+    partialtangent,
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlEnumAttribute("symmetrical-reverse-curve")]
+    symmetricalreversecurve,
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlEnumAttribute("asymmetrical-reverse-curve")]
+    asymmetricalreversecurve,
+}

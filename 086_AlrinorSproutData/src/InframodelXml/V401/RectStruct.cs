@@ -1,0 +1,181 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V401 {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.1", IsNullable=false)]
+    public class RectStruct {
+        
+        private Feature[] featureField;
+        
+        private double lengthField;
+        
+        private double lengthDirField;
+        
+        private double widthField;
+        
+        private string descField;
+        
+        private string inletCaseField;
+        
+        private double lossCoeffField;
+        
+        private bool lossCoeffFieldSpecified;
+        
+        private InframodelPipeNetworkMaterialType materialField;
+        
+        private double thicknessField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=0)]
+        public Feature[] Feature {
+            get {
+                return this.featureField;
+            }
+            set {
+                this.featureField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double length {
+            get {
+                return this.lengthField;
+            }
+            set {
+                this.lengthField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double lengthDir {
+            get {
+                return this.lengthDirField;
+            }
+            set {
+                this.lengthDirField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double width {
+            get {
+                return this.widthField;
+            }
+            set {
+                this.widthField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc {
+            get {
+                return this.descField;
+            }
+            set {
+                this.descField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string inletCase {
+            get {
+                return this.inletCaseField;
+            }
+            set {
+                this.inletCaseField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double lossCoeff {
+            get {
+                return this.lossCoeffField;
+            }
+            set {
+                this.lossCoeffField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool lossCoeffSpecified {
+            get {
+                return this.lossCoeffFieldSpecified;
+            }
+            set {
+                this.lossCoeffFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public InframodelPipeNetworkMaterialType material {
+            get {
+                return this.materialField;
+            }
+            set {
+                this.materialField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double thickness {
+            get {
+                return this.thicknessField;
+            }
+            set {
+                this.thicknessField = value;
+            }
+        }
+
+        public bool FeatureSpecified {
+            get {
+                return !object.Equals(this.featureField, null);
+            }
+        }
+
+        public bool lengthSpecified {
+            get {
+                return !object.Equals(this.lengthField, null);
+            }
+        }
+
+        public bool lengthDirSpecified {
+            get {
+                return !object.Equals(this.lengthDirField, null);
+            }
+        }
+
+        public bool widthSpecified {
+            get {
+                return !object.Equals(this.widthField, null);
+            }
+        }
+
+        public bool descSpecified {
+            get {
+                return !object.Equals(this.descField, null);
+            }
+        }
+
+        public bool inletCaseSpecified {
+            get {
+                return !object.Equals(this.inletCaseField, null);
+            }
+        }
+
+        public bool materialSpecified {
+            get {
+                return !object.Equals(this.materialField, null);
+            }
+        }
+
+        public bool thicknessSpecified {
+            get {
+                return !object.Equals(this.thicknessField, null);
+            }
+        }
+    }
+}

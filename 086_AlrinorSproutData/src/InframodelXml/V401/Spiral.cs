@@ -1,0 +1,467 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V401 {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.1", IsNullable=false)]
+    public class Spiral {
+        
+        private PointType[] itemsField;
+        
+        private ItemsChoiceType1[] itemsElementNameField;
+        
+        private Feature[] featureField;
+        
+        private double lengthField;
+        
+        private double radiusEndField;
+        
+        private double radiusStartField;
+        
+        private clockwise rotField;
+        
+        private spiralType spiTypeField;
+        
+        private double chordField;
+        
+        private bool chordFieldSpecified;
+        
+        private double constantField;
+        
+        private string descField;
+        
+        private double dirEndField;
+        
+        private bool dirEndFieldSpecified;
+        
+        private double dirStartField;
+        
+        private bool dirStartFieldSpecified;
+        
+        private string nameField;
+        
+        private double thetaField;
+        
+        private bool thetaFieldSpecified;
+        
+        private double totalYField;
+        
+        private bool totalYFieldSpecified;
+        
+        private double totalXField;
+        
+        private bool totalXFieldSpecified;
+        
+        private double staStartField;
+        
+        private stateType stateField;
+        
+        private bool stateFieldSpecified;
+        
+        private double tanLongField;
+        
+        private bool tanLongFieldSpecified;
+        
+        private double tanShortField;
+        
+        private bool tanShortFieldSpecified;
+        
+        private string oIDField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("PI", typeof(PointType), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Start", typeof(PointType), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("End", typeof(PointType), Order=0)]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")]
+        public PointType[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("ItemsElementName", Order=1)]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemsChoiceType1[] ItemsElementName {
+            get {
+                return this.itemsElementNameField;
+            }
+            set {
+                this.itemsElementNameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=2)]
+        public Feature[] Feature {
+            get {
+                return this.featureField;
+            }
+            set {
+                this.featureField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double length {
+            get {
+                return this.lengthField;
+            }
+            set {
+                this.lengthField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double radiusEnd {
+            get {
+                return this.radiusEndField;
+            }
+            set {
+                this.radiusEndField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double radiusStart {
+            get {
+                return this.radiusStartField;
+            }
+            set {
+                this.radiusStartField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public clockwise rot {
+            get {
+                return this.rotField;
+            }
+            set {
+                this.rotField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public spiralType spiType {
+            get {
+                return this.spiTypeField;
+            }
+            set {
+                this.spiTypeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double chord {
+            get {
+                return this.chordField;
+            }
+            set {
+                this.chordField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool chordSpecified {
+            get {
+                return this.chordFieldSpecified;
+            }
+            set {
+                this.chordFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double constant {
+            get {
+                return this.constantField;
+            }
+            set {
+                this.constantField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc {
+            get {
+                return this.descField;
+            }
+            set {
+                this.descField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double dirEnd {
+            get {
+                return this.dirEndField;
+            }
+            set {
+                this.dirEndField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool dirEndSpecified {
+            get {
+                return this.dirEndFieldSpecified;
+            }
+            set {
+                this.dirEndFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double dirStart {
+            get {
+                return this.dirStartField;
+            }
+            set {
+                this.dirStartField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool dirStartSpecified {
+            get {
+                return this.dirStartFieldSpecified;
+            }
+            set {
+                this.dirStartFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double theta {
+            get {
+                return this.thetaField;
+            }
+            set {
+                this.thetaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool thetaSpecified {
+            get {
+                return this.thetaFieldSpecified;
+            }
+            set {
+                this.thetaFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double totalY {
+            get {
+                return this.totalYField;
+            }
+            set {
+                this.totalYField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool totalYSpecified {
+            get {
+                return this.totalYFieldSpecified;
+            }
+            set {
+                this.totalYFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double totalX {
+            get {
+                return this.totalXField;
+            }
+            set {
+                this.totalXField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool totalXSpecified {
+            get {
+                return this.totalXFieldSpecified;
+            }
+            set {
+                this.totalXFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staStart {
+            get {
+                return this.staStartField;
+            }
+            set {
+                this.staStartField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public stateType state {
+            get {
+                return this.stateField;
+            }
+            set {
+                this.stateField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool stateSpecified {
+            get {
+                return this.stateFieldSpecified;
+            }
+            set {
+                this.stateFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double tanLong {
+            get {
+                return this.tanLongField;
+            }
+            set {
+                this.tanLongField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool tanLongSpecified {
+            get {
+                return this.tanLongFieldSpecified;
+            }
+            set {
+                this.tanLongFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double tanShort {
+            get {
+                return this.tanShortField;
+            }
+            set {
+                this.tanShortField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool tanShortSpecified {
+            get {
+                return this.tanShortFieldSpecified;
+            }
+            set {
+                this.tanShortFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string oID {
+            get {
+                return this.oIDField;
+            }
+            set {
+                this.oIDField = value;
+            }
+        }
+        
+        public bool ItemsSpecified {
+            get {
+                return (this.itemsField != null);
+            }
+        }
+        
+        public bool ItemsElementNameSpecified {
+            get {
+                return (this.itemsElementNameField != null);
+            }
+        }
+        
+        public bool FeatureSpecified {
+            get {
+                return (this.featureField != null);
+            }
+        }
+        
+        public bool lengthSpecified {
+            get {
+                return !(this.lengthField.Equals(null));
+            }
+        }
+        
+        public bool radiusEndSpecified {
+            get {
+                return !(this.radiusEndField.Equals(null));
+            }
+        }
+        
+        public bool radiusStartSpecified {
+            get {
+                return !(this.radiusStartField.Equals(null));
+            }
+        }
+        
+        public bool rotSpecified {
+            get {
+                return !(this.rotField.Equals(null));
+            }
+        }
+        
+        public bool spiTypeSpecified {
+            get {
+                return !(this.spiTypeField.Equals(null));
+            }
+        }
+        
+        public bool constantSpecified {
+            get {
+                return !(this.constantField.Equals(null));
+            }
+        }
+        
+        public bool descSpecified {
+            get {
+                return (this.descField != null);
+            }
+        }
+        
+        public bool nameSpecified {
+            get {
+                return (this.nameField != null);
+            }
+        }
+        
+        public bool staStartSpecified {
+            get {
+                return !(this.staStartField.Equals(null));
+            }
+        }
+        
+        public bool oIDSpecified {
+            get {
+                return (this.oIDField != null);
+            }
+        }
+    }
+}

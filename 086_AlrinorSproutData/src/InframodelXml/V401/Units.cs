@@ -1,0 +1,31 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V401 {
+    using System;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.1", IsNullable=false)]
+    public class Units {
+        
+        private object itemField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("Metric", typeof(Metric), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Imperial", typeof(Imperial), Order=0)]
+        public object Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        public bool ItemSpecified {
+            get {
+                return !Equals(this.itemField, null);
+            }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Data.InframodelXml.V401;
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.1")]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.1", IsNullable=false)]
+public enum impFlow {
+    
+    /// <remarks/>
+    US_gallonPerDay,
+    
+    /// <remarks/>
+    IMP_gallonPerDay,
+    
+    /// <remarks/>
+    cubicFeetDay,
+    
+    /// <remarks/>
+    US_gallonPerMinute,
+    
+    /// <remarks/>
+    IMP_gallonPerMinute,
+    
+    /// <remarks/>
+    acreFeetDay,
+    
+    /// <remarks/>
+    cubicFeetSecond,
+}

@@ -1,0 +1,138 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V402 {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.inframodel.fi/inframodel-4.0.2", IsNullable=false)]
+    public class BridgeElement {
+        
+        private Feature[] itemsField;
+        
+        private double staStartField;
+        
+        private bool staStartFieldSpecified;
+        
+        private double staEndField;
+        
+        private bool staEndFieldSpecified;
+        
+        private double widthField;
+        
+        private bool widthFieldSpecified;
+        
+        private bridgeProjectType projectTypeField;
+        
+        private bool projectTypeFieldSpecified;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=0)]
+        public Feature[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staStart {
+            get {
+                return this.staStartField;
+            }
+            set {
+                this.staStartField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staStartSpecified {
+            get {
+                return this.staStartFieldSpecified;
+            }
+            set {
+                this.staStartFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staEnd {
+            get {
+                return this.staEndField;
+            }
+            set {
+                this.staEndField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staEndSpecified {
+            get {
+                return this.staEndFieldSpecified;
+            }
+            set {
+                this.staEndFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double width {
+            get {
+                return this.widthField;
+            }
+            set {
+                this.widthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool widthSpecified {
+            get {
+                return this.widthFieldSpecified;
+            }
+            set {
+                this.widthFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bridgeProjectType projectType {
+            get {
+                return this.projectTypeField;
+            }
+            set {
+                this.projectTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool projectTypeSpecified {
+            get {
+                return this.projectTypeFieldSpecified;
+            }
+            set {
+                this.projectTypeFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool ItemsSpecified {
+            get {
+                return !object.Equals(this.itemsField, null);
+            }
+        }
+    }
+}

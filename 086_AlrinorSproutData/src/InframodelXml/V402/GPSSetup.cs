@@ -1,0 +1,282 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V402
+{
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.inframodel.fi/inframodel-4.0.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.inframodel.fi/inframodel-4.0.2", IsNullable = false)]
+    public class GPSSetup
+    {
+
+        private object[] itemsField;
+
+        private string idField;
+
+        private double antennaHeightField;
+
+        private string stationNameField;
+
+        private string gPSAntennaDetailsIDField;
+
+        private string gPSReceiverDetailsIDField;
+
+        private string observationDataLinkField;
+
+        private string stationDescriptionField;
+
+        private double startTimeField;
+
+        private bool startTimeFieldSpecified;
+
+        private double stopTimeField;
+
+        private bool stopTimeFieldSpecified;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("FieldNote", typeof(FieldNote), Order = 0)]
+        [System.Xml.Serialization.XmlElementAttribute("Feature", typeof(Feature), Order = 0)]
+        [System.Xml.Serialization.XmlElementAttribute("GPSPosition", typeof(GPSPosition), Order = 0)]
+        [System.Xml.Serialization.XmlElementAttribute("TargetSetup", typeof(TargetSetup), Order = 0)]
+        public object[] Items
+        {
+            get
+            {
+                return this.itemsField;
+            }
+            set
+            {
+                this.itemsField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType = "ID")]
+        public string id
+        {
+            get
+            {
+                return this.idField;
+            }
+            set
+            {
+                this.idField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double antennaHeight
+        {
+            get
+            {
+                return this.antennaHeightField;
+            }
+            set
+            {
+                this.antennaHeightField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string stationName
+        {
+            get
+            {
+                return this.stationNameField;
+            }
+            set
+            {
+                this.stationNameField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType = "IDREF")]
+        public string GPSAntennaDetailsID
+        {
+            get
+            {
+                return this.gPSAntennaDetailsIDField;
+            }
+            set
+            {
+                this.gPSAntennaDetailsIDField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType = "IDREF")]
+        public string GPSReceiverDetailsID
+        {
+            get
+            {
+                return this.gPSReceiverDetailsIDField;
+            }
+            set
+            {
+                this.gPSReceiverDetailsIDField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string observationDataLink
+        {
+            get
+            {
+                return this.observationDataLinkField;
+            }
+            set
+            {
+                this.observationDataLinkField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string stationDescription
+        {
+            get
+            {
+                return this.stationDescriptionField;
+            }
+            set
+            {
+                this.stationDescriptionField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double startTime
+        {
+            get
+            {
+                return this.startTimeField;
+            }
+            set
+            {
+                this.startTimeField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool startTimeSpecified
+        {
+            get
+            {
+                return this.startTimeFieldSpecified;
+            }
+            set
+            {
+                this.startTimeFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double stopTime
+        {
+            get
+            {
+                return this.stopTimeField;
+            }
+            set
+            {
+                this.stopTimeField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool stopTimeSpecified
+        {
+            get
+            {
+                return this.stopTimeFieldSpecified;
+            }
+            set
+            {
+                this.stopTimeFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        public bool ItemsSpecified
+        {
+            get
+            {
+                return !object.Equals(this.itemsField, null);
+            }
+        }
+
+        /// <remarks/>
+        public bool idSpecified
+        {
+            get
+            {
+                return !object.Equals(this.idField, null);
+            }
+        }
+
+        /// <remarks/>
+        public bool antennaHeightSpecified
+        {
+            get
+            {
+                return !object.Equals(this.antennaHeightField, null);
+            }
+        }
+
+        /// <remarks/>
+        public bool stationNameSpecified
+        {
+            get
+            {
+                return !object.Equals(this.stationNameField, null);
+            }
+        }
+
+        /// <remarks/>
+        public bool GPSAntennaDetailsIDSpecified
+        {
+            get
+            {
+                return !object.Equals(this.gPSAntennaDetailsIDField, null);
+            }
+        }
+
+        /// <remarks/>
+        public bool GPSReceiverDetailsIDSpecified
+        {
+            get
+            {
+                return !object.Equals(this.gPSReceiverDetailsIDField, null);
+            }
+        }
+
+        /// <remarks/>
+        public bool observationDataLinkSpecified
+        {
+            get
+            {
+                return !object.Equals(this.observationDataLinkField, null);
+            }
+        }
+
+        /// <remarks/>
+        public bool stationDescriptionSpecified
+        {
+            get
+            {
+                return !object.Equals(this.stationDescriptionField, null);
+            }
+        }
+    }
+}

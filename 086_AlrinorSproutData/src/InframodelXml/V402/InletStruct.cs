@@ -1,0 +1,39 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V402
+{
+    using System.Xml.Serialization;
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.inframodel.fi/inframodel-4.0.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.inframodel.fi/inframodel-4.0.2", IsNullable = false)]
+    public class InletStruct
+    {
+        
+        private Feature[] featureField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature", Order=0)]
+        public Feature[] Feature
+        {
+            get
+            {
+                return this.featureField;
+            }
+            set
+            {
+                this.featureField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool FeatureSpecified
+        {
+            get
+            {
+                return !(this.featureField == null);
+            }
+        }
+    }
+}

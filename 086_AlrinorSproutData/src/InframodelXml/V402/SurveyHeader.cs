@@ -1,0 +1,764 @@
+namespace Alrinor.Sprout.Data.InframodelXml.V402 {
+    /// <summary>
+    /// XML binding for the survey header element in the 4.0.2 namespace, driven entirely by
+    /// XmlSerializer attributes. Each value-type attribute has a companion XxxSpecified flag, and
+    /// each reference-type attribute has a read-only XxxSpecified getter. These flags, not the
+    /// stored value, decide whether an attribute is written.
+    /// </summary>
+    [System.Serializable]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(AnonymousType=true, Namespace="http://www.inframodel.fi/inframodel-4.0.2")]
+    [System.Xml.Serialization.XmlRoot(Namespace="http://www.inframodel.fi/inframodel-4.0.2", IsNullable=false)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    public class SurveyHeader {
+        
+        /// <summary>
+        /// Holds any mix of the child element types listed on Items. Their order in the array is
+        /// the order in which they are written and the order in which they were read.
+        /// </summary>
+        private object[] itemsField;
+        
+        /// <summary>
+        /// Collects the character data that sits directly inside the element, between child
+        /// elements. Whitespace-only text may or may not show up here, depending on the reader
+        /// settings.
+        /// </summary>
+        private string[] textField;
+        
+        private string nameField;
+        
+        private string descField;
+        
+        private purposeType purposeField;
+        
+        /// <summary>
+        /// A value type cannot be null, so this flag alone records whether purpose was present. It
+        /// stays false after deserialization when the attribute is absent, and purpose then keeps
+        /// its default value.
+        /// </summary>
+        private bool purposeFieldSpecified;
+        
+        private System.DateTime startTimeField;
+        
+        private bool startTimeFieldSpecified;
+        
+        private System.DateTime endTimeField;
+        
+        private bool endTimeFieldSpecified;
+        
+        private string surveyorField;
+        
+        private string surveyorFirmField;
+        
+        private string surveyorReferenceField;
+        
+        private string surveyorRegistrationField;
+        
+        private string surveyPurposeField;
+        
+        private surveyType typeField;
+        
+        private bool typeFieldSpecified;
+        
+        private string classField;
+        
+        private string countyField;
+        
+        private bool applyAtmosphericCorrectionField;
+        
+        private bool applyAtmosphericCorrectionFieldSpecified;
+        
+        private double pressureField;
+        
+        private bool pressureFieldSpecified;
+        
+        private double temperatureField;
+        
+        private bool temperatureFieldSpecified;
+        
+        private bool applySeaLevelCorrectionField;
+        
+        private bool applySeaLevelCorrectionFieldSpecified;
+        
+        private double scaleFactorField;
+        
+        private bool scaleFactorFieldSpecified;
+        
+        private double seaLevelCorrectionFactorField;
+        
+        private bool seaLevelCorrectionFactorFieldSpecified;
+        
+        private double combinedFactorField;
+        
+        private bool combinedFactorFieldSpecified;
+        
+        private string jurisdictionField;
+        
+        private System.DateTime submissionDateField;
+        
+        private bool submissionDateFieldSpecified;
+        
+        private string documentStatusField;
+        
+        private string surveyFormatField;
+        
+        private string surveyStatusField;
+        
+        private int communityTitleSchemeNoField;
+        
+        private bool communityTitleSchemeNoFieldSpecified;
+        
+        private string communityTitleSchemeNameField;
+        
+        private bool fieldNoteFlagField;
+        
+        private bool fieldNoteFlagFieldSpecified;
+        
+        private string fieldNoteReferenceField;
+        
+        private string fieldReportField;
+        
+        /// <summary>
+        /// The serializer picks the element name from the runtime type of each entry. For example,
+        /// a PointType object is written as MapPoint. An entry whose type is not listed here makes
+        /// serialization throw InvalidOperationException. On read, each element name is turned back
+        /// into its listed type.
+        /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute("Personnel", typeof(Personnel), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("MapPoint", typeof(PointType), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("HeadOfPower", typeof(HeadOfPower), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Units", typeof(Units), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("SurveyorCertificate", typeof(SurveyorCertificate), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("PurposeOfSurvey", typeof(PurposeOfSurvey), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("FieldNote", typeof(FieldNote), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("AdministrativeDate", typeof(AdministrativeDate), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("AdministrativeArea", typeof(AdministrativeArea), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("CoordinateSystem", typeof(CoordinateSystem), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Feature", typeof(Feature), Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("Annotation", typeof(Annotation), Order=0)]
+        public object[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        
+        /// <summary>
+        /// Mixed content: text nodes are gathered here in document order. Their positions relative
+        /// to the Items elements are not kept, so a round trip can regroup the text.
+        /// </summary>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string[] Text {
+            get {
+                return this.textField;
+            }
+            set {
+                this.textField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string desc {
+            get {
+                return this.descField;
+            }
+            set {
+                this.descField = value;
+            }
+        }
+        
+        /// <summary>
+        /// Written only when purposeSpecified is true. Setting this property does not set the flag,
+        /// so a caller must set both or the value is silently dropped on write.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public purposeType purpose {
+            get {
+                return this.purposeField;
+            }
+            set {
+                this.purposeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool purposeSpecified {
+            get {
+                return this.purposeFieldSpecified;
+            }
+            set {
+                this.purposeFieldSpecified = value;
+            }
+        }
+        
+        /// <summary>
+        /// Written as xs:dateTime, and DateTime.Kind affects the offset text that is emitted. Like
+        /// every value-type attribute here, it is omitted unless startTimeSpecified is true.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime startTime {
+            get {
+                return this.startTimeField;
+            }
+            set {
+                this.startTimeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool startTimeSpecified {
+            get {
+                return this.startTimeFieldSpecified;
+            }
+            set {
+                this.startTimeFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DateTime endTime {
+            get {
+                return this.endTimeField;
+            }
+            set {
+                this.endTimeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool endTimeSpecified {
+            get {
+                return this.endTimeFieldSpecified;
+            }
+            set {
+                this.endTimeFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string surveyor {
+            get {
+                return this.surveyorField;
+            }
+            set {
+                this.surveyorField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string surveyorFirm {
+            get {
+                return this.surveyorFirmField;
+            }
+            set {
+                this.surveyorFirmField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string surveyorReference {
+            get {
+                return this.surveyorReferenceField;
+            }
+            set {
+                this.surveyorReferenceField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string surveyorRegistration {
+            get {
+                return this.surveyorRegistrationField;
+            }
+            set {
+                this.surveyorRegistrationField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string surveyPurpose {
+            get {
+                return this.surveyPurposeField;
+            }
+            set {
+                this.surveyPurposeField = value;
+            }
+        }
+        
+        /// <summary>
+        /// Omitted on write unless typeSpecified is true. When the attribute is absent on read, the
+        /// enum's zero value is left in place, so check typeSpecified before trusting this value.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public surveyType type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool typeSpecified {
+            get {
+                return this.typeFieldSpecified;
+            }
+            set {
+                this.typeFieldSpecified = value;
+            }
+        }
+        
+        /// <summary>
+        /// Escaped with @ because class is a C# keyword. The XML attribute name is still "class",
+        /// and classSpecified maps to it by the property name, without the @.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string @class {
+            get {
+                return this.classField;
+            }
+            set {
+                this.classField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string county {
+            get {
+                return this.countyField;
+            }
+            set {
+                this.countyField = value;
+            }
+        }
+        
+        /// <summary>
+        /// A bool attribute needs its Specified flag, because false is otherwise indistinguishable
+        /// from absent. The same holds for applySeaLevelCorrection and fieldNoteFlag.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool applyAtmosphericCorrection {
+            get {
+                return this.applyAtmosphericCorrectionField;
+            }
+            set {
+                this.applyAtmosphericCorrectionField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool applyAtmosphericCorrectionSpecified {
+            get {
+                return this.applyAtmosphericCorrectionFieldSpecified;
+            }
+            set {
+                this.applyAtmosphericCorrectionFieldSpecified = value;
+            }
+        }
+        
+        /// <summary>
+        /// When pressureSpecified is false, the 0 returned here means not supplied, not zero
+        /// pressure. Check the flag before using this or any other double in the correction
+        /// settings.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double pressure {
+            get {
+                return this.pressureField;
+            }
+            set {
+                this.pressureField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool pressureSpecified {
+            get {
+                return this.pressureFieldSpecified;
+            }
+            set {
+                this.pressureFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double temperature {
+            get {
+                return this.temperatureField;
+            }
+            set {
+                this.temperatureField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool temperatureSpecified {
+            get {
+                return this.temperatureFieldSpecified;
+            }
+            set {
+                this.temperatureFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool applySeaLevelCorrection {
+            get {
+                return this.applySeaLevelCorrectionField;
+            }
+            set {
+                this.applySeaLevelCorrectionField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool applySeaLevelCorrectionSpecified {
+            get {
+                return this.applySeaLevelCorrectionFieldSpecified;
+            }
+            set {
+                this.applySeaLevelCorrectionFieldSpecified = value;
+            }
+        }
+        
+        /// <summary>
+        /// scaleFactor, seaLevelCorrectionFactor and combinedFactor are stored independently of one
+        /// another. Nothing here computes one from the others or keeps them consistent.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double scaleFactor {
+            get {
+                return this.scaleFactorField;
+            }
+            set {
+                this.scaleFactorField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool scaleFactorSpecified {
+            get {
+                return this.scaleFactorFieldSpecified;
+            }
+            set {
+                this.scaleFactorFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double seaLevelCorrectionFactor {
+            get {
+                return this.seaLevelCorrectionFactorField;
+            }
+            set {
+                this.seaLevelCorrectionFactorField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool seaLevelCorrectionFactorSpecified {
+            get {
+                return this.seaLevelCorrectionFactorFieldSpecified;
+            }
+            set {
+                this.seaLevelCorrectionFactorFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double combinedFactor {
+            get {
+                return this.combinedFactorField;
+            }
+            set {
+                this.combinedFactorField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool combinedFactorSpecified {
+            get {
+                return this.combinedFactorFieldSpecified;
+            }
+            set {
+                this.combinedFactorFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string jurisdiction {
+            get {
+                return this.jurisdictionField;
+            }
+            set {
+                this.jurisdictionField = value;
+            }
+        }
+        
+        /// <summary>
+        /// DataType="date" writes only the date part and drops the time of day. For example, a
+        /// value of 14:30 on some day comes back as midnight on that day after a round trip.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="date")]
+        public System.DateTime submissionDate {
+            get {
+                return this.submissionDateField;
+            }
+            set {
+                this.submissionDateField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool submissionDateSpecified {
+            get {
+                return this.submissionDateFieldSpecified;
+            }
+            set {
+                this.submissionDateFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string documentStatus {
+            get {
+                return this.documentStatusField;
+            }
+            set {
+                this.documentStatusField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string surveyFormat {
+            get {
+                return this.surveyFormatField;
+            }
+            set {
+                this.surveyFormatField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string surveyStatus {
+            get {
+                return this.surveyStatusField;
+            }
+            set {
+                this.surveyStatusField = value;
+            }
+        }
+        
+        /// <summary>
+        /// An int attribute with its own Specified flag, so scheme number 0 can be written only
+        /// when communityTitleSchemeNoSpecified is true.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int communityTitleSchemeNo {
+            get {
+                return this.communityTitleSchemeNoField;
+            }
+            set {
+                this.communityTitleSchemeNoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool communityTitleSchemeNoSpecified {
+            get {
+                return this.communityTitleSchemeNoFieldSpecified;
+            }
+            set {
+                this.communityTitleSchemeNoFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string communityTitleSchemeName {
+            get {
+                return this.communityTitleSchemeNameField;
+            }
+            set {
+                this.communityTitleSchemeNameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool fieldNoteFlag {
+            get {
+                return this.fieldNoteFlagField;
+            }
+            set {
+                this.fieldNoteFlagField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool fieldNoteFlagSpecified {
+            get {
+                return this.fieldNoteFlagFieldSpecified;
+            }
+            set {
+                this.fieldNoteFlagFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string fieldNoteReference {
+            get {
+                return this.fieldNoteReferenceField;
+            }
+            set {
+                this.fieldNoteReferenceField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string fieldReport {
+            get {
+                return this.fieldReportField;
+            }
+            set {
+                this.fieldReportField = value;
+            }
+        }
+        
+        /// <summary>
+        /// These getter-only flags follow the XxxSpecified naming convention the serializer checks
+        /// before writing a member. They count any non-null reference as present. An empty array or
+        /// an empty string therefore still counts as specified, and an empty string is written as
+        /// an empty attribute.
+        /// </summary>
+        public bool ItemsSpecified {
+            get {
+                // object.Equals is used with null, so this getter never throws, whether the field
+                // is null or not.
+                return !object.Equals(this.itemsField, null);
+            }
+        }
+        
+        /// <summary>
+        /// Mirrors ItemsSpecified for the text nodes. A non-null array with no strings still
+        /// reports true, but it adds no text to the output.
+        /// </summary>
+        public bool TextSpecified {
+            get {
+                return !object.Equals(this.textField, null);
+            }
+        }
+        
+        /// <summary>
+        /// A getter-only flag cannot be assigned, so the serializer does not set it on read.
+        /// Presence is instead inferred from the field becoming non-null.
+        /// </summary>
+        public bool nameSpecified {
+            get {
+                return !object.Equals(this.nameField, null);
+            }
+        }
+        
+        public bool descSpecified {
+            get {
+                return !object.Equals(this.descField, null);
+            }
+        }
+        
+        public bool surveyorSpecified {
+            get {
+                return !object.Equals(this.surveyorField, null);
+            }
+        }
+        
+        public bool surveyorFirmSpecified {
+            get {
+                return !object.Equals(this.surveyorFirmField, null);
+            }
+        }
+        
+        public bool surveyorReferenceSpecified {
+            get {
+                return !object.Equals(this.surveyorReferenceField, null);
+            }
+        }
+        
+        public bool surveyorRegistrationSpecified {
+            get {
+                return !object.Equals(this.surveyorRegistrationField, null);
+            }
+        }
+        
+        public bool surveyPurposeSpecified {
+            get {
+                return !object.Equals(this.surveyPurposeField, null);
+            }
+        }
+        
+        public bool classSpecified {
+            get {
+                return !object.Equals(this.classField, null);
+            }
+        }
+        
+        public bool countySpecified {
+            get {
+                return !object.Equals(this.countyField, null);
+            }
+        }
+        
+        public bool jurisdictionSpecified {
+            get {
+                return !object.Equals(this.jurisdictionField, null);
+            }
+        }
+        
+        public bool documentStatusSpecified {
+            get {
+                return !object.Equals(this.documentStatusField, null);
+            }
+        }
+        
+        public bool surveyFormatSpecified {
+            get {
+                return !object.Equals(this.surveyFormatField, null);
+            }
+        }
+        
+        public bool surveyStatusSpecified {
+            get {
+                return !object.Equals(this.surveyStatusField, null);
+            }
+        }
+        
+        public bool communityTitleSchemeNameSpecified {
+            get {
+                return !object.Equals(this.communityTitleSchemeNameField, null);
+            }
+        }
+        
+        public bool fieldNoteReferenceSpecified {
+            get {
+                return !object.Equals(this.fieldNoteReferenceField, null);
+            }
+        }
+        
+        public bool fieldReportSpecified {
+            get {
+                return !object.Equals(this.fieldReportField, null);
+            }
+        }
+    }
+}

@@ -1,0 +1,232 @@
+using System;
+using Alrinor.Sprout.Data.LandXml.HeXml.V16;
+using Alrinor.Sprout.Data.LandXml.HeXml.V16.Extensions;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Coding;
+using Alrinor.Sprout.Dom.Extended;
+using Alrinor.Sprout.Dom.Gnss;
+using Alrinor.Sprout.Dom.Imaging;
+using Alrinor.Sprout.Dom.Stakeout.Applications;
+using Alrinor.Sprout.Dom.StakeoutSeries;
+using Alrinor.Sprout.Dom.Tps;
+using Alrinor.Sprout.Dom.Tps.Applications;
+using Alrinor.Sprout.Dom.Tps.Forming;
+using Alrinor.Sprout.Dom.Tps.RoadRunner;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Math.Units;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Persistence.Contracts;
+using Camera = Alrinor.Sprout.Dom.Imaging.Camera;
+using ConfigurationPoints = Alrinor.Sprout.Data.LandXml.HeXml.V16.ConfigurationPoints;
+using CoordinateSystemInfo = Alrinor.Sprout.Data.LandXml.HeXml.V16.CoordinateSystemInfo;
+using Image = Alrinor.Sprout.Dom.Imaging.Image;
+using ImagesGroupsGroup = Alrinor.Sprout.Data.LandXml.HeXml.V16.ImagesGroupsGroup;
+using InstrumentSetups = Alrinor.Sprout.Data.LandXml.HeXml.V16.InstrumentSetups;
+using PrismChoice = Alrinor.Sprout.Data.LandXml.HeXml.V16.PrismChoice;
+using RedDotPoint = Alrinor.Sprout.Data.LandXml.HeXml.V16.RedDotPoint;
+using ReferencePoint = Alrinor.Sprout.Data.LandXml.HeXml.V16.ReferencePoint;
+using ReferencePoints = Alrinor.Sprout.Data.LandXml.HeXml.V16.ReferencePoints;
+using Units = Alrinor.Sprout.Data.LandXml.HeXml.V16.Units;
+
+namespace Alrinor.Sprout.Data.LandXml.Export
+{
+    internal sealed partial class HeXml16FileExport : LandXml12FileExport
+    {
+        #region Private Methods
+
+        /// <summary>
+        /// The create coordinate type coordinates.
+        /// </summary>
+        /// <param name="context">
+        /// The context.
+        /// </param>
+        /// <returns>
+        /// The <see cref="CoordinateTypeCoordinates"/>.
+        /// </returns>
+        private static CoordinateTypeCoordinates CreateCoordinateTypeCoordinates(DataContext context)
+        {
+            var coordinates = new CoordinateTypeCoordinates();
+
+            // The chosen system, datum and height kind are recorded even when some are blank, so a
+            // reader sees which local settings were requested although no Local block is written
+            // for them.
+            coordinates.originalCoordSysKind = ToCoordSysKind(context.Options.CoordinateSystem);
+            coordinates.originalGeodeticDatumKind = ToGeodeticDatumKind(context.Options.GeodeticDatum);
+            coordinates.originalHeightKind = ToHeightKindType(context.Options.HeightComponent);
+
+            var transformationSetProvider =
+                context.TransformationSetProvider;
+            var ordinateProvider = context.OrdinateProvider;
+
+            // Builds the global block from any position by first taking it to WGS84 Cartesian with
+            // the context's providers; the geodetic values are derived from that Cartesian result,
+            // not from the source position.
+            Func<IPosition, CoordinateTypeCoordinatesWGS84> convertToCoordinateTypeCoordinatesWGS84 =
+                position =>
+                    {
+                        var wgs84 = new CoordinateTypeCoordinatesWGS84();
+
+                        var wgs84CartesianPosition = position.ToWGS84CartesianPosition(
+                            transformationSetProvider,
+                            ordinateProvider);
+
+                        wgs84.Cartesian = new CartesianCoordinateType
+                            {
+                                x = wgs84CartesianPosition.X,
+                                y = wgs84CartesianPosition.Y,
+                                z = wgs84CartesianPosition.Z
+                            };
+
+                        var ellipsoidalPosition =
+                            wgs84CartesianPosition.ConvertWGS84CartesianToEllipsoidal();
+
+                        // The converted position is tested as a condition, so a failed ellipsoidal
+                        // conversion leaves Geodetic unset while the Cartesian values are still
+                        // written.
+                        if (ellipsoidalPosition)
+                        {
+                            // The Specified flags must be set, or the serializer omits lat, lon
+                            // and hghtE from the output.
+                            wgs84.Geodetic = new CoordinateTypeCoordinatesWGS84Geodetic
+                                {
+                                    lat = ellipsoidalPosition.X,
+                                    lon = ellipsoidalPosition.Y,
+                                    hghtE = ellipsoidalPosition.Z,
+                                    latSpecified = true,
+                                    lonSpecified = true,
+                                    hghtESpecified = true
+                                };
+                        }
+
+                        return wgs84;
+                    };
+
+            Func<IPosition, CoordinateTypeCoordinatesLocal> convertToCoordinateTypeCoordinatesLocal =
+                position =>
+                    {
+                        var local = new CoordinateTypeCoordinatesLocal();
+
+                        // A position that is not an ExtendedPosition yields an empty Local
+                        // element, with no grid, geodetic or Cartesian values.
+                        if (position is ExtendedPosition)
+                        {
+                            var extendedPosition = position as ExtendedPosition;
+
+                            var localGridPosition = extendedPosition.LocalGridPosition;
+
+                            // Each local representation is checked on its own, so a grid value can
+                            // be written while the geodetic or Cartesian value is absent, and the
+                            // reverse.
+                            if (localGridPosition)
+                            {
+                                // Grid easting, northing and height come from X, Y and Z in that
+                                // order.
+                                local.Grid = new GridCoordinateType
+                                    {
+                                        e = localGridPosition.X,
+                                        n = localGridPosition.Y,
+                                        hghthO = localGridPosition.Z
+                                    };
+                            }
+
+                            var localEllipsoidalPosition =
+                                extendedPosition.LocalEllipsoidalPosition;
+
+                            if (localEllipsoidalPosition)
+                            {
+                                // As with the global geodetic block, the Specified flags are
+                                // required for the values to be serialized.
+                                local.Geodetic = new GeodeticCoordinateType
+                                    {
+                                        lat = localEllipsoidalPosition.X,
+                                        lon = localEllipsoidalPosition.Y,
+                                        hghtE = localEllipsoidalPosition.Z,
+                                        latSpecified = true,
+                                        lonSpecified = true,
+                                        hghtESpecified = true
+                                    };
+                            }
+
+                            var localCartesianPosition = extendedPosition.LocalCartesianPosition;
+
+                            if (localCartesianPosition)
+                            {
+                                local.Cartesian = new CartesianCoordinateType
+                                    {
+                                        x = localCartesianPosition.X,
+                                        y = localCartesianPosition.Y,
+                                        z = localCartesianPosition.Z
+                                    };
+                            }
+                        }
+
+                        return local;
+                    };
+
+            // The WGS84 block is always computed and always written, whether or not a local system
+            // is chosen.
+            var wgs84Position = context.MasterProject.WGS84Position();
+            var wgs84Coordinates = convertToCoordinateTypeCoordinatesWGS84(wgs84Position);
+
+            // Local coordinates are written only when coordinate system, geodetic datum and height
+            // component are all non-blank; if any one is missing, null or whitespace, only the
+            // WGS84 block is exported.
+            if (!string.IsNullOrWhiteSpace(context.Options.CoordinateSystem) &&
+                !string.IsNullOrWhiteSpace(context.Options.GeodeticDatum) && !string.IsNullOrWhiteSpace(
+                    context.Options.HeightComponent))
+            {
+                // The local position uses the same transformation set and ordinate providers as
+                // the WGS84 conversion, so both blocks derive from one set of transformations.
+                var localPosition =
+                    context.MasterProject.Position(
+                        context.Options.CoordinateSystem,
+                        context.Options.GeodeticDatum,
+                        context.Options.HeightComponent,
+                        context.TransformationSetProvider,
+                        context.OrdinateProvider);
+
+                var localCoordinates = convertToCoordinateTypeCoordinatesLocal(localPosition);
+
+                // WGS84 is assigned in both branches, so the output always carries the global
+                // coordinates alongside any local ones.
+                coordinates.WGS84 = wgs84Coordinates;
+
+                coordinates.Local = localCoordinates;
+            }
+            else
+            {
+                coordinates.WGS84 = wgs84Coordinates;
+            }
+
+            return coordinates;
+        }
+
+        /// <summary>
+        /// The create point annotations.
+        /// </summary>
+        /// <param name="point">
+        /// The point.
+        /// </param>
+        /// <returns>
+        /// The <see cref="HexagonLandXMLPointAnnotations"/>.
+        /// </returns>
+        private static HexagonLandXMLPointAnnotations CreatePointAnnotations(ITechnicalPoint point)
+        {
+            // The four annotations are copied as they stand; empty or null text passes through
+            // unchanged.
+            var annotations = new HexagonLandXMLPointAnnotations
+                {
+                    annotation1 = point.Info.Annotation1,
+                    annotation2 = point.Info.Annotation2,
+                    annotation3 = point.Info.Annotation3,
+                    annotation4 = point.Info.Annotation4
+                };
+
+            return annotations;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,365 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Alrinor.Sprout.Data.LandXml.HeXml.V17;
+using Alrinor.Sprout.Data.LandXml.V12;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom.Scanning;
+using Alrinor.Sprout.Dom.Tps;
+using Alrinor.Sprout.Dom.Tps.Applications;
+using Alrinor.Sprout.Dom.Tps.Cameras;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Geomatics.Infrastructure.Persistence;
+using Alrinor.Sprout.Geomatics.Scanning;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Math.Units;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Persistence.Contracts;
+using Alrinor.Sprout.Pcl.Shapes;
+using Alrinor.Sprout.Utility.Comparer;
+using HexagonLandXMLSurveyInstrumentSetupScanScanDefinition = Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLSurveyInstrumentSetupScanScanDefinition;
+
+namespace Alrinor.Sprout.Data.LandXml.Export
+{
+    /// <inheritdoc />
+    /// <summary>
+    /// LandXML 1.2 export
+    /// </summary>
+    internal sealed partial class HeXml17FileExport : LandXml12FileExport
+    {
+        /// <summary>
+        /// Returns a new instance of HexagonLandXMLSurveyInstrumentSetupScanScanDefinition.
+        /// </summary>
+        private HexagonLandXMLSurveyInstrumentSetupScanScanDefinition CreateScanDefinition(IScanParameters scanParameters)
+        {
+            var scanDef = new HexagonLandXMLSurveyInstrumentSetupScanScanDefinition ();
+            var scanArea = new ScanArea ();
+            // NaN resolutions are skipped so the attributes stay absent. The window, distance,
+            // rate and point-distance values are always written.
+            if (!scanParameters.HorizontalResolution.IsNaN())
+                scanArea.HorizontalResolution = scanParameters.HorizontalResolution.ToAngleInUnit(this.AngularUnit);
+            if (!scanParameters.VerticalResolution.IsNaN())
+                scanArea.VerticalResolution = scanParameters.VerticalResolution.ToAngleInUnit(this.AngularUnit);
+            scanArea.HorizontalWindow = scanParameters.HorizontalWindow.ToAngleInUnit(this.AngularUnit);
+            scanArea.VerticalWindow = scanParameters.VerticalWindow.ToAngleInUnit(this.AngularUnit);
+            // Only the X component of Distance is exported.
+            scanArea.Distance = scanParameters.Distance.X.ToDistanceInUnit(this.LinearUnit);
+            scanArea.ScanRate = scanParameters.ScanRate.ToFrequencyInUnit(FrequencyUnit.Hertz);
+            scanArea.PointDistance = scanParameters.PointDistance.ToDistanceInUnit(this.LinearUnit);
+            // The min and max filter distances are written only when both range ends are numbers.
+            if (!scanParameters.FilterDistanceRange.IsPartialNaN)
+            {
+                scanArea.MinDistance = scanParameters.FilterDistanceRange.X.ToDistanceInUnit(this.LinearUnit);
+                scanArea.MaxDistance = scanParameters.FilterDistanceRange.Y.ToDistanceInUnit(this.LinearUnit);
+            }
+            scanArea.ScanMode = ToAtrMode(scanParameters.AtrMode);
+            scanArea.NumberOfPoints = this.ToIntUoM(scanParameters.NumberOfPoints);
+            // Full3D, Full2D, Automatic and any unknown kind are written as a rectangular area,
+            // because the schema choice has no element for them.
+            switch (scanParameters.ScanKind)
+            {
+                case ScanKind.Rectangular:
+                    scanDef.ItemElementName = ItemChoiceType.ScanAreaRectangular;
+                    break;
+                case ScanKind.Polygon:
+                    scanDef.ItemElementName = ItemChoiceType.ScanAreaPolygon;
+                    break;
+                case ScanKind.FullDome:
+                    scanDef.ItemElementName = ItemChoiceType.ScanAreaFullDome;
+                    break;
+                case ScanKind.Full3D:
+                case ScanKind.Full2D:
+                case ScanKind.Automatic:
+                default:
+                    scanDef.ItemElementName = ItemChoiceType.ScanAreaRectangular;
+                    break;
+                case ScanKind.Line:
+                    scanDef.ItemElementName = ItemChoiceType.ScanAreaLine;
+                    break;
+            }
+
+            // A null point list leaves ScanDefPoints unset. An empty list gives an empty array.
+            if (scanParameters.ScanDefinitionPoints != null)
+            {
+                scanArea.ScanDefPoints = new ScanAreaScanDefPoints [scanParameters.ScanDefinitionPoints.Count];
+                for (int index = 0; index < scanParameters.ScanDefinitionPoints.Count; index++)
+                {
+                    scanArea.ScanDefPoints [index] = this.ToScanDefPoint(scanParameters.ScanDefinitionPoints[index]);
+                }
+            }
+
+            scanDef.ScanArea = scanArea;
+            return scanDef;
+        }
+
+        private void CreateScans(ICatalogOperationUnit workUnit)
+        {
+            string directoryPath = ((FileTarget)this.Path).RootDirectory;
+            var directory = new DirectoryInfo(directoryPath);
+            IScanUtils scanUtils = ServiceLocator.GetExport<IScanUtils>().Value;
+            foreach (KeyValuePair <string, IScan> item in this.scans)
+            {
+                // The target directory is created lazily inside the loop, so it appears only when
+                // at least one scan exists. The check runs once per scan.
+                if (!directory.Exists)
+                    directory.Create();
+                // Only point-cloud scans are exported. Other scan kinds are skipped without
+                // logging.
+                if (!(item.Value is PointCloud))
+                    continue;
+                ExportResult expres = scanUtils.Export(item.Key, directoryPath, Constants.ScanExportPropertiesSections.HeXML17entityName + Constants.FeatureName.FeatureCatalogMD009 + ".lssewf", workUnit, item.Value);
+                // A failed scan export is logged and the loop continues, so one bad scan does not
+                // stop the others.
+                if (expres.Exception != null)
+                {
+                    LandXmlFileExport.Logger.Error(expres.Exception, $"Exporting scan {item.Value} ({item.Value.Name}) failed.");
+                }
+            }
+        }
+
+        /// <summary>
+        /// NaN angles and distances are left unset so the corresponding attributes are omitted.
+        /// </summary>
+        private ScanAreaScanDefPoints ToScanDefPoint(IScanDefinitionPoint scanDefinitionPoint)
+        {
+            var point = new ScanAreaScanDefPoints();
+            if (!scanDefinitionPoint.HorizontalAngle.IsNaN()) point.horizAngle = scanDefinitionPoint.HorizontalAngle.ToAngleInUnit(this.AngularUnit);
+            if (!scanDefinitionPoint.VerticalAngle.IsNaN()) point.zenithAngle = scanDefinitionPoint.VerticalAngle.ToAngleInUnit(this.AngularUnit);
+            if (!double.IsNaN(scanDefinitionPoint.SlopeDistance))
+                point.distance = scanDefinitionPoint.SlopeDistance.ToDistanceInUnit(this.LinearUnit);
+            return point;
+        }
+
+
+        /// <inheritdoc />
+        protected override Corrections CreateCorrections(
+            string key,
+            IEnumerable<TPSMeasurement> tpsMeasurements,
+            object parent)
+        {
+            var export = parent as HexagonLandXMLSurvey;
+            if (export == null)
+            {
+                LandXmlFileExport.Logger.Warn(CultureInfo.InvariantCulture, @"Cast to LandXML 1.2 document failed '{0}'.", parent);
+                return null;
+            }
+
+            var tempCorrections = new List<HexagonLandXMLSurveyTPSCorrection>();
+            // Offsets are deduplicated by identity, so one correction object shared by several
+            // measurements is written once.
+            var tpsCorrections = tpsMeasurements
+                .Where(x => x.Offset != null && !x.Offset.IsEmpty)
+                .Select(x => x.Offset)
+                .Distinct(new IdentityComparer<ITPSCorrection>());
+            int id = 0;
+
+            // Correction ids continue from the highest id already issued under any key, so ids
+            // stay unique across the document. Example: stored ids {1, 2} under key A and {3}
+            // under key B give a starting id of 3, and the next correction gets 4.
+            if (TPSCorrections.Count > 0)
+                id = TPSCorrections.Values.SelectMany(x => x.Values).OrderBy(x => x).LastOrDefault();
+
+            Dictionary<string, int> storedTpsCorrections;
+            if(!TPSCorrections.TryGetValue(key, out storedTpsCorrections))
+            {
+                storedTpsCorrections = new Dictionary<string, int>();
+                TPSCorrections.Add(key, storedTpsCorrections);
+            }
+            // Each distinct correction gets the next id, and its Id() is mapped to that id under
+            // this key. Dictionary.Add throws if the same Id() was already stored for this key by
+            // an earlier call.
+            foreach (ITPSCorrection tpsCorrection in tpsCorrections.Where(tpsCorrection => !tpsCorrection.IsEmpty))
+            {
+                ++id;
+                tempCorrections.Add(this.CreateHexagonLandXMLSurveyTPSCorrection(key, id, tpsCorrection));
+                storedTpsCorrections.Add(tpsCorrection.Id(), id);
+            }
+            // The element is only assigned when at least one correction exists, so an empty list
+            // leaves any existing TPSCorrection array as it was.
+            if(tempCorrections.Count > 0)
+                export.TPSCorrection = tempCorrections.ToArray();
+
+            // The corrections themselves go into the survey element through the parent. The
+            // returned object is empty and only tells the caller that the parent was accepted,
+            // whereas null means the cast failed.
+            return new Corrections();
+        }
+
+        /// <inheritdoc />
+        protected override RawObservation CreateRawObservation(
+            string key,
+            string setupId,
+            ITPSMeasurement tpsMeasurement,
+            Dictionary<Tuple<string, double, double>, TargetSetup> targetSetups,
+            purposeType purpose,
+            ITechnicalPoint targetSource)
+        {
+            // Returns null for a missing measurement, so callers collecting results may receive
+            // null items.
+            if (tpsMeasurement == null)
+                return null;
+            var hexRawObservation = new RawObservation
+                                 {
+                                     setupID = setupId,
+                                     purposeSpecified = true,
+                                     purpose = purpose
+                                 };
+
+            var tpsTarget = tpsMeasurement.Target as TPSTarget;
+            // A reflector with an empty name is matched under Constants.ReflectorNameIfNone. This
+            // must agree with the key used when targetSetups was built, or no targetSetupID is
+            // written.
+            string hexReflectorName = tpsTarget?.Reflector != null ? string.IsNullOrEmpty(tpsTarget.Reflector.Name) ? Constants.ReflectorNameIfNone : tpsTarget.Reflector.Name : null;
+            // The lookup key is (reflector name, reflector height, reflector constant). The height
+            // and constant are compared as exact doubles.
+            if ((tpsTarget?.Reflector != null) && targetSetups.TryGetValue(new Tuple<string, double, double> (hexReflectorName, tpsTarget.ReflectorHeight, tpsTarget.ReflectorConstant()), out var targetSetup))
+            {
+                hexRawObservation.targetSetupID = targetSetup.id;
+            }
+            if(!double.IsNaN(tpsMeasurement.ReflectorHeight()))
+            {
+                hexRawObservation.targetHeightSpecified = true;
+                hexRawObservation.targetHeight = tpsMeasurement.ReflectorHeight().ToDistanceInUnit(this.LinearUnit);
+            }
+            if(!double.IsNaN(tpsMeasurement.HorizontalAngle))
+            {
+                hexRawObservation.horizAngleSpecified = true;
+                hexRawObservation.horizAngle = tpsMeasurement.HorizontalAngle.ToAngleInUnit(this.AngularUnit);
+            }
+            if(!double.IsNaN(tpsMeasurement.VerticalAngle))
+            {
+                hexRawObservation.zenithAngleSpecified = true;
+                hexRawObservation.zenithAngle = tpsMeasurement.VerticalAngle.ToAngleInUnit(this.AngularUnit);
+            }
+            if(!double.IsNaN(tpsMeasurement.SlopeDistance))
+            {
+                hexRawObservation.slopeDistanceSpecified = true;
+                hexRawObservation.slopeDistance = tpsMeasurement.SlopeDistance.ToDistanceInUnit(this.LinearUnit);
+            }
+            if(!double.IsNaN(tpsMeasurement.HorizontalDistance))
+            {
+                hexRawObservation.horizDistanceSpecified = true;
+                hexRawObservation.horizDistance = tpsMeasurement.HorizontalDistance.ToDistanceInUnit(this.LinearUnit);
+            }
+            if(!double.IsNaN(tpsMeasurement.Azimuth()))
+            {
+                hexRawObservation.azimuthSpecified = true;
+                hexRawObservation.azimuth = tpsMeasurement.Azimuth().ToAngleInUnit(this.AngularUnit);
+            }
+            hexRawObservation.directFaceSpecified = true;
+            // directFace is always written. Any measurement not on face 2 counts as direct face.
+            hexRawObservation.directFace = !tpsMeasurement.IsFace2();
+            // DateTime.MinValue means no time was recorded, so the timestamp is left unspecified.
+            if(tpsMeasurement.DateTime != DateTime.MinValue)
+            {
+                hexRawObservation.timeStampSpecified = true;
+                hexRawObservation.timeStamp = tpsMeasurement.DateTime;
+            }
+            hexRawObservation.OffsetVals = this.CreateOffsetVals(tpsMeasurement.Offset);
+            hexRawObservation.TargetPoint = this.CreatePointType(targetSource);
+            return hexRawObservation;
+        }
+
+        /// <summary>
+        /// Uses the measurement's own target technical point as the target source.
+        /// </summary>
+        protected override RawObservation CreateRawObservation(string key, string setupId, ITPSMeasurement tpsMeasurement, Dictionary<Tuple<string, double, double>, TargetSetup> targetSetups, purposeType purpose)
+        {
+            return CreateRawObservation(key, setupId, tpsMeasurement, targetSetups, purpose, tpsMeasurement.TargetTechnicalPoint());
+        }
+
+        /// <inheritdoc />
+        protected override IEnumerable<object> CreateSetupApplicationItems(
+            string key,
+            string setupId,
+            ITPSSetupApplication setupApplication,
+            Dictionary<Tuple<string, double, double>, TargetSetup> targetSetups)
+        {
+            // A setup without an id or without observations returns null instead of an empty list,
+            // and the caller must handle that.
+            if (string.IsNullOrEmpty(setupId) || !setupApplication.SetupObservations.Any())
+            {
+                LandXmlFileExport.Logger.Warn(CultureInfo.InvariantCulture, "Setup '{0}' is not referenced.", setupId);
+                return null;
+            }
+
+            var setupItems = new List<object>();
+            var setupObservations = new List<ITPSSetupObservation>();
+            // Measurements with an unset DateTime (MinValue) are left out of the per-method raw
+            // observations. The backsight below still uses the first observation whatever its
+            // time.
+            setupObservations.AddRange(setupApplication.SetupObservations.Where(x => x.Measurement.DateTime != DateTime.MinValue));
+            // The first setup observation is taken as the backsight for every setup method.
+            var firstObservation = setupApplication.SetupObservations.FirstOrDefault();
+            var backsightMeasurement = firstObservation?.Measurement;
+            if(backsightMeasurement != null)
+            {
+                var backsightOut = new Backsight {setupID = setupId};
+                if(!double.IsNaN(backsightMeasurement.Azimuth()))
+                {
+                    backsightOut.azimuthSpecified = true;
+                    backsightOut.azimuth = backsightMeasurement.Azimuth().ToAngleInUnit(this.AngularUnit);
+                }
+                if(!double.IsNaN(backsightMeasurement.HorizontalAngle))
+                    backsightOut.circle = backsightMeasurement.HorizontalAngle.ToAngleInUnit(this.AngularUnit);
+                if(!double.IsNaN(backsightMeasurement.ReflectorHeight()))
+                {
+                    backsightOut.targetHeightSpecified = true;
+                    // Unlike the raw observation's targetHeight, this value is written without
+                    // conversion to the export linear unit.
+                    backsightOut.targetHeight = backsightMeasurement.ReflectorHeight();
+                }
+                if(firstObservation.TargetSource != null)
+                {
+                    backsightOut.BacksightPoint = this.CreatePointType(firstObservation.TargetSource);
+                }
+                setupItems.Add(backsightOut);
+            }
+
+            // handle input based on setupmethod
+            switch(setupApplication.SetupMethod)
+            {
+                    case TPSSetupMethod.ResectionOrientation:
+                    case TPSSetupMethod.Orientation:
+                        if(firstObservation != null)
+                            setupItems.Add(this.CreateRawObservation (key, setupId, firstObservation.Measurement, targetSetups, purposeType.backsight, firstObservation.TargetTechnicalPoint()));
+                        break;
+                    case TPSSetupMethod.Resection:
+                    case TPSSetupMethod.HorizontalOrientation:
+                    case TPSSetupMethod.ResectionHorizontalOrientation:
+                    case TPSSetupMethod.ResectionHeightOnly:
+                        setupItems.AddRange(setupObservations.Select(observation => this.CreateRawObservation (key, setupId, observation.Measurement, targetSetups, purposeType.point, observation.TargetTechnicalPoint())));
+                        break;
+                    case TPSSetupMethod.ResectionDistances:
+                    case TPSSetupMethod.NoCoordinates:
+                        setupItems.AddRange(setupObservations.Select(observation => this.CreateRawObservation (key, setupId, observation.Measurement, targetSetups, purposeType.object_)));
+                        break;
+            }
+
+            return setupItems;
+        }
+
+        /// <summary>
+        /// Maps the domain ATR mode to the schema enum. Values with no mapping become unknown.
+        /// </summary>
+        private static ATRMode ToAtrMode(Alrinor.Sprout.Dom.Tps.ATRMode atrMode)
+        {
+            switch (atrMode)
+            {
+                case Alrinor.Sprout.Dom.Tps.ATRMode.ATROff:
+                    return ATRMode.ATRoff;
+                case Alrinor.Sprout.Dom.Tps.ATRMode.ATROn:
+                    return ATRMode.ATRon;
+                case Alrinor.Sprout.Dom.Tps.ATRMode.ATRLock:
+                    return ATRMode.ATRlock;
+                case Alrinor.Sprout.Dom.Tps.ATRMode.Unknown:
+                    return ATRMode.unknown;
+            }
+            return ATRMode.unknown;
+        }
+    }
+}

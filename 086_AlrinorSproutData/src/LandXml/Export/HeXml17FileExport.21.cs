@@ -1,0 +1,470 @@
+namespace Alrinor.Sprout.Data.LandXml.Export
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Globalization;
+    using System.Linq;
+    using Alrinor.Sprout.Data.LandXml.HeXml.V17;
+    using Alrinor.Sprout.Data.LandXml.V12;
+    using Alrinor.Sprout.Dom;
+    using Alrinor.Sprout.Dom.Common;
+    using Alrinor.Sprout.Dom.Entities;
+    using Alrinor.Sprout.Dom.Features;
+    using Alrinor.Sprout.Dom.Imaging;
+    using Alrinor.Sprout.Dom.Tps;
+    using Alrinor.Sprout.Dom.Tps.Applications;
+    using Alrinor.Sprout.Extensions;
+    using Alrinor.Sprout.Math;
+    using Alrinor.Sprout.Math.Geometry;
+    using Alrinor.Sprout.Math.Units;
+    using Alrinor.Sprout.Model;
+    using AngleBalanceMethod = HeXml.V17.AngleBalanceMethod;
+    using Feature = HeXml.V17.Feature;
+    using HexagonLandXMLAdjustmentConfiguration = HeXml.V17.HexagonLandXMLAdjustmentConfiguration;
+    using HexagonLandXMLAdjustmentConfigurationTraverseAdjustment = HeXml.V17.HexagonLandXMLAdjustmentConfigurationTraverseAdjustment;
+    using HexagonLandXMLApplication = HeXml.V17.HexagonLandXMLApplication;
+    using HexagonLandXMLApplicationApplicationStakeoutPoint = HeXml.V17.HexagonLandXMLApplicationApplicationStakeoutPoint;
+    using HexagonLandXMLApplicationConnectionApplication = HeXml.V17.HexagonLandXMLApplicationConnectionApplication;
+    using HexagonLandXMLApplicationConnectionPoint = HeXml.V17.HexagonLandXMLApplicationConnectionPoint;
+    using HexagonLandXMLApplicationInput = HeXml.V17.HexagonLandXMLApplicationInput;
+    using HexagonLandXMLApplicationInputMeasuredPointObservation = HeXml.V17.HexagonLandXMLApplicationInputMeasuredPointObservation;
+    using HexagonLandXMLApplicationInputObservationGroup = HeXml.V17.HexagonLandXMLApplicationInputObservationGroup;
+    using HexagonLandXMLApplicationInputTarget = HeXml.V17.HexagonLandXMLApplicationInputTarget;
+    using HexagonLandXMLApplicationInputUsedFeature = HeXml.V17.HexagonLandXMLApplicationInputUsedFeature;
+    using HexagonLandXMLApplicationResults = HeXml.V17.HexagonLandXMLApplicationResults;
+    using HexagonLandXMLApplicationResultsApplicationAddPointResult = HeXml.V17.HexagonLandXMLApplicationResultsApplicationAddPointResult;
+    using HexagonLandXMLApplicationResultsApplicationConnectResult = HeXml.V17.HexagonLandXMLApplicationResultsApplicationConnectResult;
+    using HexagonLandXMLApplicationResultsApplicationMeasurePointResult = HeXml.V17.HexagonLandXMLApplicationResultsApplicationMeasurePointResult;
+    using HexagonLandXMLApplicationResultsApplicationResection = HeXml.V17.HexagonLandXMLApplicationResultsApplicationResection;
+    using HexagonLandXMLApplicationResultsApplicationResectionAdjustmentResults = HeXml.V17.HexagonLandXMLApplicationResultsApplicationResectionAdjustmentResults;
+    using HexagonLandXMLApplicationResultsApplicationStakeoutResult = HeXml.V17.HexagonLandXMLApplicationResultsApplicationStakeoutResult;
+    using HexagonLandXMLApplicationResultsApplicationStationOrientation = HeXml.V17.HexagonLandXMLApplicationResultsApplicationStationOrientation;
+    using HexagonLandXMLApplicationResultsApplicationStationOrientationAdjustmentResults = HeXml.V17.HexagonLandXMLApplicationResultsApplicationStationOrientationAdjustmentResults;
+    using HexagonLandXMLApplicationResultsApplicationTraverse = HeXml.V17.HexagonLandXMLApplicationResultsApplicationTraverse;
+    using HexagonLandXMLApplicationResultsApplicationTraverseCarrierResult = HeXml.V17.HexagonLandXMLApplicationResultsApplicationTraverseCarrierResult;
+    using HexagonLandXMLApplicationResultsApplicationTraverseTraverseSetup = HeXml.V17.HexagonLandXMLApplicationResultsApplicationTraverseTraverseSetup;
+    using HexagonLandXMLApplicationResultsApplicationTraverseTraverseSetupResult = HeXml.V17.HexagonLandXMLApplicationResultsApplicationTraverseTraverseSetupResult;
+    using HexagonLandXMLApplicationResultsApplicationTraverseTraverseSetupResultAdjustmentResults = HeXml.V17.HexagonLandXMLApplicationResultsApplicationTraverseTraverseSetupResultAdjustmentResults;
+    using HexagonLandXMLApplicationResultsApplicationTraverseTraverseSetupResultAdjustmentResultsAdjustedObservation = HeXml.V17.HexagonLandXMLApplicationResultsApplicationTraverseTraverseSetupResultAdjustmentResultsAdjustedObservation;
+    using HexagonLandXMLApplicationResultsApplicationTraverseTraverseSetupResultState = HeXml.V17.HexagonLandXMLApplicationResultsApplicationTraverseTraverseSetupResultState;
+    using HexagonLandXMLPoint = HeXml.V17.HexagonLandXMLPoint;
+    using HexagonLandXMLPointMark = HeXml.V17.HexagonLandXMLPointMark;
+    using HexagonLandXMLRotationGroup = HeXml.V17.HexagonLandXMLRotationGroup;
+    using HexagonLandXMLSurvey = HeXml.V17.HexagonLandXMLSurvey;
+    using HexagonLandXMLSurveyAdjustmentConfiguration = HeXml.V17.HexagonLandXMLSurveyAdjustmentConfiguration;
+    using HexagonLandXMLSurveyBenchmark = HeXml.V17.HexagonLandXMLSurveyBenchmark;
+    using HexagonLandXMLSurveyBenchmarksLevelBenchmarkWithAddPoints = HeXml.V17.HexagonLandXMLSurveyBenchmarksLevelBenchmarkWithAddPoints;
+    using HexagonLandXMLSurveyBenchmarksLevelBenchmarkWithIntermediateSightings = HeXml.V17.HexagonLandXMLSurveyBenchmarksLevelBenchmarkWithIntermediateSightings;
+    using HexagonLandXMLSurveyConfiguration = HeXml.V17.HexagonLandXMLSurveyConfiguration;
+    using HexagonLandXMLSurveyInstrumentSetup = HeXml.V17.HexagonLandXMLSurveyInstrumentSetup;
+    using HexagonLandXMLSurveyInstrumentSetupPartialSetup = HeXml.V17.HexagonLandXMLSurveyInstrumentSetupPartialSetup;
+    using HexagonLandXMLSurveyInstrumentSetupPartialSetupRawObservation = HeXml.V17.HexagonLandXMLSurveyInstrumentSetupPartialSetupRawObservation;
+    using HexagonLandXMLSurveyInstrumentSetupPanoramaImage = HeXml.V17.HexagonLandXMLSurveyInstrumentSetupPanoramaImage;
+    using HexagonLandXMLSurveyInstrumentSetupRawObservation = HeXml.V17.HexagonLandXMLSurveyInstrumentSetupRawObservation;
+    using HexagonLandXMLSurveyInstrumentSetupScan = HeXml.V17.HexagonLandXMLSurveyInstrumentSetupScan;
+    using HexagonLandXMLSurveyInstrumentSetupTPSImage = HeXml.V17.HexagonLandXMLSurveyInstrumentSetupTPSImage;
+    using HexagonLandXMLSurveyMeasurementConfiguration = HeXml.V17.HexagonLandXMLSurveyMeasurementConfiguration;
+    using HexagonLandXMLTPSInstrument = HeXml.V17.HexagonLandXMLTPSInstrument;
+    using HexagonLandXMLTPSInstrumentTPSInstrumentAdditionalData = HeXml.V17.HexagonLandXMLTPSInstrumentTPSInstrumentAdditionalData;
+    using HexagonLandXMLTPSInstrumentTPSInstrumentGeneralFeatures = HeXml.V17.HexagonLandXMLTPSInstrumentTPSInstrumentGeneralFeatures;
+    using LevelMethod = HeXml.V17.LevelMethod;
+    using ReturnedInformationType = HeXml.V17.ReturnedInformationType;
+    using Session = HeXml.V17.Session;
+    using SessionApplications = HeXml.V17.SessionApplications;
+    using SessionDevices = HeXml.V17.SessionDevices;
+    using SessionSettings = HeXml.V17.SessionSettings;
+    using StakeoutMethod = HeXml.V17.StakeoutMethod;
+    using TpsSetupMethod = HeXml.V17.TpsSetupMethod;
+    using XmlRawInstrumentSetup = Alrinor.Sprout.Data.LandXml.Hex.XmlRawInstrumentSetup;
+
+    /// <summary>
+    /// Claims LandXML version 1.7.Hex file handling.
+    /// </summary>
+    internal sealed partial class HeXml17FileExport : LandXml12FileExport
+    {
+        /// <summary>
+        /// Creates the a XML setup.
+        /// </summary>
+        /// <param name="setupId">The persisted setup id.</param>
+        /// <param name="instrumentDetailsKey">The given instrument details key.</param>
+        /// <param name="setup">The instrument setup.</param>
+        /// <param name="tpsMeasurements">The instrument setup measurements.</param>
+        /// <param name="targetSetups">The target setups to use.</param>
+        /// <returns>
+        /// The created instance or null if the input is not valid.
+        /// </returns>
+        private InstrumentSetup CreateInstrumentSetup(
+            string setupId,
+            string instrumentDetailsKey,
+            ISetup setup,
+            List<TPSMeasurement> tpsMeasurements,
+            Dictionary<Tuple<string, double, double>, TargetSetup> targetSetups)
+        {
+            // A setup that is not a TPSInstrumentSetup, or that has no id, instrument key or
+            // measurement list, is logged and yields null. The caller then skips the observation
+            // group and the Hexagon extension for that setup.
+            if (string.IsNullOrEmpty(setupId) ||
+                string.IsNullOrEmpty(instrumentDetailsKey) ||
+                setup as TPSInstrumentSetup == null ||
+                tpsMeasurements == null)
+            {
+                Logger.Warn(Resources.LXMLExportInstrumentSetupWarning, instrumentDetailsKey, setup, tpsMeasurements);
+                return null;
+            }
+
+            // The cast cannot fail because the guard above rejects every other setup type.
+            var tpsInstrumentSetup = (TPSInstrumentSetup)setup;
+
+            var xmlInstrumentSetup = new InstrumentSetup
+            {
+                id = setupId,
+                instrumentDetailsID = instrumentDetailsKey,
+                stationName = tpsInstrumentSetup.PointId(),
+                instrumentHeight = tpsInstrumentSetup.InstrumentHeight.ToDistanceInUnit(LinearUnit)
+            };
+
+            // NaN marks an unknown orientation. Leaving the Specified flag false keeps the
+            // serializer from writing the orientationAzimuth attribute at all.
+            if (!double.IsNaN(tpsInstrumentSetup.OrientationAzimuth))
+            {
+                xmlInstrumentSetup.orientationAzimuthSpecified = true;
+                xmlInstrumentSetup.orientationAzimuth = tpsInstrumentSetup.OrientationAzimuth.ToRawAngleInUnit(AngularUnit);
+            }
+
+            var instrumentSetupPoint = CreatePointType(tpsInstrumentSetup.TechnicalPoint);
+
+            // When the setup has no point id of its own, the station name falls back to the name
+            // of its technical point, so the station is still named.
+            if (string.IsNullOrEmpty(xmlInstrumentSetup.stationName))
+            {
+                xmlInstrumentSetup.stationName = instrumentSetupPoint.name;
+            }
+
+            // The setup point always comes first in Items, followed by the target setups in
+            // dictionary order.
+            var targetSetupObjects = new List<object> { instrumentSetupPoint };
+
+            if (targetSetups != null)
+            {
+                targetSetupObjects.AddRange(targetSetups.Values);
+            }
+
+            xmlInstrumentSetup.Items = targetSetupObjects.ToArray();
+
+            // This records which exported id belongs to which setup, so traverse results can refer
+            // to it later. TryAdd keeps the first mapping if a setup is exported twice.
+            TpsSetupIds.TryAdd(tpsInstrumentSetup.Id(), xmlInstrumentSetup.id);
+
+            return xmlInstrumentSetup;
+        }
+
+        /// <summary>
+        /// Creates one instrument set up for each tps instrument setup.
+        /// </summary>
+        /// <returns>
+        /// Enumeration of instrument setups.
+        /// </returns>
+        private IEnumerable<object> CreateInstrumentSetups(
+            string instrumentDetailsKey,
+            IEnumerable<TPSInstrumentSetup> tpsInstrumentSetups,
+            object parent)
+        {
+            // When the parent is not a HexagonLandXMLSurvey this only logs a warning, and the loop
+            // still runs.
+            var hexagonLandXMLSurvey = parent as HexagonLandXMLSurvey;
+
+            if (hexagonLandXMLSurvey == null)
+            {
+                Logger.Warn(CultureInfo.InvariantCulture, Resources.LXMLExportInstrumentSetupHexagonParentSurveyWarning, parent);
+            }
+
+            var exportedSetups = new List<object>();
+
+            var exportedHexInstrumentSetups = new List<HexagonLandXMLSurveyInstrumentSetup>();
+            // Measurements flagged as TLB startup values are left out. The rest are sorted by
+            // capture time, so observations appear in the order they were measured.
+            foreach (TPSInstrumentSetup tpsSetup in tpsInstrumentSetups)
+            {
+                // get the measurements
+
+                List<TPSMeasurement> measurements = QueryCache
+                    .SetupToMeasurement[tpsSetup]
+                    .OfType<TPSMeasurement>()
+                    .Where(x => !x.IsTLBStartupValue)
+                    .OrderBy(x => x.CaptureTime)
+                    .ToList();
+                    
+                // The counter advances for every setup, even one later rejected. Ids therefore
+                // stay unique within the export but may have gaps.
+                string instrumentSetupId = "is" + SetupId++;
+                // Target setups are built before the instrument setup because both the setup's
+                // Items and the observation group need the same dictionary.
+                Dictionary<Tuple<string, double, double>, TargetSetup> targetSetups = CreateTargetSetups(instrumentSetupId, measurements);
+                
+                // create the datum object
+                InstrumentSetup instrumentSetup = CreateInstrumentSetup(
+                    instrumentSetupId,
+                    instrumentDetailsKey,
+                    tpsSetup,
+                    measurements,
+                    targetSetups);
+
+                if (instrumentSetup != null)
+                {
+                    exportedSetups.Add(instrumentSetup);
+                    // The observation group reuses the instrument setup id so both elements point
+                    // to the same station.
+                    ObservationGroup observationGroup = CreateObservationGroup(
+                        instrumentSetup.id,
+                        instrumentDetailsKey,
+                        tpsSetup,
+                        measurements,
+                        targetSetups);
+
+                    if (observationGroup != null)
+                    {
+                        exportedSetups.Add(observationGroup);
+                    }
+
+                    if (tpsSetup != null)
+                    {
+                        var hexInstrumentSetup = new HexagonLandXMLSurveyInstrumentSetup
+                        {
+                            uniqueID = instrumentSetup.id,
+                        };
+
+                        // Without a setup application, neither the setup method nor the setup
+                        // result is written.
+                        if (tpsSetup.SetupApplication != null)
+                        {
+                            hexInstrumentSetup.tpsSetupMethodSpecified = true;
+                            hexInstrumentSetup.tpsSetupMethod = ToTpsSetupMethod(tpsSetup.SetupApplication.SetupMethod);
+                            hexInstrumentSetup.TPSSetupResult = CreateHexagonTPSSetupResult(instrumentSetup.id, tpsSetup.SetupApplication);
+                        }
+                        else
+                        {
+                            hexInstrumentSetup.TPSSetupResult = null;
+                        }
+
+                        List<ITPSMeasurement> setupMeasurements = new List<ITPSMeasurement>();
+
+                        // Only valid setup observations have their reference measurements
+                        // collected here, for exclusion from the plain raw observations below.
+                        if (tpsSetup.SetupApplication != null && tpsSetup.SetupApplication.SetupObservations.Any())
+                        {
+                            setupMeasurements.AddRange(tpsSetup.SetupApplication.SetupObservations.Where(o => o.Valid).Select(o => o.ReferenceMeasurement()));
+                        }
+
+                        // Measurements already represented by a setup observation are removed.
+                        // Otherwise the same measurement would appear twice among the raw
+                        // observations.
+                        List<TPSMeasurement> rawObservationMeasurements = measurements
+                            .Where(m => !setupMeasurements.Contains(m))
+                            .ToList();
+                        
+                        var rawObservations = new List<HexagonLandXMLSurveyInstrumentSetupRawObservation>();
+
+                        if (setupMeasurements.Any())
+                        {
+                            // Setup observations are written before the remaining measurements, so
+                            // the setup-related observations lead the RawObservation array.
+                            rawObservations.AddRange(tpsSetup.SetupApplication.SetupObservations.Select(x => SaveCreateTps1XObservation(x)));
+                        }
+
+                        rawObservations.AddRange(rawObservationMeasurements.Select(x => CreateTps1XObservation(x)));
+                        hexInstrumentSetup.RawObservation = rawObservations.ToArray();
+
+                        var images = new List<HexagonLandXMLSurveyInstrumentSetupTPSImage>();
+
+                        // Panoramas are derived from ScanImage, so they are filtered out here and
+                        // handled in the panorama loop below.
+                        images.AddRange(
+                            QueryCache.SetupToImage[tpsSetup]
+                                .Where(o => o is ScanImage && !(o is Panorama))
+                                .Select(GetOrCreateImage)
+                                .WhereNotNull());
+
+                        var panoramas = new List<HexagonLandXMLSurveyInstrumentSetupPanoramaImage>();
+
+                        // The tiles of each panorama are written as ordinary TPS images as well as
+                        // being referenced by the panorama element.
+                        foreach (Panorama panorama in QueryCache.SetupToPanorama[tpsSetup])
+                        {
+                            if (panorama.Tiles != null)
+                            {
+                                images.AddRange(panorama.Tiles.Select(GetOrCreateImage).WhereNotNull());
+                            }
+
+                            panoramas.AddIfNotNull(GetOrCreatePanorama(panorama));
+                        }
+
+                        // Arrays stay null when empty, so no empty TPSImage, PanoramaImage or Scan
+                        // elements are serialized.
+                        if (images.Count > 0)
+                        {
+                            hexInstrumentSetup.TPSImage = images.ToArray();
+                        }
+
+                        if (panoramas.Count > 0)
+                        {
+                            hexInstrumentSetup.PanoramaImage = panoramas.ToArray();
+                        }
+
+                        // Get Scan
+                        ISet<Scan> scans = QueryCache.SetupToScan[tpsSetup];
+                        if (scans.Any())
+                        {
+                            // Scans that CreateScan turns into null are dropped instead of
+                            // producing empty entries.
+                            hexInstrumentSetup.Scan = scans.Select(CreateScan).WhereNotNull().ToArray();
+                        }
+
+                        exportedHexInstrumentSetups.Add(hexInstrumentSetup);
+                    }
+                }
+            }
+
+            // The survey's InstrumentSetup array is replaced, not appended to, and only when at
+            // least one setup was exported.
+            if (exportedHexInstrumentSetups.Any())
+            {
+                hexagonLandXMLSurvey.InstrumentSetup = exportedHexInstrumentSetups.ToArray();
+            }
+
+            // The returned list alternates each exported InstrumentSetup with its
+            // ObservationGroup, when one exists.
+            return exportedSetups;
+        }
+
+        /// <summary>
+        /// Creates the traverse result.
+        /// </summary>
+        /// <param name="tpsTraverseApplication">The given tps traverse application.</param>
+        /// <param name="applicationId">The given application id.</param>
+        /// <param name="startAzimuth">The given start azimuth.</param>
+        /// <param name="endAzimuth">The given end azimuth.</param>
+        /// <param name="endStationId">The given end station id.</param>
+        /// <param name="traverseSetup">The given traverse setup.</param>
+        /// <param name="endAzimuthPointId">The given end azimuth point id.</param>
+        /// <param name="startAzimuthPointId">The given start azimuth point id.</param>
+        /// <param name="startStationId">The given start station id.</param>
+        /// <param name="context">The given data context.</param>
+        /// <returns>The created instance.</returns>
+        private HexagonLandXMLApplicationResultsApplicationTraverse CreateMeasurementTraverseResult(
+            TPSTraverseApplication tpsTraverseApplication,
+            string applicationId,
+            double startAzimuth,
+            double endAzimuth,
+            string endStationId,
+            ITPSTraverseSetup traverseSetup,
+            string endAzimuthPointId,
+            string startAzimuthPointId,
+            string startStationId,
+            DataContext context)
+        {
+            // The session's application information is preferred. The current application's
+            // information is used only when there is no context or session.
+            var applicationInformation = context?.Session?.ApplicationInformation ?? GetCurrentApplicationInformation();
+            var traverseApplication = new HexagonLandXMLApplicationResultsApplicationTraverse
+            {
+                SoftwareName = applicationInformation.ProductName,
+                ApplicationVersionNumber = applicationInformation.ApplicationVersion,
+                appID = applicationId,
+                SessionNumber = CleanSessionTitle(tpsTraverseApplication.ParentSession().Title),
+                Time = tpsTraverseApplication.LastModified,
+                name = tpsTraverseApplication.TraverseId,
+                IdentificationUser = tpsTraverseApplication.ParentSession().OperatorName,
+                Company = tpsTraverseApplication.ParentSession().CompanyName
+            };
+
+            string setupId;
+            // setupID is set only if the traverse setup was already exported by
+            // CreateInstrumentSetup. Instrument setups must therefore be created before traverse
+            // results, or the attribute stays empty.
+            if (TpsSetupIds.TryGetValue(traverseSetup.Setup.Id(), out setupId))
+            {
+                traverseApplication.setupID = setupId;
+            }
+
+            ITPSTraverseResult traverseResult = tpsTraverseApplication.TPSTraverseResult();
+            // The parameter is optional. Without it, TravAdjusted, the tolerances and the angle
+            // balance keep their defaults.
+            ITPSTraverseParameter traverseParameter = tpsTraverseApplication.TraverseParameter() as ITPSTraverseParameter;
+
+            if (traverseParameter != null)
+            {
+                // Both NoAdjustment and None count as not adjusted. Any other method marks the
+                // traverse as adjusted.
+                traverseApplication.TravAdjusted =
+                    traverseParameter.AdjustmentMethod != TPSTraverseAdjustmentMethod.NoAdjustment &&
+                    traverseParameter.AdjustmentMethod != TPSTraverseAdjustmentMethod.None;
+            }
+
+            // NaN means no distance is known. The Specified flag stays false, so TravDistance is
+            // omitted.
+            if (!double.IsNaN(tpsTraverseApplication.TotalDistance))
+            {
+                traverseApplication.TravDistanceSpecified = true;
+                traverseApplication.TravDistance = tpsTraverseApplication.TotalDistance.ToDistanceInUnit(LinearUnit);
+            }
+
+            // The start and end azimuths are handled independently. Either one can be omitted by
+            // passing NaN.
+            if (!double.IsNaN(startAzimuth))
+            {
+                traverseApplication.TravStartAzimuthSpecified = true;
+                traverseApplication.TravStartAzimuth = startAzimuth.ToRawAngleInUnit(AngularUnit);
+            }
+
+            if (!double.IsNaN(endAzimuth))
+            {
+                traverseApplication.TravEndAzimuthSpecified = true;
+                traverseApplication.TravEndAzimuth = endAzimuth.ToRawAngleInUnit(AngularUnit);
+            }
+
+            if (traverseParameter != null)
+            {
+                // The manifold-loop tolerances are converted into the file's angular and linear
+                // units.
+                traverseApplication.TravToleranceAngle = traverseParameter.AngularToleranceInManifoldLoop.ToRawAngleInUnit(AngularUnit);
+                traverseApplication.TravToleranceDistance = new Distance
+                {
+                    val = traverseParameter.DistanceToleranceInManifoldLoop.ToDistanceInUnit(LinearUnit)
+                };
+
+                traverseApplication.TravAngleBalance = Conversion.ToString(traverseParameter.AngleBalanceMethod);
+            }
+
+            // Empty point and station ids are not written, so the optional attributes are left out
+            // instead of being empty.
+            if (!string.IsNullOrEmpty(startAzimuthPointId))
+            {
+                traverseApplication.TravStartAzimuthPointId = startAzimuthPointId;
+            }
+
+            if (!string.IsNullOrEmpty(endAzimuthPointId))
+            {
+                traverseApplication.TravEndAzimuthPointId = endAzimuthPointId;
+            }
+
+            if (!string.IsNullOrEmpty(startStationId))
+            {
+                traverseApplication.TravStartStationId = startStationId;
+            }
+
+            if (!string.IsNullOrEmpty(endStationId))
+            {
+                traverseApplication.TravEndStationId = endStationId;
+            }
+
+            // Per-setup traverse results are appended only when the application has a result.
+            // traverseParameter may still be null at this point.
+            if (traverseResult != null)
+            {
+                AddTraverseResult(traverseResult, traverseParameter, traverseApplication);
+            }
+
+            return traverseApplication;
+        }
+    }
+}

@@ -1,0 +1,297 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Serialization;
+using Alrinor.Sprout.Data.LandXml.HeXml.V19;
+using Alrinor.Sprout.Dom.Infrastructure;
+using Alrinor.Sprout.Dom.Infrastructure.Road;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Math.Units;
+using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Dom.Imaging;
+using Alrinor.Sprout.Dom.Scanning;
+using Alrinor.Sprout.Geometry;
+using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Pcl.Shapes;
+using Alrinor.Sprout.Data.LandXml.V12;
+using Interiors = Alrinor.Sprout.Data.LandXml.HeXml.V19;
+
+using LandXmlTypes = Alrinor.Sprout.Data.LandXml.HeXml.V19;
+
+// ReSharper disable once CheckNamespace
+namespace Alrinor.Sprout.Data.LandXml.Export
+{
+    internal sealed partial class HeXml19FileExport : LandXml12FileExport
+    {
+        private HexagonLandXMLAlignmentsRRStringLineLayer CreateHexagonRoadRunnerStringlineLayer(IRoadElement roadElement)
+        {
+            // A null element gives no layer, so callers must allow for a null result.
+            if (null == roadElement)
+                return null;
+
+            var stringlineLayer = new HexagonLandXMLAlignmentsRRStringLineLayer
+            {
+                name = string.IsNullOrEmpty(roadElement.FeatureId) ? GetUniqueId() : roadElement.FeatureId,
+                sorted = false
+            };
+
+            stringlineLayer.Active = true;
+
+            var alignmentNames = new List<String>();
+
+            var attributeChains = new List<String>();
+
+            // The located-by alignment is added first, so it leads the Union list and also sets
+            // TopWidth.
+            if (null != ((ISurfaceElement)roadElement).LocatedBy)
+            {
+                var surfaceAlignmentName = GetOrAddAlignmentName(((ISurfaceElement)roadElement).LocatedBy);
+
+                alignmentNames.Add(surfaceAlignmentName);
+                stringlineLayer.TopWidth = surfaceAlignmentName;
+            }
+
+            foreach (var roadElementComponent in roadElement.Components)
+            {
+                var attributeAlignmentName = GetOrAddAlignmentName((IFeature)roadElementComponent.Element);
+
+                alignmentNames.Add(attributeAlignmentName);
+
+                // An attribute chain also stays in the union, so its name appears in both lists.
+                if (roadElementComponent.IsAttributeChain)
+                    attributeChains.Add(attributeAlignmentName);
+            }
+
+            // The order of the union is the surface alignment first, then the components in their
+            // given order. An empty list gives an empty string.
+            stringlineLayer.Union = string.Join(Separator, alignmentNames);
+            stringlineLayer.AttributeChains = string.Join(Separator, attributeChains);
+
+            return stringlineLayer;
+        }
+
+        private List<HexagonLandXMLAlignments> CreateHexagonXmlAlignments()
+        {
+            var hexagonXmlAlignments = new List<HexagonLandXMLAlignments>();
+
+            if (Options.IncludeInfrastructures)
+            {
+                var hexagonRoad = CreateRoads();
+
+                if(null != hexagonRoad)
+                    hexagonXmlAlignments.AddRange(hexagonRoad.Where(s => s != null));
+            }
+
+            if (Options.IncludeAlignments)
+            {
+                var hexagonAlignments = CreateAlignments();
+
+                // An alignments group with no alignments is left out rather than written as an
+                // empty element.
+                if (null != hexagonAlignments && hexagonAlignments.Alignment.Length > 0)
+                    hexagonXmlAlignments.Add(hexagonAlignments);
+            }
+
+            return hexagonXmlAlignments;
+        }
+
+        private IEnumerable<HexagonLandXMLAlignments> CreateRoads()
+        {
+            var highwayInfrastructure = DataContext.GetFiltered(DataContext.QueryCache.Roads);
+            var roads = new List<HexagonLandXMLAlignments>();
+
+            foreach (var highway in highwayInfrastructure)
+                roads.AddIfNotNull(CreateHexagonAlignments(highway));
+
+            return roads;
+        }
+
+        private static Scan3DTransformationType CreateTranformationMatrix(Matrix4D transformationMatrix)
+        {
+            var scanTransformation = new Scan3DTransformationType
+            {
+                scaleX = 1, scaleY = 1, scaleZ = 1,
+
+            } ;
+        
+            return scanTransformation;
+        }
+
+        private static ScanDirectionType ToScanDirection(ScanDirection scanDirection)
+        {
+            if (scanDirection == ScanDirection.Horizontal)
+                return ScanDirectionType.Horizontal;
+
+            // Every direction other than Horizontal, including unknown values, is exported as
+            // Vertical.
+            return ScanDirectionType.Vertical;
+        }
+
+        private static ScanModeType ToScanMode(ScanMode scanMode)
+        {
+            // Every mode other than StopGo is exported as Continuous.
+            return scanMode == ScanMode.StopGo
+                ? ScanModeType.StopNGo
+                : ScanModeType.Continuous;
+        }
+
+        private static ScanRateType ToScanRate(ScanRate scanRate)
+        {
+            switch (scanRate)
+            {
+                case ScanRate.Full:
+                    return ScanRateType.Full;
+                case ScanRate.Middle:
+                    return ScanRateType.Middle;
+                case ScanRate.Low:
+                    return ScanRateType.Low;
+                case ScanRate.Adaptive:
+                    return ScanRateType.Adaptive;
+                case ScanRate.Invalid:
+                    return ScanRateType.Invalid;
+                // Unmapped rate values fall back to Invalid, the same as an explicit Invalid.
+                default:
+                    return ScanRateType.Invalid;
+            }
+        }
+
+        private HexagonLandXMLSurveyInstrumentSetupScan CreateScan(IScan scan)
+        {
+            // A scan without a FeatureId is not exported, and null is returned for it.
+            if (string.IsNullOrEmpty(((IFeature)scan).FeatureId))
+                return null;
+
+            var xmlScan = new HexagonLandXMLSurveyInstrumentSetupScan
+            {
+                name = GetOrAddFileReference(scan)
+            };
+
+            if (!string.IsNullOrEmpty(scan.Description))
+                xmlScan.surveyName = scan.Description;
+
+            // DateTime.MinValue means the date is unset. Each Specified flag must be set with its
+            // value, or XmlSerializer leaves the optional element out.
+            if (scan.Created != DateTime.MinValue)
+            {
+                xmlScan.Created = scan.Created;
+                xmlScan.createdSpecified = true;
+            }
+
+            if (scan.StartDateTime != DateTime.MinValue)
+            {
+                xmlScan.StartDateTime = scan.StartDateTime;
+                xmlScan.StartDateTimeSpecified = true;
+            }
+
+            if (scan.EndDateTime != DateTime.MinValue)
+            {
+                xmlScan.EndDateTime = scan.EndDateTime;
+                xmlScan.EndDateTimeSpecified = true;
+            }
+
+            // Modified is written with no unset check, unlike the three dates above.
+            xmlScan.Modified = scan.LastModified();
+
+            if (null != scan.Parameters)
+            {
+                xmlScan.ScanDefinition = CreateScanDefinition((IScanParameters)scan.Parameters);
+            }
+
+            // Only the first linked panorama is exported, even when a scan has several.
+            var panorama = DataContext.QueryCache.ScanToPanorama[scan].FirstOrDefault();
+
+            if (null != panorama)
+            {
+                var imageFileRef = GetOrCreatePanorama(panorama);
+
+                if (null != imageFileRef)
+                {
+                    xmlScan.PanoramaImg = imageFileRef.name;
+                }
+            }
+
+            // The colour image reference is set for every exported scan, with or without a
+            // panorama.
+            xmlScan.ColorImg = ToDocFileRef(scan);
+
+            // The key is the file reference name from line 160, so it must be taken after that
+            // name is assigned.
+            scans.Add(((DocFileRef)xmlScan.name).name, scan);
+
+            var machinePointCloud = scan.Shape as PointCloud;
+
+            if (null != machinePointCloud)
+            {
+                // The reference inclination is written only when the shape is a PointCloud. Other
+                // shapes get none of the values below.
+                xmlScan.RefInclination = machinePointCloud.MinInclination;
+                xmlScan.RefInclinationSpecified = true;
+
+                if (machinePointCloud.HasSnr)
+                {
+                    // Casting to long drops the fractional part. For example, 41.9 is written as
+                    // 41.
+                    xmlScan.MaxSNR = (long)machinePointCloud.MaxSnr;
+                    xmlScan.MaxSNRSpecified = true;
+
+                    xmlScan.MinSNR = (long)machinePointCloud.MinSnr;
+                    xmlScan.MinSNRSpecified = true;
+                }
+
+                if (machinePointCloud.HasIntensity)
+                {
+                    xmlScan.MaxIntensity = (long)machinePointCloud.MaxIntensity;
+                    xmlScan.MaxIntensitySpecified = true;
+
+                    xmlScan.MinIntensity = (long)machinePointCloud.MinIntensity;
+                    xmlScan.MinIntensitySpecified = true;
+                }
+
+                var dimension = machinePointCloud.Bounds.ToAxisAlignedBox();
+
+                if (!dimension.IsNaN)
+                {
+                    var min = dimension.Min;
+                    var max = dimension.Max;
+
+                    // If any component of either corner is NaN, all six bounds are left out. This
+                    // way the minimum and maximum corners are always written together or not at
+                    // all.
+                    if (!min.IsPartialNaN && !max.IsPartialNaN)
+                    {
+                        // Northing comes from Y and easting from X, so the axes are swapped
+                        // against the X/Y order.
+                        xmlScan.RefNorthing = (min.Y).ToDistanceInUnit(LinearUnit);
+                        xmlScan.RefNorthingSpecified = true;
+
+                        xmlScan.RefEasting = (min.X).ToDistanceInUnit(LinearUnit);
+                        xmlScan.RefEastingSpecified = true;
+
+                        xmlScan.RefElevation = (min.Z).ToDistanceInUnit(LinearUnit);
+                        xmlScan.RefElevationSpecified = true;
+
+                        xmlScan.MaxNorthing = (max.Y).ToDistanceInUnit(LinearUnit);
+                        xmlScan.MaxNorthingSpecified = true;
+
+                        xmlScan.MaxEasting = (max.X).ToDistanceInUnit(LinearUnit);
+                        xmlScan.MaxEastingSpecified = true;
+
+                        xmlScan.MaxElevation = (max.Z).ToDistanceInUnit(LinearUnit);
+                        xmlScan.MaxElevationSpecified = true;
+                    }
+                }
+
+                // The raw transform is applied before the transformation matrix, and the product
+                // is transposed after multiplying. Swapping the operands gives a different matrix.
+                var transformationMatrix = (machinePointCloud.TransformationMatrix * machinePointCloud.RawTransform).Transpose();
+
+                xmlScan.TransMatrix = CreateTranformationMatrix(transformationMatrix);
+            }
+
+            return xmlScan;
+        }
+    }
+}

@@ -1,0 +1,480 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
+    public class UseObservations
+    {
+        private bool? bUseHzField;
+
+        private bool? bUseHzDistField;
+
+        private bool? bUseVzField;
+
+        private bool? bUseVzDistField;
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool bUseHz
+        {
+            get
+            {
+                if ((this.bUseHzField.HasValue == true))
+                {
+                    return this.bUseHzField.Value;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            set
+            {
+                this.bUseHzField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool bUseHzSpecified
+        {
+            get
+            {
+                return this.bUseHzField.HasValue;
+            }
+            set
+            {
+                if ((value == false))
+                {
+                    this.bUseHzField = null;
+                }
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool bUseHzDist
+        {
+            get
+            {
+                if ((this.bUseHzDistField.HasValue == true))
+                {
+                    return this.bUseHzDistField.Value;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            set
+            {
+                this.bUseHzDistField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool bUseHzDistSpecified
+        {
+            get
+            {
+                return this.bUseHzDistField.HasValue;
+            }
+            set
+            {
+                if ((value == false))
+                {
+                    this.bUseHzDistField = null;
+                }
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool bUseVz
+        {
+            get
+            {
+                if ((this.bUseVzField.HasValue == true))
+                {
+                    return this.bUseVzField.Value;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            set
+            {
+                this.bUseVzField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool bUseVzSpecified
+        {
+            get
+            {
+                return this.bUseVzField.HasValue;
+            }
+            set
+            {
+                if ((value == false))
+                {
+                    this.bUseVzField = null;
+                }
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool bUseVzDist
+        {
+            get
+            {
+                if ((this.bUseVzDistField.HasValue == true))
+                {
+                    return this.bUseVzDistField.Value;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            set
+            {
+                this.bUseVzDistField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool bUseVzDistSpecified
+        {
+            get
+            {
+                return this.bUseVzDistField.HasValue;
+            }
+            set
+            {
+                if ((value == false))
+                {
+                    this.bUseVzDistField = null;
+                }
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
+    public class BacksightResultsType
+    {
+        private UseObservations useObsField;
+
+        private string idField;
+
+        private UseKind useKindField;
+
+        private double? deltaHzField;
+
+        private string deltaHzDistField;
+
+        private string deltaHgtField;
+
+        public UseObservations UseObs
+        {
+            get
+            {
+                return this.useObsField;
+            }
+            set
+            {
+                this.useObsField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id
+        {
+            get
+            {
+                return this.idField;
+            }
+            set
+            {
+                this.idField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public UseKind useKind
+        {
+            get
+            {
+                return this.useKindField;
+            }
+            set
+            {
+                this.useKindField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double deltaHz
+        {
+            get
+            {
+                if ((this.deltaHzField.HasValue == true))
+                {
+                    return this.deltaHzField.Value;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+            set
+            {
+                this.deltaHzField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool deltaHzSpecified
+        {
+            get
+            {
+                return this.deltaHzField.HasValue;
+            }
+            set
+            {
+                if ((value == false))
+                {
+                    this.deltaHzField = null;
+                }
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string deltaHzDist
+        {
+            get
+            {
+                return this.deltaHzDistField;
+            }
+            set
+            {
+                this.deltaHzDistField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string deltaHgt
+        {
+            get
+            {
+                return this.deltaHgtField;
+            }
+            set
+            {
+                this.deltaHgtField = value;
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
+    public class AttributeType
+    {
+        private string nameField;
+
+        private string valueField;
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name
+        {
+            get
+            {
+                return this.nameField;
+            }
+            set
+            {
+                this.nameField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string value
+        {
+            get
+            {
+                return this.valueField;
+            }
+            set
+            {
+                this.valueField = value;
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
+    public class GridCoordinateType
+    {
+        private double? eField;
+
+        private double? nField;
+
+        private double? hghtEField;
+
+        private double? hghthOField;
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double e
+        {
+            get
+            {
+                if ((this.eField.HasValue == true))
+                {
+                    return this.eField.Value;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+            set
+            {
+                this.eField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool eSpecified
+        {
+            get
+            {
+                return this.eField.HasValue;
+            }
+            set
+            {
+                if ((value == false))
+                {
+                    this.eField = null;
+                }
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double n
+        {
+            get
+            {
+                if ((this.nField.HasValue == true))
+                {
+                    return this.nField.Value;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+            set
+            {
+                this.nField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool nSpecified
+        {
+            get
+            {
+                return this.nField.HasValue;
+            }
+            set
+            {
+                if ((value == false))
+                {
+                    this.nField = null;
+                }
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double hghtE
+        {
+            get
+            {
+                if ((this.hghtEField.HasValue == true))
+                {
+                    return this.hghtEField.Value;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+            set
+            {
+                this.hghtEField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hghtESpecified
+        {
+            get
+            {
+                return this.hghtEField.HasValue;
+            }
+            set
+            {
+                if ((value == false))
+                {
+                    this.hghtEField = null;
+                }
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double hghthO
+        {
+            get
+            {
+                if ((this.hghthOField.HasValue == true))
+                {
+                    return this.hghthOField.Value;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+            set
+            {
+                this.hghthOField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hghthOSpecified
+        {
+            get
+            {
+                return this.hghthOField.HasValue;
+            }
+            set
+            {
+                if ((value == false))
+                {
+                    this.hghthOField = null;
+                }
+            }
+        }
+    }
+}

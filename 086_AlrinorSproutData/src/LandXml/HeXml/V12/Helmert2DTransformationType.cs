@@ -1,0 +1,123 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V12
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.2", IsNullable = false)]
+    public class Helmert2DTransformationType
+    {
+        private double rotationField;
+
+        private double rotationOriginalXField;
+
+        private double rotationOriginalYField;
+
+        private double shiftdXField;
+
+        private double shiftdYField;
+
+        private double scaleField;
+
+        private TransformationModelType transformationModelField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double rotation
+        {
+            get
+            {
+                return this.rotationField;
+            }
+            set
+            {
+                this.rotationField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double rotationOriginalX
+        {
+            get
+            {
+                return this.rotationOriginalXField;
+            }
+            set
+            {
+                this.rotationOriginalXField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double rotationOriginalY
+        {
+            get
+            {
+                return this.rotationOriginalYField;
+            }
+            set
+            {
+                this.rotationOriginalYField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double shiftdX
+        {
+            get
+            {
+                return this.shiftdXField;
+            }
+            set
+            {
+                this.shiftdXField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double shiftdY
+        {
+            get
+            {
+                return this.shiftdYField;
+            }
+            set
+            {
+                this.shiftdYField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double scale
+        {
+            get
+            {
+                return this.scaleField;
+            }
+            set
+            {
+                this.scaleField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public TransformationModelType transformationModel
+        {
+            get
+            {
+                return this.transformationModelField;
+            }
+            set
+            {
+                this.transformationModelField = value;
+            }
+        }
+    }
+}

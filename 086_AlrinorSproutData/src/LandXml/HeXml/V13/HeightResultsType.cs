@@ -1,0 +1,61 @@
+#pragma warning disable 1591
+
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
+    public class HeightResultsType {
+        
+        private string calcHgtField;
+        
+        private string diffHgtField;
+        
+        private string previousHgtField;
+        
+        private string stdDevHgtField;
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string calcHgt {
+            get {
+                return this.calcHgtField;
+            }
+            set {
+                this.calcHgtField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string diffHgt {
+            get {
+                return this.diffHgtField;
+            }
+            set {
+                this.diffHgtField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string previousHgt {
+            get {
+                return this.previousHgtField;
+            }
+            set {
+                this.previousHgtField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string stdDevHgt {
+            get {
+                return this.stdDevHgtField;
+            }
+            set {
+                this.stdDevHgtField = value;
+            }
+        }
+    }
+}

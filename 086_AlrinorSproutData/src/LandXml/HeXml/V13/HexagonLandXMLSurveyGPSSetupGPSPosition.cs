@@ -1,0 +1,82 @@
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V13
+{
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class HexagonLandXMLSurveyGPSSetupGPSPosition
+    {
+
+        private HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality gPSQualityField;
+
+        private HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo satelliteInfoField;
+
+        private HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo rTKInfoField;
+
+        private string targetPntRefField;
+
+        public HexagonLandXMLSurveyGPSSetupGPSPosition()
+        {
+            this.gPSQualityField = new HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality();
+            this.satelliteInfoField = new HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo();
+            this.rTKInfoField = new HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo();
+        }
+
+        /// <remarks/>
+        public HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality GPSQuality
+        {
+            get
+            {
+                return this.gPSQualityField;
+            }
+            set
+            {
+                this.gPSQualityField = value;
+            }
+        }
+
+        /// <remarks/>
+        public HexagonLandXMLSurveyGPSSetupGPSPositionSatelliteInfo SatelliteInfo
+        {
+            get
+            {
+                return this.satelliteInfoField;
+            }
+            set
+            {
+                this.satelliteInfoField = value;
+            }
+        }
+
+        /// <remarks/>
+        public HexagonLandXMLSurveyGPSSetupGPSPositionRTKInfo RTKInfo
+        {
+            get
+            {
+                return this.rTKInfoField;
+            }
+            set
+            {
+                this.rTKInfoField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string targetPntRef
+        {
+            get
+            {
+                return this.targetPntRefField;
+            }
+            set
+            {
+                this.targetPntRefField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V13 {
+
+/// <remarks/>
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.3")]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.3", IsNullable=false)]
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults {
+    
+    private double deltaHzDistField;
+    
+    private double deltaHgtField;
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double deltaHzDist {
+        get {
+            return this.deltaHzDistField;
+        }
+        set {
+            this.deltaHzDistField = value;
+        }
+    }
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double deltaHgt {
+        get {
+            return this.deltaHgtField;
+        }
+        set {
+            this.deltaHgtField = value;
+        }
+    }
+}
+}

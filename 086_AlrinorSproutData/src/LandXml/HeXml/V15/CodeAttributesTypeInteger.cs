@@ -1,0 +1,37 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
+    public class CodeAttributesTypeInteger {
+        
+        private object itemField;
+        
+        private string integerDefaultValueField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("integerChoiceList", typeof(CodeAttributesTypeIntegerIntegerChoiceList))]
+        [System.Xml.Serialization.XmlElementAttribute("integerRange", typeof(CodeAttributesTypeIntegerIntegerRange))]
+        public object Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="integer")]
+        public string integerDefaultValue {
+            get {
+                return this.integerDefaultValueField;
+            }
+            set {
+                this.integerDefaultValueField = value;
+            }
+        }
+    }
+}

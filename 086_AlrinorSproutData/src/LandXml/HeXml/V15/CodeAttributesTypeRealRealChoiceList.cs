@@ -1,0 +1,24 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V15 {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
+    public class CodeAttributesTypeRealRealChoiceList {
+        
+        private CodeAttributesTypeRealRealChoiceListRealList[] realListField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("realList")]
+        public CodeAttributesTypeRealRealChoiceListRealList[] realList {
+            get {
+                return this.realListField;
+            }
+            set {
+                this.realListField = value;
+            }
+        }
+    }
+}

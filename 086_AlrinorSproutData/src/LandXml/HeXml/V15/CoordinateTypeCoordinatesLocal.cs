@@ -1,0 +1,51 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
+    public class CoordinateTypeCoordinatesLocal {
+        
+        private CartesianCoordinateType cartesianField;
+        
+        private GeodeticCoordinateType geodeticField;
+
+        private GridCoordinateType gridField;
+        
+        public CoordinateTypeCoordinatesLocal() {
+            this.gridField = new GridCoordinateType();
+            this.geodeticField = new GeodeticCoordinateType();
+            this.cartesianField = new CartesianCoordinateType();
+        }
+        
+        public CartesianCoordinateType Cartesian {
+            get {
+                return this.cartesianField;
+            }
+            set {
+                this.cartesianField = value;
+            }
+        }
+        
+        public GeodeticCoordinateType Geodetic {
+            get {
+                return this.geodeticField;
+            }
+            set {
+                this.geodeticField = value;
+            }
+        }
+        
+        public GridCoordinateType Grid {
+            get {
+                return this.gridField;
+            }
+            set {
+                this.gridField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,520 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
+{
+    using System;
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
+    public class HexagonLandXMLCodelistCodeGroupCodeLineCode : lineworkAreaCommon {
+        
+        private CodeAttributesType[] codeAttributesField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("CodeAttributes")]
+        public CodeAttributesType[] CodeAttributes {
+            get {
+                return this.codeAttributesField;
+            }
+            set {
+                this.codeAttributesField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
+    public class HexagonLandXMLCodelistCodeGroupCodePointCode : lineworkAreaCommon {
+        
+        private CodeAttributesType[] codeAttributesField;
+
+        private string codeLineworkField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("CodeAttributes")]
+        public CodeAttributesType[] CodeAttributes {
+            get {
+                return this.codeAttributesField;
+            }
+            set {
+                this.codeAttributesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string codeLinework {
+            get {
+                return this.codeLineworkField;
+            }
+            set {
+                this.codeLineworkField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
+    public class HexagonLandXMLApplicationResults {
+        
+        private HexagonLandXMLApplicationResultsApplicationStakeout[] applicationStakeoutField;
+        
+        private HexagonLandXMLApplicationResultsApplicationReflineMeasure[] applicationReflineMeasureField;
+        
+        private HexagonLandXMLApplicationResultsApplicationRefLineStakeout[] applicationRefLineStakeoutField;
+        
+        private HexagonLandXMLApplicationResultsApplicationCOGOInverse[] applicationCOGOInverseField;
+        
+        private HexagonLandXMLApplicationResultsApplicationCOGOTraverse[] applicationCOGOTraverseField;
+        
+        private HexagonLandXMLApplicationResultsApplicationCOGOIntersection[] applicationCOGOIntersectionField;
+        
+        private HexagonLandXMLApplicationResultsApplicationCOGOLineArc[] applicationCOGOLineArcField;
+        
+        private HexagonLandXMLApplicationResultsApplicationCOGOShiftRotateScale[] applicationCOGOShiftRotateScaleField;
+        
+        private HexagonLandXMLApplicationResultsApplicationCOGOArea[] applicationCOGOAreaField;
+        
+        private HexagonLandXMLApplicationResultsApplicationCOGOShiftRotateScaleMatchPoints[] applicationCOGOShiftRotateScaleMatchPointsField;
+        
+        private HexagonLandXMLApplicationResultsApplicationCOGOInversePtLine[] applicationCOGOInversePtLineField;
+        
+        private HexagonLandXMLApplicationResultsApplicationRefPlane[] applicationRefPlaneField;
+        
+        private HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad[] applicationRoadRunnerRoadField;
+        
+        private HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint[] applicationGPSHiddenPointField;
+        
+        private HexagonLandXMLApplicationResultsApplicationTPSSetupResults[] applicationTPSSetupResultsField;
+        
+        private HexagonLandXMLApplicationResultsApplicationTraverse[] applicationTraverseField;
+        
+        private HexagonLandXMLApplicationResultsApplicationSetsOfAngles[] applicationSetsOfAnglesField;
+        
+        private HexagonLandXMLApplicationResultsApplicationCheckAndAdjust[] applicationCheckAndAdjustField;
+        
+        private HexagonLandXMLApplicationResultsApplicationRoadRunnerTunnel[] applicationRoadRunnerTunnelField;
+        
+        private HexagonLandXMLApplicationResultsApplicationHiddenPoint[] applicationHiddenPointField;
+        
+        private HexagonLandXMLApplicationResultsApplicationCheckRecordedPoint[] applicationCheckRecordedPointField;
+        
+        private HexagonLandXMLApplicationResultsApplicationSetsOfAnglesList[] applicationSetsOfAnglesListField;
+        
+        private HexagonLandXMLApplicationResultsApplicationSurfaces[] applicationSurfacesField;
+        
+        private HexagonLandXMLApplicationResultsApplicationVolumes[] applicationVolumesField;
+        
+        private HexagonLandXMLApplicationResultsApplicationQuickVolumes[] applicationQuickVolumesField;
+        
+        private HexagonLandXMLApplicationResultsApplicationQuickSurfaces[] applicationQuickSurfacesField;
+        
+        private HexagonLandXMLApplicationResultsApplicationRoadRunnerRail[] applicationRoadRunnerRailField;
+        
+        private HexagonLandXMLApplicationResultsApplicationCOGOInverseArcPtsCurrPos[] applicationCOGOInverseArcPtsCurrPosField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationStakeout")]
+        public HexagonLandXMLApplicationResultsApplicationStakeout[] ApplicationStakeout
+        {
+            get
+            {
+                return this.applicationStakeoutField;
+            }
+            set
+            {
+                this.applicationStakeoutField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationReflineMeasure")]
+        public HexagonLandXMLApplicationResultsApplicationReflineMeasure[] ApplicationReflineMeasure
+        {
+            get
+            {
+                return this.applicationReflineMeasureField;
+            }
+            set
+            {
+                this.applicationReflineMeasureField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationRefLineStakeout")]
+        public HexagonLandXMLApplicationResultsApplicationRefLineStakeout[] ApplicationRefLineStakeout
+        {
+            get
+            {
+                return this.applicationRefLineStakeoutField;
+            }
+            set
+            {
+                this.applicationRefLineStakeoutField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationCOGOInverse")]
+        public HexagonLandXMLApplicationResultsApplicationCOGOInverse[] ApplicationCOGOInverse
+        {
+            get
+            {
+                return this.applicationCOGOInverseField;
+            }
+            set
+            {
+                this.applicationCOGOInverseField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationCOGOTraverse")]
+        public HexagonLandXMLApplicationResultsApplicationCOGOTraverse[] ApplicationCOGOTraverse
+        {
+            get
+            {
+                return this.applicationCOGOTraverseField;
+            }
+            set
+            {
+                this.applicationCOGOTraverseField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationCOGOIntersection")]
+        public HexagonLandXMLApplicationResultsApplicationCOGOIntersection[] ApplicationCOGOIntersection
+        {
+            get
+            {
+                return this.applicationCOGOIntersectionField;
+            }
+            set
+            {
+                this.applicationCOGOIntersectionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationCOGOLineArc")]
+        public HexagonLandXMLApplicationResultsApplicationCOGOLineArc[] ApplicationCOGOLineArc
+        {
+            get
+            {
+                return this.applicationCOGOLineArcField;
+            }
+            set
+            {
+                this.applicationCOGOLineArcField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationCOGOShiftRotateScale")]
+        public HexagonLandXMLApplicationResultsApplicationCOGOShiftRotateScale[] ApplicationCOGOShiftRotateScale
+        {
+            get
+            {
+                return this.applicationCOGOShiftRotateScaleField;
+            }
+            set
+            {
+                this.applicationCOGOShiftRotateScaleField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationCOGOArea")]
+        public HexagonLandXMLApplicationResultsApplicationCOGOArea[] ApplicationCOGOArea
+        {
+            get
+            {
+                return this.applicationCOGOAreaField;
+            }
+            set
+            {
+                this.applicationCOGOAreaField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationCOGOShiftRotateScaleMatchPoints")]
+        public HexagonLandXMLApplicationResultsApplicationCOGOShiftRotateScaleMatchPoints[] ApplicationCOGOShiftRotateScaleMatchPoints
+        {
+            get
+            {
+                return this.applicationCOGOShiftRotateScaleMatchPointsField;
+            }
+            set
+            {
+                this.applicationCOGOShiftRotateScaleMatchPointsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationCOGOInversePtLine")]
+        public HexagonLandXMLApplicationResultsApplicationCOGOInversePtLine[] ApplicationCOGOInversePtLine
+        {
+            get
+            {
+                return this.applicationCOGOInversePtLineField;
+            }
+            set
+            {
+                this.applicationCOGOInversePtLineField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationRefPlane")]
+        public HexagonLandXMLApplicationResultsApplicationRefPlane[] ApplicationRefPlane
+        {
+            get
+            {
+                return this.applicationRefPlaneField;
+            }
+            set
+            {
+                this.applicationRefPlaneField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationRoadRunnerRoad")]
+        public HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad[] ApplicationRoadRunnerRoad
+        {
+            get
+            {
+                return this.applicationRoadRunnerRoadField;
+            }
+            set
+            {
+                this.applicationRoadRunnerRoadField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationGPSHiddenPoint")]
+        public HexagonLandXMLApplicationResultsApplicationGPSHiddenPoint[] ApplicationGPSHiddenPoint
+        {
+            get
+            {
+                return this.applicationGPSHiddenPointField;
+            }
+            set
+            {
+                this.applicationGPSHiddenPointField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationTPSSetupResults")]
+        public HexagonLandXMLApplicationResultsApplicationTPSSetupResults[] ApplicationTPSSetupResults
+        {
+            get
+            {
+                return this.applicationTPSSetupResultsField;
+            }
+            set
+            {
+                this.applicationTPSSetupResultsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationTraverse")]
+        public HexagonLandXMLApplicationResultsApplicationTraverse[] ApplicationTraverse
+        {
+            get
+            {
+                return this.applicationTraverseField;
+            }
+            set
+            {
+                this.applicationTraverseField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationSetsOfAngles")]
+        public HexagonLandXMLApplicationResultsApplicationSetsOfAngles[] ApplicationSetsOfAngles
+        {
+            get
+            {
+                return this.applicationSetsOfAnglesField;
+            }
+            set
+            {
+                this.applicationSetsOfAnglesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationCheckAndAdjust")]
+        public HexagonLandXMLApplicationResultsApplicationCheckAndAdjust[] ApplicationCheckAndAdjust
+        {
+            get
+            {
+                return this.applicationCheckAndAdjustField;
+            }
+            set
+            {
+                this.applicationCheckAndAdjustField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationRoadRunnerTunnel")]
+        public HexagonLandXMLApplicationResultsApplicationRoadRunnerTunnel[] ApplicationRoadRunnerTunnel
+        {
+            get
+            {
+                return this.applicationRoadRunnerTunnelField;
+            }
+            set
+            {
+                this.applicationRoadRunnerTunnelField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationHiddenPoint")]
+        public HexagonLandXMLApplicationResultsApplicationHiddenPoint[] ApplicationHiddenPoint
+        {
+            get
+            {
+                return this.applicationHiddenPointField;
+            }
+            set
+            {
+                this.applicationHiddenPointField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationCheckRecordedPoint")]
+        public HexagonLandXMLApplicationResultsApplicationCheckRecordedPoint[] ApplicationCheckRecordedPoint
+        {
+            get
+            {
+                return this.applicationCheckRecordedPointField;
+            }
+            set
+            {
+                this.applicationCheckRecordedPointField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationSetsOfAnglesList")]
+        public HexagonLandXMLApplicationResultsApplicationSetsOfAnglesList[] ApplicationSetsOfAnglesList
+        {
+            get
+            {
+                return this.applicationSetsOfAnglesListField;
+            }
+            set
+            {
+                this.applicationSetsOfAnglesListField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationSurfaces")]
+        public HexagonLandXMLApplicationResultsApplicationSurfaces[] ApplicationSurfaces
+        {
+            get
+            {
+                return this.applicationSurfacesField;
+            }
+            set
+            {
+                this.applicationSurfacesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationVolumes")]
+        public HexagonLandXMLApplicationResultsApplicationVolumes[] ApplicationVolumes
+        {
+            get
+            {
+                return this.applicationVolumesField;
+            }
+            set
+            {
+                this.applicationVolumesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationQuickVolumes")]
+        public HexagonLandXMLApplicationResultsApplicationQuickVolumes[] ApplicationQuickVolumes
+        {
+            get
+            {
+                return this.applicationQuickVolumesField;
+            }
+            set
+            {
+                this.applicationQuickVolumesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationQuickSurfaces")]
+        public HexagonLandXMLApplicationResultsApplicationQuickSurfaces[] ApplicationQuickSurfaces
+        {
+            get
+            {
+                return this.applicationQuickSurfacesField;
+            }
+            set
+            {
+                this.applicationQuickSurfacesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationRoadRunnerRail")]
+        public HexagonLandXMLApplicationResultsApplicationRoadRunnerRail[] ApplicationRoadRunnerRail
+        {
+            get
+            {
+                return this.applicationRoadRunnerRailField;
+            }
+            set
+            {
+                this.applicationRoadRunnerRailField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ApplicationCOGOInverseArcPtsCurrPos")]
+        public HexagonLandXMLApplicationResultsApplicationCOGOInverseArcPtsCurrPos[] ApplicationCOGOInverseArcPtsCurrPos
+        {
+            get
+            {
+                return this.applicationCOGOInverseArcPtsCurrPosField;
+            }
+            set
+            {
+                this.applicationCOGOInverseArcPtsCurrPosField = value;
+            }
+        }
+    }
+}

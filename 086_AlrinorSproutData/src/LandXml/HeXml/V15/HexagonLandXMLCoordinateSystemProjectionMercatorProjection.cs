@@ -1,0 +1,60 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
+{
+    [GeneratedCode("System.Xml", "4.0.30319.450")]
+    [Serializable]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.5")]
+    [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5", IsNullable = false)]
+    public class HexagonLandXMLCoordinateSystemProjectionMercatorProjection
+    {
+        private double falseEField;
+
+        private double falseNField;
+
+        private double lambda0Field;
+
+        [XmlAttribute]
+        public double falseE
+        {
+            get
+            {
+                return falseEField;
+            }
+            set
+            {
+                falseEField = value;
+            }
+        }
+
+        [XmlAttribute]
+        public double falseN
+        {
+            get
+            {
+                return falseNField;
+            }
+            set
+            {
+                falseNField = value;
+            }
+        }
+
+        [XmlAttribute]
+        public double lambda0
+        {
+            get
+            {
+                return lambda0Field;
+            }
+            set
+            {
+                lambda0Field = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.5")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.5", IsNullable=false)]
+    public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults
+    {
+        private double deltaHzDistField;
+
+        private double deltaHgtField;
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double deltaHzDist
+        {
+            get
+            {
+                return this.deltaHzDistField;
+            }
+            set
+            {
+                this.deltaHzDistField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double deltaHgt
+        {
+            get
+            {
+                return this.deltaHgtField;
+            }
+            set
+            {
+                this.deltaHgtField = value;
+            }
+        }
+    }
+}

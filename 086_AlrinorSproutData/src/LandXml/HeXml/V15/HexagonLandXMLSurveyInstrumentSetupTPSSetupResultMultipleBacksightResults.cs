@@ -1,0 +1,128 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V15
+{
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Describes the results of a backsight orientation and other information such as the average height difference from multiple backsight observations of a sise instrument setup procedure based on the HeXML format.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.5")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://xml.hexagon.com/schema/HeXML-1.5", IsNullable = false)]
+    public partial class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults {
+
+        private BacksightResultsType[] backsightResultsField;
+
+        private OrientationResultsType orientationResultsField;
+
+        private HeightResultsType heightResultsField;
+
+        private bool useHgtTransferField;
+
+        private bool scaleUsedField;
+
+        private System.Nullable<double> calcScaleField;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults"/> class.
+        /// </summary>
+        public HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults() {
+            this.heightResultsField = new HeightResultsType();
+            this.orientationResultsField = new OrientationResultsType();
+        }
+        
+        /// <summary>
+        /// Gets or sets the list of results of the backsight observations to a well-known point.
+        /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute("BacksightResults")]
+        public BacksightResultsType[] BacksightResults {
+            get {
+                return this.backsightResultsField;
+            }
+            set {
+                this.backsightResultsField = value;
+            }
+        }
+        
+        /// <summary>
+        /// Gets or sets the results of the orientation procedure.
+        /// </summary>
+        public OrientationResultsType OrientationResults {
+            get {
+                return this.orientationResultsField;
+            }
+            set {
+                this.orientationResultsField = value;
+            }
+        }
+        
+        /// <summary>
+        /// Gets or sets the height results based on the backsight observations.
+        /// </summary>
+        public HeightResultsType HeightResults {
+            get {
+                return this.heightResultsField;
+            }
+            set {
+                this.heightResultsField = value;
+            }
+        }
+        
+        /// <summary>
+        /// Specifies whether a height difference was transferred from the backsighted points.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool useHgtTransfer {
+            get {
+                return this.useHgtTransferField;
+            }
+            set {
+                this.useHgtTransferField = value;
+            }
+        }
+        
+        /// <summary>
+        /// True if computations are using a scale factor
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool scaleUsed {
+            get {
+                return this.scaleUsedField;
+            }
+            set {
+                this.scaleUsedField = value;
+            }
+        }
+        
+        /// <summary>
+        /// if scaleUsed is true, contains the calculated map scale
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double calcScale {
+            get {
+                if ((this.calcScaleField != null)) {
+                    return this.calcScaleField.Value;
+                }
+                else {
+                    return 0;
+                }
+            }
+            set {
+                this.calcScaleField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool calcScaleSpecified {
+            get {
+                return this.calcScaleField.HasValue;
+            }
+            set {
+                if ((value == false)) {
+                    this.calcScaleField = null;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
+{
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.6")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class HexagonLandXMLApplicationResultsApplicationCOGOInverse : COGOLineArcSegmentationCommon {
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
+{
+	[GeneratedCode("System.Xml", "4.0.30319.18408")]
+	[DesignerCategory("code")]
+	[XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.6")]
+	[Serializable]
+	public class HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformation : Helmert3DTransformationType
+	{
+		private HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformationCommonPointPairCart[] commonPointPairCartField;
+
+		[XmlElement("CommonPointPairCart", Order = 0)]
+		public HexagonLandXMLCoordinateSystemDatumTransformationHelmert3DTransformationCommonPointPairCart[] CommonPointPairCart
+		{
+			get
+			{
+				return commonPointPairCartField;
+			}
+			set
+			{
+				commonPointPairCartField = value;
+			}
+		}
+	}
+}

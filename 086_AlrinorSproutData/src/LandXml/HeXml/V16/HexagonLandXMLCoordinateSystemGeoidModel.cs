@@ -1,0 +1,58 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V16
+{
+	using System.Xml.Serialization;
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.6")]
+    public class HexagonLandXMLCoordinateSystemGeoidModel
+    {
+        private Alrinor.Sprout.Data.LandXml.V12.DocFileRef docFileRefField;
+
+        private string nameField;
+
+        private GeodeticDatumKindType geodeticDatumKindField;
+
+        private CoordinateKindType coordinateSystemKindField;
+
+		[System.Xml.Serialization.XmlElementAttribute(Order=0, Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+		public Alrinor.Sprout.Data.LandXml.V12.DocFileRef DocFileRef {
+            get {
+                return this.docFileRefField;
+            }
+            set {
+                this.docFileRefField = value;
+            }
+        }
+
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKindType geodeticDatumKind {
+            get {
+                return this.geodeticDatumKindField;
+            }
+            set {
+                this.geodeticDatumKindField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CoordinateKindType coordinateSystemKind {
+            get {
+                return this.coordinateSystemKindField;
+            }
+            set {
+                this.coordinateSystemKindField = value;
+            }
+        }
+    }
+}

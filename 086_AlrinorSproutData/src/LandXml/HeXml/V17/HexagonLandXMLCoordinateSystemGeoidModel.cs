@@ -1,0 +1,66 @@
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
+    using System;
+    using System.Xml.Serialization;
+    using Alrinor.Sprout.Data.LandXml.V12;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.7", IsNullable=false)]
+    public class HexagonLandXMLCoordinateSystemGeoidModel {
+        
+        private DocFileRef docFileRefField;
+        
+        private string nameField;
+        
+        private GeodeticDatumKindType geodeticDatumKindField;
+        
+        private CoordinateKindType coordinateSystemKindField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0, Namespace="http://www.landxml.org/schema/LandXML-1.2")]
+        public DocFileRef DocFileRef {
+            get {
+                return this.docFileRefField;
+            }
+            set {
+                this.docFileRefField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public GeodeticDatumKindType geodeticDatumKind {
+            get {
+                return this.geodeticDatumKindField;
+            }
+            set {
+                this.geodeticDatumKindField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CoordinateKindType coordinateSystemKind {
+            get {
+                return this.coordinateSystemKindField;
+            }
+            set {
+                this.coordinateSystemKindField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Serialization;
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V17
+{
+    [GeneratedCode("System.Xml", "4.0.30319.18408")] [Serializable()] [DesignerCategory("code")] [XmlType(AnonymousType = true, Namespace = "http://xml.hexagon.com/schema/HeXML-1.7")] [XmlRoot(Namespace = "http://xml.hexagon.com/schema/HeXML-1.7", IsNullable = false)] public class HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection
+    {
+        private double falseEField;
+        private double falseNField;
+        private double lambda0Field;
+        private double phi0Field;
+        private double zoneWidthField;
+        private double scale0Field;
+
+        [XmlAttribute()] public double falseE
+        {
+            get => falseEField;
+            set => falseEField = value;
+        }
+
+        [XmlAttribute()] public double falseN
+        {
+            get => falseNField;
+            set => falseNField = value;
+        }
+
+        [XmlAttribute()] public double lambda0
+        {
+            get => lambda0Field;
+            set => lambda0Field = value;
+        }
+
+        [XmlAttribute()] public double phi0
+        {
+            get => phi0Field;
+            set => phi0Field = value;
+        }
+
+        [XmlAttribute()] public double zoneWidth
+        {
+            get => zoneWidthField;
+            set => zoneWidthField = value;
+        }
+
+        [XmlAttribute()] public double scale0
+        {
+            get => scale0Field;
+            set => scale0Field = value;
+        }
+    }
+}

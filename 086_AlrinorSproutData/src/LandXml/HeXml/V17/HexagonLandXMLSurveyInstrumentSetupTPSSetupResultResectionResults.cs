@@ -1,0 +1,130 @@
+using System.Xml.Serialization;
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V17 {
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18408")]
+  [System.SerializableAttribute()]
+  [System.ComponentModel.DesignerCategoryAttribute("code")]
+  [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.7")]
+  [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.7", IsNullable=false)]
+  public class HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults {
+    
+    private BacksightResultsType[] backsightResultsField;
+    
+    private OrientationResultsType orientationResultsField;
+    
+    private HeightResultsType heightResultsField;
+    
+    private StationResultsType stationResultsField;
+    
+    private bool scaleUsedField;
+    
+    private double calcScaleField;
+    
+    private bool calcScaleFieldSpecified;
+    
+    private ResectionType resectionTypeField;
+    
+    private HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResultsHelmertHgtMethod helmertHgtMethodField;
+    
+    private bool helmertHgtMethodFieldSpecified;
+    
+    [System.Xml.Serialization.XmlElementAttribute("BacksightResults", Order=0)]
+    public BacksightResultsType[] BacksightResults {
+      get {
+        return this.backsightResultsField;
+      }
+      set {
+        this.backsightResultsField = value;
+      }
+    }
+    
+    [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+    public OrientationResultsType OrientationResults {
+      get {
+        return this.orientationResultsField;
+      }
+      set {
+        this.orientationResultsField = value;
+      }
+    }
+    
+    [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+    public HeightResultsType HeightResults {
+      get {
+        return this.heightResultsField;
+      }
+      set {
+        this.heightResultsField = value;
+      }
+    }
+    
+    [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+    public StationResultsType StationResults {
+      get {
+        return this.stationResultsField;
+      }
+      set {
+        this.stationResultsField = value;
+      }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool scaleUsed {
+      get {
+        return this.scaleUsedField;
+      }
+      set {
+        this.scaleUsedField = value;
+      }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public double calcScale {
+      get {
+        return this.calcScaleField;
+      }
+      set {
+        this.calcScaleField = value;
+      }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool calcScaleSpecified {
+      get {
+        return this.calcScaleFieldSpecified;
+      }
+      set {
+        this.calcScaleFieldSpecified = value;
+      }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public ResectionType resectionType {
+      get {
+        return this.resectionTypeField;
+      }
+      set {
+        this.resectionTypeField = value;
+      }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResultsHelmertHgtMethod helmertHgtMethod {
+      get {
+        return this.helmertHgtMethodField;
+      }
+      set {
+        this.helmertHgtMethodField = value;
+      }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool helmertHgtMethodSpecified {
+      get {
+        return this.helmertHgtMethodFieldSpecified;
+      }
+      set {
+        this.helmertHgtMethodFieldSpecified = value;
+      }
+    }
+  }
+}

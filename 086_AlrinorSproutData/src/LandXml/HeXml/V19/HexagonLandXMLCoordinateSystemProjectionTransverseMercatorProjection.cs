@@ -1,0 +1,112 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Data.LandXml.HeXml.V19
+{
+	/// <remarks/>
+	[Serializable]
+	[DesignerCategory("code")]
+	[XmlType(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", AnonymousType=true)]
+	[XmlRoot(Namespace="http://xml.hexagon.com/schema/HeXML-1.9", IsNullable=false)]
+	[GeneratedCode("System.Xml", "4.7.2102.0")]
+	public class HexagonLandXMLCoordinateSystemProjectionTransverseMercatorProjection
+	{
+		private double falseEField;
+
+		private double falseNField;
+
+		private double lambda0Field;
+
+		private double phi0Field;
+
+		private double zoneWidthField;
+
+		private double scale0Field;
+
+		/// <remarks/>
+		[XmlAttribute]
+		public double falseE
+		{
+			get
+			{
+				return this.falseEField;
+			}
+			set
+			{
+				this.falseEField = value;
+			}
+		}
+
+		/// <remarks/>
+		[XmlAttribute]
+		public double falseN
+		{
+			get
+			{
+				return this.falseNField;
+			}
+			set
+			{
+				this.falseNField = value;
+			}
+		}
+
+		/// <remarks/>
+		[XmlAttribute]
+		public double lambda0
+		{
+			get
+			{
+				return this.lambda0Field;
+			}
+			set
+			{
+				this.lambda0Field = value;
+			}
+		}
+
+		/// <remarks/>
+		[XmlAttribute]
+		public double phi0
+		{
+			get
+			{
+				return this.phi0Field;
+			}
+			set
+			{
+				this.phi0Field = value;
+			}
+		}
+
+		/// <remarks/>
+		[XmlAttribute]
+		public double zoneWidth
+		{
+			get
+			{
+				return this.zoneWidthField;
+			}
+			set
+			{
+				this.zoneWidthField = value;
+			}
+		}
+
+		/// <remarks/>
+		[XmlAttribute]
+		public double scale0
+		{
+			get
+			{
+				return this.scale0Field;
+			}
+			set
+			{
+				this.scale0Field = value;
+			}
+		}
+	}
+}

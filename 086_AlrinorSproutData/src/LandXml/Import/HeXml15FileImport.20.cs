@@ -1,0 +1,411 @@
+namespace Alrinor.Sprout.Data.LandXml.Import
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Linq;
+
+	using Dom;
+	using Dom.Tps;
+	using Dom.Tps.Applications;
+
+	using HeXml.V15;
+
+	using Math;
+	using Math.Constants;
+	using Math.Units;
+
+	internal sealed partial class HeXml15FileImport : LandXml12FileImport
+	{
+		/// <summary>
+		/// Copies one closed-traverse result onto the model. Only LengthOfError is always written.
+		/// Each other error component is copied only when its Specified flag is set, so an absent
+		/// component keeps the value the target already had.
+		/// </summary>
+		private void ProcessClosedTraverse(HexagonLandXMLApplicationResultsApplicationTraverse hexagonTraverseResults, TPSTraverseResult traverseResult)
+		{
+			if (TryParseDivision(hexagonTraverseResults.dividedBy, out var divider))
+			{
+				traverseResult.Division = divider;
+			}
+
+			// Unlike the components below, this one is not guarded by a Specified flag, so a
+			// missing element still writes the serializer's default value.
+			traverseResult.LengthOfError = hexagonTraverseResults.TravClosedLengthError.ToDistance(this.LinearUnit);
+			if (hexagonTraverseResults.TravClosedNorthErrorSpecified)
+			{
+				traverseResult.ErrorOfNorthing = hexagonTraverseResults.TravClosedNorthError.ToDistance(this.LinearUnit);
+			}
+
+			if (hexagonTraverseResults.TravClosedEastErrorSpecified)
+			{
+				traverseResult.ErrorOfEasting = hexagonTraverseResults.TravClosedEastError.ToDistance(this.LinearUnit);
+			}
+
+			if (hexagonTraverseResults.TravClosedDircErrorSpecified)
+			{
+				traverseResult.ErrorOfBearing = hexagonTraverseResults.TravClosedDircError.ToRawAngle(this.AngularUnit);
+			}
+
+			if (hexagonTraverseResults.TravClosedElevErrorSpecified)
+			{
+				// Height error is converted with HeightUnit, not LinearUnit, so heights follow
+				// their own unit setting.
+				traverseResult.ErrorOfHeight = hexagonTraverseResults.TravClosedElevError.ToDistance(HeightUnit);
+			}
+		}
+
+		/// <summary>
+		/// Maps an optional correction block field by field. A null block leaves tpsCorrection
+		/// untouched. Each field is assigned only when its Specified flag is set.
+		/// </summary>
+		private void ProcessTPSCorrection(ITPSCorrection tpsCorrection, HexagonLandXMLSurveyTPSCorrection hexagonTpsCorrection)
+		{
+			if (hexagonTpsCorrection == null)
+			{
+				return;
+			}
+
+			// The list is created only when at least one ppm term is present. The order is
+			// projection, then height reduction, then global projection. With all three present
+			// the result is [projectionPPM, heightReductionPPM, globalProjectionPPM]. With only
+			// height reduction present it is a one-element array.
+			List<Double> corrections = null;
+			if (hexagonTpsCorrection.atmPressureSpecified)
+			{
+				tpsCorrection.Pressure = hexagonTpsCorrection.atmPressure.ToPressure(PressureUnit);
+			}
+			if (hexagonTpsCorrection.projectionPPMSpecified)
+			{
+				corrections = new List<Double>();
+				corrections.Add(hexagonTpsCorrection.projectionPPM);
+			}
+			if (hexagonTpsCorrection.heightReductionPPMSpecified)
+			{
+				if (corrections is null)
+				{
+					corrections = new List<Double>();
+				}
+				corrections.Add(hexagonTpsCorrection.heightReductionPPM);
+			}
+			if (hexagonTpsCorrection.globalProjectionPPMSpecified)
+			{
+				if (corrections is null)
+				{
+					corrections = new List<Double>();
+				}
+				corrections.Add((Double)hexagonTpsCorrection.globalProjectionPPM);
+			}
+			// If no ppm term was specified, ScaleFactorCombination is left as it was rather than
+			// set to an empty array.
+			if (corrections != null && corrections.Count > 0)
+			{
+				tpsCorrection.ScaleFactorCombination = corrections.ToArray();
+			}
+			if (hexagonTpsCorrection.correctionPerKiloMSpecified)
+			{
+				tpsCorrection.MeanRefractCoefficient = hexagonTpsCorrection.correctionPerKiloM;
+			}
+			if (hexagonTpsCorrection.refractiveIndexSpecified)
+			{
+				tpsCorrection.RefractiveIndex = hexagonTpsCorrection.refractiveIndex;
+			}
+
+			if (hexagonTpsCorrection.atmTempSpecified)
+			{
+				tpsCorrection.Temperature = hexagonTpsCorrection.atmTemp.ToTemperature(this.TemperatureUnit);
+			}
+
+			if (hexagonTpsCorrection.wetTempSpecified)
+			{
+				tpsCorrection.WetTemperature = hexagonTpsCorrection.wetTemp.ToTemperature(this.TemperatureUnit);
+			}
+			if (hexagonTpsCorrection.offsetCentralMeridianSpecified)
+			{
+				tpsCorrection.OffsetCentralMeridian = hexagonTpsCorrection.offsetCentralMeridian.ToDistance(this.LinearUnit);
+			}
+			if (hexagonTpsCorrection.referenceRadiusSpecified)
+			{
+				tpsCorrection.ReferenceRadius = hexagonTpsCorrection.referenceRadius.ToDistance(this.LinearUnit);
+			}
+			if (hexagonTpsCorrection.scaleFactorCentralMeridianSpecified)
+			{
+				tpsCorrection.ScaleFactorCentralMeridian = hexagonTpsCorrection.scaleFactorCentralMeridian;
+			}
+		}
+
+		/// <summary>
+		/// Fills one measurement from a raw observation. The steps run in this order: stored
+		/// correction values, angles, distances, then the observation's own values. Because of that
+		/// order, the observation's own pressure overrides the pressure copied from the referenced
+		/// correction.
+		/// </summary>
+		private void ProcessTPSInstrumentMeasurement(ITPSInstrumentMeasurement tpsInstrumentMeasurement, HexagonLandXMLSurveyInstrumentSetupRawObservation hexagonRawObservation)
+		{
+			if (hexagonRawObservation == null)
+			{
+				return;
+			}
+
+			if (hexagonRawObservation.tpsCorrectionReference != null)
+			{
+				// An unknown reference is ignored without error. Temperature is not among the
+				// copied fields.
+				if (this.TPSCorrections.TryGetValue(hexagonRawObservation.tpsCorrectionReference, out TPSCorrection correction))
+				{
+					tpsInstrumentMeasurement.ScaleFactorCombination = correction.ScaleFactorCombination;
+					tpsInstrumentMeasurement.MeanRefractCoefficient = correction.MeanRefractCoefficient;
+					tpsInstrumentMeasurement.OffsetCentralMeridian = correction.OffsetCentralMeridian;
+					tpsInstrumentMeasurement.RefractiveIndex = correction.RefractiveIndex;
+					tpsInstrumentMeasurement.ReferenceRadius = correction.ReferenceRadius;
+					tpsInstrumentMeasurement.ScaleFactorCentralMeridian = correction.ScaleFactorCentralMeridian;
+					tpsInstrumentMeasurement.WetTemperature = correction.WetTemperature;
+					tpsInstrumentMeasurement.Pressure = correction.Pressure;
+				}
+			}
+
+			if (hexagonRawObservation.SelectedTargets != null)
+			{
+				// The reduced direction is used only when the combined angle and both face
+				// readings are present. Otherwise only the combined angle is taken, as a
+				// single-face reading.
+				if (hexagonRawObservation.SelectedTargets.horizAngleSpecified &&
+					hexagonRawObservation.SelectedTargets.horizAngleFace1Specified &&
+					hexagonRawObservation.SelectedTargets.horizAngleFace2Specified)
+				{
+					var face1 = hexagonRawObservation.SelectedTargets.horizAngleFace1.ToRawAngle(this.AngularUnit);
+					var face2 = hexagonRawObservation.SelectedTargets.horizAngleFace2.ToRawAngle(this.AngularUnit);
+					GeometryMath.ReduceDoubleAngle(hexagonRawObservation.SelectedTargets.horizAngle, AngleConstants.ZeroOverZero, 1.0, AngleConstants.FullCircleAngle, 2.0, out var angle1, out var angle2);
+					// The reduction gives two candidates. The one close to the face-1 reading
+					// becomes the stored direction, and angle2 is used in every other case.
+					var hz = MathHelper.IsClose(angle1, face1) ? angle1 : angle2;
+					tpsInstrumentMeasurement.Face1HorizontalDirection = face1;
+					tpsInstrumentMeasurement.Face2HorizontalDirection = face2;
+					tpsInstrumentMeasurement.HorizontalDirection = hz;
+				}
+				else if (hexagonRawObservation.SelectedTargets.horizAngleSpecified)
+				{
+					// Any face value other than face1 is stored as face 2.
+					if (hexagonRawObservation.SelectedTargets.face == HexagonSurveyInstrumentFace.face1)
+					{
+						tpsInstrumentMeasurement.Face1HorizontalDirection = hexagonRawObservation.SelectedTargets.horizAngle.ToRawAngle(this.AngularUnit);
+						tpsInstrumentMeasurement.HorizontalDirection = tpsInstrumentMeasurement.Face1HorizontalDirection;
+					}
+					else
+					{
+						tpsInstrumentMeasurement.Face2HorizontalDirection = hexagonRawObservation.SelectedTargets.horizAngle.ToRawAngle(this.AngularUnit);
+						tpsInstrumentMeasurement.HorizontalDirection = tpsInstrumentMeasurement.Face2HorizontalDirection;
+
+					}
+				}
+
+				if (hexagonRawObservation.SelectedTargets.zenAngleSpecified &&
+					hexagonRawObservation.SelectedTargets.zenAngleFace1Specified &&
+					hexagonRawObservation.SelectedTargets.zenAngleFace2Specified)
+				{
+					var face1 = hexagonRawObservation.SelectedTargets.zenAngleFace1.ToRawAngle(this.AngularUnit);
+					var face2 = hexagonRawObservation.SelectedTargets.zenAngleFace2.ToRawAngle(this.AngularUnit);
+					// Same reduction as for the horizontal angle, applied to the zenith angle.
+					GeometryMath.ReduceDoubleAngle(hexagonRawObservation.SelectedTargets.zenAngle, AngleConstants.ZeroOverZero, 1.0, AngleConstants.FullCircleAngle, 2.0, out var angle1, out var angle2);
+					var za = MathHelper.IsClose(angle1, face1) ? angle1 : angle2;
+					tpsInstrumentMeasurement.Face1VerticalDirection = face1;
+					tpsInstrumentMeasurement.Face2VerticalDirection = face2;
+					tpsInstrumentMeasurement.VerticalDirection = za;
+				}
+				else if (hexagonRawObservation.SelectedTargets.zenAngleSpecified)
+				{
+					if (hexagonRawObservation.SelectedTargets.face == HexagonSurveyInstrumentFace.face1)
+					{
+						tpsInstrumentMeasurement.Face1VerticalDirection = hexagonRawObservation.SelectedTargets.zenAngle.ToRawAngle(this.AngularUnit);
+						tpsInstrumentMeasurement.VerticalDirection = tpsInstrumentMeasurement.Face1VerticalDirection;
+					}
+					else
+					{
+						tpsInstrumentMeasurement.Face2VerticalDirection = hexagonRawObservation.SelectedTargets.zenAngle.ToRawAngle(this.AngularUnit);
+						tpsInstrumentMeasurement.VerticalDirection = tpsInstrumentMeasurement.Face2VerticalDirection;
+					}
+				}
+
+				if (hexagonRawObservation.SelectedTargets.slopeDistSpecified)
+				{
+					tpsInstrumentMeasurement.SlopeDistance = hexagonRawObservation.SelectedTargets.slopeDist.ToDistance(this.LinearUnit);
+					// Horizontal and vertical distance are derived from the slope distance and the
+					// angles set above, so this step has to come after the angle handling. A
+					// derived value replaces a distance only while that distance is still
+					// approximate.
+					if (tpsInstrumentMeasurement.CalculateHorizontalAndVerticalDistance(out var hd, out var vd))
+					{
+						if (tpsInstrumentMeasurement.HorizontalDistance.IsApproximate())
+						{
+							tpsInstrumentMeasurement.HorizontalDistance = hd;
+						}
+
+						if (tpsInstrumentMeasurement.VerticalDistance.IsApproximate())
+						{
+							tpsInstrumentMeasurement.VerticalDistance = vd;
+						}
+					}
+				}
+
+				// An explicit horizontal distance is used only if none was derived above. A
+				// derived distance takes precedence over the value in the file.
+				if (hexagonRawObservation.SelectedTargets.horizDistanceSpecified && tpsInstrumentMeasurement.HorizontalDistance.IsApproximate())
+				{
+					tpsInstrumentMeasurement.HorizontalDistance = hexagonRawObservation.SelectedTargets.horizDistance.ToDistance(this.LinearUnit);
+				}
+
+				if (hexagonRawObservation.SelectedTargets.vertDistanceSpecified && tpsInstrumentMeasurement.VerticalDistance.IsApproximate())
+				{
+					tpsInstrumentMeasurement.VerticalDistance = hexagonRawObservation.SelectedTargets.vertDistance.ToDistance(this.LinearUnit);
+				}
+			}
+
+			// Both the length and the cross component are needed. If only one is present, no
+			// Inclination is created.
+			if (hexagonRawObservation.inclinationLengthSpecified &&
+				hexagonRawObservation.crossSpecified)
+			{
+				var inc = new Inclination();
+
+				inc.Length = hexagonRawObservation.inclinationLength.ToDistance(this.LinearUnit);
+				inc.Cross = hexagonRawObservation.cross.ToDistance(this.LinearUnit);
+				tpsInstrumentMeasurement.Inclination = inc;
+			}
+
+			if (hexagonRawObservation.targetHeightSpecified)
+			{
+				tpsInstrumentMeasurement.TargetHeight = hexagonRawObservation.targetHeight.ToDistance(this.LinearUnit);
+			}
+
+			if (hexagonRawObservation.atmPressureSpecified)
+			{
+				tpsInstrumentMeasurement.Pressure = hexagonRawObservation.atmPressure.ToPressure(this.PressureUnit);
+			}
+
+			if (hexagonRawObservation.atmTempSpecified)
+			{
+				tpsInstrumentMeasurement.Temperature = hexagonRawObservation.atmTemp.ToTemperature(this.TemperatureUnit);
+			}
+
+			if (hexagonRawObservation.constantWeightingSpecified)
+			{
+				tpsInstrumentMeasurement.TargetConstant = hexagonRawObservation.constantWeighting;
+			}
+
+			if (hexagonRawObservation.backsightOrientationDeltaToleranceSpecified)
+			{
+				tpsInstrumentMeasurement.BacksightOrientationDeltaTolerance = hexagonRawObservation.backsightOrientationDeltaTolerance.ToRawAngle(this.AngularUnit);
+			}
+
+			if (hexagonRawObservation.DistRatioSpecified)
+			{
+				tpsInstrumentMeasurement.DistRatio = hexagonRawObservation.DistRatio;
+			}
+
+			if (hexagonRawObservation.IsBadHeightDiffSpecified)
+			{
+				tpsInstrumentMeasurement.IsBadHeightDiff = hexagonRawObservation.IsBadHeightDiff;
+			}
+
+			if (hexagonRawObservation.weightingGroupSpecified)
+			{
+				tpsInstrumentMeasurement.WeightingGroup = hexagonRawObservation.weightingGroup;
+			}
+
+			if (hexagonRawObservation.HzETOleranceSpecified)
+			{
+				tpsInstrumentMeasurement.HzETOlerance = hexagonRawObservation.HzETOlerance.ToRawAngle(this.AngularUnit);
+			}
+
+			if (hexagonRawObservation.EDMTypeSpecified)
+			{
+				tpsInstrumentMeasurement.EDMMode = this.ToEDMType(hexagonRawObservation.EDMType);
+			}
+
+			// Without a target name, the target and point-role steps below are skipped. All values
+			// above have already been applied by this point.
+			if (string.IsNullOrWhiteSpace(hexagonRawObservation.targetName))
+			{
+				return;
+			}
+
+			if (!(tpsInstrumentMeasurement.SelectedTarget is TPSTarget target))
+			{
+				return;
+			}
+
+			this.ProcessTPSTarget(target, hexagonRawObservation);
+			// The point-role check applies only when the selected target is also a TechnicalPoint.
+			if (!(tpsInstrumentMeasurement.SelectedTarget is TechnicalPoint tpt))
+			{
+				return;
+			}
+
+			// A Remote role is stored as Remotest on the technical point.
+			if (this.ToPointRole(hexagonRawObservation.pointRole) == PointRole.Remote)
+			{
+				tpt.Role = PointRole.Remotest;
+			}
+		}
+
+		/// <summary>
+		/// An explicit setup method wins. Otherwise the setup-result block is processed if present.
+		/// Failing both, a new setup application is created with a method derived from Item, which
+		/// replaces any existing one.
+		/// </summary>
+		private void ProcessTPSInstrumentSetup(ITPSInstrumentSetup tpsInstrumentSetup, HexagonLandXMLSurveyInstrumentSetup hexagonInstrumentSetup)
+		{
+			if (hexagonInstrumentSetup.tpsSetupMethodSpecified)
+			{
+				// When the existing setup application is not an ITPSSetupApplication, the
+				// specified method is dropped.
+				if (tpsInstrumentSetup.SetupApplication is ITPSSetupApplication tpsSetupApplication)
+				{
+					tpsSetupApplication.SetupMethod = this.ToTpsSetupMethod(hexagonInstrumentSetup.tpsSetupMethod);
+				}
+			}
+			else
+			{
+				if (hexagonInstrumentSetup.TPSSetupResult != null)
+				{
+					this.ProcessTPSInstrumentSetup(tpsInstrumentSetup, hexagonInstrumentSetup.TPSSetupResult);
+				}
+				else
+				{
+					tpsInstrumentSetup.SetupApplication = new TPSSetupApplication() { SetupMethod = this.GetSetupMethod(hexagonInstrumentSetup.Item) };
+				}
+			}
+		}
+
+		/// <summary>
+		/// Routes the result block by its concrete type. Nothing is done when there is no setup
+		/// application or it has no observations. Unmatched Item types are ignored.
+		/// </summary>
+		private void ProcessTPSInstrumentSetup(ITPSInstrumentSetup tpsInstrumentSetup, HexagonLandXMLSurveyInstrumentSetupTPSSetupResult hexagonSetupResult)
+		{
+			var setupApplication = tpsInstrumentSetup.SetupApplication;
+			if (setupApplication?.SetupObservations == null)
+			{
+				return;
+			}
+
+			switch (hexagonSetupResult.Item)
+			{
+				case HexagonLandXMLSurveyInstrumentSetupTPSSetupResultKnownBacksightResults knownBacksightResults:
+					this.ProcessTPSSetupApplication(knownBacksightResults, setupApplication);
+					break;
+
+				case HexagonLandXMLSurveyInstrumentSetupTPSSetupResultHeightTransferResults heightTransferResults:
+					this.ProcessTPSSetupApplication(heightTransferResults, setupApplication);
+					break;
+
+				case HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults resectionResults:
+					this.ProcessTPSSetupApplication(setupApplication, resectionResults);
+					break;
+
+				case HexagonLandXMLSurveyInstrumentSetupTPSSetupResultMultipleBacksightResults backsightResults:
+					this.ProcessTPSSetupApplication(backsightResults, setupApplication);
+					break;
+			}
+		}
+	}
+}

@@ -1,0 +1,220 @@
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Scanning;
+using Alrinor.Sprout.Dom.Stakeout.Applications;
+using Alrinor.Sprout.Extensions.Math;
+using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Math.Geospatial;
+using Alrinor.Sprout.Math.Units.Extensions;
+
+using System.Collections.Generic;
+
+using HeXml16 = Alrinor.Sprout.Data.LandXml.HeXml.V16;
+
+namespace Alrinor.Sprout.Data.LandXml.Import
+{
+    internal sealed class HeXml16FileImport
+    : LandXml12FileImport
+    {
+        private IScanParameters CreateScanParameters(HeXml16.HexagonLandXMLSurveyInstrumentSetupScanScanDefinition hexagonScanDefinition)
+        {
+            // A cast to ScanArea throws if Item holds another type; a null Item returns null.
+            var scanArea = (HeXml16.ScanArea)hexagonScanDefinition.Item;
+            if (scanArea is null) return null;
+
+            var result = new ScanParameters();
+
+            if (!double.IsNaN(scanArea.AngleResolutionHz))
+            {
+                result.HorizontalResolution = scanArea.AngleResolutionHz.ToAngle(AngularUnit);
+            }
+
+            if (!double.IsNaN(scanArea.AngleResolutionV))
+            {
+                result.VerticalResolution = scanArea.AngleResolutionV.ToAngle(AngularUnit);
+            }
+
+            // The element name enum is cast directly, so ScanType relies on both enums sharing the
+            // same numeric values.
+            result.ScanType = (ScanType)hexagonScanDefinition.ItemElementName;
+
+            // The filter range is set only when both limits are present, stored as (min, max), for
+            // example (2.0, 150.0) in the project linear unit.
+            if (scanArea.MaxDistanceSpecified && scanArea.MinDistanceSpecified)
+            {
+                result.FilterDistanceRange = new Vector2D(scanArea.MinDistance.ToDistance(LinearUnit),
+                                                          scanArea.MaxDistance.ToDistance(LinearUnit));
+            }
+
+            // Without definition points the list stays as the new instance left it, so callers
+            // must handle a null list.
+            if (scanArea.ScanDefPoints is null) return result;
+
+            // The list is created only if missing, so an existing list is appended to, not
+            // replaced.
+            if (result.ScanDefinitionPoints is null)
+            {
+                result.ScanDefinitionPoints = new List<IScanDefinitionPoint>();
+            }
+
+            HeXml16.ScanAreaScanDefPoints[] scanDefPoints = scanArea.ScanDefPoints;
+
+            for (var i = 0; i < scanDefPoints.Length; i++)
+            {
+                HeXml16.ScanAreaScanDefPoints scanDefinitionPoint = scanDefPoints[i];
+                IScanDefinitionPoint hawkerScanDefinitionPoint = ToScanDefinitionPoint(scanDefinitionPoint);
+                // Null conversions are dropped, so the list can be shorter than the source array.
+                if (hawkerScanDefinitionPoint is null) continue;
+                result.ScanDefinitionPoints.Add(hawkerScanDefinitionPoint);
+            }
+
+            return result;
+        }
+
+        private IScanDefinitionPoint ToScanDefinitionPoint(HeXml16.ScanAreaScanDefPoints hexagonScanDefinitionPoint)
+        {
+            var result = new ScanDefinitionPoint();
+
+            // Only a positive horizontal distance is kept; zero or negative leaves the property at
+            // its default, while the angles are skipped only when NaN.
+            if (hexagonScanDefinitionPoint.horizDistance > 0)
+            {
+                result.HorizontalDistance = hexagonScanDefinitionPoint.horizDistance.ToDistance(LinearUnit);
+            }
+
+            if (!double.IsNaN(hexagonScanDefinitionPoint.horizAngle))
+            {
+                result.HorizontalAngle = hexagonScanDefinitionPoint.horizAngle.ToAngle(AngularUnit);
+            }
+
+            if (!double.IsNaN(hexagonScanDefinitionPoint.zenithAngle))
+            {
+                result.VerticalAngle = hexagonScanDefinitionPoint.zenithAngle.ToAngle(AngularUnit);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Returns null for other application types or an unknown design point; no partial result
+        /// is produced.
+        /// </summary>
+        private IStakeoutResult CreatePointStakeoutResult(HeXml16.ApplicationType applicationType)
+        {
+            if (!(applicationType is HeXml16.HexagonLandXMLApplicationResultsApplicationStakeout applicationStakeout))
+            {
+                return null;
+            }
+
+            var oldPoint = GetTechnicalPoint(applicationStakeout.DesignPointID);
+            if (oldPoint is null) return null;
+
+            // The design point is flagged as staked before the result is built, so the flag stays
+            // set even if a later step throws; a missing design point returns null with no flag
+            // change.
+            oldPoint.PointFlags |= TechnicalPointFlags.Staked;
+
+            // The staked point may be absent or have a blank ID; the result then falls back to the
+            // design point ID, so PointId is never taken from an empty staked ID.
+            ITechnicalPoint stakedPoint = GetTechnicalOrVirtualTechnicalPoint(applicationStakeout.StakedPointID);
+
+            var result = new PointStakeoutResult(oldPoint)
+            {
+                PointId = (stakedPoint is null || string.IsNullOrWhiteSpace(stakedPoint.PointId()))
+                    ? applicationStakeout.DesignPointID : stakedPoint.PointId(),
+
+                DesignPosition = CreatePosition(CreateCoordinateReferenceSystem(applicationStakeout.CoordinateSystemLocationType,
+                                                                                applicationStakeout.CoordinateSystemCoordinateType,
+                                                                                applicationStakeout.CoordinateSystemLongRotationDirection,
+                                                                                applicationStakeout.CoordinateSystemAngularMeasure,
+                                                                                applicationStakeout.StakeoutHeightKind,
+                                                                                applicationStakeout.StakeoutHeightKindSpecified),
+                                                applicationStakeout.StakeoutNorthing,
+                                                true,
+                                                applicationStakeout.StakeoutEasting,
+                                                true,
+                                                applicationStakeout.StakeoutHeight,
+                                                applicationStakeout.DesignPointHeightOffset,
+                                                applicationStakeout.DesignMachineSlope,
+                                                applicationStakeout.DesignPointIsSideslip)
+            };
+
+            if (applicationStakeout.StakeoutAzimuthSpecified)
+            {
+                result.Azimuth = applicationStakeout.StakeoutAzimuth.ToAngle(AngularUnit);
+            }
+
+            if (applicationStakeout.Stakeout2DCoordDiffSpecified)
+            {
+                result.Delta2DCoordSplitPoint = applicationStakeout.Stakeout2DCoordDiff.ToDistance(LinearUnit);
+            }
+
+            if (applicationStakeout.Stakeout3DCoordDiffSpecified)
+            {
+                result.Delta3DCoordSplitPoint = applicationStakeout.Stakeout3DCoordDiff.ToDistance(LinearUnit);
+            }
+
+            if (applicationStakeout.StakeoutEastingDiffSpecified)
+            {
+                result.DeltaEasting = applicationStakeout.StakeoutEastingDiff.ToDistance(LinearUnit);
+            }
+
+            if (applicationStakeout.StakeoutNorthingDiffSpecified)
+            {
+                result.DeltaNorthing = applicationStakeout.StakeoutNorthingDiff.ToDistance(LinearUnit);
+            }
+
+            if (applicationStakeout.StakeoutHeightDiffSpecified)
+            {
+                // Height differences use HeightUnit, while plan and 3D differences use LinearUnit.
+                result.DeltaHeight = applicationStakeout.StakeoutHeightDiff.ToDistance(HeightUnit);
+            }
+
+            // CutOrFill is set even when no height difference was read: DeltaHeight keeps its
+            // default then, which is not above zero, so the result reads Fill; a zero difference
+            // also reads Fill.
+            result.CutOrFill = result.DeltaHeight > 0 ? CutFillKind.Cut : CutFillKind.Fill;
+
+            return result;
+        }
+
+        private IStakeoutResult CreatePointLevelStakeoutResult(HeXml16.ApplicationType applicationType)
+        {
+            if (!(applicationType is HeXml16.HexagonLandXMLApplicationResultsApplicationLevelStakeout applicationLevelStakeout))
+            {
+                return null;
+            }
+
+            // Level stakeout reverses the roles: the point looked up by StakedPointID is the one
+            // flagged and wrapped, and the design point only supplies ID and position.
+            TechnicalPoint oldPoint = GetTechnicalPoint(applicationLevelStakeout.StakedPointID);
+            if (oldPoint is null) return null;
+
+            oldPoint.PointFlags |= TechnicalPointFlags.Staked;
+
+            ITechnicalPoint designPoint = GetTechnicalOrVirtualTechnicalPoint(applicationLevelStakeout.DesignPointID);
+
+            var result = new PointStakeoutResult(oldPoint)
+            {
+                PointId = (designPoint is null || string.IsNullOrWhiteSpace(designPoint.PointId()))
+                    ? applicationLevelStakeout.StakedPointID : designPoint.PointId(),
+
+                DesignPosition = designPoint is null ? null : new Position(designPoint)
+            };
+
+            if (applicationLevelStakeout.RequiredSlopeDistSpecified)
+            {
+                result.Delta3DCoordSplitPoint = applicationLevelStakeout.RequiredSlopeDist.ToDistance(LinearUnit);
+            }
+
+            if (!applicationLevelStakeout.StakedHeightDiffSpecified)
+            {
+                return result;
+            }
+
+            result.DeltaHeight = applicationLevelStakeout.StakedHeightDiff.ToDistance(HeightUnit);
+
+            return result;
+        }
+    }
+}

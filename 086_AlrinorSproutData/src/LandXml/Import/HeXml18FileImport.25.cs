@@ -1,0 +1,429 @@
+using System;
+using Alrinor.Sprout.Data.LandXml.HeXml.V18;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Stakeout;
+using Alrinor.Sprout.Dom.Stakeout.Applications;
+using Alrinor.Sprout.Dom.Stakeout.DataObjects;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Math.Geometry;
+using Alrinor.Sprout.Math.Geometry.Elements;
+using Alrinor.Sprout.Math.Horizontal;
+using Alrinor.Sprout.Math.Spatial;
+using Alrinor.Sprout.Math.Trigonometry;
+using Alrinor.Sprout.Math.Units;
+using Alrinor.Sprout.Workspace;
+using LandXml_Application_Result;
+using LandXml_Coordinate_Geometry;
+using Angle = Alrinor.Sprout.Math.Angle;
+namespace Alrinor.Sprout.Data.LandXml.Import
+{
+    /// <seealso cref="Alrinor.Sprout.Data.LandXml.Import.LandXml12FileImport" />
+    internal sealed partial class HeXml18FileImport : LandXml12FileImport
+    {
+        #region common stakeout parameter
+        /// <summary>
+        /// Each parameter is written only when its Specified flag is set. Absent attributes keep
+        /// the values already on stakeoutParameter.
+        /// </summary>
+        private void ProcessStakeoutParameter(RefLineCommon refLineCommon,
+                                              IStakeoutPointParameter stakeoutParameter)
+        {
+            if (refLineCommon.RefLineCutFillValueSpecified)
+            {
+                // The reference-line cut/fill value feeds OffsetDistance, not a height field.
+                var distance = refLineCommon.RefLineCutFillValue.ToDistance(LinearUnit);
+                stakeoutParameter.OffsetDistance = distance;
+            }
+
+            if (refLineCommon.RefLineOffsetSpecified)
+            {
+                var distance = refLineCommon.RefLineOffset.ToDistance(LinearUnit);
+                stakeoutParameter.SideOffsetDistance = distance;
+            }
+
+            if (refLineCommon.RfLnHghtValSpecified)
+            {
+                // The target height is converted with the height unit, while the offsets use the
+                // linear unit.
+                var distance = refLineCommon.RfLnHghtVal.ToHeight(HeightUnit);
+                stakeoutParameter.TargetHeight = distance;
+            }
+        }
+        #endregion
+
+        #region process RoadStakeout results
+        /// <summary>
+        /// Processes the <![CDATA[<RoadStakeoutResult>]]> element and convert 
+        /// data to data object.
+        /// </summary>
+        /// <param name="applicationRoadRunnerRoad">The <![CDATA[<RoadStakeoutResult>]]> node.</param>
+        private void ProcessRoadStakeoutResult(
+                        HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad,
+                        IRoadStakeoutResult stakeoutRoadResult)
+        {
+            // A missing element or target makes this a no-op, so callers can pass optional nodes
+            // straight through.
+            if (applicationRoadRunnerRoad is null ||
+                stakeoutRoadResult is null)
+            {
+                return;
+            }
+
+            // When the actual position is flagged local, it is placed in the local ellipsoid
+            // system instead of the survey's coordinate system. The same flag is also passed on to
+            // CreatePosition.
+            stakeoutRoadResult.Position =
+                CreatePosition(new CoordinateReferenceSystem(applicationRoadRunnerRoad.RRActualIsLocal
+                                                                 ? CoordinateReferenceSystem.LocalEllipsoid
+                                                                 : State.SurveyInfo.CoordSys),
+                               applicationRoadRunnerRoad.RRActualEast,
+                               applicationRoadRunnerRoad.RRActualNorth,
+                               applicationRoadRunnerRoad.RRActualHeight,
+                               applicationRoadRunnerRoad.RRActualLineRef,
+                               applicationRoadRunnerRoad.RRActualVertRef,
+                               applicationRoadRunnerRoad.RRCurrentDesignElevation,
+                               applicationRoadRunnerRoad.RRCurrentDesignStation,
+                               applicationRoadRunnerRoad.RRActualIsLocal);
+
+            // Every field below follows one rule. It is written only when the XML marks it as
+            // specified, and otherwise keeps the value already on the result object.
+            if (applicationRoadRunnerRoad.RRStakeDirSpecified)
+            {
+                stakeoutRoadResult.RelativeDirection =
+                    applicationRoadRunnerRoad.RRStakeDir.ToAngle(AngularUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RRActualVertOffSpecified)
+            {
+                stakeoutRoadResult.VerticalDistance =
+                    applicationRoadRunnerRoad.RRActualVertOff.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RRActualVert3DOffSpecified)
+            {
+                stakeoutRoadResult.StakeDistance3D =
+                    applicationRoadRunnerRoad.RRActualVert3DOff.ToDistance(LinearUnit);
+            }
+
+            // The 3D stake difference is stored as the height difference to ground.
+            if (applicationRoadRunnerRoad.RRStake3DDiffSpecified)
+            {
+                stakeoutRoadResult.HeightDiffToGround =
+                    applicationRoadRunnerRoad.RRStake3DDiff.ToDistance(LinearUnit);
+            }
+
+            // The actual side offset is stored as DeltaEasting.
+            if (applicationRoadRunnerRoad.RRActualSideOffSpecified)
+            {
+                stakeoutRoadResult.DeltaEasting =
+                    applicationRoadRunnerRoad.RRActualSideOff.ToDistance(LinearUnit);
+            }
+
+            // The stake difference is stored as DeltaOffset.
+            if (applicationRoadRunnerRoad.RRStakeDiffSpecified)
+            {
+                stakeoutRoadResult.DeltaOffset =
+                    applicationRoadRunnerRoad.RRStakeDiff.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RRStakeHeightDiffSpecified)
+            {
+                stakeoutRoadResult.HeightDiffToTarget =
+                    applicationRoadRunnerRoad.RRStakeHeightDiff.ToDistance(LinearUnit);
+            }
+        }
+        #endregion
+
+        #region RoadDataType
+        /// <summary>
+        /// processes the RoadSurveyResult element and convert data to the road survey result data object
+        /// </summary>
+        /// <param name="applicationRoadRunnerRoad">The RoadSurveyResult element</param>
+        /// <param name="roadSurveyResult"></param>
+        private void ProcessRoadSurveyResult(
+                        HexagonLandXMLApplicationResultsApplicationRoadRunnerRoad applicationRoadRunnerRoad,
+                        IRoadSurveyResult roadSurveyResult,
+                        ITechnicalPoint technicalPoint)
+        {
+            // Returns before TechnicalPoint is set, so a null element leaves the result completely
+            // untouched.
+            if (applicationRoadRunnerRoad is null ||
+                roadSurveyResult is null)
+            {
+                return;
+            }
+
+            // This is assigned before any other field and without a null check, so a null
+            // technicalPoint clears any previous link.
+            roadSurveyResult.TechnicalPoint = technicalPoint;
+
+            if (applicationRoadRunnerRoad.RoadSlopeLeftSpecified)
+            {
+                // The stored terrain slope is the reciprocal of the ratio that the angle converts
+                // to, so a ratio of 0.5 is stored as 2.0.
+                roadSurveyResult.TerrainSlope =
+                    1.0 / applicationRoadRunnerRoad.RoadSlopeLeft.ToAngle(AngularUnit)
+                                                   .ToSlope(SlopeUnit.Ratio);
+            }
+
+            // The centerline height is converted with the linear unit, not the height unit.
+            if (applicationRoadRunnerRoad.RRCentreLineHeightSpecified)
+            {
+                roadSurveyResult.CenterlineHeight =
+                    applicationRoadRunnerRoad.RRCentreLineHeight.ToHeight(LinearUnit);
+            }
+
+            // The centerline offset is a string attribute, so it is parsed here. Invariant culture
+            // makes "1.5" read the same on any machine locale. Null, empty or unparsable text
+            // leaves CenterlineOffset unchanged.
+            if (double.TryParse(applicationRoadRunnerRoad.RRCentreLineOffset,
+                                System.Globalization.NumberStyles.Any,
+                                System.Globalization.CultureInfo.InvariantCulture,
+                                out var centerlineOffset))
+            {
+                roadSurveyResult.CenterlineOffset = centerlineOffset.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RRCentreLineRadiusSpecified)
+            {
+                roadSurveyResult.CenterlineRadius =
+                    applicationRoadRunnerRoad.RRCentreLineRadius.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RRCentreLineDirectionSpecified)
+            {
+                roadSurveyResult.CenterlineDirection =
+                    applicationRoadRunnerRoad.RRCentreLineDirection.ToAngle(AngularUnit);
+            }
+
+            // The point type is always overwritten, even when the type attribute is absent. The
+            // converter decides what a missing string maps to.
+            roadSurveyResult.PointType =
+                Str2RoadPointTypeConverter(applicationRoadRunnerRoad.RRCentreLineType);
+
+            if (applicationRoadRunnerRoad.RRChainageIncrementSpecified)
+            {
+                roadSurveyResult.ChainageIncrement =
+                    applicationRoadRunnerRoad.RRChainageIncrement.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RoadDiffToTopOfKerbSpecified)
+            {
+                roadSurveyResult.HeightDiffToTopOfKerb =
+                    applicationRoadRunnerRoad.RoadDiffToTopOfKerb.ToDistance(LinearUnit);
+            }
+
+            // The design position always uses the survey's coordinate system and is never local.
+            // NaN is passed where the stakeout call passes the current design station, because the
+            // chainage already fills the earlier slot.
+            roadSurveyResult.Position =
+                CreatePosition(new CoordinateReferenceSystem(State.SurveyInfo.CoordSys),
+                               applicationRoadRunnerRoad.RRCurrentDesignEast,
+                               applicationRoadRunnerRoad.RRCurrentDesignHeight,
+                               applicationRoadRunnerRoad.RRCurrentDesignNorth,
+                               applicationRoadRunnerRoad.RRCurrentDesignLineRef,
+                               applicationRoadRunnerRoad.RRCurrentDesignVertRef,
+                               applicationRoadRunnerRoad.RRCurrentDesignChainage,
+                               double.NaN,
+                               false);
+
+            // The left and right side offsets fill RoadWidth1 and RoadWidth2 in that order.
+            if (applicationRoadRunnerRoad.RoadLeftSideOffsetSpecified)
+            {
+                roadSurveyResult.RoadWidth1 =
+                    applicationRoadRunnerRoad.RoadLeftSideOffset.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RoadRightSideOffsetSpecified)
+            {
+                roadSurveyResult.RoadWidth2 =
+                    applicationRoadRunnerRoad.RoadRightSideOffset.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RoadLengthVerticalAlignmentSpecified)
+            {
+                roadSurveyResult.LengthToVerticalAlignment =
+                    applicationRoadRunnerRoad.RoadLengthVerticalAlignment.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RoadSideSlopeLengthSpecified)
+            {
+                roadSurveyResult.RoadSideSlopeLength =
+                    applicationRoadRunnerRoad.RoadSideSlopeLength.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RRHeightDiffCentreLineSpecified)
+            {
+                roadSurveyResult.HeightDiffToCenterline =
+                    applicationRoadRunnerRoad.RRHeightDiffCentreLine.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RRNearestTangentPointSpecified)
+            {
+                roadSurveyResult.NearestTangentPoint =
+                    applicationRoadRunnerRoad.RRNearestTangentPoint.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RRNearestVerticalTangentPointSpecified)
+            {
+                roadSurveyResult.DeltaChainageToVerticalTangentPoint =
+                    applicationRoadRunnerRoad.RRNearestVerticalTangentPoint.ToDistance(
+                        LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RoadSquareSlopeDistSpecified)
+            {
+                roadSurveyResult.RoadSquareSlopeDist =
+                    applicationRoadRunnerRoad.RoadSquareSlopeDist.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RRDistanceAlongSlopeSpecified)
+            {
+                roadSurveyResult.SlopeDistance =
+                    applicationRoadRunnerRoad.RRDistanceAlongSlope.ToDistance(LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RRVerticalOffsetReferenceFeatureSpecified)
+            {
+                roadSurveyResult.VerticalOffsetReferenceFeature =
+                    applicationRoadRunnerRoad.RRVerticalOffsetReferenceFeature.ToDistance(
+                        LinearUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RoadActualAngletoAlignmentSpecified)
+            {
+                roadSurveyResult.RoadActualAngleToAlign =
+                    applicationRoadRunnerRoad.RoadActualAngletoAlignment.ToAngle(AngularUnit);
+            }
+
+            if (applicationRoadRunnerRoad.RoadDefinedAngleToAlignmentSpecified)
+            {
+                roadSurveyResult.RoadDefinedAngleToAlign =
+                    applicationRoadRunnerRoad.RoadDefinedAngleToAlignment.ToAngle(AngularUnit);
+            }
+
+            // An empty direction string is skipped so the current OffsetDirection is kept.
+            if (!string.IsNullOrEmpty(applicationRoadRunnerRoad.RRSlopeSurvDirection))
+            {
+                roadSurveyResult.OffsetDirection =
+                    applicationRoadRunnerRoad.RRSlopeSurvDirection.ToRoadDirection();
+            }
+
+            // The DTM result object is created only when at least one second-layer attribute is
+            // present. Otherwise HeightRelativeToDtm is left untouched, not replaced by an empty
+            // object.
+            if (!string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDTM2ndLayerName) ||
+                applicationRoadRunnerRoad.RRNearestDTMPointSpecified ||
+                applicationRoadRunnerRoad.RRDTMHeightDiff2ndLayerSpecified ||
+                !string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDTMFlowDir2ndLayer) ||
+                applicationRoadRunnerRoad.RRDTMFlowRatio2ndLayerSpecified)
+            {
+                var heightRADtmSurveyResult = new RoadReferenceDTMSurveyResult();
+                // Each DTM field is filled only when present, so a partly populated layer still
+                // produces an object with the other fields at their defaults.
+                if (!string.IsNullOrEmpty(applicationRoadRunnerRoad.RRDTM2ndLayerName))
+                {
+                    heightRADtmSurveyResult.Name = applicationRoadRunnerRoad.RRDTM2ndLayerName;
+                }
+
+                // The nearest DTM point value is read as a distance and stored as the chainage.
+                if (applicationRoadRunnerRoad.RRNearestDTMPointSpecified)
+                {
+                    heightRADtmSurveyResult.Chainage =
+                        applicationRoadRunnerRoad.RRNearestDTMPoint.ToDistance(LinearUnit);
+                }
+
+                if (applicationRoadRunnerRoad.RRDTMHeightDiff2ndLayerSpecified)
+                {
+                    heightRADtmSurveyResult.HeightDifference =
+                        applicationRoadRunnerRoad.RRDTMHeightDiff2ndLayer.ToDistance(LinearUnit);
+                }
+
+                // The flow direction arrives as a string, not as a typed value with a Specified
+                // flag. A null, empty or unparsable value leaves FlowDirection unset instead of
+                // throwing.
+                if (double.TryParse(applicationRoadRunnerRoad.RRDTMFlowDir2ndLayer,
+                                    System.Globalization.NumberStyles.Any,
+                                    System.Globalization.CultureInfo.InvariantCulture,
+                                    out var flowDirection))
+                {
+                    heightRADtmSurveyResult.FlowDirection = flowDirection.ToAngle(AngularUnit);
+                }
+
+                if (applicationRoadRunnerRoad.RRDTMFlowRatio2ndLayerSpecified)
+                {
+                    // A zero ratio is skipped because 1.0 divided by it would give infinity, so
+                    // FlowRatio keeps its previous value.
+                    if (!applicationRoadRunnerRoad.RRDTMFlowRatio2ndLayer.AlmostZero())
+                    {
+                        // As with the terrain slope, the flow ratio is stored as a reciprocal, so
+                        // a ratio of 0.25 is stored as 4.0.
+                        heightRADtmSurveyResult.FlowRatio = 1.0 / applicationRoadRunnerRoad
+                                                                    .RRDTMFlowRatio2ndLayer
+                                                                    .ToSlope(SlopeUnit.Ratio);
+                    }
+                }
+
+                roadSurveyResult.HeightRelativeToDtm = heightRADtmSurveyResult;
+            }
+
+            // The reference-line result is built only when at least one second-line attribute is
+            // present. Otherwise HeightRelativeToDesignLine keeps whatever it held before.
+            if (!string.IsNullOrEmpty(applicationRoadRunnerRoad.Road2ndLineName) ||
+                applicationRoadRunnerRoad.Road2ndLineChainageSpecified ||
+                applicationRoadRunnerRoad.Road2ndLineActualVertOffsetSpecified ||
+                applicationRoadRunnerRoad.Road2ndLineSideOffsetSpecified ||
+                applicationRoadRunnerRoad.Road2ndLineVertOffsetSpecified ||
+                applicationRoadRunnerRoad.Road2ndLineActualSideOffsetSpecified)
+            {
+                var ra = new RoadReferenceLinmiviLorResult();
+
+                if (!string.IsNullOrEmpty(applicationRoadRunnerRoad.Road2ndLineName))
+                {
+                    ra.Name = applicationRoadRunnerRoad.Road2ndLineName;
+                }
+
+                // The chainage is along the second reference line and is converted with the same
+                // linear unit as the offsets.
+                if (applicationRoadRunnerRoad.Road2ndLineChainageSpecified)
+                    ra.Chainage =
+                        applicationRoadRunnerRoad.Road2ndLineChainage.ToDistance(LinearUnit);
+
+                if (applicationRoadRunnerRoad.Road2ndLineSideOffsetSpecified)
+                {
+                    ra.Offset =
+                        applicationRoadRunnerRoad.Road2ndLineSideOffset.ToDistance(
+                            LinearUnit);
+                }
+
+                // The actual vertical offset goes to ActualHeight, and the design vertical offset
+                // below goes to Height.
+                if (applicationRoadRunnerRoad.Road2ndLineActualVertOffsetSpecified)
+                {
+                    ra.ActualHeight =
+                        applicationRoadRunnerRoad.Road2ndLineActualVertOffset.ToDistance(
+                            LinearUnit);
+                }
+
+                // The actual side offset goes to ActualOffset, next to the design side offset
+                // stored in Offset above.
+                if (applicationRoadRunnerRoad.Road2ndLineActualSideOffsetSpecified)
+                {
+                    ra.ActualOffset =
+                        applicationRoadRunnerRoad.Road2ndLineActualSideOffset.ToDistance(
+                            LinearUnit);
+                }
+
+                if (applicationRoadRunnerRoad.Road2ndLineVertOffsetSpecified)
+                {
+                    ra.Height =
+                        applicationRoadRunnerRoad.Road2ndLineVertOffset.ToDistance(
+                            LinearUnit);
+                }
+
+                roadSurveyResult.HeightRelativeToDesignLine = ra;
+            }
+        }
+        #endregion
+    }
+}

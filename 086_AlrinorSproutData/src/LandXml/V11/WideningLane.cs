@@ -1,0 +1,214 @@
+namespace Alrinor.Sprout.Data.LandXml.V11
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.233")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.landxml.org/schema/LandXML-1.1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.landxml.org/schema/LandXML-1.1", IsNullable=false)]
+    public class WideningLane {
+
+        private Feature[] itemsField;
+
+        private double staStartField;
+
+        private bool staStartFieldSpecified;
+
+        private double staEndField;
+
+        private bool staEndFieldSpecified;
+
+        private double beginFullWidthStaField;
+
+        private bool beginFullWidthStaFieldSpecified;
+
+        private double endFullWidthStaField;
+
+        private bool endFullWidthStaFieldSpecified;
+
+        private double offsetField;
+
+        private bool offsetFieldSpecified;
+
+        private double wideningField;
+
+        private bool wideningFieldSpecified;
+
+        private double widthField;
+
+        private bool widthFieldSpecified;
+
+        private sideofRoadType sideofRoadField;
+
+        private bool sideofRoadFieldSpecified;
+
+        [System.Xml.Serialization.XmlElementAttribute("Feature")]
+        public Feature[] Items {
+            get {
+                return this.itemsField;
+            }
+            set {
+                this.itemsField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staStart {
+            get {
+                return this.staStartField;
+            }
+            set {
+                this.staStartField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staStartSpecified {
+            get {
+                return this.staStartFieldSpecified;
+            }
+            set {
+                this.staStartFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double staEnd {
+            get {
+                return this.staEndField;
+            }
+            set {
+                this.staEndField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool staEndSpecified {
+            get {
+                return this.staEndFieldSpecified;
+            }
+            set {
+                this.staEndFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double beginFullWidthSta {
+            get {
+                return this.beginFullWidthStaField;
+            }
+            set {
+                this.beginFullWidthStaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool beginFullWidthStaSpecified {
+            get {
+                return this.beginFullWidthStaFieldSpecified;
+            }
+            set {
+                this.beginFullWidthStaFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double endFullWidthSta {
+            get {
+                return this.endFullWidthStaField;
+            }
+            set {
+                this.endFullWidthStaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool endFullWidthStaSpecified {
+            get {
+                return this.endFullWidthStaFieldSpecified;
+            }
+            set {
+                this.endFullWidthStaFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double offset {
+            get {
+                return this.offsetField;
+            }
+            set {
+                this.offsetField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool offsetSpecified {
+            get {
+                return this.offsetFieldSpecified;
+            }
+            set {
+                this.offsetFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double widening {
+            get {
+                return this.wideningField;
+            }
+            set {
+                this.wideningField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool wideningSpecified {
+            get {
+                return this.wideningFieldSpecified;
+            }
+            set {
+                this.wideningFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double width {
+            get {
+                return this.widthField;
+            }
+            set {
+                this.widthField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool widthSpecified {
+            get {
+                return this.widthFieldSpecified;
+            }
+            set {
+                this.widthFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public sideofRoadType sideofRoad {
+            get {
+                return this.sideofRoadField;
+            }
+            set {
+                this.sideofRoadField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sideofRoadSpecified {
+            get {
+                return this.sideofRoadFieldSpecified;
+            }
+            set {
+                this.sideofRoadFieldSpecified = value;
+            }
+        }
+    }
+}

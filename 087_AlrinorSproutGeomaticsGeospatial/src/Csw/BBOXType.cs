@@ -1,0 +1,48 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+using System.ComponentModel;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Csw
+{
+	/// <remarks />
+	[GeneratedCode("System.Xml", "4.7.2102.0")]
+	[Serializable]
+	[XmlType(Namespace = "http://www.opengis.net/ogc")]
+	[DesignerCategory("code")]
+	public class BBOXType : SpatialOpsType
+	{
+
+		private PropertyNameType propertyNameField;
+
+		private EnvelopeType envelopeField;
+
+		/// <remarks />
+		[XmlElement(Order = 0)]
+		public PropertyNameType PropertyName
+		{
+			get
+			{
+				return propertyNameField;
+			}
+			set
+			{
+				propertyNameField = value;
+			}
+		}
+
+		/// <remarks />
+		[XmlElement(Namespace = "http://www.opengis.net/gml", Order = 1)]
+		public EnvelopeType Envelope
+		{
+			get
+			{
+				return envelopeField;
+			}
+			set
+			{
+				envelopeField = value;
+			}
+		}
+	}
+}

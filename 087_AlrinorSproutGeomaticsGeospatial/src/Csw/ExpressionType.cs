@@ -1,0 +1,23 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+using System.ComponentModel;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Csw
+{
+	/// <remarks />
+	[GeneratedCode("System.Xml", "4.7.2102.0")]
+	[Serializable]
+	[XmlInclude(typeof(LiteralType))]
+	[XmlInclude(typeof(PropertyNameType))]
+	[XmlType(Namespace = "http://www.opengis.net/ogc")]
+	[XmlInclude(typeof(FunctionType))]
+	[XmlInclude(typeof(BinaryOperatorType))]
+	[DesignerCategory("code")]
+	public abstract class ExpressionType
+	{
+		protected ExpressionType()
+		{
+		}
+	}
+}

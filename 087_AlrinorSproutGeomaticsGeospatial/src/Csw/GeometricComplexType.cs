@@ -1,0 +1,24 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Csw;
+
+/// <remarks/>
+[GeneratedCode("System.Xml", "4.7.2102.0")]
+[Serializable]
+[DesignerCategory("code")]
+[XmlType(Namespace = "http://www.opengis.net/gml")]
+public class GeometricComplexType : AbstractGeometryType
+{
+    private GeometricPrimitivePropertyType[] elementField;
+
+    /// <remarks/>
+    [XmlElement("element")]
+    public GeometricPrimitivePropertyType[] element
+    {
+        get => this.elementField;
+        set => this.elementField = value;
+    }
+}

@@ -1,0 +1,16 @@
+namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
+{
+    public sealed class EpsgCoordOperationParamUsage
+    {
+        /// <summary>
+        /// Each row pairs a method with one parameter; SortOrder orders them.
+        /// </summary>
+        public int CoordOpMethodCode { get; set; }
+
+        public string ParamSignReversal { get; set; }
+
+        public int ParameterCode { get; set; }
+
+        public int SortOrder { get; set; }
+    }
+}

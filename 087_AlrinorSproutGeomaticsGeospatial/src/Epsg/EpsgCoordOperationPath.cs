@@ -1,0 +1,14 @@
+namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
+{
+    /// <summary>
+    /// One step of a concatenated operation; OpPathStep orders the steps.
+    /// </summary>
+    public sealed class EpsgCoordOperationPath
+    {
+        public int ConcatOperationCode { get; set; }
+
+        public int OpPathStep { get; set; }
+
+        public int SingleOperationCode { get; set; }
+    }
+}

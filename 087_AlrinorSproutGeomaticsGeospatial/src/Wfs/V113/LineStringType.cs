@@ -1,0 +1,74 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs.V113
+{
+	/// <remarks/>
+	[Serializable]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[GeneratedCode("System.Xml", "4.7.2117.0")]
+	[XmlType(Namespace = "http://www.opengis.net/gml")]
+	public class LineStringType : AbstractCurveType
+	{
+		private object[] itemsField;
+
+		private ItemsChoiceType1[] itemsElementNameField;
+
+		/// <remarks/>
+		[XmlElement("posList", typeof(DirectPositionListType), Order = 0)]
+		[XmlChoiceIdentifier("ItemsElementName")]
+		[XmlElement("coordinates", typeof(CoordinatesType), Order = 0)]
+		[XmlElement("coord", typeof(CoordType), Order = 0)]
+		[XmlElement("pointProperty", typeof(PointPropertyType), Order = 0)]
+		[XmlElement("pos", typeof(DirectPositionType), Order = 0)]
+		[XmlElement("pointRep", typeof(PointPropertyType), Order = 0)]
+		public object[] Items
+		{
+			get
+			{
+				return itemsField;
+			}
+			set
+			{
+				itemsField = value;
+			}
+		}
+
+		/// <remarks/>
+		[XmlIgnore]
+		[XmlElement("ItemsElementName", Order = 1)]
+		public ItemsChoiceType1[] ItemsElementName
+		{
+			get
+			{
+				return itemsElementNameField;
+			}
+			set
+			{
+				itemsElementNameField = value;
+			}
+		}
+
+		/// <remarks/>
+		public bool ItemsSpecified
+		{
+			get
+			{
+				return !Equals(itemsField, null);
+			}
+		}
+
+		/// <remarks/>
+		public bool ItemsElementNameSpecified
+		{
+			get
+			{
+				return !Equals(itemsElementNameField, null);
+			}
+		}
+	}
+}

@@ -1,0 +1,81 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs.V113
+{
+	/// <remarks/>
+	[Serializable]
+	[DebuggerStepThrough]
+	[DesignerCategory("code")]
+	[GeneratedCode("System.Xml", "4.7.2117.0")]
+	[XmlType(Namespace = "http://www.opengis.net/gml")]
+	public class TriangleType : AbstractSurfacePatchType
+	{
+		private AbstractRingPropertyType exteriorField;
+
+		private SurfaceInterpolationType interpolationField;
+
+		private bool interpolationFieldSpecified;
+
+		/// <remarks/>
+		public TriangleType()
+		{
+			exteriorField = new AbstractRingPropertyType();
+			interpolationField = SurfaceInterpolationType.planar;
+		}
+
+		/// <remarks/>
+		[XmlElement(Order = 0)]
+		public AbstractRingPropertyType exterior
+		{
+			get
+			{
+				return exteriorField;
+			}
+			set
+			{
+				exteriorField = value;
+			}
+		}
+
+		/// <remarks/>
+		[XmlAttribute]
+		public SurfaceInterpolationType interpolation
+		{
+			get
+			{
+				return interpolationField;
+			}
+			set
+			{
+				interpolationField = value;
+			}
+		}
+
+		/// <remarks/>
+		[XmlIgnore]
+		public bool interpolationSpecified
+		{
+			get
+			{
+				return interpolationFieldSpecified;
+			}
+			set
+			{
+				interpolationFieldSpecified = value;
+			}
+		}
+
+		/// <remarks/>
+		public bool exteriorSpecified
+		{
+			get
+			{
+				return !Equals(exteriorField, null);
+			}
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs.V113
+{
+    [GeneratedCode("System.Xml", "4.7.2117.0")]
+    [Serializable]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "http://www.opengis.net/gml")]
+    public class KnotPropertyType
+    {
+        private KnotType knotField;
+
+        public KnotPropertyType() => this.knotField = new KnotType();
+
+        [XmlElement(Order = 0)]
+        public KnotType Knot
+        {
+            get => this.knotField;
+            set => this.knotField = value;
+        }
+
+        public bool KnotSpecified => this.knotField != null;
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs.V202;
+
+[GeneratedCode("System.Xml", "4.7.2117.0")]
+[Serializable]
+[DebuggerStepThrough]
+[DesignerCategory("code")]
+[XmlType(Namespace = "http://www.opengis.net/fes/2.0")]
+[XmlInclude(typeof(ResourceIdType))]
+public abstract class AbstractIdType
+{
+}

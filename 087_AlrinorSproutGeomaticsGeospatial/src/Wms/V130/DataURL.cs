@@ -1,0 +1,45 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wms.V130
+{
+    [GeneratedCode("System.Xml", "4.0.30319.34234")]
+    [Serializable]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "http://www.opengis.net/wms")]
+    [XmlRoot(Namespace = "http://www.opengis.net/wms", IsNullable = false)]
+    public class DataURL
+    {
+        private string formatField;
+
+        private OnlineResource onlineResourceField;
+
+        [XmlElement(Order = 0)]
+        public string Format
+        {
+            get
+            {
+                return formatField;
+            }
+            set
+            {
+                formatField = value;
+            }
+        }
+
+        [XmlElement(Order = 1)]
+        public OnlineResource OnlineResource
+        {
+            get
+            {
+                return onlineResourceField;
+            }
+            set
+            {
+                onlineResourceField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts.V101
+{
+    [Serializable]
+    [GeneratedCode("System.Xml", "4.0.30319.34234")]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "http://www.opengis.net/gml")]
+    [XmlInclude(typeof(AbstractGriddedSurfaceType))]
+    [XmlInclude(typeof(SphereType))]
+    [XmlInclude(typeof(CylinderType))]
+    [XmlInclude(typeof(ConeType))]
+    public class AbstractParametricCurveSurfaceType : AbstractSurfacePatchType { }
+}

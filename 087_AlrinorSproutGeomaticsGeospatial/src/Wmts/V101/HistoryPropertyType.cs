@@ -1,0 +1,24 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts.V101
+{
+    [GeneratedCode("System.Xml", "4.0.30319.34234")]
+    [DesignerCategory("code")]
+    [Serializable]
+    [XmlType(Namespace = "http://www.opengis.net/gml")]
+    [XmlInclude(typeof (TrackType))]
+    public class HistoryPropertyType
+    {
+        private AbstractTimeSliceType[] _TimeSliceField;
+
+        [XmlElement("_TimeSlice", Order = 0)]
+        public AbstractTimeSliceType[] _TimeSlice
+        {
+            get { return this._TimeSliceField; }
+            set { this._TimeSliceField = value; }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts.V101
+{
+    [SerializableAttribute()]
+    [XmlTypeAttribute(Namespace="http://www.opengis.net/gml")]
+    [GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
+    public enum IncrementOrder {
+        
+        [XmlEnumAttribute("+x+y")]
+        xy,
+        
+        [XmlEnumAttribute("+y+x")]
+        yx,
+        
+        [XmlEnumAttribute("+x-y")]
+        xy1,
+        
+        [XmlEnumAttribute("-x-y")]
+        xy2,
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+namespace Alrinor.Sprout.Geomatics.Imaging.Native
+{
+    /// <summary>
+    /// Opaque native layout; only its 88-byte size is known to managed code.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 88), NativeCppClass]
+    internal unsafe struct DescriptorMatcher { }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+namespace Alrinor.Sprout.Geomatics.P3dr
+{
+    /// <summary>
+    /// Opaque 32-byte native layout; the size must equal the native type.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 32), NativeCppClass]
+    internal struct RemotePointException { }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+namespace cv
+{
+    /// <summary>
+    /// Opaque 24-byte OpenCV array wrapper layout; the size must equal the native type.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 24), NativeCppClass]
+    internal struct _InputOutputArray { }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+#if EpcProxyNoSigning
+using System.Reflection.Emit;
+#else
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+#endif
+
+namespace SelviZa.CloudWorx.Interface
+{
+  [Obfuscation( Exclude = true, ApplyToMembers = true )]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [ComVisible(true)]
+    [Guid("7bb704b5-7017-318f-e297-557e6b3b577a")]
+    public interface ICwGeometricObj
+    {
+      bool GetSignedDistanceToSurface( CwDouble3D point, out double rDistance );
+      ICwAppearance Appearance { get; set; }
+      CwDouble3D[] RangeBox { get; }
+      bool IsInterfering( double tolerance, CwDouble3D point, out double rDistance );
+    };
+}

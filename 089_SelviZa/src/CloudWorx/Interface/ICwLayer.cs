@@ -1,0 +1,29 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+#if EpcProxyNoSigning
+using System.Reflection.Emit;
+#else
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+#endif
+
+namespace SelviZa.CloudWorx.Interface
+{
+  [Obfuscation( Exclude = true, ApplyToMembers = true )]
+  [InterfaceType( ComInterfaceType.InterfaceIsDual )]
+  [ComVisible( true )]
+  [Guid( "7bb7053d-7017-318f-e297-557e6b3b577a" )]
+  public interface ICwLayer
+  {
+    int LayerId { get; }
+    string Name { get; }
+    bool IsVisible { get; set; }
+    bool IsSelectable { get; set; }
+    bool IsFrozen { get; }
+
+    bool UseColorOverride { get; set; }
+    CwRGBA Color { get; set; }
+  }
+}

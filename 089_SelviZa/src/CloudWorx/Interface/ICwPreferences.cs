@@ -1,0 +1,27 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+#if EpcProxyNoSigning
+using System.Reflection.Emit;
+#else
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+#endif
+
+namespace SelviZa.CloudWorx.Interface
+{
+  [Obfuscation( Exclude = true, ApplyToMembers = true )]
+  [InterfaceType( ComInterfaceType.InterfaceIsDual )]
+  [ComVisible( true )]
+  [Guid( "7bb70561-7017-318f-e297-557e6b3b577a" )]
+  public interface ICwPreferences
+  {
+    int LoadLimit { get; set; }
+    int DisplayLimit { get; set; }
+    int DynamicDisplayLimit { get; set; }
+    int ComputationLimit { get; set; }
+    int RegenPolicy { get; set; }
+    int RegenFactor { get; set; }
+  }
+}

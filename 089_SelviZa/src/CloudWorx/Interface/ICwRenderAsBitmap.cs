@@ -1,0 +1,33 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+#if EpcProxyNoSigning
+using System.Reflection.Emit;
+#else
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+#endif
+
+namespace SelviZa.CloudWorx.Interface
+{
+  [Obfuscation( Exclude = true, ApplyToMembers = true )]
+  [InterfaceType( ComInterfaceType.InterfaceIsDual )]
+  [ComVisible( true )]
+  [Guid( "7bb704a1-7017-318f-e297-557e6b3b577a" )]
+  public interface ICwRenderAsBitmap : ICwRenderer
+  {
+    int   PointSize   { get; set; }
+    CwRGBA BkColor     { get; set; }
+    BitmapFormat BitmapFormat {get; set;}
+    bool YUp          { get; set; }
+
+    int BitmapWidth { get; }
+    int BitmapHeight { get; }
+    int BitmapDataSize { get; }
+    int DepthDataSize { get; }
+
+    ICwBitmapWithDepth GetBitmap( int p_quick );
+    void SetViewClipping( ICwClipping p_clipping );
+  };
+}

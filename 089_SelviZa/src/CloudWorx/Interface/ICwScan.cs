@@ -1,0 +1,39 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+#if EpcProxyNoSigning
+using System.Reflection.Emit;
+#else
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+#endif
+
+namespace SelviZa.CloudWorx.Interface
+{
+  [Obfuscation( Exclude = true, ApplyToMembers = true )]
+  [InterfaceType( ComInterfaceType.InterfaceIsDual )]
+  [ComVisible( true )]
+  [Guid( "7bb70585-7017-318f-e297-557e6b3b577a" )]
+  public interface ICwScan
+  {
+    string Name { get; }
+    long NumberOfPoints { get; }
+
+    CwGridDimension RowsColumns { get; }
+
+    CwBox3D PolarRange { get; }
+    bool IsVisible { get; }
+    bool IsUnified { get; }
+    int[] GetDbRef();
+  }
+
+  [Obfuscation( Exclude = true, ApplyToMembers = true )]
+  [InterfaceType( ComInterfaceType.InterfaceIsDual )]
+  [ComVisible( true )]
+  [Guid( "7bb70571-7017-318f-e297-557e6b3b577a" )]
+  public interface ICwScanEnumerable
+  {
+    ICwScanEnumerator GetEnumerator();
+  };
+}

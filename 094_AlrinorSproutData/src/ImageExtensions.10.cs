@@ -1,0 +1,6 @@
+namespace Alrinor.Sprout.Data
+{
+    public static partial class ImageExtensions
+    {
+    }
+}

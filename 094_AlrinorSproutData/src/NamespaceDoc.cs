@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Data
+{
+	/// <summary>
+	/// Provides documentation for the namespace.
+	/// </summary>
+	internal class NamespaceDoc
+	{
+	}
+}

@@ -1,0 +1,11 @@
+namespace Alrinor.Sprout.Media
+{
+  /// <summary>
+  /// Continuous is 0, so a default-initialised value is continuous.
+  /// </summary>
+  public enum ColorDistributionKind
+  {
+    Continuous,
+    Discrete,
+  }
+}

@@ -1,0 +1,11 @@
+namespace Alrinor.Sprout.Media
+{
+  /// <summary>
+  /// Default is 0, so an unset field means Default, not tolerance colouring.
+  /// </summary>
+  public enum ColorMode
+  {
+    Default,
+    CutFillMapTolerance,
+  }
+}

@@ -1,0 +1,11 @@
+namespace Alrinor.Sprout.Media
+{
+  /// <summary>
+  /// Argb is 0 and is the value of an unassigned field.
+  /// </summary>
+  public enum ColorRepresentationType
+  {
+    Argb,
+    Ahsb,
+  }
+}

@@ -1,0 +1,18 @@
+namespace Alrinor.Sprout.Media
+{
+  /// <summary>
+  /// Custom is 8. Inserting members before it changes its stored number.
+  /// </summary>
+  public enum ColorSchemaType
+  {
+    Monochromatic,
+    Analogous,
+    Complementary,
+    SplitAnalogous,
+    SplitComplementary,
+    Triadic,
+    Tetradic,
+    Square,
+    Custom,
+  }
+}

@@ -1,0 +1,7 @@
+namespace Alrinor.Sprout.Media.Contracts
+{
+  public interface IContainsShapeStyle
+  {
+    IShapeStyle ShapeStyle { get; }
+  }
+}

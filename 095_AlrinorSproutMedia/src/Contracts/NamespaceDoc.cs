@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Media.Contracts
+{
+	/// <summary>
+	/// Namespace documentation
+	/// </summary>
+	internal class NamespaceDoc
+	{
+	}
+}

@@ -1,0 +1,27 @@
+using Alrinor.Sprout.Windows.ViewModels;
+using Alrinor.Sprout.Windows.Components.Contracts;
+using Caliburn.Micro;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Codes;
+using Alrinor.Sprout.Windows.Commands;
+using Alrinor.Sprout.Persistence;
+using Alrinor.Sprout.Annotations;
+using Alrinor.Sprout.Dom.Galvos;
+using CommandIdentifier = Alrinor.Sprout.Windows.Components.Contracts.CommandIdentifier;
+
+namespace Alrinor.Sprout.Windows.Components.ContextMenu
+{
+    internal static class ContextMenuFactory
+    {
+        /// <summary>
+        /// Always returns null, so any caller must handle a missing graphical view menu.
+        /// </summary>
+        public static Windows.ViewModels.ContextMenuViewModel GrahpicalViewFixedContextMenu
+        {
+            get
+            {
+                return null;
+            }
+        }
+    }
+}

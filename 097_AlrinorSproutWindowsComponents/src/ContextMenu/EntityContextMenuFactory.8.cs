@@ -1,0 +1,368 @@
+using Caliburn.Micro;
+using Alrinor.Sprout.Branding.Product;
+using Alrinor.Sprout.Data;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom.Infrastructure;
+using Alrinor.Sprout.Dom.Infrastructure.Road;
+using Alrinor.Sprout.Dom.Road;
+using Alrinor.Sprout.Dom.Road.Data;
+using Alrinor.Sprout.Dom.RoadBoundaryInfo.Data;
+using Alrinor.Sprout.Dom.RoadStrategyInfo.Data;
+using Alrinor.Sprout.Dom.Surface;
+using Alrinor.Sprout.Dom.Surface.Display;
+using Alrinor.Sprout.Dom.Surface.Transformation;
+using Alrinor.Sprout.Dom.Surface.Triangulation.Data;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Geomatics.Networks;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Operations.Adjustment;
+using Alrinor.Sprout.Operations.Contracts.Surface.Triangulation;
+using Alrinor.Sprout.Operations.Gnss.Post.Processing.DynamicGnssRaw;
+using Alrinor.Sprout.Operations.Mvs.ComputeGnssStatistics;
+using Alrinor.Sprout.Operations.Mvs.ProcessMask;
+using Alrinor.Sprout.Operations.Pcl;
+using Alrinor.Sprout.Operations.Tps;
+using Alrinor.Sprout.Operations.Tps.Dynamic.Checking;
+using Alrinor.Sprout.Operations.Tps.Modeling;
+using Alrinor.Sprout.Operations.Tps.Setout;
+using Alrinor.Sprout.Reporting;
+using Alrinor.Sprout.Windows.Commands;
+using Alrinor.Sprout.Windows.Components.Commands.AddToMaterialSurface;
+using Alrinor.Sprout.Windows.Components.Commands.AddToMaterialSurface.Densify;
+using Alrinor.Sprout.Windows.Components.Commands.ArchiveAuditLogEntry;
+using Alrinor.Sprout.Windows.Components.Commands.ArchiveAuditLogEntryBatch;
+using Alrinor.Sprout.Windows.Components.Commands.CadStandard;
+using Alrinor.Sprout.Windows.Components.Commands.ConnectAligningMaterialSurface;
+using Alrinor.Sprout.Windows.Components.Commands.Element.Edit.BackgroundComputationInfo;
+using Alrinor.Sprout.Windows.Components.Commands.ExcludeFromMaterialSurface;
+using Alrinor.Sprout.Windows.Components.Commands.Features.ColorCode;
+using Alrinor.Sprout.Windows.Components.Commands.Features.ColorCode.Empty;
+using Alrinor.Sprout.Windows.Components.Commands.Features.ColorCode.Red;
+using Alrinor.Sprout.Windows.Components.Commands.Folders.EnterPassword;
+using Alrinor.Sprout.Windows.Components.Commands.HideDesignReferenceEntity;
+using Alrinor.Sprout.Windows.Components.Commands.MouldIntegrityScan.RemoveStationStack;
+using Alrinor.Sprout.Windows.Components.Commands.MouldIntegrityScan.SelectActiveEpoch;
+using Alrinor.Sprout.Windows.Components.Commands.MouldIntegrityScan.SelectReferenceEpoch;
+using Alrinor.Sprout.Windows.Components.Commands.OpenSurfaceFilteringMap;
+using Alrinor.Sprout.Windows.Components.Commands.OpenSurveyToSurfaceFilteringMap;
+using Alrinor.Sprout.Windows.Components.Commands.PointCloud.BackgroundProgress;
+using Alrinor.Sprout.Windows.Components.Commands.ProcessMask;
+using Alrinor.Sprout.Windows.Components.Commands.RemoveFromMaterialSurface;
+using Alrinor.Sprout.Windows.Components.Commands.Sample;
+using Alrinor.Sprout.Windows.Components.Commands.SaveVariation;
+using Alrinor.Sprout.Windows.Components.Commands.SelectRoadStrategyElement;
+using Alrinor.Sprout.Windows.Components.Commands.SetBlueColorCode;
+using Alrinor.Sprout.Windows.Components.Commands.SetGammaUnitRelation;
+using Alrinor.Sprout.Windows.Components.Commands.SetGreenColorCode;
+using Alrinor.Sprout.Windows.Components.Commands.SetOrangeColorCode;
+using Alrinor.Sprout.Windows.Components.Commands.SetPurpleColorCode;
+using Alrinor.Sprout.Windows.Components.Commands.SetReferenceEpoch;
+using Alrinor.Sprout.Windows.Components.Commands.SetSubPointColorCode;
+using Alrinor.Sprout.Windows.Components.Commands.SetSurfaceTransformationParameters;
+using Alrinor.Sprout.Windows.Components.Commands.SetTimeZone;
+using Alrinor.Sprout.Windows.Components.Commands.SetUsingMultipleAlphaShapes;
+using Alrinor.Sprout.Windows.Components.Commands.ShowROBReport;
+using Alrinor.Sprout.Windows.Components.Commands.ShowSelectedPileIds;
+using Alrinor.Sprout.Windows.Components.Commands.ShowTransformationParameters;
+using Alrinor.Sprout.Windows.Components.Commands.SplitGnssRawData;
+using Alrinor.Sprout.Windows.Components.Commands.TransformToLocalCoordinateSystem;
+using Alrinor.Sprout.Windows.Components.Commands.Triangulation;
+using Alrinor.Sprout.Windows.Components.Commands.Triangulation.Delete;
+using Alrinor.Sprout.Windows.Components.Commands.Triangulation.Retriangulate;
+using Alrinor.Sprout.Windows.Components.Commands.ValidateMaterial;
+using Alrinor.Sprout.Windows.Components.Commands.ValidateMaterialSurface;
+using Alrinor.Sprout.Windows.Components.Commands.VariationOperation;
+using Alrinor.Sprout.Windows.Components.Commands.VerifyGnssContinuousDataEpochs;
+using Alrinor.Sprout.Windows.Components.Commands.VerifyGnssRaw;
+using Alrinor.Sprout.Windows.Components.Contracts;
+using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
+using Alrinor.Sprout.Windows.Components.ObjectUtility;
+using Alrinor.Sprout.Windows.Components.Properties;
+using Alrinor.Sprout.Windows.Components.ViewModels;
+using Alrinor.Sprout.Windows.Components.ViewModels.Contracts;
+using Alrinor.Sprout.Windows.Components.ViewModels.CreateExternalPointLinks.DesignReference;
+using Alrinor.Sprout.Windows.Components.ViewModels.CreateExternalPointLinks.Region;
+using Alrinor.Sprout.Windows.Components.ViewModels.EditCentreLineShotsPostProcessSelectionWizard;
+using Alrinor.Sprout.Windows.Components.ViewModels.EditCreateALSPostProcessSelectionWizard;
+using Alrinor.Sprout.Windows.Components.ViewModels.EditPageWizard;
+using Alrinor.Sprout.Windows.Components.ViewModels.GnssBaseLineProcessing;
+using Alrinor.Sprout.Windows.Components.ViewModels.GnssRlr;
+using Alrinor.Sprout.Windows.Components.ViewModels.MaterialValidationCriteria;
+using Alrinor.Sprout.Windows.Components.ViewModels.ROBReport;
+using Alrinor.Sprout.Windows.Extensions;
+using Alrinor.Sprout.Windows.Services;
+using Alrinor.Sprout.Windows.ViewModels;
+using Alrinor.Sprout.Workspace;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using IStationStack = Alrinor.Sprout.Windows.Components.Contracts.IStationStack;
+using StatisticsEntity = Alrinor.Sprout.Dom.Infrastructure.GnssStatistics.GnssStatistics;
+
+namespace Alrinor.Sprout.Windows.Components.ContextMenu {
+    public sealed partial class EntityContextMenuFactory {
+        private NodeViewModel<ContextMenuItemViewModel> GetAlignmentsContextMenu(IEnumerable<MenuItem> menuItems) {
+            var alignments = new List<IAlignment>();
+
+            var appliedMaterialSurfaces =
+                new List<Tuple<IAlignment, IRoadElement, IRoad>>();
+
+            var excludedMaterialSurfaces =
+                new List<Tuple<IAlignment, IRoadElement, IRoad>>();
+
+            foreach (var menuItem in menuItems) {
+                var alignment = menuItem.MetadataProvider as IAlignment;
+                // Every alignment is collected before the road checks, so the add-to-surface and
+                // metadata submenus still see alignments that have no road.
+                alignments.AddIfNotNull(alignment);
+
+                if (alignment == null) {
+                    continue;
+                }
+
+                // The road may sit one or two levels above the alignment: directly under the road,
+                // or under a road element that is itself under the road.
+                var parentEntity =
+                    menuItem?.Parent?.MetadataProvider as IRoad ??
+                    menuItem?.Parent?.Parent?.MetadataProvider as IRoad;
+
+                var road = parentEntity;
+
+                // The element is taken only from the immediate parent; when the alignment hangs
+                // directly under the road this stays null and the tuple carries a null element.
+                var roadElement =
+                    menuItem?.Parent?.MetadataProvider as IRoadElement;
+
+                // Without a road there is no material-surface context, so such alignments get no
+                // use or do-not-use entries.
+                if (road == null) {
+                    continue;
+                }
+
+                // Matched by reference, not by value, so only the exact alignment instance under
+                // the menu item counts as the component's locating alignment.
+                var roadElementComponent =
+                    roadElement?.Components.FirstOrDefault(component => ReferenceEquals(component.LocatedByAlignment, alignment));
+
+                // Null means the alignment is neither a component's locating alignment nor the
+                // element's own LocatedBy, so it has no surface-use state and adds no entry to
+                // either list.
+                var excludeFromSurface = default(bool?);
+                // A component match wins; the element's own LocatedBy is consulted only when no
+                // component is located by this alignment.
+                if (roadElementComponent != null) {
+                    excludeFromSurface =
+                        RoadElementComponentExtensions.ExcludeFromSurface(roadElementComponent);
+                } else if (roadElement != null && roadElement.LocatedBy.IsIdentical(alignment)) {
+                    excludeFromSurface =
+                        roadElement.ExcludeLocatedByFromSurface();
+                }
+
+                if (!excludeFromSurface.HasValue) {
+                    continue;
+                }
+
+                if (excludeFromSurface.Value) {
+                    excludedMaterialSurfaces.Add(new Tuple<IAlignment, IRoadElement, IRoad>(alignment, roadElement, road));
+                }
+
+                // Every alignment whose exclusion state is known lands in this list, whether it is
+                // currently excluded or not, so the "Do not use" entry covers excluded alignments
+                // too; the excluded list is a subset of this one.
+                appliedMaterialSurfaces.Add(new Tuple<IAlignment, IRoadElement, IRoad>(alignment, roadElement, road));
+            }
+
+            NodeViewModel<ContextMenuItemViewModel> doNotUseMenuItem = null;
+            NodeViewModel<ContextMenuItemViewModel> useMenuItem = null;
+
+            if (appliedMaterialSurfaces.Count > 0) {
+                doNotUseMenuItem = new NodeViewModel<ContextMenuItemViewModel>(
+                    new ContextMenuItemViewModel(
+                        Resources.ContextMenu_DoNotUse,
+                        "SkinIconExcludeFromMaterial16",
+                        "AppBar_ExcludeFromMaterial_CommandLabel",
+                        ApplicationCommand.Create(InterfaceNames.ExcludeFromMaterialSurfaceIName, false),
+                        new ExcludeFromMaterialSurfaceParameters(
+                            documentContext,
+                            true,
+                            appliedMaterialSurfaces
+                                .Select(tuple => tuple.Item1)
+                                .Select(ObjectProvider<IAlignment>.TryCreate)
+                                .ToArray(),
+                            appliedMaterialSurfaces
+                                .Select(tuple => tuple.Item2)
+                                .Select(ObjectProvider<IRoadElement>.TryCreate)
+                                .ToArray(),
+                            appliedMaterialSurfaces
+                                .Select(tuple => tuple.Item3)
+                                .Select(ObjectProvider<IRoad>.TryCreate)
+                                .ToArray()
+                        )
+                    )
+                );
+            }
+
+            if (excludedMaterialSurfaces.Count > 0) {
+                useMenuItem = new NodeViewModel<ContextMenuItemViewModel>(
+                    new ContextMenuItemViewModel(
+                        Resources.ContextMenu_Use,
+                        "SkinIconIncludeInMaterial16",
+                        "AppBar_IncludeInMaterial_CommandLabel",
+                        ApplicationCommand.Create(InterfaceNames.ExcludeFromMaterialSurfaceIName, false),
+                        new ExcludeFromMaterialSurfaceParameters(
+                            documentContext,
+                            false,
+                            excludedMaterialSurfaces
+                                .Select(tuple => tuple.Item1)
+                                .Select(ObjectProvider<IAlignment>.TryCreate)
+                                .ToArray(),
+                            excludedMaterialSurfaces
+                                .Select(tuple => tuple.Item2)
+                                .Select(ObjectProvider<IRoadElement>.TryCreate)
+                                .ToArray(),
+                            excludedMaterialSurfaces
+                                .Select(tuple => tuple.Item3)
+                                .Select(ObjectProvider<IRoad>.TryCreate)
+                                .ToArray()
+                        )
+                    )
+                );
+            }
+
+            var root = new NodeViewModel<ContextMenuItemViewModel>(
+                new ContextMenuItemViewModel(
+                    Resources.ContextMenu_PositionCalculated,
+                    "SkinIconOption16",
+                    null
+                )
+            );
+            
+            root.Children.AddIfNotNull(doNotUseMenuItem);
+            root.Children.AddIfNotNull(useMenuItem);
+
+            var hasItems = (doNotUseMenuItem != null) || (useMenuItem != null);
+
+            // Offered only when at least one road is not a road cut and the Infrastructure feature
+            // license can be checked out; the check-out happens only after the road test passes.
+            if (documentContext.QueryCache.Roads.Any(road => !(road is IRoadCut)) && LicenseMonitor.Instance.TryCheckOut(Features.Infrastructure)) {
+                var addAlignmentAsMaterialSurfaceMenu = GetAddToMaterialSurfaceContextMenu(alignments);
+
+                // An empty submenu is left out so the menu never shows a branch with nothing to
+                // pick.
+                if (addAlignmentAsMaterialSurfaceMenu.Children.Count > 0) {
+                    root.Children.Add(addAlignmentAsMaterialSurfaceMenu);
+                    hasItems = true;
+                }
+            }
+
+            // The separator is added only when something precedes it, so the metadata entries
+            // never start with a stray separator.
+            if (hasItems) {
+                root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewSeparatorMenuItem));
+            }
+
+            // Only the children are merged, so the metadata entries appear flat under this root
+            // rather than as a nested submenu.
+            var metadataProviderRootMenu = GetMetadataProviderContextMenu(alignments);
+            root.Children.AddRange(metadataProviderRootMenu.Children);
+
+            return root;
+        }
+
+        /// <summary>
+        /// Builds the menu for one archived audit log entry; which entries appear depends on its
+        /// kind and on what still exists on disk.
+        /// </summary>
+        private NodeViewModel<ContextMenuItemViewModel> GetArchiveAuditLogEntryContextMenu(IArchiveAuditLogEntry archiveAuditLogEntry)
+        {
+            var root = new NodeViewModel<ContextMenuItemViewModel>(
+                new ContextMenuItemViewModel(
+                    Resources.ContextMenu_ShowReport,
+                    "SkinIconOption16",
+                    null
+                )
+            );
+
+            string path = null;
+
+            // An export result may be missing, in which case the path stays null and no folder
+            // entry is offered.
+            if (archiveAuditLogEntry.AuditLogEntryKind == AuditLogEntryKind.Export)
+            {
+                var exportResult = ExportResult.FromAuditLogEntry(archiveAuditLogEntry);
+
+                path = exportResult?.Path;
+            }
+            else if (archiveAuditLogEntry.AuditLogEntryKind == AuditLogEntryKind.Report)
+            {
+                var reportResult = ReportResult.FromAuditLogEntry(archiveAuditLogEntry);
+
+                path = reportResult.Path;
+
+                // Open and Save As are offered only while the report file itself still exists in
+                // its folder.
+                if (File.Exists(Path.Combine(path, reportResult.FileName)))
+                {
+                    root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewOpenAuditLogEntryMenuItem(archiveAuditLogEntry)));
+
+                    root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewSaveReportAsMenuItem(new IArchiveAuditLogEntry[] { archiveAuditLogEntry}, documentContext)));
+                }
+            }
+
+            // The folder entry is checked separately from the file, so a report whose file is gone
+            // but whose folder remains still offers "open containing folder".
+            if (!string.IsNullOrEmpty(path) && Directory.Exists(path))
+            {
+                root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewOpenContainingFolderMenuItem(archiveAuditLogEntry)));
+            }
+
+            // Remove is always offered, even when nothing on disk remains.
+            root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewRemoveMenuItem(documentContext, (IEntity)archiveAuditLogEntry)));
+
+            AddSelectItemContextMenu(root, archiveAuditLogEntry);
+
+            return root;
+        }
+
+        /// <summary>
+        /// Returns null when no archived audit log entries are among the providers; callers must
+        /// handle that.
+        /// </summary>
+        private NodeViewModel<ContextMenuItemViewModel> GetArchiveAuditLogEntryContextMenu(IEnumerable<IMetadataProvider> metadataProviders)
+        {
+            // Filters on the concrete ArchiveAuditLogEntry type, so other implementations of the
+            // interface are ignored here.
+            var archiveAuditLogEntries = metadataProviders.OfType<ArchiveAuditLogEntry>().ToList();
+
+            if (archiveAuditLogEntries.Count == 0)
+            {
+                return null;
+            }
+
+            // A single entry gets the full per-entry menu; only several entries fall back to the
+            // reduced batch menu.
+            if (archiveAuditLogEntries.Count == 1)
+            {
+                return GetArchiveAuditLogEntryContextMenu(archiveAuditLogEntries[0]);
+            }
+
+            // The batch menu offers only Remove and Save As, since opening a file or folder
+            // applies to one entry at a time.
+            return new NodeViewModel<ContextMenuItemViewModel>(
+                    new ContextMenuItemViewModel(
+                        Resources.ContextMenu_ShowReport,
+                        "SkinIconOption16",
+                        null))
+            {
+                Children =
+                {
+                    new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewRemoveMenuItem(documentContext, archiveAuditLogEntries)),
+                    new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewSaveReportAsMenuItem(archiveAuditLogEntries, documentContext))
+                }
+            };
+        }
+    }
+}

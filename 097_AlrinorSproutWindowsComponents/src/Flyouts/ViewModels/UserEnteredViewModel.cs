@@ -1,0 +1,47 @@
+namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
+{
+	using System;
+	using Caliburn.Micro;
+	using Dom.Tps;
+	using Alrinor.Sprout.Windows.Components.Contracts;
+	using Properties;
+
+	public sealed class UserEnteredViewModel : Screen, IFlyoutItemViewModel
+	{
+		private readonly ITPSMeasurement measurement;
+		private double geometricPPM;
+
+		public double GeometricPPM
+		{
+			get => geometricPPM;
+
+			set
+			{
+				geometricPPM = value;
+				// Property changes are reported under the name Apply.
+				NotifyOfPropertyChange(nameof(Apply));
+			}
+		}
+
+		public string Name => Resources.Flyout_UserEntered;
+
+		/// <summary>
+		/// A NaN entry leaves the measurement's existing correction unchanged.
+		/// </summary>
+		public void Apply()
+		{
+			if (!Double.IsNaN(GeometricPPM))
+			{
+				measurement.Correction.GeometricPPM = GeometricPPM;
+			}
+		}
+
+		public void OnCancel()
+		{
+		}
+
+		public void OnOk()
+		{
+		}
+	}
+}

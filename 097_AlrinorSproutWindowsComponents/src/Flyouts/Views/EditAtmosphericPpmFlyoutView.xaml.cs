@@ -1,0 +1,6 @@
+using System.Windows.Controls;
+
+namespace Alrinor.Sprout.Windows.Components.Flyouts.Views {
+    public partial class EditAtmosphericPpmFlyoutView : UserControl {
+    }
+}

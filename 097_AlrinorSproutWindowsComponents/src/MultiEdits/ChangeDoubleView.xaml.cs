@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace Alrinor.Sprout.Windows.Components.MultiEdits
+{
+    /// <summary>
+    /// Interaction logic for ChangeDoubleView.xaml
+    /// </summary>
+    public partial class ChangeDoubleView
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Alrinor.Sprout.Dom.Codes;
+
+namespace Alrinor.Sprout.Windows.Components.ViewModels
+{
+    /// <summary>
+    /// Adds nothing to CodeInfoGridViewModel; it only gives the type its own name.
+    /// </summary>
+    class FeatureGridViewModel : CodeInfoGridViewModel
+    { 
+    }
+}

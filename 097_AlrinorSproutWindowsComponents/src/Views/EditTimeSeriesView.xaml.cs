@@ -1,0 +1,10 @@
+namespace Alrinor.Sprout.Windows.Components.Views
+{
+	public partial class EditTimeSeriesView
+	{
+		public EditTimeSeriesView()
+		{
+			this.InitializeComponent();
+		}
+	}
+}

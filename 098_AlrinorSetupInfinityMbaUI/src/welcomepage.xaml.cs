@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Alrinor.Setup.Infinity.Mba.UI
+{
+	/// <summary>
+	/// WelcomePage.xaml の相互作用ロジック
+	/// </summary>
+	public partial class WelcomePage : Page
+	{
+		/// <summary>
+		/// Only loads the layout; the page has no code-behind logic.
+		/// </summary>
+		public WelcomePage()
+		{
+			this.InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using System.Linq;
+using Alrinor.Sprout.Data.Legacy.Base;
+using Alrinor.Sprout.Data.Legacy.Converters.Prj;
+using Alrinor.Sprout.Data.Legacy.Converters.Xml;
+using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums;
+using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records;
+using Alrinor.Sprout.Data.Legacy.Properties;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Base;
+using Alrinor.Sprout.Dom.CoordinateSystems;
+using Alrinor.Sprout.Dom.Computables.SiteCalibration;
+using Alrinor.Sprout.Dom.Computables.TpsConfig;
+using Alrinor.Sprout.Dom.Extended.Computables.LevelConfig;
+using Alrinor.Sprout.Dom.Extended.Computables.TpsConfig;
+using Alrinor.Sprout.Dom.Extended.Resources;
+using Alrinor.Sprout.Dom.Persistence;
+using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Geometry.Core;
+using Alrinor.Sprout.Geometry.Core.LaserTracking;
+using Alrinor.Sprout.Geometry.Core.LaserTracking.Common;
+using Alrinor.Sprout.Geometry.Core.LaserTracking.Configuration;
+using Alrinor.Sprout.Geometry.Core.Surface;
+using Alrinor.Sprout.Geomatics.Level.LevelConfig;
+using Alrinor.Sprout.Geomatics.Level.SiteCalibration;
+using Alrinor.Sprout.Geomatics.Tps.TpsConfig;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Math.Numerics;
+using Alrinor.Sprout.Math.Units;
+using Alrinor.Sprout.Persistence.Contracts;
+using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Utility.DataSourceAccessor;
+using Alrinor.Sprout.Workspace.Properties;
+using Alrinor.Sprout.Workspace.Services.Logging;
+using NLog;
+
+namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
+{
+    /// <summary>
+    /// Represents the Trimble's data collector (DC) data file import.
+    /// </summary>
+    internal sealed partial class TrimbleDcFileImport : TrimbleDcFile
+    {
+        /// <summary>
+        /// Sets the length, angle, pressure and temperature units from the first header record, so
+        /// it must run before any record values are converted with those units.
+        /// </summary>
+        private void DetermineUnits()
+        {
+            var headerRecord = dataRecords.OfType<HeaderRecord>().FirstOrDefault();
+
+            // With no header record the four unit fields are left as they were, so whatever values
+            // they already hold stay in effect.
+            if (headerRecord != null)
+            {
+                linearUnit = headerRecord.Unit1.ToLinearUnit();
+                angularUnit = headerRecord.Unit2.ToAngularUnit();
+                pressureUnit = headerRecord.Unit3.ToPressureUnit();
+                // Unit4 goes through a local converter rather than an extension method like the
+                // other three units.
+                temperatureUnit = ToTemperatureUnit(headerRecord.Unit4);
+            }
+        }
+
+        private void AddAbstractPoint(AbstractPoint point)
+        {
+            // TryAdd keeps the first point stored under a given PointId; a later point with the
+            // same identifier is ignored.
+            this.abstractPoints.TryAdd(point.PointId, point);
+        }
+
+        /// <summary>
+        /// Sets are appended with no duplicate check, so adding the same set twice stores it twice.
+        /// </summary>
+        private void AddTransformationSet(TransformationSet transformationSet)
+            => this.existingTransformationSets.Add(transformationSet);
+    }
+}

@@ -1,0 +1,12 @@
+namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums
+{
+    /// <summary>
+    /// Starts at 1, so 0 is not a named member.
+    /// </summary>
+    internal enum OffsetElementType
+    {
+        HorzontalAndVerticalDistance = 1,
+        GradeAndSlopeDistance,
+        GradeAndHorzontalDistance
+    }
+}

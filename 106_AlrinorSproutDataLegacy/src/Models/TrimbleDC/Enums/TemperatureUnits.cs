@@ -1,0 +1,11 @@
+namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums
+{
+    /// <summary>
+    /// Starts at 1; 0 is not a named member.
+    /// </summary>
+    internal enum TemperatureUnits
+    {
+        Celsius = 1,
+        Fahrenheit
+    }
+}

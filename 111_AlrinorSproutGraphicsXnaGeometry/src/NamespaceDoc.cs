@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+
+namespace Alrinor.Sprout.Graphics.Xna.Geometry
+{
+	/// <summary>
+	/// Namespace doc.
+	/// </summary>
+	[CompilerGenerated]
+	internal class NamespaceDoc
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Telerik.Reporting.Cache.AdoNet
+{
+    /// <summary>
+    /// A named list of commands with no extra behavior.
+    /// </summary>
+    class DataCommandCollection : List<DataCommandInfo>
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using Alrinor.Sprout.ComponentModel;
+using Alrinor.Sprout.Dom;
+
+namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor
+{
+}

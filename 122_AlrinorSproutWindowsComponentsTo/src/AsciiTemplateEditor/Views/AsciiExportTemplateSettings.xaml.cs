@@ -1,0 +1,23 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using Caliburn.Micro;
+
+namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Views
+{
+    /// <summary>
+    /// Interaction logic for AsciiExportTemplateSettings.xaml
+    /// </summary>
+    public partial class AsciiExportTemplateSettings : UserControl
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public AsciiExportTemplateSettings()
+        {
+            // Builds the settings panel from its XAML; the template's name and options are edited
+            // through bindings declared there.
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+using Caliburn.Micro;
+using Alrinor.Sprout.Core.Modularity;
+using Alrinor.Sprout.Utility.Logging;
+using Alrinor.Sprout.Windows.Components;
+
+namespace Alrinor.Sprout.Windows.Components.Tools.BimManager.Views
+{
+    public partial class BimManagerView : UserControl
+    {
+        /// <summary>
+        /// Only loads the XAML search box; no view logic lives here.
+        /// </summary>
+        public BimManagerView()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
+{
+    using System.Windows.Controls;
+
+    public partial class CodeTableTabCodeAttributeView : UserControl
+    {
+    }
+}

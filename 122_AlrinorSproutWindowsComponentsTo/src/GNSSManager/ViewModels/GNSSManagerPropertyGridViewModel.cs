@@ -1,0 +1,13 @@
+using Alrinor.Sprout.ComponentModel.ViewModels;
+using Alrinor.Sprout.Windows.Components.PropertyViewer;
+using Alrinor.Sprout.Windows.ViewModels;
+
+namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
+{
+    /// <summary>
+    /// Property grid view model.
+    /// </summary>
+    public class GNSSManagerPropertyGridViewModel : PropertyGridConductorViewModel
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Windows.Data;
+using Telerik.Windows.Controls;
+
+namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
+{
+    internal class DataSourceNodeToLayerConverter : IValueConverter
+    {
+        #region IValueConverter Members
+
+        /// <summary>
+        /// Shows a DataSourceNode by its name, and passes any other value, null included, through
+        /// unchanged.
+        /// </summary>
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            var node = value as DataSourceNode;
+            return node == null ? value : node.Name;
+        }
+
+        /// <summary>
+        /// Returns the value as it is, so a name typed in the view is not turned back into a node.
+        /// </summary>
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return value;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,15 @@
+namespace Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems
+{
+	// Token: 0x02000020 RID: 32
+	public enum DEMInterpolationKind
+	{
+		// Token: 0x04000053 RID: 83
+		Undefined,
+		// Token: 0x04000054 RID: 84
+		None,
+		// Token: 0x04000055 RID: 85
+		Linear2x2,
+		// Token: 0x04000056 RID: 86
+		GrowingRegion
+	}
+}

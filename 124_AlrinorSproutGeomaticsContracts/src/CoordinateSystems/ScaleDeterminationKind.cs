@@ -1,0 +1,17 @@
+namespace Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems
+{
+	// Token: 0x0200006D RID: 109
+	public enum ScaleDeterminationKind
+	{
+		// Token: 0x04000124 RID: 292
+		Undefined,
+		// Token: 0x04000125 RID: 293
+		KnownPoint,
+		// Token: 0x04000126 RID: 294
+		KnownHeight,
+		// Token: 0x04000127 RID: 295
+		CombinedScaleFactor,
+		// Token: 0x04000128 RID: 296
+		UserEntered
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+using Alrinor.Sprout.ComponentModel.Contracts;
+using Alrinor.Sprout.Core.Modularity;
+
+namespace Alrinor.Sprout.Windows
+{
+    public static class DockPaneManagerProvider
+    {
+        /// <summary>
+        /// The export is resolved from the service provider when the class is initialised, but the
+        /// instance is created only on first access.
+        /// </summary>
+        private static readonly Lazy<IDockPaneManager> InstanceFactory = ServiceProvider.Current.GetExport<IDockPaneManager>();
+
+        public static IDockPaneManager Instance => InstanceFactory.Value;
+    }
+}

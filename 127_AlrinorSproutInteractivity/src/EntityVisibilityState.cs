@@ -1,0 +1,16 @@
+namespace Alrinor.Sprout.Interactivity
+{
+	/// <summary>
+	/// Undefined is the default value, so an unset field reads as Undefined, not Visible.
+	/// </summary>
+	public enum EntityVisibilityState
+	{
+		Undefined,
+		Visible,
+		Hidden,
+		HiddenLayer,
+		HiddenUnshaped,
+		VisibleLockedLayer,
+		Unavailable
+	}
+}

@@ -1,0 +1,26 @@
+namespace Alrinor.Sprout.Interactivity
+{
+	/// <summary>
+	/// Default and ThreeDimensional share 0, so they compare equal and cannot be told apart.
+	/// </summary>
+	public enum GraphicalViewMode
+	{
+		Default = 0,
+		ThreeDimensional = 0,
+		TwoDimensional = 1,
+		ClampToGround = 2,
+		/// <summary>
+		/// Modes are grouped by hundreds, with selection at 100 and measuring at 200.
+		/// </summary>
+		SelectBox = 100,
+		SelectVertex = 101,
+		SelectBackgroundMapVertex = 102,
+		SelectViewPoint = 103,
+		MeasurePointToPoint = 200,
+		ComputePoint = 201,
+		ModifyFeature = 305,
+		SplitFeature = 306,
+		RemovePoint = 307,
+		Clip = 400
+	}
+}

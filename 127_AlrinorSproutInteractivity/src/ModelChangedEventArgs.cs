@@ -1,0 +1,25 @@
+using Alrinor.Sprout.Operations.Contracts;
+
+namespace Alrinor.Sprout.Interactivity
+{
+    /// <summary>
+    /// Provides information about an occurring model change event.
+    /// </summary>
+    public sealed class ModelChangedEventArgs : ModelEventArgs
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ModelChangedEventArgs"/> class.
+        /// </summary>
+        public ModelChangedEventArgs() {}
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ModelChangedEventArgs"/> class.
+        /// </summary>
+        public ModelChangedEventArgs(IOperation operation) : base(operation) {}
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ModelChangedEventArgs"/> class.
+        /// </summary>
+        public ModelChangedEventArgs(ModelChangedEventArgs modelChangedEventArgs) : base(modelChangedEventArgs) { }
+    }
+}

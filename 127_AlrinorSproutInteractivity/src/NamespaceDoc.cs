@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Interactivity
+{
+    /// <summary>
+    /// Empty internal type with no members.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

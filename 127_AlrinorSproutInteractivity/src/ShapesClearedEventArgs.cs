@@ -1,0 +1,11 @@
+using System;
+
+namespace Alrinor.Sprout.Interactivity
+{
+  /// <summary>
+  /// Event arguments for shapes cleared event.
+  /// </summary>
+  public sealed class ShapesClearedEventArgs : EventArgs
+  {
+  }
+}

@@ -1,0 +1,15 @@
+namespace Alrinor.Sprout.Interactivity
+{
+	/// <summary>
+	/// Picks which right-click member of the handler the view calls.
+	/// </summary>
+	public enum ViewModeRightClickBehavior
+	{
+		Select,
+		Pick,
+		CustomAction,
+		CustomContextMenu,
+		DefaultContextMenu,
+		Nothing
+	}
+}

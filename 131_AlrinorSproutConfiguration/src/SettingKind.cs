@@ -1,0 +1,13 @@
+namespace Alrinor.Sprout.Configuration;
+/// <summary>
+/// Kinds of setting; the default value of this enum is UserSetting.
+/// </summary>
+public enum SettingKind
+{
+	UserSetting,
+	ApplicationSetting,
+	SecureApplicationSetting,
+	Branding,
+	MachineSetting,
+	PersistenceCatalog
+}

@@ -1,0 +1,46 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Data.Gml.V311
+{
+    [GeneratedCode("System.Xml", "4.7.2117.0")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "http://www.opengis.net/gml")]
+    [XmlRoot("MultiLineString", Namespace = "http://www.opengis.net/gml", IsNullable = false)]
+    [Serializable]
+    public class MultiLineStringType : AbstractGeometricAggregateType
+    {
+
+        private LineStringPropertyType[] lineStringMemberField;
+
+        [XmlElement("lineStringMember", Order = 0)]
+        public LineStringPropertyType[] lineStringMember
+        {
+            get
+            {
+                return this.lineStringMemberField;
+            }
+            set
+            {
+                this.lineStringMemberField = value;
+            }
+        }
+
+        public bool lineStringMemberSpecified
+        {
+            get
+            {
+                return !object.Equals(this.lineStringMemberField, null);
+            }
+        }
+
+        public MultiLineStringType()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,63 @@
+namespace Alrinor.Sprout.Data.Gml.V321 {
+
+	/// <remarks>Schema "http://www.isotc211.org/2005/gmd"</remarks>
+	[System.Serializable]
+	[System.Diagnostics.DebuggerStepThrough]
+	[System.ComponentModel.DesignerCategory("code")]
+	[System.Xml.Serialization.XmlType(Namespace = "http://www.isotc211.org/2005/gmd")]
+	[System.Xml.Serialization.XmlRoot(Namespace = "http://www.isotc211.org/2005/gmd", IsNullable = false)]
+	[System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.7.2117.0")]
+	public class DQ_TemporalAccuracy_PropertyType {
+		private AbstractDQ_TemporalAccuracy_Type abstractDQ_TemporalAccuracyField;
+		private string uuidrefField;
+		private string nilReasonField;
+
+		[System.Xml.Serialization.XmlElementAttribute(Order = 0)]
+		public AbstractDQ_TemporalAccuracy_Type AbstractDQ_TemporalAccuracy {
+			get {
+				return this.abstractDQ_TemporalAccuracyField;
+			}
+			set {
+				this.abstractDQ_TemporalAccuracyField = value;
+			}
+		}
+
+		[System.Xml.Serialization.XmlAttribute]
+		public string uuidref {
+			get {
+				return this.uuidrefField;
+			}
+			set {
+				this.uuidrefField = value;
+			}
+		}
+
+		[System.Xml.Serialization.XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.isotc211.org/2005/gco")]
+		public string nilReason {
+			get {
+				return this.nilReasonField;
+			}
+			set {
+				this.nilReasonField = value;
+			}
+		}
+
+		public bool AbstractDQ_TemporalAccuracySpecified {
+			get {
+				return (!object.Equals(this.abstractDQ_TemporalAccuracyField, null));
+			}
+		}
+
+		public bool uuidrefSpecified {
+			get {
+				return (!object.Equals(this.uuidrefField, null));
+			}
+		}
+
+		public bool nilReasonSpecified {
+			get {
+				return (!object.Equals(this.nilReasonField, null));
+			}
+		}
+	}
+}

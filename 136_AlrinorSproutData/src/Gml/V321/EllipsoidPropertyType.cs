@@ -1,0 +1,95 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Data.Gml.V321
+{
+    /// <remarks/>
+    [SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
+    [DebuggerStepThrough()]
+    [DesignerCategoryAttribute("code")]
+    [XmlTypeAttribute(Namespace = "http://www.opengis.net/gml/3.2")]
+    [XmlRootAttribute("ellipsoid", Namespace = "http://www.opengis.net/gml/3.2", IsNullable = false)]
+    public class EllipsoidPropertyType
+    {
+
+        private EllipsoidType ellipsoidField;
+
+        private string nilReasonField;
+
+        private string remoteSchemaField;
+
+        /// <remarks/>
+        [XmlElementAttribute(Order = 0)]
+        public EllipsoidType Ellipsoid
+        {
+            get
+            {
+                return this.ellipsoidField;
+            }
+            set
+            {
+                this.ellipsoidField = value;
+            }
+        }
+
+        /// <remarks/>
+        [XmlAttributeAttribute()]
+        public string nilReason
+        {
+            get
+            {
+                return this.nilReasonField;
+            }
+            set
+            {
+                this.nilReasonField = value;
+            }
+        }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, DataType = "anyURI")]
+        public string remoteSchema
+        {
+            get
+            {
+                return this.remoteSchemaField;
+            }
+            set
+            {
+                this.remoteSchemaField = value;
+            }
+        }
+
+        public EllipsoidPropertyType()
+        {
+            this.ellipsoidField = new EllipsoidType();
+        }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool EllipsoidSpecified
+        {
+            get { return !object.Equals(this.ellipsoidField, null); }
+        }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool nilReasonSpecified
+        {
+            get
+            {
+                return !object.Equals(this.nilReasonField, (string)null);
+            }
+        }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool remoteSchemaSpecified
+        {
+            get { return !object.Equals(this.remoteSchemaField, null); }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Windows.Components.PropertyViewer
+{
+    /// <summary>
+    /// Class for NameSpace documentation
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Alrinor.Sprout.ComponentModel
+{
+    /// <summary>
+    /// Dialog layout modes; Default is the zero value, so an unset style falls back to it.
+    /// </summary>
+    public enum DialogStyle
+    {
+        Default,
+        SizeToContent
+    }
+}

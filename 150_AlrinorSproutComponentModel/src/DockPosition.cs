@@ -1,0 +1,12 @@
+namespace Alrinor.Sprout.ComponentModel;
+
+/// <summary>
+/// Side of the host a dockable pane starts on; Left is the zero value.
+/// </summary>
+public enum DockPosition
+{
+    Left,
+    Right,
+    Bottom,
+    Top
+}

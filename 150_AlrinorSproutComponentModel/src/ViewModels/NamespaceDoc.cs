@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.ComponentModel.ViewModels
+{
+    /// <summary>
+    /// NamespaceDoc.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Alrinor.Sprout.Math.Units
+{
+    /// <summary>
+    /// Undefined is zero and therefore the default; appending members keeps existing numbers.
+    /// </summary>
+    public enum AngularUnit
+    {
+        Undefined,
+        Radians,
+        Grads,
+        DecimalDegrees,
+        DecimalDMS,
+        MilNato,
+        MilWarsawPact
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Alrinor.Sprout.Math.Units
+{
+    /// <summary>
+    /// Undefined is zero, so an unset TimeSystemKind reads as Undefined.
+    /// </summary>
+    public enum TimeSystemKind
+    {
+        Undefined,
+        Utc,
+        Local,
+        Gps,
+        LocalGps
+    }
+}

@@ -1,0 +1,13 @@
+namespace Alrinor.Sprout.Model.Cache
+{
+    /// <summary>
+    /// Provides preloading of data.
+    /// </summary>
+    public interface IPreloadable
+    {
+        /// <summary>
+        /// Preloads this instance.
+        /// </summary>
+        void Preload();
+    }
+}

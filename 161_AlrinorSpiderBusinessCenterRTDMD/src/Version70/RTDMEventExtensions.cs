@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version70
+{
+    /// <summary>
+    /// Extension methods for RTDMEvents
+    /// </summary>
+    public static class RTDMEventExtensions
+    {
+        /// <summary>
+        /// A lookup to retrieve the dataType for a given type
+        /// </summary>
+        private static readonly Dictionary<Type, RTDMEventType> EventTypeLookup = new Dictionary<Type, RTDMEventType>
+        {
+            [typeof(RTDMAuthenticateResponseEvent)]          = RTDMEventType.RTDMAuthenticateResponseEvent,
+            [typeof(RTDMTimeResponseEvent)]                  = RTDMEventType.RTDMTimeResponseEvent,
+            [typeof(RTDMDataProviderStatusUpdateEvent)]      = RTDMEventType.RTDMDataProviderStatusUpdateEvent,
+            [typeof(RTDMQualityOfServiceEvent)]              = RTDMEventType.RTDMQualityOfServiceEvent,
+            [typeof(RTDMBatchEvent)]                         = RTDMEventType.RTDMBatchEvent,
+            [typeof(RTDMTimeRequestEvent)]                   = RTDMEventType.RTDMTimeRequestEvent,
+            [typeof(RTDMSiteCacheEvent)]                     = RTDMEventType.RTDMSiteCacheEvent,
+            [typeof(RTDMSiteNetworkFixingStatusRemoveEvent)] = RTDMEventType.RTDMSiteNetworkFixingStatusRemoveEvent,
+            [typeof(RTDMRoverCacheEvent)]                    = RTDMEventType.RTDMRoverCacheEvent,
+            [typeof(RTDMSiteNetworkFixingStatusUpdateEvent)] = RTDMEventType.RTDMSiteNetworkFixingStatusUpdateEvent,
+            [typeof(RTDMAuthenticateRequestEvent)]           = RTDMEventType.RTDMAuthenticateRequestEvent,
+            [typeof(RTDMRoverSendTextMessageEvent)]          = RTDMEventType.RTDMRoverSendTextMessageEvent,
+            [typeof(RTDMRequestDataRefreshEvent)]            = RTDMEventType.RTDMRequestDataRefreshEvent,
+            [typeof(RTDMRoverRemoveEvent)]                   = RTDMEventType.RTDMRoverRemoveEvent,
+            [typeof(RTDMRoverConnectionStartEvent)]          = RTDMEventType.RTDMRoverConnectionStartEvent,
+            [typeof(RTDMRoverUpdateEvent)]                   = RTDMEventType.RTDMRoverUpdateEvent,
+            [typeof(RTDMRoverConnectionEndEvent)]            = RTDMEventType.RTDMRoverConnectionEndEvent,
+            [typeof(RTDMRoverConnectionAliveEvent)]          = RTDMEventType.RTDMRoverConnectionAliveEvent
+        };
+
+        /// <summary>
+        /// Returns the EventType for an RTDMEvent. Throws an ArgumentException if this RTDMEvent type is unknown
+        /// </summary>
+        /// <param name="rtdmEvent"> The parameter for which eventType is requested </param>
+        /// <returns> for matching event type </returns>
+        public static RTDMEventType GetEventType(this RTDMEvent rtdmEvent)
+        {
+            // The lookup keys on the exact runtime type, so a subclass of a listed event is not
+            // matched and throws; each new event type must be added to the table itself. A null
+            // event throws a NullReferenceException from GetType rather than the ArgumentException
+            // below.
+            if (!EventTypeLookup.TryGetValue(rtdmEvent.GetType(), out var eventType))
+            {
+                // Unlisted types fail loudly here instead of falling back to a default event type,
+                // so a missing table entry shows up at the first send or dispatch rather than as a
+                // mislabelled message.
+                throw new ArgumentException("Unknown RTDM Event", nameof(rtdmEvent));
+            }
+
+            // The table is only read after static initialization, so concurrent calls can share it
+            // without locking as long as nothing adds entries at run time.
+            return eventType;
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System.Linq;
+
+namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
+{
+    /// <summary>
+    /// Extensions for converting between the core and WCF FieldType models.
+    /// </summary>
+    public static class FieldTypeExtensions
+    {
+        /// <summary>
+        /// Converts a WCF model to a core model.
+        /// </summary>
+        /// <param name="wcfModel">The wcf model.</param>
+        /// <returns>The core model.</returns>
+        public static Core.Model.FieldType ToCoreModel(this FieldType wcfModel)
+        {
+            // The value is returned without building a new object, which only compiles because an
+            // implicit conversion from this type to the core type exists. No null check is made
+            // here, so whatever that conversion does with null decides the result.
+            return wcfModel;
+        }
+
+        /// <summary>
+        /// Converts a collection of WCF models to a collection of core models.
+        /// </summary>
+        /// <param name="wcfModels">The wcf models.</param>
+        /// <returns>The core models.</returns>
+        public static System.Collections.Generic.IList<Core.Model.FieldType> ToCoreModel(this System.Collections.Generic.IList<FieldType> wcfModels)
+        {
+            if (wcfModels == null)
+            {
+                return null;
+            }
+
+            // Null list gives null; otherwise each element goes through the implicit conversion,
+            // in order.
+            return wcfModels.Select(m => m.ToCoreModel()).ToList<Core.Model.FieldType>();
+        }
+
+        /// <summary>
+        /// Converts a core model to a WCF model.
+        /// </summary>
+        /// <param name="coreModel">The core model.</param>
+        /// <returns>The WCF model.</returns>
+        public static FieldType ToWcfModel(this Core.Model.FieldType coreModel)
+        {
+            // Relies on the implicit conversion from the core type back to the contract type.
+            return coreModel;
+        }
+
+        /// <summary>
+        /// Converts a collection of core models to a collection of WCF models.
+        /// </summary>
+        /// <param name="coreModels">The core models.</param>
+        /// <returns>The WCF models.</returns>
+        public static System.Collections.Generic.IList<FieldType> ToWcfModel(this System.Collections.Generic.IList<Core.Model.FieldType> coreModels)
+        {
+            if (coreModels == null)
+            {
+                return null;
+            }
+
+            return coreModels.Select(m => m.ToWcfModel()).ToList<FieldType>();
+        }
+    }
+}
