@@ -41,8 +41,8 @@ namespace Alrinor.Sprout.Service.Contracts.Configuration
         [ConfigurationProperty("AzureStorageServices", IsRequired = true)]
         public AzureStorageConfigurationCollection AzureStorageElements
         {
-            get => (AzureStorageConfigurationCollection)this[nameof(AzureStorageElements)];
-            set => this[nameof(AzureStorageElements)] = value;
+            get => (AzureStorageConfigurationCollection)this["AzureStorageServices"];
+            set => this["AzureStorageServices"] = value;
         }
 
         /// <summary>
@@ -52,8 +52,8 @@ namespace Alrinor.Sprout.Service.Contracts.Configuration
         [ConfigurationProperty("EndpointServices", IsRequired = true)]
         public ServiceEndpointConfigurationCollection ServiceEndpoints
         {
-            get => (ServiceEndpointConfigurationCollection)this[nameof(ServiceEndpoints)];
-            set => this[nameof(ServiceEndpoints)] = value;
+            get => (ServiceEndpointConfigurationCollection)this["EndpointServices"];
+            set => this["EndpointServices"] = value;
         }
 
         /// <summary>
