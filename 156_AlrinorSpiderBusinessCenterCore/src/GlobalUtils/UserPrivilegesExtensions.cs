@@ -1,6 +1,6 @@
 namespace Alrinor.Spider.BusinessCenter.Core.GlobalUtils
 {
-    using Model;
+    using UserPrivileges = Model.UserPrivileges;
     using static Model.UserPrivileges;
 
     public static class UserPrivilegesExtensions

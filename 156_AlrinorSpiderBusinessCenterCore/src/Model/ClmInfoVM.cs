@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Reflection;
-using Alrinor.Spider.BusinessCenter.Core.Model.Localization;
-using Alrinor.Spider.BusinessCenter.Core.Model.Localization.Attributes;
 
 namespace Alrinor.Spider.BusinessCenter.Core.Model
 {

@@ -1,5 +1,3 @@
-using Alrinor.Spider.BusinessCenter.Core.Model.Localization;
-using Alrinor.Spider.BusinessCenter.Core.Model.Localization.Attributes;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;

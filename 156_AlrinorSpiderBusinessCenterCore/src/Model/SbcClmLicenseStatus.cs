@@ -48,6 +48,11 @@ namespace Alrinor.Spider.BusinessCenter.Core.Model
         /// <summary>
         /// License server invalid, but since LiveNet start no request was sent.
         /// </summary>
-        InvalidAfterRestart
+        InvalidAfterRestart,
+
+        /// <summary>
+        /// Unlimited licence: no licence server limits apply.
+        /// </summary>
+        UnlimitedLicense
     }
 }

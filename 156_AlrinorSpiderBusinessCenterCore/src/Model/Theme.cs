@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using Alrinor.Spider.BusinessCenter.Core.Model.Extensions;
 
 namespace Alrinor.Spider.BusinessCenter.Core.Model
 {

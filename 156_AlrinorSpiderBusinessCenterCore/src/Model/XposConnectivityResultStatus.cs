@@ -43,6 +43,11 @@ namespace Alrinor.Spider.BusinessCenter.Core.Model
         /// <summary>
         /// Connection test failed due to other Sbc is connected to request CAG.
         /// </summary>
-        FailedCentralOtherSbcConnected = 7
+        FailedCentralOtherSbcConnected = 7,
+
+        /// <summary>
+        /// Connection test successful, but the instance is not matched with the application.
+        /// </summary>
+        NotMachedWithApplication = 8
     }
 }

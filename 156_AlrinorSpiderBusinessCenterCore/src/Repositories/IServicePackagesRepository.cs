@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Alrinor.Spider.BusinessCenter.Core.Model;
 using Alrinor.Spider.BusinessCenter.Core.Model.Dtos;
 using Alrinor.Spider.BusinessCenter.Core.Services;
-using Alrinor.Spider.BusinessCenter.Core.Utils;
 
 namespace Alrinor.Spider.BusinessCenter.Core.Repositories
 {

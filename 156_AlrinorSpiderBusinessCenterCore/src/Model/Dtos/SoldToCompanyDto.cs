@@ -1,7 +1,6 @@
 #region using
 
 using System.Collections.Generic;
-using Alrinor.Spider.BusinessCenter.Core.Helpers.Base;
 
 #endregion
 

@@ -5,7 +5,7 @@ using System.Security;
 
 namespace Alrinor.Spider.DataDispatcher.Unmanaged
 {
-	internal class DDAutoConnector
+	internal partial class DDAutoConnector
 	{
 		/// <summary>
 		/// A single static connector is shared by every user of this class; null means none is
