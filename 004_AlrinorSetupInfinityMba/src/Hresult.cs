@@ -10,9 +10,7 @@ namespace Alrinor.Setup.Infinity.Mba
         /// <returns>true if failed</returns>
         public static bool Failed(int status)
         {
-            // Passes this method's own copy by ref, so the caller's value is never exposed to
-            // Succeeded.
-            return !Succeeded(ref status);
+            return !Succeeded(status);
         }
 
         /// <summary>
@@ -20,7 +18,7 @@ namespace Alrinor.Setup.Infinity.Mba
         /// </summary>
         /// <param name="status">Return status to test for success.</param>
         /// <returns>true if status is success</returns>
-        public static bool Succeeded(ref int status)
+        public static bool Succeeded(int status)
         {
             // The severity bit is the sign bit, so any negative code is a failure, while zero and
             // positive codes (including 1) count as success.

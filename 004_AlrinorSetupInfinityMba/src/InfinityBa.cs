@@ -8,6 +8,7 @@ using Alrinor.Setup.Infinity.Mba.Tools;
 using Alrinor.Setup.Infinity.Mba.UI;
 using Alrinor.Setup.Infinity.Mba.ViewModel;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+using StartupEventArgs = Microsoft.Tools.WindowsInstallerXml.Bootstrapper.StartupEventArgs;
 
 namespace Alrinor.Setup.Infinity.Mba
 {

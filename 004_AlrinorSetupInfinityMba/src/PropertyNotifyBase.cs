@@ -45,6 +45,14 @@ namespace Alrinor.Setup.Infinity.Mba
 		}
 
 		/// <summary>
+		/// Same as above, with the name taken from the calling property.
+		/// </summary>
+		protected void SetProperty<T>(T value, ref T backingStore, [CallerMemberName] string propertyName = null)
+		{
+			SetProperty(value, propertyName, ref backingStore);
+		}
+
+		/// <summary>
 		/// Reads the current value through reflection, so propertyName must name a public instance
 		/// property of the runtime type whose type is T, or this throws.
 		/// </summary>

@@ -452,7 +452,7 @@ namespace Alrinor.Setup.Infinity.Mba.Models
             var result = e.Status;
             // A failed status is treated as a failure only if some package failed. Otherwise it is
             // reported as a cancellation.
-            this.ErrorCode = Hresult.Succeeded(result) ? SystemErrorCode.Success : (this.PackageExecutionHistory.DidAnyFailed ? SystemErrorCode.Failed : SystemErrorCode.Cancelled);
+            this.ErrorCode = Hresult.Succeeded(result) ? SystemErrorCode.Success : (this.PackageExecutionHistory.DidAnyFailed ? SystemErrorCode.Failed : SystemErrorCode.UserCancelled);
 
             if (this.ErrorCode == SystemErrorCode.Success)
             {

@@ -933,6 +933,42 @@ namespace Alrinor.Setup.Infinity.Mba.UI.Resources {
         }
         
         /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die MS Visual C++ 2008 Runtime Libraries x86 ähnelt.
+        /// </summary>
+        public static string VcRedist_2008_x86 {
+            get {
+                return ResourceManager.GetString("VcRedist_2008_x86", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die MS Visual C++ 2008 Runtime Libraries x64 ähnelt.
+        /// </summary>
+        public static string VcRedist_2008_x64 {
+            get {
+                return ResourceManager.GetString("VcRedist_2008_x64", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die MS Visual C++ 2013 Runtime Libraries x64 ähnelt.
+        /// </summary>
+        public static string VcRedist_2013_x64 {
+            get {
+                return ResourceManager.GetString("VcRedist_2013_x64", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die MS Visual C++ 2015-2019 Runtime Libraries x64 ähnelt.
+        /// </summary>
+        public static string VcRedist_2015_2019_x64 {
+            get {
+                return ResourceManager.GetString("VcRedist_2015_2019_x64", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Setup Infinity ähnelt.
         /// </summary>
         public static string Welcome_Headline {
