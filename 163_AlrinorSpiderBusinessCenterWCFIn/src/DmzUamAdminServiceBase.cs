@@ -59,8 +59,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         {
             try
             {
+#if NETFRAMEWORK
                 var prop = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
                 return prop.Address;
+#else
+                // The net10.0 WCF client has no RemoteEndpointMessageProperty: the endpoint property is missing.
+                return "unknown";
+#endif
             }
             catch
             {

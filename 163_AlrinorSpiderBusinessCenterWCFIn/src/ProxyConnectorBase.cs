@@ -176,10 +176,10 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                             if (channelFactory == null ||
                                 channelFactory.Endpoint.Address != endpointAddress)
                             {
-                                channelFactory = new DuplexChannelFactory<TProxyContract>(Contract, Binding, endpointAddress);
+                                channelFactory = new DuplexChannelFactory<TProxyContract>(new InstanceContext(Contract), Binding, endpointAddress);
 
                                 // assure debug mode
-                                channelFactory.Endpoint.Behaviors.Add(new CallbackDebugBehavior(true));
+                                channelFactory.Endpoint.EndpointBehaviors.Add(new CallbackDebugBehavior(true));
                                 SetupEndpoint(channelFactory.Endpoint);
                                 
                             }

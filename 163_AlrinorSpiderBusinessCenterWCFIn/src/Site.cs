@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Alrinor.Spider.BusinessCenter.BusinessObjects.Geo.Views;
-using Alrinor.Spider.BusinessCenter.BusinessObjects.Security;
 
 namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 {

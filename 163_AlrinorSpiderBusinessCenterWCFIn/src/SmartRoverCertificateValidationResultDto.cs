@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Alrinor.Spider.BusinessCenter.BusinessObjects;
 
 namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 {

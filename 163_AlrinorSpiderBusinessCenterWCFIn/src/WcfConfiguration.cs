@@ -115,6 +115,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             }
         }
 
+#if NETFRAMEWORK // server-side hosting (ServiceHost, ServiceMetadataBehavior) is not in the net10.0 WCF client packages
         /// <summary>
         /// The metadata is published over HTTP GET at serviceUrl plus "wsdl", so serviceUrl should
         /// end with a slash.
@@ -145,5 +146,6 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 				smb.MetadataExporter.PolicyVersion = PolicyVersion.Default;
             }
         }
+#endif
     }
 }

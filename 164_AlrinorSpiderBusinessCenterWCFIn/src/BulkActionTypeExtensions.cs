@@ -9,14 +9,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class BulkActionTypeExtensions
     {		
-        public static Core.Model.Dtos.BulkActionType ToCoreModel(this BulkActionType wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.BulkActionType ToCoreModel(this BulkActionType wcfModel)
         {
             // A plain numeric cast, so both enums must keep the same underlying values; a value
             // missing on one side passes through unchanged rather than failing.
-            return (Core.Model.Dtos.BulkActionType)wcfModel;
+            return (BusinessCenter.Core.Model.Dtos.BulkActionType)wcfModel;
         }
 
-        public static IList<Core.Model.Dtos.BulkActionType> ToCoreModel(this IList<BulkActionType> wcfModels)
+        public static IList<BusinessCenter.Core.Model.Dtos.BulkActionType> ToCoreModel(this IList<BulkActionType> wcfModels)
         {
             if (wcfModels == null) 
                 return null;
@@ -25,12 +25,12 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
 		
-        public static BulkActionType ToWcfModel(this Core.Model.Dtos.BulkActionType coreModel)
+        public static BulkActionType ToWcfModel(this BusinessCenter.Core.Model.Dtos.BulkActionType coreModel)
         {
             return (BulkActionType)coreModel;
         }
 
-        public static IList<BulkActionType> ToWcfModel(this IList<Core.Model.Dtos.BulkActionType> coreModels)
+        public static IList<BulkActionType> ToWcfModel(this IList<BusinessCenter.Core.Model.Dtos.BulkActionType> coreModels)
         {
             if (coreModels == null) 
                 return null;

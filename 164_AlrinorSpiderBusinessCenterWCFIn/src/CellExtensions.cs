@@ -9,13 +9,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class CellExtensions
     {		
-        public static Core.Model.Cell ToCoreModel(this Cell wcfModel)
+        public static BusinessCenter.Core.Model.Cell ToCoreModel(this Cell wcfModel)
         {
             if (wcfModel == null)
                 return null;
             // Each nested reference is mapped by its own extension, so a null nested object or
             // list stays null instead of throwing.
-            return new Core.Model.Cell
+            return new BusinessCenter.Core.Model.Cell
             {
                 Id = wcfModel.Id,
                 CellId = wcfModel.CellId,
@@ -34,7 +34,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Null input gives null; otherwise each entry is mapped, with null entries kept as null.
         /// </summary>
-        public static IList<Core.Model.Cell> ToCoreModel(this IList<Cell> wcfModels)
+        public static IList<BusinessCenter.Core.Model.Cell> ToCoreModel(this IList<Cell> wcfModels)
         {
             if (wcfModels == null) 
                 return null;
@@ -42,7 +42,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
 		
-        public static Cell ToWcfModel(this Core.Model.Cell coreModel)
+        public static Cell ToWcfModel(this BusinessCenter.Core.Model.Cell coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -62,14 +62,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             };
         }
 
-        public static IList<Cell> ToWcfModel(this IList<Core.Model.Cell> coreModels)
+        public static IList<Cell> ToWcfModel(this IList<BusinessCenter.Core.Model.Cell> coreModels)
         {
             if (coreModels == null) 
                 return null;
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<Cell> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Cell> coreModel)
+        public static MultipleResult<Cell> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Cell> coreModel)
         {
             // Entries must not be null when the result itself is present, or Select throws;
             // TotalCount is copied as given and may exceed the number of entries on a paged

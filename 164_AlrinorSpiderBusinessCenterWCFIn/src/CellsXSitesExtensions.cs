@@ -8,14 +8,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class CellsXSitesExtensions
     {		
-        public static Core.Model.CellsXSites ToCoreModel(this CellsXSites wcfModel)
+        public static BusinessCenter.Core.Model.CellsXSites ToCoreModel(this CellsXSites wcfModel)
         {
             if (wcfModel == null)
                 return null;
             // Site and Cell are mapped recursively; a cell that holds this link in SiteCells,
             // which in turn points back to the cell, would recurse without end if the graph is
             // cyclic.
-            return new Core.Model.CellsXSites
+            return new BusinessCenter.Core.Model.CellsXSites
             {
                 SiteId = wcfModel.SiteId,
                 Site = wcfModel.Site.ToCoreModel(),
@@ -27,7 +27,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Null input gives null, not an empty list.
         /// </summary>
-        public static IList<Core.Model.CellsXSites> ToCoreModel(this IList<CellsXSites> wcfModels)
+        public static IList<BusinessCenter.Core.Model.CellsXSites> ToCoreModel(this IList<CellsXSites> wcfModels)
         {
             if (wcfModels == null) 
                 return null;
@@ -35,7 +35,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
 		
-        public static CellsXSites ToWcfModel(this Core.Model.CellsXSites coreModel)
+        public static CellsXSites ToWcfModel(this BusinessCenter.Core.Model.CellsXSites coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -48,14 +48,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             };
         }
 
-        public static IList<CellsXSites> ToWcfModel(this IList<Core.Model.CellsXSites> coreModels)
+        public static IList<CellsXSites> ToWcfModel(this IList<BusinessCenter.Core.Model.CellsXSites> coreModels)
         {
             if (coreModels == null) 
                 return null;
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<CellsXSites> ToWcfModel(this Core.Model.MultipleResult<Core.Model.CellsXSites> coreModel)
+        public static MultipleResult<CellsXSites> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.CellsXSites> coreModel)
         {
             // A present result with null Entries throws; TotalCount is passed through unchanged.
             return coreModel == null ? null : new MultipleResult<CellsXSites> { TotalCount = coreModel.TotalCount, Entries = coreModel.Entries.Select(m => m.ToWcfModel()).ToArray() };

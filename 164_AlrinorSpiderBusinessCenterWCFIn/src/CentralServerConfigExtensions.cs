@@ -9,13 +9,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class CentralServerConfigExtensions
     {		
-        public static Core.Model.CentralServerConfig ToCoreModel(this CentralServerConfig wcfModel)
+        public static BusinessCenter.Core.Model.CentralServerConfig ToCoreModel(this CentralServerConfig wcfModel)
         {
             if (wcfModel == null)
                 return null;
             // Both time zone names are copied as given; nothing here checks that the IANA name and
             // the Windows id describe the same zone.
-            return new Core.Model.CentralServerConfig
+            return new BusinessCenter.Core.Model.CentralServerConfig
             {
                 HasPublishedServicePackagesToShop = wcfModel.HasPublishedServicePackagesToShop,
                 IanaTimeZoneName = wcfModel.IanaTimeZoneName,
@@ -26,7 +26,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Null input gives null; null entries map to null.
         /// </summary>
-        public static IList<Core.Model.CentralServerConfig> ToCoreModel(this IList<CentralServerConfig> wcfModels)
+        public static IList<BusinessCenter.Core.Model.CentralServerConfig> ToCoreModel(this IList<CentralServerConfig> wcfModels)
         {
             if (wcfModels == null) 
                 return null;
@@ -34,7 +34,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
 		
-        public static CentralServerConfig ToWcfModel(this Core.Model.CentralServerConfig coreModel)
+        public static CentralServerConfig ToWcfModel(this BusinessCenter.Core.Model.CentralServerConfig coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -46,14 +46,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             };
         }
 
-        public static IList<CentralServerConfig> ToWcfModel(this IList<Core.Model.CentralServerConfig> coreModels)
+        public static IList<CentralServerConfig> ToWcfModel(this IList<BusinessCenter.Core.Model.CentralServerConfig> coreModels)
         {
             if (coreModels == null) 
                 return null;
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<CentralServerConfig> ToWcfModel(this Core.Model.MultipleResult<Core.Model.CentralServerConfig> coreModel)
+        public static MultipleResult<CentralServerConfig> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.CentralServerConfig> coreModel)
         {
             // A present result with null Entries throws; TotalCount is copied, not recounted from
             // the entries.

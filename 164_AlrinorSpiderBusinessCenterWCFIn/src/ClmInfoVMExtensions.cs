@@ -9,13 +9,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class ClmInfoVMExtensions
     {		
-        public static Core.Model.ClmInfoVM ToCoreModel(this ClmInfoVM wcfModel)
+        public static BusinessCenter.Core.Model.ClmInfoVM ToCoreModel(this ClmInfoVM wcfModel)
         {
             if (wcfModel == null)
                 return null;
             // Enum-like members and the feature list go through their own mappers; every other
             // member is copied as is, with no checks on dates or counts.
-            return new Core.Model.ClmInfoVM
+            return new BusinessCenter.Core.Model.ClmInfoVM
             {
                 LicenseServerInfo = wcfModel.LicenseServerInfo,
                 LicenseServerMessage = wcfModel.LicenseServerMessage,
@@ -44,7 +44,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Null input gives null, not an empty list.
         /// </summary>
-        public static IList<Core.Model.ClmInfoVM> ToCoreModel(this IList<ClmInfoVM> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ClmInfoVM> ToCoreModel(this IList<ClmInfoVM> wcfModels)
         {
             if (wcfModels == null) 
                 return null;
@@ -52,7 +52,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
 		
-        public static ClmInfoVM ToWcfModel(this Core.Model.ClmInfoVM coreModel)
+        public static ClmInfoVM ToWcfModel(this BusinessCenter.Core.Model.ClmInfoVM coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -84,14 +84,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             };
         }
 
-        public static IList<ClmInfoVM> ToWcfModel(this IList<Core.Model.ClmInfoVM> coreModels)
+        public static IList<ClmInfoVM> ToWcfModel(this IList<BusinessCenter.Core.Model.ClmInfoVM> coreModels)
         {
             if (coreModels == null) 
                 return null;
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<ClmInfoVM> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ClmInfoVM> coreModel)
+        public static MultipleResult<ClmInfoVM> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ClmInfoVM> coreModel)
         {
             // A present result with null Entries throws; TotalCount is copied unchanged.
             return coreModel == null ? null : new MultipleResult<ClmInfoVM> { TotalCount = coreModel.TotalCount, Entries = coreModel.Entries.Select(m => m.ToWcfModel()).ToArray() };

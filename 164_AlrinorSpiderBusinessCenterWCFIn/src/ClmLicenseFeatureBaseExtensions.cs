@@ -9,7 +9,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class ClmLicenseFeatureBaseExtensions
     {		
-        public static Core.Model.ClmInfoVM.LicenseFeatureBase ToCoreModel(this ClmLicenseFeatureBase wcfModel)
+        public static BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureBase ToCoreModel(this ClmLicenseFeatureBase wcfModel)
         {
             // The not-counted kind is tested first; if the counted kind derives from it, counted
             // features would be taken by this branch.
@@ -20,7 +20,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return null;
         }
 
-        public static IList<Core.Model.ClmInfoVM.LicenseFeatureBase> ToCoreModel(this IList<ClmLicenseFeatureBase> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureBase> ToCoreModel(this IList<ClmLicenseFeatureBase> wcfModels)
         {
             if (wcfModels == null) 
                 return null;
@@ -29,23 +29,23 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
 		
-        public static ClmLicenseFeatureBase ToWcfModel(this Core.Model.ClmInfoVM.LicenseFeatureBase coreModel)
+        public static ClmLicenseFeatureBase ToWcfModel(this BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureBase coreModel)
         {
             // Same order as the core mapping: not-counted before counted.
-            if(coreModel is Core.Model.ClmInfoVM.LicenseFeatureNotCounted) return ((Core.Model.ClmInfoVM.LicenseFeatureNotCounted)coreModel).ToWcfModel();
-            if(coreModel is Core.Model.ClmInfoVM.LicenseFeatureCounted) return ((Core.Model.ClmInfoVM.LicenseFeatureCounted)coreModel).ToWcfModel();
+            if(coreModel is BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureNotCounted) return ((BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureNotCounted)coreModel).ToWcfModel();
+            if(coreModel is BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureCounted) return ((BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureCounted)coreModel).ToWcfModel();
             // Null or an unknown core feature kind gives null.
             return null;
         }
 
-        public static IList<ClmLicenseFeatureBase> ToWcfModel(this IList<Core.Model.ClmInfoVM.LicenseFeatureBase> coreModels)
+        public static IList<ClmLicenseFeatureBase> ToWcfModel(this IList<BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureBase> coreModels)
         {
             if (coreModels == null) 
                 return null;
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<ClmLicenseFeatureBase> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ClmInfoVM.LicenseFeatureBase> coreModel)
+        public static MultipleResult<ClmLicenseFeatureBase> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureBase> coreModel)
         {
             // A present result with null Entries throws; TotalCount is passed through.
             return coreModel == null ? null : new MultipleResult<ClmLicenseFeatureBase> { TotalCount = coreModel.TotalCount, Entries = coreModel.Entries.Select(m => m.ToWcfModel()).ToArray() };

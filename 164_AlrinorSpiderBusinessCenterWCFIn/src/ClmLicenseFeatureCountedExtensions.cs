@@ -8,13 +8,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class ClmLicenseFeatureCountedExtensions
     {		
-        public static Core.Model.ClmInfoVM.LicenseFeatureCounted ToCoreModel(this ClmLicenseFeatureCounted wcfModel)
+        public static BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureCounted ToCoreModel(this ClmLicenseFeatureCounted wcfModel)
         {
             if (wcfModel == null)
                 return null;
             // IsCounted is not copied into the core model, so any value sent by the service side
             // is dropped here.
-            return new Core.Model.ClmInfoVM.LicenseFeatureCounted
+            return new BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureCounted
             {
                 NumberInUse = wcfModel.NumberInUse,
                 NumberAvailable = wcfModel.NumberAvailable,
@@ -25,7 +25,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             };
         }
 
-        public static IList<Core.Model.ClmInfoVM.LicenseFeatureCounted> ToCoreModel(this IList<ClmLicenseFeatureCounted> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureCounted> ToCoreModel(this IList<ClmLicenseFeatureCounted> wcfModels)
         {
             if (wcfModels == null) 
                 return null;
@@ -33,7 +33,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
 		
-        public static ClmLicenseFeatureCounted ToWcfModel(this Core.Model.ClmInfoVM.LicenseFeatureCounted coreModel)
+        public static ClmLicenseFeatureCounted ToWcfModel(this BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureCounted coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -50,14 +50,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             };
         }
 
-        public static IList<ClmLicenseFeatureCounted> ToWcfModel(this IList<Core.Model.ClmInfoVM.LicenseFeatureCounted> coreModels)
+        public static IList<ClmLicenseFeatureCounted> ToWcfModel(this IList<BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureCounted> coreModels)
         {
             if (coreModels == null) 
                 return null;
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<ClmLicenseFeatureCounted> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ClmInfoVM.LicenseFeatureCounted> coreModel)
+        public static MultipleResult<ClmLicenseFeatureCounted> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ClmInfoVM.LicenseFeatureCounted> coreModel)
         {
             // A present result with null Entries throws; TotalCount is copied unchanged.
             return coreModel == null ? null : new MultipleResult<ClmLicenseFeatureCounted> { TotalCount = coreModel.TotalCount, Entries = coreModel.Entries.Select(m => m.ToWcfModel()).ToArray() };

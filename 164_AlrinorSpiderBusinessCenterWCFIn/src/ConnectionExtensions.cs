@@ -14,7 +14,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The WCF connection</param>
         /// <returns>The core model Connection</returns>
-        public static Core.Model.Connection ToCoreModel(this Connection wcfModel)
+        public static BusinessCenter.Core.Model.Connection ToCoreModel(this Connection wcfModel)
         {
             // A null contract object maps to null, not to an empty model, so callers can tell a
             // missing connection from one whose fields are all empty.
@@ -25,7 +25,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // Each field is copied one to one under the same name. A field added to both classes
             // but not listed here is left at its default after conversion, without any error.
-            Core.Model.Connection coreModel = new Core.Model.Connection
+            BusinessCenter.Core.Model.Connection coreModel = new BusinessCenter.Core.Model.Connection
             {
                 SubscriptionId = wcfModel.SubscriptionId,
                 ConnectionId = wcfModel.ConnectionId,
@@ -55,7 +55,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">List of WCF connections</param>
         /// <returns>The list of core model Connections</returns>
-        public static IList<Core.Model.Connection> ToCoreModel(this IList<Connection> wcfModels)
+        public static IList<BusinessCenter.Core.Model.Connection> ToCoreModel(this IList<Connection> wcfModels)
         {
             // A null list stays null and an empty list gives a new empty list, so "no list" and
             // "no items" stay distinct.
@@ -74,7 +74,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model connection</param>
         /// <returns>The WCF connection</returns>
-        public static Connection ToWcfModel(this Core.Model.Connection coreModel)
+        public static Connection ToWcfModel(this BusinessCenter.Core.Model.Connection coreModel)
         {
             // Mirrors ToCoreModel: a null core connection gives null.
             if (coreModel == null)
@@ -114,7 +114,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">List of core model connections</param>
         /// <returns>The list of WCF connections</returns>
-        public static IList<Connection> ToWcfModel(this IList<Core.Model.Connection> coreModels)
+        public static IList<Connection> ToWcfModel(this IList<BusinessCenter.Core.Model.Connection> coreModels)
         {
             // A null list stays null and an empty list gives an empty list.
             if (coreModels == null)
@@ -130,7 +130,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Multiple results of core model connections</param>
         /// <returns>The multiple results of WCF connections</returns>
-        public static MultipleResult<Connection> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Connection> coreModel)
+        public static MultipleResult<Connection> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Connection> coreModel)
         {
             // TotalCount is copied as given, not counted from Entries, so it can describe the
             // whole result set while Entries holds one page. For example, TotalCount 250 can

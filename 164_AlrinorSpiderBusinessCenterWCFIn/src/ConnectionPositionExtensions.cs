@@ -14,7 +14,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The WCF connection position</param>
         /// <returns>The core model connection position</returns>
-        public static Core.Model.ConnectionPosition ToCoreModel(this ConnectionPosition wcfModel)
+        public static BusinessCenter.Core.Model.ConnectionPosition ToCoreModel(this ConnectionPosition wcfModel)
         {
             // A null position maps to null, so a connection without a position keeps an empty
             // Position after conversion.
@@ -25,7 +25,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // Lat, Lon and Height are copied unchanged. No unit or range conversion happens here,
             // so both models must use the same units.
-            Core.Model.ConnectionPosition coreModel = new Core.Model.ConnectionPosition
+            BusinessCenter.Core.Model.ConnectionPosition coreModel = new BusinessCenter.Core.Model.ConnectionPosition
             {
                 Lat = wcfModel.Lat,
                 Lon = wcfModel.Lon,
@@ -40,7 +40,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">List of WCF connection positions</param>
         /// <returns>The list of core model connection positions</returns>
-        public static IList<Core.Model.ConnectionPosition> ToCoreModel(this IList<ConnectionPosition> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ConnectionPosition> ToCoreModel(this IList<ConnectionPosition> wcfModels)
         {
             // A null list stays null and an empty list gives an empty list. A null item becomes a
             // null entry at the same index.
@@ -57,7 +57,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model connection position</param>
         /// <returns>The WCF connection position</returns>
-        public static ConnectionPosition ToWcfModel(this Core.Model.ConnectionPosition coreModel)
+        public static ConnectionPosition ToWcfModel(this BusinessCenter.Core.Model.ConnectionPosition coreModel)
         {
             // Mirrors ToCoreModel: a null core position gives null.
             if (coreModel == null)
@@ -82,7 +82,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">List of core model connection positions</param>
         /// <returns>The list of WCF connection positions</returns>
-        public static IList<ConnectionPosition> ToWcfModel(this IList<Core.Model.ConnectionPosition> coreModels)
+        public static IList<ConnectionPosition> ToWcfModel(this IList<BusinessCenter.Core.Model.ConnectionPosition> coreModels)
         {
             // A null list stays null. Order and count are kept, and null items stay null.
             if (coreModels == null)
@@ -98,7 +98,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Multiple results of core model connection positions</param>
         /// <returns>The multiple results of WCF connection positions</returns>
-        public static MultipleResult<ConnectionPosition> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ConnectionPosition> coreModel)
+        public static MultipleResult<ConnectionPosition> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ConnectionPosition> coreModel)
         {
             // TotalCount is passed through unchanged and is not recomputed from the number of
             // converted entries.

@@ -10,7 +10,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class ConnectionSearchEntriesQueryResultExtensions
     {
-        public static Core.Model.ConnectionSearchEntriesQueryResult ToCoreModel(this ConnectionSearchEntriesQueryResult wcfModel)
+        public static BusinessCenter.Core.Model.ConnectionSearchEntriesQueryResult ToCoreModel(this ConnectionSearchEntriesQueryResult wcfModel)
         {
             // A null query result maps to null.
             if (wcfModel == null)
@@ -20,7 +20,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // The single wrapped entry is converted by ConnectionSearchEntryExtensions, so a null
             // entry stays null inside a non-null result.
-            Core.Model.ConnectionSearchEntriesQueryResult coreModel = new Core.Model.ConnectionSearchEntriesQueryResult
+            BusinessCenter.Core.Model.ConnectionSearchEntriesQueryResult coreModel = new BusinessCenter.Core.Model.ConnectionSearchEntriesQueryResult
             {
                 ConnectionSearchEntry = wcfModel.ConnectionSearchEntry.ToCoreModel()
             };
@@ -31,7 +31,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// A null list stays null. Order and count are kept.
         /// </summary>
-        public static IList<Core.Model.ConnectionSearchEntriesQueryResult> ToCoreModel(this IList<ConnectionSearchEntriesQueryResult> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ConnectionSearchEntriesQueryResult> ToCoreModel(this IList<ConnectionSearchEntriesQueryResult> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -41,7 +41,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static ConnectionSearchEntriesQueryResult ToWcfModel(this Core.Model.ConnectionSearchEntriesQueryResult coreModel)
+        public static ConnectionSearchEntriesQueryResult ToWcfModel(this BusinessCenter.Core.Model.ConnectionSearchEntriesQueryResult coreModel)
         {
             // Mirrors ToCoreModel: a null core result gives null.
             if (coreModel == null)
@@ -61,7 +61,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// A null list stays null, and null items stay null at their index.
         /// </summary>
-        public static IList<ConnectionSearchEntriesQueryResult> ToWcfModel(this IList<Core.Model.ConnectionSearchEntriesQueryResult> coreModels)
+        public static IList<ConnectionSearchEntriesQueryResult> ToWcfModel(this IList<BusinessCenter.Core.Model.ConnectionSearchEntriesQueryResult> coreModels)
         {
             if (coreModels == null)
             {
@@ -71,7 +71,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<ConnectionSearchEntriesQueryResult> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ConnectionSearchEntriesQueryResult> coreModel)
+        public static MultipleResult<ConnectionSearchEntriesQueryResult> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ConnectionSearchEntriesQueryResult> coreModel)
         {
             // TotalCount is passed through unchanged and is not derived from Entries.
             if (coreModel != null)

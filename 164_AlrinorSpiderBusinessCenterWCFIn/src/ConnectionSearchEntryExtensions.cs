@@ -15,7 +15,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The WCF connection search entry</param>
         /// <returns>The core model connection-search-entry</returns>
-        public static Core.Model.ConnectionSearchEntry ToCoreModel(this ConnectionSearchEntry wcfModel)
+        public static BusinessCenter.Core.Model.ConnectionSearchEntry ToCoreModel(this ConnectionSearchEntry wcfModel)
         {
             // A null entry maps to null rather than to an entry with empty collections.
             if (wcfModel == null)
@@ -26,7 +26,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             // The five "Distinct" values are assigned directly, not rebuilt item by item. Nothing
             // here removes duplicates or changes order, so the values stay exactly as the source
             // side produced them.
-            Core.Model.ConnectionSearchEntry coreModel = new Core.Model.ConnectionSearchEntry
+            BusinessCenter.Core.Model.ConnectionSearchEntry coreModel = new BusinessCenter.Core.Model.ConnectionSearchEntry
             {
                 SbcSubscriptionIdsDistinct = wcfModel.SbcSubscriptionIdsDistinct,
                 SbcUserNamesDistinct = wcfModel.SbcUserNamesDistinct,
@@ -43,7 +43,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">List of WCF connection search entries</param>
         /// <returns>The list of core model connection-search-entries</returns>
-        public static IList<Core.Model.ConnectionSearchEntry> ToCoreModel(this IList<ConnectionSearchEntry> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ConnectionSearchEntry> ToCoreModel(this IList<ConnectionSearchEntry> wcfModels)
         {
             // A null list stays null and an empty list gives an empty list. A null item becomes a
             // null entry at the same index.
@@ -60,7 +60,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model connection-search-entry</param>
         /// <returns>The WCF connection search entry</returns>
-        public static ConnectionSearchEntry ToWcfModel(this Core.Model.ConnectionSearchEntry coreModel)
+        public static ConnectionSearchEntry ToWcfModel(this BusinessCenter.Core.Model.ConnectionSearchEntry coreModel)
         {
             // Mirrors ToCoreModel: a null core entry gives null.
             if (coreModel == null)
@@ -87,7 +87,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">List of core model connection search entries</param>
         /// <returns>The list of WCF connection search entries</returns>
-        public static IList<ConnectionSearchEntry> ToWcfModel(this IList<Core.Model.ConnectionSearchEntry> coreModels)
+        public static IList<ConnectionSearchEntry> ToWcfModel(this IList<BusinessCenter.Core.Model.ConnectionSearchEntry> coreModels)
         {
             // A null list stays null, and order is kept.
             if (coreModels == null)
@@ -103,7 +103,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Multiple results of core model connection search entries</param>
         /// <returns>The multiple results of WCF connection search entries</returns>
-        public static MultipleResult<ConnectionSearchEntry> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ConnectionSearchEntry> coreModel)
+        public static MultipleResult<ConnectionSearchEntry> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ConnectionSearchEntry> coreModel)
         {
             // TotalCount is copied as given, so it can differ from the number of entries returned.
             if (coreModel != null)

@@ -14,7 +14,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The WCF ConnectionsChunkResult</param>
         /// <returns>The core model ConnectionsChunkResult</returns>
-        public static Core.Model.ConnectionsChunkResult ToCoreModel(this ConnectionsChunkResult wcfModel)
+        public static BusinessCenter.Core.Model.ConnectionsChunkResult ToCoreModel(this ConnectionsChunkResult wcfModel)
         {
             // A null chunk maps to null rather than to an empty, incomplete chunk.
             if (wcfModel == null)
@@ -25,7 +25,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             // IsCompleted is copied as is, so a reader that loops until a completed chunk sees the
             // same flag on both sides. Connections goes through the list overload, so a null list
             // stays null and an empty list stays empty.
-            return new Core.Model.ConnectionsChunkResult
+            return new BusinessCenter.Core.Model.ConnectionsChunkResult
             {
                 IsCompleted = wcfModel.IsCompleted,
                 Connections = wcfModel.Connections.ToCoreModel()
@@ -37,7 +37,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The list of WCF ConnectionsChunkResult</param>
         /// <returns>The list of core model ConnectionsChunkResult</returns>
-        public static IList<Core.Model.ConnectionsChunkResult> ToCoreModel(this IList<ConnectionsChunkResult> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ConnectionsChunkResult> ToCoreModel(this IList<ConnectionsChunkResult> wcfModels)
         {
             // A null list stays null. Each chunk is converted in order, and a null chunk becomes a
             // null entry.
@@ -54,7 +54,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model ConnectionsChunkResult</param>
         /// <returns>The WCF ConnectionsChunkResult</returns>
-        public static ConnectionsChunkResult ToWcfModel(this Core.Model.ConnectionsChunkResult coreModel)
+        public static ConnectionsChunkResult ToWcfModel(this BusinessCenter.Core.Model.ConnectionsChunkResult coreModel)
         {
             // Mirrors ToCoreModel: a null core chunk gives null.
             if (coreModel == null)
@@ -76,7 +76,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The list of core model ConnectionsChunkResult</param>
         /// <returns>The list of WCF ConnectionsChunkResult</returns>
-        public static IList<ConnectionsChunkResult> ToWcfModel(this IList<Core.Model.ConnectionsChunkResult> coreModels)
+        public static IList<ConnectionsChunkResult> ToWcfModel(this IList<BusinessCenter.Core.Model.ConnectionsChunkResult> coreModels)
         {
             // A null list stays null, and chunk order is kept.
             if (coreModels == null)
@@ -92,7 +92,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Multiple results of core model ConnectionChunkResult</param>
         /// <returns>The multiple results of WCF ConnectionChunkResult</returns>
-        public static MultipleResult<ConnectionsChunkResult> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ConnectionsChunkResult> coreModel)
+        public static MultipleResult<ConnectionsChunkResult> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ConnectionsChunkResult> coreModel)
         {
             // TotalCount is copied as given, not counted from the converted chunks.
             if (coreModel != null)

@@ -11,7 +11,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class ConnectionsQueryResultExtensions
     {
-        public static Core.Model.ConnectionsQueryResult ToCoreModel(this ConnectionsQueryResult wcfModel)
+        public static BusinessCenter.Core.Model.ConnectionsQueryResult ToCoreModel(this ConnectionsQueryResult wcfModel)
         {
             // A null query result maps to null.
             if (wcfModel == null)
@@ -22,7 +22,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             // TotalCount is copied, not taken from Connections.Count, so it can describe all
             // matches while Connections holds only some of them. A null Connections list stays
             // null.
-            Core.Model.ConnectionsQueryResult coreModel = new Core.Model.ConnectionsQueryResult
+            BusinessCenter.Core.Model.ConnectionsQueryResult coreModel = new BusinessCenter.Core.Model.ConnectionsQueryResult
             {
                 Connections = wcfModel.Connections.ToCoreModel(),
                 TotalCount = wcfModel.TotalCount
@@ -34,7 +34,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// A null list stays null. Order and count are kept.
         /// </summary>
-        public static IList<Core.Model.ConnectionsQueryResult> ToCoreModel(this IList<ConnectionsQueryResult> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ConnectionsQueryResult> ToCoreModel(this IList<ConnectionsQueryResult> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -44,7 +44,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static ConnectionsQueryResult ToWcfModel(this Core.Model.ConnectionsQueryResult coreModel)
+        public static ConnectionsQueryResult ToWcfModel(this BusinessCenter.Core.Model.ConnectionsQueryResult coreModel)
         {
             // Mirrors ToCoreModel: a null core result gives null.
             if (coreModel == null)
@@ -63,7 +63,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModel;
         }
 
-        public static IList<ConnectionsQueryResult> ToWcfModel(this IList<Core.Model.ConnectionsQueryResult> coreModels)
+        public static IList<ConnectionsQueryResult> ToWcfModel(this IList<BusinessCenter.Core.Model.ConnectionsQueryResult> coreModels)
         {
             // A null list stays null, and null items stay null.
             if (coreModels == null)
@@ -74,7 +74,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<ConnectionsQueryResult> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ConnectionsQueryResult> coreModel)
+        public static MultipleResult<ConnectionsQueryResult> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ConnectionsQueryResult> coreModel)
         {
             // Both this wrapper's TotalCount and the TotalCount inside each entry are carried over
             // unchanged.

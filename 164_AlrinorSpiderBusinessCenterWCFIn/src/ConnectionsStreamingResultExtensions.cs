@@ -10,7 +10,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class ConnectionsStreamingResultExtensions
     {
-        public static Core.Model.ConnectionsStreamingResult ToCoreModel(this ConnectionsStreamingResult wcfModel)
+        public static BusinessCenter.Core.Model.ConnectionsStreamingResult ToCoreModel(this ConnectionsStreamingResult wcfModel)
         {
             // A null streaming result maps to null.
             if (wcfModel == null)
@@ -20,7 +20,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // Only SessionId and TotalCount are carried here. The connections themselves are not
             // part of this object.
-            Core.Model.ConnectionsStreamingResult coreModel = new Core.Model.ConnectionsStreamingResult
+            BusinessCenter.Core.Model.ConnectionsStreamingResult coreModel = new BusinessCenter.Core.Model.ConnectionsStreamingResult
             {
                 SessionId = wcfModel.SessionId,
                 TotalCount = wcfModel.TotalCount
@@ -32,7 +32,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// A null list stays null. Order and count are kept.
         /// </summary>
-        public static IList<Core.Model.ConnectionsStreamingResult> ToCoreModel(this IList<ConnectionsStreamingResult> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ConnectionsStreamingResult> ToCoreModel(this IList<ConnectionsStreamingResult> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -42,7 +42,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static ConnectionsStreamingResult ToWcfModel(this Core.Model.ConnectionsStreamingResult coreModel)
+        public static ConnectionsStreamingResult ToWcfModel(this BusinessCenter.Core.Model.ConnectionsStreamingResult coreModel)
         {
             // Mirrors ToCoreModel: a null core result gives null.
             if (coreModel == null)
@@ -61,7 +61,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModel;
         }
 
-        public static IList<ConnectionsStreamingResult> ToWcfModel(this IList<Core.Model.ConnectionsStreamingResult> coreModels)
+        public static IList<ConnectionsStreamingResult> ToWcfModel(this IList<BusinessCenter.Core.Model.ConnectionsStreamingResult> coreModels)
         {
             // A null list stays null, and null items stay null at their index.
             if (coreModels == null)
@@ -72,7 +72,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<ConnectionsStreamingResult> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ConnectionsStreamingResult> coreModel)
+        public static MultipleResult<ConnectionsStreamingResult> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ConnectionsStreamingResult> coreModel)
         {
             // TotalCount is passed through unchanged and is not counted from the converted
             // entries.

@@ -10,7 +10,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts an instance of the ConsolidationInfo WCF model to an instance of the corresponding model class</summary>
         /// <param name="wcfModel">ConsolidationInfo WCF model</param>
         /// <returns>Corresponding model class</returns>
-        public static Core.Model.ConsolidationInfo ToCoreModel(this WCFInterfaces.ConsolidationInfo wcfModel)
+        public static BusinessCenter.Core.Model.ConsolidationInfo ToCoreModel(this WCFInterfaces.ConsolidationInfo wcfModel)
         {
             // A null source maps to null rather than an empty object, so callers can tell an
             // absent request from one with no orders.
@@ -19,18 +19,18 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            var coreModel = new Core.Model.ConsolidationInfo();
+            var coreModel = new BusinessCenter.Core.Model.ConsolidationInfo();
             
             // The array reference is assigned, not copied, so both models share the same string
             // array and a change through one shows in the other.
-            coreModel.OrderIdsToConsolidate = (System.String[]) wcfModel.OrderIdsToConsolidate;
+            coreModel.OrderIdsToConsolidate = (System.Int32[]) wcfModel.OrderIdsToConsolidate;
             return coreModel;
         }
         
         /// <summary>Converts a list of the ConsolidationInfo WCF model to a list of the corresponding model class</summary>
         /// <param name="wcfModels">List of ConsolidationInfo WCF model</param>
         /// <returns>List of model class</returns>
-        public static IList<Core.Model.ConsolidationInfo> ToCoreModel(this IList<WCFInterfaces.ConsolidationInfo> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ConsolidationInfo> ToCoreModel(this IList<WCFInterfaces.ConsolidationInfo> wcfModels)
         {
             // A null list stays null; an empty list yields a new empty list.
             if (wcfModels == null)
@@ -46,7 +46,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts an instancce of the ConsolidationInfo model class to an instance of the corresponding WCF model</summary>
         /// <param name="coreModel">ConsolidationInfo model class</param>
         /// <returns>Corresponding WCF model</returns>
-        public static WCFInterfaces.ConsolidationInfo ToWcfModel(this Core.Model.ConsolidationInfo coreModel)
+        public static WCFInterfaces.ConsolidationInfo ToWcfModel(this BusinessCenter.Core.Model.ConsolidationInfo coreModel)
         {
             if (coreModel == null)
             {
@@ -56,13 +56,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             var wcfModel = new WCFInterfaces.ConsolidationInfo();
             
             // The array is shared with the core model rather than copied.
-            wcfModel.OrderIdsToConsolidate = (System.String[]) coreModel.OrderIdsToConsolidate;
+            wcfModel.OrderIdsToConsolidate = (System.Int32[]) coreModel.OrderIdsToConsolidate;
             return wcfModel;
         }
         /// <summary>Converts a list of the ConsolidationInfo model class to a list of the corresponding WCF model</summary>
         /// <param name="coreModels">List of ConsolidationInfo model class</param>
         /// <returns>List of WCF model</returns>
-        public static IList<WCFInterfaces.ConsolidationInfo> ToWcfModel(this IList<Core.Model.ConsolidationInfo> coreModels)
+        public static IList<WCFInterfaces.ConsolidationInfo> ToWcfModel(this IList<BusinessCenter.Core.Model.ConsolidationInfo> coreModels)
         {
             if (coreModels == null)
             {
@@ -73,7 +73,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
         /// <param name="coreModel">MultipleResult of ConsolidationInfo model class</param>
-        public static WCFInterfaces.MultipleResult<WCFInterfaces.ConsolidationInfo> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ConsolidationInfo> coreModel)
+        public static WCFInterfaces.MultipleResult<WCFInterfaces.ConsolidationInfo> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ConsolidationInfo> coreModel)
         {
             // Only the outer result is checked for null; a null Entries throws
             // ArgumentNullException from Select. TotalCount is passed through unchanged and may

@@ -10,7 +10,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts an instance of the ConsumeSitesResult WCF model to an instance of the corresponding model class</summary>
         /// <param name="wcfModel">ConsumeSitesResult WCF model</param>
         /// <returns>Corresponding model class</returns>
-        public static Core.Model.ConsumeSitesResult ToCoreModel(this WCFInterfaces.ConsumeSitesResult wcfModel)
+        public static BusinessCenter.Core.Model.ConsumeSitesResult ToCoreModel(this WCFInterfaces.ConsumeSitesResult wcfModel)
         {
             // A null result maps to null, so callers must check for null before reading IsOk.
             if (wcfModel == null)
@@ -18,7 +18,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            var coreModel = new Core.Model.ConsumeSitesResult();
+            var coreModel = new BusinessCenter.Core.Model.ConsumeSitesResult();
             
             // IsOk and the Has...Api flags are copied without a cast, while the count and the
             // Is...Available and Is...Enabled flags go through explicit casts. If a source
@@ -51,7 +51,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts a list of the ConsumeSitesResult WCF model to a list of the corresponding model class</summary>
         /// <param name="wcfModels">List of ConsumeSitesResult WCF model</param>
         /// <returns>List of model class</returns>
-        public static IList<Core.Model.ConsumeSitesResult> ToCoreModel(this IList<WCFInterfaces.ConsumeSitesResult> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ConsumeSitesResult> ToCoreModel(this IList<WCFInterfaces.ConsumeSitesResult> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -65,7 +65,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts an instancce of the ConsumeSitesResult model class to an instance of the corresponding WCF model</summary>
         /// <param name="coreModel">ConsumeSitesResult model class</param>
         /// <returns>Corresponding WCF model</returns>
-        public static WCFInterfaces.ConsumeSitesResult ToWcfModel(this Core.Model.ConsumeSitesResult coreModel)
+        public static WCFInterfaces.ConsumeSitesResult ToWcfModel(this BusinessCenter.Core.Model.ConsumeSitesResult coreModel)
         {
             if (coreModel == null)
             {
@@ -98,7 +98,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts a list of the ConsumeSitesResult model class to a list of the corresponding WCF model</summary>
         /// <param name="coreModels">List of ConsumeSitesResult model class</param>
         /// <returns>List of WCF model</returns>
-        public static IList<WCFInterfaces.ConsumeSitesResult> ToWcfModel(this IList<Core.Model.ConsumeSitesResult> coreModels)
+        public static IList<WCFInterfaces.ConsumeSitesResult> ToWcfModel(this IList<BusinessCenter.Core.Model.ConsumeSitesResult> coreModels)
         {
             if (coreModels == null)
             {
@@ -109,7 +109,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
         /// <param name="coreModel">MultipleResult of ConsumeSitesResult model class</param>
-        public static WCFInterfaces.MultipleResult<WCFInterfaces.ConsumeSitesResult> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ConsumeSitesResult> coreModel)
+        public static WCFInterfaces.MultipleResult<WCFInterfaces.ConsumeSitesResult> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ConsumeSitesResult> coreModel)
         {
             // A null Entries throws from Select. TotalCount is copied as is and is not recounted
             // from Entries.

@@ -10,7 +10,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts an instance of the CreateUserFromSso WCF model to an instance of the corresponding model class</summary>
         /// <param name="wcfModel">CreateUserFromSso WCF model</param>
         /// <returns>Corresponding model class</returns>
-        public static Core.Model.CreateUserFromSsoDTO ToCoreModel(this WCFInterfaces.CreateUserFromSsoDTO wcfModel)
+        public static BusinessCenter.Core.Model.CreateUserFromSsoDTO ToCoreModel(this WCFInterfaces.CreateUserFromSsoDTO wcfModel)
         {
             // A null request maps to null; nothing is validated here, so empty names or passwords
             // pass through unchanged.
@@ -19,7 +19,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            var coreModel = new Core.Model.CreateUserFromSsoDTO();
+            var coreModel = new BusinessCenter.Core.Model.CreateUserFromSsoDTO();
             
             coreModel.SsoNameIdentifier = wcfModel.SsoNameIdentifier;
             coreModel.SsoUserName = wcfModel.SsoUserName;
@@ -32,16 +32,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             // mapping rules come from those conversions.
             coreModel.Status = wcfModel.Status.ToCoreModel();
             coreModel.Privileges = wcfModel.Privileges.ToCoreModel();
-            // If the source DistributionChannelId is a nullable Guid, the cast throws
-            // InvalidOperationException when it holds no value.
-            coreModel.DistributionChannelId = (System.Guid) wcfModel.DistributionChannelId;
+            coreModel.DistributionChannelId = (System.Int32) wcfModel.DistributionChannelId;
             return coreModel;
         }
         
         /// <summary>Converts a list of the CreateUserFromSso WCF model to a list of the corresponding model class</summary>
         /// <param name="wcfModels">List of CreateUserFromSso WCF model</param>
         /// <returns>List of model class</returns>
-        public static IList<Core.Model.CreateUserFromSsoDTO> ToCoreModel(this IList<WCFInterfaces.CreateUserFromSsoDTO> wcfModels)
+        public static IList<BusinessCenter.Core.Model.CreateUserFromSsoDTO> ToCoreModel(this IList<WCFInterfaces.CreateUserFromSsoDTO> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -55,7 +53,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts an instancce of the CreateUserFromSso model class to an instance of the corresponding WCF model</summary>
         /// <param name="coreModel">CreateUserFromSso model class</param>
         /// <returns>Corresponding WCF model</returns>
-        public static WCFInterfaces.CreateUserFromSsoDTO ToWcfModel(this Core.Model.CreateUserFromSsoDTO coreModel)
+        public static WCFInterfaces.CreateUserFromSsoDTO ToWcfModel(this BusinessCenter.Core.Model.CreateUserFromSsoDTO coreModel)
         {
             if (coreModel == null)
             {
@@ -74,13 +72,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             wcfModel.LastName = coreModel.LastName;
             wcfModel.Status = coreModel.Status.ToWcfModel();
             wcfModel.Privileges = coreModel.Privileges.ToWcfModel();
-            wcfModel.DistributionChannelId = (System.Guid) coreModel.DistributionChannelId;
+            wcfModel.DistributionChannelId = (System.Int32) coreModel.DistributionChannelId;
             return wcfModel;
         }
         /// <summary>Converts a list of the CreateUserFromSso model class to a list of the corresponding WCF model</summary>
         /// <param name="coreModels">List of CreateUserFromSso model class</param>
         /// <returns>List of WCF model</returns>
-        public static IList<WCFInterfaces.CreateUserFromSsoDTO> ToWcfModel(this IList<Core.Model.CreateUserFromSsoDTO> coreModels)
+        public static IList<WCFInterfaces.CreateUserFromSsoDTO> ToWcfModel(this IList<BusinessCenter.Core.Model.CreateUserFromSsoDTO> coreModels)
         {
             if (coreModels == null)
             {
@@ -91,7 +89,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
         /// <param name="coreModel">MultipleResult of CreateUserFromSso model class</param>
-        public static WCFInterfaces.MultipleResult<WCFInterfaces.CreateUserFromSsoDTO> ToWcfModel(this Core.Model.MultipleResult<Core.Model.CreateUserFromSsoDTO> coreModel)
+        public static WCFInterfaces.MultipleResult<WCFInterfaces.CreateUserFromSsoDTO> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.CreateUserFromSsoDTO> coreModel)
         {
             // A null Entries throws from Select; TotalCount is copied without recounting.
             return coreModel == null ? null : new WCFInterfaces.MultipleResult<WCFInterfaces.CreateUserFromSsoDTO> { TotalCount = coreModel.TotalCount, Entries = coreModel.Entries.Select(m => m.ToWcfModel()).ToArray() };

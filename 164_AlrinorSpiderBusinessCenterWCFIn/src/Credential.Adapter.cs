@@ -10,7 +10,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts an instance of the Credential WCF model to an instance of the corresponding model class</summary>
         /// <param name="wcfModel">Credential WCF model</param>
         /// <returns>Corresponding model class</returns>
-        public static Core.Model.Credential ToCoreModel(this WCFInterfaces.Credential wcfModel)
+        public static BusinessCenter.Core.Model.Credential ToCoreModel(this WCFInterfaces.Credential wcfModel)
         {
             // A null credential maps to null, not to an empty credential.
             if (wcfModel == null)
@@ -18,12 +18,10 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            var coreModel = new Core.Model.Credential();
+            var coreModel = new BusinessCenter.Core.Model.Credential();
             
-            // If the source Id is a nullable Guid, the cast throws InvalidOperationException when
-            // it holds no value. CompanyId and the login dates stay nullable, so they pass through
-            // empty.
-            coreModel.Id = (System.Guid) wcfModel.Id;
+            // The login dates stay nullable, so they pass through empty.
+            coreModel.Id = (System.Int32) wcfModel.Id;
             coreModel.UserName = wcfModel.UserName;
             coreModel.Password = wcfModel.Password;
             coreModel.NtripUserName = wcfModel.NtripUserName;
@@ -33,7 +31,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             coreModel.JobTitle = wcfModel.JobTitle;
             coreModel.MobilePhone = wcfModel.MobilePhone;
             coreModel.EmailAddress = wcfModel.EmailAddress;
-            coreModel.CompanyId = (System.Guid?) wcfModel.CompanyId;
+            coreModel.CompanyId = (System.Int32) wcfModel.CompanyId;
             // Company is converted separately from CompanyId, and nothing here checks that the two
             // refer to the same company.
             coreModel.Company = wcfModel.Company.ToCoreModel();
@@ -52,16 +50,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             // what happens on null input.
             coreModel.SsoUserDetails = wcfModel.SsoUserDetails.ToCoreModel();
             coreModel.SsoStatus = wcfModel.SsoStatus.ToCoreModel();
-            // The DateTimeOffset keeps its offset; the DateTime fields above carry no offset, only
-            // their Kind.
-            coreModel.LastUpdated = (System.Nullable<System.DateTimeOffset>) wcfModel.LastUpdated;
+            coreModel.LastUpdated = (System.DateTime) wcfModel.LastUpdated;
             return coreModel;
         }
         
         /// <summary>Converts a list of the Credential WCF model to a list of the corresponding model class</summary>
         /// <param name="wcfModels">List of Credential WCF model</param>
         /// <returns>List of model class</returns>
-        public static IList<Core.Model.Credential> ToCoreModel(this IList<WCFInterfaces.Credential> wcfModels)
+        public static IList<BusinessCenter.Core.Model.Credential> ToCoreModel(this IList<WCFInterfaces.Credential> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -75,7 +71,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts an instancce of the Credential model class to an instance of the corresponding WCF model</summary>
         /// <param name="coreModel">Credential model class</param>
         /// <returns>Corresponding WCF model</returns>
-        public static WCFInterfaces.Credential ToWcfModel(this Core.Model.Credential coreModel)
+        public static WCFInterfaces.Credential ToWcfModel(this BusinessCenter.Core.Model.Credential coreModel)
         {
             if (coreModel == null)
             {
@@ -86,7 +82,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             // when the credential is sent.
             var wcfModel = new WCFInterfaces.Credential();
             
-            wcfModel.Id = (System.Guid) coreModel.Id;
+            wcfModel.Id = (System.Int32) coreModel.Id;
             wcfModel.UserName = coreModel.UserName;
             // The password, NTRIP password and session token are copied into the contract object
             // as they are, with no masking in this conversion.
@@ -98,7 +94,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             wcfModel.JobTitle = coreModel.JobTitle;
             wcfModel.MobilePhone = coreModel.MobilePhone;
             wcfModel.EmailAddress = coreModel.EmailAddress;
-            wcfModel.CompanyId = (System.Guid?) coreModel.CompanyId;
+            wcfModel.CompanyId = (System.Int32) coreModel.CompanyId;
             wcfModel.Company = coreModel.Company.ToWcfModel();
             wcfModel.LastFailedLogin = (System.DateTime?) coreModel.LastFailedLogin;
             wcfModel.LastSuccessfulLogin = (System.DateTime?) coreModel.LastSuccessfulLogin;
@@ -110,13 +106,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             wcfModel.LastKnownSessionToken = coreModel.LastKnownSessionToken;
             wcfModel.SsoUserDetails = coreModel.SsoUserDetails.ToWcfModel();
             wcfModel.SsoStatus = coreModel.SsoStatus.ToWcfModel();
-            wcfModel.LastUpdated = (System.Nullable<System.DateTimeOffset>) coreModel.LastUpdated;
+            wcfModel.LastUpdated = (System.DateTime) coreModel.LastUpdated;
             return wcfModel;
         }
         /// <summary>Converts a list of the Credential model class to a list of the corresponding WCF model</summary>
         /// <param name="coreModels">List of Credential model class</param>
         /// <returns>List of WCF model</returns>
-        public static IList<WCFInterfaces.Credential> ToWcfModel(this IList<Core.Model.Credential> coreModels)
+        public static IList<WCFInterfaces.Credential> ToWcfModel(this IList<BusinessCenter.Core.Model.Credential> coreModels)
         {
             if (coreModels == null)
             {
@@ -127,7 +123,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
         /// <param name="coreModel">MultipleResult of Credential model class</param>
-        public static WCFInterfaces.MultipleResult<WCFInterfaces.Credential> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Credential> coreModel)
+        public static WCFInterfaces.MultipleResult<WCFInterfaces.Credential> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Credential> coreModel)
         {
             // A null Entries throws from Select; TotalCount is copied without recounting.
             return coreModel == null ? null : new WCFInterfaces.MultipleResult<WCFInterfaces.Credential> { TotalCount = coreModel.TotalCount, Entries = coreModel.Entries.Select(m => m.ToWcfModel()).ToArray() };

@@ -10,7 +10,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts an instance of the CredentialEditDto WCF model to an instance of the corresponding model class</summary>
         /// <param name="wcfModel">CredentialEditDto WCF model</param>
         /// <returns>Corresponding model class</returns>
-        public static Core.Model.Dtos.CredentialEditDto ToCoreModel(this WCFInterfaces.CredentialEditDto wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.CredentialEditDto ToCoreModel(this WCFInterfaces.CredentialEditDto wcfModel)
         {
             // A null edit request maps to null, not to an empty edit.
             if (wcfModel == null)
@@ -18,11 +18,9 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            var coreModel = new Core.Model.Dtos.CredentialEditDto();
+            var coreModel = new BusinessCenter.Core.Model.Dtos.CredentialEditDto();
             
-            // If the source Id is a nullable Guid, the cast throws InvalidOperationException when
-            // it holds no value.
-            coreModel.Id = (System.Guid) wcfModel.Id;
+            coreModel.Id = (System.Int32) wcfModel.Id;
             // Company is assigned directly without conversion, unlike Credential.Company, so both
             // models use the same type for it.
             coreModel.Company = wcfModel.Company;
@@ -46,7 +44,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts a list of the CredentialEditDto WCF model to a list of the corresponding model class</summary>
         /// <param name="wcfModels">List of CredentialEditDto WCF model</param>
         /// <returns>List of model class</returns>
-        public static IList<Core.Model.Dtos.CredentialEditDto> ToCoreModel(this IList<WCFInterfaces.CredentialEditDto> wcfModels)
+        public static IList<BusinessCenter.Core.Model.Dtos.CredentialEditDto> ToCoreModel(this IList<WCFInterfaces.CredentialEditDto> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -60,7 +58,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts an instancce of the CredentialEditDto model class to an instance of the corresponding WCF model</summary>
         /// <param name="coreModel">CredentialEditDto model class</param>
         /// <returns>Corresponding WCF model</returns>
-        public static WCFInterfaces.CredentialEditDto ToWcfModel(this Core.Model.Dtos.CredentialEditDto coreModel)
+        public static WCFInterfaces.CredentialEditDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.CredentialEditDto coreModel)
         {
             if (coreModel == null)
             {
@@ -69,7 +67,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             var wcfModel = new WCFInterfaces.CredentialEditDto();
             
-            wcfModel.Id = (System.Guid) coreModel.Id;
+            wcfModel.Id = (System.Int32) coreModel.Id;
             wcfModel.Company = coreModel.Company;
             // Preferences are converted through their adapter, while Company is assigned by
             // reference.
@@ -92,7 +90,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>Converts a list of the CredentialEditDto model class to a list of the corresponding WCF model</summary>
         /// <param name="coreModels">List of CredentialEditDto model class</param>
         /// <returns>List of WCF model</returns>
-        public static IList<WCFInterfaces.CredentialEditDto> ToWcfModel(this IList<Core.Model.Dtos.CredentialEditDto> coreModels)
+        public static IList<WCFInterfaces.CredentialEditDto> ToWcfModel(this IList<BusinessCenter.Core.Model.Dtos.CredentialEditDto> coreModels)
         {
             if (coreModels == null)
             {
@@ -103,7 +101,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         }
 
         /// <param name="coreModel">MultipleResult of CredentialEditDtoCore model class</param>
-        public static WCFInterfaces.MultipleResult<WCFInterfaces.CredentialEditDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.CredentialEditDto> coreModel)
+        public static WCFInterfaces.MultipleResult<WCFInterfaces.CredentialEditDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.CredentialEditDto> coreModel)
         {
             // A null Entries throws from Select; TotalCount is copied without recounting.
             return coreModel == null ? null : new WCFInterfaces.MultipleResult<WCFInterfaces.CredentialEditDto> { TotalCount = coreModel.TotalCount, Entries = coreModel.Entries.Select(m => m.ToWcfModel()).ToArray() };

@@ -11,17 +11,17 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF CredentialType to Core CredentialType.
         /// </summary>
-        public static Core.Model.CredentialType ToCoreModel(this CredentialType wcfModel)
+        public static BusinessCenter.Core.Model.CredentialType ToCoreModel(this CredentialType wcfModel)
         {
             // This cast maps by underlying value, not by member name. If both types are enums, any
             // value the other side lacks passes through without a check.
-            return (Core.Model.CredentialType)wcfModel;
+            return (BusinessCenter.Core.Model.CredentialType)wcfModel;
         }
 
         /// <summary>
         /// Converts WCF CredentialTypes to Core CredentialTypes.
         /// </summary>
-        public static IList<Core.Model.CredentialType> ToCoreModel(this IList<CredentialType> wcfModels)
+        public static IList<BusinessCenter.Core.Model.CredentialType> ToCoreModel(this IList<CredentialType> wcfModels)
         {
             // A null list gives null, not an empty list. An empty list gives a new empty list.
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
@@ -30,7 +30,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CredentialType to WCF CredentialType.
         /// </summary>
-        public static CredentialType ToWcfModel(this Core.Model.CredentialType coreModel)
+        public static CredentialType ToWcfModel(this BusinessCenter.Core.Model.CredentialType coreModel)
         {
             // This cast maps by underlying value, not by member name, so both definitions must
             // keep the same numbers for each member.
@@ -40,7 +40,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CredentialTypes to WCF CredentialTypes.
         /// </summary>
-        public static IList<CredentialType> ToWcfModel(this IList<Core.Model.CredentialType> coreModels)
+        public static IList<CredentialType> ToWcfModel(this IList<BusinessCenter.Core.Model.CredentialType> coreModels)
         {
             // A null list gives null, not an empty list.
             return coreModels?.Select(m => m.ToWcfModel()).ToList();

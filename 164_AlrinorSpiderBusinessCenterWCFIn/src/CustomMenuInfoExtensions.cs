@@ -11,7 +11,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF CustomMenuInfo to Core CustomMenuInfo.
         /// </summary>
-        public static Core.Model.CustomMenuInfo ToCoreModel(this CustomMenuInfo wcfModel)
+        public static BusinessCenter.Core.Model.CustomMenuInfo ToCoreModel(this CustomMenuInfo wcfModel)
         {
             // A null input gives null, so the list overload keeps null elements as nulls instead
             // of throwing.
@@ -20,7 +20,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             // Status and DisplayType are converted by value cast. MenuPrivileges, IconClass and
             // SideNavigationDisplayType are assigned as they stand, so their types must match on
             // both sides.
-            return new Core.Model.CustomMenuInfo()
+            return new BusinessCenter.Core.Model.CustomMenuInfo()
             {
                 Label = wcfModel.Label,
                 Url = wcfModel.Url,
@@ -37,7 +37,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF CustomMenuInfos to Core CustomMenuInfos.
         /// </summary>
-        public static IList<Core.Model.CustomMenuInfo> ToCoreModel(this IList<CustomMenuInfo> wcfModels)
+        public static IList<BusinessCenter.Core.Model.CustomMenuInfo> ToCoreModel(this IList<CustomMenuInfo> wcfModels)
         {
             // A null list gives null. Null elements stay null in the result.
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
@@ -46,7 +46,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenuInfo to WCF CustomMenuInfo.
         /// </summary>
-        public static CustomMenuInfo ToWcfModel(this Core.Model.CustomMenuInfo coreModel)
+        public static CustomMenuInfo ToWcfModel(this BusinessCenter.Core.Model.CustomMenuInfo coreModel)
         {
             // A null input gives null, so null list elements survive the conversion.
             if (coreModel == null) return null;
@@ -70,7 +70,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenuInfos to WCF CustomMenuInfos.
         /// </summary>
-        public static IList<CustomMenuInfo> ToWcfModel(this IList<Core.Model.CustomMenuInfo> coreModels)
+        public static IList<CustomMenuInfo> ToWcfModel(this IList<BusinessCenter.Core.Model.CustomMenuInfo> coreModels)
         {
             // A null list gives null. Null elements stay null in the result.
             return coreModels?.Select(m => m.ToWcfModel()).ToList();
@@ -79,7 +79,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core MultipleResult<CustomMenuInfo> to WCF MultipleResult<CustomMenuInfo>.
         /// </summary>
-        public static MultipleResult<CustomMenuInfo> ToWcfModel(this Core.Model.MultipleResult<Core.Model.CustomMenuInfo> coreModel)
+        public static MultipleResult<CustomMenuInfo> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.CustomMenuInfo> coreModel)
         {
             // Only a null result is guarded. The entries come back as an array and keep their
             // order, and TotalCount is copied, not recounted from them.

@@ -11,14 +11,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF CustomMenuModel to Core CustomMenu.
         /// </summary>
-        public static Core.Model.CustomMenu ToCoreModel(this CustomMenuModel wcfModel)
+        public static BusinessCenter.Core.Model.CustomMenu ToCoreModel(this CustomMenuModel wcfModel)
         {
             // A null input gives null, so null list elements survive the conversion.
             if (wcfModel == null) return null;
 
             // There is no SortId in this mapping, unlike the CustomMenuInfo conversion.
             // MenuPrivileges and SideNavigationDisplayType are assigned directly, not converted.
-            return new Core.Model.CustomMenu()
+            return new BusinessCenter.Core.Model.CustomMenu()
             {
                 Id = wcfModel.Id,
                 Label = wcfModel.Label,
@@ -34,7 +34,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF CustomMenu to Core CustomMenu.
         /// </summary>
-        public static IList<Core.Model.CustomMenu> ToCoreModel(this IList<CustomMenuModel> wcfModels)
+        public static IList<BusinessCenter.Core.Model.CustomMenu> ToCoreModel(this IList<CustomMenuModel> wcfModels)
         {
             // A null list gives null. Null elements stay null in the result.
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
@@ -43,7 +43,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenu to WCF CustomMenuModel.
         /// </summary>
-        public static CustomMenuModel ToWcfModel(this Core.Model.CustomMenu coreModel)
+        public static CustomMenuModel ToWcfModel(this BusinessCenter.Core.Model.CustomMenu coreModel)
         {
             // A null input gives null, so null list elements survive the conversion.
             if (coreModel == null) return null;
@@ -66,7 +66,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenus to WCF CustomMenuModel.
         /// </summary>
-        public static IList<CustomMenuModel> ToWcfModel(this IList<Core.Model.CustomMenu> coreModels)
+        public static IList<CustomMenuModel> ToWcfModel(this IList<BusinessCenter.Core.Model.CustomMenu> coreModels)
         {
             // A null list gives null. Null elements stay null in the result.
             return coreModels?.Select(m => m.ToWcfModel()).ToList();
@@ -75,7 +75,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core MultipleResult<CustomMenu> to WCF MultipleResult<CustomMenuModel>.
         /// </summary>
-        public static MultipleResult<CustomMenuModel> ToWcfModel(this Core.Model.MultipleResult<Core.Model.CustomMenu> coreModel)
+        public static MultipleResult<CustomMenuModel> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.CustomMenu> coreModel)
         {
             // Only a null result is guarded. The entries come back as an array in the same order,
             // and TotalCount is copied as given, so it can differ from the number of entries.

@@ -11,17 +11,17 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF CustomMenuNavigationTypeEnum to Core CustomMenuNavigationTypeEnum.
         /// </summary>
-        public static Core.Model.CustomMenuNavigationTypeEnum ToCoreModel(this CustomMenuNavigationTypeEnum wcfModel)
+        public static BusinessCenter.Core.Model.CustomMenuNavigationTypeEnum ToCoreModel(this CustomMenuNavigationTypeEnum wcfModel)
         {
             // This cast maps by underlying value, not by member name. A value the target lacks is
             // carried over unchecked.
-            return (Core.Model.CustomMenuNavigationTypeEnum)wcfModel;
+            return (BusinessCenter.Core.Model.CustomMenuNavigationTypeEnum)wcfModel;
         }
 
         /// <summary>
         /// Converts WCF CustomMenuNavigationTypeEnums to Core CustomMenuNavigationTypeEnums.
         /// </summary>
-        public static IList<Core.Model.CustomMenuNavigationTypeEnum> ToCoreModel(this IList<CustomMenuNavigationTypeEnum> wcfModels)
+        public static IList<BusinessCenter.Core.Model.CustomMenuNavigationTypeEnum> ToCoreModel(this IList<CustomMenuNavigationTypeEnum> wcfModels)
         {
             // A null list gives null, not an empty list. Element order is kept.
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
@@ -30,7 +30,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenuNavigationTypeEnum to WCF CustomMenuNavigationTypeEnum.
         /// </summary>
-        public static CustomMenuNavigationTypeEnum ToWcfModel(this Core.Model.CustomMenuNavigationTypeEnum coreModel)
+        public static CustomMenuNavigationTypeEnum ToWcfModel(this BusinessCenter.Core.Model.CustomMenuNavigationTypeEnum coreModel)
         {
             // This cast maps by underlying value, so the numbering must stay the same in both
             // definitions.
@@ -40,7 +40,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenuNavigationTypeEnums to WCF CustomMenuNavigationTypeEnums.
         /// </summary>
-        public static IList<CustomMenuNavigationTypeEnum> ToWcfModel(this IList<Core.Model.CustomMenuNavigationTypeEnum> coreModels)
+        public static IList<CustomMenuNavigationTypeEnum> ToWcfModel(this IList<BusinessCenter.Core.Model.CustomMenuNavigationTypeEnum> coreModels)
         {
             // A null list gives null, not an empty list.
             return coreModels?.Select(m => m.ToWcfModel()).ToList();

@@ -11,17 +11,17 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF CustomMenuPrivilegesEnum to Core CustomMenuPrivilegesEnum.
         /// </summary>
-        public static Core.Model.CustomMenuPrivilegesEnum ToCoreModel(this CustomMenuPrivilegesEnum wcfModel)
+        public static BusinessCenter.Core.Model.CustomMenuPrivilegesEnum ToCoreModel(this CustomMenuPrivilegesEnum wcfModel)
         {
             // This cast maps by underlying value, not by name. For combined flag values, every bit
             // must mean the same on both sides.
-            return (Core.Model.CustomMenuPrivilegesEnum)wcfModel;
+            return (BusinessCenter.Core.Model.CustomMenuPrivilegesEnum)wcfModel;
         }
 
         /// <summary>
         /// Converts WCF CustomMenuPrivilegesEnums to Core CustomMenuPrivilegesEnums.
         /// </summary>
-        public static IList<Core.Model.CustomMenuPrivilegesEnum> ToCoreModel(this IList<CustomMenuPrivilegesEnum> wcfModels)
+        public static IList<BusinessCenter.Core.Model.CustomMenuPrivilegesEnum> ToCoreModel(this IList<CustomMenuPrivilegesEnum> wcfModels)
         {
             // A null list gives null, not an empty list.
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
@@ -30,7 +30,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenuPrivilegesEnum to WCF CustomMenuPrivilegesEnum.
         /// </summary>
-        public static CustomMenuPrivilegesEnum ToWcfModel(this Core.Model.CustomMenuPrivilegesEnum coreModel)
+        public static CustomMenuPrivilegesEnum ToWcfModel(this BusinessCenter.Core.Model.CustomMenuPrivilegesEnum coreModel)
         {
             // This cast maps by underlying value, so member numbers must match the core
             // definition.
@@ -40,7 +40,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenuPrivilegesEnums to WCF CustomMenuPrivilegesEnums.
         /// </summary>
-        public static IList<CustomMenuPrivilegesEnum> ToWcfModel(this IList<Core.Model.CustomMenuPrivilegesEnum> coreModels)
+        public static IList<CustomMenuPrivilegesEnum> ToWcfModel(this IList<BusinessCenter.Core.Model.CustomMenuPrivilegesEnum> coreModels)
         {
             // A null list gives null, not an empty list.
             return coreModels?.Select(m => m.ToWcfModel()).ToList();

@@ -11,17 +11,17 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF CustomMenuStatus to Core CustomMenuStatus.
         /// </summary>
-        public static Core.Model.CustomMenuStatus ToCoreModel(this CustomMenuStatus wcfModel)
+        public static BusinessCenter.Core.Model.CustomMenuStatus ToCoreModel(this CustomMenuStatus wcfModel)
         {
             // This cast maps by underlying value, not by member name, so the numbering must stay
             // the same.
-            return (Core.Model.CustomMenuStatus) wcfModel;
+            return (BusinessCenter.Core.Model.CustomMenuStatus) wcfModel;
         }
 
         /// <summary>
         /// Converts WCF CustomMenuStatuss to Core CustomMenuStatuss.
         /// </summary>
-        public static IList<Core.Model.CustomMenuStatus> ToCoreModel(this IList<CustomMenuStatus> wcfModels)
+        public static IList<BusinessCenter.Core.Model.CustomMenuStatus> ToCoreModel(this IList<CustomMenuStatus> wcfModels)
         {
             // A null list gives null, not an empty list.
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
@@ -30,7 +30,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenuStatus to WCF CustomMenuStatus.
         /// </summary>
-        public static CustomMenuStatus ToWcfModel(this Core.Model.CustomMenuStatus coreModel)
+        public static CustomMenuStatus ToWcfModel(this BusinessCenter.Core.Model.CustomMenuStatus coreModel)
         {
             // This cast maps by underlying value, not by member name.
             return (CustomMenuStatus) coreModel;
@@ -39,7 +39,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenuStatuss to WCF CustomMenuStatuss.
         /// </summary>
-        public static IList<CustomMenuStatus> ToWcfModel(this IList<Core.Model.CustomMenuStatus> coreModels)
+        public static IList<CustomMenuStatus> ToWcfModel(this IList<BusinessCenter.Core.Model.CustomMenuStatus> coreModels)
         {
             // A null list gives null, not an empty list.
             return coreModels?.Select(m => m.ToWcfModel()).ToList();

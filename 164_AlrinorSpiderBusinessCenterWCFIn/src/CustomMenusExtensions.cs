@@ -11,14 +11,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF CustomMenus to Core CustomMenus.
         /// </summary>
-        public static Core.Model.CustomMenus ToCoreModel(this CustomMenus wcfModel)
+        public static BusinessCenter.Core.Model.CustomMenus ToCoreModel(this CustomMenus wcfModel)
         {
             // A null input gives null, so null list elements survive the conversion.
             if (wcfModel == null) return null;
 
             // A null CustomMenuList becomes null through the list overload. TotalCount is copied,
             // not taken from the list length.
-            return new Core.Model.CustomMenus()
+            return new BusinessCenter.Core.Model.CustomMenus()
             {
                 CustomMenuList = wcfModel.CustomMenuList.ToCoreModel(),
                 TotalCount = wcfModel.TotalCount
@@ -28,7 +28,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF CustomMenuss to Core CustomMenuss.
         /// </summary>
-        public static IList<Core.Model.CustomMenus> ToCoreModel(this IList<CustomMenus> wcfModels)
+        public static IList<BusinessCenter.Core.Model.CustomMenus> ToCoreModel(this IList<CustomMenus> wcfModels)
         {
             // A null list gives null. Null elements stay null in the result.
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
@@ -37,7 +37,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenus to WCF CustomMenus.
         /// </summary>
-        public static CustomMenus ToWcfModel(this Core.Model.CustomMenus coreModel)
+        public static CustomMenus ToWcfModel(this BusinessCenter.Core.Model.CustomMenus coreModel)
         {
             // A null input gives null, so null list elements survive the conversion.
             if (coreModel == null) return null;
@@ -54,7 +54,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core CustomMenuss to WCF CustomMenuss.
         /// </summary>
-        public static IList<CustomMenus> ToWcfModel(this IList<Core.Model.CustomMenus> coreModels)
+        public static IList<CustomMenus> ToWcfModel(this IList<BusinessCenter.Core.Model.CustomMenus> coreModels)
         {
             // A null list gives null. Null elements stay null in the result.
             return coreModels?.Select(m => m.ToWcfModel()).ToList();
@@ -63,7 +63,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core MultipleResult<CustomMenus> to WCF MultipleResult<CustomMenus>.
         /// </summary>
-        public static MultipleResult<CustomMenus> ToWcfModel(this Core.Model.MultipleResult<Core.Model.CustomMenus> coreModel)
+        public static MultipleResult<CustomMenus> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.CustomMenus> coreModel)
         {
             // Only a null result is guarded. The entries become an array in the same order.
             return coreModel == null ? null : new MultipleResult<CustomMenus>()

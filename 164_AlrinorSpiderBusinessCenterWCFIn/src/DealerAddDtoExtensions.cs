@@ -11,14 +11,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF DealerAddDto to Core DealerAddDto.
         /// </summary>
-        public static Core.Model.Dtos.DealerAddDto ToCoreModel(this DealerAddDto wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.DealerAddDto ToCoreModel(this DealerAddDto wcfModel)
         {
             // A null input gives null, so null list elements survive the conversion.
             if (wcfModel == null) return null;
 
             // All six fields are assigned as they stand with no conversion, so their types must
             // match on both sides. A field added to only one side is dropped here.
-            return new Core.Model.Dtos.DealerAddDto()
+            return new BusinessCenter.Core.Model.Dtos.DealerAddDto()
             {
                 Name = wcfModel.Name,
                 Description = wcfModel.Description,
@@ -32,7 +32,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts WCF DealerAddDtos to Core DealerAddDtos.
         /// </summary>
-        public static IList<Core.Model.Dtos.DealerAddDto> ToCoreModel(this IList<DealerAddDto> wcfModels)
+        public static IList<BusinessCenter.Core.Model.Dtos.DealerAddDto> ToCoreModel(this IList<DealerAddDto> wcfModels)
         {
             // A null list gives null. Null elements stay null in the result.
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
@@ -41,7 +41,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core DealerAddDto to WCF DealerAddDto.
         /// </summary>
-        public static DealerAddDto ToWcfModel(this Core.Model.Dtos.DealerAddDto coreModel)
+        public static DealerAddDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.DealerAddDto coreModel)
         {
             // A null input gives null, so null list elements survive the conversion.
             if (coreModel == null) return null;
@@ -61,7 +61,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core DealerAddDtos to WCF DealerAddDtos.
         /// </summary>
-        public static IList<DealerAddDto> ToWcfModel(this IList<Core.Model.Dtos.DealerAddDto> coreModels)
+        public static IList<DealerAddDto> ToWcfModel(this IList<BusinessCenter.Core.Model.Dtos.DealerAddDto> coreModels)
         {
             // A null list gives null. Null elements stay null in the result.
             return coreModels?.Select(m => m.ToWcfModel()).ToList();
@@ -70,7 +70,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Converts Core MultipleResult<DealerAddDto> to WCF MultipleResult<DealerAddDto>.
         /// </summary>
-        public static MultipleResult<DealerAddDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.DealerAddDto> coreModel)
+        public static MultipleResult<DealerAddDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.DealerAddDto> coreModel)
         {
             // Only a null result is guarded. The entries become an array in the same order, and
             // TotalCount is copied as given.

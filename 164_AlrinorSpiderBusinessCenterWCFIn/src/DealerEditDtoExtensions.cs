@@ -10,13 +10,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class DealerEditDtoExtensions
     {
-        public static Core.Model.Dtos.DealerEditDto ToCoreModel(this DealerEditDto wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.DealerEditDto ToCoreModel(this DealerEditDto wcfModel)
         {
             // A null input yields null rather than an empty object, so callers can tell "no
             // record" from a blank one.
             return wcfModel == null
                        ? null
-                       : new Core.Model.Dtos.DealerEditDto
+                       : new BusinessCenter.Core.Model.Dtos.DealerEditDto
                        {
                            Id = wcfModel.Id, 
                            Name = wcfModel.Name, 
@@ -32,14 +32,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// A null list gives null; an empty list gives a new empty list. Null elements map to null
         /// entries, keeping positions.
         /// </summary>
-        public static IList<Core.Model.Dtos.DealerEditDto> ToCoreModel(this IList<DealerEditDto> wcfModels)
+        public static IList<BusinessCenter.Core.Model.Dtos.DealerEditDto> ToCoreModel(this IList<DealerEditDto> wcfModels)
         {
             return wcfModels == null
                        ? null
                        : wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static DealerEditDto ToWcfModel(this Core.Model.Dtos.DealerEditDto coreModel)
+        public static DealerEditDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.DealerEditDto coreModel)
         {
             return coreModel == null
                        ? null
@@ -55,7 +55,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                        };
         }
 
-        public static IList<DealerEditDto> ToWcfModel(this IList<Core.Model.Dtos.DealerEditDto> coreModels)
+        public static IList<DealerEditDto> ToWcfModel(this IList<BusinessCenter.Core.Model.Dtos.DealerEditDto> coreModels)
         {
             return coreModels == null
                        ? null
@@ -66,7 +66,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// Entries is enumerated without a null check, so a core result with null Entries throws
         /// here. TotalCount is copied as is and may exceed the number of entries in this page.
         /// </summary>
-        public static MultipleResult<DealerEditDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.DealerEditDto> coreModel)
+        public static MultipleResult<DealerEditDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.DealerEditDto> coreModel)
         {
             return coreModel == null
                        ? null

@@ -14,11 +14,11 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// Every field must be listed here and in ToWcfModel; a field left out of either silently
 		/// arrives as its default value.
 		/// </summary>
-		public static Core.Model.Device ToCoreModel(this Device wcfModel)
+		public static BusinessCenter.Core.Model.Device ToCoreModel(this Device wcfModel)
 		{
 			return wcfModel == null
 						? null
-						: new Core.Model.Device
+						: new BusinessCenter.Core.Model.Device
 						{
 							Id = wcfModel.Id,
 							DeviceType = wcfModel.DeviceType.ToCoreModel(),
@@ -44,14 +44,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// Null list gives null; an empty list gives an empty list; a null element gives a null
 		/// entry.
 		/// </summary>
-		public static IList<Core.Model.Device> ToCoreModel(this IList<Device> wcfModels)
+		public static IList<BusinessCenter.Core.Model.Device> ToCoreModel(this IList<Device> wcfModels)
 		{
 			return wcfModels == null
 			           ? null
 			           : wcfModels.Select(m => m.ToCoreModel()).ToList();
 		}
 
-		public static Device ToWcfModel(this Core.Model.Device coreModel)
+		public static Device ToWcfModel(this BusinessCenter.Core.Model.Device coreModel)
 		{
 			return coreModel == null
 						? null
@@ -77,7 +77,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 						};
 		}
 
-		public static IList<Device> ToWcfModel(this IList<Core.Model.Device> coreModels)
+		public static IList<Device> ToWcfModel(this IList<BusinessCenter.Core.Model.Device> coreModels)
 		{
 			return coreModels == null
 			           ? null
@@ -88,7 +88,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// Entries is read without a null check and becomes an array; TotalCount is passed through
         /// unchanged for paging.
         /// </summary>
-        public static MultipleResult<Device> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Device> coreModel)
+        public static MultipleResult<Device> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Device> coreModel)
         {
             return coreModel == null
                        ? null

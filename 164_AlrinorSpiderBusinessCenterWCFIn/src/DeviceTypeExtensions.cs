@@ -12,24 +12,24 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// The cast never fails: a number with no matching core member passes through as an
 		/// undefined enum value, so both enums must keep the same numbers.
 		/// </summary>
-		public static Core.Model.DeviceType ToCoreModel(this DeviceType wcfModel)
+		public static BusinessCenter.Core.Model.DeviceType ToCoreModel(this DeviceType wcfModel)
 		{
-			return (Core.Model.DeviceType)wcfModel;
+			return (BusinessCenter.Core.Model.DeviceType)wcfModel;
 		}
 
-		public static IList<Core.Model.DeviceType> ToCoreModel(this IList<DeviceType> wcfModels)
+		public static IList<BusinessCenter.Core.Model.DeviceType> ToCoreModel(this IList<DeviceType> wcfModels)
 		{
 			return wcfModels == null
 			           ? null
 			           : wcfModels.Select(m => m.ToCoreModel()).ToList();
 		}
 
-		public static DeviceType ToWcfModel(this Core.Model.DeviceType coreModel)
+		public static DeviceType ToWcfModel(this BusinessCenter.Core.Model.DeviceType coreModel)
 		{
 			return (DeviceType)coreModel;
 		}
 
-		public static IList<DeviceType> ToWcfModel(this IList<Core.Model.DeviceType> coreModels)
+		public static IList<DeviceType> ToWcfModel(this IList<BusinessCenter.Core.Model.DeviceType> coreModels)
 		{
 			return coreModels == null
 			           ? null

@@ -9,11 +9,11 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class DistributionChannelExtensions
      {
-        public static Core.Model.DistributionChannel ToCoreModel(this DistributionChannel wcfModel)
+        public static BusinessCenter.Core.Model.DistributionChannel ToCoreModel(this DistributionChannel wcfModel)
 	    {
 	        return wcfModel == null
                        ? null
-                       : new Core.Model.DistributionChannel
+                       : new BusinessCenter.Core.Model.DistributionChannel
                              {
                                      Id = wcfModel.Id,
                                      Name = wcfModel.Name,
@@ -27,14 +27,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                              };
 	    }
 
-        public static IList<Core.Model.DistributionChannel> ToCoreModel(this IList<DistributionChannel> wcfModels)
+        public static IList<BusinessCenter.Core.Model.DistributionChannel> ToCoreModel(this IList<DistributionChannel> wcfModels)
         {
             return wcfModels == null
                        ? null
                        : wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static DistributionChannel ToWcfModel(this Core.Model.DistributionChannel coreModel)
+        public static DistributionChannel ToWcfModel(this BusinessCenter.Core.Model.DistributionChannel coreModel)
 	    {
 	        return coreModel == null
                        ? null
@@ -52,7 +52,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                              };
 	    }
 
-        public static IList<DistributionChannel> ToWcfModel(this IList<Core.Model.DistributionChannel> coreModels)
+        public static IList<DistributionChannel> ToWcfModel(this IList<BusinessCenter.Core.Model.DistributionChannel> coreModels)
         {
             return coreModels == null
                        ? null
@@ -63,7 +63,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// Entries must be non-null; TotalCount is the full match count, independent of how many
         /// entries this page holds.
         /// </summary>
-        public static MultipleResult<DistributionChannel> ToWcfModel(this Core.Model.MultipleResult<Core.Model.DistributionChannel> coreModel)
+        public static MultipleResult<DistributionChannel> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.DistributionChannel> coreModel)
         {
             return coreModel == null
                        ? null

@@ -12,24 +12,24 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// An out-of-range number is not rejected; it arrives as an undefined member, so both enums
         /// must keep matching numbers.
         /// </summary>
-        public static Core.Model.DocumentContentType ToCoreModel(this DocumentContentType wcfModel)
+        public static BusinessCenter.Core.Model.DocumentContentType ToCoreModel(this DocumentContentType wcfModel)
         {
-            return (Core.Model.DocumentContentType)wcfModel;
+            return (BusinessCenter.Core.Model.DocumentContentType)wcfModel;
         }
 
-        public static IList<Core.Model.DocumentContentType> ToCoreModel(this IList<DocumentContentType> wcfModels)
+        public static IList<BusinessCenter.Core.Model.DocumentContentType> ToCoreModel(this IList<DocumentContentType> wcfModels)
         {
             return wcfModels == null
                        ? null
                        : wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static DocumentContentType ToWcfModel(this Core.Model.DocumentContentType coreModel)
+        public static DocumentContentType ToWcfModel(this BusinessCenter.Core.Model.DocumentContentType coreModel)
         {
             return (DocumentContentType)coreModel;
         }
 
-        public static IList<DocumentContentType> ToWcfModel(this IList<Core.Model.DocumentContentType> coreModels)
+        public static IList<DocumentContentType> ToWcfModel(this IList<BusinessCenter.Core.Model.DocumentContentType> coreModels)
         {
             return coreModels == null
                        ? null

@@ -9,11 +9,11 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class DocumentExtensions
     {
-        public static Core.Model.Document ToCoreModel(this Document wcfModel)
+        public static BusinessCenter.Core.Model.Document ToCoreModel(this Document wcfModel)
         {
             return wcfModel == null
                        ? null
-                       : new Core.Model.Document
+                       : new BusinessCenter.Core.Model.Document
                          {
                            Id = wcfModel.Id, 
                            DocumentType = wcfModel.DocumentType.ToCoreModel(), 
@@ -26,14 +26,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Null list gives null; order and null elements are kept.
         /// </summary>
-        public static IList<Core.Model.Document> ToCoreModel(this IList<Document> wcfModels)
+        public static IList<BusinessCenter.Core.Model.Document> ToCoreModel(this IList<Document> wcfModels)
         {
             return wcfModels == null
                        ? null
                        : wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static Document ToWcfModel(this Core.Model.Document coreModel)
+        public static Document ToWcfModel(this BusinessCenter.Core.Model.Document coreModel)
         {
             return coreModel == null
                        ? null
@@ -47,7 +47,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                          };
         }
 
-        public static IList<Document> ToWcfModel(this IList<Core.Model.Document> coreModels)
+        public static IList<Document> ToWcfModel(this IList<BusinessCenter.Core.Model.Document> coreModels)
         {
             return coreModels == null
                        ? null
@@ -58,7 +58,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// Entries is not null-checked. TotalCount passes through unchanged, e.g. 120 total with 20
         /// entries.
         /// </summary>
-        public static MultipleResult<Document> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Document> coreModel)
+        public static MultipleResult<Document> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Document> coreModel)
         {
             return coreModel == null
                        ? null

@@ -9,11 +9,11 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class EmailAttachmentExtensions
     {
-        public static Core.Model.EmailAttachment ToCoreModel(this EmailAttachment wcfModel)
+        public static BusinessCenter.Core.Model.EmailAttachment ToCoreModel(this EmailAttachment wcfModel)
         {
             return wcfModel == null
                        ? null
-                       : new Core.Model.EmailAttachment
+                       : new BusinessCenter.Core.Model.EmailAttachment
                         {
                             ContentType = wcfModel.ContentType,
                             FileName = wcfModel.FileName,
@@ -24,14 +24,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Null list gives null; an empty list stays empty and null entries stay null.
         /// </summary>
-        public static IList<Core.Model.EmailAttachment> ToCoreModel(this IList<EmailAttachment> wcfModels)
+        public static IList<BusinessCenter.Core.Model.EmailAttachment> ToCoreModel(this IList<EmailAttachment> wcfModels)
         {
             return wcfModels == null
                        ? null
                        : wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static EmailAttachment ToWcfModel(this Core.Model.EmailAttachment coreModel)
+        public static EmailAttachment ToWcfModel(this BusinessCenter.Core.Model.EmailAttachment coreModel)
         {
             return coreModel == null
                        ? null
@@ -43,7 +43,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                         };
         }
 
-        public static IList<EmailAttachment> ToWcfModel(this IList<Core.Model.EmailAttachment> coreModels)
+        public static IList<EmailAttachment> ToWcfModel(this IList<BusinessCenter.Core.Model.EmailAttachment> coreModels)
         {
             return coreModels == null
                        ? null
@@ -54,7 +54,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// Entries is read without a null check and becomes an array; TotalCount is copied
         /// unchanged.
         /// </summary>
-        public static MultipleResult<EmailAttachment> ToWcfModel(this Core.Model.MultipleResult<Core.Model.EmailAttachment> coreModel)
+        public static MultipleResult<EmailAttachment> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.EmailAttachment> coreModel)
         {
             return coreModel == null
                        ? null

@@ -12,7 +12,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf model.</param>
         /// <returns>The core model.</returns>
-        public static Core.Model.EnterpriseConsumer ToCoreModel(this EnterpriseConsumer wcfModel)
+        public static BusinessCenter.Core.Model.EnterpriseConsumer ToCoreModel(this EnterpriseConsumer wcfModel)
         {
             // A null contract model yields null rather than an empty core model, so callers can
             // tell "no consumer" apart from a consumer with default values.
@@ -23,7 +23,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // Every field is copied one to one, including both password pairs; a property added to
             // either model is not carried over until it is added here and in ToWcfModel.
-            return new Core.Model.EnterpriseConsumer
+            return new BusinessCenter.Core.Model.EnterpriseConsumer
             {
                 Id = wcfModel.Id,
                 CredentialId = wcfModel.CredentialId,
@@ -52,7 +52,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf models.</param>
         /// <returns>The core models.</returns>
-        public static System.Collections.Generic.IList<Core.Model.EnterpriseConsumer> ToCoreModel(this System.Collections.Generic.IList<EnterpriseConsumer> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.EnterpriseConsumer> ToCoreModel(this System.Collections.Generic.IList<EnterpriseConsumer> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -61,7 +61,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // Each element goes through the single-item conversion, so null entries stay null in
             // the result and the order and count are kept; an empty list gives a new empty list.
-            return wcfModels.Select(m => m.ToCoreModel()).ToList<Core.Model.EnterpriseConsumer>();
+            return wcfModels.Select(m => m.ToCoreModel()).ToList<BusinessCenter.Core.Model.EnterpriseConsumer>();
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The WCF model.</returns>
-        public static EnterpriseConsumer ToWcfModel(this Core.Model.EnterpriseConsumer coreModel)
+        public static EnterpriseConsumer ToWcfModel(this BusinessCenter.Core.Model.EnterpriseConsumer coreModel)
         {
             // Mirrors ToCoreModel: null in, null out.
             if (coreModel == null)
@@ -108,7 +108,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core models.</param>
         /// <returns>The WCF models.</returns>
-        public static System.Collections.Generic.IList<EnterpriseConsumer> ToWcfModel(this System.Collections.Generic.IList<Core.Model.EnterpriseConsumer> coreModels)
+        public static System.Collections.Generic.IList<EnterpriseConsumer> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.EnterpriseConsumer> coreModels)
         {
             if (coreModels == null)
             {
@@ -124,7 +124,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The converted result.</returns>
-        public static MultipleResult<EnterpriseConsumer> ToWcfModel(this Core.Model.MultipleResult<Core.Model.EnterpriseConsumer> coreModel)
+        public static MultipleResult<EnterpriseConsumer> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.EnterpriseConsumer> coreModel)
         {
             if (coreModel == null)
             {

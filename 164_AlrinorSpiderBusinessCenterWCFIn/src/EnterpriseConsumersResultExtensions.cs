@@ -12,7 +12,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf model.</param>
         /// <returns>The core model.</returns>
-        public static Core.Model.EnterpriseConsumersResult ToCoreModel(this EnterpriseConsumersResult wcfModel)
+        public static BusinessCenter.Core.Model.EnterpriseConsumersResult ToCoreModel(this EnterpriseConsumersResult wcfModel)
         {
             // Null passes through as null before any nested conversion is attempted.
             if (wcfModel == null)
@@ -20,7 +20,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            return new Core.Model.EnterpriseConsumersResult
+            return new BusinessCenter.Core.Model.EnterpriseConsumersResult
             {
                 Consumers = wcfModel.Consumers.ToCoreModel(),
                 MaxSupportedConsumers = wcfModel.MaxSupportedConsumers,
@@ -34,7 +34,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf models.</param>
         /// <returns>The core models.</returns>
-        public static System.Collections.Generic.IList<Core.Model.EnterpriseConsumersResult> ToCoreModel(this System.Collections.Generic.IList<EnterpriseConsumersResult> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.EnterpriseConsumersResult> ToCoreModel(this System.Collections.Generic.IList<EnterpriseConsumersResult> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -42,7 +42,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             }
 
             // Converts element by element; a null element stays null and the order is kept.
-            return wcfModels.Select(m => m.ToCoreModel()).ToList<Core.Model.EnterpriseConsumersResult>();
+            return wcfModels.Select(m => m.ToCoreModel()).ToList<BusinessCenter.Core.Model.EnterpriseConsumersResult>();
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The WCF model.</returns>
-        public static EnterpriseConsumersResult ToWcfModel(this Core.Model.EnterpriseConsumersResult coreModel)
+        public static EnterpriseConsumersResult ToWcfModel(this BusinessCenter.Core.Model.EnterpriseConsumersResult coreModel)
         {
             if (coreModel == null)
             {
@@ -71,7 +71,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core models.</param>
         /// <returns>The WCF models.</returns>
-        public static System.Collections.Generic.IList<EnterpriseConsumersResult> ToWcfModel(this System.Collections.Generic.IList<Core.Model.EnterpriseConsumersResult> coreModels)
+        public static System.Collections.Generic.IList<EnterpriseConsumersResult> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.EnterpriseConsumersResult> coreModels)
         {
             if (coreModels == null)
             {
@@ -86,7 +86,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The converted result.</returns>
-        public static MultipleResult<EnterpriseConsumersResult> ToWcfModel(this Core.Model.MultipleResult<Core.Model.EnterpriseConsumersResult> coreModel)
+        public static MultipleResult<EnterpriseConsumersResult> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.EnterpriseConsumersResult> coreModel)
         {
             if (coreModel == null)
             {

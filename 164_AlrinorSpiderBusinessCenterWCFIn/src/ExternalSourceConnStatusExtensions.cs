@@ -12,7 +12,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf model.</param>
         /// <returns>The core model.</returns>
-        public static Core.Model.ExternalSourceConnStatus ToCoreModel(this ExternalSourceConnStatus wcfModel)
+        public static BusinessCenter.Core.Model.ExternalSourceConnStatus ToCoreModel(this ExternalSourceConnStatus wcfModel)
         {
             // Null input gives null output, matching the other converters so chained calls need no
             // extra checks.
@@ -23,7 +23,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // The two counts and the two connection flags are copied independently; nothing here
             // checks that the accessible count stays within the configured count.
-            return new Core.Model.ExternalSourceConnStatus
+            return new BusinessCenter.Core.Model.ExternalSourceConnStatus
             {
                 ExternalServerConnectionsConfigured = wcfModel.ExternalServerConnectionsConfigured,
                 ExternalServerConnectionsAccessible = wcfModel.ExternalServerConnectionsAccessible,
@@ -37,7 +37,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf models.</param>
         /// <returns>The core models.</returns>
-        public static System.Collections.Generic.IList<Core.Model.ExternalSourceConnStatus> ToCoreModel(this System.Collections.Generic.IList<ExternalSourceConnStatus> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.ExternalSourceConnStatus> ToCoreModel(this System.Collections.Generic.IList<ExternalSourceConnStatus> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -45,7 +45,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             }
 
             // One output per input in the same order; null elements map to null.
-            return wcfModels.Select(m => m.ToCoreModel()).ToList<Core.Model.ExternalSourceConnStatus>();
+            return wcfModels.Select(m => m.ToCoreModel()).ToList<BusinessCenter.Core.Model.ExternalSourceConnStatus>();
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The WCF model.</returns>
-        public static ExternalSourceConnStatus ToWcfModel(this Core.Model.ExternalSourceConnStatus coreModel)
+        public static ExternalSourceConnStatus ToWcfModel(this BusinessCenter.Core.Model.ExternalSourceConnStatus coreModel)
         {
             if (coreModel == null)
             {
@@ -76,7 +76,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core models.</param>
         /// <returns>The WCF models.</returns>
-        public static System.Collections.Generic.IList<ExternalSourceConnStatus> ToWcfModel(this System.Collections.Generic.IList<Core.Model.ExternalSourceConnStatus> coreModels)
+        public static System.Collections.Generic.IList<ExternalSourceConnStatus> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.ExternalSourceConnStatus> coreModels)
         {
             if (coreModels == null)
             {
@@ -91,7 +91,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The converted result.</returns>
-        public static MultipleResult<ExternalSourceConnStatus> ToWcfModel(this Core.Model.MultipleResult<Core.Model.ExternalSourceConnStatus> coreModel)
+        public static MultipleResult<ExternalSourceConnStatus> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.ExternalSourceConnStatus> coreModel)
         {
             if (coreModel == null)
             {

@@ -12,12 +12,10 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf model.</param>
         /// <returns>The core model.</returns>
-        public static Core.Model.FieldType ToCoreModel(this FieldType wcfModel)
+        public static BusinessCenter.Core.Model.FieldType ToCoreModel(this FieldType wcfModel)
         {
-            // The value is returned without building a new object, which only compiles because an
-            // implicit conversion from this type to the core type exists. No null check is made
-            // here, so whatever that conversion does with null decides the result.
-            return wcfModel;
+            // The numeric value is kept, not the member name.
+            return (BusinessCenter.Core.Model.FieldType)wcfModel;
         }
 
         /// <summary>
@@ -25,7 +23,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf models.</param>
         /// <returns>The core models.</returns>
-        public static System.Collections.Generic.IList<Core.Model.FieldType> ToCoreModel(this System.Collections.Generic.IList<FieldType> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.FieldType> ToCoreModel(this System.Collections.Generic.IList<FieldType> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -34,7 +32,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // Null list gives null; otherwise each element goes through the implicit conversion,
             // in order.
-            return wcfModels.Select(m => m.ToCoreModel()).ToList<Core.Model.FieldType>();
+            return wcfModels.Select(m => m.ToCoreModel()).ToList<BusinessCenter.Core.Model.FieldType>();
         }
 
         /// <summary>
@@ -42,10 +40,9 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The WCF model.</returns>
-        public static FieldType ToWcfModel(this Core.Model.FieldType coreModel)
+        public static FieldType ToWcfModel(this BusinessCenter.Core.Model.FieldType coreModel)
         {
-            // Relies on the implicit conversion from the core type back to the contract type.
-            return coreModel;
+            return (FieldType)coreModel;
         }
 
         /// <summary>
@@ -53,7 +50,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core models.</param>
         /// <returns>The WCF models.</returns>
-        public static System.Collections.Generic.IList<FieldType> ToWcfModel(this System.Collections.Generic.IList<Core.Model.FieldType> coreModels)
+        public static System.Collections.Generic.IList<FieldType> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.FieldType> coreModels)
         {
             if (coreModels == null)
             {

@@ -12,7 +12,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf DTO.</param>
         /// <returns>The core DTO.</returns>
-        public static Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse ToCoreModel(this GetDetailedConnectionLogReportKpisResponse wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse ToCoreModel(this GetDetailedConnectionLogReportKpisResponse wcfModel)
         {
             // Null passes through unchanged instead of producing a response filled with zeros.
             if (wcfModel == null)
@@ -22,7 +22,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // The four figures are copied as given; no units or ranges are converted or checked
             // here.
-            return new Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse
+            return new BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse
             {
                 KpiTimeToFirstData = wcfModel.KpiTimeToFirstData,
                 KpiNoDataTime = wcfModel.KpiNoDataTime,
@@ -36,7 +36,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf DTOs.</param>
         /// <returns>The core DTOs.</returns>
-        public static System.Collections.Generic.IList<Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse> ToCoreModel(this System.Collections.Generic.IList<GetDetailedConnectionLogReportKpisResponse> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse> ToCoreModel(this System.Collections.Generic.IList<GetDetailedConnectionLogReportKpisResponse> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -53,7 +53,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core DTO.</param>
         /// <returns>The WCF DTO.</returns>
-        public static GetDetailedConnectionLogReportKpisResponse ToWcfModel(this Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse coreModel)
+        public static GetDetailedConnectionLogReportKpisResponse ToWcfModel(this BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse coreModel)
         {
             if (coreModel == null)
             {
@@ -76,7 +76,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core DTOs.</param>
         /// <returns>The WCF DTOs.</returns>
-        public static System.Collections.Generic.IList<GetDetailedConnectionLogReportKpisResponse> ToWcfModel(this System.Collections.Generic.IList<Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse> coreModels)
+        public static System.Collections.Generic.IList<GetDetailedConnectionLogReportKpisResponse> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse> coreModels)
         {
             if (coreModels == null)
             {
@@ -92,7 +92,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The converted result.</returns>
-        public static MultipleResult<GetDetailedConnectionLogReportKpisResponse> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse> coreModel)
+        public static MultipleResult<GetDetailedConnectionLogReportKpisResponse> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportKpisResponse> coreModel)
         {
             if (coreModel == null)
             {

@@ -12,7 +12,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf DTO.</param>
         /// <returns>The core DTO.</returns>
-        public static Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse ToCoreModel(this GetDetailedConnectionLogReportMainResponse wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse ToCoreModel(this GetDetailedConnectionLogReportMainResponse wcfModel)
         {
             // Null in, null out, so a missing report stays distinguishable from one that reports
             // zero users.
@@ -22,7 +22,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             }
 
             // All five figures are copied as is; their totals are not checked against each other.
-            return new Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse
+            return new BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse
             {
                 AmountUsers = wcfModel.AmountUsers,
                 AmountConnections = wcfModel.AmountConnections,
@@ -37,7 +37,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf DTOs.</param>
         /// <returns>The core DTOs.</returns>
-        public static System.Collections.Generic.IList<Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse> ToCoreModel(this System.Collections.Generic.IList<GetDetailedConnectionLogReportMainResponse> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse> ToCoreModel(this System.Collections.Generic.IList<GetDetailedConnectionLogReportMainResponse> wcfModels)
         {
             if (wcfModels == null)
             {
@@ -53,7 +53,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core DTO.</param>
         /// <returns>The WCF DTO.</returns>
-        public static GetDetailedConnectionLogReportMainResponse ToWcfModel(this Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse coreModel)
+        public static GetDetailedConnectionLogReportMainResponse ToWcfModel(this BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse coreModel)
         {
             if (coreModel == null)
             {
@@ -76,7 +76,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core DTOs.</param>
         /// <returns>The WCF DTOs.</returns>
-        public static System.Collections.Generic.IList<GetDetailedConnectionLogReportMainResponse> ToWcfModel(this System.Collections.Generic.IList<Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse> coreModels)
+        public static System.Collections.Generic.IList<GetDetailedConnectionLogReportMainResponse> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse> coreModels)
         {
             if (coreModels == null)
             {
@@ -92,7 +92,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The converted result.</returns>
-        public static MultipleResult<GetDetailedConnectionLogReportMainResponse> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse> coreModel)
+        public static MultipleResult<GetDetailedConnectionLogReportMainResponse> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.GetDetailedConnectionLogReportMainResponse> coreModel)
         {
             if (coreModel == null)
             {

@@ -8,14 +8,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class GroupSubscriptionAddDtoExtensions
     {
-        public static Core.Model.Dtos.GroupSubscriptionAddDto ToCoreModel(this GroupSubscriptionAddDto wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.GroupSubscriptionAddDto ToCoreModel(this GroupSubscriptionAddDto wcfModel)
         {
             // A null input yields null rather than an empty DTO, so callers must still check the
             // result.
             if (wcfModel == null)
                 return null;
 
-            var coreModel = new Core.Model.Dtos.GroupSubscriptionAddDto();
+            var coreModel = new BusinessCenter.Core.Model.Dtos.GroupSubscriptionAddDto();
                         coreModel.GroupSubscriptionId = wcfModel.GroupSubscriptionId;
             
                 
@@ -39,7 +39,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                         return coreModel;
         }
 
-        public static System.Collections.Generic.IList<Core.Model.Dtos.GroupSubscriptionAddDto> ToCoreModel(this System.Collections.Generic.IList<GroupSubscriptionAddDto> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.GroupSubscriptionAddDto> ToCoreModel(this System.Collections.Generic.IList<GroupSubscriptionAddDto> wcfModels)
         {
             if (wcfModels == null)
                 return null;
@@ -49,7 +49,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static GroupSubscriptionAddDto ToWcfModel(this Core.Model.Dtos.GroupSubscriptionAddDto coreModel)
+        public static GroupSubscriptionAddDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.GroupSubscriptionAddDto coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -76,7 +76,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                         return wcfModel;
         }
 
-        public static System.Collections.Generic.IList<GroupSubscriptionAddDto> ToWcfModel(this System.Collections.Generic.IList<Core.Model.Dtos.GroupSubscriptionAddDto> coreModels)
+        public static System.Collections.Generic.IList<GroupSubscriptionAddDto> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.GroupSubscriptionAddDto> coreModels)
         {
             if (coreModels == null)
                 return null;
@@ -84,7 +84,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<GroupSubscriptionAddDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.GroupSubscriptionAddDto> coreModel)
+        public static MultipleResult<GroupSubscriptionAddDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.GroupSubscriptionAddDto> coreModel)
         {
             // Entries is not null-checked, so a result with a null Entries throws here. TotalCount
             // is copied as given and may exceed the number of entries on one page.

@@ -8,14 +8,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class GroupSubscriptionEditDtoExtensions
     {
-        public static Core.Model.Dtos.GroupSubscriptionEditDto ToCoreModel(this GroupSubscriptionEditDto wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.GroupSubscriptionEditDto ToCoreModel(this GroupSubscriptionEditDto wcfModel)
         {
             // A null input yields null, and each list overload passes null elements through
             // unchanged.
             if (wcfModel == null)
                 return null;
 
-            var coreModel = new Core.Model.Dtos.GroupSubscriptionEditDto();
+            var coreModel = new BusinessCenter.Core.Model.Dtos.GroupSubscriptionEditDto();
                         // ExistingUserGroupId and UserGroupId are separate fields, so a change of
                         // group keeps both the old and the new value.
                         coreModel.ExistingUserGroupId = wcfModel.ExistingUserGroupId;
@@ -41,7 +41,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                         return coreModel;
         }
 
-        public static System.Collections.Generic.IList<Core.Model.Dtos.GroupSubscriptionEditDto> ToCoreModel(this System.Collections.Generic.IList<GroupSubscriptionEditDto> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.GroupSubscriptionEditDto> ToCoreModel(this System.Collections.Generic.IList<GroupSubscriptionEditDto> wcfModels)
         {
             if (wcfModels == null)
                 return null;
@@ -49,7 +49,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static GroupSubscriptionEditDto ToWcfModel(this Core.Model.Dtos.GroupSubscriptionEditDto coreModel)
+        public static GroupSubscriptionEditDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.GroupSubscriptionEditDto coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -76,7 +76,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                         return wcfModel;
         }
 
-        public static System.Collections.Generic.IList<GroupSubscriptionEditDto> ToWcfModel(this System.Collections.Generic.IList<Core.Model.Dtos.GroupSubscriptionEditDto> coreModels)
+        public static System.Collections.Generic.IList<GroupSubscriptionEditDto> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.GroupSubscriptionEditDto> coreModels)
         {
             if (coreModels == null)
                 return null;
@@ -84,7 +84,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<GroupSubscriptionEditDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.GroupSubscriptionEditDto> coreModel)
+        public static MultipleResult<GroupSubscriptionEditDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.GroupSubscriptionEditDto> coreModel)
         {
             // A null Entries throws here, while a null result maps to null. The entries become an
             // array while TotalCount passes through.

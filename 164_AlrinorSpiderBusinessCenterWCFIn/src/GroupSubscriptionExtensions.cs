@@ -9,12 +9,12 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class GroupSubscriptionExtensions
     {
-        public static Core.Model.GroupSubscription ToCoreModel(this GroupSubscription wcfModel)
+        public static BusinessCenter.Core.Model.GroupSubscription ToCoreModel(this GroupSubscription wcfModel)
         {
             if (wcfModel == null)
                 return null;
 
-            var coreModel = new Core.Model.GroupSubscription();
+            var coreModel = new BusinessCenter.Core.Model.GroupSubscription();
                         coreModel.ServicePackageId = wcfModel.ServicePackageId;
             
                 
@@ -50,7 +50,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                         return coreModel;
         }
 
-        public static System.Collections.Generic.IList<Core.Model.GroupSubscription> ToCoreModel(this System.Collections.Generic.IList<GroupSubscription> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.GroupSubscription> ToCoreModel(this System.Collections.Generic.IList<GroupSubscription> wcfModels)
         {
             if (wcfModels == null)
                 return null;
@@ -58,7 +58,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static GroupSubscription ToWcfModel(this Core.Model.GroupSubscription coreModel)
+        public static GroupSubscription ToWcfModel(this BusinessCenter.Core.Model.GroupSubscription coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -94,7 +94,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                         return wcfModel;
         }
 
-        public static System.Collections.Generic.IList<GroupSubscription> ToWcfModel(this System.Collections.Generic.IList<Core.Model.GroupSubscription> coreModels)
+        public static System.Collections.Generic.IList<GroupSubscription> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.GroupSubscription> coreModels)
         {
             if (coreModels == null)
                 return null;
@@ -102,7 +102,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<GroupSubscription> ToWcfModel(this Core.Model.MultipleResult<Core.Model.GroupSubscription> coreModel)
+        public static MultipleResult<GroupSubscription> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.GroupSubscription> coreModel)
         {
             // A null result maps to null, but a null Entries collection throws. TotalCount is the
             // overall count, not the length of Entries.

@@ -9,12 +9,12 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class GroupSubscriptionOverviewDtoExtensions
     {
-        public static Core.Model.Dtos.GroupSubscriptionOverviewDto ToCoreModel(this GroupSubscriptionOverviewDto wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.GroupSubscriptionOverviewDto ToCoreModel(this GroupSubscriptionOverviewDto wcfModel)
         {
             if (wcfModel == null)
                 return null;
 
-            var coreModel = new Core.Model.Dtos.GroupSubscriptionOverviewDto();
+            var coreModel = new BusinessCenter.Core.Model.Dtos.GroupSubscriptionOverviewDto();
                         // These six display fields exist only on the overview DTO.
                         coreModel.ArticleNumber = wcfModel.ArticleNumber;
             
@@ -34,31 +34,31 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             coreModel.UserGroupName = wcfModel.UserGroupName;
             
                 
-                        ((Core.Model.GroupSubscription)coreModel).ServicePackageId = ((GroupSubscription)wcfModel).ServicePackageId;
+                        ((BusinessCenter.Core.Model.GroupSubscription)coreModel).ServicePackageId = ((GroupSubscription)wcfModel).ServicePackageId;
             
                 
-            ((Core.Model.GroupSubscription)coreModel).Status = ((GroupSubscription)wcfModel).Status.ToCoreModel();
+            ((BusinessCenter.Core.Model.GroupSubscription)coreModel).Status = ((GroupSubscription)wcfModel).Status.ToCoreModel();
             
                 
-            ((Core.Model.GroupSubscription)coreModel).CreatedDate = ((GroupSubscription)wcfModel).CreatedDate;
+            ((BusinessCenter.Core.Model.GroupSubscription)coreModel).CreatedDate = ((GroupSubscription)wcfModel).CreatedDate;
             
                 
-            ((Core.Model.GroupSubscription)coreModel).StartDate = ((GroupSubscription)wcfModel).StartDate;
+            ((BusinessCenter.Core.Model.GroupSubscription)coreModel).StartDate = ((GroupSubscription)wcfModel).StartDate;
             
                 
-            ((Core.Model.GroupSubscription)coreModel).GroupSubscriptionId = ((GroupSubscription)wcfModel).GroupSubscriptionId;
+            ((BusinessCenter.Core.Model.GroupSubscription)coreModel).GroupSubscriptionId = ((GroupSubscription)wcfModel).GroupSubscriptionId;
             
                 
-            ((Core.Model.GroupSubscription)coreModel).FirstActivationDate = ((GroupSubscription)wcfModel).FirstActivationDate;
+            ((BusinessCenter.Core.Model.GroupSubscription)coreModel).FirstActivationDate = ((GroupSubscription)wcfModel).FirstActivationDate;
             
                 
-            ((Core.Model.GroupSubscription)coreModel).CreatedByUserId = ((GroupSubscription)wcfModel).CreatedByUserId;
+            ((BusinessCenter.Core.Model.GroupSubscription)coreModel).CreatedByUserId = ((GroupSubscription)wcfModel).CreatedByUserId;
             
                 
-            ((Core.Model.GroupSubscription)coreModel).ActivatedByUserId = ((GroupSubscription)wcfModel).ActivatedByUserId;
+            ((BusinessCenter.Core.Model.GroupSubscription)coreModel).ActivatedByUserId = ((GroupSubscription)wcfModel).ActivatedByUserId;
             
                 
-            ((Core.Model.GroupSubscription)coreModel).UserGroupId = ((GroupSubscription)wcfModel).UserGroupId;
+            ((BusinessCenter.Core.Model.GroupSubscription)coreModel).UserGroupId = ((GroupSubscription)wcfModel).UserGroupId;
             
             
                         // Only the fields listed here survive the trip; any new base or overview
@@ -69,7 +69,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// A null list gives null, and null items stay null at their positions.
         /// </summary>
-        public static System.Collections.Generic.IList<Core.Model.Dtos.GroupSubscriptionOverviewDto> ToCoreModel(this System.Collections.Generic.IList<GroupSubscriptionOverviewDto> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.GroupSubscriptionOverviewDto> ToCoreModel(this System.Collections.Generic.IList<GroupSubscriptionOverviewDto> wcfModels)
         {
             if (wcfModels == null)
                 return null;
@@ -81,7 +81,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// The reverse mapping mirrors the forward one field for field, so changing one side
         /// requires changing the other.
         /// </summary>
-        public static GroupSubscriptionOverviewDto ToWcfModel(this Core.Model.Dtos.GroupSubscriptionOverviewDto coreModel)
+        public static GroupSubscriptionOverviewDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.GroupSubscriptionOverviewDto coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -105,38 +105,38 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             wcfModel.UserGroupName = coreModel.UserGroupName;
             
                 
-                        ((GroupSubscription)wcfModel).ServicePackageId = ((Core.Model.GroupSubscription)coreModel).ServicePackageId;
+                        ((GroupSubscription)wcfModel).ServicePackageId = ((BusinessCenter.Core.Model.GroupSubscription)coreModel).ServicePackageId;
             
                 
-            ((GroupSubscription)wcfModel).Status = ((Core.Model.GroupSubscription)coreModel).Status.ToWcfModel();
+            ((GroupSubscription)wcfModel).Status = ((BusinessCenter.Core.Model.GroupSubscription)coreModel).Status.ToWcfModel();
             
                 
-            ((GroupSubscription)wcfModel).CreatedDate = ((Core.Model.GroupSubscription)coreModel).CreatedDate;
+            ((GroupSubscription)wcfModel).CreatedDate = ((BusinessCenter.Core.Model.GroupSubscription)coreModel).CreatedDate;
             
                 
-            ((GroupSubscription)wcfModel).StartDate = ((Core.Model.GroupSubscription)coreModel).StartDate;
+            ((GroupSubscription)wcfModel).StartDate = ((BusinessCenter.Core.Model.GroupSubscription)coreModel).StartDate;
             
                 
-            ((GroupSubscription)wcfModel).GroupSubscriptionId = ((Core.Model.GroupSubscription)coreModel).GroupSubscriptionId;
+            ((GroupSubscription)wcfModel).GroupSubscriptionId = ((BusinessCenter.Core.Model.GroupSubscription)coreModel).GroupSubscriptionId;
             
                 
-            ((GroupSubscription)wcfModel).FirstActivationDate = ((Core.Model.GroupSubscription)coreModel).FirstActivationDate;
+            ((GroupSubscription)wcfModel).FirstActivationDate = ((BusinessCenter.Core.Model.GroupSubscription)coreModel).FirstActivationDate;
             
                 
-            ((GroupSubscription)wcfModel).CreatedByUserId = ((Core.Model.GroupSubscription)coreModel).CreatedByUserId;
+            ((GroupSubscription)wcfModel).CreatedByUserId = ((BusinessCenter.Core.Model.GroupSubscription)coreModel).CreatedByUserId;
             
                 
-            ((GroupSubscription)wcfModel).ActivatedByUserId = ((Core.Model.GroupSubscription)coreModel).ActivatedByUserId;
+            ((GroupSubscription)wcfModel).ActivatedByUserId = ((BusinessCenter.Core.Model.GroupSubscription)coreModel).ActivatedByUserId;
             
                 
-            ((GroupSubscription)wcfModel).UserGroupId = ((Core.Model.GroupSubscription)coreModel).UserGroupId;
+            ((GroupSubscription)wcfModel).UserGroupId = ((BusinessCenter.Core.Model.GroupSubscription)coreModel).UserGroupId;
             
             
                         // The result is a new object; the input is never modified.
                         return wcfModel;
         }
 
-        public static System.Collections.Generic.IList<GroupSubscriptionOverviewDto> ToWcfModel(this System.Collections.Generic.IList<Core.Model.Dtos.GroupSubscriptionOverviewDto> coreModels)
+        public static System.Collections.Generic.IList<GroupSubscriptionOverviewDto> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.GroupSubscriptionOverviewDto> coreModels)
         {
             if (coreModels == null)
                 return null;
@@ -144,7 +144,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return coreModels.Select(m => m.ToWcfModel()).ToList();
         }
 
-        public static MultipleResult<GroupSubscriptionOverviewDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.GroupSubscriptionOverviewDto> coreModel)
+        public static MultipleResult<GroupSubscriptionOverviewDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.GroupSubscriptionOverviewDto> coreModel)
         {
             // Entries is enumerated without a null check, so a result lacking entries throws
             // rather than giving an empty array.

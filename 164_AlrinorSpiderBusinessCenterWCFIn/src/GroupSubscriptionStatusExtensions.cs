@@ -8,14 +8,14 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class GroupSubscriptionStatusExtensions
     {
-        public static Core.Model.GroupSubscriptionStatus ToCoreModel(this GroupSubscriptionStatus wcfModel)
+        public static BusinessCenter.Core.Model.GroupSubscriptionStatus ToCoreModel(this GroupSubscriptionStatus wcfModel)
         {
             // The cast keeps the numeric value, not the name, so a reordered enum would silently
             // change meaning.
-            return (Core.Model.GroupSubscriptionStatus) wcfModel;
+            return (BusinessCenter.Core.Model.GroupSubscriptionStatus) wcfModel;
         }
 
-        public static System.Collections.Generic.IList<Core.Model.GroupSubscriptionStatus> ToCoreModel(this System.Collections.Generic.IList<GroupSubscriptionStatus> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.GroupSubscriptionStatus> ToCoreModel(this System.Collections.Generic.IList<GroupSubscriptionStatus> wcfModels)
         {
             if (wcfModels == null)
                 return null;
@@ -24,12 +24,12 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static GroupSubscriptionStatus ToWcfModel(this Core.Model.GroupSubscriptionStatus coreModel)
+        public static GroupSubscriptionStatus ToWcfModel(this BusinessCenter.Core.Model.GroupSubscriptionStatus coreModel)
         {
             return (GroupSubscriptionStatus) coreModel;
         }
 
-        public static System.Collections.Generic.IList<GroupSubscriptionStatus> ToWcfModel(this System.Collections.Generic.IList<Core.Model.GroupSubscriptionStatus> coreModels)
+        public static System.Collections.Generic.IList<GroupSubscriptionStatus> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.GroupSubscriptionStatus> coreModels)
         {
             if (coreModels == null)
                 return null;

@@ -10,11 +10,11 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     public static class HasSubscriptionStatusExtensions
     {
         /// <summary>
-        /// The return type accepts the parameter as it stands, so no per-field mapping exists here.
+        /// The numeric value is kept, so no per-field mapping exists here.
         /// </summary>
         public static Alrinor.Spider.BusinessCenter.Core.Model.HasSubscriptionStatus ToCoreModel(this HasSubscriptionStatus wcfModel)
         {
-            return wcfModel;
+            return (Alrinor.Spider.BusinessCenter.Core.Model.HasSubscriptionStatus)wcfModel;
         }
 
         public static IList<Alrinor.Spider.BusinessCenter.Core.Model.HasSubscriptionStatus> ToCoreModel(this IList<HasSubscriptionStatus> wcfModels)
@@ -30,7 +30,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
         public static HasSubscriptionStatus ToWcfModel(this Alrinor.Spider.BusinessCenter.Core.Model.HasSubscriptionStatus coreModel)
         {
-            return coreModel;
+            return (HasSubscriptionStatus)coreModel;
         }
 
         public static IList<HasSubscriptionStatus> ToWcfModel(this IList<Alrinor.Spider.BusinessCenter.Core.Model.HasSubscriptionStatus> coreModels)

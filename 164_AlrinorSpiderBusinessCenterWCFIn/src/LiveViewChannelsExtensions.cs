@@ -29,8 +29,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
         public static LiveViewChannels ToWcfModel(this Alrinor.Spider.BusinessCenter.Core.Model.LiveViewChannels coreModel)
         {
-            // The reverse direction returns the value directly, with no byte step.
-            return coreModel;
+            return (LiveViewChannels)coreModel;
         }
 
         public static IList<LiveViewChannels> ToWcfModel(this IList<Alrinor.Spider.BusinessCenter.Core.Model.LiveViewChannels> coreModels)

@@ -24,6 +24,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 				GracePeriodDays = wcfModel.GracePeriodDays,
 				IsCancelled = wcfModel.IsCancelled,
 				IsTrial = wcfModel.IsTrial,
+				QuotaCountModel = new coreModel.QuotaCount(), // QuotaCount is stored in it
 				QuotaCount = wcfModel.QuotaCount,
 				DistributionChannelId = wcfModel.DistributionChannelId,
 				SoldToCompany = wcfModel.SoldToCompany.ToCoreModel(),

@@ -7,7 +7,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 	public static class PolygonStatusExtensions
 	{
 		/// <summary>
-		/// This maps to the core Dtos namespace rather than Core.Model; the value-based cast
+		/// This maps to the core Dtos namespace rather than BusinessCenter.Core.Model; the value-based cast
 		/// depends on both enums sharing numeric values.
 		/// </summary>
 		public static coreModel.PolygonStatus ToCoreModel(this PolygonStatus wcfModel)

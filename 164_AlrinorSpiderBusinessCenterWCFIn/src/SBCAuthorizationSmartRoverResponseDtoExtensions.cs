@@ -15,7 +15,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf model.</param>
         /// <returns>The sbc authorization smart rover response.</returns>
-        public static Core.Services.SBCAuthorizationSmartRoverResponseDto ToCoreModel(this WCFInterfaces.SBCAuthorizationSmartRoverResponseDto wcfModel)
+        public static BusinessCenter.Core.Services.SBCAuthorizationSmartRoverResponseDto ToCoreModel(this WCFInterfaces.SBCAuthorizationSmartRoverResponseDto wcfModel)
         {
             // A null input maps to null rather than an empty object, so callers can tell "no
             // reply" apart from a reply with every field unset.
@@ -24,7 +24,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            var coreModel = new Core.Services.SBCAuthorizationSmartRoverResponseDto();
+            var coreModel = new BusinessCenter.Core.Services.SBCAuthorizationSmartRoverResponseDto();
             // Each property is copied one by one, so a member added to either type stays at its
             // default here until a line for it is added in both directions.
             coreModel.ErrorReason = wcfModel.ErrorReason;
@@ -41,7 +41,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf models.</param>
         /// <returns>The sbc authorization smart rover response collection.</returns>
-        public static IList<Core.Services.SBCAuthorizationSmartRoverResponseDto> ToCoreModel(this IList<WCFInterfaces.SBCAuthorizationSmartRoverResponseDto> wcfModels)
+        public static IList<BusinessCenter.Core.Services.SBCAuthorizationSmartRoverResponseDto> ToCoreModel(this IList<WCFInterfaces.SBCAuthorizationSmartRoverResponseDto> wcfModels)
         {
             // A null list stays null, while an empty list gives a new empty list.
             if (wcfModels == null)
@@ -59,7 +59,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The sbc authorization smart rover responses.</returns>
-        public static WCFInterfaces.SBCAuthorizationSmartRoverResponseDto ToWcfModel(this Core.Services.SBCAuthorizationSmartRoverResponseDto coreModel)
+        public static WCFInterfaces.SBCAuthorizationSmartRoverResponseDto ToWcfModel(this BusinessCenter.Core.Services.SBCAuthorizationSmartRoverResponseDto coreModel)
         {
             if (coreModel == null)
             {
@@ -83,7 +83,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core models.</param>
         /// <returns>The sbc authorization smart rover responses.</returns>
-        public static IList<WCFInterfaces.SBCAuthorizationSmartRoverResponseDto> ToWcfModel(this IList<Core.Services.SBCAuthorizationSmartRoverResponseDto> coreModels)
+        public static IList<WCFInterfaces.SBCAuthorizationSmartRoverResponseDto> ToWcfModel(this IList<BusinessCenter.Core.Services.SBCAuthorizationSmartRoverResponseDto> coreModels)
         {
             if (coreModels == null)
             {
@@ -100,7 +100,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The multipleResult core model.</param>
         /// <returns>The multipleResult sbc authorization smart rover responses.</returns>
-        public static MultipleResult<WCFInterfaces.SBCAuthorizationSmartRoverResponseDto> ToWcfModel(this Core.Model.MultipleResult<Core.Services.SBCAuthorizationSmartRoverResponseDto> coreModel)
+        public static MultipleResult<WCFInterfaces.SBCAuthorizationSmartRoverResponseDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Services.SBCAuthorizationSmartRoverResponseDto> coreModel)
         {
             // Only the wrapper is checked for null, so a non-null result whose Entries is null
             // makes Select throw. TotalCount is copied as it stands and is not recounted from

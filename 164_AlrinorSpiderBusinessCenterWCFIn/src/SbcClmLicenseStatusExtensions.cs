@@ -14,12 +14,10 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf model.</param>
         /// <returns>The sbc clm license status.</returns>
-        public static Core.Model.SbcClmLicenseStatus ToCoreModel(this WCFInterfaces.SbcClmLicenseStatus wcfModel)
+        public static BusinessCenter.Core.Model.SbcClmLicenseStatus ToCoreModel(this WCFInterfaces.SbcClmLicenseStatus wcfModel)
         {
-            // The value is returned as is, with no mapping, so this compiles only because the two
-            // types convert implicitly. Any change to how they convert changes the result here
-            // too.
-            return wcfModel;
+            // The numeric value is kept, so both enums must keep matching values.
+            return (BusinessCenter.Core.Model.SbcClmLicenseStatus)wcfModel;
         }
         
         /// <summary>
@@ -27,7 +25,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf models.</param>
         /// <returns>The sbc clm license status collection.</returns>
-        public static IList<Core.Model.SbcClmLicenseStatus> ToCoreModel(this IList<WCFInterfaces.SbcClmLicenseStatus> wcfModels)
+        public static IList<BusinessCenter.Core.Model.SbcClmLicenseStatus> ToCoreModel(this IList<WCFInterfaces.SbcClmLicenseStatus> wcfModels)
         {
             // A null list stays null, and an empty list gives an empty list.
             if (wcfModels == null)
@@ -45,11 +43,9 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The sbc clm license status.</returns>
-        public static WCFInterfaces.SbcClmLicenseStatus ToWcfModel(this Core.Model.SbcClmLicenseStatus coreModel)
+        public static WCFInterfaces.SbcClmLicenseStatus ToWcfModel(this BusinessCenter.Core.Model.SbcClmLicenseStatus coreModel)
         {
-            // This is the reverse of ToCoreModel and relies on the same implicit conversion, so
-            // both directions must be kept in step.
-            return coreModel;
+            return (WCFInterfaces.SbcClmLicenseStatus)coreModel;
         }
 
         /// <summary>
@@ -57,7 +53,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core models.</param>
         /// <returns>The sbc clm license status.</returns>
-        public static IList<WCFInterfaces.SbcClmLicenseStatus> ToWcfModel(this IList<Core.Model.SbcClmLicenseStatus> coreModels)
+        public static IList<WCFInterfaces.SbcClmLicenseStatus> ToWcfModel(this IList<BusinessCenter.Core.Model.SbcClmLicenseStatus> coreModels)
         {
             if (coreModels == null)
             {

@@ -14,7 +14,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf model.</param>
         /// <returns>The sbc login result.</returns>
-        public static Core.Model.SbcLoginResult ToCoreModel(this SbcLoginResult wcfModel)
+        public static BusinessCenter.Core.Model.SbcLoginResult ToCoreModel(this SbcLoginResult wcfModel)
         {
             // A null login result maps to null, so the nested conversions below never run on a
             // missing object.
@@ -23,7 +23,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            var coreModel = new Core.Model.SbcLoginResult();
+            var coreModel = new BusinessCenter.Core.Model.SbcLoginResult();
             coreModel.UserId = wcfModel.UserId;
             coreModel.CredentialId = wcfModel.CredentialId;
             coreModel.UserName = wcfModel.UserName;
@@ -67,7 +67,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf models.</param>
         /// <returns>The sbc login result collection.</returns>
-        public static IList<Core.Model.SbcLoginResult> ToCoreModel(this IList<WCFInterfaces.SbcLoginResult> wcfModels)
+        public static IList<BusinessCenter.Core.Model.SbcLoginResult> ToCoreModel(this IList<WCFInterfaces.SbcLoginResult> wcfModels)
         {
             // A null list stays null, and null elements are kept as null entries.
             if (wcfModels == null)
@@ -83,7 +83,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The sbc login result.</returns>
-        public static WCFInterfaces.SbcLoginResult ToWcfModel(this Core.Model.SbcLoginResult coreModel)
+        public static WCFInterfaces.SbcLoginResult ToWcfModel(this BusinessCenter.Core.Model.SbcLoginResult coreModel)
         {
             if (coreModel == null)
             {
@@ -129,7 +129,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core models.</param>
         /// <returns>The sbc login result.</returns>
-        public static IList<WCFInterfaces.SbcLoginResult> ToWcfModel(this IList<Core.Model.SbcLoginResult> coreModels)
+        public static IList<WCFInterfaces.SbcLoginResult> ToWcfModel(this IList<BusinessCenter.Core.Model.SbcLoginResult> coreModels)
         {
             if (coreModels == null)
             {
@@ -146,7 +146,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The multipleResult core model.</param>
         /// <returns>The multipleResult sbc login result.</returns>
-        public static MultipleResult<WCFInterfaces.SbcLoginResult> ToWcfModel(this Core.Model.MultipleResult<Core.Model.SbcLoginResult> coreModel)
+        public static MultipleResult<WCFInterfaces.SbcLoginResult> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SbcLoginResult> coreModel)
         {
             // Entries must not be null when the wrapper is non-null, or Select throws. TotalCount
             // passes through unchanged and may be larger than the number of entries on this page.

@@ -14,7 +14,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf model.</param>
         /// <returns>The sbc logo result.</returns>
-        public static Core.Model.SbcLogoResult ToCoreModel(this SbcLogoResult wcfModel)
+        public static BusinessCenter.Core.Model.SbcLogoResult ToCoreModel(this SbcLogoResult wcfModel)
         {
             // A null logo maps to null rather than to an empty image.
             if (wcfModel == null)
@@ -22,7 +22,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            var coreModel = new Core.Model.SbcLogoResult();
+            var coreModel = new BusinessCenter.Core.Model.SbcLogoResult();
             // The encoded image is copied as it is, with no decoding or checking, so whatever
             // encoding the sender used reaches the core model unchanged.
             coreModel.ImageEncoded = wcfModel.ImageEncoded;
@@ -36,7 +36,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf models.</param>
         /// <returns>The sbc logo result collection.</returns>
-        public static IList<Core.Model.SbcLogoResult> ToCoreModel(this IList<WCFInterfaces.SbcLogoResult> wcfModels)
+        public static IList<BusinessCenter.Core.Model.SbcLogoResult> ToCoreModel(this IList<WCFInterfaces.SbcLogoResult> wcfModels)
         {
             // A null list stays null, and an empty list gives an empty list.
             if (wcfModels == null)
@@ -53,7 +53,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The sbc logo result.</returns>
-        public static WCFInterfaces.SbcLogoResult ToWcfModel(this Core.Model.SbcLogoResult coreModel)
+        public static WCFInterfaces.SbcLogoResult ToWcfModel(this BusinessCenter.Core.Model.SbcLogoResult coreModel)
         {
             if (coreModel == null)
             {
@@ -74,7 +74,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core models.</param>
         /// <returns>The sbc logo result.</returns>
-        public static IList<WCFInterfaces.SbcLogoResult> ToWcfModel(this IList<Core.Model.SbcLogoResult> coreModels)
+        public static IList<WCFInterfaces.SbcLogoResult> ToWcfModel(this IList<BusinessCenter.Core.Model.SbcLogoResult> coreModels)
         {
             if (coreModels == null)
             {
@@ -91,7 +91,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The multipleResult core model.</param>
         /// <returns>The multipleResult sbc logo result.</returns>
-        public static MultipleResult<WCFInterfaces.SbcLogoResult> ToWcfModel(this Core.Model.MultipleResult<Core.Model.SbcLogoResult> coreModel)
+        public static MultipleResult<WCFInterfaces.SbcLogoResult> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SbcLogoResult> coreModel)
         {
             // Only the wrapper is checked for null, so the entries must be present. TotalCount is
             // taken as given and is not worked out from the entries.

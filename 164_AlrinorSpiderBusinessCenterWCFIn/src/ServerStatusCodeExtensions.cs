@@ -14,11 +14,11 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf model.</param>
         /// <returns>The server status code.</returns>
-        public static Core.Model.ServerStatusCode ToCoreModel(this ServerStatusCode wcfModel)
+        public static BusinessCenter.Core.Model.ServerStatusCode ToCoreModel(this ServerStatusCode wcfModel)
         {
-            // The value is returned as is and relies on an implicit conversion between the two
-            // status types. The two must keep matching values, or statuses will be mapped wrongly.
-            return wcfModel;
+            // The numeric value is kept. The two must keep matching values, or statuses will be
+            // mapped wrongly.
+            return (BusinessCenter.Core.Model.ServerStatusCode)wcfModel;
         }
         
         /// <summary>
@@ -26,7 +26,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf models.</param>
         /// <returns>The server status code collection.</returns>
-        public static IList<Core.Model.ServerStatusCode> ToCoreModel(this IList<WCFInterfaces.ServerStatusCode> wcfModels)
+        public static IList<BusinessCenter.Core.Model.ServerStatusCode> ToCoreModel(this IList<WCFInterfaces.ServerStatusCode> wcfModels)
         {
             // A null list stays null, and an empty list gives an empty list.
             if (wcfModels == null)
@@ -43,10 +43,9 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The server status code.</returns>
-        public static WCFInterfaces.ServerStatusCode ToWcfModel(this Core.Model.ServerStatusCode coreModel)
+        public static WCFInterfaces.ServerStatusCode ToWcfModel(this BusinessCenter.Core.Model.ServerStatusCode coreModel)
         {
-            // This is the reverse of ToCoreModel and depends on the same implicit conversion.
-            return coreModel;
+            return (WCFInterfaces.ServerStatusCode)coreModel;
         }
 
         /// <summary>
@@ -54,7 +53,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core models.</param>
         /// <returns>The server status code.</returns>
-        public static IList<WCFInterfaces.ServerStatusCode> ToWcfModel(this IList<Core.Model.ServerStatusCode> coreModels)
+        public static IList<WCFInterfaces.ServerStatusCode> ToWcfModel(this IList<BusinessCenter.Core.Model.ServerStatusCode> coreModels)
         {
             if (coreModels == null)
             {

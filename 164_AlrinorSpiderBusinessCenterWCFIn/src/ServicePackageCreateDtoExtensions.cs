@@ -14,7 +14,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">The wcf model.</param>
         /// <returns>The service package create.</returns>
-        public static Core.Model.Dtos.ServicePackageCreateDto ToCoreModel(this ServicePackageCreateDto wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.ServicePackageCreateDto ToCoreModel(this ServicePackageCreateDto wcfModel)
         {
             // A null request maps to null, so the nested conversions below only ever see a
             // non-null object.
@@ -23,7 +23,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            var coreModel = new Core.Model.Dtos.ServicePackageCreateDto();
+            var coreModel = new BusinessCenter.Core.Model.Dtos.ServicePackageCreateDto();
             // Products, RegionsIds, DistributionChannelIds, Pricing and Picture are assigned by
             // reference as they stand, so both models may share the same collection or object.
             coreModel.Products = wcfModel.Products;
@@ -60,7 +60,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">The wcf models.</param>
         /// <returns>The service package create collection.</returns>
-        public static IList<Core.Model.Dtos.ServicePackageCreateDto> ToCoreModel(this IList<WCFInterfaces.ServicePackageCreateDto> wcfModels)
+        public static IList<BusinessCenter.Core.Model.Dtos.ServicePackageCreateDto> ToCoreModel(this IList<WCFInterfaces.ServicePackageCreateDto> wcfModels)
         {
             // A null list stays null, and null elements are kept as null entries.
             if (wcfModels == null)
@@ -76,7 +76,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The core model.</param>
         /// <returns>The service package create.</returns>
-        public static WCFInterfaces.ServicePackageCreateDto ToWcfModel(this Core.Model.Dtos.ServicePackageCreateDto coreModel)
+        public static WCFInterfaces.ServicePackageCreateDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.ServicePackageCreateDto coreModel)
         {
             if (coreModel == null)
             {
@@ -117,7 +117,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">The core models.</param>
         /// <returns>The service package create.</returns>
-        public static IList<WCFInterfaces.ServicePackageCreateDto> ToWcfModel(this IList<Core.Model.Dtos.ServicePackageCreateDto> coreModels)
+        public static IList<WCFInterfaces.ServicePackageCreateDto> ToWcfModel(this IList<BusinessCenter.Core.Model.Dtos.ServicePackageCreateDto> coreModels)
         {
             if (coreModels == null)
             {
@@ -133,7 +133,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The multipleResult core model.</param>
         /// <returns>The multipleResult service package create.</returns>
-        public static MultipleResult<WCFInterfaces.ServicePackageCreateDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.ServicePackageCreateDto> coreModel)
+        public static MultipleResult<WCFInterfaces.ServicePackageCreateDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.ServicePackageCreateDto> coreModel)
         {
             // A null Entries on a non-null wrapper makes Select throw. TotalCount passes through
             // unchanged.

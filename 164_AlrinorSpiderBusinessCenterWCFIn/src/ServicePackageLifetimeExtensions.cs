@@ -14,12 +14,11 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     public static class ServicePackageLifetimeExtensions
     {
         /// <summary>
-        /// No fields are copied. The value is returned directly, which relies on a conversion
-        /// between the two types existing outside this class.
+        /// No fields are copied. The numeric value is kept, not the member name.
         /// </summary>
         public static CoreModel.ServicePackageLifetime ToCoreModel(this ServicePackageLifetime wcfModel)
         {
-            return wcfModel;
+            return (CoreModel.ServicePackageLifetime)wcfModel;
         }
 
 
@@ -34,7 +33,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
         public static ServicePackageLifetime ToWcfModel(this CoreModel.ServicePackageLifetime coreModel)
         {
-            return coreModel;
+            return (ServicePackageLifetime)coreModel;
         }
 
 

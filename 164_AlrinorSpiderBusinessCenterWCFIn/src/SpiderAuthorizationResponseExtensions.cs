@@ -110,7 +110,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// Select throws.
 		/// </summary>
 		public static MultipleResult<SpiderAuthorizationResponse> ToWcfModel(
-			this Core.Model.MultipleResult<SBCAuthorizationResponseDto> coreModel)
+			this BusinessCenter.Core.Model.MultipleResult<SBCAuthorizationResponseDto> coreModel)
 		{
 			if (coreModel == null) return null;
 

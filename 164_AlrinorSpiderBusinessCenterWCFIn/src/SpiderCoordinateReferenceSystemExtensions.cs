@@ -12,16 +12,16 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 	{
 		#region SpiderCoordinateReferenceSystem
 
-		public static Core.Model.SpiderCoordinateReferenceSystem ToCoreModel(this WCFInterfaces.SpiderCoordinateReferenceSystem wcfModel)
+		public static BusinessCenter.Core.Model.SpiderCoordinateReferenceSystem ToCoreModel(this WCFInterfaces.SpiderCoordinateReferenceSystem wcfModel)
 		{
 			if (wcfModel == null) return null;
 
 			// A missing Type stays null instead of becoming the enum's default value, so "not set"
 			// survives the mapping.
-			var coreModel = new Core.Model.SpiderCoordinateReferenceSystem
+			var coreModel = new BusinessCenter.Core.Model.SpiderCoordinateReferenceSystem
 			{
 				Name = wcfModel.Name,
-				Type = wcfModel.Type == null ? (Core.Model.SpiderCoordinateReferenceSystemType?)null : wcfModel.Type.Value.ToCoreModel(),
+				Type = wcfModel.Type == null ? (BusinessCenter.Core.Model.SpiderCoordinateReferenceSystemType?)null : wcfModel.Type.Value.ToCoreModel(),
 				AuthorityName = wcfModel.AuthorityName,
 				AuthorityCode = wcfModel.AuthorityCode
 			};
@@ -32,7 +32,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// <summary>
 		/// Null gives null; elements keep their order and null elements stay null.
 		/// </summary>
-		public static IList<Core.Model.SpiderCoordinateReferenceSystem> ToCoreModel(this IList<WCFInterfaces.SpiderCoordinateReferenceSystem> wcfModels)
+		public static IList<BusinessCenter.Core.Model.SpiderCoordinateReferenceSystem> ToCoreModel(this IList<WCFInterfaces.SpiderCoordinateReferenceSystem> wcfModels)
 		{
 			if (wcfModels == null) return null;
 
@@ -41,7 +41,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return coreModels;
 		}
 
-		public static WCFInterfaces.SpiderCoordinateReferenceSystem ToWcfModel(this Core.Model.SpiderCoordinateReferenceSystem coreModel)
+		public static WCFInterfaces.SpiderCoordinateReferenceSystem ToWcfModel(this BusinessCenter.Core.Model.SpiderCoordinateReferenceSystem coreModel)
 		{
 			if (coreModel == null) return null;
 
@@ -57,7 +57,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return wcfModel;
 		}
 
-		public static IList<WCFInterfaces.SpiderCoordinateReferenceSystem> ToWcfModel(this IList<Core.Model.SpiderCoordinateReferenceSystem> coreModels)
+		public static IList<WCFInterfaces.SpiderCoordinateReferenceSystem> ToWcfModel(this IList<BusinessCenter.Core.Model.SpiderCoordinateReferenceSystem> coreModels)
 		{
 			if (coreModels == null) return null;
 
@@ -69,7 +69,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// <summary>
 		/// TotalCount is copied, not derived from the entries; Entries must be non-null.
 		/// </summary>
-		public static MultipleResult<WCFInterfaces.SpiderCoordinateReferenceSystem> ToWcfModel(this Core.Model.MultipleResult<Core.Model.SpiderCoordinateReferenceSystem> coreModel)
+		public static MultipleResult<WCFInterfaces.SpiderCoordinateReferenceSystem> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SpiderCoordinateReferenceSystem> coreModel)
 		{
 			if (coreModel == null) return null;
 

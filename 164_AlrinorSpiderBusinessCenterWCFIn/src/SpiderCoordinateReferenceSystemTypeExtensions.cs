@@ -17,27 +17,27 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// There is no null check because the argument is a non-nullable enum; nullable callers
 		/// unwrap first.
 		/// </summary>
-		public static Core.Model.SpiderCoordinateReferenceSystemType ToCoreModel(this SpiderCoordinateReferenceSystemType wcfModel)
+		public static BusinessCenter.Core.Model.SpiderCoordinateReferenceSystemType ToCoreModel(this SpiderCoordinateReferenceSystemType wcfModel)
 		{
-			return (Core.Model.SpiderCoordinateReferenceSystemType)wcfModel;
+			return (BusinessCenter.Core.Model.SpiderCoordinateReferenceSystemType)wcfModel;
 		}
 
 		/// <summary>
 		/// Null gives null; the order is kept.
 		/// </summary>
-		public static IList<Core.Model.SpiderCoordinateReferenceSystemType> ToCoreModel(this IList<SpiderCoordinateReferenceSystemType> wcfModels)
+		public static IList<BusinessCenter.Core.Model.SpiderCoordinateReferenceSystemType> ToCoreModel(this IList<SpiderCoordinateReferenceSystemType> wcfModels)
 		{
 			if (wcfModels == null) return null;
 
 			return wcfModels.Select(m => m.ToCoreModel()).ToList();
 		}
 
-		public static SpiderCoordinateReferenceSystemType ToWcfModel(this Core.Model.SpiderCoordinateReferenceSystemType coreModel)
+		public static SpiderCoordinateReferenceSystemType ToWcfModel(this BusinessCenter.Core.Model.SpiderCoordinateReferenceSystemType coreModel)
 		{
 			return (SpiderCoordinateReferenceSystemType)coreModel;
 		}
 
-		public static IList<SpiderCoordinateReferenceSystemType> ToWcfModel(this IList<Core.Model.SpiderCoordinateReferenceSystemType> coreModels)
+		public static IList<SpiderCoordinateReferenceSystemType> ToWcfModel(this IList<BusinessCenter.Core.Model.SpiderCoordinateReferenceSystemType> coreModels)
 		{
 			if (coreModels == null) return null;
 

@@ -13,13 +13,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 	{
 		#region SpiderProduct
 
-		public static Core.Model.SpiderProduct ToCoreModel(this WCFInterfaces.SpiderProduct wcfModel)
+		public static BusinessCenter.Core.Model.SpiderProduct ToCoreModel(this WCFInterfaces.SpiderProduct wcfModel)
 		{
 			if (wcfModel == null) return null;
 
 			// CoordinateReferenceSystem is converted through its own extension, so a null
 			// reference system stays null; the other values are assigned as they are.
-			var coreModel = new Core.Model.SpiderProduct
+			var coreModel = new BusinessCenter.Core.Model.SpiderProduct
 			{
 				Authentication = wcfModel.Authentication,
 				AutoSelectCell = wcfModel.AutoSelectCell,
@@ -55,7 +55,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// <summary>
 		/// Null gives null; elements keep their order and null elements stay null.
 		/// </summary>
-		public static IList<Core.Model.SpiderProduct> ToCoreModel(this IList<WCFInterfaces.SpiderProduct> wcfModels)
+		public static IList<BusinessCenter.Core.Model.SpiderProduct> ToCoreModel(this IList<WCFInterfaces.SpiderProduct> wcfModels)
 		{
 			if (wcfModels == null) return null;
 
@@ -64,7 +64,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return coreModels;
 		}
 		
-		public static WCFInterfaces.SpiderProduct ToWcfModel(this Core.Model.SpiderProduct coreModel)
+		public static WCFInterfaces.SpiderProduct ToWcfModel(this BusinessCenter.Core.Model.SpiderProduct coreModel)
 		{
 			if (coreModel == null) return null;
 
@@ -103,7 +103,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return wcfModel;
 		}
 
-		public static IList<WCFInterfaces.SpiderProduct> ToWcfModel(this IList<Core.Model.SpiderProduct> coreModels)
+		public static IList<WCFInterfaces.SpiderProduct> ToWcfModel(this IList<BusinessCenter.Core.Model.SpiderProduct> coreModels)
 		{
 			if (coreModels == null) return null;
 
@@ -116,7 +116,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// TotalCount is the count reported by the core layer, not the length of Entries. A null
 		/// Entries throws.
 		/// </summary>
-		public static MultipleResult<WCFInterfaces.SpiderProduct> ToWcfModel(this Core.Model.MultipleResult<Core.Model.SpiderProduct> coreModel)
+		public static MultipleResult<WCFInterfaces.SpiderProduct> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SpiderProduct> coreModel)
 		{
 			if (coreModel == null) return null;
 

@@ -12,13 +12,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 	{
 		#region SsoConfiguration
 
-		public static Core.Model.SsoConfiguration ToCoreModel(this WCFInterfaces.SsoConfiguration wcfModel)
+		public static BusinessCenter.Core.Model.SsoConfiguration ToCoreModel(this WCFInterfaces.SsoConfiguration wcfModel)
 		{
 			if (wcfModel == null) return null;
 
 			// The five members are copied one to one with no checks, so empty or null values pass
 			// through unchanged.
-			var coreModel = new Core.Model.SsoConfiguration()
+			var coreModel = new BusinessCenter.Core.Model.SsoConfiguration()
 			{
 				AuthorityUrl = wcfModel.AuthorityUrl,
 				ClientId = wcfModel.ClientId,
@@ -33,7 +33,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// <summary>
 		/// Null gives null; elements keep their order and null elements stay null.
 		/// </summary>
-		public static IList<Core.Model.SsoConfiguration> ToCoreModel(this IList<WCFInterfaces.SsoConfiguration> wcfModels)
+		public static IList<BusinessCenter.Core.Model.SsoConfiguration> ToCoreModel(this IList<WCFInterfaces.SsoConfiguration> wcfModels)
 		{
 			if (wcfModels == null) return null;
 
@@ -42,7 +42,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return coreModels;
 		}
 
-		public static WCFInterfaces.SsoConfiguration ToWcfModel(this Core.Model.SsoConfiguration coreModel)
+		public static WCFInterfaces.SsoConfiguration ToWcfModel(this BusinessCenter.Core.Model.SsoConfiguration coreModel)
 		{
 			if (coreModel == null) return null;
 
@@ -59,7 +59,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return wcfModel;
 		}
 
-		public static IList<WCFInterfaces.SsoConfiguration> ToWcfModel(this IList<Core.Model.SsoConfiguration> coreModels)
+		public static IList<WCFInterfaces.SsoConfiguration> ToWcfModel(this IList<BusinessCenter.Core.Model.SsoConfiguration> coreModels)
 		{
 			if (coreModels == null) return null;
 
@@ -71,7 +71,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// <summary>
 		/// TotalCount is copied as is; Entries must be non-null.
 		/// </summary>
-		public static MultipleResult<WCFInterfaces.SsoConfiguration> ToWcfModel(this Core.Model.MultipleResult<Core.Model.SsoConfiguration> coreModel)
+		public static MultipleResult<WCFInterfaces.SsoConfiguration> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SsoConfiguration> coreModel)
 		{
 			if (coreModel == null) return null;
 

@@ -11,13 +11,13 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 	{
 		#region SsoTokensDto
 
-		public static Core.Model.SsoTokensDto ToCoreModel(this WCFInterfaces.SsoTokensDto wcfModel)
+		public static BusinessCenter.Core.Model.SsoTokensDto ToCoreModel(this WCFInterfaces.SsoTokensDto wcfModel)
 		{
 			if (wcfModel == null) return null;
 
 			// SsoUserStatus goes through its own ToCoreModel overload; the link and token strings
 			// are copied as they are.
-			var coreModel = new Core.Model.SsoTokensDto()
+			var coreModel = new BusinessCenter.Core.Model.SsoTokensDto()
 			{
 				SsoLink = wcfModel.SsoLink,
 				AccessToken = wcfModel.AccessToken,
@@ -31,7 +31,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// <summary>
 		/// Null gives null; elements keep their order and null elements stay null.
 		/// </summary>
-		public static IList<Core.Model.SsoTokensDto> ToCoreModel(this IList<WCFInterfaces.SsoTokensDto> wcfModels)
+		public static IList<BusinessCenter.Core.Model.SsoTokensDto> ToCoreModel(this IList<WCFInterfaces.SsoTokensDto> wcfModels)
 		{
 			if (wcfModels == null) return null;
 
@@ -40,7 +40,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return coreModels;
 		}
 
-		public static WCFInterfaces.SsoTokensDto ToWcfModel(this Core.Model.SsoTokensDto coreModel)
+		public static WCFInterfaces.SsoTokensDto ToWcfModel(this BusinessCenter.Core.Model.SsoTokensDto coreModel)
 		{
 			if (coreModel == null) return null;
 
@@ -57,7 +57,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return wcfModel;
 		}
 
-		public static IList<WCFInterfaces.SsoTokensDto> ToWcfModel(this IList<Core.Model.SsoTokensDto> coreModels)
+		public static IList<WCFInterfaces.SsoTokensDto> ToWcfModel(this IList<BusinessCenter.Core.Model.SsoTokensDto> coreModels)
 		{
 			if (coreModels == null) return null;
 
@@ -69,7 +69,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// <summary>
 		/// TotalCount is copied, not counted from Entries; a null Entries throws.
 		/// </summary>
-		public static MultipleResult<WCFInterfaces.SsoTokensDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.SsoTokensDto> coreModel)
+		public static MultipleResult<WCFInterfaces.SsoTokensDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SsoTokensDto> coreModel)
 		{
 			if (coreModel == null) return null;
 

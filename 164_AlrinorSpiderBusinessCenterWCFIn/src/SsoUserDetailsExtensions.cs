@@ -14,12 +14,12 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Null in gives null out. All four properties are copied straight across, tokens included.
         /// </summary>
-        public static Core.Model.SsoUserDetails ToCoreModel(this WCFInterfaces.SsoUserDetails wcfModel)
+        public static BusinessCenter.Core.Model.SsoUserDetails ToCoreModel(this WCFInterfaces.SsoUserDetails wcfModel)
         {
             if (wcfModel == null)
                 return null;
 
-            Core.Model.SsoUserDetails m = new Core.Model.SsoUserDetails();
+            BusinessCenter.Core.Model.SsoUserDetails m = new BusinessCenter.Core.Model.SsoUserDetails();
             m.SsoLink = wcfModel.SsoLink;
             m.SsoUserName = wcfModel.SsoUserName;
             m.AccessToken = wcfModel.AccessToken;
@@ -27,7 +27,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return m;
         }
 
-        public static IList<Core.Model.SsoUserDetails> ToCoreModel(this IList<WCFInterfaces.SsoUserDetails> wcfModels)
+        public static IList<BusinessCenter.Core.Model.SsoUserDetails> ToCoreModel(this IList<WCFInterfaces.SsoUserDetails> wcfModels)
         {
             if (wcfModels == null)
                 return null;
@@ -36,7 +36,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static WCFInterfaces.SsoUserDetails ToWcfModel(this Core.Model.SsoUserDetails coreModel)
+        public static WCFInterfaces.SsoUserDetails ToWcfModel(this BusinessCenter.Core.Model.SsoUserDetails coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -49,7 +49,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return m;
         }
 
-        public static IList<WCFInterfaces.SsoUserDetails> ToWcfModel(this IList<Core.Model.SsoUserDetails> coreModels)
+        public static IList<WCFInterfaces.SsoUserDetails> ToWcfModel(this IList<BusinessCenter.Core.Model.SsoUserDetails> coreModels)
         {
             if (coreModels == null)
                 return null;
@@ -61,7 +61,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// Entries has no null check here, so a result with null Entries throws. TotalCount is
         /// copied as is, not recounted from the entries on this page.
         /// </summary>
-        public static MultipleResult<WCFInterfaces.SsoUserDetails> ToWcfModel(this Core.Model.MultipleResult<Core.Model.SsoUserDetails> coreModel)
+        public static MultipleResult<WCFInterfaces.SsoUserDetails> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SsoUserDetails> coreModel)
         {
             return coreModel == null
                        ? null

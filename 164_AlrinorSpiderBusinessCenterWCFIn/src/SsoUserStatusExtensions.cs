@@ -11,25 +11,25 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     public static class SsoUserStatusExtensions
     {
 
-        public static Core.Model.SsoUserStatus ToCoreModel(this WCFInterfaces.SsoUserStatus wcfModel)
+        public static BusinessCenter.Core.Model.SsoUserStatus ToCoreModel(this WCFInterfaces.SsoUserStatus wcfModel)
         {
             // The cast never fails: a value with no matching member passes through unchanged.
-            return (Core.Model.SsoUserStatus) wcfModel;
+            return (BusinessCenter.Core.Model.SsoUserStatus) wcfModel;
         }
 
-        public static IList<Core.Model.SsoUserStatus> ToCoreModel(this IList<WCFInterfaces.SsoUserStatus> wcfModels)
+        public static IList<BusinessCenter.Core.Model.SsoUserStatus> ToCoreModel(this IList<WCFInterfaces.SsoUserStatus> wcfModels)
         {
             return wcfModels == null
                        ? null
                        : wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static WCFInterfaces.SsoUserStatus ToWcfModel(this Core.Model.SsoUserStatus coreModel)
+        public static WCFInterfaces.SsoUserStatus ToWcfModel(this BusinessCenter.Core.Model.SsoUserStatus coreModel)
         {
             return (WCFInterfaces.SsoUserStatus) coreModel;
         }
 
-        public static IList<WCFInterfaces.SsoUserStatus> ToWcfModel(this IList<Core.Model.SsoUserStatus> coreModels)
+        public static IList<WCFInterfaces.SsoUserStatus> ToWcfModel(this IList<BusinessCenter.Core.Model.SsoUserStatus> coreModels)
         {
             return coreModels == null ? null : coreModels.Select(m => m.ToWcfModel()).ToList();
         }

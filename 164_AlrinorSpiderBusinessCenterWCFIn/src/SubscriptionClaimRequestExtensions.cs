@@ -14,19 +14,19 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Null in gives null out, so callers must handle a missing request themselves.
         /// </summary>
-        public static Core.Model.SubscriptionClaimRequest ToCoreModel(this WCFInterfaces.SubscriptionClaimRequest wcfModel)
+        public static BusinessCenter.Core.Model.SubscriptionClaimRequest ToCoreModel(this WCFInterfaces.SubscriptionClaimRequest wcfModel)
         {
             if (wcfModel == null)
                 return null;
 
-            Core.Model.SubscriptionClaimRequest m = new Core.Model.SubscriptionClaimRequest();
+            BusinessCenter.Core.Model.SubscriptionClaimRequest m = new BusinessCenter.Core.Model.SubscriptionClaimRequest();
             m.SubscriptionId = wcfModel.SubscriptionId;
             m.TryDeleteOldOwner = wcfModel.TryDeleteOldOwner;
             m.NewSubscriptionOwnerUserId = wcfModel.NewSubscriptionOwnerUserId;
             return m;
         }
 
-        public static IList<Core.Model.SubscriptionClaimRequest> ToCoreModel(this IList<WCFInterfaces.SubscriptionClaimRequest> wcfModels)
+        public static IList<BusinessCenter.Core.Model.SubscriptionClaimRequest> ToCoreModel(this IList<WCFInterfaces.SubscriptionClaimRequest> wcfModels)
         {
             if (wcfModels == null)
                 return null;
@@ -36,7 +36,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static WCFInterfaces.SubscriptionClaimRequest ToWcfModel(this Core.Model.SubscriptionClaimRequest coreModel)
+        public static WCFInterfaces.SubscriptionClaimRequest ToWcfModel(this BusinessCenter.Core.Model.SubscriptionClaimRequest coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -48,7 +48,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return m;
         }
 
-        public static IList<WCFInterfaces.SubscriptionClaimRequest> ToWcfModel(this IList<Core.Model.SubscriptionClaimRequest> coreModels)
+        public static IList<WCFInterfaces.SubscriptionClaimRequest> ToWcfModel(this IList<BusinessCenter.Core.Model.SubscriptionClaimRequest> coreModels)
         {
             if (coreModels == null)
                 return null;
@@ -60,7 +60,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// TotalCount counts every match, not just this page, which is why it is copied instead of
         /// taken from Entries. A null Entries throws.
         /// </summary>
-        public static MultipleResult<WCFInterfaces.SubscriptionClaimRequest> ToWcfModel(this Core.Model.MultipleResult<Core.Model.SubscriptionClaimRequest> coreModel)
+        public static MultipleResult<WCFInterfaces.SubscriptionClaimRequest> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SubscriptionClaimRequest> coreModel)
         {
             return coreModel == null
                        ? null

@@ -12,25 +12,25 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     public static class SubscriptionClaimResultCodeExtensions
     {
 
-        public static Core.Model.SubscriptionClaimResultCode ToCoreModel(this WCFInterfaces.SubscriptionClaimResultCode wcfModel)
+        public static BusinessCenter.Core.Model.SubscriptionClaimResultCode ToCoreModel(this WCFInterfaces.SubscriptionClaimResultCode wcfModel)
         {
-            return (Core.Model.SubscriptionClaimResultCode)wcfModel;
+            return (BusinessCenter.Core.Model.SubscriptionClaimResultCode)wcfModel;
         }
 
-        public static IList<Core.Model.SubscriptionClaimResultCode> ToCoreModel(this IList<WCFInterfaces.SubscriptionClaimResultCode> wcfModels)
+        public static IList<BusinessCenter.Core.Model.SubscriptionClaimResultCode> ToCoreModel(this IList<WCFInterfaces.SubscriptionClaimResultCode> wcfModels)
         {
             return wcfModels == null
                        ? null
                        : wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static WCFInterfaces.SubscriptionClaimResultCode ToWcfModel(this Core.Model.SubscriptionClaimResultCode coreModel)
+        public static WCFInterfaces.SubscriptionClaimResultCode ToWcfModel(this BusinessCenter.Core.Model.SubscriptionClaimResultCode coreModel)
         {
             // An undefined value is kept as the raw number and is not rejected.
             return (WCFInterfaces.SubscriptionClaimResultCode)coreModel;
         }
 
-        public static IList<WCFInterfaces.SubscriptionClaimResultCode> ToWcfModel(this IList<Core.Model.SubscriptionClaimResultCode> coreModels)
+        public static IList<WCFInterfaces.SubscriptionClaimResultCode> ToWcfModel(this IList<BusinessCenter.Core.Model.SubscriptionClaimResultCode> coreModels)
         {
             return coreModels == null ? null : coreModels.Select(m => m.ToWcfModel()).ToList();
         }

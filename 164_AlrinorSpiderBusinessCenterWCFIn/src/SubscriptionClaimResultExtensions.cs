@@ -11,12 +11,12 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     /// </summary>
     public static class SubscriptionClaimResultExtensions
     {
-        public static Core.Model.SubscriptionClaimResult ToCoreModel(this WCFInterfaces.SubscriptionClaimResult wcfModel)
+        public static BusinessCenter.Core.Model.SubscriptionClaimResult ToCoreModel(this WCFInterfaces.SubscriptionClaimResult wcfModel)
         {
             if (wcfModel == null)
                 return null;
 
-            Core.Model.SubscriptionClaimResult m = new Core.Model.SubscriptionClaimResult();
+            BusinessCenter.Core.Model.SubscriptionClaimResult m = new BusinessCenter.Core.Model.SubscriptionClaimResult();
             // This relies on the result-code enums sharing numeric values, because the conversion
             // is a cast.
             m.ResultCode = wcfModel.ResultCode.ToCoreModel();
@@ -28,7 +28,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// The output list keeps the input's order and length, with null elements kept as null.
         /// </summary>
-        public static IList<Core.Model.SubscriptionClaimResult> ToCoreModel(this IList<WCFInterfaces.SubscriptionClaimResult> wcfModels)
+        public static IList<BusinessCenter.Core.Model.SubscriptionClaimResult> ToCoreModel(this IList<WCFInterfaces.SubscriptionClaimResult> wcfModels)
         {
             if (wcfModels == null)
                 return null;
@@ -36,7 +36,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return wcfModels.Select(m => m.ToCoreModel()).ToList();
         }
 
-        public static WCFInterfaces.SubscriptionClaimResult ToWcfModel(this Core.Model.SubscriptionClaimResult coreModel)
+        public static WCFInterfaces.SubscriptionClaimResult ToWcfModel(this BusinessCenter.Core.Model.SubscriptionClaimResult coreModel)
         {
             if (coreModel == null)
                 return null;
@@ -48,7 +48,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
             return m;
         }
 
-        public static IList<WCFInterfaces.SubscriptionClaimResult> ToWcfModel(this IList<Core.Model.SubscriptionClaimResult> coreModels)
+        public static IList<WCFInterfaces.SubscriptionClaimResult> ToWcfModel(this IList<BusinessCenter.Core.Model.SubscriptionClaimResult> coreModels)
         {
             if (coreModels == null)
                 return null;
@@ -60,7 +60,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// Only TotalCount and Entries are carried over. Entries must be non-null or the Select
         /// throws.
         /// </summary>
-        public static MultipleResult<WCFInterfaces.SubscriptionClaimResult> ToWcfModel(this Core.Model.MultipleResult<Core.Model.SubscriptionClaimResult> coreModel)
+        public static MultipleResult<WCFInterfaces.SubscriptionClaimResult> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SubscriptionClaimResult> coreModel)
         {
             return coreModel == null
                        ? null

@@ -13,12 +13,12 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 	public static class SubscriptionCreateDtoExtensions
 	{
 
-		public static Core.Model.Dtos.SubscriptionCreateDto ToCoreModel(this WCFInterfaces.SubscriptionCreateDto wcfModel)
+		public static BusinessCenter.Core.Model.Dtos.SubscriptionCreateDto ToCoreModel(this WCFInterfaces.SubscriptionCreateDto wcfModel)
 		{
 			if (wcfModel == null)
 				return null;
 
-			Core.Model.Dtos.SubscriptionCreateDto m = new Core.Model.Dtos.SubscriptionCreateDto();
+			BusinessCenter.Core.Model.Dtos.SubscriptionCreateDto m = new BusinessCenter.Core.Model.Dtos.SubscriptionCreateDto();
 			m.SubscriptionId = wcfModel.SubscriptionId;
 			m.UserGroupId = wcfModel.UserGroupId;
 			// This assumes the status enums on both sides have matching numeric values.
@@ -33,7 +33,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return m;
 		}
 
-		public static IList<Core.Model.Dtos.SubscriptionCreateDto> ToCoreModel(this IList<WCFInterfaces.SubscriptionCreateDto> wcfModels)
+		public static IList<BusinessCenter.Core.Model.Dtos.SubscriptionCreateDto> ToCoreModel(this IList<WCFInterfaces.SubscriptionCreateDto> wcfModels)
 		{
 			if (wcfModels == null)
 				return null;
@@ -41,7 +41,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return wcfModels.Select(m=>m.ToCoreModel()).ToList();
 		}
 
-		public static WCFInterfaces.SubscriptionCreateDto ToWcfModel(this Core.Model.Dtos.SubscriptionCreateDto coreModel)
+		public static WCFInterfaces.SubscriptionCreateDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.SubscriptionCreateDto coreModel)
 		{
 			if (coreModel == null)
 				return null;
@@ -60,7 +60,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return m;
 		}
 
-		public static IList<WCFInterfaces.SubscriptionCreateDto> ToWcfModel(this IList<Core.Model.Dtos.SubscriptionCreateDto> coreModels)
+		public static IList<WCFInterfaces.SubscriptionCreateDto> ToWcfModel(this IList<BusinessCenter.Core.Model.Dtos.SubscriptionCreateDto> coreModels)
 		{
             if (coreModels == null)
 				return null;
@@ -72,7 +72,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// TotalCount passes through unchanged. A null Entries throws instead of giving an empty
         /// page.
         /// </summary>
-        public static MultipleResult<WCFInterfaces.SubscriptionCreateDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.SubscriptionCreateDto> coreModel)
+        public static MultipleResult<WCFInterfaces.SubscriptionCreateDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.SubscriptionCreateDto> coreModel)
         {
             return coreModel == null
                        ? null

@@ -11,7 +11,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 	public static class SubscriptionDtoBaseExtensions
 	{
 
-		public static Core.Model.Dtos.SubscriptionDtoBase ToCoreModel(this WCFInterfaces.SubscriptionDtoBase wcfModel)
+		public static BusinessCenter.Core.Model.Dtos.SubscriptionDtoBase ToCoreModel(this WCFInterfaces.SubscriptionDtoBase wcfModel)
 		{
             // Order matters: a type deriving from more than one checked class goes to the first
             // branch that matches. New subtypes must be added here.
@@ -26,7 +26,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return null;
 		}
 
-		public static IList<Core.Model.Dtos.SubscriptionDtoBase> ToCoreModel(this IList<WCFInterfaces.SubscriptionDtoBase> wcfModels)
+		public static IList<BusinessCenter.Core.Model.Dtos.SubscriptionDtoBase> ToCoreModel(this IList<WCFInterfaces.SubscriptionDtoBase> wcfModels)
 		{
             if (wcfModels == null)
 				return null;
@@ -34,21 +34,21 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 			return wcfModels.Select(m=>m.ToCoreModel()).ToList();
 		}
 
-		public static WCFInterfaces.SubscriptionDtoBase ToWcfModel(this Core.Model.Dtos.SubscriptionDtoBase coreModel)
+		public static WCFInterfaces.SubscriptionDtoBase ToWcfModel(this BusinessCenter.Core.Model.Dtos.SubscriptionDtoBase coreModel)
 		{
             // This mirrors the contract-side dispatch. An unlisted core subtype comes back as
             // null.
-            if (coreModel is Core.Model.Dtos.SubscriptionOverviewDtoBase)
-				return ((Core.Model.Dtos.SubscriptionOverviewDtoBase)coreModel).ToWcfModel();
-            else if (coreModel is Core.Model.Dtos.SubscriptionEditDto)
-				return ((Core.Model.Dtos.SubscriptionEditDto)coreModel).ToWcfModel();
-            else if (coreModel is Core.Model.Dtos.SubscriptionCreateDto)
-				return ((Core.Model.Dtos.SubscriptionCreateDto)coreModel).ToWcfModel();
+            if (coreModel is BusinessCenter.Core.Model.Dtos.SubscriptionOverviewDtoBase)
+				return ((BusinessCenter.Core.Model.Dtos.SubscriptionOverviewDtoBase)coreModel).ToWcfModel();
+            else if (coreModel is BusinessCenter.Core.Model.Dtos.SubscriptionEditDto)
+				return ((BusinessCenter.Core.Model.Dtos.SubscriptionEditDto)coreModel).ToWcfModel();
+            else if (coreModel is BusinessCenter.Core.Model.Dtos.SubscriptionCreateDto)
+				return ((BusinessCenter.Core.Model.Dtos.SubscriptionCreateDto)coreModel).ToWcfModel();
 
             return null;
 		}
 
-		public static IList<WCFInterfaces.SubscriptionDtoBase> ToWcfModel(this IList<Core.Model.Dtos.SubscriptionDtoBase> coreModels)
+		public static IList<WCFInterfaces.SubscriptionDtoBase> ToWcfModel(this IList<BusinessCenter.Core.Model.Dtos.SubscriptionDtoBase> coreModels)
 		{
             if (coreModels == null)
 				return null;
@@ -60,7 +60,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// Each entry goes through the dispatcher, so entries of unlisted subtypes become null.
         /// Entries must be non-null.
         /// </summary>
-        public static MultipleResult<WCFInterfaces.SubscriptionDtoBase> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.SubscriptionDtoBase> coreModel)
+        public static MultipleResult<WCFInterfaces.SubscriptionDtoBase> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.SubscriptionDtoBase> coreModel)
         {
             return coreModel == null
                        ? null

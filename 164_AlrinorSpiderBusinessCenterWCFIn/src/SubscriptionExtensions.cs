@@ -31,6 +31,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 GracePeriodDays = wcfModel.GracePeriodDays /* System.Int32 */,
                 SubscriptionPeriodInDays = wcfModel.SubscriptionPeriodInDays /* System.Int32? */,
                 GroupSubscriptionsNames = wcfModel.GroupSubscriptionsNames /* System.Collections.Generic.IList<System.String> */,
+                ServicePackages = new Alrinor.Spider.BusinessCenter.Core.Model.ServicePackages(), // ServicePackageName and ArticleNumber are stored in it
                 ServicePackageName = wcfModel.ServicePackageName /* System.String */,
                 ArticleNumber = wcfModel.ArticleNumber /* System.String */
             };

@@ -10,7 +10,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom wcf-Model ins Core-Model
         /// </summary>
-        public static Core.Model.Dtos.SubscriptionOverviewDto ToCoreModel(this WCFInterfaces.SubscriptionOverviewDto wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.SubscriptionOverviewDto ToCoreModel(this WCFInterfaces.SubscriptionOverviewDto wcfModel)
         {
             // A null contract maps to null, never to an empty object, so callers must keep their
             // own null checks.
@@ -19,7 +19,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
                 return null;
             }
 
-            Core.Model.Dtos.SubscriptionOverviewDto result = new Core.Model.Dtos.SubscriptionOverviewDto
+            BusinessCenter.Core.Model.Dtos.SubscriptionOverviewDto result = new BusinessCenter.Core.Model.Dtos.SubscriptionOverviewDto
             {
                 FirstName = wcfModel.FirstName,
                 LastName = wcfModel.LastName,
@@ -63,7 +63,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom wcf-Model ins Core-Model
         /// </summary>
-        public static System.Collections.Generic.IList<Core.Model.Dtos.SubscriptionOverviewDto> ToCoreModel(this System.Collections.Generic.IList<WCFInterfaces.SubscriptionOverviewDto> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.SubscriptionOverviewDto> ToCoreModel(this System.Collections.Generic.IList<WCFInterfaces.SubscriptionOverviewDto> wcfModels)
         {
             // A null list stays null, while an empty list becomes a new empty list; a null element
             // inside the list becomes a null element in the result.
@@ -78,7 +78,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom Core-Model ins wcf-Model
         /// </summary>
-        public static WCFInterfaces.SubscriptionOverviewDto ToWcfModel(this Core.Model.Dtos.SubscriptionOverviewDto coreModel)
+        public static WCFInterfaces.SubscriptionOverviewDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.SubscriptionOverviewDto coreModel)
         {
             if (coreModel == null)
             {
@@ -127,7 +127,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom Core-Model ins wcf-Model
         /// </summary>
-        public static System.Collections.Generic.IList<WCFInterfaces.SubscriptionOverviewDto> ToWcfModel(this System.Collections.Generic.IList<Core.Model.Dtos.SubscriptionOverviewDto> coreModels)
+        public static System.Collections.Generic.IList<WCFInterfaces.SubscriptionOverviewDto> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.SubscriptionOverviewDto> coreModels)
         {
             if (coreModels == null)
             {
@@ -142,7 +142,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">The coreModel</param>
         /// <returns>WCF Model</returns>
-        public static WCFInterfaces.MultipleResult<WCFInterfaces.SubscriptionOverviewDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.SubscriptionOverviewDto> coreModel)
+        public static WCFInterfaces.MultipleResult<WCFInterfaces.SubscriptionOverviewDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.SubscriptionOverviewDto> coreModel)
         {
             // Only a null wrapper is handled; a null Entries collection throws inside Select.
             if (coreModel == null)

@@ -10,18 +10,18 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom wcf-Model ins Core-Model
         /// </summary>
-        public static Core.Model.SubscriptionRegionsStatusType ToCoreModel(this WCFInterfaces.SubscriptionRegionsStatusType wcfModel)
+        public static BusinessCenter.Core.Model.SubscriptionRegionsStatusType ToCoreModel(this WCFInterfaces.SubscriptionRegionsStatusType wcfModel)
         {
             // The value is narrowed to byte before the cast, so a contract value above 255 wraps,
             // for example 256 becomes 0, and this matches the core enum only while its values fit
             // in a byte.
-            return (Core.Model.SubscriptionRegionsStatusType)(byte)wcfModel;
+            return (BusinessCenter.Core.Model.SubscriptionRegionsStatusType)(byte)wcfModel;
         }
 
         /// <summary>
         /// mappt vom wcf-Model ins Core-Model
         /// </summary>
-        public static System.Collections.Generic.IList<Core.Model.SubscriptionRegionsStatusType> ToCoreModel(this System.Collections.Generic.IList<WCFInterfaces.SubscriptionRegionsStatusType> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.SubscriptionRegionsStatusType> ToCoreModel(this System.Collections.Generic.IList<WCFInterfaces.SubscriptionRegionsStatusType> wcfModels)
         {
             // Enum values cannot be null, so only the list itself is checked.
             if (wcfModels == null)
@@ -35,7 +35,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom Core-Model ins wcf-Model
         /// </summary>
-        public static WCFInterfaces.SubscriptionRegionsStatusType ToWcfModel(this Core.Model.SubscriptionRegionsStatusType coreModel)
+        public static WCFInterfaces.SubscriptionRegionsStatusType ToWcfModel(this BusinessCenter.Core.Model.SubscriptionRegionsStatusType coreModel)
         {
             // This direction casts directly with no byte step, so the two enum definitions must
             // agree on numeric values.
@@ -45,7 +45,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom Core-Model ins wcf-Model
         /// </summary>
-        public static System.Collections.Generic.IList<WCFInterfaces.SubscriptionRegionsStatusType> ToWcfModel(this System.Collections.Generic.IList<Core.Model.SubscriptionRegionsStatusType> coreModels)
+        public static System.Collections.Generic.IList<WCFInterfaces.SubscriptionRegionsStatusType> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.SubscriptionRegionsStatusType> coreModels)
         {
             if (coreModels == null)
             {

@@ -10,17 +10,17 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom wcf-Model ins Core-Model
         /// </summary>
-        public static Core.Model.SubscriptionStatus ToCoreModel(this WCFInterfaces.SubscriptionStatus wcfModel)
+        public static BusinessCenter.Core.Model.SubscriptionStatus ToCoreModel(this WCFInterfaces.SubscriptionStatus wcfModel)
         {
             // A plain numeric cast with no range check, so values the target enum does not define
             // pass through unchanged.
-            return (Core.Model.SubscriptionStatus)wcfModel;
+            return (BusinessCenter.Core.Model.SubscriptionStatus)wcfModel;
         }
 
         /// <summary>
         /// mappt vom wcf-Model ins Core-Model
         /// </summary>
-        public static System.Collections.Generic.IList<Core.Model.SubscriptionStatus> ToCoreModel(this System.Collections.Generic.IList<WCFInterfaces.SubscriptionStatus> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.SubscriptionStatus> ToCoreModel(this System.Collections.Generic.IList<WCFInterfaces.SubscriptionStatus> wcfModels)
         {
             // Only the list can be null; each element maps by the same cast.
             if (wcfModels == null)
@@ -34,7 +34,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom Core-Model ins wcf-Model
         /// </summary>
-        public static WCFInterfaces.SubscriptionStatus ToWcfModel(this Core.Model.SubscriptionStatus coreModel)
+        public static WCFInterfaces.SubscriptionStatus ToWcfModel(this BusinessCenter.Core.Model.SubscriptionStatus coreModel)
         {
             // This must stay the exact inverse of ToCoreModel, which holds only while both enums
             // share their numeric values.
@@ -44,7 +44,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom Core-Model ins wcf-Model
         /// </summary>
-        public static System.Collections.Generic.IList<WCFInterfaces.SubscriptionStatus> ToWcfModel(this System.Collections.Generic.IList<Core.Model.SubscriptionStatus> coreModels)
+        public static System.Collections.Generic.IList<WCFInterfaces.SubscriptionStatus> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.SubscriptionStatus> coreModels)
         {
             if (coreModels == null)
             {

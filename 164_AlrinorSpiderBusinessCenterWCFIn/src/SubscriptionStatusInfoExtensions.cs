@@ -12,7 +12,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom wcf-Model ins Core-Model
         /// </summary>
-        public static Core.Model.SubscriptionStatusInfo ToCoreModel(this WCFInterfaces.SubscriptionStatusInfo wcfModel)
+        public static BusinessCenter.Core.Model.SubscriptionStatusInfo ToCoreModel(this WCFInterfaces.SubscriptionStatusInfo wcfModel)
         {
             // A null summary maps to null; both fields are otherwise copied without any
             // validation.
@@ -23,7 +23,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // ContainsExpiredOrExceeded is copied as given and is not recomputed from TotalNumber,
             // so a count of 0 can still carry true.
-            Core.Model.SubscriptionStatusInfo result = new Core.Model.SubscriptionStatusInfo
+            BusinessCenter.Core.Model.SubscriptionStatusInfo result = new BusinessCenter.Core.Model.SubscriptionStatusInfo
             {
                 TotalNumber = wcfModel.TotalNumber,
                 ContainsExpiredOrExceeded = wcfModel.ContainsExpiredOrExceeded
@@ -35,7 +35,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom wcf-Model ins Core-Model
         /// </summary>
-        public static System.Collections.Generic.IList<Core.Model.SubscriptionStatusInfo> ToCoreModel(this System.Collections.Generic.IList<WCFInterfaces.SubscriptionStatusInfo> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.SubscriptionStatusInfo> ToCoreModel(this System.Collections.Generic.IList<WCFInterfaces.SubscriptionStatusInfo> wcfModels)
         {
             // The list mapper keeps the order and length of its input, and null elements map to
             // null.
@@ -50,7 +50,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom Core-Model ins wcf-Model
         /// </summary>
-        public static WCFInterfaces.SubscriptionStatusInfo ToWcfModel(this Core.Model.SubscriptionStatusInfo coreModel)
+        public static WCFInterfaces.SubscriptionStatusInfo ToWcfModel(this BusinessCenter.Core.Model.SubscriptionStatusInfo coreModel)
         {
             // This mirrors the inbound mapping; a field added to either summary type must be added
             // here as well.
@@ -71,7 +71,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom Core-Model ins wcf-Model
         /// </summary>
-        public static System.Collections.Generic.IList<WCFInterfaces.SubscriptionStatusInfo> ToWcfModel(this System.Collections.Generic.IList<Core.Model.SubscriptionStatusInfo> coreModels)
+        public static System.Collections.Generic.IList<WCFInterfaces.SubscriptionStatusInfo> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.SubscriptionStatusInfo> coreModels)
         {
             if (coreModels == null)
             {
@@ -87,7 +87,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <param name="coreModel">The coreModel</param>
         /// <returns>WCF Model</returns>
         public static WCFInterfaces.MultipleResult<WCFInterfaces.SubscriptionStatusInfo> ToWcfModel(
-            this Core.Model.MultipleResult<Core.Model.SubscriptionStatusInfo> coreModel)
+            this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SubscriptionStatusInfo> coreModel)
         {
             // Only a null wrapper is handled; a null Entries collection throws inside Select.
             if (coreModel == null)

@@ -15,17 +15,17 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// null checks. QuotaCode is converted with a null-conditional call, while the other nested
         /// members go through their own ToCoreModel extensions.
         /// </summary>
-        public static Core.Model.Dtos.SubscriptionViewDto ToCoreModel(this SubscriptionViewDto wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.SubscriptionViewDto ToCoreModel(this SubscriptionViewDto wcfModel)
         {
           if (wcfModel == null)
           {
-            return (Core.Model.Dtos.SubscriptionViewDto) null;
+            return (BusinessCenter.Core.Model.Dtos.SubscriptionViewDto) null;
           }
           else
           {
             // Each member is copied one to one; a member added to either type must be added here
             // and in ToWcfModel, or it is silently left at its default.
-            return new Core.Model.Dtos.SubscriptionViewDto()
+            return new BusinessCenter.Core.Model.Dtos.SubscriptionViewDto()
             {
               Remaining = wcfModel.Remaining,
               IsXposExceeded = wcfModel.IsXposExceeded,
@@ -74,7 +74,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// A null list gives null, an empty list gives an empty list, and null elements stay null
         /// in their positions.
         /// </summary>
-        public static IList<Core.Model.Dtos.SubscriptionViewDto> ToCoreModel(this IList<SubscriptionViewDto> wcfModels)
+        public static IList<BusinessCenter.Core.Model.Dtos.SubscriptionViewDto> ToCoreModel(this IList<SubscriptionViewDto> wcfModels)
         {
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
         }
@@ -83,7 +83,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// Mirror of ToCoreModel; a null core DTO yields null, and QuotaCode is again the only
         /// member guarded with a null-conditional call.
         /// </summary>
-        public static SubscriptionViewDto ToWcfModel(this Core.Model.Dtos.SubscriptionViewDto coreModel)
+        public static SubscriptionViewDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.SubscriptionViewDto coreModel)
         {
           if (coreModel == null)
           {
@@ -140,7 +140,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// Keeps order and count: three inputs, one of them null, give three outputs with null in
         /// the same slot.
         /// </summary>
-        public static IList<SubscriptionViewDto> ToWcfModel(this IList<Core.Model.Dtos.SubscriptionViewDto> coreModels)
+        public static IList<SubscriptionViewDto> ToWcfModel(this IList<BusinessCenter.Core.Model.Dtos.SubscriptionViewDto> coreModels)
         {
             return coreModels?.Select(m => m.ToWcfModel()).ToList();
         }
@@ -150,7 +150,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// throws here. TotalCount is copied, not recounted, so a page of 20 entries can report a
         /// total of 500.
         /// </summary>
-        public static MultipleResult<SubscriptionViewDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.SubscriptionViewDto> coreModel)
+        public static MultipleResult<SubscriptionViewDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.SubscriptionViewDto> coreModel)
         {
             return coreModel == null ? null : new MultipleResult<SubscriptionViewDto>
             {

@@ -10,7 +10,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom wcf-Model ins Core-Model
         /// </summary>
-        public static Core.Model.SubscriptionsQueryResult ToCoreModel(this WCFInterfaces.SubscriptionsQueryResult wcfModel)
+        public static BusinessCenter.Core.Model.SubscriptionsQueryResult ToCoreModel(this WCFInterfaces.SubscriptionsQueryResult wcfModel)
         {
             // Null in gives null out; a non-null result whose Subscriptions list is null keeps
             // that list null.
@@ -21,7 +21,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // The nested list goes through the SubscriptionOverviewDto list mapper, which returns
             // null for null and maps each element, including its Status enum.
-            Core.Model.SubscriptionsQueryResult result = new Core.Model.SubscriptionsQueryResult
+            BusinessCenter.Core.Model.SubscriptionsQueryResult result = new BusinessCenter.Core.Model.SubscriptionsQueryResult
             {
                 Subscriptions = wcfModel.Subscriptions.ToCoreModel(),
                 TotalCount = wcfModel.TotalCount
@@ -33,7 +33,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom wcf-Model ins Core-Model
         /// </summary>
-        public static System.Collections.Generic.IList<Core.Model.SubscriptionsQueryResult> ToCoreModel(this System.Collections.Generic.IList<WCFInterfaces.SubscriptionsQueryResult> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.SubscriptionsQueryResult> ToCoreModel(this System.Collections.Generic.IList<WCFInterfaces.SubscriptionsQueryResult> wcfModels)
         {
             // The result has one entry per input item in the same order, with null items kept as
             // null.
@@ -48,7 +48,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom Core-Model ins wcf-Model
         /// </summary>
-        public static WCFInterfaces.SubscriptionsQueryResult ToWcfModel(this Core.Model.SubscriptionsQueryResult coreModel)
+        public static WCFInterfaces.SubscriptionsQueryResult ToWcfModel(this BusinessCenter.Core.Model.SubscriptionsQueryResult coreModel)
         {
             if (coreModel == null)
             {
@@ -69,7 +69,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// mappt vom Core-Model ins wcf-Model
         /// </summary>
-        public static System.Collections.Generic.IList<WCFInterfaces.SubscriptionsQueryResult> ToWcfModel(this System.Collections.Generic.IList<Core.Model.SubscriptionsQueryResult> coreModels)
+        public static System.Collections.Generic.IList<WCFInterfaces.SubscriptionsQueryResult> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.SubscriptionsQueryResult> coreModels)
         {
             if (coreModels == null)
             {
@@ -85,7 +85,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <param name="coreModel">The coreModel</param>
         /// <returns>WCF Model</returns>
         public static WCFInterfaces.MultipleResult<WCFInterfaces.SubscriptionsQueryResult> ToWcfModel(
-            this Core.Model.MultipleResult<Core.Model.SubscriptionsQueryResult> coreModel)
+            this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SubscriptionsQueryResult> coreModel)
         {
             // The outer wrapper's TotalCount is independent of each entry's own TotalCount;
             // neither is checked against the other.

@@ -13,15 +13,15 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// A null contract yields null. Each of the four sections is converted through its own
         /// extension, with no null-conditional calls here.
         /// </summary>
-        public static Core.Model.SystemPanelInfo ToCoreModel(this SystemPanelInfo wcfModel)
+        public static BusinessCenter.Core.Model.SystemPanelInfo ToCoreModel(this SystemPanelInfo wcfModel)
         {
           if (wcfModel == null)
           {
-            return (Core.Model.SystemPanelInfo) null;
+            return (BusinessCenter.Core.Model.SystemPanelInfo) null;
           }
           else
           {
-            return new Core.Model.SystemPanelInfo()
+            return new BusinessCenter.Core.Model.SystemPanelInfo()
             {
               LiveViewDetails = wcfModel.LiveViewDetails.ToCoreModel(),
               SubscriptionsStatus = wcfModel.SubscriptionsStatus.ToCoreModel(),
@@ -34,7 +34,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// A null list gives null; element order and null elements are kept.
         /// </summary>
-        public static IList<Core.Model.SystemPanelInfo> ToCoreModel(this IList<SystemPanelInfo> wcfModels)
+        public static IList<BusinessCenter.Core.Model.SystemPanelInfo> ToCoreModel(this IList<SystemPanelInfo> wcfModels)
         {
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
         }
@@ -42,7 +42,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Mirror of ToCoreModel; the same four sections must be kept in step in both directions.
         /// </summary>
-        public static SystemPanelInfo ToWcfModel(this Core.Model.SystemPanelInfo coreModel)
+        public static SystemPanelInfo ToWcfModel(this BusinessCenter.Core.Model.SystemPanelInfo coreModel)
         {
           if (coreModel == null)
           {
@@ -63,7 +63,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// A null list gives null; element order and null elements are kept.
         /// </summary>
-        public static IList<SystemPanelInfo> ToWcfModel(this IList<Core.Model.SystemPanelInfo> coreModels)
+        public static IList<SystemPanelInfo> ToWcfModel(this IList<BusinessCenter.Core.Model.SystemPanelInfo> coreModels)
         {
             return coreModels?.Select(m => m.ToWcfModel()).ToList();
         }
@@ -72,7 +72,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// TotalCount is passed through unchanged while only the entries are converted, and a null
         /// Entries throws.
         /// </summary>
-        public static MultipleResult<SystemPanelInfo> ToWcfModel(this Core.Model.MultipleResult<Core.Model.SystemPanelInfo> coreModel)
+        public static MultipleResult<SystemPanelInfo> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SystemPanelInfo> coreModel)
         {
             return coreModel == null ? null : new MultipleResult<SystemPanelInfo>
             {

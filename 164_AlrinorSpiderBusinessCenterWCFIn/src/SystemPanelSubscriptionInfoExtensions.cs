@@ -13,15 +13,15 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// A null contract yields null. The two counts are copied as they are, and RegionStatus
         /// goes through its own extension.
         /// </summary>
-        public static Core.Model.SystemPanelSubscriptionInfo ToCoreModel(this SystemPanelSubscriptionInfo wcfModel)
+        public static BusinessCenter.Core.Model.SystemPanelSubscriptionInfo ToCoreModel(this SystemPanelSubscriptionInfo wcfModel)
         {
           if (wcfModel == null)
           {
-            return (Core.Model.SystemPanelSubscriptionInfo) null;
+            return (BusinessCenter.Core.Model.SystemPanelSubscriptionInfo) null;
           }
           else
           {
-            return new Core.Model.SystemPanelSubscriptionInfo()
+            return new BusinessCenter.Core.Model.SystemPanelSubscriptionInfo()
             {
               InconsistentCount = wcfModel.InconsistentCount,
               RegionStatus = wcfModel.RegionStatus.ToCoreModel(),
@@ -33,7 +33,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// A null list gives null; element order and null elements are kept.
         /// </summary>
-        public static IList<Core.Model.SystemPanelSubscriptionInfo> ToCoreModel(this IList<SystemPanelSubscriptionInfo> wcfModels)
+        public static IList<BusinessCenter.Core.Model.SystemPanelSubscriptionInfo> ToCoreModel(this IList<SystemPanelSubscriptionInfo> wcfModels)
         {
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
         }
@@ -41,7 +41,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Mirror of ToCoreModel; fields added to either type must be mapped in both directions.
         /// </summary>
-        public static SystemPanelSubscriptionInfo ToWcfModel(this Core.Model.SystemPanelSubscriptionInfo coreModel)
+        public static SystemPanelSubscriptionInfo ToWcfModel(this BusinessCenter.Core.Model.SystemPanelSubscriptionInfo coreModel)
         {
           if (coreModel == null)
           {
@@ -61,7 +61,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// A null list gives null; element order and null elements are kept.
         /// </summary>
-        public static IList<SystemPanelSubscriptionInfo> ToWcfModel(this IList<Core.Model.SystemPanelSubscriptionInfo> coreModels)
+        public static IList<SystemPanelSubscriptionInfo> ToWcfModel(this IList<BusinessCenter.Core.Model.SystemPanelSubscriptionInfo> coreModels)
         {
             return coreModels?.Select(m => m.ToWcfModel()).ToList();
         }
@@ -70,7 +70,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// TotalCount is copied rather than derived from the converted entries, and a null Entries
         /// throws.
         /// </summary>
-        public static MultipleResult<SystemPanelSubscriptionInfo> ToWcfModel(this Core.Model.MultipleResult<Core.Model.SystemPanelSubscriptionInfo> coreModel)
+        public static MultipleResult<SystemPanelSubscriptionInfo> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.SystemPanelSubscriptionInfo> coreModel)
         {
             return coreModel == null ? null : new MultipleResult<SystemPanelSubscriptionInfo>
             {

@@ -13,15 +13,15 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// A null contract yields null. ThemeValues is assigned directly with no conversion step,
         /// so both models must declare the same type for it.
         /// </summary>
-        public static Core.Model.Theme ToCoreModel(this Theme wcfModel)
+        public static BusinessCenter.Core.Model.Theme ToCoreModel(this Theme wcfModel)
         {
           if (wcfModel == null)
           {
-            return (Core.Model.Theme) null;
+            return (BusinessCenter.Core.Model.Theme) null;
           }
           else
           {
-            return new Core.Model.Theme()
+            return new BusinessCenter.Core.Model.Theme()
             {
               Id = wcfModel.Id,
               IsDefault = wcfModel.IsDefault,
@@ -35,7 +35,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// A null list gives null; element order and null elements are kept.
         /// </summary>
-        public static IList<Core.Model.Theme> ToCoreModel(this IList<Theme> wcfModels)
+        public static IList<BusinessCenter.Core.Model.Theme> ToCoreModel(this IList<Theme> wcfModels)
         {
             return wcfModels?.Select(m => m.ToCoreModel()).ToList();
         }
@@ -43,7 +43,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Mirror of ToCoreModel, again assigning ThemeValues directly.
         /// </summary>
-        public static Theme ToWcfModel(this Core.Model.Theme coreModel)
+        public static Theme ToWcfModel(this BusinessCenter.Core.Model.Theme coreModel)
         {
           if (coreModel == null)
           {
@@ -65,7 +65,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// A null list gives null; element order and null elements are kept.
         /// </summary>
-        public static IList<Theme> ToWcfModel(this IList<Core.Model.Theme> coreModels)
+        public static IList<Theme> ToWcfModel(this IList<BusinessCenter.Core.Model.Theme> coreModels)
         {
             return coreModels?.Select(m => m.ToWcfModel()).ToList();
         }
@@ -74,7 +74,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// TotalCount is passed through unchanged while only the entries are converted, and a null
         /// Entries throws.
         /// </summary>
-        public static MultipleResult<Theme> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Theme> coreModel)
+        public static MultipleResult<Theme> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Theme> coreModel)
         {
             return coreModel == null ? null : new MultipleResult<Theme>
             {

@@ -15,7 +15,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">Model of type WCFInterfaces.UserGroupDtoBase.</param>
         /// <returns>Core model of type Model.UserGroupDtoBase</returns>
-        public static Core.Model.Dtos.UserGroupDtoBase ToCoreModel(this UserGroupDtoBase wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.UserGroupDtoBase ToCoreModel(this UserGroupDtoBase wcfModel)
         {
             // A UserGroupMini is checked before a UserGroupDto, so if one type ever derives from
             // the other, the mini mapping wins for both.
@@ -59,17 +59,17 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroupDtoBase.</param>
         /// <returns>Wcf model of type WCFInterfaces.UserGroupDtoBase</returns>
-        public static UserGroupDtoBase ToWcfModel(this Core.Model.Dtos.UserGroupDtoBase coreModel)
+        public static UserGroupDtoBase ToWcfModel(this BusinessCenter.Core.Model.Dtos.UserGroupDtoBase coreModel)
         {
             // The order of tests decides the mapping if UserGroupMiniDto and UserGroupDto ever
             // share a hierarchy.
-            if (coreModel is Core.Model.Dtos.UserGroupMiniDto)
+            if (coreModel is BusinessCenter.Core.Model.Dtos.UserGroupMiniDto)
             {
-                return ((Core.Model.Dtos.UserGroupMiniDto)coreModel).ToWcfModel();
+                return ((BusinessCenter.Core.Model.Dtos.UserGroupMiniDto)coreModel).ToWcfModel();
             }
-            if (coreModel is Core.Model.Dtos.UserGroupDto)
+            if (coreModel is BusinessCenter.Core.Model.Dtos.UserGroupDto)
             {
-                return ((Core.Model.Dtos.UserGroupDto)coreModel).ToWcfModel();
+                return ((BusinessCenter.Core.Model.Dtos.UserGroupDto)coreModel).ToWcfModel();
             }
             // Null input and unmapped subtypes both give null here.
             return null;
@@ -96,7 +96,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroupDtoBase.</param>
         /// <returns>Collection of wcf models of type WCFInterfaces.UserGroupDtoBase</returns>
-        public static MultipleResult<UserGroupDtoBase> ToWcfModel(this Core.Model.MultipleResult<Alrinor.Spider.BusinessCenter.Core.Model.Dtos.UserGroupDtoBase> coreModel)
+        public static MultipleResult<UserGroupDtoBase> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<Alrinor.Spider.BusinessCenter.Core.Model.Dtos.UserGroupDtoBase> coreModel)
         {
             if (coreModel == null)
             {

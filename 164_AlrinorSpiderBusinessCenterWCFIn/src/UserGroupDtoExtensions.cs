@@ -15,7 +15,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">Model of type WCFInterfaces.UserGroupDto.</param>
         /// <returns>Core model of type Model.UserGroupDto</returns>
-        public static Core.Model.Dtos.UserGroupDto ToCoreModel(this UserGroupDto wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.UserGroupDto ToCoreModel(this UserGroupDto wcfModel)
         {
             // Null maps to null, so nested conversions can be chained without checks.
             if (wcfModel == null)
@@ -25,7 +25,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // Members is assigned as the same reference on both sides, with no per-member
             // conversion, so the two models share that object.
-            return new Core.Model.Dtos.UserGroupDto
+            return new BusinessCenter.Core.Model.Dtos.UserGroupDto
             {
                 Members = wcfModel.Members,
                 GroupSubscriptions = wcfModel.GroupSubscriptions.ToCoreModel(),
@@ -63,7 +63,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroupDto.</param>
         /// <returns>Wcf model of type WCFInterfaces.UserGroupDto</returns>
-        public static UserGroupDto ToWcfModel(this Core.Model.Dtos.UserGroupDto coreModel)
+        public static UserGroupDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.UserGroupDto coreModel)
         {
             // Null in gives null out, for use in the list and paged mappers below.
             if (coreModel == null)
@@ -107,7 +107,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroupDto.</param>
         /// <returns>Collection of wcf models of type WCFInterfaces.UserGroupDto</returns>
-        public static MultipleResult<UserGroupDto> ToWcfModel(this Core.Model.MultipleResult<Alrinor.Spider.BusinessCenter.Core.Model.Dtos.UserGroupDto> coreModel)
+        public static MultipleResult<UserGroupDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<Alrinor.Spider.BusinessCenter.Core.Model.Dtos.UserGroupDto> coreModel)
         {
             if (coreModel == null)
             {

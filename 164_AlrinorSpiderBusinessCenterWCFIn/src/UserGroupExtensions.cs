@@ -15,7 +15,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">Model of type WCFInterfaces.UserGroup.</param>
         /// <returns>Core model of type Model.UserGroup</returns>
-        public static Core.Model.UserGroup ToCoreModel(this UserGroup wcfModel)
+        public static BusinessCenter.Core.Model.UserGroup ToCoreModel(this UserGroup wcfModel)
         {
             // Null maps to null, like every converter in this set.
             if (wcfModel == null)
@@ -25,7 +25,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // Only these fields cross into the core model. Members, DistributionChannelId,
             // DealerName and IsAll are not set, so they keep their core defaults.
-            return new Core.Model.UserGroup
+            return new BusinessCenter.Core.Model.UserGroup
             {
                 Id = wcfModel.Id,
                 Name = wcfModel.Name,
@@ -42,7 +42,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">Collection of models of type WCFInterfaces.UserGroup</param>
         /// <returns>Collection of core models of type Model.UserGroup.</returns>
-        public static System.Collections.Generic.IList<Core.Model.UserGroup> ToCoreModel(this System.Collections.Generic.IList<UserGroup> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.UserGroup> ToCoreModel(this System.Collections.Generic.IList<UserGroup> wcfModels)
         {
             // A null list maps to null instead of an empty list.
             if (wcfModels == null)
@@ -60,7 +60,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroup.</param>
         /// <returns>Wcf model of type WCFInterfaces.UserGroup</returns>
-        public static UserGroup ToWcfModel(this Core.Model.UserGroup coreModel)
+        public static UserGroup ToWcfModel(this BusinessCenter.Core.Model.UserGroup coreModel)
         {
             if (coreModel == null)
             {
@@ -91,7 +91,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">Collection of core models of type Model.UserGroup.</param>
         /// <returns>Collection of wcf models of type WCFInterfaces.UserGroup</returns>
-        public static System.Collections.Generic.IList<UserGroup> ToWcfModel(this System.Collections.Generic.IList<Core.Model.UserGroup> coreModels)
+        public static System.Collections.Generic.IList<UserGroup> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.UserGroup> coreModels)
         {
             // Null stays null, and an empty list gives a new empty list.
             if (coreModels == null)
@@ -107,7 +107,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroup.</param>
         /// <returns>Collection of wcf models of type WCFInterfaces.UserGroup</returns>
-        public static MultipleResult<UserGroup> ToWcfModel(this Core.Model.MultipleResult<Core.Model.UserGroup> coreModel)
+        public static MultipleResult<UserGroup> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.UserGroup> coreModel)
         {
             if (coreModel == null)
             {

@@ -15,7 +15,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">Model of type WCFInterfaces.UserGroupMember.</param>
         /// <returns>Core model of type Model.UserGroupMember</returns>
-        public static Core.Model.UserGroupMember ToCoreModel(this UserGroupMember wcfModel)
+        public static BusinessCenter.Core.Model.UserGroupMember ToCoreModel(this UserGroupMember wcfModel)
         {
             // Null in gives null out.
             if (wcfModel == null)
@@ -25,7 +25,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // Status is converted through its own ToCoreModel, and the rest are plain copies that
             // keep the same field set as ToWcfModel.
-            return new Core.Model.UserGroupMember
+            return new BusinessCenter.Core.Model.UserGroupMember
             {
                 Id = wcfModel.Id,
                 UserName = wcfModel.UserName,
@@ -41,7 +41,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">Collection of models of type WCFInterfaces.UserGroupMember</param>
         /// <returns>Collection of core models of type Model.UserGroupMember.</returns>
-        public static System.Collections.Generic.IList<Core.Model.UserGroupMember> ToCoreModel(this System.Collections.Generic.IList<UserGroupMember> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.UserGroupMember> ToCoreModel(this System.Collections.Generic.IList<UserGroupMember> wcfModels)
         {
             // A null list returns null, and null elements inside the list stay null in place.
             if (wcfModels == null)
@@ -59,7 +59,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroupMember.</param>
         /// <returns>Wcf model of type WCFInterfaces.UserGroupMember</returns>
-        public static UserGroupMember ToWcfModel(this Core.Model.UserGroupMember coreModel)
+        public static UserGroupMember ToWcfModel(this BusinessCenter.Core.Model.UserGroupMember coreModel)
         {
             // Null in gives null out, so the list mapper can pass null elements through.
             if (coreModel == null)
@@ -85,7 +85,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">Collection of core models of type Model.UserGroupMember.</param>
         /// <returns>Collection of wcf models of type WCFInterfaces.UserGroupMember</returns>
-        public static System.Collections.Generic.IList<UserGroupMember> ToWcfModel(this System.Collections.Generic.IList<Core.Model.UserGroupMember> coreModels)
+        public static System.Collections.Generic.IList<UserGroupMember> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.UserGroupMember> coreModels)
         {
             // The result keeps the input order and length.
             if (coreModels == null)
@@ -101,7 +101,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroupMember.</param>
         /// <returns>Collection of wcf models of type WCFInterfaces.UserGroupMember</returns>
-        public static MultipleResult<UserGroupMember> ToWcfModel(this Core.Model.MultipleResult<Core.Model.UserGroupMember> coreModel)
+        public static MultipleResult<UserGroupMember> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.UserGroupMember> coreModel)
         {
             if (coreModel == null)
             {

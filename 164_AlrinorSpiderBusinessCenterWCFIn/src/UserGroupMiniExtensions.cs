@@ -15,7 +15,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">Model of type WCFInterfaces.UserGroupMini.</param>
         /// <returns>Core model of type Model.UserGroupMiniDto</returns>
-        public static Core.Model.Dtos.UserGroupMiniDto ToCoreModel(this UserGroupMini wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.UserGroupMiniDto ToCoreModel(this UserGroupMini wcfModel)
         {
             // Null maps to null, which is what lets the UserGroupDtoBase dispatcher pass on a mini
             // without checking it.
@@ -26,7 +26,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // MembersCount is carried as a number only, and no member list exists on this summary
             // type.
-            return new Core.Model.Dtos.UserGroupMiniDto
+            return new BusinessCenter.Core.Model.Dtos.UserGroupMiniDto
             {
                 DistributionChannelName = wcfModel.DistributionChannelName,
                 DealerName = wcfModel.DealerName,
@@ -46,7 +46,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">Collection of models of type WCFInterfaces.UserGroupMini</param>
         /// <returns>Collection of core models of type Model.UserGroupMiniDto.</returns>
-        public static System.Collections.Generic.IList<Core.Model.Dtos.UserGroupMiniDto> ToCoreModel(this System.Collections.Generic.IList<UserGroupMini> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.UserGroupMiniDto> ToCoreModel(this System.Collections.Generic.IList<UserGroupMini> wcfModels)
         {
             // A null list gives null, and null elements stay null in the same position.
             if (wcfModels == null)
@@ -64,7 +64,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroupMiniDto.</param>
         /// <returns>Wcf model of type WCFInterfaces.UserGroupMini</returns>
-        public static UserGroupMini ToWcfModel(this Core.Model.Dtos.UserGroupMiniDto coreModel)
+        public static UserGroupMini ToWcfModel(this BusinessCenter.Core.Model.Dtos.UserGroupMiniDto coreModel)
         {
             // Null in gives null out.
             if (coreModel == null)
@@ -94,7 +94,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">Collection of core models of type Model.UserGroupMiniDto.</param>
         /// <returns>Collection of wcf models of type WCFInterfaces.UserGroupMini</returns>
-        public static System.Collections.Generic.IList<UserGroupMini> ToWcfModel(this System.Collections.Generic.IList<Core.Model.Dtos.UserGroupMiniDto> coreModels)
+        public static System.Collections.Generic.IList<UserGroupMini> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.UserGroupMiniDto> coreModels)
         {
             // Order and count match the input list.
             if (coreModels == null)
@@ -110,7 +110,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroupMiniDto.</param>
         /// <returns>Collection of wcf models of type WCFInterfaces.UserGroupMini</returns>
-        public static MultipleResult<UserGroupMini> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.UserGroupMiniDto> coreModel)
+        public static MultipleResult<UserGroupMini> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.UserGroupMiniDto> coreModel)
         {
             // Only the result is checked for null, not its Entries.
             if (coreModel == null)

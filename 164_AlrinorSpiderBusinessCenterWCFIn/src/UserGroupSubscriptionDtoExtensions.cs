@@ -14,7 +14,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModel">Model of type WCFInterfaces.UserGroupSubscriptionDto.</param>
         /// <returns>Core model of type Model.UserGroupSubscriptionDto</returns>
-        public static Core.Model.Dtos.UserGroupSubscriptionDto ToCoreModel(this UserGroupSubscriptionDto wcfModel)
+        public static BusinessCenter.Core.Model.Dtos.UserGroupSubscriptionDto ToCoreModel(this UserGroupSubscriptionDto wcfModel)
         {
             // Null maps to null, so a null element in a subscription list stays null in the
             // converted list.
@@ -25,7 +25,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
             // Status is converted through its own ToCoreModel, while StartDate and the ids are
             // copied unchanged.
-            return new Core.Model.Dtos.UserGroupSubscriptionDto
+            return new BusinessCenter.Core.Model.Dtos.UserGroupSubscriptionDto
             {
                 GroupSubscriptionId = wcfModel.GroupSubscriptionId,
                 Status = wcfModel.Status.ToCoreModel(),
@@ -39,7 +39,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="wcfModels">Collection of models of type WCFInterfaces.UserGroupSubscriptionDto</param>
         /// <returns>Collection of core models of type Model.UserGroupSubscriptionDto.</returns>
-        public static System.Collections.Generic.IList<Core.Model.Dtos.UserGroupSubscriptionDto> ToCoreModel(this System.Collections.Generic.IList<UserGroupSubscriptionDto> wcfModels)
+        public static System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.UserGroupSubscriptionDto> ToCoreModel(this System.Collections.Generic.IList<UserGroupSubscriptionDto> wcfModels)
         {
             // A null list gives null, which the group converters pass straight on as their
             // GroupSubscriptions.
@@ -58,7 +58,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroupSubscriptionDto.</param>
         /// <returns>Wcf model of type WCFInterfaces.UserGroupSubscriptionDto</returns>
-        public static UserGroupSubscriptionDto ToWcfModel(this Core.Model.Dtos.UserGroupSubscriptionDto coreModel)
+        public static UserGroupSubscriptionDto ToWcfModel(this BusinessCenter.Core.Model.Dtos.UserGroupSubscriptionDto coreModel)
         {
             // Null in gives null out.
             if (coreModel == null)
@@ -82,7 +82,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModels">Collection of core models of type Model.UserGroupSubscriptionDto.</param>
         /// <returns>Collection of wcf models of type WCFInterfaces.UserGroupSubscriptionDto</returns>
-        public static System.Collections.Generic.IList<UserGroupSubscriptionDto> ToWcfModel(this System.Collections.Generic.IList<Core.Model.Dtos.UserGroupSubscriptionDto> coreModels)
+        public static System.Collections.Generic.IList<UserGroupSubscriptionDto> ToWcfModel(this System.Collections.Generic.IList<BusinessCenter.Core.Model.Dtos.UserGroupSubscriptionDto> coreModels)
         {
             // The group converters rely on a null list coming back as null.
             if (coreModels == null)
@@ -98,7 +98,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         /// <param name="coreModel">Core model of type Model.UserGroupSubscriptionDto.</param>
         /// <returns>Collection of wcf models of type WCFInterfaces.UserGroupSubscriptionDto</returns>
-        public static MultipleResult<UserGroupSubscriptionDto> ToWcfModel(this Core.Model.MultipleResult<Core.Model.Dtos.UserGroupSubscriptionDto> coreModel)
+        public static MultipleResult<UserGroupSubscriptionDto> ToWcfModel(this BusinessCenter.Core.Model.MultipleResult<BusinessCenter.Core.Model.Dtos.UserGroupSubscriptionDto> coreModel)
         {
             if (coreModel == null)
             {

@@ -46,15 +46,15 @@ namespace Alrinor.Spider.BusinessCenter.Core.Model
         /// <summary>
         /// 1825 days.
         /// </summary>
-        FiveYears,
+        FiveYears = 10,
         /// <summary>
         /// Auto-renewing subscription that never ends.
         /// </summary>
-        Unlimited,
+        Unlimited = 8,
         /// <summary>
         /// 14 days.
         /// </summary>
-        FourteenDays
+        FourteenDays = 9
     }
 
 
