@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Math.Units
     /// <seealso cref="Convert"/>
     /// <seealso cref="Unit"/>
     ///
-    public static class Conversion
+    public static partial class Conversion
     {
         #region Predefined Conversion-Factors
         /// <summary>

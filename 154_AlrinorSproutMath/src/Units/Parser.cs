@@ -197,8 +197,8 @@ namespace Alrinor.Sprout.Math.Units
             }
 
             // With no minutes or seconds, dmsKind picks whether the single number counts as
-            // Degrees or DecimalDegrees.
-            return new Latitude(degreeValue, dmsKind == DMSKind.Degrees ? AngularUnit.Degrees : AngularUnit.DecimalDegrees, hemisphere).Value;
+            // decimal degrees (Degrees) or decimal DMS (DecimalDegreesMinutesSeconds).
+            return new Latitude(degreeValue, dmsKind == DMSKind.Degrees ? AngularUnit.DecimalDegrees : AngularUnit.DecimalDMS, hemisphere).Value;
         }
 
         private static double ParseLongitude(DMSKind dmsKind, IFormatProvider provider, string suffix, string degrees, string minutes, string seconds)
@@ -238,7 +238,7 @@ namespace Alrinor.Sprout.Math.Units
                 return new Longitude((int)degreeValue, minuteValue, hemisphere).Value;
             }
 
-            return new Longitude(degreeValue, dmsKind == DMSKind.Degrees ? AngularUnit.Degrees : AngularUnit.DecimalDegrees, hemisphere).Value;
+            return new Longitude(degreeValue, dmsKind == DMSKind.Degrees ? AngularUnit.DecimalDegrees : AngularUnit.DecimalDMS, hemisphere).Value;
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace Alrinor.Sprout.Math.Units
                 return new RawAngle((int)degreeValue, minuteValue).Value;
             }
 
-            return new RawAngle(degreeValue, dmsKind == DMSKind.Degrees ? AngularUnit.Degrees : AngularUnit.DecimalDegrees).Value;
+            return new RawAngle(degreeValue, dmsKind == DMSKind.Degrees ? AngularUnit.DecimalDegrees : AngularUnit.DecimalDMS).Value;
         }
 
         private static bool TryGetMatch(string value, DMSKind dmsKind, out Match match)
