@@ -10,43 +10,41 @@ namespace Alrinor.Sprout.Model
     /// Base description of a model type: its interface, its properties by name, and equality by
     /// interface.
     /// </summary>
-    public abstract class SproutMetadataObject
+    public abstract class SproutMetadataObject : MetadataObject
     {
         #region Creation & Cleanup
 
         /// <summary>
-        /// Always returns true with null metadata, so callers must check the out value and not only
-        /// the result.
+        /// Looks the property up as MetadataObject does.
         /// </summary>
-        public bool TryGetProperty<T, TProperty>(Expression<Func<T, TProperty>> propertyLambda, out IPropertyMetadata propertyMetadata)
+        public new bool TryGetProperty<T, TProperty>(Expression<Func<T, TProperty>> propertyLambda, out IPropertyMetadata propertyMetadata)
         {
-            propertyMetadata = null;
-            return true;
+            return base.TryGetProperty(propertyLambda, out propertyMetadata);
         }
 
         #endregion
 
         #region data and utilities
-        public abstract Type InterfaceType { get; }
+        public abstract override Type InterfaceType { get; }
 
-        public virtual Type BareType { get; }
+        public override Type BareType { get; }
 
-        public virtual Type DomType { get; }
+        public override Type DomType { get; }
 
         /// <summary>
         /// Keyed by property name.
         /// </summary>
-        public abstract IDictionary<string, IPropertyMetadata> Properties { get; }
+        public abstract override IDictionary<string, IPropertyMetadata> Properties { get; }
 
-        public abstract bool AreInterfaceEqual(object a, object b);
+        public abstract override bool AreInterfaceEqual(object a, object b);
         #endregion
 
         /// <summary>
-        /// Always returns null for any source and column name.
+        /// Validates as MetadataObject does.
         /// </summary>
-        public string ValidateProperty(object source, string columnName)
+        public new string ValidateProperty(object source, string columnName)
         {
-            return default(string);
+            return base.ValidateProperty(source, columnName);
         }
     }
 }

@@ -8,12 +8,25 @@ namespace Alrinor.Sprout.Model.Constraints
         /// <summary>
         /// Takes its range explicitly; the value is passed by ref so it can change in place.
         /// </summary>
+        public IntegerWrapConstraint(int start, int end) : base(start, end)
+        {
+        }
+
         public static void Ensure(ref int item, int start, int end)
         {
+            if (item > end)
+            {
+                item = ((item - start) % (end - start)) + start;
+            }
+            else if (item < start)
+            {
+                item = ((item - end) % (end - start)) + end;
+            }
         }
 
         public override void Enforce(ref int item)
         {
+            Ensure(ref item, this.Start, this.End);
         }
     }
 }

@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Model.Measures
+{
+    /// <summary>
+    /// An area, held in square metres.
+    /// </summary>
+    public sealed class Area : MeasureBase
+    {
+    }
+}

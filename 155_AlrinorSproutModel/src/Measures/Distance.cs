@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Model.Measures
+{
+    /// <summary>
+    /// A length, held in metres.
+    /// </summary>
+    public sealed class Distance : MeasureBase
+    {
+    }
+}

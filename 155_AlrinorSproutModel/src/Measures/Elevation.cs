@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Model.Measures
+{
+    /// <summary>
+    /// An angle above the horizon.
+    /// </summary>
+    public sealed class Elevation : Angle
+    {
+    }
+}

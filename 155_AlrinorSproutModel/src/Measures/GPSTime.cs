@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Model.Measures
+{
+    /// <summary>
+    /// A GPS time.
+    /// </summary>
+    public sealed class GPSTime : MeasureBase
+    {
+    }
+}

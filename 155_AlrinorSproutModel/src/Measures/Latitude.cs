@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Model.Measures
+{
+    /// <summary>
+    /// A latitude, held in radians.
+    /// </summary>
+    public sealed class Latitude : MeasureBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Model.Measures
+{
+    /// <summary>
+    /// A ratio shown as a percentage.
+    /// </summary>
+    public sealed class Percentage : MeasureBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Model.Measures
+{
+    /// <summary>
+    /// A scale factor.
+    /// </summary>
+    public sealed class Scale : MeasureBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Model.Measures
+{
+    /// <summary>
+    /// A velocity, held in metres per second.
+    /// </summary>
+    public sealed class Velocity : MeasureBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Model.Measures
+{
+    /// <summary>
+    /// A volume, held in cubic metres.
+    /// </summary>
+    public sealed class Volume : MeasureBase
+    {
+    }
+}

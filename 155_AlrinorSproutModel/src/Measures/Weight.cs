@@ -1,0 +1,9 @@
+namespace Alrinor.Sprout.Model.Measures
+{
+    /// <summary>
+    /// A weight, held in kilograms.
+    /// </summary>
+    public sealed class Weight : MeasureBase
+    {
+    }
+}

@@ -1,0 +1,187 @@
+namespace Alrinor.Sprout.Model
+{
+    using System;
+    using System.Collections.Concurrent;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Linq.Expressions;
+    using System.Reflection;
+
+    /// <summary>
+    /// Finds the metadata of model types: the MetadataObject named by the [MetadataType] attribute
+    /// of the type, its base classes or its interfaces. Each metadata class is created once.
+    /// </summary>
+    public sealed class TypeMetadataProvider
+    {
+        private static readonly Lazy<TypeMetadataProvider> InstanceFactory = new Lazy<TypeMetadataProvider>(() => new TypeMetadataProvider());
+
+        private readonly ConcurrentDictionary<Type, MetadataObject> metadataByType = new ConcurrentDictionary<Type, MetadataObject>();
+
+        private readonly ConcurrentDictionary<Type, MetadataObject> metadataByMetadataType = new ConcurrentDictionary<Type, MetadataObject>();
+
+        public static TypeMetadataProvider Instance => InstanceFactory.Value;
+
+        /// <summary>
+        /// The metadata of the type; null when neither it nor its bases or interfaces name one.
+        /// </summary>
+        public MetadataObject GetMetadataForType(Type type)
+        {
+            if (type == null)
+            {
+                throw new ArgumentNullException(nameof(type));
+            }
+
+            return this.metadataByType.GetOrAdd(type, this.FindMetadata);
+        }
+
+        public MetadataObject GetMetadataForType(object instance)
+        {
+            if (instance == null)
+            {
+                throw new ArgumentNullException(nameof(instance));
+            }
+
+            return this.GetMetadataForType(instance.GetType());
+        }
+
+        public MetadataObject GetMetadata(Type type)
+        {
+            return this.GetMetadataForType(type);
+        }
+
+        /// <summary>
+        /// The properties of the metadata of all given types in one dictionary; where two name the
+        /// same property, the later type's metadata wins.
+        /// </summary>
+        public IDictionary<string, IPropertyMetadata> GetMergedProperties(params Type[] types)
+        {
+            var result = new Dictionary<string, IPropertyMetadata>();
+            foreach (var type in types ?? Type.EmptyTypes)
+            {
+                var metadata = this.GetMetadataForType(type);
+                if (metadata == null)
+                {
+                    continue;
+                }
+
+                foreach (var pair in metadata.Properties)
+                {
+                    result[pair.Key] = pair.Value;
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// The metadata of the property the lambda reads, e.g. (IFeature f) => f.Shape; null when
+        /// T has no metadata or it lacks the property.
+        /// </summary>
+        public IPropertyMetadata GetProperty<T, TProperty>(Expression<Func<T, TProperty>> propertyLambda)
+        {
+            var metadata = this.GetMetadataForType(typeof(T));
+            IPropertyMetadata property = null;
+            return metadata != null && metadata.TryGetProperty(propertyLambda, out property) ? property : null;
+        }
+
+        /// <summary>
+        /// The metadata of the type and of every model type reachable through its metadata
+        /// provider properties, each once.
+        /// </summary>
+        public IEnumerable<MetadataObject> GetFlattenMetadataForType(Type type)
+        {
+            var result = new List<MetadataObject>();
+            var seen = new HashSet<Type>();
+            var queue = new Queue<Type>();
+            queue.Enqueue(type);
+            while (queue.Count > 0)
+            {
+                var current = queue.Dequeue();
+                if (!seen.Add(current))
+                {
+                    continue;
+                }
+
+                var metadata = this.GetMetadataForType(current);
+                if (metadata == null)
+                {
+                    continue;
+                }
+
+                result.Add(metadata);
+                foreach (var property in metadata.Properties.Values)
+                {
+                    var propertyType = property.IsMetadataProvider ? property.PropertyType : ElementType(property.PropertyType);
+                    if (propertyType != null && typeof(IMetadataProvider).IsAssignableFrom(propertyType))
+                    {
+                        queue.Enqueue(propertyType);
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// The domain and interface types of the type's flattened metadata that are entities.
+        /// </summary>
+        public IEnumerable<Type> GetFlattenEntityTypesForType(Type type)
+        {
+            return this.GetFlattenMetadataForType(type)
+                .SelectMany(m => new[] { m.InterfaceType, m.DomType })
+                .Where(t => t != null && typeof(IEntity).IsAssignableFrom(t))
+                .Distinct()
+                .ToList();
+        }
+
+        /// <summary>
+        /// The bare type the metadata of the type names, or the type itself when it names none.
+        /// </summary>
+        public Type GetBoxedType(Type type)
+        {
+            return this.GetMetadataForType(type)?.BareType ?? type;
+        }
+
+        private static Type ElementType(Type type)
+        {
+            if (type.IsArray)
+            {
+                return type.GetElementType();
+            }
+
+            var enumerable = new[] { type }.Concat(type.GetInterfaces())
+                .FirstOrDefault(t => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IEnumerable<>));
+            return enumerable?.GetGenericArguments()[0];
+        }
+
+        /// <summary>
+        /// The nearest declaration wins: the type's own attribute, else that of the most derived
+        /// interface the type itself declares, else the same for its base class, and so on.
+        /// </summary>
+        private MetadataObject FindMetadata(Type type)
+        {
+            Type metadataType = null;
+            for (var t = type; t != null && metadataType == null; t = t.BaseType)
+            {
+                metadataType = MetadataTypeOf(t);
+                if (metadataType == null)
+                {
+                    var inherited = t.BaseType?.GetInterfaces() ?? Type.EmptyTypes;
+                    var candidates = t.GetInterfaces().Except(inherited).Where(i => MetadataTypeOf(i) != null).ToList();
+                    var nearest = candidates.FirstOrDefault(c => !candidates.Any(o => o != c && c.IsAssignableFrom(o)));
+                    metadataType = nearest == null ? null : MetadataTypeOf(nearest);
+                }
+            }
+
+            return metadataType == null
+                ? null
+                : this.metadataByMetadataType.GetOrAdd(metadataType, t => (MetadataObject)Activator.CreateInstance(t, true));
+        }
+
+        private static Type MetadataTypeOf(Type type)
+        {
+            var metadataType = type.GetCustomAttribute<MetadataTypeAttribute>(false)?.Type;
+            return metadataType != null && typeof(MetadataObject).IsAssignableFrom(metadataType) ? metadataType : null;
+        }
+    }
+}

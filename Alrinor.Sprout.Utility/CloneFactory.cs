@@ -1,0 +1,291 @@
+namespace Alrinor.Sprout.Utility
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Concurrent;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Reflection;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// Deep-clones object graphs. A registered rule decides for the types it matches (the first
+    /// registered match wins); otherwise strings, value types, types and delegates are kept as they
+    /// are, arrays and hashed collections get cloned contents, and any other object is created by
+    /// its parameterless constructor and gets clones of the source's instance fields. Fields marked
+    /// [NonSerialized] and delegate fields keep the value the constructor gave them.
+    /// </summary>
+    public class CloneFactory
+    {
+        private const BindingFlags InstanceFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+        private static readonly Lazy<CloneFactory> DefaultInstance = new Lazy<CloneFactory>(() => new CloneFactory());
+
+        private static readonly ConcurrentDictionary<Type, FieldInfo[]> FieldCache = new ConcurrentDictionary<Type, FieldInfo[]>();
+
+        private static readonly ConcurrentDictionary<Type, bool> ReferenceHolders = new ConcurrentDictionary<Type, bool>();
+
+        private readonly List<KeyValuePair<Func<Type, bool>, Func<CloningContext, object, object>>> rules =
+            new List<KeyValuePair<Func<Type, bool>, Func<CloningContext, object, object>>>();
+
+        public static CloneFactory Default => DefaultInstance.Value;
+
+        /// <summary>
+        /// Objects whose type the selector accepts are cloned by the clone function, which gets the
+        /// current context and the source object.
+        /// </summary>
+        public void RegisterCloneRule(Func<Type, bool> typeSelector, Func<CloningContext, object, object> cloneFunction)
+        {
+            if (typeSelector == null)
+            {
+                throw new ArgumentNullException(nameof(typeSelector));
+            }
+
+            if (cloneFunction == null)
+            {
+                throw new ArgumentNullException(nameof(cloneFunction));
+            }
+
+            lock (this.rules)
+            {
+                this.rules.Add(new KeyValuePair<Func<Type, bool>, Func<CloningContext, object, object>>(typeSelector, cloneFunction));
+            }
+        }
+
+        public T Clone<T>(CloningContext context, T obj)
+        {
+            return (T)this.Clone(context, (object)obj);
+        }
+
+        public object Clone(CloningContext context, object obj)
+        {
+            if (context == null)
+            {
+                throw new ArgumentNullException(nameof(context));
+            }
+
+            if (obj == null)
+            {
+                return null;
+            }
+
+            var type = obj.GetType();
+            var rule = this.FindRule(type);
+            if (rule != null)
+            {
+                return rule(context, obj);
+            }
+
+            if (IsKeptAsItIs(type))
+            {
+                return obj;
+            }
+
+            if (context.CloneMap.TryGetValue(obj, out var clone))
+            {
+                return clone;
+            }
+
+            if (type.IsValueType)
+            {
+                // The boxed copy gets clones of the references its fields hold.
+                var copy = RuntimeHelpers.GetObjectValue(obj);
+                this.CopyFields(context, copy, obj);
+                return copy;
+            }
+
+            if (obj is Array array)
+            {
+                var arrayClone = (Array)array.Clone();
+                context.CloneMap.TryAdd(obj, arrayClone);
+                if (!IsKeptAsItIs(type.GetElementType()) || type.GetElementType() == typeof(object))
+                {
+                    CloneArrayElements(context, array, arrayClone);
+                }
+
+                return arrayClone;
+            }
+
+            clone = IsHashedCollection(type) ? this.CreateHashedCollection(type, obj) : this.CreateInstance(type);
+            context.CloneMap.TryAdd(obj, clone);
+            this.CopyFields(context, clone, obj);
+            return clone;
+        }
+
+        /// <summary>
+        /// Makes target a deep copy of source: target gets clones of source's instance fields, and
+        /// references to source within the copied graph point to target.
+        /// </summary>
+        public void CloneFrom(CloningContext context, object target, object source)
+        {
+            if (context == null)
+            {
+                throw new ArgumentNullException(nameof(context));
+            }
+
+            if (target == null)
+            {
+                throw new ArgumentNullException(nameof(target));
+            }
+
+            if (source == null)
+            {
+                throw new ArgumentNullException(nameof(source));
+            }
+
+            context.CloneMap.TryAdd(source, target);
+            this.CopyFields(context, target, source);
+        }
+
+        /// <summary>
+        /// A new instance made by the type's parameterless constructor, public or not, or an
+        /// uninitialized one when it has none.
+        /// </summary>
+        public object CreateInstance(Type type)
+        {
+            if (type == null)
+            {
+                throw new ArgumentNullException(nameof(type));
+            }
+
+            var constructor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            return constructor != null && !type.IsAbstract
+                ? constructor.Invoke(null)
+                : FormatterServices.GetUninitializedObject(type);
+        }
+
+        /// <summary>
+        /// A plain dictionary or set gets the source's comparer; a derived one is made by its own
+        /// parameterless constructor, which sets its comparer itself.
+        /// </summary>
+        private object CreateHashedCollection(Type type, object source)
+        {
+            var comparerProperty = type.GetProperty("Comparer");
+            var constructor = comparerProperty == null ? null : type.GetConstructor(new[] { comparerProperty.PropertyType });
+            return constructor != null
+                ? constructor.Invoke(new[] { comparerProperty.GetValue(source, null) })
+                : this.CreateInstance(type);
+        }
+
+        /// <summary>
+        /// Strings, types, delegates and members are shared; so are value types whose fields hold
+        /// no references, which are copied by value anyway.
+        /// </summary>
+        private static bool IsKeptAsItIs(Type type)
+        {
+            return (type.IsValueType && !HoldsReferences(type))
+                || type == typeof(string)
+                || typeof(Type).IsAssignableFrom(type)
+                || typeof(Delegate).IsAssignableFrom(type)
+                || typeof(MemberInfo).IsAssignableFrom(type);
+        }
+
+        private static bool HoldsReferences(Type valueType)
+        {
+            return ReferenceHolders.GetOrAdd(valueType, t => !t.IsPrimitive && !t.IsEnum && !t.IsPointer && GetFields(t).Any(f =>
+                !f.FieldType.IsValueType || (f.FieldType != t && HoldsReferences(f.FieldType))));
+        }
+
+        private static bool IsHashedCollection(Type type)
+        {
+            for (var t = type; t != null && t != typeof(object); t = t.BaseType)
+            {
+                if (t.IsGenericType)
+                {
+                    var definition = t.GetGenericTypeDefinition();
+                    if (definition == typeof(Dictionary<,>) || definition == typeof(HashSet<>) || definition == typeof(SortedDictionary<,>)
+                        || definition == typeof(SortedSet<>) || definition == typeof(ConcurrentDictionary<,>))
+                    {
+                        return true;
+                    }
+                }
+            }
+
+            return type == typeof(Hashtable);
+        }
+
+        private static FieldInfo[] GetFields(Type type)
+        {
+            return FieldCache.GetOrAdd(type, t =>
+            {
+                var fields = new List<FieldInfo>();
+                for (var current = t; current != null && current != typeof(object); current = current.BaseType)
+                {
+                    fields.AddRange(current.GetFields(InstanceFields)
+                        .Where(f => !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType)));
+                }
+
+                return fields.ToArray();
+            });
+        }
+
+        private void CloneArrayElements(CloningContext context, Array source, Array clone)
+        {
+            var indices = new int[source.Rank];
+            foreach (var element in source)
+            {
+                clone.SetValue(this.Clone(context, element), indices);
+                for (var dimension = source.Rank - 1; dimension >= 0; dimension--)
+                {
+                    if (++indices[dimension] <= source.GetUpperBound(dimension) || dimension == 0)
+                    {
+                        break;
+                    }
+
+                    indices[dimension] = source.GetLowerBound(dimension);
+                }
+            }
+        }
+
+        private Func<CloningContext, object, object> FindRule(Type type)
+        {
+            lock (this.rules)
+            {
+                return this.rules.FirstOrDefault(r => r.Key(type)).Value;
+            }
+        }
+
+        private void CopyFields(CloningContext context, object target, object source)
+        {
+            var sourceType = source.GetType();
+            if (IsHashedCollection(sourceType))
+            {
+                // Stored hash codes would not fit cloned keys, so the clone is filled anew.
+                this.CopyHashedCollection(context, target, source);
+                return;
+            }
+
+            foreach (var field in GetFields(sourceType))
+            {
+                if (field.DeclaringType.IsInstanceOfType(target))
+                {
+                    field.SetValue(target, this.Clone(context, field.GetValue(source)));
+                }
+            }
+        }
+
+        private void CopyHashedCollection(CloningContext context, object target, object source)
+        {
+            if (source is IDictionary dictionary && target is IDictionary targetDictionary)
+            {
+                targetDictionary.Clear();
+                foreach (DictionaryEntry entry in dictionary)
+                {
+                    targetDictionary[this.Clone(context, entry.Key)] = this.Clone(context, entry.Value);
+                }
+
+                return;
+            }
+
+            Action<object, object> add = null;
+            Action<object> clear = null;
+            DelegateFactory.GetCollectionAddAndClearMethods(source.GetType(), ref add, ref clear);
+            clear?.Invoke(target);
+            foreach (var item in ((IEnumerable)source).Cast<object>().ToList())
+            {
+                add(target, this.Clone(context, item));
+            }
+        }
+    }
+}

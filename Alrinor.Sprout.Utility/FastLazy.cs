@@ -1,0 +1,12 @@
+namespace Alrinor.Sprout.Utility
+{
+    /// <summary>
+    /// Shared ready-made lazy texts.
+    /// </summary>
+    public static class FastLazy
+    {
+        public static readonly FastLazy<string> Empty = new FastLazy<string>(string.Empty);
+
+        public static readonly FastLazy<string> Dash = new FastLazy<string>("-");
+    }
+}
