@@ -260,7 +260,7 @@ namespace Alrinor.Sprout.Telemetry
             // assemblies loaded.
             telemetryClient.Context.Device.ScreenResolution = string.Format(Resources.TelemetryScreenResolution, SystemParameters.PrimaryScreenWidth, SystemParameters.PrimaryScreenHeight);
 
-            telemetryClient.Context.GlobalProperties[App.AppId] = telemetryClient.Context.Session.Id;
+            telemetryClient.Context.GlobalProperties[CustomProperties.General.SessionId] = telemetryClient.Context.Session.Id;
 
             return telemetryClient;
         }

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Media
     /// started from 0 to 255 for each.
     /// </summary>
     [Serializable]
-    public struct Color : IEquatable<Color>
+    public partial struct Color : IEquatable<Color>
     {
         /// <summary>
         /// Gets or sets the ARGB component value of the <see cref="Color"/>.

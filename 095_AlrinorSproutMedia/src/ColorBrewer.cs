@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Media
     /// <remarks>
     /// This class implements a subset of the palettes published under the "ColorBrewer" label, plus a few basic color ramps.
     /// </remarks>
-    public abstract class ColorBrewer
+    public abstract partial class ColorBrewer
     {
         #region ColorSchemaCategories
 

@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Media
             AHSB adapted = backgroundColor.ToDoubleColor().ToAHSB();
             // Brightness is the largest channel, so a saturated color such as pure blue (0, 0,
             // 255) has B = 1 and gets black text. Exactly 0.5 gets white.
-            return adapted.B > 0.5 ? Colors.Black : Colors.White;
+            return adapted.B > 0.5 ? Color.Black : Color.White;
         }
 
         #endregion Color Extensions
@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Media
         /// <returns>The resulting color.</returns>
         public static Color InvertLuminosity(this Color color)
         {
-            AHSL adapted = new DoubleColor(color).ToAHSL();
+            AHSL adapted = color.ToDoubleColor().ToAHSL();
             AHSL luminosityInverted = adapted;
             // Lightness is mirrored about 0.5, with hue and saturation kept, so 0.2 becomes 0.8.
             luminosityInverted.L = 1.0 - adapted.L;

@@ -6,8 +6,6 @@ namespace Alrinor.Sprout.ComponentModel.Validation
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     using Caliburn.Micro;
-    using Alrinor.Sprout.ComponentModel.Validation.Rules;
-    using Alrinor.Sprout.Diagnostics.CodeAnalysis;
 
     /// <summary>
     /// Base class for all screens that implement <see cref="INotifyPropertyChanged"/> and <see cref="INotifyDataErrorInfo"/>.
