@@ -207,7 +207,7 @@ namespace Telerik.Reporting.HtmlEngine
             var valueMatches = Regex.Matches(multiValue, p);
             foreach (Match valueMatch in valueMatches)
             {
-                Group group = valueMatch.Groups["any"];
+                System.Text.RegularExpressions.Group group = valueMatch.Groups["any"];
                 if (group.Success)
                 {
                     yield return new FontValueInfo

@@ -1,7 +1,5 @@
 using Telerik.Reporting.Drawing;
 using Telerik.Reporting.Processing.Common;
-using Telerik.Reporting.Processing.Common.Rendering;
-using Telerik.Reporting.TextFormatting;
 using System.Drawing.Imaging;
 
 namespace Telerik.Reporting.HtmlEngine

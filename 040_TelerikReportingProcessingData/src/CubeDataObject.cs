@@ -29,7 +29,7 @@ namespace Telerik.Reporting.Processing.Data
             PropertyDescriptorCollection properties = context.Properties;
             // Find ignores case. The value is chosen by the property's position, so values must be
             // in the same order as context.Properties.
-            PropertyDescriptor property = properties.Find(name, true);
+            System.ComponentModel.PropertyDescriptor property = properties.Find(name, true);
             if (property != null)
             {
                 int index = properties.IndexOf(property);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
-using Telerik.Reporting.DataEvaluation;
 using Telerik.Reporting.Expressions;
 using Telerik.Reporting.Processing.Expressions;
 

@@ -190,7 +190,7 @@ namespace Telerik.Reporting.Processing.Data
                 ExpressionNode e = new AggregateExpressionExtractor(aggregatesMap)
                     .ReplaceAggregates(Expressions.ReportingExpressionParser.Parse(s.Expression));
 
-                OrderType order = s.Direction == SortDirection.Desc ? OrderType.Desc : OrderType.Asc;
+                OrderType order = s.Direction == SortDirection.Desc ? OrderType.Descending : OrderType.Ascending;
                 list.Add(new OrderByExpression(e, order));
             }
         }

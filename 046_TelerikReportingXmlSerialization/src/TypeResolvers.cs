@@ -49,7 +49,7 @@ namespace Telerik.Reporting.XmlSerialization
             public CurrentTypeResolver(ITypeResolver parentResolver)
                 : base(parentResolver)
             {
-                const String currentNamespace = "http://schemas.telerik.com/reporting/2012/2";
+                const String currentNamespace = "http://schemas.vendor.example/reporting/2012/2";
 
                 base.RegisterDefaultNamespace(currentNamespace)
                     .RegisterType<Current.Target>()

@@ -125,21 +125,21 @@ namespace Telerik.Reporting.Xml
 		    return this;
 		}
 
-		public TypeResolver RegisterTypes(IEnumerable<Type> types, string ns, bool throwOnError)
+		public TypeResolver RegisterTypes(IEnumerable<Type> types, string ns, bool FailIfMissing)
 		{
             foreach (var type in types)
             {
-                this.RegisterType(type, ns, throwOnError);
+                this.RegisterType(type, ns, FailIfMissing);
             }
 		    return this;
 		}
 
-		public TypeResolver RegisterType<T>(bool throwOnError)
+		public TypeResolver RegisterType<T>(bool throwOnError = true)
 		{	    
 		    return this.RegisterType(typeof(T), this.DefaultNamespace, throwOnError);
 		}
 
-		public TypeResolver RegisterType<T>(string name, bool throwOnError)
+		public TypeResolver RegisterType<T>(string name, bool throwOnError = true)
 		{
 			this.RegisterSerializableType(typeof(T), this.DefaultNamespace, name, throwOnError);
 			this.RegisterDeserializationType(typeof(T), this.DefaultNamespace, name, throwOnError);

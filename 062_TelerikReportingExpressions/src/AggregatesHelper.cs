@@ -13,8 +13,8 @@ namespace Telerik.Reporting.Expressions
             // The value must be non-null, because GetType is called on it.
             StorageType type = DataStorageHelper.GetStorageType(data.GetType());
 
-            if( type != StorageType.SqlDecimal ||
-                type != StorageType.SqlMoney ||
+            if( type != StorageType.SqlDecimal &&
+                type != StorageType.SqlMoney &&
                 type != StorageType.Decimal )
             {
                 // Unsigned SQL types are mapped first, so the integer check below sees UInt64.

@@ -2,6 +2,7 @@ namespace Telerik.Reporting.Expressions
 {
     using System;
     using System.Collections.Generic;
+    using Telerik.Reporting.Common;
 
     /// <summary>
     /// On creation this registers the built-in function classes and the Null, True and False

@@ -376,6 +376,10 @@ namespace Telerik.Reporting.Expressions
         Full,
 
         Medium,
+
+        Unspecified,
+
+        High,
     }
 
     /// <summary>

@@ -13,7 +13,9 @@ namespace Telerik.Reporting.Processing.Common
         Inline,
         Block,
         ListItem,
-        Line
+        Line,
+        None,
+        InlineBlock
     }
 
     /// <summary>

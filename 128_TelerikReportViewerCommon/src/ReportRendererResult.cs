@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
+using Telerik.Reporting;
 using Telerik.Reporting.Processing;
 
 /// <summary>

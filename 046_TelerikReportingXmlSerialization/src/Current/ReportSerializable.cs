@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace Telerik.Reporting.XmlSerialization.Current
 {
-    class ReportSerializable<TReport> : Serializable<TReport> where TReport : Report, new()
+    partial class ReportSerializable<TReport> : Serializable<TReport> where TReport : Report, new()
     {
 		private readonly Collection<IDataSource> dataSources;
 
@@ -104,7 +104,7 @@ namespace Telerik.Reporting.XmlSerialization.Current
 
             foreach (PropertyDescriptor desc in TypeDescriptor.GetProperties(this.Component))
             {
-                if (TypeHelper.IsCollection(desc.PropertyType))
+                if (Telerik.Reporting.Xml.TypeHelper.IsCollection(desc.PropertyType))
                 {
 					object component = desc.GetValue(this.Component);
 

@@ -1,0 +1,9 @@
+namespace Telerik.Reporting.Processing.Data.DataModeling.Interfaces
+{
+    /// <summary>
+    /// The schema of a cube.
+    /// </summary>
+    interface IMultidimensionalDataModel : IDataModel
+    {
+    }
+}

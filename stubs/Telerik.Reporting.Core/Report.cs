@@ -1,0 +1,45 @@
+// Stand-in for the reporting engine's report model type Report (report document); only the members
+// the engine parts in this repository use.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Telerik.Reporting.Drawing;
+
+namespace Telerik.Reporting
+{
+    public class Report : ReportItemBase, IDataItem, IReportDocument
+    {
+        public Report()
+        {
+            this.Groups = new List<Group>();
+            this.Filters = new List<Filter>();
+            this.Sortings = new List<Sorting>();
+            this.DataSources = new System.Collections.ObjectModel.Collection<IDataSource>();
+            this.ReportParameters = new ReportParameterCollection();
+            this.PageSettings = new PageSettings();
+        }
+
+        public object DataSource { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public IList<Group> Groups { get; private set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public ReportParameterCollection ReportParameters { get; private set; }
+
+        public PageSettings PageSettings { get; set; }
+
+        internal System.Collections.ObjectModel.Collection<IDataSource> DataSources { get; private set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public IList<Filter> Filters { get; private set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public IList<Sorting> Sortings { get; private set; }
+
+        IEnumerable<Report> IReportDocument.Reports
+        {
+            get { yield return this; }
+        }
+    }
+}

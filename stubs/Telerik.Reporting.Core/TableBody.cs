@@ -1,0 +1,11 @@
+// Stand-in for the reporting engine's body cells of a table (Telerik.Reporting.TableBody); only the members the engine parts in
+// this repository use.
+using System;
+using System.Collections.Generic;
+
+namespace Telerik.Reporting
+{
+    public class TableBody : TableCellContainer
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the reporting engine's table body column (Telerik.Reporting.TableBodyColumn); only the members the engine parts in
+// this repository use.
+using System;
+using System.Collections.Generic;
+
+namespace Telerik.Reporting
+{
+    public class TableBodyColumn
+    {
+    }
+}
