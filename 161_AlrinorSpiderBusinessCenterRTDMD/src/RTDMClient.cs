@@ -1,5 +1,4 @@
 using Alrinor.Spider.BusinessCenter.RTDM.Dom;
-using Alrinor.Spider.BusinessCenter.SpiderModels.Json;
 using System;
 using System.Net.WebSockets;
 using SuperSocket.ClientEngine;

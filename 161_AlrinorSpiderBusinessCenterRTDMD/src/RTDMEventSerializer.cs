@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using Google.Protobuf;
 using Alrinor.Spider.SpiderBasics;
 
 namespace Alrinor.Spider.BusinessCenter.RTDM.Dom

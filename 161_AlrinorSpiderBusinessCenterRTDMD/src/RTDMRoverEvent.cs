@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Conversions;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Utility;
 

@@ -25,12 +25,14 @@ namespace Alrinor.Spider.SpiderBasics {
       byte[] descriptorData = global::System.Convert.FromBase64String(
           string.Concat(
             "ChpTcGlkZXJSdGtSb3ZlclN0YXR1cy5wcm90bxITc3BpZGVyLnNwaWRlcmJh",
-            "c2ljcyIWChRTcGlkZXJSdGtSb3ZlclN0YXR1c0IeqgIbQWxyaW5vci5TcGlk",
-            "ZXIuU3BpZGVyQmFzaWNzYgZwcm90bzM="));
+            "c2ljcxofZ29vZ2xlL3Byb3RvYnVmL3RpbWVzdGFtcC5wcm90byJGChRTcGlk",
+            "ZXJSdGtSb3ZlclN0YXR1cxIuCgplcG9jaF90aW1lGAEgASgLMhouZ29vZ2xl",
+            "LnByb3RvYnVmLlRpbWVzdGFtcEIeqgIbQWxyaW5vci5TcGlkZXIuU3BpZGVy",
+            "QmFzaWNzYgZwcm90bzM="));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { },
+          new pbr::FileDescriptor[] { global::Google.Protobuf.WellKnownTypes.TimestampReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
-            new pbr::GeneratedClrTypeInfo(typeof(global::Alrinor.Spider.SpiderBasics.SpiderRtkRoverStatus), global::Alrinor.Spider.SpiderBasics.SpiderRtkRoverStatus.Parser, null, null, null, null, null)
+            new pbr::GeneratedClrTypeInfo(typeof(global::Alrinor.Spider.SpiderBasics.SpiderRtkRoverStatus), global::Alrinor.Spider.SpiderBasics.SpiderRtkRoverStatus.Parser, new[]{ "EpochTime" }, null, null, null, null)
           }));
     }
     #endregion
@@ -72,6 +74,7 @@ namespace Alrinor.Spider.SpiderBasics {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public SpiderRtkRoverStatus(SpiderRtkRoverStatus other) : this() {
+      epochTime_ = other.epochTime_ != null ? other.epochTime_.Clone() : null;
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -79,6 +82,18 @@ namespace Alrinor.Spider.SpiderBasics {
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public SpiderRtkRoverStatus Clone() {
       return new SpiderRtkRoverStatus(this);
+    }
+
+    /// <summary>Field number for the "epoch_time" field.</summary>
+    public const int EpochTimeFieldNumber = 1;
+    private global::Google.Protobuf.WellKnownTypes.Timestamp epochTime_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+    public global::Google.Protobuf.WellKnownTypes.Timestamp EpochTime {
+      get { return epochTime_; }
+      set {
+        epochTime_ = value;
+      }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -96,6 +111,7 @@ namespace Alrinor.Spider.SpiderBasics {
       if (ReferenceEquals(other, this)) {
         return true;
       }
+      if (!object.Equals(EpochTime, other.EpochTime)) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
 
@@ -103,6 +119,7 @@ namespace Alrinor.Spider.SpiderBasics {
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public override int GetHashCode() {
       int hash = 1;
+      if (epochTime_ != null) hash ^= EpochTime.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -121,6 +138,10 @@ namespace Alrinor.Spider.SpiderBasics {
     #if !GOOGLE_PROTOBUF_REFSTRUCT_COMPATIBILITY_MODE
       output.WriteRawMessage(this);
     #else
+      if (epochTime_ != null) {
+        output.WriteRawTag(10);
+        output.WriteMessage(EpochTime);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(output);
       }
@@ -131,6 +152,10 @@ namespace Alrinor.Spider.SpiderBasics {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+      if (epochTime_ != null) {
+        output.WriteRawTag(10);
+        output.WriteMessage(EpochTime);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -141,6 +166,9 @@ namespace Alrinor.Spider.SpiderBasics {
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public int CalculateSize() {
       int size = 0;
+      if (epochTime_ != null) {
+        size += 1 + pb::CodedOutputStream.ComputeMessageSize(EpochTime);
+      }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
       }
@@ -152,6 +180,12 @@ namespace Alrinor.Spider.SpiderBasics {
     public void MergeFrom(SpiderRtkRoverStatus other) {
       if (other == null) {
         return;
+      }
+      if (other.epochTime_ != null) {
+        if (epochTime_ == null) {
+          EpochTime = new global::Google.Protobuf.WellKnownTypes.Timestamp();
+        }
+        EpochTime.MergeFrom(other.EpochTime);
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
@@ -172,6 +206,13 @@ namespace Alrinor.Spider.SpiderBasics {
           default:
             _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, input);
             break;
+          case 10: {
+            if (epochTime_ == null) {
+              EpochTime = new global::Google.Protobuf.WellKnownTypes.Timestamp();
+            }
+            input.ReadMessage(EpochTime);
+            break;
+          }
         }
       }
     #endif
@@ -191,6 +232,13 @@ namespace Alrinor.Spider.SpiderBasics {
           default:
             _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
             break;
+          case 10: {
+            if (epochTime_ == null) {
+              EpochTime = new global::Google.Protobuf.WellKnownTypes.Timestamp();
+            }
+            input.ReadMessage(EpochTime);
+            break;
+          }
         }
       }
     }

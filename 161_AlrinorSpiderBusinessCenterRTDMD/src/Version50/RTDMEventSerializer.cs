@@ -154,7 +154,6 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version50
 
         private static void SerializeRTDMEvent(BinaryWriter writer, RTDMEvent rtdmEvent)
         {
-            writer.WriteEnumByte(rtdmEvent.GetEventType());
             writer.WriteDateTime(rtdmEvent.EventTime);
         }
 

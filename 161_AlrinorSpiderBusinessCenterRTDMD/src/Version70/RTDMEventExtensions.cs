@@ -13,24 +13,24 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version70
         /// </summary>
         private static readonly Dictionary<Type, RTDMEventType> EventTypeLookup = new Dictionary<Type, RTDMEventType>
         {
-            [typeof(RTDMAuthenticateResponseEvent)]          = RTDMEventType.RTDMAuthenticateResponseEvent,
-            [typeof(RTDMTimeResponseEvent)]                  = RTDMEventType.RTDMTimeResponseEvent,
-            [typeof(RTDMDataProviderStatusUpdateEvent)]      = RTDMEventType.RTDMDataProviderStatusUpdateEvent,
-            [typeof(RTDMQualityOfServiceEvent)]              = RTDMEventType.RTDMQualityOfServiceEvent,
-            [typeof(RTDMBatchEvent)]                         = RTDMEventType.RTDMBatchEvent,
-            [typeof(RTDMTimeRequestEvent)]                   = RTDMEventType.RTDMTimeRequestEvent,
-            [typeof(RTDMSiteCacheEvent)]                     = RTDMEventType.RTDMSiteCacheEvent,
-            [typeof(RTDMSiteNetworkFixingStatusRemoveEvent)] = RTDMEventType.RTDMSiteNetworkFixingStatusRemoveEvent,
-            [typeof(RTDMRoverCacheEvent)]                    = RTDMEventType.RTDMRoverCacheEvent,
-            [typeof(RTDMSiteNetworkFixingStatusUpdateEvent)] = RTDMEventType.RTDMSiteNetworkFixingStatusUpdateEvent,
-            [typeof(RTDMAuthenticateRequestEvent)]           = RTDMEventType.RTDMAuthenticateRequestEvent,
-            [typeof(RTDMRoverSendTextMessageEvent)]          = RTDMEventType.RTDMRoverSendTextMessageEvent,
-            [typeof(RTDMRequestDataRefreshEvent)]            = RTDMEventType.RTDMRequestDataRefreshEvent,
-            [typeof(RTDMRoverRemoveEvent)]                   = RTDMEventType.RTDMRoverRemoveEvent,
-            [typeof(RTDMRoverConnectionStartEvent)]          = RTDMEventType.RTDMRoverConnectionStartEvent,
-            [typeof(RTDMRoverUpdateEvent)]                   = RTDMEventType.RTDMRoverUpdateEvent,
-            [typeof(RTDMRoverConnectionEndEvent)]            = RTDMEventType.RTDMRoverConnectionEndEvent,
-            [typeof(RTDMRoverConnectionAliveEvent)]          = RTDMEventType.RTDMRoverConnectionAliveEvent
+            [typeof(RTDMAuthenticateResponseEvent)]          = RTDMEventType.AuthenticateResponse,
+            [typeof(RTDMTimeResponseEvent)]                  = RTDMEventType.TimeResponse,
+            [typeof(RTDMDataProviderStatusUpdateEvent)]      = RTDMEventType.DataProviderStatusUpdate,
+            [typeof(RTDMQualityOfServiceEvent)]              = RTDMEventType.QualityOfService,
+            [typeof(RTDMBatchEvent)]                         = RTDMEventType.Batch,
+            [typeof(RTDMTimeRequestEvent)]                   = RTDMEventType.TimeRequest,
+            [typeof(RTDMSiteCacheEvent)]                     = RTDMEventType.SiteCache,
+            [typeof(RTDMSiteNetworkFixingStatusRemoveEvent)] = RTDMEventType.SiteNetworkFixingStatusRemove,
+            [typeof(RTDMRoverCacheEvent)]                    = RTDMEventType.RoverCache,
+            [typeof(RTDMSiteNetworkFixingStatusUpdateEvent)] = RTDMEventType.SiteNetworkFixingStatusUpdate,
+            [typeof(RTDMAuthenticateRequestEvent)]           = RTDMEventType.AuthenticateRequest,
+            [typeof(RTDMRoverSendTextMessageEvent)]          = RTDMEventType.RoverSendTextMessage,
+            [typeof(RTDMRequestDataRefreshEvent)]            = RTDMEventType.RequestDataRefresh,
+            [typeof(RTDMRoverRemoveEvent)]                   = RTDMEventType.RoverRemove,
+            [typeof(RTDMRoverConnectionStartEvent)]          = RTDMEventType.RoverConnectionStart,
+            [typeof(RTDMRoverUpdateEvent)]                   = RTDMEventType.RoverUpdate,
+            [typeof(RTDMRoverConnectionEndEvent)]            = RTDMEventType.RoverConnectionEnd,
+            [typeof(RTDMRoverConnectionAliveEvent)]          = RTDMEventType.RoverConnectionAlive
         };
 
         /// <summary>

@@ -12,8 +12,8 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version71
         /// </summary>
         private static readonly Dictionary<Type, RTDMEventType> EventTypeLookup = new Dictionary<Type, RTDMEventType>
         {
-            { typeof(RTDMAuthenticateRequestEvent), RTDMEventType.AuthenticateReq },
-            { typeof(RTDMAuthenticateResponseEvent), RTDMEventType.AuthenticateRes },
+            { typeof(RTDMAuthenticateRequestEvent), RTDMEventType.AuthenticateRequest },
+            { typeof(RTDMAuthenticateResponseEvent), RTDMEventType.AuthenticateResponse },
 
             { typeof(RTDMBatchEvent), RTDMEventType.Batch },
             { typeof(RTDMQualityOfServiceEvent), RTDMEventType.QualityOfService },
@@ -25,8 +25,8 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version71
             { typeof(RTDMRoverSendTextMessageEvent), RTDMEventType.RoverSendTextMessage },
             { typeof(RTDMRoverUpdateEvent), RTDMEventType.RoverUpdate },
 
-            { typeof(RTDMTimeRequestEvent), RTDMEventType.TimeReq },
-            { typeof(RTDMTimeResponseEvent), RTDMEventType.TimeRes },
+            { typeof(RTDMTimeRequestEvent), RTDMEventType.TimeRequest },
+            { typeof(RTDMTimeResponseEvent), RTDMEventType.TimeResponse },
 
             { typeof(RTDMDataProviderStatusUpdateEvent), RTDMEventType.DataProviderStatusUpdate },
             { typeof(RTDMRequestDataRefreshEvent), RTDMEventType.RequestDataRefresh },

@@ -28,7 +28,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version75
             [typeof(RTDMRoverCacheEvent)] = RTDMEventType.RoverCache,
             [typeof(RTDMSiteNetworkFixingStatusUpdateEvent)] = RTDMEventType.SiteNetworkFixingStatusUpdate,
             [typeof(RTDMAuthenticateRequestEvent)] = RTDMEventType.AuthenticateRequest,
-            [typeof(RTDMRoverSendTextMessageEvent)] = RTDMEventType.RoverSendTextMessageEvent,
+            [typeof(RTDMRoverSendTextMessageEvent)] = RTDMEventType.RoverSendTextMessage,
             [typeof(RTDMRequestDataRefreshEvent)] = RTDMEventType.RequestDataRefresh,
             [typeof(RTDMRoverRemoveEvent)] = RTDMEventType.RoverRemove,
             [typeof(RTDMRoverConnectionStartEvent)] = RTDMEventType.RoverConnectionStart,

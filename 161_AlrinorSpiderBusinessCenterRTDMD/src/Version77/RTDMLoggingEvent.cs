@@ -1,5 +1,4 @@
 using Alrinor.Spider.BusinessCenter.RTDM.Dom.Version75;
-using Alrinor.Spider.BusinessCenter.RTDM.Dom.Version75.Commons;
 
 namespace Alrinor.Spider.BusinessCenter.RTDM.Dom.Version77
 {
