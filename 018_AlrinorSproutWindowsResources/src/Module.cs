@@ -6,10 +6,10 @@ namespace Alrinor.Sprout.Windows.Resources
 {
     /// <summary>
     /// Registers this assembly with the module loader under this name, placing it in the
-    /// presentation layer; lifecycle hooks do nothing.
+    /// default layer; lifecycle hooks do nothing.
     /// </summary>
     [SproutModule("Alrinor.Sprout.Windows.Resources")]
-    [ModuleCompositionLayer(CompositionLayer.Presentation)]
+    [ModuleCompositionLayer(CompositionLayer.Default)]
     public sealed class Module : ISproutModule
     {
         [MethodImpl(MethodImplOptions.NoInlining)]

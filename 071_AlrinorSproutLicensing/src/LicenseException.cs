@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Licensing
     ///   </para>
 	/// </summary>
 	[Serializable]
-	public class LicenseException : Exception
+	public partial class LicenseException : Exception
 	{
 		/// <summary>
 		/// The underlying license manager error, which may be null.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Bririvo.Licensing.Clm;
+using Bririvo.Utilities.Framework;
 using Alrinor.Sprout.Utility;
 using NLog;
 using LicenseEventKind = Alrinor.Sprout.Licensing.LicenseEvent.LicenseEventKind;
@@ -10,7 +11,7 @@ namespace Alrinor.Sprout.Licensing
 {
     /// <summary>This type supports the .NET Framework infrastructure and is not intended to be used directly from your code.</summary>
     /// <exclude />
-    public sealed class LicenseManager
+    public sealed partial class LicenseManager
     {
         /// <summary>This type supports the .NET Framework infrastructure and is not intended to be used directly from your code.</summary>
         /// <exclude />

@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Licensing
     /// <summary>
     /// A class defining a software feature (or functional component in general).
     /// </summary>
-    public sealed class FeatureDefinition
+    public sealed partial class FeatureDefinition
     {
         #region Fields
         private string name;
@@ -37,6 +37,7 @@ namespace Alrinor.Sprout.Licensing
         /// <param name="versionDate">Feature version date.</param>
         /// <param name="displayName">Display name.</param>
         internal FeatureDefinition(string name, DateTime versionDate, string displayName)
+            : this(name, LicenseManager.ToVersionDateString(versionDate), displayName)
         {
         }
 
@@ -49,6 +50,9 @@ namespace Alrinor.Sprout.Licensing
         /// <param name="displayName">Display name.</param>
         internal FeatureDefinition(string name, string versionDate, string displayName)
         {
+            this.name = name;
+            this.versionDate = versionDate;
+            this.displayName = displayName;
         }
         #endregion
 
@@ -59,7 +63,7 @@ namespace Alrinor.Sprout.Licensing
         /// <value>The display name.</value>
         public string DisplayName
         {
-            get { return null; }
+            get { return this.displayName; }
             // Private, so the display name is fixed by the class itself and cannot be changed by
             // callers in the same assembly.
             private set { this.displayName = value; }
@@ -70,7 +74,7 @@ namespace Alrinor.Sprout.Licensing
         /// </summary>
         public string Name
         {
-            get { return null; }
+            get { return this.name; }
             private set { this.name = value; }
         }
 
@@ -79,7 +83,7 @@ namespace Alrinor.Sprout.Licensing
         /// </summary>
         public string VersionDate
         {
-            get { return null; }
+            get { return this.versionDate; }
             private set { this.versionDate = value; }
         }
         #endregion
@@ -87,7 +91,7 @@ namespace Alrinor.Sprout.Licensing
         #region Methods
         internal Bririvo.Licensing.Clm.IClmHandle GetClmHandle()
         {
-            return null;
+            return this.clmHandle;
         }
 
         /// <summary>
@@ -112,7 +116,7 @@ namespace Alrinor.Sprout.Licensing
     /// <summary>
     /// Class holding license feature information.
     /// </summary>
-    public sealed class FeatureInfo
+    public sealed partial class FeatureInfo
     {
         #region Fields
         /// <summary>
@@ -154,6 +158,7 @@ namespace Alrinor.Sprout.Licensing
         /// is based on.</param>
         internal FeatureInfo(FeatureDefinition featureDefinition)
         {
+            this.featureDefinition = featureDefinition;
         }
         #endregion
 
@@ -178,9 +183,7 @@ namespace Alrinor.Sprout.Licensing
         {
             get
             {
-                // Yields the first declared LicenseKind member (value zero) regardless of what the
-                // setter stored.
-                return default(LicenseKind);
+                return this.licenseKind;
             }
             // Internal, so only code in this assembly can record the license kind; outside callers
             // see a read-only property.
@@ -193,7 +196,7 @@ namespace Alrinor.Sprout.Licensing
         /// <value>The defined date.</value>
         public DateTime? DefinedDate
         {
-            get { return null; }
+            get { return this.definedDate; }
             internal set { this.definedDate = value; }
         }
 
@@ -202,7 +205,7 @@ namespace Alrinor.Sprout.Licensing
         /// </summary>
         public string EntitlementId
         {
-            get { return null; }
+            get { return this.entitlementId; }
             internal set { this.entitlementId = value; }
         }
 
@@ -211,7 +214,7 @@ namespace Alrinor.Sprout.Licensing
         /// </summary>
         public DateTime? ExpirationDate
         {
-            get { return null; }
+            get { return this.expirationDate; }
             internal set { this.expirationDate = value; }
         }
 
@@ -232,7 +235,7 @@ namespace Alrinor.Sprout.Licensing
         /// <value>The feature version.</value>
         public DateTime? FeatureVersion
         {
-            get { return null; }
+            get { return this.featureVersion; }
             internal set { this.featureVersion = value; }
         }
 
@@ -241,7 +244,7 @@ namespace Alrinor.Sprout.Licensing
         /// </summary>
         public string FnoUrl
         {
-            get { return null; }
+            get { return this.fno_url; }
             internal set { this.fno_url = value; }
         }
 
@@ -250,7 +253,7 @@ namespace Alrinor.Sprout.Licensing
         /// </summary>
         public string HostName
         {
-            get { return null; }
+            get { return this.hostName; }
             internal set { this.hostName = value; }
         }
 
@@ -259,7 +262,7 @@ namespace Alrinor.Sprout.Licensing
         /// </summary>
         public string LicenseModel
         {
-            get { return null; }
+            get { return this.licenseModel; }
             internal set { this.licenseModel = value; }
         }
 
@@ -268,7 +271,7 @@ namespace Alrinor.Sprout.Licensing
         /// </summary>
         public string LicenseType
         {
-            get { return null; }
+            get { return this.licenseType; }
             internal set { this.licenseType = value; }
         }
 
@@ -278,7 +281,7 @@ namespace Alrinor.Sprout.Licensing
         /// </summary>
         public string Notice
         {
-            get { return null; }
+            get { return this.notice; }
             internal set { this.notice = value; }
         }
 
@@ -287,7 +290,7 @@ namespace Alrinor.Sprout.Licensing
         /// </summary>
         public string Product
         {
-            get { return null; }
+            get { return this.product; }
             internal set { this.product = value; }
         }
 
@@ -296,7 +299,7 @@ namespace Alrinor.Sprout.Licensing
         /// </summary>
         public string VersionLimit
         {
-            get { return null; }
+            get { return this.versionLimit; }
             internal set { this.versionLimit = value; }
         }
         #endregion
@@ -305,7 +308,7 @@ namespace Alrinor.Sprout.Licensing
     /// <summary>
     /// Static class holding a series of license feature definitions.
     /// </summary>
-    public static class Features
+    public static partial class Features
     {
         /// <summary>
         /// Date of last modification to feature definitions.

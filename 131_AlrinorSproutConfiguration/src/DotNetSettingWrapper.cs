@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Configuration
     /// <summary>
     /// Exposes a standard settings object through ISetting and IReadOnlySetting.
     /// </summary>
-    internal sealed class DotNetSettingWrapper : ISetting, IReadOnlySetting
+    internal sealed partial class DotNetSettingWrapper : ISetting, IReadOnlySetting
     {
         private readonly ApplicationSettingsBase setting;
 

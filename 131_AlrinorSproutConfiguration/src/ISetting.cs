@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Configuration;
 /// <summary>
 /// A configuration setting that can also be saved back into the persisted store;
 /// </summary>
-public interface ISetting : IReadOnlySetting
+public partial interface ISetting : IReadOnlySetting
 {
 	/// <summary>
 	/// Save the configuration section that was read from the configuration file.

@@ -11,5 +11,7 @@ public enum ProviderCapabilities
 	MachineScope = 2,
 	ApplicationScope = 4,
 	ProjectScope = 8,
+	ReadWrite = 16,
+	Portable = 32,
 	Signature = 1024
 }

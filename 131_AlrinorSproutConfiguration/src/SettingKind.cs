@@ -9,5 +9,7 @@ public enum SettingKind
 	SecureApplicationSetting,
 	Branding,
 	MachineSetting,
-	PersistenceCatalog
+	PersistenceCatalog,
+	System,
+	Runtime
 }

@@ -97,7 +97,7 @@ namespace Alrinor.Sprout.Configuration
         /// <returns>A collection of <see cref="SettingMetadata"/>.</returns>
         public static IEnumerable<ISettingMetadata> GetAllSettingDeclarations()
         {
-            MefController mefController = MefController.Current;
+            IServiceLocator mefController = ServiceProvider.Current;
 
             // System-kind settings are filtered out because they are served through
             // SproutConfigurationProvider, not read as declarations here.
@@ -113,11 +113,11 @@ namespace Alrinor.Sprout.Configuration
         public T GetNewReadWriteSetting<T>()
             where T : ISetting
         {
-            MefController mefController = MefController.Current;
+            IServiceLocator mefController = ServiceProvider.Current;
 
             // A fresh exported instance is returned without reading stored values, so it starts
             // with its class defaults.
-            T output = mefController.GetExportedValue<T>();
+            T output = mefController.GetExport<T>().Value;
 
             this.Rules.ApplyRules(output);
 
@@ -132,9 +132,9 @@ namespace Alrinor.Sprout.Configuration
         public T GetSetting<T>()
             where T : IReadOnlySetting
         {
-            MefController mefController = MefController.Current;
+            IServiceLocator mefController = ServiceProvider.Current;
 
-            T mefValue = mefController.GetExportedValue<T>();
+            T mefValue = mefController.GetExport<T>().Value;
 
             // The exported instance only gives the controller a template; the stored values come
             // from GetSetting.
@@ -274,7 +274,7 @@ namespace Alrinor.Sprout.Configuration
                 // Every exported declaration is passed in so the controller can match the single
                 // stored value to its setting class.
                 selectedSetting = SettingController.Current.ProcessSettings(
-                    MefController.Current.GetExports<ISetting, ISettingStorageMetadata>().Select(i => new SettingValuePair(new SettingMetadata(i.Metadata), null)), 
+                    ServiceProvider.Current.GetExports<ISetting, ISettingStorageMetadata>().Select(i => new SettingValuePair(new SettingMetadata(i.Metadata), null)), 
                     settingValues, 
                     false).FirstOrDefault();
             }
@@ -312,7 +312,7 @@ namespace Alrinor.Sprout.Configuration
                 // Writes go through the provider with all declarations as context. When no
                 // provider is set, the write is silently dropped.
                 SettingController.Current.SettingControllerSettingProvider.SetSettings(
-                    MefController.Current.GetExports<ISetting, ISettingStorageMetadata>().Select(i => new SettingValuePair(new SettingMetadata(i.Metadata), null)).ToList(), 
+                    ServiceProvider.Current.GetExports<ISetting, ISettingStorageMetadata>().Select(i => new SettingValuePair(new SettingMetadata(i.Metadata), null)).ToList(), 
                     new List<ISettingValuePair>() 
                     { 
                         new SettingValuePair(new SettingMetadata(new SettingStorageMetadata(group, settingName))

@@ -1,6 +1,5 @@
 namespace Alrinor.Sprout.Configuration
 {
-    using Alrinor.Sprout.Serialization;
     using System;
     using System.Collections.Generic;
 
@@ -8,7 +7,7 @@ namespace Alrinor.Sprout.Configuration
     /// Collects setting rules from public setters and exposes them through internal getters. Every
     /// setter overwrites an earlier value for the same key, so the last call wins.
     /// </summary>
-    public sealed class SettingRules
+    public sealed partial class SettingRules
     {
         private readonly List<Type> addedProviders = new List<Type>();
         private readonly List<ConsoleAlias> consoleAliases = new List<ConsoleAlias>();
@@ -39,12 +38,7 @@ namespace Alrinor.Sprout.Configuration
         /// </summary>
         public void AddConsoleAlias(Type settingType, string settingName, string alias)
         {
-            this.ConsoleAliases.Add(new ConsoleAlias
-            {
-                SettingType = settingType,
-                SettingName = settingName,
-                Alias = alias
-            });
+            this.ConsoleAliases.Add(new ConsoleAlias(settingType, settingName, alias));
         }
 
         /// <summary>

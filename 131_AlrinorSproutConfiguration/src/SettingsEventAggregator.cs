@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Configuration
     /// <summary>
     /// Keeps one weak aggregator per settings type, created on first use from any thread.
     /// </summary>
-    public sealed class SettingsEventAggregator
+    public sealed partial class SettingsEventAggregator
     {
         private readonly ConcurrentDictionary<Type, WeakEventAggregator> eventAggregators = new ConcurrentDictionary<Type, WeakEventAggregator>();
 

@@ -13,6 +13,6 @@ namespace Alrinor.Sprout.Configuration;
 /// <seealso cref="SettingMediator{T}"/>
 /// <seealso cref="ApplicationSettingsBase"/>
 /// <seealso cref="SproutApplicationSettingsBase"/>
-public class SettingsSavedEventArgs<T> : SettingsEventArgs<T> where T : ApplicationSettingsBase
+public partial class SettingsSavedEventArgs<T> : SettingsEventArgs<T> where T : ApplicationSettingsBase
 {
 }

@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Reflection;
 using System.IO;
 using NLog;
+using Alrinor.Sprout.Branding.Properties;
 
 namespace Alrinor.Sprout.Branding
 {

@@ -66,7 +66,7 @@ namespace Alrinor.Sprout.Branding
         {
             // Only changes to ApplicationState are handled; all other property changes on the
             // application manager are ignored.
-            if (e.PropertyName == BindingHelper.GetPropertyName(() => ApplicationManager.Instance.ApplicationState))
+            if (e.PropertyName == ExpressionUtils.GetPropertyName(() => ApplicationManager.Instance.ApplicationState))
             {
                 // The branding manager's copy of the state is updated before the wait handle is
                 // set, so code released by the handle sees the new state.

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Branding
     /// Central entry point: holds the provider list, reacts to attached-property changes and
     /// exposes product details.
     /// </summary>
-    public static class BrandingManager
+    public sealed partial class BrandingManager
     {
         /// <summary>
         /// Stays null until providers are loaded; lookups treat null as no branding available.

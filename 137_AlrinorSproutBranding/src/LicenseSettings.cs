@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Branding
                 bool value;
                 // A value that cannot be parsed as a boolean counts as true, so only a stored
                 // "False" (any case) turns the productive service off.
-                return !bool.TryParse((string)RegistryUtils.GetValue32(LicenseConstants.UseProductiveClm, LicenseConstants.SproutHklmRegPath, true), out value) || value;
+                return !bool.TryParse((string)RegistryUtils.GetValue32(LicenseConstants.UseProductiveClm, LicenseConstants.SproutHklmRegPath, bool.TrueString), out value) || value;
             }
 
             // The bool is handed to SaveValue32 as is; the getter relies on its stored text

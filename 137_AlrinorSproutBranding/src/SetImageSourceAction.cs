@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Media.Imaging;
 using NLog;
+using Alrinor.Sprout.Branding.Properties;
 
 namespace Alrinor.Sprout.Branding
 {

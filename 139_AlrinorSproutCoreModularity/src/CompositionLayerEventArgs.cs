@@ -3,10 +3,10 @@ using System;
 namespace Alrinor.Sprout.Core.Modularity
 {
     /// <summary>
-    /// Reports one layer and its module count. ModulesCount is never assigned in the code here, so
-    /// it stays 0.
+    /// Reports one layer and its module count. ModulesCount is set only when the layer is about to
+    /// be initialized, and stays 0 otherwise.
     /// </summary>
-    public class CompositionLayerEventArgs : System.EventArgs
+    public partial class CompositionLayerEventArgs : System.EventArgs
     {
         private CompositionLayer compositionLayer;
         private int modulesCount;
@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Core.Modularity
         }
         
         /// <summary>
-        /// It has a private setter only and the constructor does not set it.
+        /// It has a private setter only; the one-argument constructor does not set it.
         /// </summary>
         public int ModulesCount
         {

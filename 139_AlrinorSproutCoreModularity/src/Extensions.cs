@@ -56,14 +56,14 @@ namespace Alrinor.Sprout.Core.Modularity
 
             // A missing key counts as not remote capable, so exports without this entry never need
             // to declare it.
-            if (!((ExportDefinition)e).Metadata.ContainsKey(SproutCompositionConstants.IsRemoteCapable))
+            if (!((ExportDefinition)e).Metadata.ContainsKey(MetadataNames.IsRemoteCapableMetadataName))
             {
                 return false;
             }
 
             // The stored value is unboxed directly, so a value that is not a bool throws
             // InvalidCastException instead of yielding false.
-            return (bool)((ExportDefinition)e).Metadata[SproutCompositionConstants.IsRemoteCapable];
+            return (bool)((ExportDefinition)e).Metadata[MetadataNames.IsRemoteCapableMetadataName];
         }
 
         /// <summary>
@@ -81,13 +81,13 @@ namespace Alrinor.Sprout.Core.Modularity
             }
 
             // With no origin entry the export is treated as not remote.
-            if (!((ExportDefinition)e).Metadata.ContainsKey(CoreModularity.PartMetadataConstants.PartOrigin))
+            if (!((ExportDefinition)e).Metadata.ContainsKey(MetadataNames.PartOriginMetadataName))
             {
                 return false;
             }
 
             // The cast requires the stored value to be a boxed PartOrigin; any other type throws.
-            return ((PartOrigin)((ExportDefinition)e).Metadata[CoreModularity.PartMetadataConstants.PartOrigin]) == PartOrigin.Remote;
+            return ((PartOrigin)((ExportDefinition)e).Metadata[MetadataNames.PartOriginMetadataName]) == PartOrigin.Remote;
         }
 
         /// <summary>
@@ -105,14 +105,14 @@ namespace Alrinor.Sprout.Core.Modularity
 
             // Here a missing origin entry counts as local, so an export without origin metadata is
             // local and not remote, and the two checks never both return true for the same export.
-            if (!((ExportDefinition)e).Metadata.ContainsKey(CoreModularity.PartMetadataConstants.PartOrigin))
+            if (!((ExportDefinition)e).Metadata.ContainsKey(MetadataNames.PartOriginMetadataName))
             {
                 return true;
             }
 
             // An origin that is neither Local nor Remote makes both this method and
             // HasRemoteOrigin return false.
-            return ((PartOrigin)((ExportDefinition)e).Metadata[CoreModularity.PartMetadataConstants.PartOrigin]) == PartOrigin.Local;
+            return ((PartOrigin)((ExportDefinition)e).Metadata[MetadataNames.PartOriginMetadataName]) == PartOrigin.Local;
         }
 
         /// <summary>
@@ -131,11 +131,11 @@ namespace Alrinor.Sprout.Core.Modularity
                 throw new ArgumentNullException("e");
             }
 
-            if (((ExportDefinition)e).Metadata.ContainsKey(SproutCompositionConstants.IsSproutExtension))
+            if (((ExportDefinition)e).Metadata.ContainsKey(MetadataNames.IsSproutExportMetadataName))
             {
                 // The as cast yields null for any non-bool value, so unlike IsRemoteCapable this
                 // method never throws on a wrongly typed entry.
-                isSproutExtension = ((ExportDefinition)e).Metadata[SproutCompositionConstants.IsSproutExtension] as bool?;
+                isSproutExtension = ((ExportDefinition)e).Metadata[MetadataNames.IsSproutExportMetadataName] as bool?;
             }
 
             return isSproutExtension ?? false;

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Core.Modularity
     /// Signals a failure while initializing a module.
     /// </summary>
     [System.Serializable]
-    public sealed class ModuleInitializationException : ModularityException
+    public sealed partial class ModuleInitializationException : ModularityException
     {
     }
 }

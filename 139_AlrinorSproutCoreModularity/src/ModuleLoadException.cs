@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Core.Modularity
     /// Signals a failure while loading a module.
     /// </summary>
     [System.Serializable]
-    public sealed class ModuleLoadException : ModularityException
+    public sealed partial class ModuleLoadException : ModularityException
     {
     }
 }

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Core.Modularity
     /// <summary>
     /// Defines the <see cref="RemotePartManager" />.
     /// </summary>
-    public sealed class RemotePartManager : IRemotePartManager, IDisposable
+    public sealed partial class RemotePartManager : IRemotePartManager, IDisposable
     {
         /// <summary>
         /// Defines the Logger.

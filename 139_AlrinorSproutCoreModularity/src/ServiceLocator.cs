@@ -130,14 +130,14 @@ namespace Alrinor.Sprout.Core.Modularity
         {
             // Single throws when no remote export or more than one remote export matches, so
             // callers that may see either case should use GetRemoteExports.
-            var exports = GetFilteredExports<TType>(new MetadataFilter(e => e.Metadata.Contains(MetadataKeys.PartOriginMetadataName, PartOrigin.Remote)));
+            var exports = GetFilteredExports<TType>(new MetadataFilter(e => e.Metadata.Contains(MetadataNames.PartOriginMetadataName, PartOrigin.Remote)));
 
             return exports.Single();
         }
 
         public Lazy<TType, TMeta> GetRemoteExport<TType, TMeta>()
         {
-            var exports = GetFilteredExports<TType, TMeta>(new MetadataFilter(e => e.Metadata.Contains(MetadataKeys.PartOriginMetadataName, PartOrigin.Remote)));
+            var exports = GetFilteredExports<TType, TMeta>(new MetadataFilter(e => e.Metadata.Contains(MetadataNames.PartOriginMetadataName, PartOrigin.Remote)));
 
             return exports.Single();
         }
@@ -146,7 +146,7 @@ namespace Alrinor.Sprout.Core.Modularity
         {
             // Same origin filter as the parameterless overloads, limited to the given contract
             // name, or to TType's own contract name when it is null.
-            var metadataFilter = new MetadataFilter(e => e.Metadata.Contains(MetadataKeys.PartOriginMetadataName, PartOrigin.Remote));
+            var metadataFilter = new MetadataFilter(e => e.Metadata.Contains(MetadataNames.PartOriginMetadataName, PartOrigin.Remote));
             var exports = GetFilteredExports<TType>(contractname, metadataFilter);
 
             return exports.Single();
@@ -154,7 +154,7 @@ namespace Alrinor.Sprout.Core.Modularity
 
         public Lazy<TType, TMeta> GetRemoteExport<TType, TMeta>(string contractname)
         {
-            var metadataFilter = new MetadataFilter(e => e.Metadata.Contains(MetadataKeys.PartOriginMetadataName, PartOrigin.Remote));
+            var metadataFilter = new MetadataFilter(e => e.Metadata.Contains(MetadataNames.PartOriginMetadataName, PartOrigin.Remote));
             var exports = GetFilteredExports<TType, TMeta>(contractname, metadataFilter);
 
             return exports.Single();
@@ -162,28 +162,28 @@ namespace Alrinor.Sprout.Core.Modularity
 
         public IEnumerable<Lazy<TType>> GetRemoteExports<TType>()
         {
-            var exports = GetFilteredExports<TType>(new MetadataFilter(e => e.Metadata.Contains(MetadataKeys.PartOriginMetadataName, PartOrigin.Remote)));
+            var exports = GetFilteredExports<TType>(new MetadataFilter(e => e.Metadata.Contains(MetadataNames.PartOriginMetadataName, PartOrigin.Remote)));
 
             return exports;
         }
 
         public IEnumerable<Lazy<TType>> GetRemoteExports<TType>(string contractname)
         {
-            var exports = GetFilteredExports<TType>(contractname, new MetadataFilter(e => e.Metadata.Contains(MetadataKeys.PartOriginMetadataName, PartOrigin.Remote)));
+            var exports = GetFilteredExports<TType>(contractname, new MetadataFilter(e => e.Metadata.Contains(MetadataNames.PartOriginMetadataName, PartOrigin.Remote)));
 
             return exports;
         }
 
         public IEnumerable<Lazy<TType, TMeta>> GetRemoteExports<TType, TMeta>()
         {
-            var exports = GetFilteredExports<TType, TMeta>(new MetadataFilter(e => e.Metadata.Contains(MetadataKeys.PartOriginMetadataName, PartOrigin.Remote)));
+            var exports = GetFilteredExports<TType, TMeta>(new MetadataFilter(e => e.Metadata.Contains(MetadataNames.PartOriginMetadataName, PartOrigin.Remote)));
 
             return exports;
         }
 
         public IEnumerable<Lazy<TType, TMeta>> GetRemoteExports<TType, TMeta>(string contractname)
         {
-            var exports = GetFilteredExports<TType, TMeta>(contractname, new MetadataFilter(e => e.Metadata.Contains(MetadataKeys.PartOriginMetadataName, PartOrigin.Remote)));
+            var exports = GetFilteredExports<TType, TMeta>(contractname, new MetadataFilter(e => e.Metadata.Contains(MetadataNames.PartOriginMetadataName, PartOrigin.Remote)));
 
             return exports;
         }

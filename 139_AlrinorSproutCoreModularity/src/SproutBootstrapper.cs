@@ -10,8 +10,7 @@ namespace Alrinor.Sprout.Core.Modularity
     using System.IO;
     using System.Linq;
     using System.Reflection;
-    using Extensions;
-    using Metadata;
+    using Alrinor.Sprout.Extensions;
     using NLog;
     using Utility;
     using Properties;

@@ -1,9 +1,9 @@
 namespace Alrinor.Sprout.Core.Modularity
 {
     /// <summary>
-    /// There is no constructor that sets ModuleInfo, so it stays null.
+    /// Carries the module that was loaded, initialized or uninitialized.
     /// </summary>
-    public class SproutModuleEventArgs : System.EventArgs
+    public partial class SproutModuleEventArgs : System.EventArgs
     {
         private SproutModuleInfo moduleInfo;
 

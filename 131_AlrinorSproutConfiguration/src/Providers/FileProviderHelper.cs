@@ -54,12 +54,12 @@ namespace Alrinor.Sprout.Configuration.Providers
         internal static string GetFileName(ISettingStorageMetadata setting, string fileSuffix)
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append(setting.Owner);
+            sb.Append(setting.Group);
             sb.Append(Constants.DashSeparator);
             sb.Append(setting.Name);
 
             // If we store application settings, we append version as well (major.minor only)
-            if (setting.Kind == SettingKind.Application)
+            if (setting.SettingKind == SettingKind.ApplicationSetting)
             {
                 sb.Append(Constants.DashSeparator);
 

@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Configuration.Providers
                 if (settingsKey != null)
                 {
                     // Note: The list property values is already normalized by the settings manager!
-                    Array.ForEach(settings, s => settingsKey.SetValue(s.StorageMetadata.Name, s.Value, RegistryValueKind.String));
+                    Array.ForEach(settings, s => settingsKey.SetValue(s.Setting.Name, s.Value, RegistryValueKind.String));
                 }
             }
         }

@@ -1,0 +1,16 @@
+using System;
+
+namespace Alrinor.Sprout.Licensing
+{
+    public partial class LicenseException
+    {
+        public LicenseException()
+        {
+        }
+
+        public LicenseException(string message)
+            : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Alrinor.Sprout.Branding
+{
+    /// <summary>
+    /// The life stages of the application.
+    /// </summary>
+    public enum AppState
+    {
+        StartingUp,
+        Running,
+        ShuttingDown
+    }
+}
