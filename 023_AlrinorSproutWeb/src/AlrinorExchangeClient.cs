@@ -19,12 +19,19 @@ namespace Alrinor.Sprout.Web
     {
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
         private readonly IRestClient restClient = new RestClient();
+        private readonly string serviceAddress;
         private string accessToken;
         private string dataAccessSvcAddr;
         private string dataExchangeSvcAddr;
         private string slaId;
         private string slaUrl;
         private LexUser user;
+
+        /// <param name="serviceAddress">Base address of the LEX login service, ending with '/'.</param>
+        public AlrinorExchangeClient(string serviceAddress)
+        {
+            this.serviceAddress = serviceAddress;
+        }
 
         /// <summary>
         /// Has the user logged in?
@@ -130,7 +137,7 @@ namespace Alrinor.Sprout.Web
                     var result = o as InboxResult;
                     if (result == null || e != null)
                     {
-                        completion.SetException(new AlrinorExchangeException("Unable to get inbox messages", e, ServiceResultCode.Unexpected));
+                        completion.SetException(new AlrinorExchangeException("Unable to get inbox messages", e, ServiceResultCode.E_WRONG_RESPONSE));
                         return;
                     }
 
@@ -147,7 +154,7 @@ namespace Alrinor.Sprout.Web
                 {
                     // The operation itself fails through the callback, so a false return here is
                     // treated as an internal error instead of a service error.
-                    throw new AlrinorExchangeException("This should not be thrown. Otherwise, the RestClient implementation has changed", ServiceResultCode.Failed);
+                    throw new AlrinorExchangeException("This should not be thrown. Otherwise, the RestClient implementation has changed", ServiceResultCode.E_FAIL);
                 }
 
                 return completion.Task;
@@ -182,7 +189,7 @@ namespace Alrinor.Sprout.Web
             // fails for null.
             if (!(response is LexUser[]))
             {
-                throw new AlrinorExchangeException("Unable to get users.", ServiceResultCode.Unexpected);
+                throw new AlrinorExchangeException("Unable to get users.", ServiceResultCode.E_WRONG_RESPONSE);
             }
 
             return users;
@@ -213,7 +220,7 @@ namespace Alrinor.Sprout.Web
                     var users = o as LexUser[];
                     if (users == null || e != null)
                     {
-                        completion.SetException(new AlrinorExchangeException("Unable to get users.", e, ServiceResultCode.Unexpected));
+                        completion.SetException(new AlrinorExchangeException("Unable to get users.", e, ServiceResultCode.E_WRONG_RESPONSE));
                         return;
                     }
 
@@ -222,7 +229,7 @@ namespace Alrinor.Sprout.Web
 
                 if (!this.restClient.GetAsync(this.dataAccessSvcAddr, "invite/" + this.accessToken, null, GetSerializer(null, typeof(LexUser[])), callback))
                 {
-                    throw new AlrinorExchangeException("Unable to get users.", ServiceResultCode.Unexpected);
+                    throw new AlrinorExchangeException("Unable to get users.", ServiceResultCode.E_WRONG_RESPONSE);
                 }
 
                 return completion.Task;
@@ -271,7 +278,7 @@ namespace Alrinor.Sprout.Web
                 // hold values returned by this attempt.
                 this.SlaUrl = null;
                 this.SlaId = null;
-                var loginResult = this.restClient.PostSync("login", "loginid_enc=" + encodedIdString + "&password_enc=" + encodedPassword + "&slaid=" + slaId, null, GetSerializer(null, typeof(LogInResult))) as LogInResult;
+                var loginResult = this.restClient.PostSync(this.serviceAddress, "login?loginid_enc=" + encodedIdString + "&password_enc=" + encodedPassword + "&slaid=" + slaId, null, GetSerializer(null, typeof(LogInResult))) as LogInResult;
                 if (loginResult == null)
                 {
                     Logger.Error("Failed Login");
@@ -306,7 +313,7 @@ namespace Alrinor.Sprout.Web
                 // addresses and user are in place.
                 this.accessToken = loginResult.AccessToken;
 
-                ((ITelemetryClient)TelemetryClient.Instance).TrackFeature(name: "Authentication", category: "Connect", properties: new Dictionary<string, string>() {
+                ((ITelemetryClient)TelemetryClient.Instance).TrackFeature(featureName: "Authentication", featureCategory: "Connect", properties: new Dictionary<string, string>() {
                     { "Type", "Login" }, { "Version", serviceVersion }, { "LexStatus", loginResult.ServiceVersion }
                 });
 
@@ -335,7 +342,7 @@ namespace Alrinor.Sprout.Web
             {
                 // Local state is cleared even if the server call fails, so the client always ends
                 // up logged out.
-                restClient.DeleteSync("login", "loginid=" + this.accessToken, null, null);
+                restClient.DeleteSync(this.serviceAddress, "login?loginid=" + this.accessToken, null, null);
             }
             catch (Exception ex)
             {
@@ -454,50 +461,50 @@ namespace Alrinor.Sprout.Web
         /// <summary>
         /// Errors that are not HTTP errors count as connection errors. For HTTP errors, the coded
         /// status text takes priority, and the status code is used only when that text decodes to
-        /// Success.
+        /// S_OK.
         /// </summary>
         private static AlrinorExchangeException NewAlrinorExchangeException(object description, object exception)
         {
             var webException = exception as WebException;
             if (webException == null)
             {
-                return new AlrinorExchangeException((string)description, (Exception)exception, ServiceResultCode.ConnectionError);
+                return new AlrinorExchangeException((string)description, (Exception)exception, ServiceResultCode.E_COMMUNICATION);
             }
 
             var httpWebResponse = webException.Response as HttpWebResponse;
             if (httpWebResponse == null)
             {
-                return new AlrinorExchangeException((string)description, webException, ServiceResultCode.ConnectionError);
+                return new AlrinorExchangeException((string)description, webException, ServiceResultCode.E_COMMUNICATION);
             }
 
             ServiceResultCode serviceResultCode = ServiceResult.GetResultFromCodedMessage(httpWebResponse.StatusDescription);
 
-            if (serviceResultCode == ServiceResultCode.Success)
+            if (serviceResultCode == ServiceResultCode.S_OK)
             {
                 var status = httpWebResponse.StatusCode;
                 switch (status)
                 {
                     case HttpStatusCode.InternalServerError:
-                        serviceResultCode = ServiceResultCode.InternalError;
+                        serviceResultCode = ServiceResultCode.E_HTTP_500_INTERNAL_SERVER;
                         break;
                     case HttpStatusCode.Unauthorized:
-                        serviceResultCode = ServiceResultCode.InvalidSession;
+                        serviceResultCode = ServiceResultCode.E_ACCESSTOKEN_INVALID;
                         break;
                     case HttpStatusCode.BadGateway:
-                        serviceResultCode = ServiceResultCode.InternalServiceError;
+                        serviceResultCode = ServiceResultCode.E_HTTP_FAIL;
                         break;
                     case HttpStatusCode.Forbidden:
-                        serviceResultCode = ServiceResultCode.AccessDenied;
+                        serviceResultCode = ServiceResultCode.E_NOT_ALLOWED;
                         break;
                     case HttpStatusCode.NotFound:
-                        serviceResultCode = ServiceResultCode.DataNotAvailable;
+                        serviceResultCode = ServiceResultCode.E_RESOURCE_NOT_FOUND;
                         break;
                     case HttpStatusCode.NotImplemented:
-                        serviceResultCode = ServiceResultCode.Unsupported;
+                        serviceResultCode = ServiceResultCode.E_NOTIMPL;
                         break;
                     case HttpStatusCode.ProxyAuthenticationRequired:
                     case HttpStatusCode.UseProxy:
-                        serviceResultCode = ServiceResultCode.ProxyError;
+                        serviceResultCode = ServiceResultCode.E_HTTP_PROXY_AUTHENTICATION;
                         break;
                 }
             }
@@ -535,7 +542,7 @@ namespace Alrinor.Sprout.Web
                 {
                     if (!this.restClient.GetSyncDownloadStream(this.dataExchangeSvcAddr, path, file, 4096, callback))
                     {
-                        throw new AlrinorExchangeException("Unable to get list of users.", ServiceResultCode.Failed);
+                        throw new AlrinorExchangeException("Unable to get list of users.", ServiceResultCode.E_FAIL);
                     }
                 }
 
@@ -549,13 +556,13 @@ namespace Alrinor.Sprout.Web
                     {
                         // ExtractToDirectory throws if an entry's file already exists in the
                         // target, so extraction into a folder that already holds these files fails
-                        // as ConversionFailed.
+                        // as E_UNZIP.
                         archive.ExtractToDirectory(targetDirectory);
                     }
                 }
                 catch(Exception ex)
                 {
-                    throw new AlrinorExchangeException("Unable to extract LEX message to directory.", ex, ServiceResultCode.ConversionFailed);
+                    throw new AlrinorExchangeException("Unable to extract LEX message to directory.", ex, ServiceResultCode.E_UNZIP);
                 }
 
                 if (progress != null)
@@ -611,8 +618,8 @@ namespace Alrinor.Sprout.Web
                     {
                         // The stored path is trimmed of leading and trailing separators so that
                         // zip entries are relative and match the paths the download side extracts.
-                        string trimmedLexPath = file2.Trim(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
-                        string[] lexPathSegments = trimmedLexPath.Split(new[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
+                        string trimmedLexPath = file2.Trim(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar, '\\');
+                        string[] lexPathSegments = trimmedLexPath.Split(new[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar, '\\' }, StringSplitOptions.RemoveEmptyEntries);
                         // The message path is split on both separator kinds and rebuilt under the
                         // base directory, so paths written with either slash resolve to the same
                         // local file.
@@ -624,7 +631,7 @@ namespace Alrinor.Sprout.Web
             }
             catch (Exception ex)
             {
-                throw new AlrinorExchangeException($"Unable to zip message.", ex, ServiceResultCode.MalformedMessage);
+                throw new AlrinorExchangeException($"Unable to zip message.", ex, ServiceResultCode.E_ZIP);
             }
 
             // The archive is fully written and closed before cancellation is checked, so a cancel
@@ -689,7 +696,7 @@ namespace Alrinor.Sprout.Web
                     File.Delete(tempFile);
                 }
 
-                throw new AlrinorExchangeException($"Unable to upload message.", ServiceResultCode.Unexpected);
+                throw new AlrinorExchangeException($"Unable to upload message.", ServiceResultCode.E_WRONG_RESPONSE);
             }
 
             // The returned id replaces whatever id the caller set, so the caller's message object
@@ -718,7 +725,7 @@ namespace Alrinor.Sprout.Web
                     if ((this.restClient.PostSyncUploadStream(this.dataExchangeSvcAddr, putMessageString, inputStream, 4096, callback, 
                         GetSerializer(null,typeof(Alrinor.Exchange.Services.ServiceInterface.UploadResult))) as UploadResult) == null)
                     {
-                        throw new AlrinorExchangeException("Uploading the message has failed with an unexpected reason.", ServiceResultCode.Unexpected);
+                        throw new AlrinorExchangeException("Uploading the message has failed with an unexpected reason.", ServiceResultCode.E_WRONG_RESPONSE);
                     }
                 }
             }
@@ -741,7 +748,7 @@ namespace Alrinor.Sprout.Web
         {
             if (!IsLoggedIn)
             {
-                throw new AlrinorExchangeException("This operation requires a user to be logged in.", ServiceResultCode.InvalidSession);
+                throw new AlrinorExchangeException("This operation requires a user to be logged in.", ServiceResultCode.E_ACCESSTOKEN_INVALID);
             }
         }
 

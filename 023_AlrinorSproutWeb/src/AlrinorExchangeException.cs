@@ -33,6 +33,18 @@ namespace Alrinor.Sprout.Web
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="AlrinorExchangeException"/> class with a specified error message and the exception that caused it.
+        /// </summary>
+        /// <param name="message">string, an optional provided error message.</param>
+        /// <param name="innerException">Exception, the cause of this exception; may be null.</param>
+        /// <param name="resultCode">ServiceResultCode, the functional status code of the service.</param>
+        public AlrinorExchangeException(string message, Exception innerException, Exchange.Services.ServiceInterface.ServiceResultCode resultCode)
+            : base(message, innerException)
+        {
+            this.ResultCode = resultCode;
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="AlrinorExchangeException"/> class with serialized data.
         /// </summary>
         /// <param name="info">SerializationInfo, an optional provided serialization info.</param>
