@@ -248,7 +248,7 @@ internal class MultiwayTreeMerger : IDisposable
     /// <param name="recordCount">Number of records in the file</param>
     /// <param name="level">Merge level of the file</param>
     /// <param name="progress">Progress meter, may be null</param>
-    public void Add(string path, long recordCount, int level, Progress.IAlgorithmProgress progress)
+    public void Add(string path, long recordCount, int level, SelviZa.PrivateUtilities.Progress.IAlgorithmProgress progress)
     {
         lock (syncRoot)
         {
@@ -287,7 +287,7 @@ internal class MultiwayTreeMerger : IDisposable
     /// </summary>
     /// <param name="progress">Progress meter, may be null</param>
     /// <returns>The path of the final file</returns>
-    public string Finish(Progress.IAlgorithmProgress progress)
+    public string Finish(SelviZa.PrivateUtilities.Progress.IAlgorithmProgress progress)
     {
         Wait();
 
@@ -367,10 +367,10 @@ internal class MultiwayTreeMerger : IDisposable
         private string secondPath;
         private string outputPath;
         private int nextLevel;
-        private Progress.IAlgorithmProgress progress;
+        private SelviZa.PrivateUtilities.Progress.IAlgorithmProgress progress;
 
         public MergePassCompletion(MultiwayTreeMerger owner, string firstPath, string secondPath, string outputPath,
-            int nextLevel, Progress.IAlgorithmProgress progress)
+            int nextLevel, SelviZa.PrivateUtilities.Progress.IAlgorithmProgress progress)
         {
             this.owner = owner;
             this.firstPath = firstPath;
@@ -444,10 +444,10 @@ internal class MergePass
     private readonly int recordSize;
     private readonly RecordComparator comparator;
     private readonly IMergePassCallback callback;
-    private readonly Progress.IAlgorithmProgress progress;
+    private readonly SelviZa.PrivateUtilities.Progress.IAlgorithmProgress progress;
 
     public MergePass(int blockSize, int maxQueue, int recordSize, RecordComparator comparator, IMergePassCallback callback,
-        string firstPath, string secondPath, string outputPath, Progress.IAlgorithmProgress progress)
+        string firstPath, string secondPath, string outputPath, SelviZa.PrivateUtilities.Progress.IAlgorithmProgress progress)
     {
         this.recordSize = recordSize;
         this.blockSize = blockSize;

@@ -76,5 +76,14 @@ namespace EvraVan
 
         [DispId(0x60020004), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void UnwatchObjectEx([In] ref S_CyDbRef pDbRef, [In] int nType);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_OnNotify(ICyNotificationSink_OnNotifyEventHandler handler);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_OnNotify(ICyNotificationSink_OnNotifyEventHandler handler);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_OnNotify(ICyNotificationSinkEx_OnNotifyEventHandler handler);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_OnNotify(ICyNotificationSinkEx_OnNotifyEventHandler handler);
     }
 }

@@ -115,7 +115,7 @@ namespace SelviZa.LinearAlgebra
 		/// </summary>
 		/// <param name="point">The point to convert.</param>
 		/// <returns>Result of conversion.</returns>
-		public static explicit operator Point3D (Point3DFloat point)
+		public static implicit operator Point3D (Point3DFloat point)
 		{
 			// Widening to double is exact but keeps the float rounding; e.g. 0.1f becomes
 			// 0.100000001490116.

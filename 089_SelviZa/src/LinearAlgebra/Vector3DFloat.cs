@@ -79,7 +79,7 @@ namespace SelviZa.LinearAlgebra
     /// </summary>
     /// <param name="vector">The <c>Vector3DFloat</c> structure to convert.</param>
     /// <returns>A <c>Vector3D</c> structure.</returns>
-    public static explicit operator SelviZa.LinearAlgebra.Vector3D(Vector3DFloat vector)
+    public static implicit operator SelviZa.LinearAlgebra.Vector3D(Vector3DFloat vector)
     {
       // Widening float to double is exact, so this conversion loses nothing. The reverse
       // direction, used by UnitVector, narrows back to float.

@@ -227,6 +227,24 @@ namespace SelviZa.PrivateUtilities
         ++mChunkNumber;
       }
     }
+    /// <summary>
+    /// Moves the cursor forward within the current chunk; the IO adapter calls it with counts
+    /// that stay inside the chunk.
+    /// </summary>
+    public void Advance(int count)
+    {
+      Move(count);
+    }
+
+    /// <summary>
+    /// Moves the cursor to the start of the next chunk.
+    /// </summary>
+    public void MoveToNextArray()
+    {
+      ++mChunkNumber;
+      mOffsetInChunk = 0;
+    }
+
     public void Increment()
     {
       ++mOffsetInChunk;

@@ -13,7 +13,7 @@ namespace SelviZa.PrivateUtilities
     {
         #region Private fields
         private readonly MergeSorterParameters m_parms = new MergeSorterParameters();
-        private NWaySorter m_nWaySorter;
+        private MultiwayTreeMerger m_nWaySorter;
         private byte[] m_buffer;
         private int m_bufferCount;
         #endregion
@@ -84,7 +84,7 @@ namespace SelviZa.PrivateUtilities
             m_bufferCount = 0;
             // Begin must run before Insert. It validates the parameters and starts a fresh buffer
             // and merger, so calling it again discards any unflushed records.
-            m_nWaySorter = new NWaySorter(this, m_parms);
+            m_nWaySorter = new MultiwayTreeMerger(this, m_parms);
         }
 
 
@@ -237,7 +237,7 @@ namespace SelviZa.PrivateUtilities
             {
                 binaryWriter.Write(m_buffer, 0, chunkSize);
             }
-            m_nWaySorter.AddFile(tempName, chunkSize / m_parms._RecordSize, 0, null);
+            m_nWaySorter.Add(tempName, chunkSize / m_parms._RecordSize, 0, null);
             // The count is reset only after the file is written, so an earlier exception leaves
             // the buffered records counted.
             m_bufferCount = 0;
@@ -264,7 +264,7 @@ namespace SelviZa.PrivateUtilities
             // Writes the last, partly filled block before merging.
             if (m_buffer != null && m_bufferCount > 0)
                 Flush(m_bufferCount);
-            return m_nWaySorter.End(progressMonitor);
+            return m_nWaySorter.Finish(progressMonitor);
         }
         #region Parameters
         /// <summary>

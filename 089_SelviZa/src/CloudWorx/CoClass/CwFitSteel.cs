@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using SelviZa.LinearAlgebra;
-using SelviZa.AbstractionLayer;
-using SelviZa.AbstractionLayer.Abstraction;
 using SelviZa.CycloneModel.Core;
 using SelviZa.CycloneModel.Geometry;
 using SelviZa.CloudWorx.Cyclone.Com;

@@ -2,7 +2,6 @@ using System.Runtime.InteropServices;
 
 using SelviZa.CycloneModel.Core;
 using SelviZa.CycloneModel.Geometry;
-using SelviZa.CycloneModel.Scene;
 using SelviZa.CloudWorx.Interface;
 using Point3D = SelviZa.LinearAlgebra.Point3D;
 using Vector3D = SelviZa.LinearAlgebra.Vector3D;

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Runtime.InteropServices;
 
-using SelviZa.CloudWorx.Utilities;
 using SelviZa.CloudWorx.Interface;
 using SelviZa.CloudWorx.Cyclone.Com;
 using SelviZa.CycloneModel.Geometry;

@@ -7,8 +7,6 @@ using System.Reflection;
 using SelviZa.CloudWorx.Interface;
 using SelviZa.CloudWorx.Cyclone.Com;
 using SelviZa.CloudWorx.CoClass;
-using SelviZa.CloudWorx.Exceptions;
-using SelviZa.CloudWorx.ControlInterface;
 using SelviZa.CycloneModel.Core;
 using SelviZa.LinearAlgebra;
 using System.IO;

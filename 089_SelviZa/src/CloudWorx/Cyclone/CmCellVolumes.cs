@@ -7,7 +7,6 @@ using SelviZa.CloudWorx.Cyclone.Com;
 using SelviZa.CycloneModel.Core;
 using SelviZa.CycloneModel.Geometry;
 using SelviZa.LinearAlgebra;
-using SelviZa.PrivateUtilities.IO;
 
 namespace SelviZa.CloudWorx.Cyclone
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using SelviZa.PrivateUtilities.IO;
 using SelviZa.CloudWorx.Cyclone.Com;
 using SelviZa.CycloneModel.Core;
 using SelviZa.CycloneModel.Geometry;

@@ -4,7 +4,6 @@ namespace SelviZa.CloudWorx.Cyclone
 	using System.IO;
 	using System.Collections.Generic;
 
-	using SelviZa.Logging;
 	using SelviZa.PrivateUtilities;
 	using SelviZa.CloudWorx.Cyclone.Com;
 

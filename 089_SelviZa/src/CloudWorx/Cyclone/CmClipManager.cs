@@ -3,7 +3,6 @@ namespace SelviZa.CloudWorx.Cyclone
 	using System;
 	using System.Collections.Generic;
 
-	using SelviZa.Logging;
 	using SelviZa.PrivateUtilities;
 	using SelviZa.CloudWorx.Cyclone.Com;
 

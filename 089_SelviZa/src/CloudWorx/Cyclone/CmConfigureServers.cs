@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SelviZa.CycloneModel.Extensions;
-using SelviZa.Utilities;
 using SelviZa.CloudWorx.Cyclone.Com;
-using SelviZa.CloudWorx.Cyclone.Extensions;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using EvraVan;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SelviZa.LinearAlgebra;
 using SelviZa.CycloneModel.Core;
 using SelviZa.CycloneModel.Geometry;
-using SelviZa.CycloneModel.CloudWorx;
 using SelviZa.CloudWorx.Cyclone.Com;
 using EvraVan;
 using ComPointCache = SelviZa.CloudWorx.Cyclone.Com.CmPointCacheBlockPce;
@@ -11,7 +10,6 @@ using SelviZa.PrivateUtilities;
 
 
 using Point3DF = SelviZa.LinearAlgebra.Point3DFloat;
-using SelviZa.CloudWorx.Cyclone.Private;
 
 
 namespace SelviZa.CloudWorx.Cyclone

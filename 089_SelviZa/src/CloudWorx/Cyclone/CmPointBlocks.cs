@@ -4,7 +4,6 @@ using EvraVan;
 using SelviZa.LinearAlgebra;
 using SelviZa.CycloneModel.Core;
 using SelviZa.CycloneModel.Geometry;
-using SelviZa.CycloneModel.CloudWorx;
 using SelviZa.CloudWorx.Cyclone.Com;
 using System.Runtime.InteropServices;
 

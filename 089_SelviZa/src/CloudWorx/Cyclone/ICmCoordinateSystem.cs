@@ -1,5 +1,5 @@
 using ComTypes = SelviZa.CloudWorx.Cyclone.Com;
-using AlgTypes = SelviZa.CycloneModel.Algorithm;
+using AlgTypes = SelviZa.LinearAlgebra;
 using CoreTypes = SelviZa.CycloneModel.Core;
 using GeomTypes = SelviZa.CycloneModel.Geometry;
 using IntfTypes = SelviZa.CloudWorx.Interface;

@@ -4,7 +4,7 @@ using LinAlgTypes = SelviZa.LinearAlgebra;
 using GeomTypes = SelviZa.CycloneModel.Geometry;
 using ComTypes = SelviZa.CloudWorx.Cyclone.Com;
 using CoreTypes = SelviZa.CycloneModel.Core;
-using AlgTypes = SelviZa.CycloneModel.Algorithm;
+using AlgTypes = SelviZa.LinearAlgebra;
 using IntfTypes = SelviZa.CloudWorx.Interface;
 
 namespace SelviZa.CloudWorx.Cyclone

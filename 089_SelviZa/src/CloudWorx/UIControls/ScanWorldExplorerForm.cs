@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using SelviZa.CloudWorx.Interface;
 using SelviZa.LinearAlgebra;
-using SelviZa.CloudWorx.Geom;
 using XPTable.Editors;
 using XPTable.Models;
 

@@ -26,7 +26,7 @@ namespace SelviZa.CloudWorx.UIControls
 
     private readonly ICwScanWorldEnumerable  _SwEnumerable  = null;
     private ICwScanWorldWithTransform   _SelectedSW         = null;
-    private Point3D                     _RefPoint           = null;
+    private Point3D                     _RefPoint;
 
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Button button_OK;

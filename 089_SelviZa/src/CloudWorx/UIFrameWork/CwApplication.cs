@@ -7,7 +7,7 @@ namespace SelviZa.CloudWorx.UIFramework
 
     using SelviZa.CloudWorx.UIControls;
     using SelviZa.CloudWorx.UIFramework.Interface;
-    using SelviZa.CloudWorx.UIFramework.Interface.Delegates;
+    using static SelviZa.CloudWorx.UIFramework.Interface.Delegates;
     using SelviZa.PrivateUtilities.Native;
 
     #endregion

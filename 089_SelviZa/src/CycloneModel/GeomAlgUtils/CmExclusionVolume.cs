@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using SelviZa;
 using SelviZa.LinearAlgebra;
-using SelviZa.CycloneModel.Management;
 using SelviZa.Exceptions;
 using SelviZa.CycloneModel.Geometry;
 using SelviZa.CycloneModel.Core;

@@ -131,7 +131,7 @@ namespace SelviZa.CycloneModel.GeomFacet
             if (Element.SweepAngle >= 6.282871147914228)
                 return;
 
-            if (Element.Cap0 != CmCap.CapType.None)
+            if (Element.Cap0 != CmCappableSurface.CapType.None)
             {
                 Vector3D capNormal = Element.XAxis;
                 Vector3D zAxis = capNormal.Cross(Element.ZAxis);
@@ -143,7 +143,7 @@ namespace SelviZa.CycloneModel.GeomFacet
                 CwFacetCap facetCap = new CwFacetCap(cap, Vector3D.ZeroVector);
                 Tesselations.Add(facetCap.Tesselations);
             }
-            if (Element.Cap1 != CmCap.CapType.None)
+            if (Element.Cap1 != CmCappableSurface.CapType.None)
             {
                 // Cap 1 sits at the end of the sweep. For a reducing elbow it uses the end radius.
                 Vector3D capNormal = Math.Cos(Element.SweepAngle) * Element.XAxis + Math.Sin(Element.SweepAngle) * Element.YAxis;

@@ -42,14 +42,14 @@ namespace SelviZa.CycloneModel.GeomFacet
         if(realStep > 4) realStep /= 2;
       }
       AddCenterlineLod();
-			if(Element.Cap0 != CmCappableSurface.CapType.Flat)
+			if(Element.Cap0 != CmCappableSurface.CapType.None)
 			{
 				CmCap cap = new CmCap(Element.Cap0, Element.Origin - Offset, -Element.ZAxis, Element.XAxis, Element.Radius1);
 				CwFacetCap tmp = new CwFacetCap(cap, Vector3D.ZeroVector);
 				Tesselations.Add(tmp.Tesselations);
 			}
 
-			if(Element.Cap1 != CmCappableSurface.CapType.Flat)
+			if(Element.Cap1 != CmCappableSurface.CapType.None)
 			{
 				CmCap cap = new CmCap(Element.Cap1, Element.Top - Offset, Element.ZAxis, Element.XAxis, Element.Radius2);
 				CwFacetCap tmp = new CwFacetCap(cap, Vector3D.ZeroVector);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using SelviZa.CycloneModel.Core;
 using SelviZa.CycloneModel.Geometry;
+using SelviZa.LinearAlgebra;
 
 
 namespace SelviZa.CycloneModel.GeomFacet

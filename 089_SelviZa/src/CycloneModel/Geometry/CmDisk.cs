@@ -1,7 +1,6 @@
 using System;
 using SelviZa.LinearAlgebra;
 using SelviZa.CycloneModel.Core;
-using SelviZa.CycloneModel.Tesselators;
 
 namespace SelviZa.CycloneModel.Geometry
 {
@@ -104,6 +103,24 @@ namespace SelviZa.CycloneModel.Geometry
             // Point is beyond the end of the circle
             double d = Math.Sqrt(lenQSqr) - _EndRadius;
             rDistance = Math.Sqrt(d * d + p * p);
+            return true;
+        }
+
+        /// <summary>
+        /// Gets the box around the outer circle of the disk, which lies in the plane through
+        /// Origin with normal ZAxis.
+        /// </summary>
+        public override bool GetBoundingBox(out CmBbox3d pBbox)
+        {
+            Point3D[] point = new Point3D[2];
+            Vector3D n = ZAxis;
+            for (int i = 0; i < 3; i++)
+            {
+                double a = _EndRadius * Math.Sqrt(Math.Max(0.0, 1.0 - n[i] * n[i]));
+                point[0][i] = Origin[i] - a;
+                point[1][i] = Origin[i] + a;
+            }
+            pBbox = new CmBbox3d(2, point);
             return true;
         }
 		#endregion

@@ -80,6 +80,11 @@ namespace SelviZa.CycloneModel.Geometry
                 return _StartPoint + u * (_EndPoint - _StartPoint);
         }
 
+        protected override Point3D EvalPoint(double param)
+        {
+            return PointAt(param);
+        }
+
         /// <summary>
         /// Explicitely calculates and returns the start point of the line.
         /// </summary>

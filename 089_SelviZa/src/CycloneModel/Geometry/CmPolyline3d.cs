@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using SelviZa.CycloneModel.Core;
-using SelviZa.CycloneModel.Persistent;
 using SelviZa.LinearAlgebra;
 using SelviZa.PrivateUtilities;
-using SelviZa.PrivateUtilities.Tools;
 
 namespace SelviZa.CycloneModel.Geometry
 {

@@ -1,10 +1,7 @@
 using System;
 using SelviZa.CycloneModel.Core;
-using SelviZa.CycloneModel.Persistent;
-using SelviZa.CycloneModel.Runtime;
 using SelviZa.LinearAlgebra;
 using SelviZa.PrivateUtilities;
-using SelviZa.PrivateUtilities.Tools;
 
 namespace SelviZa.CycloneModel.Geometry
 {

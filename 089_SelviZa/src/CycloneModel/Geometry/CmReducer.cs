@@ -1,11 +1,8 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using SelviZa.CycloneModel.Core;
-using SelviZa.CycloneModel.Persistent;
-using SelviZa.CycloneModel.Runtime;
 using SelviZa.LinearAlgebra;
 using SelviZa.PrivateUtilities;
-using SelviZa.PrivateUtilities.Tools;
 
 namespace SelviZa.CycloneModel.Geometry
 {

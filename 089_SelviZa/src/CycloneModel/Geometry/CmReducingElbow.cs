@@ -1,7 +1,6 @@
 using System;
 using SelviZa.CycloneModel.Core;
 using SelviZa.LinearAlgebra ;
-using SelviZa.Utilities;
 
 namespace SelviZa.CycloneModel.Geometry
 {

@@ -1,6 +1,5 @@
 using SelviZa.CycloneModel.Core ;
 using SelviZa.LinearAlgebra ;
-using SelviZa.Utilities;
 
 namespace SelviZa.CycloneModel.Geometry
 {

@@ -2,7 +2,6 @@ using System ;
 using System.Collections.Generic;
 using SelviZa.CycloneModel.Core ;
 using SelviZa.LinearAlgebra ;
-using SelviZa.Utilities;
 
 namespace SelviZa.CycloneModel.Geometry
 {
@@ -19,6 +18,7 @@ namespace SelviZa.CycloneModel.Geometry
 			Channel,
 			RectangularTube,
 			Angle,
+			RoundBar,
 		}
 
 		//==================================================================

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using EvraVan;
 
-using SelviZa.AbstractShading;
 using SelviZa.CycloneModel.Geometry;
 using SelviZa.CycloneModel.Core;
 using SelviZa.LinearAlgebra;

@@ -1,6 +1,7 @@
 using System;
 using SelviZa.LinearAlgebra;
 using SelviZa.PrivateUtilities;
+using Transform = SelviZa.LinearAlgebra.Transform;
 
 namespace SelviZa.CloudWorx.Cyclone.Com
 {

@@ -1226,6 +1226,35 @@ namespace SelviZa.CycloneModel.Geometry.Exchange
             return new RGBA((int)(r * 255), (int)(g * 255), (int)(b * 255));
         }
 
+        /// <summary>
+        /// The mapped range is given on the 0..1 scale that ConvertIntensityToRgb gets. When it is
+        /// not a proper range (minimum not below maximum), the range of the intensities is used
+        /// instead: the stored minimum and maximum intensity when they form a range, else those
+        /// of the first vertexCount intensities.
+        /// </summary>
+        private static void VerifyIntensityMappingRange(double minIntensity, double maxIntensity, short[] intensities,
+            int vertexCount, ref double minMappedValue, ref double maxMappedValue)
+        {
+            if (minMappedValue < maxMappedValue)
+                return;
+            double low = minIntensity, high = maxIntensity;
+            if (!(low < high) && intensities != null)
+            {
+                low = double.MaxValue;
+                high = double.MinValue;
+                for (int i = 0; i < vertexCount && i < intensities.Length; i++)
+                {
+                    low = Math.Min(low, intensities[i]);
+                    high = Math.Max(high, intensities[i]);
+                }
+            }
+            if (low < high)
+            {
+                minMappedValue = (32768.0 + low) / 65535.0;
+                maxMappedValue = (32768.0 + high) / 65535.0;
+            }
+        }
+
         private static RGBA ConvertIntensityToRgb(double intensity, double minIts, double maxIts)
         {
             double value;

@@ -1,0 +1,43 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+
+namespace SelviZa.CloudWorx.Interface
+{
+    /// <summary>
+    /// A rigid-body transform: rotation, then translation.
+    /// </summary>
+    [ComVisible(true)]
+    [Obfuscation(Exclude = true, ApplyToMembers = true)]
+    public struct CwRigidTxf
+    {
+        public CwRigidTxf(CwDouble3D translation, CwQuat4D rotation)
+        {
+            Translation = translation;
+            Rotation = rotation;
+        }
+
+        public CwRigidTxf(CwRigidTxf other)
+        {
+            Translation = other.Translation;
+            Rotation = other.Rotation;
+        }
+
+        public readonly CwDouble3D Translation;
+        public readonly CwQuat4D Rotation;
+
+        /// <summary>
+        /// True unless the transform leaves every point where it is.
+        /// </summary>
+        public bool HasTransformation()
+        {
+            return Translation.X != 0.0 || Translation.Y != 0.0 || Translation.Z != 0.0
+                || Rotation.U != 0.0 || Rotation.V != 0.0 || Rotation.W != 0.0;
+        }
+
+        public static CwRigidTxf Identity
+        {
+            get { return new CwRigidTxf(new CwDouble3D(0.0, 0.0, 0.0), CwQuat4D.Identity); }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace SelviZa.PrivateUtilities
+{
+    /// <summary>
+    /// One named statistic value.
+    /// </summary>
+    public interface IStatistics
+    {
+        string Tag { get; }
+        string CurrentValue { get; }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using SelviZa.CloudWorx.CoClass;
+using SelviZa.CloudWorx.Interface;
+using SelviZa.LinearAlgebra;
+using Xunit;
+
+namespace SelviZa.CloudWorx.Tests
+{
+    public class ConversionTests
+    {
+        [Fact]
+        public void PoseSurvivesTheTripThroughTheComAndServerForms()
+        {
+            var pose = new Transform(new Quaternion(new Vector3D(0, 0, 1), Math.PI / 2), new Vector3D(1, 2, 3), 1.0);
+            var p = new Point3D(4, 5, 6);
+
+            CwRigidTxf com = CwConvert.TOCW(pose);
+            var server = CwConvert.FromCwRigidTxf(com);
+            Transform back = CwConvert.ToTransform(CwConvert.ToCwRidigTxf(server));
+
+            Assert.True(server.ToTransform().ApplyTo(p).EqualsWithinAbsoluteTolerance(pose.ApplyTo(p), 1e-9));
+            Assert.True(back.ApplyTo(p).EqualsWithinAbsoluteTolerance(pose.ApplyTo(p), 1e-9));
+            Assert.True(CwConvert.ToPoint3D(CwConvert.TOCW(p)).Equals(p));
+        }
+    }
+}

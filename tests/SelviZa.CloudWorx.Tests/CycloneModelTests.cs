@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using SelviZa.CycloneModel.Core;
+using SelviZa.CycloneModel.GeomAlgUtils;
+using SelviZa.LinearAlgebra;
+using Xunit;
+
+namespace SelviZa.CloudWorx.Tests
+{
+    public class CycloneModelTests
+    {
+        [Fact]
+        public void ModelTransformConvertsLikeTheLinearAlgebraTransform()
+        {
+            var pose = new Transform(new Quaternion(new Vector3D(0, 0, 1), Math.PI / 2), new Vector3D(1, 2, 3), 1.0);
+            var model = new CmTransform(pose);
+            var p = new Point3D(1, 0, 0);
+
+            Point3D moved = model * p;
+            Assert.True(moved.EqualsWithinAbsoluteTolerance(pose.ApplyTo(p), 1e-9));
+            Assert.True((model.Inverse() * moved).EqualsWithinAbsoluteTolerance(p, 1e-9));
+        }
+
+        [Fact]
+        public void KdTreeFindsThePointsInABoxAndASphere()
+        {
+            var points = new List<Point3D>();
+            for (int x = 0; x < 10; x++)
+                for (int y = 0; y < 10; y++)
+                    for (int z = 0; z < 10; z++)
+                        points.Add(new Point3D(x, y, z));
+            var tree = new CmKdTreeDouble(points.ToArray(), 8);
+
+            var inBox = new List<int>();
+            tree.FindPointsInBox(new CmBbox3d(new Point3D(1.5, 1.5, 1.5), new Point3D(3.5, 2.5, 9.5)), inBox);
+            Assert.Equal(2 * 1 * 8, inBox.Count);
+            Assert.All(inBox, i => Assert.True(points[i].X >= 2 && points[i].X <= 3 && points[i].Y == 2 && points[i].Z >= 2));
+
+            var inSphere = new List<int>();
+            var center = new Point3D(5, 5, 5);
+            tree.FindPointsInSphere(ref center, 1.0, inSphere);
+            Assert.Equal(7, inSphere.Count);
+        }
+    }
+}
