@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Persistence.KeyValue
         object entityManager;
         bool disposed;
 
-        internal EntityManagerBase(EntityManager entityManager)
+        internal EntityManagerBase(Cyvovan.Persistence.EntityManager entityManager)
         {
             if (entityManager is null)
             {
@@ -33,13 +33,13 @@ namespace Alrinor.Sprout.Persistence.KeyValue
             this.entityManager = entityManager;
         }
 
-        protected EntityManager EntityManager
+        protected Cyvovan.Persistence.EntityManager EntityManager
         {
             get
             {
                 // After disposal this returns null, so callers must go through ThrowIfDisposed
                 // first.
-                return this.entityManager as EntityManager;
+                return this.entityManager as Cyvovan.Persistence.EntityManager;
             }
 
             set

@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Persistence.KeyValue
 			Dispose();
 		}
 
-		public IEntityManager CreateEntityManager(EntityManagerFactoryBehaviors behaviors = EntityManagerFactoryBehaviors.None)
+		public IEntityManager CreateEntityManager(EntityManagerFactoryBehaviors behaviors = EntityManagerFactoryBehaviors.Default)
 		{
 			ThrowIfDisposed();
 			// Any set ReadOnly flag wins, so ReadOnly combined with other flags still yields a

@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Persistence.KeyValue
     /// interface. Can serialize values with <see cref="Cyvovan.Persistence.Serialization.Serializer.Serialize"/>
     /// or <see cref="Cyvovan.Persistence.Serialization.Serializer.Deserialize"/>.
     /// You can compress serialized values with GZip by specifying
-    /// <see cref="PersistenceSerializerEncoding.Compressed"/>.
+    /// <see cref="PersistenceSerializerEncoding.GZip"/>.
     /// </summary>
     public sealed class PersistenceSerializer : IPersistenceSerializer
     {
@@ -51,11 +51,11 @@ namespace Alrinor.Sprout.Persistence.KeyValue
             PersistenceSerializerEncoding encoding = (PersistenceSerializerEncoding)value[0];
             switch (encoding)
             {
-                case PersistenceSerializerEncoding.Default:
+                case PersistenceSerializerEncoding.None:
                     // Offset 1 skips the encoding byte so the deserializer sees only the
                     // serialized payload.
                     return Deserializer.FromByteArray<T>(value, 1);
-                case PersistenceSerializerEncoding.Compressed:
+                case PersistenceSerializerEncoding.GZip:
                     {
                         Serializer serializer = new Serializer();
                         // The stream covers value.Length - 1 bytes from offset 1, so a blob of 10
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Persistence.KeyValue
             PersistenceSerializerEncoding encoding = (PersistenceSerializerEncoding)value[0];
             switch (encoding)
             {
-                case PersistenceSerializerEncoding.Compressed:
+                case PersistenceSerializerEncoding.GZip:
                     {
                         using (MemoryStream memory = new MemoryStream(value, 1, value.Length - 1))
                         using (GZipStream gzip = new GZipStream(memory, CompressionMode.Decompress))
@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Persistence.KeyValue
                             return serializer.Deserialize(destinationType, buffered);
                         }
                     }
-                case PersistenceSerializerEncoding.Default:
+                case PersistenceSerializerEncoding.None:
                     // Offset 1 again skips the encoding header byte.
                     return Deserializer.FromByteArray(destinationType, value, 1);
                 default:
@@ -213,10 +213,10 @@ namespace Alrinor.Sprout.Persistence.KeyValue
                 memory.WriteByte((byte)encoding);
                 switch (encoding)
                 {
-                    case PersistenceSerializerEncoding.Default:
+                    case PersistenceSerializerEncoding.None:
                         serializer.Serialize(memory, value);
                         break;
-                    case PersistenceSerializerEncoding.Compressed:
+                    case PersistenceSerializerEncoding.GZip:
                         // The GZip and buffered streams must be disposed before ToArray so the
                         // buffered data and the GZip trailer reach the memory stream; otherwise
                         // the blob would be truncated.

@@ -1,0 +1,238 @@
+// Stand-in for the Cyvovan.Persistence entity manager. One table per entity type (named after the type),
+// one row per entity (keyed by its "Id" member) holding one cell (column family = type name) with the
+// entity written by the stand-in Serializer. Writes stay pending until Flush.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Cyvovan.Persistence.Serialization;
+
+namespace Cyvovan.Persistence
+{
+    public class EntityManager : IDisposable
+    {
+        const string KeyMemberName = "Id";
+
+        readonly Namespace rootNamespace;
+        readonly List<Action> pending = new List<Action>();
+        readonly Serializer serializer = new Serializer(new EncoderConfiguration { StrictExplicitTypeCodes = false });
+
+        internal EntityManager(Namespace rootNamespace)
+        {
+            this.rootNamespace = rootNamespace;
+        }
+
+        public Behaviors DefaultBehaviors { get; set; }
+
+        public ITable GetTable<T>()
+        {
+            return this.GetTable(typeof(T));
+        }
+
+        public ScanSpec CreateScanSpec<T>()
+        {
+            return new ScanSpec { MaxVersions = 1 };
+        }
+
+        public bool Any<T>()
+        {
+            return this.Any(typeof(T));
+        }
+
+        public bool Any(Type type)
+        {
+            using (var scanner = this.GetTable(type).CreateScanner(new ScanSpec { KeysOnly = true }))
+            {
+                return scanner.Move(new Cell());
+            }
+        }
+
+        public bool Any(IEnumerable<Type> types)
+        {
+            return types.Any(this.Any);
+        }
+
+        public IEnumerable<T> Fetch<T>()
+        {
+            return this.FetchType(typeof(T)).Cast<T>().ToList();
+        }
+
+        public IEnumerable<T> Fetch<T>(IEnumerable<Type> queryTypes)
+        {
+            return queryTypes.SelectMany(this.FetchType).OfType<T>().ToList();
+        }
+
+        public void Fetch<T>(IEnumerable<Type> queryTypes, Action<T> entitySink)
+        {
+            foreach (var entity in this.Fetch<T>(queryTypes))
+            {
+                entitySink(entity);
+            }
+        }
+
+        /// <summary>Finds an entity by its key, or by an entity that carries the key.</summary>
+        public T Find<T>(object key)
+        {
+            return (T)this.Find(typeof(T), key);
+        }
+
+        public object Find(Type entityType, object key)
+        {
+            var cells = this.ReadRow(entityType, this.GetRowKey(entityType, key));
+            return cells.Count == 0 ? null : Materialize(cells[0]);
+        }
+
+        public IEnumerable<T> FindMany<T>(IEnumerable keys)
+        {
+            return keys.Cast<object>().Select(this.Find<T>).Where(e => e != null).ToList();
+        }
+
+        /// <summary>Reloads the stored fields of <paramref name="entity"/> into it.</summary>
+        public void Refresh(object entity)
+        {
+            var type = entity.GetType();
+            var cells = this.ReadRow(type, GetKey(entity));
+            if (cells.Count == 0)
+            {
+                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Entity '{0}' of type '{1}' does not exist", GetKey(entity), type));
+            }
+
+            var stored = Materialize(cells[0]);
+            foreach (var field in Members.GetFields(type))
+            {
+                field.SetValue(entity, field.GetValue(stored));
+            }
+        }
+
+        public T Persist<T>(T entity, Behaviors behaviors)
+        {
+            if (entity == null)
+            {
+                throw new ArgumentNullException(nameof(entity));
+            }
+
+            var type = entity.GetType();
+            string row = GetKey(entity);
+            var cell = new Cell(new Key(row, type.Name), this.ToBytes(entity));
+            this.pending.Add(() =>
+            {
+                var table = this.GetTable(type);
+                bool exists = this.ReadRow(type, row).Count > 0;
+                if ((behaviors.HasFlag(Behaviors.Create) && exists) || (behaviors.HasFlag(Behaviors.NoCreate) && !exists))
+                {
+                    return;
+                }
+
+                using (var mutator = table.CreateMutator())
+                {
+                    if (behaviors.HasFlag(Behaviors.Replace))
+                    {
+                        mutator.Delete(new Key(row));
+                    }
+
+                    mutator.Set(cell);
+                }
+            });
+            return entity;
+        }
+
+        public void Remove<T>(T entity)
+        {
+            this.Remove(entity.GetType(), GetKey(entity));
+        }
+
+        public void Remove<T>(object key)
+        {
+            this.Remove(typeof(T), key);
+        }
+
+        public void Remove(Type entityType, object key)
+        {
+            string row = this.GetRowKey(entityType, key);
+            this.pending.Add(() =>
+            {
+                using (var mutator = this.GetTable(entityType).CreateMutator())
+                {
+                    mutator.Delete(new Key(row));
+                }
+            });
+        }
+
+        /// <summary>Writes the pending changes in the order they were made; with NoCommit they are dropped.</summary>
+        public void Flush()
+        {
+            var changes = this.pending.ToList();
+            this.pending.Clear();
+            if (!this.DefaultBehaviors.HasFlag(Behaviors.NoCommit))
+            {
+                changes.ForEach(change => change());
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Flush();
+        }
+
+        static string GetKey(object entity)
+        {
+            var type = entity.GetType();
+            object key = (object)type.GetProperty(KeyMemberName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(entity)
+                ?? type.GetField(KeyMemberName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(entity);
+            if (key == null)
+            {
+                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Entity of type '{0}' has no {1}", type, KeyMemberName));
+            }
+
+            return Convert.ToString(key, CultureInfo.InvariantCulture);
+        }
+
+        string GetRowKey(Type entityType, object key)
+        {
+            if (key == null)
+            {
+                throw new ArgumentNullException(nameof(key));
+            }
+
+            return entityType.IsInstanceOfType(key) && !(key is string) ? GetKey(key) : Convert.ToString(key, CultureInfo.InvariantCulture);
+        }
+
+        Table GetTable(Type type)
+        {
+            return this.rootNamespace.GetTable(type.Name);
+        }
+
+        List<Cell> ReadRow(Type type, string row)
+        {
+            using (var scanner = this.GetTable(type).CreateScanner())
+            {
+                return scanner.Where(c => c.Key.Row == row).ToList();
+            }
+        }
+
+        IEnumerable<object> FetchType(Type type)
+        {
+            using (var scanner = this.GetTable(type).CreateScanner())
+            {
+                return scanner.Select(Materialize).ToList();
+            }
+        }
+
+        static object Materialize(Cell cell)
+        {
+            return Deserializer.FromByteArray(typeof(object), cell.Value, 0);
+        }
+
+        byte[] ToBytes(object value)
+        {
+            using (var memory = new MemoryStream())
+            {
+                this.serializer.Serialize(memory, value);
+                return memory.ToArray();
+            }
+        }
+    }
+}

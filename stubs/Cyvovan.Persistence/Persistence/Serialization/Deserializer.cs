@@ -1,0 +1,112 @@
+// Stand-in for the Cyvovan.Persistence deserializer: reads what the stand-in Serializer writes.
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace Cyvovan.Persistence.Serialization
+{
+    public sealed class Deserializer
+    {
+        internal Deserializer(BinaryReader reader)
+        {
+            this.BinaryReader = reader;
+        }
+
+        /// <summary>The reader of the value being deserialized, for custom decoders.</summary>
+        public BinaryReader BinaryReader { get; }
+
+        public static T FromByteArray<T>(byte[] value, int offset)
+        {
+            return (T)FromByteArray(typeof(T), value, offset);
+        }
+
+        public static object FromByteArray(Type type, byte[] value, int offset)
+        {
+            using (var memory = new MemoryStream(value, offset, value.Length - offset))
+            using (var reader = new BinaryReader(memory, Encoding.UTF8))
+            {
+                return new Deserializer(reader).Read();
+            }
+        }
+
+        /// <summary>Reads one value, for custom decoders that read nested values.</summary>
+        public object Read()
+        {
+            var reader = this.BinaryReader;
+            var tag = (Tags)reader.ReadByte();
+            switch (tag)
+            {
+                case Tags.Null:
+                    return null;
+                case Tags.Custom:
+                    return Encoder.Get(reader.ReadInt32()).Deserialize(this);
+                case Tags.Enum:
+                    var enumType = this.ReadType();
+                    return Enum.ToObject(enumType, this.Read());
+                case Tags.Primitive:
+                    return this.ReadPrimitive();
+                case Tags.Bytes:
+                    return reader.ReadBytes(reader.ReadInt32());
+                case Tags.Guid:
+                    return new Guid(reader.ReadBytes(16));
+                case Tags.Array:
+                    var elementType = this.ReadType();
+                    var array = Array.CreateInstance(elementType, reader.ReadInt32());
+                    for (int i = 0; i < array.Length; i++)
+                    {
+                        array.SetValue(this.Read(), i);
+                    }
+
+                    return array;
+                case Tags.Object:
+                    var type = this.ReadType();
+                    var result = Members.CreateInstance(type);
+                    var fields = Members.GetFields(type);
+                    int count = reader.ReadInt32();
+                    for (int i = 0; i < count; i++)
+                    {
+                        string name = reader.ReadString();
+                        object value = this.Read();
+                        fields.FirstOrDefault(f => f.Name == name)?.SetValue(result, value);
+                    }
+
+                    return result;
+                default:
+                    throw new InvalidDataException("Unknown value tag " + tag);
+            }
+        }
+
+        Type ReadType()
+        {
+            return this.BinaryReader.ReadBoolean()
+                ? Encoder.Get(this.BinaryReader.ReadInt32()).Type
+                : Type.GetType(this.BinaryReader.ReadString(), true);
+        }
+
+        object ReadPrimitive()
+        {
+            var reader = this.BinaryReader;
+            var code = (TypeCode)reader.ReadByte();
+            switch (code)
+            {
+                case TypeCode.Boolean: return reader.ReadBoolean();
+                case TypeCode.Char: return reader.ReadChar();
+                case TypeCode.SByte: return reader.ReadSByte();
+                case TypeCode.Byte: return reader.ReadByte();
+                case TypeCode.Int16: return reader.ReadInt16();
+                case TypeCode.UInt16: return reader.ReadUInt16();
+                case TypeCode.Int32: return reader.ReadInt32();
+                case TypeCode.UInt32: return reader.ReadUInt32();
+                case TypeCode.Int64: return reader.ReadInt64();
+                case TypeCode.UInt64: return reader.ReadUInt64();
+                case TypeCode.Single: return reader.ReadSingle();
+                case TypeCode.Double: return reader.ReadDouble();
+                case TypeCode.Decimal: return reader.ReadDecimal();
+                case TypeCode.DateTime: return DateTime.FromBinary(reader.ReadInt64());
+                case TypeCode.String: return reader.ReadString();
+                default: throw new InvalidDataException("Unknown primitive type code " + code);
+            }
+        }
+    }
+}

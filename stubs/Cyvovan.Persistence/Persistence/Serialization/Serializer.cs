@@ -1,0 +1,169 @@
+// Stand-in for the Cyvovan.Persistence serializer: writes a value as a tagged binary tree (primitives,
+// enums, byte arrays, guids, arrays, registered custom encoders, and other objects field by field).
+using System;
+using System.IO;
+using System.Text;
+
+namespace Cyvovan.Persistence.Serialization
+{
+    public sealed class Serializer
+    {
+        readonly EncoderConfiguration configuration;
+
+        public Serializer()
+            : this(new EncoderConfiguration())
+        {
+        }
+
+        public Serializer(EncoderConfiguration configuration)
+        {
+            this.configuration = configuration ?? new EncoderConfiguration();
+        }
+
+        /// <summary>The writer of the value being serialized, for custom encoders.</summary>
+        public BinaryWriter BinaryWriter { get; private set; }
+
+        public void Serialize(Stream stream, object value)
+        {
+            using (var writer = new BinaryWriter(stream, Encoding.UTF8, true))
+            {
+                var outer = this.BinaryWriter;
+                this.BinaryWriter = writer;
+                try
+                {
+                    this.Write(value);
+                }
+                finally
+                {
+                    this.BinaryWriter = outer;
+                }
+            }
+        }
+
+        public T Deserialize<T>(Stream stream)
+        {
+            return (T)this.Deserialize(typeof(T), stream);
+        }
+
+        public object Deserialize(Type type, Stream stream)
+        {
+            using (var reader = new BinaryReader(stream, Encoding.UTF8, true))
+            {
+                return new Deserializer(reader).Read();
+            }
+        }
+
+        /// <summary>Writes one value, for custom encoders that write nested values.</summary>
+        public void Write(object value)
+        {
+            var writer = this.BinaryWriter;
+            if (value == null)
+            {
+                writer.Write((byte)Tags.Null);
+                return;
+            }
+
+            var type = value.GetType();
+            var custom = Encoder.Get(type);
+            if (custom?.Serialize != null)
+            {
+                writer.Write((byte)Tags.Custom);
+                writer.Write(custom.Code);
+                custom.Serialize(this, value);
+            }
+            else if (type.IsEnum)
+            {
+                writer.Write((byte)Tags.Enum);
+                this.WriteType(type);
+                this.Write(Convert.ChangeType(value, Enum.GetUnderlyingType(type)));
+            }
+            else if (type.IsPrimitive || value is string || value is decimal || value is DateTime)
+            {
+                writer.Write((byte)Tags.Primitive);
+                this.WritePrimitive(value);
+            }
+            else if (value is byte[] bytes)
+            {
+                writer.Write((byte)Tags.Bytes);
+                writer.Write(bytes.Length);
+                writer.Write(bytes);
+            }
+            else if (value is Guid guid)
+            {
+                writer.Write((byte)Tags.Guid);
+                writer.Write(guid.ToByteArray());
+            }
+            else if (value is Array array)
+            {
+                if (array.Rank != 1)
+                {
+                    throw new NotSupportedException("Only one-dimensional arrays can be serialized");
+                }
+
+                writer.Write((byte)Tags.Array);
+                this.WriteType(type.GetElementType());
+                writer.Write(array.Length);
+                foreach (var item in array)
+                {
+                    this.Write(item);
+                }
+            }
+            else
+            {
+                writer.Write((byte)Tags.Object);
+                this.WriteType(type);
+                var fields = Members.GetFields(type);
+                writer.Write(fields.Count);
+                foreach (var field in fields)
+                {
+                    writer.Write(field.Name);
+                    this.Write(field.GetValue(value));
+                }
+            }
+        }
+
+        void WriteType(Type type)
+        {
+            var entry = Encoder.Get(type);
+            this.BinaryWriter.Write(entry != null);
+            if (entry != null)
+            {
+                this.BinaryWriter.Write(entry.Code);
+            }
+            else if (this.configuration.StrictExplicitTypeCodes)
+            {
+                throw new InvalidOperationException("No type code registered for " + type);
+            }
+            else
+            {
+                this.BinaryWriter.Write(type.AssemblyQualifiedName);
+            }
+        }
+
+        void WritePrimitive(object value)
+        {
+            var writer = this.BinaryWriter;
+            var code = Type.GetTypeCode(value.GetType());
+            writer.Write((byte)code);
+            switch (code)
+            {
+                case TypeCode.Boolean: writer.Write((bool)value); break;
+                case TypeCode.Char: writer.Write((char)value); break;
+                case TypeCode.SByte: writer.Write((sbyte)value); break;
+                case TypeCode.Byte: writer.Write((byte)value); break;
+                case TypeCode.Int16: writer.Write((short)value); break;
+                case TypeCode.UInt16: writer.Write((ushort)value); break;
+                case TypeCode.Int32: writer.Write((int)value); break;
+                case TypeCode.UInt32: writer.Write((uint)value); break;
+                case TypeCode.Int64: writer.Write((long)value); break;
+                case TypeCode.UInt64: writer.Write((ulong)value); break;
+                case TypeCode.Single: writer.Write((float)value); break;
+                case TypeCode.Double: writer.Write((double)value); break;
+                case TypeCode.Decimal: writer.Write((decimal)value); break;
+                case TypeCode.DateTime: writer.Write(((DateTime)value).ToBinary()); break;
+                case TypeCode.String: writer.Write((string)value); break;
+                default: throw new NotSupportedException("Can't serialize " + value.GetType());
+            }
+        }
+    }
+}
