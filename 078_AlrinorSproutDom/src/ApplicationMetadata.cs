@@ -15,7 +15,6 @@ namespace Alrinor.Sprout.Dom
   using Alrinor.Sprout.Model.Constraints;
   using Alrinor.Sprout.Utility;
   using Alrinor.Sprout.Math;
-  using Alrinor.Sprout.Model.Composite;
   using Alrinor.Sprout.Media;
 
   /// <summary>

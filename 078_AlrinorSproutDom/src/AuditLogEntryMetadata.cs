@@ -118,7 +118,7 @@ namespace Alrinor.Sprout.Dom
          var properties = new Dictionary<string,IPropertyMetadata>()
          {
             {"AuditLogEntryKind", new PropertyMetadata<IAuditLogEntry,string>("AuditLogEntryKind", null, new Alrinor.Sprout.Model.Constraints.CheckedConstraints<string>(new ICheckableConstraint<string>[] { new Alrinor.Sprout.Model.Constraints.NotNullConstraint() }), Alrinor.Sprout.Model.Constraints.EnforcedConstraints<string>.Empty, false)},
-            {"Created", new PropertyMetadata<IAuditLogEntry,System.DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.DateTime), Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.DateTime>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.DateTime>.Empty, false)},
+            {"Created", new PropertyMetadata<IAuditLogEntry,System.DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.DateTime>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.DateTime>.Empty, false)},
             {"Properties", new PropertyMetadata<IAuditLogEntry,IDictionary<string,object>>("Properties", null, Alrinor.Sprout.Model.Constraints.CheckedConstraints<IDictionary<string,object>>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<IDictionary<string,object>>.Empty, false)},
          };
          return properties;

@@ -204,7 +204,7 @@ namespace Alrinor.Sprout.Dom
                 // omega second.
                 Matrix4D attitude = Matrix4D.SwapXY(cameraPose.Attitude);
                 double omega = 0.0, phi = 0.0, kappa = 0.0;
-                Matrix4D.ToOmegaPhiKappa(ref attitude, ref omega, ref phi, ref kappa);
+                Matrix4D.ToOmegaPhiKappa(ref attitude, out omega, out phi, out kappa);
                 cameraPose.OmegaPhiKappa = new Vector3D(phi, omega, kappa);
             }
             else

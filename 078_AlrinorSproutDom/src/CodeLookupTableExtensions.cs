@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Dom
 {
     using System;
+    using Alrinor.Sprout.Extensions;
     using System.Collections.Generic;
     using System.Linq;
     using Coding;

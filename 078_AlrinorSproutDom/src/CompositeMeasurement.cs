@@ -12,7 +12,6 @@ namespace Alrinor.Sprout.Dom
   using System.Runtime.Serialization;
   using Alrinor.Sprout.Math;
   using Alrinor.Sprout.Model;
-  using Alrinor.Sprout.Model.Composite;
   using Alrinor.Sprout.Model.Measures;
   using Alrinor.Sprout.Utility;
   using Alrinor.Sprout.Media;

@@ -12,7 +12,6 @@ namespace Alrinor.Sprout.Dom
   using System.CodeDom.Compiler;
   using Alrinor.Sprout.Model.Measures;
   using Alrinor.Sprout.Model.Constraints;
-  using Alrinor.Sprout.Model.Composite;
   using System.Collections.Generic;
   using System;
   using Alrinor.Sprout.Media;

@@ -220,7 +220,7 @@ namespace Alrinor.Sprout.Dom
         {
             // IdNoThrow is used so that a provider without an id leads to Unknown rather than an
             // exception.
-            return GetProcessingSelection(gnssProcessingConfiguration, MetadataProviderExtensions.IdNoThrow(metadataProvider));
+            return GetProcessingSelection(gnssProcessingConfiguration, Alrinor.Sprout.Model.MetadataProviderExtensions.IdNoThrow(metadataProvider));
         }
 
         /// <summary>
@@ -232,7 +232,7 @@ namespace Alrinor.Sprout.Dom
         /// If no processing tool matches return unknown.</returns>
         public static ProcessingTool ProcessingSelection(this IGNSSProcessingConfiguration gnssProcessingConfiguration, IGNSSInstrumentSetup gnssInstrumentSetup)
         {
-            ProcessingTool processingSelection = GetProcessingSelection(gnssProcessingConfiguration, MetadataProviderExtensions.IdNoThrow(gnssInstrumentSetup));
+            ProcessingTool processingSelection = GetProcessingSelection(gnssProcessingConfiguration, Alrinor.Sprout.Model.MetadataProviderExtensions.IdNoThrow(gnssInstrumentSetup));
             if (processingSelection != ProcessingTool.Unknown)
                 return processingSelection;
 

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Dom
     [global::System.Serializable]
     [global::System.CodeDom.Compiler.GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.1-SNAPSHOT")]
     [global::Alrinor.Sprout.Model.MetadataTypeAttribute(typeof(CoordinateQualityMetadata))]
-    public sealed class CoordinateQuality : SproutDomainObject, ICoordinateQuality, global::System.Collections.Generic.IEnumerable<double>, global::System.Collections.IEnumerable, global::Alrinor.Sprout.Model.IMetadataProvider, global::System.IEquatable<ICoordinateQuality>, global::System.IEquatable<CoordinateQuality>
+    public sealed class CoordinateQuality : DomainObject, ICoordinateQuality, global::System.Collections.Generic.IEnumerable<double>, global::System.Collections.IEnumerable, global::Alrinor.Sprout.Model.IMetadataProvider, global::System.IEquatable<ICoordinateQuality>, global::System.IEquatable<CoordinateQuality>
     {
         /// <summary>
         /// A utility for generating a <see cref="System.String" />Version
@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Dom
         /// </summary>
         public override global::System.String ToString()
         {
-            return ToStringBuilder((CoordinateQuality)this);
+            return ToStringBuilder.Build((CoordinateQuality)this);
         }
 
 		/// <summary>
@@ -156,7 +156,7 @@ namespace Alrinor.Sprout.Dom
         /// </summary>
         public bool Equals(CoordinateQuality other)
         {
-            return EqualsBuilder((CoordinateQuality)this, other);
+            return EqualsBuilder.Build((CoordinateQuality)this, other);
         }
 
 
@@ -169,7 +169,7 @@ namespace Alrinor.Sprout.Dom
             // CoordinateQuality, so the hash must rest on the same seven values for equal objects
             // to land in the same bucket.
             return (obj is ICoordinateQuality) ?
-                EqualsBuilder((CoordinateQuality)this, (ICoordinateQuality)obj) : false;
+                EqualsBuilder.Build((CoordinateQuality)this, (ICoordinateQuality)obj) : false;
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace Alrinor.Sprout.Dom
         /// </summary>
         public bool Equals(ICoordinateQuality other)
         {
-            return EqualsBuilder((CoordinateQuality)this, other);
+            return EqualsBuilder.Build((CoordinateQuality)this, other);
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Dom
         /// </summary>
         public override int GetHashCode()
         {
-            return HashCodeBuilder((CoordinateQuality)this);
+            return HashCodeBuilder.Build((CoordinateQuality)this);
         }
 
         /// <summary>

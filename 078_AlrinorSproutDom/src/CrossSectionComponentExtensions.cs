@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Dom
     using Geometry.Shapes;
 
     using Math;
-    using Math.Algebra;
 
     using Utility;
 

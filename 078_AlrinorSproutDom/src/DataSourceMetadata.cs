@@ -92,50 +92,50 @@ namespace Alrinor.Sprout.Dom
             Dictionary<string, IPropertyMetadata> properties = new Dictionary<string, IPropertyMetadata>();
             properties.Add("Name", new PropertyMetadata<IDataSource, string>(
                 name: "Name",
-                units: null,
-                constraints: new CheckedConstraints<string>(new NotNullConstraint()),
+                measure: null,
+                checkedConstraints: new CheckedConstraints<string>(new NotNullConstraint()),
                 readOnlyConstraintIfHasConstraintToBeChanged: EnforcedConstraints<string>.Empty,
                 isTranslatable: false));
             properties.Add("Description", new PropertyMetadata<IDataSource, string>(
                 name: "Description",
-                units: null,
-                constraints: new CheckedConstraints<string>(new NotNullConstraint(), new NotEmptyConstraint()),
+                measure: null,
+                checkedConstraints: new CheckedConstraints<string>(new NotNullConstraint(), new NotEmptyConstraint()),
                 readOnlyConstraintIfHasConstraintToBeChanged: EnforcedConstraints<string>.Empty,
                 isTranslatable: false));
             properties.Add("Creator", new PropertyMetadata<IDataSource, string>(
                 name: "Creator",
-                units: null,
-                constraints: CheckedConstraints<string>.Empty,
+                measure: null,
+                checkedConstraints: CheckedConstraints<string>.Empty,
                 readOnlyConstraintIfHasConstraintToBeChanged: EnforcedConstraints<string>.Empty,
                 isTranslatable: false));
             properties.Add("DataFormat", new PropertyMetadata<IDataSource, string>(
                 name: "DataFormat",
-                units: null,
-                constraints: CheckedConstraints<string>.Empty,
+                measure: null,
+                checkedConstraints: CheckedConstraints<string>.Empty,
                 readOnlyConstraintIfHasConstraintToBeChanged: EnforcedConstraints<string>.Empty,
                 isTranslatable: false));
             properties.Add("Created", new PropertyMetadata<IDataSource, System.DateTime>(
                 name: "Created",
-                units: new Alrinor.Sprout.Model.Measures.DateTime(Units.DateTimeFormat.DateTimeUtc),
-                constraints: CheckedConstraints<System.DateTime>.Empty,
+                measure: new Alrinor.Sprout.Model.Measures.DateTime(Units.DateTimeFormat.DateTimeUtc),
+                checkedConstraints: CheckedConstraints<System.DateTime>.Empty,
                 readOnlyConstraintIfHasConstraintToBeChanged: EnforcedConstraints<System.DateTime>.Empty,
                 isTranslatable: false));
             properties.Add("Version", new PropertyMetadata<IDataSource, VersionInfo>(
                 name: "Version",
-                units: null,
-                constraints: CheckedConstraints<VersionInfo>.Empty,
+                measure: null,
+                checkedConstraints: CheckedConstraints<VersionInfo>.Empty,
                 readOnlyConstraintIfHasConstraintToBeChanged: EnforcedConstraints<VersionInfo>.Empty,
                 isTranslatable: false));
             properties.Add("OriginalFilename", new PropertyMetadata<IDataSource, string>(
                 name: "OriginalFilename",
-                units: null,
-                constraints: CheckedConstraints<string>.Empty,
+                measure: null,
+                checkedConstraints: CheckedConstraints<string>.Empty,
                 readOnlyConstraintIfHasConstraintToBeChanged: EnforcedConstraints<string>.Empty,
                 isTranslatable: false));
             properties.Add("Properties", new PropertyMetadata<IDataSource, IDictionary<string, object>>(
                 name: "Properties",
-                units: null,
-                constraints: CheckedConstraints<IDictionary<string, object>>.Empty,
+                measure: null,
+                checkedConstraints: CheckedConstraints<IDictionary<string, object>>.Empty,
                 readOnlyConstraintIfHasConstraintToBeChanged: EnforcedConstraints<IDictionary<string, object>>.Empty,
                 isTranslatable: false));
             return properties;

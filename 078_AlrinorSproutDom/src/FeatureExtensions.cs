@@ -1,4 +1,6 @@
 using System;
+using Label = Alrinor.Sprout.Dom.Features.Label;
+using Symbol = Alrinor.Sprout.Dom.Features.Symbol;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom.Coding;

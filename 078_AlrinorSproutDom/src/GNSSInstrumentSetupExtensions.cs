@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Dom
 {
   using System;
+  using Alrinor.Sprout.Dom.Properties;
 
   using Alrinor.Sprout.Dom.Gnss;
   using Alrinor.Sprout.Math.Units;

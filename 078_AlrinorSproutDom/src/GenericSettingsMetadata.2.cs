@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Dom
 {
   using Alrinor.Sprout.Utility;
   using Alrinor.Sprout.Model;
-  using Alrinor.Sprout.Model.IO;
   using Alrinor.Sprout.Model.Measures;
   using System.CodeDom.Compiler;
   using Alrinor.Sprout.Model.Constraints;

@@ -1,6 +1,5 @@
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Extensions.Localization;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Math;
 

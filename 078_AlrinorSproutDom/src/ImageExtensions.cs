@@ -1,16 +1,11 @@
-using Alrinor.Sprout.Comparison;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.Metadata;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Extensions;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Trigonometry;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Media.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using System;
@@ -150,7 +145,7 @@ namespace Alrinor.Sprout.Dom
         return false;
       }
 
-      if (MetadataProviderExtensions.IsTransient(image) || entity.IsTransient())
+      if (Alrinor.Sprout.Model.MetadataProviderExtensions.IsTransient(image) || entity.IsTransient())
       {
         if (Owners(image).All((IEntity o) => o != entity))
         {
@@ -561,7 +556,7 @@ namespace Alrinor.Sprout.Dom
     public static string InstrumentSetupPointId(this IImage image)
     {
       var instrumentSetup = image?.InstrumentSetup;
-      if (instrumentSetup != null && MetadataProviderExtensions.IsEntity(instrumentSetup))
+      if (instrumentSetup != null && Alrinor.Sprout.Model.MetadataProviderExtensions.IsEntity(instrumentSetup))
       {
         var technicalPoint = instrumentSetup.TechnicalPoint;
         if (technicalPoint != null)

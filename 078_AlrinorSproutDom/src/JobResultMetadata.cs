@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Dom
                         new PropertyMetadata<IJobResult, DateTime>("JobStarted", new Model.Measures.DateTime(Model.Measures.DateTimeFormat.DateThenTime), CheckedConstraints<DateTime>.Empty, EnforcedConstraints<DateTime>.Empty, false)},
                     {
                         "JobDuration",
-                        new PropertyMetadata<IJobResult, TimeSpan>("JobDuration", new Model.Measures.TimeSpan(Model.Measures.TimeSpanFormat.Seconds), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)},
+                        new PropertyMetadata<IJobResult, TimeSpan>("JobDuration", new Model.Measures.TimeSpan(Model.Measures.TimeSpanFormat.sec), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)},
                     {
                         "HostName",
                         new PropertyMetadata<IJobResult, string>("HostName", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false)},

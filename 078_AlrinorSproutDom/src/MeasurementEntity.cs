@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Dom {
       get {
         if(target != null && source != null
            && (MeasurementExtensions.TargetTechnicalPoint(this) == MeasurementExtensions.SourceTechnicalPoint(this)
-               || MetadataProviderExtensions.IsIdentical(MeasurementExtensions.TargetTechnicalPoint(this), MeasurementExtensions.SourceTechnicalPoint(this))))
+               || Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(MeasurementExtensions.TargetTechnicalPoint(this), MeasurementExtensions.SourceTechnicalPoint(this))))
           return false;
         return base.IsValid;
       }

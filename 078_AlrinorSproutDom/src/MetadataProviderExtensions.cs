@@ -11,19 +11,15 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Models;
 using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.Coordinate;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Utils;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Analysis;
-using Alrinor.Sprout.Dom.Enums;
 
 namespace Alrinor.Sprout.Dom
 {

@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
+using DateTimeFormat = Alrinor.Sprout.Model.Measures.DateTimeFormat;
 using Alrinor.Sprout.Utility;
 namespace Alrinor.Sprout.Dom {
     [Serializable()]
@@ -52,7 +53,7 @@ namespace Alrinor.Sprout.Dom {
 
         private static Dictionary<string, IPropertyMetadata> CreateProperties() {
             Dictionary<string, IPropertyMetadata> dict = new Dictionary<string, IPropertyMetadata>();
-            dict.Add("Created", new PropertyMetadata<IMeteoSensor, System.DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.DateAndTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false));
+            dict.Add("Created", new PropertyMetadata<IMeteoSensor, System.DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false));
             dict.Add("Epoch", new PropertyMetadata<IMeteoSensor, Alrinor.Sprout.Math.Units.GPSTime>("Epoch", new Alrinor.Sprout.Model.Measures.GPSTime(), CheckedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, false));
             dict.Add("SerialNumber", new PropertyMetadata<IMeteoSensor, String>("SerialNumber", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false));
             dict.Add("DryTemperature", new PropertyMetadata<IMeteoSensor, Double>("DryTemperature", new Temperature(), CheckedConstraints<Double>.Empty, EnforcedConstraints<Double>.Empty, false));

@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Dom
 	using System.CodeDom.Compiler;
 	using System.Diagnostics;
 	using System.Runtime.Serialization;
-	using Constraints;
 	using Dom;
 	using Extensions;
 	using Model;

@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Dom
 	using System.Collections.Generic;
 	using System.CodeDom.Compiler;
 	using System.Diagnostics;
-	using Constraints;
 	using Dom;
 	using Extensions;
 	using Model;
@@ -92,40 +91,40 @@ namespace Alrinor.Sprout.Dom
 				name: "CanUndo",
 				measure: null,
 				checkedConstraints: CheckedConstraints<bool>.Empty,
-				enforcedConstraints: EnforcedConstraints<bool>.Empty,
-				isIdentityDependent: false
+				enforcedConstraints: EnforcedConstraints<bool>.Empty
+				
 			));
 
 			properties.Add("CanRedo", new PropertyMetadata<IOperationAuditLogEntry, bool>(
 				name: "CanRedo",
 				measure: null,
 				checkedConstraints: CheckedConstraints<bool>.Empty,
-				enforcedConstraints: EnforcedConstraints<bool>.Empty,
-				isIdentityDependent: false
+				enforcedConstraints: EnforcedConstraints<bool>.Empty
+				
 			));
 
 			properties.Add("Undone", new PropertyMetadata<IOperationAuditLogEntry, bool>(
 				name: "Undone",
 				measure: null,
 				checkedConstraints: CheckedConstraints<bool>.Empty,
-				enforcedConstraints: EnforcedConstraints<bool>.Empty,
-				isIdentityDependent: false
+				enforcedConstraints: EnforcedConstraints<bool>.Empty
+				
 			));
 
 			properties.Add("Operation", new PropertyMetadata<IOperationAuditLogEntry, byte[]>(
 				name: "Operation",
 				measure: null,
 				checkedConstraints: new CheckedConstraints<byte[]>(new NotNullConstraint()),
-				enforcedConstraints: EnforcedConstraints<byte[]>.Empty,
-				isIdentityDependent: false
+				enforcedConstraints: EnforcedConstraints<byte[]>.Empty
+				
 			));
 
 			properties.Add("Changelist", new PropertyMetadata<IOperationAuditLogEntry, byte[]>(
 				name: "Changelist",
 				measure: null,
 				checkedConstraints: CheckedConstraints<byte[]>.Empty,
-				enforcedConstraints: EnforcedConstraints<byte[]>.Empty,
-				isIdentityDependent: false
+				enforcedConstraints: EnforcedConstraints<byte[]>.Empty
+				
 			));
 
 			return properties;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Math.Algorithms;
 using Alrinor.Sprout.Model;
 namespace Alrinor.Sprout.Dom {
     [Serializable()]

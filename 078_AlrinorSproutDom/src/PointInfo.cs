@@ -118,6 +118,12 @@ namespace Alrinor.Sprout.Dom
             return this;
         }
 
+        public PointInfo(PointInfo other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Returns a new instance built from this one, giving a writable copy even when this one is
         /// read-only or constant.

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics.Contracts;
-using Alrinor.Sprout.Extensions.Diagnostics;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Model;
@@ -11,7 +10,7 @@ namespace Alrinor.Sprout.Dom
   [System.CodeDom.Compiler.GeneratedCodeAttribute("Alrinor.Sprout.Tools.CodeGen", "1.1-SNAPSHOT")]
   [System.Serializable]
   [MetadataTypeAttribute(typeof(PositionMetadata))]
-  public sealed partial class Position: Point3, ISproutDomainObject, IPosition
+  public sealed partial class Position: Point3, IDomainObject, IPosition
   {
     public bool IsDeepValid
     {

@@ -55,7 +55,7 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 	/// with no coordinates or crs.
 	/// </summary>
 	public Position()
-		: this(double.NaN, double.NaN, double.NaN, DimensionKind.Dim3) { }
+		: this(double.NaN, double.NaN, double.NaN, DimensionKind.XYZ) { }
 
 	/// <summary>
 	/// Initializes a new instance of the <see cref="Position"/> class
@@ -115,7 +115,7 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 	/// <param name="dimension">
 	/// The positions dimension kind.
 	/// </param>
-	public Position(double x, double y, double z, DimensionKind dimension = DimensionKind.Dim3)
+	public Position(double x, double y, double z, DimensionKind dimension = DimensionKind.XYZ)
 		: base(x, y, z, dimension) {
 		cRS = new CoordinateReferenceSystem();
 		undulation = double.NaN;
@@ -140,7 +140,7 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 	/// <param name="dimension">
 	/// The positions dimension kind.
 	/// </param>
-	public Position(ICoordinateReferenceSystem crs, double x, double y, double z, DimensionKind dimension = DimensionKind.Dim3)
+	public Position(ICoordinateReferenceSystem crs, double x, double y, double z, DimensionKind dimension = DimensionKind.XYZ)
 		: base(x, y, z, dimension) {
 		cRS = new CoordinateReferenceSystem();
 		undulation = double.NaN;
@@ -162,7 +162,7 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 	/// <param name="dimension">
 	/// The positions dimension kind.
 	/// </param>
-	public Position(Vector3D p, DimensionKind dimension = DimensionKind.Dim3)
+	public Position(Vector3D p, DimensionKind dimension = DimensionKind.XYZ)
 		: base(p, dimension) {
 		cRS = new CoordinateReferenceSystem();
 		undulation = double.NaN;

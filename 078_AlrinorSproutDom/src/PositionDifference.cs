@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Dom
 				result.SlopeDistance = System.Math.Sqrt(result.DX * result.DX + result.DY * result.DY + (double.IsNaN(result.DZ) ? 0.0 : result.DZ * result.DZ));
 				result.HeightDifference = result.DZ;
 				result.HorizontalDistance = System.Math.Sqrt(result.DX * result.DX + result.DY * result.DY);
-				result.Azimuth = Alrinor.Sprout.Math.Units.Extensions.ToAngle(System.Math.Atan2(result.DY, result.DX), Alrinor.Sprout.Math.Units.AngularUnit.Radian);
+				result.Azimuth = Alrinor.Sprout.Math.Units.Extensions.ToAngle(System.Math.Atan2(result.DY, result.DX), Alrinor.Sprout.Math.Units.AngularUnit.Radians);
 				result.VerticalAngle = result.HorizontalDistance <= 0.0 ? 0.0 : System.Math.Acos(result.DZ / result.HorizontalDistance);
 				return result;
 			}
@@ -217,7 +217,7 @@ namespace Alrinor.Sprout.Dom
 			result.DZ = deltaH;
 			result.CRS = CoordinateReferenceSystem.LocalGrid;
 			result.HorizontalDistance = System.Math.Sqrt(result.DX * result.DX + result.DY * result.DY);
-			result.Azimuth = Alrinor.Sprout.Math.Units.Extensions.ToAngle(System.Math.Atan2(result.DY, result.DX), Alrinor.Sprout.Math.Units.AngularUnit.Radian);
+			result.Azimuth = Alrinor.Sprout.Math.Units.Extensions.ToAngle(System.Math.Atan2(result.DY, result.DX), Alrinor.Sprout.Math.Units.AngularUnit.Radians);
 			result.SlopeDistance = System.Math.Sqrt(result.DX * result.DX + result.DY * result.DY + (double.IsNaN(result.DZ) ? 0.0 : result.DZ * result.DZ));
 			result.HeightDifference = result.DZ;
 			result.VerticalAngle = result.HorizontalDistance <= 0.0 ? 0.0 : System.Math.Acos(result.DZ / result.HorizontalDistance);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Alrinor.Sprout.Dom.Resources;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 

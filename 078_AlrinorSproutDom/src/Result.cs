@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Dom {
                 return this.name;
             }
             set {
-                ((DomainObject)this).ThrowIfReadOnly();
+                this.ThrowIfReadOnly();
                 // Validate against all enforced constraints.
                 NotNullConstraint.ThrowIfNotSatisfied(value);
                 NotEmptyConstraint.ThrowIfNotSatisfied(value);
@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Dom {
                 return this.resultKind;
             }
             set {
-                ((DomainObject)this).ThrowIfReadOnly();
+                this.ThrowIfReadOnly();
                 // Validate against all enforced constraints.
                 NotNullConstraint.ThrowIfNotSatisfied(value);
 
@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Dom {
                 return this.created;
             }
             set {
-                ((DomainObject)this).ThrowIfReadOnly();
+                this.ThrowIfReadOnly();
 
                 this.created = value;
             }

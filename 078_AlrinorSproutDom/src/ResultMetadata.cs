@@ -7,6 +7,7 @@ namespace Alrinor.Sprout.Dom {
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
+    using DateTimeFormat = Alrinor.Sprout.Model.Measures.DateTimeFormat;
     using Alrinor.Sprout.Utility;
     
     

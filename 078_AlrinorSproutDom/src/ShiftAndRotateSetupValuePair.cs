@@ -2,7 +2,6 @@ namespace Alrinor.Sprout.Dom
 {
 	using System;
 	using System.Linq;
-	using Constraints;
 	using Dom;
 	using Extensions;
 	using Model;

@@ -1,4 +1,5 @@
 using System;
+using Boundary = Alrinor.Sprout.Dom.Features.Boundary;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom.Features;

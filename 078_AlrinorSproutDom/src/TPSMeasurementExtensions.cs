@@ -1,4 +1,5 @@
 using System;
+using FaceKind = Alrinor.Sprout.Dom.Tps.FaceKind;
 using System.Linq;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Geometry;
@@ -123,7 +124,7 @@ namespace Alrinor.Sprout.Dom
 			{
 				return measurement.HorizontalAngle;
 			}
-			return (num + measurement.HorizontalAngle).ToAngle(AngularUnit.Radian);
+			return (num + measurement.HorizontalAngle).ToAngle(AngularUnit.Radians);
 		}
 
 		/// <summary>
@@ -158,9 +159,9 @@ namespace Alrinor.Sprout.Dom
 			// azimuth at the target.
 			if (measurement.IsFace2())
 			{
-				return (measurement.InstrumentSetupOrientationAzimuth() + measurement.HorizontalAngle + System.Math.PI).ToAngle(AngularUnit.Radian);
+				return (measurement.InstrumentSetupOrientationAzimuth() + measurement.HorizontalAngle + System.Math.PI).ToAngle(AngularUnit.Radians);
 			}
-			return (measurement.InstrumentSetupOrientationAzimuth() + measurement.HorizontalAngle).ToAngle(AngularUnit.Radian);
+			return (measurement.InstrumentSetupOrientationAzimuth() + measurement.HorizontalAngle).ToAngle(AngularUnit.Radians);
 		}
 
 		public static double CalculateApproximateHorizontalDistance(this ITPSMeasurement measurement)
@@ -531,7 +532,7 @@ namespace Alrinor.Sprout.Dom
 			double deltaN = System.Math.Cos(azimuth) * horizontalDistance - offsetN;
 			// The result is wrapped with ToAngle, unlike the property written in
 			// AddOffsetToRawObservation.
-			horizontalAngle = (System.Math.Atan2(deltaE, deltaN) - measurement.InstrumentSetupOrientationAzimuth()).ToAngle(AngularUnit.Radian);
+			horizontalAngle = (System.Math.Atan2(deltaE, deltaN) - measurement.InstrumentSetupOrientationAzimuth()).ToAngle(AngularUnit.Radians);
 			verticalDistance -= up;
 			double deltaESquared = deltaE * deltaE;
 			double deltaNSquared = deltaN * deltaN;

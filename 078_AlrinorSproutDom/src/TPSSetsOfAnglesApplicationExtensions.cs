@@ -6,7 +6,6 @@ using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Utility.Metadata;
 
 namespace Alrinor.Sprout.Dom
 {

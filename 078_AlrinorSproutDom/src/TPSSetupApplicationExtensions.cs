@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Dom
         /// <summary>
         /// Returns the source Position of this application
         /// </summary>
-        public static Math.Planar.IPosition SourcePosition(this Tps.Applications.ITPSSetupApplication application)
+        public static IPosition SourcePosition(this Tps.Applications.ITPSSetupApplication application)
         {
             if (application == null)
                 throw new System.ArgumentNullException("application");

@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Dom
             p.Add("DateTime",
                   new PropertyMetadata<ITechnicalPoint, System.DateTime>(
                       "DateTime",
-                      new Alrinor.Sprout.Model.Measures.DateTime(Model.Measures.DateTimeFormat.DateAndTime),
+                      new Alrinor.Sprout.Model.Measures.DateTime(Model.Measures.DateTimeFormat.dateAndTime),
                       CheckedConstraints<System.DateTime>.Empty,
                       EnforcedConstraints<System.DateTime>.Empty,
                       false));

@@ -160,6 +160,12 @@ namespace Alrinor.Sprout.Dom
             return this;
         }
 
+        public VirtualDataSource(VirtualDataSource other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// This gives a separate instance to edit when this one is locked.
         /// </summary>

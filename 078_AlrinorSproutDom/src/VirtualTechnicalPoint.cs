@@ -15,7 +15,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Geometry;
 
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Dom.Settings;
 using Alrinor.Sprout.Dom.Adjustment;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Averaging;

@@ -376,6 +376,12 @@ namespace Alrinor.Sprout.Dom.Adjustment
             return this;
         }
 
+        public AdjustedMeasurementResult(AdjustedMeasurementResult other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Creates a writable, deep copy of this instance.
         /// </summary>

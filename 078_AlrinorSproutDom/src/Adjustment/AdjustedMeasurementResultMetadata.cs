@@ -42,109 +42,109 @@ namespace Alrinor.Sprout.Dom.Adjustment
                 ("TemplateId", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.String>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.String>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "Residuals", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IResidual>>
                 ("Residuals", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IResidual>>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IResidual>>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "GlobalTest", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, Alrinor.Sprout.Dom.Adjustment.ITTest>
                 ("GlobalTest", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<Alrinor.Sprout.Dom.Adjustment.ITTest>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<Alrinor.Sprout.Dom.Adjustment.ITTest>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "WTests", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IWTest>>
                 ("WTests", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IWTest>>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IWTest>>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "A_Posterior", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("A_Posterior", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "A_Prior", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("A_Prior", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "A_Fisher", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("A_Fisher", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "DegreesOfFreedom", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("DegreesOfFreedom", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "Redundancy", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("Redundancy", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "SquaredSumOfResiduals", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("SquaredSumOfResiduals", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "SquaredSumOfResidualsIteration1", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("SquaredSumOfResidualsIteration1", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "SquaredSumOfResidualsIteration2", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("SquaredSumOfResidualsIteration2", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "x_MaximumClearanceCorner", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("x_MaximumClearanceCorner", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "y_MaximumClearanceCorner", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("y_MaximumClearanceCorner", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "Width_MaximumClearanceCorner", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("Width_MaximumClearanceCorner", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "Height_MaximumClearanceCorner", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("Height_MaximumClearanceCorner", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "x_MaximumClearanceCenter", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("x_MaximumClearanceCenter", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
             { "y_MaximumClearanceCenter", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>
                 ("y_MaximumClearanceCenter", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
                  Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty, 
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-                 readOnly: false)
+                 setProtected: false)
             },
         };
 

@@ -65,6 +65,12 @@ namespace Alrinor.Sprout.Dom.Adjustment
             return this;
         }
 
+        public AdjustedTPSTraverseResult(AdjustedTPSTraverseResult other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         public AdjustedTPSTraverseResult CreateWritableClone()
         {
             // Returns a new instance, which is the way to get an editable copy of a read-only or

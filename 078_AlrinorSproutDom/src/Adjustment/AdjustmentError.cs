@@ -220,6 +220,12 @@ namespace Alrinor.Sprout.Dom.Adjustment
             return this;
         }
 
+        public AdjustmentError(AdjustmentError other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Returns a writable clone of this instance and its children.
         /// </summary>

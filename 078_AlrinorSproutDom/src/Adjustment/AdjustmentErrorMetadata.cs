@@ -69,8 +69,8 @@ namespace Alrinor.Sprout.Dom.Adjustment
               name: "AdjustmentErrorKind",
               measure: (Alrinor.Sprout.Model.Measures.MeasureBase)null,
               checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<AdjustmentErrorKind>.Empty,
-              enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<AdjustmentErrorKind>.Empty,
-              hasMember: false)
+              enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<AdjustmentErrorKind>.Empty
+              )
             },
             {
               "AdjustmentErrorReason",
@@ -78,8 +78,8 @@ namespace Alrinor.Sprout.Dom.Adjustment
               name: "AdjustmentErrorReason",
               measure: (Alrinor.Sprout.Model.Measures.MeasureBase)null,
               checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<AdjustmentErrorReason>.Empty,
-              enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<AdjustmentErrorReason>.Empty,
-              hasMember: false)
+              enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<AdjustmentErrorReason>.Empty
+              )
             },
             {
               "NumberOfCoordinateObservations",
@@ -87,8 +87,8 @@ namespace Alrinor.Sprout.Dom.Adjustment
               name: "NumberOfCoordinateObservations",
               measure: (Alrinor.Sprout.Model.Measures.MeasureBase)null,
               checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Int32?>.Empty,
-              enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Int32?>.Empty,
-              hasMember: false)
+              enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Int32?>.Empty
+              )
             },
             {
               "NumberOfNotComputedParameters",
@@ -96,8 +96,8 @@ namespace Alrinor.Sprout.Dom.Adjustment
               name: "NumberOfNotComputedParameters",
               measure: (Alrinor.Sprout.Model.Measures.MeasureBase)null,
               checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Int32?>.Empty,
-              enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Int32?>.Empty,
-              hasMember: false)
+              enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Int32?>.Empty
+              )
             },
             {
               "Stations",
@@ -105,8 +105,8 @@ namespace Alrinor.Sprout.Dom.Adjustment
               name: "Stations",
               measure: (Alrinor.Sprout.Model.Measures.MeasureBase)null,
               checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Collections.Generic.List<Alrinor.Sprout.Dom.ITechnicalPoint>>.Empty,
-              enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Collections.Generic.List<Alrinor.Sprout.Dom.ITechnicalPoint>>.Empty,
-              hasMember: false)
+              enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Collections.Generic.List<Alrinor.Sprout.Dom.ITechnicalPoint>>.Empty
+              )
             },
         };
     }

@@ -423,6 +423,12 @@ namespace Alrinor.Sprout.Dom.Adjustment {
             return this;
         }
 
+        public AdjustmentKernelResult(AdjustmentKernelResult other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <exclude />
         public AdjustmentKernelResult CreateWritableClone() {
             return new AdjustmentKernelResult(this);

@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
         private static Dictionary<string, IPropertyMetadata> CreateProperties() {
             Dictionary<string, IPropertyMetadata> properties = new Dictionary<string, IPropertyMetadata>();
             
-            properties.Add(nameofProperty.KnownStationStochasticsKind, new PropertyMetadata<IAdjustmentParameter, KnownStationStochasticsKind>(nameofProperty.KnownStationStochasticsKind,
+            properties.Add(nameof(IAdjustmentParameter.KnownStationStochasticsKind), new PropertyMetadata<IAdjustmentParameter, KnownStationStochasticsKind>(nameof(IAdjustmentParameter.KnownStationStochasticsKind),
 
             null,
             CheckedConstraints<KnownStationStochasticsKind>.Empty,
@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
 
             false));
             
-            properties.Add(nameofProperty.MaxIterationCount, new PropertyMetadata<IAdjustmentParameter, System.Int32>(nameofProperty.MaxIterationCount,
+            properties.Add(nameof(IAdjustmentParameter.MaxIterationCount), new PropertyMetadata<IAdjustmentParameter, System.Int32>(nameof(IAdjustmentParameter.MaxIterationCount),
 
             null,
             CheckedConstraints<System.Int32>.Empty,
@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
                 new IntegerWrapConstraint(0, 9)),
             false));
             
-            properties.Add(nameofProperty.IterationCriteria, new PropertyMetadata<IAdjustmentParameter, System.Double>(nameofProperty.IterationCriteria,
+            properties.Add(nameof(IAdjustmentParameter.IterationCriteria), new PropertyMetadata<IAdjustmentParameter, System.Double>(nameof(IAdjustmentParameter.IterationCriteria),
 
             null,
             CheckedConstraints<System.Double>.Empty,
@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
                 new DoubleWrapConstraint(0.0001, 1.0)),
             false));
             
-            properties.Add(nameofProperty.DimensionKind, new PropertyMetadata<IAdjustmentParameter, DimensionKind>(nameofProperty.DimensionKind,
+            properties.Add(nameof(IAdjustmentParameter.DimensionKind), new PropertyMetadata<IAdjustmentParameter, DimensionKind>(nameof(IAdjustmentParameter.DimensionKind),
 
             null,
             CheckedConstraints<DimensionKind>.Empty,
@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
 
             false));
             
-            properties.Add(nameofProperty.AposterioriUsage, new PropertyMetadata<IAdjustmentParameter, AposterioriUsage>(nameofProperty.AposterioriUsage,
+            properties.Add(nameof(IAdjustmentParameter.AposterioriUsage), new PropertyMetadata<IAdjustmentParameter, AposterioriUsage>(nameof(IAdjustmentParameter.AposterioriUsage),
                 
             null,
             CheckedConstraints<AposterioriUsage>.Empty,
@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
 
             false));
             
-            properties.Add(nameofProperty.AprioriGNSS, new PropertyMetadata<IAdjustmentParameter, System.Double>(nameofProperty.AprioriGNSS,
+            properties.Add(nameof(IAdjustmentParameter.AprioriGNSS), new PropertyMetadata<IAdjustmentParameter, System.Double>(nameof(IAdjustmentParameter.AprioriGNSS),
 
             new Distance(),
             new CheckedConstraints<System.Double>(
@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
 
             false));
             
-            properties.Add(nameofProperty.LevelOfSignificance, new PropertyMetadata<IAdjustmentParameter, LevelOfSignificance>(nameofProperty.LevelOfSignificance,
+            properties.Add(nameof(IAdjustmentParameter.LevelOfSignificance), new PropertyMetadata<IAdjustmentParameter, LevelOfSignificance>(nameof(IAdjustmentParameter.LevelOfSignificance),
 
             null,
             CheckedConstraints<LevelOfSignificance>.Empty,
@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
 
             false));
             
-            properties.Add(nameofProperty.PowerOfTest, new PropertyMetadata<IAdjustmentParameter, PowerOfTest>(nameofProperty.PowerOfTest,
+            properties.Add(nameof(IAdjustmentParameter.PowerOfTest), new PropertyMetadata<IAdjustmentParameter, PowerOfTest>(nameof(IAdjustmentParameter.PowerOfTest),
                 
             null,
             CheckedConstraints<PowerOfTest>.Empty,
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
 
             false));
             
-            properties.Add(nameofProperty.CoordinateSystemParameter, new PropertyMetadata<IAdjustmentParameter, ICoordinateSystemParameter>(nameofProperty.CoordinateSystemParameter,
+            properties.Add(nameof(IAdjustmentParameter.CoordinateSystemParameter), new PropertyMetadata<IAdjustmentParameter, ICoordinateSystemParameter>(nameof(IAdjustmentParameter.CoordinateSystemParameter),
 
                 
             null,
@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
 
             false));
                         
-            properties.Add(nameofProperty.TerrestrialParameter, new PropertyMetadata<IAdjustmentParameter, ITerrestrialParameter>(nameofProperty.TerrestrialParameter,
+            properties.Add(nameof(IAdjustmentParameter.TerrestrialParameter), new PropertyMetadata<IAdjustmentParameter, ITerrestrialParameter>(nameof(IAdjustmentParameter.TerrestrialParameter),
 
                 
             null,
@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
 
             false));
             
-            properties.Add(nameofProperty.StandardDeviation, new PropertyMetadata<IAdjustmentParameter, IStandardDeviation>(nameofProperty.StandardDeviation,
+            properties.Add(nameof(IAdjustmentParameter.StandardDeviation), new PropertyMetadata<IAdjustmentParameter, IStandardDeviation>(nameof(IAdjustmentParameter.StandardDeviation),
 
                 
             null,
@@ -149,7 +149,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
 
             false));
             
-            properties.Add(nameofProperty.CentringAndHeightError, new PropertyMetadata<IAdjustmentParameter, ICentringAndHeightError>(nameofProperty.CentringAndHeightError,
+            properties.Add(nameof(IAdjustmentParameter.CentringAndHeightError), new PropertyMetadata<IAdjustmentParameter, ICentringAndHeightError>(nameof(IAdjustmentParameter.CentringAndHeightError),
 
                 
             null,
@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
 
             false));
             
-            properties.Add(nameofProperty.LevelOfConfidence1D, new PropertyMetadata<IAdjustmentParameter, LevelOfConfidence1D>(nameofProperty.LevelOfConfidence1D,
+            properties.Add(nameof(IAdjustmentParameter.LevelOfConfidence1D), new PropertyMetadata<IAdjustmentParameter, LevelOfConfidence1D>(nameof(IAdjustmentParameter.LevelOfConfidence1D),
 
             null,
             CheckedConstraints<LevelOfConfidence1D>.Empty,
@@ -166,7 +166,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
 
             false));
             
-            properties.Add(nameofProperty.LevelOfConfidence2D, new PropertyMetadata<IAdjustmentParameter, LevelOfConfidence2D>(nameofProperty.LevelOfConfidence2D,
+            properties.Add(nameof(IAdjustmentParameter.LevelOfConfidence2D), new PropertyMetadata<IAdjustmentParameter, LevelOfConfidence2D>(nameof(IAdjustmentParameter.LevelOfConfidence2D),
 
             null,
             CheckedConstraints<LevelOfConfidence2D>.Empty,

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 
-using Alrinor.Sprout.Exceptions;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Model;

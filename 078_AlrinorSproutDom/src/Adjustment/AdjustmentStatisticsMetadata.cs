@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Alrinor.Sprout.Extensions.Bindings;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Spec;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Extensions.GeometryConverter;
 
 namespace Alrinor.Sprout.Dom.Adjustment
 {

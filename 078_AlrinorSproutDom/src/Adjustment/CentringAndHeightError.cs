@@ -442,6 +442,12 @@ namespace Alrinor.Sprout.Dom.Adjustment
             return this;
         }
 
+        public CentringAndHeightError(CentringAndHeightError other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Creates a writable clone of this object.
         /// </summary>

@@ -77,37 +77,37 @@ namespace Alrinor.Sprout.Dom.Adjustment
             properties.Add("TPSInstrumentSetupCentringError", new PropertyMetadata<ICentringAndHeightError, double>("TPSInstrumentSetupCentringError", new Distance(), new CheckedConstraints<double>(new ICheckableConstraint<double>[]{
                         new PositiveConstraint<double>(),
                         new IsGreaterEqualConstraint<double>(0),
-                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty, isReferenceProperty: false));
+                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty));
             properties.Add("TPSInstrumentSetupHeightError", new PropertyMetadata<ICentringAndHeightError, double>("TPSInstrumentSetupHeightError", new Distance(), new CheckedConstraints<double>(new ICheckableConstraint<double>[]{
                         new PositiveConstraint<double>(),
                         new IsGreaterEqualConstraint<double>(0),
-                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty, isReferenceProperty: false));
+                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty));
             properties.Add("TPSTargetCentringError", new PropertyMetadata<ICentringAndHeightError, double>("TPSTargetCentringError", new Distance(), new CheckedConstraints<double>(new ICheckableConstraint<double>[]{
                         new PositiveConstraint<double>(),
                         new IsGreaterEqualConstraint<double>(0),
-                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty, isReferenceProperty: false));
+                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty));
             properties.Add("TPSTargetHeightError", new PropertyMetadata<ICentringAndHeightError, double>("TPSTargetHeightError", new Distance(), new CheckedConstraints<double>(new ICheckableConstraint<double>[]{
                         new PositiveConstraint<double>(),
                         new IsGreaterEqualConstraint<double>(0),
-                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty, isReferenceProperty: false));
-            properties.Add("TPSCentringAndHeightErrorUsage", new PropertyMetadata<ICentringAndHeightError, CentringAndHeightErrorUsage>("TPSCentringAndHeightErrorUsage", null, CheckedConstraints<CentringAndHeightErrorUsage>.Empty, EnforcedConstraints<CentringAndHeightErrorUsage>.Empty, isReferenceProperty: false));
+                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty));
+            properties.Add("TPSCentringAndHeightErrorUsage", new PropertyMetadata<ICentringAndHeightError, CentringAndHeightErrorUsage>("TPSCentringAndHeightErrorUsage", null, CheckedConstraints<CentringAndHeightErrorUsage>.Empty, EnforcedConstraints<CentringAndHeightErrorUsage>.Empty));
             properties.Add("GNSSReferenceCentringError", new PropertyMetadata<ICentringAndHeightError, double>("GNSSReferenceCentringError", new Distance(), new CheckedConstraints<double>(new ICheckableConstraint<double>[]{
                         new PositiveConstraint<double>(),
                         new IsGreaterEqualConstraint<double>(0),
-                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty, isReferenceProperty: false));
+                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty));
             properties.Add("GNSSReferenceHeightError", new PropertyMetadata<ICentringAndHeightError, double>("GNSSReferenceHeightError", new Distance(), new CheckedConstraints<double>(new ICheckableConstraint<double>[]{
                         new PositiveConstraint<double>(),
                         new IsGreaterEqualConstraint<double>(0),
-                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty, isReferenceProperty: false));
+                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty));
             properties.Add("GNSSRoverCentringError", new PropertyMetadata<ICentringAndHeightError, double>("GNSSRoverCentringError", new Distance(), new CheckedConstraints<double>(new ICheckableConstraint<double>[]{
                         new PositiveConstraint<double>(),
                         new IsGreaterEqualConstraint<double>(0),
-                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty, isReferenceProperty: false));
+                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty));
             properties.Add("GNSSRoverHeightError", new PropertyMetadata<ICentringAndHeightError, double>("GNSSRoverHeightError", new Distance(), new CheckedConstraints<double>(new ICheckableConstraint<double>[]{
                         new PositiveConstraint<double>(),
                         new IsGreaterEqualConstraint<double>(0),
-                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty, isReferenceProperty: false));
-            properties.Add("GNSSCentringAndHeightErrorUsage", new PropertyMetadata<ICentringAndHeightError, CentringAndHeightErrorUsage>("GNSSCentringAndHeightErrorUsage", null, CheckedConstraints<CentringAndHeightErrorUsage>.Empty, EnforcedConstraints<CentringAndHeightErrorUsage>.Empty, isReferenceProperty: false));
+                        new IsLessEqualConstraint<double>(1),}), EnforcedConstraints<double>.Empty));
+            properties.Add("GNSSCentringAndHeightErrorUsage", new PropertyMetadata<ICentringAndHeightError, CentringAndHeightErrorUsage>("GNSSCentringAndHeightErrorUsage", null, CheckedConstraints<CentringAndHeightErrorUsage>.Empty, EnforcedConstraints<CentringAndHeightErrorUsage>.Empty));
 
             return properties;
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Alrinor.Sprout.Dom.Survey;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using System.CodeDom.Compiler;
@@ -11,7 +10,7 @@ namespace Alrinor.Sprout.Dom.Adjustment
     [Serializable]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.1-SNAPSHOT")]
     [MetadataType(typeof(KernelResultMetadata))]
-    public sealed class KernelResult: SproutDomainObject, IKernelResult, IMetadataProvider, IEquatable<IKernelResult>, IEquatable<KernelResult>
+    public sealed class KernelResult: DomainObject, IKernelResult, IMetadataProvider, IEquatable<IKernelResult>, IEquatable<KernelResult>
     {
         #region static fields...
 

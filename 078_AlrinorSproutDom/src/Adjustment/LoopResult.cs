@@ -13,7 +13,6 @@ namespace Alrinor.Sprout.Dom.Adjustment
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Dom.Adjustment;
-    using Alrinor.Sprout.Dom.Network;
 
     /// <summary>
     /// Stores adjustment loop results.
@@ -50,13 +49,13 @@ namespace Alrinor.Sprout.Dom.Adjustment
         /// The Misclosures.
         /// </summary>
         [DataMember(Name = "mc")]
-        private System.Collections.Generic.Dictionary<global::Alrinor.Sprout.Dom.Network.ObservationKind, double> misclosures;
+        private System.Collections.Generic.Dictionary<global::Alrinor.Sprout.Dom.Adjustment.ObservationKind, double> misclosures;
 
         /// <summary>
         /// The W-Tests.
         /// </summary>
         [DataMember(Name = "wt")]
-        private System.Collections.Generic.Dictionary<global::Alrinor.Sprout.Dom.Network.ObservationKind, double> wTests;
+        private System.Collections.Generic.Dictionary<global::Alrinor.Sprout.Dom.Adjustment.ObservationKind, double> wTests;
 
         /// <summary>
         /// The WTestLimit.
@@ -145,7 +144,7 @@ namespace Alrinor.Sprout.Dom.Adjustment
         /// <summary>
         /// Gets the Misclosures.
         /// </summary>
-        public System.Collections.Generic.Dictionary<global::Alrinor.Sprout.Dom.Network.ObservationKind, double> Misclosures
+        public System.Collections.Generic.Dictionary<global::Alrinor.Sprout.Dom.Adjustment.ObservationKind, double> Misclosures
         {
             get
             {
@@ -162,7 +161,7 @@ namespace Alrinor.Sprout.Dom.Adjustment
         /// <summary>
         /// Gets the W-Tests.
         /// </summary>
-        public System.Collections.Generic.Dictionary<global::Alrinor.Sprout.Dom.Network.ObservationKind, double> WTests
+        public System.Collections.Generic.Dictionary<global::Alrinor.Sprout.Dom.Adjustment.ObservationKind, double> WTests
         {
             get
             {

@@ -148,6 +148,12 @@ namespace Alrinor.Sprout.Dom.Adjustment
             this.MakeConstant();
             return this;
         }
+        public PossibleIdenticalMeasurement(PossibleIdenticalMeasurement other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>Creates a new <see cref="PossibleIdenticalMeasurement"/>  that is a writable clone of this one.</summary>
         public PossibleIdenticalMeasurement CreateWritableClone()
         {

@@ -45,7 +45,7 @@ public sealed class ResidualMetadata : MetadataObject
     {
         return new Dictionary<string, IPropertyMetadata>
         {
-            { PropertyNames.Value, new PropertyMetadata<IResidual, double>(PropertyNames.Value, (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) }
+            { nameof(IResidual.Value), new PropertyMetadata<IResidual, double>(nameof(IResidual.Value), (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) }
         };
     }
 

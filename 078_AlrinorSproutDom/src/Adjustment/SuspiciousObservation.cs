@@ -282,7 +282,7 @@ namespace Alrinor.Sprout.Dom.Adjustment
         /// <summary>
         /// Gets or sets the <see cref="Measurement"/>
         /// </summary>
-        public Alrinor.Sprout.Dom.Adjustment.IMeasurement Measurement
+        public Alrinor.Sprout.Dom.IMeasurement Measurement
         {
             get
             {
@@ -426,7 +426,7 @@ namespace Alrinor.Sprout.Dom.Adjustment
 		/// Private field backing the <see cref="Measurement"/> property.
 		///</summary>
 		[DataMember(Name="M")]
-		private Alrinor.Sprout.Dom.Adjustment.IMeasurement measurement;
+		private Alrinor.Sprout.Dom.IMeasurement measurement;
         
 		#endregion
 		#region AsReadOnly / AsConstant / Clone

@@ -8,10 +8,8 @@ namespace Alrinor.Sprout.Dom.Adjustment
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Annotations;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
-    using Alrinor.Sprout.Math.Differentials;
 
     [Serializable]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]

@@ -44,12 +44,12 @@ public sealed class TTestMetadata : MetadataObject
     {
         return new Dictionary<string, IPropertyMetadata>
         {
-            { PropertyNames.TTestValue, new PropertyMetadata<ITTest, double>(PropertyNames.TTestValue, (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
-            { PropertyNames.TTestFactor, new PropertyMetadata<ITTest, double>(PropertyNames.TTestFactor, (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
-            { PropertyNames.TTestEstimatedErrorX, new PropertyMetadata<ITTest, double>(PropertyNames.TTestEstimatedErrorX, (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
-            { PropertyNames.TTestEstimatedErrorY, new PropertyMetadata<ITTest, double>(PropertyNames.TTestEstimatedErrorY, (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
-            { PropertyNames.TTestEstimatedErrorZ, new PropertyMetadata<ITTest, double>(PropertyNames.TTestEstimatedErrorZ, (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
-            { PropertyNames.TTestKind, new PropertyMetadata<ITTest, TTestKind>(PropertyNames.TTestKind, (MeasureBase)null, CheckedConstraints<TTestKind>.Empty, EnforcedConstraints<TTestKind>.Empty, false) }
+            { nameof(ITTest.TTestValue), new PropertyMetadata<ITTest, double>(nameof(ITTest.TTestValue), (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
+            { nameof(ITTest.TTestFactor), new PropertyMetadata<ITTest, double>(nameof(ITTest.TTestFactor), (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
+            { nameof(ITTest.TTestEstimatedErrorX), new PropertyMetadata<ITTest, double>(nameof(ITTest.TTestEstimatedErrorX), (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
+            { nameof(ITTest.TTestEstimatedErrorY), new PropertyMetadata<ITTest, double>(nameof(ITTest.TTestEstimatedErrorY), (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
+            { nameof(ITTest.TTestEstimatedErrorZ), new PropertyMetadata<ITTest, double>(nameof(ITTest.TTestEstimatedErrorZ), (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
+            { nameof(ITTest.TTestKind), new PropertyMetadata<ITTest, TTestKind>(nameof(ITTest.TTestKind), (MeasureBase)null, CheckedConstraints<TTestKind>.Empty, EnforcedConstraints<TTestKind>.Empty, false) }
         };
     }
 

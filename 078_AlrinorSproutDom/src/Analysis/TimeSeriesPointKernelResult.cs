@@ -133,6 +133,12 @@ namespace Alrinor.Sprout.Dom.Analysis
             return this;
         }
 
+        public TimeSeriesPointKernelResult(TimeSeriesPointKernelResult other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Creates a writable clone of this instance.
         /// </summary>

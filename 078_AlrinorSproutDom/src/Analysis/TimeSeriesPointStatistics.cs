@@ -7,6 +7,7 @@ namespace Alrinor.Sprout.Dom.Analysis
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
+    using DateTime = System.DateTime;
     using Alrinor.Sprout.Utility;
 
     using SproutMath = Alrinor.Sprout.Math;
@@ -222,6 +223,12 @@ namespace Alrinor.Sprout.Dom.Analysis
             MakeReadOnly();
 
             return this;
+        }
+
+        public TimeSeriesPointStatistics(TimeSeriesPointStatistics other)
+            : this()
+        {
+            this.CloneFrom(other);
         }
 
         /// <summary>

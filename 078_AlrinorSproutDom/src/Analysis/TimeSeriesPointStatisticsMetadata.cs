@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Dom.Analysis {
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
-    using Alrinor.Sprout.Model.Referencing;
     using Alrinor.Sprout.Utility;
     using System;
     using System.Collections.Generic;

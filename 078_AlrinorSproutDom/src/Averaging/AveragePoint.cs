@@ -1,6 +1,5 @@
 namespace Alrinor.Sprout.Dom.Averaging
 {
-    using Alrinor.Sprout.Dom.TechnicalPoint;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Utility;

@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Dom.Averaging
 {
     using System;
+    using Alrinor.Sprout.Dom.Properties;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
     using System.Linq.Expressions;

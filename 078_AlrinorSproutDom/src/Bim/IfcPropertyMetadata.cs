@@ -1,12 +1,9 @@
-using Alrinor.Sprout.Dom.Bim.Constraints;
-using Alrinor.Sprout.Dom.Bim.Units;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Search;
 using Alrinor.Sprout.Utility;
 using System;
 using System.CodeDom.Compiler;

@@ -1,19 +1,15 @@
-using Alrinor.Sprout.Dom.Bim.Constraints;
-using Alrinor.Sprout.Dom.Bim.Units;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Search;
 using Alrinor.Sprout.Utility;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
-using SAP = Alrinor.Sprout.Dom.Bim.Units;
 
 namespace Alrinor.Sprout.Dom.Bim {
     [Serializable()]

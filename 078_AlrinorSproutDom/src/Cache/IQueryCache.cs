@@ -21,7 +21,6 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Cache;
-using Alrinor.Sprout.Model.Decomposition;
 using Alrinor.Sprout.Utility;
 using Triangle = Alrinor.Sprout.Geometry.Shapes.Triangle;
 

@@ -1,6 +1,5 @@
 using Alrinor.Sprout.Dom.Features;
 using JetBrains.Annotations;
-using Alrinor.Sprout.Codelists;
 
 namespace Alrinor.Sprout.Dom.Coding
 {

@@ -8,12 +8,12 @@ namespace Alrinor.Sprout.Dom.Coding
     /// </summary>
     public class CodeEntityWrapper
     {
-        private readonly d::CodeLookupTable codeLookupTable;
+        private readonly d::Coding.CodeLookupTable codeLookupTable;
 
         /// <summary>
         /// The technical point
         /// </summary>
-        private readonly m::ITechnicalPoint technicalPoint;
+        private readonly d::ITechnicalPoint technicalPoint;
 
         /// <summary>
         /// Gets the code lookup table.
@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Dom.Coding
         /// <value>
         /// The code lookup table.
         /// </value>
-        public d::CodeLookupTable CodeLookupTable
+        public d::Coding.CodeLookupTable CodeLookupTable
         {
             get { return this.codeLookupTable; }
         }
@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Dom.Coding
         /// <value>
         /// The technical point.
         /// </value>
-        public m::ITechnicalPoint TechnicalPoint
+        public d::ITechnicalPoint TechnicalPoint
         {
             get { return this.technicalPoint; }
         }

@@ -83,25 +83,25 @@ namespace Alrinor.Sprout.Dom.Coding
 
 					// CodeId is checked to be neither null nor empty; the other two properties
 					// carry no constraints and may be null.
-					that.Add(SproutPropertyNames.CodeId, 
+					that.Add(nameof(ICodeInstance.CodeId), 
 						    new PropertyMetadata<ICodeInstance,string>(
-						    	SproutPropertyNames.CodeId,
+						    	nameof(ICodeInstance.CodeId),
 						        null,
 						        new CheckedConstraints<String>(new NotNullConstraint(), new NotEmptyConstraint()),
 						        EnforcedConstraints<String>.Empty,
 						        false));
-					that.Add(SproutPropertyNames.CodeEntry, 
+					that.Add(nameof(ICodeInstance.CodeEntry), 
 						    new PropertyMetadata<ICodeInstance,IDataSource>(
-						    	SproutPropertyNames.CodeEntry,
+						    	nameof(ICodeInstance.CodeEntry),
 						        null,
 						        CheckedConstraints<IDataSource>.Empty,
 						        EnforcedConstraints<IDataSource>.Empty,
 						        false));
 					// Keys use the same names the equality and property lookups rely on, so a
 					// duplicate name would make Add throw while the Lazy value is being created.
-					that.Add(SproutPropertyNames.ComplexInitializer, 
+					that.Add(nameof(ICodeInstance.ComplexInitializer), 
 						    new PropertyMetadata<ICodeInstance,IDictionary<string, object>>(
-						    	SproutPropertyNames.ComplexInitializer,
+						    	nameof(ICodeInstance.ComplexInitializer),
 						        null,
 						        CheckedConstraints<IDictionary<String, object>>.Empty,
 						        EnforcedConstraints<IDictionary<String, object>>.Empty,

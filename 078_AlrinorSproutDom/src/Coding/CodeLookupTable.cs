@@ -133,6 +133,12 @@ namespace Alrinor.Sprout.Dom.Coding
       return this;
     }
 
+    public CodeLookupTable(CodeLookupTable other)
+        : this()
+    {
+        this.CloneFrom(other);
+    }
+
     /// <summary>
     /// Create writable copy of the specified read-only instance.
     /// </summary>

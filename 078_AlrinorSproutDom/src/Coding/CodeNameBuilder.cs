@@ -11,6 +11,11 @@ namespace Alrinor.Sprout.Dom.Coding
     /// </summary>
     public class CodeNameBuilder : Parser<CodeEntityWrapper>
     {
+        public CodeNameBuilder()
+            : base(ParserExpressions)
+        {
+        }
+
         private static readonly List<ParserExpression<CodeEntityWrapper>> ParserExpressions = new List<ParserExpression<CodeEntityWrapper>>
                                                                                               {
                                                                                                   new CodeInfoExpression("$CODENAME$", Properties.Resources.CodeNameExpression, 0, info => info.Code.Name),

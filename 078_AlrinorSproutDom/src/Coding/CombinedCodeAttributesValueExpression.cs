@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Dom.Coding
                 Boolean isNegative = attributeNumber < 0;
                 // Placeholder numbers are 1-based and the sign picks the mode. With attributes A,
                 // B, C, code[2] gives B, and code[-2] gives A and C joined by the separator.
-                attributeNumber = Math.Abs(attributeNumber) - 1;
+                attributeNumber = System.Math.Abs(attributeNumber) - 1;
 
                 if (combinedAttributes.Count > attributeNumber && attributeNumber >= 0)
                 {

@@ -5,6 +5,8 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
+using DateTime = System.DateTime;
+using TimeSpan = System.TimeSpan;
 using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Dom.Coding

@@ -11,6 +11,11 @@ namespace Alrinor.Sprout.Dom.Coding
     /// </summary>
     public class LineworksCodeNameBuilder : Parser<CodeEntityWrapper>
     {
+        public LineworksCodeNameBuilder()
+            : base(ParserExpressions)
+        {
+        }
+
         private static readonly List<ParserExpression<CodeEntityWrapper>> ParserExpressions = new List<ParserExpression<CodeEntityWrapper>>
                                                                                               {
                                                                                                   new CodeFeatureNumberExpression(0),

@@ -173,6 +173,12 @@ namespace Alrinor.Sprout.Dom.Coding {
             return this;
         }
 
+        public VirtualCodeTable(VirtualCodeTable other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Creates the clone.
         /// </summary>

@@ -7,7 +7,6 @@ using PropertyChanged;
 using System;
 using SXM = System.Xml.Linq;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Model.Converter;
 
 namespace Alrinor.Sprout.Dom.CoordinateSystems
 {

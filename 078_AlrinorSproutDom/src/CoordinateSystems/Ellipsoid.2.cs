@@ -5,11 +5,9 @@ using System.Runtime.Serialization;
 
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Angles;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Model.Types;
 
 using Alrinor.Sprout.Utility;
 

@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Serialization;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Dom.CoordinateSystems

@@ -345,6 +345,12 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
             MakeConstant();
             return this;
         }
+        public TransformationSet(TransformationSet other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Produces a new instance through the copy constructor, the way to get an editable set
         /// once this one is read-only or constant.

@@ -8,16 +8,10 @@ using NLog;
 
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Data;
-using Alrinor.Sprout.Dom.Die;
-using Alrinor.Sprout.Dom.Inspection.Settings;
-using Alrinor.Sprout.Dom.Metrology;
-using Alrinor.Sprout.Dom.Metrology.Settings;
 using Alrinor.Sprout.Dom.Project;
-using Alrinor.Sprout.Dom.Project.River;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Media.Images;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;

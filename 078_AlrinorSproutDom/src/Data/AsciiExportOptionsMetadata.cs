@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 
 using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Media.Images;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;

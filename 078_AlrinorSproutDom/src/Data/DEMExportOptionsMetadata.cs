@@ -1,17 +1,11 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
-using Alrinor.Sprout.Equality;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Exceptions;
-using Alrinor.Sprout.Math.IO;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Collections;
-using Alrinor.Sprout.Serialization;
-using Alrinor.Sprout.Tools;
 using Alrinor.Sprout.Utility;
 using Contract = System.Diagnostics.Contracts.Contract;
 using Alrinor.Sprout.Model.Constraints;

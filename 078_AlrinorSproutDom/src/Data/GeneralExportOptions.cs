@@ -4,8 +4,6 @@ namespace Alrinor.Sprout.Dom.Data
     using System.CodeDom.Compiler;
     using System.Runtime.Serialization;
 
-    using Alrinor.Sprout.Dom.Geometry.Measures;
-    using Alrinor.Sprout.Dom.Metrics.Measures;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;

@@ -4,8 +4,6 @@ namespace Alrinor.Sprout.Dom.Data
     using System.Collections.Generic;
     using System.CodeDom.Compiler;
 
-    using Geometry.Measures;
-    using Metrics.Measures;
 
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;

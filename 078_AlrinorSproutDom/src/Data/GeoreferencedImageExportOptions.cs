@@ -4,11 +4,7 @@ using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Media.Imaging.Codecs;
-using Alrinor.Sprout.Media.Imaging.Codecs.Tiff;
-using Alrinor.Sprout.Media.Imaging.Wic;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Coverages;
 using Alrinor.Sprout.Utility;
 using System.Runtime.Serialization;
 
@@ -220,6 +216,12 @@ namespace Alrinor.Sprout.Dom.Data
 		{
 			MakeConstant ();
 			return this;
+		}
+
+		public GeoreferencedImageExportOptions(GeoreferencedImageExportOptions other)
+		    : this()
+		{
+		    this.CloneFrom(other);
 		}
 
 		public GeoreferencedImageExportOptions CreateWritableClone()

@@ -6,30 +6,12 @@ using System.Reflection;
 
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging.Applications;
-using Alrinor.Sprout.Dom.Imaging.Data;
-using Alrinor.Sprout.Dom.Imaging.Export;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Coordinates;
-using Alrinor.Sprout.Math.Geometry.Circles;
-using Alrinor.Sprout.Math.Geometry.Ellipses;
-using Alrinor.Sprout.Math.Geometry.EuclideanDistanceFields;
-using Alrinor.Sprout.Math.Geometry.ParametricLines;
-using Alrinor.Sprout.Math.Geometry.Shapes;
-using Alrinor.Sprout.Math.Geometry.Spheres;
-using Alrinor.Sprout.Math.Geometry.Splines;
-using Alrinor.Sprout.Math.NurbSplines;
-using Alrinor.Sprout.Math.Transformations.Matrices;
-using Alrinor.Sprout.Math.Transformations.Quaternions;
-using Alrinor.Sprout.Math.Transformations.Rotations;
-using Alrinor.Sprout.Math.Transformations.ThinPlateSplines;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.CollectionRevisions;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Media.Interpolation;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Data;
 
 namespace Alrinor.Sprout.Dom.Data
 {

@@ -77,23 +77,23 @@ namespace Alrinor.Sprout.Dom.Data
 						new PropertyMetadata <IGsiImportOptions, GsiCodingKind> (
 						"CodingKind", 
 						measure: null, 
-						constraints: CheckedConstraints<GsiCodingKind>.Empty,
-						enforcedConstraints: EnforcedConstraints<GsiCodingKind>.Empty,
-						isIndexedProperty: false)}, 
+						checkedConstraints: CheckedConstraints<GsiCodingKind>.Empty,
+						enforcedConstraints: EnforcedConstraints<GsiCodingKind>.Empty
+						)}, 
 					{ "CodingStoreKind", 
 						new PropertyMetadata <IGsiImportOptions, GsiCodingStoreKind> (
 						"CodingStoreKind", 
 						measure: null, 
-						constraints: CheckedConstraints<GsiCodingStoreKind>.Empty,
-						enforcedConstraints: EnforcedConstraints<GsiCodingStoreKind>.Empty,
-						isIndexedProperty: false)}, 
+						checkedConstraints: CheckedConstraints<GsiCodingStoreKind>.Empty,
+						enforcedConstraints: EnforcedConstraints<GsiCodingStoreKind>.Empty
+						)}, 
 					{ "LinearUnit", 
 						new PropertyMetadata <IGsiImportOptions, LinearUnit> (
 						"LinearUnit", 
 						measure: null, 
-						constraints: CheckedConstraints<LinearUnit>.Empty,
-						enforcedConstraints: EnforcedConstraints<LinearUnit>.Empty,
-						isIndexedProperty: false)}
+						checkedConstraints: CheckedConstraints<LinearUnit>.Empty,
+						enforcedConstraints: EnforcedConstraints<LinearUnit>.Empty
+						)}
 				}; 
 		}
 	}

@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Dom.Data
     using System;
     using System.CodeDom.Compiler;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Identification;
     using Alrinor.Sprout.Utility;
 
     /// <summary>

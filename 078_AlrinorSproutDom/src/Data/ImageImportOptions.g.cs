@@ -153,6 +153,12 @@ namespace Alrinor.Sprout.Dom.Data {
         }
 
 
+        public ImageImportOptions(ImageImportOptions other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         public ImageImportOptions CreateWritableClone() {
             return new ImageImportOptions(this);
         }

@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Platform;
 using System;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;

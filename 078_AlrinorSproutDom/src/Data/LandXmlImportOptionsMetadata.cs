@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Platform;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
@@ -69,7 +68,7 @@ namespace Alrinor.Sprout.Dom.Data
 					"StartDateTime",
 					new PropertyMetadata<ILandXmlImportOptions, DateTime>(
 				    	"StartDateTime", 
-				    	new global::Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.DateTime), 
+				    	new global::Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), 
 				    	CheckedConstraints<DateTime>.Empty, 
 				    	EnforcedConstraints<DateTime>.Empty, 
 				    	false)
@@ -78,7 +77,7 @@ namespace Alrinor.Sprout.Dom.Data
 					"EndDateTime",
 					new PropertyMetadata<ILandXmlImportOptions, DateTime>(
 				    	"EndDateTime", 
-				    	new global::Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.DateTime), 
+				    	new global::Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), 
 				    	CheckedConstraints<DateTime>.Empty, 
 				    	EnforcedConstraints<DateTime>.Empty, 
 				    	false)

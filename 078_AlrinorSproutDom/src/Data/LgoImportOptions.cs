@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Dom.Data
     using System;
     using System.Linq.Expressions;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.ExceptionExtensions;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Math;

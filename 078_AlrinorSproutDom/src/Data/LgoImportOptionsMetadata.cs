@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Dom.Data
     using System.Linq.Expressions;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
-    using Alrinor.Sprout.Model.ExceptionExtensions;
     using Alrinor.Sprout.Model.Measures;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
+using DateTimeFormat = Alrinor.Sprout.Model.Measures.DateTimeFormat;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Utility;
 
@@ -105,44 +106,44 @@ namespace Alrinor.Sprout.Dom.Data
           {
             "ImportDeletedPoints",
             new PropertyMetadata<IMdbImportOptions, bool>("ImportDeletedPoints",
-              metadata: null,
-              checkedConstraints: CheckedConstraints<bool>.Empty, enforcedConstraints: EnforcedConstraints<bool>.Empty,
-              isInternal: false)
+              measure: null,
+              checkedConstraints: CheckedConstraints<bool>.Empty, enforcedConstraints: EnforcedConstraints<bool>.Empty
+              )
           },
           {
             "MergeIntervals",
             new PropertyMetadata<IMdbImportOptions, bool>("MergeIntervals",
-              metadata: null,
-              checkedConstraints: CheckedConstraints<bool>.Empty, enforcedConstraints: EnforcedConstraints<bool>.Empty,
-              isInternal: false)
+              measure: null,
+              checkedConstraints: CheckedConstraints<bool>.Empty, enforcedConstraints: EnforcedConstraints<bool>.Empty
+              )
           },
           {
             "EnforceCopyPredefinedAntennas",
             new PropertyMetadata<IMdbImportOptions, bool>("EnforceCopyPredefinedAntennas",
-              metadata: null,
-              checkedConstraints: CheckedConstraints<bool>.Empty, enforcedConstraints: EnforcedConstraints<bool>.Empty,
-              isInternal: false)
+              measure: null,
+              checkedConstraints: CheckedConstraints<bool>.Empty, enforcedConstraints: EnforcedConstraints<bool>.Empty
+              )
           },
           {
             "DataFilterKind",
             new PropertyMetadata<IMdbImportOptions, DataFilterKind>("DataFilterKind",
-              metadata: null,
-              checkedConstraints: CheckedConstraints<DataFilterKind>.Empty, enforcedConstraints: EnforcedConstraints<DataFilterKind>.Empty,
-              isInternal: false)
+              measure: null,
+              checkedConstraints: CheckedConstraints<DataFilterKind>.Empty, enforcedConstraints: EnforcedConstraints<DataFilterKind>.Empty
+              )
           },
           {
             "StartDateTime",
             new PropertyMetadata<IMdbImportOptions, System.DateTime>("StartDateTime",
-              metadata: new Alrinor.Sprout.Model.Measures.DateTime(default(DateTimeFormat)),
-              checkedConstraints: CheckedConstraints<System.DateTime>.Empty, enforcedConstraints: EnforcedConstraints<System.DateTime>.Empty,
-              isInternal: false)
+              measure: new Alrinor.Sprout.Model.Measures.DateTime(default(DateTimeFormat)),
+              checkedConstraints: CheckedConstraints<System.DateTime>.Empty, enforcedConstraints: EnforcedConstraints<System.DateTime>.Empty
+              )
           },
           {
             "EndDateTime",
             new PropertyMetadata<IMdbImportOptions, System.DateTime>("EndDateTime",
-              metadata: new Alrinor.Sprout.Model.Measures.DateTime(default(DateTimeFormat)),
-              checkedConstraints: CheckedConstraints<System.DateTime>.Empty, enforcedConstraints: EnforcedConstraints<System.DateTime>.Empty,
-              isInternal: false)
+              measure: new Alrinor.Sprout.Model.Measures.DateTime(default(DateTimeFormat)),
+              checkedConstraints: CheckedConstraints<System.DateTime>.Empty, enforcedConstraints: EnforcedConstraints<System.DateTime>.Empty
+              )
           },
         }
       ;

@@ -9,7 +9,6 @@ namespace Alrinor.Sprout.Dom.Data
     using Alrinor.Sprout.Media;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Serialization;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
     using Alrinor.Sprout.Geometry;

@@ -3,21 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Alrinor.Sprout.Dom.Data;
-using Alrinor.Sprout.Dom.Data.Design;
-using Alrinor.Sprout.Dom.Context;
-using Alrinor.Sprout.Dom.Views;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Math.Factories;
-using Alrinor.Sprout.Math.Contracts;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
-using Alrinor.Sprout.Model.Collections;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Model.Units.Contracts;
-using Alrinor.Sprout.Model.Units;
-using Alrinor.Sprout.Model.Views.Contracts;
 using Alrinor.Sprout.Utility;
 
 #pragma warning disable 1591

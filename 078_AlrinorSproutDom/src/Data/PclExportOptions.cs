@@ -1,7 +1,6 @@
 namespace Alrinor.Sprout.Dom.Data
 {
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Extensions;
     using Alrinor.Sprout.Utility;
     using System;
     using System.CodeDom.Compiler;

@@ -2,7 +2,6 @@ namespace Alrinor.Sprout.Dom.Data
 {
     using System.Diagnostics.CodeAnalysis;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Extensions;
     using Alrinor.Sprout.Utility;
     using System;
     using System.CodeDom.Compiler;
@@ -103,6 +102,12 @@ namespace Alrinor.Sprout.Dom.Data
             return this;
         }
     
+        public PclImportOptions(PclImportOptions other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Creates a new instance that contains a copy of this object.
         /// </summary>

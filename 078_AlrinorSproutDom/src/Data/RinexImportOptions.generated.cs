@@ -116,6 +116,12 @@ namespace Alrinor.Sprout.Dom.Data
       return this;
     }
 
+    public RinexImportOptions(RinexImportOptions other)
+        : this()
+    {
+        this.CloneFrom(other);
+    }
+
     public RinexImportOptions CreateWritableClone()
     {
       // create a writable copy

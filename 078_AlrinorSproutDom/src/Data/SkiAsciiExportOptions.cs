@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Dom.Data
 
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Validators;
     using System.Collections.Generic;
 
 [System.CodeDom.Compiler.GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
@@ -290,10 +289,8 @@ namespace Alrinor.Sprout.Dom.Data
 
     using Utility;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Validators;
 
 
-[GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
 public sealed partial class SkiAsciiExportOptions
 {
     #region Equatable
@@ -388,11 +385,9 @@ namespace Alrinor.Sprout.Dom.Data
     using System.CodeDom.Compiler;
 
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Validators;
     using Utility;
 using System.Collections.Generic;
 
-[GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
 public sealed partial class SkiAsciiExportOptions
 {
     #region Clone method
@@ -405,6 +400,12 @@ public sealed partial class SkiAsciiExportOptions
     {
         this.MakeReadOnly();
         return this;
+    }
+
+    public SkiAsciiExportOptions(SkiAsciiExportOptions other)
+        : this()
+    {
+        this.CloneFrom(other);
     }
 
     /// <summary>

@@ -94,6 +94,12 @@ namespace Alrinor.Sprout.Dom.Data
             return this;
         }
 
+		public TemplateExportOptions(TemplateExportOptions other)
+		    : this()
+		{
+		    this.CloneFrom(other);
+		}
+
 		public TemplateExportOptions CreateWritableClone()
         {
             // Returns a new instance and leaves this one, which may be read-only or constant,

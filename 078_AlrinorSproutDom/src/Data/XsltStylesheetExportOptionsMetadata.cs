@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
 
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Media.Images;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;

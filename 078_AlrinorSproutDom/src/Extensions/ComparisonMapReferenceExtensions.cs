@@ -7,7 +7,6 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Utility.Common;
 
 #endregion
 

@@ -7,7 +7,6 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Extensions;
 using System.Linq;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Geometry.Measures;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry.Contracts;
 

@@ -7,7 +7,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Measures;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry.Contracts;
 

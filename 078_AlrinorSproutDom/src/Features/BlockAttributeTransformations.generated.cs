@@ -10,8 +10,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.Reflection;
-using Alrinor.Sprout.Extensions.Collections;
 
 namespace Alrinor.Sprout.Dom.Features
 {

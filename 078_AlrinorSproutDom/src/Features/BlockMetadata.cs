@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Visitors;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Model.Types;
 using Alrinor.Sprout.Utility;
 
 

@@ -53,15 +53,15 @@ namespace Alrinor.Sprout.Dom.Features
 			{
 				{
 					"Feature",
-					new PropertyMetadata<IBoundary, IFeature>("Feature", null, new CheckedConstraints<IFeature>(new NotNullConstraint()))
+					new PropertyMetadata<IBoundary, IFeature>("Feature", null, new CheckedConstraints<IFeature>(new NotNullConstraint()), enforcedConstraints: null)
 				},
 				{
 					"BoundaryKind",
-					new PropertyMetadata<IBoundary, BoundaryKind>("BoundaryKind")
+					new PropertyMetadata<IBoundary, BoundaryKind>("BoundaryKind", measure: null, checkedConstraints: null, enforcedConstraints: null)
 				},
 				{
 					"TrimKind",
-					new PropertyMetadata<IBoundary, BoundaryTrimKind>("TrimKind")
+					new PropertyMetadata<IBoundary, BoundaryTrimKind>("TrimKind", measure: null, checkedConstraints: null, enforcedConstraints: null)
 				}
 			};
 		}

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Dom.Features
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
     [Serializable]
     [MetadataTypeAttribute(typeof(ComparisonMapMetadata))]
-    public sealed class ComparisonMap : FeatureEntity, IComparisonMap, IGroupable<IFeature, IComparisonMap>, IStyleable, IContainsContours<IComparisonMap>
+    public sealed class ComparisonMap : FeatureEntity, IComparisonMap, IGroupable, IStyleable, IContainsContours
     {
         private static EqualsBuilder<ComparisonMap> EqualsBuilder = new EqualsBuilder<ComparisonMap>
         (
@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Dom.Features
         [DataMember(Name = "sdcft")]
         private double standardDeviationCutFillByTolerance;
         [DataMember(Name = "CT")]
-        private List<IContour<IComparisonMap>> contours;
+        private List<IContour> contours;
         [DataMember(Name = "co")]
         private ComparisonMapCalculationOptions calculationOptions;
         [DataMember(Name = "d")]
@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Dom.Features
             this.fillAreaByTolerance = double.NaN;
             this.inToleranceRatio = double.NaN;
             this.standardDeviationCutFillByTolerance = double.NaN;
-            this.contours = new List<IContour<IComparisonMap>>();
+            this.contours = new List<IContour>();
             this.direction = Vector3D.NaN;
             this.maxDistance = double.NaN;
             this.maxCutTolerance = 0.05;
@@ -212,7 +212,7 @@ namespace Alrinor.Sprout.Dom.Features
             this.fillAreaByTolerance = double.NaN;
             this.inToleranceRatio = double.NaN;
             this.standardDeviationCutFillByTolerance = double.NaN;
-            this.contours = new List<IContour<IComparisonMap>>();
+            this.contours = new List<IContour>();
             this.direction = Vector3D.NaN;
             this.maxDistance = double.NaN;
             this.maxCutTolerance = 0.05;
@@ -445,7 +445,7 @@ namespace Alrinor.Sprout.Dom.Features
         /// <summary>
         /// A list of all contours of the comparison. (internal use only)
         /// </summary>
-        public List<IContour<IComparisonMap>> Contours
+        public List<IContour> Contours
         {
             get => this.contours;
             private set

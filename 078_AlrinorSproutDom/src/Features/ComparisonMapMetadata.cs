@@ -11,7 +11,6 @@ namespace Alrinor.Sprout.Dom.Features
     using Alrinor.Sprout.Model.Measures;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
-    using Alrinor.Sprout.Model.Annotations;
     using Alrinor.Sprout.Media;
 
     [Serializable] 

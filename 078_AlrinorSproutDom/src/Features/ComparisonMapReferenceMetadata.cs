@@ -9,7 +9,6 @@ namespace Alrinor.Sprout.Dom.Features
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
     using Alrinor.Sprout.Utility;
-    using CodeGenDataType = Alrinor.Sprout.Model.Entities.Order.ComparisonMapReference;
 
     /// <summary>
     /// Metadata for the ComparisonMapReference DOM object type.

@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Dom.Features
 {
     using System.CodeDom.Compiler;
+    using Alrinor.Sprout.Dom.Properties;
     using Geometry.Contracts;
     using Math;
     using Media;

@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 using System.CodeDom.Compiler;
 using System.Runtime.ExceptionServices;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.Externals;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;

@@ -10,6 +10,7 @@ namespace Alrinor.Sprout.Dom.Features
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
+    using DateTimeFormat = Alrinor.Sprout.Model.Measures.DateTimeFormat;
     using Alrinor.Sprout.Utility;
 
     [System.Serializable]
@@ -60,97 +61,97 @@ namespace Alrinor.Sprout.Dom.Features
 
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, System.DateTime>(
-                    propertyName: "CreatedDate",
-                    measure: new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.DateTime),
+                    name: "CreatedDate",
+                    measure: new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime),
                     checkedConstraints: CheckedConstraints<System.DateTime>.Empty,
-                    enforcedConstraints: EnforcedConstraints<System.DateTime>.Empty,
-                    implicitEnforcement: false);
+                    enforcedConstraints: EnforcedConstraints<System.DateTime>.Empty
+                    );
 
                 properties.Add("CreatedDate", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, string>(
-                    propertyName: "Label",
+                    name: "Label",
                     measure: null,
                     checkedConstraints: CheckedConstraints<string>.Empty,
-                    enforcedConstraints: EnforcedConstraints<string>.Empty,
-                    implicitEnforcement: false);
+                    enforcedConstraints: EnforcedConstraints<string>.Empty
+                    );
 
                 properties.Add("Label", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, IShape>(
-                    propertyName: "Geometry",
+                    name: "Geometry",
                     measure: null,
                     checkedConstraints: CheckedConstraints<IShape>.Empty,
-                    enforcedConstraints: EnforcedConstraints<IShape>.Empty,
-                    implicitEnforcement: false);
+                    enforcedConstraints: EnforcedConstraints<IShape>.Empty
+                    );
 
                 properties.Add("Geometry", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, ICoordinateReferenceSystem>(
-                    propertyName: "CoordinateReferenceSystem",
+                    name: "CoordinateReferenceSystem",
                     measure: null,
                     checkedConstraints: new CheckedConstraints<ICoordinateReferenceSystem>(
                         constraints: new ICheckableConstraint<ICoordinateReferenceSystem>[] {
               new NotNullConstraint()
                         }),
-                    enforcedConstraints: EnforcedConstraints<ICoordinateReferenceSystem>.Empty,
-                    implicitEnforcement: false);
+                    enforcedConstraints: EnforcedConstraints<ICoordinateReferenceSystem>.Empty
+                    );
 
                 properties.Add("CoordinateReferenceSystem", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, IFeatureStylePicker>(
-                    propertyName: "FeatureStylePicker",
+                    name: "FeatureStylePicker",
                     measure: null,
                     checkedConstraints: CheckedConstraints<IFeatureStylePicker>.Empty,
-                    enforcedConstraints: EnforcedConstraints<IFeatureStylePicker>.Empty,
-                    implicitEnforcement: false);
+                    enforcedConstraints: EnforcedConstraints<IFeatureStylePicker>.Empty
+                    );
 
                 properties.Add("FeatureStylePicker", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, IFeatureStyle>(
-                    propertyName: "FeatureStyle",
+                    name: "FeatureStyle",
                     measure: null,
                     checkedConstraints: CheckedConstraints<IFeatureStyle>.Empty,
-                    enforcedConstraints: EnforcedConstraints<IFeatureStyle>.Empty,
-                    implicitEnforcement: false);
+                    enforcedConstraints: EnforcedConstraints<IFeatureStyle>.Empty
+                    );
 
                 properties.Add("FeatureStyle", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, List<ICodeInstance>>(
-                    propertyName: "Codes",
+                    name: "Codes",
                     measure: null,
                     checkedConstraints: CheckedConstraints<List<ICodeInstance>>.Empty,
-                    enforcedConstraints: EnforcedConstraints<List<ICodeInstance>>.Empty,
-                    implicitEnforcement: false);
+                    enforcedConstraints: EnforcedConstraints<List<ICodeInstance>>.Empty
+                    );
 
                 properties.Add("Codes", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, ILayer>(
-                    propertyName: "Layer",
+                    name: "Layer",
                     measure: null,
                     checkedConstraints: new CheckedConstraints<ILayer>(
                         constraints: new ICheckableConstraint<ILayer>[] {
               new IsNotOfTypeConstraint(typeof(RootLayer))
                         }),
-                    enforcedConstraints: EnforcedConstraints<ILayer>.Empty,
-                    implicitEnforcement: false);
+                    enforcedConstraints: EnforcedConstraints<ILayer>.Empty
+                    );
 
                 properties.Add("Layer", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, LayerSource>(
-                    propertyName: "LayerSource",
+                    name: "LayerSource",
                     measure: null,
                     checkedConstraints: CheckedConstraints<LayerSource>.Empty,
-                    enforcedConstraints: EnforcedConstraints<LayerSource>.Empty,
-                    implicitEnforcement: false);
+                    enforcedConstraints: EnforcedConstraints<LayerSource>.Empty
+                    );
 
                 properties.Add("LayerSource", propertyMetadata);
             }

@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Geometry.Shading;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;

@@ -1,6 +1,5 @@
 using Alrinor.Sprout.Geometry.Contracts;
 
-using Alrinor.Sprout.Geometry.Building;
 using Alrinor.Sprout.Model;
 using System;
 using System.CodeDom.Compiler;

@@ -3,6 +3,7 @@ namespace Alrinor.Sprout.Dom.Features
     using System;
     using System.Collections.Generic;
     using Alrinor.Sprout.Model;
+    using RequiredAttribute = System.ComponentModel.DataAnnotations.RequiredAttribute;
 
     public sealed class LayerGroup : VirtualLayer, ILayerGroup
     {

@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Constraints.Numeric;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Dom.Features
@@ -82,6 +81,12 @@ namespace Alrinor.Sprout.Dom.Features
 			{
 				MakeConstant();
 				return this;
+			}
+
+			public MvsProcessingScanResult(MvsProcessingScanResult other)
+			    : this()
+			{
+			    this.CloneFrom(other);
 			}
 
 			public MvsProcessingScanResult CreateWritableClone()

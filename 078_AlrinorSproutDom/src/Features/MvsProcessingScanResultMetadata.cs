@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Constraints.Numeric;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Utility;
 

@@ -4,6 +4,7 @@ using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
+using DateTime = System.DateTime;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Dom.Features

@@ -2,7 +2,6 @@
 
 namespace Alrinor.Sprout.Dom.Features
 {
-    using Alrinor.Sprout.Extensions.Model;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Utility;
@@ -16,7 +15,7 @@ namespace Alrinor.Sprout.Dom.Features
     [Serializable]
     [MetadataType(typeof(SurfaceMetadata))]
     [System.CodeDom.Compiler.GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public sealed class Surface : global::Alrinor.Sprout.Dom.Features.FeatureEntity, global::Alrinor.Sprout.Dom.Features.ISurface, global::Alrinor.Sprout.Dom.Features.IFeature, global::Alrinor.Sprout.Dom.Features.IGroupable, global::Alrinor.Sprout.Model.IMetadataProvider, System.IEquatable<global::Alrinor.Sprout.Dom.Features.IGroupable>, global::Alrinor.Sprout.Dom.Features.IStyleable, System.IEquatable<global::Alrinor.Sprout.Dom.Features.IFeature>, global::Alrinor.Sprout.Dom.Features.IContainsContours, System.IEquatable<global::Alrinor.Sprout.Dom.Features.ISurface>, System.IEquatable<global::Alrinor.Sprout.Dom.Features.Surface>
+    public sealed class Surface : global::Alrinor.Sprout.Dom.Features.FeatureEntity, global::Alrinor.Sprout.Dom.Features.ISurface, global::Alrinor.Sprout.Dom.Features.IFeature, global::Alrinor.Sprout.Dom.IGroupable, global::Alrinor.Sprout.Model.IMetadataProvider, System.IEquatable<global::Alrinor.Sprout.Dom.IGroupable>, global::Alrinor.Sprout.Dom.Features.IStyleable, System.IEquatable<global::Alrinor.Sprout.Dom.Features.IFeature>, global::Alrinor.Sprout.Dom.Features.IContainsContours, System.IEquatable<global::Alrinor.Sprout.Dom.Features.ISurface>, System.IEquatable<global::Alrinor.Sprout.Dom.Features.Surface>
     {
         private static EqualsBuilder<Surface> EqualsBuilder;
 

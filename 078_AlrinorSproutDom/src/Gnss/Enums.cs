@@ -1,129 +1,9 @@
 namespace Alrinor.Sprout.Dom.Gnss
 {
-    /// <summary>
-    /// Provides administrative information associated with a GNSS processing result.
-    /// </summary>
-    [System.Flags]
-    public enum GNSSProcessingResultFlags
-    {
-    }
 
-    /// <summary>
-    /// The kind of DOP values.
-    /// </summary>
-    public enum DOPKind
-    {
-        /// <summary>
-        /// Indicates the DOP kind value is unknown.
-        /// </summary>
-        Unknown = 0,
 
-        /// <summary>
-        /// Indicates it is horizontal DOP.
-        /// </summary>
-        HDOP = 1,
 
-        /// <summary>
-        /// Indicates it is vertical DOP.
-        /// </summary>
-        VDOP = 2,
 
-        /// <summary>
-        /// Indicates it is position DOP.
-        /// </summary>
-        PDOP = 3,
-
-        /// <summary>
-        /// Indicates it is geometric DOP.
-        /// </summary>
-        GDOP = 4,
-
-        /// <summary>
-        /// Indicates it is time DOP.
-        /// </summary>
-        TDOP = 5,
-    }
-
-    /// <summary>
-    /// The observational frequencies.
-    /// </summary>
-    public enum FrequencyBand
-    {
-        /// <summary>
-        ///  No frequency information is available.
-        /// </summary>
-        Unknown = 0,
-
-        /// <summary>
-        /// L1 frequency band used.
-        /// </summary>
-        L1 = 1,
-
-        /// <summary>
-        /// L2 frequency band used.
-        /// </summary>
-        L2 = 2,
-
-        /// <summary>
-        /// L1/L2 frequency band used.
-        /// </summary>
-        L1L2 = 3
-    }
-
-    /// <summary>
-    /// Method used for cycle slip detection.
-    /// </summary>
-    public enum CycleSlipDetection
-    {
-        /// <summary>
-        /// The cycle slip detection kind is unknown.
-        /// </summary>
-        Unknown = 0,
-
-        /// <summary>
-        /// The cMC combination is used for cycle slip detection.
-        /// </summary>
-        Simple,
-
-        /// <summary>
-        /// Multiple cMC combinations are used for cycle slip detection.
-        /// </summary>
-        Robust
-    }
-
-    /// <summary>
-    /// Different techniques for propagation errors and the resulting lens can mode.
-    /// </summary>
-    public enum MappingFunction
-    {
-        /// <summary>
-        /// The mapping function is not defined.
-        /// </summary>
-        Unknown = 0,
-
-        /// <summary>
-        /// No tropospheric mapping function is used.
-        /// </summary>
-        None = 1,
-
-        /// <summary>
-        /// Reziprocal z the cosine of z mapping function.
-        /// Both z: satellite nadirange in radians. 
-        /// </summary>
-        ReziCozZ = 2,
-
-        /// <summary>
-        /// Modified simplified Lanyi mapping function.
-        /// Both z: satellite nadirange in radians.
-        /// </summary>
-        MSLM = 3,
-
-        /// <summary>
-        /// Extended simple dry  mapping function for improved accuracy. 
-        /// Both z: satellite nadirange in radians.
-        /// </summary>
-        ESDM = 4
-    }
 
     /// <summary>
     /// Method used for tropospheric model.
@@ -203,46 +83,6 @@ namespace Alrinor.Sprout.Dom.Gnss
 
     }
 
-    /// <summary>
-    /// Method used for computing the ionosphere delay.
-    /// </summary>
-    public enum ComputedIonoModelMode
-    {
-        /// <summary>
-        /// The computed iono model mode is unknown.
-        /// </summary>
-        Unknown,
-
-        /// <summary>
-        /// Computed ionospheric delays are computed from coefficients.
-        /// </summary>
-        FromCoefficients,
-
-        /// <summary>
-        /// Compute a new ionospheric models using SPP and iono-free positions as reference.
-        /// </summary>
-        NewIonoModelFromSPPandIFpositions,
-
-        /// <summary>
-        /// Compute a new ionospheric models using SPP positions as reference.
-        /// </summary>
-        NewIonoModelFromSPPpositions,
-
-        /// <summary>
-        /// Compute a new ionospheric models using iono-free positions as reference.
-        /// </summary>
-        NewIonoModelFromIFpostions,
-
-        /// <summary>
-        /// Compute a new ionospheric models using float observation phase ambiguities.
-        /// </summary>
-        NewIonoModelFromFloatObsAmb,
-
-        /// <summary>
-        /// Compute a new ionospheric models using fixed observation phase ambiguities.
-        /// </summary>
-        NewIonoModelFromFixedObsAmb
-    }
 
     /// <summary>
     /// Method to be used for each global station ionospheric delay computation.
@@ -459,47 +299,7 @@ namespace Alrinor.Sprout.Dom.Gnss
         Event = 8
     }
 
-    /// <summary>
-    /// Indicates the polarity of the event for events timing messages.
-    /// </summary>
-    public enum PolarityKind
-    {
-        /// <summary>
-        /// The polarity is unknown.
-        /// </summary>
-        Unknown = 0,
 
-        /// <summary>
-        /// Sets polarity from low to high level (rising edge).
-        /// </summary>
-        PositiveEdge = 1,
-
-        /// <summary>
-        /// Sets polarity from high to low level (falling edge).
-        /// </summary>
-        NegativeEdge
-    }
-
-    /// <summary>
-    /// Indicates whether a phase shift correction has been applied.
-    /// </summary>
-    public enum PhaseShiftCorrectionKind
-    {
-        /// <summary>
-        /// It is unknown whether the phase shift correction is applied.
-        /// </summary>
-        Unknown = 0,
-
-        /// <summary>
-        /// The phase shift correction is applied.
-        /// </summary>
-        Applied = 1,
-
-        /// <summary>
-        /// The phase shift correction is not applied.
-        /// </summary>
-        NotApplied = 2
-    }
 
     /// <summary>
     /// Method of interpreting the position reference type.
@@ -608,62 +408,7 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// </summary>
         IonoFree = 3
     }
-    /// <summary>
-    /// The method used to calibrate an antenna.
-    /// </summary>
-    public enum AntennaCalibrationMethod
-    {
-        /// <summary>
-        /// Calibration method unknown.
-        /// </summary>
-        Unknown = 0,
 
-        /// <summary>
-        /// Calibrated inside a chamber without possibility to calibrate on different levels.
-        /// </summary>
-        Chamber = 1,
-
-        /// <summary>
-        /// Absolutely calibrated by the user in his working environment.
-        /// </summary>
-        Field = 2,
-
-        /// <summary>
-        /// Calibrated inside a chamber using a robot, which is moving the phase center around. Higher resolution is possible than chamber.
-        /// </summary>
-        Robot = 3,
-
-        /// <summary>
-        /// Calibration values from a different antenna.
-        /// </summary>
-        Copied = 4,
-
-        /// <summary>
-        /// <c>PCV</c> and <c>PCO</c> values were converted from another correction that was not suitable in the context (e.g. relative correction converted to absolute correction).
-        /// </summary>
-        Converted = 5
-    }
-
-    /// <summary>
-    /// The correction scheme used for an antenna correction.
-    /// </summary>
-    public enum AntennaCorrectionKind
-    {
-        /// <summary>
-        /// Kind of antenna correction is not known.
-        /// </summary>
-        Unknown = 0,
-
-        /// <summary>
-        /// The 3rd level algorithm is based on absolute values of the phase center variations.
-        /// </summary>
-        Absolute = 1,
-
-        /// <summary>
-        /// The 3rd level algorithm is based on relative values of the phase center variations.
-        /// </summary>
-        Relative = 2,
-    }
 
     /// <summary>
     /// Defines the granularity type of the antenna positions.
@@ -746,32 +491,6 @@ namespace Alrinor.Sprout.Dom.Gnss
         Phase = 2,
     }
 
-    /// <summary>
-    /// The validity areas of the corrections as the correction source is geographically limited.
-    /// The areas are getting larger from single station (smallest area), local network and global network (largest area).
-    /// </summary>
-    public enum ValidAreaKind
-    {
-        /// <summary>
-        /// Unknown validity area.
-        /// </summary>
-        Unknown = 0,
-
-        /// <summary>
-        /// Corrections are provided by a dense (&lt; 100 km) set of reference GPS stations.
-        /// </summary>
-        LocalNetwork = 1,
-
-        /// <summary>
-        /// Corrections are provided by a global GPS network (e.g. like IGS).
-        /// </summary>
-        GlobalNetwork = 2,
-
-        /// <summary>
-        /// User needs a GPS 'base' station in order to receive and use differential corrections for his rover GPS.
-        /// </summary>
-        SingleStation = 3
-    }
 
     /// <summary>
     /// The reliability type of the ambiguities.
@@ -794,52 +513,7 @@ namespace Alrinor.Sprout.Dom.Gnss
         Hard = 2
     }
 
-    /// <summary>
-    /// Strategy for automatic coordinate generation.
-    /// This is a combination of using approximation or processed coordinates.
-    /// </summary>
-    public enum AutoProcessingMode
-    {
-        /// <summary>
-        /// The automatic processing mode kind is unknown.
-        /// </summary>
-        Unknown = 0,
 
-        /// <summary>
-        /// Use automatic coordinate generation for all points which do not have coordinates obtained by processing. 
-        /// The type of coordinates is either approximation or processed.            
-        /// </summary>
-        All = 1,
-
-        /// <summary>
-        /// All previous approximation coordinates for the non-processed points are recomputed.
-        /// If a computation fails because of insufficient data, the processed coordinates of the point are deleted.  
-        /// Whenever possible only processed coordinates are used for non-processed points.  
-        /// </summary>
-        ProcessedOnly = 2
-    }
-
-    /// <summary>
-    /// Determination strategy for doing the coordinate seeding for each point in an observation set.
-    /// </summary>
-    public enum CoordinateSeedingStrategy
-    {
-        /// <summary>
-        /// Unknown strategies.
-        /// </summary>
-        Unknown,
-
-        /// <summary>
-        /// Uses single point positioning, if it fails, it checks existing processed coordinates.
-        /// </summary>
-        Automatic,
-
-        /// <summary>
-        /// Uses existing processed coordinates, if it find no suitable coordinates,
-        /// it'll use then the single point positioning.
-        /// </summary>
-        ProcessedPriority
-    }
 
     /// <summary>
     /// This enumeration is used to store a processing state. This enumeration describes if a position result is still
@@ -919,84 +593,7 @@ namespace Alrinor.Sprout.Dom.Gnss
         Moving = 4
     }
 
-    /// <summary>
-    /// Correction message formats.
-    /// </summary>
-    public enum CorrectionMessageFormat
-    {
-        /// <summary>
-        /// The correction message format is unknown.
-        /// </summary>
-        Unknown = 0,
 
-        /// <summary>
-        /// iMax correction messages.
-        /// This format includes GPS corrections and GLONASS corrections.
-        /// </summary>
-        iMax = 1,
-
-        /// <summary>
-        /// Max correction messages.
-        /// This format includes GPS corrections, GLONASS corrections and network corrections.
-        /// Based on iMax format.
-        /// </summary>
-        Max = 2,
-
-        /// <summary>
-        /// RTCM version 3 messages.
-        /// RTCM messages version 3 include GPS corrections and GLONASS corrections.
-        /// Based on iMax format.
-        /// </summary>
-        RTCM = 3,
-
-        /// <summary>
-        /// CMR correction messages.
-        /// CMR messages include GPS corrections and GLONASS corrections.
-        /// </summary>
-        CMR = 4,
-
-        /// <summary>
-        /// The format for correction messages used in non-real-time network solutions.
-        /// This format includes network corrections and is based on ASCII (txt) format with CR LF as delimiter. 
-        /// </summary>
-        Network = 5
-    }
-
-    /// <summary>
-    /// Different types of network correction models.
-    /// </summary>
-    public enum NetworkCorrectionKind
-    {
-        /// <summary>
-        /// Undefined network correction.
-        /// </summary>
-        Unknown = 0,
-
-        /// <summary>
-        /// Virtual Reference Station correction.
-        /// </summary>
-        VRS = 1,
-
-        /// <summary>
-        /// FKP correction.
-        /// </summary>
-        FKP = 2,
-
-        /// <summary>
-        /// Nearest network correction.
-        /// </summary>
-        Nearest = 3,
-
-        /// <summary>
-        /// iMax network correction model.
-        /// </summary>
-        iMax = 4,
-
-        /// <summary>
-        /// Max network correction model.
-        /// </summary>
-        Max = 5
-    }
 
     /// <summary>
     /// The status of the receiver time.

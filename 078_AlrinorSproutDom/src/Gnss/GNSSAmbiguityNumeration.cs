@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Dom.Serialization;
 using System;
 using System.Runtime.Serialization;
 

@@ -1,10 +1,8 @@
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.CodeDom;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Model.Reflection;
 using Alrinor.Sprout.Utility;
 using System;
 using System.Runtime.Serialization;

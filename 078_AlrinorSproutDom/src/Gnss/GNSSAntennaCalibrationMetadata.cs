@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Dom.Gnss
             return new Dictionary<string, IPropertyMetadata>
             {
                 { "DataSource", new PropertyMetadata<IGNSSAntennaCalibration, IDataSource>("DataSource", null, CheckedConstraints<IDataSource>.Empty, EnforcedConstraints<IDataSource>.Empty, false) },
-                { "Calibrated", new PropertyMetadata<IGNSSAntennaCalibration, System.DateTime>("Calibrated", new Alrinor.Sprout.Model.Measures.DateTime(Alrinor.Sprout.Model.Measures.DateTimeFormat.DateTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
+                { "Calibrated", new PropertyMetadata<IGNSSAntennaCalibration, System.DateTime>("Calibrated", new Alrinor.Sprout.Model.Measures.DateTime(Alrinor.Sprout.Model.Measures.DateTimeFormat.dateAndTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
                 { "Agency", new PropertyMetadata<IGNSSAntennaCalibration, string>("Agency", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
                 { "Method", new PropertyMetadata<IGNSSAntennaCalibration, AntennaCalibrationMethod>("Method", null, CheckedConstraints<AntennaCalibrationMethod>.Empty, EnforcedConstraints<AntennaCalibrationMethod>.Empty, false) },
                 { "CorrectionKind", new PropertyMetadata<IGNSSAntennaCalibration, AntennaCorrectionKind>("CorrectionKind", null, CheckedConstraints<AntennaCorrectionKind>.Empty, EnforcedConstraints<AntennaCorrectionKind>.Empty, false) },

@@ -153,6 +153,12 @@ namespace Alrinor.Sprout.Dom.Gnss
             return this;
         }
 
+        public GNSSAntennaFrequencyCalibration(GNSSAntennaFrequencyCalibration other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         public GNSSAntennaFrequencyCalibration CreateWritableClone()
         {
             return new GNSSAntennaFrequencyCalibration(this);

@@ -1,7 +1,6 @@
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.CodeDom;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Utility;

@@ -104,8 +104,8 @@ namespace Alrinor.Sprout.Dom.Gnss
 						name: "OriginLatitude",
 						measure: new Alrinor.Sprout.Model.Measures.Latitude(),
 						checkedConstraints: CheckedConstraints<double>.Empty,
-						enforcedConstraints: EnforcedConstraints<double>.Empty,
-						isParentCoordinates: false)
+						enforcedConstraints: EnforcedConstraints<double>.Empty
+						)
 				},
 				{
 					"OriginLongitude",
@@ -114,8 +114,8 @@ namespace Alrinor.Sprout.Dom.Gnss
 						name: "OriginLongitude",
 						measure: new Alrinor.Sprout.Model.Measures.Longitude(),
 						checkedConstraints: CheckedConstraints<double>.Empty,
-						enforcedConstraints: EnforcedConstraints<double>.Empty,
-						isParentCoordinates: false)
+						enforcedConstraints: EnforcedConstraints<double>.Empty
+						)
 				},
 				{
 					"OriginTime",
@@ -124,8 +124,8 @@ namespace Alrinor.Sprout.Dom.Gnss
 						name: "OriginTime",
 						measure: new Alrinor.Sprout.Model.Measures.GPSTime(),
 						checkedConstraints: CheckedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty,
-						enforcedConstraints: EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty,
-						isParentCoordinates: false)
+						enforcedConstraints: EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty
+						)
 				},
 				{
 					"SelectedEpoch",
@@ -134,18 +134,18 @@ namespace Alrinor.Sprout.Dom.Gnss
 						name: "SelectedEpoch",
 						measure: new Alrinor.Sprout.Model.Measures.GPSTime(),
 						checkedConstraints: CheckedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty,
-						enforcedConstraints: EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty,
-						isParentCoordinates: false)
+						enforcedConstraints: EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty
+						)
 				},
 				{
 					"SelectedValidity",
 					new Alrinor.Sprout.Model.PropertyMetadata<Dom.Gnss.IGNSSComputedIonoModel, System.TimeSpan>
 					(
 						name: "SelectedValidity",
-						measure: new Alrinor.Sprout.Model.Measures.TimeSpan(Alrinor.Sprout.Model.Measures.TimeSpanFormat.Milliseconds),
+						measure: new Alrinor.Sprout.Model.Measures.TimeSpan(Alrinor.Sprout.Model.Measures.TimeSpanFormat.msec),
 						checkedConstraints: CheckedConstraints<System.TimeSpan>.Empty,
-						enforcedConstraints: EnforcedConstraints<System.TimeSpan>.Empty,
-						isParentCoordinates: false)
+						enforcedConstraints: EnforcedConstraints<System.TimeSpan>.Empty
+						)
 				},
 				{
 					"UsedEpoch",
@@ -154,18 +154,18 @@ namespace Alrinor.Sprout.Dom.Gnss
 						name: "UsedEpoch",
 						measure: new Alrinor.Sprout.Model.Measures.GPSTime(),
 						checkedConstraints: CheckedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty,
-						enforcedConstraints: EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty,
-						isParentCoordinates: false)
+						enforcedConstraints: EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty
+						)
 				},
 				{
 					"UsedValidity",
 					new Alrinor.Sprout.Model.PropertyMetadata<Dom.Gnss.IGNSSComputedIonoModel, System.TimeSpan>
 					(
 						name: "UsedValidity",
-						measure: new Alrinor.Sprout.Model.Measures.TimeSpan(Alrinor.Sprout.Model.Measures.TimeSpanFormat.Milliseconds),
+						measure: new Alrinor.Sprout.Model.Measures.TimeSpan(Alrinor.Sprout.Model.Measures.TimeSpanFormat.msec),
 						checkedConstraints: CheckedConstraints<System.TimeSpan>.Empty,
-						enforcedConstraints: EnforcedConstraints<System.TimeSpan>.Empty,
-						isParentCoordinates: false)
+						enforcedConstraints: EnforcedConstraints<System.TimeSpan>.Empty
+						)
 				},
 				{
 					"Coefficients",
@@ -174,8 +174,8 @@ namespace Alrinor.Sprout.Dom.Gnss
 						name: "Coefficients",
 						measure: null,
 						checkedConstraints: CheckedConstraints<System.Collections.Generic.List<Dom.Gnss.GNSSIonoCoefficient>>.Empty,
-						enforcedConstraints: EnforcedConstraints<System.Collections.Generic.List<Dom.Gnss.GNSSIonoCoefficient>>.Empty,
-						isParentCoordinates: false)
+						enforcedConstraints: EnforcedConstraints<System.Collections.Generic.List<Dom.Gnss.GNSSIonoCoefficient>>.Empty
+						)
 				},
 			};
 		}

@@ -6,8 +6,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
-using Alrinor.Sprout.Utility.Mathematics;
-using C = Alrinor.Sprout.Utility.Constraints;
 
 namespace Alrinor.Sprout.Dom.Gnss
 {

@@ -7,21 +7,6 @@ using System.Runtime.Serialization;
 namespace Alrinor.Sprout.Dom.Gnss;
 
 #region Ephemeris
-[DataContract(Namespace = Constants.SproutModelNamespace)]
-public enum EphemerisSource
-{
-    [EnumMember]
-    Unknown,
-
-    [EnumMember]
-    Broadcast,
-
-    [EnumMember]
-    RapidPost,
-
-    [EnumMember]
-    Final
-}
 
 [MetadataType(typeof(GNSSEphemerisMetadata))]
 [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]

@@ -6,30 +6,6 @@ using System.Runtime.Serialization;
 namespace Alrinor.Sprout.Dom.Gnss;
 
 #region FrequencyObservationStatus
-[DataContract(Namespace = Constants.SproutModelNamespace)]
-public enum FrequencyObservationStatus
-{
-    [EnumMember]
-    None = 0,
-
-    [EnumMember]
-    CodeCorrected = 1,
-
-    [EnumMember]
-    LockTimeIn = 2,
-
-    [EnumMember]
-    ChannelRangingLocked = 4,
-
-    [EnumMember]
-    ChannelProblem = 8,
-
-    [EnumMember]
-    HalfCycleAmbiguity = 16,
-
-    [EnumMember]
-    ChannelComm = 32
-}
 #endregion
 
 #region GNSSFrequencyObservation

@@ -7,33 +7,9 @@ using System.Runtime.Serialization;
 namespace Alrinor.Sprout.Dom.Gnss;
 
 #region OccupationMode
-[DataContract(Namespace = Constants.SproutModelNamespace)]
-public enum OccupationMode
-{
-    [EnumMember]
-    Unknown,
-
-    [EnumMember]
-    Real,
-
-    [EnumMember]
-    Simulated
-}
 #endregion
 
 #region AntennaHeightKind
-[DataContract(Namespace = Constants.SproutModelNamespace)]
-public enum AntennaHeightKind
-{
-    [EnumMember]
-    Unknown = 0,
-
-    [EnumMember]
-    SlantHeightHm = 1,
-
-    [EnumMember]
-    VerticalHeightHz = 2
-}
 #endregion
 
 #region GNSSInstrumentSetup

@@ -95,9 +95,9 @@ namespace Alrinor.Sprout.Dom.Gnss {
                         sourceTechnicalPoint = null;
                         sourcePosition = null;
                     } else if ((currentTechnicalPoint is Entity)
-                            && (EntityExtensions.IsTransient(this) || !MetadataProviderExtensions.IsTransient((IMetadataProvider)currentTechnicalPoint))) {
+                            && (Alrinor.Sprout.Model.MetadataProviderExtensions.IsTransient(this) || !Alrinor.Sprout.Model.MetadataProviderExtensions.IsTransient((IMetadataProvider)currentTechnicalPoint))) {
                         if ((value.PointRole != currentTechnicalPoint.PointRole)
-                                && !MetadataProviderExtensions.IsIdentical((IMetadataProvider)value, (IMetadataProvider)sourceTechnicalPoint)) {
+                                && !Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical((IMetadataProvider)value, (IMetadataProvider)sourceTechnicalPoint)) {
                             sourceTechnicalPoint = value;
                             sourcePosition = sourceTechnicalPoint.Position.Clone();
                         }
@@ -177,14 +177,14 @@ namespace Alrinor.Sprout.Dom.Gnss {
         [OnSerializing]
         private void RefreshConsistency(StreamingContext context = new StreamingContext()) {
             var technicalPoint = TechnicalPoint as ITechnicalPoint;
-            if (!(technicalPoint is IEntity) || MetadataProviderExtensions.IsTransient((IMetadataProvider)technicalPoint)) {
+            if (!(technicalPoint is IEntity) || Alrinor.Sprout.Model.MetadataProviderExtensions.IsTransient((IMetadataProvider)technicalPoint)) {
                 return;
             }
             if ((setupTechnicalPoint != technicalPoint) && technicalPoint.IsSetup()) {
                 setupTechnicalPoint = technicalPoint;
             }
             if ((sourceTechnicalPoint == technicalPoint)
-                    || !MetadataProviderExtensions.IsIdentical((IMetadataProvider)technicalPoint, (IMetadataProvider)sourceTechnicalPoint)) {
+                    || !Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical((IMetadataProvider)technicalPoint, (IMetadataProvider)sourceTechnicalPoint)) {
                 return;
             }
             sourceTechnicalPoint = technicalPoint;

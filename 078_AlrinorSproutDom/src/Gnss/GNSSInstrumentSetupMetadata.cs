@@ -4,6 +4,8 @@ namespace Alrinor.Sprout.Dom.Gnss
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
+    using Distance = Alrinor.Sprout.Model.Measures.Distance;
+    using TimeSpanFormat = Alrinor.Sprout.Model.Measures.TimeSpanFormat;
     using Alrinor.Sprout.Utility;
     using System;
     using System.Collections.Generic;

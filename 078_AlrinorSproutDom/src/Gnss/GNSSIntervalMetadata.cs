@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Model.Parse;
-using Alrinor.Sprout.Model.Validation;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Dom.Gnss

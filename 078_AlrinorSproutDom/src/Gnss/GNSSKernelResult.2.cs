@@ -7,55 +7,6 @@ using System.Runtime.Serialization;
 namespace Alrinor.Sprout.Dom.Gnss;
 
 #region Comon
-/// <summary>
-/// Represents the type of DOP.
-/// </summary>
-[DataContract(Namespace = Constants.SproutModelNamespace)]
-public enum DOPKind
-{
-    /// <summary>
-    /// Unknown
-    /// </summary>
-    [EnumMember]
-    Unknown = 0,
-
-    /// <summary>
-    /// Horizontal DOP
-    /// </summary>
-    [EnumMember]
-    HorizontalPosition = 100,
-
-    /// <summary>
-    /// Vertical DOP
-    /// </summary>
-    [EnumMember]
-    Height = 101,
-
-    /// <summary>
-    /// Geometric DOP
-    /// </summary>
-    [EnumMember]
-    GeometricPosition = 102,
-
-    /// <summary>
-    /// 3D DOP
-    /// </summary>
-    [EnumMember]
-    SpatialPosition = 103,
-
-    /// <summary>
-    /// Time DOP
-    /// </summary>
-    [EnumMember]
-    Time = 104,
-
-    /// <summary>
-    /// Position DOP
-    /// Square root of trace of covariance matrix of easting, northing and height
-    /// </summary>
-    [EnumMember]
-    Overall = 105
-}
 
 /// <summary>
 /// <see cref="GNSSElevationAzimuthType"/> represents the usage of <see cref="GNSSElevationAzimuth"/>.

@@ -5,10 +5,8 @@ using System.CodeDom.Compiler;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Sets;
 using Alrinor.Sprout.Utility;
 
-using Alrinor.Sprout.Dom.Units;
 namespace Alrinor.Sprout.Dom.Gnss
 {
     [Serializable]

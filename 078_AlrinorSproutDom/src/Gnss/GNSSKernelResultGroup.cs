@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
-using Alrinor.Sprout.Sets;
 using Alrinor.Sprout.Utility;
 
 

@@ -1,4 +1,5 @@
 using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Dom.Properties;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;

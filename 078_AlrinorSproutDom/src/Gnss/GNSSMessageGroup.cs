@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Model.Validation;
 using Alrinor.Sprout.Utility;
 using System.Runtime.Serialization;
 

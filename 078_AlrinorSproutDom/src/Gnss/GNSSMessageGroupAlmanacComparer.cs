@@ -1,4 +1,5 @@
 using System;
+using Alrinor.Sprout.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -7,7 +7,6 @@ using System.CodeDom.Compiler;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Serialization;
 
 namespace Alrinor.Sprout.Dom.Gnss
 {

@@ -7,45 +7,6 @@ namespace Alrinor.Sprout.Dom.Gnss
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
 
-    /// <summary>
-    /// Interface IGNSSNetwork
-    /// </summary>
-    public interface IGNSSNetwork : IEquatable<IGNSSNetwork> {
-        /// <summary>
-        /// Gets or sets the NetworkKind property value.
-        /// </summary>
-        /// <value>The NetworkKind property value.</value>
-        [DataMember]
-        NetworkKind NetworkKind { get; set; }
-
-        /// <summary>
-        /// Gets or sets the IPAddress property value.
-        /// </summary>
-        /// <value>The IPAddress property value.</value>
-        [DataMember]
-        string IPAddress { get; set; }
-
-        /// <summary>
-        /// Gets or sets the Port property value.
-        /// </summary>
-        /// <value>The Port property value.</value>
-        [DataMember]
-        int Port { get; set; }
-
-        /// <summary>
-        /// Gets or sets the MountPoint property value.
-        /// </summary>
-        /// <value>The MountPoint property value.</value>
-        [DataMember]
-        string MountPoint { get; set; }
-
-        /// <summary>
-        /// Gets or sets the GPUID property value.
-        /// </summary>
-        /// <value>The GPUID property value.</value>
-        [DataMember]
-        string GPUID { get; set; }
-    }
 
     /// <summary>
     /// The GNSS network DOM entity.
@@ -53,7 +14,7 @@ namespace Alrinor.Sprout.Dom.Gnss
     [Serializable]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.1-SNAPSHOT")]
     [MetadataType(typeof(GNSSNetworkMetadata))]
-    public sealed class GNSSNetwork : SproutDomainObject, IGNSSNetwork, IEquatable<GNSSNetwork> {
+    public sealed class GNSSNetwork : DomainObject, IGNSSNetwork, IEquatable<GNSSNetwork> {
         /// <summary>
         /// The ToString method builder.
         /// </summary>

@@ -194,6 +194,12 @@ namespace Alrinor.Sprout.Dom.Gnss
 			return this;
 		}
 
+		public GNSSObservation(GNSSObservation other)
+		    : this()
+		{
+		    this.CloneFrom(other);
+		}
+
 		/// <summary>
 		/// Transforms this instance into a read-only constant. (This instance is returned for convenience.)
 		/// </summary>

@@ -1,6 +1,5 @@
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Metadata;
 using Alrinor.Sprout.Utility;
 using System;
 using System.Collections.Generic;

@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 	[MetadataType(typeof(GNSSPlanningMetadata))]
 	[GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
 	[Serializable]
-	public sealed class GNSSPlanning : Entity, IEquatable<GNSSPlanning>, IGNSSPlanning
+	public sealed class GNSSPlanning : Entity, IEquatable<GNSSPlanning>, IGNSSPlanning, IGNSSKernelResult
 	{
 		#region Class Members
 		private static EqualsBuilder<GNSSPlanning> EqualsBuilder =

@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 			{
 				{ "Name", new PropertyMetadata<IGNSSPlanning, string>("Name", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false)
 				},
-				{ "Created", new PropertyMetadata<IGNSSPlanning, System.DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(Alrinor.Sprout.Model.Measures.DateTimeFormat.Date), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false)
+				{ "Created", new PropertyMetadata<IGNSSPlanning, System.DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(Alrinor.Sprout.Model.Measures.DateTimeFormat.dateOnly), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false)
 				},
 				{ "Site", new PropertyMetadata<IGNSSPlanning, Alrinor.Sprout.Dom.Features.ISite>("Site", null, CheckedConstraints<Alrinor.Sprout.Dom.Features.ISite>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.Features.ISite>.Empty, false)
 				},

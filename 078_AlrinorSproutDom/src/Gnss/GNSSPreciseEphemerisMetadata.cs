@@ -5,9 +5,7 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Model.Dom;
 using Alrinor.Sprout.Media;
-using Alrinor.Sprout.Geometry.Dom;
 namespace Alrinor.Sprout.Dom.Gnss
 {
   /// <summary>

@@ -7,18 +7,6 @@ using System.Runtime.Serialization;
 namespace Alrinor.Sprout.Dom.Gnss;
 
 #region ProcessingTool
-[DataContract(Namespace = Constants.SproutModelNamespace)]
-public enum ProcessingTool
-{
-    [EnumMember]
-    None,
-
-    [EnumMember]
-    SPSEngine,
-
-    [EnumMember]
-    LGONSS
-}
 #endregion
 
 #region GNSSProcessingConfiguration

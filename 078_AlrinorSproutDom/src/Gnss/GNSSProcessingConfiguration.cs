@@ -1,14 +1,9 @@
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Compare;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Model.Arbiter;
-using Alrinor.Sprout.Utility.Compare;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Alrinor.Sprout.Common;
-using Alrinor.Sprout.Model.Attributes;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Math;
 

@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using System.Linq.Expressions;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Attributes;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.DataMappings;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Model.Arbiter;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Utility.Compare;
 
 namespace Alrinor.Sprout.Dom.Gnss
 {

@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 				},
 				{
 					"MinDurationForFloatSolution",
-					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("MinDurationForFloatSolution", new Measures.TimeSpan(Measures.TimeSpanFormat.Seconds), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
+					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("MinDurationForFloatSolution", new Measures.TimeSpan(Measures.TimeSpanFormat.sec), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
 				},
 				{
 					"IonosphericModel",
@@ -206,15 +206,15 @@ namespace Alrinor.Sprout.Dom.Gnss
 				},
 				{
 					"ValidityTimePositionPolynom",
-					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("ValidityTimePositionPolynom", new Measures.TimeSpan(Measures.TimeSpanFormat.Seconds), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
+					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("ValidityTimePositionPolynom", new Measures.TimeSpan(Measures.TimeSpanFormat.sec), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
 				},
 				{
 					"ValidityTimeBroadcastClockPolynom",
-					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("ValidityTimeBroadcastClockPolynom", new Measures.TimeSpan(Measures.TimeSpanFormat.Seconds), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
+					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("ValidityTimeBroadcastClockPolynom", new Measures.TimeSpan(Measures.TimeSpanFormat.sec), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
 				},
 				{
 					"ValidityTimePreciseClockPolynom",
-					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("ValidityTimePreciseClockPolynom", new Measures.TimeSpan(Measures.TimeSpanFormat.Seconds), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
+					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("ValidityTimePreciseClockPolynom", new Measures.TimeSpan(Measures.TimeSpanFormat.sec), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
 				},
 				{
 					"ComputedIonoModelMode",
@@ -242,7 +242,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 				},
 				{
 					"ValidityTimeOfIonoModel",
-					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("ValidityTimeOfIonoModel", new Measures.TimeSpan(Measures.TimeSpanFormat.Seconds), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
+					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("ValidityTimeOfIonoModel", new Measures.TimeSpan(Measures.TimeSpanFormat.sec), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
 				},
 				{
 					"PercentageOfValidityExpands",
@@ -254,11 +254,11 @@ namespace Alrinor.Sprout.Dom.Gnss
 				},
 				{
 					"MinDurationForSingleFrequencyFix",
-					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("MinDurationForSingleFrequencyFix", new Measures.TimeSpan(Measures.TimeSpanFormat.Seconds), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
+					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("MinDurationForSingleFrequencyFix", new Measures.TimeSpan(Measures.TimeSpanFormat.sec), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
 				},
 				{
 					"MinTimeForFloatPreProcessingRun",
-					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("MinTimeForFloatPreProcessingRun", new Measures.TimeSpan(Measures.TimeSpanFormat.Seconds), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
+					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("MinTimeForFloatPreProcessingRun", new Measures.TimeSpan(Measures.TimeSpanFormat.sec), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
 				},
 				{
 					"MinPercentageOfIndependentAmbiguitySet",
@@ -290,7 +290,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 				},
 				{
 					"MinTimeForCommonData",
-					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("MinTimeForCommonData", new Measures.TimeSpan(Measures.TimeSpanFormat.Seconds), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
+					new PropertyMetadata<IGNSSProcessingParameters, TimeSpan>("MinTimeForCommonData", new Measures.TimeSpan(Measures.TimeSpanFormat.sec), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
 				},
 				{
 					"MaxBaselineLength",

@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Dom.Gnss {
     using System.CodeDom.Compiler;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Measures;
-    using Alrinor.Sprout.Dom.Gnss.Resources;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Utility;
     

@@ -6,9 +6,7 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Extensions;
 
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.TypeConversion;
 using Alrinor.Sprout.Model.Constraints;
-using static Alrinor.Sprout.Model.DataServiceExtensions;
 using System.Runtime.Serialization;
 using System.Linq.Expressions;
 

@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                 new PropertyMetadata<IGNSSReferenceStation, System.DateTime>(
                     "DateTime",
                     new Alrinor.Sprout.Model.Measures.DateTime(
-                        DateTimeFormat.DateAndTime),
+                        DateTimeFormat.dateAndTime),
                     CheckedConstraints<System.DateTime>.Empty,
                     EnforcedConstraints<System.DateTime>.Empty,
                     false));

@@ -12,6 +12,11 @@ namespace Alrinor.Sprout.Dom.Gnss
     /// </summary>
     public sealed class GNSSReferenceStationUrlLgoParser : Parser<GPSTime>
     {
+        public GNSSReferenceStationUrlLgoParser()
+            : base(ParserExpressions)
+        {
+        }
+
         #region Parser Functions
 
         /// <summary>

@@ -13,6 +13,11 @@ namespace Alrinor.Sprout.Dom.Gnss
     /// </summary>
     public sealed class GNSSReferenceStationUrlParser : Parser<GPSTime>
     {
+        public GNSSReferenceStationUrlParser()
+            : base(ParserExpressions)
+        {
+        }
+
         /// <summary>
         /// Built once in the static constructor and shared by all instances. None of the
         /// expressions hold per-call state.

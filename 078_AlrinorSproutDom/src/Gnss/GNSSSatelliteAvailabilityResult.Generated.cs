@@ -7,19 +7,12 @@ namespace Alrinor.Sprout.Dom.Gnss
     using System.Xml.Serialization;
     using System.Runtime.Serialization;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Seismic;
-    using Alrinor.Sprout.Model.Survey;
-    using Alrinor.Sprout.Model.Traverse;
     using Alrinor.Sprout.Model.Measures;
     using Alrinor.Sprout.Model.Constraints;
-    using Alrinor.Sprout.Model.Clipboard;
-    using Alrinor.Sprout.Model.Seismic.Traverse;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Geometry;
-    using Alrinor.Sprout.Extensions.Generator;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Alis.Diagnosis;
 
     /// <summary>
     /// GNSSSatelliteAvailabilityResult is the concrete, writable implementation of the <see cref="IGNSSSatelliteAvailabilityResult" /> domain

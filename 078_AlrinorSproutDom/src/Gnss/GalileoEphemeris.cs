@@ -283,6 +283,12 @@ namespace Alrinor.Sprout.Dom.Gnss
             return this;
         }
 
+        public GalileoEphemeris(GalileoEphemeris other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Creates an writable clone of the current instance with state as
         /// <see cref="GalileoEphemeris" />.

@@ -187,6 +187,12 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         #region CreateMutable
 
+        public GalileoIono(GalileoIono other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         public GalileoIono CreateWritableClone()
         {
 			return new GalileoIono(this);

@@ -136,79 +136,79 @@ namespace Alrinor.Sprout.Dom.Gnss
           { nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.WN), new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Gnss.IGlonassClock, System.UInt16>(
             name: nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.WN),
             measure: default(Alrinor.Sprout.Model.Measures.MeasureBase),
-            constraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.UInt16>.Empty,
-            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.UInt16>.Empty,
-            immutable: false
+            checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.UInt16>.Empty,
+            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.UInt16>.Empty
+            
             ) },
           { nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.Toa), new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Gnss.IGlonassClock, System.UInt32>(
             name: nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.Toa),
             measure: default(Alrinor.Sprout.Model.Measures.MeasureBase),
-            constraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.UInt32>.Empty,
-            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.UInt32>.Empty,
-            immutable: false
+            checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.UInt32>.Empty,
+            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.UInt32>.Empty
+            
             ) },
           { nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.TransSlotId), new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Gnss.IGlonassClock, System.Byte>(
             name: nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.TransSlotId),
             measure: default(Alrinor.Sprout.Model.Measures.MeasureBase),
-            constraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Byte>.Empty,
-            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Byte>.Empty,
-            immutable: false
+            checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Byte>.Empty,
+            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Byte>.Empty
+            
             ) },
           { nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.SatType), new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Gnss.IGlonassClock, System.Byte>(
             name: nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.SatType),
             measure: default(Alrinor.Sprout.Model.Measures.MeasureBase),
-            constraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Byte>.Empty,
-            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Byte>.Empty,
-            immutable: false
+            checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Byte>.Empty,
+            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Byte>.Empty
+            
             ) },
           { nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.NA), new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Gnss.IGlonassClock, System.UInt16>(
             name: nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.NA),
             measure: default(Alrinor.Sprout.Model.Measures.MeasureBase),
-            constraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.UInt16>.Empty,
-            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.UInt16>.Empty,
-            immutable: false
+            checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.UInt16>.Empty,
+            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.UInt16>.Empty
+            
             ) },
           { nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.TauGps), new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Gnss.IGlonassClock, System.Double>(
             name: nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.TauGps),
             measure: default(Alrinor.Sprout.Model.Measures.MeasureBase),
-            constraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty,
-            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-            immutable: false
+            checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty,
+            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty
+            
             ) },
           { nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.N4), new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Gnss.IGlonassClock, System.Byte>(
             name: nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.N4),
             measure: default(Alrinor.Sprout.Model.Measures.MeasureBase),
-            constraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Byte>.Empty,
-            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Byte>.Empty,
-            immutable: false
+            checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Byte>.Empty,
+            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Byte>.Empty
+            
             ) },
           { nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.KP), new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Gnss.IGlonassClock, System.Byte>(
             name: nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.KP),
             measure: default(Alrinor.Sprout.Model.Measures.MeasureBase),
-            constraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Byte>.Empty,
-            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Byte>.Empty,
-            immutable: false
+            checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Byte>.Empty,
+            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Byte>.Empty
+            
             ) },
           { nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.TauGlonass), new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Gnss.IGlonassClock, System.Double>(
             name: nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.TauGlonass),
             measure: default(Alrinor.Sprout.Model.Measures.MeasureBase),
-            constraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty,
-            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-            immutable: false
+            checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty,
+            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty
+            
             ) },
           { nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.B1), new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Gnss.IGlonassClock, System.Double>(
             name: nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.B1),
             measure: default(Alrinor.Sprout.Model.Measures.MeasureBase),
-            constraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty,
-            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-            immutable: false
+            checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty,
+            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty
+            
             ) },
           { nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.B2), new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Gnss.IGlonassClock, System.Double>(
             name: nameof(Alrinor.Sprout.Dom.Gnss.IGlonassClock.B2),
             measure: default(Alrinor.Sprout.Model.Measures.MeasureBase),
-            constraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty,
-            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty,
-            immutable: false
+            checkedConstraints: Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Double>.Empty,
+            enforcedConstraints: Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Double>.Empty
+            
             ) }
         };
     }

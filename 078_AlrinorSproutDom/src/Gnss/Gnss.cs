@@ -7,6 +7,8 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
+using GPSTime = Alrinor.Sprout.Math.Units.GPSTime;
+using TimeSpan = System.TimeSpan;
 using Alrinor.Sprout.Utility;
 namespace Alrinor.Sprout.Dom.Gnss {
   /// <summary>
@@ -346,7 +348,7 @@ namespace Alrinor.Sprout.Dom.Gnss {
     }
 
     private static Dictionary<string, IPropertyMetadata> CreateProperties() {
-      return new Dictionary<string, IPropertyMetadata> { { @"Result", new PropertyMetadata<IGNSSProcessingMeasurementResult, System.String>(@"Result", attachedMeasure: null, checkedConstraints: CheckedConstraints<System.String>.Empty, enforcedConstraints: EnforcedConstraints<System.String>.Empty, isGenericForConstruction: false) }, { @"PositionId", new PropertyMetadata<IGNSSProcessingMeasurementResult, System.Int32>(@"PositionId", attachedMeasure: null, checkedConstraints: CheckedConstraints<System.Int32>.Empty, enforcedConstraints: EnforcedConstraints<System.Int32>.Empty, isGenericForConstruction: false) }, { @"RtkBaseline", new PropertyMetadata<IGNSSProcessingMeasurementResult, IGNSSBaseline>(@"RtkBaseline", attachedMeasure: null, checkedConstraints: CheckedConstraints<IGNSSBaseline>.Empty, enforcedConstraints: EnforcedConstraints<IGNSSBaseline>.Empty, isGenericForConstruction: false) } };
+      return new Dictionary<string, IPropertyMetadata> { { @"Result", new PropertyMetadata<IGNSSProcessingMeasurementResult, System.String>(@"Result", measure: null, checkedConstraints: CheckedConstraints<System.String>.Empty, enforcedConstraints: EnforcedConstraints<System.String>.Empty) }, { @"PositionId", new PropertyMetadata<IGNSSProcessingMeasurementResult, System.Int32>(@"PositionId", measure: null, checkedConstraints: CheckedConstraints<System.Int32>.Empty, enforcedConstraints: EnforcedConstraints<System.Int32>.Empty) }, { @"RtkBaseline", new PropertyMetadata<IGNSSProcessingMeasurementResult, IGNSSBaseline>(@"RtkBaseline", measure: null, checkedConstraints: CheckedConstraints<IGNSSBaseline>.Empty, enforcedConstraints: EnforcedConstraints<IGNSSBaseline>.Empty) } };
     }
   }
 }
@@ -596,7 +598,7 @@ namespace Alrinor.Sprout.Dom.Gnss {
     }
 
     private static Dictionary<string, IPropertyMetadata> CreateProperties() {
-      return new Dictionary<string, IPropertyMetadata> { { @"Result", new PropertyMetadata<IGNSSProcessingPointResult, System.String>(@"Result", attachedMeasure: null, checkedConstraints: CheckedConstraints<System.String>.Empty, enforcedConstraints: EnforcedConstraints<System.String>.Empty, isGenericForConstruction: false) }, { @"PositionId", new PropertyMetadata<IGNSSProcessingPointResult, System.Int32>(@"PositionId", attachedMeasure: null, checkedConstraints: CheckedConstraints<System.Int32>.Empty, enforcedConstraints: EnforcedConstraints<System.Int32>.Empty, isGenericForConstruction: false) } };
+      return new Dictionary<string, IPropertyMetadata> { { @"Result", new PropertyMetadata<IGNSSProcessingPointResult, System.String>(@"Result", measure: null, checkedConstraints: CheckedConstraints<System.String>.Empty, enforcedConstraints: EnforcedConstraints<System.String>.Empty) }, { @"PositionId", new PropertyMetadata<IGNSSProcessingPointResult, System.Int32>(@"PositionId", measure: null, checkedConstraints: CheckedConstraints<System.Int32>.Empty, enforcedConstraints: EnforcedConstraints<System.Int32>.Empty) } };
     }
   }
 }

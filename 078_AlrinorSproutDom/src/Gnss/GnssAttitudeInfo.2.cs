@@ -10,7 +10,6 @@ namespace Alrinor.Sprout.Dom.Gnss {
   using Alrinor.Sprout.Model.Constraints;
   using Alrinor.Sprout.Model.Measures;
   using Alrinor.Sprout.Utility;
-  using Alrinor.Sprout.Utility.Mappers;
   using NLog;
   using System.Xml.Serialization;
   

@@ -434,54 +434,6 @@ namespace Alrinor.Sprout.Dom.Gnss
 
 
 	#region Interface
-	/// <summary>
-	/// GPS ionosphere and GPS to UTC data
-	/// </summary>
-	[GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-	public partial interface IGpsIonoUtc : 
-		IMetadataProvider, IEquatable<IGpsIonoUtc>
-	{
-		UInt16 WN { get; }
-
-		UInt32 Toi { get; }
-
-		UInt16 UtcWN { get; }
-
-		UInt32 Tot { get; }
-
-		Byte DataId { get; }
-
-		Byte PageId { get; }
-
-		Double Af0 { get; }
-
-		Double Af1 { get; }
-
-		Int16 Dtls { get; }
-
-		UInt16 Wnlsf { get; }
-
-		UInt16 Dn { get; }
-
-		Int16 Dtlsf { get; }
-
-		Double A0 { get; }
-
-		Double A1 { get; }
-
-		Double A2 { get; }
-
-		Double A3 { get; }
-
-		Double B0 { get; }
-
-		Double B1 { get; }
-
-		Double B2 { get; }
-
-		Double B3 { get; }
-
-	}
 	#endregion
 }
 #pragma warning restore 1591

@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Dom.Gnss
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
     using System.Xml.Serialization;
-    using Alrinor.Sprout.Dom.Processing;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
 

@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Dom.Gnss
     using System;
     using System.CodeDom.Compiler;
     using System.Xml.Serialization;
-    using Alrinor.Sprout.Dom.Sites;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
 

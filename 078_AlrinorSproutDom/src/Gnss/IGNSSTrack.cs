@@ -4,9 +4,6 @@ namespace Alrinor.Sprout.Dom.Gnss
     using System.CodeDom.Compiler;
     using System.Xml.Serialization;
     using Alrinor.Sprout.Dom.Gnss.Xml;
-    using Alrinor.Sprout.Dom.Serialization;
-    using Alrinor.Sprout.Dom.Serialization.Gnss;
-    using Alrinor.Sprout.Dom.Sites;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;

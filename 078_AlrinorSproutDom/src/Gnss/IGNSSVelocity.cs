@@ -2,7 +2,6 @@ namespace Alrinor.Sprout.Dom.Gnss
 {
     using System;
     using System.CodeDom.Compiler;
-    using Alrinor.Sprout.Dom.Quality;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
 

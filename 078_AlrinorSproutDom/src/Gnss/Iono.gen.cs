@@ -5,9 +5,6 @@ namespace Alrinor.Sprout.Dom.Gnss
     using System.Collections.Generic;
     using System.Linq.Expressions;
     using Alrinor.Sprout.Extensions;
-    using Alrinor.Sprout.Geometry.CoordinateReferenceSystems;
-    using Alrinor.Sprout.Geometry.Iso19107;
-    using Alrinor.Sprout.Geometry.Iso19107.Observation;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;

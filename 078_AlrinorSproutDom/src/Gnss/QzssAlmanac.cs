@@ -170,6 +170,12 @@ namespace Alrinor.Sprout.Dom.Gnss
 			return this;
 		}
 
+		public QzssAlmanac(QzssAlmanac other)
+		    : this()
+		{
+		    this.CloneFrom(other);
+		}
+
 		/// <summary>
 		/// Gets the non-constant, writable clone of this object.
 		/// </summary>

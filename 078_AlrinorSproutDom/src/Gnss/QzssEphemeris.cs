@@ -151,6 +151,12 @@ namespace Alrinor.Sprout.Dom.Gnss {
             this.MakeConstant();
             return this;
         }
+        public QzssEphemeris(QzssEphemeris other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         public QzssEphemeris CreateWritableClone() {
             return new QzssEphemeris(this);
         }

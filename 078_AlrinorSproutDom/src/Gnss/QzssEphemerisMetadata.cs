@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Dom.Gnss
 	using Alrinor.Sprout.Extensions;
 	using Alrinor.Sprout.Math;
 	using Alrinor.Sprout.Model;
-	using Alrinor.Sprout.Model.Collections.Spatial;
 	using Alrinor.Sprout.Model.Constraints;
 	using Alrinor.Sprout.Model.Measures;
 	using Alrinor.Sprout.Utility;

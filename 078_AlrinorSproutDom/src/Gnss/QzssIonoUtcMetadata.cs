@@ -3,7 +3,6 @@
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.UnitQuantities;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

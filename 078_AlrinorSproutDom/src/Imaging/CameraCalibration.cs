@@ -15,7 +15,6 @@ namespace Alrinor.Sprout.Dom.Imaging
 	using Alrinor.Sprout.Math;
 	using Alrinor.Sprout.Model;
 	using Alrinor.Sprout.Utility;
-	using Alrinor.Sprout.Utility.Xml;
 
 	[global::System.Diagnostics.CodeAnalysis.SuppressMessage("naming", "CA1710:Identifiers should have correct suffix", Justification = "Type name fixed by data exchange schema.")]
 	[global::System.CodeDom.Compiler.GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
-using Alrinor.Sprout.Extensions.Model;
 namespace Alrinor.Sprout.Dom.Imaging;
 
 [GeneratedCode("System.Xml", "4.7.3056.0")]

@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Dom.Imaging
     using System.CodeDom.Compiler;
     using System.Linq;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Schema;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Geometry;
     using System.Runtime.Serialization;

@@ -244,33 +244,33 @@ namespace Alrinor.Sprout.Dom.Imaging
             properties["PrincipalPoint"] = new PropertyMetadata<IExteriorOrientation, Vector3D>(
                 name: "PrincipalPoint",
                 measure: null as MeasureBase,
-                checks: CheckedConstraints<Vector3D>.Empty,
-                enforcements: EnforcedConstraints<Vector3D>.Empty,
-                isRequired: false
+                checkedConstraints: CheckedConstraints<Vector3D>.Empty,
+                enforcedConstraints: EnforcedConstraints<Vector3D>.Empty
+                
             );
             
             properties["Phi"] = new PropertyMetadata<IExteriorOrientation, double>(
                 name: "Phi",
                 measure: new Angle(true),
-                checks: CheckedConstraints<double>.Empty,
-                enforcements: EnforcedConstraints<double>.Empty,
-                isRequired: false
+                checkedConstraints: CheckedConstraints<double>.Empty,
+                enforcedConstraints: EnforcedConstraints<double>.Empty
+                
             );
             
             properties["Theta"] = new PropertyMetadata<IExteriorOrientation, double>(
                 name: "Theta",
                 measure: new Angle(true),
-                checks: CheckedConstraints<double>.Empty,
-                enforcements: EnforcedConstraints<double>.Empty,
-                isRequired: false
+                checkedConstraints: CheckedConstraints<double>.Empty,
+                enforcedConstraints: EnforcedConstraints<double>.Empty
+                
             );
             
             properties["Kappa"] = new PropertyMetadata<IExteriorOrientation, double>(
                 name: "Kappa",
                 measure: new Angle(true),
-                checks: CheckedConstraints<double>.Empty,
-                enforcements: EnforcedConstraints<double>.Empty,
-                isRequired: false
+                checkedConstraints: CheckedConstraints<double>.Empty,
+                enforcedConstraints: EnforcedConstraints<double>.Empty
+                
             );
             
 

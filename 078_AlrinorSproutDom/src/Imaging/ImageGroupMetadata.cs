@@ -49,56 +49,56 @@ public sealed class ImageGroupMetadata : MetadataObject
                 new PropertyMetadata<IImageGroup, string>("Name",
                     null,
                     CheckedConstraints<string>.Empty,
-                    EnforcedConstraints<string>.Empty,
-                    isInheritedOnly: false)
+                    EnforcedConstraints<string>.Empty
+                    )
             },
             {
                 "Description",
                 new PropertyMetadata<IImageGroup, string>("Description",
                     null,
                     CheckedConstraints<string>.Empty,
-                    EnforcedConstraints<string>.Empty,
-                    isInheritedOnly: false)
+                    EnforcedConstraints<string>.Empty
+                    )
             },
             {
                 "DateTime",
                 new PropertyMetadata<IImageGroup, System.DateTime>("DateTime",
                     new Alrinor.Sprout.Model.Measures.DateTime(default(DateTimeFormat)),
                     CheckedConstraints<System.DateTime>.Empty,
-                    EnforcedConstraints<System.DateTime>.Empty,
-                    isInheritedOnly: false)
+                    EnforcedConstraints<System.DateTime>.Empty
+                    )
             },
             {
                 "ImageStations",
                 new PropertyMetadata<IImageGroup, List<IImageStation>>("ImageStations",
                     null,
                     CheckedConstraints<List<IImageStation>>.Empty,
-                    EnforcedConstraints<List<IImageStation>>.Empty,
-                    isInheritedOnly: false)
+                    EnforcedConstraints<List<IImageStation>>.Empty
+                    )
             },
             {
                 "StereoPairApplication",
                 new PropertyMetadata<IImageGroup, IStereoPairApplication>("StereoPairApplication",
                     null,
                     CheckedConstraints<IStereoPairApplication>.Empty,
-                    EnforcedConstraints<IStereoPairApplication>.Empty,
-                    isInheritedOnly: false)
+                    EnforcedConstraints<IStereoPairApplication>.Empty
+                    )
             },
             {
                 "MvsApplication",
                 new PropertyMetadata<IImageGroup, IMvsApplication>("MvsApplication",
                     null,
                     CheckedConstraints<IMvsApplication>.Empty,
-                    EnforcedConstraints<IMvsApplication>.Empty,
-                    isInheritedOnly: false)
+                    EnforcedConstraints<IMvsApplication>.Empty
+                    )
             },
             {
                 "GroupType",
                 new PropertyMetadata<IImageGroup, double>("GroupType",
                     null,
                     CheckedConstraints<double>.Empty,
-                    EnforcedConstraints<double>.Empty,
-                    isInheritedOnly: false)
+                    EnforcedConstraints<double>.Empty
+                    )
             }
         };
     }

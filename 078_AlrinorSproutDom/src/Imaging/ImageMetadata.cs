@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Constraints.CollectionConstraints;
-using Alrinor.Sprout.Model.Constraints.ComparableConstraints;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Utility;
 
@@ -64,162 +62,162 @@ namespace Alrinor.Sprout.Dom.Imaging
             TypeMetadataProvider.Instance.GetMergedProperties(
                typeof(HasMetadataMetadata))) {
                         {
-                SelectHelper.GetName<IImage>(x => x.BaseName), new PropertyMetadata<IImage, ISetup>(
-                                                                           SelectHelper.GetName<IImage>(x => x.BaseName),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.BaseName), new PropertyMetadata<IImage, ISetup>(
+                                                                           ExpressionUtils.GetPropertyName<IImage, object>(x => x.BaseName),
                                                                            null,
                                                                            CheckedConstraints<ISetup>.Empty,
                                                                            EnforcedConstraints<ISetup>.Empty,
                                                                            false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.ExtendedPropertyGroups), new PropertyMetadata<IImage, List<IEntity>>(
-                                                                                   SelectHelper.GetName<IImage>(x => x.ExtendedPropertyGroups),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.ExtendedPropertyGroups), new PropertyMetadata<IImage, List<IEntity>>(
+                                                                                   ExpressionUtils.GetPropertyName<IImage, object>(x => x.ExtendedPropertyGroups),
                                                                                    null,
                                                                                    CheckedConstraints<List<IEntity>>.Empty,
                                                                                    EnforcedConstraints<List<IEntity>>.Empty,
                                                                                    false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Camera), new PropertyMetadata<IImage, string>(
-                                                                         SelectHelper.GetName<IImage>(x => x.Camera),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Camera), new PropertyMetadata<IImage, string>(
+                                                                         ExpressionUtils.GetPropertyName<IImage, object>(x => x.Camera),
                                                                          null,
                                                                          CheckedConstraints<string>.Empty,
                                                                          EnforcedConstraints<string>.Empty,
                                                                          false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Lens), new PropertyMetadata<IImage, string>(
-                                                                       SelectHelper.GetName<IImage>(x => x.Lens),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Lens), new PropertyMetadata<IImage, string>(
+                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.Lens),
                                                                        null,
                                                                        CheckedConstraints<string>.Empty,
                                                                        EnforcedConstraints<string>.Empty,
                                                                        false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Time), new PropertyMetadata<IImage, System.DateTime>(
-                                                                       SelectHelper.GetName<IImage>(x => x.Time),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Time), new PropertyMetadata<IImage, System.DateTime>(
+                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.Time),
                                                                        new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Full),
                                                                        CheckedConstraints<System.DateTime>.Empty,
                                                                        EnforcedConstraints<System.DateTime>.Empty,
                                                                        false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Kind), new PropertyMetadata<IImage, ImageKind>(
-                                                                       SelectHelper.GetName<IImage>(x => x.Kind),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Kind), new PropertyMetadata<IImage, ImageKind>(
+                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.Kind),
                                                                        null,
                                                                        CheckedConstraints<ImageKind>.Empty,
                                                                        EnforcedConstraints<ImageKind>.Empty,
                                                                        false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Flags), new PropertyMetadata<IImage, ImageFlags>(
-                                                                       SelectHelper.GetName<IImage>(x => x.Flags),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Flags), new PropertyMetadata<IImage, ImageFlags>(
+                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.Flags),
                                                                        null,
                                                                        CheckedConstraints<ImageFlags>.Empty,
                                                                        EnforcedConstraints<ImageFlags>.Empty,
                                                                        false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Technology), new PropertyMetadata<IImage, CameraKind>(
-                                                                             SelectHelper.GetName<IImage>(x => x.Technology),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Technology), new PropertyMetadata<IImage, CameraKind>(
+                                                                             ExpressionUtils.GetPropertyName<IImage, object>(x => x.Technology),
                                                                              null,
                                                                              CheckedConstraints<CameraKind>.Empty,
                                                                              EnforcedConstraints<CameraKind>.Empty,
                                                                              false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.ResolutionX), new PropertyMetadata<IImage, double>(
-                                                                             SelectHelper.GetName<IImage>(x => x.ResolutionX),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.ResolutionX), new PropertyMetadata<IImage, double>(
+                                                                             ExpressionUtils.GetPropertyName<IImage, object>(x => x.ResolutionX),
                                                                              new Angle(true),
                                                                              CheckedConstraints<double>.Empty,
                                                                              EnforcedConstraints<double>.Empty,
                                                                              false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.ResolutionY), new PropertyMetadata<IImage, double>(
-                                                                             SelectHelper.GetName<IImage>(x => x.ResolutionY),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.ResolutionY), new PropertyMetadata<IImage, double>(
+                                                                             ExpressionUtils.GetPropertyName<IImage, object>(x => x.ResolutionY),
                                                                              new Angle(true),
                                                                              CheckedConstraints<double>.Empty,
                                                                              EnforcedConstraints<double>.Empty,
                                                                              false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.SensorCellSize), new PropertyMetadata<IImage, IInclination>(
-                                                                                SelectHelper.GetName<IImage>(x => x.SensorCellSize),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorCellSize), new PropertyMetadata<IImage, IInclination>(
+                                                                                ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorCellSize),
                                                                                 null,
                                                                                 CheckedConstraints<IInclination>.Empty,
                                                                                 EnforcedConstraints<IInclination>.Empty,
                                                                                 false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.SensorSizeHorizontal), new PropertyMetadata<IImage, System.Int32>(
-                                                                                      SelectHelper.GetName<IImage>(x => x.SensorSizeHorizontal),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorSizeHorizontal), new PropertyMetadata<IImage, System.Int32>(
+                                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorSizeHorizontal),
                                                                                       null,
                                                                                       CheckedConstraints<System.Int32>.Empty,
                                                                                       EnforcedConstraints<System.Int32>.Empty,
                                                                                       false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.SensorSizeVertical), new PropertyMetadata<IImage, System.Int32>(
-                                                                                    SelectHelper.GetName<IImage>(x => x.SensorSizeVertical),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorSizeVertical), new PropertyMetadata<IImage, System.Int32>(
+                                                                                    ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorSizeVertical),
                                                                                     null,
                                                                                     CheckedConstraints<System.Int32>.Empty,
                                                                                     EnforcedConstraints<System.Int32>.Empty,
                                                                                     false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Tags), new PropertyMetadata<IImage, IDictionary<string, object>>(
-                                                                      SelectHelper.GetName<IImage>(x => x.Tags),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Tags), new PropertyMetadata<IImage, IDictionary<string, object>>(
+                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.Tags),
                                                                       null,
                                                                       CheckedConstraints<IDictionary<string, object>>.Empty,
                                                                       EnforcedConstraints<IDictionary<string, object>>.Empty,
                                                                       false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.CameraInteriorOrientation), new PropertyMetadata<IImage, IInteriorOrientation>(
-                                                                                           SelectHelper.GetName<IImage>(x => x.CameraInteriorOrientation),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.CameraInteriorOrientation), new PropertyMetadata<IImage, IInteriorOrientation>(
+                                                                                           ExpressionUtils.GetPropertyName<IImage, object>(x => x.CameraInteriorOrientation),
                                                                                            null,
                                                                                            CheckedConstraints<IInteriorOrientation>.Empty,
                                                                                            EnforcedConstraints<IInteriorOrientation>.Empty,
                                                                                            false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.CameraWindowBorder), new PropertyMetadata<IImage, IInteriorOrientation>(
-                                                                                    SelectHelper.GetName<IImage>(x => x.CameraWindowBorder),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.CameraWindowBorder), new PropertyMetadata<IImage, IInteriorOrientation>(
+                                                                                    ExpressionUtils.GetPropertyName<IImage, object>(x => x.CameraWindowBorder),
                                                                                     null,
                                                                                     CheckedConstraints<IInteriorOrientation>.Empty,
                                                                                     EnforcedConstraints<IInteriorOrientation>.Empty,
                                                                                     false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Chip), new PropertyMetadata<IImage, IChipWindow>(
-                                                                      SelectHelper.GetName<IImage>(x => x.Chip),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Chip), new PropertyMetadata<IImage, IChipWindow>(
+                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.Chip),
                                                                       null,
                                                                       CheckedConstraints<IChipWindow>.Empty,
                                                                       EnforcedConstraints<IChipWindow>.Empty,
                                                                       false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Version), new PropertyMetadata<IImage, VersionInfo>(
-                                                                         SelectHelper.GetName<IImage>(x => x.Version),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Version), new PropertyMetadata<IImage, VersionInfo>(
+                                                                         ExpressionUtils.GetPropertyName<IImage, object>(x => x.Version),
                                                                          null,
                                                                          CheckedConstraints<VersionInfo>.Empty,
                                                                          EnforcedConstraints<VersionInfo>.Empty,
                                                                          false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Raw), new PropertyMetadata<IImage, byte[]>(
-                                                                     SelectHelper.GetName<IImage>(x => x.Raw),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Raw), new PropertyMetadata<IImage, byte[]>(
+                                                                     ExpressionUtils.GetPropertyName<IImage, object>(x => x.Raw),
                                                                      null,
                                                                      CheckedConstraints<byte[]>.Empty,
                                                                      EnforcedConstraints<byte[]>.Empty,
                                                                      false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Name), new PropertyMetadata<IImage, string>(
-                                                                      SelectHelper.GetName<IImage>(x => x.Name),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Name), new PropertyMetadata<IImage, string>(
+                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.Name),
                                                                       null,
                                                                       CheckedConstraints<string>.Empty,
                                                                       EnforcedConstraints<string>.Empty,
                                                                       false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.Type), new PropertyMetadata<IImage, string>(
-                                                                      SelectHelper.GetName<IImage>(x => x.Type),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Type), new PropertyMetadata<IImage, string>(
+                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.Type),
                                                                       null,
                                                                       CheckedConstraints<string>.Empty,
                                                                       EnforcedConstraints<string>.Empty,
                                                                       false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.InternalResults), new PropertyMetadata<IImage, IMvsProcessingImageResult>(
-                                                                                 SelectHelper.GetName<IImage>(x => x.InternalResults),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.InternalResults), new PropertyMetadata<IImage, IMvsProcessingImageResult>(
+                                                                                 ExpressionUtils.GetPropertyName<IImage, object>(x => x.InternalResults),
                                                                                  null,
                                                                                  CheckedConstraints<IMvsProcessingImageResult>.Empty,
                                                                                  EnforcedConstraints<IMvsProcessingImageResult>.Empty,
                                                                                  false)
                 }, {
-                SelectHelper.GetName<IImage>(x => x.ImageFeatures), new PropertyMetadata<IImage, List<IImageFeature>>(
-                                                                               SelectHelper.GetName<IImage>(x => x.ImageFeatures),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.ImageFeatures), new PropertyMetadata<IImage, List<IImageFeature>>(
+                                                                               ExpressionUtils.GetPropertyName<IImage, object>(x => x.ImageFeatures),
                                                                                null,
                                                                                CheckedConstraints<List<IImageFeature>>.Empty,
                                                                                EnforcedConstraints<List<IImageFeature>>.Empty,

@@ -1,12 +1,9 @@
 namespace Alrinor.Sprout.Dom.Imaging
 {
 	using Alrinor.Sprout.Dom;
-	using Alrinor.Sprout.Dom.ComponentModel;
 	using Alrinor.Sprout.Math;
 	using Alrinor.Sprout.Model;
-	using Alrinor.Sprout.Model.ComponentModel;
 	using Alrinor.Sprout.Model.Constraints;
-	using Alrinor.Sprout.Model.Ids;
 	using Alrinor.Sprout.Model.Measures;
 	using Alrinor.Sprout.Utility;
 	using System;

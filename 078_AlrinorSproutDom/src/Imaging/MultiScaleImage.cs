@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Dom.Imaging
                 var directory = Path.ChangeExtension(imageFilename, null) + "_files";
                 var filenames = Directory.GetFiles(directory, "*." + extension.TrimStart('.'), SearchOption.AllDirectories);
 
-                minLevel = Math.Max(0, minLevel);
+                minLevel = System.Math.Max(0, minLevel);
 
                 imageTiles = new Dictionary<ImageTileId, string>();
 

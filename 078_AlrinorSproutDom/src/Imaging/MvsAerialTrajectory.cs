@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Extensions.Model;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
@@ -74,6 +73,12 @@ public sealed partial class MvsAerialTrajectory : MvsTrajectory, IMvsAerialTraje
 	{
 		MakeConstant();
 		return this;
+	}
+
+	public MvsAerialTrajectory(MvsAerialTrajectory other)
+	    : this()
+	{
+	    this.CloneFrom(other);
 	}
 
 	public MvsAerialTrajectory CreateWritableClone()

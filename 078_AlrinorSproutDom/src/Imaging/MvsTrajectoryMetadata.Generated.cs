@@ -9,6 +9,7 @@ using System.Xml.Serialization;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
+using DateTimeFormat = Alrinor.Sprout.Model.Measures.DateTimeFormat;
 
 using Alrinor.Sprout.Utility;
 

@@ -126,6 +126,12 @@ namespace Alrinor.Sprout.Dom.Infrastructure
             return this;
         }
 
+        public AlignmentGroup(AlignmentGroup other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Creates a new instance of with the same data as this instance, with the exception that the created instance
         /// is not read only, even if this instance is read only.

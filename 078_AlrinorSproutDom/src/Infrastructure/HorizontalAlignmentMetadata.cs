@@ -6,6 +6,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
+using Contracts = Alrinor.Sprout.Dom.Infrastructure;
 
 namespace Alrinor.Sprout.Dom.Infrastructure
 {
@@ -126,7 +127,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure
 
             result.Add(nameof(Contracts.IHorizontalAlignment.Name), new PropertyMetadata<Contracts.IHorizontalAlignment, String>(nameof(Contracts.IHorizontalAlignment.Name), null, Alrinor.Sprout.Model.Constraints.CheckedConstraints<String>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<String>.Empty, false));
             result.Add(nameof(Contracts.IHorizontalAlignment.Description), new PropertyMetadata<Contracts.IHorizontalAlignment, String>(nameof(Contracts.IHorizontalAlignment.Description), null, Alrinor.Sprout.Model.Constraints.CheckedConstraints<String>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<String>.Empty, false));
-            result.Add(nameof(Contracts.IHorizontalAlignment.DateTime), new PropertyMetadata<Contracts.IHorizontalAlignment, DateTime>(nameof(Contracts.IHorizontalAlignment.DateTime), new Alrinor.Sprout.Model.Measures.DateTime(Sprout.Model.Measures.DateTimeFormat.DateTime), Alrinor.Sprout.Model.Constraints.CheckedConstraints<DateTime>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<DateTime>.Empty, false));
+            result.Add(nameof(Contracts.IHorizontalAlignment.DateTime), new PropertyMetadata<Contracts.IHorizontalAlignment, DateTime>(nameof(Contracts.IHorizontalAlignment.DateTime), new Alrinor.Sprout.Model.Measures.DateTime(Sprout.Model.Measures.DateTimeFormat.dateAndTime), Alrinor.Sprout.Model.Constraints.CheckedConstraints<DateTime>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<DateTime>.Empty, false));
             result.Add(nameof(Contracts.IHorizontalAlignment.State), new PropertyMetadata<Contracts.IHorizontalAlignment, Contracts.AlignmentState>(nameof(Contracts.IHorizontalAlignment.State), null, Alrinor.Sprout.Model.Constraints.CheckedConstraints<Contracts.AlignmentState>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<Contracts.AlignmentState>.Empty, false));
             result.Add(nameof(Contracts.IHorizontalAlignment.Generated), new PropertyMetadata<Contracts.IHorizontalAlignment, ICurve>(nameof(Contracts.IHorizontalAlignment.Generated), null, Alrinor.Sprout.Model.Constraints.CheckedConstraints<ICurve>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<ICurve>.Empty, false));
             result.Add(nameof(Contracts.IHorizontalAlignment.Transform), new PropertyMetadata<Contracts.IHorizontalAlignment, Matrix4D>(nameof(Contracts.IHorizontalAlignment.Transform), null, Alrinor.Sprout.Model.Constraints.CheckedConstraints<Matrix4D>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<Matrix4D>.Empty, false));

@@ -101,6 +101,12 @@ namespace Alrinor.Sprout.Dom.Infrastructure
 			this.MakeConstant(); return this;
 		}
 	
+		public HorizontalAlignmentSegment(HorizontalAlignmentSegment other)
+		    : this()
+		{
+		    this.CloneFrom(other);
+		}
+
 		public HorizontalAlignmentSegment CreateWritableClone()
 		{
 			return new HorizontalAlignmentSegment(this);

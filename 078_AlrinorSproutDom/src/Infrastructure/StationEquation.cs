@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Dom.Infrastructure
     using System.CodeDom.Compiler;
     using System.Runtime.Serialization;
     using Alrinor.Sprout.Geometry;
-    using Alrinor.Sprout.Media.Automotive;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;

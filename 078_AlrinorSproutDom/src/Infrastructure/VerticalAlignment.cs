@@ -191,6 +191,12 @@ namespace Alrinor.Sprout.Dom.Infrastructure
             return this;
         }
 
+        public VerticalAlignment(VerticalAlignment other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Use this to get an editable copy of a locked alignment.
         /// </summary>

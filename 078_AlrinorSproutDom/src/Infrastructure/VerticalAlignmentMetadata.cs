@@ -26,10 +26,10 @@ namespace Alrinor.Sprout.Dom.Infrastructure
                     .Include(Expression.Lambda<Func<IVerticalAlignment, String>>(Expression.Property(paramItem, typeof(IVerticalAlignment).GetMethod("get_Name", new Type[] { })), paramItem))
                     .Include(Expression.Lambda<Func<IVerticalAlignment, String>>(Expression.Property(paramItem, typeof(IVerticalAlignment).GetMethod("get_Description", new Type[] { })), paramItem))
                     .Include(Expression.Lambda<Func<IVerticalAlignment, System.DateTime>>(Expression.Property(paramItem, typeof(IVerticalAlignment).GetMethod("get_DateTime", new Type[] { })), paramItem))
-                    .Include(Expression.Lambda<Func<IVerticalAlignment, Alrinor.Sprout.Dom.AlignmentState>>(Expression.Property(paramItem, typeof(IVerticalAlignment).GetMethod("get_State", new Type[] { })), paramItem))
+                    .Include(Expression.Lambda<Func<IVerticalAlignment, Alrinor.Sprout.Dom.Infrastructure.AlignmentState>>(Expression.Property(paramItem, typeof(IVerticalAlignment).GetMethod("get_State", new Type[] { })), paramItem))
                     .Include(Expression.Lambda<Func<IVerticalAlignment, double>>(Expression.Property(paramItem, typeof(IVerticalAlignment).GetMethod("get_AlignmentOffset", new Type[] { })), paramItem))
-                    .Include(Expression.Lambda<Func<IVerticalAlignment, Alrinor.Sprout.Dom.IHorizontalAlignment>>(Expression.Property(paramItem, typeof(IVerticalAlignment).GetMethod("get_MeasuredAlong", new Type[] { })), paramItem))
-                    .Include(Expression.Lambda<Func<IVerticalAlignment, System.Collections.Generic.List<Alrinor.Sprout.Dom.IVerticalAlignmentSegment>>>(Expression.Property(paramItem, typeof(IVerticalAlignment).GetMethod("get_Segments", new Type[] { })), paramItem))
+                    .Include(Expression.Lambda<Func<IVerticalAlignment, Alrinor.Sprout.Dom.Infrastructure.IHorizontalAlignment>>(Expression.Property(paramItem, typeof(IVerticalAlignment).GetMethod("get_MeasuredAlong", new Type[] { })), paramItem))
+                    .Include(Expression.Lambda<Func<IVerticalAlignment, System.Collections.Generic.List<Alrinor.Sprout.Dom.Infrastructure.IVerticalAlignmentSegment>>>(Expression.Property(paramItem, typeof(IVerticalAlignment).GetMethod("get_Segments", new Type[] { })), paramItem))
                 .Compile();
         }
 #region Properties
@@ -53,11 +53,11 @@ namespace Alrinor.Sprout.Dom.Infrastructure
                         { "Name", new PropertyMetadata<IVerticalAlignment, System.String>("Name", null, CheckedConstraints<System.String>.Empty, EnforcedConstraints<System.String>.Empty, false) },
                         { "Description", new PropertyMetadata<IVerticalAlignment, System.String>("Description", null, CheckedConstraints<System.String>.Empty, EnforcedConstraints<System.String>.Empty, false) },
                         { "DateTime", new PropertyMetadata<IVerticalAlignment, System.DateTime>("DateTime", new Alrinor.Sprout.Model.Measures.DateTime(Alrinor.Sprout.Model.Measures.DateTimeFormat.Default), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
-                        { "State", new PropertyMetadata<IVerticalAlignment, Alrinor.Sprout.Dom.AlignmentState>("State", null, CheckedConstraints<Alrinor.Sprout.Dom.AlignmentState>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.AlignmentState>.Empty, false) },
+                        { "State", new PropertyMetadata<IVerticalAlignment, Alrinor.Sprout.Dom.Infrastructure.AlignmentState>("State", null, CheckedConstraints<Alrinor.Sprout.Dom.Infrastructure.AlignmentState>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.Infrastructure.AlignmentState>.Empty, false) },
                         { "AlignmentOffset", new PropertyMetadata<IVerticalAlignment, double>("AlignmentOffset", new Alrinor.Sprout.Model.Measures.Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
-                        { "MeasuredAlong", new PropertyMetadata<IVerticalAlignment, Alrinor.Sprout.Dom.IHorizontalAlignment>("MeasuredAlong", null, CheckedConstraints<Alrinor.Sprout.Dom.IHorizontalAlignment>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.IHorizontalAlignment>.Empty, false) },
+                        { "MeasuredAlong", new PropertyMetadata<IVerticalAlignment, Alrinor.Sprout.Dom.Infrastructure.IHorizontalAlignment>("MeasuredAlong", null, CheckedConstraints<Alrinor.Sprout.Dom.Infrastructure.IHorizontalAlignment>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.IHorizontalAlignment>.Empty, false) },
                         { "OriginalCurve", new PropertyMetadata<IVerticalAlignment, Alrinor.Sprout.Geometry.Contracts.ICurve>("OriginalCurve", null, CheckedConstraints<Alrinor.Sprout.Geometry.Contracts.ICurve>.Empty, EnforcedConstraints<Alrinor.Sprout.Geometry.Contracts.ICurve>.Empty, false) },
-                        { "Segments", new PropertyMetadata<IVerticalAlignment, System.Collections.Generic.List<Alrinor.Sprout.Dom.IVerticalAlignmentSegment>>("Segments", null, CheckedConstraints<System.Collections.Generic.List<Alrinor.Sprout.Dom.IVerticalAlignmentSegment>>.Empty, EnforcedConstraints<System.Collections.Generic.List<Alrinor.Sprout.Dom.IVerticalAlignmentSegment>>.Empty, false) },
+                        { "Segments", new PropertyMetadata<IVerticalAlignment, System.Collections.Generic.List<Alrinor.Sprout.Dom.Infrastructure.IVerticalAlignmentSegment>>("Segments", null, CheckedConstraints<System.Collections.Generic.List<Alrinor.Sprout.Dom.Infrastructure.IVerticalAlignmentSegment>>.Empty, EnforcedConstraints<System.Collections.Generic.List<Alrinor.Sprout.Dom.IVerticalAlignmentSegment>>.Empty, false) },
                 };
 
             return result;

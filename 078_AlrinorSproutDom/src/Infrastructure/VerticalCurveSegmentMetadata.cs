@@ -43,36 +43,36 @@ namespace Alrinor.Sprout.Dom.Infrastructure
       var properties = new Dictionary<string, IPropertyMetadata>
       {
         {
-          PropertyNames.StartDistanceAlong,
+          nameof(IVerticalCurveSegment.StartDistanceAlong),
           new PropertyMetadata<IVerticalCurveSegment, double>(
-            PropertyNames.StartDistanceAlong,
+            nameof(IVerticalCurveSegment.StartDistanceAlong),
             new Distance(),
             CheckedConstraints<double>.Empty,
             EnforcedConstraints<double>.Empty,
         false)
         },
         {
-          PropertyNames.StartHeight,
+          nameof(IVerticalCurveSegment.StartHeight),
           new PropertyMetadata<IVerticalCurveSegment, double>(
-            PropertyNames.StartHeight,
+            nameof(IVerticalCurveSegment.StartHeight),
             new Elevation(),
             CheckedConstraints<double>.Empty,
             EnforcedConstraints<double>.Empty,
         false)
         },
         {
-          PropertyNames.StartGradient,
+          nameof(IVerticalCurveSegment.StartGradient),
           new PropertyMetadata<IVerticalCurveSegment, double>(
-            PropertyNames.StartGradient,
+            nameof(IVerticalCurveSegment.StartGradient),
             new Percentage(),
             CheckedConstraints<double>.Empty,
             EnforcedConstraints<double>.Empty,
         false)
         },
         {
-          PropertyNames.HorizontalLength,
+          nameof(IVerticalCurveSegment.HorizontalLength),
           new PropertyMetadata<IVerticalCurveSegment, double>(
-            PropertyNames.HorizontalLength,
+            nameof(IVerticalCurveSegment.HorizontalLength),
             new Distance(),
             CheckedConstraints<double>.Empty,
             EnforcedConstraints<double>.Empty,

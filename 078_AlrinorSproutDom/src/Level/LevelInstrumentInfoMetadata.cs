@@ -85,7 +85,7 @@ instace = Expression.Parameter(typeof(ILevelInstrumentInfo), "i");
           {
             "Created", new PropertyMetadata<ILevelInstrumentInfo, System.DateTime>(
               "Created"                   ,
-              new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.DateTime)           ,
+              new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime)           ,
               Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.DateTime>.Empty   ,
               Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.DateTime>.Empty  ,
               false                                                                         )

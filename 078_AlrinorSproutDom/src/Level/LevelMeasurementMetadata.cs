@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Dom.Level
 			// The azimuth is a Direction, and values are wrapped into the range 0 to 2π rather
 			// than rejected. For example, 7 rad becomes 7 − 6.283 = 0.717 rad, and −1 rad becomes
 			// 5.283 rad.
-			ret.Add("Azimuth", new PropertyMetadata<ILevelMeasurement, double>("Azimuth", new Direction(), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new DoubleWrapConstraint(0, Math.PI * 2)), default));
+			ret.Add("Azimuth", new PropertyMetadata<ILevelMeasurement, double>("Azimuth", new Direction(), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new DoubleWrapConstraint(0, System.Math.PI * 2)), default));
 			ret.Add("Offset", new PropertyMetadata<ILevelMeasurement, IOffset>("Offset", null, CheckedConstraints<IOffset>.Empty, EnforcedConstraints<IOffset>.Empty, default));
 			ret.Add("SequentialHeightDifference", new PropertyMetadata<ILevelMeasurement, double>("SequentialHeightDifference", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, default));
 			ret.Add("SetoutResult", new PropertyMetadata<ILevelMeasurement, ILevelSetoutResult>("SetoutResult", null, CheckedConstraints<ILevelSetoutResult>.Empty, EnforcedConstraints<ILevelSetoutResult>.Empty, default));

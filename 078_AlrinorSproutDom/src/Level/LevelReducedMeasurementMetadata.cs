@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Dom.Level
 
             // Both inherited parts must match; the composite check decides the result only when
             // the level check has passed.
-            return global::Alrinor.Sprout.Dom.Level.CompositeMeasurementMetadata.AreEqual((ICompositeMeasurement)a, (ICompositeMeasurement)b);
+            return Alrinor.Sprout.Dom.CompositeMeasurementMetadata.AreEqual((ICompositeMeasurement)a, (ICompositeMeasurement)b);
         }
 
         public override bool AreInterfaceEqual(object a, object b)

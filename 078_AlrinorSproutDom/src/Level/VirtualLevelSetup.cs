@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using System.Collections.Generic;
-using Alrinor.Sprout.Dom.Base;
 using Alrinor.Sprout.Extensions;
 
 namespace Alrinor.Sprout.Dom.Level {
@@ -176,6 +175,12 @@ namespace Alrinor.Sprout.Dom.Level {
 		public new VirtualLevelSetup AsConstant() {
 			MakeConstant();
 			return this;
+		}
+
+		public VirtualLevelSetup(VirtualLevelSetup other)
+		    : this()
+		{
+		    this.CloneFrom(other);
 		}
 
 		/// <summary>

@@ -3,11 +3,9 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Pools;
 using Alrinor.Sprout.Utility;
 using System.CodeDom.Compiler;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Math.Geometry;
 using Alrinor.Sprout.Geometry;
 
 namespace Alrinor.Sprout.Dom.Project
@@ -88,20 +86,20 @@ namespace Alrinor.Sprout.Dom.Project
 		private static Dictionary<string, IPropertyMetadata> CreateProperties()
 		{
 			return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(AsciiTemplateMetadata))){
-				{ "RecordDelimiter", new PropertyMetadata<IAsciiExportTemplate, List<string>>("RecordDelimiter", null, CheckedConstraints<List<string>>.Empty, EnforcedConstraints<List<string>>.Empty, isReadOnly: false)},
-				{ "ExportCultureName", new PropertyMetadata<IAsciiExportTemplate, string>("ExportCultureName", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, isReadOnly: false)},
-				{ "NewMeasurementCleanupIdentifier", new PropertyMetadata<IAsciiExportTemplate, List<string>>("NewMeasurementCleanupIdentifier", null, CheckedConstraints<List<string>>.Empty, EnforcedConstraints<List<string>>.Empty, isReadOnly: false)},
-				{ "ExportHeader", new PropertyMetadata<IAsciiExportTemplate, bool>("ExportHeader", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, isReadOnly: false)},
-				{ "SpecialCodeDelimiter", new PropertyMetadata<IAsciiExportTemplate, string>("SpecialCodeDelimiter", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, isReadOnly: false)},
-				{ "SpecialCodeExpression", new PropertyMetadata<IAsciiExportTemplate, string>("SpecialCodeExpression", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, isReadOnly: false)},
-				{ "UseExtraSpecialCodeStartOfLineIdentifier", new PropertyMetadata<IAsciiExportTemplate, bool>("UseExtraSpecialCodeStartOfLineIdentifier", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, isReadOnly: false)},
-				{ "ExportFreeCodes", new PropertyMetadata<IAsciiExportTemplate, bool>("ExportFreeCodes", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, isReadOnly: false)},
-				{ "ExportPointRecords", new PropertyMetadata<IAsciiExportTemplate, List<string>>("ExportPointRecords", null, CheckedConstraints<List<string>>.Empty, EnforcedConstraints<List<string>>.Empty, isReadOnly: false)},
-				{ "PointFilter", new PropertyMetadata<IAsciiExportTemplate, List<PointRole>>("PointFilter", null, CheckedConstraints<List<PointRole>>.Empty, EnforcedConstraints<List<PointRole>>.Empty, isReadOnly: false)},
-				{ "LinearPrecision", new PropertyMetadata<IAsciiExportTemplate, int>("LinearPrecision", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, isReadOnly: false)},
-				{ "LatLongPrecision", new PropertyMetadata<IAsciiExportTemplate, int>("LatLongPrecision", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, isReadOnly: false)},
-				{ "TimePrecision", new PropertyMetadata<IAsciiExportTemplate, int>("TimePrecision", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, isReadOnly: false)},
-				{ "DefaultFileExtension", new PropertyMetadata<IAsciiExportTemplate, string>("DefaultFileExtension", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, isReadOnly: false)}
+				{ "RecordDelimiter", new PropertyMetadata<IAsciiExportTemplate, List<string>>("RecordDelimiter", null, CheckedConstraints<List<string>>.Empty, EnforcedConstraints<List<string>>.Empty, setProtected: false)},
+				{ "ExportCultureName", new PropertyMetadata<IAsciiExportTemplate, string>("ExportCultureName", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, setProtected: false)},
+				{ "NewMeasurementCleanupIdentifier", new PropertyMetadata<IAsciiExportTemplate, List<string>>("NewMeasurementCleanupIdentifier", null, CheckedConstraints<List<string>>.Empty, EnforcedConstraints<List<string>>.Empty, setProtected: false)},
+				{ "ExportHeader", new PropertyMetadata<IAsciiExportTemplate, bool>("ExportHeader", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, setProtected: false)},
+				{ "SpecialCodeDelimiter", new PropertyMetadata<IAsciiExportTemplate, string>("SpecialCodeDelimiter", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, setProtected: false)},
+				{ "SpecialCodeExpression", new PropertyMetadata<IAsciiExportTemplate, string>("SpecialCodeExpression", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, setProtected: false)},
+				{ "UseExtraSpecialCodeStartOfLineIdentifier", new PropertyMetadata<IAsciiExportTemplate, bool>("UseExtraSpecialCodeStartOfLineIdentifier", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, setProtected: false)},
+				{ "ExportFreeCodes", new PropertyMetadata<IAsciiExportTemplate, bool>("ExportFreeCodes", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, setProtected: false)},
+				{ "ExportPointRecords", new PropertyMetadata<IAsciiExportTemplate, List<string>>("ExportPointRecords", null, CheckedConstraints<List<string>>.Empty, EnforcedConstraints<List<string>>.Empty, setProtected: false)},
+				{ "PointFilter", new PropertyMetadata<IAsciiExportTemplate, List<PointRole>>("PointFilter", null, CheckedConstraints<List<PointRole>>.Empty, EnforcedConstraints<List<PointRole>>.Empty, setProtected: false)},
+				{ "LinearPrecision", new PropertyMetadata<IAsciiExportTemplate, int>("LinearPrecision", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, setProtected: false)},
+				{ "LatLongPrecision", new PropertyMetadata<IAsciiExportTemplate, int>("LatLongPrecision", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, setProtected: false)},
+				{ "TimePrecision", new PropertyMetadata<IAsciiExportTemplate, int>("TimePrecision", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, setProtected: false)},
+				{ "DefaultFileExtension", new PropertyMetadata<IAsciiExportTemplate, string>("DefaultFileExtension", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, setProtected: false)}
 			};
 		}
 	}

@@ -12,7 +12,6 @@ namespace Alrinor.Sprout.Dom.Project
     
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
-    using Alrinor.Sprout.Model.Expressions;
     using Alrinor.Sprout.Model.Measures;
     
     using Alrinor.Sprout.Utility;

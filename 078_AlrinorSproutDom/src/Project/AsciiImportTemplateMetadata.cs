@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Dom.Project
     using Xml = System.Xml.Linq;
     
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Expressions;
     using Alrinor.Sprout.Model.Measures;
     using Alrinor.Sprout.Model.Constraints;
     

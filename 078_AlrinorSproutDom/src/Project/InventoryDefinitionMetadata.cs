@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Dom.Project
             EqualsBuilder = equalsBuilder
                 .Include(Expression.Lambda<Func<IInventoryDefinition, string>>(Expression.Property(a, typeof(IInventoryDefinition).GetMethod("get_Name")), a))
                 .Include(Expression.Lambda<Func<IInventoryDefinition, string>>(Expression.Property(a, typeof(IInventoryDefinition).GetMethod("get_Namespace")), a))
-				.Include(Expression.Lambda<Func<IInventoryDefinition, global::Alrinor.Sprout.Dom.IStorageReference>>(Expression.Property(a, typeof(IInventoryDefinition).GetMethod("get_Storage")), a))
+				.Include(Expression.Lambda<Func<IInventoryDefinition, Alrinor.Sprout.Dom.Project.IStorageReference>>(Expression.Property(a, typeof(IInventoryDefinition).GetMethod("get_Storage")), a))
                 .Compile();
         }
 
@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Dom.Project
 				{ "Name", new PropertyMetadata<IInventoryDefinition, string>("Name", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
 				{ "IsContainer", new PropertyMetadata<IInventoryDefinition, bool>("IsContainer", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false) },
 				{ "Namespace", new PropertyMetadata<IInventoryDefinition, string>("Namespace", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
-				{ "Storage", new PropertyMetadata<IInventoryDefinition, global::Alrinor.Sprout.Dom.IStorageReference>("Storage", null, CheckedConstraints<global::Alrinor.Sprout.Dom.IStorageReference>.Empty, EnforcedConstraints<global::Alrinor.Sprout.Dom.IStorageReference>.Empty, false) }
+				{ "Storage", new PropertyMetadata<IInventoryDefinition, Alrinor.Sprout.Dom.Project.IStorageReference>("Storage", null, CheckedConstraints<Alrinor.Sprout.Dom.Project.IStorageReference>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.Project.IStorageReference>.Empty, false) }
             };
         }
 

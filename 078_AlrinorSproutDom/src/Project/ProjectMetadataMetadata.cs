@@ -6,10 +6,9 @@ using System.Runtime.Serialization;
 
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Attributes;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.DomObjects;
 using Alrinor.Sprout.Model.Measures;
+using DateTimeFormat = Alrinor.Sprout.Model.Measures.DateTimeFormat;
 using Alrinor.Sprout.Utility;
 
 using DateTime = System.DateTime;
@@ -119,8 +118,8 @@ namespace Alrinor.Sprout.Dom.Project {
 {"Thumbnail", new PropertyMetadata<IProjectMetadata, Byte[]>("Thumbnail", null, CheckedConstraints<Byte[]>.Empty, EnforcedConstraints<Byte[]>.Empty, false)},
 {"IsPinned", new PropertyMetadata<IProjectMetadata, Boolean>("IsPinned", null, CheckedConstraints<Boolean>.Empty, EnforcedConstraints<Boolean>.Empty, false)},
 {"Bounds", new PropertyMetadata<IProjectMetadata, AxisAlignedBox>("Bounds", null, CheckedConstraints<AxisAlignedBox>.Empty, EnforcedConstraints<AxisAlignedBox>.Empty, false)},
-{"Created", new PropertyMetadata<IProjectMetadata, DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.DateAndTime), CheckedConstraints<DateTime>.Empty, EnforcedConstraints<DateTime>.Empty, false)},
-{"LastModified", new PropertyMetadata<IProjectMetadata, DateTime>("LastModified", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.DateAndTime), CheckedConstraints<DateTime>.Empty, EnforcedConstraints<DateTime>.Empty, false)},
+{"Created", new PropertyMetadata<IProjectMetadata, DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), CheckedConstraints<DateTime>.Empty, EnforcedConstraints<DateTime>.Empty, false)},
+{"LastModified", new PropertyMetadata<IProjectMetadata, DateTime>("LastModified", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), CheckedConstraints<DateTime>.Empty, EnforcedConstraints<DateTime>.Empty, false)},
 {"ProjectOwner", new PropertyMetadata<IProjectMetadata, String>("ProjectOwner", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false)},
 {"SurveyorName", new PropertyMetadata<IProjectMetadata, String>("SurveyorName", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false)},
 {"SurveyorNumber", new PropertyMetadata<IProjectMetadata, String>("SurveyorNumber", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false)},

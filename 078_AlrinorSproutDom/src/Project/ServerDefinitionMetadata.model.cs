@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Converters;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Utility;
 

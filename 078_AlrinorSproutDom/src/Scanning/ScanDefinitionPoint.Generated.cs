@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Dom.Scanning {
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
-    using Alrinor.Sprout.Model.Graphs;
     using Alrinor.Sprout.Model.Measures;
     using Alrinor.Sprout.Utility;
     using System;

@@ -36,31 +36,31 @@ namespace Alrinor.Sprout.Dom.Scanning
         {
             var properties = new Dictionary<string, IPropertyMetadata>();
             properties.Add(
-                IScanDefinitionPointProperties.HorizontalAngle,
+                nameof(IScanDefinitionPoint.HorizontalAngle),
                 new PropertyMetadata<IScanDefinitionPoint, double>(
-                    IScanDefinitionPointProperties.HorizontalAngle,
+                    nameof(IScanDefinitionPoint.HorizontalAngle),
                     new Direction(),
                     CheckedConstraints<double>.Empty,
                     new EnforcedConstraints<double>(
                         new IEnforcableConstraint<double>[]{
-    								new DoubleWrapConstraint(0.0, 2.0 * Math.PI)
+    								new DoubleWrapConstraint(0.0, 2.0 * System.Math.PI)
     							}),
                     false));
             properties.Add(
-                IScanDefinitionPointProperties.VerticalAngle,
+                nameof(IScanDefinitionPoint.VerticalAngle),
                 new PropertyMetadata<IScanDefinitionPoint, double>(
-                    IScanDefinitionPointProperties.VerticalAngle,
+                    nameof(IScanDefinitionPoint.VerticalAngle),
                     new Angle(true),
                     CheckedConstraints<double>.Empty,
                     new EnforcedConstraints<double>(
                         new IEnforcableConstraint<double>[]{
-                            new DoubleWrapConstraint(0.0, 2.0 * Math.PI)
+                            new DoubleWrapConstraint(0.0, 2.0 * System.Math.PI)
                         }),
                     false));
             properties.Add(
-                IScanDefinitionPointProperties.Distance,
+                nameof(IScanDefinitionPoint.Distance),
                 new PropertyMetadata<IScanDefinitionPoint, double>(
-                    IScanDefinitionPointProperties.Distance,
+                    nameof(IScanDefinitionPoint.Distance),
                     new Distance(),
                     new CheckedConstraints<double>(
                         new ICheckableConstraint<double>[]{

@@ -4,8 +4,8 @@ namespace Alrinor.Sprout.Dom.Scanning {
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
-    using Alrinor.Sprout.Model.Graphs;
     using Alrinor.Sprout.Model.Measures;
+    using DateTimeFormat = Alrinor.Sprout.Model.Measures.DateTimeFormat;
     using Alrinor.Sprout.Utility;
     using System;
     using System.CodeDom.Compiler;
@@ -80,10 +80,10 @@ namespace Alrinor.Sprout.Dom.Scanning {
         /// </returns>
         private static System.Collections.Generic.Dictionary<string, IPropertyMetadata> CreateProperties() {
             return new System.Collections.Generic.Dictionary<string, Alrinor.Sprout.Model.IPropertyMetadata>() {
-                    {Keys.Key5138, new PropertyMetadata<IScanGroup, string>(Keys.Key5138, ((MeasureBase)(null)), CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false)}, 
-                    {Keys.Key7418, new PropertyMetadata<IScanGroup, string>(Keys.Key7418, ((MeasureBase)(null)), CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false)}, 
-                    {Keys.Key7334, new PropertyMetadata<IScanGroup, System.DateTime>(Keys.Key7334, ((MeasureBase)(new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Default))), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false)}, 
-                    {Keys.Key22050, new PropertyMetadata<IScanGroup, System.Collections.Generic.List<IScan>>(Keys.Key22050, ((MeasureBase)(null)), CheckedConstraints<System.Collections.Generic.List<IScan>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IScan>>.Empty, false)}};
+                    {nameof(IScanGroup.Key5138), new PropertyMetadata<IScanGroup, string>(nameof(IScanGroup.Key5138), ((MeasureBase)(null)), CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false)}, 
+                    {nameof(IScanGroup.Key7418), new PropertyMetadata<IScanGroup, string>(nameof(IScanGroup.Key7418), ((MeasureBase)(null)), CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false)}, 
+                    {nameof(IScanGroup.Key7334), new PropertyMetadata<IScanGroup, System.DateTime>(nameof(IScanGroup.Key7334), ((MeasureBase)(new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Default))), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false)}, 
+                    {nameof(IScanGroup.Key22050), new PropertyMetadata<IScanGroup, System.Collections.Generic.List<IScan>>(nameof(IScanGroup.Key22050), ((MeasureBase)(null)), CheckedConstraints<System.Collections.Generic.List<IScan>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IScan>>.Empty, false)}};
         }
     }
 }

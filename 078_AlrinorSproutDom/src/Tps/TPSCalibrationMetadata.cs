@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Dom.Tps
 		/// not an angle or a time.
 		/// </summary>
 		private static Dictionary<string, IPropertyMetadata> CreateProperties() => new Dictionary<string, IPropertyMetadata>{{
-            "Created", new PropertyMetadata<ITPSCalibration, System.DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.DateTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false)
+            "Created", new PropertyMetadata<ITPSCalibration, System.DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false)
         }, {
             "CompensatorLongitudinalIndexError", new PropertyMetadata<ITPSCalibration, System.Double>("CompensatorLongitudinalIndexError", new Angle(false), CheckedConstraints<System.Double>.Empty, EnforcedConstraints<System.Double>.Empty, false)
         }, {

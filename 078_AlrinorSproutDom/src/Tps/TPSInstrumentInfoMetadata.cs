@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Dom.Tps
             return new Dictionary<string, IPropertyMetadata> { { 
             "Created"     , new PropertyMetadata<ITPSInstrumentInfo, System.DateTime>(
             "Created"
-                                    , new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Date), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) } , { 
+                                    , new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateOnly), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) } , { 
             "Manufacturer"     , new PropertyMetadata<ITPSInstrumentInfo, string>(
             "Manufacturer"
                                     , null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) } , { 

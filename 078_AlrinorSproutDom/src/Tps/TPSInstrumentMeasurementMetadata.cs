@@ -57,14 +57,14 @@ public sealed class TPSInstrumentMeasurementMetadata : MetadataObject
     private static Dictionary<string, IPropertyMetadata> CreateProperties()
     {
         var dict = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(TPSMeasurement)));
-        dict.Add(nameof(ITPSInstrumentMeasurement.FaceKind), new PropertyMetadata<ITPSInstrumentMeasurement, FaceKind>(nameof(ITPSInstrumentMeasurement.FaceKind)));
-        dict.Add(nameof(ITPSInstrumentMeasurement.Calibration), new PropertyMetadata<ITPSInstrumentMeasurement, ITPSCalibration>(nameof(ITPSInstrumentMeasurement.Calibration)));
-        dict.Add(nameof(ITPSInstrumentMeasurement.Inclination), new PropertyMetadata<ITPSInstrumentMeasurement, IInclination>(nameof(ITPSInstrumentMeasurement.Inclination)));
-        dict.Add(nameof(ITPSInstrumentMeasurement.AbsDistanceAccuracy), new PropertyMetadata<ITPSInstrumentMeasurement, double>(nameof(ITPSInstrumentMeasurement.AbsDistanceAccuracy), new Distance(), constraints: new CheckedConstraints<double>(new PositiveConstraint<double>())));
-        dict.Add(nameof(ITPSInstrumentMeasurement.RelDistanceAccuracy), new PropertyMetadata<ITPSInstrumentMeasurement, double>(nameof(ITPSInstrumentMeasurement.RelDistanceAccuracy), new Ppm()));
-        dict.Add(nameof(ITPSInstrumentMeasurement.EDMKind), new PropertyMetadata<ITPSInstrumentMeasurement, EDMKind>(nameof(ITPSInstrumentMeasurement.EDMKind)));
-        dict.Add(nameof(ITPSInstrumentMeasurement.EDMMode), new PropertyMetadata<ITPSInstrumentMeasurement, EDMMode>(nameof(ITPSInstrumentMeasurement.EDMMode)));
-        dict.Add(nameof(ITPSInstrumentMeasurement.ATRMode), new PropertyMetadata<ITPSInstrumentMeasurement, ATRMode>(nameof(ITPSInstrumentMeasurement.ATRMode)));
+        dict.Add(nameof(ITPSInstrumentMeasurement.FaceKind), new PropertyMetadata<ITPSInstrumentMeasurement, FaceKind>(nameof(ITPSInstrumentMeasurement.FaceKind), measure: null, checkedConstraints: null, enforcedConstraints: null));
+        dict.Add(nameof(ITPSInstrumentMeasurement.Calibration), new PropertyMetadata<ITPSInstrumentMeasurement, ITPSCalibration>(nameof(ITPSInstrumentMeasurement.Calibration), measure: null, checkedConstraints: null, enforcedConstraints: null));
+        dict.Add(nameof(ITPSInstrumentMeasurement.Inclination), new PropertyMetadata<ITPSInstrumentMeasurement, IInclination>(nameof(ITPSInstrumentMeasurement.Inclination), measure: null, checkedConstraints: null, enforcedConstraints: null));
+        dict.Add(nameof(ITPSInstrumentMeasurement.AbsDistanceAccuracy), new PropertyMetadata<ITPSInstrumentMeasurement, double>(nameof(ITPSInstrumentMeasurement.AbsDistanceAccuracy), new Distance(), checkedConstraints: new CheckedConstraints<double>(new PositiveConstraint<double>()), enforcedConstraints: null));
+        dict.Add(nameof(ITPSInstrumentMeasurement.RelDistanceAccuracy), new PropertyMetadata<ITPSInstrumentMeasurement, double>(nameof(ITPSInstrumentMeasurement.RelDistanceAccuracy), new Ppm(), checkedConstraints: null, enforcedConstraints: null));
+        dict.Add(nameof(ITPSInstrumentMeasurement.EDMKind), new PropertyMetadata<ITPSInstrumentMeasurement, EDMKind>(nameof(ITPSInstrumentMeasurement.EDMKind), measure: null, checkedConstraints: null, enforcedConstraints: null));
+        dict.Add(nameof(ITPSInstrumentMeasurement.EDMMode), new PropertyMetadata<ITPSInstrumentMeasurement, EDMMode>(nameof(ITPSInstrumentMeasurement.EDMMode), measure: null, checkedConstraints: null, enforcedConstraints: null));
+        dict.Add(nameof(ITPSInstrumentMeasurement.ATRMode), new PropertyMetadata<ITPSInstrumentMeasurement, ATRMode>(nameof(ITPSInstrumentMeasurement.ATRMode), measure: null, checkedConstraints: null, enforcedConstraints: null));
         return dict;
     }
 }

@@ -179,7 +179,7 @@ namespace Alrinor.Sprout.Dom.Tps
                         this.sourceTechnicalPoint = null;
                         this.sourcePosition = null;
                     }
-                    else if ((EntityExtensions.IsTransient(this) || !MetadataProviderExtensions.IsTransient(prev))
+                    else if ((Alrinor.Sprout.Model.MetadataProviderExtensions.IsTransient(this) || !Alrinor.Sprout.Model.MetadataProviderExtensions.IsTransient(prev))
                         && value.PointRole != prev.PointRole
                         && !value.IsIdentical(sourceTechnicalPoint))
                     {
@@ -211,7 +211,7 @@ namespace Alrinor.Sprout.Dom.Tps
                 return;
             }
 
-            if (MetadataProviderExtensions.IsTransient(v))
+            if (Alrinor.Sprout.Model.MetadataProviderExtensions.IsTransient(v))
             {
                 return;
             }

@@ -2,23 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Compensations;
-using Alrinor.Sprout.Dom.Tps.TargetMeasurementConcept;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Conversions;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.ExpressionHelpers;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Curves;
-using Alrinor.Sprout.Geometry.Solids;
-using Alrinor.Sprout.Geometry.Surfaces;
-using Alrinor.Sprout.Geometry.Triangulations;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Media.Fonts;
-using Alrinor.Sprout.Media.Geometry;
-using Alrinor.Sprout.Media.Imaging.Metadata;
 
 namespace Alrinor.Sprout.Dom.Tps
 {

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.CodeDom.Compiler;
 
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Utilities;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Utility;

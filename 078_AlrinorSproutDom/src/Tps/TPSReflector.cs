@@ -1,11 +1,13 @@
 namespace Alrinor.Sprout.Dom.Tps {
     using System;
+    using Alrinor.Sprout.Dom.Properties;
     using System.CodeDom.Compiler;
     using System.Runtime.Serialization;
     using System.Xml.Schema;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Utility;
+    using JetBrains.Annotations;
 
     /// <summary>
     ///     Predefined TPS reflector type.

@@ -98,6 +98,12 @@ namespace Alrinor.Sprout.Dom.Tps
       return this;
     }
     
+    public TPSTarget(TPSTarget other)
+        : this()
+    {
+        this.CloneFrom(other);
+    }
+
     public TPSTarget CreateWritableClone()
     {
       return new TPSTarget(this);

@@ -6,8 +6,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Model.Measures.Enums;
-using Alrinor.Sprout.Utility.Enum;
 
 namespace Alrinor.Sprout.Dom.Tps
 {
@@ -51,8 +49,8 @@ namespace Alrinor.Sprout.Dom.Tps
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
             var properties = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new Type[] { typeof(SetupObject) }));
-            properties.Add(NameOf.Reflector, new PropertyMetadata<ITPSTarget, ITPSReflector>(NameOf.Reflector, null, new CheckedConstraints<ITPSReflector>(new NotNullConstraint()), EnforcedConstraints<ITPSReflector>.Empty, false));
-            properties.Add(NameOf.ReflectorHeight, new PropertyMetadata<ITPSTarget, double>(NameOf.ReflectorHeight, new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            properties.Add(nameof(ITPSTarget.Reflector), new PropertyMetadata<ITPSTarget, ITPSReflector>(nameof(ITPSTarget.Reflector), null, new CheckedConstraints<ITPSReflector>(new NotNullConstraint()), EnforcedConstraints<ITPSReflector>.Empty, false));
+            properties.Add(nameof(ITPSTarget.ReflectorHeight), new PropertyMetadata<ITPSTarget, double>(nameof(ITPSTarget.ReflectorHeight), new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
             return properties;
         }
     }
@@ -98,16 +96,16 @@ namespace Alrinor.Sprout.Dom.Tps
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
             var properties = new Dictionary<string, IPropertyMetadata>();
-            properties.Add(NameOf.TimeStamp, new PropertyMetadata<ITPSCorrection, System.DateTime>(NameOf.TimeStamp, new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Short), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false));
-            properties.Add(NameOf.ReferenceRadius, new PropertyMetadata<ITPSCorrection, double>(NameOf.ReferenceRadius, new Distance(), new CheckedConstraints<double>(new PositiveConstraint<double>()), EnforcedConstraints<double>.Empty, false));
-            properties.Add(NameOf.OffsetCentralMeridian, new PropertyMetadata<ITPSCorrection, double>(NameOf.OffsetCentralMeridian, new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            properties.Add(NameOf.ScaleFactorCentralMeridian, new PropertyMetadata<ITPSCorrection, double>(NameOf.ScaleFactorCentralMeridian, new Scale(), new CheckedConstraints<double>(new PositiveConstraint<double>()), EnforcedConstraints<double>.Empty, false));
-            properties.Add(NameOf.DryTemperature, new PropertyMetadata<ITPSCorrection, double>(NameOf.DryTemperature, new Temperature(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            properties.Add(NameOf.WetTemperature, new PropertyMetadata<ITPSCorrection, double>(NameOf.WetTemperature, new Temperature(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            properties.Add(NameOf.Pressure, new PropertyMetadata<ITPSCorrection, double>(NameOf.Pressure, new Pressure(), new CheckedConstraints<double>(new PositiveConstraint<double>()), EnforcedConstraints<double>.Empty, false));
-            properties.Add(NameOf.RefractionCoefficient, new PropertyMetadata<ITPSCorrection, double>(NameOf.RefractionCoefficient, null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            properties.Add(NameOf.AtmosphericPPM, new PropertyMetadata<ITPSCorrection, double>(NameOf.AtmosphericPPM, new Ppm(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            properties.Add(NameOf.GeometricPPM, new PropertyMetadata<ITPSCorrection, double>(NameOf.GeometricPPM, new Ppm(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            properties.Add(nameof(ITPSCorrection.TimeStamp), new PropertyMetadata<ITPSCorrection, System.DateTime>(nameof(ITPSCorrection.TimeStamp), new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Short), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false));
+            properties.Add(nameof(ITPSCorrection.ReferenceRadius), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.ReferenceRadius), new Distance(), new CheckedConstraints<double>(new PositiveConstraint<double>()), EnforcedConstraints<double>.Empty, false));
+            properties.Add(nameof(ITPSCorrection.OffsetCentralMeridian), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.OffsetCentralMeridian), new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            properties.Add(nameof(ITPSCorrection.ScaleFactorCentralMeridian), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.ScaleFactorCentralMeridian), new Scale(), new CheckedConstraints<double>(new PositiveConstraint<double>()), EnforcedConstraints<double>.Empty, false));
+            properties.Add(nameof(ITPSCorrection.DryTemperature), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.DryTemperature), new Temperature(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            properties.Add(nameof(ITPSCorrection.WetTemperature), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.WetTemperature), new Temperature(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            properties.Add(nameof(ITPSCorrection.Pressure), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.Pressure), new Pressure(), new CheckedConstraints<double>(new PositiveConstraint<double>()), EnforcedConstraints<double>.Empty, false));
+            properties.Add(nameof(ITPSCorrection.RefractionCoefficient), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.RefractionCoefficient), null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            properties.Add(nameof(ITPSCorrection.AtmosphericPPM), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.AtmosphericPPM), new Ppm(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            properties.Add(nameof(ITPSCorrection.GeometricPPM), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.GeometricPPM), new Ppm(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
             return properties;
         }
     }

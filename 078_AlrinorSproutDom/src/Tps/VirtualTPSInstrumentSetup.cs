@@ -12,7 +12,6 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Geometry;
 using static System.Math;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Units;
 
 namespace Alrinor.Sprout.Dom.Tps
 {

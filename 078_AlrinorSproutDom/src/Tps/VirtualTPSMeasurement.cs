@@ -5,12 +5,9 @@ using System.Runtime.Serialization;
 using System.CodeDom.Compiler;
 
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Utilities;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Converters;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Model.Extensions;
 using Alrinor.Sprout.Utility;
 namespace Alrinor.Sprout.Dom.Tps
 {
@@ -82,14 +79,14 @@ namespace Alrinor.Sprout.Dom.Tps
         public double HorizontalAngle
         {
             get { return horizontalAngle; }
-            set { ThrowIfReadOnly(); DoubleWrapConstraint.Ensure(ref value, 000.0d, 2.0d * Math.PI); horizontalAngle = value; }
+            set { ThrowIfReadOnly(); DoubleWrapConstraint.Ensure(ref value, 000.0d, 2.0d * System.Math.PI); horizontalAngle = value; }
         }
 
         /// <inheritdoc />
         public double VerticalAngle
         {
             get { return verticalAngle; }
-            set { ThrowIfReadOnly(); DoubleWrapConstraint.Ensure(ref value, 000.0d, 2.0d * Math.PI); verticalAngle = value; }
+            set { ThrowIfReadOnly(); DoubleWrapConstraint.Ensure(ref value, 000.0d, 2.0d * System.Math.PI); verticalAngle = value; }
         }
 
         /// <inheritdoc />

@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
   using Alrinor.Sprout.Model.Constraints;
   using Alrinor.Sprout.Model.Measures;
   using Alrinor.Sprout.Utility;
-  using Alrinor.Sprout.Utility.Visitor;
   using System;
   using System.Collections.Generic;
   using System.Runtime.Serialization;
@@ -131,6 +130,12 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
     {
       base.MakeConstant();
       return this;
+    }
+
+    public CogoApplication(CogoApplication other)
+        : this()
+    {
+        this.CloneFrom(other);
     }
 
     public CogoApplication CreateWritableClone()

@@ -106,6 +106,12 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         }
 
 
+        public CogoArcCalculationParameter(CogoArcCalculationParameter other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary> Returns a writable clone of this object. See <see cref="DomainObject.CreateWritableClone"/>  for details. </summary>
         public CogoArcCalculationParameter CreateWritableClone()
         {

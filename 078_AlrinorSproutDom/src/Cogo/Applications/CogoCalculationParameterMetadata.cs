@@ -6,13 +6,10 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
     using System.Linq.Expressions;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Attributes;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
-    using Alrinor.Sprout.Dom.Geometry;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Utility;
-    using Alrinor.Sprout.Model.Constraints.Post;
     
     
     /// <summary>

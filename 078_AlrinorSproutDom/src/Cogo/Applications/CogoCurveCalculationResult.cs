@@ -5,10 +5,8 @@ using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Events;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Utility;
-using CoordinateSystem = Alrinor.Sprout.Geometry.CoordinateSystem;
 
 namespace Alrinor.Sprout.Dom.Cogo.Applications
 {

@@ -8,7 +8,6 @@ using PropertyChanged;
 using System.Linq;
 using SXM = System.Xml.Linq;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Model.Converter;
 
 namespace Alrinor.Sprout.Dom.Cogo.Applications
 {

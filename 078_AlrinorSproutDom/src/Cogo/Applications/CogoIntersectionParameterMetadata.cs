@@ -1,11 +1,8 @@
 namespace Alrinor.Sprout.Dom.Cogo.Applications
 {
-    using Contracts;
     using Geometry.Contracts;
     using Media.Contracts;
     using Model;
-    using Model.Additional;
-    using Model.Calc;
     using Model.Constraints;
     using Model.Measures;
     using System;

@@ -92,7 +92,7 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         {
             return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(CogoCurveCalculationParameter)))
             {
-                { nameof(ICogoLineSegmentCalculationParameter.LineSegmentConstructionKind), new PropertyMetadata<ICogoLineSegmentCalculationParameter, CogoLineSegmentConstructionKind>(nameof(ICogoLineSegmentCalculationParameter.LineSegmentConstructionKind), measure: null, checkedConstraints: CheckedConstraints<CogoLineSegmentConstructionKind>.Empty, enforcedConstraints: EnforcedConstraints<CogoLineSegmentConstructionKind>.Empty, memberIgnored: false) },
+                { nameof(ICogoLineSegmentCalculationParameter.LineSegmentConstructionKind), new PropertyMetadata<ICogoLineSegmentCalculationParameter, CogoLineSegmentConstructionKind>(nameof(ICogoLineSegmentCalculationParameter.LineSegmentConstructionKind), measure: null, checkedConstraints: CheckedConstraints<CogoLineSegmentConstructionKind>.Empty, enforcedConstraints: EnforcedConstraints<CogoLineSegmentConstructionKind>.Empty) },
             };
         }
     }

@@ -8,12 +8,8 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
     using System.Runtime.Serialization;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Attributes;
-    using Alrinor.Sprout.Dom.Geometry;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Model.Constraints;
-    using Alrinor.Sprout.Model.Validation;
-    using Alrinor.Sprout.Utility.Annotations;
     
     
     /// <summary>

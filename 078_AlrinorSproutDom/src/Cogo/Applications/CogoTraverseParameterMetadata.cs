@@ -6,14 +6,12 @@ using System.Linq.Expressions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Dom.Measures;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Media;
-using Alrinor.Sprout.Model.CodeGen;
 
 namespace Alrinor.Sprout.Dom.Cogo.Applications
 {

@@ -10,7 +10,6 @@ using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Utility;
 
-using Unit = Alrinor.Sprout.Model.Measures.Unit;
 
 namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
 {
@@ -227,8 +226,8 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
                         "ProjectionKind",
                         (MeasureBase)null,
                         CheckedConstraints<CustomizedProjectionKind>.Empty,
-                        EnforcedConstraints<CustomizedProjectionKind>.Empty,
-                        isHidden: false)
+                        EnforcedConstraints<CustomizedProjectionKind>.Empty
+                        )
                 },
             };
         }

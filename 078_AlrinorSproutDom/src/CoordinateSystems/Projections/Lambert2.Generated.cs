@@ -8,16 +8,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
     using System.Diagnostics.CodeAnalysis;
     using System.CodeDom.Compiler;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Reflection;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
     using Alrinor.Sprout.Geometry;
-    using Alrinor.Sprout.Geometry.Algorithms;
-    using Alrinor.Sprout.Geometry.Xyz;
-    using Alrinor.Sprout.Geometry.LocalSystems;
-    using Alrinor.Sprout.Geometry.Grids;
-    using Alrinor.Sprout.Geometry.File;
-    using Alrinor.Sprout.Geometry.Geodetic;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Utility;

@@ -9,17 +9,10 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
     using System.Runtime.CompilerServices;
     using System.Runtime.Serialization;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Reflection;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Geometry;
-    using Alrinor.Sprout.Geometry.Algorithms;
-    using Alrinor.Sprout.Geometry.Xyz;
-    using Alrinor.Sprout.Geometry.LocalSystems;
-    using Alrinor.Sprout.Geometry.Grids;
-    using Alrinor.Sprout.Geometry.File;
-    using Alrinor.Sprout.Geometry.Geodetic;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Math;
 
@@ -70,7 +63,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         /// </summary>
         public Mercator(global::Alrinor.Sprout.Dom.CoordinateSystems.Projections.Mercator other)
         {
-            ((global::Alrinor.Sprout.Model.DomainObject)this).CloneFrom(other);
+            this.CloneFrom(other);
         }
 
         /// <summary>

@@ -8,8 +8,6 @@ using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Utility;
 
-using Alrinor.Sprout.Dom.CoordinateSystems.Datums;
-using Alrinor.Sprout.Dom.CoordinateSystems.VerticalDatums;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 
 namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections

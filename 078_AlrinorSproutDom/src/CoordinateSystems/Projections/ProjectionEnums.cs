@@ -6,7 +6,6 @@ using NLog;
 using PropertyChanged;
 using SXM = System.Xml.Linq;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Model.Converter;
 
 namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
 {

@@ -1,10 +1,7 @@
 using Alrinor.Sprout.Model;
 
 using System.Xml.Serialization;
-using Alrinor.Sprout.Dom.CoordinateSystems.Utility;
 
-using Alrinor.Sprout.Dom.Xml;
-using Alrinor.Sprout.Extensions.Exceptions;
 
 namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
 {

@@ -230,6 +230,12 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
             return this;
         }
 
+        public RectifiedSkewedOrthometric(RectifiedSkewedOrthometric other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <inheritdoc/>
         public RectifiedSkewedOrthometric CreateWritableClone()
         {

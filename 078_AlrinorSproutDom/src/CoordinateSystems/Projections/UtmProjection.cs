@@ -1,9 +1,6 @@
 using System.Xml.Serialization;
 
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Dom.CoordinateSystems.Utility;
-using Alrinor.Sprout.Extensions.Exceptions;
-using Alrinor.Sprout.Utility.Logging;
 
 namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
 {

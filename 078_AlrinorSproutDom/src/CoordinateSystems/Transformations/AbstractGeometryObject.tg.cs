@@ -86,40 +86,40 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
       {
         { "ModelKind", new PropertyMetadata<IHelmert2D, TransformationModelKind>(
           "ModelKind", measure: null, 
-          CheckedConstraints<TransformationModelKind>.Empty, EnforcedConstraints<TransformationModelKind>.Empty, 
-          forPersistence: false) },
+          CheckedConstraints<TransformationModelKind>.Empty, EnforcedConstraints<TransformationModelKind>.Empty
+          ) },
         { "RotationOrigin", new PropertyMetadata<IHelmert2D, Vector2D>(
           "RotationOrigin", measure: null, 
-          CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty, 
-          forPersistence: false) },
+          CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty
+          ) },
         { "Rotation", new PropertyMetadata<IHelmert2D, double>(
           "Rotation", measure: new Alrinor.Sprout.Model.Measures.Angle(true), 
-          CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, 
-          forPersistence: false) },
+          CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty
+          ) },
         { "Shift", new PropertyMetadata<IHelmert2D, Vector2D>(
           "Shift", measure: null, 
-          CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty, 
-          forPersistence: false) },
+          CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty
+          ) },
         { "Scale", new PropertyMetadata<IHelmert2D, double>(
           "Scale", measure: new Alrinor.Sprout.Model.Measures.Scale(), 
-          CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, 
-          forPersistence: false) },
+          CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty
+          ) },
         { "StandardDeviationRotationOrigin", new PropertyMetadata<IHelmert2D, Vector2D>(
           "StandardDeviationRotationOrigin", measure: null, 
-          CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty, 
-          forPersistence: false) },
+          CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty
+          ) },
         { "StandardDeviationRotation", new PropertyMetadata<IHelmert2D, double>(
           "StandardDeviationRotation", measure: null, 
-          CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, 
-          forPersistence: false) },
+          CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty
+          ) },
         { "StandardDeviationShift", new PropertyMetadata<IHelmert2D, Vector2D>(
           "StandardDeviationShift", measure: null, 
-          CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty, 
-          forPersistence: false) },
+          CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty
+          ) },
         { "StandardDeviationScale", new PropertyMetadata<IHelmert2D, double>(
           "StandardDeviationScale", measure: null, 
-          CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, 
-          forPersistence: false) },
+          CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty
+          ) },
       };
     }
   }

@@ -18,7 +18,6 @@ using System.Runtime.Serialization;
 using Alrinor.Sprout.Utility;
 
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Math.Extensions;
 
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
@@ -55,7 +54,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         /// Defines the role of the point (see <see cref="PointRole"/>)
         /// </summary>
         [DataMember(Name = "pr")]
-        private Alrinor.Sprout.Dom.CoordinateSystems.Transformations.PointRole pointRole;
+        private Alrinor.Sprout.Dom.PointRole pointRole;
 
         /// <summary>
         /// Backing field for the DateTime property
@@ -141,7 +140,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         /// <exception cref="InvalidOperationException">
         /// Thrown when <see cref="DomainObject.IsReadOnly"/> is true.
         /// </exception>
-        public Alrinor.Sprout.Dom.CoordinateSystems.Transformations.PointRole PointRole
+        public Alrinor.Sprout.Dom.PointRole PointRole
         {
 
             get { return this.pointRole; }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
-using Alrinor.Sprout.Dom.CoordinateSystems.CoordinateReferenceSystems;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;

@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
-using Alrinor.Sprout.Geometry.Mathematics;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Utility;

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Geometry.Mathematics;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 
 using Alrinor.Sprout.Utility;

@@ -22,7 +22,6 @@ using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Utility;
 
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Math.Extensions;
 
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;

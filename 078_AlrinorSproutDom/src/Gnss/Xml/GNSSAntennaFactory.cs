@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.DOM;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Extensions;
@@ -662,10 +661,10 @@ namespace Alrinor.Sprout.Dom.Gnss.Xml
             gnssAntennaCalibration.Method = ToAntennaCalibrationMethod(gnssAntennaCalibrationXml.Method);
             // Angles arrive in degrees and are stored in the model's raw angle unit. Missing ones
             // become NaN, matching the writer's Specified test.
-            gnssAntennaCalibration.AzimuthInterval = gnssAntennaCalibrationXml.AzimuthIntervalSpecified ? gnssAntennaCalibrationXml.AzimuthInterval.ToRawAngle(AngularUnit.Degree) : double.NaN;
-            gnssAntennaCalibration.ZenithInterval = gnssAntennaCalibrationXml.ZenithIntervalSpecified ? gnssAntennaCalibrationXml.ZenithInterval.ToRawAngle(AngularUnit.Degree) : double.NaN;
-            gnssAntennaCalibration.MinZenith = gnssAntennaCalibrationXml.MinZenithSpecified ? gnssAntennaCalibrationXml.MinZenith.ToRawAngle(AngularUnit.Degree) : double.NaN;
-            gnssAntennaCalibration.MaxZenith = gnssAntennaCalibrationXml.MaxZenithSpecified ? gnssAntennaCalibrationXml.MaxZenith.ToRawAngle(AngularUnit.Degree) : double.NaN;
+            gnssAntennaCalibration.AzimuthInterval = gnssAntennaCalibrationXml.AzimuthIntervalSpecified ? gnssAntennaCalibrationXml.AzimuthInterval.ToRawAngle(AngularUnit.DecimalDegrees) : double.NaN;
+            gnssAntennaCalibration.ZenithInterval = gnssAntennaCalibrationXml.ZenithIntervalSpecified ? gnssAntennaCalibrationXml.ZenithInterval.ToRawAngle(AngularUnit.DecimalDegrees) : double.NaN;
+            gnssAntennaCalibration.MinZenith = gnssAntennaCalibrationXml.MinZenithSpecified ? gnssAntennaCalibrationXml.MinZenith.ToRawAngle(AngularUnit.DecimalDegrees) : double.NaN;
+            gnssAntennaCalibration.MaxZenith = gnssAntennaCalibrationXml.MaxZenithSpecified ? gnssAntennaCalibrationXml.MaxZenith.ToRawAngle(AngularUnit.DecimalDegrees) : double.NaN;
             gnssAntennaCalibration.CalibrationFlags = GNSSAntennaCalibrationFlags.Predefined;
             gnssAntennaCalibration.CalibrationValues = ToCalibrationValues(gnssAntennaCalibrationXml.CalibrationValue);
 
@@ -690,16 +689,16 @@ namespace Alrinor.Sprout.Dom.Gnss.Xml
 
             // The value is converted even when NaN; the Specified flag on the next line decides
             // whether it is emitted.
-            gnssAntennaCalibrationXml.AzimuthInterval = gnssAntennaCalibration.AzimuthInterval.ToRawAngleInUnit(AngularUnit.Degree);
+            gnssAntennaCalibrationXml.AzimuthInterval = gnssAntennaCalibration.AzimuthInterval.ToRawAngleInUnit(AngularUnit.DecimalDegrees);
             gnssAntennaCalibrationXml.AzimuthIntervalSpecified = !double.IsNaN(gnssAntennaCalibration.AzimuthInterval);
 
-            gnssAntennaCalibrationXml.ZenithInterval = gnssAntennaCalibration.ZenithInterval.ToRawAngleInUnit(AngularUnit.Degree);
+            gnssAntennaCalibrationXml.ZenithInterval = gnssAntennaCalibration.ZenithInterval.ToRawAngleInUnit(AngularUnit.DecimalDegrees);
             gnssAntennaCalibrationXml.ZenithIntervalSpecified = !double.IsNaN(gnssAntennaCalibration.ZenithInterval);
 
-            gnssAntennaCalibrationXml.MinZenith = gnssAntennaCalibration.MinZenith.ToRawAngleInUnit(AngularUnit.Degree);
+            gnssAntennaCalibrationXml.MinZenith = gnssAntennaCalibration.MinZenith.ToRawAngleInUnit(AngularUnit.DecimalDegrees);
             gnssAntennaCalibrationXml.MinZenithSpecified = !double.IsNaN(gnssAntennaCalibration.MinZenith);
 
-            gnssAntennaCalibrationXml.MaxZenith = gnssAntennaCalibration.MaxZenith.ToRawAngleInUnit(AngularUnit.Degree);
+            gnssAntennaCalibrationXml.MaxZenith = gnssAntennaCalibration.MaxZenith.ToRawAngleInUnit(AngularUnit.DecimalDegrees);
             gnssAntennaCalibrationXml.MaxZenithSpecified = !double.IsNaN(gnssAntennaCalibration.MaxZenith);
 
             // ToCalibrationValues returns null when CalibrationValues is null, so ToArray throws

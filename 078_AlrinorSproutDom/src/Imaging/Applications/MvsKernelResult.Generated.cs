@@ -464,6 +464,12 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
 
             return this;
         }
+        public MvsKernelResult(MvsKernelResult other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Creates a new writable clone of this instance.
         /// </summary>

@@ -10,7 +10,6 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
-    using Alrinor.Sprout.Model.Units;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Utility;
     

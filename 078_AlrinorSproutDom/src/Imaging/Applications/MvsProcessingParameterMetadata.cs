@@ -3,8 +3,6 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
     using System;
     using System.Collections.Generic;
     using Alrinor.Sprout.Dom.Imaging;
-    using Alrinor.Sprout.Dom.Imaging.CameraModels;
-    using Alrinor.Sprout.Dom.Imaging.PhotogrammetrySensorDev;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;

@@ -2,7 +2,6 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
 {
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
-    using Alrinor.Sprout.Utility.TypeExtensions;
     using Constraints = Alrinor.Sprout.Model.Constraints;
     using System.Linq.Expressions;
     using System.CodeDom.Compiler;

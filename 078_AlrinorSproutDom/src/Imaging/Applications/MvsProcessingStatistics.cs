@@ -315,6 +315,12 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications {
             return this;
         }
         
+        public MvsProcessingStatistics(MvsProcessingStatistics other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Create a writable clone of this object.
         /// </summary>

@@ -9,7 +9,6 @@ using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Math;
-using Unit = Alrinor.Sprout.Utility.Unit;
 
 namespace Alrinor.Sprout.Dom.Imaging.Applications
 {
@@ -89,11 +88,11 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         {
             return new Dictionary<string, IPropertyMetadata>
             {
-                {  "TechnicalPoint" , new PropertyMetadata<IStereoPair, ITechnicalPoint>("TechnicalPoint", constraints: CheckedConstraints<ITechnicalPoint>.Empty, enforcedConstraints: EnforcedConstraints<ITechnicalPoint>.Empty, shouldBeCloned: false) },
-                {  "IsActive" , new PropertyMetadata<IStereoPair, bool>("IsActive", constraints: CheckedConstraints<bool>.Empty, enforcedConstraints: EnforcedConstraints<bool>.Empty, shouldBeCloned: false) },
-                {  "InternalObservations" , new PropertyMetadata<IStereoPair, List<IImageObservation>>("InternalObservations", constraints: CheckedConstraints<List<IImageObservation>>.Empty, enforcedConstraints: EnforcedConstraints<List<IImageObservation>>.Empty, shouldBeCloned: false) },
-                {  "ControlPointError" , new PropertyMetadata<IStereoPair, Vector3D>("ControlPointError", constraints: CheckedConstraints<Vector3D>.Empty, enforcedConstraints: EnforcedConstraints<Vector3D>.Empty, shouldBeCloned: false) },
-                {  "MeanReprojectionError" , new PropertyMetadata<IStereoPair, double>("MeanReprojectionError", constraints: CheckedConstraints<double>.Empty, enforcedConstraints: EnforcedConstraints<double>.Empty, shouldBeCloned: false) },
+                {  "TechnicalPoint" , new PropertyMetadata<IStereoPair, ITechnicalPoint>("TechnicalPoint", checkedConstraints: CheckedConstraints<ITechnicalPoint>.Empty, enforcedConstraints: EnforcedConstraints<ITechnicalPoint>.Empty, measure: null) },
+                {  "IsActive" , new PropertyMetadata<IStereoPair, bool>("IsActive", checkedConstraints: CheckedConstraints<bool>.Empty, enforcedConstraints: EnforcedConstraints<bool>.Empty, measure: null) },
+                {  "InternalObservations" , new PropertyMetadata<IStereoPair, List<IImageObservation>>("InternalObservations", checkedConstraints: CheckedConstraints<List<IImageObservation>>.Empty, enforcedConstraints: EnforcedConstraints<List<IImageObservation>>.Empty, measure: null) },
+                {  "ControlPointError" , new PropertyMetadata<IStereoPair, Vector3D>("ControlPointError", checkedConstraints: CheckedConstraints<Vector3D>.Empty, enforcedConstraints: EnforcedConstraints<Vector3D>.Empty, measure: null) },
+                {  "MeanReprojectionError" , new PropertyMetadata<IStereoPair, double>("MeanReprojectionError", checkedConstraints: CheckedConstraints<double>.Empty, enforcedConstraints: EnforcedConstraints<double>.Empty, measure: null) },
             };
         }
         #endregion

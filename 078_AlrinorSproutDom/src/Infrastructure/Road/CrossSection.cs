@@ -351,6 +351,12 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
 			return this;
 		}
 
+		public CrossSection(CrossSection other)
+		    : this()
+		{
+		    this.CloneFrom(other);
+		}
+
 		/// <summary>
 		/// Create a clone of this instance that is writable.
 		/// </summary>

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 
-using Alrinor.Sprout.Extensions.Commons;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
@@ -177,6 +176,12 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
 		{
 			this.MakeConstant();
 			return this;
+		}
+
+		public CrossSectionComponentTemplate(CrossSectionComponentTemplate other)
+		    : this()
+		{
+		    this.CloneFrom(other);
 		}
 
 		public CrossSectionComponentTemplate CreateWritableClone()

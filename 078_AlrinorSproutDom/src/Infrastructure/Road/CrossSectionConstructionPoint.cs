@@ -216,6 +216,12 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
             return this;
         }
 
+        public CrossSectionConstructionPoint(CrossSectionConstructionPoint other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Создаёт доступный для записи двойник объекта.
         /// </summary>

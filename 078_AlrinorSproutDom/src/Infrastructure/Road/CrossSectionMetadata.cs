@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
             {
                 { nameof(ICrossSection.Name), new PropertyMetadata<ICrossSection, string>(nameof(ICrossSection.Name), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
                 { nameof(ICrossSection.Description), new PropertyMetadata<ICrossSection, string>(nameof(ICrossSection.Description), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
-                { nameof(ICrossSection.DateTime), new PropertyMetadata<ICrossSection, System.DateTime>(nameof(ICrossSection.DateTime), new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.DateTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
+                { nameof(ICrossSection.DateTime), new PropertyMetadata<ICrossSection, System.DateTime>(nameof(ICrossSection.DateTime), new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
                 { nameof(ICrossSection.DistanceAlong), new PropertyMetadata<ICrossSection, double>(nameof(ICrossSection.DistanceAlong), new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
                 { nameof(ICrossSection.LocatedAlong), new PropertyMetadata<ICrossSection, IAlignment>(nameof(ICrossSection.LocatedAlong), null, CheckedConstraints<IAlignment>.Empty, EnforcedConstraints<IAlignment>.Empty, false) },
                 { nameof(ICrossSection.PointAlong), new PropertyMetadata<ICrossSection, Vector3D>(nameof(ICrossSection.PointAlong), null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },

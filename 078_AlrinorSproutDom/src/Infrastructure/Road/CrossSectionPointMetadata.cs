@@ -97,22 +97,22 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
                              "Name",
                              measure: null,
                              checkedConstraints: CheckedConstraints<string>.Empty,
-                             enforcedConstraints: EnforcedConstraints<string>.Empty,
-                             scripted: false) },
+                             enforcedConstraints: EnforcedConstraints<string>.Empty
+                             ) },
 
                            { "ConstructionPointIndex", new PropertyMetadata<ICrossSectionPoint, int>(
                              "ConstructionPointIndex",
                              measure: null,
                              checkedConstraints: CheckedConstraints<int>.Empty,
-                             enforcedConstraints: EnforcedConstraints<int>.Empty,
-                             scripted: false) },
+                             enforcedConstraints: EnforcedConstraints<int>.Empty
+                             ) },
 
                            { "Connections", new PropertyMetadata<ICrossSectionPoint, List<ICrossSectionPointConnection>>(
                              "Connections",
                              measure: null,
                              checkedConstraints: CheckedConstraints<List<ICrossSectionPointConnection>>.Empty,
-                             enforcedConstraints: EnforcedConstraints<List<ICrossSectionPointConnection>>.Empty,
-                             scripted: false) },
+                             enforcedConstraints: EnforcedConstraints<List<ICrossSectionPointConnection>>.Empty
+                             ) },
                        };
         }
     }

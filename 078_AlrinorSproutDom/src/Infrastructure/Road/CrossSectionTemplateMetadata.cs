@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
             {
                 { "Name", new PropertyMetadata<ICrossSectionTemplate, String>("Name", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false) },
                 { "Description", new PropertyMetadata<ICrossSectionTemplate, string>("Description", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
-                { "DateTime", new PropertyMetadata<ICrossSectionTemplate, System.DateTime>("DateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Date), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
+                { "DateTime", new PropertyMetadata<ICrossSectionTemplate, System.DateTime>("DateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateOnly), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
                 { "Components", new PropertyMetadata<ICrossSectionTemplate, System.Collections.Generic.List<ICrossSectionComponentTemplate>>("Components", null, CheckedConstraints<System.Collections.Generic.List<ICrossSectionComponentTemplate>>.Empty, EnforcedConstraints<System.Collections.Generic.List<ICrossSectionComponentTemplate>>.Empty, false) },
             };
     }

@@ -1,7 +1,6 @@
 #region Using
 
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Extensions.Commons;
 using Alrinor.Sprout.Model;
 
 using System.Collections.Generic;

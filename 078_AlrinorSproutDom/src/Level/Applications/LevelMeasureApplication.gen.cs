@@ -82,6 +82,12 @@ namespace Alrinor.Sprout.Dom.Level.Applications
 			MakeConstant();
 			return this;
 		}
+		public LevelMeasureApplication(LevelMeasureApplication other)
+		    : this()
+		{
+		    this.CloneFrom(other);
+		}
+
 		public LevelMeasureApplication CreateWritableClone()
 		{
 			return new LevelMeasureApplication(this);

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 	[Serializable]
 	[GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
 	[MetadataType(typeof(RoadCrownSurveyResultMetadata))]
-	public class RoadCrownSurveyResult : RoadSurveyResult, IRoadCrownSurveyResult, global::System.IEquatable<global::Alrinor.Sprout.Dom.Stakeout.IStakeoutResult>, global::System.IEquatable<global::Alrinor.Sprout.Dom.Stakeout.IPointSurveyResult>, global::System.IEquatable<global::Alrinor.Sprout.Dom.Stakeout.Applications.IRoadSurveyResult>, global::System.IEquatable<global::Alrinor.Sprout.Dom.Stakeout.Applications.IRoadCrownSurveyResult>, global::System.IEquatable<global::Alrinor.Sprout.Dom.Stakeout.Applications.RoadCrownSurveyResult>
+	public class RoadCrownSurveyResult : RoadSurveyResult, IRoadCrownSurveyResult, global::System.IEquatable<global::Alrinor.Sprout.Dom.Stakeout.Applications.IStakeoutResult>, global::System.IEquatable<global::Alrinor.Sprout.Dom.Stakeout.Applications.IPointSurveyResult>, global::System.IEquatable<global::Alrinor.Sprout.Dom.Stakeout.Applications.IRoadSurveyResult>, global::System.IEquatable<global::Alrinor.Sprout.Dom.Stakeout.Applications.IRoadCrownSurveyResult>, global::System.IEquatable<global::Alrinor.Sprout.Dom.Stakeout.Applications.RoadCrownSurveyResult>
 	{
 		private static readonly EqualsBuilder<RoadCrownSurveyResult> EqualsBuilder;
 		private static readonly HashCodeBuilder<RoadCrownSurveyResult> HashCodeBuilder;

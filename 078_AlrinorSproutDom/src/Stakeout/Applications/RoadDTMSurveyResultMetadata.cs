@@ -47,27 +47,27 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
             return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new System.Type[] { typeof(IRoadSurveyResult) }))
             {
                 {
-                    IRoadDTMSurveyResult_EdmPropertyNames.DTMHeight,
+                    nameof(IRoadDTMSurveyResult.DTMHeight),
                     new PropertyMetadata<IRoadDTMSurveyResult, double>(
-                        IRoadDTMSurveyResult_EdmPropertyNames.DTMHeight,
+                        nameof(IRoadDTMSurveyResult.DTMHeight),
                         new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false)
                 },
                 {
-                    IRoadDTMSurveyResult_EdmPropertyNames.DeltaHeightDTM,
+                    nameof(IRoadDTMSurveyResult.DeltaHeightDTM),
                     new PropertyMetadata<IRoadDTMSurveyResult, double>(
-                        IRoadDTMSurveyResult_EdmPropertyNames.DeltaHeightDTM,
+                        nameof(IRoadDTMSurveyResult.DeltaHeightDTM),
                         new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false)
                 },
                 {
-                    IRoadDTMSurveyResult_EdmPropertyNames.FlowRatio,
+                    nameof(IRoadDTMSurveyResult.FlowRatio),
                     new PropertyMetadata<IRoadDTMSurveyResult, double>(
-                        IRoadDTMSurveyResult_EdmPropertyNames.FlowRatio,
+                        nameof(IRoadDTMSurveyResult.FlowRatio),
                         new Percentage(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false)
                 },
                 {
-                    IRoadDTMSurveyResult_EdmPropertyNames.FlowDirection,
+                    nameof(IRoadDTMSurveyResult.FlowDirection),
                     new PropertyMetadata<IRoadDTMSurveyResult, double>(
-                        IRoadDTMSurveyResult_EdmPropertyNames.FlowDirection,
+                        nameof(IRoadDTMSurveyResult.FlowDirection),
                         new Angle(true), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false)
                 },
             };

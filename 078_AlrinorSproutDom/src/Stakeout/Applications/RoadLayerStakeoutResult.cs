@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
     using System.Runtime.Serialization;
     using System.Runtime.Serialization.Json;
     using System.Runtime.Serialization.Formatters.Binary;
-    using Alrinor.Sprout.Extensions.System;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
 

@@ -3,8 +3,6 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
    using System;
    using System.CodeDom.Compiler;
    using System.Collections.Generic;
-   using Alrinor.Sprout.Dom.Connections;
-	using Alrinor.Sprout.Dom.Misc;
    using Alrinor.Sprout.Extensions;
    using Alrinor.Sprout.Model;
    using Alrinor.Sprout.Model.Constraints;

@@ -173,6 +173,12 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 			return this;
 		}
 
+		public RoadReferenceDTMSurveyResult(RoadReferenceDTMSurveyResult other)
+		    : this()
+		{
+		    this.CloneFrom(other);
+		}
+
 		/// <summary>
 		/// Creates a writable clone.
 		/// </summary>

@@ -2,7 +2,6 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 {
     using System.Collections.Generic;
     using System.Linq.Expressions;
-    using Alrinor.Sprout.Dom.Stakeout.Task;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;

@@ -7,16 +7,11 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Measures;
     using Alrinor.Sprout.Model.Constraints;
-    using Alrinor.Sprout.Model.Attributes;
-    using Alrinor.Sprout.Dom.Applications;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Media;
 
-    using INamedDrawingElement = Alrinor.Sprout.Dom.Media.INamedDrawingElement;
-    using DrawingElement = Alrinor.Sprout.Dom.Media.DrawingElement;
-    using DrawingElementMetadata = Alrinor.Sprout.Dom.Media.DrawingElementMetadata;
 
     /// <summary>
     /// Defines specific data structure of <see cref="IRoadSurveyResult"/>.

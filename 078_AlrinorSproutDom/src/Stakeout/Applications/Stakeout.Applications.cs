@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications {
   #if !SILVERLIGHT
   using System.Xml.Schema;
   using System.Xml.Serialization;
-  using Alrinor.Sprout.MathHelper;
   using Alrinor.Sprout.Geometry;
   using Alrinor.Sprout.Media;
   using NLog;

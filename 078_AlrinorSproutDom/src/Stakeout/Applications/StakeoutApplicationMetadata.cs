@@ -74,8 +74,8 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 		{
 			return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(ApplicationEntity) }))
 			{
-				{ PropertyNames.Parameter, new PropertyMetadata<IStakeoutApplication, IStakeoutParameter>(PropertyNames.Parameter, null, CheckedConstraints<IStakeoutParameter>.Empty, EnforcedConstraints<IStakeoutParameter>.Empty, false) },
-				{ PropertyNames.Results, new PropertyMetadata<IStakeoutApplication, List<IStakeoutResult>>(PropertyNames.Results, null, CheckedConstraints<List<IStakeoutResult>>.Empty, EnforcedConstraints<List<IStakeoutResult>>.Empty, false) },
+				{ nameof(IStakeoutApplication.Parameter), new PropertyMetadata<IStakeoutApplication, IStakeoutParameter>(nameof(IStakeoutApplication.Parameter), null, CheckedConstraints<IStakeoutParameter>.Empty, EnforcedConstraints<IStakeoutParameter>.Empty, false) },
+				{ nameof(IStakeoutApplication.Results), new PropertyMetadata<IStakeoutApplication, List<IStakeoutResult>>(nameof(IStakeoutApplication.Results), null, CheckedConstraints<List<IStakeoutResult>>.Empty, EnforcedConstraints<List<IStakeoutResult>>.Empty, false) },
 			};
 		}
 	}

@@ -68,14 +68,14 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
     	private static Dictionary<string, IPropertyMetadata> CreateProperties ()
 		{    	
         	return new Dictionary<string,IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof (StakeoutPointParameter))){
-                {"FeatureId", new PropertyMetadata< IStakeoutLineSegmentParameter, System.String >("FeatureId") },
-                {"StartPointId", new PropertyMetadata< IStakeoutLineSegmentParameter, System.String >("StartPointId") },
-                {"StartPosition", new PropertyMetadata< IStakeoutLineSegmentParameter, IPosition >("StartPosition", new Ordinate()) },
-                {"EndPointId", new PropertyMetadata< IStakeoutLineSegmentParameter, System.String >("EndPointId") },
-                {"EndPosition", new PropertyMetadata< IStakeoutLineSegmentParameter, IPosition >("EndPosition", new Ordinate()) },
-                {"Length", new PropertyMetadata< IStakeoutLineSegmentParameter, System.Double >("Length", new Distance()) },
-                {"Azimuth", new PropertyMetadata< IStakeoutLineSegmentParameter, System.Double >("Azimuth", new Angle(true)) },
-                {"Grade", new PropertyMetadata< IStakeoutLineSegmentParameter, System.Double >("Grade", new Angle(true)) }
+                {"FeatureId", new PropertyMetadata< IStakeoutLineSegmentParameter, System.String >("FeatureId", measure: null, checkedConstraints: null, enforcedConstraints: null) },
+                {"StartPointId", new PropertyMetadata< IStakeoutLineSegmentParameter, System.String >("StartPointId", measure: null, checkedConstraints: null, enforcedConstraints: null) },
+                {"StartPosition", new PropertyMetadata< IStakeoutLineSegmentParameter, IPosition >("StartPosition", new Ordinate(), checkedConstraints: null, enforcedConstraints: null) },
+                {"EndPointId", new PropertyMetadata< IStakeoutLineSegmentParameter, System.String >("EndPointId", measure: null, checkedConstraints: null, enforcedConstraints: null) },
+                {"EndPosition", new PropertyMetadata< IStakeoutLineSegmentParameter, IPosition >("EndPosition", new Ordinate(), checkedConstraints: null, enforcedConstraints: null) },
+                {"Length", new PropertyMetadata< IStakeoutLineSegmentParameter, System.Double >("Length", new Distance(), checkedConstraints: null, enforcedConstraints: null) },
+                {"Azimuth", new PropertyMetadata< IStakeoutLineSegmentParameter, System.Double >("Azimuth", new Angle(true), checkedConstraints: null, enforcedConstraints: null) },
+                {"Grade", new PropertyMetadata< IStakeoutLineSegmentParameter, System.Double >("Grade", new Angle(true), checkedConstraints: null, enforcedConstraints: null) }
             };
 		}
         private static Lazy<IDictionary<string, IPropertyMetadata>> properties;

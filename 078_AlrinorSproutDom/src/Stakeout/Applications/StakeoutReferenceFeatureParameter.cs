@@ -77,6 +77,12 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
             return this;
         }
         
+        public StakeoutReferenceFeatureParameter(StakeoutReferenceFeatureParameter other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         public StakeoutReferenceFeatureParameter CreateWritableClone()
         {
             return new StakeoutReferenceFeatureParameter(this);

@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 		{
 			return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(StakeoutPointParameter) }))
 			{
-				{ PropertyNames.ReferenceFeature, new PropertyMetadata<IStakeoutReferenceFeatureParameter, Alrinor.Sprout.Dom.Features.IFeature>(PropertyNames.ReferenceFeature, null, CheckedConstraints<Alrinor.Sprout.Dom.Features.IFeature>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.Features.IFeature>.Empty, false) },
+				{ nameof(IStakeoutReferenceFeatureParameter.ReferenceFeature), new PropertyMetadata<IStakeoutReferenceFeatureParameter, Alrinor.Sprout.Dom.Features.IFeature>(nameof(IStakeoutReferenceFeatureParameter.ReferenceFeature), null, CheckedConstraints<Alrinor.Sprout.Dom.Features.IFeature>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.Features.IFeature>.Empty, false) },
 			};
 		}
 	}

@@ -83,6 +83,12 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
             return this;
         }
 		
+        public StakeoutRoadStringlineParameter(StakeoutRoadStringlineParameter other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
 		/// <summary>
         /// Returns a new writable copy of this object.
         /// </summary>

@@ -50,8 +50,8 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 		{
 			return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new Type[] { typeof(IStakeoutRoadParameter) }))
 			{
-				{ Keys.LeftStringlineName, new PropertyMetadata<IStakeoutRoadXSlopeParameter, string>(Keys.LeftStringlineName, null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
-				{ Keys.RightStringlineName, new PropertyMetadata<IStakeoutRoadXSlopeParameter, string>(Keys.RightStringlineName, null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) }
+				{ nameof(IStakeoutRoadXSlopeParameter.LeftStringlineName), new PropertyMetadata<IStakeoutRoadXSlopeParameter, string>(nameof(IStakeoutRoadXSlopeParameter.LeftStringlineName), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
+				{ nameof(IStakeoutRoadXSlopeParameter.RightStringlineName), new PropertyMetadata<IStakeoutRoadXSlopeParameter, string>(nameof(IStakeoutRoadXSlopeParameter.RightStringlineName), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) }
 			};
 		}
 		

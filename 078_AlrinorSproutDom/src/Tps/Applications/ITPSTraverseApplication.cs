@@ -3,16 +3,10 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 using System.Collections.Generic;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Validation;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Dom.Dimension;
 using Alrinor.Sprout.Dom.Adjustment;
-using Alrinor.Sprout.Dom.Instrument;
-using Alrinor.Sprout.Dom.Point;
-using Alrinor.Sprout.Dom.Units;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Targets;
 
 
 /// <summary>
@@ -39,5 +33,9 @@ public interface ITPSTraverseApplication : IApplication
     /// </summary>
     List<ITPSTraverseSetup> Setups { get; }
     Alrinor.Sprout.Dom.Adjustment.IAdjustedTPSTraverseResult AdjustedTraverseResult { get; set; }
+    double AppliedHorizontalDistanceScale { get; set; }
+    ITPSTraverseParameter Parameter { get; set; }
+    ITPSTraverseResult Result { get; set; }
+    List<ITPSTraverseSetup> TraverseSetups { get; }
 }
 }

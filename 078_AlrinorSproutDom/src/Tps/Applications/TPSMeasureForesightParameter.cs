@@ -279,6 +279,12 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
       return this;
     }
 
+    public TPSMeasureForesightParameter(TPSMeasureForesightParameter other)
+        : this()
+    {
+        this.CloneFrom(other);
+    }
+
     /// <summary>
     /// Creates a new instance that is the clone of this instance and is writable.
     /// </summary>

@@ -3,8 +3,6 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
-    using Alrinor.Sprout.Model.Tps;
-    using Alrinor.Sprout.Model.Tps.Applications;
     using Alrinor.Sprout.Utility;
     using System.Collections.Generic;
     

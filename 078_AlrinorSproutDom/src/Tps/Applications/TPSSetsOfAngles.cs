@@ -105,6 +105,12 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
       return this;
     }
 
+    public TPSSetsOfAngles(TPSSetsOfAngles other)
+        : this()
+    {
+        this.CloneFrom(other);
+    }
+
     //Creates a copy that can be modified afterwards.
     public TPSSetsOfAngles CreateWritableClone()
     {

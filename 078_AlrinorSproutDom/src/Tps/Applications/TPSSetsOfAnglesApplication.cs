@@ -9,7 +9,6 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
   using Alrinor.Sprout.Math;
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Model.Constraints;
-  using Alrinor.Sprout.Model.Services;
   using Alrinor.Sprout.Dom.Tps.Applications;
   using Alrinor.Sprout.Utility.Collections;
   using Alrinor.Sprout.Utility;

@@ -51,19 +51,19 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 
         /// <summary>The equals builder to indicate equality.</summary>
         private static EqualsBuilder<ITPSSetsOfAnglesParameter> EqualsBuilder = new EqualsBuilder<ITPSSetsOfAnglesParameter>()
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.Method)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.UseHorizontalAngleResidual)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.HorizontalAngleResidual)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.UseVerticalAngleResidual)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.VerticalAngleResidual)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.UseSlopeDistanceResidual)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.SlopeDistanceResidual)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.UseHorizontalAngleFaceDifference)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.HorizontalAngleFaceDifference)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.UseVerticalAngleFaceDifference)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.VerticalAngleFaceDifference)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.UseSlopeDistanceFaceDifference)
-                .Include(expression: (ITPSSetsOfAnglesParameter instance) => instance.SlopeDistanceFaceDifference)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.Method)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.UseHorizontalAngleResidual)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.HorizontalAngleResidual)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.UseVerticalAngleResidual)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.VerticalAngleResidual)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.UseSlopeDistanceResidual)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.SlopeDistanceResidual)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.UseHorizontalAngleFaceDifference)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.HorizontalAngleFaceDifference)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.UseVerticalAngleFaceDifference)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.VerticalAngleFaceDifference)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.UseSlopeDistanceFaceDifference)
+                .Include(member: (ITPSSetsOfAnglesParameter instance) => instance.SlopeDistanceFaceDifference)
                 .Compile();
 
         /// <summary>Returns a value that indicates whether two objects are equal.</summary>
@@ -92,8 +92,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "Method",
                         measure: null,
                         checkedConstraints: CheckedConstraints<TPSSetsOfAnglesMethod>.Empty,
-                        enforcedConstraints: EnforcedConstraints<TPSSetsOfAnglesMethod>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<TPSSetsOfAnglesMethod>.Empty
+                        )
                 },
                 {
                     "UseHorizontalAngleResidual",
@@ -101,8 +101,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "UseHorizontalAngleResidual",
                         measure: null,
                         checkedConstraints: CheckedConstraints<bool>.Empty,
-                        enforcedConstraints: EnforcedConstraints<bool>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<bool>.Empty
+                        )
                 },
                 {
                     "HorizontalAngleResidual",
@@ -110,8 +110,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "HorizontalAngleResidual",
                         measure: new Angle(canBeNegative: true),
                         checkedConstraints: CheckedConstraints<double>.Empty,
-                        enforcedConstraints: EnforcedConstraints<double>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<double>.Empty
+                        )
                 },
                 {
                     "UseVerticalAngleResidual",
@@ -119,8 +119,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "UseVerticalAngleResidual",
                         measure: null,
                         checkedConstraints: CheckedConstraints<bool>.Empty,
-                        enforcedConstraints: EnforcedConstraints<bool>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<bool>.Empty
+                        )
                 },
                 {
                     "VerticalAngleResidual",
@@ -128,8 +128,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "VerticalAngleResidual",
                         measure: new Angle(canBeNegative: true),
                         checkedConstraints: CheckedConstraints<double>.Empty,
-                        enforcedConstraints: EnforcedConstraints<double>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<double>.Empty
+                        )
                 },
                 {
                     "UseSlopeDistanceResidual",
@@ -137,8 +137,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "UseSlopeDistanceResidual",
                         measure: null,
                         checkedConstraints: CheckedConstraints<bool>.Empty,
-                        enforcedConstraints: EnforcedConstraints<bool>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<bool>.Empty
+                        )
                 },
                 {
                     "SlopeDistanceResidual",
@@ -146,8 +146,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "SlopeDistanceResidual",
                         measure: new Distance(),
                         checkedConstraints: CheckedConstraints<double>.Empty,
-                        enforcedConstraints: EnforcedConstraints<double>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<double>.Empty
+                        )
                 },
                 {
                     "UseHorizontalAngleFaceDifference",
@@ -155,8 +155,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "UseHorizontalAngleFaceDifference",
                         measure: null,
                         checkedConstraints: CheckedConstraints<bool>.Empty,
-                        enforcedConstraints: EnforcedConstraints<bool>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<bool>.Empty
+                        )
                 },
                 {
                     "HorizontalAngleFaceDifference",
@@ -164,8 +164,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "HorizontalAngleFaceDifference",
                         measure: new Angle(canBeNegative: true),
                         checkedConstraints: CheckedConstraints<double>.Empty,
-                        enforcedConstraints: EnforcedConstraints<double>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<double>.Empty
+                        )
                 },
                 {
                     "UseVerticalAngleFaceDifference",
@@ -173,8 +173,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "UseVerticalAngleFaceDifference",
                         measure: null,
                         checkedConstraints: CheckedConstraints<bool>.Empty,
-                        enforcedConstraints: EnforcedConstraints<bool>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<bool>.Empty
+                        )
                 },
                 {
                     "VerticalAngleFaceDifference",
@@ -182,8 +182,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "VerticalAngleFaceDifference",
                         measure: new Angle(canBeNegative: true),
                         checkedConstraints: CheckedConstraints<double>.Empty,
-                        enforcedConstraints: EnforcedConstraints<double>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<double>.Empty
+                        )
                 },
                 {
                     "UseSlopeDistanceFaceDifference",
@@ -191,8 +191,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "UseSlopeDistanceFaceDifference",
                         measure: null,
                         checkedConstraints: CheckedConstraints<bool>.Empty,
-                        enforcedConstraints: EnforcedConstraints<bool>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<bool>.Empty
+                        )
                 },
                 {
                     "SlopeDistanceFaceDifference",
@@ -200,8 +200,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
                         name: "SlopeDistanceFaceDifference",
                         measure: new Distance(),
                         checkedConstraints: CheckedConstraints<double>.Empty,
-                        enforcedConstraints: EnforcedConstraints<double>.Empty,
-                        useNativePropertyBinding: false)
+                        enforcedConstraints: EnforcedConstraints<double>.Empty
+                        )
                 }
             };
         }

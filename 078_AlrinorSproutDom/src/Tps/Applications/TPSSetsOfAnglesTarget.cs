@@ -12,14 +12,9 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
    
    using Alrinor.Sprout.Dom;
    using Alrinor.Sprout.Math;
-   using Alrinor.Sprout.Math.Angles;
-   using Alrinor.Sprout.Math.Linear;
-   using Alrinor.Sprout.Math.Linear.Steps;
    using Alrinor.Sprout.Dom.Tps;
    using Alrinor.Sprout.Utility;
    using Alrinor.Sprout.Geometry;
-   using Alrinor.Sprout.Geometry.Planar;
-   using Alrinor.Sprout.Geometry.Spatial;
    
    /// <summary>
    /// Represents the Sets Of Angles Target.
@@ -174,13 +169,10 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
    using Alrinor.Sprout.Model;
    using Alrinor.Sprout.Model.Constraints;
    using Alrinor.Sprout.Model.Measures;
-   using Alrinor.Sprout.Math.Linear;
    using Alrinor.Sprout.Math;
    using Alrinor.Sprout.Dom.Tps;
    using Alrinor.Sprout.Utility;
    using Alrinor.Sprout.Geometry;
-   using Alrinor.Sprout.Geometry.Planar;
-   using Alrinor.Sprout.Geometry.Spatial;
 
    /// <summary>
    /// Provides access to metadata for the Sets Of Angles Target object.

@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications {
       get { return userEnteredAzimuth; }
       set {
         ThrowIfReadOnly();
-        DoubleWrapConstraint.Ensure(ref value, 0, Math.PI * 2);
+        DoubleWrapConstraint.Ensure(ref value, 0, System.Math.PI * 2);
         userEnteredAzimuth = value;
       }
     }
@@ -167,6 +167,12 @@ namespace Alrinor.Sprout.Dom.Tps.Applications {
     public TPSSetupApplication AsConstant() {
       this.MakeConstant();
       return this;
+    }
+
+    public TPSSetupApplication(TPSSetupApplication other)
+        : this()
+    {
+        this.CloneFrom(other);
     }
 
     /// <summary> Creates a writable deep copy of this object. </summary>

@@ -165,7 +165,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
             set
             {
                 this.ThrowIfReadOnly();
-                DoubleWrapConstraint.Ensure(ref value, -Math.PI, Math.PI);
+                DoubleWrapConstraint.Ensure(ref value, -System.Math.PI, System.Math.PI);
                 deltaAzimuth = value;
             }
         }

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
     [Serializable]
     [MetadataType(typeof(TPSTraverseApplicationMetadata))]
     [System.CodeDom.Compiler.GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public sealed class TPSTraverseApplication : Alrinor.Sprout.Dom.Tps.Applications.ApplicationEntity, ITPSTraverseApplication, System.IEquatable<IApplication>, System.IEquatable<ITPSTraverseApplication>, System.IEquatable<TPSTraverseApplication> {
+    public sealed class TPSTraverseApplication : Alrinor.Sprout.Dom.ApplicationEntity, ITPSTraverseApplication, System.IEquatable<IApplication>, System.IEquatable<ITPSTraverseApplication>, System.IEquatable<TPSTraverseApplication> {
         
         private static EqualsBuilder<TPSTraverseApplication> EqualsBuilder;
         
@@ -212,6 +212,38 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
             }
         }
         
+        // The names under which ITPSTraverseApplication and its metadata read the same values.
+        public ITPSTraverseParameter TraverseParameter {
+            get { return this.Parameter; }
+            set { this.Parameter = value; }
+        }
+
+        public ITPSTraverseResult TraverseResult {
+            get { return this.Result; }
+            set { this.Result = value; }
+        }
+
+        public List<ITPSTraverseSetup> Setups {
+            get { return this.TraverseSetups; }
+        }
+
+        public IAdjustedTPSTraverseResult AdjustedTraverseResult {
+            get { return this.AdjustedResult; }
+            set { this.AdjustedResult = value; }
+        }
+
+        public bool IncludeCalculatedOffsetsForOrientation { get; set; }
+
+        public bool IncludeCalculatedOffsetsForSetups { get; set; }
+
+        public bool IncludeGeometryInformation { get; set; }
+
+        public double MinimumHorizontalAngleDifference { get; set; }
+
+        public double MinimumVerticalAngleDifference { get; set; }
+
+        public double MinimumDirectDistance { get; set; }
+
         public bool Equals(TPSTraverseApplication other) {
             if (base.Equals(other)) {
                 return EqualsBuilder.AreEqual(this, other);

@@ -8,17 +8,7 @@ using System.Linq.Expressions;
 using System.Xml.Serialization;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Targets;
 using Alrinor.Sprout.Dom.Adjustment;
-using Alrinor.Sprout.Dom.Calculation;
-using Alrinor.Sprout.Dom.Common;
-using Alrinor.Sprout.Dom.Dimension;
-using Alrinor.Sprout.Dom.Geometry;
-using Alrinor.Sprout.Dom.Instrument;
-using Alrinor.Sprout.Dom.Operation;
-using Alrinor.Sprout.Dom.Point;
-using Alrinor.Sprout.Dom.Tps.Surveying;
-using Alrinor.Sprout.Dom.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Model.Constraints;
@@ -74,22 +64,22 @@ public sealed class TPSTraverseApplicationMetadata : MetadataObject
      // Starts from a copy of the merged IApplication properties, so Add throws if a name below
      // repeats an inherited one.
      var retval = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(Alrinor.Sprout.Dom.IApplication)));
-				retval.Add(ITPSTraverseApplicationPropertyNames.IncludeCalculatedOffsetsForOrientation, new PropertyMetadata<ITPSTraverseApplication, Boolean>(ITPSTraverseApplicationPropertyNames.IncludeCalculatedOffsetsForOrientation, null, CheckedConstraints<Boolean>.Empty, EnforcedConstraints<Boolean>.Empty, false));
-				retval.Add(ITPSTraverseApplicationPropertyNames.IncludeGeometryInformation, new PropertyMetadata<ITPSTraverseApplication, Boolean>(ITPSTraverseApplicationPropertyNames.IncludeGeometryInformation, null, CheckedConstraints<Boolean>.Empty, EnforcedConstraints<Boolean>.Empty, false));
+				retval.Add(nameof(ITPSTraverseApplication.IncludeCalculatedOffsetsForOrientation), new PropertyMetadata<ITPSTraverseApplication, Boolean>(nameof(ITPSTraverseApplication.IncludeCalculatedOffsetsForOrientation), null, CheckedConstraints<Boolean>.Empty, EnforcedConstraints<Boolean>.Empty, false));
+				retval.Add(nameof(ITPSTraverseApplication.IncludeGeometryInformation), new PropertyMetadata<ITPSTraverseApplication, Boolean>(nameof(ITPSTraverseApplication.IncludeGeometryInformation), null, CheckedConstraints<Boolean>.Empty, EnforcedConstraints<Boolean>.Empty, false));
 				// Horizontal angle minimum is tagged with the Distance unit kind and is checked to
 				// be positive; checked constraints report a violation rather than alter the value.
-				retval.Add(ITPSTraverseApplicationPropertyNames.MinimumHorizontalAngleDifference, new PropertyMetadata<ITPSTraverseApplication, Double>(ITPSTraverseApplicationPropertyNames.MinimumHorizontalAngleDifference, new Distance(), new CheckedConstraints<Double>(new ICheckableConstraint<Double>[]{new PositiveConstraint<Double>()}), EnforcedConstraints<Double>.Empty, false));
-				retval.Add(ITPSTraverseApplicationPropertyNames.IncludeCalculatedOffsetsForSetups, new PropertyMetadata<ITPSTraverseApplication, Boolean>(ITPSTraverseApplicationPropertyNames.IncludeCalculatedOffsetsForSetups, null, CheckedConstraints<Boolean>.Empty, EnforcedConstraints<Boolean>.Empty, false));
+				retval.Add(nameof(ITPSTraverseApplication.MinimumHorizontalAngleDifference), new PropertyMetadata<ITPSTraverseApplication, Double>(nameof(ITPSTraverseApplication.MinimumHorizontalAngleDifference), new Distance(), new CheckedConstraints<Double>(new ICheckableConstraint<Double>[]{new PositiveConstraint<Double>()}), EnforcedConstraints<Double>.Empty, false));
+				retval.Add(nameof(ITPSTraverseApplication.IncludeCalculatedOffsetsForSetups), new PropertyMetadata<ITPSTraverseApplication, Boolean>(nameof(ITPSTraverseApplication.IncludeCalculatedOffsetsForSetups), null, CheckedConstraints<Boolean>.Empty, EnforcedConstraints<Boolean>.Empty, false));
 				// Enforced wrap into 0 to 2π (6.283185307179586 radians): a value such as 7.0
 				// would be stored as about 0.717.
-				retval.Add(ITPSTraverseApplicationPropertyNames.MinimumVerticalAngleDifference, new PropertyMetadata<ITPSTraverseApplication, Double>(ITPSTraverseApplicationPropertyNames.MinimumVerticalAngleDifference, new Azimuth(), CheckedConstraints<Double>.Empty, new EnforcedConstraints<Double>(new IEnforcableConstraint<Double>[]{new DoubleWrapConstraint(0.0, 6.283185307179586)}), false));
+				retval.Add(nameof(ITPSTraverseApplication.MinimumVerticalAngleDifference), new PropertyMetadata<ITPSTraverseApplication, Double>(nameof(ITPSTraverseApplication.MinimumVerticalAngleDifference), new Azimuth(), CheckedConstraints<Double>.Empty, new EnforcedConstraints<Double>(new IEnforcableConstraint<Double>[]{new DoubleWrapConstraint(0.0, 6.283185307179586)}), false));
 				// Direct distance minimum is tagged with the Azimuth unit kind and wrapped into 0
 				// to 2π like an angle, so 7.0 would also become about 0.717.
-				retval.Add(ITPSTraverseApplicationPropertyNames.MinimumDirectDistance, new PropertyMetadata<ITPSTraverseApplication, Double>(ITPSTraverseApplicationPropertyNames.MinimumDirectDistance, new Azimuth(), CheckedConstraints<Double>.Empty, new EnforcedConstraints<Double>(new IEnforcableConstraint<Double>[]{new DoubleWrapConstraint(0.0, 6.283185307179586)}), false));
-				retval.Add(ITPSTraverseApplicationPropertyNames.TraverseParameter, new PropertyMetadata<ITPSTraverseApplication, ITPSTraverseParameter>(ITPSTraverseApplicationPropertyNames.TraverseParameter, null, CheckedConstraints<ITPSTraverseParameter>.Empty, EnforcedConstraints<ITPSTraverseParameter>.Empty, false));
-				retval.Add(ITPSTraverseApplicationPropertyNames.TraverseResult, new PropertyMetadata<ITPSTraverseApplication, ITPSTraverseResult>(ITPSTraverseApplicationPropertyNames.TraverseResult, null, CheckedConstraints<ITPSTraverseResult>.Empty, EnforcedConstraints<ITPSTraverseResult>.Empty, false));
-				retval.Add(ITPSTraverseApplicationPropertyNames.Setups, new PropertyMetadata<ITPSTraverseApplication, List<ITPSTraverseSetup>>(ITPSTraverseApplicationPropertyNames.Setups, null, CheckedConstraints<List<ITPSTraverseSetup>>.Empty, EnforcedConstraints<List<ITPSTraverseSetup>>.Empty, false));
-				retval.Add(ITPSTraverseApplicationPropertyNames.AdjustedTraverseResult, new PropertyMetadata<ITPSTraverseApplication, Alrinor.Sprout.Dom.Adjustment.IAdjustedTPSTraverseResult>(ITPSTraverseApplicationPropertyNames.AdjustedTraverseResult, null, CheckedConstraints<Alrinor.Sprout.Dom.Adjustment.IAdjustedTPSTraverseResult>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.Adjustment.IAdjustedTPSTraverseResult>.Empty, false));
+				retval.Add(nameof(ITPSTraverseApplication.MinimumDirectDistance), new PropertyMetadata<ITPSTraverseApplication, Double>(nameof(ITPSTraverseApplication.MinimumDirectDistance), new Azimuth(), CheckedConstraints<Double>.Empty, new EnforcedConstraints<Double>(new IEnforcableConstraint<Double>[]{new DoubleWrapConstraint(0.0, 6.283185307179586)}), false));
+				retval.Add(nameof(ITPSTraverseApplication.TraverseParameter), new PropertyMetadata<ITPSTraverseApplication, ITPSTraverseParameter>(nameof(ITPSTraverseApplication.TraverseParameter), null, CheckedConstraints<ITPSTraverseParameter>.Empty, EnforcedConstraints<ITPSTraverseParameter>.Empty, false));
+				retval.Add(nameof(ITPSTraverseApplication.TraverseResult), new PropertyMetadata<ITPSTraverseApplication, ITPSTraverseResult>(nameof(ITPSTraverseApplication.TraverseResult), null, CheckedConstraints<ITPSTraverseResult>.Empty, EnforcedConstraints<ITPSTraverseResult>.Empty, false));
+				retval.Add(nameof(ITPSTraverseApplication.Setups), new PropertyMetadata<ITPSTraverseApplication, List<ITPSTraverseSetup>>(nameof(ITPSTraverseApplication.Setups), null, CheckedConstraints<List<ITPSTraverseSetup>>.Empty, EnforcedConstraints<List<ITPSTraverseSetup>>.Empty, false));
+				retval.Add(nameof(ITPSTraverseApplication.AdjustedTraverseResult), new PropertyMetadata<ITPSTraverseApplication, Alrinor.Sprout.Dom.Adjustment.IAdjustedTPSTraverseResult>(nameof(ITPSTraverseApplication.AdjustedTraverseResult), null, CheckedConstraints<Alrinor.Sprout.Dom.Adjustment.IAdjustedTPSTraverseResult>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.Adjustment.IAdjustedTPSTraverseResult>.Empty, false));
 		return retval;
     }
     #endregion

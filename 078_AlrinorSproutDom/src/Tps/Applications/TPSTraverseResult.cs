@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Constraints.Runtime;
 using Alrinor.Sprout.Utility;
 using NLog;
 
@@ -150,7 +149,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 			set
 			{
 				ThrowIfReadOnly();
-				DoubleWrapConstraint.Ensure(ref value, 0, 2 * Math.PI);
+				DoubleWrapConstraint.Ensure(ref value, 0, 2 * System.Math.PI);
 				directionOfError = value;
 			}
 		}
@@ -257,7 +256,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 			set
 			{
 				ThrowIfReadOnly();
-				DoubleWrapConstraint.Ensure(ref value, (-2 * Math.PI), (2 * Math.PI));
+				DoubleWrapConstraint.Ensure(ref value, (-2 * System.Math.PI), (2 * System.Math.PI));
 				angularMisclosure = value;
 			}
 		}

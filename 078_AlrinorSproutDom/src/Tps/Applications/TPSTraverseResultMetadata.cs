@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 	using System.Collections.Generic;
 	using System.Diagnostics.Contracts;
 	using System.Diagnostics.CodeAnalysis;
-	using Alrinor.Sprout.Common;
 	using Alrinor.Sprout.Dom;
 	using Alrinor.Sprout.Model;
 	using Alrinor.Sprout.Model.Constraints;
@@ -85,114 +84,114 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
             // LengthOfError
             props.Add(TPSTraverseResult.InnerLengthOfErrorProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerLengthOfErrorProperty.Name
-                ,unit: new Distance()
-                , checks: new CheckedConstraints<double>(new PositiveConstraint<double>())
-                , enforcements: EnforcedConstraints<double>.Empty
-                , overridable: false
+                ,measure: new Distance()
+                , checkedConstraints: new CheckedConstraints<double>(new PositiveConstraint<double>())
+                , enforcedConstraints: EnforcedConstraints<double>.Empty
+                
              ));
             // DirectionOfError
             props.Add(TPSTraverseResult.InnerDirectionOfErrorProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerDirectionOfErrorProperty.Name
-                ,unit: new Direction()
-                 , checks: CheckedConstraints<double>.Empty
-                , enforcements: new EnforcedConstraints<double>(new DoubleWrapConstraint(0.0, 2 * Math.PI))
-                , overridable: false
+                ,measure: new Direction()
+                 , checkedConstraints: CheckedConstraints<double>.Empty
+                , enforcedConstraints: new EnforcedConstraints<double>(new DoubleWrapConstraint(0.0, 2 * Math.PI))
+                
              ));
             // LengthError
             props.Add(TPSTraverseResult.InnerLengthErrorProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerLengthErrorProperty.Name
-                ,unit: new Distance()
-                , checks: CheckedConstraints<double>.Empty
-                , enforcements: EnforcedConstraints<double>.Empty
-                , overridable: false
+                ,measure: new Distance()
+                , checkedConstraints: CheckedConstraints<double>.Empty
+                , enforcedConstraints: EnforcedConstraints<double>.Empty
+                
              ));
             // CrossError
             props.Add(TPSTraverseResult.InnerCrossErrorProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerCrossErrorProperty.Name
-                ,unit: new Distance()
-                , checks: CheckedConstraints<double>.Empty
-                , enforcements: EnforcedConstraints<double>.Empty
-                , overridable: false
+                ,measure: new Distance()
+                , checkedConstraints: CheckedConstraints<double>.Empty
+                , enforcedConstraints: EnforcedConstraints<double>.Empty
+                
              ));
             // EastError
             props.Add(TPSTraverseResult.InnerEastErrorProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerEastErrorProperty.Name
-                ,unit: new Distance()
-                , checks: CheckedConstraints<double>.Empty
-                , enforcements: EnforcedConstraints<double>.Empty
-                , overridable: false
+                ,measure: new Distance()
+                , checkedConstraints: CheckedConstraints<double>.Empty
+                , enforcedConstraints: EnforcedConstraints<double>.Empty
+                
              ));
             // NorthError
             props.Add(TPSTraverseResult.InnerNorthErrorProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerNorthErrorProperty.Name
-                ,unit: new Distance()
-                , checks: CheckedConstraints<double>.Empty
-                , enforcements: EnforcedConstraints<double>.Empty
-                , overridable: false
+                ,measure: new Distance()
+                , checkedConstraints: CheckedConstraints<double>.Empty
+                , enforcedConstraints: EnforcedConstraints<double>.Empty
+                
              ));
             // HeightError
             props.Add(TPSTraverseResult.InnerHeightErrorProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerHeightErrorProperty.Name
-                ,unit: new Distance()
-                , checks: CheckedConstraints<double>.Empty
-                , enforcements: EnforcedConstraints<double>.Empty
-                , overridable: false
+                ,measure: new Distance()
+                , checkedConstraints: CheckedConstraints<double>.Empty
+                , enforcedConstraints: EnforcedConstraints<double>.Empty
+                
              ));
             // Accuracy2D
             props.Add(TPSTraverseResult.InnerAccuracy2DProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerAccuracy2DProperty.Name
-                ,unit: null
-                , checks: new CheckedConstraints<double>(new PositiveConstraint<double>())
-                , enforcements: EnforcedConstraints<double>.Empty
-                , overridable: false
+                ,measure: null
+                , checkedConstraints: new CheckedConstraints<double>(new PositiveConstraint<double>())
+                , enforcedConstraints: EnforcedConstraints<double>.Empty
+                
              ));
             // Accuracy1D
             props.Add(TPSTraverseResult.InnerAccuracy1DProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerAccuracy1DProperty.Name
-                ,unit: null
-                , checks: new CheckedConstraints<double>(new PositiveConstraint<double>())
-                , enforcements: EnforcedConstraints<double>.Empty
-                , overridable: false
+                ,measure: null
+                , checkedConstraints: new CheckedConstraints<double>(new PositiveConstraint<double>())
+                , enforcedConstraints: EnforcedConstraints<double>.Empty
+                
              ));
             // AngularMisclosure
             props.Add(TPSTraverseResult.InnerAngularMisclosureProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerAngularMisclosureProperty.Name
-                ,unit: new Angle(true)
-                , checks: CheckedConstraints<double>.Empty
-                , enforcements: new EnforcedConstraints<double>(new DoubleWrapConstraint(-2 * Math.PI, 2 * Math.PI))
-                , overridable: false
+                ,measure: new Angle(true)
+                , checkedConstraints: CheckedConstraints<double>.Empty
+                , enforcedConstraints: new EnforcedConstraints<double>(new DoubleWrapConstraint(-2 * Math.PI, 2 * Math.PI))
+                
              ));
             // MaxHeightCorrection
             props.Add(TPSTraverseResult.InnerMaxHeightCorrectionProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerMaxHeightCorrectionProperty.Name
-                ,unit: new Distance()
-                , checks: CheckedConstraints<double>.Empty
-                , enforcements: EnforcedConstraints<double>.Empty
-                , overridable: false
+                ,measure: new Distance()
+                , checkedConstraints: CheckedConstraints<double>.Empty
+                , enforcedConstraints: EnforcedConstraints<double>.Empty
+                
              ));
             // ScaleFactor
             props.Add(TPSTraverseResult.InnerScaleFactorProperty.Name, new PropertyMetadata<ITPSTraverseResult, double>(
                  name: TPSTraverseResult.InnerScaleFactorProperty.Name
-                ,unit: new Scale()
-                , checks: new CheckedConstraints<double>(new PositiveConstraint<double>())
-                , enforcements: EnforcedConstraints<double>.Empty
-                , overridable: false
+                ,measure: new Scale()
+                , checkedConstraints: new CheckedConstraints<double>(new PositiveConstraint<double>())
+                , enforcedConstraints: EnforcedConstraints<double>.Empty
+                
              ));
             // Transformation
             props.Add(TPSTraverseResult.InnerTransformationProperty.Name, new PropertyMetadata<ITPSTraverseResult, Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IHelmert2D>(
                  name: TPSTraverseResult.InnerTransformationProperty.Name
-                ,unit: null
-                , checks: CheckedConstraints<Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IHelmert2D>.Empty
-                , enforcements: EnforcedConstraints<Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IHelmert2D>.Empty
-                , overridable: false
+                ,measure: null
+                , checkedConstraints: CheckedConstraints<Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IHelmert2D>.Empty
+                , enforcedConstraints: EnforcedConstraints<Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IHelmert2D>.Empty
+                
              ));
             // ControlPointPairs
             props.Add(TPSTraverseResult.InnerControlPointPairsProperty.Name, new PropertyMetadata<ITPSTraverseResult, List<Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IControlPointPair>>(
                  name: TPSTraverseResult.InnerControlPointPairsProperty.Name
-                ,unit: null
-                , checks: CheckedConstraints<List<Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IControlPointPair>>.Empty
-                , enforcements: EnforcedConstraints<List<Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IControlPointPair>>.Empty
-                , overridable: false
+                ,measure: null
+                , checkedConstraints: CheckedConstraints<List<Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IControlPointPair>>.Empty
+                , enforcedConstraints: EnforcedConstraints<List<Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IControlPointPair>>.Empty
+                
              ));
             return props;
         }

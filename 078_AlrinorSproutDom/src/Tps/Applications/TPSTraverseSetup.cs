@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
             set
             {
                 ThrowIfReadOnly();
-                DoubleWrapConstraint.Ensure(ref value, -2 * Math.PI, 2 * Math.PI);
+                DoubleWrapConstraint.Ensure(ref value, -2 * System.Math.PI, 2 * System.Math.PI);
                 stationOrientationAzimuth = value;
             }
         }

@@ -254,6 +254,12 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
             return this;
         }
 
+        public TPSTraverseSetupResult(TPSTraverseSetupResult other)
+            : this()
+        {
+            this.CloneFrom(other);
+        }
+
         /// <summary>
         /// Creates a writable clone of a domain object.
         /// </summary>

@@ -5,11 +5,7 @@ using System.CodeDom.Compiler;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Constraints.Violations;
-using Alrinor.Sprout.Model.Resources.Translation;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Dom.Tps.Applications.Extensions;
-using DefaultValue=Alrinor.Sprout.Model.Constraints.DefaultValue;
 
 namespace Alrinor.Sprout.Dom.Tps.Applications
 {
@@ -103,7 +99,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 					null, 
 					CheckedConstraints<ITechnicalPoint>.Empty, 
 					EnforcedConstraints<ITechnicalPoint>.Empty, 
-					isReadOnly:false));
+					setProtected:false));
 			properties.Add(
 				"PreliminaryPosition", 
 				new PropertyMetadata<ITPSTraverseSetupResult, IPosition>(
@@ -111,7 +107,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 					null, 
 					CheckedConstraints<IPosition>.Empty, 
 					EnforcedConstraints<IPosition>.Empty, 
-					isReadOnly:false));
+					setProtected:false));
 			properties.Add(
 				"PreliminaryAngleCorrection", 
 				new PropertyMetadata<ITPSTraverseSetupResult, double>(
@@ -120,7 +116,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 					CheckedConstraints<double>.Empty, 
 					new EnforcedConstraints<double>(
 						new DoubleWrapConstraint(-6.283185307179586, 6.283185307179586)), 
-					isReadOnly:false));
+					setProtected:false));
 			properties.Add(
 				"PreliminaryDeparture", 
 				new PropertyMetadata<ITPSTraverseSetupResult, double>(
@@ -128,7 +124,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 					new Distance(), 
 					CheckedConstraints<double>.Empty, 
 					EnforcedConstraints<double>.Empty, 
-					isReadOnly:false));
+					setProtected:false));
 			properties.Add(
 				"PreliminaryLatitude", 
 				new PropertyMetadata<ITPSTraverseSetupResult, double>(
@@ -136,7 +132,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 					new Distance(), 
 					CheckedConstraints<double>.Empty, 
 					EnforcedConstraints<double>.Empty, 
-					isReadOnly:false));
+					setProtected:false));
 			return properties;
 		}
 

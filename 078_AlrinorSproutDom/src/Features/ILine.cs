@@ -1,0 +1,18 @@
+namespace Alrinor.Sprout.Dom.Features
+{
+    using System;
+    using System.Collections.Generic;
+    using Alrinor.Sprout.Model;
+    using System.CodeDom.Compiler;
+    using System.Diagnostics.CodeAnalysis;
+    using Alrinor.Sprout.Extensions;
+    using Alrinor.Sprout.Geometry;
+    using Alrinor.Sprout.Geometry.Contracts;
+    using Alrinor.Sprout.Math;
+    using Alrinor.Sprout.Utility;
+
+    [MetadataType(typeof(LineMetadata))]
+    public interface ILine : IFeature, IMetadataProvider, IEquatable<ILine>
+    {
+    }
+}

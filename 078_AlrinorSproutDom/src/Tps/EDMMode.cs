@@ -1,0 +1,17 @@
+namespace Alrinor.Sprout.Dom.Tps
+{
+    /// <summary>
+    /// The distance measurement mode of a TPS instrument.
+    /// </summary>
+    public enum EDMMode
+    {
+        Unknown = 0,
+        Standard = 1,
+        Precise = 2,
+        Fast = 3,
+        Tracking = 4,
+        RapidTracking = 5,
+        Averaging = 6,
+        SynchroTrack = 7,
+    }
+}

@@ -1,0 +1,13 @@
+namespace Alrinor.Sprout.Dom.Tps
+{
+    /// <summary>
+    /// The telescope face a TPS observation was taken in.
+    /// </summary>
+    public enum FaceKind
+    {
+        Undefined = 0,
+        One = 1,
+        Two = 2,
+        Mean = 3,
+    }
+}
