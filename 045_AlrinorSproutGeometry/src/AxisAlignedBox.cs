@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Geometry
     [DataContract]
     [DebuggerDisplay("{Min} {Max})")]
     [Serializable]
-    public struct AxisAlignedBox
+    public partial struct AxisAlignedBox
     {
         /// <summary>
         /// A box whose bounds are not a number.
@@ -136,8 +136,8 @@ namespace Alrinor.Sprout.Geometry
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static AxisAlignedBox CreateFromLineSegment(LineSegment lineSegment)
         {
-            Vector3D lineMin = Vector3D.GetComponentwiseMin(lineSegment.Start, lineSegment.End);
-            Vector3D lineMax = Vector3D.GetComponentwiseMax(lineSegment.Start, lineSegment.End);
+            Vector3D lineMin = Vector3D.GetComponentwiseMin(Point3.ToVector3(lineSegment.Start), Point3.ToVector3(lineSegment.End));
+            Vector3D lineMax = Vector3D.GetComponentwiseMax(Point3.ToVector3(lineSegment.Start), Point3.ToVector3(lineSegment.End));
 
             return new AxisAlignedBox(lineMin, lineMax);
         }
@@ -209,7 +209,7 @@ namespace Alrinor.Sprout.Geometry
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static AxisAlignedBox CreateFromPoints(IEnumerable<IPoint3> points)
         {
-            return CreateFromPoints(Vector3D.Transform(points));
+            return CreateFromPoints(points.Select(p => Point3.ToVector3(p)));
         }
 
         /// <summary>
@@ -247,12 +247,12 @@ namespace Alrinor.Sprout.Geometry
         {
             // The start point seeds both bounds. The loop visits it again by index, which leaves
             // the result unchanged.
-            Vector3D triMin = new Vector3D(triangle.Start.X, triangle.Start.Y, triangle.Start.Z);
-            Vector3D triMax = new Vector3D(triangle.Start.X, triangle.Start.Y, triangle.Start.Z);
+            Vector3D triMin = Point3.ToVector3(triangle.A);
+            Vector3D triMax = Point3.ToVector3(triangle.A);
 
             for (int i = 0; i < 3; i++)
             {
-                var point = (Vector3D)(Point3D)triangle[i];
+                var point = Point3.ToVector3(triangle.GetVertices().ElementAt(i));
                 triMin = Vector3D.GetComponentwiseMin(triMin, point);
                 triMax = Vector3D.GetComponentwiseMax(triMax, point);
             }
@@ -295,10 +295,10 @@ namespace Alrinor.Sprout.Geometry
         public static void CreateMerged(ref AxisAlignedBox original, ref AxisAlignedBox additional,
             out AxisAlignedBox result)
         {
-            var max = new Vector3D(Math.HCore.Max(original.Max.X, additional.Max.X),
-                Math.HCore.Max(original.Max.Y, additional.Max.Y), Math.HCore.Max(original.Max.Z, additional.Max.Z));
-            var min = new Vector3D(Math.HCore.Min(original.Min.X, additional.Min.X),
-                Math.HCore.Min(original.Min.Y, additional.Min.Y), Math.HCore.Min(original.Min.Z, additional.Min.Z));
+            var max = new Vector3D(System.Math.Max(original.Max.X, additional.Max.X),
+                System.Math.Max(original.Max.Y, additional.Max.Y), System.Math.Max(original.Max.Z, additional.Max.Z));
+            var min = new Vector3D(System.Math.Min(original.Min.X, additional.Min.X),
+                System.Math.Min(original.Min.Y, additional.Min.Y), System.Math.Min(original.Min.Z, additional.Min.Z));
 
             result = new AxisAlignedBox(min, max);
         }
@@ -788,10 +788,7 @@ namespace Alrinor.Sprout.Geometry
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
-            var hashCode = new Alrinor.Sprout.Core.HashCodeGenerator();
-            hashCode.CombineValue(Min);
-            hashCode.CombineValue(Max);
-            return hashCode.GenerateHash();
+            return Min.GetHashCode() ^ (Max.GetHashCode() * 397);
         }
 
         /// <summary>
@@ -804,21 +801,20 @@ namespace Alrinor.Sprout.Geometry
             // These are the twelve box edges: four around the Max.Z face, four vertical edges
             // pairing i with i+4, and four around the Min.Z face. Reordering the corners in
             // GetCorners would connect the wrong points.
-            return new LineSegmentList
-                       (
-                       new LineSegment(corners[0], corners[1]),
-                       new LineSegment(corners[1], corners[2]),
-                       new LineSegment(corners[2], corners[3]),
-                       new LineSegment(corners[3], corners[0]),
-                       new LineSegment(corners[0], corners[4]),
-                       new LineSegment(corners[1], corners[5]),
-                       new LineSegment(corners[2], corners[6]),
-                       new LineSegment(corners[3], corners[7]),
-                       new LineSegment(corners[4], corners[5]),
-                       new LineSegment(corners[5], corners[6]),
-                       new LineSegment(corners[6], corners[7]),
-                       new LineSegment(corners[7], corners[4])
-                       );
+            return new LineSegmentList(new[] {
+                       new LineSegment(new Point3(corners[0]), new Point3(corners[1])),
+                       new LineSegment(new Point3(corners[1]), new Point3(corners[2])),
+                       new LineSegment(new Point3(corners[2]), new Point3(corners[3])),
+                       new LineSegment(new Point3(corners[3]), new Point3(corners[0])),
+                       new LineSegment(new Point3(corners[0]), new Point3(corners[4])),
+                       new LineSegment(new Point3(corners[1]), new Point3(corners[5])),
+                       new LineSegment(new Point3(corners[2]), new Point3(corners[6])),
+                       new LineSegment(new Point3(corners[3]), new Point3(corners[7])),
+                       new LineSegment(new Point3(corners[4]), new Point3(corners[5])),
+                       new LineSegment(new Point3(corners[5]), new Point3(corners[6])),
+                       new LineSegment(new Point3(corners[6]), new Point3(corners[7])),
+                       new LineSegment(new Point3(corners[7]), new Point3(corners[4]))
+                       });
         }
 
         /// <summary>
@@ -890,7 +886,7 @@ namespace Alrinor.Sprout.Geometry
             point.X = plane.Normal.X >= 0.0 ? this.Min.X : this.Max.X;
             point.Y = plane.Normal.Y >= 0.0 ? this.Min.Y : this.Max.Y;
             point.Z = plane.Normal.Z >= 0.0 ? this.Min.Z : this.Max.Z;
-            double num = plane.DistanceToPoint(point);
+            double num = plane.Distance(point);
 
             if (num > 0)
             {
@@ -904,7 +900,7 @@ namespace Alrinor.Sprout.Geometry
             point.X = plane.Normal.X >= 0.0 ? this.Max.X : this.Min.X;
             point.Y = plane.Normal.Y >= 0.0 ? this.Max.Y : this.Min.Y;
             point.Z = plane.Normal.Z >= 0.0 ? this.Max.Z : this.Min.Z;
-            double num2 = plane.DistanceToPoint(point);
+            double num2 = plane.Distance(point);
 
             result = num2 < 0
                          ? PlaneIntersectionKind.Back
@@ -941,9 +937,9 @@ namespace Alrinor.Sprout.Geometry
             // Tolerance is subtracted from the absolute direction component, so a larger tolerance
             // makes more axes count as parallel. Such an axis is not divided by; the ray must
             // start within the slab, which the tolerance narrows on both sides.
-            if (System.Math.Abs(ray.Direction.X) - tolerance < MathHelper.Epsilon)
+            if (System.Math.Abs(ray.Direction.X) - tolerance < MathPrecision.DefaultEpsilon)
             {
-                if (ray.Origin.X - tolerance < this.Min.X || ray.Origin.X + tolerance > this.Max.X)
+                if (ray.Position.X - tolerance < this.Min.X || ray.Position.X + tolerance > this.Max.X)
                 {
                     result = null;
                     return;
@@ -955,8 +951,8 @@ namespace Alrinor.Sprout.Geometry
                 // Swapping afterwards keeps num4 as entry and num5 as exit when the direction is
                 // negative.
                 double num3 = 1.0 / ray.Direction.X;
-                double num4 = (this.Min.X - tolerance - ray.Origin.X) * num3;
-                double num5 = (this.Max.X + tolerance - ray.Origin.X) * num3;
+                double num4 = (this.Min.X - tolerance - ray.Position.X) * num3;
+                double num5 = (this.Max.X + tolerance - ray.Position.X) * num3;
 
                 if (num4 > num5)
                 {
@@ -965,8 +961,8 @@ namespace Alrinor.Sprout.Geometry
                     num5 = num6;
                 }
 
-                num = HCore.Max(num4, num);
-                num2 = HCore.Min(num5, num2);
+                num = System.Math.Max(num4, num);
+                num2 = System.Math.Min(num5, num2);
 
                 // The entry has passed the exit, so the ray misses this slab. An example: entries
                 // 2 and 5 with exits 4 and 7 give num=5 > num2=4, which is a miss.
@@ -977,9 +973,9 @@ namespace Alrinor.Sprout.Geometry
                 }
             }
 
-            if (System.Math.Abs(ray.Direction.Y) - tolerance < MathHelper.Epsilon)
+            if (System.Math.Abs(ray.Direction.Y) - tolerance < MathPrecision.DefaultEpsilon)
             {
-                if (ray.Origin.Y - tolerance < this.Min.Y || ray.Origin.Y + tolerance > this.Max.Y)
+                if (ray.Position.Y - tolerance < this.Min.Y || ray.Position.Y + tolerance > this.Max.Y)
                 {
                     result = null;
                     return;
@@ -988,8 +984,8 @@ namespace Alrinor.Sprout.Geometry
             else
             {
                 double num7 = 1.0 / ray.Direction.Y;
-                double num8 = (this.Min.Y - tolerance - ray.Origin.Y) * num7;
-                double num9 = (this.Max.Y + tolerance - ray.Origin.Y) * num7;
+                double num8 = (this.Min.Y - tolerance - ray.Position.Y) * num7;
+                double num9 = (this.Max.Y + tolerance - ray.Position.Y) * num7;
 
                 if (num8 > num9)
                 {
@@ -998,8 +994,8 @@ namespace Alrinor.Sprout.Geometry
                     num9 = num10;
                 }
 
-                num = HCore.Max(num8, num);
-                num2 = HCore.Min(num9, num2);
+                num = System.Math.Max(num8, num);
+                num2 = System.Math.Min(num9, num2);
 
                 if (num > num2)
                 {
@@ -1008,9 +1004,9 @@ namespace Alrinor.Sprout.Geometry
                 }
             }
 
-            if (System.Math.Abs(ray.Direction.Z) - tolerance < MathHelper.Epsilon)
+            if (System.Math.Abs(ray.Direction.Z) - tolerance < MathPrecision.DefaultEpsilon)
             {
-                if (ray.Origin.Z - tolerance < this.Min.Z || ray.Origin.Z + tolerance > this.Max.Z)
+                if (ray.Position.Z - tolerance < this.Min.Z || ray.Position.Z + tolerance > this.Max.Z)
                 {
                     result = null;
                     return;
@@ -1019,8 +1015,8 @@ namespace Alrinor.Sprout.Geometry
             else
             {
                 double num11 = 1.0 / ray.Direction.Z;
-                double num12 = (this.Min.Z - tolerance - ray.Origin.Z) * num11;
-                double num13 = (this.Max.Z + tolerance - ray.Origin.Z) * num11;
+                double num12 = (this.Min.Z - tolerance - ray.Position.Z) * num11;
+                double num13 = (this.Max.Z + tolerance - ray.Position.Z) * num11;
 
                 if (num12 > num13)
                 {
@@ -1029,8 +1025,8 @@ namespace Alrinor.Sprout.Geometry
                     num13 = num14;
                 }
 
-                num = HCore.Max(num12, num);
-                num2 = HCore.Min(num13, num2);
+                num = System.Math.Max(num12, num);
+                num2 = System.Math.Min(num13, num2);
 
                 if (num > num2)
                 {
@@ -1079,8 +1075,8 @@ namespace Alrinor.Sprout.Geometry
         {
             // Z stays 0, so merging a 2D point pulls the box's Z range to include 0.
             var vector3D = default(Vector3D);
-            vector3D.X = point.X;
-            vector3D.Y = point.Y;
+            vector3D.X = point.GetX();
+            vector3D.Y = point.GetY();
             Merge(ref vector3D);
         }
 
@@ -1092,9 +1088,9 @@ namespace Alrinor.Sprout.Geometry
         public void Merge(IPoint3 point)
         {
             var vector3D = default(Vector3D);
-            vector3D.X = point.X;
-            vector3D.Y = point.Y;
-            vector3D.Z = point.Z;
+            vector3D.X = point.GetX();
+            vector3D.Y = point.GetY();
+            vector3D.Z = point.GetZ();
             Merge(ref vector3D);
         }
 
@@ -1180,9 +1176,9 @@ namespace Alrinor.Sprout.Geometry
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Merge(Triangle triangle)
         {
-            Merge(triangle.Start);
-            Merge(triangle.Middle);
-            Merge(triangle.End);
+            Merge(triangle.A);
+            Merge(triangle.B);
+            Merge(triangle.C);
         }
 
         /// <summary>
@@ -1202,10 +1198,10 @@ namespace Alrinor.Sprout.Geometry
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Merge(Quad quad)
         {
-            Merge(quad.Start);
-            Merge(quad.Middle1);
-            Merge(quad.Middle2);
-            Merge(quad.End);
+            Merge(quad.A);
+            Merge(quad.B);
+            Merge(quad.C);
+            Merge(quad.D);
         }
 
         /// <summary>

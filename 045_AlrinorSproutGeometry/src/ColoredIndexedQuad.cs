@@ -4,11 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Geometric;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Media.Contracts;
-using Alrinor.Sprout.Utility.Triangulation;
 
 #endregion
 

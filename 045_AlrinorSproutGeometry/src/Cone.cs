@@ -59,8 +59,8 @@ namespace Alrinor.Sprout.Geometry
             this.startRadius = startRadius;
             this.endRadius = endRadius;
 
-            var startCircle = new Circle(direction, start, startRadius, DimensionKind.XYZ);
-            var endCircle = new Circle(direction, end, endRadius, DimensionKind.XYZ);
+            var startCircle = new Circle(direction, new Point3(start), startRadius, DimensionKind.XYZ);
+            var endCircle = new Circle(direction, new Point3(end), endRadius, DimensionKind.XYZ);
 
             // Starts from the undefined box so the first circle alone sets the extent before the
             // second widens it.

@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Geometry
             LineSegmentStrip strip = curve as LineSegmentStrip;
             if (strip != null)
             {
-                return new LineSegmentStrip(strip.Points.Cast<IPoint2>().DistinctCollinear(maxError, maximumCollinearityError, maximumLengthForCollinearityCheck).Cast<IPoint3>(), strip.GetDimension());
+                return new LineSegmentStrip(ShapeUtils.DistinctCollinear(strip.Points.Cast<IPoint2>(), maxError, maximumCollinearityError, maximumLengthForCollinearityCheck).Cast<IPoint3>(), strip.GetDimension());
             }
 
             Polyline polyline = curve as Polyline;
@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Geometry
                     strip = polyline[i] as LineSegmentStrip;
                     if (strip != null)
                     {
-                        polyline[i] = new LineSegmentStrip(strip.Points.Cast<IPoint2>().DistinctCollinear(maxError, maximumCollinearityError, maximumLengthForCollinearityCheck).Cast<IPoint3>(), strip.GetDimension());
+                        polyline[i] = new LineSegmentStrip(ShapeUtils.DistinctCollinear(strip.Points.Cast<IPoint2>(), maxError, maximumCollinearityError, maximumLengthForCollinearityCheck).Cast<IPoint3>(), strip.GetDimension());
                     }
                 }
             }
@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Geometry
                     points.Add(prev);
                 }
 
-                return new LineSegmentStrip(points.DistinctCollinear(maxError, maximumCollinearityError, maximumLengthForCollinearityCheck), curve.GetDimension()).GetLineSegments();
+                return new LineSegmentStrip(ShapeUtils.DistinctCollinear(points, maxError, maximumCollinearityError, maximumLengthForCollinearityCheck), curve.GetDimension()).GetLineSegments();
             }
 
             return GetLineSegmentsDistinctCollinear2D(curve, maxError, maximumCollinearityError, maximumLengthForCollinearityCheck);
@@ -127,7 +127,7 @@ namespace Alrinor.Sprout.Geometry
                 points.Add(prev);
             }
 
-            return new LineSegmentStrip(points.Cast<IPoint2>().DistinctCollinear(maxError, maximumCollinearityError, maximumLengthForCollinearityCheck).Cast<IPoint3>(), curve.GetDimension()).GetLineSegments();
+            return new LineSegmentStrip(ShapeUtils.DistinctCollinear(points.Cast<IPoint2>(), maxError, maximumCollinearityError, maximumLengthForCollinearityCheck).Cast<IPoint3>(), curve.GetDimension()).GetLineSegments();
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Geometry
                 // start. Example: spacing 10, previous segment ended 4 past its last point, so the
                 // first point here is 6 in.
                 double distance = spacing - remainder;
-                Point3 vector = ls.GetVector().ToPoint3();
+                Vector3D vector = ls.GetVector();
                 // Strict comparison means a point that falls exactly on a segment end is not
                 // emitted there; it becomes the first point of the next segment at distance 0. No
                 // point is ever emitted at the curve start.
@@ -156,7 +156,7 @@ namespace Alrinor.Sprout.Geometry
                 {
                     // The point is interpolated linearly along the segment vector, so every
                     // coordinate, height included, is interpolated by the same fraction.
-                    yield return new Point3(ls.Start + distance / lsLength * vector);
+                    yield return new Point3(ls.Start.ToVector3() + distance / lsLength * vector);
                     distance += spacing;
                 }
 
@@ -233,7 +233,7 @@ namespace Alrinor.Sprout.Geometry
                     double flatness;
                     // Both starts touch, so the other curve is reversed and placed ahead, giving
                     // an order where its end meets this curve's start.
-                    if (HasEqualTangent(slack, p0, curve.GetTangentIn(), q0, otherCurve.GetTangentIn(), out flatness))
+                    if (AreJoinable(slack, p0, curve.GetTangentIn(), q0, otherCurve.GetTangentIn(), out flatness, maxClosureError, maxDeflectionAngle))
                     {
                         otherCurve = otherCurve.GetReversed();
                         flip = true;
@@ -241,7 +241,7 @@ namespace Alrinor.Sprout.Geometry
                         curve = otherCurve;
                         otherCurve = tmp;
                     }
-                    else if (HasEqualTangent(slack, p1, curve.GetTangentOut(), q0, otherCurve.GetTangentIn(), out flatness))
+                    else if (AreJoinable(slack, p1, curve.GetTangentOut(), q0, otherCurve.GetTangentIn(), out flatness, maxClosureError, maxDeflectionAngle))
                     {
                         flip = true;
                     }
@@ -250,14 +250,14 @@ namespace Alrinor.Sprout.Geometry
                         IPoint3 q1 = otherCurve.GetEndPoint();
                         // The other curve ends where this one starts, so only the order of the two
                         // is swapped.
-                        if (HasEqualTangent(slack, p0, curve.GetTangentIn(), q1, otherCurve.GetTangentOut(), out flatness))
+                        if (AreJoinable(slack, p0, curve.GetTangentIn(), q1, otherCurve.GetTangentOut(), out flatness, maxClosureError, maxDeflectionAngle))
                         {
                             var tmp = curve;
                             curve = otherCurve;
                             otherCurve = tmp;
                             flip = true;
                         }
-                        else if (HasEqualTangent(slack, p1, curve.GetTangentOut(), q1, otherCurve.GetTangentOut(), out flatness))
+                        else if (AreJoinable(slack, p1, curve.GetTangentOut(), q1, otherCurve.GetTangentOut(), out flatness, maxClosureError, maxDeflectionAngle))
                         {
                             otherCurve = otherCurve.GetReversed();
                             flip = true;
@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Geometry
                             continue;
                         }
 
-                        var cntResult = JoinTwoCurves(curve, otherCurve, flatness);
+                        var cntResult = MergeCurves(curve, otherCurve, flatness, maxClosureError);
                         if (cntResult != null)
                         {
                             // Index k is removed before j; since k > j this leaves j valid.

@@ -224,7 +224,7 @@ namespace Alrinor.Sprout.Geometry
                                     // The height of the intersection is read off the plane through
                                     // the start, middle and end points, by casting a vertical ray
                                     // from one unit below the lowest of the three.
-                                    Plane3 plane = new Plane3(pStart, pTap, pFinish);
+                                    Plane3 plane = new Plane3(pStart.ToVector3(), pTap.ToVector3(), pFinish.ToVector3());
                                     Ray3 ray = new Ray3(new Vector3D(intersection2d,
                                             System.Math.Min(System.Math.Min(pStart.GetZ(), pFinish.GetZ()), pTap.GetZ()) - 1), Vector3D.UnitZ);
 
@@ -255,14 +255,14 @@ namespace Alrinor.Sprout.Geometry
                                 // and records its turning direction.
                                 if (currTangentLine == null)
                                 {
-                                    currTangentLine = new Ray3(pStart, tangentIn);
+                                    currTangentLine = new Ray3(pStart.ToVector3(), tangentIn);
                                     clockwise = ShapeUtils.IsClockwise(currHorLine);
                                     round = 0;
                                 }
 
                                 else if (clockwise != ShapeUtils.IsClockwise(currHorLine))
                                 {
-                                    prevTangentLine = new Ray3(pStart, tangentIn);
+                                    prevTangentLine = new Ray3(pStart.ToVector3(), tangentIn);
                                     round = 0;
                                 }
                             }
@@ -279,7 +279,7 @@ namespace Alrinor.Sprout.Geometry
                                     // A straight after curved parts ends the tangent run; its
                                     // start tangent is reversed so it points back towards the
                                     // curves.
-                                    prevTangentLine = new Ray3(tmp, -currHorLine.GetTangentIn());
+                                    prevTangentLine = new Ray3(tmp.ToVector3(), -currHorLine.GetTangentIn());
                                 }
                             }
 
@@ -396,13 +396,13 @@ namespace Alrinor.Sprout.Geometry
 
                     if (currTangentLine == null)
                     {
-                        currTangentLine = new Ray3(pStart, tangentIn);
+                        currTangentLine = new Ray3(pStart.ToVector3(), tangentIn);
                         clockwise = ShapeUtils.IsClockwise(currHorLine);
                         round = 0;
                     }
                     else if (clockwise != ShapeUtils.IsClockwise(currHorLine))
                     {
-                        prevTangentLine = new Ray3(pStart, tangentIn);
+                        prevTangentLine = new Ray3(pStart.ToVector3(), tangentIn);
                         round = 0;
                     }
                 }
@@ -410,7 +410,7 @@ namespace Alrinor.Sprout.Geometry
                 {
                     // construct tangent line on arc start
                     if (currTangentLine != null)
-                        prevTangentLine = new Ray3(currHorLine.GetStartPoint(), -currHorLine.GetTangentIn());
+                        prevTangentLine = new Ray3(currHorLine.GetStartPoint().ToVector3(), -currHorLine.GetTangentIn());
                 }
 
                 if (prevTangentLine.HasValue)

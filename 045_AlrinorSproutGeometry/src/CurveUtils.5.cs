@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Geometry
                 if (!atOrAfterIsPresentAlong)
                 {
                     // No heights are known here, so NaN is passed as the height of every point.
-                    foreach (var tangencyPoint in CreateTangencyPoints(horizontal, startDistanceAlong, double.NaN, minimalHorizontalLength, minimalDeflectionAngle))
+                    foreach (var tangencyPoint in CreateTangencyPoints(horizontal, startDistanceAlong, double.NaN, minimalDeflectionAngle))
                     {
                         yield return tangencyPoint;
                     }

@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Geometry
                     Vector3D nextPosition;
                     Point3.ToVector3(vertices[index], out nextPosition);
                     Vector3D difference = default(Vector3D);
-                    Vector3D.Subtract(ref nextPosition, ref currentPosition, ref difference);
+                    Vector3D.Subtract(ref nextPosition, ref currentPosition, out difference);
                     double stripLength = difference.Length();
                     // A zero-length segment divides by zero here, so the direction becomes NaN.
                     stripDirection = difference / stripLength;

@@ -758,7 +758,7 @@ namespace Alrinor.Sprout.Geometry
             // The reference normal comes from the whole near outline. Every triangle is turned to
             // match it, so all prisms wind the same way as the frustum itself.
             var normalPlaneFirst = Vector3D.Cross(nearCorners[1] - nearCorners[0], nearCorners[nearCorners.Length - 1] - nearCorners[0]);
-            Vector3D.Normalize(ref normalPlaneFirst, ref normalPlaneFirst);
+            Vector3D.Normalize(ref normalPlaneFirst, out normalPlaneFirst);
 
             nearFaceVertices = new List<Vector3D>();
             farFaceVertices = new List<Vector3D>();
@@ -778,10 +778,10 @@ namespace Alrinor.Sprout.Geometry
                 var farCornersLocal = new Vector3D[] { farCorners[p1.Index], farCorners[p0.Index], farCorners[p2.Index] };
 
                 var normalPlane = Vector3D.Cross(nearCornersLocal[1] - nearCornersLocal[0], nearCornersLocal[2] - nearCornersLocal[0]);
-                Vector3D.Normalize(ref normalPlane, ref normalPlane);
+                Vector3D.Normalize(ref normalPlane, out normalPlane);
 
                 var dot = 0d;
-                Vector3D.Dot(ref normalPlaneFirst, ref normalPlane, ref dot);
+                Vector3D.Dot(ref normalPlaneFirst, ref normalPlane, out dot);
                 if (dot < 0)
                 {
                     var tmp = nearCornersLocal[0];

@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
+using Alrinor.Sprout.Media.Contracts;
 #endregion
 
 namespace Alrinor.Sprout.Geometry

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Geometry
     /// the amount of items per node.
     /// </summary>
     /// <typeparam name="T"> The type of containing items</typeparam>
-    public class Octree<T> : IOctree<T>, ICollection<T>, ICollection 
+    public partial class Octree<T> : IOctree<T>, ICollection<T>, ICollection 
         where T : class, IContainsShape
     {
         /// <summary>
@@ -73,7 +73,7 @@ namespace Alrinor.Sprout.Geometry
             this.parameter = parameter ?? throw new ArgumentNullException(nameof(parameter));
             // CreateItems registers each shape in the dictionary as it is enumerated, so wrapping
             // it here decides when that registration happens.
-            var items = new ChunkedCollection<OctreeItem<T>>(CreateItems (shapeList));
+            var items = new ChunkedCollection<OctreeItem<T>>(); items.AddRange(CreateItems (shapeList));
 
             // The box starts undefined and grows to cover every shape, so the root fits the data
             // exactly instead of needing a caller-supplied volume.
@@ -102,7 +102,7 @@ namespace Alrinor.Sprout.Geometry
             this.parameter = parameter ?? throw new ArgumentNullException(nameof(parameter));
             // Unlike the constructor without a box, this one uses the given box as is; shapes
             // outside it are still handed to the root's AddRange.
-            var items = new ChunkedCollection<OctreeItem<T>>(CreateItems (shapeList));
+            var items = new ChunkedCollection<OctreeItem<T>>(); items.AddRange(CreateItems (shapeList));
             
             this.RootNode = Parameter.NodeFactory(this, 1, box);
             RootNode.AddRange(items);

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Geometry
 		/// At least 7 workers run whatever the core count; on 8 cores or more there is one fewer
 		/// than the processor count.
 		/// </summary>
-		private static readonly int TaskCount = Math.Max(Environment.ProcessorCount - 1, 7);
+		private static readonly int TaskCount = System.Math.Max(Environment.ProcessorCount - 1, 7);
 
 		private readonly SlimBlockingQueue<OctreeItem<T>> items;
 		private readonly Task[]                           tasks;

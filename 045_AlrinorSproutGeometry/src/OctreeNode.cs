@@ -6,7 +6,6 @@ using System.Linq;
 using Collections = System.Collections;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Mediator;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
 using Utility = Alrinor.Sprout.Utility;

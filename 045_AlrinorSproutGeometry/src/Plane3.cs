@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Geometry
             // Components are compared with tolerance. Scaled copies such as (0, 0, 2, -2) and (0,
             // 0, 1, -1), or a plane and its negation, are unequal although they describe the same
             // set of points.
-            return Normal.AlmostEqual(ref other.Normal, GeometryPrecision.Decimal) &&
+            return Normal.AlmostEqual(ref other.Normal, GeometryPrecision.Epsilon) &&
                     Ground.AlmostEqual(this.D, other.D);
         }
 

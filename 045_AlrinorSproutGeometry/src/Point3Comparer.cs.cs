@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Geometry
             // and 5.0+1e-13 match under the default tolerance.
             if (a.HasZ() && b.HasZ())
             {
-                return Math.Abs(a.GetZ() - b.GetZ()) <= maximumError;
+                return System.Math.Abs(a.GetZ() - b.GetZ()) <= maximumError;
             }
 
             // Points with neither comparable XY nor Z are equal only when both are entirely NaN.

@@ -1415,7 +1415,7 @@ namespace Alrinor.Sprout.Geometry
         {
             var normalizedTangent = default(Vector3D);
             // The tangent is normalized so that length is measured in world units.
-            Vector3D.Normalize(ref tangent, ref normalizedTangent);
+            Vector3D.Normalize(ref tangent, out normalizedTangent);
             var vector = length * normalizedTangent;
             return new Point3(origin.GetX() + vector.X, origin.GetY() + vector.Y, origin.GetZ() + vector.Z,
                 DimensionKind.XYZ);

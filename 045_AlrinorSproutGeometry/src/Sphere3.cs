@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Geometry
     {
       // Only the coordinates are kept, so later changes to the IPoint3 object do not move this
       // sphere.
-      Center = center.ToVector3();
+      Center = Shapes.Point3.ToVector3(center);
       Radius = radius;
     }
 
@@ -97,10 +97,10 @@ namespace Alrinor.Sprout.Geometry
     public static void CreateFromBoundingBox( ref AxisAlignedBox axisAlignedBox, out Sphere3 result )
     {
       // Center is the box midpoint, e.g. Minimum (0,0,0) and Maximum (2,4,4) give (1,2,2).
-      result.Center = axisAlignedBox.Minimum + ( ( axisAlignedBox.Maximum - axisAlignedBox.Minimum ) / 2.0 );
+      result.Center = axisAlignedBox.Min + ( ( axisAlignedBox.Max - axisAlignedBox.Min ) / 2.0 );
       // Radius is half the box diagonal, so every corner lies on the sphere; for the box above,
       // sqrt(4+16+16)/2 = 3.
-      result.Radius = System.Math.Sqrt(((axisAlignedBox.Maximum.X - axisAlignedBox.Minimum.X) * (axisAlignedBox.Maximum.X - axisAlignedBox.Minimum.X) + (axisAlignedBox.Maximum.Y - axisAlignedBox.Minimum.Y) * (axisAlignedBox.Maximum.Y - axisAlignedBox.Minimum.Y) + (axisAlignedBox.Maximum.Z - axisAlignedBox.Minimum.Z) * (axisAlignedBox.Maximum.Z - axisAlignedBox.Minimum.Z))) / 2.0;
+      result.Radius = System.Math.Sqrt(((axisAlignedBox.Max.X - axisAlignedBox.Min.X) * (axisAlignedBox.Max.X - axisAlignedBox.Min.X) + (axisAlignedBox.Max.Y - axisAlignedBox.Min.Y) * (axisAlignedBox.Max.Y - axisAlignedBox.Min.Y) + (axisAlignedBox.Max.Z - axisAlignedBox.Min.Z) * (axisAlignedBox.Max.Z - axisAlignedBox.Min.Z))) / 2.0;
     }
 
     /// <summary>
@@ -116,7 +116,7 @@ namespace Alrinor.Sprout.Geometry
 
       // Starting at the equality threshold instead of zero keeps the radius positive when the
       // collection is empty or every point sits at the origin.
-      var maxPntRadius = HelperMethods.DoubleEqualityThreshold;
+      var maxPntRadius = MathPrecision.DefaultEpsilon;
 
       // finding the biggest distance from the center to the points of input collection
       foreach ( var point in points )
@@ -142,7 +142,7 @@ namespace Alrinor.Sprout.Geometry
     public static Sphere3 CreateMerged( Sphere3 original, Sphere3 additional )
     {
       //Get center distance
-      double center_dist = System.Math.Abs( ( original.Center - additional.Center ).Length );
+      double center_dist = System.Math.Abs( ( original.Center - additional.Center ).Length() );
 
       //If the additional sphere is inside of the original sphere return the original sphere
       if ( center_dist <= ( original.Radius - additional.Radius ) )
@@ -216,7 +216,7 @@ namespace Alrinor.Sprout.Geometry
     {
       // No NaN guard here, unlike the by-value overload: coincident centers that pass neither
       // containment test give a NaN center.
-      double centerDistance = ( original.Center - additional.Center ).Length;
+      double centerDistance = ( original.Center - additional.Center ).Length();
       // Length is never negative, so Abs does not change the comparison.
       if ( System.Math.Abs( centerDistance ) <= ( original.Radius - additional.Radius ) )
       {
@@ -274,9 +274,9 @@ namespace Alrinor.Sprout.Geometry
 
       // For each axis, take the box face farther from the center; together the three give the
       // farthest corner of the box.
-      double farX = System.Math.Max( System.Math.Abs( Center.X - axisAlignedBox.Minimum.X ), System.Math.Abs( Center.X - axisAlignedBox.Maximum.X ) );
-      double farY = System.Math.Max( System.Math.Abs( Center.Y - axisAlignedBox.Minimum.Y ), System.Math.Abs( Center.Y - axisAlignedBox.Maximum.Y ) );
-      double farZ = System.Math.Max( System.Math.Abs( Center.Z - axisAlignedBox.Minimum.Z ), System.Math.Abs( Center.Z - axisAlignedBox.Maximum.Z ) );
+      double farX = System.Math.Max( System.Math.Abs( Center.X - axisAlignedBox.Min.X ), System.Math.Abs( Center.X - axisAlignedBox.Max.X ) );
+      double farY = System.Math.Max( System.Math.Abs( Center.Y - axisAlignedBox.Min.Y ), System.Math.Abs( Center.Y - axisAlignedBox.Max.Y ) );
+      double farZ = System.Math.Max( System.Math.Abs( Center.Z - axisAlignedBox.Min.Z ), System.Math.Abs( Center.Z - axisAlignedBox.Max.Z ) );
       // The box is Contains only if its farthest corner is within the radius; squared lengths
       // avoid a square root.
       result = ( farX * farX + farY * farY + farZ * farZ <= Radius * Radius ) ? ContainmentKind.Contains : ContainmentKind.Intersects;
@@ -326,7 +326,7 @@ namespace Alrinor.Sprout.Geometry
     /// <param name="result">[OutAttribute] The containment type.</param>
     public void Contains( ref Sphere3 sphere, out ContainmentKind result )
     {
-      double distance = ( Center - sphere.Center ).Length;
+      double distance = ( Center - sphere.Center ).Length();
       // Touching spheres, with the distance equal to the radius sum, fall through to Intersects
       // rather than Disjoint.
       if ( Radius + sphere.Radius < distance )
@@ -402,11 +402,11 @@ namespace Alrinor.Sprout.Geometry
     public void Intersects( ref AxisAlignedBox axisAlignedBox, out bool result )
     {
       // Closest point of the box to the center of the sphere
-      double closestX = System.Math.Max( axisAlignedBox.Minimum.X, System.Math.Min( Center.X, axisAlignedBox.Maximum.X ) );
+      double closestX = System.Math.Max( axisAlignedBox.Min.X, System.Math.Min( Center.X, axisAlignedBox.Max.X ) );
       // Clamping each coordinate of the center into the box's range gives the nearest box point; a
       // center inside the box gives distance zero.
-      double closestY = System.Math.Max( axisAlignedBox.Minimum.Y, System.Math.Min( Center.Y, axisAlignedBox.Maximum.Y ) );
-      double closestZ = System.Math.Max( axisAlignedBox.Minimum.Z, System.Math.Min( Center.Z, axisAlignedBox.Maximum.Z ) );
+      double closestY = System.Math.Max( axisAlignedBox.Min.Y, System.Math.Min( Center.Y, axisAlignedBox.Max.Y ) );
+      double closestZ = System.Math.Max( axisAlignedBox.Min.Z, System.Math.Min( Center.Z, axisAlignedBox.Max.Z ) );
 
       double distanceSquared = ( closestX - Center.X ) * ( closestX - Center.X ) + ( closestY - Center.Y ) * ( closestY - Center.Y ) + ( closestZ - Center.Z ) * ( closestZ - Center.Z );
       // Touching at exactly one point counts as intersecting.
@@ -447,7 +447,7 @@ namespace Alrinor.Sprout.Geometry
       }
       else
       {
-        result = PlaneIntersectionKind.Intersects;
+        result = PlaneIntersectionKind.Intersecting;
       }
     }
 
@@ -525,7 +525,7 @@ namespace Alrinor.Sprout.Geometry
     /// <param name="result">[OutAttribute] <c>true</c> if the specified <see cref="Sphere3"/> intersects with the <see cref="Sphere3"/>; <c>false</c> otherwise.</param>
     public void Intersects( ref Sphere3 sphere, out bool result )
     {
-      double distance = ( ( Center - sphere.Center ) ).Length;
+      double distance = ( ( Center - sphere.Center ) ).Length();
       // Spheres that just touch count as intersecting.
       result = ( ( Radius + sphere.Radius ) >= distance );
     }

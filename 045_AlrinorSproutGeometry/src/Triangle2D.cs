@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Geometry
         {
 			// Corners are compared position by position, so the same corners in a rotated order do
 			// not match.
-			return x.P0.EqualsTo(y.P0) && x.P1.EqualsTo(y.P1) && x.P2.EqualsTo(y.P2);
+			return Point3.AreEqual(x.A, y.A) && Point3.AreEqual(x.B, y.B) && Point3.AreEqual(x.C, y.C);
         }
 
         public int GetHashCode(Triangle obj)
@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Geometry
         public bool Equals(LineSegment x, LineSegment y)
         {
 			// A segment matches its reverse, so P0-P1 and P1-P0 count as duplicates.
-			return x.P0.EqualsTo(y.P0) && x.P1.EqualsTo(y.P1) || x.P0.EqualsTo(y.P1) && x.P1.EqualsTo(y.P0);
+			return Point3.AreEqual(x.Start, y.Start) && Point3.AreEqual(x.End, y.End) || Point3.AreEqual(x.Start, y.End) && Point3.AreEqual(x.End, y.Start);
         }
 
         public int GetHashCode(LineSegment obj)

@@ -156,7 +156,7 @@ namespace Alrinor.Sprout.Geometry.Evaluators
         /// </summary>
         internal static void EvaluateFresnelIntegral(double position, double a, out Vector3D point)
         {
-            MathUtil.FresnelIntegral(a * position, ref point.X, ref point.Y);
+            MathUtil.FresnelIntegral(a * position, out point.X, out point.Y);
             point.X /= a;
             point.Y /= a;
             point.Z = 0.0;

@@ -211,7 +211,7 @@ namespace Alrinor.Sprout.Geometry.Evaluators
                 tangent = Vector3D.Transform(tangent, rotation);
             }
 
-            Vector3D.Normalize(ref tangent, ref tangent);
+            Vector3D.Normalize(ref tangent, out tangent);
             return tangent;
         }
 
@@ -225,7 +225,7 @@ namespace Alrinor.Sprout.Geometry.Evaluators
                 tangent = Vector3D.Transform(tangent, rotation);
             }
 
-            Vector3D.Normalize(ref tangent, ref tangent);
+            Vector3D.Normalize(ref tangent, out tangent);
             return tangent;
         }
 
@@ -243,7 +243,7 @@ namespace Alrinor.Sprout.Geometry.Evaluators
                 tangent = Vector3D.Transform(tangent, rotation);
             }
 
-            Vector3D.Normalize(ref tangent, ref tangent);
+            Vector3D.Normalize(ref tangent, out tangent);
             return tangent;
         }
 

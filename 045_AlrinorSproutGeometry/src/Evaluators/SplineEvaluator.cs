@@ -149,11 +149,11 @@ namespace Alrinor.Sprout.Geometry.Evaluators
                         {
                             // The tangent is scaled to 0.8 of the first chord so its size suits
                             // the parameter spacing.
-                            Vector3D.Lengthen(ref startTangent, keysX[1].Position * 0.8, ref startTangent);
+                            Vector3D.Lengthen(ref startTangent, keysX[1].Position * 0.8, out startTangent);
                         }
                         if (!endTangent.Equals(Vector3D.NaN))
                         {
-                            Vector3D.Lengthen(ref endTangent, (keysX[keysX.Count - 1].Position - keysX[keysX.Count - 2].Position) * 0.8, ref endTangent);
+                            Vector3D.Lengthen(ref endTangent, (keysX[keysX.Count - 1].Position - keysX[keysX.Count - 2].Position) * 0.8, out endTangent);
                         }
                     }
                     var interpolationKind = spline.InterpolationKind;
@@ -273,7 +273,7 @@ namespace Alrinor.Sprout.Geometry.Evaluators
             tangent.Y = this.evaluaterY.GetTangent(parameter);
             tangent.Z = this.evaluaterZ.GetTangent(parameter);
             // The raw per-axis derivative is normalised to unit length.
-            Vector3D.Normalize(ref tangent, ref tangent);
+            Vector3D.Normalize(ref tangent, out tangent);
         }
 
         /// <summary>

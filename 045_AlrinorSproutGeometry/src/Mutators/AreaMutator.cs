@@ -8,12 +8,12 @@ namespace Alrinor.Sprout.Geometry.Mutators
     /// Filled area whose boundary is edited through a wrapped curve mutator. Every edit is
     /// delegated to that curve and rewrapped in a new AreaMutator.
     /// </summary>
-    public class AreaMutator : FaceMutator
+    public partial class AreaMutator : FaceMutator
     {
         private readonly CurveMutator curve;
 
         public AreaMutator(DimensionKind dimension = DimensionKind.XYZ)
-            : this(null, null, dimension)
+            : this((IShape)null, null, dimension)
         {
         }
 

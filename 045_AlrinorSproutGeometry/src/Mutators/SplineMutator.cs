@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Geometry.Mutators
     using Contracts;
     using Shapes;
 
-    using Alrinor.Sprout.Geometry.Extensions;
 
     /// <summary>
     /// A <see cref="CurveMutator"/> that mutates spline elements within shapes.

@@ -406,7 +406,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                     Point3.ToVector3( this.center, out center );
                     Point3.ToVector3( this.start, out end );
 
-                    Vector3D referenceVector = Vector3D.Transform( Vector3D.UnitZ, Vector3D.UnitX, this.normal );
+                    Vector3D referenceVector = Vector3D.Transform( Vector3D.UnitX, Quaternion4D.CreateFromVectors( Vector3D.UnitZ, this.normal ) );
 
                     Vector3D.Subtract( ref end, ref center, out angle );
                     return Vector3D.AngleBetween( referenceVector, angle, this.normal );
@@ -942,7 +942,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 // UnitX is mapped into the plane of the normal to give the zero-angle axis. The
                 // cross product below completes a right-handed in-plane basis, so positive angles
                 // turn counterclockwise about the normal.
-                Vector3D referenceVector = Vector3D.Transform( Vector3D.UnitZ, Vector3D.UnitX, this.normal );
+                Vector3D referenceVector = Vector3D.Transform( Vector3D.UnitX, Quaternion4D.CreateFromVectors( Vector3D.UnitZ, this.normal ) );
 
                 Vector3D referenceCross;
                 Vector3D.Cross( ref this.normal, ref referenceVector, out referenceCross );

@@ -103,7 +103,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
         public override ICurve GetReversed()
         {
-            return new BestFitArc(this.fitPoints.Reverse(), this.Dimension);
+            return new BestFitArc(Enumerable.Reverse(this.fitPoints), this.Dimension);
         }
 
         public override IShape RemovePoint(IPoint3 point, IEqualityComparer<IPoint3> equalityComparer)
@@ -230,7 +230,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 {
                     // make arc 2D
                     end = new Point3(this.End) { Z = this.Start.GetZ() };
-                    construction = this.fitPoints.Select(p => new Point3(p) { Z = this.Start.GetZ() }).ToList();
+                    construction = this.fitPoints.Select(p => new Point3(p) { Z = this.Start.GetZ() }).ToList<IPoint3>();
                 }
 
                 // With exactly three points the arc is exact and no fit is needed; the normal
@@ -411,7 +411,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             Vector3D normal = Vector3D.Zero;
             for (int i = 1; i < points.Count - 1; i++)
             {
-                var plane = new Plane3(start, points[i], end);
+                var plane = new Plane3(start.ToVector3(), points[i].ToVector3(), end.ToVector3());
                 // Planes from points collinear with start and end have NaN normals and are left
                 // out of the sum.
                 if (!plane.Normal.IsPartialNaN)

@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
         {
             switch (this.GetConstructionInfo())
             {
-                case TransitionCurve.ConstructionInfo.TangentIn:
+                case TransitionCurve.ConstructionInfo.StartTangentIn:
                     return new Bloss(
                         this.Normal,
                         this.End,

@@ -193,7 +193,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
       EvaluateLazy();
       if (points != null && points.Count > 1)
       {
-        yield return new Boundary(points);
+        yield return new Boundary(points, BoundaryKind.Outer);
       }
     }
 

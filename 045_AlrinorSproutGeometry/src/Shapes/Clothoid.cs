@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 		{
 			var constructionInfo = GetConstructionInfo();
 			switch(constructionInfo) {
-				case ConstructionInfo.TangentInRadii:
+				case ConstructionInfo.StartTangentIn:
 					// The outgoing tangent becomes the incoming one, so it is negated.
 					return new Clothoid(Normal, End, -Parameters.TangentOut, -Parameters.RadiusOut, -Parameters.RadiusIn, Length, Dimension);
 				case ConstructionInfo.StartEnd:

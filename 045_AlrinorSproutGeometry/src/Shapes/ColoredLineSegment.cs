@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
         }
 
         public ColoredLineSegment(Vector3D start, Vector3D end, DimensionKind dimension = DimensionKind.XYZ)
-            : base(start, end, dimension)
+            : base(new Point3(start), new Point3(end), dimension)
         {
         }
 
@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
         public ColoredLineSegment(Vector3D start, Vector3D end, Color color,
             DimensionKind dimension = DimensionKind.XYZ)
-            : base(start, end, dimension)
+            : base(new Point3(start), new Point3(end), dimension)
         {
             this.color = color;
         }

@@ -282,7 +282,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             // A point nearly equal to the current last point is dropped, so a run of repeated
             // points collapses to one. The same point can still reappear later, after a different
             // point.
-            if (this.points.Count == 0 || !Point2.AlmostEqual(this.points.Last(), item))
+            if (this.points.Count == 0 || !Point2.AlmostEqual(this.points.Last(), item, GeometryPrecision.Epsilon))
             {
                 this.points.Add(item);
                 // Any change to the points must clear the cached lengths, directions and bounds,
@@ -321,7 +321,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
                     // This uses the same near-equality rule as Add, so building through the
                     // constructor or through repeated Add calls gives the same points.
-                    if (this.points.Count == 0 || !Point2.AlmostEqual(this.points.Last(), item))
+                    if (this.points.Count == 0 || !Point2.AlmostEqual(this.points.Last(), item, GeometryPrecision.Epsilon))
                     {
                         this.points.Add(item);
                     }
@@ -961,7 +961,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                             if (target > 0)
                             {
                                 Vector2D direction = default(Vector2D);
-                                Vector2D.Subtract(ref current, ref previous, ref direction);
+                                Vector2D.Subtract(ref current, ref previous, out direction);
                                 double vectorLength = direction.Length();
                                 // The direction is divided by the segment length, so it is a unit
                                 // vector only when consecutive points differ. Add and AddRange

@@ -177,8 +177,6 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 default:
                     return double.NaN;
 
-                case DimensionKind.X:
-                case DimensionKind.Y:
                 case DimensionKind.XY:
                     // Every case uses XY segment lengths. With fewer than two points there are no
                     // segments and the sum is 0.

@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
       // Reversal follows how the curve was built, so it is rebuilt the same way from its far end.
       switch (GetConstructionInfo())
       {
-        case ConstructionInfo.LengthNormalStartTangent:
+        case ConstructionInfo.StartTangentIn:
           // Starting at End and heading back along the out-tangent means both the tangent and the
           // radii change sign, and the radii swap places: in becomes out.
           return new CubicParabola(

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 	/// Sprite whose position comes from a provider delegate on each call, ordered by a sort key of
 	/// type T.
 	/// </summary>
-	public class DynamicSprite<T> : DynamicSprite, IComparable<DynamicSprite<T>>
+	public partial class DynamicSprite<T> : DynamicSprite, IComparable<DynamicSprite<T>>
 	{
 		/// <summary>
 		/// No constructor is shown that sets this, so comparisons need it assigned elsewhere or

@@ -322,7 +322,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 				case ConstructionInfo.StartCenterEndMajorAxisMinorRadius:
 					return new EllipticalArc(normal, end, center, start, majorAxis, MinorRadius, Dimension);
 				case ConstructionInfo.CenterMajorAxisStartAngleSectorAngleMinorRadius:
-					return new EllipticalArc(normal, center, majorAxis, MajorRadius, MinorRadius, EndAngle, -sectorAngle, Dimension);
+					return new EllipticalArc(normal, center, majorAxis, MinorRadius, EndAngle, -sectorAngle, Dimension);
 			}
 
 			return null;
@@ -547,7 +547,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 			// only then is the difference wrapped. For example, start 1 and end 2 give 2 − τ − 1
 			// before wrapping.
 			if (startAngle < endAngle)
-				endAngle -= MathUtil.Tau;
+				endAngle -= (2 * System.Math.PI);
 
 			return MathUtil.WrapAngleTwoPi(endAngle - startAngle);
 		}

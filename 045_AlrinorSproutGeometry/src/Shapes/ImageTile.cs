@@ -172,7 +172,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
         public override void ExtendBoundingBox(ref AxisAlignedBox existingBoundingBox)
         {
-            existingBoundingBox.Merge(this);
+            existingBoundingBox.Merge(GetVertices());
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Geometry.Shapes
   using System.Runtime.Serialization;
 
   using Alrinor.Sprout.Geometry.Contracts;
-  using Alrinor.Sprout.Geometry.Visitors;
   using Alrinor.Sprout.Math;
 
   /// <summary>
@@ -123,7 +122,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
     /// <param name="position">The position of the text</param>
     /// <param name="dimension">The dimension.</param>
     public Label(string text, Vector3D normal, Vector3D position, DimensionKind dimension = DimensionKind.XYZ)
-      : base(normal, position, dimension)
+      : base(normal, new Point3(position), dimension)
     {
       this.widthFactor = 1f;
       this.text = text;

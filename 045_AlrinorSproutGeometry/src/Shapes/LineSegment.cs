@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Algorithms.Converters;
 using Alrinor.Sprout.Media.Contracts;
-using Alrinor.Sprout.Utility.Extensions;
 using Math = System.Math;
 using Alrinor.Sprout.Math;
 using MathUtil = Alrinor.Sprout.Math.MathUtil;
@@ -287,7 +285,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
           // and the spatial length is 13, so a plan length of 5 becomes 13.
           double num = vector3D.X * vector3D.X + vector3D.Y * vector3D.Y;
           if (num > 0.0) {
-            length *= Math.Sqrt((num + vector3D.Z * vector3D.Z) / num);
+            length *= System.Math.Sqrt((num + vector3D.Z * vector3D.Z) / num);
             break;
           }
           // A vertical segment has no plan extent, so every plan length maps to the start point.
@@ -389,7 +387,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
     {
       // The ray starts at Start and uses the unit tangent, so the ray distance is a length along
       // the segment. Anything past GetLength lies beyond End.
-      var ray3 = new Ray3(ShapeUtils.ValueNaNAware(Start), MathUtil.ValueNaNAware(GetTangentIn()));
+      var ray3 = new Ray3(ShapeUtils.ValueNaNAware(Start).ToVector3(), MathUtil.ValueNaNAware(GetTangentIn()));
       ray3.IntersectsPlane(ref planeNormal, planePoint, out double? nullable);
       if (!nullable.HasValue || !(nullable.Value <= GetLength()))
         return null;

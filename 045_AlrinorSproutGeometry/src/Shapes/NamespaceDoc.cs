@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 		/// within MaximumError, so points closer than the tolerance count as equal.
 		/// </summary>
 		[NonSerialized]
-		public static System.Collections.Generic.IEqualityComparer<global::Alrinor.Sprout.Geometry.Contracts.IPoint3> PointComparer = (global::System.Collections.Generic.IEqualityComparer<global::Alrinor.Sprout.Geometry.Contracts.IPoint3>)new global::Alrinor.Sprout.Geometry.Shapes.Point3Comparer(MaximumError);
+		public static System.Collections.Generic.IEqualityComparer<global::Alrinor.Sprout.Geometry.Contracts.IPoint3> PointComparer = (global::System.Collections.Generic.IEqualityComparer<global::Alrinor.Sprout.Geometry.Contracts.IPoint3>)new global::Alrinor.Sprout.Geometry.Point3Comparer(MaximumError);
 
 		/// <summary>
 		/// The serialized member name is "0", not the field name. Renaming the field leaves stored
@@ -82,26 +82,26 @@ namespace Alrinor.Sprout.Geometry.Shapes
 			}
 		}
 
-		public abstract void ExtendBoundingBox(ref global::Alrinor.Sprout.Geometry.Shapes.AxisAlignedBox existingBoundingBox);
+		public abstract void ExtendBoundingBox(ref global::Alrinor.Sprout.Geometry.AxisAlignedBox existingBoundingBox);
 
 		public abstract System.Collections.Generic.IEnumerable<global::Alrinor.Sprout.Geometry.Contracts.IPoint3> GetConstructionVertices();
 
 		public abstract global::Alrinor.Sprout.Geometry.Contracts.IShape RemovePoint(global::Alrinor.Sprout.Geometry.Contracts.IPoint3 point, System.Collections.Generic.IEqualityComparer<global::Alrinor.Sprout.Geometry.Contracts.IPoint3> equalityComparer);
 
-		public abstract void Transform(ref global::Alrinor.Sprout.Math.Matrix4D transform, global::Alrinor.Sprout.Geometry.Shapes.TransformationContext context);
+		public abstract void Transform(ref global::Alrinor.Sprout.Math.Matrix4D transform, global::Alrinor.Sprout.Geometry.TransformationContext context);
 
-		public abstract bool Transform(global::Alrinor.Sprout.Geometry.Contracts.IShapeTransform shapeTransform, global::Alrinor.Sprout.Geometry.Shapes.TransformationContext context);
+		public abstract bool Transform(global::Alrinor.Sprout.Geometry.Contracts.IShapeTransform shapeTransform, global::Alrinor.Sprout.Geometry.TransformationContext context);
 
-		protected internal abstract global::Alrinor.Sprout.Geometry.Shapes.Shape Accept(global::Alrinor.Sprout.Geometry.Shapes.ShapeVisitor visitor);
+		protected internal abstract global::Alrinor.Sprout.Geometry.Shapes.Shape Accept(global::Alrinor.Sprout.Geometry.ShapeVisitor visitor);
 
 		public static bool HasDuplicates(System.Collections.Generic.IEnumerable<global::Alrinor.Sprout.Geometry.Contracts.IPoint3> points)
 		{
-			return global::Alrinor.Sprout.Extensions.EnumerableExtensions.HasRepetitions<global::Alrinor.Sprout.Geometry.Contracts.IPoint3>(points, (global::System.Collections.Generic.IEqualityComparer<global::Alrinor.Sprout.Geometry.Contracts.IPoint3>)global::Alrinor.Sprout.Geometry.Shapes.Point3Comparer.Default);
+			return global::Alrinor.Sprout.Extensions.EnumerableExtensions.HasRepetitions<global::Alrinor.Sprout.Geometry.Contracts.IPoint3>(points, (global::System.Collections.Generic.IEqualityComparer<global::Alrinor.Sprout.Geometry.Contracts.IPoint3>)global::Alrinor.Sprout.Geometry.Point3Comparer.Default);
 		}
 
 		public static System.Collections.Generic.IEnumerable<global::Alrinor.Sprout.Geometry.Contracts.IPoint3> GetSequenceWithoutDuplicates(System.Collections.Generic.IEnumerable<global::Alrinor.Sprout.Geometry.Contracts.IPoint3> points)
 		{
-			return global::Alrinor.Sprout.Extensions.EnumerableExtensions.WithoutRepetitions<global::Alrinor.Sprout.Geometry.Contracts.IPoint3>(points, (global::System.Collections.Generic.IEqualityComparer<global::Alrinor.Sprout.Geometry.Contracts.IPoint3>)global::Alrinor.Sprout.Geometry.Shapes.Point3Comparer.Default);
+			return global::Alrinor.Sprout.Extensions.EnumerableExtensions.WithoutRepetitions<global::Alrinor.Sprout.Geometry.Contracts.IPoint3>(points, (global::System.Collections.Generic.IEqualityComparer<global::Alrinor.Sprout.Geometry.Contracts.IPoint3>)global::Alrinor.Sprout.Geometry.Point3Comparer.Default);
 		}
 
 		public override bool Equals(object obj)
@@ -123,11 +123,11 @@ namespace Alrinor.Sprout.Geometry.Shapes
 			return false;
 		}
 
-		public global::Alrinor.Sprout.Geometry.Shapes.AxisAlignedBox GetBoundingBox()
+		public global::Alrinor.Sprout.Geometry.AxisAlignedBox GetBoundingBox()
 		{
 			// Starts from UndefinedBox so that the first extension defines the box, rather than
 			// merging with a zero-sized box at the origin.
-			global::Alrinor.Sprout.Geometry.Shapes.AxisAlignedBox existingBoundingBox = global::Alrinor.Sprout.Geometry.Shapes.AxisAlignedBox.UndefinedBox;
+			global::Alrinor.Sprout.Geometry.AxisAlignedBox existingBoundingBox = global::Alrinor.Sprout.Geometry.AxisAlignedBox.UndefinedBox;
 			ExtendBoundingBox(ref existingBoundingBox);
 			return existingBoundingBox;
 		}
@@ -165,12 +165,12 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
 		public virtual void Transform(ref global::Alrinor.Sprout.Math.Matrix4D transform)
 		{
-			Transform(ref transform, new global::Alrinor.Sprout.Geometry.Shapes.TransformationContext());
+			Transform(ref transform, new global::Alrinor.Sprout.Geometry.TransformationContext());
 		}
 
 		public virtual bool Transform(global::Alrinor.Sprout.Geometry.Contracts.IShapeTransform shapeTransform)
 		{
-			return Transform(shapeTransform, new global::Alrinor.Sprout.Geometry.Shapes.TransformationContext());
+			return Transform(shapeTransform, new global::Alrinor.Sprout.Geometry.TransformationContext());
 		}
 
 		/// <summary>
@@ -181,7 +181,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 		internal static bool ScaleAndRotation(ref global::Alrinor.Sprout.Math.Vector3D normal, global::Alrinor.Sprout.Geometry.Contracts.IShapeTransform shapeTransform, out double scale, out double angle)
 		{
 			global::Alrinor.Sprout.Math.Vector3D result = default(global::Alrinor.Sprout.Math.Vector3D);
-			global::Alrinor.Sprout.Math.Vector3D.Perpendicular(ref normal, ref result);
+			global::Alrinor.Sprout.Math.Vector3D.Perpendicular(ref normal, out result, out _);
 			result.Normalize();
 			// The point is transformed in place, since it serves as both the source and the
 			// target.
@@ -245,7 +245,7 @@ namespace Alrinor.Sprout.Geometry.KdTree
 	/// is a fresh Point3 rebuilt from the stored coordinates, not the instance the caller passed
 	/// in.
 	/// </summary>
-	public sealed class Point3KdTree<TValue> : KdTree<TValue>, IDictionary<global::Alrinor.Sprout.Geometry.Contracts.IPoint3, TValue>, ICollection<global::System.Collections.Generic.KeyValuePair<global::Alrinor.Sprout.Geometry.Contracts.IPoint3, TValue>>, IEnumerable<global::System.Collections.Generic.KeyValuePair<global::Alrinor.Sprout.Geometry.Contracts.IPoint3, TValue>>, IEnumerable
+	public sealed partial class Point3KdTree<TValue> : KdTree<TValue>, IDictionary<global::Alrinor.Sprout.Geometry.Contracts.IPoint3, TValue>, ICollection<global::System.Collections.Generic.KeyValuePair<global::Alrinor.Sprout.Geometry.Contracts.IPoint3, TValue>>, IEnumerable<global::System.Collections.Generic.KeyValuePair<global::Alrinor.Sprout.Geometry.Contracts.IPoint3, TValue>>, IEnumerable
 	{
 		public bool IsReadOnly => false;
 
@@ -410,7 +410,7 @@ namespace Alrinor.Sprout.Geometry.KdTree
 	/// The 2D counterpart of Point3KdTree, keyed by {x, y} arrays. The same rules on snapshots,
 	/// duplicate handling and key rebuilding apply.
 	/// </summary>
-	public sealed class Point2KdTree<TValue> : KdTree<TValue>, IDictionary<global::Alrinor.Sprout.Geometry.Contracts.IPoint2, TValue>, ICollection<global::System.Collections.Generic.KeyValuePair<global::Alrinor.Sprout.Geometry.Contracts.IPoint2, TValue>>, IEnumerable<global::System.Collections.Generic.KeyValuePair<global::Alrinor.Sprout.Geometry.Contracts.IPoint2, TValue>>, IEnumerable
+	public sealed partial class Point2KdTree<TValue> : KdTree<TValue>, IDictionary<global::Alrinor.Sprout.Geometry.Contracts.IPoint2, TValue>, ICollection<global::System.Collections.Generic.KeyValuePair<global::Alrinor.Sprout.Geometry.Contracts.IPoint2, TValue>>, IEnumerable<global::System.Collections.Generic.KeyValuePair<global::Alrinor.Sprout.Geometry.Contracts.IPoint2, TValue>>, IEnumerable
 	{
 		public bool IsReadOnly => false;
 

@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
       // The normal is stored normalized, so Normal always returns a unit vector whatever its input
       // length.
-      Vector3D.Normalize(ref normal, ref this.normal);
+      Vector3D.Normalize(ref normal, out this.normal);
       this.start = start;
       this.horizontalLength = horizontalLength;
       this.slopeIn = slopeIn;
@@ -218,7 +218,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
       // Past the end, in either sign, the point is extended in a straight line along the
       // out-tangent. The same holds for negative lengths when the parabola length is negative.
-      if (Math.Abs(length) > Math.Abs(parabolaLength))
+      if (System.Math.Abs(length) > System.Math.Abs(parabolaLength))
       {
         return ShapeUtils.GetPointAtLength(this.GetTangentOut(), length - parabolaLength, this.GetEndPoint());
       }
@@ -273,7 +273,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
         return this.GetEndPoint();
       }
 
-      if (Math.Abs(length) > Math.Abs(parabolaLength))
+      if (System.Math.Abs(length) > System.Math.Abs(parabolaLength))
       {
         tangent = this.GetTangentOut();
         return ShapeUtils.GetPointAtLength(tangent, length - parabolaLength, this.GetEndPoint());
@@ -594,7 +594,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
         x =>
         {
           var y = 2 * a * x + b;
-          return Math.Sqrt(1 + (y * y));
+          return System.Math.Sqrt(1 + (y * y));
         },
         0.0,
         horizontalLength,
@@ -618,7 +618,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
           double Func(double x)
           {
             var y = 2 * a * x + b;
-            return Math.Sqrt(1 + (y * y));
+            return System.Math.Sqrt(1 + (y * y));
           }
 
           var l = DoubleExponentialTransformation.Integrate(

@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Geometry.Shapes
   using System.Linq;
   using System.Runtime.Serialization;
   using Alrinor.Sprout.Geometry.Contracts;
-  using Alrinor.Sprout.Geometry.Transformations;
   using Alrinor.Sprout.Math;
 
   /// <summary>
@@ -56,7 +55,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
         var endPoint = this.GetEndPoint();
         if (startPoint != null &&
             endPoint != null &&
-            Point3.AlmostEqual(this.Dimension, startPoint, endPoint, base.MaximumError))
+            Point3.AlmostEqual(this.Dimension, startPoint, endPoint, MaximumError))
         {
           // at least one line segment with length greater zero
           return this.GetLineSegments().Any(l => l.GetLength() > 0);

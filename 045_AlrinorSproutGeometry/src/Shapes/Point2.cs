@@ -540,7 +540,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                     var i = points[index];
                     for (var nextIndex = index + 1; nextIndex <= length; nextIndex++)
                     {
-                        var currentLength = Math.Sqrt(DistanceSquared(i, points[nextIndex]));
+                        var currentLength = System.Math.Sqrt(DistanceSquared(i, points[nextIndex]));
                         if (currentLength > lineLength)
                         {
                             p1 = index;
@@ -953,7 +953,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
                 var curPoint = points[firstPoint];
                 var end = points[lastPoint];
-                double abDist = Math.Sqrt(DistanceSquared(curPoint, end));
+                double abDist = System.Math.Sqrt(DistanceSquared(curPoint, end));
                 // The cross product of the chord ends is the same for every interior point, so it
                 // is computed once per range and handed to PerpendicularDistance2D.
                 double abCross = curPoint.GetX() * end.GetY() - end.GetX() * curPoint.GetY();
@@ -998,7 +998,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             // The expression is twice the signed area of triangle a, b, p, and dividing by |ab|
             // gives p's distance from the line through a and b. For example, a(0,0), b(2,0),
             // p(1,3) gives |0 + 6 + 0 - 0 - 0| / 2 = 3.
-            var distSquared = Math.Abs(abCross + b.GetX() * p.GetY() + p.GetX() * a.GetY() - p.GetX() * b.GetY() - a.GetX() * p.GetY()) / abDist;
+            var distSquared = System.Math.Abs(abCross + b.GetX() * p.GetY() + p.GetX() * a.GetY() - p.GetX() * b.GetY() - a.GetX() * p.GetY()) / abDist;
             return distSquared;
         }
     }

@@ -655,7 +655,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             // |diff × unit baseline| is the distance from the point to the infinite line, not to
             // the segment. Points beyond either end still measure against the extended line.
             // Example: start (0,0,0), end (2,0,0), point (1,3,0) gives a squared distance of 9.
-            Vector3D.Cross(ref diff, ref baseline, ref cross);
+            Vector3D.Cross(ref diff, ref baseline, out cross);
             return cross.LengthSquared();
         }
 

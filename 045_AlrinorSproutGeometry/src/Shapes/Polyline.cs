@@ -174,7 +174,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
           return false;
         }
 
-        var maximumError = this.MaximumError;
+        var maximumError = MaximumError;
         var dimension = this.Dimension;
         var startPoint = this.GetStartPoint();
         var endPoint = this.GetEndPoint();
@@ -873,7 +873,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
           return this.preprocessedCurves;
         }
 
-        var maximumError = this.MaximumError;
+        var maximumError = MaximumError;
         var dimension = this.Dimension;
         var curvesEnumerator = this.curves.GetEnumerator();
 
@@ -1066,7 +1066,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
           return;
         }
 
-        var maximumError = this.MaximumError;
+        var maximumError = MaximumError;
         var dimension    = this.Dimension;
         IPoint3 last     = null;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Properties;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media.Contracts;
 using System.Runtime.Serialization;

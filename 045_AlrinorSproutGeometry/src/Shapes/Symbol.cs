@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
             // The given normal is normalized into the field, so Normal is unit length whenever the
             // input is nonzero.
-            Vector3D.Normalize(ref normal, ref this.normal);
+            Vector3D.Normalize(ref normal, out this.normal);
             this.position = position;
         }
 
@@ -205,10 +205,10 @@ namespace Alrinor.Sprout.Geometry.Shapes
                     this.position.Transform(ref transform, context);
                     // The normal is transformed as a direction with the same matrix as the
                     // position, then renormalized before the scale and rotation are read from it.
-                    Vector3D.TransformNormal(ref this.normal, ref transform, ref this.normal);
+                    Vector3D.TransformNormal(ref this.normal, ref transform, out this.normal);
                     this.normal.Normalize();
                     double scale = 0, rotation = 0;
-                    Vector3D.ScaleAndRotation(ref this.normal, ref transform, ref scale, ref rotation);
+                    Vector3D.ScaleAndRotation(ref this.normal, ref transform, out scale, out rotation);
                     // Size and rotation absorb the transform's scale and in-plane rotation. A
                     // scale of 2 turns size 5 into 10.
                     this.size = (float)(this.size * scale);

@@ -1088,7 +1088,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 return;
             }
 
-            if (normalCalculationMethod == MeshNormalCalculationMethod.None)
+            if (normalCalculationMethod == MeshNormalCalculationMethod.Undefined)
             {
                 this.normals = null;
                 return;

@@ -868,7 +868,7 @@ namespace Alrinor.Sprout.Geometry.Shapes {
         /// </summary>
         private void CalculateTangentOut() {
             double d = DirectionAtLength(dataField.Length);
-            dataField.TangentOut = new Vector3D(System.Math.Cos(d), System.Math.Sin(d));
+            dataField.TangentOut = new Vector3D(System.Math.Cos(d), System.Math.Sin(d), 0);
             Vector3D.Transform(ref dataField.TangentOut, ref dataField.Rotation, out dataField.TangentOut);
         }
 

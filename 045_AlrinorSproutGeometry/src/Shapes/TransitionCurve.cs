@@ -7,8 +7,6 @@ namespace Alrinor.Sprout.Geometry.Shapes
 
   using Alrinor.Sprout.Geometry.Contracts;
   using Alrinor.Sprout.Geometry.Evaluators;
-  using Alrinor.Sprout.Geometry.Transformations;
-  using Alrinor.Sprout.Geometry.Visitors;
   using Alrinor.Sprout.Math;
 
   /// <summary>

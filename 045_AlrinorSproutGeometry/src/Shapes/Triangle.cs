@@ -141,7 +141,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                 // The cross product is not normalized. Its direction follows the A, B, C winding
                 // by the right-hand rule, and its length is twice the area, as GetArea uses. For
                 // A=(0,0,0), B=(1,0,0), C=(0,1,0) it is (0,0,1).
-                Vector3D.Cross( ref ab, ref ac, ref cross );
+                Vector3D.Cross( ref ab, ref ac, out cross );
 
                 return cross;
             }
@@ -465,7 +465,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                     // This is the shoelace formula on X and Y only, so Z is ignored. The absolute
                     // value makes the result the same for both windings. For (0,0), (2,0), (0,2)
                     // it gives |4|/2 = 2.
-                    return Math.Abs(
+                    return System.Math.Abs(
                         ( this.a.GetX() * this.b.GetY() -
                         this.b.GetX() * this.a.GetY() +
                         this.b.GetX() * this.c.GetY() -
@@ -481,7 +481,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                     Vector3D ab = new Vector3D( this.b.GetX() - this.a.GetX(), this.b.GetY() - this.a.GetY(), this.b.GetZ() - this.a.GetZ() );
                     Vector3D ac = new Vector3D( this.c.GetX() - this.a.GetX(), this.c.GetY() - this.a.GetY(), this.c.GetZ() - this.a.GetZ() );
 
-                    Vector3D.Cross( ref ab, ref ac, ref cross );
+                    Vector3D.Cross( ref ab, ref ac, out cross );
 
                     // Half the cross product's length is the area. For A=(0,0,0), B=(2,0,0),
                     // C=(0,2,5) the cross is (0,-10,4), its length is about 10.77, and the area is

@@ -223,8 +223,8 @@ namespace Alrinor.Sprout.Geometry.Triangulation.Sets
                 if (MatchTriangle(null, t, 1.605702911834783))
                 {
                     // Disregard huge triangles with continguous points
-                    maxCircumRadius = Math.Max(maxCircumRadius, t.CircumRadius());
-                    maxArea = Math.Max(maxArea, t.Area());
+                    maxCircumRadius = System.Math.Max(maxCircumRadius, t.CircumRadius());
+                    maxArea = System.Math.Max(maxArea, t.Area());
 
                     var p1 = Points[0];
                     var p2 = Points[1];
@@ -232,17 +232,17 @@ namespace Alrinor.Sprout.Geometry.Triangulation.Sets
 
                     if (p1.Group != p2.Group)
                     {
-                        maxCrossGroupEdgeLength.AddOrUpdate(new IndexedLineSegment(p1.Group, p2.Group), p1.DistanceTo(p2), Math.Max);
+                        maxCrossGroupEdgeLength.AddOrUpdate(new IndexedLineSegment(p1.Group, p2.Group), p1.DistanceTo(p2), System.Math.Max);
                     }
 
                     if (p2.Group != p3.Group)
                     {
-                        maxCrossGroupEdgeLength.AddOrUpdate(new IndexedLineSegment(p2.Group, p3.Group), p2.DistanceTo(p3), Math.Max);
+                        maxCrossGroupEdgeLength.AddOrUpdate(new IndexedLineSegment(p2.Group, p3.Group), p2.DistanceTo(p3), System.Math.Max);
                     }
 
                     if (p3.Group != p1.Group)
                     {
-                        maxCrossGroupEdgeLength.AddOrUpdate(new IndexedLineSegment(p3.Group, p1.Group), p3.DistanceTo(p1), Math.Max);
+                        maxCrossGroupEdgeLength.AddOrUpdate(new IndexedLineSegment(p3.Group, p1.Group), p3.DistanceTo(p1), System.Math.Max);
                     }
                 }
             }

@@ -373,8 +373,8 @@ namespace Alrinor.Sprout.Geometry.Triangulation.Sets
             get { return distinctPointSet; }
         }
 
-        protected static bool MatchTriangle(IdentitySet<DelaunayTriangle> visited, DelaunayTriangle t, double maxAngle, double maxCircumRadius,
-            double maxArea, int maxDepth, int[] groups, bool createInitialGroups = true)
+        protected static bool MatchTriangle(IdentitySet<DelaunayTriangle> visited, DelaunayTriangle t, double maxAngle, double maxCircumRadius = 0.0,
+            double maxArea = 0.0, int maxDepth = 0, int[] groups = null, bool createInitialGroups = true)
         {
             // Find all interior triangles within various criteria.
             if (t == null || (visited != null && !visited.Add(t)))

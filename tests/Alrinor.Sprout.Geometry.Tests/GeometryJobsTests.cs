@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.Linq;
+using Alrinor.Sprout.Geometry;
+using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Geometry.Shapes;
+using Alrinor.Sprout.Geometry.Triangulation;
+using Alrinor.Sprout.Geometry.Triangulation.Sets;
+using Alrinor.Sprout.Math;
+using Xunit;
+
+namespace Alrinor.Sprout.Geometry.Tests
+{
+    public class GeometryJobsTests
+    {
+        [Fact]
+        public void TinMeshTriangulatesPointsIntoDelaunayFaces()
+        {
+            // A square with its centre: four triangles around the centre, duplicates merged.
+            var mesh = new TinMesh(DimensionKind.XYZ);
+            foreach (var p in new[] { new Point3(0, 0, 1), new Point3(10, 0, 2), new Point3(10, 10, 3), new Point3(0, 10, 4), new Point3(5, 5, 5), new Point3(5, 5, 5) })
+            {
+                mesh.Add(p);
+            }
+
+            mesh.Triangulate();
+
+            Assert.Equal(5, mesh.Vertices.Count);
+            Assert.Equal(4, mesh.Faces.Count);
+            Assert.All(mesh.Faces, f => Assert.Contains(4, new[] { f.A, f.B, f.C }));
+        }
+
+        [Fact]
+        public void ConstrainedPointSetKeepsBreaklineAsEdge()
+        {
+            // Without the constraint the shorter diagonal 1-3 would be chosen.
+            var set = new ConstrainedPointSet();
+            set.AddPoints(new IPoint3[] { new Point3(0, 0, 0), new Point3(10, -1, 0), new Point3(20, 0, 0), new Point3(10, 1, 0) });
+            set.AddCurve(new IPoint3[] { new Point3(0, 0, 0), new Point3(20, 0, 0) });
+            Triangulator.Triangulate(set);
+
+            Assert.Equal(2, set.Triangles.Count);
+            Assert.All(set.Triangles, t => Assert.Contains(t.Points, p => p.Index == 0));
+            Assert.All(set.Triangles, t => Assert.Contains(t.Points, p => p.Index == 2));
+        }
+
+        [Fact]
+        public void OctreeFindsOnlyShapesInsideTheBox()
+        {
+            var inside = new StyledShape(new LineSegment(new Point3(1, 1, 0), new Point3(2, 2, 0)), null);
+            var outside = new StyledShape(new LineSegment(new Point3(8, 8, 0), new Point3(9, 9, 0)), null);
+            var tree = new StyledShapeOctree(new[] { inside, outside });
+
+            var found = tree.Contains(new AxisAlignedBox(new Vector3D(0, 0, -1), new Vector3D(5, 5, 1)), 0).ToList();
+
+            Assert.Equal(new[] { inside }, found);
+        }
+
+        [Fact]
+        public void KdTreeFindsNearestPoint()
+        {
+            var points = new[] { new Point3(0, 0, 0), new Point3(5, 5, 0), new Point3(9, 1, 0), new Point3(2, 8, 0) }
+                .Select((p, i) => new TriangulationPoint(p) { Index = i }).ToArray();
+            var tree = TriangulationKDTree.Create(points);
+
+            Assert.Equal(2, tree.FindNearest(new TriangulationPoint(new Point3(8, 2, 0))));
+        }
+
+        [Fact]
+        public void PointsOnCurveAreSpacedAcrossSegmentJoints()
+        {
+            var strip = new LineSegmentStrip(new IPoint3[] { new Point3(0, 0, 0), new Point3(25, 0, 0), new Point3(25, 10, 0) });
+
+            var points = CurveUtils.GetPointsOnCurve(strip, 10).ToList();
+
+            Assert.Equal(new[] { 10.0, 20.0, 25.0 }, points.Select(p => p.GetX()));
+            Assert.Equal(new[] { 0.0, 0.0, 5.0 }, points.Select(p => p.GetY()));
+        }
+
+        [Fact]
+        public void MinimumEnclosingCircleTouchesTheExtremePoints()
+        {
+            var circle = Circle.CreateMinimumEnclosingCircle(new IPoint2[] { new Point2(-3, 0), new Point2(3, 0), new Point2(0, 1), new Point2(1, -1) });
+
+            Assert.Equal(3, circle.Radius, 9);
+            Assert.Equal(0, circle.Center.GetX(), 9);
+            Assert.Equal(0, circle.Center.GetY(), 9);
+        }
+
+        [Fact]
+        public void PolygonIsTessellatedIntoTrianglesAroundItsHole()
+        {
+            var outer = new IPoint3[] { new Point3(0, 0, 0), new Point3(10, 0, 0), new Point3(10, 10, 0), new Point3(0, 10, 0) };
+            var hole = new IPoint3[] { new Point3(4, 4, 0), new Point3(4, 6, 0), new Point3(6, 6, 0), new Point3(6, 4, 0) };
+            Assert.True(Polygon.TryTessellate(outer, new IList<IPoint3>[] { hole }, DimensionKind.XY, out var points, out var triangles));
+
+            // The triangles cover the square less the hole.
+            var area = triangles.Sum(t => System.Math.Abs(
+                (points[t.B].GetX() - points[t.A].GetX()) * (points[t.C].GetY() - points[t.A].GetY()) -
+                (points[t.C].GetX() - points[t.A].GetX()) * (points[t.B].GetY() - points[t.A].GetY())) / 2);
+            Assert.Equal(96, area, 9);
+        }
+    }
+}
