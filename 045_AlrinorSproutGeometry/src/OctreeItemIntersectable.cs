@@ -1,4 +1,6 @@
  using Alrinor.Sprout.Geometry.Contracts;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
 
@@ -27,6 +29,26 @@ namespace Alrinor.Sprout.Geometry
             // A copy of the stored box is returned, so changes to the out value leave this item
             // unchanged.
             boundingBox = this.Box;
+        }
+
+        /// <summary>
+        /// Tries to find the parts of the <see cref="OctreeItem{T}.Item" /> that intersect the given <see cref="Frustum" />.
+        /// Without a finer test the whole item is the result when its bounding box is not disjoint.
+        /// </summary>
+        public virtual bool TryIntersect(Frustum frustum, double defaultZ, [MarshalAs(UnmanagedType.I1)] bool invertHint, out List<IIntersectable> results)
+        {
+            results = this.Intersects(ref frustum, defaultZ) != ContainmentKind.Disjoint ? new List<IIntersectable> { this.Item } : null;
+            return results != null;
+        }
+
+        /// <summary>
+        /// Tries to find the parts of the <see cref="OctreeItem{T}.Item" /> that intersect the given <see cref="AxisAlignedBox" />.
+        /// Without a finer test the whole item is the result when its bounding box is not disjoint.
+        /// </summary>
+        public virtual bool TryIntersect(ref AxisAlignedBox box, double defaultZ, [MarshalAs(UnmanagedType.I1)] bool invertHint, out List<IIntersectable> results)
+        {
+            results = this.Intersects(ref box, defaultZ) != ContainmentKind.Disjoint ? new List<IIntersectable> { this.Item } : null;
+            return results != null;
         }
     }
 }

@@ -61,7 +61,7 @@ public sealed unsafe partial class BoundingVolumeHierarchy : IIntersectable, IDi
 
     // The inverse is computed once here so that queries can map their inputs into the mesh's local
     // space.
-    Matrix4D.Invert(ref transform, ref inverseTransform);
+    Matrix4D.Invert(ref transform, out inverseTransform);
     GC.KeepAlive(this);
   }
 

@@ -944,6 +944,12 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         /// <param name="vertex">The vertex.</param>
         /// <returns><c>True</c> if the normal was transformed, <c>False</c> otherwise.</returns>
         bool TransformNormal(IShape shape, ref Vector3D vertex);
+
+        /// <summary>
+        /// Gets a value indicating whether the target coordinate system is a local grid or undefined, so that
+        /// the vertices stay as they are.
+        /// </summary>
+        bool IsLocalGridOrUndefined { get; }
     }
 
     /// <summary>

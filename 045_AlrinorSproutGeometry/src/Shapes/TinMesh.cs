@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
     using Alrinor.Sprout.Media.Contracts;
 
     [Serializable]
-    public class TinMesh : Mesh, IContainsIndexedFaces, IContainsVertices, IContainsIndexedWireframe
+    public class TinMesh : TinMeshBase, IContainsIndexedFaces, IContainsVertices, IContainsIndexedWireframe
     {
         [DataMember(Name = "f")]
         private readonly List<IndexedTriangle> faces;
@@ -351,7 +351,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             }
         }
 
-        public void Clean()
+        public override void Clean()
         {
             // The method is read before any change, so normals can be rebuilt the same way
             // afterwards.
@@ -468,7 +468,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
                          }).Distinct();
         }
 
-        public IEnumerable<IndexedTriangle> GetFaces()
+        public override IEnumerable<IndexedTriangle> GetFaces()
         {
             return this.faces;
         }
@@ -551,7 +551,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             return -1;
         }
 
-        public IEnumerable<IndexedLineSegment> GetWireframe()
+        public override IEnumerable<IndexedLineSegment> GetWireframe()
         {
             return GetWireframe(this.faces);
         }
@@ -756,7 +756,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             return toRemove.Count;
         }
 
-        public int RemoveVertices(IEnumerable<Triangle> faces, Vector3D? normal)
+        public override int RemoveVertices(IEnumerable<Triangle> faces, Vector3D? normal)
         {
             if (faces == null)
             {
@@ -914,7 +914,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
             return removed;
         }
 
-        public int TrimFaces(IEnumerable<Triangle> faces)
+        public override int TrimFaces(IEnumerable<Triangle> faces)
         {
             if (faces == null)
             {

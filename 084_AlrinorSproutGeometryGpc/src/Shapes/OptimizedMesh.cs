@@ -6,9 +6,9 @@ using System.Collections.Generic;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.Math;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Gpc.Shapes.Enumerators;
+using Alrinor.Sprout.Geometry.Gpc.Shapes.k;
 using System.Diagnostics.CodeAnalysis;
 
 /// <summary>
@@ -68,7 +68,7 @@ public sealed partial class OptimizedMesh : TinMeshBase {
   /// <summary>
   /// Initializes a new instance of the <see cref="OptimizedMesh"/> class.
   /// </summary>
-  public OptimizedMesh() : base(DimensionKind.Dim3D) {
+  public OptimizedMesh() : base(DimensionKind.XYZ) {
   }
 
   /// <summary>
@@ -89,7 +89,7 @@ public sealed partial class OptimizedMesh : TinMeshBase {
   /// <summary>
   /// Gets the transformation matrix.
   /// </summary>
-  public Matrix4D Transform => transform;
+  public Matrix4D TransformMatrix => transform;
 
   /// <summary>
   /// Gets a value indicating whether it has a color for each face.
@@ -190,7 +190,7 @@ public sealed partial class OptimizedMesh : TinMeshBase {
     var boundingBox = tinMesh.GetBoundingBox();
     // A box with any NaN coordinate or an undefined box cannot be stored as the serialized bounds,
     // so the conversion is refused rather than building a mesh with unusable extents.
-    if (boundingBox.IsPartialNaN || boundingBox.IsUndefined) {
+    if (boundingBox.IsNaN || boundingBox.IsUndefined) {
       return false;
     }
 
@@ -306,7 +306,7 @@ public sealed partial class OptimizedMesh : TinMeshBase {
   /// <returns>
   /// true if the transformation is totaly succeed otherwise false.
   /// </returns>
-  public bool Transform(IShapeTransform shapeTransform, TransformationContext context) {
+  public override bool Transform(IShapeTransform shapeTransform, TransformationContext context) {
     // When the context already holds this shape, it was handled earlier in the same pass, so the
     // call succeeds without doing anything.
     if (context != null && !context.Add(this)) {
@@ -346,9 +346,9 @@ public sealed partial class OptimizedMesh : TinMeshBase {
   public override sealed double GetArea(DimensionKind dimensionKind) {
     // These cached values start as NaN and are returned as stored, so NaN can reach callers.
     switch (dimensionKind) {
-      case DimensionKind.Dim2D:
+      case DimensionKind.XY:
         return areaXY;
-      case DimensionKind.Dim2DH:
+      case DimensionKind.XYH:
         return areaXYH;
     }
 
@@ -361,9 +361,9 @@ public sealed partial class OptimizedMesh : TinMeshBase {
   /// <param name="dimensionKind">The requested dimension kind.</param>
   public override sealed double GetPerimeter(DimensionKind dimensionKind) {
     switch (dimensionKind) {
-      case DimensionKind.Dim2D:
+      case DimensionKind.XY:
         return perimeterXY;
-      case DimensionKind.Dim2DH:
+      case DimensionKind.XYH:
         return perimeterXYH;
     }
 
@@ -400,7 +400,7 @@ public sealed partial class OptimizedMesh : TinMeshBase {
   public override sealed IEnumerable<IndexedTriangle> GetNormalFaces() {
     // Only faceted meshes report normal faces; every other case returns null, not an empty
     // sequence.
-    return this.HasNormals && this.NormalCalculationMethod == MeshNormalCalculationMethod.Faceted
+    return this.HasNormals && this.NormalCalculationMethod == MeshNormalCalculationMethod.Edged
       ? (IEnumerable<IndexedTriangle>)GetFaces()
       : null;
   }
@@ -557,8 +557,8 @@ public sealed partial class OptimizedMesh : TinMeshBase {
     // Averaged normals are written by the method named Edged here, while faceted meshes, meshes
     // without normals and callers without a normal slot go through the method named Averaged. Any
     // other method with a normal slot throws.
-    if (NormalCalculationMethod != MeshNormalCalculationMethod.DoNotCalculate
-      && NormalCalculationMethod != MeshNormalCalculationMethod.Faceted
+    if (NormalCalculationMethod != MeshNormalCalculationMethod.Undefined
+      && NormalCalculationMethod != MeshNormalCalculationMethod.Edged
       && normalOffset != -1) {
       switch (NormalCalculationMethod) {
         case MeshNormalCalculationMethod.Averaged:
@@ -583,7 +583,7 @@ public sealed partial class OptimizedMesh : TinMeshBase {
     // instead of being copied.
     result.Add(Vertices, Faces, 0);
     var normalCalculationMethod = GetNormalCalculationMethod();
-    if (normalCalculationMethod != MeshNormalCalculationMethod.DoNotCalculate) {
+    if (normalCalculationMethod != MeshNormalCalculationMethod.Undefined) {
       result.CalculateNormals(normalCalculationMethod);
     }
 

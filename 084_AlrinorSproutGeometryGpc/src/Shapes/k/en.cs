@@ -2,16 +2,11 @@ using System;
 using System.Collections.Concurrent;
 using System.Numerics;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Utilities;
-using Alrinor.Sprout.Geometry.ValueObjects;
-using Alrinor.Sprout.Geometry.Gpc.Shapes.BooleanOps;
+using Alrinor.Sprout.Geometry.Gpc.Shapes.Enumerators;
 using Alrinor.Sprout.Geometry.Gpc.Shapes;
 using Alrinor.Sprout.Media.Contracts;
-using Alrinor.Sprout.Media.Extensions;
-using Alrinor.Sprout.Media.Models;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Extensions;
 using Alrinor.Sprout.Geometry.Gpc;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -21,14 +16,14 @@ namespace Alrinor.Sprout.Geometry.Gpc.Shapes.k
     /// <summary>
     /// Owns a native vertex buffer and a native color buffer; either may be null.
     /// </summary>
-    internal sealed class VertexEnumerator : Enumerator<IPoint3>
+    internal sealed partial class VertexEnumerator : Enumerator<IPoint3>
     {
         private unsafe void FreeBuffers()
         {
             var ptr = (float*)vertices;
             if (ptr != null)
             {
-                NativeMemory.Free(ptr);
+                Marshal.FreeHGlobal((IntPtr)ptr);
                 // Resetting the field after freeing makes a second Dispose find null and skip the
                 // free.
                 vertices = default;
@@ -37,7 +32,7 @@ namespace Alrinor.Sprout.Geometry.Gpc.Shapes.k
             var ptr2 = (uint*)colors;
             if (ptr2 != null)
             {
-                NativeMemory.Free(ptr2);
+                Marshal.FreeHGlobal((IntPtr)ptr2);
                 colors = default;
             }
         }
@@ -71,21 +66,21 @@ namespace Alrinor.Sprout.Geometry.Gpc.Shapes.k
     /// <summary>
     /// Owns a native index buffer and a native color buffer; either may be null.
     /// </summary>
-    internal sealed class IndexEnumerator : Enumerator<IndexedTriangle>
+    internal sealed partial class IndexEnumerator : Enumerator<IndexedTriangle>
     {
         private unsafe void FreeBuffers()
         {
             var ptr = (uint*)indices;
             if (ptr != null)
             {
-                NativeMemory.Free(ptr);
+                Marshal.FreeHGlobal((IntPtr)ptr);
                 indices = default;
             }
 
             var ptr2 = (uint*)colors;
             if (ptr2 != null)
             {
-                NativeMemory.Free(ptr2);
+                Marshal.FreeHGlobal((IntPtr)ptr2);
                 colors = default;
             }
         }
@@ -110,12 +105,12 @@ namespace Alrinor.Sprout.Geometry.Gpc.Shapes.k
         }
     }
 
-    internal sealed class WireframeEnumerator : Enumerator<IndexedLineSegment>
+    internal sealed partial class WireframeEnumerator : Enumerator<IndexedLineSegment>
     {
         private unsafe void FreeBuffers()
         {
             uint* ptr = indices;
-            NativeMemory.Free((void*)ptr);
+            Marshal.FreeHGlobal((IntPtr)ptr);
             // Keeps this enumerator reachable until the index buffer has been freed, so it cannot
             // be finalized while the free is still running.
             GC.KeepAlive(this);
