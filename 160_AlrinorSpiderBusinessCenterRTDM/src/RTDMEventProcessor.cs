@@ -12,5 +12,10 @@ namespace Alrinor.Spider.BusinessCenter.RTDM
         public abstract void ProcessEvent(T rtdmEvent);
         public abstract void ProcessClientEvent(RTDMDataChannelSession session, T rtdmEvent);
         public abstract void ProcessClientEvent(RTDMControlChannelSession session, T rtdmEvent);
+
+        // Events of other types are not this processor's and pass by.
+        void IRTDMEventProcessor.ProcessEvent(RTDMEvent rtdmEvent) { if (rtdmEvent is T typed) ProcessEvent(typed); }
+        void IRTDMEventProcessor.ProcessClientEvent(RTDMDataChannelSession session, RTDMEvent rtdmEvent) { if (rtdmEvent is T typed) ProcessClientEvent(session, typed); }
+        void IRTDMEventProcessor.ProcessClientEvent(RTDMControlChannelSession session, RTDMEvent rtdmEvent) { if (rtdmEvent is T typed) ProcessClientEvent(session, typed); }
     }
 }

@@ -149,6 +149,8 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Dom
     /// </summary>
     public enum RTDMRoverStatusCode : sbyte
     {
+        RTDMRoverStatusCodeNoUpdates = -5,
+
         ErrorInStartTime = -4,
 
         ErrorInSendFirstCorrTime = -3,

@@ -100,7 +100,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
 
         int ICompaniesRepository.AddOrUpdate(string companyNumber, string companyName, out CompanyAddOrUpdateResult updateResult)
         {
-            updateResult = CompanyAddOrUpdateResult.NotUpdated;
+            updateResult = CompanyAddOrUpdateResult.CompanyNotUpdated;
             // A blank number changes nothing and returns 0 with NotUpdated.
             if (string.IsNullOrWhiteSpace(companyNumber))
             {
@@ -115,7 +115,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
                 companyEntity.Name = companyName;
                 context.SaveChanges();
 
-                updateResult = CompanyAddOrUpdateResult.Updated;
+                updateResult = CompanyAddOrUpdateResult.CompanyUpdated;
             }
             else if (companyEntity == null)
             {
@@ -128,7 +128,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
                 context.Company.Add(companyEntity);
                 context.SaveChanges();
 
-                updateResult = CompanyAddOrUpdateResult.Created;
+                updateResult = CompanyAddOrUpdateResult.CompanyAdded;
             }
 
             // An existing, unchanged company returns its Id with NotUpdated.

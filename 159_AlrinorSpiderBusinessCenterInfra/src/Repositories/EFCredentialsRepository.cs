@@ -260,7 +260,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
                 credential.SsoUserDetails.RefreshToken = Crypto.Instance.Encrypt(ssoTokensDto.RefreshToken);
                 // Tokens are always replaced, but NotRegistered never overwrites the stored
                 // status.
-                if (ssoTokensDto.SsoUserStatus != SsoUserStatus.NotRegistered)
+                if (ssoTokensDto.SsoUserStatus != SsoUserStatus.Unlinked)
                 {
                     credential.SsoStatus = ssoTokensDto.SsoUserStatus;
                 }
@@ -275,7 +275,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
             // Only active users that have an access token are returned, and their tokens are
             // returned decrypted.
             return context.Credentials.Where(c => c.SsoUserDetails != null
-                                    && c.SsoStatus == SsoUserStatus.Active
+                                    && c.SsoStatus == SsoUserStatus.LinkedAndActive
                                     && c.SsoUserDetails.AccessToken != null)
                 .Select(c => c.SsoUserDetails)
                 .Select(s => new SsoTokensDto

@@ -148,7 +148,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
 
         void IDevicesRepository.UpdateUserAgentStringForUser(int userId, string userAgentString)
         {
-            UpdateDevice(userId, DeviceType.Rover, null, GetRoverDeviceXml(userAgentString).ToString());
+            UpdateDevice(userId, DeviceType.GNSSRover, null, GetRoverDeviceXml(userAgentString).ToString());
         }
 
         void IDevicesRepository.UpdateUserAgentStringForAlrinorSensor(int deviceId, string userAgentString)
@@ -180,9 +180,9 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
                 // several tokened devices appears once per device in its platform group.
                 var result = mobileDevices.Select(x => new KeyValuePair<MobileDevicePlatform, Tuple<int, string>>(x.Item3.RecognizePlatformFromToken(), new Tuple<int, string>(x.Item1, x.Item2))).GroupBy(x => x.Key, x => x.Value).ToDictionary(x => x.Key, x => x.ToArray());
                 // Recipients with no tokened mobile device are listed here with an empty token.
-                // This overwrites any NotificationDisabled group built above, and Except also
+                // This overwrites any None group built above, and Except also
                 // drops duplicate recipient ids.
-                result[MobileDevicePlatform.NotificationDisabled] = recipients.Except(mobileDevices.Select(x => x.Item1)).Select(x => Tuple.Create(x, string.Empty)).ToArray();
+                result[MobileDevicePlatform.None] = recipients.Except(mobileDevices.Select(x => x.Item1)).Select(x => Tuple.Create(x, string.Empty)).ToArray();
                 return result;
             }
         }
@@ -244,7 +244,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
             {
                 // Ties in count are ordered by user agent, so the top-N cut is deterministic. A
                 // takeTopCount of zero or less returns every group.
-                var devices = dbContext.Devices.Where(x => x.UserAgent != null && x.DeviceType == DeviceType.Rover).GroupBy(x => x.UserAgent).Select(x => new { x.Key, Count = x.Count() }).OrderByDescending(x => x.Count).ThenBy(x => x.Key);
+                var devices = dbContext.Devices.Where(x => x.UserAgent != null && x.DeviceType == DeviceType.GNSSRover).GroupBy(x => x.UserAgent).Select(x => new { x.Key, Count = x.Count() }).OrderByDescending(x => x.Count).ThenBy(x => x.Key);
                 return takeTopCount > 0
                            ? devices.Take(takeTopCount).ToDictionary(c => c.Key, c => c.Count)
                            : devices.ToDictionary(c => c.Key, c => c.Count);
@@ -260,8 +260,8 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
                 var preferences = dbContext.UserPreferences.SingleOrDefault(x => credentialId == x.CredentialId && preferenceKey == x.Key);
                 if (preferences == null)
                 {
-                    // A new preference row holds only the MobilePush flag.
-                    string value = ((int)NotificationChannels.MobilePush).ToString(CultureInfo.InvariantCulture);
+                    // A new preference row holds only the Mobile flag.
+                    string value = ((int)NotificationChannels.Mobile).ToString(CultureInfo.InvariantCulture);
                     preferences = new UserPreferences
                     {
                         CredentialId = credentialId,
@@ -275,7 +275,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
                     // Throws FormatException if the stored value is not an integer. OR-ing keeps
                     // whatever channels were already set.
                     NotificationChannels channels = (NotificationChannels)int.Parse(preferences.Value, NumberStyles.Integer, CultureInfo.InvariantCulture);
-                    channels |= NotificationChannels.MobilePush;
+                    channels |= NotificationChannels.Mobile;
                     preferences.Value = ((int)channels).ToString(CultureInfo.InvariantCulture);
                 }
                 dbContext.SaveChanges();
@@ -404,7 +404,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
             var deviceType = new List<DeviceType>();
             if (!string.IsNullOrEmpty(filterString))
             {
-                if (LocalizedStrings.GetString("IDS_DEVICE_TYPE_ROVER", language).ContainsIgnoreCase(filterString)) deviceType.Add(DeviceType.Rover);
+                if (LocalizedStrings.GetString("IDS_DEVICE_TYPE_ROVER", language).ContainsIgnoreCase(filterString)) deviceType.Add(DeviceType.GNSSRover);
                 if (LocalizedStrings.GetString("IDS_DEVICE_TYPE_MOBILE", language).ContainsIgnoreCase(filterString)) deviceType.Add(DeviceType.Mobile);
                 if (LocalizedStrings.GetString("IDS_DEVICE_TYPE_ALRINOR_SENSOR", language).ContainsIgnoreCase(filterString)) deviceType.Add(DeviceType.AlrinorSensor);
             }
@@ -450,7 +450,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
                     case MobileDevicePlatform.iOS: deviceTypeString = "IOS"; break;
                     case MobileDevicePlatform.Android: deviceTypeString = "ANDROID"; break;
                     case MobileDevicePlatform.Unknown: deviceTypeString = "Unknown"; break;
-                    case MobileDevicePlatform.NotificationDisabled: deviceTypeString = "None"; break;
+                    case MobileDevicePlatform.None: deviceTypeString = "None"; break;
                     default: throw new NotImplementedException("Unknown device type:" + ((MobileDevicePlatform)filterByMobileDeviceTypeId).ToString());
                 }
                 devices = dbContext.Devices.IncludeCompany().Where(p => p.UserAgent != null && p.DeviceType == DeviceType.Mobile && p.UserAgent.ToUpper().Contains(deviceTypeString));

@@ -31,7 +31,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories
                 // Without a sender id, the lowest-Id service administrator is used; sender stays
                 // null when no user matches.
                 var sender = senderId.HasValue ? context.Users.FirstOrDefault(u=> u.Id == senderId.Value) :
-                                                context.Users.Where(u=> u.Privileges == Privilege.ServiceAdministrator).OrderBy(u=> u.Id).FirstOrDefault();
+                                                context.Users.Where(u=> u.Privileges == UserPrivileges.SuperAdministrator).OrderBy(u=> u.Id).FirstOrDefault();
 
                 var notification = new Notifications() {Message=message, Time = timestamp, Sender = sender};
 

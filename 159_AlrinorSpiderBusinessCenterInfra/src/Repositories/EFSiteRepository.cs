@@ -158,7 +158,7 @@ internal sealed class EFSiteRepository : EFBaseRepository, ISiteRepository
         // No unique id means no row can match, so the database is not touched.
         if (siteState.SiteUniqueId == null)
         {
-            return SiteStatusUpdateResult.Fail;
+            return SiteStatusUpdateResult.InvalidRequest;
         }
 
         using (var connection = this.ContextProvider.OpenSqlConnection())
@@ -171,17 +171,17 @@ internal sealed class EFSiteRepository : EFBaseRepository, ISiteRepository
                 ",
             (SqlConnection)connection))
         {
-            // None is sent as NULL, and ISNULL then keeps the stored column value, so only states
-            // that were given are written.
-            command.Parameters.AddWithValue("@rawDataStatusComActivity", siteState.RawDataStatusComActivity != SiteComActivityStatus.None ? siteState.RawDataStatusComActivity : DBNull.Value);
-            command.Parameters.AddWithValue("@siteSensorState", siteState.SiteSensorState != SiteSensorState.None ? siteState.SiteSensorState : DBNull.Value);
+            // A sensor state of None is sent as NULL, and ISNULL then keeps the stored column value;
+            // the activity has no None value, so it is always written.
+            command.Parameters.AddWithValue("@rawDataStatusComActivity", siteState.RawDataStatusComActivity != (RawDataStatusComActivity)(-1) ? siteState.RawDataStatusComActivity : DBNull.Value);
+            command.Parameters.AddWithValue("@siteSensorState", siteState.SiteSensorState != SiteSensorStateFlags.None ? siteState.SiteSensorState : DBNull.Value);
             command.Parameters.AddWithValue("@siteId", siteState.SiteUniqueId.SiteId);
             command.Parameters.AddWithValue("@siteServerHostName", siteState.SiteUniqueId.SiteServerHostName);
             command.Parameters.AddWithValue("@networkServerHostName", networkServerName);
             // Zero affected rows means no site matches this id, site server and network server.
             if (command.ExecuteNonQuery() == 0)
             {
-                return SiteStatusUpdateResult.NoSiteFound;
+                return SiteStatusUpdateResult.SiteNotFound;
             }
 
             return SiteStatusUpdateResult.Success;

@@ -45,7 +45,7 @@ internal sealed class EFSmartRoversRepository : EFBaseRepository, ISmartRoversRe
             foreach (var certificateBytes in smartRoverCertificates)
             {
                 var result = _authorizationService.ValidateSmartRoverCertificate(certificateBytes);
-                if (result.ValidationResult != Core.Model.Dtos.SmartRoverValidationResult.Success)
+                if (result.ValidationResult != Core.Model.Dtos.SmartRoverCertificateValidationResultType.Valid)
                 {
                     // The first invalid certificate stops the sync before SaveChanges, so nothing
                     // is stored.

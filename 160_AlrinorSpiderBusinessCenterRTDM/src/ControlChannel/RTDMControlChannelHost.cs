@@ -134,19 +134,19 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.ControlChannel
             // flow; every other case is reported as NO_ROVER_RUNNING.
             if (!bothEndpointsConnected)
             {
-                dataProviderStatus = RTDMDataProviderStatus.ROVER_OR_SERVER_CONNECTION_ERROR;
+                dataProviderStatus = RTDMDataProviderStatus.NotConnected;
             }
             else if (_dataAvailabilityProvider.AnyDataAvailable && !_noDataIncoming)
             {
-                dataProviderStatus = RTDMDataProviderStatus.OK;
+                dataProviderStatus = RTDMDataProviderStatus.ConnectedReceiving;
             }
             else if (_dataAvailabilityProvider.AnyDataAvailable)
             {
-                dataProviderStatus = RTDMDataProviderStatus.NO_ROVER_RUNNING;
+                dataProviderStatus = RTDMDataProviderStatus.ConnectedNoData;
             }
             else
             {
-                dataProviderStatus = RTDMDataProviderStatus.NO_ROVER_RUNNING;
+                dataProviderStatus = RTDMDataProviderStatus.ConnectedNoData;
             }
 
             // Broadcasts only when the status changed, so repeated updates send no duplicate

@@ -37,7 +37,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Impl
         {
             var dataChannel = _clientRepository.GetDataSession(clientId);
             // Clients that did not subscribe to the rover fix channel get no cache snapshot.
-            if (dataChannel == null || !dataChannel.Channels.HasFlag(RTDMDataChannel.RoverFix))
+            if (dataChannel == null || !dataChannel.Channels.HasFlag(RTDMEventChannels.RoverStatus))
             {
                 return;
             }
@@ -69,7 +69,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Impl
         /// </summary>
         private bool CanReceiveData(RTDMDataChannelSession dataChannel, RTDMRoverEvent rtdmEvent)
         {
-            if (!dataChannel.Channels.HasFlag(RTDMDataChannel.RoverFix))
+            if (!dataChannel.Channels.HasFlag(RTDMEventChannels.RoverStatus))
             {
                 return false;
             }
@@ -91,13 +91,13 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Impl
         {
             try
             {
-                if (credentials == null || !credentials.AccessibleChannels.HasFlag(RTDMDataChannel.RoverFix))
+                if (credentials == null || !credentials.AccessibleChannels.HasFlag(LiveViewChannels.RoverStatus))
                 {
                     return false;
                 }
                 var eventType = rtdmEvent.GetEventType();
 
-                if (new[] { RTDMEventType.RoverFixGPGGA, RTDMEventType.RoverPosition, RTDMEventType.RoverConnectionStart, RTDMEventType.RoverConnectionAlive }.Contains(eventType))
+                if (new[] { RTDMEventType.RoverUpdate, RTDMEventType.RoverConnectionStart, RTDMEventType.RoverConnectionAlive }.Contains(eventType))
                 {
                     string rover;
                     string credential;
@@ -146,7 +146,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Impl
         {
             var credentials = _clientRepository.GetLiveViewPermissions(clientId);
 
-            if (credentials == null || !credentials.AccessibleChannels.HasFlag(RTDMDataChannel.RoverFix))
+            if (credentials == null || !credentials.AccessibleChannels.HasFlag(LiveViewChannels.RoverStatus))
             {
                 return false;
             }

@@ -102,7 +102,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Impl
         /// </summary>
         private static bool CanReceiveData(RTDMDataChannelSession dataChannelSession)
         {
-            if (!dataChannelSession.Channels.HasFlag(RTDMDataChannel.SatelliteView))
+            if (!dataChannelSession.Channels.HasFlag(RTDMEventChannels.SiteStatus))
             {
                 return false;
             }
@@ -112,7 +112,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Impl
 
         private static bool CanReceiveData(LiveViewPermissions credentials)
         {
-            if (credentials == null || !credentials.AccessibleChannels.HasFlag(RTDMDataChannel.SatelliteView))
+            if (credentials == null || !credentials.AccessibleChannels.HasFlag(LiveViewChannels.NetworkProcessingStatus))
             {
                 return false;
             }

@@ -154,13 +154,13 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Impl
 
     private static RTDMSiteNetworkFixingStatus CalculateFixingStatus(RTDMSiteSatelliteStatusUpdateEvent siteStatusUpdate)
     {
-      // Only satellites flagged both HasPosition and Fixed count. For example, 6 fixed satellites
-      // of which 2 lack a position give 4, which is Float.
-      var numSatsFixed = siteStatusUpdate.Satellites.Count(satellite => satellite.SatelliteState.HasFlag(RTDMSatelliteState.HasPosition) && satellite.SatelliteState.HasFlag(RTDMSatelliteState.Fixed));
+      // Only satellites flagged L1Fixed count. For example, 6 satellites of which 2 are not
+      // fixed on L1 give 4, which is NotFixed.
+      var numSatsFixed = siteStatusUpdate.Satellites.Count(satellite => satellite.SatelliteState.HasFlag(RTDMSatelliteState.L1Fixed));
 
       return numSatsFixed >= 5
         ? RTDMSiteNetworkFixingStatus.Fixed
-        : RTDMSiteNetworkFixingStatus.Float;
+        : RTDMSiteNetworkFixingStatus.NotFixed;
     }
 
     public void StartCleanupTimer()

@@ -187,7 +187,7 @@ namespace Alrinor.Spider.BusinessCenter.RTDM.Impl
           return;
         }
         // The status value has no effect on removal. Only the site key fields matter.
-        service.RemoveSystemPanelLiveViewDetailsForSite(ToProxyServerModel(siteId, RTDMSiteNetworkFixingStatus.None), "YOUR_SERVICE_KEY");
+        service.RemoveSystemPanelLiveViewDetailsForSite(ToProxyServerModel(siteId, RTDMSiteNetworkFixingStatus.Invalid), "YOUR_SERVICE_KEY");
       }
       catch (Exception ex)
       {

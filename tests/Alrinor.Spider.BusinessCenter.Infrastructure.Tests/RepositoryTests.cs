@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography;
+using Alrinor.Spider.BusinessCenter.Core;
+using Alrinor.Spider.BusinessCenter.Core.Model;
+using Alrinor.Spider.BusinessCenter.Core.Model.Dtos;
+using Alrinor.Spider.BusinessCenter.Core.Repositories;
+using Alrinor.Spider.BusinessCenter.Core.Services;
+using Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories;
+using Xunit;
+
+namespace Alrinor.Spider.BusinessCenter.Infrastructure.Tests
+{
+    public class RepositoryTests : IClassFixture<SbcDatabase>
+    {
+        private readonly SbcDatabase _database;
+
+        public RepositoryTests(SbcDatabase database)
+        {
+            _database = database;
+        }
+
+        [Fact]
+        public void Sites_AreStoredPerNetworkServer_AndHiddenOnesLeftOut()
+        {
+            ISiteRepository repository = new EFSiteRepository(_database.Provider, new DateProvider());
+            repository.SetSpiderSites("ns1", new[] { NewSite(1, "AAA1"), NewSite(2, "BBB2") }, false);
+            var hidden = repository.GetAllSites(true, true).Single(s => s.SiteCode == "BBB2");
+            repository.UpdateSiteHideFromUserInterface(new[] { new SiteEditUIDto { Id = hidden.Id, HideFromUserInterface = true } });
+
+            var visible = repository.GetAllSites(false, false);
+
+            var site = Assert.Single(visible);
+            Assert.Equal("AAA1", site.SiteCode);
+            Assert.Equal("ns1", site.NetworkServerHostName);
+            Assert.Equal(1, site.SiteUniqueId.SiteId);
+        }
+
+        [Fact]
+        public void SmartRovers_FollowTheGivenCertificates()
+        {
+            ISmartRoversRepository repository = new EFSmartRoversRepository(new CertificateChecker(), _database.Provider, new DateProvider());
+            byte[] first = { 1, 2, 3 }, second = { 4, 5, 6 };
+            Assert.True(repository.UpdateSmartRovers(7, new List<byte[]> { first, second }));
+            Assert.True(repository.UpdateSmartRovers(7, new List<byte[]> { second }));
+
+            var rover = Assert.Single(repository.GetSmartRoversForArticle(7));
+            Assert.Equal(second, rover.Certificate);
+            Assert.Equal(Convert.ToHexString(SHA1.HashData(second)), rover.CertificateThumbprint);
+        }
+
+        [Fact]
+        public void Themes_StoreTheirValues_AndOnlyOneIsActive()
+        {
+            IThemesRepository repository = new EFThemesRepository(_database.Provider, new DateProvider());
+            var first = new Theme { Id = Guid.NewGuid(), IsActive = true, ThemeValue = new List<ThemeValues> { new ThemeValues { Key = "color", Value = "red" } } };
+            var second = new Theme { Id = Guid.NewGuid(), IsActive = true, ThemeValue = new List<ThemeValues> { new ThemeValues { Key = "color", Value = "blue" } } };
+            repository.AddTheme(first);
+            repository.AddTheme(second);
+
+            var active = repository.GetActiveTheme(null);
+
+            Assert.Equal(second.Id, active.Id);
+            Assert.Equal("blue", Assert.Single(active.ThemeValue).Value);
+            Assert.False(repository.GetTheme(first.Id).IsActive);
+        }
+
+        private static Site NewSite(int siteId, string code)
+        {
+            var site = new Site();
+            foreach (var property in typeof(Site).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite))
+            {
+                property.SetValue(site, "x");
+            }
+            site.SiteCode = code;
+            site.SiteUniqueId = new SiteUniqueId { SiteId = siteId, SiteServerHostName = "gw1" };
+            return site;
+        }
+
+        /// <summary>
+        /// Accepts every certificate; its thumbprint is the SHA-1 of its bytes.
+        /// </summary>
+        private sealed class CertificateChecker : IAuthorizationService
+        {
+            public SBCAuthorizationResponseDto AuthorizeUserForProduct(SBCAuthorizationRequestDto authorizationRequest) => throw new NotSupportedException();
+
+            public SmartRoverCertificateValidationResultDto ValidateSmartRoverCertificate(byte[] certificate) => new SmartRoverCertificateValidationResultDto
+            {
+                ValidationResult = SmartRoverCertificateValidationResultType.Valid,
+                Thumbprint = Convert.ToHexString(SHA1.HashData(certificate)),
+                ClientName = "app",
+                CompanyName = "company"
+            };
+        }
+    }
+}
