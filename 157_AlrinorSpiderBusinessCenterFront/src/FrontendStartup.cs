@@ -35,7 +35,6 @@ using Microsoft.AspNetCore.Routing;
 using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.FeatureManagement;
 using Microsoft.Extensions.Localization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
@@ -219,6 +218,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend
 
             services.AddMvc(options =>
                 {
+                    options.EnableEndpointRouting = false;
                     // This goes in at index 0 so it runs before the built-in binders, which would
                     // otherwise claim double values first.
                     options.ModelBinderProviders.Insert(0, new DoubleModelBinderProvider());
@@ -237,7 +237,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend
                 {
                     o.DataAnnotationLocalizerProvider = (type, factory) => factory.Create(type);
                 })
-                .AddJsonOptions(options =>
+                .AddNewtonsoftJson(options =>
                 {
                     // DefaultContractResolver keeps property names exactly as declared instead of
                     // converting them to camelCase.

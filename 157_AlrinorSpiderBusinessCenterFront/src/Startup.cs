@@ -48,7 +48,10 @@ namespace Alrinor.Spider.BusinessCenter.Frontend
             typeof(Microsoft.AspNetCore.Authentication.IAuthenticationService),
             typeof(Microsoft.AspNetCore.Authentication.IClaimsTransformation),
             typeof(Microsoft.AspNetCore.Authentication.IAuthenticationHandlerProvider),
-            typeof(Microsoft.AspNetCore.Authentication.IAuthenticationSchemeProvider)
+            typeof(Microsoft.AspNetCore.Authentication.IAuthenticationSchemeProvider),
+            // The root host registers routing too (newer framework); each branch keeps its own
+            // resolver, which knows the route constraints its MVC adds.
+            typeof(Microsoft.AspNetCore.Routing.IInlineConstraintResolver)
         };
 
         public Startup(IConfiguration configuration)

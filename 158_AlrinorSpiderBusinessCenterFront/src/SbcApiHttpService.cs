@@ -8,15 +8,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using AutoMapper;
 using Alrinor.Spider.BusinessCenter.Core;
-using Alrinor.Spider.BusinessCenter.Core.Attributes;
 using Alrinor.Spider.BusinessCenter.Core.Repositories;
-using Alrinor.Spider.BusinessCenter.Core.Services.Communication;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Documentation;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Impl;
 using Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel;
-using Alrinor.Spider.BusinessCenter.Http;
-using Alrinor.Spider.BusinessCenter.Utils;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Cors.Infrastructure;
@@ -111,11 +107,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi
 					services.AddTransient(_ => ServiceProxy);
 					ConfigureServices(services);
 				})
-				.UseHttpSys(options =>
-				{
-					foreach (var url in baseUrls)
-						options.UrlPrefixes.Add(url);
-				});
+				.UseKestrel().UseUrls(baseUrls);
 			return builder;
 		}
 
@@ -213,7 +205,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi
 			// resolve to ApiVersions[0] before routing.
 			app.UseMiddleware<AssumeDefaultVersionMiddleware>();
 			ConfigureMvc(app);
-			app.UseSwagger(null);
+			app.UseSwagger();
 			app.UseSwaggerUI(c => ConfigureSwaggerUi(app, c));
 		}
 
@@ -317,12 +309,14 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi
 				o.AssumeDefaultVersionWhenUnspecified = true;
 				o.DefaultApiVersion = defaultVersion;
 			});
+			services.AddTransient<IApiDescriptionProvider, CustomApiVersionDescriptionProvider>();
 		}
 		
 		private static void EnableMvc(IServiceCollection services)
 		{
 			var mvc = services.AddMvc(o =>
 				{
+					o.EnableEndpointRouting = false;
 					// Inserted at index 0 so the local date-time binder runs before the built-in
 					// binders.
 					o.ModelBinderProviders.Insert(0, new LocalDateTimeModelBinder.Provider());
@@ -368,7 +362,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi
 			});
 			mvc.AddApplicationPart(Assembly.GetAssembly(typeof(SbcBaseController)));
 
-			mvc.AddJsonOptions(o =>
+			mvc.AddNewtonsoftJson(o =>
 			{
 				var contractResolver = new ModelStateAwareCamelCasePropertyNamesContractResolver();
 				// Dictionary keys and explicitly named properties keep their casing. Only the

@@ -15,7 +15,8 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 
     public enum BulkActionType
     {
-        Renew
+        Renew,
+        Activate = 1
     }
 
     public enum ClmLicenseFeatureStatus
@@ -36,6 +37,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         Demo,
         Perpetual,
         Unlimited,
+        SmartNetPlus = 7
     }
 
     public enum CredentialType
@@ -110,6 +112,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     {
         Static = 1,
         QuasiStatic = 2,
-        Dynamic = 3
+        Dynamic = 3,
+        EnabledNullableNotUpdatable = 4
     }
 }

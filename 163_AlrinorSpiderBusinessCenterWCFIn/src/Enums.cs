@@ -114,6 +114,15 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         XposSettings,
         Maintenance,
         EnterpriseConsumer,
+        Customers = 15,
+        Dealers = 16,
+        DistributionChannels = 17,
+        IndividualUsers = 18,
+        Packages = 19,
+        Projects = 20,
+        SbcGeneral = 21,
+        SiteLicenses = 22,
+        SpiderConnectApp = 23
     }
 
     /// <summary>
@@ -161,7 +170,9 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         None = 0,
         Email = 1,
         Mobile = 2,
-        Rtcm = 4
+        Rtcm = 4,
+        Push = 8,
+        TextMessage = 16
     }
 
 	public enum PasswordResetResult
@@ -173,7 +184,8 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		Success,
 		TokenNotFound,
 		TokenExpired,
-		CredentialNotFound
+		CredentialNotFound,
+		Ok = 5
 	}
 
     /// <summary>
@@ -192,7 +204,8 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     {
         Active = 1,
         DeletedOnSpiderServer,
-        Inactive
+        Inactive,
+        Pending = 4
     }
 
     /// <summary>
@@ -208,13 +221,19 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         Spider = 1,
         Other = 3, 	// Not Spider, not Xpos -> no Antenna enrichment -> (PR 6300)
         GNSSSpiderStatus = 4,  // D9444: new GNSSSpiderStatus, used by fat client
-        Xpos = 5    // B6998
+        Xpos = 5,    // B6998
+		CustomProduct = 6,
+		MapServiceSpider = 7,
+		ObservationServiceSpider = 8,
+		SpiderProduct = 9
     }
 
     public enum PublishingStatus
     {
         InActive,
-        Active
+        Active,
+        NotPublished = 2,
+        Published = 3
     }
 
     public enum QuotaCode
@@ -225,7 +244,10 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// </summary>
         Invalid,
         ConnectionTime,
-        XposRinexAndVRinexEpochs    // XPOS Delta D9010
+        XposRinexAndVRinexEpochs,    // XPOS Delta D9010
+        MeasurementTime = 3,
+        TimeIntervalAggr = 4,
+        Transferable = 5
     }
 
     /// <summary>
@@ -263,7 +285,9 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <summary>
         /// Connecting is running.
         /// </summary>
-        Connecting = 6
+        Connecting = 6,
+        ReceivingAndTransferToSatRefServer = 7,
+        NO_SITE_ERROR = 8
     }
 
     /// <summary>
@@ -285,7 +309,9 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     {
         AvailabilityIndicator = 1,
         ButtonOnly,
-        Hidden
+        Hidden,
+        FromUser,
+        Everywhere = 5
     }
 
     /// <summary>
@@ -326,7 +352,12 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		/// <summary>
 		/// The react 'satellite map' button in global and group subscriptions is available for the user portal subscriptions.
 		/// </summary>
-		UserPortal = 1 << 1
+		UserPortal = 1 << 1,
+		Admin = 4,
+		Administrators = 8,
+		Default = 16,
+		Off = 32,
+		User = 64
 	}
 
 	// From the SBC
@@ -365,7 +396,11 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         GraceExpired,
         InvalidNoWebLicense,
         InvalidMaintenanceDate,
-        InvalidAfterRestart
+        InvalidAfterRestart,
+        Active = 9,
+        ExceedConsumers = 10,
+        Licensed = 11,
+        Unknown = 12
     }
 
     public enum ServerStatusCode
@@ -411,7 +446,12 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         None = 1,
         Region = 2,
         HomeBase = 3,
-        MonoStation = 4 //42835: Alrinor FlexNet
+        MonoStation = 4, //42835: Alrinor FlexNet
+        AllowAll = 5,
+        CustomRegions = 6,
+        GeographicRestriction = 7,
+        QuotaRestricted = 8,
+        RestrictToSelectedRegions = 9
     }
 
     /// <summary>
@@ -465,7 +505,8 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		DisableNetproc = 1 << 10,
 		DisablePoscheck = 1 << 11,
 		UseIncomingEphemeris = 1 << 12,
-		Codesmooth = 1 << 13
+		Codesmooth = 1 << 13,
+		IsStarted = 1 << 14
 	}
 
 	public enum SiteStatusUpdateResult
@@ -489,7 +530,8 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         ChainInvalid,
         RootOrParentInvalid,
         NoCertificate,
-        CryptographicChecksFailed
+        CryptographicChecksFailed,
+        NotValid = 5
     }
 
     /// <summary>
@@ -556,7 +598,23 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         SubscriptionNotFound = 5,
         NotEnoughLicenses = 6,
         UnknownReason = 7,
-        UserNotFound = 8
+        UserNotFound = 8,
+        InternalError = 9,
+        CannotClaimAfterSubscriptionExpired = 10,
+        CannotClaimBeforeSubscriptionStarted = 11,
+        SubscriptionClaimingNotActive = 12,
+        NewSubscriptionLimitExceedsMaximumAllowedLimitOfRemaining = 13,
+        NewSubscriptionLimitExceedsOldHitCount = 14,
+        FormalError = 15,
+        SubscriptionNotClaimable = 16,
+        CallerNotAuthorized = 17,
+        ClaimingWouldIncreaseQuotaRequest = 18,
+        SubscriptionGroupBlocked = 19,
+        OwnedByOtherUser = 20,
+        AlreadyClaimedByCurrentUser = 21,
+        NotClaimableAsPartOfAdditionalQuota = 22,
+        WrongSubscriptionStatus = 23,
+        ObsoletePerpetualpLicenseConflict = 24
     }
 
     /// <summary>
@@ -581,7 +639,16 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         Active = 1,
         Pending,
         Inactive,
-        ActiveAndExpired
+        ActiveAndExpired,
+        Canceled,
+        Expired,
+        Activated = 7,
+        Exceeded = 8,
+        ExpiredByCancel = 9,
+        ExpiredByCron = 10,
+        Terminated = 11,
+        Valid = 12,
+        Disabled = 13
     }
 
     /// <summary>
@@ -591,7 +658,12 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 	{
 		Static = 1,
 		Optional,
-		Dynamic
+		Dynamic,
+		DropDownList = 4,
+		EnabledNotNullable = 5,
+		EnabledNullableNotUpdatable = 6,
+		EnabledNullableUpdatable = 7,
+		TextBox = 8
 	}
 
     /// <summary>
@@ -625,7 +697,70 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		DistributionChannelSupport = 8,
 		DealerAdministrator = 9,
 		DealerSupport = 10,
-		Operator = 11
+		Operator = 11,
+		ProductAndUserAdmin = 12,
+		AccountAdmin = 13,
+		CompanyAdmin = 14,
+		AccountAndCompanyAdmin = 15,
+		AccountAndUserAdmin = 16,
+		CompanyAndUserAdmin = 17,
+		AccessAdmin = 18,
+		AccessAdminManagement = 19,
+		AccessAdminMonitoring = 20,
+		AccessConfiguration = 21,
+		AccessFull = 22,
+		AccessReport = 23,
+		Admin = 24,
+		Administration = 25,
+		BasicUser = 26,
+		ChildEnterpriseConsumer = 27,
+		Consumer = 28,
+		Customer = 29,
+		Dealer = 30,
+		DealerAdmin = 31,
+		DealerAdminTraining = 32,
+		DealerSupporter = 33,
+		DealerUser = 34,
+		DistributionChannel = 35,
+		DistributionChannelAdminTraining = 36,
+		DistributionChannelSupporter = 37,
+		DistributionChannelUser = 38,
+		Distributor = 39,
+		EndUser = 40,
+		EnterpriseSysAdministrator = 41,
+		FullEdit = 42,
+		IndividualUser = 43,
+		NoPrivileges = 44,
+		None = 45,
+		OperatorUser = 46,
+		OrganizationAdmin = 47,
+		ReadOnly = 48,
+		RestrictedUser = 49,
+		RootAccess = 50,
+		RtkService = 51,
+		RtkServicePosProc = 52,
+		RtkServicePosProcUser = 53,
+		SalesRepresentative = 54,
+		SecondarySysAdmin = 55,
+		SpectralAnalysisWriter = 56,
+		StandardEdit = 57,
+		SubscriptionManager = 58,
+		SuperAdmin = 59,
+		SuperAdministrator = 60,
+		Support = 61,
+		SupportUser = 62,
+		SystemAdmin = 63,
+		SystemIntegrator = 64,
+		SystemObserver = 65,
+		UnidentifiedUser = 66,
+		UpdateManager = 67,
+		UserMgmtRtkServicePosProcUser = 68,
+		UserTraining = 69,
+		Viewer = 70,
+		Visitor = 71,
+		comBsMgt = 72,
+		compLANScape = 73,
+		USER_ADMIN = 74
 	}
 
 	/// <summary>
@@ -635,7 +770,9 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 	{
 		Active = 1,
 		Pending,
-		Suspended
+		Suspended,
+		Inactive,
+		Activated = 5
 	}
 
     /// <summary>
@@ -654,7 +791,8 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		FailedMissingCertificate,
 		FailedWebConnectionNotPossible,
 		FailedCentralConnectionNotPossible,
-		FailedCentralOtherSbcConnected
+		FailedCentralOtherSbcConnected,
+		InternalError = 8
 	}
 
 	/// <summary>

@@ -635,7 +635,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <param name="sessionToken">The session token.</param>
         /// <returns>List of themes.</returns>
         [OperationContract]
-        IList<Theme> GetThemes(int? distributionChannelId, string sessionToken);
+        IList<Theme> GetThemes(int? distributionChannelId = null, string sessionToken = null);
 
         /// <summary>
         /// Used to add(create) a new theme. Can be called only by an operator. 
@@ -889,7 +889,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <param name="sessionToken">The session token.</param>
         /// <returns>Get the specified product</returns>
         [OperationContract]
-        Product GetProductById(string sessionToken, int productId, ProductType? onlyThisType);
+        Product GetProductById(string sessionToken, int productId, ProductType? onlyThisType = null);
 
         /// <summary>
         /// Gets product id by serch key productName and networkServer
@@ -992,7 +992,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <param name="distributionChannelId">Sales org ID. Null indicates that sales org is not relevant.</param>
         /// <returns>Tells whether a sales organization has any service packages with automatically added users.</returns>
         [OperationContract]
-        bool HasAutoSubscriptionPackages(int? distributionChannelId);
+        bool HasAutoSubscriptionPackages(int? distributionChannelId = null);
 
         /// <summary>
         /// Used to check if any subscriptions exist for a given package id. 
@@ -2138,7 +2138,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         /// <param name="keys">String encoded JSON attribute keys</param>
         /// <returns>Dictionary of KeyValuePairs from user-specific XPOS configuration settings</returns>
         [OperationContract]
-        IDictionary<string, string> GetUserAppSettings(string sessionToken, string[] keys);
+        IDictionary<string, string> GetUserAppSettings(string sessionToken, string[] keys = null);
 
         /// <summary>
         /// Used to get the no. of connections summary for a username.

@@ -7,6 +7,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     {
         Active = 1,
         Pending = 2,
+        Activated = 3
     }
 
     /// <summary>
@@ -17,5 +18,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
         None = 1,
         ExpiredOrExceeded = 2,
         Active = 3,
+        Issued = 4,
+        Valid = 5
     }
 }

@@ -28,6 +28,14 @@ namespace Alrinor.Spider.BusinessCenter.Core.Model
         /// <summary>
         /// Legacy search case where <c>SPIDER_*</c> is supported.
         /// </summary>
-        WildcardSpider = 4
+        WildcardSpider = 4,
+
+        AllProducts = 5,
+
+        AllProductsFurtherFilteredByType = 6,
+
+        AllUniqueRtkCorrections = 7,
+
+        ByNameOrNetworkName = 8
     }
 }

@@ -55,5 +55,14 @@ namespace Alrinor.Spider.BusinessCenter.Core.Model
         /// User with administrator rights except no access to master data and user maintenance
         /// </summary>
         Operator = 11,
+
+        // Same numbers as in WCFInterfaces.UserPrivileges, which ToCoreModel casts from.
+        Admin = 24,
+        DealerAdminTraining = 32,
+        DistributionChannelAdminTraining = 36,
+        SalesRepresentative = 54,
+        SuperAdmin = 59,
+        SuperAdministrator = 60,
+        UserTraining = 69,
     }
 }

@@ -331,11 +331,11 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Controllers
             {
                 switch (loginResult.RejectReason)
                 {
-                    case UserLoginRejectReason.ROLES_DONT_MATCH:
+                    case UserLoginRejectReason.WrongPassword:
                         ViewBag.passwordWrong = true;
                         errorMessage = string.Format(Lang.Raw("IDS_UNAUTHORIZED_PAGE_MESSAGE_REMAINING"), loginResult.RemainingLoginCount);
                         break;
-                    case UserLoginRejectReason.USER_ACCOUNT_LOCKED:
+                    case UserLoginRejectReason.Locked:
                         errorMessage = string.Format(Lang.Raw("IDS_UNAUTHORIZED_PAGE_MESSAGE_LOCKED"),
                             loginResult.UnlockDate.Value.ToString("yyyy-MM-dd HH:mm:ss"));
                         break;

@@ -11,7 +11,6 @@ using Microsoft.AspNetCore.Localization;
 using Microsoft.AspNetCore.Authorization;
 using Newtonsoft.Json;
 using Alrinor.Spider.BusinessCenter.Core;
-using static Alrinor.Spider.BusinessCenter.Core.Constants;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Controllers
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Spider.BusinessCenter.Core;
 using Alrinor.Spider.BusinessCenter.Core.GlobalUtils;
-using Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Models;
 using Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Models;
 using Alrinor.Spider.BusinessCenter.Frontend.Models;
 using Alrinor.Spider.BusinessCenter.Frontend.Services;

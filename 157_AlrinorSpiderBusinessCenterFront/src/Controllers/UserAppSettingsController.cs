@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Spider.BusinessCenter.Frontend.Auth;
 using Alrinor.Spider.BusinessCenter.Frontend.Models;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;

@@ -1,12 +1,12 @@
 using System.Globalization;
 using Microsoft.AspNetCore.Localization;
-using Microsoft.AspNetCore.Mvc.DataAnnotations.Internal;
+using Microsoft.AspNetCore.Mvc.DataAnnotations;
 using Microsoft.AspNetCore.Mvc.ModelBinding.Validation;
 using Microsoft.Extensions.Localization;
 
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Filters {
-	internal class RequiredIfAttributeAdapter : RequiredAttributeAdapter {
+	internal class RequiredIfAttributeAdapter : AttributeAdapterBase<RequiredIfAttribute> {
 		private readonly IStringLocalizer _stringLocalizer;
 
 		public RequiredIfAttributeAdapter(RequiredIfAttribute attribute, IStringLocalizer stringLocalizer)

@@ -6,11 +6,10 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Hosting.Builder;
-using Microsoft.AspNetCore.Hosting.Internal;
+using System.Reflection;
 using Microsoft.AspNetCore.Hosting.Server;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Http.Features;
-using Microsoft.AspNetCore.Http.Internal;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Options;
@@ -103,7 +102,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Middlewares
                 {
                     // The branch delegate is terminal, so next is never called and requests
                     // matched by these paths never reach the outer pipeline again.
-                    builder.Use(async (context, next) =>
+                    builder.Use(async (HttpContext context, Func<Task> next) =>
                     {
                         await branchDelegate(context);
                     });
@@ -116,22 +115,25 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Middlewares
                 .GetRequiredService<BranchWithServiceHostedServiceExecutor>();
             hostedService.Branches.Add(innerApp);
 
-            var applicationLifetime = innerApp.ApplicationServices.GetRequiredService<IApplicationLifetime>()
-                as ApplicationLifetime;
+            // The concrete lifetime of the newer framework's web host is not public, so its
+            // NotifyStarted and NotifyStopped are found by name.
+            var applicationLifetime = innerApp.ApplicationServices.GetRequiredService<IHostApplicationLifetime>();
+            var notifyStarted = applicationLifetime.GetType().GetMethod("NotifyStarted", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            var notifyStopped = applicationLifetime.GetType().GetMethod("NotifyStopped", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 
             // NotifyStarted and NotifyStopped exist only on the concrete ApplicationLifetime, not
             // on the interface, so any other implementation cannot be forwarded.
-            if (applicationLifetime == null)
+            if (notifyStarted == null || notifyStopped == null)
             {
                 throw new InvalidOperationException("Unexpected application lifetime type!");
             }
 
             // The inner lifetime events are raised from the outer ones, because the inner host is
             // never run and would otherwise never signal start or stop.
-            var lifetime = app.ApplicationServices.GetRequiredService<IApplicationLifetime>();
-            lifetime.ApplicationStarted.Register(applicationLifetime.NotifyStarted);
+            var lifetime = app.ApplicationServices.GetRequiredService<IHostApplicationLifetime>();
+            lifetime.ApplicationStarted.Register(() => notifyStarted.Invoke(applicationLifetime, null));
             lifetime.ApplicationStopping.Register(applicationLifetime.StopApplication);
-            lifetime.ApplicationStopped.Register(applicationLifetime.NotifyStopped);
+            lifetime.ApplicationStopped.Register(() => notifyStopped.Invoke(applicationLifetime, null));
 
             return app;
         }

@@ -82,7 +82,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Middlewares
                             SsoLink = userClaims.FirstOrDefault(c => c.Type == "http://schemas.xmlsoap.org/ws/2005/05/identity/claims/nameidentifier")?.Value,
                             AccessToken = await context.GetTokenAsync("access_token"),
                             RefreshToken = await context.GetTokenAsync("refresh_token"),
-                            SsoUserStatus = SsoUserStatus.Active
+                            SsoUserStatus = SsoUserStatus.LinkedAndActive
                         });
 
                         // if sessionId was not found, at this point a new user was created on the UAM DB with a new sessionId that allow us to continue with the security of the system.

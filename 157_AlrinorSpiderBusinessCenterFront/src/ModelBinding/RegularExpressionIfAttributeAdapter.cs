@@ -2,7 +2,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.ModelBinding
 {
     using System.ComponentModel.DataAnnotations;
     using Microsoft.AspNetCore.Localization;
-    using Microsoft.AspNetCore.Mvc.DataAnnotations.Internal;
+    using Microsoft.AspNetCore.Mvc.DataAnnotations;
     using Microsoft.AspNetCore.Mvc.ModelBinding.Validation;
     using Microsoft.Extensions.Localization;
 
@@ -10,7 +10,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.ModelBinding
     /// Server-side only: client validation attributes are suppressed and the message is localized
     /// in the request culture.
     /// </summary>
-    internal class RegularExpressionIfAttributeAdapter : RegularExpressionAttributeAdapter
+    internal class RegularExpressionIfAttributeAdapter : AttributeAdapterBase<RegularExpressionAttribute>
     {
         private readonly IStringLocalizer _stringLocalizer;
 

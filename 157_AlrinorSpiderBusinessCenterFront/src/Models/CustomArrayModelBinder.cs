@@ -4,7 +4,6 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
-    using Microsoft.AspNetCore.Mvc.Internal;
     using Microsoft.AspNetCore.Mvc.ModelBinding;
     using Microsoft.AspNetCore.Mvc.ModelBinding.Binders;
     using Microsoft.AspNetCore.Mvc.ModelBinding.Validation;

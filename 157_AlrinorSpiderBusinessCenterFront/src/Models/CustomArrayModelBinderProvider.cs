@@ -56,7 +56,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
                         binderType,
                         elementBinder,
                         loggerFactory,
-                        options.AllowValidatingTopLevelNodes);
+                        true);
             }
 
             // Returning null lets the next provider handle non-array types.

@@ -87,13 +87,13 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
                 IsShownForSupportViewer = (menu.MenuPrivileges & (byte)CustomMenuPrivilegesEnum.SupportViewer) == (byte)CustomMenuPrivilegesEnum.SupportViewer,
                 IsShownForMasterAdmin = (menu.MenuPrivileges & (byte)CustomMenuPrivilegesEnum.MasterAdmin) == (byte)CustomMenuPrivilegesEnum.MasterAdmin,
                 IsShownForOperator = (menu.MenuPrivileges & (byte)CustomMenuPrivilegesEnum.Operator) == (byte)CustomMenuPrivilegesEnum.Operator,
-                IsShownForDistributionChannelAdministrator = (menu.MenuPrivileges & (byte)CustomMenuPrivilegesEnum.DistributionChannel) == (byte)CustomMenuPrivilegesEnum.DistributionChannel,
-                IsShownForDealerAdministrator = (menu.MenuPrivileges & (byte)CustomMenuPrivilegesEnum.DealerAdmin) == (byte)CustomMenuPrivilegesEnum.DealerAdmin,
+                IsShownForDistributionChannelAdministrator = (menu.MenuPrivileges & (byte)CustomMenuPrivilegesEnum.DistributionChannelAdministrator) == (byte)CustomMenuPrivilegesEnum.DistributionChannelAdministrator,
+                IsShownForDealerAdministrator = (menu.MenuPrivileges & (byte)CustomMenuPrivilegesEnum.DealerAdministrator) == (byte)CustomMenuPrivilegesEnum.DealerAdministrator,
                 IconClass = menu.IconClass,
                 SideNavigationDisplayType = menu.SideNavigationDisplayType,
                 MenuPrivileges = menu.MenuPrivileges,
-                OpenInNewTab = (menu.SideNavigationDisplayType & (int)CustomMenuSideNavigationDisplayTypeEnum.OpenInNewTab) == (int)CustomMenuSideNavigationDisplayTypeEnum.OpenInNewTab,
-                EmbededInSBC = (menu.SideNavigationDisplayType & (int)CustomMenuSideNavigationDisplayTypeEnum.EmbededInSbc) == (int)CustomMenuSideNavigationDisplayTypeEnum.EmbededInSbc
+                OpenInNewTab = (menu.SideNavigationDisplayType & (int)CustomMenuNavigationTypeEnum.OpenInNewWindow) == (int)CustomMenuNavigationTypeEnum.OpenInNewWindow,
+                EmbededInSBC = (menu.SideNavigationDisplayType & (int)CustomMenuNavigationTypeEnum.EmbededInSBC) == (int)CustomMenuNavigationTypeEnum.EmbededInSBC
             };
         }
 
@@ -143,7 +143,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
         /// </summary>
         private static CustomMenuDisplayTypeEnum GetAppearanceValue(CustomMenuDetailViewModel menu)
         {
-            CustomMenuDisplayTypeEnum appearance = CustomMenuDisplayTypeEnum.DoNotShow;
+            CustomMenuDisplayTypeEnum appearance = CustomMenuDisplayTypeEnum.None;
 
             if (menu.IsShownInFooter)
             {
@@ -166,7 +166,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
         /// </summary>
         private static byte GetPrivilegesValue(CustomMenuDetailViewModel menu)
         {
-            CustomMenuPrivilegesEnum privileges = CustomMenuPrivilegesEnum.DoNotShow;
+            CustomMenuPrivilegesEnum privileges = CustomMenuPrivilegesEnum.None;
 
             if (menu.IsShownForUnAuthenticated)
             {
@@ -195,7 +195,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
 
             if (menu.IsShownForDealerAdministrator)
             {
-                privileges |= CustomMenuPrivilegesEnum.DealerAdmin;
+                privileges |= CustomMenuPrivilegesEnum.DealerAdministrator;
             }
 
             if (menu.IsShownForSupportViewer)
@@ -205,7 +205,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
 
             if (menu.IsShownForDistributionChannelAdministrator)
             {
-                privileges |= CustomMenuPrivilegesEnum.DistributionChannel;
+                privileges |= CustomMenuPrivilegesEnum.DistributionChannelAdministrator;
             }
 
             return (byte)privileges;
@@ -215,7 +215,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
         /// Maps only a single role flag; a combined mask, DoNotShow or UnAuthenticated falls
         /// through to UserPrivileges.None.
         /// </summary>
-        public static UserPrivileges GetUserPrivilegesValue(CustomMenuPrivilegesEnum privilege)
+        public static UserPrivileges GetUserPrivilegesValue(this CustomMenuPrivilegesEnum privilege)
         {
             switch (privilege)
             {
@@ -225,9 +225,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
                     return UserPrivileges.MasterAdmin;
                 case CustomMenuPrivilegesEnum.SupportViewer:
                     return UserPrivileges.SupportViewer;
-                case CustomMenuPrivilegesEnum.DistributionChannel:
+                case CustomMenuPrivilegesEnum.DistributionChannelAdministrator:
                     return UserPrivileges.DistributionChannel;
-                case CustomMenuPrivilegesEnum.DealerAdmin:
+                case CustomMenuPrivilegesEnum.DealerAdministrator:
                     return UserPrivileges.DealerAdmin;
                 case CustomMenuPrivilegesEnum.EnterpriseConsumer:
                     return UserPrivileges.EnterpriseConsumer;

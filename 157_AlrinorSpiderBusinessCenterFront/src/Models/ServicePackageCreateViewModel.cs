@@ -30,7 +30,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
             QuotaOverRun                  = QuotaOverRun,
             Products                      = AssignedProductIds,
             RegionsIds                    = AssignedRegionIds,
-            QuotaLimit                    = QuotaCode == QuotaCode.SubscriptionTime ? QuotaLimit * 3600 : QuotaLimit,
+            QuotaLimit                    = QuotaCode == QuotaCode.ConnectionTime ? QuotaLimit * 3600 : QuotaLimit,
             QuotaCode                     = QuotaCode,
             DistributionChannelIds        = AssignedDistributionChannelIds,
             RegionsPerSubscription        = RegionsPerSubscription,

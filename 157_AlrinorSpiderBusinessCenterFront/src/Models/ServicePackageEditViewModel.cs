@@ -35,7 +35,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
             QuotaOverRun                  = QuotaOverRun,
             Products                      = AssignedProductIds,
             RegionsIds                    = AssignedRegionIds,
-            QuotaLimit                    = QuotaCode == QuotaCode.SubscriptionTime ? QuotaLimit * 3600 : QuotaLimit,
+            QuotaLimit                    = QuotaCode == QuotaCode.ConnectionTime ? QuotaLimit * 3600 : QuotaLimit,
             QuotaCode                     = QuotaCode,
             DistributionChannelIds        = AssignedDistributionChannelIds,
             RegionsPerSubscription        = RegionsPerSubscription,
@@ -51,7 +51,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
         /// Builds the edit form from a stored package. QuotaLimit is copied as stored, with no
         /// seconds-to-hours step, so it is not the reverse of ToDto. A MaxConsumers of 0 becomes
         /// null, which matches ToDto's "?? 0" in the other direction. Missing members give an empty
-        /// product list, and a missing quota gives QuotaCode.Undefined.
+        /// product list, and a missing quota gives QuotaCode.Invalid.
         /// </summary>
         internal static ServicePackageEditViewModel FromDto(ServicePackageIndexDto x,
             IEnumerable<Tuple<bool, Region>> allregions) =>
@@ -69,7 +69,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
                 QuotaOverRun                 = x.QuotaOverRun,
                 AssignedProductIds           = x.Members?.Select(p => p.Id).ToArray() ?? Array.Empty<int>(),
                 QuotaLimit                   = x.QuotaLimit,
-                QuotaCode                    = x.Quota?.Code ?? QuotaCode.Undefined,
+                QuotaCode                    = x.Quota?.Code ?? QuotaCode.Invalid,
                 AssignedDistributionChannelIds = x.DistributionChannelIds?.ToArray(),
                 AssignedRegionIds            = x.Regions.Select(c => c.Id).ToArray(),
                 AllRegions                   = allregions,
@@ -109,7 +109,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models
                 QuotaOverRun                  = x.QuotaOverRun,
                 AssignedProductIds            = x.Members?.Select(p => p.Id).ToArray() ?? Array.Empty<int>(),
                 QuotaLimit                    = x.QuotaLimit,
-                QuotaCode                     = x.Quota?.Code ?? QuotaCode.Undefined,
+                QuotaCode                     = x.Quota?.Code ?? QuotaCode.Invalid,
                 AssignedDistributionChannelIds = x.DistributionChannelIds?.ToArray(),
                 AssignedRegionIds             = x.Regions?.Select(c => c.Id).ToArray(),
                 AllRegions                    = allregions,

@@ -1,4 +1,3 @@
-using Alrinor.Spider.BusinessCenter.Frontend.Models.Map.Items;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Models
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using Castle.Core.Internal;
 using Alrinor.Spider.BusinessCenter.Core;
-using Alrinor.Spider.BusinessCenter.Frontend.ExternalAuthentication;
 using Alrinor.Spider.BusinessCenter.Frontend.Models;
 using Alrinor.Spider.BusinessCenter.Frontend.Utils;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
@@ -15,7 +14,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using System.Linq;
-using Alrinor.Spider.BusinessCenter.Core.Utilities;
 using ClaimTypes = System.IdentityModel.Claims.ClaimTypes;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Services
@@ -321,7 +319,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
                 {
                     // NotSet has no bits of its own to match. AnonClients is cached separately as
                     // the public menu below, so neither gets a private entry.
-                    if (menuPrivilege == CustomMenuPrivilegesEnum.NotSet || menuPrivilege == CustomMenuPrivilegesEnum.AnonClients)
+                    if (menuPrivilege == CustomMenuPrivilegesEnum.None || menuPrivilege == CustomMenuPrivilegesEnum.UnAuthenticated)
                     {
                         continue;
                     }
@@ -334,7 +332,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
                         .Where(x => (x.MenuPrivileges & (int)menuPrivilege) == (int)menuPrivilege).ToList();
                 }
 
-                this._publicCustomMenu = allCustomMenus.Where(x => (x.MenuPrivileges & (int)CustomMenuPrivilegesEnum.AnonClients) == (int)CustomMenuPrivilegesEnum.AnonClients).ToList();
+                this._publicCustomMenu = allCustomMenus.Where(x => (x.MenuPrivileges & (int)CustomMenuPrivilegesEnum.UnAuthenticated) == (int)CustomMenuPrivilegesEnum.UnAuthenticated).ToList();
             }
         }
 

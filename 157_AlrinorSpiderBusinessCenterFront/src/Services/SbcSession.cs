@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Text;
 using Alrinor.Spider.BusinessCenter.Core.GlobalUtils;
-using Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Models;
 using Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Models;
 using Alrinor.Spider.BusinessCenter.Frontend.Models;
 using Alrinor.Spider.BusinessCenter.Frontend.Services;
@@ -32,7 +31,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
         {
             // Each property's session key is its own name, through CallerMemberName. Renaming a
             // property orphans its stored value, and renaming this one also breaks IsInitialized.
-            get => GetEnum(UserPrivileges.NONE);
+            get => GetEnum(UserPrivileges.None);
             set => SetEnum(value);
         }
 
@@ -144,37 +143,37 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
 
         public HasSubscriptionStatus HasXposVRinexProduct
         {
-            get => GetEnum(HasSubscriptionStatus.NOT_AVAILABLE);
+            get => GetEnum(HasSubscriptionStatus.None);
             set => SetEnum(value);
         }
 
         public HasSubscriptionStatus HasXposRinexDataProduct
         {
-            get => GetEnum(HasSubscriptionStatus.NOT_AVAILABLE);
+            get => GetEnum(HasSubscriptionStatus.None);
             set => SetEnum(value);
         }
 
         public HasSubscriptionStatus HasXposRinexDataBasicProduct
         {
-            get => GetEnum(HasSubscriptionStatus.NOT_AVAILABLE);
+            get => GetEnum(HasSubscriptionStatus.None);
             set => SetEnum(value);
         }
 
         public HasSubscriptionStatus HasXposCCKinematicProduct
         {
-            get => GetEnum(HasSubscriptionStatus.NOT_AVAILABLE);
+            get => GetEnum(HasSubscriptionStatus.None);
             set => SetEnum(value);
         }
 
         public HasSubscriptionStatus HasXposCCStaticProduct
         {
-            get => GetEnum(HasSubscriptionStatus.NOT_AVAILABLE);
+            get => GetEnum(HasSubscriptionStatus.None);
             set => SetEnum(value);
         }
 
         public HasSubscriptionStatus HasXposCTransformProduct
         {
-            get => GetEnum(HasSubscriptionStatus.NOT_AVAILABLE);
+            get => GetEnum(HasSubscriptionStatus.None);
             set => SetEnum(value);
         }
 
@@ -195,10 +194,10 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
         /// qualify only when a status product is true, and a null flag counts as no.
         /// </summary>
         public bool CanSeeSitesOnLiveView =>
-            UserPrivileges.ToCoreModel().IsGlobalLevel() || UserPrivileges == UserPrivileges.USER ||
+            UserPrivileges.ToCoreModel().IsGlobalLevel() || UserPrivileges == UserPrivileges.User ||
             UserPrivileges == UserPrivileges.USER_ADMIN ||
-            ((UserPrivileges == UserPrivileges.DISTRIBUTION_CHANNEL_ADMIN ||
-              UserPrivileges == UserPrivileges.DEALER_ADMIN) &&
+            ((UserPrivileges == UserPrivileges.DistributionChannelAdministrator ||
+              UserPrivileges == UserPrivileges.DealerAdministrator) &&
              (HasSiteStatusProduct == true || HasNetworkProcessingStatusProduct == true));
 
         public string UserName

@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using Alrinor.Spider.BusinessCenter.Frontend.Filters;
+using Alrinor.Spider.BusinessCenter.Frontend.ModelBinding;
 using Microsoft.AspNetCore.Mvc.DataAnnotations;
 using Microsoft.Extensions.Localization;
 

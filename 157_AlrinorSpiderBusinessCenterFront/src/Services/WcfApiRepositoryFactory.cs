@@ -20,7 +20,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
 			_proxyGenerator = proxyGenerator;
 			// The factory is built once per instance and reused for every channel created below.
 			_channelFactory = new ChannelFactory<IUAMAdminServiceContract>(WcfConfiguration.ProxyToSbcChannelBinding, 
-				WcfSettings.ProxyToFrontendEndpointAddress.ToString());
+				new EndpointAddress(WcfSettings.ProxyToFrontendEndpointAddress.ToString()));
 			// The profiling behavior has to be added before the first channel is created, because
 			// the endpoint is fixed once the factory opens.
 			if (settings.IsProfilingEnabled)

@@ -7,7 +7,6 @@ using Microsoft.AspNetCore.Html;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Routing;
 using Microsoft.AspNetCore.Mvc.ViewEngines;
-using Microsoft.AspNetCore.Mvc.ViewFeatures.Internal;
 using Microsoft.AspNetCore.Razor.TagHelpers;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -23,7 +22,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
 	[HtmlTargetElement("leaflet-scripts")]
 	public class LeafletScriptsTagHelper : RenderPartialViewTagHelper
 	{
-		public LeafletScriptsTagHelper(ICompositeViewEngine viewEngine, IViewBufferScope viewBufferScope) : base(viewEngine, viewBufferScope)
+		public LeafletScriptsTagHelper(ICompositeViewEngine viewEngine) : base(viewEngine)
 		{
 		}
 

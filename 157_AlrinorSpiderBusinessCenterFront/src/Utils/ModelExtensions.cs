@@ -45,21 +45,21 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
         {
             // NONE means no sensor state was reported at all, so this check must come before the
             // connection flag test, which would otherwise report such a site as Disconnected.
-            if (siteSensorState == SiteSensorStateFlags.NONE)
+            if (siteSensorState == SiteSensorStateFlags.None)
             {
                 return SiteStatus.Unavailable;
             }
 
             // A site without the business center connection flag is Disconnected regardless of its
             // raw data status, so the data checks below only apply to connected sites.
-            if (!siteSensorState.HasFlag(SiteSensorStateFlags.SITE_IS_CONNECTED_WITH_BUSINESS_CENTER))
+            if (!siteSensorState.HasFlag(SiteSensorStateFlags.Connected))
             {
                 return SiteStatus.Disconnected;
             }
 
             // NO_SITE_ERROR counts as receiving data as well as RAW_DATA_RECEIVED; every other raw
             // data status of a connected site falls through to ReceivingNoData.
-            if (rawDataStatus == RawDataStatusComActivity.RAW_DATA_RECEIVED || rawDataStatus == RawDataStatusComActivity.NO_SITE_ERROR)
+            if (rawDataStatus == RawDataStatusComActivity.ReceiveData || rawDataStatus == RawDataStatusComActivity.NO_SITE_ERROR)
             {
                 return SiteStatus.ReceivingData;
             }
@@ -101,7 +101,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                 ReferenceStationId = site.RefStationId,
                 Status = site.GetSiteStatus(),
                 HideFromUserInterface = site.HideFromUserInterface,
-                UsedForNetworkProcessing = ((int)site.SiteSensorState & (int)SiteSensorStateFlags.NOT_USED_FOR_NETWORK) == 0,
+                UsedForNetworkProcessing = ((int)site.SiteSensorState & (int)SiteSensorStateFlags.DisableNetproc) == 0,
                 SiteServerId = site.SiteServerId
             };
         }
@@ -145,7 +145,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                 ReferenceStationId = site.RefStationId,
                 Status = site.GetSiteStatus(),
                 HideFromUserInterface = site.HideFromUserInterface,
-                UsedForNetworkProcessing = ((int)site.SiteSensorState & (int)SiteSensorStateFlags.NOT_USED_FOR_NETWORK) == 0,
+                UsedForNetworkProcessing = ((int)site.SiteSensorState & (int)SiteSensorStateFlags.DisableNetproc) == 0,
                 SiteServerId = site.SiteServerId
             };
         }

@@ -11,11 +11,10 @@ using Microsoft.AspNetCore.Razor.TagHelpers;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;
 using Microsoft.AspNetCore.Mvc.Infrastructure;
 using Microsoft.AspNetCore.Mvc.ViewComponents;
-using Microsoft.AspNetCore.Mvc.ViewFeatures.Internal;
 using Microsoft.AspNetCore.Mvc.Filters;
 using Microsoft.AspNetCore.Mvc.ModelBinding;
 using Microsoft.AspNetCore.Mvc.ViewEngines;
-using Microsoft.AspNetCore.Mvc.Internal;
+using Microsoft.AspNetCore.Html;
 using System.Text.Encodings.Web;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
@@ -27,7 +26,6 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
     public class RenderPartialViewTagHelper : TagHelper
     {
         protected readonly ICompositeViewEngine ViewEngine;
-        protected readonly IViewBufferScope ViewBufferScope;
 
 
         /// <summary>
@@ -39,12 +37,10 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
         public ViewContext ViewContext { get; set; }
 
         public RenderPartialViewTagHelper(
-            ICompositeViewEngine viewEngine,
-            IViewBufferScope viewBufferScope
+            ICompositeViewEngine viewEngine
             )
         {
             ViewEngine = viewEngine;
-            ViewBufferScope = viewBufferScope;
         }
 
         /// <summary>
@@ -101,7 +97,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
         /// Throws InvalidOperationException when the view cannot be found. The tag helper itself is
         /// passed as the model, so the partial reads its data from this instance.
         /// </summary>
-        public async Task<ViewBuffer> RenderPartialViewAsync(string partialViewName)
+        public async Task<IHtmlContent> RenderPartialViewAsync(string partialViewName)
         {
             var result = FindView(partialViewName);
 
@@ -110,15 +106,12 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                 throw new InvalidOperationException($"Could not find {partialViewName}");
             }
 
-            var viewBuffer = new ViewBuffer(ViewBufferScope, result.ViewName, ViewBuffer.PartialViewPageSize);
-
             // The writer is disposed once rendering ends, and before the buffer is returned.
-            using (var writer = new ViewBufferTextWriter(viewBuffer, Encoding.UTF8))
+            using (var writer = new StringWriter())
             {
                 await RenderPartialViewAsync(writer, this, result.View);
+                return new HtmlString(writer.ToString());
             }
-
-            return viewBuffer;
         }
     }
 }

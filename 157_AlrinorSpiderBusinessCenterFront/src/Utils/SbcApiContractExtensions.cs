@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Alrinor.Spider.BusinessCenter.Resources;
-using Alrinor.Spider.BusinessCenter.Resources.Exceptions;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Utils

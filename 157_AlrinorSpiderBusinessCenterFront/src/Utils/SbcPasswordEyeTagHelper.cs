@@ -1,4 +1,3 @@
-using Alrinor.Spider.BusinessCenter.Resources;
 using Microsoft.AspNetCore.Razor.TagHelpers;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;

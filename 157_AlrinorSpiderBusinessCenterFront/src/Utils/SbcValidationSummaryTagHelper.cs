@@ -1,6 +1,5 @@
 using System;
 using System.Text.Encodings.Web;
-using Alrinor.Spider.BusinessCenter.Resources;
 using Microsoft.AspNetCore.Html;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;

@@ -3,7 +3,6 @@ using System.Linq;
 using Alrinor.Spider.BusinessCenter.Frontend.Models;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 using PublishedServicePackageDto = Alrinor.Spider.BusinessCenter.WCFInterfaces.PublishedServicePackageDto;
-using SubscribedServicePackageDto= Alrinor.Spider.BusinessCenter.WCFInterfaces.SubscribedServicePackageDto;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
 {
@@ -73,7 +72,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                 RegionsPerSubscription = x.RegionsPerSubscription,
                 RestrictionType = x.RestrictionType,
                 Subscribed = x.Subscribed,
-                QuotaCode = x.Quota?.Code ?? QuotaCode.None
+                QuotaCode = x.Quota?.Code ?? QuotaCode.Invalid
             });
             // The list is built eagerly so the mapping runs once and not on every enumeration.
             return packagesViewModel?.ToList();

@@ -405,7 +405,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
         /// custom theme from the default when none exists. A negative channel id selects the global
         /// active theme instead.
         /// </summary>
-        public static List<ThemeModel> EnsureNewCustomTheme(IEnumerable<Theme> themes, int? distributionChannelId = null)
+        public static List<ThemeModel> EnsureNewCustomTheme(this IEnumerable<Theme> themes, int? distributionChannelId = null)
         {
             themes = themes.ToArray();
             Dictionary<bool, Theme[]> groupedThemes = themes.GroupBy(t => t.IsDefault).ToDictionary(g => g.Key, g => g.ToArray());

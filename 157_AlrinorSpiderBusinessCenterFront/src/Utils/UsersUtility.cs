@@ -34,7 +34,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             IStringLocalizer lang,
             IFormFile picture,
             string oldUserName = "",
-            UserPrivileges privilege = UserPrivileges.UserDefault,
+            UserPrivileges privilege = UserPrivileges.User,
             string oldNtripUserName = "")
         {
             var ipv4Regex = new Regex(@"^(?<First>2[0-4]\d|25[0-5]|[01]?\d\d?)\.(?<Second>2[0-4]\d|25[0-5]|[01]?\d\d?)\.(?<Third>2[0-4]\d|25[0-5]|[01]?\d\d?)\.(?<Fourth>2[0-4]\d|25[0-5]|[01]?\d\d?)$");
@@ -97,7 +97,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
 
             // Job title is also required for roles above UserDefault when it is unpublished,
             // because those users can see hidden fields.
-            if (string.IsNullOrEmpty(userToValidate.JobTitle) && jobTitle.IsMandatory && (jobTitle.IsPublished || privilege > UserPrivileges.UserDefault))
+            if (string.IsNullOrEmpty(userToValidate.JobTitle) && jobTitle.IsMandatory && (jobTitle.IsPublished || privilege > UserPrivileges.User))
             {
                 modelErrors.AddModelError("Item1.JobTitle", lang.Raw("IDS_USER_PROFILE_ERROR_JOB_TITLE_IS_REQUIRED"));
             }
@@ -130,7 +130,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
 
             // A required picture is satisfied either by a new upload or by the picture already set
             // on the user.
-            if ((picur.IsPublished || privilege > UserPrivileges.UserDefault) && picur.IsMandatory && ((picture == null || string.IsNullOrEmpty(picture.FileName))))
+            if ((picur.IsPublished || privilege > UserPrivileges.User) && picur.IsMandatory && ((picture == null || string.IsNullOrEmpty(picture.FileName))))
             {
                 if (userToValidate.Picture == null)
                 {
@@ -153,7 +153,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             {
                 // Fields a plain user cannot see are skipped. Higher roles validate hidden fields
                 // too.
-                if (!entry.IsPublished && privilege <= UserPrivileges.UserDefault)
+                if (!entry.IsPublished && privilege <= UserPrivileges.User)
                 {
                     continue;
                 }
@@ -172,7 +172,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             // and the length check is skipped.
             if (string.IsNullOrEmpty(userToValidate.DialInAuthentication) && dialIn.IsMandatory)
             {
-                if (dialIn.IsPublished || privilege > UserPrivileges.UserDefault)
+                if (dialIn.IsPublished || privilege > UserPrivileges.User)
                 {
                     modelErrors.AddModelError("Item1.DialInAuthentication", lang.Raw("IDS_USER_PROFILE_ERROR_DIALIN_IS_REQUIRED"));
                 }
@@ -186,7 +186,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             // length first. Each field gets at most one error.
             if (string.IsNullOrEmpty(userToValidate.GPUID1) && gpuid1.IsMandatory)
             {
-                if (gpuid1.IsPublished || privilege > UserPrivileges.UserDefault)
+                if (gpuid1.IsPublished || privilege > UserPrivileges.User)
                 {
                     modelErrors.AddModelError("Item1.GPUID1", lang.Raw("IDS_USER_PROFILE_ERROR_GPUID1_IS_REQUIRED"));
                 }
@@ -205,7 +205,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
 
             if (string.IsNullOrEmpty(userToValidate.GPUID2) && gpuid2.IsMandatory)
             {
-                if (gpuid2.IsPublished || privilege > UserPrivileges.UserDefault)
+                if (gpuid2.IsPublished || privilege > UserPrivileges.User)
                 {
                     modelErrors.AddModelError("Item1.GPUID2", lang.Raw("IDS_USER_PROFILE_ERROR_GPUID2_IS_REQUIRED"));
                 }
@@ -226,7 +226,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             // 192.168.0.10.
             if (string.IsNullOrEmpty(userToValidate.HostAddress) && hostName.IsMandatory)
             {
-                if (hostName.IsPublished || privilege > UserPrivileges.UserDefault)
+                if (hostName.IsPublished || privilege > UserPrivileges.User)
                 {
                     modelErrors.AddModelError("Item1.HostAddress", lang.Raw("IDS_USER_PROFILE_ERROR_HOSTNAME_IS_REQUIRED"));
                 }
@@ -240,7 +240,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             // is skipped for invalid values.
             if (!modelErrors.ContainsKey("Item1.GPUID1"))
             {
-                if (gpuid1.IsPublished || privilege > UserPrivileges.UserDefault)
+                if (gpuid1.IsPublished || privilege > UserPrivileges.User)
                 {
                     // For an existing user the lookup excludes the account itself, found under its
                     // old username when renaming. New users (Id 0) pass null, so any match counts
@@ -316,13 +316,13 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                     return "IDS_LIFETIME_TRIAL";
                 case ServicePackageLifetime.Month:
                     return "IDS_LIFETIME_MONTH";
-                case ServicePackageLifetime.NineMonth:
+                case ServicePackageLifetime.NineMonths:
                     return "IDS_LIFETIME_9MONTH";
-                case ServicePackageLifetime.Year:
+                case ServicePackageLifetime.OneYear:
                     return "IDS_LIFETIME_YEAR";
-                case ServicePackageLifetime.SixMonth:
+                case ServicePackageLifetime.SixMonths:
                     return "IDS_LIFETIME_6MONTH";
-                case ServicePackageLifetime.ThreeMonth:
+                case ServicePackageLifetime.ThreeMonths:
                     return "IDS_LIFETIME_3MONTH";
                 case ServicePackageLifetime.ThreeYears:
                     return "IDS_LIFETIME_3YEARS";
@@ -332,7 +332,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                     return "IDS_LIFETIME_2YEARS";
                 case ServicePackageLifetime.Unlimited:
                     return "IDS_LIFETIME_UNLIMITED";
-                case ServicePackageLifetime.Days14:
+                case ServicePackageLifetime.FourteenDays:
                     return "IDS_LIFETIME_14DAYS";
                 default:
                     return "";
@@ -348,22 +348,22 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
         {
             var validationResult = UserValidationHelper.ValidateUsernameByValues(apiRepository.DoesUserExists, isRequired, oldUsername, ref newUsername, alreadyReservedValue);
 
-            if (validationResult.HasFlag(UsernameValidationErrors.RequiredMissing))
+            if (validationResult.HasFlag(UsernameValidationErrors.Required))
             {
                 modelErrors.AddModelError(modelErrorKey, modelErrorKey.Contains("NtripUserName") ? lang.Raw("IDS_USER_PROFILE_ERROR_NTRIP_USERNAME") : lang.Raw("IDS_USER_PROFILE_ERROR_USERNAME_IS_REQUIRED"));
             }
 
-            if (validationResult.HasFlag(UsernameValidationErrors.UnsupportedCharacters))
+            if (validationResult.HasFlag(UsernameValidationErrors.InvalidCharacters))
             {
                 modelErrors.AddModelError(modelErrorKey, lang.Raw("IDS_ERROR_USER_NAME_DOUBLE_QUOTES_ERROR"));
             }
 
-            if (validationResult.HasFlag(UsernameValidationErrors.LengthExceeded))
+            if (validationResult.HasFlag(UsernameValidationErrors.MaxLengthExceeded))
             {
                 modelErrors.AddModelError(modelErrorKey, GetUsernameLengthExceededErrorMessage(lang));
             }
 
-            if (validationResult.HasFlag(UsernameValidationErrors.Exists))
+            if (validationResult.HasFlag(UsernameValidationErrors.NotUnique))
             {
                 modelErrors.AddModelError(modelErrorKey, string.Format(lang.Raw("IDS_ERROR_USER_NAME_MUST_BE_UNIQUE"), newUsername));
             }
@@ -413,12 +413,12 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             // back unchanged can be handled separately from a new plain-text password.
             var validationResult = UserValidationHelper.ValidateSbcPassword(id, password, HashingTools.IsPasswordHashed(password));
 
-            if (validationResult.HasFlag(PasswordValidationErrors.RequiredMissing))
+            if (validationResult.HasFlag(PasswordValidationErrors.Required))
             {
                 modelErrors.AddModelError(fieldKey, string.Format(lang.Raw("IDS_USER_VALIDATION_PASSWORD_REQUIRED")));
             }
 
-            if (validationResult.HasFlag(PasswordValidationErrors.LengthExceeded))
+            if (validationResult.HasFlag(PasswordValidationErrors.MaxLengthExceeded))
             {
                 modelErrors.AddModelError(fieldKey, string.Format(lang.Raw("IDS_USER_PROFILE_ERROR_PASSWORD_LENGTH_EXCEEDED")));
             }
@@ -428,17 +428,17 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
         {
             var validationResult = UserValidationHelper.ValidateEmailAddress(emailAddress, isMandatory);
 
-            if (validationResult.HasFlag(EmailValidationErrors.RequiredMissing))
+            if (validationResult.HasFlag(EmailValidationErrors.Required))
             {
                 modelErrors.AddModelError(fieldKey, lang.Raw("IDS_USER_PROFILE_ERROR_EMAIL_IS_REQUIRED3"));
             }
 
-            if (validationResult.HasFlag(EmailValidationErrors.LengthExceeded))
+            if (validationResult.HasFlag(EmailValidationErrors.MaxLengthExceeded))
             {
                 modelErrors.AddModelError(fieldKey, lang.Raw("IDS_USER_PROFILE_ERROR_EMAIL_LENGTH_EXCEEDED"));
             }
 
-            if (validationResult.HasFlag(EmailValidationErrors.FormatInvalid))
+            if (validationResult.HasFlag(EmailValidationErrors.InvalidFormat))
             {
                 modelErrors.AddModelError(fieldKey, lang.Raw("IDS_USERS_VIEW_DF_EMAIL_FORMAT_ERR"));
             }
@@ -448,12 +448,12 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
         {
             var validationResult = UserValidationHelper.ValidateNtripPassword(ntripUsername, ntripPassword, isNtripPasswordRequired);
 
-            if (validationResult.HasFlag(PasswordValidationErrors.LengthExceeded))
+            if (validationResult.HasFlag(PasswordValidationErrors.MaxLengthExceeded))
             {
                 modelErrors.AddModelError(fieldKey, lang.Raw("IDS_USER_PROFILE_ERROR_PASSWORD_LENGTH_EXCEEDED"));
             }
 
-            if (validationResult.HasFlag(PasswordValidationErrors.RequiredMissing))
+            if (validationResult.HasFlag(PasswordValidationErrors.Required))
             {
                 modelErrors.AddModelError(fieldKey, lang.Raw("IDS_USER_PROFILE_ERROR_NTRIP_PASSWORD"));
             }
@@ -492,19 +492,19 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                         allowed = false;
                         break;
                     case UserPrivileges.DistributionChannel:
-                        allowed = newPrivilege == UserPrivileges.UserDefault ||
+                        allowed = newPrivilege == UserPrivileges.User ||
                                   newPrivilege == UserPrivileges.DistributionChannel ||
                                   newPrivilege == UserPrivileges.DistributionChannelSupporter ||
                                   newPrivilege == UserPrivileges.Dealer ||
                                   newPrivilege == UserPrivileges.DealerSupporter;
                         break;
                     case UserPrivileges.Dealer:
-                        allowed = newPrivilege == UserPrivileges.UserDefault ||
+                        allowed = newPrivilege == UserPrivileges.User ||
                                   newPrivilege == UserPrivileges.Dealer ||
                                   newPrivilege == UserPrivileges.DealerSupporter;
                         break;
                     default:
-                        allowed = newPrivilege == UserPrivileges.UserDefault;
+                        allowed = newPrivilege == UserPrivileges.User;
                         break;
                 }
 
@@ -628,7 +628,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                     UserContactFormEntry entry;
                     if (usercontactEntryDic.TryGetValue(entryId, out entry))
                     {
-                        if (entry.IsPublished || sessionPrivilege > UserPrivileges.UserDefault)
+                        if (entry.IsPublished || sessionPrivilege > UserPrivileges.User)
                         {
                             // Keys for unknown entries are dropped. Hidden entries are written
                             // only when the session role is above UserDefault.
@@ -691,7 +691,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                             // First throws if no drop-down entry is labelled "Mobile phone", even
                             // though ValidateUserDetails finds that entry among all entry types.
                             var mobileEntry = usercontactEntryGroupingDic.Values.First(e => e.Label == "Mobile phone");
-                            if (mobileEntry.IsPublished || sessionPrivilege > UserPrivileges.UserDefault)
+                            if (mobileEntry.IsPublished || sessionPrivilege > UserPrivileges.User)
                             {
                                 existingUser.MobilePhone = (string)newValues[key];
                             }
@@ -700,7 +700,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                         case "Item1.JobTitle":
                             var jobTitleEntry = usercontactEntryGroupingDic.Values.First(e => e.Label == "JobTitle");
 
-                            if (jobTitleEntry.IsPublished || sessionPrivilege > UserPrivileges.UserDefault)
+                            if (jobTitleEntry.IsPublished || sessionPrivilege > UserPrivileges.User)
                             {
                                 existingUser.JobTitle = (string)newValues[key];
                             }
@@ -719,7 +719,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                             break;
                         case "Item1.DialInAuthentication":
                             UserContactFormEntry dialInAuthenticationEntry;
-                            if (!usercontactEntryGroupingDic.TryGetValue(6, out dialInAuthenticationEntry) || dialInAuthenticationEntry.IsPublished || sessionPrivilege > UserPrivileges.UserDefault)
+                            if (!usercontactEntryGroupingDic.TryGetValue(6, out dialInAuthenticationEntry) || dialInAuthenticationEntry.IsPublished || sessionPrivilege > UserPrivileges.User)
                             {
                                 existingUser.DialInAuthentication = (string)newValues[key];
                             }
@@ -732,7 +732,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                             if (isChangingNtripUsernameAllowed)
                             {
                                 UserContactFormEntry gpuid1Entry;
-                                if (!usercontactEntryGroupingDic.TryGetValue(10, out gpuid1Entry) || gpuid1Entry.IsPublished || sessionPrivilege > UserPrivileges.UserDefault)
+                                if (!usercontactEntryGroupingDic.TryGetValue(10, out gpuid1Entry) || gpuid1Entry.IsPublished || sessionPrivilege > UserPrivileges.User)
                                 {
                                     existingUser.GPUID1 = newValues[key].ToString().Trim();
                                 }
@@ -743,7 +743,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                             if (isChangingNtripPasswordAllowed)
                             {
                                 UserContactFormEntry gpuid2Entry;
-                                if (!usercontactEntryGroupingDic.TryGetValue(11, out gpuid2Entry) || gpuid2Entry.IsPublished || sessionPrivilege > UserPrivileges.UserDefault)
+                                if (!usercontactEntryGroupingDic.TryGetValue(11, out gpuid2Entry) || gpuid2Entry.IsPublished || sessionPrivilege > UserPrivileges.User)
                                 {
                                     existingUser.GPUID2 = (string)newValues[key];
                                 }
@@ -752,7 +752,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                             break;
                         case "Item1.HostAddress":
                             UserContactFormEntry hostAddressEntry;
-                            if (!usercontactEntryGroupingDic.TryGetValue(7, out hostAddressEntry) || hostAddressEntry.IsPublished || sessionPrivilege > UserPrivileges.UserDefault)
+                            if (!usercontactEntryGroupingDic.TryGetValue(7, out hostAddressEntry) || hostAddressEntry.IsPublished || sessionPrivilege > UserPrivileges.User)
                             {
                                 existingUser.HostAddress = (string)newValues[key];
                             }
@@ -814,11 +814,11 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                             {
                                 if (receiveNotifications)
                                 {
-                                    existingUser.Preferences.NotificationChannels |= NotificationChannels.EMail;
+                                    existingUser.Preferences.NotificationChannels |= NotificationChannels.Email;
                                 }
                                 else
                                 {
-                                    existingUser.Preferences.NotificationChannels &= ~NotificationChannels.EMail;
+                                    existingUser.Preferences.NotificationChannels &= ~NotificationChannels.Email;
                                 }
                             }
 
@@ -884,7 +884,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             UserContactFormEntry pictureEntryDic;
             // Runs regardless of which form keys were posted. Without a new upload, the picture is
             // rebuilt from the hidden data URI, and an empty hidden field clears it.
-            if (!usercontactEntryGroupingDic.TryGetValue(8, out pictureEntryDic) || pictureEntryDic.IsPublished || sessionPrivilege > UserPrivileges.UserDefault)
+            if (!usercontactEntryGroupingDic.TryGetValue(8, out pictureEntryDic) || pictureEntryDic.IsPublished || sessionPrivilege > UserPrivileges.User)
             {
                 existingUser.Picture = picture != null && picture.Length > 0 ? GetImageBytes(picture) : GetImage(imageHidden);
             }
@@ -974,11 +974,11 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
                         {
                             if (receiveNotifications)
                             {
-                                credential.Preferences.NotificationChannels |= NotificationChannels.EMail;
+                                credential.Preferences.NotificationChannels |= NotificationChannels.Email;
                             }
                             else
                             {
-                                credential.Preferences.NotificationChannels &= ~NotificationChannels.EMail;
+                                credential.Preferences.NotificationChannels &= ~NotificationChannels.Email;
                             }
                         }
 
@@ -1181,7 +1181,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
         {
             switch (sessionPrivilege)
             {
-                case UserPrivileges.UserDefault:
+                case UserPrivileges.User:
                 case UserPrivileges.Dealer:
                     return;
                 case UserPrivileges.SupportViewer:
@@ -1397,7 +1397,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             return newImage;
         }
 
-        public static string GetLocalizedUserRole(UserPrivileges roleId, IStringLocalizer lang)
+        public static string GetLocalizedUserRole(this UserPrivileges roleId, IStringLocalizer lang)
         {
             string role;
             switch (roleId)

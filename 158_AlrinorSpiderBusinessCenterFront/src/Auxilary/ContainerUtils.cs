@@ -1,4 +1,3 @@
-using System.Diagnostics.CodeAnalysis;
 using AutoMapper;
 using JetBrains.Annotations;
 using Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v10;
@@ -11,7 +10,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary
     /// This is a single mapper instance for the whole application, built with all versioned
     /// profiles.
     /// </summary>
-    internal static class ContainerUtils
+    internal static partial class ContainerUtils
     {
         [Pure]
         [NotNull, UsedImplicitly]

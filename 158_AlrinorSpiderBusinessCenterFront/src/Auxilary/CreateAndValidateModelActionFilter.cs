@@ -38,7 +38,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary
             // This check also covers model binding errors, not only those from the new instances.
             if (!context.ModelState.IsValid)
             {
-                context.Result = new BadRequestObjectResult(new SbcApiError(context.ModelState, forFrontend: false));
+                context.Result = new BadRequestObjectResult(new SbcApiError(context.ModelState, includeErrorDetail: false));
             }
         }
 

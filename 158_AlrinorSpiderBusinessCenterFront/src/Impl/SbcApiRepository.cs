@@ -85,7 +85,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
                     remainingCount = null;
                     return ok.SessionToken;
                 case UserLoginResultWrong failed:
-                    isLocked = failed.RejectReason == UserLoginRejectReason.BlockedByNumberOfRetries;
+                    isLocked = failed.RejectReason == UserLoginRejectReason.Locked;
                     remainingCount = failed.RemainingLoginCount;
                     break;
                 default:
@@ -206,11 +206,11 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
                                      ReceiverFirmwareVersion = x.ReceiverFirmwareVersion,
                                      AntennaType = x.AntennaType,
                                      AntennaSerialNumber = x.AntennaSerialNumber,
-                                     Connected = x.SiteSensorState.HasFlag(SiteSensorStateFlags.IsConnected),
+                                     Connected = x.SiteSensorState.HasFlag(SiteSensorStateFlags.Connected),
                                      Started = x.SiteSensorState.HasFlag(SiteSensorStateFlags.IsStarted),
                                      ReceivingData = (x.RawDataStatusComActivity == RawDataStatusComActivity.ReceivingAndTransferToSatRefServer)
-                                                     || (x.RawDataStatusComActivity == RawDataStatusComActivity.Receiving),
-                                     UsedForNetworkProcessing = !x.SiteSensorState.HasFlag(SiteSensorStateFlags.DisableNetworkProcessing),
+                                                     || (x.RawDataStatusComActivity == RawDataStatusComActivity.ReceiveData),
+                                     UsedForNetworkProcessing = !x.SiteSensorState.HasFlag(SiteSensorStateFlags.DisableNetproc),
                                      HideFromUserInterface = x.HideFromUserInterface,
                                      LastUpdate = x.LastUpdate
                                  })
@@ -365,7 +365,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
             return new Lazy<IDictionary<int, string>>(() =>
             {
                 return _serviceProxy.GetUserContactFormEntries()
-                                    .Where(x => x.Type == UserContactFormEntryType.CompanyField && x.IsPublished)
+                                    .Where(x => x.Type == UserContactFormEntryType.Dynamic && x.IsPublished)
                                     .ToDictionary(x => x.Id, x => x.Label);
             });
         }
@@ -386,7 +386,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
         private UserPropDefinition[] GetDynamicProperties()
         {
             var ucfes = _serviceProxy.GetUserContactFormEntries()
-                                     .Where(x => (x.Type == UserContactFormEntryType.CompanyField) && x.IsPublished);
+                                     .Where(x => (x.Type == UserContactFormEntryType.Dynamic) && x.IsPublished);
             var dynFields = ucfes.Select(x => new UserPropDefinition { Id = x.Id, Name = x.Label, IsRequired = x.IsMandatory })
                                  .ToArray();
             return dynFields;
@@ -497,8 +497,8 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
 
             // The previous names are passed so ValidateUsername can compare the new names against
             // them.
-            ValidationHelper.ValidateUsername(userModel: user, oldUserNameSbc: oldUserName, oldUserNameNtrip: oldNtripUserName,
-                                              modelState: modelState, serviceProxy: _serviceProxy);
+            ValidationHelper.ValidateUsername(userToValidate: user, oldUsername: oldUserName, oldNtripUserName: oldNtripUserName,
+                                              modelErrors: modelState, apiRepository: _serviceProxy);
             // An empty password in the input keeps the current password, and it is validated only
             // when it changes.
             if (!string.IsNullOrEmpty(userInput.Password))
@@ -635,7 +635,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
             // user.
             MergeDynamicProperties(user, userInput.Properties, udfsDefinitions.Value);
 
-            ValidationHelper.ValidateUsername(userModel: user, oldUserNameSbc: null, oldUserNameNtrip: null, modelState: modelState, serviceProxy: _serviceProxy);
+            ValidationHelper.ValidateUsername(userToValidate: user, oldUsername: null, oldNtripUserName: null, modelErrors: modelState, apiRepository: _serviceProxy);
             ValidationHelper.ValidatePassword("password", modelState, user.Id, user.Password);
             ValidationHelper.ValidateNtripPassword("ntripPassword", modelState, user.NtripUserName, user.NtripPassword, false);
 
@@ -926,7 +926,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
             catch (Exception ex)
             {
                 Log.Error(ex, "Error while claiming subscription via API");
-                return new SubscriptionClaimResult { ResultCode = SubscriptionClaimResultCode.GeneralFailure };
+                return new SubscriptionClaimResult { ResultCode = SubscriptionClaimResultCode.InternalError };
             }
         }
 

@@ -65,24 +65,24 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
             // write it back to the user.
             UsernameValidationErrors er = UserValidationHelper.ValidateUsernameByValues(apiRepository.DoesUserExists, isRequired, oldUsername, ref newUsername, alreadyReservedValue);
 
-            if (er.HasFlag(UsernameValidationErrors.MandatorySet))
+            if (er.HasFlag(UsernameValidationErrors.Required))
             {
-                modelErrors.AddModelError(modelErrorKey, GetErrorMessage(UsernameValidationErrors.MandatorySet));
+                modelErrors.AddModelError(modelErrorKey, GetErrorMessage(UsernameValidationErrors.Required));
             }
 
-            if (er.HasFlag(UsernameValidationErrors.WrongFormat))
+            if (er.HasFlag(UsernameValidationErrors.InvalidCharacters))
             {
-                modelErrors.AddModelError(modelErrorKey, GetErrorMessage(UsernameValidationErrors.WrongFormat));
+                modelErrors.AddModelError(modelErrorKey, GetErrorMessage(UsernameValidationErrors.InvalidCharacters));
             }
 
-            if (er.HasFlag(UsernameValidationErrors.MaxLength))
+            if (er.HasFlag(UsernameValidationErrors.MaxLengthExceeded))
             {
-                modelErrors.AddModelError(modelErrorKey, GetErrorMessage(UsernameValidationErrors.MaxLength));
+                modelErrors.AddModelError(modelErrorKey, GetErrorMessage(UsernameValidationErrors.MaxLengthExceeded));
             }
 
-            if(er.HasFlag(UsernameValidationErrors.UsernameAlreadyTaken))
+            if(er.HasFlag(UsernameValidationErrors.NotUnique))
             {
-                modelErrors.AddModelError(modelErrorKey, GetErrorMessage(UsernameValidationErrors.UsernameAlreadyTaken));
+                modelErrors.AddModelError(modelErrorKey, GetErrorMessage(UsernameValidationErrors.NotUnique));
             }
 
 
@@ -95,21 +95,21 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
         {
             switch (error)
             {
-                case UsernameValidationErrors.MandatorySet:
+                case UsernameValidationErrors.Required:
                     {
                         return LblMissingValue;
                     }
-                case UsernameValidationErrors.WrongFormat:
+                case UsernameValidationErrors.InvalidCharacters:
                     {
                         return LblWrongValue;
                     }
-                case UsernameValidationErrors.MaxLength:
+                case UsernameValidationErrors.MaxLengthExceeded:
                     {
                         // The enum member itself is interpolated, so this text shows the flag's
                         // name, not a character count.
-                        return $"max length of {UsernameValidationErrors.MaxLength} characters exceeded";
+                        return $"max length of {UsernameValidationErrors.MaxLengthExceeded} characters exceeded";
                     }
-                case UsernameValidationErrors.UsernameAlreadyTaken:
+                case UsernameValidationErrors.NotUnique:
                     {
                         return "username already taken by other user";
                     }
@@ -152,12 +152,12 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
             PasswordValidationErrors er = UserValidationHelper.ValidateSbcPassword(id, password, HashingTools.IsPasswordHashed(password));
 
 
-            if (er.HasFlag(PasswordValidationErrors.MandatorySet))
+            if (er.HasFlag(PasswordValidationErrors.Required))
             {
                 modelErrors.AddModelError(fieldKey, LblMissingValue);
             }
 
-            if (er.HasFlag(PasswordValidationErrors.MaxLength))
+            if (er.HasFlag(PasswordValidationErrors.MaxLengthExceeded))
             {
                 modelErrors.AddModelError(fieldKey, $"max length of {32} characters exceeded");
             }
@@ -171,12 +171,12 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Impl
         {
             PasswordValidationErrors er = UserValidationHelper.ValidateNtripPassword(ntripUsername, ntripPassword, isNtripPasswordMandatory);
 
-            if (er.HasFlag(PasswordValidationErrors.MaxLength))
+            if (er.HasFlag(PasswordValidationErrors.MaxLengthExceeded))
             {
                 modelErrors.AddModelError(fieldKey, $"max length of {32} characters exceeded");
             }
 
-            if(er.HasFlag(PasswordValidationErrors.NtripMandatoryPasswordWrongFormat))
+            if(er.HasFlag(PasswordValidationErrors.RequiresUsername))
             {
                 modelErrors.AddModelError(fieldKey, "Ntrip password requires also Ntrip username to be set (both filled or empty)");
             }

@@ -4,7 +4,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Model
 {
     using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 
-    public sealed class UserDTO
+    public sealed partial class UserDTO
     {
         public int Id { get; set; }
 

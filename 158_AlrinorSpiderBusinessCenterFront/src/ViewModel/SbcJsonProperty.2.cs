@@ -9,29 +9,16 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel
 	/// </summary>
 	[JsonConverter(typeof(SbcJsonPropertyConverter))]
 	[Newtonsoft.Json.JsonObject]
-	public sealed class SbcJsonProperty<T>
+	public sealed partial class SbcJsonProperty<T>
 	{
-		/// <summary>
-		/// Expected to be Undefined or Null; any other value is stored as given.
-		/// </summary>
-		public SbcJsonProperty(SbcJsonPropertyType specialType) // either null or undefined
-		{
-			Value = default(T);
-			Type = specialType;
-		}
-
 		/// <summary>
 		/// Leaves the instance Invalid; writing it throws in the converter.
 		/// </summary>
 		public SbcJsonProperty()
 		{
-			Value = default(T);
+			bt = default(T);
 			Type = SbcJsonPropertyType.Invalid;
 		}
-
-		public T Value { get; }
-
-		public SbcJsonPropertyType Type { get; }
 
 		/// <summary>
 		/// Newtonsoft's ShouldSerialize convention, used only when the converter does not handle

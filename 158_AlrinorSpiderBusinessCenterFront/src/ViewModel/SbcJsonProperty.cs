@@ -7,7 +7,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel
     /// Json property
     /// </summary>
     /// <typeparam name="T">The value type</typeparam>
-    public sealed class SbcJsonProperty<T>
+    public sealed partial class SbcJsonProperty<T>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private readonly T bt;

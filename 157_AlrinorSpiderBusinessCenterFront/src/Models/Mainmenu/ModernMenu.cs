@@ -867,7 +867,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu
         /// </summary>
         private void BuildXposMenu()
         {
-            _session.GetXposAccessState(_application,
+            Filters.ProductAuthorizationAttribute.GetXposAccessState(_session, _application,
                 out var canAccessXposToolsAndRinexMenu,
                 out var canAccessXposCoordinateComputationMenu,
                 out var canAccessXposTransformationMenu,

@@ -16,6 +16,7 @@ using Alrinor.Spider.BusinessCenter.Core.Model;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 using Newtonsoft.Json;
 using SubscriptionClaimResultCode = Alrinor.Spider.BusinessCenter.WCFInterfaces.SubscriptionClaimResultCode;
+using SubscriptionClaimRequest = Alrinor.Spider.BusinessCenter.WCFInterfaces.SubscriptionClaimRequest;
 
 namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v10
 {
@@ -599,7 +600,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v10
             // returned as the body in every case, so callers can read the reason.
             switch (claimResponse.ResultCode)
             {
-                case SubscriptionClaimResultCode.Claimed:
+                case SubscriptionClaimResultCode.Successful:
                     return this.Ok(this._mapper.Map<SubscriptionClaimResultVM>(claimResponse));
 
                 // Formal errors are answered with 403 rather than 400, grouping them with

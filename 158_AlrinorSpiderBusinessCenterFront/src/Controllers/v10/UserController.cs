@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Net;
@@ -58,7 +57,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v10
             var queryResult = SbcApiRepository.GetUsers(SessionToken, queryDetails);
             // The trailing true is passed to FromResult together with the mapping lambda; the
             // mapping runs only on the repository's users result.
-            return FromResult(queryResult, users => _mapper.Map<ViewModel.v10.UsersVM>(users), true);
+            return FromResult(queryResult, (UserDTO[] users) => _mapper.Map<ViewModel.v10.UsersVM>(users), true);
         }
 
 
@@ -112,7 +111,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v10
         public IActionResult GetUserByEmail([FromRoute] string email)
         {
             var queryResult = SbcApiRepository.GetUsersByEmail(SessionToken, email);
-            return FromResult(queryResult, users => _mapper.Map<ViewModel.v10.UsersVM>(users), true);
+            return FromResult(queryResult, (UserDTO[] users) => _mapper.Map<ViewModel.v10.UsersVM>(users), true);
         }
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary;
-using Alrinor.Spider.BusinessCenter.FrontendApi.IoC;
 using Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel;
 using AutoMapper;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Documentation;

@@ -1,6 +1,5 @@
 using System.Linq;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary;
-using Alrinor.Spider.BusinessCenter.FrontendApi.IoC;
 using Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel;
 using Microsoft.AspNetCore.Mvc;
 using Swashbuckle.AspNetCore.Annotations;

@@ -1,6 +1,5 @@
 using System.Linq;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary;
-using Alrinor.Spider.BusinessCenter.FrontendApi.Filters;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Model;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Utils;
 using Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel;

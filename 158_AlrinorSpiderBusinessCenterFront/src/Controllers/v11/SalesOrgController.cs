@@ -1,6 +1,5 @@
 using System.Linq;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary;
-using Alrinor.Spider.BusinessCenter.FrontendApi.Filters;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Formatters;
 using Microsoft.AspNetCore.Mvc.Versioning;

@@ -12,6 +12,7 @@ using Microsoft.AspNetCore.Mvc;
 using System;
 using System.Linq;
 using Swashbuckle.AspNetCore.Annotations;
+using SubscriptionClaimRequest = Alrinor.Spider.BusinessCenter.WCFInterfaces.SubscriptionClaimRequest;
 
 namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v11
 {
@@ -415,7 +416,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v11
             // the body so the caller can see the exact reason.
             switch(result.ResultCode)
             {
-                case WCFInterfaces.SubscriptionClaimResultCode.Ok:
+                case WCFInterfaces.SubscriptionClaimResultCode.Successful:
                     return Ok(_mapper.Map<SubscriptionClaimResultVM>(result));
                 // These codes mean the caller may not take this subscription, so they share 403.
                 case WCFInterfaces.SubscriptionClaimResultCode.OwnedByOtherUser:

@@ -4,9 +4,7 @@ using System;
 using System.Linq;
 using Alrinor.Spider.BusinessCenter.Core;
 using Alrinor.Spider.BusinessCenter.Core.Model;
-using Alrinor.Spider.BusinessCenter.Frontend.WCFInterfaces;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary;
-using Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary.Bindings;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Documentation;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Model;
 using Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel;
@@ -16,6 +14,7 @@ using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using Swashbuckle.AspNetCore.Annotations;
 using SubscriptionClaimResultCode = Alrinor.Spider.BusinessCenter.WCFInterfaces.SubscriptionClaimResultCode;
+using SubscriptionClaimRequest = Alrinor.Spider.BusinessCenter.WCFInterfaces.SubscriptionClaimRequest;
 
 #endregion
 
@@ -389,7 +388,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v9
             // returned as the body in every case, failures included.
             switch(result.ResultCode)
             {
-                case SubscriptionClaimResultCode.Success:
+                case SubscriptionClaimResultCode.Successful:
                     return Ok(_mapper.Map<SubscriptionClaimResultVM>(result));
                 // Expired, not yet started and claiming not active are timing or state refusals,
                 // so they share 403.
@@ -404,9 +403,9 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Controllers.v9
                     return StatusCode(409, _mapper.Map<SubscriptionClaimResultVM>(result));
                 case SubscriptionClaimResultCode.SubscriptionNotFound:
                     return NotFound(_mapper.Map<SubscriptionClaimResultVM>(result));
-                case SubscriptionClaimResultCode.NewSubscriptionOwnerNotFound:
+                case SubscriptionClaimResultCode.UserNotFound:
                     return StatusCode(400, _mapper.Map<SubscriptionClaimResultVM>(result));
-                case SubscriptionClaimResultCode.Failed:
+                case SubscriptionClaimResultCode.InternalError:
                     return StatusCode(500, _mapper.Map<SubscriptionClaimResultVM>(result));             
             }
             // Reached when ResultCode matches no case above, so a new result code gets a 500 with

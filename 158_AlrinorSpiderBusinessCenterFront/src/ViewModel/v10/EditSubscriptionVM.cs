@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using Alrinor.Spider.BusinessCenter.FrontendApi.Models.Json;
 
 namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v10
 {

@@ -103,7 +103,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v10 {
 			// that number the same meaning. The same fallback is used in the enum maps that
 			// follow.
 			CreateMap<ServicePackageStatus, ArticleStatusVM>()
-				.ConvertUsing(x => x switch {
+				.ConvertUsing((x, _) => x switch {
 					ServicePackageStatus.Active => ArticleStatusVM.Active,
 					ServicePackageStatus.ActiveAndPublished => ArticleStatusVM.ActiveAndPublished,
 					ServicePackageStatus.Pending => ArticleStatusVM.Pending,
@@ -112,7 +112,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v10 {
 				});
 
 			CreateMap<ServicePackageLifetime, ArticleLifetimeVM>()
-				.ConvertUsing(x => x switch {
+				.ConvertUsing((x, _) => x switch {
 					ServicePackageLifetime.Trial => ArticleLifetimeVM.Trial,
 					ServicePackageLifetime.Month => ArticleLifetimeVM.Month,
 					ServicePackageLifetime.ThreeMonths => ArticleLifetimeVM.ThreeMonths,
@@ -128,18 +128,16 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v10 {
 				});
 
 			CreateMap<QuotaCode, QuotaCodeVM>()
-				.ConvertUsing(x => x switch {
-					QuotaCode.None => QuotaCodeVM.None,
+				.ConvertUsing((x, _) => x switch {
+					QuotaCode.Invalid => QuotaCodeVM.None,
 					QuotaCode.ConnectionTime => QuotaCodeVM.ConnectionTime,
 					QuotaCode.XposRinexAndVRinexEpochs => QuotaCodeVM.XposRinexAndVRinexEpochs,
 					_ => (QuotaCodeVM)x
 				});
-			// Selection becomes Region, because the public model names this restriction by what it
-			// selects.
 			CreateMap<ServicePackageRestrictionType, ArticleRegionRestrictionVM>()
-				.ConvertUsing(x => x switch {
+				.ConvertUsing((x, _) => x switch {
 					ServicePackageRestrictionType.None => ArticleRegionRestrictionVM.None,
-					ServicePackageRestrictionType.Selection => ArticleRegionRestrictionVM.Region,
+					ServicePackageRestrictionType.Region => ArticleRegionRestrictionVM.Region,
 					_ => (ArticleRegionRestrictionVM)x,
 				});
 			// Active and Pending are kept. Any other value becomes Suspended.
@@ -149,8 +147,7 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v10 {
 					CreateUserStatusVM.Pending => UserStatus.Pending,
 					_ => UserStatus.Suspended
 				});
-			// Operator becomes RoverOperator and DistributionChannelAdministrator becomes
-			// DualAdmin, because the public names differ from the service names. Any other input
+			// Each listed input keeps its name. Any other input
 			// becomes (UserPrivileges)(-1) rather than a listed member. Keep this in step with the
 			// reverse map below.
 			CreateMap<CreateUserPrivilegesVM, UserPrivileges>()
@@ -158,14 +155,14 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v10 {
 					CreateUserPrivilegesVM.User => UserPrivileges.User,
 					CreateUserPrivilegesVM.SupportViewer => UserPrivileges.SupportViewer,
 					CreateUserPrivilegesVM.MasterAdmin => UserPrivileges.MasterAdmin,
-					CreateUserPrivilegesVM.Operator => UserPrivileges.RoverOperator,
-					CreateUserPrivilegesVM.DistributionChannelAdministrator => UserPrivileges.DualAdmin,
+					CreateUserPrivilegesVM.Operator => UserPrivileges.Operator,
+					CreateUserPrivilegesVM.DistributionChannelAdministrator => UserPrivileges.DistributionChannelAdministrator,
 					CreateUserPrivilegesVM.DealerAdministrator => UserPrivileges.DealerAdministrator,
 					CreateUserPrivilegesVM.DealerSupport => UserPrivileges.DealerSupport,
 					_ => (UserPrivileges)(-1),
 				});
 			CreateMap<SubscriptionStatus, SubscriptionStatusVM>()
-				.ConvertUsing(x => x switch {
+				.ConvertUsing((x, _) => x switch {
 					SubscriptionStatus.Active => SubscriptionStatusVM.Active,
 					SubscriptionStatus.Pending => SubscriptionStatusVM.Pending,
 					SubscriptionStatus.Inactive => SubscriptionStatusVM.Inactive,
@@ -173,22 +170,21 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v10 {
 					_ => (SubscriptionStatusVM)x
 				});
 			CreateMap<UserStatus, UserStatusVM>()
-				.ConvertUsing(x => x switch {
+				.ConvertUsing((x, _) => x switch {
 					UserStatus.Active => UserStatusVM.Active,
 					UserStatus.Pending => UserStatusVM.Pending,
 					UserStatus.Suspended => UserStatusVM.Suspended,
 					_ => (UserStatusVM)x
 				});
-			// RoverOperator becomes Operator and DualAdmin becomes
-			// DistributionChannelAdministrator, which mirrors the create map above. Unlisted
+			// This mirrors the create map above. Unlisted
 			// values are cast by their number.
 			CreateMap<UserPrivileges, UserPrivilegesVM>()
-				.ConvertUsing(x => x switch {
+				.ConvertUsing((x, _) => x switch {
 					UserPrivileges.User => UserPrivilegesVM.User,
 					UserPrivileges.SupportViewer => UserPrivilegesVM.SupportViewer,
 					UserPrivileges.MasterAdmin => UserPrivilegesVM.MasterAdmin,
-                    UserPrivileges.RoverOperator => UserPrivilegesVM.Operator,
-					UserPrivileges.DualAdmin => UserPrivilegesVM.DistributionChannelAdministrator,
+                    UserPrivileges.Operator => UserPrivilegesVM.Operator,
+					UserPrivileges.DistributionChannelAdministrator => UserPrivilegesVM.DistributionChannelAdministrator,
 					UserPrivileges.DistributionChannelSupport => UserPrivilegesVM.DistributionChannelSupport,
 					UserPrivileges.DealerAdministrator => UserPrivilegesVM.DealerAdministrator,
 					UserPrivileges.DealerSupport => UserPrivilegesVM.DealerSupport,

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using Alrinor.Spider.BusinessCenter.Core.Utils;
 using Newtonsoft.Json;
 
 namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v11

@@ -154,19 +154,17 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v11
       this.CreateMap<QuotaCode, QuotaCodeVM>()
         .ConvertUsing((QuotaCode x, QuotaCodeVM b) => x switch
         {
-          QuotaCode.None => QuotaCodeVM.None,
+          QuotaCode.Invalid => QuotaCodeVM.None,
           QuotaCode.ConnectionTime => QuotaCodeVM.ConnectionTime,
           QuotaCode.XposRinexAndVRinexEpochs => QuotaCodeVM.XposRinexAndVRinexEpochs,
           _ => (QuotaCodeVM)x
         });
 
-      // The member names differ here (AccessDenied to None, Regional to Region), so these two
-      // cases must stay explicit rather than rely on the numeric cast.
       this.CreateMap<ServicePackageRestrictionType, ArticleRegionRestrictionVM>()
         .ConvertUsing((ServicePackageRestrictionType x, ArticleRegionRestrictionVM b) => x switch
         {
-          ServicePackageRestrictionType.AccessDenied => ArticleRegionRestrictionVM.None,
-          ServicePackageRestrictionType.Regional => ArticleRegionRestrictionVM.Region,
+          ServicePackageRestrictionType.None => ArticleRegionRestrictionVM.None,
+          ServicePackageRestrictionType.Region => ArticleRegionRestrictionVM.Region,
           _ => (ArticleRegionRestrictionVM)x
         });
 

@@ -1,4 +1,3 @@
-using Alrinor.Spider.BusinessCenter.FrontendApi.Models;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;

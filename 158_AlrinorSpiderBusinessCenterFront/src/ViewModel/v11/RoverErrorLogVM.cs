@@ -1,5 +1,4 @@
 using System;
-using Alrinor.Spider.BusinessCenter.Core.Reporting;
 
 namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v11
 {

@@ -1,4 +1,3 @@
-using Alrinor.Spider.BusinessCenter.FrontendApi.Models.Json;
 
 namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v11
 {

@@ -129,7 +129,7 @@ public sealed class MappingProfile : Profile
 		// model lacks comes out as an unnamed ArticleStatusVM, so the numeric values must stay
 		// aligned.
 		CreateMap<ServicePackageStatus, ArticleStatusVM>()
-			.ConvertUsing(x =>
+			.ConvertUsing((x, _) =>
 				x switch
 				{
 					ServicePackageStatus.Active => ArticleStatusVM.Active,
@@ -142,7 +142,7 @@ public sealed class MappingProfile : Profile
 		// Same numeric fall-through as the other enum converters. Lifetimes added on the back end
 		// reach the front end as bare numbers until they get an arm here.
 		CreateMap<ServicePackageLifetime, ArticleLifetimeVM>()
-			.ConvertUsing(x =>
+			.ConvertUsing((x, _) =>
 				x switch
 				{
 					ServicePackageLifetime.Trial => ArticleLifetimeVM.Trial,
@@ -161,22 +161,22 @@ public sealed class MappingProfile : Profile
 			);
 		// Unlisted quota codes pass through as their number cast to QuotaCodeVM.
 		CreateMap<QuotaCode, QuotaCodeVM>()
-			.ConvertUsing(x =>
+			.ConvertUsing((x, _) =>
 				x switch
 				{
-					QuotaCode.None => QuotaCodeVM.None,
+					QuotaCode.Invalid => QuotaCodeVM.None,
 					QuotaCode.ConnectionTime => QuotaCodeVM.ConnectionTime,
 					QuotaCode.XposRinexAndVRinexEpochs => QuotaCodeVM.XposRinexAndVRinexEpochs,
 					_ => (QuotaCodeVM)x,
 				}
 			);
-		// Global maps to None because the view model has no Global member. Any other value is cast
+		// Any other value is cast
 		// by its number, so the two enums must keep matching numeric values.
 		CreateMap<ServicePackageRestrictionType, ArticleRegionRestrictionVM>()
-			.ConvertUsing(x =>
+			.ConvertUsing((x, _) =>
 				x switch
 				{
-					ServicePackageRestrictionType.Global => ArticleRegionRestrictionVM.None,
+					ServicePackageRestrictionType.None => ArticleRegionRestrictionVM.None,
 					ServicePackageRestrictionType.Region => ArticleRegionRestrictionVM.Region,
 					_ => (ArticleRegionRestrictionVM)x,
 				}
@@ -216,7 +216,7 @@ public sealed class MappingProfile : Profile
 
 		// EN -> VM
 		CreateMap<SubscriptionStatus, SubscriptionStatusVM>()
-			.ConvertUsing(x =>
+			.ConvertUsing((x, _) =>
 				x switch
 				{
 					SubscriptionStatus.Active => SubscriptionStatusVM.Active,
@@ -228,7 +228,7 @@ public sealed class MappingProfile : Profile
 			);
 		// Unknown user statuses are cast by number, not rejected.
 		CreateMap<UserStatus, UserStatusVM>()
-			.ConvertUsing(x =>
+			.ConvertUsing((x, _) =>
 				x switch
 				{
 					UserStatus.Active => UserStatusVM.Active,
@@ -240,7 +240,7 @@ public sealed class MappingProfile : Profile
 		// Unlisted privileges are cast by number. This direction covers
 		// DistributionChannelSupport, which the create-side map at 172 lists no arm for.
 		CreateMap<UserPrivileges, UserPrivilegesVM>()
-			.ConvertUsing(x =>
+			.ConvertUsing((x, _) =>
 				x switch
 				{
 					UserPrivileges.User => UserPrivilegesVM.User,

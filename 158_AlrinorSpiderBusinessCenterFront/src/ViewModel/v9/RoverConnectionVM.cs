@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Alrinor.Spider.BusinessCenter.Core.FrontendApi.Model;
 
 namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v9
 {

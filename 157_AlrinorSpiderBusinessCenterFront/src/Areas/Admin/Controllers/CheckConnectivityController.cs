@@ -293,7 +293,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
         [HttpPost]
         public ActionResult CheckExternalSourcesConnection()
         {
-            var result = ApiRepository.GetExternalServerConnectionStatus(SessionToken, logErrors: false);
+            var result = ApiRepository.GetExternalServerConnectionStatus(SessionToken, updateSettings: false);
             return Json(result);
         }
 

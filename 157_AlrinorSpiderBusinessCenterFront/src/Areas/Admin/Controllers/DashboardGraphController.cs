@@ -254,7 +254,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
         {
             // The number of months comes from application settings. The month keys returned by the
             // service are used unchanged as bar labels.
-            var evolutionOfUserRegistration = ApiRepository.GetUsersRegistrationCountFromMonths(Frontend.Application.EvolutionOfRegistrationsPerMonths, SessionToken);
+            var evolutionOfUserRegistration = ApiRepository.GetUsersRegistrationCountFromMonths(Application.EvolutionOfRegistrationsPerMonths, SessionToken);
             var viewModel = new ChartViewModel<int>
             {
                 Labels = evolutionOfUserRegistration.Keys.ToList(),
@@ -313,7 +313,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
         {
             // The service is asked for at most ConnectedTopRoverTypesCount types. Labels and bar
             // order follow the keys it returns.
-            var connectedRoverTypesCount = ApiRepository.GetConnectedRoverTypesCount(SessionToken, Frontend.Application.ConnectedTopRoverTypesCount);
+            var connectedRoverTypesCount = ApiRepository.GetConnectedRoverTypesCount(SessionToken, Application.ConnectedTopRoverTypesCount);
             var viewModel = new ChartViewModel<int>
             {
                 Labels = connectedRoverTypesCount.Keys.ToList(),
@@ -323,7 +323,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                     BackgroundColor = "#90A8C8",
                     Data = connectedRoverTypesCount.Values.ToList()
                 },
-                Title = string.Format(Lang.Raw("IDS_DASHBOARD_CONNECTED_ROVER_TYPES_COUNT_CHART_TITLE"), Frontend.Application.ConnectedTopRoverTypesCount),
+                Title = string.Format(Lang.Raw("IDS_DASHBOARD_CONNECTED_ROVER_TYPES_COUNT_CHART_TITLE"), Application.ConnectedTopRoverTypesCount),
                 Type = ChartType.HorizontalBar.ToString().ToLower(),
                 TotalCount = connectedRoverTypesCount.Values.Sum()
             };
@@ -335,7 +335,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
         {
             // Materialized once because the sequence is read four times below, for labels, links,
             // data and tooltips.
-            var MostlySubscribedArticlesCount = ApiRepository.GetTopMostlySubscribedArticles(SessionToken, Frontend.Application.MostlySubscribedArticlesCount).ToArray();
+            var MostlySubscribedArticlesCount = ApiRepository.GetTopMostlySubscribedArticles(SessionToken, Application.MostlySubscribedArticlesCount).ToArray();
             var viewModel = new ChartViewModel<int>
             {
                 Labels = MostlySubscribedArticlesCount.Select(x => x.Item1).ToList(),
@@ -357,7 +357,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
         [HttpPost]
         public JsonResult GetKpiChurnRate()
         {
-            var NoOfMonths = Frontend.Application.KpiChurnRatePerMonths;
+            var NoOfMonths = Application.KpiChurnRatePerMonths;
             KpiCollection kpis = GetKpiData(NoOfMonths);
 
             var viewModel = new ChartViewModel<double>
@@ -380,7 +380,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
         [HttpPost]
         public JsonResult GetKpiRetentionRate()
         {
-            var NoOfMonths = Frontend.Application.KpiRetentionRatePerMonths;
+            var NoOfMonths = Application.KpiRetentionRatePerMonths;
             KpiCollection kpis = GetKpiData(NoOfMonths);
 
             var viewModel = new ChartViewModel<double>
@@ -403,7 +403,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
         [HttpPost]
         public JsonResult GetNoOfNewCustomers()
         {
-            var NoOfMonths = Frontend.Application.KpiNoOfNewCustomersMonths;
+            var NoOfMonths = Application.KpiNoOfNewCustomersMonths;
             KpiCollection kpis = GetKpiData(NoOfMonths);
 
             // Two data sets on separate axes: the first holds absolute new customers and the

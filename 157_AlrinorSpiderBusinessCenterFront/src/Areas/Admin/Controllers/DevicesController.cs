@@ -42,7 +42,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                         platform = MobileDevicePlatform.Android;
                         break;
                     case 3: //ios
-                        platform = MobileDevicePlatform.IOS;
+                        platform = MobileDevicePlatform.iOS;
                         break;
                     // Type values other than 2 and 3 still filter, using the enum's default
                     // platform rather than skipping the filter.

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using Alrinor.Spider.BusinessCenter.Core;
 using Alrinor.Spider.BusinessCenter.Frontend.Models;
-using Alrinor.Spider.BusinessCenter.Frontend.Repositories;
 using Alrinor.Spider.BusinessCenter.Frontend.Utils;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces.Helpers;

@@ -21,10 +21,12 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ModelBinding;
 using Microsoft.FeatureManagement;
+using UserContactFormEntry = Alrinor.Spider.BusinessCenter.WCFInterfaces.UserContactFormEntry;
 
 using UserPrivileges = Alrinor.Spider.BusinessCenter.WCFInterfaces.UserPrivileges;
 using UserStatus = Alrinor.Spider.BusinessCenter.WCFInterfaces.UserStatus;
 using SubscriptionStatus = Alrinor.Spider.BusinessCenter.WCFInterfaces.SubscriptionStatus;
+using SsoUserStatus = Alrinor.Spider.BusinessCenter.WCFInterfaces.SsoUserStatus;
 using Region = Alrinor.Spider.BusinessCenter.WCFInterfaces.Region;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
@@ -232,8 +234,8 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                 var ssoMap = new Dictionary<string, SsoUserStatus>
                 {
                     {"IDS_SSO_USER_STATUS_UNLINKED", SsoUserStatus.Unlinked },
-                    {"IDS_SSO_USER_STATUS_LINKED_AND_ACTIVE", SsoUserStatus.Active },
-                    {"IDS_SSO_USER_STATUS_LINKED_AND_INACTIVE", SsoUserStatus.Inactive }
+                    {"IDS_SSO_USER_STATUS_LINKED_AND_ACTIVE", SsoUserStatus.LinkedAndActive },
+                    {"IDS_SSO_USER_STATUS_LINKED_AND_INACTIVE", SsoUserStatus.LinkedAndInactive }
                 };
 
                 // Runs after the status loop; if that loop already cleared the filter, an empty

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using Alrinor.Spider.BusinessCenter.Core;
-using Alrinor.Spider.BusinessCenter.Frontend.Extensions;
 using Alrinor.Spider.BusinessCenter.Frontend.Models;
 using Alrinor.Spider.BusinessCenter.Frontend.Utils;
 using Alrinor.Spider.BusinessCenter.Frontend.Validations;
@@ -13,11 +12,11 @@ using Microsoft.AspNetCore.Mvc;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
 {
-    [Authorize(Roles = nameof(UserTypes.MasterAdmin) + ", " +
-                       nameof(UserTypes.SupportViewer) + ", " +
-                       nameof(UserTypes.DistributionChannelAdministrator) + ", " +
-                       nameof(UserTypes.DealerAdministrator) + ", " +
-                       nameof(UserTypes.Operator))]
+    [Authorize(Roles = nameof(UserPrivileges.MasterAdmin) + ", " +
+                       nameof(UserPrivileges.SupportViewer) + ", " +
+                       nameof(UserPrivileges.DistributionChannelAdministrator) + ", " +
+                       nameof(UserPrivileges.DealerAdministrator) + ", " +
+                       nameof(UserPrivileges.Operator))]
     public sealed class LogController : SbcAdminControllerBase
     {
         public ActionResult Index()

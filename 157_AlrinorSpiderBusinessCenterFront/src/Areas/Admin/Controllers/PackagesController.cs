@@ -33,7 +33,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
             // The label passed in is shown for packages sold directly, without a distribution
             // channel. Sales organisations are left out of this dictionary.
             ViewBag.DistributionChannelsDictionary = GetDistributionChannelsDictionary(Lang.Raw("IDS_DISTRIBUTION_CHANNEL_ONLY_DIRECT_LABEL"),
-                                                                                       includeSalesOrg: false);
+                                                                                       directFirst: false);
 
             return View("Index");
         }
@@ -187,7 +187,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                 ? model.ArticleNumber
                 : model.ArticleNumber.Trim();
 
-            // Validation runs before the quota fields are cleared below. For QuotaCode.None, the
+            // Validation runs before the quota fields are cleared below. For QuotaCode.Invalid, the
             // QuotaLimit rule in ValidatePackageEntries is skipped, so clearing it afterwards
             // cannot trip validation.
             ValidatePackageEntries(ModelState, model, picture);
@@ -197,7 +197,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                 {
                     // Without a quota, the quota settings are zeroed so no stale limit,
                     // aggregation or overrun flag is stored.
-                    if (model.QuotaCode == QuotaCode.None)
+                    if (model.QuotaCode == QuotaCode.Invalid)
                     {
                         model.QuotaLimit = 0;
                         model.EnableQuotaAggregation = false;
@@ -365,7 +365,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
             {
                 try
                 {
-                    if (model.QuotaCode == QuotaCode.None)
+                    if (model.QuotaCode == QuotaCode.Invalid)
                     {
                         model.QuotaLimit = 0;
                         model.EnableQuotaAggregation = false;
@@ -728,7 +728,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
                     Lang.Raw("IDS_PACKAGES_ERROR_PRICING_LENGTH_EXCEEDED"));
             }
 
-            if (packageToValidate.QuotaCode != QuotaCode.None)
+            if (packageToValidate.QuotaCode != QuotaCode.Invalid)
             {
                 if (packageToValidate.QuotaLimit < 1)
                 {

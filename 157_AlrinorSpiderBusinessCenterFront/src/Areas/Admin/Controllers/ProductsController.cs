@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json;
+using ProductSearchMode = Alrinor.Spider.BusinessCenter.Core.Model.ProductSearchMode;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
 {

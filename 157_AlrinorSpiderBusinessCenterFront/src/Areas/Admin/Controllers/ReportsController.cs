@@ -16,6 +16,10 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Globalization;
+using ReportAggregateInput = Alrinor.Spider.BusinessCenter.WCFInterfaces.ReportAggregateInput;
+using ReportAggregateInputLine = Alrinor.Spider.BusinessCenter.WCFInterfaces.ReportAggregateInputLine;
+using Connection = Alrinor.Spider.BusinessCenter.WCFInterfaces.Connection;
+using ConnectionsChunkResult = Alrinor.Spider.BusinessCenter.WCFInterfaces.ConnectionsChunkResult;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
 {
@@ -138,7 +142,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
         }
 
         [HttpPost]
-        [Authorize(Roles = nameof(UserRoles.MasterAdmin) + ", " + nameof(UserRoles.Operator))]
+        [Authorize(Roles = nameof(WCFInterfaces.UserPrivileges.MasterAdmin) + ", " + nameof(WCFInterfaces.UserPrivileges.Operator))]
         public ActionResult GenerateGeneralConnectionLogReportKpi([FromBody] GenerateGeneralConnectionLogReportViewModel model, CancellationToken cancellationToken)
         {
             // Role attribute alone is not enough: the user's privileges must also grant RTK KPI

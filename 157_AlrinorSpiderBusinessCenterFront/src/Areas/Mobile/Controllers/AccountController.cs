@@ -1,6 +1,5 @@
 using Alrinor.Spider.BusinessCenter.Frontend.Filters;
 using Alrinor.Spider.BusinessCenter.Frontend.Models;
-using Alrinor.Spider.BusinessCenter.Frontend.Properties;
 using Alrinor.Spider.BusinessCenter.Frontend.Utils;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 using Microsoft.AspNetCore.Authorization;

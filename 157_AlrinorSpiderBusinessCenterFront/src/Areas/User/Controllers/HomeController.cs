@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Routing;
 using Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Models;
-using Alrinor.Spider.BusinessCenter.Frontend.Conversion;
 using Alrinor.Spider.BusinessCenter.Frontend.Filters;
 using Alrinor.Spider.BusinessCenter.Frontend.Models;
 using Alrinor.Spider.BusinessCenter.Frontend.Models.Mainmenu;

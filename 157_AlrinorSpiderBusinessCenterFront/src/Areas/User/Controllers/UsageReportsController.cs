@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Alrinor.Spider.BusinessCenter.Core;
-using Alrinor.Spider.BusinessCenter.Core.Interfaces;
 using Alrinor.Spider.BusinessCenter.Core.Model;
 using Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers;
 using Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Models;
@@ -16,6 +15,9 @@ using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
+using ReportAggregateInput = Alrinor.Spider.BusinessCenter.WCFInterfaces.ReportAggregateInput;
+using UserPrivileges = Alrinor.Spider.BusinessCenter.WCFInterfaces.UserPrivileges;
+using SubscriptionStatus = Alrinor.Spider.BusinessCenter.WCFInterfaces.SubscriptionStatus;
 
 namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Controllers
 {

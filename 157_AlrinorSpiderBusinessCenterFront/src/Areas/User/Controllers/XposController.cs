@@ -73,7 +73,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Controllers
             string configuration = ApiRepository.GetConfiguration("RinexDataAvailabilityChartsAccess");
             // Convert.ToInt32 turns a null setting into 0, but a non-numeric value throws a
             // FormatException. The result is cast directly to the enum without range checking.
-            model.RinexDataAvailability = new RinexDataAvailabilityViewModel((RinexDataAvailabilityChartsAccess) Convert.ToInt32(configuration), isRinexRequest: true);
+            model.RinexDataAvailability = new RinexDataAvailabilityViewModel((RinexDataAvailabilityChartsAccess) Convert.ToInt32(configuration), showRinexQuotaIndicatorIfLimited: true);
 
             bool isXposEnabled = IsXposEnabled();
             model.FillXposViewModel(HttpContext, Application, Session, ApiRepository);
@@ -122,7 +122,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Controllers
             }
 
             string configuration = ApiRepository.GetConfiguration("RinexDataAvailabilityChartsAccess");
-            model.RinexDataAvailability = new RinexDataAvailabilityViewModel((RinexDataAvailabilityChartsAccess)Convert.ToInt32(configuration), isRinexRequest: false);
+            model.RinexDataAvailability = new RinexDataAvailabilityViewModel((RinexDataAvailabilityChartsAccess)Convert.ToInt32(configuration), showRinexQuotaIndicatorIfLimited: false);
 
             model.FillXposViewModel(HttpContext, Application, Session, ApiRepository);
             if (!IsXposEnabled())

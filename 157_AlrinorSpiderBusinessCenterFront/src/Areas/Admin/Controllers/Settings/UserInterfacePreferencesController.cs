@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using System.Xml;
 using Alrinor.Spider.BusinessCenter.Frontend.Models;
 using Alrinor.Spider.BusinessCenter.Frontend.Models.Settings;
-using Alrinor.Spider.BusinessCenter.Frontend.Models.ViewModels;
 using Alrinor.Spider.BusinessCenter.Frontend.Services;
 using Alrinor.Spider.BusinessCenter.Frontend.Utils;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;

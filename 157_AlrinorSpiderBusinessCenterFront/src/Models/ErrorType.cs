@@ -1,0 +1,10 @@
+namespace Alrinor.Spider.BusinessCenter.Frontend.Models
+{
+	public enum ErrorType
+	{
+		Other,
+		UnauthorizedAccess,
+		NotFound,
+		InvalidLicense
+	}
+}

@@ -1,0 +1,12 @@
+namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
+{
+	/// <summary>
+	/// How a user signed in.
+	/// </summary>
+	public enum AuthenticationMethod
+	{
+		Sbc,
+		Sso,
+		Mobile
+	}
+}

@@ -1,0 +1,15 @@
+namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel
+{
+	/// <summary>
+	/// Error body of an API response.
+	/// </summary>
+	public sealed class ErrorMessageVM<T>
+	{
+		public ErrorMessageVM(T message)
+		{
+			Message = message;
+		}
+
+		public T Message { get; }
+	}
+}

@@ -1,0 +1,15 @@
+namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel
+{
+	/// <summary>
+	/// Error body of an API response.
+	/// </summary>
+	public sealed class ErrorMessageVM
+	{
+		public ErrorMessageVM(string message)
+		{
+			Message = message;
+		}
+
+		public string Message { get; }
+	}
+}

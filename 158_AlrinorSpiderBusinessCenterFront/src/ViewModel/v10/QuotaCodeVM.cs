@@ -1,0 +1,12 @@
+namespace Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel.v10
+{
+	/// <summary>
+	/// Numbered as the service enum it is mapped from in MappingProfile.
+	/// </summary>
+	public enum QuotaCodeVM
+	{
+		None = 0,
+		ConnectionTime,
+		XposRinexAndVRinexEpochs
+	}
+}

@@ -1,0 +1,171 @@
+// Stands in for the Spider server's UAM admin service (the server behind IUAMAdminServiceContract,
+// which commands the GNSS reference network and is not rebuilt). It answers the operations below
+// from an in-memory store, so that what one call changes the next one reads; any other operation
+// of the contract throws NotSupportedException. It runs in-process only: no net.tcp host.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Alrinor.Spider.BusinessCenter.WCFInterfaces;
+
+namespace Alrinor.Spider.UAMAdminServer
+{
+	public sealed class InMemoryUAMAdminService
+	{
+		private const int MaxLoginRetries = 3;
+
+		private readonly object _lock = new object();
+		private readonly Dictionary<int, WcfUser> _users = new Dictionary<int, WcfUser>();
+		private readonly Dictionary<int, int> _failedLogins = new Dictionary<int, int>();
+		private readonly Dictionary<string, int> _sessions = new Dictionary<string, int>();
+		private readonly List<UserContactFormEntry> _contactFormEntries = new List<UserContactFormEntry>();
+
+		public IDictionary<string, string> Configurations { get; } = new Dictionary<string, string>
+		{
+			["FrontendUrl"] = "http://127.0.0.1:5000/"
+		};
+
+		/// <summary>
+		/// The contract as the frontends call it.
+		/// </summary>
+		public IUAMAdminServiceContract Contract { get; }
+
+		public InMemoryUAMAdminService()
+		{
+			var proxy = DispatchProxy.Create<IUAMAdminServiceContract, Dispatcher>();
+			((Dispatcher)(object)proxy).Target = this;
+			Contract = proxy;
+		}
+
+		public WcfUser AddUser(string userName, string password, UserPrivileges privileges)
+		{
+			var user = WcfUser.ForNewUser();
+			user.UserName = userName;
+			user.Password = password;
+			user.Privileges = privileges;
+			user.Status = UserStatus.Active;
+			lock (_lock)
+			{
+				user.Id = _users.Count == 0 ? 1 : _users.Keys.Max() + 1;
+				_users.Add(user.Id, user);
+			}
+			return user;
+		}
+
+		public UserLoginResultBase Login(UserLogin login)
+		{
+			lock (_lock)
+			{
+				var user = _users.Values.FirstOrDefault(x => string.Equals(x.UserName, login?.UserName, StringComparison.OrdinalIgnoreCase));
+				if (user == null || user.Status != UserStatus.Active)
+					return new UserLoginResultWrong { RejectReason = UserLoginRejectReason.DisabledOrMissing };
+				_failedLogins.TryGetValue(user.Id, out int failed);
+				if (failed >= MaxLoginRetries)
+					return new UserLoginResultWrong { RejectReason = UserLoginRejectReason.Locked };
+				if (user.Password != login.Password)
+				{
+					_failedLogins[user.Id] = ++failed;
+					return new UserLoginResultWrong
+					{
+						RejectReason = failed >= MaxLoginRetries ? UserLoginRejectReason.Locked : UserLoginRejectReason.WrongPassword,
+						RemainingLoginCount = MaxLoginRetries - failed
+					};
+				}
+				_failedLogins.Remove(user.Id);
+				var token = Guid.NewGuid().ToString("N");
+				_sessions[token] = user.Id;
+				return new UserLoginResultOK
+				{
+					UserId = user.Id,
+					UserName = user.UserName,
+					DisplayName = user.UserName,
+					Privileges = (int)user.Privileges,
+					SessionToken = token,
+					CredentialId = user.CredentialId
+				};
+			}
+		}
+
+		public void Logout(string sessionToken)
+		{
+			lock (_lock) _sessions.Remove(sessionToken ?? "");
+		}
+
+		public bool VerifySessionTokenValidity(string sessionToken) => UserOf(sessionToken) != null;
+
+		public UserFromSessionResult GetUserFromSession(string sessionToken)
+		{
+			var user = UserOf(sessionToken);
+			return user == null ? null : new UserFromSessionResult
+			{
+				UserId = user.Id,
+				CredentialId = user.CredentialId,
+				UserName = user.UserName,
+				FirstName = user.FirstName,
+				LastName = user.LastName
+			};
+		}
+
+		public WcfUser GetUser(int userId, string sessionToken)
+		{
+			if (UserOf(sessionToken) == null) throw new UnauthorizedAccessException("No active session");
+			lock (_lock) return _users.TryGetValue(userId, out var user) ? user : null;
+		}
+
+		/// <summary>
+		/// Users in id order, one page as SkipSize and PageSize ask (a PageSize of 0 means all).
+		/// </summary>
+		public MultipleResult<WcfUser> GetUsers(string sessionToken, WcfQueryDetails queryDetails, bool ignoreCount)
+		{
+			if (UserOf(sessionToken) == null) throw new UnauthorizedAccessException("No active session");
+			lock (_lock)
+			{
+				var all = _users.Values.OrderBy(x => x.Id).ToArray();
+				var page = all.Skip(queryDetails?.SkipSize ?? 0);
+				if (queryDetails != null && queryDetails.PageSize > 0) page = page.Take(queryDetails.PageSize);
+				return new MultipleResult<WcfUser> { Entries = page.ToArray(), TotalCount = ignoreCount ? 0 : all.Length };
+			}
+		}
+
+		public IList<UserContactFormEntry> GetUserContactFormEntries()
+		{
+			lock (_lock) return _contactFormEntries.ToList();
+		}
+
+		public IDictionary<string, string> GetConfigurations(string[] keys)
+		{
+			return keys.Where(Configurations.ContainsKey).ToDictionary(k => k, k => Configurations[k]);
+		}
+
+		private WcfUser UserOf(string sessionToken)
+		{
+			lock (_lock)
+				return sessionToken != null && _sessions.TryGetValue(sessionToken, out int id) && _users.TryGetValue(id, out var user) ? user : null;
+		}
+
+		/// <summary>
+		/// Routes each contract call to the public method of the same name and parameter types.
+		/// </summary>
+		public class Dispatcher : DispatchProxy
+		{
+			internal InMemoryUAMAdminService Target;
+
+			protected override object Invoke(MethodInfo targetMethod, object[] args)
+			{
+				var types = targetMethod.GetParameters().Select(p => p.ParameterType).ToArray();
+				var method = typeof(InMemoryUAMAdminService).GetMethod(targetMethod.Name, BindingFlags.Public | BindingFlags.Instance, null, types, null);
+				if (method == null || method.ReturnType != targetMethod.ReturnType)
+					throw new NotSupportedException(targetMethod.Name + " is not answered by the in-memory server stand-in");
+				try
+				{
+					return method.Invoke(Target, args);
+				}
+				catch (TargetInvocationException e) when (e.InnerException != null)
+				{
+					System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+					throw;
+				}
+			}
+		}
+	}
+}
