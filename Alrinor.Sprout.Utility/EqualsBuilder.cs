@@ -13,6 +13,21 @@ namespace Alrinor.Sprout.Utility
     {
         private readonly List<Func<T, T, bool>> members = new List<Func<T, T, bool>>();
 
+        public EqualsBuilder()
+        {
+        }
+
+        /// <summary>
+        /// Includes the given members, as <see cref="Include{TProperty}"/> does one by one.
+        /// </summary>
+        public EqualsBuilder(params Expression<Func<T, object>>[] members)
+        {
+            foreach (var member in members)
+            {
+                this.Include(member);
+            }
+        }
+
         public EqualsBuilder<T> Include<TProperty>(Expression<Func<T, TProperty>> member)
         {
             if (member == null)
@@ -23,6 +38,20 @@ namespace Alrinor.Sprout.Utility
             var getter = member.Compile();
             this.members.Add((a, b) => BuilderMembers.ValuesEqual(getter(a), getter(b)));
             return this;
+        }
+
+        /// <summary>
+        /// Equal when both values are the same object or equal by value; sequences compare item by
+        /// item.
+        /// </summary>
+        public EqualsBuilder<T> AreEqualObjectsOrValueEqual<TProperty>(Expression<Func<T, TProperty>> member)
+        {
+            return this.Include(member);
+        }
+
+        public EqualsBuilder<T> AreSequenceEqual<TProperty>(Expression<Func<T, TProperty>> member)
+        {
+            return this.Include(member);
         }
 
         /// <summary>
@@ -38,6 +67,14 @@ namespace Alrinor.Sprout.Utility
             var getter = member.Compile();
             this.members.Add((a, b) => BuilderMembers.Round(getter(a), digits).Equals(BuilderMembers.Round(getter(b), digits)));
             return this;
+        }
+
+        /// <summary>
+        /// The form with the value type named; the value is compared as a double.
+        /// </summary>
+        public EqualsBuilder<T> IncludeWithPrecision<TValue>(Expression<Func<T, double>> member, int digits)
+        {
+            return this.IncludeWithPrecision(member, digits);
         }
 
         public EqualsBuilder<T> IncludeAllPublic(bool includeInherited = true)
@@ -86,6 +123,19 @@ namespace Alrinor.Sprout.Utility
         public bool AreInterfaceEqual(T a, T b)
         {
             return this.AreEqual(a, b);
+        }
+
+        /// <summary>
+        /// The form for untyped values: a value that is not a T is equal only to itself.
+        /// </summary>
+        public bool AreInterfaceEqual(object a, object b)
+        {
+            if (ReferenceEquals(a, b))
+            {
+                return true;
+            }
+
+            return a is T x && b is T y && this.AreEqual(x, y);
         }
 
         public bool Equals(T a, T b)

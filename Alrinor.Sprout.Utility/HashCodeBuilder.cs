@@ -14,6 +14,21 @@ namespace Alrinor.Sprout.Utility
 
         private readonly List<Func<T, int>> members = new List<Func<T, int>>();
 
+        public HashCodeBuilder()
+        {
+        }
+
+        /// <summary>
+        /// Includes the given members, as <see cref="Include{TProperty}"/> does one by one.
+        /// </summary>
+        public HashCodeBuilder(params Expression<Func<T, object>>[] members)
+        {
+            foreach (var member in members)
+            {
+                this.Include(member);
+            }
+        }
+
         public HashCodeBuilder<T> Include<TProperty>(Expression<Func<T, TProperty>> member)
         {
             if (member == null)

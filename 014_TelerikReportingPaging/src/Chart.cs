@@ -2,7 +2,6 @@ using Telerik.Reporting.Drawing;
 using Telerik.Reporting.Processing;
 using Telerik.Reporting.Processing.Common;
 using Telerik.Reporting.Processing.Imaging;
-using Telerik.Reporting.TypeConverters.Editors;
 
 namespace Telerik.Reporting.Paging
 {

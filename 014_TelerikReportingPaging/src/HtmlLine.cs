@@ -10,7 +10,7 @@ namespace Telerik.Reporting.Paging
     /// </summary>
     internal class HtmlLine : PagingElement
     {
-        public HtmlLine(HtmlElement source, PagingElementBase parent, IComposition composition)
+        public HtmlLine(Processing.HtmlElement source, PagingElementBase parent, IComposition composition)
             : base(source, parent, composition)
         { 
         }

@@ -8,6 +8,6 @@ namespace Telerik.Reporting.Paging
     internal interface IGroupItem
     {
         bool PrintOnEveryPage { get; }
-        PageBreak PageBreak { get; }
+        Telerik.Reporting.PageBreak PageBreak { get; }
     }
 }

@@ -3,8 +3,6 @@ using Telerik.Reporting.Paging;
 using Telerik.Reporting.Processing;
 using Telerik.Reporting.Processing.Expressions;
 using Telerik.Reporting.Processing.Imaging;
-using Telerik.Reporting.Processing.StyleSerialization;
-using Telerik.Reporting.Processing.TextProcessing;
 
 namespace Telerik.Reporting.Paging
 {

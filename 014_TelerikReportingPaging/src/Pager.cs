@@ -920,7 +920,7 @@ namespace Telerik.Reporting.Paging
             
             if (item is Processing.HtmlTextBox)
             {
-                return new HtmlTextBox((ReportItemBase)item, parent, this);
+                return new HtmlTextBox((Processing.ReportItemBase)item, parent, this);
             }
 
             if (item is Processing.HtmlElement)

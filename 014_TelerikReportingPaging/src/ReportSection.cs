@@ -23,7 +23,7 @@ namespace Telerik.Reporting.Paging
             }
         }
 
-        public override PageBreak PageBreak
+        public override Telerik.Reporting.PageBreak PageBreak
         {
             get
             {

@@ -210,7 +210,7 @@ namespace Telerik.Reporting.Paging
                             this.RenderedCharsCount += this.CharsToRenderCount;
                         }
 
-                        this.CharsToRenderBounds = this.MeasureTextOnCurrentPage(out charactersFitted);
+                        this.CharsToRenderBounds = (RectangleRF)this.MeasureTextOnCurrentPage(out charactersFitted);
                         this.CharsToRenderCount = charactersFitted;
                     }
 

@@ -117,7 +117,7 @@ namespace Telerik.Reporting.ExcelRendering
         {
             get
             {
-                if (this.itemSize == Size.Empty)
+                if (this.itemSize == SizeF.Empty)
                     this.MeasureContent();
 
                 return Unit.Pixel((double)this.itemSize.Height);
@@ -132,7 +132,7 @@ namespace Telerik.Reporting.ExcelRendering
         {
             get
             {
-                if (this.itemSize == Size.Empty)
+                if (this.itemSize == SizeF.Empty)
                     this.MeasureContent();
 
                 return Unit.Pixel((double)this.itemSize.Width);
@@ -322,7 +322,7 @@ namespace Telerik.Reporting.ExcelRendering
         private RectangleF MeasureContent()
         {
             // Measures the area of the entire content (check mark + text)
-            if (this.itemSize == Size.Empty)
+            if (this.itemSize == SizeF.Empty)
             {
                 RectangleF rect = new RectangleF(0, 0,
                     dpiX * ClientAreaW() / 96.0f,

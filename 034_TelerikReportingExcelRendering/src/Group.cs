@@ -1,7 +1,6 @@
 using Telerik.Reporting.Drawing;
 using Telerik.Reporting.ExcelRendering.LayoutEngine;
 using Telerik.Reporting.Processing;
-using Telerik.Reporting.Processing.Table;
 
 namespace Telerik.Reporting.ExcelRendering
 {

@@ -449,7 +449,7 @@ namespace Telerik.Reporting.ExcelRendering
 		{
 			if (range != null)
 			{
-				ReportItem item = this.layoutElement as ReportItem;
+				Processing.ReportItem item = this.layoutElement as Processing.ReportItem;
 				if (item != null && item.Action is NavigateToUrlAction)
 				{
 					this.range.Hyperlink = ((NavigateToUrlAction)item.Action).Url;

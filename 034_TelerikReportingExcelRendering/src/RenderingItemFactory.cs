@@ -7,7 +7,7 @@ namespace Telerik.Reporting.ExcelRendering
     /// Represents rendering item factory class that is responsible for preparing
     /// the IRenderingObjects for additional processing and the final render which brings the output.
     /// </summary>
-    internal static class RenderingItemFactory
+    internal static partial class RenderingItemFactory
     {
         /// <summary>
         /// An element counts as visible only when both its width and its height are greater than

@@ -1,10 +1,11 @@
 using System;
-using Telerik.Reporting.Processing;
 using Telerik.Reporting.ExcelRendering.LayoutEngine;
 using Telerik.Reporting.Drawing;
 
 namespace Telerik.Reporting.ExcelRendering
 {
+	using Telerik.Reporting.Processing;
+
 	/// <summary>
 	/// Sections always resolve overlaps among their items. After the children are drawn, the
 	/// section's page break is set on its range.

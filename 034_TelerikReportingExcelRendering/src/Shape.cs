@@ -144,10 +144,10 @@ namespace Telerik.Reporting.ExcelRendering
             // Any line style other than dashed or dotted is drawn solid.
             switch (style.LineStyle)
             {
-                case LineStyle.Dashed:
+                case Drawing.LineStyle.Dashed:
                     pen.DashStyle = DashStyle.Dash;
                     break;
-                case LineStyle.Dotted:
+                case Drawing.LineStyle.Dotted:
                     pen.DashStyle = DashStyle.Dot;
                     break;
                 default:

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Telerik.Reporting.Processing;
-using Telerik.Reporting.Drawing.Paging;
 using System.Drawing;
 using Telerik.Reporting.Drawing;
 using Telerik.Reporting.Drawing.Shapes;

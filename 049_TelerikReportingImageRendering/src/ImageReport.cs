@@ -5,11 +5,12 @@ using Telerik.Reporting.BaseRendering;
 using Telerik.Reporting.Interfaces.Attributes;
 using Telerik.Reporting.Paging;
 using Telerik.Reporting.Paging.PhysicalPageLayout;
-using Telerik.Reporting.Processing;
 using Telerik.Reporting.Writing;
 using Telerik.Reporting.Interfaces;
 namespace Telerik.Reporting.ImageRendering
 {
+    using Telerik.Reporting.Processing;
+
     /// <summary>
     /// Image output: one picture per page.
     /// </summary>

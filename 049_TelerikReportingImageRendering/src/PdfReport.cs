@@ -9,7 +9,6 @@ using Telerik.Reporting.Interfaces;
 using Telerik.Reporting.Interfaces.Attributes;
 using Telerik.Reporting.Paging;
 using Telerik.Reporting.Paging.PhysicalPageLayout;
-using Telerik.Reporting.Processing;
 using Telerik.Reporting.Writing;
 using System.Collections.Generic;
 using Telerik.Reporting.Drawing;
@@ -17,6 +16,8 @@ using System.Reflection;
 
 namespace Telerik.Reporting.ImageRendering
 {
+    using Telerik.Reporting.Processing;
+
     /// <summary>
     /// Each ExtensionParameter declares a device-info key with its type and default value.
     /// </summary>

@@ -1,6 +1,5 @@
 using Telerik.Reporting.Drawing.Shapes;
 using Telerik.Reporting.Drawing;
-using Telerik.Reporting.Drawing.Units;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 using Telerik.Reporting.ImageRendering;
@@ -103,10 +102,10 @@ namespace Telerik.Reporting.ImageRendering
             // Any style value other than Dash or Dot draws solid.
             switch (style.LineStyle)
             {
-                case LineStyle.Dash:
+                case LineStyle.Dashed:
                     pen.DashStyle = DashStyle.Dash;
                     break;
-                case LineStyle.Dot:
+                case LineStyle.Dotted:
                     pen.DashStyle = DashStyle.Dot;
                     break;
                 default:

@@ -1,10 +1,11 @@
 using System.Collections;
 using Telerik.Reporting.Paging;
-using Telerik.Reporting.Processing;
 
 
 namespace Telerik.Reporting.BaseRendering
 {
+    using Telerik.Reporting.Processing;
+
     /// <summary>
     /// Handler used in count-only mode; it ignores all content and only reports the processed page
     /// count.

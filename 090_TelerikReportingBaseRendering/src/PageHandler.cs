@@ -1,10 +1,11 @@
 using System.Collections;
 using Telerik.Reporting.Paging;
-using Telerik.Reporting.Processing;
 using Telerik.Reporting.Writing;
 
 namespace Telerik.Reporting.BaseRendering
 {
+    using Telerik.Reporting.Processing;
+
     /// <summary>
     /// Passes paging events to the writer and publishes page counts into the rendering context when
     /// the document ends.

@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Telerik.Reporting.Paging;
-using Telerik.Reporting.Processing;
 using Telerik.Reporting.Processing.Common;
 
 namespace Telerik.Reporting.BaseRendering
 {
+    using Telerik.Reporting.Processing;
+
     /// <summary>
     /// Maps logical table rows and columns onto a compact grid, leaving out zero-size lines and
     /// merging lines that no cell starts within.

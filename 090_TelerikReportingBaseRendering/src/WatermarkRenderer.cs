@@ -1,10 +1,11 @@
 using System.Drawing;
 using System.Drawing.Text;
 using Telerik.Reporting.Paging;
-using Telerik.Reporting.Processing;
 
 namespace Telerik.Reporting.BaseRendering
 {
+    using Telerik.Reporting.Processing;
+
     /// <summary>
     /// Draws a text watermark into a bitmap sized to the text bounds, with the text already
     /// rotated.

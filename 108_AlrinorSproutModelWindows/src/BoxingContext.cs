@@ -30,6 +30,14 @@ namespace Alrinor.Sprout.Model.Windows
         private Func<IMetadataProvider, object> extendedDomainObjectFactory;
 
         /// <summary>
+        /// Creates a new instance that tells domain objects apart by identity, as <see cref="BoxingContextFactory.CreateDefault"/> does.
+        /// </summary>
+        public BoxingContext()
+            : this(IdentityComparer<IDomainObject>.Instance, null)
+        {
+        }
+
+        /// <summary>
         /// Creates a new instance.
         /// </summary>
         /// <param name="equalityComparer">The equality comparer.</param>

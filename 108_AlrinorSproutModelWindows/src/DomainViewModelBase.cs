@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Model.Windows
     /// <summary>
     /// Logger singleton.
     /// </summary>
-    private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+    private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
     private IDomainObject boxedObject;
 
@@ -797,7 +797,7 @@ namespace Alrinor.Sprout.Model.Windows
       }
 
       // Modified objects have to be cloned
-      if (DomainObject.AreDomainObjectsDeepEqual(comparedPairs, viewModel, viewModel.BoxedObject))
+      if (DomainObject.AreDomainObjectsDeepEqual(comparedPairs, viewModel, viewModel.BoxedObject, null))
         return;
 
       // Commit children first
@@ -1188,7 +1188,7 @@ namespace Alrinor.Sprout.Model.Windows
         this.IsList = value.IsList();
         this.IsDictionary = value.IsDictionary();
         this.IsCollection = value.IsCollection();
-        this.IsArray = value.IsArray();
+        this.IsArray = value.IsArray;
 
         // Lists are rebuilt as List<T> and dictionaries as Dictionary<K,V>, using the property's
         // generic arguments, whatever the declared interface.

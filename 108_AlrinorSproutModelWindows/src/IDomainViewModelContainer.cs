@@ -1,4 +1,4 @@
-using Alrinor.Sprout.Metadata.Model;
+using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Model.Windows;
 

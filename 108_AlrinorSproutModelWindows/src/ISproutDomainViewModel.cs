@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Validation;
-using Alrinor.Sprout.Metadata.Model;
+using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Model.Windows;
 

@@ -1,8 +1,8 @@
+using Telerik.Reporting.Paging;
 namespace Telerik.Reporting.Writing
 {
 	using System.Drawing;
 	using Telerik.Reporting.Drawing;
-	using Telerik.Reporting.Paging;
 	using Telerik.Reporting.Processing;
 
 	internal class ContentItemWriter : ProcessingElementWriter

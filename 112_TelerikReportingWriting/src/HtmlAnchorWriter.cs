@@ -1,9 +1,9 @@
+using Telerik.Reporting.Paging;
 namespace Telerik.Reporting.Writing
 {
 	using System;
 	using System.Drawing;
 	using Telerik.Reporting.Drawing;
-	using Telerik.Reporting.Paging;
 	using Telerik.Reporting.Processing;
 
 	internal class HtmlAnchorWriter : ContentItemWriter

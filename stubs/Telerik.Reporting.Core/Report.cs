@@ -19,6 +19,14 @@ namespace Telerik.Reporting
             this.PageSettings = new PageSettings();
         }
 
+        /// <summary>
+        /// The name and version of the reporting engine assembly.
+        /// </summary>
+        public static System.Reflection.AssemblyName VersionInfo
+        {
+            get { return typeof(Report).Assembly.GetName(); }
+        }
+
         public object DataSource { get; set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

@@ -1,9 +1,9 @@
 using Telerik.Reporting.Processing.Common;
 
-namespace Telerik.Reporting.Paging.InteractiveLayout
+namespace Telerik.Reporting.Paging
 {
     /// <summary>
-    /// Groups need no preparation in interactive layout.
+    /// Groups need no preparation in physical page layout.
     /// </summary>
     class GroupBehavior : IBeginCalculateBehavior
     {

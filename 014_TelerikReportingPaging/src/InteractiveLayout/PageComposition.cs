@@ -18,7 +18,7 @@ namespace Telerik.Reporting.Paging.InteractiveLayout
         /// <param name="deviceInfo">The device information settings.</param>
         /// <param name="evalHeaderFooterCallback">The callback to evaluate the formatted header/footer strings.</param>
         /// <param name="measureContext">Contains references to the client-side runtime components.</param>
-        public PageComposition(Report report, System.Collections.IDictionary renderingContext, System.Collections.IDictionary deviceInfo, EvaluateHeaderFooterExpressions evalHeaderFooterCallback, IMeasureContext measureContext)
+        public PageComposition(Processing.Report report, System.Collections.IDictionary renderingContext, System.Collections.IDictionary deviceInfo, EvaluateHeaderFooterExpressions evalHeaderFooterCallback, IMeasureContext measureContext)
             : base(evalHeaderFooterCallback, measureContext, new Behaviors(), new ContextSettingsProvider(report, renderingContext, deviceInfo))
         {
         }

@@ -28,13 +28,13 @@ namespace Telerik.Reporting.Paging.InteractiveLayout
 			if (Orientation.Vertical == orientation)
 			{
 				// Applies only to an element that is visible across the page edge.
-				return VisibilityState.None == element.VerticalState
+				return VerticalState.Normal == element.VerticalState
 					&& RoundedFloat.LessThan(element.AbsoluteTop, element.CurrentPageBottom)
                     && RoundedFloat.LessThan(element.CurrentPageBottom, element.AbsoluteBottom);
 			}
 			else
 			{
-				return VisibilityState.None == element.HorizontalState
+				return HorizontalState.Normal == element.HorizontalState
                     && RoundedFloat.LessThan(element.AbsoluteLeft, element.CurrentPageRight)
                     && RoundedFloat.LessThan(element.CurrentPageRight, element.AbsoluteRight);
 			}

@@ -11,7 +11,7 @@ namespace Telerik.Reporting.Paging.PhysicalPageLayout
         /// report, the rendering context and the device info.
         /// </summary>
         public PageComposition(
-            Report report,
+            Processing.Report report,
             IDictionary renderingContext,
             IDictionary deviceInfo,
             EvaluateHeaderFooterExpressions evalHeaderFooterCallback, 

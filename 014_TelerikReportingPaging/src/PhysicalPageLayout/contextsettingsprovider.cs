@@ -13,7 +13,7 @@ namespace Telerik.Reporting.Paging.PhysicalPageLayout
 		readonly Processing.Report report;
 		readonly IDictionary renderingContext;
 		readonly IDictionary deviceInfo;
-		readonly PageSettings pageSettings;
+		readonly Drawing.PageSettings pageSettings;
 		readonly SizeU paperSize;
 
         public ContextSettingsProvider(Processing.Report report, IDictionary renderingContext, IDictionary deviceInfo)

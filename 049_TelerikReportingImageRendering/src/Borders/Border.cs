@@ -2,10 +2,9 @@ using System;
 using System.Drawing;
 using Telerik.Reporting.Drawing;
 using Telerik.Reporting.ImageRendering.Borders;
-using Telerik.Reporting.Drawing.Units;
 using GDIColor = System.Drawing.Color;
 
-namespace Telerik.Reporting.ImageRendering.Borders
+namespace Telerik.Reporting.ImageRendering
 {
     /// <summary>
     /// Draws up to four edges around bounds. Edges not in allowed get no segment and are skipped

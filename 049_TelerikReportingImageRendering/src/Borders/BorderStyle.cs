@@ -1,6 +1,5 @@
 using System;
 using Telerik.Reporting.Drawing;
-using Telerik.Reporting.Drawing.Units;
 
 namespace Telerik.Reporting.ImageRendering.Borders
 {

@@ -5,12 +5,16 @@ using System.Collections.Generic;
 
 namespace Telerik.Reporting.Drawing
 {
-    public class BackgroundImage
+    public class BackgroundImage : IBackgroundImage
     {
         public BackgroundImage(ReportObject owner)
         {
         }
 
         public System.Drawing.Image ImageData { get; set; }
+
+        public string MimeType { get; set; }
+
+        public BackgroundRepeat Repeat { get; set; }
     }
 }

@@ -7,6 +7,18 @@ namespace Telerik.Reporting.Drawing
 {
     public class MarginsU
     {
+        public MarginsU()
+        {
+        }
+
+        public MarginsU(Unit left, Unit right, Unit top, Unit bottom)
+        {
+            this.Left = left;
+            this.Right = right;
+            this.Top = top;
+            this.Bottom = bottom;
+        }
+
         public Unit Left { get; set; }
 
         public Unit Right { get; set; }

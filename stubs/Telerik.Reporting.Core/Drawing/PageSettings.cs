@@ -8,6 +8,7 @@ namespace Telerik.Reporting.Drawing
     public class PageSettings
     {
         private BackgroundImage backgroundImage;
+        private readonly IStyle pageStyle = new Style();
 
         public PageSettings()
         {
@@ -17,6 +18,31 @@ namespace Telerik.Reporting.Drawing
         public MarginsU Margins { get; set; }
 
         public SizeU PaperSize { get; set; }
+
+        public bool Landscape { get; set; }
+
+        public System.Drawing.Printing.PaperKind PaperKind { get; set; }
+
+        public System.Drawing.Color BackgroundColor
+        {
+            get { return this.pageStyle.BackgroundColor; }
+            set { this.pageStyle.BackgroundColor = value; }
+        }
+
+        public IBorderColor BorderColor
+        {
+            get { return this.pageStyle.BorderColor; }
+        }
+
+        public IBorderStyle BorderStyle
+        {
+            get { return this.pageStyle.BorderStyle; }
+        }
+
+        public IBorderWidth BorderWidth
+        {
+            get { return this.pageStyle.BorderWidth; }
+        }
 
         public BackgroundImage BackgroundImage
         {

@@ -40,9 +40,22 @@ namespace Telerik.Reporting.Drawing
             get { return (float)this.To(UnitType.Pixel).value; }
         }
 
-        public double Value
+        /// <summary>
+        /// The length in whole pixels, rounded.
+        /// </summary>
+        public int Pixels
         {
-            get { return this.value; }
+            get { return (int)Math.Round(this.To(UnitType.Pixel).value); }
+        }
+
+        public Unit ChangeType(UnitType type)
+        {
+            return this.To(type);
+        }
+
+        public float Value
+        {
+            get { return (float)this.value; }
         }
 
         public UnitType Type
@@ -84,11 +97,12 @@ namespace Telerik.Reporting.Drawing
             return new Unit(this.value / PerInch(this.type) * PerInch(target), target);
         }
 
-        public double ToMm()
+        public float ToMm()
         {
-            return this.To(UnitType.Mm).value;
+            return (float)this.To(UnitType.Mm).value;
         }
 
+        public static Unit operator -(Unit a) { return new Unit(-a.value, a.type); }
         public static Unit operator +(Unit a, Unit b) { return new Unit(a.value + b.To(a.type).value, a.type); }
         public static Unit operator -(Unit a, Unit b) { return new Unit(a.value - b.To(a.type).value, a.type); }
         public static Unit operator *(Unit a, double b) { return new Unit(a.value * b, a.type); }

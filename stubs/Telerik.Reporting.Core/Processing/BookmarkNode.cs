@@ -16,6 +16,12 @@ namespace Telerik.Reporting.Processing
 
         public string Text { get; set; }
 
+        public int Page { get; set; }
+
+        public int X { get; set; }
+
+        public int Y { get; set; }
+
         public IList<BookmarkNode> Children { get; private set; }
     }
 }

@@ -1,0 +1,8 @@
+// Stand-in for the reporting engine's processing element tree (processed detail section); plain form, only the members
+// the paging and rendering parts in this repository use.
+namespace Telerik.Reporting.Processing
+{
+    public class DetailSection : ReportSection
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stands in for Telerik.Windows.Controls.GridView.GridViewRow of Telerik UI for WPF: one data row of a grid.
+namespace Telerik.Windows.Controls.GridView
+{
+    public class GridViewRow : GridViewRowItem
+    {
+    }
+}

@@ -1,0 +1,43 @@
+// Stands in for Telerik.Windows.Controls.RadPane: one dockable pane with a header and hidden/active state.
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Telerik.Windows.Controls
+{
+    public class RadPane : HeaderedContentControl
+    {
+        public static readonly DependencyProperty IsHiddenProperty =
+            DependencyProperty.Register("IsHidden", typeof(bool), typeof(RadPane), new PropertyMetadata(false, OnStateChanged));
+
+        public static readonly DependencyProperty IsActiveProperty =
+            DependencyProperty.Register("IsActive", typeof(bool), typeof(RadPane), new PropertyMetadata(false));
+
+        public static readonly RoutedEvent StateChangedEvent =
+            EventManager.RegisterRoutedEvent("StateChanged", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(RadPane));
+
+        public event RoutedEventHandler StateChanged
+        {
+            add => this.AddHandler(StateChangedEvent, value);
+            remove => this.RemoveHandler(StateChangedEvent, value);
+        }
+
+        public bool IsHidden
+        {
+            get => (bool)this.GetValue(IsHiddenProperty);
+            set => this.SetValue(IsHiddenProperty, value);
+        }
+
+        public bool IsActive
+        {
+            get => (bool)this.GetValue(IsActiveProperty);
+            set => this.SetValue(IsActiveProperty, value);
+        }
+
+        private static void OnStateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var pane = (RadPane)d;
+            pane.Visibility = (bool)e.NewValue ? Visibility.Collapsed : Visibility.Visible;
+            pane.RaiseEvent(new RoutedEventArgs(StateChangedEvent, pane));
+        }
+    }
+}
