@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Dom
         {
             get
             {
-                return typeof(IShiftAndRotateSetupDom);
+                return typeof(ShiftAndRotateSetup);
             }
         }
 

@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Dom
     {
       return new Dictionary<string, IPropertyMetadata>
       {
-        { "DateTime", new PropertyMetadata<IApplication, System.DateTime>("DateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.MonthDayYearTimeText), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) }
+        { "DateTime", new PropertyMetadata<IApplication, System.DateTime>("DateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) }
       };
     }
 

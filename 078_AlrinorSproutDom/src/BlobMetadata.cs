@@ -87,8 +87,8 @@ namespace Alrinor.Sprout.Dom
         {
             return new Dictionary<string, IPropertyMetadata>
                        {
-{Base.s_ValuePropertyName, new PropertyMetadata<IBlob, byte[]>(Base.s_ValuePropertyName, null, CheckedConstraints<byte[]>.Empty, EnforcedConstraints<byte[]>.Empty, false)},
-{Base.s_PropertiesPropertyName, new PropertyMetadata<IBlob, IDictionary<string, object>>(Base.s_PropertiesPropertyName, null, CheckedConstraints<IDictionary<string, object>>.Empty, EnforcedConstraints<IDictionary<string, object>>.Empty, false)},
+{nameof(IBlob.Value), new PropertyMetadata<IBlob, byte[]>(nameof(IBlob.Value), null, CheckedConstraints<byte[]>.Empty, EnforcedConstraints<byte[]>.Empty, false)},
+{nameof(IBlob.Properties), new PropertyMetadata<IBlob, IDictionary<string, object>>(nameof(IBlob.Properties), null, CheckedConstraints<IDictionary<string, object>>.Empty, EnforcedConstraints<IDictionary<string, object>>.Empty, false)},
                        };
         }
         #endregion Statics

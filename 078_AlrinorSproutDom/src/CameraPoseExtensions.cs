@@ -2,6 +2,7 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Utility;
 using System;
+using SproutResourceKeys = Alrinor.Sprout.Dom.Properties.Resources;
 
 namespace Alrinor.Sprout.Dom
 {

@@ -255,7 +255,7 @@ namespace Alrinor.Sprout.Dom
             // A reference is valid when it has a kind and at least one of an entity key, a shape
             // or a plane. Throws on a null map.
             return comparisonMap.References.Any(r => r != null
-                && r.ReferenceKind != ComparisonMapReferenceKind.None
+                && r.ReferenceKind != ComparisonMapReferenceKind.Unknown
                 && (!string.IsNullOrEmpty(r.EntityKey) || r.Shape != null || r.Plane.HasValue));
         }
 
@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Dom
             }
 
             return comparisonMap.Targets.Any(t => t != null
-                && t.ReferenceKind != ComparisonMapReferenceKind.None
+                && t.ReferenceKind != ComparisonMapReferenceKind.Unknown
                 && (!string.IsNullOrEmpty(t.EntityKey) || t.Shape != null || t.Plane.HasValue));
         }
 

@@ -116,7 +116,7 @@ namespace Alrinor.Sprout.Dom
                 isTranslatable: false));
             properties.Add("Created", new PropertyMetadata<IDataSource, System.DateTime>(
                 name: "Created",
-                measure: new Alrinor.Sprout.Model.Measures.DateTime(Units.DateTimeFormat.DateTimeUtc),
+                measure: new Alrinor.Sprout.Model.Measures.DateTime(Units.DateTimeFormat.dateAndTime),
                 checkedConstraints: CheckedConstraints<System.DateTime>.Empty,
                 readOnlyConstraintIfHasConstraintToBeChanged: EnforcedConstraints<System.DateTime>.Empty,
                 isTranslatable: false));

@@ -350,7 +350,7 @@ namespace Alrinor.Sprout.Dom
 
          // This range check relies on the numeric order of OccupationMode: values above None up to
          // Observation count, and None itself does not.
-         return mode > OccupationMode.None && mode <= OccupationMode.Observation;
+         return mode > OccupationMode.Unknown && mode <= OccupationMode.Observation;
       }
 
       /// <summary>

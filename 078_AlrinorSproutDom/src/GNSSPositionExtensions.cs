@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Dom
                 gnssPosition.X,
                 gnssPosition.Y,
                 gnssPosition.Z,
-                DimensionKind.Three);
+                DimensionKind.XYZ);
 
             if (gnssPosition.Quality != null)
             {

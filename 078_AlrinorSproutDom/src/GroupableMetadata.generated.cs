@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Dom
 
         public override Type InterfaceType { get { return typeof(IGroupable); } }
 
-        public override Type BareType { get { return typeof(IGroupableBare); } }
+        public override Type BareType { get { return typeof(Groupable); } }
 
         public static bool AreEqual(IGroupable a, IGroupable b)
         {

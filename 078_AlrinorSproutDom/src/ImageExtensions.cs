@@ -647,7 +647,7 @@ namespace Alrinor.Sprout.Dom
       object obj;
       if (image != null)
       {
-        IInstrumentSetup instrumentSetup = image.InstrumentSetup;
+        ISetup instrumentSetup = image.InstrumentSetup;
         obj = instrumentSetup;
       }
       else
@@ -811,7 +811,7 @@ namespace Alrinor.Sprout.Dom
     {
       if (image != null)
       {
-        if (image.InstrumentSetup is IInstrumentSetup instrumentSetup)
+        if (image.InstrumentSetup is ISetup instrumentSetup)
         {
           if (instrumentSetup.TechnicalPoint != null)
           {

@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Dom
                         new PropertyMetadata<IJobResult, string>("JobResultKey", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false)},
                     {
                         "JobStarted",
-                        new PropertyMetadata<IJobResult, DateTime>("JobStarted", new Model.Measures.DateTime(Model.Measures.DateTimeFormat.DateThenTime), CheckedConstraints<DateTime>.Empty, EnforcedConstraints<DateTime>.Empty, false)},
+                        new PropertyMetadata<IJobResult, DateTime>("JobStarted", new Model.Measures.DateTime(Model.Measures.DateTimeFormat.dateAndTime), CheckedConstraints<DateTime>.Empty, EnforcedConstraints<DateTime>.Empty, false)},
                     {
                         "JobDuration",
                         new PropertyMetadata<IJobResult, TimeSpan>("JobDuration", new Model.Measures.TimeSpan(Model.Measures.TimeSpanFormat.sec), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)},

@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Dom
 
       // Kinds pair two words; only the second decides backsight, so ForeSightBacksight counts as a
       // backsight while BackSightForesight does not.
-      if (kind == LevelMeasurementKind.BackSightBacksight || kind == LevelMeasurementKind.ForeSightBacksight)
+      if (kind == LevelMeasurementKind.BacksightOne || kind == LevelMeasurementKind.BacksightTwo)
       {
         return true;
       }
@@ -103,7 +103,7 @@ namespace Alrinor.Sprout.Dom
 
       // Mirror of the backsight test: the second word of the kind decides, so BackSightForesight
       // counts as a foresight.
-      if (kind == LevelMeasurementKind.BackSightForesight || kind == LevelMeasurementKind.ForeSightForesight)
+      if (kind == LevelMeasurementKind.ForesightOne || kind == LevelMeasurementKind.ForesightTwo)
       {
         return true;
       }
@@ -129,10 +129,10 @@ namespace Alrinor.Sprout.Dom
 
       // True for exactly the four combined kinds, so it holds whenever either the backsight or the
       // foresight test holds; any other kind gives false.
-      if (kind == LevelMeasurementKind.BackSightBacksight ||
-        kind == LevelMeasurementKind.BackSightForesight ||
-        kind == LevelMeasurementKind.ForeSightBacksight ||
-        kind == LevelMeasurementKind.ForeSightForesight)
+      if (kind == LevelMeasurementKind.BacksightOne ||
+        kind == LevelMeasurementKind.ForesightOne ||
+        kind == LevelMeasurementKind.BacksightTwo ||
+        kind == LevelMeasurementKind.ForesightTwo)
       {
         return true;
       }

@@ -97,7 +97,7 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 	/// The positions y-ordinate.
 	/// </param>
 	public Position(double x, double y)
-		: this(x, y, double.NaN, DimensionKind.Dim2) { }
+		: this(x, y, double.NaN, DimensionKind.XY) { }
 
 	/// <summary>
 	/// Initializes a new instance of the <see cref="Position"/> class
@@ -173,7 +173,7 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 	/// with given IPoint2 point.
 	/// </summary>
 	public Position(IPoint2 point)
-		: base(point, double.NaN, DimensionKind.Dim2) {
+		: base(point, double.NaN, DimensionKind.XY) {
 		cRS = new CoordinateReferenceSystem();
 		undulation = double.NaN;
 	}

@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Dom
 				result.SlopeDistance = System.Math.Sqrt(result.DX * result.DX + result.DY * result.DY + (double.IsNaN(result.DZ) ? 0.0 : result.DZ * result.DZ));
 				result.HeightDifference = result.DZ;
 				result.HorizontalDistance = System.Math.Sqrt(result.DX * result.DX + result.DY * result.DY);
-				result.Azimuth = Alrinor.Sprout.Math.Units.Extensions.ToAngle(System.Math.Atan2(result.DY, result.DX), Alrinor.Sprout.Math.Units.AngularUnit.Radians);
+				result.Azimuth = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(System.Math.Atan2(result.DY, result.DX), Alrinor.Sprout.Math.Units.AngularUnit.Radians);
 				result.VerticalAngle = result.HorizontalDistance <= 0.0 ? 0.0 : System.Math.Acos(result.DZ / result.HorizontalDistance);
 				return result;
 			}
@@ -138,24 +138,24 @@ namespace Alrinor.Sprout.Dom
 			{
 				return a;
 			}
-			if (b == DimensionKind.Zero)
+			if (b == DimensionKind.Undefined)
 			{
 				return a;
 			}
-			if (a == DimensionKind.Zero)
+			if (a == DimensionKind.Undefined)
 			{
 				return b;
 			}
-			return DimensionKind.Ambiguous;
+			return DimensionKind.XYH;
 		}
 
 		public static DimensionKind EstablishDimensionDifference(DimensionKind a, DimensionKind b)
 		{
 			if (a == b)
 			{
-				return DimensionKind.Zero;
+				return DimensionKind.Undefined;
 			}
-			if (b == DimensionKind.Zero)
+			if (b == DimensionKind.Undefined)
 			{
 				return a;
 			}
@@ -165,21 +165,21 @@ namespace Alrinor.Sprout.Dom
 					switch (b)
 					{
 						case DimensionKind.XY:
-						case DimensionKind.Ambiguous:
+						case DimensionKind.XYH:
 							return DimensionKind.Z;
 						case DimensionKind.Z:
-							return DimensionKind.Ambiguous;
+							return DimensionKind.XYH;
 					}
 					break;
 				case DimensionKind.XY:
-				case DimensionKind.Ambiguous:
+				case DimensionKind.XYH:
 					switch (b)
 					{
 						case DimensionKind.XYZ:
 							return DimensionKind.Z;
 						case DimensionKind.XY:
-						case DimensionKind.Ambiguous:
-							return DimensionKind.Zero;
+						case DimensionKind.XYH:
+							return DimensionKind.Undefined;
 						case DimensionKind.Z:
 							return DimensionKind.XYZ;
 					}
@@ -188,9 +188,9 @@ namespace Alrinor.Sprout.Dom
 					switch (b)
 					{
 						case DimensionKind.XYZ:
-							return DimensionKind.Ambiguous;
+							return DimensionKind.XYH;
 						case DimensionKind.XY:
-						case DimensionKind.Ambiguous:
+						case DimensionKind.XYH:
 							return DimensionKind.XYZ;
 					}
 					break;
@@ -217,7 +217,7 @@ namespace Alrinor.Sprout.Dom
 			result.DZ = deltaH;
 			result.CRS = CoordinateReferenceSystem.LocalGrid;
 			result.HorizontalDistance = System.Math.Sqrt(result.DX * result.DX + result.DY * result.DY);
-			result.Azimuth = Alrinor.Sprout.Math.Units.Extensions.ToAngle(System.Math.Atan2(result.DY, result.DX), Alrinor.Sprout.Math.Units.AngularUnit.Radians);
+			result.Azimuth = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(System.Math.Atan2(result.DY, result.DX), Alrinor.Sprout.Math.Units.AngularUnit.Radians);
 			result.SlopeDistance = System.Math.Sqrt(result.DX * result.DX + result.DY * result.DY + (double.IsNaN(result.DZ) ? 0.0 : result.DZ * result.DZ));
 			result.HeightDifference = result.DZ;
 			result.VerticalAngle = result.HorizontalDistance <= 0.0 ? 0.0 : System.Math.Acos(result.DZ / result.HorizontalDistance);

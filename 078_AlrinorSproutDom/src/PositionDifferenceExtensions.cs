@@ -141,8 +141,8 @@ namespace Alrinor.Sprout.Dom
                 SlopeDistance = positionDifference.SlopeDistance,
                 HeightDifference = -positionDifference.HeightDifference,
                 HorizontalDistance = positionDifference.HorizontalDistance,
-                Azimuth = (positionDifference.Azimuth + System.Math.PI).ToAngle(AngularUnit.Rad),
-                VerticalAngle = (positionDifference.VerticalAngle + System.Math.PI).ToAngle(AngularUnit.Rad),
+                Azimuth = (positionDifference.Azimuth + System.Math.PI).ToAngle(AngularUnit.Radians),
+                VerticalAngle = (positionDifference.VerticalAngle + System.Math.PI).ToAngle(AngularUnit.Radians),
                 CRS = positionDifference.CRS,
                 DimensionDifference = positionDifference.DimensionDifference
             };

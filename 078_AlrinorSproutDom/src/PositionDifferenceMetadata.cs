@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Dom
   /// </summary>
   [System.Serializable]
   [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-  public sealed class PositionDifferenceMetadata : MetadataObject
+  public sealed partial class PositionDifferenceMetadata : MetadataObject
   {
     static PositionDifferenceMetadata()
     {

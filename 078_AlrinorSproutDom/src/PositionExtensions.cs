@@ -332,13 +332,13 @@ namespace Alrinor.Sprout.Dom
 			// Missing X or Y with a valid Z means the position is height only, and Curve is used
 			// for that case.
 			if (double.IsNaN(position.X) || double.IsNaN(position.Y))
-				return double.IsNaN(position.Z) ? DimensionKind.Undefined : DimensionKind.Curve;
+				return double.IsNaN(position.Z) ? DimensionKind.Undefined : DimensionKind.Z;
 
 			if (double.IsNaN(position.Z))
-				return DimensionKind.Surface;
+				return DimensionKind.XY;
  
 			// Full XYZ counts as Volume in a Cartesian CRS and as Solid otherwise.
-			return (position.IsCartesian()) ? DimensionKind.Volume : DimensionKind.Solid;
+			return (position.IsCartesian()) ? DimensionKind.XYZ : DimensionKind.XYH;
 		}
 
 		/// <summary>
@@ -371,17 +371,17 @@ namespace Alrinor.Sprout.Dom
 			if (position.CRS.IsGrid() || position.CRS.IsEllipsoidal())
 			{
 				if (position.CRS.HeightKind == HeightKind.Undefined)
-					return DimensionKind.Surface;
+					return DimensionKind.XY;
 				return dimension;
 			}
 
 			// A Cartesian CRS always implies three dimensions, even if the given dimension is
 			// lower.
 			if (position.CRS.IsCartesian())
-				return DimensionKind.Volume;
+				return DimensionKind.XYZ;
 
 			if (position.CRS.IsVertical())
-				return DimensionKind.Curve;
+				return DimensionKind.Z;
 
 			// the other cases we do not have additional information
 			return dimension;
@@ -438,7 +438,7 @@ namespace Alrinor.Sprout.Dom
 			// The position's dimension must admit XY; coordinates that merely happen to be non-NaN
 			// are ignored for a Curve position.
 			var kind = position.GetDimension();
-			if (kind != DimensionKind.Surface && kind != DimensionKind.Solid && kind != DimensionKind.Volume)
+			if (kind != DimensionKind.XY && kind != DimensionKind.XYH && kind != DimensionKind.XYZ)
 				return false;
 
 			return !double.IsNaN(position.X) && !double.IsNaN(position.Y);
@@ -473,7 +473,7 @@ namespace Alrinor.Sprout.Dom
 			// Z is counted only for dimensions that carry a height. A Surface position with a
 			// stray Z therefore reports no Z.
 			var dimension = position.GetDimension();
-			if (dimension != DimensionKind.Solid && dimension != DimensionKind.Volume && dimension != DimensionKind.Curve)
+			if (dimension != DimensionKind.XYH && dimension != DimensionKind.XYZ && dimension != DimensionKind.Z)
 				return false;
 
 			return !double.IsNaN(position.Z);

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Dom {
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]   
     [Serializable]
     [MetadataType(typeof(QualityMetadata))]
-    public sealed class Quality : DomainObject, IQuality, IEnumerable<double>, IMetadataProvider, IEquatable<IQuality>, IEquatable<Quality> {
+    public sealed partial class Quality : DomainObject, IQuality, IEnumerable<double>, IMetadataProvider, IEquatable<IQuality>, IEquatable<Quality> {
         private static readonly EqualsBuilder<Quality> EqualsBuilder =
             new EqualsBuilder<Quality>()
                 .Include(src => src.MeanError)

@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Dom {
                         new NotNullConstraint(),
                         new NotEmptyConstraint()),
                     EnforcedConstraints<string>.Empty,                           // EnforcedConstraints 
-                    isHistoryData: false));                                      // IsHistoryData
+                    setProtected: false));                                      // IsHistoryData
             
             properties.Add(
                 "ResultKind",
@@ -105,16 +105,16 @@ namespace Alrinor.Sprout.Dom {
                     new CheckedConstraints<string>(                              // CheckedConstraints
                         new NotNullConstraint()),
                     EnforcedConstraints<string>.Empty,                           // EnforcedConstraints 
-                    isHistoryData: false));                                      // IsHistoryData
+                    setProtected: false));                                      // IsHistoryData
             
             properties.Add(
                 "Created",
                 new PropertyMetadata<IResult, System.DateTime>(
                     nameof(IResult.Created),                                     // PropertyName
-                    new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Gps), // Measure
+                    new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), // Measure
                     CheckedConstraints<System.DateTime>.Empty,                   // CheckedConstraints
                     EnforcedConstraints<System.DateTime>.Empty,                  // EnforcedConstraints 
-                    isHistoryData: false));                                      // IsHistoryData
+                    setProtected: false));                                      // IsHistoryData
             
             properties.Add(
                 "BlobKey",
@@ -123,7 +123,7 @@ namespace Alrinor.Sprout.Dom {
                     default(MeasureBase),                                        // Measure
                     CheckedConstraints<string>.Empty,                            // CheckedConstraints
                     EnforcedConstraints<string>.Empty,                           // EnforcedConstraints 
-                    isHistoryData: false));                                      // IsHistoryData
+                    setProtected: false));                                      // IsHistoryData
             
             return properties;
         }

@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Dom
 
             // Masking with the flag keeps only that bit, so any other flags set alongside it leave
             // the result unchanged.
-            return (roadElement.RoadElementFlags & RoadElementFlags.ExcludeFromSurface) > 0;
+            return (roadElement.RoadElementFlags & RoadElementFlags.ExcludeLocatedByFromSurface) > 0;
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DomResources = Alrinor.Sprout.Dom.Properties.Resources;
 
 namespace Alrinor.Sprout.Dom
 {

@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Dom
             // The dictionary starts as a copy of the merged properties of GeoSetup, and the Setup
             // entries are added on top; a key already present in that copy makes the collection
             // initializer throw ArgumentException.
-            return new Dictionary<string, global::Alrinor.Sprout.Model.IPropertyMetadata>(global::Alrinor.Sprout.Model.TypeMetadataProvider.Instance.GetMergedProperties(typeof(GeoSetup)))
+            return new Dictionary<string, global::Alrinor.Sprout.Model.IPropertyMetadata>(global::Alrinor.Sprout.Model.TypeMetadataProvider.Instance.GetMergedProperties(typeof(IGroupable)))
             {
                 { "DateTime", new global::Alrinor.Sprout.Model.PropertyMetadata<ISetup, System.DateTime>("DateTime", new global::Alrinor.Sprout.Model.Measures.DateTime(), global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.DateTime>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.DateTime>.Empty, false) },
                 { "Flags", new global::Alrinor.Sprout.Model.PropertyMetadata<ISetup, SetupFlags>("Flags", null, global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<SetupFlags>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<SetupFlags>.Empty, false) },

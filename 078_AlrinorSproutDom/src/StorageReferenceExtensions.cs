@@ -52,10 +52,10 @@ namespace Alrinor.Sprout.Dom
             // The data source must parse as an absolute URI; the Uri constructor throws
             // UriFormatException otherwise. A file URI counts as local; any other scheme counts as
             // not local.
-            if (!paramsDictionary.ContainsKey(StorageReference.DATASOURCE_KEY))
+            if (!paramsDictionary.ContainsKey(StorageReference.ConnectionStringKeyUri))
                 throw new ArgumentException(Properties.Resources.EXC_Connection_Malformed, nameof(storageReference));
             else
-                return new Uri(paramsDictionary[StorageReference.DATASOURCE_KEY]).IsFile;
+                return new Uri(paramsDictionary[StorageReference.ConnectionStringKeyUri]).IsFile;
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace Alrinor.Sprout.Dom
 
             // With no data source entry the out value is still set to empty, so callers can read
             // it after a false result.
-            if (!paramsDictionary.ContainsKey(StorageReference.DATASOURCE_KEY))
+            if (!paramsDictionary.ContainsKey(StorageReference.ConnectionStringKeyUri))
             {
                 hostName = string.Empty;
                 return false;
@@ -100,12 +100,12 @@ namespace Alrinor.Sprout.Dom
 
             // The Uri constructor throws on a data source that is not an absolute URI. This method
             // does not catch that exception.
-            Uri uri = new Uri(paramsDictionary[StorageReference.DATASOURCE_KEY]);
+            Uri uri = new Uri(paramsDictionary[StorageReference.ConnectionStringKeyUri]);
 
             // Only a data source whose scheme matches LOCALFILE_DATABASE (compared
             // case-insensitively) goes on to host extraction. Every other scheme yields an empty
             // host name and false.
-            if (!string.Equals(uri.Scheme, StorageReference.LOCALFILE_DATABASE, StringComparison.OrdinalIgnoreCase))
+            if (!string.Equals(uri.Scheme, StorageReference.NetworkUriScheme, StringComparison.OrdinalIgnoreCase))
             {
                 hostName = string.Empty;
                 return false;

@@ -395,7 +395,7 @@ namespace Alrinor.Sprout.Dom
             var technicalPoints = CurveUtils.CreatePointSets(curves, maximumError, maximumLineSegmentLength, maxDeflectionAngle)
                 .SelectMany(s => s.Points).Select(p => p.Point);
 
-            var shape = new PointList(technicalPoints.OfType<IPoint3>(), DimensionKind.Three);
+            var shape = new PointList(technicalPoints.OfType<IPoint3>(), DimensionKind.XYZ);
 
             // Replaces any existing references with a single reference to the sampled points,
             // while the boundaries added above are appended to those already present.
@@ -427,7 +427,7 @@ namespace Alrinor.Sprout.Dom
                 return;
             }
 
-            var points = new PointList(DimensionKind.Three);
+            var points = new PointList(DimensionKind.XYZ);
 
             var vertices = surface.MeshVertices().WhereNotNull();
 

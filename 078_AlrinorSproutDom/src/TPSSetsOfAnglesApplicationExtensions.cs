@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Dom
                 : setsOfAnglesApplication.ReducedOrientation;
 
             // Target.Reduced must not be null here.
-            return (target.Reduced.HorizontalAngle - targetOrientation).ToAngle(AngularUnit.Gon);
+            return (target.Reduced.HorizontalAngle - targetOrientation).ToAngle(AngularUnit.Grads);
         }
 
 

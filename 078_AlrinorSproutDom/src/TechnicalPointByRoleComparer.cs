@@ -2,6 +2,7 @@ using System.Linq;
 using System.Collections.Generic;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Dom
 {

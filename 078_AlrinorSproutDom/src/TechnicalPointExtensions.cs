@@ -205,28 +205,28 @@ namespace Alrinor.Sprout.Dom
         {
             // Usable for height only when neither forced exclusion nor height exclusion is set;
             // position exclusion does not matter here.
-            return technicalPoint != null && (technicalPoint.AveragingUsage & (AveragingUsage.ForceExclude | AveragingUsage.ExcludeHeight)) == AveragingUsage.None;
+            return technicalPoint != null && (technicalPoint.AveragingUsage & (AveragingUsage.ForceExclude | AveragingUsage.ExcludeHeight)) == 0;
         }
 
         public static bool IsAveragingUsage2D(this ITechnicalPoint technicalPoint)
         {
             // Usable for position only when neither forced exclusion nor position exclusion is
             // set; height exclusion does not matter here.
-            return technicalPoint != null && (technicalPoint.AveragingUsage & (AveragingUsage.ForceExclude | AveragingUsage.ExcludePosition)) == AveragingUsage.None;
+            return technicalPoint != null && (technicalPoint.AveragingUsage & (AveragingUsage.ForceExclude | AveragingUsage.ExcludePosition)) == 0;
         }
 
         public static bool IsAveragingUsage3D(this ITechnicalPoint technicalPoint)
         {
             // 3D use needs all three exclusion bits clear, so it is the intersection of the 1D and
             // 2D checks.
-            return technicalPoint != null && (technicalPoint.AveragingUsage & (AveragingUsage.ForceExclude | AveragingUsage.ExcludePosition | AveragingUsage.ExcludeHeight)) == AveragingUsage.None;
+            return technicalPoint != null && (technicalPoint.AveragingUsage & (AveragingUsage.ForceExclude | AveragingUsage.ExcludePosition | AveragingUsage.ExcludeHeight)) == 0;
         }
 
         public static bool IsAveragingUsageAutomatic(this ITechnicalPoint technicalPoint)
         {
             // Automatic means no bit of the Usage mask is set, so neither forced include nor
             // forced exclude has been chosen.
-            return technicalPoint != null && (technicalPoint.AveragingUsage & AveragingUsage.Usage) == AveragingUsage.None;
+            return technicalPoint != null && (technicalPoint.AveragingUsage & AveragingUsage.Usage) == 0;
         }
 
         public static bool IsAveragingUsageForceExclude(this ITechnicalPoint technicalPoint)

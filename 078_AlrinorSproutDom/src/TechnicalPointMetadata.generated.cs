@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Dom
 
         public override Type InterfaceType { get { return typeof(ITechnicalPoint); } }
 
-        public override Type BareType { get { return typeof(ITechnicalPointBare); } }
+        public override Type BareType { get { return typeof(TechnicalPoint); } }
 
         public static bool AreEqual(ITechnicalPoint a, ITechnicalPoint b)
         {

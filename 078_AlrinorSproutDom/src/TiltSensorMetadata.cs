@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Dom
 
         private static Dictionary<String, IPropertyMetadata> CreateProperties() => new Dictionary<String, IPropertyMetadata>
         {
-            { "Created", new PropertyMetadata<ITiltSensor, System.DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.DateTime_Iso8601), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) }, 
+            { "Created", new PropertyMetadata<ITiltSensor, System.DateTime>("Created", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) }, 
             { "Epoch", new PropertyMetadata<ITiltSensor, Alrinor.Sprout.Math.Units.GPSTime>("Epoch", new GPSTime(), CheckedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, false) }, 
             { "ModelName", new PropertyMetadata<ITiltSensor, String>("ModelName", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false) }, 
             { "SensorTemperature", new PropertyMetadata<ITiltSensor, Double>("SensorTemperature", new Temperature(), CheckedConstraints<Double>.Empty, EnforcedConstraints<Double>.Empty, false) }, 

@@ -110,7 +110,7 @@ namespace Alrinor.Sprout.Dom
                     case TransformationSetKind.Complete:
                         result = GeodeticDatumKind.Local2;
                         break;
-                    case TransformationSetKind.Unknown:
+                    case TransformationSetKind.Undefined:
                         result = GeodeticDatumKind.Undefined;
                         break;
                     // A kind added later, with no case here, falls back to Undefined.

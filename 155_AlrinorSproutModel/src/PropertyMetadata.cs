@@ -18,16 +18,16 @@ namespace Alrinor.Sprout.Model
     {
         private const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-        private readonly CheckedConstraints<TProperty> checkedConstraints;
-        private readonly EnforcedConstraints<TProperty> enforcedConstraints;
+        private readonly ICheckedConstraints<TProperty> checkedConstraints;
+        private readonly IEnforcedConstraints<TProperty> enforcedConstraints;
         private readonly bool setProtected;
         private readonly Lazy<PropertyInfo> property;
 
         public PropertyMetadata(
             string name,
             MeasureBase measure,
-            CheckedConstraints<TProperty> checkedConstraints,
-            EnforcedConstraints<TProperty> enforcedConstraints,
+            ICheckedConstraints<TProperty> checkedConstraints,
+            IEnforcedConstraints<TProperty> enforcedConstraints,
             bool setProtected = false)
         {
             if (name == null)
@@ -41,6 +41,20 @@ namespace Alrinor.Sprout.Model
             this.enforcedConstraints = enforcedConstraints ?? EnforcedConstraints<TProperty>.Empty;
             this.setProtected = setProtected;
             this.property = new Lazy<PropertyInfo>(() => FindProperty(typeof(TOwner), name));
+        }
+
+        /// <summary>
+        /// The form with the enforced constraints named as the generated metadata of data sources
+        /// names them; whether the value is translatable is not kept.
+        /// </summary>
+        public PropertyMetadata(
+            string name,
+            MeasureBase measure,
+            ICheckedConstraints<TProperty> checkedConstraints,
+            IEnforcedConstraints<TProperty> readOnlyConstraintIfHasConstraintToBeChanged,
+            bool? isTranslatable)
+            : this(name, measure, checkedConstraints, readOnlyConstraintIfHasConstraintToBeChanged)
+        {
         }
 
         public ICheckedConstraints CheckedConstraints => this.checkedConstraints;

@@ -44,10 +44,10 @@ namespace Alrinor.Sprout.Dom.Adjustment
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.String>.Empty,
                  setProtected: false)
             },
-            { "Residuals", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IResidual>>
+            { "Residuals", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.Adjustment.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IResidual>>
                 ("Residuals", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
-                 Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IResidual>>.Empty, 
-                 Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IResidual>>.Empty,
+                 Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.Adjustment.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IResidual>>.Empty, 
+                 Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.Adjustment.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IResidual>>.Empty,
                  setProtected: false)
             },
             { "GlobalTest", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, Alrinor.Sprout.Dom.Adjustment.ITTest>
@@ -56,10 +56,10 @@ namespace Alrinor.Sprout.Dom.Adjustment
                  Alrinor.Sprout.Model.Constraints.EnforcedConstraints<Alrinor.Sprout.Dom.Adjustment.ITTest>.Empty,
                  setProtected: false)
             },
-            { "WTests", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IWTest>>
+            { "WTests", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.Adjustment.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IWTest>>
                 ("WTests", default(Alrinor.Sprout.Model.Measures.MeasureBase), 
-                 Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IWTest>>.Empty, 
-                 Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.TaskValues.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IWTest>>.Empty,
+                 Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.Adjustment.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IWTest>>.Empty, 
+                 Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.Collections.Generic.Dictionary<Alrinor.Sprout.Dom.Adjustment.ObservationKind, Alrinor.Sprout.Dom.Adjustment.IWTest>>.Empty,
                  setProtected: false)
             },
             { "A_Posterior", new Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Adjustment.IAdjustedMeasurementResult, System.Double>

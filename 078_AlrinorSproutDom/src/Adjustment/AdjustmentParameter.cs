@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
             this.knownStationStochasticsKind = Alrinor.Sprout.Dom.Adjustment.KnownStationStochasticsKind.Constraints;
             this.maxIterationCount = 3;
             this.iterationCriteria = 0.0001;
-            this.dimensionKind = Alrinor.Sprout.Geometry.Contracts.DimensionKind.Dim3;
+            this.dimensionKind = Alrinor.Sprout.Geometry.Contracts.DimensionKind.XYZ;
             this.aposterioriUsage = Alrinor.Sprout.Dom.Adjustment.AposterioriUsage.Use;
             this.aprioriGNSS = 10d;
             this.levelOfSignificance = Alrinor.Sprout.Dom.Adjustment.LevelOfSignificance.Alpha50;
@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Dom.Adjustment {
             this.knownStationStochasticsKind = Alrinor.Sprout.Dom.Adjustment.KnownStationStochasticsKind.Constraints;
             this.maxIterationCount = 3;
             this.iterationCriteria = 0.0001;
-            this.dimensionKind = Alrinor.Sprout.Geometry.Contracts.DimensionKind.Dim3;
+            this.dimensionKind = Alrinor.Sprout.Geometry.Contracts.DimensionKind.XYZ;
             this.aposterioriUsage = Alrinor.Sprout.Dom.Adjustment.AposterioriUsage.Use;
             this.aprioriGNSS = 10d;
             this.levelOfSignificance = Alrinor.Sprout.Dom.Adjustment.LevelOfSignificance.Alpha50;

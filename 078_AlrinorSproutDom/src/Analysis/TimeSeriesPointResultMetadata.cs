@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Dom.Analysis
         /// </summary>
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
-            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(MeasurementResultMetadata)))
+            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IResult)))
             {
                 {"Equipment",
 			        new PropertyMetadata<ITimeSeriesPointResult, ITimeSeriesPointParameter>(

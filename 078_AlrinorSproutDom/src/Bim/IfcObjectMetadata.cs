@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Dom.Bim
 
         public override Type DomType
         {
-            get { return typeof(AbstractIfcObject); }
+            get { return typeof(IfcObject); }
         }
 
         public override Type InterfaceType
@@ -89,17 +89,17 @@ namespace Alrinor.Sprout.Dom.Bim
 
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
-            var properties = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(General.AbstractIfcObject)));
+            var properties = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IIfcRoot)));
             properties.Add(nameof(IIfcObject.InstanceId), new PropertyMetadata<IIfcObject, long>(nameof(IIfcObject.InstanceId), null, CheckedConstraints<long>.Empty, EnforcedConstraints<long>.Empty, false));
             properties.Add(nameof(IIfcObject.TypeId), new PropertyMetadata<IIfcObject, int>(nameof(IIfcObject.TypeId), null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false));
-            properties.Add(nameof(IIfcObject.Header), new PropertyMetadata<IIfcObject, System.Collections.Generic.Dictionary<int, string>>(nameof(IIfcObject.Header), null, CheckedConstraints<System.Collections.Generic.Dictionary<int, string>>.Empty, EnforcedConstraints<System.Collections.Generic.Dictionary<int, string>>.Empty, false));
+            properties.Add(nameof(IIfcObject.Arguments), new PropertyMetadata<IIfcObject, System.Collections.Generic.Dictionary<int, string>>(nameof(IIfcObject.Arguments), null, CheckedConstraints<System.Collections.Generic.Dictionary<int, string>>.Empty, EnforcedConstraints<System.Collections.Generic.Dictionary<int, string>>.Empty, false));
             properties.Add(nameof(IIfcObject.Children), new PropertyMetadata<IIfcObject, System.Collections.Generic.List<IIfcObject>>(nameof(IIfcObject.Children), null, CheckedConstraints<System.Collections.Generic.List<IIfcObject>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IIfcObject>>.Empty, false));
             properties.Add(nameof(IIfcObject.PropertySets), new PropertyMetadata<IIfcObject, System.Collections.Generic.List<IIfcPropertySet>>(nameof(IIfcObject.PropertySets), null, CheckedConstraints<System.Collections.Generic.List<IIfcPropertySet>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IIfcPropertySet>>.Empty, false));
             properties.Add(nameof(IIfcObject.QuantitySets), new PropertyMetadata<IIfcObject, System.Collections.Generic.List<IIfcQuantitySet>>(nameof(IIfcObject.QuantitySets), null, CheckedConstraints<System.Collections.Generic.List<IIfcQuantitySet>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IIfcQuantitySet>>.Empty, false));
-            properties.Add(nameof(IIfcObject.RelatedElements), new PropertyMetadata<IIfcObject, System.Collections.Generic.List<IIfcObject>>(nameof(IIfcObject.RelatedElements), null, CheckedConstraints<System.Collections.Generic.List<IIfcObject>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IIfcObject>>.Empty, false));
-            properties.Add(nameof(IIfcObject.HasOpenings), new PropertyMetadata<IIfcObject, System.Collections.Generic.List<IIfcObject>>(nameof(IIfcObject.HasOpenings), null, CheckedConstraints<System.Collections.Generic.List<IIfcObject>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IIfcObject>>.Empty, false));
-            properties.Add(nameof(IIfcObject.Mesh), new PropertyMetadata<IIfcObject, Alrinor.Sprout.Geometry.Contracts.IShape>(nameof(IIfcObject.Mesh), null, CheckedConstraints<Alrinor.Sprout.Geometry.Contracts.IShape>.Empty, EnforcedConstraints<Alrinor.Sprout.Geometry.Contracts.IShape>.Empty, false));
-            properties.Add(nameof(IIfcObject.FeatureStyle), new PropertyMetadata<IIfcObject, Alrinor.Sprout.Dom.Features.IFeatureStyle>(nameof(IIfcObject.FeatureStyle), null, CheckedConstraints<Alrinor.Sprout.Dom.Features.IFeatureStyle>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.Features.IFeatureStyle>.Empty, false));
+            properties.Add(nameof(IIfcObject.IsDecomposedBy), new PropertyMetadata<IIfcObject, System.Collections.Generic.List<IIfcObject>>(nameof(IIfcObject.IsDecomposedBy), null, CheckedConstraints<System.Collections.Generic.List<IIfcObject>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IIfcObject>>.Empty, false));
+            properties.Add(nameof(IIfcObject.Contains), new PropertyMetadata<IIfcObject, System.Collections.Generic.List<IIfcObject>>(nameof(IIfcObject.Contains), null, CheckedConstraints<System.Collections.Generic.List<IIfcObject>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IIfcObject>>.Empty, false));
+            properties.Add(nameof(IIfcObject.Shape), new PropertyMetadata<IIfcObject, Alrinor.Sprout.Geometry.Contracts.IShape>(nameof(IIfcObject.Shape), null, CheckedConstraints<Alrinor.Sprout.Geometry.Contracts.IShape>.Empty, EnforcedConstraints<Alrinor.Sprout.Geometry.Contracts.IShape>.Empty, false));
+            properties.Add(nameof(IIfcObject.Style), new PropertyMetadata<IIfcObject, Alrinor.Sprout.Dom.Features.IFeatureStyle>(nameof(IIfcObject.Style), null, CheckedConstraints<Alrinor.Sprout.Dom.Features.IFeatureStyle>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.Features.IFeatureStyle>.Empty, false));
             properties.Add(nameof(IIfcObject.Layer), new PropertyMetadata<IIfcObject, Alrinor.Sprout.Dom.Features.ILayer>(nameof(IIfcObject.Layer), null, new CheckedConstraints<Alrinor.Sprout.Dom.Features.ILayer>(new ICheckableConstraint<Alrinor.Sprout.Dom.Features.ILayer>[]{new IsNotOfTypeConstraint(typeof(Alrinor.Sprout.Dom.Features.NullLayer))}), EnforcedConstraints<Alrinor.Sprout.Dom.Features.ILayer>.Empty, false));
             return properties;
         }

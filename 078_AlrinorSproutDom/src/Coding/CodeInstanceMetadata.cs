@@ -90,18 +90,18 @@ namespace Alrinor.Sprout.Dom.Coding
 						        new CheckedConstraints<String>(new NotNullConstraint(), new NotEmptyConstraint()),
 						        EnforcedConstraints<String>.Empty,
 						        false));
-					that.Add(nameof(ICodeInstance.CodeEntry), 
+					that.Add(nameof(ICodeInstance.DataSource), 
 						    new PropertyMetadata<ICodeInstance,IDataSource>(
-						    	nameof(ICodeInstance.CodeEntry),
+						    	nameof(ICodeInstance.DataSource),
 						        null,
 						        CheckedConstraints<IDataSource>.Empty,
 						        EnforcedConstraints<IDataSource>.Empty,
 						        false));
 					// Keys use the same names the equality and property lookups rely on, so a
 					// duplicate name would make Add throw while the Lazy value is being created.
-					that.Add(nameof(ICodeInstance.ComplexInitializer), 
+					that.Add(nameof(ICodeInstance.Attributes), 
 						    new PropertyMetadata<ICodeInstance,IDictionary<string, object>>(
-						    	nameof(ICodeInstance.ComplexInitializer),
+						    	nameof(ICodeInstance.Attributes),
 						        null,
 						        CheckedConstraints<IDictionary<String, object>>.Empty,
 						        EnforcedConstraints<IDictionary<String, object>>.Empty,

@@ -442,7 +442,7 @@ namespace Alrinor.Sprout.Dom.Coding
 
       switch (codeKind)
       {
-      case CodeKind.Unspecified:
+      case CodeKind.Undefined:
         var c = new Code(codeId);
         foreach (var v in Enum.GetValues(typeof(CodeKind)).Cast< CodeKind >().Where(v => v >= CodeKind.Generic))
         {

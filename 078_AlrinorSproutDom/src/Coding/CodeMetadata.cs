@@ -80,14 +80,14 @@ namespace Alrinor.Sprout.Dom.Coding
 				CheckedConstraints<bool>.Empty,
 				EnforcedConstraints<bool>.Empty,
 				false));
-			properties.Add(nameof(ICode.Style), new PropertyMetadata<ICode, FeatureStyleSource>(
-				nameof(ICode.Style),
+			properties.Add(nameof(ICode.StyleSource), new PropertyMetadata<ICode, FeatureStyleSource>(
+				nameof(ICode.StyleSource),
 				null,
 				CheckedConstraints<FeatureStyleSource>.Empty,
 				EnforcedConstraints<FeatureStyleSource>.Empty,
 				false));
-			properties.Add(nameof(ICode.FeatureStyle), new PropertyMetadata<ICode, IFeatureStyle>(
-				nameof(ICode.FeatureStyle),
+			properties.Add(nameof(ICode.Style), new PropertyMetadata<ICode, IFeatureStyle>(
+				nameof(ICode.Style),
 				null,
 				CheckedConstraints<IFeatureStyle>.Empty,
 				EnforcedConstraints<IFeatureStyle>.Empty,

@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Dom.Coding
 
         public override Type InterfaceType => typeof(ICodeTable);
 
-        public override Type BareType => typeof(BareCodeTable);
+        public override Type BareType => typeof(CodeTable);
 
         public static bool AreEqual(ICodeTable a, ICodeTable b)
         {

@@ -200,8 +200,8 @@ namespace Alrinor.Sprout.Dom.Coding
         {
             return new Dictionary<string, IPropertyMetadata>
             {
-                { "DateTime", new PropertyMetadata<IFreeCode, System.DateTime>("DateTime", new Model.Measures.DateTime(Model.Measures.DateTimeFormat.Default), Model.Constraints.CheckedConstraints<System.DateTime>.Empty, Model.Constraints.EnforcedConstraints<System.DateTime>.Empty, false) },
-                { "TimeOffset", new PropertyMetadata<IFreeCode, System.TimeSpan>("TimeOffset", new Model.Measures.TimeSpan(Model.Measures.TimeSpanFormat.HoursMinutesSeconds), Model.Constraints.CheckedConstraints<System.TimeSpan>.Empty, Model.Constraints.EnforcedConstraints<System.TimeSpan>.Empty, false) },
+                { "DateTime", new PropertyMetadata<IFreeCode, System.DateTime>("DateTime", new Model.Measures.DateTime(Model.Measures.DateTimeFormat.dateAndTime), Model.Constraints.CheckedConstraints<System.DateTime>.Empty, Model.Constraints.EnforcedConstraints<System.DateTime>.Empty, false) },
+                { "TimeOffset", new PropertyMetadata<IFreeCode, System.TimeSpan>("TimeOffset", new Model.Measures.TimeSpan(Model.Measures.TimeSpanFormat.sec), Model.Constraints.CheckedConstraints<System.TimeSpan>.Empty, Model.Constraints.EnforcedConstraints<System.TimeSpan>.Empty, false) },
                 { "CodeInstances", new PropertyMetadata<IFreeCode, List<ICodeInstance>>("CodeInstances", null, Model.Constraints.CheckedConstraints<List<ICodeInstance>>.Empty, Model.Constraints.EnforcedConstraints<List<ICodeInstance>>.Empty, false) },
             };
         }

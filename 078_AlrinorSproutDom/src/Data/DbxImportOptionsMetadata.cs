@@ -60,8 +60,8 @@ namespace Alrinor.Sprout.Dom.Data
 				{"ImportDeletedPoints", new PropertyMetadata<IDbxImportOptions, Boolean>("ImportDeletedPoints", null, CheckedConstraints<Boolean>.Empty, EnforcedConstraints<Boolean>.Empty, false) },
 				{"DataContentKind", new PropertyMetadata<IDbxImportOptions, DataContentKind>("DataContentKind", null, CheckedConstraints<DataContentKind>.Empty, EnforcedConstraints<DataContentKind>.Empty, false) },
 				{"DataFilterKind", new PropertyMetadata<IDbxImportOptions, DataFilterKind>("DataFilterKind", null, CheckedConstraints<DataFilterKind>.Empty, EnforcedConstraints<DataFilterKind>.Empty, false) },
-				{"StartDateTime", new PropertyMetadata<IDbxImportOptions, System.DateTime>("StartDateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.TimeOfDay), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
-				{"EndDateTime", new PropertyMetadata<IDbxImportOptions, System.DateTime>("EndDateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.TimeOfDay), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
+				{"StartDateTime", new PropertyMetadata<IDbxImportOptions, System.DateTime>("StartDateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.timeOnly), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
+				{"EndDateTime", new PropertyMetadata<IDbxImportOptions, System.DateTime>("EndDateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.timeOnly), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
             };
         }
         #endregion Private Methods

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Dom.Data {
 
 		public override IDictionary<string, IPropertyMetadata> Properties => properties.Value;
 
-		public override Type DomType => typeof(GeneralImportOptionsImpl);
+		public override Type DomType => typeof(GeneralImportOptions);
 
 		public override Type InterfaceType => typeof(IGeneralImportOptions);
 

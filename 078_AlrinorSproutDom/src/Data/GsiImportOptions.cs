@@ -35,14 +35,14 @@ namespace Alrinor.Sprout.Dom.Data
 		{
 			codingKind = GsiCodingKind.Thematic;
 			codingStoreKind = GsiCodingStoreKind.PreviousPoint;
-			linearUnit = LinearUnit.M;
+			linearUnit = LinearUnit.Meter;
 		}
 
 		public GsiImportOptions (GsiImportOptions other)
 		{
 			codingKind = GsiCodingKind.Thematic;
 			codingStoreKind = GsiCodingStoreKind.PreviousPoint;
-			linearUnit = LinearUnit.M;
+			linearUnit = LinearUnit.Meter;
 			CloneFrom (other);
 		}
 

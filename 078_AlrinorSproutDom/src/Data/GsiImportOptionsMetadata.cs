@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Model.Constraints;

@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Dom.Data
         /// </summary>
         public OdaExportOptions()
         {
-            dimensionKind = DimensionKind.Horizontal | DimensionKind.Vertical;
+            dimensionKind = DimensionKind.XYZ;
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Dom.Data
         /// <param name="other">The instance to copy.</param>
         public OdaExportOptions(OdaExportOptions other)
         {
-            dimensionKind = DimensionKind.Horizontal | DimensionKind.Vertical;
+            dimensionKind = DimensionKind.XYZ;
             CloneFrom(other);
         }
 

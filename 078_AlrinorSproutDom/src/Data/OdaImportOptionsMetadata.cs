@@ -31,8 +31,8 @@ namespace Alrinor.Sprout.Dom.Data
             // Interface equality compares only the two flags. AssemblyDepth is listed in
             // Properties but does not take part in AreEqual.
             EqualsBuilder = new EqualsBuilder<IOdaImportOptions>()
-                .Include(_ => _.AutomaticallyAssignDefaultMaterial)
-                .Include(_ => _.EnableExplodedViews)
+                .Include(_ => _.ReverseEastAxis)
+                .Include(_ => _.ReverseNorthAxis)
                 .Compile();
         }
         public OdaImportOptionsMetadata()
@@ -89,8 +89,8 @@ namespace Alrinor.Sprout.Dom.Data
         {
             var properties = new Dictionary<string, IPropertyMetadata>();
             properties["AssemblyDepth"] = new PropertyMetadata<IOdaImportOptions, LinearUnit>("AssemblyDepth", null, CheckedConstraints<LinearUnit>.Empty, EnforcedConstraints<LinearUnit>.Empty, false);
-            properties["AutomaticallyAssignDefaultMaterial"] = new PropertyMetadata<IOdaImportOptions, bool>("AutomaticallyAssignDefaultMaterial", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false);
-            properties["EnableExplodedViews"] = new PropertyMetadata<IOdaImportOptions, bool>("EnableExplodedViews", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false);
+            properties["ReverseEastAxis"] = new PropertyMetadata<IOdaImportOptions, bool>("ReverseEastAxis", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false);
+            properties["ReverseNorthAxis"] = new PropertyMetadata<IOdaImportOptions, bool>("ReverseNorthAxis", null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false);
             return properties;
         }
     }

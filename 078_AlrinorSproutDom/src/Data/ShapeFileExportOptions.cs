@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Dom.Data
 
         public ShapeFileExportOptions()
         {
-            this.dimensionKind = DimensionKind.PlanarAndHeight;
+            this.dimensionKind = DimensionKind.XYH;
 
             this.includeLinesAreas = true;
             this.includeLinesAreasCode = true;
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Dom.Data
 
         public ShapeFileExportOptions(ShapeFileExportOptions other)
         {
-            this.dimensionKind = DimensionKind.PlanarAndHeight;
+            this.dimensionKind = DimensionKind.XYH;
 
             this.includeLinesAreas = true;
             this.includeLinesAreasCode = true;

@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Dom.Data
 
         public override IDictionary<String, IPropertyMetadata> Properties { get { return properties.Value; } }
         
-        public override Type DomType { get { return typeof(XsltStylesheetExportOptionsObject); } }
+        public override Type DomType { get { return typeof(XsltStylesheetExportOptions); } }
 
         public override Type InterfaceType { get { return typeof(IXsltStylesheetExportOptions); } }
 

@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math;
@@ -68,7 +69,7 @@ namespace Alrinor.Sprout.Dom.Extensions
         }
 
         if (reference.ReferenceKind == ComparisonMapReferenceKind.IfcModel
-            && typeof(T).IsAssignableFrom(typeof(IfcModelReference)))
+            && typeof(T).IsAssignableFrom(typeof(Bim.IfcModel)))
         {
           return (T)(object)queryCache.IfcModels.Find(reference.EntityKey);
         }
@@ -80,7 +81,7 @@ namespace Alrinor.Sprout.Dom.Extensions
         }
 
         if (reference.ReferenceKind == ComparisonMapReferenceKind.Line
-            && typeof(T).IsAssignableFrom(typeof(ILineEntity)))
+            && typeof(T).IsAssignableFrom(typeof(Line)))
         {
           return (T)(object)queryCache.Lines.Find(reference.EntityKey);
         }

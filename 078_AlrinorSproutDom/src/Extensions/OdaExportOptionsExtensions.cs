@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Dom.Extensions
             {
                 throw new ArgumentNullException("odaExportOptions");
             }
-            if (odaExportOptions.Version == DwgVersion.Default)
+            if (odaExportOptions.Version == DwgVersion.Unknown)
             {
                 // The default option maps to AC1021 here; any explicit version is returned
                 // unchanged.

@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Dom.Features
         /// Gets the <see cref="Type"/> of the DOM object for the metadata.
         /// </summary>
         /// <value> The DOM object <see cref="Type"/>. </value>
-        public override Type DomType => typeof(DataTypes.ComparisonMapReferenceDom);
+        public override Type DomType => typeof(ComparisonMapReference);
 
         /// <summary>
         /// Gets the <see cref="Type"/> of the DOM object's interface for the metadata.

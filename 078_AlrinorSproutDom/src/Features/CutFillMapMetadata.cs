@@ -88,10 +88,10 @@ namespace Alrinor.Sprout.Dom.Features
       mergedProperties.Add("FillVolume", new PropertyMetadata<ICutFillMap, double>("FillVolume", new Volume(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
       mergedProperties.Add("CutVolumeByTolerance", new PropertyMetadata<ICutFillMap, double>("CutVolumeByTolerance", new Volume(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
       mergedProperties.Add("FillVolumeByTolerance", new PropertyMetadata<ICutFillMap, double>("FillVolumeByTolerance", new Volume(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-      mergedProperties.Add("CutArea", new PropertyMetadata<ICutFillMap, double>("CutArea", new Area(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-      mergedProperties.Add("FillArea", new PropertyMetadata<ICutFillMap, double>("FillArea", new Area(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-      mergedProperties.Add("CutAreaByTolerance", new PropertyMetadata<ICutFillMap, double>("CutAreaByTolerance", new Area(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-      mergedProperties.Add("FillAreaByTolerance", new PropertyMetadata<ICutFillMap, double>("FillAreaByTolerance", new Area(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+      mergedProperties.Add("CutArea", new PropertyMetadata<ICutFillMap, double>("CutArea", new Model.Measures.Area(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+      mergedProperties.Add("FillArea", new PropertyMetadata<ICutFillMap, double>("FillArea", new Model.Measures.Area(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+      mergedProperties.Add("CutAreaByTolerance", new PropertyMetadata<ICutFillMap, double>("CutAreaByTolerance", new Model.Measures.Area(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+      mergedProperties.Add("FillAreaByTolerance", new PropertyMetadata<ICutFillMap, double>("FillAreaByTolerance", new Model.Measures.Area(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
       mergedProperties.Add("InToleranceRatio", new PropertyMetadata<ICutFillMap, double>("InToleranceRatio", new Percentage(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
       mergedProperties.Add("StandardDeviationCutFillByTolerance", new PropertyMetadata<ICutFillMap, double>("StandardDeviationCutFillByTolerance", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
       mergedProperties.Add("Contours", new PropertyMetadata<ICutFillMap, List<IContour>>("Contours", null, CheckedConstraints<List<IContour>>.Empty, EnforcedConstraints<List<IContour>>.Empty, false));

@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Dom.Features
 
         public override Type BareType
         {
-            get { return typeof(BareLayer); }
+            get { return typeof(Layer); }
         }
 
         public static bool AreEqual(ILayer a, ILayer b)
@@ -60,14 +60,14 @@ namespace Alrinor.Sprout.Dom.Features
             var result = new Dictionary<string, IPropertyMetadata>();
             result.Add(nameof(ILayer.Name), new PropertyMetadata<ILayer, string>(nameof(ILayer.Name), (MeasureBase)null, new CheckedConstraints<string>(new ICheckableConstraint<string>[] { new NotNullConstraint(), new NotEmptyConstraint() }), EnforcedConstraints<string>.Empty, false));
             result.Add(nameof(ILayer.Description), new PropertyMetadata<ILayer, string>(nameof(ILayer.Description), (MeasureBase)null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
-            result.Add(nameof(ILayer.Visible), new PropertyMetadata<ILayer, bool>(nameof(ILayer.Visible), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false));
-            result.Add(nameof(ILayer.ReadOnly), new PropertyMetadata<ILayer, bool>(nameof(ILayer.ReadOnly), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false));
-            result.Add(nameof(ILayer.CanChangeVisibility), new PropertyMetadata<ILayer, bool>(nameof(ILayer.CanChangeVisibility), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false));
-            result.Add(nameof(ILayer.CanChangeReadOnly), new PropertyMetadata<ILayer, bool>(nameof(ILayer.CanChangeReadOnly), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false));
-            result.Add(nameof(ILayer.CanBeDeleted), new PropertyMetadata<ILayer, bool>(nameof(ILayer.CanBeDeleted), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false));
+            result.Add(nameof(ILayer.IsVisible), new PropertyMetadata<ILayer, bool>(nameof(ILayer.IsVisible), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false));
+            result.Add(nameof(ILayer.IsLocked), new PropertyMetadata<ILayer, bool>(nameof(ILayer.IsLocked), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false));
+            result.Add(nameof(ILayer.IsFrozen), new PropertyMetadata<ILayer, bool>(nameof(ILayer.IsFrozen), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false));
+            result.Add(nameof(ILayer.IsExportable), new PropertyMetadata<ILayer, bool>(nameof(ILayer.IsExportable), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false));
+            result.Add(nameof(ILayer.IsPlottable), new PropertyMetadata<ILayer, bool>(nameof(ILayer.IsPlottable), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false));
             result.Add(nameof(ILayer.DrawOrder), new PropertyMetadata<ILayer, int>(nameof(ILayer.DrawOrder), (MeasureBase)null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false));
             result.Add(nameof(ILayer.LayerKind), new PropertyMetadata<ILayer, LayerKind>(nameof(ILayer.LayerKind), (MeasureBase)null, CheckedConstraints<LayerKind>.Empty, EnforcedConstraints<LayerKind>.Empty, false));
-            result.Add(nameof(ILayer.FeatureStyle), new PropertyMetadata<ILayer, IFeatureStyle>(nameof(ILayer.FeatureStyle), (MeasureBase)null, CheckedConstraints<IFeatureStyle>.Empty, EnforcedConstraints<IFeatureStyle>.Empty, false));
+            result.Add(nameof(ILayer.Style), new PropertyMetadata<ILayer, IFeatureStyle>(nameof(ILayer.Style), (MeasureBase)null, CheckedConstraints<IFeatureStyle>.Empty, EnforcedConstraints<IFeatureStyle>.Empty, false));
             return result;
         }
     }

@@ -50,27 +50,27 @@ namespace Alrinor.Sprout.Dom.Features
     private static Dictionary<string, IPropertyMetadata> CreateProperties()
     {
       var properties = new Dictionary<string, IPropertyMetadata>(
-        TypeMetadataProvider.Instance.GetMergedProperties(new []{typeof(IFeatureEntity)})
+        TypeMetadataProvider.Instance.GetMergedProperties(new []{typeof(IFeature)})
       );
             properties.Add(nameof(ISurface.SurfaceKind), new PropertyMetadata<ISurface, SurfaceKind>(nameof(ISurface.SurfaceKind), measure: null, checkedConstraints: null, enforcedConstraints: null));
             properties.Add(nameof(ISurface.Boundaries), new PropertyMetadata<ISurface, List<IBoundary>>(nameof(ISurface.Boundaries), measure: null, checkedConstraints: null, enforcedConstraints: null));
             properties.Add(nameof(ISurface.Breaklines), new PropertyMetadata<ISurface, List<IBreakline>>(nameof(ISurface.Breaklines), measure: null, checkedConstraints: null, enforcedConstraints: null));
             properties.Add(nameof(ISurface.Contours), new PropertyMetadata<ISurface, List<IContour>>(nameof(ISurface.Contours), measure: null, checkedConstraints: null, enforcedConstraints: null));
-            properties.Add(nameof(ISurface.Mesh), new PropertyMetadata<ISurface, IUnconstrainedMesh>(nameof(ISurface.Mesh), measure: null, checkedConstraints: null, enforcedConstraints: null));
-            properties.Add(nameof(ISurface.Surfaces), new PropertyMetadata<ISurface, List<ISurfaceReference>>(nameof(ISurface.Surfaces), measure: null, checkedConstraints: null, enforcedConstraints: null));
-            properties.Add(nameof(ISurface.Area), new PropertyMetadata<ISurface, double>(nameof(ISurface.Area), measure: null, checkedConstraints: null, enforcedConstraints: null));
-            properties.Add(nameof(ISurface.DefaultHeight), new PropertyMetadata<ISurface, double>(nameof(ISurface.DefaultHeight), measure: null, checkedConstraints: null, enforcedConstraints: null));
+            properties.Add(nameof(ISurface.UnconstrainedMesh), new PropertyMetadata<ISurface, IUnconstrainedMesh>(nameof(ISurface.UnconstrainedMesh), measure: null, checkedConstraints: null, enforcedConstraints: null));
+            properties.Add(nameof(ISurface.References), new PropertyMetadata<ISurface, List<ISurfaceReference>>(nameof(ISurface.References), measure: null, checkedConstraints: null, enforcedConstraints: null));
+            properties.Add(nameof(ISurface.MinTriangleSize), new PropertyMetadata<ISurface, double>(nameof(ISurface.MinTriangleSize), measure: null, checkedConstraints: null, enforcedConstraints: null));
+            properties.Add(nameof(ISurface.MaxTriangleSize), new PropertyMetadata<ISurface, double>(nameof(ISurface.MaxTriangleSize), measure: null, checkedConstraints: null, enforcedConstraints: null));
             properties.Add(nameof(ISurface.MeshingMethod), new PropertyMetadata<ISurface, MeshingMethod>(nameof(ISurface.MeshingMethod), measure: null, checkedConstraints: null, enforcedConstraints: null));
             properties.Add(nameof(ISurface.NormalCalculationMethod), new PropertyMetadata<ISurface, MeshNormalCalculationMethod>(nameof(ISurface.NormalCalculationMethod), measure: null, checkedConstraints: null, enforcedConstraints: null));
-            properties.Add(nameof(ISurface.SamplingRadius), new PropertyMetadata<ISurface, double>(nameof(ISurface.SamplingRadius), measure: null, checkedConstraints: null, enforcedConstraints: null));
-            properties.Add(nameof(ISurface.SparseContourInterval), new PropertyMetadata<ISurface, int>(nameof(ISurface.SparseContourInterval), measure: null, checkedConstraints: null, enforcedConstraints: null));
-            properties.Add(nameof(ISurface.ContourSmoothing), new PropertyMetadata<ISurface, ContourSmoothingKind>(nameof(ISurface.ContourSmoothing), measure: null, checkedConstraints: null, enforcedConstraints: null));
-            properties.Add(nameof(ISurface.SmoothingFactor), new PropertyMetadata<ISurface, int>(nameof(ISurface.SmoothingFactor),null,new CheckedConstraints<int>(new PositiveConstraint<int>()), enforcedConstraints: null));
-            properties.Add(nameof(ISurface.DeriveQualityMeasures), new PropertyMetadata<ISurface, bool>(nameof(ISurface.DeriveQualityMeasures), measure: null, checkedConstraints: null, enforcedConstraints: null));
-            properties.Add(nameof(ISurface.MaximumAreaGradient), new PropertyMetadata<ISurface, double>(nameof(ISurface.MaximumAreaGradient),null,new CheckedConstraints<double>( new PositiveConstraint<double>()), enforcedConstraints: null));
-            properties.Add(nameof(ISurface.MaximumFlatTriangleAreaFactor), new PropertyMetadata<ISurface, double>(nameof(ISurface.MaximumFlatTriangleAreaFactor), null, new CheckedConstraints<double>(new PositiveConstraint<double>()), enforcedConstraints: null));
-            properties.Add(nameof(ISurface.DensificationFactor), new PropertyMetadata<ISurface, int>(nameof(ISurface.DensificationFactor), null, CheckedConstraints<int>.Empty, new EnforcedConstraints<int>(new IntegerWrapConstraint(0, 20))));
-            properties.Add(nameof(ISurface.SurfaceColorSchema), new PropertyMetadata<ISurface, SurfaceColorSchema>(nameof(ISurface.SurfaceColorSchema), measure: null, checkedConstraints: null, enforcedConstraints: null));
+            properties.Add(nameof(ISurface.MinorContourInterval), new PropertyMetadata<ISurface, double>(nameof(ISurface.MinorContourInterval), measure: null, checkedConstraints: null, enforcedConstraints: null));
+            properties.Add(nameof(ISurface.MajorContourFrequency), new PropertyMetadata<ISurface, int>(nameof(ISurface.MajorContourFrequency), measure: null, checkedConstraints: null, enforcedConstraints: null));
+            properties.Add(nameof(ISurface.ContourSmoothingKind), new PropertyMetadata<ISurface, ContourSmoothingKind>(nameof(ISurface.ContourSmoothingKind), measure: null, checkedConstraints: null, enforcedConstraints: null));
+            properties.Add(nameof(ISurface.MinNumberOfContourPoints), new PropertyMetadata<ISurface, int>(nameof(ISurface.MinNumberOfContourPoints),null,new CheckedConstraints<int>(new PositiveConstraint<int>()), enforcedConstraints: null));
+            properties.Add(nameof(ISurface.ApplyMinContourEdgeLength), new PropertyMetadata<ISurface, bool>(nameof(ISurface.ApplyMinContourEdgeLength), measure: null, checkedConstraints: null, enforcedConstraints: null));
+            properties.Add(nameof(ISurface.MinContourEdgeLength), new PropertyMetadata<ISurface, double>(nameof(ISurface.MinContourEdgeLength),null,new CheckedConstraints<double>( new PositiveConstraint<double>()), enforcedConstraints: null));
+            properties.Add(nameof(ISurface.MaxContourEdgeLength), new PropertyMetadata<ISurface, double>(nameof(ISurface.MaxContourEdgeLength), null, new CheckedConstraints<double>(new PositiveConstraint<double>()), enforcedConstraints: null));
+            properties.Add(nameof(ISurface.ContourSmoothingIntensity), new PropertyMetadata<ISurface, int>(nameof(ISurface.ContourSmoothingIntensity), null, CheckedConstraints<int>.Empty, new EnforcedConstraints<int>(new IntegerWrapConstraint(0, 20))));
+            properties.Add(nameof(ISurface.ColorSchema), new PropertyMetadata<ISurface, SurfaceColorSchema>(nameof(ISurface.ColorSchema), measure: null, checkedConstraints: null, enforcedConstraints: null));
             properties.Add(nameof(ISurface.MvsProcessingResult), new PropertyMetadata<ISurface, IMvsProcessingSurfaceResult>(nameof(ISurface.MvsProcessingResult), measure: null, checkedConstraints: null, enforcedConstraints: null));
             return properties;
     }

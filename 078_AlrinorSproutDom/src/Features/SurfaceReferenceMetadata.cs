@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Dom.Features
         /// <summary>
         /// Gets the type of the Dom object.
         /// </summary>
-        public override Type DomType { get { return typeof(SurfaceReferenceEntity); } }
+        public override Type DomType { get { return typeof(SurfaceReference); } }
         /// <summary>
         /// Gets the type of the interface this metadata is used for.
         /// </summary>

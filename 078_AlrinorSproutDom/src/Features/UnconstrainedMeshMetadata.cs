@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Dom.Features
     {
       return new Dictionary<string, IPropertyMetadata>
       {
-        { UnconstrainedMesh.shapePropertyName, new PropertyMetadata<IUnconstrainedMesh, IShape>(UnconstrainedMesh.shapePropertyName, null, CheckedConstraints<IShape>.Empty, EnforcedConstraints<IShape>.Empty, false) }
+        { nameof(IUnconstrainedMesh.Shape), new PropertyMetadata<IUnconstrainedMesh, IShape>(nameof(IUnconstrainedMesh.Shape), null, CheckedConstraints<IShape>.Empty, EnforcedConstraints<IShape>.Empty, false) }
       };
     }
   }

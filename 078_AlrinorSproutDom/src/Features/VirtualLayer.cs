@@ -6,6 +6,7 @@ using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using Alrinor.Sprout.Model;
+using Constraints = Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Utility;
 
 #endregion

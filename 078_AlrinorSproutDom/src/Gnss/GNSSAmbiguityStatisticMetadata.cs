@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Dom.Gnss
         {
             return new Dictionary<string, IPropertyMetadata>()
             {
-                {"TimeForIndependentFix", new PropertyMetadata<IGNSSAmbiguityStatistic, System.TimeSpan>("TimeForIndependentFix", new Model.Measures.TimeSpan(TimeSpanFormat.Adaptive), CheckedConstraints<System.TimeSpan>.Empty, EnforcedConstraints<System.TimeSpan>.Empty, false)},
+                {"TimeForIndependentFix", new PropertyMetadata<IGNSSAmbiguityStatistic, System.TimeSpan>("TimeForIndependentFix", new Model.Measures.TimeSpan(TimeSpanFormat.sec), CheckedConstraints<System.TimeSpan>.Empty, EnforcedConstraints<System.TimeSpan>.Empty, false)},
                 {"PercentageOfFixedAmbiguities", new PropertyMetadata<IGNSSAmbiguityStatistic, double>("PercentageOfFixedAmbiguities", new Percentage(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false)},
                 {"PercentageOfNotFixedAmbiguities", new PropertyMetadata<IGNSSAmbiguityStatistic, double>("PercentageOfNotFixedAmbiguities", new Percentage(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false)},
                 {"PercentageOfNotUsedAmbiguities", new PropertyMetadata<IGNSSAmbiguityStatistic, double>("PercentageOfNotUsedAmbiguities", new Percentage(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false)},

@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Dom.Gnss
     {
       get
       {
-        return typeof(GNSSBaselineBare);
+        return typeof(GNSSBaseline);
       }
     }
 
@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Dom.Gnss
     {
       var k = TypeMetadataProvider.Instance.GetMergedProperties(new[]{typeof(GNSSMeasurementMetadata)});
       var d = new Dictionary<string, IPropertyMetadata>(k);
-      d[ResolveString(54154)] = new PropertyMetadata<IGNSSBaseline, System.TimeSpan>(ResolveString(54154), new Alrinor.Sprout.Model.Measures.TimeSpan(Alrinor.Sprout.Model.Measures.TimeSpanFormat.Decimal), CheckedConstraints<System.TimeSpan>.Empty, EnforcedConstraints<System.TimeSpan>.Empty, false);
+      d[ResolveString(54154)] = new PropertyMetadata<IGNSSBaseline, System.TimeSpan>(ResolveString(54154), new Alrinor.Sprout.Model.Measures.TimeSpan(Alrinor.Sprout.Model.Measures.TimeSpanFormat.sec), CheckedConstraints<System.TimeSpan>.Empty, EnforcedConstraints<System.TimeSpan>.Empty, false);
       d[ResolveString(54462)] = new PropertyMetadata<IGNSSBaseline, IGNSSDOP>(ResolveString(54462), null, CheckedConstraints<IGNSSDOP>.Empty, EnforcedConstraints<IGNSSDOP>.Empty, false);
       d[ResolveString(66342)] = new PropertyMetadata<IGNSSBaseline, IGNSSDOP>(ResolveString(66342), null, CheckedConstraints<IGNSSDOP>.Empty, EnforcedConstraints<IGNSSDOP>.Empty, false);
       d[ResolveString(66358)] = new PropertyMetadata<IGNSSBaseline, IGNSSDOP>(ResolveString(66358), null, CheckedConstraints<IGNSSDOP>.Empty, EnforcedConstraints<IGNSSDOP>.Empty, false);

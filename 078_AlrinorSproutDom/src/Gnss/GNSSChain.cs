@@ -240,7 +240,7 @@ namespace Alrinor.Sprout.Dom.Gnss {
     /// Initializes the property metadata.
     /// </summary>
     private static Dictionary<string, IPropertyMetadata> CreateProperties() {
-      var properties = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(SetupItemMetadata)));
+      var properties = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IGroupable)));
       properties["ChainKind"] = new PropertyMetadata<IGNSSChain, GNSSChainKind>("ChainKind", null, CheckedConstraints<GNSSChainKind>.Empty, EnforcedConstraints<GNSSChainKind>.Empty, false);
       properties["Track"] = new PropertyMetadata<IGNSSChain, IGNSSTrack>("Track", null, CheckedConstraints<IGNSSTrack>.Empty, EnforcedConstraints<IGNSSTrack>.Empty, false);
       properties["Reference"] = new PropertyMetadata<IGNSSChain, IGNSSInstrumentSetup>("Reference", null, CheckedConstraints<IGNSSInstrumentSetup>.Empty, EnforcedConstraints<IGNSSInstrumentSetup>.Empty, false);

@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 		{
 			get
 			{
-				return typeof(GNSSDiagnosticImpl);
+				return typeof(GNSSDiagnostic);
 			}
 		}
 

@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Dom.Gnss
             {
                 // Valid only when both parts differ from None. A value built from bad text can
                 // still exist; it just reports false here.
-                return this.FrequencyBand != FrequencyBand.None && this.System != SatelliteSystem.None;
+                return this.FrequencyBand != FrequencyBand.Unknown && this.System != SatelliteSystem.None;
             }
         }
 

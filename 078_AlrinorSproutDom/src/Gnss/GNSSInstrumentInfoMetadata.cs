@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                     new PropertyMetadata<IGNSSInstrumentInfo, DateTime>
                     (
                         name:              "Created",
-                        measure:           new Model.Measures.DateTime(Model.Measures.DateTimeFormat.DayMonthYear),
+                        measure:           new Model.Measures.DateTime(Model.Measures.DateTimeFormat.dateOnly),
                         checkedConstraints: CheckedConstraints<DateTime>.Empty,
                         enforcedConstraints: EnforcedConstraints<DateTime>.Empty
                     )

@@ -118,7 +118,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                 nameof(IGNSSInstrumentSetup.OccupationTime),                                                // Name
                 new PropertyMetadata<IGNSSInstrumentSetup, System.TimeSpan>(                                // Property
                     nameof(IGNSSInstrumentSetup.OccupationTime),                                            // Name
-                    new Alrinor.Sprout.Model.Measures.TimeSpan(TimeSpanFormat.TotalDays),                     // MeasureBase
+                    new Alrinor.Sprout.Model.Measures.TimeSpan(TimeSpanFormat.days),                     // MeasureBase
                     CheckedConstraints<System.TimeSpan>.Empty,                                              // TCChecked
                     EnforcedConstraints<System.TimeSpan>.Empty,                                             // TCEnforced
                     false)                                                                                  // IsReadOnly
@@ -268,36 +268,36 @@ namespace Alrinor.Sprout.Dom.Gnss
                     false)                                                                                  // IsReadOnly
             );
             result.Add(
-                nameof(IGNSSInstrumentSetup.CenteringPosition),                                             // Name
+                nameof(IGNSSInstrumentSetup.SetupTechnicalPoint),                                             // Name
                 new PropertyMetadata<IGNSSInstrumentSetup, ITechnicalPoint>(                                // Property
-                    nameof(IGNSSInstrumentSetup.CenteringPosition),                                         // Name
+                    nameof(IGNSSInstrumentSetup.SetupTechnicalPoint),                                         // Name
                     null,                                                                                   // MeasureBase
                     CheckedConstraints<ITechnicalPoint>.Empty,                                              // TCChecked
                     EnforcedConstraints<ITechnicalPoint>.Empty,                                             // TCEnforced
                     false)                                                                                  // IsReadOnly
             );
             result.Add(
-                nameof(IGNSSInstrumentSetup.ReducedPosition),                                               // Name
+                nameof(IGNSSInstrumentSetup.SetupPosition),                                               // Name
                 new PropertyMetadata<IGNSSInstrumentSetup, IPosition>(                                      // Property
-                    nameof(IGNSSInstrumentSetup.ReducedPosition),                                           // Name
+                    nameof(IGNSSInstrumentSetup.SetupPosition),                                           // Name
                     null,                                                                                   // MeasureBase
                     CheckedConstraints<IPosition>.Empty,                                                    // TCChecked
                     EnforcedConstraints<IPosition>.Empty,                                                   // TCEnforced
                     false)                                                                                  // IsReadOnly
             );
             result.Add(
-                nameof(IGNSSInstrumentSetup.RawMeasuredPosition),                                           // Name
+                nameof(IGNSSInstrumentSetup.SourceTechnicalPoint),                                           // Name
                 new PropertyMetadata<IGNSSInstrumentSetup, ITechnicalPoint>(                                // Property
-                    nameof(IGNSSInstrumentSetup.RawMeasuredPosition),                                       // Name
+                    nameof(IGNSSInstrumentSetup.SourceTechnicalPoint),                                       // Name
                     null,                                                                                   // MeasureBase
                     CheckedConstraints<ITechnicalPoint>.Empty,                                              // TCChecked
                     EnforcedConstraints<ITechnicalPoint>.Empty,                                             // TCEnforced
                     false)                                                                                  // IsReadOnly
             );
             result.Add(
-                nameof(IGNSSInstrumentSetup.RawUnreducedPosition),                                          // Name
+                nameof(IGNSSInstrumentSetup.SourcePosition),                                          // Name
                 new PropertyMetadata<IGNSSInstrumentSetup, IPosition>(                                      // Property
-                    nameof(IGNSSInstrumentSetup.RawUnreducedPosition),                                      // Name
+                    nameof(IGNSSInstrumentSetup.SourcePosition),                                      // Name
                     null,                                                                                   // MeasureBase
                     CheckedConstraints<IPosition>.Empty,                                                    // TCChecked
                     EnforcedConstraints<IPosition>.Empty,                                                   // TCEnforced

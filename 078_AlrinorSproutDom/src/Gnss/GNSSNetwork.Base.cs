@@ -228,7 +228,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                     IsReference = false,
                     Name = "NetworkKind",
                     OwnerType = typeof(GNSSNetworkMetadata),
-                    MakeGetter = (DomObject item) => ((GNSSNetwork)item).NetworkKind,
+                    MakeGetter = (DomainObject item) => ((GNSSNetwork)item).NetworkKind,
                     ValueType = typeof(NetworkKind),
                     Flags = PropertyFlags.Enum | PropertyFlags.Scalar | PropertyFlags.Nullable | PropertyFlags.Bindable,
                     ItemTypes = new [] { typeof(NetworkKind) }
@@ -239,7 +239,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                     IsReference = false,
                     Name = "IPAddress",
                     OwnerType = typeof(GNSSNetworkMetadata),
-                    MakeGetter = (DomObject item) => ((GNSSNetwork)item).IPAddress,
+                    MakeGetter = (DomainObject item) => ((GNSSNetwork)item).IPAddress,
                     ValueType = typeof(string),
                     Flags = PropertyFlags.Scalar | PropertyFlags.Bindable,
                     ItemTypes = new [] { typeof(string) }
@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                     IsReference = false,
                     Name = "Port",
                     OwnerType = typeof(GNSSNetworkMetadata),
-                    MakeGetter = (DomObject item) => ((GNSSNetwork)item).Port,
+                    MakeGetter = (DomainObject item) => ((GNSSNetwork)item).Port,
                     ValueType = typeof(int),
                     Flags = PropertyFlags.Scalar | PropertyFlags.NonNullable | PropertyFlags.Bindable,
                     ItemTypes = new [] { typeof(int) }
@@ -261,7 +261,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                     IsReference = false,
                     Name = "MountPoint",
                     OwnerType = typeof(GNSSNetworkMetadata),
-                    MakeGetter = (DomObject item) => ((GNSSNetwork)item).MountPoint,
+                    MakeGetter = (DomainObject item) => ((GNSSNetwork)item).MountPoint,
                     ValueType = typeof(string),
                     Flags = PropertyFlags.Scalar | PropertyFlags.Bindable,
                     ItemTypes = new [] { typeof(string) }
@@ -272,7 +272,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                     IsReference = false,
                     Name = "GPUID",
                     OwnerType = typeof(GNSSNetworkMetadata),
-                    MakeGetter = (DomObject item) => ((GNSSNetwork)item).GPUID,
+                    MakeGetter = (DomainObject item) => ((GNSSNetwork)item).GPUID,
                     ValueType = typeof(string),
                     Flags = PropertyFlags.Scalar | PropertyFlags.Bindable,
                     ItemTypes = new [] { typeof(string) }

@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 			{
 				var result = new GNSSProcessingParameters();
 				result.CutOffAngle = this.Parameters?.CutOffAngle ?? double.NaN;
-				result.SatelliteSystem = this.Parameters?.SatelliteSystem ?? SatelliteSystem.Undefined;
+				result.SatelliteSystem = this.Parameters?.SatelliteSystem ?? SatelliteSystem.Unknown;
 				if (this.Parameters?.DisabledSatellites != null)
 					result.DisabledSatellites.AddRange(this.Parameters.DisabledSatellites);
 				return result;

@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 		/// Models include strategy
 		/// </summary>
 		static readonly EqualsBuilder<IGNSSPlanningSite> EqualsBuilder = new EqualsBuilder<IGNSSPlanningSite>()
-			.Include(a => a.ObstructionList)
+			.Include(a => a.Obstructions)
 			.Include(a => a.Shape)
             .Compile();
 
@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 		{
 			return new Dictionary<string, IPropertyMetadata>
 			{
-				{ "ObstructionList", new PropertyMetadata<IGNSSPlanningSite, List<IGNSSObstruction>>("ObstructionList", null, CheckedConstraints<List<IGNSSObstruction>>.Empty, EnforcedConstraints<List<IGNSSObstruction>>.Empty, false)
+				{ "Obstructions", new PropertyMetadata<IGNSSPlanningSite, List<IGNSSObstruction>>("Obstructions", null, CheckedConstraints<List<IGNSSObstruction>>.Empty, EnforcedConstraints<List<IGNSSObstruction>>.Empty, false)
 				},
 				{ "Shape", new PropertyMetadata<IGNSSPlanningSite, Alrinor.Sprout.Geometry.Contracts.IShape>("Shape", null, CheckedConstraints<Alrinor.Sprout.Geometry.Contracts.IShape>.Empty, EnforcedConstraints<Alrinor.Sprout.Geometry.Contracts.IShape>.Empty, false)
 				}

@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 		{
 			return new Dictionary<string, IPropertyMetadata> {
 				{ "Epoch", new PropertyMetadata<IGNSSProcessingError, Alrinor.Sprout.Math.Units.GPSTime>("Epoch", new Alrinor.Sprout.Model.Measures.GPSTime(), CheckedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, EnforcedConstraints<Alrinor.Sprout.Math.Units.GPSTime>.Empty, false) }, 
-				{ "Validity", new PropertyMetadata<IGNSSProcessingError, System.TimeSpan>("Validity", new Alrinor.Sprout.Model.Measures.TimeSpan(TimeSpanFormat.HourMinuteSecondThousand), CheckedConstraints<System.TimeSpan>.Empty, EnforcedConstraints<System.TimeSpan>.Empty, false) }, 
+				{ "Validity", new PropertyMetadata<IGNSSProcessingError, System.TimeSpan>("Validity", new Alrinor.Sprout.Model.Measures.TimeSpan(TimeSpanFormat.sec), CheckedConstraints<System.TimeSpan>.Empty, EnforcedConstraints<System.TimeSpan>.Empty, false) }, 
 				{ "Error", new PropertyMetadata<IGNSSProcessingError, int>("Error", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false) }, 
 				{ "Reason", new PropertyMetadata<IGNSSProcessingError, int>("Reason", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false) }, 
 				{ "SatelliteId", new PropertyMetadata<IGNSSProcessingError, System.Nullable<GNSSSatelliteId>>("SatelliteId", null, CheckedConstraints<System.Nullable<GNSSSatelliteId>>.Empty, EnforcedConstraints<System.Nullable<GNSSSatelliteId>>.Empty, false) }, 

@@ -54,11 +54,11 @@ namespace Alrinor.Sprout.Dom.Gnss {
         private static Dictionary<string, IPropertyMetadata> CreateProperties() {
             return new Dictionary<string, IPropertyMetadata> {
                 {
-                    Msg.DomainKeys.GNSSProposedBaseline_Position,
-                    new PropertyMetadata<IGNSSProposedBaseline, IGNSSPosition>(Msg.DomainKeys.GNSSProposedBaseline_Position, null, CheckedConstraints<IGNSSPosition>.Empty, EnforcedConstraints<IGNSSPosition>.Empty, false)},
+                    nameof(IGNSSProposedBaseline.Position),
+                    new PropertyMetadata<IGNSSProposedBaseline, IGNSSPosition>(nameof(IGNSSProposedBaseline.Position), null, CheckedConstraints<IGNSSPosition>.Empty, EnforcedConstraints<IGNSSPosition>.Empty, false)},
                 {
-                    Msg.DomainKeys.GNSSProposedBaseline_ProcessingTool,
-                    new PropertyMetadata<IGNSSProposedBaseline, ProcessingTool>(Msg.DomainKeys.GNSSProposedBaseline_ProcessingTool, null, CheckedConstraints<ProcessingTool>.Empty, EnforcedConstraints<ProcessingTool>.Empty, false)}};
+                    nameof(IGNSSProposedBaseline.ProcessingTool),
+                    new PropertyMetadata<IGNSSProposedBaseline, ProcessingTool>(nameof(IGNSSProposedBaseline.ProcessingTool), null, CheckedConstraints<ProcessingTool>.Empty, EnforcedConstraints<ProcessingTool>.Empty, false)}};
         }
     }
 }

@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Dom.Gnss
                 new PropertyMetadata<IGNSSReferenceStation, System.TimeSpan>(
                     "SamplingRate",
                     new Alrinor.Sprout.Model.Measures.TimeSpan(
-                        TimeSpanFormat.ReceiverString),
+                        TimeSpanFormat.sec),
                     CheckedConstraints<System.TimeSpan>.Empty,
                     EnforcedConstraints<System.TimeSpan>.Empty,
                     false));

@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 				},
 				{
 					"OccupationTime",
-					new PropertyMetadata<IGNSSTrack, TimeSpan>("OccupationTime", new Alrinor.Sprout.Model.Measures.TimeSpan(Alrinor.Sprout.Model.Measures.TimeSpanFormat.Duration), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
+					new PropertyMetadata<IGNSSTrack, TimeSpan>("OccupationTime", new Alrinor.Sprout.Model.Measures.TimeSpan(Alrinor.Sprout.Model.Measures.TimeSpanFormat.sec), CheckedConstraints<TimeSpan>.Empty, EnforcedConstraints<TimeSpan>.Empty, false)
 				},
 				{
 					"InitialPosition",

@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Dom.Gnss {
     private static Dictionary<string, IPropertyMetadata> CreateProperties() {
       return new Dictionary<string, IPropertyMetadata>() {
         { nameof(IGNSSAttitudeInfo.Attitude), new PropertyMetadata<IGNSSAttitudeInfo, Quaternion4D>(nameof(IGNSSAttitudeInfo.Attitude), null, CheckedConstraints<Quaternion4D>.Empty, EnforcedConstraints<Quaternion4D>.Empty, false) },
-        { nameof(IGNSSAttitudeInfo.Quality), new PropertyMetadata<IGNSSAttitudeInfo, IQuality>(nameof(IGNSSAttitudeInfo.Quality), null, CheckedConstraints<IQuality>.Empty, EnforcedConstraints<IQuality>.Empty, false) },
+        { nameof(IGNSSAttitudeInfo.AttitudeQuality), new PropertyMetadata<IGNSSAttitudeInfo, IQuality>(nameof(IGNSSAttitudeInfo.AttitudeQuality), null, CheckedConstraints<IQuality>.Empty, EnforcedConstraints<IQuality>.Empty, false) },
         { nameof(IGNSSAttitudeInfo.MaximumTilt), new PropertyMetadata<IGNSSAttitudeInfo, double>(nameof(IGNSSAttitudeInfo.MaximumTilt), new Angle(true), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
         { nameof(IGNSSAttitudeInfo.MaximumTiltQuality), new PropertyMetadata<IGNSSAttitudeInfo, double>(nameof(IGNSSAttitudeInfo.MaximumTiltQuality), new Angle(true), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
         { nameof(IGNSSAttitudeInfo.AngularVelocityNorthing), new PropertyMetadata<IGNSSAttitudeInfo, double>(nameof(IGNSSAttitudeInfo.AngularVelocityNorthing), new AngularVelocity(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Dom.Gnss
    public sealed class GpsEphemerisMetadata : MetadataObject
    {
       private static Lazy<IDictionary<string,IPropertyMetadata>> properties = new Lazy<IDictionary<string,IPropertyMetadata>>(new Func<IDictionary<string,IPropertyMetadata>>(CreateProperties));
-      private static EqualsBuilder<IGpsEphemeris> EqualsBuilder = (EqualsBuilder<IGpsEphemeris>) new EqualsBuilder<IGpsEphemeris>().Include<ushort>((Func<IGpsEphemeris, ushort>) (x => x.Health)).Include<ushort>((Func<IGpsEphemeris, ushort>) (x => x.IODC)).Include<ushort>((Func<IGpsEphemeris, ushort>) (x => x.AsFlag)).Include<ushort>((Func<IGpsEphemeris, ushort>) (x => x.AlertFlag)).Include<ushort>((Func<IGpsEphemeris, ushort>) (x => x.SvConfig)).Include<ushort>((Func<IGpsEphemeris, ushort>) (x => x.L2Code)).Include<ushort>((Func<IGpsEphemeris, ushort>) (x => x.L2PCode)).Include<ushort>((Func<IGpsEphemeris, ushort>) (x => x.Urai)).Include<double>((Func<IGpsEphemeris, double>) (x => x.Tgd)).Include<uint>((Func<IGpsEphemeris, uint>) (x => x.Toc)).Compile();
+      private static EqualsBuilder<IGpsEphemeris> EqualsBuilder = (EqualsBuilder<IGpsEphemeris>) new EqualsBuilder<IGpsEphemeris>().Include<ushort>((x => x.Health)).Include<ushort>((x => x.IODC)).Include<ushort>((x => x.AsFlag)).Include<ushort>((x => x.AlertFlag)).Include<ushort>((x => x.SvConfig)).Include<ushort>((x => x.L2Code)).Include<ushort>((x => x.L2PCode)).Include<ushort>((x => x.Urai)).Include<double>((x => x.Tgd)).Include<uint>((x => x.Toc)).Compile();
 
       public override IDictionary<string,IPropertyMetadata> Properties
       {

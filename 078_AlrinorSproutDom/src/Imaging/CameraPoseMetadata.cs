@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Dom.Imaging
 
     public override Type BareType
     {
-      get { return typeof(CameraPoseBare); }
+      get { return typeof(CameraPose); }
     }
 
     internal static CameraPoseMetadata Instance;

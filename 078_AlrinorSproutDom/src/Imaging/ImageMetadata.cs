@@ -45,12 +45,12 @@ namespace Alrinor.Sprout.Dom.Imaging
 
       public override Type DomType
       {
-         get { return typeof(DomImageMetadata); }
+         get { return typeof(Image); }
       }
 
       public override Type InterfaceType
       {
-         get { return typeof(IImageMetadata); }
+         get { return typeof(IImage); }
       }
 
       private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
@@ -60,157 +60,157 @@ namespace Alrinor.Sprout.Dom.Imaging
       {
          return new Dictionary<string, IPropertyMetadata>(
             TypeMetadataProvider.Instance.GetMergedProperties(
-               typeof(HasMetadataMetadata))) {
+               typeof(IGroupable))) {
                         {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.BaseName), new PropertyMetadata<IImage, ISetup>(
-                                                                           ExpressionUtils.GetPropertyName<IImage, object>(x => x.BaseName),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.InstrumentSetup), new PropertyMetadata<IImage, ISetup>(
+                                                                           ExpressionUtils.GetPropertyName<IImage, object>(x => x.InstrumentSetup),
                                                                            null,
                                                                            CheckedConstraints<ISetup>.Empty,
                                                                            EnforcedConstraints<ISetup>.Empty,
                                                                            false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.ExtendedPropertyGroups), new PropertyMetadata<IImage, List<IEntity>>(
-                                                                                   ExpressionUtils.GetPropertyName<IImage, object>(x => x.ExtendedPropertyGroups),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Owners), new PropertyMetadata<IImage, List<IEntity>>(
+                                                                                   ExpressionUtils.GetPropertyName<IImage, object>(x => x.Owners),
                                                                                    null,
                                                                                    CheckedConstraints<List<IEntity>>.Empty,
                                                                                    EnforcedConstraints<List<IEntity>>.Empty,
                                                                                    false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Camera), new PropertyMetadata<IImage, string>(
-                                                                         ExpressionUtils.GetPropertyName<IImage, object>(x => x.Camera),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Name), new PropertyMetadata<IImage, string>(
+                                                                         ExpressionUtils.GetPropertyName<IImage, object>(x => x.Name),
                                                                          null,
                                                                          CheckedConstraints<string>.Empty,
                                                                          EnforcedConstraints<string>.Empty,
                                                                          false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Lens), new PropertyMetadata<IImage, string>(
-                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.Lens),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Description), new PropertyMetadata<IImage, string>(
+                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.Description),
                                                                        null,
                                                                        CheckedConstraints<string>.Empty,
                                                                        EnforcedConstraints<string>.Empty,
                                                                        false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Time), new PropertyMetadata<IImage, System.DateTime>(
-                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.Time),
-                                                                       new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Full),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.DateTime), new PropertyMetadata<IImage, System.DateTime>(
+                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.DateTime),
+                                                                       new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime),
                                                                        CheckedConstraints<System.DateTime>.Empty,
                                                                        EnforcedConstraints<System.DateTime>.Empty,
                                                                        false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Kind), new PropertyMetadata<IImage, ImageKind>(
-                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.Kind),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.ImageKind), new PropertyMetadata<IImage, ImageKind>(
+                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.ImageKind),
                                                                        null,
                                                                        CheckedConstraints<ImageKind>.Empty,
                                                                        EnforcedConstraints<ImageKind>.Empty,
                                                                        false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Flags), new PropertyMetadata<IImage, ImageFlags>(
-                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.Flags),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.ImageFlags), new PropertyMetadata<IImage, ImageFlags>(
+                                                                       ExpressionUtils.GetPropertyName<IImage, object>(x => x.ImageFlags),
                                                                        null,
                                                                        CheckedConstraints<ImageFlags>.Empty,
                                                                        EnforcedConstraints<ImageFlags>.Empty,
                                                                        false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Technology), new PropertyMetadata<IImage, CameraKind>(
-                                                                             ExpressionUtils.GetPropertyName<IImage, object>(x => x.Technology),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.CameraKind), new PropertyMetadata<IImage, CameraKind>(
+                                                                             ExpressionUtils.GetPropertyName<IImage, object>(x => x.CameraKind),
                                                                              null,
                                                                              CheckedConstraints<CameraKind>.Empty,
                                                                              EnforcedConstraints<CameraKind>.Empty,
                                                                              false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.ResolutionX), new PropertyMetadata<IImage, double>(
-                                                                             ExpressionUtils.GetPropertyName<IImage, object>(x => x.ResolutionX),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.HorizontalAngle), new PropertyMetadata<IImage, double>(
+                                                                             ExpressionUtils.GetPropertyName<IImage, object>(x => x.HorizontalAngle),
                                                                              new Angle(true),
                                                                              CheckedConstraints<double>.Empty,
                                                                              EnforcedConstraints<double>.Empty,
                                                                              false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.ResolutionY), new PropertyMetadata<IImage, double>(
-                                                                             ExpressionUtils.GetPropertyName<IImage, object>(x => x.ResolutionY),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.VerticalAngle), new PropertyMetadata<IImage, double>(
+                                                                             ExpressionUtils.GetPropertyName<IImage, object>(x => x.VerticalAngle),
                                                                              new Angle(true),
                                                                              CheckedConstraints<double>.Empty,
                                                                              EnforcedConstraints<double>.Empty,
                                                                              false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorCellSize), new PropertyMetadata<IImage, IInclination>(
-                                                                                ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorCellSize),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Inclination), new PropertyMetadata<IImage, IInclination>(
+                                                                                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Inclination),
                                                                                 null,
                                                                                 CheckedConstraints<IInclination>.Empty,
                                                                                 EnforcedConstraints<IInclination>.Empty,
                                                                                 false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorSizeHorizontal), new PropertyMetadata<IImage, System.Int32>(
-                                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorSizeHorizontal),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Width), new PropertyMetadata<IImage, System.Int32>(
+                                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.Width),
                                                                                       null,
                                                                                       CheckedConstraints<System.Int32>.Empty,
                                                                                       EnforcedConstraints<System.Int32>.Empty,
                                                                                       false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorSizeVertical), new PropertyMetadata<IImage, System.Int32>(
-                                                                                    ExpressionUtils.GetPropertyName<IImage, object>(x => x.SensorSizeVertical),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Height), new PropertyMetadata<IImage, System.Int32>(
+                                                                                    ExpressionUtils.GetPropertyName<IImage, object>(x => x.Height),
                                                                                     null,
                                                                                     CheckedConstraints<System.Int32>.Empty,
                                                                                     EnforcedConstraints<System.Int32>.Empty,
                                                                                     false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Tags), new PropertyMetadata<IImage, IDictionary<string, object>>(
-                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.Tags),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.MediaTags), new PropertyMetadata<IImage, IDictionary<string, object>>(
+                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.MediaTags),
                                                                       null,
                                                                       CheckedConstraints<IDictionary<string, object>>.Empty,
                                                                       EnforcedConstraints<IDictionary<string, object>>.Empty,
                                                                       false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.CameraInteriorOrientation), new PropertyMetadata<IImage, IInteriorOrientation>(
-                                                                                           ExpressionUtils.GetPropertyName<IImage, object>(x => x.CameraInteriorOrientation),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.InteriorOrientation), new PropertyMetadata<IImage, IInteriorOrientation>(
+                                                                                           ExpressionUtils.GetPropertyName<IImage, object>(x => x.InteriorOrientation),
                                                                                            null,
                                                                                            CheckedConstraints<IInteriorOrientation>.Empty,
                                                                                            EnforcedConstraints<IInteriorOrientation>.Empty,
                                                                                            false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.CameraWindowBorder), new PropertyMetadata<IImage, IInteriorOrientation>(
-                                                                                    ExpressionUtils.GetPropertyName<IImage, object>(x => x.CameraWindowBorder),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.SourceInteriorOrientation), new PropertyMetadata<IImage, IInteriorOrientation>(
+                                                                                    ExpressionUtils.GetPropertyName<IImage, object>(x => x.SourceInteriorOrientation),
                                                                                     null,
                                                                                     CheckedConstraints<IInteriorOrientation>.Empty,
                                                                                     EnforcedConstraints<IInteriorOrientation>.Empty,
                                                                                     false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Chip), new PropertyMetadata<IImage, IChipWindow>(
-                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.Chip),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.ChipWindow), new PropertyMetadata<IImage, IChipWindow>(
+                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.ChipWindow),
                                                                       null,
                                                                       CheckedConstraints<IChipWindow>.Empty,
                                                                       EnforcedConstraints<IChipWindow>.Empty,
                                                                       false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Version), new PropertyMetadata<IImage, VersionInfo>(
-                                                                         ExpressionUtils.GetPropertyName<IImage, object>(x => x.Version),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.FirmwareVersion), new PropertyMetadata<IImage, VersionInfo>(
+                                                                         ExpressionUtils.GetPropertyName<IImage, object>(x => x.FirmwareVersion),
                                                                          null,
                                                                          CheckedConstraints<VersionInfo>.Empty,
                                                                          EnforcedConstraints<VersionInfo>.Empty,
                                                                          false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Raw), new PropertyMetadata<IImage, byte[]>(
-                                                                     ExpressionUtils.GetPropertyName<IImage, object>(x => x.Raw),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Thumbnail), new PropertyMetadata<IImage, byte[]>(
+                                                                     ExpressionUtils.GetPropertyName<IImage, object>(x => x.Thumbnail),
                                                                      null,
                                                                      CheckedConstraints<byte[]>.Empty,
                                                                      EnforcedConstraints<byte[]>.Empty,
                                                                      false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Name), new PropertyMetadata<IImage, string>(
-                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.Name),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.BlobKey), new PropertyMetadata<IImage, string>(
+                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.BlobKey),
                                                                       null,
                                                                       CheckedConstraints<string>.Empty,
                                                                       EnforcedConstraints<string>.Empty,
                                                                       false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.Type), new PropertyMetadata<IImage, string>(
-                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.Type),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.FileName), new PropertyMetadata<IImage, string>(
+                                                                      ExpressionUtils.GetPropertyName<IImage, object>(x => x.FileName),
                                                                       null,
                                                                       CheckedConstraints<string>.Empty,
                                                                       EnforcedConstraints<string>.Empty,
                                                                       false)
                 }, {
-                ExpressionUtils.GetPropertyName<IImage, object>(x => x.InternalResults), new PropertyMetadata<IImage, IMvsProcessingImageResult>(
-                                                                                 ExpressionUtils.GetPropertyName<IImage, object>(x => x.InternalResults),
+                ExpressionUtils.GetPropertyName<IImage, object>(x => x.MvsProcessingResult), new PropertyMetadata<IImage, IMvsProcessingImageResult>(
+                                                                                 ExpressionUtils.GetPropertyName<IImage, object>(x => x.MvsProcessingResult),
                                                                                  null,
                                                                                  CheckedConstraints<IMvsProcessingImageResult>.Empty,
                                                                                  EnforcedConstraints<IMvsProcessingImageResult>.Empty,

@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Dom.Imaging
     [Serializable]
     [MetadataType(typeof(ImageTransformationMetadata))]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public sealed class ImageTransformation : DomainObject, IImageTransformation, IEquatable<ImageTransformation>
+    public sealed partial class ImageTransformation : DomainObject, IImageTransformation, IEquatable<ImageTransformation>
     {
 
         private static EqualsBuilder<ImageTransformation> EqualsBuilder;

@@ -75,8 +75,8 @@ namespace Alrinor.Sprout.Dom.Imaging
             {
                 { "Name", new PropertyMetadata<IMvsTrajectory, string>("Name", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
                 { "Description", new PropertyMetadata<IMvsTrajectory, string>("Description", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
-                { "StartDateTime", new PropertyMetadata<IMvsTrajectory, System.DateTime>("StartDateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.WithoutLocale), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
-                { "EndDateTime", new PropertyMetadata<IMvsTrajectory, System.DateTime>("EndDateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.WithoutLocale), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
+                { "StartDateTime", new PropertyMetadata<IMvsTrajectory, System.DateTime>("StartDateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
+                { "EndDateTime", new PropertyMetadata<IMvsTrajectory, System.DateTime>("EndDateTime", new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false) },
                 { "Images", new PropertyMetadata<IMvsTrajectory, List<IImage>>("Images", null, CheckedConstraints<List<IImage>>.Empty, EnforcedConstraints<List<IImage>>.Empty, false) },
                 { "PlatformName", new PropertyMetadata<IMvsTrajectory, string>("PlatformName", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
                 { "PlatformSerialNumber", new PropertyMetadata<IMvsTrajectory, string>("PlatformSerialNumber", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },

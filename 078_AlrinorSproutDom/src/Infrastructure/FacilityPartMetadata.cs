@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure
                                "DateTime",
                                new PropertyMetadata<IFacilityPart, System.DateTime> (
                                "DateTime", 
-                               new Alrinor.Sprout.Model.Measures.DateTime ( Alrinor.Sprout.Model.Measures.DateTimeFormat.Native), 
+                               new Alrinor.Sprout.Model.Measures.DateTime ( Alrinor.Sprout.Model.Measures.DateTimeFormat.dateAndTime), 
                                CheckedConstraints<System.DateTime>.Empty, 
                                EnforcedConstraints<System.DateTime>.Empty, false)
                            }

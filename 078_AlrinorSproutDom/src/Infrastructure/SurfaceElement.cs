@@ -3,6 +3,7 @@ using System.Linq.Expressions;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using Alrinor.Sprout.Model;
+using Constraints = Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Utility;

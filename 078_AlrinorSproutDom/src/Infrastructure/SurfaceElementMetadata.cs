@@ -40,12 +40,12 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         {
             var properties = new System.Collections.Generic.Dictionary<string, IPropertyMetadata>();
         
-            properties.Add(nameof(ISurfaceElement.Alias), new PropertyMetadata<ISurfaceElement, string>(nameof(ISurfaceElement.Alias), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
-            properties.Add(nameof(ISurfaceElement.DisplayName), new PropertyMetadata<ISurfaceElement, string>(nameof(ISurfaceElement.DisplayName), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
-            properties.Add(nameof(ISurfaceElement.Alignment), new PropertyMetadata<ISurfaceElement, IAlignment>(nameof(ISurfaceElement.Alignment), null, CheckedConstraints<IAlignment>.Empty, EnforcedConstraints<IAlignment>.Empty, false));
-            properties.Add(nameof(ISurfaceElement.Label), new PropertyMetadata<ISurfaceElement, string>(nameof(ISurfaceElement.Label), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
-            properties.Add(nameof(ISurfaceElement.Area), new PropertyMetadata<ISurfaceElement, Polygon>(nameof(ISurfaceElement.Area), null, CheckedConstraints<Polygon>.Empty, EnforcedConstraints<Polygon>.Empty, false));
-            properties.Add(nameof(ISurfaceElement.Picker), new PropertyMetadata<ISurfaceElement, IFeatureStylePicker>(nameof(ISurfaceElement.Picker), null, CheckedConstraints<IFeatureStylePicker>.Empty, EnforcedConstraints<IFeatureStylePicker>.Empty, false));
+            properties.Add(nameof(ISurfaceElement.Name), new PropertyMetadata<ISurfaceElement, string>(nameof(ISurfaceElement.Name), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
+            properties.Add(nameof(ISurfaceElement.Description), new PropertyMetadata<ISurfaceElement, string>(nameof(ISurfaceElement.Description), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
+            properties.Add(nameof(ISurfaceElement.LocatedBy), new PropertyMetadata<ISurfaceElement, IAlignment>(nameof(ISurfaceElement.LocatedBy), null, CheckedConstraints<IAlignment>.Empty, EnforcedConstraints<IAlignment>.Empty, false));
+            properties.Add(nameof(ISurfaceElement.Surface), new PropertyMetadata<ISurfaceElement, string>(nameof(ISurfaceElement.Surface), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
+            properties.Add(nameof(ISurfaceElement.Boundary), new PropertyMetadata<ISurfaceElement, Polygon>(nameof(ISurfaceElement.Boundary), null, CheckedConstraints<Polygon>.Empty, EnforcedConstraints<Polygon>.Empty, false));
+            properties.Add(nameof(ISurfaceElement.StylePicker), new PropertyMetadata<ISurfaceElement, IFeatureStylePicker>(nameof(ISurfaceElement.StylePicker), null, CheckedConstraints<IFeatureStylePicker>.Empty, EnforcedConstraints<IFeatureStylePicker>.Empty, false));
             properties.Add(nameof(ISurfaceElement.Style), new PropertyMetadata<ISurfaceElement, IFeatureStyle>(nameof(ISurfaceElement.Style), null, CheckedConstraints<IFeatureStyle>.Empty, EnforcedConstraints<IFeatureStyle>.Empty, false));
             properties.Add(nameof(ISurfaceElement.Layer), new PropertyMetadata<ISurfaceElement, ILayer>(nameof(ISurfaceElement.Layer), null, new CheckedConstraints<ILayer>(new ICheckableConstraint<ILayer>[] {new IsNotOfTypeConstraint(typeof(IClippingBox))}), EnforcedConstraints<ILayer>.Empty, false));
         

@@ -48,8 +48,8 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         {
             return new Dictionary<string, IPropertyMetadata>
             {
-                { nameof(IVerticalAlignmentSegment.IsHorizontal), new PropertyMetadata<IVerticalAlignmentSegment, bool>(nameof(IVerticalAlignmentSegment.IsHorizontal), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false) },
-                { nameof(IVerticalAlignmentSegment.VerticalCurve), new PropertyMetadata<IVerticalAlignmentSegment, IVerticalCurveSegment>(nameof(IVerticalAlignmentSegment.VerticalCurve), (MeasureBase)null, CheckedConstraints<IVerticalCurveSegment>.Empty, EnforcedConstraints<IVerticalCurveSegment>.Empty, false) }
+                { nameof(IVerticalAlignmentSegment.TangentialContinuity), new PropertyMetadata<IVerticalAlignmentSegment, bool>(nameof(IVerticalAlignmentSegment.TangentialContinuity), (MeasureBase)null, CheckedConstraints<bool>.Empty, EnforcedConstraints<bool>.Empty, false) },
+                { nameof(IVerticalAlignmentSegment.Geometry), new PropertyMetadata<IVerticalAlignmentSegment, IVerticalCurveSegment>(nameof(IVerticalAlignmentSegment.Geometry), (MeasureBase)null, CheckedConstraints<IVerticalCurveSegment>.Empty, EnforcedConstraints<IVerticalCurveSegment>.Empty, false) }
             };
         }
     }

@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Dom.Project
         /// <summary>
         /// Gets the actual Type of the (proxy) object, inheriting from IProjectElement.
         /// </summary>
-        public override Type DomType { get { return typeof(_ICameraFlightTemplate); } }
+        public override Type DomType { get { return typeof(CameraFlightTemplate); } }
 
         /// <summary>
         /// Gets the Type of the interface, inheriting from IProjectElement.

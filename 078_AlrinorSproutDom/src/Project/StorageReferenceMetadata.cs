@@ -51,10 +51,10 @@ public sealed class StorageReferenceMetadata: MetadataObject
         {
             // 0: relativePath
             {
-                nameof(StorageReference.relativePath),
+                nameof(StorageReference.ConnectionString),
                 new PropertyMetadata<IStorageReference, string>
                 (
-                    nameof(StorageReference.relativePath), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty,
+                    nameof(StorageReference.ConnectionString), null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty,
                     false
                 )
             }
@@ -81,7 +81,7 @@ public sealed class StorageReferenceMetadata: MetadataObject
             EqualsBuilder = new EqualsBuilder<IStorageReference>(this, new Expression<System.Func<IStorageReference, object>>[]
             {
                 // 0: relativePath
-                x => x.relativePath
+                x => x.ConnectionString
             });
         }
     }

@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Dom.Scanning {
             return new System.Collections.Generic.Dictionary<string, Alrinor.Sprout.Model.IPropertyMetadata>() {
                     {nameof(IScanGroup.Key5138), new PropertyMetadata<IScanGroup, string>(nameof(IScanGroup.Key5138), ((MeasureBase)(null)), CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false)}, 
                     {nameof(IScanGroup.Key7418), new PropertyMetadata<IScanGroup, string>(nameof(IScanGroup.Key7418), ((MeasureBase)(null)), CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false)}, 
-                    {nameof(IScanGroup.Key7334), new PropertyMetadata<IScanGroup, System.DateTime>(nameof(IScanGroup.Key7334), ((MeasureBase)(new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Default))), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false)}, 
+                    {nameof(IScanGroup.Key7334), new PropertyMetadata<IScanGroup, System.DateTime>(nameof(IScanGroup.Key7334), ((MeasureBase)(new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime))), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false)}, 
                     {nameof(IScanGroup.Key22050), new PropertyMetadata<IScanGroup, System.Collections.Generic.List<IScan>>(nameof(IScanGroup.Key22050), ((MeasureBase)(null)), CheckedConstraints<System.Collections.Generic.List<IScan>>.Empty, EnforcedConstraints<System.Collections.Generic.List<IScan>>.Empty, false)}};
         }
     }

@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Dom.Tps
 		/// </summary>
 		private static Lazy<System.Collections.Generic.IDictionary<string, IPropertyMetadata>> properties = new Lazy<System.Collections.Generic.IDictionary<string, IPropertyMetadata>>(CreateProperties);
 
-		public override Type DomType => typeof (ITPSCalibrationAccess);
+		public override Type DomType => typeof (TPSCalibration);
 
 		public override Type InterfaceType => typeof (ITPSCalibration);
 		

@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Dom.Tps
         {
             get
             {
-                return typeof(Alrinor.Sprout.Dom.Tps.BareTPSMeasurement);
+                return typeof(Alrinor.Sprout.Dom.Tps.TPSMeasurement);
             }
         }
         

@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Dom.Tps
 
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
-            var properties = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new Type[] { typeof(SetupObject) }));
+            var properties = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new Type[] { typeof(ISetup) }));
             properties.Add(nameof(ITPSTarget.Reflector), new PropertyMetadata<ITPSTarget, ITPSReflector>(nameof(ITPSTarget.Reflector), null, new CheckedConstraints<ITPSReflector>(new NotNullConstraint()), EnforcedConstraints<ITPSReflector>.Empty, false));
             properties.Add(nameof(ITPSTarget.ReflectorHeight), new PropertyMetadata<ITPSTarget, double>(nameof(ITPSTarget.ReflectorHeight), new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
             return properties;
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Dom.Tps
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
             var properties = new Dictionary<string, IPropertyMetadata>();
-            properties.Add(nameof(ITPSCorrection.TimeStamp), new PropertyMetadata<ITPSCorrection, System.DateTime>(nameof(ITPSCorrection.TimeStamp), new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Short), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false));
+            properties.Add(nameof(ITPSCorrection.Created), new PropertyMetadata<ITPSCorrection, System.DateTime>(nameof(ITPSCorrection.Created), new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime), CheckedConstraints<System.DateTime>.Empty, EnforcedConstraints<System.DateTime>.Empty, false));
             properties.Add(nameof(ITPSCorrection.ReferenceRadius), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.ReferenceRadius), new Distance(), new CheckedConstraints<double>(new PositiveConstraint<double>()), EnforcedConstraints<double>.Empty, false));
             properties.Add(nameof(ITPSCorrection.OffsetCentralMeridian), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.OffsetCentralMeridian), new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
             properties.Add(nameof(ITPSCorrection.ScaleFactorCentralMeridian), new PropertyMetadata<ITPSCorrection, double>(nameof(ITPSCorrection.ScaleFactorCentralMeridian), new Scale(), new CheckedConstraints<double>(new PositiveConstraint<double>()), EnforcedConstraints<double>.Empty, false));

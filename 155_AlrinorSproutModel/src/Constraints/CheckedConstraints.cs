@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Model.Constraints
     /// The constraints a value of T is checked against; a value satisfies them when it satisfies
     /// each one. A value that is not a T (a null for a value type included) satisfies none.
     /// </summary>
-    public sealed class CheckedConstraints<T> : ICheckedConstraints
+    public sealed class CheckedConstraints<T> : ICheckedConstraints<T>
     {
         public static readonly CheckedConstraints<T> Empty = new CheckedConstraints<T>();
 

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Model.Constraints
     /// The constraints that bring a value of T into their range, applied in order. A value that is
     /// not a T is left as it is.
     /// </summary>
-    public sealed class EnforcedConstraints<T> : IEnforcedConstraints
+    public sealed class EnforcedConstraints<T> : IEnforcedConstraints<T>
     {
         public static readonly EnforcedConstraints<T> Empty = new EnforcedConstraints<T>();
 

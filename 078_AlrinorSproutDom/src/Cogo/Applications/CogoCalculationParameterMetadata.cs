@@ -80,16 +80,16 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
             Dictionary<string, IPropertyMetadata> result;
             result = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(CogoParameter)));
             result.Add("HeightCalculationKind", new PropertyMetadata<ICogoCalculationParameter, CogoHeightCalculationKind>("HeightCalculationKind", null, CheckedConstraints<CogoHeightCalculationKind>.Empty, EnforcedConstraints<CogoHeightCalculationKind>.Empty, false));
-            result.Add("CRootPoint", new PropertyMetadata<ICogoCalculationParameter, IPoint3>("CRootPoint", null, CheckedConstraints<IPoint3>.Empty, EnforcedConstraints<IPoint3>.Empty, false));
-            result.Add("Origin", new PropertyMetadata<ICogoCalculationParameter, IPoint3>("Origin", null, CheckedConstraints<IPoint3>.Empty, EnforcedConstraints<IPoint3>.Empty, false));
-            result.Add("RefestPointDistance", new PropertyMetadata<ICogoCalculationParameter, double>("RefestPointDistance", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("RefevtPointDistance", new PropertyMetadata<ICogoCalculationParameter, double>("RefevtPointDistance", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("RefhzPointDistance", new PropertyMetadata<ICogoCalculationParameter, double>("RefhzPointDistance", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("HeightDelta", new PropertyMetadata<ICogoCalculationParameter, double>("HeightDelta", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("EccentricityDistance", new PropertyMetadata<ICogoCalculationParameter, double>("EccentricityDistance", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("EccentricityDelta", new PropertyMetadata<ICogoCalculationParameter, double>("EccentricityDelta", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("BoresightCorrectionAngle", new PropertyMetadata<ICogoCalculationParameter, double>("BoresightCorrectionAngle", new Angle(true), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("HzCorrectionAngle", new PropertyMetadata<ICogoCalculationParameter, double>("HzCorrectionAngle", new Angle(true), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("HeightPoint1", new PropertyMetadata<ICogoCalculationParameter, IPoint3>("HeightPoint1", null, CheckedConstraints<IPoint3>.Empty, EnforcedConstraints<IPoint3>.Empty, false));
+            result.Add("HeightPoint2", new PropertyMetadata<ICogoCalculationParameter, IPoint3>("HeightPoint2", null, CheckedConstraints<IPoint3>.Empty, EnforcedConstraints<IPoint3>.Empty, false));
+            result.Add("HeightDifference1", new PropertyMetadata<ICogoCalculationParameter, double>("HeightDifference1", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("HeightDifference2", new PropertyMetadata<ICogoCalculationParameter, double>("HeightDifference2", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("HeightOffset1", new PropertyMetadata<ICogoCalculationParameter, double>("HeightOffset1", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("HeightOffset2", new PropertyMetadata<ICogoCalculationParameter, double>("HeightOffset2", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("SlopeDistance1", new PropertyMetadata<ICogoCalculationParameter, double>("SlopeDistance1", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("SlopeDistance2", new PropertyMetadata<ICogoCalculationParameter, double>("SlopeDistance2", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("ElevationAngle1", new PropertyMetadata<ICogoCalculationParameter, double>("ElevationAngle1", new Angle(true), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("ElevationAngle2", new PropertyMetadata<ICogoCalculationParameter, double>("ElevationAngle2", new Angle(true), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
             return result;
         }
         
@@ -98,16 +98,16 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
             properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
             EqualsBuilder = new EqualsBuilder<ICogoCalculationParameter>()
                 .Include(left => left.HeightCalculationKind)
-                .Include(left => left.CRootPoint)
-                .Include(left => left.Origin)
-                .Include(left => left.RefestPointDistance)
-                .Include(left => left.RefevtPointDistance)
-                .Include(left => left.RefhzPointDistance)
-                .Include(left => left.HeightDelta)
-                .Include(left => left.EccentricityDistance)
-                .Include(left => left.EccentricityDelta)
-                .Include(left => left.BoresightCorrectionAngle)
-                .Include(left => left.HzCorrectionAngle)
+                .Include(left => left.HeightPoint1)
+                .Include(left => left.HeightPoint2)
+                .Include(left => left.HeightDifference1)
+                .Include(left => left.HeightDifference2)
+                .Include(left => left.HeightOffset1)
+                .Include(left => left.HeightOffset2)
+                .Include(left => left.SlopeDistance1)
+                .Include(left => left.SlopeDistance2)
+                .Include(left => left.ElevationAngle1)
+                .Include(left => left.ElevationAngle2)
                 .Compile();
         }
     }

@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         /// </summary>
         public override System.Type DomType
         {
-            get { return typeof( RectifiedSkewedOrthometricData ); }
+            get { return typeof(RectifiedSkewedOrthometric); }
         }
 
         /// <summary>

@@ -17,8 +17,8 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(() => CreateProperties());
 
         private static EqualsBuilder<IAffine2D> EqualsBuilder = new EqualsBuilder<IAffine2D>(
-            x => x.Translation,
-            x => x.Rotation,
+            x => x.Barycentre,
+            x => x.A,
             x => x.Scale);
 
         public override IDictionary<string, IPropertyMetadata> Properties
@@ -47,12 +47,12 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         {
             return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(TransformationParamMetadata)))
             {
-                { nameof(IAffine2D.Translation), new PropertyMetadata<IAffine2D, Vector2D>(nameof(IAffine2D.Translation), null, CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty, false) },
-                { nameof(IAffine2D.Rotation), new PropertyMetadata<IAffine2D, Vector3D>(nameof(IAffine2D.Rotation), null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },
-                { nameof(IAffine2D.TranslationError), new PropertyMetadata<IAffine2D, Vector3D>(nameof(IAffine2D.TranslationError), null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },
-                { nameof(IAffine2D.PrincipalPoint), new PropertyMetadata<IAffine2D, Vector2D>(nameof(IAffine2D.PrincipalPoint), null, CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty, false) },
-                { nameof(IAffine2D.RotationError), new PropertyMetadata<IAffine2D, Vector3D>(nameof(IAffine2D.RotationError), null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },
-                { nameof(IAffine2D.ScaleError), new PropertyMetadata<IAffine2D, Vector3D>(nameof(IAffine2D.ScaleError), null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },
+                { nameof(IAffine2D.Barycentre), new PropertyMetadata<IAffine2D, Vector2D>(nameof(IAffine2D.Barycentre), null, CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty, false) },
+                { nameof(IAffine2D.A), new PropertyMetadata<IAffine2D, Vector3D>(nameof(IAffine2D.A), null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },
+                { nameof(IAffine2D.B), new PropertyMetadata<IAffine2D, Vector3D>(nameof(IAffine2D.B), null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },
+                { nameof(IAffine2D.StandardDeviationBarycentre), new PropertyMetadata<IAffine2D, Vector2D>(nameof(IAffine2D.StandardDeviationBarycentre), null, CheckedConstraints<Vector2D>.Empty, EnforcedConstraints<Vector2D>.Empty, false) },
+                { nameof(IAffine2D.StandardDeviationA), new PropertyMetadata<IAffine2D, Vector3D>(nameof(IAffine2D.StandardDeviationA), null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },
+                { nameof(IAffine2D.StandardDeviationB), new PropertyMetadata<IAffine2D, Vector3D>(nameof(IAffine2D.StandardDeviationB), null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },
             };
         }
 

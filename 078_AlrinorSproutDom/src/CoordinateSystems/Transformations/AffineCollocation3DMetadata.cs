@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         }
         static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
-            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(ICartesian3DTransformationParam) })) {
+            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(ITransformationParam) })) {
         { "HeightKind", new PropertyMetadata<IAffineCollocation3D, HeightKind>("HeightKind", null, CheckedConstraints<HeightKind>.Empty, EnforcedConstraints<HeightKind>.Empty, false) },
         { "Phi0", new PropertyMetadata<IAffineCollocation3D, double>("Phi0", new Latitude(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
         { "Lambda0", new PropertyMetadata<IAffineCollocation3D, double>("Lambda0", new Longitude(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },

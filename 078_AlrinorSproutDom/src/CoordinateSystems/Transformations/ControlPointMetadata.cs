@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         new Dictionary<string, IPropertyMetadata>();
       properties.Add("ExternalId", new PropertyMetadata<IControlPoint, string>("ExternalId",null,CheckedConstraints<string>.Empty,EnforcedConstraints<string>.Empty,false));
       properties.Add("Role", new PropertyMetadata<IControlPoint, PointRole>("Role",null,CheckedConstraints<PointRole>.Empty,EnforcedConstraints<PointRole>.Empty,false));
-      properties.Add("Timestamp", new PropertyMetadata<IControlPoint, System.DateTime>("Timestamp",new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.Iso8601),CheckedConstraints<System.DateTime>.Empty,EnforcedConstraints<System.DateTime>.Empty,false));
+      properties.Add("Timestamp", new PropertyMetadata<IControlPoint, System.DateTime>("Timestamp",new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime),CheckedConstraints<System.DateTime>.Empty,EnforcedConstraints<System.DateTime>.Empty,false));
       properties.Add("Value", new PropertyMetadata<IControlPoint, IPosition>("Value",new Ordinate(),new CheckedConstraints<IPosition>(new ICheckableConstraint<IPosition>[] {
         new NotNullConstraint()
       }),EnforcedConstraints<IPosition>.Empty,false));

@@ -6,6 +6,7 @@ using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
+using Constraints = Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Utility;
 using System.Globalization;
 

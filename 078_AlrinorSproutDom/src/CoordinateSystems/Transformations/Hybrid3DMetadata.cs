@@ -48,15 +48,15 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
     {
       {
         "PositionTransformation",
-        (IPropertyMetadata) new PropertyMetadata<IHybrid3D, ITransformationParam>("PositionTransformation", (MeasureBase) null, (IConstraints<ITransformationParam>) CheckedConstraints<ITransformationParam>.Empty, (IConstraints<ITransformationParam>) EnforcedConstraints<ITransformationParam>.Empty, false)
+        (IPropertyMetadata) new PropertyMetadata<IHybrid3D, ITransformationParam>("PositionTransformation", (MeasureBase) null, (ICheckedConstraints<ITransformationParam>) CheckedConstraints<ITransformationParam>.Empty, (IEnforcedConstraints<ITransformationParam>) EnforcedConstraints<ITransformationParam>.Empty, false)
       },
       {
         "HeightTransformation",
-        (IPropertyMetadata) new PropertyMetadata<IHybrid3D, ITransformationParam>("HeightTransformation", (MeasureBase) null, (IConstraints<ITransformationParam>) CheckedConstraints<ITransformationParam>.Empty, (IConstraints<ITransformationParam>) EnforcedConstraints<ITransformationParam>.Empty, false)
+        (IPropertyMetadata) new PropertyMetadata<IHybrid3D, ITransformationParam>("HeightTransformation", (MeasureBase) null, (ICheckedConstraints<ITransformationParam>) CheckedConstraints<ITransformationParam>.Empty, (IEnforcedConstraints<ITransformationParam>) EnforcedConstraints<ITransformationParam>.Empty, false)
       },
       {
         "HeightKind",
-        (IPropertyMetadata) new PropertyMetadata<IHybrid3D, HeightKind>("HeightKind", (MeasureBase) null, (IConstraints<HeightKind>) CheckedConstraints<HeightKind>.Empty, (IConstraints<HeightKind>) EnforcedConstraints<HeightKind>.Empty, false)
+        (IPropertyMetadata) new PropertyMetadata<IHybrid3D, HeightKind>("HeightKind", (MeasureBase) null, (ICheckedConstraints<HeightKind>) CheckedConstraints<HeightKind>.Empty, (IEnforcedConstraints<HeightKind>) EnforcedConstraints<HeightKind>.Empty, false)
       }
     };
   }

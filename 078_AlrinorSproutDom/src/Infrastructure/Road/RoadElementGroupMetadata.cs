@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
             {
                 { "Name", new PropertyMetadata<IRoadElementGroup, string>("Name", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
                 { "Description", new PropertyMetadata<IRoadElementGroup, string>("Description", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
-                { "DateTime", new PropertyMetadata<IRoadElementGroup, DateTime>("DateTime", new Alrinor.Sprout.Model.Measures.DateTime(Alrinor.Sprout.Model.Measures.DateTimeFormat.UTCZeroTime), CheckedConstraints<DateTime>.Empty, EnforcedConstraints<DateTime>.Empty, false) },
+                { "DateTime", new PropertyMetadata<IRoadElementGroup, DateTime>("DateTime", new Alrinor.Sprout.Model.Measures.DateTime(Alrinor.Sprout.Model.Measures.DateTimeFormat.dateAndTime), CheckedConstraints<DateTime>.Empty, EnforcedConstraints<DateTime>.Empty, false) },
                 { "RoadElements", new PropertyMetadata<IRoadElementGroup, List<IRoadElement>>("RoadElements", null, CheckedConstraints<List<IRoadElement>>.Empty, EnforcedConstraints<List<IRoadElement>>.Empty, false) },
             };
         }

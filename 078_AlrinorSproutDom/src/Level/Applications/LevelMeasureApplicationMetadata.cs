@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Dom.Level.Applications
         /// <summary>
         ///   Gets the type of the class this metadata describes.
         /// </summary>
-        public override Type DomType => typeof(LevelMeasureApplicationDom);
+        public override Type DomType => typeof(LevelMeasureApplication);
 
         /// <summary>
         ///   Gets the type of the interface this metadata describes.

@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
         {
             // The new Dictionary copies the merged base properties, so adding the stake-out
             // entries leaves the provider's own dictionary unchanged.
-            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new Type[] { typeof(IPointResult) }))
+            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new Type[] { typeof(IPointSurveyResult) }))
             {
                 { "Notes", new PropertyMetadata<IPointStakeoutResult, string>("Notes", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false) },
                 { "DesignPosition", new PropertyMetadata<IPointStakeoutResult, IPosition>("DesignPosition", new Ordinate(), CheckedConstraints<IPosition>.Empty, EnforcedConstraints<IPosition>.Empty, false) },

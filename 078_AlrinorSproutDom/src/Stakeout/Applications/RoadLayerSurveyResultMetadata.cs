@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 
       private static Dictionary<string, IPropertyMetadata> CreateProperties()
       {
-         return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof (ILocationResult) }))
+         return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(IRoadSurveyResult) }))
          {
             { "DeltaHeightLeftStringline", new PropertyMetadata<IRoadLayerSurveyResult, double>("DeltaHeightLeftStringline", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
             { "DeltaHeightRightStringline", new PropertyMetadata<IRoadLayerSurveyResult, double>("DeltaHeightRightStringline", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },

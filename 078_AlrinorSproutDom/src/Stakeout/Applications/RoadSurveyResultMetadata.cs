@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
         /// <returns>Property descriptors.</returns>
         private static Dictionary<String, IPropertyMetadata> CreateProperties()
         {
-            return new Dictionary<String, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(SurveyResult)))
+            return new Dictionary<String, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IPointSurveyResult)))
             {
                 {nameof(IRoadSurveyResult.CenterlineGrade), new PropertyMetadata<IRoadSurveyResult, Double>(nameof(IRoadSurveyResult.CenterlineGrade),new Alrinor.Sprout.Model.Measures.Percentage(),CheckedConstraints<Double>.Empty,EnforcedConstraints<Double>.Empty,false)},
                 {nameof(IRoadSurveyResult.CenterlineHeight), new PropertyMetadata<IRoadSurveyResult, Double>(nameof(IRoadSurveyResult.CenterlineHeight),new Alrinor.Sprout.Model.Measures.Distance(),CheckedConstraints<Double>.Empty,EnforcedConstraints<Double>.Empty,false)},

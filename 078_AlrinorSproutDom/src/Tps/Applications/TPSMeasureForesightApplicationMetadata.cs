@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 
     private static Dictionary<String, IPropertyMetadata> CreateProperties ()
     {
-      var properties = new Dictionary<String, IPropertyMetadata> (TypeMetadataProvider.Instance.GetMergedProperties (typeof (MeasurementApplicationMetadata)));
+      var properties = new Dictionary<String, IPropertyMetadata> (TypeMetadataProvider.Instance.GetMergedProperties (typeof(IApplication)));
 
       properties.Add ("QT7JgAgxVytgQgl2kbk", new PropertyMetadata<ITPSMeasureForesightApplication, System.String> ("QT7JgAgxVytgQgl2kbk", null, CheckedConstraints<System.String>.Empty, EnforcedConstraints<System.String>.Empty));
       properties.Add ("IxPaAhgCtoN49J3QrDm", new PropertyMetadata<ITPSMeasureForesightApplication, System.Double> ("IxPaAhgCtoN49J3QrDm", new Angle (canBeNegative: true), CheckedConstraints<System.Double>.Empty, EnforcedConstraints<System.Double>.Empty));

@@ -26,18 +26,18 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
       #region Static Fields
 
       private static readonly EqualsBuilder<ITPSSetupApplication> equalsBuilder = new EqualsBuilder<ITPSSetupApplication>()
-                        .AreEqualObjectsOrValueEqual(m => m.Method)
-                        .AreEqualObjectsOrValueEqual(m => m.HiHorz)
-                        .AreEqualObjectsOrValueEqual(m => m.HrHorz)
-                        .AreEqualObjectsOrValueEqual(m => m.HrVert)
-                        .AreEqualObjectsOrValueEqual(m => m.HorzToleranceTpsSetup)
-                        .AreEqualObjectsOrValueEqual(m => m.VertToleranceTpsSetup)
-                        .AreEqualObjectsOrValueEqual(m => m.TpsSetupScaleFactor)
-                        .AreEqualObjectsOrValueEqual(m => m.TpsSetupSolutionKind)
-                        .AreEqualObjectsOrValueEqual(m => m.TpsSetupHeightWeighting)
-                        .AreEqualObjectsOrValueEqual(m => m.CalculationOptions)
-                        .AreSequenceEqual(m => m.TpsSetupObservations)
-                        .AreEqualObjectsOrValueEqual(m => m.StationTransformationParam);
+                        .AreEqualObjectsOrValueEqual(m => m.SetupMethod)
+                        .AreEqualObjectsOrValueEqual(m => m.UserEnteredAzimuth)
+                        .AreEqualObjectsOrValueEqual(m => m.SdEasting)
+                        .AreEqualObjectsOrValueEqual(m => m.SdNorthing)
+                        .AreEqualObjectsOrValueEqual(m => m.SdHeight)
+                        .AreEqualObjectsOrValueEqual(m => m.SdHorizontalAngle)
+                        .AreEqualObjectsOrValueEqual(m => m.Scale)
+                        .AreEqualObjectsOrValueEqual(m => m.FreeStationSolutionKind)
+                        .AreEqualObjectsOrValueEqual(m => m.FreeStationHeightWeightingKind)
+                        .AreEqualObjectsOrValueEqual(m => m.SetupCalculationOptions)
+                        .AreSequenceEqual(m => m.SetupObservations)
+                        .AreEqualObjectsOrValueEqual(m => m.TransformationParam);
 
       #endregion
 
@@ -49,15 +49,15 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
       {
          switch (tpsSetupMethod)
          {
-            case TPSSetupMethod.SetOrientation: return DimensionKind.Horizontal;
-            case TPSSetupMethod.KnownBacksight: return DimensionKind.Horizontal;
-            case TPSSetupMethod.Resection: return DimensionKind.None;
-            case TPSSetupMethod.ResectionHelmert: return DimensionKind.None;
-            case TPSSetupMethod.MultipleBacksights: return DimensionKind.Horizontal;
-            case TPSSetupMethod.HeightTransfer: return DimensionKind.Vertical;
+            case TPSSetupMethod.SetOrientation: return DimensionKind.XY;
+            case TPSSetupMethod.KnownBacksight: return DimensionKind.XY;
+            case TPSSetupMethod.Resection: return DimensionKind.Undefined;
+            case TPSSetupMethod.ResectionHelmert: return DimensionKind.Undefined;
+            case TPSSetupMethod.MultipleBacksights: return DimensionKind.XY;
+            case TPSSetupMethod.HeightTransfer: return DimensionKind.Z;
          }
 
-         return DimensionKind.None;
+         return DimensionKind.Undefined;
       }
 
       #endregion
@@ -68,17 +68,17 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
       {
          switch (tpsSetupMethod)
          {
-            case TPSSetupMethod.SetOrientation: return DimensionKind.Horizontal;
-            case TPSSetupMethod.KnownBacksight: return DimensionKind.Horizontal;
-            case TPSSetupMethod.Resection: return DimensionKind.Vertical;
-            case TPSSetupMethod.ResectionHelmert: return DimensionKind.Vertical;
-            case TPSSetupMethod.MultipleBacksights: return DimensionKind.Vertical;
-            case TPSSetupMethod.HeightTransfer: return DimensionKind.Vertical;
-            case TPSSetupMethod.LocalResection: return DimensionKind.Spatial;
-            case TPSSetupMethod.OrientToObject: return DimensionKind.Spatial;
+            case TPSSetupMethod.SetOrientation: return DimensionKind.XY;
+            case TPSSetupMethod.KnownBacksight: return DimensionKind.XY;
+            case TPSSetupMethod.Resection: return DimensionKind.Z;
+            case TPSSetupMethod.ResectionHelmert: return DimensionKind.Z;
+            case TPSSetupMethod.MultipleBacksights: return DimensionKind.Z;
+            case TPSSetupMethod.HeightTransfer: return DimensionKind.Z;
+            case TPSSetupMethod.LocalResection: return DimensionKind.XYZ;
+            case TPSSetupMethod.OrientToObject: return DimensionKind.XYZ;
          }
 
-         return DimensionKind.None;
+         return DimensionKind.Undefined;
       }
 
       #endregion
@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
          properties.Add(s_hrVert, new PropertyMetadata<ITPSSetupApplication, Double>(s_hrVert, new Distance(), CheckedConstraints<Double>.Empty, EnforcedConstraints<Double>.Empty));
          properties.Add(s_horzToleranceTpsSetup, new PropertyMetadata<ITPSSetupApplication, Double>(s_horzToleranceTpsSetup, new Distance(), CheckedConstraints<Double>.Empty, EnforcedConstraints<Double>.Empty));
          properties.Add(s_vertToleranceTpsSetup, new PropertyMetadata<ITPSSetupApplication, Double>(s_vertToleranceTpsSetup, new Distance(), CheckedConstraints<Double>.Empty, EnforcedConstraints<Double>.Empty));
-         properties.Add(s_vAngleCollimationError, new PropertyMetadata<ITPSSetupApplication, Double>(s_vAngleCollimationError, new Angle(true), CheckedConstraints<Double>.Empty, EnforcedConstraints<Double>.Empty));
+         properties[s_vAngleCollimationError] = new PropertyMetadata<ITPSSetupApplication, Double>(s_vAngleCollimationError, new Angle(true), CheckedConstraints<Double>.Empty, EnforcedConstraints<Double>.Empty);
          properties.Add(s_tpsSetupScaleFactor, new PropertyMetadata<ITPSSetupApplication, Double>(s_tpsSetupScaleFactor, new Scale(), new CheckedConstraints<Double>(new PositiveConstraint<Double>()), EnforcedConstraints<Double>.Empty));
          properties.Add(s_tpsSetupSolutionKind, new PropertyMetadata<ITPSSetupApplication, FreeStationSolutionKind>(s_tpsSetupSolutionKind, measure: null, checkedConstraints: CheckedConstraints<FreeStationSolutionKind>.Empty, enforcedConstraints: EnforcedConstraints<FreeStationSolutionKind>.Empty));
          properties.Add(s_tpsSetupHeightWeighting, new PropertyMetadata<ITPSSetupApplication, FreeStationHeightWeightingKind>(s_tpsSetupHeightWeighting, measure: null, checkedConstraints: CheckedConstraints<FreeStationHeightWeightingKind>.Empty, enforcedConstraints: EnforcedConstraints<FreeStationHeightWeightingKind>.Empty));

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 	[Serializable]
 	[MetadataType(typeof(TPSTraverseResultMetadata))]
 	[GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-	public sealed class TPSTraverseResult : DomainObject, ITPSTraverseResult, IMetadataProvider, IEquatable<ITPSTraverseResult>, IEquatable<TPSTraverseResult>
+	public sealed partial class TPSTraverseResult : DomainObject, ITPSTraverseResult, IMetadataProvider, IEquatable<ITPSTraverseResult>, IEquatable<TPSTraverseResult>
 	{
 		
 		private static readonly EqualsBuilder<TPSTraverseResult> EqualsBuilder = new EqualsBuilder<TPSTraverseResult>()
