@@ -13,6 +13,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
 		/// <summary>
 		/// Perspective view.
 		/// </summary>
-		Perspective
+		Perspective,
+
+		Orthographic = Orthometric
     }
 }

@@ -53,6 +53,12 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
 		/// <summary>
 		///  Voxel selection technique.
 		/// </summary>
-		VoxelSelection
+		VoxelSelection,
+
+		Mesh,
+
+		Text,
+
+		IndexedWorld
     }
 }

@@ -23,6 +23,10 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
 		/// <summary>
 		/// Exclude range of elements.
 		/// </summary>
-		ExcludeRange
+		ExcludeRange,
+
+		Area2D,
+
+		Lasso
     }
 }

@@ -227,7 +227,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
             }
 
             DimensionKind dimensions = point.GetDimension();
-            if (dimensions == DimensionKind.Two || dimensions == DimensionKind.TwoAndHalf || dimensions == DimensionKind.Three)
+            if (dimensions == DimensionKind.XY || dimensions == DimensionKind.XYH || dimensions == DimensionKind.XYZ)
             {
                 // The values are computed in double and cast to float only at the end. This keeps
                 // the offset subtraction in full precision.
@@ -243,7 +243,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
                 vector.X = vector.Y = float.NaN;
             }
 
-            if (dimensions == DimensionKind.TwoAndHalf || dimensions == DimensionKind.Three || dimensions == DimensionKind.Four)
+            if (dimensions == DimensionKind.XYH || dimensions == DimensionKind.XYZ || dimensions == DimensionKind.Z)
             {
                 vector.Z = (float)((point.GetZ() + this.Offset.Z) * this.Scale.Z);
             }
@@ -275,7 +275,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
             }
 
             DimensionKind dimensions = point.GetDimension();
-            if (dimensions == DimensionKind.Two || dimensions == DimensionKind.TwoAndHalf || dimensions == DimensionKind.Three)
+            if (dimensions == DimensionKind.XY || dimensions == DimensionKind.XYH || dimensions == DimensionKind.XYZ)
             {
                 x = (point.GetX() + this.Offset.X) * this.Scale.X;
                 y = (point.GetY() + this.Offset.Y) * this.Scale.Y;
@@ -289,7 +289,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
                 vector.Y = vector.X = double.NaN;
             }
 
-            if (dimensions == DimensionKind.TwoAndHalf || dimensions == DimensionKind.Three || dimensions == DimensionKind.Four)
+            if (dimensions == DimensionKind.XYH || dimensions == DimensionKind.XYZ || dimensions == DimensionKind.Z)
             {
                 vector.Z = (point.GetZ() + this.Offset.Z) * this.Scale.Z;
             }

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Graphics.Xna
     /// Base class for cameras.
     /// </summary>
     [SuppressMessage ("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Derived from XPlatform code base")]
-    public abstract class CameraBase : ICamera, ICloneable
+    public abstract partial class CameraBase : ICamera, ICloneable
     {
         /// <summary>
         /// The default selection tolerance in pixels.

@@ -407,8 +407,8 @@ namespace Alrinor.Sprout.Graphics.Xna
       }
 
       // A zero-length segment keeps the look-at point fixed at the same point for every frame.
-      var result = new CameraFlight(camera) { LookAtTrajectory = new LineSegment(lookAt, lookAt, DimensionKind.Three) };
-      result.CameraTrajectory = new LineSegmentStrip(cameraTrajectory.GetVertices(), DimensionKind.Three);
+      var result = new CameraFlight(camera) { LookAtTrajectory = new LineSegment(lookAt, lookAt, DimensionKind.XYZ) };
+      result.CameraTrajectory = new LineSegmentStrip(cameraTrajectory.GetVertices(), DimensionKind.XYZ);
       return result;
     }
 
@@ -438,9 +438,9 @@ namespace Alrinor.Sprout.Graphics.Xna
       }
 
       var result = new CameraFlight(camera);
-      result.LookAtTrajectory = new LineSegmentStrip(lookAtTrajectory.GetVertices(), DimensionKind.Three);
+      result.LookAtTrajectory = new LineSegmentStrip(lookAtTrajectory.GetVertices(), DimensionKind.XYZ);
       // A zero-length segment keeps the camera in place while the look-at point moves.
-      result.CameraTrajectory = new LineSegment(cameraPosition, cameraPosition, DimensionKind.Three);
+      result.CameraTrajectory = new LineSegment(cameraPosition, cameraPosition, DimensionKind.XYZ);
       return result;
     }
 
@@ -506,13 +506,13 @@ namespace Alrinor.Sprout.Graphics.Xna
       // steeper than 45 degrees; then the up vector is tilted by the elevation angle.
       if (lookDirection.LengthSquared() >= lookVector.LengthSquared() / 2)
       {
-        Vector3D.Normalize(ref lookVector, ref lookVector);
-        Vector3D.Normalize(ref lookDirection, ref lookDirection);
+        Vector3D.Normalize(ref lookVector, out lookVector);
+        Vector3D.Normalize(ref lookDirection, out lookDirection);
         rotationAxis = Vector3D.Cross(lookVector, lookDirection);
       }
       else
       {
-        Vector3D.Normalize(ref lookVector, ref lookVector);
+        Vector3D.Normalize(ref lookVector, out lookVector);
         // For steep views the axis is taken from UnitZ crossed with the look vector, so it stays
         // defined when the horizontal part is near zero.
         rotationAxis = Vector3D.Cross(Vector3D.UnitZ, lookVector);
@@ -714,8 +714,8 @@ namespace Alrinor.Sprout.Graphics.Xna
 
       // Each step divides the full curve length by the frame count, so with velocity 1 the last
       // frame sits one step short of the end of the curve.
-      var cameraTrajectoryStep = this.cameraTrajectory.GetLength(DimensionKind.Three) / length;
-      var lookAtStep = this.lookAtTrajectory.GetLength(DimensionKind.Three) / length;
+      var cameraTrajectoryStep = this.cameraTrajectory.GetLength(DimensionKind.XYZ) / length;
+      var lookAtStep = this.lookAtTrajectory.GetLength(DimensionKind.XYZ) / length;
 
       var cameraTrajectoryLength = 0d;
       var lookAtLength = 0d;
@@ -730,7 +730,7 @@ namespace Alrinor.Sprout.Graphics.Xna
 
         // A relative velocity curve is sampled by its own length, independent of the camera and
         // look-at curves.
-        var relativeLengthStep = this.relativeVelocity != null ? this.relativeVelocity.GetLength(DimensionKind.One) / length : 0;
+        var relativeLengthStep = this.relativeVelocity != null ? this.relativeVelocity.GetLength(DimensionKind.XY) / length : 0;
         var relativeLength = 0d;
 
         for (var ii = 0; ii < length; ii++)
@@ -739,13 +739,13 @@ namespace Alrinor.Sprout.Graphics.Xna
           // lengths still advance in this branch even though only the velocity curve is read.
           if (this.relativeVelocity != null)
           {
-            velocity.Add(new Vector2D(this.relativeVelocity.GetPointAtLength(relativeLength, DimensionKind.One).GetZ(), 0));
+            velocity.Add(new Vector2D(this.relativeVelocity.GetPointAtLength(relativeLength, DimensionKind.XY).GetZ(), 0));
             relativeLength += relativeLengthStep;
           }
           else
           {
-            var velocityCurrent = this.cameraTrajectory.GetPointAtLength(cameraTrajectoryLength, DimensionKind.Three);
-            var lookAtCurrent = this.lookAtTrajectory.GetPointAtLength(lookAtLength, DimensionKind.Three);
+            var velocityCurrent = this.cameraTrajectory.GetPointAtLength(cameraTrajectoryLength, DimensionKind.XYZ);
+            var lookAtCurrent = this.lookAtTrajectory.GetPointAtLength(lookAtLength, DimensionKind.XYZ);
 
             // Without a cost function the raw speed is the distance between camera and look-at
             // point, so the camera moves faster when far away and slower when close.
@@ -773,13 +773,13 @@ namespace Alrinor.Sprout.Graphics.Xna
         result.ScaleTrajectory.Capacity = length;
       }
 
-      var scaleLengthStep = this.scaleTrajectory != null ? this.scaleTrajectory.GetLength(DimensionKind.One) / length : 0;
+      var scaleLengthStep = this.scaleTrajectory != null ? this.scaleTrajectory.GetLength(DimensionKind.XY) / length : 0;
       var scaleLength = 0d;
 
       for (var ii = 0; ii < length; ii++)
       {
-        var cameraLocation = this.cameraTrajectory.GetPointAtLength(cameraTrajectoryLength, DimensionKind.Three);
-        var lookAtLocation = this.lookAtTrajectory.GetPointAtLength(lookAtLength, DimensionKind.Three);
+        var cameraLocation = this.cameraTrajectory.GetPointAtLength(cameraTrajectoryLength, DimensionKind.XYZ);
+        var lookAtLocation = this.lookAtTrajectory.GetPointAtLength(lookAtLength, DimensionKind.XYZ);
 
         // The untransformed point is sampled, and only the stored position goes through the
         // transformation, so cost functions see the untransformed points.
@@ -791,7 +791,7 @@ namespace Alrinor.Sprout.Graphics.Xna
           // A scale cost function takes precedence over the scale curve; the scale curve's Z value
           // is the uniform scale factor.
           var lengthScale = this.scaleCost?.Invoke(cameraLocation, lookAtLocation)
-                            ?? this.scaleTrajectory.GetPointAtLength(scaleLength, DimensionKind.One).GetZ();
+                            ?? this.scaleTrajectory.GetPointAtLength(scaleLength, DimensionKind.XY).GetZ();
           result.ScaleTrajectory.Add(lengthScale);
         }
 

@@ -2,12 +2,9 @@
 
 using System;
 using System.Runtime.CompilerServices;
-using Alrinor.Sprout.Diagnostics;
-using Alrinor.Sprout.Extensions.Annotations;
-using Alrinor.Sprout.Graphics.Rendering.Direct3D;
+using JetBrains.Annotations;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geometry;
 
 #endregion Using Directives
 
@@ -56,7 +53,7 @@ namespace Alrinor.Sprout.Graphics.Xna
 
             // The normalized up vector is what LookAtRH receives as its up axis; the name
             // forwardDirection does not make it a forward vector.
-            Vector3D.Normalize(ref upDirection, ref forwardDirection);
+            Vector3D.Normalize(ref upDirection, out forwardDirection);
 
             // Row-vector order: rotate about the origin, then move lookAt to the origin, scale
             // there and move back, so scaling is centred on lookAt while rotation stays about the
@@ -341,18 +338,18 @@ namespace Alrinor.Sprout.Graphics.Xna
             // vector points from the target back to the eye, which is the +Z camera axis in a
             // right-handed view; eye equal to target leaves it without a direction and
             // normalization fails.
-            Vector3D.Subtract(ref eye, ref target, ref vector);
+            Vector3D.Subtract(ref eye, ref target, out vector);
 
             vector.Normalize();
 
             // up crossed with the back axis gives the right axis; an up parallel to the view
             // direction makes it zero and the view degenerate.
-            Vector3D.Cross(ref up, ref vector, ref vector2);
+            Vector3D.Cross(ref up, ref vector, out vector2);
 
             vector2.Normalize();
 
             // Both inputs are unit and perpendicular, so the true up axis needs no normalization.
-            Vector3D.Cross(ref vector, ref vector2, ref vector3);
+            Vector3D.Cross(ref vector, ref vector2, out vector3);
 
             result = Matrix4D.Identity;
 
@@ -370,11 +367,11 @@ namespace Alrinor.Sprout.Graphics.Xna
 
             // The translation row holds each axis dotted with the eye, negated below, so the eye
             // maps to the origin.
-            Vector3D.Dot(ref vector2, ref eye, ref result.M41);
+            Vector3D.Dot(ref vector2, ref eye, out result.M41);
 
-            Vector3D.Dot(ref vector3, ref eye, ref result.M42);
+            Vector3D.Dot(ref vector3, ref eye, out result.M42);
 
-            Vector3D.Dot(ref vector, ref eye, ref result.M43);
+            Vector3D.Dot(ref vector, ref eye, out result.M43);
 
             result.M41 = -result.M41;
             result.M42 = -result.M42;

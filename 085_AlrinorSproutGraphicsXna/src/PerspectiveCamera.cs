@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Graphics.Xna
             {
                 // The range is exclusive at both ends: 0 and PI are rejected, since
                 // tan(FieldOfView/2) would be 0 or unbounded.
-                if( value <= 0.0 || value >= MathUtil.Pi )
+                if( value <= 0.0 || value >= SharpDX.MathUtil.Pi )
                 {
                     throw new InvalidOperationException( "Field of view has to be smaller than PI radians" );
                 }

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Graphics.Xna
     /// Keeps material colours and pushes only the values that changed to the effect parameters on
     /// Apply.
     /// </summary>
-    internal sealed class XnaEffectMaterial : IXnaEffectMaterial
+    internal sealed partial class XnaEffectMaterial : IXnaEffectMaterial
     {
         /// <summary>
         /// Each flag marks a group of shader values that must be pushed again on the next Apply.

@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Graphics.Xna
                 {
                     // Uses the same 32-point cap as the packing, so the length the shader reads
                     // matches the points that were packed.
-                    var length = Math.Min(((Vector2[])this.selectionPolygon).Length, 32);
+                    var length = System.Math.Min(((Vector2[])this.selectionPolygon).Length, 32);
                     this.selectionPolygonLengthParam.SetValue((uint)length);
                     this.selectionPolygonParam.SetValue((Vector4[]) this.packedSelectionPolygon);
                 }
@@ -217,7 +217,7 @@ namespace Alrinor.Sprout.Graphics.Xna
             if (((Vector2[]) polygon).Length <= 2)
                 return null;
         
-            var length        = Math.Min(((Vector2[]) polygon).Length, maxLength);
+            var length        = System.Math.Min(((Vector2[]) polygon).Length, maxLength);
             var packedPolygon = new Vector4[16];
             var index         = 0;
         

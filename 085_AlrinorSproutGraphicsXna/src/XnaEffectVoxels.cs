@@ -4,7 +4,7 @@ using SharpDX.Toolkit.Graphics;
 
 namespace Alrinor.Sprout.Graphics.Xna
 {
-    internal sealed class XnaEffectVoxels : IXnaEffectVoxels
+    internal sealed partial class XnaEffectVoxels : IXnaEffectVoxels
     {
         private readonly EffectParameter bitsPerVoxelPointDiffParam;
 

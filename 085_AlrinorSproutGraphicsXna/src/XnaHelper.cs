@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Graphics.Xna
         private static readonly Func<BufferFlags, int, PixelFormat, PixelFormat> CheckPixelFormat =
             (Func<BufferFlags, int, PixelFormat, PixelFormat>)Delegate.CreateDelegate(
                 typeof(Func<BufferFlags, int, PixelFormat, PixelFormat>),
-                typeof(Buffer<>).GetMethod(FieldName.CheckPixelFormat, BindingFlags.Static | BindingFlags.NonPublic));
+                typeof(SharpDX.Toolkit.Graphics.Buffer).GetMethod(FieldName.CheckPixelFormat, BindingFlags.Static | BindingFlags.NonPublic));
 
         /// <summary>
         /// Method for creating a new description for an XNA buffer.
@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Graphics.Xna
         private static readonly Func<int, int, BufferFlags, ResourceUsage, BufferDescription> NewDescription =
             (Func<int, int, BufferFlags, ResourceUsage, BufferDescription>)Delegate.CreateDelegate(
                 typeof(Func<int, int, BufferFlags, ResourceUsage, BufferDescription>),
-                typeof(Buffer<>).GetMethod(FieldName.NewDescription, BindingFlags.Static | BindingFlags.NonPublic));
+                typeof(SharpDX.Toolkit.Graphics.Buffer).GetMethod(FieldName.NewDescription, BindingFlags.Static | BindingFlags.NonPublic));
 
         /// <summary>
         /// Calculates the axis of a billboard in world space.
@@ -65,11 +65,11 @@ namespace Alrinor.Sprout.Graphics.Xna
             Vector3D xAxis = default(Vector3D);
             // The cross product of look and up gives the camera's right axis; its length shrinks
             // toward zero as the two directions become parallel.
-            Vector3D.Cross(ref viewDirection, ref upDirection, ref xAxis);
+            Vector3D.Cross(ref viewDirection, ref upDirection, out xAxis);
             Vector3D yAxis = default(Vector3D);
             // Crossing the right axis with the look direction yields an up axis at right angles to
             // the view, even when the camera's up direction is tilted toward the look direction.
-            Vector3D.Cross(ref xAxis, ref viewDirection, ref yAxis);
+            Vector3D.Cross(ref xAxis, ref viewDirection, out yAxis);
             // Only this final axis is normalized, because the lengths of the intermediate cross
             // products do not affect its direction.
             yAxis.Normalize();

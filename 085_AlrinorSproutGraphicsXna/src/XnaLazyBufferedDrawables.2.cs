@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Graphics.Xna {
     /// Supports the delayed selection/creation of <see cref="IXnaDrawable"/>
     /// objects.
     /// </summary>
-    public sealed class XnaLazyBufferedDrawables<T> : XnaLazyDrawables<T>, IXnaBufferedDrawable where T : IXnaLazyBufferedDrawables {
+    public sealed partial class XnaLazyBufferedDrawables<T> : XnaLazyDrawables<T>, IXnaBufferedDrawable where T : IXnaLazyBufferedDrawables {
         #region Public Properties
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Graphics.Xna
   /// <typeparam name="T">A class implementing the <see cref="IXnaLazyBufferedDrawables"/> interface.</typeparam>
   /// <seealso cref="XnaLazyDrawables{T}" />
   /// <seealso cref="IXnaBufferedDrawable" />
-  public sealed class XnaLazyBufferedDrawables<T> : XnaLazyDrawables<T>, IXnaBufferedDrawable
+  public sealed partial class XnaLazyBufferedDrawables<T> : XnaLazyDrawables<T>, IXnaBufferedDrawable
     where T : IXnaLazyBufferedDrawables
   {
     /// <summary>

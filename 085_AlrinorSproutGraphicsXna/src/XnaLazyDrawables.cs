@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Graphics.Xna
   /// <typeparam name="T">A class implementing the <see cref="IXnaLazyDrawables"/> interface.</typeparam>
   /// <seealso cref="IXnaDrawable" />
   /// <seealso cref="System.IDisposable" />
-  public class XnaLazyDrawables<T> : IXnaDrawables, IDisposable
+  public partial class XnaLazyDrawables<T> : IXnaDrawables, IDisposable
     where T : IXnaLazyDrawables
   {
     private readonly Lazy<T>     lazy;

@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Graphics.Xna
   /// "TextureScale". Other effect parameters will be created by instantiating the required classes to create the
   /// active parts.
   /// </remarks>
-  public sealed class XnaRenderEffect : Effect, IXnaRenderEffect
+  public sealed partial class XnaRenderEffect : Effect, IXnaRenderEffect
   {
     #region Fields
 

@@ -4,7 +4,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Markup;
 using Caliburn.Micro;
-using Alrinor.Sprout.ComponentModel.CommandProvider;
+using static Alrinor.Sprout.ComponentModel.CommandProvider;
 
 namespace Alrinor.Sprout.Windows
 {

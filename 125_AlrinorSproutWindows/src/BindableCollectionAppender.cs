@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Caliburn.Micro;
+using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Utility.Collections;
 
 

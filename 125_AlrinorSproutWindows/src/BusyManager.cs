@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows
     {
         private static readonly Lazy<BusyManager> InstanceField = new Lazy<BusyManager>(() => new BusyManager());
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private static bool isDisabled;
 

@@ -1,7 +1,6 @@
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using Caliburn.Micro;
-using Alrinor.Sprout.Composition;
 using Alrinor.Sprout.Core.Modularity;
 
 namespace Alrinor.Sprout.Windows

@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Windows
             var decoder = BitmapDecoder.Create(new Uri("pack://application:,,,/" + (string)Application.Current.Resources[this.Source]), BitmapCreateOptions.DelayCreation, BitmapCacheOption.Default);
 
             // SingleOrDefault throws if two frames share the requested width.
-            var frame = decoder.Frames.SingleOrDefault(f => Math.Abs(f.Width - this.Size) < Double.Epsilon);
+            var frame = decoder.Frames.SingleOrDefault(f => System.Math.Abs(f.Width - this.Size) < Double.Epsilon);
             if (frame == null)
             {
                 // no precise match found

@@ -5,6 +5,8 @@ namespace Alrinor.Sprout.Windows
 {
 	internal static class NativeMethods
 	{
+		internal const int WM_SETCURSOR = 0x0020;
+
 		/// <summary>
 		/// Blocks until the target window's procedure has processed the message.
 		/// </summary>

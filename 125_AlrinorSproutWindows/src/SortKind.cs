@@ -64,5 +64,23 @@ namespace Alrinor.Sprout.Windows
         /// Sorts the by a custom comparer descending.
         /// </summary>
         ComparerDescending,
+
+        Created,
+
+        CreatedDescending,
+
+        Custom,
+
+        CustomDescending,
+
+        /// <summary>
+        /// Custom comparer order without the slower checks of Custom.
+        /// </summary>
+        CustomFast,
+
+        /// <summary>
+        /// Children ordered by the Sorting value of their value view models.
+        /// </summary>
+        ValueSorted,
     }
 }

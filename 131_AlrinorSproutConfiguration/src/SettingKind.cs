@@ -11,5 +11,6 @@ public enum SettingKind
 	MachineSetting,
 	PersistenceCatalog,
 	System,
-	Runtime
+	Runtime,
+	Default
 }

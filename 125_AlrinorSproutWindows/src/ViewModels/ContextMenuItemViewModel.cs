@@ -141,8 +141,8 @@ namespace Alrinor.Sprout.Windows.ViewModels
     /// <param name="commandParameter"></param>
     public ContextMenuItemViewModel(string text, string automationId, string imageKey, ICommand command, object commandParameter, IInputElement commandTarget = null)
     {
-      // commandProvider and commandParameterProvider are readonly and never assigned, so Command
-      // and CommandParameter use only the values passed in.
+      // commandProvider and commandParameterProvider are set only by the constructor that takes
+      // them, so here Command and CommandParameter use only the values passed in.
       this.text = text;
       ImageKey = imageKey;
 

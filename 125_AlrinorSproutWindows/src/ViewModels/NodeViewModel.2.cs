@@ -84,6 +84,21 @@ namespace Alrinor.Sprout.Windows.ViewModels
             : base(id, valueViewModel, childrenSortKind, comparer, dataTemplateKeys)
         {
         }
+
+        public NodeViewModel(T valueViewModel, params string[] dataTemplateKeys)
+            : base(GetId(valueViewModel), valueViewModel, dataTemplateKeys)
+        {
+        }
+
+        public NodeViewModel(T valueViewModel, SortKind childrenSortKind, params string[] dataTemplateKeys)
+            : base(GetId(valueViewModel), valueViewModel, childrenSortKind, dataTemplateKeys)
+        {
+        }
+
+        public NodeViewModel(T valueViewModel, SortKind childrenSortKind, IComparer<IBaseViewModel> comparer, params string[] dataTemplateKeys)
+            : base(GetId(valueViewModel), valueViewModel, childrenSortKind, comparer, dataTemplateKeys)
+        {
+        }
         #endregion
 
         #region Methods

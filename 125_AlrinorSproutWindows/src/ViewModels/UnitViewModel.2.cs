@@ -8,6 +8,12 @@ namespace Alrinor.Sprout.Windows.ViewModels {
     {
         private readonly T _unit;
 
+        public UnitViewModel(int precision, T unit, string name)
+            : base(name, precision)
+        {
+            this._unit = unit;
+        }
+
         public T Unit
         {
             get

@@ -1,4 +1,4 @@
-// Stands in for Telerik.Windows.Controls.RadTreeView of Telerik UI for WPF: a tree view with multiple selection.
+// Stands in for Telerik.Windows.Controls.RadTreeView of Telerik UI for WPF: a tree view whose SelectedItems follow the selected item, and that tells when it prepares a node container.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -14,6 +14,17 @@ namespace Telerik.Windows.Controls
         public event System.EventHandler<RadTreeViewItemPreparedEventArgs> ItemPrepared;
 
         protected override DependencyObject GetContainerForItemOverride() => new RadTreeViewItem();
+
+        protected override void OnSelectedItemChanged(RoutedPropertyChangedEventArgs<object> e)
+        {
+            this.selectedItems.Clear();
+            if (e.NewValue != null)
+            {
+                this.selectedItems.Add(e.NewValue);
+            }
+
+            base.OnSelectedItemChanged(e);
+        }
 
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
         {

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Controls.Xna;
 /// Wraps a <see cref="GraphicsDevice"/> render target and its graphics
 /// memory to provide an image source for hosting graphics in a user interface.
 /// </summary>
-internal sealed class DxImageSource : IDisposable
+internal sealed partial class DxImageSource : IDisposable
 {
   #region Fields
 
