@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows
             // of the result, so overlay pixels beyond its edges are cut off.
             var bitmap = new Bitmap(BitmapFromSource(originalImage));
 
-            using (var graphics = Graphics.FromImage(bitmap))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
             {
                     graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 

@@ -22,6 +22,19 @@ namespace Alrinor.Sprout.Math
             return MathPrecision.AlmostEqualNaNAware(value, other);
         }
 
+        public static bool AlmostEqualNaNAware(this double value, double other, double maximumError)
+        {
+            return MathPrecision.AlmostEqualNaNAware(value, other, maximumError);
+        }
+
+        /// <summary>
+        /// Two NaN values are equal; otherwise as <see cref="AlmostEqualInDecimalPlaces"/>.
+        /// </summary>
+        public static bool AlmostEqualInDecimalPlacesNaNAware(this double value, double other, int decimalPlaces)
+        {
+            return (double.IsNaN(value) && double.IsNaN(other)) || MathPrecision.AlmostEqualInDecimalPlaces(value, other, decimalPlaces);
+        }
+
         public static bool AlmostEqualInDecimalPlaces(this double value, double other, int decimalPlaces)
         {
             return MathPrecision.AlmostEqualInDecimalPlaces(value, other, decimalPlaces);

@@ -20,6 +20,12 @@ namespace Caliburn.Micro
 
         public bool IsNotifying { get; set; }
 
+        // Notifications are always raised at once on the calling thread here; callers switch the
+        // lazy and deferred modes off, and these keep what they set.
+        public bool IsLazy { get; set; }
+
+        public bool IsDeferred { get; set; }
+
         public void NotifyOfPropertyChange(string propertyName)
         {
             OnPropertyChanged(new PropertyChangedEventArgs(propertyName));

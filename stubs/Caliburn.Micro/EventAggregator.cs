@@ -9,6 +9,9 @@ namespace Caliburn.Micro
 {
     public class EventAggregator : IEventAggregator
     {
+        // Runs each handler call; by default on the publishing thread.
+        public static Action<Action> DefaultPublicationThreadMarshaller = action => action();
+
         private readonly List<WeakReference> subscribers = new List<WeakReference>();
 
         public virtual void Subscribe(object subscriber)
@@ -46,14 +49,19 @@ namespace Caliburn.Micro
                     if (handler.IsGenericType && handler.GetGenericTypeDefinition() == typeof(IHandle<>)
                         && handler.GetGenericArguments()[0].IsAssignableFrom(messageType))
                     {
-                        try
+                        var method = handler.GetMethod("Handle");
+                        var receiver = target;
+                        DefaultPublicationThreadMarshaller(() =>
                         {
-                            handler.GetMethod("Handle").Invoke(target, new[] { message });
-                        }
-                        catch (TargetInvocationException e)
-                        {
-                            ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                        }
+                            try
+                            {
+                                method.Invoke(receiver, new[] { message });
+                            }
+                            catch (TargetInvocationException e)
+                            {
+                                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                            }
+                        });
                     }
                 }
             }

@@ -71,6 +71,14 @@ namespace Caliburn.Micro
                 BeginInvoke(action, DispatcherPriority.Normal);
         }
 
+        public static void BeginOnUIThread(this Action action, DispatcherPriority priority)
+        {
+            if (dispatcher == null)
+                action();
+            else
+                BeginInvoke(action, priority);
+        }
+
         public static Task OnUIThreadAsync(this Action action)
         {
             if (CheckAccess())

@@ -12,7 +12,7 @@ using static System.Windows.DependencyProperty;
 
 namespace Alrinor.Sprout.Windows.Notifications.Legacy
 {
-    internal sealed class LegacyToastManager
+    internal sealed partial class LegacyToastManager
     {
         public static double ToastMaxHeight => Settings.Legacy_ToastMaxHeight;
 

@@ -15,7 +15,8 @@ namespace Alrinor.Sprout.Math.Units
                 case AngularUnit.Radians: return Resources.Abbreviation_AngularUnit_Radian;
                 case AngularUnit.Grads: return Resources.Abbreviation_AngularUnit_Gon;
                 case AngularUnit.DecimalDegrees:
-                case AngularUnit.DecimalDMS: return Resources.Abbreviation_AngularUnit_Degree;
+                case AngularUnit.DecimalDMS:
+                case AngularUnit.H360: return Resources.Abbreviation_AngularUnit_Degree;
                 case AngularUnit.MilNato: return Resources.Abbreviation_AngularUnit_MilNato;
                 case AngularUnit.MilWarsawPact: return Resources.Abbreviation_AngularUnit_MilWarsawPact;
                 default: return Resources.Abbreviation_UndefinedUnit;

@@ -927,6 +927,7 @@ namespace Alrinor.Sprout.Math.Units
                 case AngularUnit.DecimalDegrees:
                     return value * (180 / System.Math.PI);
                 case AngularUnit.DecimalDMS:
+                case AngularUnit.H360:
                     return Conversion.RadToDecimalDMS(value);
                 case AngularUnit.MilNato:
                     return value * (3200 / System.Math.PI);
@@ -989,6 +990,7 @@ namespace Alrinor.Sprout.Math.Units
                 case AngularUnit.DecimalDegrees:
                     return value * (System.Math.PI / 180);
                 case AngularUnit.DecimalDMS:
+                case AngularUnit.H360:
                     {
                         // DD.MMSS cannot be scaled directly, so it is first read as plain degrees.
                         var result = Conversion.DecimalDmsToDeg(value);
@@ -1366,6 +1368,7 @@ namespace Alrinor.Sprout.Math.Units
                 case AngularUnit.DecimalDegrees:
                     return DecimalDegrees;
                 case AngularUnit.DecimalDMS:
+                case AngularUnit.H360:
                     return DecimalDms;
                 case AngularUnit.MilNato:
                     return MilNato;
@@ -1833,6 +1836,15 @@ namespace Alrinor.Sprout.Math.Units
 
                     break;
 
+                case AngularUnit.H360:
+                    value = FastConvert.ToString(DecimalDms, 0, precision, numberFormat);
+                    if (showAbbreviation)
+                    {
+                        abbreviation = Resources.Abbreviation_AngularUnit_Degree;
+                    }
+
+                    break;
+
                 // Undefined and any other unit print as radians instead of throwing, unlike
                 // ConvertTo.
                 default:
@@ -1897,6 +1909,7 @@ namespace Alrinor.Sprout.Math.Units
                 // wrapped, and turned back. Wrapping the raw number would break the minutes:
                 // adding 360 straight to -10.30 gives 349.70, a value with 70 minutes.
                 case AngularUnit.DecimalDMS:
+                case AngularUnit.H360:
                     value = Conversion.DecimalDmsToDeg(value);
                     Ensure(ref value, 0.0, 360.0);
                     value = Conversion.DegToDms(value);
@@ -1942,6 +1955,7 @@ namespace Alrinor.Sprout.Math.Units
 
                     break;
                 case AngularUnit.DecimalDMS:
+                case AngularUnit.H360:
                     if (value < 0.0)
                     {
                         value = 180.0 + value;

@@ -14,6 +14,10 @@ namespace Alrinor.Sprout.Math.Units
         DecimalDegrees,
         DecimalDMS,
         MilNato,
-        MilWarsawPact
+        MilWarsawPact,
+        /// <summary>
+        /// Degrees, minutes and seconds written as one number DDD.MMSS.
+        /// </summary>
+        H360
     }
 }

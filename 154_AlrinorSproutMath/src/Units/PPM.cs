@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace Alrinor.Sprout.Math.Units
+namespace Alrinor.Sprout.Math
 {
     /// <summary>
     /// Converts between parts per million and scale factors.

@@ -783,6 +783,15 @@ namespace Alrinor.Sprout.Math.Units
                         // Reciprocal of the ToValue factor; 101325 Pa gives about 14.696.
                         return value * 0.00014503773773022;
                     }
+                case PressureUnit.Bar:
+                    {
+                        return value * 0.00001;
+                    }
+                case PressureUnit.InchOfWater:
+                    {
+                        // Conventional inch of water, 0.0254 m x 1000 kg/m3 x 9.80665 m/s2.
+                        return value / 249.08891;
+                    }
                 default:
                     {
                         // Reached for Undefined and for any value not listed above.
@@ -845,6 +854,14 @@ namespace Alrinor.Sprout.Math.Units
                 case PressureUnit.PoundPerSquareInch:
                     {
                         return value * 6894.757293168;
+                    }
+                case PressureUnit.Bar:
+                    {
+                        return value * 100000;
+                    }
+                case PressureUnit.InchOfWater:
+                    {
+                        return value * 249.08891;
                     }
                 default:
                     {
@@ -1085,6 +1102,11 @@ namespace Alrinor.Sprout.Math.Units
                 case PressureUnit.PoundPerSquareInch:
                     {
                         return PundsPerSquareInch;
+                    }
+                case PressureUnit.Bar:
+                case PressureUnit.InchOfWater:
+                    {
+                        return ToUnit(Value, unit);
                     }
                 default:
                     {
@@ -1594,6 +1616,18 @@ namespace Alrinor.Sprout.Math.Units
                             abbreviation =
                                 Resources.Abbreviation_PressureUnit_MilliBar;
                         }
+                        break;
+                    }
+                case PressureUnit.Bar:
+                    {
+                        v = ToUnit(Value, unit);
+                        abbreviation = "bar";
+                        break;
+                    }
+                case PressureUnit.InchOfWater:
+                    {
+                        v = ToUnit(Value, unit);
+                        abbreviation = "inH2O";
                         break;
                     }
                 // Undefined and unlisted units fall back to pascal and the pascal abbreviation

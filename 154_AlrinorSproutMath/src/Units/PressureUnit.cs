@@ -14,6 +14,8 @@ namespace Alrinor.Sprout.Math.Units
         Millibar,
         MillimeterOfMercury,
         InchOfMercury,
-        PoundPerSquareInch
+        PoundPerSquareInch,
+        Bar,
+        InchOfWater
     }
 }

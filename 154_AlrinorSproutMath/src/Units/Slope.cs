@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Math.Units
         }
 
         /// <summary>
-        /// Percentage returns the raw ratio, the same as RiseOverRun. Any unit other than the four
+        /// Percentage, Permil and Unitless return the raw ratio, the same as RiseOverRun. Any unit other than the six
         /// listed throws.
         /// </summary>
         public double ConvertTo(SlopeUnit unit)
@@ -165,6 +165,8 @@ namespace Alrinor.Sprout.Math.Units
                 case SlopeUnit.RiseOverRun:
                     return SlopeRatioRiseOverRun;
                 case SlopeUnit.Percentage:
+                case SlopeUnit.Permil:
+                case SlopeUnit.Unitless:
                     return slopeValue;
                 default:
                     throw new ArgumentException("Slope unit not specified", "unit");
@@ -557,6 +559,8 @@ namespace Alrinor.Sprout.Math.Units
             switch (unit)
             {
                 case SlopeUnit.Percentage:
+                case SlopeUnit.Permil:
+                case SlopeUnit.Unitless:
                     return value;
                 case SlopeUnit.RiseOverRun:
                     return value;
@@ -598,6 +602,8 @@ namespace Alrinor.Sprout.Math.Units
                 case SlopeUnit.RiseOverRun:
                     return value;
                 case SlopeUnit.Percentage:
+                case SlopeUnit.Permil:
+                case SlopeUnit.Unitless:
                     return value;
                 default:
                     throw new ArgumentException("Slope unit not specified", "unit");
@@ -679,6 +685,15 @@ namespace Alrinor.Sprout.Math.Units
                         ? ratio + FastConvert.ToString(v, 0, precision, numberFormat) + " " +
                           Properties.Resources.Abbreviation_SlopeUnit_RiseOverRun
                         : ratio + FastConvert.ToString(v, 0, precision, numberFormat);
+                case SlopeUnit.Permil:
+                    // Example: ratio 0.005 prints 5.
+                    v = Value * 1000.0;
+                    return showAbbreviation
+                        ? FastConvert.ToString(v, 0, precision, numberFormat) + " \u2030"
+                        : FastConvert.ToString(v, 0, precision, numberFormat);
+                case SlopeUnit.Unitless:
+                    // The plain ratio, e.g. 0.05.
+                    return FastConvert.ToString(Value, 0, precision, numberFormat);
                 default:
                     // Percentage and any other unit print the ratio times 100, e.g. 0.05 prints 5.
                     v = Value * 100.0;

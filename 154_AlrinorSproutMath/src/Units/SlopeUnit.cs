@@ -12,6 +12,8 @@ namespace Alrinor.Sprout.Math.Units
         ElevationAngle,
         RunOverRise,
         RiseOverRun,
-        Percentage
+        Percentage,
+        Permil,
+        Unitless
     }
 }

@@ -1,0 +1,13 @@
+namespace Alrinor.Sprout.Windows.Notifications
+{
+    /// <summary>
+    /// How a toast ended.
+    /// </summary>
+    public enum ToastResult
+    {
+        Invalid,
+        Activated,
+        UserCanceled,
+        TimedOut
+    }
+}
