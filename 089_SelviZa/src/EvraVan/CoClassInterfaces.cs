@@ -259,7 +259,7 @@ public interface CyParam
 /// <summary>
 /// The server's CyOpContext object; the interop files use it only as a type.
 /// </summary>
-public interface CyOpContext
+public interface CyOpContext : ICyOpContext
 {
 }
 

@@ -125,6 +125,8 @@ public interface ICyEnumHierRefs : System.Collections.IEnumerable
     new void Reset();
     [DispId(4)]
     new CyEnumHierRefs Clone();
+    int Count { get; }
+    object this[int index] { get; }
     /// <summary>
     /// Restricted. It returns S_CyHierRef structures directly and is hidden from automation
     /// clients.

@@ -29,5 +29,7 @@ namespace EvraVan
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(1610743812)]
 		void Remove([In] int idx);
+		int Count { get; }
+		object this[int index] { get; }
 	}
 }

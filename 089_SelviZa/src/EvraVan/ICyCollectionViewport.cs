@@ -22,6 +22,7 @@ namespace EvraVan
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		int Count { get; }
 
 		/// <summary>
 		/// Indexed property getter; the COM server decides the index base and bounds.

@@ -12,6 +12,7 @@ namespace EvraVan
     [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("82B77F72-69AB-4DD4-BC79-67EB9F411F75"), ComVisible(true)]
     public interface ICyContextCreator
     {
+        object Challenge { get; }
 
         /// <summary>
         /// The DispId must match the type library for late-bound calls. The challenge response goes

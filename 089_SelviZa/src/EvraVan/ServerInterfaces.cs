@@ -103,6 +103,14 @@ public interface ICySelectionItem
 /// </summary>
 public interface ICyDbObj
 {
+    string Name { get; set; }
+    bool IsTemporary { get; }
+    bool IsToBeDeleted { get; }
+    S_CyGuid UniqueIdEx { get; }
+    S_CyDbRef WrapperRefEx { get; }
+    ICyEnumHierRefs RelativeRefsEx([In] int relation, [In] int clsId, [In, MarshalAs(UnmanagedType.Struct)] ref object filter);
+    void AddDescendant([In, MarshalAs(UnmanagedType.IUnknown)] object descendant);
+    void RemoveDescendant([In, MarshalAs(UnmanagedType.IUnknown)] object descendant);
 }
 
 /// <summary>

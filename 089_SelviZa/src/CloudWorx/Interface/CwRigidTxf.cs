@@ -39,5 +39,10 @@ namespace SelviZa.CloudWorx.Interface
         {
             get { return new CwRigidTxf(new CwDouble3D(0.0, 0.0, 0.0), CwQuat4D.Identity); }
         }
+
+        public CwRigidTxf Inverse()
+        {
+            return SelviZa.CloudWorx.CoClass.CwConvert.ToCwRidigTxf(SelviZa.CloudWorx.CoClass.CwConvert.FromCwRigidTxf(this).Inverse());
+        }
     }
 }

@@ -15,6 +15,9 @@ namespace SelviZa.CloudWorx.Cyclone.Com
     /// </summary>
     public class CyCom
     {
+        public const int S_OK = 0;
+        public const int S_FALSE = 1;
+
         #region Cyra COM Object Headers
 
         // ++++++++++++++++ Object Headers ++++++++++++++++
@@ -906,7 +909,7 @@ namespace SelviZa.CloudWorx.Cyclone.Com
             // name is read inside the using block for that reason.
             using (CmComAutoRelease context = new CmComAutoRelease())
             {
-                ICyDbObj iThis = context.GetAndTrack<ICyDbObj>(dbRef, Clsid.IIDof(Clsid.CyDbObjId));
+                ICyDbObj iThis = context.GetAndTrack<ICyDbObj>(dbRef, Clsid.IIDof(Clsid.DbObj));
                 if (iThis == null)
                 {
                     return null;
