@@ -171,7 +171,7 @@ namespace AppBootstrap
 
         private readonly List<string> moduleNames;
 
-        private static readonly NLog.Logger Log;
+        private static readonly NLog.Logger Log = NLog.LogManager.GetCurrentClassLogger();
 
         private static readonly byte[] EncodedPublicKeyToken;
         

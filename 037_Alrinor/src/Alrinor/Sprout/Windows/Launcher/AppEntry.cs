@@ -24,9 +24,9 @@ namespace Alrinor.Sprout.Windows.Launcher
 	/// </summary>
 	public abstract class AppEntry
 	{
-		private static readonly Logger _log;
+		private static readonly Logger _log = NLog.LogManager.GetCurrentClassLogger();
 
-		private static readonly Stopwatch _sw;
+		private static readonly Stopwatch _sw = new Stopwatch();
 
 		/// <summary>
 		/// Application Entry Point
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Windows.Launcher
 
 				// When pre-run is active and the session check fails, this process never opens a
 				// window: it either warns or hands its arguments to the running instance.
-				if (execPreRun && !session.IsEnabled())
+				if (execPreRun && !session.IsEnabled)
 				{
 					// A running instance in another Windows session cannot take forwarded
 					// arguments, so the user is only warned.

@@ -99,13 +99,13 @@ namespace Alrinor.Sprout.Windows.Launcher
 
             // progressNumberOfSteps counts modules reported initialized by the bootstrapper; the
             // close warns if it differs from the base step count the view model defines.
-            if (progressNumberOfSteps != SplashScreenViewModel.BaseProgressSteps())
+            if (progressNumberOfSteps != SplashScreenViewModel.BaseProgressSteps)
             {
                 Logger.Warn("Dispatcher Closing while loading process, remaining steps: ", progressNumberOfSteps);
             }
             // progressCurrentStep sums the step sizes received through the event aggregator,
             // checked against the view model's extra step count.
-            if (progressCurrentStep != SplashScreenViewModel.ExtraProgressSteps())
+            if (progressCurrentStep != SplashScreenViewModel.ExtraProgressSteps)
             {
                 Logger.Warn("Attempt closing SplashScreen, progress not completed, remaining steps: ", progressCurrentStep);
             }
@@ -174,25 +174,25 @@ namespace Alrinor.Sprout.Windows.Launcher
                 {
                     switch (message.Appearance)
                     {
-                        case WindowAppearance.Show:
+                        case WindowAppearance.Visible:
                             this.Visibility = Visibility.Visible;
                             break;
                         case WindowAppearance.Hidden:
                             this.Visibility = Visibility.Hidden;
                             break;
-                        case WindowAppearance.Hide:
+                        case WindowAppearance.Collapsed:
                             this.Visibility = Visibility.Collapsed;
                             break;
                         case WindowAppearance.Normal:
                             WindowState = WindowState.Normal;
                             break;
-                        case WindowAppearance.Minimize:
+                        case WindowAppearance.Minimized:
                             this.WindowState = WindowState.Minimized;
                             break;
-                        // SemiMaximize and unknown values leave the window unchanged.
-                        case WindowAppearance.SemiMaximize:
+                        // None and unknown values leave the window unchanged.
+                        case WindowAppearance.None:
                             break;
-                        case WindowAppearance.Maximize:
+                        case WindowAppearance.Maximized:
                             WindowState = WindowState.Maximized;
                             break;
                         default:
