@@ -2,6 +2,7 @@ namespace Alrinor.Sprout.Windows.Controls
 {
     using System;
     using Alrinor.Sprout.Math.Units;
+    using Alrinor.Sprout.ComponentModel.ViewModels;
 
     using Telerik.Windows.Controls;
     using Telerik.Windows.Controls.Input;

@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
         #region RowLoaded
         private Action _refresh;
         [SuppressMessage("ReSharper", "UnusedParameter.Local")]
-        private void RowLoaded(object sender, GridView.RowLoadedEventArgs e)
+        private void RowLoaded(object sender, RowLoadedEventArgs e)
         {
             // Deferred through the dispatcher so the pass runs after the row-loading work of the
             // current cycle.
@@ -45,11 +45,11 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
             if (!AssociatedObject.IsLoaded) return;
             foreach (var row in AssociatedObject.ChildrenOfType<GridViewRow>())
             {
-                Refresh(new GridView.RowLoadedEventArgs(row, AssociatedObject), 0);
+                Refresh(new RowLoadedEventArgs(row, AssociatedObject), 0);
             }
         }
 
-        private void Refresh(GridView.RowLoadedEventArgs e, int tryNumber)
+        private void Refresh(RowLoadedEventArgs e, int tryNumber)
         {
             // Caps the retries at 100 dispatcher passes so a row that never loads does not requeue
             // forever.

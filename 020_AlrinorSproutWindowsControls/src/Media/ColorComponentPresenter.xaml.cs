@@ -5,6 +5,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Alrinor.Sprout.Windows.Controls.Media.Utilities;
+using Alrinor.Sprout.Media;
 using Color = Alrinor.Sprout.Media.Color;
 
 namespace Alrinor.Sprout.Windows.Controls.Media

@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Controls.Media
         /// Gets the wheel.
         /// </summary>
         /// <value>The wheel.</value>
-        public Utilities.ColorWheel Wheel
+        public Alrinor.Sprout.Media.ColorWheel Wheel
         {
             get
             {

@@ -12,6 +12,7 @@ namespace Alrinor.Sprout.Windows.Controls.Media
     using Caliburn.Micro;
 
     using Alrinor.Sprout.Media;
+    using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Windows.Controls.Media.Utilities;
 
     #endregion

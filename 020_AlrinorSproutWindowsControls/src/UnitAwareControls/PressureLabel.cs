@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
     using Math.Units;
 
-    using Settings = UnitTranslations.Settings;
+    using Settings = Alrinor.Sprout.Windows.Controls.Settings;
 
     /// <summary>
     /// Read-only display of a pressure in the chosen unit, hPa by default.

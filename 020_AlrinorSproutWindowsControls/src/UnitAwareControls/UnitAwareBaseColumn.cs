@@ -5,6 +5,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 	using System.Windows;
 	using System.Windows.Data;
 
+	using Telerik.Windows.Controls;
 	using Telerik.Windows.Controls.GridView;
 
 	using Alrinor.Sprout.Configuration;

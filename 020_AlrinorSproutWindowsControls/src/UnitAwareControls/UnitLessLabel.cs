@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
     using Math;
 
-    using Settings = UnitTranslations.Settings;
+    using Settings = Alrinor.Sprout.Windows.Controls.Settings;
 
     /// <summary>
     /// Display of a plain number with no unit, rounded to Precision.

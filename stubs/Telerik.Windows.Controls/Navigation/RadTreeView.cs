@@ -5,7 +5,7 @@ using System.Windows.Controls.Primitives;
 
 namespace Telerik.Windows.Controls
 {
-    public class RadTreeView : TreeView
+    public partial class RadTreeView : System.Windows.Controls.TreeView
     {
         private readonly System.Collections.ObjectModel.ObservableCollection<object> selectedItems = new System.Collections.ObjectModel.ObservableCollection<object>();
 

@@ -1,4 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
+using Alrinor.Sprout.Media;
 
 namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 {
@@ -7,7 +8,7 @@ namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 	/// RGB is additive color model, RYB is subtractive color model.
 	/// </summary>
 	[SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "RGB")]
-	public class RGBColorWheel : ColorWheel
+	public class RGBColorWheel : Alrinor.Sprout.Media.ColorWheel
 	{
 		/// <summary>
 		/// Gets the color from given angle.

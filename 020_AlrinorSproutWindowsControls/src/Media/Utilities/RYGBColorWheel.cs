@@ -1,4 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
+using Alrinor.Sprout.Media;
 
 namespace Alrinor.Sprout.Windows.Controls.Media.Utilities
 {

@@ -1,0 +1,7 @@
+// Stands in for the Telerik.Windows.Controls.RibbonView namespace of Telerik UI for WPF, which callers import but take no type from; a namespace exists only through a type in it.
+namespace Telerik.Windows.Controls.RibbonView
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
