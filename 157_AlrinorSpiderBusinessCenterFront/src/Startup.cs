@@ -69,6 +69,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend
         {
             services.AddMemoryCache();
             services.AddDistributedMemoryCache();
+            Services.InMemorySpiderServer.AddIfEnabled(services, _configuration);
             services.AddBranchWithServices();
             services.AddFeatureManagement(_configuration.GetSection("FeatureManagement"));
 

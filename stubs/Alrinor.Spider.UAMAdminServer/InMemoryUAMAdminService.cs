@@ -13,12 +13,22 @@ namespace Alrinor.Spider.UAMAdminServer
 	public sealed class InMemoryUAMAdminService
 	{
 		private const int MaxLoginRetries = 3;
+		private static readonly TimeSpan LockTime = TimeSpan.FromMinutes(30);
 
 		private readonly object _lock = new object();
 		private readonly Dictionary<int, WcfUser> _users = new Dictionary<int, WcfUser>();
 		private readonly Dictionary<int, int> _failedLogins = new Dictionary<int, int>();
 		private readonly Dictionary<string, int> _sessions = new Dictionary<string, int>();
 		private readonly List<UserContactFormEntry> _contactFormEntries = new List<UserContactFormEntry>();
+
+		/// <summary>
+		/// The user form's fields: the fixed ones under their field ids, the optional ones after.
+		/// </summary>
+		private static readonly string[] ContactFormLabels =
+		{
+			"UserName", "Password", "FirstName", "LastName", "EmailAddress", "DialInAuthentication", "HostAddress", "Picture", "Company", "GPUID1", "GPUID2",
+			"Mobile phone", "JobTitle", UserContactFormEntry.FieldLabelNtripUsername, UserContactFormEntry.FieldLabelNtripPassword
+		};
 
 		public IDictionary<string, string> Configurations { get; } = new Dictionary<string, string>
 		{
@@ -35,6 +45,16 @@ namespace Alrinor.Spider.UAMAdminServer
 			var proxy = DispatchProxy.Create<IUAMAdminServiceContract, Dispatcher>();
 			((Dispatcher)(object)proxy).Target = this;
 			Contract = proxy;
+			for (var i = 0; i < ContactFormLabels.Length; i++)
+			{
+				var id = i + 1;
+				var isFixed = id <= UserContactFormEntry.FieldIdEmailAddress || id == UserContactFormEntry.FieldIdCompany;
+				_contactFormEntries.Add(new UserContactFormEntry
+				{
+					Id = id, Label = ContactFormLabels[i], OriginalLabel = ContactFormLabels[i], IsPublished = true,
+					Type = isFixed ? UserContactFormEntryType.Static : UserContactFormEntryType.DropDownList
+				});
+			}
 		}
 
 		public WcfUser AddUser(string userName, string password, UserPrivileges privileges)
@@ -60,18 +80,21 @@ namespace Alrinor.Spider.UAMAdminServer
 				if (user == null || user.Status != UserStatus.Active)
 					return new UserLoginResultWrong { RejectReason = UserLoginRejectReason.DisabledOrMissing };
 				_failedLogins.TryGetValue(user.Id, out int failed);
-				if (failed >= MaxLoginRetries)
-					return new UserLoginResultWrong { RejectReason = UserLoginRejectReason.Locked };
+				if (failed >= MaxLoginRetries && DateTime.Now < user.UnlockDate)
+					return new UserLoginResultWrong { RejectReason = UserLoginRejectReason.Locked, UnlockDate = user.UnlockDate };
 				if (user.Password != login.Password)
 				{
-					_failedLogins[user.Id] = ++failed;
+					_failedLogins[user.Id] = failed = failed % MaxLoginRetries + 1;
+					if (failed >= MaxLoginRetries) user.UnlockDate = DateTime.Now + LockTime;
 					return new UserLoginResultWrong
 					{
 						RejectReason = failed >= MaxLoginRetries ? UserLoginRejectReason.Locked : UserLoginRejectReason.WrongPassword,
-						RemainingLoginCount = MaxLoginRetries - failed
+						RemainingLoginCount = MaxLoginRetries - failed,
+						UnlockDate = user.UnlockDate
 					};
 				}
 				_failedLogins.Remove(user.Id);
+				user.UnlockDate = null;
 				var token = Guid.NewGuid().ToString("N");
 				_sessions[token] = user.Id;
 				return new UserLoginResultOK
@@ -92,6 +115,11 @@ namespace Alrinor.Spider.UAMAdminServer
 		}
 
 		public bool VerifySessionTokenValidity(string sessionToken) => UserOf(sessionToken) != null;
+
+		/// <summary>
+		/// True while the session is open, null once it is closed.
+		/// </summary>
+		public bool? VerifySessionTokenExpiration(string sessionToken) => UserOf(sessionToken) != null ? true : (bool?)null;
 
 		public UserFromSessionResult GetUserFromSession(string sessionToken)
 		{
@@ -136,6 +164,115 @@ namespace Alrinor.Spider.UAMAdminServer
 		{
 			return keys.Where(Configurations.ContainsKey).ToDictionary(k => k, k => Configurations[k]);
 		}
+
+		public WcfUser GetUserByName(string sessionToken, string userName)
+		{
+			if (UserOf(sessionToken) == null) throw new UnauthorizedAccessException("No active session");
+			lock (_lock) return _users.Values.FirstOrDefault(x => string.Equals(x.UserName, userName, StringComparison.OrdinalIgnoreCase));
+		}
+
+		/// <summary>
+		/// The users whose name holds the filter string, in id order, one page as asked.
+		/// </summary>
+		public MultipleResult<UserIndexDto> GetUsersFast(string sessionToken, WcfQueryDetails queryDetails)
+		{
+			if (UserOf(sessionToken) == null) throw new UnauthorizedAccessException("No active session");
+			var filter = queryDetails?.FilterString ?? "";
+			lock (_lock)
+			{
+				var all = _users.Values.Where(x => x.UserName.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0).OrderBy(x => x.Id).ToArray();
+				var page = all.Skip(queryDetails?.SkipSize ?? 0);
+				if (queryDetails != null && queryDetails.PageSize > 0) page = page.Take(queryDetails.PageSize);
+				return new MultipleResult<UserIndexDto>
+				{
+					Entries = page.Select(x => new UserIndexDto
+					{
+						Id = x.Id, UserName = x.UserName, FirstName = x.FirstName, LastName = x.LastName, Company = x.Company, Status = x.Status,
+						Privileges = x.Privileges, RegistrationDate = x.RegistrationDate, UnlockDate = x.UnlockDate, EmailAddress = x.EmailAddress, CredentialId = x.CredentialId
+					}).ToArray(),
+					TotalCount = all.Length
+				};
+			}
+		}
+
+		public bool DoesUserExists(string userName)
+		{
+			lock (_lock) return _users.Values.Any(x => string.Equals(x.UserName, userName, StringComparison.OrdinalIgnoreCase));
+		}
+
+		public int AddUser(WcfUser user, string sessionToken)
+		{
+			if (UserOf(sessionToken) == null) throw new UnauthorizedAccessException("No active session");
+			lock (_lock)
+			{
+				user.Id = _users.Keys.Max() + 1;
+				user.RegistrationDate = DateTime.Now;
+				_users.Add(user.Id, user);
+				return user.Id;
+			}
+		}
+
+		public void ModifyUser(WcfUser user, IList<SubscriptionEditDto> modifiedSubscriptionsList, IList<string> renewedSubscriptionIdsList, string sessionToken)
+		{
+			if (UserOf(sessionToken) == null) throw new UnauthorizedAccessException("No active session");
+			lock (_lock)
+			{
+				if (!_users.ContainsKey(user.Id)) throw new KeyNotFoundException("No user " + user.Id);
+				_users[user.Id] = user;
+			}
+		}
+
+		public bool DeleteUser(int userId, string sessionToken)
+		{
+			if (UserOf(sessionToken) == null) throw new UnauthorizedAccessException("No active session");
+			lock (_lock)
+			{
+				foreach (var token in _sessions.Where(x => x.Value == userId).Select(x => x.Key).ToArray()) _sessions.Remove(token);
+				return _users.Remove(userId);
+			}
+		}
+
+		public void UnlockUsers(int[] users, string sessionToken)
+		{
+			if (UserOf(sessionToken) == null) throw new UnauthorizedAccessException("No active session");
+			lock (_lock)
+				foreach (var id in users)
+				{
+					_failedLogins.Remove(id);
+					if (_users.TryGetValue(id, out var user)) user.UnlockDate = null;
+				}
+		}
+
+		/// <summary>
+		/// The store holds no subscriptions, dealers or distribution channels.
+		/// </summary>
+		public IList<SubscriptionViewDto> GetAllSubscriptionsByUser(string sessionToken, int userId) => new List<SubscriptionViewDto>();
+
+		public IDictionary<int, string> GetDealersDictionary(int? distributionChannelId, string sessionToken) => new Dictionary<int, string>();
+
+		public IList<DistributionChannel> GetDistributionChannels(WcfQueryDetails queryDetails, string sessionToken) => new List<DistributionChannel>();
+
+		public IList<ConfigurationEntity> GetConfiguration()
+		{
+			return Configurations.Select(x => new ConfigurationEntity { Key = x.Key, Value = x.Value }).ToList();
+		}
+
+		/// <summary>
+		/// No theme, custom menu, Xpos server or single sign-on is set up in the store.
+		/// </summary>
+		public Theme GetActiveTheme(int? distributionChannelId) => null;
+
+		public CustomMenus GetAllCustomMenus(WcfQueryDetails queryDetails) => new CustomMenus { CustomMenuList = new List<CustomMenuInfo>() };
+
+		public string[] GetXposPublicUrls() => new string[0];
+
+		public SsoConfiguration GetSsoConfiguration() => null;
+
+		public CentralServerConfig GetCentralServerConfig() => new CentralServerConfig { IanaTimeZoneName = "Etc/UTC" };
+
+		public IList<string> GetAvailableLanguages(IList<string> frontendLanguages) => frontendLanguages.ToList();
+
+		public IList<string> GetLiveViewIncognitoUsers(string sessionToken) => new List<string>();
 
 		private WcfUser UserOf(string sessionToken)
 		{

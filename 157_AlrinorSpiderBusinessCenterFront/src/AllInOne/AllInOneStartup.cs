@@ -1,6 +1,9 @@
 using System;
 using Alrinor.Spider.BusinessCenter.FrontendApi;
+using Alrinor.Spider.BusinessCenter.RTDM;
+using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -17,9 +20,25 @@ namespace Alrinor.Spider.BusinessCenter.AllInOne.Startup
 
 		public static void ConfigureServices(IServiceCollection services, IConfiguration configuration)
 		{
+			// The live view runs in the host's own container; its channels go ahead of the frontend
+			// branch, which takes every other path.
+			RTDMService.ConfigureServices(services);
+			services.AddTransient<IStartupFilter, LiveViewStartupFilter>();
 		}
 
-		public static string GetRtdmControlChannelUrl(HttpRequest request) => $"{request.Scheme}://{request.Host}/RTDM/Control";
+		private class LiveViewStartupFilter : IStartupFilter
+		{
+			public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) => app =>
+			{
+				app.Map("/SBC/RTDM/Control", RTDMService.Configure);
+				app.Map("/SBC/RTDM/Data", RTDMService.Configure);
+				var server = app.ApplicationServices.GetService<IUAMAdminServiceContract>();
+				if (server != null) app.ApplicationServices.GetRequiredService<ISbcProxyConnection>().RegisterUAMAdminService(server);
+				next(app);
+			};
+		}
+
+		public static string GetRtdmControlChannelUrl(HttpRequest request) => $"{request.Scheme}://{request.Host}/SBC/RTDM/Control";
 
 		/// <summary>
 		/// Mounts each module as a branch with its own services, which fall back to the host's.

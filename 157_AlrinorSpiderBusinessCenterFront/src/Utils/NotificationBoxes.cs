@@ -106,6 +106,11 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Utils
             {
                 dataDictionary[key] = new List<string>();
             }
+            else if (dataDictionary[key] is string[] stored)
+            {
+                // Read back from the session the list comes as an array, which takes no new message.
+                dataDictionary[key] = new List<string>(stored);
+            }
 
             // If the key holds a value that is not an IList of string, for example after TempData
             // was serialized and read back, the cast gives null and callers adding to it will
