@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Windows.Controls.Telerik {
  using System.Windows;
  using global::Telerik.Windows.Controls;
+ using global::Telerik.Windows;
 
  public class ContextMenu : RadContextMenu {
  /// <summary>

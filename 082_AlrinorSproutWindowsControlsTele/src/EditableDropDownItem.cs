@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
         /// </summary>
         public static readonly DependencyProperty TextPathProperty = DependencyProperty.Register("TextPath", typeof(string), typeof(EditableDropDownItem), new PropertyMetadata(null));
 
-        private Primitives.ButtonBase button;
+        private System.Windows.Controls.Primitives.ButtonBase button;
 
         private TextBox textBox;
 
@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
                 throw new NotImplementedException("PART_EditTextBox");
             }
 
-            this.button = this.GetTemplateChild("PART_DropDownButton") as Primitives.ButtonBase;
+            this.button = this.GetTemplateChild("PART_DropDownButton") as System.Windows.Controls.Primitives.ButtonBase;
             if (this.button == null)
             {
                 throw new NotImplementedException("PART_DropDownButton");

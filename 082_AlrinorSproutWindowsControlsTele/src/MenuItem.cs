@@ -2,6 +2,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik {
  using System.Windows;
  using Alrinor.Sprout.Windows;
  using global::Telerik.Windows.Controls;
+ using global::Telerik.Windows;
 
  public class MenuItem : RadMenuItem {
  /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using System.Windows.ComponentModel;
+using System.ComponentModel;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Windows.Controls.UnitAwareControls;
 using Telerik.Windows.Controls.GridView;

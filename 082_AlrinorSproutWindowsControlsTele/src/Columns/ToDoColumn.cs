@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Alrinor.Sprout.Windows.Controls.Telerik.Properties;
 using Telerik.Windows.Controls.GridView;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
 {

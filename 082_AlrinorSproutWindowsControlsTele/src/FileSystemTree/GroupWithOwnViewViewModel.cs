@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using Caliburn.Micro;
-using IDirectoryTreeSpecialNode = Alrinor.Sprout.Windows.Controls.IDirectoryTreeSpecialNode;
+using IDirectoryTreeSpecialNode = Alrinor.Sprout.Windows.Controls.Telerik.IDirectoryTreeSpecialNode;
 
 namespace Alrinor.Sprout.Windows.Controls.Telerik.FileSystemTree
 {

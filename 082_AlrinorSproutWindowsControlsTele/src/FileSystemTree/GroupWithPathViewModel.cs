@@ -1,5 +1,5 @@
 using System;
-using IDirectoryTreeSpecialNode = Alrinor.Sprout.Windows.Controls.IDirectoryTreeSpecialNode;
+using IDirectoryTreeSpecialNode = Alrinor.Sprout.Windows.Controls.Telerik.IDirectoryTreeSpecialNode;
 
 namespace Alrinor.Sprout.Windows.Controls.Telerik.FileSystemTree
 {
