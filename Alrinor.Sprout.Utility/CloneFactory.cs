@@ -29,7 +29,21 @@ namespace Alrinor.Sprout.Utility
         private readonly List<KeyValuePair<Func<Type, bool>, Func<CloningContext, object, object>>> rules =
             new List<KeyValuePair<Func<Type, bool>, Func<CloningContext, object, object>>>();
 
+        private static readonly ConcurrentDictionary<FieldInfo, bool> IncludedFields = new ConcurrentDictionary<FieldInfo, bool>();
+
         public static CloneFactory Default => DefaultInstance.Value;
+
+        /// <summary>
+        /// A [NonSerialized] field that is cloned all the same; no field (null) changes nothing.
+        /// </summary>
+        public void IncludeField(FieldInfo field)
+        {
+            if (field != null)
+            {
+                IncludedFields[field] = true;
+                FieldCache.Clear();
+            }
+        }
 
         /// <summary>
         /// Objects whose type the selector accepts are cloned by the clone function, which gets the
@@ -56,6 +70,14 @@ namespace Alrinor.Sprout.Utility
         public T Clone<T>(CloningContext context, T obj)
         {
             return (T)this.Clone(context, (object)obj);
+        }
+
+        /// <summary>
+        /// The form for a source typed as one of T's interfaces; the clone is cast to T.
+        /// </summary>
+        public T Clone<T>(CloningContext context, object obj)
+        {
+            return (T)this.Clone(context, obj);
         }
 
         public object Clone(CloningContext context, object obj)
@@ -213,7 +235,7 @@ namespace Alrinor.Sprout.Utility
                 for (var current = t; current != null && current != typeof(object); current = current.BaseType)
                 {
                     fields.AddRange(current.GetFields(InstanceFields)
-                        .Where(f => !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType)));
+                        .Where(f => (!f.IsNotSerialized || IncludedFields.ContainsKey(f)) && !typeof(Delegate).IsAssignableFrom(f.FieldType)));
                 }
 
                 return fields.ToArray();

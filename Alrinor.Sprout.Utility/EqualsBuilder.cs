@@ -28,6 +28,100 @@ namespace Alrinor.Sprout.Utility
             }
         }
 
+        /// <summary>
+        /// Includes all public properties; those of base types only when permitInherited.
+        /// </summary>
+        public EqualsBuilder(bool permitInherited, params bool[] options)
+        {
+            this.IncludeAllPublic(permitInherited);
+        }
+
+        /// <summary>
+        /// The form that names the metadata that asks for the builder.
+        /// </summary>
+        public EqualsBuilder(object metadata, params Expression<Func<T, object>>[] members)
+            : this(members)
+        {
+        }
+
+        /// <summary>
+        /// A new, empty builder.
+        /// </summary>
+        public static EqualsBuilder<T> Instance => new EqualsBuilder<T>();
+
+        public EqualsBuilder<T> Include<TProperty>(string name, Expression<Func<T, TProperty>> member)
+        {
+            return this.Include(member);
+        }
+
+        public EqualsBuilder<T> HasInterfaceProperty<TProperty>(Expression<Func<T, TProperty>> member)
+        {
+            return this.Include(member);
+        }
+
+        public EqualsBuilder<T> Map<TProperty>(Expression<Func<T, TProperty>> member)
+        {
+            return this.Include(member);
+        }
+
+        public EqualsBuilder<T> AddProperty<TProperty>(string name, Expression<Func<T, TProperty>> member)
+        {
+            return this.Include(member);
+        }
+
+        public EqualsBuilder<T> Add<TProperty>(Func<T, TProperty> getter)
+        {
+            this.members.Add((a, b) => BuilderMembers.ValuesEqual(getter(a), getter(b)));
+            return this;
+        }
+
+        public EqualsBuilder<T> AddMembers(Func<EqualsBuilder<T>, EqualsBuilder<T>> add)
+        {
+            return add(this);
+        }
+
+        /// <summary>
+        /// Two instances are equal only where the given comparison says so.
+        /// </summary>
+        public EqualsBuilder<T> Compare(Func<T, T, bool> equals)
+        {
+            this.members.Add(equals);
+            return this;
+        }
+
+        /// <summary>
+        /// Includes the public properties of the interface that the metadata describes.
+        /// </summary>
+        public EqualsBuilder<T> GenerateFrom<TInterface>(object metadata)
+        {
+            foreach (var property in BuilderMembers.PublicProperties(typeof(TInterface), true))
+            {
+                var p = property;
+                this.members.Add((a, b) => BuilderMembers.ValuesEqual(p.GetValue(a, null), p.GetValue(b, null)));
+            }
+
+            return this;
+        }
+
+        /// <summary>
+        /// A builder for a derived type that compares as this one does.
+        /// </summary>
+        public EqualsBuilder<TDerived> CreateTypedEqualsBuilder<TDerived>()
+            where TDerived : T
+        {
+            return new EqualsBuilder<TDerived>().Compare((a, b) => this.AreEqual(a, b));
+        }
+
+        public EqualsBuilder<T> CreateDelegate()
+        {
+            return this;
+        }
+
+        public EqualsBuilder<T> Compile<TMetadata>()
+        {
+            return this;
+        }
+
         public EqualsBuilder<T> Include<TProperty>(Expression<Func<T, TProperty>> member)
         {
             if (member == null)
@@ -151,6 +245,14 @@ namespace Alrinor.Sprout.Utility
         public bool Build(T a, T b)
         {
             return this.AreEqual(a, b);
+        }
+
+        /// <summary>
+        /// The form for an untyped other: one that is not a T is unequal.
+        /// </summary>
+        public bool Build(T a, object b)
+        {
+            return this.AreInterfaceEqual(a, b);
         }
     }
 }

@@ -29,6 +29,39 @@ namespace Alrinor.Sprout.Utility
             }
         }
 
+        /// <summary>
+        /// Hashes all public properties; those of base types only when permitInherited.
+        /// </summary>
+        public HashCodeBuilder(bool permitInherited, params bool[] options)
+        {
+            this.IncludeAllPublic(permitInherited);
+        }
+
+        public HashCodeBuilder<T> AddProperty<TProperty>(string name, Expression<Func<T, TProperty>> member)
+        {
+            return this.Include(member);
+        }
+
+        public HashCodeBuilder<T> Compare(Func<T, int> hash)
+        {
+            this.members.Add(hash);
+            return this;
+        }
+
+        /// <summary>
+        /// A builder for a derived type that hashes as this one does.
+        /// </summary>
+        public HashCodeBuilder<TDerived> CreateTypedHashCodeBuilder<TDerived>()
+            where TDerived : T
+        {
+            return new HashCodeBuilder<TDerived>().Compare(o => this.GetResult(o));
+        }
+
+        public HashCodeBuilder<T> CreateDelegate()
+        {
+            return this;
+        }
+
         public HashCodeBuilder<T> Include<TProperty>(Expression<Func<T, TProperty>> member)
         {
             if (member == null)
@@ -99,6 +132,11 @@ namespace Alrinor.Sprout.Utility
         }
 
         public int Build(T obj)
+        {
+            return this.ComputeHashCode(obj, DefaultSeed);
+        }
+
+        public int GetHashCode(T obj)
         {
             return this.ComputeHashCode(obj, DefaultSeed);
         }

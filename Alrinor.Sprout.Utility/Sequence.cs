@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Utility
         /// <summary>
         /// True when both are null, or both hold the same elements as often, in any order.
         /// </summary>
-        public static bool ContainsEqualElements<T>(IEnumerable<T> a, IEnumerable<T> b)
+        public static bool ContainsEqualElements<T>(this IEnumerable<T> a, IEnumerable<T> b)
         {
             return ContainsEqualElements(a, b, null);
         }
@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Utility
         /// An order-independent hash, so that sequences equal by ContainsEqualElements hash alike.
         /// A null sequence hashes to 0.
         /// </summary>
-        public static int GetHashCode<T>(IEnumerable<T> sequence, IEqualityComparer<T> comparer)
+        public static int GetHashCode<T>(IEnumerable<T> sequence, IEqualityComparer<T> comparer = null)
         {
             if (sequence == null)
             {

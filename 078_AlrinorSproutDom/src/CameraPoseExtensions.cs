@@ -221,7 +221,7 @@ namespace Alrinor.Sprout.Dom
             return true;
         }
 
-        internal static ITechnicalPoint CreateSourceTechnicalPointAtSourcePosition(this object cameraPose)
+        internal static ITechnicalPoint CreateSourceTechnicalPointAtSourcePosition(this ICameraPose cameraPose)
         {
             // The source technical point is cloned so that moving it to the source position does
             // not alter the stored source point.

@@ -3,6 +3,7 @@ namespace Alrinor.Sprout.Dom
     using Dom.Infrastructure.Road;
 
     using Extensions;
+    using Alrinor.Sprout.Extensions;
 
     using Geometry.Contracts;
     using Geometry.Shapes;

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 namespace Alrinor.Sprout.Dom {
+  using Alrinor.Sprout.Dom.Properties;
   
   [System.Serializable()]
   [System.Diagnostics.DebuggerDisplay("{PointId}")]

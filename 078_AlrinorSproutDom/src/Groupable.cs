@@ -28,6 +28,18 @@ namespace Alrinor.Sprout.Dom {
     protected Groupable(Groupable other) {
       CloneFrom(other);
     }
+
+    /// <summary>
+    /// Copy constructor from any groupable: a Groupable is copied in full, another keeps its
+    /// data source.
+    /// </summary>
+    protected Groupable(IGroupable other) {
+      if (other is Groupable groupable) {
+        CloneFrom(groupable);
+      } else if (other != null) {
+        dataSource = other.DataSource;
+      }
+    }
     #endregion Constructors
 
     #region Properties

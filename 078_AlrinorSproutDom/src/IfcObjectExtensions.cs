@@ -83,17 +83,17 @@ namespace Alrinor.Sprout.Dom
         {
             IEnumerable<IIfcObject> children = Enumerable.Empty<IIfcObject>();
 
-            if (((IIfcObject)ifcObject).Children != null && (include & IfcObject.Components.ChildRelations) > 0)
+            if (((IIfcObject)ifcObject).Children != null && (include & IfcObject.Components.Children) > 0)
             {
                 children = children.Concat(((IIfcObject)ifcObject).Children);
             }
 
-            if (((IIfcObject)ifcObject).IsDecomposedBy != null && (include & IfcObject.Components.DecomposedRelations) > 0)
+            if (((IIfcObject)ifcObject).IsDecomposedBy != null && (include & IfcObject.Components.IsDecomposedBy) > 0)
             {
                 children = children.Concat(((IIfcObject)ifcObject).IsDecomposedBy);
             }
 
-            if (((IIfcObject)ifcObject).Contains != null && (include & IfcObject.Components.ContainedRelations) > 0)
+            if (((IIfcObject)ifcObject).Contains != null && (include & IfcObject.Components.Contains) > 0)
             {
                 children = children.Concat(((IIfcObject)ifcObject).Contains);
             }

@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Dom
         /// <value>The type of the bare.</value>
         public override global::System.Type BareType
         {
-            get { return typeof(global::Alrinor.Sprout.Model.GeoMeasurable); }
+            get { return typeof(MeasurementEntity); }
         }
 
         /// <summary>

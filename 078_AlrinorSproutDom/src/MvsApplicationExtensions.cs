@@ -109,7 +109,7 @@ public static class MvsApplicationExtensions
 
     #region Internal methods
 
-    internal static bool ComputeMedianAndMedianAbsoluteDeviationValues(List<IStereoPair> groundControlPoints, List<IStereoPair> verificationGroundControlPoints,
+    internal static bool ComputeMedianAndMedianAbsoluteDeviationValues(this List<IStereoPair> groundControlPoints, List<IStereoPair> verificationGroundControlPoints,
         out double medianMeanReprojectionErrorControlPoints, out double madControlPoints, out double medianMeanReprojectionErrorCheckPoints, out double madCheckPoints)
     {
         medianMeanReprojectionErrorControlPoints = double.NaN;

@@ -103,7 +103,7 @@ namespace Alrinor.Sprout.Dom
                 // lies inside the bounding box of the sparse point cloud. Otherwise the box
                 // center's Z stands in, so one outlying centroid cannot move the reference height
                 // outside the reconstructed scene.
-                if (computedValueForBoundingBox.Contains(triangulationPoint) == ContainmentKind.Include)
+                if (computedValueForBoundingBox.Contains(triangulationPoint) == ContainmentKind.Contains)
                 {
                     averageTriangulationPointZValue = triangulationPoint.Z;
                 }

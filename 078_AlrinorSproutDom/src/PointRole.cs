@@ -11,6 +11,16 @@ namespace Alrinor.Sprout.Dom
         /// </summary>
         Unknown = 0,
         UserEntered = 1,
+
+        /// <summary>
+        /// A point that is new in the survey.
+        /// </summary>
+        New = 2,
+
+        /// <summary>
+        /// A point whose position is known beforehand.
+        /// </summary>
+        Known = 3,
         Navigated = 10,
         SPP = 20,
         Offset = 30,

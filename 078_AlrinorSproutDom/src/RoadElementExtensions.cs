@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Dom
     /// <summary>
     /// Provides a set of <see langword="static methods"/> that allows to extend new extensions methods over an object that implement the <see cref="IRoadElement"/> interface.
     /// </summary>
-    public static class RoadElementExtensions
+    public static partial class RoadElementExtensions
     {
         /// <summary>
         /// Checks if the <see cref="IRoadElement">road element</see> defines to be excluded from terrain model generation.

@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Dom
         /// <value>The type of the bare.</value>
         public override global::System.Type BareType
         {
-            get { return typeof(global::Alrinor.Sprout.Common.GeoSetup); }
+            get { return typeof(SetupEntity); }
         }
 
         /// <summary>

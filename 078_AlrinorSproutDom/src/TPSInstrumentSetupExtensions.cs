@@ -315,7 +315,7 @@ namespace Alrinor.Sprout.Dom
 		/// to SourcePosition when one is recorded. Callers in this class reach it only after
 		/// checking that SourceTechnicalPoint is not null.
 		/// </summary>
-		internal static ITechnicalPoint CreateSourceTechnicalPointAtSourcePosition(this object instrumentSetup)
+		internal static ITechnicalPoint CreateSourceTechnicalPointAtSourcePosition(this ITPSInstrumentSetup instrumentSetup)
 		{
 			ITechnicalPoint technicalPoint = ((ITechnicalPoint)((ITPSInstrumentSetup)instrumentSetup).SourceTechnicalPoint).Clone();
 			if (technicalPoint != null && ((ITPSInstrumentSetup)instrumentSetup).SourcePosition != null)

@@ -1563,6 +1563,25 @@ namespace Alrinor.Sprout.Model
       }
     }
 
+    protected DomainObject()
+    {
+    }
+
+    /// <summary>
+    /// The base of a clone constructor; the derived class copies its own fields.
+    /// </summary>
+    protected DomainObject(DomainObject other)
+    {
+    }
+
+    /// <summary>
+    /// Called by a setter before the named property changes; a readonly instance refuses.
+    /// </summary>
+    protected void OnPropertyChanging(string propertyName)
+    {
+      ThrowIfReadOnly();
+    }
+
     /// <summary>
     /// Creates an action.
     /// </summary>

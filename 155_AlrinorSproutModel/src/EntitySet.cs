@@ -15,6 +15,11 @@ namespace Alrinor.Sprout.Model
         {
         }
 
+        public EntitySet(IEnumerable<T> other)
+            : this(0, other)
+        {
+        }
+
         /// <summary>
         /// A non-positive capacity is ignored; a null source adds nothing.
         /// </summary>

@@ -55,6 +55,14 @@ namespace Alrinor.Sprout.Model
 
         public IEnumerable<IPropertyMetadata> DictionaryMetadataProviderProperties => this.dictionaryMetadataProviders.Value;
 
+        /// <summary>
+        /// The metadata of the named property; throws when there is none.
+        /// </summary>
+        public IPropertyMetadata GetProperty<TProperty>(string name)
+        {
+            return this.Properties[name];
+        }
+
         public bool TryGetProperty<T, TProperty>(
             Expression<Func<T, TProperty>> propertyLambda,
             out IPropertyMetadata propertyMetadata)

@@ -53,6 +53,11 @@ namespace Alrinor.Sprout.Model
         /// The properties of the metadata of all given types in one dictionary; where two name the
         /// same property, the later type's metadata wins.
         /// </summary>
+        public IDictionary<string, IPropertyMetadata> GetMergedProperties(IEnumerable<Type> types)
+        {
+            return this.GetMergedProperties(types.ToArray());
+        }
+
         public IDictionary<string, IPropertyMetadata> GetMergedProperties(params Type[] types)
         {
             var result = new Dictionary<string, IPropertyMetadata>();

@@ -11,13 +11,13 @@ namespace Alrinor.Sprout.Dom.Adjustment {
   /// </summary>
   [Serializable]
   [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-  public sealed class AdjustedPointResultMetadata : global::Alrinor.Sprout.Model.MetadataObject {
+  public sealed partial class AdjustedPointResultMetadata : global::Alrinor.Sprout.Model.MetadataObject {
 
     #region Fields
 
     private static Lazy<IDictionary<string, global::Alrinor.Sprout.Model.IPropertyMetadata>> properties = new Lazy<IDictionary<string, global::Alrinor.Sprout.Model.IPropertyMetadata>>(CreateProperties, LazyThreadSafetyMode.PublicationOnly);
 
-    private static EqualsBuilder<IAdjustedPointResult> EqualsBuilder = CreateEqualsBuilder();
+    internal static EqualsBuilder<IAdjustedPointResult> EqualsBuilder = CreateEqualsBuilder();
 
     #endregion
 

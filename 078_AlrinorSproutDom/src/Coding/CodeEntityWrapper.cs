@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Dom.Coding
     /// <summary>
     /// Contains all the needed entities for the coding expressions
     /// </summary>
-    public class CodeEntityWrapper
+    public partial class CodeEntityWrapper
     {
         private readonly d::Coding.CodeLookupTable codeLookupTable;
 

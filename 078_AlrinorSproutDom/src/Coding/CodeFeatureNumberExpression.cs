@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Dom.Coding
     /// This class defines the feature number expression. This expression is resolved with the related feature in the <see cref="CodeAndFeatureEntityWrapper" /> object when it is available.
     /// </summary>
     /// <seealso cref="CodeNameBaseExpression" />
-    internal sealed class CodeFeatureNumberExpression : CodeNameBaseExpression
+    internal sealed partial class CodeFeatureNumberExpression : CodeNameBaseExpression
     {
         /// <summary>
         /// The feature regex

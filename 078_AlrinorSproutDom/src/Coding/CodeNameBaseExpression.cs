@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Dom.Coding
     /// <summary>
     /// Defines a base expression for the codenames
     /// </summary>
-    internal abstract class CodeNameBaseExpression : ParserExpression<CodeEntityWrapper>
+    internal abstract partial class CodeNameBaseExpression : ParserExpression<CodeEntityWrapper>
     {
         /// <summary>
         /// The display index

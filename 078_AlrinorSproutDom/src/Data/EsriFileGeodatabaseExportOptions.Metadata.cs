@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Dom.Data
         #region Static Fields
 
         private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
-        private static EqualsBuilder<IEsriFileGeodatabaseExportOptions> EqualsBuilder;
+        private static EqualsBuilder<IEsriFileGeodatabaseExportOptions> EqualsBuilder = new EqualsBuilder<IEsriFileGeodatabaseExportOptions>().Include(x => x.DimensionKind);
         #endregion
 
         #endregion

@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Dom.Features
 	/// </remarks>
 	[Serializable, MetadataType(typeof(ComparisonMapReferenceMetadata))]
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-	public sealed class ComparisonMapReference : DomainObject, IComparisonMapReference, IMetadataProvider, IEquatable<IComparisonMapReference>, IEquatable<ComparisonMapReference>
+	public sealed partial class ComparisonMapReference : DomainObject, IComparisonMapReference, IMetadataProvider, IEquatable<IComparisonMapReference>, IEquatable<ComparisonMapReference>
 	{
 		private static readonly EqualsBuilder<ComparisonMapReference> EqualsBuilder;
 		private static readonly HashCodeBuilder<ComparisonMapReference> HashCodeBuilder;

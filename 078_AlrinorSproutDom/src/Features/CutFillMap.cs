@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Dom.Features
     [Serializable]
     [MetadataType(typeof(CutFillMapMetadata))]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public sealed class CutFillMap : FeatureEntity, ICutFillMap, IEquatable<CutFillMap>
+    public sealed partial class CutFillMap : FeatureEntity, ICutFillMap, IEquatable<CutFillMap>
     {
         /// <summary>
         /// The cached instance of the <see cref="EqualsBuilder{T}"/>.

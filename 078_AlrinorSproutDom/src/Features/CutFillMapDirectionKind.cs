@@ -20,5 +20,15 @@ namespace Alrinor.Sprout.Dom.Features {
         /// Only added height/reference/point's Z value
         /// </summary>
         Z = 2,
+        
+        /// <summary>
+        /// Along the surface normals (no direction given).
+        /// </summary>
+        Normal = 3,
+        
+        /// <summary>
+        /// Along a given direction other than Z.
+        /// </summary>
+        Custom = 4,
     }
 }

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Dom.Gnss
     /// </summary>
     [Serializable]
     [TypeConverter(typeof(GNSSFrequencyTypeConverter))]
-    public struct GNSSFrequency : IEquatable<GNSSFrequency>
+    public partial struct GNSSFrequency : IEquatable<GNSSFrequency>
     {
         /// <summary>
         /// The <see cref="FrequencyBand"/> of the <see cref="GNSSFrequency"/>.

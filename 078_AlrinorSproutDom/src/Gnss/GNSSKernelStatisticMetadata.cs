@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Dom.Gnss
     {
       get
       {
-        return typeof(global::Alrinor.Sprout.Model.Measures.GNSSKernelStatisticMeasure);
+        return typeof(GNSSKernelStatistic);
       }
     }
     

@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Dom.Gnss
     /// </remarks>
     [Serializable]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public sealed class GNSSMeasurementMetadata : MetadataObject
+    public sealed partial class GNSSMeasurementMetadata : MetadataObject
     {
         /// <summary>
         /// Gets all the property metadata from type GNSSMeasurement.
@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Dom.Gnss
         public override Type InterfaceType => typeof(IGNSSMeasurement);
 
         /// <inheritdoc />
-        public override Type BareType => typeof(Alrinor.Sprout.Dom.Gnss.GNSSMeasurement.GNSSMeasurementBare);
+        public override Type BareType => typeof(Alrinor.Sprout.Dom.Gnss.GNSSMeasurementEntity);
 
         /// <summary>
         /// Is true if the properties are equal in a and b.

@@ -44,5 +44,16 @@ namespace Alrinor.Sprout.Dom.Imaging
         /// Key Frame.
         /// </summary>
         KeyFrame,
+
+        /// <summary>
+        /// Thumbnails of the given width in pixels.
+        /// </summary>
+        ThumbWidth64,
+
+        ThumbWidth128,
+
+        ThumbWidth256,
+
+        ThumbWidth640,
     }
 }

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Dom.Imaging
 	/// </summary>
 	[Serializable]
 	[TypeConverter(typeof(ImageTileIdTypeConverter))]
-	public struct ImageTileId : IEquatable<ImageTileId>
+	public partial struct ImageTileId : IEquatable<ImageTileId>
 	{
 		[DataMember(Name = "l")]
 		public readonly int Level;

@@ -3,6 +3,20 @@
 namespace Alrinor.Sprout.Dom.Properties {
     public partial class Resources {
         
+        public static string ExceptionMessages_SSM1240 => ResourceManager.GetString("ExceptionMessages_SSM1240", resourceCulture);
+        
+        public static string SproutRes_transformationInstance => ResourceManager.GetString("SproutRes_transformationInstance", resourceCulture);
+        
+        public static string ExceptionTexts_GNSSMeasurementHierarchy => ResourceManager.GetString("ExceptionTexts_GNSSMeasurementHierarchy", resourceCulture);
+        
+        public static string EphemerisResources_GNSSProcessingParameters_ANTENNA_CALIBRATION_AGENCY => ResourceManager.GetString("EphemerisResources_GNSSProcessingParameters_ANTENNA_CALIBRATION_AGENCY", resourceCulture);
+        
+        public static string IllegalShapeArgument => ResourceManager.GetString("IllegalShapeArgument", resourceCulture);
+        
+        public static string IDENTIFIER_NOT_NULL => ResourceManager.GetString("IDENTIFIER_NOT_NULL", resourceCulture);
+        
+        public static string LAYER_NOT_NULL => ResourceManager.GetString("LAYER_NOT_NULL", resourceCulture);
+        
         public static string ArgumentNullException_EndOfOccupationCannotBeNull => ResourceManager.GetString("ArgumentNullException_EndOfOccupationCannotBeNull", resourceCulture);
         
         public static string ArgumentNullException_InstrumentSetup => ResourceManager.GetString("ArgumentNullException_InstrumentSetup", resourceCulture);
@@ -124,5 +138,16 @@ namespace Alrinor.Sprout.Dom.Properties {
         public static string SetupCannotRevertToSource => ResourceManager.GetString("SetupCannotRevertToSource", resourceCulture);
         
         public static string cameraPoseIsNull => ResourceManager.GetString("cameraPoseIsNull", resourceCulture);
+        
+        /// <summary>Texts grouped by the namespace of the type they are about.</summary>
+        public static class Strings {
+            public static class Geometry {
+                public static class Contracts {
+                    public static class Mesh {
+                        public static string ArgumentValueMustBeMesh => ResourceManager.GetString("Strings_Geometry_Contracts_Mesh_ArgumentValueMustBeMesh", resourceCulture);
+                    }
+                }
+            }
+        }
     }
 }

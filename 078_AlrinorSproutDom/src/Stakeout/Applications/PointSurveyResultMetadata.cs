@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
         /// <returns>The properties metadata.</returns>
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
-            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(Alrinor.Sprout.Dom.Stakeout.Core.StakeoutResult) })) {
+            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(Alrinor.Sprout.Dom.Stakeout.Applications.StakeoutResult) })) {
                                                             {
                                                                 "TechnicalPoint", new PropertyMetadata<IPointSurveyResult, ITechnicalPoint>(
                                                                                       "TechnicalPoint",

@@ -1,0 +1,15 @@
+namespace Alrinor.Sprout.Dom.Coding
+{
+    using Alrinor.Sprout.Utility;
+
+    public sealed partial class CodeInstance
+    {
+        /// <summary>
+        /// The copy that CreateWritableClone returns: a deep copy of the other's fields, writable.
+        /// </summary>
+        private CodeInstance(CodeInstance other)
+        {
+            CloneFactory.Default.CloneFrom(new CloningContext(), this, other);
+        }
+    }
+}
