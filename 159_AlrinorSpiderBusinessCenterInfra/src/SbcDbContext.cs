@@ -1,8 +1,11 @@
 using System;
+using System.Linq;
 using Alrinor.Spider.BusinessCenter.Core.Model;
 using Alrinor.Spider.BusinessCenter.Core.Model.Dtos;
 using Microsoft.EntityFrameworkCore;
 using NetTopologySuite.IO;
+using AuditLog = Alrinor.Spider.BusinessCenter.Core.Model.Log.Log;
+using LogUser = Alrinor.Spider.BusinessCenter.Core.Model.Log.LogUser;
 
 namespace Alrinor.Spider.BusinessCenter.Infrastructure
 {
@@ -34,6 +37,7 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure
         public DbSet<KPIMonthly> KPIMonthly { get; set; }
         public DbSet<Subscription> Subscriptions { get; set; }
         public DbSet<Notifications> Notifications { get; set; }
+        public DbSet<AuditLog> Logs { get; set; }
 
         /// <summary>
         /// Times are stored as given, without a zone, as the code passes local times.
@@ -78,6 +82,13 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure
             modelBuilder.Entity<ThemeValues>().HasKey(v => new { v.ThemeId, v.Key });
             modelBuilder.Entity<Order>().HasOne(o => o.SoldToCompany).WithMany(c => c.OrdersSoldTo).HasForeignKey(o => o.SoldToCompanyId);
             modelBuilder.Entity<Order>().HasOne(o => o.OperatingCompany).WithMany(c => c.OrdersOperational).HasForeignKey(o => o.OperatingCompanyId);
+            // An audit log entry's category and action are stored as their values; each detail row shares the entry's key.
+            modelBuilder.Entity<AuditLog>().Ignore(l => l.Category1).Ignore(l => l.Actions);
+            foreach (var detail in typeof(AuditLog).GetProperties().Where(p => p.PropertyType.GetProperty(nameof(LogUser.LogId)) != null))
+            {
+                modelBuilder.Entity(detail.PropertyType).HasKey(nameof(LogUser.LogId));
+                modelBuilder.Entity<AuditLog>().HasOne(detail.PropertyType, detail.Name).WithOne(nameof(LogUser.Log)).HasForeignKey(detail.PropertyType, nameof(LogUser.LogId));
+            }
         }
     }
 }

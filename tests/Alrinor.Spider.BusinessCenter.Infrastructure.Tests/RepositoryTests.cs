@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using Alrinor.Spider.BusinessCenter.Core;
 using Alrinor.Spider.BusinessCenter.Core.Model;
 using Alrinor.Spider.BusinessCenter.Core.Model.Dtos;
+using Alrinor.Spider.BusinessCenter.Core.Model.Log;
 using Alrinor.Spider.BusinessCenter.Core.Repositories;
 using Alrinor.Spider.BusinessCenter.Core.Services;
 using Alrinor.Spider.BusinessCenter.Infrastructure.Impl.Repositories;
@@ -66,6 +67,28 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Tests
             Assert.False(repository.GetTheme(first.Id).IsActive);
         }
 
+        [Fact]
+        public void AuditLog_IsReadInPages_WithNames_AndCountsActivationsPerMonth()
+        {
+            var now = DateTime.Now;
+            using (var context = _database.Provider.OpenContext(false, true))
+            {
+                context.Logs.Add(new Log { Category = LogCategory.Subscriptions, Action = LogAction.Activate, CreatedByUserId = 1, CreatedDate = now, ObjectId = "sub-1", LogSubscriptions = new LogSubscription { SubscriptionOwnerId = 9, PackageId = 4 } });
+                context.Logs.Add(new Log { Category = LogCategory.Settings, Action = LogAction.ChangeSetting, CreatedByUserId = 1, CreatedDate = now.AddMinutes(-1), ObjectId = "FrontendUrl", LogSettings = new LogSetting { OldValue = "a", NewValue = "b" } });
+                context.SaveChanges();
+            }
+            IAuditLogRepository repository = new EFAuditLogRepository(_database.Provider, new DateProvider());
+
+            var page = repository.GetAuditLogEntries(new UserCredentials(), new QueryDetails { SkipSize = 1, PageSize = 1 }, new AuditFacade());
+            var counts = repository.GetSubscriptionActivationsCountFromMonths(LogSizeStatus.ThreeMonths);
+
+            Assert.Equal(2, page.TotalCount);
+            var entry = Assert.Single(page.Entries);
+            Assert.Equal((9, 4, "ann", "user 9", true), (entry.SubscriptionOwnerId, entry.PackageId, entry.CreatedUser, entry.ModifiedUserName, entry.IsDeleted));
+            Assert.Equal(new[] { 0, 0, 1 }, counts.Values);
+            Assert.Equal(now.ToString("yyyy-MM"), counts.Keys.Last());
+        }
+
         private static Site NewSite(int siteId, string code)
         {
             var site = new Site();
@@ -76,6 +99,25 @@ namespace Alrinor.Spider.BusinessCenter.Infrastructure.Tests
             site.SiteCode = code;
             site.SiteUniqueId = new SiteUniqueId { SiteId = siteId, SiteServerHostName = "gw1" };
             return site;
+        }
+
+        /// <summary>
+        /// User 1 is "ann"; no other user exists.
+        /// </summary>
+        private sealed class AuditFacade : ISBCToAuditFacade
+        {
+            public string Language => "en";
+            public IDictionary<int, string> AllDistributionChannels { get; } = new Dictionary<int, string>();
+            public IDictionary<int, string> AllDealers { get; } = new Dictionary<int, string>();
+            public string GetIndividualSubscriptionId(int userId, int servicePackageId) => null;
+            public string GetUserName(int userId) => userId == 1 ? "ann" : "user " + userId;
+            public bool DoesUserExist(int userId) => userId == 1;
+            public bool CanAccessUser(int userId) => true;
+            public bool CanAccessDealer(int dealerId) => true;
+            public bool DoesESExists(string subscriptionId) => false;
+            public bool CanAccessArticle(int articleId) => true;
+            public bool DoesArticleExists(int articleId) => true;
+            public bool DoesProductExists(int productId) => true;
         }
 
         /// <summary>
