@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Windows.UserControls
 	/// <summary>
 	///   Represents item of <see cref="FeatureColorSelector" />.
 	/// </summary>
-	public class FeatureColorSelectorItem : PropertyChangedBase
+	public partial class FeatureColorSelectorItem : PropertyChangedBase
 	{
 		#region Fields
 

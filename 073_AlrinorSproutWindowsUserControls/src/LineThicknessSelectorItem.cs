@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.UserControls
     /// <summary>
     /// One entry in the line-width picker list, pairing a width with a label.
     /// </summary>
-    public class LineThicknessSelectorItem : PropertyChangedBase
+    public partial class LineThicknessSelectorItem : PropertyChangedBase
     {
         private int _thickness;
         public int Thickness

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Windows.UserControls
     ///     If Code Analysis reports a CA1506 warning, add a using statement to this namespace.
     /// </summary>
     /// <platforms>WindowsDesktop</platforms>
-    internal class NamespaceDoc
+    internal partial class NamespaceDoc
     {
     }
 }

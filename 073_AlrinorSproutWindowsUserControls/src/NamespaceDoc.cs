@@ -3,5 +3,5 @@ namespace Alrinor.Sprout.Windows.UserControls
     /// <summary>
     /// Träger der Namespace-Dokumentation.
     /// </summary>
-    internal class NamespaceDoc {}
+    internal partial class NamespaceDoc {}
 }

@@ -12,5 +12,9 @@ namespace Alrinor.Sprout.Windows.UserControls
 		ByCode = 1,
 		ByLayer = 2,
 		Custom = 3,
+		CodeSelection = 4,
+		ItemOrCodeSelection = 5,
+		Recorded = 6,
+		User = 7,
 	}
 }

@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace Alrinor.Sprout.Windows.UserControls
 {
-    public class StrokeThicknessHelper
+    public partial class StrokeThicknessHelper
     {
         #region DefaultStrokeThickness
 

@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Windows.UserControls.TaskDialog
 
                 // This writes into the caller's parameters object, so reusing one parameters
                 // instance for several dialogs adds one more OnClosed handler each time.
-                parameters.Closed = (EventHandler<TaskDialogClosedEventArgs>)Delegate.Combine(closed, new EventHandler<TaskDialogClosedEventArgs>(OnClosed));
+                parameters.Closed = (EventHandler)Delegate.Combine(closed, new EventHandler(OnClosed));
 
                 // The view model takes the parameters only after Owner and Closed have been set,
                 // so it sees both.

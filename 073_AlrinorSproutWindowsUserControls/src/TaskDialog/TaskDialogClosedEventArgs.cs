@@ -16,6 +16,11 @@ namespace Alrinor.Sprout.Windows.UserControls.TaskDialog
 
         #endregion Private Fields
 
+        public TaskDialogClosedEventArgs(TaskDialogResult result)
+        {
+            this.result = result;
+        }
+
         #region Public Properties
 
         /// <summary>
@@ -28,8 +33,6 @@ namespace Alrinor.Sprout.Windows.UserControls.TaskDialog
         {
             get
             {
-                // The field is readonly and no constructor sets it, so this always returns the
-                // default TaskDialogResult value.
                 return this.result;
             }
         }

@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.UserControls.Wizard
     /// <summary>
     ///     Base class for wizard pages.
     /// </summary>
-    public abstract class WizardPageViewModelBase : Screen, IDataValidator
+    public abstract partial class WizardPageViewModelBase : Screen, IDataValidator, IValidationRuleProvider
     {
         private readonly ValidationContext validationContext;
         private bool isPageCompleted;

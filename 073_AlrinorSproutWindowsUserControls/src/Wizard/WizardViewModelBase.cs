@@ -23,15 +23,23 @@ namespace Alrinor.Sprout.Windows.UserControls.Wizard
         /// Position orders the merged button list ascending, so cancel at 9999 always sorts after
         /// any page button with a lower position.
         /// </summary>
-        private readonly WizardButtonViewModel cancelButton = new WizardButtonViewModel { Position = 9999, Caption = Resources.Wizard_Cancel, DisplayImageKey = DataResourcesDictionary.IconCancelPath, Command = new DelegateCommand(parameter => Cancel(), parameter => true) };
-        private readonly WizardButtonViewModel finishButton = new WizardButtonViewModel { Position = 20, Caption = Resources.Wizard_Finish, DisplayImageKey = DataResourcesDictionary.IconAcceptPath, Command = new DelegateCommand(parameter => Finish(), parameter => true) };
-        private readonly WizardButtonViewModel goBackButton = new WizardButtonViewModel { Position = 2, Caption = Resources.Wizard_Back, DisplayImageKey = DataResourcesDictionary.IconGoBackPath, Command = new DelegateCommand(parameter => GoBack(), parameter => true) };
-        private readonly WizardButtonViewModel goNextButton = new WizardButtonViewModel { Position = 10, Caption = Resources.Wizard_NextStep, DisplayImageKey = DataResourcesDictionary.IconGoNextPath, Command = new DelegateCommand(parameter => GoNext(), parameter => true) };
+        private readonly WizardButtonViewModel cancelButton;
+        private readonly WizardButtonViewModel finishButton;
+        private readonly WizardButtonViewModel goBackButton;
+        private readonly WizardButtonViewModel goNextButton;
         private int currentIndex;
         private WizardInformationAreaViewModel informationAreaViewModel;
         private bool isIndexSelectable;
         private bool pagesLoaded;
         private ReadOnlyCollection<WizardPageSummaryViewModel> pageSummaries;
+
+        protected WizardViewModelBase()
+        {
+            this.cancelButton = new WizardButtonViewModel(Resources.Wizard_Cancel, "Cancel", true, this.Cancel, 9999);
+            this.finishButton = new WizardButtonViewModel(Resources.Wizard_Finish, "Finish", true, this.Finish, 20);
+            this.goBackButton = new WizardButtonViewModel(Resources.Wizard_Back, "Back", true, this.GoBack, 2);
+            this.goNextButton = new WizardButtonViewModel(Resources.Wizard_NextStep, "Next", true, this.GoNext, 10);
+        }
 
         public ReadOnlyCollection<WizardButtonViewModel> Buttons
         {

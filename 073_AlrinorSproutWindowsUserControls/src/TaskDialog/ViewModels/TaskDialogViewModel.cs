@@ -3,7 +3,7 @@ using Alrinor.Sprout.Windows.UserControls.Properties;
 
 namespace Alrinor.Sprout.Windows.UserControls.TaskDialog.ViewModels
 {
-    public class TaskDialogViewModel : Screen
+    public partial class TaskDialogViewModel : Screen
     {
         private readonly TaskDialogParameters parameters;
         private string imageKey;
