@@ -92,6 +92,11 @@ namespace Alrinor.Sprout.Utility
                 return null;
             }
 
+            if (context.ClonePredicate != null && !context.ClonePredicate(context, obj))
+            {
+                return obj;
+            }
+
             var type = obj.GetType();
             var rule = this.FindRule(type);
             if (rule != null)
@@ -123,7 +128,9 @@ namespace Alrinor.Sprout.Utility
                 context.CloneMap.TryAdd(obj, arrayClone);
                 if (!IsKeptAsItIs(type.GetElementType()) || type.GetElementType() == typeof(object))
                 {
+                    context.CloneStack?.Push(obj);
                     CloneArrayElements(context, array, arrayClone);
+                    context.CloneStack?.Pop();
                 }
 
                 return arrayClone;
@@ -269,6 +276,19 @@ namespace Alrinor.Sprout.Utility
         }
 
         private void CopyFields(CloningContext context, object target, object source)
+        {
+            context.CloneStack?.Push(source);
+            try
+            {
+                this.CopyFieldsOf(context, target, source);
+            }
+            finally
+            {
+                context.CloneStack?.Pop();
+            }
+        }
+
+        private void CopyFieldsOf(CloningContext context, object target, object source)
         {
             var sourceType = source.GetType();
             if (IsHashedCollection(sourceType))

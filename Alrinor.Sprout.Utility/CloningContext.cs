@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Utility
 {
+    using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
     using Alrinor.Sprout.Utility.Comparer;
@@ -24,6 +25,16 @@ namespace Alrinor.Sprout.Utility
         }
 
         public ConcurrentDictionary<object, object> CloneMap { get; }
+
+        /// <summary>
+        /// When set, the objects whose fields are being cloned, innermost on top.
+        /// </summary>
+        public Stack<object> CloneStack { get; set; }
+
+        /// <summary>
+        /// When set, an object it refuses is not cloned: the clone keeps the original.
+        /// </summary>
+        public Func<CloningContext, object, bool> ClonePredicate { get; set; }
 
         public void Clear()
         {

@@ -55,8 +55,8 @@ namespace Alrinor.Sprout.Model.Windows
             this.boxingStack = new Stack<IDomainObject>();
             this.cloneMap = new Dictionary<IDomainObject, ISproutDomainViewModel>(equalityComparer);
             this.committedMap = new Dictionary<IDomainObject, IDomainObject>(equalityComparer);
-            // May be null; the factory methods always pass null here.
-            this.validationContext = validationContext;
+            // The factory methods pass null; the context then collects the rules in one of its own.
+            this.validationContext = validationContext ?? new ValidationContext();
         }
         
         /// <summary>

@@ -47,6 +47,11 @@ namespace Alrinor.Sprout.Model
 
         public virtual Type DomType => null;
 
+        /// <summary>
+        /// The constraints on the object as a whole; none unless a derived class names them.
+        /// </summary>
+        public virtual IEnumerable<object> Constraints => Enumerable.Empty<object>();
+
         public IEnumerable<IPropertyMetadata> ContractProperties => this.contractProperties.Value;
 
         public IEnumerable<IPropertyMetadata> MetadataProviderProperties => this.metadataProviders.Value;
