@@ -10,7 +10,7 @@ using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 
 namespace Alrinor.Spider.UAMAdminServer
 {
-	public sealed class InMemoryUAMAdminService
+	public sealed partial class InMemoryUAMAdminService
 	{
 		private const int MaxLoginRetries = 3;
 		private static readonly TimeSpan LockTime = TimeSpan.FromMinutes(30);
@@ -244,9 +244,8 @@ namespace Alrinor.Spider.UAMAdminServer
 		}
 
 		/// <summary>
-		/// The store holds no subscriptions, dealers or distribution channels.
+		/// The store holds no dealers or distribution channels.
 		/// </summary>
-		public IList<SubscriptionViewDto> GetAllSubscriptionsByUser(string sessionToken, int userId) => new List<SubscriptionViewDto>();
 
 		public IDictionary<int, string> GetDealersDictionary(int? distributionChannelId, string sessionToken) => new Dictionary<int, string>();
 

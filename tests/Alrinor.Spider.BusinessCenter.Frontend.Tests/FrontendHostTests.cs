@@ -36,7 +36,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 				"--urls", $"http://127.0.0.1:{Port}", "--SBC:AllInOne=true",
 				$"--SBC:Ports:RtdmControlChannelHttp={Port}", $"--SBC:Ports:RtdmDataChannelHttp={Port}",
 				"--SBC:InMemorySpiderServer:Enabled=true", "--SBC:InMemorySpiderServer:Users:0:UserName=admin",
-				"--SBC:InMemorySpiderServer:Users:0:Password=secret", "--SBC:InMemorySpiderServer:Users:0:Privileges=MasterAdmin"
+				"--SBC:InMemorySpiderServer:Users:0:Password=secret", "--SBC:InMemorySpiderServer:Users:0:Privileges=MasterAdmin",
+				"--SBC:InMemorySpiderServer:Packages:0:Name=RTK year", "--SBC:InMemorySpiderServer:Packages:0:ArticleNumber=RTK-1Y",
+				"--SBC:InMemorySpiderServer:Products:0:ProductName=RTK net", "--SBC:InMemorySpiderServer:Products:0:HostName=caster"
 			}).Build();
 			Host.Start();
 		}
@@ -70,10 +72,16 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			Assert.Contains("validation-summary-errors", await refused.Content.ReadAsStringAsync());
 			Assert.Equal(HttpStatusCode.Redirect, (await client.GetAsync("/Admin/Dashboard")).StatusCode);
 
-			Assert.Equal(HttpStatusCode.Redirect, (await SignInAsync(client, token, "secret")).StatusCode);
+			// With no active web licence the Spider server reports, an administrator lands on the licence page.
+			var landing = await FollowAsync(client, await SignInAsync(client, token, "secret"));
+			Assert.Equal("/Admin/SystemPanel/ClmInfo", landing.RequestMessage.RequestUri.AbsolutePath);
+			Assert.Contains("<h1>Licence</h1>", await landing.Content.ReadAsStringAsync());
 			var dashboard = await client.GetAsync("/Admin/Dashboard");
 			Assert.Equal(HttpStatusCode.OK, dashboard.StatusCode);
 			Assert.Contains("/Admin/DashboardGraph/NumberOfUsersByStatus", await dashboard.Content.ReadAsStringAsync());
+			var denied = await FollowAsync(client, await client.GetAsync("/Admin/Shop"));
+			Assert.Equal("/Account/AccessDenied", denied.RequestMessage.RequestUri.AbsolutePath);
+			Assert.Contains("<h1>Access denied</h1>", await denied.Content.ReadAsStringAsync());
 
 			Assert.Equal(HttpStatusCode.Redirect, (await client.GetAsync("/Account/LogOff")).StatusCode);
 			Assert.Equal(HttpStatusCode.Redirect, (await client.GetAsync("/Admin/Dashboard")).StatusCode);
@@ -98,11 +106,85 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			Assert.Empty(await ListAsync(client, token, "carol"));
 		}
 
+		[Fact]
+		public async Task UserGroupsAndGroupSubscriptions_AreAddedListedEditedAndDeleted()
+		{
+			var (client, token) = await OpenSignInPageAsync();
+			await SignInAsync(client, token, "secret");
+			token = Token(await client.GetStringAsync("/Admin/UserGroups/Add"));
+
+			var added = await client.PostAsync("/Admin/UserGroups/Add", Form(token, ("UserGroupName", "crew"), ("Description", "field"), ("AssignedMemberIds", "1"), ("SaveAndCloseDetailsTab", "")));
+			Assert.Equal(HttpStatusCode.Redirect, added.StatusCode);
+			var groups = await PostJsonAsync(client, token, "/Admin/UserGroups/List", "{\"jtPageSize\":10,\"filterString\":\"crew\"}");
+			var groupId = groups.GetProperty("records").EnumerateArray().Single().GetProperty("Id").GetInt32();
+
+			var page = await client.GetStringAsync($"/Admin/GroupSubscriptions/Add?userGroupId={groupId}");
+			var subscriptionId = Regex.Match(page, "name=\"GroupSubscriptionId\" value=\"([^\"]+)\"").Groups[1].Value;
+			Assert.NotEmpty(subscriptionId);
+			await client.PostAsync("/Admin/GroupSubscriptions/Add", Form(token, ("GroupSubscriptionId", subscriptionId), ("UserGroupId", $"{groupId}"), ("PackageId", "1"), ("Status", "2"), ("SaveAndCloseDetailsTab", "")));
+			await client.PostAsync($"/Admin/GroupSubscriptions/Edit", Form(token, ("GroupSubscriptionId", subscriptionId), ("UserGroupId", $"{groupId}"), ("PackageId", "1"), ("Status", "1"),
+				("StartDate", "2026-01-02"), ("existingUserGroupId", $"{groupId}"), ("alreadyActivated", "false")));
+			var subscriptions = await PostJsonAsync(client, token, "/Admin/GroupSubscriptions/List", "{\"jtPageSize\":10}");
+			var subscription = subscriptions.GetProperty("Records").EnumerateArray().Single();
+			Assert.Equal(("crew", "RTK year", 1, "2026-01-02"), (subscription.GetProperty("UserGroupName").GetString(), subscription.GetProperty("ServicePackageName").GetString(),
+				subscription.GetProperty("Status").GetInt32(), subscription.GetProperty("StartDate").GetString()));
+
+			await client.PostAsync($"/Admin/UserGroups/Edit/{groupId}", Form(token, ("UserGroupName", "crew"), ("Description", "office"), ("AssignedMemberIds", "1"), ("submitAction", "SaveAndCloseDetailsTab")));
+			var view = await client.GetStringAsync($"/Admin/UserGroups/View/{groupId}");
+			Assert.Contains("value=\"office\"", view);
+			Assert.Contains(subscriptionId, view);
+
+			// A group that holds a subscription stays until the subscription is deleted.
+			var refused = await PostJsonAsync(client, token, "/Admin/UserGroups/Delete", $"[{groupId}]");
+			Assert.Equal(0, refused.GetProperty("recordsDeletedCount").GetInt32());
+			var deleted = await PostJsonAsync(client, token, "/Admin/GroupSubscriptions/Delete", $"[\"{subscriptionId}\"]");
+			Assert.Equal(1, deleted.GetProperty("SuccessDeletedCount").GetInt32());
+			Assert.Equal(1, (await PostJsonAsync(client, token, "/Admin/UserGroups/Delete", $"[{groupId}]")).GetProperty("recordsDeletedCount").GetInt32());
+		}
+
+		[Fact]
+		public async Task Subscriptions_AreAddedListedAndViewed_PackagesAndProductsListed()
+		{
+			var (client, token) = await OpenSignInPageAsync();
+			await SignInAsync(client, token, "secret");
+			var page = await client.GetStringAsync("/Admin/Subscriptions/Add");
+			token = Token(page);
+			var subscriptionId = Regex.Match(page, "name=\"SubscriptionId\" value=\"([^\"]+)\"").Groups[1].Value;
+			Assert.NotEmpty(subscriptionId);
+
+			var fields = new[] { ("SubscriptionId", subscriptionId), ("UserId", "1"), ("PackageId", "1"), ("Status", "2"), ("SaveAndCloseDetailsTab", "") };
+			Assert.Equal(HttpStatusCode.Redirect, (await client.PostAsync("/Admin/Subscriptions/Add", Form(token, fields))).StatusCode);
+			// The same user and package once more is refused.
+			Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("/Admin/Subscriptions/Add", Form(token, fields))).StatusCode);
+
+			var subscription = (await PostJsonAsync(client, token, "/Admin/Subscriptions/List", "{\"jtPageSize\":10}")).GetProperty("Records").EnumerateArray().Single();
+			Assert.Equal((subscriptionId, "admin", "RTK year"), (subscription.GetProperty("SubscriptionId").GetString(), subscription.GetProperty("UserName").GetString(),
+				subscription.GetProperty("ServicePackageName").GetString()));
+			Assert.Contains($"value=\"{subscriptionId}\"", await client.GetStringAsync("/Admin/Subscriptions/View?userId=1&packageId=1"));
+
+			var package = (await PostJsonAsync(client, token, "/Admin/Packages/List", "{\"jtPageSize\":10}")).GetProperty("items").EnumerateArray().Single();
+			Assert.Equal("RTK-1Y", package.GetProperty("ArticleNumber").GetString());
+			var product = (await PostJsonAsync(client, token, "/Admin/Products/ListProducts", "{\"jtPageSize\":10}")).GetProperty("Records").EnumerateArray().Single();
+			Assert.Equal("caster", product.GetProperty("NetworkServer").GetString());
+		}
+
+		private static async Task<JsonElement> PostJsonAsync(HttpClient client, string token, string path, string json) =>
+			JsonDocument.Parse(await (await client.PostAsync(path, Json(token, json))).Content.ReadAsStringAsync()).RootElement;
+
 		private async Task<(HttpClient, string)> OpenSignInPageAsync()
 		{
 			var client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() })
 				{ BaseAddress = new Uri($"http://127.0.0.1:{_port}") };
 			return (client, Token(await client.GetStringAsync("/Account/Index")));
+		}
+
+		private static async Task<HttpResponseMessage> FollowAsync(HttpClient client, HttpResponseMessage response)
+		{
+			while (response.StatusCode == HttpStatusCode.Redirect)
+			{
+				response = await client.GetAsync(response.Headers.Location);
+			}
+			return response;
 		}
 
 		private static Task<HttpResponseMessage> SignInAsync(HttpClient client, string token, string password) =>

@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using SelviZa.CloudWorx.UIControls;
 using Xunit;
 
+// WinForms under Mono shares one X connection: the tests of this assembly run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SelviZa.CloudWorx.Tests
 {
     public class DialogTests

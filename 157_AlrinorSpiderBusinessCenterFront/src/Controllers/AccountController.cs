@@ -21,7 +21,7 @@ using NLog;
 namespace Alrinor.Spider.BusinessCenter.Frontend.Controllers
 {
     [Authorize]
-    public sealed class AccountController : SbcControllerBase
+    public sealed partial class AccountController : SbcControllerBase
     {
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
 

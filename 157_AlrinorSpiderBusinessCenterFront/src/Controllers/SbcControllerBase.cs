@@ -239,13 +239,13 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Controllers
 		{
 			switch (Session.UserPrivileges)
 			{
-				case UserPrivileges.AccessAdmin:
-				case UserPrivileges.AccessConfiguration:
-				case UserPrivileges.AccessFull:
-				case UserPrivileges.AccessReport:
-				case UserPrivileges.UpdateManager:
-				case UserPrivileges.AccessAdminManagement:
-				case UserPrivileges.AccessAdminMonitoring:
+				case UserPrivileges.Operator:
+				case UserPrivileges.DealerSupport:
+				case UserPrivileges.MasterAdmin:
+				case UserPrivileges.SupportViewer:
+				case UserPrivileges.DistributionChannelSupport:
+				case UserPrivileges.DistributionChannelAdministrator:
+				case UserPrivileges.DealerAdministrator:
 					return "Admin";
 				default:
 					return "User";

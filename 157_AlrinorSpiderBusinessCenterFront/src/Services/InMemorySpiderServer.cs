@@ -8,8 +8,8 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
 {
 	/// <summary>
 	/// Where no Spider server can be reached, the setting SBC:InMemorySpiderServer:Enabled starts
-	/// its in-memory stand-in in-process, with the users under SBC:InMemorySpiderServer:Users, in
-	/// place of the net.tcp client.
+	/// its in-memory stand-in in-process, with the users, packages and products under
+	/// SBC:InMemorySpiderServer:Users, :Packages and :Products, in place of the net.tcp client.
 	/// </summary>
 	internal static class InMemorySpiderServer
 	{
@@ -20,6 +20,10 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
 			var server = new InMemoryUAMAdminService();
 			foreach (var user in section.GetSection("Users").GetChildren())
 				server.AddUser(user["UserName"], user["Password"], Enum.Parse<UserPrivileges>(user["Privileges"]));
+			foreach (var package in section.GetSection("Packages").GetChildren())
+				server.AddPackage(package["Name"], package["ArticleNumber"]);
+			foreach (var product in section.GetSection("Products").GetChildren())
+				server.AddProduct(product["ProductName"], product["HostName"]);
 			services.AddSingleton(server.Contract);
 		}
 	}

@@ -36,12 +36,12 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin.Controllers
 
             switch (userPrivileges)
             {
-                case UserPrivileges.ReadOnly:
-                case UserPrivileges.StandardEdit:
+                case UserPrivileges.DealerAdministrator:
+                case UserPrivileges.DistributionChannelAdministrator:
                     return RedirectToAction( "Index", "IndividualUsers" );
-                case UserPrivileges.FullEdit:
-                case UserPrivileges.Administration:
-                case UserPrivileges.OrganizationAdmin:
+                case UserPrivileges.MasterAdmin:
+                case UserPrivileges.Operator:
+                case UserPrivileges.SupportViewer:
                     {
                         // An invalid licence sends managers to licence info before any home page
                         // lookup; this class skips licence validation, so the check is made here.
