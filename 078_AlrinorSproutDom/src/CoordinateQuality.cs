@@ -107,6 +107,12 @@ namespace Alrinor.Sprout.Dom
 		/// </summary>
 		public double Q33
 		{get { return q33; } set { q33 = value; }}
+		/// <summary>
+		/// The standard deviations along X, Y and Z as stored; NaN when not computed.
+		/// </summary>
+		public double StandardDeviationX { get; set; } = double.NaN;
+		public double StandardDeviationY { get; set; } = double.NaN;
+		public double StandardDeviationZ { get; set; } = double.NaN;
 
         /// <summary>
         /// Sets up the builders for string form, equality and hash value.

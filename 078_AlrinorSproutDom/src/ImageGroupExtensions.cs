@@ -146,7 +146,7 @@ namespace Alrinor.Sprout.Dom
                 deleted = imageGroup.ImageStations.Where(s => s.Images != null).ToList().Sum(imageStation =>
                 {
                     // remove image
-                    var deletedImages = imageStation.Images.RemoveWhere(i => i != null && i.IsIdentical(image.RootId));
+                    var deletedImages = imageStation.Images.RemoveWhere(i => i != null && i.IsIdentical(image));
 
                     if (deletedImages <= 0)
                         return deletedImages;

@@ -392,7 +392,7 @@ namespace Alrinor.Sprout.Dom
 
             // Sampling is controlled by the three tolerances: a smaller maximum error, a shorter
             // segment length or a smaller deflection angle each give more points.
-            var technicalPoints = CurveUtils.CreatePointSets(curves, maximumError, maximumLineSegmentLength, maxDeflectionAngle)
+            var technicalPoints = CurveUtils.CreateConstrainedPointSets(curves, maximumError, maximumLineSegmentLength, maxDeflectionAngle)
                 .SelectMany(s => s.Points).Select(p => p.Point);
 
             var shape = new PointList(technicalPoints.OfType<IPoint3>(), DimensionKind.XYZ);

@@ -7,5 +7,9 @@ namespace Alrinor.Sprout.Media
   {
     Default,
     CutFillMapTolerance,
+    MultiColor,
+    TwoColorTolerance,
+    Legends,
+    Tolerance,
   }
 }

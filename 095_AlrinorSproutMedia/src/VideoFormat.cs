@@ -12,5 +12,6 @@ namespace Alrinor.Sprout.Media
     WMV2,
     WMV3,
     WVC1,
+    Full_HD,
   }
 }

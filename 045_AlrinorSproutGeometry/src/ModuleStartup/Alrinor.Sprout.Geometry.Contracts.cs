@@ -1618,7 +1618,12 @@ namespace Alrinor.Sprout.Geometry.Shapes {
         /// <summary>
         /// TriangleStrip geometry type.
         /// </summary>
-        TriangleStrip
+        TriangleStrip,
+
+        /// <summary>
+        /// A shape made of straight segments only.
+        /// </summary>
+        Straight
     }
 }
 namespace Alrinor.Sprout.Geometry.Tessellator {

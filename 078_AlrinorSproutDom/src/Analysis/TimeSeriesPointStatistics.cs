@@ -83,7 +83,7 @@ namespace Alrinor.Sprout.Dom.Analysis
             set
             {
                 ThrowIfReadOnly();
-                IsNotOfTypeConstraint.ThrowIfNotSatisfied(value, typeof(IPoint));
+                IsNotOfTypeConstraint.ThrowIfNotSatisfied(value, typeof(GeometrySurrogate));
 
                 reference = value;
             }

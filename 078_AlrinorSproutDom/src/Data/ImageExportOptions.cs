@@ -281,9 +281,9 @@ namespace Alrinor.Sprout.Dom.Data
 		static Dictionary<string, IPropertyMetadata> CreateProperties()
 		{
             return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IGeneralExportOptions))) {
-				{ "Format", new PropertyMetadata<IImageExportOptions, ImageExportOptions.ImageFormat>("Format", null, Constraints.CheckedConstraints<ImageExportOptions.ImageFormat>.Empty, Constraints.EnforcedConstraints<ImageExportOptions.ImageFormat>.Empty, false) },
-				{ "HeightKind", new PropertyMetadata<IImageExportOptions, HeightKind>("HeightKind", null, Constraints.CheckedConstraints<HeightKind>.Empty, Constraints.EnforcedConstraints<HeightKind>.Empty, false) },
-				{ "StitchPanorama", new PropertyMetadata<IImageExportOptions, Boolean>("StitchPanorama", null, Constraints.CheckedConstraints<Boolean>.Empty, Constraints.EnforcedConstraints<Boolean>.Empty, false) },
+				{ "Format", new PropertyMetadata<IImageExportOptions, ImageExportOptions.ImageFormat>("Format", null, Model.Constraints.CheckedConstraints<ImageExportOptions.ImageFormat>.Empty, Model.Constraints.EnforcedConstraints<ImageExportOptions.ImageFormat>.Empty, false) },
+				{ "HeightKind", new PropertyMetadata<IImageExportOptions, HeightKind>("HeightKind", null, Model.Constraints.CheckedConstraints<HeightKind>.Empty, Model.Constraints.EnforcedConstraints<HeightKind>.Empty, false) },
+				{ "StitchPanorama", new PropertyMetadata<IImageExportOptions, Boolean>("StitchPanorama", null, Model.Constraints.CheckedConstraints<Boolean>.Empty, Model.Constraints.EnforcedConstraints<Boolean>.Empty, false) },
 			};
 		}
 		

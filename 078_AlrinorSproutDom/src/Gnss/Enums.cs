@@ -296,7 +296,22 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// <summary>
         /// Occupation by event.
         /// </summary>
-        Event = 8
+        Event = 8,
+
+        /// <summary>
+        /// Recording while translating in 3D (first of the recording modes).
+        /// </summary>
+        Rec3DTranslating = 9,
+
+        /// <summary>
+        /// Recording while translating in 3D every 30 s (last of the recording modes).
+        /// </summary>
+        Rec3DTranslatingEvery30s = 10,
+
+        /// <summary>
+        /// Observation (last of the modes that count as an observation).
+        /// </summary>
+        Observation = 11
     }
 
 

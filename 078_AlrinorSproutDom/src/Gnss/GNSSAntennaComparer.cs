@@ -75,7 +75,8 @@ namespace Alrinor.Sprout.Dom.Gnss
             {
                 // The first antenna that accepts the merge wins. Later antennas in the collection
                 // are not tried, so the result depends on the collection's enumeration order.
-                if (gn.TryMergeCalibration(gnssAntenna, strictCalibrationSetComparison, out var isMergeRequired))
+                var isMergeRequired = false;
+                if (gn.TryMergeCalibration(gnssAntenna, strictCalibrationSetComparison, ref isMergeRequired))
                 {
                     return gn;
                 }

@@ -2,6 +2,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure
 {
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Geometry.Shapes;
+    using Alrinor.Sprout.Geometry.Volume;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Utility;

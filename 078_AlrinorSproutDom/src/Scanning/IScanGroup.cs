@@ -14,5 +14,9 @@ namespace Alrinor.Sprout.Dom.Scanning
         string Description { get; set; }
         DateTime DateTime { get; set; }
         List<IScan> Scans { get; }
+
+        // Property keys that the metadata names under obfuscated names (the hidden key text is not held):
+        // declared as empty nested types so that nameof yields each key's own name.
+        class Key5138 { } class Key7418 { } class Key7334 { } class Key22050 { }
     }
 }

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         private static EqualsBuilder<IAffine2D> EqualsBuilder = new EqualsBuilder<IAffine2D>(
             x => x.Barycentre,
             x => x.A,
-            x => x.Scale);
+            x => x.B);
 
         public override IDictionary<string, IPropertyMetadata> Properties
         {

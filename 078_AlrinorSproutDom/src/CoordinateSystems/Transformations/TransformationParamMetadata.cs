@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(() => CreateProperties());
 
         private static EqualsBuilder<ITransformationParam> EqualsBuilder =
-            Alrinor.Sprout.Utility.EqualsBuilder.ForInterface<ITransformationParam>().AddProperty("Value", o => o.Value).CreateDelegate();
+            Alrinor.Sprout.Utility.EqualsBuilder.ForInterface<ITransformationParam>().AddProperty("Value", o => o.Variance).CreateDelegate();
 
         /// <inheritdoc />
         public override IDictionary<string, IPropertyMetadata> Properties

@@ -87,13 +87,13 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         {
             return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(JobResult)))
             {
-                { "ProcessingTask", new PropertyMetadata<IMvsProcessingResult, MvsProcessingTask>("ProcessingTask", null, Constraints.CheckedConstraints<MvsProcessingTask>.Empty, Constraints.EnforcedConstraints<MvsProcessingTask>.Empty, false) },
-                { "ImageGroup", new PropertyMetadata<IMvsProcessingResult, string>("ImageGroup", null, Constraints.CheckedConstraints<string>.Empty, Constraints.EnforcedConstraints<string>.Empty, false) },
-                { "MvsApplication", new PropertyMetadata<IMvsProcessingResult, IMvsApplication>("MvsApplication", null, Constraints.CheckedConstraints<IMvsApplication>.Empty, Constraints.EnforcedConstraints<IMvsApplication>.Empty, false) },
-                { "DenseReconstructionResult", new PropertyMetadata<IMvsProcessingResult, string>("DenseReconstructionResult", null, Constraints.CheckedConstraints<string>.Empty, Constraints.EnforcedConstraints<string>.Empty, false) },
-                { "DensePointCloudRevision", new PropertyMetadata<IMvsProcessingResult, string>("DensePointCloudRevision", null, Constraints.CheckedConstraints<string>.Empty, Constraints.EnforcedConstraints<string>.Empty, false) },
-                { "Parameter", new PropertyMetadata<IMvsProcessingResult, IMvsProcessingParameter>("Parameter", null, Constraints.CheckedConstraints<IMvsProcessingParameter>.Empty, Constraints.EnforcedConstraints<IMvsProcessingParameter>.Empty, false) },
-                { "Statistics", new PropertyMetadata<IMvsProcessingResult, IMvsProcessingStatistics>("Statistics", null, Constraints.CheckedConstraints<IMvsProcessingStatistics>.Empty, Constraints.EnforcedConstraints<IMvsProcessingStatistics>.Empty, false) }
+                { "ProcessingTask", new PropertyMetadata<IMvsProcessingResult, MvsProcessingTask>("ProcessingTask", null, Model.Constraints.CheckedConstraints<MvsProcessingTask>.Empty, Model.Constraints.EnforcedConstraints<MvsProcessingTask>.Empty, false) },
+                { "ImageGroup", new PropertyMetadata<IMvsProcessingResult, string>("ImageGroup", null, Model.Constraints.CheckedConstraints<string>.Empty, Model.Constraints.EnforcedConstraints<string>.Empty, false) },
+                { "MvsApplication", new PropertyMetadata<IMvsProcessingResult, IMvsApplication>("MvsApplication", null, Model.Constraints.CheckedConstraints<IMvsApplication>.Empty, Model.Constraints.EnforcedConstraints<IMvsApplication>.Empty, false) },
+                { "DenseReconstructionResult", new PropertyMetadata<IMvsProcessingResult, string>("DenseReconstructionResult", null, Model.Constraints.CheckedConstraints<string>.Empty, Model.Constraints.EnforcedConstraints<string>.Empty, false) },
+                { "DensePointCloudRevision", new PropertyMetadata<IMvsProcessingResult, string>("DensePointCloudRevision", null, Model.Constraints.CheckedConstraints<string>.Empty, Model.Constraints.EnforcedConstraints<string>.Empty, false) },
+                { "Parameter", new PropertyMetadata<IMvsProcessingResult, IMvsProcessingParameter>("Parameter", null, Model.Constraints.CheckedConstraints<IMvsProcessingParameter>.Empty, Model.Constraints.EnforcedConstraints<IMvsProcessingParameter>.Empty, false) },
+                { "Statistics", new PropertyMetadata<IMvsProcessingResult, IMvsProcessingStatistics>("Statistics", null, Model.Constraints.CheckedConstraints<IMvsProcessingStatistics>.Empty, Model.Constraints.EnforcedConstraints<IMvsProcessingStatistics>.Empty, false) }
             };
         }
     }

@@ -1,0 +1,105 @@
+using System.Collections.Generic;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
+using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom.Gnss;
+using Alrinor.Sprout.Dom.Imaging;
+using Alrinor.Sprout.Dom.Infrastructure.Road;
+using Alrinor.Sprout.Dom.Level;
+using Alrinor.Sprout.Dom.Tps;
+using Alrinor.Sprout.Math;
+using Xunit;
+
+namespace Alrinor.Sprout.Dom.Tests
+{
+    public class DomTests
+    {
+        [Fact]
+        public void Points_RoleRangesClassifyControlAndMeasuredPoints()
+        {
+            Assert.True(((PointRole)150).IsControlFixed());
+            Assert.True(((PointRole)140).IsControl());
+            Assert.False(((PointRole)140).IsControlFixed());
+            Assert.True(((PointRole)80).IsLevelMeasured());
+            Assert.True(((PointRole)100).IsGnssMeasured());
+        }
+
+        [Fact]
+        public void Gnss_AntennaWithSameIgsNameTakesInMissingCalibration()
+        {
+            var known = new GNSSAntenna { IGSName = "ANT1" };
+            var incoming = new GNSSAntenna { IGSName = "ant1" };
+            incoming.Calibrations.Add(new GNSSAntennaCalibration { Agency = "A" });
+
+            var merged = GNSSAntennaComparer.TryGetOrMergeGNSSAntenna(new List<IGNSSAntenna> { known }, incoming, true);
+
+            Assert.Same(known, merged);
+            Assert.Single(known.Calibrations);
+            // A second merge finds the calibration already held.
+            var again = false;
+            Assert.False(known.TryMergeCalibration(incoming, true, ref again));
+            Assert.True(again);
+        }
+
+        [Fact]
+        public void Gnss_AntennaWithOtherIgsNameIsNotMerged()
+        {
+            var known = new GNSSAntenna { IGSName = "ANT1" };
+            var incoming = new GNSSAntenna { IGSName = "ANT2" };
+            incoming.Calibrations.Add(new GNSSAntennaCalibration());
+
+            Assert.Same(incoming, GNSSAntennaComparer.TryGetOrMergeGNSSAntenna(new List<IGNSSAntenna> { known }, incoming, false));
+            Assert.Empty(known.Calibrations);
+        }
+
+        [Fact]
+        public void Tps_HorizontalDistanceFromSlopeDistanceAndZenith()
+        {
+            var measurement = new TPSMeasurement { SlopeDistance = 10.0, VerticalAngle = System.Math.PI / 2 };
+            Assert.Equal(10.0, measurement.CalculateApproximateHorizontalDistance(), 9);
+
+            var face2 = new TPSMeasurement { SlopeDistance = 10.0, VerticalAngle = 3 * System.Math.PI / 2 };
+            Assert.True(face2.IsFace2());
+            Assert.Equal(10.0, face2.CalculateSignedApproximateHorizontalDistance(), 9);
+        }
+
+        [Fact]
+        public void Levelling_BacksightKindsAreBacksights()
+        {
+            Assert.True(new LevelMeasurement { Kind = LevelMeasurementKind.BacksightOne }.IsBacksightMeasurement());
+            Assert.False(new LevelMeasurement { Kind = LevelMeasurementKind.ForesightOne }.IsBacksightMeasurement());
+        }
+
+        [Fact]
+        public void Features_FeatureWithIdAndNoLayerIsLibraryObject()
+        {
+            Assert.True(new Feature { FeatureId = "F1" }.IsLibraryObject());
+            Assert.False(new Feature().IsLibraryObject());
+        }
+
+        [Fact]
+        public void CoordinateSystems_HelmertWithNaNHeightShiftIsUndefined()
+        {
+            var helmert = new HelmertXYH { Scale = 1, Rotation = 0, Shift = new Vector2D(0, 0), HeightShift = 0 };
+            Assert.False(helmert.IsUndefined());
+            helmert.HeightShift = double.NaN;
+            Assert.True(helmert.IsUndefined());
+        }
+
+        [Fact]
+        public void Roads_RoadWithNamedSurfaceHasSurfaces()
+        {
+            var road = new Road();
+            Assert.False(road.HasSurfaces());
+            road.Surfaces.Add("Top");
+            Assert.True(road.HasSurfaces());
+        }
+
+        [Fact]
+        public void Imaging_CameraKindDecidesAcquisitionKind()
+        {
+            Assert.Equal(AcquisitionKind.Aerial, new Image { CameraKind = CameraKind.Arial }.AcquisitionKind());
+            Assert.Equal(AcquisitionKind.Terrestrial, new Image { CameraKind = CameraKind.OnAxis }.AcquisitionKind());
+        }
+    }
+}
