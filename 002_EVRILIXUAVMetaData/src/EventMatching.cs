@@ -1,4 +1,3 @@
-using GenericHelpers;
 using EVRILIX.UAV.RawDataReader;
 using System;
 using System.Collections.Generic;

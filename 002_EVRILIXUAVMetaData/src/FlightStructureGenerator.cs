@@ -246,7 +246,7 @@ namespace EVRILIX.UAV.MetaData
             RawDataReader.GnssDeviceDescription gnssDevice = default(RawDataReader.GnssDeviceDescription);
             string jsonGnss = getGnssDeviceFile(sessionFolder);
 
-            if (!string.IsNullOrWhiteSpace(jsonGnss) && RawDataReader.DescriptionFileReader.readGnssDevice(jsonGnss, ref gnssDevice))
+            if (!string.IsNullOrWhiteSpace(jsonGnss) && RawDataReader.DescriptionFileReader.readGnssDevice(jsonGnss, out gnssDevice))
             {
                 gpsUtcOffset = gnssDevice.GpsUtcOffset;
                 return true;
@@ -748,7 +748,7 @@ namespace EVRILIX.UAV.MetaData
                 bool descriptionFound = false;
                 if (!string.IsNullOrWhiteSpace(jsonCameraDescriptionFile))
                 {
-                    descriptionFound = RawDataReader.DescriptionFileReader.readCameraDescription(jsonCameraDescriptionFile, ref camDes);
+                    descriptionFound = RawDataReader.DescriptionFileReader.readCameraDescription(jsonCameraDescriptionFile, out camDes);
                 }
                 if (descriptionFound && !string.IsNullOrEmpty(camDes.model))
                 {
@@ -1466,7 +1466,7 @@ namespace EVRILIX.UAV.MetaData
             bool descriptionFound = false;
             if (!String.IsNullOrWhiteSpace(jsonCameraDescriptionFile))
             {
-                descriptionFound = RawDataReader.DescriptionFileReader.readCameraDescription(jsonCameraDescriptionFile, ref camDes);
+                descriptionFound = RawDataReader.DescriptionFileReader.readCameraDescription(jsonCameraDescriptionFile, out camDes);
             }
             if (!descriptionFound)
             {
@@ -1525,7 +1525,7 @@ namespace EVRILIX.UAV.MetaData
             bool gimbalDescriptionFound = false;
             if (!String.IsNullOrWhiteSpace(jsonGimbalFile))
             {
-                gimbalDescriptionFound = RawDataReader.DescriptionFileReader.readGimbal(jsonGimbalFile, ref gimbalDes);
+                gimbalDescriptionFound = RawDataReader.DescriptionFileReader.readGimbal(jsonGimbalFile, out gimbalDes);
                 // A Gimbal node is created as soon as the file is found, even if parsing fails. In
                 // that case it has no LeverArm, and no gimbal offset is available for lever-arm
                 // correction.
@@ -1575,7 +1575,7 @@ namespace EVRILIX.UAV.MetaData
             string jsonGNSSFile = getGnssDeviceFile(flightPath);
             if (!String.IsNullOrWhiteSpace(jsonGNSSFile))
             {
-                descriptionGNSSFound = RawDataReader.DescriptionFileReader.readGnssDevice(jsonGNSSFile, ref gnssDeviceDescription);
+                descriptionGNSSFound = RawDataReader.DescriptionFileReader.readGnssDevice(jsonGNSSFile, out gnssDeviceDescription);
             }
 
             string gnssAntennaFile = getGnssAntennaFile(flightPath);
@@ -1583,7 +1583,7 @@ namespace EVRILIX.UAV.MetaData
             bool descriptionGNSSAntennaFound = false;
             if (!String.IsNullOrWhiteSpace(gnssAntennaFile))
             {
-                descriptionGNSSAntennaFound = RawDataReader.DescriptionFileReader.readGnssAntenna(gnssAntennaFile, ref gnssAntennaDescription);
+                descriptionGNSSAntennaFound = RawDataReader.DescriptionFileReader.readGnssAntenna(gnssAntennaFile, out gnssAntennaDescription);
             }
             if (descriptionGNSSFound)
             {
@@ -1641,7 +1641,7 @@ namespace EVRILIX.UAV.MetaData
             bool descriptionVehicleFound = false;
             if (!String.IsNullOrWhiteSpace(jsonVehicleFile))
             {
-                descriptionVehicleFound = RawDataReader.DescriptionFileReader.readVehicle(jsonVehicleFile, ref vDescription);
+                descriptionVehicleFound = RawDataReader.DescriptionFileReader.readVehicle(jsonVehicleFile, out vDescription);
             }
 
             // Missing GNSS, antenna or vehicle descriptions only add flags here. The caller
@@ -2117,7 +2117,7 @@ namespace EVRILIX.UAV.MetaData
                 EVRILIX.UAV.LeverArmCli.ManagedLeverArmOffset gimbalOffset = null;
                 double cameraGimbalAxisDistance = 0.0;
                 double cameraGimbalDistance = 0.0;
-                if (!string.IsNullOrWhiteSpace(jsonVehicleFile) && RawDataReader.DescriptionFileReader.readVehicle(jsonVehicleFile, ref vehicleDescription))
+                if (!string.IsNullOrWhiteSpace(jsonVehicleFile) && RawDataReader.DescriptionFileReader.readVehicle(jsonVehicleFile, out vehicleDescription))
                 {
                     vehicleOffset = new EVRILIX.UAV.LeverArmCli.ManagedLeverArmOffset((double)vehicleDescription.leverArmX, (double)vehicleDescription.leverArmY, (double)vehicleDescription.leverArmZ);
                 }

@@ -169,7 +169,7 @@ namespace EVRILIX.UAV.MetaData
             return num3;
         }
 
-        public ValueTuple<bool, double, double> Score(bool useAbsoluteValue, out ValueTuple<double, double> otherScore)
+        public (bool combinedOK, double combinedScore, double meanScore) Score(bool useAbsoluteValue, out ValueTuple<double, double> otherScore)
         {
             List<TimeSpan> list = new List<TimeSpan>();
             List<TimeSpan> list2 = new List<TimeSpan>();
@@ -272,7 +272,7 @@ namespace EVRILIX.UAV.MetaData
 
         public MatchedData MatchedData { get => matchedData; set => matchedData = value; }
 
-        public (bool, double, double) ScoreCumulated { get => scoreCumulated; set => scoreCumulated = value; }
+        public (bool combinedOK, double combinedScore, double meanScore) ScoreCumulated { get => scoreCumulated; set => scoreCumulated = value; }
 
         public (double, double) EventImageScore { get => eventImageScore; set => eventImageScore = value; }
 

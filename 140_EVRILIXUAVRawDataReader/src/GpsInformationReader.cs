@@ -3,12 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
-using EVRILIX.GenericHelpers;
 using EVRILIX.UAV.CliDataReader;
 using EVRILIX.GenericToolsCs.GenericToolsCs.Gps;
 
 
-using EVRILIX.GenericToolsCs.UAV;
 
 namespace EVRILIX.UAV.RawDataReader
 {

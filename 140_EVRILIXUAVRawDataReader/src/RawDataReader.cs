@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using RawDataReaderHelpers;
-using CliLib;
 
 namespace EVRILIX.UAV.RawDataReader
 {

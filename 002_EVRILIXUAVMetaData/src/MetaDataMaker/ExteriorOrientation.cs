@@ -3,7 +3,7 @@ using System;
 using EVRILIX.UAV.RawDataReader;
 using System.Runtime.CompilerServices;
 
-namespace MetaDataMaker
+namespace EVRILIX.UAV.MetaDataMaker
 {
     public class ExteriorOrientation
     {

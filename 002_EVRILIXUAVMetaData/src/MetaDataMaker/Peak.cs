@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
 
-namespace MetaDataMaker
+namespace EVRILIX.UAV.MetaDataMaker
 {
     /// <summary>
     /// Peak contain the threshold and the height of a peak. Usefull when generating signal from detected events.
