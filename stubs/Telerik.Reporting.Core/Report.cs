@@ -9,6 +9,10 @@ namespace Telerik.Reporting
 {
     public class Report : ReportItemBase, IDataItem, IReportDocument
     {
+        /// <summary>The unit the designer uses for new sizes in this report.</summary>
+        [DefaultValue(UnitType.Inch)]
+        public UnitType UnitOfMeasure { get; set; } = UnitType.Inch;
+
         public Report()
         {
             this.Groups = new List<Group>();

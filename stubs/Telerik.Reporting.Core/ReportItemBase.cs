@@ -7,7 +7,7 @@ using Telerik.Reporting.Drawing;
 
 namespace Telerik.Reporting
 {
-    public abstract class ReportItemBase : ReportObject, IToggleVisibilityTarget
+    public abstract class ReportItemBase : ReportObject, IToggleVisibilityTarget, IComponent
     {
         private readonly ReportItemBase.ItemCollection items;
 
@@ -55,6 +55,60 @@ namespace Telerik.Reporting
 
         [DefaultValue(typeof(Unit), "")]
         public Unit Height { get; set; }
+
+        [DefaultValue(true)]
+        public bool Visible { get; set; } = true;
+
+        [DefaultValue(null)]
+        public string StyleName { get; set; }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public SizeU Size
+        {
+            get { return new SizeU(this.Width, this.Height); }
+            set
+            {
+                this.Width = value.Width;
+                this.Height = value.Height;
+            }
+        }
+
+        /// <summary>The report that holds this item (itself when it is one); null when the item is in none.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Report Report
+        {
+            get
+            {
+                for (ReportItemBase it = this; it != null; it = it.Parent)
+                {
+                    Report report = it as Report;
+                    if (report != null)
+                    {
+                        return report;
+                    }
+                }
+
+                return null;
+            }
+        }
+
+        /// <summary>The designer site of the item, when a designer hosts it.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public ISite Site { get; set; }
+
+        public event EventHandler Disposed;
+
+        public void Dispose()
+        {
+            EventHandler handler = this.Disposed;
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
+            }
+        }
 
         private Style style;
 
@@ -107,6 +161,26 @@ namespace Telerik.Reporting
                     }
 
                     found.AddRange(item.Items.Find(type));
+                }
+
+                return found.ToArray();
+            }
+
+            /// <summary>The items with the given name among the children (and their descendants when recursive).</summary>
+            public ReportItemBase[] Find(string name, bool recursive)
+            {
+                List<ReportItemBase> found = new List<ReportItemBase>();
+                foreach (ReportItemBase item in this)
+                {
+                    if (item.Name == name)
+                    {
+                        found.Add(item);
+                    }
+
+                    if (recursive)
+                    {
+                        found.AddRange(item.Items.Find(name, true));
+                    }
                 }
 
                 return found.ToArray();

@@ -9,8 +9,8 @@ namespace Telerik.Reporting
     {
         public Table()
         {
-            this.RowGroups = new List<TableGroup>();
-            this.ColumnGroups = new List<TableGroup>();
+            this.RowGroups = new TableGroupCollection(null, this);
+            this.ColumnGroups = new TableGroupCollection(null, this);
             this.Body = new TableBody();
             this.Corner = new TableCellContainer();
         }

@@ -7,5 +7,14 @@ namespace Telerik.Reporting
 {
     public class TableBody : TableCellContainer
     {
+        public TableBody()
+        {
+            this.Rows = new List<TableBodyRow>();
+            this.Columns = new List<TableBodyColumn>();
+        }
+
+        public IList<TableBodyRow> Rows { get; private set; }
+
+        public IList<TableBodyColumn> Columns { get; private set; }
     }
 }

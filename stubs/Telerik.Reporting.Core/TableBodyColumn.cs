@@ -2,10 +2,21 @@
 // this repository use.
 using System;
 using System.Collections.Generic;
+using Telerik.Reporting.Drawing;
 
 namespace Telerik.Reporting
 {
     public class TableBodyColumn
     {
+        public TableBodyColumn()
+        {
+        }
+
+        public TableBodyColumn(Unit width)
+        {
+            this.Width = width;
+        }
+
+        public Unit Width { get; set; }
     }
 }

@@ -2,10 +2,21 @@
 // this repository use.
 using System;
 using System.Collections.Generic;
+using Telerik.Reporting.Drawing;
 
 namespace Telerik.Reporting
 {
     public class TableBodyRow
     {
+        public TableBodyRow()
+        {
+        }
+
+        public TableBodyRow(Unit height)
+        {
+            this.Height = height;
+        }
+
+        public Unit Height { get; set; }
     }
 }

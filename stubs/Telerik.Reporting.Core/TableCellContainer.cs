@@ -12,11 +12,28 @@ namespace Telerik.Reporting
             this.Cells = new List<TableCell>();
         }
 
-        public ICollection<TableCell> Cells { get; private set; }
+        public List<TableCell> Cells { get; private set; }
 
+        /// <summary>The cell that covers the given place (its own place or within its spans); null when none does.</summary>
+        public TableCell this[int rowIndex, int columnIndex]
+        {
+            get
+            {
+                return this.Cells.Find(cell => cell.RowIndex <= rowIndex && rowIndex < cell.RowIndex + Math.Max(1, cell.RowSpan)
+                    && cell.ColumnIndex <= columnIndex && columnIndex < cell.ColumnIndex + Math.Max(1, cell.ColumnSpan));
+            }
+        }
+
+        public void SetCellContent(int rowIndex, int columnIndex, ReportItem item)
+        {
+            this.SetCellContent(rowIndex, columnIndex, item, 1, 1);
+        }
+
+        /// <summary>Puts the item in a cell at the given place, replacing a cell that starts there.</summary>
         public void SetCellContent(int rowIndex, int columnIndex, ReportItem item, int rowSpan, int columnSpan)
         {
-            this.Cells.Add(new TableCell { RowIndex = rowIndex, ColumnIndex = columnIndex, ReportItem = item, RowSpan = rowSpan, ColumnSpan = columnSpan });
+            this.Cells.RemoveAll(cell => cell.RowIndex == rowIndex && cell.ColumnIndex == columnIndex);
+            this.Cells.Add(new TableCell(this, rowIndex, columnIndex, rowSpan, columnSpan, item));
         }
     }
 }

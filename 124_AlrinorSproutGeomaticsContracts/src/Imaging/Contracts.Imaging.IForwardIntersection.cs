@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
-using Alrinor.Sprout.Dom.Imaging.FeatureDetectors;
 using Alrinor.Sprout.Math;
 
 namespace Alrinor.Sprout.Geomatics.Contracts.Imaging

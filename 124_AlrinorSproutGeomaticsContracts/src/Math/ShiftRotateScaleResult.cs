@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Geomatics.Contracts.Math
         /// <summary>
         /// The technical points.
         /// </summary>
-		private readonly EntityDictionary<ITechnicalPoint, ITechnicalPoint> technicalPoints;
+		private readonly Model.EntityDictionary<ITechnicalPoint, ITechnicalPoint> technicalPoints;
 
         /// <summary>
         /// The transformation parameters.
@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Geomatics.Contracts.Math
         {
             // Non-null collections from the start let callers add items without checking for null.
             this.controlPointPairs = new List<IControlPointPair>();
-            this.technicalPoints = new EntityDictionary<ITechnicalPoint, ITechnicalPoint>();
+            this.technicalPoints = new Model.EntityDictionary<ITechnicalPoint, ITechnicalPoint>();
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Geomatics.Contracts.Math
         /// <summary>
         /// Gets the technical points.
         /// </summary>
-        public EntityDictionary<ITechnicalPoint, ITechnicalPoint> TechnicalPoints
+        public Model.EntityDictionary<ITechnicalPoint, ITechnicalPoint> TechnicalPoints
         {
             // Live dictionary with no setter; callers mutate it directly to add or remove
             // technical points.

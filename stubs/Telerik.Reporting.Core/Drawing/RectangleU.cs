@@ -6,6 +6,26 @@ namespace Telerik.Reporting.Drawing
     {
         public static readonly RectangleU Empty = new RectangleU();
 
+        public static bool operator ==(RectangleU a, RectangleU b)
+        {
+            return a.X == b.X && a.Y == b.Y && a.Width == b.Width && a.Height == b.Height;
+        }
+
+        public static bool operator !=(RectangleU a, RectangleU b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is RectangleU && this == (RectangleU)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return this.X.GetHashCode() ^ this.Y.GetHashCode() ^ this.Width.GetHashCode() ^ this.Height.GetHashCode();
+        }
+
         public RectangleU(Unit x, Unit y, Unit width, Unit height)
         {
             this.X = x;

@@ -7,6 +7,28 @@ namespace Telerik.Reporting.Drawing
 {
     public struct SizeU
     {
+        public static readonly SizeU Empty = new SizeU();
+
+        public static bool operator ==(SizeU a, SizeU b)
+        {
+            return a.Width == b.Width && a.Height == b.Height;
+        }
+
+        public static bool operator !=(SizeU a, SizeU b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is SizeU && this == (SizeU)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return this.Width.GetHashCode() ^ this.Height.GetHashCode();
+        }
+
         public SizeU(Unit width, Unit height)
         {
             this.Width = width;

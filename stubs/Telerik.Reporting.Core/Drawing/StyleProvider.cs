@@ -92,6 +92,17 @@ namespace Telerik.Reporting.Drawing
         /// Copies the values set on the source (with what it inherits) of every property the
         /// filter accepts onto the target.
         /// </summary>
+        /// <summary>
+        /// Copies property values from source to target: only the values set on the source itself unless
+        /// withInherited, and only its style properties when styleOnly.
+        /// </summary>
+        public static void Copy(ReportObject source, ReportObject target, bool withInherited, bool styleOnly)
+        {
+            var setOnSource = new System.Collections.Generic.HashSet<ReportProperty>(source.SetProperties);
+            Copy(source, target, property => (withInherited || setOnSource.Contains(property))
+                && (!styleOnly || property.Name.StartsWith("Style.", StringComparison.Ordinal)));
+        }
+
         public static void Copy(ReportObject source, ReportObject target, Predicate<ReportProperty> filter)
         {
             foreach (ReportProperty property in AllProperties(source))

@@ -107,6 +107,7 @@ namespace Telerik.Reporting.Drawing
         public static Unit operator -(Unit a, Unit b) { return new Unit(a.value - b.To(a.type).value, a.type); }
         public static Unit operator *(Unit a, double b) { return new Unit(a.value * b, a.type); }
         public static Unit operator /(Unit a, double b) { return new Unit(a.value / b, a.type); }
+        public static float operator /(Unit a, Unit b) { return (float)(a.value / b.To(a.type).value); }
         public static bool operator <(Unit a, Unit b) { return a.CompareTo(b) < 0; }
         public static bool operator >(Unit a, Unit b) { return a.CompareTo(b) > 0; }
         public static bool operator <=(Unit a, Unit b) { return a.CompareTo(b) <= 0; }

@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Geomatics.Level
             // This is computed once at construction, so a later change to the application does not
             // update it.
             this.isLoop = Numerics.IsLoopLine(levelLineApplication);
-            this.startPoint = new Point3(double.NaN, double.NaN, startHeight, DimensionKind.ThreeD);
+            this.startPoint = new Point3(double.NaN, double.NaN, startHeight, DimensionKind.XYZ);
         }
 
         /// <summary>
@@ -131,8 +131,20 @@ namespace Alrinor.Sprout.Geomatics.Level
             this.endHeight = endPosition?.Z ?? double.NaN;
             this.isLoop = Numerics.IsLoopLine(levelLineApplication);
             this.startPoint = startPosition != null
-                                  ? new Point3(startPosition.X, startPosition.Y, startPosition.Z, DimensionKind.ThreeD)
-                                  : new Point3(double.NaN, double.NaN, double.NaN, DimensionKind.ThreeD);
+                                  ? new Point3(startPosition.X, startPosition.Y, startPosition.Z, DimensionKind.XYZ)
+                                  : new Point3(double.NaN, double.NaN, double.NaN, DimensionKind.XYZ);
+        }
+
+        /// <summary>
+        ///     Initializes a new instance of the <see cref="LevelLineAdjustment" /> class from the positions of the
+        ///     line's own start and end points.
+        /// </summary>
+        /// <param name="levelLineApplication">
+        ///     The level Line Application.
+        /// </param>
+        public LevelLineAdjustment(ILevelLineApplication levelLineApplication)
+            : this(levelLineApplication, levelLineApplication?.StartPoint?.Position, levelLineApplication?.EndPoint?.Position)
+        {
         }
 
         #endregion
@@ -218,7 +230,7 @@ namespace Alrinor.Sprout.Geomatics.Level
                     return false;
                 }
 
-                if (levelLineBalanceMethod == LevelLineBalanceMethod.Compensated)
+                if (levelLineBalanceMethod == LevelLineBalanceMethod.Equally)
                 {
                     // Compensated mode gives every setup the same correction, the negated
                     // per-setup error from Initialize.
@@ -227,7 +239,7 @@ namespace Alrinor.Sprout.Geomatics.Level
                     tmp += levelSetupResult.HeightDifferenceCorrection * levelSetupResult.HeightDifferenceCorrection
                            / this.levelLineApplication.Distance.ToDistanceInUnit(LinearUnit.Kilometer);
                 }
-                else if (levelLineBalanceMethod == LevelLineBalanceMethod.Distributed)
+                else if (levelLineBalanceMethod == LevelLineBalanceMethod.ByDistance)
                 {
                     // Distributed mode scales the correction by this setup's share of the line
                     // distance. Example: an error of 0.012 on a 40 m setup of a 400 m line gives
@@ -263,8 +275,8 @@ namespace Alrinor.Sprout.Geomatics.Level
 
             this.levelLineApplication.HeightDifference = heightDifferenceSum;
 
-            if (levelLineBalanceMethod == LevelLineBalanceMethod.Compensated
-                || levelLineBalanceMethod == LevelLineBalanceMethod.Distributed)
+            if (levelLineBalanceMethod == LevelLineBalanceMethod.Equally
+                || levelLineBalanceMethod == LevelLineBalanceMethod.ByDistance)
             {
                 // These figures come only from the balanced modes. With a single setup the divisor
                 // is zero and the result is not finite.

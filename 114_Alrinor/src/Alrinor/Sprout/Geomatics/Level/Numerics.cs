@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Geomatics.Level
             double temperatureC = levelStaffCorrection.Temperature.ToTemperatureInUnit(TemperatureUnit.Celsius);
 
             //scale = 1+k*(t-tc)
-            double scale = ((double)levelStaffCorrection.ExpansionCoefficient * (temperatureC - tcalCelsius)).PPMToScale();
+            double scale = PPM.PPMToScale((double)levelStaffCorrection.ExpansionCoefficient * (temperatureC - tcalCelsius));
 
             //h'= h*scale
             return value*scale;
@@ -379,14 +379,14 @@ namespace Alrinor.Sprout.Geomatics.Level
             }
 
             var backsightMeasurement =
-                levelMeasurements.FirstOrDefault(levelMeasurement => levelMeasurement.Kind == LevelMeasurementKind.Backsight1);
+                levelMeasurements.FirstOrDefault(levelMeasurement => levelMeasurement.Kind == LevelMeasurementKind.BacksightOne);
             if (backsightMeasurement == null)
             {
                 return double.NaN;
             }
 
             var fsMeasurement =
-                levelMeasurements.FirstOrDefault(levelMeasurement => levelMeasurement.Kind == LevelMeasurementKind.Backsight2);
+                levelMeasurements.FirstOrDefault(levelMeasurement => levelMeasurement.Kind == LevelMeasurementKind.BacksightTwo);
             if (fsMeasurement == null)
             {
                 return double.NaN;
@@ -492,7 +492,7 @@ namespace Alrinor.Sprout.Geomatics.Level
             var backsightFromMeasurement =
                 backsightMeasurements.FirstOrDefault(
                                                      levelMeasurement =>
-                                                     levelMeasurement.Kind == LevelMeasurementKind.Backsight1);
+                                                     levelMeasurement.Kind == LevelMeasurementKind.BacksightOne);
             if (backsightFromMeasurement == null)
             {
                 return double.NaN;
@@ -500,7 +500,7 @@ namespace Alrinor.Sprout.Geomatics.Level
 
             var backsightToMeasurement =
                 backsightMeasurements.FirstOrDefault(levelMeasurement => levelMeasurement.Kind ==
-                                                                         LevelMeasurementKind.Backsight2);
+                                                                         LevelMeasurementKind.BacksightTwo);
             if (backsightToMeasurement == null)
             {
                 return double.NaN;
@@ -509,7 +509,7 @@ namespace Alrinor.Sprout.Geomatics.Level
             var foresightToMeasurement =
                 foresightMeasurements.FirstOrDefault(
                                                      levelMeasurement =>
-                                                     levelMeasurement.Kind == LevelMeasurementKind.Foresight1);
+                                                     levelMeasurement.Kind == LevelMeasurementKind.ForesightOne);
             if (foresightToMeasurement == null)
             {
                 return double.NaN;
@@ -517,7 +517,7 @@ namespace Alrinor.Sprout.Geomatics.Level
 
             var foresightFromMeasurement =
                 foresightMeasurements.FirstOrDefault(levelMeasurement => levelMeasurement.Kind ==
-                                                                         LevelMeasurementKind.Foresight2);
+                                                                         LevelMeasurementKind.ForesightTwo);
             if (foresightFromMeasurement == null)
             {
                 return double.NaN;
@@ -673,14 +673,14 @@ namespace Alrinor.Sprout.Geomatics.Level
             }
 
             var backsightMeasurement =
-                levelMeasurements.FirstOrDefault(levelMeasurement => levelMeasurement.Kind == LevelMeasurementKind.Foresight1);
+                levelMeasurements.FirstOrDefault(levelMeasurement => levelMeasurement.Kind == LevelMeasurementKind.ForesightOne);
             if (backsightMeasurement == null)
             {
                 return double.NaN;
             }
 
             var fsMeasurement =
-                levelMeasurements.FirstOrDefault(levelMeasurement => levelMeasurement.Kind == LevelMeasurementKind.Foresight2);
+                levelMeasurements.FirstOrDefault(levelMeasurement => levelMeasurement.Kind == LevelMeasurementKind.ForesightTwo);
             if (fsMeasurement == null)
             {
                 return double.NaN;
@@ -740,9 +740,9 @@ namespace Alrinor.Sprout.Geomatics.Level
             var foreSightCount = ((ILevelSetup)levelSetup).Measurements.Count(levelMeasurement => levelMeasurement.IsForesightMeasurement() && levelMeasurement.IsActive);
             switch (levelMethod)
             {
-                case LevelMethod.BScFSbIsIc:
-                case LevelMethod.BSbBScFScFSbIsIc:
-                case LevelMethod.BSc:
+                case LevelMethod.BF:
+                case LevelMethod.AlternateBF:
+                case LevelMethod.SimultaneousBF:
                     {
                         if (backSightCount == 1 && foreSightCount == 1)
                         {
@@ -750,12 +750,12 @@ namespace Alrinor.Sprout.Geomatics.Level
                         }
                         return false;
                     }
-                case LevelMethod.BScFSbISc:
-                case LevelMethod.BScBSbFScFScFSbIS:
-                case LevelMethod.BSbBScFScFScFSbISc:
-                case LevelMethod.BScBSbFScFScFScFSbIS:
-                case LevelMethod.BSbBScBScFScFScFScFSbISc:
-                case LevelMethod.BScBSbBScFScFScFScFSbIS:
+                case LevelMethod.BFFB:
+                case LevelMethod.AlternateBFFB:
+                case LevelMethod.BBFF:
+                case LevelMethod.BFBF:
+                case LevelMethod.AlternateFBBF:
+                case LevelMethod.SimultaneousBFFB:
                     {
                         if (backSightCount == 2 && foreSightCount == 2)
                         {
@@ -765,8 +765,8 @@ namespace Alrinor.Sprout.Geomatics.Level
                     }
                 // These methods are never reported as complete by this check, and neither is any
                 // method not listed.
-                case LevelMethod.AutoLevel:
-                case LevelMethod.DigitalLevel:
+                case LevelMethod.MeasureOnly:
+                case LevelMethod.CheckAndAdjust:
                     {
                         return false;
                     }
