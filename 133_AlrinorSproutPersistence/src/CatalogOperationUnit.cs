@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Persistence
             // not carried to its clones.
             this.Gatherer = operationUnitProvider.Gatherer;
             this.entityManager = this.operationUnitProvider.EntityManagerFactory.CreateEntityManager(
-                behaviors.HasFlag(CatalogOperationUnitBehaviors.ReadOnly) ? EntityManagerFactoryBehaviors.ReadOnly : EntityManagerFactoryBehaviors.None);
+                behaviors.HasFlag(CatalogOperationUnitBehaviors.ReadOnly) ? EntityManagerFactoryBehaviors.ReadOnly : EntityManagerFactoryBehaviors.Default);
         }
 
         public WeakEvent<EventArgs> Disposing { get { return this.disposing; } }
@@ -233,7 +233,7 @@ namespace Alrinor.Sprout.Persistence
 
             // Overwrite and Put are reported as different operations, matching the flag passed to
             // Persist.
-            this.Gatherer?.Invoke(this, overwrite ? CatalogOperation.Overwrite : CatalogOperation.Put, entities);
+            this.Gatherer?.Invoke(this, overwrite ? CatalogOperation.PutOverwrite : CatalogOperation.Put, entities);
         }
 
         public void Put<TEntity>(TEntity entity, bool overwrite = false)
@@ -243,7 +243,7 @@ namespace Alrinor.Sprout.Persistence
 
             // No null check is made here; a null entity goes straight to the entity manager.
             this.entityManager.Persist(entity, overwrite);
-            this.Gatherer?.Invoke(this, overwrite ? CatalogOperation.Overwrite : CatalogOperation.Put, entity);
+            this.Gatherer?.Invoke(this, overwrite ? CatalogOperation.PutOverwrite : CatalogOperation.Put, entity);
         }
 
         public void Remove<TEntity>(TEntity entity) where TEntity : class, IEntity 

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Persistence
         /// <summary>
         /// Holds the disposing event publisher.
         /// </summary>
-        private readonly WeakEventPublisher<EventArgs> disposing;
+        private readonly WeakEventPublisher<EventArgs> disposing = new WeakEventPublisher<EventArgs>();
 
         /// <summary>
         /// Holds the entity manager factory.

@@ -129,7 +129,7 @@ namespace Alrinor.Sprout.Persistence
 
         internal byte[] ToByteArray()
         {
-            return BinaryConverter.ToByteArray(this, PersistenceSerializerEncoding.Binary);
+            return BinaryConverter.ToByteArray(this, PersistenceSerializerEncoding.None);
         }
 
         internal bool TryGetModifiedEntity(Entity entity, out Entity modifiedEntity)
