@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                             designCrossSectionDetails.AddRange(value.AsEnumerable().Reverse());
                         }
 
-                        if (details.TryGetValue(SideOfAlignment.Center, out var value2))
+                        if (details.TryGetValue(SideOfAlignment.Undefined, out var value2))
                         {
                             designCrossSectionDetails.AddRange(value2);
                         }
@@ -160,7 +160,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 
                 // Only X and Y are used, and segments are built in 2D from consecutive points.
                 return lineSegments ?? (lineSegments = LineSegment.Sequence(from p in CrossSectionConstructionPoints
-                                                                            select (IPoint3)new Point3(p.Position.X, p.Position.Y), DimensionKind.TwoD, false).ToList());
+                                                                            select (IPoint3)new Point3(p.Position.X, p.Position.Y), DimensionKind.XY, false).ToList());
             }
         }
 
@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 
             switch (Side)
             {
-                case SideOfAlignment.Center:
+                case SideOfAlignment.Undefined:
                     {
                         // The side is fixed by the first point with nonzero X while all earlier
                         // points sit near X = 0. For X values 0, 0, 2.5 the side becomes Right. A
@@ -203,7 +203,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                         }
                         else
                         {
-                            Side = SideOfAlignment.Center;
+                            Side = SideOfAlignment.Undefined;
                         }
 
                         break;
@@ -211,14 +211,14 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 case SideOfAlignment.Left:
                     {
                         // A left detail becomes Center only on a positive X. X = 0 keeps it Left.
-                        Side = ((crossSectionConstructionPoint.Position.X > 0.0) ? SideOfAlignment.Center : SideOfAlignment.Left);
+                        Side = ((crossSectionConstructionPoint.Position.X > 0.0) ? SideOfAlignment.Undefined : SideOfAlignment.Left);
                         break;
                     }
                 case SideOfAlignment.Right:
                     {
                         // A right detail keeps X = 0 as Right and becomes Center on any negative
                         // X.
-                        Side = ((crossSectionConstructionPoint.Position.X >= 0.0) ? SideOfAlignment.Right : SideOfAlignment.Center);
+                        Side = ((crossSectionConstructionPoint.Position.X >= 0.0) ? SideOfAlignment.Right : SideOfAlignment.Undefined);
                         break;
                     }
             }

@@ -193,7 +193,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                     TangentialContinuity = data.HorizontalAlignmentSegment?.TangentialContinuity ?? true, 
                     Geometry = new HorizontalCurveSegment()
                         {
-                            Shape = new LineSegment(point, new Point3(point.GetX() + Math.Cos(deltaAzimuth), point.GetY() + Math.Sin(deltaAzimuth), point.GetZ(), DimensionKind.Three), DimensionKind.One)
+                            Shape = new LineSegment(point, new Point3(point.GetX() + System.Math.Cos(deltaAzimuth), point.GetY() + System.Math.Sin(deltaAzimuth), point.GetZ(), DimensionKind.XYZ), DimensionKind.XY)
                         }
                 };
 

@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             double deltaY;
             // The centre lies a quarter turn off the start tangent: +90° for right (sign +1) and
             // −90° for left. Undefined is treated as right.
-            double centreAngle = (((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).StartAzimuth + (((double)directionSign) * 1.5707963267948966)).ToAngle(AngularUnit.Radian);
+            double centreAngle = (((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).StartAzimuth + (((double)directionSign) * 1.5707963267948966)).ToAngle(AngularUnit.Radians);
             CalculateDeltaXY(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).Radius, centreAngle, out deltaX, out deltaY);
             ((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).CenterPoint.SetX(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).StartPoint.GetX() + deltaX);
             ((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).CenterPoint.SetY(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).StartPoint.GetY() + deltaY);
@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             // end is reached by turning that direction by DeltaAzimuth in the curve's sense.
             // Example: start (0,0), azimuth 0, R = 10, right turn, Δ = π/2. The centre is (0,10)
             // and the end is (10,10).
-            CalculateDeltaXY(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).Radius, (centreAngle + 3.1415926535897931 + (((double)directionSign) * deltaAzimuth)).ToAngle(AngularUnit.Radian), out deltaX, out deltaY);
+            CalculateDeltaXY(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).Radius, (centreAngle + 3.1415926535897931 + (((double)directionSign) * deltaAzimuth)).ToAngle(AngularUnit.Radians), out deltaX, out deltaY);
             ((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).EndPoint.SetX(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).CenterPoint.GetX() + deltaX);
             ((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).EndPoint.SetY(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).CenterPoint.GetY() + deltaY);
             return ModifyCurveByCentrePointAndEndCoordinates(horizontalSegmentConstructionData);
@@ -161,9 +161,9 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             Vector3D vectord = default(Vector3D);
             Vector3D vectord2 = default(Vector3D);
             Vector3D vectord3 = default(Vector3D);
-            Point3.ToVector3(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).StartPoint, ref vectord);
-            Point3.ToVector3(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).EndPoint, ref vectord2);
-            Vector3D.Subtract(ref vectord2, ref vectord, ref vectord3);
+            Point3.ToVector3(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).StartPoint, out vectord);
+            Point3.ToVector3(((HorizontalSegmentConstructionData)horizontalSegmentConstructionData).EndPoint, out vectord2);
+            Vector3D.Subtract(ref vectord2, ref vectord, out vectord3);
             // Chord length c. If the start and end coincide, c is 0 and the divisions below
             // produce NaN or infinity.
             double num = vectord3.Length();
@@ -619,14 +619,14 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         public void Reset()
         {
             this.HorizontalAlignmentSegmentKind = HorizontalAlignmentSegmentKind.Undefined;
-            this.DimensionKind = DimensionKind.Dimension2D;
-            this.StartPoint = new Point3(double.NaN, double.NaN, double.NaN, DimensionKind.Dimension3D);
+            this.DimensionKind = DimensionKind.XY;
+            this.StartPoint = new Point3(double.NaN, double.NaN, double.NaN, DimensionKind.XYZ);
             this.StartChainage = double.NaN;
             this.StartAzimuth = double.NaN;
-            this.EndPoint = new Point3(double.NaN, double.NaN, double.NaN, DimensionKind.Dimension3D);
+            this.EndPoint = new Point3(double.NaN, double.NaN, double.NaN, DimensionKind.XYZ);
             this.EndChainage = double.NaN;
             this.EndAzimuth = double.NaN;
-            this.CenterPoint = new Point3(double.NaN, double.NaN, double.NaN, DimensionKind.Dimension3D);
+            this.CenterPoint = new Point3(double.NaN, double.NaN, double.NaN, DimensionKind.XYZ);
             this.DirectionKind = DirectionKind.Undefined;
             this.DeltaAzimuth = double.NaN;
             this.Length = double.NaN;
@@ -647,7 +647,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             switch (this.HorizontalAlignmentSegmentKind)
             {
                 case HorizontalAlignmentSegmentKind.Straight:
-                    return new LineSegment(this.StartPoint, this.EndPoint, DimensionKind.Dimension2D);
+                    return new LineSegment(this.StartPoint, this.EndPoint, DimensionKind.XY);
 
                 case HorizontalAlignmentSegmentKind.Curve:
                     return new Arc(this.StartPoint, this.CenterPoint, this.EndPoint, this.DirectionKind == DirectionKind.Left, this.DimensionKind);
@@ -744,7 +744,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             this.StartPoint = (IPoint3)curve.GetStartPoint();
             this.EndPoint = (IPoint3)curve.GetEndPoint();
             // Length is always measured in plan (2D), even for 3D curves.
-            this.Length = curve.GetLength(DimensionKind.Dimension2D);
+            this.Length = curve.GetLength(DimensionKind.XY);
             Arc arc = curve as Arc;
             if (arc != null)
             {

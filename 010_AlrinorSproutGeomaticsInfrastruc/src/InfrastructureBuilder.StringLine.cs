@@ -7,7 +7,7 @@ using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.CurveUtils;
+using static Alrinor.Sprout.Geometry.CurveUtils;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Utility;
@@ -198,7 +198,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                   // there are no alignments or the alignment gives no position.
                   if (pointOnCurve == null)
                   {
-                     pointOnCurve = ((ICurve)curve).GetPointAtLength(crossSection.DistanceAlong - startDistanceAlong, DimensionKind.XY, ref tangentOnCurve);
+                     pointOnCurve = ((ICurve)curve).GetPointAtLength(crossSection.DistanceAlong - startDistanceAlong, DimensionKind.XY, out tangentOnCurve);
                   }
 
                   // Plan-only tangent; the cross-product ordering and the rotation angles below
@@ -335,7 +335,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                               {
                                  // A Drop links this point to a possibly different-named point in
                                  // the next section.
-                                 case CrossSectionPointConnectionKind.Drop:
+                                 case CrossSectionPointConnectionKind.Continue:
 
                                     if (connection.To?.Name != null)
                                     {
@@ -370,7 +370,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                                     }
                                     break;
                                  
-                                 case CrossSectionPointConnectionKind.CLIntersection:
+                                 case CrossSectionPointConnectionKind.Interpolate:
                                     {
                                        establishedXSectionPoints.TryAdd(componentXSectionPoint, componentXSectionPoint);
                                        afterProcessed.Add(componentXSectionPoint.Name);
@@ -579,7 +579,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 
                               // For a side-slope point the string-line position is computed from
                               // the template offset, not taken from the section point.
-                              var isSideSlope = component.IsSideSlopeCrossSectionPoint(componentXSectionPoint.Point, ref sidePointConstructionProperties);
+                              var isSideSlope = component.IsSideSlopeCrossSectionPoint(componentXSectionPoint.Point, out sidePointConstructionProperties);
 
                               var toAddPointInfo = layerCompleteLeft || pointIndex == componentXSectionPoints.Count - 1;
 
@@ -610,7 +610,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 
                               // One construction info per point and target component; a retargeted
                               // cross-link joins the next section's component line.
-                              stringLine = stringLineConstructionInfos.GetOrAdd(new StringLineConstructionInfoKey(componentXSectionPoint.Point, componentXSectionPoint.TargetCrossSectionComponentKey ?? componentKey), _ => _.Create());
+                              stringLine = stringLineConstructionInfos.GetOrAdd(new StringLineConstructionInfoKey(componentXSectionPoint.Point, componentXSectionPoint.TargetCrossSectionComponentKey ?? componentKey), _ => new StringLineConstructionInfo(componentXSectionPoint.Name, material, targetSurface));
 
                               // A new segment starts on a prior break, when a section was skipped
                               // since this line's last vertex, or when continuity is off.
@@ -944,7 +944,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 
                   if (stringLineConstructionInfo.Value.IsSideSlope)
                   {
-                     stringLineResult.StringLine.AlignmentFlags |= AlignmentFlags.IsSideSlope;
+                     stringLineResult.StringLine.AlignmentFlags |= AlignmentFlags.DerivedBySideSlope;
                   }
                }
             }
@@ -955,8 +955,8 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                materialBoundaries.GetOrAdd(stringLineInfoListMaterialPair.Key, _ => new List<Boundary>())
                   .AddRange(stringLineInfoListMaterialPair.Value.Values
                      .SelectMany(_ => _)
-                     .Where(_ => _.IsNotEmpty)
-                     .Select(_ => _.Create()));
+                     .Where(_ => _.HasBoundary)
+                     .Select(_ => DelegateCache.Instance.ToBoundary(_)));
             }
             // Disposed only on normal completion; an exception above leaves the enumerator open.
             enumeratorLineSegments.Dispose();

@@ -189,7 +189,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                                             : crossPoint.Z);
 
                                     intersectionFound = ShapeBuilder.IntersectTargetSurface(
-                                        new Ray3(crossSectionPoint, point2 - crossSectionPoint.ToVector3()),
+                                        new Ray3(crossSectionPoint.ToVector3(), point2 - crossSectionPoint.ToVector3()),
                                         targetSurface,
                                         out intersectionPoint,
                                         out rayDistance);
@@ -215,7 +215,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                                     Vector3D intersectionPoint2;
                                     double rayDistance2;
                                     var intersectionFound2 = ShapeBuilder.IntersectTargetSurface(
-                                        new Ray3(crossSectionPoint, point2 - crossSectionPoint.ToVector3()),
+                                        new Ray3(crossSectionPoint.ToVector3(), point2 - crossSectionPoint.ToVector3()),
                                         targetSurface,
                                         out intersectionPoint2,
                                         out rayDistance2);
@@ -296,7 +296,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         {
             if (pointAlong == null)
             {
-                throw new ArgumentNullException(Geometry.Properties.Resources.pointAlongCurve);
+                throw new ArgumentNullException(Properties.Resources.pointAlongCurve);
             }
 
             if (crossSectionComponent == null)
@@ -452,7 +452,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                         // Side components are matched on side and side position; center components
                         // are matched by list order, which assumes the after section has at least
                         // as many.
-                        if (beforeComponent.Side != SideOfAlignment.Center)
+                        if (beforeComponent.Side != SideOfAlignment.Undefined)
                         {
                             afterComponent = siblingsByAfter.FirstOrDefault(a => a.Side == beforeComponent.Side && a.SidePosition == beforeComponent.SidePosition);
 
@@ -792,7 +792,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 remainingComponents.Add(new RoadElementComponent
                 {
                     RoadElementComponentFlags = pointNames.Count > 0
-                        ? RoadElementComponentFlags.Generated
+                        ? RoadElementComponentFlags.ExcludeFromSurface
                         : RoadElementComponentFlags.None,
                     Feature = stringLines[i].Feature
                 });
@@ -869,8 +869,8 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             // Only when there are elements and sections is anything rebuilt or removed.
             if (road.RoadElements.Count > 0 && road.CrossSections.Count > 0)
             {
-                var alignments = road.RoadElements.SelectMany(re => re.Components).Select(c => c.Feature).OfType
-                    <IAlignment>().Where(a => a.IsStringLine()).ToEntitySet();
+                var alignments = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(road.RoadElements.SelectMany(re => re.Components).Select(c => c.Feature).OfType
+                    <IAlignment>().Where(a => a.IsStringLine()));
 
                 road.CrossSections.Where(cs => cs.LocatedAlong != null).GroupBy(
                     cs => cs.LocatedAlong,
@@ -924,7 +924,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 return;
             }
 
-            StringLineBuilder.CreateStringLines(road.CrossSections, roadElement, targetSurface, out var boundary);
+            StringLineBuilder.CreateStringLines(road.CrossSections, roadElement, targetSurface, out Polygon boundary);
 
             if (boundary != null)
             {
@@ -1000,7 +1000,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 
             foreach (var roadElement in stringLinesByMaterial.Keys.Where(k => roadElements.ContainsKey(k)).Select(k => roadElements[k]))
             {
-                var features = roadElement.Components.Where(c => c.ExcludeFromSurface()).Select(c => c.Feature).ToEntitySet();
+                var features = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(roadElement.Components.Where(c => c.ExcludeFromSurface()).Select(c => c.Feature));
                 // Old derived lines are kept by feature id so their identity survives and only
                 // their 3D shape is replaced.
                 var roadElementsByIdentity = roadElement.Components.Select(c => c.Feature).OfType<IAlignment>().Where(a => a.IsDerivedByCrossSections()).ToDictionaryDistinct(k => k.FeatureId);
@@ -1032,7 +1032,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                             // are flagged as generated.
                             if (!previous.IsTransient() && features.Contains(previous))
                             {
-                                rec.RoadElementComponentFlags |= RoadElementComponentFlags.Generated;
+                                rec.RoadElementComponentFlags |= RoadElementComponentFlags.ExcludeFromSurface;
                             }
 
                             roadElement.Components.Add(rec);
@@ -1057,7 +1057,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         {
             if (pointAlong == null)
             {
-                throw new ArgumentNullException(Geometry.Properties.Resources.pointAlongCurve);
+                throw new ArgumentNullException(Properties.Resources.pointAlongCurve);
             }
 
             // Same left-hand normal as when placing sections: offset X goes across, offset Y is

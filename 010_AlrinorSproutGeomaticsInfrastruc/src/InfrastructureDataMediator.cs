@@ -999,7 +999,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                     {
                         azimuth = double.IsNaN(deltaAzimuth)
                             ? constructionData.StartAzimuth
-                            : (constructionData.StartAzimuth + deltaAzimuth).ToAngle(AngularUnit.Radian);
+                            : (constructionData.StartAzimuth + deltaAzimuth).ToAngle(AngularUnit.Radians);
                     }
 
                     // Elements along a continuous chain take on the previous distance base, so a
@@ -1385,7 +1385,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 data => data.HorizontalAlignmentSegmentKind != HorizontalAlignmentSegmentKind.Start
                     && data.HorizontalAlignmentSegmentKind != HorizontalAlignmentSegmentKind.End);
 
-            startHorizontalInfrastructureData.UpdateStartPosition(secondData?.StartPoint ?? new Point3(0.0, 0.0, double.NaN, DimensionKind.TwoDimensional));
+            startHorizontalInfrastructureData.UpdateStartPosition(secondData?.StartPoint ?? new Point3(0.0, 0.0, double.NaN, DimensionKind.XY));
         }
 
         /// <summary>

@@ -434,7 +434,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 
                     // Partitions after the first start past distance 0. Their Initial marker is
                     // cleared so that only the whole alignment's start is reported as initial.
-                    if (tangencyPoint.PointOfInterest == PointOfInterest.Initial && path.First > 0)
+                    if (tangencyPoint.PointOfInterest == PointOfInterest.POB && path.First > 0)
                     {
                         tangencyPoint.PointOfInterest = 0;
                     }
@@ -461,7 +461,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 {
                     var tangencyPoint = successor;
 
-                    if (tangencyPoint.PointOfInterest == PointOfInterest.Initial && path.First > 0)
+                    if (tangencyPoint.PointOfInterest == PointOfInterest.POB && path.First > 0)
                     {
                         tangencyPoint.PointOfInterest = 0;
                     }

@@ -1,8 +1,6 @@
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Dom.Persistence.Infrastructure;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;

@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure {
           return ((IEnumerable<IPoint3>)this).GetEnumerator();
         }
 
-        internal static void EnsureLoaded() { Bootstrapper.StubHelper.Reset(); }
+        internal static void EnsureLoaded() { StubHelper.Reset(); }
 
         internal static int GetCurrentThreadId() { return Environment.CurrentManagedThreadId; }
 
@@ -334,7 +334,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure {
         // Two or more strips are joined into one 3D polyline; one strip is returned as is, and no
         // strips gives null.
         if (strips.Count >= 2) {
-          return new Polyline(strips, DimensionKind.ThreeD);
+          return new Polyline(strips, DimensionKind.XYZ);
         }
 
         return strips.FirstOrDefault();

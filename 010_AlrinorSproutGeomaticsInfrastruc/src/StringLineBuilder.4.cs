@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                                     cutDir.Z = System.Math.Tan(cutSlope + cutSlopeInc * f);
 
                                 b = ShapeBuilder.IntersectTargetSurface(
-                                  new Ray3(p, cutDir),
+                                  new Ray3(p.ToVector3(), cutDir),
                                   ConstructionInfo.TargetSurface,
                                   out returnNearestIntersection,
                                   out returnNearestDistance);
@@ -126,7 +126,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                                 double nearestDistance;
 
                                 if (ShapeBuilder.IntersectTargetSurface(
-                                  new Ray3(p, fillDir),
+                                  new Ray3(p.ToVector3(), fillDir),
                                   ConstructionInfo.TargetSurface,
                                   out nearestIntersection,
                                   out nearestDistance))
@@ -495,10 +495,10 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             public static Func<ICrossSection, double> CrossSectionMeasure;
             public static Func<string, Dictionary<CrossSectionComponentPositionKey, List<BoundaryConstructionInfo>>> CreateBoundaryDictionary;
             public static Func<CrossSectionComponentPositionKey, List<BoundaryConstructionInfo>> SelectBoundaries;
-            public static Func<ICrossSectionPoint, XSectionPoint> ToXSectionPoint;
+            public static Func<ICrossSectionPoint, XSectionPoint> ToXSectionPointDelegate;
             public static Func<ConstructionSegment, double> SegmentLengthA;
             public static Func<ICrossSectionPoint, bool> IsPointValid;
-            public static Func<string, StringIdSet> CreateStringIdSet;
+            public static Func<string, StringIdSet> CreateStringIdSetDelegate;
             public static Func<XSectionPoint, bool> IsXSectionValid;
             public static Func<string, List<Pair<XSectionPoint>>> PairsByNameA;
             public static Func<string, List<Pair<XSectionPoint>>> PairsByNameB;
@@ -510,18 +510,18 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             public static Func<KeyValuePair<string, List<Pair<XSectionPoint>>>, bool> PairGroupPredicateA;
             public static Func<KeyValuePair<string, List<Pair<XSectionPoint>>>, bool> PairGroupPredicateB;
             public static Func<string, StringIdSet> CreateIdSetByName;
-            public static Func<CrossSectionComponentKey, Dictionary<XSectionPoint, XSectionPoint>> CreatePointMap;
+            public static Func<CrossSectionComponentKey, Dictionary<XSectionPoint, XSectionPoint>> CreatePointMapDelegate;
             public static Func<CrossSectionComponentKey, Dictionary<XSectionPoint, Vector2D>> CreatePointPositionMap;
             public static Func<ConstructionSegment, double> SegmentMeasureA;
             public static Func<ConstructionSegment, double> SegmentMeasureB;
             public static Func<ConstructionSegment, double> SegmentMeasureC;
             public static Func<KeyValuePair<StringLineConstructionInfoKey, StringLineConstructionInfo>, bool> IsInfoEntryValid;
-            public static Func<string, List<Boundary>> CreateBoundaryList;
+            public static Func<string, List<Boundary>> CreateBoundaryListDelegate;
             public static Func<List<BoundaryConstructionInfo>, IEnumerable<BoundaryConstructionInfo>> FlattenBoundaryInfos;
             public static Func<BoundaryConstructionInfo, bool> IsBoundaryInfoValid;
             public static Func<PointInfo, IEnumerable<IPoint3>> PointInfoPointsA;
             public static Func<PointInfo, IEnumerable<IPoint3>> PointInfoPointsB;
-            public static Func<BoundaryConstructionInfo, Boundary> ToBoundary;
+            public static Func<BoundaryConstructionInfo, Boundary> ToBoundaryDelegate;
 
             /// <summary>
             /// Matches cross sections that have no components.

@@ -5,15 +5,11 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Extensions;
-using Alrinor.Sprout.Model.Infrastructure;
-using Alrinor.Sprout.Model.Infrastructure.Features;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
 
@@ -352,11 +348,11 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 
                 var alignment3D = new Alignment3D();
                 // The shape starts as an empty 3D polyline; its points are not filled in here.
-                alignment3D.Shape = new Polyline(DimensionKind.ThreeD);
+                alignment3D.Shape = new Polyline(DimensionKind.XYZ);
                 alignment.Alignment3D = alignment3D;
                 // Both flags are set, so the alignment carries both horizontal and vertical
                 // geometry.
-                alignment.AlignmentFlags = AlignmentFlags.Horizontal | AlignmentFlags.Vertical;
+                alignment.AlignmentFlags = AlignmentFlags.StringLine | AlignmentFlags.DerivedByCrossSections;
 
                 result.StringLine = alignment;
                 result.Material = kv.Value.Material;

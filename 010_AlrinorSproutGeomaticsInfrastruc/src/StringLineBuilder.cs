@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 return null;
             }
 
-            var boundary = new Polygon(DimensionKind.PlanimetricFixed);
+            var boundary = new Polygon(DimensionKind.XY);
             foreach (var boundaryPair in boundaries)
             {
                 // Pairs with a null side or a side of fewer than two points are skipped without
@@ -57,12 +57,12 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                     var isClosed = Point3.AlmostEqual(boundaryPair.Left.First(), boundaryPair.Left.Last(), 1E-3) && Point3.AlmostEqual(boundaryPair.Right.First(), boundaryPair.Right.Last(), 1E-3);
                     if (isClosed)
                     {
-                        var polyLine1 = new Polyline(boundaryPair.Left, DimensionKind.Volumetric);
-                        var polyLine2 = new Polyline(boundaryPair.Right, DimensionKind.Volumetric);
+                        var polyLine1 = new Polyline(boundaryPair.Left, DimensionKind.XYZ);
+                        var polyLine2 = new Polyline(boundaryPair.Right, DimensionKind.XYZ);
                         // Of two closed sides, the one with the longer plan length becomes the
                         // outer ring and the other becomes a hole. This assumes one side encloses
                         // the other.
-                        if (polyLine1.GetLength(DimensionKind.PlanimetricFixed) > polyLine2.GetLength(DimensionKind.PlanimetricFixed))
+                        if (polyLine1.GetLength(DimensionKind.XY) > polyLine2.GetLength(DimensionKind.XY))
                         {
                             boundary.AddOuter(polyLine1);
                             boundary.AddInner(polyLine2);
@@ -83,7 +83,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                         // this twice with the same boundaries flips that side back again.
                         boundaryPair.Right.Reverse();
                         pl.AddRange(boundaryPair.Right);
-                        boundary.AddOuter(new Polyline(pl, DimensionKind.Volumetric));
+                        boundary.AddOuter(new Polyline(pl, DimensionKind.XYZ));
                     }
                 }
             }
@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             {
                 // Only components whose material matches the element name, ignoring case, are
                 // kept. Sections left with no components are then dropped so they are never swept.
-                crossSection.Components.RemoveWhere(x => !string.Equals(x.Material, roadElement.Name, StringComparison.OrdinalIgnoreCase));
+                crossSection.Components.RemoveWhere(x => !string.Equals(x.Template.Material, roadElement.Name, StringComparison.OrdinalIgnoreCase));
             }
             crossSections.RemoveWhere(x => x.Components.Count == 0);
 
@@ -242,7 +242,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 // Element offsets are relative, so the alignment start is added. With a start of
                 // 1000 and an element at 250 with length 80, the element covers 1250 to 1330.
                 var start = distanceAlong + pair.First;
-                var end = start + pair.Second.Shape.GetLength(DimensionKind.PlanimetricFixed);
+                var end = start + pair.Second.Shape.GetLength(DimensionKind.XY);
                 var horizontalCurve = pair.Second.Shape.CreateCurve(verticalCurve, start, vertical != null ? vertical.AlignmentOffset : 0, 0);
                 // caretCsIndex is passed by ref so each element resumes at the first section not
                 // yet used. The results and materialBoundaries dictionaries build up across all

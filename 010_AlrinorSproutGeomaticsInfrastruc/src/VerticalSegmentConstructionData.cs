@@ -26,41 +26,41 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             new Dictionary<Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>, Func<VerticalSegmentConstructionData, bool>>
             {
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Straight, VerticalSegmentConstructionKind.ByEndChainageAndGrades),
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Straight, VerticalSegmentConstructionKind.EndChainageAndGrade),
                     ModifyStraightByEndChainageAndGrade
                 },
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Straight, VerticalSegmentConstructionKind.ByLengthAndEndHeight), ModifyStraightByLengthAndEndHeight
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Straight, VerticalSegmentConstructionKind.LengthAndEndHeight), ModifyStraightByLengthAndEndHeight
                 },
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Straight, VerticalSegmentConstructionKind.ByLengthAndGrades), ModifyStraightByLengthAndGrade
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Straight, VerticalSegmentConstructionKind.LengthAndGrade), ModifyStraightByLengthAndGrade
                 },
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Straight, VerticalSegmentConstructionKind.ByEndChainageAndHeight), ModifyStraightByEndChainageAndHeight
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Straight, VerticalSegmentConstructionKind.EndChainageAndEndHeight), ModifyStraightByEndChainageAndHeight
                 },
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Curve, VerticalSegmentConstructionKind.ByLengthAndGrades), ModifyCurveByLengthAndGrades
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Curve, VerticalSegmentConstructionKind.LengthAndGrades), ModifyCurveByLengthAndGrades
                 },
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Curve, VerticalSegmentConstructionKind.ByRadiusAndGrades), ModifyCurveByRadiusAndGrades
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Curve, VerticalSegmentConstructionKind.RadiusAndGrades), ModifyCurveByRadiusAndGrades
                 },
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Curve, VerticalSegmentConstructionKind.ByRadiusAndLength), ModifyCurveByRadiusAndLength
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Curve, VerticalSegmentConstructionKind.RadiusAndLength), ModifyCurveByRadiusAndLength
                 },
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Curve, VerticalSegmentConstructionKind.ByRadiusAndEndChainage), ModifyCurveByRadiusAndEndChainage
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Curve, VerticalSegmentConstructionKind.RadiusAndEndChainage), ModifyCurveByRadiusAndEndChainage
                 },
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Curve, VerticalSegmentConstructionKind.ByEndChainageAndGrades), ModifyCurveByEndChainageAndGrades
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Curve, VerticalSegmentConstructionKind.EndChainageAndGrades), ModifyCurveByEndChainageAndGrades
                 },
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Parabola, VerticalSegmentConstructionKind.ByLengthAndGrades), ModifyParabolaByLengthAndGrades
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Parabola, VerticalSegmentConstructionKind.LengthAndGrades), ModifyParabolaByLengthAndGrades
                 },
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Parabola, VerticalSegmentConstructionKind.ByParameterAndEndHeight), ModifyParabolaByParameterAndEndHeight
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Parabola, VerticalSegmentConstructionKind.ParameterAndEndHeight), ModifyParabolaByParameterAndEndHeight
                 },
                 {
-                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Parabola, VerticalSegmentConstructionKind.ByEndChainageAndGrades), ModifyParabolaByEndChainageAndGrades
+                    new Pair<VerticalAlignmentSegmentKind, VerticalSegmentConstructionKind>(VerticalAlignmentSegmentKind.Parabola, VerticalSegmentConstructionKind.EndChainageAndGrades), ModifyParabolaByEndChainageAndGrades
                 },
             };
 
@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             // rotated direction aux.
             Point3 center = new Point3(((IPoint2)startPoint).GetX() - radius * System.Math.Sin(aux),
                 ((IPoint2)startPoint).GetY() + radius * System.Math.Cos(aux));
-            return new Alrinor.Sprout.Geometry.Shapes.Arc((IPoint3)startPoint, (IPoint3)center, (IPoint3)endPoint, (radius < 0), DimensionKind.Xy);
+            return new Alrinor.Sprout.Geometry.Shapes.Arc((IPoint3)startPoint, (IPoint3)center, (IPoint3)endPoint, (radius < 0), DimensionKind.XY);
         }
 
         /// <summary>
@@ -186,8 +186,8 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 beta = beta + System.Math.PI / 2;
             }
 
-            alpha = Alrinor.Sprout.Math.Units.Extensions.ToAngle(alpha, AngularUnit.Radian);
-            beta = Alrinor.Sprout.Math.Units.Extensions.ToAngle(beta, AngularUnit.Radian);
+            alpha = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(alpha, AngularUnit.Radians);
+            beta = Alrinor.Sprout.Math.Units.UnitExtensions.ToAngle(beta, AngularUnit.Radians);
 
             ((VerticalSegmentConstructionData)verticalSegmentConstructionData).Radius = System.Math.Abs(
                 ((VerticalSegmentConstructionData)verticalSegmentConstructionData).HorizontalLength /
@@ -205,7 +205,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             }
             else
             {
-                ((VerticalSegmentConstructionData)verticalSegmentConstructionData).VerticalCurveKind = VerticalCurveKind.Swale;
+                ((VerticalSegmentConstructionData)verticalSegmentConstructionData).VerticalCurveKind = VerticalCurveKind.Crest;
             }
 
             ((VerticalSegmentConstructionData)verticalSegmentConstructionData).Update(((VerticalSegmentConstructionData)verticalSegmentConstructionData).ToCurve());
@@ -241,7 +241,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             }
             else
             {
-                ((VerticalSegmentConstructionData)verticalSegmentConstructionData).VerticalCurveKind = VerticalCurveKind.Swale;
+                ((VerticalSegmentConstructionData)verticalSegmentConstructionData).VerticalCurveKind = VerticalCurveKind.Crest;
             }
 
             ((VerticalSegmentConstructionData)verticalSegmentConstructionData).HorizontalLength = System.Math.Abs(((VerticalSegmentConstructionData)verticalSegmentConstructionData).Radius *
@@ -286,7 +286,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                                                                                  startTangent.Y),
                                                               endPoint,
                                                               new Vector2D(endTangent.X, endTangent.Y),
-                                                              ref intersection))
+                                                              out intersection))
             {
                 return false;
             }
@@ -322,7 +322,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 ((VerticalSegmentConstructionData)verticalSegmentConstructionData).GradeOut);
 
             ((VerticalSegmentConstructionData)verticalSegmentConstructionData).VerticalCurveKind = ((VerticalSegmentConstructionData)verticalSegmentConstructionData).SlopeChangeRate > 0 ?
-                VerticalCurveKind.Swale : VerticalCurveKind.Sag;
+                VerticalCurveKind.Crest : VerticalCurveKind.Sag;
             ((VerticalSegmentConstructionData)verticalSegmentConstructionData).SlopeChangeRate = System.Math.Abs(
                 ((VerticalSegmentConstructionData)verticalSegmentConstructionData).SlopeChangeRate);
 

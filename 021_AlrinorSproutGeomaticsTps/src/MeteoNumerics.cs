@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         public static double ComputeAtmosphericPPM(double pressure, double temperature, double realtiveHumidity)
         {
             var t = temperature.ToTemperatureInUnit(TemperatureUnit.Celsius);
-            var p = pressure.ToPressureInUnit(PressureUnit.Hectopascal);
+            var p = pressure.ToPressureInUnit(PressureUnit.HectoPascal);
 
             // The temperature ratio is 1 + t/273.15 rather than kelvin, so at 0 °C it is exactly 1
             // and the constants below apply per unit of it.
@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         public static double ComputeWetTemperature(double pressure, double dryTemperature, double humidity)
         {
             double dryTemperatureInCelsius = dryTemperature.ToTemperatureInUnit(TemperatureUnit.Celsius);
-            pressure = pressure.ToPressureInUnit(PressureUnit.Hectopascal);
+            pressure = pressure.ToPressureInUnit(PressureUnit.HectoPascal);
             double b;
             double c;
             // The branch tests the unconverted dryTemperature, unlike the exponent numerators,
@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         /// <returns>the relative humidity as a fraction between 0 and 1.</returns>
         public static double ComputeRelativeHumidity(double pressure, double dryTemperature, double wetTemperature)
         {
-            double num2 = pressure.ToPressureInUnit(PressureUnit.Hectopascal);
+            double num2 = pressure.ToPressureInUnit(PressureUnit.HectoPascal);
             double dryTemperatureInCelsius = dryTemperature.ToTemperatureInUnit(TemperatureUnit.Celsius);
             double num = wetTemperature.ToTemperatureInUnit(TemperatureUnit.Celsius);
             double a;

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 	/// Registered by name at the business-logic composition layer; both lifecycle hooks
 	/// deliberately do nothing.
 	/// </summary>
-	[ModuleCompositionLayer(CompositionLayer.BusinessLogic), SproutModule("Alrinor.Sprout.Geomatics.Tps")]
+	[ModuleCompositionLayer(CompositionLayer.Default), SproutModule("Alrinor.Sprout.Geomatics.Tps")]
 	public sealed class Module : ISproutModule
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]

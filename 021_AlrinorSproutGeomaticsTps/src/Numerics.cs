@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             // second face
             if (value > System.Math.PI)
             {
-                return (2 * System.Math.PI - value).ToVerticalAngle(AngularUnit.Radian);
+                return (2 * System.Math.PI - value).ToVerticalAngle(AngularUnit.Radians);
             }
 
             // first face

@@ -305,7 +305,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             // never added. Each measurement is placed through AddOrReplaceMeasurement at the index
             // computed from the sets filled so far, so input order decides set membership.
             foreach (var measurement in measurements.Where(measurement =>
-                         measurement.FaceKind == FaceKind.FaceOne || useFaceTwo && measurement.FaceKind == FaceKind.FaceTwo))
+                         measurement.FaceKind == FaceKind.One || useFaceTwo && measurement.FaceKind == FaceKind.Two))
             {
                 ((ITPSSetsOfAnglesApplication) setsOfAnglesApplication).AddOrReplaceMeasurement(
                     GetOrAddSetIndex(setsOfAnglesApplication, measurement), measurement);
@@ -323,7 +323,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             {
                 switch (((ITPSInstrumentMeasurement) measurement).FaceKind)
                 {
-                    case FaceKind.FaceOne:
+                    case FaceKind.One:
                         if (observation.FaceOne == null)
                         {
                             return false;
@@ -336,7 +336,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                         }
 
                         break;
-                    case FaceKind.FaceTwo:
+                    case FaceKind.Two:
                         if (observation.FaceTwo == null)
                         {
                             return false;

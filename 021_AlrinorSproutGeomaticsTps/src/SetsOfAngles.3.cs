@@ -3,7 +3,6 @@ using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geomatics.Contracts.Tps;
-using Alrinor.Sprout.Geomatics.Math.Tps;
 using Alrinor.Sprout.Utility;
 using NLog;
 

@@ -102,11 +102,11 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
             // This divides by n, not n - 1. For residuals 0.002, -0.001 and -0.001 the sum of
             // squares is 0.000006, divided by 3 is 0.000002, and the root is about 0.00141.
-            reducedTarget.SdSlopeDistance = Math.Sqrt(reducedTarget.SdSlopeDistance / includedObservationsCount);
-            reducedTarget.SdHorizontalAngle = Math.Sqrt(reducedTarget.SdHorizontalAngle / includedObservationsCount);
-            reducedTarget.SdHorizontalDistance = Math.Sqrt(reducedTarget.SdHorizontalDistance / includedObservationsCount);
-            reducedTarget.SdVerticalAngle = Math.Sqrt(reducedTarget.SdVerticalAngle / includedObservationsCount);
-            reducedTarget.SdVerticalDistance = Math.Sqrt(reducedTarget.SdVerticalDistance / includedObservationsCount);
+            reducedTarget.SdSlopeDistance = System.Math.Sqrt(reducedTarget.SdSlopeDistance / includedObservationsCount);
+            reducedTarget.SdHorizontalAngle = System.Math.Sqrt(reducedTarget.SdHorizontalAngle / includedObservationsCount);
+            reducedTarget.SdHorizontalDistance = System.Math.Sqrt(reducedTarget.SdHorizontalDistance / includedObservationsCount);
+            reducedTarget.SdVerticalAngle = System.Math.Sqrt(reducedTarget.SdVerticalAngle / includedObservationsCount);
+            reducedTarget.SdVerticalDistance = System.Math.Sqrt(reducedTarget.SdVerticalDistance / includedObservationsCount);
 
             // Face one is preferred for reflector data, and face two is used only when no included
             // observation has a face one.
@@ -179,18 +179,18 @@ namespace Alrinor.Sprout.Geomatics.Tps
             this.application.SdSlopeDistance = this.verbSlDist / (noarcs * (noa - 1));
             this.application.SdHorizontalDistance = this.verbHDist / (noarcs * (noa - 1));
             this.application.SdVerticalDistance = this.verbDh / (noarcs * (noa - 1));
-            this.application.SdHorizontalAngle = Math.Sqrt(this.application.SdHorizontalAngle);
-            this.application.SdVerticalAngle = Math.Sqrt(this.application.SdVerticalAngle);
-            this.application.SdSlopeDistance = Math.Sqrt(this.application.SdSlopeDistance);
-            this.application.SdHorizontalDistance = Math.Sqrt(this.application.SdHorizontalDistance);
-            this.application.SdVerticalDistance = Math.Sqrt(this.application.SdVerticalDistance);
+            this.application.SdHorizontalAngle = System.Math.Sqrt(this.application.SdHorizontalAngle);
+            this.application.SdVerticalAngle = System.Math.Sqrt(this.application.SdVerticalAngle);
+            this.application.SdSlopeDistance = System.Math.Sqrt(this.application.SdSlopeDistance);
+            this.application.SdHorizontalDistance = System.Math.Sqrt(this.application.SdHorizontalDistance);
+            this.application.SdVerticalDistance = System.Math.Sqrt(this.application.SdVerticalDistance);
             // The deviation of the mean over all sets is the single deviation divided by the
             // square root of the set count. With 0.004 and 4 sets this gives 0.002.
-            this.application.SdAvgHorizontalAngle = this.application.SdHorizontalAngle / Math.Sqrt(noa);
-            this.application.SdAvgVerticalAngle = this.application.SdVerticalAngle / Math.Sqrt(noa);
-            this.application.SdAvgSlopeDistance = this.application.SdSlopeDistance / Math.Sqrt(noa);
-            this.application.SdAvgHorizontalDistance = this.application.SdHorizontalDistance / Math.Sqrt(noa);
-            this.application.SdAvgVerticalDistance = this.application.SdVerticalDistance / Math.Sqrt(noa);
+            this.application.SdAvgHorizontalAngle = this.application.SdHorizontalAngle / System.Math.Sqrt(noa);
+            this.application.SdAvgVerticalAngle = this.application.SdVerticalAngle / System.Math.Sqrt(noa);
+            this.application.SdAvgSlopeDistance = this.application.SdSlopeDistance / System.Math.Sqrt(noa);
+            this.application.SdAvgHorizontalDistance = this.application.SdHorizontalDistance / System.Math.Sqrt(noa);
+            this.application.SdAvgVerticalDistance = this.application.SdVerticalDistance / System.Math.Sqrt(noa);
         }
     }
 }

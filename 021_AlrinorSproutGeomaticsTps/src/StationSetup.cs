@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 {
                     if (TPSSetupMethod == TPSSetupMethod.ResectionHelmert ||
                         TPSSetupMethod == TPSSetupMethod.LocalResection ||
-                        TPSSetupMethod == TPSSetupMethod.MultipleBackSights ||
+                        TPSSetupMethod == TPSSetupMethod.MultipleBacksights ||
                         TPSSetupMethod == TPSSetupMethod.Resection)
                     {
                         calculationOptions |= SetupCalculationOptions.Scale;
@@ -609,7 +609,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 case TPSSetupMethod.SetOrientation:
                     return CalculateSetOrientation();
 
-                case TPSSetupMethod.KnownBackSight:
+                case TPSSetupMethod.KnownBacksight:
                     return CalculateKnownBacksight();
 
                 case TPSSetupMethod.Resection:
@@ -618,7 +618,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 case TPSSetupMethod.ResectionHelmert:
                     return CalculateResectionHelmert();
 
-                case TPSSetupMethod.MultipleBackSights:
+                case TPSSetupMethod.MultipleBacksights:
                     return CalculateMultipleBacksight();
 
                 case TPSSetupMethod.HeightTransfer:

@@ -314,13 +314,13 @@ namespace Alrinor.Sprout.Geomatics.Tps
 		public static ObservationKind ToObservationKind( FaceKind faceKind )
 		{
 			switch ( faceKind ) {
-				case FaceKind.FaceOne:
+				case FaceKind.One:
 				// A mean is reduced from face one, so Mean maps to FaceOne. ToFaceKind does not
 				// reverse this and never yields Mean.
 				case FaceKind.Mean:
 					return ObservationKind.FaceOne;
 
-				case FaceKind.FaceTwo:
+				case FaceKind.Two:
 					return ObservationKind.FaceTwo;
 
 				default:
@@ -449,10 +449,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
 		{
 			switch ( observationKind ) {
 				case ObservationKind.FaceOne:
-					return FaceKind.FaceOne;
+					return FaceKind.One;
 
 				case ObservationKind.FaceTwo:
-					return FaceKind.FaceTwo;
+					return FaceKind.Two;
 
 				default:
 					return FaceKind.Unknown;
@@ -618,8 +618,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
 					else {
 						// Both readings are converted to radians first, so the 2π terms below
 						// match the unit of the values.
-						var faceOneVa = tpsMeasureForesightObservation0.FaceOne.VerticalAngle.ToVerticalAngle( AngularUnit.Radian );
-						var faceTwoVa = tpsMeasureForesightObservation0.FaceTwo.VerticalAngle.ToVerticalAngle( AngularUnit.Radian );
+						var faceOneVa = tpsMeasureForesightObservation0.FaceOne.VerticalAngle.ToVerticalAngle( AngularUnit.Radians );
+						var faceTwoVa = tpsMeasureForesightObservation0.FaceTwo.VerticalAngle.ToVerticalAngle( AngularUnit.Radians );
 						// In two faces the vertical angles of one target ideally add up to a full
 						// circle. Their sum minus 2π is therefore the face difference, and it is
 						// measured on the radian values produced just above.
@@ -627,7 +627,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 						// The face-one reading and the mirrored face-two reading are averaged. For
 						// example, 1.5 and 4.79 rad give (6.2832 + 1.5 - 4.79) / 2 = 1.4966 rad,
 						// which is then normalised back to the vertical-angle range.
-						return ( ( 2.0 * System.Math.PI + faceOneVa - faceTwoVa ) / 2.0 ).ToVerticalAngle( AngularUnit.Radian );
+						return ( ( 2.0 * System.Math.PI + faceOneVa - faceTwoVa ) / 2.0 ).ToVerticalAngle( AngularUnit.Radians );
 					}
 				}
 			}

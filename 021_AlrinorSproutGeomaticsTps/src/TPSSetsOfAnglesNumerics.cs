@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Geomatics.Tps
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Geomatics.Math;
-    using Alrinor.Sprout.Geomatics.Math.Statistics;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
 

@@ -572,7 +572,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 azimuths.Add(azimuth);
                 // Turning by PI gives the back-azimuth from the next station, which the next angle
                 // is measured from.
-                azimuth = (azimuth - System.Math.PI).ToAngle(AngularUnit.Radian);
+                azimuth = (azimuth - System.Math.PI).ToAngle(AngularUnit.Radians);
             }
             return azimuths;
         }

@@ -6,15 +6,11 @@ namespace Alrinor.Sprout.Geomatics.Tps
     using System.Linq;
 
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Legacy;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
-    using Alrinor.Sprout.Dom.Tps.Legacy;
     using Alrinor.Sprout.Geomatics.Contracts;
     using Alrinor.Sprout.Geomatics.Contracts.Tps;
-    using Alrinor.Sprout.Geomatics.Utilities;
     using Alrinor.Sprout.Utility;
-    using Alrinor.Sprout.Utility.CrossCut;
 
     /// <summary>
     /// API for Geo TPS Application: the sets of angles.

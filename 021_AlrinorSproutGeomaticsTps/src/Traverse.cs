@@ -967,7 +967,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         {
             switch (tpsTraverseAdjustmentMethod)
             {
-                case TPSTraverseAdjustmentMethod.NoAdjustment:
+                case TPSTraverseAdjustmentMethod.None:
                     // NoAdjustment can fall back to the first setup's instrument point in the
                     // local grid when no start point was given. That point's height is kept only
                     // when it has Z and the height is orthometric. This check changes the object's
@@ -1001,9 +1001,9 @@ namespace Alrinor.Sprout.Geomatics.Tps
                     // block NoAdjustment.
                     return StartTraversePoint != null;
 
-                case TPSTraverseAdjustmentMethod.Compass:
+                case TPSTraverseAdjustmentMethod.CompassRule:
                 case TPSTraverseAdjustmentMethod.Helmert2DTransitRule:
-                case TPSTraverseAdjustmentMethod.Helmert2DCrandall:
+                case TPSTraverseAdjustmentMethod.CrandallRule:
                     // For a closed traverse the checks go from the strictest closure kind to the
                     // weakest. Closure by setups needs only a start point and a start azimuth.
                     // Closure by angles also accepts a start constraint point instead of a user
@@ -1083,7 +1083,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
                 // Least squares always reports that it can run; its actual preconditions are
                 // checked in TryCalculateLeastSquare.
-                case TPSTraverseAdjustmentMethod.LeastSquare:
+                case TPSTraverseAdjustmentMethod.LeastSquares:
                     return true;
 
                 default:
@@ -1099,8 +1099,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
         {
             switch (AdjustmentMethod)
             {
-                case TPSTraverseAdjustmentMethod.NoAdjustment:
-                    if (CanCalculate(TPSTraverseAdjustmentMethod.NoAdjustment))
+                case TPSTraverseAdjustmentMethod.None:
+                    if (CanCalculate(TPSTraverseAdjustmentMethod.None))
                     {
                         // The NoAdjustment check can fill in the start point and start azimuth
                         // before the calculation reads them.
@@ -1113,8 +1113,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
                     break;
 
-                case TPSTraverseAdjustmentMethod.Compass:
-                    if (CanCalculate(TPSTraverseAdjustmentMethod.Compass))
+                case TPSTraverseAdjustmentMethod.CompassRule:
+                    if (CanCalculate(TPSTraverseAdjustmentMethod.CompassRule))
                     {
                         TraverseAdjustment.CompassRule.Calculate(this);
                     }
@@ -1137,11 +1137,11 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
                     break;
 
-                case TPSTraverseAdjustmentMethod.Helmert2DCrandall:
+                case TPSTraverseAdjustmentMethod.CrandallRule:
                     // The Crandall case checks preconditions with the Compass method; both share
                     // the same case group in CanCalculate, so the answer is identical to checking
                     // Helmert2DCrandall.
-                    if (CanCalculate(TPSTraverseAdjustmentMethod.Compass))
+                    if (CanCalculate(TPSTraverseAdjustmentMethod.CompassRule))
                     {
                         TraverseAdjustment.CrandallMethod.Calculate(this);
                     }
@@ -1205,16 +1205,16 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
             switch (method)
             {
-                case TPSTraverseAdjustmentMethod.NoAdjustment:
+                case TPSTraverseAdjustmentMethod.None:
                     TraverseAdjustment.NoAdjustment.Calculate(this);
                     // The parameter's method is updated only after the calculation succeeds, so a
                     // failed precondition leaves the configured method unchanged.
-                    AdjustmentMethod = TPSTraverseAdjustmentMethod.NoAdjustment;
+                    AdjustmentMethod = TPSTraverseAdjustmentMethod.None;
                     break;
 
-                case TPSTraverseAdjustmentMethod.Compass:
+                case TPSTraverseAdjustmentMethod.CompassRule:
                     TraverseAdjustment.CompassRule.Calculate(this);
-                    AdjustmentMethod = TPSTraverseAdjustmentMethod.Compass;
+                    AdjustmentMethod = TPSTraverseAdjustmentMethod.CompassRule;
                     break;
 
                 case TPSTraverseAdjustmentMethod.Helmert2DTransitRule:
@@ -1222,9 +1222,9 @@ namespace Alrinor.Sprout.Geomatics.Tps
                     AdjustmentMethod = TPSTraverseAdjustmentMethod.Helmert2DTransitRule;
                     break;
 
-                case TPSTraverseAdjustmentMethod.Helmert2DCrandall:
+                case TPSTraverseAdjustmentMethod.CrandallRule:
                     TraverseAdjustment.CrandallMethod.Calculate(this);
-                    AdjustmentMethod = TPSTraverseAdjustmentMethod.Helmert2DCrandall;
+                    AdjustmentMethod = TPSTraverseAdjustmentMethod.CrandallRule;
                     break;
 
                 case TPSTraverseAdjustmentMethod.RigorousHelmert2D:
@@ -1251,10 +1251,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
                     AdjustmentMethod = TPSTraverseAdjustmentMethod.RigorousHelmert2D;
                     break;
 
-                case TPSTraverseAdjustmentMethod.LeastSquare:
+                case TPSTraverseAdjustmentMethod.LeastSquares:
                     // No calculation is done here; least squares runs only through
                     // TryCalculateLeastSquare, which needs its own parameter.
-                    AdjustmentMethod = TPSTraverseAdjustmentMethod.LeastSquare;
+                    AdjustmentMethod = TPSTraverseAdjustmentMethod.LeastSquares;
                     break;
 
                 default:
@@ -1282,7 +1282,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
             TraverseAdjustment.LeastSquares.Calculate(this, adjustmentParameter, startTechnicalPoint, endTechnicalPoint, startConstraintTechnicalPoint, endConstraintTechnicalPoint);
 
-            AdjustmentMethod = TPSTraverseAdjustmentMethod.LeastSquare;
+            AdjustmentMethod = TPSTraverseAdjustmentMethod.LeastSquares;
 
             // The least squares run reports its outcome by setting AdjustmentResult and
             // AdjustmentKernelResult; if either is still null the adjustment is treated as failed,
@@ -1456,7 +1456,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 {
                     case DimensionKind.XY:
                     case DimensionKind.XYZ:
-                    case DimensionKind.XYZM:
+                    case DimensionKind.XYZ:
                         // Only an orthometric Z counts as a height. Otherwise the height stays NaN
                         // so height checks treat it as unknown; an XY point falls through here as
                         // well.
@@ -1480,7 +1480,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 {
                     case DimensionKind.XY:
                     case DimensionKind.XYZ:
-                    case DimensionKind.XYZM:
+                    case DimensionKind.XYZ:
                         EndHeight = endPoint.IsHeightOrthometric() ? endPoint.GetZ() : double.NaN;
                         break;
                     default:

@@ -532,5 +532,86 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure.Properties {
                 return ResourceManager.GetString("VerticalSegmentConstructionKind_Undefined", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to alignment.
+        /// </summary>
+        public static string alignment {
+            get {
+                return ResourceManager.GetString("alignment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to crossSection.
+        /// </summary>
+        public static string crossSection {
+            get {
+                return ResourceManager.GetString("crossSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to crossSectionComponent.
+        /// </summary>
+        public static string crossSectionComponent {
+            get {
+                return ResourceManager.GetString("crossSectionComponent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to crossSectionComponentFrom.
+        /// </summary>
+        public static string crossSectionComponentFrom {
+            get {
+                return ResourceManager.GetString("crossSectionComponentFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to crossSectionComponentTo.
+        /// </summary>
+        public static string crossSectionComponentTo {
+            get {
+                return ResourceManager.GetString("crossSectionComponentTo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to groupedCrossSections.
+        /// </summary>
+        public static string groupedCrossSections {
+            get {
+                return ResourceManager.GetString("groupedCrossSections", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to pointAlongCurve.
+        /// </summary>
+        public static string pointAlongCurve {
+            get {
+                return ResourceManager.GetString("pointAlongCurve", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to road.
+        /// </summary>
+        public static string road {
+            get {
+                return ResourceManager.GetString("road", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to roadElement.
+        /// </summary>
+        public static string roadElement {
+            get {
+                return ResourceManager.GetString("roadElement", resourceCulture);
+            }
+        }
     }
 }

@@ -259,7 +259,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
         double orthometricHeight = Numerics.GetOrthometricHeight(this.traverseBase.TransformationSetProvider, technicalPoint);
         // A missing orthometric height is tolerated only for a 2D adjustment. There the Z is set
         // to NaN.
-        if (double.IsNaN(orthometricHeight) && this.adjustmentCalculation.Parameter.DimensionKind != DimensionKind.XY2D)
+        if (double.IsNaN(orthometricHeight) && this.adjustmentCalculation.Parameter.DimensionKind != DimensionKind.XY)
           return (ITechnicalPoint) null;
         if (technicalPoint.IsReadOnlyNoThrow())
           technicalPoint = technicalPoint.Clone<ITechnicalPoint>();
@@ -279,7 +279,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
         technicalPoint = technicalPoint.Clone<ITechnicalPoint>();
       switch (technicalPoint.Position.Dimension)
       {
-        case DimensionKind.XY2D:
+        case DimensionKind.XY:
           technicalPoint.PointRole = PointRole.ControlPosition;
           return technicalPoint;
         case DimensionKind.XY2_5D:

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geomatics.Contracts;
-using Alrinor.Sprout.Geomatics.Tps.Common;
-using Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment.Common;
 using System.Linq;
 
 namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
@@ -221,8 +219,8 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
         /// </summary>
         private void AdjustLatitudesAndDepartures()
         {
-            var absDepartures = (Departures.Sum(t => Math.Abs(t)));
-            var absLatitudes = (Latitudes.Sum(t => Math.Abs(t)));
+            var absDepartures = (Departures.Sum(t => System.Math.Abs(t)));
+            var absLatitudes = (Latitudes.Sum(t => System.Math.Abs(t)));
 
             for (var l = 0; l < Latitudes.Count; l++)
             {
@@ -231,7 +229,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
                 // misclosure, never the leg direction. Example: latitudes 30, -10 and 60 with
                 // misclosure 0.05 give shares 30/100, 10/100 and 60/100, that is 0.015, 0.005 and
                 // 0.030. If every latitude is zero the sum is zero and the division yields NaN.
-                latitudesCorrections.Add(Math.Abs(Latitudes[l]) / absLatitudes * TraverseBase.NorthingMisclosure);
+                latitudesCorrections.Add(System.Math.Abs(Latitudes[l]) / absLatitudes * TraverseBase.NorthingMisclosure);
                 latitudesAdjusted.Add(Latitudes[l] + latitudesCorrections[l]);
             }
 
@@ -239,7 +237,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             {
                 // Same proportional rule for departures against the easting misclosure. The
                 // corrections always add up to the full misclosure, since the shares sum to one.
-                departuresCorrections.Add(Math.Abs(Departures[k]) / absDepartures * TraverseBase.EastingMisclosure);
+                departuresCorrections.Add(System.Math.Abs(Departures[k]) / absDepartures * TraverseBase.EastingMisclosure);
                 departuresAdjusted.Add(Departures[k] + departuresCorrections[k]);
             }
         }
