@@ -8,6 +8,7 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
+using Alrinor.Sprout.Model;
 
 #endregion
 
