@@ -15,6 +15,7 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
     {
         private readonly ICoordinateReferenceSystem crs;
         private readonly bool isLocalGridOrUndefined;
+        public bool IsLocalGridOrUndefined => isLocalGridOrUndefined;
         private readonly IDataSource dataSource;
         private readonly ITransformationSetProvider transformationSetProvider;
 
