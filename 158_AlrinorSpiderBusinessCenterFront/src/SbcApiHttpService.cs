@@ -10,6 +10,7 @@ using AutoMapper;
 using Alrinor.Spider.BusinessCenter.Core;
 using Alrinor.Spider.BusinessCenter.Core.Repositories;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary;
+using Alrinor.Spider.BusinessCenter.Http;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Documentation;
 using Alrinor.Spider.BusinessCenter.FrontendApi.Impl;
 using Alrinor.Spider.BusinessCenter.FrontendApi.ViewModel;
