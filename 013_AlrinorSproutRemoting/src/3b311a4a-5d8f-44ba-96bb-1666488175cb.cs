@@ -326,7 +326,9 @@ namespace Alrinor.Sprout.Remoting
             Canceled,
             Failed,
             Killed,
-            Deleted
+            Deleted,
+            Stopped,
+            WaitForUser
         }
 
         /// <summary>

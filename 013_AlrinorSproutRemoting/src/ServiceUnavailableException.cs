@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Remoting
 	/// The exception that is thrown when a wcf service is not available
 	/// </summary>
 	[Serializable]
-	public class ServiceUnavailableException : RemotingException
+	public partial class ServiceUnavailableException : RemotingException
 	{
 		/// <summary>
 		/// Initializes a new instance of the <see cref="ServiceUnavailableException"/> class.

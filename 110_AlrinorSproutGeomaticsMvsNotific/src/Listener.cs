@@ -111,14 +111,14 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Notifications
                     return false;
                 }
 
-                if (!arguments.ContainsKey(nameof(MvsProcessingTask.Task)))
+                if (!arguments.ContainsKey(Constants.MvsProcessingTaskType))
                 {
                     return false;
                 }
 
                 // The Task argument must hold an MvsProcessingTask value; any other type makes
                 // this cast throw inside the task.
-                var task = (MvsProcessingTask) arguments[nameof(MvsProcessingTask.Task)];
+                var task = (MvsProcessingTask) arguments[Constants.MvsProcessingTaskType];
 
                 if (task == MvsProcessingTask.OrthoMosaicBundle)
                 {

@@ -92,14 +92,14 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Notifications
             {
                 // The empty block only makes sure the root key exists, because RegistryWatcher is
                 // created on it right afterwards and needs an existing key.
-                using (var subKey = baseKey.OpenSubKey(SproutConstants.RootRegistryPath, RegistryKeyPermissionCheck.ReadWriteSubTree) ?? baseKey.CreateSubKey(SproutConstants.RootRegistryPath, RegistryKeyPermissionCheck.ReadWriteSubTree))
+                using (var subKey = baseKey.OpenSubKey(Product.Registry.Keys.Application, RegistryKeyPermissionCheck.ReadWriteSubTree) ?? baseKey.CreateSubKey(Product.Registry.Keys.Application, RegistryKeyPermissionCheck.ReadWriteSubTree))
                 {
                 }
             }
 
             this.listener = new Listener();
 
-            this.registryWatcher = new RegistryWatcher(RegistryHive.CurrentUser, SproutConstants.RootRegistryPath)
+            this.registryWatcher = new RegistryWatcher(RegistryHive.CurrentUser, Product.Registry.Keys.Application)
             {
                 NotificationFilter = RegistryWatcherNotificationFilter.RegistryKeyChange
             };
@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Notifications
             {
                 // Both branches pass the same file name, so whichever outcome is written first
                 // decides the icon that later toasts reuse from disk.
-                logo = (job.Status.State == JobState.Faulted) ? EnsureIcon(Resources.FailureToast, Constants.PngFileName) : EnsureIcon(Resources.CompletedToast, Constants.PngFileName);
+                logo = (job.Status.State == JobState.Failed) ? EnsureIcon(Resources.FailureToast, Constants.PngFileName) : EnsureIcon(Resources.CompletedToast, Constants.PngFileName);
             }
 
             // The cast throws if the job arguments lack this key or hold another type. Any such
@@ -221,11 +221,11 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Notifications
         {
             switch (state)
             {
-                case JobState.Faulted:
+                case JobState.Failed:
 
                     switch (mvsProcessingTask)
                     {
-                        case MvsProcessingTask.Orientation: return Resources.Orientation_Failed;
+                        case MvsProcessingTask.SfM: return Resources.Orientation_Failed;
                         case MvsProcessingTask.DenseReconstruction: return Resources.DenseReconstruction_Failed;
                         case MvsProcessingTask.FilterDensePointCloud: return Resources.FilterDensePointCloud_Failed;
                         case MvsProcessingTask.CreateOrthophoto: return Resources.CreateOrthophoto_Failed;
@@ -237,7 +237,7 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Notifications
 
                     switch (mvsProcessingTask)
                     {
-                        case MvsProcessingTask.Orientation: return Resources.Orientation_Completed;
+                        case MvsProcessingTask.SfM: return Resources.Orientation_Completed;
                         case MvsProcessingTask.DenseReconstruction: return Resources.DenseReconstruction_Completed;
                         case MvsProcessingTask.FilterDensePointCloud: return Resources.FilterDensePointCloud_Completed;
                         case MvsProcessingTask.CreateOrthophoto: return Resources.CreateOrthophoto_Completed;
@@ -275,7 +275,7 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Notifications
             serviceHostUrl = null;
             networkCredential = null;
 
-            string data = RegistryUtils.GetValue(Constants.ServiceHost, SproutConstants.RootRegistryPath, string.Empty) as string;
+            string data = RegistryUtils.GetValue(Constants.ServiceHost, Product.Registry.Keys.Application, string.Empty) as string;
 
             if (string.IsNullOrEmpty(data))
             {

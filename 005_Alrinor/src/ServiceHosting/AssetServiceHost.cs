@@ -88,7 +88,7 @@ namespace ServiceHosting {
       serviceHost = value.CreateServiceHost(new ServiceEndpoint(GetServiceId(), (string)MachineName, GetEndpointName()), new ServiceOptions
       {
         AllowUnauthenticatedRequests = true,
-        Protocols = RpcProtocolKind.Http,
+        Protocols = RpcProtocolKind.HTTP,
         AllowLocalOnly = false
       }, rpcHost.HandleRequest);
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Persistence.Serializers;
 using Alrinor.Sprout.Remoting.Generic;
 using Alrinor.Sprout.Utility.Collections;
 

@@ -8,7 +8,7 @@ using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Remoting.Assets
 {
-    public sealed class AssetClientService : IAssetClientService, IDisposable
+    public sealed partial class AssetClientService : IAssetClientService, IDisposable
     {
         private readonly AssetContainer _container;
 

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Remoting.Generic
             : base(factory)
         {
             this.eventAggregator = new WeakEventAggregator();
-            this.pollingEvent = new WeakEvent<TPollingEventArgs>(this.eventAggregator);
+            this.pollingEvent = new WeakEventPublisher<TPollingEventArgs>(this.eventAggregator);
             // The factory holds this client through this handler until Dispose detaches it.
             this.Factory.PollingTick += this.FactoryPollingTick;
         }
@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Remoting.Generic
             // subscriber.
             if (eventArgs != null)
             {
-                this.eventAggregator.Publish(this, eventArgs);
+                ((WeakEventPublisher<TPollingEventArgs>)this.pollingEvent).Publish(this, eventArgs);
                 // Copy to a local so a concurrent unsubscribe cannot null the field between the
                 // check and the call.
                 EventHandler<TPollingEventArgs> handler = this.pollingTick;

@@ -8,10 +8,15 @@ namespace Alrinor.Sprout.Remoting.Jobs {
   /// </summary>
   [AttributeUsage(AttributeTargets.Class)]
   public class ExportJobWorkerAttribute : ExportAttribute {
-    /// <summary>
-    /// Nothing in this class assigns the field, so JobTypeId keeps its default value here.
-    /// </summary>
     private readonly Guid jobTypeId;
+
+    /// <summary>
+    /// Exports the worker as an <see cref="IJobWorker"/> for the job type it serves.
+    /// </summary>
+    /// <param name="jobTypeId">The job type identifier, a GUID string.</param>
+    public ExportJobWorkerAttribute(string jobTypeId) : base(typeof(IJobWorker)) {
+      this.jobTypeId = Guid.Parse(jobTypeId);
+    }
 
     /// <summary>
     /// Gets the job type identifier.

@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Remoting.Jobs
 
       // Running and later states are wrapped as they are. Earlier states go through Schedule,
       // which resets them to Submitted and stamps Enqueued with now.
-      var jobs = jobInfos.Where(jobInfo => jobInfo.Status.State > JobState.Unknown)
+      var jobs = jobInfos.Where(jobInfo => jobInfo.Status.State > JobState.Unkown)
                          .Select(jobInfo => (jobInfo.Status.State >= JobState.Running) ? new ScheduledJob(jobInfo, null) : ScheduledJob.Schedule(jobInfo, null))
                          .ToList();
       var now = DateTime.Now;
@@ -398,7 +398,7 @@ namespace Alrinor.Sprout.Remoting.Jobs
       lock (this.syncRoot)
       {
         Logger.Debug("Saving collection.");
-        File.WriteAllBytes(filename, Serializer.Value.Serialize(this.collection, PersistenceSerializerEncoding.Compressed));
+        File.WriteAllBytes(filename, Serializer.Value.Serialize(this.collection, PersistenceSerializerEncoding.GZip));
       }
     }
 

@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Remoting.Mailslots
         /// <returns><c>true</c> if the message was sent successfully; otherwise, <c>false</c>.</returns>
         public static bool Write<T>(string mailslotName, T value)
         {
-            return Write(mailslotName, Serializer.Value.Serialize(value, PersistenceSerializerEncoding.UTF8));
+            return Write(mailslotName, Serializer.Value.Serialize(value, PersistenceSerializerEncoding.None));
         }
 
         /// <see cref="IDisposable" />
@@ -172,7 +172,7 @@ namespace Alrinor.Sprout.Remoting.Mailslots
         /// <returns><c>true</c> if the message was sent successfully; otherwise, <c>false</c>.</returns>
         public bool Write<T>(T value)
         {
-            return Write(Serializer.Value.Serialize(value, PersistenceSerializerEncoding.UTF8));
+            return Write(Serializer.Value.Serialize(value, PersistenceSerializerEncoding.None));
         }
 
         private int GetFingerprint()

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Remoting.Mmf {
   /// <summary>
   /// Defines a base class for services based in <see cref="MemoryMappedFile"/> objects.
   /// </summary>
-  public abstract class MmfService : IDisposable {
+  public abstract partial class MmfService : IDisposable {
     static MmfService() {
       // 256 << 10 is 262144 bytes, which is the 256k default stated in the remarks.
       MaxBufferSize = 256 << 10;

@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Remoting.Properties
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0"), DebuggerNonUserCode]
-    public class Resources
+    public partial class Resources
     {
         #region Construction Methods
 

@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
 	/// <summary>
 	/// This is a bit set, so tasks can be combined; for example SfM | BundleAdjustment is 3.
 	/// Statistics aggregate the tasks performed this way, and any new task needs the next power of
-	/// two, 32.
+	/// two, 128.
 	/// </summary>
 	[Flags]
 	public enum MvsProcessingTask
@@ -39,5 +39,15 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
 		/// The filter dense point cloud processing mode.
 		/// </summary>
 		FilterDensePointCloud = 16,
+
+		/// <summary>
+		/// The ortho mosaic bundle processing mode.
+		/// </summary>
+		OrthoMosaicBundle = 32,
+
+		/// <summary>
+		/// The export planarization processing mode.
+		/// </summary>
+		ExportPlanarization = 64,
 	}
 }

@@ -1,0 +1,13 @@
+using System;
+
+namespace Alrinor.Sprout.Remoting
+{
+    /// <summary>
+    /// Describes a service contract. Only its wire type code is registered (see Serialization); this transport builds no
+    /// instance of it.
+    /// </summary>
+    [Serializable]
+    public sealed class ServiceContractInfo
+    {
+    }
+}
