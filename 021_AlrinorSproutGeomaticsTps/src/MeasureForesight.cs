@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			// Without a Parameter both faces are assumed.
 			FaceKind faceKind = (this.tpsMeasureForesightApplication.Parameter != null) ? 
                 this.tpsMeasureForesightApplication.Parameter.FaceKind :
-                FaceKind.Both;
+                FaceKind.Two;
 
 			return this.TryCalculate(TPSMeasureForesightNumerics.ToObservationKind(faceKind));
 		}
@@ -241,7 +241,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			{
 				itpsmeasurement = (ITPSMeasurement)itpsmeasureForesightObservation.FaceOne;
 			}
-			else if (observationKind == ObservationKind.BothFaces)
+			else if (observationKind == ObservationKind.OneAndTwo)
 			{
 				itpsmeasureForesightObservation = list6.FirstOrDefault((ITPSMeasureForesightObservation obs) => obs.FaceTwo != null && obs.FaceTwo.Target != null && obs.FaceTwo.Reflector() != null);
 				if (itpsmeasureForesightObservation != null)
@@ -388,7 +388,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			IPosition targetPosition = null;
 			// The instrument station is converted to the local grid through the lazily built
 			// transformation provider before the target position is computed.
-			if (!((ITPSMeasurement)itpsreducedMeasurement).CalculateTargetPosition(Numerics.ToLocalGrid(this.transformationSetProvider, (ITechnicalPoint)((IMeasurement)itpsreducedMeasurement).SourceTechnicalPoint()), ref targetPosition))
+			if (!((ITPSMeasurement)itpsreducedMeasurement).CalculateTargetPosition(Numerics.ToLocalGrid(this.transformationSetProvider, (ITechnicalPoint)((IMeasurement)itpsreducedMeasurement).SourceTechnicalPoint()), out targetPosition))
 			{
 				return false;
 			}
@@ -424,7 +424,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			}
 			// Points that are not measured data are left untouched, and that still counts as
 			// success.
-			if (technicalPoint.PointRole != PointRole.MeasuredData)
+			if (technicalPoint.PointRole != PointRole.TPSMeasured)
 			{
 				MeasureForesight.Logger.Warn<ITPSMeasureForesightTarget>("The technical point of this target is not a measured point: {0}", tpsMeasureForesightTarget);
 				return true;

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
   /// Represents a DataObject with the instance of a <see cref="Alrinor.Sprout.Geomatics.Tps.ReducedValue">ReducedValue</see> 
   /// with additional property of a residual.
   /// </summary>
-  public struct ReducedValueResult
+  public partial struct ReducedValueResult
   {
     /// <summary>
     /// This is an immutable value type. Fields are set only by the constructors, and a default

@@ -8,7 +8,8 @@ using Alrinor.Sprout.Geomatics.Contracts.Tps;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Math.Units;
 using NLog;
-using Numerics = Alrinor.Sprout.Math.Numerics;
+using Alrinor.Sprout.Model;
+using Numerics = Alrinor.Sprout.Geomatics.Tps.Numerics;
 
 namespace Alrinor.Sprout.Geomatics.Tps
 {
@@ -161,7 +162,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 // Observations are matched by Id with ordinal string comparison, not by reference.
                 // The first set containing the id wins.
                 if (application.Sets[i].Observations.Any(tpsSetsOfAnglesObservation =>
-                        string.Equals(tpsSetsOfAnglesObservation.Id, observation.Id)))
+                        string.Equals(tpsSetsOfAnglesObservation.Id(), observation.Id())))
                 {
                     return i;
                 }
@@ -375,16 +376,16 @@ namespace Alrinor.Sprout.Geomatics.Tps
             // untouched.
             switch (method)
             {
-                case TPSSetsOfAnglesMethod.Direct:
+                case TPSSetsOfAnglesMethod.WihoutSkippedPoints:
                     SetTargetActive(GetPointsInSets(((ITPSSetsOfAnglesApplication) setsOfAngles).Sets, useFaceTwo),
                         ((ITPSSetsOfAnglesApplication) setsOfAngles).Targets, true, useFaceTwo);
                     break;
-                case TPSSetsOfAnglesMethod.Loose:
+                case TPSSetsOfAnglesMethod.WithoutIncompleteSets:
                     SetTargetActive(GetPointsInSets(((ITPSSetsOfAnglesApplication) setsOfAngles).Sets, useFaceTwo),
                         ((ITPSSetsOfAnglesApplication) setsOfAngles).Targets, true, useFaceTwo);
                     UpdateIncompleteSets(setsOfAngles);
                     break;
-                case TPSSetsOfAnglesMethod.Outcast:
+                case TPSSetsOfAnglesMethod.All:
                     SetTargetActive(GetPointsInSets(((ITPSSetsOfAnglesApplication) setsOfAngles).Sets, useFaceTwo),
                         ((ITPSSetsOfAnglesApplication) setsOfAngles).Targets, false, useFaceTwo);
                     break;

@@ -4,6 +4,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geomatics.Contracts.Tps;
 using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Math;
 using NLog;
 
 namespace Alrinor.Sprout.Geomatics.Tps
@@ -21,11 +22,11 @@ namespace Alrinor.Sprout.Geomatics.Tps
             {
                 foreach (var observation in set.Observations)
                 {
-                    if (!observation.Active)
+                    if (!observation.IsActive)
                     {
                         foreach (var setObservation in set.Observations)
                         {
-                            setObservation.Active = false;
+                            setObservation.IsActive = false;
                         }
                     }
                 }
@@ -43,7 +44,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             {
                 foreach (var tpsSetsOfAnglesObservation in incompleteSet.Observations)
                 {
-                    tpsSetsOfAnglesObservation.Active = false;
+                    tpsSetsOfAnglesObservation.IsActive = false;
                 }
             }
         }
@@ -69,14 +70,14 @@ namespace Alrinor.Sprout.Geomatics.Tps
         private static void Probe(object set)
         {
             var sum = (from observation in ((ITPSSetsOfAngles)set).Observations
-                       where observation.Active
-                       select observation.DeltaFaceTwoToFaceOne).Sum();
+                       where observation.IsActive
+                       select observation.HorizontalAngleFaceDifference).Sum();
             // A NaN sum is let through rather than rejected.
             if (double.IsNaN(sum))
                 return;
             // The comparison allows a tolerance given by the second argument, so a small nonzero
             // sum still counts as balanced.
-            if (sum.Equals(0.0, 8))
+            if (sum.AlmostEqualInDecimalPlaces(0.0, 8))
                 return;
             // A nonzero sum of face-two minus face-one differences over active observations means
             // the faces do not balance, and the set is rejected.

@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         {
             // The explicit cast accepts null but throws if Reduction holds another type, so a
             // reduction made elsewhere must be a TPSReducedMeasurement.
-            var reducedTarget = (TPSReducedMeasurement)target.Reduction;
+            var reducedTarget = (TPSReducedMeasurement)target.Reduced;
             if (reducedTarget == null)
             {
                 reducedTarget = new TPSReducedMeasurement();
@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
             var dh = new List<double>();
             var reducedObservations =
-                target.Observations.Where(x => x.UseInCalculation).ToList();
+                target.Observations.Where(x => x.IsActive).ToList();
 
             var includedObservationsCount = reducedObservations.Count;
 
@@ -51,12 +51,12 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 hd.Add(TPSSetsOfAnglesNumerics.ReduceHorizontalDistance(actObs, this.UseFaceTwo, out var obsAvgHD));
                 dh.Add(TPSSetsOfAnglesNumerics.ReduceVerticalDistance(actObs, this.UseFaceTwo, out var obsAvgDH));
 
-                actObs.ObservedHorizontalAngleFaceDifference = obsAvgHz;
-                actObs.ObservedVerticalAngleFaceDifference = obsAvgV;
+                actObs.HorizontalAngleFaceDifference = obsAvgHz;
+                actObs.VerticalAngleFaceDifference = obsAvgV;
                 actObs.SlopeDistanceFaceDifference = obsAvgSL;
                 actObs.HorizontalDistanceFaceDifference = obsAvgHD;
                 actObs.VerticalDistanceFaceDifference = obsAvgDH;
-                this.AddToReducedMeasurement(reducedTarget, actObs, this.UseFaceTwo);
+                AddToReducedMeasurement(reducedTarget, actObs, this.UseFaceTwo);
             }
 
             reducedTarget.VerticalAngle = Angle.Mean(v);
@@ -74,8 +74,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
             reducedTarget.SdHorizontalAngle = 0;
             reducedTarget.SdHorizontalDistance = 0;
 
-            reducedTarget.Setup = this.Setup;
-            reducedTarget.DataSource = this.Setup.Source;
+            reducedTarget.Source = this.Setup;
+            reducedTarget.DataSource(this.Setup.DataSource);
 
             for (var i = 0; i < includedObservationsCount; i++)
             {
@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
             if (measurement != null)
             {
-                reflector = measurement.Reflector;
+                reflector = measurement.Reflector();
                 // A NaN reflector height leaves the height at 0.0.
                 if (!double.IsNaN(measurement.ReflectorHeight()))
                 {
@@ -135,7 +135,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             }
 
             // set Reduced Target in original target for further reference 
-            target.Reduction = reducedTarget;
+            target.Reduced = reducedTarget;
             // This runs after Reduction is assigned, so it sees the new reduced measurement.
             this.SetReducedTechnicalPoint(target);
         }
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             // With no included observations the mean stays 0.0.
             double horizontalAngle = 0.0;
             var allHz = set.Observations
-                .Where(x => x.UseInCalculation).Select(x => x.ObservedHorizontalAngle)
+                .Where(x => x.IsActive).Select(x => TPSSetsOfAnglesNumerics.ReduceHorizontalAngle(x, this.UseFaceTwo, out _))
                 .ToList();
             //Mean of Set Hz  
             if (allHz.Count > 0)
@@ -154,7 +154,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             }
 
             //Add the residuals from Arc 
-            foreach (var actObs in set.Observations.Where(x => x.UseInCalculation))
+            foreach (var actObs in set.Observations.Where(x => x.IsActive))
             {
                 actObs.HorizontalAngleResidual = Angle.RelativeDifferenceWithSign(horizontalAngle, actObs.HorizontalAngleResidual);
 
@@ -171,8 +171,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
         private void ComputeStandardDeviation()
         {
             // compute standard deviation for Arc
-            int noa = this.application.NumberOfSets;
-            int noarcs = this.application.NumberOfArcs;
+            int noa = this.application.Sets.Count;
+            int noarcs = this.application.Targets.Count;
             this.application.SdHorizontalAngle = this.verbHz / ((noarcs - 1) * (noa - 1));
             // With one set, noa - 1 is zero and this becomes a division by zero.
             this.application.SdVerticalAngle = this.verbV / (noarcs * (noa - 1));

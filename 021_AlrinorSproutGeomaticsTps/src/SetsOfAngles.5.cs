@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
             // Matching is by the id of the reduced measurement, exact and case-sensitive, and the
             // first match is returned.
-            return this.application.Targets.FirstOrDefault(tgt => tgt.Reduced.Id.Equals(targetId));
+            return this.application.Targets.FirstOrDefault(tgt => tgt.Reduced.Id().Equals(targetId));
         }
         /// <summary>
         /// Sets reduced technical point
@@ -66,13 +66,13 @@ namespace Alrinor.Sprout.Geomatics.Tps
         /// <param name="target"></param>
         private void SetReducedTechnicalPoint(ITPSSetsOfAnglesTarget target)
         {
-            ITechnicalPoint targetTechnicalPoint = target.Reduced.TechnicalPoint() as ITechnicalPoint;
+            ITechnicalPoint targetTechnicalPoint = target.Reduced.TargetTechnicalPoint();
             // A new laser technical point replaces the current one unless it already has the laser
             // role.
-            if (targetTechnicalPoint == null || targetTechnicalPoint.PointRole != PointRole.Laser)
+            if (targetTechnicalPoint == null || targetTechnicalPoint.PointRole != PointRole.TPSMeasuredReduced)
             {
                 ISetup targetSetup = ((IMeasurement)target.Reduced).Target;
-                targetTechnicalPoint = new TechnicalPoint() { PointRole = PointRole.Laser };
+                targetTechnicalPoint = new TechnicalPoint() { PointRole = PointRole.TPSMeasuredReduced };
                 targetSetup.TechnicalPoint = targetTechnicalPoint;
 
                 var dataSource = (IDataSource)((IMetadataProvider)target.Reduced).DataSource();
@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 }
             }
 
-            targetTechnicalPoint.SetResultDateTime(TPSSetsOfAnglesNumerics.GetLastDateTime(target));
+            targetTechnicalPoint.DateTime = TPSSetsOfAnglesNumerics.GetLastDateTime(target);
             targetTechnicalPoint.AbstractPoint = (IAbstractPoint)target.AbstractPoint();
 
             IPosition position = this.CalculatePosition(target);
@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             // still updated.
             if (position != null)
             {
-                targetTechnicalPoint.SetResultXYZ(position);
+                targetTechnicalPoint.Position = position;
             }
         }
     }

@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
       IPosition newPosition;
       // A missing or incomplete reduced target yields null instead of a position.
-      if (target.Reduced == null || !target.Reduced.IsComplete)
+      if (target.Reduced == null || !(target.Reduced.HasHorizontalAngle() && target.Reduced.HasVerticalAngle() && target.Reduced.HasSlopeDistance()))
       {
         return null;
       }
@@ -231,12 +231,12 @@ namespace Alrinor.Sprout.Geomatics.Tps
         builder.AppendLine(string.Format(
             CultureInfo.CurrentCulture,
             ErrorMessages.sets_of_angles_report_single,
-            target.TargetId,
+            target.PointId(),
             target.IsActive,
-            target.Target_Hz,
-            target.Target_V,
-            target.Target_SlDist,
-            target.Target_HDist,
+            target.ReducedHorizontalAngle(),
+            target.ReducedVerticalAngle(),
+            target.ReducedSlopeDistance(),
+            target.ReducedHorizontalDistance(),
             computedPosition?.X,
             computedPosition?.Y,
             computedPosition?.GetZNoThrow()));

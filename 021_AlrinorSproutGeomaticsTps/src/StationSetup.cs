@@ -494,7 +494,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
         public TPSSetupMethod TPSSetupMethod
         {
-            get => Application?.SetupMethod ?? TPSSetupMethod.None;
+            get => Application?.SetupMethod ?? TPSSetupMethod.Unknown;
             set
             {
                 if (Application is null || Application.SetupMethod == value)
@@ -602,7 +602,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             switch (method)
             {
                 default:
-                case TPSSetupMethod.None:
+                case TPSSetupMethod.Unknown:
                     Logger.Error(CultureInfo.InvariantCulture, LocalizedResources.StationSetup_NotMethodFound, method);
                     return false;
 
@@ -627,7 +627,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 case TPSSetupMethod.LocalResection:
                     return CalculateLocalResection();
 
-                case TPSSetupMethod.Indirect:
+                case TPSSetupMethod.OrientToObject:
                     Logger.Error(CultureInfo.InvariantCulture, LocalizedResources.StationSetup_UnspecifiedSetupMethod, method);
                     return false;
 
@@ -719,15 +719,15 @@ namespace Alrinor.Sprout.Geomatics.Tps
             switch (dimensionKind)
             {
                 case DimensionKind.Z:
-                    return FreeStationTargetUsage.ZVertical;
+                    return FreeStationTargetUsage.Height;
 
                 case DimensionKind.XYZ:
                 // Both XYZ and Three count as full 3D targets.
-                case DimensionKind.Three:
-                    return FreeStationTargetUsage.XYZ;
+                case DimensionKind.XYH:
+                    return FreeStationTargetUsage.PositionAndHeight;
 
                 case DimensionKind.XY:
-                    return FreeStationTargetUsage.XY;
+                    return FreeStationTargetUsage.Position;
 
                 default:
                     return FreeStationTargetUsage.None;

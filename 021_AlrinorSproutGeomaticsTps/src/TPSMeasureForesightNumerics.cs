@@ -64,10 +64,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			}
 
 			switch ( observationKind ) {
-				case ObservationKind.Unknown:
+				case ObservationKind.Undefined:
 					return double.NaN;
 
-				case ObservationKind.FaceOne:
+				case ObservationKind.One:
 					if ( tpsMeasureForesightObservation.FaceOne == null ) {
 						return double.NaN;
 					}
@@ -111,10 +111,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			}
 
 			switch ( observationKind ) {
-				case ObservationKind.Unknown:
+				case ObservationKind.Undefined:
 					return double.NaN;
 
-				case ObservationKind.FaceOne:
+				case ObservationKind.One:
 					if ( tpsMeasureForesightObservation.FaceOne == null ) {
 						return double.NaN;
 					}
@@ -201,10 +201,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			}
 
 			switch ( observationKind ) {
-				case ObservationKind.Unknown:
+				case ObservationKind.Undefined:
 					return double.NaN;
 
-				case ObservationKind.FaceOne:
+				case ObservationKind.One:
 					if ( tpsMeasureForesightObservation.FaceOne == null ) {
 						return double.NaN;
 					}
@@ -228,10 +228,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			horizontalAngleFaceDifference = double.NaN;
 
 			switch ( observationKind ) {
-				case ObservationKind.Unknown:
+				case ObservationKind.Undefined:
 					return double.NaN;
 
-				case ObservationKind.FaceOne:
+				case ObservationKind.One:
 					if ( tpsMeasureForesightObservation.FaceOne == null ) {
 						return double.NaN;
 					}
@@ -251,10 +251,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			horizontalDistanceFaceDifference = double.NaN;
 
 			switch ( observationKind ) {
-				case ObservationKind.Unknown:
+				case ObservationKind.Undefined:
 					return double.NaN;
 
-				case ObservationKind.FaceOne:
+				case ObservationKind.One:
 					if ( tpsMeasureForesightObservation.FaceOne == null ) {
 						return double.NaN;
 					}
@@ -274,10 +274,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			slopeDistanceFaceDifference = double.NaN;
 
 			switch ( observationKind ) {
-				case ObservationKind.Unknown:
+				case ObservationKind.Undefined:
 					return double.NaN;
 
-				case ObservationKind.FaceOne:
+				case ObservationKind.One:
 					if ( tpsMeasureForesightObservation.FaceOne == null ) {
 						return double.NaN;
 					}
@@ -297,10 +297,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			verticalAngleFaceDifference = double.NaN;
 
 			switch ( observationKind ) {
-				case ObservationKind.Unknown:
+				case ObservationKind.Undefined:
 					return double.NaN;
 
-				case ObservationKind.FaceOne:
+				case ObservationKind.One:
 					if ( tpsMeasureForesightObservation.FaceOne == null ) {
 						return double.NaN;
 					}
@@ -318,13 +318,13 @@ namespace Alrinor.Sprout.Geomatics.Tps
 				// A mean is reduced from face one, so Mean maps to FaceOne. ToFaceKind does not
 				// reverse this and never yields Mean.
 				case FaceKind.Mean:
-					return ObservationKind.FaceOne;
+					return ObservationKind.One;
 
 				case FaceKind.Two:
-					return ObservationKind.FaceTwo;
+					return ObservationKind.OneAndTwo;
 
 				default:
-					return ObservationKind.Unknown;
+					return ObservationKind.Undefined;
 			}
 		}
 
@@ -347,7 +347,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			}
 
 			// A FaceTwo request without face two adds nothing at all, not even face one.
-			if ( observationKind == ObservationKind.FaceTwo && tpsMeasureForesightObservation.FaceTwo == null ) {
+			if ( observationKind == ObservationKind.OneAndTwo && tpsMeasureForesightObservation.FaceTwo == null ) {
 				return;
 			}
 
@@ -359,7 +359,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 				compositeMeasurement.Measurements.Add( faceOneMeasurement );
 			}
 
-			if ( observationKind == ObservationKind.FaceTwo ) {
+			if ( observationKind == ObservationKind.OneAndTwo ) {
 				var faceTwoMeasurement = tpsMeasureForesightObservation.FaceTwo;
 
 				if ( !compositeMeasurement.Measurements.Contains( faceTwoMeasurement, EntityIdComparer<IMeasurement>.Instance ) ) {
@@ -410,10 +410,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			verticalDistanceFaceDifference = double.NaN;
 
 			switch ( observationKind ) {
-				case ObservationKind.Unknown:
+				case ObservationKind.Undefined:
 					return double.NaN;
 
-				case ObservationKind.FaceOne:
+				case ObservationKind.One:
 					if ( tpsMeasureForesightObservation.FaceOne == null ) {
 						return double.NaN;
 					}
@@ -448,14 +448,14 @@ namespace Alrinor.Sprout.Geomatics.Tps
 		internal static FaceKind ToFaceKind( ObservationKind observationKind )
 		{
 			switch ( observationKind ) {
-				case ObservationKind.FaceOne:
+				case ObservationKind.One:
 					return FaceKind.One;
 
-				case ObservationKind.FaceTwo:
+				case ObservationKind.OneAndTwo:
 					return FaceKind.Two;
 
 				default:
-					return FaceKind.Unknown;
+					return FaceKind.Undefined;
 			}
 		}
 
@@ -712,7 +712,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
 				// Face differences need both faces, so a face-two reset leaves them in place while
 				// a face-one or other reset clears them. Residuals are cleared in every case.
-				if ( observationKind != ObservationKind.FaceTwo ) {
+				if ( observationKind != ObservationKind.OneAndTwo ) {
 					tpsMeasureForesightObservation0.HorizontalAngleFaceDifference = double.NaN;
 					tpsMeasureForesightObservation0.VerticalAngleFaceDifference = double.NaN;
 

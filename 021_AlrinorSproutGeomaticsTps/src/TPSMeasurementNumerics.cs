@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             // num3 equals the horizontal part.
             double num3 = a - c * (a * b);
             d = num3 * ScaleFromPPM(HeightPPM(height, (referenceRadius)));
-            e = num3 * ScaleFromPPM(Numerics.ComputeMapProjectionPPM(scaleAtCentralMeridian, offsetToCentralMeridian, (referenceRadius)));
+            e = num3 * ScaleFromPPM(Geomatics.Math.Numerics.ComputeMapProjectionPPM(scaleAtCentralMeridian, offsetToCentralMeridian, (referenceRadius)));
             // Both corrections are scaled from the same reduced distance rather than applied one
             // after the other. The height correction is subtracted and the projection correction
             // is added.
@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
 		internal static double HeightPPM(double a, double b)
 		{
-            return Numerics.ComputeHeightPPM(a, b);
+            return Geomatics.Math.Numerics.ComputeHeightPPM(a, b);
 		}
 
 		internal static double ScaleFromPPM(double a)

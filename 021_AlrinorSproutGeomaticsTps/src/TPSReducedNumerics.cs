@@ -113,7 +113,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			var targetTechnicalPoint = new TechnicalPoint
 			{
 				AbstractPoint = first.TargetAbstractPoint(),
-				PointRole = PointRole.TransformableTargetPoint,
+				PointRole = PointRole.TPSMeasuredReduced,
 				DateTime = measurementDateTime
 			};
 
@@ -299,7 +299,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			var targetTechnicalPoint = new TechnicalPoint()
 			{
 				AbstractPoint = defaultTPSMeasurement.TargetAbstractPoint(),
-				PointRole = PointRole.TransformableTargetPoint,
+				PointRole = PointRole.TPSMeasuredReduced,
 				DataSource = tPSReducedMeasurement.DataSource,
 				DateTime = tPSReducedMeasurement.DateTime,
 			};
@@ -434,9 +434,9 @@ namespace Alrinor.Sprout.Geomatics.Tps
 				var reducedTargetTechnicalPoint = reducedMeasurement.Target.TechnicalPoint;
 				// A target point that is missing or has a different role is replaced, so that the
 				// existing object's point always ends up with the TransformableTargetPoint role.
-				if (tpsReducedTargetTechnicalPoint == null || tpsReducedTargetTechnicalPoint.PointRole != PointRole.TransformableTargetPoint)
+				if (tpsReducedTargetTechnicalPoint == null || tpsReducedTargetTechnicalPoint.PointRole != PointRole.TPSMeasuredReduced)
 				{
-					tpsReducedMeasurement.Target.TechnicalPoint = new TechnicalPoint() { PointRole = PointRole.TransformableTargetPoint };
+					tpsReducedMeasurement.Target.TechnicalPoint = new TechnicalPoint() { PointRole = PointRole.TPSMeasuredReduced };
 					tpsReducedTargetTechnicalPoint = tpsReducedMeasurement.Target.TechnicalPoint;
 				}
 
@@ -929,7 +929,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 			var targetTechnicalPoint = new TechnicalPoint()
 			{
 				AbstractPoint = tpsTarget.TechnicalPoint.AbstractPoint,
-				PointRole = PointRole.TransformableTargetPoint,
+				PointRole = PointRole.TPSMeasuredReduced,
 				DataSource = tpsMeased.DataSource,
 				DateTime = GetDateTime(tpsMeased)
 			};

@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
     /// <summary>
     /// Extends the <see cref="ITPSSetsOfAnglesApplication"/> interface and provides TPS Analysis and Reduction methods.
     /// </summary>
-    public static class TPSSetsOfAnglesNumerics
+    public static partial class TPSSetsOfAnglesNumerics
     {
         /// <summary>
         /// Counts Active Observations out of a given target.

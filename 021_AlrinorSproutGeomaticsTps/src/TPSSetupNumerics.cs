@@ -19,19 +19,19 @@ namespace Alrinor.Sprout.Geomatics.Tps
       switch (tpsSetupMethod)
       {
         case TPSSetupMethod.SetOrientation:
-          return SetupCalculationOptions.AddAngleErrorToOrientation;
+          return SetupCalculationOptions.Orientation;
         case TPSSetupMethod.KnownBacksight:
-          return SetupCalculationOptions.AddAngleErrorToOrientation;
+          return SetupCalculationOptions.Orientation;
         case TPSSetupMethod.Resection:
         case TPSSetupMethod.ResectionHelmert:
-        case TPSSetupMethod.FreeStationResection:
+        case TPSSetupMethod.LocalResection:
         case TPSSetupMethod.OrientToObject:
-          return SetupCalculationOptions.UseAdjustment | SetupCalculationOptions.ComputeScaling | SetupCalculationOptions.AddAngleErrorToOrientation;
-        case TPSSetupMethod.MultipleResection:
+          return SetupCalculationOptions.Position | SetupCalculationOptions.Height | SetupCalculationOptions.Orientation;
+        case TPSSetupMethod.MultipleBacksights:
           // Multiple resection gets scaling and angle error but not adjustment.
-          return SetupCalculationOptions.ComputeScaling | SetupCalculationOptions.AddAngleErrorToOrientation;
+          return SetupCalculationOptions.Height | SetupCalculationOptions.Orientation;
         case TPSSetupMethod.HeightTransfer:
-          return SetupCalculationOptions.ComputeScaling;
+          return SetupCalculationOptions.Height;
         default:
           return SetupCalculationOptions.None;
       }
@@ -42,12 +42,12 @@ namespace Alrinor.Sprout.Geomatics.Tps
       // A null observation gives a null usage, which matches neither value, so the result is
       // false.
       var usage = tpsSetupObservation?.FreeStationTargetUsage;
-      return usage == FreeStationTargetUsage.XYUsage || FreeStationTargetUsage.XYHUsage == usage;
+      return usage == FreeStationTargetUsage.Position || FreeStationTargetUsage.PositionAndHeight == usage;
     }
 
     public static bool IsValidForHeightComputation(ITPSSetupObservation tpsSetupObservation) =>
       tpsSetupObservation != null && 
-      (tpsSetupObservation.FreeStationTargetUsage == FreeStationTargetUsage.HUsage || tpsSetupObservation.FreeStationTargetUsage == FreeStationTargetUsage.XYHUsage);
+      (tpsSetupObservation.FreeStationTargetUsage == FreeStationTargetUsage.Height || tpsSetupObservation.FreeStationTargetUsage == FreeStationTargetUsage.PositionAndHeight);
 
     /// <summary>
     /// Null observation or null measurement gives null. A non-null source of another type makes the
@@ -135,7 +135,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         return false;
       switch (tpsSetupMethod)
       {
-        case TPSSetupMethod.None:
+        case TPSSetupMethod.Unknown:
           return false;
         case TPSSetupMethod.SetOrientation:
           return IsValidForSetOrientation(tpsSetupObservations);
@@ -145,13 +145,13 @@ namespace Alrinor.Sprout.Geomatics.Tps
           return IsValidForResection(tpsSetupObservations);
         case TPSSetupMethod.ResectionHelmert:
           return IsValidForResectionHelmert(tpsSetupObservations);
-        case TPSSetupMethod.MultipleResection:
+        case TPSSetupMethod.MultipleBacksights:
           // Multiple resection is validated with the backsight rule, so a single observation with
           // a horizontal angle is enough here.
           return IsValidForMultipleBacksights(tpsSetupObservations);
         case TPSSetupMethod.HeightTransfer:
           return IsValidForHeightTransfer(tpsSetupObservations);
-        case TPSSetupMethod.FreeStationResection:
+        case TPSSetupMethod.LocalResection:
           // Free station resection uses the same observation rule as plain resection.
           return IsValidForResection(tpsSetupObservations);
         case TPSSetupMethod.OrientToObject:
@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         return false;
       switch (tpsSetupMethod)
       {
-        case TPSSetupMethod.None:
+        case TPSSetupMethod.Unknown:
           return false;
         case TPSSetupMethod.SetOrientation:
           return IsValidForSetOrientation(tpsMeasurement);
@@ -177,11 +177,11 @@ namespace Alrinor.Sprout.Geomatics.Tps
           return IsValidForResection(tpsMeasurement);
         case TPSSetupMethod.ResectionHelmert:
           return IsValidForResectionHelmert(tpsMeasurement);
-        case TPSSetupMethod.MultipleResection:
+        case TPSSetupMethod.MultipleBacksights:
           return IsValidForMultipleBacksights(tpsMeasurement);
         case TPSSetupMethod.HeightTransfer:
           return IsValidForHeightTransfer(tpsMeasurement);
-        case TPSSetupMethod.FreeStationResection:
+        case TPSSetupMethod.LocalResection:
           return IsValidForResection(tpsMeasurement);
         case TPSSetupMethod.OrientToObject:
           return IsValidForOrientToObject(tpsMeasurement);
@@ -245,8 +245,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
           break;
         case TPSSetupMethod.Resection:
         case TPSSetupMethod.ResectionHelmert:
-        case TPSSetupMethod.MultipleResection:
-        case TPSSetupMethod.FreeStationResection:
+        case TPSSetupMethod.MultipleBacksights:
+        case TPSSetupMethod.LocalResection:
         case TPSSetupMethod.OrientToObject:
           // Resection-type methods orient on the earliest observation by time, not on list
           // position.
@@ -271,18 +271,18 @@ namespace Alrinor.Sprout.Geomatics.Tps
       {
         case TPSSetupMethod.SetOrientation:
         case TPSSetupMethod.KnownBacksight:
-          return setupCalculationOptions.HasFlag(SetupCalculationOptions.AddAngleErrorToOrientation);
+          return setupCalculationOptions.HasFlag(SetupCalculationOptions.Orientation);
         case TPSSetupMethod.Resection:
         case TPSSetupMethod.ResectionHelmert:
-        case TPSSetupMethod.FreeStationResection:
-          return setupCalculationOptions.HasFlag(SetupCalculationOptions.UseAdjustment);
-        case TPSSetupMethod.MultipleResection:
+        case TPSSetupMethod.LocalResection:
+          return setupCalculationOptions.HasFlag(SetupCalculationOptions.Position);
+        case TPSSetupMethod.MultipleBacksights:
           // For multiple resection either the angle-error flag or the scaling flag is sufficient.
-          if (setupCalculationOptions.HasFlag(SetupCalculationOptions.AddAngleErrorToOrientation))
+          if (setupCalculationOptions.HasFlag(SetupCalculationOptions.Orientation))
             return true;
-          return setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeScaling);
+          return setupCalculationOptions.HasFlag(SetupCalculationOptions.Height);
         case TPSSetupMethod.HeightTransfer:
-          return setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeScaling);
+          return setupCalculationOptions.HasFlag(SetupCalculationOptions.Height);
         default:
           return false;
       }

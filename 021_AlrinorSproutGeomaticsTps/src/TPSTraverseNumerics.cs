@@ -38,10 +38,10 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 transformation.Shift = new Vector2D(deltaX, deltaY);
                 transformation.HeightShift = deltaZ;
 
-                if (Numerics.ComputeAzimuthDistanceZenith(new Position(CoordinateReferenceSystem.LocalGrid, sourceStartPoint),
+                if (Geomatics.Math.Numerics.ComputeAzimuthDistanceZenith(new Position(CoordinateReferenceSystem.LocalGrid, sourceStartPoint),
                     new Position(CoordinateReferenceSystem.LocalGrid, sourceBacksightPoint), out double sourceDistance, out double sourceAngle, out _))
                 {
-                    if (Numerics.ComputeAzimuthDistanceZenith(new Position(CoordinateReferenceSystem.LocalGrid, destinationStartPoint),
+                    if (Geomatics.Math.Numerics.ComputeAzimuthDistanceZenith(new Position(CoordinateReferenceSystem.LocalGrid, destinationStartPoint),
                         new Position(CoordinateReferenceSystem.LocalGrid, destinationBacksightPoint), out double destinationDistance, out double destinationAngle, out _))
                     {
                         // Rotation is the signed difference of the start-to-backsight azimuths in
@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 distancesDouble.Add(distances[i]);
             }
 
-            if (traverse.Parameter?.CalculationMethod == TPSTraverseCalculationMethod.ResectionMode)
+            if (traverse.Parameter?.CalculationMethod == TPSTraverseCalculationMethod.Position)
             {
                 instrumentsHeights.Add(traverseInstrumentsHeights.Last());
                 instrumentsHeights.Add(traverseInstrumentsHeights.Last());
@@ -677,7 +677,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
             // Resection repeats the last foresight twice, keeping the list in foresight/backsight
             // pairs aligned with the instrument and target height lists.
-            if (traverse.Parameter?.CalculationMethod == TPSTraverseCalculationMethod.ResectionMode)
+            if (traverse.Parameter?.CalculationMethod == TPSTraverseCalculationMethod.Position)
             {
                 double foresight = GetVerticalAngle(traverse.TraverseSetups.Last().Foresight, doCurvatureRefractionCorrection);
                 verticalAngles.Add(foresight);
@@ -745,7 +745,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         {
             // The tolerance (a + b/s·(n−1)·√n)/100 is taken in gon. Example: a=1, b=150, s=1000
             // and n=4 give (1+0.15·3·2)/100 = 0.019 gon.
-            return ((a + b / s * (n - 1) * System.Math.Sqrt(n)) / 100.0).ToAngle(AngularUnit.Gon);
+            return ((a + b / s * (n - 1) * System.Math.Sqrt(n)) / 100.0).ToAngle(AngularUnit.Grads);
         }
 
         internal static double MaxAngularError(double s, int n)
@@ -861,7 +861,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             ITPSTraverseSetup firstSetup = traverse.TraverseSetups.First();
             ITPSTraverseSetup currentSetup = traverse.TraverseSetups.Last();
 
-            if (traverse.Parameter?.CalculationMethod == TPSTraverseCalculationMethod.ResectionMode)
+            if (traverse.Parameter?.CalculationMethod == TPSTraverseCalculationMethod.Position)
             {
                 double resectionDistance = currentSetup.Foresight.GetOrCalculateHorizontalDistance();
                 distances.Add(resectionDistance);
@@ -948,7 +948,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 targetHeights.Add(backSightHeight);
             }
 
-            if (traverse.Parameter?.CalculationMethod == TPSTraverseCalculationMethod.ResectionMode)
+            if (traverse.Parameter?.CalculationMethod == TPSTraverseCalculationMethod.Position)
             {
                 double foreSightHeight = ((ITPSTarget)traverse.TraverseSetups.Last().Foresight.Target).ReflectorHeight;
                 targetHeights.Add(foreSightHeight);

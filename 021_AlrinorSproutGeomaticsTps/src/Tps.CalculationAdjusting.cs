@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         /// <param name="tpsSetsOfAnglesParameter">Indicates an instance of the TPS sets of angles parameter.</param>
         public SetsOfAngles(IEnumerable<ITPSInstrumentMeasurement> tpsInstrumentMeasurements, 
             ITPSSetsOfAnglesParameter tpsSetsOfAnglesParameter) : this(tpsInstrumentMeasurements, tpsSetsOfAnglesParameter, 
-            TPSSetsOfAnglesMethod.Undefined)
+            default(TPSSetsOfAnglesMethod))
         {
         }
 
@@ -164,7 +164,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             // Targets that are not result targets are dropped from the passed-in application
             // itself, so the caller's object changes too. This runs before the parameter null
             // check below, so the removal has already happened even when that check throws.
-            this.application.Targets.RemoveAll(x => !x.IsResultTarget);
+            this.application.Targets.RemoveAll(x => !x.Observations.Any());
 
             if (tpsSetsOfAnglesApplication.Parameter == null)
             {
@@ -181,7 +181,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             // Face II use comes from the stored application here, not from the default of true
             // that the measurement-based constructors pass. A reloaded session therefore keeps its
             // earlier choice.
-            this.UseFaceTwo = this.application.UseFaceTwo;
+            this.UseFaceTwo = TPSSetsOfAnglesNumerics.GetIsUsingFaceTwo(this.application);
         }
         #endregion
 
@@ -395,7 +395,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 {
                     // Without a parameter set the method reads as Undefined, whatever value was
                     // assigned before.
-                    return TPSSetsOfAnglesMethod.Undefined;
+                    return default(TPSSetsOfAnglesMethod);
                 }
 
                 // The method lives in the parameter set, so it is shared with anything else that
@@ -591,7 +591,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
             {
                 // There is no null check here, unlike the other properties. Every constructor
                 // either assigns the readonly application or throws, so it cannot be null here.
-                return this.application.CountActiveTargets;
+                return TPSSetsOfAnglesNumerics.CountActiveTargets(this.application);
             }
         }
 
@@ -602,7 +602,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         {
             get
             {
-                return this.application.CountActiveSets;
+                return TPSSetsOfAnglesNumerics.CountActiveSets(this.application);
             }
         }
 
@@ -628,7 +628,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 }
 
                 // The cast throws if the application's setup is not an ISetup.
-                this.setup = (ISetup)this.application.Setup;
+                this.setup = (ISetup)this.application.Setup();
                 return this.setup;
             }
         }
@@ -652,7 +652,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 return false;
             }
 
-            return target.Activity;
+            return target.IsActive;
         }
 
         /// <summary>
@@ -685,7 +685,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
             // A set counts as active only if at least one observation is both active and
             // countable. A set with no observations is therefore inactive.
-            return this.application.Sets[setId].Observations.Any(x => x.Activity && x.IsCountable);
+            return this.application.Sets[setId].Observations.Any(x => x.IsActive && !TPSSetsOfAnglesNumerics.IsDivision(x));
         }
         #endregion
     }

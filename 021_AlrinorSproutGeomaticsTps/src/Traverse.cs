@@ -848,7 +848,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
         /// <summary>
         /// Gets the ClosingPoint.
         /// </summary>
-        internal IPosition ClosingPoint => CalculationMethod == TPSTraverseCalculationMethod.FromToHelmert ? EndConstraintPoint : EndTraversePoint;
+        internal IPosition ClosingPoint => CalculationMethod == TPSTraverseCalculationMethod.Position ? EndConstraintPoint : EndTraversePoint;
 
         /// <summary>
         /// Gets or sets the CoordinateQuality.
@@ -1002,7 +1002,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                     return StartTraversePoint != null;
 
                 case TPSTraverseAdjustmentMethod.CompassRule:
-                case TPSTraverseAdjustmentMethod.Helmert2DTransitRule:
+                case TPSTraverseAdjustmentMethod.TransitRule:
                 case TPSTraverseAdjustmentMethod.CrandallRule:
                     // For a closed traverse the checks go from the strictest closure kind to the
                     // weakest. Closure by setups needs only a start point and a start azimuth.
@@ -1072,7 +1072,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
                     return EndConstraintPoint != null || UseEndAzimuth;
 
-                case TPSTraverseAdjustmentMethod.RigorousHelmert2D:
+                case TPSTraverseAdjustmentMethod.Helmert2D:
                     // The rigorous Helmert adjustment needs at least two contributors, and both
                     // the first and the last must be start or end constraint points of the
                     // traverse as decided by IsTraverseConstrainPoint.
@@ -1125,8 +1125,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
                     break;
 
-                case TPSTraverseAdjustmentMethod.Helmert2DTransitRule:
-                    if (CanCalculate(TPSTraverseAdjustmentMethod.Helmert2DTransitRule))
+                case TPSTraverseAdjustmentMethod.TransitRule:
+                    if (CanCalculate(TPSTraverseAdjustmentMethod.TransitRule))
                     {
                         TraverseAdjustment.TransitRule.Calculate(this);
                     }
@@ -1152,8 +1152,8 @@ namespace Alrinor.Sprout.Geomatics.Tps
 
                     break;
 
-                case TPSTraverseAdjustmentMethod.RigorousHelmert2D:
-                    if (CanCalculate(TPSTraverseAdjustmentMethod.RigorousHelmert2D))
+                case TPSTraverseAdjustmentMethod.Helmert2D:
+                    if (CanCalculate(TPSTraverseAdjustmentMethod.Helmert2D))
                     {
                         // When no contributors were supplied, the first and last instrument setup
                         // points are used as the two contributors that CanCalculate requires.
@@ -1217,9 +1217,9 @@ namespace Alrinor.Sprout.Geomatics.Tps
                     AdjustmentMethod = TPSTraverseAdjustmentMethod.CompassRule;
                     break;
 
-                case TPSTraverseAdjustmentMethod.Helmert2DTransitRule:
+                case TPSTraverseAdjustmentMethod.TransitRule:
                     TraverseAdjustment.TransitRule.Calculate(this);
-                    AdjustmentMethod = TPSTraverseAdjustmentMethod.Helmert2DTransitRule;
+                    AdjustmentMethod = TPSTraverseAdjustmentMethod.TransitRule;
                     break;
 
                 case TPSTraverseAdjustmentMethod.CrandallRule:
@@ -1227,7 +1227,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                     AdjustmentMethod = TPSTraverseAdjustmentMethod.CrandallRule;
                     break;
 
-                case TPSTraverseAdjustmentMethod.RigorousHelmert2D:
+                case TPSTraverseAdjustmentMethod.Helmert2D:
                     // When no contributors were supplied, the first and last instrument setup
                     // points are used as the two contributors.
                     if (NewContributors == null)
@@ -1248,7 +1248,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                         Numerics.ToLocalGrid(TransformationSetProvider, Application.TraverseSetups.First().InstrumentSetup.TechnicalPoint),
                         Numerics.ToLocalGrid(TransformationSetProvider, Application.TraverseSetups.Last().InstrumentSetup.TechnicalPoint));
                     TraverseAdjustment.Helmert2D.Calculate(this);
-                    AdjustmentMethod = TPSTraverseAdjustmentMethod.RigorousHelmert2D;
+                    AdjustmentMethod = TPSTraverseAdjustmentMethod.Helmert2D;
                     break;
 
                 case TPSTraverseAdjustmentMethod.LeastSquares:
@@ -1307,14 +1307,14 @@ namespace Alrinor.Sprout.Geomatics.Tps
         {
             // Updating the contributors is allowed only after a rigorous Helmert adjustment has
             // been selected.
-            if (AdjustmentMethod != TPSTraverseAdjustmentMethod.RigorousHelmert2D)
+            if (AdjustmentMethod != TPSTraverseAdjustmentMethod.Helmert2D)
             {
                 throw new InvalidOperationException(Reports_Messages.NotHelmertTraverseMethod);
             }
 
             NewContributors = newContributors ?? throw new ArgumentNullException(nameof(newContributors));
 
-            return TryCalculate(TPSTraverseAdjustmentMethod.RigorousHelmert2D);
+            return TryCalculate(TPSTraverseAdjustmentMethod.Helmert2D);
         }
 
         /// <summary>
@@ -1456,7 +1456,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 {
                     case DimensionKind.XY:
                     case DimensionKind.XYZ:
-                    case DimensionKind.XYZ:
+                    case DimensionKind.XYH:
                         // Only an orthometric Z counts as a height. Otherwise the height stays NaN
                         // so height checks treat it as unknown; an XY point falls through here as
                         // well.
@@ -1480,7 +1480,7 @@ namespace Alrinor.Sprout.Geomatics.Tps
                 {
                     case DimensionKind.XY:
                     case DimensionKind.XYZ:
-                    case DimensionKind.XYZ:
+                    case DimensionKind.XYH:
                         EndHeight = endPoint.IsHeightOrthometric() ? endPoint.GetZ() : double.NaN;
                         break;
                     default:

@@ -232,8 +232,8 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
     {
         InActive,
         Active,
-        NotPublished = 2,
-        Published = 3
+        NotPublished = InActive,
+        Published = Active
     }
 
     public enum QuotaCode
@@ -772,7 +772,7 @@ namespace Alrinor.Spider.BusinessCenter.WCFInterfaces
 		Pending,
 		Suspended,
 		Inactive,
-		Activated = 5
+		Activated = Active
 	}
 
     /// <summary>

@@ -1,8 +1,10 @@
 // Stands in for the Spider server's UAM admin service: service packages and products, from the
-// same in-memory store (see InMemoryUAMAdminService.cs). They are set up by the host (AddPackage,
-// AddProduct); the frontend reads them.
+// same in-memory store (see InMemoryUAMAdminService.cs). The host sets up the first ones (AddPackage,
+// AddProduct); the frontend reads them and adds, edits and deletes packages.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using Alrinor.Spider.BusinessCenter.Core;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 
 namespace Alrinor.Spider.UAMAdminServer
@@ -60,6 +62,92 @@ namespace Alrinor.Spider.UAMAdminServer
 				var all = _products.Where(x => Matches(x.ProductName + " " + x.HostName, queryDetails)).ToArray();
 				return new MultipleResult<Product> { Entries = Page(all, queryDetails).ToArray(), TotalCount = all.Length };
 			}
+		}
+
+		/// <summary>
+		/// Names are unique (the frontend checks them first).
+		/// </summary>
+		public int AddServicePackage(ServicePackageCreateDto servicePackage, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var package = new ServicePackageIndexDto { Id = _packages.Count == 0 ? 1 : _packages.Max(x => x.Id) + 1 };
+				StorePackage(package, servicePackage);
+				_packages.Add(package);
+				return package.Id;
+			}
+		}
+
+		public void ModifyServicePackage(ServicePackageEditDto servicePackage, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+				StorePackage(_packages.FirstOrDefault(x => x.Id == servicePackage.Id) ?? throw new KeyNotFoundException("No package " + servicePackage.Id), servicePackage);
+		}
+
+		private void StorePackage(ServicePackageIndexDto package, ServicePackageCreateDto x)
+		{
+			if (_packages.Any(p => p.Id != package.Id && string.Equals(p.Name, x.Name, StringComparison.OrdinalIgnoreCase)))
+				throw new SbcFaultException("The package name is taken", "ServicePackageNameMustBeUnique");
+			package.Status = x.Status;
+			package.Name = x.Name;
+			package.ArticleNumber = x.ArticleNumber;
+			package.Lifetime = x.Lifetime;
+			package.Description = x.Description;
+			package.Pricing = x.Pricing;
+			package.Picture = x.Picture;
+			package.AutoSubscription = x.AutoSubscription;
+			package.QuotaOverRun = x.QuotaOverRun;
+			package.QuotaLimit = x.QuotaLimit;
+			package.Quota = x.QuotaCode == QuotaCode.Invalid ? null : new Quota { Code = x.QuotaCode };
+			package.RegionsPerSubscription = x.RegionsPerSubscription;
+			package.RestrictionType = x.RestrictionType;
+			package.EnableQuotaAggregation = x.EnableQuotaAggregation;
+			package.EnableSmartRoverConnection = x.EnableSmartRoverConnection;
+			package.IsEnterprise = x.IsEnterprise;
+			package.DistributionChannelIds = (x.DistributionChannelIds ?? new int[0]).ToList();
+			package.MaxConsumers = x.MaxConsumers;
+			package.MaxSimultaneousConsumerConnections = x.MaxSimultaneousConsumerConnections;
+			package.Members = _products.Where(p => (x.Products ?? new int[0]).Contains(p.Id)).Select(p => new ServicePackageIndexMember
+			{
+				Id = p.Id, ProductName = p.ProductName, ProductHostName = p.HostName, ProductType = p.ProductType, Status = p.Status
+			}).ToList();
+			package.Regions = _regions.Values.Where(r => (x.RegionsIds ?? new int[0]).Contains(r.Id)).ToList();
+		}
+
+		public ServicePackageIndexDto GetServicePackageByName(string name, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _packages.FirstOrDefault(x => string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase));
+		}
+
+		public ServicePackageIndexDto GetServicePackageByArticleNumber(string articleNumber, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _packages.FirstOrDefault(x => string.Equals(x.ArticleNumber, articleNumber, StringComparison.OrdinalIgnoreCase));
+		}
+
+		public bool PackageHasAnySubscription(int servicePackageId, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _subscriptions.Any(x => x.ServicePackageId == servicePackageId) || _groupSubscriptions.Any(x => x.ServicePackageId == servicePackageId);
+		}
+
+		/// <summary>
+		/// A package that subscriptions hold stays.
+		/// </summary>
+		public void DeleteServicePackage(int servicePackageId, string sessionToken)
+		{
+			if (PackageHasAnySubscription(servicePackageId, sessionToken))
+				throw new SbcFaultException("The package has subscriptions", ServicePackageIndexDto.CannotDeleteServicePackage);
+			lock (_lock) _packages.RemoveAll(x => x.Id == servicePackageId);
+		}
+
+		public IList<Region> GetRegionsWithPolygons(string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _regions.Values.OrderBy(x => x.Id).ToList();
 		}
 	}
 }

@@ -70,6 +70,68 @@ namespace Alrinor.Spider.UAMAdminServer
 		}
 
 		/// <summary>
+		/// The subscription of the user before the edit (existingUserId, or the posted user when
+		/// that is 0) for the package takes the posted user, status, dates and regions.
+		/// </summary>
+		public bool UpdateSubscriptions(string sessionToken, SubscriptionEditDto subscription, int existingUserId, bool isRenew)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var userId = existingUserId != 0 ? existingUserId : subscription.UserId;
+				var found = _subscriptions.FirstOrDefault(x => x.UserId == userId && x.ServicePackageId == subscription.ServicePackageId);
+				if (found == null || !_users.ContainsKey(subscription.UserId)) return false;
+				found.UserId = subscription.UserId;
+				found.Status = subscription.Status;
+				found.StartDate = subscription.StartDate;
+				found.ExpiryDate = subscription.ExpiryDate;
+				found.RegionsIds = subscription.RegionsIds ?? new int[0];
+				return true;
+			}
+		}
+
+		public SubscriptionOverviewDto GetSubscriptionByOrderNumber(string orderNumber, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return GetSubscriptionOverview(orderNumber);
+		}
+
+		private SubscriptionOverviewDto GetSubscriptionOverview(string orderNumber)
+		{
+			var found = _subscriptions.FirstOrDefault(x => x.SubscriptionId == orderNumber);
+			if (found == null) throw new SbcFaultException("No subscription " + orderNumber, "SubscriptionNotFound");
+			var x = SubscriptionView(found);
+			return new SubscriptionOverviewDto
+			{
+				SubscriptionId = x.SubscriptionId, UserId = x.UserId, ServicePackageId = x.ServicePackageId, Status = x.Status, StartDate = x.StartDate, ExpiryDate = x.ExpiryDate,
+				RegionsIds = x.RegionsIds, ServicePackageName = x.ServicePackageName, ArticleNumber = x.ArticleNumber, UserName = x.UserName, FirstName = x.FirstName,
+				LastName = x.LastName, CompanyName = x.CompanyName, CreatedByUser = x.CreatedByUser, CreatedDate = x.CreatedDate, UserGroupId = x.UserGroupId
+			};
+		}
+
+		public bool DeleteIndividualSubscription(int servicePackageId, int userId, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _subscriptions.RemoveAll(x => x.UserId == userId && x.ServicePackageId == servicePackageId) > 0;
+		}
+
+		/// <summary>
+		/// Ends the subscription now.
+		/// </summary>
+		public bool ExpireIndividualSubscription(int servicePackageId, int userId, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var found = _subscriptions.FirstOrDefault(x => x.UserId == userId && x.ServicePackageId == servicePackageId);
+				if (found == null) return false;
+				found.Status = SubscriptionStatus.Terminated;
+				found.ExpiryDate = DateTime.Now;
+				return true;
+			}
+		}
+
+		/// <summary>
 		/// A copy with the names of its user and package filled in.
 		/// </summary>
 		private SubscriptionViewDto SubscriptionView(SubscriptionViewDto x)

@@ -160,6 +160,42 @@ namespace Alrinor.Spider.UAMAdminServer
 			lock (_lock) return _contactFormEntries.ToList();
 		}
 
+		public void AddUserContactFormEntry(UserContactFormEntry entry, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				entry.Id = _contactFormEntries.Max(x => x.Id) + 1;
+				entry.OriginalLabel = entry.OriginalLabel ?? entry.Label;
+				_contactFormEntries.Add(entry);
+			}
+		}
+
+		public void ModifyUserContactFormEntry(UserContactFormEntry entry, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var index = _contactFormEntries.FindIndex(x => x.Id == entry.Id);
+				if (index < 0) throw new KeyNotFoundException("No form field " + entry.Id);
+				_contactFormEntries[index] = entry;
+			}
+		}
+
+		/// <summary>
+		/// The fixed fields of the form stay.
+		/// </summary>
+		public void DeleteUserContactFormEntry(int entryId, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				if (_contactFormEntries.Any(x => x.Id == entryId && x.Type == UserContactFormEntryType.Static))
+					throw new Alrinor.Spider.BusinessCenter.Core.SbcFaultException("A fixed field of the form is not deleted", "CannotDeleteStaticField");
+				_contactFormEntries.RemoveAll(x => x.Id == entryId);
+			}
+		}
+
 		public IDictionary<string, string> GetConfigurations(string[] keys)
 		{
 			return keys.Where(Configurations.ContainsKey).ToDictionary(k => k, k => Configurations[k]);
@@ -243,29 +279,19 @@ namespace Alrinor.Spider.UAMAdminServer
 				}
 		}
 
-		/// <summary>
-		/// The store holds no dealers or distribution channels.
-		/// </summary>
-
-		public IDictionary<int, string> GetDealersDictionary(int? distributionChannelId, string sessionToken) => new Dictionary<int, string>();
-
-		public IList<DistributionChannel> GetDistributionChannels(WcfQueryDetails queryDetails, string sessionToken) => new List<DistributionChannel>();
-
 		public IList<ConfigurationEntity> GetConfiguration()
 		{
 			return Configurations.Select(x => new ConfigurationEntity { Key = x.Key, Value = x.Value }).ToList();
 		}
 
 		/// <summary>
-		/// No theme, custom menu, Xpos server or single sign-on is set up in the store.
+		/// No theme or Xpos server is set up in the store.
 		/// </summary>
 		public Theme GetActiveTheme(int? distributionChannelId) => null;
 
-		public CustomMenus GetAllCustomMenus(WcfQueryDetails queryDetails) => new CustomMenus { CustomMenuList = new List<CustomMenuInfo>() };
 
 		public string[] GetXposPublicUrls() => new string[0];
 
-		public SsoConfiguration GetSsoConfiguration() => null;
 
 		public CentralServerConfig GetCentralServerConfig() => new CentralServerConfig { IanaTimeZoneName = "Etc/UTC" };
 
@@ -294,7 +320,9 @@ namespace Alrinor.Spider.UAMAdminServer
 					throw new NotSupportedException(targetMethod.Name + " is not answered by the in-memory server stand-in");
 				try
 				{
-					return method.Invoke(Target, args);
+					var result = method.Invoke(Target, args);
+					Target.Audit(method, args, result);
+					return result;
 				}
 				catch (TargetInvocationException e) when (e.InnerException != null)
 				{

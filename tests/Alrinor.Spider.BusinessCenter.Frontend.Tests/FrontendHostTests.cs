@@ -38,7 +38,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 				"--SBC:InMemorySpiderServer:Enabled=true", "--SBC:InMemorySpiderServer:Users:0:UserName=admin",
 				"--SBC:InMemorySpiderServer:Users:0:Password=secret", "--SBC:InMemorySpiderServer:Users:0:Privileges=MasterAdmin",
 				"--SBC:InMemorySpiderServer:Packages:0:Name=RTK year", "--SBC:InMemorySpiderServer:Packages:0:ArticleNumber=RTK-1Y",
-				"--SBC:InMemorySpiderServer:Products:0:ProductName=RTK net", "--SBC:InMemorySpiderServer:Products:0:HostName=caster"
+				"--SBC:InMemorySpiderServer:Products:0:ProductName=RTK net", "--SBC:InMemorySpiderServer:Products:0:HostName=caster",
+				"--SBC:InMemorySpiderServer:Connections:0:SubscriptionId=R1", "--SBC:InMemorySpiderServer:Connections:0:UserId=1",
+				"--SBC:InMemorySpiderServer:Connections:0:Start=2026-03-01T10:00:00Z", "--SBC:InMemorySpiderServer:Connections:0:End=2026-03-01T10:30:00Z"
 			}).Build();
 			Host.Start();
 		}
@@ -162,10 +164,244 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 				subscription.GetProperty("ServicePackageName").GetString()));
 			Assert.Contains($"value=\"{subscriptionId}\"", await client.GetStringAsync("/Admin/Subscriptions/View?userId=1&packageId=1"));
 
+			Assert.Contains($"value=\"{subscriptionId}\"", await client.GetStringAsync("/Admin/Subscriptions/Edit?userId=1&packageId=1"));
+			var edited = await client.PostAsync("/Admin/Subscriptions/Edit", Form(token, ("SubscriptionId", subscriptionId), ("UserId", "1"), ("PackageId", "1"), ("Status", "1"),
+				("StartDate", "2026-01-02"), ("RenewalDate", "2027-01-02"), ("existingUserId", "1"), ("SaveAndCloseDetailsTab", "")));
+			Assert.Equal(HttpStatusCode.Redirect, edited.StatusCode);
+			subscription = (await PostJsonAsync(client, token, "/Admin/Subscriptions/List", "{\"jtPageSize\":10}")).GetProperty("Records").EnumerateArray().Single();
+			Assert.Equal((1, "2026-01-02"), (subscription.GetProperty("status").GetInt32(), subscription.GetProperty("StartDate").GetString()));
+			Assert.Equal(1, (await PostJsonAsync(client, token, "/Admin/Subscriptions/Delete", $"[\"{subscriptionId}\"]")).GetProperty("TotalRecordCount").GetInt32());
+			Assert.Equal(0, (await PostJsonAsync(client, token, "/Admin/Subscriptions/List", "{\"jtPageSize\":10}")).GetProperty("Records").GetArrayLength());
+
 			var package = (await PostJsonAsync(client, token, "/Admin/Packages/List", "{\"jtPageSize\":10}")).GetProperty("items").EnumerateArray().Single();
 			Assert.Equal("RTK-1Y", package.GetProperty("ArticleNumber").GetString());
 			var product = (await PostJsonAsync(client, token, "/Admin/Products/ListProducts", "{\"jtPageSize\":10}")).GetProperty("Records").EnumerateArray().Single();
 			Assert.Equal("caster", product.GetProperty("NetworkServer").GetString());
+		}
+
+		[Fact]
+		public async Task DistributionChannelsDealersAndRegions_AreAddedListedEditedAndDeleted()
+		{
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/DistributionChannels/Add"));
+			Assert.Equal(HttpStatusCode.Redirect, (await client.PostAsync("/Admin/DistributionChannels/Add", Form(token, ("Name", "North"), ("CompanyName", "North Ltd"), ("SaveAndClose", "")))).StatusCode);
+			var channel = (await PostJsonAsync(client, token, "/Admin/DistributionChannels/List", "{\"jtPageSize\":10,\"filterString\":\"North\"}")).GetProperty("data").EnumerateArray().Single();
+			var channelId = channel.GetProperty("Id").GetInt32();
+			Assert.Equal("North Ltd", channel.GetProperty("CompanyName").GetString());
+			var company = (await PostJsonAsync(client, token, "/Admin/Companies/List", $"{{\"jtPageSize\":0,\"distributionChannelId\":{channelId}}}")).GetProperty("soldToCompanyInfo").EnumerateArray().Single();
+
+			await client.PostAsync("/Admin/Dealers/Add", Form(token, ("Name", "Dealer A"), ("DistributionChannelId", $"{channelId}"), ("SoldToCompanies", $"{company.GetProperty("Id").GetInt32()}"), ("SaveAndCloseDetailsTab", "")));
+			var dealer = (await PostJsonAsync(client, token, "/Admin/Dealers/List", "{\"jtPageSize\":10}")).GetProperty("Data").EnumerateArray().Single();
+			var dealerId = dealer.GetProperty("Id").GetInt32();
+			Assert.Equal(("North", "North Ltd"), (dealer.GetProperty("DistributionChannelName").GetString(), dealer.GetProperty("SoldToCompanyName").GetString()));
+			await client.PostAsync($"/Admin/Dealers/Edit/{dealerId}", Form(token, ("Name", "Dealer B"), ("DistributionChannelId", $"{channelId}"), ("SupportMail", "help@example.com")));
+			Assert.Contains("value=\"help@example.com\"", await client.GetStringAsync($"/Admin/Dealers/View/{dealerId}"));
+
+			// A channel that a dealer belongs to stays until the dealer is deleted.
+			Assert.Equal(0, (await PostJsonAsync(client, token, "/Admin/DistributionChannels/Delete", $"[{channelId}]")).GetProperty("Success").GetInt32());
+			Assert.Equal(1, (await PostJsonAsync(client, token, "/Admin/Dealers/Delete", $"[{dealerId}]")).GetProperty("ReportCount").GetInt32());
+			Assert.Equal(1, (await PostJsonAsync(client, token, "/Admin/DistributionChannels/Delete", $"[{channelId}]")).GetProperty("Success").GetInt32());
+
+			var area = "{\"type\":\"Polygon\",\"coordinates\":[[[8,47],[9,47],[9,48],[8,47]]]}";
+			Assert.Equal(HttpStatusCode.Redirect, (await client.PostAsync("/Admin/Regions/Add", Form(token, ("Name", "Alps"), ("GeographyGeoJSON", area), ("SaveAndClose", "1")))).StatusCode);
+			Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("/Admin/Regions/Add", Form(token, ("Name", "alps"), ("GeographyGeoJSON", area), ("SaveAndClose", "1")))).StatusCode);
+			var region = (await PostJsonAsync(client, token, "/Admin/Regions/List", "{\"jtPageSize\":10}")).GetProperty("Records").EnumerateArray().Single();
+			Assert.Equal(("Alps", 1), (region.GetProperty("Name").GetString(), region.GetProperty("PolygonStatus").GetInt32()));
+			var regionId = region.GetProperty("Id").GetInt32();
+			await client.PostAsync($"/Admin/Regions/Edit/{regionId}", Form(token, ("Name", "Alps"), ("Description", "mountains"), ("GeographyGeoJSON", area), ("SaveAndClose", "1")));
+			var view = await client.GetStringAsync($"/Admin/Regions/View/{regionId}");
+			Assert.Contains("value=\"mountains\"", view);
+			Assert.Contains("&quot;coordinates&quot;", view);
+			Assert.Equal(1, (await PostJsonAsync(client, token, "/Admin/Regions/Delete", $"[{regionId}]")).GetProperty("Records").GetInt32());
+		}
+
+		[Fact]
+		public async Task Packages_AreAddedEditedViewedAndDeleted()
+		{
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/Packages/Add"));
+			var fields = new[] { ("Name", "DGPS month"), ("ArticleNumber", "DGPS-1M"), ("Status", "1"), ("Lifetime", "1"), ("SubscriptionType", "1"), ("QuotaCode", "0"),
+				("AssignedProductIds", "1"), ("AssignedDistributionChannelIds", "0"), ("RestrictionType", "5"), ("SaveAndCloseDetailsTab", "") };
+			Assert.Equal(HttpStatusCode.Redirect, (await client.PostAsync("/Admin/Packages/Add", Form(token, fields))).StatusCode);
+			// A second package of the same name is refused.
+			Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("/Admin/Packages/Add", Form(token, fields))).StatusCode);
+			var package = (await PostJsonAsync(client, token, "/Admin/Packages/List", "{\"jtPageSize\":10,\"filterString\":\"DGPS\"}")).GetProperty("items").EnumerateArray().Single();
+			var id = package.GetProperty("Id").GetInt32();
+
+			fields[5] = ("QuotaCode", "2");
+			var edited = await client.PostAsync($"/Admin/Packages/Edit/{id}", Form(token, fields.Append(("Id", $"{id}")).Append(("Description", "one month")).Append(("QuotaLimit", "5")).ToArray()));
+			Assert.Equal(HttpStatusCode.Redirect, edited.StatusCode);
+			var view = await client.GetStringAsync($"/Admin/Packages/View/{id}");
+			Assert.Contains("value=\"one month\"", view);
+			Assert.Contains("value=\"5\"", view);
+			Assert.Equal(1, (await PostJsonAsync(client, token, "/Admin/Packages/Delete", $"[{id}]")).GetProperty("deleted").GetInt32());
+		}
+
+		[Fact]
+		public async Task AuditLog_ListsTheChangesMade()
+		{
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/Dealers/Add"));
+			await client.PostAsync("/Admin/Dealers/Add", Form(token, ("Name", "Audited"), ("DistributionChannelId", "0"), ("SaveAndCloseDetailsTab", "")));
+			var dealerId = (await PostJsonAsync(client, token, "/Admin/Dealers/List", "{\"jtPageSize\":10}")).GetProperty("Data").EnumerateArray().Single().GetProperty("Id").GetInt32();
+			await PostJsonAsync(client, token, "/Admin/Dealers/Delete", $"[{dealerId}]");
+
+			var entries = (await PostJsonAsync(client, token, "/Admin/Log/List", "{\"jtPageSize\":2}")).GetProperty("data").EnumerateArray()
+				.Select(x => (x.GetProperty("CreatedUser").GetString(), x.GetProperty("ActionTypeDisplay").GetString(), x.GetProperty("ObjectIdDisplay").GetString(), x.GetProperty("ViewLink").GetString()));
+			Assert.Equal(new[] { ("admin", "Delete", $"{dealerId}", $"/Admin/Dealers/View/{dealerId}?urlSearchKey=Log"), ("admin", "Add", $"{dealerId}", $"/Admin/Dealers/View/{dealerId}?urlSearchKey=Log") }, entries);
+		}
+
+		[Fact]
+		public async Task ConnectionReport_CountsTheLoggedConnectionsOfItsSubscriptions_PageNeedsLicence()
+		{
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/Dealers/Add"));
+			var report = "{\"StartDate\":\"2026-03-01T00:00:00Z\",\"EndDate\":\"2026-03-02T00:00:00Z\",\"Lines\":[{\"SubscriptionId\":\"R1\"}]}";
+			var items = (await PostJsonAsync(client, token, "/Admin/Reports/GenerateGeneralConnectionLogReportMain", report)).GetProperty("queryResult").EnumerateArray()
+				.ToDictionary(x => x.GetProperty("Id").GetString(), x => x.GetProperty("Value").ToString());
+			Assert.Equal(("1", "1", "00:30:00"), (items["NumberOfUsers"], items["NumberOfConnections"], items["ConnectionTime"]));
+			var other = await PostJsonAsync(client, token, "/Admin/Reports/GenerateGeneralConnectionLogReportMain", report.Replace("R1", "R2"));
+			Assert.Equal(0, other.GetProperty("queryResult").EnumerateArray().Single(x => x.GetProperty("Id").GetString() == "NumberOfConnections").GetProperty("Value").GetInt32());
+
+			var list = await PostJsonAsync(client, token, "/Admin/Reports/ListConnections",
+				"{\"jtPageSize\":10,\"lines\":\"[{\\\"SubscriptionId\\\":\\\"R1\\\"}]\",\"dateFrom\":\"2026-03-01T00:00:00Z\",\"dateTo\":\"2026-03-02T00:00:00Z\"}");
+			var connection = list.GetProperty("data").EnumerateArray().Single();
+			Assert.Equal(("R1", "admin"), (connection.GetProperty("SubscriptionId").GetString(), connection.GetProperty("UserName").GetString()));
+
+			// The report page needs a web licence with a logging server, which the Spider server stand-in does not report.
+			Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync("/Admin/Reports/ConnectionReport")).StatusCode);
+		}
+
+		[Fact]
+		public async Task Notifications_AreSentToTheChosenUsers_AndNeedARecipient()
+		{
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/Notifications"));
+			var refused = await client.PostAsync("/Admin/Notifications", Form(token, ("workingModeTab", "email"), ("EmailSubject", "Hi")));
+			Assert.Contains("validation-summary-errors", await refused.Content.ReadAsStringAsync());
+			var sent = await client.PostAsync("/Admin/Notifications", Form(token, ("workingModeTab", "email"), ("selectedUserIds", "1"), ("EmailSubject", "Hi"), ("EmailBody", "Maintenance")));
+			Assert.Equal(HttpStatusCode.Redirect, sent.StatusCode);
+			var entry = (await PostJsonAsync(client, token, "/Admin/Log/List", "{\"jtPageSize\":1}")).GetProperty("data").EnumerateArray().Single();
+			Assert.Equal(("SendEmailToUser", "1"), (entry.GetProperty("DescriptionDisplay").GetString(), entry.GetProperty("ObjectIdDisplay").GetString()));
+		}
+
+		[Fact]
+		public async Task SystemSettings_AreSaved_WebApiNeedsLicence()
+		{
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/SystemSettings"));
+			var saved = await client.PostAsync("/Admin/SystemSettings/SaveAll", Form(token, ("General.AgencyName", "Alpine Net"), ("General.DefaultLanguage", "en"),
+				("Infrastructure.FrontendUrl", "http://127.0.0.1:5000/"), ("Infrastructure.NtripCasterHostName", "caster"), ("Infrastructure.NtripCasterPort", "2101"),
+				("Infrastructure.SbcHttpApiEnabled", "true"), ("Notification.SMTPServer", "localhost"), ("Notification.SMTPPort", "25")));
+			Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
+			var page = await client.GetStringAsync("/Admin/SystemSettings");
+			Assert.Contains("value=\"Alpine Net\"", page);
+			Assert.Contains("value=\"2101\"", page);
+			Assert.DoesNotContain("name=\"Infrastructure.SbcHttpApiEnabled\" value=\"true\" checked", page);
+		}
+
+		[Fact]
+		public async Task CustomMenus_AreAddedMovedEditedAndDeleted()
+		{
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/CustomMenu/Add"));
+			foreach (var (label, url) in new[] { ("Help", "/help"), ("Docs", "https://example.com/docs") })
+				Assert.Equal(HttpStatusCode.Redirect, (await client.PostAsync("/Admin/CustomMenu/Add", Form(token, ("Label", label), ("Url", url), ("Status", "1"), ("IsShownForUser", "true"), ("SaveAndCloseDetailsTab", "")))).StatusCode);
+			// Labels are unique.
+			Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("/Admin/CustomMenu/Add", Form(token, ("Label", "help"), ("Url", "/other"), ("Status", "1")))).StatusCode);
+			async Task<(int, string)[]> ListAsync() => (await PostJsonAsync(client, token, "/Admin/CustomMenu/List", "{\"jtPageSize\":10}")).GetProperty("resultList").EnumerateArray()
+				.Select(x => (x.GetProperty("Id").GetInt32(), x.GetProperty("Label").GetString())).ToArray();
+			var menus = await ListAsync();
+			Assert.Equal(new[] { "Help", "Docs" }, menus.Select(x => x.Item2));
+
+			await PostJsonAsync(client, token, $"/Admin/CustomMenu/Move/{menus[1].Item1}", "{\"IsSourceBelowTarget\":false}");
+			Assert.Equal(new[] { "Docs", "Help" }, (await ListAsync()).Select(x => x.Item2));
+			await client.PostAsync($"/Admin/CustomMenu/Edit/{menus[0].Item1}", Form(token, ("Label", "Help"), ("Url", "/help/start"), ("Status", "2"), ("SaveAndCloseDetailsTab", "")));
+			Assert.Contains("value=\"/help/start\"", await client.GetStringAsync($"/Admin/CustomMenu/View/{menus[0].Item1}"));
+			Assert.Equal("OK", (await PostJsonAsync(client, token, "/Admin/CustomMenu/Delete", $"[{menus[0].Item1},{menus[1].Item1}]")).GetProperty("status").GetString());
+			Assert.Empty(await ListAsync());
+		}
+
+		[Fact]
+		public async Task MobileSites_AreAddedSwappedEditedAndDeleted_ListPageNeedsLicence()
+		{
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/MobileSites/Add"));
+			var image = "data:image/png;base64,iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==";
+			foreach (var label in new[] { "Map", "News" })
+				Assert.Equal(HttpStatusCode.Redirect, (await client.PostAsync("/Admin/MobileSites/Add", Form(token, ("Label", label), ("Url", $"https://example.com/{label}"), ("imageHidden", image), ("SaveAndClose", "")))).StatusCode);
+			async Task<(int, string)[]> ListAsync() => (await PostJsonAsync(client, token, "/Admin/MobileSites/List", "{\"jtPageSize\":10}")).GetProperty("list").EnumerateArray()
+				.Select(x => (x.GetProperty("Id").GetInt32(), x.GetProperty("Label").GetString())).ToArray();
+			var sites = await ListAsync();
+			await PostJsonAsync(client, token, $"/Admin/MobileSites/Swap/{sites[0].Item1}", $"{{\"TargetId\":{sites[1].Item1},\"IsSourceBelowTarget\":true}}");
+			Assert.Equal(new[] { "News", "Map" }, (await ListAsync()).Select(x => x.Item2));
+
+			await client.PostAsync($"/Admin/MobileSites/Edit/{sites[0].Item1}", Form(token, ("Label", "Map"), ("Url", "https://example.com/maps"), ("imageHidden", image)));
+			Assert.Contains("value=\"https://example.com/maps\"", await client.GetStringAsync($"/Admin/MobileSites/View/{sites[0].Item1}"));
+			Assert.Equal("OK", (await PostJsonAsync(client, token, "/Admin/MobileSites/Delete", $"[{sites[0].Item1},{sites[1].Item1}]")).GetProperty("status").GetString());
+			Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync("/Admin/MobileSites")).StatusCode);
+		}
+
+		[Fact]
+		public async Task RegistrationFields_AreAddedEditedAndDeleted_FixedFieldsStay()
+		{
+			// The form pages list the publishing states by PublishingStatus values that 163 numbers apart from InActive/Active, so they are not opened here.
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/Dealers/Add"));
+			Assert.Equal(HttpStatusCode.Redirect, (await client.PostAsync("/Admin/RegistrationForm/Add", Form(token, ("Type", "6"), ("Label", "Vehicle"), ("Length", "20"), ("IsPublished", "true"), ("SaveAndClose", "")))).StatusCode);
+			async Task<JsonElement> FieldAsync() => (await PostJsonAsync(client, token, "/Admin/RegistrationForm/List", "{\"jtPageSize\":100,\"jtSorting\":\"Id ASC\"}")).GetProperty("Records").EnumerateArray()
+				.Single(x => x.GetProperty("Label").GetString() == "Vehicle");
+			var id = (await FieldAsync()).GetProperty("Id").GetInt32();
+
+			await client.PostAsync($"/Admin/RegistrationForm/Edit/{id}", Form(token, ("Type", "6"), ("Id", $"{id}"), ("Label", "Vehicle"), ("Length", "40"), ("IsPublished", "true"), ("IsMandatory", "true"), ("SaveAndClose", "")));
+			var field = await FieldAsync();
+			Assert.Equal((40, true), (field.GetProperty("Length").GetInt32(), field.GetProperty("IsMandatory").GetBoolean()));
+			Assert.Equal("OK", (await PostJsonAsync(client, token, "/Admin/RegistrationForm/Delete", $"[{id}]")).GetProperty("Result").GetString());
+			Assert.True((await PostJsonAsync(client, token, "/Admin/RegistrationForm/Delete", "[1]")).GetProperty("Errors").TryGetProperty("1", out _));
+		}
+
+		[Fact]
+		public async Task ConnectivityChecks_ReachTheFrontendTheCasterAndTheStore()
+		{
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/Dealers/Add"));
+			async Task<string> CheckAsync(string check, string json) => await (await client.PostAsync($"/Admin/CheckConnectivity/{check}", Json(token, json))).Content.ReadAsStringAsync();
+			Assert.Equal("true", await CheckAsync("CheckFrontendUrl", $"{{\"Hostname\":\"http://127.0.0.1:{_port}\"}}"));
+			Assert.Equal("true", await CheckAsync("CheckBackendApi", "{}"));
+
+			var caster = new TcpListener(IPAddress.Loopback, 0);
+			caster.Start();
+			var casterPort = ((IPEndPoint)caster.LocalEndpoint).Port;
+			var answer = Task.Run(async () =>
+			{
+				using var connection = await caster.AcceptTcpClientAsync();
+				var stream = connection.GetStream();
+				await stream.ReadAsync(new byte[256]);
+				await stream.WriteAsync(Encoding.ASCII.GetBytes("SOURCETABLE 200 OK\r\n"));
+			});
+			Assert.Equal("1", await CheckAsync("CheckNtripCaster", $"{{\"Hostname\":\"127.0.0.1\",\"Port\":{casterPort}}}"));
+			await answer;
+			caster.Stop();
+			Assert.Equal("2", await CheckAsync("CheckNtripCaster", $"{{\"Hostname\":\"127.0.0.1\",\"Port\":{casterPort}}}"));
+		}
+
+		[Fact]
+		public async Task UserAppSettings_AreSetAndReadPerUser()
+		{
+			var client = await SignedInClientAsync();
+			var token = Token(await client.GetStringAsync("/Admin/Dealers/Add"));
+			await client.PostAsync("/userAppSettings/mapLayer", Json(token, "{\"Value\":\"satellite\"}"));
+			await client.PostAsync("/userAppSettings/units", Json(token, "{\"Value\":\"metric\"}"));
+			Assert.Equal("\"satellite\"", await client.GetStringAsync("/userAppSettings/mapLayer"));
+			var all = JsonDocument.Parse(await client.GetStringAsync("/userAppSettings")).RootElement;
+			Assert.Equal("metric", all.GetProperty("units").GetString());
+		}
+
+		private async Task<HttpClient> SignedInClientAsync()
+		{
+			var (client, token) = await OpenSignInPageAsync();
+			await SignInAsync(client, token, "secret");
+			return client;
 		}
 
 		private static async Task<JsonElement> PostJsonAsync(HttpClient client, string token, string path, string json) =>

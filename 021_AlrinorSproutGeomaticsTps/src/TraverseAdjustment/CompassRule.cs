@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             this.heightDiffCorrections = new List<double>();
 
             // The method is recorded on the application parameters before the calculation runs.
-            this.TraverseBase.Application.Parameter.AdjustmentMethod = TPSTraverseAdjustmentMethod.CompassAndAngular;
+            this.TraverseBase.Application.Parameter.AdjustmentMethod = TPSTraverseAdjustmentMethod.CompassRule;
 
             if (traverseBase.Application.Result == null)
             {
@@ -146,7 +146,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
 
             angleBalanceMethod = this.TraverseBase.AngleBalanceMethod;
 
-            if (angleBalanceMethod == TPSTraverseBalanceMethod.ByCount)
+            if (angleBalanceMethod == TPSTraverseBalanceMethod.Equally)
             {
                 // The misclosure is negated so that the corrections added to the angles cancel it.
                 this.anglesAjusted = TPSTraverseNumerics.BalanceAnglesEqually(
@@ -190,7 +190,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             this.Departures = TPSTraverseNumerics.ComputeDepartures(this.azimuthsAjusted, this.legsAdjusted);
 
             // calculate the errors
-            if (this.TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Strand || !this.TraverseBase.IsTraverseClosed || this.TraverseBase.IsClosedLoopOnConstrains)
+            if (this.TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Position || !this.TraverseBase.IsTraverseClosed || this.TraverseBase.IsClosedLoopOnConstrains)
             {
                 // For strand, open or constrained-loop traverses, the error is the known
                 // coordinate difference minus the computed sum. For example, a closing point
@@ -294,7 +294,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
                 index += 2;
             }
 
-            if (this.TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Strand || !this.TraverseBase.IsTraverseClosed || this.TraverseBase.IsClosedLoopOnConstrains)
+            if (this.TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Position || !this.TraverseBase.IsTraverseClosed || this.TraverseBase.IsClosedLoopOnConstrains)
             {
                 // The height error uses the same rule as the planimetric error: the known height
                 // difference minus the summed differences.
@@ -317,7 +317,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
         private void AdjustHeightDifferences()
         {
             TPSTraverseBalanceMethod heightBalanceMethod = this.TraverseBase.HeightBalanceMethod;
-            if (heightBalanceMethod == TPSTraverseBalanceMethod.ByCount)
+            if (heightBalanceMethod == TPSTraverseBalanceMethod.Equally)
             {
                 this.heightDiffAdjusted = TPSTraverseNumerics.BalanceHeightsEqually(
                                 this.TraverseResult.HeightError,

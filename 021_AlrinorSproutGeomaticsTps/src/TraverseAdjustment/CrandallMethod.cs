@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             this.heightDiffAdjusted = new List<double>();
             this.heightDiffCorrections = new List<double>();
 
-            this.TraverseBase.Application.Parameter.AdjustmentMethod = TPSTraverseAdjustmentMethod.Crandall;
+            this.TraverseBase.Application.Parameter.AdjustmentMethod = TPSTraverseAdjustmentMethod.CrandallRule;
 
             if (traverseBase.Application.Result == null)
             {
@@ -144,7 +144,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
 
                     // Balance the angles based on the adjustment method
                     // by Azimuth
-                    if (angleBalance == TPSTraverseBalanceMethod.Azimuth)
+                    if (angleBalance == TPSTraverseBalanceMethod.Equally)
                     {
                         // The misclosure is negated so that the distributed corrections cancel it.
                         this.anglesAjusted = TPSTraverseNumerics.BalanceAnglesEqually(
@@ -154,7 +154,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
                     }
 
                     // by distance.
-                    else if (angleBalance == TPSTraverseBalanceMethod.Distance)
+                    else if (angleBalance == TPSTraverseBalanceMethod.ByDistance)
                     {
                         this.anglesAjusted = TPSTraverseNumerics.BalanceAnglesByDistance(
                             -this.TraverseResult.AngularMisclosure,
@@ -208,7 +208,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             double latitudeAxis, departureAxis;
 
             // Calculate northing and easting errors.
-            if (this.TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.TwoD ||
+            if (this.TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Position ||
                 !this.TraverseBase.IsTraverseClosed ||
                 this.TraverseBase.IsClosedLoopOnConstrains)
             {
@@ -342,7 +342,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
                 this.HeightDiff.Add(this.TraverseBase.ApplyDistanceBalance ? (hTemp[i] - hTemp[i + 1]) / 2 : hTemp[i]);
             }
 
-            if (this.TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.TwoD ||
+            if (this.TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Position ||
                 !this.TraverseBase.IsTraverseClosed ||
                 this.TraverseBase.IsClosedLoopOnConstrains)
             {
@@ -367,11 +367,11 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
         {
             switch (this.TraverseBase.HeightBalanceMethod)
             {
-                case TPSTraverseBalanceMethod.Azimuth:
+                case TPSTraverseBalanceMethod.Equally:
                     this.heightDiffAdjusted = TPSTraverseNumerics.BalanceHeightsEqually(
                         this.TraverseResult.HeightError, this.HeightDiff, out this.heightDiffCorrections);
                     break;
-                case TPSTraverseBalanceMethod.Distance:
+                case TPSTraverseBalanceMethod.ByDistance:
                     this.heightDiffAdjusted = TPSTraverseNumerics.BalanceHeightsByDistance(
                         this.TraverseResult.HeightError,
                         this.HeightDiff,

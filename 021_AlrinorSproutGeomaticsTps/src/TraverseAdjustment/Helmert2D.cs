@@ -102,7 +102,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
 
             switch (heightBalanceMethod)
             {
-                case Dom.Tps.Applications.TPSTraverseBalanceMethod.EqualHeightBalancing:
+                case Dom.Tps.Applications.TPSTraverseBalanceMethod.Equally:
                     {
                         this.heightDiffAdjusted =
                             TPSTraverseNumerics.BalanceHeightsEqually(
@@ -116,7 +116,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
                             this.heightDiffCorrections.Select(System.Math.Abs).Max();
                         break;
                     }
-                case Dom.Tps.Applications.TPSTraverseBalanceMethod.DistanceBalancing:
+                case Dom.Tps.Applications.TPSTraverseBalanceMethod.ByDistance:
                     {
                         this.heightDiffAdjusted =
                             TPSTraverseNumerics.BalanceHeightsByDistance(
@@ -441,7 +441,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
                     {
                         pair.SourcePoint = controlPoint;
                         pair.DestinationPoint = item;
-                        pair.ControlPointUsage = ControlPointUsage.Traverse;
+                        pair.ControlPointUsage = ControlPointUsage.Position;
                         positions.Add(pair);
                     }
                 }
@@ -553,7 +553,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             IPosition measuredTp = null;
             // A foresight target is placed by its measurement taken from the last setup's
             // unadjusted position.
-            if (TPSMeasurementExtensions.CalculateTargetPosition(foreSightMeasure, currentFoundedPosition, ref measuredTp))
+            if (TPSMeasurementExtensions.CalculateTargetPosition(foreSightMeasure, currentFoundedPosition, out measuredTp))
             {
                 return measuredTp;
             }

@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
       // The previous traverse result is cleared before computing, so a failed run leaves no stale
       // result behind.
       this.traverseBase.Application.Result = (ITPSTraverseResult) null;
-      this.traverseBase.Application.Parameter.AdjustmentMethod = TPSTraverseAdjustmentMethod.LeastSquaresAdjustment;
+      this.traverseBase.Application.Parameter.AdjustmentMethod = TPSTraverseAdjustmentMethod.LeastSquares;
       if (this.adjustmentCalculation.Parameter.TerrestrialParameter == null)
         this.adjustmentCalculation.Parameter.TerrestrialParameter = new TerrestrialParameter();
       // Stations are converted to the local grid in ToLocalGridTechnicalPoint, so the adjustment
@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
         AdjustmentError adjustmentError = new AdjustmentError();
         adjustmentError.AdjustmentErrorKind = AdjustmentErrorKind.Warning;
         adjustmentError.Stations = this.inConvertibleStationPoints.ToList<ITechnicalPoint>();
-        adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.AdjustmentRequiresPointsToBeOnGroundLevel;
+        adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.InConvertibleStations;
         adjustmentErrors.Add((IAdjustmentError) adjustmentError);
       }
       this.adjustmentCalculation.ComputeNetwork();
@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
         adjustmentResult.Statistics = this.adjustmentCalculation.Result.Statistics;
         adjustmentResult.ResultKind = "LeastSquares";
         ((Sprout.Dom.Result) adjustmentResult).Name = DateTimeFormatter.Default.ToString(DateTime.Now);
-        adjustmentResult.Flags = AdjustmentResultFlags.Computed;
+        adjustmentResult.Flags = AdjustmentResultFlags.TraverseMethodLeastSquares;
         this.traverseBase.AdjustmentResult = adjustmentResult;
         this.traverseBase.AdjustmentKernelResult = (AdjustmentKernelResult) this.adjustmentCalculation.Result.KernelResult;
         this.FromCoordinates();
@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
         // Residuals are mapped by kind: Distance goes to easting, Bearing to northing and Height
         // to height.
         deltaEasting.Add(dictionary != null && dictionary.TryGetValue(ObservationKind.Distance, out IResidual eastingResidual) ? eastingResidual.Value : double.NaN);
-        deltaNorthing.Add(dictionary != null && dictionary.TryGetValue(ObservationKind.Bearing, out IResidual northingResidual) ? northingResidual.Value : double.NaN);
+        deltaNorthing.Add(dictionary != null && dictionary.TryGetValue(ObservationKind.Direction, out IResidual northingResidual) ? northingResidual.Value : double.NaN);
         deltaHeight.Add(dictionary != null && dictionary.TryGetValue(ObservationKind.Height, out IResidual heightResidual) ? heightResidual.Value : double.NaN);
       }
       this.traverseBase.CoordinatesX = coordinatesX;
@@ -280,14 +280,14 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
       switch (technicalPoint.Position.Dimension)
       {
         case DimensionKind.XY:
-          technicalPoint.PointRole = PointRole.ControlPosition;
+          technicalPoint.PointRole = PointRole.ControlFixed2D;
           return technicalPoint;
-        case DimensionKind.XY2_5D:
-        case DimensionKind.XYZ3D:
-          technicalPoint.PointRole = PointRole.ControlPositionAndHeight;
+        case DimensionKind.XYH:
+        case DimensionKind.XYZ:
+          technicalPoint.PointRole = PointRole.ControlFixed3D;
           return technicalPoint;
-        case DimensionKind.Z1D:
-          technicalPoint.PointRole = PointRole.ControlHeight;
+        case DimensionKind.Z:
+          technicalPoint.PointRole = PointRole.ControlFixed1D;
           return technicalPoint;
         // A control point with an unknown dimension has no matching role and is treated as not
         // convertible.

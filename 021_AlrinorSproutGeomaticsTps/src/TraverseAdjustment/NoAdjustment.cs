@@ -366,7 +366,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             }
 
             // Compute height error.
-            if (TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Resection
+            if (TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Position
                 || !TraverseBase.IsTraverseClosed
                 || TraverseBase.IsClosedLoopOnConstrains) {
                 TraverseResult.HeightError = TraverseBase.EndHeight - TraverseBase.StartHeight - Enumerable.Sum(HeightDiff);
@@ -390,7 +390,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
 
             // Same closed polygon rule as for heights: latitudes and departures must sum to zero,
             // so the error is their negated sum.
-            if (TraverseBase.CalculationMethod != TPSTraverseCalculationMethod.Resection
+            if (TraverseBase.CalculationMethod != TPSTraverseCalculationMethod.Position
                 && TraverseBase.IsTraverseClosed
                 && !TraverseBase.IsClosedLoopOnConstrains) {
                TraverseResult.EastError = -Enumerable.Sum(Departures);
@@ -438,7 +438,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             //
             // Compute the Scale Factor
             //
-            double DistStartToEnd = Numerics.ComputeHorizontalDistance((IPosition)TraverseBase.StartTraversePoint, (IPosition)TraverseBase.ClosingPoint);
+            double DistStartToEnd = Geomatics.Math.Numerics.ComputeHorizontalDistance((IPosition)TraverseBase.StartTraversePoint, (IPosition)TraverseBase.ClosingPoint);
 
             //
             // Compute distance between starting point and ending point
@@ -453,7 +453,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             double old_easting = ((IPoint2)TraverseBase.StartTraversePoint).GetY();
             double old_northing = ((IPoint2)TraverseBase.StartTraversePoint).GetX();
 
-            double DistStartToEnd_cal = Numerics.ComputeDistance(old_easting, old_northing, easting_cal, northing_cal);
+            double DistStartToEnd_cal = Geomatics.Math.Numerics.ComputeDistance(old_easting, old_northing, easting_cal, northing_cal);
 
             // Scale factor is the known start to closing distance divided by the traversed
             // distance. Example: 500.00 known over 499.90 computed gives about 1.0002.
@@ -482,7 +482,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             startAzimuth = TraverseBase.UseStartAzimuth ? TraverseBase.UserStartAzimuth : TraverseBase.StartAzimuth;
 
             // Assign ending Azimuth
-            if (TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Resection) {
+            if (TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Position) {
                 endAzimuth = double.NaN;
             }
             else {
@@ -537,7 +537,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
 
             TPSTraverseBalanceMethod method = TraverseBase.AngleBalanceMethod;
 
-            if (method == TPSTraverseBalanceMethod.Distance) {
+            if (method == TPSTraverseBalanceMethod.ByDistance) {
                 // The misclosure is negated so that the distributed corrections cancel it.
                 TPSTraverseNumerics.BalanceAnglesByDistance(-TraverseResult.AngularMisclosure, Angles,
                                                             TraverseBase.Application, out anglesCorrections);

@@ -116,7 +116,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             if (TraverseBase.UseAngleBalanceMethod && !double.IsNaN(TraverseResult.AngularMisclosure))
             {
                 var method = TraverseBase.AngleBalanceMethod;
-                if (method == TPSTraverseBalanceMethod.EqualByNumberOfSides)
+                if (method == TPSTraverseBalanceMethod.Equally)
                 {
                     // The misclosure is negated so the balancing spreads a correction that cancels
                     // it.
@@ -124,7 +124,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
                                                         -TraverseResult.AngularMisclosure,
                                                         Angles, out anglesCorrections);
                 }
-                else if (method == TPSTraverseBalanceMethod.ProportionalDistribution)
+                else if (method == TPSTraverseBalanceMethod.ByDistance)
                 {
                     anglesAjusted = TPSTraverseNumerics.BalanceAnglesByDistance(
                                                         -TraverseResult.AngularMisclosure, Angles,
@@ -177,7 +177,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
             Departures = TPSTraverseNumerics.ComputeDepartures(azimuthsAjusted, legsAdjusted);
 
             // Misclosures against the closing point
-            if (TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Traditional ||
+            if (TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Position ||
                 !TraverseBase.IsTraverseClosed ||
                 TraverseBase.IsClosedLoopOnConstrains)
             {
@@ -260,7 +260,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
                 count += 2;
             }
 
-            if (TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Traditional ||
+            if (TraverseBase.CalculationMethod == TPSTraverseCalculationMethod.Position ||
                 !TraverseBase.IsTraverseClosed ||
                 TraverseBase.IsClosedLoopOnConstrains)
             {
@@ -282,7 +282,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
         {
             var method = TraverseBase.HeightBalanceMethod;
 
-            if (method == TPSTraverseBalanceMethod.EqualByNumberOfSides)
+            if (method == TPSTraverseBalanceMethod.Equally)
             {
                 heightDiffAdjusted = TPSTraverseNumerics.BalanceHeightsEqually(TraverseResult.HeightError,
                                                                                HeightDiff,
@@ -290,7 +290,7 @@ namespace Alrinor.Sprout.Geomatics.Tps.TraverseAdjustment
                 return;
             }
 
-            if (method == TPSTraverseBalanceMethod.ProportionalDistribution)
+            if (method == TPSTraverseBalanceMethod.ByDistance)
             {
                 heightDiffAdjusted = TPSTraverseNumerics.BalanceHeightsByDistance(TraverseResult.HeightError,
                                                                                   HeightDiff, legsAdjusted,

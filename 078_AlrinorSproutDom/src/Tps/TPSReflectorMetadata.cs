@@ -28,6 +28,12 @@ namespace Alrinor.Sprout.Dom.Tps
         private static readonly Lazy<IDictionary<string, IPropertyMetadata>> properties;
         private static readonly EqualsBuilder<ITPSReflector> EqualsBuilder;
         
+        static TPSReflectorMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<ITPSReflector>().Include(r => r.Name).Include(r => r.Constant).Compile();
+        }
+        
         /// <summary>
         /// Gets the collection of property specifications for ITPSReflector.
         /// </summary>

@@ -8,8 +8,9 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
 {
 	/// <summary>
 	/// Where no Spider server can be reached, the setting SBC:InMemorySpiderServer:Enabled starts
-	/// its in-memory stand-in in-process, with the users, packages and products under
-	/// SBC:InMemorySpiderServer:Users, :Packages and :Products, in place of the net.tcp client.
+	/// its in-memory stand-in in-process, with the users, packages, products and logged rover
+	/// connections under SBC:InMemorySpiderServer:Users, :Packages, :Products and :Connections, in
+	/// place of the net.tcp client.
 	/// </summary>
 	internal static class InMemorySpiderServer
 	{
@@ -24,6 +25,8 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Services
 				server.AddPackage(package["Name"], package["ArticleNumber"]);
 			foreach (var product in section.GetSection("Products").GetChildren())
 				server.AddProduct(product["ProductName"], product["HostName"]);
+			foreach (var connection in section.GetSection("Connections").GetChildren())
+				server.AddConnection(connection["SubscriptionId"], connection.GetValue<int>("UserId"), connection.GetValue<DateTimeOffset>("Start"), connection.GetValue<DateTimeOffset>("End"));
 			services.AddSingleton(server.Contract);
 		}
 	}

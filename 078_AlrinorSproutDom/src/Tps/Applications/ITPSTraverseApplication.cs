@@ -37,5 +37,10 @@ public interface ITPSTraverseApplication : IApplication
     ITPSTraverseParameter Parameter { get; set; }
     ITPSTraverseResult Result { get; set; }
     List<ITPSTraverseSetup> TraverseSetups { get; }
+    double TotalDistance { get; set; }
+    bool UseStartAzimuth { get; set; }
+    double StartAzimuth { get; set; }
+    bool UseEndAzimuth { get; set; }
+    double EndAzimuth { get; set; }
 }
 }

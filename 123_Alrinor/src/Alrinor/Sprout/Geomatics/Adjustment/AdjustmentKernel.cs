@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.IO;
 using Alrinor.Sprout.Dom.Level.Applications;
+using IAdjustmentResult = Alrinor.Sprout.Geomatics.Contracts.Adjustment.IAdjustmentResult;
 
 namespace Alrinor.Sprout.Geomatics.Adjustment
 {
@@ -190,11 +191,11 @@ namespace Alrinor.Sprout.Geomatics.Adjustment
             // assigned through Parameter is changed too.
             parameter.MaxIterationCount = 3;
             parameter.IterationCriteria = 0.0001;
-            parameter.KnownStationStochasticsKind = KnownStationStochasticsKind.Vectorial;
-            parameter.DimensionKind = DimensionKind.RotationScaleTransformation;
-            parameter.AposterioriUsage = AposterioriUsage.Fixed;
-            parameter.LevelOfSignificance = LevelOfSignificance.Normal;
-            parameter.PowerOfTest = PowerOfTest.Medium;
+            parameter.KnownStationStochasticsKind = KnownStationStochasticsKind.Weighted;
+            parameter.DimensionKind = DimensionKind.XYZ;
+            parameter.AposterioriUsage = AposterioriUsage.Ignore;
+            parameter.LevelOfSignificance = LevelOfSignificance.Alpha01;
+            parameter.PowerOfTest = PowerOfTest.Beta80;
 
 
             // Fresh sub-parameter objects replace any earlier ones, so previous coordinate system,
@@ -206,36 +207,36 @@ namespace Alrinor.Sprout.Geomatics.Adjustment
 
             coordinateSystemParameter.CRS = CoordinateReferenceSystem.LocalGrid;
             coordinateSystemParameter.RotationX = 0.0;
-            coordinateSystemParameter.RotationXUsage = ParameterUsage.Estimated;
+            coordinateSystemParameter.RotationXUsage = ParameterUsage.Compute;
             coordinateSystemParameter.RotationY = 0.0;
-            coordinateSystemParameter.RotationYUsage = ParameterUsage.Estimated;
+            coordinateSystemParameter.RotationYUsage = ParameterUsage.Compute;
             coordinateSystemParameter.RotationZ = 0.0;
-            coordinateSystemParameter.RotationZUsage = ParameterUsage.Estimated;
+            coordinateSystemParameter.RotationZUsage = ParameterUsage.Compute;
             coordinateSystemParameter.ScaleFactor = 1.0;
-            coordinateSystemParameter.ScaleFactorUsage = ParameterUsage.Estimated;
+            coordinateSystemParameter.ScaleFactorUsage = ParameterUsage.Compute;
             coordinateSystemParameter.ShiftX = 0.0;
-            coordinateSystemParameter.ShiftXUsage = ParameterUsage.Estimated;
+            coordinateSystemParameter.ShiftXUsage = ParameterUsage.Compute;
             coordinateSystemParameter.ShiftY = 0.0;
-            coordinateSystemParameter.ShiftYUsage = ParameterUsage.Estimated;
+            coordinateSystemParameter.ShiftYUsage = ParameterUsage.Compute;
             coordinateSystemParameter.ShiftZ = 0.0;
-            coordinateSystemParameter.ShiftZUsage = ParameterUsage.Estimated;
+            coordinateSystemParameter.ShiftZUsage = ParameterUsage.Compute;
 
             var terrestrialParameter = new TerrestrialParameter();
             parameter.TerrestrialParameter = terrestrialParameter;
 
             terrestrialParameter.RefractionCoefficientCorrection = 0.13;
-            terrestrialParameter.RefractionCoefficientCorrectionUsage = ParameterUsage.Valid;
+            terrestrialParameter.RefractionCoefficientCorrectionUsage = ParameterUsage.Use;
             terrestrialParameter.ScaleFactorCorrection = 0;
-            terrestrialParameter.ScaleFactorCorrectionUsage = ParameterUsage.Valid;
+            terrestrialParameter.ScaleFactorCorrectionUsage = ParameterUsage.Use;
 
 
             var standardDeviation = new StandardDeviation();
             parameter.StandardDeviation = standardDeviation;
-            standardDeviation.TPSStandardDeviationUsage = StandardDeviationUsage.Included;
+            standardDeviation.TPSStandardDeviationUsage = StandardDeviationUsage.UseDefaults;
 
             var centringAndHeightError = new CentringAndHeightError();
             parameter.CentringAndHeightError = centringAndHeightError;
-            centringAndHeightError.TPSCentringAndHeightErrorUsage = CentringAndHeightErrorUsage.Excluded;
+            centringAndHeightError.TPSCentringAndHeightErrorUsage = CentringAndHeightErrorUsage.Ignore;
         }
 
         /// <summary>
@@ -247,7 +248,7 @@ namespace Alrinor.Sprout.Geomatics.Adjustment
             // which data caused it.
             AdjustmentError adjustmentError = new AdjustmentError();
             adjustmentError.AdjustmentErrorKind = AdjustmentErrorKind.Error;
-            adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.ComputationFailure;
+            adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.ComputationFailed;
             adjustmentErrors.Add(adjustmentError);
         }
 
@@ -361,7 +362,7 @@ namespace Alrinor.Sprout.Geomatics.Adjustment
                 // station.
                 if (!position.CRS.CoordinateSystemEquals(this.parameter.CoordinateSystemParameter.CRS))
                 {
-                    if (this.parameter.DimensionKind != DimensionKind.Translation ||
+                    if (this.parameter.DimensionKind != DimensionKind.Z ||
                         !this.parameter.CoordinateSystemParameter.CRS.IsGrid() ||
                         !position.CRS.IsVertical())
                     {

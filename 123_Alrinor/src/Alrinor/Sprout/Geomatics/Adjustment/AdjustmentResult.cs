@@ -1,5 +1,6 @@
 using Alrinor.Sprout.Dom.Adjustment;
 using Alrinor.Sprout.Geomatics.Contracts.Adjustment;
+using IAdjustmentResult = Alrinor.Sprout.Geomatics.Contracts.Adjustment.IAdjustmentResult;
 
 namespace Alrinor.Sprout.Geomatics.Adjustment
 {

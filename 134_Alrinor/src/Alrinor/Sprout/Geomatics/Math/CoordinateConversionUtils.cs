@@ -254,7 +254,7 @@ namespace Alrinor.Sprout.Geomatics.Math
                 Scale = 1.0,
                 Phi0 = position.GetX(),
                 Lambda0 = position.GetY(),
-                ZoneWidth = 6.0.ToAngle(AngularUnit.Deg)
+                ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
             };
 
             // The projection reads X as latitude and Y as longitude of the converted position.
@@ -268,7 +268,7 @@ namespace Alrinor.Sprout.Geomatics.Math
             // The set converts on the WGS84 ellipsoid with WGS84 as its target datum.
             ITransformationSet result = new TransformationSet()
             {
-                TransformationSetKind = TransformationSetKind.CoordinateConversion,
+                TransformationSetKind = TransformationSetKind.None,
                 Ellipsoid = Ellipsoid.WGS84Ellipsoid,
                 Projection = projection,
                 TargetDatum = GeodeticDatumKind.WGS84

@@ -8,18 +8,15 @@ using System.Globalization;
 using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cogo.Applications;
-using Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid;
+using static Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geomatics.Contracts;
-using Alrinor.Sprout.Geomatics.Contracts.RecordData;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Statistics;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using static System.Math;
-using static Alrinor.Sprout.Math.Numerics;
 
 #endregion
 
@@ -39,7 +36,7 @@ namespace Alrinor.Sprout.Geomatics.Math
     /// - OrthometricHeightdifference
     /// - Pressure
     /// </intdoc>
-    public static class Numerics
+    public static partial class Numerics
     {
         #region Fields
 
@@ -691,7 +688,7 @@ namespace Alrinor.Sprout.Geomatics.Math
             // Azimuth is measured from northing toward easting, clockwise from grid north. That is
             // why the first argument to Atan2 is the easting difference. ToAngle brings the (-PI,
             // PI] result into the documented 0 to 2PI range.
-            azimuth = Atan2(gridDifferenceY, gridDifferenceX).ToAngle(AngularUnit.Radian);
+            azimuth = Atan2(gridDifferenceY, gridDifferenceX).ToAngle(AngularUnit.Radians);
 
             // Slope distance and zenith need both heights. If either height is NaN, the result
             // falls back to the 2D distance with a NaN zenith instead of failing.
@@ -816,15 +813,15 @@ namespace Alrinor.Sprout.Geomatics.Math
 
             switch (cogoHeightCalculationKind)
             {
-                case CogoHeightCalculationKind.LowestHeight:
+                case CogoHeightCalculationKind.Min:
                     mixedHeight = listOfHeights.Min();
                     break;
 
-                case CogoHeightCalculationKind.TopHeight:
+                case CogoHeightCalculationKind.Max:
                     mixedHeight = listOfHeights.Max();
                     break;
 
-                case CogoHeightCalculationKind.AverageHeight:
+                case CogoHeightCalculationKind.Average:
                     mixedHeight = listOfHeights.Average();
                     break;
             }

@@ -1,16 +1,16 @@
 using System;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Http;
-using Newtonsoft.Json;
 using NLog;
 
-namespace Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary
+namespace Alrinor.Spider.BusinessCenter.Http
 {
 	/// <summary>
-	/// Catches what the MVC exception filter did not handle and answers 500 with a ticket that
-	/// the log names.
+	/// The last catch: logs what got past every other handler and answers 500 with an error body
+	/// (message and a ticket that the log names).
 	/// </summary>
-	internal sealed class SbcFallbackExceptionHandlerMiddleware
+	public sealed class SbcFallbackExceptionHandlerMiddleware
 	{
 		private static readonly Logger Log = LogManager.GetCurrentClassLogger();
 		private readonly RequestDelegate _next;
@@ -28,14 +28,14 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Auxilary
 			}
 			catch (Exception ex)
 			{
-				var error = new ViewModel.ErrorVM { Message = "SBC API error", Ticket = Guid.NewGuid().ToString("D") };
-				Log.Error(ex, "Unexpected exception on API " + error.Ticket);
+				var ticket = Guid.NewGuid().ToString("D");
+				Log.Error(ex, "Unexpected exception " + ticket);
 				if (context.Response.HasStarted)
 					throw;
 				context.Response.Clear();
 				context.Response.StatusCode = StatusCodes.Status500InternalServerError;
 				context.Response.ContentType = "application/json";
-				await context.Response.WriteAsync(JsonConvert.SerializeObject(error));
+				await context.Response.WriteAsync(JsonSerializer.Serialize(new { Message = "SBC error", Ticket = ticket }));
 			}
 		}
 	}
