@@ -1,4 +1,4 @@
-// Stands in for XPTable's editing settings (XPTable.Editors).
+// Stands in for XPTable's editing settings and text cell editor (XPTable.Editors).
 namespace XPTable.Editors
 {
     public enum EditStartAction
@@ -6,6 +6,12 @@ namespace XPTable.Editors
         DoubleClick,
         SingleClick,
         SingleClickOnSelectedCell,
-        Click
+        Click,
+        ClickOnce
+    }
+
+    public class TextCellEditor
+    {
+        public System.Windows.Forms.TextBox TextBox { get; } = new System.Windows.Forms.TextBox();
     }
 }

@@ -43,6 +43,10 @@ namespace XPTable.Models
 
         public bool Checked { get; set; }
 
+        public bool Enabled { get; set; } = true;
+
+        public Font Font { get; set; }
+
         public object Tag { get; set; }
 
         public Row Row { get; internal set; }
@@ -82,6 +86,32 @@ namespace XPTable.Models
         public CellCollection Cells { get; private set; }
 
         public object Tag { get; set; }
+
+        internal TableModel TableModel { get; set; }
+
+        /// <summary>
+        /// Position of the row in its table model; -1 before it is added to one.
+        /// </summary>
+        public int Index
+        {
+            get { return TableModel == null ? -1 : TableModel.Rows.IndexOf(this); }
+        }
+    }
+
+    public class RowCollection : List<Row>
+    {
+        private readonly TableModel _Owner;
+
+        internal RowCollection(TableModel owner)
+        {
+            _Owner = owner;
+        }
+
+        public new void Add(Row row)
+        {
+            row.TableModel = _Owner;
+            base.Add(row);
+        }
     }
 
     public class Column
@@ -122,10 +152,11 @@ namespace XPTable.Models
     {
         public TableModel()
         {
-            Selections = new Selection();
+            Rows = new RowCollection(this);
+            Selections = new Selection(this);
         }
 
-        public List<Row> Rows { get; } = new List<Row>();
+        public RowCollection Rows { get; private set; }
 
         public Selection Selections { get; private set; }
 
@@ -135,6 +166,23 @@ namespace XPTable.Models
         public class Selection
         {
             private readonly List<Point> _Cells = new List<Point>();
+            private readonly TableModel _Owner;
+
+            internal Selection(TableModel owner)
+            {
+                _Owner = owner;
+            }
+
+            public Row[] SelectedItems
+            {
+                get
+                {
+                    var rows = new List<Row>();
+                    foreach (int index in RowIndicies)
+                        rows.Add(_Owner.Rows[index]);
+                    return rows.ToArray();
+                }
+            }
 
             internal event EventHandler Changed;
 
@@ -175,6 +223,23 @@ namespace XPTable.Models
         public event SelectionEventHandler SelectionChanged;
 
         public event CellCheckBoxEventHandler CellCheckChanged;
+
+        public event CellMouseEventHandler CellMouseDown;
+
+        public event CellMouseEventHandler CellClick;
+
+        public event CellMouseEventHandler CellDoubleClick;
+
+        public event CellEditEventHandler EditingStopped;
+
+        public Keys CustomEditKey { get; set; }
+
+        public bool MultiSelect { get; set; }
+
+        public int RowCount
+        {
+            get { return _TableModel == null ? 0 : _TableModel.Rows.Count; }
+        }
 
         public ColumnModel ColumnModel { get; set; }
 

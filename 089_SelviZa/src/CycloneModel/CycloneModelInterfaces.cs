@@ -206,7 +206,10 @@ namespace SelviZa.CycloneModel.GeomFacet {
 		Default = 0x00,
 		Lines = 0x01,
 		Surfaces = 0x02,
-		All = Lines | Surfaces
+		All = Lines | Surfaces,
+		FT_None = Default,
+		FT_Grid = Lines,
+		FT_Mesh = Surfaces
 	}
 }
 

@@ -146,6 +146,8 @@ public interface CyEnumViewport : ICyEnumViewport
 /// </summary>
 public interface CyCollectionDbRefs : ICyCollectionDbRefs
 {
+    int Count { get; }
+    S_CyDbRef this[int index] { get; }
 }
 
 /// <summary>
@@ -153,6 +155,8 @@ public interface CyCollectionDbRefs : ICyCollectionDbRefs
 /// </summary>
 public interface CyCollectionPceBlockIds : ICyCollectionPceBlockIds
 {
+    int Count { get; }
+    object this[int index] { get; }
 }
 
 /// <summary>
@@ -266,7 +270,7 @@ public interface CyOpContext : ICyOpContext
 /// <summary>
 /// The server's CyObjTransformPair object; the interop files use it only as a type.
 /// </summary>
-public interface CyObjTransformPair
+public interface CyObjTransformPair : ICyObjTransformPair
 {
 }
 
@@ -296,6 +300,8 @@ public interface CyCwInterferenceSet
 /// </summary>
 public interface CyCollectionComPointCacheBlock
 {
+    int Count { get; }
+    ICyComPointCacheBlock this[int index] { get; }
 }
 
 /// <summary>
@@ -303,5 +309,7 @@ public interface CyCollectionComPointCacheBlock
 /// </summary>
 public interface CyCollectionComPointCacheBlockPce
 {
+    int Count { get; }
+    ICyComPointCacheBlockPce this[int index] { get; }
 }
 }

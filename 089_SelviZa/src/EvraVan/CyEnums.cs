@@ -104,6 +104,8 @@ public interface ICyEnumDbRefs : System.Collections.IEnumerable
     /// </summary>
     [DispId(5), TypeLibFunc((short)(0x0001))]
     void NextEx([In] uint nReq, out S_CyDbRef pDbAArray, out uint pNumRet);
+    int Count { get; }
+    object this[int index] { get; }
     [DispId(-4), TypeLibFunc((short)(0x0001))]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     new System.Collections.IEnumerator GetEnumerator();
@@ -159,6 +161,7 @@ public interface ICyEnumObjTransformPairs : System.Collections.IEnumerable
     /// </summary>
     [DispId(5)]
     void NextEx([In] uint nReq, out CyObjTransformPair ppParm, out uint pNumRet);
+    int Count { get; }
     [DispId(-4), TypeLibFunc((short)(0x0001))]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     new System.Collections.IEnumerator GetEnumerator();

@@ -18,5 +18,10 @@ namespace EvraVan
 		[DispId(5)]
 		[return: MarshalAs(UnmanagedType.Struct)]
 		object GetData([In] int pTypeDescriptor, [In] int sBegin, [In] int sSize);
+
+		int StoredTypes { get; }
+		int SubsumedLevels { get; }
+		S_CyDbRef BaseIdEx { get; }
+		S_CyDbRef BlockIdEx { get; }
 	}
 }

@@ -18,5 +18,9 @@ namespace EvraVan
 		[DispId(5)]
 		[return: MarshalAs(UnmanagedType.Struct)]
 		object GetData([In] int pTypeDescriptor, [In] int sBegin, [In] int sSize);
+
+		int StoredTypes { get; }
+		[return: MarshalAs(UnmanagedType.Struct)]
+		object BlockId { get; }
 	}
 }

@@ -65,5 +65,10 @@ namespace EvraVan
 		[DispId(15)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		CyComPointQuery CreateStaticQuery([In] int DesiredTypes);
+
+		int AvailableTypes { get; }
+		double MinIntensity { get; }
+		double MaxIntensity { get; }
+		S_CyBbox3d CloudBoundingBoxEx { get; }
 	}
 }

@@ -212,6 +212,7 @@ public interface ICyDbConfigMgr
     void AdminLogin([In, MarshalAs(UnmanagedType.Struct)] ref object password);
     void GetErrorInfo(out int escapeCode, out int error, out object argument);
     void SetProgressUpdater([In] CyProgressUpdater progress);
+    S_CyDbRef ImportFileEx([In, MarshalAs(UnmanagedType.Struct)] ref object file, [In] int options, [In] ref S_CyDbRef db);
 }
 
 /// <summary>
@@ -232,9 +233,11 @@ public interface CyProgressUpdater : ICyProgressUpdater
 /// A model space of the server; hands out its toolkits by name.
 /// </summary>
 [Guid("3E63BC31-2250-4946-A92A-1A219B21E4F6")]
-public interface ICyModelSpace
+public interface ICyModelSpace : ICyDbObj
 {
     object GetToolkitByName([In, MarshalAs(UnmanagedType.Struct)] ref object toolkitName);
+    ICyEnumDbRefs Geometry([In, MarshalAs(UnmanagedType.Struct)] ref object types);
+    S_CyDbRef ParentScanWorldRefEx { get; }
 }
 
 /// <summary>

@@ -690,6 +690,11 @@ namespace SelviZa.LinearAlgebra
 			return other._X * _X + other._Y * _Y + other._Z * _Z;
 		}
 
+		public double Dot(Point3D point)
+		{
+			return point.X * _X + point.Y * _Y + point.Z * _Z;
+		}
+
 		/// <summary>
 		/// Calculates the cross product
 		/// </summary>

@@ -18,15 +18,24 @@ namespace OpenGL
 
         public IntPtr RenderingContext => _RenderingContext;
 
-        public void MakeCurrent() => wgl.MakeCurrent(_DeviceContext, _RenderingContext);
+        public void MakeCurrent()
+        {
+            if (glx.IsX11) glx.MakeCurrent(_WindowHandle, _RenderingContext);
+            else wgl.MakeCurrent(_DeviceContext, _RenderingContext);
+        }
 
-        public void SwapBuffers() => Windows.SwapBuffers(_DeviceContext);
+        public void SwapBuffers()
+        {
+            if (glx.IsX11) glx.SwapBuffers(_WindowHandle);
+            else Windows.SwapBuffers(_DeviceContext);
+        }
 
         public void Dispose()
         {
             if (_RenderingContext != IntPtr.Zero)
             {
-                wgl.DeleteContext(_RenderingContext);
+                if (glx.IsX11) glx.DeleteContext(_RenderingContext);
+                else wgl.DeleteContext(_RenderingContext);
                 _RenderingContext = IntPtr.Zero;
             }
             if (_DeviceContext != IntPtr.Zero)
@@ -41,6 +50,16 @@ namespace OpenGL
             bool loadglext = false;
 
             _WindowHandle = hwnd;
+
+            // On an X display the window handle is the X drawable itself: no device context.
+            if (glx.IsX11)
+            {
+                _RenderingContext = glx.CreateContext(depth);
+                if (_RenderingContext == IntPtr.Zero)
+                    throw new InvalidOperationException("No GLX visual for an OpenGL context.");
+                MakeCurrent();
+                return;
+            }
 
             // If there is no opengl32 library handle, load it now
             if (gl.Handle == IntPtr.Zero)

@@ -7,7 +7,7 @@ namespace OpenGL
     /// Thin P/Invoke layer for setting up a native rendering surface on a window's device context.
     /// Handles returned here are not released automatically and must be freed by the caller.
     /// </summary>
-    public class Windows
+    public partial class Windows
     {
         /// <summary>
         /// Takes an ANSI name because CharSet.None marshals strings as ANSI, which matches the

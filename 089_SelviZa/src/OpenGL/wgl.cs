@@ -16,5 +16,8 @@ namespace OpenGL
 
         [DllImport("opengl32.dll", EntryPoint = "wglDeleteContext", SetLastError = true)]
         public static extern bool DeleteContext(IntPtr hglrc);
+
+        [DllImport("opengl32.dll", EntryPoint = "wglUseFontBitmapsA", SetLastError = true)]
+        public static extern bool UseFontBitmaps(IntPtr hdc, int first, int count, int listBase);
     }
 }

@@ -682,7 +682,7 @@ namespace SelviZa.CloudWorx.CoClass {
 
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(ICwRenderPointBlocks))]
-    class CwRenderPointBlocks : CwRenderer, ICwRenderPointBlocks {
+    partial class CwRenderPointBlocks : CwRenderer, ICwRenderPointBlocks {
         #region Variables
 
         private Int32[]         _RemovedBlockIds = new Int32[0];

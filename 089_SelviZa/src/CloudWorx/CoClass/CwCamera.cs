@@ -5,7 +5,6 @@ using LSG = SelviZa;
 using LA = SelviZa.LinearAlgebra;
 using CM = SelviZa.CycloneModel.Core;
 using LGCC = SelviZa.CycloneModel.Core;
-using LGSU = SelviZa.ShapeUtilities;
 
 namespace SelviZa.CloudWorx.CoClass
 {

@@ -1,7 +1,5 @@
 using LSG = SelviZa;
 using LA = SelviZa.LinearAlgebra;
-using LM = SelviZa.AppModel;
-using LMG = SelviZa.AppModel.Geometry;
 
 using CM = SelviZa.CycloneModel.Core;
 using CMG = SelviZa.CycloneModel.Geometry;

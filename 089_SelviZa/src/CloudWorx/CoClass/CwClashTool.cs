@@ -12,7 +12,7 @@ namespace SelviZa.CloudWorx.CoClass
 
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComDefaultInterface(typeof(SelviZa.CloudWorx.Interface.ICwClashTool))]
-	public class CwClashTool : CwExecutableTool, ICwClashTool, IDisposable
+	public partial class CwClashTool : CwExecutableTool, ICwClashTool, IDisposable
     {
         /// <summary>
         /// Owner object.

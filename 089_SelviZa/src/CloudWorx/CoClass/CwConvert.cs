@@ -35,7 +35,7 @@ namespace SelviZa.CloudWorx.CoClass
 		}
 
 		[System.Reflection.Obfuscation(Exclude = true)]
-		public static Point3D ToPoint3D(CwDouble3D value)
+		public static Point3D ToPoint3D(this CwDouble3D value)
 		{
 			return new Point3D(value.X, value.Y, value.Z);
 		}
@@ -103,7 +103,7 @@ namespace SelviZa.CloudWorx.CoClass
 		}
 		
 		[System.Reflection.Obfuscation(Exclude = true)]
-		public static CwDouble3D TOCW(Point3D point)
+		public static CwDouble3D TOCW(this Point3D point)
 		{
 			return new CwDouble3D(point.X, point.Y, point.Z);
 		}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SelviZa.LinearAlgebra;
 using SelviZa.CloudWorx.Interface;
+using SelviZa.CloudWorx.Cyclone.Com;
 
 namespace SelviZa.CloudWorx.CoClass
 {

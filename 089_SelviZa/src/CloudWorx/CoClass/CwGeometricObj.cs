@@ -51,7 +51,7 @@ namespace SelviZa.CloudWorx.CoClass
             get { return new CwAppearance(CmGeometry.Appearance); }
             // The value must be a CwAppearance, or the cast throws. Its appearance is copied into
             // the geometry, not shared.
-            set { CmGeometry.Appearance = new CycloneModel.Geometry.CmAppearance(((CwAppearance)value).Appearance); }
+            set { CmGeometry.Appearance = new CycloneModel.Core.CmAppearance(((CwAppearance)value).Appearance); }
         }
 
         /// <summary>

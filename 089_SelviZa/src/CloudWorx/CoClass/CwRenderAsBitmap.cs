@@ -13,7 +13,7 @@ namespace SelviZa.CloudWorx.CoClass
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(ICwRenderAsBitmap))]
-    public class CwRenderAsBitmap : CwRenderer, ICwRenderAsBitmap, ICwRenderAsBitmapEx
+    public partial class CwRenderAsBitmap : CwRenderer, ICwRenderAsBitmap, ICwRenderAsBitmapEx
     {
         private readonly CmRenderAsBitmap _CycloneRenderer;
         public CmRenderAsBitmap CycloneRenderer => _CycloneRenderer;

@@ -22,7 +22,7 @@ namespace SelviZa.CloudWorx.CoClass
     [Obfuscation(Exclude = true, ApplyToMembers = false)]
     [LicenseProvider(typeof(AuthorizationComponent))]
     [ClassInterface(ClassInterfaceType.None), ComDefaultInterface(typeof(ICwShapeFactoryEx))]
-    public class CwShapeFactoryEx : CwFactory, ICwShapeFactoryEx, IModuleLicensing
+    public partial class CwShapeFactoryEx : CwFactory, ICwShapeFactoryEx, IModuleLicensing
     {
         /// <summary>
         /// Construction fails with a LicenseException when validation fails, so no factory object

@@ -25,7 +25,7 @@ namespace SelviZa.CloudWorx.CoClass
 {
 	/// <summary>Base class for database class for CloudWorxLib.dll
 	/// </summary>
-	public abstract class CwDbObject : ICloneable
+	public abstract partial class CwDbObject : ICloneable
 	{
 		#region Static and declared variables
 		/// <summary>Map of Db Name to class.</summary>

@@ -11,7 +11,6 @@ using SelviZa.CycloneModel.Core;
 using SelviZa.LinearAlgebra;
 using System.IO;
 using System.Windows.Forms;
-using CANDELA.CLIENT.COMMON;
 using SelviZa.Licensing;
 
 namespace SelviZa.CloudWorx.CoClass

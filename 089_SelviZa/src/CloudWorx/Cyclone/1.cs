@@ -7,12 +7,10 @@ namespace SelviZa.CloudWorx.Cyclone {
   using SelviZa.CloudWorx.Cyclone.Com;
 
   using LinearAlgebra = SelviZa.LinearAlgebra;
-  using CmBbox3f = SelviZa.CycloneModel.Core.CmBbox3f;
   using CmBbox3d = SelviZa.CycloneModel.Core.CmBbox3d;
   using ICmClipping = SelviZa.CycloneModel.Core.ICmClipping;
   using ICmClipTool = SelviZa.CycloneModel.Core.ICmClipTool;
   using CmPlane = SelviZa.CycloneModel.Core.CmPlane;
-  using CmCrossSection = SelviZa.CycloneModel.Core.CmCrossSection;
   using CmClipPlane = SelviZa.CycloneModel.Core.CmClipPlane;
   using CmClipSlice = SelviZa.CycloneModel.Core.CmClipSlice;
 
@@ -136,7 +134,7 @@ namespace SelviZa.CloudWorx.Cyclone {
   }
 
   // Cut Plane:
-  public class CmCutPlane : ICmSortable, ICmClipping, ICmClipTool {
+  public partial class CmCutPlane : ICmSortable, ICmClipping, ICmClipTool {
 
     public const int CLIP_NONE = 0;
     public const int CLIP_TRIM = 1;

@@ -11,7 +11,7 @@ namespace SelviZa.CloudWorx.Cyclone
     /// Finds cloud points lying within the interference tolerance of any of the given geometries,
     /// flags them in their blocks, and clusters them into oriented boxes.
     /// </summary>
-    class CmClashPceTools
+    partial class CmClashPceTools
     {
         private readonly CmProject _Owner;
         private readonly IEnumerable<CmGeometricObj> _Geometries;

@@ -13,7 +13,7 @@ using EvraVan;
 
 namespace SelviZa.CloudWorx.Cyclone
 {
-    public class CmClashTool : CmDisposable
+    public partial class CmClashTool : CmDisposable
     {
         /// <summary>
         /// Construct a new CmClashTool
@@ -132,7 +132,7 @@ namespace SelviZa.CloudWorx.Cyclone
 
         private void SetCutPlanes(EvraVan.ICyCwInterferenceTester2 tool)
         {
-            IList<CmPlane> planes = OwnerProject.ClipManager.GetPlanes();
+            IList<CmPlane> planes = new List<CmPlane>(OwnerProject.ClipManager.GetPlanes());
             foreach (CmPlane plane in planes)
             {
                 // The project scale is divided out here and multiplied back in CalculateCluster,

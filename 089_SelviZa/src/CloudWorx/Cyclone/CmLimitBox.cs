@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using BririVo.Telvevel;
 using SelviZa.CloudWorx.Cyclone.Com;
 using SelviZa.CycloneModel.Core;
 using SelviZa.PrivateUtilities;

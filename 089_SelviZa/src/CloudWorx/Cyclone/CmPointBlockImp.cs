@@ -7,7 +7,6 @@ using SelviZa.LinearAlgebra;
 
 using EvraVan;
 using Cm = SelviZa.CloudWorx.Cyclone.Com;
-using Cy = EvraVan.LodManager2Lib;
 using Ut = SelviZa.CloudWorx.Cyclone.Com.CmMemoryUtils;
 
 namespace SelviZa.CloudWorx.Cyclone

@@ -8,7 +8,7 @@ using SelviZa.LinearAlgebra;
 
 namespace SelviZa.CloudWorx.Cyclone
 {
-	public class CmPointBlocks : CmSortedList<CmPointBlock>, ICmPointBlocks
+	public partial class CmPointBlocks : CmSortedList<CmPointBlock>, ICmPointBlocks
 	{
 		private readonly CmProject _Owner;
 		public    CmProject           Owner   { get { return _Owner; }}
@@ -574,7 +574,7 @@ namespace SelviZa.CloudWorx.Cyclone
 						int lodMatch = block.FindMatchingLodLevel (pixelError);
 						buffer = buffer + String.Format( 
 						                                "{0:d3} {1:d5} LODL({2:d2},{3:d2},{4:d2}), LODC({5},{6:d6},{7:d6}), LODE({8:g4}, {9:g4}, {10:g4})\n", 
-						                                ii, block.BlockRef.mLow, Lodl, lodCount, Lodl+lodMatch,
+						                                ii, block.BlockRef.Low, Lodl, lodCount, Lodl+lodMatch,
 						                                block.Lodc[0], block.Lodc[lodCount-1], block.Lodc[lodMatch],
 						                                block.Lode[0], block.Lode[lodCount-1], block.Lode[lodMatch]);
 					}

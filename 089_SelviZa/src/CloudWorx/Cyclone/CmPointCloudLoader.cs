@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using EvraVan;
-using CySession14Lib;
 using SelviZa.CloudWorx.Cyclone.Com;
 #endregion
 

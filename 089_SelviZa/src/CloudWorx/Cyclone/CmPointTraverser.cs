@@ -8,7 +8,7 @@ namespace SelviZa.CloudWorx.Cyclone
 	/// Walks the project's loaded points in chunks through a fixed buffer of 3000 points, under the
 	/// constraint settings.
 	/// </summary>
-	public class CmPointTraverser : ICmPointTraverser
+	public partial class CmPointTraverser : ICmPointTraverser
 	{
 		#region Fields
 		private readonly CmProject _Owner;

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 using EvraVan;
 using Bbox = SelviZa.CycloneModel.Core.CmBbox3d;
-using ClipList = System.Collections.Generic.List<SelviZa.CycloneModel.Core.CmClip>;
 
 namespace SelviZa.CloudWorx.Cyclone
 {

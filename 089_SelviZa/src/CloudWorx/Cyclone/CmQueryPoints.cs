@@ -10,7 +10,7 @@ namespace SelviZa.CloudWorx.Cyclone
 	/// Walks the points of one query result by index, reading only the properties whose flags were
 	/// set in the source's property types.
 	/// </summary>
-	public class CmQueryPropertyTraverser
+	public partial class CmQueryPropertyTraverser
 	{
 		protected CmQueryPoints _Source;
 
@@ -96,7 +96,7 @@ namespace SelviZa.CloudWorx.Cyclone
 		{_CurrentPos = 0;}
 	}
 
-	public class CmQueryPointBinaryTraverser : CmQueryPropertyTraverser
+	public partial class CmQueryPointBinaryTraverser : CmQueryPropertyTraverser
 	{
 		protected int _ByteSize;
 

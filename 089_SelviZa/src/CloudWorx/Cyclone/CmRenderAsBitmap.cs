@@ -7,7 +7,6 @@ using SelviZa.CycloneModel.Geometry; // RGBA
 using SelviZa.CycloneModel.Core;
 
 using Bbox = SelviZa.CycloneModel.Core.CmBbox3d;
-using ClipList = System.Collections.Generic.List<SelviZa.CycloneModel.Core.CmClip>;
 
 namespace SelviZa.CloudWorx.Cyclone
 {

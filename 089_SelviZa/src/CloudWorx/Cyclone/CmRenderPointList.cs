@@ -6,8 +6,6 @@ using SelviZa.CycloneModel.Geometry;
 using SelviZa.LinearAlgebra;
 using Cm = SelviZa.CloudWorx.Cyclone.Com;
 
-using ICyProject = EvraVan.ICyComProject;
-using Cy = EvraVan.LodManager2Lib;
 
 namespace SelviZa.CloudWorx.Cyclone
 {

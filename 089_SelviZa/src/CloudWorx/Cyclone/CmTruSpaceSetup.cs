@@ -158,7 +158,7 @@ namespace SelviZa.CloudWorx.Cyclone
 
             try
             {
-                Point3D point;
+                Point3D point = new Point3D();
                 if (onParams == 2)
                 {
                     point.X = Double.Parse(strdata[0], CultureInfo.InvariantCulture);
@@ -204,7 +204,7 @@ namespace SelviZa.CloudWorx.Cyclone
                 {
                     if (onParams == 2)
                     {
-                        Point3D point;
+                        Point3D point = new Point3D();
                         point.X = Double.Parse(strdata[0], CultureInfo.InvariantCulture);
                         point.Y = Double.Parse(strdata[1], CultureInfo.InvariantCulture);
                         point.Z = 0.0;
@@ -215,7 +215,7 @@ namespace SelviZa.CloudWorx.Cyclone
                     }
                     else if (onParams == 3)
                     {
-                        Point3D point;
+                        Point3D point = new Point3D();
                         point.X = Double.Parse(strdata[0], CultureInfo.InvariantCulture);
                         point.Y = Double.Parse(strdata[1], CultureInfo.InvariantCulture);
                         point.Z = Double.Parse(strdata[2], CultureInfo.InvariantCulture);
@@ -237,11 +237,11 @@ namespace SelviZa.CloudWorx.Cyclone
                 {
                     if (onParams >= 7)
                     {
-                        Point3D point;
+                        Point3D point = new Point3D();
                         point.X = Double.Parse(strdata[0], CultureInfo.InvariantCulture);
                         point.Y = Double.Parse(strdata[1], CultureInfo.InvariantCulture);
                         point.Z = Double.Parse(strdata[2], CultureInfo.InvariantCulture);
-                        Point3D cameraPoint;
+                        Point3D cameraPoint = new Point3D();
                         cameraPoint.X = Double.Parse(strdata[3], CultureInfo.InvariantCulture);
                         cameraPoint.Y = Double.Parse(strdata[4], CultureInfo.InvariantCulture);
                         cameraPoint.Z = Double.Parse(strdata[5], CultureInfo.InvariantCulture);
@@ -331,15 +331,15 @@ namespace SelviZa.CloudWorx.Cyclone
             
             try
             {
-                Point3D cameraPoint;
+                Point3D cameraPoint = new Point3D();
                 cameraPoint.X = Double.Parse(strdata[0], CultureInfo.InvariantCulture);
                 cameraPoint.Y = Double.Parse(strdata[1], CultureInfo.InvariantCulture);
                 cameraPoint.Z = Double.Parse(strdata[2], CultureInfo.InvariantCulture);
-                Point3D target;
+                Point3D target = new Point3D();
                 target.X = Double.Parse(strdata[3], CultureInfo.InvariantCulture);
                 target.Y = Double.Parse(strdata[4], CultureInfo.InvariantCulture);
                 target.Z = Double.Parse(strdata[5], CultureInfo.InvariantCulture);
-                Vector3D upVec;
+                Vector3D upVec = new Vector3D();
                 double fov;
                 if (onParams == 10)
                 {
@@ -393,7 +393,7 @@ namespace SelviZa.CloudWorx.Cyclone
             {
                 if (onParams == 4)
                 {
-                    Point3D center;
+                    Point3D center = new Point3D();
                     center.X = Double.Parse(strdata[0], CultureInfo.InvariantCulture);
                     center.Y = Double.Parse(strdata[1], CultureInfo.InvariantCulture);
                     center.Z = Double.Parse(strdata[2], CultureInfo.InvariantCulture);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SelviZa.CycloneModel.Core;
 
 namespace SelviZa.CloudWorx.Cyclone
 {

@@ -26,7 +26,11 @@ namespace SelviZa.CloudWorx.Cyclone
 		/// <summary>
 		/// Count sentinel, not a real scheme; valid schemes are 0 to 6.
 		/// </summary>
-		MAX_MAP = 7
+		MAX_MAP = 7,
+		BW_SCALE = GRAYSCALE_MAP,
+		RED_SCALE = RED_MAP,
+		GREEN_SCALE = GREEN_MAP,
+		BLUE_SCALE = BLUE_MAP
 	}
 
 	/// <summary>

@@ -27,6 +27,24 @@ namespace SelviZa.CloudWorx.Interface
         /// <summary>
         /// The rotation that changes nothing.
         /// </summary>
+        /// <summary>
+        /// The components by index: U, V, W, then S.
+        /// </summary>
+        public double this[int index]
+        {
+            get
+            {
+                switch (index)
+                {
+                    case 0: return U;
+                    case 1: return V;
+                    case 2: return W;
+                    case 3: return S;
+                    default: throw new System.ArgumentOutOfRangeException("index");
+                }
+            }
+        }
+
         public static CwQuat4D Identity
         {
             get { return new CwQuat4D(0.0, 0.0, 0.0, 1.0); }

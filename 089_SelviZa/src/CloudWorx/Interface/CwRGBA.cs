@@ -37,6 +37,26 @@ namespace SelviZa.CloudWorx.Interface
         /// <summary>
         /// The four bytes packed with red lowest, as they lie in memory.
         /// </summary>
+        public static bool operator ==(CwRGBA a, CwRGBA b)
+        {
+            return a.R == b.R && a.G == b.G && a.B == b.B && a.A == b.A;
+        }
+
+        public static bool operator !=(CwRGBA a, CwRGBA b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is CwRGBA && this == (CwRGBA)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return AsInt32();
+        }
+
         public int AsInt32()
         {
             return R | (G << 8) | (B << 16) | (A << 24);

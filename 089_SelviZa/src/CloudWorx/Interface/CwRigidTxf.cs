@@ -40,6 +40,15 @@ namespace SelviZa.CloudWorx.Interface
             get { return new CwRigidTxf(new CwDouble3D(0.0, 0.0, 0.0), CwQuat4D.Identity); }
         }
 
+        /// <summary>
+        /// The transform that applies b first and then a.
+        /// </summary>
+        public static CwRigidTxf operator *(CwRigidTxf a, CwRigidTxf b)
+        {
+            return SelviZa.CloudWorx.CoClass.CwConvert.ToCwRidigTxf(
+                SelviZa.CloudWorx.CoClass.CwConvert.FromCwRigidTxf(a) * SelviZa.CloudWorx.CoClass.CwConvert.FromCwRigidTxf(b));
+        }
+
         public CwRigidTxf Inverse()
         {
             return SelviZa.CloudWorx.CoClass.CwConvert.ToCwRidigTxf(SelviZa.CloudWorx.CoClass.CwConvert.FromCwRigidTxf(this).Inverse());

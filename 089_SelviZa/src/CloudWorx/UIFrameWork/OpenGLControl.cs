@@ -5,13 +5,8 @@ using System.Drawing;
 using CycloneModel = SelviZa.CycloneModel;
 using Geometry = SelviZa.CycloneModel.Geometry;
 using SelviZa.CloudWorx.UIFramework.Tools;
-using SelviZa.Intrepid.Cyclone.Gui;
-using SelviZa.Intrepid.Cyclone.Gui.OpenGL;
 using SelviZa.CycloneModel.GeomFacet;
-using SelviZa.Dot3D.Utilities;
-using RayLib = SelviZa.Intrepid.Cyclone.Model.GeomFacet;
 using SelviZa.LinearAlgebra;
-using SelviZa.CloudWorx.MiddleLayer;
 using System.Security.Permissions;
 using SelviZa.CloudWorx.Interface;
 using SelviZa.CloudWorx.UIFramework;
@@ -194,6 +189,32 @@ namespace SelviZa.CloudWorx.UIFramework {
             OpenGL.gl.Vertex3d( point.X + _LargeOffset.X, point.Y + _LargeOffset.Y, point.Z + _LargeOffset.Z );
             OpenGL.gl.End();
             OpenGL.gl.PointSize( _Viewport.Settings.PointSize );
+        }
+        public void DrawPoint( ref Point3D point, ref CwRGBA color ) {
+            // Points are gathered in the chunk cache and drawn together by EndFrame.
+            GuaranteeCachePoints();
+            if (_CacheLenFilled == ChunkSize)
+                EndFrame();
+            _CachePoints[_CacheLenFilled] = point;
+            _CacheColors[_CacheLenFilled++] = color;
+        }
+        public unsafe void DrawPoints( int numPoint, Point3D* points, CwRGBA* colors ) {
+            for (int i = 0; i < numPoint; ++i)
+                DrawPoint( ref points[i], ref colors[i] );
+        }
+        public void DrawPoints( System.Collections.Generic.IList<Point3D> points, CwRGBA color, int pointSize ) {
+            foreach (Point3D point in points)
+                DrawPoint( point, color, pointSize );
+        }
+        public void EndFrame() {
+            if (_CacheLenFilled == 0) return;
+            OpenGL.gl.Begin( OpenGL.gl.GL_POINTS );
+            for (int i = 0; i < _CacheLenFilled; ++i) {
+                OpenGL.gl.Color3ub( _CacheColors[i].R, _CacheColors[i].G, _CacheColors[i].B );
+                OpenGL.gl.Vertex3d( _CachePoints[i].X + _LargeOffset.X, _CachePoints[i].Y + _LargeOffset.Y, _CachePoints[i].Z + _LargeOffset.Z );
+            }
+            OpenGL.gl.End();
+            _CacheLenFilled = 0;
         }
         public void DrawTessellation( ICwTesselation tesselation, ICwAppearance appearance, bool wireFrame ) {
             // Pushing the enable and lighting bits lets the finally block restore lighting, color

@@ -50,5 +50,26 @@ namespace SelviZa.CycloneModel.Core
                 return new[] { _Min, new Point2D(_Max.X, _Min.Y), _Max, new Point2D(_Min.X, _Max.Y) };
             }
         }
+
+        public CmBbox2d()
+        {
+        }
+
+        /// <summary>
+        /// The box around the X and Y of the first count points.
+        /// </summary>
+        public CmBbox2d(int count, Point3D[] points)
+        {
+            for (int i = 0; i < count; i++)
+                Add(new Point2D(points[i].X, points[i].Y));
+        }
+
+        public bool IsIntersecting(CmBbox2d other)
+        {
+            if (IsEmpty || other.IsEmpty)
+                return false;
+            return !(other._Max.X < _Min.X || other._Min.X > _Max.X ||
+                     other._Max.Y < _Min.Y || other._Min.Y > _Max.Y);
+        }
     }
 }

@@ -180,5 +180,72 @@ namespace SelviZa.CycloneModel.Core
             _Min = _Min + offset;
             _Max = _Max + offset;
         }
+
+        /// <summary>
+        /// Makes the box empty.
+        /// </summary>
+        public void Invalidate()
+        {
+            SetEmpty();
+        }
+
+        /// <summary>
+        /// Shrinks the box to its overlap with the other; no overlap leaves it empty.
+        /// </summary>
+        public void Intersect(CmBbox3d other)
+        {
+            if (IsEmpty || other.IsEmpty || !IsIntersecting(other))
+            {
+                SetEmpty();
+                return;
+            }
+            _Min = new Point3D(Math.Max(_Min.X, other._Min.X), Math.Max(_Min.Y, other._Min.Y), Math.Max(_Min.Z, other._Min.Z));
+            _Max = new Point3D(Math.Min(_Max.X, other._Max.X), Math.Min(_Max.Y, other._Max.Y), Math.Min(_Max.Z, other._Max.Z));
+        }
+
+        /// <summary>
+        /// Length of the box diagonal; 0 for an empty box.
+        /// </summary>
+        public double Diagonal
+        {
+            get { return IsEmpty ? 0.0 : (_Max - _Min).Length; }
+        }
+
+        /// <summary>
+        /// Distance from the point to the sphere around the box; 0 inside it.
+        /// </summary>
+        public double GetMinDistSphericalToPoint(Point3D point)
+        {
+            return Math.Max(0.0, (point - Center).Length - 0.5 * Diagonal);
+        }
+
+        /// <summary>
+        /// Whether the ray from the origin along the direction meets the box, and where it enters
+        /// (the origin itself when it starts inside).
+        /// </summary>
+        public bool IsIntersecting(Point3D origin, Vector3D direction, out Point3D entry)
+        {
+            entry = origin;
+            if (IsEmpty)
+                return false;
+            double tMin = 0.0, tMax = double.MaxValue;
+            for (int i = 0; i < 3; i++)
+            {
+                if (Math.Abs(direction[i]) < 1e-300)
+                {
+                    if (origin[i] < _Min[i] || origin[i] > _Max[i])
+                        return false;
+                    continue;
+                }
+                double t1 = (_Min[i] - origin[i]) / direction[i];
+                double t2 = (_Max[i] - origin[i]) / direction[i];
+                tMin = Math.Max(tMin, Math.Min(t1, t2));
+                tMax = Math.Min(tMax, Math.Max(t1, t2));
+                if (tMin > tMax)
+                    return false;
+            }
+            entry = origin + tMin * direction;
+            return true;
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace SelviZa.CycloneModel.Core
     /// be connected to a view, for illustration, the camera corresponds to
     /// the client rectangle of a window.
     /// </summary>
-    public class CmCamera
+    public partial class CmCamera
     {
 #region Constructors 
 

@@ -18,6 +18,7 @@ namespace SelviZa.CycloneModel.Core
         private readonly double _RadiusSquared;
         private double _Near;
         private double _Far = double.PositiveInfinity;
+        private readonly double _Error;
 
         /// <param name="origin">Apex of the cone, or a point on the cylinder axis.</param>
         /// <param name="ray">Direction of the pick ray.</param>
@@ -28,6 +29,7 @@ namespace SelviZa.CycloneModel.Core
             _Origin = origin;
             _Ray = ray.UnitVector();
             _IsCone = isCone;
+            _Error = angleOrRadius;
             if (isCone)
             {
                 _CosineAlf = Math.Cos(angleOrRadius);
@@ -44,6 +46,18 @@ namespace SelviZa.CycloneModel.Core
         public Vector3D PickRay { get { return _Ray; } }
 
         public bool IsCone { get { return _IsCone; } }
+
+        /// <summary>
+        /// The half-angle of the cone, or the radius of the cylinder.
+        /// </summary>
+        public double Error { get { return _Error; } }
+
+        /// <summary>
+        /// Distances of the near and far ends along the ray from the origin.
+        /// </summary>
+        public double NearDistance { get { return _Near; } }
+
+        public double FarDistance { get { return _Far; } }
 
         public double CosineAlf { get { return _CosineAlf; } }
 

@@ -33,7 +33,17 @@ namespace SelviZa.CycloneModel.Core
             _V = other._V;
         }
 
-        public Point3D PlaneOrigin { get { return _Origin; } }
+        public Point3D PlaneOrigin { get { return _Origin; } set { _Origin = value; } }
+
+        /// <summary>
+        /// Signed distance of the plane from the world origin along its normal.
+        /// </summary>
+        public double DistanceToOrigin { get { return (_Origin - Point3D.Origin).Dot(_Normal); } }
+
+        /// <summary>
+        /// The first in-plane basis axis.
+        /// </summary>
+        public Vector3D FirstOrt { get { return _U; } }
 
         public Vector3D Normal { get { return _Normal; } }
 

@@ -21,5 +21,11 @@ namespace SelviZa.CycloneModel.Core
             : base(other)
         {
         }
+
+        public void Set(Point3D origin, Vector3D normal, Vector3D firstAxis)
+        {
+            Set(origin, normal);
+            SetFirstOrt(firstAxis);
+        }
     }
 }

@@ -73,11 +73,13 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 		/// Bits 0x10 to 0x800 are unused, leaving room between the per-point attributes and these
 		/// extras.
 		/// </summary>
+		DISPCOL_VARIANTS = 0xFF0,
 		SET_ID_MAP = 0x1000,
 		VISIBILITY_MASK = 0x2000,
 		LOD_LVL_COUNTS = 0x4000,
 		LOD_LVL_ERRORS = 0x8000,
-		BBOX = 0x10000
+		BBOX = 0x10000,
+		BBOX_DATA = BBOX
 	}
 
 	public enum CmPrefsOverrideEnum

@@ -14,11 +14,11 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 	{
 		#region Static Methods
 		#region public methods
-		public static Object NewTransaction()
+		public static EvraVan.ICyTransaction NewTransaction()
 		{
 			// All members go through the shared CmCycloneCom.OpContext and do not catch COM
 			// exceptions, except ToDbRef and the longer FromDbRef.
-			return CmCycloneCom.OpContext.NewTransaction();
+			return (EvraVan.ICyTransaction)CmCycloneCom.OpContext.NewTransaction();
 		}
 
 		/// <param name="toolkitName">e.g. "RunagmDlg"</param>

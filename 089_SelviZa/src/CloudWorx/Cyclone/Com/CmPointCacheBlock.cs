@@ -10,7 +10,7 @@ namespace SelviZa.CloudWorx.Cyclone.Com
 	/// <summary>
 	/// CmPointCacheBlock is a helper class for ICyComPointCacheBlock.
 	/// </summary>
-	public static class CmPointCacheBlock
+	public static partial class CmPointCacheBlock
 	{
 		/// <returns>
 		///	If the input blocks are math full, it returns 0. 

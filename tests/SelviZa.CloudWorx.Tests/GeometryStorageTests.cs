@@ -1,0 +1,34 @@
+using System.IO;
+using SelviZa.CloudWorx.CoClass;
+using SelviZa.CloudWorx.Interface;
+using SelviZa.LinearAlgebra;
+using Xunit;
+
+namespace SelviZa.CloudWorx.Tests
+{
+    public class GeometryStorageTests
+    {
+        // The database objects wrap the stream in their own readers and writers, which close it.
+        private sealed class NonClosingStream : MemoryStream
+        {
+            public override void Close() { Flush(); }
+        }
+
+        [Fact]
+        public void AGeometryWithItsAppearanceComesBackFromItsStream()
+        {
+            var line = new CwLine3d(new Point3D(1, 2, 3), new Point3D(4, 5, 6));
+            line.Appearance = new CwAppearance(new CwRGBA(10, 20, 30, 255), 0.25f);
+            var stream = new NonClosingStream();
+
+            CwDbObject.ToStream(stream, line);
+            stream.Position = 0;
+            var read = (CwLine3d)CwDbObject.FromStream(stream);
+
+            Assert.Equal(6.0, read.EndPoint.Z);
+            Assert.Equal(2.0, read.StartPoint.Y);
+            Assert.Equal(20, read.Appearance.DiffusionColor.G);
+            Assert.Equal(0.25f, read.Appearance.Transparency);
+        }
+    }
+}
