@@ -1,4 +1,5 @@
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Workspace.Properties;
@@ -10,7 +11,6 @@ namespace Alrinor.Sprout.Workspace
 {
 	public sealed partial class EntityRepresentationProvider
 	{
-		private readonly global::Alrinor.Sprout.Dom.Cache.IQueryCache queryCache;
 
 		/// <summary>
 		/// Builds the label and icon for an occupation interval. Dependencies are recorded only

@@ -19,7 +19,6 @@ namespace Alrinor.Sprout.Workspace
     public sealed partial class EntityRepresentationProvider
     {
 
-        private readonly IQueryCache queryCache;
 
         private EntityRepresentationProvider.EntityRepresentationCacheItem GetGNSSTrackRepresentation(IGNSSTrack gnssTrack)
         {

@@ -11,18 +11,14 @@ using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.Utility;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Contracts;
-using Alrinor.Sprout.Geomatics.Contracts.Model.SensorDefinitions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Media.GraphicProvider.Services;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Workspace.Properties;
-using Alrinor.Sprout.Workspace.Properties.Setting;
 
 namespace Alrinor.Sprout.Workspace
 {
@@ -31,7 +27,6 @@ namespace Alrinor.Sprout.Workspace
     /// </summary>
     public sealed partial class EntityRepresentationProvider
     {
-        private readonly IQueryCache queryCache;
 
         #region Private methods
 

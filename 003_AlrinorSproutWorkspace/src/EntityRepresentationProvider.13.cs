@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
-using Alrinor.Sprout.Dom.Geometry;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Dom.Scanning;
-using Alrinor.Sprout.Dom.Services.Contracts;
-using Alrinor.Sprout.Dom.Survey;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
@@ -21,15 +18,6 @@ namespace Alrinor.Sprout.Workspace;
 
 public sealed partial class EntityRepresentationProvider
 {
-    /// <summary>
-    /// Keyed by domain object type; Item1 ranks factories when several registered types match one
-    /// object, lower first, and Item2 builds the cache item.
-    /// </summary>
-    private readonly System.Collections.Concurrent.ConcurrentDictionary<System.Type, System.Tuple<int, System.Func<Alrinor.Sprout.Model.IMetadataProvider, Alrinor.Sprout.Workspace.EntityRepresentationProvider.EntityRepresentationCacheItem>>>
-        representationFactories;
-
-    private static readonly string SetsOfAnglesObservationSuffix;
-    private static readonly string UnknownSuffix;
 
     private Alrinor.Sprout.Workspace.EntityRepresentationProvider.EntityRepresentationCacheItem GetPoint2Representation(
         Alrinor.Sprout.Geometry.Contracts.IPoint2 point2)
@@ -37,7 +25,7 @@ public sealed partial class EntityRepresentationProvider
         return new Alrinor.Sprout.Workspace.EntityRepresentationProvider.EntityRepresentationCacheItem
         {
             EntityRepresentation =
-                new Alrinor.Sprout.Dom.EntityRepresentation(GetPoint2Label(point2), GetImageKeyForPointRole(Alrinor.Sprout.Dom.PointRole.Unknown))
+                new Alrinor.Sprout.Dom.Features.EntityRepresentation(GetPoint2Label(point2), GetImageKeyForPointRole(Alrinor.Sprout.Dom.PointRole.Unknown))
         };
     }
 
@@ -50,7 +38,7 @@ public sealed partial class EntityRepresentationProvider
         new()
         {
             EntityRepresentation =
-                new Alrinor.Sprout.Dom.EntityRepresentation(GetProjectionLabel(projection),
+                new Alrinor.Sprout.Dom.Features.EntityRepresentation(GetProjectionLabel(projection),
                     GetImageKeyForProjection())
         };
 
@@ -62,7 +50,7 @@ public sealed partial class EntityRepresentationProvider
         new()
         {
             EntityRepresentation =
-                new Alrinor.Sprout.Dom.EntityRepresentation(GetProjectMetadataLabel(projectMetadata))
+                new Alrinor.Sprout.Dom.Features.EntityRepresentation(GetProjectMetadataLabel(projectMetadata))
         };
 
     private System.Func<Alrinor.Sprout.Model.IMetadataProvider, Alrinor.Sprout.Workspace.EntityRepresentationProvider.EntityRepresentationCacheItem>
@@ -114,7 +102,7 @@ public sealed partial class EntityRepresentationProvider
     {
         var r = new Alrinor.Sprout.Workspace.EntityRepresentationProvider.EntityRepresentationCacheItem();
         // An empty or null name falls back to the generic road element label.
-        r.EntityRepresentation = new Alrinor.Sprout.Dom.EntityRepresentation(
+        r.EntityRepresentation = new Alrinor.Sprout.Dom.Features.EntityRepresentation(
             !string.IsNullOrEmpty(roadElement.Name) ? roadElement.Name : Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_RoadElement, Alrinor.Sprout.Dom.DomConstants.Css.ColorPalette.IColorDoricDark);
         return r;
     }
@@ -125,7 +113,7 @@ public sealed partial class EntityRepresentationProvider
         var r = new Alrinor.Sprout.Workspace.EntityRepresentationProvider.EntityRepresentationCacheItem();
         // A road without a name shows the Unknown label, unlike road elements, which use their own
         // label.
-        r.EntityRepresentation = new Alrinor.Sprout.Dom.EntityRepresentation(
+        r.EntityRepresentation = new Alrinor.Sprout.Dom.Features.EntityRepresentation(
             !string.IsNullOrEmpty(road.Name) ? road.Name : Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_Unknown, Alrinor.Sprout.Dom.DomConstants.Css.ColorPalette.IColorTemplate);
         return r;
     }
@@ -136,7 +124,7 @@ public sealed partial class EntityRepresentationProvider
         Alrinor.Sprout.Dom.Scanning.IScanGroup scanGroup) =>
         new()
         {
-            EntityRepresentation = new Alrinor.Sprout.Dom.EntityRepresentation(GetScanGroupLabel(scanGroup),
+            EntityRepresentation = new Alrinor.Sprout.Dom.Features.EntityRepresentation(GetScanGroupLabel(scanGroup),
                 GetImageKeyForScanGroupEntity())
         };
 
@@ -191,7 +179,7 @@ public sealed partial class EntityRepresentationProvider
             Alrinor.Sprout.Dom.Tps.Applications.ITPSSetsOfAnglesObservation setsOfAnglesObservation)
     {
         var entityRepresentation =
-            new Alrinor.Sprout.Dom.EntityRepresentation(
+            new Alrinor.Sprout.Dom.Features.EntityRepresentation(
                 GetSetsOfAnglesObservationLabel(setsOfAnglesObservation,
                     out var entityDependencies));
         return new Alrinor.Sprout.Workspace.EntityRepresentationProvider.EntityRepresentationCacheItem
@@ -206,7 +194,7 @@ public sealed partial class EntityRepresentationProvider
             Alrinor.Sprout.Dom.Tps.Applications.ITPSSetsOfAnglesApplication setsOfAnglesApplication) =>
         new()
         {
-            EntityRepresentation = new Alrinor.Sprout.Dom.EntityRepresentation(
+            EntityRepresentation = new Alrinor.Sprout.Dom.Features.EntityRepresentation(
                 GetSetsOfAnglesLabel(setsOfAnglesApplication, out var dependencies),
                 GetImageKeyForTPSSetsOfAnglesApplication(setsOfAnglesApplication)),
             EntityDependencies = dependencies
@@ -241,7 +229,7 @@ public sealed partial class EntityRepresentationProvider
         new()
         {
             EntityRepresentation =
-                new Alrinor.Sprout.Dom.EntityRepresentation(GetSetsOfAnglesTargetLabel(sets,
+                new Alrinor.Sprout.Dom.Features.EntityRepresentation(GetSetsOfAnglesTargetLabel(sets,
                     out var dependencies)),
             EntityDependencies = dependencies
         };

@@ -1,4 +1,5 @@
 using System;
+using Alrinor.Sprout.Dom.Features;
 using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Analysis;
@@ -16,7 +17,6 @@ namespace Alrinor.Sprout.Workspace
 {
     public sealed partial class EntityRepresentationProvider
     {
-        private readonly IQueryCache queryCache;
 
         /// <summary>
         /// Setup observations share the generic measurement label and its dependencies.

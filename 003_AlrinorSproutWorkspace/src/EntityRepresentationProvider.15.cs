@@ -7,18 +7,15 @@ using Alrinor.Sprout.Dom.Bim;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
-using Alrinor.Sprout.Dom.Exchange;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
-using Alrinor.Sprout.Dom.Imaging.Mvs;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Dom.Project;
-using Alrinor.Sprout.Dom.Reporting;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
@@ -29,7 +26,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Utility;
-using CoordinateSeries = Alrinor.Sprout.Dom.CoordinateSeries;
 
 namespace Alrinor.Sprout.Workspace
 {
@@ -48,11 +44,6 @@ namespace Alrinor.Sprout.Workspace
 
         #region Private fields
 
-        /// <summary>
-        /// The cache is keyed by entity id, and each item may list the ids that must be invalidated
-        /// with it.
-        /// </summary>
-        private readonly ConcurrentDictionary<string, EntityRepresentationCacheItem> entityRepresentationCache;
         #endregion
 
         #region Private methods

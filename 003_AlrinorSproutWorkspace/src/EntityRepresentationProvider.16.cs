@@ -34,7 +34,6 @@ namespace Alrinor.Sprout.Workspace
     /// Supplies the abstract-to-technical point lookup; its contents decide which measured points
     /// are found.
     /// </summary>
-    private readonly IQueryCache queryCache;
 
     /// <summary>
     /// These adapters let a single dispatch table keyed on item type call typed handlers; each cast

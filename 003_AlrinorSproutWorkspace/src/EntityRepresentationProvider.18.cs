@@ -1,4 +1,5 @@
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Utility.Collections;
 namespace Alrinor.Sprout.Workspace
 {

@@ -16,29 +16,15 @@ namespace Alrinor.Sprout.Workspace
   using Alrinor.Sprout.Utility;
   using Alrinor.Sprout.Utility.Collections;
 
-  using RawDataFilter = Alrinor.Sprout.Dom.ReadOnlyRawData.RawDataFilter;
 
   public sealed partial class EntityRepresentationProvider
   {
-    /// <summary>
-    /// An empty string marks "no representation". Callers get it for null input instead of an
-    /// exception.
-    /// </summary>
-    private static readonly string NoneValue = string.Empty;
-
-    /// <summary>
-    /// Keyed by string. Entries are removed only through the ClearCache overloads shown here.
-    /// </summary>
-    private readonly ConcurrentDictionary<string, EntityRepresentationCacheItem> entityRepresentationCache =
-      new ConcurrentDictionary<string, EntityRepresentationCacheItem>();
-
     /// <summary>
     /// Maps an entity id to a set of string ids, and is cleared together with the representation
     /// cache.
     /// </summary>
     private readonly ConcurrentDictionary<string, SyncedHashSet<string>> entityDependencies = new ConcurrentDictionary<string, SyncedHashSet<string>>();
 
-    private readonly IQueryCache queryCache;
 
     public static string GetImageKeyForGNSSAntennaCalibration(IGNSSAntennaCalibration gnssAntennaCalibration)
     {

@@ -11,28 +11,17 @@ namespace Alrinor.Sprout.Workspace
     using Geometry.Shapes;
     using Geomatics;
     using Geomatics.Contracts;
-    using Geomatics.GeoidModels;
-    using Geomatics.PlaneGrids;
     using Extensions;
     using Dom;
     using Dom.Adjustment;
-    using Dom.Adjustment.ObservationGroups;
     using Dom.Features;
-    using Dom.Features.Section;
     using Dom.Gnss;
     using Dom.Infrastructure;
-    using Dom.Infrastructure.Calculations;
-    using Dom.ProjectFile.Content;
     using Dom.Level;
     using Dom.Level.Applications;
-    using Dom.Plumbing;
-    using Dom.Plumbing.LineData.ProfileEntities;
     using Dom.Project;
     using Dom.Tps;
-    using Dom.Tps.Configuration;
-    using Dom.Validation;
     using Model;
-    using Model.Irregular;
     using Utility.Collections;
     using Properties;
 
@@ -43,8 +32,6 @@ namespace Alrinor.Sprout.Workspace
     /// <remarks>The methods of this instance are thread-safe.</remarks>
     public sealed partial class EntityRepresentationProvider
     {
-        private readonly ConcurrentDictionary<string, EntityRepresentationCacheItem> entityRepresentationCache = new ConcurrentDictionary<string, EntityRepresentationCacheItem>();
-        private static readonly string NoneValue = StringResources.NotAvailable_Lb;
         #region Public Methods and Operators
         /// <summary>
         /// Gets label for horizontal alignment segment.

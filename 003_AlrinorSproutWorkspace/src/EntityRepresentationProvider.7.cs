@@ -1,4 +1,5 @@
 using System;
+using Alrinor.Sprout.Dom.Features;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +8,6 @@ using Alrinor.Sprout.Dom.Adjustment;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Extensions;
-using Alrinor.Sprout.Dom.Geodetic;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Level;
@@ -24,9 +24,6 @@ namespace Alrinor.Sprout.Workspace
 {
 	public sealed partial class EntityRepresentationProvider
 	{
-		private readonly ConcurrentDictionary<string, SyncedHashSet<string>> entityDependencies;
-
-		private readonly IQueryCache queryCache;
 
 		private static string GetImageKeyForGNSSTrack(object queryCache, object gnssTrack)
 		{

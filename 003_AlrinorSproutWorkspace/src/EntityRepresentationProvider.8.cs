@@ -21,9 +21,7 @@ namespace Alrinor.Sprout.Workspace
 {
 	public sealed partial class EntityRepresentationProvider
 	{
-		private readonly IPerspective perspective;
 
-		private readonly IQueryCache queryCache;
 
 		private string GetArchiveAuditLogEntryLabel(IArchiveAuditLogEntry archiveAuditLogEntry)
 		{

@@ -12,7 +12,6 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility.Collections;
-using Alrinor.Sprout.Workspace.Data;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Workspace.Properties;
 using ICscsModel = Alrinor.Sprout.Dom.CoordinateSystems.ICscsModel;
@@ -26,7 +25,6 @@ namespace Alrinor.Sprout.Workspace
 {
     public sealed partial class EntityRepresentationProvider
     {
-        private readonly IPerspective perspective;
 
         private EntityRepresentationProvider.EntityRepresentationCacheItem GetCrossSectionRepresentation(ICrossSection crossSection)
         {

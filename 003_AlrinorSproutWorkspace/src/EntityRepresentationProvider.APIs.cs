@@ -15,7 +15,6 @@ namespace Alrinor.Sprout.Workspace
 {
     public sealed partial class EntityRepresentationProvider
     {
-        private readonly IQueryCache queryCache;
 
         private EntityRepresentationCacheItem GetInteriorOrientationRepresentation(IInteriorOrientation interiorOrientation)
         {

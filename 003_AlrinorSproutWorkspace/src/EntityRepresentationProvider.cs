@@ -12,15 +12,6 @@ namespace Alrinor.Sprout.Workspace
     /// </summary>
     public sealed partial class EntityRepresentationProvider 
     {
-        /// <summary>
-        /// Sets of related entity keys, used to find which cached labels become stale when an
-        /// entity changes.
-        /// </summary>
-        private readonly ConcurrentDictionary<string, SyncedHashSet<string>> entityDependencies;
-        /// <summary>
-        /// Cached label items, keyed by entity string key.
-        /// </summary>
-        private readonly ConcurrentDictionary<string, EntityRepresentationCacheItem> entityRepresentationCache;
         private readonly IPerspective perspective;
     
         private readonly IQueryCache queryCache;
@@ -29,9 +20,6 @@ namespace Alrinor.Sprout.Workspace
         /// builds a cache item from an IMetadataProvider.
         /// </summary>
         private readonly ConcurrentDictionary<Type, Tuple<int, Func<IMetadataProvider, EntityRepresentationCacheItem>>> representationFactories;
-        private static readonly string NoneValue;
-        private static readonly string SetsOfAnglesObservationSuffix;
-        private static readonly string UnknownSuffix;
         private static EntityRepresentationProvider instance;
     }
 }

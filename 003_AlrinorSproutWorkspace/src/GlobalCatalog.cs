@@ -32,8 +32,8 @@ namespace Alrinor.Sprout.Workspace
             this.id = id;
  
             // Runs after the base constructor, so Storage, Namespace and PersistenceProvider are
-            // already set; the factory is always the embedded kind.
-            this.EntityManagerFactory = this.PersistenceProvider.GetFactory(EntityManagerFactoryKind.Embedded, this.Storage.ConnectionString, this.Namespace);
+            // already set; the factory is always the universal kind.
+            this.EntityManagerFactory = this.PersistenceProvider.GetFactory(EntityManagerFactoryKind.Universal, this.Storage.ConnectionString, this.Namespace);
         }
 
         /// <inheritdoc />

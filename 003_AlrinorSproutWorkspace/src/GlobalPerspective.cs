@@ -1,9 +1,7 @@
 using System;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Persistence.Contracts.Queries;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Workspace.Cache;
-using Alrinor.Sprout.Geomatics.CoordinateSystems.Conversion;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 
 namespace Alrinor.Sprout.Workspace

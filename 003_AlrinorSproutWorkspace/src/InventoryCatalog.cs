@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Workspace
          // Reading PersistenceProvider forces the lazy service lookup inside the constructor, so
          // creating a catalog needs the provider export to be available.
          EntityManagerFactory = PersistenceProvider.GetFactory(
-            EntityManagerFactoryKind.Sqlite, Storage.ConnectionString, Namespace);
+            EntityManagerFactoryKind.Inventory, Storage.ConnectionString, Namespace);
 #endregion
       }
       #endregion

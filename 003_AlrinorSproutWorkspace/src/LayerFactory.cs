@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Workspace
                 return predefinedLayers.Area;
 
             if (styleable is ISurface s)
-                return s.SurfaceKind == SurfaceKind.MaterialLayerSurface ? predefinedLayers.MaterialLayer : predefinedLayers.Surface;
+                return s.SurfaceKind == SurfaceKind.InfrastructureMaterialLayer ? predefinedLayers.MaterialLayer : predefinedLayers.Surface;
 
             if (styleable is IScan scan)
             {
@@ -117,9 +117,9 @@ namespace Alrinor.Sprout.Workspace
 
             switch (contour.ContourKind)
             {
-                case ContourKind.MajorSurfaceContour:
+                case ContourKind.MajorContour:
                     return predefinedLayers.MajorSurfaceContour;
-                case ContourKind.MinorSurfaceContour:
+                case ContourKind.MinorContour:
                     return predefinedLayers.MinorSurfaceContour;
                 case ContourKind.CutContour:
                     return predefinedLayers.CutContour;
@@ -615,6 +615,13 @@ namespace Alrinor.Sprout.Workspace
         #endregion
 
         #region Felder
+        /// <summary>Creates layers with the project's code infos and predefined layers.</summary>
+        public LayerFactory(CodeInfoFactory codeInfoFactory, PredefinedLayers predefinedLayers)
+        {
+            this.codeInfoFactory = codeInfoFactory;
+            this.predefinedLayers = predefinedLayers;
+        }
+
         private readonly CodeInfoFactory codeInfoFactory;
         private readonly PredefinedLayers predefinedLayers;
         #endregion

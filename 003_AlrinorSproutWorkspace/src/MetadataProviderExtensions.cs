@@ -1,4 +1,5 @@
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Workspace.Session;

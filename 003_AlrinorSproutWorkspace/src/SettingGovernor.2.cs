@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Workspace
             this.settingsKey = ((PersistenceSettings)DefaultSettings).SettingsKey; // Cache of settings key
             this.persistenceCatalog = persistenceCatalog;
 
-            var ocFactoryProvider = ServiceProvider.Current.GetExport<IOperationFactoryProvider>().Value;
+            var ocFactoryProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IOperationFactoryProvider>().Value;
             this.operationFactory = ocFactoryProvider.CreateFactory();
 
             // Without an aggregator nothing is published and undo/redo is not observed, so Current
@@ -266,8 +266,8 @@ namespace Alrinor.Sprout.Workspace
             byte[] buffer;
             // Only undo and redo are handled; a normal Do comes from Update, which already set
             // Current and published.
-            if (message.Mode != OperationMode.Redoing &&
-                message.Mode != OperationMode.Undoing)
+            if (message.Mode != OperationMode.Redo &&
+                message.Mode != OperationMode.Undo)
             {
                 return;
             }

@@ -8,7 +8,6 @@ using System.Linq.Expressions;
 using System.Reflection;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Localization;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Persistence.Contracts;
@@ -367,14 +366,14 @@ namespace Alrinor.Sprout.Workspace
           };
 
           // Settings are always written uncompressed under PropertyKey.
-          genericSettings.Properties[PropertyKey] = BinaryConverter.ToByteArray(settings, PersistenceSerializerEncoding.Uncompressed);
+          genericSettings.Properties[PropertyKey] = BinaryConverter.ToByteArray(settings, PersistenceSerializerEncoding.None);
         }
         else
         {
           // An existing record is cloned before its payload is replaced, keeping its other
           // properties, and the clone is what gets put and returned.
           genericSettings = genericSettings.Clone();
-          genericSettings.Properties[PropertyKey] = BinaryConverter.ToByteArray(settings, PersistenceSerializerEncoding.Uncompressed);
+          genericSettings.Properties[PropertyKey] = BinaryConverter.ToByteArray(settings, PersistenceSerializerEncoding.None);
         }
 
         unit.Put(genericSettings, true);

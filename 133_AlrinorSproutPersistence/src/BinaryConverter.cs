@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Persistence
         /// <exception cref="SerializationException">
         /// The specified <paramref name="value"/> is not serializable.
         /// </exception>
-        public static byte[] ToByteArray<T>(T value, PersistenceSerializerEncoding encoding)
+        public static byte[] ToByteArray<T>(T value, PersistenceSerializerEncoding encoding = PersistenceSerializerEncoding.None)
         {
             // No null check is made here, so a null value goes to the serializer unchanged. The
             // encoding only affects how bytes are written; reading does not take one.

@@ -45,6 +45,15 @@ namespace Alrinor.Sprout.Persistence
         public abstract bool Equals(ICatalogOperationUnitProvider other);
 
         /// <summary>
+        /// Initializes a provider that maps its data into the given namespace; the derived catalog sets
+        /// the entity manager factory.
+        /// </summary>
+        protected CatalogOperationUnitProvider(string @namespace)
+        {
+            this.@namespace = @namespace;
+        }
+
+        /// <summary>
         /// Occurs when this instance is disposed.
         /// </summary>
         public WeakEvent<EventArgs> Disposing

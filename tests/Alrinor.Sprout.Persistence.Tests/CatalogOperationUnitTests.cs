@@ -24,9 +24,9 @@ namespace Alrinor.Sprout.Persistence.Tests
     sealed class Catalog : CatalogOperationUnitProvider
     {
         public Catalog(IEntityManagerFactory factory)
+            : base("/projects/p1")
         {
             this.EntityManagerFactory = factory;
-            this.Namespace = "/projects/p1";
         }
 
         public override bool Equals(ICatalogOperationUnitProvider other) => ReferenceEquals(this, other);

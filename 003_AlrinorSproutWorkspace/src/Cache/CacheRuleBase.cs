@@ -65,8 +65,10 @@ namespace Alrinor.Sprout.Workspace.Cache
 
         public abstract bool IsCreated { get; }
 
+        public bool IsDerived { get; protected set; }
+
         public abstract void Clear();
 
-        public abstract void Trigger();
+        public abstract void Preload();
     }
 }

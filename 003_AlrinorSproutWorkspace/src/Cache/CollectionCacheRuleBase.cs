@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Workspace.Cache
     /// types.
     /// </summary>
     [Serializable]
-    internal abstract class CollectionCacheRuleBase<TValue> : CacheRuleBase, ICollectionCacheRule<TValue>
+    internal abstract class CollectionCacheRuleBase<TValue> : CacheRuleBase, ICollectionCacheRule<TValue>, ICollectionCacheRule
         where TValue : class, IEntity
     {
         private Lazy<IEntityCollection<TValue>> collection;
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Workspace.Cache
             return this.collection.Value.FindMany(ids);
         }
 
-        public override void Trigger()
+        public override void Preload()
         {
             _ = this.collection.Value;
         }
@@ -191,6 +191,11 @@ namespace Alrinor.Sprout.Workspace.Cache
 
                 return this.collection.Value;
             }
+        }
+
+        void ICollectionCacheRule.Refresh(IEnumerable<IEntity> newEntities, IEnumerable<IEntity> modifiedEntities, IEnumerable<IEntity> removedEntities)
+        {
+            this.Clear();
         }
 
         Type ICollectionCacheRule.ValueType

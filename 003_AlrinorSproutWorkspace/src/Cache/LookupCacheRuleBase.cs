@@ -100,7 +100,7 @@ namespace Alrinor.Sprout.Workspace.Cache
             return false;
         }
 
-        public override void Trigger()
+        public override void Preload()
         {
             // Reading Value only to force the build; the result is discarded.
             var d = this.dictionary.Value;

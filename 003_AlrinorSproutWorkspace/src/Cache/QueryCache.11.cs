@@ -14,10 +14,7 @@ namespace Alrinor.Sprout.Workspace.Cache
     using Model;
     using Model.Cache;
     using Persistence.Contracts;
-    using Platform.Persistence;
-    using Platform.Quality;
     using Utility.Collections;
-    using Query;
 
     /// <summary>Concrete implementation of the query cache subsystem.</summary>
     public sealed partial class QueryCache : IQueryCache, IObjectReferenceResolver
@@ -133,14 +130,6 @@ namespace Alrinor.Sprout.Workspace.Cache
             }
 
             return result.ToEntityCollection();
-        }
-
-        /// <summary> Provides collection (snapshot) of entitites owned by the query cache. </summary>
-        /// <typeparam name="T"> The expected entity type. </typeparam>
-        /// <returns> Snapshot collection of entities. </returns>
-        public IEntityCollection<T> Provide<T>() where T : Entity
-        {
-            return this.Provide(Enumerable.OfType<T>(this.ruledCollections));
         }
 
         /// <summary> Instantiates a new entity of the specified type. </summary>
@@ -506,140 +495,5 @@ namespace Alrinor.Sprout.Workspace.Cache
         }
 
         #endregion
-    }
-
-    [Serializable]
-    internal sealed class LookupCacheRule<TKey, TValue> : LookupCacheRuleBase<TKey, TValue>
-        where TKey : class, IMetadataProvider
-        where TValue : class, IEntity
-    {
-        /// <summary>
-        /// Delegates are not serialized; after deserialization they are null and CreateLookup fails
-        /// its preconditions.
-        /// </summary>
-        [NonSerialized]
-        private readonly Func<TValue, TKey> keySelector;
-        [NonSerialized]
-        private readonly Func<IEnumerable<KeyValuePair<TKey, TValue>>> keyValueProvider;
-        [NonSerialized]
-        private readonly Func<IEnumerable<TValue>> provider;
-        [NonSerialized]
-        private readonly Func<TValue, TValue, TValue> valueSelector;
-
-        /// <summary><typeparam name="TKey"> The type of dictionary keys.</typeparam>
-        ///     <typeparam name="TValue"> The type of dictionary values.</typeparam>
-        ///     Factory method to create dictionary.
-        /// </summary>
-        /// <returns> The dictionary.</returns>
-        protected override IDictionary<TKey, TValue> CreateLookup()
-        {
-            #region [Preconditions]
-
-            Debug.Assert(this.provider != null || this.keyValueProvider != null);
-            Debug.Assert(this.keySelector != null || this.keyValueProvider != null);
-
-            #endregion
-
-            Dictionary<TKey, TValue> result = this.InstantiateLookup();
-
-            // Key/value pairs take priority. Dictionary.Add throws on a duplicate key unless
-            // valueSelector is set, which merges duplicates; items with null keys are skipped.
-            if (this.keyValueProvider != null)
-            {
-                foreach (KeyValuePair<TKey, TValue> pair in this.keyValueProvider())
-                {
-                    result.Add(pair.Key, pair.Value);
-                }
-            }
-            else if (this.valueSelector != null)
-            {
-                foreach (var item in this.provider())
-                {
-                    var key = this.keySelector(item);
-
-                    if (key != null)
-                    {
-                        result.AddOrUpdate(key, item, valueSelector);
-                    }
-                }
-            }
-            else
-            {
-                foreach (var item in this.provider())
-                {
-                    var key = this.keySelector(item);
-
-                    if (key != null)
-                    {
-                        result.Add(key, item);
-                    }
-                }
-            }
-
-            return result;
-        }
-    }
-
-    [Serializable]
-    internal sealed class MultiLookupCacheRule<TKey, TValue> : MultiLookupCacheRuleBase<TKey, TValue>
-        where TKey : class, IMetadataProvider
-        where TValue : Entity
-    {
-        private readonly bool isDefaultComparer;
-        [NonSerialized]
-        private readonly Func<TValue, TKey> keySelector;
-        [NonSerialized]
-        private readonly Func<TValue, IEnumerable<TKey>> keyProvider;
-        [NonSerialized]
-        private readonly Func<IEnumerable<TValue>> provider;
-
-        /// <summary>
-        ///     <typeparam name="TKey"> The type of dictionary keys.</typeparam>
-        ///     <typeparam name="TValue"> The type of dictionary values.</typeparam>
-        ///     Factory method to create dictionary.
-        /// </summary>
-        /// <returns> The dictionary.</returns>
-        protected override IDictionary<TKey, ISet<TValue>> CreateLookup()
-        {
-            Dictionary<TKey, ISet<TValue>> result = this.InstantiateLookup();
-
-            // A single key selector wins over the multi-key provider; each value may appear under
-            // several keys.
-            if (keySelector != null)
-            {
-                foreach (TValue item in this.provider())
-                {
-                    var key = this.keySelector(item);
-
-                    if (key != null)
-                    {
-                        // With the default comparer only entity keys are indexed; other keys are
-                        // dropped, presumably so that only reference-comparable keys are kept.
-                        if (!this.isDefaultComparer || key is Entity)
-                        {
-                            result.Add(key, _ => new EntitySet<TValue>(), item);
-                        }
-                    }
-                }
-            }
-            else
-            {
-                foreach (var item in this.provider())
-                {
-                    foreach (var key in this.keyProvider(item))
-                    {
-                        if (key != null)
-                        {
-                            if (!this.isDefaultComparer || key is Entity)
-                            {
-                                result.Add(key, _ => new EntitySet<TValue>(), item);
-                            }
-                        }
-                    }
-                }
-            }
-
-            return result;
-        }
     }
 }

@@ -10,14 +10,11 @@ namespace Alrinor.Sprout.Workspace.Cache
 	using Alrinor.Sprout.Dom.Cogo;
 	using Alrinor.Sprout.Dom.Cogo.Applications;
 	using Alrinor.Sprout.Dom.Coding;
-	using Alrinor.Sprout.Dom.Drawing;
 	using Alrinor.Sprout.Dom.Features;
 	using Alrinor.Sprout.Dom.Gnss;
 	using Alrinor.Sprout.Dom.Project;
 	using Alrinor.Sprout.Dom.Level;
 	using Alrinor.Sprout.Dom.Level.Applications;
-	using Alrinor.Sprout.Dom.Reporting;
-	using Alrinor.Sprout.Dom.Reporting.Templates;
 	using Alrinor.Sprout.Model;
 	using Alrinor.Sprout.Model.Cache;
 	using Alrinor.Sprout.Dom.Infrastructure.Road;

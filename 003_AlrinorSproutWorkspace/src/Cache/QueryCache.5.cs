@@ -6,8 +6,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.Identity;
-using Alrinor.Sprout.Dom.Text;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
@@ -179,7 +177,7 @@ namespace Alrinor.Sprout.Workspace.Cache
         ///     Clears the cache for a given type.
         /// </summary>
         /// <param name="types">Types of entities.</param>
-        public void Clear(Type[] types)
+        public void Clear(params Type[] types)
         {
             if (types == null) throw new ArgumentNullException(nameof(types));
 

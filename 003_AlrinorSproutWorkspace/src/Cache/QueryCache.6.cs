@@ -5,13 +5,9 @@ namespace Alrinor.Sprout.Workspace.Cache
   using System.Globalization;
   using System.Linq;
   using Alrinor.Sprout.Dom.Cache;
-  using Alrinor.Sprout.Dom.Entity.Common;
-  using Alrinor.Sprout.Dom.Object;
   using Alrinor.Sprout.Extensions;
-  using Alrinor.Sprout.Extensions.Linq;
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Model.Cache;
-  using Alrinor.Sprout.Model.EntityCaching.BatchQueryCaching;
   using Alrinor.Sprout.Utility;
   using Alrinor.Sprout.Utility.Collections;
   using NLog;

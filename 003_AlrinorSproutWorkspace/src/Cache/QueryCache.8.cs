@@ -72,9 +72,9 @@ namespace Alrinor.Sprout.Workspace.Cache
 					// "QueryCache.Batch" time.
 					isLoaded = true;
 
-					if (xa != null)
+					if (loadedEventHandler != null)
 					{
-						xa(this, EventArgs.Empty);
+						loadedEventHandler(this, EventArgs.Empty);
 					}
 
 					return result;

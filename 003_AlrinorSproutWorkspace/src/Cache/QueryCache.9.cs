@@ -3,7 +3,6 @@ using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Cache;
 using Alrinor.Sprout.Persistence;
-using Alrinor.Sprout.Persistence.Cache;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;

@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Workspace.Cache
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Adjustment;
     using Alrinor.Sprout.Dom.Analysis;
-    using Alrinor.Sprout.Dom.ApplicationExtensions;
     using Alrinor.Sprout.Dom.Bim;
     using Alrinor.Sprout.Dom.Cache;
     using Alrinor.Sprout.Dom.Coding;
@@ -21,7 +20,6 @@ namespace Alrinor.Sprout.Workspace.Cache
     using Alrinor.Sprout.Dom.Imaging;
     using Alrinor.Sprout.Dom.Imaging.Applications;
     using Alrinor.Sprout.Dom.Infrastructure;
-    using Alrinor.Sprout.Dom.Infrastructure.QualityAssurance;
     using Alrinor.Sprout.Dom.Infrastructure.Road;
     using Alrinor.Sprout.Dom.Level.Applications;
     using Alrinor.Sprout.Dom.Project;
@@ -44,17 +42,6 @@ namespace Alrinor.Sprout.Workspace.Cache
     /// </summary>
     public sealed partial class QueryCache : IQueryCache, IObjectReferenceResolver
     {
-        /// <summary>
-        /// Provides a mapping of friend query types to their roots.
-        /// </summary>
-        private static readonly ConcurrentDictionary<Type, IEnumerable<Type>> FriendQueryTypes =
-            new ConcurrentDictionary<Type, IEnumerable<Type>>();
-
-        /// <summary>
-        /// The logger.
-        /// </summary>
-        private static readonly Logger Logger = Logger.GetCurrentClassLogger();
-
         /// <summary>
         /// A set of types which only allow queries with batching support.
         /// </summary>

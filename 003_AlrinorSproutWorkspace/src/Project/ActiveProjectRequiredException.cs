@@ -10,6 +10,14 @@ namespace Alrinor.Sprout.Workspace.Project
     public class ActiveProjectRequiredException : InvalidOperationException
     {
         /// <summary>
+        ///     Initializes a new instance of the <see cref="ActiveProjectRequiredException"/> class with the default message.
+        /// </summary>
+        public ActiveProjectRequiredException()
+            : base(Properties.Resources.ActiveProjectRequiredException_Active_project_required)
+        {
+        }
+
+        /// <summary>
         ///     Initializes a new instance of the <see cref="ActiveProjectRequiredException"/> class with a specified error
         ///     message.
         /// </summary>

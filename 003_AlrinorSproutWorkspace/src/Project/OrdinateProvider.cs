@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Workspace.Project
             get
             {
                 return
-               perspective.TransformationSetProvider.GetProjectionEvaluator(null);
+               perspective.TransformationSetProvider.GetProjectionEvaluator((IDataSource)null);
             }
         }
 
@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Workspace.Project
                 var cs = CoordinateSystemKind;
                 switch (cs)
                 {
-                    case CoordinateSystemKind.CartesianXYZ:
+                    case CoordinateSystemKind.Cartesian:
                         // Cartesian and geographic labels depend only on the datum. Any datum
                         // other than WGS84 or Local gives null.
                         return
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Workspace.Project
                             : GeodeticDatum == GeodeticDatumKind.Local
                             ? Resources.OrdinateProvider_X
                             : null;
-                    case CoordinateSystemKind.Geographic:
+                    case CoordinateSystemKind.Ellipsoidal:
                         return
                             GeodeticDatum == GeodeticDatumKind.WGS84
                             ? Resources.OrdinateProvider_WGS84_Latitude
@@ -159,9 +159,9 @@ namespace Alrinor.Sprout.Workspace.Project
                             var order = CoordinateOrder;
                             switch (order)
                             {
-                                case CoordinateOrder.NorthEast:
+                                case CoordinateOrder.NorthingEasting:
                                     return Resources.OrdinateProvider_Northing;
-                                case CoordinateOrder.EastNorth:
+                                case CoordinateOrder.EastingNorthing:
                                     return Resources.OrdinateProvider_Easting;
                                 default:
                                     return null;
@@ -189,14 +189,14 @@ namespace Alrinor.Sprout.Workspace.Project
                 var cs = CoordinateSystemKind;
                 switch (cs)
                 {
-                    case CoordinateSystemKind.CartesianXYZ:
+                    case CoordinateSystemKind.Cartesian:
                         return
                              GeodeticDatum == GeodeticDatumKind.WGS84
                              ? Resources.OrdinateProvider_WGS84_X
                              : GeodeticDatum == GeodeticDatumKind.Local
                              ? Resources.OrdinateProvider_X
                              : null;
-                    case CoordinateSystemKind.Geographic:
+                    case CoordinateSystemKind.Ellipsoidal:
                         return
                             GeodeticDatum == GeodeticDatumKind.WGS84
                             ? Resources.OrdinateProvider_WGS84_Lat
@@ -208,9 +208,9 @@ namespace Alrinor.Sprout.Workspace.Project
                             var order = CoordinateOrder;
                             switch (order)
                             {
-                                case CoordinateOrder.NorthEast:
+                                case CoordinateOrder.NorthingEasting:
                                     return Resources.OrdinateProvider_N;
-                                case CoordinateOrder.EastNorth:
+                                case CoordinateOrder.EastingNorthing:
                                     return Resources.OrdinateProvider_E;
                                 default:
                                     return null;
@@ -262,14 +262,14 @@ namespace Alrinor.Sprout.Workspace.Project
                 var cs = CoordinateSystemKind;
                 switch (cs)
                 {
-                    case CoordinateSystemKind.CartesianXYZ:
+                    case CoordinateSystemKind.Cartesian:
                         return
                             GeodeticDatum == GeodeticDatumKind.WGS84
                             ? Resources.OrdinateProvider_WGS84_Y
                             : GeodeticDatum == GeodeticDatumKind.Local
                             ? Resources.OrdinateProvider_Y
                             : null;
-                    case CoordinateSystemKind.Geographic:
+                    case CoordinateSystemKind.Ellipsoidal:
                         return
                             GeodeticDatum == GeodeticDatumKind.WGS84
                             ? Resources.OrdinateProvider_WGS84_Longitude
@@ -281,9 +281,9 @@ namespace Alrinor.Sprout.Workspace.Project
                             var order = CoordinateOrder;
                             switch (order)
                             {
-                                case CoordinateOrder.NorthEast:
+                                case CoordinateOrder.NorthingEasting:
                                     return Resources.OrdinateProvider_Easting;
-                                case CoordinateOrder.EastNorth:
+                                case CoordinateOrder.EastingNorthing:
                                     return Resources.OrdinateProvider_Northing;
                                 default:
                                     return null;
@@ -302,14 +302,14 @@ namespace Alrinor.Sprout.Workspace.Project
                 var cs = CoordinateSystemKind;
                 switch (cs)
                 {
-                    case CoordinateSystemKind.CartesianXYZ:
+                    case CoordinateSystemKind.Cartesian:
                         return
                             GeodeticDatum == GeodeticDatumKind.WGS84
                             ? Resources.OrdinateProvider_WGS84_Y
                             : GeodeticDatum == GeodeticDatumKind.Local
                             ? Resources.OrdinateProvider_Y
                             : null;
-                    case CoordinateSystemKind.Geographic:
+                    case CoordinateSystemKind.Ellipsoidal:
                         return
                             GeodeticDatum == GeodeticDatumKind.WGS84
                             ? Resources.OrdinateProvider_WGS84_Long
@@ -321,9 +321,9 @@ namespace Alrinor.Sprout.Workspace.Project
                             var order = CoordinateOrder;
                             switch (order)
                             {
-                                case CoordinateOrder.NorthEast:
+                                case CoordinateOrder.NorthingEasting:
                                     return Resources.OrdinateProvider_E;
-                                case CoordinateOrder.EastNorth:
+                                case CoordinateOrder.EastingNorthing:
                                     return Resources.OrdinateProvider_N;
                                 default:
                                     return null;
@@ -355,14 +355,14 @@ namespace Alrinor.Sprout.Workspace.Project
                 var cs = CoordinateSystemKind;
                 switch (cs)
                 {
-                    case CoordinateSystemKind.CartesianXYZ:
+                    case CoordinateSystemKind.Cartesian:
                         return
                             GeodeticDatum == GeodeticDatumKind.WGS84
                             ? Resources.OrdinateProvider_WGS84_Z
                             : GeodeticDatum == GeodeticDatumKind.Local
                             ? Resources.OrdinateProvider_Z
                             : null;
-                    case CoordinateSystemKind.Geographic:
+                    case CoordinateSystemKind.Ellipsoidal:
                         {
                             var geoDatum = GeodeticDatum;
                             switch (geoDatum)
@@ -428,7 +428,7 @@ namespace Alrinor.Sprout.Workspace.Project
             var cs = CoordinateSystemKind;
             switch (cs)
             {
-                case CoordinateSystemKind.CartesianXYZ:
+                case CoordinateSystemKind.Cartesian:
                     {
                         var geoDatum = GeodeticDatum;
                         switch (geoDatum)
@@ -438,7 +438,7 @@ namespace Alrinor.Sprout.Workspace.Project
                             default: return double.NaN;
                         }
                     }
-                case CoordinateSystemKind.Geographic:
+                case CoordinateSystemKind.Ellipsoidal:
                     {
                         var geoDatum = GeodeticDatum;
                         switch (geoDatum)
@@ -455,9 +455,9 @@ namespace Alrinor.Sprout.Workspace.Project
                         var order = CoordinateOrder;
                         switch (order)
                         {
-                            case CoordinateOrder.EastNorth:
+                            case CoordinateOrder.EastingNorthing:
                                 return coordinateTransformationResult.Easting;
-                            case CoordinateOrder.NorthEast:
+                            case CoordinateOrder.NorthingEasting:
                                 return coordinateTransformationResult.Northing;
                             default:
                                 return double.NaN;
@@ -598,7 +598,7 @@ namespace Alrinor.Sprout.Workspace.Project
             var cs = CoordinateSystemKind;
             switch (cs)
             {
-                case CoordinateSystemKind.CartesianXYZ:
+                case CoordinateSystemKind.Cartesian:
                     {
                         var geoDatum = GeodeticDatum;
                         switch (geoDatum)
@@ -608,7 +608,7 @@ namespace Alrinor.Sprout.Workspace.Project
                             default: return double.NaN;
                         }
                     }
-                case CoordinateSystemKind.Geographic:
+                case CoordinateSystemKind.Ellipsoidal:
                     {
                         var geoDatum = GeodeticDatum;
                         switch (geoDatum)
@@ -623,9 +623,9 @@ namespace Alrinor.Sprout.Workspace.Project
                         var order = CoordinateOrder;
                         switch (order)
                         {
-                            case CoordinateOrder.EastNorth:
+                            case CoordinateOrder.EastingNorthing:
                                 return coordinateTransformationResult.Northing;
-                            case CoordinateOrder.NorthEast:
+                            case CoordinateOrder.NorthingEasting:
                                 return coordinateTransformationResult.Easting;
                             default:
                                 return double.NaN;
@@ -663,7 +663,7 @@ namespace Alrinor.Sprout.Workspace.Project
             var cs = CoordinateSystemKind;
             switch (cs)
             {
-                case CoordinateSystemKind.CartesianXYZ:
+                case CoordinateSystemKind.Cartesian:
                     {
                         var geoDatum = GeodeticDatum;
                         switch (geoDatum)
@@ -673,7 +673,7 @@ namespace Alrinor.Sprout.Workspace.Project
                             default: return double.NaN;
                         }
                     }
-                case CoordinateSystemKind.Geographic:
+                case CoordinateSystemKind.Ellipsoidal:
                     {
                         var geoDatum = GeodeticDatum;
                         switch (geoDatum)
@@ -721,13 +721,13 @@ namespace Alrinor.Sprout.Workspace.Project
             var cs = CoordinateSystemKind;
             switch (cs)
             {
-                case CoordinateSystemKind.CartesianXYZ:
+                case CoordinateSystemKind.Cartesian:
                     {
                         if (!position.IsCartesian()) throw new InvalidOperationException(Resources.OrdinateProvider_SetFirstValue_Error1);
                         position.X = value;
                         break;
                     }
-                case CoordinateSystemKind.Geographic:
+                case CoordinateSystemKind.Ellipsoidal:
                     {
                         if (!position.IsEllipsoidal()) throw new InvalidOperationException(Resources.OrdinateProvider_SetFirstValue_Error2);
                         position.X = value;
@@ -754,10 +754,10 @@ namespace Alrinor.Sprout.Workspace.Project
                         // error.
                         switch (order)
                         {
-                            case CoordinateOrder.EastNorth:
+                            case CoordinateOrder.EastingNorthing:
                                 position.Y = value;
                                 break;
-                            case CoordinateOrder.NorthEast:
+                            case CoordinateOrder.NorthingEasting:
                                 position.X = value;
                                 break;
                         }
@@ -779,7 +779,7 @@ namespace Alrinor.Sprout.Workspace.Project
             var cs = CoordinateSystemKind;
             switch (cs)
             {
-                case CoordinateSystemKind.CartesianXYZ:
+                case CoordinateSystemKind.Cartesian:
                     {
                         if (position.IsCartesian())
                         {
@@ -789,7 +789,7 @@ namespace Alrinor.Sprout.Workspace.Project
                         else
                             throw new InvalidOperationException(Resources.OrdinateProvider_SetFirstValue_Error1);
                     }
-                case CoordinateSystemKind.Geographic:
+                case CoordinateSystemKind.Ellipsoidal:
                     {
                         if (position.IsEllipsoidal())
                         {
@@ -809,10 +809,10 @@ namespace Alrinor.Sprout.Workspace.Project
                         // columns never write to the same axis.
                         switch (order)
                         {
-                            case CoordinateOrder.EastNorth:
+                            case CoordinateOrder.EastingNorthing:
                                 position.X = value;
                                 break;
-                            case CoordinateOrder.NorthEast:
+                            case CoordinateOrder.NorthingEasting:
                                 position.Y = value;
                                 break;
                         }
@@ -833,7 +833,7 @@ namespace Alrinor.Sprout.Workspace.Project
             var cs = CoordinateSystemKind;
             switch (cs)
             {
-                case CoordinateSystemKind.CartesianXYZ:
+                case CoordinateSystemKind.Cartesian:
                     {
                         if (position.IsCartesian())
                         {
@@ -853,7 +853,7 @@ namespace Alrinor.Sprout.Workspace.Project
                             throw new InvalidOperationException(Resources.OrdinateProvider_SetFirstValue_Error3);
                     }
                     break;
-                case CoordinateSystemKind.Geographic:
+                case CoordinateSystemKind.Ellipsoidal:
                     {
                         if (position.IsEllipsoidal())
                         {

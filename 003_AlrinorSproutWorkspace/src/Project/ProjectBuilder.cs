@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Workspace.Project
       // precedence over it.
       if (sourceCatalog != null)
       {
-        IPersistenceProvider persistenceProvider = ServiceProvider.Current.GetExport<IPersistenceProvider>().Value;
+        IPersistenceProvider persistenceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IPersistenceProvider>().Value;
 
         IStorageServices storageServices = persistenceProvider?.GetStorageServices();
 

@@ -124,7 +124,7 @@ namespace Alrinor.Sprout.Workspace.Project
         /// <summary>
         /// The session
         /// </summary>
-        private readonly Session.Session session;
+        private readonly Session session;
 
         /// <summary>
         /// The synchronize root
@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Workspace.Project
         /// </summary>
         /// <param name="session">The session.</param>
         /// <exception cref="System.ArgumentNullException">session</exception>
-        internal ProjectManager(Session.Session session)
+        internal ProjectManager(Session session)
         {
             if (session == null)
             {

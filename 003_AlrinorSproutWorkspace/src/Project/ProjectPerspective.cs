@@ -1,12 +1,9 @@
 using System;
 using System.Linq;
-using Alrinor.Sprout.Dom.Annotations;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Options;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.Utilities;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Utility.Events;
@@ -18,7 +15,7 @@ namespace Alrinor.Sprout.Workspace.Project
     /// One open survey project: lazily builds settings governors and derived services over the
     /// catalog, and announces refresh and close through weak event publishers.
     /// </summary>
-    public sealed class ProjectPerspective : Perspective<IProjectCatalog>
+    public sealed partial class ProjectPerspective : Perspective<IProjectCatalog>
     {
         #region Constructors and Destructor
 
@@ -73,8 +70,8 @@ namespace Alrinor.Sprout.Workspace.Project
             // resolve the current services through it on use.
             entityNameBuilder = new Lazy<EntityNameBuilder>( () => new EntityNameBuilder( this ) );
             layerFactory = new Lazy<LayerFactory>( () => new LayerFactory( codeInfoFactory.Value, predefinedLayers.Value ) );
-            layerProvider = new Lazy<LayerProvider>( () => new LayerProvider( this ) );
-            ordinateProvider = new Lazy<OrdinateProvider>( () => new OrdinateProvider( this ) );
+            layerProvider = new Lazy<LayerProvider>( () => new LayerProvider( QueryCache, Catalog, predefinedLayers.Value, predefinedOverlays.Value ) );
+            ordinateProvider = new Lazy<OrdinateProvider>( () => new OrdinateProvider( this, ProjectSettings.Current.CoordinateSystemSettings ) );
             shapeStyleFactory = new Lazy<ShapeStyleFactory>( () => new ShapeStyleFactory( codeInfoFactory.Value, layerFactory.Value ) );
             entityRepresentationProvider = new Lazy<EntityRepresentationProvider>( () => new EntityRepresentationProvider( this ) );
         }
@@ -376,7 +373,7 @@ namespace Alrinor.Sprout.Workspace.Project
             // codeInfoFactory.Value; keeping the old ones would tie them to the pre-refresh code
             // table.
             layerFactory = new Lazy<LayerFactory>( () => new LayerFactory( codeInfoFactory.Value, predefinedLayers.Value ) );
-            layerProvider = new Lazy<LayerProvider>( () => new LayerProvider( this ) );
+            layerProvider = new Lazy<LayerProvider>( () => new LayerProvider( QueryCache, Catalog, predefinedLayers.Value, predefinedOverlays.Value ) );
             shapeStyleFactory = new Lazy<ShapeStyleFactory>( () => new ShapeStyleFactory( codeInfoFactory.Value, layerFactory.Value ) );
 
             projectRefreshed.Publish( this, new ProjectRefreshedEventArgs( this ) );

@@ -25,5 +25,21 @@ namespace Alrinor.Sprout.Dom.Features
 		/// The point code
 		/// </summary>
 		PointCode = 4,
+		/// <summary>
+		/// The fallback chain of the layer factory: feature, first code, group code, point code
+		/// </summary>
+		Fallback = 5,
+		/// <summary>
+		/// The feature's own layer
+		/// </summary>
+		Feature = 6,
+		/// <summary>
+		/// The layer of the feature's first code
+		/// </summary>
+		FirstCode = 7,
+		/// <summary>
+		/// The layer of the feature's group code
+		/// </summary>
+		GroupCode = 8,
 	} // LayerSource
 } // Alrinor.Sprout.Dom.Features

@@ -11,6 +11,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class AbstractPointToEntitiesCacheRule : MultiLookupCacheRuleBase<IAbstractPoint, Entity>
     {
+        internal AbstractPointToEntitiesCacheRule(QueryCache queryCache, Func<IEnumerable<Entity>> provider)
+            : base(queryCache, EntityIdComparer<IAbstractPoint>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<Entity>> provider;
 

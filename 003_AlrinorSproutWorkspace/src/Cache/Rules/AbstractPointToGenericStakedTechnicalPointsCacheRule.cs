@@ -16,6 +16,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     internal class AbstractPointToGenericStakedTechnicalPointsCacheRule :
       MultiLookupCacheRuleBase<IAbstractPoint, TechnicalPoint>
     {
+        internal AbstractPointToGenericStakedTechnicalPointsCacheRule(QueryCache queryCache, Func<IEnumerable<StakeoutApplication>> provider)
+            : base(queryCache, EntityIdComparer<IAbstractPoint>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<StakeoutApplication>> provider;
 

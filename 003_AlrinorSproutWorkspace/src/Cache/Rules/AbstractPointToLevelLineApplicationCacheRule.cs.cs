@@ -14,6 +14,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
 	[Serializable]
 	internal sealed partial class AbstractPointToLevelLineApplicationCacheRule : MultiLookupCacheRuleBase<IAbstractPoint, LevelLineApplication>
 	{
+		internal AbstractPointToLevelLineApplicationCacheRule(QueryCache queryCache, Func<IEnumerable<LevelLineApplication>> provider)
+		    : base(queryCache, EntityIdComparer<IAbstractPoint>.Instance)
+		{
+		    this.provider = provider;
+		}
+
 		/// <summary>
 		/// Not serialized, so after deserialization this is null and the lookup can only be rebuilt
 		/// once a provider is set again.

@@ -16,6 +16,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
   internal sealed class AbstractPointToRoadStakedTechnicalPointsCacheRule :
     MultiLookupCacheRuleBase<IAbstractPoint, TechnicalPoint>
   {
+      internal AbstractPointToRoadStakedTechnicalPointsCacheRule(QueryCache queryCache, Func<IEnumerable<StakeoutApplication>> provider)
+          : base(queryCache, EntityIdComparer<IAbstractPoint>.Instance)
+      {
+          this.provider = provider;
+      }
+
     [NonSerialized]
     private readonly Func<IEnumerable<StakeoutApplication>> provider;
 

@@ -15,6 +15,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class AlignmentToFacilityPartCacheRule : MultiLookupCacheRuleBase<IAlignment, FacilityPart>
     {
+        internal AlignmentToFacilityPartCacheRule(QueryCache queryCache, Func<IEnumerable<FacilityPart>> provider)
+            : base(queryCache, EntityIdComparer<IAlignment>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized] private readonly Func<IEnumerable<FacilityPart>> provider;
 
         protected override IDictionary<IAlignment, ISet<FacilityPart>> CreateLookup()

@@ -18,6 +18,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class AlignmentToRoadElementCacheRule : MultiLookupCacheRuleBase<IAlignment, Pair<Road, IRoadElement>>
     {
+        internal AlignmentToRoadElementCacheRule(QueryCache queryCache, Func<IEnumerable<Road>> provider)
+            : base(queryCache, EntityIdComparer<IAlignment>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized] private readonly Func<IEnumerable<Road>> provider;
 
         protected override IDictionary<IAlignment, ISet<Pair<Road, IRoadElement>>> CreateLookup()

@@ -13,6 +13,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class AreaToSurfaceCacheRule : MultiLookupCacheRuleBase<IArea, Surface>
     {
+        internal AreaToSurfaceCacheRule(QueryCache queryCache, Func<IEnumerable<Surface>> provider)
+            : base(queryCache, EntityIdComparer<IArea>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized] private readonly Func<IEnumerable<Surface>> provider;
 
         protected override IDictionary<IArea, ISet<Surface>> CreateLookup()

@@ -15,6 +15,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
   [Serializable]
   internal sealed class AuxiliaryPointToCogoApplicationCacheRule : MultiLookupCacheRuleBase<ITechnicalPoint, CogoApplication>
   {
+      internal AuxiliaryPointToCogoApplicationCacheRule(QueryCache queryCache, Func<IEnumerable<CogoApplication>> provider)
+          : base(queryCache, EntityIdComparer<ITechnicalPoint>.Instance)
+      {
+          this.provider = provider;
+      }
+
     /// <summary>
     /// The provider is not serialized, so after deserialization it is null and CreateLookup cannot
     /// run until the rule is rebuilt with a provider.

@@ -13,6 +13,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
 	[Serializable]
 	internal sealed class CogoResultToCogoApplicationCacheRule : MultiLookupCacheRuleBase<ICogoResult, CogoApplication>
 	{
+		internal CogoResultToCogoApplicationCacheRule(QueryCache queryCache, Func<IEnumerable<CogoApplication>> provider)
+		    : base(queryCache, EntityIdComparer<ICogoResult>.Instance)
+		{
+		    this.provider = provider;
+		}
+
 		[NonSerialized]
 		private readonly Func<IEnumerable<CogoApplication>> provider;
 

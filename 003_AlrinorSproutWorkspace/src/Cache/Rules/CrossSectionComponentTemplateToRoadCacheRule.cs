@@ -14,6 +14,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
   internal sealed class CrossSectionComponentTemplateToRoadCacheRule :
     MultiLookupCacheRuleBase<ICrossSectionComponentTemplate, Road>
   {
+      internal CrossSectionComponentTemplateToRoadCacheRule(QueryCache queryCache, Func<IEnumerable<Road>> provider)
+          : base(queryCache, EntityIdComparer<ICrossSectionComponentTemplate>.Instance)
+      {
+          this.provider = provider;
+      }
+
     [NonSerialized]
     private readonly Func<IEnumerable<Road>> provider;
 

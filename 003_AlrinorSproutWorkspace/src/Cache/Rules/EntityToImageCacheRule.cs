@@ -12,6 +12,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class EntityToImageCacheRule : MultiLookupCacheRuleBase<IEntity, Image>
     {
+        internal EntityToImageCacheRule(QueryCache queryCache, Func<IEnumerable<Image>> provider)
+            : base(queryCache, EntityIdComparer<IEntity>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<Image>> provider;
 

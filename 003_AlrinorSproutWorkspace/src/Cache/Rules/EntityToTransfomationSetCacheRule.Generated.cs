@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Core.Diagnostics;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Extensions;
@@ -15,6 +14,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class EntityToTransfomationSetCacheRule : MultiLookupCacheRuleBase<IEntity, TransformationSet>
     {
+        internal EntityToTransfomationSetCacheRule(QueryCache queryCache, Func<IEnumerable<TransformationSet>> provider)
+            : base(queryCache, EntityIdComparer<IEntity>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<TransformationSet>> provider;
 

@@ -9,6 +9,13 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class GNSSIntervalToGNSSChainCacheRule : MultiLookupCacheRuleBase<IGNSSInterval, GNSSChain>
     {
+        internal GNSSIntervalToGNSSChainCacheRule(QueryCache queryCache, IDictionary<IGNSSTrack, ISet<GNSSInterval>> gnssTrackToGNSSIntervals, Func<IEnumerable<GNSSChain>> provider)
+            : base(queryCache, EntityIdComparer<IGNSSInterval>.Instance)
+        {
+            this.gnssTrackToGNSSIntervals = gnssTrackToGNSSIntervals;
+            this.provider = provider;
+        }
+
         /// <summary>
         /// Kept when serialized, unlike the provider, so the interval map survives while the
         /// provider must be supplied again.

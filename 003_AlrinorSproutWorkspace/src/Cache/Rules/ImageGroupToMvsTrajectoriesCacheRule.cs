@@ -15,6 +15,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
   internal sealed class ImageGroupToMvsTrajectoriesCacheRule :
     MultiLookupCacheRuleBase<IImageGroup, MvsTrajectory>
   {
+      internal ImageGroupToMvsTrajectoriesCacheRule(QueryCache queryCache, Func<IEnumerable<MvsTrajectory>> provider)
+          : base(queryCache, EntityIdComparer<IImageGroup>.Instance)
+      {
+          this.provider = provider;
+      }
+
     [NonSerialized]
     private readonly Func<IEnumerable<MvsTrajectory>> provider;
 

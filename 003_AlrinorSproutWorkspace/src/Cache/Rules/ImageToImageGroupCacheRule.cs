@@ -10,6 +10,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class ImageToImageGroupCacheRule : MultiLookupCacheRuleBase<IImage, ImageGroup>
     {
+        internal ImageToImageGroupCacheRule(QueryCache queryCache, Func<IEnumerable<ImageGroup>> provider)
+            : base(queryCache, EntityIdComparer<IImage>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<ImageGroup>> provider;
 

@@ -15,6 +15,13 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [NonSerialized]
     private readonly Func<IEnumerable<LineStyle>> provider;
 
+    /// <summary>Line styles by name (one per name), read from the query cache's line styles.</summary>
+    internal LibraryLineStyleCacheRule(QueryCache queryCache)
+      : base(queryCache)
+    {
+      this.provider = () => queryCache.LineStyles;
+    }
+
     protected override IEntityCollection<LineStyle> CreateCollection()
     {
       var dictionary = new Dictionary<string, LineStyle>((IEqualityComparer<string>)StringComparer.OrdinalIgnoreCase);

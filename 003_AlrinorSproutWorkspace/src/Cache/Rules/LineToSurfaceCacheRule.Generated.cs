@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
-using Alrinor.Sprout.Dom.CoordinateSystems.CoordinateConverters;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Projects;
-using Alrinor.Sprout.Dom.Setups;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
@@ -21,6 +18,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class LineToSurfaceCacheRule : MultiLookupCacheRuleBase<ILine, Surface>
     {
+        internal LineToSurfaceCacheRule(QueryCache queryCache, Func<IEnumerable<Surface>> provider)
+            : base(queryCache, EntityIdComparer<ILine>.Instance)
+        {
+            this.provider = provider;
+        }
+
     
         [NonSerialized]
         private readonly Func<IEnumerable<Surface>> provider;

@@ -13,6 +13,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
 	[Serializable]
 	internal sealed class MeasurementToCompositeMeasurementCacheRule : MultiLookupCacheRuleBase<IMeasurement, ICompositeMeasurement>
 	{
+		internal MeasurementToCompositeMeasurementCacheRule(QueryCache queryCache, Func<IEnumerable<ICompositeMeasurement>> provider)
+		    : base(queryCache, EntityIdComparer<IMeasurement>.Instance)
+		{
+		    this.provider = provider;
+		}
+
 		/// <summary>
 		/// Not serialized, so the provider is gone after deserialization until it is set again.
 		/// </summary>

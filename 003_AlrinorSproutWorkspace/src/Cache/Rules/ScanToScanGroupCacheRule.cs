@@ -11,6 +11,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class ScanToScanGroupCacheRule : MultiLookupCacheRuleBase<IScan, ScanGroup>
     {
+        internal ScanToScanGroupCacheRule(QueryCache queryCache, Func<IEnumerable<ScanGroup>> provider)
+            : base(queryCache, EntityIdComparer<IScan>.Instance)
+        {
+            this.provider = provider;
+        }
+
         /// <summary>
         /// Non-serialized like the other rules, so a deserialized instance has no provider until
         /// one is set.

@@ -15,6 +15,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class SetupToImageGroupCacheRule : MultiLookupCacheRuleBase<ISetup, ImageGroup>
     {
+        internal SetupToImageGroupCacheRule(QueryCache queryCache, Func<IEnumerable<ImageGroup>> provider)
+            : base(queryCache, EntityIdComparer<ISetup>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<ImageGroup>> provider;
 

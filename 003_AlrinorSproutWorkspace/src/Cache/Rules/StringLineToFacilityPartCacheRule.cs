@@ -20,6 +20,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
                                                                       IAlignment,
                                                                       FacilityPart>
     {
+        internal StringLineToFacilityPartCacheRule(QueryCache queryCache, Func<IEnumerable<FacilityPart>> provider)
+            : base(queryCache, EntityIdComparer<IAlignment>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<FacilityPart>> provider;
 

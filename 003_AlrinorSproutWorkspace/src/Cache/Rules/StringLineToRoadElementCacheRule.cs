@@ -21,6 +21,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
                                                                      IAlignment,
                                                              Pair<Road, IRoadElement>>
     {
+        internal StringLineToRoadElementCacheRule(QueryCache queryCache, Func<IEnumerable<Road>> provider)
+            : base(queryCache, Alrinor.Sprout.Model.EntityIdComparer<IAlignment>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<Road>> provider;
 

@@ -17,6 +17,13 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
                                                                   ISurface,
                                                              CutFillMap>
     {
+        internal SurfaceToCutFillMapCacheRule(QueryCache queryCache, IPersistenceCatalog catalog, Func<IEnumerable<CutFillMap>> provider)
+            : base(queryCache, EntityIdComparer<ISurface>.Instance)
+        {
+            this.catalog = catalog;
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<CutFillMap>> provider;
 

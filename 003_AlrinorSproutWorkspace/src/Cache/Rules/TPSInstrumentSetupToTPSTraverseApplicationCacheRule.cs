@@ -15,6 +15,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class TPSInstrumentSetupToTPSTraverseApplicationCacheRule : MultiLookupCacheRuleBase<ITPSInstrumentSetup, TPSTraverseApplication>
     {
+        internal TPSInstrumentSetupToTPSTraverseApplicationCacheRule(QueryCache queryCache, Func<IEnumerable<TPSTraverseApplication>> provider)
+            : base(queryCache, EntityIdComparer<ITPSInstrumentSetup>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<TPSTraverseApplication>> provider;
 

@@ -10,6 +10,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class TPSMeasureForesightTargetToTPSInstrumentSetupCacheRule : MultiLookupCacheRuleBase<ITechnicalPoint, Dom.Tps.TPSInstrumentSetup>
     {
+        internal TPSMeasureForesightTargetToTPSInstrumentSetupCacheRule(QueryCache queryCache, Func<IEnumerable<Dom.Tps.TPSInstrumentSetup>> provider)
+            : base(queryCache, EntityIdComparer<ITechnicalPoint>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<Dom.Tps.TPSInstrumentSetup>> provider;
         /// <summary>

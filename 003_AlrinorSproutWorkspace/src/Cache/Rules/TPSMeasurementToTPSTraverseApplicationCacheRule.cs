@@ -16,6 +16,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class TPSMeasurementToTPSTraverseApplicationCacheRule : MultiLookupCacheRuleBase<ITPSMeasurement, TPSTraverseApplication>
     {
+        internal TPSMeasurementToTPSTraverseApplicationCacheRule(QueryCache queryCache, Func<IEnumerable<TPSTraverseApplication>> provider)
+            : base(queryCache, EntityIdComparer<ITPSMeasurement>.Instance)
+        {
+            this.provider = provider;
+        }
+
         /// <summary>
         /// Marked non-serialized, so after deserialization this field is null and CreateLookup
         /// cannot run until a provider is supplied again.

@@ -15,6 +15,13 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
   [Serializable]
   internal sealed class TPSReducedMeasurementToApplicationCacheRule : MultiLookupCacheRuleBase<ITPSReducedMeasurement, IApplication>
   {
+      internal TPSReducedMeasurementToApplicationCacheRule(QueryCache queryCache, Func<IEnumerable<TPSInstrumentSetup>> provider, Func<IEnumerable<TPSTraverseApplication>> tpsTraverseApplicationProvider)
+          : base(queryCache, EntityIdComparer<ITPSReducedMeasurement>.Instance)
+      {
+          this.provider = provider;
+          this.tpsTraverseApplicationProvider = tpsTraverseApplicationProvider;
+      }
+
     /// <summary>
     /// Neither provider is serialized, so both must be supplied again before the lookup is rebuilt.
     /// </summary>

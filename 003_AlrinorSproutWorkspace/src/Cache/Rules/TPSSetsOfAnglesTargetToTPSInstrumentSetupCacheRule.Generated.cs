@@ -1,23 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Alrinor.Sprout.Core.Diagnostics;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
-using Alrinor.Sprout.Dom.CoordinateSystems.CoordinateConverters;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.EoTypes;
-using Alrinor.Sprout.Dom.EoTypes.EdmServerContainers;
-using Alrinor.Sprout.Dom.EoTypes.Measurements;
-using Alrinor.Sprout.Dom.EoTypes.Operations;
-using Alrinor.Sprout.Dom.EoTypes.PhysicalDevices;
-using Alrinor.Sprout.Dom.EoTypes.PhysicalDevices.Components;
-using Alrinor.Sprout.Dom.EoTypes.ProcessKernels;
-using Alrinor.Sprout.Dom.EoTypes.ProcessKernels.Operations;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Features.LogicalCodes;
-using Alrinor.Sprout.Dom.Projects;
-using Alrinor.Sprout.Dom.Projects.Operations;
-using Alrinor.Sprout.Dom.Setups;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
@@ -31,7 +17,13 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     /// </summary>
     [Serializable]
 	internal sealed class TPSSetsOfAnglesTargetToTPSInstrumentSetupCacheRule : MultiLookupCacheRuleBase<ITechnicalPoint, TPSInstrumentSetup>
-	{		
+	{
+		internal TPSSetsOfAnglesTargetToTPSInstrumentSetupCacheRule(QueryCache queryCache, Func<IEnumerable<TPSInstrumentSetup>> provider)
+		    : base(queryCache, EntityIdComparer<ITechnicalPoint>.Instance)
+		{
+		    this.provider = provider;
+		}
+		
 		/// <summary>
 		/// Not serialized, so it must be supplied again after deserialization.
 		/// </summary>

@@ -19,6 +19,14 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
 	[Serializable]
 	internal sealed class TargetSurfaceToOctreeCacheRule : LookupCacheRuleBase<ISurface, Octree<Triangle>>
 	{
+		internal TargetSurfaceToOctreeCacheRule(QueryCache queryCache, Func<IEnumerable<Surface>> provider)
+		    : base(queryCache, EntityIdComparer<ISurface>.Instance)
+		{
+		    this.provider = provider;
+		    this.flattenTypes = new Lazy<HashSet<Type>>(() => new HashSet<Type>(TypeMetadataProvider.Instance.GetFlattenEntityTypesForType(typeof(Surface))) { typeof(ISurface), typeof(Surface) });
+		    this.ClearPredicate = this.IsOfFlattenTypes;
+		}
+
 		/// <summary>
 		/// Lazy so the flatten type set is computed on first use, not at construction.
 		/// </summary>

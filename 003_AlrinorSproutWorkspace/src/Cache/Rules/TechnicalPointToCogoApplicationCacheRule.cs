@@ -20,6 +20,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
                                                                ITechnicalPoint,
                                                                CogoApplication>
     {
+        internal TechnicalPointToCogoApplicationCacheRule(QueryCache queryCache, Func<IEnumerable<CogoApplication>> provider)
+            : base(queryCache, EntityIdComparer<ITechnicalPoint>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<CogoApplication>> provider;
 

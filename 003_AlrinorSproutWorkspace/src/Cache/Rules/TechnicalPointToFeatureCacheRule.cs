@@ -12,6 +12,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class TechnicalPointToFeatureCacheRule : MultiLookupCacheRuleBase<ITechnicalPoint, FeatureEntity>
     {
+        internal TechnicalPointToFeatureCacheRule(QueryCache queryCache, Func<IEnumerable<FeatureEntity>> provider)
+            : base(queryCache, EntityIdComparer<ITechnicalPoint>.Instance)
+        {
+            this.provider = provider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<FeatureEntity>> provider;
 

@@ -18,6 +18,14 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     internal sealed class TechnicalPointToImageGroupCacheRule
         : MultiLookupCacheRuleBase<ITechnicalPoint, ImageGroup>
     {
+        internal TechnicalPointToImageGroupCacheRule(QueryCache queryCache, Func<IEnumerable<ImageGroup>> provider, bool stereoPairApplication, bool mvsApplication)
+            : base(queryCache, EntityIdComparer<ITechnicalPoint>.Instance)
+        {
+            this.provider = provider;
+            this.stereoPairApplication = stereoPairApplication;
+            this.mvsApplication = mvsApplication;
+        }
+
         private readonly bool mvsApplication;
 
         [NonSerialized]

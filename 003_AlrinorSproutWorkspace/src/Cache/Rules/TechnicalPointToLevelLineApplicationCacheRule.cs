@@ -18,6 +18,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     internal sealed class TechnicalPointToLevelLineApplicationCacheRule
         : MultiLookupCacheRuleBase<ITechnicalPoint, LevelLineApplication>
     {
+        internal TechnicalPointToLevelLineApplicationCacheRule(QueryCache queryCache, Func<IEnumerable<LevelLineApplication>> provider)
+            : base(queryCache, EntityIdComparer<ITechnicalPoint>.Instance)
+        {
+            this.provider = provider;
+        }
+
         /// <summary>
         /// Delegates are not serialized, so this is null after deserialization.
         /// </summary>

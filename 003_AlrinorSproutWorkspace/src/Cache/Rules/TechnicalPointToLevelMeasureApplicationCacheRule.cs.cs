@@ -15,6 +15,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
 	[Serializable]
 	internal sealed class TechnicalPointToLevelMeasureApplicationCacheRule : MultiLookupCacheRuleBase<ITechnicalPoint, LevelMeasureApplication>
 	{
+		internal TechnicalPointToLevelMeasureApplicationCacheRule(QueryCache queryCache, Func<IEnumerable<LevelMeasureApplication>> provider)
+		    : base(queryCache, EntityIdComparer<ITechnicalPoint>.Instance)
+		{
+		    this.provider = provider;
+		}
+
 		/// <summary>
 		/// Not serialized; must be provided again after deserialization before the lookup is
 		/// rebuilt.

@@ -14,6 +14,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
   [Serializable]
   internal sealed class TechnicalPointToPointSurveyResultCacheRule : MultiLookupCacheRuleBase<ITechnicalPoint, PointSurveyResult>
   {
+      internal TechnicalPointToPointSurveyResultCacheRule(QueryCache queryCache, Func<IEnumerable<PointSurveyResult>> provider)
+          : base(queryCache, Alrinor.Sprout.Model.EntityIdComparer<ITechnicalPoint>.Instance)
+      {
+          this.provider = provider;
+      }
+
     [NonSerialized]
     private readonly Func<IEnumerable<PointSurveyResult>> provider;
 

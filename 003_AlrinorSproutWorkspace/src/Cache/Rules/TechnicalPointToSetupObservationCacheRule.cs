@@ -10,6 +10,13 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class TechnicalPointToSetupObservationCacheRule : MultiLookupCacheRuleBase<Dom.ITechnicalPoint, Dom.Tps.Applications.TPSSetupObservation>
     {
+        internal TechnicalPointToSetupObservationCacheRule(QueryCache queryCache, Func<IEnumerable<Dom.Tps.TPSInstrumentSetup>> provider, Func<Dom.Tps.Applications.ITPSSetupObservation, Dom.ITechnicalPoint> technicalPointProvider)
+            : base(queryCache, Alrinor.Sprout.Model.EntityIdComparer<Dom.ITechnicalPoint>.Instance)
+        {
+            this.provider = provider;
+            this.technicalPointProvider = technicalPointProvider;
+        }
+
         [NonSerialized]
         private readonly Func<IEnumerable<Dom.Tps.TPSInstrumentSetup>> provider;
 

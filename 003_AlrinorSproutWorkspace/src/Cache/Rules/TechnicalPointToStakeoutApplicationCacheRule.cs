@@ -14,6 +14,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
   [Serializable]
   internal sealed class TechnicalPointToStakeoutApplicationCacheRule : MultiLookupCacheRuleBase<ITechnicalPoint, StakeoutApplication>
   {
+      internal TechnicalPointToStakeoutApplicationCacheRule(QueryCache queryCache, Func<IEnumerable<StakeoutApplication>> provider)
+          : base(queryCache, EntityIdComparer<ITechnicalPoint>.Instance)
+      {
+          this.provider = provider;
+      }
+
     [NonSerialized]
     private readonly Func<IEnumerable<StakeoutApplication>> provider;
 

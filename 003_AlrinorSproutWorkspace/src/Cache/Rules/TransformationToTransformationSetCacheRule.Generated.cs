@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Core.Diagnostics;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
@@ -17,6 +16,12 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
     [Serializable]
     internal sealed class TransformationToTransformationSetCacheRule : MultiLookupCacheRuleBase<ITransformation, TransformationSet>
     {
+        internal TransformationToTransformationSetCacheRule(QueryCache queryCache, Func<IEnumerable<TransformationSet>> provider)
+            : base(queryCache, EntityIdComparer<ITransformation>.Instance)
+        {
+            this.provider = provider;
+        }
+
     
         /// <summary>
         /// Not serialized, so it must be supplied again after deserialization before CreateLookup

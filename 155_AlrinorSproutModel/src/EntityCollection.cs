@@ -1,18 +1,17 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Alrinor.Sprout.Dom;
 
-namespace Alrinor.Sprout.Persistence
+namespace Alrinor.Sprout.Model
 {
-    internal sealed class EntityCollection<TValue> : IEntityCollection<TValue> where TValue : class, IEntity
+    public sealed class EntityCollection<TValue> : IEntityCollection<TValue> where TValue : class, IEntity
     {
         private IDictionary<string, TValue> CoreGetDictionary ()
         {
             var ret = new Dictionary<string, TValue>(m_persistentCollection.Count);
             foreach (var v in m_persistentCollection)
             {
-                var key = v.ID;
+                var key = v.Id;
                 // A later item with the same ID overwrites an earlier one, so Count and
                 // enumeration can be smaller than the input. A null ID throws here, on first use
                 // rather than in the constructor.
@@ -53,7 +52,7 @@ namespace Alrinor.Sprout.Persistence
         public bool Contains (TValue item)
         {
             // Matches by ID only, so a different instance with the same ID counts as contained.
-            return item == null ? false : Contains (item.ID);
+            return item == null ? false : Contains (item.Id);
         }
 
         public bool Contains (string id)
@@ -97,7 +96,20 @@ namespace Alrinor.Sprout.Persistence
             return coll;
         }
 
+        /// <summary>
+        /// Takes the changes into the collection: removed entities leave it, new and modified ones
+        /// are (re)placed by their ids; the index is rebuilt on the next access.
+        /// </summary>
+        public void Refresh (IEnumerable<TValue> newEntities, IEnumerable<TValue> modifiedEntities, IEnumerable<TValue> removedEntities)
+        {
+            var removedIds = new HashSet<string> ((removedEntities ?? Enumerable.Empty<TValue> ()).Where (v => v != null).Select (v => v.Id));
+            var changed = (newEntities ?? Enumerable.Empty<TValue> ()).Concat (modifiedEntities ?? Enumerable.Empty<TValue> ()).Where (v => v != null).ToList ();
+            removedIds.UnionWith (changed.Select (v => v.Id));
+            m_persistentCollection = m_persistentCollection.Where (v => !removedIds.Contains (v.Id)).Concat (changed).ToList ();
+            m_collection = new Lazy<IDictionary<string, TValue>> (CoreGetDictionary);
+        }
+
         private ICollection<TValue> m_persistentCollection;
-        private readonly Lazy<IDictionary<string, TValue>> m_collection;
+        private Lazy<IDictionary<string, TValue>> m_collection;
     }
 }
