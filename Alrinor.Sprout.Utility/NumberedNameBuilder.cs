@@ -26,5 +26,31 @@ namespace Alrinor.Sprout.Utility
                     return candidate;
             }
         }
+
+        /// <summary>
+        /// Returns the name that follows <paramref name="lastName"/> (its trailing number plus one, keeping
+        /// leading zeros) that is not in use. Without a last name the default name is used when it is free
+        /// and does not end in a blank, else it is numbered from 1 (or from its own trailing number).
+        /// </summary>
+        public static string GetNextName(string lastName, IEnumerable<string> existingNames, string defaultName)
+        {
+            var names = existingNames as ICollection<string> ?? new HashSet<string>(existingNames ?? Enumerable.Empty<string>(), StringComparer.Ordinal);
+            bool hasLast = !string.IsNullOrEmpty(lastName);
+            string seed = hasLast ? lastName : defaultName ?? string.Empty;
+            int digitsStart = seed.Length;
+            while (digitsStart > 0 && char.IsDigit(seed[digitsStart - 1]))
+                digitsStart--;
+            string prefix = seed.Substring(0, digitsStart);
+            string digits = seed.Substring(digitsStart);
+            if (!hasLast && digits.Length == 0 && seed.Length > 0 && !char.IsWhiteSpace(seed[seed.Length - 1]) && !names.Contains(seed))
+                return seed;
+            long number = digits.Length > 0 && long.TryParse(digits, NumberStyles.None, CultureInfo.InvariantCulture, out var parsed) ? (hasLast ? parsed + 1 : parsed) : 1;
+            for (; ; number++)
+            {
+                string candidate = prefix + number.ToString(CultureInfo.InvariantCulture).PadLeft(digits.Length, '0');
+                if (!names.Contains(candidate))
+                    return candidate;
+            }
+        }
     }
 }

@@ -44,15 +44,15 @@ namespace Alrinor.Sprout.Workspace
                 // gets the plain cut/fill marker.
                 if (contour.Level == cutFillMap.MaxCutTolerance)
                 {
-                    return GraphicKeys.CutMarker;
+                    return Properties.Resources.CutMarkerImageKey;
                 }
 
                 if (contour.Level == cutFillMap.MaxFillTolerance)
                 {
-                    return GraphicKeys.FillMarker;
+                    return Properties.Resources.FillMarkerImageKey;
                 }
 
-                return GraphicKeys.CutFillContourMarker;
+                return Properties.Resources.CutFillContourMarkerImageKey;
             }
 
             var comparisonMap = this.queryCache.ContourToComparisonMap[contour];
@@ -62,30 +62,30 @@ namespace Alrinor.Sprout.Workspace
             {
                 // Fill is tested before cut, so when both tolerances are equal the fill marker
                 // wins.
-                if (contour.Level == comparisonMap.FillTolerance)
+                if (contour.Level == comparisonMap.MaxFillTolerance)
                 {
-                    return GraphicKeys.ComparisonFillMarker;
+                    return Properties.Resources.ComparisonFillMarkerImageKey;
                 }
 
-                if (contour.Level == comparisonMap.CutTolerance)
+                if (contour.Level == comparisonMap.MaxCutTolerance)
                 {
-                    return GraphicKeys.ComparisonCutMarker;
+                    return Properties.Resources.ComparisonCutMarkerImageKey;
                 }
 
-                return GraphicKeys.ComparisonContourMarker;
+                return Properties.Resources.ComparisonContourMarkerImageKey;
             }
 
-            return GraphicKeys.ContourMarker;
+            return Properties.Resources.ContourMarkerImageKey;
         }
 
         private string GetImageKeyForGNSSPosition(IGNSSPosition gnssPosition)
         {
-            return this.queryCache.GetGNSSImageKey(gnssPosition);
+            return GetImageKeyForGNSSPosition(this.queryCache, gnssPosition);
         }
 
         private string GetImageKeyForLevelMeasurement(ILevelMeasurement levelMeasurement, ILevelLineApplication levelLineApplication = null)
         {
-            ITechnicalPoint levelMeasurementTP = levelMeasurement.TechnicalPoint;
+            ITechnicalPoint levelMeasurementTP = levelMeasurement.TargetTechnicalPoint();
 
             // Returning an empty key leaves the item without an icon.
             if (levelMeasurementTP == null)
@@ -100,18 +100,9 @@ namespace Alrinor.Sprout.Workspace
                 levelLineApplication = this.queryCache.TechnicalPointToLevelLineApplication[levelMeasurementTP].FirstOrDefault();
             }
 
-            // The application can map the measurement to a different technical point, and that
-            // point decides the icon.
-            if (levelLineApplication != null)
-            {
-                // The application may return null here, and the staked check below then needs a
-                // point to work on.
-                levelMeasurementTP = levelLineApplication.TechnicalPoint(levelMeasurement);
-            }
-
             if (levelMeasurementTP.IsStaked())
             {
-                return GraphicKeys.ControlPoint;
+                return Properties.Resources.ControlPointImageKey;
             }
             else
             {
@@ -142,7 +133,7 @@ namespace Alrinor.Sprout.Workspace
 
             if (levelTargetTP.IsStaked())
             {
-                return GraphicKeys.ControlPoint;
+                return Properties.Resources.ControlPointImageKey;
             }
             else
             {
@@ -152,14 +143,14 @@ namespace Alrinor.Sprout.Workspace
 
         private string GetImageKeyForMeasurement(IMeasurement measurement)
         {
-            var measurementTP = measurement.TechnicalPoint;
+            var measurementTP = measurement.TargetTechnicalPoint();
             var tpsMeasurement = measurement as ITPSMeasurement;
 
             // An unstaked total-station measurement with no offset shows as untriangulated even
             // when it has a technical point; this check runs before the null test on the point.
             if (tpsMeasurement != null && tpsMeasurement.Offset == null && !measurementTP.IsStaked())
             {
-                return GraphicKeys.UntriangulatedPoint;
+                return Properties.Resources.UntriangulatedPointImageKey;
             }
 
             if (measurementTP != null)
@@ -168,7 +159,7 @@ namespace Alrinor.Sprout.Workspace
             }
             else
             {
-                return GraphicKeys.MeasurementMarker;
+                return Properties.Resources.MeasurementMarkerImageKey;
             }
         }
 
@@ -183,7 +174,7 @@ namespace Alrinor.Sprout.Workspace
                 return this.GetImageKeyForTechnicalPoint(stereoPair.TechnicalPoint);
             }
 
-            return GraphicKeys.StereoPairMarker;
+            return Properties.Resources.StereoPairMarkerImageKey;
         }
 
         private string GetImageKeyForTechnicalPoint(ITechnicalPoint technicalPoint)
@@ -197,7 +188,7 @@ namespace Alrinor.Sprout.Workspace
             // applied.
             if (technicalPoint.IsRawDataDeleted())
             {
-                return GraphicKeys.Rejected;
+                return Properties.Resources.RejectedImageKey;
             }
 
             // Only persistent entities are looked up in the query cache; transient points and
@@ -212,14 +203,14 @@ namespace Alrinor.Sprout.Workspace
 
                 if (setup != null)
                 {
-                    return this.GetImageKeyForTPSSetup(setup);
+                    return GetImageKeyForTPSSetupObservation(setup);
                 }
             }
 
             // Technical points with staked = true
             if (technicalPoint.IsStaked())
             {
-                return GraphicKeys.ControlPoint;
+                return Properties.Resources.ControlPointImageKey;
             }
 
             if (isPersistent)
@@ -230,25 +221,20 @@ namespace Alrinor.Sprout.Workspace
 
                 if (measurement != null && measurement.Offset == null)
                 {
-                    return GraphicKeys.UntriangulatedPoint;
+                    return Properties.Resources.UntriangulatedPointImageKey;
                 }
             }
 
-            if (technicalPoint.IsReference())
-            {
-                return GraphicKeys.GetReferencePointKey(technicalPoint.PointRole);
-            }
-
-            return GraphicKeys.GetPointKey(technicalPoint.PointRole);
+            return GetImageKeyForPointRole(technicalPoint.PointRole);
         }
 
         private string GetImageKeyForTPSMeasureForesightApplication(ITPSMeasureForesightApplication tpsMeasureForesightApplication)
         {
-            var setup = tpsMeasureForesightApplication.InstrumentSetup();
+            var setup = tpsMeasureForesightApplication.Setup();
 
             if (setup != null)
             {
-                return this.GetImageKeyForSetup(setup);
+                return GetImageKeyForSetup(setup);
             }
             else
             {
@@ -258,11 +244,11 @@ namespace Alrinor.Sprout.Workspace
 
         private string GetImageKeyForTPSSetsOfAnglesApplication(ITPSSetsOfAnglesApplication tpsSetsofAnglesApplication)
         {
-            var setup = tpsSetsofAnglesApplication.InstrumentSetup();
+            var setup = tpsSetsofAnglesApplication.Setup();
 
             if (setup != null)
             {
-                return this.GetImageKeyForSetup(setup);
+                return GetImageKeyForSetup(setup);
             }
             else
             {
@@ -274,7 +260,7 @@ namespace Alrinor.Sprout.Workspace
         {
             // The icon of a traverse setup comes from the instrument setup's technical point, so
             // it follows that point's rules.
-            var instrumentSetup = tpsTraverseSetup.InstrumentSetup();
+            var instrumentSetup = tpsTraverseSetup.InstrumentSetup;
 
             if (instrumentSetup != null)
             {
@@ -301,15 +287,9 @@ namespace Alrinor.Sprout.Workspace
         {
             dependencies = null;
 
-            // In case we are working with a camera pose - the point name is not properly set on image (not triangulated)
-            if (imageObservation.Image?.ParentEntity is ICameraPose)
-            {
-                return this.GetImageLabel(imageObservation.Image);
-            }
-
             // Without a technical point there is nothing to name, so the generic image-observation
             // label is used and no dependencies are recorded.
-            ITechnicalPoint technicalPoint = imageObservation.TechnicalPoint();
+            ITechnicalPoint technicalPoint = imageObservation.SetupTechnicalPoint();
 
             if (technicalPoint == null)
             {
@@ -321,10 +301,10 @@ namespace Alrinor.Sprout.Workspace
             // Every stereo-pair group is checked in turn, so the last group wins, and the first
             // group with no pair holding this observation, or whose pair has no technical point,
             // ends the search with the generic label.
-            foreach (var group in queryCache.ImageGroups.Where(item => item.Application is IStereoPairApplication))
+            foreach (var group in queryCache.ImageGroups.Where(item => item.StereoPairApplication != null))
             {
                 // If the image observation is linked with other image observation as a stereo pair we should label this image observation with 'name1-name2' patter
-                var stereoPair = ((IStereoPairApplication)group.Application).StereoPairs.FirstOrDefault(item => imageObservation.Equals(item.LeftImageObservation) || imageObservation.Equals(item.RightImageObservation));
+                var stereoPair = group.StereoPairApplication.StereoPairs.FirstOrDefault(item => item.ImageObservations.Contains(imageObservation));
 
                 if (stereoPair == null || stereoPair.TechnicalPoint == null)
                 {
@@ -339,9 +319,9 @@ namespace Alrinor.Sprout.Workspace
 
             // The label is recorded as depending on the instrument setup and both points, so a
             // change to any of them makes the cached label stale.
-            this.AddDependency(ref dependencies, imageObservation.InstrumentSetup());
-            this.AddDependency(ref dependencies, technicalPoint);
-            this.AddDependency(ref dependencies, stereoPairTechnicalPoint);
+            AddDependency(ref dependencies, imageObservation.InstrumentSetup());
+            AddDependency(ref dependencies, technicalPoint);
+            AddDependency(ref dependencies, stereoPairTechnicalPoint);
 
             // The label has the form "name1-name2": first the observation's own point, then the
             // stereo-pair point; when no stereo-pair group exists the second part comes from a
@@ -366,7 +346,7 @@ namespace Alrinor.Sprout.Workspace
             EntityRepresentationCacheItem result = default;
 
             // Plain images record no dependencies, so the entry stays null.
-            result.EntityRepresentation = new EntityRepresentation(GetImageLabel(image), this.GetImageKeyForImage(image));
+            result.EntityRepresentation = new EntityRepresentation(GetImageLabel(image), GetImageKeyForImage(image));
 
             return result;
         }

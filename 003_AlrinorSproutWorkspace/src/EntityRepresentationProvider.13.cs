@@ -25,13 +25,13 @@ public sealed partial class EntityRepresentationProvider
         return new Alrinor.Sprout.Workspace.EntityRepresentationProvider.EntityRepresentationCacheItem
         {
             EntityRepresentation =
-                new Alrinor.Sprout.Dom.Features.EntityRepresentation(GetPoint2Label(point2), GetImageKeyForPointRole(Alrinor.Sprout.Dom.PointRole.Unknown))
+                new Alrinor.Sprout.Dom.Features.EntityRepresentation(GetPoint2Label(), GetImageKeyForPointRole(Alrinor.Sprout.Dom.PointRole.Unknown))
         };
     }
 
     private string GetProjectionLabel(
         Alrinor.Sprout.Dom.CoordinateSystems.Projections.IProjection projection) =>
-        GetProjectionDisplayString(projection);
+        projection.Name;
 
     private Alrinor.Sprout.Workspace.EntityRepresentationProvider.EntityRepresentationCacheItem
         GetProjectionRepresentation(Alrinor.Sprout.Dom.CoordinateSystems.Projections.IProjection projection) =>
@@ -103,7 +103,7 @@ public sealed partial class EntityRepresentationProvider
         var r = new Alrinor.Sprout.Workspace.EntityRepresentationProvider.EntityRepresentationCacheItem();
         // An empty or null name falls back to the generic road element label.
         r.EntityRepresentation = new Alrinor.Sprout.Dom.Features.EntityRepresentation(
-            !string.IsNullOrEmpty(roadElement.Name) ? roadElement.Name : Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_RoadElement, Alrinor.Sprout.Dom.DomConstants.Css.ColorPalette.IColorDoricDark);
+            !string.IsNullOrEmpty(roadElement.Name) ? roadElement.Name : Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_RoadElement, Alrinor.Sprout.Workspace.Properties.Resources.RoadElementImageKey);
         return r;
     }
 
@@ -114,7 +114,7 @@ public sealed partial class EntityRepresentationProvider
         // A road without a name shows the Unknown label, unlike road elements, which use their own
         // label.
         r.EntityRepresentation = new Alrinor.Sprout.Dom.Features.EntityRepresentation(
-            !string.IsNullOrEmpty(road.Name) ? road.Name : Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_Unknown, Alrinor.Sprout.Dom.DomConstants.Css.ColorPalette.IColorTemplate);
+            !string.IsNullOrEmpty(road.Name) ? road.Name : Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_Unknown, Alrinor.Sprout.Workspace.Properties.Resources.RoadImageKey);
         return r;
     }
 
@@ -125,7 +125,7 @@ public sealed partial class EntityRepresentationProvider
         new()
         {
             EntityRepresentation = new Alrinor.Sprout.Dom.Features.EntityRepresentation(GetScanGroupLabel(scanGroup),
-                GetImageKeyForScanGroupEntity())
+                GetImageKeyForScanGroup())
         };
 
     private string GetSetsOfAnglesLabel(
@@ -136,7 +136,7 @@ public sealed partial class EntityRepresentationProvider
         // dependency set.
         dependencies = null;
         var tpsInstrumentSetup =
-            (Alrinor.Sprout.Dom.Tps.ITPSInstrumentSetup)setsOfAnglesApplication.Setup1;
+            (Alrinor.Sprout.Dom.Tps.ITPSInstrumentSetup)setsOfAnglesApplication.Setup();
         if (tpsInstrumentSetup == null)
             return Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_Unknown;
         var technicalPoint = ((Alrinor.Sprout.Dom.ISetup)tpsInstrumentSetup).TechnicalPoint;
@@ -158,7 +158,7 @@ public sealed partial class EntityRepresentationProvider
                                                    tpsSetsOfAnglesObservation.FaceTwo);
         if (tpsMeasurement == null)
             return Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_Unknown;
-        var setup = (Alrinor.Sprout.Dom.ISetup)tpsMeasurement.Setup1;
+        var setup = (Alrinor.Sprout.Dom.ISetup)tpsMeasurement.Source;
         Alrinor.Sprout.Dom.ITechnicalPoint technicalPoint = null;
         if (setup != null)
             technicalPoint = setup.TechnicalPoint;
@@ -208,7 +208,7 @@ public sealed partial class EntityRepresentationProvider
         var reduced = setsOfAnglesTarget.Reduced;
         // Reduced may be null; the null-conditional yields a null setup and the label is then
         // built from a null abstract point.
-        var setup = (Alrinor.Sprout.Dom.ISetup)reduced?.Setup1;
+        var setup = (Alrinor.Sprout.Dom.ISetup)reduced?.Source;
         Alrinor.Sprout.Dom.ITechnicalPoint technicalPoint = null;
         
         if (setup != null)
@@ -254,18 +254,18 @@ public sealed partial class EntityRepresentationProvider
         }
 
         string stringByType;
-        // Orientation source takes precedence over the data acquisition setup method; only
-        // ReferencePoint and BacksightPoint are shown this way.
-        if (tpsInstrumentSetup.OrientationAzimuthSource == Alrinor.Sprout.Dom.Tps.OrientationAzimuthSource.ReferencePoint ||
-            tpsInstrumentSetup.OrientationAzimuthSource == Alrinor.Sprout.Dom.Tps.OrientationAzimuthSource.BacksightPoint)
+        // Orientation source takes precedence over the setup application's method; only
+        // Setup and TargetedSetup are shown this way.
+        if (tpsInstrumentSetup.OrientationAzimuthSource == Alrinor.Sprout.Dom.Tps.OrientationAzimuthSource.Setup ||
+            tpsInstrumentSetup.OrientationAzimuthSource == Alrinor.Sprout.Dom.Tps.OrientationAzimuthSource.TargetedSetup)
         {
             var orientationAzimuthSource = tpsInstrumentSetup.OrientationAzimuthSource;
             var str = Alrinor.Sprout.Utility.ResourceProvider.GetResourceStringByType(orientationAzimuthSource.ToString(), typeof(Alrinor.Sprout.Dom.Tps.OrientationAzimuthSource));
             stringByType = str;
         }
-        else if (tpsInstrumentSetup.DataAcquisitionApplication != null)
+        else if (tpsInstrumentSetup.SetupApplication != null)
         {
-            var setupMethod = tpsInstrumentSetup.DataAcquisitionApplication.SetupMethod;
+            var setupMethod = tpsInstrumentSetup.SetupApplication.SetupMethod;
             stringByType = Alrinor.Sprout.Utility.ResourceProvider.GetResourceStringByType(setupMethod.ToString(), typeof(Alrinor.Sprout.Dom.Tps.Applications.TPSSetupMethod));
         }
         else
@@ -273,11 +273,11 @@ public sealed partial class EntityRepresentationProvider
             stringByType = Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_Unknown;
         }
 
-        // DateTime.MinValue marks an unset time, so the date falls back from orientation to data
-        // acquisition to the technical point, in that order.
-        var dateTime = tpsInstrumentSetup.OrientationDateTime;
-        if (dateTime == DateTime.MinValue && tpsInstrumentSetup.DataAcquisitionApplication != null)
-            dateTime = tpsInstrumentSetup.DataAcquisitionApplication.DateTime;
+        // DateTime.MinValue marks an unset time, so the date falls back from the setup to its
+        // setup application to the technical point, in that order.
+        var dateTime = ((Alrinor.Sprout.Dom.ISetup)tpsInstrumentSetup).DateTime;
+        if (dateTime == DateTime.MinValue && tpsInstrumentSetup.SetupApplication != null)
+            dateTime = tpsInstrumentSetup.SetupApplication.DateTime;
         if (dateTime == DateTime.MinValue && setup.TechnicalPoint != null)
             dateTime = setup.TechnicalPoint.DateTime;
 
@@ -288,8 +288,8 @@ public sealed partial class EntityRepresentationProvider
         // or parentheses.
         if (dateTime != DateTime.MinValue)
         {
-            // The date is formatted with the application culture rather than the thread culture.
-            var formatProvider = Alrinor.Sprout.Application.ApplicationHelper.CurrentApplicationCulture;
+            // The date is formatted with the UI culture.
+            var formatProvider = System.Globalization.CultureInfo.CurrentUICulture;
             return empty + Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_Separator + "(" +
                    Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_OrientedDate_String(formatProvider, dateTime) +
                    ")";

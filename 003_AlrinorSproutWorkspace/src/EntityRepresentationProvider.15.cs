@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Workspace
 
             result.EntityRepresentation = new EntityRepresentation(
                 representationLabel,
-                StringIdUtils.GetIdLabel(verticalAlignment.Id));
+                Properties.Resources.VerticalAlignmentImageKey);
 
             return result;
         }
@@ -110,7 +110,7 @@ namespace Alrinor.Sprout.Workspace
 
             result.EntityRepresentation = new EntityRepresentation(
                 representationLabel,
-                StringIdUtils.GetIdLabel(verticalAlignmentSegment.Id));
+                GetImageKeyForVerticalAlignmentSegment(verticalAlignmentSegment));
 
             return result;
         }

@@ -32,9 +32,9 @@ namespace Alrinor.Sprout.Workspace
             {
                 throw new ArgumentNullException("dataSource");
             }
-            // A null or empty ConversionType reaches the string overload and throws
+            // A null or empty DataFormat reaches the string overload and throws
             // ArgumentNullException there, naming "dataFormat".
-            return GetDataFormatLabel(dataSource.ConversionType);
+            return GetDataFormatLabel(dataSource.DataFormat);
         }
 
         /// <summary>
@@ -75,13 +75,13 @@ namespace Alrinor.Sprout.Workspace
         {
             if (imageGroup == null) throw new ArgumentNullException("imageGroup");
             string text = imageGroup.Description;
-            // An undefined average record time is left out entirely, so the label is then just the
+            // An undefined group time is left out entirely, so the label is then just the
             // description.
-            if (!DateTimeFormatter.IsUndefined(imageGroup.AverageRecordTime))
+            if (!DateTimeFormatter.IsUndefined(imageGroup.DateTime))
             {
                 // Appends the time's default string form in parentheses after a space, e.g.
                 // "Description (time)".
-                text += " (" + imageGroup.AverageRecordTime + ")";
+                text += " (" + imageGroup.DateTime + ")";
             }
             return text;
         }
@@ -107,14 +107,10 @@ namespace Alrinor.Sprout.Workspace
             }
             // Each drawable kind maps to a plain key and an "_Attributed" variant; the point kind
             // uses "Code" and "CodeAttributed".
-            switch (code.Kind)
+            switch (code.CodeKind)
             {
                 case CodeKind.Point:
                     return hasAttributes ? "CodeAttributed" : "Code";
-                // Code groups and code lines get no icon key, the same as unknown kinds.
-                case CodeKind.CodeGroup:
-                case CodeKind.CodeLine:
-                    return string.Empty;
                 case CodeKind.Line:
                     return hasAttributes ? "AK_Attributed" : "AK";
                 case CodeKind.Area:

@@ -12,6 +12,8 @@ namespace Alrinor.Sprout.Workspace
   using Alrinor.Sprout.Dom.Tps.Applications;
   using Alrinor.Sprout.Geometry;
   using Alrinor.Sprout.Geometry.Contracts;
+  using Alrinor.Sprout.Geometry.Shapes;
+  using Alrinor.Sprout.Extensions;
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Utility;
   using Alrinor.Sprout.Utility.Collections;
@@ -36,7 +38,7 @@ namespace Alrinor.Sprout.Workspace
       var dataSource = gnssAntennaCalibration.DataSource;
       // A null DataSource also fails this test, so an item with no data source gets the non-GDF
       // key rather than the empty NoneValue.
-      if (dataSource?.DataFormat != DataFormatType.GDF)
+      if (dataSource?.DataFormat != "GDF")
       {
         return "Gcp-24_20";
       }
@@ -53,12 +55,9 @@ namespace Alrinor.Sprout.Workspace
         return NoneValue;
       }
 
-      // The key joins the three formatted solution types, so a change to any one of them gives a
-      // different key. When no query cache is available, null is passed to FormatSolutionType for
-      // each part instead.
-      return queryCache == null
-        ? $"h_{GNSSHelpers.FormatSolutionType(null, gnssPosition.TerrestrialSolution)}_hu_{GNSSHelpers.FormatSolutionType(null, gnssPosition.TerrestrialVerticalSolution)}_ge_{GNSSHelpers.FormatSolutionType(null, gnssPosition.GeoidalVerticalSolution)}"
-         : $"h_{GNSSHelpers.FormatSolutionType(queryCache, gnssPosition.TerrestrialSolution)}_hu_{GNSSHelpers.FormatSolutionType(queryCache, gnssPosition.TerrestrialVerticalSolution)}_ge_{GNSSHelpers.FormatSolutionType(queryCache, gnssPosition.GeoidalVerticalSolution)}";
+      // The key is built from the position kind, this product's solution type of a GNSS position
+      // (another product joined three solution types here); the query cache is not needed for it.
+      return $"h_{gnssPosition.PositionKind}";
     }
 
     public static string GetImageKeyForHorizontalAlignmentSegment(IHorizontalAlignmentSegment horizontalAlignmentSegment)
@@ -74,8 +73,8 @@ namespace Alrinor.Sprout.Workspace
         return "FMH_01_02";
       }
 
-      // The cast throws InvalidCastException if the processed geometry is not an ICurve.
-      var curve = (ICurve)horizontalCurveSegment.GetProcessedGeometry();
+      // The segment's curve is tested as it is stored.
+      var curve = horizontalCurveSegment.Shape;
       // The straightness test runs before the type checks, so a straight curve always gets the
       // straight-line key, whatever its concrete type.
       if (ShapeUtils.IsStraight(curve))
@@ -110,8 +109,8 @@ namespace Alrinor.Sprout.Workspace
 
     public static string GetImageKeyForPointRole(PointRole pointRole)
     {
-      // Several roles share one key. Every LidarTriangulate role maps to the LidarTriangulate key,
-      // and some curb, slab, cable, overlap and bound roles share keys with each other. A role not
+      // Only the roles that this product's PointRole has are listed; the arms of another product's
+      // roles (Detail, Ground, Bridge*, Pier*, LidarTriangulate*, ...) are not kept. A role not
       // listed here throws, so adding a PointRole value needs a case here.
       switch (pointRole)
       {
@@ -119,138 +118,6 @@ namespace Alrinor.Sprout.Workspace
             return "Bas_01_01";
           case PointRole.Control:
             return "Bas_01_02";
-          case PointRole.Detail:
-            return "Bas_01_03";
-          case PointRole.Ground:
-            return "Bas_01_04";
-          case PointRole.Utility:
-            return "Bas_01_05";
-          case PointRole.Bridge:
-            return "Bas_01_06";
-          case PointRole.Annotation:
-            return "Bas_01_07";
-          case PointRole.LidarTriangulate:
-            return "Bas_01_08";
-          case PointRole.Slope_Catchpoint:
-            return "Bas_01_11";
-          case PointRole.Slope_Transition:
-            return "Bas_01_09";
-          case PointRole.Gap:
-            return "Bas_01_14";
-          case PointRole.Slope_Stakeout:
-            return "Bas_01_12";
-          case PointRole.Reconstructed:
-            return "Bas_01_10";
-          case PointRole.DrillPoint:
-            return "Bas_01_15";
-          case PointRole.CrossSectionVariable:
-            return "Bas_01_17";
-          case PointRole.Sync:
-            return "Bas_01_16";
-          case PointRole.CrossSectionHigh:
-            return "Bas_01_32";
-          case PointRole.CrossSectionLow:
-            return "Bas_01_33";
-          case PointRole.Contour:
-            return "Bas_01_41";
-          case PointRole.Pier:
-            return "Bas_01_35";
-          case PointRole.BridgeCurb:
-            return "Bas_01_36";
-          case PointRole.BridgeSlab:
-            return "Bas_01_38";
-          case PointRole.BridgeCable:
-            return "Bas_01_39";
-          case PointRole.PierCurb:
-            return "Bas_01_37";
-          case PointRole.PierSlab:
-            return "Bas_01_38";
-          case PointRole.PierCable:
-            return "Bas_01_39";
-          case PointRole.BridgeCurbTop:
-            return "Bas_01_37";
-          case PointRole.BridgeCurbBottom:
-            return "Bas_01_37";
-          case PointRole.PierCurbTop:
-            return "Bas_01_37";
-          case PointRole.PierCurbBottom:
-            return "Bas_01_37";
-          case PointRole.Lidar_Overlap:
-            return "Bas_01_43";
-          case PointRole.Overlap:
-            return "Bas_01_43";
-          case PointRole.UpperBound:
-            return "Bas_01_40";
-          case PointRole.LowerBound:
-            return "Bas_01_40";
-          case PointRole.LidarTriangulateUnknownRole:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateControl:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateGround:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateDetail:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateUtility:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateBridge:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateAnnotation:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateLidarTriangulate:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateSlope_Transition:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateReconstructed:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateSlope_Catchpoint:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateGap:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateSlope_Stakeout:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateDrillPoint:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateSync:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateCrossSectionVariable:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateCrossSectionHigh:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateCrossSectionLow:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateContour:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulatePier:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateBridgeCurb:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateBridgeSlab:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateBridgeCable:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulatePierCurb:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulatePierSlab:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulatePierCable:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateBridgeCurbTop:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateBridgeCurbBottom:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulatePierCurbTop:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulatePierCurbBottom:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateLidar_Overlap:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateOverlap:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateUpperBound:
-            return "Bas_01_08";
-          case PointRole.LidarTriangulateLowerBound:
-            return "Bas_01_08";
           default:
               throw new ArgumentOutOfRangeException("All LidarTriangulate have the same icon, as the"
                 + " image key is chosen with reference to the based point role");
@@ -260,20 +127,10 @@ namespace Alrinor.Sprout.Workspace
     public static string GetImageKeyForSetup(ISetup setup)
     {
       // The setup must not be null, because TechnicalPoint is read without a check. A missing or
-      // deleted technical point gives the same key as a setup that is not AutoTPS.
+      // deleted technical point gives the same key as any other setup.
       if (setup.TechnicalPoint == null || setup.TechnicalPoint.IsRawDataDeleted())
       {
         return "TPS_02_12";
-      }
-
-      // Only TPS instrument setups can get the AutoTPS key. Every other setup kind falls through
-      // to the default key.
-      if (setup is ITPSInstrumentSetup tpsSetup)
-      {
-        if (tpsSetup.SetupMethod() == TPSSetupMethod.AutoTPS)
-        {
-          return "TPS_02_02";
-        }
       }
 
       return "TPS_02_12";
@@ -302,14 +159,6 @@ namespace Alrinor.Sprout.Workspace
       var geometry = (IVerticalCurveSegment)verticalAlignmentSegment.Geometry;
       if (geometry is IVerticalLineSegment)
       {
-        // A line segment at either end of the alignment returns null rather than an empty key. For
-        // example, with 5 segments, indexes 0 and 4 give null and indexes 1 to 3 give the line
-        // key.
-        if (verticalAlignmentSegment.SegmentIndex == 0 || verticalAlignmentSegment.SegmentIndex == verticalAlignmentSegment.VerticalAlignment.VerticalCurveSegments.Count - 1)
-        {
-          return null;
-        }
-
         return "FMH_02_01";
       }
 
@@ -337,7 +186,7 @@ namespace Alrinor.Sprout.Workspace
       // NoneValue.
       if (point is ITechnicalPoint technicalPoint)
       {
-        return EnumTranslationProvider.GetTranslation<PointRole>(technicalPoint.PointRole);
+        return EnumTranslationProvider.GetTranslation(technicalPoint.PointRole);
       }
 
       return NoneValue;
@@ -376,7 +225,7 @@ namespace Alrinor.Sprout.Workspace
       {
         // Coordinate systems are excluded, so changes to them never clear cached representations
         // through this overload.
-        var entitySet = new EntitySet<IEntity>(entities.Where(entity => entity is not IGNSSCoordinateSystem));
+        var entitySet = new EntitySet<IEntity>(entities.Where(entity => entity is not Alrinor.Sprout.Dom.CoordinateSystems.ITransformationSet));
         // Abstract points are expanded to their technical points only when a query cache is
         // present. Without one, only the given entities themselves are cleared.
         if (this.queryCache != null)
@@ -387,7 +236,7 @@ namespace Alrinor.Sprout.Workspace
           {
             // The technical points are added to the same set, so their cached representations are
             // cleared along with the point that owns them.
-            entitySet.AddRange(setupsAndInfrastructure.SelectMany(setupOrInfrastructure => setupOrInfrastructure.GetTechnicalPoints()));
+            entitySet.AddRange(setupsAndInfrastructure.SelectMany(setupOrInfrastructure => this.queryCache.AbstractPointToTechnicalPoints[setupOrInfrastructure]));
           }
         }
 

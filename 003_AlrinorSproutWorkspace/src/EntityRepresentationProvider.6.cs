@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Workspace
             {
                 switch (horizontalAlignmentSegment.Geometry.Shape)
                 {
-                    case Line _:
+                    case LineSegment _:
                         result = Resources.EntityLabel_Line;
                         break;
 
@@ -113,13 +113,13 @@ namespace Alrinor.Sprout.Workspace
                 StringIdSet dependencies = null;
                 // The dependency set is built only for the label call and then discarded; it
                 // starts null because AddDependency creates it only when a usable Pid appears.
-                label = GetAbstractPointLabel(technicalPoint, ref dependencies);
+                label = GetAbstractPointLabel(technicalPoint.AbstractPoint, ref dependencies);
                 return new EntityRepresentation(label, GetImageKeyForTechnicalPoint(technicalPoint));
             }
 
             // A point that is not a technical point has no label of its own, so it shows the
             // shared not-available text with the ordinary point icon.
-            return new EntityRepresentation(NoneValue, GetImageKeyForPointRole(PointRole.Ordinary));
+            return new EntityRepresentation(NoneValue, GetImageKeyForPointRole(PointRole.Unknown));
         }
 
         /// <summary>
@@ -140,12 +140,12 @@ namespace Alrinor.Sprout.Workspace
                 return GetRepresentationInternal(metadataProvider).EntityRepresentation;
             }
 
-            // Non-entity metadata providers are cached per type resource key, so the first
-            // instance of a type fixes the image key for all later instances of that type. The
-            // label is the type key with "Lb" appended, for example "FooKey" becomes "FooKeyLb".
+            // Non-entity metadata providers are cached per type resource key, which is also their
+            // image key. The label is the type key with "Lb" appended, for example "FooKey"
+            // becomes "FooKeyLb".
             // With GetOrAdd the factory may run more than once under contention, but only one item
             // is kept.
-            return entityRepresentationCache.GetOrAdd(GetTypeResourceKey(metadataProvider.GetType()), key => new EntityRepresentationCacheItem($"{key}Lb", GetImageKeyForMetadataProvider(metadataProvider))).EntityRepresentation;
+            return entityRepresentationCache.GetOrAdd(GetTypeResourceKey(metadataProvider.GetType()), key => new EntityRepresentationCacheItem { EntityRepresentation = new EntityRepresentation($"{key}Lb", key) }).EntityRepresentation;
         }
 
         /// <summary>
@@ -192,7 +192,7 @@ namespace Alrinor.Sprout.Workspace
 
             // For setup observations a staked technical target takes precedence over every other
             // icon, and the label always comes from the general representation computed above.
-            var technicalPoint = measurement.TargetPoint as ITechnicalPoint;
+            var technicalPoint = measurement.TargetTechnicalPoint();
             if (technicalPoint != null && technicalPoint.IsStaked())
             {
                 return new EntityRepresentation(representation.Label, GetImageKeyForTechnicalPoint(technicalPoint));
@@ -200,7 +200,7 @@ namespace Alrinor.Sprout.Workspace
 
             string imageKey;
             // Reflectorless measurements get their own setup icon; every other reflector falls
-            // back to the standard one, unless the point-targeting check below overrides it.
+            // back to the standard one.
             if (measurement.Reflector().Equals(TPSReflector.Reflectorless))
             {
                 imageKey = "CCTVLb";
@@ -210,16 +210,6 @@ namespace Alrinor.Sprout.Workspace
                 imageKey = "CCTLb";
             }
 
-            var isPointTargeted = measurement as ITPSMeasurement;
-            // Only the PointTargeted flag is read from the ITPSMeasurement cast; any other
-            // measurement keeps the reflector-based key. When technicalPoint is null, the staking
-            // test here goes through IsStaked as an extension call on a null reference, so its
-            // outcome depends on how that extension treats null.
-            if (isPointTargeted != null && !isPointTargeted.PointTargeted && !technicalPoint.IsStaked())
-            {
-                imageKey = "VAPunktLb";
-            }
-
             return new EntityRepresentation(representation.Label, imageKey);
         }
         #endregion
@@ -227,11 +217,11 @@ namespace Alrinor.Sprout.Workspace
         #region Methods
         private static void AddDependency(ref StringIdSet dependencies, object metadataProvider)
         {
-            // A non-null argument that does not implement IMetadataProvider throws
-            // InvalidCastException here. A null or blank Pid adds nothing and leaves the set null,
-            // so callers must allow dependencies to stay null.
-            var pid = metadataProvider != null ? ((IMetadataProvider)metadataProvider).Pid : null;
-            if (!UtilityExtensions.IsNullOrWhiteSpace(pid))
+            // A non-null argument that is not Identifyable throws InvalidCastException here. A null
+            // or blank id adds nothing and leaves the set null, so callers must allow dependencies
+            // to stay null.
+            var pid = metadataProvider != null ? ((Identifyable)metadataProvider).Id : null;
+            if (!string.IsNullOrWhiteSpace(pid))
             {
                 if (dependencies == null)
                 {
@@ -246,7 +236,7 @@ namespace Alrinor.Sprout.Workspace
         {
             // The format comes from the global settings, while the invariant culture keeps month
             // and day names the same in every UI language.
-            return dateTime.ToString(G2SGlobalSettings.DateFormat, CultureInfo.InvariantCulture);
+            return dateTime.ToString(Alrinor.Sprout.Math.MathTimeFormat.DateFormat, CultureInfo.InvariantCulture);
         }
 
         private static string GetGNSSAntennaLabel(object gnssAntenna)
@@ -258,17 +248,6 @@ namespace Alrinor.Sprout.Workspace
 
         private static string GetGNSSMessageGroupLabel(object gnssMessageGroup)
         {
-            if (gnssMessageGroup != null)
-            {
-                var name = ((IGNSSMessageGroup)gnssMessageGroup).Name;
-                if (name != null)
-                {
-                    // A non-null name is used as a resource key, not as display text. A key with
-                    // no resource gives an empty label, not the default group label.
-                    return Resources.ResourceManager.GetString(name, CultureInfo.CurrentCulture) ?? string.Empty;
-                }
-            }
-
             return Resources.EntityLabel_GNSSMessageGroup;
         }
 
@@ -302,9 +281,9 @@ namespace Alrinor.Sprout.Workspace
                     return name;
                 }
 
-                // An unnamed planning is labelled by its planning time, so two unnamed plannings
+                // An unnamed planning is labelled by its creation time, so two unnamed plannings
                 // with the same time look identical.
-                return FormatDateTime(((IGNSSPlanning)gnssPlanning).PlanningTime);
+                return FormatDateTime(((IGNSSPlanning)gnssPlanning).Created);
             }
             else
             {
@@ -318,26 +297,11 @@ namespace Alrinor.Sprout.Workspace
         }
 
         /// <summary>
-        /// Returns null rather than an empty string for unknown result types. Cross-section results
-        /// share the control-points icon.
+        /// Returns null: this product's adjustment results (beam survey, closure and cross-section
+        /// results of another product are not among them) have no icon of their own.
         /// </summary>
         private static string GetImageKeyForAdjustmentResult(object adjustmentResult)
         {
-            if (adjustmentResult is IBeamSurveyAdjustmentResult)
-            {
-                return Resources.BeamSurveyAdjustmentResultImageKey;
-            }
-
-            if (adjustmentResult is IClosureAdjustmentResult)
-            {
-                return Resources.ClosureAdjustmentResultImageKey;
-            }
-
-            if (adjustmentResult is ICrossSectionAdjustmentResult)
-            {
-                return Resources.ControlPointsAdjustmentResultImageKey;
-            }
-
             return null;
         }
 
@@ -356,10 +320,11 @@ namespace Alrinor.Sprout.Workspace
             var alignment = feature as IAlignment;
             var scan = feature as IScan;
 
-            // The order of these checks matters: a free-standing alignment wins over every other
+            // The order of these checks matters: a free-standing alignment (one not derived from a
+            // string line) wins over every other
             // match, and a scan counts only once it has an MVS processing result. Otherwise a type
             // that implements several of these interfaces gets the first match in this list.
-            if ((alignment != null) && alignment.IsFreeStanding())
+            if ((alignment != null) && !alignment.IsDerivedByStringLine())
             {
                 return Resources.CenterLineImageKey;
             }
@@ -431,19 +396,11 @@ namespace Alrinor.Sprout.Workspace
 
         private static string GetImageKeyForGNSSChain(object gnssChain)
         {
-            // The argument must be a non-null IGNSSChain. Rover and rover-rover chains share one
-            // icon, and any unlisted kind falls back to the generic chain icon.
+            // The argument must be a non-null IGNSSChain. This product's chain kinds all get the
+            // generic chain icon.
             var chainKind = ((IGNSSChain)gnssChain).ChainKind;
             switch (chainKind)
             {
-                case GNSSChainKind.Base:
-                    return Resources.GNSSBaseAntennaImageKey;
-                case GNSSChainKind.Rover:
-                case GNSSChainKind.RoverRover:
-                    return Resources.GNSSRoverAntennaImageKey;
-
-                case GNSSChainKind.FixedReferenceStation:
-                    return Resources.FixedReferenceStationImageKey;
                 default:
                     return Resources.GNSSChainImageKey;
             }

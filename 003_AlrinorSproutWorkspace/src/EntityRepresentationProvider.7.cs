@@ -32,159 +32,109 @@ namespace Alrinor.Sprout.Workspace
 			ISet<GNSSInterval> gnssintervals = ((IDictionary<IGNSSTrack, ISet<GNSSInterval>>)((IQueryCache)queryCache).GNSSTrackToGNSSIntervals)[(IGNSSTrack)gnssTrack];
 			if (gnssintervals.Count == 0)
 			{
-				return EntityGraphicResourceKeyStore.GNSSTrackProjected;
+				return Properties.Resources.GNSSTrackProjectedImageKey;
 			}
 			if (gnssintervals.Count > 1)
 			{
-				return NonStandardGnssTracksResourceKeyStore.GNSSTrackMultipleIntervals;
+				return Properties.Resources.GNSSTrackMultipleIntervalsImageKey;
 			}
 			OccupationKind occupationKind = gnssintervals.First<GNSSInterval>().OccupationKind;
-			if (occupationKind == OccupationKind.Manual)
-			{
-				return EntityGraphicResourceKeyStore.GNSSTrackManual;
-			}
 			// Any single interval that is neither manual nor static, for example kinematic, shares
 			// the projected icon with tracks that have no intervals.
 			if (occupationKind != OccupationKind.Static)
 			{
-				return EntityGraphicResourceKeyStore.GNSSTrackProjected;
+				return Properties.Resources.GNSSTrackProjectedImageKey;
 			}
 			// A static track shows the control icon as soon as one of its instrument setups is a
 			// control point.
-			if (((IDictionary<IGNSSTrack, ISet<GNSSInstrumentSetupEntity>>)((IQueryCache)queryCache).GNSSTrackToGNSSInstrumentSetups)[(IGNSSTrack)gnssTrack].Any((GNSSInstrumentSetupEntity gnssInstrumentSetup) => gnssInstrumentSetup is GNSSControlPoint))
+			if (((IDictionary<IGNSSTrack, ISet<GNSSInstrumentSetupEntity>>)((IQueryCache)queryCache).GNSSTrackToGNSSInstrumentSetups)[(IGNSSTrack)gnssTrack].Any((GNSSInstrumentSetupEntity gnssInstrumentSetup) => gnssInstrumentSetup.TechnicalPoint != null && gnssInstrumentSetup.TechnicalPoint.IsControl()))
 			{
-				return EntityGraphicResourceKeyStore.GNSSTrackControl;
+				return Properties.Resources.GNSSTrackControlImageKey;
 			}
-			return EntityGraphicResourceKeyStore.GNSSTrackNormal;
+			return Properties.Resources.GNSSTrackNormalImageKey;
 		}
 
 		private static string GetImageKeyForImage(object image)
 		{
-			// Orientation is checked first, so an oriented image never gets the ORS or urban
-			// icons; an MVS result on top of orientation takes precedence.
-			if (((IImage)image).IsOriented)
+			// Orientation (an interior orientation) is checked first; an MVS result on top of
+			// orientation takes precedence.
+			if (((IImage)image).InteriorOrientation != null)
 			{
 				if (((IImage)image).MvsProcessingResult != null)
 				{
-					return EntityGraphicResourceKeyStore.ProjectImageMvsReconstructed;
+					return Properties.Resources.ProjectImageMvsReconstructedImageKey;
 				}
-				return EntityGraphicResourceKeyStore.ProjectImageOriented;
+				return Properties.Resources.ProjectImageOrientedImageKey;
 			}
-			if (((IImage)image).ImageKind == ImageKind.ORSImage)
-			{
-				return EntityGraphicResourceKeyStore.ProjectImage;
-			}
-			if (((IImage)image).CameraKind == CameraKind.UrbanImagingSingle || ((IImage)image).CameraKind == CameraKind.UrbanImagingDownward)
-			{
-				return EntityGraphicResourceKeyStore.ProjectImageUrban;
-			}
-			if (((IImage)image).CameraKind == CameraKind.UrbanImagingTilt)
-			{
-				return EntityGraphicResourceKeyStore.ProjectImageUrbanTilt;
-			}
-			return EntityGraphicResourceKeyStore.ProjectImageDefault;
+			return Properties.Resources.ProjectImageDefaultImageKey;
 		}
 
 		private static string GetImageKeyForImageGroup(object imageGroup)
 		{
 			// Null images inside stations are dropped before the camera-kind checks.
 			List<IImage> list = ((IImageGroup)imageGroup).ImageStations.SelectMany((IImageStation imageStation) => imageStation.Images).WhereNotNull<IImage>().ToList<IImage>();
-			// Oriented groups and unoriented groups use different camera kinds to decide on the
-			// panorama icon: Fixed or PMag when oriented, PanoMax otherwise.
+			// Oriented and unoriented groups alike get the panorama icon when one of their images is
+			// a panorama.
 			if (((IImageGroup)imageGroup).HasOrientationResult())
 			{
-				if (list.Any((IImage image) => image.CameraKind == CameraKind.Fixed || image.CameraKind == CameraKind.PMag))
+				if (list.Any((IImage image) => image.ImageKind == ImageKind.Panorama))
 				{
-					return EntityGraphicResourceKeyStore.ImageGroupPanorama;
+					return Properties.Resources.ImageGroupPanoramaImageKey;
 				}
-				return EntityGraphicResourceKeyStore.ImageGroup;
+				return Properties.Resources.ImageGroupImageKey;
 			}
-			if (list.Any((IImage image) => image.CameraKind == CameraKind.PanoMax))
+			if (list.Any((IImage image) => image.ImageKind == ImageKind.Panorama))
 			{
-				return EntityGraphicResourceKeyStore.ImageGroupPanorama;
+				return Properties.Resources.ImageGroupPanoramaImageKey;
 			}
-			return EntityGraphicResourceKeyStore.ImageGroup;
+			return Properties.Resources.ImageGroupImageKey;
 		}
 
 		private static string GetImageKeyForImageObservation()
 		{
-			return EntityGraphicResourceKeyStore.ImageObservation;
+			return Properties.Resources.ImageObservationImageKey;
 		}
 
 		private static string GetImageKeyForLevelLineApplication(object levelLineApplication)
 		{
-			// Every method other than levelling gets the trigon icon, whatever its result.
-			if (((ILevelLineApplication)levelLineApplication).Method != LevelMethod.Levelling)
-			{
-				return EntityGraphicResourceKeyStore.LevelLineApplicationTrigon;
-			}
 			ILevelLineResult levelLineResult = ((ILevelLineApplication)levelLineApplication).Result;
 			// A levelling line without a result falls back to the plain icon instead of the
 			// adjusted one.
-			if (levelLineResult != null && levelLineResult.UsedBalanceMethod.IsAdjusted())
+			if (levelLineResult != null && levelLineResult.UsedBalanceMethod != LevelLineBalanceMethod.Undefined && levelLineResult.UsedBalanceMethod != LevelLineBalanceMethod.None)
 			{
-				return EntityGraphicResourceKeyStore.LevelLineApplicationAdjusted;
+				return Properties.Resources.LevelLineApplicationAdjustedImageKey;
 			}
-			return EntityGraphicResourceKeyStore.LevelLineApplication;
+			return Properties.Resources.LevelLineApplicationImageKey;
 		}
 
 		private static string GetImageKeyForMesh()
 		{
-			return EntityGraphicResourceKeyStore.Mesh;
+			return Properties.Resources.MeshImageKey;
 		}
 
 		private static string GetImageKeyForPanorama()
 		{
-			return EntityGraphicResourceKeyStore.ProjectImage;
+			return Properties.Resources.ProjectImageImageKey;
 		}
 
 		private static string GetImageKeyForProjection()
 		{
-			return EntityGraphicResourceKeyStore.Projection;
+			return Properties.Resources.ProjectionImageKey;
 		}
 
 		private static string GetImageKeyForScanGroup()
 		{
-			return EntityGraphicResourceKeyStore.ProjectScanGroup;
+			return Properties.Resources.ProjectScanGroupImageKey;
 		}
 
 		private static string GetImageKeyForTiltCompensatedPointRole(PointRole pointRole)
 		{
 			switch (pointRole)
 			{
-			case PointRole.TerrestrialGround:
-				return TpsTechnicalPointImageKeyStore.TpsTechnicalPoint;
-			case PointRole.TiltCompensatedPoint:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointDefault;
-			case PointRole.TpsGeoid:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointGeoid;
-			case PointRole.TpsInnerOrientation:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointInnerOrientation;
-			case PointRole.TpsRemoteControl:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointRemoteControl;
-			case PointRole.TpsOuterOrientation:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointOuterOrientation;
-			case PointRole.TpsScale:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointScale;
-			case PointRole.TpsLens:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointLens;
-			case PointRole.GpsPcSetup:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointGpsPcSetup;
-			case PointRole.Tps1200NextP1:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointNextStationPoint1;
-			case PointRole.Tps1200NextP2:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointNextStationPoint2;
-			case PointRole.Tps1200NextP3:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointNextStationPoint3;
-			case PointRole.TpsHeightOffset:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointHeightOffset;
-			case PointRole.TpsLengthOffset:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointLengthOffset;
-			case PointRole.TpsCrossOffset:
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointCrossOffset;
-			// Roles not listed here fall back to the extension method's key.
+			// Every role gets the default tilt-compensated key; the arms of another product's point
+			// roles (TerrestrialGround, TpsGeoid, Tps1200Next*, ...) are not kept.
 			default:
-				return pointRole.GetTPSTiltCompensatedPointImageKey();
+				return Properties.Resources.TpsTiltCompensatedPointDefaultImageKey;
 			}
 		}
 
@@ -192,57 +142,53 @@ namespace Alrinor.Sprout.Workspace
 		{
 			if (((ITPSSetupObservation)tpsSetupObservation).Measurement == null)
 			{
-				return EntityGraphicResourceKeyStore.TPSSetupObservation;
+				return Properties.Resources.TPSSetupObservationImageKey;
 			}
-			ITechnicalPoint technicalPoint = ((ITPSSetupObservation)tpsSetupObservation).TechnicalPoint;
+			ITechnicalPoint technicalPoint = ((ITPSSetupObservation)tpsSetupObservation).TargetTechnicalPoint();
 
 			// if the point is at 0/0/0 it might be a node (previously a tie spot)
 			if (!OffsetExtensions.IsUndefinedOrZero(((ITPSSetupObservation)tpsSetupObservation).Measurement.Offset) && !technicalPoint.IsStaked())
 			{
-				return TpsTechnicalPointImageKeyStore.TpsTechnicalPointReflectorless;
+				return Properties.Resources.TpsTechnicalPointReflectorlessImageKey;
 			}
-			if (technicalPoint != null && technicalPoint.IsTiltCompensated)
+			if (technicalPoint != null && technicalPoint.IsTiltCompensated())
 			{
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPoint;
+				return Properties.Resources.TpsTiltCompensatedPointImageKey;
 			}
 			// Only reached for a zero or undefined offset, or a staked point, that is not tilt
 			// compensated.
-			if (((ITPSSetupObservation)tpsSetupObservation).Measurement.Reflector.Equals(TPSReflector.Reflectorless))
+			if (((ITPSSetupObservation)tpsSetupObservation).Measurement.Reflector().Equals(TPSReflector.Reflectorless))
 			{
-				return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointNodeReflectorless;
+				return Properties.Resources.TpsTiltCompensatedPointNodeReflectorlessImageKey;
 			}
-			return TpsTiltCompensatedPointImageKeyStore.TpsTiltCompensatedPointNode;
+			return Properties.Resources.TpsTiltCompensatedPointNodeImageKey;
 		}
 
 		private static string GetImageKeyForTPSTraverseApplication(object tpsTraverseApplication)
 		{
 			// Either a reduced or an adjusted result is enough for the adjusted icon.
-			if (((ITPSTraverseApplication)tpsTraverseApplication).ReducedResult != null || ((ITPSTraverseApplication)tpsTraverseApplication).AdjustedResult != null)
+			if (((ITPSTraverseApplication)tpsTraverseApplication).Result != null || ((ITPSTraverseApplication)tpsTraverseApplication).AdjustedTraverseResult != null)
 			{
-				return TpsTraverseApplicationImageKeyStore.TpsTraverseApplicationAdjusted;
+				return Properties.Resources.TpsTraverseApplicationAdjustedImageKey;
 			}
-			return TpsTraverseApplicationImageKeyStore.TpsTraverseApplication;
+			return Properties.Resources.TpsTraverseApplicationImageKey;
 		}
 
 		private static string GetImageKeyForTransformation()
 		{
-			return EntityGraphicResourceKeyStore.Transformation;
+			return Properties.Resources.TransformationImageKey;
 		}
 
 		private static string GetImageKeyForTransformationSet(object transformationSet)
 		{
-			string result = EntityGraphicResourceKeyStore.TransformationSet;
+			string result = Properties.Resources.TransformationSetImageKey;
 			// A null set keeps the plain transformation-set key; master is tested before default,
 			// so a set that is both shows as master.
 			if (transformationSet != null)
 			{
 				if (((ITransformationSet)transformationSet).IsMaster())
 				{
-					result = EntityGraphicResourceKeyStore.MasterTransformationSet;
-				}
-				else if (((ITransformationSet)transformationSet).IsDefault)
-				{
-					result = EntityGraphicResourceKeyStore.DefaultTransformationSet;
+					result = Properties.Resources.MasterTransformationSetImageKey;
 				}
 			}
 			return result;
@@ -258,7 +204,7 @@ namespace Alrinor.Sprout.Workspace
 			object name = null;
 			if (measurement != null)
 			{
-				name = ((IMeasurement)measurement).Name;
+				name = ((IMeasurement)measurement).TargetTechnicalPoint()?.PointId();
 			}
 
 			// Convert.ToString turns a null name into an empty string, so a null measurement gives
@@ -271,7 +217,7 @@ namespace Alrinor.Sprout.Workspace
 			object name = null;
 			if (setup != null)
 			{
-				name = ((ISetup)setup).Name;
+				name = ((ISetup)setup).PointId();
 			}
 
 			// As with measurements, a null setup or name yields an empty string.
@@ -286,7 +232,7 @@ namespace Alrinor.Sprout.Workspace
 				// string.
 				return null;
 			}
-			return EnumTranslationProvider.GetTranslation<PointRole>(((ITechnicalPoint)technicalPoint).PointRole);
+			return EnumTranslationProvider.GetTranslation(((ITechnicalPoint)technicalPoint).PointRole);
 		}
 
 		private static string GetTypeResourceKey(Type type)
@@ -336,7 +282,7 @@ namespace Alrinor.Sprout.Workspace
 				// Only points that are entities are recorded as dependencies, so a cached label is
 				// cleared when that point's cache entry is cleared.
 				AddDependency(ref dependencies, abstractPoint);
-				name = abstractPoint.Name;
+				name = abstractPoint.PointId;
 			}
 			else
 			{
@@ -346,7 +292,7 @@ namespace Alrinor.Sprout.Workspace
 				}
 				else
 				{
-					name = abstractPoint.Name;
+					name = abstractPoint.PointId;
 				}
 			}
 			// A missing or empty name falls back to the generic point label; a null point reaches
@@ -355,7 +301,7 @@ namespace Alrinor.Sprout.Workspace
 			{
 				return Resources.EntityLabel_Point;
 			}
-			return abstractPoint.Name;
+			return abstractPoint.PointId;
 		}
 
 		private EntityRepresentationProvider.EntityRepresentationCacheItem GetAbstractPointRepresentation(IAbstractPoint abstractPoint)

@@ -44,11 +44,11 @@ namespace Alrinor.Sprout.Workspace
                 {
                     InfrastructureSettings infrastructureSettings = projectPerspective.InfrastructureSettings.Current;
                     format = infrastructureSettings.StationLabelFormat;
-                    decimals = infrastructureSettings.StationLabelDecimals;
-                    prefix = infrastructureSettings.StationLabelPrefix;
+                    decimals = infrastructureSettings.StationLabelPrecision;
+                    prefix = infrastructureSettings.StationLabelCharacter;
                 }
                 if (projectPerspective.ProjectSettings != null)
-                    unit = projectPerspective.ProjectSettings.Current.DistanceUnit;
+                    unit = projectPerspective.ProjectSettings.Current.UnitSettings.DistanceUnit;
             }
             string str1 = this.GetCrossSectionLabelDistanceAlong(crossSection.DistanceAlong, format, prefix, decimals, unit);
             // The cross-section name, when present, follows the station label after one space;
@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Workspace
 
         private string GetCscsModelLabel(ICscsModel cscsModel)
         {
-            return cscsModel.FileInfo.Name;
+            return cscsModel.Name;
         }
 
         private EntityRepresentationProvider.EntityRepresentationCacheItem GetCscsModelRepresentation(ICscsModel cscsModel)
@@ -83,10 +83,6 @@ namespace Alrinor.Sprout.Workspace
 
         private string GetDataSourceLabel(IDataSource dataSource)
         {
-            // Data sources with this image key are labelled with the export statement text rather
-            // than their own name.
-            if (dataSource.GetImageKey() == "DataSt.png")
-                return Resources.ExportStatement;
             return dataSource.Name;
         }
 
@@ -94,15 +90,15 @@ namespace Alrinor.Sprout.Workspace
         {
             return new EntityRepresentationProvider.EntityRepresentationCacheItem()
             {
-              EntityRepresentation = new EntityRepresentation(this.GetDataSourceLabel(dataSource), dataSource.GetImageKey())
+              EntityRepresentation = new EntityRepresentation(this.GetDataSourceLabel(dataSource), GetTypeResourceKey(dataSource.GetType()))
             };
         }
 
         private string GetEllipsoidLabel(IEllipsoid elliposid)
         {
-            // The ellipsoid label is looked up in the resources using its image key as the
-            // resource name, so an image key with no matching resource gives a null label.
-            return Resources.ResourceManager.GetString(elliposid.GetImageKey());
+            // The ellipsoid label is looked up in the resources using its name as the resource
+            // name; a name with no matching resource is shown as it is.
+            return Resources.ResourceManager.GetString(elliposid.Name) ?? elliposid.Name;
         }
 
         private EntityRepresentationProvider.EntityRepresentationCacheItem GetEllipsoidRepresentation(
@@ -128,13 +124,13 @@ namespace Alrinor.Sprout.Workspace
             // A non-empty display name wins; only when it is null or empty is a label chosen by
             // the feature's type, tested in this order, so a feature matching several interfaces
             // takes the first match.
-            if (string.IsNullOrEmpty(feature.DisplayName))
+            if (string.IsNullOrEmpty(feature.FeatureId))
             {
                 if (feature is ILine)
                     return Resources.EntityLabel_Line;
                 if (feature is ILabel)
                 {
-                    Label label = feature.GeometricShape as Label;
+                    Alrinor.Sprout.Geometry.Shapes.Label label = feature.Shape as Alrinor.Sprout.Geometry.Shapes.Label;
                     // A label feature whose shape is not a Label, or whose text is null, falls
                     // back to the generic label text; empty text is kept as is.
                     string str = (label != null ? label.Text : (string) null) ?? Resources.EntityLabel_Label;
@@ -152,8 +148,7 @@ namespace Alrinor.Sprout.Workspace
                     return alignment.IsAlignment() ? Resources.EntityLabel_Alignment : Resources.EntityLabel_Profile;
                 return feature is ICutFillMap ? Resources.EntityLabel_CutFillMap : Resources.EntityLabel_Unknown;
             }
-            // The feature id is returned here, not the display name, even though the display name
-            // was checked for being empty.
+            // A feature with an id is labelled by it.
             return feature.FeatureId;
         }
 
@@ -162,7 +157,7 @@ namespace Alrinor.Sprout.Workspace
         {
             return new EntityRepresentationProvider.EntityRepresentationCacheItem()
             {
-              EntityRepresentation = new EntityRepresentation(this.GetFeatureLabel(feature), feature.GetImageKey())
+              EntityRepresentation = new EntityRepresentation(this.GetFeatureLabel(feature), GetImageKeyForFeature(feature))
             };
         }
 
@@ -187,11 +182,9 @@ namespace Alrinor.Sprout.Workspace
             ITPSReducedMeasurement reduced = target.Reduced;
             if (reduced == null)
                 return Resources.EntityLabel_Unknown;
-            // The reduced measurement's parent is cast directly to ISetup, so a parent of another
-            // type throws instead of yielding null.
-            ISetup setup = (ISetup) reduced.Parent;
+            ISetup setup = reduced.Source;
             ITechnicalPoint technicalPoint = setup != null ? setup.TechnicalPoint : (ITechnicalPoint) null;
-            IAbstractPoint abstractPoint = technicalPoint != null ? technicalPoint.Parent : (IAbstractPoint) null;
+            IAbstractPoint abstractPoint = technicalPoint != null ? technicalPoint.AbstractPoint : (IAbstractPoint) null;
             // The reduced measurement, its setup and technical point are recorded so the label is
             // rebuilt when any of them changes, before the point label adds its own.
             EntityRepresentationProvider.AddDependency(ref dependencies, (IMetadataProvider) reduced);
@@ -211,7 +204,7 @@ namespace Alrinor.Sprout.Workspace
 
         private string GetGeoidModelLabel(IGeoidModel geoidModel)
         {
-            return geoidModel.FileInfo.Name;
+            return geoidModel.Name;
         }
 
         private EntityRepresentationProvider.EntityRepresentationCacheItem GetGeoidModelRepresentation(
@@ -219,14 +212,14 @@ namespace Alrinor.Sprout.Workspace
         {
             return new EntityRepresentationProvider.EntityRepresentationCacheItem()
             {
-              EntityRepresentation = new EntityRepresentation(this.GetGeoidModelLabel(geoidModel), this.GetImageKeyForGeoidModel())
+              EntityRepresentation = new EntityRepresentation(this.GetGeoidModelLabel(geoidModel), GetImageKeyForGeoidModel())
             };
         }
 
         private string GetGNSSAntennaCalibrationLabel(
           IGNSSAntennaCalibration gnssAntennaCalibration)
         {
-            return gnssAntennaCalibration.Name;
+            return gnssAntennaCalibration.Description;
         }
 
         private EntityRepresentationProvider.EntityRepresentationCacheItem GetGNSSAntennaCalibrationRepresentation(
@@ -234,7 +227,7 @@ namespace Alrinor.Sprout.Workspace
         {
             return new EntityRepresentationProvider.EntityRepresentationCacheItem()
             {
-              EntityRepresentation = new EntityRepresentation(this.GetGNSSAntennaCalibrationLabel(gnssAntennaCalibration), gnssAntennaCalibration.GetImageKey())
+              EntityRepresentation = new EntityRepresentation(this.GetGNSSAntennaCalibrationLabel(gnssAntennaCalibration), GetImageKeyForGNSSAntennaCalibration(gnssAntennaCalibration))
             };
         }
 
@@ -243,7 +236,7 @@ namespace Alrinor.Sprout.Workspace
         {
             return new EntityRepresentationProvider.EntityRepresentationCacheItem()
             {
-              EntityRepresentation = new EntityRepresentation(gnssAntenna.Name, this.GetImageKeyForGNSSAntenna())
+              EntityRepresentation = new EntityRepresentation(gnssAntenna.IGSName, GetImageKeyForGNSSAntenna())
             };
         }
 
@@ -251,26 +244,26 @@ namespace Alrinor.Sprout.Workspace
           IGNSSChain gnssChain)
         {
             StringIdSet dependencies = (StringIdSet) null;
-            // Any missing link in the measurement chain yields a null start text, so the label can
-            // begin with the separator alone.
-            string str = gnssChain.Measurement?.Raw?.Parent?.Name ?? (string) null;
-            EntityRepresentationProvider.AddDependency(ref dependencies, gnssChain.Measurement);
+            // A chain without a track yields a null start text, so the label can begin with the
+            // separator alone.
+            string str = gnssChain.Track?.Name;
+            EntityRepresentationProvider.AddDependency(ref dependencies, gnssChain.Track);
             IGNSSInstrumentSetup reference = gnssChain.Reference;
             ITechnicalPoint technicalPoint = reference != null ? ((ISetup) reference).TechnicalPoint : (ITechnicalPoint) null;
             // The reference and its technical point become dependencies only when a technical
             // point exists, so a chain without one is refreshed only when its measurement changes.
             if (technicalPoint != null)
             {
-                IAbstractPoint abstractPoint = technicalPoint.Parent;
+                IAbstractPoint abstractPoint = technicalPoint.AbstractPoint;
                 EntityRepresentationProvider.AddDependency(ref dependencies, gnssChain.Reference);
                 EntityRepresentationProvider.AddDependency(ref dependencies, (IMetadataProvider) technicalPoint);
-                // The label reads as the receiver name, the separator resource, then the reference
+                // The label reads as the track name, the separator resource, then the reference
                 // point label, which may add its own dependencies.
                 str = str + Resources.EntityLabel_WithSpaceBeforeAfter + this.GetAbstractPointLabel(abstractPoint, ref dependencies);
             }
             return new EntityRepresentationProvider.EntityRepresentationCacheItem()
             {
-              EntityRepresentation = new EntityRepresentation(str, this.GetImageKeyForGNSSChain(gnssChain)),
+              EntityRepresentation = new EntityRepresentation(str, GetImageKeyForGNSSChain(gnssChain)),
               EntityDependencies = dependencies
             };
         }

@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Workspace
         {
             return new EntityRepresentationCacheItem
             {
-                EntityRepresentation = new EntityRepresentation(Alrinor.Sprout.Dom.Properties.Resources.InteriorOrientation, interiorOrientation.Source.Name)
+                EntityRepresentation = new EntityRepresentation(Alrinor.Sprout.Dom.Properties.Resources.InteriorOrientation, GetTypeResourceKey(interiorOrientation.GetType()))
             };
         }
 
@@ -28,15 +28,15 @@ namespace Alrinor.Sprout.Workspace
         {
             return new EntityRepresentationCacheItem
             {
-                EntityRepresentation = new EntityRepresentation(layer.Label())
+                EntityRepresentation = new EntityRepresentation(layer.Name)
             };
         }
 
         private string GetLevelLineApplicationLabel(ILevelLineApplication levelLineApplication)
         {
-            string label = levelLineApplication.Label();
+            string label = levelLineApplication.LineId;
 
-            if (!levelLineApplication.DateTime.IsUndefined())
+            if (!Alrinor.Sprout.Math.Units.DateTimeFormatter.IsUndefined(levelLineApplication.DateTime))
                 label += " (" + FormatDateTime(levelLineApplication.DateTime) + ")";
 
             return label;
@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Workspace
         private EntityRepresentationCacheItem GetLevelLineApplicationRepresentation(ILevelLineApplication levelLineApplication)
         {
             EntityRepresentationCacheItem entityRepresentationCacheItem = new EntityRepresentationCacheItem();
-            entityRepresentationCacheItem.EntityRepresentation = new EntityRepresentation(GetLevelLineApplicationLabel(levelLineApplication), levelLineApplication.Name());
+            entityRepresentationCacheItem.EntityRepresentation = new EntityRepresentation(GetLevelLineApplicationLabel(levelLineApplication), GetImageKeyForLevelLineApplication(levelLineApplication));
             return entityRepresentationCacheItem;
         }
 
@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Workspace
         {
             return new EntityRepresentationCacheItem
             {
-                EntityRepresentation = new EntityRepresentation(levelMeasureApplication.Label(), Alrinor.Sprout.Workspace.Properties.Resources.Image_Icon_16x16_Measurement)
+                EntityRepresentation = new EntityRepresentation(levelMeasureApplication.Name, Alrinor.Sprout.Workspace.Properties.Resources.Image_Icon_16x16_Measurement)
             };
         }
 
@@ -84,9 +84,9 @@ namespace Alrinor.Sprout.Workspace
                 associatedTp = levelLineApplication.TargetTechnicalPoint(levelMeasurement);
             }
 
-            IAbstractPoint mainAbstractPoint = associatedTp == null ? null : queryCache.AbstractPointForTechnicalPoint(associatedTp);
+            IAbstractPoint mainAbstractPoint = associatedTp == null ? null : associatedTp.AbstractPoint;
 
-            string kindLabel = EnumTranslationProvider.GetTranslation(levelMeasurement.LevelMeasurementKind);
+            string kindLabel = EnumTranslationProvider.GetTranslation(levelMeasurement.Kind);
 
             // Both the target and the resolved point are recorded so the cached label is refreshed
             // when either changes. The resolved point can differ from the target's own point.
@@ -103,7 +103,7 @@ namespace Alrinor.Sprout.Workspace
 
                 // A date is shown only without an application. With an application, the label
                 // carries the kind prefix instead of a date.
-                if (levelLineApplication == null && !levelMeasurement.DateTime.IsUndefined())
+                if (levelLineApplication == null && !Alrinor.Sprout.Math.Units.DateTimeFormatter.IsUndefined(levelMeasurement.DateTime))
                 {
                     label += " (" + FormatDateTime(levelMeasurement.DateTime) + ")";
                 }
@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Workspace
         {
             StringIdSet dependencies = null;
 
-            ITechnicalPoint technicalPoint = levelTarget.LevelTargetTechnicalPoint();
+            ITechnicalPoint technicalPoint = levelTarget.TechnicalPoint;
 
             if (levelLineApplication == null && technicalPoint is TechnicalPoint)
             {
@@ -147,7 +147,7 @@ namespace Alrinor.Sprout.Workspace
 
             // The abstract point may be null here, and it is passed to GetAbstractPointLabel as
             // is.
-            IAbstractPoint abstractPoint = technicalPoint == null ? null : queryCache.AbstractPointForTechnicalPoint(technicalPoint);
+            IAbstractPoint abstractPoint = technicalPoint == null ? null : technicalPoint.AbstractPoint;
 
             return GetAbstractPointLabel(abstractPoint, ref dependencies);
         }
@@ -172,19 +172,15 @@ namespace Alrinor.Sprout.Workspace
         {
             dependencies = null;
 
-            string label = GetAbstractPointLabel(measurement.Source, ref dependencies) + " -> " + GetAbstractPointLabel(measurement.Target, ref dependencies);
+            string label = GetAbstractPointLabel(measurement.Source.AbstractPoint(), ref dependencies) + " -> " + GetAbstractPointLabel(measurement.Target.AbstractPoint(), ref dependencies);
 
-            // The source's technical point is added only when the source is a setup orientation or
-            // an instrument height. A null from the conditional cast is passed to AddDependency.
             AddDependency(ref dependencies, measurement.Target);
-            AddDependency(ref dependencies, (measurement.Source as ISetupOrientation)?.TechnicalPoint);
-            AddDependency(ref dependencies, (measurement.Source as ISetupInstrumentHeight)?.TechnicalPoint);
 
-            if (!measurement.DateTime.IsUndefined())
+            if (!Alrinor.Sprout.Math.Units.DateTimeFormatter.IsUndefined(measurement.DateTime))
             {
                 label += " (" + FormatDateTime(measurement.DateTime) + ")";
             }
-            else if (measurement.Target != null && !measurement.Target.DateTime.IsUndefined())
+            else if (measurement.Target != null && !Alrinor.Sprout.Math.Units.DateTimeFormatter.IsUndefined(measurement.Target.DateTime))
             {
                 label += " (" + FormatDateTime(measurement.Target.DateTime) + ")";
             }
@@ -196,7 +192,7 @@ namespace Alrinor.Sprout.Workspace
         {
             return new EntityRepresentationCacheItem
             {
-                EntityRepresentation = new EntityRepresentation(GetMeasurementLabel(measurement, out var measurementDependencyIdSet), GetImageKeyForMeasurement(measurement), measurement.GetMeasurementLchDifference().Lch.ToString()),
+                EntityRepresentation = new EntityRepresentation(GetMeasurementLabel(measurement, out var measurementDependencyIdSet), GetImageKeyForMeasurement(measurement)),
                 EntityDependencies = measurementDependencyIdSet
             };
         }
@@ -239,15 +235,14 @@ namespace Alrinor.Sprout.Workspace
         {
             return new EntityRepresentationCacheItem
             {
-                EntityRepresentation = new EntityRepresentation(string.IsNullOrEmpty(mvsProcessingResult.Name) ? Alrinor.Sprout.Dom.Features.ProcessingType.Mvs + "_" + mvsProcessingResult.ProcessingType : mvsProcessingResult.Name, Alrinor.Sprout.Workspace.Properties.Resources.Image_Icon_16x16_ProcessingResult)
+                EntityRepresentation = new EntityRepresentation(string.IsNullOrEmpty(mvsProcessingResult.Name) ? "Mvs_" + mvsProcessingResult.ProcessingTask : mvsProcessingResult.Name, Alrinor.Sprout.Workspace.Properties.Resources.Image_Icon_16x16_ProcessingResult)
             };
         }
 
         private EntityRepresentationCacheItem GetOperationAuditLogEntryRepresentation(IOperationAuditLogEntry operationAuditLogEntry)
         {
-            // The audit entry's UTC timestamp is formatted with the default formatter rather than
-            // the one-argument overload used for the other dates.
-            string text = FormatDateTime(operationAuditLogEntry.TimeStampUtc, DateTimeFormatter.Default);
+            // The audit entry's creation time is formatted like the other dates.
+            string text = FormatDateTime(operationAuditLogEntry.Created);
 
             // Only the first data source is named. With no sources, or when TryGetDataSources
             // fails, the label is the timestamp alone.
@@ -257,7 +252,7 @@ namespace Alrinor.Sprout.Workspace
 
                 if (dataSource != null)
                 {
-                    text = text + " : " + dataSource.Label();
+                    text = text + " : " + dataSource.Name;
                 }
             }
 

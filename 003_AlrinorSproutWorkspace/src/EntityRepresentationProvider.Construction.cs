@@ -6,6 +6,9 @@ namespace Alrinor.Sprout.Workspace
 {
     public sealed partial class EntityRepresentationProvider
     {
+        /// <summary>The representations built so far, by entity id (or type resource key for other metadata providers).</summary>
+        private readonly ConcurrentDictionary<string, EntityRepresentationCacheItem> entityRepresentationCache = new ConcurrentDictionary<string, EntityRepresentationCacheItem>();
+
         /// <summary>
         /// Initializes a provider for the entities of the given perspective, read through its query cache.
         /// Factories are found per type on first use (see GetRepresentationFactory).

@@ -494,7 +494,7 @@ namespace Alrinor.Sprout.Workspace
                 case LayerSource.PointCode:
                     // The message is built from the point's own LayerSource, which is PointCode on
                     // this path.
-                    throw new NotSupportedException(string.Format(LocalizationResources.GeneralWarningLayerSourceNotSupportedForAbstractPoint, abstractPoint.LayerSource));
+                    throw new NotSupportedException(string.Format(Properties.Resources.GeneralWarningLayerSourceNotSupportedForAbstractPoint, abstractPoint.LayerSource));
             }
 
             layerSource = LayerSource.Fallback;
@@ -552,7 +552,7 @@ namespace Alrinor.Sprout.Workspace
                 case LayerSource.GroupCode:
                 case LayerSource.PointCode:
                     // The message resource is shared with the abstract point case.
-                    throw new NotSupportedException(string.Format(LocalizationResources.GeneralWarningLayerSourceNotSupportedForAbstractPoint, contour.LayerSource));
+                    throw new NotSupportedException(string.Format(Properties.Resources.GeneralWarningLayerSourceNotSupportedForAbstractPoint, contour.LayerSource));
             }
 
             layerSource = LayerSource.Fallback;
@@ -610,7 +610,7 @@ namespace Alrinor.Sprout.Workspace
         /// </summary>
         private static bool IsLineOrAreaCode(CodeKind codeKind)
         {
-            return codeKind == CodeKind.Line || codeKind == CodeKind.Area || codeKind == CodeKind.Surface;
+            return codeKind == CodeKind.Line || codeKind == CodeKind.Area;
         }
         #endregion
 

@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Workspace
             // The dictionary is built on first use from GetLayers, which forces creation of every
             // listed layer through its property. The dictionary and the properties therefore hold
             // the same objects, and a change made through one is seen through the other.
-            layers = new Lazy<EntityDictionary<IPredefinedLayer>>(() => GetLayers().ToEntityDictionary());
+            layers = new Lazy<EntityDictionary<IPredefinedLayer>>(() => Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(GetLayers()));
         }
 
         /// <summary>

@@ -796,7 +796,7 @@ namespace Alrinor.Sprout.Workspace
                 IsLocked = true,
                 Name = name,
                 LayerKind = LayerKind.Symbology,
-                ApplicableAttributes = ApplicableLayerAttributes.Default | ApplicableLayerAttributes.Fill | ApplicableLayerAttributes.Stroke,
+                ApplicableAttributes = ApplicableLayerAttributes.Name | ApplicableLayerAttributes.Description | ApplicableLayerAttributes.IsVisible | ApplicableLayerAttributes.ShadingColor | ApplicableLayerAttributes.StrokeColor | ApplicableLayerAttributes.StrokeThickness | ApplicableLayerAttributes.StrokePattern,
                 OverlayStyle = style
             };
             // Only the instance built by the static constructor passes true, so only Default's
@@ -829,7 +829,7 @@ namespace Alrinor.Sprout.Workspace
         {
             // The list from GetOverlays is converted into a dictionary keyed by each layer's
             // identifier. Only the overlays in that list become reachable by id.
-            return this.GetOverlays().ToEntityDictionary();
+            return Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(this.GetOverlays());
         }
 
         #endregion

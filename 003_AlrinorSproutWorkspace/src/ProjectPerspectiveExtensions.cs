@@ -31,11 +31,6 @@ namespace Alrinor.Sprout.Workspace
         /// </summary>
         private static readonly HashSet<Type> IgnoreExcessTypes = new HashSet<Type>
         {
-            typeof(Cloud2),
-            typeof(Cloud3),
-            typeof(MeasureCloud),
-            typeof(LineOfSight),
-            typeof(Vector3),
             typeof(Measurement),
         };
 
@@ -69,7 +64,7 @@ namespace Alrinor.Sprout.Workspace
             }));
 
             // Save all the technical points because the tps are required for setups, measurements and features.
-            var technicalPointSet = filtered.OfType<ITechnicalPoint>().ToEntitySet();
+            var technicalPointSet = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(filtered.OfType<ITechnicalPoint>());
 
             // Use a repetitive representation for each category to order it.
             var representationProvider = project.RepresentationProvider;

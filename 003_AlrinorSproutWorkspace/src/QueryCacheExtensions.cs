@@ -97,10 +97,9 @@ namespace Alrinor.Sprout.Workspace
             // Caller measurements are merged with the cached ones. Measurements whose source is
             // not a persisted Entity are dropped, and the merge is collapsed into an entity set so
             // a measurement given twice is mapped once.
-            foreach (var measurement in measurements
+            foreach (var measurement in Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(measurements
                 .Concat(queryCache.Measurements)
-                .Where(m => m.Source is Entity source && !source.IsTransient())
-                .ToEntitySet())
+                .Where(m => m.Source is Entity source && !source.IsTransient())))
             {
                 // The factory creates the per-setup set the first time a source setup is seen.
                 setupToMeasurement.Add(measurement.Source, s => new EntitySet<MeasurementEntity>(), measurement);
@@ -231,7 +230,7 @@ namespace Alrinor.Sprout.Workspace
                     // For a target that is not itself the averaged point, continue through the
                     // averaged technical point of the same abstract point. The setups that use
                     // that averaged point may tie the point back to this setup.
-                    if (!measurement.AveragingUsage.HasFlag(AveragingUsage.AveragedTechnicalPoint))
+                    if (!measurement.IsAveraged())
                     {
                         var currentTp = cache.AbstractPointToTechnicalPoints[measurement.AbstractPoint]
                             .FirstOrDefault(x => x.IsAveraged());

@@ -384,7 +384,7 @@ namespace Alrinor.Sprout.Workspace
     internal static void Create<T>(
       [NotNull] ISettingGovernor<T> settingGovernor, 
       [NotNull] ICatalogOperationUnit catalogOperationUnit,
-      T newSettings) where T : PersistenceSettings, new()
+      object newSettings) where T : PersistenceSettings, new()
     {
       if (settingGovernor == null)
       {
@@ -397,7 +397,7 @@ namespace Alrinor.Sprout.Workspace
       }
 
       var settingGovernorT = (SettingGovernor<T>)settingGovernor;
-      settingGovernorT.Create(catalogOperationUnit, newSettings);
+      settingGovernorT.Create(catalogOperationUnit, (T)newSettings);
     }
 
     /// <summary>

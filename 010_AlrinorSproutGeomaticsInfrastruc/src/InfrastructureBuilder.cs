@@ -601,7 +601,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             var result = new HorizontalAlignment();
 
             result.Segments.AddRange(
-                curve.GetLineSegmentsDistinctCollinear2D(0.001, ShapeBuilder.MaxCollinearityError, 5d)
+                CurveUtils.GetLineSegmentsDistinctCollinear2D(curve, 0.001, ShapeBuilder.MaxCollinearityError, 5d)
                      .Select(c => new HorizontalAlignmentSegment { Geometry = new HorizontalCurveSegment { Shape = c } }));
 
             result.Name = Properties.Resources.defaultHorizontalAlignmentName;

@@ -671,7 +671,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 				throw new ArgumentNullException(nameof(verticalAlignment));
 			}
 
-			return CurveUtils.CreateVerticalTangencyPoints(verticalAlignment, 0, MaxChordTolerance, MinDrawingVerticalDeflectionAngle);
+			return CurveUtils.CreateVerticalTangencyPoints(verticalAlignment, 0, MinDrawingVerticalDeflectionAngle);
 		}
 
         #endregion
@@ -921,7 +921,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 throw new ArgumentNullException(nameof(horizontalAlignment));
             }
 
-            return CurveUtils.CreateTangencyIntersectionPoints((ICurve)horizontalAlignment, (ICurve)verticalAlignment, startDistanceAlong, distanceOffset, verticalOffset, MaxChordTolerance);
+            return CurveUtils.IterateTangencyIntersectionPoints((ICurve)horizontalAlignment, (ICurve)verticalAlignment, startDistanceAlong, distanceOffset, verticalOffset, MaxChordTolerance);
 		}
 
         internal static IEnumerable<CurveUtils.TangencyPoint> CreateTangencyPoints
@@ -953,7 +953,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 throw new ArgumentNullException(nameof(horizontalAlignment));
             }
 
-            return CurveUtils.CreateTangencyPoints((ICurve)horizontalAlignment, startDistanceAlong, verticalOffset, MaxChordTolerance, MinDrawingHorizontalDeflectionAngle);
+            return CurveUtils.CreateTangencyPoints((ICurve)horizontalAlignment, startDistanceAlong, verticalOffset, MinDrawingHorizontalDeflectionAngle);
 		}
 
 		internal static ICurve CreateVerticalIntersectionAcross
@@ -1125,9 +1125,9 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 
 			double b;
 
-			Ray3 left = new Ray3((IPoint3)pointAlong, normal) { Position = { Z = 0 } };
+			Ray3 left = new Ray3(((IPoint3)pointAlong).ToVector3(), normal) { Position = { Z = 0 } };
 
-			Ray3 right = new Ray3((IPoint3)pointAlong, -normal) { Position = { Z = 0 } };
+			Ray3 right = new Ray3(((IPoint3)pointAlong).ToVector3(), -normal) { Position = { Z = 0 } };
 
 			// Both rays start at the point along with Z forced to 0 against a box flattened to Z
 			// in [-1, 1], so the hits are plan-view exits from the mesh extent. When the two hit
@@ -1138,7 +1138,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 
 				Math.Vector3D r = right.Position + right.Direction * b;
 
-				LineSegment ground = new LineSegment(l, r, DimensionKind.XYZ);
+				LineSegment ground = new LineSegment(new Point3(l), new Point3(r), DimensionKind.XYZ);
 
 				// Offset is minus the distance from the point along to the left exit. Adding it to
 				// a length on the ground line gives a signed distance across, with 0 at the point

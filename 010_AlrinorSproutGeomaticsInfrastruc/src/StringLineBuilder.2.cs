@@ -73,6 +73,12 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
 				hashCode = base.GetHashCode() + 53 * this.material.GetHashCode();
 			}
 
+			public CrossSectionComponentKey(string material, CrossSectionComponentPositionKey positionKey) : base(positionKey)
+			{
+				this.material = material;
+				hashCode = base.GetHashCode() + 53 * this.material.GetHashCode();
+			}
+
 			protected CrossSectionComponentKey(CrossSectionComponentKey k) : base(k)
 			{
 				material = k.material;

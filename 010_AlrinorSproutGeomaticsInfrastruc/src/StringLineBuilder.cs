@@ -209,7 +209,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         /// <param name="includeNames">The optional <see cref="StringIdSet" /> that contains the materials to consider in the process.</param>
         /// <param name="materialBoundaries">The boundaries of each material.</param>
         /// <returns>The computed string lines.</returns>
-        private static IEnumerable<StringLineResult> CreateStringLines(IList<ICrossSection> crossSections, object locatedAlong, Octree<Triangle> targetSurface, object includeNames, out Dictionary<string, List<Boundary>> materialBoundaries)
+        private static IEnumerable<StringLineResult> CreateStringLines(IList<ICrossSection> crossSections, object locatedAlong, Octree<Triangle> targetSurface, StringIdSet includeNames, out Dictionary<string, List<Boundary>> materialBoundaries)
         {
             Stopwatch timer = Stopwatch.StartNew();
 
@@ -235,7 +235,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
             {
                 // An existing vertical shape is used before a new curve is built. Without a
                 // vertical, offset 0 is passed, so the plan curve carries no vertical profile.
-                verticalCurve = vertical.Shape ?? vertical.CreateCurve();
+                verticalCurve = vertical.Shape ?? ShapeBuilder.CreateCurve(vertical);
             }
             foreach (var pair in horizontal.Partition())
             {
@@ -243,7 +243,7 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
                 // 1000 and an element at 250 with length 80, the element covers 1250 to 1330.
                 var start = distanceAlong + pair.First;
                 var end = start + pair.Second.Shape.GetLength(DimensionKind.XY);
-                var horizontalCurve = pair.Second.Shape.CreateCurve(verticalCurve, start, vertical != null ? vertical.AlignmentOffset : 0, 0);
+                var horizontalCurve = ShapeBuilder.CreateCurve(pair.Second.Shape, verticalCurve, start, vertical != null ? vertical.AlignmentOffset : 0, 0);
                 // caretCsIndex is passed by ref so each element resumes at the first section not
                 // yet used. The results and materialBoundaries dictionaries build up across all
                 // elements.

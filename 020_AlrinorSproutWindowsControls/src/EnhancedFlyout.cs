@@ -12,7 +12,8 @@ using System.Windows.Media.Animation;
 using Caliburn.Micro;
 using Alrinor.Sprout.Windows.Controls.Properties;
 using NLog;
-using Alrinor.Sprout.Caliburn;
+using LogManager = NLog.LogManager;
+
 using Alrinor.Sprout.Utility;
 using Action = System.Action;
 

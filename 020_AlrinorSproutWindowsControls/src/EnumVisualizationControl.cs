@@ -307,12 +307,12 @@ namespace Alrinor.Sprout.Windows.Controls
         /// </returns>
         private object GetNextEnumValue()
         {
-            if (this.SwitchMode == SwitchMode.ByEnumValue || this.SwitchMode == SwitchMode.ByVisualizationIndex)
+            if (this.SwitchMode == SwitchMode.ByEnumValues || this.SwitchMode == SwitchMode.ByVisualizationIndex)
             {
                 // ByEnumValue cycles in the order Enum.GetValues returns, which is sorted by
                 // underlying value. ByVisualizationIndex cycles in the order of the
                 // EnumVisualization entries and ignores any other item types.
-                var values = this.SwitchMode == SwitchMode.ByEnumValue ? Enum.GetValues(this.EnumType).Cast<object>().ToList() : this.Visualizations != null ? this.Visualizations.OfType<EnumVisualization>().Select(v => v.Value).ToList() : new System.Collections.Generic.List<object>();
+                var values = this.SwitchMode == SwitchMode.ByEnumValues ? Enum.GetValues(this.EnumType).Cast<object>().ToList() : this.Visualizations != null ? this.Visualizations.OfType<EnumVisualization>().Select(v => v.Value).ToList() : new System.Collections.Generic.List<object>();
                 var index = values.IndexOf(this.Value);
                 // When Value is not in the list, IndexOf returns -1, which becomes 0, so the cycle
                 // restarts at the first entry. At the end of the list the index wraps around. For

@@ -11,6 +11,7 @@ namespace Alrinor.Sprout.Windows.Controls
     {
         None,
         TopCornerRounded,
-        WithHeader
+        WithHeader,
+        Rectangle
     }
 }

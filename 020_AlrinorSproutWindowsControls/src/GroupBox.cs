@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Windows.Controls
         ///     The first row property.
         /// </summary>
         public static readonly DependencyProperty FirstRowProperty = DependencyProperty.Register(
-            StaticHelper.GetPropertyName(() => FirstRow), 
+            nameof(FirstRow), 
             typeof(FrameworkElement), 
             typeof(GroupBox), 
             new PropertyMetadata(null));
@@ -24,26 +24,26 @@ namespace Alrinor.Sprout.Windows.Controls
         ///     The is collapsible property.
         /// </summary>
         public static readonly DependencyProperty IsCollapsibleProperty =
-            DependencyProperty.Register(StaticHelper.GetPropertyName(() => IsCollapsible), typeof(bool), typeof(GroupBox), new PropertyMetadata(false, OnIsCollapsibleChanged));
+            DependencyProperty.Register(nameof(IsCollapsible), typeof(bool), typeof(GroupBox), new PropertyMetadata(false, OnIsCollapsibleChanged));
 
         /// <summary>
         ///     The is content enabled property.
         /// </summary>
         public static readonly DependencyProperty IsContentEnabledProperty =
-            DependencyProperty.Register(StaticHelper.GetPropertyName(() => IsContentEnabled), typeof(bool), typeof(GroupBox), new PropertyMetadata(true));
+            DependencyProperty.Register(nameof(IsContentEnabled), typeof(bool), typeof(GroupBox), new PropertyMetadata(true));
 
         /// <summary>
         ///     The is expanded property.
         /// </summary>
         public static readonly DependencyProperty IsExpandedProperty =
-            DependencyProperty.Register(StaticHelper.GetPropertyName(() => IsExpanded), typeof(bool), typeof(GroupBox), new PropertyMetadata(true));
+            DependencyProperty.Register(nameof(IsExpanded), typeof(bool), typeof(GroupBox), new PropertyMetadata(true));
 
         /// <summary>
         ///     The use content enable check box property.
         /// </summary>
         public static readonly DependencyProperty UseContentEnableCheckBoxProperty =
             DependencyProperty.Register(
-                StaticHelper.GetPropertyName(() => UseContentEnableCheckBox), 
+                nameof(UseContentEnableCheckBox), 
                 typeof(bool), 
                 typeof(GroupBox), 
                 new PropertyMetadata(false));

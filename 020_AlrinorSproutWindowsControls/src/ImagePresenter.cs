@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Controls
             nameof(ImagePresenter.NotificationKind),
             typeof(NotificationKind),
             typeof(ImagePresenter),
-            new PropertyMetadata(NotificationKind.Empty));
+            new PropertyMetadata(NotificationKind.None));
 
         /// <summary>
         /// Identifies the <see cref="ImagePresenter.NotificationTextProperty"/> dependency property.
@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Windows.Controls
                 // Set to the empty string rather than null, so bound text elements receive a
                 // string.
                 this.NotificationText = string.Empty;
-                this.NotificationKind = NotificationKind.Empty;
+                this.NotificationKind = NotificationKind.None;
             }
             else
             {

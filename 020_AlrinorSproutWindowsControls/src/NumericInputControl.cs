@@ -948,7 +948,7 @@ namespace Alrinor.Sprout.Windows.Controls
             if (!IsValueValidForNumericType(doubleValue, this.NumericType))
             {
                 throw new ArgumentException(
-                    string.Format(CultureInfo.CurrentCulture, Resources.ValueIsNotValidForNumericType, this.NumericType), "Value");
+                    string.Format(CultureInfo.CurrentCulture, Properties.Resources.ValueIsNotValidForNumericType, this.NumericType), "Value");
             }
 
             this.HasError = this.Validate(doubleValue);
@@ -1111,19 +1111,19 @@ namespace Alrinor.Sprout.Windows.Controls
                 // IsValueInRangeNaNAware accepts NaN when there are no bounds.
                 if (!double.IsNaN(this.MaxValue) && !double.IsNaN(this.MinValue))
                 {
-                    this.ErrorMessage = string.Format(CultureInfo.CurrentUICulture, Resources.ValidRangeIsMinMax, this.GetValueInUnitLabel(this.MinValue), this.GetValueInUnitLabel(this.MaxValue));
+                    this.ErrorMessage = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.ValidRangeIsMinMax, this.GetValueInUnitLabel(this.MinValue), this.GetValueInUnitLabel(this.MaxValue));
                     return hasError;
                 }
 
                 if (!double.IsNaN(this.MaxValue))
                 {
-                    this.ErrorMessage = string.Format(CultureInfo.CurrentUICulture, Resources.MaxRangeIsMax, this.GetValueInUnitLabel(this.MaxValue));
+                    this.ErrorMessage = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.MaxRangeIsMax, this.GetValueInUnitLabel(this.MaxValue));
                     return hasError;
                 }
 
                 if (!double.IsNaN(this.MinValue))
                 {
-                    this.ErrorMessage = string.Format(CultureInfo.CurrentUICulture, Resources.MinRangeIsMin, this.GetValueInUnitLabel(this.MinValue));
+                    this.ErrorMessage = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.MinRangeIsMin, this.GetValueInUnitLabel(this.MinValue));
                     return hasError;
                 }
             }

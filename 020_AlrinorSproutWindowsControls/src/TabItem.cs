@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Controls
         /// <summary>
         /// The tool bar property
         /// </summary>
-        public static readonly DependencyProperty ToolBarProperty = DependencyProperty.Register(StaticHelper.GetPropertyName(() => ToolBar), typeof(ToolBar), typeof(TabItem), new PropertyMetadata(null));
+        public static readonly DependencyProperty ToolBarProperty = DependencyProperty.Register(nameof(ToolBar), typeof(ToolBar), typeof(TabItem), new PropertyMetadata(null));
 
         /// <summary>
         /// Initializes static members of the <see cref="TabItem"/> class.

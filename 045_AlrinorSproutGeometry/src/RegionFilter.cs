@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Geometry
 {
 	/// <summary>Represents a RegionOfInterest data structure.</summary>
 	[Serializable]
-	public sealed class RegionFilter
+	public class RegionFilter
 	{
 		/// <summary>
 		/// Short serialized names "cp", "f" and "ffk" are part of the stored format and must stay

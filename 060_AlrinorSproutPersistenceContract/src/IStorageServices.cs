@@ -24,6 +24,15 @@ namespace Alrinor.Sprout.Persistence.Contracts
 
         Compact,
 
-        Template
+        Template,
+
+        /// <summary>Copies every entity (a new project from a template catalog).</summary>
+        All,
+
+        /// <summary>Copies the entities with their expanded attributes (a project saved under a new name).</summary>
+        AttributeExpansionModified,
+
+        /// <summary>Copies the entities unchanged (a project saved as a template).</summary>
+        SaveSame
     }
 }

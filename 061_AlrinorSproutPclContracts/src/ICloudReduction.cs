@@ -1,4 +1,4 @@
-using Alrinor.Sprout.Persistence;
+using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Pcl.Shapes;
 
 namespace Alrinor.Sprout.Pcl.Contracts

@@ -1,6 +1,3 @@
-using Alrinor.Sprout.Dom.Attributes;
-using Alrinor.Sprout.Dom.Services.Geometry.Contract;
-using Alrinor.Sprout.Geomatics.Contracts.Cloud.IO.Contracts;
 using Alrinor.Sprout.Media;
 
 namespace Alrinor.Sprout.Pcl.Contracts

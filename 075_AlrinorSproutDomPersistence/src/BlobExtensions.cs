@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 
             // The id is always the Blob prefix followed by a newly generated id from the unit, so
             // each call yields a different key.
-            blob.Id = Blob.Prefix + operationUnit.GenerateId();
+            blob.Id = Blob.IdPrefix + operationUnit.GenerateId();
 
             return blob.Id;
         }

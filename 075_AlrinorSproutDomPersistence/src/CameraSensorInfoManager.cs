@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 			// Pixel size is the sensor diagonal divided by the image diagonal in pixels, then by
 			// 1000. Example: a 36 x 24 mm sensor has a diagonal of about 43.27 mm; a 6000 x 4000
 			// image has about 7211 px; 43.27 / 7211 / 1000 is about 6.0e-6.
-			return Math.Sqrt(cameraModel.SensorWidthMM * cameraModel.SensorWidthMM + cameraModel.SensorHeightMM * cameraModel.SensorHeightMM) / Math.Sqrt(width * width + height * height) / 1000d;
+			return System.Math.Sqrt(cameraModel.SensorWidthMM * cameraModel.SensorWidthMM + cameraModel.SensorHeightMM * cameraModel.SensorHeightMM) / System.Math.Sqrt(width * width + height * height) / 1000d;
 		}
 
 		/// <summary>
@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 			}
 
 			object cameraMakerObject;
-			if (!image.MediaTags.TryGetValue(WellKnownMediaTagKeys.CameraMaker, out cameraMakerObject))
+			if (!image.MediaTags.TryGetValue(Alrinor.Sprout.Dom.Imaging.ImageMetadata.MediaTags.Make, out cameraMakerObject))
 			{
 				return double.NaN;
 			}
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 			}
 
 			object cameraModelObject;
-			if (!image.MediaTags.TryGetValue(WellKnownMediaTagKeys.CameraModel, out cameraModelObject))
+			if (!image.MediaTags.TryGetValue(Alrinor.Sprout.Dom.Imaging.ImageMetadata.MediaTags.Model, out cameraModelObject))
 			{
 				return double.NaN;
 			}
@@ -178,7 +178,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 			{
 				// Same diagonal ratio as the overload that takes sizes, including the int overflow
 				// for very large images.
-				return Math.Sqrt(knownModel.SensorWidthMM * knownModel.SensorWidthMM + knownModel.SensorHeightMM * knownModel.SensorHeightMM) / Math.Sqrt(image.Width * image.Width + image.Height * image.Height) / 1000d;
+				return System.Math.Sqrt(knownModel.SensorWidthMM * knownModel.SensorWidthMM + knownModel.SensorHeightMM * knownModel.SensorHeightMM) / System.Math.Sqrt(image.Width * image.Width + image.Height * image.Height) / 1000d;
 			}
 
 			return double.NaN;

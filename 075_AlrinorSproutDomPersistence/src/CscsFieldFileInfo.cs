@@ -30,8 +30,8 @@ namespace Alrinor.Sprout.Dom.Persistence
 		public static readonly CscsFieldFileInfo Default = new CscsFieldFileInfo
 		{
 			SystemKind = CoordinateSystemKind.ProjectionOnRealCoordinates,
-			DatumKind = GeodeticDatumKind.Unknown,
-			InterpolationKind = CscsInterpolationKind.Unknown,
+			DatumKind = GeodeticDatumKind.Undefined,
+			InterpolationKind = CscsInterpolationKind.Undefined,
 			Name = string.Empty
 		};
 
@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 			}
 			// An Unknown model kind means Initialize did not read a file, so there is nothing to
 			// convert.
-			if (this.modelKind == CscsModelKind.Unknown)
+			if (this.modelKind == CscsModelKind.Undefined)
 			{
 				throw new InvalidOperationException();
 			}
@@ -377,7 +377,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 		{
 			// Start as Unknown so a missing or unreadable path leaves the instance marked
 			// unusable; Convert checks this and throws.
-			this.modelKind = CscsModelKind.Unknown;
+			this.modelKind = CscsModelKind.Undefined;
 			// A null, empty or nonexistent path is not an error here: only a warning is logged,
 			// and every other field keeps its default value (null strings, zero spacing and
 			// corners).

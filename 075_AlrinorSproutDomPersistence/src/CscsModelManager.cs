@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Dom.Persistence
     /// <summary>
     /// Represents a CscsModelManager class.
     /// </summary>
-    public sealed class CscsModelManager : ManagerConfiguration
+    public sealed partial class CscsModelManager : ManagerConfiguration
     {
         #region Fields
 

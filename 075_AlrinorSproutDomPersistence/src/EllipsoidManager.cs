@@ -16,7 +16,7 @@ using System.Xml.Serialization;
 namespace Alrinor.Sprout.Dom.Persistence
 {
     /// <summary>Provides predefined <see cref="Ellipsoid"/> entities.</summary>
-    public sealed class EllipsoidManager : ManagerConfiguration
+    public sealed partial class EllipsoidManager : ManagerConfiguration
     {
         /// <summary>The instance field.</summary>
         private static readonly Lazy<EllipsoidManager> InstanceField = new Lazy<EllipsoidManager>(() => new EllipsoidManager());
@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Dom.Persistence
         ///
         /// <returns>The display name.</returns>
         public string GetDisplayName(string neutralName)
-            => this.GetDisplayName(neutralName, CultureInfo.CurrentUICulture);
+            => ((ManagerConfiguration)this).GetDisplayName(neutralName, CultureInfo.CurrentUICulture);
 
         /// <summary>Gets the ellipsoids in this collection.</summary>
         ///

@@ -369,7 +369,7 @@ namespace Alrinor.Sprout.Dom.Persistence
                             }
 
                             return transformationSet.GetHeightKind() ==
-                                HeightKind.AboveEllipsoid;
+                                HeightKind.Ellipsoidal;
                         }
 
                         // A WGS84-based geoid applied on the local side is accepted outright for a
@@ -393,7 +393,7 @@ namespace Alrinor.Sprout.Dom.Persistence
                         if (transformationSet.HasTransformation() &&
                             transformationSetKind != TransformationSetKind.Classic3D &&
                             transformationSetKind != TransformationSetKind.OneStep &&
-                            transformationSetKind != TransformationSetKind.Interpolation)
+                            transformationSetKind != TransformationSetKind.Interpolate)
                         {
                             return false;
                         }
@@ -413,7 +413,7 @@ namespace Alrinor.Sprout.Dom.Persistence
                         // set. Even then, its ellipsoid must match the set's ellipsoid.
                         if (transformationSet.HasProjection() ||
                             transformationSetKind == TransformationSetKind.TwoStep ||
-                            transformationSetKind == TransformationSetKind.Interpolation)
+                            transformationSetKind == TransformationSetKind.Interpolate)
                         {
                             return AlmostEqualInDecimalPlacesNaNAware(
                                 this.ellipsoid, transformationSetEllipsoid, 5, 10);
@@ -483,7 +483,7 @@ namespace Alrinor.Sprout.Dom.Persistence
                             }
 
                             return transformationSet.GetHeightKind() ==
-                                HeightKind.AboveEllipsoid;
+                                HeightKind.Ellipsoidal;
                         }
 
                         if (geoidEllipsoidMatchesWgs84Ellipsoid &&
@@ -495,7 +495,7 @@ namespace Alrinor.Sprout.Dom.Persistence
                         if (transformationSet.HasTransformation() &&
                             transformationSetKind != TransformationSetKind.Classic3D &&
                             transformationSetKind != TransformationSetKind.OneStep &&
-                            transformationSetKind != TransformationSetKind.Interpolation)
+                            transformationSetKind != TransformationSetKind.Interpolate)
                         {
                             return false;
                         }
@@ -521,7 +521,7 @@ namespace Alrinor.Sprout.Dom.Persistence
                             return hasProjectionParam ||
                                 transformationSetKind == TransformationSetKind.OneStep ||
                                 transformationSetKind == TransformationSetKind.TwoStep ||
-                                transformationSetKind == TransformationSetKind.Interpolation;
+                                transformationSetKind == TransformationSetKind.Interpolate;
                         }
 
                         // OneStep is missing from this list, so a local geoid with an ellipsoid
@@ -529,7 +529,7 @@ namespace Alrinor.Sprout.Dom.Persistence
                         // its ellipsoid must also match the project's.
                         if (hasProjectionParam ||
                             transformationSetKind == TransformationSetKind.TwoStep ||
-                            transformationSetKind == TransformationSetKind.Interpolation)
+                            transformationSetKind == TransformationSetKind.Interpolate)
                         {
                             return AlmostEqualInDecimalPlacesNaNAware(
                                 this.ellipsoid, currentEllipsoid, 5, 10);

@@ -416,7 +416,7 @@ namespace Alrinor.Sprout.Dom.Persistence
             
             // Results are cached per culture name and neutral name, case-insensitively. Unknown
             // names cache themselves as their own display name.
-            return GeoidModelManager.DisplayNames
+            return this.DisplayNames
                                     .GetOrAdd(culture.Name, c => new ConcurrentDictionary<string, string>(StringComparer.InvariantCultureIgnoreCase))
                                     .GetOrAdd(
                                         neutralName,
@@ -690,7 +690,7 @@ namespace Alrinor.Sprout.Dom.Persistence
                     geoidModel.CoordinateSystem = geoidFieldFileInfo.SystemKind;
                     geoidModel.GeodeticDatum = geoidFieldFileInfo.SystemKind == CoordinateSystemKind.Local
                         ? GeodeticDatumKind.Local
-                        : GeodeticDatumKind.Global;
+                        : GeodeticDatumKind.WGS84;
                 }
             }
 

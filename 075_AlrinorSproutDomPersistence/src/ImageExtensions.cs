@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Dom.References.Agents;
 using NLog;
 using System;
 using System.Collections.Concurrent;
@@ -8,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.References;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Math;
@@ -293,14 +291,14 @@ namespace Alrinor.Sprout.Dom.Persistence
 			string dziName = null;
 			int width = 0, height = 0, tileSize = 0, tileOverlap = 0;
 
-			if (!MultiScaleImage.TryParseDzi(imageFilename, ref dziName, ref width, ref height, ref tileSize, ref tileOverlap))
+			if (!MultiScaleImage.TryParseDzi(imageFilename, out dziName, out width, out height, out tileSize, out tileOverlap))
 				return false;
 
 			// The thumbnail level is log2 of the tile size, rounded. For example, 254 gives 7.99,
 			// which rounds to 8, so tile (8, 0, 0) becomes the thumbnail.
 			int pyramidLevel = (int)System.Math.Round(System.Math.Log(tileSize, 2));
 			Dictionary<ImageTileId, string> tileFiles = null;
-			if (!MultiScaleImage.TryGetImageTiles(imageFilename, dziName, pyramidLevel, ref tileFiles))
+			if (!MultiScaleImage.TryGetImageTiles(imageFilename, dziName, pyramidLevel, out tileFiles))
 				return false;
 
 			image.Width = width;
@@ -404,7 +402,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 					byte[] displayImageData;
 					using (var displayStream = new MemoryStream(imageData))
 					{
-						displayImageData = ImageUtils.GetSizeLimitedImageBytes(displayStream, (image.Width, image.Height), 16384, new PngBitmapEncoder(), ref displaySize);
+						displayImageData = ImageUtils.GetSizeLimitedImageBytes(displayStream, (image.Width, image.Height), 16384, new PngBitmapEncoder(), out displaySize);
 					}
 
 					// A failed or empty reduction leaves the display size and key untouched.

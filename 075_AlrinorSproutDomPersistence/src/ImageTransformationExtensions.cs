@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Dom.Persistence
             if (!imageTransformation.CRS.IsLocalGrid())
             {
                 //像素坐标系原点偏移
-                IPosition position = new Position(temp.X, temp.Y, double.NaN, DimensionKind.TwoD);
+                IPosition position = new Position(temp.X, temp.Y, double.NaN, DimensionKind.XY);
                 position.CRS = imageTransformation.CRS;
                 Position pixelPosition = position as Position;
 
@@ -324,11 +324,11 @@ namespace Alrinor.Sprout.Dom.Persistence
             // The first constructor argument takes the east-west value and the second the
             // north-south value. Each point is tagged with the image's CRS so the provider knows
             // its source system.
-            IList<Position> controlPoints = new List<Position>{new Position(affB.X, affA.X, double.NaN, DimensionKind.TwoD)
+            IList<Position> controlPoints = new List<Position>{new Position(affB.X, affA.X, double.NaN, DimensionKind.XY)
                                                                                   {CRS = imageTransformation.CRS},
-                                                               new Position(affB.Y, affA.Y, double.NaN, DimensionKind.TwoD)
+                                                               new Position(affB.Y, affA.Y, double.NaN, DimensionKind.XY)
                                                                                   {CRS = imageTransformation.CRS},
-                                                               new Position(affB.Z, affA.Z, double.NaN, DimensionKind.TwoD)
+                                                               new Position(affB.Z, affA.Z, double.NaN, DimensionKind.XY)
                                                                                   {CRS = imageTransformation.CRS}};
             return controlPoints.Select(x =>
             {

@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Dom.Persistence.Properties;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Utility;
 using System;
@@ -22,8 +23,8 @@ namespace Alrinor.Sprout.Dom.Persistence
             {
                 throw new ArgumentNullException(Resources.Common_ArgumentNull);
             }
-            // Station's assembly and no base key, so this reads the plain kind key.
-            return infrastructureSettings.StationLabel(typeof(Station), string.Empty);
+            // This assembly's label texts and no base key, so this reads the plain kind key.
+            return infrastructureSettings.StationLabel(typeof(InfrastructureSettingExtensions), string.Empty);
         }
 
         public static string StationLabel(this IInfrastructureSettings infrastructureSettings, object obj, string baseResourceKey)
@@ -52,7 +53,7 @@ namespace Alrinor.Sprout.Dom.Persistence
             var stationLabelKind = infrastructureSettings.StationLabelKind;
             // None has no resource key of its own, so a label style must be configured before any
             // label can be read.
-            if(stationLabelKind == InfrastructureStationLabelKind.None)
+            if(stationLabelKind == InfrastructureStationLabelKind.Undefined)
             {
                 throw new InvalidEnumArgumentException("infrastructureSettings.StationLabelKind");
             }
@@ -84,7 +85,7 @@ namespace Alrinor.Sprout.Dom.Persistence
         {
             if(assembly == null)
             {
-                throw new ArgumentNullException(Alrinor.Sprout.Dom.Persistence.Resources.Common_AssemblyIsNull);
+                throw new ArgumentNullException(Properties.Resources.Common_AssemblyIsNull);
             }
             return ResourceManagerDictionary.GetOrAdd(assembly.FullName, _ => CreateResourceManager(assembly));
         }

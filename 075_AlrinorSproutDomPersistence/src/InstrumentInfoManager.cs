@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Dom.Media;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Extensions;
 using NLog;
@@ -141,7 +140,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 
                         return DefaultEdmWaveLength;
                     }
-                case EDMKind.Infrared:
+                case EDMKind.InfraredLaser:
                     {
                         if (tpsInstrument.CarrierWave != null && tpsInstrument.CarrierWave.InfraredSpecified)
                         {

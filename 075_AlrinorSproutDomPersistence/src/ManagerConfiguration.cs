@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Dom.Persistence
     /// All paths are static and shared by every subclass and instance. Only the display names
     /// belong to each instance.
     /// </summary>
-    public abstract class ManagerConfiguration
+    public abstract partial class ManagerConfiguration
     {
         private static string codeBase;
         private static string cscsModelDirectory;

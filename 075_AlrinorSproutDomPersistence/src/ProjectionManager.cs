@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Dom.Persistence
         /// <returns>Localized name according to the specified culture.</returns>
         public string GetDisplayName(string neutralName)
         {
-            return this.GetDisplayName(neutralName, CultureInfo.CurrentUICulture);
+            return ((ManagerConfiguration)this).GetDisplayName(neutralName, CultureInfo.CurrentUICulture);
         }
 
         /// <summary>
@@ -350,7 +350,7 @@ namespace Alrinor.Sprout.Dom.Persistence
             // If no predefined Customized projections exist
             // Or we don't actually have a Customized Kind projection
             // Then we cannot extract the ellipsoid for this kind
-            if (customizedProjectionKind == CustomizedProjectionKind.None)
+            if (customizedProjectionKind == CustomizedProjectionKind.Undefined)
             {
                 return false;
             }
@@ -530,7 +530,7 @@ namespace Alrinor.Sprout.Dom.Persistence
                 var pp = new Mercator();
                 pp.FalseE = mercatorProjection.FalseE;
                 pp.FalseN = mercatorProjection.FalseN;
-                pp.Lambda0 = mercatorProjection.Lambda0.ToLongitude(AngularUnit.Degree);
+                pp.Lambda0 = mercatorProjection.Lambda0.ToLongitude(AngularUnit.DecimalDegrees);
 
                 return pp;
             }
@@ -540,8 +540,8 @@ namespace Alrinor.Sprout.Dom.Persistence
                 var pp = new DoubleStereographic();
                 pp.FalseE = doubleStereographicProjection.FalseE;
                 pp.FalseN = doubleStereographicProjection.FalseN;
-                pp.Lambda0 = doubleStereographicProjection.Lambda0.ToLongitude(AngularUnit.Degree);
-                pp.Phi0 = doubleStereographicProjection.Phi0.ToLatitude(AngularUnit.Degree);
+                pp.Lambda0 = doubleStereographicProjection.Lambda0.ToLongitude(AngularUnit.DecimalDegrees);
+                pp.Phi0 = doubleStereographicProjection.Phi0.ToLatitude(AngularUnit.DecimalDegrees);
                 pp.Scale = doubleStereographicProjection.Scale;
                 return pp;
             }
@@ -551,9 +551,9 @@ namespace Alrinor.Sprout.Dom.Persistence
                 var pp = new ObliqueMercator();
                 pp.FalseE = obliqueMercatorProjection.FalseE;
                 pp.FalseN = obliqueMercatorProjection.FalseN;
-                pp.Lambda0 = obliqueMercatorProjection.Lambda0.ToLongitude(AngularUnit.Degree);
-                pp.Phi0 = obliqueMercatorProjection.Phi0.ToLatitude(AngularUnit.Degree);
-                pp.Angle = obliqueMercatorProjection.Angle.ToRawAngle(AngularUnit.Degree);
+                pp.Lambda0 = obliqueMercatorProjection.Lambda0.ToLongitude(AngularUnit.DecimalDegrees);
+                pp.Phi0 = obliqueMercatorProjection.Phi0.ToLatitude(AngularUnit.DecimalDegrees);
+                pp.Angle = obliqueMercatorProjection.Angle.ToRawAngle(AngularUnit.DecimalDegrees);
                 pp.AngleKind = obliqueMercatorProjection.AngleKind;
                 pp.Scale = obliqueMercatorProjection.Scale;
                 return pp;
@@ -564,8 +564,8 @@ namespace Alrinor.Sprout.Dom.Persistence
                 var pp = new PolarStereographic();
                 pp.FalseE = polarStereographicProjection.FalseE;
                 pp.FalseN = polarStereographicProjection.FalseN;
-                pp.Lambda0 = polarStereographicProjection.Lambda0.ToLongitude(AngularUnit.Degree);
-                pp.Phi0 = polarStereographicProjection.Phi0.ToLatitude(AngularUnit.Degree);
+                pp.Lambda0 = polarStereographicProjection.Lambda0.ToLongitude(AngularUnit.DecimalDegrees);
+                pp.Phi0 = polarStereographicProjection.Phi0.ToLatitude(AngularUnit.DecimalDegrees);
                 pp.Scale = polarStereographicProjection.Scale;
 
                 return pp;
@@ -576,9 +576,9 @@ namespace Alrinor.Sprout.Dom.Persistence
                 var pp = new Lambert();
                 pp.FalseE = lambertProjection.FalseE;
                 pp.FalseN = lambertProjection.FalseN;
-                pp.Lambda0 = lambertProjection.Lambda0.ToLongitude(AngularUnit.Degree);
-                pp.Phi0 = lambertProjection.Phi0.ToLatitude(AngularUnit.Degree);
-                pp.Phi = lambertProjection.Phi.ToLatitude(AngularUnit.Degree);
+                pp.Lambda0 = lambertProjection.Lambda0.ToLongitude(AngularUnit.DecimalDegrees);
+                pp.Phi0 = lambertProjection.Phi0.ToLatitude(AngularUnit.DecimalDegrees);
+                pp.Phi = lambertProjection.Phi.ToLatitude(AngularUnit.DecimalDegrees);
                 pp.Scale = lambertProjection.Scale;
 
                 return pp;
@@ -589,10 +589,10 @@ namespace Alrinor.Sprout.Dom.Persistence
                 var pp = new Lambert2();
                 pp.FalseE = lambert2Projection.FalseE;
                 pp.FalseN = lambert2Projection.FalseN;
-                pp.Lambda0 = lambert2Projection.Lambda0.ToLongitude(AngularUnit.Degree);
-                pp.Phi0 = lambert2Projection.Phi0.ToLatitude(AngularUnit.Degree);
-                pp.Phi1 = lambert2Projection.Phi1.ToLatitude(AngularUnit.Degree);
-                pp.Phi2 = lambert2Projection.Phi2.ToLatitude(AngularUnit.Degree);
+                pp.Lambda0 = lambert2Projection.Lambda0.ToLongitude(AngularUnit.DecimalDegrees);
+                pp.Phi0 = lambert2Projection.Phi0.ToLatitude(AngularUnit.DecimalDegrees);
+                pp.Phi1 = lambert2Projection.Phi1.ToLatitude(AngularUnit.DecimalDegrees);
+                pp.Phi2 = lambert2Projection.Phi2.ToLatitude(AngularUnit.DecimalDegrees);
 
                 return pp;
             }
@@ -602,10 +602,10 @@ namespace Alrinor.Sprout.Dom.Persistence
                 var pp = new RectifiedSkewedOrthometric();
                 pp.FalseE = rectifiedSkewedOrthometricProjection.FalseE;
                 pp.FalseN = rectifiedSkewedOrthometricProjection.FalseN;
-                pp.Lambda0 = rectifiedSkewedOrthometricProjection.Lambda0.ToLongitude(AngularUnit.Degree);
-                pp.Phi0 = rectifiedSkewedOrthometricProjection.Phi0.ToLatitude(AngularUnit.Degree);
+                pp.Lambda0 = rectifiedSkewedOrthometricProjection.Lambda0.ToLongitude(AngularUnit.DecimalDegrees);
+                pp.Phi0 = rectifiedSkewedOrthometricProjection.Phi0.ToLatitude(AngularUnit.DecimalDegrees);
                 pp.Scale = rectifiedSkewedOrthometricProjection.Scale;
-                pp.Angle = rectifiedSkewedOrthometricProjection.Angle.ToRawAngle(AngularUnit.Degree);
+                pp.Angle = rectifiedSkewedOrthometricProjection.Angle.ToRawAngle(AngularUnit.DecimalDegrees);
                 pp.AngleKind = rectifiedSkewedOrthometricProjection.AngleKind;
                 pp.Rectify = rectifiedSkewedOrthometricProjection.Rectify;
                 return pp;
@@ -616,12 +616,12 @@ namespace Alrinor.Sprout.Dom.Persistence
                 var pp = new TransverseMercator();
                 pp.FalseE = transverseMercatorProjection.FalseE;
                 pp.FalseN = transverseMercatorProjection.FalseN;
-                pp.Lambda0 = transverseMercatorProjection.Lambda0.ToLongitude(AngularUnit.Degree);
-                pp.Phi0 = transverseMercatorProjection.Phi0.ToLatitude(AngularUnit.Degree);
+                pp.Lambda0 = transverseMercatorProjection.Lambda0.ToLongitude(AngularUnit.DecimalDegrees);
+                pp.Phi0 = transverseMercatorProjection.Phi0.ToLatitude(AngularUnit.DecimalDegrees);
                 pp.Scale = transverseMercatorProjection.Scale;
                 // The zone width goes through the longitude conversion like Lambda0, so it is also
                 // read in degrees.
-                pp.ZoneWidth = transverseMercatorProjection.ZoneWidth.ToLongitude(AngularUnit.Degree);
+                pp.ZoneWidth = transverseMercatorProjection.ZoneWidth.ToLongitude(AngularUnit.DecimalDegrees);
 
                 return pp;
             }
@@ -631,15 +631,15 @@ namespace Alrinor.Sprout.Dom.Persistence
                 var pp = new TransverseMercatorSRS();
                 pp.FalseE = transverseMercatorSRSProjection.FalseE;
                 pp.FalseN = transverseMercatorSRSProjection.FalseN;
-                pp.Lambda0 = transverseMercatorSRSProjection.Lambda0.ToLongitude(AngularUnit.Degree);
-                pp.Phi0 = transverseMercatorSRSProjection.Phi0.ToLatitude(AngularUnit.Degree);
+                pp.Lambda0 = transverseMercatorSRSProjection.Lambda0.ToLongitude(AngularUnit.DecimalDegrees);
+                pp.Phi0 = transverseMercatorSRSProjection.Phi0.ToLatitude(AngularUnit.DecimalDegrees);
                 pp.Scale = transverseMercatorSRSProjection.Scale;
-                pp.ZoneWidth = transverseMercatorSRSProjection.ZoneWidth.ToLongitude(AngularUnit.Degree);
+                pp.ZoneWidth = transverseMercatorSRSProjection.ZoneWidth.ToLongitude(AngularUnit.DecimalDegrees);
                 // The extra 2D Helmert step takes its shift from ShiftX/ShiftY and rotates by
                 // Rotation (degrees) about RotationX/RotationY, with ScaleFactor as its scale.
                 var t = new Helmert2D();
                 t.Shift = new Vector2D(transverseMercatorSRSProjection.ShiftX, transverseMercatorSRSProjection.ShiftY);
-                t.Rotation = transverseMercatorSRSProjection.Rotation.ToRawAngle(AngularUnit.Degree);
+                t.Rotation = transverseMercatorSRSProjection.Rotation.ToRawAngle(AngularUnit.DecimalDegrees);
                 t.Scale = transverseMercatorSRSProjection.ScaleFactor;
                 t.RotationOrigin = new Vector2D(transverseMercatorSRSProjection.RotationX, transverseMercatorSRSProjection.RotationY);
                 pp.ShiftRotateScale = t;

@@ -341,10 +341,10 @@ namespace Alrinor.Sprout.Dom.Persistence
 			double lat, double lon
 		)
 		{
-			double sinLat = Math.Sin(lat);
-			double cosLat = Math.Cos(lat);
-			double sinLon = Math.Sin(lon);
-			double cosLon = Math.Cos(lon);
+			double sinLat = System.Math.Sin(lat);
+			double cosLat = System.Math.Cos(lat);
+			double sinLon = System.Math.Sin(lon);
+			double cosLon = System.Math.Cos(lon);
 
 			double m11 = -sinLat * cosLon;
 			double m12 = -sinLon;
@@ -384,10 +384,10 @@ namespace Alrinor.Sprout.Dom.Persistence
 			double lat, double lon
 		)
 		{
-			double sinLat = Math.Sin(lat);
-			double cosLat = Math.Cos(lat);
-			double sinLon = Math.Sin(lon);
-			double cosLon = Math.Cos(lon);
+			double sinLat = System.Math.Sin(lat);
+			double cosLat = System.Math.Cos(lat);
+			double sinLon = System.Math.Sin(lon);
+			double cosLon = System.Math.Cos(lon);
 
 			double m11 = -sinLat * cosLon;
 			double m12 = -sinLat * sinLon;

@@ -8,7 +8,6 @@ using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Persistence.UnitCoordination;
 using NLog;
 using System.Xml;
 using System.Xml.Schema;
@@ -72,7 +71,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 
     public string GetDisplayName(string neutralName)
     {
-      return this.GetDisplayName(neutralName, CultureInfo.CurrentUICulture);
+      return ((ManagerConfiguration)this).GetDisplayName(neutralName, CultureInfo.CurrentUICulture);
     }
 
     public override string GetDisplayName(string neutralName, CultureInfo culture)
@@ -210,7 +209,7 @@ namespace Alrinor.Sprout.Dom.Persistence
     {
       XmlSchema schema = null;
 
-      using (Stream stream = typeof(Alrinor.Sprout.Dom.SchemaType).Assembly.GetManifestResourceStream("Alrinor.Sprout.Dom.Schemas.PredefinedReflectors.xsd"))
+      using (Stream stream = typeof(Alrinor.Sprout.Dom.Tps.PredefinedReflector).Assembly.GetManifestResourceStream("Alrinor.Sprout.Dom.Schemas.PredefinedReflectors.xsd"))
       {
         if (stream != null)
         {

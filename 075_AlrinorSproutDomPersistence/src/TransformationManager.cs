@@ -160,7 +160,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 		/// <exception cref="ArgumentNullException"><paramref name="neutralName" /> is <see langword="null" />.</exception>
 		public string GetDisplayName(string neutralName)
 		{
-			return this.GetDisplayName(neutralName, CultureInfo.CurrentUICulture);
+			return ((ManagerConfiguration)this).GetDisplayName(neutralName, CultureInfo.CurrentUICulture);
 		}
 
 		/// <summary>
@@ -617,7 +617,7 @@ namespace Alrinor.Sprout.Dom.Persistence
 				Helmert2D helmertTransformationParameters = new Helmert2D
 				{
 					RotationOrigin = new Vector2D(predefinedHelmert2DTransformationParameters.RotationOriginX, predefinedHelmert2DTransformationParameters.RotationOriginY),
-					Rotation = predefinedHelmert2DTransformationParameters.Rotation.ToRawAngle(AngularUnit.Seconds),
+					Rotation = (predefinedHelmert2DTransformationParameters.Rotation / 3600d).ToRawAngle(AngularUnit.DecimalDegrees),
 					Shift = new Vector2D(predefinedHelmert2DTransformationParameters.ShiftX, predefinedHelmert2DTransformationParameters.ShiftY),
 					Scale = predefinedHelmert2DTransformationParameters.Scale,
 					ModelKind = predefinedHelmert2DTransformationParameters.ModelKind
@@ -631,9 +631,9 @@ namespace Alrinor.Sprout.Dom.Persistence
 				Helmert3D helmert3DTransformationParameters = new Helmert3D
 				{
 					Rotation = new Vector3D(
-						predefinedHelmert3DTransformationParameters.RotationX.ToRawAngle(AngularUnit.Seconds),
-						predefinedHelmert3DTransformationParameters.RotationY.ToRawAngle(AngularUnit.Seconds),
-						predefinedHelmert3DTransformationParameters.RotationZ.ToRawAngle(AngularUnit.Seconds)),
+						(predefinedHelmert3DTransformationParameters.RotationX / 3600d).ToRawAngle(AngularUnit.DecimalDegrees),
+						(predefinedHelmert3DTransformationParameters.RotationY / 3600d).ToRawAngle(AngularUnit.DecimalDegrees),
+						(predefinedHelmert3DTransformationParameters.RotationZ / 3600d).ToRawAngle(AngularUnit.DecimalDegrees)),
 					RotationOrigin = new Vector3D(
 							predefinedHelmert3DTransformationParameters.RotationOriginX, 
 							predefinedHelmert3DTransformationParameters.RotationOriginY, 

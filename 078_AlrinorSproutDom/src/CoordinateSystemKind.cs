@@ -12,6 +12,18 @@ namespace Alrinor.Sprout.Dom
         Cartesian = 1,
         Ellipsoidal = 2,
         Grid = 3,
-        Vertical = 4
+        Vertical = 4,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        UTM32N = 5,
+        Local = 6,
+        Wgs84Datum = 7,
+        ProjectionOnRealCoordinates = 8,
+
+        // Names that 088 (Alrinor.Sprout.Geomatics.Imaging) uses.
+        Unknown = 9,
+        Geographic = 10,
+        MapReferenceSystem = 11,
+        MeasurementFrame = 12
     }
 }

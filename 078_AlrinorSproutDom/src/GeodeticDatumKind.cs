@@ -11,6 +11,14 @@ namespace Alrinor.Sprout.Dom
         Undefined = 0,
         WGS84 = 1,
         Local = 2,
-        Local2 = 3
+        Local2 = 3,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        NAD83 = 4,
+
+        // Names that 088 (Alrinor.Sprout.Geomatics.Imaging) uses.
+        Wgs84 = 5,
+        SwissLV03 = 6,
+        SwissLV95 = 7
     }
 }

@@ -10,6 +10,12 @@ namespace Alrinor.Sprout.Dom
         /// </summary>
         Undefined = 0,
         Ellipsoidal = 1,
-        Orthometric = 2
+        Orthometric = 2,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        VerticalOffset = 3,
+
+        // Name that 088 (Alrinor.Sprout.Geomatics.Imaging) uses.
+        Geoid = 4
     }
 }

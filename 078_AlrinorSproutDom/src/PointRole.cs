@@ -67,6 +67,9 @@ namespace Alrinor.Sprout.Dom
         Control = 140,
         ControlFixed1D = 150,
         ControlFixed2D = 151,
-        ControlFixed3D = 152
+        ControlFixed3D = 152,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        GNSSBaseStation = 1089
     }
 }

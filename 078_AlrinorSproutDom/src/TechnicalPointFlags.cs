@@ -21,6 +21,7 @@ namespace Alrinor.Sprout.Dom
         AveragingLimitExceeded = 24,
         InsideMvsTrajectory = 32,
         RemotePoint = 64,
-        ExtractedFromKinematicTrack = 128
+        ExtractedFromKinematicTrack = 128,
+        ObservationsChanged = 256
     }
 }

@@ -11,11 +11,7 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Persistence.Contracts;
 using NLog;
-using Alrinor.Sprout.Environment;
-using Alrinor.Sprout.Exceptions.Dom;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Extensions;
-using MathNet.Numerics.LinearAlgebra.Generic;
 
 namespace Alrinor.Sprout.Pcl
 {
@@ -138,7 +134,7 @@ namespace Alrinor.Sprout.Pcl
             var result = excludeCsseFlags == other.excludeCsseFlags &&
                          includeCsseFlags == other.includeCsseFlags &&
                          Sequence.ArrayEquals(excludeLabels, other.excludeLabels) &&
-                         Sequence.SetEquals(includeLabels, other.includeLabels);
+                         Sequence.ContainsEqualElements(includeLabels, other.includeLabels);
             
             GC.KeepAlive(this);
             return result;
@@ -155,7 +151,7 @@ namespace Alrinor.Sprout.Pcl
             // The include set uses an order-independent hash, so sets that are equal as sets hash
             // the same, matching Equals.
             result = Sequence.GetHashCode<bool>(this.excludeLabels) ^ (result * 397);
-            result = Sequence.GetSymmetricHashCode<int>(this.includeLabels) ^ (result * 397);  
+            result = Sequence.GetHashCode<int>(this.includeLabels) ^ (result * 397);  
             
             GC.KeepAlive(this);
             return result;

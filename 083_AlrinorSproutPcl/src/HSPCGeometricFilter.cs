@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Layers;
 using Alrinor.Sprout.Geometry.Shapes;
 
 namespace Alrinor.Sprout.Pcl

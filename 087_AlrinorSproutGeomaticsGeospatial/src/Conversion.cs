@@ -9,7 +9,7 @@ using NLog;
 
 namespace Alrinor.Sprout.Geomatics.Geospatial
 {
-   public abstract class Conversion
+   public abstract partial class Conversion
    {
       private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
 
          var bounds = new GeographicBoundingBox
             {
-               CrsCode = Crs.SphericalMercatorMeter.Code,
+               CrsCode = Epsg3857SpatialReference.DefaultInstance.Name,
                EastBoundLongitude = westBoundLongitude,
                WestBoundLongitude = eastBoundLongitude,
                NorthBoundLatitude = northBoundLatitude,

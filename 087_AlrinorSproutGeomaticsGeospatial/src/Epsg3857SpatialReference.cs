@@ -7,6 +7,8 @@ using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Geomatics.Geospatial
 {
+    using Math = System.Math;
+
     /// <summary>Represents a EPSG:3857 (Pseudo-Mercator) Spatial Reference implementation.</summary>
     public class Epsg3857SpatialReference : SpatialReference
     {

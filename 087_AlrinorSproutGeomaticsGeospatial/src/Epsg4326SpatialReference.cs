@@ -7,6 +7,8 @@ using Alrinor.Sprout.Geometry.Shapes;
 
 namespace Alrinor.Sprout.Geomatics.Geospatial
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Class EPSG4326SpatialReference.
     /// </summary>

@@ -5,9 +5,12 @@ using DotSpatial.Projections;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Geospatial.Wmts;
+using Alrinor.Sprout.Geomatics.Geospatial.Properties;
 
 namespace Alrinor.Sprout.Geomatics.Geospatial
 {
+  using Math = System.Math;
+
   /// <summary>
   /// Class to store Spatial Reference information of an EPSG code
   /// </summary>

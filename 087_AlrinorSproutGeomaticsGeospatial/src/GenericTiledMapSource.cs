@@ -6,6 +6,8 @@ using System.Threading.Tasks;
 
 namespace Alrinor.Sprout.Geomatics.Geospatial
 {
+  using Math = System.Math;
+
   /// <summary>
   /// Provides a generic tile source URL. Use the parameter {z},{x} and {y} to define tile level, x and y coordinate.
   /// </summary>

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
     /// <summary>
     /// Type of OGC URN (Uniform Resource Name) object
     /// </summary>
-    internal abstract class OgcUrnObjectTypes
+    internal abstract partial class OgcUrnObjectTypes
     {
         /// <summary>
         /// The supported types

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
   /// <summary>
   /// Provides an interface for (online) tile sources.
   /// </summary>
-  public abstract class TileSource : ITileSource
+  public abstract partial class TileSource : ITileSource
   {
     /// <summary>
     /// The web request timeout [ms].

@@ -101,8 +101,8 @@ namespace Alrinor.Sprout.Geomatics.Geospatial
         {
             // Both angles are normalized to degrees first, because the tile corners used below are
             // compared in those units.
-            double latitude = wgs84Latitude.ToLatitudeInUnit(AngularUnit.Degree);
-            double longitude = wgs84Longitude.ToLongitudeInUnit(AngularUnit.Degree);
+            double latitude = wgs84Latitude.ToLatitudeInUnit(AngularUnit.DecimalDegrees);
+            double longitude = wgs84Longitude.ToLongitudeInUnit(AngularUnit.DecimalDegrees);
             // Corner X values are used as latitude and Y values as longitude, so the matrix maps
             // (1, lat, lon) to pixel positions.
             var m01 = tileDefinition.NorthWestCorner.GetX();

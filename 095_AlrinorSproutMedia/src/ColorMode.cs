@@ -11,5 +11,8 @@ namespace Alrinor.Sprout.Media
     TwoColorTolerance,
     Legends,
     Tolerance,
+
+    // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+    FillTolerance
   }
 }

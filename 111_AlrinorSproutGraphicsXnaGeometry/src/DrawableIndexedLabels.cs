@@ -3,11 +3,11 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 	using System;
 	using System.Linq;
 	using Alrinor.Sprout.Geometry;
-	using Alrinor.Sprout.Geometry.Series;
+
 	using Alrinor.Sprout.Geometry.Shapes;
 	using Alrinor.Sprout.Graphics.Xna.Geometry.Font;
-	using Alrinor.Sprout.Graphics.Xna.Geometry.Series;
-	using Alrinor.Sprout.Graphics.Xna.Geometry.Shapes;
+
+
 	using Alrinor.Sprout.Math;
 	using SharpDX;
 	using SharpDX.Toolkit.Graphics;
@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 				return;
 			}
 			lock (this.SyncRoot) {
-				Text text = XnaFontsManager.Instance.Render(label);
+				Font.Text text = XnaFontsManager.Instance.Render(label);
 				// The number of vertices of a triangle mesh must not exceed the
 				// maximum value of a 16 bit integer due to the fact that we
 				// make use of 16 bit indices for triangle lists. The number of

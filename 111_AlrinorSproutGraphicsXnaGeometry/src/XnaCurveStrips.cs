@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
     /// Holds one line strip drawable per added polyline; dirty, commit and freeze apply to every
     /// child.
     /// </summary>
-    internal sealed class XnaCurveStrips : XnaDrawableList<IXnaLineStrip>, IXnaLineStrip
+    internal sealed class XnaCurveStrips : XnaDrawableList<IXnaLineStrip>, IXnaLineStrip, Contracts.IXnaLazyBufferedDrawables
     {
         private readonly XnaGeometryLayer geometryLayer;
 

@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 	/// <summary>
 	/// Groups line-segment drawables by style, one drawable per distinct style.
 	/// </summary>
-	internal sealed class XnaCurves : XnaDrawableDictionary<XnaShapeStyle, IXnaLineSegments>, IXnaLineSegments
+	internal sealed partial class XnaCurves : XnaDrawableDictionary<XnaShapeStyle, IXnaLineSegments>, IXnaLineSegments, IXnaLazyBufferedDrawables
 	{
 		private readonly bool unicolored;
 		private readonly XnaGeometryLayer geometryLayer;

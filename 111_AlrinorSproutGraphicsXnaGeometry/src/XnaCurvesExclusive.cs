@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
     /// Holds one drawable per Add call, so each batch of segments can be handed out alone through
     /// ExclusiveDrawable.
     /// </summary>
-    internal sealed class XnaCurvesExclusive : XnaDrawableList<IXnaLineSegments>, IXnaLineSegments {
+    internal sealed class XnaCurvesExclusive : XnaDrawableList<IXnaLineSegments>, IXnaLineSegments, IXnaLazyBufferedDrawables {
         #region Fields
 
         private readonly XnaGeometryLayer geometryLayer;

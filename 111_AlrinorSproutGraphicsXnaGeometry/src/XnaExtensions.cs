@@ -3,6 +3,7 @@ using SharpDX;
 using SharpDX.Direct3D11;
 using SharpDX.Mathematics.Interop;
 using SharpDX.Toolkit.Graphics;
+using Texture2D = SharpDX.Toolkit.Graphics.Texture2D;
 using System;
 using System.Linq;
 using Alrinor.Sprout.Extensions;
@@ -16,6 +17,7 @@ using Alrinor.Sprout.Media.Contracts;
 using Color = SharpDX.Color;
 using Texture = Alrinor.Sprout.Geometry.Texture;
 using RectangleF = System.Drawing.RectangleF;
+using RasterizerState = SharpDX.Toolkit.Graphics.RasterizerState;
 
 using static System.Diagnostics.Debug;
 #pragma warning disable RECS0117 // Local variable has the same name as a member and hides it.
@@ -118,7 +120,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                 throw new ArgumentNullException(nameof(drawTransformation));
             // A null point gives a NaN position rather than throwing.
             if (point != null)
-                drawTransformation.Apply(point, ref position);
+                drawTransformation.Apply(point, out position);
             else position.X = position.Y = position.Z = float.NaN;
         }
 
@@ -179,7 +181,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             if (drawTransformation == null)
                 throw new ArgumentNullException(nameof(drawTransformation));
             if (point != null)
-                drawTransformation.Apply(point, ref position);
+                drawTransformation.Apply(point, out position);
             else position.X = position.Y = position.Z = double.NaN;
         }
 

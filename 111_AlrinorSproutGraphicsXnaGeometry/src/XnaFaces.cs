@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 	/// <summary>
 	/// Groups face drawables by style, creating one drawable per distinct style on first use.
 	/// </summary>
-	internal sealed class XnaFaces : XnaDrawableDictionary<XnaShapeStyle, IXnaFaces>, IXnaFaces
+	internal sealed partial class XnaFaces : XnaDrawableDictionary<XnaShapeStyle, IXnaFaces>, IXnaFaces, IXnaLazyBufferedDrawables
 	{
 		internal const float ShadingColorIntensity = 0.85f;
 		private readonly bool normals;

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
     using SharpDX.Toolkit.Graphics;
     using Utility;
     using RasterizerState = SharpDX.Toolkit.Graphics.RasterizerState;
-    using XnaExtensions = Xna.Extensions.XnaExtensions;
+
 
     /// <summary>
     /// Draws position-only triangles in one fixed colour with a caller-supplied rasterizer state,

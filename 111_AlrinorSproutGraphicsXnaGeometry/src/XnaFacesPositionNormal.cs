@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
     using SharpDX;
     using SharpDX.Toolkit.Graphics;
     using Utility;
-    using XnaExtensions = Xna.Extensions.XnaExtensions;
+
 
     /// <summary>
     /// Collects triangles with per-vertex normals and draws them as lit faces, an unlit wireframe

@@ -1,4 +1,4 @@
-using Alrinor.Sprout.Utility.NullObjects;
+
 
 namespace Alrinor.Sprout.Graphics.Xna.Geometry
 {

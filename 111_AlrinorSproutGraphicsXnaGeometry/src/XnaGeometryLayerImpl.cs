@@ -13,6 +13,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
     using System.Linq;
     using System.Threading.Tasks;
     using SharpDX.Toolkit.Graphics;
+    using Color = SharpDX.Color;
     using Alrinor.Sprout.Extensions;
 
 
@@ -1089,7 +1090,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
             if(label != null) {
                 // Labels with a zero size or a near-zero width factor would be invisible, so they
                 // are dropped.
-                if(label.Size > 0 && !label.WidthFactor.AlmostZero() && !vertexIsTransparent) {
+                if(label.Size > 0 && !((double)label.WidthFactor).AlmostZero() && !vertexIsTransparent) {
                     this.labels.Value.Add(label, style, options);
                     modifiedShape |= DrawableKind.Labels;
                 }

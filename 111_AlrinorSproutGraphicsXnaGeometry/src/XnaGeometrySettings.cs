@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 		[DebuggerNonUserCode]
 		[DefaultSettingValue("false")]
 		[UserScopedSetting]
-		[SettingKind(SettingKind.UserScoped)]
+		[SettingKind(SettingKind.UserSetting)]
 		public virtual Boolean ShowOctTreeGridLine
 		{
 			get
@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 		[DebuggerNonUserCode]
 		[DefaultSettingValue("10000")]
 		[ApplicationScopedSetting]
-		[SettingKind(SettingKind.ApplicationScoped)]
+		[SettingKind(SettingKind.ApplicationSetting)]
 		public virtual System.Int32 OctTreeMaxItems
 		{
 			get
@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 		[DebuggerNonUserCode]
 		[DefaultSettingValue("10")]
 		[ApplicationScopedSetting]
-		[SettingKind(SettingKind.ApplicationScoped)]
+		[SettingKind(SettingKind.ApplicationSetting)]
 		public virtual System.Int32 OctTreeMaxDeep
 		{
 			get

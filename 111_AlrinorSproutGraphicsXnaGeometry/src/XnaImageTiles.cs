@@ -5,6 +5,7 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using SharpDX;
 using SharpDX.Toolkit.Graphics;
+using Buffer = SharpDX.Toolkit.Graphics.Buffer;
 using System;
 using System.Collections.Generic;
 using RenderEffectTechnique = Alrinor.Sprout.Graphics.Xna.Contracts.RenderEffectTechnique;
@@ -16,7 +17,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
     /// and its start vertex, start index and index count into those buffers, and is drawn with one
     /// indexed call.
     /// </summary>
-    internal sealed class XnaImageTiles : XnaBufferedDrawableBase, IXnaImageTiles
+    internal sealed class XnaImageTiles : XnaBufferedDrawableBase, IXnaImageTiles, IXnaLazyBufferedDrawables
     {
         /// <summary>
         /// The shared quad pattern for a flat tile whose corners are added NW, NE, SW, SE (vertices

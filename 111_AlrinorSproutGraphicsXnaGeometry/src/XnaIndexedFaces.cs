@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
     /// A list of face drawables in which each Add creates a new child drawable whose vertex format
     /// is chosen from the style.
     /// </summary>
-    internal sealed class XnaIndexedFaces : XnaDrawableList<IXnaIndexedFaces>, IXnaIndexedFaces
+    internal sealed partial class XnaIndexedFaces : XnaDrawableList<IXnaIndexedFaces>, IXnaIndexedFaces, IXnaLazyBufferedDrawables
     {
         #region Felder
 

@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
   using global::Alrinor.Sprout.Geometry.Contracts;
   using global::Alrinor.Sprout.Graphics.Xna.Contracts;
   using global::Alrinor.Sprout.Media.Contracts;
-  using global::Alrinor.Sprout.Utility.Disposal;
+  using RasterizerState = SharpDX.Toolkit.Graphics.RasterizerState;
 
   using NLog;
 

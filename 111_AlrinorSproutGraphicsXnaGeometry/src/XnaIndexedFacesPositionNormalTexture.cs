@@ -14,7 +14,7 @@ using NLog;
 using SharpDX;
 using SharpDX.Toolkit.Graphics;
 using Buffer = SharpDX.Toolkit.Graphics.Buffer;
-using Point = Alrinor.Sprout.Geometry.Point;
+
 
 namespace Alrinor.Sprout.Graphics.Xna.Geometry
 {

@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
 	/// Opaque drawables go in the base list and are drawn first. Translucent ones go in a second
 	/// list and are drawn afterwards, farthest first, so that blending sees what lies behind them.
 	/// </summary>
-	internal sealed class XnaIndexedSolids : XnaDrawableList<IXnaIndexedSolids>, IXnaIndexedSolids {
+	internal sealed partial class XnaIndexedSolids : XnaDrawableList<IXnaIndexedSolids>, IXnaIndexedSolids, IXnaLazyBufferedDrawables {
 		private readonly XnaDrawableList<IXnaIndexedSolids> transparentSolids = new XnaDrawableList<IXnaIndexedSolids>();
 
 		public bool IsDirty => this.Concat(this.transparentSolids).Any(d => d.IsDirty);

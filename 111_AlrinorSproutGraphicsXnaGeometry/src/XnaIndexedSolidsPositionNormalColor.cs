@@ -11,6 +11,7 @@ using Alrinor.Sprout.Media.Contracts;
 using NLog;
 using SharpDX;
 using SharpDX.Toolkit.Graphics;
+using Color = SharpDX.Color;
 
 namespace Alrinor.Sprout.Graphics.Xna.Geometry {
 	/// <summary>
@@ -73,10 +74,10 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
 						// Every vertex channel is raised to at least 1 so the division below never
 						// divides by zero. A transparent vertex colour gets alpha 255 so the face
 						// alpha passes through unchanged.
-						vertexColor.A = vertexIsTransparent ? (byte) 255 : Math.Max(vertexColor.A, (byte) 1);
-						vertexColor.R = Math.Max(vertexColor.R, (byte) 1);
-						vertexColor.G = Math.Max(vertexColor.G, (byte) 1);
-						vertexColor.B = Math.Max(vertexColor.B, (byte) 1);
+						vertexColor.A = vertexIsTransparent ? (byte) 255 : System.Math.Max(vertexColor.A, (byte) 1);
+						vertexColor.R = System.Math.Max(vertexColor.R, (byte) 1);
+						vertexColor.G = System.Math.Max(vertexColor.G, (byte) 1);
+						vertexColor.B = System.Math.Max(vertexColor.B, (byte) 1);
 						// The effect's diffuse colour multiplies the vertex colour, so faces end
 						// up in FaceColor while outlines keep VertexColor. For example, face red
 						// 200 over vertex red 100 gives a diffuse of 2.

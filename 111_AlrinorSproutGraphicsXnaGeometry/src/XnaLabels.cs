@@ -14,11 +14,11 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
     /// Groups labels into at most six drawables keyed by text style and billboard kind, so labels
     /// sharing both end up in one buffer.
     /// </summary>
-    internal sealed class XnaLabels : XnaDrawableDictionary<int, IXnaLabels>, IXnaLabels
+    internal sealed class XnaLabels : XnaDrawableDictionary<int, IXnaLabels>, IXnaLabels, Contracts.IXnaLazyBufferedDrawables
     {
         private readonly XnaGeometryLayer geometryLayer;
 
-        internal XnaLabels(XnaGeometryLayer geometryLayer)
+        internal XnaLabels(XnaGeometryLayer geometryLayer) : base(System.Collections.Generic.EqualityComparer<int>.Default)
         {
             if (geometryLayer == null)
             {

@@ -4,7 +4,7 @@ using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
-using Alrinor.Sprout.Graphics.Xna.Shaders;
+
 using Alrinor.Sprout.Utility.Collections;
 using SharpDX;
 using SharpDX.Toolkit.Graphics;

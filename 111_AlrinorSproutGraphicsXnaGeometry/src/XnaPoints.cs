@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
     /// Sends single points and small batches to one shared drawable, and gives each batch of more
     /// than 32766 points its own drawable.
     /// </summary>
-    internal sealed class XnaPoints : XnaDrawableList<IXnaPoints>, IXnaPoints
+    internal sealed partial class XnaPoints : XnaDrawableList<IXnaPoints>, IXnaPoints, IXnaLazyBufferedDrawables
     {
         private IXnaPoints defaultPoints;
 

@@ -6,6 +6,7 @@ using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Utility.Collections;
 using SharpDX.Direct3D11;
 using SharpDX.Toolkit.Graphics;
+using Buffer = SharpDX.Toolkit.Graphics.Buffer;
 using System;
 using System.Collections.Generic;
 

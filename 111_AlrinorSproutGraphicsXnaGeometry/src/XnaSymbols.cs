@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
     /// Groups symbols by billboard kind, one child drawable per kind, so each group is drawn with a
     /// single facing mode.
     /// </summary>
-    internal sealed class XnaSymbols : XnaDrawableDictionary<BillboardKind, IXnaSymbols>, IXnaSymbols
+    internal sealed class XnaSymbols : XnaDrawableDictionary<BillboardKind, IXnaSymbols>, IXnaSymbols, IXnaLazyBufferedDrawables
     {
         #region Private Fields
 
@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 
         #region Constructors and Finalizer
 
-        internal XnaSymbols(XnaGeometryLayer geometryLayer)
+        internal XnaSymbols(XnaGeometryLayer geometryLayer) : base(System.Collections.Generic.EqualityComparer<BillboardKind>.Default)
         {
             if (geometryLayer == null)
             {

@@ -9,6 +9,7 @@ using NLog;
 using SharpDX;
 using SharpDX.Direct3D11;
 using SharpDX.Toolkit.Graphics;
+using Texture2D = SharpDX.Toolkit.Graphics.Texture2D;
 
 namespace Alrinor.Sprout.Graphics.Xna.Geometry
 {

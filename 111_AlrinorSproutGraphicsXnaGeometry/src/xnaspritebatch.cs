@@ -16,6 +16,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
     using SharpDX.Direct3D11;
     using SharpDX.Toolkit;
     using SharpDX.Toolkit.Graphics;
+    using Color = SharpDX.Color;
+    using Texture2D = SharpDX.Toolkit.Graphics.Texture2D;
 
     internal sealed class XnaSpriteBatch : XnaBufferedDrawableBase, IXnaLazyBufferedDrawables
     {

@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
     {
         private readonly XnaGeometryLayer geometryLayer;
 
-        internal XnaSprites(XnaGeometryLayer geometryLayer)
+        internal XnaSprites(XnaGeometryLayer geometryLayer) : base(System.Collections.Generic.EqualityComparer<Type>.Default)
         {
             if (geometryLayer == null)
             {

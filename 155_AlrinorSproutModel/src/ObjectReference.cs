@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 
 namespace Alrinor.Sprout.Model
 {
@@ -11,6 +12,29 @@ namespace Alrinor.Sprout.Model
         public static ObjectReference<TRoot, TRoot> Create<TRoot>(TRoot root) where TRoot : Identifyable
         {
             return new ObjectReference<TRoot, TRoot>(root, r => r);
+        }
+
+        /// <summary>A reference to the entity of type TRoot with the given id; null when the id is null or empty.</summary>
+        public static ObjectReference<TRoot, TRoot> Create<TRoot>(string rootId) where TRoot : Identifyable
+        {
+            return string.IsNullOrEmpty(rootId) ? null : new ObjectReference<TRoot, TRoot>(rootId);
+        }
+
+        /// <summary>A reference to the entity of the given type with the given id; null when the id is null or empty.</summary>
+        public static IObjectReference Create(Type rootType, string rootId)
+        {
+            if (rootType == null)
+                throw new ArgumentNullException(nameof(rootType));
+            if (string.IsNullOrEmpty(rootId))
+                return null;
+            var type = typeof(ObjectReference<,>).MakeGenericType(rootType, rootType);
+            return (IObjectReference)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { rootId }, null);
+        }
+
+        /// <summary>A reference to the object when it is an entity with an id, else null.</summary>
+        public static IObjectReference TryCreate(object @object)
+        {
+            return @object is Identifyable identifyable ? Create(@object.GetType(), identifyable.Id) : null;
         }
 
         /// <summary>A reference to the object that <paramref name="leafSelector"/> reaches from <paramref name="root"/>.</summary>

@@ -24,6 +24,16 @@ namespace Alrinor.Sprout.Model
             LeafId = leaf is Identifyable identifyable ? identifyable.Id : null;
         }
 
+        /// <summary>A reference to the entity of type TRoot with the given id (TLeaf is TRoot).</summary>
+        internal ObjectReference(string rootId)
+        {
+            this.leafSelector = r => (TLeaf)(object)r;
+            RootId = rootId;
+            RootType = typeof(TRoot);
+            IsTrivial = true;
+            LeafId = rootId;
+        }
+
         public bool IsTransient => RootId == null;
 
         public bool IsTrivial { get; }

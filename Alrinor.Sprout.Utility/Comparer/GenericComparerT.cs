@@ -17,6 +17,12 @@ namespace Alrinor.Sprout.Utility.Comparer
             this.hash = hash ?? throw new ArgumentNullException(nameof(hash));
         }
 
+        /// <summary>Compares instances of T by the key that the selector gives.</summary>
+        public GenericComparer(Func<T, object> key)
+            : this((x, y) => object.Equals(key(x), key(y)), x => key(x)?.GetHashCode() ?? 0)
+        {
+        }
+
         public bool Equals(T x, T y)
         {
             if (ReferenceEquals(x, y))

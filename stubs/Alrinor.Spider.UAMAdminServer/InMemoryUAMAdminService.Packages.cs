@@ -144,6 +144,52 @@ namespace Alrinor.Spider.UAMAdminServer
 			lock (_lock) _packages.RemoveAll(x => x.Id == servicePackageId);
 		}
 
+		/// <summary>
+		/// The seeded products are of type Spider, which the frontend asks for as SpiderProduct (163
+		/// numbers the two apart).
+		/// </summary>
+		public Product GetProductById(string sessionToken, int productId, ProductType? onlyThisType = null)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+				return _products.FirstOrDefault(x => x.Id == productId && (onlyThisType == null || x.ProductType == onlyThisType
+					|| (onlyThisType == ProductType.SpiderProduct && x.ProductType == ProductType.Spider)));
+		}
+
+		public IList<ServicePackageIndexDto> GetOnlyServicePackagesByProductId(int productId, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock) return _packages.Where(x => x.Members != null && x.Members.Any(m => m.Id == productId)).ToList();
+		}
+
+		/// <summary>
+		/// The products of the packages that the session's user holds an active subscription to.
+		/// </summary>
+		public MultipleResult<Product> GetProductsByCredentialId(WcfQueryDetails queryDetails, string sessionToken)
+		{
+			var user = SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var packageIds = _subscriptions.Where(x => x.UserId == user.Id && x.Status == SubscriptionStatus.Active).Select(x => x.ServicePackageId).ToList();
+				var productIds = _packages.Where(x => packageIds.Contains(x.Id)).SelectMany(x => x.Members ?? new List<ServicePackageIndexMember>()).Select(x => x.Id).ToList();
+				var all = _products.Where(x => productIds.Contains(x.Id)).ToArray();
+				return new MultipleResult<Product> { Entries = Page(all, queryDetails).ToArray(), TotalCount = all.Length };
+			}
+		}
+
+		/// <summary>
+		/// The regions of the packages that are restricted to regions.
+		/// </summary>
+		public IList<Region> GetRegionsWithRegionalRestriction(string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var ids = _packages.Where(x => x.RestrictionType == ServicePackageRestrictionType.Region).SelectMany(x => x.Regions ?? new List<Region>()).Select(x => x.Id).ToList();
+				return _regions.Values.Where(x => ids.Contains(x.Id)).OrderBy(x => x.Id).ToList();
+			}
+		}
+
 		public IList<Region> GetRegionsWithPolygons(string sessionToken)
 		{
 			SessionUser(sessionToken);

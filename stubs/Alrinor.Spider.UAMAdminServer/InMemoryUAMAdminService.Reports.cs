@@ -94,6 +94,15 @@ namespace Alrinor.Spider.UAMAdminServer
 				&& (inputQuery.UserId == null || c.SbcUserId == inputQuery.UserId)).ToArray();
 		}
 
+		/// <summary>
+		/// The logged connections' events carry no event type (id 0), so none is listed.
+		/// </summary>
+		public IList<RoverConnectionEventType> GetRoverConnectionEventTypes(string sessionToken)
+		{
+			SessionUser(sessionToken);
+			return new List<RoverConnectionEventType>();
+		}
+
 		private static TimeSpan Duration(RoverConnection c) => c.Events?.Count > 0 ? c.Events.Max(e => e.Time) - c.StartTime : TimeSpan.Zero;
 	}
 }

@@ -61,6 +61,25 @@ namespace Alrinor.Spider.UAMAdminServer
 			return true;
 		}
 
+		/// <summary>
+		/// No document (terms of use, privacy notice) is stored.
+		/// </summary>
+		public Document GetDocumentByDocumentType(DocumentContentType documentType) => null;
+
+		/// <summary>
+		/// The store keeps one subscription per user and package, so none is inconsistent.
+		/// </summary>
+		public int GetSubscriptionsInconsistencyRecords(string sessionToken)
+		{
+			SessionUser(sessionToken);
+			return 0;
+		}
+
+		/// <summary>
+		/// No activation token is issued (sign-up is not answered), so none is correct.
+		/// </summary>
+		public Tuple<bool, string> ActivateUser(string activationToken) => Tuple.Create(false, (string)null);
+
 		public void SendTestEmail(string sessionToken)
 		{
 			SessionUser(sessionToken);

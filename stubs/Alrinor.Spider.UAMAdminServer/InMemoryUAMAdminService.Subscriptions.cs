@@ -96,6 +96,16 @@ namespace Alrinor.Spider.UAMAdminServer
 			lock (_lock) return GetSubscriptionOverview(orderNumber);
 		}
 
+		public SubscriptionViewDto GetSubscriptionViewByOrderNumber(string orderNumber, string sessionToken)
+		{
+			SessionUser(sessionToken);
+			lock (_lock)
+			{
+				var found = _subscriptions.FirstOrDefault(x => x.SubscriptionId == orderNumber);
+				return found == null ? null : SubscriptionView(found);
+			}
+		}
+
 		private SubscriptionOverviewDto GetSubscriptionOverview(string orderNumber)
 		{
 			var found = _subscriptions.FirstOrDefault(x => x.SubscriptionId == orderNumber);
@@ -142,6 +152,7 @@ namespace Alrinor.Spider.UAMAdminServer
 			{
 				SubscriptionId = x.SubscriptionId, UserId = x.UserId, ServicePackageId = x.ServicePackageId, Status = x.Status, StartDate = x.StartDate, ExpiryDate = x.ExpiryDate,
 				RegionsIds = x.RegionsIds, UserGroupId = x.UserGroupId, CreatedDate = x.CreatedDate, CreatedByUser = x.CreatedByUser, ServicePackageName = package?.Name,
+				MarkForAutoRenewal = x.MarkForAutoRenewal, ExpectedRenewalDate = x.ExpectedRenewalDate,
 				ArticleNumber = package?.ArticleNumber, UserName = user?.UserName, FirstName = user?.FirstName, LastName = user?.LastName, CompanyName = user?.Company
 			};
 		}

@@ -3,5 +3,9 @@ namespace Telerik.Windows.Controls.GridView
 {
     public class GridViewRow : GridViewRowItem
     {
+        /// <summary>
+        /// Gets or sets whether the row's cells are being edited.
+        /// </summary>
+        public bool IsInEditMode { get; set; }
     }
 }

@@ -37,6 +37,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 				$"--SBC:Ports:RtdmControlChannelHttp={Port}", $"--SBC:Ports:RtdmDataChannelHttp={Port}",
 				"--SBC:InMemorySpiderServer:Enabled=true", "--SBC:InMemorySpiderServer:Users:0:UserName=admin",
 				"--SBC:InMemorySpiderServer:Users:0:Password=secret", "--SBC:InMemorySpiderServer:Users:0:Privileges=MasterAdmin",
+				"--SBC:InMemorySpiderServer:Users:1:UserName=anna", "--SBC:InMemorySpiderServer:Users:1:Password=anna-pw", "--SBC:InMemorySpiderServer:Users:1:Privileges=User",
 				"--SBC:InMemorySpiderServer:Packages:0:Name=RTK year", "--SBC:InMemorySpiderServer:Packages:0:ArticleNumber=RTK-1Y",
 				"--SBC:InMemorySpiderServer:Products:0:ProductName=RTK net", "--SBC:InMemorySpiderServer:Products:0:HostName=caster",
 				"--SBC:InMemorySpiderServer:Connections:0:SubscriptionId=R1", "--SBC:InMemorySpiderServer:Connections:0:UserId=1",
@@ -397,10 +398,38 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			Assert.Equal("metric", all.GetProperty("units").GetString());
 		}
 
-		private async Task<HttpClient> SignedInClientAsync()
+		[Fact]
+		public async Task Shop_BuysASubscription_WhichItsUserRenews()
+		{
+			var client = await SignedInClientAsync("anna", "anna-pw");
+			Assert.Contains("href=\"/User/Shop/OrderArticle/1\"", await client.GetStringAsync("/User/Shop"));
+			var token = Token(await client.GetStringAsync("/User/Shop/OrderArticle/1"));
+			var bought = await client.PostAsync("/User/Shop/AddSubscription", Form(token, ("ArticleId", "1")));
+			Assert.Equal("/User/MySubscriptions", bought.Headers.Location.OriginalString);
+			var id = Regex.Match(await client.GetStringAsync("/User/MySubscriptions"), "<td>(\\w+)</td><td>RTK year</td>").Groups[1].Value;
+			Assert.Contains("id=\"subscribed\"", await client.GetStringAsync("/User/Shop/OrderArticle/1"));
+
+			Assert.Contains("\"Success\":true", await (await client.PostAsync($"/User/IndividualUsers/RenewSubscription/{id}", Json(token, ""))).Content.ReadAsStringAsync());
+			Assert.Contains("Renewal requested", await client.GetStringAsync("/User/MySubscriptions"));
+
+			var admin = await SignedInClientAsync();
+			var adminToken = Token(await admin.GetStringAsync("/Admin/Dealers/Add"));
+			Assert.Equal(1, (await PostJsonAsync(admin, adminToken, "/Admin/Subscriptions/Delete", $"[\"{id}\"]")).GetProperty("TotalRecordCount").GetInt32());
+		}
+
+		[Fact]
+		public async Task UsersOwnUsageAndStatusLogs_NeedALicence()
+		{
+			// Both pages need a web licence with a logging server, which the Spider server stand-in does not report.
+			var client = await SignedInClientAsync("anna", "anna-pw");
+			Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync("/User/UsageReports")).StatusCode);
+			Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync("/User/StatusLogs")).StatusCode);
+		}
+
+		private async Task<HttpClient> SignedInClientAsync(string userName = "admin", string password = "secret")
 		{
 			var (client, token) = await OpenSignInPageAsync();
-			await SignInAsync(client, token, "secret");
+			await SignInAsync(client, token, password, userName);
 			return client;
 		}
 
@@ -423,8 +452,8 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Tests
 			return response;
 		}
 
-		private static Task<HttpResponseMessage> SignInAsync(HttpClient client, string token, string password) =>
-			client.PostAsync("/Account/Index", Form(token, ("UserName", "admin"), ("Password", password)));
+		private static Task<HttpResponseMessage> SignInAsync(HttpClient client, string token, string password, string userName = "admin") =>
+			client.PostAsync("/Account/Index", Form(token, ("UserName", userName), ("Password", password)));
 
 		private static async Task<JsonElement[]> ListAsync(HttpClient client, string token, string filter)
 		{

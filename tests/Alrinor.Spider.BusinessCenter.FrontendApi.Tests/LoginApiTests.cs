@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Alrinor.Spider.BusinessCenter.WCFInterfaces;
 using Alrinor.Spider.UAMAdminServer;
@@ -39,6 +40,51 @@ namespace Alrinor.Spider.BusinessCenter.FrontendApi.Tests
 		{
 			_client?.Dispose();
 			await _service.StopAsync();
+		}
+
+		private async Task<HttpResponseMessage> SendAsync(HttpMethod method, string path, string json = null)
+		{
+			var token = (await Login("secret")).Headers.GetValues("X-SBC-Auth").Single();
+			var request = new HttpRequestMessage(method, path);
+			request.Headers.Add("X-SBC-Auth", token);
+			if (json != null) request.Content = new StringContent(json, Encoding.UTF8, "application/json");
+			return await _client.SendAsync(request);
+		}
+
+		[Fact]
+		public async Task SubscriptionsAreCreatedReadListedEditedAndDeleted()
+		{
+			_server.AddPackage("RTK year", "RTK-1Y");
+			var created = await SendAsync(HttpMethod.Post, "/v11/subscriptions", "{\"userId\":2,\"articleId\":1,\"status\":\"Active\",\"expiryDate\":\"2027-01-31T00:00:00\"}");
+			Assert.Equal(HttpStatusCode.Created, created.StatusCode);
+			var id = JsonDocument.Parse(await created.Content.ReadAsStringAsync()).RootElement.GetProperty("id").GetString();
+			Assert.Equal(HttpStatusCode.Conflict, (await SendAsync(HttpMethod.Post, $"/v11/subscriptions/{id}", "{\"userId\":2,\"articleId\":1,\"status\":\"Active\"}")).StatusCode);
+
+			Assert.Contains("\"userId\":2", await (await SendAsync(HttpMethod.Get, $"/v11/subscriptions/{id}")).Content.ReadAsStringAsync());
+			Assert.Contains($"\"id\":\"{id}\"", await (await SendAsync(HttpMethod.Get, "/v11/subscriptions")).Content.ReadAsStringAsync());
+			Assert.Equal(HttpStatusCode.OK, (await SendAsync(HttpMethod.Patch, $"/v11/subscriptions/{id}", "{\"expiryDate\":\"2028-01-31T00:00:00\"}")).StatusCode);
+			Assert.Contains("2028-01-31", await (await SendAsync(HttpMethod.Get, "/v11/subscriptions/2/1")).Content.ReadAsStringAsync());
+
+			Assert.True((await SendAsync(HttpMethod.Delete, $"/v11/subscriptions/{id}")).IsSuccessStatusCode);
+			Assert.Equal(HttpStatusCode.NotFound, (await SendAsync(HttpMethod.Get, $"/v11/subscriptions/{id}")).StatusCode);
+		}
+
+		[Fact]
+		public async Task ReadOnlyListsShowTheStoredEntries()
+		{
+			var token = ((UserLoginResultOK)_server.Login(new UserLogin { UserName = "admin", Password = "secret" })).SessionToken;
+			_server.AddPackage("RTK year", "RTK-1Y");
+			var channel = _server.AddDistributionChannel(new DistributionChannel { Name = "North" }, token);
+			_server.AddDealer(new DealerAddDto { Name = "Dealer A", DistributionChannelId = channel }, token);
+			_server.AddRegion(new Region { Name = "Alps", WcfGeography = new NetTopologySuite.IO.WKBWriter().Write(new NetTopologySuite.IO.WKTReader().Read("POLYGON((8 47,9 47,9 48,8 47))")) }, token);
+			_server.AddSite(new Site { SiteCode = "ZIM2", SiteServerName = "zimmerwald" });
+
+			foreach (var (path, entry) in new[] { ("articles", "RTK-1Y"), ("salesOrganizations", "North"), ("dealers", "Dealer A"), ("regions", "Alps"), ("sites", "ZIM2"), ("roverErrorLogs/timezones", "UTC") })
+			{
+				var list = await SendAsync(HttpMethod.Get, "/v11/" + path);
+				Assert.Equal((path, HttpStatusCode.OK), (path, list.StatusCode));
+				Assert.Contains(entry, await list.Content.ReadAsStringAsync());
+			}
 		}
 
 		private Task<HttpResponseMessage> Login(string password) =>

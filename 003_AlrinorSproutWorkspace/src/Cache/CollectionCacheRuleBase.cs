@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Workspace.Cache
     /// types.
     /// </summary>
     [Serializable]
-    internal abstract class CollectionCacheRuleBase<TValue> : CacheRuleBase, ICollectionCacheRule<TValue>, ICollectionCacheRule
+    internal abstract partial class CollectionCacheRuleBase<TValue> : CacheRuleBase, ICollectionCacheRule<TValue>, ICollectionCacheRule
         where TValue : class, IEntity
     {
         private Lazy<IEntityCollection<TValue>> collection;

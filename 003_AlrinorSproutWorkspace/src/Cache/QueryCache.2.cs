@@ -89,20 +89,9 @@ namespace Alrinor.Sprout.Workspace.Cache {
                 typeof(Entity)
             });
 
-            // These groups point one way only: a GeoauswertungNivellement maps to Entity and a
-            // HelmertTransformation to AdjustmentResult, with no entry back.
-            queryTypes.Add(typeof(GeoauswertungNivellement), new[]{ 
-                typeof(Entity)
-            });
-            queryTypes.Add(typeof(HelmertTransformation), new[]{
-                typeof(AdjustmentResult)
-            });
-
             // These types map only to themselves, so a lookup for them never reaches another
             // group.
-            queryTypes.Add(typeof(DisplayEntityCounter), new[] { typeof(DisplayEntityCounter) });
             queryTypes.Add(typeof(QueryCache), new[] { typeof(QueryCache) });
-            queryTypes.Add(typeof(Project), new[] { typeof(Project) });
 
             FriendQueryTypes = new ConcurrentDictionary<Type, IEnumerable<Type>>(queryTypes);
         }
@@ -229,7 +218,7 @@ namespace Alrinor.Sprout.Workspace.Cache {
         /// the current perspective and is not a fixed instance.
         /// </summary>
         [Obsolete]
-        public static QueryCache ActiveQueryCache => Perspective.Current.QueryCache;
+        public static QueryCache ActiveQueryCache => Alrinor.Sprout.Workspace.Project.ProjectPerspective.ActiveProject.QueryCache;
 
 
         /// <summary>

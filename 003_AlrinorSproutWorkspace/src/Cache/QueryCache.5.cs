@@ -135,9 +135,9 @@ namespace Alrinor.Sprout.Workspace.Cache
 
         private IPersistenceCatalog PersistenceCatalog
         {
-            // Uses the explicitly supplied catalog when there is one, otherwise the catalog of the
-            // operation unit.
-            get { return this.catalog ?? this.operationUnit.Catalog; }
+            // The explicitly supplied catalog; a cache over an operation unit has none, since the
+            // unit does not expose its catalog.
+            get { return this.catalog; }
         }
 
         /// <summary>
@@ -196,18 +196,18 @@ namespace Alrinor.Sprout.Workspace.Cache
                         // Only supplied rules whose supplier or item type is a base of one of the
                         // requested types are considered; every other rule is skipped and keeps
                         // its entries.
-                        if (!(rule is ISuppliedCacheRule suppliedRule) || !(types.Any(x => suppliedRule.SupplierType.IsAssignableFrom(x) || suppliedRule.ItemType.IsAssignableFrom(x)))) continue;
+                        if (!(rule is CacheRuleBase suppliedRule) || !suppliedRule.ShouldClear(types)) continue;
                         
                         // A collection rule adds its item type to the clear set, so clearing a
                         // derived type also clears the base item type the rule holds.
-                        if (rule is ICollectionCacheRule collectionRule) clearTypes.Add(collectionRule.ItemType);
+                        if (rule is ICollectionCacheRule collectionRule) clearTypes.Add(collectionRule.ValueType);
 
                         else if (rule is ILookupCacheRule lookupRule)
                         {
                             // A lookup rule joins both ends, because entries keyed by the supplier
                             // are as stale as entries of the item type.
-                            clearTypes.Add(lookupRule.SupplierType);
-                            clearTypes.Add(lookupRule.ItemType);
+                            clearTypes.Add(lookupRule.KeyType);
+                            clearTypes.Add(lookupRule.ValueType);
                         }
                     }
                 }
@@ -225,7 +225,7 @@ namespace Alrinor.Sprout.Workspace.Cache
                     {
                         foreach (var rule in this.rules)
                         {
-                            await rule.ClearAsync(type);
+                            rule.Clear(type);
                         }
                     });
 
@@ -244,7 +244,7 @@ namespace Alrinor.Sprout.Workspace.Cache
             if (items == null) throw new ArgumentNullException(nameof(items));
             // Entities are grouped by their item type, and Distinct keeps the array small when
             // many items share a type.
-            this.Clear(items.Select(x => x.ItemType).Distinct().ToArray());
+            this.Clear(items.Select(x => x.GetType()).Distinct().ToArray());
         }
 
         /// <summary>
@@ -318,9 +318,6 @@ namespace Alrinor.Sprout.Workspace.Cache
 
                 catalogUnit.Get<Entity>(batchTypes, x => result.Add((T)x));
 
-                // The coordinate system definition is assigned to itself on each loaded set, so
-                // the property setter runs once for every set.
-                if (typeof(TransformationSet).IsAssignableFrom(typeof(T))) result.Cast<TransformationSet>().ForEach(x => x.CoordinateSystemDefinition = x.CoordinateSystemDefinition);
             }
 
             return result;
@@ -383,7 +380,7 @@ namespace Alrinor.Sprout.Workspace.Cache
             if (objectReference is null || objectReference.IsTransient) return default;
             // An exact type match is tried first. Otherwise the first rule whose supplier is the
             // root type is used.
-            if (!this.collectionCacheRules.TryGetValue(objectReference.RootType, out var rule)) rule = this.collectionCacheRules.Values.FirstOrDefault(r => r.SupplierType == objectReference.RootType);
+            if (!this.collectionCacheRules.TryGetValue(objectReference.RootType, out var rule)) rule = this.collectionCacheRules.Values.FirstOrDefault(r => r.ValueType == objectReference.RootType);
 
             var cachedEntity = rule?.Find(objectReference.RootId);
             // A cache hit of the wrong type returns default and does not fall through to the
@@ -394,7 +391,7 @@ namespace Alrinor.Sprout.Workspace.Cache
             
             if (!typeof(Entity).IsAssignableFrom(rootType))
             {
-                if (typeof(IElementable).IsAssignableFrom(rootType))
+                if (typeof(IMetadataProvider).IsAssignableFrom(rootType))
                 {
                     // Element types are mapped to their DOM type, which is checked again below
                     // because the mapping can still give a type that is not an Entity.

@@ -97,25 +97,7 @@ namespace Alrinor.Sprout.Workspace.Cache
 			lines = this.RegisterCollectionCacheRule<Line, FeatureEntity>(features, false);
 			surfaces = this.RegisterCollectionCacheRule<Surface, FeatureEntity>(features, true);
 			alignments = this.RegisterCollectionCacheRule<Alignment, FeatureEntity>(features, true);
-			// Top-level alignments only: an alignment whose FacilityPart resolves to a value is
-			// left out of this collection.
-			Alignments = RegisterCollectionCacheRule(alignments, alignment =>
-				{
-					return !alignment.FacilityPart.GetTyped().HasValue;
-				});
-			// As returns null for an alignment that is not composite, so the null check keeps such
-			// alignments out. Only compositions of type StringLine pass.
-			StringLines = RegisterCollectionCacheRule(alignments, alignment =>
-				{
-					var compositeAlignment = alignment.As<ICompositeAlignment>();
-					return compositeAlignment != null && compositeAlignment.Composition == AlignmentComposition.StringLine;
-				});
 			tpsMeasurements = this.RegisterCollectionCacheRule<TPSMeasurement, MeasurementEntity>(measurements, false);
-			// These three collections split the same results by AdjustmentType. A result whose
-			// type is none of Adjustment, Loops or PreAnalysis appears in none of them.
-			AdjustmentResults = RegisterCollectionCacheRule<AdjustmentResult, Result>(results, result => result.AdjustmentType == AdjustmentType.Adjustment, false);
-			LoopsResults = RegisterCollectionCacheRule<AdjustmentResult, Result>(results, result => result.AdjustmentType == AdjustmentType.Loops, false);
-			PreAnalysisResults = RegisterCollectionCacheRule<AdjustmentResult, Result>(results, result => result.AdjustmentType == AdjustmentType.PreAnalysis, false);
 			GNSSBaselines = this.RegisterCollectionCacheRule<GNSSBaseline, MeasurementEntity>(measurements, false);
 			GNSSInstrumentSetups = this.RegisterCollectionCacheRule<GNSSInstrumentSetupEntity, SetupEntity>(setups, false);
 			GNSSProcessingResults = RegisterCollectionCacheRule<GNSSProcessingResult, Result>(results, false);
@@ -123,22 +105,17 @@ namespace Alrinor.Sprout.Workspace.Cache
 			// subset reads the property directly instead of using the extension method.
 			LibraryAreas = RegisterCollectionCacheRule(areas, FeatureExtensions.IsLibraryObject);
 			LibraryLines = RegisterCollectionCacheRule(lines, FeatureExtensions.IsLibraryObject);
-			LibraryTechnicalPoints = RegisterCollectionCacheRule(technicalPoints, technicalPoint => technicalPoint.IsLibraryObject);
 			LibrarySurfaces = RegisterCollectionCacheRule(surfaces, FeatureExtensions.IsLibraryObject);
 			Roads = this.RegisterCollectionCacheRule<Road, FacilityPart>(facilityParts, false);
 			Scans = this.RegisterCollectionCacheRule<Scan, FeatureEntity>(features, true);
 			Sites = this.RegisterCollectionCacheRule<Site, FeatureEntity>(features, false);
-			StakedTechnicalPoints = RegisterCollectionCacheRule(technicalPoints, technicalPoint => technicalPoint.IsStakedPoint);
+			StakedTechnicalPoints = RegisterCollectionCacheRule(technicalPoints, technicalPoint => technicalPoint.IsStaked());
 			TPSInstrumentMeasurements = RegisterCollectionCacheRule<TPSInstrumentMeasurement, TPSMeasurement>(tpsMeasurements, false);
 			TPSInstrumentSetups = this.RegisterCollectionCacheRule<TPSInstrumentSetup, SetupEntity>(setups, false);
 			// Built from all surfaces, which are registered as a feature subset above.
 			TargetSurfaceOctrees = this.RegisterRule(new TargetSurfaceToOctreeCacheRule(this, () => From<Surface>().ProvideForAll()));
 			JobResults = RegisterCollectionCacheRule<JobResult, Result>(results, false);
 			MvsProcessingResults = RegisterCollectionCacheRule<MvsProcessingResult, Result>(results, false);
-			CameraPoseImages = this.RegisterCollectionCacheRule(images, image => image is CameraPoseImage);
-			// Built over the audit entries sorted newest first by Timestamp, and keeps only
-			// entries whose IsVisible is true.
-			OperationAuditLogHistory = RegisterCollectionCacheRule(operationAuditLogEntries.OrderByDescending(entry => entry.Timestamp), entry => entry.IsVisible);
 
 			// Held in a local so the related types can be added before the rule is published
 			// through the property. PointSurveyResult is added as a related type of the stakeout
@@ -151,8 +128,8 @@ namespace Alrinor.Sprout.Workspace.Cache
 			LevelLineApplications = RegisterCollectionCacheRule<LevelLineApplication, ApplicationEntity>(applications, false);
 			LevelMeasureApplications = RegisterCollectionCacheRule<LevelMeasureApplication, ApplicationEntity>(applications, false);
 
-			AbstractPointToHighestDisplayTechnicalPoint = this.RegisterRule(new LookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideForAll(), technicalPoint => technicalPoint.AbstractPoint.GetTyped(), GetTechnicalPointOrder));
-			AbstractPointToHighestTechnicalPoint = this.RegisterRule(new LookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideForAll(), technicalPoint => technicalPoint.AbstractPoint.GetTyped(), GetTechnicalPointOrder));
+			AbstractPointToHighestDisplayTechnicalPoint = this.RegisterRule(new LookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideForAll(), technicalPoint => technicalPoint.AbstractPoint, GetTechnicalPointOrder));
+			AbstractPointToHighestTechnicalPoint = this.RegisterRule(new LookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideForAll(), technicalPoint => technicalPoint.AbstractPoint, GetTechnicalPointOrder));
 			// Each cut-fill map contributes one key-value pair per contour. Contours are compared
 			// with IdentifyableComparer rather than default equality, so a contour instance that
 			// is a different object but the same item finds its map.
@@ -161,41 +138,29 @@ namespace Alrinor.Sprout.Workspace.Cache
 			// Surfaces are flattened to one pair per contour here, and to one pair per
 			// unconstrained mesh on the next line. Both use identity comparers on the key type.
 			ContourToSurface = this.RegisterRule(new LookupCacheRule<IContour, Surface>(this, () => From<Surface>().ProvideForAll().SelectMany(surface => surface.Contours.Select(contour => new KeyValuePair<IContour, Surface>(contour, surface))), null, IdentifyableComparer<IContour>.Instance));
-			MeshToSurface = this.RegisterRule(new LookupCacheRule<IUnconstrainedMesh, Surface>(this, () => From<Surface>().ProvideForAll().SelectMany(surface => surface.UnconstrainedMeshes.Select(mesh => new KeyValuePair<IUnconstrainedMesh, Surface>(mesh, surface))), null, IdentifyableComparer<IUnconstrainedMesh>.Instance));
+			MeshToSurface = this.RegisterRule(new LookupCacheRule<IUnconstrainedMesh, Surface>(this, () => From<Surface>().ProvideForAll().SelectMany(surface => new[] { surface.UnconstrainedMesh }.Where(mesh => mesh != null).Select(mesh => new KeyValuePair<IUnconstrainedMesh, Surface>(mesh, surface))), null, IdentifyableComparer<IUnconstrainedMesh>.Instance));
 			ImageToPanorama = this.RegisterRule(new LookupCacheRule<IImage, Panorama>(this, () => From<Panorama>().ProvideForAll(), panorama => panorama.Image));
 			// Unlike the other rules, this one is fed from all Entity content of the database
 			// rather than from a typed From query.
 			AbstractPointToEntities = this.RegisterRule(new AbstractPointToEntitiesCacheRule(this, Database.GetContent<Entity>));
 			AbstractPointToGenericStakedTechnicalPoints = this.RegisterRule(new AbstractPointToGenericStakedTechnicalPointsCacheRule(this, () => From<StakeoutApplication>().ProvideForAll()));
 			AbstractPointToRoadStakedTechnicalPoints = this.RegisterRule(new AbstractPointToRoadStakedTechnicalPointsCacheRule(this, () => From<StakeoutApplication>().ProvideForAll()));
-			AbstractPointToTechnicalPoints = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideForAll(), technicalPoint => technicalPoint.AbstractPoint.GetTyped()));
-			// Only technical points that pass the Where filter are indexed. An abstract point
-			// whose technical points all fail the filter has no entry.
-			AbstractPointToLibraryTechnicalPoints = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideAll().Where(technicalPoint => technicalPoint.IsLibraryObject), technicalPoint => technicalPoint.AbstractPoint.GetTyped()));
-			// Indexes only technical points whose recording info has the instrument type GNSS_PPP.
-			AbstractPointToGNSSPppTechnicalPoints = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideAll().Where(technicalPoint => technicalPoint.RecordingInfo.GetTyped().InstrumentType == DataSourceInstrumentType.GNSS_PPP), technicalPoint => technicalPoint.AbstractPoint.GetTyped()));
-			AbstractPointToStakedTechnicalPoints = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideAll().Where(technicalPoint => technicalPoint.IsStakedPoint), technicalPoint => technicalPoint.AbstractPoint.GetTyped()));
+			AbstractPointToTechnicalPoints = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideForAll(), technicalPoint => technicalPoint.AbstractPoint));
+			AbstractPointToStakedTechnicalPoints = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideAll().Where(technicalPoint => technicalPoint.IsStaked()), technicalPoint => technicalPoint.AbstractPoint));
 			AbstractPointToLevelLineApplication = this.RegisterRule(new AbstractPointToLevelLineApplicationCacheRule(this, () => From<LevelLineApplication>().ProvideForAll()));
 			AlignmentToFacilityPart = this.RegisterRule(new AlignmentToFacilityPartCacheRule(this, () => From<FacilityPart>().ProvideForAll()));
 			AlignmentToRoadElement = this.RegisterRule(new AlignmentToRoadElementCacheRule(this, () => From<Road>().ProvideForAll()));
 			AreaToSurface = this.RegisterRule(new AreaToSurfaceCacheRule(this, () => From<Surface>().ProvideForAll()));
-			CameraCalibrationToImage = this.RegisterRule(new MultiLookupCacheRule<ICameraCalibration, Image>(this, () => From<Image>().ProvideForAll(), image => image.CameraCalibration));
 			CogoResultToCogoApplication = this.RegisterRule(new CogoResultToCogoApplicationCacheRule(this, () => From<CogoApplication>().ProvideForAll()));
 			CrossSectionComponentTemplateToRoad = this.RegisterRule(new CrossSectionComponentTemplateToRoadCacheRule(this, () => From<Road>().ProvideForAll()));
 			DataSourceToApplications = this.RegisterRule(new MultiLookupCacheRule<IDataSource, ApplicationEntity>(this, () => From<ApplicationEntity>().ProvideForAll(), application => application.DataSource));
-			// Keyed by the DataSources of each entry, so one audit entry can be listed under
-			// several data sources.
-			DataSourceToImportResultAuditLogEntry = this.RegisterRule(new MultiLookupCacheRule<IDataSource, OperationAuditLogEntry>(this, () => From<OperationAuditLogEntry>().ProvideForAll(), operationAuditLogEntry => operationAuditLogEntry.DataSources));
 			DataSourceToCodeTables = this.RegisterRule(new MultiLookupCacheRule<IDataSource, CodeTable>(this, () => From<CodeTable>().ProvideForAll(), codeTable => codeTable.DataSource));
 			DataSourceToFreeCodes = this.RegisterRule(new MultiLookupCacheRule<IDataSource, FreeCode>(this, () => From<FreeCode>().ProvideForAll(), freeCode => freeCode.DataSource));
 			DataSourceToMeasurementsByTarget = this.RegisterRule(new MultiLookupCacheRule<IDataSource, MeasurementEntity>(this, () => From<MeasurementEntity>().ProvideForAll(), measurement => measurement.DataSource));
 			DataSourceToFeatures = this.RegisterRule(new MultiLookupCacheRule<IDataSource, FeatureEntity>(this, () => From<FeatureEntity>().ProvideForAll(), feature => feature.DataSource));
-			DataSourceToGNSSIntervals = this.RegisterRule(new MultiLookupCacheRule<IDataSource, GNSSInterval>(this, () => From<GNSSInterval>().ProvideForAll(), interval => interval.DataSource));
+			DataSourceToGNSSIntervals = this.RegisterRule(new MultiLookupCacheRule<IDataSource, GNSSInterval>(this, () => From<GNSSInterval>().ProvideForAll(), interval => interval.DataSource()));
 			DataSourceToGNSSTracks = this.RegisterRule(new MultiLookupCacheRule<IDataSource, GNSSTrack>(this, () => From<GNSSTrack>().ProvideForAll(), track => track.DataSource));
 			DataSourceToGNSSMessageGroups = this.RegisterRule(new MultiLookupCacheRule<IDataSource, GNSSMessageGroup>(this, () => From<GNSSMessageGroup>().ProvideForAll(), messageGroup => messageGroup.DataSource));
-			// Restricted to message groups of type GlonassAlmanac. All message groups are covered
-			// by the rule on the line above.
-			DataSourceToGNSSAlmanacMessageGroups = this.RegisterRule(new MultiLookupCacheRule<IDataSource, GNSSMessageGroup>(this, () => From<GNSSMessageGroup>().ProvideAll().Where(messageGroup => messageGroup.MessageGroupType == GNSSMessageGroupType.GlonassAlmanac), messageGroup => messageGroup.DataSource));
 			DataSourceToGroupables = this.RegisterRule(new MultiLookupCacheRule<IDataSource, Groupable>(this, () => From<Groupable>().ProvideForAll(), groupable => groupable.DataSource));
 			DataSourceToImages = this.RegisterRule(new MultiLookupCacheRule<IDataSource, Image>(this, () => From<Image>().ProvideForAll(), image => image.DataSource));
 			DataSourceToLevelLineApplications = this.RegisterRule(new MultiLookupCacheRule<IDataSource, LevelLineApplication>(this, () => From<LevelLineApplication>().ProvideForAll(), levelLineApplication => levelLineApplication.DataSource));
@@ -206,35 +171,27 @@ namespace Alrinor.Sprout.Workspace.Cache
 			EntityToTransfomationSets = this.RegisterRule(new EntityToTransfomationSetCacheRule(this, () => From<TransformationSet>().ProvideForAll()));
 			LineToSurface = this.RegisterRule(new LineToSurfaceCacheRule(this, () => From<Surface>().ProvideForAll()));
 			MeasurementToCompositeMeasurement = this.RegisterRule(new MeasurementToCompositeMeasurementCacheRule(this, () => From<MeasurementEntity>().ProvideForAll().OfType<ICompositeMeasurement>()));
-			// One pair per georeferenced image in each image group. The same flattening is used
-			// for the scans of a group below.
-			OrthophotoToImageGroup = this.RegisterRule(new LookupCacheRule<IGeoreferencedImage, ImageGroup>(this, () => From<ImageGroup>().ProvideForAll().SelectMany(g => g.GeoreferencedImages.Select(i => new KeyValuePair<IGeoreferencedImage, ImageGroup>(i, g)))));
-			// Keyed by the panorama's ScanRecupertationPoint.
-			ScanToPanorama = this.RegisterRule(new MultiLookupCacheRule<IScan, Panorama>(this, () => From<Panorama>().ProvideForAll(), panorama => panorama.ScanRecupertationPoint));
 			ScanToScanGroup = this.RegisterRule(new ScanToScanGroupCacheRule(this, () => From<ScanGroup>().ProvideForAll()));
-			ScanToImageGroup = this.RegisterRule(new LookupCacheRule<IScan, ImageGroup>(this, () => From<ImageGroup>().ProvideForAll().SelectMany(g => g.Scans.Select(s => new KeyValuePair<IScan, ImageGroup>(s, g)))));
-			SetupToMeasurement = this.RegisterRule(new MultiLookupCacheRule<ISetup, MeasurementEntity>(this, () => From<MeasurementEntity>().ProvideForAll(), measurement => measurement.Setup.GetTyped()));
-			SetupToTPSMeasurement = this.RegisterRule(new MultiLookupCacheRule<ISetup, TPSMeasurement>(this, () => From<TPSMeasurement>().ProvideForAll(), measurement => measurement.Setup.GetTyped()));
-			SetupToTPSInstrumentMeasurement = this.RegisterRule(new MultiLookupCacheRule<ISetup, TPSInstrumentMeasurement>(this, () => From<TPSInstrumentMeasurement>().ProvideForAll(), tpsInstrumentMeasurement => tpsInstrumentMeasurement.Setup));
-			SetupToGNSSBaseline = this.RegisterRule(new MultiLookupCacheRule<ISetup, GNSSBaseline>(this, () => From<GNSSBaseline>().ProvideForAll(), gnssBaseline => gnssBaseline.Setup.GetTyped()));
-			SetupToGNSSChain = this.RegisterRule(new MultiLookupCacheRule<ISetup, GNSSChain>(this, () => From<GNSSChain>().ProvideForAll(), gnssChain => gnssChain.LocalSetup.GetTyped()));
-			SetupToImage = this.RegisterRule(new MultiLookupCacheRule<ISetup, Image>(this, () => From<Image>().ProvideForAll(), image => image.Setup));
-			SetupToScan = this.RegisterRule(new MultiLookupCacheRule<ISetup, Scan>(this, () => From<Scan>().ProvideForAll(), scan => scan.SetupLookup.GetTyped()));
-			SetupToPanorama = this.RegisterRule(new MultiLookupCacheRule<ISetup, Panorama>(this, () => From<Panorama>().ProvideForAll(), panorama => panorama.Setup));
+			SetupToMeasurement = this.RegisterRule(new MultiLookupCacheRule<ISetup, MeasurementEntity>(this, () => From<MeasurementEntity>().ProvideForAll(), measurement => measurement.Source));
+			SetupToTPSMeasurement = this.RegisterRule(new MultiLookupCacheRule<ISetup, TPSMeasurement>(this, () => From<TPSMeasurement>().ProvideForAll(), measurement => measurement.Source));
+			SetupToTPSInstrumentMeasurement = this.RegisterRule(new MultiLookupCacheRule<ISetup, TPSInstrumentMeasurement>(this, () => From<TPSInstrumentMeasurement>().ProvideForAll(), tpsInstrumentMeasurement => tpsInstrumentMeasurement.Source));
+			SetupToGNSSBaseline = this.RegisterRule(new MultiLookupCacheRule<ISetup, GNSSBaseline>(this, () => From<GNSSBaseline>().ProvideForAll(), gnssBaseline => gnssBaseline.Source));
+			SetupToGNSSChain = this.RegisterRule(new MultiLookupCacheRule<ISetup, GNSSChain>(this, () => From<GNSSChain>().ProvideForAll(), gnssChain => gnssChain.Reference));
+			SetupToImage = this.RegisterRule(new MultiLookupCacheRule<ISetup, Image>(this, () => From<Image>().ProvideForAll(), image => image.InstrumentSetup));
+			SetupToScan = this.RegisterRule(new MultiLookupCacheRule<ISetup, Scan>(this, () => From<Scan>().ProvideForAll(), scan => scan.Setup));
 			SiteToGNSSPlanning = this.RegisterRule(new MultiLookupCacheRule<ISite, GNSSPlanning>(this, () => From<GNSSPlanning>().ProvideForAll(), gnssPlanning => gnssPlanning.Site));
 			// Keys a baseline by the abstract point of its source. The target-side lookup further
 			// down keys by the target's abstract point instead, so one baseline can appear under
 			// two different points.
-			SourceAbstractPointToGNSSBaseline = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, GNSSBaseline>(this, () => From<GNSSBaseline>().ProvideForAll(), gnssBaseline => gnssBaseline.SourcePoint.AbstractPoint.GetTyped()));
+			SourceAbstractPointToGNSSBaseline = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, GNSSBaseline>(this, () => From<GNSSBaseline>().ProvideForAll(), gnssBaseline => gnssBaseline.SourceAbstractPoint()));
 			StringLineToFacilityPart = this.RegisterRule(new StringLineToFacilityPartCacheRule(this, () => From<FacilityPart>().ProvideForAll()));
 			StringLineToRoadElement = this.RegisterRule(new StringLineToRoadElementCacheRule(this, () => From<Road>().ProvideForAll()));
 			// This rule also receives the catalog besides the cut-fill map source.
 			SurfaceToCutFillMap = this.RegisterRule(new SurfaceToCutFillMapCacheRule(this, catalog, () => From<CutFillMap>().ProvideForAll()));
-			SurfaceToImageGroup = this.RegisterRule(new LookupCacheRule<ISurface, ImageGroup>(this, () => From<ImageGroup>().ProvideForAll(), imageGroup => imageGroup.Surface));
 			// Keys a baseline by the setup of its target, not by its own setup as
 			// SetupToGNSSBaseline does.
-			TargetSetupToGNSSBaseline = this.RegisterRule(new MultiLookupCacheRule<ISetup, GNSSBaseline>(this, () => From<GNSSBaseline>().ProvideForAll(), gnssBaseline => gnssBaseline.Target.Setup.GetTyped()));
-			TargetAbstractPointToGNSSBaseline = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, GNSSBaseline>(this, () => From<GNSSBaseline>().ProvideForAll(), gnssLSB => gnssLSB.Target.AbstractPoint.GetTyped()));
+			TargetSetupToGNSSBaseline = this.RegisterRule(new MultiLookupCacheRule<ISetup, GNSSBaseline>(this, () => From<GNSSBaseline>().ProvideForAll(), gnssBaseline => gnssBaseline.Target));
+			TargetAbstractPointToGNSSBaseline = this.RegisterRule(new MultiLookupCacheRule<IAbstractPoint, GNSSBaseline>(this, () => From<GNSSBaseline>().ProvideForAll(), gnssLSB => gnssLSB.TargetAbstractPoint()));
 			TechnicalPointToFeature = this.RegisterRule(new TechnicalPointToFeatureCacheRule(this, () => From<FeatureEntity>().ProvideForAll()));
 			// The same rule type is registered three times and differs only in the two boolean
 			// arguments. The arguments are true/true here, true/false on the next line and
@@ -247,50 +204,47 @@ namespace Alrinor.Sprout.Workspace.Cache
 			TechnicalPointToStakeoutApplication = this.RegisterRule(new TechnicalPointToStakeoutApplicationCacheRule(this, () => From<StakeoutApplication>().ProvideForAll()));
 			AuxiliaryPointToCogoApplication = this.RegisterRule(new AuxiliaryPointToCogoApplicationCacheRule(this, () => From<CogoApplication>().ProvideForAll()));
 			TechnicalPointToCogoApplication = this.RegisterRule(new TechnicalPointToCogoApplicationCacheRule(this, () => From<CogoApplication>().ProvideForAll()));
-			TechnicalPointToPointSurveyResult = this.RegisterRule(new TechnicalPointToPointSurveyResultCacheRule(this, () => From<PointSurveyResult>().ProvideForAll()));
-			TechnicalPointToMeasurement = this.RegisterRule(new MultiLookupCacheRule<ITechnicalPoint, MeasurementEntity>(this, () => From<MeasurementEntity>().ProvideForAll(), measurement => measurement.SourcePoint.GetTyped()));
-			TechnicalPointToTPSReducedMeasurement = this.RegisterRule(new LookupCacheRule<ITechnicalPoint, TPSReducedMeasurement>(this, () => From<TPSReducedMeasurement>().ProvideForAll(), measurement => measurement.SourcePoint));
+			TechnicalPointToMeasurement = this.RegisterRule(new MultiLookupCacheRule<ITechnicalPoint, MeasurementEntity>(this, () => From<MeasurementEntity>().ProvideForAll(), measurement => measurement.SourceTechnicalPoint()));
+			TechnicalPointToTPSReducedMeasurement = this.RegisterRule(new LookupCacheRule<ITechnicalPoint, TPSReducedMeasurement>(this, () => From<TPSReducedMeasurement>().ProvideForAll(), measurement => measurement.SourceTechnicalPoint()));
 			// The setup point is cast to ITechnicalPoint so it can serve as the key. The two lines
 			// that follow do the same for TPS and GNSS instrument setups.
-			TechnicalPointToSetup = this.RegisterRule(new MultiLookupCacheRule<ITechnicalPoint, SetupEntity>(this, () => From<SetupEntity>().ProvideForAll(), setupEntity => ((ITechnicalPoint)setupEntity.SetupPointLookup.GetTyped())));
-			TechnicalPointToTPSInstrumentSetup = this.RegisterRule(new MultiLookupCacheRule<ITechnicalPoint, TPSInstrumentSetup>(this, () => From<TPSInstrumentSetup>().ProvideForAll(), tpsInstrumentSetup => ((ITechnicalPoint)tpsInstrumentSetup.SetupPointLookup.GetTyped())));
-			TechnicalPointToGNSSInstrumentSetup = this.RegisterRule(new MultiLookupCacheRule<ITechnicalPoint, GNSSInstrumentSetupEntity>(this, () => From<GNSSInstrumentSetupEntity>().ProvideForAll(), gnssInstrumentSetup => ((ITechnicalPoint)gnssInstrumentSetup.SetupPointLookup.GetTyped())));
+			TechnicalPointToSetup = this.RegisterRule(new MultiLookupCacheRule<ITechnicalPoint, SetupEntity>(this, () => From<SetupEntity>().ProvideForAll(), setupEntity => ((ITechnicalPoint)setupEntity.SetupTechnicalPoint())));
+			TechnicalPointToTPSInstrumentSetup = this.RegisterRule(new MultiLookupCacheRule<ITechnicalPoint, TPSInstrumentSetup>(this, () => From<TPSInstrumentSetup>().ProvideForAll(), tpsInstrumentSetup => ((ITechnicalPoint)tpsInstrumentSetup.SetupTechnicalPoint)));
+			TechnicalPointToGNSSInstrumentSetup = this.RegisterRule(new MultiLookupCacheRule<ITechnicalPoint, GNSSInstrumentSetupEntity>(this, () => From<GNSSInstrumentSetupEntity>().ProvideForAll(), gnssInstrumentSetup => ((ITechnicalPoint)gnssInstrumentSetup.SetupTechnicalPoint)));
 			// Keyed by the foresight point of each observation. The two rules after it key by the
 			// source point.
-			TargetTechnicalPointToSetupObservation = this.RegisterRule(new TechnicalPointToSetupObservationCacheRule(this, () => From<TPSInstrumentSetup>().ProvideForAll(), observation => observation.ForesightPointLookup.GetTyped()));
-			TargetSourceTechnicalPointToSetupObservation = this.RegisterRule(new TechnicalPointToSetupObservationCacheRule(this, () => From<TPSInstrumentSetup>().ProvideForAll(), observation => observation.SourcePointLookup.GetTyped()));
-			ScaleSourceTechnicalPointToSetupObservation = this.RegisterRule(new TechnicalPointToSetupObservationCacheRule(this, () => From<TPSInstrumentSetup>().ProvideForAll(), observation => observation.SourcePointLookup.GetTyped()));
-			TPSCalibrationToTPSInstrumentMeasurement = this.RegisterRule(new MultiLookupCacheRule<ITPSCalibration, TPSInstrumentMeasurement>(this, () => From<TPSInstrumentMeasurement>().ProvideForAll(), measurement => measurement.CalibrationLookup.GetTyped()));
-			TPSCorrectionToTPSMeasurement = this.RegisterRule(new MultiLookupCacheRule<ITPSCorrection, TPSMeasurement>(this, () => From<TPSMeasurement>().ProvideForAll(), measurement => measurement.CorrectionLookup.GetTyped()));
-			TPSInstrumentInfoToTPSInstrumentSetup = this.RegisterRule(new MultiLookupCacheRule<ITPSInstrumentInfo, TPSInstrumentSetup>(this, () => From<TPSInstrumentSetup>().ProvideForAll(), tpsInstrumentSetup => tpsInstrumentSetup.InstrumentInfoLookup.GetTyped()));
+			TargetTechnicalPointToSetupObservation = this.RegisterRule(new TechnicalPointToSetupObservationCacheRule(this, () => From<TPSInstrumentSetup>().ProvideForAll(), observation => observation.TargetTechnicalPoint()));
+			TargetSourceTechnicalPointToSetupObservation = this.RegisterRule(new TechnicalPointToSetupObservationCacheRule(this, () => From<TPSInstrumentSetup>().ProvideForAll(), observation => observation.TargetSourceTechnicalPoint()));
+			ScaleSourceTechnicalPointToSetupObservation = this.RegisterRule(new TechnicalPointToSetupObservationCacheRule(this, () => From<TPSInstrumentSetup>().ProvideForAll(), observation => observation.ScaleSourceTechnicalPoint()));
+			TPSCalibrationToTPSInstrumentMeasurement = this.RegisterRule(new MultiLookupCacheRule<ITPSCalibration, TPSInstrumentMeasurement>(this, () => From<TPSInstrumentMeasurement>().ProvideForAll(), measurement => measurement.Calibration));
+			TPSCorrectionToTPSMeasurement = this.RegisterRule(new MultiLookupCacheRule<ITPSCorrection, TPSMeasurement>(this, () => From<TPSMeasurement>().ProvideForAll(), measurement => measurement.Correction));
+			TPSInstrumentInfoToTPSInstrumentSetup = this.RegisterRule(new MultiLookupCacheRule<ITPSInstrumentInfo, TPSInstrumentSetup>(this, () => From<TPSInstrumentSetup>().ProvideForAll(), tpsInstrumentSetup => tpsInstrumentSetup.InstrumentInfo));
 			TPSInstrumentSetupToTPSTraverseApplication = this.RegisterRule(new TPSInstrumentSetupToTPSTraverseApplicationCacheRule(this, () => From<TPSTraverseApplication>().ProvideForAll()));
 			TPSMeasurementToTPSTraverseApplication = this.RegisterRule(new TPSMeasurementToTPSTraverseApplicationCacheRule(this, () => From<TPSTraverseApplication>().ProvideForAll()));
 			// Fed from two sources: the TPS instrument setups and the traverse applications.
 			TPSReducedMeasurementToApplication = this.RegisterRule(new TPSReducedMeasurementToApplicationCacheRule(this, () => From<TPSInstrumentSetup>().ProvideForAll(), () => From<TPSTraverseApplication>().ProvideForAll()));
-			TPSReflectorToTPSMeasurement = this.RegisterRule(new MultiLookupCacheRule<ITPSReflector, TPSMeasurement>(this, () => From<TPSMeasurement>().ProvideForAll(), measurement => measurement.ReflectorLookup.GetTyped()));
+			TPSReflectorToTPSMeasurement = this.RegisterRule(new MultiLookupCacheRule<ITPSReflector, TPSMeasurement>(this, () => From<TPSMeasurement>().ProvideForAll(), measurement => measurement.Reflector()));
 			TPSSetsOfAnglesTargetToTPSInstrumentSetup = this.RegisterRule(new TPSSetsOfAnglesTargetToTPSInstrumentSetupCacheRule(this, () => From<TPSInstrumentSetup>().ProvideForAll()));
 			TPSMeasureForesightTargetToTPSInstrumentSetup = this.RegisterRule(new TPSMeasureForesightTargetToTPSInstrumentSetupCacheRule(this, () => From<TPSInstrumentSetup>().ProvideForAll()));
 			TPSSetupTargetToTPSInstrumentSetup = this.RegisterRule(new TPSSetupTargetToTPSInstrumentSetupCacheRule(this, () => From<TPSInstrumentSetup>().ProvideForAll()));
 			EllipsoidToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<IEllipsoid, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.Ellipsoid));
 			// Projections, CscsModels and the three transformation lists each yield several keys
 			// per set. One transformation set is therefore found under every item it references.
-			ProjectionToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<IProjection, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.Projections));
+			ProjectionToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<IProjection, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.Projection));
 			GeoidModelToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<IGeoidModel, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.GeoidModel));
-			CscsModelToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<ICscsModel, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.CscsModels));
-			DatumTransformationToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<ITransformation, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.DatumTransformations));
-			LocalTransformationToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<ITransformation, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.LocalTransformations));
-			ProjectedTransformationToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<ITransformation, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.ProjectedTransformations));
+			CscsModelToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<ICscsModel, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.CscsModel));
+			DatumTransformationToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<ITransformation, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.DatumTransformation));
+			LocalTransformationToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<ITransformation, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.LocalTransformation));
+			ProjectedTransformationToTransformationSets = this.RegisterRule(new MultiLookupCacheRule<ITransformation, TransformationSet>(this, () => From<TransformationSet>().ProvideForAll(), transformationSet => transformationSet.ProjectedTransformation));
 			// A dedicated rule over all transformation sets, separate from the datum, local and
 			// projected lookups above.
 			TransformationToTransformationSets = this.RegisterRule(new TransformationToTransformationSetCacheRule(this, () => From<TransformationSet>().ProvideForAll()));
 			ImageToImageGroup = this.RegisterRule(new ImageToImageGroupCacheRule(this, () => From<ImageGroup>().ProvideForAll()));
 			SetupToImageGroup = this.RegisterRule(new SetupToImageGroupCacheRule(this, () => From<ImageGroup>().ProvideForAll()));
-			GNSSInstrumentSetupToCameraPoseImages = this.RegisterRule(new MultiLookupCacheRule<IGNSSInstrumentSetup, Image>(this, () => From<Image>().ProvideForAll(), image => image.CameraPoseGNSSInstrumentSetup.GetTyped()));
 			GNSSInstrumentSetupToGNSSPppTechnicalPoints = this.RegisterRule(new MultiLookupCacheRule<IGNSSInstrumentSetup, TechnicalPoint>(this, () => From<TechnicalPoint>().ProvideForAll(), technicalPoint => (IGNSSInstrumentSetup)null));
-			GNSSIntervalToGNSSInstrumentSetups = this.RegisterRule(new MultiLookupCacheRule<IGNSSInterval, GNSSInstrumentSetupEntity>(this, () => From<GNSSInstrumentSetupEntity>().ProvideForAll(), gnssIS => gnssIS.TimeIntervalLookup.GetTyped()));
+			GNSSIntervalToGNSSInstrumentSetups = this.RegisterRule(new MultiLookupCacheRule<IGNSSInterval, GNSSInstrumentSetupEntity>(this, () => From<GNSSInstrumentSetupEntity>().ProvideForAll(), gnssIS => gnssIS.Interval));
 			GNSSTrackToGNSSChains = this.RegisterRule(new MultiLookupCacheRule<IGNSSTrack, GNSSChain>(this, () => From<GNSSChain>().ProvideForAll(), gnssChain => gnssChain.Track));
 			GNSSTrackToGNSSIntervals = this.RegisterRule(new MultiLookupCacheRule<IGNSSTrack, GNSSInterval>(this, () => From<GNSSInterval>().ProvideForAll(), gnssInterval => gnssInterval.Track));
-			GNSSTrackToGNSSInstrumentSetups = this.RegisterRule(new MultiLookupCacheRule<IGNSSTrack, GNSSInstrumentSetupEntity>(this, () => From<GNSSInstrumentSetupEntity>().ProvideForAll(), gnssIS => gnssIS.Track));
 			ImageToMvsTrajectories = this.RegisterRule(new MultiLookupCacheRule<IImage, MvsTrajectory>(this, () => From<MvsTrajectory>().ProvideForAll(), m => m.Images));
 			ImageGroupToMvsTrajectories = this.RegisterRule(new ImageGroupToMvsTrajectoriesCacheRule(this, () => From<MvsTrajectory>().ProvideForAll()));
 			DataSourceToMvsTrajectories = this.RegisterRule(new MultiLookupCacheRule<IDataSource, MvsTrajectory>(this, () => From<MvsTrajectory>().ProvideForAll(), mvsTrajectory => mvsTrajectory.DataSource));

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Workspace.Cache
@@ -9,6 +10,20 @@ namespace Alrinor.Sprout.Workspace.Cache
         private EntitySource<T> From<T>() where T : Entity
         {
             return new EntitySource<T>(this);
+        }
+
+        /// <summary>
+        /// Reads every stored entity of type T: through the cache's operation unit when it has one,
+        /// else through a read unit opened on its catalog for this call.
+        /// </summary>
+        private IEnumerable<T> NewCache<T>() where T : Entity
+        {
+            if (this.operationUnit != null)
+                return this.operationUnit.Get<T>().ToList();
+            using (var unit = this.catalog.BeginRead())
+            {
+                return unit.Get<T>().ToList();
+            }
         }
 
         /// <summary>The store's content, read through this cache.</summary>

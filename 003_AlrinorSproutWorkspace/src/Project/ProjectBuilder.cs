@@ -179,7 +179,7 @@ namespace Alrinor.Sprout.Workspace.Project
         projectTransaction.Put(codeLookupTable, true);
 
         // An existing set whose name matches the incoming one is removed, so the incoming set
-        // replaces it rather than duplicating it. Every other master set loses its Default flag,
+        // replaces it rather than duplicating it. Every other master set loses its Master flag,
         // which leaves the incoming set as the only master once MakeMaster runs below.
         foreach (var candidate in projectTransaction.Get<TransformationSet>())
         {
@@ -191,7 +191,7 @@ namespace Alrinor.Sprout.Workspace.Project
           {
             var updatedCandidate = candidate.CloneIfReadOnly();
 
-            updatedCandidate.TransformationSetFlags &= ~TransformationSetFlags.Default;
+            updatedCandidate.TransformationSetFlags &= ~TransformationSetFlags.Master;
 
             projectTransaction.Update(updatedCandidate);
           }

@@ -933,7 +933,7 @@ namespace Alrinor.Sprout.Workspace.Project
         {
             // Without the global catalog, no predefined entities are copied and the new catalog
             // keeps only what ProjectCatalog.Create gave it.
-            if (!this.session.TryGetGlobalCatalog(IdentifiableT.Id, out GlobalPerspective globalCatalog))
+            if (!this.session.TryGetGlobalCatalog(GlobalCatalogId.Predefined, out GlobalPerspective globalCatalog))
             {
                 return;
             }
@@ -943,7 +943,7 @@ namespace Alrinor.Sprout.Workspace.Project
             using (var globalOperationUnit = (ICatalogOperationUnit)globalCatalog.Catalog.BeginRead())
             using (var operationUnit = catalog.BeginReadWrite())
             {
-                var predefinedTpsReflectors = globalOperationUnit.Get<TPSReflector>(typeof(BuiltInDataSource), typeof(TPSReflector));
+                var predefinedTpsReflectors = globalOperationUnit.Get<TPSReflector>(typeof(PredefinedDataSource), typeof(TPSReflector));
                 var createdUpdated = false;
 
                 foreach (var predefinedTpsReflector in predefinedTpsReflectors)

@@ -6,6 +6,15 @@ namespace Alrinor.Sprout.Workspace.Properties {
     public partial class Resources {
 
         /// <summary>
+        ///   Looks up a localized string similar to The layer source {0} is not supported here..
+        /// </summary>
+        public static string GeneralWarningLayerSourceNotSupportedForAbstractPoint {
+            get {
+                return ResourceManager.GetString("GeneralWarningLayerSourceNotSupportedForAbstractPoint", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Area Image Key.
         /// </summary>
         public static string AreaImageKey {
@@ -603,6 +612,552 @@ namespace Alrinor.Sprout.Workspace.Properties {
         public static string UnknownHorizontalAlignmentSegment {
             get {
                 return ResourceManager.GetString("UnknownHorizontalAlignmentSegment", resourceCulture);
+            }
+        }
+            /// <summary>
+        ///   Looks up a localized string similar to Comparison Contour Marker Image Key.
+        /// </summary>
+        public static string ComparisonContourMarkerImageKey {
+            get {
+                return ResourceManager.GetString("ComparisonContourMarkerImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Comparison Cut Marker Image Key.
+        /// </summary>
+        public static string ComparisonCutMarkerImageKey {
+            get {
+                return ResourceManager.GetString("ComparisonCutMarkerImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Comparison Fill Marker Image Key.
+        /// </summary>
+        public static string ComparisonFillMarkerImageKey {
+            get {
+                return ResourceManager.GetString("ComparisonFillMarkerImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Contour Marker Image Key.
+        /// </summary>
+        public static string ContourMarkerImageKey {
+            get {
+                return ResourceManager.GetString("ContourMarkerImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Control Point Image Key.
+        /// </summary>
+        public static string ControlPointImageKey {
+            get {
+                return ResourceManager.GetString("ControlPointImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Cut Fill Contour Marker Image Key.
+        /// </summary>
+        public static string CutFillContourMarkerImageKey {
+            get {
+                return ResourceManager.GetString("CutFillContourMarkerImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Cut Marker Image Key.
+        /// </summary>
+        public static string CutMarkerImageKey {
+            get {
+                return ResourceManager.GetString("CutMarkerImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Default Transformation Set Image Key.
+        /// </summary>
+        public static string DefaultTransformationSetImageKey {
+            get {
+                return ResourceManager.GetString("DefaultTransformationSetImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Fill Marker Image Key.
+        /// </summary>
+        public static string FillMarkerImageKey {
+            get {
+                return ResourceManager.GetString("FillMarkerImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to GNSS Track Control Image Key.
+        /// </summary>
+        public static string GNSSTrackControlImageKey {
+            get {
+                return ResourceManager.GetString("GNSSTrackControlImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to GNSS Track Manual Image Key.
+        /// </summary>
+        public static string GNSSTrackManualImageKey {
+            get {
+                return ResourceManager.GetString("GNSSTrackManualImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to GNSS Track Multiple Intervals Image Key.
+        /// </summary>
+        public static string GNSSTrackMultipleIntervalsImageKey {
+            get {
+                return ResourceManager.GetString("GNSSTrackMultipleIntervalsImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to GNSS Track Normal Image Key.
+        /// </summary>
+        public static string GNSSTrackNormalImageKey {
+            get {
+                return ResourceManager.GetString("GNSSTrackNormalImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to GNSS Track Projected Image Key.
+        /// </summary>
+        public static string GNSSTrackProjectedImageKey {
+            get {
+                return ResourceManager.GetString("GNSSTrackProjectedImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Image Group Image Key.
+        /// </summary>
+        public static string ImageGroupImageKey {
+            get {
+                return ResourceManager.GetString("ImageGroupImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Image Group Panorama Image Key.
+        /// </summary>
+        public static string ImageGroupPanoramaImageKey {
+            get {
+                return ResourceManager.GetString("ImageGroupPanoramaImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Image Observation Image Key.
+        /// </summary>
+        public static string ImageObservationImageKey {
+            get {
+                return ResourceManager.GetString("ImageObservationImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Level Line Application Adjusted Image Key.
+        /// </summary>
+        public static string LevelLineApplicationAdjustedImageKey {
+            get {
+                return ResourceManager.GetString("LevelLineApplicationAdjustedImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Level Line Application Image Key.
+        /// </summary>
+        public static string LevelLineApplicationImageKey {
+            get {
+                return ResourceManager.GetString("LevelLineApplicationImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Level Line Application Trigon Image Key.
+        /// </summary>
+        public static string LevelLineApplicationTrigonImageKey {
+            get {
+                return ResourceManager.GetString("LevelLineApplicationTrigonImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Master Transformation Set Image Key.
+        /// </summary>
+        public static string MasterTransformationSetImageKey {
+            get {
+                return ResourceManager.GetString("MasterTransformationSetImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Measurement Marker Image Key.
+        /// </summary>
+        public static string MeasurementMarkerImageKey {
+            get {
+                return ResourceManager.GetString("MeasurementMarkerImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Mesh Image Key.
+        /// </summary>
+        public static string MeshImageKey {
+            get {
+                return ResourceManager.GetString("MeshImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Project Image Default Image Key.
+        /// </summary>
+        public static string ProjectImageDefaultImageKey {
+            get {
+                return ResourceManager.GetString("ProjectImageDefaultImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Project Image Image Key.
+        /// </summary>
+        public static string ProjectImageImageKey {
+            get {
+                return ResourceManager.GetString("ProjectImageImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Project Image Mvs Reconstructed Image Key.
+        /// </summary>
+        public static string ProjectImageMvsReconstructedImageKey {
+            get {
+                return ResourceManager.GetString("ProjectImageMvsReconstructedImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Project Image Oriented Image Key.
+        /// </summary>
+        public static string ProjectImageOrientedImageKey {
+            get {
+                return ResourceManager.GetString("ProjectImageOrientedImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Project Image Urban Image Key.
+        /// </summary>
+        public static string ProjectImageUrbanImageKey {
+            get {
+                return ResourceManager.GetString("ProjectImageUrbanImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Project Image Urban Tilt Image Key.
+        /// </summary>
+        public static string ProjectImageUrbanTiltImageKey {
+            get {
+                return ResourceManager.GetString("ProjectImageUrbanTiltImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Project Scan Group Image Key.
+        /// </summary>
+        public static string ProjectScanGroupImageKey {
+            get {
+                return ResourceManager.GetString("ProjectScanGroupImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Projection Image Key.
+        /// </summary>
+        public static string ProjectionImageKey {
+            get {
+                return ResourceManager.GetString("ProjectionImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Rejected Image Key.
+        /// </summary>
+        public static string RejectedImageKey {
+            get {
+                return ResourceManager.GetString("RejectedImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Stereo Pair Marker Image Key.
+        /// </summary>
+        public static string StereoPairMarkerImageKey {
+            get {
+                return ResourceManager.GetString("StereoPairMarkerImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to TPS Setup Observation Image Key.
+        /// </summary>
+        public static string TPSSetupObservationImageKey {
+            get {
+                return ResourceManager.GetString("TPSSetupObservationImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Technical Point Image Key.
+        /// </summary>
+        public static string TpsTechnicalPointImageKey {
+            get {
+                return ResourceManager.GetString("TpsTechnicalPointImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Technical Point Reflectorless Image Key.
+        /// </summary>
+        public static string TpsTechnicalPointReflectorlessImageKey {
+            get {
+                return ResourceManager.GetString("TpsTechnicalPointReflectorlessImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Cross Offset Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointCrossOffsetImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointCrossOffsetImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Default Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointDefaultImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointDefaultImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Geoid Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointGeoidImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointGeoidImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Gps Pc Setup Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointGpsPcSetupImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointGpsPcSetupImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Height Offset Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointHeightOffsetImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointHeightOffsetImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Inner Orientation Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointInnerOrientationImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointInnerOrientationImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Length Offset Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointLengthOffsetImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointLengthOffsetImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Lens Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointLensImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointLensImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Next Station Point1 Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointNextStationPoint1ImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointNextStationPoint1ImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Next Station Point2 Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointNextStationPoint2ImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointNextStationPoint2ImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Next Station Point3 Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointNextStationPoint3ImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointNextStationPoint3ImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Node Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointNodeImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointNodeImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Node Reflectorless Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointNodeReflectorlessImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointNodeReflectorlessImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Outer Orientation Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointOuterOrientationImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointOuterOrientationImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Remote Control Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointRemoteControlImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointRemoteControlImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Tilt Compensated Point Scale Image Key.
+        /// </summary>
+        public static string TpsTiltCompensatedPointScaleImageKey {
+            get {
+                return ResourceManager.GetString("TpsTiltCompensatedPointScaleImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Traverse Application Adjusted Image Key.
+        /// </summary>
+        public static string TpsTraverseApplicationAdjustedImageKey {
+            get {
+                return ResourceManager.GetString("TpsTraverseApplicationAdjustedImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Tps Traverse Application Image Key.
+        /// </summary>
+        public static string TpsTraverseApplicationImageKey {
+            get {
+                return ResourceManager.GetString("TpsTraverseApplicationImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Transformation Image Key.
+        /// </summary>
+        public static string TransformationImageKey {
+            get {
+                return ResourceManager.GetString("TransformationImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Transformation Set Image Key.
+        /// </summary>
+        public static string TransformationSetImageKey {
+            get {
+                return ResourceManager.GetString("TransformationSetImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Untriangulated Point Image Key.
+        /// </summary>
+        public static string UntriangulatedPointImageKey {
+            get {
+                return ResourceManager.GetString("UntriangulatedPointImageKey", resourceCulture);
+            }
+        }
+            /// <summary>
+        ///   Looks up a localized string similar to Road Element Image Key.
+        /// </summary>
+        public static string RoadElementImageKey {
+            get {
+                return ResourceManager.GetString("RoadElementImageKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Road Image Key.
+        /// </summary>
+        public static string RoadImageKey {
+            get {
+                return ResourceManager.GetString("RoadImageKey", resourceCulture);
+            }
+        }
+            /// <summary>
+        ///   Looks up a localized string similar to Vertical Alignment Image Key.
+        /// </summary>
+        public static string VerticalAlignmentImageKey {
+            get {
+                return ResourceManager.GetString("VerticalAlignmentImageKey", resourceCulture);
             }
         }
     }

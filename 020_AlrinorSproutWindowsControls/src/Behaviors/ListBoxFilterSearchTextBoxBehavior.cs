@@ -147,7 +147,7 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
             // Key is meaningful only on a SearchTextBox. Any other target throws.
             if (!(d is SearchTextBox))
             {
-                throw new ArgumentException(Resources.Resources.ListBoxFilterKeyUsedOnInvalidObject);
+                throw new ArgumentException(Properties.Resources.ListBoxFilterKeyUsedOnInvalidObject);
             }
 
             var oldValue = (string)e.OldValue;

@@ -223,7 +223,7 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
                 {
                     // Each failure is logged and the loop carries on, so one bad item does not
                     // stop the rest.
-                    lazyDetail.LoadAsync();
+                    lazyDetail.LoadDetail(true);
                 }
                 catch (Exception exception)
                 {
@@ -247,7 +247,7 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
 
                 try
                 {
-                    lazyDetail.LoadAsync();
+                    lazyDetail.LoadDetail(true);
                 }
                 catch (Exception exception)
                 {

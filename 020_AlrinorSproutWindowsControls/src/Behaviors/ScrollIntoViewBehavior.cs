@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls.Primitives;
-using Alrinor.Sprout.Utility.Extensions;
+
 using Telerik.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Controls.Behaviors

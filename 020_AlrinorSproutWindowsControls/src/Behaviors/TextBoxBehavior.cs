@@ -226,7 +226,7 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
     /// each time the bound value changes. The source is only held weakly by this class, so it does
     /// not keep the source alive on its own account.
     /// </summary>
-    internal sealed class WeakPropertyChangeNotifier : DependencyObject, System.IDisposable
+    internal sealed partial class WeakPropertyChangeNotifier : DependencyObject, System.IDisposable
     {
         #region Public Events
 

@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Controls.Converter
             AngularUnit unit;
             // A plain double skips the parameter and is always treated as degrees.
             if (value is double) 
-                return GetCorrespondingAngleValue((double) value, AngularUnit.Degree).Seconds.ToString("F1");
+                return GetCorrespondingAngleValue((double) value, AngularUnit.DecimalDegrees).Seconds.ToString("F1");
             
             // Anything else must be an AngleValueViewModel with a unit parameter, otherwise
             // conversion fails.
@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Windows.Controls.Converter
             // Integers and floats count as degrees and ignore the unit; a double is not matched
             // here and fails the string cast below.
             if (value is int || value is float)
-                return GetCorrespondingAngleValue(System.Convert.ToDouble(value), AngularUnit.Degree);
+                return GetCorrespondingAngleValue(System.Convert.ToDouble(value), AngularUnit.DecimalDegrees);
 
             // Parsing uses the current culture, so the decimal separator must match it.
             var parsed = double.Parse((string)value); 

@@ -7,7 +7,7 @@ using System.Windows.Media;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
-using CheckBox = Alrinor.Sprout.Windows.Controls.Primitives.CheckBox;
+using CheckBox = System.Windows.Controls.CheckBox;
 
 
 namespace Alrinor.Sprout.Windows.Controls.GridViewColumns

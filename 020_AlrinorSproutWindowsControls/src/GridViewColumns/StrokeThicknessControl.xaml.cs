@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Controls.GridViewColumns
 
                 // Font size is half of the smaller of 15 and the rectangle height; with a height
                 // of 20 that gives 7.5.
-                textBlock.FontSize = Math.Min(15.0, rectangle.Height) / 2;
+                textBlock.FontSize = System.Math.Min(15.0, rectangle.Height) / 2;
                 textBlock.Text = Value.ToString();
                 // The number is shown only for Value 1 or 2 (diam below 4), so thicker strokes are
                 // not covered by text.

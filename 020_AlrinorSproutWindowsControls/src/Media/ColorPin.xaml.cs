@@ -2,7 +2,7 @@ namespace Alrinor.Sprout.Windows.Controls.Media
 {
     using System.Windows;
     using System.Windows.Controls;
-    using Alrinor.Sprout.Windows.Utility;
+
     using System.Diagnostics.CodeAnalysis;
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
     {
         /// <summary>Identifies the <see cref="Unit"/> dependency property.</summary>
         public static readonly DependencyProperty UnitProperty = DependencyProperty.Register(
-            nameof(Unit), typeof(AngularUnit), typeof(AngleLabelBase), new PropertyMetadata( AngularUnit.DMS,
+            nameof(Unit), typeof(AngularUnit), typeof(AngleLabelBase), new PropertyMetadata( AngularUnit.DecimalDMS,
                 OnUnitPropertyChangedCallback));
 
         /// <summary>

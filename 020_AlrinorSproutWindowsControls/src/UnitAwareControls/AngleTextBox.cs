@@ -69,8 +69,8 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         /// <inheritdoc />
         protected override double ConvertValueToUnit(double value, AngularUnit currentUnit)
         {
-            // With AngularUnit.None there is no unit to convert into, so the result is NaN.
-            if (currentUnit == AngularUnit.None)
+            // With AngularUnit.Undefined there is no unit to convert into, so the result is NaN.
+            if (currentUnit == AngularUnit.Undefined)
             {
                 return double.NaN;
             }

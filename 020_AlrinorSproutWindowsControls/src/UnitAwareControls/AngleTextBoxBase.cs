@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             System.Windows.DependencyProperty.Register(Name<AngleTextBoxBase>.Property(c => c.Unit),
                                                        typeof (AngularUnit),
                                                        typeof (AngleTextBoxBase),
-                                                       new System.Windows.PropertyMetadata(AngularUnit.Degree,
+                                                       new System.Windows.PropertyMetadata(AngularUnit.DecimalDegrees,
                                                                                             OnUnitPropertyChangedCallback));
 
         /// <summary>
@@ -230,7 +230,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             {
                 // An unknown unit has no conversion, so the box is given NaN.
                 TryUpdateControlValue(NumericInputControl,
-                                      this.Unit == AngularUnit.Unknown ? double.NaN : value.ToAngleInUnit(this.Unit));
+                                      this.Unit == AngularUnit.Undefined ? double.NaN : value.ToAngleInUnit(this.Unit));
             }
 
             // Update dms textbox
@@ -315,7 +315,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
             // The conversion above still runs for an unknown unit; only the steps after this
             // return are skipped.
-            if (unit == AngularUnit.Unknown) return;
+            if (unit == AngularUnit.Undefined) return;
 
             double valueInDms = double.NaN;
 
@@ -387,7 +387,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         protected void SetValueInUnit()
         {
             var unit = this.Unit;
-            if (unit == AngularUnit.Unknown) return;
+            if (unit == AngularUnit.Undefined) return;
             var precision = this.Precision;
 
             var tmpValue = this.Value;
@@ -524,11 +524,11 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             var angleMax = double.NaN;
             switch (this.Unit)
             {
-                case AngularUnit.Gon:
+                case AngularUnit.Grads:
                     angleMax = 400.0;
                     break;
 
-                case AngularUnit.PlaneDegree:
+                case AngularUnit.DecimalDegrees:
                     angleMax = 360.0;
                     break;
 
@@ -536,11 +536,11 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                     angleMax = 60.0;
                     break;
 
-                case AngularUnit.Milliradian:
+                case AngularUnit.MilNato:
                     angleMax = 6400.0;
                     break;
 
-                case AngularUnit.Mil:
+                case AngularUnit.MilWarsawPact:
                     angleMax = 6000.0;
                     break;
 
@@ -593,7 +593,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             var emptyValue = EmptyValue;
 
             // An unknown unit or a NaN empty value is passed through as it is, without conversion.
-            if(unit == AngularUnit.Unknown || double.IsNaN(emptyValue))
+            if(unit == AngularUnit.Undefined || double.IsNaN(emptyValue))
             {
                 EmptyValueInUnit = emptyValue;
                 return;
@@ -640,7 +640,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             var precision = this.Precision;
             var fallbackValue = this.FallbackValue;
 
-            if (unit == AngularUnit.Unknown || double.IsNaN(this.FallbackValue))
+            if (unit == AngularUnit.Undefined || double.IsNaN(this.FallbackValue))
             {
                 FallbackValueInUnit = fallbackValue;
                 return;
@@ -705,7 +705,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return;
             }
 
-            MaxValueInUnit = unit == AngularUnit.Unknown
+            MaxValueInUnit = unit == AngularUnit.Undefined
                                  ? value
                                  : value.ToRawAngleInUnit(this.Unit);
         }
@@ -737,7 +737,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return;
             }
 
-            MinValueInUnit = unit == AngularUnit.Unknown
+            MinValueInUnit = unit == AngularUnit.Undefined
                                  ? value
                                  : value.ToRawAngleInUnit(this.Unit);
         }

@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
             // Converts to degrees first, then scales by 3600 seconds per degree; for example 0.5
             // degrees becomes 1800 arc seconds. The raw conversion leaves the angle unnormalized.
-            double localValue = value.Value.ToRawAngleInUnit(AngularUnit.Degree) * 3600d;
+            double localValue = value.Value.ToRawAngleInUnit(AngularUnit.DecimalDegrees) * 3600d;
 
             // The precision is fixed at five decimals, so the Precision property does not change
             // the digits; changing precision only re-renders the text.
@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         /// <inheritdoc />
         protected override string GetValueInUnitLabel(double value)
         {
-            return FastConvert.ToString(value.ToRawAngleInUnit(AngularUnit.Degree) * 3600d, 5) + "\"";
+            return FastConvert.ToString(value.ToRawAngleInUnit(AngularUnit.DecimalDegrees) * 3600d, 5) + "\"";
         }
 
         /// <inheritdoc />
@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // This compares the stored value with the edited seconds to five decimals. If they are
             // equal, the method returns early, so a round trip through the text does not write
             // back a slightly different double.
-            if (CompareDoubleValue(Value.ToRawAngleInUnit(AngularUnit.Degree) * 3600d,
+            if (CompareDoubleValue(Value.ToRawAngleInUnit(AngularUnit.DecimalDegrees) * 3600d,
                     previousValue, 5) == 0)
             {
                 return;
@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
             // This reverses the display conversion: seconds are divided by 3600 to get degrees,
             // then turned back into the base angle.
-            var convertedValue = (previousValue / 3600d).ToRawAngle(AngularUnit.Degree);
+            var convertedValue = (previousValue / 3600d).ToRawAngle(AngularUnit.DecimalDegrees);
             // When the value is out of range, it is flagged and not committed, and Value keeps its
             // last valid content.
             HasInvalidRangeError = !IsValueInRange(convertedValue, MinValue, MaxValue, AllowMinValue, AllowMaxValue);
@@ -152,7 +152,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return;
             }
 
-            EmptyValueInUnit = EmptyValue.ToRawAngleInUnit(AngularUnit.Degree) * 3600d;
+            EmptyValueInUnit = EmptyValue.ToRawAngleInUnit(AngularUnit.DecimalDegrees) * 3600d;
         }
 
 
@@ -164,7 +164,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return;
             }
 
-            FallbackValueInUnit = FallbackValue.ToRawAngleInUnit(AngularUnit.Degree) * 3600d;
+            FallbackValueInUnit = FallbackValue.ToRawAngleInUnit(AngularUnit.DecimalDegrees) * 3600d;
         }
 
         private void SetMaxValueInUnit()
@@ -176,7 +176,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return;
             }
 
-            MaxValueInUnit = MaxValue.ToRawAngleInUnit(AngularUnit.Degree) * 3600d;
+            MaxValueInUnit = MaxValue.ToRawAngleInUnit(AngularUnit.DecimalDegrees) * 3600d;
         }
 
         private void SetMinValueInUnit()
@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return;
             }
 
-            MinValueInUnit = MinValue.ToRawAngleInUnit(AngularUnit.Degree) * 3600d;
+            MinValueInUnit = MinValue.ToRawAngleInUnit(AngularUnit.DecimalDegrees) * 3600d;
         }
 
         private void SetValueInUnit()
@@ -199,7 +199,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return;
             }
 
-            ValueInUnit = Value.ToRawAngleInUnit(AngularUnit.Degree) * 3600d;
+            ValueInUnit = Value.ToRawAngleInUnit(AngularUnit.DecimalDegrees) * 3600d;
         }
     }
 }

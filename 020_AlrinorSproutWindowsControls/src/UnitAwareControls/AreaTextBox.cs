@@ -94,11 +94,11 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
             int precision = Precision;
             var unit = Unit;
-            // AreaUnit.None means no conversion is done, and values pass through in the base unit.
-            var currentValueInUnit = unit == AreaUnit.None ? Value : Value.ToAreaInUnit(unit);
+            // AreaUnit.Undefined means no conversion is done, and values pass through in the base unit.
+            var currentValueInUnit = unit == AreaUnit.Undefined ? Value : Value.ToAreaInUnit(unit);
             // NaN skips the conversion, so clearing the text produces a NaN Value rather than
             // going through a unit formula.
-            double newValue = unit == AreaUnit.None || double.IsNaN(previousValue) ? previousValue : previousValue.ToArea(unit);
+            double newValue = unit == AreaUnit.Undefined || double.IsNaN(previousValue) ? previousValue : previousValue.ToArea(unit);
             // The range check runs before the equality check, so an out-of-range entry is flagged
             // even when it matches the current Value.
             HasInvalidRangeError = !IsValueInRange(newValue, MinValue, MaxValue, AllowMinValue, AllowMaxValue);
@@ -132,7 +132,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return double.NaN;
             }
 
-            if (unit == AreaUnit.None)
+            if (unit == AreaUnit.Undefined)
             {
                 return sourceValue;
             }
@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return null;
             }
 
-            return unit != AreaUnit.None ? sourceValue.ToAreaInUnit(unit) : sourceValue;
+            return unit != AreaUnit.Undefined ? sourceValue.ToAreaInUnit(unit) : sourceValue;
         }
         /// <summary>
         /// A unit change re-derives every cached in-unit value so the limits, text and messages

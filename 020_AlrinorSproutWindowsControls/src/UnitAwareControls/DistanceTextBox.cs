@@ -124,9 +124,9 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             var precision = Precision;
 
             var unit = Unit;
-            // LinearUnit.None means no conversion; values pass through as they are.
-            var newValue = unit == LinearUnit.None ? Value : Value.ToDistanceInUnit(unit);
-            var valueInUnit = unit == LinearUnit.None || double.IsNaN(originalValueInUnit)
+            // LinearUnit.Undefined means no conversion; values pass through as they are.
+            var newValue = unit == LinearUnit.Undefined ? Value : Value.ToDistanceInUnit(unit);
+            var valueInUnit = unit == LinearUnit.Undefined || double.IsNaN(originalValueInUnit)
                                   ? originalValueInUnit
                                   : originalValueInUnit.ToDistance(unit);
 
@@ -179,7 +179,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return double.NaN;
             }
 
-            return unit == LinearUnit.None ? sourceValue : sourceValue.ToDistanceInUnit(unit);
+            return unit == LinearUnit.Undefined ? sourceValue : sourceValue.ToDistanceInUnit(unit);
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return null;
             }
 
-            return unit == LinearUnit.None ? sourceValue : sourceValue.ToDistanceInUnit(unit);
+            return unit == LinearUnit.Undefined ? sourceValue : sourceValue.ToDistanceInUnit(unit);
         }
 
         private static void OnUnitPropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)

@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         /// </summary>
         protected override double ConvertValueToUnit(double value, AngularUnit currentUnit)
         {
-            if (currentUnit != AngularUnit.Unspecified)
+            if (currentUnit != AngularUnit.Undefined)
             {
                 return value.ToLatitudeInUnit(currentUnit);
             }

@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         protected override double ConvertValueToUnit(double value, AngularUnit currentUnit)
         {
             // With no angular unit the value cannot be expressed, so NaN is shown instead.
-            if (currentUnit == AngularUnit.None)
+            if (currentUnit == AngularUnit.Undefined)
             {
                 return double.NaN;
             }

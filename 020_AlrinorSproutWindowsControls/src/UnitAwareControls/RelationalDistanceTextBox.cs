@@ -87,8 +87,8 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             var baseUnit = this.Unit.ToBaseUnit();
             // The current Value is converted to the display unit so it can be compared with the
             // entered value at the current precision.
-            var value = baseUnit == LinearUnit.Unknown ? this.Value : this.Value.ToRelationalDistanceInUnit(this.Unit);
-            var newValue = baseUnit == LinearUnit.Unknown || double.IsNaN(valueInUnit)
+            var value = baseUnit == LinearUnit.Undefined ? this.Value : this.Value.ToRelationalDistanceInUnit(this.Unit);
+            var newValue = baseUnit == LinearUnit.Undefined || double.IsNaN(valueInUnit)
                                ? valueInUnit 
                                : valueInUnit.ToRelationalDistance(this.Unit);
 
@@ -123,7 +123,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 // doubles.
                 return double.NaN;
             }
-            return unit == LinearUnit.Unknown ? sourceValue : sourceValue.ToRelationalDistanceInUnit(unit);
+            return unit == LinearUnit.Undefined ? sourceValue : sourceValue.ToRelationalDistanceInUnit(unit);
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 // A NaN limit or value becomes null, which means no limit or no value.
                 return null;
             }
-            return (unit == LinearUnit.Unknown ? sourceValue : sourceValue.ToRelationalDistanceInUnit(unit));
+            return (unit == LinearUnit.Undefined ? sourceValue : sourceValue.ToRelationalDistanceInUnit(unit));
         }
 
         /// <summary>

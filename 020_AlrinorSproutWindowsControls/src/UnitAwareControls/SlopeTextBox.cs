@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                             "Unit",
                             typeof(AngularUnit),
                             typeof(SlopeTextBox),
-                            new PropertyMetadata(AngularUnit.Degree, OnUnitPropertyChangedCallback));
+                            new PropertyMetadata(AngularUnit.DecimalDegrees, OnUnitPropertyChangedCallback));
 
             DefaultStyleKeyProperty.OverrideMetadata(typeof(SlopeTextBox), new FrameworkPropertyMetadata(typeof(SlopeTextBox)));
         }

@@ -297,19 +297,19 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
                 if (!double.IsNaN(MinValue) && !double.IsNaN(MaxValue))
                 {
-                    return string.Format(CultureInfo.CurrentUICulture, Resources.ValidRangeIsMinMax,
+                    return string.Format(CultureInfo.CurrentUICulture, Properties.Resources.ValidRangeIsMinMax,
                         GetValueInUnitLabel(MinValue), GetValueInUnitLabel(MaxValue));
                 }
 
                 if (!double.IsNaN(MaxValue))
                 {
-                    return string.Format(CultureInfo.CurrentUICulture, Resources.MaxRangeIsMax,
+                    return string.Format(CultureInfo.CurrentUICulture, Properties.Resources.MaxRangeIsMax,
                         GetValueInUnitLabel(MaxValue));
                 }
 
                 if (!double.IsNaN(MinValue))
                 {
-                    return string.Format(CultureInfo.CurrentUICulture, Resources.MinRangeIsMin,
+                    return string.Format(CultureInfo.CurrentUICulture, Properties.Resources.MinRangeIsMin,
                         GetValueInUnitLabel(MinValue));
                 }
 

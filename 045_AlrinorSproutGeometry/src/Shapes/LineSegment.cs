@@ -329,7 +329,7 @@ namespace Alrinor.Sprout.Geometry.Shapes
       Segment3 segment3 = LineSegment.ToSegment3(this);
       Vector3D vector3D;
       Segment3.ToVector3(ref segment3, out vector3D);
-      return Vector3D.Normalize(vector3D);
+      return Vector3D.Normalize(MathUtil.ValueNaNAware(vector3D));
     }
 
     /// <summary>Gets the tangent going out of this <see cref="T:Alrinor.Sprout.Geometry.Contracts.ICurve" />.</summary>

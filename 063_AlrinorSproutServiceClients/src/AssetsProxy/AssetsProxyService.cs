@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Service.Clients.AssetsProxy
         /// <summary>
         /// Defines the deserializer.
         /// </summary>
-        private readonly RestSharp.Deserializers.JsonDeserializer deserializer;
+        private readonly RestSharp.Serialization.Json.JsonDeserializer deserializer;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="AssetsProxyService"/> class.
@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Service.Clients.AssetsProxy
         public AssetsProxyService(IRestClient restClient)
         {
             this.restClient = restClient ?? throw new ArgumentNullException("restClient");
-            this.deserializer = new RestSharp.Deserializers.JsonDeserializer();
+            this.deserializer = new RestSharp.Serialization.Json.JsonDeserializer();
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ using Newtonsoft.Json.Linq;
 using NLog;
 using RestSharp;
 using RestSharp.Authenticators;
-using RestSharp.Deserializers;
+using RestSharp.Serialization.Json;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -677,11 +677,11 @@ namespace Alrinor.Sprout.Service.Clients.BentleyWSG
         // continue.
         if (response.ResponseStatus == ResponseStatus.Completed)
         {
-          tcs.SetResult(new ServiceResult<byte[]>());
+          tcs.SetResult(new ServiceResult<byte[]>(response.RawBytes));
         }
         else
         {
-          tcs.SetResult(new ServiceResult<byte[]>());
+          tcs.SetResult(new ServiceResult<byte[]>(null, response.ErrorMessage));
         }
       };
 

@@ -22,9 +22,9 @@ namespace Alrinor.Sprout.Service.Clients.GnssInternetDownload
                 Position = new Dom.Position
                 {
                     CRS = new Dom.CoordinateReferenceSystem(Dom.CoordinateReferenceSystem.WGS84),
-                    Dimension = DimensionKind.Three,
-                    X = station.Latitude.ToLatitude(AngularUnit.Degree),
-                    Y = station.Longitude.ToLongitude(AngularUnit.Degree),
+                    Dimension = DimensionKind.XYZ,
+                    X = station.Latitude.ToLatitude(AngularUnit.DecimalDegrees),
+                    Y = station.Longitude.ToLongitude(AngularUnit.DecimalDegrees),
                     Z = station.Altitude.GetValueOrDefault()
                 },
                 SamplingRate = TimeSpan.FromSeconds(station.SamplingRate),

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
     /// Represents authorization information for Procore calls,
     /// including the tokens and also expiration and duration.
     /// </summary>
-    internal sealed class AuthorizationInfo
+    internal sealed partial class AuthorizationInfo
     {
         /// <summary>
         /// The callback URL for Procore requests.
@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
         /// <summary>
         /// Prevents a default instance of the <see cref="AuthorizationInfo"/> class from being created.
         /// </summary>
-        private AuthorizationInfo()
+        public AuthorizationInfo()
         {
         }
 
@@ -166,7 +166,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
             // Decryption needs the same joined key used in the constructor; changing either half
             // makes stored tokens unreadable.
             return accessToken.Decrypt(
-                Encryption.ProcoreAppKey1 + Encryption.ProcoreAppKey2).ConvertToString();
+                Encryption.ProcoreAppKey1 + Encryption.ProcoreAppKey2);
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
             // Same key as for the access token; both tokens must always be encrypted and decrypted
             // together.
             return refreshToken.Decrypt(
-                Encryption.ProcoreAppKey1 + Encryption.ProcoreAppKey2).ConvertToString();
+                Encryption.ProcoreAppKey1 + Encryption.ProcoreAppKey2);
         }
         
         private string accessToken;

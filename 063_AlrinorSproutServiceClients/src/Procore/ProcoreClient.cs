@@ -13,7 +13,7 @@ using Alrinor.Sprout.Service.Contracts;
 using Alrinor.Sprout.Service.Contracts.Procore;
 using NLog;
 using RestSharp;
-using RestSharp.Deserializers;
+using RestSharp.Serialization.Json;
 
 namespace Alrinor.Sprout.Service.Clients.Procore
 {
@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
         public Task<ServiceResult<bool>> Authorize(IOAuth2Settings oAuth2Settings, Action<IOAuth2Settings> updateOAuth2SettingsAction,
             CancellationToken cancellationToken)
         {
-            Guard.NotNull(oAuth2Settings, nameof(oAuth2Settings));
+            Core.Guard.ArgumentNotNull(oAuth2Settings, nameof(oAuth2Settings));
 
             // Stored before the refresh starts, so the client keeps the saved token state even if
             // the refresh fails.
@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
             // The argument is passed on as the refresh token of a refresh_token grant, not as an
             // authorization code. An empty value never reaches the network and fails with the
             // login-failed message.
-            return UpdateAuthorization(authorizationInfo.GetAuthorizationCode(), cancellationToken);
+            return UpdateAuthorization(authorizationInfo.GetRefreshToken(), cancellationToken);
         }
 
         public Task<ServiceResult<bool>> Authorize(string authorizationCode, Action<IOAuth2Settings> updateOAuth2SettingsAction,
@@ -142,7 +142,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                                 // The callback is whatever was handed to the Authorize overload
                                 // that ran last. It must be set before any token response arrives,
                                 // or this call throws inside the RestSharp callback.
-                                updateOAuth2Settings(authorizationInfo);
+                                updateOAuth2Settings(AuthorizationInfo.ToOAuth2Settings(authorizationInfo));
                             }
 
                             // TrySetResult is used because an abort can resolve the task first.
@@ -420,7 +420,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                     file = new
                     {
                         parent_id = parentFolderId,
-                        name = fileName,
+                        name = Path.GetFileName(fileName),
                         upload_uuid = upload.UploadUuid,
                         representation_status = "not_started" // Force not to convert the file as we do not have a viewer
                     }
@@ -932,7 +932,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                                 authorizationInfo.FillExpirationDate();
                                 // Every successful refresh invokes this, so the caller's store is
                                 // rewritten each time a public list or upload method runs.
-                                updateOAuth2Settings(authorizationInfo);
+                                updateOAuth2Settings(AuthorizationInfo.ToOAuth2Settings(authorizationInfo));
                             }
 
                             cts.TrySetResult(new ServiceResult<bool>(response.IsSuccessful, response.ErrorMessage));

@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                         // owned by formData and released when it is disposed.
                         var stringContent = new StringContent(keyValuePair.Value, null, null);
 #pragma warning restore IDISP007
-                        stringContent.Headers.Add("Content-Disposition", $"form-data; name=\"{keyValuePair.Key}\";");
+                        stringContent.Headers.TryAddWithoutValidation("Content-Disposition", $"form-data; name=\"{keyValuePair.Key}\";");
                         formData.Add(stringContent);
                     }
 
@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
                     // If the name is anything other than "file" S3 upload fails.
 #pragma warning disable IDISP007
                     var content = new ByteArrayContent(File.ReadAllBytes(fileName));
-                    content.Headers.Add("Content-Disposition", $"form-data; name=\"file\"; filename=\"{Path.GetFileName(fileName)}\";");
+                    content.Headers.TryAddWithoutValidation("Content-Disposition", $"form-data; name=\"file\"; filename=\"{Path.GetFileName(fileName)}\";");
                     formData.Add(content);
 #pragma warning restore IDISP007
 

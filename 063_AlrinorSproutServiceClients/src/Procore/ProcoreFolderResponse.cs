@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Service.Clients.Procore
     /// Folder entry from the document storage reply, filled by Newtonsoft.Json; it nests child
     /// files and folders of the same response types.
     /// </summary>
-    internal sealed class ProcoreFolderResponse : ProcoreBaseResponse
+    internal sealed partial class ProcoreFolderResponse : ProcoreBaseResponse
     {
         private List<ProcoreFileResponse> _files;
         private List<ProcoreFolderResponse> _folders;

@@ -7,7 +7,7 @@ using Alrinor.Sprout.Telemetry;
 using NLog;
 using RestSharp;
 using RestSharp.Authenticators;
-using RestSharp.Deserializers;
+using RestSharp.Serialization.Json;
 using RestSharp.Extensions;
 using System;
 using System.Collections.Generic;
@@ -604,7 +604,7 @@ namespace Alrinor.Sprout.Service.Clients.SmartNet
                 byte[] rawData = typeof(SmartNetClient).Assembly.GetManifestResourceStream("Alrinor.Sprout.Service.Clients.SmartNet.SmartNetPackageCertificate.pfx").ReadAsBytes();
 
                 // Private key is password encrypted and would be extracted at runtime and imported to X509Certificate2Collection
-                var secureStringPassword = (SecureString)"<ENCRYPTED_CERTIFICATE_PASSWORD>".Decrypt("<CERTIFICATE_PASSWORD_KEY>");
+                var secureStringPassword = new NetworkCredential(string.Empty, "<ENCRYPTED_CERTIFICATE_PASSWORD>".Decrypt("<CERTIFICATE_PASSWORD_KEY>")).SecurePassword;
 
                 try
                 {

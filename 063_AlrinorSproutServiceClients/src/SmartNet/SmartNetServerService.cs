@@ -3,17 +3,11 @@ namespace Alrinor.Sprout.Service.Clients.SmartNet
     using System;
     using System.Collections.Generic;
     using System.Net.Http;
-    using Alrinor.Sprout.DataContract;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Service.Contracts;
-    using Alrinor.Sprout.Service.Contracts.SmartNet;
-    using Alrinor.Sprout.Utility.Logger;
-    using Alrinor.Sprout.Utility.Configs;
-    using Alrinor.Sprout.Workspace.Interfaces;
     using Alrinor.Sprout.Persistence;
     using RestSharp;
     using RestSharp.Authenticators;
-    using SevenZip;
     using Newtonsoft.Json;
     using System.Net.Http.Headers;
     using System.ServiceModel;

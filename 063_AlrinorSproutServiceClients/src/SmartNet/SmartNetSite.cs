@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Service.Clients.SmartNet
 
             // Flags are OR-ed into this value, so a repeated name changes nothing. If no name
             // matches, the station keeps NONE.
-            GnssSatelliteSystem satSystem = GnssSatelliteSystem.NONE;
+            GnssSatelliteSystem satSystem = GnssSatelliteSystem.None;
             // SatelliteSystem must not be null here, or the split throws. The text is split on
             // commas only, so "GPS, GLONASS" and "GPS,GLONASS" give the same flags once each part
             // is trimmed.
@@ -127,7 +127,7 @@ namespace Alrinor.Sprout.Service.Clients.SmartNet
                 string strSatSystem = list[i].Trim();
                 if (strSatSystem == CommonConstants.SATSYSTEMS_GLONASS)
                 {
-                    satSystem |= GnssSatelliteSystem.GLONASS;
+                    satSystem |= GnssSatelliteSystem.Glonass;
                 }
                 else if (strSatSystem == CommonConstants.SATSYSTEMS_GPS)
                 {
@@ -135,15 +135,15 @@ namespace Alrinor.Sprout.Service.Clients.SmartNet
                 }
                 else if (strSatSystem == CommonConstants.SATSYSTEMS_BEIDOU)
                 {
-                    satSystem |= GnssSatelliteSystem.BEIDOU;
+                    satSystem |= GnssSatelliteSystem.Beidou;
                 }
                 else if (strSatSystem == CommonConstants.SATSYSTEMS_GALILEO)
                 {
-                    satSystem |= GnssSatelliteSystem.GALILEO;
+                    satSystem |= GnssSatelliteSystem.Galileo;
                 }
                 else if (strSatSystem == CommonConstants.SATSYSTEMS_IRNSS)
                 {
-                    satSystem |= GnssSatelliteSystem.IRNSS;
+                    // Alrinor.Sprout.Dom.Gnss.SatelliteSystem has no IRNSS flag: the name is read and adds none.
                 }
                 else if (strSatSystem == CommonConstants.SATSYSTEMS_QZSS)
                 {
@@ -165,10 +165,10 @@ namespace Alrinor.Sprout.Service.Clients.SmartNet
             // three dimensions, with Height passed through unconverted.
             referenceStation.Position = new Position(
                 CoordinateReferenceSystem.WGS84,
-                Sprout.Math.Units.Latitude.ToValue(this.Latitude, Sprout.Math.Units.AngularUnit.Degrees),
-                Sprout.Math.Units.Longitude.ToValue(this.Longitude, Sprout.Math.Units.AngularUnit.Degrees),
+                Sprout.Math.Units.Latitude.ToValue(this.Latitude, Sprout.Math.Units.AngularUnit.DecimalDegrees),
+                Sprout.Math.Units.Longitude.ToValue(this.Longitude, Sprout.Math.Units.AngularUnit.DecimalDegrees),
                 this.Height,
-                Sprout.Geometry.Contracts.DimensionKind.ThreeD);
+                Sprout.Geometry.Contracts.DimensionKind.XYZ);
             // DataRate is copied as the sampling interval, for example 1 second, with no check
             // that it is positive.
             referenceStation.SamplingRate = this.DataRate;

@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Dom.Persistence.ClassificationRules
             {
                 // Lists the allowed kinds only, translated, in argument order; the separator is
                 // written " ," and produces "A ,B".
-                var attributeKinds = string.Join(" ,", AllowedAttributeKinds.Select(EnumTranslationProvider.GetTranslation));
+                var attributeKinds = string.Join(" ,", AllowedAttributeKinds.Select(k => k.GetTranslation()));
                 return string.Format(Properties.Resources.AttributeKindFilter_Description, attributeKinds);
             }
         }

@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Dom.Persistence.ClassificationRules
                 {
                     // Each region is shown by its translated name, joined with commas, so the
                     // message follows the translation provider.
-                    regionsString = string.Join(", ", this.AllowedAttributeRegions.Select(EnumTranslationProvider.GetTranslation<CodeAttributeRegion>));
+                    regionsString = string.Join(", ", this.AllowedAttributeRegions.Select(r => r.GetTranslation()));
                 }
 
                 return string.Format(Resources.AttributeRegionFilter_Description, regionsString);

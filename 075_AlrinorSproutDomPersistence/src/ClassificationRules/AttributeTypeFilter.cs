@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Dom.Persistence.ClassificationRules
             {
                 // Lists the allowed types only, translated, in argument order; the separator is
                 // written " ," and produces "A ,B".
-                var attributeTypes = string.Join(" ,", AllowedAttributeTypes.Select(EnumTranslationProvider.GetTranslation));
+                var attributeTypes = string.Join(" ,", AllowedAttributeTypes.Select(k => k.GetTranslation()));
                 return string.Format(Properties.Resources.AttributeTypeFilter_Description, attributeTypes);
             }
         }

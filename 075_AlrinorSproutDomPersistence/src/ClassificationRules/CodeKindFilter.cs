@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Dom.Persistence.ClassificationRules
     /// <summary>
     /// Classification rule for whether or not a code has a certain CodeKind
     /// </summary>
-    public sealed class CodeKindFilter : ICodeClassificationRule
+    public sealed partial class CodeKindFilter : ICodeClassificationRule
     {
         #region Static methods and properties
 
@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Dom.Persistence.ClassificationRules
             {
                 // Each allowed kind is turned into its translated display text and joined with ",
                 // ". If there are no allowed kinds, the placeholder gets an empty string.
-                var allowedCodeKindsTranslation = string.Join(", ", AllowedCodeKinds.Select(EnumTranslationProvider.GetTranslation).ToArray());
+                var allowedCodeKindsTranslation = string.Join(", ", AllowedCodeKinds.Select(k => k.GetTranslation()).ToArray());
                 // Unlike the other rules, no culture is passed here, so the current culture is
                 // used for formatting.
                 return string.Format(Resources.CodeKindFilter_Description, allowedCodeKindsTranslation);

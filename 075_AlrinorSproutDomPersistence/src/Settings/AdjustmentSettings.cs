@@ -585,7 +585,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
             this.absoluteStandardDeviationZenithAngle = 4.84813681109536E-05;
             this.aposterioriUsage = Alrinor.Sprout.Dom.Adjustment.AposterioriUsage.TotalUncertainty;
             this.aprioriGNSS = 10;
-            this.dimensionKind = Alrinor.Sprout.Geometry.Contracts.DimensionKind.ThreeD;
+            this.dimensionKind = Alrinor.Sprout.Geometry.Contracts.DimensionKind.XYZ;
             this.gNSSCentringAndHeightErrorUsage = Alrinor.Sprout.Dom.Adjustment.CentringAndHeightErrorUsage.RoverErrors;
             this.iterationCriteria = 0.0001;
             this.knownStationStochasticsKind = Alrinor.Sprout.Dom.Adjustment.KnownStationStochasticsKind
@@ -638,7 +638,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
             this.absoluteStandardDeviationZenithAngle = 4.84813681109536E-05;
             this.aposterioriUsage = Alrinor.Sprout.Dom.Adjustment.AposterioriUsage.TotalUncertainty;
             this.aprioriGNSS = 10;
-            this.dimensionKind = Alrinor.Sprout.Geometry.Contracts.DimensionKind.ThreeD;
+            this.dimensionKind = Alrinor.Sprout.Geometry.Contracts.DimensionKind.XYZ;
             this.gNSSCentringAndHeightErrorUsage = Alrinor.Sprout.Dom.Adjustment.CentringAndHeightErrorUsage.RoverErrors;
             this.iterationCriteria = 0.0001;
             this.knownStationStochasticsKind = Alrinor.Sprout.Dom.Adjustment.KnownStationStochasticsKind

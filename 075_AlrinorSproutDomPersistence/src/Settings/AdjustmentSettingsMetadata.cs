@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
 {
 	[Serializable]
 	[GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-	public sealed class AdjustmentSettingsMetadata : MetadataObject
+	public sealed partial class AdjustmentSettingsMetadata : MetadataObject
 	{
 		private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
 		private static EqualsBuilder<IAdjustmentSettings> EqualsBuilder;

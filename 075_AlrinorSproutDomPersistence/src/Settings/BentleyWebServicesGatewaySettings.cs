@@ -45,14 +45,14 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         public BentleyWebServicesGatewaySettings()
         {
             this.name = System.String.Empty;
-            this.credentials = new Alrinor.Sprout.Dom.Persistence.Settings.NetworkCredentialInfo();
+            this.credentials = new Alrinor.Sprout.Dom.NetworkCredentialInfo();
             this.connectOnStartup = true;
         }
 
         public BentleyWebServicesGatewaySettings(BentleyWebServicesGatewaySettings other)
         {
             this.name = System.String.Empty;
-            this.credentials = new Alrinor.Sprout.Dom.Persistence.Settings.NetworkCredentialInfo();
+            this.credentials = new Alrinor.Sprout.Dom.NetworkCredentialInfo();
             this.connectOnStartup = true;
             this.CloneFrom(other);
         }

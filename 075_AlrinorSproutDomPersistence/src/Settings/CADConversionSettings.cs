@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
 {
     [Serializable, GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
     [MetadataType(typeof(CADConversionSettingsMetadata))]
-    public class CADConversionSettings : PersistenceSettings, ICADConversionSettings, IMetadataProvider, IEquatable<ICADConversionSettings>, IEquatable<CADConversionSettings>
+    public partial class CADConversionSettings : PersistenceSettings, ICADConversionSettings, IMetadataProvider, IEquatable<ICADConversionSettings>, IEquatable<CADConversionSettings>
     {
         #region FIELDZ
 
@@ -288,11 +288,11 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
             // Heights are compared with a tolerance of double.Epsilon, the smallest positive
             // double. In practice this acts as an exact comparison: a default of 0 and a value of
             // 1e-300 still count as a change.
-            if (Math.Abs(DefaultHeight - settingsObj.DefaultHeight) > double.Epsilon)
+            if (System.Math.Abs(DefaultHeight - settingsObj.DefaultHeight) > double.Epsilon)
                 return true;
             if (UseHeightToExclude != settingsObj.UseHeightToExclude)
                 return true;
-            return Math.Abs(HeightToExclude - settingsObj.HeightToExclude) > double.Epsilon;
+            return System.Math.Abs(HeightToExclude - settingsObj.HeightToExclude) > double.Epsilon;
         }
 
         /// <summary>

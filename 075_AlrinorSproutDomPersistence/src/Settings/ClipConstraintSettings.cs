@@ -9,7 +9,6 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Utility;
-    using Alrinor.Sprout.Dom.Model;
 
     /// <summary>
     /// The settings needed for Clip business logic

@@ -92,7 +92,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         {
             this.minorInterval = 10.0;
             this.majorFrequency = 5;
-            this.smoothingKind = ContourSmoothingKind.Spline;
+            this.smoothingKind = ContourSmoothingKind.BSpline;
             this.minNumberOfPoints = 4;
             this.minEdgeLength = 0.5;
             this.maxEdgeLength = 0.5;
@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         {
             this.minorInterval = 10.0;
             this.majorFrequency = 5;
-            this.smoothingKind = ContourSmoothingKind.Spline;
+            this.smoothingKind = ContourSmoothingKind.BSpline;
             this.minNumberOfPoints = 4;
             this.minEdgeLength = 0.5;
             this.maxEdgeLength = 0.5;

@@ -118,8 +118,8 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
 
         static CoordinateSystemManagerSettings()
         {
-            CoordinateSystemManagerSettings.EqualsBuilder = new Alrinor.Sprout.Utility.EqualsBuilder<CoordinateSystemManagerSettings>().Include<Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings>(((Expression<Func<CoordinateSystemManagerSettings, IUnitSettings>>)(_ => _.UnitSettings)).Compile());
-            CoordinateSystemManagerSettings.HashCodeBuilder = new Alrinor.Sprout.Utility.HashCodeBuilder<CoordinateSystemManagerSettings>().Include<Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings>(((Expression<Func<CoordinateSystemManagerSettings, IUnitSettings>>)(_ => _.UnitSettings)).Compile());
+            CoordinateSystemManagerSettings.EqualsBuilder = new Alrinor.Sprout.Utility.EqualsBuilder<CoordinateSystemManagerSettings>().Include<Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings>(((Expression<Func<CoordinateSystemManagerSettings, IUnitSettings>>)(_ => _.UnitSettings)));
+            CoordinateSystemManagerSettings.HashCodeBuilder = new Alrinor.Sprout.Utility.HashCodeBuilder<CoordinateSystemManagerSettings>().Include<Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings>(((Expression<Func<CoordinateSystemManagerSettings, IUnitSettings>>)(_ => _.UnitSettings)));
             CoordinateSystemManagerSettings.DefaultSettingsField = new CoordinateSystemManagerSettings().AsReadOnly();
         }
     }

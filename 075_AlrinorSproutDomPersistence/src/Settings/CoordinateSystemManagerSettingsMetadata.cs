@@ -37,14 +37,14 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
     {
       get
       {
-        return typeof (global::Alrinor.Sprout.Dom.ICoordinateSystemManagerSettings);
+        return typeof (global::Alrinor.Sprout.Dom.Persistence.Settings.ICoordinateSystemManagerSettings);
       }
     }
 
     /// <summary>
     /// Static form so callers holding typed settings can compare without an instance of this class.
     /// </summary>
-    public static bool AreEqual(global::Alrinor.Sprout.Dom.ICoordinateSystemManagerSettings a, global::Alrinor.Sprout.Dom.ICoordinateSystemManagerSettings b)
+    public static bool AreEqual(global::Alrinor.Sprout.Dom.Persistence.Settings.ICoordinateSystemManagerSettings a, global::Alrinor.Sprout.Dom.Persistence.Settings.ICoordinateSystemManagerSettings b)
     {
       return CoordinateSystemManagerSettingsMetadata.EqualsBuilder.AreInterfaceEqual(a, b);
     }
@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
     {
       // An argument that does not implement ICoordinateSystemManagerSettings becomes null through
       // the as cast rather than throwing, so the outcome depends on how EqualsBuilder treats null.
-      return CoordinateSystemManagerSettingsMetadata.AreEqual(a as global::Alrinor.Sprout.Dom.ICoordinateSystemManagerSettings, b as global::Alrinor.Sprout.Dom.ICoordinateSystemManagerSettings);
+      return CoordinateSystemManagerSettingsMetadata.AreEqual(a as global::Alrinor.Sprout.Dom.Persistence.Settings.ICoordinateSystemManagerSettings, b as global::Alrinor.Sprout.Dom.Persistence.Settings.ICoordinateSystemManagerSettings);
     }
 
     private static global::System.Collections.Generic.Dictionary<string, global::Alrinor.Sprout.Model.IPropertyMetadata> CreateProperties()
@@ -64,10 +64,10 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
       {
         {
           "UnitSettings",
-          (global::Alrinor.Sprout.Model.IPropertyMetadata) new global::Alrinor.Sprout.Model.PropertyMetadata<global::Alrinor.Sprout.Dom.ICoordinateSystemManagerSettings, global::Alrinor.Sprout.Dom.IUnitSettings>("UnitSettings", (global::Alrinor.Sprout.Model.Measures.MeasureBase) null, (global::Alrinor.Sprout.Model.Constraints.ICheckableConstraintList<global::Alrinor.Sprout.Dom.IUnitSettings>) new global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<global::Alrinor.Sprout.Dom.IUnitSettings>(new global::Alrinor.Sprout.Model.Constraints.ICheckableConstraint<global::Alrinor.Sprout.Dom.IUnitSettings>[1]
+          (global::Alrinor.Sprout.Model.IPropertyMetadata) new global::Alrinor.Sprout.Model.PropertyMetadata<global::Alrinor.Sprout.Dom.Persistence.Settings.ICoordinateSystemManagerSettings, global::Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings>("UnitSettings", (global::Alrinor.Sprout.Model.Measures.MeasureBase) null, new global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<global::Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings>(new global::Alrinor.Sprout.Model.Constraints.ICheckableConstraint<global::Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings>[1]
           {
-            (global::Alrinor.Sprout.Model.Constraints.ICheckableConstraint<global::Alrinor.Sprout.Dom.IUnitSettings>) new global::Alrinor.Sprout.Model.Constraints.NotNullConstraint()
-          }), (global::Alrinor.Sprout.Model.Constraints.ICheckableConstraintList<global::Alrinor.Sprout.Dom.IUnitSettings>) global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<global::Alrinor.Sprout.Dom.IUnitSettings>.Empty, false)
+            (global::Alrinor.Sprout.Model.Constraints.ICheckableConstraint<global::Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings>) new global::Alrinor.Sprout.Model.Constraints.NotNullConstraint()
+          }), global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<global::Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings>.Empty, false)
         }
       };
     }

@@ -141,7 +141,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
 		public CoordinateSystemSettings()
 		{
 			coordinateDisplay = CoordinateDisplay.LocalAndWGS84;
-			coordinateSystem = CoordinateSystemKind.Geographic;
+			coordinateSystem = CoordinateSystemKind.Ellipsoidal;
 			geodeticDatum = GeodeticDatumKind.NAD83;
 			heightKind = HeightKind.VerticalOffset;
 			showWGS84Cartesian = true;
@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
 		public CoordinateSystemSettings(CoordinateSystemSettings other)
 		{
 			coordinateDisplay = CoordinateDisplay.LocalAndWGS84;
-			coordinateSystem = CoordinateSystemKind.Geographic;
+			coordinateSystem = CoordinateSystemKind.Ellipsoidal;
 			geodeticDatum = GeodeticDatumKind.NAD83;
 			heightKind = HeightKind.VerticalOffset;
 			showWGS84Cartesian = true;

@@ -68,10 +68,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         {
             return new Dictionary<string, IPropertyMetadata>()
 			{
-				{ "UnitSettings", new PropertyMetadata<IGNSSAntennaManagerSettings, IUnitSettings>("UnitSettings")
-				{
-					PropertyConstraints = new CheckedConstraints<IUnitSettings>(new List<IConstraint<IUnitSettings>> { new NotNullConstraint<IUnitSettings>() })
-				}
+				{ "UnitSettings", new PropertyMetadata<IGNSSAntennaManagerSettings, IUnitSettings>("UnitSettings", null, new CheckedConstraints<IUnitSettings>(new NotNullConstraint()), EnforcedConstraints<IUnitSettings>.Empty)
 				},
 			};
         }

@@ -6,7 +6,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Diff;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Utility;
@@ -61,70 +60,70 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
             null,
         new CheckedConstraints<IGNSSProcessingParameters>(new NotNullConstraint()),
             EnforcedConstraints<IGNSSProcessingParameters>.Empty,
-            isReadOnly: false)},
+            false)},
             {
             "TimeFormatPrecision", new PropertyMetadata<IGNSSSettings, int>(
             "TimeFormatPrecision",
             null,
         new CheckedConstraints<int>(new PositiveConstraint<int>()),
             EnforcedConstraints<int>.Empty,
-            isReadOnly: false)},
+            false)},
             {
             "ProcessingConfiguration", new PropertyMetadata<IGNSSSettings, IGNSSProcessingConfiguration>(
             "ProcessingConfiguration",
             null,
             CheckedConstraints<IGNSSProcessingConfiguration>.Empty,
             EnforcedConstraints<IGNSSProcessingConfiguration>.Empty,
-            isReadOnly: false)},
+            false)},
             {
             "StoreFixedResultsImmediately", new PropertyMetadata<IGNSSSettings, bool>(
             "StoreFixedResultsImmediately",
             null,
             CheckedConstraints<bool>.Empty,
             EnforcedConstraints<bool>.Empty,
-            isReadOnly: false)},
+            false)},
             {
             "StoreResultFilter", new PropertyMetadata<IGNSSSettings, StoreProcessingResultFilter>(
             "StoreResultFilter",
             null,
             CheckedConstraints<StoreProcessingResultFilter>.Empty,
             EnforcedConstraints<StoreProcessingResultFilter>.Empty,
-            isReadOnly: false)},
+            false)},
             {
             "SwitchToResultsAfterProcessing", new PropertyMetadata<IGNSSSettings, bool>(
             "SwitchToResultsAfterProcessing",
             null,
             CheckedConstraints<bool>.Empty,
             EnforcedConstraints<bool>.Empty,
-            isReadOnly: false)},
+            false)},
             {
             "ProcessNavigatedTracksAfterImport", new PropertyMetadata<IGNSSSettings, bool>(
             "ProcessNavigatedTracksAfterImport",
             null,
             CheckedConstraints<bool>.Empty,
             EnforcedConstraints<bool>.Empty,
-            isReadOnly: false)},
+            false)},
             {
             "SetAsAutomaticAfterImport", new PropertyMetadata<IGNSSSettings, bool>(
             "SetAsAutomaticAfterImport",
             null,
             CheckedConstraints<bool>.Empty,
             EnforcedConstraints<bool>.Empty,
-            isReadOnly: false)},
+            false)},
             {
             "ProcessingMode", new PropertyMetadata<IGNSSSettings, GNSSProcessingMode>(
             "ProcessingMode",
             null,
             CheckedConstraints<GNSSProcessingMode>.Empty,
             EnforcedConstraints<GNSSProcessingMode>.Empty,
-            isReadOnly: false)},
+            false)},
             {
             "TimeSystemKind", new PropertyMetadata<IGNSSSettings, TimeSystemKind>(
             "TimeSystemKind",
             null,
             CheckedConstraints<TimeSystemKind>.Empty,
             EnforcedConstraints<TimeSystemKind>.Empty,
-            isReadOnly: false)},    };
+            false)},    };
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
 
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
     [Serializable]
-    public sealed class GeospatialServiceSettingsMetadata : Alrinor.Sprout.Model.MetadataObject
+    public sealed partial class GeospatialServiceSettingsMetadata : Alrinor.Sprout.Model.MetadataObject
     {
         static System.Lazy<System.Collections.Generic.IDictionary<string, Alrinor.Sprout.Model.IPropertyMetadata>> properties;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Alrinor.Sprout.Dom.Persistence.ValidationAttributes;
 using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Dom.Persistence.Settings {

@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         private static HashCodeBuilder<ImagingSettings> HashCodeBuilder;
         
         [DataMember(Name = "pm")]
-        private ProcessingMode sfmProcessingMode = ProcessingMode.Full;
+        private ProcessingMode sfmProcessingMode = ProcessingMode.Precise;
         
         [DataMember(Name = "r")]
         private Resolution resolution = Resolution.Fine;
@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         private int numberOfObservationsFilterThreshold = 5;
         
         [DataMember(Name = "opm")]
-        private ProcessingMode orthophotoProcessingMode = ProcessingMode.Preview;
+        private ProcessingMode orthophotoProcessingMode = ProcessingMode.Fast;
         
         [DataMember(Name = "ops")]
         private double orthophotoSampling = 0.05;
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
                 .Include(settings => settings.VisualisationThreshold)
                 .Compile();
 
-            IPersistenceProvider persistenceProvider = ((IServiceLocator)ServiceProvider.Current).GetExport<IPersistenceProvider>().Value;
+            IPersistenceProvider persistenceProvider = ((IServiceLocator)Alrinor.Sprout.Core.Modularity.ServiceProvider.Current).GetExport<IPersistenceProvider>().Value;
             IPersistenceSerializer serializer = persistenceProvider != null ? persistenceProvider.GetSerializer() : null;
             if (serializer != null)
             {
@@ -245,7 +245,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
                     mvsProcessingParameter.MeshSampling = 0.15;
                     mvsProcessingParameter.MeshRefineTargetFaceArea = 0.45;
                     break;
-                case DSMTriangleSize.Coarse:
+                case DSMTriangleSize.Large:
                     mvsProcessingParameter.MeshRefineTargetFaceDistance = 0.45;
                     mvsProcessingParameter.MeshSampling = 0.45;
                     mvsProcessingParameter.MeshRefineTargetFaceArea = 1.35;
@@ -747,8 +747,8 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
                     {
                         double num = (double)value;
                         double num2 = num * num / 3.0;
-                        imagingSettings.GroundControlPointSigma2D = Math.Sqrt(num2);
-                        imagingSettings.GroundControlPointSigma1D = Math.Sqrt(2.0 * num2);
+                        imagingSettings.GroundControlPointSigma2D = System.Math.Sqrt(num2);
+                        imagingSettings.GroundControlPointSigma1D = System.Math.Sqrt(2.0 * num2);
                         return true;
                     }
                 }

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
     [Serializable]
     [MetadataType(typeof(InfrastructureSettingsMetadata))]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public class InfrastructureSettings : PersistenceSettings, IInfrastructureSettings, IMetadataProvider, IEquatable<IInfrastructureSettings>, IEquatable<InfrastructureSettings>
+    public partial class InfrastructureSettings : PersistenceSettings, IInfrastructureSettings, IMetadataProvider, IEquatable<IInfrastructureSettings>, IEquatable<InfrastructureSettings>
     {
         private static EqualsBuilder<InfrastructureSettings> EqualsBuilder;
         private static HashCodeBuilder<InfrastructureSettings> HashCodeBuilder;

@@ -8,9 +8,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
 
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
-    using Alrinor.Sprout.Model.Defaults;
     using Alrinor.Sprout.Model.Measures;
-    using Alrinor.Sprout.Model.Units;
     using Alrinor.Sprout.Utility;
 
     /// <summary>
@@ -19,7 +17,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
     [MetadataType(typeof(MeshingSettingsMetadata))]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
     [Serializable]
-    public class MeshingSettings : PersistenceSettings, IMeshingSettings, IMetadataProvider, IEquatable<IMeshingSettings>, IEquatable<MeshingSettings>
+    public partial class MeshingSettings : PersistenceSettings, IMeshingSettings, IMetadataProvider, IEquatable<IMeshingSettings>, IEquatable<MeshingSettings>
     {
         [DataMember(Name = "mintr")]
         private double minTriangleSize;

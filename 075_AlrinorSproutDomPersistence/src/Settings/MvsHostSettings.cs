@@ -7,17 +7,10 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
     using System.Runtime.Serialization;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Extensions;
-    using Alrinor.Sprout.Dom.Kernels;
-    using Alrinor.Sprout.Geomatics.CoordinateSystems.Projections;
-    using Alrinor.Sprout.Geomatics.CoordinateSystems.SpatialSystems;
-    using Alrinor.Sprout.Geomatics.CoordinateSystems.Towns;
-    using Alrinor.Sprout.Geomatics.CoordinateSystems.Transformation;
-    using Alrinor.Sprout.Geomatics.HGF;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
-    using Alrinor.Sprout.Model.Units;
     using Alrinor.Sprout.Utility;
     using Base = Alrinor.Sprout.Model.DomainObject;
 

@@ -5,17 +5,10 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
     using System.Collections.Generic;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Extensions;
-    using Alrinor.Sprout.Dom.Kernels;
-    using Alrinor.Sprout.Geomatics.CoordinateSystems.Projections;
-    using Alrinor.Sprout.Geomatics.CoordinateSystems.SpatialSystems;
-    using Alrinor.Sprout.Geomatics.CoordinateSystems.Towns;
-    using Alrinor.Sprout.Geomatics.CoordinateSystems.Transformation;
-    using Alrinor.Sprout.Geomatics.HGF;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Measures;
-    using Alrinor.Sprout.Model.Units;
     using Alrinor.Sprout.Utility;
     using Base = Alrinor.Sprout.Model.MetadataObject;
 
@@ -72,21 +65,21 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
                     "HostName", new PropertyMetadata<IMvsHostSettings, string>(
                         name: "HostName",
                         measure: null,
-                        constraints: EnforcedConstraints<string>.Empty,
+                        enforcedConstraints: EnforcedConstraints<string>.Empty,
                         checkedConstraints: CheckedConstraints<string>.Empty)
                 },
                 {
                     "HostPort", new PropertyMetadata<IMvsHostSettings, int>(
                         name: "HostPort",
                         measure: null,
-                        constraints: EnforcedConstraints<int>.Empty,
+                        enforcedConstraints: EnforcedConstraints<int>.Empty,
                         checkedConstraints: CheckedConstraints<int>.Empty)
                 },
                 {
                     "Credentials", new PropertyMetadata<IMvsHostSettings, INetworkCredentialInfo>(
                         name: "Credentials",
                         measure: null,
-                        constraints: EnforcedConstraints<INetworkCredentialInfo>.Empty,
+                        enforcedConstraints: EnforcedConstraints<INetworkCredentialInfo>.Empty,
                         checkedConstraints: CheckedConstraints<INetworkCredentialInfo>.Empty)
                 },
             };

@@ -6,7 +6,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Diff;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Utility;
@@ -31,10 +30,10 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
         static OAuth2SettingsMetadata() {
                     properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
                     EqualsBuilder = new EqualsBuilder<IOAuth2Settings>()
-                        .Include(a => a.OAuth2AccessToken)
-        .Include(a => a.OAuth2RefreshToken)
-        .Include(a => a.OAuth2AuthenticationDate)
-                        .Include(a => a.OAuth2ExpirationTime)
+                        .Include(a => a.AccessToken)
+        .Include(a => a.RefreshToken)
+        .Include(a => a.Issued)
+                        .Include(a => a.ExpiresIn)
                         .Compile();
                 }
         
@@ -50,33 +49,33 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
         private static Dictionary<string, IPropertyMetadata> CreateProperties() {
             return new Dictionary<string, IPropertyMetadata>() {
                     {
-            "OAuth2AccessToken", new PropertyMetadata<IOAuth2Settings, string>(
-            "OAuth2AccessToken",
+            "AccessToken", new PropertyMetadata<IOAuth2Settings, string>(
+            "AccessToken",
             null,
             CheckedConstraints<string>.Empty,
             EnforcedConstraints<string>.Empty,
-            isReadOnly: false)},
+            false)},
             {
-            "OAuth2RefreshToken", new PropertyMetadata<IOAuth2Settings, string>(
-            "OAuth2RefreshToken",
+            "RefreshToken", new PropertyMetadata<IOAuth2Settings, string>(
+            "RefreshToken",
             null,
             CheckedConstraints<string>.Empty,
             EnforcedConstraints<string>.Empty,
-            isReadOnly: false)},
+            false)},
             {
-            "OAuth2AuthenticationDate", new PropertyMetadata<IOAuth2Settings, System.DateTime>(
-            "OAuth2AuthenticationDate",
-        new Alrinor.Sprout.Model.Measures.DateTime(default(DateTimeFormat)),
+            "Issued", new PropertyMetadata<IOAuth2Settings, System.DateTime>(
+            "Issued",
+        new Alrinor.Sprout.Model.Measures.DateTime(default(Alrinor.Sprout.Model.Measures.DateTimeFormat)),
             CheckedConstraints<System.DateTime>.Empty,
             EnforcedConstraints<System.DateTime>.Empty,
-            isReadOnly: false)},
+            false)},
             {
-            "OAuth2ExpirationTime", new PropertyMetadata<IOAuth2Settings, long>(
-            "OAuth2ExpirationTime",
+            "ExpiresIn", new PropertyMetadata<IOAuth2Settings, long>(
+            "ExpiresIn",
             null,
             CheckedConstraints<long>.Empty,
             EnforcedConstraints<long>.Empty,
-            isReadOnly: false)},    };
+            false)},    };
         }
     }
 }

@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
             coordinateSystemSettings = new CoordinateSystemSettings();
             featureCodingSettings = new FeatureCodingSettings();
             cADConversionSettings = new CADConversionSettings();
-            arcDimensionKind = DimensionKind.Arc;
+            arcDimensionKind = DimensionKind.XY;
             gNSSVRSSettings = new GNSSVRSSettings();
         }
 
@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
             coordinateSystemSettings = new CoordinateSystemSettings();
             featureCodingSettings = new FeatureCodingSettings();
             cADConversionSettings = new CADConversionSettings();
-            arcDimensionKind = DimensionKind.Arc;
+            arcDimensionKind = DimensionKind.XY;
             gNSSVRSSettings = new GNSSVRSSettings();
 
             CloneFrom(other);

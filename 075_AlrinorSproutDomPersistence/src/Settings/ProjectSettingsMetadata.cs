@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
   /// Describes the metadata of the settings of a sprout project.
   ///</summary>
   [global::System.Serializable, global::System.CodeDom.Compiler.GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-  public sealed class ProjectSettingsMetadata : MetadataObject
+  public sealed partial class ProjectSettingsMetadata : MetadataObject
   {
     #region Metadata internals
     /// <summary>
@@ -89,29 +89,29 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
       // The nested settings groups (units, coordinate system, feature coding, CAD conversion, VRS)
       // carry a NotNullConstraint, so a settings object without one of them violates its checked
       // constraints.
-      properties.Add("Units", new PropertyMetadata<IProjectSettings, IUnitSettings>(
-        "Units",
+      properties.Add("UnitSettings", new PropertyMetadata<IProjectSettings, IUnitSettings>(
+        "UnitSettings",
         null,
         // constraints may only be set in the MDL file
         new CheckedConstraints<IUnitSettings>(new NotNullConstraint()),
         EnforcedConstraints<IUnitSettings>.Empty,
         false));
-      properties.Add("CoordinateSystem", new PropertyMetadata<IProjectSettings, ICoordinateSystemSettings>(
-        "CoordinateSystem",
+      properties.Add("CoordinateSystemSettings", new PropertyMetadata<IProjectSettings, ICoordinateSystemSettings>(
+        "CoordinateSystemSettings",
         null,
         // constraints may only be set in the MDL file
         new CheckedConstraints<ICoordinateSystemSettings>(new NotNullConstraint()),
         EnforcedConstraints<ICoordinateSystemSettings>.Empty,
         false));
-      properties.Add("FeatureCoding", new PropertyMetadata<IProjectSettings, IFeatureCodingSettings>(
-        "FeatureCoding",
+      properties.Add("FeatureCodingSettings", new PropertyMetadata<IProjectSettings, IFeatureCodingSettings>(
+        "FeatureCodingSettings",
         null,
         // constraints may only be set in the MDL file
         new CheckedConstraints<IFeatureCodingSettings>(new NotNullConstraint()),
         EnforcedConstraints<IFeatureCodingSettings>.Empty,
         false));
-      properties.Add("CADConversion", new PropertyMetadata<IProjectSettings, ICADConversionSettings>(
-        "CADConversion",
+      properties.Add("CADConversionSettings", new PropertyMetadata<IProjectSettings, ICADConversionSettings>(
+        "CADConversionSettings",
         null,
         // constraints may only be set in the MDL file
         new CheckedConstraints<ICADConversionSettings>(new NotNullConstraint()),
@@ -141,22 +141,22 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         EnforcedConstraints<string>.Empty,
         false));
       // Enum-valued properties have no range constraint here; any value of the enum type passes.
-      properties.Add("CutFillDefinition", new PropertyMetadata<IProjectSettings, CutFillDefinitionKind>(
-        "CutFillDefinition",
+      properties.Add("CutFillDefinitionKind", new PropertyMetadata<IProjectSettings, CutFillDefinitionKind>(
+        "CutFillDefinitionKind",
         null,
         // constraints may only be set in the MDL file
         CheckedConstraints<CutFillDefinitionKind>.Empty,
         EnforcedConstraints<CutFillDefinitionKind>.Empty,
         false));
-      properties.Add("Dimension", new PropertyMetadata<IProjectSettings, GD.DimensionKind>(
-        "Dimension",
+      properties.Add("ArcDimensionKind", new PropertyMetadata<IProjectSettings, GD.DimensionKind>(
+        "ArcDimensionKind",
         null,
         // constraints may only be set in the MDL file
         CheckedConstraints<GD.DimensionKind>.Empty,
         EnforcedConstraints<GD.DimensionKind>.Empty,
         false));
-      properties.Add("VRSSettings", new PropertyMetadata<IProjectSettings, IGNSSVRSSettings>(
-        "VRSSettings",
+      properties.Add("GNSSVRSSettings", new PropertyMetadata<IProjectSettings, IGNSSVRSSettings>(
+        "GNSSVRSSettings",
         null,
         // constraints may only be set in the MDL file
         new CheckedConstraints<IGNSSVRSSettings>(new NotNullConstraint()),

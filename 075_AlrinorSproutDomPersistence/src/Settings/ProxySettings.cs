@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
   [Serializable]
   [MetadataType(typeof(ProxySettingsMetadata))]
   [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-  public class ProxySettings : DomainObject, IProxySettings, IEquatable<ProxySettings>
+  public partial class ProxySettings : DomainObject, IProxySettings, IEquatable<ProxySettings>
   {
     private static EqualsBuilder<ProxySettings> EqualsBuilder;
     private static HashCodeBuilder<ProxySettings> HashCodeBuilder;

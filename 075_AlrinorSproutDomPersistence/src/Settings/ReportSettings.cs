@@ -8,9 +8,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
 
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
-    using Alrinor.Sprout.Model.Defaults;
     using Alrinor.Sprout.Model.Measures;
-    using Alrinor.Sprout.Model.Units;
     using Alrinor.Sprout.Utility;
 
     /// <summary>

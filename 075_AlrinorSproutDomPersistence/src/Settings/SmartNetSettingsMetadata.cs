@@ -6,16 +6,13 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 
 
-using Alrinor.Sprout.Model.Demand;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 
-using Alrinor.Sprout.Utility.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model.Constraints;
 using Alrinor.Sprout.Model.Measures;
-using Alrinor.Sprout.Dom.Persistence.Model.Factories;
 
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]

@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
   using System.Collections.Generic;
 
   using Alrinor.Sprout.Model;
-  using Alrinor.Sprout.Model.Collections;
   using Alrinor.Sprout.Model.Constraints;
   using Alrinor.Sprout.Model.Measures;
   using Alrinor.Sprout.Utility;

@@ -6,7 +6,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Extensions;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Dom.Persistence.Settings

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Extensions;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Dom.Persistence.Settings

@@ -143,24 +143,24 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
         /// Class constructor.
         /// </summary>
         public UnitSettings() {
-            angularUnit = AngularUnit.Degrees; //Default is AngularUnit.Degrees
+            angularUnit = AngularUnit.DecimalDegrees; //Default is AngularUnit.DecimalDegrees
             angularUnitPrecision = 4; //Default is 4
-            areaUnit = AreaUnit.Meters; //Default is AreaUnit.Meters
+            areaUnit = AreaUnit.SquareMeter; //Default is AreaUnit.SquareMeter
             areaUnitPrecision = 4; //Default is 4
             dateFormat = "yyyy-MM-dd"; //Default is "yyyy-MM-dd"
-            distanceUnit = LinearUnit.Meters; //Default is LinearUnit.Meters
+            distanceUnit = LinearUnit.Meter; //Default is LinearUnit.Meter
             distanceUnitPrecision = 4; //Default is 4
-            latLongUnit = AngularUnit.Degree_DMSs; //Default is AngularUnit.Degree_DMSs
+            latLongUnit = AngularUnit.DecimalDMS; //Default is AngularUnit.DecimalDMS
             latLongUnitPrecision = 2; //Default is 2
-            pressureUnit = PressureUnit.MilliBar; //Default is PressureUnit.MilliBar
+            pressureUnit = PressureUnit.Millibar; //Default is PressureUnit.Millibar
             pressureUnitPrecision = 1; //Default is 1
             temperatureUnit = TemperatureUnit.Celsius; //Default is TemperatureUnit.Celsius
             temperatureUnitPrecision = 1; //Default is 1
-            volumeUnit = VolumeUnit.CubicMeters; //Default is VolumeUnit.CubicMeters
+            volumeUnit = VolumeUnit.CubicMeter; //Default is VolumeUnit.CubicMeter
             volumeUnitPrecision = 4; //Default is 4
-            gradeUnit = SlopeUnit.Percent; //Default is SlopeUnit.Percent
+            gradeUnit = SlopeUnit.Percentage; //Default is SlopeUnit.Percentage
             gradeUnitPrecision = 4; //Default is 4
-            slopeUnit = SlopeUnit.Angle; //Default is SlopeUnit.Angle
+            slopeUnit = SlopeUnit.ElevationAngle; //Default is SlopeUnit.ElevationAngle
             slopeUnitPrecision = 4; //Default is 4
         }
 
@@ -169,24 +169,24 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
         /// </summary>
         /// <param name="other">Object to copy from.</param>
         public UnitSettings(UnitSettings other) {
-            angularUnit = AngularUnit.Degrees; //Default is AngularUnit.Degrees
+            angularUnit = AngularUnit.DecimalDegrees; //Default is AngularUnit.DecimalDegrees
             angularUnitPrecision = 4; //Default is 4
-            areaUnit = AreaUnit.Meters; //Default is AreaUnit.Meters
+            areaUnit = AreaUnit.SquareMeter; //Default is AreaUnit.SquareMeter
             areaUnitPrecision = 4; //Default is 4
             dateFormat = "yyyy-MM-dd"; //Default is "yyyy-MM-dd"
-            distanceUnit = LinearUnit.Meters; //Default is LinearUnit.Meters
+            distanceUnit = LinearUnit.Meter; //Default is LinearUnit.Meter
             distanceUnitPrecision = 4; //Default is 4
-            latLongUnit = AngularUnit.Degree_DMSs; //Default is AngularUnit.Degree_DMSs
+            latLongUnit = AngularUnit.DecimalDMS; //Default is AngularUnit.DecimalDMS
             latLongUnitPrecision = 2; //Default is 2
-            pressureUnit = PressureUnit.MilliBar; //Default is PressureUnit.MilliBar
+            pressureUnit = PressureUnit.Millibar; //Default is PressureUnit.Millibar
             pressureUnitPrecision = 1; //Default is 1
             temperatureUnit = TemperatureUnit.Celsius; //Default is TemperatureUnit.Celsius
             temperatureUnitPrecision = 1; //Default is 1
-            volumeUnit = VolumeUnit.CubicMeters; //Default is VolumeUnit.CubicMeters
+            volumeUnit = VolumeUnit.CubicMeter; //Default is VolumeUnit.CubicMeter
             volumeUnitPrecision = 4; //Default is 4
-            gradeUnit = SlopeUnit.Percent; //Default is SlopeUnit.Percent
+            gradeUnit = SlopeUnit.Percentage; //Default is SlopeUnit.Percentage
             gradeUnitPrecision = 4; //Default is 4
-            slopeUnit = SlopeUnit.Angle; //Default is SlopeUnit.Angle
+            slopeUnit = SlopeUnit.ElevationAngle; //Default is SlopeUnit.ElevationAngle
             slopeUnitPrecision = 4; //Default is 4
             CloneFrom(other);
         }

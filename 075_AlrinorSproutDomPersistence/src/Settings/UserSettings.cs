@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
 			backgroundColor = Color.FromRgb(31, 31, 31);
 			proxySettings = new ProxySettings();
 			mvsHostSettings = new MvsHostSettings();
-			sFMDevice = DeviceKind.GPad;
+			sFMDevice = DeviceKind.GPU;
 		}
 
 		public UserSettings(UserSettings other)

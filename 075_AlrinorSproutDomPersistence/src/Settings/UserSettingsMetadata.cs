@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
   /// <summary>metadata for UserSettings.</summary>
     [System.Serializable]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public sealed class UserSettingsMetadata : global::Alrinor.Sprout.Model.MetadataObject
+    public sealed partial class UserSettingsMetadata : global::Alrinor.Sprout.Model.MetadataObject
     {
         /// <summary>This metadatas properties.</summary>
         private static System.Lazy<System.Collections.Generic.IDictionary<string,Alrinor.Sprout.Model.IPropertyMetadata>> properties;
@@ -107,12 +107,12 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
             dictionary.Add("LastInstallationTimes", new global::Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Persistence.Settings.IUserSettings, Alrinor.Sprout.Media.Color>("LastInstallationTimes", null, global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<Alrinor.Sprout.Media.Color>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<Alrinor.Sprout.Media.Color>.Empty, false));
             // This entry has the same NotNullConstraint as UnitSettings, so setting it to null
             // fails the checked constraints.
-            dictionary.Add("SendHardwareInformation", new global::Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Persistence.Settings.IUserSettings, Alrinor.Sprout.Dom.Persistence.Settings.IProxySettings>("SendHardwareInformation", null, new global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<Alrinor.Sprout.Dom.Persistence.Settings.IProxySettings>(new global::Alrinor.Sprout.Model.Constraints.ICheckableConstraint<Alrinor.Sprout.Dom.Persistence.Settings.IProxySettings>[] {
+            dictionary.Add("ProxySettings", new global::Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Persistence.Settings.IUserSettings, Alrinor.Sprout.Dom.Persistence.Settings.IProxySettings>("ProxySettings", null, new global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<Alrinor.Sprout.Dom.Persistence.Settings.IProxySettings>(new global::Alrinor.Sprout.Model.Constraints.ICheckableConstraint<Alrinor.Sprout.Dom.Persistence.Settings.IProxySettings>[] {
                             new Alrinor.Sprout.Model.Constraints.NotNullConstraint()}), global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<Alrinor.Sprout.Dom.Persistence.Settings.IProxySettings>.Empty, false));
             // This is the third entry that must not be null. Its value type is IMvsHostSettings.
-            dictionary.Add("MatchingLetterColor", new global::Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Persistence.Settings.IUserSettings, Alrinor.Sprout.Dom.Persistence.Settings.IMvsHostSettings>("MatchingLetterColor", null, new global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<Alrinor.Sprout.Dom.Persistence.Settings.IMvsHostSettings>(new global::Alrinor.Sprout.Model.Constraints.ICheckableConstraint<Alrinor.Sprout.Dom.Persistence.Settings.IMvsHostSettings>[] {
+            dictionary.Add("MvsHostSettings", new global::Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Persistence.Settings.IUserSettings, Alrinor.Sprout.Dom.Persistence.Settings.IMvsHostSettings>("MvsHostSettings", null, new global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<Alrinor.Sprout.Dom.Persistence.Settings.IMvsHostSettings>(new global::Alrinor.Sprout.Model.Constraints.ICheckableConstraint<Alrinor.Sprout.Dom.Persistence.Settings.IMvsHostSettings>[] {
                             new Alrinor.Sprout.Model.Constraints.NotNullConstraint()}), global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<Alrinor.Sprout.Dom.Persistence.Settings.IMvsHostSettings>.Empty, false));
-            dictionary.Add("ProxySettings", new global::Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Persistence.Settings.IUserSettings, Alrinor.Sprout.Dom.Imaging.Applications.DeviceKind>("ProxySettings", null, global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<Alrinor.Sprout.Dom.Imaging.Applications.DeviceKind>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<Alrinor.Sprout.Dom.Imaging.Applications.DeviceKind>.Empty, false));
+            dictionary.Add("SFMDevice", new global::Alrinor.Sprout.Model.PropertyMetadata<Alrinor.Sprout.Dom.Persistence.Settings.IUserSettings, Alrinor.Sprout.Dom.Imaging.Applications.DeviceKind>("SFMDevice", null, global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<Alrinor.Sprout.Dom.Imaging.Applications.DeviceKind>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<Alrinor.Sprout.Dom.Imaging.Applications.DeviceKind>.Empty, false));
             // The returned dictionary stays mutable, so anyone holding the shared Properties
             // instance can add to it or remove from it.
             return dictionary;

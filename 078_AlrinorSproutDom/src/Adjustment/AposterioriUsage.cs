@@ -18,6 +18,9 @@ namespace Alrinor.Sprout.Dom.Adjustment
         /// <summary>
         /// Adjusted errors are used.
         /// </summary>
-        Use = 2
+        Use = 2,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        TotalUncertainty = 3
     }
 }

@@ -18,6 +18,10 @@ namespace Alrinor.Sprout.Dom.Adjustment
         /// <summary>
         /// Default settings are used for all observations.
         /// </summary>
-        DefaultSettingsForAllObservations = 2
+        DefaultSettingsForAllObservations = 2,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        RoverErrors = 3,
+        InstrumentSetupErrors = 4
     }
 }

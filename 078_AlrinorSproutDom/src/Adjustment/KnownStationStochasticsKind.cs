@@ -28,6 +28,9 @@ public enum KnownStationStochasticsKind
         /// </summary>
         Weighted = 3,
 
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        KnownStationsFreeAdjustment = 4
+
 }
 
 }

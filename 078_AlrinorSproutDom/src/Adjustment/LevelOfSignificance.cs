@@ -23,6 +23,9 @@ public enum LevelOfSignificance
         /// </summary>
         Alpha50 = 2,
 
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        FivePercent = 3
+
 }
 
 }

@@ -23,6 +23,9 @@ public enum ParameterUsage
         /// </summary>
         Use = 2,
 
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        FixedToZero = 3
+
 }
 
 }

@@ -23,6 +23,9 @@ public enum PowerOfTest
         /// </summary>
         Beta90 = 2,
 
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        PointOrTwoTailed = 3
+
 }
 
 }

@@ -40,6 +40,16 @@ namespace Alrinor.Sprout.Dom.Coding
         /// Code has to be interpreted as a area
         /// </summary>
         Area,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        Standard,
+
+        // Names that 117 (Alrinor.Sprout.Data.Idex) uses.
+        AlphaNumeric,
+        Numeric,
+        List,
+        Incremental,
+        None
     }
 
     /// <summary>
@@ -50,14 +60,27 @@ namespace Alrinor.Sprout.Dom.Coding
     {
         None,
         Line,
-        Area
+        Area,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        Stringable,
+        NonStringable,
+        Unspecified,
+        Enable
     }
 
     public enum CodeAttributeKind
     {
         Normal,
         Mandatory,
-        Fixed
+        Fixed,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        ReadWrite,
+
+        // Names that 117 (Alrinor.Sprout.Data.Idex) uses.
+        Automatic,
+        Manual
     }
     /// <summary>
     /// Undefined comes first and is 0, so an unset field of this type reads as Undefined.
@@ -67,7 +90,16 @@ namespace Alrinor.Sprout.Dom.Coding
         Undefined,
         Text,
         Cardinal,
-        Real
+        Real,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        Enum,
+
+        // Names that 117 (Alrinor.Sprout.Data.Idex) uses.
+        Int,
+        Date,
+        Char,
+        None
 
     }
     public enum CodeAttributePhysicalQuantity
@@ -105,6 +137,9 @@ namespace Alrinor.Sprout.Dom.Coding
     {
         Undefined,
         Range,
-        Choicelist
+        Choicelist,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        General
     }
 }

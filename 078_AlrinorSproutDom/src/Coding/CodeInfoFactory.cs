@@ -29,6 +29,15 @@ namespace Alrinor.Sprout.Dom.Coding
         }
 
         /// <summary>
+        /// Returns the point code information of the code with the given id, or null when the table has none.
+        /// </summary>
+        public CodeInfo GetCodeInfo(IAbstractPoint abstractPoint, string codeId)
+        {
+            CodeInfo codeInfo;
+            return abstractPoint != null && codeId != null && this.codeLookupTable.TryGet(codeId, CodeKind.Point, out codeInfo) ? codeInfo : null;
+        }
+
+        /// <summary>
         /// Returns the point code information of the first of the feature's points that has one, or null.
         /// </summary>
         public CodeInfo GetPointCodeInfo(IFeature feature)

@@ -19,7 +19,12 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         Cartesian,
         Geodetic,
         Grid,
-        Ellipsoidal
+        Ellipsoidal,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        Local,
+        Polynomial,
+        GeodeticCartesian
     }
 
     /// <summary>
@@ -104,5 +109,14 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         /// Used in AlrinorGeoOffice. Planned for version 1.x 
         /// </summary>
         Complete = 10,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        Classic3D = 11,
+        DatumGrid = 12,
+        Polynomial = 13,
+        Polynomial2 = 14,
+        ProjectedGeographic = 15,
+        ProjectedProjected = 16,
+        TopocentricProjectionTopocentric = 17
     }
 }

@@ -73,6 +73,11 @@ namespace Alrinor.Sprout.Dom.Features {
         ShadingColor = 2048U,
         
         /// <summary>
+        /// The layer may be changed by the user (a predefined layer without it starts locked)
+        /// </summary>
+        Customisable = 4096U,
+        
+        /// <summary>
         /// All attributes
         /// </summary>
         All = 4294967295U,

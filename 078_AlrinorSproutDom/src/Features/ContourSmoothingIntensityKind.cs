@@ -30,6 +30,9 @@ namespace Alrinor.Sprout.Dom.Features {
         /// <summary>
         /// Highest value.
         /// </summary>
-        Max = 20
+        Max = 20,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        Custom = 21
     }
 }

@@ -30,5 +30,8 @@ namespace Alrinor.Sprout.Dom.Features {
         /// Along a given direction other than Z.
         /// </summary>
         Custom = 4,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        Elevation = 5
     }
 }

@@ -61,6 +61,15 @@ namespace Alrinor.Sprout.Dom.Features
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="EntityRepresentation"/> class with the default image key.
+        /// </summary>
+        /// <param name="label">Label.</param>
+        public EntityRepresentation(string label)
+            : this(label, DefaultImageKey, null)
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="EntityRepresentation"/> class.
         /// </summary>
         private EntityRepresentation()

@@ -30,5 +30,8 @@ namespace Alrinor.Sprout.Dom.Features {
         /// Style by code group.
         /// </summary>
         CodeGroup = 4,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        Parent = 5
     }
 }

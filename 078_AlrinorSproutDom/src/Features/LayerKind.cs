@@ -24,6 +24,10 @@ namespace Alrinor.Sprout.Dom.Features
         /// Reference is the highest value; a new kind needs a new number, because stored values map
         /// to these integers.
         /// </summary>
-        Reference = 3
+        Reference = 3,
+
+        PredefinedLayer = 4,
+
+        Symbology = 5
     } // LayerKind
 } // Alrinor.Sprout.Dom.Features

@@ -243,6 +243,12 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// </summary>
 
         AutoProcessing = 5,
+
+        // Names that 047 (Alrinor.Sprout.Geomatics.Gnss) uses.
+        Rover = 6,
+        ReferenceAndRover = 7,
+        AutoprocReference = 8,
+        AutoprocRover = 9,
     }
 
     /// <summary>
@@ -391,7 +397,10 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// <summary>
         /// SBAS
         /// </summary>
-        SBAS = 32
+        SBAS = 32,
+
+        // Name that 047 (Alrinor.Sprout.Geomatics.Gnss) uses.
+        IRNSS = 64
     }
 
     /// <summary>
@@ -605,7 +614,12 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// <summary>
         /// Moving occupation.
         /// </summary>
-        Moving = 4
+        Moving = 4,
+
+        // Names that 047 (Alrinor.Sprout.Geomatics.Gnss) uses.
+        Experiment = 5,
+        ReferenceObservation = 6,
+        RoverAndStaticObservation = 7
     }
 
 

@@ -20,6 +20,12 @@ namespace Alrinor.Sprout.Dom.Gnss
         [DataMember(Name = "v")]
         public readonly double ResidualValue;
 
+        public GNSSResidual(GPSTime epoch, double residualValue)
+        {
+            Epoch = epoch;
+            ResidualValue = residualValue;
+        }
+
         public bool Equals(GNSSResidual other)
         {
             // Epoch must match exactly, while the residual is compared with AlmostEqual tolerance.

@@ -44,6 +44,9 @@ namespace Alrinor.Sprout.Dom.Imaging
         /// <summary>
         /// OpenCV distortion model with 17 coefficients
         /// </summary>
-        OpenCV17 = 7
+        OpenCV17 = 7,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        SimpleRadial = 8
     }
 }

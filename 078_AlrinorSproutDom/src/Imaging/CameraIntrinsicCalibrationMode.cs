@@ -46,6 +46,12 @@ namespace Alrinor.Sprout.Dom.Imaging
         /// <summary>
         /// Use recommended parameters for a bundle set with a limited number of images (less than 50). This mode uses a recommended distortion model that is more robust than <c>DefaultPrecise</c>.
         /// </summary>
-        DefaultFast = Automatic | OneFocalLength | PrincipalPoint | Distortion
+        DefaultFast = Automatic | OneFocalLength | PrincipalPoint | Distortion,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        OpticalCenterFixed = 32,
+        FocalLengthFree = 64,
+        PrincipalPointFree = 128,
+        DistortionCoefficient1Free = 256
     }
 }

@@ -39,6 +39,12 @@ namespace Alrinor.Sprout.Dom.Imaging
         /// <summary>
         /// GS camera, 3 different sub cameras.
         /// </summary>
-        GS = 6
+        GS = 6,
+
+        // Names that 088 (Alrinor.Sprout.Geomatics.Imaging) uses.
+        PhoCo = 7,
+        Line = 8,
+        Stereo = 9,
+        Orbit = 10
     }
 }

@@ -55,5 +55,12 @@ namespace Alrinor.Sprout.Dom.Imaging
         ThumbWidth256,
 
         ThumbWidth640,
+
+        // Names that 088 (Alrinor.Sprout.Geomatics.Imaging) uses.
+        GrayScale,
+
+        Mask,
+
+        ColoredPoints,
     }
 }

@@ -12,5 +12,9 @@ namespace Alrinor.Sprout.Dom.Level
         Equally,
 
         ByDistance,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        LeastSquares,
+        StationCounter
     }
 }

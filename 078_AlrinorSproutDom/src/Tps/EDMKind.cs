@@ -10,5 +10,9 @@ namespace Alrinor.Sprout.Dom.Tps
         InfraredLaser = 2,
         RedLaser = 3,
         LongRangeRedLaser = 4,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        PinPoint = 5,
+        SpectraDot = 6
     }
 }

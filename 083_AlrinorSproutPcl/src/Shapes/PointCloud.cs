@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
   /// </summary>
   [Serializable]
   [SuppressMessage("Microsoft.Maintainability", "CA1506", Justification = "Legacy code")]
-  public sealed class PointCloud : Shape, IPointCloudRevision, IEquatable<IShape>
+  public sealed class PointCloud : PointCloudShape, IPointCloudRevision, IEquatable<IShape>
   {
     /// <summary>
     /// Transformation
@@ -438,7 +438,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
       else
       {
         colorSchema.ColorMode = PointCloudColorMode.SingleColor;
-        colorSchema.SingleColorSource = FeatureStyleSource.CaeEnhanced;
+        colorSchema.SingleColorSource = FeatureStyleSource.Layer;
       }
 
       return cloud;
@@ -477,7 +477,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
       else
       {
         colorSchema.ColorMode = PointCloudColorMode.SingleColor;
-        colorSchema.SingleColorSource = FeatureStyleSource.CaeEnhanced;
+        colorSchema.SingleColorSource = FeatureStyleSource.Layer;
       }
 
       return cloud;
@@ -672,7 +672,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
     /// True if the shape has been changed, false if the transformation was not successful.
     /// </returns>
     /// <exception cref="System.InvalidOperationException"></exception>
-    public bool ShapeTransform(IShapeTransform shapeTransform, TransformationContext context)
+    public override bool ShapeTransform(IShapeTransform shapeTransform, TransformationContext context)
     {
       // Point clouds change position only through the Transform property, and both ShapeTransform
       // overloads always throw.
@@ -685,7 +685,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
     /// <param name="transform">The transformation matrix to be applied</param>
     /// <param name="context">The transformation context to be applied while transforming.</param>
     /// <exception cref="System.InvalidOperationException"></exception>
-    public void ShapeTransform(ref Matrix4D transform, TransformationContext context)
+    public override void ShapeTransform(ref Matrix4D transform, TransformationContext context)
     {
       throw new InvalidOperationException();
     }
@@ -813,7 +813,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
     /// </summary>
     [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors", Justification = "Legacy code")]
     protected PointCloud()
-      : base(DimensionKind.D3D)
+      : base(DimensionKind.XYZ)
     {
       // Starts with an identity transform, an empty revision list, no current revision and a
       // default colour schema. The Create methods then add the first revision.

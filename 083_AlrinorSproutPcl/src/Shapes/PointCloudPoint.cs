@@ -7,9 +7,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Caching;
-using Alrinor.Sprout.Utility.Extensions;
-using MathNet.Numerics.LinearAlgebra.Generic;
 using MathNet.Numerics.LinearAlgebra.Double;
 
 namespace Alrinor.Sprout.Pcl.Shapes
@@ -53,7 +50,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
         /// <param name="z">The z.</param>
         [SuppressMessage("StyleCop.CSharp.DocumentationRules", "SA1645:FileHeaderFileNameDocumentationMustMatchTypeName", Justification = "Reviewed.")]
         public PointCloudPoint(double x, double y, double z)
-            : base(x, y, z, DimensionKind.ThreeDimensional)
+            : base(x, y, z, DimensionKind.XYZ)
         {
         }
 

@@ -15,7 +15,6 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Pcl.Shapes {
     /// <summary>
@@ -24,7 +23,7 @@ namespace Alrinor.Sprout.Pcl.Shapes {
     /// For example the x attribute of each point in the slice is listed.
     /// </summary>
     [Serializable]
-    public sealed class PointCloudRevision : Shape, IPointCloudRevision, IEquatable<IPointCloudRevision> {
+    public sealed class PointCloudRevision : PointCloudShape, IPointCloudRevision, IEquatable<IPointCloudRevision> {
         [DataMember(Name = "x")] private String xid;
         [DataMember(Name = "s")] private List<PointCloudSlice> slices;
         [DataMember(Name = "flg")] private PointCloudFlags flags;
@@ -538,7 +537,7 @@ namespace Alrinor.Sprout.Pcl.Shapes {
         /// A point cloud revision cannot be transformed.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        public Boolean ShapeTransform(IShapeTransform shapeTransform, TransformationContext context) {
+        public override Boolean ShapeTransform(IShapeTransform shapeTransform, TransformationContext context) {
             // Shape transforms are refused; placement changes go through the Transform property
             // instead.
             throw new InvalidOperationException();
@@ -547,7 +546,7 @@ namespace Alrinor.Sprout.Pcl.Shapes {
         /// <summary>
         /// A point cloud revision cannot be transformed.
         /// </summary>
-        public void ShapeTransform(ref Matrix4D transform, TransformationContext context) {
+        public override void ShapeTransform(ref Matrix4D transform, TransformationContext context) {
             throw new InvalidOperationException();
         }
 
@@ -644,7 +643,7 @@ namespace Alrinor.Sprout.Pcl.Shapes {
         }
 
         protected PointCloudRevision()
-            : base(DimensionKind.Volume) {
+            : base(DimensionKind.XYZ) {
             // Each instance gets a fresh id; it is serialized but left out of Equals and
             // GetHashCode.
             this.xid = FastConvert.ToString(Guid.NewGuid());

@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
   /// Represents a point cloud slice.
   /// </summary>
   [Serializable]
-  public sealed class PointCloudSlice : Shape, IEquatable<PointCloudSlice>
+  public sealed class PointCloudSlice : PointCloudShape, IEquatable<PointCloudSlice>
   {
     #region Fields
 
@@ -469,7 +469,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
     /// <param name="context">The transformation context.</param>
     /// <returns>Never returns.</returns>
     /// <exception cref="System.InvalidOperationException">Always thrown.</exception>
-    public bool ShapeTransform(IShapeTransform shapeTransform, TransformationContext context)
+    public override bool ShapeTransform(IShapeTransform shapeTransform, TransformationContext context)
     {
       // Slices cannot be transformed. Every call throws.
       throw new InvalidOperationException();
@@ -481,7 +481,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
     /// <param name="transform">The transformation.</param>
     /// <param name="context">The transformation context.</param>
     /// <exception cref="System.InvalidOperationException">Always thrown.</exception>
-    public void ShapeTransform(ref Matrix4D transform, TransformationContext context)
+    public override void ShapeTransform(ref Matrix4D transform, TransformationContext context)
     {
       // This overload throws as well, whatever the matrix.
       throw new InvalidOperationException();
@@ -561,7 +561,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
     /// <param name="blobKey">The blob key.</param>
     /// <param name="totalMemory">The total memory.</param>
     protected PointCloudSlice(int pointCount, AxisAlignedBox boundingBox, string blobKey, int totalMemory)
-      : base(DimensionKind.Three)
+      : base(DimensionKind.XYZ)
     {
       this.pointCount = pointCount;
       this.boundingBox = boundingBox;
@@ -579,7 +579,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
     /// <param name="blob">The Blob.</param>
     /// <exception cref="System.ArgumentNullException">If <paramref name="blob"/> isNull.</exception>
     protected PointCloudSlice(int pointCount, AxisAlignedBox boundingBox, Blob blob)
-      : base(DimensionKind.Three)
+      : base(DimensionKind.XYZ)
     {
       this.pointCount = pointCount;
       this.boundingBox = boundingBox;

@@ -1,7 +1,5 @@
 using DotSpatial.Projections;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.Vector;
-using Alrinor.Sprout.Geomatics.Geospatial.Csw.Types;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

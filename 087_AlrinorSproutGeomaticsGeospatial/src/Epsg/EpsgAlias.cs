@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// One alias record for a coordinate reference system object, holding the alias text, the
     /// object it names and the naming system it belongs to.
     /// </summary>
-    public sealed class EpsgAlias
+    public sealed partial class EpsgAlias
     {
         /// <summary>
         /// Gets or sets the alias.

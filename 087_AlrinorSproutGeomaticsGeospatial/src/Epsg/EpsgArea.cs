@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// <summary>
     /// Epsg Area
     /// </summary>
-    public sealed class EpsgArea
+    public sealed partial class EpsgArea
     {
         #region Field member variables
         /// <summary>

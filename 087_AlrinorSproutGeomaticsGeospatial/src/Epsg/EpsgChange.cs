@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// <summary>
     /// Epsg Change
     /// </summary>
-    public sealed class EpsgChange
+    public sealed partial class EpsgChange
     {
         #region Field member variables
         private string _action;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 
-using Alrinor.Sprout.Extensions.StringMethods;
 
 namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
 {

@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
                             {
                                 // Relies on the explicit conversion from a row that
                                 // EpsgCoordOperationParamUsage declares.
-                                return (EpsgCoordOperationParamUsage)table.Rows[0];
+                                return GetEpsgCoordOperationParamUsage(table.Rows[0]);
                             }
                         }
                     }
@@ -152,7 +152,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
                         if (tableTmp != null && tableTmp.Rows != null)
                         {
                             // With several matching rows, only the first is converted.
-                            return (EpsgCoordOperationParamValue)tableTmp.Rows[0];
+                            return GetEpsgCoordOperationParamValue(tableTmp.Rows[0]);
                         }
                     }
 

@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
                                 }
                                 // Parse returns a general type, which is cast to the concrete
                                 // entry type here.
-                                var eca = (EpsgCoordinateAxis)EpsgCoordinateAxis.Parse(dt.Rows[0]);
+                                var eca = GetEpsgCoordinateAxis(dt.Rows[0]);
 
                                 return eca;
                             }
@@ -216,7 +216,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
                                 {
                                     return null;
                                 }
-                                var ecan = (EpsgCoordinateAxisName)EpsgCoordinateAxisName.Parse(dt.Rows[0]);
+                                var ecan = GetEpsgCoordinateAxisName(dt.Rows[0]);
 
                                 return ecan;
                             }
@@ -344,7 +344,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
                                 {
                                     return null;
                                 }
-                                var ecrs = (EpsgCoordinateReferenceSystem)EpsgCoordinateReferenceSystem.Parse(dt.Rows[0]);
+                                var ecrs = GetEpsgCoordinateReferenceSystem(dt.Rows[0]);
 
                                 return ecrs;
                             }

@@ -221,7 +221,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
 			{
 				AliasConstruct = ((DataRow)dataRow)["ALIAS_CONSTRUCT"].ToString(),
 				AliasSource = ((DataRow)dataRow)["ALIAS_SOURCE"].ToString(),
-				ObjectCode = ((DataRow)dataRow)["OBJECT_CODE"].ToString()
+				ObjectCode = Convert.ToInt32(((DataRow)dataRow)["OBJECT_CODE"])
 			};
 
 			// A field that is empty, DBNull or not an integer fails to parse and leaves its

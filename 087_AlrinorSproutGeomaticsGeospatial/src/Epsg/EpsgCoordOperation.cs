@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// stores its value unchecked; consistency between codes, type and method is left to whoever
     /// fills the record.
     /// </summary>
-    public sealed class EpsgCoordOperation
+    public sealed partial class EpsgCoordOperation
     {
         private int areaOfUseCode;
         private string changeId;

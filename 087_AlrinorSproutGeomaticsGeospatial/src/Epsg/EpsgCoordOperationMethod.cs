@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// changing that code here breaks the match with any EpsgCoordOperation that still holds the
     /// old value.
     /// </summary>
-    public sealed class EpsgCoordOperationMethod
+    public sealed partial class EpsgCoordOperationMethod
     {
         private string changeId;
         /// <summary>

@@ -3,7 +3,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// <summary>
     /// One row per parameter definition; ParameterCode links it to usage and value rows.
     /// </summary>
-    public sealed class EpsgCoordOperationParam
+    public sealed partial class EpsgCoordOperationParam
     {
         public string ChangeId { get; set; }
 

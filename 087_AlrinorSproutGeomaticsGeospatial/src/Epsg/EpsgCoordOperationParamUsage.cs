@@ -1,6 +1,6 @@
 namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
 {
-    public sealed class EpsgCoordOperationParamUsage
+    public sealed partial class EpsgCoordOperationParamUsage
     {
         /// <summary>
         /// Each row pairs a method with one parameter; SortOrder orders them.

@@ -3,7 +3,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// <summary>
     /// One step of a concatenated operation; OpPathStep orders the steps.
     /// </summary>
-    public sealed class EpsgCoordOperationPath
+    public sealed partial class EpsgCoordOperationPath
     {
         public int ConcatOperationCode { get; set; }
 

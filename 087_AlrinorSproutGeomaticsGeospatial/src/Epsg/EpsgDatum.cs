@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// One datum definition row; the code fields link to ellipsoid, prime meridian and area-of-use
     /// rows.
     /// </summary>
-    public sealed class EpsgDatum
+    public sealed partial class EpsgDatum
     {
         public int AreaOfUseCode { get; set; }
 

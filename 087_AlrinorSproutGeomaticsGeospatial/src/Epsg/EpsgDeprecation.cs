@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Geomatics.Geospatial.Legacy;
 using System;
 using System.Runtime.CompilerServices;
 
@@ -9,7 +8,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// checks, so a fresh instance has null strings, zero numbers and DateTime.MinValue until each
     /// property is assigned.
     /// </summary>
-    public sealed class EpsgDeprecation
+    public sealed partial class EpsgDeprecation
     {
        
         /// <summary>

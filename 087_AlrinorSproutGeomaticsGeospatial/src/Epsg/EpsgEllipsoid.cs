@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Geomatics.Geospatial.Legacy;
 using System;
 using System.Runtime.CompilerServices;
 
@@ -8,7 +7,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// Plain holder for one ellipsoid entry. The setters do no checking, so zero, negative or null
     /// values pass straight through.
     /// </summary>
-    public sealed class EpsgEllipsoid
+    public sealed partial class EpsgEllipsoid
     {
         
         string changeId;

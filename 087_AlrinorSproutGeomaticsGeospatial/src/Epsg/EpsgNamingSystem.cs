@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Geomatics.Geospatial.Legacy;
 using System;
 using System.Runtime.CompilerServices;
 
@@ -9,7 +8,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// validation or defaults beyond the language's own: null strings, false, zero, and
     /// DateTime.MinValue for RevisionDate.
     /// </summary>
-    public sealed class EpsgNamingSystem
+    public sealed partial class EpsgNamingSystem
     {
       
         string changeId;

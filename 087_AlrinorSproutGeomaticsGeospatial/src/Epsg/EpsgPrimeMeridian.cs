@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Geomatics.Geospatial.Legacy;
 using System;
 using System.Runtime.CompilerServices;
 
@@ -8,7 +7,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// Plain holder for one prime-meridian entry. The setters do no validation, so out-of-range
     /// longitudes and null names are kept as given.
     /// </summary>
-    public sealed class EpsgPrimeMeridian
+    public sealed partial class EpsgPrimeMeridian
     {
         string changeId;
         string dataSource;

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// Represents the EPSG supersession object
     /// </summary>
 
-    public class EpsgSupersession
+    public partial class EpsgSupersession
     {
         /// <summary>
         /// Codes and year are plain ints, so a record not yet filled reads zero for each of them

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// Represents the EPSG unit of measure object
     /// </summary>
 
-    public sealed class EpsgUnitOfMeasure
+    public sealed partial class EpsgUnitOfMeasure
     {
         /// <summary>
         /// Change id

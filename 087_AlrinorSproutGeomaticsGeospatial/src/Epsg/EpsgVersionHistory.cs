@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Epsg
     /// Represents the version history object
     /// </summary>
 
-    public sealed class EpsgVersionHistory
+    public sealed partial class EpsgVersionHistory
     {
         /// <summary>
         /// Version links are strings, unlike the int codes in EpsgSupersession, so they hold

@@ -124,8 +124,8 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Esri
                 {
                     // The envelope takes each corner's Y as longitude and X as latitude, in
                     // degrees, in WGS84.
-                    queryParameters.Geometry = new Envelope(southWestSelectionCorner.GetY().ToLongitudeInUnit(AngularUnit.Degree), southWestSelectionCorner.GetX().ToLatitudeInUnit(AngularUnit.Degree),
-                        northEastSelectionCorner.GetY().ToLongitudeInUnit(AngularUnit.Degree), northEastSelectionCorner.GetX().ToLatitudeInUnit(AngularUnit.Degree), SpatialReferences.Wgs84);
+                    queryParameters.Geometry = new Envelope(southWestSelectionCorner.GetY().ToLongitudeInUnit(AngularUnit.DecimalDegrees), southWestSelectionCorner.GetX().ToLatitudeInUnit(AngularUnit.DecimalDegrees),
+                        northEastSelectionCorner.GetY().ToLongitudeInUnit(AngularUnit.DecimalDegrees), northEastSelectionCorner.GetX().ToLatitudeInUnit(AngularUnit.DecimalDegrees), SpatialReferences.Wgs84);
                 }
 
                 while (true)

@@ -197,7 +197,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Esri {
 
             // MapPoint takes x before y, so longitude comes first; e.g. latitude 47.5, longitude
             // 8.2 becomes the point (8.2, 47.5) in WGS84.
-            query.Geometry = new MapPoint(wgs84Longitude.ToRawAngleInUnit(AngularUnit.Degree), wgs84Latitude.ToRawAngleInUnit(AngularUnit.Degree), SpatialReferences.Wgs84);
+            query.Geometry = new MapPoint(wgs84Longitude.ToRawAngleInUnit(AngularUnit.DecimalDegrees), wgs84Latitude.ToRawAngleInUnit(AngularUnit.DecimalDegrees), SpatialReferences.Wgs84);
             // Returned geometries come back in WGS84 to match the input coordinates.
             query.OutSpatialReference = SpatialReferences.Wgs84;
 

@@ -441,10 +441,10 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs
                                 Resources.BoundingBoxFormat,
                                 url,
                                 Resources.BBOX,
-                                Alrinor.Sprout.Math.Units.Extensions.ToLatitudeInUnit(southWestSelectionCorner.GetX(), AngularUnit.Degree),
-                                Alrinor.Sprout.Math.Units.Extensions.ToLongitudeInUnit(southWestSelectionCorner.GetY(), AngularUnit.Degree),
-                                Alrinor.Sprout.Math.Units.Extensions.ToLatitudeInUnit(northEastSelectionCorner.GetX(), AngularUnit.Degree),
-                                Alrinor.Sprout.Math.Units.Extensions.ToLongitudeInUnit(northEastSelectionCorner.GetY(), AngularUnit.Degree));
+                                Alrinor.Sprout.Math.Units.UnitExtensions.ToLatitudeInUnit(southWestSelectionCorner.GetX(), AngularUnit.DecimalDegrees),
+                                Alrinor.Sprout.Math.Units.UnitExtensions.ToLongitudeInUnit(southWestSelectionCorner.GetY(), AngularUnit.DecimalDegrees),
+                                Alrinor.Sprout.Math.Units.UnitExtensions.ToLatitudeInUnit(northEastSelectionCorner.GetX(), AngularUnit.DecimalDegrees),
+                                Alrinor.Sprout.Math.Units.UnitExtensions.ToLongitudeInUnit(northEastSelectionCorner.GetY(), AngularUnit.DecimalDegrees));
                         }
                     }
 

@@ -22,21 +22,21 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
         {
             if (layerType == null) return null;
 
-            V101.CodeType1 identifier = ((V101.DatasetDescriptionSummaryBaseType)layerType).Identifier;
+            V101.CodeType1 identifier = ((V100.DatasetDescriptionSummaryBaseType)layerType).Identifier;
             // A layer has to have a non-empty identifier, because that identifier becomes its key.
             // Without one, the whole layer is dropped.
             if ((identifier == null) || string.IsNullOrEmpty(identifier.Value)) return null;
 
             WmtsLayer wmtsLayer = new WmtsLayer(identifier.Value, supportedEncodings)
             {
-                Title = WmtsConversionV101.ToString(((V101.DescriptionType)layerType).Title),
-                Description = WmtsConversionV101.ToString(((V101.DescriptionType)layerType).Abstract)
+                Title = WmtsConversionV101.ToString(((V100.DescriptionType)layerType).Title),
+                Description = WmtsConversionV101.ToString(((V100.DescriptionType)layerType).Abstract)
             };
 
-            V101.Style[] styles = ((V101.LayerType)layerType).Style;
+            V100.Style[] styles = ((V100.LayerType)layerType).Style;
             if (styles != null)
             {
-                foreach (V101.Style style in styles)
+                foreach (V100.Style style in styles)
                 {
                     WmtsStyle wmtsStyle = CreateWmtsStyle(style);
                     // Styles are keyed by name, and a style without an identifier is skipped.
@@ -44,20 +44,20 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
                 }
             }
 
-            V101.Dimension[] dimensions = ((V101.LayerType)layerType).Dimension;
+            V100.Dimension[] dimensions = ((V100.LayerType)layerType).Dimension;
             if (dimensions != null)
             {
-                foreach (V101.Dimension dimension in dimensions)
+                foreach (V100.Dimension dimension in dimensions)
                 {
                     WmtsDimension wmtsDimension = CreateWmtsDimension(dimension);
                     if (wmtsDimension != null) wmtsLayer.AddWmtsDimension(wmtsDimension.Name, wmtsDimension);
                 }
             }
 
-            V101.URLTemplateType[] resources = ((V101.LayerType)layerType).ResourceURL;
+            V100.URLTemplateType[] resources = ((V100.LayerType)layerType).ResourceURL;
             if (resources != null)
             {
-                foreach (V101.URLTemplateType resource in resources)
+                foreach (V100.URLTemplateType resource in resources)
                 {
                     WmtsResource wmtsResource = CreateWmtsResource(resource);
                     // Resources are appended in document order without any duplicate check.
@@ -66,7 +66,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
             }
 
 
-            V101.WGS84BoundingBoxType[] bb = ((V101.DatasetDescriptionSummaryBaseType)layerType).WGS84BoundingBox;
+            V101.WGS84BoundingBoxType[] bb = ((V100.DatasetDescriptionSummaryBaseType)layerType).WGS84BoundingBox;
             if (bb != null)
             {
                 GeographicBoundingBox bbox = WmtsConversionV101.CreateGeographicBoundingBox(bb, numberStyles, formatProvider);
@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
                 }
             }
 
-            V101.TileMatrix[] tileMatrix = ((V101.TileMatrixSet)tileMatrixSet).TileMatrix;
+            V100.TileMatrix[] tileMatrix = ((V101.TileMatrixSet)tileMatrixSet).TileMatrix;
             if (tileMatrix != null)
             {
                 for (int i = 0; i < tileMatrix.Length; i++)
@@ -121,13 +121,13 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
             return wmtsTileMatrixSet;
         }
 
-        internal static string ToString(IEnumerable<V101.LanguageStringType> languageStringType)
+        internal static string ToString(IEnumerable<V100.LanguageStringType> languageStringType)
         {
             if (languageStringType == null) return string.Empty;
 
             // Only the first language variant is used. Null or empty input yields an empty string,
             // never null.
-            V101.LanguageStringType lt = languageStringType.FirstOrDefault();
+            V100.LanguageStringType lt = languageStringType.FirstOrDefault();
             if (lt == null) return string.Empty;
 
             return lt.Value;
@@ -139,12 +139,12 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
         /// </summary>
         internal static bool TryGetWmtsGetTileOperationEncoding(object wmtsCapabilitites, out IDictionary<WmtsOperationEncoding, string> wmtsGetTileOperations)
         {
-            V101.Operation[] operations = null;
+            V100.Operation[] operations = null;
 
             // The out value stays null on every early failure, so callers should rely on the
             // return value rather than on a non-null dictionary.
             wmtsGetTileOperations = null;
-            V101.OperationsMetadata operationsMetadata = ((V101.CapabilitiesBaseType)wmtsCapabilitites).OperationsMetadata;
+            V100.OperationsMetadata operationsMetadata = ((V101.CapabilitiesBaseType)wmtsCapabilitites).OperationsMetadata;
             if (operationsMetadata == null)
             {
                 Logger.Debug(System.Globalization.CultureInfo.InvariantCulture, @"OperationsMetadata are null!");
@@ -160,45 +160,45 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
 
             // The operation name must be exactly "GetTile", compared with case sensitivity. Any
             // other spelling leaves the service without tile operations.
-            V101.Operation getTileOperation = operations.Where(op => string.Equals(@"GetTile", op.name)).FirstOrDefault();
+            V100.Operation getTileOperation = operations.Where(op => string.Equals(@"GetTile", op.name)).FirstOrDefault();
             if (getTileOperation == null)
             {
                 Logger.Debug(System.Globalization.CultureInfo.InvariantCulture, @"GetTile operation is missing!");
                 return false;
             }
 
-            V101.DCP[] dcp = getTileOperation.DCP;
+            V100.DCP[] dcp = getTileOperation.DCP;
             if (dcp == null) return false;
 
             // Only the first DCP is looked at, so transports listed after it are never read.
-            V101.DCP firstDcp = dcp.FirstOrDefault();
+            V100.DCP firstDcp = dcp.FirstOrDefault();
             if (firstDcp == null) return false;
 
-            V101.HTTP http = firstDcp.Item;
+            V100.HTTP http = firstDcp.Item;
             if (http == null) return false;
             if (http.ItemsElementName == null) return false;
             if (http.Items == null) return false;
 
             // At least one Get method must be present. When there are only Post entries, the
             // method stops here and the dictionary stays null.
-            if (!http.ItemsElementName.Any(i => i == V101.ItemsChoiceType.Get)) return false;
+            if (!http.ItemsElementName.Any(i => i == V100.ItemsChoiceType.Get)) return false;
 
             wmtsGetTileOperations = new Dictionary<WmtsOperationEncoding, string>();
 
             // Get entries without constraints are skipped, because an encoding can only be read
             // from an "encoding" constraint.
-            using (IEnumerator<V101.RequestMethodType> gets = http.Items.OfType<V101.RequestMethodType>().Where(i => i.Constraint != null).GetEnumerator())
+            using (IEnumerator<V100.RequestMethodType> gets = http.Items.OfType<V100.RequestMethodType>().Where(i => i.Constraint != null).GetEnumerator())
             {
                 while (gets.MoveNext())
                 {
-                    V101.RequestMethodType get = gets.Current;
+                    V100.RequestMethodType get = gets.Current;
                     string href = get.href;
 
-                    using (IEnumerator<V101.DomainType> constraints = get.Constraint.Where(c => string.Equals(@"encoding", c.name)).GetEnumerator())
+                    using (IEnumerator<V100.DomainType> constraints = get.Constraint.Where(c => string.Equals(@"encoding", c.name)).GetEnumerator())
                     {
                         while (constraints.MoveNext())
                         {
-                            using (IEnumerator<V101.ValueType> values = constraints.Current.AllowedValues.OfType<V101.ValueType>().GetEnumerator())
+                            using (IEnumerator<V100.ValueType> values = constraints.Current.AllowedValues.OfType<V100.ValueType>().GetEnumerator())
                             {
                                 while (values.MoveNext())
                                 {
@@ -263,18 +263,18 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
         {
             if (dimension == null) return null;
 
-            V101.CodeType1 id = ((V101.Dimension)dimension).Identifier;
+            V101.CodeType1 id = ((V100.Dimension)dimension).Identifier;
             if (id == null) return null;
             if (string.IsNullOrEmpty(id.Value)) return null;
 
-            string[] values = ((V101.Dimension)dimension).Value;
+            string[] values = ((V100.Dimension)dimension).Value;
 
             WmtsDimension d = new WmtsDimension
             {
                 Name = id.Value,
-                Title = ToString(((V101.DescriptionType)dimension).Title),
-                Description = ToString(((V101.DescriptionType)dimension).Abstract),
-                Default = ((V101.Dimension)dimension).Default
+                Title = ToString(((V100.DescriptionType)dimension).Title),
+                Description = ToString(((V100.DescriptionType)dimension).Abstract),
+                Default = ((V100.Dimension)dimension).Default
             };
 
             // A dimension whose value list is null is dropped completely. An empty list still
@@ -298,9 +298,9 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
 
             WmtsResource resourceKind = new WmtsResource
             {
-                Format = ((V101.URLTemplateType)resourceUrl).format,
-                Template = ((V101.URLTemplateType)resourceUrl).template,
-                ResourceKind = ToWmtsResourceKind(((V101.URLTemplateType)resourceUrl).resourceType)
+                Format = ((V100.URLTemplateType)resourceUrl).format,
+                Template = ((V100.URLTemplateType)resourceUrl).template,
+                ResourceKind = ToWmtsResourceKind(((V100.URLTemplateType)resourceUrl).resourceType)
             };
 
             return resourceKind;
@@ -310,27 +310,27 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
         {
             if (style == null) return null;
 
-            V101.CodeType1 identifier = ((V101.Style)style).Identifier;
+            V101.CodeType1 identifier = ((V100.Style)style).Identifier;
             if (identifier == null) return null;
             if (string.IsNullOrEmpty(identifier.Value)) return null;
 
             WmtsStyle result = new WmtsStyle(identifier.Value)
             {
-                Title = WmtsConversionV101.ToString(((V101.DescriptionType)style).Title),
-                Description = WmtsConversionV101.ToString(((V101.DescriptionType)style).Abstract),
-                IsDefault = ((V101.Style)style).isDefaultSpecified ? ((V101.Style)style).isDefault : false
+                Title = WmtsConversionV101.ToString(((V100.DescriptionType)style).Title),
+                Description = WmtsConversionV101.ToString(((V100.DescriptionType)style).Abstract),
+                IsDefault = ((V100.Style)style).isDefaultSpecified ? ((V100.Style)style).isDefault : false
             };
 
             // A style without a title falls back to its identifier, so it still has something to
             // display.
             if (string.IsNullOrEmpty(result.Title)) result.Title = result.Name;
 
-            if (((V101.Style)style).LegendURL == null) return result;
-            if (((V101.Style)style).LegendURL.Length == 0) return result;
+            if (((V100.Style)style).LegendURL == null) return result;
+            if (((V100.Style)style).LegendURL.Length == 0) return result;
 
             // The first legend with a non-empty href is taken. If none qualifies, the legend URL
             // stays null.
-            result.LegendUrl = ((V101.Style)style).LegendURL.FirstOrDefault(l => !string.IsNullOrEmpty(l.href))?.href;
+            result.LegendUrl = ((V100.Style)style).LegendURL.FirstOrDefault(l => !string.IsNullOrEmpty(l.href))?.href;
 
             return result;
         }
@@ -339,11 +339,11 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
         {
             if (tileMatrix == null) return null;
 
-            V101.CodeType1 identifier = ((V101.TileMatrix)tileMatrix).Identifier;
+            V101.CodeType1 identifier = ((V100.TileMatrix)tileMatrix).Identifier;
             if (identifier == null) return null;
             if (string.IsNullOrEmpty(identifier.Value)) return null;
 
-            if (((V101.TileMatrix)tileMatrix).TopLeftCorner == null) return null;
+            if (((V100.TileMatrix)tileMatrix).TopLeftCorner == null) return null;
 
             WmtsTileMatrix result = new WmtsTileMatrix
             {
@@ -351,7 +351,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
             };
 
             Vector3D point;
-            if (!Conversion.TryParseVector3(((V101.TileMatrix)tileMatrix).TopLeftCorner, numberStyles, formatProvider, out point))
+            if (!Conversion.TryParseVector3(((V100.TileMatrix)tileMatrix).TopLeftCorner, numberStyles, formatProvider, out point))
             {
                 return null;
             }
@@ -365,18 +365,18 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
             // Tile and matrix sizes that fail to parse leave the matrix's own defaults in place.
             // They do not cause the matrix to be rejected.
             int tileWidth;
-            if (int.TryParse(((V101.TileMatrix)tileMatrix).TileWidth, numberStyles, (IFormatProvider)formatProvider, out tileWidth)) result.TileWidth = tileWidth;
+            if (int.TryParse(((V100.TileMatrix)tileMatrix).TileWidth, numberStyles, (IFormatProvider)formatProvider, out tileWidth)) result.TileWidth = tileWidth;
 
             int tileHeight;
-            if (int.TryParse(((V101.TileMatrix)tileMatrix).TileHeight, numberStyles, (IFormatProvider)formatProvider, out tileHeight)) result.TileHeight = tileHeight;
+            if (int.TryParse(((V100.TileMatrix)tileMatrix).TileHeight, numberStyles, (IFormatProvider)formatProvider, out tileHeight)) result.TileHeight = tileHeight;
 
             int matrixWidth;
-            if (int.TryParse(((V101.TileMatrix)tileMatrix).MatrixWidth, numberStyles, (IFormatProvider)formatProvider, out matrixWidth)) result.MatrixWidth = matrixWidth;
+            if (int.TryParse(((V100.TileMatrix)tileMatrix).MatrixWidth, numberStyles, (IFormatProvider)formatProvider, out matrixWidth)) result.MatrixWidth = matrixWidth;
 
             int matrixHeight;
-            if (int.TryParse(((V101.TileMatrix)tileMatrix).MatrixHeight, numberStyles, (IFormatProvider)formatProvider, out matrixHeight)) result.MatrixHeight = matrixHeight;
+            if (int.TryParse(((V100.TileMatrix)tileMatrix).MatrixHeight, numberStyles, (IFormatProvider)formatProvider, out matrixHeight)) result.MatrixHeight = matrixHeight;
 
-            result.ScaleDenominator = ((V101.TileMatrix)tileMatrix).ScaleDenominator;
+            result.ScaleDenominator = ((V100.TileMatrix)tileMatrix).ScaleDenominator;
 
             return result;
         }
@@ -398,12 +398,12 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
         /// <summary>
         /// Resource types other than FeatureInfo and Tile map to Undefined.
         /// </summary>
-        private static WmtsResourceKind ToWmtsResourceKind(V101.URLTemplateTypeResourceType resourceType)
+        private static WmtsResourceKind ToWmtsResourceKind(V100.URLTemplateTypeResourceType resourceType)
         {
             switch (resourceType)
             {
-                case V101.URLTemplateTypeResourceType.FeatureInfo: return WmtsResourceKind.FeatureInfo;
-                case V101.URLTemplateTypeResourceType.Tile: return WmtsResourceKind.Tile;
+                case V100.URLTemplateTypeResourceType.FeatureInfo: return WmtsResourceKind.FeatureInfo;
+                case V100.URLTemplateTypeResourceType.tile: return WmtsResourceKind.Tile;
                 default:
                     break;
             }

@@ -215,12 +215,12 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
 				kvpParameters.Add("format", "image/png");
 				// The tile matrix set name is fixed here, so this address uses that set whatever
 				// sets the layer links to.
-				kvpParameters.Add("tilematrixset", "default028mm");
+				kvpParameters.Add("tilematrixset", "{0}");
 				// {Z}, {Y} and {X} are left as literal placeholders for the tile client to fill in
 				// for each tile.
-				kvpParameters.Add("tilematrix", "{Z}");
-				kvpParameters.Add("tilerow", "{Y}");
-				kvpParameters.Add("tilecol", "{X}");
+				kvpParameters.Add("tilematrix", "{1}");
+				kvpParameters.Add("tilerow", "{2}");
+				kvpParameters.Add("tilecol", "{3}");
 
 				if (!string.IsNullOrEmpty(wmtsServer.Token))
 				{
@@ -525,7 +525,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
 			{
 				//// Create WMTS tile matrix sets
 
-				V100.TileMatrixSet[] tileMatrixSets = contentsType.TileMatrixSet;
+				V101.TileMatrixSet[] tileMatrixSets = contentsType.TileMatrixSet;
 
 				if (tileMatrixSets == null)
 				{
@@ -746,7 +746,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
 					continue;
 				}
 
-				if (!reader.Name.Equals("ServiceTypeVersion", StringComparison.OrdinalIgnoreCase))
+				if (!reader.LocalName.Equals("Capabilities", StringComparison.OrdinalIgnoreCase))
 				{
 					continue;
 				}

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
     /// <summary>
     /// Represents a tile matrix set for a web map tile service (WMTS).
     /// </summary>
-    public sealed class WmtsTileMatrixSet
+    public sealed partial class WmtsTileMatrixSet
     {
         /// <summary>
         /// Official estimation of the pixel size for the rendering engines (OGC).

@@ -11,6 +11,9 @@ namespace Alrinor.Sprout.Math.Units
         Undefined,
         Kilo,
         Hecto,
-        KiloDotHecto
+        KiloDotHecto,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        Value
     }
 }

@@ -115,6 +115,7 @@ namespace Cyvovan.Persistence
             }
 
             var type = entity.GetType();
+            AssignKeyIfMissing(entity);
             string row = GetKey(entity);
             var cell = new Cell(new Key(row, type.Name), this.ToBytes(entity));
             this.pending.Add(() =>
@@ -175,6 +176,18 @@ namespace Cyvovan.Persistence
         public void Dispose()
         {
             this.Flush();
+        }
+
+        /// <summary>
+        /// A new entity without a key gets a generated one when it is persisted.
+        /// </summary>
+        static void AssignKeyIfMissing(object entity)
+        {
+            var property = entity.GetType().GetProperty(KeyMemberName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            if (property != null && property.PropertyType == typeof(string) && property.GetSetMethod(true) != null && property.GetValue(entity) == null)
+            {
+                property.SetValue(entity, Key.Generate());
+            }
         }
 
         static string GetKey(object entity)

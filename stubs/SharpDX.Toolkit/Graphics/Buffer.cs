@@ -26,9 +26,29 @@ namespace SharpDX.Toolkit.Graphics
 
         public PixelFormat ViewFormat { get; private set; }
 
-        public int ElementCount => this.Description.StructureByteStride > 0 ? this.Description.SizeInBytes / this.Description.StructureByteStride : this.Description.SizeInBytes;
+        public int ElementCount => this.Description.SizeInBytes / System.Math.Max(1, this.ElementSize);
+
+        /// <summary>
+        /// Gets the size of one element: the structure stride, else the element type's size, else one byte.
+        /// </summary>
+        protected virtual int ElementSize => this.Description.StructureByteStride > 0 ? this.Description.StructureByteStride : 1;
 
         internal byte[] Data { get; private set; }
+
+        public static Buffer<T> New<T>(GraphicsDevice device, T[] initialValue, BufferFlags bufferFlags, ResourceUsage usage = ResourceUsage.Default) where T : struct
+        {
+            var elementSize = Utilities.SizeOf<T>();
+            var description = NewDescription(elementSize * initialValue.Length, elementSize, bufferFlags, usage);
+            var handle = GCHandle.Alloc(initialValue, GCHandleType.Pinned);
+            try
+            {
+                return new Buffer<T>(device, description, bufferFlags, CheckPixelFormat(bufferFlags, elementSize, PixelFormat.Unknown), handle.AddrOfPinnedObject());
+            }
+            finally
+            {
+                handle.Free();
+            }
+        }
 
         /// <summary>
         /// A view format given by the caller is kept; an index buffer without one is read as 16- or
@@ -69,7 +89,7 @@ namespace SharpDX.Toolkit.Graphics
 
     public class Buffer<T> : Buffer where T : struct
     {
-        protected Buffer(GraphicsDevice device, BufferDescription description, BufferFlags bufferFlags, PixelFormat viewFormat, IntPtr dataPointer)
+        protected internal Buffer(GraphicsDevice device, BufferDescription description, BufferFlags bufferFlags, PixelFormat viewFormat, IntPtr dataPointer)
             : base(device, description, bufferFlags, viewFormat, dataPointer)
         {
         }
@@ -78,5 +98,7 @@ namespace SharpDX.Toolkit.Graphics
             : base(device, nativeBuffer.Description, bufferFlags, viewFormat, IntPtr.Zero)
         {
         }
+
+        protected override int ElementSize => this.Description.StructureByteStride > 0 ? this.Description.StructureByteStride : Utilities.SizeOf<T>();
     }
 }

@@ -10,7 +10,20 @@ namespace SharpDX.Toolkit.Graphics
         {
             this.Viewport = new ViewportF(0, 0, 1, 1);
             this.RasterizerStates = new RasterizerStateCollection(this);
+            this.SamplerStates = new SamplerStateCollection(this);
         }
+
+        public SamplerStateCollection SamplerStates { get; private set; }
+
+        public DepthStencilStateCollection DepthStencilStates { get; } = new DepthStencilStateCollection();
+
+        public RasterizerState RasterizerState { get; private set; }
+
+        public Buffer VertexBuffer { get; private set; }
+
+        public Buffer IndexBuffer { get; private set; }
+
+        public VertexInputLayout VertexInputLayout { get; private set; }
 
         public RasterizerStateCollection RasterizerStates { get; private set; }
 
@@ -74,6 +87,26 @@ namespace SharpDX.Toolkit.Graphics
 
         public void SetRenderTargets(SharpDX.Direct3D11.DepthStencilView depthStencilView, params SharpDX.Direct3D11.RenderTargetView[] renderTargetViews)
         {
+        }
+
+        public void SetRasterizerState(RasterizerState rasterizerState)
+        {
+            this.RasterizerState = rasterizerState;
+        }
+
+        public void SetVertexBuffer<T>(Buffer<T> vertexBuffer, int vertexIndex = 0) where T : struct
+        {
+            this.VertexBuffer = vertexBuffer;
+        }
+
+        public void SetIndexBuffer(Buffer indexBuffer, bool is32Bit, int offset = 0)
+        {
+            this.IndexBuffer = indexBuffer;
+        }
+
+        public void SetVertexInputLayout(VertexInputLayout inputLayout)
+        {
+            this.VertexInputLayout = inputLayout;
         }
 
         public void SetBlendState(BlendState blendState)

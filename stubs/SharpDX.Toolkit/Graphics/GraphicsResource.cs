@@ -16,8 +16,15 @@ namespace SharpDX.Toolkit.Graphics
 
         public bool IsDisposed { get; private set; }
 
+        public event EventHandler<EventArgs> Disposing;
+
         public void Dispose()
         {
+            if (!this.IsDisposed)
+            {
+                this.Disposing?.Invoke(this, EventArgs.Empty);
+            }
+
             this.Dispose(true);
         }
 

@@ -13,6 +13,31 @@ namespace Telerik.Windows.Controls
 
         public event System.EventHandler<RadTreeViewItemPreparedEventArgs> ItemPrepared;
 
+        /// <summary>
+        /// Raised after the selection changed, with the items that left and joined it.
+        /// </summary>
+        public event SelectionChangedEventHandler SelectionChanged;
+
+        /// <summary>
+        /// Raised once the containers of the root items have been generated.
+        /// </summary>
+        public event System.EventHandler RootNodesPrepared;
+
+        /// <summary>
+        /// Gets or sets the selected item; setting it selects the item's container.
+        /// </summary>
+        public new object SelectedItem
+        {
+            get => base.SelectedItem;
+            set
+            {
+                if (this.ItemContainerGenerator.ContainerFromItem(value) is TreeViewItem container)
+                {
+                    container.IsSelected = true;
+                }
+            }
+        }
+
         protected override DependencyObject GetContainerForItemOverride() => new RadTreeViewItem();
 
         protected override void OnSelectedItemChanged(RoutedPropertyChangedEventArgs<object> e)
@@ -24,6 +49,19 @@ namespace Telerik.Windows.Controls
             }
 
             base.OnSelectedItemChanged(e);
+            this.SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(Selector.SelectionChangedEvent, e.OldValue != null ? new[] { e.OldValue } : new object[0], e.NewValue != null ? new[] { e.NewValue } : new object[0]));
+        }
+
+        protected override void OnItemsChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            base.OnItemsChanged(e);
+            this.Dispatcher.BeginInvoke(new System.Action(() =>
+            {
+                if (this.ItemContainerGenerator.Status == GeneratorStatus.ContainersGenerated)
+                {
+                    this.RootNodesPrepared?.Invoke(this, System.EventArgs.Empty);
+                }
+            }), System.Windows.Threading.DispatcherPriority.Loaded);
         }
 
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)

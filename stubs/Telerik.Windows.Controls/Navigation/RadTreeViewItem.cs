@@ -7,6 +7,28 @@ namespace Telerik.Windows.Controls
 {
     public class RadTreeViewItem : TreeViewItem
     {
+        /// <summary>
+        /// Gets the depth of the item: 0 for a root item.
+        /// </summary>
+        public int Level
+        {
+            get
+            {
+                var level = 0;
+                for (var parent = ItemsControl.ItemsControlFromItemContainer(this); parent is TreeViewItem; parent = ItemsControl.ItemsControlFromItemContainer(parent))
+                {
+                    level++;
+                }
+
+                return level;
+            }
+        }
+
+        /// <summary>
+        /// Gets the position of the item among its siblings.
+        /// </summary>
+        public int Index => ItemsControl.ItemsControlFromItemContainer(this)?.ItemContainerGenerator.IndexFromContainer(this) ?? -1;
+
         protected override void OnExpanded(RoutedEventArgs e)
         {
             base.OnExpanded(e);

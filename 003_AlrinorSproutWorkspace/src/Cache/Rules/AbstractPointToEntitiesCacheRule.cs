@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
                     // other items are ignored.
                     case TechnicalPoint technicalPoint when technicalPoint.AbstractPoint is AbstractPoint abstractPoint:
                     {
-                        result.Add(abstractPoint, _ => new EntitySet<Entity>(), technicalPoint);
+                        result.Add((IAbstractPoint)abstractPoint, _ => new EntitySet<Entity>(), technicalPoint);
 
                         break;
                     }

@@ -64,11 +64,11 @@ namespace Alrinor.Sprout.Workspace.Cache.Rules
 
 		private bool IsOfFlattenTypes(Type[] types)
 		{
-			// True if any given type derives from a configured flatten type, IFeatureMeasurement
-			// or ILinearFeature; an empty array gives false.
+			// True if any given type derives from a configured flatten type, a measurement
+			// or a line; an empty array gives false.
 			return types.Any(t => this.flattenTypes.Value.Any(ft => ft.IsAssignableFrom(t)) ||
-				typeof(IFeatureMeasurement).IsAssignableFrom(t) ||
-				typeof(ILinearFeature).IsAssignableFrom(t));
+				typeof(Alrinor.Sprout.Dom.IMeasurement).IsAssignableFrom(t) ||
+				typeof(ILine).IsAssignableFrom(t));
 		}
 	}
 }

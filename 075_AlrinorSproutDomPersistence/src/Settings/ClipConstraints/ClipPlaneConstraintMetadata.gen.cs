@@ -5,9 +5,7 @@ using System.CodeDom.Compiler;
 using System.Linq.Expressions;
 using System.Reflection;
 using Alrinor.Sprout.Model;
-using Measures;
 using Extensions;
-using Constraints;
 using Utility;
 [global::System.SerializableAttribute()]
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]

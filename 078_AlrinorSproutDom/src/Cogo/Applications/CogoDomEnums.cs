@@ -114,6 +114,9 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         /// Height difference starting from pt2.
         /// </summary>
         UseHeightDifferencePoint2,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        MostPrecise
     }
 
     /// <summary>

@@ -58,7 +58,26 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         DenmarkBornholmS34,
         DenmarkJyllandS34,
         DenmarkSjellandS34,
-        SKCzechJTSK
+        SKCzechJTSK,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        WardIrianJWBReefTriangInPerth,
+        LightPyramidGPSReferncePlaneCanada,
+        WinnieshiekCounty1980SPF,
+        DecaturCounty1980SPF,
+        LyonCountySPF,
+        ChickasawCounty1980SPF,
+        ClallamCountyWashingtonStatePlaneV10InFeet,
+        PacificIslandCKagelLA,
+        KusaieLA2Kusaie,
+        OceanographicLauderdaleCountyFL,
+        TNCountyLoudonSPF,
+        DecaturCountyIA,
+        DecaturCountyIA99,
+        DecaturCountyMO,
+        AlbertCountyNBNAD27,
+        AlbertCountyNBSPF,
+        BorneoRSO
     }
 
     /// <summary>

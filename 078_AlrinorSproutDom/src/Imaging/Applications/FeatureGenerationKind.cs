@@ -24,6 +24,9 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         /// <summary>
         /// Accelerated KAZE (A-KAZE). Extremely slow, but the most dense keypoints.\n Recommended for large-scale projects.
         /// </summary>
-        AKAZE
+        AKAZE,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        ColorSIFT
     }
 }

@@ -30,5 +30,8 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         /// One eighth of the image size.
         /// </summary>
         Eight,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        Fine
     }
 }

@@ -219,6 +219,11 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
         }
 
         /// <summary>
+        /// Gets or sets the marks of the point in its section.
+        /// </summary>
+        public CrossSectionPointFlags Flags { get; set; }
+
+        /// <summary>
         /// Checks for equivalence with another object.
         /// </summary>
         /// <param name="other">The other.</param>

@@ -32,5 +32,10 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
         /// A list of followers explains how this point behaves to the next point.
         /// </summary>
         List<ICrossSectionPointConnection> Connections { get; set; }
+
+        /// <summary>
+        /// Marks of the point in its section (centre line, maximum width).
+        /// </summary>
+        CrossSectionPointFlags Flags { get; set; }
     }
 }

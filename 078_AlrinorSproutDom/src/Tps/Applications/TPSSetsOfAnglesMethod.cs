@@ -13,5 +13,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         WihoutSkippedPoints,
         WithoutIncompleteSets,
         All,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        FaceLeftFaceRight
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

@@ -13,6 +13,15 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         MultipleBacksights,
         HeightTransfer,
         LocalResection,
-        OrientToObject
+        OrientToObject,
+
+        // Names that 088 (Alrinor.Sprout.Geomatics.Imaging) uses.
+        Known,
+        Manual,
+        Orientation,
+        NotKnown,
+        Orthogonal,
+        Atmosphere,
+        Traverse
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

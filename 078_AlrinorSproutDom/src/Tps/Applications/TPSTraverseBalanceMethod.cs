@@ -14,6 +14,10 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         None,
         Equally,
         ByDistance,
-        NoDistribution
+        NoDistribution,
+
+        // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
+        Complete,
+        Height
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

@@ -4,6 +4,7 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wms.V110
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Xml.Serialization;
+    using Alrinor.Sprout.Geomatics.Geospatial.Wms.V107;
 
     /// <remarks/>
     [SerializableAttribute()]

@@ -4,6 +4,8 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wms.V110
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Xml.Serialization;
+    using Alrinor.Sprout.Geomatics.Geospatial.Wms.V111;
+    using Alrinor.Sprout.Geomatics.Geospatial.Wms.V130;
 
     /// <remarks/>
     [GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]

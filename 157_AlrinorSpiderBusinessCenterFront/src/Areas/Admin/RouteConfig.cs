@@ -18,14 +18,16 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.Admin
             routes.MapRoute(
                 name: "Admin_MyProfile",
                 template: "Admin/MyProfile",
-                defaults: new { controller = "IndividualUsers", action = "MyProfile", area = "Admin" }
+                defaults: new { controller = "IndividualUsers", action = "MyProfile", area = "Admin" },
+                constraints: new { area = "Admin" }
             );
 
             // Same pattern as MyProfile, leading to the MySubscriptions action.
             routes.MapRoute(
                 name: "Admin_MySubscriptions",
                 template: "Admin/MySubscriptions",
-                defaults: new { controller = "IndividualUsers", action = "MySubscriptions", area = "Admin" }
+                defaults: new { controller = "IndividualUsers", action = "MySubscriptions", area = "Admin" },
+                constraints: new { area = "Admin" }
             );
         }
     }

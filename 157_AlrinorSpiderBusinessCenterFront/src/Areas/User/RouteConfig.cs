@@ -14,12 +14,12 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.User
 			routes.MapRoute(
                 "User_MySubscriptions",
                 "User/MySubscriptions",
-                new { controller = "IndividualUsers", action = "MySubscriptions", id = "User" });
+                new { controller = "IndividualUsers", action = "MySubscriptions", area = "User" });
 
             routes.MapRoute(
                 "User_MyProfile",
                 "User/MyProfile",
-                new { controller = "IndividualUsers", action = "MyProfile", id = "User" });
+                new { controller = "IndividualUsers", action = "MyProfile", area = "User" });
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Alrinor.Spider.BusinessCenter.Frontend.Areas.User.Controllers
 {
     [Authorize(Roles = "User, EnterpriseConsumer")]
     [DoNotValidateLicense]
-    public sealed class HomeController : SbcUserControllerBase
+    public sealed partial class HomeController : SbcUserControllerBase
     {
         /// <summary>
         /// Order matters: licence check first, then a pending package order, then the landing page

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Alrinor.Milevia.Geomatics.Geospatial
+namespace Alrinor.Sprout.Geomatics.Geospatial
 {
     /// <summary>
     /// A general OGC URN "string" parser.

@@ -1,0 +1,13 @@
+namespace Alrinor.Sprout.Windows.Controls
+{
+    using System.Windows;
+
+    /// <summary>
+    /// Looks resources up by key in the running application's resources each time they are asked
+    /// for, so a theme change is seen at once.
+    /// </summary>
+    public sealed class DynamicResourceProvider
+    {
+        public object this[object key] => Application.Current?.TryFindResource(key);
+    }
+}

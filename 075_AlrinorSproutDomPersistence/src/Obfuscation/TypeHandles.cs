@@ -1,0 +1,15 @@
+namespace blXsMDclFwAXe3lZdo
+{
+    /// <summary>
+    /// Stands in for the obfuscator's type-token lookup of the original build, which this
+    /// repository does not hold. Its callers only need a type of this assembly, so it answers
+    /// with its own type's handle whatever the token.
+    /// </summary>
+    internal static class CfGIXtTdcZLAtxDM4Z
+    {
+        internal static System.RuntimeTypeHandle CbQBdeDj4fraZ(int token)
+        {
+            return typeof(CfGIXtTdcZLAtxDM4Z).TypeHandle;
+        }
+    }
+}

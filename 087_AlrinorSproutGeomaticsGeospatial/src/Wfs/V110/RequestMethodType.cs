@@ -1,0 +1,20 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs.V110
+{
+    /// <summary>
+    /// An online address (xlink:href).
+    /// </summary>
+    [Serializable]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "http://www.opengis.net/ows")]
+    public class RequestMethodType
+    {
+        [XmlAttribute(Namespace = "http://www.w3.org/1999/xlink", DataType = "anyURI")]
+        public string href { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs.V113
+{
+    /// <summary>
+    /// The spatial filter capabilities.
+    /// </summary>
+    [Serializable]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "http://www.opengis.net/ogc")]
+    public class Spatial_CapabilitiesType
+    {
+        [XmlArrayItem("SpatialOperator", IsNullable = false)]
+        public SpatialOperatorType[] SpatialOperators { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wms.V107
+{
+    /// <summary>
+    /// The exception formats of a WMS 1.0.7 server.
+    /// </summary>
+    [Serializable]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    public class Exception
+    {
+        [XmlArray("Format")]
+        [XmlArrayItem("Format", IsNullable = false)]
+        public string[] Format { get; set; }
+    }
+}

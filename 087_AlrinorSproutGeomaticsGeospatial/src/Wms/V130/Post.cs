@@ -1,0 +1,20 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Alrinor.Sprout.Geomatics.Geospatial.Wms.V130
+{
+    /// <summary>
+    /// The HTTP Post address of a request.
+    /// </summary>
+    [Serializable]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "http://www.opengis.net/wms")]
+    public class Post
+    {
+        [XmlElement()]
+        public OnlineResource OnlineResource { get; set; }
+    }
+}

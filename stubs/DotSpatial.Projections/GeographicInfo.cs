@@ -1,0 +1,13 @@
+// Stand-in for DotSpatial.Projections.GeographicInfo: the geographic part (datum) of a projection.
+namespace DotSpatial.Projections
+{
+    public class GeographicInfo
+    {
+        public GeographicInfo(Datum datum)
+        {
+            this.Datum = datum;
+        }
+
+        public Datum Datum { get; }
+    }
+}

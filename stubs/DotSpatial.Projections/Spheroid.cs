@@ -1,0 +1,13 @@
+// Stand-in for DotSpatial.Projections.Spheroid: the reference ellipsoid of a datum.
+namespace DotSpatial.Projections
+{
+    public class Spheroid
+    {
+        public Spheroid(double equatorialRadius)
+        {
+            this.EquatorialRadius = equatorialRadius;
+        }
+
+        public double EquatorialRadius { get; }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the Esri ArcGIS Runtime SDK (not served on NuGet here): only the members that this repository
+// calls. It holds no map engine and reaches no ArcGIS server: loading, querying and sign-in answer with nothing.
+using System;
+
+namespace Esri.ArcGISRuntime
+{
+    public class ArcGISRuntimeException : Exception
+    {
+        public ArcGISRuntimeException(string message, int errorCode) : base(message)
+        {
+            this.ErrorCode = errorCode;
+        }
+
+        public int ErrorCode { get; }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the Esri ArcGIS Runtime SDK (not served on NuGet here): only the members that this repository
+// calls. It holds no map engine and reaches no ArcGIS server: loading, querying and sign-in answer with nothing.
+namespace Esri.ArcGISRuntime.Geometry
+{
+    public class MapPoint : Geometry
+    {
+        public MapPoint(double x, double y, SpatialReference spatialReference) : base(spatialReference)
+        {
+            this.X = x;
+            this.Y = y;
+        }
+
+        public double X { get; }
+
+        public double Y { get; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the Esri ArcGIS Runtime SDK (not served on NuGet here): only the members that this repository
+// calls. It holds no map engine and reaches no ArcGIS server: loading, querying and sign-in answer with nothing.
+using Esri.ArcGISRuntime.Data;
+
+namespace Esri.ArcGISRuntime.Mapping
+{
+    public class ArcGISMapImageSublayer : ArcGISSublayer
+    {
+        public ServiceFeatureTable Table { get; set; }
+    }
+}

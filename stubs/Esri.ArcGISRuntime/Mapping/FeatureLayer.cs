@@ -1,0 +1,16 @@
+// Stand-in for the Esri ArcGIS Runtime SDK (not served on NuGet here): only the members that this repository
+// calls. It holds no map engine and reaches no ArcGIS server: loading, querying and sign-in answer with nothing.
+using Esri.ArcGISRuntime.Data;
+
+namespace Esri.ArcGISRuntime.Mapping
+{
+    public class FeatureLayer : Layer
+    {
+        public FeatureLayer(FeatureTable featureTable)
+        {
+            this.FeatureTable = featureTable;
+        }
+
+        public FeatureTable FeatureTable { get; }
+    }
+}

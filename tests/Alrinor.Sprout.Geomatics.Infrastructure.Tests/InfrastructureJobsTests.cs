@@ -1,0 +1,57 @@
+using System.Linq;
+using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom.Infrastructure;
+using Alrinor.Sprout.Dom.Infrastructure.Road;
+using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Geometry.Shapes;
+using Xunit;
+
+namespace Alrinor.Sprout.Geomatics.Infrastructure.Tests
+{
+    public class InfrastructureJobsTests
+    {
+        [Fact]
+        public void RoadAlignment_FromSurveyedLineGetsPlanProfileAnd3DShape()
+        {
+            // A surveyed centre line: 100 m east climbing 10 m, then 50 m north on the level.
+            var surveyed = new LineSegmentStrip(DimensionKind.XYZ)
+            {
+                new Point3(0, 0, 10), new Point3(100, 0, 20), new Point3(100, 50, 20)
+            };
+            var alignment = new Alignment
+            {
+                Horizontal = InfrastructureBuilder.CreateHorizontalAlignment(surveyed),
+                Vertical = InfrastructureBuilder.CreateVerticalAlignment(0, surveyed)
+            };
+
+            InfrastructureBuilder.UpdateAlignment(alignment);
+
+            Assert.Equal(150, ((ICurve)alignment.Horizontal.Shape).GetLength(DimensionKind.XY), 3);
+            var points = ((IContainsVertices)alignment.Alignment3D.Shape).GetVertices().ToList();
+            Assert.Equal(10, points.First().GetZ(), 2);
+            Assert.Equal(100, points.Last().GetX(), 1);
+            Assert.Equal(50, points.Last().GetY(), 1);
+            Assert.Equal(20, points.Last().GetZ(), 2);
+            // Half way up the ramp the 3D line is half way up too.
+            Assert.Contains(points, p => System.Math.Abs(p.GetX() - 50) < 0.6 && System.Math.Abs(p.GetZ() - 15) < 0.1);
+        }
+
+        [Fact]
+        public void ShapeBuilding_RoadElementSurfaceIsMeshedBetweenItsStringLines()
+        {
+            var roadElement = new RoadElement();
+            roadElement.Components.Add(new RoadElementComponent { Feature = new Line { Shape = new LineSegmentStrip(DimensionKind.XYZ) { new Point3(0, 0, 1), new Point3(10, 0, 1) } } });
+            roadElement.Components.Add(new RoadElementComponent { Feature = new Line { Shape = new LineSegmentStrip(DimensionKind.XYZ) { new Point3(0, 5, 2), new Point3(10, 5, 2) } } });
+
+            var mesh = (TinMesh)ShapeBuilder.CreateMesh(new Road(), roadElement);
+
+            Assert.NotNull(mesh);
+            Assert.True(mesh.FaceCount >= 2);
+            var box = mesh.GetBoundingBox();
+            Assert.Equal(0, box.Min.X, 3);
+            Assert.Equal(10, box.Max.X, 3);
+            Assert.Equal(5, box.Max.Y, 3);
+            Assert.Equal(2, box.Max.Z, 3);
+        }
+    }
+}
