@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.Idex
 	/// shutdown need no work.
 	/// </summary>
 	[SproutModule("Alrinor.Sprout.Data.Idex")]
-	[ModuleCompositionLayer(CompositionLayer.Process)]
+	[ModuleCompositionLayer(CompositionLayer.Default)]
 	internal sealed class Module : ISproutModule
 	{
 		public void Initialize()

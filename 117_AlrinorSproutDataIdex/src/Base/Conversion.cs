@@ -54,8 +54,9 @@ namespace Alrinor.Sprout.Data.Idex.Base
         internal static string GetKey(string input)
         {
             // Regex.Split always returns at least one element, so this is the text before the
-            // first '<', or the whole input. For example "NAME<1>" gives "NAME".
-            var keys = Regex.Split(input, @"<");
+            // first '<' or white space (the tab that IdexFileExport writes after each key), or the
+            // whole input. For example "NAME<1>" and "NAME\t1" give "NAME".
+            var keys = Regex.Split(input, @"[<\s]");
             return keys.Length != 0 ? keys.First() : input;
         }
 

@@ -199,13 +199,13 @@ namespace Alrinor.Sprout.Gnss.Core
                 case PPI_SATELLITE_SYSTEM.PPI_SATSYS_GPS:
                     return SatelliteSystem.GPS;
                 case PPI_SATELLITE_SYSTEM.PPI_SATSYS_GLONASS:
-                    return SatelliteSystem.GLONASS;
+                    return SatelliteSystem.Glonass;
                 case PPI_SATELLITE_SYSTEM.PPI_SATSYS_GALILEO:
                     return SatelliteSystem.Galileo;
                 case PPI_SATELLITE_SYSTEM.PPI_SATSYS_QZSS:
                     return SatelliteSystem.QZSS;
                 case PPI_SATELLITE_SYSTEM.PPI_SATSYS_COMPASS:
-                    return SatelliteSystem.COMPASS;
+                    return SatelliteSystem.Beidou;
                 case PPI_SATELLITE_SYSTEM.PPI_SATSYS_IRNSS:
                     return SatelliteSystem.IRNSS;
             }

@@ -228,14 +228,14 @@ namespace Alrinor.Sprout.Geomatics.Imaging
       // point is rejected.
       accuracy = System.Math.Sqrt(dx + dy + dz);
       // Only a point whose 3D accuracy is at or below maxAccuracy3D keeps its coordinates.
-      // Otherwise the position that was just written is cleared, and SVDFailed is returned even
+      // Otherwise the position that was just written is cleared, and OutsideTolerance is returned even
       // though the intersection itself produced a point.
       if (accuracy <= maxAccuracy3D)
       {
-        return ForwardIntersectionResult.Ok;
+        return ForwardIntersectionResult.Success;
       }
       ResetPosition(position);
-      return ForwardIntersectionResult.SVDFailed;
+      return ForwardIntersectionResult.OutsideTolerance;
     }
 
     protected IList<IImageObservation> GetValidImageObservations(IEnumerable<IImageObservation> imageObservations, [MarshalAs(UnmanagedType.U1)] bool includeAutomaticImageObseravtions)
@@ -461,7 +461,7 @@ namespace Alrinor.Sprout.Geomatics.Imaging
       {
         case ForwardIntersectionStatusT.NotCalculated:
           {
-            return ForwardIntersectionResult.NotCalculated;
+            return ForwardIntersectionResult.Unknown;
           }
         case ForwardIntersectionStatusT.IncorrectData:
           {
@@ -469,12 +469,12 @@ namespace Alrinor.Sprout.Geomatics.Imaging
                   1249,
                   "Alrinor::Sprout::Geomatics::Imaging::ForwardIntersectionBase::ToForwardIntersectionResult");
             Logger.Error(text);
-            return ForwardIntersectionResult.IncorrectData;
+            return ForwardIntersectionResult.WrongInput;
           }
         case ForwardIntersectionStatusT.Ok:
           {
             // no SVD error
-            return ForwardIntersectionResult.Ok;
+            return ForwardIntersectionResult.Success;
           }
         case ForwardIntersectionStatusT.DoesNotConverge:
           {
@@ -482,7 +482,7 @@ namespace Alrinor.Sprout.Geomatics.Imaging
                   1254,
                   "Alrinor::Sprout::Geomatics::Imaging::ForwardIntersectionBase::ToForwardIntersectionResult");
             Logger.Error(text2);
-            return ForwardIntersectionResult.DoesNotConverge;
+            return ForwardIntersectionResult.NoConvergence;
           }
         case ForwardIntersectionStatusT.DoesNotDiverge:
           {
@@ -490,7 +490,7 @@ namespace Alrinor.Sprout.Geomatics.Imaging
                   1257,
                   "Alrinor::Sprout::Geomatics::Imaging::ForwardIntersectionBase::ToForwardIntersectionResult");
             Logger.Error(text3);
-            return ForwardIntersectionResult.DoesNotDiverge;
+            return ForwardIntersectionResult.Divergence;
           }
         case ForwardIntersectionStatusT.AllRaysParallel:
           {
@@ -498,7 +498,7 @@ namespace Alrinor.Sprout.Geomatics.Imaging
                   1260,
                   "Alrinor::Sprout::Geomatics::Imaging::ForwardIntersectionBase::ToForwardIntersectionResult");
             Logger.Error(text4);
-            return ForwardIntersectionResult.AllRaysParallel;
+            return ForwardIntersectionResult.ParallelRays;
           }
         case ForwardIntersectionStatusT.PointIsBehind:
           {
@@ -506,7 +506,7 @@ namespace Alrinor.Sprout.Geomatics.Imaging
                   1267,
                   "Alrinor::Sprout::Geomatics::Imaging::ForwardIntersectionBase::ToForwardIntersectionResult");
             Logger.Error(text5);
-            return ForwardIntersectionResult.PointIsBehind;
+            return ForwardIntersectionResult.PointBehindCamera;
           }
         case ForwardIntersectionStatusT.LongDistance:
           {
@@ -514,7 +514,7 @@ namespace Alrinor.Sprout.Geomatics.Imaging
                   1270,
                   "Alrinor::Sprout::Geomatics::Imaging::ForwardIntersectionBase::ToForwardIntersectionResult");
             Logger.Error(text6);
-            return ForwardIntersectionResult.LongDistance;
+            return ForwardIntersectionResult.PointLargeReprojection;
           }
         case ForwardIntersectionStatusT.Unknown:
           {
@@ -522,11 +522,11 @@ namespace Alrinor.Sprout.Geomatics.Imaging
                   1273,
                   "Alrinor::Sprout::Geomatics::Imaging::ForwardIntersectionBase::ToForwardIntersectionResult");
             Logger.Error(text7);
-            return ForwardIntersectionResult.Unknown;
+            return ForwardIntersectionResult.WrongHomogeneousCoordinates;
           }
       }
-      // Status values not listed in the switch map to NotCalculated, without a log entry.
-      return ForwardIntersectionResult.NotCalculated;
+      // Status values not listed in the switch map to Unknown, without a log entry.
+      return ForwardIntersectionResult.Unknown;
     }
 
     #region IDisposable Members
@@ -660,7 +660,7 @@ namespace Alrinor.Sprout.Geomatics.Imaging
         if (validImageObservations.Count == 0)
         {
           Logger.Error("No image observations");
-          return ForwardIntersectionResult.IncorrectData;
+          return ForwardIntersectionResult.WrongInput;
         }
         var now = Stopwatch.StartNew();
         try
@@ -681,7 +681,7 @@ namespace Alrinor.Sprout.Geomatics.Imaging
           }
         }
       }
-      return ForwardIntersectionResult.IncorrectData;
+      return ForwardIntersectionResult.WrongInput;
     }
 
     /// <summary>
@@ -703,7 +703,7 @@ namespace Alrinor.Sprout.Geomatics.Imaging
         var imageObservations = stereoPair.ImageObservations;
 
         ForwardIntersectionResult eSuccess = TryCalculate(imageObservations, technicalPointDataSource, position, out accuracy);
-        if (eSuccess == ForwardIntersectionResult.Ok)
+        if (eSuccess == ForwardIntersectionResult.Success)
         {
           // The ObservationsChanged flag is cleared only after a successful calculation, so failed
           // points stay marked for recalculation.
@@ -712,7 +712,7 @@ namespace Alrinor.Sprout.Geomatics.Imaging
         return eSuccess;
       }
       accuracy = Double.NaN;
-      return ForwardIntersectionResult.IncorrectData;
+      return ForwardIntersectionResult.WrongInput;
     }
 
     /// <summary>
