@@ -16,6 +16,10 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
         /// <summary>
         /// Spherical implementation. The value must be a normalized UpVector.
         /// </summary>
-        Spherical
+        Spherical,
+        /// <summary>
+        /// Cylindrical implementation about an axis in the 2D view plane, derived from the camera.
+        /// </summary>
+        In2DPlane
     }
 }

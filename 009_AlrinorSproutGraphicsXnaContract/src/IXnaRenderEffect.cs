@@ -86,6 +86,11 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
     void Apply(RenderEffectTechnique technique);
 
     /// <summary>
+    /// Applies the effect with its current <see cref="Technique"/>.
+    /// </summary>
+    void Apply();
+
+    /// <summary>
     /// Takes the camera matrices and settings into the effect parameters for the next draw.
     /// </summary>
     void Update(ICamera camera);

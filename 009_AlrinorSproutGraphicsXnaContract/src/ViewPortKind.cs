@@ -13,6 +13,11 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
 		/// <summary>
 		/// Overview view port.
 		/// </summary>
-		Overview
+		Overview,
+
+		/// <summary>
+		/// Screen overlay view port.
+		/// </summary>
+		ScreenOverlay
 	}
 }

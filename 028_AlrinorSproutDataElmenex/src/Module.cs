@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.Elmenex
     /// Registers the module with no setup or teardown work.
     /// </summary>
     [SproutModule("Alrinor.Sprout.Data.Elmenex")]
-    [ModuleCompositionLayer(CompositionLayer.Application)]
+    [ModuleCompositionLayer(CompositionLayer.Default)]
     internal sealed class Module : ISproutModule
     {
         /// <summary>

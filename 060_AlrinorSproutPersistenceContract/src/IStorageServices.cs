@@ -33,6 +33,12 @@ namespace Alrinor.Sprout.Persistence.Contracts
         AttributeExpansionModified,
 
         /// <summary>Copies the entities unchanged (a project saved as a template).</summary>
-        SaveSame
+        SaveSame,
+
+        /// <summary>Copies the entities without the audit log, except archive and project creation entries, and without blobs nothing references.</summary>
+        WithoutHistory,
+
+        /// <summary>Like <see cref="WithoutHistory"/>, but leaves out the archive entries and the results with their blobs as well.</summary>
+        WithoutHistoryExceptImport
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Persistence;
+using Alrinor.Sprout.Persistence.Contracts;
+using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 

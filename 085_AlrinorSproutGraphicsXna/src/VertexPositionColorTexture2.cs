@@ -42,4 +42,12 @@ public VertexPositionColorTexture2(Vector3 position, Color color, Vector2 textur
     this.RelativeVertexCoordinate = relativeVertexCoordinate;
     this.Color = color;
 }
+
+/// <summary>
+/// Initializes a new instance with a zero <see cref="RelativeVertexCoordinate"/>.
+/// </summary>
+public VertexPositionColorTexture2(Vector3 position, Color color, Vector2 textureCoordinate)
+    : this(position, color, textureCoordinate, Vector2.Zero)
+{
+}
 }

@@ -304,6 +304,14 @@ namespace Alrinor.Sprout.Graphics.Xna
     }
 
     /// <summary>
+    /// Applies the current <see cref="Technique"/> to the current device.
+    /// </summary>
+    public void Apply()
+    {
+      this.Apply(this.actualTechnique);
+    }
+
+    /// <summary>
     /// Updates the current active view by reading data from the given
     /// <paramref name="camera"/>.
     /// </summary>
@@ -505,6 +513,7 @@ namespace Alrinor.Sprout.Graphics.Xna
                 numSubpasses = 0;
                 break;
               case BillboardKind.Cylindrical:
+              case BillboardKind.In2DPlane:
                 numSubpasses = 1;
                 break;
               default:

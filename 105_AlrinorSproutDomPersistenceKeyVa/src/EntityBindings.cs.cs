@@ -39,8 +39,8 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
 
     protected static bool IsValidEntityType(Type type)
     {
-      // Only concrete DomNode-derived types qualify; interfaces and abstract classes are rejected.
-      if (!typeof(DomNode).IsAssignableFrom(type) ||
+      // Only concrete Entity-derived types qualify; interfaces and abstract classes are rejected.
+      if (!typeof(Alrinor.Sprout.Model.Entity).IsAssignableFrom(type) ||
           type.IsAbstract)
       {
         return false;
@@ -97,8 +97,8 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
 
     protected void RegisterEntityType(Type type)
     {
-      // Registers the given type and all of its base types below DomNode.
-      while (type != null && type != typeof(DomNode))
+      // Registers the given type and all of its base types below Entity.
+      while (type != null && type != typeof(Alrinor.Sprout.Model.Entity))
       {
         entityTypes.Add(type);
         type = type.BaseType;

@@ -664,8 +664,8 @@ internal abstract class SerializationDomain
         byte version = Decoder.ReadByte(reader);
         switch (version)
         {
-          // Version-1 records carry no visibility, so they are treated as visibleandused.
-          case 1: return new GNSSElevationAzimuth(SerializationMath.ReadGPSTime(reader), GNSSElevationAzimuth.Visibility.visibleandused, Decoder.ReadDouble(reader), Decoder.ReadDouble(reader));
+          // Version-1 records carry no visibility, so they are treated as Visible.
+          case 1: return new GNSSElevationAzimuth(SerializationMath.ReadGPSTime(reader), GNSSElevationAzimuth.Visibility.Visible, Decoder.ReadDouble(reader), Decoder.ReadDouble(reader));
           case 2: return new GNSSElevationAzimuth(SerializationMath.ReadGPSTime(reader), (GNSSElevationAzimuth.Visibility)Decoder.ReadByte(reader), Decoder.ReadDouble(reader), Decoder.ReadDouble(reader));
           default: throw new InvalidDataException(Resources.UnknownSerializationVersion);
         }

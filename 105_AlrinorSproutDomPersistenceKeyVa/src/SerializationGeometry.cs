@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
         /// When readVersion is false the caller has embedded this record without its own version
         /// byte. The writer must then have been called with writeVersion false as well.
         /// </summary>
-        internal static AxisAlignedBox ReadAxisAlignedBox(object br, bool readVersion = true)
+        internal static AxisAlignedBox ReadAxisAlignedBox(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             return new AxisAlignedBox(SerializationMath.ReadVector3D(br), SerializationMath.ReadVector3D(br));
         }
 
-        internal static ColoredIndexedLineSegment ReadColoredIndexedLineSegment(object br, bool readVersion = true)
+        internal static ColoredIndexedLineSegment ReadColoredIndexedLineSegment(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
               Color.FromArgb(Decoder.ReadUInt((BinaryReader)br)));
         }
 
-        internal static ColoredIndexedQuad ReadColoredIndexedQuad(object br, bool readVersion = true)
+        internal static ColoredIndexedQuad ReadColoredIndexedQuad(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
               Color.FromArgb(Decoder.ReadUInt((BinaryReader)br)));
         }
 
-        internal static ColoredIndexedTriangle ReadColoredIndexedTriangle(object br, bool readVersion = true)
+        internal static ColoredIndexedTriangle ReadColoredIndexedTriangle(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
               Color.FromArgb(Decoder.ReadUInt((BinaryReader)br)));
         }
 
-        internal static ColoredPoint3 ReadColoredPoint3(object br, bool readVersion = true)
+        internal static ColoredPoint3 ReadColoredPoint3(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
         /// The declared return type is Point3N, but the object built is a ColoredPoint3N. The six
         /// doubles are the position followed by the normal.
         /// </summary>
-        internal static Point3N ReadColoredPoint3N(object br, bool readVersion = true)
+        internal static Point3N ReadColoredPoint3N(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
               ReadDimension(br));
         }
 
-        internal static Cone ReadCone(object br, bool readVersion = true)
+        internal static Cone ReadCone(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -143,7 +143,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
         /// The dimension is stored as a uint and cast back through int, mirroring WriteDimension.
         /// The bit pattern of a negative enum value survives the round trip.
         /// </summary>
-        internal static DimensionKind ReadDimension(object br)
+        internal static DimensionKind ReadDimension(BinaryReader br)
         {
             return (DimensionKind)(int)Decoder.ReadUInt((BinaryReader)br);
         }
@@ -153,7 +153,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
         /// byte itself instead of validating a single value. When no version is read, the version 2
         /// layout is assumed, because WriteFrustum always emits that layout.
         /// </summary>
-        internal static Frustum ReadFrustum(object br, bool readVersion = true)
+        internal static Frustum ReadFrustum(BinaryReader br, bool readVersion = true)
         {
             byte version = 2;
             if (readVersion)
@@ -204,7 +204,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             return new Frustum(nearCorners, farCorners);
         }
 
-        internal static IndexedLineSegment ReadIndexedLineSegment(object br, bool readVersion = true)
+        internal static IndexedLineSegment ReadIndexedLineSegment(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -214,7 +214,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             return new IndexedLineSegment(Decoder.ReadInt((BinaryReader)br), Decoder.ReadInt((BinaryReader)br));
         }
 
-        internal static IndexedQuad ReadIndexedQuad(object br, bool readVersion = true)
+        internal static IndexedQuad ReadIndexedQuad(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -230,7 +230,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
         }
 
         internal static IndexedTriangle ReadIndexedTriangle(
-          object br, bool readVersion = true)
+          BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -247,7 +247,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
         /// The boundary is read with its own version byte, because WriteOctant writes the nested
         /// box with the default writeVersion of true. Depth and item count follow it.
         /// </summary>
-        internal static Octant ReadOctant(object br, bool readVersion = true)
+        internal static Octant ReadOctant(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -260,7 +260,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
               Decoder.ReadInt((BinaryReader)br));
         }
 
-        internal static Plane3 ReadPlane3(object br, bool readVersion = true)
+        internal static Plane3 ReadPlane3(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             return new Plane3(SerializationMath.ReadVector3D(br), Decoder.ReadDouble((BinaryReader)br));
         }
 
-        internal static Point2 ReadPoint2(object br, bool readVersion = true)
+        internal static Point2 ReadPoint2(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -281,7 +281,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             return new Point2(Decoder.ReadDouble((BinaryReader)br), Decoder.ReadDouble((BinaryReader)br));
         }
 
-        internal static Point3 ReadPoint3(object br, bool readVersion = true)
+        internal static Point3 ReadPoint3(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -296,7 +296,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
               ReadDimension(br));
         }
 
-        internal static Point3N ReadPoint3N(object br, bool readVersion = true)
+        internal static Point3N ReadPoint3N(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -313,7 +313,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
               ReadDimension(br));
         }
 
-        internal static Ray3 ReadRay3(object br, bool readVersion = true)
+        internal static Ray3 ReadRay3(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -323,7 +323,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             return new Ray3(SerializationMath.ReadVector3D(br), SerializationMath.ReadVector3D(br));
         }
 
-        internal static Rectangle2 ReadRectangle2(object br, bool readVersion = true)
+        internal static Rectangle2 ReadRectangle2(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -338,7 +338,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
               Decoder.ReadDouble((BinaryReader)br));
         }
 
-        internal static Segment2 ReadSegment2(object br, bool readVersion = true)
+        internal static Segment2 ReadSegment2(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -348,7 +348,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             return new Segment2(SerializationMath.ReadVector2D(br), SerializationMath.ReadVector2D(br));
         }
 
-        internal static Segment3 ReadSegment3(object br, bool readVersion = true)
+        internal static Segment3 ReadSegment3(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -358,7 +358,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             return new Segment3(SerializationMath.ReadVector3D(br), SerializationMath.ReadVector3D(br));
         }
 
-        internal static Sphere3 ReadSphere3(object br, bool readVersion = true)
+        internal static Sphere3 ReadSphere3(BinaryReader br, bool readVersion = true)
         {
             if (readVersion)
             {
@@ -536,7 +536,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
         /// <summary>
         /// Min and then Max are written directly by ref from the struct's fields, without copying.
         /// </summary>
-        internal static void WriteAxisAlignedBox(object bw, ref AxisAlignedBox e, bool writeVersion = true)
+        internal static void WriteAxisAlignedBox(BinaryWriter bw, ref AxisAlignedBox e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -547,7 +547,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             SerializationMath.WriteVector3D(bw, ref e.Max);
         }
 
-        internal static void WriteColoredIndexedLineSegment(object bw, object e, bool writeVersion = true)
+        internal static void WriteColoredIndexedLineSegment(BinaryWriter bw, object e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -563,7 +563,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             Encoder.WriteUInt((BinaryWriter)bw, ((ColoredIndexedLineSegment) e).Color.ToArgb(), false);
         }
 
-        internal static void WriteColoredIndexedQuad(object bw, object e, bool writeVersion = true)
+        internal static void WriteColoredIndexedQuad(BinaryWriter bw, object e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -580,7 +580,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             Encoder.WriteUInt((BinaryWriter) bw, ((ColoredIndexedQuad) e).Color.ToArgb(), false);
         }
 
-        internal static void WriteColoredIndexedTriangle(object bw, object e, bool writeVersion = true)
+        internal static void WriteColoredIndexedTriangle(BinaryWriter bw, object e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -594,7 +594,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             Encoder.WriteUInt((BinaryWriter) bw, ((ColoredIndexedTriangle) e).Color.ToArgb(), false);
         }
 
-        internal static void WriteColoredPoint3(object bw, object e, bool writeVersion = true)
+        internal static void WriteColoredPoint3(BinaryWriter bw, object e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -610,7 +610,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             WriteDimension(bw, ((Shape) e).Dimension);
         }
 
-        internal static void WriteColoredPoint3N(object bw, object e, bool writeVersion = true)
+        internal static void WriteColoredPoint3N(BinaryWriter bw, object e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -630,7 +630,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             WriteDimension(bw, ((Shape) e).Dimension);
         }
 
-        internal static void WriteCone(object bw, Cone e, bool writeVersion = true)
+        internal static void WriteCone(BinaryWriter bw, Cone e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -652,12 +652,12 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
         /// <summary>
         /// The enum is widened through int to uint. ReadDimension applies the reverse casts.
         /// </summary>
-        internal static void WriteDimension(object bw, DimensionKind dimension)
+        internal static void WriteDimension(BinaryWriter bw, DimensionKind dimension)
         {
             Encoder.WriteUInt((BinaryWriter) bw, (uint)(int) dimension, false);
         }
 
-        internal static void WriteFrustum(object bw, ref Frustum e, bool writeVersion = true)
+        internal static void WriteFrustum(BinaryWriter bw, ref Frustum e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -687,7 +687,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             }
         }
 
-        internal static void WriteIndexedLineSegment(object bw, object e, bool writeVersion = true)
+        internal static void WriteIndexedLineSegment(BinaryWriter bw, object e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -698,7 +698,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             Encoder.WriteInt((BinaryWriter) bw, ((IndexedLineSegment) e).End, false);
         }
 
-        internal static void WriteIndexedQuad(object bw, object e, bool writeVersion = true)
+        internal static void WriteIndexedQuad(BinaryWriter bw, object e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -713,7 +713,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             Encoder.WriteByte((BinaryWriter) bw, ((IndexedQuad) e).Visibility, false);
         }
 
-        internal static void WriteIndexedTriangle(object bw, object e, bool writeVersion = true)
+        internal static void WriteIndexedTriangle(BinaryWriter bw, object e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -725,7 +725,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             Encoder.WriteInt((BinaryWriter) bw, ((IndexedTriangle) e).C, false);
         }
 
-        internal static void WriteOctant(object bw, ref Octant e, bool writeVersion = true)
+        internal static void WriteOctant(BinaryWriter bw, ref Octant e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -743,7 +743,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             Encoder.WriteInt((BinaryWriter)bw, e.ItemCount, false);
         }
 
-        internal static void WritePlane3(object bw, ref Plane3 e, bool writeVersion = true)
+        internal static void WritePlane3(BinaryWriter bw, ref Plane3 e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -755,7 +755,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             Encoder.WriteDouble((BinaryWriter) bw, e.D, false);
         }
 
-        internal static void WritePoint2(object bw, object e, bool writeVersion = true)
+        internal static void WritePoint2(BinaryWriter bw, object e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -766,7 +766,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             Encoder.WriteDouble((BinaryWriter) bw, ((Point2) e).Y, false);
         }
 
-        internal static void WritePoint3(object bw, object e, bool writeVersion = true)
+        internal static void WritePoint3(BinaryWriter bw, object e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -779,7 +779,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             WriteDimension(bw, ((Shape) e).Dimension);
         }
 
-        internal static void WritePoint3N(object bw, object e, bool writeVersion = true)
+        internal static void WritePoint3N(BinaryWriter bw, object e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -798,7 +798,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             WriteDimension(bw, ((Shape) e).Dimension);
         }
 
-        internal static void WriteRay3(object bw, ref Ray3 e, bool writeVersion = true)
+        internal static void WriteRay3(BinaryWriter bw, ref Ray3 e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -811,7 +811,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             SerializationMath.WriteVector3D(bw, ref e.Direction);
         }
 
-        internal static void WriteRectangle2(object bw, ref Rectangle2 e, bool writeVersion = true)
+        internal static void WriteRectangle2(BinaryWriter bw, ref Rectangle2 e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -824,7 +824,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             Encoder.WriteDouble((BinaryWriter) bw, e.Height, false);
         }
 
-        internal static void WriteSegment2(object bw, ref Segment2 e, bool writeVersion = true)
+        internal static void WriteSegment2(BinaryWriter bw, ref Segment2 e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -837,7 +837,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             SerializationMath.WriteVector2D(bw, ref e.P1);
         }
 
-        internal static void WriteSegment3(object bw, ref Segment3 e, bool writeVersion = true)
+        internal static void WriteSegment3(BinaryWriter bw, ref Segment3 e, bool writeVersion = true)
         {
             if (writeVersion)
             {
@@ -848,7 +848,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             SerializationMath.WriteVector3D(bw, ref e.P1);
         }
 
-        internal static void WriteSphere3(object bw, ref Sphere3 e, bool writeVersion = true)
+        internal static void WriteSphere3(BinaryWriter bw, ref Sphere3 e, bool writeVersion = true)
         {
             if (writeVersion)
             {

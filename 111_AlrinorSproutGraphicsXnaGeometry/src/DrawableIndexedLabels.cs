@@ -134,10 +134,10 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 					case Alrinor.Sprout.Geometry.Contracts.HorizontalAlign.Left:
 						// Nothing to do.
 						break;
-					case Alrinor.Sprout.Geometry.Contracts.HorizontalAlign.Default:
+					case Alrinor.Sprout.Geometry.Contracts.HorizontalAlign.Aligned:
 						// Nothing to do.
 						break;
-					case Alrinor.Sprout.Geometry.Contracts.HorizontalAlign.Auto:
+					case Alrinor.Sprout.Geometry.Contracts.HorizontalAlign.Fit:
 						// Nothing to do.
 						break;
 				}
@@ -145,13 +145,13 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 					case Alrinor.Sprout.Geometry.Contracts.VerticalAlign.Top:
 						align.Y -= text.Height;
 						break;
-					case Alrinor.Sprout.Geometry.Contracts.VerticalAlign.Center:
+					case Alrinor.Sprout.Geometry.Contracts.VerticalAlign.Middle:
 						align.Y -= text.Height / 2.0F;
 						break;
 					case Alrinor.Sprout.Geometry.Contracts.VerticalAlign.Bottom:
 						// Nothing to do.
 						break;
-					case Alrinor.Sprout.Geometry.Contracts.VerticalAlign.Default:
+					case Alrinor.Sprout.Geometry.Contracts.VerticalAlign.Base:
 						// Nothing to do.
 						break;
 				}
@@ -226,17 +226,17 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 					if (this.billboardKind == Contracts.BillboardKind.None) {
 						renderEffect.VertexColorEnabled = true;
 						renderEffect.TextureEnabled = false;
-						renderEffect.Apply(Contracts.RenderEffectTechnique.StandardEffectVertexColor);
+						renderEffect.Apply(Contracts.RenderEffectTechnique.Mesh);
 					} else {
 						// Billboarded vertices all carry the label position, so the effect needs
 						// the camera target and a billboard axis to spread the glyph offsets
 						// across the screen.
 						renderEffect.Camera.LookAt = renderViewport.RenderCamera.LookAt.AsVector3();
 						renderEffect.Billboard.BillboardKind = this.billboardKind;
-						renderEffect.Billboard.BillboardVector = this.billboardKind == Contracts.BillboardKind.Horizontal
+						renderEffect.Billboard.BillboardVector = this.billboardKind == Contracts.BillboardKind.In2DPlane
 							? XnaHelper.CalculateBillboardAxis(renderViewport.RenderCamera)
 							: renderViewport.RenderCamera.UpDirection.AsVector3();
-						renderEffect.Apply(Contracts.RenderEffectTechnique.BillboardVertexColorTexture);
+						renderEffect.Apply(Contracts.RenderEffectTechnique.Billboard);
 					}
 					// Mirrored or flipped labels reverse the triangle winding, so culling is
 					// turned off to keep them visible.

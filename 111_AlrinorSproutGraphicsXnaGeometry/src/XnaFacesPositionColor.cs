@@ -197,7 +197,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
           effect.SetFillModeSolidDepthOffset(this.rasterizerState);
           effect.VertexColorEnabled = true;
           effect.TextureEnabled = false;
-          effect.Apply(RenderEffectTechnique.Default);
+          effect.Apply(RenderEffectTechnique.Mesh);
 
           graphicsDevice.SetRasterizerState(this.rasterizerState);
           graphicsDevice.SetVertexInputLayout(VertexInputLayout);

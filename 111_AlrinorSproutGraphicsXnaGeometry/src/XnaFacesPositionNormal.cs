@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                 return;
             }
             MeshNormalCalculationMethod normalCalculationMethod = containsNormals.EstablishNormalCalculationMethod();
-            if (normalCalculationMethod == MeshNormalCalculationMethod.SmoothPerVertex)
+            if (normalCalculationMethod == MeshNormalCalculationMethod.Edged)
             {
                 int index = 0;
                 // One normal per triangle, indexed by the triangle's position in GetTriangles,
@@ -181,7 +181,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                     ++index;
                 }
             }
-            else if (normalCalculationMethod == MeshNormalCalculationMethod.SmoothFromFaces)
+            else if (normalCalculationMethod == MeshNormalCalculationMethod.Averaged)
             {
                 int triangleIndex = 0;
                 IList<Vector3D> normals = containsNormals.GetNormals();

@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             // Only Outline and Filled are rendered; any other text style throws.
             switch (label.TextStyle)
             {
-            case TextStyle.Outline:
+            case TextStyle.Outlined:
             {
                 return font.Outline(label.Text);
             }

@@ -559,12 +559,12 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
                 // AddShape, and ignores the layer's CheckForColoredItems switch. This can only
                 // widen the result.
                 var drawFaces
-                    = (faceKind != FaceKind.LinesOnly)
+                    = (faceKind != FaceKind.Wireframe)
                         && (!faceIsTransparent || mesh.GetHasColoredFaces());
                 // Inner lines are only needed when faces are not drawn, or when their colour
                 // differs and the faces cannot carry them as a built-in one-pixel solid wireframe.
                 var drawInnerLines
-                    = (faceKind != FaceKind.FacesOnly)
+                    = (faceKind != FaceKind.Solid)
                         && !vertexIsTransparent
                         && (
                             !drawFaces
@@ -572,7 +572,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
                                 && (!style.IsOnePixelLine || !style.IsSolidLine)));
                 var hasNormals = mesh.GetHasNormals();
 
-                if(meshKind == MeshKind.Regular) {
+                if(meshKind == MeshKind.Triangle) {
                     if(drawFaces) {
                         modifiedShape |= hasNormals
                             ? DrawableKind.FacesN | DrawableKind.FacesUnicoloredN | DrawableKind.IndexedFacesN | DrawableKind.IndexedFacesUnicoloredN
@@ -940,20 +940,20 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
                 var faceKind = mesh.GetFaceKind();
                 var meshKind = mesh.GetMeshKind();
                 var drawFaces
-                    = (faceKind != FaceKind.LinesOnly) 
+                    = (faceKind != FaceKind.Wireframe) 
                         && (!faceIsTransparent || options.CheckForColoredItems);
                 var drawInnerLines
-                    = (faceKind != FaceKind.FacesOnly)
+                    = (faceKind != FaceKind.Solid)
                         && !vertexIsTransparent;
 
                 // For a regular single-colour mesh, edges in a different colour with one-pixel
                 // solid lines are drawn as the wireframe of the face pass itself, through
                 // WireframeColor, instead of as extra line segments.
-                if(meshKind == MeshKind.Regular
+                if(meshKind == MeshKind.Triangle
                     && !options.CheckForColoredItems) {
                     if(drawFaces) {
                         if(
-                            faceKind != FaceKind.FacesOnly
+                            faceKind != FaceKind.Solid
                             && !vertexIsTransparent
                             && !style.VertexColor.Equals(style.FaceColor)
                             && style.IsOnePixelLine

@@ -213,7 +213,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                             if (textures[i].Texture != null)
                             {
                                 effect.Texture = textures[i].Texture;
-                                effect.Apply(RenderEffectTechnique.VertexColorDisabled);
+                                effect.Apply(RenderEffectTechnique.Mesh);
                                 // The base vertex is the tile's start vertex, so grid indices stay
                                 // local to their tile: for the third vertex of the first grid row,
                                 // index 2 plus a start vertex of 8 reads vertex 10.

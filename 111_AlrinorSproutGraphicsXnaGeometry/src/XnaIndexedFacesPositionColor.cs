@@ -212,7 +212,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
           effect.SetFillModeSolidDepthOffset(this.rasterizerState);
           effect.VertexColorEnabled = true;
           effect.TextureEnabled = false;
-          effect.Apply(RenderEffectTechnique.Default);
+          effect.Apply(RenderEffectTechnique.Mesh);
 
           graphicsDevice.SetRasterizerState(this.rasterizerState);
           graphicsDevice.SetVertexBuffer(this.VertexBuffer);

@@ -180,8 +180,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
         throw new ArgumentNullException("options");
       }
 
-      var vertexPositions = containsFaces.GetVertices().AsList();
-      var triangles = containsFaces.GetFaces().AsList();
+      var vertexPositions = XnaGeometryLayerImpl.AsList(containsFaces.GetVertices());
+      var triangles = XnaGeometryLayerImpl.AsList(containsFaces.GetFaces());
 
       // A mesh with no vertices or no faces adds nothing and leaves IsDirty unchanged.
       if (vertexPositions.Count == 0 || triangles.Count == 0)

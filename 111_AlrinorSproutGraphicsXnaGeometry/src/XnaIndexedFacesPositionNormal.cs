@@ -84,8 +84,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
         throw new ArgumentNullException(nameof(options));
       }
 
-      var vertexPositions = containsFaces.GetVertices().AsList();
-      var triangles = containsFaces.GetFaces().AsList();
+      var vertexPositions = XnaGeometryLayerImpl.AsList(containsFaces.GetVertices());
+      var triangles = XnaGeometryLayerImpl.AsList(containsFaces.GetFaces());
 
       if(vertexPositions.Count == 0 || triangles.Count == 0) {
         return;
@@ -99,11 +99,11 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
         var containsWireframe = containsFaces as IContainsIndexedWireframe;
         var containsNormals = containsFaces as IContainsNormals;
         var includeFaces = containsFaces is TinMesh;
-        // When the source has no normals this falls back to LocationBasedSurfaceNormals. The
+        // When the source has no normals this falls back to Undefined. The
         // branches in AddVertices that read containsNormals are therefore reached only when it is
         // non-null.
         var normalCalculationMethod = containsNormals?.EstablishNormalCalculationMethod()
-                                      ?? MeshNormalCalculationMethod.LocationBasedSurfaceNormals;
+                                      ?? MeshNormalCalculationMethod.Undefined;
 
         try {
           Parallel.Invoke(() => {
@@ -160,7 +160,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
         if(isDrawSolid) {
           renderEffect.Material.SetDiffuseColor(faceColor);
           renderEffect.Lighting.Enable(renderViewport);
-          renderEffect.Apply(RenderEffectTechnique.Current);
+          renderEffect.Apply();
           graphicsDevice.SetRasterizerState(XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneSolid);
           renderViewport.DrawIndexed(PrimitiveType.TriangleList, IndexBuffer.ElementCount, 0);
           renderEffect.Lighting.LightingEnabled = false;
@@ -171,7 +171,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
           // The wireframe takes its colour from the diffuse and is drawn unlit, because lighting
           // was switched off after the solid pass.
           renderEffect.Material.SetDiffuseColor(vertexColor);
-          renderEffect.Apply(RenderEffectTechnique.Current);
+          renderEffect.Apply();
           graphicsDevice.SetRasterizerState(XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneWireFrame);
           renderViewport.DrawIndexed(PrimitiveType.TriangleList, IndexBuffer.ElementCount, 0);
           renderEffect.Material.RestoreDiffuseColor();
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
     /// </summary>
     internal static void AddFaces(OctreeComposer<StyledShape> composer, bool includeWireframe, bool includeFaces, MeshNormalCalculationMethod normalCalculationMethod, IList<IPoint3> vertexPositions,
                                   IList<IndexedTriangle> triangles, XnaCollection<int> indicies) {
-      if(normalCalculationMethod == MeshNormalCalculationMethod.LocationBasedFlatNormals) {
+      if(normalCalculationMethod == MeshNormalCalculationMethod.Edged) {
         // The indices are sequential, three per triangle in the list. For example, 2 triangles
         // give 0,1,2,3,4,5.
         for(var i = 0; i < 3 * triangles.Count; ) {
@@ -219,7 +219,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
     /// </summary>
     internal static void AddVertices(XnaDrawTransformation transformation, IContainsIndexedFaces containsFaces, IContainsNormals containsNormals, MeshNormalCalculationMethod normalCalculationMethod,
                                      IList<IPoint3> vertexPositions, IList<IndexedTriangle> triangles, ref Vector3 position, ref Vector3 normal, Action<IPoint3> vertexAction) {
-      if(normalCalculationMethod == MeshNormalCalculationMethod.LocationBasedFlatNormals) {
+      if(normalCalculationMethod == MeshNormalCalculationMethod.Edged) {
         var index = 0;
         // With flat normals there is one normal per triangle, in triangle order, shared by its
         // three vertices.
@@ -241,7 +241,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
           ++index;
         }
       }
-      else if(normalCalculationMethod == MeshNormalCalculationMethod.DataBasedSurfaceNormals) {
+      else if(normalCalculationMethod == MeshNormalCalculationMethod.Averaged) {
         var index = 0;
         // With data-based normals there is one normal per vertex: normals[i] belongs to
         // vertexPositions[i].

@@ -84,8 +84,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
         throw new ArgumentNullException(nameof(options));
       }
 
-      var vertexPositions = containsFaces.GetVertices().AsList();
-      var triangles = containsFaces.GetFaces().AsList();
+      var vertexPositions = XnaGeometryLayerImpl.AsList(containsFaces.GetVertices());
+      var triangles = XnaGeometryLayerImpl.AsList(containsFaces.GetFaces());
 
       if(vertexPositions.Count == 0 || triangles.Count == 0) {
         return;
@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
         var color = !style.VertexColor.IsTransparent() ? style.VertexColor : style.FaceColor;
         var containsNormals = containsFaces as IContainsNormals;
         var normalCalculationMethod = containsNormals?.EstablishNormalCalculationMethod()
-                                      ?? MeshNormalCalculationMethod.LocationBasedSurfaceNormals;
+                                      ?? MeshNormalCalculationMethod.Undefined;
 
         try {
           // The three branches fill separate outputs: vertices, indicies and the octree. Vertex
@@ -183,7 +183,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
           // W is forced to opaque.
           renderEffect.Material.SetDiffuseColor(new Vector4(0.85f) { W = 1f });
           renderEffect.Lighting.Enable(renderViewport);
-          renderEffect.Apply(RenderEffectTechnique.Current);
+          renderEffect.Apply();
           graphicsDevice.SetRasterizerState(XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneSolid);
           renderViewport.DrawIndexed(PrimitiveType.TriangleList, IndexBuffer.ElementCount, 0);
           // Lighting and diffuse are undone after the solid pass so the wireframe pass is drawn
@@ -194,7 +194,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
 
         // Uses the same triangle-list indices; only the rasterizer state changes to wireframe.
         if(isDrawWireframe) {
-          renderEffect.Apply(RenderEffectTechnique.Current);
+          renderEffect.Apply();
           graphicsDevice.SetRasterizerState(XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneWireFrame);
           renderViewport.DrawIndexed(PrimitiveType.TriangleList, IndexBuffer.ElementCount, 0);
         }

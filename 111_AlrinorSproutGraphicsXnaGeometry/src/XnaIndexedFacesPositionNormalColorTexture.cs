@@ -162,8 +162,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
         throw new ArgumentNullException("options");
       }
 
-      var vertexPositions = containsFaces.GetVertices().AsList();
-      var triangles = containsFaces.GetFaces().AsList();
+      var vertexPositions = XnaGeometryLayerImpl.AsList(containsFaces.GetVertices());
+      var triangles = XnaGeometryLayerImpl.AsList(containsFaces.GetFaces());
 
       if (vertexPositions.Count == 0 || triangles.Count == 0)
       {
@@ -187,9 +187,9 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
         // visible.
         var color = style.VertexColor.IsTransparent() ? style.FaceColor : style.VertexColor;
         var containsNormals = containsFaces as IContainsNormals;
-        // Shapes that don't report normals default to smooth normals. The same method goes to both
+        // Shapes that don't report normals default to Undefined (normals from the points). The same method goes to both
         // AddVertices and AddFaces so that the vertex layout and the index layout agree.
-        var normalCalculationMethod = containsNormals?.EstablishNormalCalculationMethod() ?? MeshNormalCalculationMethod.Smooth;
+        var normalCalculationMethod = containsNormals?.EstablishNormalCalculationMethod() ?? MeshNormalCalculationMethod.Undefined;
         try
         {
           // The builders run in parallel on disjoint state; the SyncRoot lock keeps Draw and

@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                 var includeFaces = containsFaces is TinMesh;
 
                 var normalCalculationMethod = containsNormals?.EstablishNormalCalculationMethod() ??
-                                              MeshNormalCalculationMethod.AutoGenerate;
+                                              MeshNormalCalculationMethod.Undefined;
 
                 try
                 {
@@ -309,8 +309,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             {
                 // Three vertices per triangle, all sharing that triangle's normal. normals must
                 // hold one entry per triangle; containsNormals must be non-null here and for
-                // ReadAsVertex.
-                case MeshNormalCalculationMethod.CalculateTriangle:
+                // Averaged.
+                case MeshNormalCalculationMethod.Edged:
                 {
                     var index = 0;
 
@@ -340,7 +340,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                     break;
                 // One normal per vertex, matched by position in the list; normals must be at least
                 // as long as vertexPositions.
-                case MeshNormalCalculationMethod.ReadAsVertex:
+                case MeshNormalCalculationMethod.Averaged:
                     {
                         var index = 0;
 

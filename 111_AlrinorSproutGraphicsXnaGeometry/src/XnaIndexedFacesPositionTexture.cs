@@ -334,7 +334,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                             renderEffect.Texture = this.texture2D;
                             renderEffect.TextureSampler = graphicsDevice.SamplerStates.PointClamp;
                             renderEffect.TextureScale = 1.0f;
-                            renderEffect.Apply(RenderEffectTechnique.Current);
+                            renderEffect.Apply();
                             graphicsDevice.SetBlendState(graphicsDevice.BlendStates.Default);
                             graphicsDevice.SetRasterizerState(XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneSolid);
                             renderViewport.DrawIndexed(PrimitiveType.TriangleList, this.IndexBuffer.ElementCount);
@@ -351,7 +351,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                             if (this.wireframeColor != null && this.rasterizerState.Description.FillMode != SharpDX.Direct3D11.FillMode.Wireframe)
                             {
                                 renderEffect.Material.SetDiffuseColor(this.wireframeColor.Value);
-                                renderEffect.Apply(RenderEffectTechnique.Current);
+                                renderEffect.Apply();
                                 graphicsDevice.SetRasterizerState(XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneWireFrame);
                                 renderViewport.DrawIndexed(PrimitiveType.TriangleList, this.IndexBuffer.ElementCount);
                                 // The diffuse colour goes back right away, so the solid pass that
@@ -361,7 +361,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 
                             renderEffect.SetFillModeSolidDepthOffset(this.rasterizerState);
                             renderEffect.Material.SetDiffuseColor(this.diffuseColor);
-                            renderEffect.Apply(RenderEffectTechnique.Current);
+                            renderEffect.Apply();
                             graphicsDevice.SetRasterizerState(this.rasterizerState);
                             renderViewport.DrawIndexed(PrimitiveType.TriangleList, this.IndexBuffer.ElementCount);
                         }

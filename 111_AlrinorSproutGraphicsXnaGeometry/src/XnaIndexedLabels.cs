@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 	internal sealed class XnaIndexedLabels : XnaIndexedLabelsBase<VertexPositionColor>
 	{
 		internal XnaIndexedLabels(XnaGeometryLayer geometryLayer, PrimitiveType primitiveType)
-			: base(geometryLayer, primitiveType, BillboardKind.Disabled)
+			: base(geometryLayer, primitiveType, Contracts.BillboardKind.None)
 		{
 		}
 
@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 
 			// The placed position is also returned as a three-dimensional point alongside the
 			// vertex.
-			point = new Point3(pos.X, pos.Y, pos.Z, DimensionKind.ThreeDimensional);
+			point = new Point3(pos.X, pos.Y, pos.Z, DimensionKind.XYZ);
 			return new VertexPositionColor(pos, color);
 		}
 	}

@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
 			// Solids with no faces, fully opaque solids and line-only solids need no depth
 			// ordering. The face colour decides unless it is transparent, in which case the vertex
 			// colour decides.
-			if (solid.GetFaceCount() == 0 || color.A == 255 || solid.GetFaceKind() == FaceKind.Lines)
+			if (solid.GetFaceCount() == 0 || color.A == 255 || solid.GetFaceKind() == FaceKind.Wireframe)
 				this.AddAndBind(drawable);
 			else
 				this.transparentSolids.AddAndBind(drawable);

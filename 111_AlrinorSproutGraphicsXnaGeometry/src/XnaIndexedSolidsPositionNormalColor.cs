@@ -65,8 +65,8 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry {
 				var vertexIsTransparent = style.VertexColor.IsTransparent();
 				var faceIsTransparent = style.FaceColor.IsTransparent() && !containsColoredFaces;
 				var faceKind = solid.GetFaceKind();
-				var hasFaces = faceKind != FaceKind.Lines && !faceIsTransparent;
-				var hasWireframe = faceKind != FaceKind.Faces && !vertexIsTransparent;
+				var hasFaces = faceKind != FaceKind.Wireframe && !faceIsTransparent;
+				var hasWireframe = faceKind != FaceKind.Solid && !vertexIsTransparent;
 				var vertexColor = style.VertexColor;
 
 				if (!checkForColoredItems) {

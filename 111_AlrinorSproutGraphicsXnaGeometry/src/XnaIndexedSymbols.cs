@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
         if(this.billboardKind == Alrinor.Sprout.Graphics.Xna.Contracts.BillboardKind.None)
         {
           effect.Billboard.BillboardKind = Alrinor.Sprout.Graphics.Xna.Contracts.BillboardKind.None;
-          effect.Apply(RenderEffectTechnique.Texture);
+          effect.Apply(RenderEffectTechnique.Mesh);
         }
         else
         {
@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
           // up direction.
           effect.Billboard.BillboardVector = this.billboardKind == Alrinor.Sprout.Graphics.Xna.Contracts.BillboardKind.In2DPlane ? XnaHelper.CalculateBillboardAxis(renderViewport.RenderCamera) : renderViewport.RenderCamera.UpDirection.AsVector3();
           effect.Billboard.BillboardKind = this.billboardKind;
-          effect.Apply(RenderEffectTechnique.TextureBillboard);
+          effect.Apply(RenderEffectTechnique.Billboard);
         }
         graphicsDevice.SetRasterizerState(XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneSolid);
         graphicsDevice.SetVertexInputLayout(XnaIndexedSymbols.VertexInputLayout);

@@ -75,12 +75,12 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             }
             case 1:
             {
-                billboardKind = XnaContracts.BillboardKind.Billboard;
+                billboardKind = XnaContracts.BillboardKind.Spherical;
                 break;
             }
             case 2:
             {
-                billboardKind = XnaContracts.BillboardKind.AxialBillboard;
+                billboardKind = XnaContracts.BillboardKind.Cylindrical;
                 break;
             }
             default:
@@ -98,16 +98,16 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
         {
             var index = 0;
 
-            if (label.TextStyle == TextStyle.Outline)
+            if (label.TextStyle == TextStyle.Outlined)
             {
                 index += 3;
             }
 
-            if (label.BillboardKind == BillboardKind.Billboard)
+            if (label.BillboardKind == BillboardKind.Spherical)
             {
                 index += 1;
             }
-            else if (label.BillboardKind == BillboardKind.AxialBillboard)
+            else if (label.BillboardKind == BillboardKind.Cylindrical)
             {
                 index += 2;
             }

@@ -127,7 +127,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                         renderEffect.Material.SetDiffuseColor(this.diffuseColor);
                         renderEffect.VertexColorEnabled = false;
                         renderEffect.TextureEnabled = false;
-                        renderEffect.Apply(RenderEffectTechnique.GeometrySimple);
+                        renderEffect.Apply(RenderEffectTechnique.Line);
 
                         graphicsDevice.SetRasterizerState(
                             XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneSolid);

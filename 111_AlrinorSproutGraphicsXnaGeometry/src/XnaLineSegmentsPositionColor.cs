@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                 var renderEffect = renderViewport.Effect;
                 renderEffect.VertexColorEnabled = true;
                 renderEffect.TextureEnabled = false;
-                renderEffect.Apply(RenderEffectTechnique.Lines);
+                renderEffect.Apply(RenderEffectTechnique.Line);
                 // Lines use no culling and solid fill whatever state the caller left.
                 graphicsDevice.SetRasterizerState(XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneSolid);
                 graphicsDevice.SetVertexInputLayout(VertexInputLayout);

@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
         IXnaRenderEffect effect = renderViewport.Effect;
         effect.VertexColorEnabled = true;
         effect.TextureEnabled = false;
-        effect.Apply(RenderEffectTechnique.VertexColor);
+        effect.Apply(RenderEffectTechnique.Line);
         graphicsDevice.SetRasterizerState(XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneSolid);
         graphicsDevice.SetVertexInputLayout(XnaLineSegmentsPositionColorDirectionWidth.VertexInputLayout);
         foreach(Buffer<VertexPositionColorDirectionWidth> vertexBuffer in this.VertexBuffers)

@@ -281,7 +281,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 
                     // Apply must come after all effect properties are set so they reach the shader
                     // for this pass.
-                    renderEffect.Apply(RenderEffectTechnique.Default);
+                    renderEffect.Apply(RenderEffectTechnique.Line);
 
                     // Culling is disabled, so line primitives are rasterized regardless of
                     // winding.

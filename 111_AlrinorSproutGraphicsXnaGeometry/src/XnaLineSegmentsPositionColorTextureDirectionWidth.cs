@@ -273,7 +273,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 
                     // This technique differs from the plain variant; it consumes the direction and
                     // width data carried in each vertex.
-                    renderEffect.Apply(RenderEffectTechnique.DistanceAdjacent);
+                    renderEffect.Apply(RenderEffectTechnique.Line);
 
                     graphicsDevice.SetRasterizerState(XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneSolid);
                     graphicsDevice.SetVertexInputLayout(VertexInputLayout);

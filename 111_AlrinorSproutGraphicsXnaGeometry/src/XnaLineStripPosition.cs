@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                         if (octreeComposer != null)
                         {
                             octreeComposer.Add(
-                                new LineSegment(prev, item, DimensionKind.Three));
+                                new LineSegment(prev, item, DimensionKind.XYZ));
                         }
 
                         prev = item;
@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                         if (octreeComposer != null)
                         {
                             octreeComposer.Add(
-                                new LineSegment(prev, p0, DimensionKind.Three));
+                                new LineSegment(prev, p0, DimensionKind.XYZ));
                         }
                     }
                 }
@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                         renderEffect.Material.SetDiffuseColor(this.diffuseColor);
                         renderEffect.VertexColorEnabled = false;
                         renderEffect.TextureEnabled = false;
-                        renderEffect.Apply(RenderEffectTechnique.GeometrySimple);
+                        renderEffect.Apply(RenderEffectTechnique.Line);
 
                         graphicsDevice.SetRasterizerState(
                             XnaGraphicsDeviceService.Instance.RasterizerStateCullNoneSolid);

@@ -248,7 +248,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
                     // vertices carry no texture coordinates.
                     renderEffect.VertexColorEnabled = true;
                     renderEffect.TextureEnabled = false;
-                    renderEffect.Apply(RenderEffectTechnique.SimpleColored);
+                    renderEffect.Apply(RenderEffectTechnique.Point);
 
                     graphicsDevice.SetVertexInputLayout(VertexInputLayout);
 

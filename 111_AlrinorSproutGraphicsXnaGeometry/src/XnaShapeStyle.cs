@@ -25,11 +25,23 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 		{
 			// Queried once per process from the desktop device context, so a DPI change while
 			// running is not picked up.
+			try
+			{
 			var hdc = GetDC(GetDesktopWindow());
 			// LogPixelsX selects the horizontal logical pixels per inch from the device caps.
 			Dpi = GetDeviceCaps(hdc, LogPixelsX);
 			// The device context is handed back at once; only the DPI value is kept.
 			ReleaseDC(IntPtr.Zero, hdc);
+			}
+			catch (EntryPointNotFoundException)
+			{
+				// No Windows desktop (Mono elsewhere): the standard 96 DPI.
+				Dpi = 96;
+			}
+			catch (DllNotFoundException)
+			{
+				Dpi = 96;
+			}
 		}
 
 		/// <summary>

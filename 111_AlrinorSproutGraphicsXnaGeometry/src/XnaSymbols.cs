@@ -102,12 +102,12 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
         {
             switch (billboardKind)
             {
-                case BillboardKind.Viewport:
-                    return Contracts.BillboardKind.Viewport;
-                case BillboardKind.XRotation:
-                    return Contracts.BillboardKind.XRotation;
-                case BillboardKind.YRotation:
-                    return Contracts.BillboardKind.YRotation;
+                case BillboardKind.None:
+                    return Contracts.BillboardKind.None;
+                case BillboardKind.Cylindrical:
+                    return Contracts.BillboardKind.Cylindrical;
+                case BillboardKind.Spherical:
+                    return Contracts.BillboardKind.Spherical;
                 default:
                     throw new InvalidOperationException("Unknown BillboardKind. This code cannot be reached.");
             }

@@ -213,7 +213,7 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
             }
 
             var renderEffect = renderViewport.Effect;
-            renderEffect.Technique = RenderEffectTechnique.SpriteBatch;
+            renderEffect.Technique = RenderEffectTechnique.Sprite;
 
             try
             {

@@ -98,9 +98,9 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Worker
                     // Gpx into 0.3 Gpx, and any unlisted resolution leaves it unchanged.
                     double resolutionScale = mvsConfiguration.Parameters.Resolution switch
                     {
-                        Resolution.High => 1.0 / 4.0,
-                        Resolution.Medium => 1.0 / 16.0,
-                        Resolution.Low => 1.0 / 64.0,
+                        Resolution.Half => 1.0 / 4.0,
+                        Resolution.Quarter => 1.0 / 16.0,
+                        Resolution.Eight => 1.0 / 64.0,
                         _ => 1.0,
                     };
 
@@ -192,7 +192,7 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Worker
                         double load = workerProcessorLoadHistory.Average();
                         // A change of at least 5 percentage points is needed to log again. The
                         // -100 start value makes the first average always pass.
-                        if (Math.Abs(load - prevLoad) >= 5.0)
+                        if (System.Math.Abs(load - prevLoad) >= 5.0)
                         {
                             Logger.Info($"CPU load worker {load:F1}%, total {processorLoadHistory.Average():F1}%");
                             prevLoad = load;
@@ -203,7 +203,7 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Worker
                         // Changes under 100 MB are ignored. Larger changes update the reference
                         // value even when nothing is logged, because only values below 1000 MB are
                         // written.
-                        if (Math.Abs(availableMemory - prevAvailableMemory) >= 100.0)
+                        if (System.Math.Abs(availableMemory - prevAvailableMemory) >= 100.0)
                         {
                             if (availableMemory < 1000.0)
                             {

@@ -47,10 +47,9 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Host.Tests
                     state = next;
                 }
 
-                // The job reached its worker, which starts the MVS worker program beside the host.
-                // Under Mono that program does not finish a job: it is not built here (it needs
-                // the MVS engine, part 080), and where it is, it refuses to run because its parent
-                // process (the Mono runtime) is not signed like it. Either way the job fails.
+                // The job reached its worker, which starts the MVS worker program (132) beside the
+                // host. Under Mono that program refuses to run, because its parent process (the
+                // Mono runtime) is not signed like it, and exits with -1, so the job fails.
                 Assert.Equal(JobState.Failed, state);
                 Assert.Equal(JobState.Failed, client.GetJob(job.Id).Status.State);
                 File.Delete(Path.Combine(Path.GetTempPath(), $"mvs-{job.Id:N}.config"));

@@ -1185,7 +1185,22 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         /// <summary>
         /// Defines a square symbol split in four quadrants.
         /// </summary>
-        CrossHair
+        CrossHair,
+
+        /// <summary>
+        /// Defines a minus sign symbol.
+        /// </summary>
+        MinusSign,
+
+        /// <summary>
+        /// Defines an X sign symbol.
+        /// </summary>
+        XSign,
+
+        /// <summary>
+        /// Defines a plus sign symbol.
+        /// </summary>
+        PlusSign
     }
 
     /// <summary>

@@ -19,5 +19,12 @@ namespace Cyvovan
         bool TableExists(string name);
 
         ITable OpenTable(string name);
+
+        void CreateTable(string name, string schema, CreateDispositions dispositions = CreateDispositions.Default);
+
+        /// <summary>The schema the table was created or last altered with.</summary>
+        string GetTableSchema(string name, bool withIds);
+
+        void AlterTable(string name, string schema);
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for a Cyvovan namespace: a folder below the store's root folder; tables are *.tbl files in it.
+// Stand-in for a Cyvovan namespace: a folder below the store's root folder; tables are *.tbl files in it,
+// each with its schema beside it in a *.schema file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,6 +10,7 @@ namespace Cyvovan
     internal sealed class Namespace : INamespace
     {
         internal const string TableExtension = ".tbl";
+        const string SchemaExtension = ".schema";
 
         readonly Client client;
 
@@ -71,6 +73,37 @@ namespace Cyvovan
             }
 
             return this.GetTable(name);
+        }
+
+        public void CreateTable(string name, string schema, CreateDispositions dispositions = CreateDispositions.Default)
+        {
+            if (this.TableExists(name))
+            {
+                if (dispositions.HasFlag(CreateDispositions.CreateIfNotExist))
+                {
+                    return;
+                }
+
+                throw new InvalidOperationException("Table '" + name + "' exists in '" + this.Name + "'");
+            }
+
+            Xml.TableSchema.Parse(schema);
+            TableFile.Apply(this.GetTablePath(name), new List<KeyValuePair<Key, Cell>>());
+            File.WriteAllText(Path.ChangeExtension(this.GetTablePath(name), SchemaExtension), schema);
+        }
+
+        /// <summary>The stand-in keeps the column family ids in the schema whether or not they are asked for.</summary>
+        public string GetTableSchema(string name, bool withIds)
+        {
+            this.OpenTable(name);
+            return File.ReadAllText(Path.ChangeExtension(this.GetTablePath(name), SchemaExtension));
+        }
+
+        public void AlterTable(string name, string schema)
+        {
+            this.OpenTable(name);
+            Xml.TableSchema.Parse(schema);
+            File.WriteAllText(Path.ChangeExtension(this.GetTablePath(name), SchemaExtension), schema);
         }
 
         /// <summary>Gets a table whose file is written on its first change.</summary>

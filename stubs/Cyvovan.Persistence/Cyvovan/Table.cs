@@ -1,7 +1,7 @@
 // Stand-in for a Cyvovan table: a file under its namespace's folder.
 namespace Cyvovan
 {
-    internal sealed class Table : ITable
+    public sealed class Table : ITable
     {
         internal Table(string name, string path)
         {
@@ -20,7 +20,7 @@ namespace Cyvovan
 
         public ITableScanner CreateScanner(ScanSpec scanSpec)
         {
-            return new TableScanner(TableFile.Load(this.Path), scanSpec != null && scanSpec.KeysOnly);
+            return new TableScanner(TableFile.Load(this.Path), scanSpec ?? new ScanSpec());
         }
 
         public ITableMutator CreateMutator()

@@ -1,18 +1,19 @@
 // Stand-in for a Cyvovan table scanner over a snapshot of the table taken when the scan starts.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Cyvovan
 {
     internal sealed class TableScanner : ITableScanner
     {
         readonly IEnumerator<KeyValuePair<Key, byte[]>> cells;
-        readonly bool keysOnly;
+        readonly ScanSpec scanSpec;
 
-        internal TableScanner(SortedDictionary<Key, byte[]> snapshot, bool keysOnly)
+        internal TableScanner(SortedDictionary<Key, byte[]> snapshot, ScanSpec scanSpec)
         {
-            this.cells = snapshot.GetEnumerator();
-            this.keysOnly = keysOnly;
+            this.cells = snapshot.Where(c => scanSpec.Selects(c.Key.Row)).GetEnumerator();
+            this.scanSpec = scanSpec;
         }
 
         public bool Move(Cell cell)
@@ -23,7 +24,7 @@ namespace Cyvovan
             }
 
             cell.Key = this.cells.Current.Key.Clone();
-            cell.Value = this.keysOnly ? null : this.cells.Current.Value;
+            cell.Value = this.scanSpec.KeysOnly ? null : this.cells.Current.Value;
             return true;
         }
 

@@ -1,6 +1,7 @@
-// Stand-in for the Cyvovan.Persistence entity manager. One table per entity type (named after the type),
-// one row per entity (keyed by its "Id" member) holding one cell (column family = type name) with the
-// entity written by the stand-in Serializer. Writes stay pending until Flush.
+// Stand-in for the Cyvovan.Persistence entity manager. One table per entity type (named after the type, or
+// as its table binding says), one row per entity (keyed by its "Id" member, or by its key binding) holding
+// one cell (column family = type name, or that of its column binding) with the entity written by the
+// stand-in Serializer. Writes stay pending until Flush.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,12 +18,14 @@ namespace Cyvovan.Persistence
         const string KeyMemberName = "Id";
 
         readonly Namespace rootNamespace;
+        readonly PersistenceConfiguration configuration;
         readonly List<Action> pending = new List<Action>();
         readonly Serializer serializer = new Serializer(new EncoderConfiguration { StrictExplicitTypeCodes = false });
 
-        internal EntityManager(Namespace rootNamespace)
+        internal EntityManager(Namespace rootNamespace, PersistenceConfiguration configuration)
         {
             this.rootNamespace = rootNamespace;
+            this.configuration = configuration;
         }
 
         public Behaviors DefaultBehaviors { get; set; }
@@ -44,7 +47,7 @@ namespace Cyvovan.Persistence
 
         public bool Any(Type type)
         {
-            using (var scanner = this.GetTable(type).CreateScanner(new ScanSpec { KeysOnly = true }))
+            using (var scanner = this.CreateScanner(type, new ScanSpec { KeysOnly = true }))
             {
                 return scanner.Move(new Cell());
             }
@@ -94,10 +97,10 @@ namespace Cyvovan.Persistence
         public void Refresh(object entity)
         {
             var type = entity.GetType();
-            var cells = this.ReadRow(type, GetKey(entity));
+            var cells = this.ReadRow(type, this.GetKey(entity));
             if (cells.Count == 0)
             {
-                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Entity '{0}' of type '{1}' does not exist", GetKey(entity), type));
+                throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Entity '{0}' of type '{1}' does not exist", this.GetKey(entity), type));
             }
 
             var stored = Materialize(cells[0]);
@@ -116,8 +119,9 @@ namespace Cyvovan.Persistence
 
             var type = entity.GetType();
             AssignKeyIfMissing(entity);
-            string row = GetKey(entity);
-            var cell = new Cell(new Key(row, type.Name), this.ToBytes(entity));
+            string row = this.GetKey(entity);
+            var column = this.configuration.Binding.GetColumnBinding(type);
+            var cell = new Cell(new Key(row, column?.ColumnFamily ?? type.Name, column?.ColumnQualifier), this.ToBytes(entity));
             this.pending.Add(() =>
             {
                 var table = this.GetTable(type);
@@ -142,7 +146,7 @@ namespace Cyvovan.Persistence
 
         public void Remove<T>(T entity)
         {
-            this.Remove(entity.GetType(), GetKey(entity));
+            this.Remove(entity.GetType(), this.GetKey(entity));
         }
 
         public void Remove<T>(object key)
@@ -190,10 +194,11 @@ namespace Cyvovan.Persistence
             }
         }
 
-        static string GetKey(object entity)
+        string GetKey(object entity)
         {
             var type = entity.GetType();
-            object key = (object)type.GetProperty(KeyMemberName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(entity)
+            object key = this.configuration.Binding.GetKeyBinding(type)?.GetKey(entity)
+                ?? (object)type.GetProperty(KeyMemberName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(entity)
                 ?? type.GetField(KeyMemberName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(entity);
             if (key == null)
             {
@@ -210,17 +215,28 @@ namespace Cyvovan.Persistence
                 throw new ArgumentNullException(nameof(key));
             }
 
-            return entityType.IsInstanceOfType(key) && !(key is string) ? GetKey(key) : Convert.ToString(key, CultureInfo.InvariantCulture);
+            return entityType.IsInstanceOfType(key) && !(key is string) ? this.GetKey(key) : Convert.ToString(key, CultureInfo.InvariantCulture);
         }
 
         Table GetTable(Type type)
         {
-            return this.rootNamespace.GetTable(type.Name);
+            var binding = this.configuration.Binding.GetTableBinding(type);
+            var ns = binding?.Namespace == null ? this.rootNamespace : (Namespace)this.rootNamespace.OpenNamespace(binding.Namespace);
+            return ns.GetTable(binding?.TableName ?? type.Name);
+        }
+
+        ITableScanner CreateScanner(Type type, ScanSpec scanSpec)
+        {
+            var table = this.GetTable(type);
+            this.configuration.ReviewScanSpec?.Invoke(table, scanSpec);
+            return table.CreateScanner(scanSpec);
         }
 
         List<Cell> ReadRow(Type type, string row)
         {
-            using (var scanner = this.GetTable(type).CreateScanner())
+            var scanSpec = new ScanSpec();
+            scanSpec.AddRow(row);
+            using (var scanner = this.CreateScanner(type, scanSpec))
             {
                 return scanner.Where(c => c.Key.Row == row).ToList();
             }
@@ -228,7 +244,7 @@ namespace Cyvovan.Persistence
 
         IEnumerable<object> FetchType(Type type)
         {
-            using (var scanner = this.GetTable(type).CreateScanner())
+            using (var scanner = this.CreateScanner(type, new ScanSpec()))
             {
                 return scanner.Select(Materialize).ToList();
             }

@@ -15,6 +15,12 @@ namespace Cyvovan.Persistence
             System.IO.Directory.CreateDirectory(this.rootNamespace.Directory);
         }
 
+        /// <summary>The schema of a table of entities: one access group with one column family.</summary>
+        public static string BaseEntitySchema
+        {
+            get { return "<Schema><AccessGroup name=\"default\"><ColumnFamily id=\"1\"><Name>Entity</Name></ColumnFamily></AccessGroup></Schema>"; }
+        }
+
         public Client Client { get; }
 
         public PersistenceConfiguration Configuration { get; }
@@ -43,7 +49,7 @@ namespace Cyvovan.Persistence
                 throw new ObjectDisposedException(this.GetType().ToString());
             }
 
-            return new EntityManager(this.rootNamespace);
+            return new EntityManager(this.rootNamespace, this.Configuration);
         }
 
         /// <summary>

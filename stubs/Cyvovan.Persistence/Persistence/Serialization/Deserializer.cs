@@ -1,13 +1,18 @@
 // Stand-in for the Cyvovan.Persistence deserializer: reads what the stand-in Serializer writes.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 
 namespace Cyvovan.Persistence.Serialization
 {
     public sealed class Deserializer
     {
+        const string BackingField = ">k__BackingField";
+
         internal Deserializer(BinaryReader reader)
         {
             this.BinaryReader = reader;
@@ -28,6 +33,12 @@ namespace Cyvovan.Persistence.Serialization
             {
                 return new Deserializer(reader).Read();
             }
+        }
+
+        /// <summary>Reads one value, for custom decoders that read nested values.</summary>
+        public T ReadObject<T>()
+        {
+            return (T)this.Read();
         }
 
         /// <summary>Reads one value, for custom decoders that read nested values.</summary>
@@ -59,6 +70,16 @@ namespace Cyvovan.Persistence.Serialization
                     }
 
                     return array;
+                case Tags.Dictionary:
+                    var dictionary = (IDictionary)Members.CreateInstance(this.ReadType());
+                    int entries = reader.ReadInt32();
+                    for (int i = 0; i < entries; i++)
+                    {
+                        object key = this.Read();
+                        dictionary.Add(key, this.Read());
+                    }
+
+                    return dictionary;
                 case Tags.Object:
                     var type = this.ReadType();
                     var result = Members.CreateInstance(type);
@@ -68,7 +89,8 @@ namespace Cyvovan.Persistence.Serialization
                     {
                         string name = reader.ReadString();
                         object value = this.Read();
-                        fields.FirstOrDefault(f => f.Name == name)?.SetValue(result, value);
+                        var field = fields.FirstOrDefault(f => f.Name == name) ?? Resolve(type, fields, name, result, value);
+                        field?.SetValue(result, value);
                     }
 
                     return result;
@@ -77,11 +99,41 @@ namespace Cyvovan.Persistence.Serialization
             }
         }
 
+        /// <summary>
+        /// A stored field the type no longer has: its property name is mapped by the resolver to the
+        /// current one; if none, the value is handed to the obsolete-property resolver.
+        /// </summary>
+        static FieldInfo Resolve(Type type, IList<FieldInfo> fields, string storedName, object instance, object value)
+        {
+            string property = storedName.StartsWith("<", StringComparison.Ordinal) && storedName.EndsWith(BackingField, StringComparison.Ordinal)
+                ? storedName.Substring(1, storedName.Length - BackingField.Length - 1)
+                : storedName;
+            string current = Resolver.PropertyNameResolver?.Invoke(type, property);
+            if (current != null)
+            {
+                return fields.FirstOrDefault(f => f.Name == current || f.Name == "<" + current + BackingField);
+            }
+
+            Resolver.ObsoletePropertyResolver?.Invoke(instance, property, value);
+            return null;
+        }
+
         Type ReadType()
         {
-            return this.BinaryReader.ReadBoolean()
-                ? Encoder.Get(this.BinaryReader.ReadInt32()).Type
-                : Type.GetType(this.BinaryReader.ReadString(), true);
+            if (this.BinaryReader.ReadBoolean())
+            {
+                return Encoder.Get(this.BinaryReader.ReadInt32()).Type;
+            }
+
+            var type = Decoder.TypeReader != null
+                ? Decoder.TypeReader(this.BinaryReader)
+                : Encoder.Configuration.Binder.BindToType(Decoder.ReadString(this.BinaryReader), Decoder.ReadString(this.BinaryReader));
+            if (type == null)
+            {
+                throw new InvalidDataException("A stored type can't be loaded");
+            }
+
+            return type;
         }
 
         object ReadPrimitive()

@@ -1,6 +1,9 @@
-// Stand-in for the Cyvovan.Persistence type-code registry: type codes, optionally with custom write/read delegates.
+// Stand-in for the Cyvovan.Persistence type-code registry (type codes, optionally with custom write/read
+// delegates), its settings and the primitive writers that custom encoders call.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using Cyvovan.Persistence.Serialization.Delegates;
 
 namespace Cyvovan.Persistence.Serialization
 {
@@ -10,9 +13,12 @@ namespace Cyvovan.Persistence.Serialization
         static readonly Dictionary<int, Entry> ByCode = new Dictionary<int, Entry>();
         static readonly Dictionary<Type, Entry> ByType = new Dictionary<Type, Entry>();
 
+        /// <summary>The settings of serializers made without their own.</summary>
+        public static EncoderConfiguration Configuration { get; } = new EncoderConfiguration();
+
         /// <summary>Registers a type code with its own write and read delegates; false if the code
         /// or the type is registered already.</summary>
-        public static bool Register(int typeCode, Type type, Action<Serializer, object> serialize, Func<Deserializer, object> deserialize)
+        public static bool Register(int typeCode, Type type, Serialize serialize, Deserialize deserialize)
         {
             lock (SyncRoot)
             {
@@ -47,6 +53,32 @@ namespace Cyvovan.Persistence.Serialization
             }
         }
 
+        // The primitive writers. noLookback asks the store not to refer back to an equal value written
+        // before; the stand-in never refers back, so every value is written in full.
+        public static void WriteBool(BinaryWriter writer, bool value, bool noLookback = false) => writer.Write(value);
+
+        public static void WriteByte(BinaryWriter writer, byte value, bool noLookback = false) => writer.Write(value);
+
+        public static void WriteUShort(BinaryWriter writer, ushort value, bool noLookback = false) => writer.Write(value);
+
+        public static void WriteInt(BinaryWriter writer, int value, bool noLookback = false) => writer.Write(value);
+
+        public static void WriteUInt(BinaryWriter writer, uint value, bool noLookback = false) => writer.Write(value);
+
+        public static void WriteDouble(BinaryWriter writer, double value, bool noLookback = false) => writer.Write(value);
+
+        public static void WriteTimeSpan(BinaryWriter writer, TimeSpan value, bool noLookback = false) => writer.Write(value.Ticks);
+
+        /// <summary>Writes a string; null is kept apart from the empty string.</summary>
+        public static void WriteString(BinaryWriter writer, string value, bool noLookback = false)
+        {
+            writer.Write(value != null);
+            if (value != null)
+            {
+                writer.Write(value);
+            }
+        }
+
         internal static Entry Get(Type type)
         {
             lock (SyncRoot)
@@ -78,8 +110,8 @@ namespace Cyvovan.Persistence.Serialization
         {
             internal int Code;
             internal Type Type;
-            internal Action<Serializer, object> Serialize;
-            internal Func<Deserializer, object> Deserialize;
+            internal Serialize Serialize;
+            internal Deserialize Deserialize;
         }
     }
 }

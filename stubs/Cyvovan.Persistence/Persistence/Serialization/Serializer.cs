@@ -1,6 +1,8 @@
 // Stand-in for the Cyvovan.Persistence serializer: writes a value as a tagged binary tree (primitives,
-// enums, byte arrays, guids, arrays, registered custom encoders, and other objects field by field).
+// enums, byte arrays, guids, arrays, dictionaries entry by entry, registered custom encoders, and other
+// objects field by field).
 using System;
+using System.Collections;
 using System.IO;
 using System.Text;
 
@@ -11,7 +13,7 @@ namespace Cyvovan.Persistence.Serialization
         readonly EncoderConfiguration configuration;
 
         public Serializer()
-            : this(new EncoderConfiguration())
+            : this(Encoder.Configuration)
         {
         }
 
@@ -54,6 +56,12 @@ namespace Cyvovan.Persistence.Serialization
         }
 
         /// <summary>Writes one value, for custom encoders that write nested values.</summary>
+        public void WriteObject(object value)
+        {
+            this.Write(value);
+        }
+
+        /// <summary>Writes one value, for custom encoders that write nested values.</summary>
         public void Write(object value)
         {
             var writer = this.BinaryWriter;
@@ -92,6 +100,17 @@ namespace Cyvovan.Persistence.Serialization
             {
                 writer.Write((byte)Tags.Guid);
                 writer.Write(guid.ToByteArray());
+            }
+            else if (value is IDictionary dictionary)
+            {
+                writer.Write((byte)Tags.Dictionary);
+                this.WriteType(type);
+                writer.Write(dictionary.Count);
+                foreach (DictionaryEntry entry in dictionary)
+                {
+                    this.Write(entry.Key);
+                    this.Write(entry.Value);
+                }
             }
             else if (value is Array array)
             {
@@ -136,7 +155,8 @@ namespace Cyvovan.Persistence.Serialization
             }
             else
             {
-                this.BinaryWriter.Write(type.AssemblyQualifiedName);
+                Encoder.WriteString(this.BinaryWriter, type.Assembly.FullName);
+                Encoder.WriteString(this.BinaryWriter, type.FullName);
             }
         }
 
@@ -160,7 +180,10 @@ namespace Cyvovan.Persistence.Serialization
                 case TypeCode.Single: writer.Write((float)value); break;
                 case TypeCode.Double: writer.Write((double)value); break;
                 case TypeCode.Decimal: writer.Write((decimal)value); break;
-                case TypeCode.DateTime: writer.Write(((DateTime)value).ToBinary()); break;
+                case TypeCode.DateTime:
+                    var dateTime = (DateTime)value;
+                    writer.Write((Encoder.Configuration.DateTimeBehavior == DateTimeBehavior.Utc ? dateTime.ToUniversalTime() : dateTime).ToBinary());
+                    break;
                 case TypeCode.String: writer.Write((string)value); break;
                 default: throw new NotSupportedException("Can't serialize " + value.GetType());
             }

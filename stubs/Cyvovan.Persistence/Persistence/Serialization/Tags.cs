@@ -10,6 +10,7 @@ namespace Cyvovan.Persistence.Serialization
         Bytes,
         Guid,
         Array,
-        Object
+        Object,
+        Dictionary
     }
 }

@@ -3,7 +3,6 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Pcl.Contracts;
-using Alrinor.Sprout.Pcl.Reshaper.Native;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -12,8 +11,6 @@ using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using RshKernel;
-using RshKernel.GFx;
-using RshKernel.Collection;
 using RshKernel.Mesh;
 
 
@@ -111,13 +108,13 @@ namespace Alrinor.Sprout.Pcl.Reshaper
     [return: MarshalAs(UnmanagedType.U1)]
     private static bool IsMajor(IContour contour)
     {
-      return contour.ContourKind == ContourKind.Major;
+      return contour.ContourKind == ContourKind.MajorContour;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     private static bool IsMinor(IContour contour)
     {
-      return contour.ContourKind == ContourKind.Minor;
+      return contour.ContourKind == ContourKind.MinorContour;
     }
     #endregion
   }

@@ -1,8 +1,6 @@
 using System.Configuration;
 using System.IO;
 using NLog;
-using Alrinor.Sprout.Pcl.Reshaper.Native;
-using RshKernel.GFx;
 using RshKernel.Mesh;
 
 namespace Alrinor.Sprout.Pcl.Reshaper

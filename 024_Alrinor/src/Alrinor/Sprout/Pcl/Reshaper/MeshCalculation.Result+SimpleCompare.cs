@@ -1,19 +1,14 @@
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Shapes;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Pcl.Contracts;
-using Alrinor.Sprout.Pcl.Reshaper.Native;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using RshKernel;
-using RshKernel.Collection;
-using RshKernel.GFx;
-using RshKernel.Math;
 using RshKernel.Mesh;
 using static NativeMethods;
 

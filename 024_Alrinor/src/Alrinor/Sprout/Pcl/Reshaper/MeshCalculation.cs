@@ -63,10 +63,10 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 
 			LicenseHelper.ValidateLicense();
 
-			if (surface.MeshingMethod != MeshingMethod.None &&
-				surface.MeshingMethod != MeshingMethod.ExtractBoundary &&
-				surface.MeshingMethod != MeshingMethod.ExtractExcisedArea &&
-				surface.MeshingMethod != MeshingMethod.HomogenousMesh)
+			if (surface.MeshingMethod != MeshingMethod.Undefined &&
+				surface.MeshingMethod != MeshingMethod.Strict &&
+				surface.MeshingMethod != MeshingMethod.Immutable &&
+				surface.MeshingMethod != MeshingMethod.Triangulate2D)
 			{
 				var surfaceShape = ShapeBuilder.CreateMesh(road, roadElement);
 				if (surfaceShape != null)
@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 						// When no shape can be built an existing shape is replaced by an empty 3D
 						// mesh, and the unconstrained mesh and contours are cleared with it so
 						// they do not describe the old shape.
-						surface.Shape = new TinMesh(DimensionKind.Dim3);
+						surface.Shape = new TinMesh(DimensionKind.XYZ);
 						surface.UnconstrainedMesh.Shape = surface.Shape;
 						surface.Contours.Clear();
 					}
@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 				{
 					CRS = CoordinateReferenceSystem.LocalGrid,
 					MeshingMethod = surface.MeshingMethod,
-					NormalCalculationMethod = MeshNormalCalculationMethod.Averaging
+					NormalCalculationMethod = MeshNormalCalculationMethod.Averaged
 				};
 
 				// The temporary surface is the one meshed; the passed surface only gets its method
@@ -105,8 +105,8 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 
 			// Whatever branch ran, the surface is always marked as server calculated with averaged
 			// normals afterwards.
-			surface.MeshingMethod = MeshingMethod.ServerCalculation;
-			surface.NormalCalculationMethod = MeshNormalCalculationMethod.Averaging;
+			surface.MeshingMethod = MeshingMethod.Regular;
+			surface.NormalCalculationMethod = MeshNormalCalculationMethod.Averaged;
 		}
 
 		public void CreateMesh(ICatalogOperationUnit operationUnit, Lazy<ITransformationSetProvider> transformationSetProvider, ISurface surface)
@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 			var compHoursValue = ConfigurationManager.AppSettings["Sprout.Pcl.Operations.CreateRoadElementSurface.MeshingMethod"];
 			// A missing or unparseable setting falls back to ServerCalculation; numeric strings
 			// are also accepted by Enum.TryParse.
-			var meshingMethod = MeshingMethod.None;
+			var meshingMethod = MeshingMethod.Undefined;
 			MeshingMethod meshingMethodCompHours;
 			if (Enum.TryParse(compHoursValue, out meshingMethodCompHours))
 			{
@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 			}
 			else
 			{
-				meshingMethod = MeshingMethod.ServerCalculation;
+				meshingMethod = MeshingMethod.Regular;
 			}
 			surface.MeshingMethod = meshingMethod;
 
@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 				var sw = Stopwatch.StartNew();
 				try
 				{
-					if (currentSurface.CanRecalculate())
+					if (currentSurface.IsRemeshable())
 					{
 						try
 						{
@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 						}
 						catch (CloudProcessingException)
 						{
-							currentSurface.Shape = new TinMesh(DimensionKind.Dim3);
+							currentSurface.Shape = new TinMesh(DimensionKind.XYZ);
 							currentSurface.UnconstrainedMesh.Shape = currentSurface.Shape;
 							currentSurface.Contours.Clear();
 						}
@@ -198,7 +198,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 						// Surfaces that cannot be recalculated also lose their references before
 						// being cleared and stored.
 						currentSurface.References = null;
-						currentSurface.Shape = new TinMesh(DimensionKind.Dim3);
+						currentSurface.Shape = new TinMesh(DimensionKind.XYZ);
 						currentSurface.UnconstrainedMesh.Shape = currentSurface.Shape;
 						currentSurface.Contours.Clear();
 					}
@@ -425,7 +425,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 			{
 				for (int i = 0; i < surface.Boundaries.Count; i++)
 				{
-					IBoundary boundary = surface.Boundaries[i];
+					Dom.Features.IBoundary boundary = surface.Boundaries[i];
 					// A non-null boundary whose Feature is null would throw here rather than be
 					// removed.
 					if (boundary == null || !boundary.Feature.HasClosedBoundary())
@@ -433,11 +433,11 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 						// Boundaries without closed outline polygon are removed
 						surface.Boundaries.RemoveAt(i--);
 					}
-					else if (boundary.BoundaryKind == BoundaryKind.Exclusion)
+					else if (boundary.BoundaryKind == BoundaryKind.Void)
 					{
 						exclusions.Add(boundary.Feature);
 					}
-					else if (boundary.BoundaryKind == BoundaryKind.Boundary)
+					else if (boundary.BoundaryKind == BoundaryKind.Outer)
 					{
 						// Boundaries of any other kind stay on the surface but go into neither
 						// list.
@@ -454,7 +454,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 		/// </summary>
 		internal static void CalculateCutFillAreas(Dumper dumper, ICutFillMap cutFillMap, bool tolerancesOnly)
 		{   
-			Boolean tolerance = cutFillMap.CalculationOptions.HasFlag(CutFillMapCalculationOptions.ConsiderCutFillTolerance);
+			Boolean tolerance = cutFillMap.CalculationOptions.HasFlag(CutFillMapCalculationOptions.Tolerance);
 			#region CalculateCutFillAreas
 			var tinMesh = cutFillMap.Shape as TinMesh;
 			if (tinMesh != null)
@@ -483,11 +483,11 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 						// signs.
 						if (value1 >= 0 && value2 >= 0 && value3 >= 0)
 						{
-							area += tri.GetArea(DimensionKind.Dim3);
+							area += tri.GetArea(DimensionKind.XYZ);
 						}
 						else if (value1 <= 0 && value2 <= 0 && value3 <= 0)
 						{
-							area2 += tri.GetArea(DimensionKind.Dim3);
+							area2 += tri.GetArea(DimensionKind.XYZ);
 						}
 						else if (value1 != 0 || value2 != 0 || value3 != 0)
 						{
@@ -529,13 +529,13 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 								// as cut.
 								if (hypo2 < 0)
 								{
-									area += tri.GetArea(DimensionKind.Dim3) - volume2;
+									area += tri.GetArea(DimensionKind.XYZ) - volume2;
 									area2 += volume2;
 								}
 								else
 								{
 									area += volume2;
-									area2 += tri.GetArea(DimensionKind.Dim3) - volume2;
+									area2 += tri.GetArea(DimensionKind.XYZ) - volume2;
 								}
 							}
 						}
@@ -550,11 +550,11 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 						// test skips triangles lying completely inside the tolerance band.
 						if (value1 >= cutFillMap.MaxCutTolerance && value2 >= cutFillMap.MaxCutTolerance && value3 >= cutFillMap.MaxCutTolerance)
 						{
-							area3 += tri.GetArea(DimensionKind.Dim3);
+							area3 += tri.GetArea(DimensionKind.XYZ);
 						}
 						else if (value1 <= cutFillMap.MaxFillTolerance && value2 <= cutFillMap.MaxFillTolerance && value3 <= cutFillMap.MaxFillTolerance)
 						{
-							area4 += tri.GetArea(DimensionKind.Dim3);
+							area4 += tri.GetArea(DimensionKind.XYZ);
 						}
 						else if (!(value1 <= cutFillMap.MaxCutTolerance && value2 <= cutFillMap.MaxCutTolerance && value3 <= cutFillMap.MaxCutTolerance && value1 >= cutFillMap.MaxFillTolerance && value2 >= cutFillMap.MaxFillTolerance && value3 >= cutFillMap.MaxFillTolerance))
 						{
@@ -585,7 +585,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 								// not the corner, is the cut part.
 								if (hypo2 < cutFillMap.MaxCutTolerance)
 								{
-									area3 += tri.GetArea(DimensionKind.Dim3) - value;
+									area3 += tri.GetArea(DimensionKind.XYZ) - value;
 								}
 								else
 								{
@@ -624,7 +624,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 								}
 								else
 								{
-									area4 += tri.GetArea(DimensionKind.Dim3) - value;
+									area4 += tri.GetArea(DimensionKind.XYZ) - value;
 								}
 							}
 						}
@@ -654,7 +654,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 		/// </summary>
 		internal static unsafe void CalculateCutFillAreasAlongZ(Dumper dumper, RshKernel.Mesh.GPolyhedron* cutFillPolyhedron, ICutFillMap cutFillMap, bool tolerancesOnly)
 		{
-			Boolean tolerance = cutFillMap.CalculationOptions.HasFlag(CutFillMapCalculationOptions.ConsiderCutFillTolerance);
+			Boolean tolerance = cutFillMap.CalculationOptions.HasFlag(CutFillMapCalculationOptions.Tolerance);
 
 			var tinMesh = TinMeshFromGPolyhedron(cutFillPolyhedron);
 
@@ -682,11 +682,11 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 						#region CalculateCutFillAreas 
 						if (value1 >= 0 && value2 >= 0 && value3 >= 0)
 						{
-							area += triangle1.GetArea(DimensionKind.Dim1);
+							area += triangle1.GetArea(DimensionKind.XY);
 						}
 						else if (value1 <= 0 && value2 <= 0 && value3 <= 0)
 						{
-							area2 += triangle1.GetArea(DimensionKind.Dim1);
+							area2 += triangle1.GetArea(DimensionKind.XY);
 						}
 						else if (value1 != 0 || value2 != 0 || value3 != 0)
 						{
@@ -706,16 +706,16 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 
 							// The plane z = 0 splits the crossing triangle; the pieces returned as
 							// onPlane are added to cut and those in notOnPlane to fill.
-							if (Plane3aplane.Intersects(triangle1, ref onPlane, ref notOnPlane) == PlaneIntersectionKind.Intersection)
+							if (Plane3aplane.Intersects(triangle1, out onPlane, out notOnPlane) == PlaneIntersectionKind.Intersecting)
 							{
 								foreach (var planeTriangleCut in onPlane)
 								{
-									area += planeTriangleCut.GetArea(DimensionKind.Dim1);
+									area += planeTriangleCut.GetArea(DimensionKind.XY);
 								}
 
 								foreach (var planeTriangleFill in notOnPlane)
 								{
-									area2 += planeTriangleFill.GetArea(DimensionKind.Dim1);
+									area2 += planeTriangleFill.GetArea(DimensionKind.XY);
 								}
 							}
 						}
@@ -727,11 +727,11 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 						#region CalculateCutFillAreasByTolerance
 						if (value1 >= cutFillMap.MaxCutTolerance && value2 >= cutFillMap.MaxCutTolerance && value3 >= cutFillMap.MaxCutTolerance)
 						{
-							area3 += triangle1.GetArea(DimensionKind.Dim1);
+							area3 += triangle1.GetArea(DimensionKind.XY);
 						}
 						else if (value1 <= cutFillMap.MaxFillTolerance && value2 <= cutFillMap.MaxFillTolerance && value3 <= cutFillMap.MaxFillTolerance)
 						{
-							area4 += triangle1.GetArea(DimensionKind.Dim1);
+							area4 += triangle1.GetArea(DimensionKind.XY);
 						}
 						else if (!(value1 <= cutFillMap.MaxCutTolerance && value2 <= cutFillMap.MaxCutTolerance && value3 <= cutFillMap.MaxCutTolerance && value1 >= cutFillMap.MaxFillTolerance && value2 >= cutFillMap.MaxFillTolerance && value3 >= cutFillMap.MaxFillTolerance))
 						{
@@ -744,11 +744,11 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 							// Only the onPlane pieces of the cut tolerance split and only the
 							// notOnPlane pieces of the fill tolerance split are used, matching the
 							// part above the cut limit and below the fill limit.
-							if (baseTolerance.Intersects(triangle1, ref onPlane, ref notOnPlane) == PlaneIntersectionKind.Intersection)
+							if (baseTolerance.Intersects(triangle1, out onPlane, out notOnPlane) == PlaneIntersectionKind.Intersecting)
 							{
 								foreach (var planeTriangleCut in onPlane)
 								{
-									area3 += planeTriangleCut.GetArea(DimensionKind.Dim1);
+									area3 += planeTriangleCut.GetArea(DimensionKind.XY);
 								}
 							}
 
@@ -757,11 +757,11 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 							// onPlane and notOnPlane are passed by ref again here, so the lists
 							// from the cut tolerance split are replaced by those of the fill
 							// tolerance split.
-							if (baseToleranceFill.Intersects(triangle1, ref onPlane, ref notOnPlane) == PlaneIntersectionKind.Intersection)
+							if (baseToleranceFill.Intersects(triangle1, out onPlane, out notOnPlane) == PlaneIntersectionKind.Intersecting)
 							{
 								foreach (var planeTriangleFill in notOnPlane)
 								{
-									area4 += planeTriangleFill.GetArea(DimensionKind.Dim1);
+									area4 += planeTriangleFill.GetArea(DimensionKind.XY);
 								}
 							}
 						}
@@ -804,7 +804,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 				cutFillMap.FillVolume = -sign;
 			}
 
-			if (cutFillMap.CalculationOptions.HasFlag(CutFillMapCalculationOptions.ConsiderCutFillTolerance))
+			if (cutFillMap.CalculationOptions.HasFlag(CutFillMapCalculationOptions.Tolerance))
 			{
 				VolumeCalculation.CalculateSurfaceToHeightVolume(dumper, cutFillPolyhedron,
 					cutFillMap.MaxCutTolerance,
@@ -827,7 +827,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 		/// </summary>
 		internal static void CalculateToleranceValues(IComparisonMap comparisonMap)
 		{
-			if (comparisonMap.CalculationOptions.HasFlag(ComparisonMapCalculationOptions.ConsiderCutFillTolerance))
+			if (comparisonMap.CalculationOptions.HasFlag(ComparisonMapCalculationOptions.Tolerance))
 			{
 				double inTol = 0;
 				double stdDev2;
@@ -865,7 +865,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
 		/// </summary>
 		internal static void CalculateToleranceValues(ICutFillMap cutFillMap)
 		{
-			if (cutFillMap.CalculationOptions.HasFlag(CutFillMapCalculationOptions.ConsiderCutFillTolerance))
+			if (cutFillMap.CalculationOptions.HasFlag(CutFillMapCalculationOptions.Tolerance))
 			{
 				int inTol = 0;
 				List<double> outTol = new List<double>();

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Pcl.Reshaper
   /// Loaded at application load, so the licence check in Initialize runs before any geometry
   /// service is used.
   /// </summary>
-  [ModuleCompositionLayer(CompositionLayer.ApplicationLoad)]
+  [ModuleCompositionLayer(CompositionLayer.Default)]
   [SproutModule("Alrinor.Sprout.Pcl.Reshaper")]
   public sealed class Module : ISproutModule
   {

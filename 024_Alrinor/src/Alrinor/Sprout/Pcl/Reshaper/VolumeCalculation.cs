@@ -1,15 +1,12 @@
 using System.ComponentModel.Composition;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Shapes;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Pcl.Contracts;
-using Alrinor.Sprout.Pcl.Reshaper.Native;
 using NLog;
 using RshKernel;
-using RshKernel.Collection;
 using RshKernel.Mesh;
 
 namespace Alrinor.Sprout.Pcl.Reshaper

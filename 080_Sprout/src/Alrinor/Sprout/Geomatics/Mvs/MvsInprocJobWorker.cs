@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Geomatics.Mvs
     [ExportJobWorker(ID)]
     public sealed class MvsInprocJobWorker : MvsJobWorker
     {
-        internal MvsInprocJobWorker(JobQueue jobQueue, JobInfo jobInfo) : base(JobWorkerKind.Inproc, jobQueue, jobInfo)
+        internal MvsInprocJobWorker(JobQueue jobQueue, JobInfo jobInfo) : base(JobWorkerKind.AsynchronousThread, jobQueue, jobInfo)
         {
             configuration = null;
         }

@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Geomatics.Mvs
 
             switch (processingTask)
             {
-                case MvsProcessingTask.StructureFromMotion:  Sfm(configuration);                  break;
+                case MvsProcessingTask.SfM:                  Sfm(configuration);                  break;
                 case MvsProcessingTask.BundleAdjustment:     BundleAdjustment(configuration);     break;
                 case MvsProcessingTask.DenseReconstruction:  DenseReconstruction(configuration);  break;
                 case MvsProcessingTask.CreateOrthophoto:     CreateOrthophoto(configuration);     break;
@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Geomatics.Mvs
 
         public static void Serialize<T>(string filename, T value)
         {
-            Serialize(filename, value, PersistenceSerializerEncoding.Binary);
+            Serialize(filename, value, PersistenceSerializerEncoding.None);
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
     /// <summary>
     /// converts geoid field files
     /// </summary>
-    public sealed class GeoidFieldFileConverter : IGeoidFieldFileConverter
+    public sealed partial class GeoidFieldFileConverter : IGeoidFieldFileConverter
     {
         /// <summary>
         /// the minimum number of nodes in gridded data

@@ -357,10 +357,10 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
             if (Module1.GetTransformationSetKind(cvtTransformationSet) == CV.TransformationSetC.KindT.iCollocation ||
                 Module1.GetTransformationSetKind(cvtTransformationSet) == CV.TransformationSetC.KindT.iResiduals)
             {
-                if (targetDatumKind == SMI::GeodeticDatumKind.kLocalProjective)
+                if (targetDatumKind == SMI::GeodeticDatumKind.Local)
                 {
-                    if (targetSystemKind == SMI::CoordinateSystemKind.kGeocentric ||
-                        targetSystemKind == SMI::CoordinateSystemKind.kGeographic)
+                    if (targetSystemKind == SMI::CoordinateSystemKind.Cartesian ||
+                        targetSystemKind == SMI::CoordinateSystemKind.Ellipsoidal)
                         return false;
                 }
             }

@@ -26,6 +26,8 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Host
 
         private MailslotListener progressListener;
 
+        private MvsConfiguration configuration;
+
         public ProcessJobWorker(JobQueue jobQueue, JobInfo jobInfo)
             : base(jobInfo, jobQueue, JobWorkerKind.AsynchronousProcess)
         {
@@ -47,15 +49,10 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Host
             }
 
             var task = taskArgument is MvsProcessingTask value ? value : (MvsProcessingTask)Enum.Parse(typeof(MvsProcessingTask), Convert.ToString(taskArgument));
-            arguments.TryGetValue(MvsProcessingJobWorkers.Arguments.ProcessingParameters, out var parameters);
-            var configuration = new MvsConfiguration
-            {
-                Parameters = parameters as MvsProcessingParameter,
-                OutputDirectory = RemotingServiceProvider.GetAssetContainerProvider().GetContainer().GetLocalPath(this.JobInfo.AssetId) ?? Path.GetTempPath()
-            };
+            this.configuration = MvsJobWorker.CreateConfiguration(this.JobInfo);
 
             var configurationFile = Path.Combine(Path.GetTempPath(), $"mvs-{this.JobInfo.Id:N}.config");
-            File.WriteAllBytes(configurationFile, new PersistenceSerializer().Serialize(configuration, PersistenceSerializerEncoding.None));
+            File.WriteAllBytes(configurationFile, new PersistenceSerializer().Serialize(this.configuration, PersistenceSerializerEncoding.None));
 
             var mailslotName = $"mvs_worker_{this.JobInfo.Id:N}";
             try
@@ -73,6 +70,11 @@ namespace Alrinor.Sprout.Geomatics.Mvs.Host
             var worker = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, WorkerFileName);
             var commandLine = $"\"{Path.GetTempPath()}\" {this.JobInfo.AssetId} {this.JobInfo.Id} {task} \"{configurationFile}\" {mailslotName}";
             return new ProcessStartInfo(worker, commandLine) { UseShellExecute = false, CreateNoWindow = true };
+        }
+
+        protected override void Completed(JobInfo jobInfo)
+        {
+            MvsJobWorker.CreateKernelResult(jobInfo, this.configuration, this.Results);
         }
 
         private void OnProgress(object sender, MailslotMessageEventArgs e)

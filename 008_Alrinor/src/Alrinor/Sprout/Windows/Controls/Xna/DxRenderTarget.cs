@@ -19,6 +19,7 @@ namespace Alrinor.Sprout.Windows.Controls.Xna
 
     using Color = SharpDX.Color;
     using Color4 = SharpDX.Color4;
+    using Image = System.Windows.Controls.Image;
 
     /// <summary>The directx render target.</summary>
     [SuppressMessage(

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Alrinor.Sprout.Pcl.Reshaper.Native;
 
 namespace Alrinor.Sprout.Pcl.Reshaper.h
 {
