@@ -158,6 +158,11 @@ namespace Alrinor.Sprout.Windows.Controls
         /// </summary>
         public event EventHandler HemisphereChanged;
 
+        /// <summary>
+        /// Occurs when Value has been calculated from AbsoluteValue and Hemisphere.
+        /// </summary>
+        public event EventHandler ValueCalculated;
+
         #endregion
 
         #region Public Properties
@@ -320,6 +325,7 @@ namespace Alrinor.Sprout.Windows.Controls
         /// </param>
         private static void AbsoluteValueChangedHandler(object sender, DependencyPropertyChangedEventArgs e)
         {
+            ((HemisphereInputControl)sender).CalculateValue();
         }
 
         /// <summary>
@@ -333,6 +339,7 @@ namespace Alrinor.Sprout.Windows.Controls
         /// </param>
         private static void HemisphereChangedCallback(object sender, DependencyPropertyChangedEventArgs e)
         {
+            ((HemisphereInputControl)sender).CalculateValue();
         }
 
         /// <summary>
@@ -490,6 +497,21 @@ namespace Alrinor.Sprout.Windows.Controls
             // Value property.
             this.UpdateAbsoluteValue();
         }
+        /// <summary>
+        /// Value is AbsoluteValue, negative in the southern and western hemispheres.
+        /// </summary>
+        private void CalculateValue()
+        {
+            double value = this.Hemisphere == Hemisphere.South || this.Hemisphere == Hemisphere.West ? -this.AbsoluteValue : this.AbsoluteValue;
+            if (value.Equals(this.Value))
+            {
+                return;
+            }
+
+            this.Value = value;
+            this.ValueCalculated?.Invoke(this, EventArgs.Empty);
+        }
+
         private void UpdateAbsoluteValue()
         {
             // AbsoluteValue binds two-way by default, so this write is passed on to any bound

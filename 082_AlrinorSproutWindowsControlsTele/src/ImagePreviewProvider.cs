@@ -7,6 +7,7 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Media.Exif;
 using NLog;
+using LogManager = NLog.LogManager;
 
 namespace Alrinor.Sprout.Windows.Controls.Telerik
 {

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using Caliburn.Micro;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Windows.Controls.Telerik.Properties;
-using Alrinor.Sprout.Windows.Controls.Utilities;
 using Telerik.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Controls.Telerik

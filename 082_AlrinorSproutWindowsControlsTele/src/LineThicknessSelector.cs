@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Windows.UI;
 using Telerik.Windows.Controls;
 using System.Linq;
 using System.Windows;

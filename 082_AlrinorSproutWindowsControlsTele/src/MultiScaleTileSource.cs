@@ -75,9 +75,9 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             this.TileOverlap = tileOverlap;
             // Truncated toward zero. A 4096-wide image with 256 tiles gives 4, and an image
             // narrower than one tile gives 0.
-            this.LevelCount = (int)Math.Log((double)imageWidth / tileWidth, 2);
+            this.LevelCount = (int)System.Math.Log((double)imageWidth / tileWidth, 2);
             // Rounding absorbs floating error, so a power of two such as 256 yields exactly 8.
-            this.zoomLevelShift = (int)Math.Round(Math.Log(tileWidth, 2));
+            this.zoomLevelShift = (int)System.Math.Round(System.Math.Log(tileWidth, 2));
         }
 
         /// <summary>
@@ -205,8 +205,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             // gives 2.
             int startTileX = (int)(imageBounds.X / nativeTileWidth);
             int startTileY = (int)(imageBounds.Y / nativeTileHeight);
-            int endTileX = (int)Math.Ceiling(imageBounds.Right / nativeTileWidth) - 1;
-            int endTileY = (int)Math.Ceiling(imageBounds.Bottom / nativeTileHeight) - 1;
+            int endTileX = (int)System.Math.Ceiling(imageBounds.Right / nativeTileWidth) - 1;
+            int endTileY = (int)System.Math.Ceiling(imageBounds.Bottom / nativeTileHeight) - 1;
 
             // Coordinates are doubled because endLevel is ZoomLevel + 1, one level finer than the
             // tiles computed above.

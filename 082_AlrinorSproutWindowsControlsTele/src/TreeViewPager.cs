@@ -134,7 +134,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
         {
             // Clamped to the last item, not to the start of a page. For example, page 5 with 45
             // items at size 20 gives position 44, the last item alone.
-            var newPosition = Math.Max(0, Math.Min(pageIndex * pageSize, originalListCount - 1));
+            var newPosition = System.Math.Max(0, System.Math.Min(pageIndex * pageSize, originalListCount - 1));
 
             if (CurrentPosition != newPosition)
             {
@@ -173,7 +173,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             {
                 // Keeps the position in range after the count shrinks. Before the template is
                 // applied, only the size is stored.
-                CurrentPosition = Math.Max(0, Math.Min(CurrentPosition, originalListCount - 1));
+                CurrentPosition = System.Math.Max(0, System.Math.Min(CurrentPosition, originalListCount - 1));
                 RaisePositionChanged();
             }
         }

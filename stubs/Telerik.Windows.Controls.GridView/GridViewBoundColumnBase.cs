@@ -12,6 +12,43 @@ namespace Telerik.Windows.Controls
     {
         private Binding dataMemberBinding;
 
+        // Read and set through reflection by columns that make the grid read values through the binding.
+        private bool shouldUseBinding;
+
+        public System.Type DataType { get; set; }
+
+        public System.Type FilterMemberType { get; set; }
+
+        /// <summary>
+        /// Gets or sets the property of the cell editor that the data member binding targets.
+        /// </summary>
+        public DependencyProperty BindingTarget { get; set; }
+
+        /// <summary>
+        /// The value the data member binding reads from the item, following its property path.
+        /// </summary>
+        public object GetCellContent(object item)
+        {
+            string path = this.DataMemberBinding?.Path?.Path;
+            if (string.IsNullOrEmpty(path) || path == ".")
+            {
+                return item;
+            }
+
+            object value = item;
+            foreach (var name in path.Split('.'))
+            {
+                value = value?.GetType().GetProperty(name)?.GetValue(value);
+            }
+
+            return value;
+        }
+
+        protected System.Globalization.CultureInfo GetFieldFilterCulture()
+        {
+            return System.Globalization.CultureInfo.CurrentCulture;
+        }
+
         public Binding DataMemberBinding
         {
             get => this.dataMemberBinding;

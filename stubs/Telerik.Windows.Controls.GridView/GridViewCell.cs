@@ -7,6 +7,23 @@ namespace Telerik.Windows.Controls.GridView
     {
         public GridViewRow ParentRow { get; internal set; }
 
-        public bool HasInitialValue { get; internal set; }
+        public bool HasInitialValue { get; set; }
+
+        public GridViewColumn Column { get; internal set; }
+
+        public bool IsInEditMode { get; private set; }
+
+        /// <summary>
+        /// Shows the column's editor in the cell.
+        /// </summary>
+        public void BeginEdit()
+        {
+            var editor = this.Column?.CreateCellEditElement(this, this.DataContext);
+            if (editor != null)
+            {
+                this.Content = editor;
+                this.IsInEditMode = true;
+            }
+        }
     }
 }

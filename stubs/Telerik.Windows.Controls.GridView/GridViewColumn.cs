@@ -119,6 +119,19 @@ namespace Telerik.Windows.Controls
             this.PropertyChanged?.Invoke(this, args);
         }
 
+        /// <summary>
+        /// Asks the grid to rebuild this column's cells.
+        /// </summary>
+        public void Refresh()
+        {
+            this.OnPropertyChanged(new PropertyChangedEventArgs(null));
+        }
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            this.OnPropertyChanged(new PropertyChangedEventArgs(propertyName));
+        }
+
         private static void OnAnyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ((GridViewColumn)d).OnPropertyChanged(new PropertyChangedEventArgs(e.Property.Name));

@@ -34,6 +34,13 @@ namespace Telerik.Windows.Controls.GridView
         public object CurrentItem { get; set; }
 
         /// <summary>
+        /// Gets or sets the cell that has the keyboard focus.
+        /// </summary>
+        public GridViewCell CurrentCell { get; set; }
+
+        public bool HasItems => this.Items.Count > 0;
+
+        /// <summary>
         /// Selects every item of the grid.
         /// </summary>
         public void SelectAll()

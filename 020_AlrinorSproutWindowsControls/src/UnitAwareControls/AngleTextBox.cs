@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         public AngleTextBox()
         {
             // default dms types
-            supportedDmsTypes = new[] { DMSKind.D3M, DMSKind.D2M, DMSKind.D1M, DMSKind.D4M, DMSKind.D };
+            supportedDmsTypes = new[] { DMSKind.DegreesMinutesSeconds, DMSKind.DegreesMinutes, DMSKind.DecimalDegreesMinutesSeconds, DMSKind.Degrees };
         }
 
         /// <summary>Indicates whether value is normalized.</summary>

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         /// </summary>
         public static readonly DependencyProperty FormatKindProperty = DependencyProperty.Register("FormatKind",
             typeof(StationLabelFormatKind), typeof(ChainageLabel),
-            new PropertyMetadata(StationLabelFormatKind.Image, OnFormatKindPropertyChangedCallback));
+            new PropertyMetadata(StationLabelFormatKind.Kilo, OnFormatKindPropertyChangedCallback));
 
         // -------------------------------------------------------------------
         // Constructors

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
     static ChainageTextBox()
     {
       ChainageTextBox.CharacterProperty = DependencyProperty.Register(nameof (Character), typeof (string), typeof (ChainageTextBox), (PropertyMetadata) new UIPropertyMetadata((object) null, new PropertyChangedCallback(ChainageTextBox.OnCharacterPropertyChangedCallback)));
-      ChainageTextBox.FormatKindProperty = DependencyProperty.Register(nameof (FormatKind), typeof (StationLabelFormatKind), typeof (ChainageTextBox), (PropertyMetadata) new UIPropertyMetadata((object) StationLabelFormatKind.LabelBefore, new PropertyChangedCallback(ChainageTextBox.OnFormatKindPropertyChangedCallback)));
+      ChainageTextBox.FormatKindProperty = DependencyProperty.Register(nameof (FormatKind), typeof (StationLabelFormatKind), typeof (ChainageTextBox), (PropertyMetadata) new UIPropertyMetadata((object) StationLabelFormatKind.Kilo, new PropertyChangedCallback(ChainageTextBox.OnFormatKindPropertyChangedCallback)));
       FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof (ChainageTextBox), (PropertyMetadata) new FrameworkPropertyMetadata((object) typeof (ChainageTextBox)));
     }
 

@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         protected override bool TryParseTextBoxInput(string input, out double value)
         {
             // Formats are tried from most to least detailed; the first that parses wins.
-            DMSKind[] types = { DMSKind.DMSa, DMSKind.DMS, DMSKind.DM, DMSKind.D3, DMSKind.D };
+            DMSKind[] types = { DMSKind.DegreesMinutesSeconds, DMSKind.DegreesMinutes, DMSKind.Degrees };
             value = new double();
             foreach (DMSKind kind in types)
             {
@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 {
                     // A parser exception counts as no match for that format, and the next format
                     // is tried.
-                    if (Latitude.TryParse(input, kind, ref value))
+                    if (Latitude.TryParse(input, kind, out value))
                     {
                         return true;
                     }

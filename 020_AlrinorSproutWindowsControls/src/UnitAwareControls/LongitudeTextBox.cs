@@ -152,11 +152,9 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         {
             var kinds = new[]
                             {
-                                DMSKind.DMSHemisphere,
-                                DMSKind.DMSSignHemisphere,
-                                DMSKind.DMSSign,
-                                DMSKind.DMSHemisphere3D,
-                                DMSKind.None
+                                DMSKind.DegreesMinutesSeconds,
+                                DMSKind.DegreesMinutes,
+                                DMSKind.Degrees
                             };
             value = 0;
             foreach (var kind in kinds)

@@ -99,10 +99,10 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
             // Current Value expressed in the display unit, used only for the change comparison
             // below.
-            var tempValue = sourceUnit == MassUnit.Kg ? Value : Value.ToMassInUnit(sourceUnit);
+            var tempValue = sourceUnit == MassUnit.Kilogram ? Value : Value.ToMassInUnit(sourceUnit);
             // Entered value converted back to kilograms; NaN is passed through unconverted so it
             // stays NaN.
-            var tempValueInUnit = sourceUnit == MassUnit.Kg || double.IsNaN(valueInUnitInUnit) ? valueInUnitInUnit : valueInUnitInUnit.ToMass(sourceUnit);
+            var tempValueInUnit = sourceUnit == MassUnit.Kilogram || double.IsNaN(valueInUnitInUnit) ? valueInUnitInUnit : valueInUnitInUnit.ToMass(sourceUnit);
             // The range is checked in kilograms because MinValue and MaxValue are stored in
             // kilograms.
             HasInvalidRangeError = !IsValueInRange(tempValueInUnit, MinValue, MaxValue, AllowMinValue, AllowMaxValue);
@@ -142,7 +142,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return double.NaN;
             }
 
-            return unit == MassUnit.Kg ? sourceValue : sourceValue.ToMassInUnit(unit);
+            return unit == MassUnit.Kilogram ? sourceValue : sourceValue.ToMassInUnit(unit);
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return null;
             }
 
-            return sourceUnit == MassUnit.Kg ? sourceValue : sourceValue.ToMassInUnit(sourceUnit);
+            return sourceUnit == MassUnit.Kilogram ? sourceValue : sourceValue.ToMassInUnit(sourceUnit);
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 "Unit",
                 typeof(PressureUnit),
                 typeof(PressureLabel),
-                new PropertyMetadata(PressureUnit.hPa, OnUnitPropertyChangedCallback));
+                new PropertyMetadata(PressureUnit.HectoPascal, OnUnitPropertyChangedCallback));
             DefaultStyleKeyProperty.OverrideMetadata(typeof(PressureLabel), new FrameworkPropertyMetadata(typeof(PressureLabel)));
         }
 

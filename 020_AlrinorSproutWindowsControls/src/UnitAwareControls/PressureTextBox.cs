@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
         protected override string GetValueInUnitLabel(double value)
         {
-            return Math.Units.Extensions.ToPressureString(value, Unit, Precision);
+            return Math.Units.UnitFormatExtensions.ToPressureString(value, Unit, Precision);
         }
 
         protected override void MaxValuePropertyChanged()
@@ -63,10 +63,10 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             PressureUnit unit = Unit;
             // Stored value in the display unit, used only to tell whether the entry really
             // changed.
-            double valueInUnit = (unit == PressureUnit.Unspecified) ? Value : Value.ToPressureInUnit(unit);
+            double valueInUnit = (unit == PressureUnit.Undefined) ? Value : Value.ToPressureInUnit(unit);
             // An empty entry stays NaN; otherwise it is converted back to the base unit for
             // storage and range checks.
-            double convertBackValue = (unit != PressureUnit.Unspecified && !double.IsNaN(convertedValueInUnit)) ? convertedValueInUnit.ToPressure(unit) : convertedValueInUnit;
+            double convertBackValue = (unit != PressureUnit.Undefined && !double.IsNaN(convertedValueInUnit)) ? convertedValueInUnit.ToPressure(unit) : convertedValueInUnit;
 
             // Limits are in the base unit, so the converted-back value is checked, not the typed
             // one.
@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return double.NaN;
             }
 
-            if (unit == PressureUnit.Unspecified)
+            if (unit == PressureUnit.Undefined)
             {
                 return sourceValue;
             }
@@ -116,7 +116,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
             // Unspecified unit passes the number through; NaN becomes null, meaning no value or no
             // limit.
-            return unit != PressureUnit.Unspecified ? sourceValue.ToPressureInUnit(unit) : sourceValue;
+            return unit != PressureUnit.Undefined ? sourceValue.ToPressureInUnit(unit) : sourceValue;
         }
 
         private static void OnUnitPropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)

@@ -19,12 +19,12 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
     {
       // SlopeUnit and Unit share one callback because either only changes formatting, not the
       // stored ratio.
-      SlopeLabel.SlopeUnitProperty = DependencyProperty.Register(nameof (SlopeUnit), typeof (SlopeUnit), typeof (SlopeLabel), (PropertyMetadata) new UIPropertyMetadata((object) SlopeUnit.TangentOfAngle, new PropertyChangedCallback(SlopeLabel.OnUnitPropertyChangedCallback)));
+      SlopeLabel.SlopeUnitProperty = DependencyProperty.Register(nameof (SlopeUnit), typeof (SlopeUnit), typeof (SlopeLabel), (PropertyMetadata) new UIPropertyMetadata((object) SlopeUnit.RiseOverRun, new PropertyChangedCallback(SlopeLabel.OnUnitPropertyChangedCallback)));
       // Both run and rise default to zero, so the first change to one of them divides by the
       // other's zero.
       SlopeLabel.HorizontalValueProperty = DependencyProperty.Register(nameof (HorizontalValue), typeof (double), typeof (SlopeLabel), (PropertyMetadata) new UIPropertyMetadata((object) 0.0, new PropertyChangedCallback(SlopeLabel.OnRunOrRiseValuePropertyChanged)));
       SlopeLabel.VerticalValueProperty = DependencyProperty.Register(nameof (VerticalValue), typeof (double), typeof (SlopeLabel), (PropertyMetadata) new UIPropertyMetadata((object) 0.0, new PropertyChangedCallback(SlopeLabel.OnRunOrRiseValuePropertyChanged)));
-      SlopeLabel.UnitProperty = DependencyProperty.Register(nameof (Unit), typeof (AngularUnit), typeof (SlopeLabel), (PropertyMetadata) new UIPropertyMetadata((object) AngularUnit.DegreeDecimal, new PropertyChangedCallback(SlopeLabel.OnUnitPropertyChangedCallback)));
+      SlopeLabel.UnitProperty = DependencyProperty.Register(nameof (Unit), typeof (AngularUnit), typeof (SlopeLabel), (PropertyMetadata) new UIPropertyMetadata((object) AngularUnit.DecimalDegrees, new PropertyChangedCallback(SlopeLabel.OnUnitPropertyChangedCallback)));
       FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof (SlopeLabel), (PropertyMetadata) new FrameworkPropertyMetadata((object) typeof (SlopeLabel)));
     }
 

@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                             "SlopeUnit",
                             typeof(SlopeUnit),
                             typeof(SlopeTextBox),
-                            new PropertyMetadata(SlopeUnit.None, OnSlopeUnitPropertyChangedCallback));
+                            new PropertyMetadata(SlopeUnit.Undefined, OnSlopeUnitPropertyChangedCallback));
 
             HorizontalValueProperty = DependencyProperty.Register(
                             "HorizontalValue",
@@ -147,8 +147,8 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
             // Only the left box handles the right arrow and only the right box handles the left
             // arrow, so the caret can step across the pair.
-            this.divdendNumericInputControl.PreviewKeyDown += this.OnSlopeHorizontalNumericInputControlPreviewKeyDown;
-            this.divisorNumericInputControl.PreviewKeyDown += this.OnSlopeVerticalNumericInputControlPreviewKeyDown;
+            this.divdendNumericInputControl.PreviewKeyDown += OnSlopeHorizontalNumericInputControlPreviewKeyDown;
+            this.divisorNumericInputControl.PreviewKeyDown += OnSlopeVerticalNumericInputControlPreviewKeyDown;
 
             // The sub-controls exist only after the template is applied, so values set earlier
             // have to be pushed into them here. When all three values are NaN there is nothing to
@@ -253,12 +253,12 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // Update statics?
             switch (this.SlopeUnit)
             {
-                case SlopeUnit.Percent:
-                case SlopeUnit.Ratio:
+                case SlopeUnit.Percentage:
+                case SlopeUnit.Unitless:
                     updateNumbericinputcontrolValues = true;
                     break;
-                case SlopeUnit.Rise:
-                case SlopeUnit.Run:
+                case SlopeUnit.RiseOverRun:
+                case SlopeUnit.RunOverRise:
                     // In Rise and Run modes the parts are kept as typed when they already give the
                     // same slope, so entering 2 and 4 is not turned into 1 and 2.
                     if (!MathPrecision.AlmostEqualNaNAware(this.Value, this.VerticalValue / this.HorizontalValue))
@@ -355,7 +355,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // Run mode. Other slope units show no parts, so nothing is done for them.
             switch (slopeTextBox.SlopeUnit)
             {
-                case SlopeUnit.Rise:
+                case SlopeUnit.RiseOverRun:
                     if (slopeTextBox.divdendNumericInputControl == null)
                     {
                         return;
@@ -370,7 +370,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
                     slopeTextBox.divdendNumericInputControl.Value = newHorizontalValue;
                     break;
-                case SlopeUnit.Run:
+                case SlopeUnit.RunOverRise:
                     if (slopeTextBox.divisorNumericInputControl == null)
                     {
                         return;
@@ -465,7 +465,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // mode.
             switch (slopeTextBox.SlopeUnit)
             {
-                case SlopeUnit.Rise:
+                case SlopeUnit.RiseOverRun:
                     if (slopeTextBox.divisorNumericInputControl == null)
                     {
                         return;
@@ -478,7 +478,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
                     slopeTextBox.divisorNumericInputControl.Value = newVerticalValue;
                     break;
-                case SlopeUnit.Run:
+                case SlopeUnit.RunOverRise:
                     if (slopeTextBox.divdendNumericInputControl == null)
                     {
                         return;
@@ -516,21 +516,21 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // Update statics?
             switch (this.SlopeUnit)
             {
-                case SlopeUnit.Rise:
+                case SlopeUnit.RiseOverRun:
                     // The value is copied only when it differs, and the slope is worked out again
                     // from both boxes.
                     if (!MathPrecision.AlmostEqual(this.HorizontalValue, this.divdendNumericInputControl.Value))
                     {
                         this.HorizontalValue = this.divdendNumericInputControl.Value;
-                        this.UpdateValueByRunAndRise(SlopeUnit.Rise);
+                        this.UpdateValueByRunAndRise(SlopeUnit.RiseOverRun);
                     }
 
                     break;
-                case SlopeUnit.Run:
+                case SlopeUnit.RunOverRise:
                     if (!MathPrecision.AlmostEqual(this.VerticalValue, this.divdendNumericInputControl.Value))
                     {
                         this.VerticalValue = this.divdendNumericInputControl.Value;
-                        this.UpdateValueByRunAndRise(SlopeUnit.Run);
+                        this.UpdateValueByRunAndRise(SlopeUnit.RunOverRise);
                     }
 
                     break;
@@ -553,19 +553,19 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // Update statics?
             switch (this.SlopeUnit)
             {
-                case SlopeUnit.Rise:
+                case SlopeUnit.RiseOverRun:
                     if (!MathPrecision.AlmostEqual(this.VerticalValue, this.divisorNumericInputControl.Value))
                     {
                         this.VerticalValue = this.divisorNumericInputControl.Value;
-                        this.UpdateValueByRunAndRise(SlopeUnit.Rise);
+                        this.UpdateValueByRunAndRise(SlopeUnit.RiseOverRun);
                     }
 
                     break;
-                case SlopeUnit.Run:
+                case SlopeUnit.RunOverRise:
                     if (!MathPrecision.AlmostEqual(this.HorizontalValue, this.divisorNumericInputControl.Value))
                     {
                         this.HorizontalValue = this.divisorNumericInputControl.Value;
-                        this.UpdateValueByRunAndRise(SlopeUnit.Run);
+                        this.UpdateValueByRunAndRise(SlopeUnit.RunOverRise);
                     }
 
                     break;
@@ -633,22 +633,22 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
         {
             switch (this.SlopeUnit)
             {
-                case SlopeUnit.Percent:
-                case SlopeUnit.Ratio:
+                case SlopeUnit.Percentage:
+                case SlopeUnit.Unitless:
                     // In Percent and Ratio modes the boxes show the slope as an n to 1 form with n
                     // = 1 / Value; e.g. Value 0.5 shows 2 and 1.
                     this.UpdateDividendNumericInputControlValue(1.0 / this.Value);
                     this.UpdateDivisorNumericInputControlValue(1.0);
                     break;
-                case SlopeUnit.Rise:
+                case SlopeUnit.RiseOverRun:
                     this.UpdateDividendNumericInputControlValue(this.HorizontalValue);
                     this.UpdateDivisorNumericInputControlValue(this.VerticalValue);
-                    this.UpdateValueByRunAndRise(SlopeUnit.Rise);
+                    this.UpdateValueByRunAndRise(SlopeUnit.RiseOverRun);
                     break;
-                case SlopeUnit.Run:
+                case SlopeUnit.RunOverRise:
                     this.UpdateDividendNumericInputControlValue(this.VerticalValue);
                     this.UpdateDivisorNumericInputControlValue(this.HorizontalValue);
-                    this.UpdateValueByRunAndRise(SlopeUnit.Run);
+                    this.UpdateValueByRunAndRise(SlopeUnit.RunOverRise);
                     break;
             }
 
@@ -739,14 +739,14 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // Value
             switch (slopeUnit)
             {
-                case SlopeUnit.Rise:
+                case SlopeUnit.RiseOverRun:
                     // In Rise mode the dividend box holds the horizontal part and the divisor box
                     // the vertical part, so Value is vertical over horizontal; e.g. 2 over 4 gives
                     // 0.5. A zero horizontal part yields an infinite Value or NaN, which
                     // SetValueInUnit turns into an empty ValueInUnit.
                     this.UpdateValue(this.divisorNumericInputControl.Value / this.divdendNumericInputControl.Value);
                     break;
-                case SlopeUnit.Run:
+                case SlopeUnit.RunOverRise:
                     // In Run mode the boxes swap roles: the dividend holds the vertical part and
                     // the divisor the horizontal part, so Value is still vertical over horizontal.
                     this.UpdateValue(this.divdendNumericInputControl.Value / this.divisorNumericInputControl.Value);

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 "Unit",
                 typeof(TemperatureUnit),
                 typeof(TemperatureLabel),
-                new PropertyMetadata(TemperatureUnit.DegreeCenigrade, OnUnitPropertyChangedCallback));
+                new PropertyMetadata(TemperatureUnit.Celsius, OnUnitPropertyChangedCallback));
             DefaultStyleKeyProperty.OverrideMetadata(typeof(TemperatureLabel), new FrameworkPropertyMetadata(typeof(TemperatureLabel)));
         }
 

@@ -102,12 +102,12 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
             int precision = Precision;
             var unit = Unit;
-            // TemperatureUnit.None means the value is passed through in the base unit without
+            // TemperatureUnit.Undefined means the value is passed through in the base unit without
             // conversion.
-            var currentValueInUnit = unit == TemperatureUnit.None ? Value : Value.ToTemperatureInUnit(unit);
+            var currentValueInUnit = unit == TemperatureUnit.Undefined ? Value : Value.ToTemperatureInUnit(unit);
             // NaN skips the conversion, so an empty edit produces a NaN Value instead of an offset
             // formula applied to NaN.
-            double newValue = unit == TemperatureUnit.None || double.IsNaN(previousValue) ? previousValue : previousValue.ToTemperature(unit);
+            double newValue = unit == TemperatureUnit.Undefined || double.IsNaN(previousValue) ? previousValue : previousValue.ToTemperature(unit);
             // The range check comes before the equality check, so an out-of-range entry that
             // repeats the current value is still flagged.
             HasInvalidRangeError = !IsValueInRange(newValue, MinValue, MaxValue, AllowMinValue, AllowMaxValue);
@@ -142,7 +142,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return double.NaN;
             }
 
-            if (unit == TemperatureUnit.None)
+            if (unit == TemperatureUnit.Undefined)
             {
                 return sourceValue;
             }
@@ -159,7 +159,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return null;
             }
 
-            return unit != TemperatureUnit.None ? sourceValue.ToTemperatureInUnit(unit) : sourceValue;
+            return unit != TemperatureUnit.Undefined ? sourceValue.ToTemperatureInUnit(unit) : sourceValue;
         }
 
         /// <summary>

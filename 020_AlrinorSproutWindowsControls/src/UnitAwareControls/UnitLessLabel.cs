@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             string text;
             if (Value.HasValue && !double.IsNaN(Value.Value))
             {
-                text = Value.Value.ToString(Precision);
+                text = Math.FastConvert.ToString(Value.Value, Precision);
             }
             else
             {

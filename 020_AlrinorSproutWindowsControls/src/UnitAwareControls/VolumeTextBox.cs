@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
     [ExcludeFromCodeCoverage]
     public class VolumeTextBox : UnitAwareBaseControl
     {
-        public static readonly DependencyProperty UnitProperty = DependencyProperty.Register("Unit", typeof(VolumeUnit), typeof(VolumeTextBox), new PropertyMetadata(VolumeUnit.Meter3, OnUnitPropertyChangedCallback));
+        public static readonly DependencyProperty UnitProperty = DependencyProperty.Register("Unit", typeof(VolumeUnit), typeof(VolumeTextBox), new PropertyMetadata(VolumeUnit.CubicMeter, OnUnitPropertyChangedCallback));
 
         public VolumeTextBox()
         {
@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
         protected override string GetValueInUnitLabel(double value)
         {
-            return Math.Units.Extensions.ToVolumeString(value, Unit, Precision);
+            return Math.Units.UnitFormatExtensions.ToVolumeString(value, Unit, Precision);
         }
 
         protected override void MaxValuePropertyChanged()
@@ -61,9 +61,9 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             int precision = Precision;
             VolumeUnit unit = Unit;
             // Unspecified means no conversion; the number is used as stored.
-            double valueInUnit = (unit == VolumeUnit.Unspecified) ? Value : Value.ToVolumeInUnit(unit);
+            double valueInUnit = (unit == VolumeUnit.Undefined) ? Value : Value.ToVolumeInUnit(unit);
             // NaN is passed through unconverted so an empty entry stays empty.
-            double convertBackValue = (unit != VolumeUnit.Unspecified && !double.IsNaN(convertedValueInUnit)) ? convertedValueInUnit.ToVolume(unit) : convertedValueInUnit;
+            double convertBackValue = (unit != VolumeUnit.Undefined && !double.IsNaN(convertedValueInUnit)) ? convertedValueInUnit.ToVolume(unit) : convertedValueInUnit;
 
             HasInvalidRangeError = !IsValueInRange(convertBackValue, MinValue, MaxValue, AllowMinValue, AllowMaxValue);
 
@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                 return double.NaN;
             }
 
-            if (unit == VolumeUnit.Unspecified)
+            if (unit == VolumeUnit.Undefined)
             {
                 return sourceValue;
             }
@@ -110,7 +110,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             }
 
             // NaN maps to null, which the limits and ValueInUnit use for "none".
-            return unit != VolumeUnit.Unspecified ? sourceValue.ToVolumeInUnit(unit) : sourceValue;
+            return unit != VolumeUnit.Undefined ? sourceValue.ToVolumeInUnit(unit) : sourceValue;
         }
 
         private static void OnUnitPropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)

@@ -72,11 +72,10 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
             /// </summary>
             private static readonly DMSKind[] SupportedDmsKinds =
             {
-                DMSKind.DMS,
-                DMSKind.DM,
-                DMSKind.D,
-                DMSKind.Gon,
-                DMSKind.Decimal
+                DMSKind.DegreesMinutesSeconds,
+                DMSKind.DegreesMinutes,
+                DMSKind.Degrees,
+                DMSKind.DecimalDegreesMinutesSeconds
             };
 
             private readonly Func<bool> isNormalized;
@@ -107,13 +106,13 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 {
                     // Without a unit parameter, degrees with four decimals are used.
                     return angle.ToRawAngleString(
-                        angleParameter?.AngularUnit ?? AngularUnit.Degrees,
+                        angleParameter?.AngularUnit ?? AngularUnit.DecimalDegrees,
                         angleParameter?.AngularUnitPrecision ?? 4,
                         this.showAbbreviation());
                 }
 
                 return angle.ToAngleString(
-                    angleParameter?.AngularUnit ?? AngularUnit.Degrees,
+                    angleParameter?.AngularUnit ?? AngularUnit.DecimalDegrees,
                     angleParameter?.AngularUnitPrecision ?? 4,
                     this.showAbbreviation());
             }
@@ -135,12 +134,12 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 // text falls through to the angle forms.
                 if (double.TryParse(valueString, NumberStyles.Number, culture, out angle))
                 {
-                    return angle.ToRawAngle(angleParameter?.AngularUnit ?? AngularUnit.Degrees);
+                    return angle.ToRawAngle(angleParameter?.AngularUnit ?? AngularUnit.DecimalDegrees);
                 }
 
                 foreach (DMSKind dmsKind in SupportedDmsKinds)
                 {
-                    if (RawAngle.TryParse(valueString, dmsKind, ref angle))
+                    if (RawAngle.TryParse(valueString, dmsKind, out angle))
                     {
                         break;
                     }

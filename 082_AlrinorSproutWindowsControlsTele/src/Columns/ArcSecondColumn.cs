@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                     return Settings.Instance.NaNText;
                 // Example: a stored angle of 0.5 decimal degrees shows as 1800 arc seconds (0.5 ×
                 // 3600).
-                return FastConvert.ToString(doubleValue.ToRawAngleInUnit(AngularUnit.DecimalDegree) * SecondsPerDegree, unitConverterParameter?.LatitudeLongitudeUnitPrecision ?? 2);
+                return FastConvert.ToString(doubleValue.ToRawAngleInUnit(AngularUnit.DecimalDegrees) * SecondsPerDegree, unitConverterParameter?.LatitudeLongitudeUnitPrecision ?? 2);
             }
 
             public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
 
                 // Example: typing 36 gives 0.01 decimal degrees, which is then stored as a raw
                 // angle.
-                return (doubleValue / SecondsPerDegree).ToRawAngle(AngularUnit.DecimalDegree);
+                return (doubleValue / SecondsPerDegree).ToRawAngle(AngularUnit.DecimalDegrees);
             }
         }
 

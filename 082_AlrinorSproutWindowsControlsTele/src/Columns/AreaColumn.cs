@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 if (double.TryParse(valueString, NumberStyles.Number, culture, out double area))
                 {
                     // Without a unit parameter the typed value is taken as square meters.
-                    return area.ToArea(areaParameter?.AreaUnit ?? AreaUnit.SquareMeters);
+                    return area.ToArea(areaParameter?.AreaUnit ?? AreaUnit.SquareMeter);
                 }
 
                 return OperatorValueFilterDescriptorBase.UnsetValue;

@@ -103,7 +103,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 // With no parameter the label uses the plus-offset format, "+", 2 decimals and
                 // metres.
                 return double.IsNaN(doubleValue) ? NotNormalDoubleText : doubleValue.ToStationLabelString(
-                    infrastructureParameter?.StationLabelFormatKind ?? StationLabelFormatKind.PlusOffsetFormat,
+                    infrastructureParameter?.StationLabelFormatKind ?? StationLabelFormatKind.Kilo,
                     infrastructureParameter?.StationLabelCharacter ?? "+",
                     infrastructureParameter?.StationLabelPrecision ?? 2,
                     infrastructureParameter?.LinearUnit ?? LinearUnit.Meter);

@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
         protected override SlopeUnit SlopeUnit
         {
             // Defaults to grade percentage when no unit settings are set.
-            get { return UnitConverterParameter?.GradeUnit ?? SlopeUnit.GradePercentage; }
+            get { return UnitConverterParameter?.GradeUnit ?? SlopeUnit.Percentage; }
         }
 
         protected override int SlopeUnitPrecision
@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 // a formatted grade.
                 return double.IsNaN(doubleValue) || double.IsInfinity(doubleValue)
                     ? Settings.Instance.NaNText
-                    : doubleValue.ToSlopeString(unitConverterParameter?.GradeUnit ?? SlopeUnit.GradePercentage, unitConverterParameter?.GradeUnitPrecision ?? 2, unitConverterParameter?.AngularUnit ?? AngularUnit.DegreeArc);
+                    : doubleValue.ToSlopeString(unitConverterParameter?.GradeUnit ?? SlopeUnit.Percentage, unitConverterParameter?.GradeUnitPrecision ?? 2, unitConverterParameter?.AngularUnit ?? AngularUnit.DecimalDegrees);
             }
 
             public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

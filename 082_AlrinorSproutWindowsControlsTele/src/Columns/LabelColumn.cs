@@ -1,4 +1,4 @@
-using Alrinor.Sprout.Windows.Controls.Converters;
+using Alrinor.Sprout.Windows.Controls.Converter;
 using System;
 using System.Windows;
 using System.Windows.Data;

@@ -136,11 +136,9 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
       /// </summary>
       private static readonly DMSKind[] SupportedDmsTypes =
       {
-        DMSKind.ShortDecimalDegrees,
-        DMSKind.ShortShortDMS,
-        DMSKind.ShortDMS,
-        DMSKind.ShortDecimalMinutes,
-        DMSKind.ShortDegrees
+        DMSKind.Degrees,
+        DMSKind.DegreesMinutesSeconds,
+        DMSKind.DegreesMinutes
       };
 
       private readonly bool showAbbreviation;
@@ -169,7 +167,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
         var d = (double) value;
         return !double.IsNaN(d)
           ? d.ToLatitudeString(
-            converterParameter?.LatitudeLongitudeUnit ?? AngularUnit.DegreeFraction,
+            converterParameter?.LatitudeLongitudeUnit ?? AngularUnit.DecimalDegrees,
             converterParameter?.LatitudeLongitudeUnitPrecision ?? 2,
             showAbbreviation,
             showHemisphere)
@@ -191,14 +189,14 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
         // current unit, or in DecimalDegree when there is no parameter.
         if (double.TryParse(text, NumberStyles.Number, culture, out result))
         {
-          return result.ToLatitude(converterParameter?.LatitudeLongitudeUnit ?? AngularUnit.DecimalDegree);
+          return result.ToLatitude(converterParameter?.LatitudeLongitudeUnit ?? AngularUnit.DecimalDegrees);
         }
 
         // Otherwise each DMS form is tried in turn. TryParse writes the parsed value into result
         // by reference.
         foreach (var dmsKind in SupportedDmsTypes)
         {
-          if (Latitude.TryParse(text, dmsKind, ref result))
+          if (Latitude.TryParse(text, dmsKind, out result))
           {
             break;
           }

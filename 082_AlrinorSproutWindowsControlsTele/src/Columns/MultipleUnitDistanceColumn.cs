@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 var unitConverterParameter = (UnitConverterParameter)parameter;
                 var number = (double)value;
                 // Falls back to metres when no parameter is passed.
-                return double.IsNaN(number) ? Settings.Instance.NaNText : number.ToDistanceString(unitConverterParameter != null ? unitConverterParameter.LinearUnit.ToBaseMultipleUnit() : LinearUnit.m, 2, false);
+                return double.IsNaN(number) ? Settings.Instance.NaNText : number.ToDistanceString(unitConverterParameter != null ? unitConverterParameter.LinearUnit.ToBaseMultipleUnit() : LinearUnit.Meter, 2, false);
             }
 
             public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 var unitConverterParameter = (UnitConverterParameter)parameter;
                 double temp;
                 return double.TryParse(stringValue, NumberStyles.Number, culture, out temp)
-                           ? temp.ToDistance(unitConverterParameter != null ? unitConverterParameter.LinearUnit.ToBaseMultipleUnit() : LinearUnit.m)
+                           ? temp.ToDistance(unitConverterParameter != null ? unitConverterParameter.LinearUnit.ToBaseMultipleUnit() : LinearUnit.Meter)
                            : (object)OperatorValueFilterDescriptorBase.UnsetValue;
             }
         }

@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
         // yields the unset marker.
         if (double.TryParse(text, NumberStyles.Number, culture, out result))
         {
-          return result.ToPressure(unitConverterParameter?.PressureUnit ?? PressureUnit.Hectopascal);
+          return result.ToPressure(unitConverterParameter?.PressureUnit ?? PressureUnit.HectoPascal);
         }
 
         return OperatorValueFilterDescriptorBase.UnsetValue;

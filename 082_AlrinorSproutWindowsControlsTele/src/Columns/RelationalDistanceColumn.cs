@@ -73,20 +73,20 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 }
 
                 // Without a unit parameter the value is shown in millimeters with two decimals.
-                var linearUnit = unitConverterParameter == null ? LinearUnit.Millimeters : unitConverterParameter.LinearUnit.ToBaseUnit();
+                var linearUnit = unitConverterParameter == null ? LinearUnit.Millimeter : unitConverterParameter.LinearUnit.ToBaseUnit();
 
                 switch (linearUnit)
                 {
-                    case LinearUnit.Kilometers:
+                    case LinearUnit.Kilometer:
                         // Divides by the square root of the miles-per-kilometer factor after
                         // converting to the unit.
                         distance = distance.ToDistanceInUnit(linearUnit) / System.Math.Sqrt(MilesPerKilometer);
                         break;
-                    case LinearUnit.NauticalMiles:
+                    case LinearUnit.UsSurveyMile:
                         distance = distance.ToDistanceInUnit(linearUnit) / System.Math.Sqrt(UsMilesPerKilometer);
                         break;
                     // Units not listed here leave the value as it arrived, unconverted.
-                    case LinearUnit.Millimeters:
+                    case LinearUnit.Millimeter:
                         distance = distance.ToDistanceInUnit(linearUnit);
                         break;
                 }

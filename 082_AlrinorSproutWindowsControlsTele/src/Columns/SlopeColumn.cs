@@ -57,13 +57,13 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
         /// </summary>
         protected AngularUnit AngularUnit
         {
-            get { return UnitConverterParameter?.AngularUnit ?? AngularUnit.DegreeArc; }
+            get { return UnitConverterParameter?.AngularUnit ?? AngularUnit.DecimalDegrees; }
         }
 
         protected virtual SlopeUnit SlopeUnit
         {
             // Virtual so GradeColumn can use grade settings in place of slope settings.
-            get { return UnitConverterParameter?.SlopeUnit ?? SlopeUnit.Slope1to1; }
+            get { return UnitConverterParameter?.SlopeUnit ?? SlopeUnit.RunOverRise; }
         }
 
         protected virtual int SlopeUnitPrecision
@@ -123,7 +123,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 // NaN and infinities show the NaN text instead of a formatted slope.
                 return double.IsNaN(doubleValue) || double.IsInfinity(doubleValue)
                     ? Settings.Instance.NaNText
-                    : doubleValue.ToSlopeString(unitConverterParameter?.SlopeUnit ?? SlopeUnit.Slope1to1, unitConverterParameter?.SlopeUnitPrecision ?? 2, unitConverterParameter?.AngularUnit ?? AngularUnit.DegreeArc);
+                    : doubleValue.ToSlopeString(unitConverterParameter?.SlopeUnit ?? SlopeUnit.RunOverRise, unitConverterParameter?.SlopeUnitPrecision ?? 2, unitConverterParameter?.AngularUnit ?? AngularUnit.DecimalDegrees);
             }
 
             public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -2,7 +2,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
 {
     using Alrinor.Sprout.Windows.Controls.Behaviors;
     using Alrinor.Sprout.Windows.Controls.Converters;
-    using Alrinor.Sprout.Windows.Controls.Text;
+    using Alrinor.Sprout.Windows.Controls.Converter;
     using System;
     using System.Collections.Generic;
     using System.Text.RegularExpressions;

@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 var param = (UnitConverterParameter)parameter;
                 var dblValue = (double)value;
                 return !double.IsNaN(dblValue) ?
-                    global::Alrinor.Sprout.Math.Units.Extensions.ToVolumeString(dblValue, param.VolumeUnit, param.VolumeUnitPrecision, false) :
+                    global::Alrinor.Sprout.Math.Units.UnitFormatExtensions.ToVolumeString(dblValue, param.VolumeUnit, param.VolumeUnitPrecision, false) :
                     Settings.Instance.NaNText;
             }
 
@@ -84,7 +84,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 double dblValue;
                 return
                     double.TryParse(strValue, NumberStyles.Number, culture, out dblValue) ?
-                        global::Alrinor.Sprout.Math.Units.Extensions.ToVolume(dblValue, param?.VolumeUnit ?? VolumeUnit.Micro) :
+                        global::Alrinor.Sprout.Math.Units.UnitFormatExtensions.ToVolume(dblValue, param?.VolumeUnit ?? VolumeUnit.CubicMeter) :
                         OperatorValueFilterDescriptorBase.UnsetValue;
             }
         }

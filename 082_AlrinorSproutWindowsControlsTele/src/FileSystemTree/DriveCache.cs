@@ -2,6 +2,7 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Windows.Controls.Telerik.FileSystemTree.Wpd;
 using NLog;
+using LogManager = NLog.LogManager;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

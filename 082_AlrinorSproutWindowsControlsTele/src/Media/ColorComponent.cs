@@ -9,7 +9,6 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media {
  using Alrinor.Sprout.Math;
  using Alrinor.Sprout.Windows.Controls.Telerik.Media.Utilities;
  using Alrinor.Sprout.Windows.Controls.Media.Utilities;
- using Alrinor.Sprout.Windows.Controls.Media.UV;
  using Alrinor.Sprout.Media;
 
  /// <summary>

@@ -9,6 +9,7 @@ using System.Windows.Media;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Windows.Controls.Telerik.Media.Utilities;
+using Alrinor.Sprout.Windows.Controls.Media.Utilities;
 using Telerik.Windows.Controls;
 using color = Alrinor.Sprout.Media.Color;
 

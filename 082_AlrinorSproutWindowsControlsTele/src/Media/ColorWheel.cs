@@ -7,6 +7,7 @@ using System.Windows.Media;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Windows.Controls.Media.Utilities;
 using Alrinor.Sprout.Windows.Controls.Telerik.Media.Utilities;
+using WheelPaintMethod = Alrinor.Sprout.Windows.Controls.Telerik.Media.Utilities.WheelPaintMethod;
 using Point = System.Windows.Point;
 using System.Windows.Shapes;
 using System.Windows.Controls.Primitives;
@@ -684,7 +685,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
             {
                 // Wheel angles are in degrees. Normalize keeps them in range, and the factor
                 // 2π/360 turns them into radians. For example, 90° becomes π/2.
-                var angleRad = (Sprout.Media.ColorWheel.Normalize(angles[i] - AngleShift)) * ((Math.PI * 2) / 360d);
+                var angleRad = (Sprout.Media.ColorWheel.Normalize(angles[i] - AngleShift)) * ((System.Math.PI * 2) / 360d);
                 var radValue = radiuses[i];
 
                 var radVector = this.selectors[i].Height / 2;
@@ -693,8 +694,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
                 // it sits. The Y term is negated because screen Y grows downward, so angles run
                 // counter-clockwise. With radius 200, valueRad 176, marker height 12, value 0.5
                 // and 90°: x = 200 and y = 200 - 85 = 115.
-                var x = (Math.Cos(angleRad) * ((valueRad - radVector) * radValue)) + radius;
-                var y = -Math.Sin(angleRad) * ((valueRad - radVector) * radValue) + radius;
+                var x = (System.Math.Cos(angleRad) * ((valueRad - radVector) * radValue)) + radius;
+                var y = -System.Math.Sin(angleRad) * ((valueRad - radVector) * radValue) + radius;
                 // Canvas offsets are for the top-left corner, so half the marker is subtracted
                 // again. In the example above, Left = 194 and Top = 109.
                 this.selectors[i].SetValue(Canvas.LeftProperty, x - radVector);
@@ -775,7 +776,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
             // stay zero.
             for (double x = -radius; x < radius; x++)
             {
-                var yBound = (int)Math.Sqrt((radius * radius) - (x * x));
+                var yBound = (int)System.Math.Sqrt((radius * radius) - (x * x));
 
                 for (double y = -yBound; y < yBound; y++)
                 {
@@ -809,7 +810,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
             }
 
             //set the image to the minimum of wheel area height or width, so the colorwheel dos not go outside its parent bounds
-            colorWheelPresenter.Width = Math.Max(0, Math.Min(wheelRoot.ActualHeight, wheelRoot.ActualWidth));
+            colorWheelPresenter.Width = System.Math.Max(0, System.Math.Min(wheelRoot.ActualHeight, wheelRoot.ActualWidth));
             // The image is kept square because Radius is taken from its Height and the hit-test
             // radius from its ActualWidth.
             colorWheelPresenter.Height = colorWheelPresenter.Width;

@@ -8,6 +8,7 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Windows.Controls.Media.Utilities;
 using Alrinor.Sprout.Windows.Controls.Telerik.Media.Utilities;
+using WheelPaintMethod = Alrinor.Sprout.Windows.Controls.Telerik.Media.Utilities.WheelPaintMethod;
 
 namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 {

@@ -15,6 +15,27 @@ namespace Telerik.Windows.Controls
 
         public bool IsOpen { get; private set; }
 
+        public ContentControl Owner { get; set; }
+
+        public WindowStartupLocation WindowStartupLocation { get; set; }
+
+        public ResizeMode ResizeMode { get; set; } = ResizeMode.CanResize;
+
+        public bool HideMaximizeButton { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the window's close button may close it.
+        /// </summary>
+        public bool CanClose { get; set; } = true;
+
+        /// <summary>
+        /// Opens the window modally; the stand-in shows no window, so it returns at once with the dialog result.
+        /// </summary>
+        public void ShowDialog()
+        {
+            this.Show();
+        }
+
         public void Show()
         {
             this.IsOpen = true;

@@ -7,6 +7,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     using Alrinor.Sprout.Windows.Controls.Telerik;
 
     using NLog;
+    using LogManager = NLog.LogManager;
 
     using System;
     using System.Collections.Generic;
