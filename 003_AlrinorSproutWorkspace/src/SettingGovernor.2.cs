@@ -216,7 +216,7 @@ namespace Alrinor.Sprout.Workspace
                         {
                             Properties = new Dictionary<string, object>(),
                         };
-                        newEntity.Properties["Value"] = newSettings.ToByteArray<T>();
+                        newEntity.Properties[PropertyKey] = newSettings.ToByteArray<T>();
 
                         operation = this.operationFactory.NewCreateOperation(newEntity);
                     }
@@ -227,7 +227,7 @@ namespace Alrinor.Sprout.Workspace
 
                         // The stored value is newSettings serialized directly, not the read-only
                         // clone held in Current.
-                        oldEntity.Properties[@"Value"] = newSettings.ToByteArray<T>();
+                        oldEntity.Properties[PropertyKey] = newSettings.ToByteArray<T>();
 
                         operation = this.operationFactory.NewModifyOperation(oldEntity2, oldEntity);
                     }
@@ -294,7 +294,7 @@ namespace Alrinor.Sprout.Workspace
             }
 
             // A missing or non-byte-array value is ignored, and Current stays as it was.
-            if (!settings.Properties.TryGetValue(@"Value", out value) || (buffer = value as byte[]) == null)
+            if (!settings.Properties.TryGetValue(PropertyKey, out value) || (buffer = value as byte[]) == null)
             {
                 return;
             }
@@ -330,12 +330,12 @@ namespace Alrinor.Sprout.Workspace
                 {
                     Properties = new Dictionary<string, object>(),
                 };
-                settings.Properties["Value"] = newSettings.ToByteArray<T>();
+                settings.Properties[PropertyKey] = newSettings.ToByteArray<T>();
                 newCreated = true;
             }
             else
             { // Modify current generic setting
-                settings.Properties["Value"] = newSettings.ToByteArray<T>();
+                settings.Properties[PropertyKey] = newSettings.ToByteArray<T>();
             }
             // Written through the caller's unit: no history operation, so this cannot be undone,
             // and no change events are published.

@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// <summary>
         /// A set of types which only allow queries with batching support.
         /// </summary>
-        private readonly HashSet<Type> batchQueryTypes;
+        private readonly HashSet<Type> batchQueryTypes = new HashSet<Type>();
 
         /// <summary>
         /// The catalog.
@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// <summary>
         /// A map of collection cache rules indexed by item type.
         /// </summary>
-        private readonly Dictionary<Type, ICollectionCacheRule> collectionCacheRules;
+        private readonly Dictionary<Type, ICollectionCacheRule> collectionCacheRules = new Dictionary<Type, ICollectionCacheRule>();
 
         /// <summary>
         /// A map of the initial collection cache rules indexed by item type (used to
@@ -76,12 +76,12 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// <summary>
         /// The set of rules defined for this cache.
         /// </summary>
-        private readonly List<ICacheRule> rules;
+        private readonly List<ICacheRule> rules = new List<ICacheRule>();
 
         /// <summary>
         /// Prevents multiple threads from accessing the cache at the same time.
         /// </summary>
-        private readonly object sync;
+        private readonly object sync = new object();
 
         /// <summary>
         /// The _alignments.
@@ -102,7 +102,7 @@ namespace Alrinor.Sprout.Workspace.Cache
         /// A set of types which only allow queries with batching support,
         /// and that an attempt to access has been made.
         /// </summary>
-        private HashSet<Type> batchQueriedTypes;
+        private HashSet<Type> batchQueriedTypes = new HashSet<Type>();
 
         /// <summary>
         /// The _entities.

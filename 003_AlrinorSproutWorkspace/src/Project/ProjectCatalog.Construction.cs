@@ -6,11 +6,12 @@ namespace Alrinor.Sprout.Workspace.Project
     public sealed partial class ProjectCatalog
     {
         /// <summary>
-        /// Opens the catalog of the project's own store (no namespace), as the inventory catalog does
-        /// for an inventory.
+        /// Opens the catalog of the project in its store: the project's namespace there is its
+        /// location (ProjectManager.Create gives each project its own), as the inventory catalog
+        /// opens an inventory's namespace.
         /// </summary>
         private ProjectCatalog(IProjectReference projectReference)
-            : base(projectReference.Storage, null)
+            : base(projectReference.Storage, projectReference.Location)
         {
             this.projectReference = projectReference;
             EntityManagerFactory = PersistenceProvider.GetFactory(
