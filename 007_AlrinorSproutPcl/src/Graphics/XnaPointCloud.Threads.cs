@@ -7,10 +7,8 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Graphics.Xna;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Persistence;
 using Alrinor.Sprout.Pcl.Shapes;
 using Alrinor.Sprout.Graphics.Xna.Geometry;
-using Alrinor.Sprout.Pcl.Shapes.Contracts;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Utility;
 

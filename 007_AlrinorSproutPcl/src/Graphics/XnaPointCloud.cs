@@ -5,7 +5,6 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Graphics.Xna;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Persistence;
 using Alrinor.Sprout.Pcl.Shapes;
 using Alrinor.Sprout.Graphics.Xna.Geometry;
 

@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Pcl.Graphics
                         ResourceUsage.Immutable
                     );
 
-                global::Module1.free((void*)(IntPtr)sliceData.pointDiffs.Pointer);
+                NativeHeap.Free((void*)(IntPtr)sliceData.pointDiffs.Pointer);
             }
 
             if ((IntPtr)sliceData.colors.Pointer != IntPtr.Zero)
@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Pcl.Graphics
                         ResourceUsage.Immutable
                     );
 
-                global::Module1.free((void*)(IntPtr)sliceData.colors.Pointer);
+                NativeHeap.Free((void*)(IntPtr)sliceData.colors.Pointer);
             }
 
             // Invalidate is called after the add so the next draw sees the new slice.

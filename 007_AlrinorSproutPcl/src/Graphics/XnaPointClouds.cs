@@ -14,7 +14,6 @@ using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Media.Contracts;
-using Alrinor.Sprout.Model.Persistence;
 using Alrinor.Sprout.Pcl.Shapes;
 using Alrinor.Sprout.Pcl.Graphics.Contracts;
 using Alrinor.Sprout.Persistence.Contracts;
@@ -22,9 +21,8 @@ using Alrinor.Sprout.Persistence.Contracts;
 using SharpDX;
 using SharpDX.Toolkit.Graphics;
 using SharpDX.Direct3D11;
-using SharpDX.Direct3D;
+using Direct3D = SharpDX.Direct3D;
 using Alrinor.Sprout.Pcl;
-using Alrinor.Sprout.Graphics.Xna.Geometry.Contracts;
 
 namespace Alrinor.Sprout.Pcl.Graphics {
     /// <summary>
@@ -32,7 +30,7 @@ namespace Alrinor.Sprout.Pcl.Graphics {
     /// </summary>
     /// <version>March 01, 2012 create</version>
     [DefaultMember("Item")]
-    public sealed class XnaPointClouds : XnaDrawableDictionary<PointCloud, XnaPointCloudBase>, IXnaPointClouds, IXnaLazyBufferedDrawables {
+    public sealed partial class XnaPointClouds : XnaDrawableDictionary<PointCloud, XnaPointCloudBase>, IXnaPointClouds, IXnaLazyBufferedDrawables {
         /// <summary>
         /// Class-wide flags follow. Both are static, so every point cloud collection in the process
         /// shares them.
@@ -165,7 +163,7 @@ namespace Alrinor.Sprout.Pcl.Graphics {
 
             // Only an object that is itself a PointCloud can match a key. Any other
             // IContainsPointCloud returns false here.
-            PointCloud pointCloud = containsPointCloud as PointCloud;
+            PointCloud pointCloud = (object)containsPointCloud as PointCloud;
             if(pointCloud != null) {
                 lock(SyncRoot) {
                     // The entry is removed and unbound before it is disposed, so no draw or commit
@@ -185,7 +183,7 @@ namespace Alrinor.Sprout.Pcl.Graphics {
 
         public bool TryGetDrawable(IContainsPointCloud containsPointCloud, out XnaPointCloudBase drawable) {
             if(containsPointCloud == null) throw new ArgumentNullException("containsPointCloud");
-            PointCloud pointCloud = containsPointCloud as PointCloud;
+            PointCloud pointCloud = (object)containsPointCloud as PointCloud;
             if(pointCloud != null) {
                 lock(SyncRoot) {
                     if(Contains(pointCloud)) {
@@ -316,7 +314,7 @@ namespace Alrinor.Sprout.Pcl.Graphics {
                     }
                     // The corners are reordered into the order the Frustum constructor expects.
                     // The index mapping has to match the order returned by GetCorners.
-                    var frustum = new Frustum(frustumCorners[3], frustumCorners[2], frustumCorners[0], frustumCorners[1], frustumCorners[7], frustumCorners[6], frustumCorners[4], frustumCorners[5]);
+                    var frustum = new Frustum(new[] { frustumCorners[3], frustumCorners[2], frustumCorners[0], frustumCorners[1] }, new[] { frustumCorners[7], frustumCorners[6], frustumCorners[4], frustumCorners[5] });
                     List<XnaPointCloud2> selectedPointClouds = new List<XnaPointCloud2>(Count);
                     List<XnaPointCloud2> visiblePointClouds = new List<XnaPointCloud2>(Count);
                     ICamera camera = renderViewport.Camera;
@@ -340,7 +338,7 @@ namespace Alrinor.Sprout.Pcl.Graphics {
                                 // first one holds clouds that are not selected, but only when
                                 // highlighting is Normal. Clouds that are not XnaPointCloud2 draw
                                 // themselves right here.
-                                if(!xnaPointCloud2.IsSelected && camera.PointCloudHighlighting.SelectionKind == SelectionKind.Normal) {
+                                if(!xnaPointCloud2.IsSelected && camera.PointCloudHighlighting.SelectionKind == SelectionKind.None) {
                                     selectedPointClouds.Add(xnaPointCloud2);
                                 } else visiblePointClouds.Add(xnaPointCloud2);
                             } else item.Value.Draw(renderViewport, graphicsDevice);
@@ -365,7 +363,7 @@ namespace Alrinor.Sprout.Pcl.Graphics {
                     if(pointCloud != null) {
                         AxisAlignedBox boundingBox = pointCloud.BoundingBox;
                         var containmentKind = frustum.Contains(boundingBox);
-                        if(containmentKind == ContainmentKind.Contained || (partiallyContained && containmentKind == ContainmentKind.Intersecting)) {
+                        if(containmentKind == ContainmentKind.Contains || (partiallyContained && containmentKind == ContainmentKind.Intersects)) {
                             result.Add(new StyledShape(pointCloud, null));
                         }
                     }

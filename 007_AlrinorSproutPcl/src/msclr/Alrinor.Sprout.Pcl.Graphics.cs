@@ -173,7 +173,7 @@ namespace msclr.interop
 
 namespace Alrinor.Sprout.Pcl.Graphics
 {
-    internal sealed class XnaPointBatch : System.IDisposable
+    internal sealed partial class XnaPointBatch : System.IDisposable
     {
         private SharpDX.Toolkit.Graphics.GraphicsDevice graphicsDevice;
         private long pointBudget;
@@ -727,7 +727,7 @@ namespace Alrinor.Sprout.Pcl.Graphics
     }
 
     /// <summary>XNA point cloud.</summary>
-    public sealed class XnaPointCloud2 : XnaPointCloudBase
+    public sealed partial class XnaPointCloud2 : XnaPointCloudBase
     {
         public static int LayerCount;
 

@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Pcl.Shapes
   /// </summary>
   [Serializable]
   [SuppressMessage("Microsoft.Maintainability", "CA1506", Justification = "Legacy code")]
-  public sealed class PointCloud : PointCloudShape, IPointCloudRevision, IEquatable<IShape>
+  public sealed class PointCloud : PointCloudShape, IPointCloudRevision, IContainsPointCloud, IEquatable<IShape>
   {
     /// <summary>
     /// Transformation

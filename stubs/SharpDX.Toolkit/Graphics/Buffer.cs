@@ -50,6 +50,12 @@ namespace SharpDX.Toolkit.Graphics
             }
         }
 
+        public static Buffer New(GraphicsDevice device, DataPointer dataPointer, int elementSize, BufferFlags bufferFlags, ResourceUsage usage = ResourceUsage.Default)
+        {
+            var description = NewDescription(dataPointer.Size, elementSize, bufferFlags, usage);
+            return new Buffer(device, description, bufferFlags, CheckPixelFormat(bufferFlags, elementSize, PixelFormat.Unknown), dataPointer.Pointer);
+        }
+
         /// <summary>
         /// A view format given by the caller is kept; an index buffer without one is read as 16- or
         /// 32-bit indices after its element size.

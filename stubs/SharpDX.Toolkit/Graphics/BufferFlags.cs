@@ -13,6 +13,7 @@ namespace SharpDX.Toolkit.Graphics
         RenderTarget = 8,
         ShaderResource = 16,
         UnorderedAccess = 32,
-        StructuredBuffer = 64
+        StructuredBuffer = 64,
+        RawBuffer = 128
     }
 }

@@ -99,6 +99,11 @@ namespace SharpDX.Toolkit.Graphics
             this.VertexBuffer = vertexBuffer;
         }
 
+        public void SetVertexBuffer(int slot, Buffer vertexBuffer, int vertexStride, int offsetInBytes = 0)
+        {
+            this.VertexBuffer = vertexBuffer;
+        }
+
         public void SetIndexBuffer(Buffer indexBuffer, bool is32Bit, int offset = 0)
         {
             this.IndexBuffer = indexBuffer;
