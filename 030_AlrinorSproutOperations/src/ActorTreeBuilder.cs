@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Operations
     using System.Collections.Generic;
     using System.Linq;
     using Dom;
-    using Extensions;
+    using Alrinor.Sprout.Extensions;
     using Model;
     using Utility.Collections;
     using Workspace.Cache;

@@ -24,6 +24,15 @@ namespace Alrinor.Sprout.Operations
         /// earlier actor are not visited again. The nodes always start empty. The context and
         /// operation unit are shared with the other context, not copied.
         /// </summary>
+        internal ActorTreeBuilderContext(OperationContext context, OperationUnit operationUnit, Actor actor)
+        {
+            this.nodes = new EntityDictionary<Dom.ISetup, Utility.Collections.TreeNode<ActorNode>>();
+            this.visited = new EntitySet<Entity>();
+            this.actor = actor;
+            this.context = context;
+            this.operationUnit = operationUnit;
+        }
+
         internal ActorTreeBuilderContext(ActorTreeBuilderContext other, Actor actor)
         {
             this.nodes = new EntityDictionary<Dom.ISetup, Utility.Collections.TreeNode<ActorNode>>();

@@ -8,12 +8,11 @@ namespace Alrinor.Sprout.Operations
     using Dom.CoordinateSystems.Projections;
     using Dom.CoordinateSystems.Transformations;
     using Dom.Persistence;
-    using Extensions;
+    using Alrinor.Sprout.Extensions;
     using JetBrains.Annotations;
     using Model;
-    using Model.Operations;
     using Operations;
-    using Properties;
+    using Resources = Alrinor.Sprout.Workspace.Properties.Resources;
     using Utility;
     using Workspace;
     using Workspace.Cache;
@@ -113,15 +112,15 @@ namespace Alrinor.Sprout.Operations
             // Only one-step and two-step sets are selected. Each is cloned writable because
             // FixOnestep and FixTwostep change it in place.
             var transformationSets = cache.TransformationSets
-                .Where(transformationSet => transformationSet.TransformationSetKind == TransformationSetKind.Onestep
-                    || transformationSet.TransformationSetKind == TransformationSetKind.Twostep)
+                .Where(transformationSet => transformationSet.TransformationSetKind == TransformationSetKind.OneStep
+                    || transformationSet.TransformationSetKind == TransformationSetKind.TwoStep)
                 .Select(operationUnit.GetWritableClone);
 
             foreach (var transformationSet in transformationSets)
             {
                 var transformationSetKind = transformationSet.TransformationSetKind;
-                var firstRun = transformationSetKind == TransformationSetKind.Onestep;
-                var secondRun = transformationSetKind == TransformationSetKind.Twostep;
+                var firstRun = transformationSetKind == TransformationSetKind.OneStep;
+                var secondRun = transformationSetKind == TransformationSetKind.TwoStep;
 
                 if (firstRun)
                 {
@@ -244,7 +243,7 @@ namespace Alrinor.Sprout.Operations
             [NotNull] EntitySet<Entity> obsoleteEntities)
         {
             // The caller picks the method by kind, so a mismatch here is a programming error.
-            if (transformationSet.TransformationSetKind != TransformationSetKind.Onestep)
+            if (transformationSet.TransformationSetKind != TransformationSetKind.OneStep)
             {
                 throw new ArgumentException(@"TransformationSetKind should be onestep", "transformationSet");
             }
@@ -309,7 +308,7 @@ namespace Alrinor.Sprout.Operations
 
             [NotNull] EntitySet<Entity> obsoleteEntities)
         {
-            if (transformationSet.TransformationSetKind != TransformationSetKind.Twostep)
+            if (transformationSet.TransformationSetKind != TransformationSetKind.TwoStep)
             {
                 throw new ArgumentException(@"TransformationSetKind should be onestep", "transformationSet");
             }

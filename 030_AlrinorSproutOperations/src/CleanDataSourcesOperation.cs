@@ -47,15 +47,15 @@ namespace Alrinor.Sprout.Operations
             // Collected before any references are repointed, so the list reflects the data sources
             // as they were when the operation started.
             var dataSources = operationUnit.Get<DataSource>()
-                .Where(ds => (ds.IsUserEntered() && !EntityExtensions.IsIdentical(ds, DataSource.UserEntered))
-                             || (ds.IsPredefined() && EntityExtensions.IsIdentical(ds, DataSource.Predefined)))
+                .Where(ds => (ds.IsUserEntered() && !Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(ds, DataSource.UserEntered))
+                             || (ds.IsPredefined() && Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(ds, DataSource.Predefined)))
                 .ToList();
 
             // The filter is lazy and runs item by item during the loop, so it sees each group's
             // data source before that group is repointed.
             var groupables = operationUnit.Get<Groupable>()
-                .Where(g => (g.DataSource.IsUserEntered() && !MetadataProviderExtensions.IsIdentical(g.DataSource, DataSource.UserEntered))
-                            || (g.DataSource.IsPredefined() && !MetadataProviderExtensions.IsIdentical(g.DataSource, DataSource.Predefined)));
+                .Where(g => (g.DataSource.IsUserEntered() && !Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(g.DataSource, DataSource.UserEntered))
+                            || (g.DataSource.IsPredefined() && !Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(g.DataSource, DataSource.Predefined)));
             foreach (var group in groupables)
             {
                 // User entered is tested first, so a data source that is both user entered and
@@ -83,8 +83,8 @@ namespace Alrinor.Sprout.Operations
                     // unchanged points do not count as modified.
                     var modified = false;
                     var codeInstances = point.CodeInstances
-                        .Where(ci => (ci.DataSource.IsUserEntered() && !MetadataProviderExtensions.IsIdentical(ci.DataSource, DataSource.UserEntered))
-                                     || (ci.DataSource.IsPredefined() && !MetadataProviderExtensions.IsIdentical(ci.DataSource, DataSource.Predefined)));
+                        .Where(ci => (ci.DataSource.IsUserEntered() && !Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(ci.DataSource, DataSource.UserEntered))
+                                     || (ci.DataSource.IsPredefined() && !Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(ci.DataSource, DataSource.Predefined)));
                     foreach (var codeInstance in codeInstances)
                     {
                         if (codeInstance.DataSource.IsUserEntered())
@@ -115,8 +115,8 @@ namespace Alrinor.Sprout.Operations
                 {
                     var modified = false;
                     var calibrations = antenna.Calibrations
-                        .Where(ci => (ci.DataSource.IsUserEntered() && !MetadataProviderExtensions.IsIdentical(ci.DataSource, DataSource.UserEntered))
-                                     || (ci.DataSource.IsPredefined() && !MetadataProviderExtensions.IsIdentical(ci.DataSource, DataSource.Predefined)));
+                        .Where(ci => (ci.DataSource.IsUserEntered() && !Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(ci.DataSource, DataSource.UserEntered))
+                                     || (ci.DataSource.IsPredefined() && !Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(ci.DataSource, DataSource.Predefined)));
                     foreach (var calibration in calibrations)
                     {
                         if (calibration.DataSource.IsUserEntered())

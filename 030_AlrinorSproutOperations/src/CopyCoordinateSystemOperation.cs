@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Operations
 			GeoidModel geoidModel = null;
 			// Models missing from the project are copied first; a non-null result replaces the
 			// set's own reference below.
-			transformationSet.CopyModels(sourceCatalog, operationUnit, false, ref cscsModel, ref geoidModel);
+			transformationSet.CopyModels(sourceCatalog, operationUnit, false, out cscsModel, out geoidModel);
 			// Runs after copying and before lookups so the stored set cannot clash by name with
 			// any cached set.
 			transformationSet.EnsureUniqueNames(QueryCache.TransformationSets.OfType<ITransformationSet>().ToList<ITransformationSet>());

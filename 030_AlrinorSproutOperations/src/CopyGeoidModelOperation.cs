@@ -7,7 +7,7 @@ using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 
-using L = Alrinor.Sprout.Operations.Resources.Strings;
+using L = Alrinor.Sprout.Operations.Properties.Resources;
 
 namespace Alrinor.Sprout.Operations
 {

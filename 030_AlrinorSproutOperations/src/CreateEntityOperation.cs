@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Operations
         {
         }
 
-        public override string AuditLogEntryKind => nameof(ModularityLanguage.EntityOperationCreated);
+        public override string AuditLogEntryKind => "EntityOperationCreated";
 
         /// <summary>
         /// The cast throws InvalidCastException if the context's entity does not implement IEntity.
@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Operations
             // entry holds a snapshot of the entity rather than a reference to it.
             auditLogEntry.Properties = new System.Collections.Generic.Dictionary<string, object>()
                 {
-                    { "entity", Alrinor.Sprout.Persistence.BinaryConverter.ToByteArray(Entity, PersistenceSerializerEncoding.Binary) }
+                    { "entity", Alrinor.Sprout.Persistence.BinaryConverter.ToByteArray(Entity, PersistenceSerializerEncoding.None) }
                 };
             return auditLogEntry;
         }

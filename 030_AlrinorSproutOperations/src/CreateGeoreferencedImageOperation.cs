@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Model.Evaluation;
 using Alrinor.Sprout.Operations.Contracts;
 
 // ReSharper disable once CheckNamespace

@@ -8,9 +8,7 @@ namespace Alrinor.Sprout.Operations
     using Alrinor.Sprout.Dom.Imaging.Applications;
     using Alrinor.Sprout.Dom.Persistence;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Commands;
     using Alrinor.Sprout.Operations.Contracts;
-    using Alrinor.Sprout.Persistence.Contracts.Model;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Workspace.Cache;
     using Alrinor.Sprout.Dom.Infrastructure.Road;

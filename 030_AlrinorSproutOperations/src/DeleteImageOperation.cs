@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Operations
               }
               else
               {
-                result = forwardIntersectionResult.Value.TryCalculate(stereoPair, ref point2DDistance);
+                result = forwardIntersectionResult.Value.TryCalculate(stereoPair, out point2DDistance);
                 minimumObservationCount = 2;
               }
 

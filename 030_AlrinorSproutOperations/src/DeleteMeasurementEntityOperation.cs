@@ -5,14 +5,12 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Telemetry.Contracts;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
-using Alrinor.Sprout.Workspace.Datasets;
 using NLog;
 
 namespace Alrinor.Sprout.Operations

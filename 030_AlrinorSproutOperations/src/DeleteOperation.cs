@@ -17,9 +17,7 @@ namespace Alrinor.Sprout.Operations
 	public abstract class DeleteOperation : Operation
 	{
 		[NonSerialized]
-		private OperationLiveUpdateFlags liveUpdateFlags = OperationLiveUpdateFlags.Clients | OperationLiveUpdateFlags.Groups
-			| OperationLiveUpdateFlags.MeasurementsByInstrument | OperationLiveUpdateFlags.MeasurementsByPoint
-			| OperationLiveUpdateFlags.Points | OperationLiveUpdateFlags.Setups;
+		private OperationLiveUpdateFlags liveUpdateFlags = OperationLiveUpdateFlags.UpdateAll;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="DeleteOperation"/> class.
@@ -82,7 +80,7 @@ namespace Alrinor.Sprout.Operations
 			var auditLogEntry = CreateAuditLogEntry();
 			auditLogEntry.Properties = new Dictionary<string, object>
 			{
-				{ PropertyNames.Entity, BinaryConverter.ToByteArray(Entity, PersistenceSerializerEncoding.Utf8) }
+				{ "entity", BinaryConverter.ToByteArray(Entity, PersistenceSerializerEncoding.None) }
 			};
 			return auditLogEntry;
 		}
@@ -160,9 +158,7 @@ namespace Alrinor.Sprout.Operations
 		{
 			if (Context.RemovedEntities.Concat(Context.ModifiedEntities).OfType<TechnicalPoint>().Any())
 			{
-				liveUpdateFlags |= OperationLiveUpdateFlags.Clients | OperationLiveUpdateFlags.Groups
-						| OperationLiveUpdateFlags.MeasurementsByInstrument | OperationLiveUpdateFlags.MeasurementsByPoint
-						| OperationLiveUpdateFlags.Points | OperationLiveUpdateFlags.Setups;
+				liveUpdateFlags |= OperationLiveUpdateFlags.UpdateAll;
 			}
 		}
 

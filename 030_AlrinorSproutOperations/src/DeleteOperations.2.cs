@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Operations
 		internal DeleteTPSCalibrationOperation(DeleteContext deleteContext) : base(deleteContext)
 		{
 			// Live update flags are changed from none to all for this operation.
-			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.All);
+			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.UpdateAll);
 		}
 
 		/// <summary>
@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Operations
 	{
 		internal DeleteCameraCalibrationOperation(DeleteContext deleteContext) : base(deleteContext)
 		{
-			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.All);
+			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.UpdateAll);
 		}
 
 		internal static bool CanDelete(QueryCache queryCache, CameraCalibration cameraCalibration)

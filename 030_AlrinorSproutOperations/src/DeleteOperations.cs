@@ -3,7 +3,6 @@ using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Historization.Merge;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Workspace.Cache;
 using NLog;
@@ -19,7 +18,7 @@ namespace Alrinor.Sprout.Operations
         internal DeletePanoramaOperation(DeleteContext deleteContext) : base(deleteContext)
         {
             // The assigned value can never be undone and is not recomputed when the operation is redone, therefore it is undone directly after updating it.
-            ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.All & ~OperationLiveUpdateFlags.UndoneImmediately);
+            ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.UpdateAll & ~OperationLiveUpdateFlags.UndoneImmediately);
             PushBack(Entity);
         }
 

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Operations
 			: base(deleteContext)
 		{
 			// Clears every live-update flag, so deleting a result does not trigger live updates.
-			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.All);
+			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.UpdateAll);
 			// Queues the result being deleted into its own delete context.
 			PushBack(Entity);
 		}

@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Operations
 	{
 		internal DeleteRoadOperation(DeleteContext deleteContext) : base(deleteContext)
 		{
-			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.All);
+			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.UpdateAll);
 		}
 
 		/// <summary>

@@ -6,7 +6,6 @@ using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
-using Alrinor.Sprout.Workspace.Datasets;
 
 namespace Alrinor.Sprout.Operations
 {
@@ -16,7 +15,7 @@ namespace Alrinor.Sprout.Operations
 		internal DeleteTPSCorrectionOperation(DeleteContext deleteContext)
 			: base(deleteContext)
 		{
-			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.All);
+			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.UpdateAll);
 		}
 
 		internal static bool CanDelete(QueryCache queryCache, TPSCorrection correction)

@@ -5,7 +5,6 @@ using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
-using Alrinor.Sprout.Workspace.Datasets;
 
 namespace Alrinor.Sprout.Operations
 {
@@ -19,7 +18,7 @@ namespace Alrinor.Sprout.Operations
 		internal DeleteTPSReflectorOperation(DeleteContext deleteContext)
 			: base(deleteContext)
 		{
-			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.All);
+			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.UpdateAll);
 		}
 
 		internal static bool CanDelete(OperationUnit operationUnit,

@@ -422,7 +422,7 @@ namespace Alrinor.Sprout.Operations
                     var x = 0d;
                     var y = 0d;
                     var z = 0d;
-                    evaluator.Conformal3DApplyForward(p.X, p.Y, p.Z, ref x, ref y, ref z);
+                    evaluator.Conformal3DApplyForward(p.X, p.Y, p.Z, out x, out y, out z);
                     p.X = x;
                     p.Y = y;
                     p.Z = z;

@@ -7,7 +7,6 @@ using Alrinor.Sprout.Operations.Contracts;
 using NLog.Fluent;
 using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geomatics.Extensions;
 using Alrinor.Sprout.Geomatics.Level;
 using Alrinor.Sprout.Model;
 using NLog;

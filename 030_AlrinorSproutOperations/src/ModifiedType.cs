@@ -142,7 +142,7 @@ namespace Alrinor.Sprout.Operations
             }
 
             var newValueTypeName = (string)this.serializationInfo.GetValue("InterfaceType", typeof(string));
-            this.InterfaceType = TypeFormatter.GetTypeFromShortQualifiedName(newValueTypeName);
+            this.InterfaceType = Type.GetType(newValueTypeName);
             // An unresolvable type name aborts deserialization instead of leaving a change with no
             // type to check against.
             if (this.InterfaceType == null)
@@ -183,7 +183,7 @@ namespace Alrinor.Sprout.Operations
 
             // The type is stored as a short qualified name string, which must be read back with
             // TypeFormatter.GetTypeFromShortQualifiedName.
-            info.AddValue("InterfaceType", TypeFormatter.ShortQualifiedName(this.InterfaceType));
+            info.AddValue("InterfaceType", this.InterfaceType.AssemblyQualifiedName);
             info.AddValue("OldValue", this.OldValue);
             info.AddValue("NewValue", this.newValue);
         }

@@ -173,7 +173,7 @@ namespace Alrinor.Sprout.Operations
 
             if (calculationOptionsChanged | tolerancesChanged | minContourLengthChanged | contourDecimationToleranceChanged)
             {
-                var calculation = ServiceProvider.Current.GetExport<IMeshCalculation>().Value;
+                var calculation = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IMeshCalculation>().Value;
                 if (calculation == null)
                     throw new InvalidOperationException("Unable to execute comparison map calculation. MeshCalculation is not available");
 
@@ -291,7 +291,7 @@ namespace Alrinor.Sprout.Operations
                     // histogram. Other shapes compute it locally.
                     if (((IFeature)NewValue).Shape is IContainsPointCloud)
                     {
-                        var meshCalculation = ServiceProvider.Current.GetExport<IMeshCalculation>().Value;
+                        var meshCalculation = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IMeshCalculation>().Value;
                         if (meshCalculation == null)
                             throw new InvalidOperationException("Unable to execute comparison map calculation. MeshCalculation is not available");
                         meshCalculation.UpdateComparisonMapHistogram((ICatalogOperationUnit)operationUnit, operationUnit.TransformationSetProvider, NewValue);

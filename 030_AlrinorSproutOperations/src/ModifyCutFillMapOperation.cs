@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Operations
             // changed; pure colour edits skip the service.
             if (optionsChanged || flag || flag2 || flag3)
             {
-                IMeshCalculation exportedValue = ServiceProvider.Current.GetExport<IMeshCalculation>().Value;
+                IMeshCalculation exportedValue = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IMeshCalculation>().Value;
                 if (exportedValue == null)
                 {
                     throw new InvalidOperationException(NLS.GetString("OperationServiceUnavailable", "IMeshCalculation"));

@@ -8,6 +8,8 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
+using Literals = Alrinor.Sprout.Operations.Properties.Resources;
+using Strings = Alrinor.Sprout.Operations.Properties.Resources;
 
 namespace Alrinor.Sprout.Operations
 {

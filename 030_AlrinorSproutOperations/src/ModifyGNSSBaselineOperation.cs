@@ -9,7 +9,6 @@ namespace Alrinor.Sprout.Operations
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Model;
     using System.Runtime.Serialization;
-    using Actors;
     using System.Linq.Expressions;
 
     #endregion
@@ -229,7 +228,7 @@ namespace Alrinor.Sprout.Operations
                     // are recorded for the target.
                     if (Numerics.TryCalculatePositionAndVelocity(operationUnit.TransformationSetProvider.Value, OldValue,
                             newTargetTrueVerticalAntennaHeight - oldTargetTrueVerticalAntennaHeight,
-                            ref calculatedPosition, ref calculatedVelocity))
+                            out calculatedPosition, out calculatedVelocity))
                     {
                         PositionDifference targetPositionDifference;
                         if (!OperationMath.ComputePositionDifference(CoordinateReferenceSystem.WGS84Cartesian,
@@ -265,10 +264,10 @@ namespace Alrinor.Sprout.Operations
             }
 
             // All setups referenced to the antenna and a fully defined vector: shift the target by the vector
-            if (oldSourceInstrumentSetup.PositionReferenceKind == PositionReferenceKind.Antenna &&
-                newSourceInstrumentSetup.PositionReferenceKind == PositionReferenceKind.Antenna &&
-                oldTargetInstrumentSetup.PositionReferenceKind == PositionReferenceKind.Antenna &&
-                newTargetInstrumentSetup.PositionReferenceKind == PositionReferenceKind.Antenna &&
+            if (oldSourceInstrumentSetup.PositionReferenceKind == PositionReferenceKind.AntennaReferencePoint &&
+                newSourceInstrumentSetup.PositionReferenceKind == PositionReferenceKind.AntennaReferencePoint &&
+                oldTargetInstrumentSetup.PositionReferenceKind == PositionReferenceKind.AntennaReferencePoint &&
+                newTargetInstrumentSetup.PositionReferenceKind == PositionReferenceKind.AntennaReferencePoint &&
                 !Double.IsNaN(NewValue.DX) &&
                 !Double.IsNaN(NewValue.DY) &&
                 !Double.IsNaN(NewValue.DZ))

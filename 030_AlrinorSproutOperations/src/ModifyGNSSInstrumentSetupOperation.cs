@@ -424,11 +424,11 @@ namespace Alrinor.Sprout.Operations
         {
             // A setup cannot be moved onto a technical point that already holds a measurement
             // whose source is this same setup.
-            if (!MetadataProviderExtensions.IsIdentical(((ISetup)this.OldValue).TechnicalPoint, ((ISetup)this.NewValue).TechnicalPoint) && !((ISetup)this.NewValue).TechnicalPoint.IsTransient())
+            if (!Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(((ISetup)this.OldValue).TechnicalPoint, ((ISetup)this.NewValue).TechnicalPoint) && !((ISetup)this.NewValue).TechnicalPoint.IsTransient())
             {
                 string setupId = this.EntityId;
 
-                if (this.QueryCache.TechnicalPointToMeasurement[((ISetup)this.NewValue).TechnicalPoint].Any(m => m.Source != null && MetadataProviderExtensions.IsIdentical(m.Source, setupId)))
+                if (this.QueryCache.TechnicalPointToMeasurement[((ISetup)this.NewValue).TechnicalPoint].Any(m => m.Source != null && Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(m.Source, setupId)))
                 {
                     Logger.Warn(() => string.Format(CultureInfo.InvariantCulture, "The technical point {0} cannot be assigned to setup {1}.", ((ISetup)this.NewValue).TechnicalPoint, setupId));
                     throw new OperationException(string.Format(CultureInfo.InvariantCulture, "The technical point {0} cannot be assigned to setup {1}.", ((ISetup)this.NewValue).TechnicalPoint, setupId));
@@ -534,7 +534,7 @@ namespace Alrinor.Sprout.Operations
                     IEnumerable<SetupEntity> setups = queryCache.TechnicalPointToSetup[technicalPoint].Where(s =>
                     {
                         // The edited setup is left out because the main actor already moves it.
-                        if (EntityExtensions.IsIdentical(s, this.EntityId))
+                        if (Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(s, this.EntityId))
                         {
                             return false;
                         }
@@ -596,7 +596,7 @@ namespace Alrinor.Sprout.Operations
                     // A tilt-compensated setup with exactly one baseline ending at it is corrected
                     // through that baseline: the height change is pushed through the baseline to
                     // give a new target position and velocity.
-                    if (Geomatics.Math.Numerics.TryCalculatePositionAndVelocity(operationUnit.TransformationSetProvider.Value, (IGNSSBaseline)baseline, newAntennaHeight - oldAntennaHeight, ref position, ref velocity))
+                    if (Geomatics.Math.Numerics.TryCalculatePositionAndVelocity(operationUnit.TransformationSetProvider.Value, (IGNSSBaseline)baseline, newAntennaHeight - oldAntennaHeight, out position, out velocity))
                     {
                         PositionDifference difference;
                         if (!OperationMath.ComputePositionDifference(CoordinateReferenceSystem.WGS84Cartesian, operationUnit.TransformationSetProvider, ((ISetup)this.OldValue).TechnicalPoint, ((IGroupable)((ISetup)this.NewValue).TechnicalPoint).DataSource, position, out difference))
@@ -626,7 +626,7 @@ namespace Alrinor.Sprout.Operations
                     TechnicalPoint gnssPppTechnicalPoint = gnssPppTechnicalPoints.FirstOrDefault();
                     IPosition position = null;
                     IGNSSVelocity velocity = null;
-                    if (gnssPppTechnicalPoint != null && Geomatics.Math.Numerics.TryCalculatePositionAndVelocity(operationUnit.TransformationSetProvider.Value, (ITechnicalPoint)gnssPppTechnicalPoint, newAntennaHeight - oldAntennaHeight, ref position, ref velocity))
+                    if (gnssPppTechnicalPoint != null && Geomatics.Math.Numerics.TryCalculatePositionAndVelocity(operationUnit.TransformationSetProvider.Value, (ITechnicalPoint)gnssPppTechnicalPoint, newAntennaHeight - oldAntennaHeight, out position, out velocity))
                     {
                         PositionDifference difference;
                         if (!OperationMath.ComputePositionDifference(CoordinateReferenceSystem.WGS84Cartesian, operationUnit.TransformationSetProvider, (ITechnicalPoint)gnssPppTechnicalPoint, (IDataSource)gnssPppTechnicalPoint.DataSource, position, out difference))

@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Operations
                     foreach (var measurement in chain.Positions)
                     {
                         // ignore measurements outside of the interval, stop once past it
-                        if (!NewValue.IsInside(measurement.StartOfOccupation, ref isPastInterval))
+                        if (!NewValue.IsInside(measurement.StartOfOccupation, out isPastInterval))
                         {
                             if (isPastInterval)
                             {

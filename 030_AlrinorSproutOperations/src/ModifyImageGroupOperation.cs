@@ -134,7 +134,7 @@ namespace Alrinor.Sprout.Operations
                                 }
                                 else
                                 {
-                                    forwardIntersection.Value.TryCalculate(pair.Value, ref accuracy);
+                                    forwardIntersection.Value.TryCalculate(pair.Value, out accuracy);
                                 }
 
                                 // Each recalculated point is recorded as its own modify operation,

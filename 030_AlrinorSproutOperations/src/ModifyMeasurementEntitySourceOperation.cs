@@ -1,6 +1,5 @@
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Workspace.Services;
 using System;
 
 namespace Alrinor.Sprout.Operations

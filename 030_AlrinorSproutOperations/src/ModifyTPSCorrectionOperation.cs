@@ -61,8 +61,8 @@ namespace Alrinor.Sprout.Operations
             // enumeration starts.
             var tpsMeasurements = QueryCache.TPSMeasurements.Where(m => null != m.Correction && m.Correction.IsIdentical(correctionId));
 
-            double oldScale = this.OldValue.AtmosphericPPM.PPMToScale();
-            double newScale = this.NewValue.AtmosphericPPM.PPMToScale();
+            double oldScale = Alrinor.Sprout.Math.PPM.PPMToScale(this.OldValue.AtmosphericPPM);
+            double newScale = Alrinor.Sprout.Math.PPM.PPMToScale(this.NewValue.AtmosphericPPM);
 
             bool isAtmosphericPPMModified = !this.OldValue.AtmosphericPPM.AlmostEqual(this.NewValue.AtmosphericPPM);
 
@@ -152,8 +152,8 @@ namespace Alrinor.Sprout.Operations
             var tpsMeasurements = QueryCache.TPSMeasurements.Where(tpsMeasurement => null != tpsMeasurement.Correction && tpsMeasurement.Correction.IsIdentical(correctionId));
             var builderContext = new ActorTreeBuilderContext(this.Context, operationUnit, actor);
 
-            double oldScale = this.OldValue.AtmosphericPPM.PPMToScale();
-            double newScale = this.NewValue.AtmosphericPPM.PPMToScale();
+            double oldScale = Alrinor.Sprout.Math.PPM.PPMToScale(this.OldValue.AtmosphericPPM);
+            double newScale = Alrinor.Sprout.Math.PPM.PPMToScale(this.NewValue.AtmosphericPPM);
 
             bool isAtmosphericPPMModified = !this.OldValue.AtmosphericPPM.AlmostEqual(this.NewValue.AtmosphericPPM);
 
@@ -186,7 +186,7 @@ namespace Alrinor.Sprout.Operations
                     double oldDeltaNorthing = default(double);
                     // The old plan deltas must be read from the untouched measurement before the
                     // copy below receives the new distances.
-                    tpsMeasurement.DeltaEN(ref oldDeltaEasting, ref oldDeltaNorthing);
+                    tpsMeasurement.DeltaEN(out oldDeltaEasting, out oldDeltaNorthing);
 
                     // A detached copy is used to compute the new plan deltas so the cached
                     // measurement is not modified while the affected tree is being built.
@@ -199,7 +199,7 @@ namespace Alrinor.Sprout.Operations
 
                     double newDeltaEasting = default(double);
                     double newDeltaNorthing = default(double);
-                    newMeasurement.DeltaEN(ref newDeltaEasting, ref newDeltaNorthing);
+                    newMeasurement.DeltaEN(out newDeltaEasting, out newDeltaNorthing);
 
                     var shift = PositionDifference.FromDeltaEN(newDeltaEasting - oldDeltaEasting, newDeltaNorthing - oldDeltaNorthing);
                     if (!shift.IsUndefinedOrZero())
@@ -263,7 +263,7 @@ namespace Alrinor.Sprout.Operations
             // even when the PPM is unchanged, because curvature and refraction can change them on
             // their own. If this call returns false, the stored horizontal and vertical distances
             // are kept.
-            if (tpsMeasurement.CalculateSignedHorizontalAndVerticalDistance(this.NewValue, tpsMeasurement.AppliedHorizontalDistanceScale(), (ITPSReflector)tpsMeasurement.Reflector(), tpsMeasurement.VerticalAngle, slopeDistance, ref signedHorizontalDistance, ref verticalDistance))
+            if (tpsMeasurement.CalculateSignedHorizontalAndVerticalDistance(this.NewValue, tpsMeasurement.AppliedHorizontalDistanceScale(), (ITPSReflector)tpsMeasurement.Reflector(), tpsMeasurement.VerticalAngle, slopeDistance, out signedHorizontalDistance, out verticalDistance))
             {
                 // The signed horizontal distance only feeds the computation; the stored horizontal
                 // distance is its magnitude.

@@ -389,7 +389,7 @@ namespace Alrinor.Sprout.Operations
                 if (!NewValue.TechnicalPoint.IsTransient())
                 {
                     var setupId = EntityId;
-                    if (QueryCache.TechnicalPointToMeasurement[NewValue.TechnicalPoint].Any(m => m.Source != null && MetadataProviderExtensions.IsIdentical(m.Source, setupId)))
+                    if (QueryCache.TechnicalPointToMeasurement[NewValue.TechnicalPoint].Any(m => m.Source != null && Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(m.Source, setupId)))
                     {
                         Logger.Warn(() => string.Format(CultureInfo.InvariantCulture, Resources.OperationTPSInstrumentSetupPointNotFound, NewValue.TechnicalPoint, setupId));
                         throw new OperationException(string.Format(CultureInfo.InvariantCulture, Resources.OperationTPSInstrumentSetupPointNotFound, NewValue.TechnicalPoint, setupId));
@@ -456,7 +456,7 @@ namespace Alrinor.Sprout.Operations
         {
             // This setup is excluded because the main actor tree already covers it. A null
             // predicate accepts every setup.
-            if (EntityExtensions.IsIdentical(setup, EntityId))
+            if (Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(setup, EntityId))
                 return false;
             if (SetupPredicate != null && !SetupPredicate(setup))
                 return false;

@@ -309,7 +309,7 @@ namespace Alrinor.Sprout.Operations
 
 				// Horizontal and vertical distances follow from the slope distance and angle, so
 				// they are recomputed whenever any of these inputs changes.
-				if (TPSMeasurementExtensions.CalculateHorizontalAndVerticalDistance(NewValue, ref horizontalDistanceMeasured, ref verticalDistanceMeasured))
+				if (TPSMeasurementExtensions.CalculateHorizontalAndVerticalDistance(NewValue, out horizontalDistanceMeasured, out verticalDistanceMeasured))
 				{
 					if (!MathPrecision.AlmostEqual(horizontalDistanceMeasured, NewValue.HorizontalDistance))
 					{
@@ -374,12 +374,12 @@ namespace Alrinor.Sprout.Operations
 						double deltaEastOffset = 0.0;
 						double deltaNorthOffset = 0.0;
 
-						TPSMeasurementExtensions.DeltaEN(OldValue, ref deltaEastOffset, ref deltaNorthOffset);
+						TPSMeasurementExtensions.DeltaEN(OldValue, out deltaEastOffset, out deltaNorthOffset);
 
 						double deltaEastOffsetN = 0.0;
 						double deltaNorthOffsetN = 0.0;
 
-						TPSMeasurementExtensions.DeltaEN(NewValue, ref deltaEastOffsetN, ref deltaNorthOffsetN);
+						TPSMeasurementExtensions.DeltaEN(NewValue, out deltaEastOffsetN, out deltaNorthOffsetN);
 
 						shiftAndRotateSetup.Add(PositionDifference.FromDeltaEN(deltaEastOffsetN - deltaEastOffset, deltaNorthOffsetN - deltaNorthOffset));
 					}

@@ -146,7 +146,7 @@ namespace Alrinor.Sprout.Operations
                 // With tilt compensation the antenna offset is not purely vertical, so position
                 // and velocity are recomputed from the height change, for example 1.80 to 1.85
                 // gives 0.05.
-                if (!Numerics.TryCalculatePositionAndVelocity(operationUnit.TransformationSetProvider.Value, technicalPoint, newAntennaHeight - bmOldAntennaHeight, ref newPosition, ref newVelocity))
+                if (!Numerics.TryCalculatePositionAndVelocity(operationUnit.TransformationSetProvider.Value, technicalPoint, newAntennaHeight - bmOldAntennaHeight, out newPosition, out newVelocity))
                 {
                     return null;
                 }

@@ -3,7 +3,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Persistence;
-using Alrinor.Sprout.Persistence.Actors;
 using System.Runtime.Serialization;
 
 namespace Alrinor.Sprout.Operations

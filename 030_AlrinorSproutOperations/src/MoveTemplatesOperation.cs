@@ -8,7 +8,7 @@ using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace;
 
-using L = Alrinor.Sprout.Operations.Resources.Strings;
+using L = Alrinor.Sprout.Operations.Properties.Resources;
 
 namespace Alrinor.Sprout.Operations
 {

@@ -21,12 +21,16 @@ namespace Alrinor.Sprout.Operations
 	using Alrinor.Sprout.Workspace.Session;
 	using LiveUpdateFlags = Alrinor.Sprout.Operations.Contracts.OperationLiveUpdateFlags;
 	using NotificationOptions = Alrinor.Sprout.Operations.Contracts.OperationNotificationOptions;
-	using OperationState = Alrinor.Sprout.Operations.OperationState;
 
 	[Serializable]
 	public abstract class Operation : IOperation, IDisposable
 	{
 		#region Constructors
+
+		protected Operation()
+			: this(null)
+		{
+		}
 
 		protected Operation(OperationContext operationContext)
 		{
@@ -109,7 +113,7 @@ namespace Alrinor.Sprout.Operations
 
 		public virtual LiveUpdateFlags LiveUpdateFlags
 		{
-			get { return LiveUpdateFlags.All; }
+			get { return LiveUpdateFlags.UpdateAll; }
 		}
 
 		public CompositeOperation Owner
@@ -460,7 +464,7 @@ namespace Alrinor.Sprout.Operations
 
 			// Any notifies regardless of state; otherwise the callback only runs when the state
 			// matches one of the requested outcomes.
-			if (notificationOptions.HasFlag(NotificationOptions.Any))
+			if (notificationOptions.HasFlag(NotificationOptions.Always))
 			{
 				notifyee(operation);
 			}
@@ -468,11 +472,11 @@ namespace Alrinor.Sprout.Operations
 			{
 				notifyee(operation);
 			}
-			else if (operation.State == OperationState.Failed && notificationOptions.HasFlag(NotificationOptions.OnFail))
+			else if (operation.State == OperationState.Failed && notificationOptions.HasFlag(NotificationOptions.OnFailure))
 			{
 				notifyee(operation);
 			}
-			else if (operation.State == OperationState.Canceled && notificationOptions.HasFlag(NotificationOptions.OnCancel))
+			else if (operation.State == OperationState.Canceled && notificationOptions.HasFlag(NotificationOptions.OnCanceled))
 			{
 				notifyee(operation);
 			}
@@ -772,7 +776,7 @@ namespace Alrinor.Sprout.Operations
 			modifiedProperty.NewValue = value;
 		}
 
-		private void ThrowIfCanceled()
+		internal void ThrowIfCanceled()
 		{
 			if (this.State == OperationState.Canceled)
 				throw new InvalidOperationException("Operation was canceled externally.");

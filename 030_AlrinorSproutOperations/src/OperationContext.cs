@@ -11,6 +11,7 @@ using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Telemetry;
 using Alrinor.Sprout.Utility.Collections;
+using IObjectReference = Alrinor.Sprout.Model.IObjectReference;
 
 namespace Alrinor.Sprout.Operations {
     [Serializable]
@@ -87,7 +88,7 @@ namespace Alrinor.Sprout.Operations {
 
         public IEntity Fetch(OperationUnit operationUnit) {
             if (operationUnit == null) {
-                throw new ArgumentNullException(Rex.Operations.OperationUnit);
+                throw new ArgumentNullException("operationUnit");
             }
 
             var objRef = objectReference.Value;

@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Operations
 				throw new ArgumentNullException("operation");
 			}
 
-			return BinaryConverter.ToByteArray(operation, PersistenceSerializerEncoding.Utf8);
+			return BinaryConverter.ToByteArray(operation, PersistenceSerializerEncoding.None);
 		}
 	}
 }

@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Operations
     using Alrinor.Sprout.Operations.Contracts;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Utility.Collections;
-    using Alrinor.Sprout.Utility.Contracts;
     using NLog;
     using Alrinor.Sprout.Persistence.Contracts;    
     using Alrinor.Sprout.Extensions;

@@ -157,19 +157,19 @@ namespace Alrinor.Sprout.Operations
       // The entry is stored by AddAuditLogEntry. That operation suppresses its own audit entry, so
       // PutAuditLogEntry only passes it on and never touches the stacks.
       Operation.Scheduler.Schedule(
-        OperationMode.Do,
+        OperationMode.Execute,
         this.operationUnitProvider,
         new AddAuditLogEntry(auditLogEntry as AuditLogEntry),
         null,
         this.PutAuditLogEntry,
         Operation.LogFailedOperation,
-        OperationNotificationOptions.Failure);
+        OperationNotificationOptions.OnFailure);
     }
     /// <summary>
     /// Does the specified operation.
     /// </summary>
     /// <param name="operation">The operation.</param>
-    public void Do(IOperation operation) => this.Do(operation, Operation.LogFailedOperation, OperationNotificationOptions.Failure);
+    public void Do(IOperation operation) => this.Do(operation, Operation.LogFailedOperation, OperationNotificationOptions.OnFailure);
 
     /// <summary>
     /// Does the specified operation.
@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Operations
         this.EnsureHistory();
 
       Operation.Scheduler.Schedule(
-          OperationMode.Do,
+          OperationMode.Execute,
           this.operationUnitProvider,
           operation as Operation,
           null,
@@ -217,7 +217,7 @@ namespace Alrinor.Sprout.Operations
         this.EnsureHistory();
 
       Operation.Scheduler.Execute(
-          OperationMode.Do,
+          OperationMode.Execute,
           this.operationUnitProvider,
           operation as Operation,
           null,
@@ -361,7 +361,7 @@ namespace Alrinor.Sprout.Operations
           // notification.
           Operation.Notify(o, notification, notificationOptions);
         },
-        OperationNotificationOptions.Feedback);
+        OperationNotificationOptions.Always);
     }
     /// <summary>
     /// Undoes the last operation.
@@ -447,7 +447,7 @@ namespace Alrinor.Sprout.Operations
           // notification.
           Operation.Notify(o, notification, notificationOptions);
         },
-        OperationNotificationOptions.Feedback);
+        OperationNotificationOptions.Always);
     }
     #endregion
     #region Internal methods
@@ -709,7 +709,7 @@ namespace Alrinor.Sprout.Operations
       }
 
       // Raise audit log entry created.
-      this.OnOperationHistoryChanged(auditLogEntry as OperationAuditLogEntry, OperationMode.Do);
+      this.OnOperationHistoryChanged(auditLogEntry as OperationAuditLogEntry, OperationMode.Execute);
 
       return auditLogEntry;
     }

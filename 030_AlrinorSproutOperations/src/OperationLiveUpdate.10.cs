@@ -36,12 +36,12 @@ namespace Alrinor.Sprout.Operations
     {
         #region OperationLiveUpdate
 
-        private void ReCalculateGNSSChains()
+        private void ReCalculateAveragedGNSSChainsCore()
         {
             this.ReCalculateAveragedGNSSChains(this.QueryCache.GNSSChains);
         }
 
-        private void ReCalculateAveragedPoints()
+        private void ReCalculateAveragedPointsCore()
         {
             var nonDeletedPointsByPointId = new StringIdDictionary<EntitySet<TechnicalPoint>>();
             var queryCache = this.QueryCache;
@@ -111,19 +111,19 @@ namespace Alrinor.Sprout.Operations
             return !this.operationUnit.IsRemovedEntity(tp);
         }
 
-        private void ReCalculateCogoApplications()
+        private void ReCalculateCogoApplicationsCore()
         {
             // Only curve-calculation applications are recalculated, each through a writable clone,
             // starting from an empty point dictionary.
             this.ReCalculateCogoApplications(this.QueryCache.CogoApplications.Where(ca => ca.Parameter is CogoCurveCalculationParameter).Select(this.GetWritableClone), null, new EntityDictionary<TechnicalPoint>());
         }
 
-        private void ReCalculateImagePoints()
+        private void ReCalculateImagePointsCore()
         {
             this.ReCalculateImagePoints(this.QueryCache.ImageGroups);
         }
 
-        private void UpdateArcDimensionKinds()
+        private void UpdateArcDimensionKindCore()
         {
             // Lines and areas are merged into one FeatureEntity sequence so both go through a
             // single arc-dimension update.

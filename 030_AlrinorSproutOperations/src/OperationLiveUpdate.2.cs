@@ -12,7 +12,6 @@ namespace Alrinor.Sprout.Operations
     using Dom.Imaging;
     using Dom.Level.Applications;
     using Dom.Persistence;
-    using Dom.Persistence.CoordinateSystems;
     using Dom.Persistence.Settings;
     using Geomatics.Contracts.CoordinateSystems;
     using Geomatics.Math;
@@ -86,12 +85,12 @@ namespace Alrinor.Sprout.Operations
                     typeof(SetTransformationSettings));
                 if (liveUpdateFlags != 0)
                 {
-                    batchQueryCache.AddBatchQueryTypes(typeof(SetupEntity));
+                    batchQueryCache.AppendBatchQueryTypes(typeof(SetupEntity));
                     if (this.operationUnit.ModifiedEntities.OfType<TechnicalPoint>().Any())
                     {
-                        batchQueryCache.AddBatchQueryTypes(typeof(GNSSChain));
-                        batchQueryCache.AddBatchQueryTypes(typeof(Image));
-                        batchQueryCache.AddBatchQueryTypes(typeof(TransformationSet));
+                        batchQueryCache.AppendBatchQueryTypes(typeof(GNSSChain));
+                        batchQueryCache.AppendBatchQueryTypes(typeof(Image));
+                        batchQueryCache.AppendBatchQueryTypes(typeof(TransformationSet));
                     }
                 }
             }
@@ -232,7 +231,7 @@ namespace Alrinor.Sprout.Operations
                 return false;
             }
             if (callerImage.SetupTechnicalPoint() != null
-                && this.HasPositionChanged(this.TransformationSetProvider, callerImage.SetupTechnicalPoint(), image.SetupTechnicalPoint()))
+                && HasPositionChanged(this.TransformationSetProvider, callerImage.SetupTechnicalPoint(), image.SetupTechnicalPoint()))
             {
                 return true;
             }
@@ -249,7 +248,7 @@ namespace Alrinor.Sprout.Operations
             var technicalPoint = this.CallerQueryCache.TechnicalPoints.Find(tp.Id());
             if (technicalPoint != null)
             {
-                return this.HasPositionChanged(this.TransformationSetProvider, technicalPoint, tp);
+                return HasPositionChanged(this.TransformationSetProvider, technicalPoint, tp);
             }
             return false;
         }

@@ -5,7 +5,6 @@ using System.Text;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Gnss.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Math;

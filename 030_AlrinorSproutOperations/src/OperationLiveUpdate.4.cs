@@ -5,7 +5,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Averaging;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Geometric;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Math;
@@ -67,7 +66,7 @@ namespace Alrinor.Sprout.Operations
                     // Unset-role technical points sharing the renamed contributor's abstract point
                     // are recorded against that contributor; TryAdd keeps only the first
                     // contributor seen per abstract point.
-                    var otherTechPointsWithSameAbsPoint = QueryCache.AbstractPointToTechnicalPoints[sameTechPoint.AbstractPoint].Where(tp => tp.PointRole == PointRole.Unset);
+                    var otherTechPointsWithSameAbsPoint = QueryCache.AbstractPointToTechnicalPoints[sameTechPoint.AbstractPoint].Where(tp => tp.PointRole == PointRole.Unknown);
                     foreach (var otherPoint in otherTechPointsWithSameAbsPoint)
                     {
                         renamedAveragedPoints.TryAdd(otherPoint.AbstractPoint, contributor);
@@ -81,14 +80,14 @@ namespace Alrinor.Sprout.Operations
             // This holds IDs of points whose role is not Unset, meaning contributor points.
             // ToArray snapshots the cache before the IDs are projected, so later changes to the
             // unit do not alter it.
-            var averagedPointCache = new Lazy<StringIdSet>(() => new StringIdSet(QueryCache.TechnicalPoints.Where(point => point.PointRole != PointRole.Unset).ToArray().Select(point => point.Id)));
+            var averagedPointCache = new Lazy<StringIdSet>(() => new StringIdSet(QueryCache.TechnicalPoints.Where(point => point.PointRole != PointRole.Unknown).ToArray().Select(point => point.Id)));
             var newOrModifiedPoints = new StringIdSet();
             var sameAveragePointIdGroup = new StringIdDictionary<List<TechnicalPoint>>();
 
             // Unset-role points already new or modified in this unit are collected first. Because
             // newOrModifiedPoints.Add returns false for duplicates, the unit's version wins over
             // the database copy of the same entity in the next loop.
-            foreach (var point in operationUnit.NewOrModifiedEntities.OfType<TechnicalPoint>().Where(p => p.PointRole == PointRole.Unset))
+            foreach (var point in operationUnit.NewOrModifiedEntities.OfType<TechnicalPoint>().Where(p => p.PointRole == PointRole.Unknown))
             {
                 var pointId = point.PointId();
                 if (changeStateAveragedPointIds.Contains(pointId) && newOrModifiedPoints.Add(point.Id))
@@ -233,7 +232,7 @@ namespace Alrinor.Sprout.Operations
                                     });
                                     existingAveragedPoint = new TechnicalPoint
                                     {
-                                        PointRole = PointRole.Unset,
+                                        PointRole = PointRole.Unknown,
                                         DataSource = averagedPointDataSource,
                                         AbstractPoint = abstractPoint,
                                         Position = averagedPointPosition,
@@ -456,7 +455,7 @@ namespace Alrinor.Sprout.Operations
                 if (techPointsWithUnknownReferences.Count > 0)
                 {   // These technical points are referenced by setup or feature in database. 
                     // We just make them as normal point and don't touch their references.
-                    DeleteTechnicalPointOperation.Delete(operationUnit, techPointsWithUnknownReferences, tp => tp.PointRole != PointRole.Unset, null, false);
+                    DeleteTechnicalPointOperation.Delete(operationUnit, techPointsWithUnknownReferences, tp => tp.PointRole != PointRole.Unknown, null, false);
                 }
 
                 if (setupsToBeAdjusted.Count > 0)

@@ -139,7 +139,7 @@ namespace Alrinor.Sprout.Operations
                         }
                         else
                         {
-                            result = forwardIntersection.Value.TryCalculate(stereoPair, ref residual);
+                            result = forwardIntersection.Value.TryCalculate(stereoPair, out residual);
                         }
 
                         // Writes only when the result differs from what is stored: a valid
@@ -235,7 +235,7 @@ namespace Alrinor.Sprout.Operations
                         && instrumentSetups.TryGetValue(setupId, out source!)
                         && measurement.CalculateTargetPosition(
                                source.Position(),
-                               ref position)
+                               out position)
                         && !double.IsNaN(position.Z))
                     {
                         point.Position.Z = position.Z;

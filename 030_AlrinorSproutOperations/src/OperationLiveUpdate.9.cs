@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Caliburn;
-using Alrinor.Sprout.Collection;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
@@ -11,16 +9,11 @@ using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Influences;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geomatics.Constraints;
 using Alrinor.Sprout.Geomatics.Imaging;
 using Alrinor.Sprout.Geomatics.Infrastructure;
-using Alrinor.Sprout.Geomatics.Notifications;
 using Alrinor.Sprout.Geomatics.Tps;
-using Alrinor.Sprout.Geomatics.Tps.Contracts;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Rendering;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Persistence.Contracts;
@@ -30,8 +23,6 @@ using Alrinor.Sprout.Remoting;
 using Alrinor.Sprout.Telemetry.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace.Cache;
-using Alrinor.Sprout.Geomatics.Builders.Contracts;
-using Alrinor.Sprout.Persistence.Contracts.Utility;
 
 namespace Alrinor.Sprout.Operations
 {
@@ -50,8 +41,8 @@ namespace Alrinor.Sprout.Operations
                 var sourceSurface = QueryCache.Surfaces.Find(surface.Id);
                 // A change in triangle length bounds alters the triangulation itself, so the
                 // surface needs a full remesh and the contour check below is skipped.
-                if (!DoubleExtensions.PracticallyEquals(surface.MaximumTriangleLength, sourceSurface.MaximumTriangleLength) ||
-                    !DoubleExtensions.PracticallyEquals(surface.MinimumTriangleLength, sourceSurface.MinimumTriangleLength))
+                if (!PrecisionExtensions.AlmostEqual(surface.MaximumTriangleLength, sourceSurface.MaximumTriangleLength) ||
+                    !PrecisionExtensions.AlmostEqual(surface.MinimumTriangleLength, sourceSurface.MinimumTriangleLength))
                 {
                     modifiedSurfaces.Add(surface);
                 }
@@ -59,14 +50,14 @@ namespace Alrinor.Sprout.Operations
                 {
                     // Contour settings are compared only when contours are on in both states;
                     // turning contours on or off alone does not queue a recontour here.
-                    if (!DoubleExtensions.PracticallyEquals(surface.MinorContourInterval, sourceSurface.MinorContourInterval) ||
+                    if (!PrecisionExtensions.AlmostEqual(surface.MinorContourInterval, sourceSurface.MinorContourInterval) ||
                         surface.MajorContourInterval != sourceSurface.MajorContourInterval ||
                         surface.ApplyMinContourEdgeLength != sourceSurface.ApplyMinContourEdgeLength ||
                         !MathPrecision.AlmostEqualNaNAware(surface.MinContourEdgeLength, sourceSurface.MinContourEdgeLength) ||
                         surface.ContourSmoothing != sourceSurface.ContourSmoothing ||
                         surface.ShowMajorContours != sourceSurface.ShowMajorContours ||
                         surface.ShowMinorContours != sourceSurface.ShowMinorContours ||
-                        !DoubleExtensions.PracticallyEquals(surface.MaxContourEdgeLength, sourceSurface.MaxContourEdgeLength))
+                        !PrecisionExtensions.AlmostEqual(surface.MaxContourEdgeLength, sourceSurface.MaxContourEdgeLength))
                     {
                         updatedSurfacesContour.Add(surface);
                     }
@@ -142,7 +133,7 @@ namespace Alrinor.Sprout.Operations
 
             // Contributors are updated before the remesh checks, because RequiresRemesh and
             // RequiresConstraintUpdate test surfaces against these contributors.
-            PerformanceUtility.Measure(() => UpdateSurfaceContributors(surfaceContributors, affectedStringLines), "Update surface contributors", Logger, NLog.LogLevel.Info);
+            Diagnostics.ExecuteAndLogTime(() => UpdateSurfaceContributors(surfaceContributors, affectedStringLines), "Update surface contributors", Logger, NLog.LogLevel.Info);
 
             if (modifiedSurfaces.Count > 0 || surfaceContributors.Count > 0)
             {

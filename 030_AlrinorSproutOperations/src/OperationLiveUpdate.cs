@@ -13,7 +13,6 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Diagnostics.Contracts;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
 using Alrinor.Sprout.Geometry.Contracts;
@@ -26,7 +25,7 @@ namespace Alrinor.Sprout.Operations
     /// </summary>
     public sealed partial class OperationLiveUpdate
     {
-        private static readonly Logger Logger = SproutLogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
         private readonly Lazy<ImagingSettings> imagingSettings;
         private readonly Lazy<MeshingSettings> meshingSettings;
         private readonly EntitySet<TechnicalPoint> transformedPoints;

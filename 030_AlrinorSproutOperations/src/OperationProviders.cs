@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Operations
                 throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Type {0} is not modelled.", typeof(T)));
             }
 
-            var propertyName = ModifiedProperty.PropertyName(propertyLambda);
+            var propertyName = Alrinor.Sprout.Utility.ExpressionUtils.GetPropertyName(propertyLambda);
             IPropertyMetadata propertyMetadata;
 
             // The name comes from the lambda body, so a lambda that is not a simple member access

@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Operations
     public sealed class OperationScheduler
     {
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
-        private static readonly Action<Object, Object> SetLastModified = (source, lastModified) => ((DomainObject)source).SetLastModified((DateTime)lastModified);
+        private static readonly Action<Object, Object> SetLastModified = (source, lastModified) => ((Entity)source).SetLastModified((DateTime)lastModified);
         private readonly CancellationToken cancellationToken;
         private readonly CancellationTokenSource cancellationTokenSource;
         private readonly List<Alrinor.Sprout.Utility.WeakReference<IFeedbackSource>> feedbackSources;
@@ -194,7 +194,7 @@ namespace Alrinor.Sprout.Operations
             {
                 throw new ArgumentNullException(nameof(operation));
             }
-            if (mode == OperationMode.Unknown)
+            if (mode == OperationMode.Undefined)
             {
                 throw new ArgumentException("Operation mode is invalid.", nameof(mode));
             }
@@ -231,12 +231,12 @@ namespace Alrinor.Sprout.Operations
 
         internal void Schedule(ICatalogOperationUnitProvider operationUnitProvider, Operation operation)
         {
-            Schedule(OperationMode.DoOrRedo, operationUnitProvider, operation, null, null, null, OperationNotificationOptions.None);
+            Schedule(OperationMode.Execute, operationUnitProvider, operation, null, null, null, OperationNotificationOptions.None);
         }
 
         internal void Schedule(ICatalogOperationUnitProvider operationUnitProvider, Operation operation, Action<Operation> notification, OperationNotificationOptions notificationOptions)
         {
-            Schedule(OperationMode.DoOrRedo, operationUnitProvider, operation, null, null, notification, notificationOptions);
+            Schedule(OperationMode.Execute, operationUnitProvider, operation, null, null, notification, notificationOptions);
         }
 
         internal void Schedule(OperationMode mode, ICatalogOperationUnitProvider operationUnitProvider, Operation operation, Byte[] changelist, Func<OperationUnit, Operation, IAuditLogEntry> createAuditLogEntry, Action<Operation> notification, OperationNotificationOptions notificationOptions)
@@ -251,7 +251,7 @@ namespace Alrinor.Sprout.Operations
             {
                 throw new ArgumentNullException(nameof(operation));
             }
-            if (mode == OperationMode.Unknown)
+            if (mode == OperationMode.Undefined)
             {
                 throw new ArgumentException("Operation mode is invalid.", nameof(mode));
             }
@@ -311,7 +311,7 @@ namespace Alrinor.Sprout.Operations
                     try
                     {
                         var mode = scheduledItem.Mode;
-                        if (mode == OperationMode.DoOrRedo)
+                        if (mode == OperationMode.Execute)
                         {
                             // Each step reported by the operation unit advances the shared counter
                             // before the event fires, so the first reported step arrives as 1 of
@@ -535,7 +535,7 @@ namespace Alrinor.Sprout.Operations
                         // Source is "Persistence" are left unreverted, and so are failed undo/redo
                         // replays. A failing rollback is logged and does not hide the original
                         // exception.
-                        if (scheduledItem.Mode == OperationMode.DoOrRedo && ex.Source != "Persistence")
+                        if (scheduledItem.Mode == OperationMode.Execute && ex.Source != "Persistence")
                         {
                             try
                             {
@@ -698,7 +698,7 @@ namespace Alrinor.Sprout.Operations
         {
             // Undo and Redo report no progress at all, because their total was never computed from
             // the operation's steps.
-            if (scheduledItem.Mode != OperationMode.DoOrRedo)
+            if (scheduledItem.Mode != OperationMode.Execute)
             {
                 return;
             }

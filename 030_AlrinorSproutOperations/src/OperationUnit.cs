@@ -17,7 +17,6 @@ using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
 using Alrinor.Sprout.Workspace.Project;
-using Alrinor.Sprout.Workspace.Settings;
 
 namespace Alrinor.Sprout.Operations
 {
@@ -77,7 +76,7 @@ namespace Alrinor.Sprout.Operations
             queryCache = new QueryCache(baseQueryCache, catalogOperationUnit);
             // Registers these six types for batch querying on the QueryCache type, not on this
             // instance, so it affects every QueryCache once any unit has been constructed.
-            QueryCache.AppendBatchQueryTypes(new[] { typeof(Image), typeof(TechnicalPoint), typeof(SetupEntity), typeof(Surface), typeof(PointPair), typeof(ReflectorPair) });
+            QueryCache.AppendBatchQueryTypes(new[] { typeof(Image), typeof(TechnicalPoint), typeof(SetupEntity), typeof(Surface) });
             // Lazy, so the transformation set provider and its read of TransformationSets happen
             // only if a caller asks for it; Dispose releases it only in that case.
             transformationSetProvider = new Lazy<ITransformationSetProvider>(() => new TransformationSetProvider(queryCache.TransformationSets));
@@ -122,6 +121,11 @@ namespace Alrinor.Sprout.Operations
         public ICatalogOperationUnit Inner
         {
             get { return catalogOperationUnit.Inner; }
+        }
+
+        internal void ThrowIfCanceled(Operation operation)
+        {
+            operation.ThrowIfCanceled();
         }
 
         /// <summary>
@@ -497,7 +501,7 @@ namespace Alrinor.Sprout.Operations
             }
             // For a writable object the object itself is registered, so repeated calls return the
             // same instance.
-            return (T)CloningContext.GetOrAdd(obj, o =>
+            return (T)CloningContext.CloneMap.GetOrAdd(obj, o =>
                 {
                     var entity = o as Entity;
                     if (entity == null)
@@ -512,7 +516,7 @@ namespace Alrinor.Sprout.Operations
                     foreach (var dor in DomainObject.FlattenDomainObject<Entity>(true, entity).Where(other => !entity.IsIdentical(other.Value)))
                     {
                         var value = dor.Value;
-                        CloningContext.TryAdd(value);
+                        CloningContext.CloneMap.TryAdd(value);
                     }
                     return obj;
                 });

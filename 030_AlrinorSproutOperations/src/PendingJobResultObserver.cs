@@ -23,6 +23,7 @@ namespace Alrinor.Sprout.Operations
     using Alrinor.Sprout.Workspace.Session;
     using NLog;
     using Caliburn.Micro;
+    using LogManager = NLog.LogManager;
     using Alrinor.Sprout.Persistence.Contracts;
     using Alrinor.Sprout.Core.Modularity;
 
@@ -566,7 +567,7 @@ namespace Alrinor.Sprout.Operations
                         ?? SettingGovernor.Get<UserSettings>().Default.MvsHostSettings) as MvsHostSettings;
             });
 
-            ServiceProvider.Current.GetExport<IEventAggregator>().Value.Subscribe(this);
+            Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IEventAggregator>().Value.Subscribe(this);
 
             var session = SessionManager.Instance;
 

@@ -14,6 +14,7 @@ using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace;
+using SR = Alrinor.Sprout.Operations.Properties.Resources;
 
 namespace Alrinor.Sprout.Operations
 {

@@ -112,16 +112,16 @@ namespace Alrinor.Sprout.Operations
 					{
 						switch (levelMeasurement.Kind)
 						{
-						case LevelMeasurementKind.BackLevelStation:
+						case LevelMeasurementKind.BacksightOne:
 							backQueue.Enqueue(levelMeasurement);
 							break;
-						case LevelMeasurementKind.SecondBackLevelStation:
+						case LevelMeasurementKind.BacksightTwo:
 							secondBackQueue.Enqueue(levelMeasurement);
 							break;
-						case LevelMeasurementKind.ForeLevelStation:
+						case LevelMeasurementKind.ForesightOne:
 							foreQueue.Enqueue(levelMeasurement);
 							break;
-						case LevelMeasurementKind.SecondForeLevelStation:
+						case LevelMeasurementKind.ForesightTwo:
 							secondForeQueue.Enqueue(levelMeasurement);
 							break;
 						}
@@ -139,16 +139,16 @@ namespace Alrinor.Sprout.Operations
 					{
 						switch (levelMeasurement2.Kind)
 						{
-						case LevelMeasurementKind.BackLevelStation:
+						case LevelMeasurementKind.BacksightOne:
 							AddFrom(list, foreQueue, ref backCount);
 							break;
-						case LevelMeasurementKind.SecondBackLevelStation:
+						case LevelMeasurementKind.BacksightTwo:
 							AddFrom(list, secondForeQueue, ref secondBackCount);
 							break;
-						case LevelMeasurementKind.ForeLevelStation:
+						case LevelMeasurementKind.ForesightOne:
 							AddFrom(list, backQueue, ref foreCount);
 							break;
-						case LevelMeasurementKind.SecondForeLevelStation:
+						case LevelMeasurementKind.ForesightTwo:
 							AddFrom(list, secondBackQueue, ref secondForeCount);
 							break;
 						default:
@@ -206,17 +206,17 @@ namespace Alrinor.Sprout.Operations
 			LevelMeasurementKind kind = levelMeasurement.Kind;
 			switch (kind)
 			{
-			case LevelMeasurementKind.BackLevelStation:
-				levelMeasurement.Kind = LevelMeasurementKind.ForeLevelStation;
+			case LevelMeasurementKind.BacksightOne:
+				levelMeasurement.Kind = LevelMeasurementKind.ForesightOne;
 				break;
-			case LevelMeasurementKind.SecondBackLevelStation:
-				levelMeasurement.Kind = LevelMeasurementKind.SecondForeLevelStation;
+			case LevelMeasurementKind.BacksightTwo:
+				levelMeasurement.Kind = LevelMeasurementKind.ForesightTwo;
 				break;
-			case LevelMeasurementKind.ForeLevelStation:
-				levelMeasurement.Kind = LevelMeasurementKind.BackLevelStation;
+			case LevelMeasurementKind.ForesightOne:
+				levelMeasurement.Kind = LevelMeasurementKind.BacksightOne;
 				break;
-			case LevelMeasurementKind.SecondForeLevelStation:
-				levelMeasurement.Kind = LevelMeasurementKind.SecondBackLevelStation;
+			case LevelMeasurementKind.ForesightTwo:
+				levelMeasurement.Kind = LevelMeasurementKind.BacksightTwo;
 				break;
 			// Kinds other than the four station kinds return before nested readings are touched.
 			default:

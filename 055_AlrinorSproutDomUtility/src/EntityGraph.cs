@@ -1,9 +1,7 @@
 namespace Alrinor.Sprout.Dom.Utility
 {
 	using System.Diagnostics;
-	using Alrinor.Sprout.Dom.Bounds;
 	using Alrinor.Sprout.Dom.Features;
-	using Alrinor.Sprout.Dom.Timings;
 	using Alrinor.Sprout.Extensions;
 	using Alrinor.Sprout.Model;
 

@@ -7,6 +7,7 @@ namespace Alrinor.Sprout.Dom.Extended
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     using System.Linq.Expressions;
+    using System.Windows.Threading;
 
     using Caliburn.Micro;
 
@@ -98,6 +99,34 @@ namespace Alrinor.Sprout.Dom.Extended
             // The perspective is fixed at construction; the private setter means only this class
             // can change it.
             this.Perspective = perspective;
+        }
+
+        /// <summary>
+        /// Construction of an extended object that reads no perspective.
+        /// </summary>
+        protected ExtendedDomainObject()
+        {
+        }
+
+        /// <summary>
+        /// Construction of an extended object without a perspective, from its providers.
+        /// </summary>
+        /// <param name="ordinateProvider">The ordinate provider.</param>
+        /// <param name="transformationSetProvider">The transformation set provider.</param>
+        protected ExtendedDomainObject(OrdinateProvider ordinateProvider, ITransformationSetProvider transformationSetProvider)
+        {
+            this.ordinateProvider = ordinateProvider;
+            this.transformationSetProvider = transformationSetProvider;
+        }
+
+        /// <summary>
+        /// Raises the property change on the current dispatcher, at the given priority.
+        /// </summary>
+        /// <param name="propertyName">The name of the changed property.</param>
+        /// <param name="priority">The dispatcher priority.</param>
+        protected void BeginNotifyOfPropertyChange(string propertyName, DispatcherPriority priority)
+        {
+            Dispatcher.CurrentDispatcher.BeginInvoke(priority, new System.Action(() => base.NotifyOfPropertyChange(propertyName)));
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Dom.Contracts.Extended.Utility;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Persistence;

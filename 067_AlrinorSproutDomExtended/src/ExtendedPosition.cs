@@ -775,8 +775,8 @@ namespace Alrinor.Sprout.Dom.Extended
             {
                 // With no provider the order falls back to Default, which lists easting (Y) first.
                 // NorthingEasting swaps the order, and any other order gives NaN.
-                var order = this.OrdinateProvider == null ? CoordinateOrder.Default : this.OrdinateProvider.CoordinateOrder;
-                if (order == CoordinateOrder.Default)
+                var order = this.OrdinateProvider == null ? CoordinateOrder.EastingNorthing : this.OrdinateProvider.CoordinateOrder;
+                if (order == CoordinateOrder.EastingNorthing)
                 {
                     return this.Quality.StandardDeviationYLocalGridPosition;
                 }
@@ -801,8 +801,8 @@ namespace Alrinor.Sprout.Dom.Extended
             get
             {
                 // This mirrors StandardDeviationFirstValue: Default puts northing (X) second.
-                var order = this.OrdinateProvider == null ? CoordinateOrder.Default : this.OrdinateProvider.CoordinateOrder;
-                if (order == CoordinateOrder.Default)
+                var order = this.OrdinateProvider == null ? CoordinateOrder.EastingNorthing : this.OrdinateProvider.CoordinateOrder;
+                if (order == CoordinateOrder.EastingNorthing)
                 {
                     return this.Quality.StandardDeviationXLocalGridPosition;
                 }
@@ -970,8 +970,8 @@ namespace Alrinor.Sprout.Dom.Extended
             {
                 // Default returns easting first and NorthingEasting returns northing first,
                 // matching StandardDeviationFirstValue. Any other order gives NaN.
-                var order = this.OrdinateProvider == null ? CoordinateOrder.Default : this.OrdinateProvider.CoordinateOrder;
-                if (order == CoordinateOrder.Default)
+                var order = this.OrdinateProvider == null ? CoordinateOrder.EastingNorthing : this.OrdinateProvider.CoordinateOrder;
+                if (order == CoordinateOrder.EastingNorthing)
                 {
                     return this.ProjectEasting;
                 }
@@ -995,8 +995,8 @@ namespace Alrinor.Sprout.Dom.Extended
         {
             get
             {
-                var order = this.OrdinateProvider == null ? CoordinateOrder.Default : this.OrdinateProvider.CoordinateOrder;
-                if (order == CoordinateOrder.Default)
+                var order = this.OrdinateProvider == null ? CoordinateOrder.EastingNorthing : this.OrdinateProvider.CoordinateOrder;
+                if (order == CoordinateOrder.EastingNorthing)
                 {
                     return this.ProjectNorthing;
                 }

@@ -134,6 +134,16 @@ namespace Alrinor.Sprout.Dom.Extended
     /// <summary>A flag indicating whether the quality is being changed.</summary>
     private bool isChanging;
 
+    /// <summary>
+    /// Creates the quality figures of a position, with the position's providers.
+    /// </summary>
+    /// <param name="position">The position whose qualities are worked out.</param>
+    internal ExtendedQuality(ExtendedPosition position)
+      : base(position.OrdinateProvider, position.TransformationSetProvider)
+    {
+      this.position = position;
+    }
+
     #region Properties
 
     /// <summary>
@@ -1668,8 +1678,8 @@ namespace Alrinor.Sprout.Dom.Extended
       {
         // The ref arguments are in the order 2D, 1D, 3D. This matches the order used by
         // UpdateFromCoordinateQualities in the setters and must stay in step with it.
-        this.LocalCartesianPositionQuality.ComputeCoordinateQuality(ref this.quality2DLocalCartesianPosition,
-          ref this.quality1DLocalCartesianPosition, ref this.quality3DLocalCartesianPosition);
+        this.LocalCartesianPositionQuality.ComputeCoordinateQuality(out this.quality2DLocalCartesianPosition,
+          out this.quality1DLocalCartesianPosition, out this.quality3DLocalCartesianPosition);
       }
 
       // The flag is set after both branches, so each cache is filled at most once between two
@@ -1695,8 +1705,8 @@ namespace Alrinor.Sprout.Dom.Extended
       {
         // The argument order is 2D, 1D, 3D, the same as for every other system.
         this.LocalEllipsoidalPositionQuality.ComputeCoordinateQuality(
-          ref this.quality2DLocalEllipsoidalPosition, ref this.quality1DLocalEllipsoidalPosition,
-          ref this.quality3DLocalEllipsoidalPosition);
+          out this.quality2DLocalEllipsoidalPosition, out this.quality1DLocalEllipsoidalPosition,
+          out this.quality3DLocalEllipsoidalPosition);
       }
 
       this.isQualityLocalEllipsoidalPositionCalculated = true;
@@ -1718,8 +1728,8 @@ namespace Alrinor.Sprout.Dom.Extended
       else
       {
         // The argument order is 2D, 1D, 3D.
-        this.LocalGridPositionQuality.ComputeCoordinateQuality(ref this.quality2DLocalGridPosition,
-          ref this.quality1DLocalGridPosition, ref this.quality3DLocalGridPosition);
+        this.LocalGridPositionQuality.ComputeCoordinateQuality(out this.quality2DLocalGridPosition,
+          out this.quality1DLocalGridPosition, out this.quality3DLocalGridPosition);
       }
 
       this.isQualityLocalGridPositionCalculated = true;
@@ -1741,8 +1751,8 @@ namespace Alrinor.Sprout.Dom.Extended
       }
       else
       {
-        this.WGS84CartesianPositionQuality.ComputeCoordinateQuality(ref this.quality2DWGS84CartesianPosition,
-          ref this.quality1DWGS84CartesianPosition, ref this.quality3DWGS84CartesianPosition);
+        this.WGS84CartesianPositionQuality.ComputeCoordinateQuality(out this.quality2DWGS84CartesianPosition,
+          out this.quality1DWGS84CartesianPosition, out this.quality3DWGS84CartesianPosition);
       }
 
       this.isQualityWGS84CartesianPositionCalculated = true;
@@ -1764,8 +1774,8 @@ namespace Alrinor.Sprout.Dom.Extended
       }
       else
       {
-        this.WGS84EllipsoidalPositionQuality.ComputeCoordinateQuality(ref this.quality2DWGS84EllipsoidalPosition,
-          ref this.quality1DWGS84EllipsoidalPosition, ref this.quality3DWGS84EllipsoidalPosition);
+        this.WGS84EllipsoidalPositionQuality.ComputeCoordinateQuality(out this.quality2DWGS84EllipsoidalPosition,
+          out this.quality1DWGS84EllipsoidalPosition, out this.quality3DWGS84EllipsoidalPosition);
       }
 
       this.isQualityWGS84EllipsoidalPositionCalculated = true;
@@ -1790,8 +1800,8 @@ namespace Alrinor.Sprout.Dom.Extended
         // The ref arguments are in the order X, Y, Z, the same order UpdateFromStandardDeviations
         // takes.
         this.LocalCartesianPositionQuality.ComputeStandardDeviations(
-          ref this.standardDeviationXLocalCartesianPosition, ref this.standardDeviationYLocalCartesianPosition,
-          ref this.standardDeviationZLocalCartesianPosition);
+          out this.standardDeviationXLocalCartesianPosition, out this.standardDeviationYLocalCartesianPosition,
+          out this.standardDeviationZLocalCartesianPosition);
       }
 
       // The flag is set even when the values are NaN, so a missing quality is not asked for again
@@ -1815,8 +1825,8 @@ namespace Alrinor.Sprout.Dom.Extended
       else
       {
         this.LocalEllipsoidalPositionQuality.ComputeStandardDeviations(
-          ref this.standardDeviationXLocalEllipsoidalPosition, ref this.standardDeviationYLocalEllipsoidalPosition,
-          ref this.standardDeviationZLocalEllipsoidalPosition);
+          out this.standardDeviationXLocalEllipsoidalPosition, out this.standardDeviationYLocalEllipsoidalPosition,
+          out this.standardDeviationZLocalEllipsoidalPosition);
       }
 
       this.isStandardDeviationLocalEllipsoidalPositionCalculated = true;
@@ -1838,8 +1848,8 @@ namespace Alrinor.Sprout.Dom.Extended
       else
       {
         this.LocalGridPositionQuality.ComputeStandardDeviations(
-          ref this.standardDeviationXLocalGridPosition, ref this.standardDeviationYLocalGridPosition,
-          ref this.standardDeviationZLocalGridPosition);
+          out this.standardDeviationXLocalGridPosition, out this.standardDeviationYLocalGridPosition,
+          out this.standardDeviationZLocalGridPosition);
       }
 
       this.isStandardDeviationLocalGridPositionCalculated = true;
@@ -1861,8 +1871,8 @@ namespace Alrinor.Sprout.Dom.Extended
       else
       {
         this.WGS84CartesianPositionQuality.ComputeStandardDeviations(
-          ref this.standardDeviationXWGS84CartesianPosition, ref this.standardDeviationYWGS84CartesianPosition,
-          ref this.standardDeviationZWGS84CartesianPosition);
+          out this.standardDeviationXWGS84CartesianPosition, out this.standardDeviationYWGS84CartesianPosition,
+          out this.standardDeviationZWGS84CartesianPosition);
       }
 
       this.isStandardDeviationWGS84CartesianPositionCalculated = true;
@@ -1884,8 +1894,8 @@ namespace Alrinor.Sprout.Dom.Extended
       else
       {
         this.WGS84EllipsoidalPositionQuality.ComputeStandardDeviations(
-          ref this.standardDeviationXWGS84EllipsoidalPosition, ref this.standardDeviationYWGS84EllipsoidalPosition,
-          ref this.standardDeviationZWGS84EllipsoidalPosition);
+          out this.standardDeviationXWGS84EllipsoidalPosition, out this.standardDeviationYWGS84EllipsoidalPosition,
+          out this.standardDeviationZWGS84EllipsoidalPosition);
       }
 
       this.isStandardDeviationWGS84EllipsoidalPositionCalculated = true;

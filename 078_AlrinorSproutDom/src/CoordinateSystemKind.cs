@@ -24,6 +24,7 @@ namespace Alrinor.Sprout.Dom
         Unknown = 9,
         Geographic = 10,
         MapReferenceSystem = 11,
-        MeasurementFrame = 12
+        MeasurementFrame = 12,
+        LocalBackwardsCompatibility = 13
     }
 }

@@ -53,6 +53,11 @@ namespace Alrinor.Sprout.Model
             }
         }
 
+        public void SetLastModified(DateTime lastModified)
+        {
+            this.LastModified = lastModified;
+        }
+
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2225:OperatorOverloadsHaveNamedAlternates", Justification = "Valid case to not implement alternate method")]
         [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
         public override bool Equals(object obj)

@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Model
 
         public object OldValue { get; }
 
-        public object NewValue { get; }
+        public object NewValue { get; set; }
 
         public override string ToString()
         {

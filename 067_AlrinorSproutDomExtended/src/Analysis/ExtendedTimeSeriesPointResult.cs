@@ -46,11 +46,11 @@ namespace Alrinor.Sprout.Dom.Extended.Analysis
         /// With YX order the first ordinate is Y (easting), otherwise X (northing); e.g. Average
         /// (X=5000, Y=2000) gives 2000 under YX and 5000 otherwise.
         /// </summary>
-        public double AverageFirstOrdinate => coordinateOrder == CoordinateOrder.YX ? Average.Y : Average.X;
+        public double AverageFirstOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? Average.Y : Average.X;
 
         public double AverageNorthing => Average.X;
 
-        public double AverageSecondOrdinate => coordinateOrder == CoordinateOrder.YX ? Average.X : Average.Y;
+        public double AverageSecondOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? Average.X : Average.Y;
 
         /// <summary>
         /// The third ordinate is Z in both orders; only the first two swap.
@@ -61,11 +61,11 @@ namespace Alrinor.Sprout.Dom.Extended.Analysis
 
         public double RootMeanSquareErrorEasting => RootMeanSquareError.Y;
 
-        public double RootMeanSquareErrorFirstOrdinate => coordinateOrder == CoordinateOrder.YX ? RootMeanSquareError.Y : RootMeanSquareError.X;
+        public double RootMeanSquareErrorFirstOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? RootMeanSquareError.Y : RootMeanSquareError.X;
 
         public double RootMeanSquareErrorNorthing => RootMeanSquareError.X;
 
-        public double RootMeanSquareErrorSecondOrdinate => coordinateOrder == CoordinateOrder.YX ? RootMeanSquareError.X : RootMeanSquareError.Y;
+        public double RootMeanSquareErrorSecondOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? RootMeanSquareError.X : RootMeanSquareError.Y;
 
         public double RootMeanSquareErrorThirdOrdinate => RootMeanSquareError.Z;
 
@@ -73,11 +73,11 @@ namespace Alrinor.Sprout.Dom.Extended.Analysis
 
         public double StandardDeviationEasting => StandardDeviation.Y;
 
-        public double StandardDeviationFirstOrdinate => coordinateOrder == CoordinateOrder.YX ? StandardDeviation.Y : StandardDeviation.X;
+        public double StandardDeviationFirstOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? StandardDeviation.Y : StandardDeviation.X;
 
         public double StandardDeviationNorthing => StandardDeviation.X;
 
-        public double StandardDeviationSecondOrdinate => coordinateOrder == CoordinateOrder.YX ? StandardDeviation.X : StandardDeviation.Y;
+        public double StandardDeviationSecondOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? StandardDeviation.X : StandardDeviation.Y;
 
         public double StandardDeviationThirdOrdinate => StandardDeviation.Z;
 

@@ -2,13 +2,10 @@ using System;
 
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Model.Lineups;
 using Alrinor.Sprout.Dom.Extended.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
-using Alrinor.Sprout.Dom.Model.Surfaces;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geomatics.CoordinateSystems.Transformation;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
@@ -18,7 +15,6 @@ using System.Linq;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Dom.Extended.Properties;
 using Alrinor.Sprout.Media;
-using Alrinor.Sprout.Drawing;
 
 namespace Alrinor.Sprout.Dom.Extended.Coding
 {

@@ -310,7 +310,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
             {
                 var shape = this.LocalGridShape.Value;
                 // Measures only the XY plane, so elevation changes do not add to this length.
-                this.length2D = shape?.GetLength(DimensionKind.Xy) ?? double.NaN;
+                this.length2D = shape?.GetLength(DimensionKind.XY) ?? double.NaN;
             }
 
             this.NotifyOfPropertyChange(nameof(this.Length2D));

@@ -297,9 +297,9 @@ namespace Alrinor.Sprout.Dom.Extended.Features
         private void ComputeArea2D()
         {
             var face = LocalGridShape.Value;
-            // DimensionKind.I2D measures the face in plan view and ignores elevation, while the
+            // DimensionKind.XY measures the face in plan view and ignores elevation, while the
             // call without a dimension in ComputeArea gives the full value.
-            area2DValue = face != null ? face.GetArea(DimensionKind.I2D) : double.NaN;
+            area2DValue = face != null ? face.GetArea(DimensionKind.XY) : double.NaN;
             NotifyOfPropertyChange("Area2D");
         }
 
@@ -377,9 +377,9 @@ namespace Alrinor.Sprout.Dom.Extended.Features
         private void ComputePerimeter2D()
         {
             var face = LocalGridShape.Value;
-            // DimensionKind.I2D measures the boundary length in plan view and ignores elevation,
+            // DimensionKind.XY measures the boundary length in plan view and ignores elevation,
             // while ComputePerimeter measures it in 3D.
-            perimeter2D = face != null ? face.GetPerimeter(DimensionKind.I2D) : double.NaN;
+            perimeter2D = face != null ? face.GetPerimeter(DimensionKind.XY) : double.NaN;
             NotifyOfPropertyChange("Perimeter2D");
         }
 

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Caliburn.Extensions;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Dom.Bim;
 using Alrinor.Sprout.Dom.Cache;
-using Alrinor.Sprout.Dom.Components;
 using Alrinor.Sprout.Dom.Extended.Properties;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Features;

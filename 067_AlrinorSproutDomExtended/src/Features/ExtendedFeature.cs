@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Threading;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Geomatics.Contracts.ComponentModel;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;

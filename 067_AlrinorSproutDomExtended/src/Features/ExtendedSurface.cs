@@ -8,7 +8,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Contracts.Visitors;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;

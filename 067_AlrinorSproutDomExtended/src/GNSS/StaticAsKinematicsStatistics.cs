@@ -13,7 +13,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Workspace.Project;
 using Ellipsoid = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid;
-using Extensions = Alrinor.Sprout.Math.Units.Extensions;
 
 namespace Alrinor.Sprout.Dom.Extended.GNSS {
     /// <summary>
@@ -42,7 +41,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS {
             this.gnssKernelResult = gnssKernelResult ?? throw new ArgumentNullException(nameof(gnssKernelResult));
             // A missing ordinate provider falls back to the default order, in which Easting (Y) is
             // shown first and Northing (X) second.
-            coordinateOrder = ordinateProvider?.CoordinateOrder ?? CoordinateOrder.Default;
+            coordinateOrder = ordinateProvider?.CoordinateOrder ?? CoordinateOrder.EastingNorthing;
 
             // Statistics are computed once here. Nothing recomputes them later, so the values
             // reflect the kernel result as it was at construction.
@@ -71,7 +70,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS {
         ///	<b>Easting (Y),</b> When N is being displayed last.<br/>
         ///	<b>Northing (X),</b> When E is being displayed last.
         /// </value>
-        public double AverageFirstOrdinate => coordinateOrder == CoordinateOrder.Default ? average.Y : average.X;
+        public double AverageFirstOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? average.Y : average.X;
 
         /// <summary>
         /// Average of Northing (x) computed over static as kinematics positions.
@@ -87,7 +86,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS {
         ///	<b>Easting (Y),</b> When N is being displayed last.<br/>
         ///	<b>Northing (X),</b> When E is being displayed last.
         /// </value>
-        public double AverageSecondOrdinate => coordinateOrder == CoordinateOrder.Default ? average.X : average.Y;
+        public double AverageSecondOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? average.X : average.Y;
 
         /// <summary>
         /// Average of Height (Z) computed over static as kinematics positions.
@@ -117,7 +116,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS {
         ///	<b>Easting (Y),</b> When N is being displayed last.<br/>
         ///	<b>Northing (X),</b> When E is being displayed last.
         /// </value>
-        public double RootMeanSquareErrorFirstOrdinate => coordinateOrder == CoordinateOrder.Default ? rootMeanSquareError.Y : rootMeanSquareError.X;
+        public double RootMeanSquareErrorFirstOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? rootMeanSquareError.Y : rootMeanSquareError.X;
 
         /// <summary>
         /// Root Mean Square Error of Northing (x) computed over static as kinematics positions.
@@ -132,7 +131,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS {
         ///	<b>Easting (Y),</b> When N is being displayed last.<br/>
         ///	<b>Northing (X),</b> When E is being displayed last.
         /// </value>
-        public double RootMeanSquareErrorSecondOrdinate => coordinateOrder == CoordinateOrder.Default ? rootMeanSquareError.X : rootMeanSquareError.Y;
+        public double RootMeanSquareErrorSecondOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? rootMeanSquareError.X : rootMeanSquareError.Y;
 
         /// <summary>
         /// Root Mean Square Error of Height (Z) computed over static as kinematics positions.
@@ -157,7 +156,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS {
         ///	<b>Easting (Y),</b> When N is being displayed last.<br/>
         ///	<b>Northing (X),</b> When E is being displayed last.
         /// </value>
-        public double StandardDeviationFirstOrdinate => coordinateOrder == CoordinateOrder.Default ? standardDeviation.Y : standardDeviation.X;
+        public double StandardDeviationFirstOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? standardDeviation.Y : standardDeviation.X;
 
         /// <summary>
         /// Standard Deviation of Northing (x) computed over static as kinematics positions.
@@ -172,7 +171,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS {
         ///	<b>Easting (Y),</b> When N is being displayed last.<br/>
         ///	<b>Northing (X),</b> When E is being displayed last.
         /// </value>
-        public double StandardDeviationSecondOrdinate => coordinateOrder == CoordinateOrder.Default ? standardDeviation.X : standardDeviation.Y;
+        public double StandardDeviationSecondOrdinate => coordinateOrder == CoordinateOrder.EastingNorthing ? standardDeviation.X : standardDeviation.Y;
 
         /// <summary>
         /// Standard Deviation of Height (Z) computed over static as kinematics positions.
@@ -278,12 +277,12 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS {
                     Scale = 1.0,
                     Phi0 = point.X,
                     Lambda0 = point.Y,
-                    ZoneWidth = 6.0.ToAngle(AngularUnit.Degree)
+                    ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
                 }
             };
 
             var transformationSet = new TransformationSet {
-                TransformationSetKind = TransformationSetKind.OrthoMetric,
+                TransformationSetKind = TransformationSetKind.ProjectedGeographic,
                 Ellipsoid = Ellipsoid.WGS84Ellipsoid,
                 Projection = projection
             };

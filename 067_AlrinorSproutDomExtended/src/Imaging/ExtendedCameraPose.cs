@@ -1,6 +1,5 @@
 #pragma warning disable CA1065
 
-using Alrinor.Sprout.Caliburn.ComponentModel;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Math;

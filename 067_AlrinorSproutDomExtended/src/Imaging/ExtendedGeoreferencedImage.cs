@@ -29,11 +29,11 @@ namespace Alrinor.Sprout.Dom.Extended.Imaging
                 var orthophotoParameter =
                     (this.MvsProcessingResult != null) ? (IMvsProcessingParameter)this.MvsProcessingResult.Parameter : null;
                 if (orthophotoParameter == null)
-                    return ProcessingMode.None;
+                    return ProcessingMode.Unknown;
                 var mode = orthophotoParameter.OrthophotoProcessingMode;
-                // A stored mode of None is reported as Standard, so None here only means no
+                // A stored mode of Unknown is reported as Precise, so Unknown here only means no
                 // parameter is available.
-                return (mode != ProcessingMode.None) ? mode : ProcessingMode.Standard;
+                return (mode != ProcessingMode.Unknown) ? mode : ProcessingMode.Precise;
             }
         }
 

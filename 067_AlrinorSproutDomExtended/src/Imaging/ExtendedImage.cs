@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Caliburn.ComponentModel.DataConversion;
 using Alrinor.Sprout.Dom.Cache;
-using Alrinor.Sprout.Dom.Extended.Gnss;
 using Alrinor.Sprout.Dom.Extended.Properties;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
@@ -196,7 +194,7 @@ namespace Alrinor.Sprout.Dom.Extended.Imaging
                 // camera kind is shown instead.
                 if (instrumentSetup is ITPSInstrumentSetup || instrumentSetup is IGNSSInstrumentSetup)
                 {
-                    tranlsation = EnumTranslationProvider.GetTranslation<CameraKind>(Image.CameraKind);
+                    tranlsation = EnumTranslationProvider.GetTranslation(Image.CameraKind);
                 }
                 else
                 {

@@ -5,7 +5,6 @@ using Alrinor.Sprout.Dom.Extended.Properties;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Contracts;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
 

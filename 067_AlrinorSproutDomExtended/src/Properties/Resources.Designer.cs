@@ -68,6 +68,24 @@ namespace Alrinor.Sprout.Dom.Extended.Properties {
         /// <summary>
         ///   Looks up a localized string similar to -.
         /// </summary>
+        internal static string Comma {
+            get {
+                return ResourceManager.GetString("Comma", resourceCulture);
+            }
+        }
+        
+        internal static string Field_FeatureId {
+            get {
+                return ResourceManager.GetString("Field_FeatureId", resourceCulture);
+            }
+        }
+        
+        internal static string Space {
+            get {
+                return ResourceManager.GetString("Space", resourceCulture);
+            }
+        }
+        
         internal static string Dash {
             get {
                 return ((string)(ResourceManager.GetString("Dash", resourceCulture)));

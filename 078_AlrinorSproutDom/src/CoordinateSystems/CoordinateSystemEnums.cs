@@ -117,6 +117,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         Polynomial2 = 14,
         ProjectedGeographic = 15,
         ProjectedProjected = 16,
-        TopocentricProjectionTopocentric = 17
+        TopocentricProjectionTopocentric = 17,
+        SwissTransverseMercator = 18
     }
 }

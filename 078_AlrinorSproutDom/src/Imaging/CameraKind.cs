@@ -45,6 +45,8 @@ namespace Alrinor.Sprout.Dom.Imaging
         PhoCo = 7,
         Line = 8,
         Stereo = 9,
-        Orbit = 10
+        Orbit = 10,
+        // The name that 067 (Alrinor.Sprout.Dom.Extended) uses.
+        Plane = 11
     }
 }
