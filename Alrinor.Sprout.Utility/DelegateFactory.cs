@@ -43,6 +43,16 @@ namespace Alrinor.Sprout.Utility
             return (instance, value) => property.SetValue(instance, value, null);
         }
 
+        public static Action<object, object> CreateSetter(FieldInfo field)
+        {
+            if (field == null)
+            {
+                throw new ArgumentNullException(nameof(field));
+            }
+
+            return field.SetValue;
+        }
+
         /// <summary>
         /// Null when the type has no constructor without parameters.
         /// </summary>

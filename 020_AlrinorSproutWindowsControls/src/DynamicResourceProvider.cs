@@ -9,5 +9,13 @@ namespace Alrinor.Sprout.Windows.Controls
     public sealed class DynamicResourceProvider
     {
         public object this[object key] => Application.Current?.TryFindResource(key);
+
+        /// <summary>
+        /// Looks the value up as a resource key, as a value converter would; the other arguments are not used.
+        /// </summary>
+        public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return this[value];
+        }
     }
 }

@@ -35,6 +35,22 @@ namespace Alrinor.Sprout.Windows.Controls
         /// </summary>
         public bool AutoUpdateTextOnClear { get; set; }
 
+        /// <summary>
+        /// Gets or sets when a search starts: Instant starts one on every text change, the others on Enter.
+        /// </summary>
+        public Enums.SearchMode SearchMode { get; set; } = Enums.SearchMode.Default;
+
+        /// <inheritdoc />
+        protected override void OnTextChanged(TextChangedEventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (this.SearchMode == Enums.SearchMode.Instant)
+            {
+                this.SearchStarted?.Invoke(this, EventArgs.Empty);
+                this.Search?.Invoke(this, new RoutedEventArgs());
+            }
+        }
+
         /// <inheritdoc />
         protected override void OnKeyDown(KeyEventArgs e)
         {

@@ -16,9 +16,9 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
         /// <summary>
         /// Defaults to a linear distribution in RGB mode.
         /// </summary>
-        public static readonly DependencyProperty ColorDistributionKindProperty = DependencyProperty.Register("ColorDistributionKind", typeof(ColorDistributionKind), typeof(ColorRampSelector), new PropertyMetadata(ColorDistributionKind.Linear));
+        public static readonly DependencyProperty ColorDistributionKindProperty = DependencyProperty.Register("ColorDistributionKind", typeof(ColorDistributionKind), typeof(ColorRampSelector), new PropertyMetadata(ColorDistributionKind.Continuous));
 
-        public static readonly DependencyProperty ColorModeProperty = DependencyProperty.Register("ColorMode", typeof(ColorMode), typeof(ColorRampSelector), new PropertyMetadata(ColorMode.Rgb));
+        public static readonly DependencyProperty ColorModeProperty = DependencyProperty.Register("ColorMode", typeof(ColorMode), typeof(ColorRampSelector), new PropertyMetadata(ColorMode.Default));
 
         public static readonly DependencyProperty ColorOnlyProperty = DependencyProperty.Register("ColorOnly", typeof(bool), typeof(ColorRampSelector));
 

@@ -233,7 +233,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
                 this.radContextMenu.Items.Add(new RadMenuItem
                 {
-                    Header = Resources.UseRadContextMenu_Cut,
+                    Header = Properties.Resources.UseRadContextMenu_Cut,
                     Icon = new Image
                     {
                         Source =
@@ -252,7 +252,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
                 // so the menu can copy differently from the shortened text shown.
                 this.radContextMenu.Items.Add(new RadMenuItem
                 {
-                    Header = Resources.UseRadContextMenu_Copy,
+                    Header = Properties.Resources.UseRadContextMenu_Copy,
                     Icon = new Image
                     {
                         Source =
@@ -269,7 +269,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
                 this.radContextMenu.Items.Add(new RadMenuItem
                 {
-                    Header = Resources.UseRadContextMenu_Paste,
+                    Header = Properties.Resources.UseRadContextMenu_Paste,
                     Icon = new Image
                     {
                         Source =

@@ -406,7 +406,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
                 var kind = Value?.Kind ?? DateTimeKind.Unspecified;
                 DateTimeFormatter.TryParse(textBox.Text, DateTimeFormat,
                                            kind != DateTimeKind.Unspecified ? kind : DateTimeKind.Local,
-                                           ref dateTime);
+                                           out dateTime);
             }
             else if (!DateTime.TryParse(textBox.Text, CultureInfo.CurrentCulture, DateTimeStyles.None, out dateTime)
                      && !DateTime.TryParseExact(textBox.Text, DateTimeFormat.Default.DefaultFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime))

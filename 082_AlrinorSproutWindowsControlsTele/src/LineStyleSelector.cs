@@ -503,7 +503,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
             // value belongs to the fixed entry and does not move the selection.
             var lineStyle = e.NewValue as int?;
 
-            if (lineStyle != null && selector.ValueSource == SelectorValueSource.LineStyle)
+            if (lineStyle != null && selector.ValueSource == SelectorValueSource.Custom)
             {
                 var closestItem = selector.GetClosestLineStyleItem(lineStyle.Value);
 
@@ -520,7 +520,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
                 return;
             }
 
-            if (e.NewValue is string lineStyleName && selector.ValueSource == SelectorValueSource.LineStyle)
+            if (e.NewValue is string lineStyleName && selector.ValueSource == SelectorValueSource.Custom)
             {
                 var selectedItem = selector.GetLineStyleItem(lineStyleName);
 
@@ -611,15 +611,15 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
 
                 if (selectedItem == this.byCodeItem)
                 {
-                    this.ValueSource = SelectorValueSource.Code;
+                    this.ValueSource = SelectorValueSource.ByCode;
                 }
                 else if (selectedItem == this.byLayerItem)
                 {
-                    this.ValueSource = SelectorValueSource.Layer;
+                    this.ValueSource = SelectorValueSource.ByLayer;
                 }
                 else
                 {
-                    this.ValueSource = SelectorValueSource.LineStyle;
+                    this.ValueSource = SelectorValueSource.Custom;
                 }
 
                 this.isChangingProperty = false;
@@ -780,13 +780,13 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
         {
             switch (selectorValueSource)
             {
-                case SelectorValueSource.Layer:
+                case SelectorValueSource.ByLayer:
                     this.UpdateSelectedItem(this.byLayerItem);
                     break;
-                case SelectorValueSource.Code:
+                case SelectorValueSource.ByCode:
                     this.UpdateSelectedItem(this.byCodeItem);
                     break;
-                case SelectorValueSource.LineStyle:
+                case SelectorValueSource.Custom:
                     // A non-empty name takes priority. An empty or null name falls back to the
                     // numeric LineStyle.
                     var lineStyleSelectorItem = !string.IsNullOrEmpty(this.LineStyleName)

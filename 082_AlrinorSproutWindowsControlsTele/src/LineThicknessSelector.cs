@@ -254,7 +254,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
       {
         // With ByCode or ByLayer, the selection stays on that special item even though Thickness
         // changes.
-        if (lts.ValueSource == SelectorValueSource.Specific)
+        if (lts.ValueSource == SelectorValueSource.Custom)
         {
           lts.UpdateSelectedItem( lts.GetClosestThicknessItem( thickness ) );
         }
@@ -320,7 +320,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
         }
         else
         {
-          ValueSource = SelectorValueSource.Specific;
+          ValueSource = SelectorValueSource.Custom;
         }
 
         isChangingProperty = false;
@@ -420,7 +420,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
         case SelectorValueSource.ByCode:
           UpdateSelectedItem( byCodeItem );
           break;
-        case SelectorValueSource.Specific:
+        case SelectorValueSource.Custom:
           UpdateSelectedItem( GetClosestThicknessItem( Thickness ) );
           break;
         default:

@@ -171,7 +171,7 @@ namespace Alrinor.Sprout.Media
         /// <summary>
         /// Modifies the channels of the color.
         /// </summary>
-        public static DoubleColor Modify(this DoubleColor color, double? r, double? g, double? b, double? a)
+        public static DoubleColor Modify(this DoubleColor color, double? r = null, double? g = null, double? b = null, double? a = null)
         {
             // A null argument leaves that channel as it was.
             if (r.HasValue)
@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Media
         /// <summary>
         /// Modifies the channels of the color.
         /// </summary>
-        public static AHSB Modify(this AHSB hsb, double? hue, double? saturation, double? brightness)
+        public static AHSB Modify(this AHSB hsb, double? hue = null, double? saturation = null, double? brightness = null)
         {
             // A null argument leaves that component as it was.
             if (hue.HasValue)

@@ -14,5 +14,11 @@ namespace Alrinor.Sprout.Media
     Tetradic,
     Square,
     Custom,
+    Gradient,
+    Neutral,
+    ContrastingProgressive,
+    ShadesProgressive,
+    TintsProgressive,
+    WarmCoolProgressive,
   }
 }

@@ -29,6 +29,8 @@ namespace Alrinor.Sprout.Utility.Collections
 
         public bool Remove(T item) => this.items.TryRemove(item, out _);
 
+        public void Clear() => this.items.Clear();
+
         public IEnumerator<T> GetEnumerator() => this.items.Keys.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => this.GetEnumerator();

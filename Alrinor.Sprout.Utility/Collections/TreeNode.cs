@@ -63,6 +63,11 @@ namespace Alrinor.Sprout.Utility.Collections
         /// Visits this node (depth 0) and its descendants depth first, parents before their
         /// children. When the visitor returns false, the children of that node are skipped.
         /// </summary>
+        public void TraverseDepth(Func<T, bool> visitor)
+        {
+            this.TraverseDepth((node, depth) => visitor(node.Value));
+        }
+
         public void TraverseDepth(Func<TreeNode<T>, int, bool> visitor)
         {
             if (visitor == null)

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Utility.Comparer
     /// Orders strings as people read them: runs of digits compare by their number, so "P2" comes
     /// before "P10"; other text compares ignoring case. Null sorts first.
     /// </summary>
-    public sealed class NaturalStringComparer : IComparer<string>
+    public sealed class NaturalStringComparer : IComparer<string>, System.Collections.IComparer
     {
         public static readonly NaturalStringComparer DefaultInstance = new NaturalStringComparer();
 
@@ -73,6 +73,11 @@ namespace Alrinor.Sprout.Utility.Comparer
 
             // Equal numbers: the one with fewer leading zeros first.
             return result != 0 ? result : x.Length.CompareTo(y.Length);
+        }
+
+        int System.Collections.IComparer.Compare(object x, object y)
+        {
+            return this.Compare(x?.ToString(), y?.ToString());
         }
     }
 }

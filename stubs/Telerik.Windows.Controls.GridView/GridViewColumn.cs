@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using Telerik.Windows.Controls.GridView;
+using Telerik.Windows.Data;
 
 namespace Telerik.Windows.Controls
 {
@@ -41,6 +42,8 @@ namespace Telerik.Windows.Controls
             get => this.GetValue(HeaderProperty);
             set => this.SetValue(HeaderProperty, value);
         }
+
+        public AggregateFunctionCollection AggregateFunctions { get; } = new AggregateFunctionCollection();
 
         public bool IsVisible
         {

@@ -10,8 +10,6 @@ namespace Telerik.Windows.Controls
 
         public event EventHandler<RowUnloadedEventArgs> RowUnloaded;
 
-        public event EventHandler<ColumnWidthChangedEventArgs> ColumnWidthChanged;
-
         public event EventHandler<GridViewSortingEventArgs> Sorting;
 
         public int FrozenColumnCount { get; set; }

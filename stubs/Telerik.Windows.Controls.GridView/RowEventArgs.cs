@@ -22,21 +22,19 @@ namespace Telerik.Windows.Controls.GridView
         }
 
         public GridViewRowItem Row { get; }
+
+        public object DataElement => this.Row?.Item;
     }
 
-    public class RowLoadedEventArgs : EventArgs
+    public class RowLoadedEventArgs : GridViewRowItemEventArgs
     {
         public RowLoadedEventArgs(GridViewRowItem row, GridViewDataControl dataControl)
+            : base(row)
         {
-            this.Row = row;
             this.GridViewDataControl = dataControl;
         }
 
-        public GridViewRowItem Row { get; }
-
         public GridViewDataControl GridViewDataControl { get; }
-
-        public object DataElement => this.Row?.Item;
     }
 
     public class RowUnloadedEventArgs : EventArgs

@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
         /// A true flag attaches one <typeparamref name="TBehavior"/> (unless one is attached
         /// already); a false flag removes the attached ones.
         /// </summary>
-        public static void ReplaceBehaviour<TBehavior>(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        public static void ReplaceBehaviour<TBehavior>(this DependencyObject d, DependencyPropertyChangedEventArgs e)
             where TBehavior : Behavior, new()
         {
             var behaviors = Interaction.GetBehaviors(d);

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Controls.Behaviors
     /// <summary>
     /// Encapsulates all behavior in relation to <see cref="TextBox"/> elements.
     /// </summary>
-    public class TextBoxBehavior
+    public partial class TextBoxBehavior
     {
         #region Constructors
 

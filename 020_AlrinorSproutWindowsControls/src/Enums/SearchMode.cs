@@ -5,6 +5,7 @@ namespace Alrinor.Sprout.Windows.Controls.Enums
     public enum SearchMode
     {
         Instant,
-        Delayed
+        Delayed,
+        Default
     }
 }

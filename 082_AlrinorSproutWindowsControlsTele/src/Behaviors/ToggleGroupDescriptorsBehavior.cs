@@ -6,6 +6,8 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Behaviors
     using System.Windows;
     using System.Windows.Interactivity;
 
+    using Alrinor.Sprout.Extensions;
+
     using global::Telerik.Windows.Controls.GridView;
     using global::Telerik.Windows.Data;
 

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Windows.Controls.Behaviors;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Message = Caliburn.Micro.Message;
@@ -133,7 +134,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
             };
             textBox.SetBinding(TextBox.TextProperty, binding);
             TextBoxBehavior.SetUpdateTextOnEnter(textBox, true);
-            TextBoxBehavior.SetSelectAllOnGotFocus(textBox, true);
+            TextBoxBehavior.SetSelectAllTextOnFocus(textBox, true);
             return textBox;
         }
 

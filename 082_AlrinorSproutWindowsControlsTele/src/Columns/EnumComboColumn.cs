@@ -1,5 +1,6 @@
 using NLog;
 using Alrinor.Sprout.ComponentModel.ViewModels;
+using Alrinor.Sprout.Windows.Controls.Converter;
 using Alrinor.Sprout.Windows.Controls.Converters;
 using System;
 using System.Collections.Generic;

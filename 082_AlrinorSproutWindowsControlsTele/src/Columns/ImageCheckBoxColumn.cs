@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
 
                 // IsChecked is bound to DataMemberBinding, so nulls show the indeterminate state
                 // and its image.
-                content.SetBinding(ToggleButton.IsCheckedProperty, DataMemberBinding);
+                content.SetBinding(System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty, DataMemberBinding);
 
                 if (IsEnabledBinding != null)
                     content.SetBinding(IsEnabledProperty, IsEnabledBinding);

@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                 if (this.HasItemsIndicatorVisibilityBinding != null)
                 {
                     // The button starts hidden and is shown only through the visibility binding.
-                    var arrow = new Button { Image = this.dynamicResourceProvider.Convert("ObjectInspectorDrillDownIcon9", typeof(string), null, System.Globalization.CultureInfo.InvariantCulture) as System.Windows.Media.ImageSource, Visibility = Visibility.Hidden, Margin = new Thickness(8, 2, 4, 0), VerticalAlignment = VerticalAlignment.Bottom, Size = ButtonSize.ExtraSmall };
+                    var arrow = new Button { Image = this.dynamicResourceProvider.Convert("ObjectInspectorDrillDownIcon9", typeof(string), null, System.Globalization.CultureInfo.InvariantCulture) as System.Windows.Media.ImageSource, Visibility = Visibility.Hidden, Margin = new Thickness(8, 2, 4, 0), VerticalAlignment = VerticalAlignment.Bottom, Size = Alrinor.Sprout.Windows.Controls.Primitives.ButtonSize.VerySmall };
                     
                     // Caliburn.Micro routes the click to OnDrillDownClick on the current action
                     // target, passing the button as $this.

@@ -186,7 +186,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
             };
 
             // Tells the grid which property on the editor carries the value.
-            this.BindingTarget = ToggleButton.IsCheckedProperty;
+            this.BindingTarget = System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty;
 
             if (this.DataMemberBinding != null)
             {
@@ -200,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                     Path = new System.Windows.PropertyPath(this.DataMemberBinding.Path.Path)
                 };
 
-                control.SetBinding(ToggleButton.IsCheckedProperty, binding);
+                control.SetBinding(System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty, binding);
             }
 
             // The editor is hidden when the row's read-only value is true; this is skipped when

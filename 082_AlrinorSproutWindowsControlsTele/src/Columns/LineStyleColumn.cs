@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
       var control = new LineStyleSelector
       {
         HorizontalAlignment = HorizontalAlignment.Stretch,
-        ValueSource = SelectorValueSource.DefaultLinestyles,
+        ValueSource = SelectorValueSource.Custom,
         HasLayer = false,
         HasCode = false
       };

@@ -66,7 +66,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
             var lineThicknessSelector = new LineThicknessSelector()
             {
                 HorizontalAlignment = HorizontalAlignment.Stretch,
-                ValueSource = SelectorValueSource.VectorGraphicsOnLeft,
+                ValueSource = SelectorValueSource.Custom,
                 HasLayer = false,
                 HasCode = false,
             };

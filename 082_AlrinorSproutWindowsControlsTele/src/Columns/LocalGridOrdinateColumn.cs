@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
                                                                                                      nameof(OrdinateKind),
                                                                                                      typeof(OrdinateKind),
                                                                                                      typeof(LocalGridOrdinateColumn),
-                                                                                                     new PropertyMetadata(OrdinateKind.None, OnOrdinateKindPropertyChanged)
+                                                                                                     new PropertyMetadata(OrdinateKind.Undefined, OnOrdinateKindPropertyChanged)
             );
 
         private readonly OrdinateParameter ordinateParameter;
@@ -84,11 +84,11 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
             // the kind before calling.
             switch (OrdinateKind)
             {
-                case OrdinateKind.X:
+                case OrdinateKind.FirstOrdinate:
                     return !string.Equals(ordinateParameter.FirstLocalGridHeader, newOrdinateParameter.FirstLocalGridHeader);
-                case OrdinateKind.Y:
+                case OrdinateKind.SecondOrdinate:
                     return !string.Equals(ordinateParameter.SecondLocalGridHeader, newOrdinateParameter.SecondLocalGridHeader);
-                case OrdinateKind.Z:
+                case OrdinateKind.ThirdOrdinate:
                     return !string.Equals(ordinateParameter.ThirdLocalGridHeader, newOrdinateParameter.ThirdLocalGridHeader);
             }
             throw new ArgumentOutOfRangeException();
@@ -117,11 +117,11 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
 
             switch (ordinateKind)
             {
-                case OrdinateKind.X:
+                case OrdinateKind.FirstOrdinate:
                     return ordinateParameter.FirstLocalGridHeader;
-                case OrdinateKind.Y:
+                case OrdinateKind.SecondOrdinate:
                     return ordinateParameter.SecondLocalGridHeader;
-                case OrdinateKind.Z:
+                case OrdinateKind.ThirdOrdinate:
                     return ordinateParameter.ThirdLocalGridHeader;
                 default:
                     return string.Empty;

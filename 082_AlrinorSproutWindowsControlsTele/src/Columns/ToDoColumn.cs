@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Columns
       // are not read.
       return new TextBlock
       {
-        Text = Resources.CellElementText_TODO,
+        Text = Properties.Resources.CellElementText_TODO,
         FontWeight = FontWeights.Bold
       };
     }

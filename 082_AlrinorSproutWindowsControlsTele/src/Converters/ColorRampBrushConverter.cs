@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Converters
 			}
 
 			ColorMode colorMode = values.Length > 1 && values[1] is ColorMode ? (ColorMode)values[1] : ColorMode.Default;
-			var distributionKind = values.Length > 2 && values[2] is ColorDistributionKind ? (ColorDistributionKind)values[2] : ColorDistributionKind.AllAlike;
+			var distributionKind = values.Length > 2 && values[2] is ColorDistributionKind ? (ColorDistributionKind)values[2] : ColorDistributionKind.Continuous;
 
 			return CreateBrush(colorRamp, colorMode, distributionKind);
 		}
@@ -83,7 +83,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Converters
 
 			GradientStopCollection gradientStopCollection;
 
-			if (colorMode != ColorMode.CutFillMap)
+			if (colorMode != ColorMode.CutFillMapTolerance)
 			{
 				gradientStopCollection = AddDefaultGradientStops(colorRampItems, colorDistributionKind);
 			}

@@ -14,6 +14,8 @@ using Color = Alrinor.Sprout.Media.Color;
 
 namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 {
+    using BitmapUtilities = Alrinor.Sprout.Windows.Controls.Telerik.Media.Utilities.BitmapUtilities;
+
     /// <summary>
     /// Shows one colour channel of PaletteColor as a gradient strip, a fill bar sized to the value,
     /// and an editable number; ColorComponentType picks the channel.
@@ -186,35 +188,35 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
             this.amount.Fill = this.AmountBrush;
             switch (this.ColorComponentType)
             {
-                case ColorComponentType.A:
+                case ColorComponentType.Alpha:
                     this.amount.Width = Lerp(ahsb.Alpha, 0, this.textBlock.ActualWidth, 0, 255);
                     this.textBox.Text = ahsb.Alpha.ToString(CultureInfo.InvariantCulture);
                     break;
-                case ColorComponentType.R:
+                case ColorComponentType.Red:
                     this.amount.Width = Lerp(color.R, 0, this.textBlock.ActualWidth, 0, 255);
                     this.textBox.Text = color.R.ToString(CultureInfo.InvariantCulture);
                     break;
-                case ColorComponentType.G:
+                case ColorComponentType.Green:
                     this.amount.Width = Lerp(color.G, 0, this.textBlock.ActualWidth, 0, 255);
                     this.textBox.Text = color.G.ToString(CultureInfo.InvariantCulture);
                     break;
-                case ColorComponentType.B:
+                case ColorComponentType.Blue:
                     this.amount.Width = Lerp(color.B, 0, this.textBlock.ActualWidth, 0, 255);
                     this.textBox.Text = color.B.ToString(CultureInfo.InvariantCulture);
                     break;
-                case ColorComponentType.H:
+                case ColorComponentType.Hue:
                     this.amount.Width = Lerp(ahsb.Hue, 0, this.textBlock.ActualWidth, 0, 360);
                     this.textBox.Text = System.Math.Round(ahsb.Hue).ToString(CultureInfo.InvariantCulture);
                     break;
-                case ColorComponentType.S:
+                case ColorComponentType.Saturation:
                     this.amount.Width = Lerp(ahsb.Saturation, 0, this.textBlock.ActualWidth, 0, 100);
                     this.textBox.Text = ahsb.Saturation.ToString(CultureInfo.InvariantCulture);
                     break;
-                case ColorComponentType.V:
+                case ColorComponentType.Brightness:
                     this.amount.Width = Lerp(ahsb.Brightness, 0, this.textBlock.ActualWidth, 0, 100);
                     this.textBox.Text = ahsb.Brightness.ToString(CultureInfo.InvariantCulture);
                     break;
-                case ColorComponentType.HslS:
+                case ColorComponentType.Luminance:
                     // HslS fills and shows HSL lightness scaled to 0..100; hsl.L = 0.42 shows 42.
                     this.amount.Width = Lerp(hsl.L * 100, 0, this.textBlock.ActualWidth, 0, 100);
                     this.textBox.Text = System.Math.Round(hsl.L * 100).ToString(CultureInfo.InvariantCulture);
@@ -235,47 +237,47 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
                     var index = srand - (y * width + x);
                     switch (this.ColorComponentType)
                     {
-                        case ColorComponentType.A:
+                        case ColorComponentType.Alpha:
                             // Combined with the mirrored index, the channel runs 0 at the left to
                             // 255 at the right; x = 0 gives 255 written to the right edge.
                             var a = (byte)System.Math.Round((1 - (double)x / width) * 255);
                             data[index] = doubleColor.Modify(a: a)
                                                      .ToArgb();
                             break;
-                        case ColorComponentType.R:
+                        case ColorComponentType.Red:
                             var r = (byte)System.Math.Round((1 - (double)x / width) * 255);
                             data[index] = doubleColor.Modify(r: r)
                                                      .ToArgb();
                             break;
-                        case ColorComponentType.G:
+                        case ColorComponentType.Green:
                             var g = (byte)System.Math.Round((1 - (double)x / width) * 255);
                             data[index] = doubleColor.Modify(g: g)
                                                      .ToArgb();
                             break;
-                        case ColorComponentType.B:
+                        case ColorComponentType.Blue:
                             var b = (byte)System.Math.Round((1 - (double)x / width) * 255);
                             data[index] = doubleColor.Modify(b: b)
                                                      .ToArgb();
                             break;
-                        case ColorComponentType.H:
+                        case ColorComponentType.Hue:
                             // Hue spans 0..360 across the width and lightness changes down the
                             // height, so this strip is a two-dimensional hue field.
                             var hueColor = new AHSL(1, x / ((double)width / 360), 1, 1 - (double)y / height);
                             data[index] = hueColor.ToDoubleColor().ToArgb();
                             break;
-                        case ColorComponentType.S:
+                        case ColorComponentType.Saturation:
                             var saturation = 1 - (double)x / width;
                             data[index] = ahsb.Modify(saturation: saturation)
                                               .ToDoubleColor()
                                               .ToArgb();
                             break;
-                        case ColorComponentType.V:
+                        case ColorComponentType.Brightness:
                             var brightness = 1 - (double)x / width;
                             data[index] = ahsb.Modify(brightness: brightness)
                                               .ToDoubleColor()
                                               .ToArgb();
                             break;
-                        case ColorComponentType.HslS:
+                        case ColorComponentType.Luminance:
                             // hsl is reused across pixels; its L is overwritten each time and is
                             // not read again after this loop.
                             hsl.L = 1 - (double)x / width;
@@ -353,7 +355,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
             // current value back into the box, which rejects bad input.
             switch (this.ColorComponentType)
             {
-                case ColorComponentType.A:
+                case ColorComponentType.Alpha:
                     if (byte.TryParse(this.textBox.Text, out var a))
                     {
                         // Returning on an equal value stops an endless loop when the text is
@@ -369,7 +371,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 
                     this.textBox.Text = this.PaletteColor.Alpha.ToString(CultureInfo.InvariantCulture);
                     break;
-                case ColorComponentType.R:
+                case ColorComponentType.Red:
                     // R, G and B accept decimals in [0, 256); a value equal to the current one to
                     // one decimal place is not applied and the box is reset to Color's channel.
                     if (double.TryParse(this.textBox.Text, out var r) == false ||
@@ -383,7 +385,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 
                     this.PaletteColor.R = r;
                     break;
-                case ColorComponentType.G:
+                case ColorComponentType.Green:
                     if (double.TryParse(this.textBox.Text, out var g) == false ||
                         g < 0 ||
                         g >= 256 ||
@@ -395,7 +397,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 
                     this.PaletteColor.G = g;
                     break;
-                case ColorComponentType.B:
+                case ColorComponentType.Blue:
                     if (double.TryParse(this.textBox.Text, out var b) == false ||
                         b < 0 ||
                         b >= 256 ||
@@ -407,7 +409,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 
                     this.PaletteColor.B = b;
                     break;
-                case ColorComponentType.H:
+                case ColorComponentType.Hue:
                     // Hue accepts [0, 361), so 360.5 passes while 361 is rejected.
                     if (double.TryParse(this.textBox.Text, out var h) == false ||
                         h < 0 ||
@@ -420,7 +422,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 
                     this.PaletteColor.Hue = h;
                     break;
-                case ColorComponentType.S:
+                case ColorComponentType.Saturation:
                     // Saturation and brightness accept only whole numbers 0..255 through byte
                     // parsing; anything else restores the current value.
                     if (byte.TryParse(this.textBox.Text, out var s))
@@ -436,7 +438,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 
                     this.textBox.Text = this.PaletteColor.Saturation.ToString(CultureInfo.InvariantCulture);
                     break;
-                case ColorComponentType.V:
+                case ColorComponentType.Brightness:
                     if (byte.TryParse(this.textBox.Text, out var v))
                     {
                         if (this.PaletteColor.Brightness == v)

@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 
         #region Fields
 
-        private readonly EnumViewModel colorRepresentationViewModel = new EnumViewModel(typeof(ColorRepresentationType), ColorRepresentationType.Rgb);
+        private readonly EnumViewModel colorRepresentationViewModel = new EnumViewModel(typeof(ColorRepresentationType), ColorRepresentationType.Argb);
 
         private color color;
 
@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
             }
         }
 
-        public bool IsHsbMode => this.selectedColorRepresentation == ColorRepresentationType.Hsb;
+        public bool IsHsbMode => this.selectedColorRepresentation == ColorRepresentationType.Ahsb;
 
         public bool IsNoColorVisible
         {
@@ -149,7 +149,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
             set { this.SetValue(IsNoColorVisibleProperty, value); }
         }
 
-        public bool IsRgbMode => this.selectedColorRepresentation == ColorRepresentationType.Rgb;
+        public bool IsRgbMode => this.selectedColorRepresentation == ColorRepresentationType.Argb;
 
         public Palette Palette
         {

@@ -18,6 +18,8 @@ using System.Linq;
 
 namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
 {
+    using BitmapUtilities = Alrinor.Sprout.Windows.Controls.Telerik.Media.Utilities.BitmapUtilities;
+
     /// <summary>
     /// Represents a color wheel that allows users to select a color.
     /// </summary>
@@ -117,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
             this.SelectedColor = Alrinor.Sprout.Media.Color.FromRgb(0, 0, 255);
             // Wheel reads Palette?.Wheel, so it is still null at this point and Create receives
             // that null.
-            this.Palette = Alrinor.Sprout.Windows.Controls.Telerik.Media.Utilities.Palette.Create(this.Wheel, this.SelectedColor, ColorSchemaType.Monochrome, 1, 0.8, 1.0);
+            this.Palette = Alrinor.Sprout.Windows.Controls.Telerik.Media.Utilities.Palette.Create(this.Wheel, this.SelectedColor, ColorSchemaType.Monochromatic, 1, 0.8, 1.0);
             this.IsTabStop = true;
         }
 
@@ -447,7 +449,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
             var selectedPaletteColor = this.Palette.Colors[i];
             switch (this.Palette.Schema)
             {
-                case ColorSchemaType.Monochrome:
+                case ColorSchemaType.Monochromatic:
                     this.Palette.BaseAngle = ColorUtilities.GetAngleFromPoint(currentPoint, this.Radius, AngleShift);
                     break;
                 case ColorSchemaType.Gradient:
@@ -483,9 +485,9 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
                                 this.Palette.Angle += ColorUtilities.GetAngleFromPoint(currentPoint, this.Radius, AngleShift) - ColorUtilities.GetAngleFromPoint(previousPoint, this.Radius, AngleShift);
                                 break;
                             case ColorSchemaType.Neutral:
-                            case ColorSchemaType.Contrasting:
+                            case ColorSchemaType.Complementary:
                             case ColorSchemaType.Analogous:
-                            case ColorSchemaType.Triad:
+                            case ColorSchemaType.Triadic:
                                 this.Palette.BaseAngle += ColorUtilities.GetAngleFromPoint(currentPoint, this.Radius, AngleShift) - ColorUtilities.GetAngleFromPoint(previousPoint, this.Radius, AngleShift);
                                 break;
                         }

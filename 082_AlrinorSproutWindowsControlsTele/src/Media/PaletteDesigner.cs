@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
         private readonly EnumViewModel colorRepresentationViewModel =
             new EnumViewModel(
                 typeof(ColorRepresentationType),
-                ColorRepresentationType.Rgb);
+                ColorRepresentationType.Argb);
 
         private ColorRepresentationType selectedColorRepresentation;
 
@@ -106,9 +106,9 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.Media
         /// IsHsbMode and IsRgbMode are derived from selectedColorRepresentation and are raised from
         /// its setter, not on their own.
         /// </summary>
-        public bool IsHsbMode => this.selectedColorRepresentation == ColorRepresentationType.Hsb;
+        public bool IsHsbMode => this.selectedColorRepresentation == ColorRepresentationType.Ahsb;
 
-        public bool IsRgbMode => this.selectedColorRepresentation == ColorRepresentationType.Rgb;
+        public bool IsRgbMode => this.selectedColorRepresentation == ColorRepresentationType.Argb;
 
         public WheelPaintMethod PaintMethod
         {

@@ -16,5 +16,12 @@ namespace PortableDeviceApiLib
 		void SendCommand([In] uint dwFlags, [In, MarshalAs(UnmanagedType.Interface)] IPortableDeviceValues pParameters, [MarshalAs(UnmanagedType.Interface)] out IPortableDeviceValues ppResults);
 
 		void Content([MarshalAs(UnmanagedType.Interface)] out IPortableDeviceContent ppContent);
+
+		// Capabilities and Cancel hold their vtable slots before Close.
+		void Capabilities([MarshalAs(UnmanagedType.Interface)] out object ppCapabilities);
+
+		void Cancel();
+
+		void Close();
 	}
 }

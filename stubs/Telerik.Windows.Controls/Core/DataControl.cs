@@ -11,7 +11,7 @@ namespace Telerik.Windows.Controls
     public abstract class DataControl : Control
     {
         public static readonly DependencyProperty ItemsSourceProperty =
-            DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(DataControl), new PropertyMetadata(null));
+            DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(DataControl), new PropertyMetadata(null, (d, e) => ((DataControl)d).Items.SetSource((IEnumerable)e.NewValue)));
 
         public static readonly DependencyProperty SelectedItemProperty =
             DependencyProperty.Register("SelectedItem", typeof(object), typeof(DataControl), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedItemChanged));
@@ -33,6 +33,11 @@ namespace Telerik.Windows.Controls
         }
 
         public ObservableCollection<object> SelectedItems => this.selectedItems;
+
+        /// <summary>
+        /// Gets the items the control shows, read from its items source.
+        /// </summary>
+        public DataItemCollection Items { get; } = new DataItemCollection();
 
         public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
 

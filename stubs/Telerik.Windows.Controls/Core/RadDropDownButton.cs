@@ -25,9 +25,26 @@ namespace Telerik.Windows.Controls
             set => this.SetValue(IsOpenProperty, value);
         }
 
+        public event RoutedEventHandler DropDownOpening;
+
+        public event RoutedEventHandler DropDownOpened;
+
+        public event RoutedEventHandler DropDownClosed;
+
         protected override void OnClick()
         {
-            this.IsOpen = !this.IsOpen;
+            if (!this.IsOpen)
+            {
+                this.DropDownOpening?.Invoke(this, new RoutedEventArgs());
+                this.IsOpen = true;
+                this.DropDownOpened?.Invoke(this, new RoutedEventArgs());
+            }
+            else
+            {
+                this.IsOpen = false;
+                this.DropDownClosed?.Invoke(this, new RoutedEventArgs());
+            }
+
             base.OnClick();
         }
     }

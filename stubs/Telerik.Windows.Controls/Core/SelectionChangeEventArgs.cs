@@ -1,6 +1,7 @@
 // Stands in for Telerik.Windows.Controls.SelectionChangeEventArgs of Telerik UI for WPF: the items added to and removed from a data control's selection.
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 namespace Telerik.Windows.Controls
 {
@@ -8,12 +9,12 @@ namespace Telerik.Windows.Controls
     {
         public SelectionChangeEventArgs(IList<object> removedItems, IList<object> addedItems)
         {
-            this.RemovedItems = removedItems;
-            this.AddedItems = addedItems;
+            this.RemovedItems = new ReadOnlyCollection<object>(removedItems);
+            this.AddedItems = new ReadOnlyCollection<object>(addedItems);
         }
 
-        public IList<object> AddedItems { get; }
+        public ReadOnlyCollection<object> AddedItems { get; }
 
-        public IList<object> RemovedItems { get; }
+        public ReadOnlyCollection<object> RemovedItems { get; }
     }
 }

@@ -12,6 +12,9 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty IsActiveProperty =
             DependencyProperty.Register("IsActive", typeof(bool), typeof(RadPane), new PropertyMetadata(false));
 
+        public static readonly DependencyProperty IsFloatingProperty =
+            DependencyProperty.Register("IsFloating", typeof(bool), typeof(RadPane), new PropertyMetadata(false));
+
         public static readonly RoutedEvent StateChangedEvent =
             EventManager.RegisterRoutedEvent("StateChanged", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(RadPane));
 
@@ -25,6 +28,12 @@ namespace Telerik.Windows.Controls
         {
             get => (bool)this.GetValue(IsHiddenProperty);
             set => this.SetValue(IsHiddenProperty, value);
+        }
+
+        public bool IsFloating
+        {
+            get => (bool)this.GetValue(IsFloatingProperty);
+            set => this.SetValue(IsFloatingProperty, value);
         }
 
         public bool IsActive

@@ -7,6 +7,12 @@ namespace Telerik.Windows.Controls
 {
     public class RadCalendar : Calendar
     {
+        public event SelectionChangedEventHandler SelectionChanged;
 
+        protected override void OnSelectedDatesChanged(SelectionChangedEventArgs e)
+        {
+            base.OnSelectedDatesChanged(e);
+            this.SelectionChanged?.Invoke(this, e);
+        }
     }
 }

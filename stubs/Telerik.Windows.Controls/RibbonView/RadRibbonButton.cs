@@ -7,6 +7,13 @@ namespace Telerik.Windows.Controls
 {
     public class RadRibbonButton : RadButton
     {
+        public static readonly DependencyProperty SmallImageProperty =
+            DependencyProperty.Register("SmallImage", typeof(System.Windows.Media.ImageSource), typeof(RadRibbonButton), new PropertyMetadata(null));
 
+        public System.Windows.Media.ImageSource SmallImage
+        {
+            get => (System.Windows.Media.ImageSource)this.GetValue(SmallImageProperty);
+            set => this.SetValue(SmallImageProperty, value);
+        }
     }
 }

@@ -5,6 +5,8 @@ using System.Windows.Media;
 
 namespace Alrinor.Sprout.Windows.Controls.Telerik.Media.Utilities
 {
+    using ColorWheel = Alrinor.Sprout.Media.ColorWheel;
+
     /// <summary>
     /// Set of helper functions for RadColorControls.
     /// </summary>

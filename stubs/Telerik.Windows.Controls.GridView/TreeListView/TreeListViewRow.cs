@@ -1,0 +1,10 @@
+// Stands in for Telerik.Windows.Controls.TreeListView.TreeListViewRow of Telerik UI for WPF: one row of a tree list view.
+using Telerik.Windows.Controls.GridView;
+
+namespace Telerik.Windows.Controls.TreeListView
+{
+    public class TreeListViewRow : GridViewRowItem
+    {
+        public bool IsExpanded { get; set; }
+    }
+}
