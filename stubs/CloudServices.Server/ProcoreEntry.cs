@@ -1,4 +1,4 @@
-// A folder or file kept by the Procore stand-in (ProcoreServer).
+// A folder or file kept by the Procore and BIM 360 stand-ins (ProcoreServer, Bim360Server).
 using System;
 using System.Collections.Generic;
 

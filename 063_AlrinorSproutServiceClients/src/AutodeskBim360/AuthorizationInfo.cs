@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
     /// <summary>
     /// Wraps authorization information for Autodesk BIM360.
     /// </summary>
-    internal sealed class AuthorizationInfo
+    internal sealed partial class AuthorizationInfo
     {
         /// <summary>
         /// Callback URL passed to Autodesk BIM360, which redirects to this url when authentication completes.
@@ -118,10 +118,10 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
             // with. Changing the key makes tokens saved earlier unreadable.
             AuthorizationInfo authorization = new AuthorizationInfo
             {
-                AccessToken = oAuth2Settings.AccessToken.Decrypt(KeyFile.Key).ConvertToString()
+                AccessToken = oAuth2Settings.AccessToken.Decrypt(KeyFile.Key)
             };
 
-            authorization.RefreshToken = oAuth2Settings.RefreshToken.Decrypt(KeyFile.Key).ConvertToString();
+            authorization.RefreshToken = oAuth2Settings.RefreshToken.Decrypt(KeyFile.Key);
 
             // Issued and ExpiresIn are copied as they are, not recalculated. A restored token
             // keeps its original expiry, and IsValid may already be false after loading.

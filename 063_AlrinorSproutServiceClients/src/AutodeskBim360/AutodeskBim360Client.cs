@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
             httpListener.Start();
             // GetAuthorizationCode runs when the browser redirect arrives, and UpdateAuthorization
             // is passed along as the async state for it. Only one request is accepted per call.
-            httpListener.BeginGetContext(GetAuthorizationCode, new AuthorizationInfoDelegate(UpdateAuthorization));
+            httpListener.BeginGetContext(StartHttpListener, new AuthorizationInfoDelegate(UpdateAuthorization));
 
             // The browser is opened only after the listener has started, so the redirect carrying
             // the code can't arrive before anything is listening.
@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
                     AuthorizationInfo.ClientId,
                     AuthorizationInfo.ClientSecret,
                     "refresh_token",
-                    oAuth2Settings.RefreshToken,
+                    AuthorizationInfo.ToAuthorizationInfo(oAuth2Settings).RefreshToken,
                     Scopes);
 
                 // A missing or non-200 refresh response drops the current authorization instead of

@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Service.Clients.Bricsys247
     using NLog;
     using RestSharp;
     using RestSharp.Authenticators;
-    using RestSharp.Deserializers;
+    using JsonDeserializer = RestSharp.Serialization.Json.JsonSerializer;
     using SevenZip;
     using System;
     using System.Collections.Generic;

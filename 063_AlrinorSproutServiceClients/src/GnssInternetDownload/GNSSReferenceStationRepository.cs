@@ -148,8 +148,8 @@ namespace Alrinor.Sprout.Service.Clients.GnssInternetDownload
                 // latitude after the ellipsoidal conversion.
                 var referenceStations =
                     this.service.GetNearestStations(
-                        positionInEllipsoidal.Y.ToLongitude(),
-                        positionInEllipsoidal.X.ToLatitude(),
+                        positionInEllipsoidal.Y.ToLongitude(AngularUnit.Radians),
+                        positionInEllipsoidal.X.ToLatitude(AngularUnit.Radians),
                         radius,
                         dataProviders?.ToArray());
 

@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+
+namespace Alrinor.Sprout.Service.Contracts.Telematics
+{
+    /// <summary>
+    /// A design file of a telematics project.
+    /// </summary>
+    public class Design
+    {
+        public Guid Id { get; set; }
+
+        public string Name { get; set; }
+
+        public byte[] Content { get; set; }
+
+        /// <summary>
+        /// Writes the design's content to <paramref name="stream"/>.
+        /// </summary>
+        public void Export(Stream stream)
+        {
+            if (Content != null)
+            {
+                stream.Write(Content, 0, Content.Length);
+            }
+        }
+    }
+}
