@@ -8,8 +8,11 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
     /// transformation set's evaluator. Without an evaluator only the position's own system is known.
     /// Grid values are northing (X) and easting (Y); ellipsoidal ones latitude, longitude and height.
     /// </summary>
-    internal sealed class CoordinateTransformationResult : ICoordinateTransformationResult
+    public sealed class CoordinateTransformationResult : ICoordinateTransformationResult
     {
+        /// <summary>The result for no position: every value is unknown (NaN, no converted positions).</summary>
+        public static readonly CoordinateTransformationResult Empty = new CoordinateTransformationResult(null, null, false, false);
+
         private readonly IPosition position;
         private readonly ITransformationSetEvaluator evaluator;
         private readonly bool hasGeoidModel;
