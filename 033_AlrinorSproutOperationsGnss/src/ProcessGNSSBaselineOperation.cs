@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Acquisition.Observation;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Persistence;

@@ -1,6 +1,5 @@
 namespace Alrinor.Sprout.Dom.Windows {
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Serialization;
     using System;
     using C = System.Diagnostics.CodeAnalysis.SuppressMessageAttribute;
 

@@ -7,10 +7,7 @@ namespace Alrinor.Sprout.Dom.Windows
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.Windows;
-    using Alrinor.Sprout.Model.Graph;
     using Alrinor.Sprout.Model.Windows;
-    using Alrinor.Sprout.Model.Windows.Graph;
 
     [Alrinor.Sprout.Model.MetadataType(typeof(AuditLogEntryMetadata))]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]

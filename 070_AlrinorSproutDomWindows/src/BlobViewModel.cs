@@ -8,10 +8,7 @@ namespace Alrinor.Sprout.Dom.Windows
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.Windows;
-    using Alrinor.Sprout.Model.Generic;
     using Alrinor.Sprout.Model.Windows;
-    using Alrinor.Sprout.Model.Windows.Generic;
 
     [Alrinor.Sprout.Model.MetadataType(typeof(BlobMetadata))]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]

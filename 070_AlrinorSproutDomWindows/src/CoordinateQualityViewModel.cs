@@ -67,6 +67,26 @@ namespace Alrinor.Sprout.Dom.Windows
             set { this.SetDomainObjectValue(ref this.q33, value); }
         }
 
+        public double StandardDeviationX
+        {
+            get { return this.standardDeviationX; }
+            set { this.SetDomainObjectValue(ref this.standardDeviationX, value); }
+        }
+
+        public double StandardDeviationY
+        {
+            get { return this.standardDeviationY; }
+            set { this.SetDomainObjectValue(ref this.standardDeviationY, value); }
+        }
+
+        public double StandardDeviationZ
+        {
+            get { return this.standardDeviationZ; }
+            set { this.SetDomainObjectValue(ref this.standardDeviationZ, value); }
+        }
+
+        private double standardDeviationX = double.NaN, standardDeviationY = double.NaN, standardDeviationZ = double.NaN;
+
         #endregion Properties borrowed from ICoordinateQuality
 
         public double this[int index]

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Dom.Windows
 
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
     [Alrinor.Sprout.Model.MetadataType(typeof(EntityMetadata))]
-    public abstract partial class EntityViewModel : Alrinor.Sprout.Model.Windows.SproutDomainViewModel, Alrinor.Sprout.Dom.Extended.IContainsExtendedDomainObject, Alrinor.Sprout.Model.IEntity, Alrinor.Sprout.Model.Identifyable, Alrinor.Sprout.Model.IMetadataProvider 
+    public abstract partial class EntityViewModel : Alrinor.Sprout.Model.Windows.SproutDomainViewModel, IContainsExtendedDomainObject, Alrinor.Sprout.Model.IEntity, Alrinor.Sprout.Model.Identifyable, Alrinor.Sprout.Model.IMetadataProvider 
     {
         static EntityViewModel()
         {
@@ -118,5 +118,12 @@ namespace Alrinor.Sprout.Dom.Windows
         private ExtendedDomainObjectProvider extendedDomainObjectProvider;
 
         private DateTime lastModified;
+
+        // Boxes an entity into its namesake view model of this assembly (the domain class name with "ViewModel").
+        private static ISproutDomainViewModel CreateEntityViewModel(Type type, IDomainObject simpleObject, BoxingContext boxingContext)
+        {
+            var viewModelType = System.Linq.Enumerable.First(typeof(EntityViewModel).Assembly.GetTypes(), t => !t.IsAbstract && t.Name == simpleObject.GetType().Name + "ViewModel");
+            return (ISproutDomainViewModel)Activator.CreateInstance(viewModelType, simpleObject);
+        }
 	}
 }

@@ -162,6 +162,8 @@ namespace Alrinor.Sprout.Dom.Windows
       {
         return ((IMeasurement) this).SourceTechnicalPoint();
       }
+      // GNSS positions keep their own point and override the setter.
+      set { }
     }
 
     public string TargetPointId
@@ -178,6 +180,8 @@ namespace Alrinor.Sprout.Dom.Windows
       {
         return ((IMeasurement) this).TargetTechnicalPoint();
       }
+      // GNSS positions keep their own point and override the setter.
+      set { }
     }
 
     protected MeasurementEntityViewModel()

@@ -6,11 +6,8 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Model.Windows;
 using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Contracts.Extensions;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Dom.Contracts;
-using Alrinor.Sprout.Dom.Serialization;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace;
 namespace Alrinor.Sprout.Dom.Windows

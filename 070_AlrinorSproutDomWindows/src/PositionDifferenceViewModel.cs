@@ -5,8 +5,6 @@ namespace Alrinor.Sprout.Dom.Windows
   using Alrinor.Sprout.Media;
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Model.Constraints;
-  using Alrinor.Sprout.Model.Models;
-  using Alrinor.Sprout.Model.Persistence;
   using Alrinor.Sprout.Model.Windows;
   using System;
   using System.CodeDom.Compiler;

@@ -1,8 +1,6 @@
 namespace Alrinor.Sprout.Dom.Windows
 {
   using Alrinor.Sprout.Model;
-  using Alrinor.Sprout.Model.Models;
-  using Alrinor.Sprout.Model.Persistence;
   using Alrinor.Sprout.Model.Windows;
   using System;
 
@@ -19,6 +17,13 @@ namespace Alrinor.Sprout.Dom.Windows
 
       // Binding reads the wrapped record through BoxedObject.
       this.BoxedObject = boxedObject;
+    }
+
+    // The record's own time stamp is written through; the entity view model exposes it read-only.
+    DateTime IPredefinedDataSource.LastModified
+    {
+      get { return this.LastModified; }
+      set { ((IPredefinedDataSource)this.BoxedObject).LastModified = value; }
     }
   }
 }

@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Dom.Windows
     using Geometry;
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.ComponentModel.ViewModels;
-    using Alrinor.Sprout.ComponentModel.Windows;
     using Media;
     using System;
     using System.Collections.Generic;

@@ -2,9 +2,6 @@ namespace Alrinor.Sprout.Dom.Windows
 {
   using Alrinor.Sprout.Media;
   using Alrinor.Sprout.Model;
-  using Alrinor.Sprout.Model.Configuration;
-  using Alrinor.Sprout.Model.Models;
-  using Alrinor.Sprout.Model.Persistence;
   using Alrinor.Sprout.Model.Windows;
   using Alrinor.Sprout.Utility;
   using System;

@@ -395,7 +395,7 @@ using System.CodeDom.Compiler;namespace Alrinor.Sprout.Dom.Windows.Tps.Applicati
 
       set
       {
-        DoubleWrapConstraint.Ensure(ref value, -2 * Math.PI, 2 * Math.PI);
+        DoubleWrapConstraint.Ensure(ref value, -2 * System.Math.PI, 2 * System.Math.PI);
 
         if (object.Equals(value, this.reducedOrientation)) return;
         this.reducedOrientation = value;

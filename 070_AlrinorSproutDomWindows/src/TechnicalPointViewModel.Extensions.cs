@@ -8,7 +8,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Extensions;
 using Alrinor.Sprout.Math;
 
 namespace Alrinor.Sprout.Dom.Windows

@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Dom.Windows {
     using System.ComponentModel;
     using C = System.Diagnostics.CodeAnalysis.SuppressMessageAttribute;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Serialization;
     using Alrinor.Sprout.Model.Windows;
     using Alrinor.Sprout.ComponentModel.Validation;
     using Alrinor.Sprout.ComponentModel.ViewModels;
@@ -59,7 +58,7 @@ namespace Alrinor.Sprout.Dom.Windows {
         }
 
         /// <inheritdoc/>
-        public Features.ILayer Layer {
+        public Dom.Features.ILayer Layer {
             get {
                 return this.layer;
             }
@@ -77,7 +76,7 @@ namespace Alrinor.Sprout.Dom.Windows {
         }
 
         /// <inheritdoc/>
-        public Features.LayerSource LayerSource {
+        public Dom.Features.LayerSource LayerSource {
             get {
                 return this.layerSource;
             }
@@ -118,7 +117,7 @@ namespace Alrinor.Sprout.Dom.Windows {
         /// view model and assumes Value holds a LayerSource.
         /// </summary>
         private void UpdateLayerSource(object sender, PropertyChangedEventArgs e) {
-            this.layerSource = (Features.LayerSource)this.layerSourceViewModel.Value.Value;
+            this.layerSource = (Dom.Features.LayerSource)this.layerSourceViewModel.Value.Value;
             this.RaisePropertyChangedEvent("LayerSource");
         }
 
@@ -274,8 +273,8 @@ namespace Alrinor.Sprout.Dom.Windows {
         #region Fields & Properties
 
         private List<Dom.Coding.ICodeInstance> codeInstances;
-        private Features.ILayer layer;
-        private Features.LayerSource layerSource;
+        private Dom.Features.ILayer layer;
+        private Dom.Features.LayerSource layerSource;
         private Lazy<EnumViewModel> layerSourceViewModel;
         private IList<object> availableCodes;
         private string codeAttributeSummary;

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Dom.Windows
     public class VirtualGroupableViewModel : SproutDomainViewModel, IContainsExtendedDomainObject, IGroupable
     {
         private IDataSource dataSource;
-        private Alrinor.Sprout.Dom.Extended.ExtendedDomainObjectProvider extendedDomainObjectProvider;
+        private ExtendedDomainObjectProvider extendedDomainObjectProvider;
 
         #region Constructors
 

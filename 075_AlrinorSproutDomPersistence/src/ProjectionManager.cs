@@ -46,6 +46,21 @@ namespace Alrinor.Sprout.Dom.Persistence
         private ProjectionManager()
             : base()
         {
+            // Reads the predefined projections from Projections.xml as EllipsoidManager does; no
+            // file, or one that can't be read (logged), gives no predefined projections.
+            this.predefinedProjections = new Dictionary<string, PredefinedProjection>();
+            var fileName = GetPredefinedFullFileName(Reference.PredefinedFileName);
+            try
+            {
+                var items = fileName == null ? null : ReadAndValidate(fileName)?.Projections?.PredefinedProjection;
+                this.predefinedProjections = items?.ToDictionary(p => p.NeutralName.Name) ?? this.predefinedProjections;
+            }
+            catch (Exception e)
+            {
+                Logger.Error(e, "The predefined projections file '{0}' could not be read.", fileName);
+            }
+
+            this.predefinedEntities = this.GetProjections().ToDictionary(p => p.Name);
             // This map is built on first use, so PredefinedEntities must be filled before any
             // parameter lookup. Entities added after that first lookup are never seen by it.
             this.projections = new Lazy<Dictionary<IProjection, Projection>>(this.GetUniqueProjections);

@@ -16,6 +16,12 @@ namespace Alrinor.Sprout.Dom.Persistence
 		/// </summary>
 		private readonly IAdjustmentSettings adjustmentSettings;
 
+		/// <summary>Creates the provider over the given adjustment settings.</summary>
+		public QualityProvider(IAdjustmentSettings adjustmentSettings)
+		{
+			this.adjustmentSettings = adjustmentSettings;
+		}
+
 		#region Methods
 		/// <summary>
 		/// Apply default errors to IGNSSInstrumentSetup.

@@ -46,6 +46,31 @@ namespace Alrinor.Sprout.Dom.Persistence
 		private readonly Dictionary<string, PredefinedTransformation> predefinedTransformationsByName;
 
 		#region Constructors and Destructors
+
+		/// <summary>
+		/// Reads the predefined transformations from the file SourceFileLastModified names, as the
+		/// other managers do; no file, or one that can't be read (logged), gives none.
+		/// </summary>
+		private TransformationManager()
+		{
+			this.predefinedTransformationsByName = new Dictionary<string, PredefinedTransformation>();
+			var fileName = GetPredefinedFullFileName("ITransformationManager.xml");
+			try
+			{
+				var items = fileName == null ? null : ReadAndValidate(fileName)?.Transformations?.PredefinedTransformation;
+				this.predefinedTransformationsByName = items?.ToDictionary(t => t.NeutralName.Name) ?? this.predefinedTransformationsByName;
+			}
+			catch (Exception e)
+			{
+				Logger.Error(e, "The predefined transformations file '{0}' could not be read.", fileName);
+			}
+
+			this.predefinedEntities = this.GetTransformations().ToDictionary(t => t.Name);
+			this.transformations = new Lazy<Dictionary<ITransformation, Transformation>>(() => this.PredefinedEntities.Values
+				.GroupBy(t => (ITransformation)t, TransformationParamComparer.Instance)
+				.ToDictionary(g => g.Key, g => g.First(), TransformationParamComparer.Instance));
+		}
+
 		#endregion
 
 		#region Public Properties

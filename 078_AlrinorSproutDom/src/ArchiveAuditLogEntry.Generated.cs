@@ -114,6 +114,11 @@ namespace Alrinor.Sprout.Dom
 
         private static EqualsBuilder<IArchiveAuditLogEntry> EqualsBuilder;
 
+        static ArchiveAuditLogEntryMetadata()
+        {
+            EqualsBuilder = new EqualsBuilder<IArchiveAuditLogEntry>().Compile();
+        }
+
         public static bool AreEqual(IArchiveAuditLogEntry a, IArchiveAuditLogEntry b)
         {
             return EqualsBuilder.AreInterfaceEqual(a, b) && AuditLogEntryMetadata.AreEqual(a, b);
@@ -125,7 +130,7 @@ namespace Alrinor.Sprout.Dom
         }
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
-            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof (ArchiveAuditLogEntry)));
+            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof (IAuditLogEntry)));
         }
 
         public ArchiveAuditLogEntryMetadata()

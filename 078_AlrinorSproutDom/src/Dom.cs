@@ -217,6 +217,12 @@ namespace Alrinor.Sprout.Dom {
 
     private static Alrinor.Sprout.Utility.EqualsBuilder<Alrinor.Sprout.Dom.IAbstractPoint> EqualsBuilder;
 
+    static AbstractPointMetadata()
+    {
+        properties = new System.Lazy<System.Collections.Generic.IDictionary<string, Alrinor.Sprout.Model.IPropertyMetadata>>(CreateProperties);
+        EqualsBuilder = new Alrinor.Sprout.Utility.EqualsBuilder<Alrinor.Sprout.Dom.IAbstractPoint>().Include(a => a.PointId).Include(a => a.CodeInstances).Include(a => a.Layer).Include(a => a.LayerSource).Compile();
+    }
+
     public override bool AreInterfaceEqual(object a, object b) {
       return Alrinor.Sprout.Dom.AbstractPointMetadata.AreEqual(a as Alrinor.Sprout.Dom.IAbstractPoint, b as Alrinor.Sprout.Dom.IAbstractPoint);
     }

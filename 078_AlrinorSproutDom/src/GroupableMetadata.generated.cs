@@ -15,6 +15,11 @@ namespace Alrinor.Sprout.Dom
 
         private static EqualsBuilder<IGroupable> EqualsBuilder;
 
+        static GroupableMetadata()
+        {
+            EqualsBuilder = new EqualsBuilder<IGroupable>().Include(a => a.DataSource).Compile();
+        }
+
         public override IDictionary<string, IPropertyMetadata> Properties { get { return properties.Value; } }
 
         public override Type DomType { get { return typeof(VirtualGroupable); } }

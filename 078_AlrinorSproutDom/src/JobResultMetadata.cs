@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Dom
         }
         
         private static Dictionary<string, IPropertyMetadata> CreateProperties() {
-            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IJobResult))) {
+            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IResult))) {
                     {
                         "State",
                         new PropertyMetadata<IJobResult, JobResultState>("State", null, CheckedConstraints<JobResultState>.Empty, EnforcedConstraints<JobResultState>.Empty, false)},

@@ -97,7 +97,7 @@ namespace Alrinor.Sprout.Dom
             // Copies the merged property set for the interface, so later changes to this
             // dictionary do not touch the provider's own result.
             return new Dictionary<string, IPropertyMetadata>(
-                TypeMetadataProvider.Instance.GetMergedProperties(typeof(IPredefinedDataSource)));
+                TypeMetadataProvider.Instance.GetMergedProperties(typeof(IDataSource)));
         }
     }
 }

@@ -117,9 +117,9 @@ namespace Alrinor.Sprout.Dom
             return new Dictionary<string, global::Alrinor.Sprout.Model.IPropertyMetadata>(global::Alrinor.Sprout.Model.TypeMetadataProvider.Instance.GetMergedProperties(typeof(IGroupable)))
             {
                 { "DateTime", new global::Alrinor.Sprout.Model.PropertyMetadata<ISetup, System.DateTime>("DateTime", new global::Alrinor.Sprout.Model.Measures.DateTime(), global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<System.DateTime>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<System.DateTime>.Empty, false) },
-                { "Flags", new global::Alrinor.Sprout.Model.PropertyMetadata<ISetup, SetupFlags>("Flags", null, global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<SetupFlags>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<SetupFlags>.Empty, false) },
+                { "SetupFlags", new global::Alrinor.Sprout.Model.PropertyMetadata<ISetup, SetupFlags>("SetupFlags", null, global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<SetupFlags>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<SetupFlags>.Empty, false) },
                 { "TechnicalPoint", new global::Alrinor.Sprout.Model.PropertyMetadata<ISetup, ITechnicalPoint>("TechnicalPoint", null, global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<ITechnicalPoint>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<ITechnicalPoint>.Empty, false) },
-                { "Style", new global::Alrinor.Sprout.Model.PropertyMetadata<ISetup, ISetupStyle>("Style", null, global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<ISetupStyle>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<ISetupStyle>.Empty, false) },
+                { "SetupStyle", new global::Alrinor.Sprout.Model.PropertyMetadata<ISetup, ISetupStyle>("SetupStyle", null, global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<ISetupStyle>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<ISetupStyle>.Empty, false) },
             };
         }
     }

@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Data
         {
             // Null and empty descriptions are both rejected here, but the Description setter
             // accepts either.
-            if (string.IsNullOrEmpty(description)) throw new ArgumentNullException(Resources.DataMessages.ArgumentNullOrEmpty);
+            if (string.IsNullOrEmpty(description)) throw new ArgumentNullException(nameof(description));
 
             this.description = description;
             this.level = level;

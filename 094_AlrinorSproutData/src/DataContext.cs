@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Alrinor.Common.ServiceInterface.Licensing;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Coding;
@@ -23,7 +22,7 @@ namespace Alrinor.Sprout.Data
     /// <summary>
     /// DataContext
     /// </summary>
-    public sealed class DataContext
+    public sealed partial class DataContext
     {
         /// <summary>
         /// Constructor

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Workspace;
@@ -367,7 +368,7 @@ namespace Alrinor.Sprout.Data
 			auditLogEntry.Properties = new Dictionary<string, object>
 			{
 				{ Constants.Properties.FileName, exportResult.FileName }, 
-				{ Constants.Properties.ExportResult, exportResult.ToByteArray(PersistenceSerializerEncoding.Binary) }
+				{ Constants.Properties.ExportResult, exportResult.ToByteArray(PersistenceSerializerEncoding.None) }
 			};
 
 			// Null children are dropped before serializing. If nothing remains, no ExportResults
@@ -379,7 +380,7 @@ namespace Alrinor.Sprout.Data
 			if (aggregatedExportResults != null
 					&& aggregatedExportResults.Count > 0)
 			{
-				auditLogEntry.Properties.Add(Constants.Properties.ExportResults, aggregatedExportResults.ToByteArray(PersistenceSerializerEncoding.Binary));
+				auditLogEntry.Properties.Add(Constants.Properties.ExportResults, aggregatedExportResults.ToByteArray(PersistenceSerializerEncoding.None));
 			}
 
 			if (properties != null)

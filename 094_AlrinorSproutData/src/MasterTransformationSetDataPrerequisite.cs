@@ -9,6 +9,11 @@ namespace Alrinor.Sprout.Data
     /// </summary>
     public sealed class MasterTransformationSetDataPrerequisite : DataPrerequisite
     {
+        public MasterTransformationSetDataPrerequisite()
+            : base(Resources.DataPrerequisite_MasterTransformationSet, DataPrerequisiteLevel.Error)
+        {
+        }
+
         /// <summary>
         /// Checks if the prerequisite is fulfilled
         /// </summary>

@@ -14,5 +14,14 @@ namespace Alrinor.Sprout.Data
 		/// Gets the data format name.
 		/// </summary>
 		public string Name { get; private set; }
+
+		/// <summary>
+		/// Exports the class as an <see cref="IDataExport"/> with the data format name and version.
+		/// </summary>
+		public SproutDataExportAttribute(string name, int version)
+			: base(typeof(IDataExport), version)
+		{
+			this.Name = name;
+		}
 	}
 }

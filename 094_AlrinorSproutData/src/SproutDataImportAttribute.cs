@@ -14,5 +14,14 @@ namespace Alrinor.Sprout.Data
 		/// Gets the data format name.
 		/// </summary>
 		public string Name { get; private set; }
+
+		/// <summary>
+		/// Exports the class as an <see cref="IDataImport"/> with the data format name and version.
+		/// </summary>
+		public SproutDataImportAttribute(string name, int version)
+			: base(typeof(IDataImport), version)
+		{
+			this.Name = name;
+		}
 	}
 }

@@ -3,21 +3,18 @@ namespace Alrinor.Sprout.Operations.Adjustment
     using System;
     using System.Linq;
     using System.Runtime.Serialization;
-    using Extensions;
+    using Alrinor.Sprout.Extensions;
     using Geomatics;
     using Model;
     using Model.Cache;
     using Dom.Tps.Applications;
-    using Model.Filter;
     using Dom.Tps;
     using Utility;
     using Operations;
-    using Operations.Geomatics;
     using Contracts;
     using Dom.Adjustment;
     using Workspace.Cache;
     using Dom;
-    using Extensions.Linq;
 
     /// <summary>
     /// Clears the resulting network adjustment from the operation unit.

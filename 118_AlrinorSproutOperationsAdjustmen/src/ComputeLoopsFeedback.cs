@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Alrinor.Sprout.Dom.Adjustment;
-using Alrinor.Sprout.Operations.Contracts.Helpers;
 
 namespace Alrinor.Sprout.Operations.Adjustment
 {

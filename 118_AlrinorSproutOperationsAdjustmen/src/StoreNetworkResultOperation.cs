@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 throw new ArgumentNullException("adjustmentResult");
             }
 
-            if (EntityExtensions.IsTransient(adjustmentResult))
+            if (Model.MetadataProviderExtensions.IsTransient(adjustmentResult))
             {
                 throw new ArgumentException(Resources.StoreNetworkResultOperation_InvalidIdentity_, "adjustmentResult");
             }
@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 throw new ArgumentNullException("kernelResult");
             }
 
-            if (EntityExtensions.IsTransient(c.adjustmentResult))
+            if (Model.MetadataProviderExtensions.IsTransient(c.adjustmentResult))
             {
                 throw new ArgumentException(Resources.StoreNetworkResultOperation_InvalidIdentity_, "adjustmentResult");
             }

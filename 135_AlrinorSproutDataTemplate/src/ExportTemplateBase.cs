@@ -20,7 +20,6 @@ using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Logging;
 
 using RazorEngine.Templating;
 

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.Imaging
     /// application composition layer.
     /// </summary>
     [SproutModule("Alrinor.Sprout.Data.Imaging")]
-    [ModuleCompositionLayer(CompositionLayer.Application)]
+    [ModuleCompositionLayer(CompositionLayer.Default)]
     internal sealed class Module : ISproutModule
     {
         public void Initialize()

@@ -55,9 +55,10 @@ namespace Alrinor.Sprout.Utility.Events
                 events = this.handlerEvents.Values.ToList();
             }
 
-            foreach (dynamic handlerEvent in events)
+            // Through reflection, not dynamic: the binder can't reach a WeakEvent<T> whose T is internal.
+            foreach (var handlerEvent in events)
             {
-                handlerEvent.Unsubscribe(listener);
+                handlerEvent.GetType().GetMethod(nameof(WeakEvent<object>.Unsubscribe), new[] { typeof(object) }).Invoke(handlerEvent, new[] { listener });
             }
         }
 

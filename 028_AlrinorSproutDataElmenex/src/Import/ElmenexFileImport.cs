@@ -27,6 +27,7 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Utility.Comparer;
 using NLog;
+using JetBrains.Annotations;
 using Dom = Alrinor.Sprout.Dom;
 
 namespace Alrinor.Sprout.Data.Elmenex.Import

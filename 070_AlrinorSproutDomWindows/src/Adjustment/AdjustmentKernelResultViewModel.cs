@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom.Adjustment;
 using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Model;

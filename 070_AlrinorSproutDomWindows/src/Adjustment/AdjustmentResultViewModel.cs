@@ -10,7 +10,6 @@ using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
 
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.Dom.Utilities;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Model;

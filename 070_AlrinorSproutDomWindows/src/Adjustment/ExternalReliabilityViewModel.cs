@@ -13,6 +13,10 @@ namespace Alrinor.Sprout.Dom.Windows.Adjustment
    [MetadataType(typeof (ExternalReliabilityMetadata))]
    public partial class ExternalReliabilityViewModel : SproutDomainViewModel, IExternalReliability, IMetadataProvider, IEquatable<IExternalReliability>
    {
+      protected ExternalReliabilityViewModel()
+      {
+      }
+
       public ExternalReliabilityViewModel(ExternalReliability boxedObject)
         : this()
       {

@@ -7,26 +7,14 @@ using System.Windows;
 using System.Windows.Controls;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel.ViewModels;
-using Alrinor.Sprout.ComponentModel.ViewModels.Editors;
 using Alrinor.Sprout.Dom.Adjustment;
-using Alrinor.Sprout.Dom.Samples;
 using Alrinor.Sprout.Dom.Analysis;
-using Alrinor.Sprout.Dom.Calibration;
-using Alrinor.Sprout.Dom.Construction;
-using Alrinor.Sprout.Dom.Correction;
-using Alrinor.Sprout.Dom.Entities;
-using Alrinor.Sprout.Dom.Solution;
-using Alrinor.Sprout.Dom.Survey;
-using Alrinor.Sprout.Dom.Transformations;
 using Alrinor.Sprout.Dom.Windows.Analysis;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geomatics.Adjustment;
-using Alrinor.Sprout.Geomatics.Adjustment.Cofactor;
-using Alrinor.Sprout.Geomatics.ATRStatistic;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Pcl.Persistence;
 using Alrinor.Sprout.Utility;
 
 

@@ -2,7 +2,6 @@ namespace Alrinor.Sprout.Dom.Windows.Analysis
 {
     using Caliburn.Micro;
     using Alrinor.Sprout.Dom.Analysis;
-    using Alrinor.Sprout.Dom.Management;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Windows;
     using System;

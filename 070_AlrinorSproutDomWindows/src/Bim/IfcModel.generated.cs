@@ -5,8 +5,6 @@ namespace Alrinor.Sprout.Dom.Windows.Bim {
     using System.Xml.Serialization;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Bim;
-    using Alrinor.Sprout.Dom.Bim.Commands;
-    using Alrinor.Sprout.Dom.Windows.Common;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Windows;

@@ -17,6 +17,10 @@ namespace Alrinor.Sprout.Dom.Windows.Bim
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
     public partial class IfcPropertySingleValueViewModel : IfcQuantityViewModel, IIfcPropertySingleValue
     {
+        protected IfcPropertySingleValueViewModel()
+        {
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="IfcPropertySingleValueViewModel"></see> class.
         /// </summary>
@@ -80,7 +84,7 @@ namespace Alrinor.Sprout.Dom.Windows.Bim
         }
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreatePhysicalQuantityViewModel()
         {
-            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Bim.IfcPhysicalQuantity), this.physicalQuantity);
+            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(Alrinor.Sprout.Dom.Bim.IfcPhysicalQuantity), Value = this.physicalQuantity };
             viewModel.PropertyChanged += UpdatePhysicalQuantity;
             return viewModel;
         }

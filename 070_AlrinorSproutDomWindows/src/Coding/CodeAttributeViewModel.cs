@@ -7,8 +7,6 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Gis;
-using Alrinor.Sprout.Media.Windows.ViewModels;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Measures;
 using Alrinor.Sprout.Model.Windows;
@@ -42,6 +40,10 @@ namespace Alrinor.Sprout.Dom.Windows.Coding
 
         // ---------------------------------------------------------
         // constructors
+        protected CodeAttributeViewModel()
+        {
+        }
+
         /// <summary>
         /// Constructor of CodeAttributeViewModel with strong typed parameter.
         /// </summary>

@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Dom.Windows.Persistence;
 using Alrinor.Sprout.Dom.Windows.Properties;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Resource;
 
 namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems
 {

@@ -261,7 +261,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features {
         }
         
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateDistanceUnitViewModel() {
-            Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel result = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(LinearUnit), this.distanceUnit);
+            Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel result = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(LinearUnit), Value = this.distanceUnit };
             result.PropertyChanged += this.UpdateDistanceUnit;
             return result;
         }
@@ -272,7 +272,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features {
         }
         
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateAngularUnitViewModel() {
-            Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel result = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(AngularUnit), this.angularUnit);
+            Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel result = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(AngularUnit), Value = this.angularUnit };
             result.PropertyChanged += this.UpdateAngularUnit;
             return result;
         }
@@ -283,7 +283,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features {
         }
         
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateScalingModeViewModel() {
-            Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel result = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(BlockScalingMode), this.scalingMode);
+            Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel result = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(BlockScalingMode), Value = this.scalingMode };
             result.PropertyChanged += this.UpdateScalingMode;
             return result;
         }

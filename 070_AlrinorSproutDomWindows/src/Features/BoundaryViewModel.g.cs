@@ -2,6 +2,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 {
     using Caliburn.Micro;
     using Alrinor.Sprout.Dom.Features;
+    using IBoundary = Alrinor.Sprout.Dom.Features.IBoundary;
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Model;

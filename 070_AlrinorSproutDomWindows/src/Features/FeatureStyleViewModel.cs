@@ -22,6 +22,10 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 		private System.Lazy<Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel> shadingPatternViewModel;
 		private Alrinor.Sprout.Media.ShadingPattern shadingPattern;
 		private object texture;
+		protected FeatureStyleViewModel()
+		{
+		}
+
 		public FeatureStyleViewModel(Alrinor.Sprout.Dom.Features.FeatureStyle boxedObject) : this()
 		{
 			if (boxedObject == null)
@@ -159,7 +163,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 		}
 		private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateShadingPatternViewModel()
 		{
-			Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel enumViewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Media.ShadingPattern), shadingPattern);
+			Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel enumViewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(Alrinor.Sprout.Media.ShadingPattern), Value = shadingPattern };
 			((Caliburn.Micro.PropertyChangedBase)enumViewModel).PropertyChanged += UpdateShadingPattern;
 			return enumViewModel;
 		}

@@ -1,13 +1,8 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Extended.Scanning;
-using Alrinor.Sprout.Dom.Persistence.Views;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Dom.Tps;
-using Alrinor.Sprout.Dom.Tps.DisplayLayers;
-using Alrinor.Sprout.Extensions.DeviceControl;
-using Alrinor.Sprout.Extensions.DeviceControl.Recording;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;

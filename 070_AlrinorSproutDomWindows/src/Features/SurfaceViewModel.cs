@@ -10,6 +10,7 @@ using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Extended.Features;
 using Alrinor.Sprout.Dom.Features;
+using IBoundary = Alrinor.Sprout.Dom.Features.IBoundary;
 using Alrinor.Sprout.Dom.Windows.Properties;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Media;
@@ -404,6 +405,8 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                 {
                     this.surfaceColorModeViewModel = new Lazy<EnumViewModel>(() => new EnumViewModel(typeof(SurfaceColorMode), this.SurfaceColorMode)
                     {
+                        EnumType = typeof(SurfaceColorMode),
+                        Value = this.SurfaceColorMode,
                         DisplayPredicate = o =>
                         {
                             var extendedSurface = this.Extended as ExtendedSurface;
@@ -536,6 +539,10 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                 }
             }
             return null;
+        }
+
+        protected SurfaceViewModel()
+        {
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 namespace Alrinor.Sprout.Dom.Windows.Gnss {
-    using Alrinor.Sprout.Dom.Windows.Extended;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Extended;
     using Alrinor.Sprout.Dom.Gnss;

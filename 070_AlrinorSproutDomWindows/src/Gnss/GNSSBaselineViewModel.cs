@@ -4,10 +4,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
     using System.Collections.Generic;
     using Alrinor.Sprout.Dom.Windows.Properties;
     using Alrinor.Sprout.Dom.Gnss;
-    using Alrinor.Sprout.Dom.Windows.Helpers;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Geomatics.Base;
-    using Alrinor.Sprout.Geomatics.Base.Coordinates;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.ComponentModel;

@@ -32,6 +32,10 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 
         #region Constructors
 
+        protected GNSSEventDescriptorViewModel()
+        {
+        }
+
         /// <summary>Initializes a new instance of the <see cref="T:Alrinor.Sprout.Dom.Windows.Gnss.GNSSEventDescriptorViewModel"/> class.</summary>
         /// <param name="boxedObject">The <see cref="T:Alrinor.Sprout.Dom.Gnss.GNSSEventDescriptor"/>.</param>
         public GNSSEventDescriptorViewModel(GNSSEventDescriptor boxedObject)

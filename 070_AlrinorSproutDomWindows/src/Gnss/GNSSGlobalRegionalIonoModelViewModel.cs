@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.ComponentModel.ViewModels;
-    using Alrinor.Sprout.ComponentModel.Windows;
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Model;
@@ -60,6 +59,10 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
             {
                 return Epoch.ToDateTime(System.DateTimeKind.Local);
             }
+        }
+
+        protected GNSSGlobalRegionalIonoModelViewModel()
+        {
         }
 
         public GNSSGlobalRegionalIonoModelViewModel(Alrinor.Sprout.Dom.Gnss.GNSSGlobalRegionalIonoModel boxedObject)

@@ -9,10 +9,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Templates;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geometry;
-using Alrinor.Sprout.Math.Geometry.Projection;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 

@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 		{
 			get
 			{
-				return (staticAsKinematicReferenceSolutionKindViewModel ?? (staticAsKinematicReferenceSolutionKindViewModel = new Lazy<Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel>(() => new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(StaticAsKinematicReferenceSolutionKind), StaticAsKinematicReferenceSolutionKind, o => (StaticAsKinematicReferenceSolutionKind)o != StaticAsKinematicReferenceSolutionKind.None))))
+				return (staticAsKinematicReferenceSolutionKindViewModel ?? (staticAsKinematicReferenceSolutionKindViewModel = new Lazy<Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel>(() => new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(StaticAsKinematicReferenceSolutionKind), DisplayPredicate = o => (StaticAsKinematicReferenceSolutionKind)o != StaticAsKinematicReferenceSolutionKind.None, Value = StaticAsKinematicReferenceSolutionKind })))
 					.Value;
 			}
 		}

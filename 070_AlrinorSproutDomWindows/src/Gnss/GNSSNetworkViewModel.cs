@@ -2,6 +2,7 @@
 namespace Alrinor.Sprout.Dom.Windows.Gnss
 {
     using Alrinor.Sprout.Dom.Gnss;
+    using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Windows;
     using Alrinor.Sprout.Utility;

@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 
         internal static void NotifyPropertyChanged(object a, object b)
         {
-            ((DomainViewModelBase) a).RaisePropertyChangedEvent((string) b);
+            ((GNSSProcessingPointResultViewModel) a).RaisePropertyChangedEvent((string) b);
         }
 
         /// <summary>

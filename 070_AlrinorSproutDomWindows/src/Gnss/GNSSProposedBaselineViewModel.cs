@@ -1,6 +1,4 @@
-using Alrinor.Sprout.ComponentModel.Converters;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Windows.Converter;
 using Alrinor.Sprout.Dom.Windows.Gnss;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
@@ -168,7 +166,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
       private Alrinor.Sprout.Dom.Gnss.ProcessingTool processingTool;
       private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateProcessingToolViewModel()
       {
-        var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Gnss.ProcessingTool), processingTool);
+        var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(Alrinor.Sprout.Dom.Gnss.ProcessingTool), Value = processingTool };
         viewModel.PropertyChanged += UpdateProcessingTool;
         return viewModel;
       }

@@ -15,7 +15,6 @@ using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Extensions;
 
 namespace Alrinor.Sprout.Dom.Windows.Gnss
 {

@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 
         internal static void NotifyPropertyChanged(object a, object b)
         {
-            ((DomainViewModelBase) a).RaisePropertyChangedEvent((string) b);
+            ((GNSSSatelliteObservationViewModel) a).RaisePropertyChangedEvent((string) b);
         }
 
         /// <summary>

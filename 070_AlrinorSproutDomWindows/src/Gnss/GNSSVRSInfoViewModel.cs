@@ -1,11 +1,9 @@
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Windows.Converter;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Utility;
 using System;
 using System.CodeDom.Compiler;
-using Alrinor.Sprout.ComponentModel.Converters;
 
 
 namespace Alrinor.Sprout.Dom.Windows.Gnss

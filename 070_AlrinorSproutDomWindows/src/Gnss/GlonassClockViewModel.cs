@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				if (!object.Equals(value, this.wN))
 				{
 					this.wN = value;
-					((DomainViewModelBase)this).RaisePropertyChangedEvent("WN");
+					base.RaisePropertyChangedEvent("WN");
 				}
 			}
 		}
@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				if (!object.Equals(value, this.toa))
 				{
 					this.toa = value;
-					((DomainViewModelBase)this).RaisePropertyChangedEvent("Toa");
+					base.RaisePropertyChangedEvent("Toa");
 				}
 			}
 		}
@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				if (!object.Equals(value, this.transSlotId))
 				{
 					this.transSlotId = value;
-					((DomainViewModelBase)this).RaisePropertyChangedEvent("TransSlotId");
+					base.RaisePropertyChangedEvent("TransSlotId");
 				}
 			}
 		}
@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				if (!object.Equals(value, this.satType))
 				{
 					this.satType = value;
-					((DomainViewModelBase)this).RaisePropertyChangedEvent("SatType");
+					base.RaisePropertyChangedEvent("SatType");
 				}
 			}
 		}
@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				if (!object.Equals(value, this.nA))
 				{
 					this.nA = value;
-					((DomainViewModelBase)this).RaisePropertyChangedEvent("NA");
+					base.RaisePropertyChangedEvent("NA");
 				}
 			}
 		}
@@ -170,7 +170,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				if (!object.Equals(value, this.tauGps))
 				{
 					this.tauGps = value;
-					((DomainViewModelBase)this).RaisePropertyChangedEvent("TauGps");
+					base.RaisePropertyChangedEvent("TauGps");
 				}
 			}
 		}
@@ -190,7 +190,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				if (!object.Equals(value, this.n4))
 				{
 					this.n4 = value;
-					((DomainViewModelBase)this).RaisePropertyChangedEvent("N4");
+					base.RaisePropertyChangedEvent("N4");
 				}
 			}
 		}
@@ -213,7 +213,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				if (!object.Equals(value, this.kP))
 				{
 					this.kP = value;
-					((DomainViewModelBase)this).RaisePropertyChangedEvent("KP");
+					base.RaisePropertyChangedEvent("KP");
 				}
 			}
 		}
@@ -232,7 +232,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				if (!object.Equals(value, this.tauGlonass))
 				{
 					this.tauGlonass = value;
-					((DomainViewModelBase)this).RaisePropertyChangedEvent("TauGlonass");
+					base.RaisePropertyChangedEvent("TauGlonass");
 				}
 			}
 		}
@@ -252,7 +252,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				if (!object.Equals(value, this.b1))
 				{
 					this.b1 = value;
-					((DomainViewModelBase)this).RaisePropertyChangedEvent("B1");
+					base.RaisePropertyChangedEvent("B1");
 				}
 			}
 		}
@@ -272,7 +272,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				if (!object.Equals(value, this.b2))
 				{
 					this.b2 = value;
-					((DomainViewModelBase)this).RaisePropertyChangedEvent("B2");
+					base.RaisePropertyChangedEvent("B2");
 				}
 			}
 		}

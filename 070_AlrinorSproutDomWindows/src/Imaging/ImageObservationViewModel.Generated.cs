@@ -4,29 +4,17 @@ using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 
-using Alrinor.StarFrame.Dom.Properties;
 
 using Caliburn.Micro;
 
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.Imaging.Calculations;
-using Alrinor.Sprout.Dom.Imaging.Geometries;
-using Alrinor.Sprout.Dom.Imaging.Geometries.ConstraintGroups;
-using Alrinor.Sprout.Dom.Imaging.Geometries.CreationOriginals;
-using Alrinor.Sprout.Dom.Imaging.ImageColorComposition;
-using Alrinor.Sprout.Dom.Imaging.Measurers;
-using Alrinor.Sprout.Dom.Imaging.ImageCollectionManager;
-using Alrinor.Sprout.Dom.Imaging.Rules;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Model.Windows.ComponentModel;
-using Alrinor.Sprout.Model.Windows.Validation;
-using Alrinor.Sprout.Utility.Extensions.Application;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Dom.Windows.Imaging

@@ -15,6 +15,10 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging
 	[MetadataTypeAttribute(typeof(Alrinor.Sprout.Dom.Imaging.ImageTransformationMetadata))]
 	public partial class ImageTransformationViewModel : SproutDomainViewModel, IImageTransformation, IMetadataProvider, IEquatable<IImageTransformation>
 	{
+		protected ImageTransformationViewModel()
+		{
+		}
+
 		/// <summary>
 		/// Constructor
 		/// </summary>

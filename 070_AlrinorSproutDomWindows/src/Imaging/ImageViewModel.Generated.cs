@@ -422,7 +422,7 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging
 
         private EnumViewModel CreateImageKindViewModel()
         {
-            var vm = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(ImageKind), imageKind);
+            var vm = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(ImageKind), Value = imageKind };
                 vm.PropertyChanged += UpdateImageKind;
 
             return vm;

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;

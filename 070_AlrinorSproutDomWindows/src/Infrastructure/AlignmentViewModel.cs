@@ -18,8 +18,6 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Attributes;
-    using Alrinor.Sprout.Model.ComponentModel;
     using Alrinor.Sprout.Utility;
 
     #endregion

@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Dom.Windows.Level
     using Caliburn.Micro;
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Dom.Level;
-    using Alrinor.Sprout.Dom.Measurement;
+    using static Alrinor.Sprout.Dom.Measurement;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Constraints;
     using Alrinor.Sprout.Model.Windows;
@@ -52,6 +52,10 @@ namespace Alrinor.Sprout.Dom.Windows.Level
         private double offsetUp;
 
         #endregion
+
+        protected LevelMeasurementViewModel()
+        {
+        }
 
         /// <summary>Initializes a new instance of the <see cref="LevelMeasurementViewModel" /> class.</summary>
         /// <param name="boxedObject">The boxed object.</param>

@@ -143,7 +143,7 @@ namespace Alrinor.Sprout.Dom.Windows.Level
         [ExcludeFromCodeCoverage]
         private EnumViewModel CreateDeltaKindViewModel()
         {
-            var result = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(SetoutResultDeltaKind), deltaKind);
+            var result = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(SetoutResultDeltaKind), Value = deltaKind };
             result.PropertyChanged += UpdateDeltaKind;
             return result;
         }

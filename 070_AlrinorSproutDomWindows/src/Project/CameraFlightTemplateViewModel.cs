@@ -29,6 +29,10 @@ namespace Alrinor.Sprout.Dom.Windows.Project
         private Alrinor.Sprout.Media.VideoFormat videoFormat;
         private Alrinor.Sprout.Math.Vector2D videoResolution;
 
+        protected CameraFlightTemplateViewModel()
+        {
+        }
+
         public CameraFlightTemplateViewModel(CameraFlightTemplate boxedObject)
             : this()
         {

@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.ComponentModel;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Utility;
 

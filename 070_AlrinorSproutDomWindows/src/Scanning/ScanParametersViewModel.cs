@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Dom.Windows.Scanning
             this.RaisePropertyChangedEvent("ScanKind");
         }
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateScanKindViewModel() {
-            var retVal = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel( typeof( Alrinor.Sprout.Dom.Scanning.ScanKind ), this.scanKind );
+            var retVal = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof( Alrinor.Sprout.Dom.Scanning.ScanKind ), Value = this.scanKind };
             retVal.PropertyChanged += UpdateScanKind;
             return retVal;
         }
@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Dom.Windows.Scanning
             this.RaisePropertyChangedEvent("ScanMode");
         }
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateScanModeViewModel() {
-            var retVal = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel( typeof( Alrinor.Sprout.Dom.Scanning.ScanMode ), this.scanMode );
+            var retVal = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof( Alrinor.Sprout.Dom.Scanning.ScanMode ), Value = this.scanMode };
             retVal.PropertyChanged += UpdateScanMode;
             return retVal;
         }
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Dom.Windows.Scanning
             this.RaisePropertyChangedEvent("ScanDirection");
         }
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateScanDirectionViewModel() {
-            var retVal = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel( typeof( Alrinor.Sprout.Dom.Scanning.ScanDirection ), this.scanDirection );
+            var retVal = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof( Alrinor.Sprout.Dom.Scanning.ScanDirection ), Value = this.scanDirection };
             retVal.PropertyChanged += UpdateScanDirection;
             return retVal;
         }
@@ -118,7 +118,7 @@ namespace Alrinor.Sprout.Dom.Windows.Scanning
             this.RaisePropertyChangedEvent("ScanRate");
         }
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateScanRateViewModel() {
-            var retVal = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel( typeof( Alrinor.Sprout.Dom.Scanning.ScanRate ), this.scanRate );
+            var retVal = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof( Alrinor.Sprout.Dom.Scanning.ScanRate ), Value = this.scanRate };
             retVal.PropertyChanged += UpdateScanRate;
             return retVal;
         }
@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Dom.Windows.Scanning
             this.RaisePropertyChangedEvent("ScanDistanceFilterKind");
         }
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateScanDistanceFilterKindViewModel() {
-            var retVal = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel( typeof( Alrinor.Sprout.Dom.Scanning.ScanDistanceFilterKind ), this.scanDistanceFilterKind );
+            var retVal = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof( Alrinor.Sprout.Dom.Scanning.ScanDistanceFilterKind ), Value = this.scanDistanceFilterKind };
             retVal.PropertyChanged += UpdateScanDistanceFilterKind;
             return retVal;
         }

@@ -1,7 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
+using JetBrains.Annotations;
 using Alrinor.Sprout.Dom.Tps;
-using Alrinor.Sprout.Dom.Tps.Annotations;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
 

@@ -223,7 +223,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
 			}
 			set
 			{
-				DoubleWrapConstraint.Ensure(ref value, 0.0, 2.0 * Math.PI);
+				DoubleWrapConstraint.Ensure(ref value, 0.0, 2.0 * System.Math.PI);
 				if (!object.Equals(value, horizontalAngle))
 				{
 					horizontalAngle = value;
@@ -240,7 +240,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
 			}
 			set
 			{
-				DoubleWrapConstraint.Ensure(ref value, 0.0, 2.0 * Math.PI);
+				DoubleWrapConstraint.Ensure(ref value, 0.0, 2.0 * System.Math.PI);
 				if (!object.Equals(value, verticalAngle))
 				{
 					verticalAngle = value;

@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Windows;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Persistence;

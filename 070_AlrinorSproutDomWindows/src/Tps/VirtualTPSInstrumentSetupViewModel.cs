@@ -4,7 +4,6 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Constraints;
-using Alrinor.Sprout.Model.Traits;
 using Alrinor.Sprout.Model.Windows;
 using System;
 using System.Collections.Generic;
@@ -442,7 +441,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
 
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateOrientationAzimuthSourceViewModel()
         {
-            var enumViewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Tps.OrientationAzimuthSource), this.orientationAzimuthSource);
+            var enumViewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(Alrinor.Sprout.Dom.Tps.OrientationAzimuthSource), Value = this.orientationAzimuthSource };
             enumViewModel.PropertyChanged += this.UpdateOrientationAzimuthSource;
             return enumViewModel;
         }
@@ -455,7 +454,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
 
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateSourceOrientationAzimuthSourceViewModel()
         {
-            var enumViewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Tps.OrientationAzimuthSource), this.sourceOrientationAzimuthSource);
+            var enumViewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(Alrinor.Sprout.Dom.Tps.OrientationAzimuthSource), Value = this.sourceOrientationAzimuthSource };
             enumViewModel.PropertyChanged += this.UpdateSourceOrientationAzimuthSource;
             return enumViewModel;
         }
@@ -474,7 +473,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
         /// <summary>
         /// Gets SetupPosition from boxed object.
         /// </summary>
-        public Alrinor.Sprout.GeometricModel.IPosition SetupPosition
+        public Alrinor.Sprout.Dom.IPosition SetupPosition
         {
             get
             {
@@ -496,7 +495,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
         /// <summary>
         /// Gets SourcePosition from boxed object.
         /// </summary>
-        public Alrinor.Sprout.GeometricModel.IPosition SourcePosition
+        public Alrinor.Sprout.Dom.IPosition SourcePosition
         {
             get
             {

@@ -149,7 +149,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
 			properties.Add("SemiMajorAxis", new PropertyMetadata<IAdjustmentSettings, double>("SemiMajorAxis", null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
 			properties.Add("Flattening", new PropertyMetadata<IAdjustmentSettings, double>("Flattening", null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
 			properties.Add("GeodeticDatum", new PropertyMetadata<IAdjustmentSettings, GeodeticDatumKind>("GeodeticDatum", null, CheckedConstraints<GeodeticDatumKind>.Empty, EnforcedConstraints<GeodeticDatumKind>.Empty, false));
-			properties.Add("CoordinaeSystem", new PropertyMetadata<IAdjustmentSettings, CoordinateSystemKind>("CoordinaeSystem", null, CheckedConstraints<CoordinateSystemKind>.Empty, EnforcedConstraints<CoordinateSystemKind>.Empty, false));
+			properties.Add("CoordinateSystem", new PropertyMetadata<IAdjustmentSettings, CoordinateSystemKind>("CoordinateSystem", null, CheckedConstraints<CoordinateSystemKind>.Empty, EnforcedConstraints<CoordinateSystemKind>.Empty, false));
 			properties.Add("HeightKind", new PropertyMetadata<IAdjustmentSettings, HeightKind>("HeightKind", null, CheckedConstraints<HeightKind>.Empty, EnforcedConstraints<HeightKind>.Empty, false));
 			properties.Add("RotationX", new PropertyMetadata<IAdjustmentSettings, double>("RotationX", null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
 			properties.Add("RotationXUsage", new PropertyMetadata<IAdjustmentSettings, ParameterUsage>("RotationXUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));

@@ -115,10 +115,10 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
             retval.Add("LineCode", new PropertyMetadata<ICADConversionSettings, String>(@"LineCode", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false));
             retval.Add("AreaCode", new PropertyMetadata<ICADConversionSettings, String>(@"AreaCode", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false));
             retval.Add("AlignmentCode", new PropertyMetadata<ICADConversionSettings, String>(@"AlignmentCode", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false));
-            retval.Add("DictionaryProperty1", new PropertyMetadata<ICADConversionSettings, IDictionary<String, Object>>(@"DictionaryProperty1", null, CheckedConstraints<IDictionary<String, Object>>.Empty, EnforcedConstraints<IDictionary<String, Object>>.Empty, false));
-            retval.Add("DictionaryProperty2", new PropertyMetadata<ICADConversionSettings, IDictionary<String, Object>>(@"DictionaryProperty2", null, CheckedConstraints<IDictionary<String, Object>>.Empty, EnforcedConstraints<IDictionary<String, Object>>.Empty, false));
-            retval.Add("DictionaryProperty3", new PropertyMetadata<ICADConversionSettings, IDictionary<String, Object>>(@"DictionaryProperty3", null, CheckedConstraints<IDictionary<String, Object>>.Empty, EnforcedConstraints<IDictionary<String, Object>>.Empty, false));
-            retval.Add("DictionaryProperty4", new PropertyMetadata<ICADConversionSettings, IDictionary<String, Object>>(@"DictionaryProperty4", null, CheckedConstraints<IDictionary<String, Object>>.Empty, EnforcedConstraints<IDictionary<String, Object>>.Empty, false));
+            retval.Add("PointCodeAttributes", new PropertyMetadata<ICADConversionSettings, IDictionary<String, Object>>(@"PointCodeAttributes", null, CheckedConstraints<IDictionary<String, Object>>.Empty, EnforcedConstraints<IDictionary<String, Object>>.Empty, false));
+            retval.Add("LineCodeAttributes", new PropertyMetadata<ICADConversionSettings, IDictionary<String, Object>>(@"LineCodeAttributes", null, CheckedConstraints<IDictionary<String, Object>>.Empty, EnforcedConstraints<IDictionary<String, Object>>.Empty, false));
+            retval.Add("AreaCodeAttributes", new PropertyMetadata<ICADConversionSettings, IDictionary<String, Object>>(@"AreaCodeAttributes", null, CheckedConstraints<IDictionary<String, Object>>.Empty, EnforcedConstraints<IDictionary<String, Object>>.Empty, false));
+            retval.Add("AlignmentCodeAttributes", new PropertyMetadata<ICADConversionSettings, IDictionary<String, Object>>(@"AlignmentCodeAttributes", null, CheckedConstraints<IDictionary<String, Object>>.Empty, EnforcedConstraints<IDictionary<String, Object>>.Empty, false));
             return retval;
         }
     }

@@ -78,8 +78,8 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
                     )
                 },
                 {
-                    "SmoothingIterations",
-                    new PropertyMetadata<IContourSettings, int>("SmoothingIterations",
+                    "MinNumberOfPoints",
+                    new PropertyMetadata<IContourSettings, int>("MinNumberOfPoints",
                         null,
                         new CheckedConstraints<int>(new PositiveConstraint<int>()),
                         EnforcedConstraints<int>.Empty,
@@ -96,8 +96,8 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
                     )
                 },
                 {
-                    "SmoothingFactor",
-                    new PropertyMetadata<IContourSettings, double>("SmoothingFactor",
+                    "MaxEdgeLength",
+                    new PropertyMetadata<IContourSettings, double>("MaxEdgeLength",
                         null,
                         new CheckedConstraints<double>(new PositiveConstraint<double>()),
                         EnforcedConstraints<double>.Empty,
@@ -114,8 +114,8 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
                     )
                 },
                 {
-                    "Subdivisions",
-                    new PropertyMetadata<IContourSettings, int>("Subdivisions",
+                    "SmoothingIntensity",
+                    new PropertyMetadata<IContourSettings, int>("SmoothingIntensity",
                         null,
                         CheckedConstraints<int>.Empty,
                         new EnforcedConstraints<int>(new IntegerWrapConstraint(0, 20)),

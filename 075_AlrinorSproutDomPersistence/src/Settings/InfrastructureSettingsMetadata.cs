@@ -81,8 +81,8 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
       dictionary.Add("StationLabelPrecision", new PropertyMetadata<IInfrastructureSettings, int>("StationLabelPrecision", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false));
       dictionary.Add("StationMajorInterval", new PropertyMetadata<IInfrastructureSettings, double>("StationMajorInterval", new Alrinor.Sprout.Model.Measures.Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
       dictionary.Add("StationMinorFrequency", new PropertyMetadata<IInfrastructureSettings, int>("StationMinorFrequency", null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false));
-      dictionary.Add("StationLabels", new PropertyMetadata<IInfrastructureSettings, Dictionary<PointOfInterest, string>>("StationLabels", null, CheckedConstraints<Dictionary<PointOfInterest, string>>.Empty, EnforcedConstraints<Dictionary<PointOfInterest, string>>.Empty, false));
-      dictionary.Add("Decorators", new PropertyMetadata<IInfrastructureSettings, Dictionary<PointOfInterest, string>>("Decorators", null, CheckedConstraints<Dictionary<PointOfInterest, string>>.Empty, EnforcedConstraints<Dictionary<PointOfInterest, string>>.Empty, false));
+      dictionary.Add("HorizontalPointsOfInterest", new PropertyMetadata<IInfrastructureSettings, Dictionary<PointOfInterest, string>>("HorizontalPointsOfInterest", null, CheckedConstraints<Dictionary<PointOfInterest, string>>.Empty, EnforcedConstraints<Dictionary<PointOfInterest, string>>.Empty, false));
+      dictionary.Add("VerticalPointsOfInterest", new PropertyMetadata<IInfrastructureSettings, Dictionary<PointOfInterest, string>>("VerticalPointsOfInterest", null, CheckedConstraints<Dictionary<PointOfInterest, string>>.Empty, EnforcedConstraints<Dictionary<PointOfInterest, string>>.Empty, false));
       dictionary.Add("RoadSettings", new PropertyMetadata<IInfrastructureSettings, IRoadSettings>("RoadSettings", null, new CheckedConstraints<IRoadSettings>(new ICheckableConstraint<IRoadSettings>[] { new NotNullConstraint() }), EnforcedConstraints<IRoadSettings>.Empty, false));
 
       return dictionary;

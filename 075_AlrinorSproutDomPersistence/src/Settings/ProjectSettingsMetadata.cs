@@ -119,22 +119,22 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         false));
       // The flag properties and Description are registered without constraints, so null, empty or
       // either boolean value are accepted.
-      properties.Add("HasBeenModified", new PropertyMetadata<IProjectSettings, bool>(
-        "HasBeenModified",
+      properties.Add("ReverseEastAxis", new PropertyMetadata<IProjectSettings, bool>(
+        "ReverseEastAxis",
         null,
         // constraints may only be set in the MDL file
         CheckedConstraints<bool>.Empty,
         EnforcedConstraints<bool>.Empty,
         false));
-      properties.Add("IsCoordSystemChangeAllowed", new PropertyMetadata<IProjectSettings, bool>(
-        "IsCoordSystemChangeAllowed",
+      properties.Add("ReverseNorthAxis", new PropertyMetadata<IProjectSettings, bool>(
+        "ReverseNorthAxis",
         null,
         // constraints may only be set in the MDL file
         CheckedConstraints<bool>.Empty,
         EnforcedConstraints<bool>.Empty,
         false));
-      properties.Add("Description", new PropertyMetadata<IProjectSettings, string>(
-        "Description",
+      properties.Add("TelematicsProject", new PropertyMetadata<IProjectSettings, string>(
+        "TelematicsProject",
         null,
         // constraints may only be set in the MDL file
         CheckedConstraints<string>.Empty,

@@ -53,17 +53,17 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
             return new Dictionary<string, IPropertyMetadata> {
-            { "Oauth2Settings", new PropertyMetadata<IServiceSettings, IOAuth2Settings>("Oauth2Settings", null, CheckedConstraints<IOAuth2Settings>.Empty, EnforcedConstraints<IOAuth2Settings>.Empty, false) },
-            { "AlrinorExchangeSettings", new PropertyMetadata<IServiceSettings, IAlrinorExchangeSettings>("AlrinorExchangeSettings", null, CheckedConstraints<IAlrinorExchangeSettings>.Empty, EnforcedConstraints<IAlrinorExchangeSettings>.Empty, false) },
-            { "SmartNetSettings", new PropertyMetadata<IServiceSettings, ISmartNetSettings>("SmartNetSettings", null, CheckedConstraints<ISmartNetSettings>.Empty, EnforcedConstraints<ISmartNetSettings>.Empty, false) },
-            { "OldSmartNetSettings", new PropertyMetadata<IServiceSettings, ISmartNetSettings>("OldSmartNetSettings", null, CheckedConstraints<ISmartNetSettings>.Empty, EnforcedConstraints<ISmartNetSettings>.Empty, false) },
-            { "TelematicAccessSettings", new PropertyMetadata<IServiceSettings, ITelematicsSettings>("TelematicAccessSettings", null, CheckedConstraints<ITelematicsSettings>.Empty, EnforcedConstraints<ITelematicsSettings>.Empty, false) },
-            { "OldGeospatialServiceSettings", new PropertyMetadata<IServiceSettings, List<IGeospatialServiceSettings>>("OldGeospatialServiceSettings", null, CheckedConstraints<List<IGeospatialServiceSettings>>.Empty, EnforcedConstraints<List<IGeospatialServiceSettings>>.Empty, false) },
-            { "AlrinorJetStreamSettings", new PropertyMetadata<IServiceSettings, IAlrinorJetStreamSettings>("AlrinorJetStreamSettings", null, CheckedConstraints<IAlrinorJetStreamSettings>.Empty, EnforcedConstraints<IAlrinorJetStreamSettings>.Empty, false) },
-            { "CredentialInfo", new PropertyMetadata<IServiceSettings, INetworkCredentialInfo>("CredentialInfo", null, CheckedConstraints<INetworkCredentialInfo>.Empty, EnforcedConstraints<INetworkCredentialInfo>.Empty, false) },
-            { "BentleyWebServicesGatewaySettings", new PropertyMetadata<IServiceSettings, IBentleyWebServicesGatewaySettings>("BentleyWebServicesGatewaySettings", null, CheckedConstraints<IBentleyWebServicesGatewaySettings>.Empty, EnforcedConstraints<IBentleyWebServicesGatewaySettings>.Empty, false) },
-            { "Oauth2SmartNetSettings", new PropertyMetadata<IServiceSettings, IOAuth2Settings>("Oauth2SmartNetSettings", null, CheckedConstraints<IOAuth2Settings>.Empty, EnforcedConstraints<IOAuth2Settings>.Empty, false) },
-            { "OldSmartNetOauthSettings", new PropertyMetadata<IServiceSettings, IOAuth2Settings>("OldSmartNetOauthSettings", null, CheckedConstraints<IOAuth2Settings>.Empty, EnforcedConstraints<IOAuth2Settings>.Empty, false) },
+            { "AutodeskBim360DocumentManagement", new PropertyMetadata<IServiceSettings, IOAuth2Settings>("AutodeskBim360DocumentManagement", null, CheckedConstraints<IOAuth2Settings>.Empty, EnforcedConstraints<IOAuth2Settings>.Empty, false) },
+            { "AlrinorExchange", new PropertyMetadata<IServiceSettings, IAlrinorExchangeSettings>("AlrinorExchange", null, CheckedConstraints<IAlrinorExchangeSettings>.Empty, EnforcedConstraints<IAlrinorExchangeSettings>.Empty, false) },
+            { "SmartNet", new PropertyMetadata<IServiceSettings, ISmartNetSettings>("SmartNet", null, CheckedConstraints<ISmartNetSettings>.Empty, EnforcedConstraints<ISmartNetSettings>.Empty, false) },
+            { "SmartNetOnPremise", new PropertyMetadata<IServiceSettings, ISmartNetSettings>("SmartNetOnPremise", null, CheckedConstraints<ISmartNetSettings>.Empty, EnforcedConstraints<ISmartNetSettings>.Empty, false) },
+            { "Telematics", new PropertyMetadata<IServiceSettings, ITelematicsSettings>("Telematics", null, CheckedConstraints<ITelematicsSettings>.Empty, EnforcedConstraints<ITelematicsSettings>.Empty, false) },
+            { "GeospatialServices", new PropertyMetadata<IServiceSettings, List<IGeospatialServiceSettings>>("GeospatialServices", null, CheckedConstraints<List<IGeospatialServiceSettings>>.Empty, EnforcedConstraints<List<IGeospatialServiceSettings>>.Empty, false) },
+            { "AlrinorJetStream", new PropertyMetadata<IServiceSettings, IAlrinorJetStreamSettings>("AlrinorJetStream", null, CheckedConstraints<IAlrinorJetStreamSettings>.Empty, EnforcedConstraints<IAlrinorJetStreamSettings>.Empty, false) },
+            { "Bricsys247", new PropertyMetadata<IServiceSettings, INetworkCredentialInfo>("Bricsys247", null, CheckedConstraints<INetworkCredentialInfo>.Empty, EnforcedConstraints<INetworkCredentialInfo>.Empty, false) },
+            { "BentleyWebServicesGateway", new PropertyMetadata<IServiceSettings, IBentleyWebServicesGatewaySettings>("BentleyWebServicesGateway", null, CheckedConstraints<IBentleyWebServicesGatewaySettings>.Empty, EnforcedConstraints<IBentleyWebServicesGatewaySettings>.Empty, false) },
+            { "ArcGISOnline", new PropertyMetadata<IServiceSettings, IOAuth2Settings>("ArcGISOnline", null, CheckedConstraints<IOAuth2Settings>.Empty, EnforcedConstraints<IOAuth2Settings>.Empty, false) },
+            { "Procore", new PropertyMetadata<IServiceSettings, IOAuth2Settings>("Procore", null, CheckedConstraints<IOAuth2Settings>.Empty, EnforcedConstraints<IOAuth2Settings>.Empty, false) },
             };
         }
 

@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Dom.Adjustment
         // GENERATED: Properties
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
-            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IAdjustmentResult)))
+            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IResult)))
             {
                 { nameof(IAdjustmentResult.Parameter), new PropertyMetadata<IAdjustmentResult, IAdjustmentParameter>(nameof(IAdjustmentResult.Parameter), null, CheckedConstraints<IAdjustmentParameter>.Empty, EnforcedConstraints<IAdjustmentParameter>.Empty, false) },
                 { nameof(IAdjustmentResult.Statistics), new PropertyMetadata<IAdjustmentResult, IAdjustmentStatistics>(nameof(IAdjustmentResult.Statistics), null, CheckedConstraints<IAdjustmentStatistics>.Empty, EnforcedConstraints<IAdjustmentStatistics>.Empty, false) },

@@ -18,6 +18,12 @@ namespace Alrinor.Sprout.Dom.Adjustment
 
         static EqualsBuilder<ICoordinateSystemParameter> EqualsBuilder;
 
+        static CoordinateSystemParameterMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<ICoordinateSystemParameter>().Compile();
+        }
+
         /// <summary><seealso cref="ICoordinateSystemParameter"/> metadata object.</summary>
         public override IDictionary<string, IPropertyMetadata> Properties
         {

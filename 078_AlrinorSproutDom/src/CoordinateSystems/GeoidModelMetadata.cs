@@ -34,11 +34,10 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
 		{
 			Dictionary<string, IPropertyMetadata> dictionary = new Dictionary<string, IPropertyMetadata>();
 			dictionary.Add("Name", new PropertyMetadata<IGeoidModel, string>("Name", null, new CheckedConstraints<string>(new ICheckableConstraint<string>[] { new NotNullConstraint(), new NotEmptyConstraint() }), EnforcedConstraints<string>.Empty, false));
-			dictionary.Add("Datum", new PropertyMetadata<IGeoidModel, GeodeticDatumKind>("Datum", null, CheckedConstraints<GeodeticDatumKind>.Empty, EnforcedConstraints<GeodeticDatumKind>.Empty, false));
-			dictionary.Add("Grid", new PropertyMetadata<IGeoidModel, CoordinateSystemKind>("Grid", null, CheckedConstraints<CoordinateSystemKind>.Empty, EnforcedConstraints<CoordinateSystemKind>.Empty, false));
-			dictionary.Add("Remark", new PropertyMetadata<IGeoidModel, string>("Remark", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
-			dictionary.Add("Description", new PropertyMetadata<IGeoidModel, string>("Description", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
-			dictionary.Add("Tags", new PropertyMetadata<IGeoidModel, string>("Tags", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
+			dictionary.Add("GeodeticDatum", new PropertyMetadata<IGeoidModel, GeodeticDatumKind>("GeodeticDatum", null, CheckedConstraints<GeodeticDatumKind>.Empty, EnforcedConstraints<GeodeticDatumKind>.Empty, false));
+			dictionary.Add("CoordinateSystem", new PropertyMetadata<IGeoidModel, CoordinateSystemKind>("CoordinateSystem", null, CheckedConstraints<CoordinateSystemKind>.Empty, EnforcedConstraints<CoordinateSystemKind>.Empty, false));
+			dictionary.Add("FileName", new PropertyMetadata<IGeoidModel, string>("FileName", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
+			dictionary.Add("BlobKey", new PropertyMetadata<IGeoidModel, string>("BlobKey", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
 			dictionary.Add("Hash", new PropertyMetadata<IGeoidModel, string>("Hash", null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty, false));
 			return dictionary;
 		}
@@ -59,5 +58,11 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
 		private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
 		
 		private static EqualsBuilder<IGeoidModel> EqualsBuilder;
+
+		static GeoidModelMetadata()
+		{
+			properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+			EqualsBuilder = new EqualsBuilder<IGeoidModel>().Include(a => a.Name).Include(a => a.GeodeticDatum).Include(a => a.CoordinateSystem).Include(a => a.FileName).Include(a => a.BlobKey).Include(a => a.Hash).Compile();
+		}
 	}
 }

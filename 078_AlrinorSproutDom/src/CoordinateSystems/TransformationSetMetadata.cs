@@ -31,6 +31,11 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
     static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
     
     private static EqualsBuilder<ITransformationSet> EqualsBuilder;
+
+    static TransformationSetMetadata()
+    {
+        EqualsBuilder = new EqualsBuilder<ITransformationSet>().Include(a => a.Name).Include(a => a.TransformationSetKind).Include(a => a.TransformationSetFlags).Include(a => a.Ellipsoid).Include(a => a.Projection).Include(a => a.DatumTransformation).Include(a => a.ProjectedTransformation).Include(a => a.LocalTransformation).Include(a => a.CscsModel).Include(a => a.GeoidModel).Include(a => a.TargetDatum).Include(a => a.ResidualDistributionKind).Include(a => a.Owners).Compile();
+    }
     
     /// <summary>
     /// Compares interface values and then grouping data. Both checks must pass for the two sets to

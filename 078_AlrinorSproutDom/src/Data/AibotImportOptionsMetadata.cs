@@ -19,6 +19,12 @@ namespace Alrinor.Sprout.Dom.Data
 		
 		/// <summary>An equals builder for all properties of this DOM type.</summary>
 		private static EqualsBuilder<IAibotImportOptions> EqualsBuilder;
+
+		static AibotImportOptionsMetadata()
+		{
+			properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+			EqualsBuilder = new EqualsBuilder<IAibotImportOptions>().Include(a => a.ImageDataDirectoryName).Include(a => a.StoreKind).Include(a => a.IgnoreInconsistentImageDimension).Compile();
+		}
 		
 		/// <summary>Gets a dictionary with the metadata of all properties of the described type.</summary>
 		/// <value>A dictionary with the metadata of all properties.</value>

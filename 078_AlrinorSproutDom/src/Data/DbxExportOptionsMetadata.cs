@@ -14,6 +14,12 @@ namespace Alrinor.Sprout.Dom.Data
     {
         static Lazy<IDictionary<string, IPropertyMetadata>> properties;
         static EqualsBuilder<IDbxExportOptions> EqualsBuilder;
+
+        static DbxExportOptionsMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<IDbxExportOptions>().Compile();
+        }
         public override IDictionary<string, IPropertyMetadata> Properties
         {
             get { return properties.Value; }

@@ -16,6 +16,12 @@ namespace Alrinor.Sprout.Dom.Data
         private static readonly Lazy<IDictionary<String, IPropertyMetadata>> properties;
         private static readonly EqualsBuilder<IDbxImportOptions> EqualsBuilder;
 
+        static DbxImportOptionsMetadata()
+        {
+            properties = new Lazy<IDictionary<String, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<IDbxImportOptions>().Include(a => a.ImportDeletedPoints).Include(a => a.DataContentKind).Include(a => a.DataFilterKind).Include(a => a.StartDateTime).Include(a => a.EndDateTime).Compile();
+        }
+
         /// <inheritdoc/>
         public override IDictionary<String, IPropertyMetadata> Properties
         {

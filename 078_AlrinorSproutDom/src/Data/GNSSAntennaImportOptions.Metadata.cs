@@ -21,6 +21,11 @@ namespace Alrinor.Sprout.Dom.Data
 
         private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
         private static EqualsBuilder<IGNSSAntennaImportOptions> EqualsBuilder;
+
+        static GNSSAntennaImportOptionsMetadata()
+        {
+            EqualsBuilder = new EqualsBuilder<IGNSSAntennaImportOptions>().Include(a => a.OverrideAntennaCalibrationAgency).Include(a => a.Agency).Compile();
+        }
         #endregion
 
         #endregion

@@ -25,6 +25,11 @@ namespace Alrinor.Sprout.Dom.Data
 	    
         private static EqualsBuilder<IImageImportOptions> EqualsBuilder;
 
+	    static ImageImportOptionsMetadata()
+	    {
+	    	EqualsBuilder = new EqualsBuilder<IImageImportOptions>().Include(a => a.HeightKind).Compile();
+	    }
+
 	    public override IDictionary<string, IPropertyMetadata> Properties
 	    {
         	get { return ImageImportOptionsMetadata.properties.Value; }

@@ -29,6 +29,12 @@ namespace Alrinor.Sprout.Dom.Data
 
         private static EqualsBuilder<IOdaExportOptions> EqualsBuilder;
 
+        static OdaExportOptionsMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<IOdaExportOptions>().Include(a => a.ReverseEastAxis).Include(a => a.ReverseNorthAxis).Include(a => a.DimensionKind).Include(a => a.ExplodeLines).Include(a => a.ExplodeAreas).Include(a => a.Version).Compile();
+        }
+
         /// <summary>
         /// A read-only cache containing each of the properties of IOdaExportOptions, and their car
         /// runtime types, which may be used at runtime using reflection.

@@ -30,6 +30,12 @@ namespace Alrinor.Sprout.Dom.Data
         /// The value of the <c>equalsBuilder</c> field of the singleton instance.
         /// </summary>
         private static EqualsBuilder<IPclExportOptions> EqualsBuilder;
+
+        static PclExportOptionsMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<IPclExportOptions>().Compile();
+        }
         #endregion Metadata
     
         /// <summary>

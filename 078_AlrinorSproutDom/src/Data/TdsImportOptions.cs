@@ -195,6 +195,12 @@ namespace Alrinor.Sprout.Dom.Data
 		private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
 		private static EqualsBuilder<ITdsImportOptions> EqualsBuilder;
 
+		static TdsImportOptionsMetadata()
+		{
+			properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+			EqualsBuilder = new EqualsBuilder<ITdsImportOptions>().Include(a => a.CodingSourceKind).Include(a => a.PointRole).Compile();
+		}
+
 		#endregion
 
 		#region Properties

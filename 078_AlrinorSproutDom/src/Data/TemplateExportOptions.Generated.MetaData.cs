@@ -25,6 +25,11 @@ namespace Alrinor.Sprout.Dom.Data
 	    
         private static EqualsBuilder<ITemplateExportOptions> EqualsBuilder;
 
+	    static TemplateExportOptionsMetadata()
+	    {
+	    	EqualsBuilder = new EqualsBuilder<ITemplateExportOptions>().Include(a => a.TemplateFile).Compile();
+	    }
+
 	    public override IDictionary<string, IPropertyMetadata> Properties
 	    {
         	get { return TemplateExportOptionsMetadata.properties.Value; }

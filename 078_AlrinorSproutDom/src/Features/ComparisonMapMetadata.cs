@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Dom.Features
         /// </summary>
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
-            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(global::Alrinor.Sprout.Dom.Features.IComparisonMap))) {
+            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(global::Alrinor.Sprout.Dom.Features.IFeature))) {
                 { "References", new PropertyMetadata<IComparisonMap, global::System.Collections.Generic.List<global::Alrinor.Sprout.Dom.Features.IComparisonMapReference>>("References", (MeasureBase)null, CheckedConstraints<global::System.Collections.Generic.List<global::Alrinor.Sprout.Dom.Features.IComparisonMapReference>>.Empty, EnforcedConstraints<global::System.Collections.Generic.List<global::Alrinor.Sprout.Dom.Features.IComparisonMapReference>>.Empty, false) },
                 { "Targets", new PropertyMetadata<IComparisonMap, global::System.Collections.Generic.List<global::Alrinor.Sprout.Dom.Features.IComparisonMapReference>>("Targets", (MeasureBase)null, CheckedConstraints<global::System.Collections.Generic.List<global::Alrinor.Sprout.Dom.Features.IComparisonMapReference>>.Empty, EnforcedConstraints<global::System.Collections.Generic.List<global::Alrinor.Sprout.Dom.Features.IComparisonMapReference>>.Empty, false) },
                 { "CutFillValues", new PropertyMetadata<IComparisonMap, double[]>("CutFillValues", (MeasureBase)null, CheckedConstraints<double[]>.Empty, EnforcedConstraints<double[]>.Empty, false) },

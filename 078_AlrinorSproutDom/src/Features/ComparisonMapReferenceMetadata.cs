@@ -28,6 +28,11 @@ namespace Alrinor.Sprout.Dom.Features
         /// </summary>
         private static EqualsBuilder<IComparisonMapReference> EqualsBuilder;
 
+        static ComparisonMapReferenceMetadata()
+        {
+            EqualsBuilder = new EqualsBuilder<IComparisonMapReference>().Compile();
+        }
+
         /// <summary>
         /// Gets all properties of the type covered by the metadata object.
         /// </summary>

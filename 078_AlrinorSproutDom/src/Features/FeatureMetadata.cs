@@ -61,37 +61,37 @@ namespace Alrinor.Sprout.Dom.Features
 
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, System.DateTime>(
-                    name: "CreatedDate",
+                    name: "DateTime",
                     measure: new Alrinor.Sprout.Model.Measures.DateTime(DateTimeFormat.dateAndTime),
                     checkedConstraints: CheckedConstraints<System.DateTime>.Empty,
                     enforcedConstraints: EnforcedConstraints<System.DateTime>.Empty
                     );
 
-                properties.Add("CreatedDate", propertyMetadata);
+                properties.Add("DateTime", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, string>(
-                    name: "Label",
+                    name: "FeatureId",
                     measure: null,
                     checkedConstraints: CheckedConstraints<string>.Empty,
                     enforcedConstraints: EnforcedConstraints<string>.Empty
                     );
 
-                properties.Add("Label", propertyMetadata);
+                properties.Add("FeatureId", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, IShape>(
-                    name: "Geometry",
+                    name: "Shape",
                     measure: null,
                     checkedConstraints: CheckedConstraints<IShape>.Empty,
                     enforcedConstraints: EnforcedConstraints<IShape>.Empty
                     );
 
-                properties.Add("Geometry", propertyMetadata);
+                properties.Add("Shape", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, ICoordinateReferenceSystem>(
-                    name: "CoordinateReferenceSystem",
+                    name: "CRS",
                     measure: null,
                     checkedConstraints: new CheckedConstraints<ICoordinateReferenceSystem>(
                         constraints: new ICheckableConstraint<ICoordinateReferenceSystem>[] {
@@ -100,37 +100,37 @@ namespace Alrinor.Sprout.Dom.Features
                     enforcedConstraints: EnforcedConstraints<ICoordinateReferenceSystem>.Empty
                     );
 
-                properties.Add("CoordinateReferenceSystem", propertyMetadata);
+                properties.Add("CRS", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, IFeatureStylePicker>(
-                    name: "FeatureStylePicker",
+                    name: "StylePicker",
                     measure: null,
                     checkedConstraints: CheckedConstraints<IFeatureStylePicker>.Empty,
                     enforcedConstraints: EnforcedConstraints<IFeatureStylePicker>.Empty
                     );
 
-                properties.Add("FeatureStylePicker", propertyMetadata);
+                properties.Add("StylePicker", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, IFeatureStyle>(
-                    name: "FeatureStyle",
+                    name: "Style",
                     measure: null,
                     checkedConstraints: CheckedConstraints<IFeatureStyle>.Empty,
                     enforcedConstraints: EnforcedConstraints<IFeatureStyle>.Empty
                     );
 
-                properties.Add("FeatureStyle", propertyMetadata);
+                properties.Add("Style", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, List<ICodeInstance>>(
-                    name: "Codes",
+                    name: "CodeInstances",
                     measure: null,
                     checkedConstraints: CheckedConstraints<List<ICodeInstance>>.Empty,
                     enforcedConstraints: EnforcedConstraints<List<ICodeInstance>>.Empty
                     );
 
-                properties.Add("Codes", propertyMetadata);
+                properties.Add("CodeInstances", propertyMetadata);
             }
             {
                 var propertyMetadata = new PropertyMetadata<IFeature, ILayer>(

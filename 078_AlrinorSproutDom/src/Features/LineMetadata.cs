@@ -18,6 +18,12 @@ namespace Alrinor.Sprout.Dom.Features
         private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
         
         private static EqualsBuilder<ILine> EqualsBuilder;
+
+        static LineMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<ILine>().Compile();
+        }
         
         public override IDictionary<string, IPropertyMetadata> Properties
         {

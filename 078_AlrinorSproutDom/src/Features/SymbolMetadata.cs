@@ -18,6 +18,12 @@ namespace Alrinor.Sprout.Dom.Features
         private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
         
         private static EqualsBuilder<ISymbol> EqualsBuilder;
+
+        static SymbolMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<ISymbol>().Compile();
+        }
         
         
         public override IDictionary<string, IPropertyMetadata> Properties

@@ -24,6 +24,12 @@ namespace Alrinor.Sprout.Dom.Gnss
 
 		private static EqualsBuilder<IGNSSDiagnostic> EqualsBuilder;
 
+		static GNSSDiagnosticMetadata()
+		{
+			properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+			EqualsBuilder = new EqualsBuilder<IGNSSDiagnostic>().Compile();
+		}
+
 		/// <summary>
 		/// Field to store the singleton instance.
 		/// <seealso cref="MetadataObject.Instance" />

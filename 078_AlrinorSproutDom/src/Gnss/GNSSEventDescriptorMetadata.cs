@@ -16,6 +16,12 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         private static EqualsBuilder<IGNSSEventDescriptor> EqualsBuilder;
 
+        static GNSSEventDescriptorMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<IGNSSEventDescriptor>().Include(a => a.Polarity).Compile();
+        }
+
         public override IDictionary<string, IPropertyMetadata> Properties
         {
             get { return properties.Value; }

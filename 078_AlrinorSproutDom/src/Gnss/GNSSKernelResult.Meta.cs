@@ -35,6 +35,11 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         private static EqualsBuilder<IGNSSKernelResult> EqualsBuilder;
 
+        static GNSSKernelResultMetadata()
+        {
+            EqualsBuilder = new EqualsBuilder<IGNSSKernelResult>().Compile();
+        }
+
         public static bool AreEqual(IGNSSKernelResult a, IGNSSKernelResult b)
         {
             return EqualsBuilder.AreInterfaceEqual(a, b);

@@ -35,6 +35,11 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         private static EqualsBuilder<IGNSSKernelResultGroup> EqualsBuilder;
 
+        static GNSSKernelResultGroupMetadata()
+        {
+            EqualsBuilder = new EqualsBuilder<IGNSSKernelResultGroup>().Compile();
+        }
+
         public static bool AreEqual(IGNSSKernelResultGroup a, IGNSSKernelResultGroup b)
         {
             return EqualsBuilder.AreInterfaceEqual(a, b);

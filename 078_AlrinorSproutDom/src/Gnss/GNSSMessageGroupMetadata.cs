@@ -16,6 +16,11 @@ namespace Alrinor.Sprout.Dom.Gnss
     {
         private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(() => CreateProperties());
         private static Utility.EqualsBuilder<IGNSSMessageGroup> EqualsBuilder;
+
+        static GNSSMessageGroupMetadata()
+        {
+            EqualsBuilder = new Utility.EqualsBuilder<IGNSSMessageGroup>().Compile();
+        }
         private static GNSSMessageGroupMetadata instance;
 
         public override IDictionary<string, IPropertyMetadata> Properties

@@ -52,7 +52,9 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         private static string GetString(int id)
         {
-            return (string) l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(id);
+            // The hidden-string table is not in the repository (its stand-in yields ""); the id keeps the keys apart.
+            var name = (string) l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(id);
+            return string.IsNullOrEmpty(name) ? "#" + id : name;
         }
     }
 }

@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 
 		private static Dictionary<string, IPropertyMetadata> CreateProperties()
 		{
-			return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(GNSSTrack)))
+			return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IGroupable)))
 			{
 				{
 					"Name",

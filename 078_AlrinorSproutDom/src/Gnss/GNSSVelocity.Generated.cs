@@ -212,6 +212,11 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         private static readonly EqualsBuilder<IGNSSVelocity> EqualsBuilder;
 
+        static GNSSVelocityMetadata()
+        {
+            EqualsBuilder = new EqualsBuilder<IGNSSVelocity>().Include(a => a.VelocityNorthing).Include(a => a.VelocityEasting).Include(a => a.VelocityUp).Include(a => a.Quality).Compile();
+        }
+
         public static bool AreEqual(IGNSSVelocity a, IGNSSVelocity b)
         {
             return EqualsBuilder.AreInterfaceEqual(a, b);
@@ -226,10 +231,10 @@ namespace Alrinor.Sprout.Dom.Gnss
         {
             return new Dictionary<string, IPropertyMetadata>
             {
-                {"velocityNorthing", new PropertyMetadata<IGNSSVelocity, double>("velocityNorthing",  new Alrinor.Sprout.Model.Measures.Velocity(), Alrinor.Sprout.Model.Constraints.CheckedConstraints<double>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<double>.Empty, false)},
-                {"velocityEasting", new PropertyMetadata<IGNSSVelocity, double>("velocityEasting",  new Alrinor.Sprout.Model.Measures.Velocity(), Alrinor.Sprout.Model.Constraints.CheckedConstraints<double>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<double>.Empty, false)},
-                {"velocityUp", new PropertyMetadata<IGNSSVelocity, double>("velocityUp",  new Alrinor.Sprout.Model.Measures.Velocity(), Alrinor.Sprout.Model.Constraints.CheckedConstraints<double>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<double>.Empty, false)},
-                {"quality", new PropertyMetadata<IGNSSVelocity, Alrinor.Sprout.Dom.IQuality>("quality", null, Alrinor.Sprout.Model.Constraints.CheckedConstraints<Alrinor.Sprout.Dom.IQuality>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<Alrinor.Sprout.Dom.IQuality>.Empty, false)}
+                {"VelocityNorthing", new PropertyMetadata<IGNSSVelocity, double>("VelocityNorthing",  new Alrinor.Sprout.Model.Measures.Velocity(), Alrinor.Sprout.Model.Constraints.CheckedConstraints<double>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<double>.Empty, false)},
+                {"VelocityEasting", new PropertyMetadata<IGNSSVelocity, double>("VelocityEasting",  new Alrinor.Sprout.Model.Measures.Velocity(), Alrinor.Sprout.Model.Constraints.CheckedConstraints<double>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<double>.Empty, false)},
+                {"VelocityUp", new PropertyMetadata<IGNSSVelocity, double>("VelocityUp",  new Alrinor.Sprout.Model.Measures.Velocity(), Alrinor.Sprout.Model.Constraints.CheckedConstraints<double>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<double>.Empty, false)},
+                {"Quality", new PropertyMetadata<IGNSSVelocity, Alrinor.Sprout.Dom.IQuality>("Quality", null, Alrinor.Sprout.Model.Constraints.CheckedConstraints<Alrinor.Sprout.Dom.IQuality>.Empty, Alrinor.Sprout.Model.Constraints.EnforcedConstraints<Alrinor.Sprout.Dom.IQuality>.Empty, false)}
             };
         }
     }

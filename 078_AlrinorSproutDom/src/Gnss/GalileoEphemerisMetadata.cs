@@ -56,24 +56,9 @@ namespace Alrinor.Sprout.Dom.Gnss
 				{ nameof(IGalileoEphemeris.Af1E5a),
 					new PropertyMetadata<IGalileoEphemeris, double>(nameof(IGalileoEphemeris.Af1E5a), null, CheckedConstraints<double>.Empty,
 						EnforcedConstraints<double>.Empty) }, 
-				{ nameof(IGalileoEphemeris.Crs),
-					new PropertyMetadata<IGalileoEphemeris, double>(nameof(IGalileoEphemeris.Crs), null, CheckedConstraints<double>.Empty,
-						EnforcedConstraints<double>.Empty) }, 
-				{ nameof(IGalileoEphemeris.DeltaN),
-					new PropertyMetadata<IGalileoEphemeris, double>(nameof(IGalileoEphemeris.DeltaN), null, CheckedConstraints<double>.Empty,
-						EnforcedConstraints<double>.Empty) }, 
 				{ nameof(IGalileoEphemeris.TocE5b),
 					new PropertyMetadata<IGalileoEphemeris, uint>(nameof(IGalileoEphemeris.TocE5b), null, CheckedConstraints<uint>.Empty,
 						EnforcedConstraints<uint>.Empty) }, 
-				{ nameof(IGalileoEphemeris.Af0),
-					new PropertyMetadata<IGalileoEphemeris, double>(nameof(IGalileoEphemeris.Af0), null, CheckedConstraints<double>.Empty,
-						EnforcedConstraints<double>.Empty) }, 
-				{ nameof(IGalileoEphemeris.Af1),
-					new PropertyMetadata<IGalileoEphemeris, double>(nameof(IGalileoEphemeris.Af1), null, CheckedConstraints<double>.Empty,
-						EnforcedConstraints<double>.Empty) }, 
-				{ nameof(IGalileoEphemeris.Af2),
-					new PropertyMetadata<IGalileoEphemeris, double>(nameof(IGalileoEphemeris.Af2), null, CheckedConstraints<double>.Empty,
-						EnforcedConstraints<double>.Empty) }
 			};
 		}
 		public GalileoEphemerisMetadata()
@@ -81,6 +66,12 @@ namespace Alrinor.Sprout.Dom.Gnss
 		}
 		
 		static EqualsBuilder<IGalileoEphemeris> EqualsBuilder;
+
+		static GalileoEphemerisMetadata()
+		{
+			properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+			EqualsBuilder = new EqualsBuilder<IGalileoEphemeris>().Include(a => a.Tow).Include(a => a.IODE).Include(a => a.BgdE5a).Include(a => a.SISA).Include(a => a.DataRecFlag).Include(a => a.FNavStatus).Include(a => a.INavStatus).Include(a => a.TocE5a).Include(a => a.Af0E5a).Include(a => a.Af1E5a).Include(a => a.Crs).Include(a => a.DeltaN).Include(a => a.TocE5b).Include(a => a.Af0).Include(a => a.Af1).Include(a => a.Af2).Compile();
+		}
 		public static bool AreEqual(IGalileoEphemeris a, IGalileoEphemeris b)
 		{
 			return EqualsBuilder.AreInterfaceEqual(a, b)

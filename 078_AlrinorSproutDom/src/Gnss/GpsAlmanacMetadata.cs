@@ -14,6 +14,12 @@ namespace Alrinor.Sprout.Dom.Gnss
 
 		private static EqualsBuilder<IGpsAlmanac> EqualsBuilder;
 
+		static GpsAlmanacMetadata()
+		{
+			properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+			EqualsBuilder = new EqualsBuilder<IGpsAlmanac>().Compile();
+		}
+
 		public override IDictionary<string, IPropertyMetadata> Properties => properties.Value;
 
 		public override Type DomType => typeof(GpsAlmanac);
@@ -36,7 +42,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 
 		private static Dictionary<string, IPropertyMetadata> CreateProperties()
 		{
-			return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(GpsAlmanac)));
+			return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IGNSSAlmanac)));
 		}
 
 		public GpsAlmanacMetadata()

@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 
       private static Dictionary<string,IPropertyMetadata> CreateProperties()
       {
-         return new Dictionary<string,IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof (IGpsEphemeris)))
+         return new Dictionary<string,IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof (IGNSSEphemeris)))
          {
             {
                "Health",

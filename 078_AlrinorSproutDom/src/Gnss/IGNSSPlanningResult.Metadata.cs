@@ -32,6 +32,11 @@ namespace Alrinor.Sprout.Dom.Gnss
 
 		private static EqualsBuilder<IGNSSPlanningResult> EqualsBuilder;
 
+		static GNSSPlanningResultMetadata()
+		{
+			EqualsBuilder = new EqualsBuilder<IGNSSPlanningResult>().Include(a => a.SatelliteAvailability).Compile();
+		}
+
 		/// <see cref="MetadataObject.Properties"/>
 		public override IDictionary<string, IPropertyMetadata> Properties
 		{

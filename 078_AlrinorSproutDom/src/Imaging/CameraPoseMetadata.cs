@@ -77,11 +77,7 @@ namespace Alrinor.Sprout.Dom.Imaging
         { "SPCCenteroid", new PropertyMetadata<ICameraPose, Vector3D>("SPCCenteroid", (MeasureBase)null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) },
         { "RMSReprojectionError", new PropertyMetadata<ICameraPose, double>("RMSReprojectionError", (MeasureBase)null, CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false) },
         { "TiePointCount", new PropertyMetadata<ICameraPose, int>("TiePointCount", (MeasureBase)null, CheckedConstraints<int>.Empty, EnforcedConstraints<int>.Empty, false) },
-        { "TechnicalPoint", new PropertyMetadata<ICameraPose, ITechnicalPoint>("TechnicalPoint", (MeasureBase)null, CheckedConstraints<ITechnicalPoint>.Empty, EnforcedConstraints<ITechnicalPoint>.Empty, false) },
         { "Center", new PropertyMetadata<ICameraPose, IPosition>("Center", (MeasureBase)null, CheckedConstraints<IPosition>.Empty, EnforcedConstraints<IPosition>.Empty, false) },
-        { "Attitude", new PropertyMetadata<ICameraPose, Matrix4D>("Attitude", (MeasureBase)null, CheckedConstraints<Matrix4D>.Empty, EnforcedConstraints<Matrix4D>.Empty, false) },
-        { "Quality", new PropertyMetadata<ICameraPose, IQuality>("Quality", (MeasureBase)null, CheckedConstraints<IQuality>.Empty, EnforcedConstraints<IQuality>.Empty, false) },
-        { "CoordinateReferenceSystem", new PropertyMetadata<ICameraPose, ICoordinateReferenceSystem>("CoordinateReferenceSystem", (MeasureBase)null, CheckedConstraints<ICoordinateReferenceSystem>.Empty, EnforcedConstraints<ICoordinateReferenceSystem>.Empty, false) },
         { "GNSSInstrumentSetup", new PropertyMetadata<ICameraPose, IGNSSInstrumentSetup>("GNSSInstrumentSetup", (MeasureBase)null, CheckedConstraints<IGNSSInstrumentSetup>.Empty, EnforcedConstraints<IGNSSInstrumentSetup>.Empty, false) },
         { "LeverArm", new PropertyMetadata<ICameraPose, Vector3D>("LeverArm", (MeasureBase)null, CheckedConstraints<Vector3D>.Empty, EnforcedConstraints<Vector3D>.Empty, false) }
         };

@@ -205,6 +205,12 @@ namespace Alrinor.Sprout.Dom.Imaging
         private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
         private static EqualsBuilder<IExteriorOrientation> EqualsBuilder;
 
+        static ExteriorOrientationMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<IExteriorOrientation>().Compile();
+        }
+
         //<summary>
         //See <see cref="MetadataObject.Properties" />.
         //</summary>

@@ -56,6 +56,11 @@ namespace Alrinor.Sprout.Dom.Imaging
       private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
       private static EqualsBuilder<IImage> EqualsBuilder;
 
+      static ImageMetadata()
+      {
+          EqualsBuilder = new EqualsBuilder<IImage>().Compile();
+      }
+
       private static Dictionary<string, IPropertyMetadata> CreateProperties()
       {
          return new Dictionary<string, IPropertyMetadata>(

@@ -96,6 +96,12 @@ public sealed class MvsAerialTrajectoryMetadata : MetadataObject
 
 	private static EqualsBuilder<IMvsAerialTrajectory> EqualsBuilder;
 
+	static MvsAerialTrajectoryMetadata()
+	{
+		properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+		EqualsBuilder = new EqualsBuilder<IMvsAerialTrajectory>().Include(a => a.Tracks).Compile();
+	}
+
 	public override IDictionary<string, IPropertyMetadata> Properties => properties.Value;
 
 	public override Type DomType => typeof(MvsAerialTrajectory);

@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         public override bool AreInterfaceEqual(object a, object b) => AreEqual(a as IAlignment, b as IAlignment);
 
         private static Dictionary<string, IPropertyMetadata> CreateProperties() => new Dictionary<string, IPropertyMetadata>(
-        TypeMetadataProvider.Instance.GetMergedProperties(typeof(IAlignment)))
+        TypeMetadataProvider.Instance.GetMergedProperties(typeof(IFeature)))
         {
             { nameof(IAlignment.Description), new PropertyMetadata<IAlignment, string>(nameof(IAlignment.Description), measure: null, CheckedConstraints<string>.Empty, EnforcedConstraints<string>.Empty) },
             { nameof(IAlignment.AlignmentFlags), new PropertyMetadata<IAlignment, AlignmentFlags>(nameof(IAlignment.AlignmentFlags), measure: null, CheckedConstraints<AlignmentFlags>.Empty, EnforcedConstraints<AlignmentFlags>.Empty) },

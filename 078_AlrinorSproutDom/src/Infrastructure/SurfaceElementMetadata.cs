@@ -15,6 +15,12 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         private static System.Lazy<System.Collections.Generic.IDictionary<string, Alrinor.Sprout.Model.IPropertyMetadata>> properties;
 
         private static EqualsBuilder<ISurfaceElement> EqualsBuilder;
+
+        static SurfaceElementMetadata()
+        {
+            properties = new System.Lazy<System.Collections.Generic.IDictionary<string, Alrinor.Sprout.Model.IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<ISurfaceElement>().Include(a => a.Name).Include(a => a.Description).Include(a => a.LocatedBy).Include(a => a.Surface).Include(a => a.Boundary).Include(a => a.StylePicker).Include(a => a.Style).Include(a => a.Layer).Compile();
+        }
     
         /// <inheritdoc />
         public override System.Collections.Generic.IDictionary<string, IPropertyMetadata> Properties => properties.Value;

@@ -18,6 +18,12 @@ namespace Alrinor.Sprout.Dom.Infrastructure
 
         private static EqualsBuilder<IVerticalAlignmentSegment> EqualsBuilder;
 
+        static VerticalAlignmentSegmentMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<IVerticalAlignmentSegment>().Include(a => a.TangentialContinuity).Include(a => a.Geometry).Compile();
+        }
+
         /// <inheritdoc />
         public override IDictionary<string, IPropertyMetadata> Properties
         {

@@ -20,6 +20,12 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         private static Lazy<IDictionary<String, IPropertyMetadata>> properties;
         private static readonly EqualsBuilder<IVerticalArcSegment> EqualsBuilder;
 
+        static VerticalArcSegmentMetadata()
+        {
+            properties = new Lazy<IDictionary<String, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<IVerticalArcSegment>().Include(a => a.Radius).Compile();
+        }
+
         /// <summary>
         /// Gets the merged properties for this metadata object.
         /// </summary>

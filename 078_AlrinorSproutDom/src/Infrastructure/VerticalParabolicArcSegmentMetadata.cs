@@ -66,7 +66,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure
     {
       return new Dictionary<string, IPropertyMetadata>((IDictionary<string, IPropertyMetadata>) TypeMetadataProvider.Instance.GetMergedProperties(new Type[1]
       {
-        typeof (IVerticalParabolicArcSegment)
+        typeof (IVerticalCurveSegment)
       }))
       {
         {

@@ -19,6 +19,12 @@ namespace Alrinor.Sprout.Dom.Level
 		private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
 		private static EqualsBuilder<ILevelTarget> EqualsBuilder;
 
+		static LevelTargetMetadata()
+		{
+			properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+			EqualsBuilder = new EqualsBuilder<ILevelTarget>().Compile();
+		}
+
 		///<summary>Dictionary containing all properties and methods metadata</summary>
 		public override IDictionary<string, IPropertyMetadata> Properties { get { return properties.Value; } }
 

@@ -21,6 +21,12 @@ namespace Alrinor.Sprout.Dom.Project
         /// </summary>
         private static EqualsBuilder<IAsciiTemplate> EqualsBuilder;
 
+        static AsciiTemplateMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<IAsciiTemplate>().Include(a => a.Name).Compile();
+        }
+
         /// <summary>
         /// Instance of AsciiTemplateMetadata
         /// </summary>

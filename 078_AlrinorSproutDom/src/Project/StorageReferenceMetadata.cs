@@ -17,6 +17,12 @@ public sealed class StorageReferenceMetadata: MetadataObject
     /// <summary>Static property equality builder.</summary>
     private static EqualsBuilder<IStorageReference> EqualsBuilder;
 
+    static StorageReferenceMetadata()
+    {
+        properties = new System.Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+        EqualsBuilder = new EqualsBuilder<IStorageReference>().Include(a => a.ConnectionString).Compile();
+    }
+
     /// <summary>Gets a dictionary of model properties indexed by name.</summary>
     public override IDictionary<string, IPropertyMetadata> Properties => properties.Value;
 

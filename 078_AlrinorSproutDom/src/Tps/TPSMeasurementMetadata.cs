@@ -103,7 +103,7 @@ namespace Alrinor.Sprout.Dom.Tps
         {
             Dictionary<string, IPropertyMetadata> properties = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new System.Type[] {
                         typeof(Alrinor.Sprout.Dom.Measurement)}));
-            properties.Add("Flags", new PropertyMetadata<ITPSMeasurement, TPSMeasurementFlags>("Flags", null, CheckedConstraints<TPSMeasurementFlags>.Empty, EnforcedConstraints<TPSMeasurementFlags>.Empty, false));
+            properties["Flags"] = new PropertyMetadata<ITPSMeasurement, TPSMeasurementFlags>("Flags", null, CheckedConstraints<TPSMeasurementFlags>.Empty, EnforcedConstraints<TPSMeasurementFlags>.Empty, false);
             properties.Add("HorizontalAngle", new PropertyMetadata<ITPSMeasurement, double>("HorizontalAngle", new Direction(), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new IEnforcableConstraint<double>[] {
                         new DoubleWrapConstraint(0D, 6.2831853071795862D)}), false));
             properties.Add("PresetHorizontalAngle", new PropertyMetadata<ITPSMeasurement, double>("PresetHorizontalAngle", new Angle(true), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new IEnforcableConstraint<double>[] {

@@ -24,6 +24,10 @@ namespace Alrinor.Sprout.Data.Idex.Base
 
         internal const char DefaultTerminator = ';';
 
+        internal const string ConstValue = @"TRUE";
+
+        internal const string FreeValue = @"FALSE";
+
         /// <summary>
         /// Format for option "1". Options "2" and "3" use the month-first and year-first variants
         /// below.

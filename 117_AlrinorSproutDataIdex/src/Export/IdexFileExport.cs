@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Data.Idex.Export
                             if (!string.IsNullOrEmpty(attributeDefaultValue))
                                 valueText = IdexString(attributeDefaultValue);
                             break;
-                        case CodeAttributeType.Integer:
+                        case CodeAttributeType.Int:
                             if (attributeValue is int)
                                 valueText = ((int)attributeValue).ToString(FormatProvider);
                             break;
@@ -161,7 +161,7 @@ namespace Alrinor.Sprout.Data.Idex.Export
                         attributeLayerIndex.ToString(FormatProvider).PadLeft(6),
                         IdexString(codeName).PadLeft(10),
                         string.Empty.PadLeft(6),
-                        (attribute.AttributeKind == CodeAttributeKind.Constant ? Alrinor.Sprout.Data.Idex.Base.Conversion.ConstValue : Alrinor.Sprout.Data.Idex.Base.Conversion.FreeValue).PadLeft(10),
+                        (attribute.AttributeKind == CodeAttributeKind.Fixed ? Alrinor.Sprout.Data.Idex.Base.Conversion.ConstValue : Alrinor.Sprout.Data.Idex.Base.Conversion.FreeValue).PadLeft(10),
                         valueText.PadLeft(10),
                         string.Empty.PadLeft(6),
                         string.Empty.PadLeft(6),

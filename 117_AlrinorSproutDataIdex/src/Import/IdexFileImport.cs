@@ -5,7 +5,6 @@ using System.IO;
 using Alrinor.Sprout.Data.Idex.Base;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Database;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Extensions;
 namespace Alrinor.Sprout.Data.Idex.Import
@@ -89,7 +88,7 @@ namespace Alrinor.Sprout.Data.Idex.Import
 
 		private static object ParseAttributeDefaultValue(object defaultValue, CodeAttributeType codeAttributeType, NumberStyles numberStyles, object formatProvider)
 		{
-			if (codeAttributeType == CodeAttributeType.Integer)
+			if (codeAttributeType == CodeAttributeType.Int)
 			{
 				// A null or non-numeric default is returned unchanged rather than failing.
 				if (!int.TryParse((string)defaultValue, numberStyles, (IFormatProvider)formatProvider, out int result))
@@ -126,8 +125,8 @@ namespace Alrinor.Sprout.Data.Idex.Import
 				string text = null;
 				string text2 = null;
 				string text3 = null;
-				CodeAttributeKind codeAttributeKind = CodeAttributeKind.Optional;
-				CodeAttributeType codeAttributeType = CodeAttributeType.Unknown;
+				CodeAttributeKind codeAttributeKind = CodeAttributeKind.Manual;
+				CodeAttributeType codeAttributeType = CodeAttributeType.None;
 				bool flag = false;
 				for (int j = 0; j < list.Count; j++)
 				{
@@ -160,10 +159,10 @@ namespace Alrinor.Sprout.Data.Idex.Import
 					CodeAttribute val = new CodeAttribute
 					{
 						Name = text,
-						AttributeKind = ((!flag) ? codeAttributeKind : ((codeAttributeKind != CodeAttributeKind.Optional) ? codeAttributeKind : CodeAttributeKind.Mandatory)),
-						AttributeType = ((codeAttributeType == CodeAttributeType.Unknown) ? CodeAttributeType.Enumeration : codeAttributeType),
+						AttributeKind = ((!flag) ? codeAttributeKind : ((codeAttributeKind != CodeAttributeKind.Manual) ? codeAttributeKind : CodeAttributeKind.Mandatory)),
+						AttributeType = ((codeAttributeType == CodeAttributeType.None) ? CodeAttributeType.Enum : codeAttributeType),
 						DefaultValue = ParseAttributeDefaultValue(text3, codeAttributeType, base.NumberStyles, base.FormatProvider),
-						ValueRegion = CodeAttributeRegion.None
+						ValueRegion = CodeAttributeRegion.Undefined
 					};
 					if (!value.Attributes.Contains((ICodeAttribute)val))
 					{
@@ -384,7 +383,7 @@ namespace Alrinor.Sprout.Data.Idex.Import
 					((IDictionary<int, ILayer>)dictionary).TryAdd(num, new Layer
 					{
 						Name = text,
-						LayerKind = LayerKind.Styles
+						LayerKind = LayerKind.Symbology
 					});
 				}
 			}

@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.System;
 using NLog;
 
 namespace Alrinor.Sprout.Data.Imaging.Export
@@ -214,6 +213,13 @@ namespace Alrinor.Sprout.Data.Imaging.Export
         /// </summary>
         /// <param name="context">The Spout.Data context.</param>
         /// <returns>always false.</returns>
+        /// <summary>This export proposes no name of its own.</summary>
+        public bool TryGetName(DataContext context, out string name)
+        {
+            name = null;
+            return false;
+        }
+
         public bool MustCreateSubdirectory(DataContext context)
         {
             return false;

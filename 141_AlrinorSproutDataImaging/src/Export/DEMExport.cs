@@ -14,7 +14,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Imaging;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Media.Nes;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Persistence.Contracts;
 

@@ -10,7 +10,6 @@ using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.System;
 using Alrinor.Sprout.Workspace;
 using NLog;
 
@@ -341,6 +340,13 @@ namespace Alrinor.Sprout.Data.Imaging.Export
         /// </summary>
         /// <param name="context">The Spout.Data context.</param>
         /// <returns>always false.</returns>
+        /// <summary>This export proposes no name of its own.</summary>
+        public bool TryGetName(DataContext context, out string name)
+        {
+            name = null;
+            return false;
+        }
+
         public bool MustCreateSubdirectory(DataContext context)
         {
             return false;

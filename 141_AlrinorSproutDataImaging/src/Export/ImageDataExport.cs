@@ -305,6 +305,13 @@ namespace Alrinor.Sprout.Data.Imaging.Export
              };
     }
 
+    /// <summary>This export proposes no name of its own.</summary>
+    public bool TryGetName(DataContext context, out string name)
+    {
+        name = null;
+        return false;
+    }
+
     public bool MustCreateSubdirectory(DataContext context)
     {
       return false;

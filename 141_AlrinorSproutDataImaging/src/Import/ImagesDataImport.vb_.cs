@@ -10,7 +10,6 @@ using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.System;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Data.Imaging.Import

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.ComponentModel.ViewModels
 
     using Caliburn.Micro;
 
-    public class EnumViewModel : PropertyChangedBase
+    public partial class EnumViewModel : PropertyChangedBase
     {
         public EnumViewModel()
         {

@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Data.Pcl
     /// </summary>
     [ SproutDataImport( name,
                         version ) ]
-    internal sealed class PclDataImport : IDataImport
+    internal sealed partial class PclDataImport : IDataImport
     {
         #region Constants
 

@@ -1,4 +1,5 @@
 using Alrinor.Sprout.Persistence.Contracts;
+using Alrinor.Sprout.Workspace;
 using NLog;
 using NLog.Fluent;
 using System;
@@ -10,7 +11,6 @@ using System.Runtime.CompilerServices;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Pcl;
-using Alrinor.Sprout.Planar;
 using Alrinor.Sprout.Pcl.Shapes;
 namespace Alrinor.Sprout.Data.Pcl
 {

@@ -3,8 +3,6 @@ using NLog;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using Alrinor.Sprout.Data.Pcl.Native;
-using Alrinor.Sprout.Data.Format;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
@@ -12,14 +10,13 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Pcl;
 using Alrinor.Sprout.Pcl.Shapes;
-using Alrinor.Sprout.Planar;
 using Alrinor.Sprout.Media;
 namespace Alrinor.Sprout.Data.Pcl
 {
     /// <summary>
     /// Represents the PTG export handler.
     /// </summary>
-    internal sealed class PtgExport : PclExport
+    internal sealed partial class PtgExport : PclExport
     {
         private string fileName;
         private unsafe _iobuf* file;

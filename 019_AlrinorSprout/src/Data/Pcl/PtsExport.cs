@@ -3,9 +3,6 @@ using NLog;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using Alrinor.Sprout.Data.Pcl.Native;
-using Alrinor.Sprout.Data.Format;
-using Alrinor.Sprout.Data.Geoid;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
@@ -13,13 +10,12 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Pcl;
 using Alrinor.Sprout.Pcl.Shapes;
-using Alrinor.Sprout.Planar;
 namespace Alrinor.Sprout.Data.Pcl
 {
     /// <summary>
     /// Represents the PTS export handler.
     /// </summary>
-    internal sealed class PtsExport : PclExport
+    internal sealed partial class PtsExport : PclExport
     {
         private double minIntensity;
         private double maxIntensity;

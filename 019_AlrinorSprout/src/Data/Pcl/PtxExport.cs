@@ -1,8 +1,6 @@
 using Alrinor.Sprout.Persistence.Contracts;
 using NLog;
 using System;
-using Alrinor.Sprout.Data.Pcl.Native;
-using Alrinor.Sprout.Data.Format;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
@@ -10,16 +8,14 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Pcl;
 using Alrinor.Sprout.Pcl.Shapes;
-using Alrinor.Sprout.Planar;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Extensions.StringExtension;
 using Alrinor.Sprout.Media;
 namespace Alrinor.Sprout.Data.Pcl
 {
     /// <summary>
     /// Represents the PTX export handler.
     /// </summary>
-    internal sealed class PtxExport : PclExport
+    internal sealed partial class PtxExport : PclExport
     {
         private unsafe _iobuf* file;
         private unsafe PtxCloudWriter* ptxCloudWriter;

@@ -3,25 +3,15 @@ using NLog;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using Alrinor.Sprout.Data.Geoid;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.ModelTypes;
-using Alrinor.Sprout.Dom.States;
-using Alrinor.Sprout.Geoid.Sprout;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Integration;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Pcl;
-using Alrinor.Sprout.Pcl.Actors;
-using Alrinor.Sprout.Pcl.Api;
 using Alrinor.Sprout.Pcl.Contracts;
 using Alrinor.Sprout.Pcl.Shapes;
-using Alrinor.Sprout.Planar;
-using Alrinor.Utility.TypeRegistration;
-using Alrinor.Sprout.Data.Pcl.Native;
 using Alrinor.Sprout.Extensions;
 namespace Alrinor.Sprout.Data.Pcl
 {

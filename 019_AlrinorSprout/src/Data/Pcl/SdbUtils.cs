@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Data.Pcl
     /// Exported through MEF as the IScanUtils implementation; this class holds only a logger.
     /// </summary>
     [Export( typeof( IScanUtils ) )]
-    internal sealed class SdbUtils : IScanUtils
+    internal sealed partial class SdbUtils : IScanUtils
     {
         #region Static Properties & Fields
 

@@ -19,6 +19,10 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
     {
         #region Construction and destruction
 
+        protected CogoApplicationViewModel()
+        {
+        }
+
         public CogoApplicationViewModel(CogoApplication boxedObject)
             : this()
         {

@@ -3,26 +3,20 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
    using System;
    using System.CodeDom.Compiler;
    using Alrinor.Sprout.ComponentModel;
-   using static Alrinor.Sprout.ComponentModel.ComponentModelConstants;
    using System.ComponentModel;
    using System.ComponentModel.Composition;
-   using Alrinor.Sprout.ComponentModel.ExportWorkspace;
    using Alrinor.Sprout.ComponentModel.ViewModels;
    using Alrinor.Sprout.Dom;
    using Alrinor.Sprout.Dom.Cogo;
    using Alrinor.Sprout.Dom.Cogo.Applications;
-   using Alrinor.Sprout.Dom.Coordinates;
    using Alrinor.Sprout.Geometry;
    using Alrinor.Sprout.Geometry.Contracts;
    using Alrinor.Sprout.Math;
-   using AlrinorMath = Alrinor.Sprout.Math.Math;
    using Alrinor.Sprout.Model;
    using Alrinor.Sprout.Model.Windows;
    using Caliburn.Micro;
    using Tasks = System.Threading.Tasks;
    using __BC502C__ = Alrinor.Sprout.Dom.Cogo.Applications.CogoCalculationParameter;
-   using Alrinor.Sprout.Model.Extensions.Windows;
-   using Alrinor.Sprout.Model.Extensions.Windows.Behaviors;
 
    /// <summary>
    /// <see cref="__BC502C__"/> Viewmodel.

@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Dom.Cogo.Applications;
     using Alrinor.Sprout.Geometry.Contracts;
-    using Alrinor.Sprout.Geometry.Pcl;
     using Alrinor.Sprout.Media;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Windows;

@@ -12,8 +12,6 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Metadata;
-using Alrinor.Sprout.Model.Obsolete;
 using Alrinor.Sprout.Model.Windows;
 
 #endregion

@@ -22,6 +22,10 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 		private double distance;
 		private double offset;
 
+		protected CogoTraverseParameterViewModel()
+		{
+		}
+
 		public CogoTraverseParameterViewModel(CogoTraverseParameter boxedObject) : this()
 		{
 			if (boxedObject == null)

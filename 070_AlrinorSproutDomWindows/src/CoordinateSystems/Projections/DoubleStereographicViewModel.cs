@@ -3,9 +3,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.ComponentModel.Validation;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
-    using Alrinor.Sprout.Dom.Extended.Geomatics.CoordinateSystem.Validation;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.ComponentModel;
     using Alrinor.Sprout.Model.Windows;
     using System;
     using System.Collections.Generic;

@@ -3,7 +3,6 @@
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Caliburn;
 using Alrinor.Sprout.Model.Windows;
 using System;
 using System.Collections.Generic;

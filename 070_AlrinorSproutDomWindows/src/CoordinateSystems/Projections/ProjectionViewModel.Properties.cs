@@ -2,13 +2,10 @@
 namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections {
   using System;
   using System.Diagnostics.CodeAnalysis;
-  using Alrinor.Sprout.Caliburn;
   using Alrinor.Sprout.ComponentModel;
-  using Alrinor.Sprout.ComponentModel.Framework;
   using Alrinor.Sprout.ComponentModel.ViewModels;
   using Alrinor.Sprout.Dom.CoordinateSystems;
   using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
-  using Alrinor.Sprout.Dom.Extended.ComponentModel;
   using Alrinor.Sprout.Extensions;
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Model.Windows;

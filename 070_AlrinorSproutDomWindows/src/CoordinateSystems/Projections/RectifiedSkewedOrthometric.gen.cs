@@ -1,7 +1,6 @@
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Annotations;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using System;
@@ -11,9 +10,7 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using System.ComponentModel.DataAnnotations;
 using Alrinor.Sprout.ComponentModel.Validation;
-using Alrinor.Sprout.Dom.Interaction;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Types;
 
 namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections
 {

@@ -12,6 +12,7 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
+using Hemisphere = Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 
 namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections
@@ -66,6 +67,10 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections
             if ((ZoneNumber < 0) || (ZoneNumber > 60)) return Alrinor.Sprout.Dom.Windows.Properties.Resources.UtmViewModel_ValidateZoneNumber_Invalid_Zone_Number;
 
             return null;
+        }
+
+        protected UtmViewModel()
+        {
         }
 
         /// <inheritdoc />

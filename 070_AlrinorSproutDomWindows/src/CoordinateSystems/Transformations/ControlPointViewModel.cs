@@ -139,7 +139,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations
             return position.GetZ();
         }
 
-        bool? IIntersectable.Intersects(ref Ray3 ray, double tolerance, out double distanceToRay)
+        double? IIntersectable.Intersects(ref Ray3 ray, double tolerance, out double distanceToRay)
         {
             return ((IIntersectable)position).Intersects(ref ray, tolerance, out distanceToRay);
         }

@@ -5,7 +5,6 @@ using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.Windows.ComponentModel.Validation;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 

@@ -24,6 +24,10 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations
 
         private HeightKind heightKind;
 
+        protected Hybrid3DViewModel()
+        {
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="Hybrid3DViewModel"/> class wrapping the specified domain object.
         /// </summary>

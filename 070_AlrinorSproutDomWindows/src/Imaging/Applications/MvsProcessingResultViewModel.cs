@@ -7,9 +7,7 @@ using Alrinor.Sprout.Dom.Windows.Properties;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.ComponentModel.ViewModels;
-using Alrinor.Sprout.Dom.Collections;
 using Alrinor.Sprout.Dom.Extended.Imaging;
-using Alrinor.Sprout.Extensions.Copier;
 using Alrinor.Sprout.Utility;
 using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 

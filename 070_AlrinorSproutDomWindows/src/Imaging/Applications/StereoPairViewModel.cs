@@ -9,7 +9,7 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
-using Alrinor.Sprout.Dom.Imaging.Image;
+using static Alrinor.Sprout.Dom.Imaging.Image;
 using Alrinor.Sprout.Dom.Windows.Properties;
 using Alrinor.Sprout.Geomatics;
 using Alrinor.Sprout.Math;

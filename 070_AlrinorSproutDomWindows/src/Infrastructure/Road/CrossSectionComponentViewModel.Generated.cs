@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using Alrinor.Sprout.Application.Interop;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Model;
@@ -18,6 +17,10 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road
     [MetadataType(typeof(Alrinor.Sprout.Dom.Infrastructure.Road.CrossSectionComponentMetadata))]
     public partial class CrossSectionComponentViewModel : Alrinor.Sprout.Model.Windows.SproutDomainViewModel, Alrinor.Sprout.Dom.Infrastructure.Road.ICrossSectionComponent, Alrinor.Sprout.Model.IMetadataProvider, IEquatable<Alrinor.Sprout.Dom.Infrastructure.Road.ICrossSectionComponent>
     {
+        protected CrossSectionComponentViewModel()
+        {
+        }
+
         public CrossSectionComponentViewModel(Alrinor.Sprout.Dom.Infrastructure.Road.CrossSectionComponent boxedObject): this()
         {
             if (boxedObject == null) 
@@ -88,7 +91,7 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road
         
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateStateViewModel()
         {
-            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Infrastructure.AlignmentState), this.state);
+            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(Alrinor.Sprout.Dom.Infrastructure.AlignmentState), Value = this.state };
             viewModel.PropertyChanged += UpdateState;
             return viewModel;
         }
@@ -123,7 +126,7 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road
         
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateSideViewModel()
         {
-            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Infrastructure.SideOfAlignment), this.side);
+            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(Alrinor.Sprout.Dom.Infrastructure.SideOfAlignment), Value = this.side };
             viewModel.PropertyChanged += UpdateSide;
             return viewModel;
         }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using Alrinor.Sprout.Application.Interop;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Model;
@@ -59,7 +58,7 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road
         
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateConnectionKindViewModel()
         {
-            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Infrastructure.Road.CrossSectionPointConnectionKind), this.connectionKind);
+            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(Alrinor.Sprout.Dom.Infrastructure.Road.CrossSectionPointConnectionKind), Value = this.connectionKind };
             viewModel.PropertyChanged += UpdateConnectionKind;
             return viewModel;
         }

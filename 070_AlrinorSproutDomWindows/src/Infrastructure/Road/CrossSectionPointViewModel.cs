@@ -31,6 +31,7 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road {
     	string name;
     	int constructionPointIndex;
     	List<ICrossSectionPointConnection> connections;
+    	CrossSectionPointFlags flags;
     	readonly Alrinor.Sprout.Model.Windows.AggregatedDomainViewModel aggregatedDomainViewModel = new AggregatedDomainViewModel();
     	bool isValidating;
     	
@@ -88,6 +89,20 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road {
     			if (!object.Equals(value, connections)){
     				connections = value;
     				RaisePropertyChangedEvent("Connections");
+    			}
+    		}
+    	}
+    	/// <summary>
+    	/// Wrapea el atributo de dominio Flags
+    	/// </summary>
+    	public  CrossSectionPointFlags Flags{
+    		get{
+    			return flags;
+    		}
+    		set{
+    			if (value!=flags){
+    				flags = value;
+    				RaisePropertyChangedEvent("Flags");
     			}
     		}
     	}

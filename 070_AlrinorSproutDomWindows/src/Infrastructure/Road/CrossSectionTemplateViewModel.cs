@@ -1,6 +1,5 @@
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Model.Windows.Interaction;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,7 +10,6 @@ using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.ChangeSet;
 using Alrinor.Sprout.Model.Windows;
 
 namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road

@@ -1,10 +1,8 @@
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Model.Windows.Interaction;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,9 +5,7 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road {
     using System.Xml.Serialization;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Infrastructure;
-    using Alrinor.Sprout.Dom.Infrastructure.Commands;
     using Alrinor.Sprout.Dom.Infrastructure.Road;
-    using Alrinor.Sprout.Dom.Windows.Common;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Windows;

@@ -12,7 +12,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.ComponentModel;
-using CoordinateSystem = Alrinor.Sprout.Dom.Extended.CoordinateSystems.CoordinateSystem;
 
 namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road
 {

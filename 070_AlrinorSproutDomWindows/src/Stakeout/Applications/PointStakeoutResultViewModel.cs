@@ -1,6 +1,5 @@
 namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications {
     using System;
-    using Alrinor.Sprout.Dom.Measurements;
     using Alrinor.Sprout.Dom.Stakeout.Applications;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Model;

@@ -141,7 +141,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
         /// <summary>
         /// basePoint field for property <see cref="BasePoint" />.
         /// </summary>
-        private Alrinor.Sprout.Dom.Geometry.IPosition basePoint;
+        private Alrinor.Sprout.Dom.IPosition basePoint;
         #endregion
 
         #region Field segmentId
@@ -577,10 +577,10 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
         /// <summary>
         /// Gets or sets the value of the property [BasePoint].
         /// <para />
-        /// The property is of type <see cref="Alrinor.Sprout.Dom.Geometry.IPosition" />.
+        /// The property is of type <see cref="Alrinor.Sprout.Dom.IPosition" />.
         /// </summary>
         /// <value>Value of the property [BasePoint].</value>
-        public Alrinor.Sprout.Dom.Geometry.IPosition BasePoint 
+        public Alrinor.Sprout.Dom.IPosition BasePoint 
         { 
             get
             {

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
         {
         }
 
-        private Alrinor.Sprout.Geometry.IPosition designPosition;
+        private Alrinor.Sprout.Dom.IPosition designPosition;
         private double deltaNorthing = double.NaN;
         private double deltaEasting = double.NaN;
         private double deltaHeight = double.NaN;
@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
         /// <summary>
         /// read write accessor for property <see cref="P:Alrinor.Sprout.Dom.Stakeout.Applications.RoadLayerStakeoutResult.DesignPosition"/>
         /// </summary>
-        public Alrinor.Sprout.Geometry.IPosition DesignPosition
+        public Alrinor.Sprout.Dom.IPosition DesignPosition
         {
             get
             {

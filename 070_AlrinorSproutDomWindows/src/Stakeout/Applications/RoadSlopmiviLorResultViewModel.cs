@@ -10,6 +10,10 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications {
 	public partial class RoadSlopmiviLorResultViewModel : RoadSurveyResultViewModel, IRoadSlopmiviLorResult
 	{
 
+		protected RoadSlopmiviLorResultViewModel()
+		{
+		}
+
 		public RoadSlopmiviLorResultViewModel(RoadSlopmiviLorResult boxedObject) : this()
 		{
 			if ((boxedObject == null))
@@ -419,7 +423,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications {
 
 		private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateSlopeTypeViewModel()
 		{
-			var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Stakeout.Applications.SlopeAndDirectionKind), this.slopeType);
+			var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(Alrinor.Sprout.Dom.Stakeout.Applications.SlopeAndDirectionKind), Value = this.slopeType };
 			viewModel.PropertyChanged += UpdateSlopeType;
 			return viewModel;
 		}

@@ -12,7 +12,6 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Windows;
     using Alrinor.Sprout.Dom.Stakeout.Applications;
-    using Alrinor.Sprout.Model.Caliburn;
 
     /// <summary>
     /// Represents the view model for <see cref="Alrinor.Sprout.Dom.Stakeout.Applications.RoadStringlinmiviLorResult"/>.

@@ -4,14 +4,10 @@ using System.ComponentModel;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Extensions.Ui.Measurements;
-using Alrinor.Sprout.Extensions.Ui.Measurements.Converters;
-using Alrinor.Sprout.Framework.Common.Features.Stakeout.Applications;
 using Alrinor.Sprout.Geomatics;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Resources;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications

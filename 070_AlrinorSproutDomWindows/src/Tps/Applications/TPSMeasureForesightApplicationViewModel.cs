@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
 {
 	[System.CodeDom.Compiler.GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
 	[Alrinor.Sprout.Model.MetadataTypeAttribute(typeof(Alrinor.Sprout.Dom.Tps.Applications.TPSMeasureForesightApplicationMetadata))]
-	public class TPSMeasureForesightApplicationViewModel : Alrinor.Sprout.Dom.Windows.Tps.Applications.ApplicationViewModel, Alrinor.Sprout.Dom.Tps.Applications.ITPSMeasureForesightApplication, Alrinor.Sprout.Dom.Windows.Tps.Applications.IApplication, Alrinor.Sprout.Model.IMetadataProvider, System.IEquatable<Alrinor.Sprout.Dom.Windows.Tps.Applications.IApplication>, System.IEquatable<Alrinor.Sprout.Dom.Tps.Applications.ITPSMeasureForesightApplication>
+	public class TPSMeasureForesightApplicationViewModel : Alrinor.Sprout.Dom.Windows.ApplicationViewModel, Alrinor.Sprout.Dom.Tps.Applications.ITPSMeasureForesightApplication, Alrinor.Sprout.Dom.IApplication, Alrinor.Sprout.Model.IMetadataProvider, System.IEquatable<Alrinor.Sprout.Dom.IApplication>, System.IEquatable<Alrinor.Sprout.Dom.Tps.Applications.ITPSMeasureForesightApplication>
 	{
 		Alrinor.Sprout.Dom.Tps.Applications.ITPSMeasureForesightTarget currentForesight;
 		string name;

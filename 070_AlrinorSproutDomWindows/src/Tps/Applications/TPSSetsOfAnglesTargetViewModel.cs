@@ -2,10 +2,9 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
 {
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Geomatics.Tps;
-    using Alrinor.Sprout.Geomatics.Tps.Extensions;
+    using static Alrinor.Sprout.Geomatics.Tps.Extensions;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Model.Windows;
-    using Alrinor.Sprout.Utility.Extensions;
     using System;
     using System.Collections.Generic;
     using System.CodeDom.Compiler;

@@ -540,7 +540,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         /// </returns>
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateSetupMethodViewModel()
         {
-            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(TPSSetupMethod), this.setupMethod);
+            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(TPSSetupMethod), Value = this.setupMethod };
             viewModel.PropertyChanged += this.UpdateSetupMethod;
             return viewModel;
         }
@@ -568,7 +568,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         /// </returns>
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateFreeStationSolutionKindViewModel()
         {
-            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(FreeStationSolutionKind), this.freeStationSolutionKind);
+            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(FreeStationSolutionKind), Value = this.freeStationSolutionKind };
             viewModel.PropertyChanged += this.UpdateFreeStationSolutionKind;
             return viewModel;
         }
@@ -596,7 +596,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         /// </returns>
         private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateFreeStationHeightWeightingKindViewModel()
         {
-            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(FreeStationHeightWeightingKind), this.freeStationHeightWeightingKind);
+            var viewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(FreeStationHeightWeightingKind), Value = this.freeStationHeightWeightingKind };
             viewModel.PropertyChanged += this.UpdateFreeStationHeightWeightingKind;
             return viewModel;
         }

@@ -39,6 +39,10 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
 			}
 		}
 
+		protected TPSSetupObservationViewModel()
+		{
+		}
+
 		public TPSSetupObservationViewModel(TPSSetupObservation boxedObject) 
 			: this()
 		{
@@ -252,7 +256,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
 		}
 		private Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel CreateFreeStationTargetUsageViewModel()
 		{
-			var t = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Tps.Applications.FreeStationTargetUsage), (object)freeStationTargetUsage);
+			var t = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(Alrinor.Sprout.Dom.Tps.Applications.FreeStationTargetUsage), Value = (object)freeStationTargetUsage };
 			t.PropertyChanged += UpdateFreeStationTargetUsage;
 			return t;
 		}

@@ -2,10 +2,7 @@ using System;
 using System.Linq;
 using System.CodeDom.Compiler;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Context;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Model.Metadata;
-using Alrinor.Sprout.Model.ViewModels;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Windows.Tps.Applications;
 using Alrinor.Sprout.Dom.Tps.Applications;
@@ -59,7 +56,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                     return;
                 }
                 ((TPSTraverseSetupResultViewModel)this).adjustedPoint = value;
-                ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(AdjustedPoint));
+                base.RaisePropertyChangedEvent(nameof(AdjustedPoint));
             }
         }
         IPosition preliminaryPosition = (IPosition)null;
@@ -79,7 +76,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                     return;
                 }
                 ((TPSTraverseSetupResultViewModel)this).preliminaryPosition = value;
-                ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(PreliminaryPosition));
+                base.RaisePropertyChangedEvent(nameof(PreliminaryPosition));
             }
         }
         private double preliminaryAngleCorrection = double.NaN;
@@ -100,7 +97,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                     return;
                 }
                 ((TPSTraverseSetupResultViewModel)this).preliminaryAngleCorrection = value;
-                ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(PreliminaryAngleCorrection));
+                base.RaisePropertyChangedEvent(nameof(PreliminaryAngleCorrection));
             }
         }
         private double preliminaryDeparture = double.NaN;
@@ -120,7 +117,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                     return;
                 }
                 ((TPSTraverseSetupResultViewModel)this).preliminaryDeparture = value;
-                ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(PreliminaryDeparture));
+                base.RaisePropertyChangedEvent(nameof(PreliminaryDeparture));
             }
         }
         private double preliminaryLatitude = double.NaN;
@@ -140,7 +137,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                     return;
                 }
                 ((TPSTraverseSetupResultViewModel)this).preliminaryLatitude = value;
-                ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(PreliminaryLatitude));
+                base.RaisePropertyChangedEvent(nameof(PreliminaryLatitude));
             }
         }
         /// <summary>

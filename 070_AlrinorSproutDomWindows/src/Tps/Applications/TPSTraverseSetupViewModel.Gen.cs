@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.CodeDom.Compiler;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Context;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Model.Metadata;
-using Alrinor.Sprout.Model.ViewModels;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Windows.Tps.Applications;
 using Alrinor.Sprout.Dom.Tps.Applications;
@@ -58,7 +55,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                     return;
                 }
                 ((TPSTraverseSetupViewModel)this).instrumentSetup = value;
-                ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(InstrumentSetup));
+                base.RaisePropertyChangedEvent(nameof(InstrumentSetup));
             }
         }
         private ITPSMeasurement foresight = (ITPSMeasurement)null;
@@ -78,7 +75,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                     return;
                 }
                 ((TPSTraverseSetupViewModel)this).foresight = value;
-                ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(Foresight));
+                base.RaisePropertyChangedEvent(nameof(Foresight));
             }
         }
         private ITPSMeasurement backsight = (ITPSMeasurement)null;
@@ -98,7 +95,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                     return;
                 }
                 ((TPSTraverseSetupViewModel)this).backsight = value;
-                ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(Backsight));
+                base.RaisePropertyChangedEvent(nameof(Backsight));
             }
         }
         private ITPSTraverseSetupResult result = (ITPSTraverseSetupResult)null;
@@ -116,7 +113,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                 if ((object)value != (object)((TPSTraverseSetupViewModel)this).result)
                 {
                     ((TPSTraverseSetupViewModel)this).result = value;
-                    ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(Result));
+                    base.RaisePropertyChangedEvent(nameof(Result));
                 }
             }
         }
@@ -137,7 +134,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                     return;
                 }
                 ((TPSTraverseSetupViewModel)this).stationSource = value;
-                ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(StationSource));
+                base.RaisePropertyChangedEvent(nameof(StationSource));
             }
         }
         IPosition stationPosition = (IPosition)null;
@@ -155,7 +152,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                 if (value != ((TPSTraverseSetupViewModel)this).stationPosition)
                 {
                     ((TPSTraverseSetupViewModel)this).stationPosition = value;
-                    ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(StationPosition));
+                    base.RaisePropertyChangedEvent(nameof(StationPosition));
                 }
             }
         }
@@ -180,7 +177,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
             set
             {
                 ((TPSTraverseSetupViewModel)this).stationOrientationAzimuthSource = value;
-                ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(StationOrientationAzimuthSource));
+                base.RaisePropertyChangedEvent(nameof(StationOrientationAzimuthSource));
                 if (((TPSTraverseSetupViewModel)this).stationOrientationAzimuthSourceViewModel.IsValueCreated)
                 {
                     ((TPSTraverseSetupViewModel)this).stationOrientationAzimuthSourceViewModel.Value.Value = (object)((TPSTraverseSetupViewModel)this).stationOrientationAzimuthSource;
@@ -203,7 +200,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                 if (!object.Equals((object)value, (object)((TPSTraverseSetupViewModel)this).stationOrientationAzimuth))
                 {
                     ((TPSTraverseSetupViewModel)this).stationOrientationAzimuth = value;
-                    ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(StationOrientationAzimuth));
+                    base.RaisePropertyChangedEvent(nameof(StationOrientationAzimuth));
                 }
             }
         }
@@ -217,7 +214,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         private void UpdateStationOrientationAzimuthSource(object sender, PropertyChangedEventArgs e)
         {
             ((TPSTraverseSetupViewModel)this).stationOrientationAzimuthSource = (OrientationAzimuthSource)((TPSTraverseSetupViewModel)this).stationOrientationAzimuthSourceViewModel.Value.Value;
-            ((DomainViewModelBase)this).RaisePropertyChangedEvent(nameof(StationOrientationAzimuthSource));
+            base.RaisePropertyChangedEvent(nameof(StationOrientationAzimuthSource));
         }
         private EnumViewModel CreateStationOrientationAzimuthSourceViewModel()
         {

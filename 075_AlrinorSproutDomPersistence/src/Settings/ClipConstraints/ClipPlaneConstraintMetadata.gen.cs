@@ -46,11 +46,11 @@ public sealed class ClipPlaneConstraintMetadata : global::Alrinor.Sprout.Model.M
     /// </summary>
     public override bool AreInterfaceEqual(object a, object b) { return AreEqual(a as global::Alrinor.Sprout.Dom.Persistence.Settings.ClipConstraints.IClipPlaneConstraint, b as global::Alrinor.Sprout.Dom.Persistence.Settings.ClipConstraints.IClipPlaneConstraint); }
     private static global::System.Collections.Generic.Dictionary<string, global::Alrinor.Sprout.Model.IPropertyMetadata> CreateProperties() {
-        // The map starts from the merged properties of IClipConstraint and then adds "plane"; a
+        // The map starts from the merged properties of IClipConstraint and then adds "Plane"; a
         // key already taken by the base would make the collection initializer throw.
         return new global::System.Collections.Generic.Dictionary<string, global::Alrinor.Sprout.Model.IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new global::System.Type[]{typeof(global::Alrinor.Sprout.Dom.Persistence.Settings.ClipConstraints.IClipConstraint)})) {
             {
-                "plane", new global::Alrinor.Sprout.Model.PropertyMetadata<global::Alrinor.Sprout.Dom.Persistence.Settings.ClipConstraints.IClipPlaneConstraint, global::Alrinor.Sprout.Geometry.Plane3>("plane", null, global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<global::Alrinor.Sprout.Geometry.Plane3>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<global::Alrinor.Sprout.Geometry.Plane3>.Empty, false)
+                "Plane", new global::Alrinor.Sprout.Model.PropertyMetadata<global::Alrinor.Sprout.Dom.Persistence.Settings.ClipConstraints.IClipPlaneConstraint, global::Alrinor.Sprout.Geometry.Plane3>("Plane", null, global::Alrinor.Sprout.Model.Constraints.CheckedConstraints<global::Alrinor.Sprout.Geometry.Plane3>.Empty, global::Alrinor.Sprout.Model.Constraints.EnforcedConstraints<global::Alrinor.Sprout.Geometry.Plane3>.Empty, false)
             }
         };
     }

@@ -286,6 +286,12 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
 
     private static Lazy<IDictionary<String, IPropertyMetadata>> properties;
     private static Alrinor.Sprout.Utility.EqualsBuilder<Alrinor.Sprout.Dom.Cogo.Applications.ICogoCurveCalculationParameter> EqualsBuilder;
+
+    static CogoCurveCalculationParameterMetadata()
+    {
+        properties = new Lazy<IDictionary<String, IPropertyMetadata>>(CreateProperties);
+        EqualsBuilder = new Alrinor.Sprout.Utility.EqualsBuilder<Alrinor.Sprout.Dom.Cogo.Applications.ICogoCurveCalculationParameter>().Include(a => a.Method).Include(a => a.Curve).Include(a => a.Point).Include(a => a.Distance).Include(a => a.Offset).Include(a => a.DeltaAngle).Include(a => a.SegmentLength).Include(a => a.CurveSegmentationKind).Include(a => a.NumberOfSegments).Compile();
+    }
     #region '  IMetadataProvider Members '
 
     /// <summary>

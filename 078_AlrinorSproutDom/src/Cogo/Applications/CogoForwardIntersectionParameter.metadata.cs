@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
 
     private static Dictionary<String, IPropertyMetadata> CreateProperties()
     {
-      return new Dictionary<String, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(ICogoForwardIntersectionParameter) }))
+      return new Dictionary<String, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(ICogoParameter) }))
       {
         { "HeightCalculationKind", new PropertyMetadata<ICogoForwardIntersectionParameter, Alrinor.Sprout.Dom.Cogo.Applications.CogoHeightCalculationKind>("HeightCalculationKind", null, CheckedConstraints<Alrinor.Sprout.Dom.Cogo.Applications.CogoHeightCalculationKind>.Empty, EnforcedConstraints<Alrinor.Sprout.Dom.Cogo.Applications.CogoHeightCalculationKind>.Empty, false) },
         { "Measurements", new PropertyMetadata<ICogoForwardIntersectionParameter, List<IMeasurement>>("Measurements", null, CheckedConstraints<List<IMeasurement>>.Empty, EnforcedConstraints<List<IMeasurement>>.Empty, false) },

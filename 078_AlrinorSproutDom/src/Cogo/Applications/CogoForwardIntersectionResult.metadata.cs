@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
 
     private static Dictionary<String, IPropertyMetadata> CreateProperties()
     {
-      return new Dictionary<String, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(ICogoForwardIntersectionResult) }))
+      return new Dictionary<String, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] { typeof(ICogoPointResult) }))
       {
         { "AzimuthResiduals", new PropertyMetadata<ICogoForwardIntersectionResult, Double[]>("AzimuthResiduals", null, CheckedConstraints<Double[]>.Empty, EnforcedConstraints<Double[]>.Empty, false) },
         { "HeightResiduals", new PropertyMetadata<ICogoForwardIntersectionResult, Double[]>("HeightResiduals", null, CheckedConstraints<Double[]>.Empty, EnforcedConstraints<Double[]>.Empty, false) }

@@ -26,6 +26,12 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         private static Lazy<IDictionary<string, Alrinor.Sprout.Model.IPropertyMetadata>> properties;
         private static Alrinor.Sprout.Utility.EqualsBuilder<ICogoParameter> EqualsBuilder;
 
+        static CogoParameterMetadata()
+        {
+            properties = new Lazy<IDictionary<string, Alrinor.Sprout.Model.IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new Alrinor.Sprout.Utility.EqualsBuilder<ICogoParameter>().Compile();
+        }
+
         public override IDictionary<string, Alrinor.Sprout.Model.IPropertyMetadata> Properties
         {
             get { return properties.Value; }

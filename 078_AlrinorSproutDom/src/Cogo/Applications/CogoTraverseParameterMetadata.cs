@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
 
     private static Dictionary<string, IPropertyMetadata> CreateProperties()
     {
-      return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(ICogoTraverseParameter))
+      return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(ICogoCalculationParameter))
 )
       {
         { "InitialMethod", new PropertyMetadata<ICogoTraverseParameter, CogoTraverseMethod>

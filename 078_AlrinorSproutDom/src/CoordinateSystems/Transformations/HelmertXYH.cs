@@ -327,7 +327,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
 
         private static IDictionary<String, IPropertyMetadata> CreateProperties()
         {
-            return new Dictionary<String, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] {typeof (IHelmertXYH)})) {{ "HeightShift", new PropertyMetadata<IHelmertXYH, Double>("HeightShift", null, Model.Constraints.CheckedConstraints<Double>.Empty, Model.Constraints.EnforcedConstraints<Double>.Empty, false) }, { "StandardDeviationHeightShift", new PropertyMetadata<IHelmertXYH, Double>("StandardDeviationHeightShift", null, Model.Constraints.CheckedConstraints<Double>.Empty, Model.Constraints.EnforcedConstraints<Double>.Empty, false) }};
+            return new Dictionary<String, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new[] {typeof (IHelmert2D)})) {{ "HeightShift", new PropertyMetadata<IHelmertXYH, Double>("HeightShift", null, Model.Constraints.CheckedConstraints<Double>.Empty, Model.Constraints.EnforcedConstraints<Double>.Empty, false) }, { "StandardDeviationHeightShift", new PropertyMetadata<IHelmertXYH, Double>("StandardDeviationHeightShift", null, Model.Constraints.CheckedConstraints<Double>.Empty, Model.Constraints.EnforcedConstraints<Double>.Empty, false) }};
         }
 
         /// <summary>Determines if two arbitrary objects are equal</summary>

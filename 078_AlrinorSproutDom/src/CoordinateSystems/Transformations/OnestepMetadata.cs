@@ -22,6 +22,12 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
 		private static readonly Lazy<IDictionary<string, IPropertyMetadata>> properties;
 		private static readonly EqualsBuilder<IOnestep> EqualsBuilder;
 
+		static OnestepMetadata()
+		{
+			properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+			EqualsBuilder = new EqualsBuilder<IOnestep>().Include(a => a.PositionTransformation).Include(a => a.HeightTransformation).Include(a => a.HeightKind).Include(a => a.Projection).Include(a => a.OriginalProjectionName).Compile();
+		}
+
 		public override IDictionary<string, IPropertyMetadata> Properties
 		{
 			get { return properties.Value; }

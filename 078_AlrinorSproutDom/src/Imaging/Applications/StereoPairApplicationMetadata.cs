@@ -24,6 +24,12 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         /// </summary>
         private static EqualsBuilder<IStereoPairApplication> EqualsBuilder;
 
+        static StereoPairApplicationMetadata()
+        {
+            properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new EqualsBuilder<IStereoPairApplication>().Include(a => a.StereoPairs).Compile();
+        }
+
         /// <summary>
         /// Gets the metadata for each property.
         /// </summary>

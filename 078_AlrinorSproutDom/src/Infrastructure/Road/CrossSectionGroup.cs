@@ -174,6 +174,11 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
 
         private static readonly EqualsBuilder<ICrossSectionGroup> EqualsBuilder;
 
+        static CrossSectionGroupMetadata()
+        {
+            EqualsBuilder = new EqualsBuilder<ICrossSectionGroup>().Compile();
+        }
+
         public static bool AreEqual(ICrossSectionGroup a, ICrossSectionGroup b)
         {
             return EqualsBuilder.AreInterfaceEqual(a, b);

@@ -16,6 +16,11 @@ namespace Alrinor.Sprout.Dom.Level.Applications
         private static Lazy<IDictionary<String, IPropertyMetadata>> properties = new Lazy<IDictionary<String, IPropertyMetadata>>(() => CreateProperties());
         private static readonly EqualsBuilder<ILevelMeasureApplication> EqualsBuilder;
 
+        static LevelMeasureApplicationMetadata()
+        {
+            EqualsBuilder = new EqualsBuilder<ILevelMeasureApplication>().Compile();
+        }
+
         /// <summary>
         /// Compares <paramref name="a"/> to <paramref name="b"/> using the defined equals criteria in the 'LevelMeasureApplication' interface.
         /// </summary>
@@ -60,7 +65,7 @@ namespace Alrinor.Sprout.Dom.Level.Applications
         public override Type InterfaceType => typeof(ILevelMeasureApplication);
 
         private static Dictionary<String, IPropertyMetadata> CreateProperties() {
-            return new Dictionary<String, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(ILevelMeasureApplication))) {
+            return new Dictionary<String, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IApplication))) {
                 {
                                         "Uuid",
                                         new PropertyMetadata<ILevelMeasureApplication, String>("Uuid", null, CheckedConstraints<String>.Empty, EnforcedConstraints<String>.Empty, false)

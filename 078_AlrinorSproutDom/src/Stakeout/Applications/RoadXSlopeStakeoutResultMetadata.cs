@@ -15,6 +15,12 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications {
 
         private static Alrinor.Sprout.Utility.EqualsBuilder<IRoadXSlopeStakeoutResult> EqualsBuilder;
 
+        static RoadXSlopeStakeoutResultMetadata()
+        {
+            properties = new System.Lazy<System.Collections.Generic.IDictionary<string, Alrinor.Sprout.Model.IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new Alrinor.Sprout.Utility.EqualsBuilder<IRoadXSlopeStakeoutResult>().Compile();
+        }
+
         private static RoadXSlopeStakeoutResultMetadata _instance;
 
         public override System.Collections.Generic.IDictionary<string, Alrinor.Sprout.Model.IPropertyMetadata> Properties {

@@ -16,6 +16,12 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 
 		private static EqualsBuilder<IRoadXSlopmiviLorResult> EqualsBuilder;
 
+		static RoadXSlopmiviLorResultMetadata()
+		{
+			properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+			EqualsBuilder = new EqualsBuilder<IRoadXSlopmiviLorResult>().Compile();
+		}
+
 		public override IDictionary<string, IPropertyMetadata> Properties => properties.Value;
 
 		public override Type DomType => typeof(RoadXSlopmiviLorResult);
@@ -38,7 +44,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 
 		private static Dictionary<string, IPropertyMetadata> CreateProperties()
 		{
-			return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(RoadXSlopmiviLorResult)))
+			return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IRoadSurveyResult)))
 			{
 				{
 					"Kilometer",

@@ -63,6 +63,11 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications {
 
 		private static readonly EqualsBuilder<IStakeoutResult>  EqualsBuilder = new EqualsBuilder<IStakeoutResult>();
 
+		static StakeoutResultMetadata()
+		{
+			properties = new Lazy<System.Collections.Generic.IDictionary<string, IPropertyMetadata>>(CreateProperties);
+		}
+
 		public static bool AreEqual( IStakeoutResult a, IStakeoutResult b ) {
 			return EqualsBuilder.AreInterfaceEqual( a, b );
 		}

@@ -14,6 +14,12 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
     private static readonly Lazy<IDictionary<string, IPropertyMetadata>> properties;
 
     private static readonly EqualsBuilder<IStakeoutRoadDTMParameter> EqualsBuilder;
+
+    static StakeoutRoadDTMParameterMetadata()
+    {
+        properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+        EqualsBuilder = new EqualsBuilder<IStakeoutRoadDTMParameter>().Include(a => a.DTMJobName).Compile();
+    }
     
     public override IDictionary<string, IPropertyMetadata> Properties
     {

@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 
         private static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
-            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IStakeoutRoadLayerParameter))){
+            return new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IStakeoutRoadParameter))){
 
 
 

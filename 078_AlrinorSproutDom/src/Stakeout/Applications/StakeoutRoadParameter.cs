@@ -132,6 +132,12 @@ param4)).Compile();
     {
         private static System.Lazy<System.Collections.Generic.IDictionary<System.String, IPropertyMetadata>> properties;
         private static readonly Alrinor.Sprout.Utility.EqualsBuilder<global::Alrinor.Sprout.Dom.Stakeout.Applications.IStakeoutRoadParameter> EqualsBuilder;
+
+        static StakeoutRoadParameterMetadata()
+        {
+            properties = new System.Lazy<System.Collections.Generic.IDictionary<System.String, IPropertyMetadata>>(CreateProperties);
+            EqualsBuilder = new Alrinor.Sprout.Utility.EqualsBuilder<global::Alrinor.Sprout.Dom.Stakeout.Applications.IStakeoutRoadParameter>().Include(a => a.RoadJobName).Include(a => a.RoadElementName).Compile();
+        }
         public override System.Collections.Generic.IDictionary<System.String, IPropertyMetadata> Properties
         {
             get

@@ -31,6 +31,12 @@ public sealed class TPSTraverseApplicationMetadata : MetadataObject
     /// </summary>
     private static readonly Lazy<IDictionary<string, IPropertyMetadata>> properties;
     private static EqualsBuilder<ITPSTraverseApplication> EqualsBuilder;
+
+    static TPSTraverseApplicationMetadata()
+    {
+        properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);
+        EqualsBuilder = new EqualsBuilder<ITPSTraverseApplication>().Include(a => a.IncludeCalculatedOffsetsForOrientation).Include(a => a.IncludeGeometryInformation).Include(a => a.MinimumHorizontalAngleDifference).Include(a => a.IncludeCalculatedOffsetsForSetups).Include(a => a.MinimumVerticalAngleDifference).Include(a => a.MinimumDirectDistance).Include(a => a.TraverseParameter).Include(a => a.TraverseResult).Include(a => a.Setups).Include(a => a.AdjustedTraverseResult).Compile();
+    }
     #endregion
 
     #region Properties
