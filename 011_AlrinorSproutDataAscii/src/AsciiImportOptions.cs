@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Data.Ascii
 
         public AsciiImportOptions(IList<string> templateNames) { }
 
-        public SproutMetadataObject                 Metadata       { get; }
+        public MetadataObject                       Metadata       { get; }
 
         public bool                                 IsValid        { get; }
         public bool                                 IsDeepValid    { get; }

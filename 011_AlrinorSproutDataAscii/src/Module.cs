@@ -4,7 +4,7 @@ using System.ComponentModel.Composition;
 namespace Alrinor.Sprout.Data.Ascii
 {
     [SproutModule("Alrinor.Sprout.Data.Ascii")]
-    [ModuleCompositionLayer(CompositionLayer.Logic_Data)]
+    [ModuleCompositionLayer(CompositionLayer.Default)]
     public sealed class Module : ISproutModule
     {
         #region ISproutModule Members

@@ -5,8 +5,8 @@ namespace Alrinor.Sprout.Data.SkiAscii
     #region Module definition
 
     // On the following line please specify the name of the data plugin.
-    [SproutModuleAttribute(moduleName: "Alrinor.Sprout.Data.SkiAscii")]
-    [ModuleCompositionLayerAttribute(layer: CompositionLayer.DataAccess)]
+    [SproutModuleAttribute("Alrinor.Sprout.Data.SkiAscii")]
+    [ModuleCompositionLayerAttribute(CompositionLayer.Default)]
 
     #endregion
 

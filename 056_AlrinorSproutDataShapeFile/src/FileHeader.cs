@@ -2,10 +2,8 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using Alrinor.Sprout.Data.LandXML;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Support;
 
 namespace Alrinor.Sprout.Data.ShapeFile
 {

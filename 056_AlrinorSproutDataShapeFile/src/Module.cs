@@ -4,7 +4,7 @@ using Alrinor.Sprout.Core.Modularity;
 namespace Alrinor.Sprout.Data.ShapeFile
 {
     [SproutModule("Alrinor.Sprout.Data.ShapeFile")]
-    [ModuleCompositionLayer(CompositionLayer.Application)]
+    [ModuleCompositionLayer(CompositionLayer.Default)]
     internal sealed class Module : ISproutModule
     {
         /// <summary>

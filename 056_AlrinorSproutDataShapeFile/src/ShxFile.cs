@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using Alrinor.Sprout.Data.ShapeFile.Records;
 using Alrinor.Sprout.Utility;
+using JetBrains.Annotations;
 using NLog;
 
 namespace Alrinor.Sprout.Data.ShapeFile

@@ -1,11 +1,9 @@
 using System;
 using System.CodeDom.Compiler;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Scenes;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Persistence.Database;
 namespace Alrinor.Sprout.Data.Oda
 {
   /// <summary>

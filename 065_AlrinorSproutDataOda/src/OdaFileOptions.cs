@@ -1,6 +1,6 @@
 namespace Alrinor.Sprout.Data.Oda
 {
-    internal sealed class OdaFileOptions
+    public sealed class OdaFileOptions
     {
         public Alrinor.Sprout.Dom.CoordinateSystemKind CoordinateSystem { get; set; }
 
@@ -16,9 +16,9 @@ namespace Alrinor.Sprout.Data.Oda
         /// </summary>
         public OdaFileOptions()
         {
-            CoordinateSystem = Alrinor.Sprout.Dom.CoordinateSystemKind.LV95;
-            Datum = Alrinor.Sprout.Dom.GeodeticDatumKind.SwissRef95;
-            HeightKind = Alrinor.Sprout.Dom.HeightKind.OrthometricEvrf2000;
+            CoordinateSystem = Alrinor.Sprout.Dom.CoordinateSystemKind.Grid;
+            Datum = Alrinor.Sprout.Dom.GeodeticDatumKind.SwissLV95;
+            HeightKind = Alrinor.Sprout.Dom.HeightKind.Orthometric;
         }
     }
 }

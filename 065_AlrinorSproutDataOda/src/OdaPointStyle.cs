@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Data.Oda
         {
             // Sizes within 1e-12 count as equal, so values differing only by rounding compare
             // equal.
-            return a.Mode == b.Mode && Math.Abs(a.Size - b.Size) < 1e-12;
+            return a.Mode == b.Mode && System.Math.Abs(a.Size - b.Size) < 1e-12;
         }
 
         public static bool operator !=(OdaPointStyle a, OdaPointStyle b)

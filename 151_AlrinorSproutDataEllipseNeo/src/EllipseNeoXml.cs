@@ -179,6 +179,13 @@ namespace Alrinor.Sprout.Data.EllipseNeo
 		private DeclinedEpoch()
 		{
 		}
+
+		public DeclinedEpoch(Epoch epoch)
+		{
+			Start = epoch.Start;
+			End = epoch.End;
+			Span = epoch.Span;
+		}
 	}
 
 	[Serializable]
@@ -463,6 +470,13 @@ namespace Alrinor.Sprout.Data.EllipseNeo
 		private SatelliteTrackStatisticsNotTracked()
 		{
 		}
+
+		public SatelliteTrackStatisticsNotTracked(Epoch epoch)
+		{
+			Start = epoch.Start;
+			End = epoch.End;
+			Span = epoch.Span;
+		}
 	}
 
 	[Serializable]
@@ -473,6 +487,13 @@ namespace Alrinor.Sprout.Data.EllipseNeo
 	{
 		private SatelliteTrackStatisticsRejected()
 		{
+		}
+
+		public SatelliteTrackStatisticsRejected(Epoch epoch)
+		{
+			Start = epoch.Start;
+			End = epoch.End;
+			Span = epoch.Span;
 		}
 	}
 }

@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo
     /// <summary>
     /// Module attributes register this library with the host at the domain composition layer.
     /// </summary>
-    [ModuleCompositionLayer(CompositionLayer.Domain)]
+    [ModuleCompositionLayer(CompositionLayer.Default)]
     [SproutModule("Alrinor.Sprout.Data.EllipseNeo")]
     internal sealed class Module : ISproutModule
     {

@@ -20,6 +20,12 @@ namespace SharpKml.Base
 			Longitude = longitude;
 		}
 
+		public Vector(double latitude, double longitude, double altitude)
+			: this(latitude, longitude)
+		{
+			Altitude = altitude;
+		}
+
 		public double Latitude { get; set; }
 		public double Longitude { get; set; }
 		public double? Altitude { get; set; }

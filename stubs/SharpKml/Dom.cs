@@ -21,6 +21,12 @@ namespace SharpKml.Dom
 			writer.WriteElementString(name, Serializer.KmlNamespace, text);
 		}
 
+		internal static void WriteColor(XmlWriter writer, Color32? color, ColorMode? mode)
+		{
+			if (color.HasValue) WriteValue(writer, "color", color.Value.ToString());
+			if (mode.HasValue) WriteValue(writer, "colorMode", mode == Dom.ColorMode.Random ? "random" : "normal");
+		}
+
 		internal static string UnitName(Unit unit) => unit switch
 		{
 			Unit.Pixel => "pixels",
@@ -85,14 +91,20 @@ namespace SharpKml.Dom
 		public Description Description { get; set; }
 		public Snippet Snippet { get; set; }
 		public Uri StyleUrl { get; set; }
+		public ExtendedData ExtendedData { get; set; }
+		public bool? Open { get; set; }
+		public LookAt Viewpoint { get; set; }
 
 		internal void WriteFeatureStart(XmlWriter writer, string name)
 		{
 			WriteStart(writer, name);
 			WriteValue(writer, "name", Name);
+			WriteValue(writer, "open", Open);
 			Snippet?.Write(writer);
 			Description?.Write(writer);
+			Viewpoint?.Write(writer);
 			if (StyleUrl != null) WriteValue(writer, "styleUrl", StyleUrl.IsAbsoluteUri ? StyleUrl.ToString() : "#" + StyleUrl.OriginalString);
+			ExtendedData?.Write(writer);
 		}
 	}
 
@@ -116,13 +128,18 @@ namespace SharpKml.Dom
 
 	public sealed class Document : Container
 	{
+		private readonly List<Schema> _schemas = new List<Schema>();
+
 		public bool? GXBalloonVisibility { get; set; }
+
+		public void AddSchema(Schema schema) => _schemas.Add(schema ?? throw new ArgumentNullException(nameof(schema)));
 
 		internal override void Write(XmlWriter writer)
 		{
 			WriteFeatureStart(writer, "Document");
 			if (GXBalloonVisibility.HasValue)
 				writer.WriteElementString("balloonVisibility", Serializer.GxNamespace, GXBalloonVisibility.Value ? "1" : "0");
+			foreach (var schema in _schemas) schema.Write(writer);
 			WriteChildren(writer);
 			writer.WriteEndElement();
 		}
@@ -140,11 +157,16 @@ namespace SharpKml.Dom
 
 	public sealed class Placemark : Feature
 	{
+		private readonly List<StyleSelector> _styles = new List<StyleSelector>();
+
 		public Geometry Geometry { get; set; }
+
+		public void AddStyle(StyleSelector style) => _styles.Add(style ?? throw new ArgumentNullException(nameof(style)));
 
 		internal override void Write(XmlWriter writer)
 		{
 			WriteFeatureStart(writer, "Placemark");
+			foreach (var style in _styles) style.Write(writer);
 			Geometry?.Write(writer);
 			writer.WriteEndElement();
 		}
@@ -166,14 +188,27 @@ namespace SharpKml.Dom
 		}
 	}
 
-	public sealed class CoordinateCollection : Element
+	public sealed class CoordinateCollection : Element, IEnumerable<Vector>
 	{
 		private readonly List<Vector> _points;
+
+		public CoordinateCollection()
+		{
+			_points = new List<Vector>();
+		}
 
 		public CoordinateCollection(IEnumerable<Vector> points)
 		{
 			_points = points.ToList();
 		}
+
+		public int Count => _points.Count;
+
+		public void Add(Vector point) => _points.Add(point);
+
+		public IEnumerator<Vector> GetEnumerator() => _points.GetEnumerator();
+
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
 		internal override void Write(XmlWriter writer)
 		{
@@ -308,10 +343,13 @@ namespace SharpKml.Dom
 		public double? Scale { get; set; }
 		public IconLink Icon { get; set; }
 		public Hotspot Hotspot { get; set; }
+		public Color32? Color { get; set; }
+		public ColorMode? ColorMode { get; set; }
 
 		internal override void Write(XmlWriter writer)
 		{
 			WriteStart(writer, "IconStyle");
+			WriteColor(writer, Color, ColorMode);
 			WriteValue(writer, "scale", Scale);
 			Icon?.Write(writer);
 			Hotspot?.Write(writer);
@@ -322,10 +360,13 @@ namespace SharpKml.Dom
 	public sealed class LabelStyle : KmlObject
 	{
 		public double? Scale { get; set; }
+		public Color32? Color { get; set; }
+		public ColorMode? ColorMode { get; set; }
 
 		internal override void Write(XmlWriter writer)
 		{
 			WriteStart(writer, "LabelStyle");
+			WriteColor(writer, Color, ColorMode);
 			WriteValue(writer, "scale", Scale);
 			writer.WriteEndElement();
 		}
@@ -334,11 +375,12 @@ namespace SharpKml.Dom
 	public sealed class PolygonStyle : KmlObject
 	{
 		public Color32? Color { get; set; }
+		public ColorMode? ColorMode { get; set; }
 
 		internal override void Write(XmlWriter writer)
 		{
 			WriteStart(writer, "PolyStyle");
-			if (Color.HasValue) WriteValue(writer, "color", Color.Value.ToString());
+			WriteColor(writer, Color, ColorMode);
 			writer.WriteEndElement();
 		}
 	}
@@ -348,13 +390,19 @@ namespace SharpKml.Dom
 		public IconStyle Icon { get; set; }
 		public LabelStyle Label { get; set; }
 		public PolygonStyle Polygon { get; set; }
+		public BalloonStyle Balloon { get; set; }
+		public LineStyle Line { get; set; }
+		public ListStyle List { get; set; }
 
 		internal override void Write(XmlWriter writer)
 		{
 			WriteStart(writer, "Style");
 			Icon?.Write(writer);
 			Label?.Write(writer);
+			Line?.Write(writer);
 			Polygon?.Write(writer);
+			Balloon?.Write(writer);
+			List?.Write(writer);
 			writer.WriteEndElement();
 		}
 	}

@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Data.Ascii.Export
     using Dom;
     using Dom.Data;
     using Dom.Project;
-    using Extensions.Persistence;
     using Model;
     using Persistence.Contracts;
     using Properties;

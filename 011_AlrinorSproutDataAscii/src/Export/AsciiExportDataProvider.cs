@@ -16,7 +16,7 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using NLog;
 using MathFc = Alrinor.Sprout.Math.FastConvert;
-using UnitExtensions = Alrinor.Sprout.Math.Units.Extensions;
+using UnitExtensions = Alrinor.Sprout.Math.Units.UnitExtensions;
 using PositionExtensions = Alrinor.Sprout.Dom.PositionExtensions;
 
 namespace Alrinor.Sprout.Data.Ascii.Export

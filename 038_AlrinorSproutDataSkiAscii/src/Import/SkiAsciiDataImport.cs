@@ -1,7 +1,5 @@
 using Alrinor.Sprout.Data.SkiAscii.Base;
-using Alrinor.Sprout.Data.SkiAscii.Base.ExternalDataFiles;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Model;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Import
     [Serializable]
     [System.CodeDom.Compiler.GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.1-SNAPSHOT")]
     [global::Alrinor.Sprout.Model.MetadataTypeAttribute(typeof(global::Alrinor.Sprout.Data.SkiAscii.Import.SkiAsciiImportOptionsMetadata))]
-    public sealed class SkiAsciiImportOptions : global::Alrinor.Sprout.Model.SproutDomainObject, global::Alrinor.Sprout.Data.SkiAscii.Import.ISkiAsciiImportOptions, global::Alrinor.Sprout.Model.IMetadataProvider, IEquatable<global::Alrinor.Sprout.Data.SkiAscii.Import.ISkiAsciiImportOptions>, IEquatable<SkiAsciiImportOptions>
+    public sealed class SkiAsciiImportOptions : global::Alrinor.Sprout.Model.DomainObject, global::Alrinor.Sprout.Data.SkiAscii.Import.ISkiAsciiImportOptions, global::Alrinor.Sprout.Model.IMetadataProvider, IEquatable<global::Alrinor.Sprout.Data.SkiAscii.Import.ISkiAsciiImportOptions>, IEquatable<SkiAsciiImportOptions>
     {
         private bool _AllData;
         public bool AllData

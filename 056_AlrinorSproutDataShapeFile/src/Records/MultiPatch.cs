@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
         private int numPoints;
         private int[] parts;
         private PartType[] partTypes;
-        private Point[] points;
+        private ShapeFile.Point[] points;
 
         public Box BoundingBox
         {
@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
             private set => partTypes = value;
         }
 
-        public Point[] Points
+        public ShapeFile.Point[] Points
         {
             get => points;
             private set => points = value;
@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
                  j < result.NumParts;
                  ++j)
                 result.PartTypes[j] = (PartType)binaryReader.ReadInt32();
-            result.Points = Point.Read(binaryReader, result.NumPoints);
+            result.Points = ShapeFile.Point.Read(binaryReader, result.NumPoints);
             result.MinHeight = binaryReader.ReadDouble();
             result.MaxHeight = binaryReader.ReadDouble();
             result.Heights = new double[result.NumPoints];
@@ -149,6 +149,14 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
             for (var l = 0; l < result.NumPoints; ++l) result.Measures[l] = binaryReader.ReadDouble();
             return result;
         }
+
+        // Shape type, box, counts, part starts and types, X/Y pairs, Z range and values, and the
+        // measure range and values when present, counted in 16-bit words.
+        public override int GetRequiredContentLength() =>
+            (sizeof(int) * 3 + sizeof(double) * 6 + NumParts * sizeof(int) * 2 + NumPoints * sizeof(double) * 3 +
+             (Measures != null ? sizeof(double) * (2 + NumPoints) : 0)) / 2;
+
+        public override void UpdateBoundingBox(ref FileHeader fileHeader) => RecordBounds.Widen(fileHeader, BoundingBox);
 
         public override IPoint3 GetLabelPosition()
         {

@@ -53,6 +53,11 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
     /// </summary>
     public override Alrinor.Sprout.Geometry.Contracts.IPoint3 GetLabelPosition() => (Alrinor.Sprout.Geometry.Contracts.IPoint3) new Alrinor.Sprout.Geometry.Shapes.Point3(this.BoundingBox.GetLabelPosition());
 
+    // Shape type, box, point count and X/Y pairs, counted in 16-bit words.
+    public override int GetRequiredContentLength() => (sizeof (int) * 2 + sizeof (double) * 4 + this.NumPoints * sizeof (double) * 2) / 2;
+
+    public override void UpdateBoundingBox(ref FileHeader fileHeader) => RecordBounds.Widen(fileHeader, this.BoundingBox);
+
     public override void Write(System.IO.BinaryWriter binaryWriter)
     {
       if (binaryWriter == null)

@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
       if (multipointM1.NumPoints < 0 || (long) multipointM1.NumPoints * 16L > remaining)
         throw new System.IO.InvalidDataException("The number of points does not fit in the record.");
       MultipointM multipointM2 = multipointM1;
-      multipointM2.Points = Point.Read(binaryReader, multipointM2.NumPoints);
+      multipointM2.Points = ShapeFile.Point.Read(binaryReader, multipointM2.NumPoints);
       // When the record ends right after the points, the measure block is absent, so MinM and MaxM
       // stay at NoDataValue and Measures stays null.
       if (binaryReader.BaseStream.Position - num1 == (long) totalRecordLength)

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
         private int numParts;
         private int numPoints;
         private int[] parts;
-        private Point[] points;
+        private ShapeFile.Point[] points;
 
         public Box BoundingBox
         {
@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
             }
         }
 
-        public Point[] Points
+        public ShapeFile.Point[] Points
         {
             set
             {
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
                 record.Parts[i] = binaryReader.ReadInt32();
             }
 
-            record.Points = Point.Read(binaryReader, record.NumPoints);
+            record.Points = ShapeFile.Point.Read(binaryReader, record.NumPoints);
 
             return record;
         }
@@ -175,7 +175,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
         /// Y range. A box side still set to NoDataValue is treated as empty and takes the first
         /// real coordinate.
         /// </summary>
-        public virtual void UpdateBoundingBox(Point point)
+        public virtual void UpdateBoundingBox(ShapeFile.Point point)
         {
             // The box is created on first use, so points can be added before any box is assigned.
             if (BoundingBox == null)

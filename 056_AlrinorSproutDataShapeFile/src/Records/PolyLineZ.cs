@@ -70,7 +70,7 @@
                   shape.Parts[i] = binaryReader.ReadInt32();
               }
   
-              shape.Points = Point.Read(binaryReader, shape.NumPoints);
+              shape.Points = ShapeFile.Point.Read(binaryReader, shape.NumPoints);
   
               shape.MinHeight = binaryReader.ReadDouble();
               shape.MaxHeight = binaryReader.ReadDouble();

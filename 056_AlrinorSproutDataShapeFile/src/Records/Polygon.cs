@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
 		private int[] parts;
 
 		/// <summary>The collections of points of all parts in the Point array.</summary>
-		private Point[] points;
+		private ShapeFile.Point[] points;
 
 		/// <summary>Gets/Sets the bounding box property of the polygons record.</summary>
 		public Box BoundingBox
@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
 		}
 
 		/// <summary>Gets/sets the points property of the polygons record.</summary>
-		public Point[] Points
+		public ShapeFile.Point[] Points
 		{
 			get { return this.points; }
 			set { this.points = value; }
@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
 				polygon.Parts[partIndex] = partStart;
 			}
 
-			polygon.Points = new Point[polygon.NumPoints];
+			polygon.Points = new ShapeFile.Point[polygon.NumPoints];
 			ReadPoints(binaryReader, polygon);
 
 			return polygon;
@@ -194,7 +194,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
 				fileHeader.BoundingBoxYmax = this.BoundingBox.MaxY;
 		}
 
-		public virtual void UpdateBoundingBox(Point point)
+		public virtual void UpdateBoundingBox(ShapeFile.Point point)
 		{
 			// The first point creates the box, so all its bounds start as whatever Box defaults to
 			// and are replaced per the NoDataValue rule below.
@@ -246,7 +246,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
 
 			// Copy points array to avoid unnecessary copying 
 			// due to dereferencing in the inner loop
-			Point[] points = polygon.Points;
+			ShapeFile.Point[] points = polygon.Points;
 
 			for (int partIndex = 0; partIndex < polygon.NumParts; partIndex++)
 			{
@@ -262,14 +262,14 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
 				// Calculate part orientation
 				double signedSurface = 0;
 
-				Point firstPoint = Point.Read(reader);
+				ShapeFile.Point firstPoint = ShapeFile.Point.Read(reader);
 				points[startIndex] = firstPoint;
-				Point previousPoint = firstPoint;
+				ShapeFile.Point previousPoint = firstPoint;
 
 				for (int pointIndex = startIndex + 1; pointIndex <= endIndex; pointIndex++)
 				{
-					points[pointIndex] = Point.Read(reader);
-					Point currentPoint = points[pointIndex];
+					points[pointIndex] = ShapeFile.Point.Read(reader);
+					ShapeFile.Point currentPoint = points[pointIndex];
 
 					// Shoelace sum: each edge adds twice its signed area. For a square
 					// (0,0),(0,1),(1,1),(1,0) the terms are 0, -1, -1, 0 plus a closing 0, giving

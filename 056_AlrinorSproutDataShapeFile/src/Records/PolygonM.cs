@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
                 polygonM.Parts[i] = binaryReader.ReadInt32();
             }
 
-            polygonM.Points = new Point[polygonM.NumPoints];
+            polygonM.Points = new ShapeFile.Point[polygonM.NumPoints];
             // Points must be sized to NumPoints before this call, since that array is what gets
             // filled.
             ReadPoints(binaryReader, polygonM);

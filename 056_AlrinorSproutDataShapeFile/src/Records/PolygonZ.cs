@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Records
                 record.Parts[iPart] = binaryReader.ReadInt32();
             }
 
-            record.Points = new Point[record.NumPoints];
+            record.Points = new ShapeFile.Point[record.NumPoints];
             ReadPoints(binaryReader, record);
             // The height range comes after all the points and before the per-point heights. This
             // order must match Write.

@@ -10,12 +10,12 @@ namespace Alrinor.Sprout.Data.AntInfo
     {
         internal static AntennaCorrectionKind ToAntennaCorrectionKind(string type)
         {
-            // The comparison is exact and ordinal: lower case, padding and null all give Invalid.
+            // The comparison is exact and ordinal: lower case, padding and null all give Unknown.
             if (string.Equals("ABS", type))
                 return AntennaCorrectionKind.Absolute;
             else if (string.Equals("REL", type))
                 return AntennaCorrectionKind.Relative;
-            return AntennaCorrectionKind.Invalid;
+            return AntennaCorrectionKind.Unknown;
         }
 
         internal static bool TryParseDouble(string value, out double result)

@@ -1,5 +1,4 @@
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Tps.Instruments;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -266,15 +266,15 @@ namespace Alrinor.Sprout.Data.AntInfo
             // processing the following lines of the ANTINFO file.
             gnssAntennaCalibration = new GNSSAntennaCalibration();
             gnssAntennaCalibration.DataSource = this.dataSource;
-            gnssAntennaCalibration.CorrectionKind = AntennaCorrectionKind.PhaseCenter;
+            gnssAntennaCalibration.CorrectionKind = AntennaCorrectionKind.Unknown;
             gnssAntennaCalibration.MinZenith = 0.0;
             // Zenith runs from 0 to pi/2 radians in 5° steps, which gives 19 values (0, 5, ...
             // 90). This matches the 19 columns filled in for each frequency.
             gnssAntennaCalibration.MaxZenith = System.Math.PI / 2.0d;
-            gnssAntennaCalibration.ZenithInterval = AntInfoConversion.ToRawAngle(5.0d, Alrinor.Sprout.Math.Units.AngularUnit.Sexagesimal);
+            gnssAntennaCalibration.ZenithInterval = AntInfoConversion.ToRawAngle(5.0d, Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees);
             // A 360° azimuth interval means a single azimuth row, which is why the correction
             // arrays have one row.
-            gnssAntennaCalibration.AzimuthInterval = AntInfoConversion.ToRawAngle(360.0d, Alrinor.Sprout.Math.Units.AngularUnit.Sexagesimal);
+            gnssAntennaCalibration.AzimuthInterval = AntInfoConversion.ToRawAngle(360.0d, Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees);
             // Reset so that a header that fails does not carry over a stale flag from the caller.
             reversedZenithValues = false;
 
@@ -325,7 +325,7 @@ namespace Alrinor.Sprout.Data.AntInfo
                                         && (typeColumn.Length > 3))
                                     {
                                         // The correction kind read from a "TYP:" column replaces
-                                        // the PhaseCenter default.
+                                        // the default.
                                         gnssAntennaCalibration.CorrectionKind = AntInfoConversion.ToAntennaCorrectionKind(string.Concat(typeColumn.Substring(4)));
                                     }
                                 }
@@ -397,12 +397,12 @@ namespace Alrinor.Sprout.Data.AntInfo
                                 for (int index2 = 0; index2 < count; index2++)
                                 {
                                     string item = items[index2].Trim(new char[] { '[', ']' });
-                                    if (Double.IsNaN(from) && AntInfoConversion.TryParseDouble(item, ref from))
+                                    if (Double.IsNaN(from) && AntInfoConversion.TryParseDouble(item, out from))
                                     {
                                         continue;
                                     }
 
-                                    if (Double.IsNaN(to) && AntInfoConversion.TryParseDouble(item, ref to))
+                                    if (Double.IsNaN(to) && AntInfoConversion.TryParseDouble(item, out to))
                                     {
                                         // The first two numbers on header line 5 give the order of
                                         // the zenith values in the file. For example "[ 0 90 ]"
@@ -593,7 +593,7 @@ namespace Alrinor.Sprout.Data.AntInfo
                         gnssAntennaFrequencyCalibrationL1.Corrections[0, index1] = corrections[index1];
                     }
 
-                    var gnssFrequency = new GNSSFrequency(Dom.Gnss.SatelliteSystem.GPS, FrequencyBand._1);
+                    var gnssFrequency = new GNSSFrequency(Dom.Gnss.SatelliteSystem.GPS, FrequencyBand.L1);
                     gnssAntennaCalibration.CalibrationValues.Add(gnssFrequency, gnssAntennaFrequencyCalibrationL1);
                 }
 
@@ -611,7 +611,7 @@ namespace Alrinor.Sprout.Data.AntInfo
                         gnssAntennaFrequencyCalibrationL2.Corrections[0, index2] = corrections1[index2];
                     }
 
-                    var gnssFrequency = new GNSSFrequency(Dom.Gnss.SatelliteSystem.GPS, FrequencyBand._2);
+                    var gnssFrequency = new GNSSFrequency(Dom.Gnss.SatelliteSystem.GPS, FrequencyBand.L2);
                     gnssAntennaCalibration.CalibrationValues.Add(gnssFrequency, gnssAntennaFrequencyCalibrationL2);
                 }
 
@@ -657,17 +657,17 @@ namespace Alrinor.Sprout.Data.AntInfo
                 double east = Double.NaN;
                 double up = Double.NaN;
 
-                if (!AntInfoConversion.TryParseDouble(value.Substring(0, 10), ref north))
+                if (!AntInfoConversion.TryParseDouble(value.Substring(0, 10), out north))
                 {
                     ReportError("Invalid north eccentricity definition.");
                     return false;
                 }
-                else if (!AntInfoConversion.TryParseDouble(value.Substring(10, 10), ref east))
+                else if (!AntInfoConversion.TryParseDouble(value.Substring(10, 10), out east))
                 {
                     ReportError("Invalid east eccentricity definition.");
                     return false;
                 }
-                else if (!AntInfoConversion.TryParseDouble(value.Substring(20, 10), ref up))
+                else if (!AntInfoConversion.TryParseDouble(value.Substring(20, 10), out up))
                 {
                     ReportError("Invalid up eccentricity definition.");
                     return false;
@@ -703,7 +703,7 @@ namespace Alrinor.Sprout.Data.AntInfo
                     do
                     {
                         double correction = Double.NaN;
-                        if (!AntInfoConversion.TryParseDouble(value.Substring(position, 6), ref correction))
+                        if (!AntInfoConversion.TryParseDouble(value.Substring(position, 6), out correction))
                         {
                             ReportError("Invalid phase center variation definition.");
                             return false;

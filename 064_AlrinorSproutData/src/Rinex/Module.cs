@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Data.Rinex
     /// Defines the entry point of the module.
     /// </summary>
     [SproutModule("Alrinor.Sprout.Data.Rinex")]
-    [ModuleCompositionLayer(CompositionLayer.Infrastructure)]
+    [ModuleCompositionLayer(CompositionLayer.Default)]
     public sealed class Module : ISproutModule
     {
         /// <summary>

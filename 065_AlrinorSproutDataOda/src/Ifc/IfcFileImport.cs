@@ -22,6 +22,7 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace.Properties;
 using NLog;
+using Measures = Alrinor.Sprout.Model.Measures;
 
 namespace Alrinor.Sprout.Data.Oda.Ifc
 {

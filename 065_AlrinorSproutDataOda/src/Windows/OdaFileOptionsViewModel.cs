@@ -7,7 +7,7 @@
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Utility;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.Windows;
+using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Utility;

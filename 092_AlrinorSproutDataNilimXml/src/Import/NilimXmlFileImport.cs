@@ -6,7 +6,6 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using Alrinor.Sprout.Data.NilimXml.Base;
-using Alrinor.Sprout.Data.NilimXml.Xml;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
@@ -47,11 +46,11 @@ namespace Alrinor.Sprout.Data.NilimXml.Import
 
 		static NilimXmlFileImport ()
 		{
-			RoadGMXml10Type = typeof (RoadData10);
-			RoadGMXml11Type = typeof (RoadData11);
+			RoadGMXml10Type = typeof (RoadGM.V10.RoadGmxml);
+			RoadGMXml11Type = typeof (RoadGM.V11.RoadGmxml);
 
-			TSFormControlData40Type = typeof (Xml.Version_4_0.TSFormControlData);
-			TSFormControlData41Type = typeof (Xml.Version_4_1_0.TSFormControlData);
+			TSFormControlData40Type = typeof (V40.TSFormControlData);
+			TSFormControlData41Type = typeof (V41.TSFormControlData);
 
 			RoadGMXmlVersion10 = new VersionInfo { Major = 1, Minor = 0 };
 			RoadGMXmlVersion11 = new VersionInfo { Major = 1, Minor = 1 };
@@ -123,18 +122,18 @@ namespace Alrinor.Sprout.Data.NilimXml.Import
 
 				// The indexer is used here and Add below, so only the later keys would throw if
 				// localized strings ever collide.
-				dictionary[LocalizedStrings.FileNotificationMessage_GeneratedForFile] = Path.GetFileName (fileName);
+				dictionary[Strings.FileNotificationMessage_GeneratedForFile] = Path.GetFileName (fileName);
 
 				if (!string.IsNullOrEmpty (projectName))
-					dictionary.Add (LocalizedStrings.File_Properties_Project_Name, projectName);
+					dictionary.Add (Strings.File_Properties_Project_Name, projectName);
 
 				if (!string.IsNullOrEmpty (creator))
-					dictionary.Add (LocalizedStrings.File_Properties_Project_Creator, creator);
+					dictionary.Add (Strings.File_Properties_Project_Creator, creator);
 
 				var fileInfo = new FileInfo (fileName);
-				dictionary.Add (LocalizedStrings.File_Properties_File_Size, Utility.FileSizeConverter.ToDisplayString (fileInfo.Length));
-				dictionary.Add (LocalizedStrings.File_Properties_Last_Modified, Alrinor.Sprout.Math.Units.DateTimeFormatter.Default.ToString(fileInfo.LastWriteTime));
-				dictionary.Add (LocalizedStrings.File_Properties_File_Format, format);
+				dictionary.Add (Strings.File_Properties_File_Size, Utility.FileSizeConverter.ToDisplayString (fileInfo.Length));
+				dictionary.Add (Strings.File_Properties_Last_Modified, Alrinor.Sprout.Math.Units.DateTimeFormatter.Default.ToString(fileInfo.LastWriteTime));
+				dictionary.Add (Strings.File_Properties_File_Format, format);
 
 				return dictionary;
 			}

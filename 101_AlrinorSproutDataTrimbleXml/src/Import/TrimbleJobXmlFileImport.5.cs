@@ -460,8 +460,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 FalseE = projection.FalseEasting,
                 FalseN = projection.FalseNorthing,
-                Lambda0 = projection.CentralLongitude.ToLongitude(),
-                Phi0 = projection.CentralLatitude.ToLatitude(),
+                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.Degree),
+                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.Degree),
                 Scale = projection.ScaleSpecified ? projection.Scale.ToDouble() : 1.0
             };
         }
@@ -509,9 +509,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 FalseE = projection.FalseEasting,
                 FalseN = projection.FalseNorthing,
-                Lambda0 = projection.CentralLongitude.ToLongitude(),
-                Phi0 = projection.CentralLatitude.ToLatitude(),
-                Phi = projection.CentralLatitude.ToLatitude(),
+                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.Degree),
+                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.Degree),
+                Phi = projection.CentralLatitude.ToLatitude(AngularUnit.Degree),
                 Scale = projection.ScaleSpecified ? projection.Scale.ToDouble() : 1.0
             };
         }

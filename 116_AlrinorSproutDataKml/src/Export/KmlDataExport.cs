@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Data.Kml.Export
     using System.Linq;
 
     using Alrinor.Sprout.Data;
-    using Alrinor.Sprout.Data.Extensions;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Data.Kml.Base;
@@ -21,7 +20,7 @@ namespace Alrinor.Sprout.Data.Kml.Export
     /// <summary>
     /// Kml data export.
     /// </summary>
-    [SproutDataExport("Kml")]
+    [SproutDataExport("Kml", 1)]
     public sealed class KmlDataExport : IDataExport, ICameraExport
     {
         /// <summary>

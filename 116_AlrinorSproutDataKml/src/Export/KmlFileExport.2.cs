@@ -1,7 +1,4 @@
-using Alrinor.Sprout.Data.Commands;
 using Alrinor.Sprout.Data.Kml.Base;
-using Alrinor.Sprout.Data.Kml.Extensions;
-using Alrinor.Sprout.Data.Kml.Import;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Features;
@@ -10,7 +7,6 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Math;
-using Alrinor.Sprout.Geomatics.Math.Operators;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Media.Contracts;
@@ -20,13 +16,14 @@ using Alrinor.Sprout.Workspace;
 using NLog;
 using SharpKml.Base;
 using SharpKml.Dom;
-using SharpKml.Dom.GX;
 using System;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Web;
 using Color = Alrinor.Sprout.Media.Color;
+using LineStyle = SharpKml.Dom.LineStyle;
+using ColorMode = SharpKml.Dom.ColorMode;
 
 namespace Alrinor.Sprout.Data.Kml.Export
 {

@@ -1,5 +1,4 @@
 using SharpKml.Dom;
-using SharpKml.Engine;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,23 +7,18 @@ using Folder = SharpKml.Dom.Folder;
 using Placemark = SharpKml.Dom.Placemark;
 using Style = SharpKml.Dom.Style;
 using LineStyle = SharpKml.Dom.LineStyle;
-using Color = SharpKml.Dom.Color;
-using Match = SharpKml.Dom.Match;
 using Vector = SharpKml.Base.Vector;
 
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Metadata;
 using Alrinor.Sprout.Dom.Cache;
-using Alrinor.Sprout.Dom.Queries;
-using Alrinor.Sprout.Dom.Projectization;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Extended.GNSS;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Data.Kml.Properties;
 
-using LS.Sprout.Core.Modularity;
+using Alrinor.Sprout.Core.Modularity;
 
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geometry.Contracts;

@@ -15,13 +15,11 @@ namespace Alrinor.Sprout.Data.Kml.Export
     using Alrinor.Sprout.Dom.Extended.Features;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Geometry.Shapes;
-    using Alrinor.Sprout.Dom.Extended.Project;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Dom.Extended;
     using Alrinor.Sprout.Data.Kml.Base;
     using Alrinor.Sprout.Data.Kml.Properties;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Dom.Extended.Icons;
     using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.Dom.Gnss;
 

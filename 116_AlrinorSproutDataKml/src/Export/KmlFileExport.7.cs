@@ -1,7 +1,5 @@
 using Alrinor.Sprout.Data.Kml.Assets;
 using Alrinor.Sprout.Data.Kml.Base;
-using Alrinor.Sprout.Data.Kml.Common;
-using Alrinor.Sprout.Data.Kml.Requests;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Extended.Features;
@@ -24,6 +22,8 @@ using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using ColorMode = SharpKml.Dom.ColorMode;
+using LineStyle = SharpKml.Dom.LineStyle;
 
 namespace Alrinor.Sprout.Data.Kml.Export
 {

@@ -28,21 +28,21 @@ namespace Alrinor.Sprout.Data.Kml.Export
 
         private readonly IDictionary<string, Style> styles = new Dictionary<string, Style>();
 
-        private Schema areaSchema;
+        private object areaSchema;
 
         private DataContext dataContext;
 
-        private Schema dataSourceSchema;
+        private object dataSourceSchema;
 
         private Document document;
 
         private object entityRepresentationProvider;
 
-        private Schema gnssBaselineSchema;
+        private object gnssBaselineSchema;
 
         private Folder gnssChains;
 
-        private Schema gnssInstrumentSetupSchema;
+        private object gnssInstrumentSetupSchema;
 
         private Folder gnssProcessesBaselines;
 
@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Data.Kml.Export
 
         private Folder linesAndAreas;
 
-        private Schema lineSchema;
+        private object lineSchema;
 
         private int nonLibrarySurfaceIndex;
 
@@ -62,13 +62,13 @@ namespace Alrinor.Sprout.Data.Kml.Export
 
         private Folder surfaces;
 
-        private Schema surfaceSchema;
+        private object surfaceSchema;
 
-        private Schema technicalPointSchema;
+        private object technicalPointSchema;
 
-        private Schema tpsInstrumentSetupSchema;
+        private object tpsInstrumentSetupSchema;
 
-        private Schema tpsMeasurementSchema;
+        private object tpsMeasurementSchema;
 
         public KmlFileExport(string path)
         {

@@ -11,6 +11,7 @@ using Alrinor.Sprout.Math.Units;
 
 namespace Alrinor.Sprout.Data.EllipseNeo.Base
 {
+    using SatelliteSystem = Alrinor.Sprout.Dom.Gnss.SatelliteSystem;
     internal abstract class EllipseNeoConversion
     {
         #region Constants

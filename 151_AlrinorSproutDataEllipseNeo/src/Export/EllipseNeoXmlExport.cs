@@ -1,5 +1,4 @@
 using Alrinor.Sprout.Data.EllipseNeo.Base;
-using Alrinor.Sprout.Data.EllipseNeo.Import;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Gnss;

@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Metadata
 		/// </summary>
 		internal static ModuleHandle GetModuleHandle(object module)
 		{
-			return ((Module)module).ModuleHandle;
+			return ((System.Reflection.Module)module).ModuleHandle;
 		}
 	}
 }

@@ -1,14 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using Alrinor.Sprout.Data.Gml.Import.Base;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Persistence;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 
@@ -84,7 +82,9 @@ namespace Alrinor.Sprout.Data.Gml.Base
                         {
                             // The group receives a copy stamped with the kind derived from
                             // TEntity, not the original instance.
-                            codeGroup.Codes.Add(new Code(newCode) {CodeKind = codeKind});
+                            Code copy = newCode.CreateWritableClone();
+                            copy.CodeKind = codeKind;
+                            codeGroup.Codes.Add(copy);
                         }
                     }
                 }
@@ -146,20 +146,16 @@ namespace Alrinor.Sprout.Data.Gml.Base
         private static CodeAttributeType ToCodeAttributeType(object value)
         {
             // Code attributes are string, int or double
-            if (value is string) return CodeAttributeType.String;
+            if (value is string) return CodeAttributeType.Text;
             if(value is int) return CodeAttributeType.Int;
-            if (value is double) return CodeAttributeType.Double;
+            if (value is double) return CodeAttributeType.Real;
             return CodeAttributeType.None;
         }
 
         private static CodeKind ToCodeKind(System.Type type)
         {
-            if (type == typeof(SkeletonLine)) return CodeKind.None;
-            if (type == typeof(TechnicalPoint))return CodeKind.TechnicalPoint;
-            // Feature entities map to a combined flag value covering review, spatial and ground
-            // features.
-            if (type == typeof(FeatureEntity)) return CodeKind.ReviewFeature | CodeKind.SpatialFeature | CodeKind.GroundFeature;
-            if (type == typeof(ContourPoint)) return CodeKind.ContourPoint;
+            if (type == typeof(TechnicalPoint))return CodeKind.Point;
+            if (type == typeof(FeatureEntity)) return CodeKind.Feature;
             return CodeKind.None;
         }
 

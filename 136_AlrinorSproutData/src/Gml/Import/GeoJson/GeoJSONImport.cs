@@ -17,6 +17,9 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Geospatial;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
+using Area = Alrinor.Sprout.Dom.Features.Area;
+using Conversion = Alrinor.Sprout.Geomatics.Geospatial.Conversion;
+using Feature = GeoJSON.Net.Feature.Feature;
 using GeoJSONPolygon = GeoJSON.Net.Geometry.Polygon;
 using IPosition = GeoJSON.Net.Geometry.IPosition;
 using Point = GeoJSON.Net.Geometry.Point;
@@ -56,7 +59,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
             ILayer layer = new Layer
             {
                 Name = sourceName,
-                LayerKind = LayerKind.Internal,
+                LayerKind = LayerKind.Survey,
                 DataSource = dataSource,
                 Style = Base.Extensions.GetFeatureStyle()
             };
@@ -357,12 +360,12 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
                                 latitude,
                                 longitude,
                                 altitude,
-                                DimensionKind.Mixed)
+                                DimensionKind.XYZ)
                             : new Point3(
                                 longitude,
                                 latitude,
                                 altitude,
-                                DimensionKind.Mixed), Direction.Forward,
+                                DimensionKind.XYZ), Direction.Forward,
                         out IPoint3 point3))
                     return null;
 
@@ -370,12 +373,12 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
                 // X and Y are copied into latitude and longitude unchanged.
                 latitude = coordinateConverter.IsTargetGeodetic
                     ? point3.GetY()
-                            .ToLatitude(AngularUnit.Degree)
+                            .ToLatitude(AngularUnit.DecimalDegrees)
                     : point3.GetX();
 
                 longitude = coordinateConverter.IsTargetGeodetic
                     ? point3.GetX()
-                            .ToLongitude(AngularUnit.Degree)
+                            .ToLongitude(AngularUnit.DecimalDegrees)
                     : point3.GetY();
 
                 altitude = point3.GetZ();
@@ -384,15 +387,15 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
             {
                 // Without a converter the coordinates are already taken as WGS84 degrees, which is
                 // also what happens for EPSG 4326 or an unparsable CRS name.
-                latitude = latitude.ToLatitude(AngularUnit.Degree);
-                longitude = longitude.ToLongitude(AngularUnit.Degree);
+                latitude = latitude.ToLatitude(AngularUnit.DecimalDegrees);
+                longitude = longitude.ToLongitude(AngularUnit.DecimalDegrees);
             }
 
             // The altitude slot is NaN and the point is planar whenever the input had no altitude,
             // even if the converter produced a Z value; an input altitude yields a spatial point.
             return new Point3(latitude, longitude, position.Altitude.HasValue ? altitude : double.NaN, position.Altitude.HasValue
-                                  ? DimensionKind.Space
-                                  : DimensionKind.Plane);
+                                  ? DimensionKind.XYZ
+                                  : DimensionKind.XY);
         }
 
         [CanBeNull]

@@ -1,0 +1,17 @@
+// Schema type of the AlrinorXml 1.0 exchange format, written from its use in the export.
+namespace Alrinor.Sprout.Data.EllipseNeo {
+    using System.Xml.Serialization;
+
+    [System.Serializable]
+    [XmlType(AnonymousType=true, Namespace="http://www.alrinor-geosystems.com/AlrinorXml/1.0")]
+    public class Application {
+        [XmlElement(Order=0)]
+        public string Name { get; set; }
+
+        [XmlElement(Order=1)]
+        public Version Version { get; set; }
+
+        [XmlElement(Order=2)]
+        public Project Project { get; set; }
+    }
+}

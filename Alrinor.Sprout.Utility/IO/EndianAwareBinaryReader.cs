@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+
+namespace Alrinor.Sprout.Utility
+{
+    /// <summary>
+    /// Byte order of a value in a binary stream.
+    /// </summary>
+    public enum ByteOrder
+    {
+        LittleEndian = 0,
+        LE = LittleEndian,
+        BigEndian = 1,
+        BE = BigEndian
+    }
+
+    /// <summary>
+    /// Binary reader that reads little-endian by default and big-endian where asked.
+    /// </summary>
+    public class EndianAwareBinaryReader : BinaryReader
+    {
+        public EndianAwareBinaryReader(Stream input)
+            : base(input)
+        {
+        }
+
+        public int ReadInt32(ByteOrder byteOrder)
+        {
+            if (byteOrder == ByteOrder.LittleEndian)
+                return ReadInt32();
+            byte[] bytes = ReadBytes(sizeof(int));
+            if (bytes.Length < sizeof(int))
+                throw new EndOfStreamException();
+            return (bytes[0] << 24) | (bytes[1] << 16) | (bytes[2] << 8) | bytes[3];
+        }
+    }
+
+    /// <summary>
+    /// Binary writer that writes little-endian by default and big-endian where asked.
+    /// </summary>
+    public class EndianAwareBinaryWriter : BinaryWriter
+    {
+        public EndianAwareBinaryWriter(Stream output)
+            : base(output)
+        {
+        }
+
+        public void Write(int value, ByteOrder byteOrder)
+        {
+            if (byteOrder == ByteOrder.LittleEndian)
+            {
+                Write(value);
+                return;
+            }
+            Write(new[] { (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value });
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stands in for GeoJSON.Net's ICRSObject: any GeoJSON "crs" member.
+namespace GeoJSON.Net.CoordinateReferenceSystem
+{
+    public interface ICRSObject
+    {
+    }
+}
