@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Dom {
       }
       set {
         this.ThrowIfReadOnly();
-        IsNotOfTypeConstraint.ThrowIfNotSatisfied(value, typeof(ILayer));
+        IsNotOfTypeConstraint.ThrowIfNotSatisfied(value, typeof(Alrinor.Sprout.Model.IConstant));
         layer = value;
       }
     }

@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Data.Gml.Tests
             Assert.Equal(8.5 * System.Math.PI / 180, points[0].GetY(), 9);
             Assert.Equal(410.5, points[0].GetZ(), 9);
             Assert.Same(dataSource, points[0].DataSource);
-//LAYER
+            Assert.Equal("points", points[0].AbstractPoint.Layer.Name);
             Assert.Single(points[0].AbstractPoint.CodeInstances);
             Assert.Null(points[1].AbstractPoint.CodeInstances);
 

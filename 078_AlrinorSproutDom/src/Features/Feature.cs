@@ -219,7 +219,7 @@ namespace Alrinor.Sprout.Dom.Features
       set
       {
         OnPropertyChanging("Layer");
-        IsNotOfTypeConstraint.ThrowIfNotSatisfied(value, typeof(ILayer));
+        IsNotOfTypeConstraint.ThrowIfNotSatisfied(value, typeof(RootLayer));
         layer = value;
       }
     }

@@ -20,6 +20,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.GeoJson
         {
             var abstractPoint = new AbstractPoint
                                 {
+                                    Layer = (ILayer)layer,
                                     CodeInstances = codeInstance != null
                                         ? new List<ICodeInstance> { (ICodeInstance)codeInstance }
                                         : null
