@@ -36,22 +36,22 @@ namespace Alrinor.Sprout.Data.Imaging
             Stopwatch stopWatch;
             switch (format)
             {
-                case ImageExportOptions.ImageFormat.Png:
+                case ImageExportOptions.ImageFormat.PNG:
                     dataFormat = "PNG";
                     // The extension is forced to match the format, so "plan.dat" exported as PNG
                     // becomes "plan.png". TIFF and GeoTIFF both end in ".tif" and differ only in
                     // DataFormat.
                     fileName = Path.ChangeExtension(fileName, "png");
                     break;
-                case ImageExportOptions.ImageFormat.Jpeg:
+                case ImageExportOptions.ImageFormat.JPEG:
                     dataFormat = "JPG";
                     fileName = Path.ChangeExtension(fileName, "jpg");
                     break;
-                case ImageExportOptions.ImageFormat.Tiff:
+                case ImageExportOptions.ImageFormat.TIFF:
                     dataFormat = "TIFF";
                     fileName = Path.ChangeExtension(fileName, "tif");
                     break;
-                case ImageExportOptions.ImageFormat.GeoTiff:
+                case ImageExportOptions.ImageFormat.GeoTIFF:
                     dataFormat = "GeoTIFF";
                     fileName = Path.ChangeExtension(fileName, "tif");
                     break;

@@ -3,7 +3,7 @@
 // file for reading or writing refuses; closing a file that was never opened does nothing.
 using System;
 
-public static unsafe class Module1
+public static unsafe partial class Module1
 {
     /// <summary>Closes a native file; the stand-in never opens one.</summary>
     public static int fclose(_iobuf* file)

@@ -4,6 +4,7 @@ using Alrinor.Sprout.Pcl;
 using Alrinor.Sprout.Pcl.Contracts;
 using Alrinor.Sprout.Pcl.Shapes;
 using Alrinor.Sprout.Persistence;
+using Alrinor.Sprout.Persistence.Contracts;
 using Steps;
 
 namespace Export

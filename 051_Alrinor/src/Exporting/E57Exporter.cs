@@ -5,6 +5,8 @@ using System.Runtime.InteropServices;
 using NLog;
 using Alrinor.Sprout.Data.E57;
 using Alrinor.Sprout.Persistence;
+using Alrinor.Sprout.Persistence.Contracts;
+using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Model;
 using System.Diagnostics;
 using Native;

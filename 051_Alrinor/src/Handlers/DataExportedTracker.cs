@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Persistence;
+using Alrinor.Sprout.Persistence.Contracts;
 #pragma warning disable 1591
 
 namespace Handlers

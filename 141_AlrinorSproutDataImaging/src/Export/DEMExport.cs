@@ -168,7 +168,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
           surface.DataSource,
           containsIndexedFaces,
           demExportOptions.Format,
-          demExportOptions.CRS?.GeodeticDatum ?? GeodeticDatumKind.Wgs1984,
+          demExportOptions.CRS?.GeodeticDatum ?? GeodeticDatumKind.WGS84,
           demExportOptions.DEMSampling,
           demExportOptions.LinearUnit);
         return true;

@@ -38,11 +38,11 @@ namespace Alrinor.Sprout.Data.Imaging.Export
             {
                 if (File.Exists(Path.Combine(folder, surface.FeatureId + ".tif")))
                 {
-                    return DataExportFileOverwritingKind.Yes;
+                    return DataExportFileOverwritingKind.MainFile;
                 }
             }
-            // AutoRename is returned when no target file exists yet.
-            return DataExportFileOverwritingKind.AutoRename;
+            // NoFile is returned when no target file exists yet.
+            return DataExportFileOverwritingKind.NoFile;
         }
 
         public override void Clear(string fileName, string folder)

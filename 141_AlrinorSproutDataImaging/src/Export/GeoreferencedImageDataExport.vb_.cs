@@ -186,7 +186,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
             string nickname;
             switch (options)
             {
-                case GeoreferencedImageExportOptions.ImageFormat.JPG:
+                case GeoreferencedImageExportOptions.ImageFormat.JPEG:
                 {
                     nickname = "JPG";
                     // The extension is forced to match the format, for example "plan.dat" becomes
@@ -282,7 +282,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
             // GeoreferencedImageExportOptions; missing or other options give ".jpg".
             switch ((context?.Options as ImageExportOptions)?.Format)
             {
-                case ImageExportOptions.ImageFormat.JPG:
+                case ImageExportOptions.ImageFormat.JPEG:
                 {
                     return ".jpg";
                 }

@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
             {
                 // With exactly one image, an existing target file is reported as the same file
                 // proposed, without the name matching the base class does.
-                return DataExportFileOverwritingKind.SameFileProposed;
+                return DataExportFileOverwritingKind.MainFile;
             }
 
             // Falls back to the georeferenced defaults when the context options are of another

@@ -207,7 +207,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
       // "scan.tif" for TIFF and GeoTIFF. An unknown format throws before any catalog access.
       switch (imageExportOptions.Format)
       {
-        case ImageExportOptions.ImageFormat.JPG:
+        case ImageExportOptions.ImageFormat.JPEG:
           fileName = Path.ChangeExtension(fileName, "jpg");
           dataFormat = "JPG";
           break;
@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
         {
           case ImageExportOptions.ImageFormat.PNG:
             return ".png";
-          case ImageExportOptions.ImageFormat.JPG:
+          case ImageExportOptions.ImageFormat.JPEG:
             return ".jpg";
           case ImageExportOptions.ImageFormat.TIFF:
           case ImageExportOptions.ImageFormat.GeoTIFF:

@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
                         worldFilePath = Path.ChangeExtension(imagePath, "pgw");
                         break;
 
-                    case ImageExportOptions.ImageFormat.JPG:
+                    case ImageExportOptions.ImageFormat.JPEG:
                         imagePath = Path.Combine(folder, image.Name + ".jpg");
 
                         // exported JPG image has the same world file format as internally saved JPG image
@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
                     switch (imageExportOptions.Format)
                     {
                         case ImageExportOptions.ImageFormat.PNG:
-                        case ImageExportOptions.ImageFormat.JPG:
+                        case ImageExportOptions.ImageFormat.JPEG:
                         case ImageExportOptions.ImageFormat.TIFF:
                             // Half a pixel moves the world file origin from the pixel corner to
                             // the pixel centre, e.g. origin 1000.0 with 0.2 m pixels becomes
@@ -261,7 +261,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
                     extension = ".png";
                     imageTypeLongDescription = Resources.FileType_PNG;
                     break;
-                case ImageExportOptions.ImageFormat.JPG:
+                case ImageExportOptions.ImageFormat.JPEG:
                     dataFormat = "JPG";
                     extension = ".jpg";
                     imageTypeLongDescription = Resources.FileType_JPG;
@@ -446,7 +446,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
 
             // Only PNG and JPG get a world file here, so the TIFF case in the switch below is not
             // reached from this branch.
-            if ((imageExportOptions.Format == ImageExportOptions.ImageFormat.PNG || imageExportOptions.Format == ImageExportOptions.ImageFormat.JPG) && gi.Transformation != null)
+            if ((imageExportOptions.Format == ImageExportOptions.ImageFormat.PNG || imageExportOptions.Format == ImageExportOptions.ImageFormat.JPEG) && gi.Transformation != null)
             {
                 double pixelCenterOffset;
                 string worldFileExtension;
@@ -458,7 +458,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
                         // exported PNG image has the same world file format as internally saved PNG image
                         worldFileExtension = "pgw";
                         break;
-                    case ImageExportOptions.ImageFormat.JPG:
+                    case ImageExportOptions.ImageFormat.JPEG:
                         pixelCenterOffset = 0.5;
 
                         // exported JPG image has the same world file format as internally saved JPG image
@@ -495,7 +495,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
                     }
 
                     break;
-                case ImageExportOptions.ImageFormat.JPG:
+                case ImageExportOptions.ImageFormat.JPEG:
                     // use JPeg save only to avoid exporting of world file created by exportImage()
                     success = image.SaveImageAsJpeg(workUnit, this.dataContext.TransformationSetProvider, imageExportOptions.HeightKind, exportFilename, 80);
 
@@ -526,7 +526,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
         {
             bool success;
 
-            if (this.imageExportOptions.Format == ImageExportOptions.ImageFormat.JPG
+            if (this.imageExportOptions.Format == ImageExportOptions.ImageFormat.JPEG
                 && image.ImageKind == ImageKind.Spherical
                 && this.imageExportOptions.StitchPanorama)
             {
@@ -578,7 +578,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
                     success = image.SaveImageAsPng(workUnit, exportFilename);
 
                     break;
-                case ImageExportOptions.ImageFormat.JPG:
+                case ImageExportOptions.ImageFormat.JPEG:
                     success = image.SaveImageAsJpeg(workUnit, this.dataContext.TransformationSetProvider, this.imageExportOptions.HeightKind, exportFilename, 80);
 
                     break;

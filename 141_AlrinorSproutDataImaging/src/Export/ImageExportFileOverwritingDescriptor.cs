@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
         }
 
         /// <summary>
-        /// Reports Yes when any target already exists or when two images map to the same file name.
+        /// Reports MainFile when any target already exists or when two images map to the same file name.
         /// </summary>
         protected internal static DataExportFileOverwritingKind CheckFileOverwriting(string folder, ImageExportOptions options, IEnumerable<IImage> images)
         {
@@ -78,18 +78,18 @@ namespace Alrinor.Sprout.Data.Imaging.Export
                 // overwriting even if neither file exists yet.
                 if (!all.Add(fileName) || File.Exists(fileName))
                 {
-                    return DataExportFileOverwritingKind.Yes;
+                    return DataExportFileOverwritingKind.MainFile;
                 }
             }
 
-            return DataExportFileOverwritingKind.AutoRename;
+            return DataExportFileOverwritingKind.NoFile;
         }
 
         private static string GetFileExtension(ImageExportOptions.ImageFormat imageFormat)
         {
             switch (imageFormat)
             {
-                case ImageExportOptions.ImageFormat.JPG:
+                case ImageExportOptions.ImageFormat.JPEG:
                     return "jpg";
                 case ImageExportOptions.ImageFormat.PNG:
                     return "png";

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Data.E57
   /// <summary>
   /// The module needs no start-up or shut-down work; it is loaded at the application layer.
   /// </summary>
-  [ModuleCompositionLayer(CompositionLayer.Application)]
+  [ModuleCompositionLayer(CompositionLayer.Default)]
   [SproutModule("Alrinor.Sprout.Data.E57")]
   public sealed class Module : ISproutModule
   {
