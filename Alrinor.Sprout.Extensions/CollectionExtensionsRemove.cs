@@ -23,5 +23,27 @@ namespace Alrinor.Sprout.Extensions
                 collection.Remove(item);
             }
         }
+
+        /// <summary>
+        /// Removes the entries of the keys; keys not in the dictionary are skipped. Returns how many entries were removed.
+        /// </summary>
+        public static int RemoveRange<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, IEnumerable<TKey> keys)
+        {
+            if (dictionary == null)
+            {
+                throw new ArgumentNullException(nameof(dictionary));
+            }
+
+            var count = 0;
+            foreach (var key in keys)
+            {
+                if (dictionary.Remove(key))
+                {
+                    count++;
+                }
+            }
+
+            return count;
+        }
     }
 }

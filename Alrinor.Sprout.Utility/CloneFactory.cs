@@ -168,6 +168,34 @@ namespace Alrinor.Sprout.Utility
         }
 
         /// <summary>
+        /// Like CloneFrom, but target gets clones of only those instance fields of source that T itself
+        /// declares (the members of a base type such as the entity's identity).
+        /// </summary>
+        public void PartialCloneFrom<T>(CloningContext context, object target, object source)
+        {
+            if (context == null)
+            {
+                throw new ArgumentNullException(nameof(context));
+            }
+
+            if (target == null)
+            {
+                throw new ArgumentNullException(nameof(target));
+            }
+
+            if (source == null)
+            {
+                throw new ArgumentNullException(nameof(source));
+            }
+
+            context.CloneMap.TryAdd(source, target);
+            foreach (var field in GetFields(source.GetType()).Where(f => f.DeclaringType == typeof(T)))
+            {
+                field.SetValue(target, this.Clone(context, field.GetValue(source)));
+            }
+        }
+
+        /// <summary>
         /// A new instance made by the type's parameterless constructor, public or not, or an
         /// uninitialized one when it has none.
         /// </summary>

@@ -16,6 +16,7 @@ namespace Alrinor.Sprout.Workspace
    /// </summary>
    public static class RoadExtensions
    {
+#if ROAD_CENTERLINE_MODEL
       /// <summary>
       /// Sets the <see cref="IAlignment"/> to be the centerline and the anchor and revert any automatically generated string lines to
       /// stay in touch with centerline.
@@ -31,6 +32,7 @@ namespace Alrinor.Sprout.Workspace
          // overload.
          return road.SetLocatedBy(roadElement, alignment, false, perspective);
       }
+#endif
 
       /// <summary>
       /// Gets the all referenced surfaces of <paramref name="road"/>.
@@ -66,6 +68,7 @@ namespace Alrinor.Sprout.Workspace
          return result;
       }
 
+#if ROAD_CENTERLINE_MODEL
       /// <summary>
       /// Sets the <see cref="IAlignment"/> to be the centerline and the anchor.
       /// </summary>
@@ -153,5 +156,6 @@ namespace Alrinor.Sprout.Workspace
                surfaceElement.Components.Remove(re);
          }
       }
+#endif
    }
 }

@@ -15,7 +15,7 @@ using Alrinor.Sprout.Utility.Comparer;
 
 namespace Alrinor.Sprout.Geomatics.Infrastructure
 {
-    public abstract class InfrastructureBuilder
+    public abstract partial class InfrastructureBuilder
     {
         #region methods
 

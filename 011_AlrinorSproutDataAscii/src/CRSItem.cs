@@ -1,5 +1,6 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Data.Ascii
 {
@@ -34,7 +35,7 @@ namespace Alrinor.Sprout.Data.Ascii
         public string DisplayName
         {
             // The coordinate system's name wins whenever one is set.
-            get { return _coordinateSystemKind != null ? _coordinateSystemKind.TranslatedDescription() : _geodeticDatumKind.TranslatedDescription(); }
+            get { return _coordinateSystemKind != null ? _coordinateSystemKind.GetTranslation() : _geodeticDatumKind.GetTranslation(); }
         }
 
         public GeodeticDatumKind GeodeticDatumKind

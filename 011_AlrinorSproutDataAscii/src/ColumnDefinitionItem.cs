@@ -34,8 +34,8 @@ namespace Alrinor.Sprout.Data.Ascii
         {
             // The resource name is resolved once and cached. A later change to Value does not
             // change Name.
-            get { return displayName ?? (displayName = Value
-                .ToString().GetResourceStringByType(typeof(Resources.ColumnDefinitionResource))); }
+            get { return displayName ?? (displayName = ResourceProvider.GetResourceStringByType(Value
+                .ToString(), typeof(Properties.Resources))); }
         }
 
         private ColumnContentKind value;

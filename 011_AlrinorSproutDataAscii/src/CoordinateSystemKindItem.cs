@@ -1,4 +1,5 @@
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Data.Ascii
 {
@@ -20,6 +21,6 @@ namespace Alrinor.Sprout.Data.Ascii
             private set { _coordinateSystemKind = value; }
         }
 
-        public string Name { get { return _coordinateSystemKind.TranslatedDescription(); } }
+        public string Name { get { return _coordinateSystemKind.GetTranslation(); } }
     }
 }

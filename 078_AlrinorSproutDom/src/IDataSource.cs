@@ -6,7 +6,7 @@ using Alrinor.Sprout.Model;
 namespace Alrinor.Sprout.Dom
 {
 	[GeneratedCodeAttribute("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT"), MetadataType(typeof(DataSourceMetadata))]
-	public interface IDataSource : IMetadataProvider, IEquatable<IDataSource>
+	public interface IDataSource : IMetadataProvider, IEquatable<IDataSource>, CoordinateSystems.ICoordinateSystem
 	{
 		string DataFormat
 		{

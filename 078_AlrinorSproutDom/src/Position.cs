@@ -576,5 +576,14 @@ public sealed class Position : Point3, IDomainObject, IMetadataProvider, IContai
 	}
 
 	#endregion
+
+	/// <summary>
+	/// Initializes a new instance of the <see cref="Position"/> class with given ordinates,
+	/// undulation and dimension.
+	/// </summary>
+	public Position(double x, double y, double z, double undulation, DimensionKind dimension)
+		: this(x, y, z, dimension) {
+		this.undulation = undulation;
+	}
 }
 }

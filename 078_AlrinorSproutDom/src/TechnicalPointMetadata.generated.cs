@@ -42,9 +42,9 @@ namespace Alrinor.Sprout.Dom
         {
             var p = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(typeof(IGroupable)));
 
-            p.Add("ParentPoint",
+            p.Add("AbstractPoint",
                   new PropertyMetadata<ITechnicalPoint, IAbstractPoint>(
-                      "ParentPoint",
+                      "AbstractPoint",
                       null,
                       CheckedConstraints<IAbstractPoint>.Empty,
                       EnforcedConstraints<IAbstractPoint>.Empty,
@@ -58,9 +58,9 @@ namespace Alrinor.Sprout.Dom
                       EnforcedConstraints<PointRole>.Empty,
                       false));
 
-            p.Add("Flags",
+            p.Add("PointFlags",
                   new PropertyMetadata<ITechnicalPoint, TechnicalPointFlags>(
-                      "Flags",
+                      "PointFlags",
                       null,
                       CheckedConstraints<TechnicalPointFlags>.Empty,
                       EnforcedConstraints<TechnicalPointFlags>.Empty,
@@ -92,25 +92,25 @@ namespace Alrinor.Sprout.Dom
                       EnforcedConstraints<Alrinor.Sprout.Dom.Averaging.AveragingUsage>.Empty,
                       false));
 
-            p.Add("OldPointInfo",
+            p.Add("Info",
                   new PropertyMetadata<ITechnicalPoint, IPointInfo>(
-                      "OldPointInfo",
+                      "Info",
                       null,
                       CheckedConstraints<IPointInfo>.Empty,
                       EnforcedConstraints<IPointInfo>.Empty,
                       false));
 
-            p.Add("AdjustedPointResult",
+            p.Add("AdjustedResult",
                   new PropertyMetadata<ITechnicalPoint, Alrinor.Sprout.Dom.Adjustment.IAdjustedPointResult>(
-                      "AdjustedPointResult",
+                      "AdjustedResult",
                       null,
                       CheckedConstraints<Alrinor.Sprout.Dom.Adjustment.IAdjustedPointResult>.Empty,
                       EnforcedConstraints<Alrinor.Sprout.Dom.Adjustment.IAdjustedPointResult>.Empty,
                       false));
 
-            p.Add("GNSSProcessingPointResult",
+            p.Add("GNSSProcessingResult",
                   new PropertyMetadata<ITechnicalPoint, Alrinor.Sprout.Dom.Gnss.IGNSSProcessingPointResult>(
-                      "GNSSProcessingPointResult",
+                      "GNSSProcessingResult",
                       null,
                       CheckedConstraints<Alrinor.Sprout.Dom.Gnss.IGNSSProcessingPointResult>.Empty,
                       EnforcedConstraints<Alrinor.Sprout.Dom.Gnss.IGNSSProcessingPointResult>.Empty,

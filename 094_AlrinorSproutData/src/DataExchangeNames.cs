@@ -257,6 +257,16 @@ namespace Alrinor.Sprout.Data
         /// The convergence angle
         /// </summary>
         ConvergenceAngle,
+
+        /// <summary>
+        /// The height in the local system
+        /// </summary>
+        LocalHeight,
+
+        /// <summary>
+        /// The point information (note)
+        /// </summary>
+        Info,
     }
 
     /// <summary>

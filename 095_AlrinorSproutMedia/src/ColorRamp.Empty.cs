@@ -7,5 +7,5 @@ public sealed partial class ColorRamp
 	/// <summary>
 	/// An empty, unnamed ramp that is filled by its creator.
 	/// </summary>
-	private ColorRamp () { items = new List <ColorRampItem> (); }
+	public ColorRamp () { items = new List <ColorRampItem> (); }
 }

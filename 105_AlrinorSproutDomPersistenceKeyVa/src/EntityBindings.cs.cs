@@ -7,8 +7,6 @@ using System.Globalization;
 using Cyvovan;
 using Cyvovan.Persistence;
 
-using Alrinor.Sprout.Dom.Geometry;
-using Alrinor.Sprout.Model.Geometry;
 
 #endregion
 
@@ -17,7 +15,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
   /// <summary>
   /// Base class for our entity bindings.
   /// </summary>
-  internal abstract class EntityBindings
+  internal abstract partial class EntityBindings
   {
     #region Public Methods
 

@@ -70,6 +70,8 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                         // the column family given for the same type there.
                         var bindings = new[]
                         {
+                            // The target, watch, diagram and collision types are in no part of this program.
+#if INVENTORY_TARGET_TYPES
                             new
                             {
                                 tableType = typeof(ColumnDefinition),
@@ -90,11 +92,13 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                                 tableType = typeof(Link),
                                 tableName = "link"
                             },
+#endif
                             new
                             {
                                 tableType = typeof(global::Alrinor.Sprout.Dom.Project.InventoryDefinition),
                                 tableName = "inventory"
                             },
+#if INVENTORY_TARGET_TYPES
                             new
                             {
                                 tableType = typeof(InventoryItem),
@@ -145,11 +149,13 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                                 tableType = typeof(MagnetShapeInfoMagnetDefinition),
                                 tableName = "target"
                             },
+#endif
                             new
                             {
                                 tableType = typeof(GenericSettings),
                                 tableName = "generic"
                             },
+#if INVENTORY_TARGET_TYPES
                             new
                             {
                                 tableType = typeof(Diagram),
@@ -180,6 +186,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                                 tableType = typeof(CollisionModel),
                                 tableName = "collisionSet"
                             }
+#endif
                         };
                         foreach (var binding in bindings)
                         {
@@ -208,6 +215,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                         // succeeds.
                         var bindings = new[]
                         {
+#if INVENTORY_TARGET_TYPES
                             new
                             {
                                 // Column family equals the table name chosen above, and the
@@ -235,12 +243,14 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                                 cf = "link",
                                 cq = "link"
                             },
+#endif
                             new
                             {
                                 tableType = typeof(global::Alrinor.Sprout.Dom.Project.InventoryDefinition),
                                 cf = "inventory",
                                 cq = "inventoryDefinition"
                             },
+#if INVENTORY_TARGET_TYPES
                             new
                             {
                                 tableType = typeof(InventoryItem),
@@ -301,12 +311,14 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                                 cf = "target",
                                 cq = "magnetShapeInfoMagnetDefinition"
                             },
+#endif
                             new
                             {
                                 tableType = typeof(GenericSettings),
                                 cf = "generic",
                                 cq = default(string)
                             },
+#if INVENTORY_TARGET_TYPES
                             new
                             {
                                 tableType = typeof(Diagram),
@@ -343,6 +355,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                                 cf = "collisionSet",
                                 cq = "collisionModel"
                             }
+#endif
                         };
                         foreach (var binding in bindings)
                         {

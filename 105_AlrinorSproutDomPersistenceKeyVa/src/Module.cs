@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
     /// available to the key-value store.
     /// </summary>
     [SproutModule("Alrinor.Sprout.Dom.Persistence.KeyValue")]
-    [ModuleCompositionLayer(CompositionLayer.Layer1_PlatformCore)]
+    [ModuleCompositionLayer(CompositionLayer.Core)]
     public sealed class Module : ISproutModule
     {
         public void Initialize()

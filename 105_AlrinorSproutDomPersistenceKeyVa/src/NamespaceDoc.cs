@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Dom.Persistence.KeyValue.Entities;
 
 namespace Alrinor.Sprout.Dom.Persistence.KeyValue
 {

@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                     }
 
                     return new Alrinor.Sprout.Persistence.KeyValue.EntityManagerFactory(projectMgr, ProjectEntityBindings.Instance.RegisteredEntityTypes);
-                case EntityManagerFactoryKind.ProjectCopy:
+                case EntityManagerFactoryKind.Universal:
                     {
                         var universalMgr = EntityManagerFactory.CreateEntityManagerFactory(
                             connectionString, UniversalEntityBindings.Instance.GetPersistenceConfiguration(path));

@@ -2,10 +2,10 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.IO;
+using Alrinor.Sprout.Dom.Features;
 using Cyvovan;
 using Cyvovan.Persistence;
 using Cyvovan.Persistence.Bindings;
-using Alrinor.Sprout.Dom.KeyValue.Persistence;
 using Alrinor.Sprout.Dom.Project;
 
 namespace Alrinor.Sprout.Dom.Persistence.KeyValue
@@ -52,18 +52,24 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
 					Serialization.RegisterEncoders();
 					projectConfiguration = GetDefaultPersistenceConfiguration();
 					BindingContext binding = ((PersistenceConfiguration)projectConfiguration).Binding;
+					// DimensionalLineConstraint and the entity types below but Scan are in no part of this program.
+#if SCAN_PROJECT_TYPES
 					if (!binding.RegisterTableBinding(typeof(DimensionalLineConstraint), new EntityBindings.TableBinding("DimensionalLineConstraint")))
 					{
 						throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Register table binding failed for {0}!", typeof(DimensionalLineConstraint)));
 					}
+#endif
 
 					// A null qualifier binds the entity to the whole column family; several types
 					// share a family, such as "Color" or "Status", and are kept apart only by
 					// their qualifiers or by type.
 					var columnBindings = new[]
 					{
+#if SCAN_PROJECT_TYPES
 						new { EntityType = typeof(TestElement), ColumnFamily = "TestProperty1", ColumnQualifier = (string)null },
+#endif
 						new { EntityType = typeof(Scan), ColumnFamily = "BuildMaterialCondition", ColumnQualifier = "BuildMaterialConditionColumn" },
+#if SCAN_PROJECT_TYPES
 						new { EntityType = typeof(References), ColumnFamily = "AbsoluteOrientationStatus", ColumnQualifier = "AbsoluteOrientationStatusColumn" },
 						new { EntityType = typeof(ControlPointList), ColumnFamily = "SourceType", ColumnQualifier = "SourceTypeColumn" },
 						new { EntityType = typeof(ControlPoint), ColumnFamily = "EstimatedCoordinate", ColumnQualifier = (string)null },
@@ -84,6 +90,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
 						new { EntityType = typeof(EchoSpot), ColumnFamily = "Status", ColumnQualifier = (string)null },
 						new { EntityType = typeof(ScannerSettings), ColumnFamily = "LineProperties", ColumnQualifier = (string)null },
 						new { EntityType = typeof(Target), ColumnFamily = "TargetType", ColumnQualifier = (string)null }
+#endif
 					};
 					foreach (var columnBinding in columnBindings)
 					{

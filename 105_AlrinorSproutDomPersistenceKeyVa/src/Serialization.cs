@@ -43,6 +43,8 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
       // stored.
       Resolver.PropertyNameResolver = (type, name) =>
                                         {
+                                          // No type of this program has image data or delivery with that property.
+#if IMAGE_DATA_DELIVERY_TYPES
                                           if (typeof(IImageData).IsAssignableFrom(type) &&
                                               string.Equals(name, "PreProcessingModeChecked"))
                                           {
@@ -54,6 +56,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                                           {
                                             return "PreProcessingMode";
                                           }
+#endif
 
                                           return null;
                                         };
@@ -215,6 +218,9 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
     /// </summary>
     private static void RegisterTypeCodes()
     {
+      // The types that this table names (a library of generic point sets, shapes, grids, storage, job and
+      // documentation records) are in no part of this program, so no value of them is ever written or read here.
+#if TYPE_CODE_LIBRARY
       var typeCodes = new[]
                       {
                         new {c = 80, t = typeof(Points<float>) }, 
@@ -695,6 +701,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
                         new {c = 5201, t = typeof(Matrix3x2<float>) }, 
                         new {c = 5202, t = typeof(TriangleMeshTangentSpace<float>) }
                       };
+#endif
 
       // Strict mode is set before any Register call, so every registration below is checked under
       // it.
@@ -703,6 +710,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
       // Dates are stored as UTC, so they read back the same on every time zone.
       Encoder.Configuration.DateTimeBehavior = DateTimeBehavior.Utc;
       
+#if TYPE_CODE_LIBRARY
       foreach (var typeCode in typeCodes)
       {
         // Register returning false aborts the whole setup with an exception, leaving registration
@@ -715,6 +723,7 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             "Supplied type code {0} has already been registered", typeCode.t));
         }
       }
+#endif
     }
     
     #endregion

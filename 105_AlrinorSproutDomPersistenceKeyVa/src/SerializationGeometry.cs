@@ -166,14 +166,14 @@ namespace Alrinor.Sprout.Dom.Persistence.KeyValue
             if (version == 1)
             {
                 return new Frustum(
+                  new[] { SerializationMath.ReadVector3D(br),
                   SerializationMath.ReadVector3D(br),
                   SerializationMath.ReadVector3D(br),
+                  SerializationMath.ReadVector3D(br) },
+                  new[] { SerializationMath.ReadVector3D(br),
                   SerializationMath.ReadVector3D(br),
                   SerializationMath.ReadVector3D(br),
-                  SerializationMath.ReadVector3D(br),
-                  SerializationMath.ReadVector3D(br),
-                  SerializationMath.ReadVector3D(br),
-                  SerializationMath.ReadVector3D(br));
+                  SerializationMath.ReadVector3D(br) });
             }
 
             // Any version other than 1 or 2 is rejected rather than guessed at.

@@ -8,7 +8,7 @@ using Alrinor.Sprout.Dom.Project;
 
 namespace Alrinor.Sprout.Dom.Persistence.KeyValue
 {
-    internal sealed class UniversalEntityBindings : EntityBindings
+    internal sealed partial class UniversalEntityBindings : EntityBindings
     {
         /// <summary>
         /// The single instance is created lazily on first access to Instance, and the private

@@ -205,7 +205,7 @@ namespace Alrinor.Sprout.Data.Template
             {
                 // The distortion model is only shown when distortion compensation is requested.
                 // Otherwise the label says it is not computed, whatever model is passed.
-                if(!cameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.CompensateDistortion))
+                if(!cameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.Distortion))
                     return Properties.Resources.ImagingProcessing_CameraDistortionModel_DoNotCompute;
 
                 return EnumTranslationProvider.GetTranslation(cameraDistortionModel);
@@ -215,12 +215,12 @@ namespace Alrinor.Sprout.Data.Template
             {
                 // The single-focal-length flag is checked first, so it wins when both focal-length
                 // flags are set.
-                if (cameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.FocalLengthSingle))
+                if (cameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.OneFocalLength))
                 {
                     return Properties.Resources.ImagingProcessing_FocalLengthComputationKind_One;
                 }
 
-                if (cameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.FocalLengthDouble))
+                if (cameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.TwoFocalLength))
                 {
                     return Properties.Resources.ImagingProcessing_FocalLengthComputationKind_Two;
                 }
@@ -231,7 +231,7 @@ namespace Alrinor.Sprout.Data.Template
             public string AsOptimizationKind(CameraIntrinsicCalibrationMode cameraIntrinsicCalibrationMode)
             {
                 // Without the default-values flag, the optimisation counts as user defined.
-                if (cameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.DefaultCalibrationValues))
+                if (cameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.Automatic))
                 {
                     return Properties.Resources.ImagingProcessing_OptimisationKind_Automatic;
                 }
@@ -240,7 +240,7 @@ namespace Alrinor.Sprout.Data.Template
 
             public string AsPrincipalPointComputationKind(CameraIntrinsicCalibrationMode cameraIntrinsicCalibrationMode)
             {
-                if (cameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.CalculatePrincipalPoint))
+                if (cameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.PrincipalPoint))
                 {
                     return Properties.Resources.ImagingProcessing_PrincipalPointComputationKind_Compute;
                 }
@@ -528,15 +528,15 @@ namespace Alrinor.Sprout.Data.Template
 
                     switch (dimensionKind)
                     {
-                        case Geometry.Contracts.DimensionKind.Horizontal:
+                        case Geometry.Contracts.DimensionKind.XY:
                             if (tpsInstrumentMeasurement.HasVerticalAngle())
                             {
                                 value = tpsInstrumentMeasurement.CalculateSignedApproximateHorizontalDistance();
                             }
 
                             break;
-                        case Geometry.Contracts.DimensionKind.D2:
-                        case Geometry.Contracts.DimensionKind.D3:
+                        case Geometry.Contracts.DimensionKind.XYH:
+                        case Geometry.Contracts.DimensionKind.XYZ:
                             value = tpsInstrumentMeasurement.SlopeDistance;
                             break;
                         default:
@@ -549,10 +549,10 @@ namespace Alrinor.Sprout.Data.Template
                 {
                     switch (dimensionKind)
                     {
-                        case Geometry.Contracts.DimensionKind.Horizontal:
+                        case Geometry.Contracts.DimensionKind.XY:
                             return tpsReducedMeasurement.HorizontalDistance;
-                        case Geometry.Contracts.DimensionKind.D2:
-                        case Geometry.Contracts.DimensionKind.D3:
+                        case Geometry.Contracts.DimensionKind.XYH:
+                        case Geometry.Contracts.DimensionKind.XYZ:
                             return tpsReducedMeasurement.SlopeDistance;
                         default:
                             break;
@@ -581,8 +581,8 @@ namespace Alrinor.Sprout.Data.Template
                 {
                     switch (parameter.DimensionKind)
                     {
-                        case Geometry.Contracts.DimensionKind.Horizontal:
-                            if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.TPSStandardDeviation)
+                        case Geometry.Contracts.DimensionKind.XY:
+                            if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.UseDefaults)
                             {
                                 // The ppm part scales with the horizontal distance here, but with
                                 // the slope distance in the D2/D3 case below.
@@ -592,9 +592,9 @@ namespace Alrinor.Sprout.Data.Template
                             {
                                 return tpsInstrumentMeasurement.AbsDistanceAccuracy + tpsInstrumentMeasurement.CalculateApproximateHorizontalDistance() * tpsInstrumentMeasurement.RelDistanceAccuracy * PartsPerMillion;
                             }
-                        case Geometry.Contracts.DimensionKind.D2:
-                        case Geometry.Contracts.DimensionKind.D3:
-                            if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.TPSStandardDeviation)
+                        case Geometry.Contracts.DimensionKind.XYH:
+                        case Geometry.Contracts.DimensionKind.XYZ:
+                            if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.UseDefaults)
                             {
                                 return standardDeviation.AbsoluteStandardDeviationDistance + tpsInstrumentMeasurement.SlopeDistance * standardDeviation.RelativeStandardDeviationDistance * PartsPerMillion;
                             }
@@ -612,8 +612,8 @@ namespace Alrinor.Sprout.Data.Template
                 {
                     switch (parameter.DimensionKind)
                     {
-                        case Geometry.Contracts.DimensionKind.Horizontal:
-                            if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.TPSStandardDeviation)
+                        case Geometry.Contracts.DimensionKind.XY:
+                            if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.UseDefaults)
                             {
                                 return standardDeviation.AbsoluteStandardDeviationDistance + tpsReducedMeasurement.CalculateApproximateHorizontalDistance() * standardDeviation.RelativeStandardDeviationDistance * PartsPerMillion;
                             }
@@ -623,9 +623,9 @@ namespace Alrinor.Sprout.Data.Template
                                 // ppm term is added.
                                 return tpsReducedMeasurement.SdHorizontalDistance;
                             }
-                        case Geometry.Contracts.DimensionKind.D2:
-                        case Geometry.Contracts.DimensionKind.D3:
-                            if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.TPSStandardDeviation)
+                        case Geometry.Contracts.DimensionKind.XYH:
+                        case Geometry.Contracts.DimensionKind.XYZ:
+                            if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.UseDefaults)
                             {
                                 return standardDeviation.AbsoluteStandardDeviationDistance + tpsReducedMeasurement.SlopeDistance * standardDeviation.RelativeStandardDeviationDistance * PartsPerMillion;
                             }
@@ -659,7 +659,7 @@ namespace Alrinor.Sprout.Data.Template
 
                 switch (standardDeviation.GNSSStandardDeviationUsage)
                 {
-                    case Dom.Adjustment.StandardDeviationUsage.ResultQualityOfEstimation:
+                    case Dom.Adjustment.StandardDeviationUsage.Individual:
                         if (gnssBaseline.Quality != null && !double.IsNaN(gnssBaseline.Quality.MeanError))
                         {
 
@@ -673,7 +673,7 @@ namespace Alrinor.Sprout.Data.Template
                         }
 
                         break;
-                    case Dom.Adjustment.StandardDeviationUsage.GNSSStandardDeviation:
+                    case Dom.Adjustment.StandardDeviationUsage.UseDefaults:
                         // With project GNSS deviations, all three components get the same value:
                         // absolute + length * ppm * 1e-6. For example, 0.005 m + 2000 m * 1 ppm
                         // gives 0.007 m.
@@ -698,7 +698,7 @@ namespace Alrinor.Sprout.Data.Template
 
                 switch (standardDeviation.GNSSStandardDeviationUsage)
                 {
-                    case Dom.Adjustment.StandardDeviationUsage.ResultQualityOfEstimation:
+                    case Dom.Adjustment.StandardDeviationUsage.Individual:
                         if (gnssBaseline.Quality != null && !double.IsNaN(gnssBaseline.Quality.MeanError))
                         {
 
@@ -709,7 +709,7 @@ namespace Alrinor.Sprout.Data.Template
                         }
 
                         break;
-                    case Dom.Adjustment.StandardDeviationUsage.GNSSStandardDeviation:
+                    case Dom.Adjustment.StandardDeviationUsage.UseDefaults:
                         var length = gnssBaseline.CalculateLength(); // meter
 
                         return standardDeviation.AbsoluteStandardDeviationGNSSBaseline + length * standardDeviation.RelativeStandardDeviationGNSSBaseline * PartsPerMillion;
@@ -731,7 +731,7 @@ namespace Alrinor.Sprout.Data.Template
 
                 switch (standardDeviation.GNSSStandardDeviationUsage)
                 {
-                    case Dom.Adjustment.StandardDeviationUsage.ResultQualityOfEstimation:
+                    case Dom.Adjustment.StandardDeviationUsage.Individual:
                         if (gnssBaseline.Quality != null && !double.IsNaN(gnssBaseline.Quality.MeanError))
                         {
 
@@ -742,7 +742,7 @@ namespace Alrinor.Sprout.Data.Template
                         }
 
                         break;
-                    case Dom.Adjustment.StandardDeviationUsage.GNSSStandardDeviation:
+                    case Dom.Adjustment.StandardDeviationUsage.UseDefaults:
                         var length = gnssBaseline.CalculateLength(); // meter
 
                         return standardDeviation.AbsoluteStandardDeviationGNSSBaseline + length * standardDeviation.RelativeStandardDeviationGNSSBaseline * PartsPerMillion;
@@ -853,7 +853,7 @@ namespace Alrinor.Sprout.Data.Template
                     // measurement and the zenith accuracy from the instrument info. The
                     // measurement check gives NaN only when both the absolute and the relative
                     // distance accuracy are NaN.
-                    case Dom.Adjustment.StandardDeviationUsage.ResultQualityOfEstimation:
+                    case Dom.Adjustment.StandardDeviationUsage.Individual:
                         if (double.IsNaN(tpsMeasurement.AbsDistanceAccuracy) && double.IsNaN(tpsMeasurement.RelDistanceAccuracy))
                         {
                             return double.NaN;
@@ -878,7 +878,7 @@ namespace Alrinor.Sprout.Data.Template
                         sdVerticalAngle = instrumentInfo.VerticalAngleAccuracy;
                         sdVerticalAngle *= sdVerticalAngle;
                         break;
-                    case Dom.Adjustment.StandardDeviationUsage.TPSStandardDeviation:
+                    case Dom.Adjustment.StandardDeviationUsage.UseDefaults:
                         absDistanceAccuracy = standardDeviation.AbsoluteStandardDeviationDistance + standardDeviation.RelativeStandardDeviationDistance * PartsPerMillion * tpsMeasurement.SlopeDistance;
                         absDistanceAccuracy *= absDistanceAccuracy;
 
@@ -895,11 +895,11 @@ namespace Alrinor.Sprout.Data.Template
                 // height terms.
                 switch (centringAndHeightError.TPSCentringAndHeightErrorUsage)
                 {
-                    case Dom.Adjustment.CentringAndHeightErrorUsage.DetailedError:
+                    case Dom.Adjustment.CentringAndHeightErrorUsage.Individual:
                         sdHeightInstrumentSetup = instrumentSetup.CenteringHeightAccuracy * instrumentSetup.CenteringHeightAccuracy;
                         sdHeightTarget = tpsMeasurement.TargetCenteringHeightAccuracy * tpsMeasurement.TargetCenteringHeightAccuracy;
                         break;
-                    case Dom.Adjustment.CentringAndHeightErrorUsage.StandardError:
+                    case Dom.Adjustment.CentringAndHeightErrorUsage.DefaultSettingsForAllObservations:
                         sdHeightInstrumentSetup = centringAndHeightError.TPSInstrumentSetupHeightError * centringAndHeightError.TPSInstrumentSetupHeightError;
                         sdHeightTarget = centringAndHeightError.TPSTargetHeightError * centringAndHeightError.TPSTargetHeightError;
                         break;
@@ -955,7 +955,7 @@ namespace Alrinor.Sprout.Data.Template
                     return double.NaN;
                 }
 
-                if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.TPSStandardDeviation)
+                if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.UseDefaults)
                 {
                     return standardDeviation.AbsoluteStandardDeviationDirection;
                 }
@@ -974,7 +974,7 @@ namespace Alrinor.Sprout.Data.Template
                     // faces, which makes a factor of 2 in total. For example, 0.3 mgon becomes
                     // about 0.42 mgon for reduced readings and 0.6 mgon for other readings.
                     var accuracy = System.Math.Sqrt(2) * instrumentInfo.HorizontalAngleAccuracy;
-                    if (instrumentMeasurement.FaceKind != FaceKind.Reduced)
+                    if (instrumentMeasurement.FaceKind != FaceKind.Mean)
                     {
                         accuracy *= System.Math.Sqrt(2);
                     }
@@ -1005,7 +1005,7 @@ namespace Alrinor.Sprout.Data.Template
 
                 switch (standardDeviation.LevelStandardDeviationUsage)
                 {
-                    case Dom.Adjustment.StandardDeviationUsage.ResultQualityOfEstimation:
+                    case Dom.Adjustment.StandardDeviationUsage.Individual:
                         // All three inputs must be present. A NaN in any of them leaves the break
                         // path, which returns NaN.
                         if (!double.IsNaN(levelLineApplication.AbsoluteStandardDeviation) && !double.IsNaN(levelLineApplication.RelativeStandardDeviation) && !double.IsNaN(levelLineApplication.Distance))
@@ -1014,7 +1014,7 @@ namespace Alrinor.Sprout.Data.Template
                         }
 
                         break;
-                    case Dom.Adjustment.StandardDeviationUsage.LevelStandardDeviation:
+                    case Dom.Adjustment.StandardDeviationUsage.UseDefaults:
                         if (!double.IsNaN(levelLineApplication.Distance))
                         {
                             return standardDeviation.AbsoluteStandardDeviationLevelledHeightDifference + System.Math.Sqrt(levelLineApplication.Distance) * standardDeviation.RelativeStandardDeviationLevelledHeightDifference / System.Math.Sqrt(1000.0);
@@ -1036,7 +1036,7 @@ namespace Alrinor.Sprout.Data.Template
                 }
 
                 Dom.Adjustment.IResidual residual;
-                return !adjustedPointResult.Residuals.TryGetValue(Dom.Adjustment.ObservationKind.EastingOrLongitude, out residual) ? double.NaN : residual.Value;
+                return !adjustedPointResult.Residuals.TryGetValue(Dom.Adjustment.ObservationKind.Easting, out residual) ? double.NaN : residual.Value;
             }
 
             public double GetResidualNorthingOrLatitude(Dom.Adjustment.IAdjustedPointResult adjustedPointResult)
@@ -1047,7 +1047,7 @@ namespace Alrinor.Sprout.Data.Template
                 }
 
                 Dom.Adjustment.IResidual residual;
-                return !adjustedPointResult.Residuals.TryGetValue(Dom.Adjustment.ObservationKind.NorthingOrLatitude, out residual) ? double.NaN : residual.Value;
+                return !adjustedPointResult.Residuals.TryGetValue(Dom.Adjustment.ObservationKind.Northing, out residual) ? double.NaN : residual.Value;
             }
 
             public double GetVerticalAngleAccuracy(ITPSMeasurement measurement, Dom.Adjustment.IStandardDeviation standardDeviation)
@@ -1057,7 +1057,7 @@ namespace Alrinor.Sprout.Data.Template
                     return double.NaN;
                 }
 
-                if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.TPSStandardDeviation)
+                if (standardDeviation.TPSStandardDeviationUsage == Dom.Adjustment.StandardDeviationUsage.UseDefaults)
                 {
                     return standardDeviation.AbsoluteStandardDeviationZenithAngle;
                 }
@@ -1073,7 +1073,7 @@ namespace Alrinor.Sprout.Data.Template
                     }
 
                     var accuracy = System.Math.Sqrt(2) * instrumentInfo.VerticalAngleAccuracy;
-                    if (instrumentMeasurement.FaceKind != FaceKind.Reduced)
+                    if (instrumentMeasurement.FaceKind != FaceKind.Mean)
                     {
                         accuracy *= System.Math.Sqrt(2);
                     }
@@ -1221,7 +1221,7 @@ namespace Alrinor.Sprout.Data.Template
             {
                 // A new encoder is created on each call, because a WPF BitmapEncoder can be saved
                 // only once.
-                ServiceProvider.Current.GetExport<IMapRenderImageExport>().Value.CreateRenderImage(entities, width, height, geospatialServiceSettings, new System.Windows.Media.Imaging.PngBitmapEncoder(), s);
+                Core.Modularity.ServiceProvider.Current.GetExport<IMapRenderImageExport>().Value.CreateRenderImage(entities, width, height, geospatialServiceSettings, new System.Windows.Media.Imaging.PngBitmapEncoder(), s);
             }
         }
 
@@ -1307,7 +1307,7 @@ namespace Alrinor.Sprout.Data.Template
             private static void CreateRenderImage(IEnumerable<IEntity> entities, int width, int height, DataCameraModel cameraModel, Color backgroundColor, Stream s)
             {
                 // A null camera falls back to DataCameraModel.Default, so callers may omit it.
-                ServiceProvider.Current.GetExport<IGraphicsRenderImageExport>().Value
+                Core.Modularity.ServiceProvider.Current.GetExport<IGraphicsRenderImageExport>().Value
                 .CreateRenderImage(entities, width, height, cameraModel ?? DataCameraModel.Default, backgroundColor, new System.Windows.Media.Imaging.PngBitmapEncoder(), s);
             }
         }
@@ -1623,7 +1623,7 @@ namespace Alrinor.Sprout.Data.Template
                 }
 
                 // the raw angle value in degree * 3600
-                return (new RawAngle(val).ConvertTo(AngularUnit.DegreesMinutesSeconds) * 3600).ToString("F5");
+                return (new RawAngle(val).ConvertTo(AngularUnit.DecimalDMS) * 3600).ToString("F5");
             }
 
             /// <summary>
@@ -2234,7 +2234,7 @@ namespace Alrinor.Sprout.Data.Template
                 }
 
                 // the raw angle value in degree
-                return FastConvert.ToString((int)System.Math.Round(new RawAngle(val).ConvertTo(AngularUnit.DegreesMinutesSeconds), 0), 0);
+                return FastConvert.ToString((int)System.Math.Round(new RawAngle(val).ConvertTo(AngularUnit.DecimalDMS), 0), 0);
             }
 
             public string AsRelationalDistance(double val, LinearUnit distanceUnit, int distanceUnitPrecision, bool showAbbreviation = false, MathNumberFormat numberFormat = null)
@@ -2248,7 +2248,7 @@ namespace Alrinor.Sprout.Data.Template
                 {
                     return NoneValue;
                 }
-                return val.ToRelationalDistanceString(distanceUnit, distanceUnitPrecision, showAbbreviation, numberFormat);
+                return val.ToRelationalDistanceString(distanceUnit, distanceUnitPrecision, showAbbreviation);
             }
             
             /// <summary>
@@ -2661,7 +2661,7 @@ namespace Alrinor.Sprout.Data.Template
 
                     // Angles are summed as returned by ToValue for gon. Setups without a
                     // correction contribute zero to the correction sum.
-                    hzAngleSum += Math.Units.Angle.ToValue(hzAngle, AngularUnit.Gon);
+                    hzAngleSum += Math.Units.Angle.ToValue(hzAngle, AngularUnit.Grads);
 
                     if (ts.Result != null && !double.IsNaN(ts.Result.PreliminaryAngleCorrection))
                     {
@@ -2722,7 +2722,7 @@ namespace Alrinor.Sprout.Data.Template
                     return double.NaN;
                 }
 
-                Dictionary<IMeasurement, Geomatics.Contracts.Tps.MeasurementResiduals> residuals;
+                Dictionary<IMeasurement, Geomatics.Tps.MeasurementResiduals> residuals;
                 // This re-reduces the backsight's individual readings only to obtain their
                 // residuals. The largest slope-distance residual is returned.
                 Geomatics.Tps.TPSReducedNumerics.ReduceMeasurements(tpsReducedMeasurement.Measurements, out residuals);
@@ -2908,7 +2908,7 @@ namespace Alrinor.Sprout.Data.Template
                     return double.NaN;
                 }
 
-                Dictionary<IMeasurement, Geomatics.Contracts.Tps.MeasurementResiduals> residuals;
+                Dictionary<IMeasurement, Geomatics.Tps.MeasurementResiduals> residuals;
                 Geomatics.Tps.TPSReducedNumerics.ReduceMeasurements(tpsReducedMeasurement.Measurements, out residuals);
 
                 return residuals.Max(t => t.Value.SlopeDistance);
@@ -3267,12 +3267,12 @@ namespace Alrinor.Sprout.Data.Template
                         hzAngle += System.Math.PI;
                     }
 
-                    hzAngleSum += Math.Units.Angle.ToValue(hzAngle, AngularUnit.Gon);
+                    hzAngleSum += Math.Units.Angle.ToValue(hzAngle, AngularUnit.Grads);
                 }
 
                 // The summed value is passed through ToValue for gon a second time before it is
                 // added to the start azimuth.
-                startAzimuth += Math.Units.Angle.ToValue(hzAngleSum, AngularUnit.Gon);
+                startAzimuth += Math.Units.Angle.ToValue(hzAngleSum, AngularUnit.Grads);
 
                 return startAzimuth;
             }
@@ -3681,10 +3681,10 @@ namespace Alrinor.Sprout.Data.Template
                 // The limit comes from the TPS settings and is compared with residual magnitudes
                 // in the same units as the residuals.
                 var angleLimit = this.model.TpsSettings.ErrorPerAngleValue;
-                Dictionary<IMeasurement, Geomatics.Contracts.Tps.MeasurementResiduals> tpsFsResiduals;
+                Dictionary<IMeasurement, Geomatics.Tps.MeasurementResiduals> tpsFsResiduals;
                 Geomatics.Tps.TPSReducedNumerics.ReduceMeasurements(foreSight.Measurements, out tpsFsResiduals);
 
-                Dictionary<IMeasurement, Geomatics.Contracts.Tps.MeasurementResiduals> tpsBsResiduals;
+                Dictionary<IMeasurement, Geomatics.Tps.MeasurementResiduals> tpsBsResiduals;
                 Geomatics.Tps.TPSReducedNumerics.ReduceMeasurements(backSight.Measurements, out tpsBsResiduals);
 
                 if (tpsFsResiduals == null || tpsBsResiduals == null)

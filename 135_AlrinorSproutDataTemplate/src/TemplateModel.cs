@@ -141,7 +141,7 @@ namespace Alrinor.Sprout.Data.Template
         /// stored one is ever returned. It is a snapshot of Parameters unless Parameters is itself
         /// an ExpandoObject.
         /// </summary>
-        public object DynamicParameters
+        public dynamic DynamicParameters
         {
             get
             {
@@ -172,6 +172,7 @@ namespace Alrinor.Sprout.Data.Template
 
         public ITransformationSetProvider TransformationSetProvider { get; }
 
+#if !WAITS_ON_047
         public IEnumerable<IGNSSObservation> CreateGNSSObservationIterator(GNSSTrack gnssTrack)
         {
             if (gnssTrack == null)
@@ -179,6 +180,7 @@ namespace Alrinor.Sprout.Data.Template
 
             return GNSSObservationIterator.Create(catalog, gnssTrack);
         }
+#endif
 
         /// <summary>
         /// Returns null (default) when the stored result cannot be read. TryGetResult's success

@@ -91,5 +91,27 @@ namespace Alrinor.Sprout.Utility.Collections
                 }
             }
         }
+
+        /// <summary>
+        /// Visits this node and its descendants level by level; a node whose visit returns false is not descended into.
+        /// </summary>
+        public void TraverseBreadth(Func<TreeNode<T>, bool> visitor)
+        {
+            if (visitor == null)
+            {
+                throw new ArgumentNullException(nameof(visitor));
+            }
+
+            var queue = new Queue<TreeNode<T>>();
+            queue.Enqueue(this);
+            while (queue.Count > 0)
+            {
+                var node = queue.Dequeue();
+                if (visitor(node))
+                {
+                    node.children.ForEach(queue.Enqueue);
+                }
+            }
+        }
     }
 }

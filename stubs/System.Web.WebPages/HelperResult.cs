@@ -4,7 +4,7 @@ using System.IO;
 
 namespace System.Web.WebPages
 {
-    public class HelperResult
+    public class HelperResult : IHtmlString
     {
         private readonly Action<TextWriter> action;
 
@@ -14,6 +14,8 @@ namespace System.Web.WebPages
         }
 
         public void WriteTo(TextWriter writer) => this.action(writer);
+
+        public string ToHtmlString() => this.ToString();
 
         public override string ToString()
         {

@@ -26,5 +26,10 @@ namespace Alrinor.Sprout.Workspace.Cache
         private ICollectionCacheRule<Transformation> adx;
         private ICollectionCacheRule<TransformationSet> ady;
         private IMultiLookupCacheRule<ITransformation, TransformationSet> adz;
+
+        /// <summary>
+        /// Gets whether batch query types are registered for this cache (030's live update registers them once).
+        /// </summary>
+        public bool HasBatchQueryTypes => this.batchQueryTypes.Count > 0;
     }
 }

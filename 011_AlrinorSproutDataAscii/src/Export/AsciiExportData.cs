@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Data.Ascii.Export
         }
 
         // The indexer replaces any Attributes value already present in fields.
-        fields[Data.Ascii.Export.ColumnContentKind.Attributes] = line;
+        fields[ColumnContentKind.AttributeNameValue] = line;
     }
   }
 }

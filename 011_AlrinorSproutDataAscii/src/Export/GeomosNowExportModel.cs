@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Data.Ascii.Export
         public void ExportFile(DataContext context, FileInfo fi, GeomosNowExportOptions options)
         {
             // The unit is only named in the header, and no conversion uses it in this method.
-            const LinearUnit Unit = LinearUnit.US_SURVEY_FOOT;
+            const LinearUnit Unit = LinearUnit.UsSurveyFoot;
             ITechnicalPoint lastPoint;
 
             // File.Create overwrites an existing file, and disposing the writer flushes the output
@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Data.Ascii.Export
                     points = new List<ITechnicalPoint>();
                     foreach (var item in filtered)
                     {
-                        if (options.PointRoleCategories.Contains(item.PointRole))
+                        if (options.PointRoleCategories.Contains(item.PointRole.Category()))
                         {
                             points.Add(item);
                         }
@@ -72,11 +72,11 @@ namespace Alrinor.Sprout.Data.Ascii.Export
                 foreach (var tp in points.OrderBy(t => t.DateTime))
                 {
                     lastPoint = tp;
-                    var position = new ExtendedTechnicalPoint(lastPoint, context.OrdinateProvider, context.TransformationSetProvider);
+                    var position = new ExtendedPosition(lastPoint, context.OrdinateProvider, context.TransformationSetProvider);
 
-                    double easting = position.Position.Easting;
-                    var northing = position.Position.Northing;
-                    var height = position.Position.OrthometricHeight;
+                    double easting = position.Easting;
+                    var northing = position.Northing;
+                    var height = position.OrthometricHeight;
 
                     // A point with no coordinate at all is skipped, while a point missing only
                     // some of them is still written, with -9999 in each missing field.

@@ -210,7 +210,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                                                new CodeLookupTable();
                         this.codeLookupTable.Synchronize();
                         this.codeTableBuilder = new CodeTableBuilder();
-                        this.codeKind = CodeKind.AsciiImport;
+                        this.codeKind = CodeKind.Point;
                         this.dataSource = new DataSource
                         {
                             Name = fileinfo.Name,
@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
         {
             HashSet<string> existingNames = new HashSet<string>();
             CodeInfo fromSameCodeInstance;
-            if (codeLookupTable.TryGet(codeInstance, CodeKind.AsciiImport, out fromSameCodeInstance))
+            if (codeLookupTable.TryGet(codeInstance, CodeKind.Point, out fromSameCodeInstance))
             {
                 foreach (ICodeAttribute attribute in fromSameCodeInstance.Code.Attributes)
                 {
@@ -351,11 +351,11 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                             abstractPoint = this.abstractPoints.GetOrAdd(value, id => new AbstractPoint(id));
                             break;
                         case ColumnContentKind.Code:
-                        case ColumnContentKind.Description:
+                        case ColumnContentKind.CodeDescription:
                         case ColumnContentKind.CodeGroup:
-                        case ColumnContentKind.Attribute:
+                        case ColumnContentKind.AttributeName:
                         case ColumnContentKind.AttributeValue:
-                        case ColumnContentKind.Attributes:
+                        case ColumnContentKind.AttributeNameValue:
                             // A value column takes the header at the same index, if there is one,
                             // as its fallback attribute name.
                             ProcessFeatureCode(asciiType, value, (headers != null) && (headers.Length > index) ? headers[index] : null, ref codeInstance, ref codeGroup, ref code, ref attributeName, ref attributeValue);
@@ -397,7 +397,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                             break;
                         case ColumnContentKind.Easting:
                         case ColumnContentKind.Y:
-                        case ColumnContentKind.LocalEasting:
+                        case ColumnContentKind.ProjectEasting:
                             // Projected eastings go into the longitude slot and northings into the
                             // latitude slot. Both are converted from the template's linear unit. A
                             // failed parse leaves NaN.
@@ -412,7 +412,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                             break;
                         case ColumnContentKind.Northing:
                         case ColumnContentKind.X:
-                        case ColumnContentKind.LocalNorthing:
+                        case ColumnContentKind.ProjectNorthing:
                             if (double.TryParse(value, numberStyles, importCulture, out latitude))
                             {
                                 latitude = latitude.ToDistance(param.LinearUnit);
@@ -422,23 +422,23 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                                 latitude = double.NaN;
                             }
                             break;
-                        case ColumnContentKind.Height:
+                        case ColumnContentKind.OrthometricHeight:
                         case ColumnContentKind.Z:
                         case ColumnContentKind.EllipsoidalHeight:
-                        case ColumnContentKind.WgsHeight:
+                        case ColumnContentKind.WGS84EllipsoidalHeight:
                         case ColumnContentKind.LocalHeight:
                             if (!double.TryParse(value, numberStyles, importCulture, out altitude))
                             {
                                 altitude = double.NaN;
                             }
                             break;
-                        case ColumnContentKind.Undulation:
+                        case ColumnContentKind.GeoidSeparation:
                             // The out parameter is 0 when parsing fails, so an unreadable
                             // undulation becomes 0, not NaN.
                             double.TryParse(value, numberStyles, importCulture, out undulation);
                             break;
                         case ColumnContentKind.Longitude:
-                        case ColumnContentKind.WgsLongitude:
+                        case ColumnContentKind.WGS84Longitude:
                             // Geographic angles are parsed in the template's degree format and are
                             // not unit-converted.
                             if (!Longitude.TryParse(value, dmsKind, importCulture, out longitude))
@@ -447,7 +447,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                             }
                             break;
                         case ColumnContentKind.Latitude:
-                        case ColumnContentKind.WgsLatitude:
+                        case ColumnContentKind.WGS84Latitude:
                             if (!Latitude.TryParse(value, dmsKind, importCulture, out latitude))
                             {
                                 latitude = double.NaN;
@@ -567,7 +567,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                             codeGroup.Codes.Add(code);
                         }
                         return 1;
-                    case ColumnContentKind.Description:
+                    case ColumnContentKind.CodeDescription:
                         if (code == null)
                         {
                             code = new Code {CodeKind = this.codeKind};
@@ -587,7 +587,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                         return 1;
                     // When a value for this name is already pending, the pair is stored and
                     // cleared. Otherwise the name waits for a later value column.
-                    case ColumnContentKind.Attribute:
+                    case ColumnContentKind.AttributeName:
                         if (!string.IsNullOrEmpty(value))
                         {
                             attributeName = value;
@@ -624,7 +624,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                             }
                             return 1;
                         }
-                    case ColumnContentKind.Attributes:
+                    case ColumnContentKind.AttributeNameValue:
                         if (!string.IsNullOrEmpty(value))
                         {
                             List<string> attributes = new List<string>();

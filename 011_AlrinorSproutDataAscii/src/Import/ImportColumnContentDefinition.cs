@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                 foreach (var column in columnDefinitionItemDictionary)
                 {
                     // Columns still marked Invalid are unassigned and stay out of the result.
-                    if (column.Value.Value == ColumnContentKind.Invalid)
+                    if (column.Value.Value == ColumnContentKind.Unused)
                         continue;
 
                     var index = AsciiImportModel.IndexFromColumnName(column.Key);
@@ -91,12 +91,12 @@ namespace Alrinor.Sprout.Data.Ascii.Import
             // A null name returns a new Invalid item that is not stored, so changes made to it are
             // lost.
             if (index == null)
-                return new ColumnDefinitionItem(ColumnContentKind.Invalid);
+                return new ColumnDefinitionItem(ColumnContentKind.Unused);
 
             // Reading an unknown column stores a new Invalid item, so this getter can grow the
             // dictionary.
             if (!columnDefinitionItemDictionary.ContainsKey(index))
-                columnDefinitionItemDictionary[index] = new ColumnDefinitionItem(ColumnContentKind.Invalid);
+                columnDefinitionItemDictionary[index] = new ColumnDefinitionItem(ColumnContentKind.Unused);
             return columnDefinitionItemDictionary[index];
         }
 
@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
         {
             var name = AsciiImportModel.ColumnName(index);
             // Unknown columns count as Invalid and, unlike GetAsciiItem, are not added.
-            return !columnDefinitionItemDictionary.ContainsKey(name) ? ColumnContentKind.Invalid : columnDefinitionItemDictionary[name].Value;
+            return !columnDefinitionItemDictionary.ContainsKey(name) ? ColumnContentKind.Unused : columnDefinitionItemDictionary[name].Value;
         }
 
         /// <summary>
@@ -139,13 +139,13 @@ namespace Alrinor.Sprout.Data.Ascii.Import
 
             // Only Invalid and the three coordinate kinds keep the new item enabled; every other
             // kind ends up disabled.
-            if (item.Value == ColumnContentKind.Invalid)
+            if (item.Value == ColumnContentKind.Unused)
                 return;
-            if (item.Value == ColumnContentKind.XCoordinate)
+            if (item.Value == ColumnContentKind.X)
                 return;
-            if (item.Value == ColumnContentKind.YCoordinate)
+            if (item.Value == ColumnContentKind.Y)
                 return;
-            if (item.Value == ColumnContentKind.ZCoordinate)
+            if (item.Value == ColumnContentKind.Z)
                 return;
 
             item.IsEnabled = false;
@@ -181,7 +181,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
             // A set drops duplicates, so two columns with the same kind reach the handler as a
             // single entry.
             var asciiTypes = new HashSet<ColumnContentKind>();
-            foreach (var definitionItem in columnDefinitionItemDictionary.Values.Where(value => value.Value != ColumnContentKind.Invalid))
+            foreach (var definitionItem in columnDefinitionItemDictionary.Values.Where(value => value.Value != ColumnContentKind.Unused))
                 asciiTypes.Add(definitionItem.Value);
             return validateAsciiTypes(asciiTypes, crs, out errorString);
         }

@@ -181,6 +181,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Base
             return null;
         }
 
+#if !SKIASCII_FILE_IMPORT_OUT
         /// <summary>
         /// Method which checks the provided information for vadility and/or
         /// physical existence. If information seams to be valid then a new
@@ -233,6 +234,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Base
             return null;
         }
 
+#endif
         #endregion Public static methods
 
         #region Public methods

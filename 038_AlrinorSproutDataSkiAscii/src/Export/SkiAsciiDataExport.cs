@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
         /// Types whose stored objects make the catalog worth exporting. The check below maps them
         /// to their DOM types before querying.
         /// </summary>
-        private static readonly List<Type> ExportableTypes;
+        private static readonly List<Type> ExportableTypes = new List<Type> { typeof(ITechnicalPoint), typeof(Dom.Gnss.IGNSSBaseline) };
 
         /// <inheritdoc />
         public string[] DependentFileExtensions
@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
         {
             get
             {
-                return DomResources.GetString(DomResources.DataMapping_SkiAscii);
+                return Properties.Resources.DataMapping_SkiAscii;
             }
         }
 
@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
         {
             get
             {
-                return new SupportedFileType[] { new SupportedFileType(Properties.Resources.SupportedFileTypeImportSkiAscii, DomResources.GetString(DomResources.DataMapping_SkiAscii)) };
+                return new SupportedFileType[] { new SupportedFileType(Properties.Resources.SupportedFileTypeImportSkiAscii, Properties.Resources.SupportedFileExtensionSkiAscii) };
             }
         }
 
@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
             // This is created before the try block so that both the early return and the catch
             // block have a result to hand back, with the file name, folder and format already set.
             var result = new ExportResult(folder, fileName);
-            result.DataFormat = DomResources.GetString(DomResources.DataMapping_SkiAscii);
+            result.DataFormat = Properties.Resources.DataMapping_SkiAscii;
 
             try
             {

@@ -60,12 +60,12 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
 
             IUnitSettings unitSettings = (this.dataContext.ProjectSettings?.UnitSettings) ?? new UnitSettings();
 
-            this.linearUnit = unitSettings.DistanceUnit.ToBaseUnit();
+            this.linearUnit = Conversion.ToSkiAsciiUnit(unitSettings.DistanceUnit);
             // An unknown distance unit is mapped to Invalid before it is used for formatting or in
             // the header.
-            if (this.linearUnit == LinearUnit.Unknown)
+            if (this.linearUnit == LinearUnit.Undefined)
             {
-                this.linearUnit = LinearUnit.Invalid;
+                this.linearUnit = LinearUnit.Undefined;
             }
 
             this.linearUnitPrecision = unitSettings.DistanceUnitPrecision;
@@ -88,7 +88,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
                         this.WriteHeader(textWriter);
                     }
 
-                    if (this.skiAsciiExportOptions.Kind != SkiAsciiFileKind.Coordinates)
+                    if (this.skiAsciiExportOptions.Kind != SkiAsciiFileKind.Points)
                     {
                         var gnssBaselines = this.dataContext.GetFiltered(catalogOperationUnit.Get<GNSSBaseline>().Where(b => !b.IsHidden())).ToList();
 
@@ -163,7 +163,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
         {
             switch (dataSortKind)
             {
-                case DataSortKind.Label:
+                case DataSortKind.Name:
                     return technicalPoints.OrderBy(tp => tp.PointId(), NaturalStringComparer.DefaultInstance);
                 case DataSortKind.DateTime:
                     return technicalPoints.OrderBy(tp => tp.DateTime);
@@ -296,7 +296,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
             if (this.targetCRS.IsCartesian())
             {
                 CoordinateReferenceSystem geodeticCrs = new CoordinateReferenceSystem(this.targetCRS);
-                geodeticCrs.CoordinateSystem = CoordinateSystemKind.Geodetic;
+                geodeticCrs.CoordinateSystem = CoordinateSystemKind.Ellipsoidal;
                 positionInTargetCRS = Conversion.ToCRS(this.transformationSetProvider, technicalPoint.DataSource, technicalPoint.Position, geodeticCrs);
             }
 
@@ -357,7 +357,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
             // output X and Y are printed as raw numbers with 11 decimals in an 18-wide column. For
             // other systems they are distance strings in a 13-wide column. A missing height is
             // written as a single '*' right-aligned in 14 characters.
-            textWriter.WriteLine($"{(this.skiAsciiExportOptions.IncludeKeywords ? "BS  " : string.Empty)}{sourcePointId.PadRight(16)}{(this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Geodetic ? sourcePosition.X.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13) : FastConvert.ToString(sourcePosition.X, 0, 11, MathNumberFormat.Invariant).PadLeft(18))}{(this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Geodetic ? sourcePosition.Y.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13) : FastConvert.ToString(sourcePosition.Y, 0, 11, MathNumberFormat.Invariant).PadLeft(18))}{(double.IsNaN(sourcePosition.Z) ? $"{'*',14}" : sourcePosition.Z.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13))}");
+            textWriter.WriteLine($"{(this.skiAsciiExportOptions.IncludeKeywords ? "BS  " : string.Empty)}{sourcePointId.PadRight(16)}{(this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Ellipsoidal ? sourcePosition.X.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13) : FastConvert.ToString(sourcePosition.X, 0, 11, MathNumberFormat.Invariant).PadLeft(18))}{(this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Ellipsoidal ? sourcePosition.Y.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13) : FastConvert.ToString(sourcePosition.Y, 0, 11, MathNumberFormat.Invariant).PadLeft(18))}{(double.IsNaN(sourcePosition.Z) ? $"{'*',14}" : sourcePosition.Z.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13))}");
 
             double dx, dy, dz;
             IQuality quality;
@@ -377,13 +377,13 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
                 dz = gnssMeasurement.DZ;
             }
 
-            textWriter.WriteLine($"{(this.skiAsciiExportOptions.IncludeKeywords ? "OB  " : string.Empty)}{targetPointId.PadRight(16)}{(this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Geodetic ? dx.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13) : FastConvert.ToString(dx, 0, 11, MathNumberFormat.Invariant).PadLeft(18))}{(this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Geodetic ? dy.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13) : FastConvert.ToString(dy, 0, 11, MathNumberFormat.Invariant).PadLeft(18))}{dz.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13)}");
+            textWriter.WriteLine($"{(this.skiAsciiExportOptions.IncludeKeywords ? "OB  " : string.Empty)}{targetPointId.PadRight(16)}{(this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Ellipsoidal ? dx.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13) : FastConvert.ToString(dx, 0, 11, MathNumberFormat.Invariant).PadLeft(18))}{(this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Ellipsoidal ? dy.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13) : FastConvert.ToString(dy, 0, 11, MathNumberFormat.Invariant).PadLeft(18))}{dz.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(13)}");
 
             if (skiAsciiExportOptions.IncludeBaselineCovariance)
             {
                 // Non-geodetic output takes the measurement's own Cartesian covariance. Geodetic
                 // output takes the quality carried through the ellipsoidal conversion.
-                WriteQuality(this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Geodetic ? gnssMeasurement.Quality : quality, "BQ", textWriter);
+                WriteQuality(this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Ellipsoidal ? gnssMeasurement.Quality : quality, "BQ", textWriter);
             }
 
             if (skiAsciiExportOptions.IncludeAntennaHeightAndOffset)
@@ -470,7 +470,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
             }
 
             CodeInfo codeInfo = null;
-            if (this.codeLookupTable.TryGet(codeInstance, CodeKind.PointCode, ref codeInfo) == false)
+            if (this.codeLookupTable.TryGet(codeInstance, CodeKind.Point, out codeInfo) == false)
             {
                 return;
             }
@@ -546,7 +546,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
             double sigma = 0d;
             // When no ellipse can be computed, all four values are written as zero so the EE line
             // keeps its shape.
-            if (quality.ComputeErrorEllipse(ref semiMajorAxis, ref semiMinorAxis, ref sigma, ref azimuth) == false)
+            if (quality.ComputeErrorEllipse(out semiMajorAxis, out semiMinorAxis, out sigma, out azimuth) == false)
             {
                 semiMajorAxis = 0d;
                 semiMinorAxis = 0d;
@@ -568,7 +568,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
             // The ellipsoid and projection names come from the master transformation only for a
             // custom datum. Otherwise the ellipsoid is reported as WGS84 and no projection line is
             // written.
-            if (this.skiAsciiExportOptions.GeodeticDatum == GeodeticDatumKind.CustomDatum)
+            if (this.skiAsciiExportOptions.GeodeticDatum == GeodeticDatumKind.Local)
             {
                 ellipsoid = transformationSetProvider?.Master?.Ellipsoid?.Name;
                 projectionName = transformationSetProvider?.Master?.Projection?.Name;
@@ -722,13 +722,13 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
 
             if (double.IsNaN(firstOrdinate) == false)
             {
-                if (this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Geodetic)
+                if (this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Ellipsoidal)
                 {
                     coordinate1 = firstOrdinate.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(15);
                 }
                 else
                 {
-                    coordinate1 = firstOrdinate.ToLatitudeString(AngularUnit.Minute, this.latLongUnitPrecision, false, true, MathNumberFormat.Invariant).PadLeft(18);
+                    coordinate1 = firstOrdinate.ToLatitudeString(AngularUnit.DecimalDMS, this.latLongUnitPrecision, false, true, MathNumberFormat.Invariant).PadLeft(18);
                 }
             }
             else
@@ -742,13 +742,13 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
 
             if (double.IsNaN(secondOrdinate) == false)
             {
-                if (this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Geodetic)
+                if (this.skiAsciiExportOptions.CoordinateSystem != CoordinateSystemKind.Ellipsoidal)
                 {
                     coordinate2 = secondOrdinate.ToDistanceString(this.linearUnit, this.linearUnitPrecision, false, MathNumberFormat.Invariant).PadLeft(15);
                 }
                 else
                 {
-                    coordinate2 = secondOrdinate.ToLongitudeString(AngularUnit.Minute, this.latLongUnitPrecision, false, true, MathNumberFormat.Invariant).PadLeft(18);
+                    coordinate2 = secondOrdinate.ToLongitudeString(AngularUnit.DecimalDMS, this.latLongUnitPrecision, false, true, MathNumberFormat.Invariant).PadLeft(18);
                 }
             }
             else
@@ -762,7 +762,7 @@ namespace Alrinor.Sprout.Data.SkiAscii.Export
             {
                 double positionQuality = 0d;
                 double heightQuality = 0d;
-                additionalQuality.ComputeCoordinateQuality(ref positionQuality, ref heightQuality, ref coordinateQuality);
+                additionalQuality.ComputeCoordinateQuality(out positionQuality, out heightQuality, out coordinateQuality);
             }
 
             if (double.IsNaN(coordinateQuality))

@@ -168,6 +168,14 @@ namespace Alrinor.Sprout.Geometry.Shapes
             Y = point.GetY();
             Z = point.GetZ();
         }
+
+        /// <summary>
+        /// Creates a copy of the given point with its Z-coordinate and dimension.
+        /// </summary>
+        /// <param name="point">The point.</param>
+        public Point3(IPoint3 point) : this(point, point?.GetDimension() ?? DimensionKind.XYZ)
+        {
+        }
         #endregion
 
         #region implementation of IPoint3

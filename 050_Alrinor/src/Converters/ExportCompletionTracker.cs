@@ -31,8 +31,8 @@ namespace Converters
         /// <param name="changeContext">The change context.</param>
         public void TrackExportedEntities(ICatalogOperationUnit operationUnit, CatalogOperation operation, object changeContext)
         {
-            // Only Read operations count, and checking stops once one match has been found.
-            if (this.exportResult.HasDataExported || operation != CatalogOperation.Read)
+            // Only Get operations count, and checking stops once one match has been found.
+            if (this.exportResult.HasDataExported || operation != CatalogOperation.Get)
             {
                 return;
             }

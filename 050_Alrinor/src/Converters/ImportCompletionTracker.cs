@@ -25,9 +25,9 @@ namespace Converters
         /// <param name="changeContext">The change context.</param>
         public void TrackImportedEntities(ICatalogOperationUnit operationUnit, CatalogOperation operation, object changeContext)
         {
-            // Any Add or Update marks the import as having data, whatever the entity type; Read
+            // Any Put or Update marks the import as having data, whatever the entity type; Get
             // and other operations are ignored.
-            if (operation == CatalogOperation.Update || operation == CatalogOperation.Add)
+            if (operation == CatalogOperation.Update || operation == CatalogOperation.Put)
             {
                 this.importResult.HasDataImported = true;
                 // The handler detaches itself after the first change so later changes cost

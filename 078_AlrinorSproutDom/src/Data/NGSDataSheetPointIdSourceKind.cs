@@ -17,5 +17,10 @@ namespace Alrinor.Sprout.Dom.Data {
         CORSIdentifier = 2,
         
         PermanentIdentifier = 3,
+        
+        /// <summary>
+        /// The alternate (historical) identifier line of the sheet.
+        /// </summary>
+        Historical = 4,
     }
 }

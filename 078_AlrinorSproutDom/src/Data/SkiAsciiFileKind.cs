@@ -15,5 +15,10 @@ namespace Alrinor.Sprout.Dom.Data {
         /// Baseline vector description
         /// </summary>
         Baselines = 1,
+        
+        /// <summary>
+        /// Point coordinates in the project's local system (needs the master transformation set)
+        /// </summary>
+        ProjectLocal = 2,
     }
 }

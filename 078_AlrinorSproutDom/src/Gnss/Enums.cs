@@ -705,7 +705,12 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// Antenna is being blocked on this channel; antenna status is
         /// reported in the extended range.
         /// </summary>
-        MaxCoverage = 4
+        MaxCoverage = 4,
+
+        // Names that 151 (Alrinor.Sprout.Data.EllipseNeo) uses; Rejected also 069 and 081.
+        NotTracked = 8,
+        Rejected = 16,
+        CycleSlip = 32
     }
 
     /// <summary>

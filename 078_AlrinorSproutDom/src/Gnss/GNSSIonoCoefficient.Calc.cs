@@ -65,5 +65,13 @@ namespace Alrinor.Sprout.Dom.Gnss
             23 * Alrinor.Sprout.Math.MathPrecision.GetHashCodeInDecimalPlaces(Coefficient, 12) +
             31 * Alrinor.Sprout.Math.MathPrecision.GetHashCodeInDecimalPlaces(CoefficientRms, 12);
         }
+
+        public GNSSIonoCoefficient(double coefficient, double coefficientRms, int degree, int order)
+        {
+            Coefficient = coefficient;
+            CoefficientRms = coefficientRms;
+            Degree = degree;
+            Order = order;
+        }
     }
 }

@@ -57,5 +57,11 @@ namespace Alrinor.Sprout.Dom.Gnss
             // Produces the same "band/kind" form the string constructor parses.
             return Enum<FrequencyBand>.ToString(FrequencyBand) + "/" + Observable;
         }
+
+        public GNSSObservable(FrequencyBand frequencyBand, ObservableKind observable)
+        {
+            FrequencyBand = frequencyBand;
+            Observable = observable;
+        }
     }
 }

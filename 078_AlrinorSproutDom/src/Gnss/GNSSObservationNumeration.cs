@@ -34,5 +34,11 @@ namespace Alrinor.Sprout.Dom.Gnss
             // matters for the hash value.
             return NumberOfUsedObservations.GetHashCode() + 17 * NumberOfAvailableObservations.GetHashCode();
         }
+
+        public GNSSObservationNumeration(int numberOfUsedObservations, int numberOfAvailableObservations)
+        {
+            NumberOfUsedObservations = numberOfUsedObservations;
+            NumberOfAvailableObservations = numberOfAvailableObservations;
+        }
     }
 }

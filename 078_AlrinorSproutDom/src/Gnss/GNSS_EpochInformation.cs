@@ -165,6 +165,13 @@ namespace Alrinor.Sprout.Dom.Gnss
 				17 * MathPrecision.GetHashCodeWithError(CycleSlipValue) +
 				29 * CycleSlipFlag.GetHashCode ();
 		}
+
+		public GNSSCycleSlip(GPSTime epoch, CycleSlipFlag cycleSlipFlag, double cycleSlipValue)
+		{
+			Epoch = epoch;
+			CycleSlipFlag = cycleSlipFlag;
+			CycleSlipValue = cycleSlipValue;
+		}
 	}
 
 	/// <summary>

@@ -103,10 +103,10 @@ namespace Alrinor.Sprout.Dom.Tps
         {
             Dictionary<string, IPropertyMetadata> properties = new Dictionary<string, IPropertyMetadata>(TypeMetadataProvider.Instance.GetMergedProperties(new System.Type[] {
                         typeof(Alrinor.Sprout.Dom.Measurement)}));
-            properties["Flags"] = new PropertyMetadata<ITPSMeasurement, TPSMeasurementFlags>("Flags", null, CheckedConstraints<TPSMeasurementFlags>.Empty, EnforcedConstraints<TPSMeasurementFlags>.Empty, false);
+            properties["TPSMeasurementFlags"] = new PropertyMetadata<ITPSMeasurement, TPSMeasurementFlags>("TPSMeasurementFlags", null, CheckedConstraints<TPSMeasurementFlags>.Empty, EnforcedConstraints<TPSMeasurementFlags>.Empty, false);
             properties.Add("HorizontalAngle", new PropertyMetadata<ITPSMeasurement, double>("HorizontalAngle", new Direction(), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new IEnforcableConstraint<double>[] {
                         new DoubleWrapConstraint(0D, 6.2831853071795862D)}), false));
-            properties.Add("PresetHorizontalAngle", new PropertyMetadata<ITPSMeasurement, double>("PresetHorizontalAngle", new Angle(true), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new IEnforcableConstraint<double>[] {
+            properties.Add("VerticalAngle", new PropertyMetadata<ITPSMeasurement, double>("VerticalAngle", new Angle(true), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new IEnforcableConstraint<double>[] {
                         new DoubleWrapConstraint(0D, 6.2831853071795862D)}), false));
             properties.Add("SlopeDistance", new PropertyMetadata<ITPSMeasurement, double>("SlopeDistance", new Distance(), new CheckedConstraints<double>(new ICheckableConstraint<double>[] {
                             new PositiveConstraint<double>()}), EnforcedConstraints<double>.Empty, false));

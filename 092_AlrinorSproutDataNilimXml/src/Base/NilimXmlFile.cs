@@ -90,10 +90,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 129.5.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 33.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 129.5.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 33.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -107,10 +107,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 131.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 33.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 131.0.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 33.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -124,10 +124,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 132.1666666666667.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 36.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 132.1666666666667.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 36.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -141,10 +141,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 133.5.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 33.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 133.5.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 33.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -158,10 +158,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 134.3333333333333.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 36.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 134.3333333333333.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 36.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -175,10 +175,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 136.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 36.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 136.0.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 36.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -192,10 +192,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 137.1666666666667.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 36.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 137.1666666666667.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 36.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -209,10 +209,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 138.5.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 36.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 138.5.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 36.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -226,10 +226,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 139.8333333333333.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 36.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 139.8333333333333.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 36.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -243,10 +243,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 140.8333333333333.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 40.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 140.8333333333333.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 40.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -260,10 +260,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 140.25.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 44.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 140.25.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 44.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -277,10 +277,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 142.25.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 44.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 142.25.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 44.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -294,10 +294,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 144.25.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 44.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 144.25.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 44.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -311,10 +311,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 142.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 26.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 142.0.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 26.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -328,10 +328,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 127.5.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 26.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 127.5.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 26.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -345,10 +345,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 124.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 26.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 124.0.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 26.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -362,10 +362,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 131.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 26.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 131.0.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 26.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -379,10 +379,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 136.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 20.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 136.0.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 20.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 
@@ -396,10 +396,10 @@ namespace Alrinor.Sprout.Data.NilimXml.Base
       {
         FalseE = 0.0,
         FalseN = 0.0,
-        Lambda0 = 154.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
-        Phi0 = 26.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator),
+        Lambda0 = 154.0.ToAngle(AngularUnit.DecimalDegrees),
+        Phi0 = 26.0.ToAngle(AngularUnit.DecimalDegrees),
         Scale = 0.9999,
-        ZoneWidth = 6.0.ToAngle(AngularUnit.DegreeMinutesSecondsWithDecimalSeparator)
+        ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
       }
     };
 

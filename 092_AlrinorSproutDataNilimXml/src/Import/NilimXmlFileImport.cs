@@ -20,6 +20,7 @@ using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Model.Extensions;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Extensions;
@@ -58,7 +59,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import
 			TSFormControlDataVersion40 = new VersionInfo { Major = 4, Minor = 0 };
 			TSFormControlDataVersion41 = new VersionInfo { Major = 4, Minor = 1 };
 
-			UndefinedPosition = new Position (double.NaN, double.NaN, double.NaN, DimensionKind.None) { CRS = new CoordinateReferenceSystem (CoordinateReferenceSystem.LocalGrid) };
+			UndefinedPosition = new Position (double.NaN, double.NaN, double.NaN, DimensionKind.Undefined) { CRS = new CoordinateReferenceSystem (CoordinateReferenceSystem.LocalGrid) };
 
 			Logger = NLog.LogManager.GetCurrentClassLogger ();
 		}
@@ -267,26 +268,43 @@ namespace Alrinor.Sprout.Data.NilimXml.Import
 		protected internal DataSource DataSource { get; set; }
 
 
+		/// <summary>
+		/// Points sharing a name share one AbstractPoint; a note, when given, goes to the point info.
+		/// </summary>
+		protected internal TechnicalPoint CreateTechnicalPoint (string pointId, IPosition position, PointRole pointRole, string note)
+		{
+			var technicalPoint = new TechnicalPoint
+			{
+				AbstractPoint = GetOrCreateAbstractPoint (pointId),
+				PointRole = pointRole,
+				Position = position,
+				DataSource = DataSource
+			};
+			if (!string.IsNullOrEmpty (note))
+				technicalPoint.Info = new PointInfo { Note = note };
+			return technicalPoint;
+		}
+
 		protected internal static IPosition CreatePosition (ICoordinateReferenceSystem coordinateReferenceSystem, double x, double y, double z)
 		{
 			return new Position (
 				coordinateReferenceSystem,
-				coordinateReferenceSystem.IsEllipsoidal () ? x.ToLatitude (AngularUnit.Degree) : x,
-				coordinateReferenceSystem.IsEllipsoidal () ? y.ToLatitude (AngularUnit.Degree) : y,
+				coordinateReferenceSystem.IsEllipsoidal () ? x.ToLatitude (AngularUnit.DecimalDegrees) : x,
+				coordinateReferenceSystem.IsEllipsoidal () ? y.ToLatitude (AngularUnit.DecimalDegrees) : y,
 				z, GetDimensionKind (x, y, z));
 		}
 
-		protected internal static IPoint3 CreateElementPoint (ICoordinateReferenceSystem coordinateReferenceSystem, double x, double y, double z)
+		protected internal static IPoint3 CreateElementPoint (ICoordinateReferenceSystem coordinateReferenceSystem, double x, double y, double z = double.NaN)
 		{
 			// Missing horizontal coordinates yield null, which CreateLineSegment and
 			// CreateClothoid turn into a null segment.
 			if (double.IsNaN (x) || double.IsNaN (y))
 				return null;
 
-			var resX = coordinateReferenceSystem.IsEllipsoidal () ? x.ToLatitude (AngularUnit.Degree) : x;
-			var resY = coordinateReferenceSystem.IsEllipsoidal () ? y.ToLatitude (AngularUnit.Degree) : y;
+			var resX = coordinateReferenceSystem.IsEllipsoidal () ? x.ToLatitude (AngularUnit.DecimalDegrees) : x;
+			var resY = coordinateReferenceSystem.IsEllipsoidal () ? y.ToLatitude (AngularUnit.DecimalDegrees) : y;
 
-			return new Point3 (resX, resY, z, DimensionKind.Auto);
+			return new Point3 (resX, resY, z, GetDimensionKind (x, y, z));
 		}
 
 		/// <summary>
@@ -296,16 +314,16 @@ namespace Alrinor.Sprout.Data.NilimXml.Import
 		protected internal static DimensionKind GetDimensionKind (double x, double y, double z)
 		{
 			if (!double.IsNaN (x) && !double.IsNaN (y) && !double.IsNaN (z))
-				return DimensionKind.Dim3D;
+				return DimensionKind.XYZ;
 
 			else if (!double.IsNaN (x) && !double.IsNaN (y))
-				return DimensionKind.Dim2D;
+				return DimensionKind.XY;
 
             else if (!double.IsNaN (z))
-				return DimensionKind.Dim1D;
+				return DimensionKind.Z;
 
 			else
-				return DimensionKind.None;
+				return DimensionKind.Undefined;
 		}
 
 		
@@ -379,7 +397,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import
 		}
 
 		protected internal static Arc CreateArc (IPoint3 startPoint, IPoint3 endPoint, double radius, double length
-												 , bool isClockwise, DimensionKind dimensionKind)
+												 , bool isClockwise, DimensionKind dimensionKind = DimensionKind.XY)
 		{
 			var arcCenter = CalculateArcCenter (startPoint, endPoint, radius, length, isClockwise);
 			if (arcCenter == null)
@@ -389,7 +407,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import
 		}
 
 		protected internal static Clothoid CreateClothoid (IPoint3 startPoint, IPoint3 endPoint, double radiusIn, double radiusOut
-														   , double length, bool isClockwise, DimensionKind dimensionKind)
+														   , double length, bool isClockwise, DimensionKind dimensionKind = DimensionKind.XY)
 		{
 			if ((startPoint == null) || (endPoint == null))
 				return null;
@@ -424,7 +442,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import
 			return new Clothoid (zAxis, startPoint, endPoint, radiusIn, radiusOut, length, dimensionKind);
 		}
 
-		protected internal static LineSegment CreateLineSegment (IPoint3 start, IPoint3 end, DimensionKind dimensionKind)
+		protected internal static LineSegment CreateLineSegment (IPoint3 start, IPoint3 end, DimensionKind dimensionKind = DimensionKind.XY)
 		{
 			if ((start == null) || (end == null))
 				return null;
@@ -519,9 +537,9 @@ namespace Alrinor.Sprout.Data.NilimXml.Import
 			{
 				foreach (var roadElement in road.RoadElements.Where (e => e.Components.Count > 0))
 				{
-					// Road elements without ordered top-surface lines are skipped; the list is
-					// reused between calls through ref.
-					if (!InfrastructureBuilder.TryGetOrderedTopSurfaceStringLines (road, roadElement, true, ref topSurfaceComponents))
+					// Road elements without ordered top-surface lines are skipped; one list variable
+					// is filled by each call.
+					if (!InfrastructureBuilder.TryGetOrderedTopSurfaceStringLines (road, roadElement, true, out topSurfaceComponents))
 						continue;
 
 					// Components whose features are excluded from the surface get the flag on the

@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                 // The checks run in GPS, GLONASS, Galileo, BeiDou, QZSS order, so a key carrying
                 // several flags gets the first matching letter. A key with no supported system is
                 // logged and skipped.
-                if (satelliteAmbiguityStatus.Key.System.HasFlag(SatelliteSystem.Gps))
+                if (satelliteAmbiguityStatus.Key.System.HasFlag(SatelliteSystem.GPS))
                 {
                     satelliteStatistic.ItemElementName = ItemChoiceType1.G;
                 }
@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                 {
                     satelliteStatistic.ItemElementName = ItemChoiceType1.C;
                 }
-                else if (satelliteAmbiguityStatus.Key.System.HasFlag(SatelliteSystem.Qzss))
+                else if (satelliteAmbiguityStatus.Key.System.HasFlag(SatelliteSystem.QZSS))
                 {
                     satelliteStatistic.ItemElementName = ItemChoiceType1.J;
                 }
@@ -131,20 +131,20 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
 
                 foreach (GNSSAmbiguityStatus ambiguityStatus in ambiguityStatusList)
                 {
-                    // Float and Illegal go out as accepted epochs, and the three not-fixed kinds
+                    // Fixed and FixedWideLaneOnly go out as accepted epochs, and the three not-fixed kinds
                     // go out as declined epochs. Any other kind is only logged, so the epoch list
                     // can be shorter than the status list.
                     switch (ambiguityStatus.AmbiguityFixKind)
                     {
-                        case AmbiguityFixKind.Float:
-                        case AmbiguityFixKind.Illegal:
+                        case AmbiguityFixKind.Fixed:
+                        case AmbiguityFixKind.FixedWideLaneOnly:
                             epochs.Add(new AcceptedEpoch(CreateEpoch(ambiguityStatus.StartEpoch, ambiguityStatus.EndEpoch,
                                                                      ambiguityStatus.Validity)));
                             break;
 
-                        case AmbiguityFixKind.NotFixedDifferentSatellites:
+                        case AmbiguityFixKind.NotFixedBecauseOfContradiction:
                         case AmbiguityFixKind.NotFixed:
-                        case AmbiguityFixKind.NotDecisive:
+                        case AmbiguityFixKind.NotFixedBecauseOfMissingPhase:
                             epochs.Add(new DeclinedEpoch(CreateEpoch(ambiguityStatus.StartEpoch, ambiguityStatus.EndEpoch,
                                                                      ambiguityStatus.Validity)));
                             break;
@@ -242,8 +242,8 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
 
             // Each system is filled only when the statistic holds a numeration for it and the
             // requested mask includes it. Otherwise its fields keep their default values.
-            if (ambiguityStatistic.AmbiguityNumeration.TryGetValue(SatelliteSystem.Gps, out GNSSAmbiguityNumeration gpsAmb) &&
-                satelliteSystem.HasFlag(SatelliteSystem.Gps))
+            if (ambiguityStatistic.AmbiguityNumeration.TryGetValue(SatelliteSystem.GPS, out GNSSAmbiguityNumeration gpsAmb) &&
+                satelliteSystem.HasFlag(SatelliteSystem.GPS))
             {
                 {
                     ambStatNumberOf.AmbTotal = gpsAmb.NumberOfUnknownAmbiguities;
@@ -289,9 +289,9 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
             }
 
             if (ambiguityStatistic.AmbiguityNumeration.
-                                   TryGetValue(SatelliteSystem.Qzss,
+                                   TryGetValue(SatelliteSystem.QZSS,
                                                out GNSSAmbiguityNumeration qzssAmb) &&
-                satelliteSystem.HasFlag(SatelliteSystem.Qzss))
+                satelliteSystem.HasFlag(SatelliteSystem.QZSS))
             {
                 {
                     ambStatNumberOf.AmbTotalQzss = qzssAmb.NumberOfUnknownAmbiguities;
@@ -343,16 +343,16 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
 
                 switch (currentAmbiguityStatus.AmbiguityFixKind)
                 {
-                    case AmbiguityFixKind.Float:
-                    case AmbiguityFixKind.Illegal:
+                    case AmbiguityFixKind.Fixed:
+                    case AmbiguityFixKind.FixedWideLaneOnly:
                         ambStatOverall.AmbFixStat[counter] =
                             new AcceptedEpoch(CreateEpoch(currentAmbiguityStatus.StartEpoch, currentAmbiguityStatus.EndEpoch,
                                                           currentAmbiguityStatus.Validity));
                         break;
 
-                    case AmbiguityFixKind.NotFixedDifferentSatellites:
+                    case AmbiguityFixKind.NotFixedBecauseOfContradiction:
                     case AmbiguityFixKind.NotFixed:
-                    case AmbiguityFixKind.NotDecisive:
+                    case AmbiguityFixKind.NotFixedBecauseOfMissingPhase:
                         ambStatOverall.AmbFixStat[counter] =
                             new DeclinedEpoch(CreateEpoch(currentAmbiguityStatus.StartEpoch, currentAmbiguityStatus.EndEpoch,
                                                           currentAmbiguityStatus.Validity));
@@ -485,7 +485,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                        ? null
                        : new PntEpoch
                          {
-                             Value = DateTime.SpecifyKind(technicalPoint.DateTime.ApplyTimeSystem(TimeSystemKind.UTC),
+                             Value = DateTime.SpecifyKind(technicalPoint.DateTime.ApplyTimeSystem(TimeSystemKind.Utc),
                                                           DateTimeKind.Local)
                          };
         }
@@ -493,21 +493,21 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
         [NotNull]
         public static DimensionType CreatePositionType([NotNull] IPosition position)
         {
-            // Dimension2DPlus1D is reported as 3D. Unknown and any unlisted dimension become
+            // XYH (2D plus height) is reported as 3D. Undefined and any unlisted dimension become
             // Invalid, and only the unlisted ones are logged.
             switch (position.GetDimension())
             {
-                case DimensionKind.Unknown:
+                case DimensionKind.Undefined:
                     return DimensionType.Invalid;
 
-                case DimensionKind.Dimension1D:
+                case DimensionKind.Z:
                     return DimensionType.dim1D;
 
-                case DimensionKind.Dimension2D:
+                case DimensionKind.XY:
                     return DimensionType.dim2D;
 
-                case DimensionKind.Dimension3D:
-                case DimensionKind.Dimension2DPlus1D:
+                case DimensionKind.XYZ:
+                case DimensionKind.XYH:
                     return DimensionType.dim3D;
 
                 default:
@@ -578,12 +578,12 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
 
             // The band tests are per system: GPS and QZSS use L1, L2 and L5, GLONASS and BeiDou
             // use L1 and L2, and Galileo uses L1, L5, E5b and E5ab.
-            if (satelliteSystem.HasFlag(SatelliteSystem.Gps) &&
+            if (satelliteSystem.HasFlag(SatelliteSystem.GPS) &&
                 (frequencyBand.HasFlag(Dom.Gnss.FrequencyBand.L1) ||
                  frequencyBand.HasFlag(Dom.Gnss.FrequencyBand.L2) ||
                  frequencyBand.HasFlag(Dom.Gnss.FrequencyBand.L5)))
             {
-                TrackStatNumberOf gpsNumberOf = CreateTrackStatNumberOf(kernelResult, frequencyBand, SatelliteSystem.Gps);
+                TrackStatNumberOf gpsNumberOf = CreateTrackStatNumberOf(kernelResult, frequencyBand, SatelliteSystem.GPS);
 
                 // CreateTrackStatNumberOf returns null when observation or kernel statistics are
                 // missing. Reading ObsUsed on that result would throw here.
@@ -642,12 +642,12 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                 }
             }
 
-            if (satelliteSystem.HasFlag(SatelliteSystem.Qzss) &&
+            if (satelliteSystem.HasFlag(SatelliteSystem.QZSS) &&
                 (frequencyBand.HasFlag(Dom.Gnss.FrequencyBand.L1) ||
                  frequencyBand.HasFlag(Dom.Gnss.FrequencyBand.L2) ||
                  frequencyBand.HasFlag(Dom.Gnss.FrequencyBand.L5)))
             {
-                TrackStatNumberOf qzssNumberOf = CreateTrackStatNumberOf(kernelResult, frequencyBand, SatelliteSystem.Qzss);
+                TrackStatNumberOf qzssNumberOf = CreateTrackStatNumberOf(kernelResult, frequencyBand, SatelliteSystem.QZSS);
 
                 if (qzssNumberOf.ObsUsed > 0 || qzssNumberOf.ObsRejected > 0)
                 {
@@ -684,7 +684,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
 
                 SatelliteTrackStatistics satelliteTrackStatistic = new SatelliteTrackStatistics();
 
-                if (satelliteTrackingStatus.Key.System.HasFlag(SatelliteSystem.Gps))
+                if (satelliteTrackingStatus.Key.System.HasFlag(SatelliteSystem.GPS))
                 {
                     satelliteTrackStatistic.ItemElementName = ItemChoiceType.G;
                 }
@@ -700,7 +700,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                 {
                     satelliteTrackStatistic.ItemElementName = ItemChoiceType.C;
                 }
-                else if (satelliteTrackingStatus.Key.System.HasFlag(SatelliteSystem.Qzss))
+                else if (satelliteTrackingStatus.Key.System.HasFlag(SatelliteSystem.QZSS))
                 {
                     satelliteTrackStatistic.ItemElementName = ItemChoiceType.J;
                 }
@@ -885,7 +885,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
             // gnssPosition is cast to IGNSSBaseline with no type check, so any other position type
             // throws InvalidCastException.
             if (((IGNSSBaseline) gnssPosition).GpsSvInfo != null &&
-                satelliteSystem.HasFlag(SatelliteSystem.Gps))
+                satelliteSystem.HasFlag(SatelliteSystem.GPS))
             {
                 stats.SvUsed.G = ((IGNSSBaseline) gnssPosition).GpsSvInfo.SvUsedCount;
             }
@@ -909,7 +909,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
             }
 
             if (((IGNSSBaseline) gnssPosition).QzssSvInfo != null &&
-                satelliteSystem.HasFlag(SatelliteSystem.Qzss))
+                satelliteSystem.HasFlag(SatelliteSystem.QZSS))
             {
                 stats.SvUsed.J = ((IGNSSBaseline) gnssPosition).QzssSvInfo.SvUsedCount;
             }
@@ -1031,12 +1031,12 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                 return 0;
             }
 
-            // Returns 1 if any status is Float or Illegal, and 0 otherwise or when the statistic
+            // Returns 1 if any status is Fixed or FixedWideLaneOnly, and 0 otherwise or when the statistic
             // is null. AmbiguityStatus itself is not null-checked.
             return ambiguityStatistic.AmbiguityStatus.Any(ambstat =>
-                                                              ambstat.AmbiguityFixKind == AmbiguityFixKind.Float ||
+                                                              ambstat.AmbiguityFixKind == AmbiguityFixKind.Fixed ||
                                                               ambstat.AmbiguityFixKind ==
-                                                              AmbiguityFixKind.Illegal)
+                                                              AmbiguityFixKind.FixedWideLaneOnly)
                        ? 1
                        : 0;
         }
@@ -1046,7 +1046,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
         [NotNull]
         public static EphemerisType ToEllipseNeoEphemerisType(EphemerisKind ephemerisKind)
         {
-            // Rapid, UltraRapid and Unknown are written as Broadcast and logged, because the
+            // Almanach and Unknown are written as Broadcast and logged, because the
             // output has only Broadcast and Precise.
             switch (ephemerisKind)
             {
@@ -1057,8 +1057,6 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                     return EphemerisType.Precise;
 
                 case EphemerisKind.Unknown:
-                case EphemerisKind.Rapid:
-                case EphemerisKind.UltraRapid:
                 default:
                     Logger.Warn("EllipseNeoConversion.ToEllipseNeoEphemerisType - EphemerisKind not supported. Forcing to: Broadcast");
                     return EphemerisType.Broadcast;
@@ -1079,13 +1077,13 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                 case Dom.Gnss.FrequencyBand.L2:
                     return FrequencyBand.L2;
 
-                case Dom.Gnss.FrequencyBand.L1AndL2:
+                case Dom.Gnss.FrequencyBand.L1 | Dom.Gnss.FrequencyBand.L2:
                     return FrequencyBand.L1AndL2;
 
                 // Combined or unlisted bands fall back to Automatic without logging, except for
-                // IonoFree.
+                // L3, the iono-free combination.
                 default:
-                    if (frequencyBand == Dom.Gnss.FrequencyBand.IonoFree)
+                    if (frequencyBand == Dom.Gnss.FrequencyBand.L3)
                     {
                         return FrequencyBand.IonoFree;
                     }
@@ -1127,7 +1125,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
             // the Automatic value.
             GnssType gnssType = GnssType.Automatic;
 
-            if (satelliteSystem.HasFlag(SatelliteSystem.Gps))
+            if (satelliteSystem.HasFlag(SatelliteSystem.GPS))
             {
                 gnssType |= GnssType.Gps;
             }
@@ -1147,7 +1145,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                 gnssType |= GnssType.Beidou;
             }
 
-            if (satelliteSystem.HasFlag(SatelliteSystem.Qzss))
+            if (satelliteSystem.HasFlag(SatelliteSystem.QZSS))
             {
                 gnssType |= GnssType.Qzss;
             }
@@ -1163,7 +1161,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                 case Dom.Gnss.IonosphericModel.Automatic:
                     return IonoModel.Automatic;
 
-                case Dom.Gnss.IonosphericModel.NotSelected:
+                case Dom.Gnss.IonosphericModel.NoModel:
                     return IonoModel.NoModel;
 
                 case Dom.Gnss.IonosphericModel.Standard:
@@ -1186,7 +1184,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
         }
 
         /// <summary>
-        /// Roles that are not listed, such as ControlPoint, ActiveControlPoint and Unknown, are
+        /// Roles that are not listed, such as Control, Known and Unknown, are
         /// logged and mapped to EstimatedPoint.
         /// </summary>
         [NotNull]
@@ -1194,54 +1192,53 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
         {
             switch (pointRole)
             {
-                case PointRole.SinglePoint:
+                case PointRole.SPP:
                     return PointClass.SinglePoint;
 
-                case PointRole.NavigatedPoint:
+                case PointRole.Navigated:
                     return PointClass.NavigatedPoint;
 
-                case PointRole.EstimatedPoint:
+                case PointRole.New:
                     return PointClass.EstimatedPoint;
 
-                case PointRole.MeanPoint:
+                case PointRole.Averaged:
                     return PointClass.MeanPoint;
 
-                case PointRole.CalculatedControlPoint:
-                case PointRole.Gps2DFixedInHeight:
-                case PointRole.LocalWGS84Control:
-                case PointRole.CalculatedBCRS:
+                case PointRole.ControlFixed3D:
+                case PointRole.ControlFixed1D:
+                case PointRole.ControlFixed2D:
                     return PointClass.ControlPoint;
 
-                case PointRole.AdjustedPoint:
-                case PointRole.Gps3DFixed:
-                case PointRole.Gps3DFloat:
-                case PointRole.Gps1DFloat:
-                case PointRole.Gps1DNotSolved:
-                case PointRole.Gps2DFixed:
-                case PointRole.Gps2DFloat:
-                case PointRole.Gps1DUnknownQuality:
+                case PointRole.Adjusted:
+                case PointRole.AdjustedTraverse:
+                case PointRole.AdjustedLeastSquare:
+                case PointRole.AdjustedLeastSquare1D:
+                case PointRole.AdjustedLeastSquare2D:
+                case PointRole.AdjustedLevel:
+                case PointRole.AdjustedLeastSquare1D_2D:
+                case PointRole.AdjustedLeastSquare2D_1D:
                     return PointClass.AdjustedPoint;
 
-                case PointRole.MeasuredPoint:
-                case PointRole.LevelProcessed:
-                case PointRole.LevelProcessedCorrected:
-                case PointRole.VirtuallyMeasuredPoint:
-                case PointRole.MeasurementPoint:
-                case PointRole.ConvertedGpsPoint:
-                case PointRole.TPSIAdded:
-                case PointRole.CalculatedPoint:
-                case PointRole.CalculatedTwoPointIntersection:
-                case PointRole.ProjectLocalConnectionPoint:
-                case PointRole.CalculatedPositionSolCode:
-                case PointRole.CalculatedPositionSolGpsCode:
-                case PointRole.CalculatedPositionSolPhaseFloat:
-                case PointRole.CalculatedPositionSolGpsPhaseFloat:
-                case PointRole.CalculatedPositionSolPhaseFixed:
-                case PointRole.CalculatedPositionSolGpsPhaseFixed:
-                case PointRole.CalculatedPositionSolGpsPhaseXRTK:
-                case PointRole.CalculatedPositionSolGlonassPhaseFixed:
-                case PointRole.CalculatedPositionSolGalileoPhaseFixed:
-                case PointRole.CalculatedPositionSolGalileoPhaseXRTK:
+                case PointRole.Measured:
+                case PointRole.LevelMeasured:
+                case PointRole.LevelMeasuredReduced:
+                case PointRole.TPSMeasuredReflectorless:
+                case PointRole.TPSMeasured:
+                case PointRole.GNSSMeasured:
+                case PointRole.TPSMeasuredReflector:
+                case PointRole.Calculated:
+                case PointRole.TPSMeasuredReduced:
+                case PointRole.GNSSMeasuredPP:
+                case PointRole.GNSSCodeMeasuredPP:
+                case PointRole.GNSSCodeMeasuredRTK:
+                case PointRole.GNSSFloatMeasuredPP:
+                case PointRole.GNSSFloatMeasuredRTK:
+                case PointRole.GNSSPhaseMeasuredPP:
+                case PointRole.GNSSPhaseMeasuredRTK:
+                case PointRole.GNSSPhaseMeasuredXRTK:
+                case PointRole.GNSSPhaseMeasuredPPPConverging:
+                case PointRole.GNSSPhaseMeasuredPPPConverged:
+                case PointRole.GNSSPhaseMeasuredPPXRTK:
                     return PointClass.MeasuredPoint;
 
                 default:
@@ -1260,69 +1257,69 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
             switch (pointRole)
             {
                 case PointRole.Unknown:
-                case PointRole.EstimatedPoint:
-                case PointRole.ControlPoint:
-                case PointRole.ActiveControlPoint:
-                case PointRole.ConstructedPoint:
-                case PointRole.MeasuredPoint:
-                case PointRole.VirtuallyMeasuredPoint:
-                case PointRole.MeasurementPoint:
-                case PointRole.ConvertedGpsPoint:
-                case PointRole.TPSIAdded:
-                case PointRole.CalculatedPoint:
-                case PointRole.CalculatedTwoPointIntersection:
-                case PointRole.ProjectLocalConnectionPoint:
-                case PointRole.MeanPoint:
-                case PointRole.AdjustedPoint:
-                case PointRole.Gps3DFixed:
-                case PointRole.Gps2DFixed:
-                case PointRole.Gps2DFloat:
-                case PointRole.Geoid:
-                case PointRole.Polynom:
-                case PointRole.LocalWGS84NotProjected:
-                case PointRole.TenSecondPolynom:
+                case PointRole.New:
+                case PointRole.Control:
+                case PointRole.Known:
+                case PointRole.UserEntered:
+                case PointRole.Measured:
+                case PointRole.TPSMeasuredReflectorless:
+                case PointRole.TPSMeasured:
+                case PointRole.GNSSMeasured:
+                case PointRole.TPSMeasuredReflector:
+                case PointRole.Calculated:
+                case PointRole.TPSMeasuredReduced:
+                case PointRole.GNSSMeasuredPP:
+                case PointRole.Averaged:
+                case PointRole.Adjusted:
+                case PointRole.AdjustedTraverse:
+                case PointRole.AdjustedLevel:
+                case PointRole.GNSSMeasuredRTK:
                     return PointSubClass.NoSubClass;
 
-                case PointRole.NavigatedPoint:
-                case PointRole.SinglePoint:
-                case PointRole.CalculatedPositionSolCode:
-                case PointRole.CalculatedPositionSolGpsCode:
+                case PointRole.Navigated:
+                case PointRole.SPP:
+                case PointRole.GNSSCodeMeasuredPP:
+                case PointRole.GNSSCodeMeasuredRTK:
                     return PointSubClass.CodeSolution;
 
-                case PointRole.LevelProcessed:
-                case PointRole.LevelProcessedCorrected:
+                case PointRole.LevelMeasured:
+                case PointRole.LevelMeasuredReduced:
                     return PointSubClass.LevelProcessed;
 
-                case PointRole.CalculatedPositionSolPhaseFloat:
-                case PointRole.CalculatedPositionSolGpsPhaseFloat:
+                case PointRole.GNSSFloatMeasuredPP:
+                case PointRole.GNSSFloatMeasuredRTK:
                     return PointSubClass.PhaseFloatSolution;
 
-                case PointRole.CalculatedPositionSolPhaseFixed:
-                case PointRole.CalculatedPositionSolGpsPhaseFixed:
-                case PointRole.CalculatedPositionSolGlonassPhaseFixed:
-                case PointRole.CalculatedPositionSolGalileoPhaseFixed:
+                case PointRole.GNSSPhaseMeasuredPP:
+                case PointRole.GNSSPhaseMeasuredRTK:
                     return PointSubClass.PhaseFixedSolution;
 
-                case PointRole.CalculatedPositionSolGpsPhaseXRTK:
-                case PointRole.CalculatedPositionSolGalileoPhaseXRTK:
+                case PointRole.GNSSPhaseMeasuredPPPConverging:
+                case PointRole.GNSSPhaseMeasuredPPPConverged:
+                    return PointSubClass.PhaseSolution;
+
+                case PointRole.GNSSPhaseMeasuredXRTK:
+                case PointRole.GNSSPhaseMeasuredPPXRTK:
                     return PointSubClass.PhaseXRTKSolution;
 
-                case PointRole.Gps3DFloat:
+                case PointRole.AdjustedLeastSquare:
+                case PointRole.AdjustedLeastSquare1D_2D:
+                case PointRole.AdjustedLeastSquare2D_1D:
                     return PointSubClass.MOVE3PositionAndHeight;
 
-                case PointRole.Gps1DFloat:
-                case PointRole.Gps1DNotSolved:
-                case PointRole.Gps1DUnknownQuality:
+                case PointRole.AdjustedLeastSquare1D:
                     return PointSubClass.MOVE3HeightOnly;
 
-                case PointRole.Gps2DFixedInHeight:
+                case PointRole.AdjustedLeastSquare2D:
+                    return PointSubClass.MOVE3PositionOnly;
+
+                case PointRole.ControlFixed1D:
                     return PointSubClass.FixedInHeightOnly;
 
-                case PointRole.LocalWGS84Control:
+                case PointRole.ControlFixed2D:
                     return PointSubClass.FixedInPositionOnly;
 
-                case PointRole.CalculatedControlPoint:
-                case PointRole.CalculatedBCRS:
+                case PointRole.ControlFixed3D:
                     return PointSubClass.FixedInPositionAndHeight;
 
                 default:
@@ -1423,15 +1420,14 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                 case PositionKind.Code:
                     return SolutionType.Code;
 
-                case PositionKind.Float:
+                case PositionKind.PhaseFloat:
                     return SolutionType.Float;
 
-                case PositionKind.Phase:
+                case PositionKind.PhaseFixed:
                     return SolutionType.Phase;
 
                 case PositionKind.Unknown:
-                case PositionKind.Auto:
-                case PositionKind.XRTK:
+                case PositionKind.xRTK:
                 default:
                     Logger.Warn(
                         "EllipseNeoConversion.ToSolutionType - Solution Type not supported, set automatic.");
@@ -1450,7 +1446,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                 case Dom.Gnss.TroposphericModel.Automatic:
                     return TropoModel.Automatic;
 
-                case Dom.Gnss.TroposphericModel.NotSelected:
+                case Dom.Gnss.TroposphericModel.NoModel:
                     return TropoModel.NoTroposphere;
 
                 case Dom.Gnss.TroposphericModel.Computed:
@@ -1468,8 +1464,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                 case Dom.Gnss.TroposphericModel.EssenAndFroome:
                     return TropoModel.EssenAndFroome;
 
-                // UNB3m is written under the output model's UNBabc name.
-                case Dom.Gnss.TroposphericModel.UNB3m:
+                case Dom.Gnss.TroposphericModel.UNBabc:
                     return TropoModel.UNBabc;
 
                 case Dom.Gnss.TroposphericModel.VMF:
@@ -1483,9 +1478,9 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
         }
 
         /// <summary>
-        /// Reports whether a band can carry statistics for any system in the mask. E6, IonoFree,
-        /// Automatic and Unknown never can, and an unlisted band throws
-        /// ArgumentOutOfRangeException, including combined flags such as L1AndL2.
+        /// Reports whether a band can carry statistics for any system in the mask. E6, L3 (the iono-free combination),
+        /// and Unknown (also Automatic) never can, and an unlisted band throws
+        /// ArgumentOutOfRangeException, including combined flags such as L1 | L2.
         /// </summary>
         private static bool CanCreateStatistics(Dom.Gnss.FrequencyBand frequencyBand, SatelliteSystem satelliteSystem)
         {
@@ -1493,12 +1488,11 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
             {
                 case Dom.Gnss.FrequencyBand.Unknown:
                 case Dom.Gnss.FrequencyBand.E6:
-                case Dom.Gnss.FrequencyBand.IonoFree:
-                case Dom.Gnss.FrequencyBand.Automatic:
+                case Dom.Gnss.FrequencyBand.L3:
                     return false;
 
                 case Dom.Gnss.FrequencyBand.L1:
-                    if (satelliteSystem.HasFlag(SatelliteSystem.Gps))
+                    if (satelliteSystem.HasFlag(SatelliteSystem.GPS))
                     {
                         return true;
                     }
@@ -1518,10 +1512,10 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                         return true;
                     }
 
-                    return satelliteSystem.HasFlag(SatelliteSystem.Qzss);
+                    return satelliteSystem.HasFlag(SatelliteSystem.QZSS);
 
                 case Dom.Gnss.FrequencyBand.L2:
-                    if (satelliteSystem.HasFlag(SatelliteSystem.Gps))
+                    if (satelliteSystem.HasFlag(SatelliteSystem.GPS))
                     {
                         return true;
                     }
@@ -1536,12 +1530,12 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                         return true;
                     }
 
-                    return satelliteSystem.HasFlag(SatelliteSystem.Qzss);
+                    return satelliteSystem.HasFlag(SatelliteSystem.QZSS);
 
                 // L5 statistics apply to GPS, Galileo and QZSS. GLONASS and BeiDou are not
                 // included.
                 case Dom.Gnss.FrequencyBand.L5:
-                    if (satelliteSystem.HasFlag(SatelliteSystem.Gps))
+                    if (satelliteSystem.HasFlag(SatelliteSystem.GPS))
                     {
                         return true;
                     }
@@ -1551,7 +1545,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
                         return true;
                     }
 
-                    return satelliteSystem.HasFlag(SatelliteSystem.Qzss);
+                    return satelliteSystem.HasFlag(SatelliteSystem.QZSS);
 
                 case Dom.Gnss.FrequencyBand.E5b:
                 case Dom.Gnss.FrequencyBand.E5ab:

@@ -20,6 +20,11 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
   {
     public const string DefaultProjectFileName = "Projinfo.out";
 
+    /// <summary>
+    /// The ASCII baseline file that EllipseNeoAsciiExport writes beside the project information.
+    /// </summary>
+    public const string BaselineFile = "Baselines.asc";
+
     private const string FieldSeparator = "\t";
 
     /// <summary>
@@ -35,7 +40,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Base
     public EllipseNeoFile(string path)
     {
       this.path = path;
-      this.filename = Resources.ExportEllipse_DisplayName;
+      this.filename = DefaultProjectFileName;
     }
 
     internal static Encoding Encoding

@@ -615,7 +615,7 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Export
             // and the calculation reports success.
             if ((baseline != null) &&
                 (((IGNSSMeasurement)baseline).Quality != null) &&
-                (Alrinor.Sprout.Dom.GNSSMeasurementExtensions.CalculateStandardDeviationLength((IGNSSMeasurement)baseline, ref length) == true))
+                (Alrinor.Sprout.Dom.GNSSMeasurementExtensions.CalculateStandardDeviationLength((IGNSSMeasurement)baseline, out length) == true))
             {
                 return Distance.ToString(length, LinearUnit.Meter, 10, false, MathNumberFormat.Invariant);
             }

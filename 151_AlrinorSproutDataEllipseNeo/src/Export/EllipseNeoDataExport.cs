@@ -12,8 +12,8 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Export {
   [SproutDataExport("EllipseNeo", 1)]
   internal sealed class EllipseNeoDataExport : IDataExport, IDataConnector {
     private static readonly List<Type> ExportableTypes = new List<Type> {
-      typeof(Workbook),
-      typeof(TwoDConfigurationPoint)
+      typeof(Dom.Gnss.GNSSBaseline),
+      typeof(Dom.TechnicalPoint)
     };
 
     private static readonly Logger Logger = LogManager.GetCurrentClassLogger();

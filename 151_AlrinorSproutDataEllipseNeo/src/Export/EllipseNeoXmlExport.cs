@@ -172,8 +172,8 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Export
 
             antennaInfo.Name = trackAntennaInfo.IGSName;
 
-            var l1Frequency = new GNSSFrequency(SatelliteSystem.GPS, FrequencyBand.L1);
-            var l2Frequency = new GNSSFrequency(SatelliteSystem.GPS, FrequencyBand.L2);
+            var l1Frequency = new GNSSFrequency(Dom.Gnss.SatelliteSystem.GPS, Dom.Gnss.FrequencyBand.L1);
+            var l2Frequency = new GNSSFrequency(Dom.Gnss.SatelliteSystem.GPS, Dom.Gnss.FrequencyBand.L2);
 
             var antennas = new List<IGNSSAntenna>();
             if (!GNSSAntenna.TryGetAntennas(gnssAntennas, trackAntennaInfo, out antennas))

@@ -48,6 +48,14 @@ namespace Alrinor.Sprout.Data.EllipseNeo.Properties
       }
     }
 
+    internal static string Export_ExportException_message
+    {
+      get
+      {
+        return (string)ResourceManager.GetString("Export_ExportException_message", resourceCulture);
+      }
+    }
+
     internal static string SupportedFileTypeExportEllipse
     {
       get

@@ -58,6 +58,16 @@ namespace Alrinor.Sprout.Math.Units
             return Longitude.ToString(value, unit, precision, showAbbreviation, showHemisphere);
         }
 
+        public static string ToLatitudeString(this double value, AngularUnit unit, int precision, bool showAbbreviation, bool showHemisphere, MathNumberFormat numberFormat)
+        {
+            return Latitude.ToString(value, unit, precision, showAbbreviation, showHemisphere, numberFormat);
+        }
+
+        public static string ToLongitudeString(this double value, AngularUnit unit, int precision, bool showAbbreviation, bool showHemisphere, MathNumberFormat numberFormat)
+        {
+            return Longitude.ToString(value, unit, precision, showAbbreviation, showHemisphere, numberFormat);
+        }
+
         public static double ToMass(this double value, MassUnit unit)
         {
             return Mass.ToValue(value, unit);

@@ -84,7 +84,14 @@ namespace Cyvovan.Persistence
 
         public object Find(Type entityType, object key)
         {
-            var cells = this.ReadRow(entityType, this.GetRowKey(entityType, key));
+            var row = this.GetRowKey(entityType, key);
+            if (this.IsStoredByKind(entityType))
+            {
+                return this.KindTables().Select(table => ReadRow(table, row)).Where(cells => cells.Count > 0)
+                    .Select(cells => Materialize(cells[0])).FirstOrDefault(entityType.IsInstanceOfType);
+            }
+
+            var cells = this.ReadRow(entityType, row);
             return cells.Count == 0 ? null : Materialize(cells[0]);
         }
 
@@ -242,8 +249,43 @@ namespace Cyvovan.Persistence
             }
         }
 
+        /// <summary>
+        /// A type with neither a table binding nor a table of its own, such as a base type whose entities are
+        /// stored under their own types, is looked up in every table of the root namespace.
+        /// </summary>
+        bool IsStoredByKind(Type type)
+        {
+            return this.configuration.Binding.GetTableBinding(type) == null && !this.rootNamespace.TableExists(type.Name);
+        }
+
+        IEnumerable<Table> KindTables()
+        {
+            return this.rootNamespace.Tables.Select(this.rootNamespace.GetTable);
+        }
+
+        static List<Cell> ReadRow(Table table, string row)
+        {
+            var scanSpec = new ScanSpec();
+            scanSpec.AddRow(row);
+            using (var scanner = table.CreateScanner(scanSpec))
+            {
+                return scanner.Where(c => c.Key.Row == row).ToList();
+            }
+        }
+
         IEnumerable<object> FetchType(Type type)
         {
+            if (this.IsStoredByKind(type))
+            {
+                return this.KindTables().SelectMany(table =>
+                {
+                    using (var scanner = table.CreateScanner(new ScanSpec()))
+                    {
+                        return scanner.Select(Materialize).Where(type.IsInstanceOfType).ToList();
+                    }
+                }).ToList();
+            }
+
             using (var scanner = this.CreateScanner(type, new ScanSpec()))
             {
                 return scanner.Select(Materialize).ToList();

@@ -15,6 +15,7 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Model.Extensions;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using static Alrinor.Sprout.Data.NilimXml.Base.NilimXmlFile;
@@ -97,8 +98,8 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version40
          {
             switch (catalogOperation)
             {
-               case CatalogOperation.Unmount:
-               case CatalogOperation.Close:
+               case CatalogOperation.Put:
+               case CatalogOperation.PutOverwrite:
                   importResult.HasDataImported = true;
                   unit.Gatherer = null;
                   break;
@@ -163,7 +164,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version40
                   Name = name,
                   Ellipsoid = ellipsoid,
                   Projection = projection,
-                  TransformationSetKind = TransformationSetKind.Localized
+                  TransformationSetKind = TransformationSetKind.Local
                };
             }
          }
@@ -264,24 +265,24 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version40
       private static CoordinateSystemKind GetCoordinateSystemKind(CRSsCRSHorizontalCoordinateSystem crsHorizontalCoordinateSystem)
       {
          if (crsHorizontalCoordinateSystem == CRSsCRSHorizontalCoordinateSystem.BL)
-            return CoordinateSystemKind.BL;
+            return CoordinateSystemKind.Ellipsoidal;
          if (crsHorizontalCoordinateSystem <= CRSsCRSHorizontalCoordinateSystem.Item19XY)
-            return CoordinateSystemKind.XY;
-         return CoordinateSystemKind.None;
+            return CoordinateSystemKind.Cartesian;
+         return CoordinateSystemKind.Undefined;
       }
 
       private static GeodeticDatumKind GetGeodeticDatumKind(CRSsCRSGeodeticDatum crsGeodeticDatum)
       {
          if (crsGeodeticDatum == CRSsCRSGeodeticDatum.JGD2000 || crsGeodeticDatum == CRSsCRSGeodeticDatum.TD)
-            return GeodeticDatumKind.JGD2000;
+            return GeodeticDatumKind.Local;
          if (crsGeodeticDatum == CRSsCRSGeodeticDatum.WGS84)
             return GeodeticDatumKind.WGS84;
-         return GeodeticDatumKind.None;
+         return GeodeticDatumKind.Undefined;
       }
 
       private static HeightKind GetHeightKind(CRSsCRSVerticalCoordinateSystem crsVerticalCoordinateSystem)
       {
-         return crsVerticalCoordinateSystem == default(CRSsCRSVerticalCoordinateSystem) ? HeightKind.Orthometric : crsVerticalCoordinateSystem == CRSsCRSVerticalCoordinateSystem.Ellipsoidal ? HeightKind.Ellipsoidal : HeightKind.None;
+         return crsVerticalCoordinateSystem == default(CRSsCRSVerticalCoordinateSystem) ? HeightKind.Orthometric : crsVerticalCoordinateSystem == CRSsCRSVerticalCoordinateSystem.Ellipsoidal ? HeightKind.Ellipsoidal : HeightKind.Undefined;
       }
 
       private void CreateCoordinateSystems(CRSsCRS[] crsCollection)
@@ -314,7 +315,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version40
                for (var i = 0; i < array.Length; i++)
                {
                   var point = array[i];
-                  var technicalPoint = CreateTechnicalPoint(point.name, CreatePosition(crsInfo.CoordinateReferenceSystem, point.x, point.y, point.ESpecified ? point.E : double.NaN), PointRole.ControlPoint, point.note);
+                  var technicalPoint = CreateTechnicalPoint(point.name, CreatePosition(crsInfo.CoordinateReferenceSystem, point.x, point.y, point.ESpecified ? point.E : double.NaN), PointRole.Control, point.note);
                   TechnicalPoints.Add(technicalPoint);
                }
             }
@@ -325,7 +326,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version40
                for (var i = 0; i < benchMarkArray.Length; i++)
                {
                   var benchMark = benchMarkArray[i];
-                  var technicalPoint = CreateTechnicalPoint(benchMark.name, CreatePosition(crsInfo.CoordinateReferenceSystem, benchMark.xSpecified ? benchMark.x : double.NaN, benchMark.ySpecified ? benchMark.y : double.NaN, benchMark.E), PointRole.ControlPoint, benchMark.note);
+                  var technicalPoint = CreateTechnicalPoint(benchMark.name, CreatePosition(crsInfo.CoordinateReferenceSystem, benchMark.xSpecified ? benchMark.x : double.NaN, benchMark.ySpecified ? benchMark.y : double.NaN, benchMark.E), PointRole.Control, benchMark.note);
                   TechnicalPoints.Add(technicalPoint);
                }
             }
@@ -553,7 +554,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version40
 
          crossSection.Components.AddRange(ProcessCrossSectionComponents(components));
 
-         if (InfrastructureBuilder.AssignCrossSectionTo(crossSection, alignment, alignment, horizontalAlignmentPartitions, xSection.cumulativeDist))
+         if (InfrastructureBuilder.AssignCrossSectionTo(crossSection, alignment, alignment, horizontalAlignmentPartitions, xSection.cumulativeDist, null))
          {
             EnsureUniqueCrossSectionComponentTemplate(crossSection);
             return crossSection;

@@ -1,6 +1,10 @@
 using Alrinor.Sprout.Data.NilimXml.Base;
 using Alrinor.Sprout.Data.NilimXml.RoadGM.V11;
 using Alrinor.Sprout.Data.NilimXml.V41;
+using GmCurveTypeClothoid = Alrinor.Sprout.Data.NilimXml.RoadGM.V10.GmCurveTypeClothoid;
+using GmCurveTypeCurve = Alrinor.Sprout.Data.NilimXml.RoadGM.V10.GmCurveTypeCurve;
+using GmCurveTypeLine = Alrinor.Sprout.Data.NilimXml.RoadGM.V10.GmCurveTypeLine;
+using Direction = Alrinor.Sprout.Data.NilimXml.RoadGM.V10.Direction;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
@@ -13,6 +17,7 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Model.Extensions;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
@@ -477,7 +482,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version41
                 alignment,
                 alignment,
                 horizontalAlignmentPartitions,
-                xSection.cumulativeDist))
+                xSection.cumulativeDist, null))
             {
                 // This runs only for sections that were placed on the alignment.
                 this.EnsureUniqueCrossSectionComponentTemplate(crossSection);
@@ -895,7 +900,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version41
                                 controlPoint.x,
                                 controlPoint.y,
                                 controlPoint.ESpecified ? controlPoint.E : double.NaN),
-                            PointRole.InstrumentStation,
+                            PointRole.Setup,
                             controlPoint.note));
                 }
             }
@@ -914,7 +919,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version41
                                 benchMark.xSpecified ? benchMark.x : double.NaN,
                                 benchMark.ySpecified ? benchMark.y : double.NaN,
                                 benchMark.E),
-                            PointRole.InstrumentStation,
+                            PointRole.Setup,
                             benchMark.note));
                 }
             }
@@ -969,8 +974,8 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version41
             transformationSet.Name = name;
             transformationSet.Ellipsoid = ellipsoid;
             transformationSet.Projection = projection;
-            // Only the forward transformation is set up.
-            transformationSet.TransformationSetKind = TransformationSetKind.ForwardOnly;
+            // A local set: ellipsoid and projection, with no datum transformation.
+            transformationSet.TransformationSetKind = TransformationSetKind.Local;
 
             return transformationSet;
         }
@@ -1088,7 +1093,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version41
 
             if (crsHorizontalCoordinateSystem == CRSsCRSHorizontalCoordinateSystem.BL)
             {
-                return CoordinateSystemKind.CartesianBl;
+                return CoordinateSystemKind.Ellipsoidal;
             }
 
             return CoordinateSystemKind.Undefined;
@@ -1101,12 +1106,12 @@ namespace Alrinor.Sprout.Data.NilimXml.Import.Version41
                 case CRSsCRSGeodeticDatum.JGD2000:
                 case CRSsCRSGeodeticDatum.JGD2011:
                 case CRSsCRSGeodeticDatum.TD:
-                    return GeodeticDatumKind.Japan;
+                    return GeodeticDatumKind.Local;
                 case CRSsCRSGeodeticDatum.WGS84:
                     return GeodeticDatumKind.Wgs84;
             }
 
-            return GeodeticDatumKind.Undetermined;
+            return GeodeticDatumKind.Undefined;
         }
 
         private static HeightKind GetHeightKind(CRSsCRSVerticalCoordinateSystem crsVerticalCoordinateSystem)

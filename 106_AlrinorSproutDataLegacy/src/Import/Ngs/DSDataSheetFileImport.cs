@@ -5,7 +5,6 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Data;
-using Alrinor.Sprout.Dom.Extended.Events;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math.Units;
@@ -55,7 +54,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.Ngs
       // Without NGS-specific options the identifier comes from the designation line.
       INGSDataSheetImportOptions dataSheetImportOptions = dataContext.Options as INGSDataSheetImportOptions ?? new NGSDataSheetImportOptions()
       {
-        PointIdSourceKind = NGSDataSheetPointIdSourceKind.FirstOrder
+        PointIdSourceKind = NGSDataSheetPointIdSourceKind.Designation
       };
       ImportResult importResult = new ImportResult();
       DataSource dataSource = new DataSource();
@@ -83,7 +82,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.Ngs
                 technicalPointList.Add(technicalPoint);
               technicalPoint = new TechnicalPoint();
               technicalPoint.DataSource = (IDataSource) dataSource;
-              technicalPoint.PointRole = PointRole.Control3d;
+              technicalPoint.PointRole = PointRole.ControlFixed3D;
               // All coordinates start as NaN so HasXY and HasZ report which values have been
               // parsed so far.
               technicalPoint.Position = new Position((ICoordinateReferenceSystem) new Alrinor.Sprout.Dom.CoordinateReferenceSystem(Alrinor.Sprout.Dom.CoordinateReferenceSystem.LocalEllipsoid), double.NaN, double.NaN, double.NaN, DimensionKind.XYZ);
@@ -110,7 +109,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.Ngs
             if (string.IsNullOrEmpty(technicalPoint.Info.Note) && line.Contains(PidKey, StringComparison.InvariantCultureIgnoreCase))
             {
               string pid = line.Substring(24).Trim();
-              if (!string.IsNullOrEmpty(pid) && dataSheetImportOptions.PointIdSourceKind == NGSDataSheetPointIdSourceKind.Pid)
+              if (!string.IsNullOrEmpty(pid) && dataSheetImportOptions.PointIdSourceKind == NGSDataSheetPointIdSourceKind.PermanentIdentifier)
               {
                 // The identifier from the designation is kept in the note before the PID replaces
                 // it, so the original name stays visible on the point.
@@ -161,8 +160,8 @@ namespace Alrinor.Sprout.Data.Legacy.Import.Ngs
               double result2;
               // Latitude sits in columns 31 to 48 and longitude in 50 to 67; text in parentheses
               // is replaced by a space before parsing as ISO 19111 degrees, minutes and seconds.
-              if (Latitude.TryParse(DSDataSheetFileImport.AbbreviationPattern.Replace(line.Substring(31, 18).Trim(), " "), DMSKind.ISO19111, (IFormatProvider) CultureInfo.InvariantCulture, out result1)
-                && Longitude.TryParse(DSDataSheetFileImport.AbbreviationPattern.Replace(line.Substring(50, 18).Trim(), " "), DMSKind.ISO19111, (IFormatProvider) CultureInfo.InvariantCulture, out result2))
+              if (Latitude.TryParse(DSDataSheetFileImport.AbbreviationPattern.Replace(line.Substring(31, 18).Trim(), " "), DMSKind.DegreesMinutesSeconds, (IFormatProvider) CultureInfo.InvariantCulture, out result1)
+                && Longitude.TryParse(DSDataSheetFileImport.AbbreviationPattern.Replace(line.Substring(50, 18).Trim(), " "), DMSKind.DegreesMinutesSeconds, (IFormatProvider) CultureInfo.InvariantCulture, out result2))
               {
                 // X holds latitude and Y holds longitude in the local ellipsoid reference system.
                 technicalPoint.Position.X = result1;

@@ -1,7 +1,6 @@
 using System.Text;
 
 using Alrinor.Sprout.Data.Legacy.Base;
-using Alrinor.Sprout.Extensions.Utilities;
 
 using NLog;
 

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 
 using Alrinor.Sprout.Data.Legacy.Base;
-using Alrinor.Sprout.Extensions.Utilities;
 using NLog;
 
 namespace Alrinor.Sprout.Data.Legacy.Models.NGS

@@ -159,14 +159,14 @@ namespace Alrinor.Sprout.Data.Legacy.Models.NGS
                 "wgs84lat="
                 + (double.IsNaN(this.WGS84Latitude)
                        ? string.Empty
-                       : this.WGS84Latitude.ToLatitudeInUnit(AngularUnit.Degrees).ToString(CultureInfo.InvariantCulture)));
+                       : this.WGS84Latitude.ToLatitudeInUnit(AngularUnit.DecimalDegrees).ToString(CultureInfo.InvariantCulture)));
             // The longitude goes through ToLongitudeInUnit into degrees; NaN prints as a blank
             // value.
             sb.AppendLine(
                 "wgs84long="
                 + (double.IsNaN(this.WGS84Longitude)
                        ? string.Empty
-                       : this.WGS84Longitude.ToLongitudeInUnit(AngularUnit.Degrees).ToString(CultureInfo.InvariantCulture)));
+                       : this.WGS84Longitude.ToLongitudeInUnit(AngularUnit.DecimalDegrees).ToString(CultureInfo.InvariantCulture)));
             // Heights and separation print with invariant culture so the decimal separator is
             // always a dot; NaN marks a missing value.
             sb.AppendLine(

@@ -128,14 +128,14 @@ namespace Alrinor.Sprout.Data.Legacy.Models.SBG
 
                 sw.Write(LocalTransformationUsageRecord.ToString());
                 // The local transformation body is written only when its usage record says Used.
-                // Otherwise a bare M1KREC type line keeps the record slot in the file.
+                // Otherwise a bare type line keeps the record slot in the file.
                 if (LocalTransformationUsageRecord.ModelUsageKind == ModelUsageKind.Used)
                 {
                     sw.Write(LocalTransformationRecord.ToString());
                 }
                 else
                 {
-                    sw.WriteLine("M1KREC");
+                    sw.WriteLine(LocalTransformationRecord.TypeCode);
                 }
 
                 sw.Write(LocalCorrectionRecord.ToString());
@@ -154,15 +154,15 @@ namespace Alrinor.Sprout.Data.Legacy.Models.SBG
 
             switch (s)
             {
-                case "HDRREC":
-                case "DATDIRREC":
-                case "DATREC":
-                case "GRS_RPF":
-                case "MAP_RPF":
-                case "MDLREC":
-                case "LMKREC":
-                case "M1KREC":
-                case "G1KREC":
+                case HeaderRecord.TypeCode:
+                case DatumTransformationDirectionRecord.TypeCode:
+                case DatumTransformationRecord.TypeCode:
+                case GlobalCorrectionRecord.TypeCode:
+                case MapProjectionRecord.TypeCode:
+                case GeoidModelRecord.TypeCode:
+                case LocalTransformationUsageRecord.TypeCode:
+                case LocalTransformationRecord.TypeCode:
+                case LocalCorrectionRecord.TypeCode:
                     return true;
                 default:
                     return false;
@@ -178,33 +178,33 @@ namespace Alrinor.Sprout.Data.Legacy.Models.SBG
             var text = items[0];
             switch (text)
             {
-                case "HDRREC":
+                case HeaderRecord.TypeCode:
                     ((Localization)localization).HeaderRecord = HeaderRecord.Parse(items);
                     return;
-                case "DATDIRREC":
+                case DatumTransformationDirectionRecord.TypeCode:
                     ((Localization)localization).DatumTransformationDirectionRecord =
                         DatumTransformationDirectionRecord.Parse(items);
                     return;
-                case "DATREC":
+                case DatumTransformationRecord.TypeCode:
                     ((Localization)localization).DatumTransformationRecord = DatumTransformationRecord.Parse(items);
                     return;
-                case "GRS_RPF":
+                case GlobalCorrectionRecord.TypeCode:
                     ((Localization)localization).GlobalCorrectionRecord = GlobalCorrectionRecord.Parse(items);
                     return;
-                case "MAP_RPF":
+                case MapProjectionRecord.TypeCode:
                     ((Localization)localization).MapProjectionRecord = MapProjectionRecord.Parse(items);
                     return;
-                case "MDLREC":
+                case GeoidModelRecord.TypeCode:
                     ((Localization)localization).GeoidModelRecord = GeoidModelRecord.Parse(items);
                     return;
-                case "LMKREC":
+                case LocalTransformationUsageRecord.TypeCode:
                     ((Localization)localization).LocalTransformationUsageRecord =
                         LocalTransformationUsageRecord.Parse(items);
                     return;
-                case "M1KREC":
+                case LocalTransformationRecord.TypeCode:
                     ((Localization)localization).LocalTransformationRecord = LocalTransformationRecord.Parse(items);
                     return;
-                case "G1KREC":
+                case LocalCorrectionRecord.TypeCode:
                     ((Localization)localization).LocalCorrectionRecord = LocalCorrectionRecord.Parse(items);
                     return;
             }

@@ -13,7 +13,7 @@ using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Data.Legacy.Models.Tds
 {
-    internal abstract class Conversion
+    internal abstract partial class Conversion
     {
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 

@@ -1,5 +1,6 @@
 using Alrinor.Sprout.Geomatics.Level;
 using System;
+using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums;
 using System.Collections.Generic;
 using System.Globalization;
 namespace Alrinor.Sprout.Data.Legacy.Models.Tds

@@ -1,4 +1,5 @@
 using System;
+using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums;
 using System.Globalization;
 
 namespace Alrinor.Sprout.Data.Legacy.Models.Tds

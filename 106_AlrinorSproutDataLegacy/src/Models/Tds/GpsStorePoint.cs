@@ -8,7 +8,6 @@ using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics;
 using Alrinor.Sprout.Persistence;
-using Alrinor.Sprout.Tools.Converter;
 using Alrinor.Sprout.Utility;
 using System.Globalization;
 

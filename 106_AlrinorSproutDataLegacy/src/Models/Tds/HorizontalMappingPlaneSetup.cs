@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Alrinor.Sprout.Tools.Converter.Ngs;
 
 namespace Alrinor.Sprout.Data.Legacy.Models.Tds
 {

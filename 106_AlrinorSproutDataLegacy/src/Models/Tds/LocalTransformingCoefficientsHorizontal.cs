@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Globalization;
-using Alrinor.Sprout.Tools.Converter.Ngs;
 
 namespace Alrinor.Sprout.Data.Legacy.Models.Tds
 {

@@ -1,7 +1,6 @@
 namespace Alrinor.Sprout.Data.Legacy.Models.Tds;
 
 using System.Globalization;
-using Utils;
 
 /// <summary>
 /// Provides a container of a sideshot record.

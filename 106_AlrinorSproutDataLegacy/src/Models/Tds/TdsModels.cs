@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Alrinor.Sprout.Common;
 
 namespace Alrinor.Sprout.Data.Legacy.Models.Tds
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Globalization;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.PointData;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Data.Legacy.Models.Tds

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Text;
 
 using Alrinor.Sprout.Data.Legacy.Base;
-using Alrinor.Sprout.Data.Legacy.Exceptions;
 using Alrinor.Sprout.Data.Legacy.Models.SBG.Enums;
 
 using NLog;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using Alrinor.Sprout.Extensions.Utilities;
 using NLog;
 
 namespace Alrinor.Sprout.Data.Legacy.Models.SBG.Records

@@ -8,6 +8,7 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Utility;
+using JetBrains.Annotations;
 
 namespace Alrinor.Sprout.Data.Dbx
 {

@@ -175,5 +175,21 @@ namespace Alrinor.Sprout.Geomatics.Math
             newPosition = position;
             return true;
         }
+
+        /// <summary>
+        /// Computes the difference from position1 to position2 (position2 minus position1) of two local grid positions (X northing, Y easting);
+        /// false when a position is missing, has no X and Y, or is not in the local grid.
+        /// </summary>
+        public static bool ComputePositionDifference(IPosition position1, IPosition position2, out PositionDifference difference)
+        {
+            difference = null;
+            if (position1 == null || position2 == null || !position1.HasXY() || !position2.HasXY()
+                || position1.CRS == null || position2.CRS == null || !position1.CRS.IsLocalGrid() || !position2.CRS.IsLocalGrid())
+            {
+                return false;
+            }
+            difference = PositionDifference.FromDeltaENH(position2.Y - position1.Y, position2.X - position1.X, position2.Z - position1.Z);
+            return true;
+        }
     }
 }

@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Alrinor.Sprout.Data.Ascii.Import;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Project;
+using Alrinor.Sprout.Math.Units;
+using Alrinor.Sprout.Workspace.Project;
+using Xunit;
+using TempWorkspace = Alrinor.Sprout.Workspace.Tests.Workspace;
+
+namespace Alrinor.Sprout.Data.Ascii.Tests
+{
+    public class AsciiImportTests
+    {
+        private static List<TechnicalPoint> Import(string content, out ImportResult result)
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var session = workspace.Open();
+                var reference = session.ProjectManager.Create(new ProjectMetadata { Name = "Survey" }, StorageReference.CreateFromFilename(workspace.File("Survey.db")));
+                var project = session.OpenAndActivate(reference);
+                string path = workspace.File("points.txt");
+                File.WriteAllText(path, content);
+
+                // A header row, then comma separated id, easting, northing and height columns in meters.
+                var template = new AsciiImportTemplate
+                {
+                    Name = "Points",
+                    Delimiter = ",",
+                    StartRow = 2,
+                    AsciiItems = new Dictionary<int, string> { { 0, "PointId" }, { 1, "Easting" }, { 2, "Northing" }, { 3, "OrthometricHeight" } },
+                    LinearUnit = LinearUnit.Meter,
+                    GeodeticDatumKind = GeodeticDatumKind.Local,
+                    CoordinateSystemKind = CoordinateSystemKind.Grid,
+                    HeightKind = HeightKind.Orthometric,
+                    PointRole = PointRole.Measured,
+                    ImportCultureName = "en",
+                };
+
+                result = AsciiImportModel.Instance.ImportAsciiFile(project.Catalog, new FileInfo(path), template);
+                using (var unit = project.Catalog.BeginRead())
+                {
+                    return unit.Get<TechnicalPoint>().ToList();
+                }
+            }
+        }
+
+        [Fact]
+        public void Rows_of_a_delimited_file_become_points_in_the_project()
+        {
+            ImportResult result;
+            var points = Import("Id,E,N,H\r\nP1,2600100.5,1200200.25,410.125\r\nP2,2600101,1200201,411\r\n", out result);
+
+            Assert.Equal("points.txt", result.DataSource.Name);
+            Assert.Equal(new[] { "P1", "P2" }, points.Select(p => p.PointId()).OrderBy(id => id).ToArray());
+            var p1 = points.Single(p => p.PointId() == "P1");
+            Assert.Equal(1200200.25, p1.Position.X);
+            Assert.Equal(2600100.5, p1.Position.Y);
+            Assert.Equal(410.125, p1.Position.Z);
+            Assert.Equal(PointRole.Measured, p1.PointRole);
+        }
+
+        [Fact]
+        public void Rows_without_an_id_or_with_half_a_plane_position_are_skipped()
+        {
+            ImportResult result;
+            var points = Import("Id,E,N,H\r\n,2600100,1200200,410\r\nP2,2600101,,411\r\nP3,,,412\r\n", out result);
+
+            var only = Assert.Single(points);
+            Assert.Equal("P3", only.PointId());
+            Assert.True(double.IsNaN(only.Position.X));
+            Assert.Equal(412, only.Position.Z);
+        }
+    }
+}
