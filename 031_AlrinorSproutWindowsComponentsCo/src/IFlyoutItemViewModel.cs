@@ -1,4 +1,5 @@
 using Caliburn.Micro;
+using Alrinor.Sprout.ComponentModel;
 
 namespace Alrinor.Sprout.Windows.Components.Contracts
 {

@@ -28,6 +28,11 @@ namespace Alrinor.Sprout.Windows.Components.Contracts
         public SelectedItem()
         { }
 
+        public SelectedItem(object value)
+            : this(value, null)
+        {
+        }
+
         public SelectedItem(object value, SelectedItem owner)
         {
             // Null is rejected so that Value and the provider it feeds always have something to

@@ -3,7 +3,6 @@ using System;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Windows.Shell;
 
 namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 {

@@ -195,9 +195,9 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
                     IObjectReference reference = value as IObjectReference;
                     if (reference != null)
                     {
-                        // Only references whose root is an IEntityObject and whose leaf is an
+                        // Only references whose root is an IEntity and whose leaf is an
                         // IIfcObject are taken; other references are skipped silently.
-                        if (typeof(IEntityObject).IsAssignableFrom(reference.RootType) && typeof(IIfcObject).IsAssignableFrom(reference.LeafType))
+                        if (typeof(IEntity).IsAssignableFrom(reference.RootType) && typeof(IIfcObject).IsAssignableFrom(reference.LeafType))
                         {
                             // TryCreate can still return null after the type check passes, so the
                             // result is tested again before it is added.

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using JetBrains.Annotations;
+using Pure = JetBrains.Annotations.PureAttribute;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom;
@@ -29,8 +30,8 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
         public ConvertToArcParameters(ObjectProvider<FeatureEntity> feature,
             ObjectProvider<TechnicalPoint> midPoint)
         {
-            Contract.Requires<ArgumentNullException>(feature != null);
-            Contract.Requires<ArgumentNullException>(midPoint != null);
+            if (feature == null) throw new ArgumentNullException(nameof(feature));
+            if (midPoint == null) throw new ArgumentNullException(nameof(midPoint));
 
             Feature = feature;
             MidPoint = midPoint;

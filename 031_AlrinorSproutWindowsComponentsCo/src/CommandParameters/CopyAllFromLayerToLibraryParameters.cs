@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Windows.Data;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters

@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using System.Linq;
 using JetBrains.Annotations;
+using Pure = JetBrains.Annotations.PureAttribute;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Workspace;

@@ -4,8 +4,6 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 
   using Alrinor.Sprout.Dom.Features;
   using Alrinor.Sprout.Dom.Persistence;
-  using Alrinor.Sprout.Windows.Appearance.Primitives;
-  using Alrinor.Sprout.Windows.CommandTarget;
   using Alrinor.Sprout.Windows.Components.Contracts;
   using Alrinor.Sprout.Workspace;
 

@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
         public CreateGNSSSiteParameters(IDocumentContext documentContext, IShape shape) : base(documentContext)
         {
             this.Shape = shape ??
-                 new Position(CoordinateReferenceSystem.WGS84, 0, 0, 0, DimensionKind.TwoDimensional);
+                 new Position(CoordinateReferenceSystem.WGS84, 0, 0, 0, DimensionKind.XY);
         }
 
         #endregion

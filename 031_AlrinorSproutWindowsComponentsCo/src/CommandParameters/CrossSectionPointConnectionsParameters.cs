@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Infrastructure.Road;
-    using Alrinor.Sprout.Windows.Components.Contracts.DataBinding;
     using Alrinor.Sprout.Workspace;
 
     /// <summary>

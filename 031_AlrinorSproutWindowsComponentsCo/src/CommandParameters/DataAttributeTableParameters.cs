@@ -2,7 +2,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Filters;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;

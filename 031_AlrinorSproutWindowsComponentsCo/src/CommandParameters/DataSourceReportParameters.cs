@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Geomatics.Imaging.Abstraction;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;

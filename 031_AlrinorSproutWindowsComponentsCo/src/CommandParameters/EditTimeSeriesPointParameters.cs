@@ -3,8 +3,6 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
   using System;
 
   using Alrinor.Sprout.Dom.Analysis;
-  using Alrinor.Sprout.Windows.Appearance.Primitives;
-  using Alrinor.Sprout.Windows.CommandTarget;
   using Alrinor.Sprout.Windows.Components.Contracts;
   using Alrinor.Sprout.Workspace;
 

@@ -5,8 +5,6 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
   using System.Linq;
 
   using Alrinor.Sprout.Dom.Gnss;
-  using Alrinor.Sprout.Windows.Appearance.Primitives;
-  using Alrinor.Sprout.Windows.CommandTarget;
   using Alrinor.Sprout.Windows.Components.Contracts;
   using Alrinor.Sprout.Workspace;
 

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
             get
             {
                 GNSSSettings gnssSettings = DocumentContext?.GNSSSettings?.Current;
-                if (((gnssSettings != null) ? new DateTimeFormat?(gnssSettings.DateTimeFormat) : default(DateTimeFormat?)) == null)
+                if (gnssSettings?.DateTimeFormat == null)
                 {
                     return DateTimeFormat.Default;
                 }

@@ -1,6 +1,5 @@
 namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 {
-    using Caliburn.PresentationFramework;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Workspace;
     using System;

@@ -5,7 +5,6 @@ using System.Windows;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Windows.MarkupExtensions;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters

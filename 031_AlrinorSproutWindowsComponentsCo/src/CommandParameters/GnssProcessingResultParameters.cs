@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Data;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Windows.MarkupExtensions;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters

@@ -1,5 +1,4 @@
 using System;
-using Alrinor.Sprout.Windows.MarkupExtensions;
 
 namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 {

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Data;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Windows.Components.Contracts.Utilities;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Windows.Contracts;
 using Alrinor.Sprout.Workspace;
 using ICrossSection = Alrinor.Sprout.Dom.Infrastructure.Road.ICrossSection;
 using ICrossSectionTemplate = Alrinor.Sprout.Dom.Infrastructure.Road.ICrossSectionTemplate;
@@ -233,45 +231,45 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
             if (alignments.Count > 0)
             {
                 this.alignments.AddRange(alignments);
-                // This check expects Kind to still be Unknown when no earlier group was added.
+                // This check expects Kind to still be Undefined when no earlier group was added.
                 // Assigning Kind before these blocks would stop the later groups from ever setting
                 // it.
-                if (this.Kind == InfrastructureParametersKind.Unknown)
+                if (this.Kind == InfrastructureParametersKind.Undefined)
                      this.Kind = InfrastructureParametersKind.Alignment;
             }
 
             if (crossSectionTemplates.Count > 0)
             {
                 this.crossSectionTemplates.AddRange(crossSectionTemplates);
-                if (this.Kind == InfrastructureParametersKind.Unknown)
+                if (this.Kind == InfrastructureParametersKind.Undefined)
                     this.Kind = InfrastructureParametersKind.CrossSectionTemplate;
             }
 
             if (horizontalAlignments.Count > 0)
             {
                 this.horizontalAlignments.AddRange(horizontalAlignments);
-                if (this.Kind == InfrastructureParametersKind.Unknown)
+                if (this.Kind == InfrastructureParametersKind.Undefined)
                     this.Kind = InfrastructureParametersKind.HorizontalAlignment;
             }
 
             if (verticalAlignments.Count > 0)
             {
                 this.verticalAlignments.AddRange(verticalAlignments);
-                if (this.Kind == InfrastructureParametersKind.Unknown)
+                if (this.Kind == InfrastructureParametersKind.Undefined)
                     this.Kind = InfrastructureParametersKind.VerticalAlignment;
             }
 
             if (crossSections.Count > 0)
             {
                 this.crossSections.AddRange(crossSections);
-                if (this.Kind == InfrastructureParametersKind.Unknown)
+                if (this.Kind == InfrastructureParametersKind.Undefined)
                     this.Kind = InfrastructureParametersKind.CrossSection;
             }
 
             if (stationEquations.Count > 0)
             {
                 this.stationEquations.AddRange(stationEquations);
-                if (this.Kind == InfrastructureParametersKind.Unknown)
+                if (this.Kind == InfrastructureParametersKind.Undefined)
                     this.Kind = InfrastructureParametersKind.StationEquation;
             }
         }

@@ -19,6 +19,18 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
         /// </summary>
         private readonly Guid jobId;
 
+        public JobAssetsParameters(IDocumentContext documentContext, Guid assetId, Guid jobId)
+            : base(documentContext)
+        {
+            this.assetId = assetId;
+            this.jobId = jobId;
+        }
+
+        public JobAssetsParameters(IDocumentContext documentContext, IJobResult jobResult)
+            : this(documentContext, jobResult.AssetId, jobResult.JobId)
+        {
+        }
+
         /// <summary>
         /// Gets the asset identifier.
         /// </summary>

@@ -49,14 +49,14 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
             : base(documentContext)
         {
             ObjectProviders = domainObjectProviders;
-            // Only references rooted in a level line and ending at a level line measurement are
+            // Only references rooted in a level line application and ending at a level target are
             // kept as targets; the filter is deferred, so it runs each time the sequence is
             // enumerated.
-            LevelTargetObjectReferences = levelTargetObjectReferences?.Where(objectReference => typeof(Alrinor.Sprout.Dom.Level.LevelLine).IsAssignableFrom(objectReference.RootType) && typeof(Alrinor.Sprout.Dom.Level.Measurements.LevelLineMeasurement).IsAssignableFrom(objectReference.LeafType));
-            // A measurement reference must end at a leveling measurement and start either at a
-            // level line or at a leveling measurement itself. A null input leaves the property
+            LevelTargetObjectReferences = levelTargetObjectReferences?.Where(objectReference => typeof(ILevelLineApplication).IsAssignableFrom(objectReference.RootType) && typeof(Alrinor.Sprout.Dom.Level.ILevelTarget).IsAssignableFrom(objectReference.LeafType));
+            // A measurement reference must end at a level measurement and start either at a
+            // level line application or at a level measure application. A null input leaves the property
             // null.
-            LevelMeasurementObjectReferences = levelMeasurementsObjectReferences?.Where(objectReference => typeof(Alrinor.Sprout.Dom.Level.Measurements.ILevelingMeasurement).IsAssignableFrom(objectReference.LeafType) && (typeof(Alrinor.Sprout.Dom.Level.LevelLine).IsAssignableFrom(objectReference.RootType) || typeof(Alrinor.Sprout.Dom.Level.Measurements.ILevelingMeasurement).IsAssignableFrom(objectReference.RootType)));
+            LevelMeasurementObjectReferences = levelMeasurementsObjectReferences?.Where(objectReference => typeof(Alrinor.Sprout.Dom.Level.ILevelMeasurement).IsAssignableFrom(objectReference.LeafType) && (typeof(ILevelLineApplication).IsAssignableFrom(objectReference.RootType) || typeof(ILevelMeasureApplication).IsAssignableFrom(objectReference.RootType)));
         }
 
         #endregion constructors

@@ -169,7 +169,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
         return new MvsProcessingParameters(
           documentContext,
           imageGroups.Select(ObjectProvider<IImageGroup>.TryCreate),
-          ((object[])values)[2] as Alrinor.Sprout.Dom.Imaging.Applications.MvsProcessingTask);
+          (Alrinor.Sprout.Dom.Imaging.Applications.MvsProcessingTask)((object[])values)[2]);
       }
     }
   }

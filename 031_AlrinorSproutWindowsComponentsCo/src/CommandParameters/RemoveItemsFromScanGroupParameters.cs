@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 	/// </summary>
 	public class RemoveItemsFromScanGroupParameters : BaseCommandParameters
 	{
-		public RemoveItemsFromScanGroupParameters(Workspace.IDocumentContext documentContext, IEnumerable<IScan> scans, IScanGroup scanGroup) : base(documentContext)
+		public RemoveItemsFromScanGroupParameters(IDocumentContext documentContext, IEnumerable<IScan> scans, IScanGroup scanGroup) : base(documentContext)
 		{
 			this.Scans = scans;
 			this.ScanGroup = scanGroup;

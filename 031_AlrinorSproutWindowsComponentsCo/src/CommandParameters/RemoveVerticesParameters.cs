@@ -1,7 +1,5 @@
 using System;
-using Contracts.Commands;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Triangulation;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters {

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using JetBrains.Annotations;
+using Pure = JetBrains.Annotations.PureAttribute;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Dom.Features;
 
@@ -21,7 +22,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 
         public ReverseShapeParameters(ObjectProvider<FeatureEntity> feature)
         {
-            Contract.Requires<ArgumentNullException>(feature != null);
+            if (feature == null) throw new ArgumentNullException(nameof(feature));
 
             Feature = feature;
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Windows.RequestScheme;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters

@@ -73,7 +73,7 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
                     // parameters
                     if ((reference is not null) &&
                         typeof(TPSTraverseApplication).IsAssignableFrom(reference.RootType) &&
-                        typeof(IMeasureForesightApplication).IsAssignableFrom(reference.LeafType))
+                        typeof(ITPSMeasureForesightApplication).IsAssignableFrom(reference.LeafType))
                     {
                         return new TPSMeasureForesightApplicationParameters(documentContext, reference);
                     }

@@ -1,9 +1,6 @@
 using System;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.Geomatics.Coordinateelements;
-using Alrinor.Sprout.Reporting;
-using Alrinor.Sprout.Windows.RequestScheme;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters

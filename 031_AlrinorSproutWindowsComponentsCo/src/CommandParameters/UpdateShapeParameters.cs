@@ -1,7 +1,6 @@
 using System;
 
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Windows.Data;
 
 namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
 {
