@@ -196,6 +196,40 @@ namespace Alrinor.Sprout.Utility
         }
 
         /// <summary>
+        /// Makes target a shallow copy of source: target gets source's instance fields as they are.
+        /// </summary>
+        public void CopyFrom<T>(T target, T source)
+        {
+            this.PartialCopyFrom<T>(target, source, f => true);
+        }
+
+        /// <summary>
+        /// Like CopyFrom, but only the instance fields that T itself declares (e.g. an entity's identity).
+        /// </summary>
+        public void PartialCopyFrom<T>(T target, T source)
+        {
+            this.PartialCopyFrom<T>(target, source, f => f.DeclaringType == typeof(T));
+        }
+
+        private void PartialCopyFrom<T>(T target, T source, Func<FieldInfo, bool> predicate)
+        {
+            if (target == null)
+            {
+                throw new ArgumentNullException(nameof(target));
+            }
+
+            if (source == null)
+            {
+                throw new ArgumentNullException(nameof(source));
+            }
+
+            foreach (var field in GetFields(source.GetType()).Where(predicate))
+            {
+                field.SetValue(target, field.GetValue(source));
+            }
+        }
+
+        /// <summary>
         /// A new instance made by the type's parameterless constructor, public or not, or an
         /// uninitialized one when it has none.
         /// </summary>

@@ -46,13 +46,13 @@ namespace Alrinor.Sprout.Operations
             this.technicalPoints = new EntitySet<TechnicalPoint>();
             this.sourceTechnicalPoint = setup.TechnicalPoint;
             this.tpsInstrumentSetup = setup as TPSInstrumentSetup;
-            // Orientations imported from a controller job or set by the user are not recalculated,
+            // Orientations set by an adjustment are not recalculated,
             // so no station setup is created for them.
-            if (this.tpsInstrumentSetup != null && this.tpsInstrumentSetup.OrientationAzimuthSource != OrientationAzimuthSource.ImportedFromControllerJob && this.tpsInstrumentSetup.OrientationAzimuthSource != OrientationAzimuthSource.UserDefined)
+            if (this.tpsInstrumentSetup != null && this.tpsInstrumentSetup.OrientationAzimuthSource != OrientationAzimuthSource.AdjustedTraverse && this.tpsInstrumentSetup.OrientationAzimuthSource != OrientationAzimuthSource.AdjustedLeastSquare)
             {
                 TPSSetupMethod setupMethod = tpsInstrumentSetup.SetupApplicationMethod();
 
-                if (setupMethod == TPSSetupMethod.ControllerJobWithRawObservations || setupMethod == TPSSetupMethod.RawObservations)
+                if (setupMethod == TPSSetupMethod.KnownBacksight || setupMethod == TPSSetupMethod.SetOrientation)
                 {
                     var setupObservations = tpsInstrumentSetup.SetupApplicationObservations();
                     if (setupObservations != null && setupObservations.Count == 1)

@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Operations
                     // Only these two methods yield a target; with any other method, or when there
                     // is not exactly one observation, the target stays null and only the source is
                     // compared.
-                    if (operationMethod == TPSSetupMethod.FreeStationAllAngles || operationMethod == TPSSetupMethod.OrientationTarget)
+                    if (operationMethod == TPSSetupMethod.Resection || operationMethod == TPSSetupMethod.KnownBacksight)
                     {
                         // Retrieve the observations required to determine the target technical point
                         var observations = tpsInstrumentSetup.SetupApplicationObservations();

@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Operations
 			{
 				this.transformationSet = (TransformationSet)transformationSet.Clone<ITransformationSet>();
 				TransformationSet transformationSet6 = this.transformationSet;
-				transformationSet6.TransformationSetFlags &= ~TransformationSetFlags.Fixed;
+				transformationSet6.TransformationSetFlags &= ~TransformationSetFlags.Master;
 			}
 			else
 			{

@@ -57,9 +57,9 @@ namespace Alrinor.Sprout.Operations
             if (operationUnit == null)
                 throw new ArgumentNullException(@"tidnopUnoitarepO");
 
-            // Any evaluator stored under the same id as the image is removed before the image is
+            // Any image stored under the same id as the image is removed before the image is
             // put; both steps run in one unit so they are applied together.
-            operationUnit.Remove(typeof (Evaluator), this.georeferencedImage.Id);
+            operationUnit.Remove(typeof (Image), this.georeferencedImage.Id);
 
             // Unlike the other create operations here, the base execution is not called, so only
             // these two steps run.

@@ -11,6 +11,7 @@ using Alrinor.Sprout.Model.Cache;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Workspace.Cache;
+using LocalizedStrings = Alrinor.Sprout.Operations.Properties.Resources;
 
 
 namespace Alrinor.Sprout.Operations {
@@ -83,16 +84,15 @@ namespace Alrinor.Sprout.Operations {
                 traverseApplication.Result = null;
 
                 // Link the application to the results
-                traverseApplication.AdjustedResult = new AdjustedTPSTraverseResult {
+                traverseApplication.AdjustedTraverseResult = new AdjustedTPSTraverseResult {
                     Result = adjustmentResult.Id
                 };
             } else {
-                traverseApplication.AdjustedResult = null;
+                traverseApplication.AdjustedTraverseResult = null;
             }
 
-            // The application is put before the queued modify operations are embedded, as a
-            // priority entity of this unit.
-            operationUnit.Put(traverseApplication, isPriorityEntity: true);
+            // The application is put before the queued modify operations are embedded.
+            operationUnit.Put(traverseApplication);
 
             // Queued operations are embedded in the order their traverse setups were visited
             // during Prepare.
@@ -112,9 +112,9 @@ namespace Alrinor.Sprout.Operations {
             // Registers the entity types this preparation reads so the cache can fetch them in
             // batches instead of one query per lookup.
             QueryCache.AppendBatchQueryTypes(new[] {
-                typeof(TPSInstrumentSetup), typeof(TPSSetup),
-                typeof(TPSSetupObservation), typeof(Angle),
-                typeof(AlrinorTpsClosureCalculationResult), typeof(TargetReflectorItem)
+                typeof(TPSInstrumentSetup), typeof(TPSSetupApplication),
+                typeof(TPSSetupObservation), typeof(TPSMeasurement),
+                typeof(AdjustmentResult), typeof(TPSReflector)
             });
 
             TPSTraverseApplication traverseApplication =
@@ -175,7 +175,7 @@ namespace Alrinor.Sprout.Operations {
                 Operation modifyOperation =
                     Operation.Factory.NewModifyOperation(
                         originalTraverseInstrumentSetup,
-                        traverseSetup.InstrumentSetup);
+                        traverseSetup.InstrumentSetup.Entity());
 
                 foreach (ModifyTPSInstrumentSetupOperation operation in
                     Operation.Flatten(modifyOperation)

@@ -22,6 +22,15 @@ namespace Alrinor.Sprout.Operations
         /// </summary>
         [NonSerialized] private readonly TimeSeriesPointKernelResult timeSeriesPointKernelResult;
 
+        /// <summary>
+        /// Creates the operation that stores the result with its kernel result.
+        /// </summary>
+        public CreateTimeSeriesPointResultOperation(TimeSeriesPointResult timeSeriesPointResult, TimeSeriesPointKernelResult timeSeriesPointKernelResult)
+            : base(new OperationContext(timeSeriesPointResult))
+        {
+            this.timeSeriesPointKernelResult = timeSeriesPointKernelResult;
+        }
+
         /// <inheritdoc />
         public override string AuditLogEntryKind
         {

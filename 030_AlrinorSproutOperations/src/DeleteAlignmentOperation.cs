@@ -16,6 +16,10 @@ namespace Alrinor.Sprout.Operations
     [Serializable]
     internal sealed class DeleteAlignmentOperation : DeleteOperation<Alignment>
     {
+        internal DeleteAlignmentOperation(DeleteContext deleteContext) : base(deleteContext)
+        {
+        }
+
         internal static void Prepare(
             DeleteContext operation,
             OperationUnit operationUnit,

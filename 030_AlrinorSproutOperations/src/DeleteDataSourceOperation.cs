@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Operations
             // marked modified only when RemoveOwner reports a change.
             foreach (var transformationSet in groupables.OfType<TransformationSet>().Select(operationUnit.GetWritableClone))
             {
-                if (!transformationSet.RemoveOwner(dataSource))
+                if (!transformationSet.RemoveOwner(dataSource.Entity()))
                 {
                     continue;
                 }
@@ -205,7 +205,7 @@ namespace Alrinor.Sprout.Operations
 
             // Registers primitives, station setups and transformation sets for batch querying
             // before the cascade reads from the cache.
-            QueryCache.AppendBatchQueryTypes(typeof(Primitive), typeof(StationSetup), typeof(TransformationSet));
+            QueryCache.AppendBatchQueryTypes(typeof(FeatureEntity), typeof(SetupEntity), typeof(TransformationSet));
 
             Prepare(Context, operationUnit, operationUnit.QueryCache, target);
 

@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Operations
 			operation.PushBack(gnssChain.Entity());
 			// Only field chains pull in derived chains; solution and cosmetic chains are removed
 			// alone.
-			if (gnssChain.ChainKind != GNSSChainKind.Field)
+			if (gnssChain.ChainKind != GNSSChainKind.Navigated)
 			{
 				return;
 			}
@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Operations
 			}
 			// Chains already queued are skipped here too, so a derived chain is never prepared
 			// twice.
-			foreach (GNSSChain current in queryCache.GNSSTrackToGNSSChains[gnssChain.Track].Where((GNSSChain c) => !operation.Contains(c) && (GNSSChainExtensions.ChainKind(c) == GNSSChainKind.Solution || c.ChainKind == GNSSChainKind.Cosmetic) && c.Reference != null && c.Positions.Count > 0))
+			foreach (GNSSChain current in queryCache.GNSSTrackToGNSSChains[gnssChain.Track].Where((GNSSChain c) => !operation.Contains(c) && (GNSSChainExtensions.ChainKind(c) == GNSSChainKind.PostProcessed || c.ChainKind == GNSSChainKind.Averaged) && c.Reference != null && c.Positions.Count > 0))
 			{
 				DeleteGNSSChainOperation.Prepare(operation, operationUnit, queryCache, current);
 			}

@@ -31,8 +31,8 @@ namespace Alrinor.Sprout.Operations
 		/// <inherit />
 		protected override void Prepare(OperationUnit operationUnit)
 		{
-			// Logs, intervals and chains are registered for batch loading before any lookups run.
-			this.QueryCache.AppendBatchQueryTypes(new[] { typeof(Sprout.Dom.Logging.Log), typeof(GNSSInterval), typeof(GNSSChain) });
+			// Tracks, intervals and chains are registered for batch loading before any lookups run.
+			this.QueryCache.AppendBatchQueryTypes(new[] { typeof(GNSSTrack), typeof(GNSSInterval), typeof(GNSSChain) });
 
 			var sgToDelete = Context.Fetch<GNSSTrack>(operationUnit);
 

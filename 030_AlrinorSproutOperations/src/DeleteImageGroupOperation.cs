@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Operations
 			: base(deleteContext)
 		{
 			// Enables re-calc of all datasets
-			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.AllReadWrite);
+			ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.None);
 		}
 
 		internal static void Prepare(
@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Operations
 						operation,
 						operationUnit,
 						queryCache,
-						stereoPair.TechnicalPoint);
+						stereoPair.TechnicalPoint, null, null, true);
 				}
 			}
 
@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Operations
 			// Outside a delete context the group is edited in place, results are removed straight
 			// from the unit, and updates are forced.
 			return RemoveMvsApplicationResults(imageGroup, new FastLazy<Dom_Imaging.ImageGroup>(imageGroup),
-				e => operationUnit.Remove(e), e => operationUnit.Put(e, force: true));
+				e => operationUnit.Remove(e), e => operationUnit.Put(e, overwrite: true));
 		}
 
 		protected override void Prepare(OperationUnit operationUnit)
@@ -184,8 +184,8 @@ namespace Alrinor.Sprout.Operations
 					if ( image.InteriorOrientation != sourceInteriorOrientation )
 					{
 						// Without a usable source orientation, the current one is cleared only
-						// when its calibration came from Apriori; otherwise it is kept.
-						if ( sourceInteriorOrientation != null || image.InteriorOrientation?.CameraCalibration?.Source == Dom_Imaging.CameraCalibrationSource.Apriori )
+						// when its calibration was pre-calibrated; otherwise it is kept.
+						if ( sourceInteriorOrientation != null || image.InteriorOrientation?.CameraCalibration?.Source == Dom_Imaging.CameraCalibrationSource.PreCalibrated )
 						{
 							image.InteriorOrientation = sourceInteriorOrientation;
 							imageHasChanged = true;

@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Operations
     internal DeleteImageOperation(DeleteContext deleteContext)
       : base(deleteContext)
     {
-      ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.Default);
+      ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.None);
     }
 
     internal static void Prepare(DeleteContext operation, OperationUnit operationUnit, QueryCache queryCache, IImage image, out List<ImageGroup> removedOrientationImageGroups)
@@ -38,8 +38,7 @@ namespace Alrinor.Sprout.Operations
       // Settings are loaded lazily because they are only needed when a stereo pair point has to be
       // recalculated.
       var imagingSettings = new Lazy<ImagingSettings>(operationUnit.LoadPersistenceSettings<ImagingSettings>);
-      // This value is passed by reference to every recalculation, so the calculators share one
-      // running value across all pairs.
+      // This variable receives the accuracy of every recalculation.
       var point2DDistance = default(double);
 
       operation.PushBack(((IMetadataProvider) image).Entity());
@@ -91,7 +90,7 @@ namespace Alrinor.Sprout.Operations
             (ICatalogOperationUnitProvider) operationUnit.OperationUnitProvider,
             operationUnit.TransformationSetProvider,
             imagingSettings.Value.MaxAccuracy3D,
-            RemotePointCalculationMode.All));
+            RemotePointCalculationMode.IncludeAutomaticImageObservations));
           try
           {
             // The list is copied with ToList because pairs may be removed from the collection
@@ -115,7 +114,7 @@ namespace Alrinor.Sprout.Operations
               if (technicalPoint.IsRemotePoint())
               {
                 remotePoint.Value.SetImageGroup(imageGroup, queryCache);
-                result = remotePoint.Value.TryCalculate(stereoPair, ref point2DDistance);
+                result = remotePoint.Value.TryCalculate(stereoPair, out point2DDistance);
                 minimumObservationCount = 1;
               }
               else
@@ -201,6 +200,15 @@ namespace Alrinor.Sprout.Operations
         // have changed above.
         operation.AddModified(imageGroup);
       }
+    }
+
+    /// <summary>
+    /// Removes the image from the station; a station left without images is dropped from its group.
+    /// </summary>
+    private static void RemoveImageFromImageStation(ImageGroup imageGroup, IImageStation imageStation, IImage image)
+    {
+      if (imageStation.Images.RemoveWhere(i => i != null && i.IsIdentical(image)) > 0 && imageStation.Images.Count == 0)
+        imageGroup.ImageStations.Remove(imageStation);
     }
 
     protected override void Prepare(OperationUnit operationUnit)

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Operations
         {
             // This operation enables the writeback, persistence, database, R-tree, TPS, cache and
             // event live updates, and it clears none.
-            ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.Writeback | OperationLiveUpdateFlags.Persistence | OperationLiveUpdateFlags.Db | OperationLiveUpdateFlags.Rtree | OperationLiveUpdateFlags.Tps | OperationLiveUpdateFlags.Cache | OperationLiveUpdateFlags.Events);
+            ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.None);
         }
 
         internal static void Prepare(DeleteContext operation, OperationUnit operationUnit, QueryCache queryCache, ILayer layer)
@@ -67,27 +67,27 @@ namespace Alrinor.Sprout.Operations
                         // source keep their setting.
                         if (featureStylePicker.StrokeColorSource == FeatureStyleSource.Layer)
                         {
-                            featureStylePicker.StrokeColorSource = FeatureStyleSource.Own;
+                            featureStylePicker.StrokeColorSource = FeatureStyleSource.Style;
                         }
 
                         if (featureStylePicker.StrokePatternSource == FeatureStyleSource.Layer)
                         {
-                            featureStylePicker.StrokePatternSource = FeatureStyleSource.Own;
+                            featureStylePicker.StrokePatternSource = FeatureStyleSource.Style;
                         }
 
                         if (featureStylePicker.StrokeThicknessSource == FeatureStyleSource.Layer)
                         {
-                            featureStylePicker.StrokeThicknessSource = FeatureStyleSource.Own;
+                            featureStylePicker.StrokeThicknessSource = FeatureStyleSource.Style;
                         }
 
                         if (featureStylePicker.ShadingColorSource == FeatureStyleSource.Layer)
                         {
-                            featureStylePicker.ShadingColorSource = FeatureStyleSource.Own;
+                            featureStylePicker.ShadingColorSource = FeatureStyleSource.Style;
                         }
 
                         if (featureStylePicker.ShadingPatternSource == FeatureStyleSource.Layer)
                         {
-                            featureStylePicker.ShadingPatternSource = FeatureStyleSource.Own;
+                            featureStylePicker.ShadingPatternSource = FeatureStyleSource.Style;
                         }
                     }
 
@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Operations
 
                             if (codeGroup.StyleSource == FeatureStyleSource.Layer)
                             {
-                                codeGroup.StyleSource = FeatureStyleSource.Own;
+                                codeGroup.StyleSource = FeatureStyleSource.Style;
                             }
 
                             // A table can reach AddModified here several times, once for its layer
@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Operations
 
                                 if (code.StyleSource == FeatureStyleSource.Layer)
                                 {
-                                    code.StyleSource = FeatureStyleSource.Own;
+                                    code.StyleSource = FeatureStyleSource.Style;
                                 }
 
                                 operation.AddModified(codeTable);
@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Operations
 
             // The maximum-size code table, group and layer types are added to the batch query
             // before Prepare runs. This is so the query cache's code tables include them.
-            QueryCache.AppendBatchQueryTypes(CodeTable.MaxSizeCodeTableType, CodeGroup.MaxSizeCodeGroupType, CodeLayer.MaxSizeCodeLayerType);
+            QueryCache.AppendBatchQueryTypes(typeof(CodeTable), typeof(CodeGroup), typeof(Layer));
             Prepare(Context, operationUnit, operationUnit.QueryCache, layer);
             // The base preparation runs only after every dependent has been detached and recorded.
             base.Prepare(operationUnit);

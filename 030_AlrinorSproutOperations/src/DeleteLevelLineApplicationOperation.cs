@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Operations
             // Only level-measured or device points that are entities are candidates; other points
             // are left in place.
             if (technicalPoint is Model.Entity &&
-                (technicalPoint.IsLevelMeasured() || technicalPoint.PointRole == PointRole.Device))
+                (technicalPoint.IsLevelMeasured() || technicalPoint.PointRole == PointRole.LevelSetup))
             {
                 var dataSourceApp = levelLineApplication.DataSource();
                 var dataSourceTp = technicalPoint.DataSource();

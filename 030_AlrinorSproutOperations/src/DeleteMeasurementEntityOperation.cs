@@ -58,8 +58,8 @@ namespace Alrinor.Sprout.Operations
 			// since that step looks up setups, points, applications and corrections.
 			QueryCache.AppendBatchQueryTypes(new[]
 			{
-				typeof(TPSInstrumentSetup), typeof(TPSMeasurement), typeof(Point),
-				typeof(MeasureStationApplication), typeof(TPSInstrumentMeasurement), typeof(SetsOfAnglesCorrection)
+				typeof(TPSInstrumentSetup), typeof(TPSMeasurement), typeof(TechnicalPoint),
+				typeof(TPSTraverseApplication), typeof(TPSInstrumentMeasurement), typeof(TPSCorrection)
 			});
 
 			Prepare(Context, operationUnit, operationUnit.QueryCache, measurement);

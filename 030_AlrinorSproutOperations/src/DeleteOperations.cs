@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Operations
         internal DeletePanoramaOperation(DeleteContext deleteContext) : base(deleteContext)
         {
             // The assigned value can never be undone and is not recomputed when the operation is redone, therefore it is undone directly after updating it.
-            ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.UpdateAll & ~OperationLiveUpdateFlags.UndoneImmediately);
+            ModifyLiveUpdateFlags(OperationLiveUpdateFlags.None, OperationLiveUpdateFlags.UpdateAll);
             PushBack(Entity);
         }
 
@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Operations
         {
             var absPoint = Context.Fetch<AbstractPoint>(operationUnit);
             QueryCache.AppendBatchQueryTypes(
-                typeof (AbstractPoint), typeof (AbstractPoint2D), typeof (AbstractPoint3D), typeof (TechnicalPoint),
+                typeof (AbstractPoint), typeof (TechnicalPoint),
                 typeof (Measurement), typeof (Image));
             Prepare(Context, operationUnit, operationUnit.QueryCache, absPoint);
             base.Prepare(operationUnit);

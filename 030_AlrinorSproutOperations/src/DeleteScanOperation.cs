@@ -34,10 +34,7 @@ namespace Alrinor.Sprout.Operations
             // of these views are refreshed after the operation.
             this.ModifyLiveUpdateFlags(
                 OperationLiveUpdateFlags.None,
-                OperationLiveUpdateFlags.LayoutProject | OperationLiveUpdateFlags.Representations |
-                    OperationLiveUpdateFlags.BackgroundAnalysis | OperationLiveUpdateFlags.SpatialStructure |
-                    OperationLiveUpdateFlags.ProjectReports | OperationLiveUpdateFlags.ProjectSummary | 
-                    OperationLiveUpdateFlags.ProjectSize);
+                OperationLiveUpdateFlags.None);
         }
 
         #endregion

@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Operations
 
             var gnssInstrumentSetup = setup as GNSSInstrumentSetupEntity;
             // Only rover intervals follow their setup. Other occupation kinds keep their interval.
-            if (gnssInstrumentSetup != null && gnssInstrumentSetup.Interval != null && gnssInstrumentSetup.Interval.OccupationKind == OccupationKind.Rover)
+            if (gnssInstrumentSetup != null && gnssInstrumentSetup.Interval != null && gnssInstrumentSetup.Interval.OccupationKind == OccupationKind.Moving)
             {
                 DeleteGNSSIntervalOperation.Prepare(operation, operationUnit, queryCache, gnssInstrumentSetup.Interval);
             }
@@ -100,7 +100,7 @@ namespace Alrinor.Sprout.Operations
                                         where i.Owners != null && i.Owners.Count > 0
                                         select operationUnit.GetWritableClone(i))
             {
-                if (!image.RemoveOwner(setup)) continue;
+                if (!image.RemoveOwner(setup.Entity())) continue;
                 operation.AddModified(image);
             }
             // Groups already being deleted are skipped, so they are not also recorded as modified.

@@ -23,10 +23,10 @@ namespace Alrinor.Sprout.Operations
 
             // The adjustment result is looked up by identity in the operation unit. A missing or
             // empty result reference means there is nothing to delete.
-            if (traverseApplication.AdjustedResult != null && !string.IsNullOrEmpty(traverseApplication.AdjustedResult.Result)) {
+            if (traverseApplication.AdjustedTraverseResult != null && !string.IsNullOrEmpty(traverseApplication.AdjustedTraverseResult.Result)) {
                 var adjustmentResult = operationUnit
                     .Get<AdjustmentResult>()
-                    .FirstOrDefault(r => r.IsIdentical(traverseApplication.AdjustedResult.Result));
+                    .FirstOrDefault(r => r.IsIdentical(traverseApplication.AdjustedTraverseResult.Result));
 
                 if (adjustmentResult != null) {
                     operationContext.PushBack(adjustmentResult);
@@ -141,7 +141,7 @@ namespace Alrinor.Sprout.Operations
                 // An EOP-oriented setup had the traverse scale applied. Dividing by it undoes the
                 // scale, for example a clone scale of 0.9996 with a traverse scale of 0.9996
                 // returns to 1.0. A traverse scale of about 1.0 is skipped as a no-op.
-                if (clone.OrientationAzimuthSource == OrientationAzimuthSource.EOP
+                if (clone.OrientationAzimuthSource == OrientationAzimuthSource.AdjustedTraverse
                     && !MathPrecision.AlmostEqual(traverseApplication.AppliedHorizontalDistanceScale, 1.0)) {
                     clone.AppliedHorizontalDistanceScale = clone.AppliedHorizontalDistanceScale / traverseApplication.AppliedHorizontalDistanceScale;
                     modified = true;
@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Operations
                 // The setup is reset when it stood on the adjusted point or took its orientation
                 // from EOP. Both depend on the adjustment being removed.
                 if (traverseSetupResult.AdjustedPoint.IsIdentical(clone.TechnicalPoint)
-                    || clone.OrientationAzimuthSource == OrientationAzimuthSource.EOP) {
+                    || clone.OrientationAzimuthSource == OrientationAzimuthSource.AdjustedTraverse) {
                     if (stationSource != null) {
                         clone.Update(stationSource, setup.StationOrientationAzimuthSource, setup.StationOrientationAzimuth);
                     }

@@ -144,7 +144,7 @@ namespace Alrinor.Sprout.Operations
                 if (tpsSetup != null)
                 {
                     if (tpsSetup.SourceTechnicalPoint.IsAdjustedLeastSquare() ||
-                        tpsSetup.SourceOrientationAzimuthSource == OrientationAzimuthSource.Tacheometry)
+                        tpsSetup.SourceOrientationAzimuthSource == OrientationAzimuthSource.AdjustedLeastSquare)
                     {
                         // The setup is kept only if reverting succeeded and its own point
                         // survives, meaning it is persisted and not queued for deletion. Otherwise
@@ -240,8 +240,8 @@ namespace Alrinor.Sprout.Operations
                             if (!success) // delete from another point
                             {
                                 // Pick an ad hoc station of the same data source, otherwise any ad hoc station
-                                var chosenTP = currentTPAverageInsts.FirstOrDefault(tp => tp.PointRole == PointRole.AdHocStation && tp.DataSource.IsIdentical(modifiableSetup.DataSource)) ??
-                                    currentTPAverageInsts.FirstOrDefault(tp => tp.PointRole == PointRole.AdHocStation);
+                                var chosenTP = currentTPAverageInsts.FirstOrDefault(tp => tp.PointRole == PointRole.Setup && tp.DataSource.IsIdentical(modifiableSetup.DataSource)) ??
+                                    currentTPAverageInsts.FirstOrDefault(tp => tp.PointRole == PointRole.Setup);
                                 if (chosenTP != null)
                                 {
                                     modifiableSetup.TechnicalPoint = chosenTP;
@@ -270,7 +270,7 @@ namespace Alrinor.Sprout.Operations
                                 // if it comes from ref station source, we can't revert, so convert it to adhoc
                                 // => Remove the input -> Convert to Adhoc
                                 // => Input -> will switch to adhoc
-                                modifiableSetup.TechnicalPoint.PointRole = PointRole.AdHocStation;
+                                modifiableSetup.TechnicalPoint.PointRole = PointRole.Setup;
 
                                 var gnssInstrumentSetupEntity = modifiableSetup as GNSSInstrumentSetupEntity;
                                 if (gnssInstrumentSetupEntity?.SourcePosition != null)
@@ -568,7 +568,7 @@ namespace Alrinor.Sprout.Operations
             // These types are registered before the cache is queried below. The image, surface,
             // group, stakeout and level lookups depend on them.
             QueryCache.AppendBatchQueryTypes(typeof(Image), typeof(Surface), typeof(ImageGroup),
-                                             typeof(StakeoutPointApplication),
+                                             typeof(StakeoutApplication),
                                              typeof(LevelLineApplication), typeof(LevelMeasureApplication));
 
             Prepare(Context, operationUnit, operationUnit.QueryCache, technicalPoint, null, null, DeleteIfSourcedBySetup);

@@ -134,7 +134,7 @@ namespace Alrinor.Sprout.Operations
             var position = technicalPoint.Position;
             if (position == null)
             {
-                throw new ArgumentException($"Technical '{technicalPoint.Type}' point {technicalPoint.Number} position is null", nameof(technicalPoint));
+                throw new ArgumentException($"Technical '{technicalPoint.PointRole}' point {technicalPoint.PointId()} position is null", nameof(technicalPoint));
             }
 
             if (helmertXYH == null)
@@ -246,7 +246,7 @@ namespace Alrinor.Sprout.Operations
             IPosition position = new Position(technicalPoint.Position);
             if (position == null)
             {
-                throw new ArgumentException($"Technical '{technicalPoint.Type}' point {technicalPoint.Number} position is null", nameof(technicalPoint));
+                throw new ArgumentException($"Technical '{technicalPoint.PointRole}' point {technicalPoint.PointId()} position is null", nameof(technicalPoint));
             }
 
             if (positionDifference == null)
@@ -309,7 +309,7 @@ namespace Alrinor.Sprout.Operations
 
             if (technicalPoint.Position == null)
             {
-                throw new ArgumentException($"Technical '{technicalPoint.Type}' point {technicalPoint.Number} position is null", nameof(technicalPoint));
+                throw new ArgumentException($"Technical '{technicalPoint.PointRole}' point {technicalPoint.PointId()} position is null", nameof(technicalPoint));
             }
 
             if (helmertXYH == null)

@@ -83,9 +83,7 @@ namespace Alrinor.Sprout.Operations
         {
             get
             {
-                return OperationLiveUpdateFlags.Database | OperationLiveUpdateFlags.DrawingView |
-                       OperationLiveUpdateFlags.NetworkView | OperationLiveUpdateFlags.ResultView |
-                       OperationLiveUpdateFlags.ImageView | OperationLiveUpdateFlags.PointCloudView;
+                return OperationLiveUpdateFlags.UpdateLevelLineApplications | OperationLiveUpdateFlags.UpdateAveragedPoints;
             }
         }
 
@@ -114,8 +112,8 @@ namespace Alrinor.Sprout.Operations
             var levelLineApplication = writableJoinLevelLines.FirstOrDefault();
 
             //ensure method allows a join
-            if (levelLineApplication == null || levelLineApplication.Method == LevelMethod.None ||
-                levelLineApplication.Method == LevelMethod.Fingerscan)
+            if (levelLineApplication == null || levelLineApplication.Method == LevelMethod.Unknown ||
+                levelLineApplication.Method == LevelMethod.MeasureOnly)
             {
                 Logger.Error("Join is not possible when method is Fingerscan", levelLineApplication);
                 throw new InvalidOperationException("Join is not possible when method is Fingerscan");
@@ -187,13 +185,13 @@ namespace Alrinor.Sprout.Operations
                     operationUnit.TransformationSetProvider.ToLocalGrid(levelLineApplication.EndPoint.DataSource, levelLineApplication.EndPoint.Position));
 
                 // The return value is not checked, so the balance method below is recorded as
-                // Closed even if the calculation fails.
-                lla.TryCalculate(LevelLineBalanceMethod.Closed);
+                // Equally even if the calculation fails.
+                lla.TryCalculate(LevelLineBalanceMethod.Equally);
 
                 var result = levelLineApplication.Result;
                 if (result != null)
                 {
-                    result.UsedBalanceMethod = LevelLineBalanceMethod.Closed;
+                    result.UsedBalanceMethod = LevelLineBalanceMethod.Equally;
                 }
 
                 // The receiver is written before the merged lines are removed, and both go through

@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Operations
             // any comparison.
             double focalLength = double.NaN, pixelSize = double.NaN, yPixelScale = 1;
             Vector2D primaryPoint = Vector2D.NaN;
-            CameraDistortionModel cameraDistortionModel = CameraDistortionModel.ShibataFujita;
+            CameraDistortionModel cameraDistortionModel = CameraDistortionModel.Unknown;
             IInteriorOrientation interiorOrientation = null;
             for (int ii = 0; ii < imageList.Count; ii++)
             {

@@ -5,6 +5,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace.Cache;
 using NLog;
+using Resources = Alrinor.Sprout.Operations.Properties.Resources;
 
 namespace Alrinor.Sprout.Operations
 {

@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Operations
 			{
 				if (newValue.Vertical == null)
 				{
-					IShape shape = oldValue.Alignment3D?.Shape;
+					Alrinor.Sprout.Geometry.Contracts.ICurve shape = oldValue.Alignment3D?.Shape;
 					if (shape != null)
 					{
 						// A missing profile is recovered from the old 3D shape at the old start,
@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Operations
 					if (newValue.Horizontal == null)
 					{
 						// A missing plan is likewise recovered from the old 3D shape.
-						IShape shape2 = oldValue.Alignment3D?.Shape;
+						Alrinor.Sprout.Geometry.Contracts.ICurve shape2 = oldValue.Alignment3D?.Shape;
 						if (shape2 != null)
 						{
 							newValue.Horizontal = InfrastructureBuilder.CreateHorizontalAlignment(shape2);

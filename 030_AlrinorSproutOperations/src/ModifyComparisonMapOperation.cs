@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Operations
 
         public override OperationLiveUpdateFlags LiveUpdateFlags
         {
-            get { return OperationLiveUpdateFlags.LiveUpdateNone; }
+            get { return OperationLiveUpdateFlags.None; }
         }
 
         internal override bool PermitModifiedPropertyOperation(ModifiedProperty modifiedProperty)
@@ -92,7 +92,7 @@ namespace Alrinor.Sprout.Operations
                 throw new InvalidOperationException("Internal Error: References have been changed");
 
             // These tolerance checks apply only when contour calculation is requested.
-            if ((NewValue.CalculationOptions & ComparisonMapCalculationOptions.ContourCalculation) > 0)
+            if ((NewValue.CalculationOptions & ComparisonMapCalculationOptions.Tolerance) > 0)
             {
                 if (double.IsNaN(NewValue.MaxCutTolerance))
                     throw new InvalidOperationException("Can not calculate contours for comparison map with infinite cut and fill tolerances.");
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Operations
             var visualizationPropertiesChanged = colorModeChanged | colorRampsChanged;
             // A ramp or mode change only affects the cut/fill stops when the active mode is
             // CutFill. Any tolerance change also forces a rebuild.
-            var cutFillColorsChanged = NewValue.ColorMode == ColorMode.CutFill & visualizationPropertiesChanged;
+            var cutFillColorsChanged = NewValue.ColorMode == ColorMode.CutFillMapTolerance & visualizationPropertiesChanged;
 
             if (tolerancesChanged | cutFillColorsChanged)
             {
@@ -131,11 +131,11 @@ namespace Alrinor.Sprout.Operations
                 // The ramp is rebuilt only when the cut/fill entry has exactly three stops (fill,
                 // zero, cut). Any other ramp is left as it is, and no ramp change is recorded
                 // here.
-                if (colorRamps != null && colorRamps.TryGetValue(ColorMode.CutFill, out newRamp) && newRamp != null && newRamp.Count == 3)
+                if (colorRamps != null && colorRamps.TryGetValue(ColorMode.CutFillMapTolerance, out newRamp) && newRamp != null && newRamp.Count == 3)
                 {
                     ColorRamp tempRamp = new ColorRamp();
                     AlrinorColorRampItem colorRampItem = newRamp[0];
-                    if (NewValue.ColorDistributionKind == ColorDistributionKind.Gradual)
+                    if (NewValue.ColorDistributionKind == ColorDistributionKind.Continuous)
                     {
                         // A zero fill tolerance is nudged one epsilon below zero so the fill stop
                         // never sits on the same position as the middle stop at 0. For example,
@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Operations
                     }
                     // This replaces the cut/fill entry inside NewValue's own dictionary and then
                     // records the whole dictionary as modified.
-                    NewValue.ColorRamps[ColorMode.CutFill] = tempRamp;
+                    NewValue.ColorRamps[ColorMode.CutFillMapTolerance] = tempRamp;
                     AddOrUpdateModifiedProperty<IComparisonMap, IDictionary<ColorMode, ColorRamp>>(
                         comparisonMap => comparisonMap.ColorRamps, OldValue.ColorRamps, NewValue.ColorRamps);
                     // The rebuilt ramp counts as a ramp change, so the histogram is recalculated
@@ -186,12 +186,12 @@ namespace Alrinor.Sprout.Operations
                     // is matched by its kind and by the old tolerance level.
                     if (tolerancesChanged)
                     {
-                        var fillContour = NewValue.Contours.FirstOrDefault(c => c.ContourKind == ExtContourKind.FillTolerance &&
+                        var fillContour = NewValue.Contours.FirstOrDefault(c => c.ContourKind == ExtContourKind.FillContour &&
                             MathPrecision.AlmostEqual(c.Level, OldValue.MaxFillTolerance));
                         if (fillContour != null)
                             fillContour.Level = NewValue.MaxFillTolerance;
 
-                        var cutContour = NewValue.Contours.FirstOrDefault(c => c.ContourKind == ExtContourKind.CutTolerance &&
+                        var cutContour = NewValue.Contours.FirstOrDefault(c => c.ContourKind == ExtContourKind.CutContour &&
                             MathPrecision.AlmostEqual(c.Level, OldValue.MaxCutTolerance));
                         if (cutContour != null)
                             cutContour.Level = NewValue.MaxCutTolerance;
@@ -261,13 +261,13 @@ namespace Alrinor.Sprout.Operations
 
             // A tolerance change moves the cut/fill stops, so the colours must be refreshed even
             // when the visualization settings are unchanged.
-            if (visualizationPropertiesChanged || (tolerancesChanged && NewValue.ColorMode == ColorMode.CutFill))
+            if (visualizationPropertiesChanged || (tolerancesChanged && NewValue.ColorMode == ColorMode.CutFillMapTolerance))
             {
                 var pointCloud = ((IFeature)NewValue).Shape as PointCloud;
                 if (pointCloud != null)
                 {
                     ((PointCloudColorSchema)pointCloud.ColorSchema).ColorMode =
-                        (NewValue.ColorDistributionKind == ColorDistributionKind.Gradual) ? PointCloudColorMode.ColorPosition : PointCloudColorMode.Snr;
+                        (NewValue.ColorDistributionKind == ColorDistributionKind.Continuous) ? PointCloudColorMode.Intensity : PointCloudColorMode.Snr;
 
                     ColorRamp colorRamp = null;
                     IDictionary<ColorMode, ColorRamp> colorRamps = NewValue.ColorRamps;

@@ -103,12 +103,12 @@ namespace Alrinor.Sprout.Operations
                 {
                     // Only the boundary contours that still sit at the old limits follow the new
                     // limits; a contour the user has moved elsewhere is left at its level.
-                    IContour local1 = NewValue.Contours.FirstOrDefault(c => (c.ContourKind == ContourKind.Minimum) && MathPrecision.AlmostEqual(c.Level, OldValue.MaxFillTolerance));
+                    IContour local1 = NewValue.Contours.FirstOrDefault(c => (c.ContourKind == ContourKind.FillContour) && MathPrecision.AlmostEqual(c.Level, OldValue.MaxFillTolerance));
                     if (local1 != null)
                     {
                         local1.Level = NewValue.MaxFillTolerance;
                     }
-                    IContour local2 = NewValue.Contours.FirstOrDefault(c => (c.ContourKind == ContourKind.Maximum) && MathPrecision.AlmostEqual(c.Level, OldValue.MaxCutTolerance));
+                    IContour local2 = NewValue.Contours.FirstOrDefault(c => (c.ContourKind == ContourKind.CutContour) && MathPrecision.AlmostEqual(c.Level, OldValue.MaxCutTolerance));
                     if (local2 != null)
                     {
                         local2.Level = NewValue.MaxCutTolerance;

@@ -200,7 +200,7 @@ namespace Alrinor.Sprout.Operations
                 // A null position means the source could not be moved into WGS84 Cartesian, so no
                 // height shift can be placed.
                 if (sourcePosition == null)
-                    throw new OperationException((String)OldValue.Source.Id);
+                    throw new OperationException(OldValue.Source.Id());
 
                 // For example, a source height going from 1.50 to 1.80 gives 0.30. Heights that
                 // are unavailable read as NaN, and the subtraction passes the NaN on.
@@ -253,7 +253,7 @@ namespace Alrinor.Sprout.Operations
                         CoordinateReferenceSystem.WGS84Cartesian,
                         false);
                     if (targetPosition == null)
-                        throw new OperationException((String)OldValue.Source.Id);
+                        throw new OperationException(OldValue.Source.Id());
 
                     PositionDifference targetPositionDifference =
                         PositionDifference.FromDeltaHeightWGS84Cartesian(targetPosition,
@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Operations
                     CoordinateReferenceSystem.WGS84Cartesian,
                     false);
                 if (newSourcePosition == null)
-                    throw new OperationException((String)OldValue.Source.Id);
+                    throw new OperationException(OldValue.Source.Id());
 
                 Double OutDX = NewValue.DX;
                 Double OutDY = NewValue.DY;
@@ -324,7 +324,7 @@ namespace Alrinor.Sprout.Operations
             // Outside the fully antenna-referenced path, an antenna-height shift has no vector to
             // carry it, so the operation fails instead of dropping the shift.
             if (!shiftAndRotateSetup.Shift.IsUndefinedOrZero())
-                throw new OperationException((String)OldValue.Source.Id);
+                throw new OperationException(OldValue.Source.Id());
 
             // The station difference is applied only here, on the non-vector path. On the vector
             // path it is left stored but not added.

@@ -198,7 +198,7 @@ namespace Alrinor.Sprout.Operations
             // adjusted consistently.
             if (!this.baselineDifference.IsUndefinedOrZero())
             {
-                if (this.OldValue.PositionReferenceKind != PositionReferenceKind.Baseline || this.NewValue.PositionReferenceKind != PositionReferenceKind.Baseline)
+                if (this.OldValue.PositionReferenceKind != PositionReferenceKind.AntennaReferencePoint || this.NewValue.PositionReferenceKind != PositionReferenceKind.AntennaReferencePoint)
                 {
                     throw new OperationException("The position of the GNSS instrument setup is not referenced by a baseline.");
                 }
@@ -208,7 +208,7 @@ namespace Alrinor.Sprout.Operations
                     IGNSSInstrumentSetup targetSetup = baseline.TargetGNSSInstrumentSetup();
                     // Each outgoing baseline is checked before any clone is written, so an
                     // unshiftable baseline aborts the operation before it is touched.
-                    if (targetSetup == null || targetSetup.PositionReferenceKind != PositionReferenceKind.Baseline
+                    if (targetSetup == null || targetSetup.PositionReferenceKind != PositionReferenceKind.AntennaReferencePoint
                         || double.IsNaN(baseline.DX) || double.IsNaN(baseline.DY) || double.IsNaN(baseline.DZ))
                     {
                         throw new OperationException("The baseline cannot be shifted.");
@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Operations
                                 continue;
                             }
 
-                            Position targetPosition = new Position(CoordinateReferenceSystem.WGS84Cartesian, sourcePosition.X + modifiedTargetBaseline.DX, sourcePosition.Y + modifiedTargetBaseline.DY, sourcePosition.Z + modifiedTargetBaseline.DZ, DimensionKind.ThreeD);
+                            Position targetPosition = new Position(CoordinateReferenceSystem.WGS84Cartesian, sourcePosition.X + modifiedTargetBaseline.DX, sourcePosition.Y + modifiedTargetBaseline.DY, sourcePosition.Z + modifiedTargetBaseline.DZ, DimensionKind.XYZ);
 
                             PositionDifference difference;
                             if (!OperationMath.ComputePositionDifference(CoordinateReferenceSystem.WGS84Cartesian, u.TransformationSetProvider, targetSetup.TechnicalPoint, ((IGroupable)targetSetup.TechnicalPoint).DataSource, targetPosition, out difference))
@@ -273,7 +273,8 @@ namespace Alrinor.Sprout.Operations
 
                             ShiftAndRotateSetup shift = new ShiftAndRotateSetup();
                             shift.Shift = difference;
-                            TreeNode<ActorNode> shiftRoot = a.Root.AddChild(new TreeNode<ActorNode>(new ActorNode(shift)));
+                            TreeNode<ActorNode> shiftRoot = new TreeNode<ActorNode>(new ActorNode(shift));
+                            a.Root.AddChild(shiftRoot);
                             ActorTreeBuilder.BuildForTechnicalPoint(builderContext, shiftRoot, targetTechnicalPoint);
                         }
                     });
@@ -320,7 +321,8 @@ namespace Alrinor.Sprout.Operations
                             // measured antenna position stays fixed while the height under it
                             // changes.
                             shift.Shift = -this.baselineDifference;
-                            TreeNode<ActorNode> shiftRoot = a.Root.AddChild(new TreeNode<ActorNode>(new ActorNode(shift)));
+                            TreeNode<ActorNode> shiftRoot = new TreeNode<ActorNode>(new ActorNode(shift));
+                            a.Root.AddChild(shiftRoot);
 
                             IGNSSPppMeasurementInfo info = modifiedTechnicalPoint.GNSSPppMeasurementInfo;
                             // The antenna parameters are copied so the PPP measurement info stays
@@ -443,7 +445,7 @@ namespace Alrinor.Sprout.Operations
         protected override void Reset(OperationUnit operationUnit)
         {
             base.Reset(operationUnit);
-            ((QueryCache)this.QueryCache).AppendBatchQueryTypes(typeof(Setup), typeof(TechnicalPoint), typeof(GNSSMeasurement), typeof(DigitalLevelingMeasurement));
+            ((QueryCache)this.QueryCache).AppendBatchQueryTypes(typeof(Setup), typeof(TechnicalPoint), typeof(GNSSMeasurement), typeof(Alrinor.Sprout.Dom.Level.LevelMeasurement));
         }
 
         private static bool ComputePositionDifference(OperationUnit operationUnit, IQueryCache queryCache, ISetup startSetup, ISetup endSetup, out PositionDifference positionDifference)

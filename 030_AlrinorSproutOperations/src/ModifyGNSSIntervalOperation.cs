@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Operations
                         // convert measurement to a point in the WGS84 cartesian space
                         Position newPosition = new Position(
                             CoordinateReferenceSystem.WGS84Cartesian, 
-                                position.X + measurement.DX, position.Y + measurement.DY, position.Z + measurement.DZ, DimensionKind.ThreeD);
+                                position.X + measurement.DX, position.Y + measurement.DY, position.Z + measurement.DZ, DimensionKind.XYZ);
 
                         // convert position to WGS84 ellipsoidal
                         if (!newPosition.ConvertWGS84CartesianToEllipsoidal())
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Operations
                         // vector, which this operation does not change.
                         Position targetPosition = new Position(
                             CoordinateReferenceSystem.WGS84Cartesian,
-                                sourcePosition.X + baseline.DX, sourcePosition.Y + baseline.DY, sourcePosition.Z + baseline.DZ, DimensionKind.ThreeD);
+                                sourcePosition.X + baseline.DX, sourcePosition.Y + baseline.DY, sourcePosition.Z + baseline.DZ, DimensionKind.XYZ);
 
                         var targetPoint = operationUnit.GetWritableClone(baseline.TargetTechnicalPoint());
                         targetPoint.Position = targetPosition;
@@ -166,8 +166,8 @@ namespace Alrinor.Sprout.Operations
         protected override void Reset(OperationUnit operationUnit)
         {
             // These types are registered for batch querying before the base reset runs, because
-            // the chain, coordinate system and measurement lookups in Execute rely on them.
-            QueryCache.AppendBatchQueryTypes(typeof(GNSSChain), typeof(CoordinateSystem), typeof(MeasurementEntity));
+            // the chain, transformation set and measurement lookups in Execute rely on them.
+            QueryCache.AppendBatchQueryTypes(typeof(GNSSChain), typeof(Alrinor.Sprout.Dom.CoordinateSystems.TransformationSet), typeof(MeasurementEntity));
             base.Reset(operationUnit);
         }
     }

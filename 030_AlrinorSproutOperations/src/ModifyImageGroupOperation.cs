@@ -91,12 +91,12 @@ namespace Alrinor.Sprout.Operations
                         operationUnit.OperationUnitProvider,
                         operationUnit.TransformationSetProvider,
                         imagingSettings.Value.MaxAccuracy3D,
-                        RemotePointCalculationMode.LinearHeight));
+                        RemotePointCalculationMode.Default));
 
                 try
                 {
-                    // One accuracy value is passed by reference through every TryCalculate call in
-                    // this loop, so later calculations see what earlier ones left in it.
+                    // One accuracy variable receives the result of every TryCalculate call in
+                    // this loop.
                     double accuracy = 0;
                     foreach (var pair in newStereoPairs)
                     {
@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Operations
                                     // calculation, so the shared remote point instance always
                                     // works against NewValue and the current query cache.
                                     remotePoint.Value.SetImageGroup(NewValue, QueryCache);
-                                    remotePoint.Value.TryCalculate(pair.Value, ref accuracy);
+                                    remotePoint.Value.TryCalculate(pair.Value, out accuracy);
                                 }
                                 else
                                 {

@@ -6,6 +6,7 @@ using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using NLog;
+using Resources = Alrinor.Sprout.Operations.Properties.Resources;
 
 namespace Alrinor.Sprout.Operations
 {
@@ -194,7 +195,7 @@ namespace Alrinor.Sprout.Operations
                 existingAveraged.TryAdd(abstractPoint, existingAveragingTechnicalPoint);
 
             if (averagingContributors != null)
-                existingAveragingContributors.AddRange(abstractPoint, _ => averagingContributors, averagingContributors);
+                existingAveragingContributors.GetOrAdd(abstractPoint, _ => averagingContributors).AddRange(averagingContributors);
         }
 
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();

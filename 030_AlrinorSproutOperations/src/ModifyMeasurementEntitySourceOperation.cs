@@ -1,4 +1,5 @@
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using System;
 
@@ -12,6 +13,12 @@ namespace Alrinor.Sprout.Operations
         /// </summary>
         [NonSerialized]
         private ShiftTechnicalPointActor actor;
+
+        public ModifyMeasurementEntitySourceOperation(string entityId, ModifiedProperty modifiedProperty, OperationContext operationContext)
+            : base(entityId, modifiedProperty, operationContext)
+        {
+            Initialize();
+        }
 
         /// <inheritdoc />
         protected override void Finalize(OperationUnit operationUnit)
@@ -34,14 +41,13 @@ namespace Alrinor.Sprout.Operations
         protected override void Reset(OperationUnit operationUnit)
         {
             base.Reset(operationUnit);
-            // The measurement, setup, sensor position and category types are queued for batch
+            // The measurement, setup and point types are queued for batch
             // querying after the base reset.
             QueryCache.AppendBatchQueryTypes(new Type[]
             {
                 typeof(IMeasurement),
-                typeof(Setup),
-                typeof(SensorPosition),
-                typeof(MeasurementCategory)
+                typeof(SetupEntity),
+                typeof(TechnicalPoint)
             });
         }
 

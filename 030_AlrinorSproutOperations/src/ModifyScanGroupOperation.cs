@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Operations
         /// </summary>
         public override OperationLiveUpdateFlags LiveUpdateFlags
         {
-            get { return OperationLiveUpdateFlags.NoUpdate; }
+            get { return OperationLiveUpdateFlags.None; }
         }
 
         internal override bool PermitModifiedPropertyOperation(ModifiedProperty modifiedProperty)

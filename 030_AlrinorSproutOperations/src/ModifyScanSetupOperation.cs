@@ -28,6 +28,11 @@ namespace Alrinor.Sprout.Operations
         [NonSerialized]
         private ShiftAndRotateSetup shiftAndRotateSetup;
 
+        public ModifyScanSetupOperation(string entityId, ModifiedProperty modifiedProperty, OperationContext operationContext)
+            : base(entityId, modifiedProperty, operationContext)
+        {
+        }
+
         protected override void Execute(OperationUnit operationUnit)
         {
             // When an inner operation is wrapped, every phase is handed to it and this class
@@ -78,9 +83,9 @@ namespace Alrinor.Sprout.Operations
         protected override void Reset(OperationUnit operationUnit)
         {
             base.Reset(operationUnit);
-            // Scan and TLI parameter set are queued for batch queries so that the scan lookup
+            // Scans are queued for batch queries so that the scan lookup
             // during Prepare is served from the cache.
-            QueryCache.AppendBatchQueryTypes(typeof(Scan), typeof(TliParameterSet));
+            QueryCache.AppendBatchQueryTypes(typeof(Scan));
             inner?.DoReset(operationUnit);
         }
 

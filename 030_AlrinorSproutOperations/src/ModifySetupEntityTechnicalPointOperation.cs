@@ -10,6 +10,7 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using NLog;
+using Strings = Alrinor.Sprout.Operations.Properties.Resources;
 
 namespace Alrinor.Sprout.Operations
 {
@@ -71,12 +72,11 @@ namespace Alrinor.Sprout.Operations
         {
             base.Reset(operationUnit);
 
-            // Batches loading of the transformation, offset and point types the shift actor reads.
+            // Batches loading of the transformation, setup and point types the shift actor reads.
             QueryCache.AppendBatchQueryTypes(new[] {
-                typeof(CoordinateTransformation),
-                typeof(CoordinateTransformationSet),
-                typeof(OrientationOffset),
-                typeof(ScaleOffset),
+                typeof(Alrinor.Sprout.Dom.CoordinateSystems.Transformations.Transformation),
+                typeof(Alrinor.Sprout.Dom.CoordinateSystems.TransformationSet),
+                typeof(SetupEntity),
                 typeof(TechnicalPoint)
             });
         }

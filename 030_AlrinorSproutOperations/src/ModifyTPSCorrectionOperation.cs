@@ -135,9 +135,9 @@ namespace Alrinor.Sprout.Operations
         {
             base.Reset(operationUnit);
 
-            // Measurements, setups, blocks and shift-and-rotate entities are batch-queried, since
+            // Measurements and setups are batch-queried, since
             // both Execute and the affected-entity walk read them from the cache.
-            this.QueryCache.AppendBatchQueryTypes(typeof(TPSMeasurement), typeof(SetupSurveyData), typeof(MeasurementBlock), typeof(StaircaseSetupSurveyData), typeof(ShiftAndRotate));
+            this.QueryCache.AppendBatchQueryTypes(typeof(TPSMeasurement), typeof(TPSInstrumentSetup));
         }
 
         /// <summary>
@@ -222,7 +222,8 @@ namespace Alrinor.Sprout.Operations
                         continue;
                     }
 
-                    var node = actor.Root.AddChild(new TreeNode<ActorNode>(new ActorNode(shiftAndRotateSetup)));
+                    var node = new TreeNode<ActorNode>(new ActorNode(shiftAndRotateSetup));
+                    actor.Root.AddChild(node);
                     ActorTreeBuilder.BuildForTechnicalPoint(builderContext, node, technicalPoint);
                 };
             }
@@ -233,7 +234,7 @@ namespace Alrinor.Sprout.Operations
         {
             // There is no separately modified source measurement; affected targets come only from
             // EstablishAffectedEntities.
-            this.actor = new ShiftMeasurementTargetActor(this.Context, newModifiedShiftMeasurementSource: (operationUnit) => null, establishAffectedEntities: this.EstablishAffectedEntities);
+            this.actor = new ShiftMeasurementTargetActor(this.Context, establishShiftAndRotateSetup: (operationUnit) => null, establishAffectedEntities: this.EstablishAffectedEntities);
         }
 
         private bool TryUpdate(ITPSMeasurement tpsMeasurement, bool isAtmosphericPPMModified, double oldScale, double newScale, out double slopeDistance, out double horizontalDistance, out double verticalDistance)

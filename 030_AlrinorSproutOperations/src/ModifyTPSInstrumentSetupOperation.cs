@@ -13,6 +13,7 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using NLog;
+using Resources = Alrinor.Sprout.Operations.Properties.Resources;
 
 namespace Alrinor.Sprout.Operations
 {
@@ -71,12 +72,12 @@ namespace Alrinor.Sprout.Operations
             {
                 var method = NewValue.SetupApplicationMethod();
                 var options = NewValue.SetupApplicationCalculationOptions();
-                if (method == TPSSetupMethod.None || method == TPSSetupMethod.ApplyCoordinates || method == TPSSetupMethod.ApplyCoordinatesAndOrientation)
+                if (method == TPSSetupMethod.Unknown || method == TPSSetupMethod.Known || method == TPSSetupMethod.KnownBacksight)
                     return true;
-                if (method != TPSSetupMethod.StationSetupComputation)
+                if (method != TPSSetupMethod.Resection)
                     return false;
 
-                return (options & (SetupCalculationOptions.HasStationadjustment | SetupCalculationOptions.HasOrientationadjustment)) == 0;
+                return (options & (SetupCalculationOptions.Position | SetupCalculationOptions.Orientation)) == 0;
             }
         }
 
@@ -264,7 +265,7 @@ namespace Alrinor.Sprout.Operations
                     if (!discardMeasureForesight)
                     {
                         var method = NewValue.SetupApplicationMethod();
-                        discardMeasureForesight = method != TPSSetupMethod.ApplyCoordinatesAndOrientation && method != TPSSetupMethod.ApplyCoordinates;
+                        discardMeasureForesight = method != TPSSetupMethod.KnownBacksight && method != TPSSetupMethod.Known;
                     }
 
                     if (discardMeasureForesight)
@@ -329,7 +330,7 @@ namespace Alrinor.Sprout.Operations
                         // back to the measured target. Scale sources pointing at it are cleared.
                         observations.Where(o => o.TargetSource.IsIdentical(target)).ForEach(o =>
                         {
-                            if (o.TargetSource.PointRole != PointRole.ReducedTarget)
+                            if (o.TargetSource.PointRole != PointRole.TPSMeasuredReduced)
                                 return;
                             o.RevertToMeasuredTarget();
                             revertToMeasuredTargetCount++;
@@ -345,7 +346,7 @@ namespace Alrinor.Sprout.Operations
 
                 // Clones of the setup made while deleting must already carry the edited
                 // properties.
-                operationUnit.CloningContext.AddOrUpdate(NewValue, obj =>
+                operationUnit.CloningContext.CloneMap.AddOrUpdate(NewValue, NewValue, (key, obj) =>
                 {
                     foreach (var modifiedProperty in Context.ModifiedProperties)
                         modifiedProperty.Property.Update(obj, modifiedProperty.NewValue);
@@ -486,7 +487,7 @@ namespace Alrinor.Sprout.Operations
 
                 if (ApplyDeltaInstrumentHeight)
                     shiftAndRotateSetup.Add(PositionDifference.FromDeltaHeight(shiftAndRotateSetup.DeltaInstrumentHeight));
-                else if (NewValue.SetupApplicationMethod() == TPSSetupMethod.None || shiftAndRotateSetup.Shift == null ||
+                else if (NewValue.SetupApplicationMethod() == TPSSetupMethod.Unknown || shiftAndRotateSetup.Shift == null ||
                          !(MathPrecision.AlmostZero(shiftAndRotateSetup.Shift.HeightDifference - OldValue.InstrumentHeight + NewValue.InstrumentHeight) || setupApplicationModified))
                 {
                     var point = NewValue.TechnicalPoint.Position;

@@ -101,15 +101,15 @@ namespace Alrinor.Sprout.Operations
 					if
 					(
 						(
-							newTarget.TechnicalPoint.PointRole == PointRole.PrismReflector ||
-							newTarget.TechnicalPoint.PointRole == PointRole.Reflectorless
+							newTarget.TechnicalPoint.PointRole == PointRole.TPSMeasuredReflector ||
+							newTarget.TechnicalPoint.PointRole == PointRole.TPSMeasuredReflectorless
 						) &&
 						!TPSReflectorComparer.Instance.Equals(oldTarget.Reflector, newTarget.Reflector)
 					)
 					{
 						newTarget.TechnicalPoint = operationUnit.GetWritableClone(newTarget.TechnicalPoint);
 
-						newTarget.TechnicalPoint.PointRole = TPSReflectorComparer.Instance.Equals(newTarget.Reflector, TPSReflector.Reflectorless) ? PointRole.Reflectorless : PointRole.PrismReflector;
+						newTarget.TechnicalPoint.PointRole = TPSReflectorComparer.Instance.Equals(newTarget.Reflector, TPSReflector.Reflectorless) ? PointRole.TPSMeasuredReflectorless : PointRole.TPSMeasuredReflector;
 					}
 				}
 			}
@@ -177,7 +177,7 @@ namespace Alrinor.Sprout.Operations
 				{
 					var oldSetup = (SetupEntity)operationUnit.GetWritableClone(OldValue.Source);
 
-					((ITPSSetupApplication)oldSetup.SetupApplication()).SetupMethod = TPSSetupMethod.ManualOrZeroSetup;
+					((ITPSSetupApplication)oldSetup.SetupApplication()).SetupMethod = TPSSetupMethod.Manual;
 
 					oldSetup.SetupApplicationObservations().RemoveWhere(so => so.Measurement.IsIdentical(OldValue));
 
@@ -228,10 +228,8 @@ namespace Alrinor.Sprout.Operations
 
 			QueryCache.AppendBatchQueryTypes
 			(
-				typeof(PointFixPoint),
-				typeof(LineFixPoint),
-				typeof(AdvancedFixPoint),
-				typeof(ReferenceLine)
+				typeof(TechnicalPoint),
+				typeof(AbstractPoint)
 			);
 
 			// Measurement types are batch-queried only when the setup has foresight results that
@@ -240,12 +238,8 @@ namespace Alrinor.Sprout.Operations
 			{
 				QueryCache.AppendBatchQueryTypes
 				(
-					typeof(DistanceMeasurement),
-					typeof(DirectionMeasurement),
-					typeof(DiagonalMeasurement),
-					typeof(VerticalAngleMeasurement),
-					typeof(TPSReducedMeasurement),
-					typeof(ForesightMeasurement)
+					typeof(TPSInstrumentMeasurement),
+					typeof(TPSReducedMeasurement)
 				);
 			}
 		}

@@ -52,9 +52,8 @@ namespace Alrinor.Sprout.Operations
             // can read them from QueryCache.
             QueryCache.AppendBatchQueryTypes(
                 typeof(TPSMeasurement),
-                typeof(TPSRoundMeasurement),
-                typeof(TPSSideMeasurement),
-                typeof(TPSPositionMeasurement));
+                typeof(TPSInstrumentMeasurement),
+                typeof(TPSReducedMeasurement));
         }
 
         private void EstablishAffectedEntities([NotNull] OperationUnit operationUnit, [NotNull] Actor actor)
@@ -131,8 +130,8 @@ namespace Alrinor.Sprout.Operations
                             Shift = shift
                         };
 
-                var horizontalDistanceNode = actor.Root.AddChild(
-                    new TreeNode<ActorNode>(new ActorNode(shiftAndRotateSetup)));
+                var horizontalDistanceNode = new TreeNode<ActorNode>(new ActorNode(shiftAndRotateSetup));
+                actor.Root.AddChild(horizontalDistanceNode);
 
                 ActorTreeBuilder.BuildForTechnicalPoint(
                     context, horizontalDistanceNode, technicalPoint);

@@ -17,6 +17,17 @@ namespace Alrinor.Sprout.Operations
     [Serializable]
     public sealed class ModifyTPSTraverseApplicationAdjustmentOperation : ModifyTPSTraverseApplicationOperation
     {
+        /// <summary>
+        /// Modifies the application from its old to its new state and stores the new adjustment result with it.
+        /// </summary>
+        public ModifyTPSTraverseApplicationAdjustmentOperation(ITPSTraverseApplication oldValue, ITPSTraverseApplication newValue,
+            AdjustmentResult adjustmentResult, AdjustmentKernelResult adjustmentKernelResult)
+            : base(new ModifiedType(typeof(ITPSTraverseApplication), oldValue, newValue), new OperationContext(oldValue.Entity()))
+        {
+            this.newAdjustmentResult = adjustmentResult;
+            this.newAdjustmentKernelResult = adjustmentKernelResult;
+        }
+
         #region Properties
         /// <summary>
         /// Gets the type of the log entry.
@@ -77,11 +88,11 @@ namespace Alrinor.Sprout.Operations
             operationUnit.Put(newAdjustmentResult, false);
 
             // Cleanup potential old adjustment results
-            if (!String.IsNullOrEmpty(OldValue.AdjustedResult?.Result))
+            if (!String.IsNullOrEmpty(OldValue.AdjustedTraverseResult?.Result))
             {
                 // The previous result is removed by its id so results of replaced adjustments do
                 // not accumulate.
-                operationUnit.Remove(typeof(AdjustmentResult), OldValue.AdjustedResult.Result);
+                operationUnit.Remove(typeof(AdjustmentResult), OldValue.AdjustedTraverseResult.Result);
             }
 
             NewValue.Result = null;
@@ -89,7 +100,7 @@ namespace Alrinor.Sprout.Operations
             // Update the value of the adjusted result ID in the TPS traverse application
             ITPSTraverseApplication updatedApplication = NewValue;
             // The application now references the newly stored result by its id.
-            updatedApplication.AdjustedResult = new AdjustedTPSTraverseResult { Result = newAdjustmentResult.Id };
+            updatedApplication.AdjustedTraverseResult = new AdjustedTPSTraverseResult { Result = newAdjustmentResult.Id };
             operationUnit.Update(updatedApplication.Entity());
         }
         #endregion Protected methods

@@ -58,24 +58,24 @@ namespace Alrinor.Sprout.Operations
 
             // the result might turn into a non-writable zero result object
             // therefore we need to remove it
-            if (OldValue.AdjustedResult != null && 
-                !String.IsNullOrEmpty(OldValue.AdjustedResult.Result))
+            if (OldValue.AdjustedTraverseResult != null && 
+                !String.IsNullOrEmpty(OldValue.AdjustedTraverseResult.Result))
             {
                 // Removing the cached result lets the recalculation write a new one instead of
                 // finding a result that may have become a read-only zero result.
                 operationUnit.Remove(
                     typeof(AdjustedTPSTraverseResult),
-                    ((IAdjustedTPSTraverseResult)OldValue.AdjustedResult).Result);
+                    ((IAdjustedTPSTraverseResult)OldValue.AdjustedTraverseResult).Result);
             }
 
             // The new result key may differ from the old one, so both are removed; removal happens
             // only when a non-empty key exists.
-            if (NewValue.AdjustedResult != null && 
-                !String.IsNullOrEmpty(NewValue.AdjustedResult.Result))
+            if (NewValue.AdjustedTraverseResult != null && 
+                !String.IsNullOrEmpty(NewValue.AdjustedTraverseResult.Result))
             {
                 operationUnit.Remove(
                     typeof(AdjustedTPSTraverseResult),
-                    ((IAdjustedTPSTraverseResult)NewValue.AdjustedResult).Result);
+                    ((IAdjustedTPSTraverseResult)NewValue.AdjustedTraverseResult).Result);
             }
         }
 
@@ -116,7 +116,6 @@ namespace Alrinor.Sprout.Operations
                 typeof(TPSInstrumentSetup),
                 typeof(TPSSetupObservation),
                 typeof(TPSTraverseSetup),
-                typeof(TPSDirectionSetup),
                 typeof(TPSTraverseApplication)
             });
 
@@ -137,7 +136,7 @@ namespace Alrinor.Sprout.Operations
                         scale = NewValue.AppliedHorizontalDistanceScale / OldValue.AppliedHorizontalDistanceScale;
 
                     // determine minimal number
-                    Int32 minCount = Math.Min(oldValue.TraverseSetups.Count, newValue.TraverseSetups.Count);
+                    Int32 minCount = System.Math.Min(oldValue.TraverseSetups.Count, newValue.TraverseSetups.Count);
 
                     // iterate old elements
                     for (Int32 i = 0; i < minCount; i++)
@@ -152,7 +151,7 @@ namespace Alrinor.Sprout.Operations
                         ITPSInstrumentSetup instrumentSetup = newValue.TraverseSetups[i].InstrumentSetup;
 
                         // apply scale to horizontal distance
-                        if (instrumentSetup.OrientationAzimuthSource == OrientationAzimuthSource.TurnedAndHorizontallyRedirected)
+                        if (instrumentSetup.OrientationAzimuthSource == OrientationAzimuthSource.AdjustedTraverse)
                         {
                             // Only setups oriented as turned and horizontally redirected take over
                             // the traverse scale; others keep their own applied scale.

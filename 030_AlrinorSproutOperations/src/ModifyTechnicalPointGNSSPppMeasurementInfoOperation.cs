@@ -100,9 +100,7 @@ namespace Alrinor.Sprout.Operations
             // batch.
             QueryCache.AppendBatchQueryTypes(new[]
                 {
-                    typeof (IGNSSDynamicPppMeasurementInfo),
                     typeof (IGNSSPppMeasurementInfo),
-                    typeof (IGNSSPppMeasurementGroup),
                     typeof (IGNSSInstrumentSetup),
                 });
         }

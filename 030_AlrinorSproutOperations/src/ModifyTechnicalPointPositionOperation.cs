@@ -29,9 +29,9 @@ namespace Alrinor.Sprout.Operations
 		protected override void Reset(OperationUnit operationUnit)
 		{
 			base.Reset(operationUnit);
-			// Loads setup and coordinate system types in the same batch, since the affected-entity
+			// Loads setup and transformation set types in the same batch, since the affected-entity
 			// walk reads them.
-			QueryCache.AppendBatchQueryTypes(typeof(ISiteSetup), typeof(CoordinateSystemSetup), typeof(CoordinateSystem), typeof(CoordinateSystemContent));
+			QueryCache.AppendBatchQueryTypes(typeof(SetupEntity), typeof(Alrinor.Sprout.Dom.CoordinateSystems.TransformationSet));
 		}
 
 		private void EstablishAffectedEntities(OperationUnit operationUnit, Actor actor)

@@ -25,6 +25,11 @@ namespace Alrinor.Sprout.Operations
 	[Serializable]
 	public abstract class Operation : IOperation, IDisposable
 	{
+		/// <summary>
+		/// The audit log entry kind of operations that change a surface's design (constraints).
+		/// </summary>
+		public const string ModifyDesignKind = "ModifyDesign";
+
 		#region Constructors
 
 		protected Operation()

@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Operations
 
         private RemotePoint CreateRemotePoint()
         {
-            return new RemotePoint(this.operationUnit.OperationUnitProvider, this.TransformationSetProvider, this.ImagingSettings.MaxAccuracy3D, RemotePointCalculationMode.Full);
+            return new RemotePoint(this.operationUnit.OperationUnitProvider, this.TransformationSetProvider, this.ImagingSettings.MaxAccuracy3D, RemotePointCalculationMode.IncludeAutomaticImageObservations);
         }
 
         private bool IsEmptyTraverse(TPSTraverseApplication t)

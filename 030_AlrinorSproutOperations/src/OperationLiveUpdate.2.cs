@@ -77,12 +77,12 @@ namespace Alrinor.Sprout.Operations
             if (!batchQueryCache.HasBatchQueryTypes)
             {
                 batchQueryCache.SetBatchQueryTypes(
-                    typeof(MeasuredImage),
+                    typeof(Image),
                     typeof(TechnicalPoint),
                     typeof(Setup),
-                    typeof(Settings),
-                    typeof(CrsTransformationFeatureGroup),
-                    typeof(SetTransformationSettings));
+                    typeof(GenericSettings),
+                    typeof(TransformationSet),
+                    typeof(Transformation));
                 if (liveUpdateFlags != 0)
                 {
                     batchQueryCache.AppendBatchQueryTypes(typeof(SetupEntity));
@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Operations
                     operationUnit.TransformationSetProvider.Value.Renew(transformationSets.Concat(this.QueryCache.TransformationSets).ToEntitySet());
                 }
             }
-            if ((liveUpdateFlags & OperationLiveUpdateFlags.LevelLineAppChanged) > 0)
+            if ((liveUpdateFlags & OperationLiveUpdateFlags.UpdateLevelLineApplications) > 0)
             {
                 Diagnostics.ExecuteAndLogTime(
                     this.UpdateLevelLineApplications,
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Operations
             // Averaged points are skipped once they were already recalculated in this operation.
             if (!this.recalculateAveragedPointsCompleted)
             {
-                if ((liveUpdateFlags & OperationLiveUpdateFlags.TechnicalPointChanged) > 0)
+                if ((liveUpdateFlags & OperationLiveUpdateFlags.UpdateAveragedPoints) > 0)
                 {
                     Diagnostics.ExecuteAndLogTime(
                         this.UpdateAveragedPoints,
@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Operations
                 }
             }
             this.operationUnit.ThrowIfCanceled(this.operation);
-            if ((liveUpdateFlags & OperationLiveUpdateFlags.ImageChanged) > 0)
+            if ((liveUpdateFlags & OperationLiveUpdateFlags.UpdateImagePoints) > 0)
             {
                 Diagnostics.ExecuteAndLogTime(
                     this.UpdateImagePoints,
@@ -139,12 +139,12 @@ namespace Alrinor.Sprout.Operations
                     logger: Logger);
             }
             this.operationUnit.ThrowIfCanceled(this.operation);
-            if ((liveUpdateFlags & OperationLiveUpdateFlags.FeatureChanged) > 0)
+            if ((liveUpdateFlags & OperationLiveUpdateFlags.UpdateFeatures) > 0)
             {
                 Diagnostics.ExecuteAndLogTime(this.UpdateFeatures, "Updating of features took {0} ms.", logger: Logger);
             }
             this.operationUnit.ThrowIfCanceled(this.operation);
-            if ((liveUpdateFlags & OperationLiveUpdateFlags.AveragingChanged) > 0)
+            if ((liveUpdateFlags & OperationLiveUpdateFlags.UpdateAveragedChains) > 0)
             {
                 Diagnostics.ExecuteAndLogTime(
                     () => this.UpdateAveragedChains(),
@@ -152,7 +152,7 @@ namespace Alrinor.Sprout.Operations
                     logger: Logger);
             }
             this.operationUnit.ThrowIfCanceled(this.operation);
-            if ((liveUpdateFlags & OperationLiveUpdateFlags.Cogo) > 0)
+            if ((liveUpdateFlags & OperationLiveUpdateFlags.UpdateCogoApplications) > 0)
             {
                 Diagnostics.ExecuteAndLogTime(
                     this.UpdateCogoApplications,
@@ -160,13 +160,15 @@ namespace Alrinor.Sprout.Operations
                     logger: Logger);
             }
             this.operationUnit.ThrowIfCanceled(this.operation);
-            if ((liveUpdateFlags & OperationLiveUpdateFlags.SurfaceAndPointCloudChanged) > 0)
+#if SURFACE_LIVE_UPDATE_MODEL
+            if ((liveUpdateFlags & OperationLiveUpdateFlags.UpdateSurfaces) > 0)
             {
                 Diagnostics.ExecuteAndLogTime(
                     this.UpdateSurfaces,
                     "Updating of Surfaces took {0} ms.",
                     logger: Logger);
             }
+#endif
             this.operationUnit.ThrowIfCanceled(this.operation);
             // Orphan removal runs last on every project update, after all refreshes that may drop
             // references.
@@ -177,29 +179,8 @@ namespace Alrinor.Sprout.Operations
         private Lazy<T> CreateSettingsProvider<T>(string settingsKind)
             where T : PersistenceSettings, new()
         {
-            return new Lazy<T>(() =>
-            {
-                var query = this.QueryCache;
-                // Outside a project the settings are read from and stored in the caller's cache. A
-                // missing entry is created once, cached and inserted into the unit unless the key
-                // is already inserted.
-                if (!this.IsProject)
-                {
-                    query = this.CallerQueryCache;
-                }
-                var key = settingsKind;
-                var settings = (T)query.GetResumable(key);
-                if (settings == null)
-                {
-                    settings = new T();
-                    query.SetResumable(key, settings);
-                    if (!this.operationUnit.IsInsertedResumable(key))
-                    {
-                        this.operationUnit.InsertResumable(key, settings);
-                    }
-                }
-                return settings;
-            });
+            // The settings of the unit's catalog are loaded once per unit (see OperationUnit.LoadPersistenceSettings).
+            return new Lazy<T>(this.operationUnit.LoadPersistenceSettings<T>);
         }
 
         private T GetOrCreateClone<T>(T domainObject)
@@ -281,13 +262,13 @@ namespace Alrinor.Sprout.Operations
                 .Concat(
                     this.operationUnit.ModifiedEntities
                         .OfType<IMeasurement>()
-                        .Select(m => m.TechnicalPoint())
+                        .Select(m => m.TargetTechnicalPoint())
                         .OfType<TechnicalPoint>())
                 .Concat(
                     this.operationUnit.ModifiedEntities
                         .OfType<ILevelLineApplication>()
-                        .SelectMany(l => l.ContributingTechnicalPoints))
-                .Where(tp => tp.IsInProject)
+                        .SelectMany(l => new[] { l.StartPoint, l.EndPoint }.OfType<TechnicalPoint>()))
+                .Where(tp => !this.operationUnit.IsRemovedEntity(tp))
                 .ToEntitySet();
             var batchQueryCache = this.QueryCache;
             foreach (var modifiedTp in changedTechnicalPoints)
@@ -324,11 +305,11 @@ namespace Alrinor.Sprout.Operations
             {
                 if (this.TransformationSetProvider != null)
                 {
-                    averager.CoordinateConversion = (crs, point) => point.GetAveragingPosition(this.TransformationSetProvider.Value, crs);
+                    averager.CoordinateConversion = this.TransformToTargetCrs;
                 }
                 // Chains are grouped by track identity, so chains of the same track are averaged
                 // together.
-                foreach (var chains in gnssChains.Where(c => c.IsInProject).ToEntitySet()
+                foreach (var chains in gnssChains.Where(c => !this.operationUnit.IsRemovedEntity(c)).ToEntitySet()
                     .GroupBy(tp => tp.Track, EntityIdComparer<IGNSSTrack>.Instance))
                 {
                     // The helper returns false when the group was not fully averaged into one

@@ -84,16 +84,16 @@ namespace Alrinor.Sprout.Operations
           // duplicated.
           GNSSChain gnssChain2 = GetWritableClone(operationUnit.ModifiedEntities.OfType<GNSSChain>().Where(
             ( GNSSChain chain ) =>
-              chain.Track == track && chain.ChainKind == GNSSChainKind.AveragedByProcessingAndNotTransferedToGeoid &&
-              !chain.IsDeleted && chain.MeasuredEnabled ).Concat( QueryCache.GNSSTrackToGNSSChains[track] )
+              chain.Track == track && chain.ChainKind == GNSSChainKind.Averaged &&
+              !operationUnit.IsRemovedEntity(chain) ).Concat( QueryCache.GNSSTrackToGNSSChains[track] )
             .FirstOrDefault( ( GNSSChain chain ) =>
-              chain.ChainKind == GNSSChainKind.AveragedByProcessingAndNotTransferedToGeoid &&
-              !chain.IsDeleted && chain.MeasuredEnabled ) );
+              chain.ChainKind == GNSSChainKind.Averaged &&
+              !operationUnit.IsRemovedEntity(chain) ) );
           if ( gnssChain2 == null )
           {
             gnssChain2 = new GNSSChain();
             gnssChain2.Track = track;
-            gnssChain2.ChainKind = GNSSChainKind.AveragedByProcessingAndNotTransferedToGeoid;
+            gnssChain2.ChainKind = GNSSChainKind.Averaged;
           }
 
           gnssAveragedChain = gnssChain2;
@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Operations
               // Single-entry groups are kept as they are; only groups of two or more are averaged.
               if ( list2.Count > 1 && pointAveraging.CalculateAveragePosition(
                     list2.Select<IGNSSMeasurement, ITechnicalPoint>( ( IGNSSMeasurement measurement ) =>
-                      measurement.TechnicalPoint() ).ToList(),
+                      measurement.TargetTechnicalPoint() ).ToList(),
                     out IPosition position2, out DateTime dateTime, out IDataSource dataSource, out TechnicalPointFlags _,
                     out _ ) )
               {

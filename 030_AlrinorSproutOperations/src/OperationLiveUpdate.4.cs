@@ -66,7 +66,7 @@ namespace Alrinor.Sprout.Operations
                     // Unset-role technical points sharing the renamed contributor's abstract point
                     // are recorded against that contributor; TryAdd keeps only the first
                     // contributor seen per abstract point.
-                    var otherTechPointsWithSameAbsPoint = QueryCache.AbstractPointToTechnicalPoints[sameTechPoint.AbstractPoint].Where(tp => tp.PointRole == PointRole.Unknown);
+                    var otherTechPointsWithSameAbsPoint = QueryCache.AbstractPointToTechnicalPoints[sameTechPoint.AbstractPoint].Where(tp => tp.PointRole == PointRole.Averaged);
                     foreach (var otherPoint in otherTechPointsWithSameAbsPoint)
                     {
                         renamedAveragedPoints.TryAdd(otherPoint.AbstractPoint, contributor);
@@ -75,19 +75,19 @@ namespace Alrinor.Sprout.Operations
             }
             // The reference sets are built lazily because many runs never need them. Keys are
             // technical point IDs that are used by at least one setup or feature.
-            FastLazy<StringIdSet> referencedBySetups = new FastLazy<StringIdSet>(() => new StringIdSet(new StringIdSet(QueryCache.TechnicalPointToSetup.Keys)));
-            FastLazy<StringIdSet> referencedByFeature = new FastLazy<StringIdSet>(() => new StringIdSet(new StringIdSet(QueryCache.TechnicalPointToFeature.Keys)));
+            FastLazy<StringIdSet> referencedBySetups = new FastLazy<StringIdSet>(() => new StringIdSet(new StringIdSet(QueryCache.TechnicalPointToSetup.Keys.Select(tp => tp.Id()))));
+            FastLazy<StringIdSet> referencedByFeature = new FastLazy<StringIdSet>(() => new StringIdSet(new StringIdSet(QueryCache.TechnicalPointToFeature.Keys.Select(tp => tp.Id()))));
             // This holds IDs of points whose role is not Unset, meaning contributor points.
             // ToArray snapshots the cache before the IDs are projected, so later changes to the
             // unit do not alter it.
-            var averagedPointCache = new Lazy<StringIdSet>(() => new StringIdSet(QueryCache.TechnicalPoints.Where(point => point.PointRole != PointRole.Unknown).ToArray().Select(point => point.Id)));
+            var averagedPointCache = new Lazy<StringIdSet>(() => new StringIdSet(QueryCache.TechnicalPoints.Where(point => point.PointRole != PointRole.Averaged).ToArray().Select(point => point.Id)));
             var newOrModifiedPoints = new StringIdSet();
             var sameAveragePointIdGroup = new StringIdDictionary<List<TechnicalPoint>>();
 
             // Unset-role points already new or modified in this unit are collected first. Because
             // newOrModifiedPoints.Add returns false for duplicates, the unit's version wins over
             // the database copy of the same entity in the next loop.
-            foreach (var point in operationUnit.NewOrModifiedEntities.OfType<TechnicalPoint>().Where(p => p.PointRole == PointRole.Unknown))
+            foreach (var point in operationUnit.NewOrModifiedEntities.OfType<TechnicalPoint>().Where(p => p.PointRole == PointRole.Averaged))
             {
                 var pointId = point.PointId();
                 if (changeStateAveragedPointIds.Contains(pointId) && newOrModifiedPoints.Add(point.Id))
@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Operations
             {
                 // Contributors in other coordinate systems are converted into the averaged point's
                 // system before averaging.
-                if (TransformationSetProvider != null) { averaging.CoordinateConversion = ConvertFromSystemOfAveragedPointToSystemOfContributor; }
+                if (TransformationSetProvider != null) { averaging.CoordinateConversion = TransformToTargetCrs; }
                 foreach (var pointId in changeStateAveragedPointIds)
                 {
                     // True only when at least one averaged or unset point already exists under
@@ -172,7 +172,7 @@ namespace Alrinor.Sprout.Operations
                             if (averagePositionCalculated)
                             {
                                 // Adjust contributors' points
-                                transformedContributorPositions.ForEach(p => p.Contributor.PointFlags |= averagedPointFlags & TechnicalPointFlags.AveragingFlags);
+                                transformedContributorPositions.ForEach(p => p.TechnicalPoint.PointFlags |= averagedPointFlags & TechnicalPointFlags.AveragingLimitExceeded);
 
                                 if (samePointIdIsInCatalog)
                                 {
@@ -182,7 +182,7 @@ namespace Alrinor.Sprout.Operations
                                     if (!operationUnit.IsRemovedEntity(existingAveragedPoint)
                                         && HasPositionChanged(TransformationSetProvider, existingAveragedPoint.DataSource, existingAveragedPoint.Position,
                                                                                 averagedPointDataSource, averagedPointPosition)
-                                        || (existingAveragedPoint.PointFlags & TechnicalPointFlags.AveragingFlags) != (averagedPointFlags & TechnicalPointFlags.AveragingFlags))
+                                        || (existingAveragedPoint.PointFlags & TechnicalPointFlags.AveragingLimitExceeded) != (averagedPointFlags & TechnicalPointFlags.AveragingLimitExceeded))
                                     {
                                         var clone = GetOrCreateClone(existingAveragedPoint);      // The instance could be reused in the same universe
 
@@ -191,11 +191,11 @@ namespace Alrinor.Sprout.Operations
                                         clone.DateTime = averagedPointDateTime;
                                         // Only the averaging bits are replaced; other flags on the
                                         // averaged point are kept.
-                                        clone.PointFlags &= ~TechnicalPointFlags.AveragingFlags;
+                                        clone.PointFlags &= ~TechnicalPointFlags.AveragingLimitExceeded;
                                         clone.PointFlags |= averagedPointFlags;
 
                                         Logger.Debug(() => {
-                                            var diffAveragedPoint = existingAveragedPoint.Diff(clone);
+                                            var diffAveragedPoint = DomainObject.FormatDifferences(existingAveragedPoint, clone);
                                             return $"Recalculate averaged point: {pointId}, with contributors: {string.Join(", ", contributors.Select(c => c.PointId()))}, diff: {diffAveragedPoint}";
                                         });
                                         var modifyAveragedPoint = Operation.Factory.NewModifyOperation(existingAveragedPoint, clone);
@@ -225,14 +225,14 @@ namespace Alrinor.Sprout.Operations
                                     // exists.
                                     if (operationUnit.IsRemovedEntity(abstractPoint))
                                     {
-                                        abstractPoint = operationUnit.NewOrModifiedEntities.OfType<AbstractPoint>().First(abstractPoint.HasIdenticalId);
+                                        abstractPoint = operationUnit.NewOrModifiedEntities.OfType<AbstractPoint>().First(abstractPoint.IsIdentical);
                                     }
                                     Logger.Debug(() => {
                                         return $"Create new averaged point as non-contributors: {pointId}, with contributors: {string.Join(", ", contributors.Select(c => c.PointId()))}";
                                     });
                                     existingAveragedPoint = new TechnicalPoint
                                     {
-                                        PointRole = PointRole.Unknown,
+                                        PointRole = PointRole.Averaged,
                                         DataSource = averagedPointDataSource,
                                         AbstractPoint = abstractPoint,
                                         Position = averagedPointPosition,
@@ -244,7 +244,8 @@ namespace Alrinor.Sprout.Operations
                                     // No averaging flags means an update-style result. Variant
                                     // setups that referenced a contributor directly are then
                                     // redirected to the new averaged point.
-                                    if ((averagedPointFlags & TechnicalPointFlags.AveragingFlags) == 0)
+#if VARIANT_SETUP_MODEL
+                                    if ((averagedPointFlags & TechnicalPointFlags.AveragingLimitExceeded) == 0)
                                     {   // Handling of "Update" contributors
                                         var setupEntities = operationUnit.NewOrModifiedEntities.OfType<SetupEntity>().ToList();
                                         var measurementEntities = operationUnit.NewOrModifiedEntities.OfType<MeasurementEntity>().ToList();
@@ -286,7 +287,7 @@ namespace Alrinor.Sprout.Operations
                                                             modifyVariantSetup.SuppressFeedback = true;
                                                             setupsToBeAdjusted.Add(modifyVariantSetup);
                                                             Logger.Info(() => {
-                                                                var diffVariantSetup = s.Diff(clone);
+                                                                var diffVariantSetup = DomainObject.FormatDifferences(s, clone);
                                                                 return $"Modify variant setup: {s}, diff: {diffVariantSetup}";
                                                             });
                                                         }
@@ -295,6 +296,7 @@ namespace Alrinor.Sprout.Operations
                                             }
                                         }
                                     }
+#endif
                                 }
                             }
                             else
@@ -308,7 +310,7 @@ namespace Alrinor.Sprout.Operations
                                     // a stale average.
                                     clone.Position.Z = clone.Position.Undulation = clone.Position.Y = clone.Position.X = double.NaN;
                                     clone.Position.Quality = null;
-                                    clone.PointFlags &= ~TechnicalPointFlags.AveragingFlags;
+                                    clone.PointFlags &= ~TechnicalPointFlags.AveragingLimitExceeded;
 
                                     var modifyAveragedPoint = Operation.Factory.NewModifyOperation(operationUnit, clone);
                                     if (modifyAveragedPoint != null)
@@ -355,7 +357,7 @@ namespace Alrinor.Sprout.Operations
                                             modifyVariantSetup.SuppressFeedback = true;
                                             setupsToBeAdjusted.Add(modifyVariantSetup);
                                             Logger.Info(() => {
-                                                var diffVariantSetup = s.Diff(clone);
+                                                var diffVariantSetup = DomainObject.FormatDifferences(s, clone);
                                                 return $"Modify variant setup: {s}, diff: {diffVariantSetup}";
                                         });
                                         }
@@ -397,10 +399,10 @@ namespace Alrinor.Sprout.Operations
                             // Only contributors whose averaging flags changed since the snapshot
                             // and which are not removed get a writable copy put back into the
                             // unit.
-                            if (contributorPointFlags.TryGetValue(contributor.Id, out TechnicalPointFlags newFlags) && (newFlags & TechnicalPointFlags.AveragingFlags) != (contributor.PointFlags & TechnicalPointFlags.AveragingFlags) && !operationUnit.IsRemovedEntity(contributor))
+                            if (contributorPointFlags.TryGetValue(contributor.Id, out TechnicalPointFlags newFlags) && (newFlags & TechnicalPointFlags.AveragingLimitExceeded) != (contributor.PointFlags & TechnicalPointFlags.AveragingLimitExceeded) && !operationUnit.IsRemovedEntity(contributor))
                             {
                                 var changeStateContributor = GetWritableClone(contributor);
-                                changeStateContributor.PointFlags &= ~TechnicalPointFlags.AveragingFlags;
+                                changeStateContributor.PointFlags &= ~TechnicalPointFlags.AveragingLimitExceeded;
                                 changeStateContributor.PointFlags |= newFlags;
                                 operationUnit.Put(changeStateContributor, true);
                             }
@@ -455,7 +457,7 @@ namespace Alrinor.Sprout.Operations
                 if (techPointsWithUnknownReferences.Count > 0)
                 {   // These technical points are referenced by setup or feature in database. 
                     // We just make them as normal point and don't touch their references.
-                    DeleteTechnicalPointOperation.Delete(operationUnit, techPointsWithUnknownReferences, tp => tp.PointRole != PointRole.Unknown, null, false);
+                    DeleteTechnicalPointOperation.Delete(operationUnit, techPointsWithUnknownReferences, tp => tp.PointRole != PointRole.Averaged, null, false);
                 }
 
                 if (setupsToBeAdjusted.Count > 0)

@@ -34,11 +34,13 @@ namespace Alrinor.Sprout.Operations
     {
         private void ReCalculateCogoApplications(IEnumerable<ICogoApplication> cogoApplications, StringIdSet forceUpdate, EntityDictionary<TechnicalPoint> modifiedTechnicalPoints)
         {
+#if !WAITS_ON_134_COGO
             var cogoCalculation = new CogoCalculation();
+#endif
             // Applications are processed oldest first, so results added to modifiedTechnicalPoints
             // by an earlier application are substituted into later applications that use those
             // points.
-            foreach (var cogoApplication in cogoApplications.OrderBy(x => x.Timestamp))
+            foreach (var cogoApplication in cogoApplications.OrderBy(x => x.DateTime))
             {
                 // Replace the points in the cogo application with the modified one
                 foreach (var point in DomainObject.FlattenDomainObject<TechnicalPoint>(new IdentitySet<IMetadataProvider>(), true, false, cogoApplication, null))
@@ -67,16 +69,20 @@ namespace Alrinor.Sprout.Operations
                 }
 
                 // Recalculate the application
+#if !WAITS_ON_134_COGO
                 if (cogoCalculation.TryCalculate(this.TransformationSetProvider.Value, cogoApplication)
                     || forceUpdate != null
+#else
+                if (forceUpdate != null
+#endif
                     && forceUpdate.Contains(cogoApplication.Id()))
                 {
                     // Add the updated application to the operation
-                    this.operationUnit.Put(cogoApplication.Entity(), isChangeTrackingEnabled: true);
+                    this.operationUnit.Put(cogoApplication.Entity(), true);
 
                     // Add the updated results and parameters to the operation
                     var newTechnicalPoints = cogoApplication.Results.OfType<ICogoPointResult>()
-                        .Select(x => x.Point)
+                        .Select(x => x.TechnicalPoint)
                         .OfType<TechnicalPoint>();
                     // Result points are registered so that later applications in the timestamp
                     // order pick up these new positions.
@@ -92,9 +98,9 @@ namespace Alrinor.Sprout.Operations
         {
             this.ReCalculateImagePoints(
                 imageGroups
-                    .Where(x => x.StereoGroup != null)
+                    .Where(x => x.StereoPairApplication != null)
                     .Select(this.GetWritableClone<ImageGroup>)
-                    .Select(x => new Grouping<IImageGroup, IStereoPair>(x, x.StereoGroup.StereoPairs)));
+                    .Select(x => new Grouping<IImageGroup, IStereoPair>(x, x.StereoPairApplication.StereoPairs)));
         }
 
         private void ReCalculateImagePoints(IEnumerable<Grouping<IImageGroup, IStereoPair>> stereoPairGroupings)
@@ -111,8 +117,8 @@ namespace Alrinor.Sprout.Operations
             var operations = new List<Operation>();
             // Created lazily so that calculator construction, and the disposal in the finally
             // block, only happen if a stereo pair is actually processed.
-            var forwardIntersection = new Lazy<ForwardIntersection>(() => new ForwardIntersection());
-            var remotePointCalculator = new Lazy<RemotePoint>(() => new RemotePoint());
+            var forwardIntersection = new Lazy<ForwardIntersection>(this.CreateForwardIntersection);
+            var remotePointCalculator = new Lazy<RemotePoint>(this.CreateRemotePoint);
 
             try
             {
@@ -135,7 +141,7 @@ namespace Alrinor.Sprout.Operations
                             // The image group is set again for every remote point because one
                             // calculator instance is reused across all groupings.
                             remotePointCalculator.Value.SetImageGroup(stereoPairGrouping.Key, this.QueryCache);
-                            result = remotePointCalculator.Value.TryCalculate(stereoPair, ref residual);
+                            result = remotePointCalculator.Value.TryCalculate(stereoPair, out residual);
                         }
                         else
                         {
@@ -147,10 +153,10 @@ namespace Alrinor.Sprout.Operations
                         // failed intersection for a point that still holds XYZ. An invalid result
                         // for a point that never had XYZ, or a valid result with an unchanged
                         // position, produces no operation.
-                        if (result == ForwardIntersectionResult.Valid && (!oldTechnicalPoint.Position.HasXYZ() || HasPositionChanged(this.TransformationSetProvider, oldTechnicalPoint, stereoPair.TechnicalPoint))
-                        || result != ForwardIntersectionResult.Valid && oldTechnicalPoint.Position.HasXYZ())
+                        if (result == ForwardIntersectionResult.Success && (!oldTechnicalPoint.Position.HasXYZ() || HasPositionChanged(this.TransformationSetProvider, oldTechnicalPoint, stereoPair.TechnicalPoint))
+                        || result != ForwardIntersectionResult.Success && oldTechnicalPoint.Position.HasXYZ())
                         {
-                            var editOperation = Operation.Factory.NewModifyOperation(oldTechnicalPoint, stereoPair.TechnicalPoint);
+                            var editOperation = Operation.Factory.NewModifyOperation((Entity)oldTechnicalPoint, (Entity)stereoPair.TechnicalPoint);
                             if (editOperation != null)
                             {
                                 editOperation.SuppressFeedback = true;
@@ -202,8 +208,8 @@ namespace Alrinor.Sprout.Operations
             }
 
             // Fetch our current instrument setups, updating the original ones with the modified ones
-            var instrumentSetups = queryCache.TPSInstrumentSetups.Where(x => x is not IDeletablePersistence { IsDeleted: true }).ToEntityDictionary();
-            foreach (var operationSetup in this.operationUnit.ModifiedEntities.OfType<TPSInstrumentSetup>().Where(x => x is not IDeletablePersistence { IsDeleted: true }))
+            var instrumentSetups = queryCache.TPSInstrumentSetups.Where(x => !this.operationUnit.IsRemovedEntity(x)).ToEntityDictionary();
+            foreach (var operationSetup in this.operationUnit.ModifiedEntities.OfType<TPSInstrumentSetup>().Where(x => !this.operationUnit.IsRemovedEntity(x)))
             {
                 instrumentSetups.AddOrUpdate(operationSetup.Id, operationSetup);
             }
@@ -251,9 +257,9 @@ namespace Alrinor.Sprout.Operations
         {
             // Unlinked corrections are only searched for when traverse applications or side shots
             // were added.
-            if (this.operationUnit.NewEntities.Any(x => x is TPSTraverseApplication or TPSSideShot))
+            if (this.operationUnit.NewEntities.Any(x => x is TPSTraverseApplication or TPSMeasurement))
             {
-                var entities = this.operationUnit.Get<Entity>(typeof(PositionCorrection), typeof(PointCorrection));
+                var entities = this.operationUnit.Get<Entity>(typeof(TPSCorrection), typeof(TPSMeasurement));
 
                 // The set compares by entity id, so corrections referenced by measurements are
                 // removed from it even when the measurement holds a different instance.
@@ -261,18 +267,18 @@ namespace Alrinor.Sprout.Operations
 
                 // Remove all observations that still have a measurement link
                 observations.RemoveRange(entities.OfType<TPSMeasurement>().Select(x => x.Correction)
-                    .WhereNotNull());
+                    .OfType<TPSCorrection>());
 
                 // Remove all observations without a link
                 observations.ForEach(this.operationUnit.Remove);
             }
 
-            if (this.operationUnit.RemovedEntities.Any(x => x is TPSSideShot))
+            if (this.operationUnit.RemovedEntities.Any(x => x is TPSMeasurement))
             {
                 // A traverse left with at most one result after a side shot is removed is itself
                 // removed.
                 this.operationUnit.Get<TPSTraverseApplication>()
-                    .Where(x => x.Results.Count <= 1)
+                    .Where(this.IsEmptyTraverse)
                     .ForEach(this.operationUnit.Remove);
             }
         }
@@ -313,7 +319,7 @@ namespace Alrinor.Sprout.Operations
                     foreach (var arc in arcs)
                     {
                         // We only change constructed arcs
-                        if (arc.Dimension != dimension && arc.Dimension is DimensionKind.TwoDimensional or DimensionKind.ThreeDimensional)
+                        if (arc.Dimension != dimension && arc.Dimension is DimensionKind.XY or DimensionKind.XYZ)
                         {
                             arc.Dimension = dimension;
                             hasChanged = true;
@@ -322,7 +328,7 @@ namespace Alrinor.Sprout.Operations
 
                     if (hasChanged)
                     {
-                        this.operationUnit.Put(clone, isChangeTrackingEnabled: true);
+                        this.operationUnit.Put(clone, true);
                     }
                 }
             }
@@ -333,14 +339,14 @@ namespace Alrinor.Sprout.Operations
             var removedChains = this.operationUnit.RemovedEntities.OfType<GNSSChain>().ToEntitySet();
             // Tracks of removed chains are included so that the remaining chains on those tracks
             // are re-averaged without them.
-            var tracks = this.operationUnit.NewOrModifiedEntities.OfType<GNSSChain>().Concat(removedChains).Select(x => x.GNSSTrack).ToEntitySet();
+            var tracks = this.operationUnit.NewOrModifiedEntities.OfType<GNSSChain>().Concat(removedChains).Select(x => x.Track).ToEntitySet();
 
             // Modified chains come before the cached ones. Chains that were removed are excluded,
             // even though their track is still re-averaged.
             this.ReCalculateAveragedGNSSChains(
                 this.operationUnit.NewOrModifiedEntities.OfType<GNSSChain>()
                     .Concat(this.QueryCache.GNSSChains)
-                    .Where(x => tracks.Contains(x.GNSSTrack) && !removedChains.Contains(x)));
+                    .Where(x => tracks.Contains(x.Track) && !removedChains.Contains(x)));
         }
 
         private void UpdateAveragedPoints()
@@ -348,9 +354,9 @@ namespace Alrinor.Sprout.Operations
             var removed = new StringIdDictionary<EntitySet<TechnicalPoint>>();
             // Removed points are grouped by name so averaged points with that name can drop them
             // as contributors; unnamed and empty-named points are ignored.
-            foreach (var p in this.operationUnit.RemovedEntities.OfType<TechnicalPoint>().Where(x => x.Name != null))
+            foreach (var p in this.operationUnit.RemovedEntities.OfType<TechnicalPoint>().Where(x => x.PointId() != null))
             {
-                var name = p.Name;
+                var name = p.PointId();
                 if (!string.IsNullOrEmpty(name))
                 {
                     removed.Add(name, static _ => new EntitySet<TechnicalPoint>(), p);

@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Operations
 
                 // This is the point the stored applications still reference; every reference to it
                 // is moved to the setup's new point.
-                var setupTechnicalPoint = (ITechnicalPoint) this.CallerQueryCache.Setups.Find(setup.Uid()).TechnicalPoint;
+                var setupTechnicalPoint = (ITechnicalPoint) this.CallerQueryCache.Setups.Find(setup.Id()).TechnicalPoint;
 
                 if (setupTechnicalPoint == null)
                 {
@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Operations
                 {
                     // One writable clone per application is shared across setups, so several
                     // replacements on the same application end up in a single copy.
-                    var modifiedCogoApplication = modifiedApplications.GetOrAdd(cogoApplication.Uid(), x => operationUnit.GetWritableClone(cogoApplication));
+                    var modifiedCogoApplication = modifiedApplications.GetOrAdd(cogoApplication.Id(), x => operationUnit.GetWritableClone(cogoApplication));
                     foreach (var item in DomainObject.FlattenDomainObject<TechnicalPoint>(new IdentitySet<IMetadataProvider>(), true, false, modifiedCogoApplication, null))
                     {
                         if (item.Value == setupTechnicalPoint)
@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Operations
                         }
                     }
 
-                    var cogoCurveCalculationParameter = modifiedCogoApplication.CalculationParameter as CogoCurveCalculationParameter;
+                    var cogoCurveCalculationParameter = modifiedCogoApplication.Parameter as CogoCurveCalculationParameter;
                     if (cogoCurveCalculationParameter?.Curve == null)
                     {
                         continue;
@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Operations
                     var curve = visitor.Visit<ICurve>(cogoCurveCalculationParameter.Curve);
                     // The curve is assigned back, and the application marked as updated, only when
                     // the visitor replaced at least one point.
-                    if (visitor.ReplacementCount > 0)
+                    if (visitor.CountReplacements > 0)
                     {
                         cogoCurveCalculationParameter.Curve = curve;
                         updates.Add(modifiedCogoApplication.Id());
@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Operations
                     // Only an application added for the first time has its result points queued,
                     // so each application is followed once and the loop ends once no new
                     // applications turn up.
-                    if (modifiedApplications.TryAdd(cogoApplication.Uid(), cogoApplication))
+                    if (modifiedApplications.TryAdd(cogoApplication.Id(), cogoApplication))
                     {
                         liveTechnicalPoints.AddRange(cogoApplication.Results.OfType<ICogoPointResult>().Select(point => point.TechnicalPoint).OfType<TechnicalPoint>());
                     }

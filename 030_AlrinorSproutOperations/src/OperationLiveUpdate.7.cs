@@ -75,11 +75,11 @@ namespace Alrinor.Sprout.Operations
                 // same copy.
                 var copiedFeature = affectedFeaturesDictionary.GetOrAdd(pair.Key.Id, _ => this.GetWritableClone(pair.Key));
                 var visitor = new PointReplacingVisitor(pair.Value);
-                var shape = (IShape)visitor.VisitShape(copiedFeature.Shape);
+                var shape = (IShape)visitor.Visit(copiedFeature.Shape);
 
                 // If no vertex matched, the clone is left unchanged, although it is already in the
                 // dictionary and is still put.
-                if (visitor.replacementCount == 0) continue;
+                if (visitor.CountReplacements == 0) continue;
 
                 copiedFeature.Shape = shape;
             }
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Operations
 
                 foreach (FeatureEntity copiedFeature in dependentFeatures.ToEntitySet())
                 {
-                    var shape = copiedFeature.Shape.ReConstruct(removedTechnicalPoint); //remove point from feature
+                    var shape = copiedFeature.Shape.RemovePoint(removedTechnicalPoint); //remove point from feature
 
                     // A shape that becomes invalid without the point deletes the whole feature. It
                     // is also added to removedEntities so the surface cleanup below drops
@@ -118,7 +118,7 @@ namespace Alrinor.Sprout.Operations
                     }
                     else
                     {
-                        copiedFeature.Shape = curve.Clean2D();
+                        copiedFeature.Shape = curve;
                     }
 
                     affectedFeaturesDictionary.TryAdd(copiedFeature.Id, copiedFeature);
@@ -153,9 +153,9 @@ namespace Alrinor.Sprout.Operations
             foreach (var surface in affectedFeaturesDictionary.Values.OfType<Surface>())
             {
                 this.modifiedSurfaces.Add(surface);
-                surface.Boundaries.RemoveAll(b => removedEntities.Contains(b.Reference));
-                surface.Breaklines.RemoveAll(b => removedEntities.Contains(b.Reference));
-                surface.References?.RemoveAll(r => removedEntities.Contains(r.Reference));
+                surface.Boundaries.RemoveAll(b => removedEntities.Contains(b.Feature as Entity));
+                surface.Breaklines.RemoveAll(b => removedEntities.Contains(b.Feature as Entity));
+                surface.References?.RemoveAll(r => removedEntities.Contains(r.Feature as Entity));
             }
 
             #endregion

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
@@ -40,19 +41,19 @@ namespace Alrinor.Sprout.Operations
             var setupEntities = operationUnit.ModifiedEntities
                 .OfType<SetupEntity>()
                 .Concat(operationUnit.ModifiedEntities.OfType<TechnicalPoint>()
-                    .SelectMany(tp => tp.SetupEntities))
+                    .SelectMany(tp => QueryCache.TechnicalPointToSetup[tp]))
                 .ToEntityDictionary();
 
             // Groups from all three sources are merged into one set to drop duplicates, then
             // invalid or non-stereo groups are removed and writable clones are taken.
             var stereoPairs = operationUnit.ModifiedEntities.OfType<ImageGroup>()
                 .Where(g => g is IStereoPair)
-                .Concat(setupEntities.Values.SelectMany(s => s.AssociatedEntities.OfType<ImageGroup>()))
-                .Concat(transformations.SelectMany(t => t.ImageGroups))
+                .Concat(setupEntities.Values.SelectMany(s => QueryCache.SetupToImageGroup[s]))
+                .Concat(transformations.SelectMany(t => QueryCache.ImageToImageGroup[t]))
                 .ToEntitySet()
-                .Where(g => g.IsStereoPair && g.IsValid())
+                .Where(g => g.StereoPairApplication != null && g.IsValid)
                 .Select(GetWritableClone)
-                .Select(g => new Grouping<IImageGroup, IStereoPair>(g, new[] { (IStereoPair)g }))
+                .Select(g => new Grouping<IImageGroup, IStereoPair>(g, g.StereoPairApplication.StereoPairs))
                 .ToList();
 
             // Nothing affected, so no image point is recalculated.
@@ -71,8 +72,8 @@ namespace Alrinor.Sprout.Operations
                     var image = imageEnumerator.Current;
                     // Only images whose own setup was modified get their point updated; other
                     // images in the pair are left as they are.
-                    if (image.InstrumentSetup.IsValid() &&
-                        setupEntities.TryGetValue(image.InstrumentSetup.Id, out var setupEntity))
+                    if (image.InstrumentSetup.IsValid &&
+                        setupEntities.TryGetValue(image.InstrumentSetup.Id(), out var setupEntity))
                     {
                         UpdateImagePoint(image, setupEntity);
                     }
@@ -88,9 +89,9 @@ namespace Alrinor.Sprout.Operations
             var groundTechnicalPoints = transformedPoints.Concat(operationUnit.ModifiedEntities.OfType<TechnicalPoint>()).ToEntityDictionary();
             var modifiedLevelLineApplication = operationUnit.ModifiedEntities.OfType<LevelLineApplication>().ToEntitySet();
             using var enumerator = groundTechnicalPoints.Values
-                .SelectMany(tp => tp.AssociatedEntities.OfType<LevelLineApplication>())
+                .SelectMany(tp => QueryCache.TechnicalPointToLevelLineApplication[tp])
                 .Where(c => modifiedLevelLineApplication.Contains(c))
-                .Where(c => c.IsValid())
+                .Where(c => c.IsValid)
                 .Distinct(EntityIdComparer<LevelLineApplication>.Instance)
                 .GetEnumerator();
 
@@ -102,7 +103,7 @@ namespace Alrinor.Sprout.Operations
                 // Ground point is the moved start point, or else the moved end point when that end
                 // point has not been measured; lines matching neither are skipped.
                 if (!(levelLineApplication.StartPoint is TechnicalPoint &&
-                      groundTechnicalPoints.TryGetValue(levelLineApplication.StartPoint.Id, out groundPoint) ||
+                      groundTechnicalPoints.TryGetValue(levelLineApplication.StartPoint.Id(), out groundPoint) ||
                       levelLineApplication.EndPoint is TechnicalPoint endPoint &&
                       !endPoint.IsMeasured() &&
                       groundTechnicalPoints.TryGetValue(endPoint.Id, out groundPoint)))
@@ -124,14 +125,14 @@ namespace Alrinor.Sprout.Operations
                     Extensions.ToLocalGrid(TransformationSetProvider, clonedLevelLineApplication.StartPoint.DataSource, clonedLevelLineApplication.StartPoint.Position),
                     Extensions.ToLocalGrid(TransformationSetProvider, ((IGroupable)clonedLevelLineApplication.EndPoint).DataSource, clonedLevelLineApplication.EndPoint.Position));
 
-                if (!levelLineAdjustment.IsBalanceNeeded(LevelLineBalanceMethod.Distance))
+                if (!levelLineAdjustment.TryCalculate())
                 {
                     continue;
                 }
 
                 Logger.Debug(() => $"Balancing level line application {levelLineApplication}.");
 
-                var op = QueryCache.OperationFactory.NewLevelLineBalanceOperation(
+                var op = Operation.Factory.NewModifyOperation(
                     levelLineApplication, clonedLevelLineApplication);
 
                 // A null operation from the factory means there is nothing to balance for this
@@ -141,9 +142,9 @@ namespace Alrinor.Sprout.Operations
                     continue;
                 }
 
-                // Marked as a side effect because it follows from the user's edit rather than
+                // No feedback of its own, because it follows from the user's edit rather than
                 // being requested directly.
-                op.HasSideEffects = true;
+                op.SuppressFeedback = true;
                 collectedOperations.Add(op);
             }
 
@@ -154,13 +155,13 @@ namespace Alrinor.Sprout.Operations
 
             // One operation or a composite of several is folded into the current edit, so it is
             // applied and undone together with it.
-            var compositeOperation = QueryCache.OperationFactory.NewSingleOrCompositeOperation(collectedOperations);
+            var compositeOperation = Operation.Factory.NewSingleOrCompositeOperation(collectedOperations);
             if (compositeOperation is null)
             {
                 return;
             }
 
-            OperationCloningUtility.ApplyOperationChanges(operation: operation, operationUnit: operationUnit, currentOperation: compositeOperation);
+            this.operation.Embed(this.operationUnit, compositeOperation);
         }
 
         #endregion Methods

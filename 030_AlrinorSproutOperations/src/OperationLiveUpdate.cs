@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Operations
             // Built on first use: one entry per settings data source in the modified catalog,
             // holding the settings object, an empty second slot and a list of differences. A
             // duplicate settings id would throw in ToDictionary.
-            this.modifiedSettings = new Lazy<IDictionary<string, Tuple<object, object, List<DomainObjectDifference>>>>(() => this.ModifiedCatalog.DataSources.OfType<Settings>().ToDictionary(settings => settings.Id, settings => new Tuple<object, object, List<DomainObjectDifference>>(settings, null, new List<DomainObjectDifference>())));
+            this.modifiedSettings = new Lazy<IDictionary<string, Tuple<object, object, List<DomainObjectDifference>>>>(() => this.QueryCache.GenericSettings.ToDictionary(settings => settings.Id, settings => new Tuple<object, object, List<DomainObjectDifference>>(settings, null, new List<DomainObjectDifference>())));
             this.projectSettings = this.CreateSettingsProvider<ProjectSettings>("ProjectSettings_(e2627fb4-4cd3-4aaa-8ada-2724d7ec5f88)");
             this.meshingSettings = this.CreateSettingsProvider<MeshingSettings>("MeshingSettings_(a7e31b2a-294d-4c2d-a19e-f9a2c30302a5)");
             this.imagingSettings = this.CreateSettingsProvider<ImagingSettings>("ImagingSettings_(325ea876-f502-437c-b38a-5f4d28370dce)");
@@ -92,7 +92,7 @@ namespace Alrinor.Sprout.Operations
 
         private bool IsProject
         {
-            get { return this.operationUnit.WorkspaceCatalog is IProjectCatalog; }
+            get { return this.operationUnit.OperationUnitProvider is IProjectCatalog; }
         }
 
         private MeshingSettings MeshingSettings
@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Operations
 
         private QueryCache QueryCache
         {
-            get { return (QueryCache)this.operationUnit.WorkspaceCatalog; }
+            get { return this.operationUnit.QueryCache; }
         }
 
         private TPSSettings TPSSettings

@@ -516,7 +516,7 @@ namespace Alrinor.Sprout.Operations
                     foreach (var dor in DomainObject.FlattenDomainObject<Entity>(true, entity).Where(other => !entity.IsIdentical(other.Value)))
                     {
                         var value = dor.Value;
-                        CloningContext.CloneMap.TryAdd(value);
+                        CloningContext.CloneMap.TryAdd(value, value);
                     }
                     return obj;
                 });

@@ -153,7 +153,7 @@ namespace Alrinor.Sprout.Operations
                                         jobResult.JobStarted = this.JobStatus?.Started ?? jobResult.JobStarted;
                                         jobResult.JobDuration = this.JobStatus?.Elapsed ?? jobResult.JobDuration;
 
-                                        jobResult.State = JobResultState.Processed;
+                                        jobResult.State = JobResultState.Completed;
 
                                         // The blob gets its id inside the same operation unit, so
                                         // the JobResult and its blob are stored together.
@@ -219,11 +219,11 @@ namespace Alrinor.Sprout.Operations
                             ((IJob)this.job).Id,
                             this.JobResult.JobResultKey);
 
-                        jobResult.State = JobResultState.Error;
+                        jobResult.State = JobResultState.Unavailable;
                     }
                     else
                     {
-                        jobResult.State = JobResultState.Processed;
+                        jobResult.State = JobResultState.Completed;
                     }
 
                     AssignJobResults(jobResult, results);
@@ -412,7 +412,7 @@ namespace Alrinor.Sprout.Operations
         /// watched again.
         /// </summary>
         private static readonly Func<JobResult, bool> IsPendingOrFailed =
-            r => r.State < JobResultState.Processed || r.State == JobResultState.Failed;
+            r => r.State < JobResultState.Completed || r.State == JobResultState.Failed;
 
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
@@ -646,7 +646,7 @@ namespace Alrinor.Sprout.Operations
                             // The same state rules as in OnJobStatusChanged: Processed is
                             // acquired, Failed is acquired only if it left results, and later
                             // states are dropped.
-                            if (job.Status.State == JobState.Processed)
+                            if (job.Status.State == JobState.Completed)
                             {
                                 Task.Factory.StartNew(() => this.AcquireResult(pjr));
                             }
@@ -843,10 +843,10 @@ namespace Alrinor.Sprout.Operations
 
                 PendingJobResultObserver.Logger.Info("Job {0} changed state to {1}.", kv.Key, kv.Value.State);
 
-                if (kv.Value.State < JobState.Processed)
+                if (kv.Value.State < JobState.Completed)
                     continue;
 
-                if (kv.Value.State == JobState.Processed)
+                if (kv.Value.State == JobState.Completed)
                 {
                     Task.Factory.StartNew(() => this.AcquireResult(pjr));
                 }

@@ -63,10 +63,8 @@ namespace Alrinor.Sprout.Operations
 			get
 			{
 				return 
-					OperationLiveUpdateFlags.Setup |
-					OperationLiveUpdateFlags.Measurement | 
-					OperationLiveUpdateFlags.Gnss | 
-					OperationLiveUpdateFlags.Station;
+					OperationLiveUpdateFlags.UpdateAveragedPoints |
+					OperationLiveUpdateFlags.UpdateAveragedChains;
 			}
 		}
 		#endregion

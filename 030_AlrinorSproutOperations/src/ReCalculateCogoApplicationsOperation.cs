@@ -57,9 +57,7 @@ namespace Alrinor.Sprout.Operations
          // Declares which calculation families the live update must refresh after the
          // recalculation; dropping a flag would leave that family's results unrefreshed.
          return
-           Operations.Contracts.OperationLiveUpdateFlags.GeodeticCalculations |
-           Operations.Contracts.OperationLiveUpdateFlags.TpsCalculations |
-           Operations.Contracts.OperationLiveUpdateFlags.GnssCalculations;
+           Operations.Contracts.OperationLiveUpdateFlags.UpdateCogoApplications;
        }
      }
      #endregion

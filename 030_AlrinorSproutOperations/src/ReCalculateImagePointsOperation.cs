@@ -46,9 +46,7 @@ namespace Alrinor.Sprout.Operations
         /// </summary>
         public override OperationLiveUpdateFlags LiveUpdateFlags
         {
-            get { return OperationLiveUpdateFlags.Database | OperationLiveUpdateFlags.DrawingView |
-                OperationLiveUpdateFlags.ModelObjects | OperationLiveUpdateFlags.NetworkView |
-                OperationLiveUpdateFlags.ImageView | OperationLiveUpdateFlags.PointCloudView; }
+            get { return OperationLiveUpdateFlags.UpdateImagePoints | OperationLiveUpdateFlags.UpdateFeatures; }
         }
 
         #endregion LiveUpdateFlags

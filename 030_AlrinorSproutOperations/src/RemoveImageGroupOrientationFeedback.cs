@@ -16,6 +16,15 @@ namespace Alrinor.Sprout.Operations
         private readonly ReasonKind reason;
 
         /// <summary>
+        /// Creates the feedback of an orientation removal for the given reason.
+        /// </summary>
+        public RemoveImageGroupOrientationFeedback(OperationContext operationContext, ReasonKind reason)
+            : base(operationContext)
+        {
+            this.reason = reason;
+        }
+
+        /// <summary>
         /// Gets the image groups that were modified.
         /// </summary>
         public IList<IImageGroup> ModifiedImageGroups { get; internal set; }

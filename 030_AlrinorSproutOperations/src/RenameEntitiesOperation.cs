@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Operations
 
     public override OperationLiveUpdateFlags LiveUpdateFlags
     {
-      get { return OperationLiveUpdateFlags.Operation; }
+      get { return OperationLiveUpdateFlags.None; }
     }
 
     protected override void Execute(OperationUnit operationUnit)

@@ -72,10 +72,8 @@ namespace Alrinor.Sprout.Operations {
         /// <summary>
         /// Operation::LiveUpdateFlags.
         /// </summary>
-        public override OperationLiveUpdateFlags LiveUpdateFlags => OperationLiveUpdateFlags.DisplayProviders |
-                                                                    OperationLiveUpdateFlags.ProjectViewProviders |
-                                                                    OperationLiveUpdateFlags.TreeProviders |
-                                                                    OperationLiveUpdateFlags.Workspaces;
+        public override OperationLiveUpdateFlags LiveUpdateFlags => OperationLiveUpdateFlags.UpdateLevelLineApplications |
+                                                                    OperationLiveUpdateFlags.UpdateAveragedPoints;
 
         #endregion Properties
 

@@ -195,7 +195,7 @@ namespace Alrinor.Sprout.Operations
 
             // need to set this prior to reverse because vertical shape depends on horizontal shape
             ICurve horizontalShape = alignment.Horizontal?.Shape ?? alignment.Alignment3D?.Shape;
-            horizontalAlignmentLength = horizontalShape != null ? horizontalShape.GetLength(DimensionKind.Horizontal) : double.NaN;
+            horizontalAlignmentLength = horizontalShape != null ? horizontalShape.GetLength(DimensionKind.XY) : double.NaN;
 
             if (alignment.Vertical != null)
             {
@@ -261,7 +261,7 @@ namespace Alrinor.Sprout.Operations
                 horizontalAlignment.Segments.Clear();
 
                 // end position of the last piece of subAlignments
-                double endDistanceAlong = subAlignments.Last().First + subAlignments.Last().Second.Shape.GetLength(DimensionKind.Horizontal);
+                double endDistanceAlong = subAlignments.Last().First + subAlignments.Last().Second.Shape.GetLength(DimensionKind.XY);
 
                 // reverse 
                 subAlignments.Reverse();
@@ -274,7 +274,7 @@ namespace Alrinor.Sprout.Operations
 
                     // fix the start position after the reversal of segments
                     // in case of first segment, set start position to 0;
-                    double deltaStartDistanceAlong = horizontalAlignment.Segments.Count > 0 ? endDistanceAlong - (subAlignment.First + subAlignment.Second.Shape.GetLength(DimensionKind.Horizontal)) : 0;
+                    double deltaStartDistanceAlong = horizontalAlignment.Segments.Count > 0 ? endDistanceAlong - (subAlignment.First + subAlignment.Second.Shape.GetLength(DimensionKind.XY)) : 0;
 
                     // reverse segment curves and their order
                     horizontalAlignmentSegments.Reverse();

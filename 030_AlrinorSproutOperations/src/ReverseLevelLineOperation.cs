@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Operations
 		{
 			get
 			{
-				return OperationLiveUpdateFlags.HasSnapPointUpdate | OperationLiveUpdateFlags.CanUndo | OperationLiveUpdateFlags.CanRedo | OperationLiveUpdateFlags.IsFormUpdate | OperationLiveUpdateFlags.IsTreeUpdate | OperationLiveUpdateFlags.IsGraphicsUpdate;
+				return OperationLiveUpdateFlags.UpdateLevelLineApplications | OperationLiveUpdateFlags.UpdateAveragedPoints;
 			}
 		}
 
@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Operations
 				throw new InvalidOperationException("ReverseLevelLineOperation.Execute : application is null.");
 			}
 			// Unknown and Static methods are rejected before any change is made.
-			if (this.levelLineApplication.Method == LevelMethod.Unknown || this.levelLineApplication.Method == LevelMethod.Static)
+			if (this.levelLineApplication.Method == LevelMethod.Unknown || this.levelLineApplication.Method == LevelMethod.UserEntered)
 			{
 				Logger.Error<LevelMethod>("ReverseLevelLineOperation.Execute : A reverse operation is unsupported for the level method \"{0}\".", this.levelLineApplication.Method);
 				throw new InvalidOperationException(string.Format("ReverseLevelLineOperation.Execute : A reverse operation is unsupported for applications having the level method \"{0}\".", this.levelLineApplication.Method));

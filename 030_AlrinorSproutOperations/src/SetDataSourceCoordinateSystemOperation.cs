@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Operations
 
         public override string AuditLogEntryKind
         {
-            get { return LogKind.CoordinateSystemChanged; }
+            get { return "CoordinateSystemChanged"; }
         }
 
         /// <summary>

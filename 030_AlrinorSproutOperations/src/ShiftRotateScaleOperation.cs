@@ -204,7 +204,7 @@ namespace Alrinor.Sprout.Operations
 				// so the rotation is applied to it and the orientation azimuth is rebuilt from it;
 				// any other setup, or one whose entered azimuth is NaN, has its orientation
 				// azimuth rotated directly.
-				if (tpsinstrumentSetup.SetupApplicationMethod() == TPSSetupMethod.SetAzimuth && !double.IsNaN(tpsinstrumentSetup.SetupApplication.UserEnteredAzimuth))
+				if (tpsinstrumentSetup.SetupApplicationMethod() == TPSSetupMethod.SetOrientation && !double.IsNaN(tpsinstrumentSetup.SetupApplication.UserEnteredAzimuth))
 				{
 					writableClone.SetupApplication.UserEnteredAzimuth = Angle.Add(writableClone.SetupApplication.UserEnteredAzimuth, helmertXYH.Rotation);
 					// Only the first setup observation defines the orientation; with none, or none

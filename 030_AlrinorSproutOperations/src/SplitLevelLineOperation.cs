@@ -83,7 +83,7 @@ namespace Alrinor.Sprout.Operations
         /// <summary>
         /// The live update flags of the operation.
         /// </summary>
-        public override Contracts.OperationLiveUpdateFlags LiveUpdateFlags => Contracts.OperationLiveUpdateFlags.ModelPostprocessing;
+        public override Contracts.OperationLiveUpdateFlags LiveUpdateFlags => Contracts.OperationLiveUpdateFlags.UpdateLevelLineApplications | Contracts.OperationLiveUpdateFlags.UpdateAveragedPoints;
 
         /// <summary>
         /// Id of the new <see cref="ILevelLine"/> that is being created.

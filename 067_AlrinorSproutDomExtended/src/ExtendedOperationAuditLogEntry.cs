@@ -38,10 +38,10 @@ namespace Alrinor.Sprout.Dom.Extended
                 {
                     var image = Perspective.QueryCache.DataSourceToImages[dataSource].FirstOrDefault();
                     if (image == null) continue;
-                    return string.IsNullOrEmpty(image.BlobKey) ? ImageDataStoreKind.Partitioned : ImageDataStoreKind.Blobstore;
+                    return string.IsNullOrEmpty(image.BlobKey) ? ImageDataStoreKind.Partitioned : ImageDataStoreKind.AsBlob;
                 }
                 // No existing source, or none with images, gives None.
-                return ImageDataStoreKind.None;
+                return ImageDataStoreKind.Undefined;
             });
         }
         /// <summary>

@@ -328,7 +328,7 @@ namespace Alrinor.Sprout.Dom.Windows
             {
                 // Arguments go in the order 2D, 1D, 3D, not 1D, 2D, 3D; keep the fields matched to
                 // the parameters when this call is edited.
-                quality.ComputeCoordinateQuality(ref this.coordinateQuality2D, ref this.coordinateQuality1D, ref this.coordinateQuality3D);
+                quality.ComputeCoordinateQuality(out this.coordinateQuality2D, out this.coordinateQuality1D, out this.coordinateQuality3D);
             }
 
             this.areCoordinateQualityComputed = true;
@@ -339,7 +339,7 @@ namespace Alrinor.Sprout.Dom.Windows
             var quality = this.Quality;
             if (quality != null)
             {
-                quality.ComputeStandardDeviations(ref this.standardDeviationX, ref this.standardDeviationY, ref this.standardDeviationZ);
+                quality.ComputeStandardDeviations(out this.standardDeviationX, out this.standardDeviationY, out this.standardDeviationZ);
             }
 
             this.areStandardDeviationComputed = true;

@@ -22,6 +22,9 @@ namespace Alrinor.Sprout.Dom
         InsideMvsTrajectory = 32,
         RemotePoint = 64,
         ExtractedFromKinematicTrack = 128,
-        ObservationsChanged = 256
+        ObservationsChanged = 256,
+
+        // Names that 033 (Alrinor.Sprout.Operations.Gnss) uses.
+        InCameraReplacementGroup = 512,
     }
 }

@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Data
 				{
 					{
 						"DataSourceOid",
-						BinaryConverter.ToByteArray(importResult.DataSource, PersistenceSerializerEncoding.Binary)
+						BinaryConverter.ToByteArray(importResult.DataSource, PersistenceSerializerEncoding.None)
 					}
 				};
 				return operationAuditLogEntry;
@@ -100,7 +100,7 @@ namespace Alrinor.Sprout.Data
 				{
 					{
 						"DataSourceOid",
-						BinaryConverter.ToByteArray(list[0], PersistenceSerializerEncoding.Binary)
+						BinaryConverter.ToByteArray(list[0], PersistenceSerializerEncoding.None)
 					}
 				};
 			}
@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Data
 				{
 					{
 						"DataSourceOid",
-						BinaryConverter.ToByteArray(list, PersistenceSerializerEncoding.Binary)
+						BinaryConverter.ToByteArray(list, PersistenceSerializerEncoding.None)
 					}
 				};
 			}

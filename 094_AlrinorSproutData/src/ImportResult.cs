@@ -122,7 +122,6 @@ namespace Alrinor.Sprout.Data
 			}
 		}
 
-#if !WAITS_ON_030
 		/// <summary>
 		/// Indicates that the import with the specified <paramref name="catalog"/> has been completed.
 		/// </summary>
@@ -194,6 +193,5 @@ namespace Alrinor.Sprout.Data
 			// including its data source, exception and nested results.
 			catalog.History.Do(new ImportOperation(importResult));
 		}
-#endif
 	}
 }

@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Model.Windows
     /// Also contains check if <see cref="Alrinor.Sprout.Model.Windows.DomainViewModelBase.IsValid"/> of viewmodel and if <see cref="Alrinor.Sprout.Model.Windows.DomainViewModelBase.IsDirty"/> of viewmodel
     /// This class is abstract.
     /// </summary>
-    public abstract class SproutDomainViewModel : DomainViewModelBase
+    public abstract partial class SproutDomainViewModel : DomainViewModelBase
     {
         // Event subscription list
         private EventHandler<DataErrorsChangedEventArgs> cm = (sender, args) => { };

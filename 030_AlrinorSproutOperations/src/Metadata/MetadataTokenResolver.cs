@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Operations.Metadata
 		[DebuggerHidden]
 		internal static object GetModules(object assembly)
 		{
-			return ((Assembly)assembly).GetModules();
+			return ((System.Reflection.Assembly)assembly).GetModules();
 		}
 
 		[DebuggerHidden]

@@ -36,5 +36,17 @@ namespace Alrinor.Sprout.Operations.Properties
 		public static string ModifiedEntityOldKey => "entity";
 
 		public static string ModifiedEntityModifiedPropertyKey => "modified-properties";
+
+		public static string Feedback_PointIdNotUniqueError => "The point id '{0}' is already used by another point.";
+
+		public static string Rank5CreatedFormat => "The abstract point {0} is removed, no point refers to it any more.";
+
+		public static string ErrorInconsistentSetupRelation => "The point {0} already holds a measurement from setup {1}.";
+
+		public static string OperationTPSInstrumentSetupPointNotFound => "The point {0} already holds a measurement from setup {1}.";
+
+		public static string OperationModifyTPSInstrumentSetupWith0Crs => "The station position is not in a local grid (coordinate system {0}).";
+
+		public static string StringCreateTpsTraverseApplication => "create-tps-traverse-application";
 	}
 }

@@ -129,7 +129,17 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         /// <summary>
         /// Lines rendered in red (warning).
         /// </summary>
-        Void
+        Void,
+
+        /// <summary>
+        /// A soft break line of a triangle mesh.
+        /// </summary>
+        SoftBreak,
+
+        /// <summary>
+        /// A hard break line of a triangle mesh.
+        /// </summary>
+        HardBreak
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Alrinor.Sprout.Dom.Extended.Properties;
+using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using System.Linq;

@@ -67,13 +67,13 @@ namespace Alrinor.Sprout.Dom.Windows.Adjustment
 
         protected AdjustmentParameterViewModel()
         {
-            this.knownStationStochasticsKind = Alrinor.Sprout.Dom.Adjustment.KnownStationStochasticsKind.Stochastic;
+            this.knownStationStochasticsKind = Alrinor.Sprout.Dom.Adjustment.KnownStationStochasticsKind.Weighted;
             this.maxIterationCount = 3;
             this.iterationCriteria = 0.0001;
-            this.dimensionKind = DimensionKind.Dim3D;
-            this.aposterioriUsage = Enumerations::AposterioriUsage.Usage;
+            this.dimensionKind = DimensionKind.XYZ;
+            this.aposterioriUsage = Enumerations::AposterioriUsage.Use;
             this.aprioriGNSS = 10;
-            this.levelOfSignificance = Enumerations::LevelOfSignificance.Percent0001;
+            this.levelOfSignificance = Enumerations::LevelOfSignificance.Alpha01;
             this.powerOfTest = Enumerations::PowerOfTest.Percent0010;
 
             this.knownStationStochasticsKindViewModel = new Lazy<EnumViewModel>(CreateKnownStationStochasticsKindViewModel);

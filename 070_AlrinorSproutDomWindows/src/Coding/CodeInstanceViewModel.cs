@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Dom.Windows.Coding
         CodeInfo info;
 
         // try to get the code from the table
-        if (CodeLookupTable.TryGet(this, CodeKind.Unknown, out info))
+        if (CodeLookupTable.TryGet(this, CodeKind.Undefined, out info))
         {
           // build attribute names from supported attributes
           List<string> names = ((IEnumerable<ICodeAttribute>)info.Code.Attributes).Select(a => a.Name).ToList();
@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Dom.Windows.Coding
       {
         CodeInfo info;
 
-        if (!CodeLookupTable.TryGet(this, CodeKind.Unknown, out info))
+        if (!CodeLookupTable.TryGet(this, CodeKind.Undefined, out info))
         {
           return Properties.Resources.CodeInstanceViewModel_Layer_Not_in_codetable;
         }

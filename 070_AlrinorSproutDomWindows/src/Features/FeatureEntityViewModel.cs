@@ -786,12 +786,12 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                     }
                 }
 
-                if (compositeShape == null || compositeShape.CompositeShapeKind == CompositeShapeKind.None)
+                if (compositeShape == null || compositeShape.CompositeShapeKind == CompositeShapeKind.Undefined)
                 {
-                    return (shape.GetType()).GetFormattedTypeName();
+                    return EntityRepresentationProvider.GetFormattedTypeName(shape.GetType());
                 }
 
-                return EnumTranslationProvider.GetTranslation<CompositeShapeKind>(compositeShape.CompositeShapeKind);
+                return EnumTranslationProvider.GetTranslation(compositeShape.CompositeShapeKind);
             }
         }
 

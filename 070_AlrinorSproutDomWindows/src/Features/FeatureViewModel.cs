@@ -935,7 +935,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 					return Resources.ShapeTypeName_None;
 				}
 
-				if (shape is CompositeShape compositeShape && compositeShape.CompositeShapeKind != CompositeShapeKind.None)
+				if (shape is CompositeShape compositeShape && compositeShape.CompositeShapeKind != CompositeShapeKind.Undefined)
 				{
 					return EnumTranslationProvider.GetTranslation(compositeShape.CompositeShapeKind);
 				}

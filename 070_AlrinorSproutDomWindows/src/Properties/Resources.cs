@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Dom.Windows.Properties {
     // with the /str option, or rebuild your VS project.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class Resources {
+    internal partial class Resources {
         
         /// <summary>
         /// Stays null until ResourceManager is first read; every string property goes through that

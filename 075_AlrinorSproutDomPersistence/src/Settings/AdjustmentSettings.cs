@@ -38,15 +38,15 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         /// group never affects that group's result.
         /// </summary>
         private static readonly EqualsBuilder<AdjustmentSettings> GeneralSettingsEqualsBuilder = new EqualsBuilder<AdjustmentSettings>()
-            .CompareReference("<DimensionKind>k__BackingField")
-            .CompareReference("<AposterioriUsage>k__BackingField")
-            .CompareValue("<AprioriGNSS>k__BackingField")
-            .CompareReference("<LevelOfSignificance>k__BackingField")
-            .CompareReference("<PowerOfTest>k__BackingField")
-            .CompareReference("<LevelOfConfidence2D>k__BackingField")
-            .CompareValue("<IterationCriteria>k__BackingField")
-            .CompareValue("<KnownStationStochasticsKind>k__BackingField")
-            .CompareValue("<MaxIterationCount>k__BackingField");
+            .CompareReference("dimensionKind")
+            .CompareReference("aposterioriUsage")
+            .CompareValue("aprioriGNSS")
+            .CompareReference("levelOfSignificance")
+            .CompareReference("powerOfTest")
+            .CompareReference("levelOfConfidence2D")
+            .CompareValue("iterationCriteria")
+            .CompareValue("knownStationStochasticsKind")
+            .CompareValue("maxIterationCount");
 
         /// <summary>
         /// Only the satellite baseline error model and the reference and rover centring and height
@@ -54,23 +54,23 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         /// values still count as equal for this group.
         /// </summary>
         private static readonly EqualsBuilder<AdjustmentSettings> GNSSSettingsEqualsBuilder = new EqualsBuilder<AdjustmentSettings>()
-            .CompareReference("<AbsoluteStandardDeviationGNSSBaseline>k__BackingField")
-            .CompareValue("<RelativeStandardDeviationGNSSBaseline>k__BackingField")
-            .CompareReference("<GNSSStandardDeviationUsage>k__BackingField")
-            .CompareReference("<GNSSCentringAndHeightErrorUsage>k__BackingField")
-            .CompareValue("<GNSSReferenceCentringError>k__BackingField")
-            .CompareValue("<GNSSReferenceHeightError>k__BackingField")
-            .CompareValue("<GNSSRoverCentringError>k__BackingField")
-            .CompareValue("<GNSSRoverHeightError>k__BackingField");
+            .CompareReference("absoluteStandardDeviationGNSSBaseline")
+            .CompareValue("relativeStandardDeviationGNSSBaseline")
+            .CompareReference("gNSSStandardDeviationUsage")
+            .CompareReference("gNSSCentringAndHeightErrorUsage")
+            .CompareValue("gNSSReferenceCentringError")
+            .CompareValue("gNSSReferenceHeightError")
+            .CompareValue("gNSSRoverCentringError")
+            .CompareValue("gNSSRoverHeightError");
 
         /// <summary>
         /// Only the levelling error model is compared here. StandardDeviationLevelMeasurement is
         /// part of the total-station group below, not this one.
         /// </summary>
         private static readonly EqualsBuilder<AdjustmentSettings> LevelSettingsEqualsBuilder = new EqualsBuilder<AdjustmentSettings>()
-            .CompareReference("<AbsoluteStandardDeviationLevelledHeightDifference>k__BackingField")
-            .CompareReference("<LevelStandardDeviationUsage>k__BackingField")
-            .CompareValue("<RelativeStandardDeviationLevelledHeightDifference>k__BackingField");
+            .CompareReference("absoluteStandardDeviationLevelledHeightDifference")
+            .CompareReference("levelStandardDeviationUsage")
+            .CompareValue("relativeStandardDeviationLevelledHeightDifference");
 
         /// <summary>
         /// The total-station group also covers the local ellipsoid and
@@ -78,22 +78,22 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         /// settings change.
         /// </summary>
         private static readonly EqualsBuilder<AdjustmentSettings> TPSSettingsEqualsBuilder = new EqualsBuilder<AdjustmentSettings>()
-            .CompareValue("<RefractionCoefficientCorrection>k__BackingField")
-            .CompareReference("<RefractionCoefficientCorrectionUsage>k__BackingField")
-            .CompareReference("<ScaleFactorCorrectionUsage>k__BackingField")
-            .CompareValue("<ScaleFactorCorrection>k__BackingField")
-            .CompareValue("<AbsoluteStandardDeviationDirection>k__BackingField")
-            .CompareReference("<TPSStandardDeviationUsage>k__BackingField")
-            .CompareValue("<AbsoluteStandardDeviationDistance>k__BackingField")
-            .CompareValue("<RelativeStandardDeviationDistance>k__BackingField")
-            .CompareValue("<AbsoluteStandardDeviationZenithAngle>k__BackingField")
-            .CompareReference("<TPSCentringAndHeightErrorUsage>k__BackingField")
-            .CompareReference("<LocalEllipsoid>k__BackingField")
-            .CompareValue("<StandardDeviationLevelMeasurement>k__BackingField")
-            .CompareValue("<TPSInstrumentSetupCentringError>k__BackingField")
-            .CompareValue("<TPSInstrumentSetupHeightError>k__BackingField")
-            .CompareValue("<TPSTargetCentringError>k__BackingField")
-            .CompareValue("<TPSTargetHeightError>k__BackingField");
+            .CompareValue("refractionCoefficientCorrection")
+            .CompareReference("refractionCoefficientCorrectionUsage")
+            .CompareReference("scaleFactorCorrectionUsage")
+            .CompareValue("scaleFactorCorrection")
+            .CompareValue("absoluteStandardDeviationDirection")
+            .CompareReference("tPSStandardDeviationUsage")
+            .CompareValue("absoluteStandardDeviationDistance")
+            .CompareValue("relativeStandardDeviationDistance")
+            .CompareValue("absoluteStandardDeviationZenithAngle")
+            .CompareReference("tPSCentringAndHeightErrorUsage")
+            .CompareReference("localEllipsoidName")
+            .CompareValue("standardDeviationLevelMeasurement")
+            .CompareValue("tPSInstrumentSetupCentringError")
+            .CompareValue("tPSInstrumentSetupHeightError")
+            .CompareValue("tPSTargetCentringError")
+            .CompareValue("tPSTargetHeightError");
 
         /// <summary>
         /// Static initializers run in textual order, so this shared instance is built once at type

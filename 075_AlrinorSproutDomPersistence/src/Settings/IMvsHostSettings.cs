@@ -23,5 +23,20 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         /// Property for Credentials.
         /// </summary>
         INetworkCredentialInfo Credentials { get; set; }
+
+        /// <summary>
+        /// Whether the host is this machine (no host name, localhost or a local address).
+        /// </summary>
+        bool IsLocalAddress { get; }
+
+        /// <summary>
+        /// The host name and port of the MVS service, or null without a host name.
+        /// </summary>
+        string ServiceUrl { get; }
+
+        /// <summary>
+        /// The credential to connect with, or null when none is set.
+        /// </summary>
+        System.Net.NetworkCredential GetNetworkCredential();
     }
 }

@@ -213,6 +213,13 @@ namespace Alrinor.Sprout.Dom.Adjustment
         /// <summary>
         /// Tps observations must have plane/reduced Tps observations.
         /// </summary>
-        MissingTPSReducedMeasurements
+        MissingTPSReducedMeasurements,
+
+        // Names that 118 (Alrinor.Sprout.Operations.Adjustment) uses.
+        StationNotSelected,
+        EndPointNotSelected,
+        UseOfReducedMeasurement,
+        IDA_INVALID_DIMENSION_KIND,
+        THE_COORDINATE_SYSTEM_NOT_GRID_FOR_ADVANCE_ANALYSIS
     }
 }

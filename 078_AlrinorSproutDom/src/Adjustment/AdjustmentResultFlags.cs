@@ -21,6 +21,9 @@ namespace Alrinor.Sprout.Dom.Adjustment
         /// <summary>
         /// Traverse computation method: Least squares.
         /// </summary>
-        TraverseMethodLeastSquares = 1 << 1
+        TraverseMethodLeastSquares = 1 << 1,
+
+        // Names that 118 (Alrinor.Sprout.Operations.Adjustment) uses: the result that is the latest of its kind.
+        Latest = 1 << 2
     }
 }

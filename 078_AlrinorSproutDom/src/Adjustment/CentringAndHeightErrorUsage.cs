@@ -22,6 +22,8 @@ namespace Alrinor.Sprout.Dom.Adjustment
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
         RoverErrors = 3,
-        InstrumentSetupErrors = 4
+        InstrumentSetupErrors = 4,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        AlwaysUse
     }
 }

@@ -24,7 +24,9 @@ public enum PowerOfTest
         Beta90 = 2,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        PointOrTwoTailed = 3
+        PointOrTwoTailed = 3,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Percent0010
 
 }
 

@@ -57,7 +57,8 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
     public enum TransformationSetFlags
     {
         None = 0,
-        Master = 0x00000001
+        Master = 0x00000001,
+        DefaultHeight = 0x00000002
     }
 
     /// <summary>

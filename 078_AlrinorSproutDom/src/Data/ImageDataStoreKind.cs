@@ -16,5 +16,7 @@ namespace Alrinor.Sprout.Dom.Data {
         AbsolutePath = 2,
         
         RelativePath = 3,
+        // Names that 067 (Alrinor.Sprout.Dom.Extended) uses.
+        Partitioned
     }
 }

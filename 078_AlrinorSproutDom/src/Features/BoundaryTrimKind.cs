@@ -15,5 +15,10 @@ namespace Alrinor.Sprout.Dom.Features {
         /// Data that is located within the boundaries is treated to remain untouched.
         /// </summary>
         Edge = 1,
+
+        /// <summary>
+        /// Data outside the boundary is trimmed away.
+        /// </summary>
+        Outside = 2,
     }
 }

@@ -32,6 +32,9 @@ namespace Alrinor.Sprout.Dom.Features {
         CodeGroup = 4,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        Parent = 5
+        Parent = 5,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        CodeTable,
+        CodeGroupLegacy
     }
 }

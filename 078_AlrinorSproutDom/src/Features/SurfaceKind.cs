@@ -20,6 +20,8 @@ namespace Alrinor.Sprout.Dom.Features
         /// The MVS kind
         /// </summary>
         MVS = 2,
+        // Names that 067 (Alrinor.Sprout.Dom.Extended) uses.
+        LandXmlTin
 
     } // SurfaceKind
 } // Alrinor.Sprout.Dom.Features

@@ -584,6 +584,13 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// Exclude all single point positions.
         /// </summary>
         ExcludeSPP = ExcludeStaticSPP | ExcludeInstantaneousSPP | ExcludeNextEpochSPP | ExcludeMovingSPP,
+
+        // Names that 033 (Alrinor.Sprout.Operations.Gnss) uses.
+        ExcludeQuestionedPositions = 64,
+        ExcludeDeletedPositions = 128,
+        ExcludeResetPositions = 256,
+        ExcludeVirtualPositions = 512,
+        ExcludeBaselines = 1024,
     }
 
     /// <summary>
@@ -619,7 +626,12 @@ namespace Alrinor.Sprout.Dom.Gnss
         // Names that 047 (Alrinor.Sprout.Geomatics.Gnss) uses.
         Experiment = 5,
         ReferenceObservation = 6,
-        RoverAndStaticObservation = 7
+        RoverAndStaticObservation = 7,
+
+        // Names that 033 (Alrinor.Sprout.Operations.Gnss) uses.
+        Questioned = 8,
+        Deleted = 9,
+        Reset = 10,
     }
 
 

@@ -43,5 +43,10 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         /// <summary>The RTK</summary>
         Rtk = 1 << 10,
+
+        // Names that 033 (Alrinor.Sprout.Operations.Gnss) uses.
+        Excluded = 1 << 11,
+        Virtual = 1 << 12,
+        ModifiedToFixAntennaHeight = 1 << 13,
     } // GNSSBaselineFlags
 } // Alrinor.Sprout.Dom.Gnss

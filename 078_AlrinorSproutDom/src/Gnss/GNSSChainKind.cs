@@ -26,5 +26,10 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// The Average
         /// </summary>
         Averaged = 4,
+
+        // Names that 033 (Alrinor.Sprout.Operations.Gnss) uses.
+        Manual = 5,
+        Dynamic = 6,
+        Virtual = 7,
     } // GNSSChainKind
 } // Alrinor.Sprout.Dom.Gnss

@@ -8,6 +8,7 @@ using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using NLog;
+using Conversion = Alrinor.Sprout.Data.Idex.Base.Conversion;
 
 namespace Alrinor.Sprout.Data.Idex.Import
 {

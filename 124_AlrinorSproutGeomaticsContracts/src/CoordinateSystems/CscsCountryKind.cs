@@ -22,6 +22,8 @@ namespace Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems
 		// Token: 0x0400006E RID: 110
 		GenericAscii,
 		// Token: 0x0400006F RID: 111
-		Switzerland
+		Switzerland,
+		// The end marker that 067 (Alrinor.Sprout.Dom.Extended) compares against.
+		MaxValue
 	}
 }

@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
             get
             {
                 if (double.IsNaN(HeightDifference))
-                    return EnumTranslationProvider.GetTranslation(CutFillKind.None);
+                    return EnumTranslationProvider.GetTranslation(CutFillKind.Undefined);
                 if (HeightDifference < 0)
                     return EnumTranslationProvider.GetTranslation(CutFillKind.Fill);
                 else
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                     return;
 
                 this.centerlineHeight = value;
-                this.RaisePropertyChangedEvent(SproutOm.CenterlineHeight);
+                this.RaisePropertyChangedEvent(nameof(CenterlineHeight));
             }
         }
 
@@ -277,7 +277,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
 
                 this.chainageIncrement = value;
 
-                this.RaisePropertyChangedEvent(SproutOm.ChainageIncrement);
+                this.RaisePropertyChangedEvent(nameof(ChainageIncrement));
             }
         }
 
@@ -365,7 +365,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
 
                 this.heightDifference = value;
 
-                this.RaisePropertyChangedEvent(SproutOm.HeightDifference);
+                this.RaisePropertyChangedEvent(nameof(HeightDifference));
             }
         }
 
@@ -382,7 +382,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                 if (Equals(value, this.verticalAlignmentOffset))
                     return;
                 this.verticalAlignmentOffset = value;
-                this.RaisePropertyChangedEvent(SproutOm.VerticalAlignmentOffset);
+                this.RaisePropertyChangedEvent(nameof(VerticalAlignmentOffset));
             }
         }
 
@@ -399,7 +399,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                 if (Equals(value, this.lengthOnVerticalAlignment))
                     return;
                 this.lengthOnVerticalAlignment = value;
-                this.RaisePropertyChangedEvent(SproutOm.LengthOnVerticalAlignment);
+                this.RaisePropertyChangedEvent(nameof(LengthOnVerticalAlignment));
             }
         }
 
@@ -415,7 +415,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                 if (Equals(value, this.heightAtEndOfVerticalAlignment))
                     return;
                 this.heightAtEndOfVerticalAlignment = value;
-                this.RaisePropertyChangedEvent(SproutOm.HeightAtEndOfVerticalAlignment);
+                this.RaisePropertyChangedEvent(nameof(HeightAtEndOfVerticalAlignment));
             }
         }
 
@@ -432,7 +432,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                 if (Equals(value, this.deltaHeightAtEndOfVerticalAlignment))
                     return;
                 this.deltaHeightAtEndOfVerticalAlignment = value;
-                this.RaisePropertyChangedEvent(SproutOm.DeltaHeightAtEndOfVerticalAlignment);
+                this.RaisePropertyChangedEvent(nameof(DeltaHeightAtEndOfVerticalAlignment));
             }
         }
 
@@ -449,7 +449,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                 if (Equals(value, this.deltaHeightCenterline))
                     return;
                 this.deltaHeightCenterline = value;
-                this.RaisePropertyChangedEvent(SproutOm.DeltaHeightCenterline);
+                this.RaisePropertyChangedEvent(nameof(DeltaHeightCenterline));
             }
         }
 
@@ -466,7 +466,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                 if (Equals(value, this.deltaChainageToHorizontalTangentPoint))
                     return;
                 this.deltaChainageToHorizontalTangentPoint = value;
-                this.RaisePropertyChangedEvent(SproutOm.DeltaChainageToHorizontalTangentPoint);
+                this.RaisePropertyChangedEvent(nameof(DeltaChainageToHorizontalTangentPoint));
             }
         }
 
@@ -483,7 +483,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                 if (Equals(value, this.deltaChainageToVerticalTangentPoint))
                     return;
                 this.deltaChainageToVerticalTangentPoint = value;
-                this.RaisePropertyChangedEvent(SproutOm.DeltaChainageToVerticalTangentPoint);
+                this.RaisePropertyChangedEvent(nameof(DeltaChainageToVerticalTangentPoint));
             }
         }
 
@@ -500,7 +500,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                 if (Equals(value, this.perpendicularSlopeDistance))
                     return;
                 this.perpendicularSlopeDistance = value;
-                this.RaisePropertyChangedEvent(SproutOm.PerpendicularSlopeDistance);
+                this.RaisePropertyChangedEvent(nameof(PerpendicularSlopeDistance));
             }
         }
 
@@ -517,7 +517,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                 if (Equals(value, this.horizontalOffsetReferenceFeature))
                     return;
                 this.horizontalOffsetReferenceFeature = value;
-                this.RaisePropertyChangedEvent(SproutOm.HorizontalOffsetReferenceFeature);
+                this.RaisePropertyChangedEvent(nameof(HorizontalOffsetReferenceFeature));
             }
         }
 
@@ -534,7 +534,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                 if (Equals(value, this.verticalOffsetReferenceFeature))
                     return;
                 this.verticalOffsetReferenceFeature = value;
-                this.RaisePropertyChangedEvent(SproutOm.VerticalOffsetReferenceFeature);
+                this.RaisePropertyChangedEvent(nameof(VerticalOffsetReferenceFeature));
             }
         }
 
@@ -622,7 +622,7 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
         private void UpdateCenterlineType(object sender, PropertyChangedEventArgs e)
         {
             this.centerlineType = (SegmentKind)this.centerlineTypeViewModel.Value.Value;
-            this.RaisePropertyChangedEvent(SproutOm.CenterlineType);
+            this.RaisePropertyChangedEvent(nameof(CenterlineType));
         }
 
         private EnumViewModel CreateCenterlineTypeViewModel()

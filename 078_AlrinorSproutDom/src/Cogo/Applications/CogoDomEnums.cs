@@ -55,7 +55,9 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         /// <summary>
         /// Distance represents local ground. Use LocalEllipsoid and LocalScale for calculation.
         /// </summary>
-        LocalGround
+        LocalGround,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Horizontal
     }
 }
 
@@ -81,7 +83,9 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         /// <summary>
         /// The curve calculation method is segmentation.
         /// </summary>
-        Segmentation
+        Segmentation,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        DistanceFromCurve
     }
 
     /// <summary>
@@ -116,7 +120,9 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         UseHeightDifferencePoint2,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        MostPrecise
+        MostPrecise,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        HeightDifferenceAndHeightPoints
     }
 
     /// <summary>

@@ -1,0 +1,91 @@
+using System;
+using System.Linq;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Operations.Contracts;
+using Xunit;
+
+namespace Alrinor.Sprout.Operations.Tests
+{
+    public sealed class OperationTests : IDisposable
+    {
+        readonly Workspace workspace = new Workspace();
+
+        public void Dispose() => this.workspace.Dispose();
+
+        IOperationHistory History => this.workspace.Project.Catalog.History;
+
+        /// <summary>Undo and redo run on the operation scheduler; this waits for their notification.</summary>
+        static IOperation Await(Action<Action<IOperation>, OperationNotificationOptions> start)
+        {
+            IOperation done = null;
+            using (var finished = new System.Threading.ManualResetEventSlim())
+            {
+                start(o => { done = o; finished.Set(); }, OperationNotificationOptions.Always);
+                Assert.True(finished.Wait(TimeSpan.FromSeconds(30)));
+            }
+            Assert.True(done.Exception == null, done.Exception?.ToString());
+            return done;
+        }
+
+        /// <summary>The points stored in the project's catalog.</summary>
+        string[] PointIds()
+        {
+            using (var unit = this.workspace.Project.Catalog.BeginRead())
+            {
+                return unit.Get<AbstractPoint>().Select(p => p.PointId).OrderBy(id => id).ToArray();
+            }
+        }
+
+        AbstractPoint Stored(string pointId)
+        {
+            using (var unit = this.workspace.Project.Catalog.BeginRead())
+            {
+                return unit.Get<AbstractPoint>().Single(p => p.PointId == pointId);
+            }
+        }
+
+        [Fact]
+        public void ACreatedEntityIsInTheProjectAndLeavesItOnUndoAndComesBackOnRedo()
+        {
+            this.History.DoSync(Operation.Factory.NewCreateOperation(new AbstractPoint("P1")));
+            Assert.Equal(new[] { "P1" }, this.PointIds());
+
+            Await(this.History.Undo);
+            Assert.Empty(this.PointIds());
+
+            Await(this.History.Redo);
+            Assert.Equal(new[] { "P1" }, this.PointIds());
+        }
+
+        [Fact]
+        public void AModifiedEntityIsStored()
+        {
+            this.History.DoSync(Operation.Factory.NewCreateOperation(new AbstractPoint("P1")));
+            var renamed = this.Stored("P1").CreateWritableClone();
+            renamed.PointId = "P2";
+
+            this.History.DoSync(Operation.Factory.NewModifyOperation(this.Stored("P1"), renamed));
+
+            Assert.Equal(new[] { "P2" }, this.PointIds());
+        }
+
+        [Fact]
+        public void ADeletedEntityLeavesTheProjectAndUndoBringsItBack()
+        {
+            this.History.DoSync(Operation.Factory.NewCreateOperation(new AbstractPoint("P1")));
+            this.History.DoSync(Operation.Factory.NewCreateOperation(new AbstractPoint("P2")));
+
+            Await((n, o) => this.History.DoSync(Operation.Factory.NewDeleteOperation(this.Stored("P1")), n, o));
+            Assert.Equal(new[] { "P2" }, this.PointIds());
+
+            Await(this.History.Undo);
+            Assert.Equal(new[] { "P1", "P2" }, this.PointIds());
+        }
+
+        [Fact]
+        public void AnUnsavedEntityCannotBeDeleted()
+        {
+            Assert.Throws<ArgumentException>(() => Operation.Factory.NewDeleteOperation(new AbstractPoint("P1")));
+        }
+    }
+}
