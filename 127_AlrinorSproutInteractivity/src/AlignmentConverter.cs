@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Dom.Bim;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Coding;
@@ -363,7 +364,7 @@ namespace Alrinor.Sprout.Interactivity
 			{
 				switch (vertex.GetDimension())
 				{
-					case DimensionKind.Dim1:
+					case DimensionKind.Z:
 						dimensionCounter[0]++;
 						break;
 					case DimensionKind.Dim2:
@@ -371,7 +372,7 @@ namespace Alrinor.Sprout.Interactivity
 						minimumHeight = System.Math.Min(minimumHeight, vertex.GetZ());
 						maximumHeight = System.Math.Max(maximumHeight, vertex.GetZ());
 						break;
-					case DimensionKind.Dim3:
+					case DimensionKind.XYZ:
 						dimensionCounter[2]++;
 						minimumHeight = System.Math.Min(minimumHeight, vertex.GetZ());
 						maximumHeight = System.Math.Max(maximumHeight, vertex.GetZ());
@@ -384,7 +385,7 @@ namespace Alrinor.Sprout.Interactivity
 			// Dim3. Example: 2 Dim1, 1 Dim2, 1 Dim3 gives 2 > 2 false, then 1 > 1 false, so Dim3.
 			if (dimensionCounter[0] > dimensionCounter[1] + dimensionCounter[2])
 			{
-				((Shape)shape).Dimension = DimensionKind.Dim1;
+				((Shape)shape).Dimension = DimensionKind.Z;
 			}
 			else if (dimensionCounter[1] > dimensionCounter[2])
 			{
@@ -392,7 +393,7 @@ namespace Alrinor.Sprout.Interactivity
 			}
 			else if (dimensionCounter[2] > 0)
 			{
-				((Shape)shape).Dimension = DimensionKind.Dim3;
+				((Shape)shape).Dimension = DimensionKind.XYZ;
 			}
 			else
 			{
@@ -436,7 +437,7 @@ namespace Alrinor.Sprout.Interactivity
 			// A planimetric curve gets only a horizontal alignment. A flat curve (all heights
 			// almost equal) gets a horizontal plus a constant-height vertical. Anything else
 			// becomes a 3D alignment with no horizontal part.
-			if (curve.GetDimension() == DimensionKind.Dim1)
+			if (curve.GetDimension() == DimensionKind.Z)
 			{
 				newFeature.Horizontal = CreateHorizontalAlignment(curve);
 				newFeature.Horizontal.DateTime = newFeature.DateTime;
@@ -663,7 +664,7 @@ namespace Alrinor.Sprout.Interactivity
 			var heightAlignment = new LineSegment(
 				new Point3(0, height),
 				new Point3(length, height),
-				DimensionKind.Dim1);
+				DimensionKind.Z);
 
 			var newVerticalAlignment = new VerticalAlignment
 			{
@@ -702,12 +703,12 @@ namespace Alrinor.Sprout.Interactivity
 			{
 				var point = new Vector3D();
 				arcEvaluator.Evaluate((System.Math.PI / 2) * i, ref point);
-				vertices.Add(new Point3(point, DimensionKind.Dim3));
+				vertices.Add(new Point3(point, DimensionKind.XYZ));
 			}
 
 			var segments = new List<ICurve>();
-			segments.Add(new Arc(vertices[0], vertices[1], vertices[2], DimensionKind.Dim3));
-			segments.Add(new Arc(vertices[2], vertices[3], vertices[0], DimensionKind.Dim3));
+			segments.Add(new Arc(vertices[0], vertices[1], vertices[2], DimensionKind.XYZ));
+			segments.Add(new Arc(vertices[2], vertices[3], vertices[0], DimensionKind.XYZ));
 			return new Polyline(segments, circle.Dimension);
 		}
 
@@ -736,7 +737,7 @@ namespace Alrinor.Sprout.Interactivity
 					(IPoint3)ellipseShape.Center, ellipseShape.MajorRadius, ellipseShape.Dimension));
 			}
 
-			return new Polyline(((PlaneFace)ellipse).GetBoundaries(), DimensionKind.Dim3);
+			return new Polyline(((PlaneFace)ellipse).GetBoundaries(), DimensionKind.XYZ);
 		}
 
 		private static string GeneratePointOfInterestId(PointOfInterest pointOfInterest,

@@ -105,14 +105,14 @@ namespace Alrinor.Sprout.Interactivity
                     // block's internal origin.
                     transform.Translation -= block.Origin;
 
-                    shape = new Alrinor.Sprout.Geometry.Shapes.LineSegmentStrip(Alrinor.Sprout.Geometry.Contracts.DimensionKind.Dim3D)
+                    shape = new Alrinor.Sprout.Geometry.Shapes.LineSegmentStrip(Alrinor.Sprout.Geometry.Contracts.DimensionKind.XYZ)
                     {
-                        new Alrinor.Sprout.Geometry.Shapes.Point3(transform.Translation, Alrinor.Sprout.Geometry.Contracts.DimensionKind.Dim3D)
+                        new Alrinor.Sprout.Geometry.Shapes.Point3(transform.Translation, Alrinor.Sprout.Geometry.Contracts.DimensionKind.XYZ)
                     };
                 }
                 else if (containsShape is Alrinor.Sprout.Dom.ITechnicalPoint oldPoint)
                 {
-                    shape = new Alrinor.Sprout.Geometry.Shapes.LineSegmentStrip(Alrinor.Sprout.Geometry.Contracts.DimensionKind.Dim3D)
+                    shape = new Alrinor.Sprout.Geometry.Shapes.LineSegmentStrip(Alrinor.Sprout.Geometry.Contracts.DimensionKind.XYZ)
                     {
                         new Alrinor.Sprout.Geometry.Shapes.Point3(oldPoint)
                     };

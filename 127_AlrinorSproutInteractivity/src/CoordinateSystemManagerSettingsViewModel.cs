@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Interactivity
 
         private CoordinateSystemManagerSettingsViewModel()
         {
-            var documentContextManager = ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
+            var documentContextManager = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
             documentContext = documentContextManager.GetGlobalCoordinateSystemManagerDocumentContext();
             documentContext.UnitSettings.EventAggregator.Subscribe(this);
         }

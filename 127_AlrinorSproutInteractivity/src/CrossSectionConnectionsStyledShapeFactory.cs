@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             var position = ((ICrossSectionConstructionPoint)constructionPoint).Position;
             // A fully defined position is used as it stands, lifted into 3D with zero Z.
-            if (!position.IsPartialNaN) return new Point3(position, 0.0, DimensionKind.Map);
+            if (!position.IsPartialNaN) return new Point3(position, 0.0, DimensionKind.XY);
             // A point with a partly undefined position is only drawable when both the slope and X
             // are known; otherwise null tells the caller to skip it.
             if (double.IsNaN(((ICrossSectionConstructionPoint)constructionPoint).Slope)) return null;
@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Interactivity
             return new Point3(
                 ((ICrossSectionConstructionPoint)constructionPoint).Position.X,
                 ((ICrossSectionConstructionPoint)constructionPoint).Position.X
-                * ((ICrossSectionConstructionPoint)constructionPoint).Slope, 0.0, DimensionKind.Map);
+                * ((ICrossSectionConstructionPoint)constructionPoint).Slope, 0.0, DimensionKind.XY);
         }
 
         private IEnumerable<LayeredStyledShape> GetCenterlineConnectionShapes(ILayer layer)
@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Interactivity
                     new LayeredStyledShape(
 
                         new LineSegment(currentCenterlinePosition, nextCenterlinePosition,
-                                        DimensionKind.Map),
+                                        DimensionKind.XY),
                         crossSectionConnectionStyle, crossSectionConnectionLayer));
             }
 
@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Interactivity
                     result.Add(
                         new LayeredStyledShape(outgoingConnection,
                                                new LineSegment(sourcePosition, targetPosition,
-                                                               DimensionKind.Map),
+                                                               DimensionKind.XY),
                                                crossSectionConnectionStyle,
                                                crossSectionConnectionLayer));
                 }
@@ -230,7 +230,7 @@ namespace Alrinor.Sprout.Interactivity
                             component.Template.Points.FindIndex(p => p.Position.X > 0.0);
                     }
 
-                    var shape = new LineSegmentStrip(DimensionKind.Map);
+                    var shape = new LineSegmentStrip(DimensionKind.XY);
 
                     var constructionPointCount = component.Template.Points.Count;
                     for (var constructionPointIndex = 0;
@@ -244,7 +244,7 @@ namespace Alrinor.Sprout.Interactivity
                         {
                             // The centerline is always the local origin of the section before any
                             // offset.
-                            var centerline = new Point3(0.0, 0.0, 0.0, DimensionKind.Map);
+                            var centerline = new Point3(0.0, 0.0, 0.0, DimensionKind.XY);
                             shape.Add(centerline);
 
                             if (string.Equals(((ISurfaceElement)componentGroup.Key).Name,
@@ -349,7 +349,7 @@ namespace Alrinor.Sprout.Interactivity
                                Conversion.ToStationLabelString(crossSection.DistanceAlong,
                                                                Context.InfrastructureSettings,
                                                                Context.UnitSettings.DistanceUnit),
-                               new Point3(bounds.Min.X, bounds.Max.Y + 0.5, 0.0, DimensionKind.Map), textOffset), lineStyle,
+                               new Point3(bounds.Min.X, bounds.Max.Y + 0.5, 0.0, DimensionKind.XY), textOffset), lineStyle,
                            alignmentGeometryOverlay));
 
             // A zero offset skips the transform altogether; otherwise every shape, the label

@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Interactivity
 
         private GNSSManagerSettingsViewModel()
         {
-            var documentContextManager = ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
+            var documentContextManager = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
             this.documentContext = documentContextManager.GetGlobalPredefinedDocumentContext();
 
             this.documentContext.UnitSettings.EventAggregator.Subscribe(this);

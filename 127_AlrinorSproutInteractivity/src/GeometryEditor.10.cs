@@ -1,18 +1,13 @@
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Commands;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Measurements;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Evaluators;
 using Alrinor.Sprout.Geometry.Mutators;
-using Alrinor.Sprout.Geometry.Plus.Constraints;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Imaging;
-using Alrinor.Sprout.Interactivity.Commands;
-using Alrinor.Sprout.Interactivity.Contracts.Services;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
@@ -22,18 +17,6 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Workspace;
-using Plus = Alrinor.Sprout.Geometry.Plus.Constraints;
-using Alrinor.Sprout.Geometry.Contracts.Entities;
-using Alrinor.Sprout.Dom.Evaluators;
-using Alrinor.Sprout.Model.Symbols;
-using Alrinor.Sprout.Dom.Symbology;
-using Alrinor.Sprout.Dom.Windows.Symbology.Commands;
-using Alrinor.Sprout.Model.Infrastructure;
-using Alrinor.Sprout.Workspace.Infrastructure;
-using static Alrinor.Sprout.Operations.Contracts.ShapesCreationOperation;
-using static Alrinor.Sprout.Operations.Contracts.FeaturesDesignOperation;
-using static Alrinor.Sprout.Operations.ProjectUtility;
-using Alrinor.Sprout.Dom.Measures;
 
 namespace Alrinor.Sprout.Interactivity
 {

@@ -77,18 +77,18 @@ namespace Alrinor.Sprout.Interactivity
             {
                 // If the polygon's new piece has no curves, it is a single closing segment from
                 // the modified piece's end back to its start, so the area outline is still closed.
-                newCurve = new LineSegment(modifiedCurve.GetEndPoint(), modifiedCurve.GetStartPoint(), DimensionKind.Xyz);
+                newCurve = new LineSegment(modifiedCurve.GetEndPoint(), modifiedCurve.GetStartPoint(), DimensionKind.XYZ);
             }
             else if (!Point3.AreEqual(modifiedCurve.GetStartPoint(), newCurve.GetEndPoint()))
             {
                 // Closes the new outline by joining its end back to the modified piece's start;
                 // skipped when the two points already coincide.
-                var closingSegment = new LineSegment(newCurve.GetEndPoint(), modifiedCurve.GetStartPoint(), DimensionKind.Xyz);
+                var closingSegment = new LineSegment(newCurve.GetEndPoint(), modifiedCurve.GetStartPoint(), DimensionKind.XYZ);
 
                 var newPolyline = newCurve as Polyline;
                 if (newPolyline != null)
                 {
-                    newCurve = new Polyline(newPolyline.Curves.Concat(new ICurve[] {closingSegment}), DimensionKind.Xyz);
+                    newCurve = new Polyline(newPolyline.Curves.Concat(new ICurve[] {closingSegment}), DimensionKind.XYZ);
                 }
                 else
                 {
@@ -152,13 +152,13 @@ namespace Alrinor.Sprout.Interactivity
                 }
 
                 entity.Shape =
-                    ShapeUtils.GetPolylineOrCurve(curves, DimensionKind.Xyz);
+                    ShapeUtils.GetPolylineOrCurve(curves, DimensionKind.XYZ);
                 r.ModifiedFeature = entity;
 
                 var directLine = GetLineCopy(feature);
                 directLine.FeatureId = NumberedNameBuilder.AppendNumberIfNameExits(feature.FeatureId, lst);
                 directLine.Shape =
-                    ShapeUtils.GetPolylineOrCurve(curves2, DimensionKind.Xyz);
+                    ShapeUtils.GetPolylineOrCurve(curves2, DimensionKind.XYZ);
 
                 r.NewFeature = directLine;
 
@@ -212,7 +212,7 @@ namespace Alrinor.Sprout.Interactivity
                             .Concat(new[] {line1}).ToList();
 
                     entity.Shape =
-                        ShapeUtils.GetPolylineOrCurve(curves, DimensionKind.Xyz);
+                        ShapeUtils.GetPolylineOrCurve(curves, DimensionKind.XYZ);
 
                     r.ModifiedFeature = entity;
                 }
@@ -227,7 +227,7 @@ namespace Alrinor.Sprout.Interactivity
                         .Concat(((Polyline) polyLine).Curves.Skip(curvePointCumulative + 1)).ToList();
 
                     copy.Shape =
-                        ShapeUtils.GetPolylineOrCurve(curves, DimensionKind.Xyz);
+                        ShapeUtils.GetPolylineOrCurve(curves, DimensionKind.XYZ);
 
                     r.NewFeature = copy;
                 }

@@ -72,12 +72,12 @@ namespace Alrinor.Sprout.Interactivity
             }
 
             // Always modify the current feature and create a new one from the cut.
-            modified.Shape = new Spline(((Spline)spline).InterpolationKind, interpolationPoints.Take(index + 1), DimensionKind.Three);
+            modified.Shape = new Spline(((Spline)spline).InterpolationKind, interpolationPoints.Take(index + 1), DimensionKind.XYZ);
             shapeSplitResult.ModifiedFeature = modified;
 
             Line lineShape = GetLineCopy(sourceFeature);
             ((FeatureEntity)lineShape).FeatureId = NumberedNameBuilder.AppendNumberIfNameExits(sourceFeature.FeatureId, featureNames);
-            lineShape.Shape = new Spline(((Spline)spline).InterpolationKind, interpolationPoints.Skip(index), DimensionKind.Three);
+            lineShape.Shape = new Spline(((Spline)spline).InterpolationKind, interpolationPoints.Skip(index), DimensionKind.XYZ);
             shapeSplitResult.NewFeature = lineShape;
 
             return shapeSplitResult;

@@ -8,21 +8,17 @@ using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Mutators;
-using Alrinor.Sprout.Geometry.Mutators.Unmanaged;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Globalization;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Controls.Primitives;
-using Alrinor.Sprout.Windows.Input;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Utility;
-using static Alrinor.Sprout.Dom.Windows.UnitMeasurementHelper;
 
 namespace Alrinor.Sprout.Interactivity
 {
@@ -50,12 +46,12 @@ namespace Alrinor.Sprout.Interactivity
 
             // Switches into feature modification mode first, cancelling any pending property grid
             // edit so its state is not applied to the feature about to be edited.
-            if (GraphicalViewModeManager.Instance.ActiveMode != GraphicalViewMode.ModifyFeature)
+            if (ProjectGraphicalViewModeManager.Instance.ActiveMode != GraphicalViewMode.ModifyFeature)
             {
                 if (cancelPropertyGridCommand.CanExecute (null))
                     cancelPropertyGridCommand.Execute (null);
 
-                GraphicalViewModeManager.Instance.ActiveMode = GraphicalViewMode.ModifyFeature;
+                ProjectGraphicalViewModeManager.Instance.ActiveMode = GraphicalViewMode.ModifyFeature;
             }
 
             // A spline is rebuilt from its fit points so new points extend the same curve; every
@@ -64,19 +60,19 @@ namespace Alrinor.Sprout.Interactivity
             if (existingSpline != null)
             {
                 CurrentShapeMutator = new SplineMutator (feature.Shape, null,
-                    existingSpline.FitPoints, DimensionKind.Dimension3D);
+                    existingSpline.FitPoints, DimensionKind.XYZ);
                 // Start reference makes later points go before the first point instead of after
                 // the last.
                 CurrentShapeMutator.SetPointMutationReference (ShapeMutator.MutationReference.Start);
                 return;
             }
-            CurrentShapeMutator = new LineMutator (feature.Shape, null, DimensionKind.Dimension3D);
+            CurrentShapeMutator = new LineMutator (feature.Shape, null, DimensionKind.XYZ);
             CurrentShapeMutator.SetPointMutationReference (ShapeMutator.MutationReference.Start);
         }
 
         private void BeginCreateArc (object arg)
         {
-            var dimensionKind = DimensionKind.Dimension3D;
+            var dimensionKind = DimensionKind.XYZ;
             var documentContext = (IDocumentContext) documentContextManager.GetProjectDocumentContext ();
             // Falls back to 3D arcs when there is no document context or no current project
             // settings.
@@ -98,19 +94,19 @@ namespace Alrinor.Sprout.Interactivity
             if (parameters == null)
                 return;
 
-            if (GraphicalViewModeManager.Instance.ActiveMode != GraphicalViewMode.ModifyFeature)
+            if (ProjectGraphicalViewModeManager.Instance.ActiveMode != GraphicalViewMode.ModifyFeature)
             {
                 if (cancelPropertyGridCommand.CanExecute (null))
                     cancelPropertyGridCommand.Execute (null);
 
-                GraphicalViewModeManager.Instance.ActiveMode = GraphicalViewMode.ModifyFeature;
+                ProjectGraphicalViewModeManager.Instance.ActiveMode = GraphicalViewMode.ModifyFeature;
             }
 
             var documentContext = (IDocumentContext) documentContextManager.GetProjectDocumentContext ();
             // The default area command runs before the new mutator is assigned, so any mutator it
             // sets up is replaced.
             CallDefaultCreateAreaCommand ();
-            var newAreaMutator = new AreaMutator (DimensionKind.Dimension3D);
+            var newAreaMutator = new AreaMutator (DimensionKind.XYZ);
             CurrentShapeMutator = newAreaMutator;
 
             if (parameters.ExistingArea == null)
@@ -207,7 +203,7 @@ namespace Alrinor.Sprout.Interactivity
                     var areaMutator = (AreaMutator) lastShapeMutator;
                     var additionalMutator = shapeMutatorProvider.Invoke (areaMutator.BoundaryMutator.Shape, areaMutator.BoundaryMutator);
 
-                    CurrentShapeMutator = new AreaMutator (additionalMutator, areaMutator, DimensionKind.Dimension3D);
+                    CurrentShapeMutator = new AreaMutator (additionalMutator, areaMutator, DimensionKind.XYZ);
                 }
 
                 // Add previous shape to the current line mutator.
@@ -244,7 +240,7 @@ namespace Alrinor.Sprout.Interactivity
         private void BeginCreateLine (object arg)
         {
             BeginCreateCurve (arg as BeginCreateFeatureParameters, (shape, additionalShapeMutator) => {
-                return new LineMutator (shape, null, DimensionKind.Dimension3D).SetAdditionalMutator (additionalShapeMutator);
+                return new LineMutator (shape, null, DimensionKind.XYZ).SetAdditionalMutator (additionalShapeMutator);
             });
         }
 
@@ -255,7 +251,7 @@ namespace Alrinor.Sprout.Interactivity
         private void BeginCreateSpline (object arg)
         {
             BeginCreateCurve (arg as BeginCreateFeatureParameters, (shape, additionalShapeMutator) => {
-                return new SplineMutator (shape, null, DimensionKind.Dimension3D).SetAdditionalMutator (additionalShapeMutator);
+                return new SplineMutator (shape, null, DimensionKind.XYZ).SetAdditionalMutator (additionalShapeMutator);
             });
         }
 

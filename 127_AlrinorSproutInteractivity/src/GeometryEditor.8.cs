@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Interactivity
                 if (feature is Line)
                     shape = new LineSegmentStrip(vertices, ((IShape)feature.Shape).GetDimension());
                 else if (feature is Area)
-                    shape = new Polygon(new[] { new LineSegmentStrip(vertices, DimensionKind.ThreeD) }, feature.Shape.GetDimension());
+                    shape = new Polygon(new[] { new LineSegmentStrip(vertices, DimensionKind.XYZ) }, feature.Shape.GetDimension());
             }
             else
             {
@@ -123,7 +123,7 @@ namespace Alrinor.Sprout.Interactivity
                 if (feature is Line)
                     shape = new Spline(InterpolationKind.CubicHermit, vertices, ((IShape) feature.Shape).GetDimension());
                 else if (feature is Area)
-                    shape = new Polygon(new[] { new Spline(InterpolationKind.CubicHermit, vertices, DimensionKind.ThreeD) }, feature.Shape.GetDimension());
+                    shape = new Polygon(new[] { new Spline(InterpolationKind.CubicHermit, vertices, DimensionKind.XYZ) }, feature.Shape.GetDimension());
             }
             else
             {

@@ -93,14 +93,14 @@ namespace Alrinor.Sprout.Interactivity
             {
                 // The property grid is cancelled and the mode set only on entry, so repeated calls
                 // while already in this mode just retarget the feature.
-                if (GraphicalViewModeManager.Instance.Mode != GraphicalViewMode.RemovePoint)
+                if (ProjectGraphicalViewModeManager.Instance.Mode != GraphicalViewMode.RemovePoint)
                 {
                     if (cancelPropertyGridCommand != null)
                     {
                         cancelPropertyGridCommand.Execute(null);
                     }
 
-                    GraphicalViewModeManager.Instance.Mode = GraphicalViewMode.RemovePoint;
+                    ProjectGraphicalViewModeManager.Instance.Mode = GraphicalViewMode.RemovePoint;
                 }
                 FeatureToRemoveFrom = feature;
                 return;
@@ -245,7 +245,7 @@ namespace Alrinor.Sprout.Interactivity
             }
             var context = documentContextManager.GetProjectDocumentContext();
             FeatureToSplit = parameters.Feature.GetObject(context.Resolver);
-            if (GraphicalViewModeManager.Instance.Mode == GraphicalViewMode.SplitFeature)
+            if (ProjectGraphicalViewModeManager.Instance.Mode == GraphicalViewMode.SplitFeature)
             {
                 return;
             }
@@ -256,7 +256,7 @@ namespace Alrinor.Sprout.Interactivity
                 cancelPropertyGridCommand.Execute(null);
             }
 
-            GraphicalViewModeManager.Instance.Mode = GraphicalViewMode.SplitFeature;
+            ProjectGraphicalViewModeManager.Instance.Mode = GraphicalViewMode.SplitFeature;
         }
 
         /// <summary>

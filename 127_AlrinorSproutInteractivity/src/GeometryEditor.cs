@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using System.Linq;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom;
 using NLog;
 using System.Windows;

@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Interactivity
         IWeakEventListener, IWeakEventListener<ProjectPostActivatedEventArgs>, IHandle<ModelChangedEventArgs>,
         IWeakEventListener<ISettingsChangedEventArgs<UserSettings>>, IDisposable
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly object loadLock = new object();
         private readonly ShapeManager shapeManager;
@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Interactivity
             this.shapeManager.ShapesCleared += OnShapesCleared;
             this.shapeManager.ShapesLoaded += OnShapesLoaded;
 
-            ServiceProvider.Current.GetExport<IEventAggregator>().Value.Subscribe(this);
+            Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IEventAggregator>().Value.Subscribe(this);
 
             styledShapeFactory = new GeoreferencedImageStyledShapeFactory(this);
 

@@ -20,7 +20,6 @@ using System.Threading.Tasks;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Graphics.Xna;
-using Alrinor.Sprout.Model.Contracts.Controls;
 using Alrinor.Sprout.Pcl.Graphics.Contracts;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Utility.Comparer;
@@ -418,7 +417,7 @@ namespace Alrinor.Sprout.Interactivity
             {
                 // Shapes whose dimension is neither 2D, 3D nor mixed are added nowhere and their
                 // `DrawableKind` is left unchanged.
-                if (shapeDimension == DimensionKind.TwoD)
+                if (shapeDimension == DimensionKind.XY)
                 {
                     // The drawable kind returned by the render layer is stored on the shape.
                     // `UpdateShapeVisibility` later uses it to decide whether exclusive drawables
@@ -426,7 +425,7 @@ namespace Alrinor.Sprout.Interactivity
                     styledShape.DrawableKind = layer2D.AddShape(styledShape, model => octree2D.DeferredAddAsync(model, false, false),
                         (ss, drawable) => exclusiveDrawables.Add(ss, s => new IdentitySet<IXnaDrawable>(), drawable));
                 }
-                else if (shapeDimension == DimensionKind.Mixed || shapeDimension == DimensionKind.ThreeD)
+                else if (shapeDimension == DimensionKind.Mixed || shapeDimension == DimensionKind.XYZ)
                 {
                     styledShape.DrawableKind = layer3D.AddShape(styledShape, model => octree3D.DeferredAddAsync(model, false, false),
                         (ss, drawable) => exclusiveDrawables.Add(ss, s => new IdentitySet<IXnaDrawable>(), drawable));

@@ -286,13 +286,13 @@ namespace Alrinor.Sprout.Interactivity
             Model.DrawTransformation = drawTransformation;
             Model.ShapeStyleProvider = ToShapeStyle;
             cancellationToken?.ThrowIfCancellationRequested();
-            Diagnostics.ExecuteAndLogTime(() => AddLayers(boundingBox), "Adding graphical layers", Logger);
+            Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => AddLayers(boundingBox), "Adding graphical layers", Logger);
             cancellationToken?.ThrowIfCancellationRequested();
-            Diagnostics.ExecuteAndLogTime(() => AddShapes(styledShapes, cancellationToken), "Adding shapes", Logger);
+            Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => AddShapes(styledShapes, cancellationToken), "Adding shapes", Logger);
             cancellationToken?.ThrowIfCancellationRequested();
             // The model is frozen last, after all layers and shapes exist; a cancellation before
             // this leaves it partly filled and not frozen.
-            Diagnostics.ExecuteAndLogTime(() => Model.Freeze(), "Freezing model", Logger);
+            Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => Model.Freeze(), "Freezing model", Logger);
 
             Invalidate();
         }
@@ -894,7 +894,7 @@ namespace Alrinor.Sprout.Interactivity
             layers.AddRange(modifiedShapesGrouping.Keys);
             layers.AddRange(removedShapesGrouping.Keys);
 
-            Diagnostics.ExecuteAndLogTime(() =>
+            Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() =>
                 {
                     if (!graphicalLayers.TryGetValue(Well_known_layer_names.Model_Layer, out var modelGraphicalLayer))
                         return;

@@ -17,7 +17,6 @@ using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Core;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Workspace.Session;
 using Color=Alrinor.Sprout.Media.Color;
@@ -37,8 +36,8 @@ namespace Alrinor.Sprout.Interactivity
 
             public GridLines(int majorCapacity, int minorCapacity)
             {
-                majorLineSegmentList = new LineSegmentList(DimensionKind.ThreeD);
-                minorLineSegmentList = new LineSegmentList(DimensionKind.ThreeD);
+                majorLineSegmentList = new LineSegmentList(DimensionKind.XYZ);
+                minorLineSegmentList = new LineSegmentList(DimensionKind.XYZ);
 
                 MajorLineSegmentList.Capacity = majorCapacity;
                 MinorLineSegmentList.Capacity = minorCapacity;
@@ -135,7 +134,7 @@ namespace Alrinor.Sprout.Interactivity
 
             private void AddLineSegment(Vector3D start, Vector3D end, bool isMajorLineSegment)
             {
-                var lineSegment = new LineSegment(start, end, DimensionKind.ThreeD);
+                var lineSegment = new LineSegment(start, end, DimensionKind.XYZ);
                 
                 if (isMajorLineSegment)
                 {
@@ -174,7 +173,7 @@ namespace Alrinor.Sprout.Interactivity
                 throw new ActiveSessionRequiredException();
             }
 
-            eventAggregator = ServiceProvider.Current.GetExport<IEventAggregator>().Value;
+            eventAggregator = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IEventAggregator>().Value;
             eventAggregator.Subscribe(this);
             activeSession.EventAggregator.Subscribe(this);
         }

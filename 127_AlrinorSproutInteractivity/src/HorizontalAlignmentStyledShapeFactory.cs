@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
@@ -150,7 +149,7 @@ namespace Alrinor.Sprout.Interactivity
                         if (previous?.DistanceAhead > station.Distance)
                         {
                             measure += previous.DistanceAhead - station.Distance;
-                            pointPreviousAhead = horizontal.Shape.GetPointAtLength(measure, DimensionKind.TwoD, out tangent);
+                            pointPreviousAhead = horizontal.Shape.GetPointAtLength(measure, DimensionKind.XY, out tangent);
                         }
                         else
                         {
@@ -165,7 +164,7 @@ namespace Alrinor.Sprout.Interactivity
                             {
                                 measure += station.Distance - previous.DistanceAhead;
                             }
-                            pointPreviousAhead = horizontal.Shape.GetPointAtLength(measure, DimensionKind.TwoD, out tangent);
+                            pointPreviousAhead = horizontal.Shape.GetPointAtLength(measure, DimensionKind.XY, out tangent);
                         }
                         previous = station;
 
@@ -176,15 +175,15 @@ namespace Alrinor.Sprout.Interactivity
                         // Each tick reaches a twenty-fifth of the whole length on either side. For
                         // example, a 500 long alignment gets ticks of 20 each way.
                         normal *= length / 25.0;
-                        IShape shape = new LineSegment(point + normal, point - normal, DimensionKind.Threed);
+                        IShape shape = new LineSegment(point + normal, point - normal, DimensionKind.XYZ);
                         compositeShape.Add(new StyledShape(shape, style), true);
 
                         // Both labels share the same anchor and offset, so back and ahead
                         // chainages are drawn on top of each other.
-                        shape = new Text(StyledShapeFactory.ToFormattedChainage(this.Context, station.Distance), new Point3(point + normal, DimensionKind.Threed), horizontalShift);
+                        shape = new Text(StyledShapeFactory.ToFormattedChainage(this.Context, station.Distance), new Point3(point + normal, DimensionKind.XYZ), horizontalShift);
                         compositeShape.Add(new StyledShape(shape, style), true);
 
-                        shape = new Text(StyledShapeFactory.ToFormattedChainage(this.Context, station.DistanceAhead), new Point3(point + normal, DimensionKind.Threed), horizontalShift);
+                        shape = new Text(StyledShapeFactory.ToFormattedChainage(this.Context, station.DistanceAhead), new Point3(point + normal, DimensionKind.XYZ), horizontalShift);
                         compositeShape.Add(new StyledShape(shape, style), true);
                     }
                     shapes.Add(new LayeredStyledShape(objectReference, compositeShape, style, alignmentLayer));

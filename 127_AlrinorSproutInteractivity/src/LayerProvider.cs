@@ -8,6 +8,7 @@ using Alrinor.Sprout.Dom.Utility;
 using Alrinor.Sprout.Interactivity.Events;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Utility.Events;
+using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Interactivity
 {

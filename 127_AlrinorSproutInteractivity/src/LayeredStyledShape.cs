@@ -6,7 +6,7 @@ using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Model;
 namespace Alrinor.Sprout.Interactivity
 {
-    public class LayeredStyledShape : StyledShape
+    public partial class LayeredStyledShape : StyledShape
     {
         private readonly IObjectReference _objectReference;
         private XnaGeometryLayer.DrawableKind _drawableKind;

@@ -6,8 +6,6 @@ namespace Alrinor.Sprout.Interactivity
 
     using Caliburn.Micro;
 
-    using Alrinor.Sprout.Caliburn;
-    using Alrinor.Sprout.Caliburn.Components;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Bim;
     using Alrinor.Sprout.Dom.Cache;
@@ -15,7 +13,6 @@ namespace Alrinor.Sprout.Interactivity
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Geometry.Contracts;
-    using Alrinor.Sprout.Geomatics.CoordinateSystems.Contracts;
     using Alrinor.Sprout.Model.Cache;
     using Alrinor.Sprout.Operations;
     using Alrinor.Sprout.Operations.Contracts;
@@ -23,7 +20,6 @@ namespace Alrinor.Sprout.Interactivity
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
     using Alrinor.Sprout.Workspace;
 
-    using Catalog = Alrinor.Sprout.Operations.Contracts.Catalog;
 
     /// <summary>
     /// Class LibraryConverter.

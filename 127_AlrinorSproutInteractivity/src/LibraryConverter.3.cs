@@ -6,26 +6,18 @@ namespace Alrinor.Sprout.Interactivity
     using System.Resources;
     using System.Windows.Documents;
 
-    using Alrinor.Sprout.Common;
-    using Alrinor.Sprout.Commands;
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Annotations;
     using Alrinor.Sprout.Dom.Bim;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Dom.Windows.CommandParameters;
-    using Alrinor.Sprout.Dom.Windows.DesignCenter;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Geometry.Shapes;
-    using Alrinor.Sprout.Geomatics.Geospatial.ObjectModel;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Utility;
-    using Alrinor.Sprout.Windows.Commands;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-    using Alrinor.Sprout.Math.Contracts;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Project;
 
@@ -142,7 +134,7 @@ namespace Alrinor.Sprout.Interactivity
                         transform.Translation -= block.Origin;
                         // A block reference is not turned into a library feature. It becomes a
                         // single technical point at its insertion position, and the loop moves on.
-                        var strip = new LineSegmentStrip(DimensionKind.Three) { new Point3(transform.Translation, DimensionKind.Three) };
+                        var strip = new LineSegmentStrip(DimensionKind.XYZ) { new Point3(transform.Translation, DimensionKind.XYZ) };
                         var visitor = new PointConvertingVisitor(nameProvider, settings, true, GetCoordinateReferenceSystem(settings, entity), maximumError);
                         visitor.Visit(strip);
                         SetCodeAndLayer(documentContext, visitor.NewTechnicalPoints, entity.Layer, newLayers);

@@ -101,17 +101,17 @@ namespace Alrinor.Sprout.Interactivity
 				// whose Z is within excludeHeightMaximumError of HeightToExclude. Such a point
 				// becomes 2D with a NaN height, so the default-height step below can then give it
 				// DefaultHeight.
-				if (replacePoints && conversionSettings.UseHeightToExclude && (point2.Dimension == DimensionKind.ThreeDimension || point2.Dimension == DimensionKind.Free) && MathPrecision.AlmostEqual(point2.Z, conversionSettings.HeightToExclude, excludeHeightMaximumError))
+				if (replacePoints && conversionSettings.UseHeightToExclude && (point2.Dimension == DimensionKind.XYZ || point2.Dimension == DimensionKind.Free) && MathPrecision.AlmostEqual(point2.Z, conversionSettings.HeightToExclude, excludeHeightMaximumError))
 				{
 					point2.Z = double.NaN;
-					point2.Dimension = DimensionKind.TwoDimension;
+					point2.Dimension = DimensionKind.XY;
 				}
 				// A NaN Z counts as missing height even when the dimension is not TwoDimension, so
 				// a Free point with NaN Z also gets DefaultHeight.
-				if (conversionSettings.UseDefaultHeight && (point2.Dimension == DimensionKind.TwoDimension || double.IsNaN(point2.Z)))
+				if (conversionSettings.UseDefaultHeight && (point2.Dimension == DimensionKind.XY || double.IsNaN(point2.Z)))
 				{
 					point2.Z = conversionSettings.DefaultHeight;
-					point2.Dimension = DimensionKind.ThreeDimension;
+					point2.Dimension = DimensionKind.XYZ;
 				}
 				return point2;
 			}
@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Interactivity
 				IPoint3 mid = list[list.Count / 2].Start;
 				IPoint3 start = arc.GetStartPoint();
 				IPoint3 end = arc.GetEndPoint();
-				return new Arc(VisitPoint(start), VisitPoint(mid), VisitPoint(end), DimensionKind.ThreeDimension);
+				return new Arc(VisitPoint(start), VisitPoint(mid), VisitPoint(end), DimensionKind.XYZ);
 			}
 
 			protected override IPoint3 VisitPoint(IPoint3 point)
@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Interactivity
 				}
 				Point3 processedPoint = GetProcessedPoint(point);
 				double[] array;
-				if (processedPoint.Dimension == DimensionKind.TwoDimension)
+				if (processedPoint.Dimension == DimensionKind.XY)
 				{
 					array = new double[2] { processedPoint.X, processedPoint.Y };
 				}
@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Interactivity
 				KdTree<TechnicalPoint> newTechnicalPoints;
 				// 2D and 3D points live in separate trees, so a flat point and a spatial point
 				// with equal X and Y never share one TechnicalPoint.
-				if (processedPoint.Dimension == DimensionKind.TwoDimension)
+				if (processedPoint.Dimension == DimensionKind.XY)
 				{
 					newTechnicalPoints = newTechnicalPoints2D;
 				}
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Interactivity
 				ICoordinateReferenceSystem coordinateReferenceSystem = this.coordinateReferenceSystem;
 				// A point without height must not carry a CRS that claims a height kind, so a copy
 				// with HeightKind.None is used and the shared CRS stays unchanged.
-				if (processedPoint.Dimension == DimensionKind.TwoDimension && coordinateReferenceSystem.HeightKind != HeightKind.None)
+				if (processedPoint.Dimension == DimensionKind.XY && coordinateReferenceSystem.HeightKind != HeightKind.None)
 				{
 					coordinateReferenceSystem = new CoordinateReferenceSystem(coordinateReferenceSystem)
 					{

@@ -2,14 +2,11 @@
 
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Bim;
-using Alrinor.Sprout.Dom.CodeLib;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.DocumentSchema;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Interactivity.Commands;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations.Contracts;

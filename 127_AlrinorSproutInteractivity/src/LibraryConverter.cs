@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Attributes;
 using Alrinor.Sprout.Dom.Bim;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
@@ -12,26 +11,13 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Geospatial;
-using Alrinor.Sprout.Geomatics.Imaging.Services;
 using Alrinor.Sprout.Operations;
-using Alrinor.Sprout.Operations.Validation;
 using Alrinor.Sprout.Telemetry;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.ListAction;
-using Alrinor.Sprout.Windows.Controls.Shell;
-using Alrinor.Sprout.Windows.Controls.Shell.Dialogs;
-using Alrinor.Sprout.Windows.Controls.Validation;
-using Alrinor.Sprout.Windows.Geomatics.CoordinateSystems;
-using Alrinor.Sprout.Windows.Graphics.Dom;
-using Alrinor.Sprout.Windows.Views;
-using Alrinor.Sprout.Windows.Workspace;
-using Alrinor.Sprout.Windows.Workspace.Project;
-using Alrinor.Sprout.Windows.Workspace.Project.Export;
 using Alrinor.Sprout.Workspace.Project;
-using Alrinor.Sprout.Workspace.Project.Export;
 using Alrinor.Sprout.Interactivity.Properties;
 
 namespace Alrinor.Sprout.Interactivity
@@ -74,7 +60,7 @@ namespace Alrinor.Sprout.Interactivity
 							++count2D;
 							break;
 
-						case DimensionKind.Dimension3D:
+						case DimensionKind.XYZ:
 							++count3D;
 							break;
 					}
@@ -91,7 +77,7 @@ namespace Alrinor.Sprout.Interactivity
 				}
 				else if (count3D > 0)
 				{
-					((Shape)shape).Dimension = DimensionKind.Dimension3D;
+					((Shape)shape).Dimension = DimensionKind.XYZ;
 				}
 			}
 
@@ -180,7 +166,7 @@ namespace Alrinor.Sprout.Interactivity
 				var line = new Line();
 				((CloneFactory)CloneFactory.Default).PartialCopyFrom<FeatureEntity>(line, importedFeature);
 
-				line.Shape = new Polyline(me.GetLineSegments(), DimensionKind.Dimension3D);
+				line.Shape = new Polyline(me.GetLineSegments(), DimensionKind.XYZ);
 				return line;
 			}
 

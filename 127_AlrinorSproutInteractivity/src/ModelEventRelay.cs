@@ -8,12 +8,11 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Interactivity.Properties;
-using Alrinor.Sprout.Internationalization;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Diagnostics;
+using static Alrinor.Sprout.Utility.Diagnostics;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
@@ -38,7 +37,7 @@ namespace Alrinor.Sprout.Interactivity
     IWeakEventListener<ProjectDeactivatingEventArgs>,
     IDisposable
   {
-    private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+    private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
     private readonly OperationScheduler scheduler;
     private Session activeSession;
     private bool disposed;
@@ -417,7 +416,7 @@ namespace Alrinor.Sprout.Interactivity
     private void OnProjectPerspectiveOperationSucceeded(
       ProjectPerspective projectPerspective, OperationSucceededEventArgs e)
     {
-      ModelChangedEventArgs modelChangedEventArgs = Diagnostics.ExecuteAndLogTime(
+      ModelChangedEventArgs modelChangedEventArgs = Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(
         () => CreateModelChangedEvent(projectPerspective, e),
         Resources.MessageApplyGenericPendingOperation, Logger, LogLevel.Info);
 

@@ -11,7 +11,6 @@ namespace Alrinor.Sprout.Interactivity
   using Alrinor.Sprout.Dom.Extended;
   using Alrinor.Sprout.Dom.Persistence.Settings;
   using Alrinor.Sprout.Geometry;
-  using Alrinor.Sprout.Geometry.Algorithms.Utilities;
   using Alrinor.Sprout.Geometry.Contracts;
   using Alrinor.Sprout.Geometry.Mutators;
   using Alrinor.Sprout.Geometry.Shapes;
@@ -77,7 +76,7 @@ namespace Alrinor.Sprout.Interactivity
     {
       this.createdPointIds = new List<string>();
       this.geometryEditor = geometryEditor;
-      this.documentContextManager = ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
+      this.documentContextManager = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
       this.cursor = null;
       // The cursor loads asynchronously on the UI thread, so Cursor returns null until LoadCursor
       // has run.

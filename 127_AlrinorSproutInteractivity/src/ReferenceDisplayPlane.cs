@@ -114,11 +114,11 @@ namespace Alrinor.Sprout.Interactivity
                     new Polygon(
                         new[]
                         {
-                            new Point3(center + (width / 2) * right + (width / 2) * up, DimensionKind.Three),
-                            new Point3(center + (width / 2) * right - (width / 2) * up, DimensionKind.Three),
-                            new Point3(center - (width / 2) * right - (width / 2) * up, DimensionKind.Three),
-                            new Point3(center - (width / 2) * right + (width / 2) * up, DimensionKind.Three),
-                        }, DimensionKind.Three), shapeStyle, planeLayer),
+                            new Point3(center + (width / 2) * right + (width / 2) * up, DimensionKind.XYZ),
+                            new Point3(center + (width / 2) * right - (width / 2) * up, DimensionKind.XYZ),
+                            new Point3(center - (width / 2) * right - (width / 2) * up, DimensionKind.XYZ),
+                            new Point3(center - (width / 2) * right + (width / 2) * up, DimensionKind.XYZ),
+                        }, DimensionKind.XYZ), shapeStyle, planeLayer),
             };
 
             // The sizes scale with width, e.g. a width of 30 gives anchorSize ≈ 1.414, arrowLength
@@ -129,21 +129,21 @@ namespace Alrinor.Sprout.Interactivity
             void AddAnchor(Vector3D position)
             {
                 result.Add(new LayeredStyledShape(new LineSegment(position, position + normal * arrowLength,
-                    DimensionKind.Three), normalStyle, planeLayer));
+                    DimensionKind.XYZ), normalStyle, planeLayer));
                 var anchorDisplayPos = position + (normal * arrowLength);
                 var smallArrowSize = anchorSize / 4;
                 // Two triangles, one across right and one across up, cross to form an arrowhead
                 // that is visible from more than one side.
                 result.Add(new LayeredStyledShape(new Triangle(
-                    new Point3(anchorDisplayPos - (smallArrowSize * right) / 2, DimensionKind.Three),
-                    new Point3(anchorDisplayPos + (smallArrowSize * right) / 2, DimensionKind.Three),
-                    new Point3(anchorDisplayPos + (smallArrowSize * System.Math.Sqrt(2)) * normal, DimensionKind.Three),
-                    DimensionKind.Three), normalStyle, planeLayer));
+                    new Point3(anchorDisplayPos - (smallArrowSize * right) / 2, DimensionKind.XYZ),
+                    new Point3(anchorDisplayPos + (smallArrowSize * right) / 2, DimensionKind.XYZ),
+                    new Point3(anchorDisplayPos + (smallArrowSize * System.Math.Sqrt(2)) * normal, DimensionKind.XYZ),
+                    DimensionKind.XYZ), normalStyle, planeLayer));
                 result.Add(new LayeredStyledShape(new Triangle(
-                    new Point3(anchorDisplayPos - (smallArrowSize * up) / 2, DimensionKind.Three),
-                    new Point3(anchorDisplayPos + (smallArrowSize * up) / 2, DimensionKind.Three),
-                    new Point3(anchorDisplayPos + (smallArrowSize * System.Math.Sqrt(2)) * normal, DimensionKind.Three),
-                    DimensionKind.Three), normalStyle, planeLayer));
+                    new Point3(anchorDisplayPos - (smallArrowSize * up) / 2, DimensionKind.XYZ),
+                    new Point3(anchorDisplayPos + (smallArrowSize * up) / 2, DimensionKind.XYZ),
+                    new Point3(anchorDisplayPos + (smallArrowSize * System.Math.Sqrt(2)) * normal, DimensionKind.XYZ),
+                    DimensionKind.XYZ), normalStyle, planeLayer));
             }
 
             // With no anchors added, a single arrow is drawn at the center.

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using Alrinor.Sprout.Core.Language;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Interactivity
 {

@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Interactivity
                         // A vertical profile that is a single curve is wrapped in a one-curve
                         // polyline, so segment indexes map onto curves the same way for both
                         // forms.
-                        var shape = alignment.Vertical.Shape == null ? null : alignment.Vertical.Shape as Polyline ?? new Polyline(new ICurve[] { alignment.Vertical.Shape }, DimensionKind.TwoD);
+                        var shape = alignment.Vertical.Shape == null ? null : alignment.Vertical.Shape as Polyline ?? new Polyline(new ICurve[] { alignment.Vertical.Shape }, DimensionKind.XY);
                         if (shape == null || segmentIndex < 0)
                         {
                             // A null entry records the miss, so later calls return an empty list

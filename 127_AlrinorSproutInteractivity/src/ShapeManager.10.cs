@@ -1,8 +1,6 @@
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Model;
 using Alrinor.Sprout.Dom.Windows;
-using Alrinor.Sprout.Dom.Windows.Model;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Graphics.Xna.Contracts;

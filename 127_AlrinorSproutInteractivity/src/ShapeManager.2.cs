@@ -20,7 +20,6 @@ using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Features;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Workspace;
@@ -98,7 +97,7 @@ namespace Alrinor.Sprout.Interactivity
         /// selectionOptions
         /// </exception>
         public IEnumerable<IIntersectionResult> GetContainedEntities( Frustum frustum,
-                                                                      [NotNull] SelectionOptions selectionOptions )
+                                                                      [JetBrains.Annotations.NotNull] SelectionOptions selectionOptions )
         {
             if (selectionOptions == null)
             {
@@ -203,7 +202,7 @@ namespace Alrinor.Sprout.Interactivity
         /// </exception>
         [SuppressMessage( "Microsoft.Design", "CA1006" )]
         public virtual IEnumerable<IIntersectionResult> GetIntersectedEntities( Ray3 ray,
-                                                                                [NotNull] SelectionOptions
+                                                                                [JetBrains.Annotations.NotNull] SelectionOptions
                                                                                     selectionOptions )
         {
             if (selectionOptions == null)

@@ -4,15 +4,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
-using Alrinor.Sprout.ApplicationInfrastructure.Branding;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Coordinates;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
-using Alrinor.Sprout.Geomatics.Units;
-using Alrinor.Sprout.Graphics.Workspace;
 using Alrinor.Sprout.Graphics.Xna;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Model;
@@ -21,11 +17,9 @@ using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Telemetry;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
-using Alrinor.Sprout.Window.Contracts;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.Unleashed;
 using Alrinor.Sprout.Workspace;
 using NLog;
 
@@ -251,14 +245,14 @@ namespace Alrinor.Sprout.Interactivity
 			if (layersToHide.Count > 0 || layersToShow.Count > 0)
 			{
 				var message = string.Format(CultureInfo.InvariantCulture, "Changing {0} layer(s) and {1} layer(s) to visible and invisible.", layersToShow.Count, layersToHide.Count);
-				Diagnostics.ExecuteAndLogTime(() => graphicsViewModel.UpdateLayerVisibility(layersToShow, layersToHide), message, Logger, LogLevel.Info);
+				Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => graphicsViewModel.UpdateLayerVisibility(layersToShow, layersToHide), message, Logger, LogLevel.Info);
 				anyChange = true;
 			}
 
 			if (shapesToShow.Count > 0 || shapesToHide.Count > 0)
 			{
 				var message = string.Format(CultureInfo.InvariantCulture, "Changing {0} shape(s) and {1} shape(s) to visible and invisible.", shapesToShow.Count, shapesToHide.Count);
-				Diagnostics.ExecuteAndLogTime(() => graphicsViewModel.UpdateShapeVisibility(shapesToShow, shapesToHide), message, Logger, LogLevel.Info);
+				Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => graphicsViewModel.UpdateShapeVisibility(shapesToShow, shapesToHide), message, Logger, LogLevel.Info);
 				anyChange = true;
 			}
 
@@ -353,7 +347,7 @@ namespace Alrinor.Sprout.Interactivity
 		protected void FireShapesCleared()
 		{
 			// Do an extra clear just in case.
-			Diagnostics.ExecuteAndLogTime(() => Clear(), Messages.ShapeManager_FireShapesCleared, Logger, LogLevel.Info);
+			Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => Clear(), Messages.ShapeManager_FireShapesCleared, Logger, LogLevel.Info);
 		}
 
 		protected void LoadSettings()

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Features.Terrestrial;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;

@@ -11,17 +11,12 @@ using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
-using Alrinor.Sprout.Dom.MultipleBoxBolt;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Scanning;
-using Alrinor.Sprout.Dom.Setups;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.Persistence;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.DataSources;
-using Alrinor.Sprout.Geometry.Extensions;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Graphics.Xna;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
@@ -33,10 +28,8 @@ using Alrinor.Sprout.Telemetry;
 using Alrinor.Sprout.Utility.Collections;
 using static Alrinor.Sprout.Utility.Diagnostics;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.ContractsProxy;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
-using Alrinor.Sprout.Workspace.Contracts.Events;
 
 namespace Alrinor.Sprout.Interactivity
 {

@@ -338,7 +338,7 @@ namespace Alrinor.Sprout.Interactivity
             }
             
 
-            Diagnostics.ExecuteAndLogTime(
+            Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(
                 () =>
                 {
                     // Modified layers are dropped from the map before the shapes are fired. New
@@ -359,7 +359,7 @@ namespace Alrinor.Sprout.Interactivity
             // Layer removal runs last, because removedLayers also collects the layers of removed
             // data sources from above.
             var removedLayerIds = removedLayers.ToStringIdSet();
-            Diagnostics.ExecuteAndLogTime(() => entityShapeMap.Remove(removedLayerIds), "Layer removal", Logger, LogLevel.Info);
+            Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => entityShapeMap.Remove(removedLayerIds), "Layer removal", Logger, LogLevel.Info);
 
             FireShapesRefreshed(new ShapesRefreshedEventArgs(newShapes, modifiedShapes, removedShapes)); 
 

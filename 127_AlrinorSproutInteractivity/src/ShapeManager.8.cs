@@ -1,3 +1,5 @@
+using Alrinor.Sprout.Dom.Infrastructure.Road;
+using Alrinor.Sprout.Dom.Scanning;
 namespace Alrinor.Sprout.Interactivity
 {
     using System;
@@ -24,7 +26,7 @@ namespace Alrinor.Sprout.Interactivity
     using Utility.Collections;
     using Windows.Components.Contracts;
     using Windows.Controls.Primitives;
-    using Extensions;
+    using static Extensions;
     using Workspace;
 
     public partial class ShapeManager : IDisposable, IShapeManager, IIntersectionProvider
@@ -35,7 +37,7 @@ namespace Alrinor.Sprout.Interactivity
         /// </summary>
         static ShapeManager()
         {
-            Logger = LogManager.GetCurrentClassLogger();
+            Logger = NLog.LogManager.GetCurrentClassLogger();
             // Shapes on these layers are left out when the view's bounding box is computed, so
             // cross sections, point clouds and alignment overlays cannot stretch the extent.
             var nonBoundingBoxExtendingLayerIds = new StringIdSet();

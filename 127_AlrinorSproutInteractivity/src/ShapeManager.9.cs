@@ -2,20 +2,16 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Windows.Caliburn;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
-using Alrinor.Sprout.Graphics.Xna.Geometry.Contracts;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Extensions;
 using NLog;
-using Alrinor.Sprout.Windows.Model;
-using Alrinor.Sprout.Graphics.Xna.Model;
 
 namespace Alrinor.Sprout.Interactivity
 {

@@ -6,17 +6,11 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Graphics.Xna.Geometry;
-using Alrinor.Sprout.Graphics.Xna.Rendering;
-using Alrinor.Sprout.Graphics.Xna.Styling;
 using Alrinor.Sprout.Interactivity.Overlay;
-using Alrinor.Sprout.Interactivity.Services;
-using Alrinor.Sprout.Interactivity.Transient;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Extensions.Road;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Workspace;
-using Model.Extensions.Scanning;
 using NLog;
 using System;
 using System.Collections.Concurrent;
@@ -25,7 +19,8 @@ using System.Configuration;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using OverlayPolyline = Alrinor.Sprout.Interactivity.Overlay.OverlayPolyline;
+using Alrinor.Sprout.Dom.Infrastructure.Road;
+using Alrinor.Sprout.Dom.Scanning;
 
 namespace Alrinor.Sprout.Interactivity
 {
@@ -36,7 +31,7 @@ namespace Alrinor.Sprout.Interactivity
     {
         #region Private, Protected and Internal Fields
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         /// <summary>
         /// Shapes on these predefined layers are kept out of the bounds computation.
         /// </summary>

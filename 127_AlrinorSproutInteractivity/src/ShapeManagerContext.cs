@@ -322,7 +322,7 @@ namespace Alrinor.Sprout.Interactivity
 		/// </summary>
 		public static ShapeManagerContext FromGlobal(GlobalPerspective globalPerspective)
 		{
-			var documentContextManager = ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
+			var documentContextManager = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
 			var documentContext = documentContextManager.GetGlobalDocumentContext(globalPerspective.Catalog.Id);
 
 			return FromGlobal(globalPerspective, documentContext);
@@ -334,7 +334,7 @@ namespace Alrinor.Sprout.Interactivity
 		/// </summary>
 		public static ShapeManagerContext FromProject(ProjectPerspective projectPerspective)
 		{
-			var documentContextManager = ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
+			var documentContextManager = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
 			var documentContext = documentContextManager.GetProjectDocumentContext(projectPerspective);
 
 			return new ShapeManagerContext(

@@ -1,16 +1,10 @@
-using Alrinor.Sprout.Common;
 using Alrinor.Sprout.Media.Contracts;
 using System;
 using System.Linq;
 
 using Media3D = System.Windows.Media.Media3D;
-using ColoredSurface = Alrinor.Sprout.Geometry.Shapes.ColoredSurface;
-using CoordinateSystemExtensions = Alrinor.Sprout.Geomatics.CoordinateSystems.CoordinateSystemExtensions;
-using IMeshPoint = Alrinor.Sprout.Geometry.Contracts.IMeshPoint;
-using IPointGeometry = Alrinor.Sprout.Dom.IPointGeometry;
-using IPointSet = Alrinor.Sprout.Geometry.Contracts.IPointSet;
 using MediaColor = System.Windows.Media.Color;
-using Point = Alrinor.Sprout.Media.Point;
+using Point = Alrinor.Sprout.Math.Vector2D;
 using Point3 = Alrinor.Sprout.Geometry.Shapes.Point3;
 using Position = Alrinor.Sprout.Dom.Position;
 using ShapeStyle = Alrinor.Sprout.Media.Styles.ShapeStyle;
@@ -20,12 +14,11 @@ namespace Alrinor.Sprout.Interactivity
 {
     #region Using Directives
 
-    using Geometry.Spatial ;
     using Dom;
     using Dom.Features;
     using Dom.Imaging;
     using Dom.Persistence;
-    using Extensions;
+    using static Extensions;
     using Geometry;
     using Geometry.Contracts;
     using Geometry.Shapes;
@@ -35,16 +28,10 @@ namespace Alrinor.Sprout.Interactivity
     using Utility;
     using Geomatics.Contracts.CoordinateSystems;
 
-    using IPoint = Dom.IPoint;
     using IPoint3 = Geometry.Contracts.IPoint3;
     using Offset = Dom.Offset;
     using Point3D = Media3D.Point3D;
-    using Windows.Media.Colors;
     using Sprout.Model;
-    using Geometry.Plane;
-    using Dom.Windows.Store.Internal.Sketching;
-    using Dom.Windows.Store.Internal.Spatial;
-    using Infrastructure.Geometry.Factories;
 
     #endregion
 
@@ -75,10 +62,10 @@ namespace Alrinor.Sprout.Interactivity
         }
 
 
-        private static LayeredStyledShape GetSegmentLabel(ISegment segment, string text, Color textColor, ILayer layer)
+        private static LayeredStyledShape GetSegmentLabel(LineSegment segment, string text, Color textColor, ILayer layer)
         {
             // The label is anchored at the segment's midpoint with a zero offset.
-            var textPoint = Point3.Midpoint(segment.At1st, segment.At2nd);
+            var textPoint = Point3.MidPoint(segment.Start, segment.End);
 
             var gtxt = new Text(text, textPoint, Point.Zero);
 

@@ -1,7 +1,6 @@
 #region Namespaces
 
 using System;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom;
@@ -9,29 +8,18 @@ using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Infrastructure;
-using Alrinor.Sprout.Dom.Infrastructure.Planimetric;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Tps;
-using Alrinor.Sprout.Dom.Tps.Recordings;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Persistence;
 
-using Alrinor.Sprout.Dom.Infrastructure.Vertical;
-using Alrinor.Sprout.Dom.Setups;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Services;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Imaging;
-using Alrinor.Sprout.Geomatics.Services;
 using Alrinor.Sprout.Geomatics.Infrastructure;
-using Alrinor.Sprout.Geomatics.Infrastructure.Spreadsheets;
-using Alrinor.Sprout.Geometry.Shapes.Visitors;
-using Alrinor.Sprout.Geomatics.Infrastructure.Visitors;
-using Alrinor.Sprout.Graphics.Xna.Services;
 
 using Alrinor.Sprout.Interactivity.Properties;
-using Alrinor.Sprout.IO;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Media;
@@ -40,26 +28,20 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Workspace.Cache;
-using Alrinor.Sprout.Workspace.Extraction;
-using Alrinor.Sprout.Utility.Transaction;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Controller;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.Coding.Directives;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using NLog;
 
 using Image = Alrinor.Sprout.Dom.Imaging.Image;
 using System.Linq;
 
-using Alrinor.Sprout.Workspace.Delaunay;
 using Alrinor.Sprout.Geomatics.Contracts;
 
 
 using Alrinor.Sprout.Graphics.Xna;
 using Alrinor.Sprout.Pcl.Graphics;
 
-using Alrinor.Sprout.Geomatics.Imaging.Georeferencing;
 using Alrinor.Sprout.Graphics.Xna.Geometry;
 using Point = Alrinor.Sprout.Geometry.Shapes.Point3;
 using Alrinor.Sprout.Pcl;

@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Interactivity
           var v = new Vector3D(p.GetX(), p.GetY(), p.GetZ());
 
           v = Vector3D.Transform(v, m);
-          return new Point3N(center + v, p.Normal, DimensionKind.ThreeD);
+          return new Point3N(center + v, p.Normal, DimensionKind.XYZ);
         };
 
         return Solid.CreateSphere(FaceKind.Spherical, transformPoint);
@@ -58,13 +58,13 @@ namespace Alrinor.Sprout.Interactivity
 
         v = Vector3D.Transform(v, m);
         // Every point of the half sphere gets the up normal instead of its own.
-        return new Point3N(center + v, Vector3D.UnitZ, DimensionKind.ThreeD);
+        return new Point3N(center + v, Vector3D.UnitZ, DimensionKind.XYZ);
       });
     }
 
     /// <summary>
     /// The export is looked up on every access.
     /// </summary>
-    internal static IGNSSProposedBaselineEstablisher GNSSProposedBaselineEstablisher { get => ServiceProvider.Current.GetExport<IGNSSProposedBaselineEstablisher>().Value; }
+    internal static IGNSSProposedBaselineEstablisher GNSSProposedBaselineEstablisher { get => Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IGNSSProposedBaselineEstablisher>().Value; }
     }
 }

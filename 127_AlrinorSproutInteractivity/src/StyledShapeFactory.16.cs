@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Interactivity
 		{
 			// Uses the same scaling rule as the error ellipse. Example: factor 20, extent 250
 			// gives a box scale of 5.
-			double boxScaling = this.adjustmentSettings.ReliabilityBoxVisualisationScaleFactor
+			double boxScaling = this.Context.AdjustmentSettings.ReliabilityBoxVisualisationScaleFactor
 				* this.drawTransformationProvider().MaxExtend * 0.001;
 
 			// The box is centred on the point, so each side spans the reliability value times the
@@ -153,15 +153,15 @@ namespace Alrinor.Sprout.Interactivity
 					center.Y + p.GetY() * halfExtent.Y,
 					center.Z + p.GetZ() * halfExtent.Z,
 					p.Normal,
-					DimensionKind.ThreeD));
+					DimensionKind.XYZ));
 
 			yield return new LayeredStyledShape(
 					objectReference,
 					shape,
 					new ShapeStyle
 					{
-						FillColor = this.adjustmentSettings.ReliabilityDiagramBoxFillColor,
-						StrokeColor = this.adjustmentSettings.ReliabilityDiagramBoxStrokeColor,
+						FillColor = this.Context.AdjustmentSettings.ReliabilityDiagramBoxFillColor,
+						StrokeColor = this.Context.AdjustmentSettings.ReliabilityDiagramBoxStrokeColor,
 					},
 					this.predefinedOverlays.EllipseOrErrorBox);
 		}
@@ -181,7 +181,7 @@ namespace Alrinor.Sprout.Interactivity
 			// Scale factor times the drawing's largest extent, divided by 1000, so shapes grow
 			// with the scene. Example: factor 10, extent 500 gives 10 × 500 × 0.001 = 5 drawing
 			// units per unit of radius.
-			double heightScaling = this.adjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor
+			double heightScaling = this.Context.AdjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor
 				* this.drawTransformationProvider().MaxExtend * 0.001;
 
 			majorRadius *= heightScaling;
@@ -203,7 +203,7 @@ namespace Alrinor.Sprout.Interactivity
 					{
 						var pos = new Vector3D(p.GetX(), p.GetY(), p.GetZ());
 						pos = Vector3D.Transform(pos, m);
-						return new Point3N(center + pos, p.Normal, DimensionKind.ThreeD);
+						return new Point3N(center + pos, p.Normal, DimensionKind.XYZ);
 					});
 			}
 			else
@@ -216,7 +216,7 @@ namespace Alrinor.Sprout.Interactivity
 						{
 							var pos = new Vector3D(p.GetX(), p.GetY(), p.GetZ());
 							pos = Vector3D.Transform(pos, m);
-							return new Point3N(center + pos, Vector3D.UnitZ, DimensionKind.ThreeD);
+							return new Point3N(center + pos, Vector3D.UnitZ, DimensionKind.XYZ);
 						});
 			}
 
@@ -225,8 +225,8 @@ namespace Alrinor.Sprout.Interactivity
 					shape,
 					new ShapeStyle
 					{
-						FillColor = this.adjustmentSettings.ErrorEllipsesDiagramFillColor,
-						StrokeColor = this.adjustmentSettings.ErrorEllipsesDiagramStrokeColor,
+						FillColor = this.Context.AdjustmentSettings.ErrorEllipsesDiagramFillColor,
+						StrokeColor = this.Context.AdjustmentSettings.ErrorEllipsesDiagramStrokeColor,
 					},
 					this.predefinedOverlays.EllipseOrErrorBox);
 		}

@@ -4,7 +4,7 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.Shapes.Sprite;
+using static Alrinor.Sprout.Geometry.Shapes.Sprite;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Media.Styles;

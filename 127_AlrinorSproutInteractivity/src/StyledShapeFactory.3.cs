@@ -16,6 +16,7 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Interactivity
 {
@@ -59,31 +60,31 @@ namespace Alrinor.Sprout.Interactivity
             // each corner is converted back to the local grid.
             if (cameraPose.IsLocalGridAttitude())
             {
-                topLeft = new Point3(image.Unproject(position, cameraPose.AttitudeCRS, ref cameraMatrix, new Vector3D(0, 0, z)), DimensionKind.ThreeD);
-                topRight = new Point3(image.Unproject(position, cameraPose.AttitudeCRS, ref cameraMatrix, new Vector3D(image.Width, 0, z)), DimensionKind.ThreeD);
-                bottomRight = new Point3(image.Unproject(position, cameraPose.AttitudeCRS, ref cameraMatrix, new Vector3D(image.Width, image.Height, z)), DimensionKind.ThreeD);
-                bottomLeft = new Point3(image.Unproject(position, cameraPose.AttitudeCRS, ref cameraMatrix, new Vector3D(0, image.Height, z)), DimensionKind.ThreeD);
+                topLeft = new Point3(image.Unproject(position, cameraPose.AttitudeCRS, ref cameraMatrix, new Vector3D(0, 0, z)), DimensionKind.XYZ);
+                topRight = new Point3(image.Unproject(position, cameraPose.AttitudeCRS, ref cameraMatrix, new Vector3D(image.Width, 0, z)), DimensionKind.XYZ);
+                bottomRight = new Point3(image.Unproject(position, cameraPose.AttitudeCRS, ref cameraMatrix, new Vector3D(image.Width, image.Height, z)), DimensionKind.XYZ);
+                bottomLeft = new Point3(image.Unproject(position, cameraPose.AttitudeCRS, ref cameraMatrix, new Vector3D(0, image.Height, z)), DimensionKind.XYZ);
             }
             else
             {
                 var attitudeCRS = cameraPose.AttitudeCRS;
                 var cameraPosition = transformationSetProvider.Convert(null, position).ToCRS(attitudeCRS);
 
-                var topLeftPosition = new Position(image.Unproject(cameraPosition, attitudeCRS, ref cameraMatrix, new Vector3D(0, 0, z)), DimensionKind.ThreeD);
+                var topLeftPosition = new Position(image.Unproject(cameraPosition, attitudeCRS, ref cameraMatrix, new Vector3D(0, 0, z)), DimensionKind.XYZ);
                 // The unprojected corner must carry the attitude CRS, otherwise the conversion
                 // back to the local grid would treat it in the wrong system.
                 topLeftPosition.CRS = attitudeCRS;
                 topLeft = transformationSetProvider.Convert(null, topLeftPosition).LocalGridPosition;
 
-                var topRightPosition = new Position(image.Unproject(cameraPosition, attitudeCRS, ref cameraMatrix, new Vector3D(image.Width, 0, z)), DimensionKind.ThreeD);
+                var topRightPosition = new Position(image.Unproject(cameraPosition, attitudeCRS, ref cameraMatrix, new Vector3D(image.Width, 0, z)), DimensionKind.XYZ);
                 topRightPosition.CRS = attitudeCRS;
                 topRight = transformationSetProvider.Convert(null, topRightPosition).LocalGridPosition;
 
-                var bottomRightPosition = new Position(image.Unproject(cameraPosition, attitudeCRS, ref cameraMatrix, new Vector3D(image.Width, image.Height, z)), DimensionKind.ThreeD);
+                var bottomRightPosition = new Position(image.Unproject(cameraPosition, attitudeCRS, ref cameraMatrix, new Vector3D(image.Width, image.Height, z)), DimensionKind.XYZ);
                 bottomRightPosition.CRS = attitudeCRS;
                 bottomRight = transformationSetProvider.Convert(null, bottomRightPosition).LocalGridPosition;
 
-                var bottomLeftPosition = new Position(image.Unproject(cameraPosition, attitudeCRS, ref cameraMatrix, new Vector3D(0, image.Height, z)), DimensionKind.ThreeD);
+                var bottomLeftPosition = new Position(image.Unproject(cameraPosition, attitudeCRS, ref cameraMatrix, new Vector3D(0, image.Height, z)), DimensionKind.XYZ);
                 bottomLeftPosition.CRS = attitudeCRS;
                 bottomLeft = transformationSetProvider.Convert(null, bottomLeftPosition).LocalGridPosition;
             }
@@ -95,20 +96,20 @@ namespace Alrinor.Sprout.Interactivity
                 return null;
             }
 
-            var lineSegmentList = new LineSegmentList(DimensionKind.ThreeD);
+            var lineSegmentList = new LineSegmentList(DimensionKind.XYZ);
 
             // Four edges from the camera to the corners plus four edges around the image
             // rectangle.
             lineSegmentList.Capacity = 8;
 
-            lineSegmentList.Add(new LineSegment(position, topLeft, DimensionKind.ThreeD));
-            lineSegmentList.Add(new LineSegment(position, topRight, DimensionKind.ThreeD));
-            lineSegmentList.Add(new LineSegment(position, bottomRight, DimensionKind.ThreeD));
-            lineSegmentList.Add(new LineSegment(position, bottomLeft, DimensionKind.ThreeD));
-            lineSegmentList.Add(new LineSegment(topLeft, topRight, DimensionKind.ThreeD));
-            lineSegmentList.Add(new LineSegment(topRight, bottomRight, DimensionKind.ThreeD));
-            lineSegmentList.Add(new LineSegment(bottomRight, bottomLeft, DimensionKind.ThreeD));
-            lineSegmentList.Add(new LineSegment(bottomLeft, topLeft, DimensionKind.ThreeD));
+            lineSegmentList.Add(new LineSegment(position, topLeft, DimensionKind.XYZ));
+            lineSegmentList.Add(new LineSegment(position, topRight, DimensionKind.XYZ));
+            lineSegmentList.Add(new LineSegment(position, bottomRight, DimensionKind.XYZ));
+            lineSegmentList.Add(new LineSegment(position, bottomLeft, DimensionKind.XYZ));
+            lineSegmentList.Add(new LineSegment(topLeft, topRight, DimensionKind.XYZ));
+            lineSegmentList.Add(new LineSegment(topRight, bottomRight, DimensionKind.XYZ));
+            lineSegmentList.Add(new LineSegment(bottomRight, bottomLeft, DimensionKind.XYZ));
+            lineSegmentList.Add(new LineSegment(bottomLeft, topLeft, DimensionKind.XYZ));
 
             var cameraPoseFrustum = new CompositeShape(lineSegmentList, (IShapeStyle)style);
 
@@ -116,7 +117,7 @@ namespace Alrinor.Sprout.Interactivity
             {
                 // Corners are passed counter-clockwise from top left so the texture maps upright
                 // onto the image plane.
-                var imageSurface = new ImageTile(topLeft, bottomLeft, bottomRight, topRight, DimensionKind.ThreeD);
+                var imageSurface = new ImageTile(topLeft, bottomLeft, bottomRight, topRight, DimensionKind.XYZ);
                 imageSurface.Texture.Source = image.GetTexture();
 
                 cameraPoseFrustum.Add(new StyledShape(imageSurface, (IShapeStyle)style), true);

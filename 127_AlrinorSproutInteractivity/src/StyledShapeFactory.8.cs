@@ -1,35 +1,30 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Disk;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Level.Applications;
-using Alrinor.Sprout.Dom.Measurement;
+using static Alrinor.Sprout.Dom.Measurement;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.Styling;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.CurveUtils;
+using Alrinor.Sprout.Geometry.Contracts;
+using static Alrinor.Sprout.Geometry.CurveUtils;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.Shapes.Sprite;
+using static Alrinor.Sprout.Geometry.Shapes.Sprite;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Media.Styles;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Extensions.Utility.Strings;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
-using Alrinor.Sprout.Utility.Extensions;
-using Alrinor.Sprout.Utility.Infrastructure;
-using Alrinor.Sprout.Utility.Infrastructure.Extensions;
 using Alrinor.Sprout.Workspace.Cache;
+using Alrinor.Sprout.Dom.CoordinateSystems;
 
 namespace Alrinor.Sprout.Interactivity
 {

@@ -8,15 +8,11 @@ namespace Alrinor.Sprout.Interactivity
     using Properties;
     using Workspace;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Approvals;
-    using Alrinor.Sprout.Dom.Approvals.Laydown;
-    using Alrinor.Sprout.Dom.Batches.Task;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Infrastructure;
-    using Alrinor.Sprout.Dom.Infrastructure.Spade;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Geometry.Contracts;
-    using Alrinor.Sprout.Geometry.CurveUtils;
+    using static Alrinor.Sprout.Geometry.CurveUtils;
     using Alrinor.Sprout.Geometry.Shapes;
     using Alrinor.Sprout.Geomatics.Geospatial;
     using Alrinor.Sprout.Geomatics.Infrastructure;

@@ -5,17 +5,11 @@ namespace Alrinor.Sprout.Interactivity
     using System.Linq;
     using Dom;
     using Dom.Analysis;
-    using Dom.Analysis.Primitives;
-    using Dom.Analysis.Print;
     using Windows.Components.Contracts;
-    using Dom.Annotations;
     using Dom.Coding;
-    using Dom.Coding.Drawing;
     using Dom.Extended;
     using Dom.Features;
     using Dom.Persistence.Settings;
-    using Dom.ThreeDScene;
-    using Dom.Tightening;
     using Dom.Windows;
     using Geometry;
     using Geometry.Contracts;
@@ -24,29 +18,17 @@ namespace Alrinor.Sprout.Interactivity
     using Geometry.Shapes;
     using Graphics.Xna.Contracts;
     using Geomatics.Imaging;
-    using Infrastructure.Imaging;
-    using Localization;
     using Math;
     using Media;
     using Media.Contracts;
     using Model;
-    using Model.Annotations;
-    using Model.Dom;
-    using Model.Surveying;
     using NLog;
-    using Operations.Contracts.Tightening;
-    using Operations.Tightening;
-    using Planning;
     using Utility;
     using Utility.Collections;
-    using Windows.Annotations;
     using Windows.Components;
-    using Windows.Operations.Persistence.Recordings;
-    using Windows.Operations.Setlots;
     using Workspace;
     using Workspace.Cache;
     using Workspace.Project;
-    using Coordinates = Dom.Coding.Coordinates;
 
     /// <summary>The styled shape factory.</summary>
     public partial class StyledShapeFactory : IStyledShapeFactory
@@ -198,7 +180,7 @@ namespace Alrinor.Sprout.Interactivity
                 a.GetX(),
                 a.GetY(),
                 b.GetZ(),
-                DimensionKind.Three);
+                DimensionKind.XYZ);
 
             // The moving point is flattened to the corner height as well; segment2 then has the
             // horizontal distance as its length, which the vertical angle below needs.
@@ -206,7 +188,7 @@ namespace Alrinor.Sprout.Interactivity
                 c.GetX(),
                 c.GetY(),
                 b.GetZ(),
-                DimensionKind.Three);
+                DimensionKind.XYZ);
 
             var segment1 = new Segment3(b, originalPoint);
             var segment2 = new Segment3(b, otherPoint);
@@ -232,17 +214,17 @@ namespace Alrinor.Sprout.Interactivity
         {
             // The center is given three dimensions so that the segments and arc below are built in
             // 3D like the other points.
-            center = new Point3(center, DimensionKind.Three);
-            var referenceDistance_TwoPoints = new LineSegment(center, backPoint, DimensionKind.Three);
-            var referenceDistance_TwoPointsMouse = new LineSegment(center, mousePosition, DimensionKind.Three);
+            center = new Point3(center, DimensionKind.XYZ);
+            var referenceDistance_TwoPoints = new LineSegment(center, backPoint, DimensionKind.XYZ);
+            var referenceDistance_TwoPointsMouse = new LineSegment(center, mousePosition, DimensionKind.XYZ);
             // The shorter of the two legs sets the radius so the arc stays inside both segments;
             // legs of 9 and 30 give a radius of 3.
             var distance = System.Math.Min(referenceDistance_TwoPoints.GetLength(), referenceDistance_TwoPointsMouse.GetLength());
             // The arc starts and ends a third of the shorter leg away from the center, on each
             // leg.
-            var p1 = referenceDistance_TwoPoints.GetPointAtLength(distance / 3, DimensionKind.Three);
-            var p3 = referenceDistance_TwoPointsMouse.GetPointAtLength(distance / 3, DimensionKind.Three);
-            return new Arc(p1, center, p3, cw, DimensionKind.Three);
+            var p1 = referenceDistance_TwoPoints.GetPointAtLength(distance / 3, DimensionKind.XYZ);
+            var p3 = referenceDistance_TwoPointsMouse.GetPointAtLength(distance / 3, DimensionKind.XYZ);
+            return new Arc(p1, center, p3, cw, DimensionKind.XYZ);
         }
 
         /// <summary>
@@ -257,8 +239,8 @@ namespace Alrinor.Sprout.Interactivity
             var guideLineLayer = context.PredefinedLayers.GuideLine;
             var cogoLayer = context.PredefinedLayers.COGO;
 
-            var lineSegmentAB = new LineSegment(a, b, DimensionKind.Three);
-            var lineSegmentBC = new LineSegment(b, c, DimensionKind.Three);
+            var lineSegmentAB = new LineSegment(a, b, DimensionKind.XYZ);
+            var lineSegmentBC = new LineSegment(b, c, DimensionKind.XYZ);
 
             // A curved leg has no straight line of its own on screen, so its chord from a to b is
             // drawn as a guide line to show what the angle refers to.
@@ -456,7 +438,7 @@ namespace Alrinor.Sprout.Interactivity
             if (pointList != null && pointList.Count == 2)
             {
                 previousLineIsCurved = true;
-                IPoint3 point1 = new Point3(pointList[0].GetX() + 200, pointList[0].GetY(), pointList[0].GetZ(), DimensionKind.Three);
+                IPoint3 point1 = new Point3(pointList[0].GetX() + 200, pointList[0].GetY(), pointList[0].GetZ(), DimensionKind.XYZ);
                 pointList.Insert(0, point1);
             }
 

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using NLog;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Parsers;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
@@ -16,16 +15,11 @@ using Alrinor.Sprout.Geomatics.Geospatial;
 using Alrinor.Sprout.Geomatics.Imaging;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Tqc;
 using Alrinor.Sprout.Pcl.Graphics;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Persistence.Contracts.Extensions;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.ComponentModel;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Utility.Collections;
-using Alrinor.Sprout.Utility.ComponentModel.Composition;
-using Alrinor.Sprout.Windows.Extensions;
 using Alrinor.Sprout.Workspace.Project;
 
 #pragma warning disable 1587

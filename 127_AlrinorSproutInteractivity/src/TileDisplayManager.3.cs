@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Interactivity
     using Utility.Events;
     using Workspace;
     using Workspace.Project;
-    using Extensions;
+    using static Extensions;
     using Geomatics.Geospatial.Wms;
 
     public sealed partial class TileDisplayManager :

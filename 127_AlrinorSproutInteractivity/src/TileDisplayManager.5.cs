@@ -21,9 +21,7 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Utility.Events;
-using Alrinor.Sprout.Utility.Extensions;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Cadence;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Workspace.Session;
 using NLog;
@@ -191,10 +189,10 @@ namespace Alrinor.Sprout.Interactivity
             // camera bounds. Any NaN corner means the conversion failed.
             var extentsGeographic = extents.ToCRS(SpatialReferenceSystems.GeographicWGS84);
 
-            var maxWest = Longitude.ToUnit(extentsGeographic.MinX, AngularUnit.Degree);
-            var maxEast = Longitude.ToUnit(extentsGeographic.MaxX, AngularUnit.Degree);
-            var maxNorth = Latitude.ToUnit(extentsGeographic.MaxY, AngularUnit.Degree);
-            var maxSouth = Latitude.ToUnit(extentsGeographic.MinY, AngularUnit.Degree);
+            var maxWest = Longitude.ToUnit(extentsGeographic.MinX, AngularUnit.DecimalDegrees);
+            var maxEast = Longitude.ToUnit(extentsGeographic.MaxX, AngularUnit.DecimalDegrees);
+            var maxNorth = Latitude.ToUnit(extentsGeographic.MaxY, AngularUnit.DecimalDegrees);
+            var maxSouth = Latitude.ToUnit(extentsGeographic.MinY, AngularUnit.DecimalDegrees);
             if(double.IsNaN(maxWest) || double.IsNaN(maxEast) || double.IsNaN(maxNorth) || double.IsNaN(maxSouth))
                 throw new InvalidOperationException("The service extents are invalid");
             var maxVisibleBounds = new GeographicBoundingBox
@@ -263,10 +261,10 @@ namespace Alrinor.Sprout.Interactivity
 
             return new GeographicBoundingBox
             {
-                EastBoundLongitude = Longitude.ToUnit(maxLongitude, AngularUnit.Degree),
-                NorthBoundLatitude = Latitude.ToUnit(maxLatitude, AngularUnit.Degree),
-                SouthBoundLatitude = Latitude.ToUnit(minLatitude, AngularUnit.Degree),
-                WestBoundLongitude = Longitude.ToUnit(minLongitude, AngularUnit.Degree)
+                EastBoundLongitude = Longitude.ToUnit(maxLongitude, AngularUnit.DecimalDegrees),
+                NorthBoundLatitude = Latitude.ToUnit(maxLatitude, AngularUnit.DecimalDegrees),
+                SouthBoundLatitude = Latitude.ToUnit(minLatitude, AngularUnit.DecimalDegrees),
+                WestBoundLongitude = Longitude.ToUnit(minLongitude, AngularUnit.DecimalDegrees)
             };
         }
 

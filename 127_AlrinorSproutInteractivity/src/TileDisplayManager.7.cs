@@ -17,7 +17,6 @@ namespace Alrinor.Sprout.Interactivity
     using Alrinor.Sprout.Geomatics.Contracts.Geospatial;
     using Alrinor.Sprout.Geomatics.CoordinateSystems;
     using Alrinor.Sprout.Geomatics.Geospatial;
-    using Alrinor.Sprout.Geomatics.Geospatial.Layers;
     using Alrinor.Sprout.Geomatics.Imaging;
     using Alrinor.Sprout.Graphics;
     using Alrinor.Sprout.Graphics.Xna;
@@ -27,14 +26,10 @@ namespace Alrinor.Sprout.Interactivity
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Utility.Events;
     using Alrinor.Sprout.Windows;
-    using Alrinor.Sprout.Windows.Document;
-    using Alrinor.Sprout.Windows.Graphics;
-    using Alrinor.Sprout.Windows.Presentation;
     using Alrinor.Sprout.Workspace;
-    using Alrinor.Sprout.Workspace.Feature;
     using Alrinor.Sprout.Workspace.Project;
-    using Alrinor.Sprout.Workspace.Project.Environment;
     using NLog;
+    using Caliburn.Micro;
 
     using GeoreferencedImage = Alrinor.Sprout.Dom.Imaging.GeoreferencedImage;
     using Rectangle = System.Drawing.Rectangle;

@@ -10,28 +10,21 @@ namespace Alrinor.Sprout.Interactivity
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Geomatics.Communication;
     using Alrinor.Sprout.Geomatics.CoordinateSystems;
     using Alrinor.Sprout.Geomatics.Contracts.Geospatial;
-    using Alrinor.Sprout.Geomatics.Geodetics;
     using Alrinor.Sprout.Geomatics.Geospatial;
-    using Alrinor.Sprout.Graphics.Contracts;
     using Alrinor.Sprout.Graphics.Xna.Contracts;
     using Alrinor.Sprout.Graphics.Xna.Geometry;
-    using Alrinor.Sprout.Graphics.Xna.Geometry.Styles;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Utility.Collections;
     using Alrinor.Sprout.Utility.Events;
-    using Alrinor.Sprout.Utility.Globalization;
-    using Alrinor.Sprout.Utility.Linq;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Project;
     using Alrinor.Sprout.Workspace.Session;
 
     using NLog;
 
-    using GraphicsResult = Graphics.Xna.Geometry.Styles.Result;
 
     /// <summary>
     /// Responsible for managing which tiles are displayed.
@@ -50,7 +43,7 @@ namespace Alrinor.Sprout.Interactivity
         /// processor count.
         /// </summary>
         private static readonly int FetchTaskLimit = 2.Max(System.Environment.ProcessorCount);
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private static readonly System.Drawing.Brush DefaultBackgroundBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(200, 255, 255, 255));
         private static readonly System.Drawing.FontFamily DefaultFontFamily = new System.Drawing.FontFamily("");
         private static readonly System.Drawing.Font DefaultFont = new System.Drawing.Font(DefaultFontFamily, 8f);

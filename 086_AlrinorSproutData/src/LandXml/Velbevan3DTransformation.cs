@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Data.LandXml.Contributions.Velbevan;
 using Alrinor.Sprout.Data.LandXml.HeXml.V11;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;

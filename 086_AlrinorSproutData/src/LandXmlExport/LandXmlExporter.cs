@@ -6,7 +6,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence;
-using Reflection2;
 
 namespace LandXmlExport
 {

@@ -8,11 +8,9 @@ using System.IO;
 
 using Alrinor.Sprout.Data.LandXml;
 using Alrinor.Sprout.Data.LandXml.HeXml.V12;
-using Alrinor.Sprout.Data.LandXml.Resources;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Model.Extensions;
 using Alrinor.Sprout.Persistence;
 
 using DocFileRef = Alrinor.Sprout.Data.LandXml.V12.DocFileRef;

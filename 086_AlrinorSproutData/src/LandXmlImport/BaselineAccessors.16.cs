@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Extensions.Helpers;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Persistence;

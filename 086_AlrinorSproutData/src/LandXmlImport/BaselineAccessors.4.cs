@@ -9,7 +9,6 @@ namespace LandXmlImport
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Model.Extensions;
 
     #endregion Using Directives
 

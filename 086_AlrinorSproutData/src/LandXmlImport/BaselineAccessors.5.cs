@@ -5,7 +5,6 @@ namespace LandXmlImport
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Model.Extensions;
 
     using Approx1DTransformationType = Alrinor.Sprout.Data.LandXml.HeXml.V12.Approx1DTransformationType;
     using Helmert2DTransformationType = Alrinor.Sprout.Data.LandXml.HeXml.V12.Helmert2DTransformationType;

@@ -7,7 +7,6 @@ namespace LandXmlImport
 	using Alrinor.Sprout.Dom;
 	using Alrinor.Sprout.Dom.Coding;
 	using Alrinor.Sprout.Extensions;
-	using Alrinor.Sprout.Model.Extensions;
 
 	internal sealed partial class BaselineAccessors : ImportBase.AccessorBase
 	{

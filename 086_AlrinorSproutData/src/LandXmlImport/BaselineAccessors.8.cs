@@ -14,7 +14,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Model.Extensions;
 
 namespace LandXmlImport
 {

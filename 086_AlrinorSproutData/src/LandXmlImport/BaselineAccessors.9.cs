@@ -13,7 +13,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Model.Extensions;
 
 namespace LandXmlImport
 {

@@ -1,6 +1,5 @@
 namespace pGliZBOGyFdJD8cgRe
 {
-    using ImportBase;
     using Alrinor.Sprout.Data.LandXml;
     using Alrinor.Sprout.Data.LandXml.HeXml.V11;
     using Alrinor.Sprout.Data.LandXml.Import;

@@ -1,7 +1,6 @@
 namespace pGliZBOGyFdJD8cgRe {
     using Alrinor.Sprout.Data.LandXml.HeXml.V11;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
-    using Alrinor.Sprout.Model.Extensions;
 
     internal sealed partial class CoordinateSystemAccessors : ImportBase.AccessorBase {
         /// <summary>

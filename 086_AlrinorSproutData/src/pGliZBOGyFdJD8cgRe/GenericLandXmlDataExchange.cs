@@ -2,7 +2,6 @@ using System;
 using Alrinor.Sprout.Data.LandXml.HeXml.V11;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Model.Extensions;
 using Ellipsoid = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid;
 using GNSSBaselineFlags = Alrinor.Sprout.Dom.Gnss.GNSSBaselineFlags;
 using NetworkKind = Alrinor.Sprout.Dom.Gnss.NetworkKind;

@@ -5,7 +5,6 @@ using Alrinor.Sprout.Data.LandXml.Import;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Model.Extensions;
 
 namespace pGliZBOGyFdJD8cgRe
 {

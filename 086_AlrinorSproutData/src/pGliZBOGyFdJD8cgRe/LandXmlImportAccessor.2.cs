@@ -11,7 +11,6 @@ using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Model.Extensions;
 
 namespace pGliZBOGyFdJD8cgRe
 {

@@ -11,7 +11,6 @@ using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Model.Extensions;
 using Feature = Alrinor.Sprout.Data.LandXml.V12.Feature;
 using FeatureStyle = Alrinor.Sprout.Dom.Features.FeatureStyle;
 using Area = Alrinor.Sprout.Dom.Features.Area;

@@ -3,7 +3,6 @@ using System;
 namespace pGliZBOGyFdJD8cgRe
 {
 	using Alrinor.Sprout.Data.LandXml.HeXml.V11;
-	using Alrinor.Sprout.Model.Extensions;
 
 	using Dom = Alrinor.Sprout.Dom;
 	using Math = Alrinor.Sprout.Math;

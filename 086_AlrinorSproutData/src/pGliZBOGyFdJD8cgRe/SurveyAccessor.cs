@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Model.Extensions;
 
 namespace pGliZBOGyFdJD8cgRe
 {

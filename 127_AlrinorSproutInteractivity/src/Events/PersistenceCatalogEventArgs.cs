@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Interactivity.Events
 {

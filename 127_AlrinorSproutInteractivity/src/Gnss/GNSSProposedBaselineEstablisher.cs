@@ -828,10 +828,10 @@ namespace Alrinor.Sprout.Interactivity.Gnss
             this.shapeManager.ShapesLoaded += this.OnShapesLoaded;
             this.shapeManager.ShapesRefreshed += this.OnShapesRefreshed;
             this.shapeManager.ShapesCleared += this.OnShapesCleared;
-            this.eventAggregator = ((IServiceLocator)ServiceProvider.Current).GetExport<IEventAggregator>().Value;
+            this.eventAggregator = ((IServiceLocator)Alrinor.Sprout.Core.Modularity.ServiceProvider.Current).GetExport<IEventAggregator>().Value;
             this.eventAggregator.Subscribe(this);
             this.activeSession.EventAggregator.Subscribe(this);
-            ServiceProvider.Current.RegisterExport<IGNSSProposedBaselineEstablisher>(this, null);
+            Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.RegisterExport<IGNSSProposedBaselineEstablisher>(this, null);
         }
         #endregion
 

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Persistence.PropertyChanges;
 
 namespace Alrinor.Sprout.Interactivity.Overlay
 {

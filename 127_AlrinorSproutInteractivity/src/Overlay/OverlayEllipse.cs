@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Media;
-using Alrinor.Sprout.Core.Language;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
@@ -78,6 +77,10 @@ namespace Alrinor.Sprout.Interactivity.Overlay
       get {
         return 0;
       }
+    }
+
+    /// <summary>Nothing to release: the brush and pen are built once, on first use.</summary>
+    public override void ReleaseResources() {
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -918,6 +918,7 @@ namespace Alrinor.Sprout.Data.InframodelXml.V400
 		local,
 	}
 
+#if INFRAMODEL400_GENERIC_IMP_ENUMS // another version of the imp* enums, built from BCLandXMLEnums.cs
 	/// <remarks/>
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2117.0")]
 	[System.SerializableAttribute()]
@@ -1048,4 +1049,5 @@ namespace Alrinor.Sprout.Data.InframodelXml.V400
 		/// <remarks/>
 		kelvin,
 	}
+#endif
 }

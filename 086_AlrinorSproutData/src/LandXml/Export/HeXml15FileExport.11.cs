@@ -16,7 +16,7 @@ using System.Linq;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
-    internal sealed class HeXml15FileExport : LandXml12FileExport
+    internal sealed partial class HeXml15FileExport : LandXml12FileExport
     {
         /// <summary>
         /// Scans registered by CreateScan, keyed by their XML name, and consumed later by

@@ -1,14 +1,11 @@
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
-    using Alrinor.Sprout.Data.LandXml.BasicHe6Xml;
     using Alrinor.Sprout.Data.LandXml.HeXml;
     using Alrinor.Sprout.Data.LandXml.HeXml.V15;
-    using Alrinor.Sprout.Data.LandXml.Utilities;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
-    using Alrinor.Sprout.Math.Extensions;
     using System;
     using System.Globalization;
     using System.Xml.Serialization;
@@ -16,7 +13,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     /// <summary>
     /// Class for Exporting files in LandXML v1.2 format.
     /// </summary>
-    internal sealed class HeXml15FileExport : LandXml12FileExport
+    internal sealed partial class HeXml15FileExport : LandXml12FileExport
     {
         private void AddTraverseResult(ITPSTraverseResult traverseResult, ITPSTraverseParameter tpsTraverseParameter, HexagonLandXMLApplicationResultsApplicationTraverse hexagonApplicationTraverseResult)
         {

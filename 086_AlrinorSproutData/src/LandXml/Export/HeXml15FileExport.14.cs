@@ -2,12 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Extended.Persistence;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Computations;
-using Alrinor.Sprout.Dom.Tps.Measurements;
-using Alrinor.Sprout.Math.Geometry;
 using Alrinor.Sprout.Math.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

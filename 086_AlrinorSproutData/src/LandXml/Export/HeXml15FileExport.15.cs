@@ -5,7 +5,6 @@ using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Data.LandXml.V12;
-using Alrinor.Sprout.Data.LandXml.V16;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;

@@ -3,11 +3,8 @@ using System.Globalization;
 using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Dom.Templates;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Srs;
-using Alrinor.Sprout.Geometry.Topology;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 

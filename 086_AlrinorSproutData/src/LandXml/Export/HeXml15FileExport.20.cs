@@ -4,12 +4,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
   using System.Globalization;
   using Alrinor.Sprout.Data.LandXml.HeXml.V15;
   using Alrinor.Sprout.Dom;
-  using Alrinor.Sprout.Dom.Common;
   using Alrinor.Sprout.Dom.Extended;
   using Alrinor.Sprout.Dom.Stakeout.Applications;
   using Alrinor.Sprout.Extensions;
-  using Alrinor.Sprout.Math.Geometry;
-  using Alrinor.Sprout.Math.Statistics;
   using Alrinor.Sprout.Math.Units;
 
   /// <summary>

@@ -2,10 +2,8 @@ using System;
 using System.Globalization;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.ElementManager;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Math.Units.Extensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Export;
 

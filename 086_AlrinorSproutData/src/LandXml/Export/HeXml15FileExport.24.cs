@@ -1,11 +1,8 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
-using Alrinor.Sprout.Data.Transfer;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Dom.State;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.Base;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;

@@ -215,7 +215,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// should be used only where an id is sure to exist.
         /// </summary>
         internal static object GetIdNoThrow(object a) { return (Alrinor.Sprout.Model.MetadataProviderExtensions.IdNoThrow((Alrinor.Sprout.Model.IMetadataProvider)a)); }
+#if OTHER_VERSION // another version of GetTechnicalPoint; the fuller one is built from HeXml15FileExport.34.cs
         internal static object GetTechnicalPoint(object a) { return (((Alrinor.Sprout.Dom.ISetup)(a)).TechnicalPoint); }
+#endif
         internal static object GetId(object a) { return (Alrinor.Sprout.Model.MetadataProviderExtensions.Id((Alrinor.Sprout.Model.IMetadataProvider)a)); }
         internal static void SetGpsPosition(object a, object b) { ((Alrinor.Sprout.Data.LandXml.HeXml.V15.HexagonLandXMLSurveyGPSSetup)(a)).GPSPosition = (Alrinor.Sprout.Data.LandXml.HeXml.V15.HexagonLandXMLSurveyGPSSetupGPSPosition)b; }
         /// <summary>

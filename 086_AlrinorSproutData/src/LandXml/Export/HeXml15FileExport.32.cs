@@ -857,6 +857,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ((System.IO.DirectoryInfo)a).Create();
         }
 
+#if OTHER_VERSION // another version of FormatString; the fuller one is built from HeXml15FileExport-CS.cs
         internal static object FormatString(object a, object b, object c)
         {
             // Because c is typed object, this binds to the single-argument Format overload. An
@@ -864,6 +865,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             // {0}, {1} and so on. A null provider falls back to the current culture.
             return string.Format((System.IFormatProvider)a, (string)b, c);
         }
+#endif
 
         /// <summary>
         /// The arguments are passed in this fixed order: three strings, the catalog operation unit,

@@ -1,45 +1,20 @@
 using AutoMapper;
-using Alrinor.Sprout.Data.LandXml.Mapping.AutoMapper;
-using Alrinor.Sprout.Data.LandXml.Mapping.CoordinateSystem;
-using Alrinor.Sprout.Data.LandXml.Mapping.FeatureCode;
-using Alrinor.Sprout.Data.LandXml.Mapping.MetaData;
-using Alrinor.Sprout.Data.LandXml.Mapping.Survey;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Datum;
-using Alrinor.Sprout.Data.LandXml.Mapping.Geometry;
-using Alrinor.Sprout.Dom.Geometry;
 using Alrinor.Sprout.Dom.Infrastructure;
-using Alrinor.Sprout.Dom.SurfaceModelling;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Environment;
-using Alrinor.Sprout.Geomatics.Tps.Domain;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.Properties;
-using Alrinor.Sprout.Dom.Math.Geospatial;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Stakeout;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Domain;
-using Alrinor.Sprout.Dom.Workflow;
-using Alrinor.Sprout.Geomatics.Tps.Applications;
-using Alrinor.Sprout.Geomatics.Tps.Infrastructure;
-using Alrinor.Sprout.Geomatics.Tps.Level.Domain;
-using Alrinor.Sprout.Infrastructure.Stakeout.Applications;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Vector;
 using DefinedStation = Alrinor.Sprout.Dom.Tps.Applications.DefinedStation;
 using Geospatial=Alrinor.Sprout.Dom.Math.Geospatial;
-using Alrinor.Sprout.Data.LandXml.Mapping.AutoMapper.Modules.HeXml15;
-using Alrinor.Sprout.Geomatics.Level.Domain;
-using Alrinor.Sprout.Geomatics.Level.Enums;
-using Alrinor.Sprout.LandXml;
 using Alrinor.Sprout.Utility;
 using AlrinorHeDomReset = Alrinor.Sprout.Data.LandXml.Mapping.AutoMapper.Modules.HeXml15.AlrinorHeDomReset;
 
@@ -49,7 +24,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using System.Runtime.Versioning;
     using AutoMapper;
 
-    using Mapping.AutoMapper;
 
     internal sealed partial class HeXml15FileExport : LandXml12FileExport
     {
@@ -74,6 +48,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 			return ((Alrinor.Sprout.Dom.ApplicationEntity)a).DateTime;
 		}
 
+#if OTHER_VERSION // another version of GetLastModified; the fuller one is built from HeXml15FileExport.32.cs
 		/// <summary>
 		/// This reads from Alrinor.Sprout.Model.Entity, not from an application type, so the source
 		/// must derive from that class or the cast fails.
@@ -82,6 +57,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		{
 			return ((Alrinor.Sprout.Model.Entity)a).LastModified;
 		}
+#endif
 
 		/// <summary>
 		/// This setter assigns only the value. ApplicationType also carries Specified flags (see

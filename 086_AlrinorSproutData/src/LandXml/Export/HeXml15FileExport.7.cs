@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Alrinor.Sprout.Data.LandXml.HeXml.V12_HEXML1_2;
 
     using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 
@@ -16,10 +15,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Dom.Imaging;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry.Shapes;
-    using Alrinor.Sprout.Locale;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Physics;
-    using Alrinor.Sprout.Properties.Workspace;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Workspace;
     using HexagonLandXMLCountryCode = Alrinor.Sprout.Data.LandXml.HeXml.V12_HEXML1_2.HexagonLandXMLCountryCode;

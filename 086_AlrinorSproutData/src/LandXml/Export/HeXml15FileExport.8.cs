@@ -23,7 +23,6 @@ using HeIntervalType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GNSSRAPIDStaticType
 using HeStoreRateType = Alrinor.Sprout.Data.LandXml.HeXml.V15.RTKExTypeStoreRate;
 using Id = Alrinor.Sprout.Model.Id;
 using ImageType = Alrinor.Sprout.Data.LandXml.HeXml.V15.ImageTypeType;
-using ImportExport.Importer;
 using InstrumentTypeType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GNSSInstrumentTypeType;
 using LatencyModeType = Alrinor.Sprout.Data.LandXml.HeXml.V15.GNSSNetRTKLatencyModeType;
 using ObservationType = Alrinor.Sprout.Data.LandXml.HeXml.V15.ObservationsTypeInclude;

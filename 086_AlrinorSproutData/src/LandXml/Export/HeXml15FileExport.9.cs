@@ -5,7 +5,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Units.Extensions;
 using HeXml = Alrinor.Sprout.Data.LandXml.HeXml;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

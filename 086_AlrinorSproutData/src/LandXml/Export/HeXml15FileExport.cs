@@ -5,10 +5,8 @@ using System.Globalization;
 using System.Linq;
 using System.Xml.Serialization;
 using JetBrains.Annotations;
-using Alrinor.Sprout.Data.LandXml.Export.Tps;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Attributes;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Extended;
@@ -45,7 +43,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         private readonly Dictionary<IPanorama, HexagonLandXMLSurveyInstrumentSetupPanoramaImage> panoramas;
 
         private Dictionary<IMetadataProvider, IList<Image>> assignedImages;
-        private readonly Dictionary<string, IScan> scans;
         private readonly IdentitySet<IAlignment> processedHexagonAlignments;
         private readonly List<HexagonLandXMLPoint> hexagonXmlPoints;
         private readonly List<HexagonLandXMLSurvey> hexagonXmlSurveys;

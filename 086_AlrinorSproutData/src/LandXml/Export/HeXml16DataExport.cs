@@ -6,17 +6,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using System.IO;
     using System.Linq;
 
-    using Alrinor.Sprout.Coding;
     using Alrinor.Sprout.Data.LandXml.Properties;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Coding;
-    using Alrinor.Sprout.Dom.Observation;
     using Alrinor.Sprout.Dom.Stakeout.Applications;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Media;
-    using Alrinor.Sprout.Media.Coding;
-    using Alrinor.Sprout.Media.Observation;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Persistence.Contracts;
     using Alrinor.Sprout.Utility;

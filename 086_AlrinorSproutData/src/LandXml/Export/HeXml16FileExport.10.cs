@@ -6,15 +6,11 @@ using System.IO;
 using System.Linq;
 using System.Xml.Schema;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
-using Alrinor.Sprout.Data.LandXml.HeXml.V16.Api;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.TerrestrialLaserScanning;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 

@@ -5,7 +5,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.Dom;
 using Alrinor.Sprout.Math;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,17 +1,11 @@
 using System;
 using System.Globalization;
-using Alrinor.Sprout.Data.LandXml.Exceptions;
 using Alrinor.Sprout.Data.LandXml.Export;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.Traverse;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Units;
-using Alrinor.Sprout.Dom.Visitors;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.Extensions;
-using Alrinor.Sprout.Geomatics.Levelling;
 using Alrinor.Sprout.Math.Units;
 using Action = Alrinor.Sprout.Data.LandXml.HeXml.V16.Action;
 using AngularUnit = Alrinor.Sprout.Dom.Units.AngularUnit;

@@ -5,17 +5,14 @@ using System.Globalization;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using Alrinor.Sprout.Data.LandXml.V12;
-using Alrinor.Sprout.Data.LandXml.Version;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Validation;
 using ArcCoordinateSystem = Alrinor.Sprout.Data.LandXml.V12.ArcCoordinateSystem;
 using HexagonLandXMLApplicationResultsApplicationTraverse =
     Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLApplicationResultsApplicationTraverse;

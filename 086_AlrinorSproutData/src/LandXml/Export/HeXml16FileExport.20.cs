@@ -1,21 +1,16 @@
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Attributes;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;
 using System;
 using System.Globalization;
 using Alrinor.Sprout.Data.LandXml;
-using Alrinor.Sprout.Dom.Workspace.Model;
-using Alrinor.Sprout.Dom.Workspace.Model.CivilComponents;
 using Alrinor.Sprout.Extensions.Collections;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Units.Extensions;
 using V15 = Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Civil;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -1,17 +1,9 @@
 using System.Globalization;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Control;
 using Alrinor.Sprout.Dom.Stakeout;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Geomatics.Coordinates;
-using Alrinor.Sprout.Geomatics.Transformation.Helmert;
-using Alrinor.Sprout.Math.Angle;
-using Alrinor.Sprout.Math.Direction;
-using Alrinor.Sprout.Math.Distance;
-using Alrinor.Sprout.Math.Slope;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Vectors;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

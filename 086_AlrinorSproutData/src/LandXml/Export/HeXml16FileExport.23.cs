@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Data.LandXml;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;

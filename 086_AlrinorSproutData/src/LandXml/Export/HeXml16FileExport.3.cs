@@ -5,29 +5,19 @@ using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Features.Linear;
-using Alrinor.Sprout.Dom.Features.Point;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Project;
-using Alrinor.Sprout.Dom.Reference;
-using Alrinor.Sprout.Dom.Setup;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Dom.Points;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using datetime = Alrinor.Sprout.Dom.Persistence.datetime;
-using Alrinor.Sprout.Math.Geospatial.Geodesy;
-using Alrinor.Sprout.Data.LandXml.Export.Helper;
-using Alrinor.Sprout.Dom.Monitoring;
-using Alrinor.Sprout.Geometry.Features.Point;
 
 using Unit = Alrinor.Sprout.Dom.Settings.Unit;
 using PointType = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLCgPoint1PointType;
 using Targets = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLCgPoint1Targets;
 using Management = Alrinor.Sprout.Data.LandXml.HeXml.V16.HexagonLandXMLCgPoint1Management;
-using Alrinor.Sprout.Data.LandXml.Model;
 using Point = Alrinor.Sprout.Dom.Points.Point;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -5,11 +5,9 @@ using System.Linq;
 using AutoMapper;
 
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Access;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.Measurements;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
@@ -269,7 +267,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 		internal static void SetVdop(object a, double value) => ((HeXml.V16.HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality)a).VDOP = value;
 		internal static void SetVdopSpecified(object a, Boolean value) => ((HeXml.V16.HexagonLandXMLSurveyGPSSetupGPSPositionGPSQuality)a).VDOPSpecified = value;
 		internal static object GetSourceGnssInstrumentSetup(object a) => ((IMeasurement)a).SourceGNSSInstrumentSetup();
+#if OTHER_VERSION // another version of GetTechnicalPoint; the fuller one is built from HeXml16FileExport.33.cs
 		internal static object GetTechnicalPoint(object a) => ((ISetup)a).TechnicalPoint;
+#endif
+
 		/// <summary>
 		/// referenceRef is meant to hold the id of the reference setup, so it should match the
 		/// uniqueID written for that setup.

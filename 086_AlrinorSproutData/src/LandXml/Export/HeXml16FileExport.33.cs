@@ -8,22 +8,14 @@ using System.Xml.Schema;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Data.LandXml.HeXml.V16.SurveyRoadModel;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Dom.Infrastructure;
-using Alrinor.Sprout.Dom.DataDictionary;
-using Alrinor.Sprout.Dom.Infrastructure.Horizontal;
-using Alrinor.Sprout.Dom.Engineering;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.Tps.Surface;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Data.LandXml.Support;
-using Alrinor.Sprout.Math.Geospatial;
-using Alrinor.Sprout.Math.Geospatial.Projection;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

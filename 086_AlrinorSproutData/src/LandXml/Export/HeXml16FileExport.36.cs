@@ -6,7 +6,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Resources.EntityStorage;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

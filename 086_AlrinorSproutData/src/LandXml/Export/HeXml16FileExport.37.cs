@@ -1,17 +1,13 @@
 using System;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
-using Alrinor.Sprout.Data.LandXml.HeXml.V16.Extensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Dom.StakeoutSeries;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Forming;
-using Alrinor.Sprout.Dom.Tps.RoadRunner;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math;

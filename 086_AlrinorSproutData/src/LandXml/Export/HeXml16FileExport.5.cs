@@ -11,12 +11,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
     using Alrinor.Sprout.Dom.Persistence;
-    using Alrinor.Sprout.Dom.Utility.Helper;
-    using Alrinor.Sprout.Extensions.IO;
     using Alrinor.Sprout.Geometry;
-    using Alrinor.Sprout.Geometry.Curves;
-    using Alrinor.Sprout.Math.Coordinates;
-    using Alrinor.Sprout.Math.Units.Extensions;
     using Alrinor.Sprout.Persistence.Contracts;
     using LandXmlDocFileRef = Alrinor.Sprout.Data.LandXml.V12.DocFileRef;
 

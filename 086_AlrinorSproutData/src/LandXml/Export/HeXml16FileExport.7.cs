@@ -8,16 +8,12 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.Extended.CoordinateSystems.GeoidModels;
 using Alrinor.Sprout.Dom.Extended.Features;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.CoordinateSystems;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geomatics.Model.Imaging;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 

@@ -7,7 +7,6 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Model.Iso19111.MetaData;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

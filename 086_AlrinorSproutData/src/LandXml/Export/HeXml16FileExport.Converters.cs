@@ -6,7 +6,6 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Alrinor.Sprout.Math.Units.Extensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -1,15 +1,11 @@
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
-    using Alrinor.Sprout.Coding;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Coding;
-    using Alrinor.Sprout.Dom.Observation;
     using Alrinor.Sprout.Dom.Stakeout.Applications;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Media;
-    using Alrinor.Sprout.Media.Coding;
-    using Alrinor.Sprout.Media.Observation;
     using Alrinor.Sprout.Utility;
 
     using Exceptions;

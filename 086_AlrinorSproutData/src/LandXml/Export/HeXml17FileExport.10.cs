@@ -12,13 +12,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Data.LandXml.HeXml.V17;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Geomatics.Contracts.GlobalUnitManager;
-    using Alrinor.Sprout.Geomatics.Contracts.GlobalUnitManager.Options;
     using Alrinor.Sprout.Persistence.Contracts;
-    using Alrinor.Sprout.Workspace.Core;
-    using Alrinor.Sprout.Data.LandXml.Interface;
-    using Alrinor.Sprout.Geomatics.Contracts.Point;
-    using Alrinor.Sprout.Linq;
 
     /// <summary>
     /// HeXml 1.7 file export

@@ -7,7 +7,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Obsolete;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;

@@ -1,17 +1,13 @@
 using System.Globalization;
 
-using Alrinor.Sprout.Common;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Applications.FreeStation;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Math.Constants;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Model.Landxml;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -2,7 +2,6 @@ using System.Xml.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Persistence.Contracts;
 using V17 = Alrinor.Sprout.Data.LandXml.HeXml.V17;
 

@@ -14,7 +14,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.Units.Extensions;
     using Alrinor.Sprout.Workspace;
 
     using BacksightResultsType_SESSIAN = Alrinor.Sprout.Data.LandXml.HeXml.V17.BacksightResultsType;

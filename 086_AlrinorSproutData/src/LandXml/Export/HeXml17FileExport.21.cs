@@ -7,15 +7,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Data.LandXml.HeXml.V17;
     using Alrinor.Sprout.Data.LandXml.V12;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Common;
-    using Alrinor.Sprout.Dom.Entities;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Imaging;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.Geometry;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Model;
     using AngleBalanceMethod = HeXml.V17.AngleBalanceMethod;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
-using Alrinor.Sprout.Data.LandXml.HeXml.V17.Mapping;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions;

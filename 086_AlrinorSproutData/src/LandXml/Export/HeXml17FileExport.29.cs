@@ -1,10 +1,6 @@
-using Alrinor.Sprout.Collections.Extensions;
-using Alrinor.Sprout.Core.I18N;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Dom.Stakeout.Measurements;
-using Alrinor.Sprout.Geomatics.Level.Contracts;
 using Alrinor.Sprout.Math.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -4,7 +4,6 @@ using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Workspace.FileHandling;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Geometry.Contracts;
 using System;

@@ -352,10 +352,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 (Alrinor.Sprout.Data.LandXml.HeXml.V17.CodeAttributesType[]) value;
         }
 
+#if OTHER_VERSION // another version of SetParcelAreaCode; the fuller one is built from HeXml17FileExport.33.cs
         internal static void SetParcelAreaCode(object areaCode, object value)
         {
             ((Alrinor.Sprout.Data.LandXml.HeXml.V17.HexagonLandXMLParcelAreaCode) areaCode).code = (string) value;
         }
+#endif
 
         /// <summary>
         /// The kind is derived from the feature through ToCodeKind, not read from the feature's

@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using AutoMapper;
     using Alrinor.Sprout.Data.LandXml.HeXml.V17;
     using Alrinor.Sprout.Data.LandXml.V12;
-    using Alrinor.Sprout.Data.LandXml.Validation.Name;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.CoordinateSystems;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;

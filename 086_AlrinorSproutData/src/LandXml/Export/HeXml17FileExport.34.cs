@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 #if MAC
-using Alrinor.Server.Licensing;
 #else
 using Alrinor.Sprout.Extensions;
 #endif

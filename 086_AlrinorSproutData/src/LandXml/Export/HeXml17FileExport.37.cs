@@ -1,8 +1,6 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
-using Alrinor.Sprout.Data.LandXml.LCXml.V12;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.DomExtended.Stakeout.Applications;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

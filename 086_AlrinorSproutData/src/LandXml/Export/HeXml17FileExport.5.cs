@@ -3,31 +3,18 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Serialization;
-using Alrinor.Sprout.Data.Functions;
-using Alrinor.Sprout.Data.Functions.ExtendedProperties;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Elements;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Math;
-using Alrinor.Sprout.Dom.Survey;
-using Alrinor.Sprout.Dom.Vectors;
-using Alrinor.Sprout.Dom.Workspaces;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.SplineFitting;
 using Alrinor.Sprout.Geometry.Triangulation;
-using Alrinor.Sprout.Geometry.Triangulation.TriangleFilterPredicates;
-using Alrinor.Sprout.Geomatics.Contracts.Functions;
-using Alrinor.Sprout.Geomatics.Infrastructure.Vectors;
 using Alrinor.Sprout.Geomatics.Math;
-using Alrinor.Sprout.Math.Vectors;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace;
 using Aras = Alrinor.Sprout.Data.LandXml.HeXml.V17;
-using Alrinor.Sprout.Dom.GeometryFlattening;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

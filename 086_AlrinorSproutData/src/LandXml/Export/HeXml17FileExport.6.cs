@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 	using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 	using Alrinor.Sprout.Dom;
 	using Alrinor.Sprout.Dom.Coding;
-    using Alrinor.Sprout.Dom.Datasets;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Media;
     using System;
@@ -13,7 +12,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
 	using System.Globalization;
     using static System.Math;
 
-    internal sealed class HeXml17FileExport : LandXml12FileExport
+    internal sealed partial class HeXml17FileExport : LandXml12FileExport
 	{
 		private static HexagonLandXMLCodelistCodeGroupCodePointCode CreateHexagonPointCode(object code)
 		{

@@ -4,7 +4,6 @@ using System;
 
 using AutoMapper;
 
-using Alrinor.Sprout.Data.LandXml.Export.HeXml17;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;

@@ -76,7 +76,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// and clearing this flag drops the element whatever the value holds.
         /// </summary>
         internal static void SetApplicationStartDateTimeSpecified(object a, bool value) => ((ApplicationType)a).ApplicationStartDateTimeSpecified = value;
+#if OTHER_VERSION // another version of GetSlopeDistanceHinge; the fuller one is built from HeXml17FileExport.37.cs
         internal static double GetSlopeDistanceHinge(object a) => ((IReferenceLinmiviLorResult)a).SlopeDistanceHinge;
+#endif
+
         /// <summary>
         /// There is a flag setter for the hinge slope distance but no value setter here, so the
         /// value has to be assigned elsewhere before the flag has any effect.
@@ -154,7 +157,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         internal static double GetHorizontalDistance(object a) => ((IPointStakeoutResult)a).HorizontalDistance;
         internal static void SetRefLine2DDiffSpecified(object a, bool value) => ((HexagonLandXMLApplicationResultsApplicationRefLineStakeout)a).RefLine2DDiffSpecified = value;
         internal static void SetRefLine2DDiff(object a, double value) => ((HexagonLandXMLApplicationResultsApplicationRefLineStakeout)a).RefLine2DDiff = value;
+#if OTHER_VERSION // another version of GetSlopeDistance; the fuller one is built from HeXml17FileExport.37.cs
         internal static double GetSlopeDistance(object a) => ((IPointStakeoutResult)a).SlopeDistance;
+#endif
+
         internal static void SetRefLine3DDiffSpecified(object a, bool value) => ((HexagonLandXMLApplicationResultsApplicationRefLineStakeout)a).RefLine3DDiffSpecified = value;
         internal static double GetDeltaEasting(object a) => ((IPointStakeoutResult)a).DeltaEasting;
         internal static void SetRefLineEastingDiffSpecified(object a, bool value) => ((HexagonLandXMLApplicationResultsApplicationRefLineStakeout)a).RefLineEastingDiffSpecified = value;

@@ -1,7 +1,6 @@
 #nullable enable
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Annotations;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;

@@ -6,18 +6,10 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Extended.Imaging;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Geometry;
-using Alrinor.Sprout.Dom.Geometry.Linear;
-using Alrinor.Sprout.Dom.Instruments;
-using Alrinor.Sprout.Dom.Measurements;
-using Alrinor.Sprout.Dom.TIN;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Globalization;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Media;
-using Alrinor.Sprout.Resources;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

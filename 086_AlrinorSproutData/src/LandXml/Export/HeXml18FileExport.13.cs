@@ -13,7 +13,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using Alrinor.Sprout.Dom.Extended.CoordinateSystems;
     using Alrinor.Sprout.Dom.Features;
-    using Alrinor.Sprout.Geomatics.Tps.Instrument;
     using Alrinor.Sprout.Media;
 
     /// <summary>

@@ -3,15 +3,11 @@ using Alrinor.Sprout.Data.LandXml.Properties;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Persistence.Contracts;
 using Projection = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLCoordinateSystemProjection;
 using HmPolarStereographic = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLCoordinateSystemProjectionPolarStereographicProjection;
 using DatumTransformation = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLCoordinateSystemDatumTransformation;
-using Alrinor.Sprout.Dom.Services;
-using Alrinor.Sprout.Dom.CoordinateSystems.LocalizedParameters;
 using ProjectedTransformation = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLCoordinateSystemProjectedTransformation;
-using Alrinor.Sprout.Dom.LandXml.Export_new.Common;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Data.LandXml.HeXml.V18;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Extended;
-    using Alrinor.Sprout.Extensions.Dom;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Workspace;

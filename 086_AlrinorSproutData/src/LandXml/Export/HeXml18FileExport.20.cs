@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Math.Geospatial;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

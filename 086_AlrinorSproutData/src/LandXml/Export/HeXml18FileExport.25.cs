@@ -19,7 +19,6 @@ using Alrinor.Sprout.Pcl.Shapes;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Core.Modularity;
-using Alrinor.Sprout.Geomatics.Infrastructure.ServiceLocators;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

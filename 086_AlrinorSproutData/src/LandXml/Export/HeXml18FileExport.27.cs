@@ -5,11 +5,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Data.LandXml.HeXml.V18;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.CoordinateSystems;
-    using Alrinor.Sprout.Dom.Entities;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
-    using Alrinor.Sprout.Dom.Tps.Observations;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Persistence.Contracts;

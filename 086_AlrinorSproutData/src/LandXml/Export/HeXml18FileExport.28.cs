@@ -2,16 +2,13 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using NLog;
-using Alrinor.Sprout.Data.LandXml.XmlSchemaValidation.HL18;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
-using Alrinor.Sprout.Model.TargetTypes;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Extensions;
 

@@ -5,15 +5,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using System.Xml.Serialization;
 
     using Alrinor.Sprout.Data.LandXml.HeXml.V18;
-    using Alrinor.Sprout.Data.LandXml.QTY18;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Backsight;
     using Alrinor.Sprout.Dom.CoordinateSystems;
-    using Alrinor.Sprout.Dom.CoordinateSystems.Planar;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
     using Alrinor.Sprout.Dom.Extended;
-    using Alrinor.Sprout.Dom.Observations;
     using Alrinor.Sprout.Dom.Persistence;
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Math.Units;

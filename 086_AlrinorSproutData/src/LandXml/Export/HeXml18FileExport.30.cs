@@ -13,7 +13,6 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;

@@ -4,7 +4,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Persistence.Export;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -10,10 +10,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Dom.Persistence;
     using Alrinor.Sprout.Dom.Stakeout;
     using Alrinor.Sprout.Dom.Stakeout.Applications;
-    using Alrinor.Sprout.Dom.Stakeout.CrossSection;
-    using Alrinor.Sprout.Dom.Stakeout.Definitions;
-    using Alrinor.Sprout.Extensions.Geometry;
-    using Alrinor.Sprout.Geomatics.GeoPoint;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Media;
 
@@ -105,6 +101,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             #endregion
 
             #region Conversions
+#if OTHER_VERSION // another version of ToGeodeticDatumKind; the fuller one is built from HeXml18FileExport.17.cs
         /// <summary>
         /// Maps the domain datum kind onto the schema enum. Any kind other than Hta or Local
         /// becomes Null instead of throwing.
@@ -122,7 +119,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                     return HeXml.V18.GeodeticDatumKind.Null;
             }
         }
+#endif
 
+#if OTHER_VERSION // another version of ToLineStyleType; the fuller one is built from HeXml18FileExport.18.cs
             /// <summary>
             /// Maps a stroke pattern index to a schema line style: 0 is continue, 1 is long and 2
             /// is short. Every other value, including negative ones, falls back to dotted.
@@ -141,6 +140,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                         return LineStyleType.dotted;
                 }
             }
+#endif
             #endregion
 
             /// <summary>

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using Alrinor.Sprout.Data.LandXml.Common;
-using Alrinor.Sprout.Data.LandXml.Export.Helpers;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;

@@ -1021,12 +1021,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ((HexagonLandXMLParcel)target).name = (string)name;
         }
 
+#if OTHER_VERSION // another version of SetParcelAreaCode; the fuller one is built from HeXml18FileExport.37.cs
         internal static void SetParcelAreaCode(
             object target,
             object areaCode)
         {
             ((HexagonLandXMLParcel)target).AreaCode = (HexagonLandXMLParcelAreaCode)areaCode;
         }
+#endif
 
         /// <summary>
         /// The border colour, style and width each have their own Specified flag. An attribute is
@@ -1046,12 +1048,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ((HexagonLandXMLParcel)target).areaBorderStyleSpecified = value;
         }
 
+#if OTHER_VERSION // another version of SetAreaBorderWidth; the fuller one is built from HeXml18FileExport.37.cs
         internal static void SetAreaBorderWidth(
             object target,
             object width)
         {
             ((HexagonLandXMLParcel)target).areaBorderWidth = (string)width;
         }
+#endif
 
         /// <summary>
         /// The width is a string. Its flag still decides whether XmlSerializer writes it.

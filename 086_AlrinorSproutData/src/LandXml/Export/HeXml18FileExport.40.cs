@@ -16,7 +16,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using System.IO;
     using System.Xml.Serialization;
     using Alrinor.Sprout.Data;
-    using Alrinor.Sprout.Data.LandXml.Export.Writers;
     using Alrinor.Sprout.Data.LandXml.HeXml.V18;
     using Alrinor.Sprout.Data.LandXml.Import;
     using Alrinor.Sprout.Dom;
@@ -26,13 +25,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Geomatics.Imaging;
-    using Alrinor.Sprout.Geomatics.Level.Contracts;
-    using Alrinor.Sprout.Geomatics.Tps.Contracts;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.Geospatial;
     using Alrinor.Sprout.Pcl;
     using Alrinor.Sprout.Persistence;
-    using Alrinor.Sprout.Utility.Proxies;
     using Alrinor.Sprout.Workspace;
     using NLog;
     /// <summary>
@@ -502,6 +497,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             return gpsSetup;
         }
 
+#if OTHER_VERSION // another version of ToGNSSRTKFormat; the fuller one is built from HeXml18FileExport.21.cs
         /// <summary>
         /// Maps CorrectionMessageFormat to GNSSRTKFormat
         /// </summary>
@@ -519,7 +515,9 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 default: return GNSSRTKFormat.Other;
             }
         }
+#endif
 
+#if OTHER_VERSION // another version of ToGNSSNetworkType; the fuller one is built from HeXml18FileExport.21.cs
         /// <summary>
         /// Maps NetworkCorrectionKind to GNSSNetworkType
         /// </summary>
@@ -537,6 +535,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
                 default: return GNSSNetworkType.Other;
             }
         }
+#endif
 
 
         /// <summary>

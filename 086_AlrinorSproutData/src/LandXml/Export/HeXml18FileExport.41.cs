@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     /// <summary>
     /// This class provides methods for exporting HexagonLandXML files.
     /// </summary>
-    internal sealed class HeXml18FileExport : LandXml12FileExport
+    internal sealed partial class HeXml18FileExport : LandXml12FileExport
     {
         #region Private Methods
 

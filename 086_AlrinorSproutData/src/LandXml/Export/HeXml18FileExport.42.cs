@@ -1,11 +1,7 @@
-using Alrinor.Sprout.Data.LandXml.Constants;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.CoordinateSystems.Xml.Dtos;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Applications.Xml.Dtos;
-using Alrinor.Sprout.Dom.Tps.Xml.Dtos;
 using Alrinor.Sprout.Math.Units;
 using Supan = Alrinor.Sprout.Data.LandXml.HeXml.V18.SupanType;
 using Survey = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurvey;
@@ -22,17 +18,13 @@ using SupanConstants = Alrinor.Sprout.Data.LandXml.DataConstants.SupanConstants;
 using XmlDateTime = Alrinor.Sprout.Data.LandXml.Datatype.XmlDateTime;
 using SurveyApplicationResult = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResult;
 using SurveyApplicationResultTraverse = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResultTraverse;
-using Alrinor.Sprout.Data.LandXml.Constants.Xml;
 using Alrinor.Sprout.Dom.Tps;
 using LandmarkRef = Alrinor.Sprout.Data.LandXml.HeXml.V18.LandmarkRefType;
 using LandmarkRef11v2 = Alrinor.Sprout.Data.LandXml.Land.V11.LandmarkRefType;
 using SurveyInstrumentSetupRawObservationStations = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyInstrumentSetupRawObservationStations;
-using Alrinor.Sprout.Dom.Tps.Xml.DtoExtended;
-using Alrinor.Sprout.Dom.Tps.Xml.Extended;
 using SurveyInstrumentSetupRawObservationTargets = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyInstrumentSetupRawObservationTargets;
 using Alrinor.Sprout.Math;
 using UnitsExtensions = Alrinor.Sprout.Math.Units.Extensions;
-using Alrinor.Sprout.Dom.Tps.Xml.Dtos.CarlZeissExtended;
 using CoordinateReferenceSystem = Alrinor.Sprout.Dom.CoordinateSystems.Xml.Dtos.CoordinateReferenceSystemLandXMLName;
 using Alrinor.Sprout.Dom.Extended;
 using SpatialReference = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSpatialReference;
@@ -42,11 +34,7 @@ using SurveyApplicationResultTraverseNetworkExtendedLineExtendedPoint = Alrinor.
 using SurveyApplicationResultTraverseNetworkExtendedCoordinate = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResultTraverseNetworkExtendedCoordinate;
 using SurveyApplicationResultTraverseNetworkLine = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResultTraverseNetworkLine;
 using SurveyInstrumentSetupRawObservationAttitudeInclination = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyInstrumentSetupRawObservationAttitudeInclination;
-using Alrinor.Sprout.Dom.Tps.Applications.Xml;
-using Alrinor.Sprout.Geometry.Spinning;
-using Alrinor.Sprout.Data.LandXml.Dtos.NotDlb;
 using Point2D = Alrinor.Sprout.Geometry.Point2D;
-using Alrinor.Sprout.Data.LandXml.Dtos.ClientTplCfg;
 using SurveyApplicationResultTraverseNetworkLineRawAngles = Alrinor.Sprout.Data.LandXml.HeXml.V18.HexagonLandXMLSurveyApplicationResultTraverseNetworkLineRawAngles;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

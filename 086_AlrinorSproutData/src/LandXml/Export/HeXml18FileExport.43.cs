@@ -406,10 +406,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
             ((HexagonLandXMLApplicationResultsApplicationTraverse)a).TravAllSetsMeanVert = value;
         }
 
+#if OTHER_VERSION // another version of GetSlopeDistance; the fuller one is built from HeXml18FileExport.34.cs
         internal static double
             GetSlopeDistance(object a) {
             return ((ITPSMeasurement)a).SlopeDistance;
         }
+#endif
 
         /// <summary>
         /// The mean distance is only written when this flag is true. Set it together with

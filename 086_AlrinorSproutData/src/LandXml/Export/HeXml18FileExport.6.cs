@@ -5,7 +5,6 @@ using Alrinor.Sprout.Utility;
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
     using Dom;
-    using Dom.Applications;
     using Dom.Stakeout.Applications;
     using HeXml.V18;
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
-using Alrinor.Sprout.Data.LandXml.HeXml.V18.Helper;
-using Alrinor.Sprout.Data.LandXml.Utils;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions;

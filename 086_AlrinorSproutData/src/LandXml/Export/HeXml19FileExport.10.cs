@@ -11,9 +11,7 @@ using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Workspace.Common;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

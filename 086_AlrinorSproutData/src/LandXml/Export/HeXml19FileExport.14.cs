@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
   using System;
   using Alrinor.Sprout.Data.LandXml.HeXml.V19;
   using Alrinor.Sprout.Dom.Gnss;
-  using Alrinor.Sprout.Dom.Media;
   using Alrinor.Sprout.Math.Units;
 
   internal sealed partial class HeXml19FileExport : LandXml12FileExport

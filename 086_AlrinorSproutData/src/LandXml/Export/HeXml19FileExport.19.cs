@@ -6,16 +6,12 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Data.LandXml.HeXml.V19;
     using Alrinor.Sprout.Dom.Features;
-    using Alrinor.Sprout.Dom.Infrastructure.Xml.Adapters;
     using Alrinor.Sprout.Dom.Scanning;
     using Alrinor.Sprout.Geomatics.Contracts;
-    using Alrinor.Sprout.Geomatics.Contracts.Model;
-    using Alrinor.Sprout.Geomatics.Contracts.Services;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Persistence.Contracts;
     using Alrinor.Sprout.Pcl.Shapes;
-    using Alrinor.Sprout.Security.Services.Operations;
 
     internal sealed partial class HeXml19FileExport : LandXml12FileExport
     {

@@ -8,10 +8,7 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Data.LandXml.HeXml;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using System.Globalization;
-using Alrinor.Sprout.Dom.LandSurvey.Applications;
-using Alrinor.Sprout.Dom.LandSurvey;
 using Alrinor.Sprout.Data.LandXml.Export;
-using Alrinor.Sprout.Model.LandSurvey.Station;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {

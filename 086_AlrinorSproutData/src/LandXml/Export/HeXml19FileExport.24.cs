@@ -2,11 +2,7 @@ using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Extensions.Xml;
-using Alrinor.Sprout.Geometry.Spatial;
-using Alrinor.Sprout.Math.Extensions;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Point = Alrinor.Sprout.Geometry.Spatial.Point;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -4,9 +4,7 @@ using System.Xml.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Dom.Labels;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Math.Units.Extensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Export
 {
@@ -15,7 +13,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     /// point stakeout; each optional value is written only when known, by setting its paired
     /// Specified flag.
     /// </summary>
-    internal sealed class HeXml19FileExport : LandXml12FileExport
+    internal sealed partial class HeXml19FileExport : LandXml12FileExport
     {
         /// <summary>
         /// Creates the hexagon application stakeout.

@@ -1,23 +1,9 @@
 using System;
-using Alrinor.Sprout.Common;
-using Alrinor.Sprout.Data.Serialization;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Extended.Factory;
-using Alrinor.Sprout.Dom.Extended.Resources.HeXml;
-using Alrinor.Sprout.Dom.Surveying;
-using Alrinor.Sprout.Dom.Surveying.AlignmentNetworks;
-using Alrinor.Sprout.Dom.Surveying.Applications;
-using Alrinor.Sprout.Dom.Surveying.Applications.OpticalLevelling;
-using Alrinor.Sprout.Dom.Surveying.Applications.RTK;
-using Alrinor.Sprout.Dom.Surveying.Applications.TPS;
-using Alrinor.Sprout.Dom.Surveying.Instruments;
-using Alrinor.Sprout.Dom.Alignment;
-using Alrinor.Sprout.Dom.CoordinateTransformation;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using AngleInDegrees = Alrinor.Sprout.Dom.AngleInDegrees;
 using HA = Alrinor.Sprout.Data.LandXml.HeXml.V19;
-using Alrinor.Sprout.Math.Linear;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Math.Units;
 

@@ -3,40 +3,17 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using System.IO;
     using System.Linq.Expressions;
 
-    using Alrinor.Sprout.Common.Workspace.Resource;
-    using Alrinor.Sprout.Common.Workspace.Resource.Files;
     using Alrinor.Sprout.Data;
     using Alrinor.Sprout.Data.LandXml.HeXml.V19;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Construction;
     using Alrinor.Sprout.Dom.Features;
-    using Alrinor.Sprout.Dom.GeoReference;
-    using Alrinor.Sprout.Dom.GnssSettings;
     using Alrinor.Sprout.Dom.Project;
-    using Alrinor.Sprout.Dom.Reports.GeomaticsReports;
-    using Alrinor.Sprout.Dom.Reports.LevelReports;
-    using Alrinor.Sprout.Dom.Shared;
     using Alrinor.Sprout.Dom.Stakeout;
     using Alrinor.Sprout.Dom.Stakeout.Applications;
-    using Alrinor.Sprout.Dom.Survey;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
-    using Alrinor.Sprout.Geomatics.Construction;
-    using Alrinor.Sprout.Geomatics.ContourStakeout;
     using Alrinor.Sprout.Geomatics.Contracts;
-    using Alrinor.Sprout.Geomatics.Measurements;
-    using Alrinor.Sprout.Geomatics.StationSetup;
-    using Alrinor.Sprout.Geomatics.Survey;
-    using Alrinor.Sprout.Math.Geospatial;
-    using Alrinor.Sprout.Math.Transformations.AbsoluteOrientation;
-    using Alrinor.Sprout.Math.Transformations.ConformalCoordinateTransformations;
-    using Alrinor.Sprout.Math.Transformations.Projections;
     using Alrinor.Sprout.Math.Units;
-    using Alrinor.Sprout.Media.Images;
-    using Alrinor.Sprout.Media.Photos;
-    using Alrinor.Sprout.Media.Raster;
-    using Alrinor.Sprout.Modularity;
-    using Alrinor.Sprout.Persistence.RecordingsManager;
     using Alrinor.Sprout.Pcl;
 
     /// <summary>

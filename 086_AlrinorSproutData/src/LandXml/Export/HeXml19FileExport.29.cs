@@ -9,7 +9,6 @@ using System.Linq;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Model.Geodetic;
 using Alrinor.Sprout.Utility.Collections;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Dom.Tps;
     using Extensions;
     using HeXml.V19;
-    using SelviZa.HxMGDM;
     using Math.Units;
     using Model;
     using System;

@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Data.LandXml.HeXml.HeXmlEnum.V19;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
@@ -6,11 +5,7 @@ using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using static Alrinor.Sprout.Math.Units.Extensions;
 using Enum = System.Enum;
-using static Alrinor.Sprout.Dom.TPSMeasurementExtensions;
-using static Alrinor.Sprout.Dom.TPSSetupObservationExtensions;
-using static Alrinor.Sprout.Dom.MeasurementExtensions;
 using Point = Alrinor.Sprout.Data.LandXml.V12.Point;
 using Matrix = Alrinor.Sprout.Data.LandXml.HeXml.V19.Matrix;
 using MatrixR = Alrinor.Sprout.Data.LandXml.HeXml.V19.MatrixR;
@@ -130,6 +125,7 @@ namespace Alrinor.Sprout.Data.LandXml.Export
       return applicationItems;
     }
 
+#if OTHER_VERSION // another version of ToAtrMode; the fuller one is built from HeXml19FileExport.44.cs
     private static ATRMode ToAtrMode(Dom.Tps.ATRMode atrMode)
     => atrMode switch
       {
@@ -138,7 +134,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         Dom.Tps.ATRMode.Lock => ATRMode.ATRlock,
         _ => ATRMode.unknown,
       };
+#endif
 
+
+#if OTHER_VERSION // another version of ToEdmMode; the fuller one is built from HeXml19FileExport.44.cs
     private static EDMMode ToEdmMode(Dom.Tps.EDMMode edmMode)
     => edmMode switch
       {
@@ -151,7 +150,10 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         Dom.Tps.EDMMode.Precise => EDMMode.precise,
         _ => EDMMode.unknown,
       };
+#endif
 
+
+#if OTHER_VERSION // another version of ToEdmType; the fuller one is built from HeXml19FileExport.44.cs
     private static EDMType ToEdmType(Dom.Tps.EDMKind edmKind)
     => edmKind switch
       {
@@ -160,6 +162,8 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         Dom.Tps.EDMKind.LongRange => EDMType.longRange,
         _ => EDMType.unknown,
       };
+#endif
+
 
     /// <summary>
     /// Any weighting kind other than the two listed falls back to the same code as equal weighting.

@@ -1,7 +1,6 @@
 using System.Globalization;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
-using Alrinor.Sprout.Data.LandXml.Model;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Tps.Applications;

@@ -12,10 +12,7 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Extensions;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Math.Geometry;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 

@@ -9,15 +9,11 @@ namespace Alrinor.Sprout.Data.LandXml.Export {
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Imaging;
     using Alrinor.Sprout.Dom.Infrastructure;
-    using Alrinor.Sprout.Dom.Landnet;
     using Alrinor.Sprout.Dom.Level;
-    using Alrinor.Sprout.Dom.Points;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geomatics.Infrastructure;
     using Alrinor.Sprout.Geomatics.Level;
-    using Alrinor.Sprout.Math.Geospatial;
-    using Alrinor.Sprout.Math.Geospatial.Transformation;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Media;
     using Alrinor.Sprout.Model;

@@ -5,8 +5,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using System;
     using System.Linq;
 
-    using Alrinor.Sprout.Data.LandXml.Extended.Exporters;
-    using Alrinor.Sprout.Data.LandXml.Extended.Exporters.Imaging;
     using Alrinor.Sprout.Data.LandXml.HeXml.V19;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Gnss;

@@ -1,14 +1,11 @@
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
-using Alrinor.Sprout.Data.LandXml.Services;
-using Alrinor.Sprout.Data.LandXml.Services.Export;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Dom.Road;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Geomatics.Imaging;
 using Alrinor.Sprout.Geomatics.Tps;

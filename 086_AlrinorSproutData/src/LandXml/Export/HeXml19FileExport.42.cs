@@ -1,23 +1,12 @@
 using System;
 using System.IO;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Administration.File;
-using Alrinor.Sprout.Dom.Administration.General;
-using Alrinor.Sprout.Dom.General.Applications;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Curve;
-using Alrinor.Sprout.Geometry.Location3D;
-using Alrinor.Sprout.Geometry.Matrix3X3;
-using Alrinor.Sprout.Geometry.Vector;
-using Alrinor.Sprout.Geometry.Vector3D;
 using Alrinor.Sprout.Geomatics.Contracts;
-using Alrinor.Sprout.Geomatics.Contracts.Landworks;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Data.LandXml.I18N;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
-using Alrinor.Sprout.Geomatics.Contracts.Calc;
 using Visitor = Alrinor.Sprout.Geometry.Curve.StationTraverser.Visitor;
 using IFileFormatReferer = Alrinor.Sprout.Dom.Administration.File.IFileFormatReferer;
 

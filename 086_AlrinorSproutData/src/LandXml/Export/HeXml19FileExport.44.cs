@@ -12,20 +12,14 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Dom.CoordinateSystems;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
     using Alrinor.Sprout.Dom.Level;
-    using Alrinor.Sprout.Dom.Level.Result;
-    using Alrinor.Sprout.Dom.Level.Settings;
-    using Alrinor.Sprout.Dom.Level.Survey;
     using Alrinor.Sprout.Dom.Persistence;
     using Alrinor.Sprout.Dom.Stakeout.Applications;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Extensions;
-    using Alrinor.Sprout.GeomaticsCore.Settings;
-    using Alrinor.Sprout.GeomaticsCore.Tps.Filtering;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Settings;
     using NLog;
 
     /// <summary>

@@ -11,8 +11,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Dom.Tps.Applications;
     using Math.Units;
     using HeXml.V19;
-    using Dom.Tps.Applications.Timing;
-    using Dom.Workflows;
 
     #endregion
 

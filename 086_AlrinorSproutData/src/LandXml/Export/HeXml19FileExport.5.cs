@@ -5,15 +5,12 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.CoordinateSystems.VerticalTransformations;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Model.DomainObjects;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Resources;
 using Alrinor.Sprout.Utility;
 
 using DataResource = Alrinor.Sprout.Data.Resources.DataResource;

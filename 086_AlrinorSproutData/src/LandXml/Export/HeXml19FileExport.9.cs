@@ -2,8 +2,6 @@ using System.Xml.Serialization;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
-using Alrinor.Sprout.Data.LandXml.HeXml.Common;
-using Alrinor.Sprout.Data.LandXml.Mapper;
 
 
 namespace Alrinor.Sprout.Data.LandXml.Export

@@ -1,9 +1,6 @@
 using System;
 using System.Globalization;
 using System.Xml.Serialization;
-using Alrinor.Sprout.Data.LandXml.HeXml.Common;
-using Alrinor.Sprout.Data.LandXml.HeXml.V20;
-using Alrinor.Sprout.Data.LandXml.Mapper;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Persistence;
 

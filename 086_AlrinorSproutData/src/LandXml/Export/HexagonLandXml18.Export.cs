@@ -14,9 +14,7 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.V19;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 

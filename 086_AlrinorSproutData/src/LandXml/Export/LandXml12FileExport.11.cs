@@ -15,7 +15,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Geometry.Shapes;
     using Alrinor.Sprout.Geomatics.Infrastructure;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.Units.Extensions;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Utility.Collections;

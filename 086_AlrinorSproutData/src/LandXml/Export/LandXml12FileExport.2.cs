@@ -3,12 +3,8 @@ using System.Globalization;
 using AutoMapper;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Core;
-using Alrinor.Sprout.Dom.Core.Contracts;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.Transform.Double;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Math.Geospatial.Contracts;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 

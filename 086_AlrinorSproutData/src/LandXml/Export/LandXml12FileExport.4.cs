@@ -9,7 +9,6 @@ using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.Topology;
 using Alrinor.Sprout.Utility.Parser;
 using Alrinor.Sprout.Dom.Coding;
 using System.IO;

@@ -12,7 +12,6 @@ using Alrinor.Sprout.Geometry.Evaluators;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
-using Alrinor.Sprout.Processing;
 using ILine = Alrinor.Sprout.Dom.Features.ILine;
 using Surface = Alrinor.Sprout.Dom.Features.Surface;
 

@@ -2,49 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Alrinor.Sprout.Coordinates.Conventional;
-using Alrinor.Sprout.Data.Codes;
 using Alrinor.Sprout.Data.LandXml.V12;
-using Alrinor.Sprout.Data.Semantics;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Computations;
 using Alrinor.Sprout.Dom.Data;
-using Alrinor.Sprout.Dom.Entities;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Geometry;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Level;
-using Alrinor.Sprout.Dom.Observations;
-using Alrinor.Sprout.Dom.Observations.Level;
-using Alrinor.Sprout.Dom.Observations.Tps;
-using Alrinor.Sprout.Dom.Positions;
-using Alrinor.Sprout.Dom.Sensors;
-using Alrinor.Sprout.Dom.StaticData;
 using Alrinor.Sprout.Dom.Tps;
-using Alrinor.Sprout.Dom.Units;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Contracts.Level;
-using Alrinor.Sprout.Geomatics.Contracts.Level.Adjustment;
-using Alrinor.Sprout.Geomatics.Contracts.Level.Observations;
-using Alrinor.Sprout.Geomatics.Contracts.Tps.Observations;
-using Alrinor.Sprout.Geomatics.Exceptions;
-using Alrinor.Sprout.Geomatics.Infrastructure.CoordinateSystems.GeodeticSystems;
-using Alrinor.Sprout.Geomatics.Infrastructure.Level.Adjustment;
-using Alrinor.Sprout.Geomatics.Infrastructure.Level.Observations;
-using Alrinor.Sprout.Geomatics.Infrastructure.Tps.Collimation;
-using Alrinor.Sprout.Geomatics.Infrastructure.Tps.Computations;
-using Alrinor.Sprout.Geomatics.Infrastructure.Tps.Observations;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geospatial.Extensions;
-using Alrinor.Sprout.Math.Statistics;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility.Collections;
-using Alrinor.Sprout.Utility.Logging;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using BoundaryNature = Alrinor.Sprout.Data.LandXml.V12.BoundaryNature;
@@ -131,11 +105,13 @@ namespace Alrinor.Sprout.Data.LandXml.Export
         /// <value>
         ///     The current export survey to export.
         /// </value>
+#if OTHER_VERSION // another version of IndexSurvey; the one built is in LandXml12FileExport.9.cs
         protected int IndexSurvey
         {
             get => idx;
             set => idx = value;
         }
+#endif
 
         /// <summary>
         ///     Gets the exported LandXml items.

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Data;
-using Alrinor.Sprout.Data.LandXml.Export.Helpers;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Geometry.Exp;
-using Alrinor.Sprout.ImportExportHelpers;
 using NLog;
 
 namespace Alrinor.Sprout.Data.LandXml.Export

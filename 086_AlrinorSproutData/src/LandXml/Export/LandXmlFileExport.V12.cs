@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Dom.Coding;
 
     using Geomatics.Contracts;
-    using Geomatics.Math.Extensions;
     using V12;
 
     using Math.Units;

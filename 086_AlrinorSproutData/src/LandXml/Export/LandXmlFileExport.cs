@@ -14,7 +14,6 @@ namespace Alrinor.Sprout.Data.LandXml.Export
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.Geospatial;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Media;
     using Alrinor.Sprout.Model;

@@ -6,7 +6,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Data.LandXml.LegacyV12;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Utility;

@@ -1,11 +1,6 @@
-using Alrinor.Sprout.Data.LandXml.Exports;
-using Alrinor.Sprout.Data.LandXml.HeXml.Item11;
 using Alrinor.Sprout.Data.LandXml.HeXml.V11;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Applications;
-using Alrinor.Sprout.Dom.Measurements;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Math.Geometry;
 using Alrinor.Sprout.Math.Units;
 using System.Globalization;
 using System.Linq;

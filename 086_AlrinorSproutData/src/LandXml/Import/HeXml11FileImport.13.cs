@@ -13,13 +13,11 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.Surfaces;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Data.LandXml.HeXml.V11;
 using Alrinor.Sprout.Data.LandXml.V12;
-using Alrinor.Sprout.Data.LandXml.Extensions;
 using Alrinor.Sprout.Data.LandXml.Base;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -1,7 +1,6 @@
 namespace Alrinor.Sprout.Data.LandXml.Import {
     using System.Xml.Linq;
     using Alrinor.Sprout.Data.LandXml.HeXml.V11;
-    using Alrinor.Sprout.Data.LandXml.LcTypes;
     using Alrinor.Sprout.Dom.CoordinateSystems;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
@@ -23,6 +22,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             return Convert(hexagonAngleChoice, enumMap);
         }
 
+#if OTHER_VERSION // another version of ToResidualDistributionKind; the fuller one is built from HeXml11FileImport.2.cs
         private static ResidualDistributionKind ToResidualDistributionKind(ResidualDistrKindType hexagonResidualDistributionKind) {
             // "specified" means applying all residuals, and "percentage" means calculating a
             // percentage transformation. The schema names do not match the model names one to one.
@@ -34,6 +34,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
 
             return Convert(hexagonResidualDistributionKind, enumMap);
         }
+#endif
 
         private static TransformationSetKind ToTransformationSetKind(CoordinateSystemType hexagonCoordinateSystemType) {
             EnumMapItem<CoordinateSystemType, TransformationSetKind>[] enumMap = new EnumMapItem<CoordinateSystemType, TransformationSetKind>[3]{

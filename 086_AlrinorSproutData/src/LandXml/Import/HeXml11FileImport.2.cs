@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.Geometry;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using LandXmlNS = Alrinor.Sprout.Data.LandXml.V12;
@@ -254,6 +253,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return new Utm { Hemisphere = ToHemisphere(((HexagonLandXMLCoordinateSystemProjectionUtm)hexagonUtmProjection).hemisphere), Zone = int.Parse(((HexagonLandXMLCoordinateSystemProjectionUtm)hexagonUtmProjection).zone, CultureInfo.InvariantCulture) };
     }
 
+#if OTHER_VERSION // another version of ToAngleKind; the fuller one is built from HeXml11FileImport.14.cs
     private static AngleKind ToAngleKind(AngleChoiceType hexagonAngleChoice)
     {
         if (hexagonAngleChoice == AngleChoiceType.left)
@@ -269,6 +269,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         // Every value other than left and alpha, including values added later, maps to Right.
         return AngleKind.Right;
     }
+#endif
 
     private static CscsModelKind ToCscsModelKind(CscsModelKindType cscsModelKind)
     {
@@ -365,6 +366,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         return ResidualDistributionKind.None;
     }
 
+#if OTHER_VERSION // another version of ToTransformationModelKind; the fuller one is built from HeXml11FileImport.14.cs
     private static TransformationModelKind ToTransformationModelKind(TransformationModelType hexagonTransformationModelType)
     {
         if (hexagonTransformationModelType == TransformationModelType.molodensky)
@@ -380,5 +382,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         // Only molodensky and geocentric are recognised. Everything else becomes Undefined.
         return TransformationModelKind.Undefined;
     }
+#endif
     }
 }

@@ -8,8 +8,6 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geometry;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Workspace;
 using CoordinateSystem = Alrinor.Sprout.Dom.CoordinateSystems.CoordinateSystem;
@@ -18,6 +16,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 {
     internal sealed partial class HeXml11FileImport : LandXml12FileImport
     {
+#if OTHER_VERSION // another version of ToTransformationSetKind; the fuller one is built from HeXml11FileImport.14.cs
         /// <summary>
         /// Maps the file's coordinate system type to the kind of transformation set: one step gives
         /// a 3D Helmert, two steps a 4D Helmert, classic a 2D Helmert.
@@ -40,6 +39,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             // Undefined instead of throwing, so callers must handle Undefined.
             return TransformationSetKind.Undefined;
         }
+#endif
 
         /// <summary>
         /// Builds 1D approximation parameters from the file element; returns null when the element

@@ -6,11 +6,8 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Model;
 using HE = Alrinor.Sprout.Data.LandXml.HeXml.V11;
-using Alrinor.Sprout.Dom.Cameras;
-using Alrinor.Sprout.Geometry.Transformation;
 using Alrinor.Sprout.Geometry;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

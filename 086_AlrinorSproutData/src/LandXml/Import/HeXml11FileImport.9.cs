@@ -1,16 +1,11 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V11;
-using Alrinor.Sprout.Data.LandXml.HeXml.Readers;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Geomatics.Tps.Contracts;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Resources;
 using System.Collections.Generic;
 using System.Linq;
-using static Alrinor.Sprout.Model.DomainObjectExtensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -14,7 +14,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 	using Alrinor.Sprout.Dom.Coding;
 	using Alrinor.Sprout.Extensions;
 	using Alrinor.Sprout.Geomatics;
-	using Alrinor.Sprout.Math.Geospatial;
 	using Alrinor.Sprout.Media;
 	using Alrinor.Sprout.Dom.Features;
 

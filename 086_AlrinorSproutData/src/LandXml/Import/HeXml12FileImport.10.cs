@@ -1,14 +1,11 @@
 using System.Linq;
 
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.IO;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Instruments.PersistableParameters;
 using Alrinor.Sprout.Data.LandXml.HeXml.V12;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Angles;
 using Alrinor.Sprout.Math.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

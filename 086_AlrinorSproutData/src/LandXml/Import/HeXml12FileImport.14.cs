@@ -7,7 +7,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
-using Alrinor.Sprout.Dom.Workflow;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using NLog;

@@ -5,7 +5,6 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.Support;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;

@@ -4,14 +4,11 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V13;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geomatics.Contracts.Loggings;
-using Alrinor.Sprout.Geomatics.Tps.Internals;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
 
 using dom = Alrinor.Sprout.Dom;
 using ext = Alrinor.Sprout.Dom.TPSMeasurementExtensions;
-using Alrinor.Sprout.Data.LandXml.Import.Extensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

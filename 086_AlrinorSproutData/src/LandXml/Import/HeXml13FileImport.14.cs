@@ -1,11 +1,8 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V13;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Survey.MeasuredPoints;
-using Alrinor.Sprout.Dom.Survey.MeasuredPoints.TPS;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.ResourcesProvider;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using System.Linq;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Levelling;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 
@@ -15,7 +14,6 @@ using Alrinor.Sprout.Utility;
 
 using Alrinor.Sprout.Extensions;
 
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Geomatics.Contracts;
 

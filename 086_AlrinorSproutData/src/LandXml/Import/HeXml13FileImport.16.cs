@@ -2,7 +2,6 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V13;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Extensions.Enumerable;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;

@@ -14,13 +14,10 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using static Alrinor.Sprout.Data.ExtensionsModule;
-using static Alrinor.Sprout.Dom.CoordinateSystems.CoordinateSystemExtensions;
-using static Alrinor.Sprout.Dom.OperationUnitExtensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    internal sealed class HeXml13FileImport : LandXml12FileImport
+    internal sealed partial class HeXml13FileImport : LandXml12FileImport
     {
         /// <summary>
         /// Processes the line code of a feature line.

@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Dom.CoordinateSystems;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-    using Alrinor.Sprout.Geometry.Helpers;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
     using NLog;

@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Math.Units;
-    using Alrinor.Sprout.Dom.Extended.Road;
 
     /// <summary>
     /// This class handles the importing of HeXml to Sprout data types.

@@ -11,10 +11,6 @@ using HeXml13 = Alrinor.Sprout.Data.LandXml.HeXml.V13;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Dom.Stakeout.ReferenceLines;
-    using Alrinor.Sprout.Dom.Tps.Applications.Traverse;
-    using Alrinor.Sprout.Geomatics.Imaging.ImageFiles;
-    using Alrinor.Sprout.Geomatics.Math.Parameters;
     using Alrinor.Sprout.Geomatics.Tps;
     
     internal sealed partial class HeXml13FileImport : LandXml12FileImport

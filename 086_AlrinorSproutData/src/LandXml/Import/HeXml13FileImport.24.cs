@@ -247,10 +247,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		{
 			return ((HexagonLandXMLSurveyInstrumentSetupTPSSetupResultResectionResults)resectionResults).calcScale;
 		}
+#if OTHER_VERSION // another version of SetScale; the fuller one is built from HeXml13FileImport.21.cs
 		internal static void SetScale(object application, double scale)
 		{
 			((ITPSSetupApplication)application).Scale = scale;
 		}
+#endif
 		/// <summary>
 		/// scaleUsed has no Specified flag. An absent attribute reads as false.
 		/// </summary>

@@ -21,7 +21,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// <seealso cref="Alrinor.Sprout.Data.LandXml.Import.LandXml12FileImport" />
     internal sealed partial class HeXml13FileImport : LandXml12FileImport
     {
+#if OTHER_VERSION // another version of rawHexagonLandXml; the one built is in HeXml13FileImport.cs
         private readonly HexagonLandXMLType rawHexagonLandXml;
+#endif
 
         /// <summary>
         /// Creates the traverse mercator projection parameters.

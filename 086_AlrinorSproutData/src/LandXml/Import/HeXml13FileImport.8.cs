@@ -14,9 +14,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Math.Units;
     using Media;
     using Model;
-    using Models;
-    using Models.Styles;
-    using Model.Physical.ControlMarkers;
     using Utility;
     using Workspace;
     using NumberStyles = System.Globalization.NumberStyles;

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using Alrinor.Sprout.DataModel;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Math.Units;
@@ -11,7 +10,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 {
     internal sealed partial class HeXml13FileImport : LandXml12FileImport
     {
-        private readonly HexagonLandXML rawHexagonLandXml;
 
 		/// <summary>
 		/// Builds the survey result for one road stakeout record, chosen by its road task type. It

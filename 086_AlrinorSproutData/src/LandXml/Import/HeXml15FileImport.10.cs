@@ -7,7 +7,6 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Geomatics.Collections;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 

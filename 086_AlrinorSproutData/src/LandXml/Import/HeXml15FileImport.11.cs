@@ -16,7 +16,6 @@ using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
-using Alrinor.Sprout.Utility.Extensions;
 using FeatureStyle = Alrinor.Sprout.Dom.Features.FeatureStyle;
 using Image = Alrinor.Sprout.Dom.Imaging.Image;
 using Path = System.IO.Path;

@@ -3,13 +3,10 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 
-using Alrinor.Sprout.CoordinateSystems;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Application;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.Observations;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions;

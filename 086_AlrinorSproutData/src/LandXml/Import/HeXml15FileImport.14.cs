@@ -2,17 +2,15 @@ using System;
 using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Data.LandXml.Import.FormatSpecific;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using System.Globalization;
-using Alrinor.Sprout.Data.LandXml.Import.FormatFoundation;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     /// <summary>
     /// Class that implements the HeXML specific import of LandXML files.
     /// </summary>
-    internal sealed class HeXml15FileImport : LandXml12FileImport
+    internal sealed partial class HeXml15FileImport : LandXml12FileImport
     {
         #region IStakeoutResult CreateReferenceLinmiviLorResult (ApplicationType applicationType)
 

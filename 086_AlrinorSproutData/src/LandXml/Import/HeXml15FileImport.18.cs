@@ -1,13 +1,11 @@
 using AutoMapper;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
-using Alrinor.Sprout.Data.LandXml.Mapping;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Utility;
 using System.Globalization;
 using System.Linq;

@@ -1,6 +1,5 @@
 using AutoMapper;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
-using Alrinor.Sprout.Data.LandXml.Utilities;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Persistence.Settings;

@@ -11,7 +11,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 	using HeXml.V15;
 
 	using Math;
-	using Math.Constants;
 	using Math.Units;
 
 	internal sealed partial class HeXml15FileImport : LandXml12FileImport

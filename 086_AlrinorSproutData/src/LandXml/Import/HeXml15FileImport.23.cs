@@ -5,9 +5,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// <summary>
     /// The HeXml v1.5 File importer.
     /// </summary>
-    internal sealed class HeXml15FileImport : LandXml12FileImport
+    internal sealed partial class HeXml15FileImport : LandXml12FileImport
     {
-        private Dom.Persistence.Settings.TPSSettings tpsSettings;
 
         /// <summary>
         /// Imports a specific implementation of the ILandXml1.5 file into iDesign.

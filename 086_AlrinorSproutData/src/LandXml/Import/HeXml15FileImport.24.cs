@@ -7,7 +7,6 @@ using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Persistence.Internal;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -12,7 +12,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     {
         #region Fields
 
-        private readonly HexagonLandXML rawHexagonLandXml;
 
         #endregion
 

@@ -4,23 +4,17 @@ using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Coordinates;
-using Alrinor.Sprout.Dom.Extended.Lineup;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Model.Geometry;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Data.LandXml.Base;
 using CodeKind = Alrinor.Sprout.Dom.Coding.CodeKind;
-using Alrinor.Sprout.Dom.Levels.LevelingNetwork;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Measures;
-using Alrinor.Sprout.Dom.Leveling.LevelingLine;
 
 
 namespace Alrinor.Sprout.Data.LandXml.Import

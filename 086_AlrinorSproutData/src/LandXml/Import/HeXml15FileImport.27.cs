@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Dom.CoordinateSystems;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-    using Alrinor.Sprout.Data.Client;
     using Alrinor.Sprout.Geometry;
 
     #endregion Using Directives

@@ -701,20 +701,24 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((HeXml.V15.HexagonLandXMLApplicationResultsApplicationTraverse)a).TravClosedEastError;
         }
 
+#if OTHER_VERSION // another version of SetEastError; the fuller one is built from HeXml15FileImport.32.cs
         internal static void SetEastError(object a, double b)
         {
             ((Dom.Tps.Applications.TPSTraverseResult)a).EastError = b;
         }
+#endif
 
         internal static bool IsTravClosedNorthErrorSpecified(object a)
         {
             return ((HeXml.V15.HexagonLandXMLApplicationResultsApplicationTraverse)a).TravClosedNorthErrorSpecified;
         }
 
+#if OTHER_VERSION // another version of SetNorthError; the fuller one is built from HeXml15FileImport.32.cs
         internal static void SetNorthError(object a, double b)
         {
             ((Dom.Tps.Applications.TPSTraverseResult)a).NorthError = b;
         }
+#endif
 
         internal static bool IsTravClosedHeightErrorSpecified(object a)
         {
@@ -726,10 +730,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((HeXml.V15.HexagonLandXMLApplicationResultsApplicationTraverse)a).TravClosedHeightError;
         }
 
+#if OTHER_VERSION // another version of SetHeightError; the fuller one is built from HeXml15FileImport.32.cs
         internal static void SetHeightError(object a, double b)
         {
             ((Dom.Tps.Applications.TPSTraverseResult)a).HeightError = b;
         }
+#endif
 
         /// <summary>
         /// The accuracy comes back as object, not double, while SetAccuracy1D takes a double. The
@@ -740,10 +746,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((HeXml.V15.HexagonLandXMLApplicationResultsApplicationTraverse)a).TravClosed1DAcc;
         }
 
+#if OTHER_VERSION // another version of SetAccuracy1D; the fuller one is built from HeXml15FileImport.32.cs
         internal static void SetAccuracy1D(object a, double b)
         {
             ((Dom.Tps.Applications.TPSTraverseResult)a).Accuracy1D = b;
         }
+#endif
 
         /// <summary>
         /// This is the 2D counterpart of GetTravClosed1DAcc and has the same object-to-double
@@ -754,10 +762,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ((HeXml.V15.HexagonLandXMLApplicationResultsApplicationTraverse)a).TravClosed2DAcc;
         }
 
+#if OTHER_VERSION // another version of SetAccuracy2D; the fuller one is built from HeXml15FileImport.32.cs
         internal static void SetAccuracy2D(object a, double b)
         {
             ((Dom.Tps.Applications.TPSTraverseResult)a).Accuracy2D = b;
         }
+#endif
 
         /// <summary>
         /// The reference radius has no Specified flag here. An absent value arrives as 0.0 and is

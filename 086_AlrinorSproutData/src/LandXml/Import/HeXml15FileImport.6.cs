@@ -8,8 +8,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Dom.CoordinateSystems.Projections;
     using Dom.CoordinateSystems.Transformations;
     using HeXml.V11;
-    using Alrinor.Sprout.Dom.CoordinateSystems.Projections.Parameters;
-    using Alrinor.Sprout.Dom.CoordinateSystems.Transformations.Parameters;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Model;
     using HeXmlV12 = HeXml.V12;

@@ -1,9 +1,6 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Geomatics.Level.Contracts;
-using Alrinor.Sprout.Geomatics.Tps.Contracts;
-using Alrinor.Sprout.Math.Geospatial.Datum;
 using System;
 using System.Linq;
 using System.Xml.Serialization;

@@ -6,7 +6,6 @@ using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Extensions.LandXml;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 

@@ -1,10 +1,8 @@
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    using Alrinor.Sprout.DataExchange.Structures;
     using Alrinor.Sprout.Dom.CoordinateSystems;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-    using Alrinor.Sprout.Math.Geodetic;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Data.LandXml.HeXml.V15;
 

@@ -3,24 +3,18 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using Alrinor.Sprout.Data.LandXml.Extensions;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
-using Alrinor.Sprout.Data.LandXml.Infrastructure;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Common;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Reference.Tps;
-using Alrinor.Sprout.Math.Position;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Utility.Collections;
 using NLog;
-using static Alrinor.Sprout.Data.LandXml.Import.HeXml16AlignmentAnalyzer;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

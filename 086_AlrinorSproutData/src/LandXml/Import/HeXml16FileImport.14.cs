@@ -1,11 +1,8 @@
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Extensions.Math;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geospatial;
-using Alrinor.Sprout.Math.Units.Extensions;
 
 using System.Collections.Generic;
 
@@ -13,7 +10,7 @@ using HeXml16 = Alrinor.Sprout.Data.LandXml.HeXml.V16;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    internal sealed class HeXml16FileImport
+    internal sealed partial class HeXml16FileImport
     : LandXml12FileImport
     {
         private IScanParameters CreateScanParameters(HeXml16.HexagonLandXMLSurveyInstrumentSetupScanScanDefinition hexagonScanDefinition)

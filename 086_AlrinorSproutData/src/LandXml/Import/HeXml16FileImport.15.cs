@@ -14,9 +14,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// Importer for the instrument's version 16 XML export. It builds on the LandXML 1.2 import and
     /// adds stakeout results read from the ApplicationResults section.
     /// </summary>
-    internal sealed class HeXml16FileImport : LandXml12FileImport
+    internal sealed partial class HeXml16FileImport : LandXml12FileImport
     {
-        private readonly HexagonLandXML rawHexagonLandXml;
         /// <summary>
         /// Turns one road application into a road survey or stakeout result. It returns null when
         /// the input is not a road application, has no task type, names an unknown point or has an

@@ -1,8 +1,5 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Geometry.Spatial;
-using Alrinor.Sprout.Geometry.Spatial.Meshes;
-using Alrinor.Sprout.Math.Units.Extensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

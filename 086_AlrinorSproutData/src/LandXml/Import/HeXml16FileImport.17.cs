@@ -5,12 +5,8 @@ using AutoMapper;
 
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.LandXml16;
 using Alrinor.Sprout.Dom.Stakeout;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Dom.Stakeout.Instrument;
-using Alrinor.Sprout.Dom.Stakeout.Offsets;
-using Alrinor.Sprout.Dom.Stakeout.VerticalAlignments;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math.Units;

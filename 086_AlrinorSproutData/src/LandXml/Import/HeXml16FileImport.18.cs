@@ -4,12 +4,9 @@ using System.Linq;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.DataExchange.LandXml.Helper;
-using Alrinor.Sprout.DataExchange.LandXml.Utility;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Applications;
 using Alrinor.Sprout.Pcl;
 using Alrinor.Sprout.Math.Units;
 

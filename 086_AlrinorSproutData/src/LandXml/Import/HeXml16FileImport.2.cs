@@ -4,13 +4,11 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
 using System.Xml.XPath;
-using Alrinor.Sprout.Common;
 using Alrinor.Sprout.Data.LandXml.HeXml.V16;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geomatics.Contracts.Services.Persistence;
 using ICodeAttribute = Alrinor.Sprout.Dom.Coding.ICodeAttribute;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// <summary>
     /// LandXML import with the HeXML extension
     /// </summary>
-    internal sealed class HeXml16FileImport : LandXml12FileImport
+    internal sealed partial class HeXml16FileImport : LandXml12FileImport
     {
         /// <summary>
         /// Copies one setup result onto the setup; the branch is chosen by the runtime type of

@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Geometry;
-    using Alrinor.Sprout.Math.Geospatial;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Persistence.Contracts;
 

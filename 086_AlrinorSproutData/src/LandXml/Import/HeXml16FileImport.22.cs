@@ -10,7 +10,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Geometry.Shapes;
-    using Alrinor.Sprout.Geomatics.Infrastructure.LandXml;
     using Alrinor.Sprout.Geomatics.Tps;
     using Alrinor.Sprout.Data.LandXml.HeXml.V16;
     using Alrinor.Sprout.Extensions;

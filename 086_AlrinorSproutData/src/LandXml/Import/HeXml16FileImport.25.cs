@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using System.Xml.Linq;
 
     using Dom;
-    using Dom.Persistence.Extended;
 
     using Extensions;
 

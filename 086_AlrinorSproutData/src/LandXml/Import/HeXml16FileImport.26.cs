@@ -8,13 +8,11 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Units.Extensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     internal sealed partial class HeXml16FileImport : LandXml12FileImport
     {
-        private readonly HexagonLandXML rawHexagonLandXml;
 
         private void ProcessPosition(IPosition position, GeodeticCoordinateType hexagonPosition)
         {

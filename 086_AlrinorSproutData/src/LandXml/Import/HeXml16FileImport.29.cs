@@ -6,7 +6,6 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geomatics.Contracts.Levelling;
 using Alrinor.Sprout.Geomatics.Imaging;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;

@@ -8,8 +8,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Dom.Coding;
     using Dom.Features;
     using Dom.Imaging;
-    using Dom.Styling;
-    using Dom.Topology;
     using Extensions;
     using HeXml.V16;
     using Media;

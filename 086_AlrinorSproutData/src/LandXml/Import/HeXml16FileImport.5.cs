@@ -10,7 +10,6 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Units.Extensions;
 using DomCustomizedProjectionKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind;
 using DomResidualDistributionKind = Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind;
 using HeXmlCustomizedProjectionKind = Alrinor.Sprout.Data.LandXml.HeXml.V16.CustomizedProjectionKind;

@@ -1,7 +1,6 @@
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     using Alrinor.Sprout.Data.LandXml.HeXml.V16;
-    using Alrinor.Sprout.Data.LandXml.Linq;
     using Alrinor.Sprout.Data.LandXml.V12;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.CoordinateSystems;

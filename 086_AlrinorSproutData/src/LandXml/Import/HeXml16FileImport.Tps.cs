@@ -7,8 +7,6 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Math.Geometry;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Model;
 using EDMMode = Alrinor.Sprout.Dom.Tps.EDMMode;
 using Vector2D = Alrinor.Sprout.Math.Vector2D;

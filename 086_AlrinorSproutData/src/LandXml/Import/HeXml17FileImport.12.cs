@@ -6,7 +6,6 @@ using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility.Collections;
-using static Alrinor.Sprout.Data.LandXml.Import.LandXmlFileImport; 
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

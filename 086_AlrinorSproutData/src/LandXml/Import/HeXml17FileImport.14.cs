@@ -4,16 +4,13 @@ using System.Globalization;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.FieldBook;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Dom.Stakeout;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Dom.Stakeout.Messaging;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Math.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

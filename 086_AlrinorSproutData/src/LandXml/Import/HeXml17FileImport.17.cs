@@ -4,23 +4,13 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Persistence;
 using JetBrains.Annotations;
 using Alrinor.Sprout.Dom.Extensions;
-using Alrinor.Sprout.Dom.GeometricalFeatures;
-using Alrinor.Sprout.Dom.LandXml;
-using Alrinor.Sprout.Dom.LandXml.Import;
-using Alrinor.Sprout.Dom.MeasuredData;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions.Collections;
-using Alrinor.Sprout.Extensions.Exceptions;
-using Alrinor.Sprout.Geospatial;
-using Alrinor.Sprout.Math.Measures.Base;
 using Alrinor.Sprout.Math.Units;
 using InternalConstants = Alrinor.Sprout.Dom.InternalConstants;
 using ObjectFactory = Alrinor.Sprout.Dom.Domain.ObjectFactory;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
-using Alrinor.Sprout.Dom.Stakeout.Processing;
-using Alrinor.Sprout.Dom.Processing;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Dom.LevellingBook;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

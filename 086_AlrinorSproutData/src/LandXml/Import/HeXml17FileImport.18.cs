@@ -5,20 +5,16 @@ using AutoMapper;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Dom.Metadata;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Dom.Technical;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Persistence.Contracts.Repository;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     #region using
 
-    using LandXmlV17;
 
     #endregion
 

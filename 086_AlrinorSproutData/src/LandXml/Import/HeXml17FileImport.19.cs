@@ -10,8 +10,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Migrational;
-using Alrinor.Sprout.Markup;
 using Alrinor.Sprout.Math;
 using Ns = Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Ns12 = Alrinor.Sprout.Data.LandXml.HeXml.V17;

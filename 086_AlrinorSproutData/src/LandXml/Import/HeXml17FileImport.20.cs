@@ -1,8 +1,6 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Geomatics.Tps.Contracts;
-using Alrinor.Sprout.Geomatics.Imaging.Contracts;
 using Alrinor.Sprout.Geomatics.Imaging;
 using System.Collections.Generic;
 using System.IO;

@@ -8,9 +8,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
     using Alrinor.Sprout.Data.LandXml.HeXml;
     using Alrinor.Sprout.Data.LandXml.HeXml.V17;
-    using Alrinor.Sprout.Data.LandXml.Imaging;
     using Alrinor.Sprout.Data.LandXml.V12;
-    using Alrinor.Sprout.Data.Tools;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Averaging;
     using Alrinor.Sprout.Dom.Imaging;

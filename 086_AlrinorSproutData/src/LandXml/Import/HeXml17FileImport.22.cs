@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
   using Alrinor.Sprout.Dom;
   using Alrinor.Sprout.Dom.Level;
   using Alrinor.Sprout.Dom.Level.Applications;
-  using Alrinor.Sprout.Dom.Level.Assets;
   using Alrinor.Sprout.Dom.Persistence.Settings;
   using Alrinor.Sprout.Extensions;
   using Alrinor.Sprout.Math.Units;

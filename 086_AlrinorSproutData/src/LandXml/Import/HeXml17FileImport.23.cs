@@ -12,8 +12,6 @@ using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Infrastructure;
-using Alrinor.Sprout.Math.Geospatial;
-using Alrinor.Sprout.Media.Library;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Dom.Gnss;
 

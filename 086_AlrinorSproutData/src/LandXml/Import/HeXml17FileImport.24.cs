@@ -1,12 +1,8 @@
 using System;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
-using Alrinor.Sprout.Data.LandXml.LandXml.V10;
-using Alrinor.Sprout.Data.LandXml.LandXml.V12;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.FileObjects;
-using Alrinor.Sprout.Dom.Media.Images;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Tps;

@@ -1,11 +1,9 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Geometry;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Units.Derived;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility.Collections;
 using System;

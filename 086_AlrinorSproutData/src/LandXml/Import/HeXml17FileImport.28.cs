@@ -3,7 +3,6 @@ using System.Linq;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Attributes;
 using Alrinor.Sprout.Dom.Cogo;
 using Alrinor.Sprout.Dom.Cogo.Applications;
 using Alrinor.Sprout.Dom.Extended;

@@ -5,16 +5,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 	using System.Xml.Linq;
 	using AutoMapper;
 	using Alrinor.Sprout.Data.LandXml.HeXml.V17;
-	using Alrinor.Sprout.Data.LandXml.Internal;
 	using Alrinor.Sprout.Dom;
 	using Alrinor.Sprout.Dom.Cogo.Applications;
-	using Alrinor.Sprout.Dom.ComputedPoints;
 	using Alrinor.Sprout.Dom.Extended;
-	using Alrinor.Sprout.Dom.SensorData;
 	using Alrinor.Sprout.Extensions;
 	using Alrinor.Sprout.Geometry.Contracts;
-	using Alrinor.Sprout.Geometry.Points;
-	using Alrinor.Sprout.Math.Extensions;
 	using Alrinor.Sprout.Math.Units;
 	using static System.Math;
 

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// Importer for the version 17 vendor extension on top of the base LandXML import, adding free
     /// codes, area codes and code lists.
     /// </summary>
-    internal sealed class HeXml17FileImport : LandXml12FileImport
+    internal sealed partial class HeXml17FileImport : LandXml12FileImport
     {
         /// <summary>
         /// Maps the file's value region onto the model's; any other value becomes Unspecified.
@@ -35,7 +35,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             }
         }
 
-        private readonly HexagonLandXML rawHexagonLandXml;
 
         /// <summary>
         /// Returns null for a missing entry or an empty code so callers can skip it. Each free code

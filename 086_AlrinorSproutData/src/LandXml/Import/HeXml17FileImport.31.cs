@@ -780,11 +780,13 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return ellipsoid;
         }
 
+#if OTHER_VERSION // another version of ToControlPointUsage; the fuller one is built from HeXml17File.Extensions.cs
         private static ControlPointUsage ToControlPointUsage(HeXml.V17.UseKind useKind)
         {
             // Every use kind other than FULL omits heights.
             return useKind == HeXml.V17.UseKind.FULL ? ControlPointUsage.Full : ControlPointUsage.OmitHeight;
         }
+#endif
 
         #endregion
 

@@ -2,7 +2,6 @@ using System.Linq;
 
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Workspace.Analysis.TechnicalPoints.Extensions;
 
 using ReferenceLinePOI = Alrinor.Sprout.Data.LandXml.HeXml.V17.ReferenceLinePOI;
 

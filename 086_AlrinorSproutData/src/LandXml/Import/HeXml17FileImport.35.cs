@@ -9,16 +9,9 @@ using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Persistence;
-using Alrinor.Sprout.Geocoordinate;
-using Alrinor.Sprout.Math.Geospatial;
 
 using AutoMapper;
 
-using Alrinor.Sprout.Dom.Linework;
-using Alrinor.Sprout.Dom.Projection;
-using Alrinor.Sprout.Dom.Collections;
-using Alrinor.Sprout.Dom.Diagnostics;
-using Alrinor.Sprout.Dom.Coordinates;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 

@@ -7,13 +7,11 @@ using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Level;
-using Alrinor.Sprout.Dom.NetworkAdjustment;
 using Alrinor.Sprout.Dom.Stakeout;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geomatics.Math;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

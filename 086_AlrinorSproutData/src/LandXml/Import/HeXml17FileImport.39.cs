@@ -3,19 +3,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Data.LandXml.HeXml.V17;
     using Alrinor.Sprout.Data.LandXml.V12;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Content;
-    using Alrinor.Sprout.Dom.Field;
-    using Alrinor.Sprout.Dom.GNSS;
-    using Alrinor.Sprout.Dom.Gps;
     using Alrinor.Sprout.Dom.Imaging;
     using Alrinor.Sprout.Dom.Infrastructure.Road;
     using Alrinor.Sprout.Dom.Level;
-    using Alrinor.Sprout.Dom.Module;
-    using Alrinor.Sprout.Dom.Module.Interface;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Extensions;
-    using Alrinor.Sprout.Math.Geospatial;
     using System.Linq;
 
     /// <summary>

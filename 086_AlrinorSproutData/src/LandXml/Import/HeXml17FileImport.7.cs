@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using AutoMapper;
 using Alrinor.Sprout.Data.LandXml.HeXml.V17;
-using Alrinor.Sprout.Data.LandXml.Import.Extensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
@@ -16,8 +15,6 @@ using Alrinor.Sprout.Persistence.Contracts;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     using Alrinor.Sprout.Dom.Data;
-    using Alrinor.Sprout.Dom.Data.LandXML;
-    using Alrinor.Sprout.Dom.Data.LandXML.Enums;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Model;
 
@@ -28,12 +25,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// adds the vendor coordinate system, survey, infrastructure, application and image data on top
     /// of it.
     /// </summary>
-    internal sealed class HeXml17FileImport : LandXml12FileImport
+    internal sealed partial class HeXml17FileImport : LandXml12FileImport
     {
-        private readonly HexagonLandXML rawHexagonLandXml;
-        private DataContext dataContext;
-        private LevelSettings levelSettings;
-        private TPSSettings tpsSettings;
 
         public HeXml17FileImport(
             V12.LandXML rawLandXml,

@@ -182,6 +182,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
             }
         }
 
+#if OTHER_VERSION // another version of ToHeightKind; the fuller one is built from HeXml17FileImport.31.cs
         private static HeightKind ToHeightKind(
             HeightKindType hexagonHeightKind) {
             switch (hexagonHeightKind) {
@@ -196,6 +197,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
                     return HeightKind.Undefined;
             }
         }
+#endif
 
         private static PointRole ToPointRole(
             Data.LandXml.HeXml.V17.PointClassType hexagonPointClass) {

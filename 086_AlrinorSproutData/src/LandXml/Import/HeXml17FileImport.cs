@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Dom.Persistence.Import;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

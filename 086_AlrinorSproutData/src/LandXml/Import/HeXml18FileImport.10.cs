@@ -1,7 +1,6 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Units.Extensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

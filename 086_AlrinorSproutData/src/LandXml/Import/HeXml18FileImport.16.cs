@@ -6,15 +6,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using System.IO;
     using System.Linq;
     using Dom;
-    using Globalization;
     using Imaging;
     using Alrinor.Sprout.Utility.Collections;
     using Math;
-    using Math.Units.Extensions;
     using Media;
     using Model;
     using Utility;
-    using Xml;
     using LandXmlHex = HeXml.V18.HexagonLandXML;
     using LandXmlHexAlignments = HeXml.V18.HexagonLandXMLAlignments;
     using LandXmlHexAlignmentsAlignmentDisplayAttributes = HeXml.V18.HexagonLandXMLAlignmentsAlignmentDisplayAttributes;
@@ -29,7 +26,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
     internal sealed partial class HeXml18FileImport : LandXml12FileImport
     {
+#if OTHER_VERSION // another version of rawHexagonLandXml; the one built is in HeXml18FileImport.cs
         private readonly LandXmlHex rawHexagonLandXml;
+#endif
 
         /// <summary>
         /// Resolves a TPS image in order: by id among existing images, then by the DocFileRef name,

@@ -13,7 +13,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 {
     internal sealed partial class HeXml18FileImport : LandXml12FileImport
     {
-        private readonly HexagonLandXML rawHexagonLandXml;
         
         private void ProcessCrossSections(HexagonLandXMLAlignmentsAlignmentCrossSect[] crossSect, IFacilityPart facilityPart)
         {

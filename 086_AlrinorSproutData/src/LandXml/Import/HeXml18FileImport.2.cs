@@ -7,7 +7,6 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.GeometryTypes;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -15,7 +14,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     /// Converts the version 1.8 survey-instrument code list XML into the coding model, on top of
     /// the LandXML 1.2 import.
     /// </summary>
-    internal sealed class HeXml18FileImport : LandXml12FileImport
+    internal sealed partial class HeXml18FileImport : LandXml12FileImport
     {
         #region Private methods
 

@@ -4,18 +4,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
-    using Alrinor.Sprout.Data.ElementaryDataTypes;
     using Alrinor.Sprout.Data.LandXml.HeXml.V18;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Imaging;
     using Alrinor.Sprout.Dom.Level;
     using Alrinor.Sprout.Dom.Level.Applications;
-    using Alrinor.Sprout.Dom.Materials;
     using Alrinor.Sprout.Dom.Scanning;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geomatics;
-    using Alrinor.Sprout.Math.Geometry;
     using Alrinor.Sprout.Math.Units;
 
     internal sealed partial class HeXml18FileImport : LandXml12FileImport

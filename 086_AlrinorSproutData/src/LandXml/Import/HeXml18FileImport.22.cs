@@ -7,17 +7,8 @@ using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.Operators;
-using Alrinor.Sprout.Geometry.Primitives;
-using Alrinor.Sprout.Geometry.Primitives.IO;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geodetic;
-using Alrinor.Sprout.Math.Geospatial;
-using Alrinor.Sprout.Math.Quality;
-using Alrinor.Sprout.Math.Univariate.Transform;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Univariate.Sampling;
-using Alrinor.Sprout.Math.Units.Extensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -1,7 +1,6 @@
 using JetBrains.Annotations;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Dom.Stakeout.Applications.Results;
 using Alrinor.Sprout.Math.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

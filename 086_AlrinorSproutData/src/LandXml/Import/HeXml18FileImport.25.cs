@@ -3,17 +3,9 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Dom.Stakeout.DataObjects;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geometry;
-using Alrinor.Sprout.Math.Geometry.Elements;
-using Alrinor.Sprout.Math.Horizontal;
-using Alrinor.Sprout.Math.Spatial;
-using Alrinor.Sprout.Math.Trigonometry;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Workspace;
-using LandXml_Application_Result;
-using LandXml_Coordinate_Geometry;
 using Angle = Alrinor.Sprout.Math.Angle;
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -5,14 +5,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
   using System.Collections.Generic;
   using System.Linq;
   using Alrinor.Sprout.Dom;
-  using Alrinor.Sprout.Dom.Attributes;
   using Alrinor.Sprout.Dom.Tps;
   using Alrinor.Sprout.Dom.Tps.Applications;
   using Alrinor.Sprout.Geomatics;
-  using Alrinor.Sprout.Math.Geospatial;
   using Alrinor.Sprout.Math.Units;
   using Alrinor.Sprout.Model;
-  using Alrinor.Sprout.Model.Query;
 
   /// <summary>
   /// Provides specific functionality to import HDS LandXml files.

@@ -14,7 +14,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 {
     internal sealed partial class HeXml18FileImport : LandXml12FileImport
     {
-        private readonly HexagonLandXML rawHexagonLandXml;
 
         /// <summary>
         /// Creates a FreeCode instance

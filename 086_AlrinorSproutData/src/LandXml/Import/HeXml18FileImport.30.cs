@@ -1,13 +1,11 @@
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Data.LandXml.Import;
-using Alrinor.Sprout.Data.LandXml.UnitConversion;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cogo.Applications;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Units.Extensions;
 using System;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

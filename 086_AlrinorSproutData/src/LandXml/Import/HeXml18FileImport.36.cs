@@ -5,7 +5,6 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Level.Applications;
-using Alrinor.Sprout.Dom.Level.Technical;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Dom.Stakeout;
 using Alrinor.Sprout.Dom.Stakeout.Applications;

@@ -790,10 +790,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			return ((RoadRunnerCommon)a).RRStakeHeightDiffSpecified;
 		}
 
+#if OTHER_VERSION // another version of SetDeltaHeight; the fuller one is built from HeXml18FileImport.35.cs
 		internal static void SetDeltaHeight(object a, double b)
 		{
 			((IRoadStakeoutResult)a).DeltaHeight = b;
 		}
+#endif
 
 		/// <summary>
 		/// The cast to ITechnicalPoint throws for any other type. Null clears the technical point.

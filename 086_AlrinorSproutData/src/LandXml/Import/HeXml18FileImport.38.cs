@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Data.LandXml.Extensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Persistence.Settings;
@@ -6,7 +5,6 @@ using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.Resource;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -466,10 +464,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 			((Alrinor.Sprout.Dom.Stakeout.Applications.IStakeoutRoadParameter)target).RoadJobName = (string)value;
 		}
 
+#if OTHER_VERSION // another version of GetLayerName; the fuller one is built from HeXml18FileImport.35.cs
 		internal static object GetLayerName(object source)
 		{
 			return ((Alrinor.Sprout.Data.LandXml.HeXml.V18.RoadRunnerCommon)source).RRLayerName;
 		}
+#endif
 
 		internal static void SetRoadElementName(object target, object value)
 		{

@@ -4,27 +4,14 @@ using AutoMapper;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Data;
-using Alrinor.Sprout.Dom.Domain;
-using Alrinor.Sprout.Dom.GroundModel;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Extensions;
-using Alrinor.Sprout.Dom.Observations.Level;
-using Alrinor.Sprout.Dom.Observations.Relative;
-using Alrinor.Sprout.Dom.Observations.Terrestrial;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Functions;
-using Alrinor.Sprout.Math.Geodesy;
-using Alrinor.Sprout.Math.Integration;
-using Alrinor.Sprout.Math.LinearAlgebra;
-using Alrinor.Sprout.Math.Probabilistics;
-using Alrinor.Sprout.Math.Random;
-using Alrinor.Sprout.Math.Statistics;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Utility;
 using HeightKind = Alrinor.Sprout.Dom.HeightKind;
@@ -35,10 +22,6 @@ using LinearUnit = Alrinor.Sprout.Math.Units.LinearUnit;
 using AccuracyKind = Alrinor.Sprout.Dom.AccuracyKind;
 using CustomizedProjectionKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind;
 using ResidualDistributionKind = Alrinor.Sprout.Dom.CoordinateSystems.ResidualDistributionKind;
-using Geometry.Primitives2D;
-using Alrinor.Sprout.Dom.Extended.GroundModel;
-using Alrinor.Sprout.Dom.Extended.Observations;
-using Alrinor.Sprout.Workspace.Domain;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -6,7 +6,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Extensions.Trace;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;

@@ -5,7 +5,6 @@ using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Geospatial.CoordinateSystems;
 using Ellipsoid = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

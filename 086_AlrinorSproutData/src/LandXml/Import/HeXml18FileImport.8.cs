@@ -3,7 +3,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
-using Alrinor.Sprout.Dom.Meta;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Persistence.Contracts;

@@ -6,15 +6,12 @@ using System.Globalization;
 using System.Xml.Linq;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using CLRMathExtensions = Alrinor.Sprout.Math.Extensions;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Data.LandXml.HeXml.V18.Rinex;
 using PointSubClassType = Alrinor.Sprout.Data.LandXml.HeXml.V18.SubClassType;
 using PointClassType = Alrinor.Sprout.Data.LandXml.HeXml.V18.PointClassType;
 

@@ -1,26 +1,18 @@
 using System.Globalization;
 using System.Linq;
-using Alrinor.Sprout.Collections;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Applications;
-using Alrinor.Sprout.Dom.Feature;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Dom.Surface;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Observations;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geomatics.Infrastructure;
-using Alrinor.Sprout.Geomatics.Tps.Adjustments;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace;
 using NLog;
-using Alrinor.Sprout.Dom.Applications.Cogo;
-using Alrinor.Sprout.Math.ConfidenceDomains;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

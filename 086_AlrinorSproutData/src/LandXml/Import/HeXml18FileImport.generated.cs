@@ -4,7 +4,6 @@ using System.Linq;
 using AutoMapper;
 using Alrinor.Sprout.Data.LandXml.HeXml.V18;
 using Alrinor.Sprout.Data.LandXml.V12;
-using Alrinor.Sprout.Data.LandXml.V12.CoordinateGeometry;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Alrinor.Sprout.Data.LandXml.AeccXml.Import.Utilities;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
@@ -8,7 +7,6 @@ using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.PCL.Spatial;
 using Alrinor.Sprout.Utility.Comparer;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -8,19 +8,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Data.LandXml.HeXml.V19;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Features;
-    using Alrinor.Sprout.Dom.Persistence.LandXml;
-    using Alrinor.Sprout.Dom.Persistence.Shiraz;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Geometry.Shapes;
-    using Alrinor.Sprout.Math.Drawing;
-    using Alrinor.Sprout.Math.Geodesy;
-    using Alrinor.Sprout.Math.Geodesy.Velocity;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Features.V12;
-    using Alrinor.Sprout.Model.LandXml.HeXml.V19;
-    using Alrinor.Sprout.Model.LandXml.V12;
     using Alrinor.Sprout.Workspace;
     using Chain = Alrinor.Sprout.Data.LandXml.V12.Chain;
 

@@ -10,7 +10,7 @@ using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    internal sealed class HeXml19FileImport : LandXml12FileImport
+    internal sealed partial class HeXml19FileImport : LandXml12FileImport
     {
         private static void ProcessCodeAttribute(ICodeAttribute codeAttribute, CodeAttributesTypeInteger codeAttributeTypeInteger)
         {

@@ -6,7 +6,6 @@ using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
-using Alrinor.Sprout.Dom.Level.Equipment.Collimation;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;

@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Shapes2D;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 

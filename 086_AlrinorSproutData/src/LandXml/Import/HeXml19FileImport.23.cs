@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Alrinor.Sprout.Data.Import;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cogo.Applications;
@@ -10,7 +9,6 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Utility.Model;
 
 using Math = System.Math;
 

@@ -5,7 +5,6 @@ using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Extensions;
 using NLog;
 using HexagonCoordinateSystem = Alrinor.Sprout.Data.LandXml.HeXml.V19.CoordinateSystem;
 using ISproutCoordinateSystem = Alrinor.Sprout.Dom.ICoordinateReferenceSystem;

@@ -4,15 +4,13 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Math.Geospatial;
-using Alrinor.Sprout.Math.Geospatial.Projection.Ellipsoids;
 using Alrinor.Sprout.Math.Units;
 using System;
 using System.Collections.Generic;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-  internal sealed class HeXml19FileImport : LandXml12FileImport
+  internal sealed partial class HeXml19FileImport : LandXml12FileImport
   {
     /// <summary>
     /// Returns the stakeout parameters.

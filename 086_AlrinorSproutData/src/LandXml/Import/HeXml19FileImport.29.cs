@@ -8,23 +8,13 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Dom.Extended.Images;
-using Alrinor.Sprout.Dom.Mappers;
-using Alrinor.Sprout.Dom.Measurements;
-using Alrinor.Sprout.Dom.Scales;
 using Alrinor.Sprout.Dom.Stakeout;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Dom.Stakeout.Hexagon;
-using Alrinor.Sprout.Dom.Stakeout.Mappings;
-using Alrinor.Sprout.Dom.Survey.Station;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Measurements;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geometry;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Math.Units.Angle;
 using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -3,9 +3,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using System;
     using System.Globalization;
     using System.Linq;
-    using Alrinor.Sprout.Data.LandXml.HeXml.Extended;
     using Alrinor.Sprout.Data.LandXml.HeXml.V19;
-    using Alrinor.Sprout.Data.LandXml.HeXml.V19.Extended;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;

@@ -8,7 +8,6 @@ using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geomatics.Tps;
-using Alrinor.Sprout.Math.Geometry;
 using Alrinor.Sprout.Math.Units;
 using NLog;
 using Alrinor.Sprout.Persistence.Contracts;
@@ -24,7 +23,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     internal sealed partial class HeXml19FileImport : LandXml12FileImport
     {
         // TPS dictionaries
-        Dictionary<ISetup, List<IMeasurement>> groupedMeasurements;
 
         #region Traverse Conversion Methods
 

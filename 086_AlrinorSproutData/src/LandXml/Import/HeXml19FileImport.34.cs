@@ -500,10 +500,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 		{
 			return((HexagonLandXMLPlanFeatureLineCode) a).style;
 		}
+#if OTHER_VERSION // another version of GetPlanFeatureLineCode; the fuller one is built from HeXml19FileImport.Lambdas.cs
 		static object GetPlanFeatureLineCode(object a)
 		{
 			return((HexagonLandXMLPlanFeatureLineCode) a).code;
 		}
+#endif
 		static object GetPlanFeatureLineCodeDesc(object a)
 		{
 			return((HexagonLandXMLPlanFeatureLineCode) a).codeDesc;

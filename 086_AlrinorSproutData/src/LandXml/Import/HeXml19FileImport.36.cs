@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
   using System;
+  using JetBrains.Annotations;
   using System.Collections.Generic;
   using System.Linq;
   using System.IO;
@@ -12,23 +13,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
   using Alrinor.Sprout.Dom.Features;
   using Alrinor.Sprout.Dom.Imaging;
   using Alrinor.Sprout.Dom.Level;
-  using Alrinor.Sprout.Dom.Observations;
-  using Alrinor.Sprout.Dom.Observations.Raw;
   using Alrinor.Sprout.Dom.Persistence;
-  using Alrinor.Sprout.Dom.Pointcloud;
-  using Alrinor.Sprout.Dom.Quality;
-  using Alrinor.Sprout.Dom.Survey.Helper;
   using Alrinor.Sprout.Extensions;
   using Alrinor.Sprout.Geometry.Contracts;
   using Alrinor.Sprout.Geometry.Shapes;
-  using Alrinor.Sprout.LandXml.Helper;
   using Alrinor.Sprout.Math;
   using Alrinor.Sprout.Persistence.Contracts;
   using Alrinor.Sprout.Utility;
-  using Alrinor.Sprout.Utility.Math;
   using Alrinor.Sprout.Data.LandXml.HeXml;
   using Alrinor.Sprout.Data.LandXml.HeXml.V19;
-  using Alrinor.Sprout.Data.LandXml.Helper;
   using System.Xml;
 
   internal sealed partial class HeXml19FileImport : LandXml12FileImport

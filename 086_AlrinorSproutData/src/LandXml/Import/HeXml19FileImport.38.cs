@@ -1,7 +1,5 @@
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    using Alrinor.Sprout.Data.LandXml.Import.LandXmlTunnelKeys;
-    using Alrinor.Sprout.Data.LandXml.Summary;
     using Alrinor.Sprout.Data.LandXml.V12;
     using System;
     using System.Collections.Generic;

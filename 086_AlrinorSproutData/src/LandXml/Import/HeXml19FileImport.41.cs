@@ -4,13 +4,7 @@ using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Geometry.Points;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geospatial.SurfacePolice;
-using Alrinor.Sprout.Math.Geospatial.SurfacePolice.CoordinateReference;
-using Alrinor.Sprout.Math.Geospatial.SurfacePolice.Frames;
-using Alrinor.Sprout.Math.Geospatial.SurfacePolice.Transformation;
-using Alrinor.Sprout.Math.Geospatial.SurfacePolice.Unit;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence;
 

@@ -4,7 +4,6 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Geomatics.Positioning.Technical;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Math;
 using NLog;

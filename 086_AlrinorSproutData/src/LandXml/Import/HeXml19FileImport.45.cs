@@ -2,16 +2,10 @@ using System.IO;
 
 using Alrinor.Sprout.Data.LandXml.Export;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Applications;
 using Alrinor.Sprout.Dom.Cogo;
-using Alrinor.Sprout.Dom.Job;
-using Alrinor.Sprout.Dom.Job.Control;
-using Alrinor.Sprout.Dom.Observations;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Geomatics.Utilities;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Utility.Dom.Job;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -13,15 +13,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Persistence.Contracts;
 
-    internal sealed class HeXml19FileImport : LandXml12FileImport
+    internal sealed partial class HeXml19FileImport : LandXml12FileImport
     {
-        private readonly Alrinor.Sprout.Data.LandXml.HeXml.V19.HexagonLandXML rawHexagonLandXml;
 
-        private DataContext dataContext;
 
-        private LevelSettings levelSettings;
 
-        private TPSSettings tpsSettings;
 
         /// <summary>
         /// Builds the one-step parameters from the height part and the position part. A null source

@@ -6,10 +6,8 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using AutoMapper;
     using Alrinor.Sprout.Data.LandXml.HeXml.V19;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.SingleData;
     using Alrinor.Sprout.Dom.Stakeout.Applications;
     using Alrinor.Sprout.Geometry;
-    using Alrinor.Sprout.Math.Algorithms;
     using Alrinor.Sprout.Math.Units;
     using ParseInfo = Common.ParseInfo<V19.HexagonLandXMLParsed>;
 

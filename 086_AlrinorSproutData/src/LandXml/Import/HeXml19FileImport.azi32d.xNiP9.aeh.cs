@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Data.LandXml.Conversions;
 using Alrinor.Sprout.Data.LandXml.HeXml.V19;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
@@ -13,7 +12,6 @@ using System.Linq;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
-using Alrinor.Sprout.Geomatics.TransformationTool;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

@@ -7,8 +7,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Validation;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Math.Units;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

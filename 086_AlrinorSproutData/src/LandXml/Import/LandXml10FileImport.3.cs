@@ -6,18 +6,13 @@ using System.Linq;
 using AutoMapper;
 
 using Alrinor.Sprout.Data.LandXml.Base;
-using Alrinor.Sprout.Data.LandXml.Extensions;
 using Alrinor.Sprout.Data.LandXml.V10;
-using Alrinor.Sprout.Data.LandXml.V10.Mappings;
 using Alrinor.Sprout.Dom.CoordinateSystems;
-using Alrinor.Sprout.Dom.CoordinateSystems.CoordinateComponents;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Extensions;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.CoordinateSystems;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Workspace;

@@ -4,8 +4,6 @@ using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Surveying;
-using Alrinor.Sprout.Extensions.Infrastructure;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math.Units;
 

@@ -8,29 +8,21 @@ namespace Alrinor.Sprout.Data.LandXml.Import
   using Alrinor.Sprout.Data.LandXml.V10;
   using Alrinor.Sprout.Dom;
   using Alrinor.Sprout.Model;
-  using Alrinor.Sprout.PointSource;
   using Alrinor.Sprout.Dom.Data;
   using Alrinor.Sprout.Dom.Persistence;
-  using Alrinor.Sprout.Dom.Persistence.AlrinorMobileOfficeXml;
   using Alrinor.Sprout.Persistence.Contracts;
   using Alrinor.Sprout.Workspace;
   using NLog;
   using Alrinor.Sprout.Geometry.Contracts;
   using Alrinor.Sprout.Math;
   using Alrinor.Sprout.Geomatics.Contracts;
-  using Alrinor.Sprout.Dom.Layouts;
-  using Alrinor.Sprout.LandXml.Contracts;
-  using Event;
-  using Alrinor.Sprout.Data.LandXml.V10.Extended;
   using AutoMapper;
   using Alrinor.Sprout.Dom.Extended;
-  using Alrinor.Sprout.Data.LandXml.Extended;
-  using Alrinor.Sprout.LandXml.Contracts.Events;
 
   /// <summary>
   ///   Implements an importer of Land XML format files.
   /// </summary>
-  internal sealed class LandXml10FileImport : LandXmlFileImport
+  internal sealed partial class LandXml10FileImport : LandXmlFileImport
   {
     #region Fields
 

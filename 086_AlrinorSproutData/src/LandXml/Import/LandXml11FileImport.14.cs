@@ -10,11 +10,9 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Pcl;
-using Alrinor.Sprout.Utility.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Math.Euclidean;
 using Alrinor.Sprout.Utility;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -8,7 +8,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Geomatics.Imaging;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Math.Units;
 using Feature = Alrinor.Sprout.Data.LandXml.V11.Feature;
 using GPSPosition = Alrinor.Sprout.Data.LandXml.V11.GPSPosition;

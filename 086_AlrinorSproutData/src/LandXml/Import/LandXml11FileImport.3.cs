@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Math.Angle;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility.Collections;

@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.Tin;
 using Alrinor.Sprout.Utility.Collections;
 using Feature = Alrinor.Sprout.Data.LandXml.V11.Feature;
 using Breakline = Alrinor.Sprout.Dom.Infrastructure.Breakline;

@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.V11;
-using Alrinor.Sprout.Data.LandXml.V11.BasicDataTypes;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Tps.Infrastructure;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using Units = Alrinor.Sprout.Math.Units.Units;
-using Alrinor.Sprout.Math.Units.Extensions;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

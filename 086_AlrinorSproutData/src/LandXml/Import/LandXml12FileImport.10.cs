@@ -1,31 +1,17 @@
 using Alrinor.Sprout.Dom;
 using System;
 using System.Collections.Generic;
-using Alrinor.Sprout.Dom.Cadastre;
 using Alrinor.Sprout.Dom.Cogo;
-using Alrinor.Sprout.Dom.Contracts;
-using Alrinor.Sprout.Dom.Graph;
-using Alrinor.Sprout.Dom.LandXml11;
-using Alrinor.Sprout.Dom.LandXml12;
-using Alrinor.Sprout.Dom.Measurement;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Dom.Tps;
-using Alrinor.Sprout.Dom.Xl.Construction;
-using Alrinor.Sprout.Dom.Xl.Construction.Editing;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geomatics.Contracts;
-using Alrinor.Sprout.Geomatics.Contracts.Facilities.Library;
-using Alrinor.Sprout.Geomatics.Contracts.Infrastructure;
-using Alrinor.Sprout.Geomatics.Contracts.Infrastructure.Stakeout;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Utility.DistributedObjectModelUtilities;
-using Alrinor.Sprout.Dom.LandXml14.V1_1;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

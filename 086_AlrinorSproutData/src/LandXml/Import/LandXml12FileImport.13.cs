@@ -3,18 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
-using Alrinor.Sprout.Data.LandXml.Extensions;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Math.Units.Angular;
-using Alrinor.Sprout.Math.Units.Direction;
-using Alrinor.Sprout.Math.Units.Extensions;
-using Alrinor.Sprout.Math.Units.Linear;
-using Alrinor.Sprout.Math.Units.Rotational;
-using Alrinor.Sprout.Persistence.Contracts.Import;
 using TPSTarget = Alrinor.Sprout.Dom.Tps.TPSTarget;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

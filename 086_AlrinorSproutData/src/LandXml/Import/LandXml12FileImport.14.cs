@@ -5,19 +5,13 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using Alrinor.Sprout.Data.LandXml.Base;
-using Alrinor.Sprout.Data.LandXml.Extensions;
 using Alrinor.Sprout.Data.LandXml.V12;
-using Alrinor.Sprout.Data.LandXml.V12.Extensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Data;
-using Alrinor.Sprout.Dom.Mathematics;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geomatics.Math.Geodetic;
 using Alrinor.Sprout.Geomatics.Tps;
-using Alrinor.Sprout.Math.Extensions;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Workspace;
@@ -226,7 +220,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         #endregion
 
+#if OTHER_VERSION // another version of RawLandXml; the one built is in LandXml12FileImport.cs
         public LandXML RawLandXml => apd;
+#endif
+
 
         public virtual void Import(DataContext context)
         {

@@ -19,7 +19,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Geometry.Shapes;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.Geospatial;
     using Alrinor.Sprout.Math.Units;
     using CommonSurveyMethodKind = Alrinor.Sprout.Dom.Tps.CommonSurveyMethodKind;
     using LinearQuantityExtensions = Alrinor.Sprout.Math.Units.Extensions;

@@ -122,10 +122,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ((IGNSSMeasurement)a).PositionKind = b;
         }
 
+#if OTHER_VERSION // another version of GetPointRole; the fuller one is built from LandXml12FileImport.19.cs
         private static PointRole GetPointRole(object a)
         {
             return ((ITechnicalPoint)a).PointRole;
         }
+#endif
 
         /// <summary>
         /// Used to decide whether a point's role counts as RTK-measured. The test is delegated to

@@ -1,7 +1,6 @@
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Extended.Tps.TPSReferenceFrame;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Geometry.Contracts;
@@ -200,7 +199,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// </summary>
         internal static bool AreEqual(DateTime a, DateTime b) => (a == b);
 
+#if OTHER_VERSION // another version of GetSetupTechnicalPoint; the fuller one is built from LandXml12FileImport.17.cs
         internal static object GetSetupTechnicalPoint(object a) => ((Setup) a).TechnicalPoint;
+#endif
+
 
         /// <summary>
         /// The horizontal distance is read without its Specified flag, even though
@@ -400,10 +402,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         internal static double GetBacksightTargetHeight(object a) => ((V12.Backsight) a).targetHeight;
 
+#if OTHER_VERSION // another version of SetSetupTechnicalPoint; the fuller one is built from LandXml12FileImport.17.cs
         internal static void SetSetupTechnicalPoint(object a, object b)
         {
             ((Setup) a).TechnicalPoint = (ITechnicalPoint) b;
         }
+#endif
 
         internal static double GetSetupInstrumentHeight(object a) => ((V12.InstrumentSetup) a).instrumentHeight;
 
@@ -438,7 +442,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         internal static object GetInstrumentSetupApplication(object a) => ((TPSInstrumentSetup) a).SetupApplication;
 
+#if OTHER_VERSION // another version of GetMeasurementDateTime; the fuller one is built from LandXml12FileImport.17.cs
         internal static DateTime GetMeasurementDateTime(object a) => ((IMeasurement) a).DateTime;
+#endif
+
 
         internal static object GetSetupEntityTechnicalPoint(object a) => ((SetupEntity) a).TechnicalPoint;
 
@@ -541,17 +548,22 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             ((Position) a).CRS = (ICoordinateReferenceSystem) b;
         }
 
+#if OTHER_VERSION // another version of SetPositionQuality; the fuller one is built from LandXml12FileImport.17.cs
         internal static void SetPositionQuality(object a, object b)
         {
             ((Position) a).Quality = (IQuality) b;
         }
+#endif
 
         internal static void SetDimension(object a, DimensionKind b)
         {
             ((Shape) a).Dimension = b;
         }
 
+#if OTHER_VERSION // another version of GetPositionCrs; the fuller one is built from LandXml12FileImport.17.cs
         internal static object GetPositionCrs(object a) => ((Position) a).CRS;
+#endif
+
 
         internal static object GetCgPointObjectId(object a) => ((V12.CgPoint) a).oID;
 

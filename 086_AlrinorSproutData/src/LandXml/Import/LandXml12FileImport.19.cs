@@ -491,10 +491,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             return CL7umHMCcBFJGi3dn7Ya(b) != null;
         }
 
+#if OTHER_VERSION // another version of GetBreaklines; the fuller one is built from LandXml12FileImport.20.cs
         private IEnumerable<Breakline> GetBreaklines(Breaklines b)
         {
             return b.Breakline;
         }
+#endif
 
         private bool HasOtherSourceItems(SourceData src)
         {

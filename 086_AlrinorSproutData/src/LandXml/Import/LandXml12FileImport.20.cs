@@ -1,10 +1,7 @@
 using Alrinor.Sprout.Data.LandXml.Base;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Applications;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Coordinates;
 using Alrinor.Sprout.Dom.Extensions;
-using Alrinor.Sprout.Dom.Geodesy;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Tps.Applications;
@@ -12,7 +9,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Extensions;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Utility.Collections;
 using System;

@@ -7,7 +7,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Units.Extensions;
 using Chain = Alrinor.Sprout.Data.LandXml.V12.Chain;
 using Curve = Alrinor.Sprout.Data.LandXml.V12.Curve;
 using Feature = Alrinor.Sprout.Data.LandXml.V12.Feature;

@@ -6,7 +6,6 @@ using AutoMapper;
 using Alrinor.Sprout.Data.LandXml.Base;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Extended.Base;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
@@ -17,7 +16,6 @@ using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Workspace.Contracts;
 using NLog;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -8,7 +8,7 @@ using Alrinor.Sprout.Utility.Collections;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    internal class LandXml12FileImport : LandXmlFileImport
+    internal partial class LandXml12FileImport : LandXmlFileImport
     {
         private void CreateInfrastructure(DataContext context, int totalNumberOfAlignments,
             V12.Alignments landXmlAlignments)

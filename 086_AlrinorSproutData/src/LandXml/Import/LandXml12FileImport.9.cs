@@ -1,17 +1,10 @@
 using Alrinor.Sprout.Data.LandXml.V12;
-using Alrinor.Sprout.Dom.Coordinates;
-using Alrinor.Sprout.Dom.Extended.Data;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.Spatial.Contracts;
-using Alrinor.Sprout.Geometry.Spatial.Primitives;
-using Alrinor.Sprout.Math.Coordinates;
-using Alrinor.Sprout.Math.Geospatial.Contracts;
-using Alrinor.Sprout.Math.Geospatial.Primitives;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility.Collections;
 using System;

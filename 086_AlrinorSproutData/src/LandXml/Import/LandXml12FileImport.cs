@@ -10,9 +10,7 @@ using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Extensions;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.Transforms;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -3,14 +3,11 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading.Tasks;
 
-using Alrinor.Sprout.Data.Entities;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Infrastructure;
-using Alrinor.Sprout.Dom.Infrastructure.Quantity;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Infrastructure.Survey;
 using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts;

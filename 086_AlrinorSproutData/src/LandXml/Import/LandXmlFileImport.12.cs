@@ -4,7 +4,7 @@ using System.Xml;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    internal class LandXmlFileImport : LandXmlFile
+    internal partial class LandXmlFileImport : LandXmlFile
     {
         /// <summary>
         /// Determines if the unit attribute is specified in the file.

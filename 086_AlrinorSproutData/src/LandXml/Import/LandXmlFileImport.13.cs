@@ -7,7 +7,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Surveying;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
@@ -18,7 +17,6 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Workspace.Properties;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.Tps.Serialization;
 using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Data.LandXml.Base;
-using Alrinor.Sprout.Data.LandXml.Extensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
@@ -11,11 +10,7 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Infrastructure;
-using Alrinor.Sprout.Math.Geospatial;
 using Alrinor.Sprout.Media;
-using Alrinor.Sprout.Model.Spatial;
-using Alrinor.Sprout.Model.Spatial.Consuming;
-using Alrinor.Sprout.Model.Spatial.Road;
 using Alrinor.Sprout.Utility.Collections;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

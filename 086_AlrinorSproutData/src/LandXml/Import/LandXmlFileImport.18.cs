@@ -9,21 +9,15 @@ using Alrinor.Sprout.Data.LandXml.Properties;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.PVT;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.Math;
-using Alrinor.Sprout.Geometry.Math.Raster;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Geomatics.Infrastructure;
-using Alrinor.Sprout.Math.Angle;
-using Alrinor.Sprout.Math.Curve.ClothoidSpiral;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Utility.Comparer;
-using Alrinor.Sprout.Utility.Identifier;
 using Alrinor.Sprout.Data.LandXml.Export;
 
 namespace Alrinor.Sprout.Data.LandXml.Import

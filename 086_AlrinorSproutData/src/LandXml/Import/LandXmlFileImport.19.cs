@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Extensions.Geometry;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
@@ -10,15 +9,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Extended;
     using Alrinor.Sprout.Dom.Extended.Level;
-    using Alrinor.Sprout.Dom.Geomatics.Level;
-    using Alrinor.Sprout.Dom.Geomatics.Level.DoubleRunLevling;
-    using Alrinor.Sprout.Dom.Geomatics.Level.RoundsLevelling;
     using Alrinor.Sprout.Dom.Infrastructure;
     using Alrinor.Sprout.Dom.Infrastructure.Road;
     using Alrinor.Sprout.Dom.Level;
     using Alrinor.Sprout.Dom.Level.Applications;
-    using Alrinor.Sprout.Dom.Level.DistanceObservations;
-    using Alrinor.Sprout.Dom.Raster;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Utility;
@@ -41,10 +35,12 @@ namespace Alrinor.Sprout.Data.LandXml.Import
             get { return this.bsp; }
         }
 
+#if OTHER_VERSION // another version of LevelLineApplications; the one built is in LandXmlFileImport.9.cs
         protected Dictionary<string, LevelLineApplication> LevelLineApplications
         {
             get { return this.bsq; }
         }
+#endif
 
         protected Dictionary<string, ILevelSetoutResult> LevelSetoutResults
         {

@@ -10,7 +10,6 @@ using Alrinor.Sprout.Workspace.Properties;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using static Alrinor.Sprout.Math.Units.Extensions;
 
     namespace Alrinor.Sprout.Data.LandXml.Import
   {

@@ -129,7 +129,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         protected Dictionary<string, TPSInstrumentDetail> TPSInstrumentDetails => this.bst;
 
+#if OTHER_VERSION // another version of TPSInstrumentSetups; the one built is in LandXmlFileImport.9.cs
         protected Dictionary<string, TPSInstrumentSetup> TPSInstrumentSetups => this.bsu;
+#endif
+
 
         protected List<TPSTraverseApplication> TPSTraverseApplications => this.bsv;
 

@@ -15,7 +15,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Utility.Collections;
-using Alrinor.Sprout.Geomatics.Infrastructure.Road;
 
 namespace Alrinor.Sprout.Data.LandXml.Import {
     internal partial class LandXmlFileImport : LandXmlFile {

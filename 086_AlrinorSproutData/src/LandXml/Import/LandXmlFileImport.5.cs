@@ -33,11 +33,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using Math.Units;
 
     using Model;
-    using Model.Enums;
 
     using Utility.Collections;
     using Utility.Comparer;
-    using Utility.Exceptions;
 
     /// <summary>
     /// The <see cref="LandXmlFileImport"/> implements a reader to import LandXML
@@ -131,7 +129,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// <summary>
         ///   The area unit given in the LandXML input file.
         /// </summary>
-        private AreaUnit areaUnit;
 
         /// <summary>
         /// The averaged TPS free stations data (in TPS terms as an imported
@@ -176,7 +173,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// <summary>
         ///   The direction unit given in the LandXML input file.
         /// </summary>
-        private AngularUnit directionUnit;
 
         /// <summary>
         ///   Indicates if the direction attribute is specified at the DMS element <c>DirectionUnit</c>.
@@ -222,7 +218,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         /// <summary>
         ///   The height unit given in the LandXML input file.
         /// </summary>
-        private LinearUnit heightUnit;
 
         /// <summary>
         ///   The image file names in the LandXML input file.
@@ -668,6 +663,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 
         /// <summary> the source file crs </summary>
+#if OTHER_VERSION // another version of CRS; the one built is in LandXmlFileImport.9.cs
         protected CoordinateReferenceSystem CRS
         {
             get
@@ -677,6 +673,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return this.crs;
             }
         }
+#endif
 
         /// <summary> defines linear unit for diameter </summary>
         protected LinearUnit DiameterUnit
@@ -755,6 +752,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 
         /// <summary> All GNSS baselines </summary>
+#if OTHER_VERSION // another version of GNSSBaselines; the one built is in LandXmlFileImport.9.cs
         protected ChunkedCollection<IGNSSBaseline> GNSSBaselines
         {
             get
@@ -762,6 +760,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return this.gnssBaselines;
             }
         }
+#endif
 
         /// <summary> The found GNSS instrument setup entities </summary>
         protected Dictionary<string, GNSSInstrumentSetupEntity> GNSSInstrumentSetupEntities
@@ -809,6 +808,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         }
 
         /// <summary> All Images </summary>
+#if OTHER_VERSION // another version of Images; the one built is in LandXmlFileImport.9.cs
         protected Dictionary<string, Image> Images
         {
             get
@@ -816,6 +816,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
                 return this.images;
             }
         }
+#endif
 
         /// <summary> All interior orientations </summary>
         protected Dictionary<string, InteriorOrientation> InteriorOrientations

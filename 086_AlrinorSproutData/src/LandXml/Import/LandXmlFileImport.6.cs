@@ -187,6 +187,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
       }
     }
 
+#if OTHER_VERSION // another version of LinearUnit; the one built is in LandXmlFileImport.9.cs
     /// <summary>
     /// Gets and sets the LinearUnit property.
     /// </summary>
@@ -199,7 +200,9 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         this.brm = value;
       }
     }
+#endif
 
+#if OTHER_VERSION // another version of Measurements; the one built is in LandXmlFileImport.9.cs
     /// <summary>
     /// Gets the Measurements property.
     /// </summary>
@@ -209,6 +212,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         return this.brn;
       }
     }
+#endif
 
     /// <summary>
     /// Gets the ModifiedExistingEntities property.
@@ -313,6 +317,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
       }
     }
 
+#if OTHER_VERSION // another version of TechnicalPoints; the one built is in LandXmlFileImport.9.cs
     /// <summary>
     /// Gets the TechnicalPoints property.
     /// </summary>
@@ -322,6 +327,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import {
         return this.brx;
       }
     }
+#endif
 
     /// <summary>
     /// Gets and sets the TemperatureUnit property.

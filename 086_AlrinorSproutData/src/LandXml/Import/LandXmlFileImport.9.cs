@@ -18,17 +18,21 @@ using Alrinor.Sprout.Utility.Collections;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {
-    internal class LandXmlFileImport : LandXmlFile
+    internal partial class LandXmlFileImport : LandXmlFile
     {
         /// <summary>
         /// Keyed by point id; GetOrCreateAbstractPoint returns the same instance for repeated ids
         /// within one import.
         /// </summary>
+#if OTHER_VERSION // another version of abstractPoints and virtualTechnicalPoints; the ones built are in LandXmlFileImport.5.cs
         private readonly Dictionary<string, AbstractPoint> abstractPoints = new Dictionary<string, AbstractPoint>();
         private readonly Dictionary<string, VirtualTechnicalPoint>
             virtualTechnicalPoints = new Dictionary<string, VirtualTechnicalPoint>();
+#endif
 
+#if OTHER_VERSION // another version of AngularUnit; the one built is in LandXmlFileImport.5.cs
         protected AngularUnit AngularUnit { get; set; }
+#endif
 
         protected CoordinateReferenceSystem CRS { get { return Project.Land.Horizontal.CoordinateReferenceSystem; } }
 

@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Data.LandXml.Import
     using System.Collections.Generic;
     using Geometry.Contracts;
     using Geometry.Shapes;
-    using Math.Geospatial.ReferenceSystems;
     using Math.Units;
     using V12;
 

@@ -128,17 +128,11 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private static HeXmlVersion heXmlVersion;
         private static bool isHeXmlFile;
 
-        private readonly Dictionary<string, AbstractPoint> abstractPoints;
-        private readonly Dictionary<string, VirtualTechnicalPoint> virtualTechnicalPoints;
 
+#if OTHER_VERSION // another version of existingTransformationSets; the one built is in LandXmlFileImport.5.cs
         private readonly IList<ITransformationSet> existingTransformationSets;
-        private readonly Dictionary<string, CscsModel> cscsModels;
-        private readonly Dictionary<string, Ellipsoid> ellipsoids;
-        private readonly Dictionary<string, GeoidModel> geoidModels;
-        private readonly Dictionary<string, Projection> projections;
-        private readonly Dictionary<string, Transformation> transformations;
+#endif
         private TransformationSet transformationSet;
-        private readonly Dictionary<string, TransformationSet> transformationSets;
         private readonly CoordinateReferenceSystem coordinateReferenceSystem;
 
         private AngularUnit angleUnit;
@@ -164,21 +158,15 @@ namespace Alrinor.Sprout.Data.LandXml.Import
         private string fileName;
 
         private readonly Dictionary<string, TechnicalPoint> baseTechnicalPoints;
-        private readonly Dictionary<string, ChipWindow> chipWindows;
-        private readonly Dictionary<string, CogoApplication> cogoApplications;
-        private readonly Dictionary<string, StakeoutApplication> stakeoutApplications;
 
-        private readonly ChunkedCollection<IGNSSBaseline> gnssBaselines;
-        private readonly Dictionary<string, GNSSInstrumentSetupEntity> gnssInstrumentSetupEntities;
-        private readonly Dictionary<string, GNSSInstrumentSetup> gnssInstrumentSetups;
         private readonly ChunkedCollection<IMeasurement> measurements;
 
         private readonly EntitySet<Entity> modifiedExistingEntities;
         private ProjectSettings projectSettings;
 
+#if OTHER_VERSION // another version of existingCrossSectionTemplates; the one built is in LandXmlFileImport.5.cs
         private readonly IList<ICrossSectionTemplate> existingCrossSectionTemplates;
-        private readonly HashSet<string> predefinedRoadElementNames;
-        private readonly HashSet<string> predefinedRoadNames;
+#endif
         private readonly List<AlignmentGroup> alignmentGroups;
         private readonly IDictionary<string, IList<Alignment>> pathAlignmentsToImport;
         private readonly Dictionary<IAlignment, IFacilityPart> importedPathPositionalAlignmentToPositionalFacilityPartMap;
@@ -190,18 +178,10 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         private readonly Dictionary<IAlignment, IFacilityPart> importedAlignmentToFacilityPartMap;
 
-        private readonly Dictionary<string, LevelInstrumentDetail> levelInstrumentDetails;
-        private readonly Dictionary<string, ILevelInstrumentInfo> levelInstruments;
 
-        private readonly Dictionary<string, LevelLineApplication> levelLineApplications;
-        private readonly Dictionary<string, ILevelSetoutResult> levelSetoutResults;
-        private readonly DistinctValueCollection<string, TPSReflector> tpsReflectors;
-        private readonly Dictionary<string, TPSTarget> tpsTargets;
 
         private TPSSettings tpsSettings;
         private readonly Dictionary<string, TPSCorrection> tpsStationCorrections;
-        private readonly Dictionary<string, TPSInstrumentDetail> tpsInstrumentDetails;
-        private readonly Dictionary<string, TPSInstrumentSetup> tpsInstrumentSetups;
         private readonly List<TPSTraverseApplication> traverseApplications;
 
         private readonly Dictionary<string, TechnicalPoint> technicalPointsToImport;
@@ -209,10 +189,7 @@ namespace Alrinor.Sprout.Data.LandXml.Import
 
         private CodeLookupTable codeLookupTable;
         private CodeTableBuilder codeTableBuilder;
-        private readonly List<FreeCode> freeCodes;
 
-        private readonly Dictionary<string, CameraCalibration> cameraCalibrations;
-        private readonly Dictionary<string, InteriorOrientation> interiorOrientations;
         private readonly Dictionary<string, Image> cameraImages;
         private readonly ConcurrentDictionary<string, string> imagePaths;
         private readonly HashSet<string> importedFeatureIds;

@@ -10,14 +10,11 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Media;
-using Alrinor.Sprout.Media.Contracts.Images;
 using Alrinor.Sprout.Data.LandXml.V12;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Geometry.Implementations;
 using GeodeticDatumKind = Alrinor.Sprout.Dom.GeodeticDatumKind;
 using HeightKindType = Alrinor.Sprout.Data.LandXml.HeXml.V12.HeightKindType;
-using Alrinor.Sprout.Math.Geospatial;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

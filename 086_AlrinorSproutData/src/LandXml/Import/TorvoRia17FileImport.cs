@@ -2,18 +2,12 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Media;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Geospatial;
-using Alrinor.Sprout.Math.Geometry;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Data.LandXml.Extensions;
-using Alrinor.Sprout.Data.LandXml.TorvoRia.V12;
-using Alrinor.Sprout.Data.LandXml.TorvoRia.V17;
 
 namespace Alrinor.Sprout.Data.LandXml.Import
 {

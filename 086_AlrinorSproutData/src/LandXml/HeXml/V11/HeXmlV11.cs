@@ -270,16 +270,9 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
   }
   
   /// <remarks/>
-  [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
-  [System.SerializableAttribute()]
-  [System.ComponentModel.DesignerCategoryAttribute("code")]
-  [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.1")]
-  [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.1", IsNullable=false)]
   public partial class HexagonLandXMLCoordinateSystemDatumTransformation {
     
     private Helmert3DTransformationType helmert3DTransformationField;
-    
-    private string nameField;
     
     public HexagonLandXMLCoordinateSystemDatumTransformation() {
       this.helmert3DTransformationField = new Helmert3DTransformationType();
@@ -294,30 +287,12 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
         this.helmert3DTransformationField = value;
       }
     }
-    
-    /// <remarks/>
-    [System.Xml.Serialization.XmlAttributeAttribute()]
-    public string name {
-      get {
-        return this.nameField;
-      }
-      set {
-        this.nameField = value;
-      }
-    }
   }
   
   /// <remarks/>
-  [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.450")]
-  [System.SerializableAttribute()]
-  [System.ComponentModel.DesignerCategoryAttribute("code")]
-  [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.hexagon.com/schema/HeXML-1.1")]
-  [System.Xml.Serialization.XmlRootAttribute(Namespace="http://xml.hexagon.com/schema/HeXML-1.1", IsNullable=false)]
   public partial class HexagonLandXMLCoordinateSystemProjection {
     
     private object itemField;
-    
-    private string nameField;
     
     /// <remarks/>
     [System.Xml.Serialization.XmlElementAttribute("Cassini-SoldnerProjection", typeof(HexagonLandXMLCoordinateSystemProjectionCassiniSoldnerProjection))]
@@ -337,17 +312,6 @@ namespace Alrinor.Sprout.Data.LandXml.HeXml.V11 {
       }
       set {
         this.itemField = value;
-      }
-    }
-    
-    /// <remarks/>
-    [System.Xml.Serialization.XmlAttributeAttribute()]
-    public string name {
-      get {
-        return this.nameField;
-      }
-      set {
-        this.nameField = value;
       }
     }
   }

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.ComponentModel;
 using Alrinor.Sprout.Data.LandXml.V12;
-using Alrinor.Sprout.Data.LandXml.V14;
 
 namespace Alrinor.Sprout.Data.LandXml.HeXml.V19 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2102.0")]

@@ -1,6 +1,3 @@
-using Alrinor.Sprout.Model.CoordinateGeometry;
-using Alrinor.Sprout.Model.Geometry;
-using Alrinor.Sprout.Model.Geomatics;
 using System;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;
