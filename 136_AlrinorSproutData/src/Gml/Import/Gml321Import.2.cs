@@ -245,7 +245,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                                 continue;
                             }
 
-                            points.Add(new Point3(x, y, z, DimensionKind.XYZ));
+                            points.Add(new Point3(x, y, z, DimensionKind.Xyz));
 
                             break;
                         }
@@ -267,7 +267,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                                 continue;
                             }
 
-                            points.Add(new Point3(x, y, z, DimensionKind.XYZ));
+                            points.Add(new Point3(x, y, z, DimensionKind.Xyz));
 
                             break;
                         }
@@ -370,7 +370,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                                 continue;
                             }
 
-                            points.Add(new Point3(x, y, z, DimensionKind.XYZ));
+                            points.Add(new Point3(x, y, z, DimensionKind.Xyz));
 
                             break;
                         }
@@ -389,7 +389,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                                 continue;
                             }
 
-                            points.Add(new Point3(x, y, z, DimensionKind.XYZ));
+                            points.Add(new Point3(x, y, z, DimensionKind.Xyz));
 
                             break;
                         }

@@ -7,9 +7,14 @@ using Alrinor.Sprout.Data.Gml.V330;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Geospatial;
 using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Geometry.Meshes;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
+using ArcByCenterPoint = Alrinor.Sprout.Geometry.Shapes.ArcByCenterPoint;
+using AbstractCurveSegment = Alrinor.Sprout.Geometry.Shapes.AbstractCurveSegment;
+using ArcByCenter = Alrinor.Sprout.Data.Gml.V321.ArcByCenter;
 using ArcByCenterPointType = Alrinor.Sprout.Data.Gml.V321.ArcByCenterPointType;
+using ArcStringBaseType = Alrinor.Sprout.Data.Gml.V321.ArcStringBaseType;
 using AbstractRingType = Alrinor.Sprout.Data.Gml.V321.AbstractRingType;
 using DirectPositionListType = Alrinor.Sprout.Data.Gml.V321.DirectPositionListType;
 using DirectPositionType = Alrinor.Sprout.Data.Gml.V321.DirectPositionType;
@@ -17,6 +22,7 @@ using LinearRingType = Alrinor.Sprout.Data.Gml.V321.LinearRingType;
 using PointPropertyType = Alrinor.Sprout.Data.Gml.V321.PointPropertyType;
 using PointType = Alrinor.Sprout.Data.Gml.V321.PointType;
 using Point3 = Alrinor.Sprout.Geometry.Shapes.Point3;
+using Quaternion = Alrinor.Sprout.Math.Quaternion;
 using Clothoid = Alrinor.Sprout.Geometry.Shapes.Clothoid;
 using RectangleType = Alrinor.Sprout.Data.Gml.V321.RectangleType;
 using RingType = Alrinor.Sprout.Data.Gml.V321.RingType;
@@ -61,7 +67,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 
             // The curve starts with the unit rotation. Placement comes from the position and
             // direction taken from the affine placement, and shape comes from A0, R0 and L.
-            return new Clothoid(Vector3D.UnitZ, position, direction, A0, R0, L, DimensionKind.XYZ);
+            return new Clothoid(Quaternion.Unit, position, direction, A0, R0, L, DimensionKind.Dimension3D);
         }
 
         internal ICurve CreateCurve(
@@ -122,7 +128,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         // x second, the same as the pos branch and CreatePoint. Keep this order
                         // consistent across all branches, or rings would mix swapped and unswapped
                         // axes.
-                        points.Add(new Point3(y, x, z, DimensionKind.XYZ));
+                        points.Add(new Point3(y, x, z, DimensionKind.Dimension3D));
                         break;
 
                     case ItemsChoiceType6.pos:
@@ -136,7 +142,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         {
                             continue;
                         }
-                        points.Add(new Point3(y, x, z, DimensionKind.XYZ));
+                        points.Add(new Point3(y, x, z, DimensionKind.Dimension3D));
                         break;
 
                     case ItemsChoiceType6.posList:
@@ -280,7 +286,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         converter,
                         out var px,
                         out var py,
-                        out var pz) ? new Point3(y: py, x: px, z: pz, dimension: DimensionKind.XYZ) : null;
+                        out var pz) ? new Point3(y: py, x: px, z: pz, dimensionKind: DimensionKind.Dimension3D) : null;
 
                 case ItemChoiceType1.pos:
                     if (!(arcByCenterPointType.Item is DirectPositionType positionType) ||
@@ -294,7 +300,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         return null;
                     }
 
-                    return new Point3(py, px, pz, DimensionKind.XYZ);
+                    return new Point3(py, px, pz, DimensionKind.Dimension3D);
 
                 case ItemChoiceType1.posList:
                     if (!(arcByCenterPointType.Item is DirectPositionListType listType) ||

@@ -132,7 +132,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 return result;
             }
 
-            result *= ((Converter)converter).SourceLinearUnitScale;
+            result *= ((Converter)converter).DistanceConversion;
 
             return result;
         }
@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 return result;
             }
 
-            result *= ((Converter)converter).SourceLinearUnitScale;
+            result *= ((Converter)converter).DistanceConversion;
 
             if (double.IsNaN(result))
             {
