@@ -230,6 +230,19 @@ namespace Alrinor.Sprout.Utility
         }
 
         /// <summary>
+        /// Reads the fields that cloning an object of the type copies, so that its first clone finds them cached.
+        /// </summary>
+        public void Prepare(Type type)
+        {
+            if (type == null)
+            {
+                throw new ArgumentNullException(nameof(type));
+            }
+
+            GetFields(type);
+        }
+
+        /// <summary>
         /// A new instance made by the type's parameterless constructor, public or not, or an
         /// uninitialized one when it has none.
         /// </summary>

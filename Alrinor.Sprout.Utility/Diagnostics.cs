@@ -47,7 +47,16 @@ namespace Alrinor.Sprout.Utility
             }
             finally
             {
-                logger?.Log(logLevel ?? LogLevel.Debug, "{0} took {1} ms", message, stopwatch.ElapsedMilliseconds);
+                // A message with a {0} placeholder is the whole text, taking the milliseconds;
+                // any other message names what was timed.
+                if (message != null && message.Contains("{0}"))
+                {
+                    logger?.Log(logLevel ?? LogLevel.Debug, message, stopwatch.ElapsedMilliseconds);
+                }
+                else
+                {
+                    logger?.Log(logLevel ?? LogLevel.Debug, "{0} took {1} ms", message, stopwatch.ElapsedMilliseconds);
+                }
             }
         }
     }

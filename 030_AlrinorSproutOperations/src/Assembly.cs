@@ -37,6 +37,9 @@ namespace Alrinor.Sprout.Operations
 			// added, so both services are available to anything resolved afterwards.
 			ServiceProvider.Current.RegisterExport<global::Alrinor.Sprout.Operations.Contracts.IOperationFactoryProvider>(new OperationFactoryProvider(), null);
 			((global::Alrinor.Sprout.Core.Modularity.IServiceLocator) global::Alrinor.Sprout.Core.Modularity.ServiceProvider.Current).RegisterExport<global::Alrinor.Sprout.Operations.Contracts.IOperationHistoryProvider>(new OperationHistoryProvider(), null);
+			// The active project's query cache drops the types that an operation, undo or redo changed, as the
+			// program's model event relay (part 127) does on its model-changing event.
+			Operation.Scheduler.OperationSucceeded += OnOperationSucceeded;
 			// Create, modify and delete providers are registered by which overload of Add is used:
 			// a factory of ctx alone for create and delete, of (modifiedType, ctx) for whole-type
 			// modify, and an expression plus (entityId, modifiedProperty, ctx) for single-property
@@ -157,14 +160,23 @@ namespace Alrinor.Sprout.Operations
 			OperationProviders.Add<Alrinor.Sprout.Dom.OperationAuditLogEntry>((ctx) => new DeleteOperationAuditLogEntryOperation(ctx));
 		}
 		/// <summary>
-		/// Only the operation providers are cleared; the two services exported in Initialize stay
-		/// registered with ServiceProvider.Current.
+		/// The operation providers are cleared and the query cache handler is detached; the two
+		/// services exported in Initialize stay registered with ServiceProvider.Current.
 		/// </summary>
 		public static void Uninitialize()
 		{
 			// After this, operation lookups have no providers until Initialize runs again, and
 			// calling Initialize then adds the whole set anew.
 			OperationProviders.Clear();
+			Operation.Scheduler.OperationSucceeded -= OnOperationSucceeded;
+		}
+
+		private static void OnOperationSucceeded(object sender, OperationSucceededEventArgs e)
+		{
+			if (Workspace.Project.ProjectPerspective.HasActiveProject && Workspace.Project.ProjectPerspective.ActiveProject.Catalog.Equals(e.OperationUnitProvider))
+			{
+				Workspace.Project.ProjectPerspective.ActiveProject.QueryCache.Clear(e.ChangedEntities);
+			}
 		}
 	}
 }

@@ -74,10 +74,10 @@ namespace Alrinor.Sprout.Operations.Gnss
             var queryCache = operation.QueryCache;
 
             // Точки
-            var points = queryCache.TechnicalPoints.Where(tp => tp.PointRole == PointRole.HorizontalControlRTKRover && tp.GNSSProcessingResult != null && !string.IsNullOrEmpty(tp.GNSSProcessingResult.Result));
+            var points = queryCache.TechnicalPoints.Where(tp => tp.PointRole == PointRole.GNSSMeasuredPP && tp.GNSSProcessingResult != null && !string.IsNullOrEmpty(tp.GNSSProcessingResult.Result));
 
             // Базовые станции
-            var setups = queryCache.GNSSInstrumentSetups.Where(s => s.TechnicalPoint != null && !s.TechnicalPoint.IsEntity() && s.TechnicalPoint.PointRole == PointRole.HorizontalControlRTKRover && !string.IsNullOrEmpty(s.TechnicalPoint.GNSSProcessingResult?.Result));
+            var setups = queryCache.GNSSInstrumentSetups.Where(s => s.TechnicalPoint != null && !s.TechnicalPoint.IsEntity() && s.TechnicalPoint.PointRole == PointRole.GNSSMeasuredPP && !string.IsNullOrEmpty(s.TechnicalPoint.GNSSProcessingResult?.Result));
 
             // Базовые линии
             var baselines = queryCache.GNSSBaselines.Where(bl => bl.GNSSProcessingResult != null && !string.IsNullOrEmpty(bl.GNSSProcessingResult.Result));
@@ -103,7 +103,7 @@ namespace Alrinor.Sprout.Operations.Gnss
 
                 // Удаляем цепочки в случае присутствия в их положениях пункта с идентификатором,
                 // соответствующим идентификатору результата обработки, проведенного на этих измерениях
-                foreach (var chain in queryCache.GNSSChains.Where(c => c.ChainKind != GNSSChainKind.RtkBaseline && c.ChainKind != GNSSChainKind.Transferred))
+                foreach (var chain in queryCache.GNSSChains.Where(c => c.ChainKind != GNSSChainKind.RTK && c.ChainKind != GNSSChainKind.Navigated))
                 {
                     // A chain is touched only if something was removed: emptied chains are
                     // deleted, trimmed ones are stored back.
@@ -135,7 +135,7 @@ namespace Alrinor.Sprout.Operations.Gnss
             else
             {
                 // Without a result every such chain goes whole, regardless of its positions.
-                chainsToDelete.AddRange(queryCache.GNSSChains.Where(c => c.ChainKind != GNSSChainKind.RtkBaseline && c.ChainKind != GNSSChainKind.Transferred));
+                chainsToDelete.AddRange(queryCache.GNSSChains.Where(c => c.ChainKind != GNSSChainKind.RTK && c.ChainKind != GNSSChainKind.Navigated));
             }
 
             // Для установок выполняем обратное преобразование и добавляем в группу операций
@@ -231,7 +231,7 @@ namespace Alrinor.Sprout.Operations.Gnss
         {
             // Preloads every type the clearing reads, so the cache queries in ClearResult are
             // served in one batch.
-            this.QueryCache.AppendBatchQueryTypes(typeof(TechnicalPoint), typeof(GNSSBaseline), typeof(GNSSInstrumentSetupEntity), typeof(GNSSChain), typeof(SoftwareModule), typeof(Setup));
+            this.QueryCache.AppendBatchQueryTypes(typeof(TechnicalPoint), typeof(GNSSBaseline), typeof(GNSSInstrumentSetupEntity), typeof(GNSSChain), typeof(Setup));
         }
     }
 }

@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Operations.Gnss {
         // when IsInside reports through existsLater that no later interval can match, leaving j in
         // place for the next measurement.
         for(; j < intervals.Count; j++) {
-          if(intervals[j].IsInside(m.StartOfOccupation, ref existsLater)) {
+          if(intervals[j].IsInside(m.StartOfOccupation, out existsLater)) {
             interval = intervals[j];
             break;
           }
@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Operations.Gnss {
           technicalPoint.DateTime = m.DateTime;
           technicalPoint.PointRole = m.EstablishPostProcessedPointRole();
           technicalPoint.Position = position;
-          technicalPoint.PointFlags = TechnicalPointFlags.Temporary;
+          technicalPoint.PointFlags = TechnicalPointFlags.ExtractedFromKinematicTrack;
           technicalPoint.DataSource = dataSource;
 
           // Instrument setup
@@ -133,9 +133,9 @@ namespace Alrinor.Sprout.Operations.Gnss {
           setup.TechnicalPoint = technicalPoint;
           setup.Interval = interval;
           setup.StartOfOccupation = m.StartOfOccupation;
-          setup.OccupationKind = OccupationKind.Remote;
-          setup.OccupationMode = OccupationMode.Point;
-          setup.PositionReferenceKind = PositionReferenceKind.Antenna;
+          setup.OccupationKind = OccupationKind.Moving;
+          setup.OccupationMode = OccupationMode.Manually;
+          setup.PositionReferenceKind = PositionReferenceKind.AntennaReferencePoint;
           setup.DataSource = dataSource;
 
           baseline = new GNSSBaseline(m);

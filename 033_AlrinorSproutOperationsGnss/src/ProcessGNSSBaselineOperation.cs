@@ -30,6 +30,11 @@ namespace Alrinor.Sprout.Operations.Gnss {
         [NonSerialized]
         private GNSSProcessingResult gnssProcessingResult;
 
+        public ProcessGNSSBaselineOperation(IGNSSSettings gnssSettings, Lazy<ITransformationSetProvider> transformationSetProvider) {
+            this.gnssSettings = gnssSettings;
+            this.transformationSetProvider = transformationSetProvider;
+        }
+
         public override string AuditLogEntryKind => "GNSSBaselineProcessing";
 
         public override OperationLiveUpdateFlags LiveUpdateFlags {
@@ -40,12 +45,7 @@ namespace Alrinor.Sprout.Operations.Gnss {
                     return OperationLiveUpdateFlags.None;
                 }
 
-                return OperationLiveUpdateFlags.Object
-                       | OperationLiveUpdateFlags.ObjectInActiveCatalog
-                       | OperationLiveUpdateFlags.ObjectSelection
-                       | OperationLiveUpdateFlags.LayerSuppressState
-                       | OperationLiveUpdateFlags.Workspace
-                       | OperationLiveUpdateFlags.KernelResults;
+                return OperationLiveUpdateFlags.UpdateAll;
             }
         }
 
@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Operations.Gnss {
                     this,
                     gnssProcessingResult,
                     (GNSSKernelResultGroup)results,
-                    StoreProcessingResultFilter.KernelResult | gnssSettings.StoreResultFilter);
+                    gnssSettings.StoreResultFilter);
             }
         }
 
@@ -131,14 +131,7 @@ namespace Alrinor.Sprout.Operations.Gnss {
             // These calibration types are queued for batch loading before the antenna lookup below
             // reads them.
             QueryCache.AppendBatchQueryTypes(new Type[] {
-                typeof(GNSSBaseAntennaCalibration),
-                typeof(GNSSBaseAntennaCalibrationValue),
-                typeof(GNSSBaseAntennaCalibrationProvider),
-                typeof(GNSSBaseAntennaFixOffset),
-                typeof(GNSSRoverAntennaCalibration),
-                typeof(GNSSRoverAntennaCalibrationValue),
-                typeof(GNSSRoverAntennaCalibrationProvider),
-                typeof(IETRFAntennaPositionData) });
+                typeof(GNSSAntenna) });
 
             Dictionary<IGNSSAntenna, List<IGNSSAntenna>> antennaParent = GNSSAntenna.CreateAntennaLookup(this.QueryCache.GNSSAntennas);
 
@@ -234,9 +227,9 @@ namespace Alrinor.Sprout.Operations.Gnss {
                     // Receive occupations get an extra setup built from the interval itself,
                     // carrying its antenna height and offset, besides any setups already stored
                     // for the interval.
-                    if (interval.OccupationKind == OccupationKind.S2GReceive) {
+                    if (interval.OccupationKind == OccupationKind.ReferenceObservation) {
                         s = new GNSSInstrumentSetup() {
-                            OccupationKind = OccupationKind.S2GReceive,
+                            OccupationKind = OccupationKind.ReferenceObservation,
                             Interval = interval,
 
                             AntennaCarrierOffset = interval.AntennaCarrierOffset,
@@ -258,7 +251,7 @@ namespace Alrinor.Sprout.Operations.Gnss {
             var usage = gnssSettings.ProcessingConfiguration.ProcessingSelection(s);
             // Setups marked for the split method are left out of baseline processing along with
             // unselected ones.
-            return usage != ProcessingTool.None && usage != ProcessingTool.GNSSSplitMethod;
+            return usage != ProcessingTool.Unknown && usage != ProcessingTool.SPP;
         }
     }
 }

@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Operations.Gnss
             });
 
             // Only baseline-role points are indexed, keyed by point id. Built only on first use.
-            var technicalPoints = new Lazy<Dictionary<String, ITechnicalPoint>>(() => queryCache.TechnicalPoints.Where(tp => tp.PointRole == PointRole.Baseline).ToDictionary(tp => (String)tp.PointId(), tp => (ITechnicalPoint)tp));
+            var technicalPoints = new Lazy<Dictionary<String, ITechnicalPoint>>(() => queryCache.TechnicalPoints.Where(tp => tp.PointRole == PointRole.GNSSMeasuredPP).ToDictionary(tp => (String)tp.PointId(), tp => (ITechnicalPoint)tp));
 
             var baselineInstrumentSetupsForSetup = new EntityDictionary<ISetup, EntityDictionary<IGNSSInstrumentSetup, GNSSBaseline>>();
             var setup2SetupTechnicalPoint = new EntityDictionary<ISetup, ITechnicalPoint>();
@@ -165,7 +165,7 @@ namespace Alrinor.Sprout.Operations.Gnss
                         // A baseline goes into the later group only when its target is an entity
                         // point and no other baseline starts from that point. Otherwise it goes
                         // into the early group.
-                        if (gnssPosition.TargetAbstractPoint() is Entity targetAbstractPoint && !referencePoints.Contains(targetAbstractPoint))
+                        if (gnssPosition.TargetAbstractPoint() is AbstractPoint targetAbstractPoint && !referencePoints.Contains(targetAbstractPoint))
                         {
                             gnssPositions2.Add(gnssPosition);
                         }
@@ -228,7 +228,7 @@ namespace Alrinor.Sprout.Operations.Gnss
                             // Averaging, adjustment, flags and PPP info come from an earlier
                             // computation and no longer match the new coordinates, so they are
                             // cleared.
-                            technicalPoint.AveragingUsage = AveragingUsage.None;
+                            technicalPoint.AveragingUsage = AveragingUsage.Automatically;
                             technicalPoint.AdjustedResult = null;
                             technicalPoint.PointFlags = 0;
                             technicalPoint.Info = null;
@@ -265,7 +265,7 @@ namespace Alrinor.Sprout.Operations.Gnss
                         // Baseline that is a different point, the point is attached through an
                         // embedded modify operation on the setup. In that case continue skips the
                         // direct Put below, because the embedded operation stores it.
-                        if (instrumentSetup != null && (instrumentSetup.TechnicalPoint == null || (instrumentSetup.TechnicalPoint.PointRole.IsLessThan(PointRole.Baseline) && !instrumentSetup.TechnicalPoint.IsIdentical(technicalPoint))))
+                        if (instrumentSetup != null && (instrumentSetup.TechnicalPoint == null || (instrumentSetup.TechnicalPoint.PointRole.IsLessThan(PointRole.GNSSMeasuredPP) && !instrumentSetup.TechnicalPoint.IsIdentical(technicalPoint))))
                         {
                             var previousInstrumentSetup = instrumentSetup.Clone();
                             instrumentSetup.TechnicalPoint = technicalPoint;
@@ -513,7 +513,7 @@ namespace Alrinor.Sprout.Operations.Gnss
                             {
                                 targetTechnicalPoint.DateTime = gnssPosition.DateTime;
                                 targetTechnicalPoint.PointRole = gnssPosition.EstablishPostProcessedPointRole();
-                                targetTechnicalPoint.AveragingUsage = AveragingUsage.None;
+                                targetTechnicalPoint.AveragingUsage = AveragingUsage.Automatically;
                                 targetTechnicalPoint.AdjustedResult = null;
                                 targetTechnicalPoint.PointFlags = 0;
                                 targetTechnicalPoint.Info = null;
@@ -602,7 +602,7 @@ namespace Alrinor.Sprout.Operations.Gnss
                                     // The target setup's point is replaced only when it has none,
                                     // has a role below CameraPose, or is RTK-measured. Higher-role
                                     // points such as adjusted ones are kept.
-                                    if (technicalPoint is null || technicalPoint.PointRole.IsLessThan(PointRole.CameraPose) || technicalPoint.IsGnssMeasuredRTK())
+                                    if (technicalPoint is null || technicalPoint.PointRole.IsLessThan(PointRole.GNSSMeasuredPP) || technicalPoint.IsGnssMeasuredRTK())
                                     {
                                         if (!targetSetup.TechnicalPoint.IsIdentical(targetTechnicalPoint))
                                         {

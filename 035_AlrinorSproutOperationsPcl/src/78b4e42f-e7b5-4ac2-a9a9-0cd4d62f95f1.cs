@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Operations.Pcl
 			}
 			// A digital surface model, or a surface bound to an image group, passes the Z axis as
 			// up direction to the vertex removal; any other surface passes null.
-			bool useUpDirection = surface.SurfaceKind == SurfaceKind.DigitalSurfaceModel || base.QueryCache.SurfaceToImageGroup[surface] != null;
+			bool useUpDirection = surface.SurfaceKind == SurfaceKind.MVS || base.QueryCache.SurfaceToImageGroup[surface] != null;
 			// The surface is put back into the unit only when at least one vertex was removed, so
 			// an empty or non-matching triangle list leaves the unit unchanged.
 			if (tinMesh.RemoveVertices(triangles, useUpDirection ? Vector3D.UnitZ : (Vector3D?)null) > 0)

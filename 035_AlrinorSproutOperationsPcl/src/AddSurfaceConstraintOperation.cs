@@ -73,7 +73,7 @@ namespace Alrinor.Sprout.Operations.Pcl
         }
         public override OperationLiveUpdateFlags LiveUpdateFlags
         {
-            get { return OperationLiveUpdateFlags.Graphical | OperationLiveUpdateFlags.ModelAnalytics | OperationLiveUpdateFlags.PersistentModel; }
+            get { return OperationLiveUpdateFlags.UpdateSurfaces; }
         }
         public override AuditLogEntry ToAuditLogEntry()
         {
@@ -136,18 +136,18 @@ namespace Alrinor.Sprout.Operations.Pcl
             this.breaklinesToAddIds = this.breaklinesToAdd.Select(l => l.Id()).ToList();
             this.surface.Breaklines.AddRange(this.breaklinesToAdd.Select(l => new Breakline(l)));
 
-            var featuresToAdd = surface.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.Exclusion).Select(b => b.Feature).Where(a => !a.IsTransient()).ToEntitySet<IFeature>();
+            var featuresToAdd = surface.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.Inner).Select(b => b.Feature).Where(a => !a.IsTransient()).ToEntitySet<IFeature>();
             this.exclusionAreasToAdd.RemoveRange<IFeature>(featuresToAdd);
             this.exclusionAreasToAddIds = this.exclusionAreasToAdd.Select(ea => ea.Id()).ToList();
-            surface.Boundaries.AddRange(this.exclusionAreasToAdd.Select(a => new Boundary(a, BoundaryKind.Exclusion)));
+            surface.Boundaries.AddRange(this.exclusionAreasToAdd.Select(a => new Boundary(a, BoundaryKind.Inner)));
 
-            // Exclusion and breakline-limit boundaries share one collection and are told apart
+            // Exclusion (inner) and limit (outer) boundaries share one collection and are told apart
             // only by BoundaryKind. A feature held as one kind is not filtered out of the other
             // list.
-            featuresToAdd = surface.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.BreaklineLimit).Select(b => b.Feature).Where(a => !a.IsTransient()).ToEntitySet<IFeature>();
+            featuresToAdd = surface.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.Outer).Select(b => b.Feature).Where(a => !a.IsTransient()).ToEntitySet<IFeature>();
             this.boundariesToAdd.RemoveRange<IFeature>(featuresToAdd);
             this.boundariesToAddIds = this.boundariesToAdd.Select(b => b.Id()).ToList();
-            surface.Boundaries.AddRange(this.boundariesToAdd.Select(a => new Boundary(a, BoundaryKind.BreaklineLimit)));
+            surface.Boundaries.AddRange(this.boundariesToAdd.Select(a => new Boundary(a, BoundaryKind.Outer)));
         }
     }
 }

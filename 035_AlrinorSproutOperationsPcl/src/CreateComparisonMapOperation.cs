@@ -6,6 +6,7 @@ namespace Alrinor.Sprout.Operations.Pcl
     using System.Linq;
     using System.Runtime.Serialization;
     using Alrinor.Sprout.Core.Modularity;
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Bim;
     using Alrinor.Sprout.Dom.Cache;
@@ -348,7 +349,7 @@ namespace Alrinor.Sprout.Operations.Pcl
             // Skipping the identity transform avoids cloning every shape when no change would
             // result.
             var doTransform = !ifcModelTransform.Equals(Matrix4D.Identity);
-            var mesh = new TinMesh(DimensionKind.ThreeD);
+            var mesh = new TinMesh(DimensionKind.XYZ);
 
             foreach (var ifcObject in ifcObjects)
             {
@@ -383,7 +384,7 @@ namespace Alrinor.Sprout.Operations.Pcl
         /// </summary>
         private static Mesh CreateMesh(IEnumerable<Solid> solids)
         {
-            var mesh = new TinMesh(DimensionKind.ThreeD);
+            var mesh = new TinMesh(DimensionKind.XYZ);
 
             foreach (var solid in solids)
             {
@@ -406,7 +407,7 @@ namespace Alrinor.Sprout.Operations.Pcl
         /// </summary>
         private static Mesh CreateMesh(OperationUnit operationUnit, IEnumerable<Area> areas, IEnumerable<Line> lines)
         {
-            var mesh = new TinMesh(DimensionKind.ThreeD);
+            var mesh = new TinMesh(DimensionKind.XYZ);
 
             foreach (var area in areas)
             {
@@ -474,7 +475,7 @@ namespace Alrinor.Sprout.Operations.Pcl
             {
                 foreach (var component in ifcModel.Components())
                 {
-                    component.TraverseDepth(IfcObject.Components.Geometry, (ifcObject, i) =>
+                    component.TraverseDepth(IfcObject.Components.IsDecomposedBy | IfcObject.Components.Contains, (ifcObject, i) =>
                     {
                         if (ifcObject.Shape != null)
                         {
@@ -551,13 +552,13 @@ namespace Alrinor.Sprout.Operations.Pcl
 
             ColorRamp colorRamp = null;
 
-            // Only a three-entry height ramp is rebuilt. Ramps with any other count are left as
+            // Only a three-entry cut/fill tolerance ramp is rebuilt. Ramps with any other count are left as
             // they are.
-            if ((this.comparisonMap.ColorRamps?.TryGetValue(ColorMode.Height, out colorRamp) ?? false) && colorRamp != null && colorRamp.Count == 3)
+            if ((this.comparisonMap.ColorRamps?.TryGetValue(ColorMode.CutFillMapTolerance, out colorRamp) ?? false) && colorRamp != null && colorRamp.Count == 3)
             {
                 ColorRamp newColorRamp;
 
-                if (this.comparisonMap.ColorDistributionKind != ColorDistributionKind.Uniform)
+                if (this.comparisonMap.ColorDistributionKind != ColorDistributionKind.Continuous)
                 {
                     // In non-uniform mode the middle and last entries sit one epsilon apart just
                     // below the cut tolerance, which gives a hard step in colour there. For
@@ -582,18 +583,18 @@ namespace Alrinor.Sprout.Operations.Pcl
                     };
                 }
 
-                this.comparisonMap.ColorRamps[ColorMode.Height] = newColorRamp;
+                this.comparisonMap.ColorRamps[ColorMode.CutFillMapTolerance] = newColorRamp;
             }
 
             if (this.comparisonMap.Shape is PointCloud pointCloud)
             {
                 // A point cloud shape shows a continuous ramp for uniform distribution and
                 // discrete ranges otherwise.
-                pointCloud.ColorSchema.ColorMode = this.comparisonMap.ColorDistributionKind == ColorDistributionKind.Uniform ? PointCloudColorMode.ColorRamp : PointCloudColorMode.Ranges;
+                pointCloud.ColorSchema.ColorMode = this.comparisonMap.ColorDistributionKind == ColorDistributionKind.Continuous ? PointCloudColorMode.Intensity : PointCloudColorMode.Snr;
                 if ((this.comparisonMap.ColorRamps?.TryGetValue(this.comparisonMap.ColorMode, out colorRamp) ?? false) && colorRamp != null)
                 {
                     // The ramp chosen here follows the map's current ColorMode, not necessarily
-                    // the height ramp rebuilt above.
+                    // the tolerance ramp rebuilt above.
                     pointCloud.ColorSchema.SnrColorRamp = colorRamp.Select(c => new PointCloudColorRampPosition { Position = c.Position, Color = c.Color }).ToList();
                 }
             }

@@ -146,10 +146,10 @@ namespace Alrinor.Sprout.Operations.Pcl
                 this.telemetryData = new OperationTelemetryData();
                 this.telemetryData.AddMetric(
                     "minorContourLineCount",
-                    this.surface.Contours.Count(x => x.ContourKind == ContourKind.Minor));
+                    this.surface.Contours.Count(x => x.ContourKind == ContourKind.MinorContour));
                 this.telemetryData.AddMetric(
                     "contourLineCount",
-                    this.surface.Contours.Count(x => x.ContourKind == ContourKind.Major));
+                    this.surface.Contours.Count(x => x.ContourKind == ContourKind.MajorContour));
 
                 this.telemetryData.AddMetric("minorContourInterval", this.surface.MinorContourInterval);
                 this.telemetryData.AddMetric("majorContourInterval", this.surface.MajorContourFrequency);
@@ -178,7 +178,7 @@ namespace Alrinor.Sprout.Operations.Pcl
         {
             if (contour.StylePicker == null)
             {
-                contour.StylePicker = new FeatureStylePicker(FeatureStyleSource.ByContourKind);
+                contour.StylePicker = new FeatureStylePicker(FeatureStyleSource.Layer);
             }
 
             // An existing style is kept, so earlier per-feature settings on this contour survive.
@@ -187,11 +187,11 @@ namespace Alrinor.Sprout.Operations.Pcl
                 return;
             }
 
-            if (contour.ContourKind == ContourKind.Major)
+            if (contour.ContourKind == ContourKind.MajorContour)
             {
                 contour.Style = new FeatureStyle(ProjectPerspective.ActiveProject.PredefinedLayers.MajorSurfaceContour.Style);
             }
-            else if (contour.ContourKind == ContourKind.Minor)
+            else if (contour.ContourKind == ContourKind.MinorContour)
             {
                 contour.Style = new FeatureStyle(ProjectPerspective.ActiveProject.PredefinedLayers.MinorSurfaceContour.Style);
             }
@@ -209,53 +209,53 @@ namespace Alrinor.Sprout.Operations.Pcl
             {
                 foreach (IContour contour in this.surface.Contours)
                 {
-                    if ((contour.ContourKind == ContourKind.Major) &&
+                    if ((contour.ContourKind == ContourKind.MajorContour) &&
                         (this.contouringStyleParameters.MajorColor != null))
                     {
                         // Called before every assignment because Style and StylePicker may be null
                         // at this point.
                         CheckStyleAndPicker(contour);
                         contour.Style.StrokeColor = this.contouringStyleParameters.MajorColor.Value;
-                        // Switching only this attribute's source to ByFeature makes the new value
+                        // Switching only this attribute's source to the feature's own style makes the new value
                         // win without detaching the other attributes from the kind-based style.
-                        contour.StylePicker.StrokeColorSource = FeatureStyleSource.ByFeature;
+                        contour.StylePicker.StrokeColorSource = FeatureStyleSource.Style;
                     }
-                    else if ((contour.ContourKind == ContourKind.Minor) &&
+                    else if ((contour.ContourKind == ContourKind.MinorContour) &&
                              (this.contouringStyleParameters.MinorColor != null))
                     {
                         CheckStyleAndPicker(contour);
                         contour.Style.StrokeColor = this.contouringStyleParameters.MinorColor.Value;
-                        contour.StylePicker.StrokeColorSource = FeatureStyleSource.ByFeature;
+                        contour.StylePicker.StrokeColorSource = FeatureStyleSource.Style;
                     }
 
-                    if ((contour.ContourKind == ContourKind.Major) &&
+                    if ((contour.ContourKind == ContourKind.MajorContour) &&
                         (this.contouringStyleParameters.MajorStrokePattern != null))
                     {
                         CheckStyleAndPicker(contour);
                         contour.Style.StrokePattern = (int)this.contouringStyleParameters.MajorStrokePattern;
-                        contour.StylePicker.StrokePatternSource = FeatureStyleSource.ByFeature;
+                        contour.StylePicker.StrokePatternSource = FeatureStyleSource.Style;
                     }
-                    else if ((contour.ContourKind == ContourKind.Minor) &&
+                    else if ((contour.ContourKind == ContourKind.MinorContour) &&
                              (this.contouringStyleParameters.MinorStrokePattern != null))
                     {
                         CheckStyleAndPicker(contour);
                         contour.Style.StrokePattern = (int)this.contouringStyleParameters.MinorStrokePattern;
-                        contour.StylePicker.StrokePatternSource = FeatureStyleSource.ByFeature;
+                        contour.StylePicker.StrokePatternSource = FeatureStyleSource.Style;
                     }
 
-                    if ((contour.ContourKind == ContourKind.Major) &&
+                    if ((contour.ContourKind == ContourKind.MajorContour) &&
                         (this.contouringStyleParameters.MajorThickness != null))
                     {
                         CheckStyleAndPicker(contour);
                         contour.Style.StrokeThickness = (int)this.contouringStyleParameters.MajorThickness;
-                        contour.StylePicker.StrokeThicknessSource = FeatureStyleSource.ByFeature;
+                        contour.StylePicker.StrokeThicknessSource = FeatureStyleSource.Style;
                     }
-                    else if ((contour.ContourKind == ContourKind.Minor) &&
+                    else if ((contour.ContourKind == ContourKind.MinorContour) &&
                              (this.contouringStyleParameters.MinorThickness != null))
                     {
                         CheckStyleAndPicker(contour);
                         contour.Style.StrokeThickness = (int)this.contouringStyleParameters.MinorThickness;
-                        contour.StylePicker.StrokeThicknessSource = FeatureStyleSource.ByFeature;
+                        contour.StylePicker.StrokeThicknessSource = FeatureStyleSource.Style;
                     }
                 }
 

@@ -6,6 +6,7 @@ namespace Alrinor.Sprout.Operations.Pcl
     using System.Runtime.Serialization;
 
     using Alrinor.Sprout.Core.Modularity;
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Persistence.Settings;

@@ -34,6 +34,12 @@ namespace Alrinor.Sprout.Operations.Pcl
         [NonSerialized]
         private OperationTelemetryData telemetryData;
 
+        public CreateCutFillMapOperation(CutFillMap cutFillMap)
+            : base(null)
+        {
+            this.cutFillMap = cutFillMap ?? throw new ArgumentNullException(nameof(cutFillMap));
+        }
+
         public override string AuditLogEntryKind => nameof(CreateCutFillMapOperation);
         public override OperationLiveUpdateFlags LiveUpdateFlags => (OperationLiveUpdateFlags)0;
 
@@ -98,7 +104,7 @@ namespace Alrinor.Sprout.Operations.Pcl
 
             ColorRamp colorRamp = null;
             IDictionary<ColorMode, ColorRamp> dict = cutFillMap.ColorRamps;
-            bool flag = dict != null && dict.TryGetValue(ColorMode.CutFill, out colorRamp);
+            bool flag = dict != null && dict.TryGetValue(ColorMode.Tolerance, out colorRamp);
 
             // Only a three-colour cut/fill ramp is rebuilt from the tolerances; any other ramp, or
             // none, is left as stored.
@@ -143,7 +149,7 @@ namespace Alrinor.Sprout.Operations.Pcl
                 }
                 // The rebuilt ramp replaces the stored entry, so UpdateMeshColors below uses
                 // tolerance-based positions.
-                cutFillMap.ColorRamps[ColorMode.CutFill] = colorRamp;
+                cutFillMap.ColorRamps[ColorMode.Tolerance] = colorRamp;
             }
 
             cutFillMap.UpdateMeshColors();

@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Operations.Pcl
 
         public override string AuditLogEntryKind => "add_surface";
 
-        public override OperationLiveUpdateFlags LiveUpdateFlags => OperationLiveUpdateFlags.MapAndWork;
+        public override OperationLiveUpdateFlags LiveUpdateFlags => OperationLiveUpdateFlags.UpdateFeatures | OperationLiveUpdateFlags.UpdateSurfaces;
 
         public override OperationTelemetryData GetTelemetryData()
         {
@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Operations.Pcl
             // skipped.
             auditLogEntry.Properties = new Dictionary<string, dynamic>
             {
-                {"surface_names", this.surfaces.Select(s => s.Id()).ToList()}
+                {"surface_names", this.surfaces.Select(s => s.Id).ToList()}
             };
             return auditLogEntry;
         }
@@ -98,21 +98,21 @@ namespace Alrinor.Sprout.Operations.Pcl
                 DataSource = DataSource.UserEntered,
                 DateTime = DateTime.Now,
                 CRS = CoordinateReferenceSystem.LocalGrid,
-                SurfaceKind = SurfaceKind.Mesh,
+                SurfaceKind = SurfaceKind.Unknown,
                 StylePicker = new FeatureStylePicker
                 {
-                    StrokeColorSource = FeatureStyleSource.StyleManual,
-                    StrokeThicknessSource = FeatureStyleSource.StyleManual,
-                    StrokePatternSource = FeatureStyleSource.StyleManual,
-                    ShadingColorSource = FeatureStyleSource.StyleCalculated,
-                    ShadingPatternSource = FeatureStyleSource.StyleCalculated
+                    StrokeColorSource = FeatureStyleSource.Style,
+                    StrokeThicknessSource = FeatureStyleSource.Style,
+                    StrokePatternSource = FeatureStyleSource.Style,
+                    ShadingColorSource = FeatureStyleSource.Default,
+                    ShadingPatternSource = FeatureStyleSource.Default
                 },
                 Style = style
             };
 
-            // A missing or unrecognised setting makes TryParse fail, and Custom is used instead.
+            // A missing or unrecognised setting makes TryParse fail, and the regular method is used instead.
             if (!Enum.TryParse(System.Configuration.ConfigurationManager.AppSettings["MeshingMethod"], out MeshingMethod meshingMethod))
-                meshingMethod = MeshingMethod.Custom;
+                meshingMethod = MeshingMethod.Regular;
 
             surface.MeshingMethod = meshingMethod;
 
@@ -153,7 +153,7 @@ namespace Alrinor.Sprout.Operations.Pcl
                 // The surface is stored before its Id is written to the element, so the link
                 // always points at a surface held by the unit.
                 operationUnit.Put(surface, true);
-                rd.Surface = surface.Id();
+                rd.Surface = surface.Id;
                 // The clone is put again after each element is linked, so every element's surface
                 // Id is saved.
                 operationUnit.Put(roadClone, true);

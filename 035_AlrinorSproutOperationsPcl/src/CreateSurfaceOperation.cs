@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Operations.Pcl
 		public override string AuditLogEntryKind => "Create Surface";
 
 		/// <inheritdoc />
-		public override OperationLiveUpdateFlags LiveUpdateFlags => OperationLiveUpdateFlags.Features | OperationLiveUpdateFlags.Surfaces | OperationLiveUpdateFlags.Caches;
+		public override OperationLiveUpdateFlags LiveUpdateFlags => OperationLiveUpdateFlags.UpdateFeatures | OperationLiveUpdateFlags.UpdateSurfaces;
 
 		/// <summary>
 		/// Gets the point cloud filter.
@@ -151,11 +151,11 @@ namespace Alrinor.Sprout.Operations.Pcl
 				// entries.
 				var pointCloudRevisions = contributors.Keys.OfType<PointCloudRevision>().ToList();
 				var cloudFilter = ServiceProvider.Current.GetExport<ICloudFilter>().Value;
-				// The count returned by ref is not used here.
+				// The excluded point count is not used here.
 				int _ = default;
 				foreach (var pointCloudRevision in pointCloudRevisions)
 				{
-					var excluded = cloudFilter.Exclude(operationUnit, pointCloudRevision, pointCloudFilter, false, ref _);
+					var excluded = cloudFilter.Exclude(operationUnit, pointCloudRevision, pointCloudFilter, false, out _);
 
 					// The entry is always removed. It is re-added below, keyed by the filtered
 					// shape, only when the filter returns one; a null result drops that revision
@@ -342,7 +342,7 @@ namespace Alrinor.Sprout.Operations.Pcl
 				StylePicker =
 					new FeatureStylePicker
 					{
-						StrokeColorSource = FeatureStyleSource.Code, ShadingColorSource = FeatureStyleSource.File,
+						StrokeColorSource = FeatureStyleSource.Code, ShadingColorSource = FeatureStyleSource.Default,
 					},
 			};
 
@@ -374,7 +374,7 @@ namespace Alrinor.Sprout.Operations.Pcl
 			var mesh = (IMesh)surface.Shape;
 
 			// The surface is stored after meshing, so it is put with its shape.
-			operationUnit.Put(surface, isNew: true);
+			operationUnit.Put(surface, true);
 
 			int referenceTechnicalPointCount = 0;
 			// When references exist, technical points are counted among them. The mesh query is

@@ -66,6 +66,23 @@ namespace Alrinor.Sprout.Operations.Pcl
 		}
 
 		/// <summary>
+		/// Initializes a new instance of the <see cref="ReduceScanGroupOperation"/> class that keeps points at least
+		/// <paramref name="minDistance"/> apart (and at most <paramref name="maxDistance"/> where it is above 0).
+		/// </summary>
+		public ReduceScanGroupOperation(IScanGroup scanGroup, float minDistance, float maxDistance)
+		{
+			if (scanGroup == null) throw new ArgumentNullException("scanGroup");
+			if (minDistance <= 0.0f) throw new ArgumentException("%minDistance%");
+			if (maxDistance < 0.0f) throw new ArgumentException("%maxDistance%");
+
+			this.scanGroupId = scanGroup.Id();
+			this.minDistance = minDistance;
+			this.maxDistance = maxDistance;
+			this.reductionFactor = -1;
+			this.pointCount = -1;
+		}
+
+		/// <summary>
 		/// Gets the scan group identifier.
 		/// </summary>
 		/// <value>The scan group identifier.</value>
@@ -226,8 +243,8 @@ namespace Alrinor.Sprout.Operations.Pcl
 				return;
 			}
 
-			// Neither constructor sets the distances, so they stay -1 and the distance branch
-			// cannot run; an instance without a valid factor only reduces by point count.
+			// Without a valid factor the reduction goes by distance when a minimum distance is
+			// set, else by point count.
 			if (!reduceByFactor && this.minDistance <= Double.Epsilon && this.pointCount <= 0)
 				return;
 

@@ -127,13 +127,10 @@ namespace Alrinor.Sprout.Operations.Pcl
       public IEnumerable<string> ExclusionAreasToAddIds => exclusionAreasToAddIds;
 
       /// <summary>
-      /// The operation reacts to being added, cloned, kept and rolled back.
+      /// The operation updates the surfaces.
       /// </summary>
       public override OperationLiveUpdateFlags LiveUpdateFlags =>
-         OperationLiveUpdateFlags.OnAdd |
-         OperationLiveUpdateFlags.OnClone |
-         OperationLiveUpdateFlags.OnKeep |
-         OperationLiveUpdateFlags.OnRollBack;
+         OperationLiveUpdateFlags.UpdateSurfaces;
 
       /// <summary>
       /// Gets a value defining what part of a point cloud used by the scans is to be selected.
@@ -210,17 +207,17 @@ namespace Alrinor.Sprout.Operations.Pcl
             breaklinesToAdd.RemoveRange(existingBreaklines);
 
             EntitySet<IArea> existingExclusionAreas = surface.Boundaries
-               .Where(b => b.BoundaryKind == BoundaryKind.ReverseBoundary)
+               .Where(b => b.BoundaryKind == BoundaryKind.Inner)
                .Select(f => f.Feature)
                .OfType<IArea>()
                .Where(a => !a.IsTransient())
                .ToEntitySet();
-            // Only reverse boundaries count as existing exclusion areas here; plain boundaries are
+            // Only inner boundaries count as existing exclusion areas here; plain boundaries are
             // handled separately so an area can still be added under the other kind.
             exclusionAreasToAdd.RemoveRange(existingExclusionAreas);
 
             EntitySet<IArea> existingBoundaries = surface.Boundaries
-               .Where(b => b.BoundaryKind == BoundaryKind.Boundary)
+               .Where(b => b.BoundaryKind == BoundaryKind.Outer)
                .Select(f => f.Feature)
                .OfType<IArea>()
                .Where(a => !a.IsTransient())
@@ -233,16 +230,16 @@ namespace Alrinor.Sprout.Operations.Pcl
 
             if (!surface.IsSupportedMeshingMethod())
             {
-               // A meshing method the surface reports as unsupported is replaced with PolyMesh
+               // A meshing method the surface reports as unsupported is replaced with the regular method
                // before the mesh is calculated.
-               surface.MeshingMethod = MeshingMethod.PolyMesh;
+               surface.MeshingMethod = MeshingMethod.Regular;
             }
 
             surface.Breaklines.AddRange(breaklinesToAdd.Select(l => new Breakline(l)));
             surface.Boundaries.AddRange(exclusionAreasToAdd
-               .Select(a => new Boundary(a, BoundaryKind.ReverseBoundary)));
+               .Select(a => new Boundary(a, BoundaryKind.Inner)));
             surface.Boundaries.AddRange(boundariesToAdd
-               .Select(a => new Boundary(a, BoundaryKind.Boundary)));
+               .Select(a => new Boundary(a, BoundaryKind.Outer)));
 
             // Mesh creation runs last, after all breaklines and boundaries are attached, because
             // it reads them from the surface.
@@ -274,8 +271,8 @@ namespace Alrinor.Sprout.Operations.Pcl
             mesh.GetTriangles().Count(),
             mesh.GetVertices().OfType<ITechnicalPoint>().Count(),
             surface.Breaklines.Count,
-            surface.Boundaries.Count(b => b.BoundaryKind == BoundaryKind.ReverseBoundary),
-            surface.Boundaries.Count(b => b.BoundaryKind == BoundaryKind.Boundary),
+            surface.Boundaries.Count(b => b.BoundaryKind == BoundaryKind.Inner),
+            surface.Boundaries.Count(b => b.BoundaryKind == BoundaryKind.Outer),
             surface.References?.Count ?? 0);
       }
 

@@ -33,6 +33,18 @@ namespace Alrinor.Sprout.Operations.Pcl
     private OperationTelemetryData telemetryData;
 
     /// <summary>
+    /// Removes the points of the scan that the filter selects.
+    /// </summary>
+    public RemoveFromScanOperation(IScan scan, RegionFilter pointCloudFilter)
+    {
+      if (scan == null)
+        throw new ArgumentNullException(nameof(scan));
+
+      this.scanId = Model.MetadataProviderExtensions.Id(scan);
+      this.pointCloudFilter = pointCloudFilter ?? throw new ArgumentNullException(nameof(pointCloudFilter));
+    }
+
+    /// <summary>
     /// gets the audit log entry type.
     /// </summary>
     public override string AuditLogEntryKind =>

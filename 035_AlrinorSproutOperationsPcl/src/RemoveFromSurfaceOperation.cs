@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Operations.Pcl
 
         public override OperationLiveUpdateFlags LiveUpdateFlags
         {
-            get { return OperationLiveUpdateFlags.Update | OperationLiveUpdateFlags.UpdateLayer | OperationLiveUpdateFlags.SaveLayer | OperationLiveUpdateFlags.UpdateContours | OperationLiveUpdateFlags.SaveContours | OperationLiveUpdateFlags.SaveTechnicalPoints; }
+            get { return OperationLiveUpdateFlags.UpdateSurfaces; }
         }
 
         public RegionFilter PointCloudFilter
@@ -115,9 +115,9 @@ namespace Alrinor.Sprout.Operations.Pcl
             // so their removals only take effect in the non-empty branch.
             var remainingBreaklines = surface.Breaklines.Select(b => b.Feature).OfType<ILine>().Where(l => !l.IsTransient()).ToEntitySet();
             remainingBreaklines.RemoveRange(breaklinesToRemove);
-            var remainingExclusionAreas = surface.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.Exclusion).Select(b => b.Feature).Where(a => !a.IsTransient()).ToEntitySet();
+            var remainingExclusionAreas = surface.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.Inner).Select(b => b.Feature).Where(a => !a.IsTransient()).ToEntitySet();
             remainingExclusionAreas.RemoveRange(exclusionAreasToRemove);
-            var remainingBoundaries = surface.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.TerrainHull).Select(b => b.Feature).Where(a => !a.IsTransient()).ToEntitySet();
+            var remainingBoundaries = surface.Boundaries.Where(b => b.BoundaryKind == BoundaryKind.Outer).Select(b => b.Feature).Where(a => !a.IsTransient()).ToEntitySet();
             remainingBoundaries.RemoveRange(boundariesToRemove);
 
             // Breaklines, exclusion areas and boundaries alone never keep a surface alive; with no
@@ -127,9 +127,9 @@ namespace Alrinor.Sprout.Operations.Pcl
                 surface.References = remainingReferences;
 
                 // An unsupported meshing method would make mesh creation fail, so it falls back to
-                // a triangle mesh.
+                // the regular method.
                 if (!surface.IsSupportedMeshingMethod())
-                    surface.MeshingMethod = MeshingMethod.TriangleMesh;
+                    surface.MeshingMethod = MeshingMethod.Regular;
 
                 // Removal must precede mesh creation, otherwise the rebuilt mesh would still
                 // honour the removed lines and areas.
@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Operations.Pcl
 
                 // An empty 3D mesh replaces the shape so the logging cast to the mesh interface
                 // below still succeeds on an emptied surface.
-                surface.Shape = new Alrinor.Sprout.Geometry.Shapes.TinMesh(DimensionKind.Dim3D);
+                surface.Shape = new Alrinor.Sprout.Geometry.Shapes.TinMesh(DimensionKind.XYZ);
             }
 
             operationUnit.Put(surface, true);
@@ -172,8 +172,8 @@ namespace Alrinor.Sprout.Operations.Pcl
                     mesh.GetTriangles().Count(),
                     mesh.GetVertices().OfType<ITechnicalPoint>().Count(),
                     surface.Breaklines.Count,
-                    surface.Boundaries.Count(b => b.BoundaryKind == BoundaryKind.Exclusion),
-                    surface.Boundaries.Count(b => b.BoundaryKind == BoundaryKind.TerrainHull),
+                    surface.Boundaries.Count(b => b.BoundaryKind == BoundaryKind.Inner),
+                    surface.Boundaries.Count(b => b.BoundaryKind == BoundaryKind.Outer),
                     surface.References?.Count ?? 0);
             }
         }
@@ -226,7 +226,7 @@ namespace Alrinor.Sprout.Operations.Pcl
                                 }
                                 else
                                 {
-                                    remainingPointCloudRevision = cloudFilter.Exclude(operationUnit, pointCloudRevision, pointCloudFilter, false, ref excludedCount);
+                                    remainingPointCloudRevision = cloudFilter.Exclude(operationUnit, pointCloudRevision, pointCloudFilter, false, out excludedCount);
                                     // The flush happens only when the filter produced a different
                                     // revision, so that the new revision is persisted before it is
                                     // referenced from the surface. A null result drops the cloud

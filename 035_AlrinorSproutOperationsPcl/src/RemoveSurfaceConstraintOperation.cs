@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Operations.Pcl
 
         public override string AuditLogEntryKind => Operation.ModifyDesignKind;
 
-        public override OperationLiveUpdateFlags LiveUpdateFlags => OperationLiveUpdateFlags.Modify | OperationLiveUpdateFlags.Refresh | OperationLiveUpdateFlags.Drape | OperationLiveUpdateFlags.DigitalTerrainModel;
+        public override OperationLiveUpdateFlags LiveUpdateFlags => OperationLiveUpdateFlags.UpdateSurfaces;
 
         protected override void Execute(OperationUnit operationUnit)
         {
@@ -124,13 +124,13 @@ namespace Alrinor.Sprout.Operations.Pcl
             {
                 // Only excluding boundaries are removed here, so a feature that is also an
                 // including boundary keeps that role.
-                this.surface.Boundaries.RemoveAll(b => b.Feature.IsIdentical(exclusionArea) && b.BoundaryKind == BoundaryKind.Excluding);
+                this.surface.Boundaries.RemoveAll(b => b.Feature.IsIdentical(exclusionArea) && b.BoundaryKind == BoundaryKind.Inner);
             }
 
             foreach (var boundary in this.boundariesToRemove)
             {
                 // Only including boundaries are removed here, mirroring the excluding case above.
-                this.surface.Boundaries.RemoveAll(b => b.Feature.IsIdentical(boundary) && b.BoundaryKind == BoundaryKind.Including);
+                this.surface.Boundaries.RemoveAll(b => b.Feature.IsIdentical(boundary) && b.BoundaryKind == BoundaryKind.Outer);
             }
         }
     }

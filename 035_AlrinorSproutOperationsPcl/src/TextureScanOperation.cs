@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Operations.Pcl
 
             pointCloud.DisplayRevision = revision;
 
-            pointCloud.ColorSchema.ColorMode = PointCloudColorMode.RGB;
+            pointCloud.ColorSchema.ColorMode = PointCloudColorMode.Rgb;
 
             operationUnit.Update(scan);
         }

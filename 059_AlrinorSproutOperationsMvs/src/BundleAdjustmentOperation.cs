@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 			// feedback; preparation still continues and the job is still queued.
 			if ((list == null || list.Count < 3) && !SuppressFeedback)
 			{
-				MvsProcessingFeedback mvsProcessingFeedback = new MvsProcessingFeedback(Context, OperationState.Fail, MvsHostSettings.ServiceUrl ?? "ApplicationName", MvsProcessingFeedback.ReasonKind.BundleAdjustmentMissingGCPs);
+				MvsProcessingFeedback mvsProcessingFeedback = new MvsProcessingFeedback(Context, OperationState.Failed, MvsHostSettings.ServiceUrl ?? "ApplicationName", MvsProcessingFeedback.ReasonKind.BundleAdjustmentMissingGCPs);
 				PublishFeedback(mvsProcessingFeedback);
 			}
 			// The base preparation runs whether or not the warning was published.

@@ -253,7 +253,7 @@ namespace Alrinor.Sprout.Operations.Mvs
                 // both NaN count as a placeholder and leave the interior orientation null. Any
                 // other source calibration, or one without a calibration object, is restored as it
                 // stands.
-                if (calibration == null || calibration.DistortionModel != CameraDistortionModel.Default ||
+                if (calibration == null || calibration.DistortionModel != CameraDistortionModel.Unknown ||
                     !double.IsNaN(calibration.K1) ||
                     !(double.IsNaN(calibration.K2)))
                 {

@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Operations.Mvs
   /// fields are only valid in the instance that ran the constructor and Prepare.
   /// </summary>
   [Serializable]
-  public abstract class MvsProcessingOperation : Operation
+  public abstract partial class MvsProcessingOperation : Operation
   {
     private static readonly Logger Logger;
 
@@ -622,13 +622,13 @@ namespace Alrinor.Sprout.Operations.Mvs
             }
             Matrix4D attitude;
             var positionCRS = image.CameraPoseAttitudeCRS();
-            // Cartesian attitudes are converted to the local grid; the auxiliary vectors and
-            // quality are passed by ref and carried over from one image to the next.
+            // Cartesian attitudes are converted to the local grid, with their quality and the
+            // auxiliary vectors (the local east and north axes).
             if(positionCRS != null && positionCRS.IsCartesian())
             {
               attitude = Numerics.ConvertWGS84CartesianAttitudeToLocalGrid(transformationSetProvider.Value,
                 image.CameraPoseAttitude(), image.DataSource, image.CameraPosePosition(),
-                image.CameraPoseAttitudeQuality(), ref attitudeQuality, ref firstAuxiliaryVector, ref secondAuxiliaryVector);
+                image.CameraPoseAttitudeQuality(), out attitudeQuality, out firstAuxiliaryVector, out secondAuxiliaryVector);
             }
             else
             {

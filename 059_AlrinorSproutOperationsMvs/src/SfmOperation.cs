@@ -33,9 +33,9 @@ namespace Alrinor.Sprout.Operations.Mvs
 				int num2 = 0;
 				// Requires driver version 9.2 or newer: 9.1 or 8.x fails, as does a failed query,
 				// which leaves both numbers at 0.
-				if (!new QueryCudaDeviceInfo().TryGetDriverVersion(ref num, ref num2) || num < 9 || (num == 9 && num2 < 2))
+				if (!new QueryCudaDeviceInfo().TryGetDriverVersion(out num, out num2) || num < 9 || (num == 9 && num2 < 2))
 				{
-					MvsProcessingFeedback mvsProcessingFeedback = new MvsProcessingFeedback(Context, OperationState.Fail, MvsHostSettings.ServiceUrl ?? "ApplicationName", MvsProcessingFeedback.ReasonKind.CudaDriverVersionInsufficient);
+					MvsProcessingFeedback mvsProcessingFeedback = new MvsProcessingFeedback(Context, OperationState.Failed, MvsHostSettings.ServiceUrl ?? "ApplicationName", MvsProcessingFeedback.ReasonKind.CudaDriverVersionInsufficient);
 					PublishFeedback(mvsProcessingFeedback);
 					// Switches this run to the CPU instead of aborting, after reporting why.
 					ProcessingParameters.SFMDevice = DeviceKind.CPU;

@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 
 		public override OperationLiveUpdateFlags LiveUpdateFlags
 		{
-			get { return OperationLiveUpdateFlags.Models; }
+			get { return OperationLiveUpdateFlags.UpdateImagePoints | OperationLiveUpdateFlags.UpdateSurfaces; }
 		}
 
 		/// <summary>
@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 				throw new ArgumentException("mvsProcessingResult is transient", "mvsProcessingResult");
 			}
 
-			if (mvsProcessingResult.State != JobResultState.Succeeded)
+			if (mvsProcessingResult.State != JobResultState.Completed)
 			{
 				throw new ArgumentException("invalid mvsProcessingResult", "mvsProcessingResult");
 			}
@@ -104,24 +104,24 @@ namespace Alrinor.Sprout.Operations.Mvs
 
 			// Restore the orientation result the current processing is based on
 			if ((mvsProcessingResult.ProcessingTask == MvsProcessingTask.DenseReconstruction
-					|| mvsProcessingResult.ProcessingTask == MvsProcessingTask.Orthophoto
-					|| mvsProcessingResult.ProcessingTask == MvsProcessingTask.DSM)
+					|| mvsProcessingResult.ProcessingTask == MvsProcessingTask.CreateOrthophoto
+					|| mvsProcessingResult.ProcessingTask == MvsProcessingTask.CreateOrthophoto)
 				&& mvsProcessingResult.Statistics != null
-				&& (mvsProcessingResult.Statistics.AggregatedProcessingTasks & (MvsProcessingTask.ImageOrientation | MvsProcessingTask.OrientationResultUpdate)) == 0
+				&& (mvsProcessingResult.Statistics.AggregatedProcessingTasks & (MvsProcessingTask.SfM | MvsProcessingTask.BundleAdjustment)) == 0
 				&& !String.IsNullOrEmpty(orientationResultId)
 				&& !String.Equals(orientationResultId, currentOrientationResultId))
 			{
 				var orientationResult = operationUnit.Get<MvsProcessingResult, String>(orientationResultId);
 				MvsKernelResult orientationKernelResult = null;
 				if (orientationResult != null
-					&& ResultExtensions.TryGetResult<MvsKernelResult>(orientationResult, operationUnit, ref orientationKernelResult))
+					&& ResultExtensions.TryGetResult<MvsKernelResult>(orientationResult, operationUnit, out orientationKernelResult))
 				{
 					StoreKernelResult(operation, operationUnit, imageGroup, orientationResult, orientationKernelResult);
 				}
 			}
 
 			// Restore the dense reconstruction result the DSM is based on
-			if (mvsProcessingResult.ProcessingTask == MvsProcessingTask.DSM
+			if (mvsProcessingResult.ProcessingTask == MvsProcessingTask.CreateOrthophoto
 				&& mvsProcessingResult.Statistics != null
 				&& (mvsProcessingResult.Statistics.AggregatedProcessingTasks & MvsProcessingTask.DenseReconstruction) == 0
 				&& !String.IsNullOrEmpty(denseReconstructionResultId)
@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 				var denseReconstructionResult = operationUnit.Get<MvsProcessingResult, String>(denseReconstructionResultId);
 				MvsKernelResult denseKernelResult = null;
 				if (denseReconstructionResult != null
-					&& ResultExtensions.TryGetResult<MvsKernelResult>(denseReconstructionResult, operationUnit, ref denseKernelResult))
+					&& ResultExtensions.TryGetResult<MvsKernelResult>(denseReconstructionResult, operationUnit, out denseKernelResult))
 				{
 					StoreKernelResult(operation, operationUnit, imageGroup, denseReconstructionResult, denseKernelResult);
 				}
@@ -140,20 +140,19 @@ namespace Alrinor.Sprout.Operations.Mvs
 			// unsupported or empty task throws only after those changes were made in the unit.
 			switch (mvsProcessingResult.ProcessingTask)
 			{
-				case MvsProcessingTask.None:
+				case MvsProcessingTask.Undefined:
 					throw new ArgumentException("mvsProcessingResult has no processing task", "mvsProcessingResult");
-				case MvsProcessingTask.ImageOrientation:
-				case MvsProcessingTask.OrientationResultUpdate:
+				case MvsProcessingTask.SfM:
+				case MvsProcessingTask.BundleAdjustment:
 				case MvsProcessingTask.DenseReconstruction:
-				case MvsProcessingTask.DSM:
-				case MvsProcessingTask.Orthophoto:
+				case MvsProcessingTask.CreateOrthophoto:
 					break;
 				default:
 					throw new NotSupportedException(String.Format("Processing task {0} is not supported", mvsProcessingResult.ProcessingTask));
 			}
 
 			MvsKernelResult resultKernel = null;
-			if (ResultExtensions.TryGetResult<MvsKernelResult>(mvsProcessingResult, operationUnit, ref resultKernel))
+			if (ResultExtensions.TryGetResult<MvsKernelResult>(mvsProcessingResult, operationUnit, out resultKernel))
 			{
 				StoreKernelResult(operation, operationUnit, imageGroup, mvsProcessingResult, resultKernel);
 			}
@@ -180,7 +179,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 				mvsApplication.DSM = dsm = new Surface((Surface)mvsKernelResult.DSM)
 				{
 					FeatureId = nameProvider(),
-					ColorSchema = mvsApplication.Orthophoto != null ? new SurfaceColorSchema() { ColorMode = SurfaceColorMode.OrthophotoBands } : null
+					ColorSchema = mvsApplication.Orthophoto != null ? new SurfaceColorSchema() { ColorMode = SurfaceColorMode.Texture } : null
 				};
 			}
 			else
@@ -252,7 +251,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 
 					var fb = new MvsProcessingFeedback(this.Context, OperationState.Failed, hostSettings.ServiceUrl ?? "", MvsProcessingFeedback.ReasonKind.Exception, exception)
 					{
-						State = FeedbackState.Active
+						State = FeedbackState.Cancel
 					};
 
 					PublishFeedback(fb);
@@ -269,7 +268,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 
 					var fb = new MvsProcessingFeedback(this.Context, OperationState.Failed, hostSettings.ServiceUrl ?? "", MvsProcessingFeedback.ReasonKind.Exception, exception)
 					{
-						State = FeedbackState.Active
+						State = FeedbackState.Cancel
 					};
 
 					PublishFeedback(fb);
@@ -380,7 +379,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 					// The orthophoto entity is created or updated before the file is read, so a
 					// missing or empty file throws after the application already references it.
 					var orthophoto = CreateOrthophoto(mvsApplication, mvsProcessingResult, mvsKernelResult,
-						() => NumberedNameBuilder.GetThisOrNextName(imageGroup.Name + " Orthophoto", existingImageNames.Value));
+						() => NumberedNameBuilder.AppendNumberIfNameExits(imageGroup.Name + " Orthophoto", existingImageNames.Value));
 
 					var file = asset.GetFile(mvsKernelResult.OrthophotoImageData);
 					if (file == null)
@@ -395,7 +394,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 					}
 
 					orthophoto.ImportImage(operationUnit, imageContent, true);
-					operationUnit.Put(orthophoto, refresh: true);
+					operationUnit.Put(orthophoto, true);
 					mvsApplication.Orthophoto = orthophoto;
 
 					var pointCloud = mvsApplication.DensePointCloud?.Shape as PointCloud;
@@ -406,10 +405,10 @@ namespace Alrinor.Sprout.Operations.Mvs
 					{
 						// The dense cloud is switched to the revision the orthophoto was computed
 						// from, when that revision still exists and is not already current.
-						revision = pointCloud.Revisions.FirstOrDefault(r => IdentifyableExtensions.IsIdentical(r, mvsProcessingResult.DensePointCloudRevision));
+						revision = pointCloud.Revisions.FirstOrDefault(r => String.Equals(r.Id, mvsProcessingResult.DensePointCloudRevision));
 					}
 
-					if (revision != null && !IdentifyableExtensions.IsIdentical(revision, pointCloud))
+					if (revision != null && !String.Equals(revision.Id, pointCloud.Id))
 					{
 						pointCloud.MakeCurrentRevision(revision);
 						pointCloud.DisplayRevision = revision;
@@ -427,7 +426,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 					}
 
 					var currentSurface = CreateDSM(mvsApplication, mvsProcessingResult, mvsKernelResult,
-						() => NumberedNameBuilder.GetThisOrNextName(imageGroup.Name + " DSM", existingSurfaceNames.Value));
+						() => NumberedNameBuilder.AppendNumberIfNameExits(imageGroup.Name + " DSM", existingSurfaceNames.Value));
 
 					var file = asset.GetFile(mvsKernelResult.DSMTinMesh);
 					if (file == null)
@@ -443,7 +442,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 
 					var serializer = GetPersistenceSerializer();
 					currentSurface.Shape = serializer.Deserialize<TinMesh>(meshContent);
-					operationUnit.Put(currentSurface, refresh: true);
+					operationUnit.Put(currentSurface, true);
 				}
 				#endregion
 
@@ -462,7 +461,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 						}
 
 						var densePointCloud = CreateDensePointCloud(mvsApplication, mvsProcessingResult, mvsKernelResult,
-							() => NumberedNameBuilder.GetThisOrNextName(imageGroup.Name + " Dense", existingScanNames.Value));
+							() => NumberedNameBuilder.AppendNumberIfNameExits(imageGroup.Name + " Dense", existingScanNames.Value));
 
 						for (var index = 0; index < shape.SliceCount; index++)
 						{
@@ -481,7 +480,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 							shape.Slices[index].Persist(operationUnit, sliceData);
 						}
 
-						operationUnit.Put(densePointCloud, refresh: true);
+						operationUnit.Put(densePointCloud, true);
 						densePointCloudChanged = true;
 					}
 				}
@@ -511,14 +510,14 @@ namespace Alrinor.Sprout.Operations.Mvs
 				if (shape != null && shape.SliceCount == mvsKernelResult.SparsePointCloudSlices.Count)
 				{
 					var sparsePointCloud = CreateSparsePointCloud(mvsApplication, mvsProcessingResult, mvsKernelResult,
-						() => NumberedNameBuilder.GetThisOrNextName(imageGroup.Name + " Sparse", existingScanNames.Value));
+						() => NumberedNameBuilder.AppendNumberIfNameExits(imageGroup.Name + " Sparse", existingScanNames.Value));
 
 					for (var index = 0; index < shape.SliceCount; index++)
 					{
 						shape.Slices[index].Persist(operationUnit, mvsKernelResult.SparsePointCloudSlices[index]);
 					}
 
-					operationUnit.Put(sparsePointCloud, refresh: true);
+					operationUnit.Put(sparsePointCloud, true);
 					sparsePointCloudChanged = true;
 				}
 			}
@@ -590,7 +589,7 @@ namespace Alrinor.Sprout.Operations.Mvs
 				mvsApplication.VerificationGroundControlPointsResult = null;
 			}
 
-			operationUnit.Put(imageGroup, refresh: true);
+			operationUnit.Put(imageGroup, true);
 
 			// Pure orthophoto or DSM stores with no pose or cloud change stop here and leave older
 			// outputs in place.
@@ -606,14 +605,14 @@ namespace Alrinor.Sprout.Operations.Mvs
 				// dropped when either poses or the sparse cloud changed.
 				if (cameraPosesChanged
 					&& mvsApplication.SparsePointCloud != null
-					&& !EntityExtensions.IsIdentical(mvsProcessingResult, mvsApplication.SparsePointCloud.MvsProcessingResult?.Result))
+					&& !MetadataProviderExtensions.IsIdentical(mvsProcessingResult, mvsApplication.SparsePointCloud.MvsProcessingResult?.Result))
 				{
 					operationUnit.Remove(mvsApplication.SparsePointCloud.Entity());
 					mvsApplication.SparsePointCloud = null;
 				}
 
 				if (mvsApplication.DensePointCloud != null
-					&& !EntityExtensions.IsIdentical(mvsProcessingResult, mvsApplication.DensePointCloud.MvsProcessingResult?.Result))
+					&& !MetadataProviderExtensions.IsIdentical(mvsProcessingResult, mvsApplication.DensePointCloud.MvsProcessingResult?.Result))
 				{
 					operationUnit.Remove(mvsApplication.DensePointCloud.Entity());
 					mvsApplication.DensePointCloud = null;
@@ -623,14 +622,14 @@ namespace Alrinor.Sprout.Operations.Mvs
 			// Any orthophoto or DSM not produced by this result is removed, since it was computed
 			// from now-replaced poses or clouds.
 			if (mvsApplication.Orthophoto != null
-				&& !EntityExtensions.IsIdentical(mvsProcessingResult, mvsApplication.Orthophoto.MvsProcessingResult?.Result))
+				&& !MetadataProviderExtensions.IsIdentical(mvsProcessingResult, mvsApplication.Orthophoto.MvsProcessingResult?.Result))
 			{
 				operationUnit.Remove(mvsApplication.Orthophoto.Entity());
 				mvsApplication.Orthophoto = null;
 			}
 
 			if (mvsApplication.DSM != null
-				&& !EntityExtensions.IsIdentical(mvsProcessingResult, mvsApplication.DSM.MvsProcessingResult?.Result))
+				&& !MetadataProviderExtensions.IsIdentical(mvsProcessingResult, mvsApplication.DSM.MvsProcessingResult?.Result))
 			{
 				operationUnit.Remove(mvsApplication.DSM.Entity());
 				mvsApplication.DSM = null;

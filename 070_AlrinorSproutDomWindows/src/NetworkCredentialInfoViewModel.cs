@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Dom.Windows
         public NetworkCredentialInfoViewModel(NetworkCredentialInfo boxedObject)
             : this()
         {
-            if (boxedObject == null) throw new ArgumentNullException(Strings.NetworkCredentialInfoVM_DBOisNull);
+            if (boxedObject == null) throw new ArgumentNullException(Properties.Resources.NetworkCredentialInfoVM_DBOisNull);
             BoxedObject = boxedObject;
         }
 

@@ -28,7 +28,7 @@ public class OperationAuditLogEntryViewModel : AuditLogEntryViewModel, IOperatio
         return Extended switch
         {
           ExtendedOperationAuditLogEntry feole =>
-            Utility.EnumTranslationProvider.GetTranslation( feole.ImageDataStoreKind ),
+            Alrinor.Sprout.Utility.EnumTranslationProvider.GetTranslation( feole.ImageDataStoreKind ),
           _                                    => string.Empty
         };
       }

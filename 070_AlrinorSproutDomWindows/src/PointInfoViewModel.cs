@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Dom.Windows
         public PointInfoViewModel(PointInfo boxedObject)
             : this()
         {
-            if (boxedObject == null) throw new ArgumentNullException(Strings.PointInfoVM_DBOisNull);
+            if (boxedObject == null) throw new ArgumentNullException(Properties.Resources.PointInfoVM_DBOisNull);
             BoxedObject = boxedObject;
         }
 

@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Dom.Windows {
         }
 
         private EnumViewModel CreateLayerSourceViewModel() {
-            var result = new EnumViewModel(typeof(Features.LayerSource), this.layerSource);
+            var result = new EnumViewModel(typeof(Alrinor.Sprout.Dom.Features.LayerSource), this.layerSource);
             result.PropertyChanged += this.UpdateLayerSource;
             return result;
         }

@@ -341,7 +341,7 @@ namespace Alrinor.Sprout.Shell
                         {
                             foreach (var o in Enum.GetValues(type))
                             {
-                                EnumTranslationProvider.GetFlagsTranslation(o);
+                                EnumTranslationProvider.GetFlagsTranslation((Enum)o);
                             }
                         }
                         else

@@ -5,7 +5,6 @@ using RazorEngine;
 using RazorEngine.Compilation;
 using RazorEngine.Templating;
 using Alrinor.Sprout.Data;
-using Alrinor.Sprout.Data.Templates;
 
 namespace Alrinor.Sprout.Reporting
 {
@@ -24,7 +23,7 @@ namespace Alrinor.Sprout.Reporting
             Key = key;
             // Every precompiled template is bound to the same model type, so rendering with
             // another model type will not match.
-            ModelType = typeof(TemplateData);
+            ModelType = typeof(ReportTemplateModel);
             // The assembly is taken from the given type, so the type must not be null.
             TemplateAssembly = type.Assembly;
         }
@@ -32,7 +31,7 @@ namespace Alrinor.Sprout.Reporting
         public ITemplateKey Key { get; private set; }
         public Type ModelType { get; private set; }
         public ITemplateSource Template { get; private set; }
-        public Assembly TemplateAssembly { get; private set; }
+        public System.Reflection.Assembly TemplateAssembly { get; private set; }
         public Type TemplateType { get; private set; }
    }
 }

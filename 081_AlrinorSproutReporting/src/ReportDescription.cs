@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Reporting
             order = metadata.Order;
             // Each metadata parameter is wrapped once here; the list is shared through Parameters,
             // so callers can modify it.
-            parameters = metadata.Parameters.Parameters.Select(p => new ReportParameter(p)).ToList();
+            parameters = (metadata.Parameters?.Parameters ?? new ReportMetadataParameter[0]).Select(p => new ReportParameter(p)).ToList();
 
             if (this.metadata.LocalizedNames == null)
             {

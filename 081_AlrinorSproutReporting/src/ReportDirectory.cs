@@ -326,7 +326,7 @@ namespace Alrinor.Sprout.Reporting
             // templating service configuration (Razor engine)
             this.templateServiceConfiguration = new TemplateServiceConfiguration
             {
-                BaseTemplateType = typeof(ReportTemplateModel),
+                BaseTemplateType = typeof(ReportTemplateBase<>),
                 ReferenceResolver = new ReferenceResolver(),
                 TemplateManager = this.templateManager,
                 Language = Language.CSharp,
@@ -423,8 +423,8 @@ namespace Alrinor.Sprout.Reporting
 
         private static void LoadAssemblies()
         {
-            EnsureAssemblyLoaded(typeof(Geometry.Point3D));
-            EnsureAssemblyLoaded(typeof(Tps.Target));
+            EnsureAssemblyLoaded(typeof(Geometry.AxisAlignedBox));
+            EnsureAssemblyLoaded(typeof(Dom.Tps.TPSTarget));
         }
 
         private static string FindTemplateFile(string folder, string name)
@@ -665,7 +665,7 @@ namespace Alrinor.Sprout.Reporting
             this.precompiledReports =
                 reportAssembly
                     .GetTypes()
-                    .Where(type => typeof(ReportTemplateModel).IsAssignableFrom(type) && !type.IsAbstract)
+                    .Where(type => type.IsSubclassOf(typeof(ReportTemplateBase<ReportTemplateModel>)) && !type.IsAbstract)
                     .ToList();
 
             // Discover all the reports scripts and html layout files
@@ -700,7 +700,7 @@ namespace Alrinor.Sprout.Reporting
 
                 // Adds this assembly to the compiler references on top of those already loaded, so
                 // templates can use its types.
-                yield return CompilerReference.From(Assembly.Load("Alrinor.Tpix.Tps"));
+                yield return CompilerReference.From(System.Reflection.Assembly.Load("Alrinor.Tpix.Tps"));
             }
 
             public ReferenceResolver()

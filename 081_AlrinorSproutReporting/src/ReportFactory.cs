@@ -17,6 +17,7 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Geomatics.Contracts.Math;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom.Coding;
+using ReportCategory = Alrinor.Sprout.Reporting.ReportCategories;
 
 namespace Alrinor.Sprout.Reporting
 {
@@ -99,14 +100,14 @@ namespace Alrinor.Sprout.Reporting
     {
       // Wrapped in a one-element array to match the sequence shape used by
       // GetGNSSIntervalReportParameters.
-      return ReportDirectory.Instance.CanGenerateReportByCategory(ReportCategory.GNSSIntervalReport, ReportFactory.GetGNSSIntervalReportParameters(new IGNSSInterval[] { gnssInterval }));
+      return ReportDirectory.Instance.CanGenerateReportByCategory(ReportCategory.GNSSIntervalsReport, ReportFactory.GetGNSSIntervalReportParameters(new IGNSSInterval[] { gnssInterval }));
     }
 
     public static bool CanGenerateGNSSPlanningReport(IGNSSPlanning gnssPlanning, IUnitSettings unitSettings)
     {
       // Wrapped in a one-element array to match the sequence shape used by
       // GetGNSSPlanningReportParameters.
-      return ReportDirectory.Instance.CanGenerateReportByCategory(ReportCategory.GNSSPlanningReport, ReportFactory.GetGNSSPlanningReportParameters(new IGNSSPlanning[] { gnssPlanning }, unitSettings));
+      return ReportDirectory.Instance.CanGenerateReportByCategory(ReportCategory.GNSSPlanningsReport, ReportFactory.GetGNSSPlanningReportParameters(new IGNSSPlanning[] { gnssPlanning }, unitSettings));
     }
 
     public static bool CanGenerateImagePointsReport(IEnumerable<ITechnicalPoint> technicalPoints, IUnitSettings unitSettings)

@@ -15,8 +15,8 @@ namespace Alrinor.Sprout.Reporting
         /// <summary>Initializes a new instance of the <see cref="ReportMetadataParameters"/> class.</summary>
         public ReportMetadataParameters()
         {
-            // Starts as an empty array so a Parameters element with no Parameter children still
-            // gives a non-null array; the serializer may replace it when children are present.
+            // Starts as an empty array; the serializer replaces it, with null when a Parameters
+            // element has no Parameter children (ReportDescription reads null as no parameters).
             this.Parameters = new ReportMetadataParameter[0];
         }
 

@@ -1,8 +1,6 @@
 using System.Dynamic;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Data.Template;
-using Alrinor.Sprout.Logging;
-using Alrinor.Sprout.Reporting.Utilities;
 using RazorEngine.Templating;
 
 namespace Alrinor.Sprout.Reporting

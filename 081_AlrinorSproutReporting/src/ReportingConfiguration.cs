@@ -22,6 +22,17 @@ namespace Alrinor.Sprout.Reporting
         /// <summary>Holds the fully-qualified path to the codebase of the library.</summary>
         private static string codeBase;
 
+        // === Constants ===
+
+        /// <summary>The search pattern of a report package: the template file of a report.</summary>
+        public const string PackageExtension = "*.cshtml";
+
+        /// <summary>The extension of a report's metadata file, beside its package (checked against report.xsd).</summary>
+        public const string ReportExtension = ".xml";
+
+        /// <summary>The category, and template name, of the general report part.</summary>
+        public const string ReportGeneralCategory = "General";
+
         // === Properties ===
 
         /// <summary>Gets or sets the reports directory.</summary>

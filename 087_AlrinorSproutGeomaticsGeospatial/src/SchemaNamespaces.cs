@@ -22,3 +22,29 @@ global using RequestMethodType = Alrinor.Sprout.Geomatics.Geospatial.Wmts.V100.R
 global using ItemsChoiceType = Alrinor.Sprout.Geomatics.Geospatial.Wmts.V100.ItemsChoiceType;
 global using DescriptionType = Alrinor.Sprout.Geomatics.Geospatial.Wmts.V100.DescriptionType;
 global using CapabilitiesBaseType = Alrinor.Sprout.Geomatics.Geospatial.Wmts.V100.CapabilitiesBaseType;
+
+// GML 3.1.1 / Filter 1.1 classes that WFS and WMTS files name and that stand only in Csw (the same schemas).
+global using BBOXType = Alrinor.Sprout.Geomatics.Geospatial.Csw.BBOXType;
+global using BinarySpatialOpType = Alrinor.Sprout.Geomatics.Geospatial.Csw.BinarySpatialOpType;
+global using ConeType = Alrinor.Sprout.Geomatics.Geospatial.Csw.ConeType;
+global using CylinderType = Alrinor.Sprout.Geomatics.Geospatial.Csw.CylinderType;
+global using DirectPositionListType = Alrinor.Sprout.Geomatics.Geospatial.Csw.DirectPositionListType;
+global using DistanceBufferType = Alrinor.Sprout.Geomatics.Geospatial.Csw.DistanceBufferType;
+global using ExpressionType = Alrinor.Sprout.Geomatics.Geospatial.Csw.ExpressionType;
+global using GeometricComplexType = Alrinor.Sprout.Geomatics.Geospatial.Csw.GeometricComplexType;
+global using GridType = Alrinor.Sprout.Geomatics.Geospatial.Csw.GridType;
+global using LineStringPropertyType = Alrinor.Sprout.Geomatics.Geospatial.Csw.LineStringPropertyType;
+global using MultiCurveType = Alrinor.Sprout.Geomatics.Geospatial.Csw.MultiCurveType;
+global using MultiGeometryType = Alrinor.Sprout.Geomatics.Geospatial.Csw.MultiGeometryType;
+global using MultiPointType = Alrinor.Sprout.Geomatics.Geospatial.Csw.MultiPointType;
+global using MultiSolidType = Alrinor.Sprout.Geomatics.Geospatial.Csw.MultiSolidType;
+global using MultiSurfaceType = Alrinor.Sprout.Geomatics.Geospatial.Csw.MultiSurfaceType;
+global using RectangleType = Alrinor.Sprout.Geomatics.Geospatial.Csw.RectangleType;
+global using RectifiedGridType = Alrinor.Sprout.Geomatics.Geospatial.Csw.RectifiedGridType;
+global using SphereType = Alrinor.Sprout.Geomatics.Geospatial.Csw.SphereType;
+
+// GML classes that stand in both Wfs.V113 and Wmts.V101: files of other namespaces take the Wfs.V113 (GML) ones.
+global using PolygonPatchType = Alrinor.Sprout.Geomatics.Geospatial.Wfs.V113.PolygonPatchType;
+global using SolidPropertyType = Alrinor.Sprout.Geomatics.Geospatial.Wfs.V113.SolidPropertyType;
+global using DirectedFacePropertyType = Alrinor.Sprout.Geomatics.Geospatial.Wfs.V113.DirectedFacePropertyType;
+global using CodeType1 = Alrinor.Sprout.Geomatics.Geospatial.Wfs.V113.CodeType1;

@@ -13,6 +13,8 @@ namespace Alrinor.Sprout.Media
     Tolerance,
 
     // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-    FillTolerance
+    FillTolerance,
+    // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+    Distance
   }
 }

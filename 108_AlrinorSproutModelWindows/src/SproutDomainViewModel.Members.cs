@@ -45,6 +45,15 @@ namespace Alrinor.Sprout.Model.Windows
         public string this[string columnName] => JoinErrors(columnName);
 
         /// <summary>
+        /// Boxes a related domain object in this view model's boxing context and returns it as the
+        /// type of the value passed in.
+        /// </summary>
+        public T TryBoxAdditional<T>(T simpleObject) where T : class
+        {
+            return this.TryBoxAdditional<T>((object)simpleObject);
+        }
+
+        /// <summary>
         /// Touches the static members of the calling view model type; the generated constructors
         /// call it so that their static builders are set up before the first instance is used.
         /// </summary>

@@ -73,8 +73,8 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 setups = setups.Where(s => s.TechnicalPoint.AdjustedResult == null || adjustmentResult.IsIdentical(s.TechnicalPoint.AdjustedResult.Result));
             }
 
-            var adjustedSetups = setups.ToEntityDictionary();
-            var writableAdjustedSetups = adjustedSetups.Values.Select(operationUnit.GetWritableClone).ToEntityDictionary();
+            var adjustedSetups = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(setups);
+            var writableAdjustedSetups = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(adjustedSetups.Values.Select(operationUnit.GetWritableClone));
 
             var adjustedPoints = operation.QueryCache.TechnicalPoints.Where(tp => tp.IsAdjustedLeastSquare());
             if (adjustmentResult != null)
@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 if (tp != null && !tp.IsAdjustedLeastSquare())
                 {
                     var tpsSetup = setup as ITPSInstrumentSetup;
-                    touched = (tpsSetup != null && tpsSetup.SourceOrientationAzimuthSource == OrientationAzimuthSource.Adjustment) ? setup.RevertToSetup() : setup.RevertToSource();
+                    touched = (tpsSetup != null && tpsSetup.SourceOrientationAzimuthSource == OrientationAzimuthSource.AdjustedLeastSquare) ? setup.RevertToSetup() : setup.RevertToSource();
                 }
                 else
                 {

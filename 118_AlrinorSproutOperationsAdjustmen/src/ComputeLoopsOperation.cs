@@ -65,6 +65,15 @@ namespace Alrinor.Sprout.Operations.Adjustment
     [NonSerialized]
     private readonly ITransformationSetProvider transformationSetProvider;
 
+    public ComputeLoopsOperation(Alrinor.Sprout.Dom.Persistence.Settings.IAdjustmentSettings adjustmentSettings, ITransformationSetProvider transformationSetProvider)
+    {
+      this.adjustmentParameter = adjustmentSettings.CreateAdjustmentParameter();
+      this.transformationSetProvider = transformationSetProvider;
+      this.kernel = new Alrinor.Sprout.Geomatics.Adjustment.AdjustmentKernel();
+      this.inConvertibleControlStations = new EntitySet<TechnicalPoint>();
+      this.inConvertibleStations = new EntitySet<TechnicalPoint>();
+    }
+
     /// <summary>
     /// Gets a string that describes the kind of the operation.
     /// </summary>
@@ -132,8 +141,8 @@ namespace Alrinor.Sprout.Operations.Adjustment
       // With no loops and no kernel errors, nothing is published.
       if ( this.kernel.AdjustmentErrors.Any() )
       {
-        areaFeedback = new ComputeLoopsFeedback( this.Context, OperationState.Error, this.kernel.AdjustmentErrors )
-                       { State = FeedbackState.Blocked };
+        areaFeedback = new ComputeLoopsFeedback( this.Context, OperationState.Failed, this.kernel.AdjustmentErrors )
+                       { State = FeedbackState.Cancel };
 
         this.PublishFeedback( areaFeedback );
       }
@@ -209,7 +218,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
 
       // Level lines carry only height information, so they are skipped for a planimetric-only
       // adjustment.
-      if ( this.DimensionKind != DimensionKind.PlanimetricOnly )
+      if ( this.DimensionKind != DimensionKind.XY )
       {
         var levelLineApplications = this.QueryCache.LevelLineApplications
                                         .Where( lla => !lla.IsDisabledAdjustment() && !lla.EndPoint.IsRawDataDeleted() )
@@ -286,7 +295,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
       {
         // Any CRS other than WGS84, local grid or local ellipsoidal stops the whole operation with
         // an exception.
-        throw new NotSupportedException( Geometry.Resources.Strings.AdjustmentNotSupportedOnlyLevelLineApplicationAdded );
+        throw new NotSupportedException( Resources.AdjustmentNotSupportedOnlyLevelLineApplicationAdded );
       }
 
       // Technical points sharing one abstract point id are grouped, so each abstract point yields
@@ -492,7 +501,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
 
         adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.StationNotSelected;
 
-        areaFeedback = new ComputeLoopsFeedback( this.Context, adjustmentError ) { State = FeedbackState.Blocked };
+        areaFeedback = new ComputeLoopsFeedback( this.Context, adjustmentError ) { State = FeedbackState.Cancel };
 
         this.PublishFeedback( areaFeedback );
 
@@ -512,7 +521,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
           adjustmentError.AdjustmentErrorKind = AdjustmentErrorKind.Error;
           adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.EndPointNotSelected;
 
-          areaFeedback = new ComputeLoopsFeedback( this.Context, adjustmentError ) { State = FeedbackState.Blocked };
+          areaFeedback = new ComputeLoopsFeedback( this.Context, adjustmentError ) { State = FeedbackState.Cancel };
 
           this.PublishFeedback( areaFeedback );
 
@@ -526,7 +535,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
           adjustmentError.AdjustmentErrorKind = AdjustmentErrorKind.Error;
           adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.UseOfReducedMeasurement;
 
-          areaFeedback = new ComputeLoopsFeedback( this.Context, adjustmentError ) { State = FeedbackState.Blocked };
+          areaFeedback = new ComputeLoopsFeedback( this.Context, adjustmentError ) { State = FeedbackState.Cancel };
 
           this.PublishFeedback( areaFeedback );
 
@@ -541,7 +550,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
         var adjustmentError = new AdjustmentError();
 
         adjustmentError.AdjustmentErrorKind = AdjustmentErrorKind.Warning;
-        adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.ConvertedControlStationsWillBeAdjusted;
+        adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.InConvertibleControlStations;
 
         adjustmentError.Stations = new List<ITechnicalPoint>();
 
@@ -559,7 +568,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
         var adjustmentError = new AdjustmentError();
 
         adjustmentError.AdjustmentErrorKind = AdjustmentErrorKind.Warning;
-        adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.ConvertedStationsWillBeAdjusted;
+        adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.InConvertibleStations;
 
         adjustmentError.Stations = new List<ITechnicalPoint>();
 
@@ -578,7 +587,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
         var adjustmentError = new AdjustmentError();
 
         adjustmentError.AdjustmentErrorKind = AdjustmentErrorKind.Warning;
-        adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.GNSSBaselinesInLocalGrid;
+        adjustmentError.AdjustmentErrorReason = AdjustmentErrorReason.IgnoreGnssDataForLocalGrid;
 
         areaFeedback = new ComputeLoopsFeedback( this.Context, adjustmentError );
 
@@ -606,15 +615,15 @@ namespace Alrinor.Sprout.Operations.Adjustment
       // ignore it. An unknown dimension kind is never valid.
       switch ( this.DimensionKind )
       {
-        case DimensionKind.HeightOnly:
+        case DimensionKind.Z:
 
           return position.HasZ() && position.CRS.HeightKind == adjustmentParameterCrs.HeightKind;
 
-        case DimensionKind.PlanimetricOnly:
+        case DimensionKind.XY:
 
           return position.HasXY();
 
-        case DimensionKind.ThreeDimensional:
+        case DimensionKind.XYZ:
 
           return position.HasXYZ() && position.CRS.HeightKind == adjustmentParameterCrs.HeightKind;
 

@@ -33,6 +33,16 @@ namespace Alrinor.Sprout.Operations.Adjustment
         [NonSerialized]
         private readonly ITransformationSetProvider transformationSetProvider;
 
+        public ComputeNetworkOperation(Alrinor.Sprout.Dom.Persistence.Settings.IAdjustmentSettings adjustmentSettings, ITransformationSetProvider transformationSetProvider)
+        {
+            this.adjustmentParameter = adjustmentSettings.CreateAdjustmentParameter();
+            this.storeResultsImmediately = adjustmentSettings.StoreResultsImmediately;
+            this.transformationSetProvider = transformationSetProvider;
+            this.kernel = new Alrinor.Sprout.Geomatics.Adjustment.AdjustmentKernel();
+            this.inConvertibleControlStations = new Alrinor.Sprout.Model.EntitySet<Alrinor.Sprout.Dom.TechnicalPoint>();
+            this.inConvertibleStations = new Alrinor.Sprout.Model.EntitySet<Alrinor.Sprout.Dom.TechnicalPoint>();
+        }
+
         #endregion Fields
 
         #region Properties
@@ -51,7 +61,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
         /// Gets the live update flags for this operation. These flags are to tell the live update
         /// mechanism which parts of the design database are influenced by this operation.
         /// </summary>
-        public override Alrinor.Sprout.Operations.Contracts.OperationLiveUpdateFlags LiveUpdateFlags { get { return storeResultsImmediately ? Alrinor.Sprout.Operations.Contracts.OperationLiveUpdateFlags.All : 0; } } // Overrides the virtual member of the base class
+        public override Alrinor.Sprout.Operations.Contracts.OperationLiveUpdateFlags LiveUpdateFlags { get { return storeResultsImmediately ? Alrinor.Sprout.Operations.Contracts.OperationLiveUpdateFlags.UpdateAll : 0; } } // Overrides the virtual member of the base class
 
         #endregion Properties
 
@@ -95,13 +105,13 @@ namespace Alrinor.Sprout.Operations.Adjustment
             var adjustmentErrors = kernel.AdjustmentErrors;
             if (adjustmentErrors.Any())
             {
-                var feedback = new ComputeNetworkFeedback(Context, OperationState.Running, adjustmentErrors) { State = FeedbackState.Visible };
+                var feedback = new ComputeNetworkFeedback(Context, OperationState.Executing, adjustmentErrors) { State = FeedbackState.Continue };
                 PublishFeedback(feedback);
                 return;
             }
 
-            var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.ComputeNetwork_Failed };
-            var errorFeedback = new ComputeNetworkFeedback(Context, error) { OperationState = OperationState.Running, State = FeedbackState.Visible };
+            var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.ComputationFailed };
+            var errorFeedback = new ComputeNetworkFeedback(Context, error) { OperationState = OperationState.Executing, State = FeedbackState.Continue };
             PublishFeedback(errorFeedback);
         }
 
@@ -136,7 +146,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
             var crs = adjustmentParameter.CoordinateSystemParameter.CRS;
             // GNSS baselines are not used in a local grid or in a height-only adjustment. In a
             // local grid a separate information message reports them.
-            if (crs.IsLocalGrid() == false && adjustmentParameter.DimensionKind != Geometry.Contracts.DimensionKind.Height)
+            if (crs.IsLocalGrid() == false && adjustmentParameter.DimensionKind != Geometry.Contracts.DimensionKind.Z)
             {
                 // Get all GPS vectors.
                 foreach (var bl in QueryCache.GNSSBaselines.Where(x => x.IsDisabledAdjustment() == false && x.CanUseInAdjustment())
@@ -150,7 +160,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 }
             }
 
-            if (adjustmentParameter.DimensionKind != Geometry.Contracts.DimensionKind.Planar)
+            if (adjustmentParameter.DimensionKind != Geometry.Contracts.DimensionKind.XY)
             {
                 // Get all levelling measurements.
                 foreach (var lla in QueryCache.LevelLineApplications.Where(x => x.IsDisabledAdjustment() == false && x.EndPoint.IsRawDataDeleted() == false)
@@ -407,16 +417,16 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 if (hasTpsMeasurements == false)
                 {
                     // Output error.
-                    var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.ComputeNetwork_NoMeasurements };
-                    var feedback = new ComputeNetworkFeedback(this.Context, error) { State = FeedbackState.Visible };
+                    var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.MissingObservations };
+                    var feedback = new ComputeNetworkFeedback(this.Context, error) { State = FeedbackState.Continue };
                     PublishFeedback(feedback);
                     return;
                 }
                 if (adjustmentParameter.TerrestrialParameter.UseTPSReducedMeasurement)
                 {
                     // Output error.
-                    var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.ComputeNetwork_NoReducedMeasurements };
-                    var feedback = new ComputeNetworkFeedback(this.Context, error) { State = FeedbackState.Visible };
+                    var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.MissingTPSReducedMeasurements };
+                    var feedback = new ComputeNetworkFeedback(this.Context, error) { State = FeedbackState.Continue };
                     PublishFeedback(feedback);
                     return;
                 }
@@ -427,33 +437,33 @@ namespace Alrinor.Sprout.Operations.Adjustment
             // reported.
             if (kernel.Data.Stations.Any(s => s.IsControlFixed()))
             {
-                if (adjustmentParameter.DimensionKind == Geometry.Contracts.DimensionKind.Height
-                    && kernel.Data.Stations.Any(s => s.PointRole == Dom.PointRole.ControlHeight || s.PointRole == Dom.PointRole.ControlPositionAndHeight) == false)
+                if (adjustmentParameter.DimensionKind == Geometry.Contracts.DimensionKind.Z
+                    && kernel.Data.Stations.Any(s => s.PointRole == Dom.PointRole.ControlFixed1D || s.PointRole == Dom.PointRole.ControlFixed3D) == false)
                 {
                     // At least one height control point is required.
-                    var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.ComputeNetwork_InsufficientHeightControlPoint };
-                    var feedback = new ComputeNetworkFeedback(this.Context, error) { State = FeedbackState.Visible };
+                    var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.MissingControlPointFixed1D };
+                    var feedback = new ComputeNetworkFeedback(this.Context, error) { State = FeedbackState.Continue };
                     PublishFeedback(feedback);
                     return;
                 }
 
-                if (adjustmentParameter.DimensionKind == Geometry.Contracts.DimensionKind.Planar
-                    && kernel.Data.Stations.Count(s => s.PointRole == Dom.PointRole.ControlPosition || s.PointRole == Dom.PointRole.ControlPositionAndHeight) < 2)
+                if (adjustmentParameter.DimensionKind == Geometry.Contracts.DimensionKind.XY
+                    && kernel.Data.Stations.Count(s => s.PointRole == Dom.PointRole.ControlFixed2D || s.PointRole == Dom.PointRole.ControlFixed3D) < 2)
                 {
                     // At least 2 position control points are required.
-                    var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.ComputeNetwork_InsufficientControlPointForAdjustment };
-                    var feedback = new ComputeNetworkFeedback(this.Context, error) { State = FeedbackState.Visible };
+                    var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.MissingControlPointsFixed2D };
+                    var feedback = new ComputeNetworkFeedback(this.Context, error) { State = FeedbackState.Continue };
                     PublishFeedback(feedback);
                     return;
                 }
 
-                if (adjustmentParameter.DimensionKind == Geometry.Contracts.DimensionKind.Spatial3D && crs.IsEllipsoidal())
+                if (adjustmentParameter.DimensionKind == Geometry.Contracts.DimensionKind.XYZ && crs.IsEllipsoidal())
                 {
-                    var fullControlCount = kernel.Data.Stations.Count(s => s.PointRole == Dom.PointRole.ControlPositionAndHeight);
+                    var fullControlCount = kernel.Data.Stations.Count(s => s.PointRole == Dom.PointRole.ControlFixed3D);
                     if (fullControlCount < 3)
                     {
-                        var positionControlCount = kernel.Data.Stations.Count(s => s.PointRole == Dom.PointRole.ControlPosition) + fullControlCount;
-                        var heightControlCount = kernel.Data.Stations.Count(s => s.PointRole == Dom.PointRole.ControlHeight) + fullControlCount;
+                        var positionControlCount = kernel.Data.Stations.Count(s => s.PointRole == Dom.PointRole.ControlFixed2D) + fullControlCount;
+                        var heightControlCount = kernel.Data.Stations.Count(s => s.PointRole == Dom.PointRole.ControlFixed1D) + fullControlCount;
                         // Each position control point counts as two observations and each height
                         // control point as one. Example: one ControlPositionAndHeight and one
                         // ControlHeight gives 2 * 1 + 2 = 4.
@@ -478,8 +488,8 @@ namespace Alrinor.Sprout.Operations.Adjustment
                         if (isInsufficient)
                         {
                             // Tie to control points.
-                            var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.ComputeNetwork_InsufficientControlPointForTransformation };
-                            var feedback = new ComputeNetworkFeedback(this.Context, error) { State = FeedbackState.Visible };
+                            var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.NumberOfKnownCoordinatesLessThanExpected };
+                            var feedback = new ComputeNetworkFeedback(this.Context, error) { State = FeedbackState.Continue };
                             PublishFeedback(feedback);
                             return;
                         }
@@ -494,16 +504,16 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 // When both sets have entries, only the control points are reported.
                 if (inConvertibleControlStations.Count > 0)
                 {
-                    error.AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.ComputeNetwork_InconvertibleControlPoints;
+                    error.AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.InConvertibleControlStations;
                     error.Stations.AddRange(inConvertibleControlStations);
                 }
                 else
                 {
-                    error.AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.ComputeNetwork_InconvertiblePoints;
+                    error.AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.InConvertibleStations;
                     error.Stations.AddRange(inConvertibleStations);
                 }
                 var feedback = new ComputeNetworkFeedback(this.Context, error);
-                feedback.State = FeedbackState.Visible;
+                feedback.State = FeedbackState.Continue;
                 PublishFeedback(feedback);
             }
 
@@ -512,7 +522,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 var hasGnssBaselines = QueryCache.GNSSBaselines.Any(bl => bl.IsDisabledAdjustment() == false && ((Dom.ISetup)((Dom.MeasurementEntity)bl).Target).TechnicalPoint.IsRawDataDeleted() == false);
                 if (hasGnssBaselines)
                 {
-                    var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Information, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.ComputeNetwork_GnssBaselinesInLocalGrid };
+                    var error = new Alrinor.Sprout.Dom.Adjustment.AdjustmentError() { AdjustmentErrorKind = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorKind.Warning, AdjustmentErrorReason = Alrinor.Sprout.Dom.Adjustment.AdjustmentErrorReason.IgnoreGnssDataForLocalGrid };
                     var feedback = new ComputeNetworkFeedback(this.Context, error);
                     PublishFeedback(feedback);
                 }
@@ -534,9 +544,9 @@ namespace Alrinor.Sprout.Operations.Adjustment
 
             switch (DimensionKind)
             {
-                case Geometry.Contracts.DimensionKind.Planar: return position.HasXY();
-                case Geometry.Contracts.DimensionKind.Spatial3D: return position.HasXYZ() ? position.CRS.HeightKind == adjustmentParameterCrs.HeightKind : false;
-                case Geometry.Contracts.DimensionKind.Height: return position.HasZ() ? position.CRS.HeightKind == adjustmentParameterCrs.HeightKind : false;
+                case Geometry.Contracts.DimensionKind.XY: return position.HasXY();
+                case Geometry.Contracts.DimensionKind.XYZ: return position.HasXYZ() ? position.CRS.HeightKind == adjustmentParameterCrs.HeightKind : false;
+                case Geometry.Contracts.DimensionKind.Z: return position.HasZ() ? position.CRS.HeightKind == adjustmentParameterCrs.HeightKind : false;
             }
 
             return false;

@@ -48,6 +48,15 @@ namespace Alrinor.Sprout.Operations.Adjustment
         [NonSerialized]
         private readonly ITransformationSetProvider transformationSetProvider;
 
+        public ComputePreAnalysisOperation(Alrinor.Sprout.Dom.Persistence.Settings.IAdjustmentSettings adjustmentSettings, ITransformationSetProvider transformationSetProvider)
+        {
+            this.adjustmentParameter = adjustmentSettings.CreateAdjustmentParameter();
+            this.transformationSetProvider = transformationSetProvider;
+            this.kernel = new Alrinor.Sprout.Geomatics.Adjustment.AdjustmentKernel();
+            this.inConvertibleControlStations = new List<ITechnicalPoint>();
+            this.inConvertibleStations = new List<ITechnicalPoint>();
+        }
+
         #endregion FIELDS
 
         #region PROPERTIES
@@ -97,10 +106,10 @@ namespace Alrinor.Sprout.Operations.Adjustment
             {
                 ComputePreAnalysisFeedback errorFeedback = new ComputePreAnalysisFeedback(
                     this.Context,
-                    OperationState.Error,
+                    OperationState.Failed,
                     this.kernel.AdjustmentErrors)
                 {
-                    State = FeedbackState.OK
+                    State = FeedbackState.Continue
                 };
                 this.PublishFeedback(errorFeedback);
             }
@@ -148,7 +157,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
 
             // Baselines are left out for a local grid and for one-dimensional height adjustments.
             // A local grid with active baselines is reported later in EstablishFeedback.
-            if (!crs.IsLocalGrid() && this.adjustmentParameter.DimensionKind != DimensionKind.H1)
+            if (!crs.IsLocalGrid() && this.adjustmentParameter.DimensionKind != DimensionKind.Z)
             {
                 // Use gnss baselines only for "NOT OneD leveling" calculations.
                 foreach (GNSSBaseline measurement in
@@ -162,7 +171,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
             }
 
             // Level lines are skipped for planimetric-only adjustments.
-            if (this.adjustmentParameter.DimensionKind != DimensionKind.P)
+            if (this.adjustmentParameter.DimensionKind != DimensionKind.XY)
             {
                 foreach (LevelLineApplication lla in base.QueryCache.LevelLineApplications
                     .Where(lla => !lla.IsDisabledAdjustment() && !lla.EndPoint.IsRawDataDeleted()).OrderBy(lla => lla.DateTime).Select(operationUnit.GetWritableClone))
@@ -412,13 +421,13 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 {
                     var notEnoughInputDataError = new AdjustmentError
                     {
-                        AdjustmentErrorKind = AdjustmentErrorKind.InputData,
-                        AdjustmentErrorReason = AdjustmentErrorReason.IDA_NOT_ENOUGH_INPUT_DATA
+                        AdjustmentErrorKind = AdjustmentErrorKind.Error,
+                        AdjustmentErrorReason = AdjustmentErrorReason.MissingData
                     };
 
                     feedback = new ComputePreAnalysisFeedback(this.Context, notEnoughInputDataError)
                     {
-                        State = FeedbackState.OK
+                        State = FeedbackState.Continue
                     };
                     this.PublishFeedback(feedback);
                     return;
@@ -428,15 +437,15 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 {
                     var wrongInputDataError = new AdjustmentError
                     {
-                        AdjustmentErrorKind = AdjustmentErrorKind.InputData,
-                        AdjustmentErrorReason = AdjustmentErrorReason.IDA_UNEXPECTED_INPUT_DATA
+                        AdjustmentErrorKind = AdjustmentErrorKind.Error,
+                        AdjustmentErrorReason = AdjustmentErrorReason.MissingData
                     };
 
                     feedback = new ComputePreAnalysisFeedback(
                         this.Context,
                         wrongInputDataError)
                     {
-                        State = FeedbackState.OK
+                        State = FeedbackState.Continue
                     };
                     this.PublishFeedback(feedback);
                     return;
@@ -449,13 +458,13 @@ namespace Alrinor.Sprout.Operations.Adjustment
             {
                 var inConvertibleStationsError = new AdjustmentError
                 {
-                    AdjustmentErrorKind = AdjustmentErrorKind.CoordinateSystem,
+                    AdjustmentErrorKind = AdjustmentErrorKind.Configuration,
                     Stations = new List<ITechnicalPoint>()
                 };
 
                 if (inConvertibleControlStations.Count > 0)
                 {
-                    inConvertibleStationsError.AdjustmentErrorReason = AdjustmentErrorReason.INCONVERTIBLE_FIXED_POINT_ORHTOMETRIC_HEIGHT_ELLIPSOIDAL;
+                    inConvertibleStationsError.AdjustmentErrorReason = AdjustmentErrorReason.InConvertibleControlStations;
                     inConvertibleStationsError.Stations.AddRange(inConvertibleControlStations);
                 }
                 else
@@ -475,7 +484,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
             {
                 var notGrid = new AdjustmentError
                 {
-                    AdjustmentErrorKind = AdjustmentErrorKind.CoordinateSystem,
+                    AdjustmentErrorKind = AdjustmentErrorKind.Configuration,
                     AdjustmentErrorReason = AdjustmentErrorReason.THE_COORDINATE_SYSTEM_NOT_GRID_FOR_ADVANCE_ANALYSIS
                 };
 
@@ -498,13 +507,13 @@ namespace Alrinor.Sprout.Operations.Adjustment
             DimensionKind dimensionKind = this.adjustmentParameter.DimensionKind;
             switch (dimensionKind)
             {
-                case DimensionKind.P:
+                case DimensionKind.XY:
                     return position.HasXY();
 
-                case DimensionKind.P3:
+                case DimensionKind.XYZ:
                     return position.HasXYZ() && position.CRS.HeightKind == adjustmentParameterCrs.HeightKind;
 
-                case DimensionKind.H1:
+                case DimensionKind.Z:
                     return position.HasZ() && position.CRS.HeightKind == adjustmentParameterCrs.HeightKind;
 
                 default:

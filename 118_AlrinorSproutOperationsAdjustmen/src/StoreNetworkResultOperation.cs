@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 return;
             }
 
-            if (adjustmentResult.Flags.HasFlag(AdjustmentResultFlags.IsCurrent))
+            if (adjustmentResult.Flags.HasFlag(AdjustmentResultFlags.Latest))
             {
                 return;
             }
@@ -121,11 +121,11 @@ namespace Alrinor.Sprout.Operations.Adjustment
 
             c.queryCache = (QueryCache)operation.QueryCache;
 
-            var erm = c.queryCache.Measurements.ToEntityDictionary();
+            var erm = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(c.queryCache.Measurements);
             var eaps = c.queryCache.AbstractPoints.ToDictionary(ap => ap.PointId);
             // A copy of the setups before any change, used below as the old state for each modify
             // operation.
-            var ers = c.queryCache.Setups.ToEntityDictionary().Clone();
+            var ers = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(c.queryCache.Setups).Clone();
 
             c.adjustedSetups = new EntityDictionary<ISetup>();
             var esms = new EntitySet<MeasurementEntity>();
@@ -282,7 +282,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 updatedOrAddedTechnicalPoints.Add(tPoint);
             }
 
-            var eass = c.queryCache.Setups.Where(s => c.adjustedSetups.ContainsKey(s.Id)).ToEntityDictionary();
+            var eass = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(c.queryCache.Setups.Where(s => c.adjustedSetups.ContainsKey(s.Id)));
             var tpsCollectionNumbers = new HashSet<string>();
             var updatedSetups = new EntitySet<SetupEntity>();
 
@@ -360,7 +360,7 @@ namespace Alrinor.Sprout.Operations.Adjustment
                 updatedSetups.Add(gnssOld);
             }
 
-            var efss = c.queryCache.Setups.Where(s => c.affectedSetups.ContainsKey(s.Id)).ToEntityDictionary();
+            var efss = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(c.queryCache.Setups.Where(s => c.affectedSetups.ContainsKey(s.Id)));
 
             foreach (var s in c.affectedSetups.Values)
             {
@@ -458,14 +458,14 @@ namespace Alrinor.Sprout.Operations.Adjustment
 
             // Only one result may carry IsCurrent: every other current result loses the flag
             // before this one gains it and is written.
-            foreach (var ar2 in from ar in c.queryCache.AdjustmentResults where ar.Flags.HasFlag(AdjustmentResultFlags.IsCurrent) && !ar.IsIdentical(c.adjustmentResult) select operationUnit.GetWritableClone(ar))
+            foreach (var ar2 in from ar in c.queryCache.AdjustmentResults where ar.Flags.HasFlag(AdjustmentResultFlags.Latest) && !ar.IsIdentical(c.adjustmentResult) select operationUnit.GetWritableClone(ar))
             {
-                ar2.Flags = ar2.Flags & ~AdjustmentResultFlags.IsCurrent;
+                ar2.Flags = ar2.Flags & ~AdjustmentResultFlags.Latest;
                 operationUnit.Put(ar2, true);
             }
 
             AdjustmentResult current = c.adjustmentResult;
-            current.Flags = current.Flags | AdjustmentResultFlags.IsCurrent;
+            current.Flags = current.Flags | AdjustmentResultFlags.Latest;
 
             operationUnit.Put(c.adjustmentResult, true);
         }

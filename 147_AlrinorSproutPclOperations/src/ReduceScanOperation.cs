@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Pcl.Operations
 			return null;
 		}
 
-		protected override void Execute(ITrackingCatalogOperationUnit operationUnit)
+		protected override void Execute(OperationUnit operationUnit)
 		{
 		}
 	}

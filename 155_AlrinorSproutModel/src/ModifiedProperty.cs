@@ -3,7 +3,8 @@ namespace Alrinor.Sprout.Model
     using System;
 
     /// <summary>
-    /// One property whose value differs between an old and a new object.
+    /// One property whose value differs between an old and a new object. Stored (in an operation's
+    /// audit log entry) by its owner type and name; the metadata is found again when read back.
     /// </summary>
     public sealed class ModifiedProperty
     {
@@ -14,12 +15,20 @@ namespace Alrinor.Sprout.Model
                 throw new ArgumentNullException(nameof(property));
             }
 
-            this.Property = property;
+            this.property = property;
+            this.owner = property.InterfaceType.AssemblyQualifiedName;
+            this.name = property.Name;
             this.OldValue = oldValue;
             this.NewValue = newValue;
         }
 
-        public IPropertyMetadata Property { get; }
+        [NonSerialized]
+        private IPropertyMetadata property;
+        private readonly string owner;
+        private readonly string name;
+
+        public IPropertyMetadata Property => this.property
+            ?? (this.property = TypeMetadataProvider.Instance.GetMetadataForType(Type.GetType(this.owner, true)).Properties[this.name]);
 
         public object OldValue { get; }
 

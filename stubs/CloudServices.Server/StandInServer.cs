@@ -65,6 +65,8 @@ namespace CloudServices.Server
             string boundary = "--" + context.Request.ContentType.Split(new[] { "boundary=" }, StringSplitOptions.None)[1].Trim('"');
             string text = Encoding.GetEncoding(28591).GetString(body);
             int header = text.IndexOf("name=\"" + name + "\"", StringComparison.Ordinal);
+            if (header < 0)
+                header = text.IndexOf("name=" + name + ";", StringComparison.Ordinal);
             int start = text.IndexOf("\r\n\r\n", header, StringComparison.Ordinal) + 4;
             int end = text.IndexOf("\r\n" + boundary, start, StringComparison.Ordinal);
             var part = new byte[end - start];

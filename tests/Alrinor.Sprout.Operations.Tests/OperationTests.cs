@@ -58,15 +58,17 @@ namespace Alrinor.Sprout.Operations.Tests
         }
 
         [Fact]
-        public void AModifiedEntityIsStored()
+        public void AModifiedEntityIsStoredAndUndoRestoresIt()
         {
             this.History.DoSync(Operation.Factory.NewCreateOperation(new AbstractPoint("P1")));
             var renamed = this.Stored("P1").CreateWritableClone();
             renamed.PointId = "P2";
 
             this.History.DoSync(Operation.Factory.NewModifyOperation(this.Stored("P1"), renamed));
-
             Assert.Equal(new[] { "P2" }, this.PointIds());
+
+            Await(this.History.Undo);
+            Assert.Equal(new[] { "P1" }, this.PointIds());
         }
 
         [Fact]
@@ -80,6 +82,36 @@ namespace Alrinor.Sprout.Operations.Tests
 
             Await(this.History.Undo);
             Assert.Equal(new[] { "P1", "P2" }, this.PointIds());
+        }
+
+        [Fact]
+        public void TheProjectQueryCacheFollowsAnOperationAndItsUndo()
+        {
+            var cache = this.workspace.Project.QueryCache;
+            Assert.Empty(cache.AbstractPoints);
+
+            this.History.DoSync(Operation.Factory.NewCreateOperation(new AbstractPoint("P1")));
+            Assert.Equal(new[] { "P1" }, cache.AbstractPoints.Select(p => p.PointId).ToArray());
+
+            Await(this.History.Undo);
+            Assert.Empty(cache.AbstractPoints);
+        }
+
+        [Fact]
+        public void TwoMeasuredPointsOfOnePointIdGiveAnAveragedPoint()
+        {
+            var point = new AbstractPoint("P");
+            this.History.DoSync(Operation.Factory.NewCreateOperation(point));
+            this.History.DoSync(Operation.Factory.NewCreateOperation(
+                new TechnicalPoint { AbstractPoint = point, PointRole = PointRole.TPSMeasuredReflector, Position = new Position(10, 20, 30) }));
+            Await((n, o) => this.History.DoSync(Operation.Factory.NewCreateOperation(
+                new TechnicalPoint { AbstractPoint = point, PointRole = PointRole.TPSMeasuredReflector, Position = new Position(12, 22, 32) }), n, o));
+
+            using (var unit = this.workspace.Project.Catalog.BeginRead())
+            {
+                var averaged = unit.Get<TechnicalPoint>().Single(p => p.PointRole == PointRole.Averaged);
+                Assert.Equal(new[] { 11.0, 21.0, 31.0 }, new[] { averaged.Position.X, averaged.Position.Y, averaged.Position.Z });
+            }
         }
 
         [Fact]

@@ -59,6 +59,8 @@ namespace Alrinor.Sprout.Operations.Tests
         {
             try
             {
+                // An undo or redo notifies before its item has left the scheduler's queue.
+                Operation.Scheduler.WaitForEmptyQueue();
                 SessionManager.Instance.ActiveSession?.Close();
             }
             finally
@@ -88,7 +90,7 @@ namespace Alrinor.Sprout.Operations.Tests
     /// </summary>
     sealed class FolderPersistenceProvider : PersistenceProviderBase
     {
-        static readonly HashSet<Type> Types = new HashSet<Type>
+        internal static readonly HashSet<Type> Types = new HashSet<Type>
         {
             typeof(ProjectReference), typeof(InventoryDefinition), typeof(GenericSettings),
             typeof(AbstractPoint), typeof(TechnicalPoint),

@@ -347,9 +347,9 @@ namespace Alrinor.Sprout.Workspace.Cache
                 if (typesToClear.Count > 1)
                 {
                     this.batchQueriedTypes = typesToClear;
-                    // The dictionary is created on first access, so setting up a batch costs
+                    // The batch is read on first access, so setting up a batch costs
                     // nothing until TriggerBatchQuery or a lookup reads Value.
-                    this.entities = new Lazy<IDictionary<Type, ChunkedCollection<Entity>>>(() => new Dictionary<Type, ChunkedCollection<Entity>>());
+                    this.entities = new Lazy<IDictionary<Type, ChunkedCollection<Entity>>>(this.QueryBatch);
                 }
             }
         }

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Utility.Collections;
 
 namespace Alrinor.Sprout.Workspace.Cache
 {
@@ -24,6 +26,42 @@ namespace Alrinor.Sprout.Workspace.Cache
             {
                 return unit.Get<T>().ToList();
             }
+        }
+
+        /// <summary>
+        /// Reads the batch-queried types in one query, through the cache's operation unit when it has one, else
+        /// through a read unit on its catalog, grouped by each entity's own type; then the cache counts as loaded.
+        /// </summary>
+        private IDictionary<Type, ChunkedCollection<Entity>> QueryBatch()
+        {
+            var result = new Dictionary<Type, ChunkedCollection<Entity>>();
+            var read = new HashSet<string>();
+            Action<Entity> add = e =>
+            {
+                lock (result)
+                {
+                    if (!read.Add(e.Id))
+                        return;
+                    if (!result.TryGetValue(e.GetType(), out var entities))
+                        result.Add(e.GetType(), entities = new ChunkedCollection<Entity>(1024));
+                    entities.Add(e);
+                }
+            };
+            if (this.operationUnit != null)
+            {
+                this.operationUnit.Get(this.batchQueriedTypes.ToList(), add);
+            }
+            else
+            {
+                using (var unit = this.catalog.BeginRead())
+                {
+                    unit.Get(this.batchQueriedTypes.ToList(), add);
+                }
+            }
+
+            this.isLoaded = true;
+            this.loadedEventHandler?.Invoke(this, EventArgs.Empty);
+            return result;
         }
 
         /// <summary>The store's content, read through this cache.</summary>

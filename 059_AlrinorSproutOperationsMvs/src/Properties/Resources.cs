@@ -43,5 +43,7 @@ namespace Alrinor.Sprout.Operations.Mvs.Properties
 		internal Resources()
 		{
 		}
+
+		internal static string OperationAuditLogEntryName => "StoreMvsProcessingResult";
 	}
 }

@@ -84,7 +84,7 @@ namespace Alrinor.Sprout.Service.Clients.Localization
                     // Min clamps the last chunk so progress never goes past 100. For example, with
                     // a FileSize of 250000, the third chunk moves the offset to 300000, but
                     // progress reports 250000 / 250000 = 100.
-                    progressReport?.Report(100.0 * Math.Min(startOffset, item.FileSize) / item.FileSize);
+                    progressReport?.Report(100.0 * System.Math.Min(startOffset, item.FileSize) / item.FileSize);
                 }
             }
 

@@ -6,11 +6,9 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading;
 using System.Threading.Tasks;
-using Alrinor.Sprout.Core.Diagnostics;
 using Alrinor.Sprout.Service.Localization.Contracts;
 using Alrinor.Sprout.Service.Localization.Contracts.Models;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Service.Contracts.Diagnostics;
 using Newtonsoft.Json;
 using NLog;
 using System.IO;
@@ -19,7 +17,7 @@ using System.Web;
 
 namespace Alrinor.Sprout.Service.Clients.Localization
 {
-	public class LocalizationRepository : ILocalizationDataRepository
+	public partial class LocalizationRepository : ILocalizationDataRepository
 	{
 		public enum Role
 		{

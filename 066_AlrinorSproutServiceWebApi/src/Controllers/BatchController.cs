@@ -4,21 +4,17 @@ using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Net.Http;
-using Alrinor.Sprout.Data.Serialization;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Service.WebApi.Services;
 using Alrinor.Sprout.Utility.Collections;
-using Alrinor.Sprout.Utility.Serialization;
 using Alrinor.Sprout.Workspace;
 using Microsoft.ApplicationInsights;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 
-using JsonDataContractSerializer = Alrinor.Sprout.Utility.Serialization.JsonDataContractSerializer;
-using ValidationResult = Alrinor.Sprout.Operations.ValidationResult;
 
 
 namespace Alrinor.Sprout.Service.WebApi.Controllers
@@ -124,7 +120,7 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
                         continue;
                     }
 
-                    targetItems.AddRange(DomainObject.FlattenDomainObject(true, entity).Where(item =>
+                    targetItems.AddRange(DomainObject.FlattenDomainObject<Entity>(true, entity).Where(item =>
                         !ReferenceEquals(entity, item.Value) && !item.Value.IsTransient()));
                 }
 
@@ -134,7 +130,7 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
                 {
                     using (var catalogState = perspective.Catalog.BeginRead())
                     {
-                        dbIndex = catalogState.GetMany<Entity, string>(targetIds).ToEntityDictionary(e => e);
+                        dbIndex = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(catalogState.GetMany<Entity, string>(targetIds), e => e);
                     }
 
                     foreach (var item in targetItems)

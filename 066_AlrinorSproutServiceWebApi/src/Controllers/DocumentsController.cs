@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
             {
                 fileName = Path.GetTempFileName();
             }
-            else if (File.Exists(fileName))
+            else if (System.IO.File.Exists(fileName))
             {
                 return BadRequest($"Document {fileName} already exists");
             }
@@ -241,7 +241,7 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
 
         private static ProjectReference GetProjectReferenceFromLocalFile(string fileName)
         {
-            if (File.Exists(fileName) == false)
+            if (System.IO.File.Exists(fileName) == false)
             {
                 throw new FileNotFoundException($"Document {fileName} does not exist", nameof(fileName));
             }

@@ -182,17 +182,17 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
 
                     if (query is ICollectionCacheRule entitiesProperty)
                     {
-                        // Rules are built lazily; Trigger fills the rule before its first read.
+                        // Rules are built lazily; Preload fills the rule before its first read.
                         if (!entitiesProperty.IsCreated)
                         {
-                            entitiesProperty.Trigger();
+                            entitiesProperty.Preload();
                         }
 
                         // A string body is treated as an entity id; any other body is ignored for
                         // collection rules and the whole collection is returned.
                         if (entity is string id)
                         {
-                            return entitiesProperty.Find(id);
+                            return (object)entitiesProperty.Find(id);
                         }
 
                         return this.EvaluateExpression(entitiesProperty.Entities);
@@ -202,7 +202,7 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
                     {
                         if (!lookup.IsCreated)
                         {
-                            lookup.Trigger();
+                            lookup.Preload();
                         }
 
                         // For a lookup, the body itself is the key.
@@ -284,12 +284,12 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
                     {
                         if (!entitiesProperty.IsCreated)
                         {
-                            entitiesProperty.Trigger();
+                            entitiesProperty.Preload();
                         }
 
                         if (!string.IsNullOrEmpty(id))
                         {
-                            return entitiesProperty.Find(id);
+                            return (object)entitiesProperty.Find(id);
                         }
 
                         return this.EvaluateExpression(entitiesProperty.Entities);
@@ -452,7 +452,7 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
                     using (ICatalogOperationUnit unit = perspective.Catalog.BeginRead())
                     {
                         EntityDictionary<Entity, Entity> el =
-                            unit.GetMany<Entity, string>(fl.Select(item => item.Value.Id)).ToEntityDictionary(e => e);
+                            Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(unit.GetMany<Entity, string>(fl.Select(item => item.Value.Id)), e => e);
                         foreach (DomainObjectItem<Entity> item in fl)
                         {
                             // A referenced id missing from the catalog keeps its deserialized

@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
                 MvsProcessingOperation mvsOperation;
                 switch (mvsProcessingTask)
                 {
-                    case MvsProcessingTask.Sfm:
+                    case MvsProcessingTask.SfM:
                         mvsOperation = new SfmOperation(processMvsRequest.ImagingSettings, imageGroup);
                         break;
                     case MvsProcessingTask.BundleAdjustment:

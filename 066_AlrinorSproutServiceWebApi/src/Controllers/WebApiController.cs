@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
                 "System.Collections.Generic",
             };
 
-            var assemblies = new[] { typeof(object), typeof(Math), typeof(ValueTuple), typeof(System.Linq.Enumerable), typeof(ArrayList), typeof(List<>) }.Concat(JsonConfiguration.Types).Select(t => t.Assembly).Distinct();
+            var assemblies = new[] { typeof(object), typeof(System.Math), typeof(ValueTuple), typeof(System.Linq.Enumerable), typeof(ArrayList), typeof(List<>) }.Concat(JsonConfiguration.Types).Select(t => t.Assembly).Distinct();
             Options = Microsoft.CodeAnalysis.Scripting.ScriptOptions.Default.WithSourceResolver(null)
                                                                             .WithMetadataResolver(null)
                                                                             .WithReferences(assemblies)
@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Service.WebApi.Controllers
 
             var expressionAllowedTypes = new HashSet<Type>()
             {
-                typeof(object), typeof(Array), typeof(Math), typeof(BitConverter), typeof(Convert), typeof(Enum),
+                typeof(object), typeof(Array), typeof(System.Math), typeof(BitConverter), typeof(Convert), typeof(Enum),
                 typeof(Nullable), typeof(Random), typeof(string), typeof(StringComparer)
             };
             ExpressionDeniedStrings = new Lazy<List<string>>(() =>

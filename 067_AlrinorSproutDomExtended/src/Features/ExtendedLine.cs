@@ -294,7 +294,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
          // Area is only defined for closed shapes; an open or missing shape stores NaN so later
          // reads return it without starting another task.
          this.area = localShape != null && this.IsClosed ?
-                        new Polygon(new[] { localShape }, DimensionKind.X | DimensionKind.Y | DimensionKind.Z)
+                        new Polygon(new[] { localShape }, DimensionKind.XYZ)
                            .GetArea() : double.NaN;
 
          // Each watcher is notified on the thread that ran the computation, which is a background
@@ -309,10 +309,9 @@ namespace Alrinor.Sprout.Dom.Extended.Features
          // The polygon is built in three dimensions, but only X and Y are passed to GetArea, so
          // this is the plan area.
          this.area2D = localShape != null && this.IsClosed ?
-                          new Polygon(new[] { localShape }, DimensionKind.X | DimensionKind.Y | DimensionKind.Z)
+                          new Polygon(new[] { localShape }, DimensionKind.XYZ)
                           .GetArea(
-                             (DimensionKind.Y |
-                                DimensionKind.X)) :
+                             (DimensionKind.XY)) :
                        double.NaN;
 
          this.NotifyOfPropertyChange(nameof(this.Area2D));
@@ -331,7 +330,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
       private void ComputeLength2D()
       {
          var localShape = this.LocalGridShape.Value;
-         this.length2D = localShape != null ? localShape.GetLength(DimensionKind.X | DimensionKind.Y) :
+         this.length2D = localShape != null ? localShape.GetLength(DimensionKind.XY) :
                             double.NaN;
 
          this.NotifyOfPropertyChange(nameof(this.Length2D));

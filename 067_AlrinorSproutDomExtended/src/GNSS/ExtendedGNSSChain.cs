@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS
 
             // A missing shape stores NaN rather than leaving the cache empty, so the getter stops
             // restarting the computation.
-            this.length = localGridShape?.GetLength(DimensionKind.Spatial) ?? double.NaN;
+            this.length = localGridShape?.GetLength(DimensionKind.XYZ) ?? double.NaN;
 
             this.NotifyOfPropertyChange(nameof(this.Length));
         }
@@ -189,7 +189,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS
         {
             var localGridShape = this.LocalGridShape.Value;
 
-            this.length2d = localGridShape?.GetLength(Geometry.Contracts.DimensionKind.Horizontal) ?? double.NaN;
+            this.length2d = localGridShape?.GetLength(Geometry.Contracts.DimensionKind.XY) ?? double.NaN;
 
             this.NotifyOfPropertyChange(nameof(this.Length2D));
         }
@@ -210,7 +210,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS
                 return null;
             }
 
-            var curve = new LineSegmentStrip(DimensionKind.Spatial) { Capacity = this.chain.Positions.Count };
+            var curve = new LineSegmentStrip(DimensionKind.XYZ) { Capacity = this.chain.Positions.Count };
 
             // One position instance is reused for every measurement; only the converted local grid
             // result is added to the curve.
@@ -279,7 +279,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS
                 return null;
             }
 
-            var curve = new LineSegmentStrip(DimensionKind.Spatial) { Capacity = this.chain.Positions.Count };
+            var curve = new LineSegmentStrip(DimensionKind.XYZ) { Capacity = this.chain.Positions.Count };
 
             var position = new Position { CRS = CoordinateReferenceSystem.WGS84Cartesian };
 

@@ -214,7 +214,7 @@ namespace Alrinor.Sprout.Dom.Windows.Adjustment
 
         private EnumViewModel CreateTTestKindViewModel()
         {
-            var newEnumViewModel = new EnumViewModel(typeof(Resources.Enums.TTestKind), this.tTestKind);
+            var newEnumViewModel = new EnumViewModel(typeof(TTestKind), this.tTestKind);
             newEnumViewModel.PropertyChanged += this.UpdateTTestKind;
             return newEnumViewModel;
         }

@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Dom.Windows.Bim {
 
         public IfcModelViewModel(IfcModel boxedObject)
             : this() {
-            this.BoxedObject = boxedObject ?? throw new ArgumentNullException(ResourcesHelper.St_Error);
+            this.BoxedObject = boxedObject ?? throw new ArgumentNullException(Properties.Resources.St_Error);
         }
 
         protected IfcModelViewModel() {

@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                     return Resources.ShapeTypeName_None;
 
                 if (shape is CompositeShape c 
-                    && c.CompositeShapeKind != CompositeShapeKind.None)
+                    && c.CompositeShapeKind != CompositeShapeKind.Undefined)
                     return EnumTranslationProvider.GetTranslation(c.CompositeShapeKind);
 
                 return EntityRepresentationProvider.GetFormattedTypeName(shape.GetType());

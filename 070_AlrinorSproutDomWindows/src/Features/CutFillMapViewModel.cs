@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 			if (colorMode == default(ColorMode))
 				return true;
 			if (colorMode == ColorMode.Tolerance)
-				return (calculationOptions & CutFillMapCalculationOptions. ToleranceChecks) > CutFillMapCalculationOptions.None;
+				return (calculationOptions & CutFillMapCalculationOptions.Tolerance) > CutFillMapCalculationOptions.None;
 			return false;
 		}
 
@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 		{
 			get
 			{
-				return (CalculationOptions & CutFillMapCalculationOptions. ToleranceChecks) > CutFillMapCalculationOptions.None;
+				return (CalculationOptions & CutFillMapCalculationOptions.Tolerance) > CutFillMapCalculationOptions.None;
 			}
 		}
 
@@ -325,7 +325,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
 			standardDeviationCutFillByTolerance = double.NaN;
 			contours = new List<IContour>();
 			directionKindViewModel = new Lazy<EnumViewModel>(CreateDirectionKindViewModel);
-			directionKind = CutFillMapDirectionKind.Orthogonal;
+			directionKind = CutFillMapDirectionKind.Normal;
 			maxDistance = double.NaN;
 			maxCutTolerance = 0.05;
 			maxFillTolerance = -0.05;

@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
         /// </summary>
         public bool IsNameReadOnly
         {
-            get { return this.name == Literals.DefaultLayerName; }
+            get { return this.name == Properties.Resources.DefaultLayerName; }
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
         /// otherwise <c>false</c>.</returns>
         public bool IsDefaultLayer()
         {
-            return this.name == Literals.DefaultLayerName;
+            return this.name == Properties.Resources.DefaultLayerName;
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                 return false;
             }
 
-            if (newName == Literals.DefaultLayerName)
+            if (newName == Properties.Resources.DefaultLayerName)
             {
                 return false;
             }
@@ -171,7 +171,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                 return false;
             }
 
-            if (this.name == Literals.DefaultLayerName)
+            if (this.name == Properties.Resources.DefaultLayerName)
             {
                 return false;
             }
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
         /// </summary>
         public void SetNameToDefault()
         {
-            this.name = Literals.DefaultLayerName;
+            this.name = Properties.Resources.DefaultLayerName;
         }
 
         /// <summary>

@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 
         private static readonly List<double> ZenithValues = new List<double> { 5, 10, 15, 30, 45, 90 };
 
-        private static readonly GNSSFrequency UndefinedGNSSFrequency = new GNSSFrequency(SatelliteSystem.Undefined, FrequencyBand.Undefined);
+        private static readonly GNSSFrequency UndefinedGNSSFrequency = new GNSSFrequency(SatelliteSystem.Unknown, FrequencyBand.Unknown);
         private GNSSFrequency currentGNSSFrequency;
 
         private IList<GNSSFrequency> GNSSFrequencies {
@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
         public IList<EnumValue> FrequencyBandValues {
             get {
                 if (frequencyBandEnumViewModel == null)
-                    frequencyBandEnumViewModel = new EnumViewModel(typeof(FrequencyBand), FrequencyBand.Undefined);
+                    frequencyBandEnumViewModel = new EnumViewModel(typeof(FrequencyBand), FrequencyBand.Unknown);
                 return frequencyBandEnumViewModel.Values.Where(enumValue => DisplayFilterFrequencyBand(enumValue.Value)).ToList();
             }
         }
@@ -159,7 +159,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
                 if (CurrentGNSSFrequency.FrequencyBand == value)
                     return;
                 var frequency = GNSSFrequencies.FirstOrDefault(f => Equals(f.System, CurrentSatelliteSystem) && Equals(f.FrequencyBand, value));
-                if (Equals(frequency, UndefinedGNSSFrequency) && !IsPredefined && value != FrequencyBand.Undefined) {
+                if (Equals(frequency, UndefinedGNSSFrequency) && !IsPredefined && value != FrequencyBand.Unknown) {
                     frequency = new GNSSFrequency(CurrentSatelliteSystem, value);
                     // Update the range of available frequencies
                     GNSSFrequencies.Add(frequency);
@@ -215,7 +215,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
         public IList<EnumValue> SatelliteSystemValues {
             get {
                 if (satelliteSystemEnumViewModel == null)
-                    satelliteSystemEnumViewModel = new EnumViewModel(typeof(SatelliteSystem), SatelliteSystem.Undefined);
+                    satelliteSystemEnumViewModel = new EnumViewModel(typeof(SatelliteSystem), SatelliteSystem.Unknown);
                 return satelliteSystemEnumViewModel.Values.Where(enumValue => DisplayFilterSatelliteSystem(enumValue.Value)).ToList();
             }
         }
@@ -226,7 +226,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
                 if (CurrentGNSSFrequency.System == value)
                     return;
                 var gnssFrequency = GNSSFrequencies.FirstOrDefault(f => Equals(f.System, value));
-                if (Equals(gnssFrequency, UndefinedGNSSFrequency) && !IsPredefined && value != SatelliteSystem.Undefined) {
+                if (Equals(gnssFrequency, UndefinedGNSSFrequency) && !IsPredefined && value != SatelliteSystem.Unknown) {
                     // Update the range of available frequencies
                     var validFrequencyBands = GetValidFrequencyBands(value);
                     if (validFrequencyBands != null)
@@ -273,16 +273,16 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 
         public double DisplayedAzimuthInterval {
             get {
-                return MathPrecision.AlmostZero(AzimuthInterval) ? (360.0).ToRawAngleInUnit(AngularUnit.DecimalDegree) : AzimuthInterval.ToRawAngleInUnit(AngularUnit.DecimalDegree);
+                return MathPrecision.AlmostZero(AzimuthInterval) ? (360.0).ToRawAngleInUnit(AngularUnit.DecimalDegrees) : AzimuthInterval.ToRawAngleInUnit(AngularUnit.DecimalDegrees);
             }
             set {
-                var newValue = (System.Math.Round(value / 5.0) * 5.0).ToRawAngle(AngularUnit.ArcDegree);
+                var newValue = (System.Math.Round(value / 5.0) * 5.0).ToRawAngle(AngularUnit.DecimalDegrees);
                 AzimuthInterval = newValue;
             }
         }
 
         public double NormalizedAzimuthInterval {
-            get { return MathPrecision.AlmostZero(AzimuthInterval) ? (360.0).ToRawAngle(AngularUnit.DecimalDegree) : AzimuthInterval; }
+            get { return MathPrecision.AlmostZero(AzimuthInterval) ? (360.0).ToRawAngle(AngularUnit.DecimalDegrees) : AzimuthInterval; }
         }
 
         private double zenithInterval;
@@ -297,13 +297,13 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 
         public double DisplayedZenithInterval {
             get {
-                return ZenithInterval.ToRawAngleInUnit(AngularUnit.DecimalDegree);
+                return ZenithInterval.ToRawAngleInUnit(AngularUnit.DecimalDegrees);
             }
             set {
                 var x = value;
                 ZenithSmallChange = ZenithValues.OrderBy(z => System.Math.Abs(z - x)).First();
                 var newValue = (System.Math.Round(value / ZenithSmallChange) * ZenithSmallChange);
-                ZenithInterval = newValue.ToRawAngle(AngularUnit.ArcDegree);
+                ZenithInterval = newValue.ToRawAngle(AngularUnit.DecimalDegrees);
                 RaisePropertyChangedEvent(nameof(ZenithSmallChange));
             }
         }
@@ -409,7 +409,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
             get {
                 if (double.IsNaN(ZenithInterval))
                     return Resources.AdditionalCorrections_None;
-                if (!double.IsNaN(AzimuthInterval) && AzimuthInterval.ToAngleInUnit(AngularUnit.ArcDegree) > 0.0)
+                if (!double.IsNaN(AzimuthInterval) && AzimuthInterval.ToAngleInUnit(AngularUnit.DecimalDegrees) > 0.0)
                     return Resources.AdditionalCorrections_ElevationAndAzimuth;
                 return Resources.AdditionalCorrections_Elevation;
             }
@@ -427,24 +427,24 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
                         FrequencyBand.L2,
                         FrequencyBand.L2C
                     };
-                case SatelliteSystem.GLONASS:
+                case SatelliteSystem.Glonass:
                     return new List<FrequencyBand> {
                         FrequencyBand.L1,
                         FrequencyBand.L2
                     };
-                case SatelliteSystem.GALILEO:
+                case SatelliteSystem.Galileo:
                     return new List<FrequencyBand> {
                         FrequencyBand.L1,
                         FrequencyBand.L2C,
                         FrequencyBand.E5a,
                         FrequencyBand.E5b,
-                        FrequencyBand.E5AltBOC
+                        FrequencyBand.E5ab
                     };
                 case SatelliteSystem.QZSS:
                     return new List<FrequencyBand> {
                         FrequencyBand.L1,
                         FrequencyBand.L2,
-                        FrequencyBand.E5AltBOC
+                        FrequencyBand.E5ab
                     };
                 case SatelliteSystem.SBAS:
                     return new List<FrequencyBand> {
@@ -452,7 +452,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
                         FrequencyBand.L2,
                         FrequencyBand.L2C
                     };
-                case SatelliteSystem.COMPASS:
+                case SatelliteSystem.Beidou:
                     return new List<FrequencyBand> {
                         FrequencyBand.L1,
                         FrequencyBand.L2C
@@ -469,7 +469,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
                 return validFrequencyBands != null && validFrequencyBands.Contains(freqBand);
             }
             // System is undefined, field should be disabled
-            if (CurrentSatelliteSystem == SatelliteSystem.Undefined)
+            if (CurrentSatelliteSystem == SatelliteSystem.Unknown)
                 return false;
             return GNSSFrequencies.Any(gf => gf.System == CurrentSatelliteSystem && gf.FrequencyBand == freqBand);
         }
@@ -481,11 +481,11 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
             // User entered calibrations are allowed to change to another supported satellite system
             switch (sys) {
                 case SatelliteSystem.GPS:
-                case SatelliteSystem.GLONASS:
-                case SatelliteSystem.GALILEO:
+                case SatelliteSystem.Glonass:
+                case SatelliteSystem.Galileo:
                 case SatelliteSystem.QZSS:
                 case SatelliteSystem.SBAS:
-                case SatelliteSystem.COMPASS:
+                case SatelliteSystem.Beidou:
                     return IsUserEntered;
             }
             return false;

@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
                         break;
                     }
                 }
-                return String.Join(",", (from o in set orderby o select o).Select(EnumTranslationProvider.GetTranslation));
+                return String.Join(",", (from o in set orderby o select o).Select(o => EnumTranslationProvider.GetTranslation(o)));
             }
             return string.Empty;
         }

@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 		{
 			get
 			{
-				return (staticAsKinematicReferenceSolutionKindViewModel ?? (staticAsKinematicReferenceSolutionKindViewModel = new Lazy<Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel>(() => new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(StaticAsKinematicReferenceSolutionKind), DisplayPredicate = o => (StaticAsKinematicReferenceSolutionKind)o != StaticAsKinematicReferenceSolutionKind.None, Value = StaticAsKinematicReferenceSolutionKind })))
+				return (staticAsKinematicReferenceSolutionKindViewModel ?? (staticAsKinematicReferenceSolutionKindViewModel = new Lazy<Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel>(() => new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel { EnumType = typeof(StaticAsKinematicReferenceSolutionKind), DisplayPredicate = o => (StaticAsKinematicReferenceSolutionKind)o != StaticAsKinematicReferenceSolutionKind.Undefined, Value = StaticAsKinematicReferenceSolutionKind })))
 					.Value;
 			}
 		}
@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 			HashSet<string> list = new HashSet<string>();
 			HashSet<string> list2 = new HashSet<string>();
 			SatelliteSystem satelliteSystem2 = SatelliteSystem.None;
-			EphemerisKind ephemerisKind = EphemerisKind.None;
+			EphemerisKind ephemerisKind = EphemerisKind.Unknown;
 			bool fixedSolution = false;
 			bool floatSolution = false;
 			int fixCount = 0;
@@ -138,8 +138,8 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 				solutionType = Alrinor.Sprout.Math.FastConvert.ToString(100.0 * fixCount / gnssKernelResult.Positions.Count, 1) + Resources.Percent + Alrinor.Sprout.Dom.Properties.Resources.PositionKind_PhaseFixed;
 			}
 			frequency = string.Join(Resources.List_Separator, list2);
-			satelliteSystem = EnumTranslationProvider.GetFlagsTranslation<SatelliteSystem>(satelliteSystem2);
-			ephemerisType = EnumTranslationProvider.GetFlagsTranslation<EphemerisKind>(ephemerisKind);
+			satelliteSystem = EnumTranslationProvider.GetFlagsTranslation(satelliteSystem2);
+			ephemerisType = EnumTranslationProvider.GetFlagsTranslation(ephemerisKind);
 			solutionKind = (fixedSolution && floatSolution) ? Resources.Dash : ((fixedSolution) ? Alrinor.Sprout.Dom.Properties.Resources.SolutionKind_Raw : ((floatSolution) ? Alrinor.Sprout.Dom.Properties.Resources.SolutionKind_IonoFree : string.Empty));
 		}
 		

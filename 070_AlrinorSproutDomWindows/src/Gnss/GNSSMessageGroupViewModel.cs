@@ -704,7 +704,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 			{
 				this.almanacInfoDateTime = almanacDateTime;
 			}
-			var satelliteId = new GNSSSatelliteId(SatelliteSystem.GLONASS, gnssAlmanac.SlotId);
+			var satelliteId = new GNSSSatelliteId(SatelliteSystem.Glonass, gnssAlmanac.SlotId);
 			satellites.Add(satelliteId.ToString());
 		}
 		private void InitializeAlmanacInfo()
@@ -764,7 +764,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 			}
 			if( glonassSatellites.Count > 0 )
 			{
-				gnssSatelliteSystem |= SatelliteSystem.GLONASS;
+				gnssSatelliteSystem |= SatelliteSystem.Glonass;
 			}
 			if( beidouSatellites.Count > 0 )
 			{
@@ -824,8 +824,8 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 						gnssSatelliteSystem |= SatelliteSystem.Galileo;
 						galileoSatellites.Add( ephemeris.SatelliteId.ToString() );
 						break;
-					case SatelliteSystem.GLONASS:
-						gnssSatelliteSystem |= SatelliteSystem.GLONASS;
+					case SatelliteSystem.Glonass:
+						gnssSatelliteSystem |= SatelliteSystem.Glonass;
 						glonassSatellites.Add( ephemeris.SatelliteId.ToString() );
 						break;
 				}

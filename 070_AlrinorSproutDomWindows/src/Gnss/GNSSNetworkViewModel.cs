@@ -195,7 +195,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
             var pFishValue628 = Expression.Parameter(typeof(GNSSNetworkViewModel), @"_");
             equality.Include<string>(Expression.Lambda<Func<GNSSNetworkViewModel, string>>(Expression.Call(pFishValue628, typeof(GNSSNetworkViewModel).GetMethod("get_MountPoint")), pFishValue628));
             var pFishValue629 = Expression.Parameter(typeof(GNSSNetworkViewModel), @"_");
-            EqualsShortcut = equality.Include<string>(Expression.Lambda<Func<GNSSNetworkViewModel, string>>(Expression.Call(pFishValue629, typeof(GNSSNetworkViewModel).GetMethod("get_GPUID")), pFishValue629)).Compile();
+            EqualsShortcut = equality.Include<string>(Expression.Lambda<Func<GNSSNetworkViewModel, string>>(Expression.Call(pFishValue629, typeof(GNSSNetworkViewModel).GetMethod("get_GPUID")), pFishValue629)).Compile().AreEqual;
             var hash = new HashCodeBuilder<GNSSNetworkViewModel>();
             var pFishValue630 = Expression.Parameter(typeof(GNSSNetworkViewModel), @"_");
             hash.Include<NetworkKind>(Expression.Lambda<Func<GNSSNetworkViewModel, NetworkKind>>(Expression.Call(pFishValue630, typeof(GNSSNetworkViewModel).GetMethod("get_NetworkKind")), pFishValue630));
@@ -206,7 +206,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
             var pFishValue633 = Expression.Parameter(typeof(GNSSNetworkViewModel), @"_");
             hash.Include<string>(Expression.Lambda<Func<GNSSNetworkViewModel, string>>(Expression.Call(pFishValue633, typeof(GNSSNetworkViewModel).GetMethod("get_MountPoint")), pFishValue633));
             var pFishValue634 = Expression.Parameter(typeof(GNSSNetworkViewModel), @"_");
-            HashShortcut = hash.Include<string>(Expression.Lambda<Func<GNSSNetworkViewModel, string>>(Expression.Call(pFishValue634, typeof(GNSSNetworkViewModel).GetMethod("get_GPUID")), pFishValue634)).Compile();
+            HashShortcut = hash.Include<string>(Expression.Lambda<Func<GNSSNetworkViewModel, string>>(Expression.Call(pFishValue634, typeof(GNSSNetworkViewModel).GetMethod("get_GPUID")), pFishValue634)).Compile().GetResult;
         }
     }
 }

@@ -137,14 +137,14 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 
 		public int CutOffAngle
         {
-            get { return Parameters == null ? 0 : (int) System.Math.Ceiling( Parameters.CutOffAngle.ToAngleInUnit( AngularUnit.Degree ) ); }
+            get { return Parameters == null ? 0 : (int) System.Math.Ceiling( Parameters.CutOffAngle.ToAngleInUnit( AngularUnit.DecimalDegrees ) ); }
             set
             {
                 if ( Parameters == null )
                     return;
-                if ( !Parameters.CutOffAngle.AlmostEqualNaNAware( ((double) value).ToAngle( AngularUnit.Degree ) ) )
+                if ( !Parameters.CutOffAngle.AlmostEqualNaNAware( ((double) value).ToAngle( AngularUnit.DecimalDegrees ) ) )
                 {
-                    Parameters.CutOffAngle = ((double) value).ToAngle( AngularUnit.Degree );
+                    Parameters.CutOffAngle = ((double) value).ToAngle( AngularUnit.DecimalDegrees );
                     RaisePropertyChangedEvent( "CutOffAngle" );
                 }
             }
@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 
         public int DefaultCutOffAngle
         {
-            get { return (int) System.Math.Ceiling( 10.0.ToRawAngleInUnit( AngularUnit.Radian ) ); }
+            get { return (int) System.Math.Ceiling( 10.0.ToRawAngleInUnit( AngularUnit.Radians ) ); }
         }
 
         public string DisplayKind { get { return HasSecondarySites ? Resources.GNSSPlanning_Multiple_Sites : Resources.GNSSPlanning_Single_Site; } }
@@ -311,7 +311,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
         private DateTime GetGNSSAlmanacTime(IDataSource dataSource) 
         {
             GPSTime gpsTime = default(GPSTime);
-            if (dataSource == null || !dataSource.TryGetGpsTime(ref gpsTime))
+            if (dataSource == null || !dataSource.TryGetGpsTime(out gpsTime))
                 return DateTime.MinValue;
 
             return Conversion.GPSTimeToDateTime(gpsTime, DateTimeKind.Local);

@@ -114,11 +114,11 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 		{
 			this.antennaCalibrationAgency = "";
 			this.antennaCalibrationCorrectionKind = global::Alrinor.Sprout.Dom.Gnss.AntennaCorrectionKind.DepModel;
-			this.satelliteSystem = global::Alrinor.Sprout.Dom.Gnss.SatelliteSystem.AllAvailable;
+			this.satelliteSystem = global::Alrinor.Sprout.Dom.Gnss.SatelliteSystem.All;
 			this.cutOffAngle = 0.17453292519943295;
 			this.ephemerisKind = global::Alrinor.Sprout.Dom.Gnss.EphemerisKind.Ultra3;
 			this.solutionKind = global::Alrinor.Sprout.Dom.Gnss.SolutionKind.Single;
-			this.positionKind = global::Alrinor.Sprout.Dom.Gnss.PositionKind.Fix;
+			this.positionKind = global::Alrinor.Sprout.Dom.Gnss.PositionKind.PhaseFixed;
 			this.useXRTK = true;
 			this.fixAmbiguitesUpTo = 300000.0;
 			this.minDurationForFloatSolution = TimeSpan.FromMinutes(5.0);
@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
 			this.calculateAzimuthElevation = true;
 			this.calculateResiduals = true;
 			this.calculateStaticAsKinematic = true;
-			this.preciseInterpolation = global::Alrinor.Sprout.Dom.Gnss.InterpolationKind.Polynomial;
+			this.preciseInterpolation = global::Alrinor.Sprout.Dom.Gnss.InterpolationKind.Polynom;
 			this.degreeOfPreciseApprox = 10;
 			this.degreeOfPositionPolynom = 7;
 			this.degreeOfBroadcastClockPolynom = 2;

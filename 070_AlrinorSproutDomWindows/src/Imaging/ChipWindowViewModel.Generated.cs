@@ -15,6 +15,7 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Workspace;
+using Resources = Alrinor.Sprout.Dom.Windows.Properties.Resources;
 
 namespace Alrinor.Sprout.Dom.Windows.Imaging
 {

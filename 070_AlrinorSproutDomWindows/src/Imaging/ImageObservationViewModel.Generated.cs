@@ -16,6 +16,7 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Workspace;
+using Resources = Alrinor.Sprout.Dom.Windows.Properties.Resources;
 
 namespace Alrinor.Sprout.Dom.Windows.Imaging
 {
@@ -37,7 +38,7 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging
         {            
             this.position = Vector2D.NaN;
             this.reprojectionError = Vector2D.NaN;
-            this.imageObservationKind = ImageObservationKind.ManuallyMeasured;
+            this.imageObservationKind = ImageObservationKind.UserEntered;
             this.imageObservationKindViewModel = new Lazy<EnumViewModel>(this.CreateImageObservationKindViewModel);
         }
 

@@ -6,5 +6,29 @@ namespace Alrinor.Sprout.Dom.Windows.Properties {
     internal partial class Resources {
 
         internal static string ArgumentNull_BoxedObject => ResourceManager.GetString("ArgumentNull_BoxedObject", resourceCulture);
+        internal static string UnknownRadome => ResourceManager.GetString("UnknownRadome", resourceCulture);
+
+        internal static string Exception_Argument_Cannt_Be_Null => ResourceManager.GetString("Exception_Argument_Cannt_Be_Null", resourceCulture);
+
+        internal static string Exception_Cannot_Initialize_Parameter => ResourceManager.GetString("Exception_Cannot_Initialize_Parameter", resourceCulture);
+
+        internal static string Percent => ResourceManager.GetString("Percent", resourceCulture);
+
+        internal static string List_Separator => ResourceManager.GetString("List_Separator", resourceCulture);
+
+
+
+
+        internal static string BoxedArgumentNullException => ResourceManager.GetString("BoxedArgumentNullException", resourceCulture);
+
+        internal static string NetworkCredentialInfoVM_DBOisNull => ResourceManager.GetString("NetworkCredentialInfoVM_DBOisNull", resourceCulture);
+
+        internal static string PointInfoVM_DBOisNull => ResourceManager.GetString("PointInfoVM_DBOisNull", resourceCulture);
+
+        internal static string DefaultLayerName => ResourceManager.GetString("DefaultLayerName", resourceCulture);
+
+        internal static string ArgumentNullException => ResourceManager.GetString("ArgumentNullException", resourceCulture);
+
+        internal static string St_Error => ResourceManager.GetString("St_Error", resourceCulture);
     }
 }

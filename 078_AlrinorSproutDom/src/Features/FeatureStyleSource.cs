@@ -35,6 +35,7 @@ namespace Alrinor.Sprout.Dom.Features {
         Parent = 5,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
         CodeTable,
-        CodeGroupLegacy
+        CodeGroupLegacy,
+        Pattern
     }
 }

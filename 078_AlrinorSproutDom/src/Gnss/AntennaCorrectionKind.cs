@@ -18,5 +18,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 		/// The relative
 		/// </summary>
 		Relative = 2,
+		// Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+		DepModel = 3
 	} // AntennaCorrectionKind
 } // Alrinor.Sprout.Dom.Gnss

@@ -16,5 +16,7 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// </summary>
         /// <remarks>This mode is not possible with default auto processing.</remarks>
         IndependentSets = 2,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        NonStop = 3
     } // AutoProcessingMode
 } // Alrinor.Sprout.Dom.Gnss

@@ -18,5 +18,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 		/// The by time
 		/// </summary>
 		ByTime = 2,
+		// Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+		AllFixOrRoughPrefferred = 3
 	} // CoordinateSeedingStrategy
 } // Alrinor.Sprout.Dom.Gnss

@@ -24,5 +24,7 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// The check is limited to the Phase Check Only.
         /// </summary>
         PhaseCheckOnly = 3,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        GF = 4
     } // CycleSlipDetection
 } // Alrinor.Sprout.Dom.Gnss

@@ -59,6 +59,8 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// The tropospheric model is set accordingly to the VMF model.
         /// </summary>
         VMF,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        MOPS
     }
 
     /// <summary>
@@ -122,7 +124,9 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// <summary>
         /// GlobalRegional is used for each global station computation.
         /// </summary>
-        GlobalRegional
+        GlobalRegional,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Iono2
     }
 
     /// <summary>
@@ -400,7 +404,9 @@ namespace Alrinor.Sprout.Dom.Gnss
         SBAS = 32,
 
         // Name that 047 (Alrinor.Sprout.Geomatics.Gnss) uses.
-        IRNSS = 64
+        IRNSS = 64,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        All = GPS | Glonass | Galileo | Beidou | QZSS | SBAS | IRNSS
     }
 
     /// <summary>
@@ -430,7 +436,9 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// <summary>
         /// The solution kind is set accordingly to iono-free data.
         /// </summary>
-        IonoFree = 3
+        IonoFree = 3,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Single = 4
     }
 
 
@@ -632,6 +640,8 @@ namespace Alrinor.Sprout.Dom.Gnss
         Questioned = 8,
         Deleted = 9,
         Reset = 10,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Auto = 11
     }
 
 

@@ -25,5 +25,9 @@ namespace Alrinor.Sprout.Dom.Gnss
 		/// The almanac
 		/// </summary>
 		Almanach = 1 << 2,
+		// Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+		BroadcastDataError = 1 << 3,
+		PartiallyMissing = 1 << 4,
+		Ultra3 = 1 << 5
 	} // EphemerisKind
 } // Alrinor.Sprout.Dom.Gnss

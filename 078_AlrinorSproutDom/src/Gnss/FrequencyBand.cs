@@ -55,5 +55,8 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// The L4 frequency
         /// </summary>
         L4 = 1 << 11,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        L2C = 1 << 2,
+        E5a = 1 << 3
     } // FrequencyBand
 } // Alrinor.Sprout.Dom.Gnss

@@ -48,5 +48,8 @@ namespace Alrinor.Sprout.Dom.Gnss
         Excluded = 1 << 11,
         Virtual = 1 << 12,
         ModifiedToFixAntennaHeight = 1 << 13,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        DataAvailabilityError = 1 << 14,
+        MissingBroadcastData = 1 << 15
     } // GNSSBaselineFlags
 } // Alrinor.Sprout.Dom.Gnss

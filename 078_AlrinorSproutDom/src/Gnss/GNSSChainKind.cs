@@ -31,5 +31,8 @@ namespace Alrinor.Sprout.Dom.Gnss
         Manual = 5,
         Dynamic = 6,
         Virtual = 7,
+        // Names that 067 (Alrinor.Sprout.Dom.Extended) uses.
+        Trajectory = 8,
+        SetUp = 9
     } // GNSSChainKind
 } // Alrinor.Sprout.Dom.Gnss

@@ -21,5 +21,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 		/// The mixed
 		/// </summary>
 		Mixed = 3,
+		// Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+		GNSSArray = 4
 	} // GNSSTrackKind
 } // Alrinor.Sprout.Dom.Gnss

@@ -47,6 +47,8 @@ namespace Alrinor.Sprout.Dom.Imaging
         OpenCV17 = 7,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        SimpleRadial = 8
+        SimpleRadial = 8,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        ImgTl = 9
     }
 }

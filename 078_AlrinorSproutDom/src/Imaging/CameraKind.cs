@@ -47,6 +47,8 @@ namespace Alrinor.Sprout.Dom.Imaging
         Stereo = 9,
         Orbit = 10,
         // The name that 067 (Alrinor.Sprout.Dom.Extended) uses.
-        Plane = 11
+        Plane = 11,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Spherical = 12
     }
 }

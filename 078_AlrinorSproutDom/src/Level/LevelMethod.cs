@@ -32,5 +32,7 @@ namespace Alrinor.Sprout.Dom.Level
         SimultaneousBF,
 
         SimultaneousBFFB,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        SingleStretch
     }
 }

@@ -149,5 +149,13 @@ namespace Alrinor.Sprout.Dom.Properties {
                 }
             }
         }
+        
+        public static string TransformationSetKind_None => ResourceManager.GetString("TransformationSetKind_None", resourceCulture);
+        
+        public static string StereoPair_None => ResourceManager.GetString("StereoPair_None", resourceCulture);
+        
+        public static string StereoPair_GroundControlPoint => ResourceManager.GetString("StereoPair_GroundControlPoint", resourceCulture);
+        
+        public static string StereoPair_CheckPoint => ResourceManager.GetString("StereoPair_CheckPoint", resourceCulture);
     }
 }

@@ -13,5 +13,7 @@ namespace Alrinor.Sprout.Dom.Tps
         RapidTracking = 5,
         Averaging = 6,
         SynchroTrack = 7,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        NoEDM
     }
 }

@@ -10,5 +10,7 @@ namespace Alrinor.Sprout.Dom.Tps
         TargetedSetup = 2,
         AdjustedTraverse = 3,
         AdjustedLeastSquare = 4,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Compass = 5
     }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-public class CoordinateSystemsReport : Alrinor.Sprout.Reporting.Reports.ReportTemplateBase<Alrinor.Sprout.Reporting.Reports.ReportTemplateModel>
+public class CoordinateSystemsReport : Alrinor.Sprout.Reporting.ReportTemplateBase<Alrinor.Sprout.Reporting.ReportTemplateModel>
 {
 #line hidden
 

@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Reporting.Reports {
     #line hidden
     
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-    public class GnssProcessingReportCondensed : ReportTemplateBase<Alrinor.Sprout.Reporting.Reports.ReportTemplateModel> {
+    public class GnssProcessingReportCondensed : ReportTemplateBase<Alrinor.Sprout.Reporting.ReportTemplateModel> {
 #line hidden
         
 #line default

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Alrinor.Sprout.Reporting.Properties;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-    public class ReportSectionCodeGroupSummary : ReportTemplateBase<Alrinor.Sprout.Data.Template.ReportTemplateModel>
+    public class ReportSectionCodeGroupSummary : ReportTemplateBase<Alrinor.Sprout.Reporting.ReportTemplateModel>
     {
 #line hidden
 

@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Reporting.Reports {
     using Alrinor.Sprout.Workspace;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-    public class ReportSectionDataSourceInfo : ReportTemplateBase<Alrinor.Sprout.Data.Template.ReportTemplateModel> {
+    public class ReportSectionDataSourceInfo : ReportTemplateBase<Alrinor.Sprout.Reporting.ReportTemplateModel> {
         
 #line hidden
 

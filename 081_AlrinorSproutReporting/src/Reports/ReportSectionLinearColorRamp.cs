@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Alrinor.Sprout.Model.Measures;
 
     [System.CodeDom.Compiler.GeneratedCode("RazorGenerator", "2.0.0.0")]
-    public class ReportSectionLinearColorRamp : Alrinor.Sprout.Data.Template.ReportTemplateBase<Alrinor.Sprout.Data.Template.ReportTemplateModel>
+    public class ReportSectionLinearColorRamp : Alrinor.Sprout.Reporting.ReportTemplateBase<Alrinor.Sprout.Reporting.ReportTemplateModel>
     {
         private string GetLabel(ColorRampItem colorRampItem, IUnitSettings unitSettings, MeasureBase measureBase)
         {

@@ -3,7 +3,7 @@
 namespace Alrinor.Sprout.Reporting.Reports
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-    public class ReportSectionProjectionTransverseMercatorSRS : ReportTemplateBase<Alrinor.Sprout.Reporting.Reports.ReportTemplateModel>
+    public class ReportSectionProjectionTransverseMercatorSRS : ReportTemplateBase<Alrinor.Sprout.Reporting.ReportTemplateModel>
     {
 #line hidden
         

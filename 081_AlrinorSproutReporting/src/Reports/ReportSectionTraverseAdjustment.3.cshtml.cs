@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Reporting.Reports
         
         internal static double GetHelmert2DTargetDeltaOrdinateThird(object helper, object application, object setup)
         {
-return ((global::Alrinor.Sprout.Data.Template.ExportTemplateBase<global::Alrinor.Sprout.Reporting.Reports.ReportTemplateModel >.TraverseHelper)(helper)).CalculateHelmert2DTargetDeltaOrdinateThird(((global::Alrinor.Sprout.Dom.Tps.Applications.ITPSTraverseApplication)(application)), ((global::Alrinor.Sprout.Dom.Tps.Applications.ITPSTraverseSetup)(setup)));
+return ((global::Alrinor.Sprout.Data.Template.ExportTemplateBase<global::Alrinor.Sprout.Reporting.ReportTemplateModel >.TraverseHelper)(helper)).CalculateHelmert2DTargetDeltaOrdinateThird(((global::Alrinor.Sprout.Dom.Tps.Applications.ITPSTraverseApplication)(application)), ((global::Alrinor.Sprout.Dom.Tps.Applications.ITPSTraverseSetup)(setup)));
         }
         #pragma warning restore 1591
     }

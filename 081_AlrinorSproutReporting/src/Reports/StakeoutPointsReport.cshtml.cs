@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Reporting.Reports
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
 	#line default
 	#line hidden
-    public class StakeoutPointsReport : ReportTemplateBase<Alrinor.Sprout.Data.Template.ReportTemplateModel>
+    public class StakeoutPointsReport : ReportTemplateBase<Alrinor.Sprout.Reporting.ReportTemplateModel>
     {
 #line hidden
         #pragma warning disable 0649

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Reporting.Reports {
     #line hidden
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-    public class TimeSeriesPointReport : ReportTemplateBase<Alrinor.Sprout.Reporting.Reports.ReportTemplateModel> {
+    public class TimeSeriesPointReport : ReportTemplateBase<Alrinor.Sprout.Reporting.ReportTemplateModel> {
         #line hidden
         
         public override void Execute() {

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Alrinor.Sprout.Dom.Adjustment;
 
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-    public class TraverseReport : ReportTemplateBase<Alrinor.Sprout.Reporting.Reports.ReportTemplateModel>
+    public class TraverseReport : ReportTemplateBase<Alrinor.Sprout.Reporting.ReportTemplateModel>
     {
         public override void Execute()
         {

@@ -66,5 +66,23 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wfs
         {
             return this.defaultCrs ?? (this.crsCodes.Count > 0 ? this.crsCodes[0] : null);
         }
+
+        /// <summary>
+        /// Gets the converter from the feature's default coordinate system to WGS84 (EPSG 4326); null when that system
+        /// names no EPSG code or the code is unknown.
+        /// </summary>
+        public Converter Converter
+        {
+            get
+            {
+                if (!Conversion.TryParseEpsgCode(this.GetSrsName(), out int epsgCode))
+                {
+                    return null;
+                }
+
+                var converter = new Converter(epsgCode, 4326);
+                return converter.IsValid ? converter : null;
+            }
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Cyvovan client: a store is a folder on disk, named by the connection string
-// ("scheme://folder" or a plain folder); namespaces are sub-folders.
+// ("scheme://folder", also inside a quoted Uri="..." key, or a plain folder); namespaces are sub-folders.
 using System;
 using System.IO;
 using System.Linq;
@@ -16,7 +16,9 @@ namespace Cyvovan
             }
 
             int scheme = connectionString.IndexOf("://", StringComparison.Ordinal);
-            this.RootDirectory = Path.GetFullPath(scheme < 0 ? connectionString : connectionString.Substring(scheme + 3));
+            string path = scheme < 0 ? connectionString : connectionString.Substring(scheme + 3);
+            int end = scheme < 0 ? -1 : path.IndexOfAny(new[] { '"', ';' });
+            this.RootDirectory = Path.GetFullPath(end < 0 ? path : path.Substring(0, end));
         }
 
         internal string RootDirectory { get; }

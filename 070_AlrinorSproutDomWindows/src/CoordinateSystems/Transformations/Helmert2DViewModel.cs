@@ -100,7 +100,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations {
         /// </param>
         public Helmert2DViewModel(Helmert2D boxedObject) : this() {
             if (boxedObject == null) {
-                throw new ArgumentNullException(Alrinor.Sprout.Dom.Properties.Resources.Exception_Cannot_Initialize_Parameter);
+                throw new ArgumentNullException(Properties.Resources.Exception_Cannot_Initialize_Parameter);
             }
             base.BoxedObject = boxedObject;
         }

@@ -143,7 +143,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations
 
         private string ValidateHeightKind()
         {
-            if (HeightKind == HeightKind.NONE)
+            if (HeightKind == HeightKind.Undefined)
             {
                 return ComponentModelResources.ValidationRule_Must_Be_Set;
             }
@@ -153,7 +153,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations
 
         private string ValidateModelKind()
         {
-            if (ModelKind == TransformationModelKind.NONE)
+            if (ModelKind == TransformationModelKind.Undefined)
             {
                 return ComponentModelResources.ValidationRule_Must_Be_Set;
             }

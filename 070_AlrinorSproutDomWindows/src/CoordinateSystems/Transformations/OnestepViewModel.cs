@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations
 
         public OnestepViewModel(Onestep boxedObject) : this()
         {
-            if (boxedObject == null) throw new ArgumentNullException(FrameworkText.ArgumentNullException);
+            if (boxedObject == null) throw new ArgumentNullException(Properties.Resources.ArgumentNullException);
             BoxedObject = boxedObject;
         }
 

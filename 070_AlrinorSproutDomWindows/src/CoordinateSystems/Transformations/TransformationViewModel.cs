@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations
 
         public TransformationViewModel(Transformation boxedObject) : this()
         {
-            if (boxedObject == null) throw new ArgumentNullException(FrameworkText.ArgumentNullException);
+            if (boxedObject == null) throw new ArgumentNullException(Properties.Resources.ArgumentNullException);
             BoxedObject = boxedObject;
         }
 

@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications
         {
             get
             {
-                return CameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.Auto) ? Resources.CameraCalibrationOptimisationMode_Automatic : Resources.CameraCalibrationOptimisationMode_UserDefined;
+                return CameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.Automatic) ? Resources.CameraCalibrationOptimisationMode_Automatic : Resources.CameraCalibrationOptimisationMode_UserDefined;
         }
         }
 
@@ -26,12 +26,12 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications
         {
             get
             {
-                if (CameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.FocalLengthComputedFromImage))
+                if (CameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.OneFocalLength))
                 {
                     return Resources.FocalLengthComputationMode_One;
         }
                     
-                if (CameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.FocalLengthComputedTwice))
+                if (CameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.TwoFocalLength))
                 {
                     return Resources.FocalLengthComputationMode_Two;
         }
@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications
         {
             get
             {
-                return CameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.PrincipalPointComputed) ? Resources.PrincipalPointComputationMode_Computed : Resources.PrincipalPointComputationMode_NotComputed;
+                return CameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.PrincipalPoint) ? Resources.PrincipalPointComputationMode_Computed : Resources.PrincipalPointComputationMode_NotComputed;
         }
         }  
         
@@ -73,7 +73,7 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications
             aPrioriSigmaFilterThreshold = 0.1d; 
             numberOfObservationsFilterThreshold = 3;
             cameraDistortionModel = CameraDistortionModel.ImgTl; 
-            cameraIntrinsicCalibrationMode = CameraIntrinsicCalibrationMode.Auto | CameraIntrinsicCalibrationMode.FocalLengthComputedFromImage | CameraIntrinsicCalibrationMode.PrincipalPointComputed | CameraIntrinsicCalibrationMode.CameraDistortionComputed; 
+            cameraIntrinsicCalibrationMode = CameraIntrinsicCalibrationMode.Automatic | CameraIntrinsicCalibrationMode.OneFocalLength | CameraIntrinsicCalibrationMode.PrincipalPoint | CameraIntrinsicCalibrationMode.Distortion; 
             orthophotoProcessingMode = ProcessingMode.Preview; 
             orthophotoSampling = 0.05d; 
             orthophotoRemoveUnsupportedAreas = true; 

@@ -46,14 +46,14 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications
                 }
 
                 // Dense point cloud was not generated.
-				if (Statistics != null && ((Statistics.AggregatedProcessingTasks & MvsProcessingTask.DensePointCloud) == 0))
+				if (Statistics != null && ((Statistics.AggregatedProcessingTasks & MvsProcessingTask.DenseReconstruction) == 0))
 				{
                     return Resources.Dash;
                 }
 
                 orthophotoProcessingMode = Parameter.OrthophotoProcessingMode;
 
-                if (orthophotoProcessingMode == ProcessingMode.Undefined)
+                if (orthophotoProcessingMode == ProcessingMode.Unknown)
                 {
                     orthophotoProcessingMode = ProcessingMode.Standard;
                 }
@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications
                 }
 
                 // Sfm processing step was not performed.
-                if (Statistics != null && ((Statistics.AggregatedProcessingTasks & MvsProcessingTask.Sfm) == 0))
+                if (Statistics != null && ((Statistics.AggregatedProcessingTasks & MvsProcessingTask.SfM) == 0))
                 {
                     return Resources.Dash;
                 }
@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications
 
                 sfmProcessingMode = Parameter.SfmProcessingMode;
 
-                if (sfmProcessingMode == ProcessingMode.Undefined)
+                if (sfmProcessingMode == ProcessingMode.Unknown)
                 {
                     sfmProcessingMode = ProcessingMode.Standard;
                 }

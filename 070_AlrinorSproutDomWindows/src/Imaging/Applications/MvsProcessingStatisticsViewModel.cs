@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications {
     {
         get
         {
-            if (UsedCameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.AutomaticConstraintApplied))
+            if (UsedCameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.Automatic))
             {
                 return Resources.CameraCalibrationOptimisationMode_Automatic;
             }
@@ -39,11 +39,11 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications {
         {
             get
             {
-                if (UsedCameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.InitializeOneF))
+                if (UsedCameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.OneFocalLength))
                 {
                     return Resources.FocalLengthComputationMode_ComputeOne;
                 }
-                if (UsedCameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.ComputeFxFyInAspectPreservedWay))
+                if (UsedCameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.TwoFocalLength))
                 {
                     return Resources.FocalLengthComputationMode_ComputeTwo;
                 }
@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications {
         {
             get
             {
-                if (UsedCameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.ComputePrincipPoint))
+                if (UsedCameraIntrinsicCalibrationMode.HasFlag(CameraIntrinsicCalibrationMode.PrincipalPoint))
                 {
                     return Resources.PrincipalPointComputationMode_Compute;
                 }

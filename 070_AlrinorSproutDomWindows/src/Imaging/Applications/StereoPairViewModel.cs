@@ -172,7 +172,7 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications
 				{
 					return double.NaN;
 				}
-				if (!mvsApplication.ComputeMedianAndNormalizedMedianAbsoluteDeviationValues(ref median, ref normalizedMedianAbsoluteDeviation, ref verificationMedian, ref verificationNormalizedMedianAbsoluteDeviation))
+				if (!mvsApplication.ComputeMedianAndNormalizedMedianAbsoluteDeviationValues(out median, out normalizedMedianAbsoluteDeviation, out verificationMedian, out verificationNormalizedMedianAbsoluteDeviation))
 				{
 					return double.NaN;
 				}

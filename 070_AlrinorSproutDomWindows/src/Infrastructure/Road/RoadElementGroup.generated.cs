@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road {
 
         public RoadElementGroupViewModel(RoadElementGroup boxedObject)
             : this() {
-            this.BoxedObject = boxedObject ?? throw new ArgumentNullException(ResourcesHelper.St_Error);
+            this.BoxedObject = boxedObject ?? throw new ArgumentNullException(Properties.Resources.St_Error);
         }
 
         protected RoadElementGroupViewModel() {

@@ -338,7 +338,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
 
             var parameter = application.Parameter;
 
-            var faceKind = parameter == null ? FaceKind.FaceRight : parameter.FaceKind;
+            var faceKind = parameter == null ? FaceKind.Two : parameter.FaceKind;
 
             var observationKind = TPSMeasureForesightNumerics.ToObservationKind(faceKind);
 

@@ -499,7 +499,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
                 }
 
                 this.transformationParam = value;
-                this.RaisePropertyChangedEvent(ViewModelPropertyChanged.AllProperties);
+                this.RaisePropertyChangedEvent(string.Empty);
             }
         }
 
@@ -614,7 +614,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
         {
             TPSSetupMethod method = (TPSSetupMethod)o;
 
-            if (method == TPSSetupMethod.None)
+            if (method == TPSSetupMethod.Unknown)
             {
                 return false;
             }

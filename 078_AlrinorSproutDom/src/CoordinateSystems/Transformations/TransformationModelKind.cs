@@ -18,6 +18,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         /// <summary>
         /// The Molodensky model is used.
         /// </summary>
-        Molodensky = 2
+        Molodensky = 2,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Helmert2D = 3,
+        RotationOrigin3DHelmert = 4
     }
 }

@@ -20,5 +20,7 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         /// The fastest mode possible, but may use a significant amount of memory.
         /// </summary>
         FastestOptimized,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Hybrid
     }
 }

@@ -27,6 +27,8 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         AKAZE,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        ColorSIFT
+        ColorSIFT,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Standard
     }
 }

@@ -24,5 +24,14 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         /// It throws away tie points that could be necessary for matching certain images.
         /// </remarks>
         Fast,
+
+        /// <summary>
+        /// The asynchronous SfM processing mode, in which the SfM device choice (GPU or CPU) applies.
+        /// </summary>
+        Asynchronous,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Standard,
+        Final,
+        Preview
     }
 }

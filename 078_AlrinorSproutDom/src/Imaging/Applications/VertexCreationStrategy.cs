@@ -20,5 +20,7 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         /// High accuracy, hexagonal basic pattern.
         /// </summary>
         DEM,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Normal
     }
 }

@@ -18,5 +18,7 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
         /// The linked <see cref="IRoadElement.LocatedBy"/> is maybe visualized but will not be processed, i.e. replaced.
         /// </summary>
         ExcludeLocatedByFromSurface = 1 << 1,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Visible = 1 << 2
     }
 }

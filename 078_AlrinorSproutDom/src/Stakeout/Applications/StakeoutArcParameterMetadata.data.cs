@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 
     [Serializable]
     [System.CodeDom.Compiler.GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public sealed class StakeoutArcParameterMetadata : MetadataObject
+    public sealed partial class StakeoutArcParameterMetadata : MetadataObject
     {
         private static Lazy<IDictionary<string, IPropertyMetadata>> properties;
 

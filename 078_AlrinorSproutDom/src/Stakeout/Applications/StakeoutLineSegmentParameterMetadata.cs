@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 {
     [Serializable]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public sealed class StakeoutLineSegmentParameterMetadata : MetadataObject
+    public sealed partial class StakeoutLineSegmentParameterMetadata : MetadataObject
     {
         static StakeoutLineSegmentParameterMetadata()
         {

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Dom.Stakeout.Applications
 	/// </summary>
 	[Serializable]
 	[GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-	public sealed class StakeoutReferenceFeatureParameterMetadata : MetadataObject
+	public sealed partial class StakeoutReferenceFeatureParameterMetadata : MetadataObject
 	{
 		[SuppressMessage("Microsoft.Usage", "CA2211:NonConstantFieldsShouldNotBeVisible", Justification = "Field is private.")]
 		private static Lazy<IDictionary<string, IPropertyMetadata>> properties = new Lazy<IDictionary<string, IPropertyMetadata>>(CreateProperties);

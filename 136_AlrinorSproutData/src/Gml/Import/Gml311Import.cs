@@ -207,7 +207,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                             {
                                 // Multi-point members keep the (x, y) order returned by the point
                                 // parser, unlike the pos branches in the curve builders.
-                                points.Add(new Geometry.Shapes.Point3(x, y, z, Geometry.Contracts.DimensionKind.Three));
+                                points.Add(new Geometry.Shapes.Point3(x, y, z, Geometry.Contracts.DimensionKind.XYZ));
                             }
                         }
                     }
@@ -222,7 +222,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 
                             if (TryGetCoordinates(pointType, converter, out var x, out var y, out var z))
                             {
-                                points.Add(new Geometry.Shapes.Point3(x, y, z, Geometry.Contracts.DimensionKind.Three));
+                                points.Add(new Geometry.Shapes.Point3(x, y, z, Geometry.Contracts.DimensionKind.XYZ));
                             }
                         }
                     }
@@ -636,7 +636,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 							        // order returned by their parser. Changing one path alone
 							        // shifts points relative to the other encodings within the
 							        // same segment.
-							        points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.Three));
+							        points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.XYZ));
 						        }
 					        }
 
@@ -648,7 +648,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 					        {
 						        if (TryGetCoordinates(directPositionType, converter, out var x, out var y, out var z))
 						        {
-							        points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.Three));
+							        points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.XYZ));
 						        }
 					        }
 
@@ -729,7 +729,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 					        {
 						        if (TryGetCoordinates(pointPropertyType.Point, converter, out var x, out var y, out var z))
 						        {
-							        points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.Three));
+							        points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.XYZ));
 						        }
 					        }
 
@@ -741,7 +741,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 					        {
 						        if (TryGetCoordinates(directPositionType, converter, out var x, out var y, out var z))
 						        {
-							        points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.Three));
+							        points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.XYZ));
 						        }
 					        }
 
@@ -859,7 +859,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 					                && pointPropertyType.Point != null
 					                && TryGetCoordinates(pointPropertyType.Point, converter, out x, out y, out z))
 				            {
-					            points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.Three));
+					            points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.XYZ));
 				            }
 
 				            break;
@@ -869,7 +869,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 				            if (linearRingType.Items[i] is V311.DirectPositionType directPositionType
 					                && TryGetCoordinates(directPositionType, converter, out x, out y, out z))
 				            {
-					            points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.Three));
+					            points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.XYZ));
 				            }
 
 				            break;
@@ -958,7 +958,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         // which returns false, so no point is built.
                         if (TryGetCoordinates(pointPropertyType.Point, converter, out var x, out var y, out var z))
                         {
-                            return new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.Three);
+                            return new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.XYZ);
                         }
                     }
 
@@ -1007,7 +1007,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                     {
                         if (TryGetCoordinates(directPositionType, converter, out var x, out var y, out var z))
                         {
-                            return new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.Three);
+                            return new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.XYZ);
                         }
                     }
 
@@ -1055,7 +1055,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         {
                             if (TryGetCoordinates(pointPropertyType.Point, converter, out var x, out var y, out var z))
                             {
-                                points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.Three));
+                                points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.XYZ));
                             }
                         }
 
@@ -1068,7 +1068,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         {
                             if (TryGetCoordinates(directPositionType, converter, out var x,out var y, out var z))
                             {
-                                points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.Three));
+                                points.Add(new Geometry.Shapes.Point3(y, x, z, Geometry.Contracts.DimensionKind.XYZ));
                             }
                         }
 
@@ -1262,7 +1262,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
             {
 	            var tuple = tuples[i];
 
-	            if (GmlImport.TryGetCoordinates(tuple, 
+	            if (TryGetCoordinates(tuple, 
 		            new[] { cs, ts }, 
 		            StringSplitOptions.RemoveEmptyEntries,
 		            new NumberFormatInfo { NumberDecimalSeparator = decimalSeparator },
@@ -1270,7 +1270,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 	            {
 		            // Tuples that fail to parse are skipped silently, so the result may hold fewer
 		            // points than there are tuples.
-		            points.Add(new Geometry.Shapes.Point3(x, y, z, Geometry.Contracts.DimensionKind.Three));
+		            points.Add(new Geometry.Shapes.Point3(x, y, z, Geometry.Contracts.DimensionKind.XYZ));
 	            }
             }
 

@@ -245,7 +245,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                                 continue;
                             }
 
-                            points.Add(new Point3(x, y, z, DimensionKind.Xyz));
+                            points.Add(new Point3(x, y, z, DimensionKind.XYZ));
 
                             break;
                         }
@@ -267,7 +267,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                                 continue;
                             }
 
-                            points.Add(new Point3(x, y, z, DimensionKind.Xyz));
+                            points.Add(new Point3(x, y, z, DimensionKind.XYZ));
 
                             break;
                         }
@@ -370,7 +370,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                                 continue;
                             }
 
-                            points.Add(new Point3(x, y, z, DimensionKind.Xyz));
+                            points.Add(new Point3(x, y, z, DimensionKind.XYZ));
 
                             break;
                         }
@@ -389,7 +389,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                                 continue;
                             }
 
-                            points.Add(new Point3(x, y, z, DimensionKind.Xyz));
+                            points.Add(new Point3(x, y, z, DimensionKind.XYZ));
 
                             break;
                         }

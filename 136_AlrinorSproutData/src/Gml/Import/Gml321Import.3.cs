@@ -7,14 +7,9 @@ using Alrinor.Sprout.Data.Gml.V330;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Geospatial;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Meshes;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
-using ArcByCenterPoint = Alrinor.Sprout.Geometry.Shapes.ArcByCenterPoint;
-using AbstractCurveSegment = Alrinor.Sprout.Geometry.Shapes.AbstractCurveSegment;
-using ArcByCenter = Alrinor.Sprout.Data.Gml.V321.ArcByCenter;
 using ArcByCenterPointType = Alrinor.Sprout.Data.Gml.V321.ArcByCenterPointType;
-using ArcStringBaseType = Alrinor.Sprout.Data.Gml.V321.ArcStringBaseType;
 using AbstractRingType = Alrinor.Sprout.Data.Gml.V321.AbstractRingType;
 using DirectPositionListType = Alrinor.Sprout.Data.Gml.V321.DirectPositionListType;
 using DirectPositionType = Alrinor.Sprout.Data.Gml.V321.DirectPositionType;
@@ -22,7 +17,6 @@ using LinearRingType = Alrinor.Sprout.Data.Gml.V321.LinearRingType;
 using PointPropertyType = Alrinor.Sprout.Data.Gml.V321.PointPropertyType;
 using PointType = Alrinor.Sprout.Data.Gml.V321.PointType;
 using Point3 = Alrinor.Sprout.Geometry.Shapes.Point3;
-using Quaternion = Alrinor.Sprout.Math.Quaternion;
 using Clothoid = Alrinor.Sprout.Geometry.Shapes.Clothoid;
 using RectangleType = Alrinor.Sprout.Data.Gml.V321.RectangleType;
 using RingType = Alrinor.Sprout.Data.Gml.V321.RingType;
@@ -67,7 +61,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 
             // The curve starts with the unit rotation. Placement comes from the position and
             // direction taken from the affine placement, and shape comes from A0, R0 and L.
-            return new Clothoid(Quaternion.Unit, position, direction, A0, R0, L, DimensionKind.Dimension3D);
+            return new Clothoid(Vector3D.UnitZ, position, direction, A0, R0, L, DimensionKind.XYZ);
         }
 
         internal ICurve CreateCurve(
@@ -128,7 +122,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         // x second, the same as the pos branch and CreatePoint. Keep this order
                         // consistent across all branches, or rings would mix swapped and unswapped
                         // axes.
-                        points.Add(new Point3(y, x, z, DimensionKind.Dimension3D));
+                        points.Add(new Point3(y, x, z, DimensionKind.XYZ));
                         break;
 
                     case ItemsChoiceType6.pos:
@@ -142,7 +136,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         {
                             continue;
                         }
-                        points.Add(new Point3(y, x, z, DimensionKind.Dimension3D));
+                        points.Add(new Point3(y, x, z, DimensionKind.XYZ));
                         break;
 
                     case ItemsChoiceType6.posList:
@@ -152,15 +146,14 @@ namespace Alrinor.Sprout.Data.Gml.Import
                             continue;
                         }
 
-                        // srsName is passed along so the converter can interpret the listed
-                        // coordinates in their declared reference system.
+                        // srsDimension tells how many values make one position.
                         if (!TryGetCoordinates(
                             directPositionListType.Text,
                             new[] { " ", "\t", "\n" },
                             StringSplitOptions.RemoveEmptyEntries,
                             CultureInfo.InvariantCulture,
                             converter,
-                            directPositionListType.srsName,
+                            directPositionListType.srsDimension?.Trim(),
                             out var pointPatch))
                         {
                             continue;
@@ -286,7 +279,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         converter,
                         out var px,
                         out var py,
-                        out var pz) ? new Point3(y: py, x: px, z: pz, dimensionKind: DimensionKind.Dimension3D) : null;
+                        out var pz) ? new Point3(y: py, x: px, z: pz, dimension: DimensionKind.XYZ) : null;
 
                 case ItemChoiceType1.pos:
                     if (!(arcByCenterPointType.Item is DirectPositionType positionType) ||
@@ -300,7 +293,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         return null;
                     }
 
-                    return new Point3(py, px, pz, DimensionKind.Dimension3D);
+                    return new Point3(py, px, pz, DimensionKind.XYZ);
 
                 case ItemChoiceType1.posList:
                     if (!(arcByCenterPointType.Item is DirectPositionListType listType) ||
@@ -318,7 +311,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                         StringSplitOptions.RemoveEmptyEntries,
                         CultureInfo.InvariantCulture,
                         converter,
-                        listType.srsName,
+                        listType.srsDimension?.Trim(),
                         out var pointList)
                         ? null
                         : pointList.FirstOrDefault();

@@ -9,11 +9,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.Tessellation;
-using Alrinor.Sprout.Math.Geometry;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Explicit;
-using Alrinor.Sprout.Model.Geometry;
 using Alrinor.Sprout.Utility;
 using System.Xml.Linq;
 
@@ -146,9 +142,8 @@ internal sealed partial class Gml321Import : GmlImport
         if (result == null)
             return null;
         var polygon = new Polygon(result.GetDimension());
-        // A ring that is not already a Polyline is rebuilt from its points, keeping its GmlId so
-        // the identifier survives the conversion.
-        polygon.Exterior = result is Polyline polyline ? polyline : new Polyline(result.ToPoint3Array()) { GmlId = result.GmlId };
+        // A ring that is not already a Polyline is rebuilt from its points.
+        polygon.AddOuter(result is Polyline polyline ? polyline : new Polyline(result.GetConstructionVertices(), result.GetDimension()));
 
         if (polygonType.interior == null)
             return polygon;
@@ -157,8 +152,8 @@ internal sealed partial class Gml321Import : GmlImport
                      .Select(n => CreateCurve(n.AbstractRing, converter))
                      .WhereNotNull())
         {
-            var interior = curve is Polyline pLine ? pLine : new Polyline(curve.ToPoint3Array()) {GmlId = curve.GmlId};
-            polygon.Interior.Add(interior);
+            var interior = curve is Polyline pLine ? pLine : new Polyline(curve.GetConstructionVertices(), curve.GetDimension());
+            polygon.AddInner(interior);
         }
         return polygon;
     }
@@ -174,7 +169,7 @@ internal sealed partial class Gml321Import : GmlImport
         // system is used, and when none is set the parsed point is discarded as null.
         if (converter != null && converter.IsTargetGeodetic)
             return new Position(CoordinateReferenceSystem.WGS84, x, y, z);
-        if (NativeCoordinateSystemKind != CoordinateSystemKind.None)
+        if (NativeCoordinateSystemKind != CoordinateSystemKind.Undefined)
             return new Position(NativeCoordinateReferenceSystem, x, y, z);
         return null;
     }
@@ -193,7 +188,7 @@ internal sealed partial class Gml321Import : GmlImport
             // both set, each point is added twice, once per reference system.
             if (converter != null && converter.IsTargetGeodetic)
                 positionList.Add(new Position(CoordinateReferenceSystem.WGS84, shape));
-            if (NativeCoordinateSystemKind != CoordinateSystemKind.None)
+            if (NativeCoordinateSystemKind != CoordinateSystemKind.Undefined)
                 positionList.Add(new Position(NativeCoordinateReferenceSystem, shape));
         }
         return positionList;

@@ -10,7 +10,6 @@ namespace Alrinor.Sprout.Data.Gml.Import
   using Alrinor.Sprout.Geometry.Contracts;
   using Alrinor.Sprout.Geometry.Shapes;
   using Alrinor.Sprout.Geomatics.Geospatial;
-  using Alrinor.Sprout.Geomatics.Helpers;
   using Alrinor.Sprout.Math;
   using Alrinor.Sprout.Model;
   using NLog;
@@ -209,7 +208,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
       // The out values start as NaN so that every early return leaves a position that cannot be
       // mistaken for a real coordinate.
       double x = double.NaN, y = double.NaN, z = double.NaN;
-      position = new Point3(double.NaN, double.NaN, double.NaN, DimensionKind.ThreeD);
+      position = new Point3(double.NaN, double.NaN, double.NaN, DimensionKind.XYZ);
       direction = new Vector3D();
 
       if (affinePlacementType?.location == null)
@@ -286,7 +285,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
       // The first two axes are swapped on output: a location read as (x, y, z) becomes Point3(y,
       // x, z), and a direction read as "1 0" becomes (0, 1, dz). Callers depend on this order;
       // change it here and in the direction together.
-      position = new Point3(y, x, z, DimensionKind.ThreeD);
+      position = new Point3(y, x, z, DimensionKind.XYZ);
       direction = new Vector3D(dy, dx, dz);
       return true;
     }

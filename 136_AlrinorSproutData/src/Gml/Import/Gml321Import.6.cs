@@ -10,18 +10,17 @@ namespace Alrinor.Sprout.Data.Gml.Import
     using Extensions;
     using Geometry.Contracts;
     using Geometry.Shapes;
-    using Geomatics.CoordinateSystems.Projections;
     using Geomatics.Geospatial;
     using Geomatics.Math;
     using Math;
     using Model;
-    using Model.Features;
     using Persistence.Contracts;
     using Utility;
 
     using Arc = V321.ArcType;
 
     using Boundary = Dom.Features.Boundary;
+    using IBoundary = Dom.Features.IBoundary;
 
     internal sealed partial class Gml321Import : GmlImport
     {
@@ -163,7 +162,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
         private QuadMesh CreateQuadMesh(IEnumerable<V321.RectangleType> rectangleTypes, Converter converter)
         {
             var mesh = new QuadMesh(DimensionKind.XYZ);
-            foreach (var ring in rectangleTypes.Select(t => t.exterior).WhereNotNull())
+            foreach (var ring in rectangleTypes.Select(t => t.exterior?.AbstractRing).WhereNotNull())
             {
                 var points = this.CreateCurve(ring, converter).GetConstructionVertices().ToList();
                 if (points.Count == 4)
@@ -178,7 +177,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 return null;
             }
 
-            mesh.CalculateNormals(MeshNormalCalculationMethod.Smooth);
+            mesh.CalculateNormals(MeshNormalCalculationMethod.Averaged);
             return mesh;
         }
 
@@ -257,7 +256,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
             // Duplicates are removed before normals are computed, so that a repeated face does not
             // count twice in the smoothed normals.
             tin.RemoveDuplicatedFaces();
-            tin.CalculateNormals(MeshNormalCalculationMethod.Smooth);
+            tin.CalculateNormals(MeshNormalCalculationMethod.Averaged);
             return tin;
         }
 
@@ -268,7 +267,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
         private TinMesh CreateTinMesh(IEnumerable<V321.TriangleType> triangleTypes, Converter converter)
         {
             var mesh = new TinMesh(DimensionKind.XYZ);
-            foreach (var ring in triangleTypes.Select(t => t.exterior).WhereNotNull())
+            foreach (var ring in triangleTypes.Select(t => t.exterior?.AbstractRing).WhereNotNull())
             {
                 var points = this.CreateCurve(ring, converter).GetConstructionVertices().ToList();
                 if (points.Count == 3)
@@ -283,7 +282,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
             }
 
             mesh.RemoveDuplicatedFaces();
-            mesh.CalculateNormals(MeshNormalCalculationMethod.Smooth);
+            mesh.CalculateNormals(MeshNormalCalculationMethod.Averaged);
             return mesh;
         }
 

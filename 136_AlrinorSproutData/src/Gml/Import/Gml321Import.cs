@@ -132,7 +132,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 return result;
             }
 
-            result *= ((Converter)converter).DistanceConversion;
+            result *= ((Converter)converter).SourceLinearUnitScale;
 
             return result;
         }
@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 return result;
             }
 
-            result *= ((Converter)converter).DistanceConversion;
+            result *= ((Converter)converter).SourceLinearUnitScale;
 
             if (double.IsNaN(result))
             {

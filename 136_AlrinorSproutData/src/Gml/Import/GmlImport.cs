@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
     /// </summary>
     internal abstract class GmlImport
     {
-        protected static readonly object Logger = LogManager.GetCurrentClassLogger();
+        protected static readonly Logger Logger = LogManager.GetCurrentClassLogger();
         private bool m_inversedWGS84AxisOrder;
         private CoordinateSystemKind m_nativeCS;
 
@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
             {
                 switch (NativeCoordinateSystemKind)
                 {
-                    case CoordinateSystemKind.Projected: return CoordinateReferenceSystem.LocalGrid;
+                    case CoordinateSystemKind.Grid: return CoordinateReferenceSystem.LocalGrid;
                     case CoordinateSystemKind.Geographic: return CoordinateReferenceSystem.WGS84;
                     case CoordinateSystemKind.Cartesian: return CoordinateReferenceSystem.WGS84Cartesian;
                     case CoordinateSystemKind.Vertical: return CoordinateReferenceSystem.Vertical;
@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 point == null)
                 return null;
 
-            var transformationResult = transformationSetProvider.Convert(DataSource.UserEntered, new Position(CoordinateReferenceSystem.LocalGrid, point.GetX(), point.GetY(), point.GetZ(), DimensionKind.ThreeD));
+            var transformationResult = transformationSetProvider.Convert(DataSource.UserEntered, new Position(CoordinateReferenceSystem.LocalGrid, point.GetX(), point.GetY(), point.GetZ(), DimensionKind.XYZ));
             if (transformationResult == null)
                 return null;
 
@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 point == null)
                 return null;
 
-            var transformationResult = transformationSetProvider.Convert(DataSource.UserEntered, new Position(CoordinateReferenceSystem.WGS84, point.GetX(), point.GetY(), point.GetZ(), DimensionKind.ThreeD));
+            var transformationResult = transformationSetProvider.Convert(DataSource.UserEntered, new Position(CoordinateReferenceSystem.WGS84, point.GetX(), point.GetY(), point.GetZ(), DimensionKind.XYZ));
             if (transformationResult == null)
                 return null;
 
@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
             int cnt = 0;
             foreach (var point in points)
             {
-                var wgs84 = new Position(CoordinateReferenceSystem.WGS84, point.GetX(), point.GetY(), point.GetZ(), DimensionKind.ThreeD);
+                var wgs84 = new Position(CoordinateReferenceSystem.WGS84, point.GetX(), point.GetY(), point.GetZ(), DimensionKind.XYZ);
                 if (wgs84.ConvertWGS84EllipsoidalToCartesian())
                 {
                     sumX += wgs84.GetX();
@@ -132,7 +132,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 
             // The average Cartesian point is converted back to ellipsoidal form. Its X and Y then
             // serve as the projection origin Phi0 and Lambda0.
-            var wgs84Cart = new Position(CoordinateReferenceSystem.WGS84Cartesian, sumX / cnt, sumY / cnt, sumZ / cnt, DimensionKind.ThreeD);
+            var wgs84Cart = new Position(CoordinateReferenceSystem.WGS84Cartesian, sumX / cnt, sumY / cnt, sumZ / cnt, DimensionKind.XYZ);
             if (!wgs84Cart.ConvertWGS84CartesianToEllipsoidal())
                 return null;
 
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                                     Scale = 1,
                                     Phi0 = wgs84Cart.GetX(),
                                     Lambda0 = wgs84Cart.GetY(),
-                                    ZoneWidth = 6.0.ToAngle(AngularUnit.Degree)
+                                    ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
                                 };
 
             var projection = new Projection
@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 
             return new TransformationSet
                        {
-                           TransformationSetKind = TransformationSetKind.LocalTransformation,
+                           TransformationSetKind = TransformationSetKind.Local,
                            Ellipsoid = Ellipsoid.WGS84Ellipsoid,
                            Projection = projection
                        };
@@ -182,20 +182,20 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 IPoint3 point3;
                 // A missing Z is passed to the converter as 0. The converted Z is copied back only
                 // when the source had one, so a 2D input keeps z as NaN.
-                if (!converter.TryConvert(new Point3(valueX, valueY, !double.IsNaN(valueZ) ? valueZ : 0, DimensionKind.ThreeD), Direction.Forward, out point3))
+                if (!converter.TryConvert(new Point3(valueX, valueY, !double.IsNaN(valueZ) ? valueZ : 0, DimensionKind.XYZ), Direction.Forward, out point3))
                     return false;
 
                 // For a geodetic target the converter's Y is latitude and its X is longitude, so
                 // they are swapped into latitude and longitude order.
-                x = converter.IsTargetGeodetic ? point3.GetY().ToLatitude(AngularUnit.Degree) : point3.GetX();
-                y = converter.IsTargetGeodetic ? point3.GetX().ToLongitude(AngularUnit.Degree) : point3.GetY();
+                x = converter.IsTargetGeodetic ? point3.GetY().ToLatitude(AngularUnit.DecimalDegrees) : point3.GetX();
+                y = converter.IsTargetGeodetic ? point3.GetX().ToLongitude(AngularUnit.DecimalDegrees) : point3.GetY();
                 if (!double.IsNaN(valueZ))
                     z = point3.GetZ();
             }
             else if (NativeCoordinateSystemKind == CoordinateSystemKind.Geographic)
             {
-                x = InversedWGS84AxisOrder ? valueY.ToLatitude(AngularUnit.Degree) : valueX.ToLatitude(AngularUnit.Degree);
-                y = InversedWGS84AxisOrder ? valueX.ToLongitude(AngularUnit.Degree) : valueY.ToLongitude(AngularUnit.Degree);
+                x = InversedWGS84AxisOrder ? valueY.ToLatitude(AngularUnit.DecimalDegrees) : valueX.ToLatitude(AngularUnit.DecimalDegrees);
+                y = InversedWGS84AxisOrder ? valueX.ToLongitude(AngularUnit.DecimalDegrees) : valueY.ToLongitude(AngularUnit.DecimalDegrees);
             }
 
             if (double.IsNaN(x))
@@ -283,7 +283,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
                            radius,
                            startAngle,
                            Alrinor.Sprout.Math.Units.Angle.RelativeDifference(startAngle, endAngle),
-                           DimensionKind.ThreeD);
+                           DimensionKind.XYZ);
         }
 
         protected ICurve CreateArc(IPoint3 startPoint, IPoint3 midPoint, IPoint3 endPoint)
@@ -339,8 +339,8 @@ namespace Alrinor.Sprout.Data.Gml.Import
 
                     // Two rim points are offset from the centre by the radius. With centre (10,
                     // 20) and radius 5, they are (5, 20) and (10, 25).
-                    var newPoint1 = new Point3(centerPoint.GetX() - radius, centerPoint.GetY(), centerPoint.GetZ(), DimensionKind.ThreeD);
-                    var newPoint2 = new Point3(centerPoint.GetX(), centerPoint.GetY() + radius, centerPoint.GetZ(), DimensionKind.ThreeD);
+                    var newPoint1 = new Point3(centerPoint.GetX() - radius, centerPoint.GetY(), centerPoint.GetZ(), DimensionKind.XYZ);
+                    var newPoint2 = new Point3(centerPoint.GetX(), centerPoint.GetY() + radius, centerPoint.GetZ(), DimensionKind.XYZ);
                     var geo1 = ConvertLocalGridToWGS84Ellipsoidal(transformationSetProvider, newPoint1);
                     var geo2 = ConvertLocalGridToWGS84Ellipsoidal(transformationSetProvider, newPoint2);
                     // Start and end are the same point, which closes the arc into a full circle
@@ -349,9 +349,9 @@ namespace Alrinor.Sprout.Data.Gml.Import
                     transformationSetProvider.Dispose();
                     return circle;
 
-                case CoordinateSystemKind.Projected:
-                    newPoint1 = new Point3(centerPoint.GetX() - radius, centerPoint.GetY(), centerPoint.GetZ(), DimensionKind.ThreeD);
-                    newPoint2 = new Point3(centerPoint.GetX(), centerPoint.GetY() + radius, centerPoint.GetZ(), DimensionKind.ThreeD);
+                case CoordinateSystemKind.Grid:
+                    newPoint1 = new Point3(centerPoint.GetX() - radius, centerPoint.GetY(), centerPoint.GetZ(), DimensionKind.XYZ);
+                    newPoint2 = new Point3(centerPoint.GetX(), centerPoint.GetY() + radius, centerPoint.GetZ(), DimensionKind.XYZ);
                     return CreateArc(newPoint1, newPoint2, newPoint1);
 
             }
@@ -373,23 +373,23 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 formatProvider == null)
                 return false;
 
-            var dm = DimensionKind.TwoD;
+            var dm = DimensionKind.XY;
             if (!string.IsNullOrEmpty(dimension) &&
                 int.TryParse(dimension, NumberStyles.Any, CultureInfo.InvariantCulture, out result))
             {
                 switch (result)
                 {
-                    case 1: dm = DimensionKind.OneD; break;
-                    case 2: dm = DimensionKind.TwoD; break;
-                    case 3: dm = DimensionKind.ThreeD; break;
+                    case 1: dm = DimensionKind.Z; break;
+                    case 2: dm = DimensionKind.XY; break;
+                    case 3: dm = DimensionKind.XYZ; break;
                 }
             }
 
             switch (dm)
             {
-                case DimensionKind.TwoD: points.AddRange(ParsePntList2D(value, separator, options, formatProvider, converter)); break;
-                case DimensionKind.ThreeD: points.AddRange(ParsePntList3D(value, separator, options, formatProvider, converter)); break;
-                case DimensionKind.OneD: points.AddRange(ParsePntList1D(value, separator, options, formatProvider, converter)); break;
+                case DimensionKind.XY: points.AddRange(ParsePntList2D(value, separator, options, formatProvider, converter)); break;
+                case DimensionKind.XYZ: points.AddRange(ParsePntList3D(value, separator, options, formatProvider, converter)); break;
+                case DimensionKind.Z: points.AddRange(ParsePntList1D(value, separator, options, formatProvider, converter)); break;
             }
             return points.Count > 0;
         }
@@ -415,12 +415,12 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 {
                     IPoint3 targetValue;
                     // Only Z is converted, and X and Y are placeholders set to 0.
-                    if (!converter.TryConvert(new Point3(0, 0, z, DimensionKind.ThreeD), Direction.Forward, out targetValue))
+                    if (!converter.TryConvert(new Point3(0, 0, z, DimensionKind.XYZ), Direction.Forward, out targetValue))
                         yield break;
                     z = targetValue.GetZ();
                 }
 
-                yield return new Point3(double.NaN, double.NaN, z, DimensionKind.OneD);
+                yield return new Point3(double.NaN, double.NaN, z, DimensionKind.Z);
             }
         }
 
@@ -450,29 +450,29 @@ namespace Alrinor.Sprout.Data.Gml.Import
                     if (converter != null)
                     {
                         IPoint3 targetValue;
-                        if (!converter.TryConvert(new Point3(x, y, 0, DimensionKind.ThreeD), Direction.Forward, out targetValue))
+                        if (!converter.TryConvert(new Point3(x, y, 0, DimensionKind.XYZ), Direction.Forward, out targetValue))
                             yield break;
 
                         // The output point has X set to the source's second axis and Y set to its
                         // first. For a geodetic target these become latitude and longitude.
                         if (converter.IsTargetGeodetic)
-                            yield return new Point3(((IPoint2)(targetValue)).GetY().ToLatitude(AngularUnit.Degree), ((IPoint2)(targetValue)).GetX().ToLongitude(AngularUnit.Degree), double.NaN, DimensionKind.TwoD);
+                            yield return new Point3(((IPoint2)(targetValue)).GetY().ToLatitude(AngularUnit.DecimalDegrees), ((IPoint2)(targetValue)).GetX().ToLongitude(AngularUnit.DecimalDegrees), double.NaN, DimensionKind.XY);
                         else
-                            yield return new Point3(((IPoint2)(targetValue)).GetY(), ((IPoint2)(targetValue)).GetX(), double.NaN, DimensionKind.TwoD);
+                            yield return new Point3(((IPoint2)(targetValue)).GetY(), ((IPoint2)(targetValue)).GetX(), double.NaN, DimensionKind.XY);
                     }
                     else if (NativeCoordinateSystemKind == CoordinateSystemKind.Geographic)
                     {
                         // The swap flag picks which of the two parsed values is latitude.
-                        yield return new Point3(InversedWGS84AxisOrder ? y.ToLatitude(AngularUnit.Degree) : x.ToLatitude(AngularUnit.Degree),
-                                                InversedWGS84AxisOrder ? x.ToLongitude(AngularUnit.Degree) : y.ToLongitude(AngularUnit.Degree),
+                        yield return new Point3(InversedWGS84AxisOrder ? y.ToLatitude(AngularUnit.DecimalDegrees) : x.ToLatitude(AngularUnit.DecimalDegrees),
+                                                InversedWGS84AxisOrder ? x.ToLongitude(AngularUnit.DecimalDegrees) : y.ToLongitude(AngularUnit.DecimalDegrees),
                                                 double.NaN,
-                                                DimensionKind.TwoD);
+                                                DimensionKind.XY);
                     }
                     else
                     {
                         // In every branch of this parser the stored point has the first and second
                         // parsed values swapped.
-                        yield return new Point3(y, x, double.NaN, DimensionKind.TwoD);
+                        yield return new Point3(y, x, double.NaN, DimensionKind.XY);
                     }
                 }
             }
@@ -508,24 +508,24 @@ namespace Alrinor.Sprout.Data.Gml.Import
                     IPoint3 targetValue;
                     // A NaN Z is passed to the converter as 0. The converted Z is used only if the
                     // source Z was a number.
-                    if (!converter.TryConvert(new Point3(x, y, !double.IsNaN(z) ? z : 0, DimensionKind.ThreeD), Direction.Forward, out targetValue))
+                    if (!converter.TryConvert(new Point3(x, y, !double.IsNaN(z) ? z : 0, DimensionKind.XYZ), Direction.Forward, out targetValue))
                         yield break;
-                    x = converter.IsTargetGeodetic ? ((IPoint2)(targetValue)).GetY().ToLatitude(AngularUnit.Degree) : ((IPoint2)(targetValue)).GetY();
-                    y = converter.IsTargetGeodetic ? ((IPoint2)(targetValue)).GetX().ToLongitude(AngularUnit.Degree) : ((IPoint2)(targetValue)).GetX();
+                    x = converter.IsTargetGeodetic ? ((IPoint2)(targetValue)).GetY().ToLatitude(AngularUnit.DecimalDegrees) : ((IPoint2)(targetValue)).GetY();
+                    y = converter.IsTargetGeodetic ? ((IPoint2)(targetValue)).GetX().ToLongitude(AngularUnit.DecimalDegrees) : ((IPoint2)(targetValue)).GetX();
                     if (!double.IsNaN(z))
                         z = targetValue.GetZ();
-                    yield return new Point3(x, y, z, DimensionKind.TwoAndHalfD);
+                    yield return new Point3(x, y, z, DimensionKind.XYH);
                 }
                 else if (NativeCoordinateSystemKind == CoordinateSystemKind.Geographic)
                 {
-                    yield return new Point3(InversedWGS84AxisOrder ? y.ToLatitude(AngularUnit.Degree) : x.ToLatitude(AngularUnit.Degree),
-                                            InversedWGS84AxisOrder ? x.ToLongitude(AngularUnit.Degree) : y.ToLongitude(AngularUnit.Degree),
+                    yield return new Point3(InversedWGS84AxisOrder ? y.ToLatitude(AngularUnit.DecimalDegrees) : x.ToLatitude(AngularUnit.DecimalDegrees),
+                                            InversedWGS84AxisOrder ? x.ToLongitude(AngularUnit.DecimalDegrees) : y.ToLongitude(AngularUnit.DecimalDegrees),
                                             z,
-                                            DimensionKind.TwoAndHalfD);
+                                            DimensionKind.XYH);
                 }
                 else
                 {
-                    yield return new Point3(y, x, z, DimensionKind.TwoAndHalfD);
+                    yield return new Point3(y, x, z, DimensionKind.XYH);
                 }
             }
         }
@@ -606,8 +606,8 @@ namespace Alrinor.Sprout.Data.Gml.Import
                 case "km": return value.ToDistance(LinearUnit.Kilometer);
                 case "ft": return value.ToDistance(LinearUnit.Foot);
                 case "us_ft": return value.ToDistance(LinearUnit.UsSurveyFoot);
-                case "mile": return value.ToDistance(LinearUnit.StatuteMile);
-                case "nmile": return value.ToDistance(LinearUnit.NauticalMile);
+                case "mile": return value.ToDistance(LinearUnit.Mile);
+                case "nmile": return (value * 1852.0).ToDistance(LinearUnit.Meter);
                 default: break;
             }
 
@@ -627,8 +627,8 @@ namespace Alrinor.Sprout.Data.Gml.Import
 
             switch (uom.ToLowerInvariant())
             {
-                case "deg": return value.ToAngle(AngularUnit.Degree);
-                case "grad": return value.ToAngle(AngularUnit.Gradian);
+                case "deg": return value.ToAngle(AngularUnit.DecimalDegrees);
+                case "grad": return value.ToAngle(AngularUnit.Grads);
                 default: break;
             }
 

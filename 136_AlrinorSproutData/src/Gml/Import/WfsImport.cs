@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 				    int.TryParse(minOccurs.Value, NumberStyles.Any, CultureInfo.InvariantCulture, out int result) &&
 				    result > 0)
 				{
-					codeAttribute.AttributeKind = CodeAttributeKind.Required;
+					codeAttribute.AttributeKind = CodeAttributeKind.Mandatory;
 				}
 
 				codeAttributes.Add(codeAttribute);
@@ -107,11 +107,11 @@ namespace Alrinor.Sprout.Data.Gml.Import
 					object attributeValue = null;
 					switch (codeAttribute.AttributeType)
 					{
-						case CodeAttributeType.Integer:
+						case CodeAttributeType.Int:
 							if (int.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out int intValue))
 								attributeValue = intValue;
 							break;
-						case CodeAttributeType.DecimalNumber:
+						case CodeAttributeType.Real:
 							if (double.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out double doubleValue))
 								attributeValue = doubleValue;
 							break;
@@ -176,12 +176,12 @@ namespace Alrinor.Sprout.Data.Gml.Import
 				case 3122818005u:
 				case 3218261061u:
 				case 3270303571u:
-					return CodeAttributeType.Integer;
+					return CodeAttributeType.Int;
 
 				case 520654156u:
 				case 2699759368u:
 				case 2797886853u:
-					return CodeAttributeType.DecimalNumber;
+					return CodeAttributeType.Real;
 			}
 
 			return CodeAttributeType.Undefined;
@@ -242,7 +242,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 			attributes = new Dictionary<string, object>();
 			if (xmlElement == null) return false;
 
-			Layer layer = new Layer { Name = sourceName, LayerKind = LayerKind.Feature, Style = GetFeatureStyle(), DataSource = dataSource };
+			Layer layer = new Layer { Name = sourceName, LayerKind = LayerKind.Thematic, Style = GetFeatureStyle(), DataSource = dataSource };
 
 			// The GML 3.1.1 namespace is the default. A non-empty schemaLocation replaces it, and
 			// that value is then used both to filter out geometry leaves and to pick the 3.2.1
@@ -333,7 +333,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 			};
 			ImportResult importResult = new ImportResult();
 			importResult.DataSource = dataSource;
-			Layer layer = new Layer { Name = dataSource.Name, LayerKind = LayerKind.Feature, Style = GetFeatureStyle(), DataSource = dataSource };
+			Layer layer = new Layer { Name = dataSource.Name, LayerKind = LayerKind.Thematic, Style = GetFeatureStyle(), DataSource = dataSource };
 
 			XElement value = null;
 			try
@@ -359,7 +359,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 				if (code == null) return importResult;
 
 				// Only the first required attribute, if any, is passed to GetFeature.
-				ICodeAttribute codeAttribute = code.Attributes.FirstOrDefault(a => a.AttributeKind == CodeAttributeKind.Required);
+				ICodeAttribute codeAttribute = code.Attributes.FirstOrDefault(a => a.AttributeKind == CodeAttributeKind.Mandatory);
 
 				value = wfsServer.GetFeature(wfsFeature, codeAttribute?.Name, 0, maxNumberOfFeatures,
 					southWestSelectionCorner != null && southWestSelectionCorner.HasXY() ? southWestSelectionCorner : null,
@@ -467,7 +467,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 		private static bool CanImportPoint(object point, AxisAlignedBox boundingBox)
 		{
 			if (point == null) return false;
-			return boundingBox.IsUndefined || boundingBox.Contains((IPoint3)point) != default(ContainmentKind);
+			return boundingBox.IsUndefined || boundingBox.Contains(new Vector3D(((IPoint3)point).GetX(), ((IPoint3)point).GetY(), ((IPoint3)point).GetZ())) != default(ContainmentKind);
 		}
 
 		private static bool CanImport(double x, double y, double z, AxisAlignedBox boundingBox)
@@ -479,7 +479,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 				return false;
 			}
 
-			return boundingBox.IsUndefined || boundingBox.Contains(x, y, z) != default(ContainmentKind);
+			return boundingBox.IsUndefined || boundingBox.Contains(new Vector3D(x, y, z)) != default(ContainmentKind);
 		}
 
 		private static IEnumerable<Entity> CreateEntities(object gmlElement, object gmlImport, object converter, AxisAlignedBox boundingBox,
@@ -516,7 +516,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 						return null;
 					// Linear rings must lie fully inside the selection box, whereas other shapes
 					// only need to overlap it.
-					if (!boundingBox.IsNaN && boundingBox.Contains(curve.GetBoundingBox()) != ContainmentKind.IsContained)
+					if (!boundingBox.IsNaN && boundingBox.Contains(curve.GetBoundingBox()) != ContainmentKind.Contains)
 						return null;
 					return new Entity[] { CreateLine(curve, source, featureLayer, instance) };
 				case "RING":
@@ -627,7 +627,7 @@ namespace Alrinor.Sprout.Data.Gml.Import
 
 		private static string NamespaceName(WfsVersion wfsVersion)
 		{
-			if (wfsVersion == WfsVersion.Version_1_0_0) return "http://www.opengis.net/gml";
+			if (wfsVersion == WfsVersion.Version100) return "http://www.opengis.net/gml";
 			return "http://www.opengis.net/wfs";
 		}
 
@@ -636,38 +636,38 @@ namespace Alrinor.Sprout.Data.Gml.Import
 			VersionInfo versionInfo = new VersionInfo();
 			switch (wfsVersion)
 			{
-				case WfsVersion.Version_1_0_0:
+				case WfsVersion.Version100:
 					versionInfo.Major = 1;
 					versionInfo.Minor = 0;
 					versionInfo.Revision = 0;
 					return versionInfo;
-				case WfsVersion.Version_1_1_0:
+				case WfsVersion.Version110:
 					versionInfo.Major = 1;
 					versionInfo.Minor = 1;
 					versionInfo.Revision = 0;
 					return versionInfo;
-				case WfsVersion.Version_1_1_3:
+				case WfsVersion.Version113:
 					versionInfo.Major = 1;
 					versionInfo.Minor = 1;
 					versionInfo.Revision = 3;
 					return versionInfo;
-				case WfsVersion.Version_2_0_0:
+				case WfsVersion.Version200:
 					versionInfo.Major = 2;
 					versionInfo.Minor = 0;
 					versionInfo.Revision = 0;
 					return versionInfo;
-				case WfsVersion.Version_2_0_1:
+				case WfsVersion.Version201:
 					versionInfo.Major = 2;
 					versionInfo.Minor = 0;
 					versionInfo.Revision = 1;
 					return versionInfo;
-				case WfsVersion.Version_2_0_2:
+				case WfsVersion.Version202:
 					versionInfo.Major = 2;
 					versionInfo.Minor = 0;
 					versionInfo.Revision = 2;
 					return versionInfo;
 				// Unknown versions are recorded as 0.0.0.
-				case WfsVersion.Undefined:
+				case WfsVersion.Unknown:
 				default:
 					versionInfo.Major = 0;
 					versionInfo.Minor = 0;
@@ -724,8 +724,8 @@ namespace Alrinor.Sprout.Data.Gml.Import
 		private static Point3 CreatePoint3(double x, double y, double z = double.NaN)
 		{
 			// A NaN Z makes the point two-dimensional and keeps Z as NaN.
-			DimensionKind dimensionKind = double.IsNaN(z) ? DimensionKind.Two : DimensionKind.Three;
-			return new Point3(x, y, dimensionKind != DimensionKind.Two ? z : double.NaN, dimensionKind);
+			DimensionKind dimensionKind = double.IsNaN(z) ? DimensionKind.XY : DimensionKind.XYZ;
+			return new Point3(x, y, dimensionKind != DimensionKind.XY ? z : double.NaN, dimensionKind);
 		}
 	}
 }

@@ -52,6 +52,12 @@ namespace Alrinor.Sprout.Data.Gml.Properties
 
 		internal static string GeoJSON_DataFormat => ResourceManager.GetString("GeoJSON_DataFormat", resourceCulture);
 
+		internal static string GeoJSON_GetDetails_File => ResourceManager.GetString("GeoJSON_GetDetails_File", resourceCulture);
+
+		internal static string GeoJSON_GetDetails_FileSize => ResourceManager.GetString("GeoJSON_GetDetails_FileSize", resourceCulture);
+
+		internal static string GeoJSON_GetDetails_ModificationTime => ResourceManager.GetString("GeoJSON_GetDetails_ModificationTime", resourceCulture);
+
 		internal static string GeoJSON_GetDetails_UnknownVersion => ResourceManager.GetString("GeoJSON_GetDetails_UnknownVersion", resourceCulture);
 
 		internal static string GeoJSON_SupportedFileType_Name => ResourceManager.GetString("GeoJSON_SupportedFileType_Name", resourceCulture);

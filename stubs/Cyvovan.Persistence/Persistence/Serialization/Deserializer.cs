@@ -13,6 +13,9 @@ namespace Cyvovan.Persistence.Serialization
     {
         const string BackingField = ">k__BackingField";
 
+        /// <summary>The objects, arrays and dictionaries read so far, in the order they were written.</summary>
+        readonly List<object> read = new List<object>();
+
         internal Deserializer(BinaryReader reader)
         {
             this.BinaryReader = reader;
@@ -50,6 +53,8 @@ namespace Cyvovan.Persistence.Serialization
             {
                 case Tags.Null:
                     return null;
+                case Tags.Reference:
+                    return this.read[reader.ReadInt32()];
                 case Tags.Custom:
                     return Encoder.Get(reader.ReadInt32()).Deserialize(this);
                 case Tags.Enum:
@@ -64,14 +69,37 @@ namespace Cyvovan.Persistence.Serialization
                 case Tags.Array:
                     var elementType = this.ReadType();
                     var array = Array.CreateInstance(elementType, reader.ReadInt32());
+                    this.read.Add(array);
                     for (int i = 0; i < array.Length; i++)
                     {
                         array.SetValue(this.Read(), i);
                     }
 
                     return array;
+                case Tags.MultiArray:
+                    var itemType = this.ReadType();
+                    var lengths = new int[reader.ReadInt32()];
+                    for (int d = 0; d < lengths.Length; d++)
+                    {
+                        lengths[d] = reader.ReadInt32();
+                    }
+
+                    var grid = Array.CreateInstance(itemType, lengths);
+                    this.read.Add(grid);
+                    var indices = new int[lengths.Length];
+                    for (int i = 0; i < grid.Length; i++)
+                    {
+                        grid.SetValue(this.Read(), indices);
+                        for (int d = lengths.Length - 1; d >= 0 && ++indices[d] == lengths[d]; d--)
+                        {
+                            indices[d] = 0;
+                        }
+                    }
+
+                    return grid;
                 case Tags.Dictionary:
                     var dictionary = (IDictionary)Members.CreateInstance(this.ReadType());
+                    this.read.Add(dictionary);
                     int entries = reader.ReadInt32();
                     for (int i = 0; i < entries; i++)
                     {
@@ -83,6 +111,11 @@ namespace Cyvovan.Persistence.Serialization
                 case Tags.Object:
                     var type = this.ReadType();
                     var result = Members.CreateInstance(type);
+                    if (!type.IsValueType)
+                    {
+                        this.read.Add(result);
+                    }
+
                     var fields = Members.GetFields(type);
                     int count = reader.ReadInt32();
                     for (int i = 0; i < count; i++)

@@ -53,6 +53,23 @@ namespace Cyvovan.Persistence.Serialization
             }
         }
 
+        /// <summary>Writes the type code registered for the type; false (and nothing written) when the
+        /// type has none.</summary>
+        public static bool TryWriteTypeCode(BinaryWriter writer, Type type, bool noLookback)
+        {
+            Entry entry;
+            lock (SyncRoot)
+            {
+                if (type == null || !ByType.TryGetValue(type, out entry))
+                {
+                    return false;
+                }
+            }
+
+            writer.Write(entry.Code);
+            return true;
+        }
+
         // The primitive writers. noLookback asks the store not to refer back to an equal value written
         // before; the stand-in never refers back, so every value is written in full.
         public static void WriteBool(BinaryWriter writer, bool value, bool noLookback = false) => writer.Write(value);

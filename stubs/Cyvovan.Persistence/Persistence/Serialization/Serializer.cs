@@ -1,9 +1,12 @@
 // Stand-in for the Cyvovan.Persistence serializer: writes a value as a tagged binary tree (primitives,
 // enums, byte arrays, guids, arrays, dictionaries entry by entry, registered custom encoders, and other
-// objects field by field).
+// objects field by field); an object, array or dictionary met again in the graph is written as a
+// reference back to its first writing, so graphs with cycles (owner back-references) can be stored.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Text;
 
 namespace Cyvovan.Persistence.Serialization
@@ -11,6 +14,7 @@ namespace Cyvovan.Persistence.Serialization
     public sealed class Serializer
     {
         readonly EncoderConfiguration configuration;
+        Dictionary<object, int> written;
 
         public Serializer()
             : this(Encoder.Configuration)
@@ -30,7 +34,9 @@ namespace Cyvovan.Persistence.Serialization
             using (var writer = new BinaryWriter(stream, Encoding.UTF8, true))
             {
                 var outer = this.BinaryWriter;
+                var outerWritten = this.written;
                 this.BinaryWriter = writer;
+                this.written = new Dictionary<object, int>(SameInstance.Comparer);
                 try
                 {
                     this.Write(value);
@@ -38,6 +44,7 @@ namespace Cyvovan.Persistence.Serialization
                 finally
                 {
                     this.BinaryWriter = outer;
+                    this.written = outerWritten;
                 }
             }
         }
@@ -101,8 +108,14 @@ namespace Cyvovan.Persistence.Serialization
                 writer.Write((byte)Tags.Guid);
                 writer.Write(guid.ToByteArray());
             }
+            else if (!type.IsValueType && this.written.TryGetValue(value, out int index))
+            {
+                writer.Write((byte)Tags.Reference);
+                writer.Write(index);
+            }
             else if (value is IDictionary dictionary)
             {
+                this.written.Add(value, this.written.Count);
                 writer.Write((byte)Tags.Dictionary);
                 this.WriteType(type);
                 writer.Write(dictionary.Count);
@@ -114,14 +127,23 @@ namespace Cyvovan.Persistence.Serialization
             }
             else if (value is Array array)
             {
+                this.written.Add(value, this.written.Count);
+                writer.Write((byte)(array.Rank == 1 ? Tags.Array : Tags.MultiArray));
+                this.WriteType(type.GetElementType());
                 if (array.Rank != 1)
                 {
-                    throw new NotSupportedException("Only one-dimensional arrays can be serialized");
+                    // A multi-dimensional array: its rank and lengths, then its items in row-major order.
+                    writer.Write(array.Rank);
+                    for (int d = 0; d < array.Rank; d++)
+                    {
+                        writer.Write(array.GetLength(d));
+                    }
+                }
+                else
+                {
+                    writer.Write(array.Length);
                 }
 
-                writer.Write((byte)Tags.Array);
-                this.WriteType(type.GetElementType());
-                writer.Write(array.Length);
                 foreach (var item in array)
                 {
                     this.Write(item);
@@ -129,6 +151,11 @@ namespace Cyvovan.Persistence.Serialization
             }
             else
             {
+                if (!type.IsValueType)
+                {
+                    this.written.Add(value, this.written.Count);
+                }
+
                 writer.Write((byte)Tags.Object);
                 this.WriteType(type);
                 var fields = Members.GetFields(type);
@@ -187,6 +214,16 @@ namespace Cyvovan.Persistence.Serialization
                 case TypeCode.String: writer.Write((string)value); break;
                 default: throw new NotSupportedException("Can't serialize " + value.GetType());
             }
+        }
+
+        /// <summary>Compares objects by identity, not by their own equality.</summary>
+        sealed class SameInstance : IEqualityComparer<object>
+        {
+            internal static readonly SameInstance Comparer = new SameInstance();
+
+            bool IEqualityComparer<object>.Equals(object x, object y) => ReferenceEquals(x, y);
+
+            int IEqualityComparer<object>.GetHashCode(object obj) => RuntimeHelpers.GetHashCode(obj);
         }
     }
 }

@@ -11,6 +11,8 @@ namespace Cyvovan.Persistence.Serialization
         Guid,
         Array,
         Object,
-        Dictionary
+        Dictionary,
+        Reference,
+        MultiArray
     }
 }

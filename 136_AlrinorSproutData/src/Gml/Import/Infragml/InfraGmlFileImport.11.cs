@@ -613,7 +613,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             return Workspace.Properties.Resources.EntityLabel_Road;
         }
 
-        internal static object GetFeatureId(object a)
+        internal static object GetFeatureEntityId(object a)
         {
             return ((FeatureEntity)a).FeatureId;
         }

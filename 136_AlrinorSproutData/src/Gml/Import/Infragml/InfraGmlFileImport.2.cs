@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Area = Alrinor.Sprout.Dom.Features.Area;
+using IBoundary = Alrinor.Sprout.Dom.Features.IBoundary;
 using Infragml = Alrinor.Sprout.Data.InfraGml.V100;
 using Line = Alrinor.Sprout.Dom.Features.Line;
 

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Data.Gml.Base.Infragml;
-using Alrinor.Sprout.Data.Gml.Infragml.Base;
 using Alrinor.Sprout.Data.InfraGml.V100;
-using Alrinor.Sprout.Data.Infragml.Utils;
-using Alrinor.Sprout.Data.Gml.Utils;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Persistence.Contracts.Infrastructure;
 using Alrinor.Sprout.Geomatics.Geospatial;
 using Alrinor.Sprout.Utility.Collections;
 using System.Collections.Concurrent;
@@ -23,14 +19,12 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
     {
         #region fields
 
-        private object dataSource;
 
         #endregion fields
 
         /// <summary>
         /// Contains all <see cref="Road"/>s
         /// </summary>
-        private readonly Dictionary<string, Road> roads;
 
         /// <summary>
         /// Creates a <see cref="Road"/>

@@ -3,17 +3,14 @@ using Alrinor.Sprout.Data.Gml.Base.Infragml;
 using Alrinor.Sprout.Data.Gml.V321;
 using Alrinor.Sprout.Data.Gml.V330;
 using Alrinor.Sprout.Data.InfraGml.V100;
-using Alrinor.Sprout.Data.XInfraGmlTlsReferenced_GMLLink;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Geospatial;
-using Alrinor.Sprout.Geomatics.Geospatial.Topology;
 using Alrinor.Sprout.Math;
 using Alignment = Alrinor.Sprout.Dom.Infrastructure.Alignment;
-using DescriptionType = Alrinor.Sprout.Data.InfraGml.V100.DescriptionType;
 
 
 namespace Alrinor.Sprout.Data.Gml.Import.Infragml

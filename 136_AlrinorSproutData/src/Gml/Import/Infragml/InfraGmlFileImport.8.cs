@@ -1,9 +1,7 @@
 using Alrinor.Sprout.Data.Gml.Base.Infragml;
 using Alrinor.Sprout.Data.InfraGml.V100;
-using Alrinor.Sprout.Data.Managers;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.GenericTypes;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Persistence;
@@ -14,7 +12,6 @@ using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Utility.Presentation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

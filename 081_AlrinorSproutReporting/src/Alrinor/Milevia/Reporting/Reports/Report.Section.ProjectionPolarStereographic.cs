@@ -2,6 +2,7 @@ namespace Alrinor.Milevia.Reporting.Reports
 {
     using System.CodeDom.Compiler;
     using RazorEngine.Templating;
+    using Alrinor.Sprout.Reporting;
     [GeneratedCode("RazorGenerator", "2.0.0.0")]
     public class ReportSectionProjectionPolarStereographic : ReportTemplateBase<ReportTemplateModel>
     {

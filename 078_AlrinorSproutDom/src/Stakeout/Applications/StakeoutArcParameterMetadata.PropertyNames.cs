@@ -1,0 +1,18 @@
+namespace Alrinor.Sprout.Dom.Stakeout.Applications
+{
+    /// <summary>
+    /// The property names that the view models raise their change notices with.
+    /// </summary>
+    public sealed partial class StakeoutArcParameterMetadata
+    {
+        public const string PropertyFeatureId = "FeatureId";
+        public const string PropertyStartPointId = "StartPointId";
+        public const string PropertyStartPosition = "StartPosition";
+        public const string PropertyEndPointId = "EndPointId";
+        public const string PropertyEndPosition = "EndPosition";
+        public const string PropertyMidPointId = "MidPointId";
+        public const string PropertyMidPosition = "MidPosition";
+        public const string PropertyLength = "Length";
+        public const string PropertyRadius = "Radius";
+    }
+}

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Alrinor.Sprout.Data;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Cache;
+using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom.Persistence.Settings;
+using Alrinor.Sprout.Dom.Project;
+using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Workspace.Project;
+using Xunit;
+using TempWorkspace = Alrinor.Sprout.Workspace.Tests.Workspace;
+
+namespace Alrinor.Sprout.Reporting.Tests
+{
+    public class ReportDirectoryTests
+    {
+        private const string Ns = "http://alrinor-geosystems.com/sprout/schema/reportmetadata-1.0";
+
+        // The report directory is one instance per process: it is started once, over a folder of
+        // report packages that the tests write.
+        private static readonly Lazy<ReportDirectory> Directory = new Lazy<ReportDirectory>(Start);
+
+        private static ReportDirectory Start()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid().ToString("N"));
+            var reports = Path.Combine(folder, "reports");
+            System.IO.Directory.CreateDirectory(reports);
+            // Packages whose metadata is as old as the build use the precompiled template classes.
+            var shipped = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            WritePackage(reports, "ReportSectionLayers", "CodeTableReport", shipped, "<Parameter Name=\"Layers\" Type=\"IEnumerable`1\" Required=\"true\" />");
+            WritePackage(reports, "ProjectInformation", "ProjectInformation", shipped, string.Empty);
+            WritePackage(reports, "ReportSectionStakeoutTolerances", "StakeoutPointsReport", shipped,
+                "<Parameter Name=\"Source\" Required=\"true\" /><Parameter Name=\"StakeoutSettings\" Required=\"true\" /><Parameter Name=\"UnitSettings\" Required=\"true\" />");
+            // Priority must be an integer (report.xsd).
+            File.WriteAllText(Path.Combine(reports, "Broken.cshtml"), "<p>broken</p>");
+            File.WriteAllText(Path.Combine(reports, "Broken.xml"),
+                "<ReportMetadata xmlns=\"" + Ns + "\"><Name>Broken</Name><Category>PointsReport</Category><Priority>high</Priority></ReportMetadata>");
+
+            ReportingConfiguration.UserDataPath = folder;
+            ReportingConfiguration.SharedDataPath = folder;
+            ReportingConfiguration.CodeBase = Path.Combine(folder, "code");
+            ReportingConfiguration.ReportsDirectory = "reports";
+
+            var directory = ReportDirectory.Instance;
+            directory.Initialize();
+            // Discovery runs in the background; wait for it, then discover once more in this thread
+            // so that the precompiled templates are registered before a report is generated.
+            for (var i = 0; i < 200 && directory.Reports.Count() < 3; i++)
+                Thread.Sleep(50);
+            Thread.Sleep(500);
+            directory.RediscoverReports();
+            return directory;
+        }
+
+        private static void WritePackage(string folder, string name, string category, DateTime time, string parameters)
+        {
+            var template = Path.Combine(folder, name + ".cshtml");
+            var metadata = Path.Combine(folder, name + ".xml");
+            File.WriteAllText(template, "<p>" + name + "</p>");
+            File.WriteAllText(metadata,
+                "<ReportMetadata xmlns=\"" + Ns + "\"><Name>" + name + "</Name><Category>" + category + "</Category>" +
+                "<Priority>1</Priority><Parameters>" + parameters + "</Parameters></ReportMetadata>");
+            File.SetLastWriteTimeUtc(template, time);
+            File.SetLastWriteTimeUtc(metadata, time);
+        }
+
+        private static string Generate(DataContext context, string name, IDictionary<string, object> parameters)
+        {
+            Assert.True(Directory.Value.TryGetReportDescription(name, out var description));
+            using (var output = new MemoryStream())
+            {
+                Directory.Value.GenerateReport(description, context, output, parameters);
+                return Encoding.UTF8.GetString(output.ToArray());
+            }
+        }
+
+        private static Lazy<T> Lazy<T>(Func<T> value) => new Lazy<T>(value);
+
+        // Generates a report over a project that the test creates in a temp workspace. The road
+        // settings are left out: 075's RoadSettings can't be created yet (its static Default is
+        // built before the equality builders that its constructor uses).
+        private static string Generate(string name, IDictionary<string, object> parameters, string projectName = "Survey")
+        {
+            using (var workspace = new TempWorkspace())
+            {
+                var session = workspace.Open();
+                var reference = session.ProjectManager.Create(new ProjectMetadata { Name = projectName }, StorageReference.CreateFromFilename(workspace.File(projectName + ".db")));
+                var project = session.OpenAndActivate(reference);
+                var context = new DataContext(
+                    Lazy(() => session), Lazy<IPersistenceCatalog>(() => project.Catalog), Lazy<IQueryCache>(() => project.QueryCache), Lazy(() => project.Resolver),
+                    Lazy(() => project.CodeLookupTable), Lazy(() => project.CodeInfoFactory), Lazy(() => project.NameBuilder),
+                    Lazy(() => project.RepresentationProvider), Lazy(() => project.LayerFactory), Lazy(() => project.LevelSettings.Current),
+                    Lazy(() => project.ShapeStyleFactory), Lazy(() => project.TransformationSetProvider), Lazy(() => project.OrdinateProvider),
+                    Lazy(() => project.PredefinedLayers), Lazy(() => project.PredefinedOverlays), Lazy(() => project.StakeoutSettings.Current),
+                    Lazy(() => project.TPSSettings.Current), Lazy(() => project.GNSSSettings.Current), Lazy(() => project.ProjectSettings.Current),
+                    Lazy(() => project.AdjustmentSettings.Current), Lazy<InfrastructureSettings>(() => null), Lazy(() => project.CutFillMapSettings.Current),
+                    Lazy(() => project.CogoSettings.Current), Lazy(() => project.ProjectMetadata),
+                    new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
+                return Generate(context, name, parameters);
+            }
+        }
+
+        [Fact]
+        public void FindsReportPackagesAndRefusesInvalidMetadata()
+        {
+            var directory = Directory.Value;
+
+            Assert.True(directory.TryGetReportDescription("ReportSectionLayers", out var layers));
+            Assert.Equal("CodeTableReport", layers.Category);
+            Assert.True(layers.Parameters.Single(p => p.Name == "Layers").Required);
+            Assert.True(directory.TryGetReportDescriptions("CodeTableReport", out var byCategory));
+            Assert.Contains(layers, byCategory);
+
+            // A required parameter missing: the report can't be generated.
+            Assert.False(directory.CanGenerateReport("ReportSectionLayers", new Dictionary<string, object>()));
+            Assert.Throws<ArgumentException>(() => Generate("ReportSectionLayers", new Dictionary<string, object>()));
+
+            // Metadata that report.xsd refuses is not discovered.
+            Assert.False(directory.TryGetReportDescription("Broken", out _));
+        }
+
+        [Fact]
+        public void BuildsStakeoutReportParametersFromDomObjects()
+        {
+            var directory = Directory.Value;
+            var points = new[] { new TechnicalPoint { AbstractPoint = new AbstractPoint("S1") } };
+            var stakeoutSettings = new StakeoutSettings { EastingTolerance = 0.025, HorizontalDistanceTolerance = 0.05 };
+            var unitSettings = new UnitSettings();
+
+            Assert.True(ReportFactory.CanGenerateStakedPointsReport("ReportSectionStakeoutTolerances", points, stakeoutSettings, unitSettings));
+
+            var html = Generate("ReportSectionStakeoutTolerances",
+                ReportFactory.GetStakedPointsReportParameters(points, stakeoutSettings, unitSettings));
+            Assert.Contains("0.025", html);
+            Assert.Contains("0.050", html);
+        }
+
+        [Fact]
+        public void RendersLayersOfTheProjectToHtml()
+        {
+            var layer = new Layer { Name = "Boundaries" };
+
+            var html = Generate("ReportSectionLayers",
+                new Dictionary<string, object> { { "Layers", new ILayer[] { layer } } });
+            Assert.Contains("<td>Boundaries</td>", html);
+            Assert.DoesNotContain("Razor Error", html);
+
+            // With no layers the report shows its empty table.
+            var empty = Generate("ReportSectionLayers",
+                new Dictionary<string, object> { { "Layers", new ILayer[0] } });
+            Assert.Contains("<tbody></tbody>", empty);
+        }
+
+        [Fact]
+        public void RendersTheProjectInformationOfAProject()
+        {
+            var html = Generate("ProjectInformation", new Dictionary<string, object>(), "Bridge survey");
+            Assert.Contains("<td>Bridge survey</td>", html);
+            Assert.Contains("<td>Sprout 1.0</td>", html);
+        }
+    }
+}
