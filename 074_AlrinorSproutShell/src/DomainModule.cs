@@ -151,6 +151,7 @@ namespace Alrinor.Sprout.Shell
             Alrinor.Sprout.Reporting.Assembly.Initialize();
 
             Alrinor.Sprout.Geomatics.Imaging.Assembly.Initialize();
+            Alrinor.Sprout.Geomatics.CoordinateSystems.Assembly.Initialize();
 
             PendingJobResultObserver.Instance.Initialize();
 

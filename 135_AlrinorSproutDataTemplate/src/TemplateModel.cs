@@ -172,7 +172,6 @@ namespace Alrinor.Sprout.Data.Template
 
         public ITransformationSetProvider TransformationSetProvider { get; }
 
-#if !WAITS_ON_047
         public IEnumerable<IGNSSObservation> CreateGNSSObservationIterator(GNSSTrack gnssTrack)
         {
             if (gnssTrack == null)
@@ -180,7 +179,6 @@ namespace Alrinor.Sprout.Data.Template
 
             return GNSSObservationIterator.Create(catalog, gnssTrack);
         }
-#endif
 
         /// <summary>
         /// Returns null (default) when the stored result cannot be read. TryGetResult's success

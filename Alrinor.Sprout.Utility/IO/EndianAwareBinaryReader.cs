@@ -24,6 +24,27 @@ namespace Alrinor.Sprout.Utility
         {
         }
 
+        private readonly ByteOrder byteOrder;
+
+        /// <summary>
+        /// A reader whose plain ReadInt16 reads in the given byte order.
+        /// </summary>
+        public EndianAwareBinaryReader(Stream input, ByteOrder byteOrder)
+            : base(input)
+        {
+            this.byteOrder = byteOrder;
+        }
+
+        public override short ReadInt16()
+        {
+            if (byteOrder == ByteOrder.LittleEndian)
+                return base.ReadInt16();
+            byte[] bytes = ReadBytes(sizeof(short));
+            if (bytes.Length < sizeof(short))
+                throw new EndOfStreamException();
+            return (short)((bytes[0] << 8) | bytes[1]);
+        }
+
         public int ReadInt32(ByteOrder byteOrder)
         {
             if (byteOrder == ByteOrder.LittleEndian)

@@ -95,3 +95,5 @@ public struct TimeTag { }
 public struct NativeBlock16N { }
 public struct NativeBlock16G { }
 public struct ClockRecord { }
+public struct NativeBlock16A { }
+public struct NativeBlock16O { }

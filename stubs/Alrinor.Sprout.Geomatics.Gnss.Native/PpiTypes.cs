@@ -21,6 +21,11 @@ public enum PPI_SATELLITE_SYSTEM
     PPI_SATSYS_SBAS
 }
 
+/// <summary>
+/// The engine's decoded observation epoch; opaque, since no engine here decodes one.
+/// </summary>
+public struct PPI_OBSERVATIONEPOCH { }
+
 namespace std
 {
     public struct NativeBlock16Bytes89

@@ -7,7 +7,8 @@ using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Workspace.Project;
 using Xunit;
-using TempWorkspace = Alrinor.Sprout.Workspace.Tests.Workspace;
+using Alrinor.Sprout.Workspace.Session;
+using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
 
 namespace Alrinor.Sprout.Data.Ascii.Tests
 {
@@ -17,10 +18,9 @@ namespace Alrinor.Sprout.Data.Ascii.Tests
         {
             using (var workspace = new TempWorkspace())
             {
-                var session = workspace.Open();
-                var reference = session.ProjectManager.Create(new ProjectMetadata { Name = "Survey" }, StorageReference.CreateFromFilename(workspace.File("Survey.db")));
-                var project = session.OpenAndActivate(reference);
-                string path = workspace.File("points.txt");
+                var project = workspace.Project;
+                var context = new DataContext(SessionManager.Instance.ActiveSession, project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
+                string path = Path.Combine(Path.GetDirectoryName(context.DatabaseLocation), "points.txt");
                 File.WriteAllText(path, content);
 
                 // A header row, then comma separated id, easting, northing and height columns in meters.
@@ -38,7 +38,10 @@ namespace Alrinor.Sprout.Data.Ascii.Tests
                     ImportCultureName = "en",
                 };
 
-                result = AsciiImportModel.Instance.ImportAsciiFile(project.Catalog, new FileInfo(path), template);
+                // As the program's import runs it: the format's importer with the template in its options.
+                context.Options = new Alrinor.Sprout.Dom.Data.AsciiImportOptions { Template = template };
+                result = new AsciiDataImport().Import(path, context);
+                Assert.Null(result.Exception);
                 using (var unit = project.Catalog.BeginRead())
                 {
                     return unit.Get<TechnicalPoint>().ToList();

@@ -5,7 +5,8 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Workspace.Project;
 using Xunit;
-using TempWorkspace = Alrinor.Sprout.Workspace.Tests.Workspace;
+using Alrinor.Sprout.Workspace.Session;
+using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
 
 namespace Alrinor.Sprout.Data.Legacy.Tests
 {
@@ -29,13 +30,13 @@ namespace Alrinor.Sprout.Data.Legacy.Tests
         {
             using (var workspace = new TempWorkspace())
             {
-                var session = workspace.Open();
-                var reference = session.ProjectManager.Create(new ProjectMetadata { Name = "Survey" }, StorageReference.CreateFromFilename(workspace.File("Survey.db")));
-                var context = new DataContext(session, session.OpenAndActivate(reference), new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
-                string path = workspace.File("sheet.txt");
+                var context = new DataContext(SessionManager.Instance.ActiveSession, workspace.Project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
+                string path = Path.Combine(Path.GetDirectoryName(context.DatabaseLocation), "sheet.txt");
                 File.WriteAllLines(path, lines);
 
-                result = new DSDataSheetFileImport(path).Import(context);
+                // As the program's import runs it: the format's importer, which then writes the audit log entry.
+                result = new DSDataSheetDataImport().Import(path, context);
+                Assert.Null(result.Exception);
 
                 using (var unit = context.Catalog.BeginRead())
                 {

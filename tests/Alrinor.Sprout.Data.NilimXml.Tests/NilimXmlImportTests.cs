@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Xml.Serialization;
 using Alrinor.Sprout.Data.NilimXml.Import;
 using Alrinor.Sprout.Data.NilimXml.Import.Version40;
 using Alrinor.Sprout.Dom;
@@ -10,14 +9,15 @@ using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Workspace.Project;
 using Xunit;
-using TempWorkspace = Alrinor.Sprout.Workspace.Tests.Workspace;
+using Alrinor.Sprout.Workspace.Session;
+using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
 
 namespace Alrinor.Sprout.Data.NilimXml.Tests
 {
     public class NilimXmlImportTests
     {
         // A TS form control 4.0 document: one plane-rectangular CRS (zone IX, JGD2000) and its
-        // control point and bench mark.
+        // control point and bench mark; the version is told by the target point kinds of an element ending in data.
         private const string Sample =
             "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" +
             "<TSFormControlData xmlns=\"http://www.nilim.go.jp/ts/main/TSFormControl-4.0\" xmlns:gm=\"http://www.nilim.go.jp/ts/main/RoadGM\">\n" +
@@ -32,6 +32,7 @@ namespace Alrinor.Sprout.Data.NilimXml.Tests
             "    <ControlPoint name=\"CP1\" x=\"-35000.125\" y=\"12000.5\" E=\"25.25\" note=\"pillar\" />\n" +
             "    <BenchMark name=\"BM1\" E=\"24.5\" />\n" +
             "  </ControlPoints>\n" +
+            "  <x:targetdata xmlns:x=\"urn:version\" kind=\"Inner Outer\" />\n" +
             "</TSFormControlData>\n";
 
         [Fact]
@@ -41,20 +42,13 @@ namespace Alrinor.Sprout.Data.NilimXml.Tests
             ManagerConfiguration.IsDisabled = true;
             using (var workspace = new TempWorkspace())
             {
-                var session = workspace.Open();
-                var reference = session.ProjectManager.Create(new ProjectMetadata { Name = "Road" }, StorageReference.CreateFromFilename(workspace.File("Road.db")));
-                var project = session.OpenAndActivate(reference);
-                var context = new DataContext(session, project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
-                string path = workspace.File("road.xml");
+                var project = workspace.Project;
+                var context = new DataContext(SessionManager.Instance.ActiveSession, project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
+                string path = Path.Combine(Path.GetDirectoryName(context.DatabaseLocation), "road.xml");
                 File.WriteAllText(path, Sample, Encoding.UTF8);
 
-                V40.TSFormControlData data;
-                using (var stream = File.OpenRead(path))
-                {
-                    data = (V40.TSFormControlData)new XmlSerializer(typeof(V40.TSFormControlData)).Deserialize(stream);
-                }
-
-                var result = new NilimXml40FileImport(data, path).Import(context);
+                // As the program's import runs it: the format's importer, which then writes the audit log entry.
+                var result = new NilimXmlDataImport().Import(path, context);
 
                 Assert.Null(result.Exception);
                 Assert.True(result.HasDataImported);

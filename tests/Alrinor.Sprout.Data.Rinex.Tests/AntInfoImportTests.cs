@@ -6,7 +6,8 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Workspace.Project;
 using Xunit;
-using TempWorkspace = Alrinor.Sprout.Workspace.Tests.Workspace;
+using Alrinor.Sprout.Workspace.Session;
+using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
 
 namespace Alrinor.Sprout.Data.Rinex.Tests
 {
@@ -38,15 +39,22 @@ namespace Alrinor.Sprout.Data.Rinex.Tests
             return string.Join("\r\n", lines);
         }
 
-        private static List<IGNSSAntenna> Import(string content, out ImportResult result)
+        private static List<IGNSSAntenna> Import(string content, out ImportResult result, bool importer = false)
         {
             using (var workspace = new TempWorkspace())
             {
-                var session = workspace.Open();
-                var reference = session.ProjectManager.Create(new ProjectMetadata { Name = "Survey" }, StorageReference.CreateFromFilename(workspace.File("Survey.db")));
-                var context = new DataContext(session, session.OpenAndActivate(reference), new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
-                string path = workspace.File("ANTINFO.TXT");
+                var context = new DataContext(SessionManager.Instance.ActiveSession, workspace.Project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
+                string path = Path.Combine(Path.GetDirectoryName(context.DatabaseLocation), "ANTINFO.TXT");
                 File.WriteAllText(path, content);
+                if (importer)
+                {
+                    // As the program's import runs it: the format's importer stores the antennas in the project.
+                    result = new AntInfoDataImport().Import(path, context);
+                    using (var unit = context.Catalog.BeginRead())
+                    {
+                        return unit.Get<GNSSAntenna>().ToList<IGNSSAntenna>();
+                    }
+                }
 
                 var antennas = new List<IGNSSAntenna>();
                 using (IAntInfoFile file = AntInfoFile.Open(path))
@@ -71,6 +79,17 @@ namespace Alrinor.Sprout.Data.Rinex.Tests
             var l1 = calibration.CalibrationValues[new GNSSFrequency(SatelliteSystem.GPS, FrequencyBand.L1)];
             Assert.Equal(0.0655, l1.Up, 9);
             Assert.Equal(0.0018, l1.Corrections[0, 18], 9);
+        }
+
+        [Fact]
+        public void The_importer_stores_the_antennas_of_a_file_in_the_project()
+        {
+            ImportResult result;
+            var antennas = Import(Sample("       1.0       2.0      65.5"), out result, true);
+
+            Assert.Null(result.Exception);
+            Assert.True(result.HasDataImported);
+            Assert.StartsWith("TRM41249.00", antennas.Single().IGSName);
         }
 
         [Fact]

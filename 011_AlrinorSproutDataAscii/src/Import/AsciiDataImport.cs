@@ -66,7 +66,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
         {
             // Options from another importer type produce an empty result with no data source and
             // no exception.
-            var template = context.Options as AsciiImportOptions;
+            var template = context.Options as Alrinor.Sprout.Dom.Data.AsciiImportOptions;
             if (template == null)
                 return new ImportResult { HasDataImported = false };
 
@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Data.Ascii.Import
                 ((ICatalogOperationUnitProvider)context.Catalog).Gatherer = (catalogSave, catalogOperation, obj) =>
                 {
                     // Operations other than Add do not count as imported data.
-                    if (catalogOperation != CatalogOperation.Add)
+                    if (catalogOperation != CatalogOperation.Put)
                         return;
 
                     importResult.HasDataImported = true;

@@ -13,7 +13,6 @@ namespace Alrinor.Sprout.Data.SkiAscii.Import
     bool GNSSData { get; set; }
   }
 }
-#if !NO_BOXING_VIEWMODEL_BASE
 namespace Alrinor.Sprout.Data.SkiAscii.Import.Windows
 {
   using Alrinor.Sprout.Model;
@@ -99,5 +98,4 @@ namespace Alrinor.Sprout.Data.SkiAscii.Import.Windows
   }
 }
 
-#endif
 #pragma warning restore 1591

@@ -28,14 +28,14 @@ namespace Alrinor.Sprout.Data.Pcl
         #region Methods
 
         /// <summary>
-        /// Only RegisterOperationComplete counts. After the first one the gatherer detaches itself
+        /// Only a Put of a new entity counts. After the first one the gatherer detaches itself
         /// from the unit, so the flag is set once.
         /// </summary>
         public void ProjectCatalogGatherer( ICatalogOperationUnit unit,
                                             CatalogOperation      catalogOperation,
                                             object                obj )
         {
-            if ( catalogOperation == CatalogOperation.RegisterOperationComplete )
+            if ( catalogOperation == CatalogOperation.Put )
             {
                 importResult.HasDataImported = true;
                 unit.Gatherer = null;

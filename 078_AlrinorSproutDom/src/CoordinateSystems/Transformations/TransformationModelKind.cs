@@ -21,6 +21,8 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         Molodensky = 2,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
         Helmert2D = 3,
-        RotationOrigin3DHelmert = 4
+        RotationOrigin3DHelmert = 4,
+        // One-point localization: the classical 3D parameters from a single control point.
+        Oscu1D = 5
     }
 }

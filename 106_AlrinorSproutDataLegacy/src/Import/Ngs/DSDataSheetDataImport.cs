@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.Ngs
                 {
                     { "FileName", Path.GetFileName(fullPath) },
                     { "FileSize", FileSizeConverter.ToDisplayString(fileInfo.Length) },
-                    { FileDetailsNames.Dom.DateModified, DateTimeFormatter.Default.ToString(fileInfo.LastWriteTime) }
+                    { FileDetailKeys.LastModified, DateTimeFormatter.Default.ToString(fileInfo.LastWriteTime) }
                 };
 
             return new CheckFileResult(this, Properties.Resources.DataFormat_NGS_DigitalSurveyDataSheet) { FileDetails = details };

@@ -8,14 +8,14 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Modularity;
+using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using LNS = Alrinor.Sprout.Data.Legacy.Properties.Resources;
 
 namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleTTM
 {
-    [SproutDataImport("TrimbleTTM")]
+    [SproutDataImport("TrimbleTTM", 1)]
     internal sealed class TrimbleTTMDataImport : IDataImport
     {
         /// <summary>
@@ -63,10 +63,10 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleTTM
                 var fileInfo = new FileInfo(fullPath);
                 fileDetails = new Dictionary<string, string>
                 {
-                    { CommonAttributeNames.FileName, Path.GetFileName(fullPath) },
-                    { CommonAttributeNames.FileSize, FileSizeConverter.ToDisplayString(fileInfo.Length) },
+                    { FileDetailKeys.Name, Path.GetFileName(fullPath) },
+                    { FileDetailKeys.Size, FileSizeConverter.ToDisplayString(fileInfo.Length) },
                     {
-                        CommonAttributeNames.LastWriteTime,
+                        FileDetailKeys.LastWriteTime,
                         DateTimeFormatter.Default.ToString(fileInfo.LastWriteTime)
                     }
                 };
@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleTTM
                                     ReadDouble(binaryReader, vertexCoordinateSize, northingOffset),
                                     ReadDouble(binaryReader, vertexCoordinateSize, eastingOffset),
                                     ReadDouble(binaryReader, vertexValuesSize, 0),
-                                    DimensionKind.ThreeDimensional));
+                                    DimensionKind.XYZ));
                             }
 
                             binaryReader.BaseStream.Position = header.StartOffsetOfTriangles;
@@ -146,7 +146,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleTTM
                                 binaryReader.BaseStream.Position += header.TriangleNumberSize * 3;
                             }
 
-                            var trimbleTTMMesh = new TinMesh(DimensionKind.ThreeDimensional);
+                            var trimbleTTMMesh = new TinMesh(DimensionKind.XYZ);
                             trimbleTTMMesh.Add(vertices, triangles);
 
                             var newSurface = new Surface();

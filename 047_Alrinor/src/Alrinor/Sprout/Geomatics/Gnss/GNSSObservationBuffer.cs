@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Geomatics.Gnss
     /// <summary>
     /// GNSS observation buffer.
     /// </summary>
-    internal class GNSSObservationBuffer
+    internal partial class GNSSObservationBuffer
     {
         /// <summary>
         /// The data handle.

@@ -87,6 +87,7 @@ namespace Alrinor.Sprout.Geomatics.Gnss
             enumerator = (enume == null) ? null : enume.GetEnumerator();
         }
 
+#if DOM_EPOCH_ENUMS // the native epoch decoder that calls these is not in the repo, and they name Dom enum members of another version
         /// <summary>
         /// Unknown native kinds fall back to DualFrequencyCode, so an unmapped value is never
         /// reported as an error.
@@ -210,6 +211,7 @@ namespace Alrinor.Sprout.Geomatics.Gnss
             }
             return Signal.PSEUDORANGE;
         }
+#endif
 
         protected void FreeObservationBuffer() {
             gnssObservationBuffer.Free();

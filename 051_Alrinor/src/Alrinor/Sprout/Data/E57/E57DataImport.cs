@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Data.E57
   /// repeated as literals rather than shared through the constants.
   /// </summary>
   [SproutDataImport("Point cloud - E57 (*.e57)", 1)]
-  internal sealed class E57DataImport : IDataImport
+  internal sealed partial class E57DataImport : IDataImport
   {
     private const string name = "Point cloud - E57 (*.e57)";
     private const int version = 1;

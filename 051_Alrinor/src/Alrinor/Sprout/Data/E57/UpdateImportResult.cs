@@ -18,8 +18,8 @@ namespace Alrinor.Sprout.Data.E57
 
     public void ProjectCatalogGatherer(ICatalogOperationUnit unit, Alrinor.Sprout.Persistence.Contracts.CatalogOperation catalogOperation, object obj)
     {
-      // Other catalog operations are ignored; only observation writes count as imported data.
-      if (catalogOperation != Alrinor.Sprout.Persistence.Contracts.CatalogOperation.DataSourceObservations)
+      // Other catalog operations are ignored; only puts of new entities count as imported data.
+      if (catalogOperation != Alrinor.Sprout.Persistence.Contracts.CatalogOperation.Put)
         return;
       this.importResult.HasDataImported = true;
       // Detaches itself after the first hit, since later callbacks cannot change the flag.

@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
         /// A <see cref="CancellationToken"/> that can be canceled to abort this operation.
         /// </param>
         /// <param name="verticalDatum">
-        /// Set to <see cref="VerticalDatum.Geoid"/> if the elevation was retrieved; otherwise, <see cref="VerticalDatum.Unknown"/>.
+        /// Set to <see cref="VerticalDatum.Geoidal"/> if the elevation was retrieved; otherwise, <see cref="VerticalDatum.Unknown"/>.
         /// </param>
         /// <param name="elevation">
         /// Set to the elevation in meters, or NaN if the elevation could not be retrieved.
@@ -93,10 +93,10 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
                     {
                         // The column is minutes of arc east of -180 degrees, rounded to the
                         // nearest sample. For example, a longitude of 0 gives 180*60 = 10800.
-                        num1 = (Int32)Math.Round((longitude + 3.141592653589793) * 180 / 3.141592653589793 * 60);
+                        num1 = (Int32)System.Math.Round((longitude + 3.141592653589793) * 180 / 3.141592653589793 * 60);
                         // The row is minutes of arc south of +90 degrees. For example, a latitude
                         // of 0 gives 90*60 = 5400.
-                        num = (Int32)Math.Round((1.5707963267948966 - latitude) * 180 / 3.141592653589793 * 60);
+                        num = (Int32)System.Math.Round((1.5707963267948966 - latitude) * 180 / 3.141592653589793 * 60);
                         // The product is computed in Int32 before the cast to Int64. It reaches
                         // 10800*21601*4 ≈ 933 million at the south pole, which still fits.
                         // Rounding means the nearest sample is always read, whatever
@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
                             elevation = (Double)endianAwareBinaryReader.ReadSingle();
                             // ETOPO1 values are reported as heights above the geoid, and
                             // ElevationProvider later converts them to ellipsoidal height.
-                            verticalDatum = VerticalDatum.Geoid;
+                            verticalDatum = VerticalDatum.Geoidal;
                             return true;
                         }
                         verticalDatum = VerticalDatum.Unknown;

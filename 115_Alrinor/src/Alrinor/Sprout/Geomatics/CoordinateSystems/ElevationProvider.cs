@@ -91,10 +91,10 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
             // Heights above the geoid are turned into ellipsoidal height by adding the undulation.
             // For example, 100 m with an undulation of -30 m gives 70 m. If the undulation lookup
             // fails, the geoid height is still returned as true, and its datum stays Geoid.
-            if (verticalDatum == VerticalDatum.Geoid && GeoidUndulationProvider.Instance.TryGetUndulation(latitude, longitude, cancellationToken, out num))
+            if (verticalDatum == VerticalDatum.Geoidal && GeoidUndulationProvider.Instance.TryGetUndulation(latitude, longitude, cancellationToken, out num))
             {
                 elevation = elevation + num;
-                verticalDatum = VerticalDatum.Ellipsoid;
+                verticalDatum = VerticalDatum.Ellipsoidal;
             }
             return true;
         }

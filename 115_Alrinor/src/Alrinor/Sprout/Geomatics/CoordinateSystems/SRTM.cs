@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
 			// is (int)(1200 * 0.5) = 600.
 			int row = (int)(maxIndex * deltaLatitude);
 			int col = (int)(maxIndex * deltaLongitude);
-			if (interpolationKind == DEMInterpolationKind.Bicubic)
+			if (interpolationKind == DEMInterpolationKind.GrowingRegion)
 			{
 				short[] heights = new short[4];
 				heights[0] = short.MinValue;
@@ -255,7 +255,7 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
 				elevation = double.NaN;
 				return false;
 			}
-			if (interpolationKind == DEMInterpolationKind.Bilinear)
+			if (interpolationKind == DEMInterpolationKind.Linear2x2)
 			{
 				short[] heights = new short[4];
 				heights[0] = short.MinValue;
@@ -285,14 +285,14 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
 			CacheTile cacheTile = this.GetCacheTile((int)System.Math.Floor(latitude), (int)System.Math.Floor(longitude), cancellationToken);
 			if (cacheTile == null || !this.TryGetElevation(latitude, longitude, interpolationKind, cacheTile.Region.TileSize, new MemoryStream(cacheTile.Tile), cancellationToken, out elevation))
 			{
-				verticalDatum = VerticalDatum.None;
+				verticalDatum = VerticalDatum.Unknown;
 				elevation = double.NaN;
 				return false;
 			}
 			else
 			{
-				// Tile heights are treated as relative to EGM96.
-				verticalDatum = VerticalDatum.Egm96;
+				// Tile heights are treated as relative to EGM96, i.e. orthometric (not converted by ElevationProvider).
+				verticalDatum = VerticalDatum.Orthometric;
 				return true;
 			}
 		}

@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
                         // Grid and polynomial sets evaluate convergence on WGS84 ellipsoidal
                         // coordinates. Other sets, or a failed WGS84 conversion, fall back to
                         // local ellipsoidal coordinates.
-                        if ((((transformationSet.TransformationSetKind == TransformationSetKind.Grid)
+                        if ((((transformationSet.TransformationSetKind == TransformationSetKind.DatumGrid)
                             || (transformationSet.TransformationSetKind == TransformationSetKind.Polynomial))
                             && transformationSetEvaluator.ToWGS84Ellipsoidal(technicalPoint.Position, out atLocalEllipsoidal))
                             || transformationSetEvaluator.ToLocalEllipsoidal(technicalPoint.Position, out atLocalEllipsoidal))
@@ -373,7 +373,7 @@ namespace Alrinor.Sprout.Geomatics.CoordinateSystems
             transformationParameters.ModelKind = TransformationModelKind.Oscu1D;
 
             // Calculate standard transformation parameters.
-            if (TryDetermineClassical3D(controlPointPairs, TransformationCalculationOptions.CalculateShift | TransformationCalculationOptions.CalculateRotation | TransformationCalculationOptions.CalculateScale,
+            if (TryDetermineClassical3D(controlPointPairs, TransformationCalculationOptions.ShiftX | TransformationCalculationOptions.ShiftY | TransformationCalculationOptions.ShiftZ | TransformationCalculationOptions.RotationX | TransformationCalculationOptions.RotationY | TransformationCalculationOptions.RotationZ | TransformationCalculationOptions.Scale,
                 ellipsoid, projection, geoidModel, cscsModel, transformationParameters) == false)
             {
                 return false;
