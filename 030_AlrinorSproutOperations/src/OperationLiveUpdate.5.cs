@@ -34,9 +34,7 @@ namespace Alrinor.Sprout.Operations
     {
         private void ReCalculateCogoApplications(IEnumerable<ICogoApplication> cogoApplications, StringIdSet forceUpdate, EntityDictionary<TechnicalPoint> modifiedTechnicalPoints)
         {
-#if !WAITS_ON_134_COGO
             var cogoCalculation = new CogoCalculation();
-#endif
             // Applications are processed oldest first, so results added to modifiedTechnicalPoints
             // by an earlier application are substituted into later applications that use those
             // points.
@@ -69,12 +67,8 @@ namespace Alrinor.Sprout.Operations
                 }
 
                 // Recalculate the application
-#if !WAITS_ON_134_COGO
                 if (cogoCalculation.TryCalculate(this.TransformationSetProvider.Value, cogoApplication)
                     || forceUpdate != null
-#else
-                if (forceUpdate != null
-#endif
                     && forceUpdate.Contains(cogoApplication.Id()))
                 {
                     // Add the updated application to the operation

@@ -153,6 +153,7 @@ namespace Alrinor.Sprout.Shell
             Alrinor.Sprout.Geomatics.Imaging.Assembly.Initialize();
             Alrinor.Sprout.Geomatics.CoordinateSystems.Assembly.Initialize();
 
+            SettingGovernor.Register<UserSettings>("user");
             PendingJobResultObserver.Instance.Initialize();
 
             // delay call before all plugins have registered export of co templates

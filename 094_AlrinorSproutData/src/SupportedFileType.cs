@@ -205,11 +205,14 @@ namespace Alrinor.Sprout.Data
 
         /// <summary>
         /// Example: "*.dc" becomes "\*\.dc" after escaping dots, then "*\.dc" once the leading "\*"
-        /// is cut back, then "^.*\.dc$". Only '.' is escaped; other regex characters in a pattern
+        /// is cut back, then "^.*\.dc$". A pattern starting with "^" is already a regex and is kept.
+        /// Only '.' is escaped; other regex characters in a pattern
         /// keep their regex meaning.
         /// </summary>
         private static Regex ToRegEx( object pattern )
         {
+            if ( ( (string)pattern ).StartsWith( "^" ) )
+                return new Regex( (string)pattern, RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline );
             pattern = ( (string)pattern ).Replace( ".", "\\." );
             if ( ( (string)pattern ).StartsWith( "\\*" ) )
                 pattern = "*" + ( ( (string)pattern ).Substring( 2 ) );

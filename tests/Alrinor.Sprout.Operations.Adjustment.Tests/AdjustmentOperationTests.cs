@@ -17,20 +17,48 @@ namespace Alrinor.Sprout.Operations.Adjustment.Tests
         [Fact]
         public void ANetworkAdjustmentOfAProjectWithoutMeasurementsReportsMissingObservationsAndStoresNoResult()
         {
-            var project = this.workspace.Project;
+            var error = this.Run(new ComputeNetworkOperation(new AdjustmentSettings { StoreResultsImmediately = true }, this.workspace.Project.TransformationSetProvider)).OfType<ComputeNetworkFeedback>().Single().AdjustmentErrors.Single();
+
+            Assert.Equal(AdjustmentErrorReason.MissingObservations, error.AdjustmentErrorReason);
+            Assert.Empty(this.StoredResults());
+        }
+
+        [Fact]
+        public void LoopsOfAProjectWithoutStationsReportNoSelectedStationAndStoreNoResult()
+        {
+            var error = this.Run(new ComputeLoopsOperation(new AdjustmentSettings(), this.workspace.Project.TransformationSetProvider)).OfType<ComputeLoopsFeedback>().Single().AdjustmentErrors.Single();
+
+            Assert.Equal(AdjustmentErrorReason.StationNotSelected, error.AdjustmentErrorReason);
+            Assert.Empty(this.StoredResults());
+        }
+
+        [Fact]
+        public void APreAnalysisOfAProjectWithoutMeasurementsReportsMissingDataAndStoresTheLatestPreAnalysis()
+        {
+            var error = this.Run(new ComputePreAnalysisOperation(new AdjustmentSettings(), this.workspace.Project.TransformationSetProvider)).OfType<ComputePreAnalysisFeedback>().Single().AdjustmentErrors.Single();
+
+            Assert.Equal(AdjustmentErrorReason.MissingData, error.AdjustmentErrorReason);
+            Assert.Equal(Resources.ADJ_TEXT_LATEST_COMPUTE_PRE_ANALYSIS, this.StoredResults().Single().ResultKind);
+        }
+
+        /// <summary>Does the operation through the project's history and returns the feedback shown.</summary>
+        List<Feedback> Run(Operation operation)
+        {
             var shown = new RecordingFeedbackProvider();
             Core.Modularity.ServiceProvider.Current.RegisterExport<IFeedbackProvider>(shown);
-            var operation = new ComputeNetworkOperation(new AdjustmentSettings { StoreResultsImmediately = true }, project.TransformationSetProvider);
             IOperation done = null;
 
-            project.Catalog.History.DoSync(operation, o => done = o, OperationNotificationOptions.Always);
+            this.workspace.Project.Catalog.History.DoSync(operation, o => done = o, OperationNotificationOptions.Always);
 
             Assert.Null(done.Exception);
-            var error = shown.Feedbacks.OfType<ComputeNetworkFeedback>().Single().AdjustmentErrors.Single();
-            Assert.Equal(AdjustmentErrorReason.MissingObservations, error.AdjustmentErrorReason);
-            using (var unit = project.Catalog.BeginRead())
+            return shown.Feedbacks;
+        }
+
+        List<AdjustmentResult> StoredResults()
+        {
+            using (var unit = this.workspace.Project.Catalog.BeginRead())
             {
-                Assert.Empty(unit.Get<AdjustmentResult>());
+                return unit.Get<AdjustmentResult>().ToList();
             }
         }
 

@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Operations.Pcl.Tests
         }
 
         /// <summary>The entity types that the workspace's key-value store persists (030's test workspace lists its own).</summary>
-        static System.Collections.Generic.HashSet<Type> PersistedTypes =>
+        internal static System.Collections.Generic.HashSet<Type> PersistedTypes =>
             (System.Collections.Generic.HashSet<Type>)typeof(FolderPersistenceProvider).GetField("Types", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
 
         public void Dispose() => this.workspace.Dispose();

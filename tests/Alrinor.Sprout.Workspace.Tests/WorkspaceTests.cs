@@ -93,6 +93,26 @@ namespace Alrinor.Sprout.Workspace.Tests
         }
 
         [Fact]
+        public void AGeoidModelImportedByItsManagerIsListedByTheReopenedProject()
+        {
+            ManagerConfiguration.IsDisabled = true;
+            var path = this.workspace.File("Survey.db");
+            var project = this.CreateProject(path);
+            using (var sourceUnit = project.Catalog.BeginRead())
+            using (var unit = project.Catalog.BeginReadWrite())
+            {
+                var geoidModel = new GeoidModel { Name = "Local geoid", FileName = "local.ggf", Hash = "aGFzaA==" };
+                Assert.True(GeoidModelManager.Instance.ImportGeoidModel(sourceUnit, unit, ref geoidModel, project.QueryCache.GeoidModels.ToDictionary(g => g.Hash)));
+            }
+
+            project = this.Reopen(path);
+
+            var listed = project.QueryCache.GeoidModels.Single();
+            Assert.Equal("Local geoid", listed.Name);
+            Assert.Equal("aGFzaA==", listed.Hash);
+        }
+
+        [Fact]
         public void TheQueryCacheAnswersLookupsAfterEntitiesChange()
         {
             var project = this.CreateProject(this.workspace.File("Survey.db"));

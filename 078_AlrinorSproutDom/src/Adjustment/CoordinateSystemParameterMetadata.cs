@@ -55,24 +55,22 @@ namespace Alrinor.Sprout.Dom.Adjustment
         static Dictionary<string, IPropertyMetadata> CreateProperties()
         {
             Dictionary<string, IPropertyMetadata> result = new Dictionary<string, IPropertyMetadata>();
-            result.Add("CoordinateReferenceSystem", new PropertyMetadata<ICoordinateSystemParameter, ICoordinateReferenceSystem>("CoordinateReferenceSystem", null, CheckedConstraints<ICoordinateReferenceSystem>.Empty, EnforcedConstraints<ICoordinateReferenceSystem>.Empty, false));
-            result.Add("Ellipsoid", new PropertyMetadata<ICoordinateSystemParameter, IEllipsoid>("Ellipsoid", null, CheckedConstraints<IEllipsoid>.Empty, EnforcedConstraints<IEllipsoid>.Empty, false));
-            result.Add("MapProjectionScale", new PropertyMetadata<ICoordinateSystemParameter, double>("MapProjectionScale", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("MapProjectionScaleUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("MapProjectionScaleUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
-            result.Add("VerticalPositionValue", new PropertyMetadata<ICoordinateSystemParameter, double>("VerticalPositionValue", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("VerticalPositionUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("VerticalPositionUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
-            result.Add("NorthPositionValue", new PropertyMetadata<ICoordinateSystemParameter, double>("NorthPositionValue", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("NorthPositionUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("NorthPositionUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
-            result.Add("EastPositionValue", new PropertyMetadata<ICoordinateSystemParameter, double>("EastPositionValue", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("EastPositionUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("EastPositionUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
-            result.Add("CentralMeridianValue", new PropertyMetadata<ICoordinateSystemParameter, double>("CentralMeridianValue", new Angle(true), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new DoubleWrapConstraint(-2.0 * System.Math.PI, 2.0 * System.Math.PI)), false));
-            result.Add("CentralMeridianUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("CentralMeridianUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
-            result.Add("UtmZoneNumberValue", new PropertyMetadata<ICoordinateSystemParameter, double>("UtmZoneNumberValue", new Angle(true), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new DoubleWrapConstraint(-2.0 * System.Math.PI, 2.0 * System.Math.PI)), false));
-            result.Add("UtmZoneNumberUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("UtmZoneNumberUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
-            result.Add("RotationValue", new PropertyMetadata<ICoordinateSystemParameter, double>("RotationValue", new Angle(true), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new DoubleWrapConstraint(-2.0 * System.Math.PI, 2.0 * System.Math.PI)), false));
-            result.Add("RotationUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("RotationUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
-            result.Add("DeltaScale", new PropertyMetadata<ICoordinateSystemParameter, double>("DeltaScale", new Scale(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
-            result.Add("DeltaScaleScaleUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("DeltaScaleScaleUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
+            result.Add("CRS", new PropertyMetadata<ICoordinateSystemParameter, ICoordinateReferenceSystem>("CRS", null, CheckedConstraints<ICoordinateReferenceSystem>.Empty, EnforcedConstraints<ICoordinateReferenceSystem>.Empty, false));
+            result.Add("LocalEllipsoid", new PropertyMetadata<ICoordinateSystemParameter, IEllipsoid>("LocalEllipsoid", null, CheckedConstraints<IEllipsoid>.Empty, EnforcedConstraints<IEllipsoid>.Empty, false));
+            result.Add("ShiftZ", new PropertyMetadata<ICoordinateSystemParameter, double>("ShiftZ", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("ShiftZUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("ShiftZUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
+            result.Add("ShiftY", new PropertyMetadata<ICoordinateSystemParameter, double>("ShiftY", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("ShiftYUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("ShiftYUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
+            result.Add("ShiftX", new PropertyMetadata<ICoordinateSystemParameter, double>("ShiftX", new Distance(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("ShiftXUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("ShiftXUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
+            result.Add("RotationX", new PropertyMetadata<ICoordinateSystemParameter, double>("RotationX", new Angle(true), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new DoubleWrapConstraint(-2.0 * System.Math.PI, 2.0 * System.Math.PI)), false));
+            result.Add("RotationXUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("RotationXUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
+            result.Add("RotationY", new PropertyMetadata<ICoordinateSystemParameter, double>("RotationY", new Angle(true), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new DoubleWrapConstraint(-2.0 * System.Math.PI, 2.0 * System.Math.PI)), false));
+            result.Add("RotationYUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("RotationYUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
+            result.Add("RotationZ", new PropertyMetadata<ICoordinateSystemParameter, double>("RotationZ", new Angle(true), CheckedConstraints<double>.Empty, new EnforcedConstraints<double>(new DoubleWrapConstraint(-2.0 * System.Math.PI, 2.0 * System.Math.PI)), false));
+            result.Add("RotationZUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("RotationZUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
+            result.Add("ScaleFactor", new PropertyMetadata<ICoordinateSystemParameter, double>("ScaleFactor", new Scale(), CheckedConstraints<double>.Empty, EnforcedConstraints<double>.Empty, false));
+            result.Add("ScaleFactorUsage", new PropertyMetadata<ICoordinateSystemParameter, ParameterUsage>("ScaleFactorUsage", null, CheckedConstraints<ParameterUsage>.Empty, EnforcedConstraints<ParameterUsage>.Empty, false));
 			return result;
 		}
     }

@@ -68,12 +68,12 @@ namespace Alrinor.Sprout.Dom.Features
 					(IPropertyMetadata)new PropertyMetadata<IScan, ISetup>("Setup", (MeasureBase)null, CheckedConstraints<ISetup>.Empty, EnforcedConstraints<ISetup>.Empty, false)
 				},
 				{
-					"ScanParameters",
-					(IPropertyMetadata)new PropertyMetadata<IScan, IScanParameters>("ScanParameters", (MeasureBase)null, CheckedConstraints<IScanParameters>.Empty, EnforcedConstraints<IScanParameters>.Empty, false)
+					"Parameters",
+					(IPropertyMetadata)new PropertyMetadata<IScan, IScanParameters>("Parameters", (MeasureBase)null, CheckedConstraints<IScanParameters>.Empty, EnforcedConstraints<IScanParameters>.Empty, false)
 				},
 				{
-					"ScanResult",
-					(IPropertyMetadata)new PropertyMetadata<IScan, IMvsProcessingScanResult>("ScanResult", (MeasureBase)null, CheckedConstraints<IMvsProcessingScanResult>.Empty, EnforcedConstraints<IMvsProcessingScanResult>.Empty, false)
+					"MvsProcessingResult",
+					(IPropertyMetadata)new PropertyMetadata<IScan, IMvsProcessingScanResult>("MvsProcessingResult", (MeasureBase)null, CheckedConstraints<IMvsProcessingScanResult>.Empty, EnforcedConstraints<IMvsProcessingScanResult>.Empty, false)
 				}
 			};
 		}

@@ -27,14 +27,29 @@ namespace Cyvovan
         public string ColumnQualifier { get; set; }
 
         /// <summary>
-        /// Generates a new row key: UTC ticks, then a process counter, then random bits, so keys sort in
-        /// the order they were made.
+        /// Generates a new row key: the 16 bytes of a Guid (UTC ticks, then a process counter, then random bits)
+        /// written as 20 characters of base 85 ('!' to 'u', five for each group of four bytes, most significant
+        /// first), the form in which the program's entity ids decode to a Guid; keys sort in the order they were made.
         /// </summary>
         public static string Generate()
         {
             var random = Guid.NewGuid().ToByteArray();
-            return string.Format(CultureInfo.InvariantCulture, "{0:x16}{1:x8}{2:x8}",
-                DateTime.UtcNow.Ticks, (uint)Interlocked.Increment(ref counter), BitConverter.ToUInt32(random, 0));
+            var ticks = DateTime.UtcNow.Ticks;
+            var words = new[]
+            {
+                (uint)(ticks >> 32), (uint)ticks,
+                (uint)Interlocked.Increment(ref counter), BitConverter.ToUInt32(random, 0),
+            };
+            var chars = new char[20];
+            for (int group = 0; group < 4; group++)
+            {
+                for (int digit = 4; digit >= 0; digit--, words[group] /= 85)
+                {
+                    chars[group * 5 + digit] = (char)('!' + (int)(words[group] % 85));
+                }
+            }
+
+            return new string(chars);
         }
 
         public int CompareTo(Key other)

@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Dom.Cogo.Applications.Units;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Dom.CoordinateSystems;
@@ -114,9 +113,9 @@ namespace Alrinor.Sprout.Geomatics.Math
                 }
             }
             var distanceKind = parameter.DistanceKind;
-            if (distanceKind != CogoDistanceKind.Grid && distanceKind != CogoDistanceKind.Local && distanceKind != CogoDistanceKind.Ground)
+            if (distanceKind != CogoDistanceKind.Grid && distanceKind != CogoDistanceKind.LocalGround && distanceKind != CogoDistanceKind.WGS84Ground)
             {
-                if (distanceKind == CogoDistanceKind.Geodetic || distanceKind == CogoDistanceKind.Ellipsoidal)
+                if (distanceKind == CogoDistanceKind.WGS84Ellipsoidal || distanceKind == CogoDistanceKind.LocalEllipsoidal)
                 {
                     IPosition ellipsoidalPosition1 = null;
                     IPosition ellipsoidalPosition2 = null;
@@ -142,7 +141,7 @@ namespace Alrinor.Sprout.Geomatics.Math
                     if (ellipsoidalPosition1 != null && ellipsoidalPosition2 != null && ellipsoidalPosition1.HasXY() && ellipsoidalPosition2.HasXY())
                     {
                         double slopeDistance, azimuth, zenithAngle;
-                        Numerics.ComputeAzimuthDistanceZenith(ellipsoidalPosition1, ellipsoidalPosition2, ellipsoid.SemiMajorAxis, ellipsoid.Flattening, out slopeDistance, out azimuth, out zenithAngle);
+                        ComputeAzimuthDistanceZenith(ellipsoidalPosition1, ellipsoidalPosition2, ellipsoid.SemiMajorAxis, ellipsoid.Flattening, out slopeDistance, out azimuth, out zenithAngle);
                         // Clearing Z before the second call yields the distance on the ellipsoid
                         // surface, while the first call with heights gives the slope distance and
                         // zenith angle.
@@ -151,7 +150,7 @@ namespace Alrinor.Sprout.Geomatics.Math
                         var horizontalPosition2 = new Position(ellipsoidalPosition2);
                         horizontalPosition2.Z = double.NaN;
                         double horizontalDistance, horizontalAzimuth, horizontalZenithAngle;
-                        Numerics.ComputeAzimuthDistanceZenith(horizontalPosition1, horizontalPosition2, ellipsoid.SemiMajorAxis, ellipsoid.Flattening, out horizontalDistance, out horizontalAzimuth, out horizontalZenithAngle);
+                        ComputeAzimuthDistanceZenith(horizontalPosition1, horizontalPosition2, ellipsoid.SemiMajorAxis, ellipsoid.Flattening, out horizontalDistance, out horizontalAzimuth, out horizontalZenithAngle);
                         result.SlopeDistance = slopeDistance;
                         result.Azimuth = azimuth;
                         result.ZenithAngle = zenithAngle;
@@ -193,7 +192,7 @@ namespace Alrinor.Sprout.Geomatics.Math
                 // still come from the grid.
                 if (!hasNonTechnicalPoint)
                 {
-                    if (distanceKind == CogoDistanceKind.Local || distanceKind == CogoDistanceKind.Ground)
+                    if (distanceKind == CogoDistanceKind.LocalGround || distanceKind == CogoDistanceKind.WGS84Ground)
                     {
                         IPosition ellipsoidalPosition1 = null;
                         IPosition ellipsoidalPosition2 = null;
@@ -215,7 +214,7 @@ namespace Alrinor.Sprout.Geomatics.Math
                         if (ellipsoidalPosition1 != null && ellipsoidalPosition2 != null && ellipsoidalPosition1.HasXY() && ellipsoidalPosition2.HasXY())
                         {
                             double slopeDistance, azimuth, zenithAngle;
-                            Numerics.ComputeAzimuthDistanceZenith(ellipsoidalPosition1, ellipsoidalPosition2, ellipsoid.SemiMajorAxis, ellipsoid.Flattening, out slopeDistance, out azimuth, out zenithAngle);
+                            ComputeAzimuthDistanceZenith(ellipsoidalPosition1, ellipsoidalPosition2, ellipsoid.SemiMajorAxis, ellipsoid.Flattening, out slopeDistance, out azimuth, out zenithAngle);
                             // The mean of both ellipsoidal positions stands in for the midpoint of
                             // the line; it is converted to Cartesian so a local radius of
                             // curvature can be taken there.
@@ -240,7 +239,7 @@ namespace Alrinor.Sprout.Geomatics.Math
                                 // rather than to the reference ellipsoid, which is what Local and
                                 // Ground distances report here. Azimuth and zenith from this call
                                 // are discarded because the grid values set above are kept.
-                                Numerics.ComputeAzimuthDistanceZenith(horizontalPosition1, horizontalPosition2, radius, flattening, out horizontalDistance, out unused, out unused);
+                                ComputeAzimuthDistanceZenith(horizontalPosition1, horizontalPosition2, radius, flattening, out horizontalDistance, out unused, out unused);
                                 result.SlopeDistance = slopeDistance;
                                 result.HorizontalDistance = horizontalDistance;
                             }

@@ -11,12 +11,8 @@ namespace Alrinor.Sprout.Geomatics.Math {
    using Alrinor.Sprout.Dom.Tps;
    using Alrinor.Sprout.Dom.Cogo.Applications;
    using Alrinor.Sprout.Geometry;
-   using Alrinor.Sprout.Geomatics.Utility;
    using Alrinor.Sprout.Geomatics.Contracts;
-   using Alrinor.Sprout.Geomatics.ObservationModel;
-   using Alrinor.Sprout.Geomatics.Contracts.Math.Cpp;
    using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
-   using Alrinor.Sprout.Geomatics.CoordinateSystems.Transformations;
 
    public static partial class CogoIntersectionCalculation {
       /// <summary>

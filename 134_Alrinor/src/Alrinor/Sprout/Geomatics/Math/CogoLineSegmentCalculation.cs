@@ -9,14 +9,8 @@ namespace Alrinor.Sprout.Geomatics.Math {
    using Alrinor.Sprout.Dom;
    using Alrinor.Sprout.Dom.Cogo.Applications;
    using Alrinor.Sprout.Geometry;
-   using Alrinor.Sprout.Model.Utility;
    using Alrinor.Sprout.Geomatics.Contracts;
-   using Alrinor.Sprout.Geomatics.ObservationModel;
    using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
-   using Alrinor.Sprout.Geomatics.Coordinates;
-   using Alrinor.Sprout.Geomatics.Utility;
-   using Alrinor.Sprout.Geomatics.Storage;
-   using Alrinor.Sprout.Geomatics.CoordinateSystems;
 
    public static partial class CogoLineSegmentCalculation {
       /// <summary>

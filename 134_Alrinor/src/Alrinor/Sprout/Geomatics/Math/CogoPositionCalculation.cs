@@ -7,11 +7,8 @@ namespace Alrinor.Sprout.Geomatics.Math {
    using Alrinor.Sprout.Dom;
    using Alrinor.Sprout.Dom.Cogo.Applications;
    using Alrinor.Sprout.Geometry;
-   using Alrinor.Sprout.Geomatics.Model;
    using Alrinor.Sprout.Geomatics.Contracts;
    using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
-   using Alrinor.Sprout.Geomatics.Coordinates;
-   using Alrinor.Sprout.Geomatics.Utility;
 
    public static partial class CogoPositionCalculation {
       /// <summary>

@@ -191,5 +191,32 @@ namespace Alrinor.Sprout.Geomatics.Math
             difference = PositionDifference.FromDeltaENH(position2.Y - position1.Y, position2.X - position1.X, position2.Z - position1.Z);
             return true;
         }
+
+        /// <summary>
+        /// Meridian convergence at a position: the angle from grid north to true north, taken from
+        /// the local grid direction of a short step north along the meridian. Bearings minus it
+        /// are grid bearings.
+        /// </summary>
+        public static bool TryCalculateMeridianConvergence(ITransformationSetProvider transformationSetProvider, DataSourcedPosition position, out double meridianConvergenceInRadians)
+        {
+            meridianConvergenceInRadians = double.NaN;
+            var transformation = transformationSetProvider.Convert(position.DataSource, position.Position);
+            var ellipsoidal = transformation?.WGS84EllipsoidalPosition;
+            var grid = transformation?.LocalGridPosition;
+            if (ellipsoidal == null || grid == null || !ellipsoidal.HasXY() || !grid.HasXY())
+            {
+                return false;
+            }
+
+            var north = new Position(ellipsoidal, ellipsoidal.X + 1e-7, ellipsoidal.Y, ellipsoidal.Z, ellipsoidal.Dimension);
+            var northGrid = transformationSetProvider.Convert(position.DataSource, north)?.LocalGridPosition;
+            if (northGrid == null || !northGrid.HasXY() || (northGrid.X == grid.X && northGrid.Y == grid.Y))
+            {
+                return false;
+            }
+
+            meridianConvergenceInRadians = -Atan2(northGrid.Y - grid.Y, northGrid.X - grid.X);
+            return true;
+        }
     }
 }

@@ -16,7 +16,7 @@ using NLog;
 namespace Alrinor.Sprout.Data.Lgo
 {
   [SproutDataImport("LGO", 1)]
-  sealed class LgoDataImport : IDataImport, ITransformationSetImport, IDataImportFileFilter
+  sealed partial class LgoDataImport : IDataImport, ITransformationSetImport, IDataImportFileFilter
   {
     private const string name = "LGO";
     private const int version = 1;

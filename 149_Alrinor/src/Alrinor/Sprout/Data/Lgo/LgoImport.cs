@@ -11,30 +11,21 @@ namespace Alrinor.Sprout.Data.Lgo
 	using System.Runtime.InteropServices;
 	using Alrinor.Sprout.Data.Imaging;
 	using Alrinor.Sprout.Dom;
-	using Alrinor.Sprout.Dom.Continuity;
 	using Alrinor.Sprout.Dom.Data;
 	using Alrinor.Sprout.Dom.Cogo;
 	using Alrinor.Sprout.Dom.Cogo.Applications;
 	using Alrinor.Sprout.Dom.Coding;
-	using Alrinor.Sprout.Dom.MeasurementAdjustment;
 	using Alrinor.Sprout.Dom.Features;
 	using Alrinor.Sprout.Dom.Gnss;
 	using Alrinor.Sprout.Dom.Imaging;
 	using Alrinor.Sprout.Dom.Level;
 	using Alrinor.Sprout.Dom.Level.Applications;
-	using Alrinor.Sprout.Dom.Network;
-	using Alrinor.Sprout.Dom.Network.Applications;
-	using Alrinor.Sprout.Dom.RoadConstruction;
-	using Alrinor.Sprout.Dom.RoadConstruction.Applications;
-	using Alrinor.Sprout.Dom.Profile;
 	using Alrinor.Sprout.Dom.Tps;
 	using Alrinor.Sprout.Dom.Persistence;
 	using Alrinor.Sprout.Dom.CoordinateSystems;
 	using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-    using Alrinor.Sprout.Dom.Tachy;
 	using Alrinor.Sprout.Dom.Tps.Applications;
-	using Alrinor.Sprout.Dom.VerticalCollimation;
 	using Alrinor.Sprout.Extensions;
 	using Alrinor.Sprout.Math.Units;
 	using Alrinor.Sprout.Model;
@@ -228,7 +219,7 @@ namespace Alrinor.Sprout.Data.Lgo
 
 					foreach (var gnssAntenna in gnssAntennas)
 					{
-						unit.Put(gnssAntenna, interchange: true);
+						unit.Put(gnssAntenna, overwrite: true);
 					}
 				}
 			}
@@ -255,7 +246,7 @@ namespace Alrinor.Sprout.Data.Lgo
 
 					foreach (var site in gnssSites.Values)
 					{
-						unit.Put(site, interchange: true);
+						unit.Put(site, overwrite: true);
 					}
 				}
 			}
@@ -409,6 +400,9 @@ namespace Alrinor.Sprout.Data.Lgo
 			return TimeSpan.FromTicks(0);
 		}
 
+#if LGO_ENGINE_ANTENNA_RECORDS
+		// Converts an antenna record that the native LGO engine reads (_ANTENNATYPE,
+		// IAntennaCorrections and Conversion.ToGNSSAntenna are in no part); nothing built calls it.
 		/// <summary>
 		/// The search order matters: antennas already collected in this import come first, then
 		/// antennas in the target catalog, then the predefined global catalog, and finally the
@@ -570,6 +564,7 @@ namespace Alrinor.Sprout.Data.Lgo
 			}
 			return antenna;
 		}
+#endif
 
 		private void PutCscsModels(ICatalogOperationUnit unit)
 		{
@@ -708,7 +703,7 @@ namespace Alrinor.Sprout.Data.Lgo
 
 					// For Projected2D sets, the Twostep ellipsoid takes precedence and overwrites
 					// the set's ellipsoid.
-					if (set.TransformationSetKind == TransformationSetKind.Projected2D)
+					if (set.TransformationSetKind == TransformationSetKind.TwoStep)
 					{
 						twostep = transformation.TransformationParam as Twostep;
 						if (twostep != null)
@@ -790,7 +785,7 @@ namespace Alrinor.Sprout.Data.Lgo
 					{
 						set.Ellipsoid = ellipsoid;
 
-						if (set.TransformationSetKind == TransformationSetKind.Projected2D)
+						if (set.TransformationSetKind == TransformationSetKind.TwoStep)
 						{
 							if (set.ProjectedTransformation != null)
 							{
@@ -826,7 +821,7 @@ namespace Alrinor.Sprout.Data.Lgo
 					{
 						set.ProjectedTransformation = transformation;
 
-						if (set.TransformationSetKind == TransformationSetKind.Projected2D)
+						if (set.TransformationSetKind == TransformationSetKind.TwoStep)
 						{
 							twostep = transformation.TransformationParam as Twostep;
 							if (twostep != null)
