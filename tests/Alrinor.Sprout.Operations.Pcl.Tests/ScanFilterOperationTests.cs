@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math;
@@ -17,7 +18,7 @@ namespace Alrinor.Sprout.Operations.Pcl.Tests
     using Workspace = Alrinor.Sprout.Operations.Tests.Workspace;
 
     /// <summary>
-    /// Scan clean, reduce, explode and exclusion through the project's history, with the point-cloud engine's filter
+    /// Scan clean, reduce, explode, exclusion and texturing through the project's history, with the point-cloud engine's filter
     /// exported as its assembly declares it. A scan holds two slices of 100 and 40 points far apart.
     /// </summary>
     public sealed class ScanFilterOperationTests : IDisposable
@@ -110,6 +111,15 @@ namespace Alrinor.Sprout.Operations.Pcl.Tests
 
             Assert.IsType<NotSupportedException>(exception);
             Assert.Single(this.StoredScans());
+        }
+
+        [Fact]
+        public void TexturingNeedsTheEngineAndLeavesTheScanUnchanged()
+        {
+            var exception = this.Do(new TextureScanOperation(this.StoredScan(), new Panorama()));
+
+            Assert.IsType<NotSupportedException>(exception);
+            Assert.Single(Cloud(this.StoredScans().Single()).Revisions);
         }
     }
 }

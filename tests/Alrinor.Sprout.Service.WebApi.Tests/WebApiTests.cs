@@ -53,5 +53,29 @@ namespace Alrinor.Sprout.Service.WebApi.Tests
                 Assert.False(string.IsNullOrWhiteSpace(opened.Content.ReadAsStringAsync().Result));
             }
         }
+
+        [Fact]
+        public void LicensedCallsAreRefusedWithoutALicence()
+        {
+            using (new Operations.Tests.Workspace())
+            using (var server = new TestServer(new WebHostBuilder().UseStartup<Startup>()))
+            {
+                var file = Path.Combine(Path.GetTempPath(), "lic-" + System.Guid.NewGuid().ToString("N") + ".db");
+                Workspace.Session.SessionManager.Instance.ActiveSession.ProjectManager.Create(
+                    new Dom.Project.ProjectMetadata { Name = "Lic" }, Dom.Project.StorageReference.CreateFromFilename(file));
+                File.WriteAllBytes(file, new byte[0]);
+                var id = Post(server, "/api/v1/Documents/open", "\"" + file.Replace("\\", "\\\\") + "\"").Content.ReadAsStringAsync().Result.Trim('"');
+                var data = "/api/v1/Documents/" + id + "/";
+
+                // No licence in the session: the licence check refuses each call, by its own message (not a missing route).
+                var query = server.CreateClient().GetAsync(data + "Data/Point?expr=" + System.Uri.EscapeDataString("Name == \"A\"")).Result;
+                var import = Post(server, data + "Data/Import/fs", "{\"DataSources\":[{}]}");
+                var process = Post(server, data + "Processing/storeprocessingresult", "{}");
+                Assert.Equal(new[] { HttpStatusCode.Unauthorized, HttpStatusCode.Unauthorized, HttpStatusCode.Unauthorized }, new[] { query.StatusCode, import.StatusCode, process.StatusCode });
+                Assert.Contains("Cannot perform GET on Point", query.Content.ReadAsStringAsync().Result);
+                Assert.Contains("No valid license found", import.Content.ReadAsStringAsync().Result);
+                Assert.Contains("No valid license found", process.Content.ReadAsStringAsync().Result);
+            }
+        }
     }
 }

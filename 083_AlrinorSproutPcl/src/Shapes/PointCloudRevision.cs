@@ -389,6 +389,17 @@ namespace Alrinor.Sprout.Pcl.Shapes {
         }
 
         /// <summary>
+        /// Colours the points of a scan's revision from a panorama. The texturing ran in the native point-cloud
+        /// engine on the decoded points, and that engine is not in the repo, so this refuses.
+        /// </summary>
+        public static PointCloudRevision Texture(ICatalogOperationUnit operationUnit,
+                                                 Lazy<Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems.ITransformationSetProvider> transformationSetProvider,
+                                                 Alrinor.Sprout.Dom.Features.IScan scan, PointCloudRevision revision,
+                                                 Alrinor.Sprout.Dom.Imaging.IPanorama panorama) {
+            throw new NotSupportedException("Texturing a scan needs its decoded points and the panorama in the native point-cloud engine, which is not available.");
+        }
+
+        /// <summary>
         /// <see cref="IPointCloudRevision.AddSlice(PointCloudSlice)"/>
         /// </summary>
         /// <param name="slice">description of the slice</param>
