@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Resources;
 
+using Alrinor.Sprout.Data.Pcl;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Persistence.Contracts;
