@@ -1,6 +1,6 @@
 // Stand-in for the BIM 360 (Autodesk Forge) data service that AutodeskBim360Client calls: refresh-token grants for the
 // one application and refresh token it was started with, hubs, projects, folders and files it keeps, storage objects and
-// new versions. It answers only requests that carry a token it granted.
+// new versions, and the download of stored files. It answers only requests that carry a token it granted.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,6 +73,17 @@ namespace CloudServices.Server
                 var versions = item.Versions.Select((content, index) => VersionJson(item, index)).ToList();
                 Reply(context, 200, s[6] == "tip" ? (object)new { data = versions.Last() } : new { data = versions });
             }
+            else if (method == "GET" && path.StartsWith("oss/v2/files/", StringComparison.Ordinal))
+            {
+                // The processing state and the download link of a stored file (its key is the storage id).
+                string[] key = Uri.UnescapeDataString(path.Substring(13, path.LastIndexOf('/') - 13)).Split(':', '/');
+                bool stored = key.Length == 6 && objects.ContainsKey(key[3] + "/" + key[5]);
+                Reply(context, stored ? 200 : 404, stored ? (path.EndsWith("/status", StringComparison.Ordinal) ? (object)new { status = "complete" } : new { status = "complete", result = true }) : new { developerMessage = "No file " + path });
+            }
+            else if (method == "GET" && s.Length == 6 && s[2] == "buckets" && objects.ContainsKey(s[3] + "/" + s[5]))
+            {
+                Reply(context, 200, objects[s[3] + "/" + s[5]], "application/octet-stream");
+            }
             else if (method == "POST" && s.Length == 5 && s[4] == "storage")
             {
                 Reply(context, 201, new { data = new { type = "objects", id = "urn:local:os.object:wip/objects/" + Guid.NewGuid().ToString("N") } });
@@ -134,7 +145,20 @@ namespace CloudServices.Server
         private static object Json(ProcoreEntry entry) =>
             new { type = entry.IsFile ? "items" : "folders", id = entry.Id, attributes = new { name = entry.Name, displayName = entry.Name } };
 
-        private static object VersionJson(ProcoreEntry item, int index) =>
-            new { type = "versions", id = item.Id + "?version=" + (index + 1), attributes = new { name = item.Name, versionNumber = index + 1, storageSize = item.Versions[index].Length } };
+        /// <summary>
+        /// A version with its storage object (kept under the bucket "wip").
+        /// </summary>
+        private object VersionJson(ProcoreEntry item, int index)
+        {
+            string objectName = item.Id + "-" + (index + 1);
+            objects["wip/" + objectName] = item.Versions[index];
+            return new
+            {
+                type = "versions",
+                id = item.Id + "?version=" + (index + 1),
+                attributes = new { name = item.Name, versionNumber = index + 1, storageSize = item.Versions[index].Length },
+                relationships = new { storage = new { data = new { type = "objects", id = "urn:local:os.object:wip/objects/" + objectName } } }
+            };
+        }
     }
 }

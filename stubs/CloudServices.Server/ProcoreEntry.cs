@@ -1,4 +1,4 @@
-// A folder or file kept by the Procore and BIM 360 stand-ins (ProcoreServer, Bim360Server).
+// A folder or file kept by the Procore, BIM 360 and Bricsys 24/7 stand-ins (ProcoreServer, Bim360Server, Bricsys247Server).
 using System;
 using System.Collections.Generic;
 

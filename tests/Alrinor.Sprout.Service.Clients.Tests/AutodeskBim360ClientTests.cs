@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Service.Clients.Tests
     public class AutodeskBim360ClientTests
     {
         [Fact]
-        public void SignInListAndUpload_ReachesTheFilesOfTheProject()
+        public void SignInListDownloadAndUpload_ReachesTheFilesOfTheProject()
         {
             using (var server = new Bim360Server(AuthorizationInfo.ClientId, AuthorizationInfo.ClientSecret, "refresh-1"))
             {
@@ -38,6 +38,12 @@ namespace Alrinor.Sprout.Service.Clients.Tests
                 Assert.Equal(new[] { "Survey Hub", "Bridge", "Project Files", "points.csv" }, new[] { hub.Name, project.Name, folder.Name, file.Name });
                 Assert.Equal(new[] { AssetKind.Project, AssetKind.Folder, AssetKind.Item, AssetKind.Version }, new[] { project.AssetKind, folder.AssetKind, file.AssetKind, version.AssetKind });
                 Assert.Equal(3, version.StorageSize);
+
+                string downloaded = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+                string completed = null;
+                client.Download(new System.Collections.Generic.Dictionary<Asset, string> { { version, downloaded } }, _ => true, p => completed = p).Wait();
+                Assert.Equal(downloaded, completed);
+                Assert.Equal(new byte[] { 4, 5, 6 }, File.ReadAllBytes(downloaded));
 
                 string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
                 File.WriteAllBytes(path, new byte[] { 1, 2 });

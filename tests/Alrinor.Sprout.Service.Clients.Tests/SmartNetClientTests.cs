@@ -22,5 +22,22 @@ namespace Alrinor.Sprout.Service.Clients.Tests
                 Assert.Equal("4.2", result.Result.ServerVersion);
             }
         }
+
+        [Fact]
+        public void SignIn_WithoutThePackageCertificate_GrantsNoSessionAndNoSubscription()
+        {
+            using (var server = new SmartNetServer("4.2", new[] { "BASE1" }))
+            {
+                var client = new SmartNetClient("1.0", new RestClient());
+
+                // The package certificate (an embedded resource with a hidden password) is not in the build: sign-in stops
+                // at reading it, before its first call.
+                Assert.Throws<System.NullReferenceException>(() => client.Login(server.BaseUri, "surveyor", "secret"));
+
+                Assert.False(client.IsLoggedIn);
+                Assert.True(client.GetUserStatus().HasErrors);
+                Assert.False(client.HasVRinexSubscription());
+            }
+        }
     }
 }

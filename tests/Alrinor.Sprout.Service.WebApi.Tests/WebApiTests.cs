@@ -55,6 +55,25 @@ namespace Alrinor.Sprout.Service.WebApi.Tests
         }
 
         [Fact]
+        public void APreAnalysisRunsOnTheDocumentAndStoresItsResult()
+        {
+            using (new Operations.Tests.Workspace())
+            using (var server = new TestServer(new WebHostBuilder().UseStartup<Startup>()))
+            {
+                var file = Path.Combine(Path.GetTempPath(), "adj-" + System.Guid.NewGuid().ToString("N") + ".db");
+                Workspace.Session.SessionManager.Instance.ActiveSession.ProjectManager.Create(
+                    new Dom.Project.ProjectMetadata { Name = "Adj" }, Dom.Project.StorageReference.CreateFromFilename(file));
+                File.WriteAllBytes(file, new byte[0]);
+                var id = Post(server, "/api/v1/Documents/open", "\"" + file.Replace("\\", "\\\\") + "\"").Content.ReadAsStringAsync().Result.Trim('"');
+
+                var response = Post(server, "/api/v1/Documents/" + id + "/Processing/adjustment/Preanalysis", "{}");
+
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.Contains("Latest pre-analysis", response.Content.ReadAsStringAsync().Result);
+            }
+        }
+
+        [Fact]
         public void LicensedCallsAreRefusedWithoutALicence()
         {
             using (new Operations.Tests.Workspace())

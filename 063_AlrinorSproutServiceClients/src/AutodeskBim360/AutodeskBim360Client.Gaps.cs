@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Autodesk.Forge;
+using Autodesk.Forge.Model;
+using Alrinor.Sprout.Service.Contracts.AutodeskBim360;
 using NLog;
 
 namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
@@ -45,6 +47,22 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
             };
             updateOAuth2Settings?.Invoke(AuthorizationInfo.ToOAuth2Settings(authorizationInfo));
             InitializeAccessors();
+        }
+
+        /// <summary>
+        /// Sets the version's storage from its answer (relationships.storage.data.id, "urn:...:os.object:bucket/.../object",
+        /// split the way Upload splits a storage id); a version without one keeps no Version.
+        /// </summary>
+        private static void GetVersion(DynamicDictionary info, Asset asset)
+        {
+            string storageId = ((dynamic)info)?.relationships?.storage?.data?.id as string;
+            if (string.IsNullOrEmpty(storageId))
+            {
+                return;
+            }
+
+            string[] subs = storageId.Split(':', '/');
+            asset.Version = new AssetVersion { SourceFileKey = storageId, StorageLocation = new StorageLocation { BucketKey = subs[3], ObjectName = subs[5] } };
         }
 
         private void InitializeAccessors()

@@ -527,6 +527,7 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
                 if (assetType.ToString() == "versions")
                 {
                     asset.AssetKind = AssetKind.Version;
+                    GetVersion(data, asset);
                 }
             }
 
@@ -583,6 +584,7 @@ namespace Alrinor.Sprout.Service.Clients.AutodeskBim360
                         if (assetType.ToString() == "versions")
                         {
                             asset.AssetKind = AssetKind.Version;
+                            GetVersion(value, asset);
                         }
                     }
 

@@ -30,40 +30,42 @@ namespace Alrinor.Sprout.Service.Clients.Bricsys247
 
         public async Task Download(Dictionary<Asset, string> assets, CancellationToken cancellationToken, Func<string, bool> overwriteExistingFile)
         {
+            await DownloadDocuments(assets, cancellationToken, overwriteExistingFile);
         }
 
         public async Task<List<Asset>> GetDocuments(string folderId, CancellationToken cancellationToken)
         {
-            return new List<Asset>();
+            return await GetItems($"folders/{folderId}/contents", cancellationToken);
         }
 
         public async Task<List<Asset>> GetFolders(string projectId, CancellationToken cancellationToken)
         {
-            return new List<Asset>();
+            return await GetItems($"projects/{projectId}/folders", cancellationToken);
         }
 
         public async Task<List<Asset>> GetProjects(CancellationToken cancellationToken)
         {
-            return new List<Asset>();
+            return await GetItems("projects", cancellationToken);
         }
 
         public async Task<List<Asset>> GetSubFolders(string folderId, CancellationToken cancellationToken)
         {
-            return new List<Asset>();
+            return await GetItems($"folders/{folderId}/folders", cancellationToken);
         }
 
         public async Task<bool> TryLogoff()
         {
-            return new bool();
+            return await Logoff();
         }
 
         public async Task<bool> TryLogon(string user, string password)
         {
-            return new bool();
+            return await Logon(user, password);
         }
 
         public async Task Upload(string path, Asset asset, CancellationToken cancellationToken)
         {
+            await UploadDocument(path, asset, cancellationToken);
         }
 
         private static Asset CreateItem(dynamic metadata, ItemType itemType)

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
         {
             // Copying the delegate to a local first means a listener unsubscribing on another
             // thread between the null check and the call cannot leave a null to invoke.
-            var handler = lb;
+            var handler = UserChanged;
             // With no subscribers the delegate is null, and the event is silently skipped.
             if (handler != null)
             {

@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
 
         public async Task<Design> CreateDesignAsync(string filePath, IEnumerable<Guid> permissions, Guid projectId, CancellationToken cancellationToken)
         {
-            return await Task.Run(() => new Design()); ;
+            return await UploadDesignAsync(filePath, permissions, projectId, cancellationToken);
         }
 
         public async Task DeleteDesignAsync(Guid projectId, Guid designId, CancellationToken cancellationToken)
@@ -198,7 +198,7 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
 
         public async Task<IList<Project>> GetProjectListAsync(Guid workspace, CancellationToken cancellationToken)
         {
-            return await Task.Run(() => new List<Project>());
+            return await SendAsync<List<Project>>(HttpMethod.Get, string.Format(AllProjectsUrl, workspace), null, null, cancellationToken);
         }
 
         public async Task<Unit> GetUnitAsync(Guid projectId, Guid unitId, CancellationToken cancellationToken)
@@ -213,7 +213,7 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
 
         public async Task LoginAsync(string username, string password, CancellationToken cancellationToken)
         {
-            await Task.CompletedTask;
+            await SignInAsync(username, password, cancellationToken);
         }
 
         public void Logout()
@@ -248,7 +248,7 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
 
         public async Task<bool> TestCredentialsAsync(string username, string password)
         {
-            return await Task.Run(() => true);            
+            return await RequestTokenAsync(username, password, CancellationToken.None) != null;
         }
 
         public async Task UpdateDesignAsync(Design design, CancellationToken cancellationToken)
@@ -262,7 +262,7 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
 
         private async Task<IList<Design>> GetDataListAsync(string dataUrl, Guid projectId, int designStateFilter, CancellationToken cancellationToken)
         {
-            return await Task.Run(() => new List<Design>());
+            return await SendAsync<List<Design>>(HttpMethod.Get, dataUrl + "?state=" + designStateFilter, null, GetIntegrationHeader(projectId), cancellationToken);
         }
 
         private AuthenticationHeaderValue GetIntegrationHeader(Guid projectId)
@@ -281,7 +281,7 @@ namespace Alrinor.Sprout.Service.Clients.Telematics
 
         private async Task LoadUserInfoAsync(CancellationToken cancellationToken)
         {
-            await Task.CompletedTask;
+            CurrentUser = await SendAsync<UserInfo>(HttpMethod.Get, UserInfoUrl, null, null, cancellationToken);
         }
 
         private void RaiseActiveProjectChanged()
