@@ -52,5 +52,16 @@ namespace Alrinor.Sprout.Utility
                     return candidate;
             }
         }
+
+        /// <summary>
+        /// Returns the name itself when it is not in use, else the next name after it that is not in use (see
+        /// <see cref="GetNextName"/>).
+        /// </summary>
+        public static string GetThisOrNextName(string name, ICollection<string> existingNames)
+        {
+            if (existingNames == null || !existingNames.Contains(name))
+                return name;
+            return GetNextName(name, existingNames, name);
+        }
     }
 }

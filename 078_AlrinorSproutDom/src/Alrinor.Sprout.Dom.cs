@@ -23,6 +23,13 @@ namespace Alrinor.Sprout.Dom
 		{
 			this = other;
 		}
+		// Written for 101 (Alrinor.Sprout.Data.TrimbleXml), which keeps a job file's version as major and minor.
+		public VersionInfo(int major, int minor)
+		{
+			this = default(VersionInfo);
+			Major = major;
+			Minor = minor;
+		}
 		
 		public int Major;
 		public int Minor;

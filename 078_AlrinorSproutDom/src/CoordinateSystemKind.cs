@@ -25,6 +25,9 @@ namespace Alrinor.Sprout.Dom
         Geographic = 10,
         MapReferenceSystem = 11,
         MeasurementFrame = 12,
-        LocalBackwardsCompatibility = 13
+        LocalBackwardsCompatibility = 13,
+
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        Projected = 14
     }
 }

@@ -19,6 +19,13 @@ namespace Alrinor.Sprout.Dom
         // Names that 088 (Alrinor.Sprout.Geomatics.Imaging) uses.
         Wgs84 = 5,
         SwissLV03 = 6,
-        SwissLV95 = 7
+        SwissLV95 = 7,
+
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        Global = 8,
+        GlobalCoordinates = 9,
+        LocalHorizontalCoordinates = 10,
+        LocalReference = 11,
+        GaussBoaga = 12
     }
 }

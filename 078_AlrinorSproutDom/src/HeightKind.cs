@@ -16,6 +16,11 @@ namespace Alrinor.Sprout.Dom
         VerticalOffset = 3,
 
         // Name that 088 (Alrinor.Sprout.Geomatics.Imaging) uses.
-        Geoid = 4
+        Geoid = 4,
+
+        // Name that 094 (Alrinor.Sprout.Data) uses.
+        AbsoluteHeight = 5,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        GeocentricHeight = 6
     }
 }

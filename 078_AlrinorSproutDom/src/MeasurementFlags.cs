@@ -13,6 +13,9 @@ namespace Alrinor.Sprout.Dom
         /// Bits combine, e.g. 3 sets both DisabledAdjustment and DisabledReducedMeasurement.
         /// </summary>
         DisabledAdjustment = 1,
-        DisabledReducedMeasurement = 2
+        DisabledReducedMeasurement = 2,
+
+        // Name that 081 (Alrinor.Sprout.Reporting) uses.
+        Excluded = 4
     }
 }

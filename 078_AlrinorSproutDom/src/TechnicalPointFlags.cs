@@ -26,5 +26,11 @@ namespace Alrinor.Sprout.Dom
 
         // Names that 033 (Alrinor.Sprout.Operations.Gnss) uses.
         InCameraReplacementGroup = 512,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        IsActive = 1024,
+        IsStakeoutPosition = 2048,
+        RoadStakeoutResult = 4096,
+        // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
+        PreferPositionForImageTiePoints = 8192
     }
 }

@@ -267,6 +267,11 @@ namespace Alrinor.Sprout.Data
         /// The point information (note)
         /// </summary>
         Info,
+
+        /// <summary>
+        /// The free code name
+        /// </summary>
+        FreeCodeName,
     }
 
     /// <summary>

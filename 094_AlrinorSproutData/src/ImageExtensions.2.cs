@@ -4,15 +4,12 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.Model;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Imaging.XmpMeta;
 using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Media.Exif;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Dom.Tasks;
-using Alrinor.Sprout.Utility.Extensions;
 using System;
 using System.IO;
 using System.Linq;
@@ -72,7 +69,7 @@ namespace Alrinor.Sprout.Data
 			// Metadata detection from the bytes is requested only when the image has no interior
 			// orientation yet, so an existing orientation is passed through to the catalog import
 			// unchanged.
-			return ImportImage(image, operationUnit, arrBytes,
+			return Alrinor.Sprout.Dom.Persistence.ImageExtensions.ImportImage(image, operationUnit, arrBytes,
 				// if the image has no orientation information, then determine its metadata from its image arrBytes
 				image.InteriorOrientation == null);
 		}

@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Data
             // content type is not recognised, the file is written without an extension.
             if (string.IsNullOrEmpty(Path.GetExtension(imageFilename)))
             {
-                string extension = ImageIOExpansion.GetMimeTypeExtension(imageBytes);
+                string extension = IImageExtensions.DataFormatExtensionFromImageData(imageBytes);
                 if (extension != null)
                 {
                     imageFilename = Path.ChangeExtension(imageFilename, extension);
@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Data
 
                 // Bytes that are already JPEG are copied unchanged, so jpegQuality applies only to
                 // other formats, which are re-encoded as JPEG at that quality.
-                if (ImageIOExpansion.GetMimeType(imageBytes) != "image/jpeg")
+                if (IImageExtensions.DataFormatFromImageData(imageBytes) != "image/jpeg")
                 {
                     // Data structure requires to set the image's format explicitly instead of being auto-recognized from the image bytes.
                     Alrinor.Sprout.Media.ImageUtils.WriteJpgImageBytes(fileStream, imageBytes, jpegQuality);

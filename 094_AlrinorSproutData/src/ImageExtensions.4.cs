@@ -6,46 +6,23 @@ using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 
-using Alrinor.Sprout.Data.Imaging;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Communication;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
-using Alrinor.Sprout.Dom.Imaging.Cameras;
-using Alrinor.Sprout.Dom.Imaging.Cameras.Devices;
-using Alrinor.Sprout.Dom.Landscape;
-using Alrinor.Sprout.Dom.Metrics;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.Dom.Imaging;
-using Alrinor.Sprout.Extensions.Dom.Imaging.Cameras;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Contracts.Imaging;
 using Alrinor.Sprout.Geomatics.Imaging;
-using Alrinor.Sprout.Geomatics.Imaging.PointSampling;
-using Alrinor.Sprout.Geomatics.Surveying;
-using Alrinor.Sprout.Geomatics.Surveying.Adjustment;
-using Alrinor.Sprout.Geomatics.Surveying.Adjustment.Export;
-using Alrinor.Sprout.Info;
-using Alrinor.Sprout.Interfaces;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.LinearSubspaces;
-using Alrinor.Sprout.Math.Structures;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Imaging;
-using Alrinor.Sprout.Model.Surveying;
-using Alrinor.Sprout.Model.Terrain;
-using Alrinor.Sprout.Model.Topology;
 using Alrinor.Sprout.Operations;
-using Alrinor.Sprout.Operations.Imaging.Orthophotos.Tilings;
-using Alrinor.Sprout.Operations.Mapping;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Persistence.Contracts.Files;
 using Alrinor.Sprout.Utility;
 
 #endregion
@@ -87,7 +64,7 @@ namespace Alrinor.Sprout.Data
                 return false;
             }
 
-            var imageTransformation = imageWithGeoreferencing.GetImageTransformationParameters();
+            var imageTransformation = imageWithGeoreferencing.Transformation;
             if (imageTransformation == null)
             {
                 return false;
@@ -98,15 +75,15 @@ namespace Alrinor.Sprout.Data
             switch (options.TiffResolution)
             {
                 case Resolution.Custom:
-                    factor = options.TiffResolutionFactor;
+                    factor = options.TiffResolutionUserDefined;
                     break;
-                case Resolution.Low:
+                case Resolution.Eight:
                     factor = 1.0d / 8.0d;
                     break;
-                case Resolution.Medium:
+                case Resolution.Quarter:
                     factor = 0.25D;
                     break;
-                case Resolution.High:
+                case Resolution.Half:
                     factor = 0.5d;
                     break;
                 case Resolution.Full:
@@ -159,7 +136,7 @@ namespace Alrinor.Sprout.Data
             // Tiling is used when full resolution matches the tile grid, or when the scaled image
             // is larger than one tile in either direction. Otherwise a single file is written.
             if (options.TiffCreateFileTiles
-                && ((options.TiffResolution == Resolution.Full && image.HasTileSize(options.TiffFileTileWidth, options.TiffFileTileHeight))
+                && ((options.TiffResolution == Resolution.Full && image.CanTile(options.TiffFileTileWidth, options.TiffFileTileHeight))
                     || options.TiffFileTileWidth < imageWidth
                     || options.TiffFileTileHeight < imageHeight))
             {
@@ -227,7 +204,7 @@ namespace Alrinor.Sprout.Data
 
                         if (saveAsGeoTiff)
                         {
-                            Tiff.Value?.SaveGeoTiff(filename, options.TiffCompressionKind, tilePositionUl, ur,
+                            Tiff.Value?.SaveAsGeoTiff(filename, options.TiffCompressionKind, tilePositionUl, ur,
                                 ll);
                         }
                         else
@@ -236,10 +213,10 @@ namespace Alrinor.Sprout.Data
                             {
                                 // Compression is applied afterwards by rewriting the finished
                                 // file, so it is skipped entirely when none is requested.
-                                Tiff.Value?.SaveTiff(filename, options.TiffCompressionKind);
+                                Tiff.Value?.Compress(filename, options.TiffCompressionKind);
                             }
 
-                            AddWorldFile(Path.ChangeExtension(filename, ".pgw"), tilePositionUl.X, tilePositionUl.Y, ur.X, ur.Y, ll.X, ll.Y);
+                            WorldFile.TryWriteFile(Path.ChangeExtension(filename, ".pgw"), tilePositionUl.X, tilePositionUl.Y, ur.X, ur.Y, ll.X, ll.Y);
                         }
 
                         exportedFileNames.Add(filename);
@@ -284,7 +261,7 @@ namespace Alrinor.Sprout.Data
             {
                 var tiff = Tiff.Value;
 
-                tiff?.SaveGeoTiff(imageFilename, options.TiffCompressionKind, ul, ur, ll);
+                tiff?.SaveAsGeoTiff(imageFilename, options.TiffCompressionKind, ul, ur, ll);
 
                 return true;
             }
@@ -293,12 +270,12 @@ namespace Alrinor.Sprout.Data
             {
                 var tiff = Tiff.Value;
 
-                tiff?.SaveTiff(imageFilename, options.TiffCompressionKind);
+                tiff?.Compress(imageFilename, options.TiffCompressionKind);
             }
 
             // The world file uses the .pgw extension beside the image and holds the pixel-centre
             // origin and the per-pixel vectors.
-            AddWorldFile(Path.ChangeExtension(imageFilename, ".pgw"), ul.X, ul.Y, ur.X, ur.Y, ll.X, ll.Y);
+            WorldFile.TryWriteFile(Path.ChangeExtension(imageFilename, ".pgw"), ul.X, ul.Y, ur.X, ur.Y, ll.X, ll.Y);
 
             return true;
         }
@@ -347,26 +324,26 @@ namespace Alrinor.Sprout.Data
 
             var cameraCalibration = new CameraCalibration();
 
-            cameraCalibration.DistortionModel = radialDistortionK3.HasValue ? CameraDistortionModel.BrownConrady4 : CameraDistortionModel.BrownConrady3;
+            cameraCalibration.DistortionModel = radialDistortionK3.HasValue ? CameraDistortionModel.OpenCV5 : CameraDistortionModel.OpenCV4;
             cameraCalibration.Source = CameraCalibrationSource.Other;
-            cameraCalibration.ImageWidth = ((IImage)image).Width;
-            cameraCalibration.ImageHeight = ((IImage)image).Height;
-            cameraCalibration.PixelSizeMm = ((IImage)image).PixelSizeMm;
+            cameraCalibration.Width = ((IImage)image).Width;
+            cameraCalibration.Height = ((IImage)image).Height;
+            cameraCalibration.XPixelSize = ((IImage)image).PixelSize();
             // The aspect ratio is fy/fx, so fx = 3000 and fy = 3030 gives 1.01. An fx of zero
             // yields infinity or NaN.
-            cameraCalibration.AspectRatio = focalLengthY / focalLengthX;
+            cameraCalibration.YPixelScale = focalLengthY / focalLengthX;
             cameraCalibration.RadialDistortion = radialDistortionK3.HasValue ? new[] { radialDistortionK1, radialDistortionK2, radialDistortionK3.Value } : new[] { radialDistortionK1, radialDistortionK2 };
             cameraCalibration.TangentialDistortion = new[] { tangentialDistortionP1, tangentialDistortionP2 };
 
             var interiorOrientation = new InteriorOrientation();
 
-            interiorOrientation.SetCameraCalibration(cameraCalibration);
+            interiorOrientation.CameraCalibration = cameraCalibration;
             // The focal length comes from the image and not from the text, whose fx and fy are
             // used only for the aspect ratio.
-            interiorOrientation.SetFocalLengthMm(((IImage)image).FocalLengthMm);
+            interiorOrientation.FocalLength = ((IImage)image).FocalLength();
             // The principal point is the pixel-centre of the image plus the parsed shift. For a
             // 4000 px width the centre is 1999.5, so a shift of 12 places it at 2011.5.
-            interiorOrientation.SetPrincipalPointPixels(new Vector2D((((IImage)image).Width - 1) / 2.0 + principalPointShiftX, (((IImage)image).Height - 1) / 2.0 + principalPointShiftY));
+            interiorOrientation.PrincipalPoint = (new Vector2D((((IImage)image).Width - 1) / 2.0 + principalPointShiftX, (((IImage)image).Height - 1) / 2.0 + principalPointShiftY));
 
             return interiorOrientation;
         }

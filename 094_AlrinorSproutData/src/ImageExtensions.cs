@@ -4,11 +4,8 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Contracts.Imaging;
-using Alrinor.Sprout.Geomatics.CoordinateSystems.Impl;
-using Alrinor.Sprout.Geomatics.CoordinateSystems.Transformation;
 using Alrinor.Sprout.Geomatics.Imaging;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Utility.Diagnostics;
 using NLog;
 using System;
 using System.Linq;
@@ -20,17 +17,6 @@ namespace Alrinor.Sprout.Data
 	/// </summary>
 	public static partial class ImageExtensions
 	{
-		/// <summary>
-		/// Shared by all methods of this partial class.
-		/// </summary>
-		private static readonly Logger Logger;
-
-		/// <summary>
-		/// Lazy defers creating the TIFF reader until first use, so loading the class does not
-		/// construct it.
-		/// </summary>
-		private static readonly Lazy<ITiff> Tiff;
-
 		/// <summary>Imports a planar image from the file system and initializes it</summary>
 		/// <param name="image">The image to import and store.</param>
 		/// <param name="operationUnit">Unit of work in which the image is to be inserted.</param>

@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Data.Imaging
 
                 // This replaces the placeholder result, so on success DataFormat comes from
                 // ImageExport, not from the switch above.
-                exportResult = new ImageExport(context).Export(fileName, folder, clipToWorkingArea: false);
+                exportResult = new ImageExport(context).Export(fileName, folder);
                 stopWatch.Stop();
                 Logger.Info(CultureInfo.InvariantCulture, "Exported in {0}ms", stopWatch.ElapsedMilliseconds);
             }

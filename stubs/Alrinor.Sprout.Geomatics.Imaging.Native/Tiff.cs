@@ -21,5 +21,10 @@ namespace Alrinor.Sprout.Geomatics.Imaging
         public static void SaveAsDEM(string filename, TiffCompressionKind compressionKind, ITransformationSetProvider transformationSetProvider, IDataSource dataSource, IContainsIndexedFaces mesh, ImageExportOptions.ImageFormat imageFormat, GeodeticDatumKind geodeticDatum, double demSampling, LinearUnit distanceUnit) { throw NoGdal(); }
 
         public static void ReadGeoTransformParameters(string filename, out Vector2D shift, out Vector2D skew, out Vector2D scale) { throw NoGdal(); }
+
+        public static void Compress(string sourceFilename, string targetFilename, TiffCompressionKind compressionKind) { throw NoGdal(); }
+
+        // No PDF rasteriser here: the conversion is refused and nothing is written.
+        public static bool ConvertPdfToTiff(string pdfFilename, string tiffFilename) { return false; }
     }
 }

@@ -970,6 +970,11 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         {
             Prefix = 0,
             Suffix = 1,
+
+            // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+            String = 2,
+            Sequential = 3,
+            IndexFirst = 4
         }
     }
 }

@@ -29,7 +29,11 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         /// <summary>
         /// Northing before easting.
         /// </summary>
-        NorthingEasting = 1
+        NorthingEasting = 1,
+
+        // Name that 081 (Alrinor.Sprout.Reporting) uses.
+        XY = 2,
+        EastingNorthingHeightOrder = 3
     }
 
     /// <summary>

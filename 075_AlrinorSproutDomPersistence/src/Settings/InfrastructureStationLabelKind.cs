@@ -7,6 +7,9 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
 
     Station = 1,
 
-    Chainage = 2
+    Chainage = 2,
+
+    // Name that 081 (Alrinor.Sprout.Reporting) uses.
+    Absolute = 3
   }
 }

@@ -24,6 +24,8 @@ namespace Alrinor.Sprout.Dom.Adjustment
         RoverErrors = 3,
         InstrumentSetupErrors = 4,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        AlwaysUse
+        AlwaysUse,
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        UserDefined
     }
 }

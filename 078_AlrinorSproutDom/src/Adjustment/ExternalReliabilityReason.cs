@@ -83,6 +83,26 @@ namespace Alrinor.Sprout.Dom.Adjustment
         /// <summary>
         /// Z.
         /// </summary>
-        Z = 15
+        Z = 15,
+
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        ExternalReliabilityReason_DegreesOfFreedom_lt_zero = 16,
+        ExternalReliabilityReason_EastingWithDDDedm = 17,
+        ExternalReliabilityReason_EastingsOfO1AndO2AreEqual = 18,
+        ExternalReliabilityReason_EastingsOfO1AndO3AreEqual = 19,
+        ExternalReliabilityReason_EastingsOfO2AndO3AreEqual = 20,
+        ExternalReliabilityReason_NorthingWithDDDedmu = 21,
+        ExternalReliabilityReason_NorthingsOfO1AndO2AreEqual = 22,
+        ExternalReliabilityReason_NorthingsOfO1AndO3AreEqual = 23,
+        ExternalReliabilityReason_NorthingsOfO2AndO3AreEqual = 24,
+        ExternalReliabilityReason_ObservationValueD_D_avgscale = 25,
+        ExternalReliabilityReason_ObservationValueD_approx_4e5 = 26,
+        ExternalReliabilityReason_PointO1InSourceDataFile = 27,
+        ExternalReliabilityReason_PointO2InSourceDataFile = 28,
+        ExternalReliabilityReason_PointO3InSourceDataFile = 29,
+        ExternalReliabilityReason_SecondObservationMissing = 30,
+        ExternalReliabilityReason_SidesWithLocations_O1O2_O1O3 = 31,
+        ExternalReliabilityReason_SidesWithLocations_O2O1_O2O3 = 32,
+        ExternalReliabilityReason_ThirdObservationMissing = 33
     }
 }

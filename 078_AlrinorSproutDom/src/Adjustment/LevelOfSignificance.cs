@@ -24,7 +24,12 @@ public enum LevelOfSignificance
         Alpha50 = 2,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        FivePercent = 3
+        FivePercent = 3,
+
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        LevelOfSignificance_0_1_percent = 4,
+        LevelOfSignificance_1_percent = 5,
+        LevelOfSignificance_5_percent = 6
 
 }
 

@@ -58,6 +58,15 @@ public enum LoopKind
         /// </summary>
         TPSTraverse2D = 9,
 
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        GnssObservation = 10,
+        DirectionObservation = 11,
+        DirectionAndDistanceObservation = 12,
+        DirectionAndDistanceObservationHz = 13,
+        ZenithAngleAndDistanceObservation = 14,
+        HeightDifferenceObservation = 15,
+        LevelingObservation = 16,
+
 }
 
 }

@@ -103,6 +103,13 @@ public enum ObservationKind
         /// </summary>
         AntennaHeight = 18,
 
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        HeightDifference = 19,
+        ReductionSlopeDistance = 20,
+        Azimuth = 21,
+        ContinuityX = 22,
+        ContinuityY = 23,
+
 }
 
 }

@@ -18,6 +18,9 @@ public enum StandardDeviationUsage
         /// </summary>
         UseDefaults = 1,
 
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        Control = 2,
+
 }
 
 }

@@ -49,7 +49,9 @@ namespace Alrinor.Sprout.Dom.Coding
         Numeric,
         List,
         Incremental,
-        None
+        None,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        Geometry
     }
 
     /// <summary>
@@ -66,7 +68,11 @@ namespace Alrinor.Sprout.Dom.Coding
         Stringable,
         NonStringable,
         Unspecified,
-        Enable
+        Enable,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        Point,
+        PolyLine,
+        Shape
     }
 
     public enum CodeAttributeKind
@@ -80,7 +86,9 @@ namespace Alrinor.Sprout.Dom.Coding
 
         // Names that 117 (Alrinor.Sprout.Data.Idex) uses.
         Automatic,
-        Manual
+        Manual,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        User
     }
     /// <summary>
     /// Undefined comes first and is 0, so an unset field of this type reads as Undefined.

@@ -24,7 +24,10 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
         Local,
         Polynomial,
-        GeodeticCartesian
+        GeodeticCartesian,
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        ProjectionBased,
+        GeoCentric
     }
 
     /// <summary>
@@ -119,6 +122,17 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         ProjectedGeographic = 15,
         ProjectedProjected = 16,
         TopocentricProjectionTopocentric = 17,
-        SwissTransverseMercator = 18
+        SwissTransverseMercator = 18,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        DatumAndProjection = 19,
+        DatumAndProjection_and_Local = 20,
+
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        LocalGrid = 21,
+        Wgs84Derived = 22,
+        GeoidDerived = 23,
+        Datum = 24,
+        Projected = 25,
+        Combined = 26
     }
 }

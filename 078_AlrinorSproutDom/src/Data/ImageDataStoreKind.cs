@@ -17,6 +17,10 @@ namespace Alrinor.Sprout.Dom.Data {
         
         RelativePath = 3,
         // Names that 067 (Alrinor.Sprout.Dom.Extended) uses.
-        Partitioned
+        Partitioned,
+        // Names that 141 (Alrinor.Sprout.Data.Imaging) uses.
+        External,
+        // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
+        MetaData
     }
 }

@@ -20,5 +20,10 @@ namespace Alrinor.Sprout.Dom.Data {
         /// Use LZW compression.
         /// </summary>
         LZW = 2,
+        
+        // Names that 141 (Alrinor.Sprout.Data.Imaging) uses.
+        Packbits = 3,
+        
+        Deflate = 4,
     }
 }

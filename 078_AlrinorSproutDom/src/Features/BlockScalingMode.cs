@@ -15,5 +15,7 @@ namespace Alrinor.Sprout.Dom.Features {
         /// Uses two points to scale object.
         /// </summary>
         TwoPoint = 1,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        Invariant = 2
     }
 }

@@ -36,6 +36,9 @@ namespace Alrinor.Sprout.Dom.Features {
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
         CodeTable,
         CodeGroupLegacy,
-        Pattern
+        Pattern,
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        None,
+        Block
     }
 }

@@ -28,6 +28,17 @@ namespace Alrinor.Sprout.Dom.Features
 
         PredefinedLayer = 4,
 
-        Symbology = 5
+        Symbology = 5,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        User = 6,
+        LibraryLayer = 7,
+        Dynamic = 8,
+        BackgroundImage = 9,
+        GeoreferencedImage = 10,
+        GridLines = 11,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        Geometry = 12,
+        Normal = 13
     } // LayerKind
 } // Alrinor.Sprout.Dom.Features

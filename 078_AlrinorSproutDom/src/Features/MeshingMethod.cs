@@ -34,5 +34,9 @@ namespace Alrinor.Sprout.Dom.Features
 		/// The triangulate2 d
 		/// </summary>
 		Triangulate2D = 6,
+
+		// Names that 081 (Alrinor.Sprout.Reporting) uses.
+		Linear = 7,
+		Delaunay = 8,
 	} // MeshingMethod
 } // Alrinor.Sprout.Dom.Features

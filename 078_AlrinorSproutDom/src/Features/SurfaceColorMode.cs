@@ -23,5 +23,8 @@ namespace Alrinor.Sprout.Dom.Features
         /// </summary>
         Texture = 2,
 
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        Orthophoto = 3
+
     } // SurfaceColorMode
 } // Alrinor.Sprout.Dom.Features

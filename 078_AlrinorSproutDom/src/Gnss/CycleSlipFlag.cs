@@ -16,5 +16,9 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         /// <summary>The ambiguity reinitialized</summary>
         AmbiguityReinitialized = 1 << 1,
+
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        UnreliableCycleSlipCompensation = 1 << 2,
+        CycleSlipUndetectable = 1 << 3,
     } // CycleSlipFlag
 } // Alrinor.Sprout.Dom.Gnss

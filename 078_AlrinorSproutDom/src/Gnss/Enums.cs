@@ -253,6 +253,14 @@ namespace Alrinor.Sprout.Dom.Gnss
         ReferenceAndRover = 7,
         AutoprocReference = 8,
         AutoprocRover = 9,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        Manual = 10,
+        MDB = 11,
+        BAE = 12,
+        Trimble = 13,
+        GeoOfficeTilt = 14,
+        GNSSDataProcessingToolPlus = 15
     }
 
     /// <summary>
@@ -321,7 +329,10 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// <summary>
         /// Observation (last of the modes that count as an observation).
         /// </summary>
-        Observation = 11
+        Observation = 11,
+        // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
+        Static = 12,
+        Moving = 13
     }
 
 
@@ -349,7 +360,9 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// <summary>
         /// Static position is reference to the position of the phase center.
         /// </summary>
-        L1PhaseCenter
+        L1PhaseCenter,
+        // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
+        Approximate
     }
 
     /// <summary>
@@ -493,6 +506,8 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// This data type uses the following observation types: L1 and P1.
         /// </summary>
         PhaseFixed = 5,
+        // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
+        Reference = 6
     }
 
     /// <summary>
@@ -641,7 +656,15 @@ namespace Alrinor.Sprout.Dom.Gnss
         Deleted = 9,
         Reset = 10,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        Auto = 11
+        Auto = 11,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        Control = 12,
+
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        Kinematic = 13,
+        // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
+        GnssRtkCoeMode = 14
     }
 
 

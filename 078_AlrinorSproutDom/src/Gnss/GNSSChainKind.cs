@@ -33,6 +33,10 @@ namespace Alrinor.Sprout.Dom.Gnss
         Virtual = 7,
         // Names that 067 (Alrinor.Sprout.Dom.Extended) uses.
         Trajectory = 8,
-        SetUp = 9
+        SetUp = 9,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        GNSSBy5BandsInstrument = 10,
+        GNSSBy5BandsINSInstrument = 11
     } // GNSSChainKind
 } // Alrinor.Sprout.Dom.Gnss

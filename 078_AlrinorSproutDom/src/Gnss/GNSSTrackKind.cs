@@ -22,6 +22,16 @@ namespace Alrinor.Sprout.Dom.Gnss
 		/// </summary>
 		Mixed = 3,
 		// Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-		GNSSArray = 4
+		GNSSArray = 4,
+
+		// Names that 127 (Alrinor.Sprout.Interactivity) uses.
+		Vrs = 5,
+
+		// Names that 081 (Alrinor.Sprout.Reporting) uses.
+		Rtk = 6,
+		Kinematic = 7,
+		Dynamic = 8,
+		MachineControl = 9,
+		MachineControlObservation = 10
 	} // GNSSTrackKind
 } // Alrinor.Sprout.Dom.Gnss

@@ -39,6 +39,11 @@ namespace Alrinor.Sprout.Dom.Imaging
         /// <summary>
         /// User-entered/modified values
         /// </summary>
-        UserEntered
+        UserEntered,
+
+        // Name that 094 (Alrinor.Sprout.Data) uses.
+        Other,
+        // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
+        Derived
     }
 }

@@ -49,6 +49,12 @@ namespace Alrinor.Sprout.Dom.Imaging
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
         SimpleRadial = 8,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        ImgTl = 9
+        ImgTl = 9,
+        // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
+        Radial2Tangential2 = 10,
+        Radial3Tangential2 = 11,
+        Radial4Tangential2Skew = 12,
+        Rational3Tangential2 = 13,
+        Rational6Tangential6 = 14
     }
 }

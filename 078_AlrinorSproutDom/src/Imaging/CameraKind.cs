@@ -49,6 +49,10 @@ namespace Alrinor.Sprout.Dom.Imaging
         // The name that 067 (Alrinor.Sprout.Dom.Extended) uses.
         Plane = 11,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        Spherical = 12
+        Spherical = 12,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        Down = 13,
+        Free = 14,
+        ThreeHundredSixtyPano = 15
     }
 }

@@ -103,6 +103,18 @@ namespace Alrinor.Sprout.Dom.Imaging
 			this.TechnicalPoint = this.sourceTechnicalPoint = sourceTechnicalPoint;
 			this.sourcePosition = (this.sourceTechnicalPoint == null ? null : this.sourceTechnicalPoint.Position);
 		}
+		/// <summary>
+		/// Creates a new <see cref="CameraPose"/> of the technical point with the attitude given in the reference system
+		/// (null for a local grid), as its source and its current attitude. Written for 028 (Alrinor.Sprout.Data.Elmenex).
+		/// </summary>
+		public CameraPose(ITechnicalPoint sourceTechnicalPoint, ICoordinateReferenceSystem attitudeCRS, Matrix4D attitude, IQuality attitudeQuality)
+			: this(sourceTechnicalPoint)
+		{
+			UpdateSourceAttitude(attitudeCRS, attitude, attitudeQuality);
+			this.attitudeCRS = attitudeCRS;
+			this.attitude = attitude;
+			this.attitudeQuality = attitudeQuality;
+		}
 
 		public Matrix4D SourceAttitude
 		{

@@ -62,5 +62,10 @@ namespace Alrinor.Sprout.Dom.Imaging
         Mask,
 
         ColoredPoints,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        PanoramaTile,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        Metric
     }
 }

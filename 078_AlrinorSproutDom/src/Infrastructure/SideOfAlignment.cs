@@ -21,5 +21,8 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         /// Right side of an alignment.
         /// </summary>
         Right = 1 << 1,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        Center = 1 << 2
     }
 }

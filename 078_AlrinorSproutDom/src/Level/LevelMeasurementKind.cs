@@ -20,5 +20,8 @@ namespace Alrinor.Sprout.Dom.Level
         Setout,
 
         MeasureOnly,
+
+        // A kind that 067's level line extensions name (a point both fore- and backsighted).
+        TurningPoint,
     }
 }

@@ -9,5 +9,7 @@ namespace Alrinor.Sprout.Dom.Tps
         One = 1,
         Two = 2,
         Mean = 3,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        Measuring = 4
     }
 }

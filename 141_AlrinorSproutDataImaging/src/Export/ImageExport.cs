@@ -164,7 +164,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
                     image.SaveImageAsJpeg(
                         workUnit,
                         perspective.TransformationSetProvider,
-                        imageExportOptions?.HeightKind ?? HeightKind.WGS84Ellipsoidal,
+                        imageExportOptions?.HeightKind ?? HeightKind.Ellipsoidal,
                         imagePath,
                         80);
                 }
@@ -398,7 +398,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
 
             // Only the local grid result is converted to the chosen linear unit; rotation terms
             // are passed unchanged.
-            return WorldFile.TryWriteFile(worldFileName, Extensions.ToDistanceInUnit(pixelSize.X, linearUnit), Extensions.ToDistanceInUnit(pixelSize.Y, linearUnit), rotation.X, rotation.Y, Extensions.ToDistanceInUnit(origin.X, linearUnit), Extensions.ToDistanceInUnit(origin.Y, linearUnit));
+            return WorldFile.TryWriteFile(worldFileName, UnitExtensions.ToDistanceInUnit(pixelSize.X, linearUnit), UnitExtensions.ToDistanceInUnit(pixelSize.Y, linearUnit), rotation.X, rotation.Y, UnitExtensions.ToDistanceInUnit(origin.X, linearUnit), UnitExtensions.ToDistanceInUnit(origin.Y, linearUnit));
         }
 
         private static bool CreateWorldFileWgs84Ellipsoidal(
@@ -527,7 +527,7 @@ namespace Alrinor.Sprout.Data.Imaging.Export
             bool success;
 
             if (this.imageExportOptions.Format == ImageExportOptions.ImageFormat.JPEG
-                && image.ImageKind == ImageKind.Spherical
+                && image.ImageKind == ImageKind.Panorama
                 && this.imageExportOptions.StitchPanorama)
             {
                 // Stitching is tried only for spherical JPG exports with StitchPanorama set;

@@ -320,7 +320,7 @@ namespace Alrinor.Sprout.Data.Imaging.Import
 
                 return new ControlPointPair
                 {
-                    SourcePoint = new ControlPoint { Position = new Position(imagePosition) },
+                    SourcePoint = new ControlPoint { Position = new Position(imagePosition.X, imagePosition.Y) },
                     DestinationPoint = new ControlPoint { Position = localGridPosition }
                 };
             }

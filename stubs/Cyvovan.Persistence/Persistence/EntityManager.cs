@@ -47,6 +47,11 @@ namespace Cyvovan.Persistence
 
         public bool Any(Type type)
         {
+            if (this.IsStoredByKind(type))
+            {
+                return this.FetchType(type).Any();
+            }
+
             using (var scanner = this.CreateScanner(type, new ScanSpec { KeysOnly = true }))
             {
                 return scanner.Move(new Cell());

@@ -23,7 +23,15 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         /// <summary>
         /// For hidden point GNSS.
         /// </summary>
-        GNSSHiddenPoint
+        GNSSHiddenPoint,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        Results,
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        Cogo,
+        CogoApplication,
+        ComputePoints,
+        Point
     }
 
     /// <summary>
@@ -57,7 +65,10 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         /// </summary>
         LocalGround,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        Horizontal
+        Horizontal,
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        Geodetic,
+        Ellipsoidal
     }
 }
 
@@ -85,7 +96,10 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         /// </summary>
         Segmentation,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        DistanceFromCurve
+        DistanceFromCurve,
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        DistanceOffset,
+        PointToArc
     }
 
     /// <summary>
@@ -122,7 +136,10 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
         MostPrecise,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        HeightDifferenceAndHeightPoints
+        HeightDifferenceAndHeightPoints,
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        OrthometricToOrthometric,
+        EllipsoidalToEllipsoidal
     }
 
     /// <summary>
@@ -213,6 +230,8 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
     {
         Undefined,
         Bearing,
-        AngleRight
+        AngleRight,
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        Offset
     }
 }

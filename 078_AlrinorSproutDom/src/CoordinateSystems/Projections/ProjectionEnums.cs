@@ -16,7 +16,11 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
     {
         Undefined,
         Gamma0,
-        AlphaC
+        AlphaC,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        AtCenter,
+        OnSurface,
+        PlaneProduct
     }
 
     /// <summary>

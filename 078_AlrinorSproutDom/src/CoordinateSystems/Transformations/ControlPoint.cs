@@ -109,6 +109,27 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
             this.DateTime = controlPoint.DateTime;
             this.Position = new Position((IPosition)controlPoint.Position);
         }
+        /// <summary>
+        /// Initializes a new instance of <see cref="ControlPoint"/> from a technical point: its point id, role, time and a copy of its position
+        /// </summary>
+        /// <param name="technicalPoint">The point the control point stands for</param>
+        public ControlPoint(ITechnicalPoint technicalPoint)
+        {
+            position = new Position();
+            if (technicalPoint == null)
+            {
+                throw new ArgumentNullException("technicalPoint");
+            }
+
+            this.PointId = technicalPoint.PointId();
+            this.PointRole = technicalPoint.PointRole;
+            this.DateTime = technicalPoint.DateTime;
+            if (technicalPoint.Position != null)
+            {
+                this.Position = new Position(technicalPoint.Position);
+            }
+        }
+
         #endregion
 
         #region Properties

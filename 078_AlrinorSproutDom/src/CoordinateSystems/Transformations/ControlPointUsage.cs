@@ -23,6 +23,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         /// <summary>
         /// The control point pair is used for the position and the height.
         /// </summary>
-        PositionAndHeight = 3
+        PositionAndHeight = 3,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        Keep = 4
     }
 }

@@ -23,6 +23,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         Helmert2D = 3,
         RotationOrigin3DHelmert = 4,
         // One-point localization: the classical 3D parameters from a single control point.
-        Oscu1D = 5
+        Oscu1D = 5,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        Parallel = 6,
+        Similarity = 7
     }
 }

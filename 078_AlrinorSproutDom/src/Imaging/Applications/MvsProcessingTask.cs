@@ -49,5 +49,10 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
 		/// The export planarization processing mode.
 		/// </summary>
 		ExportPlanarization = 64,
+
+		// Names that 081 (Alrinor.Sprout.Reporting) uses.
+		Orientation = 128,
+		DenseMatching = 256,
+		DensePointCloud = 512,
 	}
 }

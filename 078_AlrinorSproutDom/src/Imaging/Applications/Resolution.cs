@@ -32,6 +32,9 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         Eight,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        Fine
+        Fine,
+
+        // Name that 094 (Alrinor.Sprout.Data) uses: the factor is TiffResolutionUserDefined.
+        Custom
     }
 }

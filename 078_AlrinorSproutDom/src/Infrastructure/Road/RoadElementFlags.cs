@@ -19,6 +19,9 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
         /// </summary>
         ExcludeLocatedByFromSurface = 1 << 1,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        Visible = 1 << 2
+        Visible = 1 << 2,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        Coverage = 1 << 3
     }
 }

@@ -9,5 +9,7 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         Position = 1,
         Height = 2,
         PositionAndHeight = 3,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        StationUnknown = 4
     }
 }

@@ -15,6 +15,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         All,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        FaceLeftFaceRight
+        FaceLeftFaceRight,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        OwnStationOnly
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

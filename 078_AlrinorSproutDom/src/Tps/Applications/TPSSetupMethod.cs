@@ -22,6 +22,10 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         NotKnown,
         Orthogonal,
         Atmosphere,
-        Traverse
+        Traverse,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        ReflineSetup,
+        ResectionWithTargetHeight,
+        StationSetupPlus
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

@@ -16,6 +16,13 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         TransitRule,
         CrandallRule,
         Helmert2D,
-        LeastSquares
+        LeastSquares,
+        // Name that 081 (Alrinor.Sprout.Reporting) uses.
+        LeastSquares_3D,
+        // Name that 067 (Alrinor.Sprout.Dom.Extended) uses.
+        Tensen,
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        VBD,
+        VBDCombined
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

@@ -18,6 +18,11 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
         Complete,
-        Height
+        Height,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        Default,
+        // Names that 067 (Alrinor.Sprout.Dom.Extended) uses.
+        Sideshot,
+        Stationwise
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

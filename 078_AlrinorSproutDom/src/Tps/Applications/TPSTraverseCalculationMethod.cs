@@ -9,6 +9,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         /// PositionAndAngle is zero, so an unset CalculationMethod reads as PositionAndAngle.
         /// </summary>
         PositionAndAngle,
-        Position
+        Position,
+        // Name that 067 (Alrinor.Sprout.Dom.Extended) uses.
+        Open
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications
