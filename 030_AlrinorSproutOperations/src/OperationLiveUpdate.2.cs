@@ -160,7 +160,6 @@ namespace Alrinor.Sprout.Operations
                     logger: Logger);
             }
             this.operationUnit.ThrowIfCanceled(this.operation);
-#if SURFACE_LIVE_UPDATE_MODEL
             if ((liveUpdateFlags & OperationLiveUpdateFlags.UpdateSurfaces) > 0)
             {
                 Diagnostics.ExecuteAndLogTime(
@@ -168,7 +167,6 @@ namespace Alrinor.Sprout.Operations
                     "Updating of Surfaces took {0} ms.",
                     logger: Logger);
             }
-#endif
             this.operationUnit.ThrowIfCanceled(this.operation);
             // Orphan removal runs last on every project update, after all refreshes that may drop
             // references.

@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Operations
         private void UpdateSurfaces()
         {
             // Only execute mesh calculation lazily, i.e., if we actually need to remesh/recontour a surface
-            var meshCalculation = new FastLazy<IMeshCalculation>(() => ServiceLocator.Current.GetExport<IMeshCalculation>().Value);
+            var meshCalculation = new FastLazy<IMeshCalculation>(() => ServiceProvider.Current.GetExport<IMeshCalculation>().Value);
 
             var updatedSurfacesContour = new EntitySet<Surface>();
             var updatedMesh = new EntitySet<Surface>();
@@ -41,22 +41,22 @@ namespace Alrinor.Sprout.Operations
                 var sourceSurface = QueryCache.Surfaces.Find(surface.Id);
                 // A change in triangle length bounds alters the triangulation itself, so the
                 // surface needs a full remesh and the contour check below is skipped.
-                if (!PrecisionExtensions.AlmostEqual(surface.MaximumTriangleLength, sourceSurface.MaximumTriangleLength) ||
-                    !PrecisionExtensions.AlmostEqual(surface.MinimumTriangleLength, sourceSurface.MinimumTriangleLength))
+                if (!PrecisionExtensions.AlmostEqual(surface.MaxTriangleSize, sourceSurface.MaxTriangleSize) ||
+                    !PrecisionExtensions.AlmostEqual(surface.MinTriangleSize, sourceSurface.MinTriangleSize))
                 {
                     modifiedSurfaces.Add(surface);
                 }
-                else if (surface.ContoursEnabled && sourceSurface.ContoursEnabled)
+                else if (surface.HasNativeContours() && sourceSurface.HasNativeContours())
                 {
                     // Contour settings are compared only when contours are on in both states;
                     // turning contours on or off alone does not queue a recontour here.
                     if (!PrecisionExtensions.AlmostEqual(surface.MinorContourInterval, sourceSurface.MinorContourInterval) ||
-                        surface.MajorContourInterval != sourceSurface.MajorContourInterval ||
+                        surface.MajorContourFrequency != sourceSurface.MajorContourFrequency ||
                         surface.ApplyMinContourEdgeLength != sourceSurface.ApplyMinContourEdgeLength ||
                         !MathPrecision.AlmostEqualNaNAware(surface.MinContourEdgeLength, sourceSurface.MinContourEdgeLength) ||
-                        surface.ContourSmoothing != sourceSurface.ContourSmoothing ||
-                        surface.ShowMajorContours != sourceSurface.ShowMajorContours ||
-                        surface.ShowMinorContours != sourceSurface.ShowMinorContours ||
+                        surface.ContourSmoothingKind != sourceSurface.ContourSmoothingKind ||
+                        surface.MinNumberOfContourPoints != sourceSurface.MinNumberOfContourPoints ||
+                        surface.ContourSmoothingIntensity != sourceSurface.ContourSmoothingIntensity ||
                         !PrecisionExtensions.AlmostEqual(surface.MaxContourEdgeLength, sourceSurface.MaxContourEdgeLength))
                     {
                         updatedSurfacesContour.Add(surface);
@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Operations
 
                 // A null source mesh means the surface was never meshed before this edit, so it is
                 // not treated as a mesh update.
-                if (sourceSurface.Mesh != null && !sourceSurface.Mesh.Equals(surface.Mesh))
+                if (sourceSurface.Shape != null && !sourceSurface.Shape.Equals(surface.Shape))
                 {
                     updatedMesh.Add(surface);
                 }
@@ -76,12 +76,12 @@ namespace Alrinor.Sprout.Operations
             // Station changes move the frame every surface is computed in, so any surface not yet
             // meshed, whether edited here or only in the caller cache, is queued for a full
             // remesh.
-            if (operationTypes.Contains(typeof(ChangeStationOperation)) || operationTypes.Contains(typeof(StationSetupOperation)))
+            if (operationTypes.Contains(typeof(ModifySetupEntityTechnicalPointOperation)) || operationTypes.Contains(typeof(ModifyTPSInstrumentSetupOperation)))
             {
                 var unmeshedSurfaces = operationUnit.ModifiedEntities.OfType<Surface>()
                     .Concat(CallerQueryCache.Surfaces)
                     .ToEntitySet()
-                    .Where(s => !s.Meshed)
+                    .Where(s => !IsMeshed(s))
                     .ToList();
                 modifiedSurfaces.AddRange(unmeshedSurfaces);
             }
@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Operations
             surfaceContributors.AddRange(transformedPoints);
 
             var affectedRoads = new EntitySet<Road>(operationUnit.ModifiedEntities.OfType<Road>());
-            var affectedStringLines = new EntitySet<Alignment>(operationUnit.NewOrModifiedEntities.Concat(operationUnit.RemovedEntities).OfType<Alignment>().Where(a => a.StringLine != null));
+            var affectedStringLines = new EntitySet<Alignment>(operationUnit.NewOrModifiedEntities.Concat(operationUnit.RemovedEntities).OfType<Alignment>().Where(a => a.IsStringLine()));
             var existingRoads = new EntityDictionary<Road>();
 
             // Any new, modified or removed alignment with a string line counts as a road edit, so
@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Operations
                         // A road element counts as edited when its surface exclusion flag or the
                         // selection state of any component differs from the cached road.
                         if (resurfaceRoadElement.ExcludeLocatedByFromSurface() != mainRoadElement.ExcludeLocatedByFromSurface() ||
-                            !Sequence.Equals<bool>(resurfaceRoadElement.Components.Select(c => c.IsSelected), mainRoadElement.Components.Select(c => c.IsSelected)))
+                            !Sequence.Equals<bool>(resurfaceRoadElement.Components.Select(c => c.ExcludeFromSurface()), mainRoadElement.Components.Select(c => c.ExcludeFromSurface())))
                         {
                             isAnyRoadEdited = true;
                             break;
@@ -151,9 +151,9 @@ namespace Alrinor.Sprout.Operations
                 }
 
                 var remeshSurfaces = candidateSurfaces.Where(s => RequiresRemesh(s, surfaceContributors)).Select(s => GetWritableClone(s)).ToEntitySet();
-                // Surfaces with a RIS surface of a type other than Normal are not remeshed after a
+                // Surfaces that are not remeshable (immutable or strict meshes) are not remeshed after a
                 // settings change; they still get the constraint pass below.
-                remeshSurfaces.AddRange(modifiedSurfaces.Where(s => s.RisSurface == null || s.RisSurface.Type == RisSurfaceType.Normal).Select(s => GetWritableClone(s)));
+                remeshSurfaces.AddRange(modifiedSurfaces.Where(s => s.IsRemeshable()).Select(s => GetWritableClone(s)));
 
                 // Remesh surfaces as required
                 if (remeshSurfaces.Any())
@@ -166,7 +166,7 @@ namespace Alrinor.Sprout.Operations
                         updatedSurfacesContour.RemoveRange(remeshSurfaces);
                         remeshSurfaces.ForEach(s => updatedMesh.Remove(s));
                         meshCalculation.Value.Remesh(operationUnit, TransformationSetProvider, remeshSurfaces.Select(s => GetWritableClone(s)));
-                        updatedMesh.AddRange(remeshSurfaces.Where(s => s.Meshed));
+                        updatedMesh.AddRange(remeshSurfaces.Where(IsMeshed));
                     }
                     else
                     {
@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Operations
                         // removed from the separate recontour set.
                         updatedSurfacesContour.RemoveRange(constraintSurfaces);
                         meshCalculation.Value.ApplyConstraints(operationUnit, TransformationSetProvider, constraintSurfaces.Select(s => GetWritableClone(s)));
-                        updatedMesh.AddRange(constraintSurfaces.Where(s => s.Meshed));
+                        updatedMesh.AddRange(constraintSurfaces.Where(IsMeshed));
                     }
                     else
                     {
@@ -198,7 +198,7 @@ namespace Alrinor.Sprout.Operations
 
             if (updatedSurfacesContour.Any())
             {
-                IContourEngine updater = ServiceLocator.Current.GetExport<IContourEngine>().Value;
+                IContourEngine updater = ServiceProvider.Current.GetExport<IContourEngine>().Value;
                 if (updater != null)
                 {
                     updater.ReContour(operationUnit, TransformationSetProvider, updatedSurfacesContour.Select(s => GetWritableClone(s)));
@@ -221,7 +221,7 @@ namespace Alrinor.Sprout.Operations
                     // Cached roads may be read-only, so a writable copy is refit and put into the
                     // unit; affectedRoads then holds the copy, which the element pass below reads.
                     var updatedRoadInner = updatedRoad.CloneIfReadOnly();
-                    InfrastructureBuilder.ReAssignCrossSections(updatedRoadInner, updatedRoadInner.Alignment, updatedRoadInner.Centerline, octree, null);
+                    InfrastructureBuilder.ReAssignCrossSections(updatedRoadInner, updatedRoadInner.Centerline, updatedRoadInner.Centerline, octree, null);
                     InfrastructureBuilder.UpdateRoad(updatedRoadInner, octree);
                     operationUnit.Put(updatedRoadInner, true);
                     affectedRoads.AddOrUpdate(updatedRoadInner);
@@ -254,7 +254,7 @@ namespace Alrinor.Sprout.Operations
                     bool isAffected = resurfaceRoad.Surfaces.Any(id => updatedMesh.Any(s => s.Id == id));
                     if (!isAffected)
                     {
-                        isAffected = roadElement.Components.Any(c => affectedStringLines.Contains(c.StringLine));
+                        isAffected = roadElement.Components.Any(c => affectedStringLines.Contains(c.Feature as Alignment));
                     }
 
                     if (!isAffected)
@@ -266,7 +266,7 @@ namespace Alrinor.Sprout.Operations
                         if (existingRoadElement != null)
                         {
                             isAffected = roadElement.ExcludeLocatedByFromSurface() != existingRoadElement.ExcludeLocatedByFromSurface() ||
-                                !Sequence.Equals<bool>(roadElement.Components.Select(c => c.IsSelected), existingRoadElement.Components.Select(c => c.IsSelected));
+                                !Sequence.Equals<bool>(roadElement.Components.Select(c => c.ExcludeFromSurface()), existingRoadElement.Components.Select(c => c.ExcludeFromSurface()));
                         }
                     }
 
@@ -275,7 +275,7 @@ namespace Alrinor.Sprout.Operations
 
                     // The reference surface is read through the operation unit so the refit works
                     // on the version changed earlier in this update, not on the cached copy.
-                    var refSurface = operationUnit.Get<Surface, string>(roadElement.LocatedBy);
+                    var refSurface = operationUnit.Get<Surface, string>(roadElement.Surface);
                     if (refSurface == null)
                         continue;
 

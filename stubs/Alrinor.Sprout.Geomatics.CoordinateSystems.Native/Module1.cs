@@ -197,6 +197,15 @@ internal static unsafe class Module1
         throw new NotSupportedException("The native coordinate engine is not available: no map projection");
     }
 
+    /// <summary>
+    /// Resets a collocation parameter block (16 bytes) to its empty state.
+    /// </summary>
+    internal static void ResetCollocationParameter(void* collocationParameter)
+    {
+        byte* block = (byte*)collocationParameter;
+        for (int i = 0; block != null && i < 16; i++) block[i] = 0;
+    }
+
     private static void Refuse()
     {
         throw new NotSupportedException("The native coordinate engine is not available: no transformer");

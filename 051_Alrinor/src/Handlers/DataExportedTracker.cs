@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Persistence.Contracts;
 #pragma warning disable 1591
@@ -24,7 +25,7 @@ namespace Handlers
         {
             // Only the first BeginRead that matches counts; after the flag is set, later calls do
             // nothing.
-            if (!this.exportResult.HasDataExported && catalogOperation.CompareTo(CatalogOperation.BeginRead) == 0)
+            if (!this.exportResult.HasDataExported && catalogOperation.CompareTo(CatalogOperation.Get) == 0)
             {
                 IEnumerable<Entity> enumerable = targetObject as IEnumerable<Entity>;
                 foreach (Type type in this.types)

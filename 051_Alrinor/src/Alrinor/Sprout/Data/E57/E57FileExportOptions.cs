@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Data.E57
     /// </summary>
     [Serializable]
     [MetadataType(typeof(E57FileExportOptionsMetadata))]
-    public sealed class E57FileExportOptions : SproutDomainObject, IE57FileExportOptions, IEquatable<E57FileExportOptions>
+    public sealed class E57FileExportOptions : DomainObject, IE57FileExportOptions, IEquatable<E57FileExportOptions>
     {
         #region Construction Methods
 
