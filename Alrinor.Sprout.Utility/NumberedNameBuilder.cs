@@ -63,5 +63,35 @@ namespace Alrinor.Sprout.Utility
                 return name;
             return GetNextName(name, existingNames, name);
         }
+    
+
+        /// <summary>
+        /// The template as prefix, followed by the lowest number from 1 ("Name1") that gives a name
+        /// not in use.
+        /// </summary>
+        public static string GetSequentialNameWithPrefix(string template, IEnumerable<string> existingNames)
+        {
+            return GetSequentialName(template, existingNames, "{0}{1}");
+        }
+
+        /// <summary>
+        /// The template as suffix, after the lowest number from 1 ("1Name") that gives a name not
+        /// in use.
+        /// </summary>
+        public static string GetSequentialNameWithSuffix(string template, IEnumerable<string> existingNames)
+        {
+            return GetSequentialName(template, existingNames, "{1}{0}");
+        }
+
+        private static string GetSequentialName(string template, IEnumerable<string> existingNames, string format)
+        {
+            var names = new HashSet<string>(existingNames ?? Enumerable.Empty<string>(), StringComparer.Ordinal);
+            for (int number = 1; ; number++)
+            {
+                string candidate = string.Format(CultureInfo.InvariantCulture, format, template, number);
+                if (!names.Contains(candidate))
+                    return candidate;
+            }
+        }
     }
 }

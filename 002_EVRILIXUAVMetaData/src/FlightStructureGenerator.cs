@@ -2449,6 +2449,8 @@ namespace EVRILIX.UAV.MetaData
         {
             RawPositionCalculator = 0,
             ApplyLeverArm = 1,
+            // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
+            AibotDll = 2
         }
 
         /// <summary>
@@ -2478,6 +2480,9 @@ namespace EVRILIX.UAV.MetaData
             GenerationFailed = 65536,
             InvalidEventFound = 131072,
             InvalidSequence = 262144,
+            // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
+            SessionInconsistence = 524288,
+            FramesInconsistence = 1048576
         }
 
     }

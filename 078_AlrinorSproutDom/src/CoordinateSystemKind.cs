@@ -28,6 +28,9 @@ namespace Alrinor.Sprout.Dom
         LocalBackwardsCompatibility = 13,
 
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
-        Projected = 14
+        Projected = 14,
+
+        // Name that 067 (Alrinor.Sprout.Dom.Extended) uses: a geoid field file covering the globe.
+        Global = 15
     }
 }

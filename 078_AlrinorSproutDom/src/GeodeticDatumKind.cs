@@ -26,6 +26,10 @@ namespace Alrinor.Sprout.Dom
         GlobalCoordinates = 9,
         LocalHorizontalCoordinates = 10,
         LocalReference = 11,
-        GaussBoaga = 12
+        GaussBoaga = 12,
+
+        // Names that 067 (Alrinor.Sprout.Dom.Extended) uses for geoid models (global and local grid files).
+        Ntv1 = 13,
+        Ntv2 = 14
     }
 }

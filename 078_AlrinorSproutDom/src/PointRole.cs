@@ -156,6 +156,18 @@ namespace Alrinor.Sprout.Dom
         PositionOnly = 2076,
         HeightOnly = 2077,
         PositionWithFixedHeight = 2078,
-        HeightWithFixedPosition = 2079
+        HeightWithFixedPosition = 2079,
+        // Point symbol name that 067 (Alrinor.Sprout.Dom.Extended) uses for a comparison map's plane points.
+        NotInRoleOfNominalPoint = 2080,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Auto = 2081,
+        ControlXY = 2082,
+        ControlZ = 2083,
+        FixedHeight = 2084,
+        FixedPosition = 2085,
+        FullyFixed = 2086,
+        Image = 2087,
+        Plain = 2088
     }
 }

@@ -144,5 +144,35 @@ namespace Alrinor.Sprout.Dom
             return setsOfAnglesApplication.Targets
                 .FirstOrDefault(target => target.Observations.Any(obs => obs.Equals(tpsSetsOfAnglesObservation)));
         }
+
+        /// <summary>
+        /// Gets the zero-based position, in its application's Sets, of the set that holds a sets of angles observation.
+        /// </summary>
+        /// <returns><c>false</c>, with <paramref name="setId"/> -1, when the observation has no application or no set holds it.</returns>
+        public static bool TryGetSetId(this ITPSSetsOfAnglesObservation tpsSetsOfAnglesObservation, out int setId)
+        {
+            if (tpsSetsOfAnglesObservation == null)
+            {
+                throw new ArgumentNullException(nameof(tpsSetsOfAnglesObservation));
+            }
+
+            setId = -1;
+            var application = tpsSetsOfAnglesObservation.TPSSetsOfAnglesApplication();
+            if (application == null)
+            {
+                return false;
+            }
+
+            for (var setIndex = 0; setIndex < application.Sets.Count; setIndex++)
+            {
+                if (application.Sets[setIndex].Observations.Any(tpsSetsOfAnglesObservation.Equals))
+                {
+                    setId = setIndex;
+                    return true;
+                }
+            }
+
+            return false;
+        }
     }
 }

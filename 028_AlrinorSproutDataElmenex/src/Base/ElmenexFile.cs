@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Base
 
             // A non-success status is only logged here; generation still continues as long as some
             // sessions were produced.
-            if (dataContext.GenerationStatus != FlightStructureGenerator.Status.GenerationSuccesfull)
+            if (dataContext.GenerationStatus != FlightStructureGenerator.Status.none)
             {
                 Logger.Info("Inconsistent UAV data {0}", dataContext.GenerationStatus);
             }
@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Base
                 // to check.
                 if (status.HasFlag(FlightStructureGenerator.Status.SessionInconsistence)
                     || status.HasFlag(FlightStructureGenerator.Status.FramesInconsistence)
-                    || status.HasFlag(FlightStructureGenerator.Status.NoImagesFound))
+                    || status.HasFlag(FlightStructureGenerator.Status.noImageFound))
                 {
                     throw new NotSupportedException(
                         Properties.Resources.Aibot_FlightStructureGenerator_NoImageFound + "\n"

@@ -29,6 +29,7 @@ using Alrinor.Sprout.Utility.Comparer;
 using NLog;
 using JetBrains.Annotations;
 using Dom = Alrinor.Sprout.Dom;
+using ImageGroup = Alrinor.Sprout.Dom.Imaging.ImageGroup;
 
 namespace Alrinor.Sprout.Data.Elmenex.Import
 {
@@ -94,7 +95,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 
 			this.DataSource = new DataSource
 			{
-				DataFormat = base.NameInternal,
+				DataFormat = NameInternal,
 				Name = !string.IsNullOrEmpty(this.fileName) ? Path.GetFileNameWithoutExtension(this.fileName) : Path.GetFileName(this.path),
 				OriginalFilename = this.fileName
 			};
@@ -144,9 +145,9 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 				return Matrix4D.Identity;
 
 			// An angle without a unit attribute is read as radians, not degrees.
-			double heading = timeAndPositionAndAttitudeAttitude.Heading.Value.ToRawAngle(timeAndPositionAndAttitudeAttitude.Heading.uomSpecified ? ToAngularUnit(timeAndPositionAndAttitudeAttitude.Heading.uom) : AngularUnit.Radian);
-			double pitch = timeAndPositionAndAttitudeAttitude.Pitch.Value.ToRawAngle(timeAndPositionAndAttitudeAttitude.Pitch.uomSpecified ? ToAngularUnit(timeAndPositionAndAttitudeAttitude.Pitch.uom) : AngularUnit.Radian);
-			double roll = timeAndPositionAndAttitudeAttitude.Roll.Value.ToRawAngle(timeAndPositionAndAttitudeAttitude.Roll.uomSpecified ? ToAngularUnit(timeAndPositionAndAttitudeAttitude.Roll.uom) : AngularUnit.Radian);
+			double heading = ((double)timeAndPositionAndAttitudeAttitude.Heading.Value).ToRawAngle(timeAndPositionAndAttitudeAttitude.Heading.uomSpecified ? ToAngularUnit(timeAndPositionAndAttitudeAttitude.Heading.uom) : AngularUnit.Radians);
+			double pitch = ((double)timeAndPositionAndAttitudeAttitude.Pitch.Value).ToRawAngle(timeAndPositionAndAttitudeAttitude.Pitch.uomSpecified ? ToAngularUnit(timeAndPositionAndAttitudeAttitude.Pitch.uom) : AngularUnit.Radians);
+			double roll = ((double)timeAndPositionAndAttitudeAttitude.Roll.Value).ToRawAngle(timeAndPositionAndAttitudeAttitude.Roll.uomSpecified ? ToAngularUnit(timeAndPositionAndAttitudeAttitude.Roll.uom) : AngularUnit.Radians);
 
 			if (double.IsNaN(heading) || double.IsNaN(pitch) || double.IsNaN(roll))
 				return Matrix4D.Identity;
@@ -155,7 +156,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 			// heading negated, so a level camera (pitch 0) maps to a rotation of -90° about the
 			// pitch axis. A missing or NaN angle yields Identity, which later steps treat as "no
 			// attitude".
-			return Matrix4D.CreateRotation(roll, pitch - GeoConstants.MathPIdiv2, -heading);
+			return Matrix4D.CreateRotation(roll, pitch - MathUtil.PiOver2, -heading);
 		}
 
 		private static IPosition CreatePosition(EVRILIX.UAV.MetaData.Position evrilixUavMetaDataPosition)
@@ -165,7 +166,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 
 			if (evrilixUavMetaDataPosition.Items != null && evrilixUavMetaDataPosition.ItemsElementName != null && evrilixUavMetaDataPosition.Items.Length == evrilixUavMetaDataPosition.ItemsElementName.Length)
 			{
-				int index = evrilixUavMetaDataPosition.ItemsElementName.IndexOf(ItemsChoiceType.EPSGReferenceCode);
+				int index = Array.IndexOf(evrilixUavMetaDataPosition.ItemsElementName, ItemsChoiceType.EPSGReferenceCode);
 				// When an EPSG code list is present, only 4979 is accepted. A list that lacks the
 				// code, or has a different one, rejects the position. A list whose arrays differ
 				// in length is ignored and the position is taken as WGS84.
@@ -175,10 +176,10 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 					return null;
 				}
 			}
-			return new Dom.Position(CoordinateReferenceSystem.WGS84, ((double)evrilixUavMetaDataPosition.Latitude.Value).ToLatitude(evrilixUavMetaDataPosition.Latitude.uomSpecified ? ToAngularUnit(evrilixUavMetaDataPosition.Latitude.uom) : AngularUnit.Radian),
-				((double)evrilixUavMetaDataPosition.Longitude.Value).ToLongitude(evrilixUavMetaDataPosition.Longitude.uomSpecified ? ToAngularUnit(evrilixUavMetaDataPosition.Longitude.uom) : AngularUnit.Radian),
-				((double)evrilixUavMetaDataPosition.EllipsoidHeight.Value).ToDistance(evrilixUavMetaDataPosition.EllipsoidHeight.uomSpecified ? ToLinearUnit(evrilixUavMetaDataPosition.EllipsoidHeight.uom) : LinearUnit.Metre),
-				DimensionKind.Ellipsoid);
+			return new Dom.Position(CoordinateReferenceSystem.WGS84, ((double)evrilixUavMetaDataPosition.Latitude.Value).ToLatitude(evrilixUavMetaDataPosition.Latitude.uomSpecified ? ToAngularUnit(evrilixUavMetaDataPosition.Latitude.uom) : AngularUnit.Radians),
+				((double)evrilixUavMetaDataPosition.Longitude.Value).ToLongitude(evrilixUavMetaDataPosition.Longitude.uomSpecified ? ToAngularUnit(evrilixUavMetaDataPosition.Longitude.uom) : AngularUnit.Radians),
+				((double)evrilixUavMetaDataPosition.EllipsoidHeight.Value).ToDistance(evrilixUavMetaDataPosition.EllipsoidHeight.uomSpecified ? ToLinearUnit(evrilixUavMetaDataPosition.EllipsoidHeight.uom) : LinearUnit.Meter),
+				DimensionKind.XYZ);
 		}
 
 		private static GNSSChain CreateRTKGNSSChain(IGNSSTrack gnssTrack, IGNSSInstrumentSetup referenceGnssInstrumentSetupEntity, IEnumerable<IGNSSInstrumentSetup> gnssInstrumentSetups)
@@ -192,7 +193,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 			if (!referencePosition.IsCartesian() && !referencePosition.ConvertWGS84EllipsoidalToCartesian())
 				return null;
 
-			GNSSChain gnssChain = new GNSSChain { DataSource = gnssTrack.DataSource, ChainKind = GNSSChainKind.Rtk, Track = gnssTrack, Reference = referenceGnssInstrumentSetupEntity };
+			GNSSChain gnssChain = new GNSSChain { DataSource = gnssTrack.DataSource, ChainKind = GNSSChainKind.RTK, Track = gnssTrack, Reference = referenceGnssInstrumentSetupEntity };
 			foreach (IGNSSInstrumentSetup gnssInstrumentSetup in gnssInstrumentSetups)
 			{
 				if (gnssInstrumentSetup.TechnicalPoint?.Position == null)
@@ -229,12 +230,12 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 
 		private static AngularUnit ToAngularUnit(LatitudeUom latitudeUom)
 		{
-			return AngularUnit.Radian;
+			return AngularUnit.Radians;
 		}
 
 		private static AngularUnit ToAngularUnit(LongitudeUom longitudeUom)
 		{
-			return AngularUnit.Radian;
+			return AngularUnit.Radians;
 		}
 
 		private static AngularUnit ToAngularUnit(EnumAngleUnit enumAngleUnit)
@@ -242,11 +243,11 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 			switch (enumAngleUnit)
 			{
 				case EnumAngleUnit.rad:
-					return AngularUnit.Radian;
+					return AngularUnit.Radians;
 				case EnumAngleUnit.deg:
-					return AngularUnit.Degree;
+					return AngularUnit.DecimalDegrees;
 				default:
-					return AngularUnit.Radian;
+					return AngularUnit.Radians;
 			}
 		}
 
@@ -307,7 +308,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 			CameraCalibration cameraCalibration = new CameraCalibration
 			{
 				DistortionModel = distortionModel,
-				Source = CameraCalibrationSource.Calibration,
+				Source = CameraCalibrationSource.PreCalibrated,
 				Width = evrilixUavMetaDataCameraCalibration.ImageWidth,
 				Height = evrilixUavMetaDataCameraCalibration.ImageHeight,
 				XPixelSize = evrilixUavMetaDataCameraCalibration.PixelSize / 1000.0,
@@ -365,15 +366,15 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 			switch (enumLengthUnit)
 			{
 				case EnumLengthUnit.m:
-					return LinearUnit.Metre;
+					return LinearUnit.Meter;
 				case EnumLengthUnit.cm:
-					return LinearUnit.Centimetre;
+					return LinearUnit.Centimeter;
 				case EnumLengthUnit.mm:
-					return LinearUnit.Millimetre;
+					return LinearUnit.Millimeter;
 				case EnumLengthUnit.ft:
 					return LinearUnit.Foot;
 				default:
-					return LinearUnit.Metre;
+					return LinearUnit.Meter;
 			}
 		}
 
@@ -384,17 +385,17 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 				case SolutionType.DifferentialCodePos:
 					return PointRole.GpsDifferentialCode;
 				case SolutionType.FloatPos:
-					return PointRole.GpsRtkFloat;
+					return PointRole.GNSSFloatMeasuredRTK;
 				case SolutionType.DifferentialPhasePos:
-					return PointRole.GpsRtkFixed;
+					return PointRole.GNSSPhaseMeasuredRTK;
 				case SolutionType.PppConverging:
-					return PointRole.GpsPppConverging;
+					return PointRole.GNSSPhaseMeasuredPPPConverging;
 				case SolutionType.PppConverged:
-					return PointRole.GpsPppConverged;
+					return PointRole.GNSSPhaseMeasuredPPPConverged;
 				case SolutionType.xRtkDifferentialPhasePos:
-					return PointRole.GpsXRtkFixed;
+					return PointRole.GNSSPhaseMeasuredXRTK;
 				default:
-					return PointRole.GpsNavigated;
+					return PointRole.Navigated;
 			}
 		}
 
@@ -409,16 +410,16 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 				case PointRole.GpsDifferentialCode:
 					return PositionKind.Code;
 				case PointRole.GpsFloat:
-				case PointRole.GpsRtkFloat:
-					return PositionKind.Float;
+				case PointRole.GNSSFloatMeasuredRTK:
+					return PositionKind.PhaseFloat;
 				case PointRole.GpsFixed:
-				case PointRole.GpsRtkFixed:
-				case PointRole.GpsPppConverging:
-				case PointRole.GpsPppConverged:
-					return PositionKind.Fixed;
-				case PointRole.GpsXRtkFixed:
-				case PointRole.GpsPppXRtk:
-					return PositionKind.XRtk;
+				case PointRole.GNSSPhaseMeasuredRTK:
+				case PointRole.GNSSPhaseMeasuredPPPConverging:
+				case PointRole.GNSSPhaseMeasuredPPPConverged:
+					return PositionKind.PhaseFixed;
+				case PointRole.GNSSPhaseMeasuredXRTK:
+				case PointRole.GNSSPhaseMeasuredPPXRTK:
+					return PositionKind.xRTK;
 				default:
 					return PositionKind.Unknown;
 			}
@@ -475,8 +476,8 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 			TechnicalPoint cameraTechnicalPoint = new TechnicalPoint(abstractVirtualCameraTechnicalPoint)
 			{
 				AbstractPoint = new AbstractPoint(pointName),
-				PointRole = PointRole.GpsNavigated,
-				AveragingUsage = Dom.Averaging.AveragingUsage.IgnoreForCalculateAverage
+				PointRole = PointRole.Navigated,
+				AveragingUsage = Dom.Averaging.AveragingUsage.Ignore
 			};
 
 			Vector3D leverArm = Vector3D.Zero;
@@ -513,7 +514,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 			// the order would hand the attitude conversion a cartesian position.
 			if (abstractVirtualCameraTechnicalPoint.Position.IsWGS84())
 			{
-				attitude = Geomatics.Imaging.Numerics.ConvertLocalGridAttitudeToWGS84Cartesian(default(ITransformationSetProvider), attitude, abstractVirtualCameraTechnicalPoint.DataSource, abstractVirtualCameraTechnicalPoint.Position);
+				attitude = Geomatics.Math.Numerics.ConvertLocalGridAttitudeToWGS84Cartesian(default(ITransformationSetProvider), attitude, abstractVirtualCameraTechnicalPoint.DataSource, abstractVirtualCameraTechnicalPoint.Position);
 				coordinateReferenceSystem = CoordinateReferenceSystem.WGS84Cartesian;
 				abstractVirtualCameraTechnicalPoint.Position.ConvertWGS84EllipsoidalToCartesian();
 			}
@@ -535,7 +536,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 				// (omega, phi, kappa).
 				Matrix4D omegaPhiKappa = Matrix4D.SwapXY(attitude);
 				double phi = 0.0, omega = 0.0, kappa = 0.0;
-				Matrix4D.ToOmegaPhiKappa(ref omegaPhiKappa, ref omega, ref phi, ref kappa);
+				Matrix4D.ToOmegaPhiKappa(ref omegaPhiKappa, out omega, out phi, out kappa);
 				cameraPose.OmegaPhiKappa = new Vector3D(phi, omega, kappa);
 			}
 			return cameraPose;
@@ -751,7 +752,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 			{
 				DataSource = this.DataSource,
 				DateTime = technicalPoint.DateTime,
-				StartOfOccupation = technicalPoint.DateTime.DateTimeToGPSTime(),
+				StartOfOccupation = Conversion.DateTimeToGPSTime(technicalPoint.DateTime),
 				OccupationTime = TimeSpan.Zero,
 				OccupationKind = occupationKind,
 				OccupationMode = occupationMode,
@@ -830,7 +831,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 						// The fallback order is camera pose time, then the EXIF DateTime tag, then
 						// file timestamps.
 						if (image.DateTime == DateTime.MinValue)
-							image.DateTime = image.TryGetMediaTagValue("DateTime", ref dateTime) ? dateTime : GetDateTime(imageFileName);
+							image.DateTime = image.TryGetMediaTagValue("DateTime", out dateTime) ? dateTime : GetDateTime(imageFileName);
 						image.DataSource = this.DataSource;
 
 						// An image whose real size differs from the calibration size gets a
@@ -872,7 +873,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 
 		private void CreateInstrumentInfo()
 		{
-			SessionsSession session = this.sessions.Session;
+			EVRILIX.UAV.MetaData.Session session = this.sessions.Session;
 			InstalledElements plannedInstallation = session?.InstallationDescription;
 			if (plannedInstallation == null)
 				return;
@@ -971,7 +972,7 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 
 		private GNSSChain CreateNavigatedGNSSChain(IGNSSTrack gnssTrack, IEnumerable<IGNSSInstrumentSetup> gnssInstrumentSetups)
 		{
-			GNSSChain gnssChain = new GNSSChain { DataSource = gnssTrack.DataSource, ChainKind = GNSSChainKind.Navigation, Track = gnssTrack };
+			GNSSChain gnssChain = new GNSSChain { DataSource = gnssTrack.DataSource, ChainKind = GNSSChainKind.Navigated, Track = gnssTrack };
 			foreach (IGNSSInstrumentSetup gnssInstrumentSetup in gnssInstrumentSetups)
 			{
 				if (gnssInstrumentSetup.TechnicalPoint?.Position == null)
@@ -1020,8 +1021,8 @@ namespace Alrinor.Sprout.Data.Elmenex.Import
 			if (uavPosition == null || double.IsNaN(uavPosition.Latitude) || double.IsNaN(uavPosition.Longitude) || double.IsNaN(uavPosition.EllipsoidHeight))
 				return null;
 
-			var position = new Dom.Position(CoordinateReferenceSystem.WGS84, uavPosition.Latitude.ToLatitude(AngularUnit.Radian), uavPosition.Longitude.ToLongitude(AngularUnit.Radian),
-				uavPosition.EllipsoidHeight.ToDistance(LinearUnit.Metre), DimensionKind.Ellipsoid)
+			var position = new Dom.Position(CoordinateReferenceSystem.WGS84, uavPosition.Latitude.ToLatitude(AngularUnit.Radians), uavPosition.Longitude.ToLongitude(AngularUnit.Radians),
+				uavPosition.EllipsoidHeight.ToDistance(LinearUnit.Meter), DimensionKind.XYZ)
 			{ Quality = CreateQuality(uavPosition.MeanError, uavPosition.Covariance) };
 
 			// Example: serial "A12" at 10:00:00.5 on 1 Jan 2020 gives "A12_20200101_100000500".

@@ -180,7 +180,12 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         /// <summary>
         /// <c>BlockReference</c> composite shapes contain either <c>Block</c> or user-defined drawing primitives.
         /// </summary>
-        BlockReference
+        BlockReference,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        PointCloud,
+        // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
+        Box
     }
 
     /// <summary>
@@ -232,7 +237,23 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         /// <summary>
         /// Z dimension is used for 1D computation along the Z axis only.
         /// </summary>
-        Z = 4
+        Z = 4,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        Vertical = 5,
+        BelowSurface = 6,
+        Linear = 7,
+        MSL = 8,
+        Mixed = 9,
+        Relative = 10,
+        Screen = 11,
+        Free = 12,
+
+        // Name that 081 (Alrinor.Sprout.Reporting) uses.
+        Curve = 13,
+
+        // Name that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        OneOrTwo = 14
     }
 
     /// <summary>
@@ -253,7 +274,11 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         /// <summary>
         /// Face is part of a '<see cref="ISolid" />' object (solid).
         /// </summary>
-        Solid
+        Solid,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        Outer,
+        Spherical
     }
 
     /// <summary>
@@ -1088,7 +1113,10 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         /// <summary>
         /// Interpolates the normals of the mesh.
         /// </summary>
-        Averaged
+        Averaged,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        Plane
     }
 
     /// <summary>

@@ -211,6 +211,9 @@ namespace Alrinor.Sprout.Geometry.Mutators
             Start = 1,
             Before = 2,
             Default = 0,
+
+            // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+            LastPointIterate = 3
         }
 
         #endregion Nested Types

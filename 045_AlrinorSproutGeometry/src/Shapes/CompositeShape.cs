@@ -40,6 +40,15 @@ public class CompositeShape : Shape, IContainsVertices, IStyledShapeCollection, 
         this.styledShapes = new Dictionary<IShapeStyle, List<IShape>>(ShapeStyleComparer.Instance);
     }
 
+    /// <summary>
+    /// A composite holding one shape drawn with the given style.
+    /// </summary>
+    public CompositeShape(IShape shape, IShapeStyle shapeStyle)
+        : this()
+    {
+        Add(new StyledShape(shape, shapeStyle));
+    }
+
     #region Properties
 
     [DataMember(Name = "k")]

@@ -64,6 +64,14 @@ namespace Alrinor.Sprout.Geometry.Shapes
       this.End = end;
     }
 
+    /// <summary>
+    /// A segment between two positions given as vectors.
+    /// </summary>
+    public LineSegment(Vector3D start, Vector3D end, DimensionKind dimension = DimensionKind.XYZ)
+      : this(new Point3(start, dimension), new Point3(end, dimension), dimension)
+    {
+    }
+
     public static IEnumerable<LineSegment> Offset(IEnumerable<LineSegment> lineSegments, Vector3D offset, bool includeCrossLineSegments)
     {
       if (lineSegments == null)

@@ -33,7 +33,8 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
 
         // Name that 081 (Alrinor.Sprout.Reporting) uses.
         XY = 2,
-        EastingNorthingHeightOrder = 3
+        EastingNorthingHeightOrder = 3,
+        YX = 4
     }
 
     /// <summary>

@@ -23,6 +23,9 @@ namespace Alrinor.Sprout.Dom.Adjustment
         /// <summary>
         /// Problems in the adjustment configuration.
         /// </summary>
-        Configuration
+        Configuration,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Critical = 1
     }
 }

@@ -220,6 +220,19 @@ namespace Alrinor.Sprout.Dom.Adjustment
         EndPointNotSelected,
         UseOfReducedMeasurement,
         IDA_INVALID_DIMENSION_KIND,
-        THE_COORDINATE_SYSTEM_NOT_GRID_FOR_ADVANCE_ANALYSIS
+        THE_COORDINATE_SYSTEM_NOT_GRID_FOR_ADVANCE_ANALYSIS,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        BadDistanceObservations = 1,
+        BadHeightObservations = 2,
+        CoordinatesSingleDatumFixed = 3,
+        CoordinatesSinglePointFixed = 4,
+        None = 5,
+        NotEnoughKnownPoints = 6,
+        NumberOfCoordinateResidualsLessThanThree = 7,
+        NumberOfCoordinatesAssessmentLessThanExpected = 8,
+        NumberOfObservations = 9,
+        ToleranceLimitExceeded = 10,
+        ZeroRedundancy = 11
     }
 }

@@ -51,7 +51,19 @@ namespace Alrinor.Sprout.Dom.Coding
         Incremental,
         None,
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
-        Geometry
+        Geometry,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Code,
+        GnssPoint,
+        Normal,
+        Planar,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        FieldCode,
+        FieldLabel,
+        Group,
+        NonFeature
     }
 
     /// <summary>
@@ -107,7 +119,14 @@ namespace Alrinor.Sprout.Dom.Coding
         Int,
         Date,
         Char,
-        None
+        None,
+
+        // Name that 097 (Alrinor.Sprout.Windows.Components) uses beside Text.
+        String,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Ascii,
+        Float
 
     }
     public enum CodeAttributePhysicalQuantity
@@ -148,6 +167,16 @@ namespace Alrinor.Sprout.Dom.Coding
         Choicelist,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        General
+        General,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Between1And99,
+        Choice,
+        Closed,
+        FreeForType,
+        None,
+        Open,
+        RadianRange,
+        UseRange
     }
 }

@@ -133,6 +133,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         GeoidDerived = 23,
         Datum = 24,
         Projected = 25,
-        Combined = 26
+        Combined = 26,
+
+        // Name that 056 (Alrinor.Sprout.Data.ShapeFile) uses.
+        ProjectToLocal = 27
     }
 }

@@ -168,6 +168,39 @@ namespace Alrinor.Sprout.Dom.Data
         /// <summary>
         /// The point annotation 4.
         /// </summary>
-        Annotation4
+        Annotation4,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        AirPressureValue = 1,
+        AntennaHeight = 2,
+        AtmosphericCorrectionUsed = 3,
+        DirectionHorizontalCircle = 4,
+        EastingNorthingEasting = 5,
+        EastingNorthingNorthing = 6,
+        GsiTemplate = 7,
+        HorizontalCircleReading = 8,
+        HorizontalCorrectionBottom = 9,
+        HorizontalCorrectionLeft = 10,
+        HorizontalCorrectionRight = 11,
+        HorizontalCorrectionTop = 12,
+        InstrumentName = 13,
+        InstrumentSerialNumber = 14,
+        InstrumentSetupAirPressureValue = 15,
+        InstrumentSetupHeight = 16,
+        InstrumentSetupPpmCorrectionValue = 17,
+        InstrumentSetupTemperatureValue = 18,
+        InstrumentTiltCorrection = 19,
+        None = 20,
+        PointIdentifier = 21,
+        PointNumber = 22,
+        PpmCorrectionFlag = 23,
+        PpmCorrectionValue = 24,
+        RelativeHumidityValue = 25,
+        ShotMeasurementDate = 26,
+        SlopeDistanceMinMax2DMinusSDTolerance = 27,
+        SlopeDistanceMinimumShotRange = 28,
+        SlopeDistanceSlopeCorrected = 29,
+        TemperatureValue = 30,
+        VerticalCircleReading = 31
     }
 }

@@ -55,5 +55,11 @@ namespace Alrinor.Sprout.Dom.Features {
         /// A line or polygon feature.
         /// </summary>
         Line = 9,
+
+        // Name that 067 (Alrinor.Sprout.Dom.Extended) uses: a comparison against the map's own point cloud.
+        PointCloud = 10,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        None = 11
     }
 }

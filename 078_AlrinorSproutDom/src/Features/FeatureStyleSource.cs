@@ -39,6 +39,10 @@ namespace Alrinor.Sprout.Dom.Features {
         Pattern,
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
         None,
-        Block
+        Block,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Library = 6,
+        StyleSheet = 7
     }
 }

@@ -24,7 +24,10 @@ namespace Alrinor.Sprout.Dom.Features
         Texture = 2,
 
         // Names that 127 (Alrinor.Sprout.Interactivity) uses.
-        Orthophoto = 3
+        Orthophoto = 3,
+        // Names that 067 (Alrinor.Sprout.Dom.Extended) uses.
+        Mvs = 4,
+        RealColors = 5
 
     } // SurfaceColorMode
 } // Alrinor.Sprout.Dom.Features

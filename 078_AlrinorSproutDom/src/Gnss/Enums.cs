@@ -260,7 +260,12 @@ namespace Alrinor.Sprout.Dom.Gnss
         BAE = 12,
         Trimble = 13,
         GeoOfficeTilt = 14,
-        GNSSDataProcessingToolPlus = 15
+        GNSSDataProcessingToolPlus = 15,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Auto = 16,
+        FloatRTK = 17,
+        Unprocessed = 18
     }
 
     /// <summary>
@@ -507,7 +512,10 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// </summary>
         PhaseFixed = 5,
         // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
-        Reference = 6
+        Reference = 6,
+
+        // Name that 081 (Alrinor.Sprout.Reporting) uses.
+        SinglePointPosition = 7
     }
 
     /// <summary>

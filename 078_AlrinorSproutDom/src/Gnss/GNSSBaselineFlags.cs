@@ -50,6 +50,11 @@ namespace Alrinor.Sprout.Dom.Gnss
         ModifiedToFixAntennaHeight = 1 << 13,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
         DataAvailabilityError = 1 << 14,
-        MissingBroadcastData = 1 << 15
+        MissingBroadcastData = 1 << 15,
+
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        SinglePointPosition = 1 << 16,
+        Rejected = 1 << 17,
+        SlopeDistanceOnly = 1 << 18
     } // GNSSBaselineFlags
 } // Alrinor.Sprout.Dom.Gnss

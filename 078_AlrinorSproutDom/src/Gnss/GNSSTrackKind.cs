@@ -32,6 +32,12 @@ namespace Alrinor.Sprout.Dom.Gnss
 		Kinematic = 7,
 		Dynamic = 8,
 		MachineControl = 9,
-		MachineControlObservation = 10
+		MachineControlObservation = 10,
+
+		// Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+		Gpr = 11,
+		KinematicRun = 12,
+		ReferenceNetwork = 13,
+		StaticSetup = 14
 	} // GNSSTrackKind
 } // Alrinor.Sprout.Dom.Gnss

@@ -55,6 +55,20 @@ namespace Alrinor.Sprout.Dom.Imaging
         Radial3Tangential2 = 11,
         Radial4Tangential2Skew = 12,
         Rational3Tangential2 = 13,
-        Rational6Tangential6 = 14
+        Rational6Tangential6 = 14,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Ebner = 15,
+        FiveParameter = 16,
+        FourParameter = 17,
+        Brown = 18,
+        Invalid = 19,
+        ExtendedBrown = 20,
+        ExtendedBrownDenominatorK2Dependent = 21,
+        Wolf = 22,
+        AffineOrtho = 23,
+        BrownAffine = 24,
+        CanonRational = 25,
+        Hd = 26
     }
 }

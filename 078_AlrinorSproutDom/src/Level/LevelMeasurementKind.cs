@@ -23,5 +23,19 @@ namespace Alrinor.Sprout.Dom.Level
 
         // A kind that 067's level line extensions name (a point both fore- and backsighted).
         TurningPoint,
+
+        // Kinds that 081 (Alrinor.Sprout.Reporting) names in its level booking sheet.
+        Backsight,
+        Backsight_Setup,
+        Foresight,
+        Foresight_Closing,
+        Intermediate_2Face,
+        Intermediate_DiffLevel,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        IntermediateSight,
+        IntermediateSightWithStaffboy,
+        SecondBacksight,
+        SecondForesight
     }
 }

@@ -33,6 +33,12 @@ namespace Alrinor.Sprout.Dom.Level
 
         SimultaneousBFFB,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        SingleStretch
+        SingleStretch,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        CornerMeasurements,
+        DoubleZ,
+        LevelingUsingTapingMethod,
+        OffsetMeasurements
     }
 }

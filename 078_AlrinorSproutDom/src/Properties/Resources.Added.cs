@@ -157,5 +157,7 @@ namespace Alrinor.Sprout.Dom.Properties {
         public static string StereoPair_GroundControlPoint => ResourceManager.GetString("StereoPair_GroundControlPoint", resourceCulture);
         
         public static string StereoPair_CheckPoint => ResourceManager.GetString("StereoPair_CheckPoint", resourceCulture);
+        
+        public static string TPSSetupMethod_Unknown => ResourceManager.GetString("TPSSetupMethod_Unknown", resourceCulture);
     }
 }

@@ -11,6 +11,15 @@ namespace Alrinor.Sprout.Dom.Tps
         AdjustedTraverse = 3,
         AdjustedLeastSquare = 4,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        Compass = 5
+        Compass = 5,
+        Calculated = 6,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Adjustment = 7,
+        Imported = 8,
+        SetByUser = 9,
+        SetsOfAngles = 10,
+        SingleCorrectionElementsBased = 11,
+        ValueBased = 12
     }
 }

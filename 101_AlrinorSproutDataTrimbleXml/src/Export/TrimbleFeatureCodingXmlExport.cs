@@ -21,6 +21,7 @@ using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
+using Symbol = Alrinor.Sprout.Data.TrimbleXml.FeatureCoding.Symbol;
 
 namespace Alrinor.Sprout.Data.TrimbleXml.Export
 {
@@ -160,12 +161,12 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
             result.Radius = arc.Radius.ToString("F4", CultureInfo.InvariantCulture);
             // Angles are written in gon. The sweep is negated, so a sector of 100 gon is written
             // as "-100.000000".
-            result.DeltaAngle = (-arc.SectorAngle.ToRawAngleInUnit(AngularUnit.Gon)).ToString(
+            result.DeltaAngle = (-arc.SectorAngle.ToRawAngleInUnit(AngularUnit.Grads)).ToString(
                 "F6",
                 CultureInfo.InvariantCulture);
             // The start angle is measured as 90 minus the stored angle, so a start of 0 gon is
             // written as "90.000000" and a start of 30 gon as "60.000000".
-            result.StartAngle = (90.0 - arc.StartAngle.ToRawAngleInUnit(AngularUnit.Gon)).ToString(
+            result.StartAngle = (90.0 - arc.StartAngle.ToRawAngleInUnit(AngularUnit.Grads)).ToString(
                 "F6",
                 CultureInfo.InvariantCulture);
             return result;
@@ -191,10 +192,10 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                     case CodeAttributeType.Text:
                         attributes.AddIfNotNull(CreateStringAttribute(attribute));
                         break;
-                    case CodeAttributeType.Integer:
+                    case CodeAttributeType.Int:
                         attributes.AddIfNotNull(CreateIntegerAttribute(attribute));
                         break;
-                    case CodeAttributeType.Double:
+                    case CodeAttributeType.Real:
                         attributes.AddIfNotNull(CreateDoubleAttribute(attribute));
                         break;
                 }
@@ -207,7 +208,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
 
         private static DoubleAttribute CreateDoubleAttribute(ICodeAttribute codeAttribute)
         {
-            if (codeAttribute == null || codeAttribute.AttributeType != CodeAttributeType.Double)
+            if (codeAttribute == null || codeAttribute.AttributeType != CodeAttributeType.Real)
             {
                 return null;
             }
@@ -462,7 +463,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
 
         private static IntegerAttribute CreateIntegerAttribute(ICodeAttribute codeAttribute)
         {
-            if (codeAttribute == null || codeAttribute.AttributeType != CodeAttributeType.Integer)
+            if (codeAttribute == null || codeAttribute.AttributeType != CodeAttributeType.Int)
             {
                 return null;
             }

@@ -265,7 +265,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
             {
                 return null;
             }
-            return new DataPrerequisite(Resources.DataPrerequisite_CscsModel_Info, DataPrerequisiteLevel.Information);
+            return new DataPrerequisite(Resources.DataPrerequisite_CscsModel_Info, DataPrerequisiteLevel.Info);
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
             {
                 return null;
             }
-            return new DataPrerequisite(Resources.DataPrerequisite_GeoidModel_Info, DataPrerequisiteLevel.Information);
+            return new DataPrerequisite(Resources.DataPrerequisite_GeoidModel_Info, DataPrerequisiteLevel.Info);
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
         private static DataPrerequisite GetProjectionDataPrerequisite(ITransformationSet transformationSet)
         {
             DataPrerequisite dataPrerequisite = new DataPrerequisite(Resources.DataPrerequisite_Projection_Info,
-                DataPrerequisiteLevel.Information);
+                DataPrerequisiteLevel.Info);
 
             IProjectionParam param = transformationSet.GetProjectionParam();
             if (param == null)

@@ -19,6 +19,7 @@ using Alrinor.Sprout.Utility;
 using CoordinateSystem = Alrinor.Sprout.Data.TrimbleXml.JobXml.CoordinateSystem;
 using Environment = Alrinor.Sprout.Data.TrimbleXml.JobXml.Environment;
 using Projection = Alrinor.Sprout.Data.TrimbleXml.JobXml.Projection;
+using Hemisphere = Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere;
 
 namespace Alrinor.Sprout.Data.TrimbleXml.Export
 {
@@ -130,7 +131,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                 ? Path.Combine(
                     folder, transformationSet.Name.ReplaceInvalidFileNameChars('_') + JobXmlFileExtension)
                 : Path.Combine(folder, this.fileName);
-            ExportResult result = new ExportResult(folder, fileName) { DataFormat = "SBGLocalization" };
+            ExportResult result = new ExportResult(folder, fileName) { DataFormat = "TrimbleJobXml" };
 
             try
             {
@@ -270,7 +271,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
             // carries a NaN.
             return new datumRecType
             {
-                Type = rotation.IsNaN ? datumType.ThreeParameter : datumType.SevenParameterTransform,
+                Type = rotation.IsNaN ? datumType.ThreeParameter : datumType.SevenParameter,
                 Direction = "WGS84ToLocal",
                 EarthRadius = ellipsoid.SemiMajorAxis.ToString(CultureInfo.InvariantCulture),
                 Flattening = ellipsoid.Flattening.ToString(CultureInfo.InvariantCulture),
@@ -280,11 +281,11 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                 TranslationYSpecified = true,
                 TranslationZ = helmert3D.Shift.Z,
                 TranslationZSpecified = true,
-                RotationX = helmert3D.Rotation.X.ToRawAngleInUnit(AngularUnit.Radian),
+                RotationX = helmert3D.Rotation.X.ToRawAngleInUnit(AngularUnit.Radians),
                 RotationXSpecified = !double.IsNaN(helmert3D.Rotation.X),
-                RotationY = helmert3D.Rotation.Y.ToRawAngleInUnit(AngularUnit.Radian),
+                RotationY = helmert3D.Rotation.Y.ToRawAngleInUnit(AngularUnit.Radians),
                 RotationYSpecified = !double.IsNaN(helmert3D.Rotation.Y),
-                RotationZ = helmert3D.Rotation.Z.ToRawAngleInUnit(AngularUnit.Radian),
+                RotationZ = helmert3D.Rotation.Z.ToRawAngleInUnit(AngularUnit.Radians),
                 RotationZSpecified = !double.IsNaN(helmert3D.Rotation.Z),
                 Scale = !double.IsNaN(helmert3D.Scale) ? helmert3D.Scale : 1,
                 ScaleSpecified = true
@@ -363,7 +364,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                 OriginNorthSpecified = !double.IsNaN(helmert2D.RotationOrigin.X),
                 OriginEast = helmert2D.RotationOrigin.Y,
                 OriginEastSpecified = !double.IsNaN(helmert2D.RotationOrigin.Y),
-                Rotation = helmert2D.Rotation.ToRawAngleInUnit(AngularUnit.Radian),
+                Rotation = helmert2D.Rotation.ToRawAngleInUnit(AngularUnit.Radians),
                 RotationSpecified = !double.IsNaN(helmert2D.Rotation),
                 TranslationNorth = helmert2D.Shift.X,
                 TranslationNorthSpecified = !double.IsNaN(helmert2D.Shift.X),
@@ -463,7 +464,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                     FalseNorthing = projectionParam.FalseN,
                     FalseNorthingSpecified = true,
                     CentralLongitude = FastConvert.ToString(
-                        Extensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radian),
+                        UnitExtensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
@@ -491,12 +492,12 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                     FalseNorthing = projectionParam.FalseN,
                     FalseNorthingSpecified = true,
                     CentralLongitude = FastConvert.ToString(
-                        Extensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radian),
+                        UnitExtensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
                     CentralLatitude = FastConvert.ToString(
-                        Extensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radian),
+                        UnitExtensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
@@ -523,8 +524,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
 
             // The central meridian comes from the zone number, with 6° zones and zone 1 centred on
             // −177°. For example, zone 32 gives (32 − 1) × 6 − 177 = 9°.
-            double centralMeridian = Extensions.ToLongitude(
-                (projectionParam.ZoneNumber - 1) * 6 - 177, AngularUnit.Degree);
+            double centralMeridian = UnitExtensions.ToLongitude(
+                (projectionParam.ZoneNumber - 1) * 6 - 177, AngularUnit.DecimalDegrees);
 
             // The remaining UTM values are fixed: false easting 500000, scale 0.9996, and origin
             // latitude 0. The southern hemisphere adds a false northing of 10000000, so northings
@@ -533,14 +534,14 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
             {
                 Type = projectionType.TransverseMercator,
                 CentralLongitude = FastConvert.ToString(
-                    Extensions.ToLongitudeInUnit(centralMeridian, AngularUnit.Radian),
+                    UnitExtensions.ToLongitudeInUnit(centralMeridian, AngularUnit.Radians),
                     0,
                     PrecisionLatitudeLongitude,
                     MathNumberFormat.Invariant),
                 CentralLatitude = FastConvert.ToString(0, 0, PrecisionLatitudeLongitude, MathNumberFormat.Invariant),
                 FalseEasting = 500000,
                 FalseEastingSpecified = true,
-                FalseNorthing = projectionParam.Hemisphere == Hemisphere.Southern ? 10000000 : 0,
+                FalseNorthing = projectionParam.Hemisphere == Hemisphere.South ? 10000000 : 0,
                 FalseNorthingSpecified = true,
                 Scale = FastConvert.ToString(0.9996, 0, PrecisionScaleFactor, MathNumberFormat.Invariant),
                 GridOrientation = gridOrientType.IncreasingNorthEast,
@@ -569,12 +570,12 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                     FalseNorthing = projectionParam.FalseN,
                     FalseNorthingSpecified = true,
                     CentralLongitude = FastConvert.ToString(
-                        Extensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radian),
+                        UnitExtensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
                     CentralLatitude = FastConvert.ToString(
-                        Extensions.ToLatitudeInUnit(projectionParam.Phi, AngularUnit.Radian),
+                        UnitExtensions.ToLatitudeInUnit(projectionParam.Phi, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
@@ -602,18 +603,18 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                     FalseNorthing = projectionParam.FalseN,
                     FalseNorthingSpecified = true,
                     CentralLongitude = FastConvert.ToString(
-                        Extensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radian),
+                        UnitExtensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
                     CentralLatitude = FastConvert.ToString(
-                        Extensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radian),
+                        UnitExtensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
-                    Parallel1 = Extensions.ToLatitudeInUnit(projectionParam.Phi1, AngularUnit.Radian),
+                    Parallel1 = UnitExtensions.ToLatitudeInUnit(projectionParam.Phi1, AngularUnit.Radians),
                     Parallel1Specified = true,
-                    Parallel2 = Extensions.ToLatitudeInUnit(projectionParam.Phi2, AngularUnit.Radian),
+                    Parallel2 = UnitExtensions.ToLatitudeInUnit(projectionParam.Phi2, AngularUnit.Radians),
                     Parallel2Specified = true,
                 };
         }
@@ -637,20 +638,20 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                     FalseNorthing = projectionParam.FalseN,
                     FalseNorthingSpecified = true,
                     CentralLongitude = FastConvert.ToString(
-                        Extensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radian),
+                        UnitExtensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
                     CentralLatitude = FastConvert.ToString(
-                        Extensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radian),
+                        UnitExtensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
-                    Azimuth = projectionParam.Angle.ToRawAngleInUnit(AngularUnit.Radian),
+                    Azimuth = projectionParam.Angle.ToRawAngleInUnit(AngularUnit.Radians),
                     AzimuthSpecified = true,
                     AzimuthAt = projectionParam.AngleKind == AngleKind.PlaneProduct
                         ? azimuthOriginAtType.FinalLine_SkewNormal
-                        : azimuthOriginAtType.CentralLine_ObliqueMercatorCentre,
+                        : azimuthOriginAtType.ProjectionCentre,
                     AzimuthAtSpecified = true,
                     Scale = FastConvert.ToString(
                         projectionParam.Scale, 0, PrecisionScaleFactor, MathNumberFormat.Invariant),
@@ -674,12 +675,12 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                     FalseNorthing = projectionParam.FalseN,
                     FalseNorthingSpecified = true,
                     CentralLongitude = FastConvert.ToString(
-                        Extensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radian),
+                        UnitExtensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
                     CentralLatitude = FastConvert.ToString(
-                        Extensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radian),
+                        UnitExtensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
@@ -707,20 +708,20 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                     FalseNorthing = projectionParam.FalseN,
                     FalseNorthingSpecified = true,
                     CentralLongitude = FastConvert.ToString(
-                        Extensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radian),
+                        UnitExtensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
                     CentralLatitude = FastConvert.ToString(
-                        Extensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radian),
+                        UnitExtensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
-                    Azimuth = projectionParam.Angle.ToRawAngleInUnit(AngularUnit.Radian),
+                    Azimuth = projectionParam.Angle.ToRawAngleInUnit(AngularUnit.Radians),
                     AzimuthSpecified = true,
                     AzimuthAt = projectionParam.AngleKind == AngleKind.PlaneProduct
                         ? azimuthOriginAtType.FinalLine_SkewNormal
-                        : azimuthOriginAtType.CentralLine_ObliqueMercatorCentre,
+                        : azimuthOriginAtType.ProjectionCentre,
                     AzimuthAtSpecified = true,
                     Scale = FastConvert.ToString(
                         projectionParam.Scale, 0, PrecisionScaleFactor, MathNumberFormat.Invariant),
@@ -746,12 +747,12 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                     FalseNorthing = projectionParam.FalseN,
                     FalseNorthingSpecified = true,
                     CentralLongitude = FastConvert.ToString(
-                        Extensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radian),
+                        UnitExtensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
                     CentralLatitude = FastConvert.ToString(
-                        Extensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radian),
+                        UnitExtensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
@@ -778,12 +779,12 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Export
                     FalseNorthing = projectionParam.FalseN,
                     FalseNorthingSpecified = true,
                     CentralLongitude = FastConvert.ToString(
-                        Extensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radian),
+                        UnitExtensions.ToLongitudeInUnit(projectionParam.Lambda0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),
                     CentralLatitude = FastConvert.ToString(
-                        Extensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radian),
+                        UnitExtensions.ToLatitudeInUnit(projectionParam.Phi0, AngularUnit.Radians),
                         0,
                         PrecisionLatitudeLongitude,
                         MathNumberFormat.Invariant),

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
     {
         private static CodeAttribute CreateCodeAttribute(IntegerAttribute integerAttribute)
         {
-            CodeAttribute codeAttribute = new CodeAttribute(integerAttribute.Name, CodeAttributeType.Integer);
+            CodeAttribute codeAttribute = new CodeAttribute(integerAttribute.Name, CodeAttributeType.Int);
 
             if (integerAttribute.DescriptionSpecified)
             {
@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             }
 
             if (integerAttribute.EntryMethodSpecified &&
-                integerAttribute.EntryMethod == attributeEntryType.Fixed)
+                integerAttribute.EntryMethod == entryMethodType.Fixed)
             {
                 codeAttribute.AttributeKind = CodeAttributeKind.Fixed;
             }
@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
         private static CodeAttribute CreateCodeAttribute(StringAttribute stringAttribute)
         {
-            CodeAttribute codeAttribute = new CodeAttribute(stringAttribute.Name, CodeAttributeType.String);
+            CodeAttribute codeAttribute = new CodeAttribute(stringAttribute.Name, CodeAttributeType.Text);
 
             if (stringAttribute.DescriptionSpecified)
             {
@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             }
 
             if (stringAttribute.EntryMethodSpecified &&
-                stringAttribute.EntryMethod == attributeEntryType.Fixed)
+                stringAttribute.EntryMethod == entryMethodType.Fixed)
             {
                 codeAttribute.AttributeKind = CodeAttributeKind.Fixed;
             }
@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
         /// </summary>
         private static CodeAttribute CreateCodeAttribute(PhotoAttribute photoAttribute)
         {
-            CodeAttribute codeAttribute = new CodeAttribute(photoAttribute.Name, CodeAttributeType.String);
+            CodeAttribute codeAttribute = new CodeAttribute(photoAttribute.Name, CodeAttributeType.Text);
 
             if (photoAttribute.DescriptionSpecified)
             {
@@ -97,7 +97,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
         private static CodeAttribute CreateCodeAttribute(ListAttribute listAttribute)
         {
-            CodeAttribute codeAttribute = new CodeAttribute(listAttribute.Name, CodeAttributeType.String);
+            CodeAttribute codeAttribute = new CodeAttribute(listAttribute.Name, CodeAttributeType.Text);
 
             if (listAttribute.DescriptionSpecified)
             {
@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             }
 
             if (listAttribute.EntryMethodSpecified &&
-                listAttribute.EntryMethod == attributeEntryType.Fixed)
+                listAttribute.EntryMethod == entryMethodType.Fixed)
             {
                 codeAttribute.AttributeKind = CodeAttributeKind.Fixed;
             }
@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
         private static CodeAttribute CreateCodeAttribute(FileAttribute fileAttribute)
         {
-            CodeAttribute codeAttribute = new CodeAttribute(fileAttribute.Name, CodeAttributeType.String);
+            CodeAttribute codeAttribute = new CodeAttribute(fileAttribute.Name, CodeAttributeType.Text);
 
             if (fileAttribute.DescriptionSpecified)
             {
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
         private static CodeAttribute CreateCodeAttribute(DateAttribute dateAttribute)
         {
-            CodeAttribute codeAttribute = new CodeAttribute(dateAttribute.Name, CodeAttributeType.String);
+            CodeAttribute codeAttribute = new CodeAttribute(dateAttribute.Name, CodeAttributeType.Text);
 
             if (dateAttribute.DescriptionSpecified)
             {
@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
         private static CodeAttribute CreateCodeAttribute(TimeAttribute timeAttribute)
         {
-            CodeAttribute codeAttribute = new CodeAttribute(timeAttribute.Name, CodeAttributeType.String);
+            CodeAttribute codeAttribute = new CodeAttribute(timeAttribute.Name, CodeAttributeType.Text);
 
             if (timeAttribute.DescriptionSpecified)
             {
@@ -169,7 +169,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
         private static CodeAttribute CreateCodeAttribute(DoubleAttribute doubleAttribute)
         {
-            CodeAttribute codeAttribute = new CodeAttribute(doubleAttribute.Name, CodeAttributeType.Decimal);
+            CodeAttribute codeAttribute = new CodeAttribute(doubleAttribute.Name, CodeAttributeType.Real);
 
             if (doubleAttribute.DescriptionSpecified)
             {
@@ -194,7 +194,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             }
 
             if (doubleAttribute.EntryMethodSpecified &&
-                doubleAttribute.EntryMethod == attributeEntryType.Fixed)
+                doubleAttribute.EntryMethod == entryMethodType.Fixed)
             {
                 codeAttribute.AttributeKind = CodeAttributeKind.Fixed;
             }
@@ -265,13 +265,13 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 // Exactly two vertices make a single segment and more make a strip. With fewer
                 // than two no shape is built, so the method returns null.
                 shape = new LineSegment(
-                    new Point3(line.Location[0].Y.ToDouble(), line.Location[0].X.ToDouble(), 0d, DimensionKind.X3),
-                    new Point3(line.Location[1].Y.ToDouble(), line.Location[1].X.ToDouble(), 0d, DimensionKind.X3),
-                    DimensionKind.X3);
+                    new Point3(line.Location[0].Y.ToDouble(), line.Location[0].X.ToDouble(), 0d, DimensionKind.XYZ),
+                    new Point3(line.Location[1].Y.ToDouble(), line.Location[1].X.ToDouble(), 0d, DimensionKind.XYZ),
+                    DimensionKind.XYZ);
             }
             else if (line.Location.Length > 2)
             {
-                shape = new LineSegmentStrip(line.Location.Select(l => new Point3(l.Y.ToDouble(), l.X.ToDouble(), 0d, DimensionKind.X3)), DimensionKind.X3);
+                shape = new LineSegmentStrip(line.Location.Select(l => new Point3(l.Y.ToDouble(), l.X.ToDouble(), 0d, DimensionKind.XYZ)), DimensionKind.XYZ);
             }
 
             if (shape == null)
@@ -316,11 +316,11 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             // The file's delta angle is negated so that its turning sense matches the Arc
             // constructor. The start angle has 90 subtracted in the file's centesimal units before
             // it is converted.
-            double sweepAngle = -arc.DeltaAngle.ToRawAngle(AngularUnit.Centesimal);
-            double startAngle = (90d - arc.StartAngle.ToDouble()).ToAngle(AngularUnit.Centesimal);
+            double sweepAngle = -arc.DeltaAngle.ToRawAngle(AngularUnit.Grads);
+            double startAngle = (90d - arc.StartAngle.ToDouble()).ToAngle(AngularUnit.Grads);
             // The file's Y goes into the first coordinate and X into the second, the same swap
             // used for line vertices. Z is always 0.
-            Point3 center = new Point3(arc.Location.Y.ToDouble(), arc.Location.X.ToDouble(), 0d, DimensionKind.X3);
+            Point3 center = new Point3(arc.Location.Y.ToDouble(), arc.Location.X.ToDouble(), 0d, DimensionKind.XYZ);
             Double radius = arc.Radius.ToDouble();
 
             // A zero sweep or one of a full turn or more is drawn as two half arcs joined in a
@@ -331,14 +331,14 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 shape = new Polyline(
                     new[]
                     {
-                        new Arc(Vector3D.UnitZ, center, radius, startAngle, System.Math.PI, DimensionKind.X3),
-                        new Arc(Vector3D.UnitZ, center, radius, MathUtil.WrapAngleTwoPi(startAngle + System.Math.PI), System.Math.PI, DimensionKind.X3)
+                        new Arc(Vector3D.UnitZ, center, radius, startAngle, System.Math.PI, DimensionKind.XYZ),
+                        new Arc(Vector3D.UnitZ, center, radius, MathUtil.WrapAngleTwoPi(startAngle + System.Math.PI), System.Math.PI, DimensionKind.XYZ)
                     },
-                    DimensionKind.X3);
+                    DimensionKind.XYZ);
             }
             else
             {
-                shape = new Arc(Vector3D.UnitZ, center, radius, startAngle, sweepAngle, DimensionKind.X3);
+                shape = new Arc(Vector3D.UnitZ, center, radius, startAngle, sweepAngle, DimensionKind.XYZ);
             }
 
             ShapeStyle style = new ShapeStyle();

@@ -16,6 +16,8 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Utility.Comparer;
 using NLog;
+using Layer = Alrinor.Sprout.Dom.Features.Layer;
+using Symbol = Alrinor.Sprout.Data.TrimbleXml.FeatureCoding.Symbol;
 
 namespace Alrinor.Sprout.Data.TrimbleXml.Import
 {

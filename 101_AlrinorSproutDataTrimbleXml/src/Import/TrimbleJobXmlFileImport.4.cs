@@ -60,16 +60,16 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             GNSSInstrumentSetup target = new GNSSInstrumentSetup
             {
                 AntennaHeight = 0.0,
-                AntennaHeightKind = AntennaHeightKind.SlantHeight,
+                AntennaHeightKind = AntennaHeightKind.SlopeDistance,
                 TechnicalPoint = technicalPoint,
-                PositionReferenceKind = PositionReferenceKind.AntennaArp
+                PositionReferenceKind = PositionReferenceKind.AntennaReferencePoint
             };
 
             // Find the AntennaRecord
             var antennaRecordId = pointRecord.AntennaID;
             if (!string.IsNullOrEmpty(antennaRecordId) && this.antennaRecordByUniqueId.TryGetValue(antennaRecordId, out AntennaRecord antennaRecord))
             {
-                target.AntennaHeight = antennaRecord.MeasuredHeight.ToDistance(LinearUnit.US_Foot);
+                target.AntennaHeight = antennaRecord.MeasuredHeight.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             var gnssBaseline = new GNSSBaseline
@@ -182,7 +182,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 AntennaHeight = 0.0,
                 TechnicalPoint = technicalPoint,
-                PositionReferenceKind = PositionReferenceKind.AntennaArp,
+                PositionReferenceKind = PositionReferenceKind.AntennaReferencePoint,
                 DataSource = dataSource,
                 DateTime = referenceRecord.TimeStamp
             };
@@ -191,7 +191,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             var antennaId = referenceRecord.AntennaID;
             if (!string.IsNullOrEmpty(antennaId) && this.antennaRecordByUniqueId.TryGetValue(antennaId, out AntennaRecord antennaRecord))
             {
-                gnssInstrumentSetup.AntennaHeight = antennaRecord.MeasuredHeight.ToDistance(LinearUnit.US_Foot);
+                gnssInstrumentSetup.AntennaHeight = antennaRecord.MeasuredHeight.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             // Used by the Baselines
@@ -299,7 +299,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             foreach (var gnssBaseline in this.gnssBaselineByUniqueId.Values)
             {
                 // Each baseline is validated before being written to the unit.
-                this.EnsureMeasurementIsValid(gnssBaseline);
+                EnsureMeasurementIsValid(gnssBaseline);
                 unit.Put(dataSource, gnssBaseline, false);
             }
         }
@@ -333,17 +333,17 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
             if (gridDeltas.DeltaEastSpecified)
             {
-                roadStakeoutResult.DeltaEasting = gridDeltas.DeltaEast.ToDistance(LinearUnit.US_Foot);
+                roadStakeoutResult.DeltaEasting = gridDeltas.DeltaEast.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             if (gridDeltas.DeltaNorthSpecified)
             {
-                roadStakeoutResult.DeltaNorthing = gridDeltas.DeltaNorth.ToDistance(LinearUnit.US_Foot);
+                roadStakeoutResult.DeltaNorthing = gridDeltas.DeltaNorth.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             if (gridDeltas.DeltaElevationSpecified)
             {
-                roadStakeoutResult.DeltaHeight = gridDeltas.DeltaElevation.ToDistance(LinearUnit.US_Foot);
+                roadStakeoutResult.DeltaHeight = gridDeltas.DeltaElevation.ToDistance(LinearUnit.UsSurveyFoot);
 
                 // Vertical distance falls back to the elevation delta only while it is still NaN,
                 // so a value set earlier is kept.
@@ -392,17 +392,17 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
             if (gridDeltas.DeltaEastSpecified)
             {
-                stakeoutResult.DeltaEasting = gridDeltas.DeltaEast.ToDistance(LinearUnit.US_Foot);
+                stakeoutResult.DeltaEasting = gridDeltas.DeltaEast.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             if (gridDeltas.DeltaNorthSpecified)
             {
-                stakeoutResult.DeltaNorthing = gridDeltas.DeltaNorth.ToDistance(LinearUnit.US_Foot);
+                stakeoutResult.DeltaNorthing = gridDeltas.DeltaNorth.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             if (gridDeltas.DeltaElevationSpecified)
             {
-                stakeoutResult.DeltaHeight = gridDeltas.DeltaElevation.ToDistance(LinearUnit.US_Foot);
+                stakeoutResult.DeltaHeight = gridDeltas.DeltaElevation.ToDistance(LinearUnit.UsSurveyFoot);
 
                 // The elevation delta is used only while the vertical distance is still NaN.
                 if (double.IsNaN(stakeoutResult.VerticalDistance))
@@ -453,17 +453,17 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 // The file stores the station difference, not the measured station, so the current
                 // chainage is recovered by subtraction. For example, a defined chainage of 100 and
                 // a converted delta of 2.5 give a current chainage of 97.5.
-                roadStakeoutResult.CurrentChainage = roadStakeoutResult.DefinedChainage - linearDeltas.DeltaStation.ToDistance(LinearUnit.US_Foot);
+                roadStakeoutResult.CurrentChainage = roadStakeoutResult.DefinedChainage - linearDeltas.DeltaStation.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             if (linearDeltas.DeltaOffsetSpecified)
             {
-                roadStakeoutResult.DeltaOffset = linearDeltas.DeltaOffset.ToDistance(LinearUnit.US_Foot);
+                roadStakeoutResult.DeltaOffset = linearDeltas.DeltaOffset.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             if (linearDeltas.DeltaElevationSpecified)
             {
-                roadStakeoutResult.DeltaHeight = linearDeltas.DeltaElevation.ToDistance(LinearUnit.US_Foot);
+                roadStakeoutResult.DeltaHeight = linearDeltas.DeltaElevation.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             if (linearDeltas.GradeToLineSpecified)
@@ -569,12 +569,12 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
             if (alignmentDesign.OffsetSpecified)
             {
-                roadStakeoutResult.StringlineOffset = alignmentDesign.Offset.ToDistance(LinearUnit.US_Foot);
+                roadStakeoutResult.StringlineOffset = alignmentDesign.Offset.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             if (alignmentDesign.ElevationSpecified)
             {
-                roadStakeoutResult.CenterlineHeight = alignmentDesign.Elevation.ToDistance(LinearUnit.US_Foot);
+                roadStakeoutResult.CenterlineHeight = alignmentDesign.Elevation.ToDistance(LinearUnit.UsSurveyFoot);
             }
 
             // Both delta blocks are taken from anywhere in Items, and only the first of each type

@@ -17,6 +17,7 @@ using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility.Collections;
 using DenmarkAreaType = Alrinor.Sprout.Data.TrimbleXml.JobXml.denmarkAreaType;
 using ellipsoidRecType = Alrinor.Sprout.Data.TrimbleXml.JobXml.ellipsoidRecType;
+using Projection = Alrinor.Sprout.Data.TrimbleXml.JobXml.Projection;
 
 namespace Alrinor.Sprout.Data.TrimbleXml.Import
 {
@@ -34,7 +35,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             if (string.IsNullOrEmpty(traverseDefinitionRecordId) ||
                 traverseDefinitionRecord.ListOfStations == null ||
                 traverseDefinitionRecord.ListOfStations.Length == 0 ||
-                (traverseDefinitionRecord.DeletedSpecified && traverseDefinitionRecord.Deleted == booleanType.True))
+                (traverseDefinitionRecord.DeletedSpecified && traverseDefinitionRecord.Deleted == booleanType.@true))
             {
                 return;
             }
@@ -45,7 +46,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             traverseApplication.DateTime = traverseDefinitionRecord.TimeStamp;
             traverseApplication.TraverseId = traverseDefinitionRecord.TraverseName;
             traverseApplication.Description = traverseDefinitionRecord.Notes?.Items != null
-                ? string.Join(Environment.NewLine, traverseDefinitionRecord.Notes?.Items)
+                ? string.Join(System.Environment.NewLine, traverseDefinitionRecord.Notes?.Items)
                 : null;
             // Falls back to default settings when the data context carries none, so Parameter is
             // always set here.
@@ -55,7 +56,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
             TPSTraverseApplication application = traverseApplication;
             if (traverseDefinitionRecord.BacksightAzimuthKeyedInSpecified && 
-                (traverseDefinitionRecord.BacksightAzimuthKeyedIn == booleanType.True))
+                (traverseDefinitionRecord.BacksightAzimuthKeyedIn == booleanType.@true))
             {
                 application.UseStartAzimuth = true;
             }
@@ -82,8 +83,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 // A station is looked up first among all instrument setups and then among the
                 // groups already used. Because the first list holds every group, the second lookup
                 // can only find something the first already found.
-                var gr_item = instrumentSetups.FirstOrDefault(gr => gr.Any(m => string.Equals(m.UniqueId, item.Value))) ??
-                              addedInstruments.FirstOrDefault(gr => gr.Any(m => string.Equals(m.UniqueId, item.Value)));
+                var gr_item = instrumentSetups.FirstOrDefault(gr => gr.Any(m => string.Equals(m.Id, item.Value))) ??
+                              addedInstruments.FirstOrDefault(gr => gr.Any(m => string.Equals(m.Id, item.Value)));
                 if (gr_item == null) return;
                 // Identity comparison records each setup once even when several stations refer to
                 // it.
@@ -107,27 +108,27 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                     // target name>", taken from the back bearing stored under "<traverse
                     // id>.<index - 1>". A missing back bearing entry throws from the dictionary
                     // indexer. This includes the first station, where the index is -1.
-                    backsight = tpsInstrumentSetup.SetsOfAnglesApplication.Targets.FirstOrDefault( (target) => target.Reduced.TargetId == 
-                        dataSource.UniqueId + "." + backBearings[traverseDefinitionRecord.ID + "." + (i - 1)].StationRecordID + "_" + backBearings[traverseDefinitionRecord.ID + "." + (i - 1)].BackTargetName)?.Reduced;
+                    backsight = tpsInstrumentSetup.SetsOfAnglesApplication.Targets.FirstOrDefault( (target) => target.Reduced.Target?.PointId() == 
+                        dataSource.Id + "." + backBearings[traverseDefinitionRecord.ID + "." + (i - 1)].StationRecordID + "_" + backBearings[traverseDefinitionRecord.ID + "." + (i - 1)].BackTargetName)?.Reduced;
                     // The foresight uses the back bearing stored two stations earlier, under
                     // "<traverse id>.<index - 2>". For the second station (index 1) that key ends
                     // in ".-1".
-                    foresight = tpsInstrumentSetup.SetsOfAnglesApplication.Targets.FirstOrDefault( (target) => target.Reduced.TargetId == 
-                        dataSource.UniqueId + "." + backBearings[traverseDefinitionRecord.ID + "." + (i - 2)].StationRecordID + "_" + backBearings[traverseDefinitionRecord.ID + "." + (i - 2)].BackTargetName)?.Reduced;
+                    foresight = tpsInstrumentSetup.SetsOfAnglesApplication.Targets.FirstOrDefault( (target) => target.Reduced.Target?.PointId() == 
+                        dataSource.Id + "." + backBearings[traverseDefinitionRecord.ID + "." + (i - 2)].StationRecordID + "_" + backBearings[traverseDefinitionRecord.ID + "." + (i - 2)].BackTargetName)?.Reduced;
                 }
 
                 // Reduced targets of the sets of angles application take precedence. The raw
                 // measurements of the setup group are searched only when that lookup gave nothing.
                 if (backsight == null)
                 {
-                    backsight = gr_item.FirstOrDefault((m) => m.TargetId == 
-                        dataSource.UniqueId + "." + backBearings[traverseDefinitionRecord.ID + "." + (i - 1)].StationRecordID + "_" + backBearings[traverseDefinitionRecord.ID + "." + (i - 1)].BackTargetName);
+                    backsight = gr_item.FirstOrDefault((m) => m.Target?.PointId() == 
+                        dataSource.Id + "." + backBearings[traverseDefinitionRecord.ID + "." + (i - 1)].StationRecordID + "_" + backBearings[traverseDefinitionRecord.ID + "." + (i - 1)].BackTargetName);
                 }
 
                 if (foresight == null)
                 {
-                    foresight = gr_item.FirstOrDefault((m) => m.TargetId == 
-                        dataSource.UniqueId + "." + backBearings[traverseDefinitionRecord.ID + "." + (i - 2)].StationRecordID + "_" + backBearings[traverseDefinitionRecord.ID + "." + (i - 2)].BackTargetName);
+                    foresight = gr_item.FirstOrDefault((m) => m.Target?.PointId() == 
+                        dataSource.Id + "." + backBearings[traverseDefinitionRecord.ID + "." + (i - 2)].StationRecordID + "_" + backBearings[traverseDefinitionRecord.ID + "." + (i - 2)].BackTargetName);
                 }
 
                 // A traverse is built only up to the first station without both a backsight and a
@@ -425,19 +426,19 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 case DenmarkAreaType.Zeeland:
                     customizedProjection.ProjectionKind =
-                        CustomizedProjectionKind.Denmark_Zone_0;
+                        CustomizedProjectionKind.DenmarkSjelland;
                     break;
                 case DenmarkAreaType.Jutland:
-                    customizedProjection.ProjectionKind = CustomizedProjectionKind.Denmark_Zone_1;
+                    customizedProjection.ProjectionKind = CustomizedProjectionKind.DenmarkJylland;
                     break;
                 case DenmarkAreaType.Bornholm:
-                    customizedProjection.ProjectionKind = CustomizedProjectionKind.Denmark_Zone_2;
+                    customizedProjection.ProjectionKind = CustomizedProjectionKind.DenmarkBornholm;
                     break;
                 case DenmarkAreaType.None:
                     break;
             }
 
-            return customizedProjection.ProjectionKind != CustomizedProjectionKind.None
+            return customizedProjection.ProjectionKind != CustomizedProjectionKind.Undefined
                 ? customizedProjection
                 : null;
         }
@@ -460,8 +461,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 FalseE = projection.FalseEasting,
                 FalseN = projection.FalseNorthing,
-                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.Degree),
-                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.Degree),
+                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.DecimalDegrees),
+                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.DecimalDegrees),
                 Scale = projection.ScaleSpecified ? projection.Scale.ToDouble() : 1.0
             };
         }
@@ -509,9 +510,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 FalseE = projection.FalseEasting,
                 FalseN = projection.FalseNorthing,
-                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.Degree),
-                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.Degree),
-                Phi = projection.CentralLatitude.ToLatitude(AngularUnit.Degree),
+                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.DecimalDegrees),
+                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.DecimalDegrees),
+                Phi = projection.CentralLatitude.ToLatitude(AngularUnit.DecimalDegrees),
                 Scale = projection.ScaleSpecified ? projection.Scale.ToDouble() : 1.0
             };
         }

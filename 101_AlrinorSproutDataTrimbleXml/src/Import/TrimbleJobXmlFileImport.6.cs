@@ -10,6 +10,8 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using System;
 using System.Collections.Generic;
+using Projection = Alrinor.Sprout.Data.TrimbleXml.JobXml.Projection;
+using Hemisphere = Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere;
 
 namespace Alrinor.Sprout.Data.TrimbleXml.Import
 {
@@ -30,10 +32,10 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 FalseE = projection.FalseEasting,
                 FalseN = projection.FalseNorthing,
-                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.Degree),
-                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.Degree),
-                Phi1 = projection.Parallel1.ToLatitude(AngularUnit.Degree),
-                Phi2 = projection.Parallel2.ToLatitude(AngularUnit.Degree)
+                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.DecimalDegrees),
+                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.DecimalDegrees),
+                Phi1 = projection.Parallel1.ToLatitude(AngularUnit.DecimalDegrees),
+                Phi2 = projection.Parallel2.ToLatitude(AngularUnit.DecimalDegrees)
             };
         }
 
@@ -51,10 +53,10 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 FalseE = projection.FalseEasting,
                 FalseN = projection.FalseNorthing,
-                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.Degree),
-                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.Degree),
-                Angle = projection.Azimuth.ToRawAngle(AngularUnit.Degree),
-                AngleKind = projection.AzimuthAt == angleOrigin.Center ? AngleKind.AtCenter : AngleKind.OnSurface,
+                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.DecimalDegrees),
+                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.DecimalDegrees),
+                Angle = projection.Azimuth.ToRawAngle(AngularUnit.DecimalDegrees),
+                AngleKind = projection.AzimuthAt == azimuthOriginAtType.ProjectionCentre ? AngleKind.AtCenter : AngleKind.OnSurface,
                 Scale = projection.ScaleSpecified ? projection.Scale.ToDouble() : 1.0
             };
         }
@@ -71,8 +73,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 FalseE = projection.FalseEasting,
                 FalseN = projection.FalseNorthing,
-                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.Degree),
-                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.Degree),
+                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.DecimalDegrees),
+                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.DecimalDegrees),
                 Scale = projection.ScaleSpecified ? projection.Scale.ToDouble() : 1.0
             };
         }
@@ -91,10 +93,10 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 FalseE = projection.FalseEasting,
                 FalseN = projection.FalseNorthing,
-                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.Degree),
-                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.Degree),
-                Angle = projection.Azimuth.ToRawAngle(AngularUnit.Degree),
-                AngleKind = projection.AzimuthAt == angleOrigin.Center ? AngleKind.AtCenter : AngleKind.OnSurface,
+                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.DecimalDegrees),
+                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.DecimalDegrees),
+                Angle = projection.Azimuth.ToRawAngle(AngularUnit.DecimalDegrees),
+                AngleKind = projection.AzimuthAt == azimuthOriginAtType.ProjectionCentre ? AngleKind.AtCenter : AngleKind.OnSurface,
                 Scale = projection.ScaleSpecified ? projection.Scale.ToDouble() : 1.0,
                 Rectify = projection.Rectify == booleanType.@true
             };
@@ -117,7 +119,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 ModelKind = TransformationModelKind.Similarity,
                 RotationOrigin = new Vector2D(horizontalAdjustment.OriginNorth, horizontalAdjustment.OriginEast),
-                Rotation = horizontalAdjustment.RotationSpecified ? horizontalAdjustment.Rotation.ToRawAngle(AngularUnit.Degree) : 0.0,
+                Rotation = horizontalAdjustment.RotationSpecified ? horizontalAdjustment.Rotation.ToRawAngle(AngularUnit.DecimalDegrees) : 0.0,
                 Shift = new Vector2D(horizontalAdjustment.TranslationNorth, horizontalAdjustment.TranslationEast),
                 Scale = horizontalAdjustment.ScaleFactorSpecified ? horizontalAdjustment.ScaleFactor : 1.0
             };
@@ -135,10 +137,10 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 FalseE = projection.FalseEasting,
                 FalseN = projection.FalseNorthing,
-                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.Degree),
-                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.Degree),
+                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.DecimalDegrees),
+                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.DecimalDegrees),
                 Scale = projection.ScaleSpecified ? projection.Scale.ToDouble() : 1.0,
-                ZoneWidth = 6.0.ToAngle(AngularUnit.Degree)
+                ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees)
             };
         }
 
@@ -158,7 +160,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             return new Utm
             {
                 ZoneNumber = (int)System.Math.Floor((projection.CentralLongitude.ToDouble() + 180.0) / 6.0) + 1,
-                Hemisphere = projection.FalseNorthing > 0.0 ? Hemisphere.Southern : Hemisphere.Northern
+                Hemisphere = projection.FalseNorthing > 0.0 ? Hemisphere.South : Hemisphere.North
             };
         }
 
@@ -235,15 +237,15 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             switch (dimension)
             {
                 case calibDimensionType.Item0D:
-                    return ControlPointUsage.No;
+                    return ControlPointUsage.None;
                 case calibDimensionType.Item1D:
-                    return ControlPointUsage.VerticalOnly;
+                    return ControlPointUsage.Height;
                 case calibDimensionType.Item2D:
-                    return ControlPointUsage.PlaneOnly;
+                    return ControlPointUsage.Position;
                 case calibDimensionType.Item3D:
-                    return ControlPointUsage.VerticalAndPlane;
+                    return ControlPointUsage.PositionAndHeight;
                 default:
-                    return ControlPointUsage.No;
+                    return ControlPointUsage.None;
             }
         }
         private ProjectionParam CreateCassiniSoldner(Projection projection)
@@ -258,8 +260,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 FalseE = projection.FalseEasting,
                 FalseN = projection.FalseNorthing,
-                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.Degree),
-                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.Degree)
+                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.DecimalDegrees),
+                Phi0 = projection.CentralLatitude.ToLatitude(AngularUnit.DecimalDegrees)
             };
         }
         /// <summary>
@@ -321,7 +323,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 FalseE = projection.FalseEasting,
                 FalseN = projection.FalseNorthing,
-                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.Degree)
+                Lambda0 = projection.CentralLongitude.ToLongitude(AngularUnit.DecimalDegrees)
             };
         }
         /// <summary>
@@ -375,9 +377,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 case projectionType.StereographicDouble:
                     return CreateDoubleStereographic(projection);
                 case projectionType.HungarianEOV:
-                    return new Customized {ProjectionKind = CustomizedProjectionKind.Eov};
+                    return new Customized {ProjectionKind = CustomizedProjectionKind.Hungarian};
                 case projectionType.RDStereographic:
-                    return new Customized {ProjectionKind = CustomizedProjectionKind.RdStereographic};
+                    return new Customized {ProjectionKind = CustomizedProjectionKind.Dutch};
                 case projectionType.ScaleOnly:
                     break;
             }
@@ -427,7 +429,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                         HeightKind = HeightKind.Ellipsoidal,
                         ModelKind = TransformationModelKind.BursaWolf,
                         Shift = new Vector3D(coordinateSystemDatum.TranslationX, coordinateSystemDatum.TranslationY, coordinateSystemDatum.TranslationZ),
-                        Rotation = new Vector3D(coordinateSystemDatum.RotationX.ToRawAngle(AngularUnit.Degree), coordinateSystemDatum.RotationY.ToRawAngle(AngularUnit.Degree), coordinateSystemDatum.RotationZ.ToRawAngle(AngularUnit.Degree)),
+                        Rotation = new Vector3D(coordinateSystemDatum.RotationX.ToRawAngle(AngularUnit.DecimalDegrees), coordinateSystemDatum.RotationY.ToRawAngle(AngularUnit.DecimalDegrees), coordinateSystemDatum.RotationZ.ToRawAngle(AngularUnit.DecimalDegrees)),
                         Scale = coordinateSystemDatum.Scale
                     };
                 case datumType.ThreeParameter:

@@ -14,6 +14,7 @@ using NLog;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Projection = Alrinor.Sprout.Dom.CoordinateSystems.Projections.Projection;
 
 namespace Alrinor.Sprout.Data.TrimbleXml.Import
 {
@@ -80,7 +81,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
             Transformation datumTransformation = null;
             if (coordinateSystem.Datum != null && coordinateSystem.Datum.TypeSpecified
-            && coordinateSystem.Datum.Type != LDatumType.LD_unknown)
+            && coordinateSystem.Datum.Type != datumType.NoDatum)
             {
                 var gblTransformationParam = CreateTransformationParam(coordinateSystem.Datum);
                 // A datum type that is supported but yields no parameters is tolerated and the set
@@ -106,7 +107,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             var positionTransformationParam = CreateTransformationParam(coordinateSystem.HorizontalAdjustment);
             Approx1D heightTransfomationParam = null;
             if (coordinateSystem.VerticalAdjustment != null && coordinateSystem.VerticalAdjustment.TypeSpecified
-             && coordinateSystem.VerticalAdjustment.Type != LVAdjType.LVA_unknown)
+             && coordinateSystem.VerticalAdjustment.Type != vertAdjType.NoAdjustment)
             {
                 heightTransfomationParam = CreateTransformationParam(coordinateSystem.VerticalAdjustment);
                 // A vertical adjustment of a known type that cannot be converted drops the whole
@@ -311,7 +312,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
             // The target datum is derived only when not yet known, because resolving components
             // may have replaced them.
-            if (transformationSet.TargetDatum == GeodeticDatumKind.None)
+            if (transformationSet.TargetDatum == GeodeticDatumKind.Undefined)
             {
                 transformationSet.TargetDatum = transformationSet.DetermineTargetDatum();
             }
@@ -370,7 +371,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 return new Position(
                     new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84Cartesian),
-                    rtxEcefPosition.X, rtxEcefPosition.Y, rtxEcefPosition.Z, DimensionKind.Cartesian);
+                    rtxEcefPosition.X, rtxEcefPosition.Y, rtxEcefPosition.Z, DimensionKind.XYZ);
             }
 
             return null;
@@ -382,7 +383,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 return new Position(
                     new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84Cartesian),
-                    ecefPosition.X, ecefPosition.Y, ecefPosition.Z, DimensionKind.Cartesian);
+                    ecefPosition.X, ecefPosition.Y, ecefPosition.Z, DimensionKind.XYZ);
             }
 
             return null;
@@ -394,9 +395,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 return new Position(
                     new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalEllipsoid),
-                    localEllipsoidalPosition.Latitude.ToLatitude(AngularUnit.Radian),
-                    localEllipsoidalPosition.Longitude.ToLongitude(AngularUnit.Radian),
-                    localEllipsoidalPosition.Height, DimensionKind.Cartesian);
+                    localEllipsoidalPosition.Latitude.ToLatitude(AngularUnit.Radians),
+                    localEllipsoidalPosition.Longitude.ToLongitude(AngularUnit.Radians),
+                    localEllipsoidalPosition.Height, DimensionKind.XYZ);
             }
 
             return null;
@@ -410,7 +411,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                     new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid),
                     localGridPosition.North.ToDistance(LinearUnit.Meter),
                     localGridPosition.East.ToDistance(LinearUnit.Meter),
-                    localGridPosition.Elevation.ToDistance(LinearUnit.Meter), DimensionKind.Cartesian);
+                    localGridPosition.Elevation.ToDistance(LinearUnit.Meter), DimensionKind.XYZ);
             }
 
             return null;
@@ -424,7 +425,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                     new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid),
                     gridPosition.North.ToDistance(LinearUnit.Meter),
                     gridPosition.East.ToDistance(LinearUnit.Meter),
-                    gridPosition.Elevation.ToDistance(LinearUnit.Meter), DimensionKind.Cartesian);
+                    gridPosition.Elevation.ToDistance(LinearUnit.Meter), DimensionKind.XYZ);
             }
 
             return null;
@@ -436,9 +437,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             {
                 return new Position(
                     new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84),
-                    wgs84Position.Latitude.ToLatitude(AngularUnit.Radian),
-                    wgs84Position.Longitude.ToLongitude(AngularUnit.Radian),
-                    wgs84Position.Height, DimensionKind.Cartesian);
+                    wgs84Position.Latitude.ToLatitude(AngularUnit.Radians),
+                    wgs84Position.Longitude.ToLongitude(AngularUnit.Radians),
+                    wgs84Position.Height, DimensionKind.XYZ);
             }
 
             return null;
@@ -533,7 +534,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
             if (pointInfoList.Count != 0)
             {
-                return String.Join(Environment.NewLine, pointInfoList);
+                return String.Join(System.Environment.NewLine, pointInfoList);
             }
             return null;
         }

@@ -4,9 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Xml.Serialization;
 
-using Alrinor.Sprout.Contracts;
 using Alrinor.Sprout.Data.TrimbleXml.Base;
-using Alrinor.Sprout.Data.TrimbleXml.Utility;
 using Alrinor.Sprout.Data.TrimbleXml.JobXml;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
@@ -18,10 +16,9 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Attribute = Alrinor.Sprout.Data.TrimbleXml.JobXml.Attribute;
 using Alrinor.Sprout.Dom.Persistence;
+using Alrinor.Sprout.Model.Extensions;
 
 #if STANDALONE_IMPORT
-using Alrinor.Sprout.Contracts.Standalone;
-using Alrinor.Sprout.Dom.Standalone;
 #endif
 
 namespace Alrinor.Sprout.Data.TrimbleXml.Import
@@ -33,7 +30,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
         private static PointRole ToPointRole(pointCreationType pointCreationType, surveyMethodType surveyMethodType, classificationType classificationType)
         {
             // classification already leading
-            PointRole pointRole = PointRole.None;
+            PointRole pointRole = PointRole.Unknown;
             switch (classificationType)
             {
                 case classificationType.Adjusted:
@@ -47,7 +44,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                     pointRole = PointRole.GnssControl;
                     break;
             }
-            if (pointRole == PointRole.None)
+            if (pointRole == PointRole.Unknown)
             {
                 switch (pointCreationType)
                 {
@@ -103,7 +100,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                     case pointCreationType.GpsContinuousOffsetRightPoint:
                     case pointCreationType.FromABaselineWithErrorDistribution:
                     case pointCreationType.GpsTiltCompensatedPoint:
-                        pointRole = PointRole.GnssReferenceOrigin;
+                        pointRole = PointRole.GNSSBaseStation;
                         break;
 
                     case pointCreationType.AzimuthOnly:
@@ -129,7 +126,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                         break;
 
                     case pointCreationType.LevelObservation:
-                        return PointRole.Level;
+                        return PointRole.LevelMeasured;
                     case pointCreationType.ReducedLevelObservation:
                         return PointRole.LevelRelative;
 
@@ -139,17 +136,17 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             switch (surveyMethodType)
             {
                 case surveyMethodType.KeyedIn:
-                    return pointRole != PointRole.None ? pointRole : PointRole.Design;
+                    return pointRole != PointRole.Unknown ? pointRole : PointRole.Design;
 
                 case surveyMethodType.Autonomous:
-                    return pointRole != PointRole.None ? pointRole : PointRole.GnssAutonomous;
+                    return pointRole != PointRole.Unknown ? pointRole : PointRole.SPP;
 
                 case surveyMethodType.Float:
                     switch (pointRole)
                     {
-                        case PointRole.None:
-                        case PointRole.GnssReferenceOrigin:
-                            return PointRole.GnssRealTimeFloat;
+                        case PointRole.Unknown:
+                        case PointRole.GNSSBaseStation:
+                            return PointRole.GNSSFloatMeasuredRTK;
                         default:
                             return pointRole;
                     }
@@ -157,9 +154,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 case surveyMethodType.Fix:
                     switch (pointRole)
                     {
-                        case PointRole.None:
-                        case PointRole.GnssReferenceOrigin:
-                            return PointRole.GnssRealTimeFix;
+                        case PointRole.Unknown:
+                        case PointRole.GNSSBaseStation:
+                            return PointRole.GNSSPhaseMeasuredRTK;
                         default:
                             return pointRole;
                     }
@@ -173,14 +170,14 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 case surveyMethodType.OmniSTARVBS:
                 case surveyMethodType.xFillFloat:
                 case surveyMethodType.xFillFix:
-                    return pointRole != PointRole.None ? pointRole : PointRole.GnssReferenceOrigin;
+                    return pointRole != PointRole.Unknown ? pointRole : PointRole.GNSSBaseStation;
 
                 case surveyMethodType.SingleWireLeveling:
                 case surveyMethodType.ThreeWireLeveling:
                 case surveyMethodType.ElectronicLevel:
                 case surveyMethodType.TrigLeveling:
                 case surveyMethodType.Leveling:
-                    return PointRole.Level;
+                    return PointRole.LevelMeasured;
 
                 case surveyMethodType.RTK:
                 case surveyMethodType.NetworkRTK:
@@ -200,7 +197,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 return null;
             }
             var technicalPoint = CreateTechnicalPoint(pointRecord.Name, CreatePosition(pointRecord), ToPointRole(pointRecord.Method, pointRecord.SurveyMethod, pointRecord.Classification), pointRecord.TimeStamp, ToPointInfo(pointRecord.Description1, pointRecord.Description2, pointRecord.Notes));
-            if (pointRecord.DeletedSpecified && pointRecord.Deleted == false)
+            if (pointRecord.DeletedSpecified && pointRecord.Deleted == booleanType.@false)
             {
                 technicalPoint.PointFlags |= TechnicalPointFlags.IsActive;
             }

@@ -7,15 +7,12 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Units;
-using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystem;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Utility.Comparer;
-using Alrinor.Sprout.Utility.Math;
 using NLog;
 using System;
 using System.Collections.Generic;
@@ -24,14 +21,12 @@ using System.Linq;
 using Alrinor.Sprout.Data.TrimbleXml.Base;
 using Alrinor.Sprout.Data.TrimbleXml.FeatureCoding;
 using Alrinor.Sprout.Data.TrimbleXml.JobXml;
-using Alrinor.Sprout.Data.TrimbleXml.Media;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace;
 using DataSource = Alrinor.Sprout.Dom.DataSource;
 using Enum = System.Enum;
-using TpsCorrection = Alrinor.Sprout.Data.TrimbleXml.JobXml.Correction;
 using VersionInfo = Alrinor.Sprout.Dom.VersionInfo;
 
 namespace Alrinor.Sprout.Data.TrimbleXml.Import
@@ -79,6 +74,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
         private readonly Dictionary<string, TPSTarget> tpsTargetByUniqueId = new Dictionary<string, TPSTarget>();
         private readonly Dictionary<string, TPSTraverseApplication> tpsTraverseApplicationByUniqueId = new Dictionary<string, TPSTraverseApplication>(StringComparer.InvariantCultureIgnoreCase);
         private readonly Dictionary<string, TPSTraverseParameter> tpsTraverseParameterByUniqueId = new Dictionary<string, TPSTraverseParameter>(StringComparer.InvariantCultureIgnoreCase);
+        private readonly Dictionary<string, BackBearingRecord> backBearings = new Dictionary<string, BackBearingRecord>(); // back bearings by "<traverse id>.<station index>", read by the traverse application
         private readonly Dictionary<string, TPSInstrumentSetup> unresolvedTpsInstrumentSetupByName = new Dictionary<string, TPSInstrumentSetup>();
         
         private readonly IList<ITransformationSet> existingTransformationSets = new List<ITransformationSet>();
@@ -148,7 +144,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             // to notify the importer about changes
             dataContext.Catalog.Gatherer = ((unit, operation, arg) =>
             {
-                if (operation == CatalogOperation.Create || operation == CatalogOperation.Update)
+                if (operation == CatalogOperation.Put || operation == CatalogOperation.Update)
                 {
                     importResult.HasDataImported = true;
                     unit.Gatherer = null;
@@ -236,9 +232,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                             }
                         }
 
-                        // replace: true overwrites the stored code lookup table, or adds the one
+                        // overwrite: true replaces the stored code lookup table, or adds the one
                         // BeginImport created when the catalog had none.
-                        unit.Put(codeLookupTable, replace: true);
+                        unit.Put(codeLookupTable, overwrite: true);
                     }
                 }
             }
@@ -467,7 +463,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 .ForEach(e => this.abstractPoints.TryAdd(e.PointId, e));
 
             entities.OfType<TPSReflector>()
-                .ForEach(e => this.tpsReflectors.Add(e));
+                .ForEach(e => this.tpsReflectors.GetOrAdd(e));
 
             entities.OfType<TransformationSet>()
                 .ForEach(e => this.existingTransformationSets.Add(e));

@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.Surfaces;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
@@ -85,16 +84,16 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             var exteriorOrientation = new ExteriorOrientation();
             if (!double.IsNaN(cameraRecord.S0) && !double.IsNaN(cameraRecord.C0) && !double.IsNaN(cameraRecord.Z0))
             {
-                var c0 = cameraRecord.C0.ToAngle(AngularUnit.Radian);
-                var z0 = cameraRecord.Z0.ToAngle(AngularUnit.Radian);
+                var c0 = cameraRecord.C0.ToAngle(AngularUnit.Radians);
+                var z0 = cameraRecord.Z0.ToAngle(AngularUnit.Radians);
                 exteriorOrientation.PrincipalPoint = new Vector3D(cameraRecord.S0*System.Math.Sin(c0)*System.Math.Cos(z0),
                     cameraRecord.S0*System.Math.Sin(c0)*System.Math.Sin(z0), cameraRecord.S0*System.Math.Cos(c0));
             }
             if (!double.IsNaN(cameraRecord.Phi) && !double.IsNaN(cameraRecord.Omega) && !double.IsNaN(cameraRecord.Kappa))
             {
-                exteriorOrientation.Phi = cameraRecord.Phi.ToAngle(AngularUnit.Radian);
-                exteriorOrientation.Theta = cameraRecord.Omega.ToAngle(AngularUnit.Radian);
-                exteriorOrientation.Kappa = cameraRecord.Kappa.ToAngle(AngularUnit.Radian);
+                exteriorOrientation.Phi = cameraRecord.Phi.ToAngle(AngularUnit.Radians);
+                exteriorOrientation.Theta = cameraRecord.Omega.ToAngle(AngularUnit.Radians);
+                exteriorOrientation.Kappa = cameraRecord.Kappa.ToAngle(AngularUnit.Radians);
             }
             return exteriorOrientation;
         }
@@ -116,9 +115,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 !string.IsNullOrEmpty(cameraRecord2Geometry.BiVectorAngle.YY) &&
                 !string.IsNullOrEmpty(cameraRecord2Geometry.BiVectorAngle.ZZ))
             {
-                exteriorOrientation.Phi = cameraRecord2Geometry.BiVectorAngle.YY.ToAngle(AngularUnit.Radian);
-                exteriorOrientation.Theta = cameraRecord2Geometry.BiVectorAngle.ZZ.ToAngle(AngularUnit.Radian);
-                exteriorOrientation.Kappa = cameraRecord2Geometry.BiVectorAngle.XX.ToAngle(AngularUnit.Radian);
+                exteriorOrientation.Phi = cameraRecord2Geometry.BiVectorAngle.YY.ToAngle(AngularUnit.Radians);
+                exteriorOrientation.Theta = cameraRecord2Geometry.BiVectorAngle.ZZ.ToAngle(AngularUnit.Radians);
+                exteriorOrientation.Kappa = cameraRecord2Geometry.BiVectorAngle.XX.ToAngle(AngularUnit.Radians);
             }
             return exteriorOrientation;
         }
@@ -334,8 +333,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             image.InstrumentSetup = setup;
             if ((tpsInstrumentSetup != null) && (image.InteriorOrientation != null))
             {
-                image.HorizontalAngle = imageRecord.HorizontalAngleSpecified ? imageRecord.HorizontalAngle.ToAngle(AngularUnit.Radian) : double.NaN;
-                image.VerticalAngle = imageRecord.VerticalAngleSpecified ? imageRecord.VerticalAngle.ToAngle(AngularUnit.Radian) : double.NaN;
+                image.HorizontalAngle = imageRecord.HorizontalAngleSpecified ? imageRecord.HorizontalAngle.ToAngle(AngularUnit.Radians) : double.NaN;
+                image.VerticalAngle = imageRecord.VerticalAngleSpecified ? imageRecord.VerticalAngle.ToAngle(AngularUnit.Radians) : double.NaN;
                 image.ImageKind = ImageKind.Metric;
                 image.CameraKind = this.DetermineCameraKind(cameraID);
                 image.Inclination = new Inclination
@@ -402,7 +401,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                     return CameraKind.Down;
                 }
             }
-            return CameraKind.Unknown;
+            return CameraKind.Undefined;
         }
 
         private void ProcessCameraDesignRecord(CameraDesignRecord cameraDesignRecord)

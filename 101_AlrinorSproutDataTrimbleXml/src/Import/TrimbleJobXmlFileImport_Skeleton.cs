@@ -5,20 +5,15 @@ using Alrinor.Sprout.Data.TrimbleXml.Base;
 using Alrinor.Sprout.Data.TrimbleXml.JobXml;
 using Alrinor.Sprout.Data.TrimbleXml.Properties;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Chains;
-using Alrinor.Sprout.Dom.Eccentricities;
-using Alrinor.Sprout.Dom.Eccentricities.Vectors;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Mathematics;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Utility.Contracts;
 using NLog;
 
 namespace Alrinor.Sprout.Data.TrimbleXml.Import
@@ -44,7 +39,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             }
 
             // ensure point is used for Staking out
-            technicalPoint.PointFlags |= TechnicalPointFlags.StakeOut;
+            technicalPoint.PointFlags |= TechnicalPointFlags.Staked;
             var stakeoutResult = new PointStakeoutResult
             {
                 TechnicalPoint = technicalPoint,
@@ -72,7 +67,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
 
             if (pointDesign.AzimuthSpecified)
             {
-                stakeoutResult.Azimuth = pointDesign.Azimuth.ToAngle(AngularUnit.Gon);
+                stakeoutResult.Azimuth = pointDesign.Azimuth.ToAngle(AngularUnit.Grads);
             }
 
             if (pointDesign.OffsetSpecified)
@@ -152,9 +147,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             switch (adjustmentMethod)
             {
                 case adjustmentMethodType.Compass:
-                    return TPSTraverseAdjustmentMethod.Compass;
+                    return TPSTraverseAdjustmentMethod.CompassRule;
                 case adjustmentMethodType.Transit:
-                    return TPSTraverseAdjustmentMethod.Transit;
+                    return TPSTraverseAdjustmentMethod.TransitRule;
                 default:
                     return TPSTraverseAdjustmentMethod.None;
             }
@@ -165,9 +160,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             switch (angularErrorDistribution)
             {
                 case errorDistributionType.ProportionalToDistance:
-                    return TPSTraverseBalanceMethod.BowditchAdjustment;
+                    return TPSTraverseBalanceMethod.ByDistance;
                 case errorDistributionType.EqualProportions:
-                    return TPSTraverseBalanceMethod.Equal;
+                    return TPSTraverseBalanceMethod.Equally;
                 case errorDistributionType.None:
                     return TPSTraverseBalanceMethod.None;
                 default:
@@ -191,8 +186,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             var tpsCorrection = new TPSCorrection(TPSCorrection.Default)
             {
                 Created = atmosphereRecord.TimeStamp ,
-                Pressure = atmosphereRecord.Pressure.ToPressure(PressureUnit.MilliBar),
-                DryTemperature = atmosphereRecord.Temperature.ToTemperature(TemperatureUnit.DegreeCelsius),
+                Pressure = atmosphereRecord.Pressure.ToPressure(PressureUnit.Millibar),
+                DryTemperature = atmosphereRecord.Temperature.ToTemperature(TemperatureUnit.Celsius),
                 AtmosphericPPM = atmosphereRecord.PPM.ToDouble(),
                 RefractionCoefficient = atmosphereRecord.RefractionCoefficient
             };
@@ -216,8 +211,8 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 Family = instrumentRecWithIdType.Type,
                 SerialNumber = instrumentRecWithIdType.Serial,
                 Created = instrumentRecWithIdType.TimeStamp,
-                HorizontalAngleAccuracy = instrumentRecWithIdType.HorizontalAnglePrecision.ToAngle(AngularUnit.Gon),
-                VerticalAngleAccuracy = instrumentRecWithIdType.VerticalAnglePrecision.ToAngle(AngularUnit.Gon)
+                HorizontalAngleAccuracy = instrumentRecWithIdType.HorizontalAnglePrecision.ToAngle(AngularUnit.Grads),
+                VerticalAngleAccuracy = instrumentRecWithIdType.VerticalAnglePrecision.ToAngle(AngularUnit.Grads)
             };
             this.tpsInstrumentInfoByUniqueId.AddOrUpdate(instrumentRecWithIdTypeId, tpsInstrumentInfo);
         }
@@ -263,7 +258,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 // The reflector name is compared with the enum name UnknownPrism, because
                 // CreateTpsTarget names reflectors from the prism type's string form. The role is
                 // only set when no earlier step has assigned one.
-                technicalPoint.PointRole = string.Equals(tpsTarget.Reflector.Name, prismType.UnknownPrism.ToString()) ? PointRole.MeasuredWithUnknownReflector : PointRole.MeasuredPoint;
+                technicalPoint.PointRole = string.Equals(tpsTarget.Reflector.Name, prismType.UnknownPrism.ToString()) ? PointRole.MeasuredWithUnknownReflector : PointRole.Measured;
             }
 
             var tpsInstrumentMeasurement = new TPSInstrumentMeasurement
@@ -280,20 +275,20 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
             double horAngle = double.NaN;
             double verAngle = double.NaN;
             double slopeDistance = double.NaN;
-            FaceKind faceKind = FaceKind.FaceOne;
+            FaceKind faceKind = FaceKind.One;
             if (pointRecord.Circle != null)
             {
-                horAngle = pointRecord.Circle.HorizontalCircle.ToAngle(AngularUnit.Gon);
-                verAngle = pointRecord.Circle.VerticalCircle.ToAngle(AngularUnit.Gon);
+                horAngle = pointRecord.Circle.HorizontalCircle.ToAngle(AngularUnit.Grads);
+                verAngle = pointRecord.Circle.VerticalCircle.ToAngle(AngularUnit.Grads);
                 slopeDistance = pointRecord.Circle.EDMDistance.ToDistance(LinearUnit.Meter);
-                faceKind = pointRecord.Circle.Face == faceType.Face2 ? FaceKind.FaceTwo : faceKind;
+                faceKind = pointRecord.Circle.Face == faceType.Face2 ? FaceKind.Two : faceKind;
             }
             else
             {
                 if (pointRecord.MTA != null)
                 {
-                    horAngle = pointRecord.MTA.HorizontalCircle.ToAngle(AngularUnit.Gon);
-                    verAngle = pointRecord.MTA.VerticalCircle.ToAngle(AngularUnit.Gon);
+                    horAngle = pointRecord.MTA.HorizontalCircle.ToAngle(AngularUnit.Grads);
+                    verAngle = pointRecord.MTA.VerticalCircle.ToAngle(AngularUnit.Grads);
                     slopeDistance = pointRecord.MTA.EDMDistance.ToDistance(LinearUnit.Meter);
                     // An MTA is a mean of readings and has no single face, which is why it is
                     // marked Measuring. Sets of angles later reject this value.
@@ -355,7 +350,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 var tpsSetupObservation = new TPSSetupObservation
                 {
                     Measurement = tpsInstrumentMeasurement,
-                    FreeStationTargetUsage = setupMethod == TPSSetupMethod.ResectionWithTargetHeight || setupMethod == TPSSetupMethod.Resection ? FreeStationTargetUsage.StationUnknown : FreeStationTargetUsage.NotSet
+                    FreeStationTargetUsage = setupMethod == TPSSetupMethod.ResectionWithTargetHeight || setupMethod == TPSSetupMethod.Resection ? FreeStationTargetUsage.StationUnknown : FreeStationTargetUsage.None
                 };
 
                 source.SetupApplication.SetupObservations.Add(tpsSetupObservation);
@@ -439,7 +434,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                 string tpsInstrumentMeasurementName = meanTurnedAngleResiduals.ObservationID;
                 if (!string.IsNullOrEmpty(tpsInstrumentMeasurementName) && this.tpsInstrumentMeasurementByUniqueId.TryGetValue(tpsInstrumentMeasurementName, out TPSInstrumentMeasurement tpsInstrumentMeasurement))
                 {
-                    if (tpsInstrumentMeasurement.FaceKind == FaceKind.Unknown || tpsInstrumentMeasurement.FaceKind == FaceKind.Measuring)
+                    if (tpsInstrumentMeasurement.FaceKind == FaceKind.Undefined || tpsInstrumentMeasurement.FaceKind == FaceKind.Measuring)
                     {
                         // Returning here abandons the whole rounds record, not just this entry. A
                         // single observation whose face is Unknown or Measuring (an MTA mean)

@@ -14,6 +14,7 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Data.TrimbleXml.JobXml;
 using NLog;
 
 namespace Alrinor.Sprout.Data.TrimbleXml.Import
@@ -239,10 +240,10 @@ namespace Alrinor.Sprout.Data.TrimbleXml.Import
                             var quality = technicalPoint.Position?.Quality;
 
                             technicalPoint.Position = new Position(new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84),
-                                                                   reducedPoint.WGS84.Latitude.ToLatitude(AngularUnit.Degree),
-                                                                   reducedPoint.WGS84.Longitude.ToLongitude(AngularUnit.Degree),
+                                                                   reducedPoint.WGS84.Latitude.ToLatitude(AngularUnit.DecimalDegrees),
+                                                                   reducedPoint.WGS84.Longitude.ToLongitude(AngularUnit.DecimalDegrees),
                                                                    reducedPoint.WGS84.Height,
-                                                                   DimensionKind.Geographic3d)
+                                                                   DimensionKind.XYZ)
                             {
                                 Quality = quality
                             };

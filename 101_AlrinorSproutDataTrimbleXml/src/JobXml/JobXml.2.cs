@@ -561,6 +561,9 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
         
         /// <remarks/>
         ProjectionCentre,
+        
+        // Name that the export of another schema version uses.
+        FinalLine_SkewNormal,
     }
     
     /// <remarks/>
@@ -954,6 +957,10 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml {
         
         /// <remarks/>
         RTCMGrid,
+        
+        // Names that the import and export of another schema version use.
+        TemplatedFile,
+        VertCorr,
     }
     
     /// <remarks/>

@@ -32,7 +32,24 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml
     }
 
     [XmlType(AnonymousType = true)]
-    public class CoordinateSystem { }
+    public class CoordinateSystem
+    {
+        public string SystemName { get; set; }
+
+        public string DatumName { get; set; }
+
+        public ellipsoidRecType Ellipsoid { get; set; }
+
+        public Projection Projection { get; set; }
+
+        public datumRecType Datum { get; set; }
+
+        public horizAdjRecType HorizontalAdjustment { get; set; }
+
+        public vertAdjRecType VerticalAdjustment { get; set; }
+
+        public CalibrationPointPairs CalibrationPointPairs { get; set; }
+    }
 
     [XmlType(AnonymousType = true)]
     public class Reductions

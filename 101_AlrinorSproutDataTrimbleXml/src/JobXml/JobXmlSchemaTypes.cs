@@ -7,16 +7,7 @@ using System.Xml.Serialization;
 namespace Alrinor.Sprout.Data.TrimbleXml.JobXml
 {
     [XmlType(AnonymousType = true)]
-    public class AntennaRecord { }
-
-    [XmlType(AnonymousType = true)]
     public class AreaRecord { }
-
-    [XmlType(AnonymousType = true)]
-    public class BackBearingRecord { }
-
-    [XmlType(AnonymousType = true)]
-    public class CameraRecord { }
 
     [XmlType(AnonymousType = true)]
     public class CatchPoint { }
@@ -85,12 +76,6 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml
     public class ExtraPointDesignElevations { }
 
     [XmlType(AnonymousType = true)]
-    public class FeatureCodingRecord { }
-
-    [XmlType(AnonymousType = true)]
-    public class ImageRecord { }
-
-    [XmlType(AnonymousType = true)]
     public class ImportDataBeginRecord { }
 
     [XmlType(AnonymousType = true)]
@@ -118,9 +103,6 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml
     public class LevelTestResultsRecord { }
 
     [XmlType(AnonymousType = true)]
-    public class LinearDeltas { }
-
-    [XmlType(AnonymousType = true)]
     public class LocalTransformationRecord { }
 
     [XmlType(AnonymousType = true)]
@@ -136,19 +118,7 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml
     public class NoteRecord { }
 
     [XmlType(AnonymousType = true)]
-    public class PhotoInstrumentRecord { }
-
-    [XmlType(AnonymousType = true)]
-    public class PointDesign { }
-
-    [XmlType(AnonymousType = true)]
     public class PostProcessRecord { }
-
-    [XmlType(AnonymousType = true)]
-    public class ReferenceRecord { }
-
-    [XmlType(AnonymousType = true)]
-    public class RoundsMeanTurnedAngleResiduals { }
 
     [XmlType(AnonymousType = true)]
     public class SBASOffsetRecord { }
@@ -172,22 +142,10 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml
     public class SurveyEventRecord { }
 
     [XmlType(AnonymousType = true)]
-    public class TargetRecord { }
-
-    [XmlType(AnonymousType = true)]
     public class TiltSensorCalibrationRecord { }
 
     [XmlType(AnonymousType = true)]
     public class TotalStationSettings { }
-
-    [XmlType(AnonymousType = true)]
-    public class TraverseAdjustmentRecord { }
-
-    [XmlType(AnonymousType = true)]
-    public class TraverseClosureRecord { }
-
-    [XmlType(AnonymousType = true)]
-    public class TraverseDefinitionRecord { }
 
     [XmlType(AnonymousType = true)]
     public class TunnelCrossSectionRecord { }
@@ -236,6 +194,4 @@ namespace Alrinor.Sprout.Data.TrimbleXml.JobXml
     public class tiltSensorStatusType { }
 
     public class unitsRecType { }
-
-    public class vector3DType { }
 }

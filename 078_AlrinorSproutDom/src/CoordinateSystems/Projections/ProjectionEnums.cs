@@ -20,7 +20,12 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
         AtCenter,
         OnSurface,
-        PlaneProduct
+        PlaneProduct,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Auto,
+        Reference,
+        DirectionX,
+        DirectionY
     }
 
     /// <summary>

@@ -32,6 +32,9 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
         Standard,
         Final,
-        Preview
+        Preview,
+        // Names that 067 (Alrinor.Sprout.Dom.Extended) uses: the orthophoto's processing source.
+        Source,
+        Orthophoto
     }
 }

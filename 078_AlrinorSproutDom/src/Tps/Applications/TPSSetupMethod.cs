@@ -26,6 +26,19 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
         ReflineSetup,
         ResectionWithTargetHeight,
-        StationSetupPlus
+        StationSetupPlus,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        OrientateByHz,
+        OrientateByHzAndHeight,
+        OrientateByAngle,
+        OrientateByCoordinates,
+        OrientateBySolar,
+        Shot,
+        FreeStation,
+        FullyAutomatic,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Default,
+        Undefined
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

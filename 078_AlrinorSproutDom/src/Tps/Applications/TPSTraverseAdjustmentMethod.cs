@@ -23,6 +23,14 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         Tensen,
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
         VBD,
-        VBDCombined
+        VBDCombined,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        SingleTheodolites,
+        MultipleTheodolites,
+        AdvancedMultipleTheodolites,
+        ComplexMultipleTheodolites,
+        SingleTheodolites_m,
+        MultipleTheodolites_m,
+        ComplexMultipleTheodolites_m
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

@@ -23,6 +23,15 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         Default,
         // Names that 067 (Alrinor.Sprout.Dom.Extended) uses.
         Sideshot,
-        Stationwise
+        Stationwise,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        DownhillStationFirst,
+        DownhillStation,
+        DownhillStationPerse,
+        DownhillPoint,
+        UphillStationFirst,
+        UphillStation,
+        UphillStationPerse,
+        UphillPoint
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications
