@@ -481,7 +481,29 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         /// <summary>
         /// End point type
         /// </summary>
-        End
+        End,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Invalid = 1,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Line = 2,
+        Geobase = 3,
+        None = 4,
+        Polyline = 5,
+        Clothoid = 6,
+        CubicParabola = 7,
+        CubicSpiral = 8,
+        Discontinuity = 9,
+        Helix = 10,
+        Arc = 11,
+        Biquadratic = 12,
+        Bloss = 13,
+        Cosine = 14,
+        EndPoint = 15,
+        JapaneseCubic = 16,
+        SineHalfWave = 17,
+        Sinusoid = 18
     }
 
     /// <summary>
@@ -552,7 +574,25 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         /// <summary>
         /// radius and parameter
         /// </summary>
-        RadiusAndParameter
+        RadiusAndParameter,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        AlignToAlignment = 1,
+        EndChainage = 2,
+        FixedPointConnect = 3,
+        FreeConnect = 4,
+        FreeStartEndNormal = 5,
+        FreeStartEndTangential = 6,
+        FreeStartNormal = 7,
+        FreeStartTangential = 8,
+        HelixStartConstantRadius = 9,
+        NormalizedParameter = 10,
+        ParameterShapingConnect = 11,
+        StraightRadialEndNormal = 12,
+        TangentialCenters = 13,
+        TransitionStartConstantRadius = 14,
+        TransitionStartEndConstantRadius = 15,
+        UnnormalizedParameter = 16
     }
 
     /// <summary>
@@ -583,7 +623,15 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         /// <summary>
         /// Parabola curve segment
         /// </summary>
-        Parabola = 4
+        Parabola = 4,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        None = 5,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Vbop = 6,
+        Circular = 7,
+        Parabolic = 8
     }
 
     /// <summary>
@@ -604,7 +652,11 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         /// <summary>
         /// Vertical curve kind is Sag
         /// </summary>
-        Sag
+        Sag,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Circular,
+        Parabolic
     }
 
     /// <summary>
@@ -665,7 +717,20 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         /// <summary>
         /// Radius And Grades
         /// </summary>
-        RadiusAndGrades
+        RadiusAndGrades,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        ByGradeInGradeOut,
+        ByGradeInLength,
+        ByKGradeInGradeOut,
+        ByKLength,
+        ByPKGradeInGradeOut,
+        ByPKLength,
+        ByPointGradeInGradeOut,
+        ByPointGradeInLength,
+        ByRadius,
+        ByRadiusLength,
+        Unknown
     }
 
     /// <summary>
@@ -712,7 +777,13 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         /// <summary>
         /// Cut fill slope is defined
         /// </summary>
-        CutFillSlope
+        CutFillSlope,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Bed,
+        Body,
+        BuildingSite,
+        DefinedByGrid
     }
 
     /// <summary>

@@ -13,6 +13,9 @@ namespace Alrinor.Sprout.Operations.Contracts
         Always = (1 << 0),
         OnFailure = (1 << 1),
         OnSuccess = (1 << 2),
-        OnCanceled = (1 << 3)
+        OnCanceled = (1 << 3),
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        ElideFailureNotification = (1 << 4)
     }
 }

@@ -20,5 +20,9 @@ namespace Alrinor.Sprout.Operations
 		///   The consumer changed one or more values of the presented feedback
 		/// </summary>
 		UpdateValue,
+
+		// Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+		Accepted,
+		Rejected
 	}
 }

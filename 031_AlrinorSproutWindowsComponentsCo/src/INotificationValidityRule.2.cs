@@ -8,6 +8,6 @@ namespace Alrinor.Sprout.Windows.Components.Contracts
     public interface INotificationValidityRule<T> : INotificationValidityRule
         where T : Identifyable
     {
-        ComponentModel.Notification GetNotification(IDocumentContext context, T identifyable);
+        Notification GetNotification(IDocumentContext context, T identifyable);
     }
 }

@@ -7,5 +7,9 @@ namespace Alrinor.Sprout.Media
   {
     Continuous,
     Discrete,
+
+    // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+    Interpolated,
+    Absolute
   }
 }

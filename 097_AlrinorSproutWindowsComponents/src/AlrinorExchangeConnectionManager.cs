@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Windows.Components
     using global::System.Collections.Generic;
     using global::System.Threading;
 
-    using global::Alrinor.Sprout.Caliburn;
     using global::Alrinor.Sprout.Web;
     using global::Caliburn.Micro;
     using global::Alrinor.Sprout.ComponentModel;

@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Windows.Components
 		{
 			if (alrinorJetStreamSettings == null)
 			{
-				return new ServiceResult<bool>(false, Resources.AlrinorJetStream_InfoMessage_MissingSettings);
+				return new ServiceResult<bool>(false, Properties.Resources.AlrinorJetStream_InfoMessage_MissingSettings);
 			}
 
 			// Runs on a worker task so the blocking disconnect and connect calls stay off the
@@ -65,10 +65,10 @@ namespace Alrinor.Sprout.Windows.Components
 							// Success is judged by the client exposing at least one storage, not
 							// by Connect returning.
 							var connected = this.JetStreamClient?.Storages != null && this.JetStreamClient.Storages.Any();
-							return new ServiceResult<bool>(connected, connected ? null : Resources.AlrinorJetStream_InfoMessage_Generic);
+							return new ServiceResult<bool>(connected, connected ? null : Properties.Resources.AlrinorJetStream_InfoMessage_Generic);
 						}
 
-						return new ServiceResult<bool>(false, Resources.AlrinorJetStream_InfoMessage_Generic);
+						return new ServiceResult<bool>(false, Properties.Resources.AlrinorJetStream_InfoMessage_Generic);
 					}
 				}
 				catch (Exception e)
@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Windows.Components
 					// Failures are logged at debug level only and reported to the caller as a
 					// generic message.
 					Logger.Debug(e);
-					return new ServiceResult<bool>(false, Resources.AlrinorJetStream_InfoMessage_Generic);
+					return new ServiceResult<bool>(false, Properties.Resources.AlrinorJetStream_InfoMessage_Generic);
 				}
 			});
 		}

@@ -12,9 +12,6 @@ namespace Alrinor.Sprout.Windows.Components
 
     public abstract partial class Assembly
     {
-        private static readonly Lazy<ISproutWindowManager> SproutWindowManager;
-        private static readonly HelpBrowserBridge HelpBrowserBridge;
-        private static readonly Lazy<IDocumentContextManager> DocumentContextManager;
 
         public static void InitializeWindowManager()
         {
@@ -60,7 +57,7 @@ namespace Alrinor.Sprout.Windows.Components
             ServiceProvider.Current.RegisterExport<INotificationValidityRule>(new TechnicalPointTiltNotAppliedRule());
             ServiceProvider.Current.RegisterExport<INotificationValidityRule>(new MvsProcessingResultFailedResultRule());
 
-            ServiceProvider.Current.RegisterExport<IDockPaneManager>(new DockPaneManager());
+            ServiceProvider.Current.RegisterExport<Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager>(new DockPaneManager());
             ServiceProvider.Current.RegisterExport<INetworkChangeListener>(new NetworkChangeListener());
             ServiceProvider.Current.RegisterExport<IProductUpdateLoading>(new Alrinor.Sprout.Windows.Components.Update.DMSProductUpdateLoader());
             // The detector receives the URI from GetUpdateUri when it is constructed, here during

@@ -1,22 +1,14 @@
 using System.Reflection;
 using System.Windows;
-using Alrinor.Sprout.Caliburn.Commanding;
-using Alrinor.Sprout.Dom.Branding;
-using Alrinor.Sprout.Dom.GnssSatelliteTimes;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
-using Alrinor.Sprout.Dom.Stakeout.Applications.References;
 using Alrinor.Sprout.Dom.Tps;
-using Alrinor.Sprout.Dom.Tps.Simulation.Pcl.MeasureSpots;
-using Alrinor.Sprout.Dom.Tps.Simulation.References;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
-using Alrinor.Sprout.Operations.Commands;
 using Alrinor.Sprout.Reporting;
 using Alrinor.Sprout.Telemetry;
-using Alrinor.Sprout.Windows.Components.Commands;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 

@@ -23,7 +23,6 @@ using System.Linq;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Geomatics.Contracts.Analysis;
-using Alrinor.Sprout.Dom.Directory;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Math;
 
@@ -180,7 +179,7 @@ namespace Alrinor.Sprout.Windows.Components
             }
 
             List<ReportDescription> reportDescriptions;
-            if (!ReportDirectory.Instance.TryGetReportDescriptions(Resources.Report.TimeSeriesPoints, out reportDescriptions))
+            if (!ReportDirectory.Instance.TryGetReportDescriptions(Properties.Resources.Report.TimeSeriesPoints, out reportDescriptions))
             {
                 return;
             }

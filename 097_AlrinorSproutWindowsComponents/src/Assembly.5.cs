@@ -1,7 +1,5 @@
 using Caliburn.Micro;
-using Telerik.Windows.Controls.Docking;
 using Telerik.Windows.Controls.Input;
-using Telerik.Windows.Controls.Navigation;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Controls;
 using Alrinor.Sprout.Dom.Coding;

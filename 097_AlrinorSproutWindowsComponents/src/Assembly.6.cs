@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Windows.Components
     using Alrinor.Sprout.Data;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Cache;
-    using Alrinor.Sprout.Dom.Extensions.Gnss;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.Reporting;

@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Windows.Components
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
-	using Alrinor.Sprout.Caliburn;
 	using Alrinor.Sprout.Dom;
 	using Alrinor.Sprout.Dom.Analysis;
 	using Alrinor.Sprout.Dom.Features;
@@ -19,6 +18,7 @@ namespace Alrinor.Sprout.Windows.Components
 	using Alrinor.Sprout.Workspace;
 	using Alrinor.Sprout.Workspace.Project;
 	using Windows.Controls.Primitives;
+	using CommandParameters = Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 	public abstract partial class Assembly
 	{
 		private static void OpenRoadStakeoutReport(object obj)

@@ -20,6 +20,7 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
+using Alrinor.Sprout.Operations;
 
 namespace Alrinor.Sprout.Windows.Components
 {

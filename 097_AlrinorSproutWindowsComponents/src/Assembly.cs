@@ -4,35 +4,27 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows;
-using Alrinor.Sprout.Caliburn.Contracts;
 using Alrinor.Sprout.ComponentModel.Contracts;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
-using Alrinor.Sprout.Dom.Graphics;
-using Alrinor.Sprout.Dom.Points;
-using Alrinor.Sprout.Dom.Surfaces;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Licensing.Contracts.Capabilities;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Association;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Gnss;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Service.Clients;
-using Alrinor.Sprout.Service.Clients.Manager;
 using Alrinor.Sprout.Telemetry.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Web;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.LayerManager;
 using Alrinor.Sprout.Windows.Controls.Primitives;
-using Alrinor.Sprout.Windows.Extensions;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Workspace.Session;
+using Alrinor.Sprout.Graphics.Xna.Geometry;
 
 namespace Alrinor.Sprout.Windows.Components
 {

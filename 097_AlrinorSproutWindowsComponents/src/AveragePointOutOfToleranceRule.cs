@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components
 
 			if (identifyable.IsAveragingLimitExceeded())
 			{
-				return new Notification(Resources.AveragePointOutOfToleranceRule_GetNotification_The_averaging_limit_is_exceeded, NotificationKind.Warning);
+				return new Notification(Properties.Resources.AveragePointOutOfToleranceRule_GetNotification_The_averaging_limit_is_exceeded, NotificationKind.Warning);
 			}
 			
 			return null;

@@ -376,7 +376,7 @@ namespace Alrinor.Sprout.Windows.Components {
 
             // Integer limits apply only to closed value regions, and only when RangeFrom and
             // RangeTo are boxed ints. A double bound on an Integer attribute is ignored.
-            if (((ICodeAttribute)codeAttribute).AttributeType == CodeAttributeType.Integer)
+            if (((ICodeAttribute)codeAttribute).AttributeType == CodeAttributeType.Int)
             {
                 if (((ICodeAttribute)codeAttribute).ValueRegion != CodeAttributeRegion.Closed)
                 {
@@ -508,7 +508,7 @@ namespace Alrinor.Sprout.Windows.Components {
                         binding.Converter = RealValueConverter;
                         break;
                     }
-                case CodeAttributeType.Integer:
+                case CodeAttributeType.Int:
                     {
                         item = double.NaN;
 
@@ -620,7 +620,7 @@ namespace Alrinor.Sprout.Windows.Components {
             // from WPF binding validation, so both sources feed HasErrors.
             element.HasErrorChanged += OnHasErrorsChanged;
 
-            if (codeAttribute.AttributeType == CodeAttributeType.Integer)
+            if (codeAttribute.AttributeType == CodeAttributeType.Int)
             {
                 binding.Converter = CardinalValueConverter;
             }
@@ -841,7 +841,7 @@ namespace Alrinor.Sprout.Windows.Components {
                 {
                     element = this.CreateComboBoxItem(attribute);
                 }
-                else if (attribute.AttributeType == CodeAttributeType.Integer || attribute.AttributeType == CodeAttributeType.Real)
+                else if (attribute.AttributeType == CodeAttributeType.Int || attribute.AttributeType == CodeAttributeType.Real)
                 {
                     element = this.CreateNumericTextBoxItem(attribute);
                 }

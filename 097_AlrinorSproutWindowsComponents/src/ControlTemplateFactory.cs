@@ -8,8 +8,8 @@ namespace Alrinor.Sprout.Windows.Components
     using Alrinor.Sprout.Windows.Components;
     using System.Globalization;
     using System.Windows;
-    using Telerik.Windows.Controls.Data.PropertyGrid;
     using Alrinor.Sprout.Reporting;
+    using Alrinor.Sprout.Configuration;
 
     public abstract class ControlTemplateFactory
     {

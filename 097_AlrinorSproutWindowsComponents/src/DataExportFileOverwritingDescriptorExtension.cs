@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.UserControls.Contracts;
 using Alrinor.Sprout.Windows.UserControls.TaskDialog;
 using Caliburn.Micro;
 
@@ -30,8 +29,8 @@ namespace Alrinor.Sprout.Windows.Components
                     {
                         result = TaskDialog.Show(parentWindow(), string.Empty,
                             string.IsNullOrEmpty(fileName)
-                                ? Resources.SingleFileWillBeOverwriten
-                                : string.Format(Resources.FileAlreadyExitsDoYouWantToOverwrite, fileName),
+                                ? Properties.Resources.SingleFileWillBeOverwriten
+                                : string.Format(Properties.Resources.FileAlreadyExitsDoYouWantToOverwrite, fileName),
                             TaskDialogKind.YesNo);
                     });
 
@@ -45,8 +44,8 @@ namespace Alrinor.Sprout.Windows.Components
                     {
                         result = TaskDialog.Show(parentWindow(), string.Empty,
                             string.IsNullOrEmpty(fileName)
-                                ? Resources.FilesWillBeOverwriten
-                                : string.Format(Resources.FilesAlreadyExitsDoYouWantToOverwrite, fileName),
+                                ? Properties.Resources.FilesWillBeOverwriten
+                                : string.Format(Properties.Resources.FilesAlreadyExitsDoYouWantToOverwrite, fileName),
                             TaskDialogKind.YesNo);
                     });
 
@@ -60,8 +59,8 @@ namespace Alrinor.Sprout.Windows.Components
                     {
                         result = TaskDialog.Show(parentWindow(), string.Empty,
                             string.IsNullOrEmpty(fileName)
-                                ? Resources.SingleFileWillBeOverwriten
-                                : string.Format(Resources.FileAlreadyExitsDoYouWantToOverwrite, fileName),
+                                ? Properties.Resources.SingleFileWillBeOverwriten
+                                : string.Format(Properties.Resources.FileAlreadyExitsDoYouWantToOverwrite, fileName),
                             TaskDialogKind.YesNo);
                     });
 
@@ -75,8 +74,8 @@ namespace Alrinor.Sprout.Windows.Components
                     Execute.OnUIThread(() =>
                     {
                         result = TaskDialog.Show(parentWindow(), string.Empty,
-                            string.IsNullOrEmpty(fileName)?Resources.FilesWillBeOverwriten
-                                : string.Format(Resources.FilesAlreadyExitsDoYouWantToOverwrite, fileName),
+                            string.IsNullOrEmpty(fileName)?Properties.Resources.FilesWillBeOverwriten
+                                : string.Format(Properties.Resources.FilesAlreadyExitsDoYouWantToOverwrite, fileName),
                             TaskDialogKind.YesNo);
                     });
                     if (result == TaskDialogResult.No)

@@ -7,6 +7,7 @@ namespace Alrinor.Sprout.Windows.Components
     using Alrinor.Sprout.Data;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Workspace;
+    using Alrinor.Sprout.Dom;
 
     /// <summary>
     ///     Class to extract image keys from files and exports.

@@ -19,7 +19,7 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components
 {
-	public class DockPaneManager : IDockPaneManager
+	public class DockPaneManager : Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager
 	{
 		/// <summary>
 		/// Keeps a RadPane and its view model in step. Pane deactivation deactivates the model,

@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components
 			OrphanFileMyLeavedBehind = 1 << 1
 		}
 
-		private static readonly Logger Log = LogManager.GetCurrentClassLogger();
+		private static readonly Logger Log = NLog.LogManager.GetCurrentClassLogger();
 		private readonly bool askUserForOverwritting;
 		private readonly string destinationFolder;
 		private readonly Func<Window> parentWindow;

@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Windows.Components
 				return null;
 			}
 
-			return new Notification(Resources.ToolTip_Tilt_Available_But_Not_Applied, NotificationKind.Warning);
+			return new Notification(Properties.Resources.ToolTip_Tilt_Available_But_Not_Applied, NotificationKind.Warning);
 		}
 	}
 }

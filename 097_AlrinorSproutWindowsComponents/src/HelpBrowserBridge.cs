@@ -3,10 +3,11 @@ namespace Alrinor.Sprout.Windows.Components
     using System;
     using System.Diagnostics;
     using System.Runtime.InteropServices;
-    using Alrinor.Sprout.Branding.Product;
+    using static Alrinor.Sprout.Branding.Product;
     using Alrinor.Sprout.ComponentModel.Contracts;
     using Alrinor.Sprout.Telemetry;
     using NLog;
+    using Alrinor.Sprout.Configuration;
 
     /// <summary>
     /// An implementation of <see cref="IHelpBrowser"/> that wraps

@@ -4,6 +4,7 @@ namespace Alrinor.Sprout.Windows.Components
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Workspace;
+    using Alrinor.Sprout.Configuration;
 
     /// <summary>
     /// Simple Info container class to build a LinkManager item list.

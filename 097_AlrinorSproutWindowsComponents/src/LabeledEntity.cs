@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components
   public sealed class LabeledEntity
   {
     // Is the representation of the enity
-    private readonly Dom.EntityRepresentation entityRepresentation;
+    private readonly Alrinor.Sprout.Dom.Features.EntityRepresentation entityRepresentation;
 
     /// <summary>
     /// Set only by the assembler constructor; it stays null in every other case, and HasAssembler
@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Components
     public LabeledEntity(
       IEntity root,
       Func<ISproutDomainViewModel, IObjectReference> assembler,
-      Dom.EntityRepresentation representation)
+      Alrinor.Sprout.Dom.Features.EntityRepresentation representation)
     {
       // Reference and Entity stay null until CreateAndAssign runs the assembler; Entity is never
       // filled in by this constructor.
@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Components
     /// <param name="root">The root.</param>
     /// <param name="objectReference">The reference <see cref="IObjectReference"/>.</param>
     /// <param name="representation">The RepresentationAdapter.</param>
-    public LabeledEntity(IEntity root, IObjectReference objectReference, Dom.EntityRepresentation representation)
+    public LabeledEntity(IEntity root, IObjectReference objectReference, Alrinor.Sprout.Dom.Features.EntityRepresentation representation)
     {
       this.Root = root;
       this.Reference = objectReference;
@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Windows.Components
     /// </summary>
     /// <param name="entity">The entity.</param>
     /// <param name="representation">The RepresentationAdapter.</param>
-    public LabeledEntity(IEntity entity, Dom.EntityRepresentation representation)
+    public LabeledEntity(IEntity entity, Alrinor.Sprout.Dom.Features.EntityRepresentation representation)
     {
       this.Entity = entity;
       // Here the entity is its own root, so the reference built from it points at itself.

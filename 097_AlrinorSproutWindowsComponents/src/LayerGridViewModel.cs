@@ -23,8 +23,8 @@ namespace Alrinor.Sprout.Windows.Components
         /// </summary>
         public static readonly LayerGridViewModel None = new LayerGridViewModel(
             DomainItemViewModelContext.Empty,
-            new Layer { Name = Resources.None },
-            Resources.None);
+            new Layer { Name = Properties.Resources.None },
+            Properties.Resources.None);
 
         /// <summary>
         /// A value indicating whether the layer has an overlay style.

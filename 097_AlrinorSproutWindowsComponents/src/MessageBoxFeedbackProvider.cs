@@ -13,8 +13,7 @@ namespace Alrinor.Sprout.Windows.Components
 	using Dom.Gnss;
 	using Dom.Imaging;
 	using Dom.Persistence.Settings;
-	using Extensions;
-	using Interactivity;
+	using Alrinor.Sprout.Extensions;
 	using Math.Units;
     using Model;
 	using Notifications;
@@ -25,7 +24,6 @@ namespace Alrinor.Sprout.Windows.Components
 	using Properties;
 	using Remoting;
 	using Utility;
-    using Workspace.Entities;
     using Workspace.Project;
     using Workspace.Session;
 
@@ -138,7 +136,7 @@ namespace Alrinor.Sprout.Windows.Components
         /// <param name="messageId">The message ID.</param>
         /// <param name="taskDialogKind">The task dialog kind (Info, Error..).</param>
         /// <returns>The result of the task dialog.</returns>
-        private static UserControls.TaskDialog.TaskDialogResult ShowMessage(string title, string message, string details, string messageId, UserControls.TaskDialog.TaskDialogKind taskDialogKind)
+        private static Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogResult ShowMessage(string title, string message, string details, string messageId, Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind taskDialogKind)
         {
             // The dialog runs on the UI thread while this method may be called from a worker. The
             // caller blocks here until the Closed handler signals, so the feedback state is set
@@ -313,7 +311,7 @@ namespace Alrinor.Sprout.Windows.Components
         /// The dialog kind decides how GetFeedback interprets the primary button: only Question
         /// turns it into acceptance.
         /// </summary>
-        private UserControls.TaskDialog.TaskDialogKind GetTaskDialogKind(Feedback feedback, OperationState state)
+        private Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind GetTaskDialogKind(Feedback feedback, OperationState state)
         {
             var computeNetwork = feedback as ComputeNetworkFeedback;
             if (computeNetwork != null)

@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Windows.Components
                 ? null
                 : new Notification(
                     string.Format(
-                        Resources.NotificationCenter_MvsProcessingResultFailedResultRule_Message,
+                        Properties.Resources.NotificationCenter_MvsProcessingResultFailedResultRule_Message,
                         EnumTranslationProvider.GetFlagsTranslation(mvsProcessingResult.ProcessingTask)),
                     NotificationKind.Critical);
         }

@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components
       // is built once here, so folders created or removed later are not reflected until a new node
       // is constructed.
       this.directories = new DirectoryInfo(this.completePath).EnumerateDirectories().Where(d => !d.Attributes.HasFlag(FileAttributes.Hidden) && !d.Attributes.HasFlag(FileAttributes.System)).ToArray();
-      this.groupHeader = Resources.ProjectFolderNode_ProjectFolderNode_Active_Project;
+      this.groupHeader = Properties.Resources.ProjectFolderNode_ProjectFolderNode_Active_Project;
       this.hideFromRecent = true;
       this.imageKey = "project.sprproj-Small";
     }

@@ -11,7 +11,6 @@ namespace Alrinor.Sprout.Windows.Components
     using Alrinor.Sprout.Windows.Components.GridConfiguration;
     using Alrinor.Sprout.Workspace.Project;
     using Alrinor.Sprout.Workspace.Session;
-    using Alrinor.Sprout.Workspace.Services;
 
     /// <summary>
     /// A grid configuration provider for project's settings.

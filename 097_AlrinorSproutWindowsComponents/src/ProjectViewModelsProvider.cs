@@ -5,7 +5,6 @@ using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Licensing.Contracts;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Telemetry;
 using Alrinor.Sprout.Utility;
@@ -13,11 +12,9 @@ using Alrinor.Sprout.Utility.Caching;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Components.Services;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.Controls.Telerik;
 using Alrinor.Sprout.Windows.Controls.Telerik.FileSystemTree;
-using Alrinor.Sprout.Windows.Controls.Telerik.Navigation;
 using Alrinor.Sprout.Windows.UserControls;
 using Alrinor.Sprout.Windows.UserControls.TaskDialog;
 using Alrinor.Sprout.Workspace;
@@ -31,7 +28,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Runtime.Caching;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
@@ -39,9 +35,9 @@ using System.Windows.Threading;
 
 namespace Alrinor.Sprout.Windows.Components
 {
-    public sealed class ProjectViewModelsProvider : IWeakEventListener<ProjectActivatedEventArgs>, IWeakEventListener, IWeakEventListener<ProjectRegisteredEventArgs>, IWeakEventListener<ProjectDeactivatingEventArgs>, IWeakEventListener<ProjectUpdatedEventArgs>, IWeakEventListener<ProjectDeletedEventArgs>, IWeakEventListener<ServerDefinitionRegisteredEventArgs>, IWeakEventListener<InventoryUnregisteredEventArgs>, IWeakEventListener<ProjectPreDeactivatingEventArgs>, IUserFeedbackResultProvider
+    public sealed class ProjectViewModelsProvider : IWeakEventListener<ProjectActivatedEventArgs>, Alrinor.Sprout.Utility.Events.IWeakEventListener, IWeakEventListener<ProjectRegisteredEventArgs>, IWeakEventListener<ProjectDeactivatingEventArgs>, IWeakEventListener<ProjectUpdatedEventArgs>, IWeakEventListener<ProjectDeletedEventArgs>, IWeakEventListener<ServerDefinitionRegisteredEventArgs>, IWeakEventListener<InventoryUnregisteredEventArgs>, IWeakEventListener<ProjectPreDeactivatingEventArgs>, IUserFeedbackResultProvider
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly Lazy<ICameraScreenshotProvider> screenshotProvider;
         private readonly Session session;
@@ -179,9 +175,9 @@ namespace Alrinor.Sprout.Windows.Components
             {
                 message = string.Format(CultureInfo.CurrentCulture,
                                         !availableProjects.Single().Reference.HasProjectFolderStructure()
-                                            ? Resources.
+                                            ? Properties.Resources.
                                                   ProjectManagerViewModel_DeleteProject_Are_you_sure_you_want_to_delete_the_project
-                                            : Resources.
+                                            : Properties.Resources.
                                                   ProjectManagerViewModel_DeleteProject_Are_you_sure_you_want_to_delete_the_project_and_subfolders,
                                         availableProjects.Single().ProjectName);
             }
@@ -189,16 +185,16 @@ namespace Alrinor.Sprout.Windows.Components
             {
                 message = string.Format(CultureInfo.CurrentCulture,
                                         !availableProjects.Any(p => p.Reference.HasProjectFolderStructure())
-                                            ? Resources.
+                                            ? Properties.Resources.
                                                   ProjectManagerViewModel_DeleteProject_Are_you_sure_you_want_to_delete_projects
-                                            : Resources.
+                                            : Properties.Resources.
                                                   ProjectManagerViewModel_DeleteProject_Are_you_sure_you_want_to_delete_projects_and_subfolders,
                                         availableProjects.Length);
             }
 
             if (TaskDialog.ShowWarning(Application.Current.MainWindow, message,
-                                       Resources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine
-                                       + Resources.Press_OK_to_continue) != TaskDialogResult.Yes)
+                                       Properties.Resources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine
+                                       + Properties.Resources.Press_OK_to_continue) != TaskDialogResult.Yes)
             {
                 return;
             }
@@ -235,7 +231,7 @@ namespace Alrinor.Sprout.Windows.Components
                 return new UserFeedbackResult(
                     UserFeedbackKind.Error,
                     string.Format(
-                        Resources.RegisterProject_ErrorMessage_ProjectAlreadyRegistered, registeredProject.FileName));
+                        Properties.Resources.RegisterProject_ErrorMessage_ProjectAlreadyRegistered, registeredProject.FileName));
             }
 
             return null;
@@ -248,7 +244,7 @@ namespace Alrinor.Sprout.Windows.Components
                 // While this ticket is set, CanLoadProject returns false, which blocks a second
                 // open until the ProjectActivated handler disposes it and sets it back to null.
                 openProjectBusyTicket = BusyManager.Instance.GetTicket(typeof(ProjectViewModelsProvider),
-                                                                       Resources.
+                                                                       Properties.Resources.
                                                                            ProjectManagerViewModel_LoadProject_Loading_project);
                 var selectedProject = projects.First();
                 var stopwatch = Stopwatch.StartNew();
@@ -269,7 +265,7 @@ namespace Alrinor.Sprout.Windows.Components
 
                         var projectId = selectedProject.Reference.Id();
 
-                        UserFileSystemCache.Default.Add(Resources.ShowDatesTemporarily, projectId, DateTimeOffset.MaxValue);
+                        UserFileSystemCache.Default.Add(Properties.Resources.ShowDatesTemporarily, projectId, DateTimeOffset.MaxValue);
 
                         // The open runs on a further task whose continuation is not awaited, so
                         // this method returns after the wait below while loading may still be in
@@ -294,7 +290,7 @@ namespace Alrinor.Sprout.Windows.Components
                                     () =>
                                         TelemetryClient.Instance
                                             .TrackMetric(
-                                                Resources.OpeningProjectTime,
+                                                Properties.Resources.OpeningProjectTime,
                                                 openingStopWatch.ElapsedMilliseconds));
                             });
 
@@ -319,7 +315,7 @@ namespace Alrinor.Sprout.Windows.Components
 
                             TelemetryClient.Instance
                                            .TrackMetric(
-                                               Resources.EnableMenuTime,
+                                               Properties.Resources.EnableMenuTime,
                                                totalOpeningTimeStopWatch.ElapsedMilliseconds);
                         }, DispatcherPriority.ApplicationIdle);
                     });
@@ -346,13 +342,13 @@ namespace Alrinor.Sprout.Windows.Components
         {
             var filter = string.Format(
                 CultureInfo.CurrentUICulture,
-                Resources.ProjectManagerViewModel_RegisterProjectFilter,
+                Properties.Resources.ProjectManagerViewModel_RegisterProjectFilter,
                 Product.Name,
                 Product.ProjectFileExtension);
 
             var openFileLocationDialog =
                 new OpenFileLocationPicker { FileSystemTreeCustomizer = new FileSystemTreeCustomizer("RegisterProject") };
-            openFileLocationDialog.ActionButtonText = Resources.Register_Project;
+            openFileLocationDialog.ActionButtonText = Properties.Resources.Register_Project;
             openFileLocationDialog.MultiSelection = true;
             openFileLocationDialog.AddIconForFileType(filter, "/Resources/Images/FileNotSynchronized.png");
             openFileLocationDialog.ExtensionFilters.Add(
@@ -381,7 +377,7 @@ namespace Alrinor.Sprout.Windows.Components
             }
 
             using (BusyManager.Instance.GetTicket(
-                typeof(ProjectViewModelsProvider), Resources.RegisterProjects_Registering_projects))
+                typeof(ProjectViewModelsProvider), Properties.Resources.RegisterProjects_Registering_projects))
             {
                 foreach (var path in projectPaths)
                 {
@@ -392,10 +388,10 @@ namespace Alrinor.Sprout.Windows.Components
                         var project = Inventory.GetProjectReferenceFromLocalFile(path);
                         if (project == null)
                         {
-                            Logger.Error(Resources.RegisterProject_ErrorMessage_ErrorReadingFromFile, path);
+                            Logger.Error(Properties.Resources.RegisterProject_ErrorMessage_ErrorReadingFromFile, path);
 
                             TaskDialog.ShowError(
-                                string.Format(Resources.RegisterProject_ErrorMessage_ErrorReadingFromFile, path));
+                                string.Format(Properties.Resources.RegisterProject_ErrorMessage_ErrorReadingFromFile, path));
                             continue;
                         }
 
@@ -406,7 +402,7 @@ namespace Alrinor.Sprout.Windows.Components
                         Logger.Error(exception);
 
                         TaskDialog.ShowError(
-                            string.Format(Resources.RegisterProject_ErrorMessage_ErrorReadingFromFile, path));
+                            string.Format(Properties.Resources.RegisterProject_ErrorMessage_ErrorReadingFromFile, path));
                     }
                 }
             }
@@ -438,7 +434,7 @@ namespace Alrinor.Sprout.Windows.Components
             using (
                 BusyManager.Instance.GetTicket(
                     typeof(ProjectViewModelsProvider),
-                    Resources.ProjectManagerViewModel_UnregisterProject_Unregistering_project))
+                    Properties.Resources.ProjectManagerViewModel_UnregisterProject_Unregistering_project))
             {
                 var availableProjects = projects.Where(p => p != null).ToList();
                 foreach (var project in availableProjects)
@@ -568,7 +564,7 @@ namespace Alrinor.Sprout.Windows.Components
             {
                 Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(
                     () => Execute.BeginOnUIThread(() => shellViewModel.UpdateJumpList(), DispatcherPriority.ApplicationIdle),
-                    Resources.KPIActiveProjectSet,
+                    Properties.Resources.KPIActiveProjectSet,
                     Logger,
                     LogLevel.Info);
             }
@@ -661,7 +657,7 @@ namespace Alrinor.Sprout.Windows.Components
             else
             {
                 InformationNotificationHelper.ShowErrorMessageNotificationAndLog(
-                    String.Format(Resources.OpenProjectFailed, project.ProjectMetadata.Name));
+                    String.Format(Properties.Resources.OpenProjectFailed, project.ProjectMetadata.Name));
             }
         }
 

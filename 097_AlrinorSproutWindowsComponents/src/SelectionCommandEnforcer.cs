@@ -5,9 +5,8 @@ namespace Alrinor.Sprout.Windows.Components
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     using System.Windows;
-    using Alrinor.Sprout.Caliburn;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Model.Contracts;
+    using Alrinor.Sprout.Configuration;
 
     /// <summary>
     /// Command Enforcer for selection based commands

@@ -10,6 +10,7 @@ using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Dom.Tps.Applications;
+using Alrinor.Sprout.Dom.Infrastructure;
 
 namespace Alrinor.Sprout.Windows.Components
 {

@@ -7,12 +7,9 @@ namespace Alrinor.Sprout.Windows.Components {
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Dom;
     using System.Reflection;
-    using Alrinor.Sprout.Dom.Enumeration;
 
-    using Alrinor.Sprout.Generic.Telemetry;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Service.Clients.SmartNet;
-    using Alrinor.Sprout.Service.Clients.StationConfig;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 

@@ -8,6 +8,7 @@ namespace Alrinor.Sprout.Core.Modularity
     {
         Core,
         PartDiscovery,
-        Default
+        Default,
+        Business
     }
 }

@@ -78,6 +78,13 @@ namespace Telerik.Windows.Controls
         public GridViewDataControl DataControl { get; internal set; }
 
         /// <summary>
+        /// The place the column is shown at; -1 until a grid places it.
+        /// </summary>
+        public int DisplayIndex { get; set; } = -1;
+
+        public double MinWidth { get; set; }
+
+        /// <summary>
         /// The element shown in a cell of this column: the cell template's content, else none.
         /// </summary>
         public virtual FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)

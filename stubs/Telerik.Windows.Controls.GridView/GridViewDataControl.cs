@@ -2,6 +2,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -37,7 +39,39 @@ namespace Telerik.Windows.Controls.GridView
         /// </summary>
         public event EventHandler<RowEventArgs> RowActivated;
 
+        /// <summary>
+        /// Raised when a column's filter asks for its distinct values; the stand-in shows no filters, so it never raises it.
+        /// </summary>
+        public event EventHandler<GridViewDistinctValuesLoadingEventArgs> DistinctValuesLoading;
+
+        /// <summary>
+        /// Raised after the user sorted by a column; the stand-in lays out no column headers, so it never raises it.
+        /// </summary>
+        public event EventHandler<GridViewSortedEventArgs> Sorted;
+
+        /// <summary>
+        /// Raised when the user drags a column to another place; the stand-in lays out no columns, so it never raises it.
+        /// </summary>
+        public event EventHandler<GridViewColumnEventArgs> ColumnDisplayIndexChanged;
+
+        /// <summary>
+        /// Raised for each header cell, row and cell that Export writes.
+        /// </summary>
+        public event EventHandler<GridViewElementExportingEventArgs> ElementExporting;
+
+        /// <summary>
+        /// Raised when the user changes the count of frozen columns; the stand-in lays out no columns, so it never raises it.
+        /// </summary>
+        public event EventHandler<FrozenColumnsChangedEventArgs> FrozenColumnsChanged;
+
         public SelectionMode SelectionMode { get; set; }
+
+        public int FrozenColumnCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the grid makes a column for each property of the items; the stand-in lays out no columns either way.
+        /// </summary>
+        public bool AutoGenerateColumns { get; set; } = true;
 
         /// <summary>
         /// Gets the row being edited; the stand-in lays out no rows, so there is none.
@@ -139,6 +173,36 @@ namespace Telerik.Windows.Controls.GridView
         public bool HasItems => this.Items.Count > 0;
 
         /// <summary>
+        /// Writes the visible columns of the items as text: tab separated, or comma (or the culture's list) separated for CSV,
+        /// a header row first when asked. Each row and cell goes through ElementExporting, whose handlers may skip it or change its value.
+        /// </summary>
+        public void Export(Stream stream, GridViewExportOptions options)
+        {
+            var csv = options.Format == ExportFormat.Csv;
+            var separator = !csv ? "\t" : (options as GridViewCsvExportOptions)?.UseSystemCultureSeparator == true ? CultureInfo.CurrentCulture.TextInfo.ListSeparator : ",";
+            var columns = this.Columns.Where(c => c.IsVisible).OrderBy(c => c.DisplayIndex < 0 ? this.Columns.IndexOf(c) : c.DisplayIndex).ToList();
+            using (var writer = new StreamWriter(stream, options.Encoding ?? System.Text.Encoding.UTF8, 1024, true))
+            {
+                if (options.ShowColumnHeaders)
+                {
+                    writer.WriteLine(string.Join(separator, columns.Select(c => Quote(this.ExportValue(ExportElement.HeaderCell, c, c.Header), separator, csv))));
+                }
+
+                foreach (var item in this.Items)
+                {
+                    var row = new GridViewElementExportingEventArgs(ExportElement.Row, item, item);
+                    this.ElementExporting?.Invoke(this, row);
+                    if (row.Cancel)
+                    {
+                        continue;
+                    }
+
+                    writer.WriteLine(string.Join(separator, columns.Select(c => Quote(this.ExportValue(ExportElement.Cell, c, (c as GridViewBoundColumnBase)?.GetCellContent(item)), separator, csv))));
+                }
+            }
+        }
+
+        /// <summary>
         /// Selects every item of the grid.
         /// </summary>
         public void SelectAll()
@@ -148,6 +212,18 @@ namespace Telerik.Windows.Controls.GridView
             {
                 this.SelectedItems.Add(item);
             }
+        }
+
+        private string ExportValue(ExportElement element, object context, object value)
+        {
+            var args = new GridViewElementExportingEventArgs(element, context, value);
+            this.ElementExporting?.Invoke(this, args);
+            return args.Cancel ? string.Empty : Convert.ToString(args.Value, CultureInfo.CurrentCulture) ?? string.Empty;
+        }
+
+        private static string Quote(string value, string separator, bool csv)
+        {
+            return csv && (value.Contains(separator) || value.Contains("\"") || value.Contains("\n")) ? "\"" + value.Replace("\"", "\"\"") + "\"" : value;
         }
 
         /// <summary>

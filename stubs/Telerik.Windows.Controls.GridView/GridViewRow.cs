@@ -7,5 +7,10 @@ namespace Telerik.Windows.Controls.GridView
         /// Gets or sets whether the row's cells are being edited.
         /// </summary>
         public bool IsInEditMode { get; set; }
+
+        /// <summary>
+        /// Gets the grid that shows the row.
+        /// </summary>
+        public GridViewDataControl GridViewDataControl { get; set; }
     }
 }

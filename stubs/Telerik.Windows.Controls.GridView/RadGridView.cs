@@ -11,7 +11,5 @@ namespace Telerik.Windows.Controls
         public event EventHandler<RowUnloadedEventArgs> RowUnloaded;
 
         public event EventHandler<GridViewSortingEventArgs> Sorting;
-
-        public int FrozenColumnCount { get; set; }
     }
 }

@@ -70,6 +70,22 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
         /// <summary>
         /// The type representing a 'Forward Intersection'.
         /// </summary>
-        ForwardIntersection = 13
+        ForwardIntersection = 13,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        ArbitraryAnglePoint = 14,
+        DistanceAngle = 15,
+        DistanceDistance = 16,
+        DistanceHeadingTransit = 17,
+        FreeStation = 18,
+        Intersect = 19,
+        Line = 20,
+        MinMax = 21,
+        Observations = 22,
+        Parabola = 23,
+        ParallelCurve = 24,
+        Radial = 25,
+        RightAngle = 26,
+        Transit = 27
     }
 }

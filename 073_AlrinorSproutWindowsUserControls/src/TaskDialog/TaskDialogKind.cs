@@ -12,6 +12,11 @@ namespace Alrinor.Sprout.Windows.UserControls.TaskDialog
 		/// <summary>
 		/// Values are not contiguous: 3 is unused and Info is 4.
 		/// </summary>
-		Info = 4
+		Info = 4,
+
+		// Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+		Ok = 5,
+		YesNo = 6,
+		YesNoCancel = 7
 	}
 }

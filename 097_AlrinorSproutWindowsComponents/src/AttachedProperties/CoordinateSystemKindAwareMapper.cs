@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.AttachedProperties {
         /// </summary>
         public static readonly DependencyProperty CoordinateOrderProperty =
             DependencyProperty.RegisterAttached("CoordinateOrder", typeof(CoordinateOrder), typeof(CoordinateSystemKindAwareMapper),
-                new PropertyMetadata(CoordinateOrder.EastNorth, OnCoordinateOrderChanged));
+                new PropertyMetadata(CoordinateOrder.EastingNorthing, OnCoordinateOrderChanged));
 
         /// <summary>
         /// NaN default marks "no value set"; note NaN never equals itself, so NaN-to-NaN changes do

@@ -7,6 +7,7 @@ using System.Windows.Input;
 using Alrinor.Sprout.Windows.ViewModels;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
+using Alrinor.Sprout.Configuration;
 
 namespace Alrinor.Sprout.Windows.Components.AttachedProperties
 {

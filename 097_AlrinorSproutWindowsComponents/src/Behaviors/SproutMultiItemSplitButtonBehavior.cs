@@ -3,6 +3,7 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.Controls.Behaviors;
+using Alrinor.Sprout.Workspace.Session;
 
 namespace Alrinor.Sprout.Windows.Components.Behaviors {
 

@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.Behaviors
             return session.LocalUserInventory.Catalog;
         });
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private static readonly ConcurrentDictionary<string, GenericSettings> SettingCache = new ConcurrentDictionary<string, GenericSettings>();
 
         private bool applyOnLoading = true;

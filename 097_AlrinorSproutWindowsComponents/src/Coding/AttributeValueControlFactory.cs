@@ -10,7 +10,6 @@ using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.ClassificationRules;
 using Alrinor.Sprout.Windows.Components.Coding.Converter;
 using Alrinor.Sprout.Windows.Components.Coding.ViewModels;
-using Alrinor.Sprout.Windows.Components.Common;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.Controls.Behaviors;
 using Alrinor.Sprout.Windows.Controls.Enums;
@@ -45,8 +44,8 @@ namespace Alrinor.Sprout.Windows.Components.Coding
 				case CodeAttributeRegion.None:
 					switch (codeAttribute.AttributeType)
 					{
-					case CodeAttributeType.Text:
 					case CodeAttributeType.String:
+					case CodeAttributeType.Text:
 					{
 						System.Windows.Controls.TextBox textBox = new System.Windows.Controls.TextBox();
 						textBox.SetBinding(System.Windows.Controls.TextBox.TextProperty, binding);
@@ -58,10 +57,10 @@ namespace Alrinor.Sprout.Windows.Components.Coding
 						textBox.MaxLength = ((defaultValueMaxLengthLimit != null) ? defaultValueMaxLengthLimit.MaximumLength : 48);
 						return textBox;
 					}
-					case CodeAttributeType.Integer:
+					case CodeAttributeType.Int:
 						// Plain integer attributes outside a range do not accept null.
 						return AttributeValueControlFactory.GetEditControlForInt(binding, new int?(int.MinValue), new int?(int.MaxValue), false);
-					case CodeAttributeType.Double:
+					case CodeAttributeType.Real:
 						return AttributeValueControlFactory.GetEditControlForDouble(binding, new double?(double.MinValue), new double?(double.MaxValue));
 					}
 					break;
@@ -73,9 +72,9 @@ namespace Alrinor.Sprout.Windows.Components.Coding
 					{
 						switch (codeAttribute.AttributeType)
 						{
-						case CodeAttributeType.Integer:
+						case CodeAttributeType.Int:
 							return AttributeValueControlFactory.GetEditControlForInt(binding, new int?(int.MinValue), new int?(int.MaxValue), true);
-						case CodeAttributeType.Double:
+						case CodeAttributeType.Real:
 							return AttributeValueControlFactory.GetEditControlForDouble(binding, new double?(double.MinValue), new double?(double.MaxValue));
 						default:
 							// This exception, like any other, is caught below and logged, and the
@@ -94,11 +93,11 @@ namespace Alrinor.Sprout.Windows.Components.Coding
 
 					switch (codeAttribute.AttributeType)
 					{
-					case CodeAttributeType.Integer:
+					case CodeAttributeType.Int:
 						// If RangeFrom or RangeTo is boxed as another type, the as-cast yields
 						// null instead of throwing.
 						return AttributeValueControlFactory.GetEditControlForInt(binding, codeAttribute.RangeFrom as int?, codeAttribute.RangeTo as int?, true);
-					case CodeAttributeType.Double:
+					case CodeAttributeType.Real:
 						return AttributeValueControlFactory.GetEditControlForDouble(binding, codeAttribute.RangeFrom as double?, codeAttribute.RangeTo as double?);
 					default:
 						throw new InvalidOperationException();

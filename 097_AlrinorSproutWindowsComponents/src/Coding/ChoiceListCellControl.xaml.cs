@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Commands;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Telerik.Windows.Controls;

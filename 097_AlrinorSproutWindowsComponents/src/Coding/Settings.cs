@@ -22,12 +22,12 @@ namespace Alrinor.Sprout.Windows.Components.Coding
         /// </summary>
         public string BlockNameNone
         {
-            get { return Resources.CodeTableManager_BlockName_None; }
+            get { return Properties.Resources.CodeTableManager_BlockName_None; }
         }
 
         public string LayerNameNone
         {
-            get { return Resources.CodeTableManager_LayerName_None; }
+            get { return Properties.Resources.CodeTableManager_LayerName_None; }
         }
 
         public bool LayerManagerLiveUpdate { get; } = false;

@@ -2,12 +2,7 @@ using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Codes;
-using Alrinor.Sprout.Windows.Commands;
 using Alrinor.Sprout.Persistence;
-using Alrinor.Sprout.Annotations;
-using Alrinor.Sprout.Dom.Galvos;
-using CommandIdentifier = Alrinor.Sprout.Windows.Components.Contracts.CommandIdentifier;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {

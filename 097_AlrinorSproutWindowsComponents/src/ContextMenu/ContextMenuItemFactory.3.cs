@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 	/// <summary>
 	/// Factory class for generation of context menu items.
 	/// </summary>
-	public abstract class ContextMenuItemFactory
+	public abstract partial class ContextMenuItemFactory
 	{
 		/// <summary>
 		/// Creates context menu item to start GNSS survey planning.

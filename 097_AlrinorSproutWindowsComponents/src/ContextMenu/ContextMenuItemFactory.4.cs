@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Adjustment;
-    using Alrinor.Sprout.Dom.Calibration.Cameras;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Dom.Imaging;

@@ -5,16 +5,15 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Adjustment;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
-using Alrinor.Sprout.Dom.Imaging.GroundControl;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Reporting;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Contracts;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Telerik.Windows.Controls;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
@@ -41,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // the parameter tells the handler which step to run. Passing the wrong task here
             // starts a different processing step under this label.
             return new ContextMenuItemViewModel(
-                Resources.ContextMenu_MvsProcessing_BundleAdjustment,
+                Properties.Resources.ContextMenu_MvsProcessing_BundleAdjustment,
                 ApplicationCommand.Names.StartMvsProcessing,
                 ApplicationCommand.Tooltips.StartMvsProcessing_BundleAdjustment,
                 ApplicationCommand.Create(ApplicationCommand.Names.StartMvsProcessing),
@@ -62,7 +61,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // Runs the orthophoto task, while its label refers to both the DSM and the orthophoto.
             return new ContextMenuItemViewModel(
-                Resources.ContextMenu_MvsProcessing_DSMAndOrthophoto,
+                Properties.Resources.ContextMenu_MvsProcessing_DSMAndOrthophoto,
                 ApplicationCommand.Names.StartMvsProcessing,
                 ApplicationCommand.Tooltips.StartMvsProcessing_CreateOrthophoto,
                 ApplicationCommand.Create(ApplicationCommand.Names.StartMvsProcessing),
@@ -86,7 +85,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // The dense point cloud creation entry maps to the DenseReconstruction task.
             return new ContextMenuItemViewModel(
-                Resources.ContextMenu_MvsProcessing_DensePointCloud,
+                Properties.Resources.ContextMenu_MvsProcessing_DensePointCloud,
                 ApplicationCommand.Names.StartMvsProcessing,
                 ApplicationCommand.Tooltips.StartMvsProcessing_DensePointCloudCreation,
                 ApplicationCommand.Create(ApplicationCommand.Names.StartMvsProcessing),
@@ -111,7 +110,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // The filtering entry maps to the DenseReconstructionFiltering task, not to
             // DenseReconstruction.
             return new ContextMenuItemViewModel(
-                Resources.ContextMenu_MvsProcessing_FilterDensePointCloud,
+                Properties.Resources.ContextMenu_MvsProcessing_FilterDensePointCloud,
                 ApplicationCommand.Names.StartMvsProcessing,
                 ApplicationCommand.Tooltips.StartMvsProcessing_DensePointCloudFiltering,
                 ApplicationCommand.Create(ApplicationCommand.Names.StartMvsProcessing),
@@ -136,7 +135,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // Carries no MvsProcessingTask because this entry runs its own command rather than
             // StartMvsProcessing.
             return new ContextMenuItemViewModel(
-                Resources.ContextMenu_MvsProcessing_MarkGroundControlPoints,
+                Properties.Resources.ContextMenu_MvsProcessing_MarkGroundControlPoints,
                 ApplicationCommand.Names.HandleMarkedGroundControlPoints,
                 ApplicationCommand.Tooltips.HandleMarkedGroundControlPoints,
                 ApplicationCommand.Create(ApplicationCommand.Names.HandleMarkedGroundControlPoints),
@@ -160,7 +159,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // Unlike the processing entries, this passes a Strings value in the tooltip slot
             // rather than a Tooltips value. It carries no processing task.
             return new ContextMenuItemViewModel(
-                Resources.ContextMenu_MvsProcessing_RemoveOrientation,
+                Properties.Resources.ContextMenu_MvsProcessing_RemoveOrientation,
                 ApplicationCommand.Names.RemoveRelativeOrientation,
                 ApplicationCommand.Strings.RemoveRelativeOrientation,
                 ApplicationCommand.Create(ApplicationCommand.Names.RemoveRelativeOrientation),
@@ -215,7 +214,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // The orientation entry maps to the OrientateImages task.
             return new ContextMenuItemViewModel(
-                Resources.ContextMenu_MvsProcessing_Orientate,
+                Properties.Resources.ContextMenu_MvsProcessing_Orientate,
                 ApplicationCommand.Names.StartMvsProcessing,
                 ApplicationCommand.Tooltips.StartMvsProcessing_OrientateImages,
                 ApplicationCommand.Create(ApplicationCommand.Names.StartMvsProcessing),
@@ -241,7 +240,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // image groups are handed to the report rather than processing results. The same
             // constant names the command and picks the report, so both must change together.
             return new ContextMenuItemViewModel(
-                Resources.ContextMenu_MvsProcessing_SummaryReport,
+                Properties.Resources.ContextMenu_MvsProcessing_SummaryReport,
                 Reports.MvsProcessingSummaryReport,
                 ApplicationCommand.Strings.ShowProcessingResult,
                 ApplicationCommand.Create(ApplicationCommand.Names.OpenReport),
@@ -288,7 +287,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             // The audit log entry itself is the command parameter and is not null-checked here, so
             // whatever is passed in goes to the OpenDocument handler unchanged.
-            return new ContextMenuItemViewModel(Resources.ContextMenu_OpenDocument, ApplicationCommand.Names.OpenDocument, ApplicationCommand.Strings.OpenDocument, ApplicationCommand.Create(ApplicationCommand.Names.OpenDocument), auditLogEntry);
+            return new ContextMenuItemViewModel(Properties.Resources.ContextMenu_OpenDocument, ApplicationCommand.Names.OpenDocument, ApplicationCommand.Strings.OpenDocument, ApplicationCommand.Create(ApplicationCommand.Names.OpenDocument), auditLogEntry);
         }
 
         /// <summary>
@@ -304,7 +303,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // takes the document context first, which is the reverse of this method's own argument
             // order.
             return new ContextMenuItemViewModel(
-                                   Resources.GridConfigurationComponent_SaveAs,
+                                   Properties.Resources.GridConfigurationComponent_SaveAs,
                                    ApplicationCommand.Names.SaveReportAs,
                                    ApplicationCommand.Strings.SaveReportAs,
                                    ApplicationCommand.Create(ApplicationCommand.Names.SaveReportAs),
@@ -319,7 +318,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             // Both open folder overloads share the OpenFolder command and differ only in the type
             // of object passed as its parameter.
-            return new ContextMenuItemViewModel(Resources.ContextMenu_OpenFolder, ApplicationCommand.Names.OpenFolder, ApplicationCommand.Strings.OpenFolder, ApplicationCommand.Create(ApplicationCommand.Names.OpenFolder), dataSource);
+            return new ContextMenuItemViewModel(Properties.Resources.ContextMenu_OpenFolder, ApplicationCommand.Names.OpenFolder, ApplicationCommand.Strings.OpenFolder, ApplicationCommand.Create(ApplicationCommand.Names.OpenFolder), dataSource);
         }
 
         /// <summary>
@@ -328,7 +327,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// <param name="archiveAuditLogEntry">The archive audit log entry.</param>
         public static ContextMenuItemViewModel NewOpenContainingFolderMenuItem(IArchiveAuditLogEntry archiveAuditLogEntry)
         {
-            return new ContextMenuItemViewModel(Resources.ContextMenu_OpenFolder, ApplicationCommand.Names.OpenFolder, ApplicationCommand.Strings.OpenFolder, ApplicationCommand.Create(ApplicationCommand.Names.OpenFolder), archiveAuditLogEntry);
+            return new ContextMenuItemViewModel(Properties.Resources.ContextMenu_OpenFolder, ApplicationCommand.Names.OpenFolder, ApplicationCommand.Strings.OpenFolder, ApplicationCommand.Create(ApplicationCommand.Names.OpenFolder), archiveAuditLogEntry);
         }
 
         /// <summary>
@@ -346,7 +345,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // Rather than passing the result object itself, this builds a file object source from
             // the context and the result, which is what the OpenFolder command receives.
             return new ContextMenuItemViewModel(
-                Resources.ContextMenu_MvsProcessingResult_OpenContainingFolder,
+                Properties.Resources.ContextMenu_MvsProcessingResult_OpenContainingFolder,
                 ApplicationCommand.Names.OpenFolder,
                 ApplicationCommand.Strings.OpenFolder,
                 ApplicationCommand.Create(ApplicationCommand.Names.OpenFolder),
@@ -417,9 +416,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // All three reduce entries share the ReduceClouds command, and the
             // ReduceScanMethodKind in the parameter selects how points are dropped. Each one sets
             // its own tooltip after construction.
-            return new ContextMenuItemViewModel(Resources.ContextMenu_Reduce, ApplicationCommand.Names.ReduceClouds, ApplicationCommand.Strings.ReduceClouds, ApplicationCommand.Create(ApplicationCommand.Names.ReduceClouds), new ReduceCloudsCommandParameter(documentContext, ReduceScanMethodKind.ByCount))
+            return new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Reduce, ApplicationCommand.Names.ReduceClouds, ApplicationCommand.Strings.ReduceClouds, ApplicationCommand.Create(ApplicationCommand.Names.ReduceClouds), new ReduceCloudsCommandParameter(documentContext, ReduceScanMethodKind.ByCount))
             {
-                ToolTip = Resources.ReduceClouds_ByCount_Tooltip
+                ToolTip = Properties.Resources.ReduceClouds_ByCount_Tooltip
             };
         }
 
@@ -431,9 +430,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             // Uses the distance method, and its label comes from a factory-named resource instead
             // of a ContextMenu one.
-            return new ContextMenuItemViewModel(Resources.ContextMenuItemFactory_NewReduceScansByDistanceMenuItem, ApplicationCommand.Names.ReduceClouds, ApplicationCommand.Strings.ReduceClouds, ApplicationCommand.Create(ApplicationCommand.Names.ReduceClouds), new ReduceCloudsCommandParameter(documentContext, ReduceScanMethodKind.ByDistance))
+            return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItemFactory_NewReduceScansByDistanceMenuItem, ApplicationCommand.Names.ReduceClouds, ApplicationCommand.Strings.ReduceClouds, ApplicationCommand.Create(ApplicationCommand.Names.ReduceClouds), new ReduceCloudsCommandParameter(documentContext, ReduceScanMethodKind.ByDistance))
             {
-                ToolTip = Resources.ReduceClouds_ByDistance_Tooltip
+                ToolTip = Properties.Resources.ReduceClouds_ByDistance_Tooltip
             };
         }
 
@@ -444,9 +443,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         public static ContextMenuItemViewModel NewReduceScansByPercentageMenuItem(IDocumentContext documentContext)
         {
             // The percentage entry maps to the ByPercent kind.
-            return new ContextMenuItemViewModel(Resources.ContextMenu_Reduce_Percentage, ApplicationCommand.Names.ReduceClouds, ApplicationCommand.Strings.ReduceClouds, ApplicationCommand.Create(ApplicationCommand.Names.ReduceClouds), new ReduceCloudsCommandParameter(documentContext, ReduceScanMethodKind.ByPercent))
+            return new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Reduce_Percentage, ApplicationCommand.Names.ReduceClouds, ApplicationCommand.Strings.ReduceClouds, ApplicationCommand.Create(ApplicationCommand.Names.ReduceClouds), new ReduceCloudsCommandParameter(documentContext, ReduceScanMethodKind.ByPercent))
             {
-                ToolTip = Resources.ReduceClouds_ByPercentage_Tooltip
+                ToolTip = Properties.Resources.ReduceClouds_ByPercentage_Tooltip
             };
         }
 

@@ -22,6 +22,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     using global::System.Windows;
     using global::System.Windows.Input;
     using ViewModels;
+    using Alrinor.Sprout.Windows.ViewModels;
 
     /// <summary>
     /// The <see cref="ContextMenuItemFactory"/> assists in creating consistent <see cref="ContextMenuItemViewModel"/> instances.

@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				{
 					// The parent node carries no command; it only groups the per-application
 					// children beneath it.
-					NodeViewModel<ContextMenuItemViewModel> nodeViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_OpenMeasureForesightWizard, "System.Image.TPS_Foresight_MenuItem", "System.Image.Adjustment_Report_MenuItem"), new string[0]);
+					NodeViewModel<ContextMenuItemViewModel> nodeViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_OpenMeasureForesightWizard, "System.Image.TPS_Foresight_MenuItem", "System.Image.Adjustment_Report_MenuItem"), new string[0]);
 					int i = 0;
 					while (i < tpsInstrumentSetup.MeasureForesightApplications.Count)
 					{
@@ -159,7 +159,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 		public static ContextMenuItemViewModel NewUnlinkImageMenuItem(IDocumentContext documentContext, IEnumerable<IImage> images)
 		{
-			return new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetContextMenu_Image_Unlink, "System.Image.Independent_MenuItem", "Workspace_Component_MW_Focus", ApplicationCommand.Create("LinkToImage_RemoveLink", false), new ImagesParameters(documentContext, images), null);
+			return new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Image_Unlink, "System.Image.Independent_MenuItem", "Workspace_Component_MW_Focus", ApplicationCommand.Create("LinkToImage_RemoveLink", false), new ImagesParameters(documentContext, images), null);
 		}
 
 		public static ContextMenuItemViewModel NewZoominTimelineMenuItem(IEntity entity)
@@ -174,7 +174,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		/// </summary>
 		public static ContextMenuItemViewModel NewZoomToMenuItem(object commandParameter)
 		{
-			return new ContextMenuItemViewModel(Resources.ContextMenuItem_Zoom_to, "Perspective_ZoomTo", "System.Image.Zoom_to", ApplicationCommand.Create("Perspective_ZoomTo", false), commandParameter, null);
+			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Zoom_to, "Perspective_ZoomTo", "System.Image.Zoom_to", ApplicationCommand.Create("Perspective_ZoomTo", false), commandParameter, null);
 		}
 
 		public static ContextMenuItemViewModel NewRemoveAdjustmentResultMenuItem(IDocumentContext documentContext, IAdjustmentResult adjustmentResult)

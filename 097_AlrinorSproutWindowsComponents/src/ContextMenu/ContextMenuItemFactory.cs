@@ -16,7 +16,6 @@ using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Windows.ViewModels.CodeReportConfiguration;
 using Alrinor.Sprout.Workspace;
 using Telerik.Windows.Controls;
 
@@ -27,43 +26,43 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu;
 /// from a caption, an icon or name key, a resource key, a command and an optional command
 /// parameter.
 /// </summary>
-public abstract class ContextMenuItemFactory
+public abstract partial class ContextMenuItemFactory
 {
     /// <summary>
     /// These are expression-bodied properties, so every read returns a new instance; callers never
     /// share one entry between menus.
     /// </summary>
     public static ContextMenuItemViewModel NewArcMenuItem =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_New_Arc, "{x:Type ed:ArcFeatureCollection}", "Arc", ApplicationCommand.Create("BeginCreateFeature"), BeginCreateFeatureParameters.New);
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_New_Arc, "{x:Type ed:ArcFeatureCollection}", "Arc", ApplicationCommand.Create("BeginCreateFeature"), BeginCreateFeatureParameters.New);
 
     public static ContextMenuItemViewModel NewAreaMenuItem =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_New_Area, "AreaFeatureCollection", Resources.ContextMenuItem_New_Area, ApplicationCommand.Create("BeginCreateFeature"), BeginCreateFeatureParameters.New);
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_New_Area, "AreaFeatureCollection", Properties.Resources.ContextMenuItem_New_Area, ApplicationCommand.Create("BeginCreateFeature"), BeginCreateFeatureParameters.New);
 
     public static ContextMenuItemViewModel NewLineMenuItem =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_New_Line, "LineFeatureCollection", "Line", ApplicationCommand.Create("BeginCreateFeature"), BeginCreateFeatureParameters.New);
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_New_Line, "LineFeatureCollection", "Line", ApplicationCommand.Create("BeginCreateFeature"), BeginCreateFeatureParameters.New);
 
     public static ContextMenuItemViewModel NewOrthometricProjectionMenuItem =>
-        new ContextMenuItemViewModel(Resources.GraphicalView_Orthometric_Projection, "{x:Type ci:IOrthometric}", "OrthometricProjection", Alrinor.Sprout.Windows.Controls.Commands.OrthometricProjection);
+        new ContextMenuItemViewModel(Properties.Resources.GraphicalView_Orthometric_Projection, "{x:Type ci:IOrthometric}", "OrthometricProjection", Alrinor.Sprout.Windows.Controls.Commands.OrthometricProjection);
 
     public static ContextMenuItemViewModel NewPerspectiveProjectionMenuItem =>
-        new ContextMenuItemViewModel(Resources.GraphicalView_Perspective_Projection, "{x:Type ci:IPerspective}", "PerspectiveProjection", Alrinor.Sprout.Windows.Controls.Commands.PerspectiveProjection);
+        new ContextMenuItemViewModel(Properties.Resources.GraphicalView_Perspective_Projection, "{x:Type ci:IPerspective}", "PerspectiveProjection", Alrinor.Sprout.Windows.Controls.Commands.PerspectiveProjection);
 
     /// <summary>
     /// Unlike the arc, area, line and spline entries, this one passes no
     /// BeginCreateFeatureParameters, so the command receives the constructor's default parameter.
     /// </summary>
     public static ContextMenuItemViewModel NewPointMenuItem =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_New_Point, "{x:Type ed:PointFeatureCollection}", "Point", ApplicationCommand.Create("BeginCreateFeature"));
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_New_Point, "{x:Type ed:PointFeatureCollection}", "Point", ApplicationCommand.Create("BeginCreateFeature"));
 
     public static ContextMenuItemViewModel NewResetCameraMenuItem =>
-        new ContextMenuItemViewModel(Resources.GraphicalView_ResetCamera, "{x:Type ci:IResetCamera}", "ResetCamera", Alrinor.Sprout.Windows.Controls.Commands.ResetCamera);
+        new ContextMenuItemViewModel(Properties.Resources.GraphicalView_ResetCamera, "{x:Type ci:IResetCamera}", "ResetCamera", Alrinor.Sprout.Windows.Controls.Commands.ResetCamera);
 
     /// <summary>
     /// Only a caption and two keys are given here, with no command, so choosing this entry runs
     /// nothing by itself.
     /// </summary>
     public static ContextMenuItemViewModel NewSelectColumnMenuItem =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_SelectColumns, "SelectColumns", "SortMenu");
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_SelectColumns, "SelectColumns", "SortMenu");
     /// <summary>
     /// Returns the shared separator instance rather than a new one, unlike the other properties.
     /// </summary>
@@ -75,20 +74,20 @@ public abstract class ContextMenuItemFactory
     /// is not set by this command.
     /// </summary>
     public static ContextMenuItemViewModel NewSortDateTimeMenuItem =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_SortNew2Old, "SortDateTimeMenuItem", "New2Old", new DelegateCommand<object>(sender => (sender as GridViewColumn)?.DataControl.GroupDescriptors.Clear()));
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_SortNew2Old, "SortDateTimeMenuItem", "New2Old", new DelegateCommand<object>(sender => (sender as GridViewColumn)?.DataControl.GroupDescriptors.Clear()));
 
     public static ContextMenuItemViewModel NewSortDateTimeReverseMenuItem =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_SortOld2New, "SortDateTimeReverseMenuItem", "Old2New", new DelegateCommand<object>(sender => (sender as GridViewColumn)?.DataControl.GroupDescriptors.Clear()));
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_SortOld2New, "SortDateTimeReverseMenuItem", "Old2New", new DelegateCommand<object>(sender => (sender as GridViewColumn)?.DataControl.GroupDescriptors.Clear()));
 
     public static ContextMenuItemViewModel NewSortNameMenuItem =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_SortAZ, "SortNameMenuItem", "A_Z", new DelegateCommand<object>(sender => (sender as GridViewColumn)?.DataControl.GroupDescriptors.Clear()));
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_SortAZ, "SortNameMenuItem", "A_Z", new DelegateCommand<object>(sender => (sender as GridViewColumn)?.DataControl.GroupDescriptors.Clear()));
 
     public static ContextMenuItemViewModel NewSortNameReverseMenuItem =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_SortZA, "SortNameReverseMenuItem", "Z_A", new DelegateCommand<object>(sender => (sender as GridViewColumn)?.DataControl.GroupDescriptors.Clear()));
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_SortZA, "SortNameReverseMenuItem", "Z_A", new DelegateCommand<object>(sender => (sender as GridViewColumn)?.DataControl.GroupDescriptors.Clear()));
 
     public static ContextMenuItemViewModel NewSplineMenuItem =>
         new ContextMenuItemViewModel(
-            Resources.ContextMenuItem_New_Spline,
+            Properties.Resources.ContextMenuItem_New_Spline,
             "{x:Type ed:SplineFeatureCollection}",
             "Spline",
             ApplicationCommand.Create("BeginCreateFeature"),
@@ -152,40 +151,40 @@ public abstract class ContextMenuItemFactory
         switch (method)
         {
             case ComputePointsMethodKind.DistanceDistance:
-                return Resources.Cogo_ComputePoint_DistanceDistance_ToolTip;
+                return Properties.Resources.Cogo_ComputePoint_DistanceDistance_ToolTip;
 
             case ComputePointsMethodKind.DistanceHeadingTransit:
-                return Resources.Cogo_ComputePoint_DistanceHeadingTransit_ToolTip;
+                return Properties.Resources.Cogo_ComputePoint_DistanceHeadingTransit_ToolTip;
 
             case ComputePointsMethodKind.DistanceAngle:
-                return Resources.Cogo_ComputePoint_DistanceAngle_ToolTip;
+                return Properties.Resources.Cogo_ComputePoint_DistanceAngle_ToolTip;
 
             case ComputePointsMethodKind.ArbitraryAnglePoint:
-                return Resources.Cogo_ComputePoint_ArbitraryAngle_ToolTip;
+                return Properties.Resources.Cogo_ComputePoint_ArbitraryAngle_ToolTip;
 
             case ComputePointsMethodKind.Intersect:
-                return Resources.Cogo_ComputePoint_Intersect_ToolTip;
+                return Properties.Resources.Cogo_ComputePoint_Intersect_ToolTip;
 
             case ComputePointsMethodKind.Line:
-                return Resources.Cogo_ComputePoint_Line_ToolTip;
+                return Properties.Resources.Cogo_ComputePoint_Line_ToolTip;
 
             case ComputePointsMethodKind.Observations:
-                return Resources.Cogo_ComputePoint_Observations_ToolTip;
+                return Properties.Resources.Cogo_ComputePoint_Observations_ToolTip;
 
             case ComputePointsMethodKind.RightAngle:
-                return Resources.Cogo_ComputePoint_RightAngle_ToolTip;
+                return Properties.Resources.Cogo_ComputePoint_RightAngle_ToolTip;
 
             case ComputePointsMethodKind.Transit:
-                return Resources.Cogo_ComputePoint_Transit_ToolTip;
+                return Properties.Resources.Cogo_ComputePoint_Transit_ToolTip;
 
             case ComputePointsMethodKind.MinMax:
-                return Resources.Cogo_ComputePointsMinMax_ToolTip;
+                return Properties.Resources.Cogo_ComputePointsMinMax_ToolTip;
 
             case ComputePointsMethodKind.Parabola:
-                return Resources.Cogo_Compute_Points_Parabola_ToolTips;
+                return Properties.Resources.Cogo_Compute_Points_Parabola_ToolTips;
 
             case ComputePointsMethodKind.ParallelCurve:
-                return Resources.Cogo_Compute_Points_ParallelCurve_ToolTips;
+                return Properties.Resources.Cogo_Compute_Points_ParallelCurve_ToolTips;
 
             default:
                 return string.Empty;
@@ -272,7 +271,7 @@ public abstract class ContextMenuItemFactory
     /// than were given.
     /// </summary>
     public static ContextMenuItemViewModel NewAssignControlPointToGNSSInstrumentSetupMenuItem(IDocumentContext documentContext, IEnumerable<GNSSInterval> gnssIntervals) =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_AssignControlPoint, "AssignControlPointToGNSSInstrumentSetup", "InstrumentSetup16", ApplicationCommand.Create("ExecuteAssignControlPointToGNSSInstrumentSetup"),
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_AssignControlPoint, "AssignControlPointToGNSSInstrumentSetup", "InstrumentSetup16", ApplicationCommand.Create("ExecuteAssignControlPointToGNSSInstrumentSetup"),
             new GNSSIntervalParameters(documentContext, gnssIntervals.Select(ObjectProvider<IGNSSInterval>.TryCreate).WhereNotNull()));
 
     /// <summary>
@@ -286,17 +285,17 @@ public abstract class ContextMenuItemFactory
     /// Commands.CenterTo serves as the name, the icon key and the command name at once.
     /// </summary>
     public static ContextMenuItemViewModel NewCenterToMenuItem(object commandParameter) =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_CenterTo, Commands.CenterTo, Commands.CenterTo, ApplicationCommand.Create(Commands.CenterTo), commandParameter);
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CenterTo, Commands.CenterTo, Commands.CenterTo, ApplicationCommand.Create(Commands.CenterTo), commandParameter);
 
     /// <summary>
     /// The next factory runs the same ClearAllGnssSatelliteSelections command with the same
     /// parameter; the two entries differ only in caption and icon.
     /// </summary>
     public static ContextMenuItemViewModel NewClearAllGNSSSelectionMenuItem(IDocumentContext documentContext) =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_ClearSelection, "{x:Type gl:GnssSatelliteSelectionOverview}", "ClearSelection", ApplicationCommand.Create("ClearAllGnssSatelliteSelections"), documentContext);
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ClearSelection, "{x:Type gl:GnssSatelliteSelectionOverview}", "ClearSelection", ApplicationCommand.Create("ClearAllGnssSatelliteSelections"), documentContext);
 
     public static ContextMenuItemViewModel NewClearAllGNSSWindowsMenuItem(IDocumentContext documentContext) =>
-        new ContextMenuItemViewModel(Resources.ContextMenuItem_ClearAllWindows, "{x:Type gl:GnssSatelliteSelectionOverview}", "RemoveAll", ApplicationCommand.Create("ClearAllGnssSatelliteSelections"), documentContext);
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ClearAllWindows, "{x:Type gl:GnssSatelliteSelectionOverview}", "RemoveAll", ApplicationCommand.Create("ClearAllGnssSatelliteSelections"), documentContext);
 
     /// <summary>
     /// Both arguments are checked up front, so a null argument fails when the menu is built rather
@@ -315,7 +314,7 @@ public abstract class ContextMenuItemFactory
         }
 
         return new ContextMenuItemViewModel(
-            Resources.ContextMenu_MvsProcessingResult_Clear,
+            Properties.Resources.ContextMenu_MvsProcessingResult_Clear,
             Commands.ClearMvsProcessingResult,
             "ClearSelection",
             ApplicationCommand.Create("ExecuteClearMvsProcessingResults"),

@@ -6,24 +6,14 @@ using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Images;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Units.Base;
-using Alrinor.Sprout.Windows.Components.Behaviors.ElementMenu;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Contracts.Commands;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Contracts.Validation;
-using Alrinor.Sprout.Windows.Components.HistogramEditor;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Windows.ViewModels.MultiSelector;
-using Alrinor.Sprout.Windows.ViewModels.Validation;
-using Alrinor.Sprout.Windows.ViewModels.ValueEditors;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.ElementMenu;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
@@ -81,7 +71,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     // Auto add context menu items: Add to ...
                     if (commonSurfacesToAdd.Any())
                     {
-                        var surfaceSubmenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetAreaContextMenu_Add_to_surface, KnownIcons.AreaIcon, KnownIcons.SurfaceIcon));
+                        var surfaceSubmenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetAreaContextMenu_Add_to_surface, KnownIcons.AreaIcon, KnownIcons.SurfaceIcon));
 
                         // One command instance serves every Add entry; each entry carries its own
                         // parameters object.
@@ -113,7 +103,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     // Auto remove context menu items: Remove from ...
                     if (commonSurfacesToRemove.Any())
                     {
-                        var surfaceSubmenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_Remove_from, KnownIcons.AreaIcon, KnownIcons.SurfaceIcon));
+                        var surfaceSubmenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Remove_from, KnownIcons.AreaIcon, KnownIcons.SurfaceIcon));
 
                         foreach (var surface in commonSurfacesToRemove)
                         {
@@ -141,7 +131,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 areasContextMenu.Children.Add(
                                               new NodeViewModel<ContextMenuItemViewModel>(
                                                                                           new ContextMenuItemViewModel(
-                                                                                                                       Resources.Ribbon_Rename,
+                                                                                                                       Properties.Resources.Ribbon_Rename,
                                                                                                                        KnownIcons.RenameIcon,
                                                                                                                        KnownIcons.RenameIcon,
                                                                                                                        ApplicationCommand.Create("RenameToolCommand", false),
@@ -153,14 +143,14 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var libraryAreas = selectedAreas.Where(a => a.IsLibraryEntity()).ToList();
             if (libraryAreas.Count > 0)
             {
-                areasContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenu_Edit_code, KnownIcons.EditCode, KnownIcons.EditCode,new DelegateCommand(_ =>
+                areasContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_code, KnownIcons.EditCode, KnownIcons.EditCode,new DelegateCommand(_ =>
                 {
                     // The list is captured by the lambda, so the command acts on the areas as they
                     // were when the menu was built.
                     EditCodeCommand.Execute(libraryAreas, this.documentContext);
                 }))));
 
-                areasContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.Ribbon_Rename, KnownIcons.RenameIcon, KnownIcons.RenameIcon, ApplicationCommand.Create("RenameToolCommand", false), new RenameToolParameters(this.documentContext, libraryAreas.Select(a => new SelectedItem(a))))));
+                areasContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Ribbon_Rename, KnownIcons.RenameIcon, KnownIcons.RenameIcon, ApplicationCommand.Create("RenameToolCommand", false), new RenameToolParameters(this.documentContext, libraryAreas.Select(a => new SelectedItem(a))))));
             }
 
             // The report item factory may return null, for example when there is nothing to report
@@ -187,18 +177,18 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             var contextMenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(string.Empty));
 
-            var submenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyFromCad, KnownIcons.CopyIcon, KnownIcons.LibraryIcon));
-            submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyToLibrary,
+            var submenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyFromCad, KnownIcons.CopyIcon, KnownIcons.LibraryIcon));
+            submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyToLibrary,
                                                                                                           KnownIcons.Symbol, KnownIcons.LibraryIcon,
                                                                                                           ApplicationCommand.Create("CopyFeatureToLibraryCommand", false),
                                                                                                           new CopyFeatureToLibraryParameters(this.documentContext, Selection.Create(blockReference)))));
 
-            submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyPointsToLibrary,
+            submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyPointsToLibrary,
                                                                                                                        KnownIcons.Symbol,
                                                                                                                        KnownIcons.LibraryIcon,
                                                                                                                        ApplicationCommand.Create("CopyFeaturePointsToLibraryCommand", false),
                                                                                                                        new CopyFeaturePointsToLibraryParameters(this.documentContext, Selection.Create(blockReference)))));
-            submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyAllFromLayerToLibrary,
+            submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyAllFromLayerToLibrary,
                                                                                                      KnownIcons.LayerIcon,
                                                                                                      KnownIcons.LibraryIcon,
                                                                                                      ApplicationCommand.Create("CopyAllFromLayerToLibraryCommand", false),
@@ -206,7 +196,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // This entry creates the same command as the one above but passes points-only
             // parameters. The parameters type alone distinguishes the two actions.
-            submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary,
+            submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary,
                                                                                                           KnownIcons.LayerIcon,
                                                                                                           KnownIcons.LibraryIcon,
                                                                                                           ApplicationCommand.Create("CopyAllFromLayerToLibraryCommand", false),
@@ -270,7 +260,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                     if (propertyValidatorExists)
                     {
-                        contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_OpenAttributeTable, KnownIcons.Table, KnownIcons.Table,
+                        contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_OpenAttributeTable, KnownIcons.Table, KnownIcons.Table,
                                                                                                                           ApplicationCommand.Create("DataAttributeTableCommand", false), new DataAttributeTableParameters(this.documentContext, code.Name, code.CodeKind))));
                     }
                 }

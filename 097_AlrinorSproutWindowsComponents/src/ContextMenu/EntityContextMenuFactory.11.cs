@@ -161,7 +161,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         private NodeViewModel<ContextMenuItemViewModel> GetCreateRoadElementSurfaceContextMenu(IRoad road, IEnumerable<IRoadElement> roadElements)
         {
             return new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                Resources.ContextMenu_NewMaterialLayerSurface, ImageResourceFunctions.GetUriToEntityResourcePath(EntityType.MaterialLayer),
+                Properties.Resources.ContextMenu_NewMaterialLayerSurface, ImageResourceFunctions.GetUriToEntityResourcePath(EntityType.MaterialLayer),
                 ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.CompositeLayer),
                 ApplicationCommand.Create(CommandKey.CreateRoadElementSurfaceLayerKey, false),
                 new CreateRoadElementSurfaceParameters(documentContext, roadElements.Select(ObjectProvider<IRoadElement>.TryCreate), ObjectProvider<IRoad>.TryCreate(road))));
@@ -211,23 +211,23 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 // "Above" and "below" are wired to the alignment add-left and add-right commands
                 // respectively.
-                menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.Add_Above,
+                menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Add_Above,
                     ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.AddPoint),
                     ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.AlignmentPointAddLeft),
                     ApplicationCommand.Create(CommandKey.AlignmentPointAddLeftKey, false),
                     new GenericCommandParameters(documentContext))));
-                menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.Add_Below,
+                menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Add_Below,
                     ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.AddPoint),
                     ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.AlignmentPointAddRight),
                     ApplicationCommand.Create(CommandKey.AlignmentPointAddRightKey, false),
                     new GenericCommandParameters(documentContext))));
 
-                menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenu_Link,
+                menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Link,
                     ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.LinkPoints),
                     ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.LinkPoints),
                     ApplicationCommand.Create(CommandKey.LinkAlignmentPointsKey, false),
                     new CrossSectionPointConnectionsParameters(documentContext))));
-                menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenu_Unlink,
+                menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Unlink,
                     ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.UnlinkPoints),
                     ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.UnlinkPoints),
                     ApplicationCommand.Create(CommandKey.UnlinkAlignmentPointsKey, false),
@@ -276,12 +276,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // tool is active. As a result, delete is offered whenever references exist.
                 if ((LicenseMonitor.Instance.TryCheckOut(Product.Features.Infrastructure)))
                 {
-                    menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenu_Link,
+                    menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Link,
                     ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.LinkPoints),
                     ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.LinkPoints),
                     ApplicationCommand.Create(CommandKey.LinkAlignmentPointsKey, false),
                     new CrossSectionPointConnectionsParameters(documentContext))));
-                    menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenu_Unlink,
+                    menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Unlink,
                         ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.UnlinkPoints),
                         ImageResourceFunctions.GetUriToApplicationResourcePath(ApplicationResourceType.UnlinkPoints),
                         ApplicationCommand.Create(CommandKey.UnlinkAlignmentPointsKey, false),

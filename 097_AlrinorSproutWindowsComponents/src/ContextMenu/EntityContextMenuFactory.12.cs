@@ -6,14 +6,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
   using Dom.CoordinateSystems;
   using Dom.Features;
   using Dom.Infrastructure.Road;
-  using Dom.Infrastructure.TransportationNetwork;
   using Dom.Persistence;
-  using Extensions;
+  using Alrinor.Sprout.Extensions;
   using Alrinor.Sprout.Graphics.Xna.Contracts;
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Utility;
   using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-  using Alrinor.Sprout.Windows.Interactivity;
   using Alrinor.Sprout.Workspace;
   using Alrinor.Sprout.Workspace.Project;
   using Alrinor.Sprout.Workspace.Session;
@@ -21,7 +19,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
   using Properties;
   using ViewModels;
   using Windows;
-  using Workspace.Library;
+  using Alrinor.Sprout.Windows.ViewModels;
+  using Alrinor.Sprout.Configuration;
 
   public sealed partial class EntityContextMenuFactory
   {

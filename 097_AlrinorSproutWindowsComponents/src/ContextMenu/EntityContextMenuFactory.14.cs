@@ -2,26 +2,15 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Caliburn.Views;
 using Alrinor.Sprout.Core;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Connection;
-using Alrinor.Sprout.Dom.Geometry;
-using Alrinor.Sprout.Dom.Parameters.Off;
-using Alrinor.Sprout.Dom.Parameters.On;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Dom.Persistence.Queries;
-using Alrinor.Sprout.Dom.Purgatory;
-using Alrinor.Sprout.Dom.Scanner;
-using Alrinor.Sprout.Dom.Settings;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.Visual;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Windows.Components.CommandLibrary;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
@@ -31,13 +20,8 @@ using Alrinor.Sprout.Windows.ViewModels;
 using GeoidModel = Alrinor.Sprout.Dom.CoordinateSystems.GeoidModel;
 using NodeViewModel = Alrinor.Sprout.Windows.ViewModels.NodeViewModel<Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel>;
 using Alrinor.Sprout.Windows.UserControls;
-using Alrinor.Sprout.Dom.Persistence.Events;
 using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Workspace.Session;
-using Alrinor.Sprout.Windows.Components.Browser;
-using Alrinor.Sprout.Dom.Tps.Applications.MeasureForesight;
-using Alrinor.Sprout.Geomatics.Math.TransformationSetEvaluation;
-using Alrinor.Sprout.Windows.Components.TransformationSet.TrafoSet;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
@@ -68,7 +52,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // regardless.
                 if (LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_TPS))
                 {
-                    items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Resources.ContextMenuItem_OpenMeasureForesightWizard,
+                    items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_OpenMeasureForesightWizard,
                         PerspectiveWorkspaceContract.ActionContext, PerspectiveWorkspaceContract.ActionEdit,
                         ApplicationCommand.Create(DomainCommandLibrary.INFO_ITEM_OPEN_MEASURE_FORESIGHT_WIZARD, enableSmartKeyAccess: false),
                         new TPSMeasureForesightApplicationParameters(documentContext, objectReference))));
@@ -144,7 +128,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 return items;
             }
 
-            items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Resources.ContextMenu_Edit_code, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
+            items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_code, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
             {
                 // If no dialog service is registered, the command does nothing.
                 var dialogService = Microkernel.Instance.Resolve<IDialogService>();
@@ -153,7 +137,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     dialogService.ShowDialog(EditDialogTitles.EditFreeCode, new FreeCodesDialogViewModel(freeCode.Coding));
                 }
             }))));
-            items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Resources.MultiEditProvider_EditTimeOffset, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
+            items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.MultiEditProvider_EditTimeOffset, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
             {
                JogFreeCodesViewModel.Create(freeCode);
             }))));
@@ -192,7 +176,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             var freeCodes = menuItems.Select(it => it.MetadataProvider as FreeCode).WhereNotNull().ToList();
 
-            items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Resources.ContextMenu_Edit_code, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
+            items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_code, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
             {
                 var dialogService = Microkernel.Instance.Resolve<IDialogService>();
                 if (dialogService != null)
@@ -202,7 +186,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     dialogService.ShowDialog(EditDialogTitles.EditFreeCode, new FreeCodesDialogViewModel(freeCodes.First().Coding));
                 }
             }))));
-            items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Resources.MultiEditProvider_EditTimeOffset, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
+            items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.MultiEditProvider_EditTimeOffset, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
             {
                 JogFreeCodesViewModel.Create(freeCodes);
             }))));
@@ -239,7 +223,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 {
                     var globalPerspective = SessionManager.Instance.ActiveSession?.Global;
                     var copyCoordinateComponentsParameter = new CopyCoordinateComponentsParameter<GeoidModel>(documentContext.Perspective, globalPerspective, new List<GeoidModel>() { model });
-                    items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Resources.ContextMenuItem_Export_To_Global, PerspectiveWorkspaceContract.ActionExport, PerspectiveWorkspaceContract.ActionTo,
+                    items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Export_To_Global, PerspectiveWorkspaceContract.ActionExport, PerspectiveWorkspaceContract.ActionTo,
                         ApplicationCommand.Create(DomainCommandLibrary.ENTITY_EXPORT_DOMAIN_ENTITIES_TO_GLOBAL), copyCoordinateComponentsParameter)));
                 }
 
@@ -276,7 +260,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // The export covers every selected concrete GeoidModel, including predefined and
                 // in-use ones that were excluded from deletion.
                 var copyCoordinateComponentsParameter = new CopyCoordinateComponentsParameter<GeoidModel>(documentContext.Perspective, globalPerspective, geoidModels.OfType<GeoidModel>());
-                items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Resources.ContextMenuItem_Export_To_Global, PerspectiveWorkspaceContract.ActionExport, PerspectiveWorkspaceContract.ActionTo,
+                items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Export_To_Global, PerspectiveWorkspaceContract.ActionExport, PerspectiveWorkspaceContract.ActionTo,
                     ApplicationCommand.Create(DomainCommandLibrary.ENTITY_EXPORT_DOMAIN_ENTITIES_TO_GLOBAL), copyCoordinateComponentsParameter)));
             }
 

@@ -7,33 +7,18 @@ using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Extensions;
-using Alrinor.Sprout.Windows.Controls.Commands;
+using static Alrinor.Sprout.Windows.Components.Extensions;
+using static Alrinor.Sprout.Windows.Controls.Commands;
 using Alrinor.Sprout.Windows.Controls.Primitives;
-using Alrinor.Sprout.Windows.Converters;
-using Alrinor.Sprout.Windows.DataSources.Enums;
-using Alrinor.Sprout.Windows.ViewModels.Media;
 using System.Windows;
-using Alrinor.Sprout.Caliburn.Contracts.Dependency;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.UserManagement;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Windows.Interactivity;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Persistence.Contracts.Exceptions;
-using Alrinor.Sprout.Windows.Operations;
-using Alrinor.Sprout.Windows.ViewModels.Context;
-using Alrinor.Sprout.Windows.Converters.TypeSpecifiers;
-using Alrinor.Sprout.Windows.DataSources.ContentFormat;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Adapters;
-using Alrinor.Sprout.Windows.Adapters.Documents;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.Controls.Behaviors;
-using Alrinor.Sprout.Windows.Controls.DataOperations.ContextMenuSupport;
-using Alrinor.Sprout.Windows.DataTransfers;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu;
 
@@ -70,7 +55,7 @@ public sealed partial class EntityContextMenuFactory
         // Setup Context.
         NodeViewModel<ContextMenuItemViewModel> root = new(
             new ContextMenuItemViewModel(
-                Resources.ContextMenuItem_Expand,
+                Properties.Resources.ContextMenuItem_Expand,
                 "ContextMenuItem.View"));
         // Either GNSS processing licence enables adding to calibration sets. The dual check runs
         // first, and the single check runs only if it fails.
@@ -79,7 +64,7 @@ public sealed partial class EntityContextMenuFactory
         {
             NodeViewModel<ContextMenuItemViewModel> addToCalibrationSet = new(
                 new ContextMenuItemViewModel(
-                    Resources.ContextMenuItem_AddToCalibrationSet,
+                    Properties.Resources.ContextMenuItem_AddToCalibrationSet,
                     "ContextMenuItem.Insert",
                     "AddToCalibrationSet48px"));
             // Only calibrations of the same correction kind count as existing, so a set name held
@@ -114,8 +99,8 @@ public sealed partial class EntityContextMenuFactory
             // The New entry always comes last and passes an empty set name, which the New command
             // receives in place of an existing name.
             addToCalibrationSet.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                Resources.ContextMenuItem_NewCalibrationSet,
-                Resources.ContextMenuItem_NewCalibrationSet,
+                Properties.Resources.ContextMenuItem_NewCalibrationSet,
+                Properties.Resources.ContextMenuItem_NewCalibrationSet,
                 "ContextMenuItem.New",
                 ApplicationCommand.Create("GNSSAntennaCalibration.New"),
                 new GNSSAntennaCalibrationParameters(
@@ -193,7 +178,7 @@ public sealed partial class EntityContextMenuFactory
         }
 
         NodeViewModel<ContextMenuItemViewModel> root = new(new ContextMenuItemViewModel(
-            Resources.ContextMenuItem_Expand,
+            Properties.Resources.ContextMenuItem_Expand,
             "ContextMenuItem.View"));
         var items = selectedEntityReferences.Select(static m => m.ObjectReference).ToList();
 
@@ -210,7 +195,7 @@ public sealed partial class EntityContextMenuFactory
 
                 NodeViewModel<ContextMenuItemViewModel> addToCalibrationSet = new(
                     new ContextMenuItemViewModel(
-                        Resources.ContextMenuItem_AddToCalibrationSet,
+                        Properties.Resources.ContextMenuItem_AddToCalibrationSet,
                         "ContextMenuItem.Insert",
                         "AddToCalibrationSet48px"));
 
@@ -260,8 +245,8 @@ public sealed partial class EntityContextMenuFactory
 
                 addToCalibrationSet.Children.Add(
                     new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                        Resources.ContextMenuItem_NewCalibrationSet,
-                        Resources.ContextMenuItem_NewCalibrationSet,
+                        Properties.Resources.ContextMenuItem_NewCalibrationSet,
+                        Properties.Resources.ContextMenuItem_NewCalibrationSet,
                         "ContextMenuItem.New",
                         ApplicationCommand.Create("GNSSAntennaCalibration.New"),
                         new GNSSAntennaCalibrationParameters(
@@ -293,7 +278,7 @@ public sealed partial class EntityContextMenuFactory
         IGNSSBaseline metadataProvider = (IGNSSBaseline)menuItem.MetadataProvider;
         NodeViewModel<ContextMenuItemViewModel> root = new(
             new ContextMenuItemViewModel(
-                Resources.ContextMenuItem_Convert,
+                Properties.Resources.ContextMenuItem_Convert,
                 "ContextMenuItem.View"));
         root.Children.AddRange(GetMetadataProviderContextMenu(metadataProvider).Children);
         root.Children.AddRange(
@@ -314,7 +299,7 @@ public sealed partial class EntityContextMenuFactory
         var metadataProviders = menuItems.Select(static m => m.MetadataProvider).OfType<GNSSBaseline>().ToList();
         NodeViewModel<ContextMenuItemViewModel> root = new(
             new ContextMenuItemViewModel(
-                Resources.ContextMenuItem_Convert,
+                Properties.Resources.ContextMenuItem_Convert,
                 "ContextMenuItem.View"));
         // Metadata actions are offered only when exactly one baseline is selected. Edit and
         // measurement entries apply to the whole selection.

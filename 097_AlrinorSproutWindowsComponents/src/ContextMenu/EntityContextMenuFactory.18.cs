@@ -8,15 +8,13 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Windows.Components.Commands;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Components.ViewModels.Bim;
 using Alrinor.Sprout.Windows.Resources;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
-using Img = Alrinor.Sprout.Windows.Resources.Images;
+using Img = Alrinor.Sprout.Windows.Components.Properties.Resources.Images;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {

@@ -1,25 +1,16 @@
 using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Bim;
-using Alrinor.Sprout.Dom.Geomatics;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.MarkedRegions;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Utility.Comparer;
-using Alrinor.Sprout.Windows.Cogo.Model;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Controls;
-using Alrinor.Sprout.Windows.Components.Core;
-using Alrinor.Sprout.Windows.Components.ObjectLibrary;
-using Alrinor.Sprout.Windows.Components.Plotting;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Components.Telemetry;
-using Alrinor.Sprout.Windows.Components.TraversesTab;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using System;
@@ -45,7 +36,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			var ifcObjectReferencesFromSelectedItems = ifcObjectsFromSelectedItems.Select(uc => (IObjectReference)uc.MetadataProvider).ToList();
 
 			var contextMenu = new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-					new ContextMenuItemViewModel("Ifc Object", Resources.ContextMenu_IFCObject_16));
+					new ContextMenuItemViewModel("Ifc Object", Properties.Resources.ContextMenu_IFCObject_16));
 
 			// Copy, shift/rotate/scale and delete appear only when at least one selected object is
 			// imported; otherwise the header is returned with no children.
@@ -61,9 +52,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 				contextMenu.Children.Add(
 					new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-						new ContextMenuItemViewModel(Resources.ContextMenuItem_ShiftRotateScale,
-							Resources.ContextMenuItem_CogoShiftRotateScaleWizard,
-							Resources.ContextMenu_ShiftRotateScale_16,
+						new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ShiftRotateScale,
+							Properties.Resources.ContextMenuItem_CogoShiftRotateScaleWizard,
+							Properties.Resources.ContextMenu_ShiftRotateScale_16,
 							ApplicationCommand.Create(CommandNames.CogoShiftRotateScaleWizard, false),
 							new CogoShiftRotateScaleWizardParameters(this.documentContext, ifcObjectProviders))));
 			
@@ -87,7 +78,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			// The header node is returned even when the provider is not an image, so callers
 			// always get a menu, possibly with no children.
 			var contextMenu = new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-					new ContextMenuItemViewModel("Image Reference", Resources.ContextMenu_ImageReference_16));
+					new ContextMenuItemViewModel("Image Reference", Properties.Resources.ContextMenu_ImageReference_16));
 
 			var image = menuItem.MetadataProvider as IImage;
 			if (image is null) return contextMenu;
@@ -117,15 +108,15 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					if (imageGroups.Count > 1)
 					{
 						var imageGroupExpanderMenuItem = new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-							new ContextMenuItemViewModel(Resources.ContextMenuItem_ImageGroup_OpenViewer,
+							new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ImageGroup_OpenViewer,
 								ImageGroupContext,
-								Resources.ContextMenu_ImageGroup_16));
+								Properties.Resources.ContextMenu_ImageGroup_16));
 						contextMenu.Children.Add(imageGroupExpanderMenuItem);
 
 						var imageGroupPointCollectionExpanderMenuItem = new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-							new ContextMenuItemViewModel(Resources.ContextMenuItem_ImageGroup_Create_New_Point,
+							new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ImageGroup_Create_New_Point,
 								NewImageGroupPointContext,
-								Resources.ContextMenu_PointImageEstimation_16));
+								Properties.Resources.ContextMenu_PointImageEstimation_16));
 						contextMenu.Children.Add(imageGroupPointCollectionExpanderMenuItem);
 
 						foreach (var imageGroup in imageGroups)
@@ -135,7 +126,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 							imageGroupExpanderMenuItem.Children.Add(
 								new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
 									new ContextMenuItemViewModel(representation.Label, ImageGroupContext + representation.Label,
-										Resources.ContextMenu_ImageDocument,
+										Properties.Resources.ContextMenu_ImageDocument,
 										ApplicationCommand.Create(CommandNames.ViewImageGroup, false),
 										new ImageGroupViewerParameters(this.documentContext,
 											ObjectProvider<IImageGroup>.TryCreate(imageGroup),
@@ -145,7 +136,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 							imageGroupPointCollectionExpanderMenuItem.Children.Add(
 								new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
 									new ContextMenuItemViewModel(representation.Label, NewImageGroupPointContext + representation.Label,
-										Resources.ContextMenu_ImageDocument,
+										Properties.Resources.ContextMenu_ImageDocument,
 										ApplicationCommand.Create(CommandNames.ViewImageGroup, false),
 										new ImageGroupViewerParameters(this.documentContext,
 											ObjectProvider<IImageGroup>.TryCreate(imageGroup),
@@ -157,9 +148,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					{
 						contextMenu.Children.Add(
 							new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-								new ContextMenuItemViewModel(Resources.ContextMenuItem_ImageGroup_OpenViewer,
+								new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ImageGroup_OpenViewer,
 									ImageGroupContext,
-									Resources.ContextMenu_ImageGroup_16,
+									Properties.Resources.ContextMenu_ImageGroup_16,
 									ApplicationCommand.Create(CommandNames.ViewImageGroup, false),
 									new ImageGroupViewerParameters(this.documentContext,
 										ObjectProvider<IImageGroup>.TryCreate(imageGroups.FirstOrDefault()),
@@ -168,9 +159,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 						
 						contextMenu.Children.Add(
 							new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-								new ContextMenuItemViewModel(Resources.ContextMenuItem_ImageGroup_Create_New_Point,
+								new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ImageGroup_Create_New_Point,
 									NewImageGroupPointContext,
-									Resources.ContextMenu_PointImageEstimation_16,
+									Properties.Resources.ContextMenu_PointImageEstimation_16,
 									ApplicationCommand.Create(CommandNames.ViewImageGroup, false),
 									new ImageGroupViewerParameters(this.documentContext,
 										ObjectProvider<IImageGroup>.TryCreate(imageGroups.FirstOrDefault()),
@@ -200,13 +191,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 				contextMenu.Children.Add(
 					new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-						new ContextMenuItemViewModel(Resources.ContextMenuItem_Export_To_Global, Resources.ExportImageToGlobal16, Resources.ExportImageToGlobal32, ApplicationCommand.Create(CommandNames.ExportToGlobal, false),
+						new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Export_To_Global, Properties.Resources.ExportImageToGlobal16, Properties.Resources.ExportImageToGlobal32, ApplicationCommand.Create(CommandNames.ExportToGlobal, false),
 							new ImageParameters(this.documentContext, (ObjectProvider<Alrinor.Sprout.Dom.Imaging.Image>)(Alrinor.Sprout.Dom.Imaging.Image)image))));
 				
 				contextMenu.Children.Add(
 					new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-						new ContextMenuItemViewModel(Resources.Ribbon_Rename, Resources.Image_Rename16,
-							Resources.Image_Rename32, ApplicationCommand.Create(CommandNames.Rename, false),
+						new ContextMenuItemViewModel(Properties.Resources.Ribbon_Rename, Properties.Resources.Image_Rename16,
+							Properties.Resources.Image_Rename32, ApplicationCommand.Create(CommandNames.Rename, false),
 							new RenameToolParameters(this.documentContext, new SelectedItem(image)))));
 
 				AddSeparator(contextMenu.Children);
@@ -237,9 +228,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					{
 						contextMenu.Children.Add(
 							new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-								new ContextMenuItemViewModel(Resources.EditCameraCalibration_DisplayName,
-									Resources.Edit16,
-									Resources.Edit_32,
+								new ContextMenuItemViewModel(Properties.Resources.EditCameraCalibration_DisplayName,
+									Properties.Resources.Edit16,
+									Properties.Resources.Edit_32,
 									new DelegateCommand(delegate
 									{
 										// The tab is opened through the mediator with just the

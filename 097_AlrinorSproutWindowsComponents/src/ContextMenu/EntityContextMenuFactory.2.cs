@@ -3,19 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 
-using Alrinor.Sprout.Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Reporting;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Reflection;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Windows.Components.Prism.Events;
 using Alrinor.Sprout.Windows.Components.Properties;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
@@ -109,9 +106,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					{
 						viewModels.Add(new NodeViewModel<ContextMenuItemViewModel>(CreateContextMenuItemId(item.ContextMenuItemViewModel.DisplayName, item.ContextMenuItemViewModel.ImageKey), item.ContextMenuItemViewModel));
 
-						if (item.ContextMenuItemViewModelChildren != null)
+						if (item.Children != null)
 						{
-							viewModels.Last().Children.AddRange(item.ContextMenuItemViewModelChildren.Select(x => new NodeViewModel<ContextMenuItemViewModel>(x)));
+							viewModels.Last().Children.AddRange(item.Children.Select(x => new NodeViewModel<ContextMenuItemViewModel>(x)));
 						}
 					}
 				}
@@ -326,7 +323,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			string reportCategory,
 			Func<IDocumentContext, ReportDescription, ContextMenuItemViewModel> contextMenuItemProvider)
 		{
-			return CreateReportMenuItem(documentContext, reportCategory, Resources.ContextMenuItem_Reports, "report_16x16.png", contextMenuItemProvider);
+			return CreateReportMenuItem(documentContext, reportCategory, Properties.Resources.ContextMenuItem_Reports, "report_16x16.png", contextMenuItemProvider);
 		}
 
 		public static NodeViewModel<ContextMenuItemViewModel> CreateReportMenuItem(

@@ -13,7 +13,7 @@ using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Extensions;
+using static Alrinor.Sprout.Windows.Components.Extensions;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;

@@ -1,7 +1,5 @@
 using Alrinor.Sprout.Branding;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Entities;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
@@ -9,21 +7,7 @@ using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Extensions;
-using Alrinor.Sprout.Utility.Messaging;
-using Alrinor.Sprout.Utility.Messaging.Messages;
-using Alrinor.Sprout.Utility.Support;
-using Alrinor.Sprout.Windows.Components.Commands;
-using Alrinor.Sprout.Windows.Components.Commands.ContextMenuItem;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Model;
-using Alrinor.Sprout.Windows.Components.Model.Features;
-using Alrinor.Sprout.Windows.Components.Model.Imaging;
-using Alrinor.Sprout.Windows.Components.Model.Tps;
-using Alrinor.Sprout.Windows.Components.Services;
-using Alrinor.Sprout.Windows.ViewModels.ImageGroupView;
-using Alrinor.Sprout.Windows.ViewModels.SideBarView;
-using Alrinor.Sprout.Windows.ViewModels.TpsView;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -65,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
                 // The Merge submenu and its separator are left out when no target remains.
                 if (mergeImageGroups.Count > 0) {
                     var mergeImageGroupContextMenu = new EntityContextMenu(
-                        new ContextMenuItem(Resources.ContextMenuItem_ImageGroup_Merge,
+                        new ContextMenuItem(Properties.Resources.ContextMenuItem_ImageGroup_Merge,
                             ImageResourcesPack.MergeSmall, ImageResourcesPack.MergeLarge));
 
                     // Natural ordering lists "Group 2" before "Group 10", where ordinal ordering
@@ -178,7 +162,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
             if (objectReference != null) {
                 contextMenu.Children.Add(
                     new EntityContextMenu(
-                        new ContextMenuItem(Resources.ContextMenuItem_Remove, ImageResourcesPack.DeleteSmall, ImageResourcesPack.DeleteLarge,
+                        new ContextMenuItem(Properties.Resources.ContextMenuItem_Remove, ImageResourcesPack.DeleteSmall, ImageResourcesPack.DeleteLarge,
                             ApplicationCommand.Create(InterfaceCommand.CreateRemoveImageObservationCommandBinding, false), new Pair<IObjectReference, IDocumentContext>(objectReference, documentContext))));
 
                 AddSelectItemContextMenu(contextMenu, objectReference);

@@ -1,39 +1,20 @@
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Branding;
-using Alrinor.Sprout.Dom.Tps.DataModel;
-using Alrinor.Sprout.Dom.Vermessung;
-using Alrinor.Sprout.Dom.Vermessung.Extensions;
-using Alrinor.Sprout.Dom.VermessungItem;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Dom.Level.Applications;
-using Alrinor.Sprout.Dom.Level.Records;
 using Alrinor.Sprout.Windows.Components.ContextMenu;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Dom.Density.Applications;
-using Alrinor.Sprout.Windows.Components.Contracts.Editors;
-using Alrinor.Sprout.Dom.GIS.Features.Items;
-using Alrinor.Sprout.Dom.GIS.Records;
-using Alrinor.Sprout.Dom.GIS.Features;
-using Alrinor.Sprout.Dom.GIS.Observations.Items;
-using Alrinor.Sprout.Dom.GIS.Items;
 using Alrinor.Sprout.Windows.Controls.Contracts;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Dom.GPS.Applications;
-using Alrinor.Sprout.Dom.Network.Applications;
-using Alrinor.Sprout.Dom.GPS.Observations;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Dom.MultiSensor.Applications;
-using Alrinor.Sprout.Windows.Components.Controls;
-using Telerik.Windows.Controls.Docking;
 
-using ItemFactory = Alrinor.Sprout.Dom.Tps.ItemFactory;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
@@ -65,7 +46,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     // The Select projection is deferred, so ObjectProvider wrappers are created
                     // only when the parameter object enumerates the sequence, and again on each
                     // enumeration.
-                    nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_JoinLevelLine, "JoinLevelLine", Resources.ContextMenuItem_JoinLevelLineTooltip, ApplicationCommand.Create("JoinLevelLine", false), new LevelLineApplicationParameters(documentContext, levelLineApplications.Select(ObjectProvider<LevelLineApplication>.TryCreate)), null)));
+                    nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_JoinLevelLine, "JoinLevelLine", Properties.Resources.ContextMenuItem_JoinLevelLineTooltip, ApplicationCommand.Create("JoinLevelLine", false), new LevelLineApplicationParameters(documentContext, levelLineApplications.Select(ObjectProvider<LevelLineApplication>.TryCreate)), null)));
                     nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewLevelLineReverseMenuItem(documentContext, levelLineApplications)));
                 }
             }
@@ -83,9 +64,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 {
                     // The editor receives the parameter the menu passes when the command runs, not
                     // the selected lines captured here.
-                    nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_EditStaffCorrection, "StaffCorrection", Resources.ContextMenuItem_EditStaffCorrectionTooltip, new DelegateCommand(parameter => Browser.Show(new StaffCorrectionFactory().GetEditor(documentContext, parameter))))));
-                    nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_ResetHeights, "RefreshSimple", null, ApplicationCommand.Create("ResetHeights", false), new LevelLineApplicationParameters(documentContext, levelLineApplications.Select(ObjectProvider<LevelLineApplication>.TryCreate)), null)));
-                    nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_AddToLibraryPoints, "SelectStationPointAdd", Resources.ContextMenuItem_AddToLibraryPointsTooltip, ApplicationCommand.Create("AddToLibrary", false), new LevelLineApplicationParameters(documentContext, levelLineApplications.Select(ObjectProvider<LevelLineApplication>.TryCreate)), null)));
+                    nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditStaffCorrection, "StaffCorrection", Properties.Resources.ContextMenuItem_EditStaffCorrectionTooltip, new DelegateCommand(parameter => Browser.Show(new StaffCorrectionFactory().GetEditor(documentContext, parameter))))));
+                    nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ResetHeights, "RefreshSimple", null, ApplicationCommand.Create("ResetHeights", false), new LevelLineApplicationParameters(documentContext, levelLineApplications.Select(ObjectProvider<LevelLineApplication>.TryCreate)), null)));
+                    nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_AddToLibraryPoints, "SelectStationPointAdd", Properties.Resources.ContextMenuItem_AddToLibraryPointsTooltip, ApplicationCommand.Create("AddToLibrary", false), new LevelLineApplicationParameters(documentContext, levelLineApplications.Select(ObjectProvider<LevelLineApplication>.TryCreate)), null)));
                     // The separator is added only together with the three items above, so no empty
                     // separator appears when they are left out.
                     AddSeparator(nodeViewModel.Children);
@@ -96,9 +77,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // selection, not only the adjustable lines.
             if (levelLineApplications.Any(app => app.CanAdjust()))
             {
-                var nodeViewModelInner = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Adjustment, "Adjustment", Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_AdjustmentTooltip));
-                nodeViewModelInner.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenu_Use, SymbolsEntity, null, ApplicationCommand.Create("Use", false), new LevelLineApplicationsCommandParameters(documentContext, levelLineApplications), null)));
-                nodeViewModelInner.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenu_DoNotUse, SymbolsIgnore, null, ApplicationCommand.Create("DoNotUse", false), new LevelLineApplicationsCommandParameters(documentContext, levelLineApplications), null)));
+                var nodeViewModelInner = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Adjustment, "Adjustment", Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_AdjustmentTooltip));
+                nodeViewModelInner.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Use, SymbolsEntity, null, ApplicationCommand.Create("Use", false), new LevelLineApplicationsCommandParameters(documentContext, levelLineApplications), null)));
+                nodeViewModelInner.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_DoNotUse, SymbolsIgnore, null, ApplicationCommand.Create("DoNotUse", false), new LevelLineApplicationsCommandParameters(documentContext, levelLineApplications), null)));
                 nodeViewModel.Children.Add(nodeViewModelInner);
                 AddSeparator(nodeViewModel.Children);
             }

@@ -1,15 +1,11 @@
 using Alrinor.Sprout.Workspace;
 using System.Linq;
-using Alrinor.Sprout.Windows.Controls.Telerik.GridView;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Adjustment.Applications;
-using Alrinor.Sprout.Dom.Gnss.Applications;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Dom.Tps;
-using Alrinor.Sprout.Dom.Tps.Observation;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Dom.Windows.Level.Applications;
 using Alrinor.Sprout.Extensions;
@@ -18,30 +14,17 @@ using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations.Adjustment;
 using Alrinor.Sprout.Operations.Contracts;
-using Alrinor.Sprout.Operations.Contracts.Gnss;
-using Alrinor.Sprout.Operations.Contracts.Level;
-using Alrinor.Sprout.Operations.Contracts.Tps;
-using Alrinor.Sprout.Operations.Contracts.Tps.Parser;
 using Alrinor.Sprout.Operations.Gnss;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Workspace.Extensibility;
 using Alrinor.Sprout.Reporting;
 using Alrinor.Sprout.Branding;
-using Alrinor.Sprout.Operations.Contracts.Mvs;
 using Alrinor.Sprout.Operations.Mvs;
-using SelviZaGeoflexTps1200Plus.Core.Util;
-using Alrinor.Sprout.Model.Reporting;
-using Alrinor.Sprout.Model.Tps;
 using Alrinor.Sprout.Operations.Pcl;
 using Alrinor.Sprout.Windows.Events;
-using Alrinor.Sprout.Windows.ViewModels.Events;
 using System.Linq.Expressions;
-using Alrinor.Sprout.Model.Reporting.Level;
-using Alrinor.Sprout.Windows.Extensions;
-using Alrinor.Sprout.Windows.Components.ContextMenu.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
@@ -151,11 +134,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 {
                     // Line app
                     contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                        Resources.MultiEditProvider_EditStandardDeviation,
+                        Properties.Resources.MultiEditProvider_EditStandardDeviation,
                         $"{Product.Features.Editing_LevelMeasurementStdDev}",
                         $"Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr",
                         new DelegateCommand(x => AlrinorAdjustMenu.ShowEditLevelMeasurementStdDevDialog(this.documentContext, objectReference)))));
-                    contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_EditStaffCorrection, $"{Product.Features.Editing_LevelStaffCorrection}", $"Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", new DelegateCommand(x => StaffCorrectionDialog.ShowEditLevelMeasurementStaffCorrection(documentContext, objectReference)))));
+                    contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditStaffCorrection, $"{Product.Features.Editing_LevelStaffCorrection}", $"Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", new DelegateCommand(x => StaffCorrectionDialog.ShowEditLevelMeasurementStaffCorrection(documentContext, objectReference)))));
                     contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewEditLevelMeasurementTargetCodeMenuItem<LevelLineApplication, LevelLineApplicationViewModel>(documentContext, objectReference)));
                 }
                 else if (objectReference.RootType == typeof(LevelMeasureApplication))
@@ -167,7 +150,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // point. The command gets the single reference inside an array.
                 if (levelMeasurement.TargetTechnicalPoint() is VirtualTechnicalPoint)
                 {
-                    contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_AddToLibraryPoints, "Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", "Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", ApplicationCommand.Create(Product.Commands.AddVirtualTpReferenceToLibrary), new LevelLineApplicationParameters(documentContext, null, null, new[] { objectReference }))));
+                    contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_AddToLibraryPoints, "Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", "Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", ApplicationCommand.Create(Product.Commands.AddVirtualTpReferenceToLibrary), new LevelLineApplicationParameters(documentContext, null, null, new[] { objectReference }))));
                 }
 
                 // A report item is added only for a measurement found in a line job. A null report

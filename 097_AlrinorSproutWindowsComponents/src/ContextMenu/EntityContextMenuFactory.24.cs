@@ -6,23 +6,18 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Creation;
-using Alrinor.Sprout.Dom.Field.Applications;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Dom.Windows.Gnss;
 using Alrinor.Sprout.Dom.Windows.Level.Applications;
-using Alrinor.Sprout.Dom.Windows.MultiApplication.Bundling;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Operations.Services;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
-using Point = Alrinor.Sprout.Dom.Windows.Point;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
@@ -177,7 +172,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 contextMenu.Children.Add(
                     new NodeViewModel<ContextMenuItemViewModel>(
                         new ContextMenuItemViewModel(
-                            header: Resources.MultiEditProvider_EditStandardDeviation,
+                            header: Properties.Resources.MultiEditProvider_EditStandardDeviation,
                             inputGestureText: "Ctrl + Shift + S",
                             icon: "ModifyPointOnLevelLineStandardDeviation",
                             command: new DelegateCommand(o => this.EditStandardDeviation(measurementReferencesByLevelLineApplication)))));
@@ -185,7 +180,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 contextMenu.Children.Add(
                     new NodeViewModel<ContextMenuItemViewModel>(
                         new ContextMenuItemViewModel(
-                            header: Resources.MultiEditProvider_EditStaffCorrection,
+                            header: Properties.Resources.MultiEditProvider_EditStaffCorrection,
                             inputGestureText: "Ctrl + Shift + C",
                             icon: "ModifyPointOnLevelLineStandardDeviation",
                             command: new DelegateCommand(o => this.EditStaffCorrection(measurementReferencesByLevelLineApplication)))));
@@ -219,7 +214,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 contextMenu.Children.Add(
                     new NodeViewModel<ContextMenuItemViewModel>(
                         new ContextMenuItemViewModel(
-                            Resources.ContextMenuItem_AddToLibraryPoints,
+                            Properties.Resources.ContextMenuItem_AddToLibraryPoints,
                             "Ctrl + Shift + L",
                             "AddLibraryPoints",
                             ApplicationCommand.Create(CommandName.AddSpatialObjectToLibrary, isEditCommand: false),
@@ -331,7 +326,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         contextMenu.Children.Add(
                             new NodeViewModel<ContextMenuItemViewModel>(
                                 new ContextMenuItemViewModel(
-                                    Resources.ContextMenuItem_SplitLevelLine,
+                                    Properties.Resources.ContextMenuItem_SplitLevelLine,
                                     CommandName.SplitLevelLine,
                                     "SplitLevelLine",
                                     ApplicationCommand.Create(CommandName.SplitLevelLine, isEditCommand: false),
@@ -348,7 +343,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         contextMenu.Children.Add(
                             new NodeViewModel<ContextMenuItemViewModel>(
                                 new ContextMenuItemViewModel(
-                                    Resources.ContextMenuItem_AddToLibraryPoints,
+                                    Properties.Resources.ContextMenuItem_AddToLibraryPoints,
                                     "Ctrl + Shift + L",
                                     "AddLibraryPoints",
                                     ApplicationCommand.Create(CommandName.AddSpatialObjectToLibrary, isEditCommand: false),

@@ -2,27 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Branding;
-using Alrinor.Sprout.CommandLine;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.IO;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.ObjectProcessing;
 using Alrinor.Sprout.Reporting;
 using Alrinor.Sprout.Workspace;
 using System.Windows;
 using System.Windows.Input;
-using Alrinor.Sprout.Dom.Tunnel;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Presentation;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Model.Tunnel.Tunnel2D;
 using Alrinor.Sprout.Windows.UserControls;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using System.IO;
 using Microsoft.Win32;
+using Alrinor.Sprout.Windows.Controls;
 
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
@@ -193,7 +188,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 linesContextMenu.Children.Add(
                     new NodeViewModel<ContextMenuItemViewModel>(
-                        new ContextMenuItemViewModel(Resources.ContextMenu_Edit_code,
+                        new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_code,
                             ViewResources.EditTrimbleCode16,
                             StandardTreeCommands.EditTrimbleCode,
                             new DelegateCommand(_ =>
@@ -218,7 +213,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                 linesContextMenu.Children.Add(
                     new NodeViewModel<ContextMenuItemViewModel>(
-                        new ContextMenuItemViewModel(Resources.Ribbon_Rename, ViewResources.RenameCode16,
+                        new ContextMenuItemViewModel(Properties.Resources.Ribbon_Rename, ViewResources.RenameCode16,
                             StandardTreeCommands.Rename,
                             ApplicationCommand.Create(Commands.Rename, false),
                             new RenameToolParameters(documentContext, selectedLibraryLines))));

@@ -4,32 +4,25 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
-using Alrinor.Sprout.Commands;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Licensing;
-using Alrinor.Sprout.Logging;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.ContextMenu;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Contracts.Messaging;
-using Alrinor.Sprout.Windows.Components.Extensions;
+using static Alrinor.Sprout.Windows.Components.Extensions;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Controls.Dialogs;
-using Alrinor.Sprout.Windows.Extensions;
 using Alrinor.Sprout.Windows.UserControls;
-using Alrinor.Sprout.Windows.UserControls.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Windows.ViewModels.Dialogs;
-using Alrinor.Sprout.Windows.Workspace;
 using Alrinor.Sprout.Workspace;
 using Telerik.Windows.Controls;
+using JetBrains.Annotations;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
@@ -63,10 +56,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 AddSeparator(root.Children);
                 root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(
                                      new ContextMenuItemViewModel(
-                                                                  Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Recover,
+                                                                  Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Recover,
                                                                   string.Empty,
-                                                                  Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Recover,
-                                                                  ApplicationCommand.Create(Resources.Command_UndeleteTechnicalPoint, false),
+                                                                  Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Recover,
+                                                                  ApplicationCommand.Create(Properties.Resources.Command_UndeleteTechnicalPoint, false),
                                                                   new UndeleteTechnicalPointParameters(documentContext, new[] {technicalPoint}))));
             }
 
@@ -76,27 +69,27 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             MeasurementEntity entity = measurement as MeasurementEntity;
             if (entity != null && !measurement.HasTransformationParam())
             {
-                NodeViewModel<ContextMenuItemViewModel> adjustment = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Adjustment, string.Empty, Resources.Tooltip_EntityContextMenuFactoryElementaryAdjustment));
+                NodeViewModel<ContextMenuItemViewModel> adjustment = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Adjustment, string.Empty, Properties.Resources.Tooltip_EntityContextMenuFactoryElementaryAdjustment));
                 // Only the action that changes the current state is offered: "Use" for a disabled
                 // measurement, "Do not use" otherwise.
                 if (entity.IsDisabledAdjustment())
                 {
                     adjustment.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(
                                                                                         new ContextMenuItemViewModel(
-                                                                                                                     Resources.ContextMenu_Use,
-                                                                                                                     Resources.ContextMenuIcon_Use,
-                                                                                                                     Resources.Tooltip_EntityContextMenuFactoryItemUse,
-                                                                                                                     ApplicationCommand.Create(Resources.Command_EnableMeasurement, false),
+                                                                                                                     Properties.Resources.ContextMenu_Use,
+                                                                                                                     Properties.Resources.ContextMenuIcon_Use,
+                                                                                                                     Properties.Resources.Tooltip_EntityContextMenuFactoryItemUse,
+                                                                                                                     ApplicationCommand.Create(Properties.Resources.Command_EnableMeasurement, false),
                                                                                                                      new MeasurementEntitiesParameters(documentContext, new[] {entity}))));
                 }
                 else
                 {
                     adjustment.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(
                                                                                         new ContextMenuItemViewModel(
-                                                                                                                     Resources.ContextMenu_DoNotUse,
-                                                                                                                     Resources.ContextMenuIcon_DoNotUse,
-                                                                                                                     Resources.Tooltip_EntityContextMenuFactoryItemDoNotUse,
-                                                                                                                     ApplicationCommand.Create(Resources.Command_DisableMeasurement, false),
+                                                                                                                     Properties.Resources.ContextMenu_DoNotUse,
+                                                                                                                     Properties.Resources.ContextMenuIcon_DoNotUse,
+                                                                                                                     Properties.Resources.Tooltip_EntityContextMenuFactoryItemDoNotUse,
+                                                                                                                     ApplicationCommand.Create(Properties.Resources.Command_DisableMeasurement, false),
                                                                                                                      new MeasurementEntitiesParameters(documentContext, new[] {entity}))));
                 }
 
@@ -121,10 +114,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     root.Children.Add(
                                       new NodeViewModel<ContextMenuItemViewModel>(
                                                                                   new ContextMenuItemViewModel(
-                                                                                                               Resources.ContextMenuItem_ExtractBaselinesFromGNSSChain,
-                                                                                                               Resources.Command_ExtractBaselinesFromGNSSChain,
-                                                                                                               Resources.Tooltip_ExtractBaselinesFromGNSSChainForMeasurements,
-                                                                                                               ApplicationCommand.Create(Resources.Command_ExtractBaselinesFromGNSSChain, false),
+                                                                                                               Properties.Resources.ContextMenuItem_ExtractBaselinesFromGNSSChain,
+                                                                                                               Properties.Resources.Command_ExtractBaselinesFromGNSSChain,
+                                                                                                               Properties.Resources.Tooltip_ExtractBaselinesFromGNSSChainForMeasurements,
+                                                                                                               ApplicationCommand.Create(Properties.Resources.Command_ExtractBaselinesFromGNSSChain, false),
                                                                                                                new GNSSChainPositionsParameters(documentContext, ObjectProvider<IGNSSChain>.TryCreate(chain), new[] {gnssGridViewModel.DateTime}))));
                 }
             }
@@ -133,10 +126,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             root.Children.Add(
                               new NodeViewModel<ContextMenuItemViewModel>(
                                                                           new ContextMenuItemViewModel(
-                                                                                                       Resources.Ribbon_Rename,
+                                                                                                       Properties.Resources.Ribbon_Rename,
                                                                                                        string.Empty,
-                                                                                                       Resources.ContextMenu_RenameMenuItem_Tooltip,
-                                                                                                       ApplicationCommand.Create(Resources.Command_RenameTool),
+                                                                                                       Properties.Resources.ContextMenu_RenameMenuItem_Tooltip,
+                                                                                                       ApplicationCommand.Create(Properties.Resources.Command_RenameTool),
                                                                                                        new RenameToolParameters(documentContext, new SelectedItem(measurement)))));
 
             // Delete is offered only when the measurement is also an IEntity. Rename below is
@@ -203,10 +196,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     root.Children.Add(
                                       new NodeViewModel<ContextMenuItemViewModel>(
                                                                                   new ContextMenuItemViewModel(
-                                                                                                               Resources.ContextMenuItem_ExtractBaselinesFromGNSSChain,
-                                                                                                               Resources.Command_ExtractBaselinesFromGNSSChain,
-                                                                                                               Resources.Tooltip_ExtractBaselinesFromGNSSChainForMeasurements,
-                                                                                                               ApplicationCommand.Create(Resources.Command_ExtractBaselinesFromGNSSChain, false),
+                                                                                                               Properties.Resources.ContextMenuItem_ExtractBaselinesFromGNSSChain,
+                                                                                                               Properties.Resources.Command_ExtractBaselinesFromGNSSChain,
+                                                                                                               Properties.Resources.Tooltip_ExtractBaselinesFromGNSSChainForMeasurements,
+                                                                                                               ApplicationCommand.Create(Properties.Resources.Command_ExtractBaselinesFromGNSSChain, false),
                                                                                                                new GNSSChainPositionsParameters(documentContext, ObjectProvider<IGNSSChain>.TryCreate(chain), grouping.Select(sel => ((GNSSMeasurementGridViewModel)sel.DomainItemViewModel).DateTime)))));
 
                     // The loop stops after the first qualifying chain. When the selection spans
@@ -221,10 +214,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             root.Children.Add(
                               new NodeViewModel<ContextMenuItemViewModel>(
                                                                           new ContextMenuItemViewModel(
-                                                                                                       Resources.Ribbon_Rename,
+                                                                                                       Properties.Resources.Ribbon_Rename,
                                                                                                        string.Empty,
-                                                                                                       Resources.ContextMenu_RenameMenuItem_Tooltip,
-                                                                                                       ApplicationCommand.Create(Resources.Command_RenameTool),
+                                                                                                       Properties.Resources.ContextMenu_RenameMenuItem_Tooltip,
+                                                                                                       ApplicationCommand.Create(Properties.Resources.Command_RenameTool),
                                                                                                        new RenameToolParameters(documentContext, measurements.Select(sel => new SelectedItem(sel))))));
 
             // validMeasurements is a deferred query. Any() runs it once, and each parameters
@@ -235,26 +228,26 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 NodeViewModel<ContextMenuItemViewModel> adjustment = new NodeViewModel<ContextMenuItemViewModel>(
                                                                                                                  new ContextMenuItemViewModel(
-                                                                                                                                              Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Adjustment,
+                                                                                                                                              Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Adjustment,
                                                                                                                                               string.Empty,
-                                                                                                                                              Resources.Tooltip_EntityContextMenuFactoryElementaryAdjustment));
+                                                                                                                                              Properties.Resources.Tooltip_EntityContextMenuFactoryElementaryAdjustment));
 
                 // With a mixed selection the current state cannot be shown as one value, so both
                 // "Use" and "Do not use" are always offered for the non-transient measurements.
                 adjustment.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(
                                                                                     new ContextMenuItemViewModel(
-                                                                                                                 Resources.ContextMenu_Use,
-                                                                                                                 Resources.ContextMenuIcon_Use,
-                                                                                                                 Resources.Tooltip_EntityContextMenuFactoryItemUse,
-                                                                                                                 ApplicationCommand.Create(Resources.Command_EnableMeasurement, false),
+                                                                                                                 Properties.Resources.ContextMenu_Use,
+                                                                                                                 Properties.Resources.ContextMenuIcon_Use,
+                                                                                                                 Properties.Resources.Tooltip_EntityContextMenuFactoryItemUse,
+                                                                                                                 ApplicationCommand.Create(Properties.Resources.Command_EnableMeasurement, false),
                                                                                                                  new MeasurementEntitiesParameters(documentContext, validMeasurements))));
 
                 adjustment.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(
                                                                                     new ContextMenuItemViewModel(
-                                                                                                                 Resources.ContextMenu_DoNotUse,
-                                                                                                                 Resources.ContextMenuIcon_DoNotUse,
-                                                                                                                 Resources.Tooltip_EntityContextMenuFactoryItemDoNotUse,
-                                                                                                                 ApplicationCommand.Create(Resources.Command_DisableMeasurement, false),
+                                                                                                                 Properties.Resources.ContextMenu_DoNotUse,
+                                                                                                                 Properties.Resources.ContextMenuIcon_DoNotUse,
+                                                                                                                 Properties.Resources.Tooltip_EntityContextMenuFactoryItemDoNotUse,
+                                                                                                                 ApplicationCommand.Create(Properties.Resources.Command_DisableMeasurement, false),
                                                                                                                  new MeasurementEntitiesParameters(documentContext, validMeasurements))));
 
                 root.Children.Add(adjustment);

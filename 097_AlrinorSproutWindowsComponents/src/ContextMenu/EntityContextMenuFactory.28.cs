@@ -14,7 +14,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
-using Alrinor.Sprout.Utility.Extension.Linq;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Windows.ViewModels;
@@ -54,24 +53,24 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             if (surface.IsLibraryObject() == false)
             {
                 var copyMenuItem = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                    Resources.ContextMenuItem_CopyFromCad, CopyFromCadAndPasteImage.Normal,
+                    Properties.Resources.ContextMenuItem_CopyFromCad, CopyFromCadAndPasteImage.Normal,
                     CopyFromCadAndPasteImage.Icon24x24));
                 copyMenuItem.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                    Resources.ContextMenuItem_CopyToLibrary, CopyToLibraryImage.Normal, CopyToLibraryImage.Icon,
+                    Properties.Resources.ContextMenuItem_CopyToLibrary, CopyToLibraryImage.Normal, CopyToLibraryImage.Icon,
                     ApplicationCommand.Create(documentContext.Application.Commands.CopySurfaceToLibrary),
                     new CopyFeatureToLibraryParameters(documentContext, surface))));
                 copyMenuItem.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                    Resources.ContextMenuItem_CopyPointsToLibrary, CopyPointsToLibraryImage.Normal,
+                    Properties.Resources.ContextMenuItem_CopyPointsToLibrary, CopyPointsToLibraryImage.Normal,
                     CopyPointsToLibraryImage.Icon,
                     ApplicationCommand.Create(documentContext.Application.Commands.CopyPointsToLibrary),
                     new CopyFeaturePointsToLibraryParameters(documentContext, surface))));
                 copyMenuItem.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                    Resources.ContextMenuItem_CopyAllFromLayerToLibrary, CopyAllFromLayerToLibraryImage.Normal,
+                    Properties.Resources.ContextMenuItem_CopyAllFromLayerToLibrary, CopyAllFromLayerToLibraryImage.Normal,
                     CopyAllFromLayerToLibraryImage.Icon,
                     ApplicationCommand.Create(documentContext.Application.Commands.CopyAllFromLayerToLibrary),
                     new CopyAllFromLayerToLibraryParameters(documentContext, surface))));
                 copyMenuItem.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                    Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary, CopyAllPointsFromLayerToLibraryImage.Normal,
+                    Properties.Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary, CopyAllPointsFromLayerToLibraryImage.Normal,
                     CopyAllPointsFromLayerToLibraryImage.Icon,
                     ApplicationCommand.Create(documentContext.Application.Commands.CopyAllPointsFromLayerToLibrary),
                     new CopyAllPointsFromLayerToLibraryParameters(documentContext, surface))));

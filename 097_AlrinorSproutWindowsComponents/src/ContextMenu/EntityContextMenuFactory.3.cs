@@ -20,7 +20,6 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     using Alrinor.Sprout.Workspace;
     using System.Collections.Generic;
     using Alrinor.Sprout.Dom.Bim;
-    using Alrinor.Sprout.Dom.Surveying;
     using System.Linq;
     using Alrinor.Sprout.Windows.Components.Contracts;
 

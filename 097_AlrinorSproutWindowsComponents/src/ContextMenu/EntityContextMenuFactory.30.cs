@@ -12,12 +12,11 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.UserControls.PivotGrid.DataManagement;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Windows.ViewModels.Dom;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using Telerik.Windows.Controls;
+using Alrinor.Sprout.Windows.Components.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
@@ -27,7 +26,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             var projectPerspective = (ProjectPerspective)documentContext.Perspective;
             var surfaceMenu = new NodeViewModel<ContextMenuItemViewModel>(
-                new ContextMenuItemViewModel(Resources.ContextMenuItem_Remove_from, "Resources:Image:ContextMenu/Surface.png",
+                new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Remove_from, "Resources:Image:ContextMenu/Surface.png",
                                              "Resources:Image:Dark/ContextMenu/Surface.png"));
             // Every surface that locates any of the points gets one entry. The names are sorted
             // before ToEntitySet, so a surface reached through several points appears once.
@@ -69,16 +68,16 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // are shown only if the infrastructure feature can be checked out.
                 if (LicenseMonitor.Instance.TryCheckOut(Product.Features.Infrastructure))
                 {
-                    result.Children.AddIfNotNull(NewEditRoadMenuItem(documentContext, Resources.ContextMenu_Edit,
+                    result.Children.AddIfNotNull(NewEditRoadMenuItem(documentContext, Properties.Resources.ContextMenu_Edit,
                                                                      "Resources:Image:Dark/Edit.png", road));
 
                     result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                        Resources.ContextMenuItem_New_CrossSectionTemplate, "Resources:Image:Dark/CreateNew.png",
+                        Properties.Resources.ContextMenuItem_New_CrossSectionTemplate, "Resources:Image:Dark/CreateNew.png",
                         "Resources:Image:Dark/CreateNew.png", ApplicationCommand.Create(ApplicationCommands.NewCrossSectionTemplate, false),
                         new CrossSectionTemplateParameters(documentContext, ObjectProvider<IRoad>.TryCreate(entityRoad)))));
 
                     result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                        Resources.ContextMenuItem_New_MaterialLayer, "Resources:Image:Dark/MaterialLayer.png",
+                        Properties.Resources.ContextMenuItem_New_MaterialLayer, "Resources:Image:Dark/MaterialLayer.png",
                         "Resources:Image:Dark/MaterialLayer.png", ApplicationCommand.Create(ApplicationCommands.NewMaterialLayer, false),
                         new InfrastructureParameters(documentContext, ObjectProvider<IRoad>.TryCreate(entityRoad)))));
 

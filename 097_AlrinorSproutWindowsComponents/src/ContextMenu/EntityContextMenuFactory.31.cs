@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Scanning;
-    using Alrinor.Sprout.Dom.Setups;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Model;

@@ -11,7 +11,6 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Metrology.Features;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
@@ -20,30 +19,12 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Components.ViewModels.Actions.Entities;
-using Alrinor.Sprout.Windows.Components.ViewModels.Actions.Group;
-using Alrinor.Sprout.Windows.Components.ViewModels.Actions.Logs;
-using Alrinor.Sprout.Windows.Components.ViewModels.Actions.Selection;
-using Alrinor.Sprout.Windows.Components.ViewModels.Actions.Settings;
-using Alrinor.Sprout.Windows.Components.ViewModels.Actions.Snapshots;
-using Alrinor.Sprout.Windows.Components.ViewModels.Actions.Survey;
 
 
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Windows.Components.ViewModels.Factories;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Components.ViewModels.Actions.MeasurementResults;
-using Alrinor.Sprout.Windows.Components.ViewModels.Actions.Tps;
 
-using Alrinor.Sprout.Windows.Extensions;
-using Alrinor.Sprout.Windows.Styles.CollectionViews.BindingCollectionView;
-using Alrinor.Sprout.Windows.Styles.Dom;
-using Alrinor.Sprout.Windows.UserControls.Helpers.ContextMenu;
-using Alrinor.Sprout.Windows.ViewModels.Base;
-using Alrinor.Sprout.Windows.ViewModels.ValueObjects;
-using Alrinor.Sprout.Windows.Components.ViewModels.Actions.Gnss;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Windows.Components.ViewModels.ValueConverters;
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
     /// <summary>
@@ -60,7 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// </summary>
         private NodeViewModel<ContextMenuItemViewModel> GetScanGroupContextMenu(IScanGroup scanGroup)
         {
-            var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_Options, "Tool", (ICommand) null), new string[0]);
+            var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_Options, "Tool", (ICommand) null), new string[0]);
 
             // Add Save Settings
             result.Children.AddRange(GetMetadataProviderContextMenu(scanGroup).Children);
@@ -82,7 +63,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 var surfaces = documentContext.QueryCache.Surfaces.WhereNot(x => x.Contains(entity)).OrderBy(x => x.Name).ToList();
                 if (surfaces.Any())
                 {
-                    var addToSurface = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_Add_to_surface, "Insert", "_Destination"), new string[0]);
+                    var addToSurface = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_Add_to_surface, "Insert", "_Destination"), new string[0]);
 
                     foreach (Surface surface in surfaces)
                     {
@@ -97,7 +78,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 var scanSurfaces = documentContext.QueryCache.Surfaces.WhereNot(x => surfaces.Contains(x)).OrderBy(x => x.Name).ToList();
                 if (scanSurfaces.Any())
                 {
-                    var removeFromSurface = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_Remove_from_surface, "RemoveFromSelection", "Delete"), new string[0]);
+                    var removeFromSurface = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_Remove_from_surface, "RemoveFromSelection", "Delete"), new string[0]);
 
                     foreach (Surface surface in scanSurfaces)
                     {
@@ -138,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // below still use the full unfiltered input.
             var scanGroupList = scanGroups.OfType<ScanGroup>().ToList();
 
-            NodeViewModel<ContextMenuItemViewModel> options = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_Options, "Tool", (ICommand) null), new string[0]);
+            NodeViewModel<ContextMenuItemViewModel> options = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_Options, "Tool", (ICommand) null), new string[0]);
 
             if(LicenseMonitor.Instance.TryCheckOut(Alrinor.Sprout.Branding.Product.Features.Scanning))
             {
@@ -166,7 +147,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// </summary>
         private NodeViewModel<ContextMenuItemViewModel> GetSetsOfAnglesApplicationContextMenu(ITPSSetsOfAnglesApplication tpsSetsOfAnglesApplication)
         {
-            NodeViewModel<ContextMenuItemViewModel> result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_Actions, "Action", (ICommand) null), new string[0]);
+            NodeViewModel<ContextMenuItemViewModel> result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_Actions, "Action", (ICommand) null), new string[0]);
 
             TPSInstrumentSetup setup = tpsSetsOfAnglesApplication.Setup() as TPSInstrumentSetup;
             if (setup != null)
@@ -226,7 +207,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 return GetSetsOfAnglesApplicationContextMenu(items[0].MetadataProvider as ITPSSetsOfAnglesApplication);
             }
 
-            NodeViewModel<ContextMenuItemViewModel> options = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_Actions, "Action", (ICommand) null), new string[0]);
+            NodeViewModel<ContextMenuItemViewModel> options = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_Actions, "Action", (ICommand) null), new string[0]);
 
             options.Children.AddIfNotNull(NewTPSSetsOfAnglesApplicationReportMenuItem(documentContext, items.Select(x => (ITPSSetsOfAnglesApplication) x.MetadataProvider)));
 

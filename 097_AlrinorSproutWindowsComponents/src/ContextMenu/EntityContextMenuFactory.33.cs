@@ -1,10 +1,8 @@
 using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.EngineeringSurvey.Alignment;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Dom.Infrastructure;
-using Alrinor.Sprout.Dom.Surveying;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Cache;
@@ -12,16 +10,12 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.Controls.Telerik;
-using Alrinor.Sprout.Windows.Extensions;
-using Alrinor.Sprout.Windows.UIServices;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Windows.Views;
 using Alrinor.Sprout.Workspace;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.Docking;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
@@ -50,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     viewModel.Children.Add(
                         new NodeViewModel<ContextMenuItemViewModel>(
                             new ContextMenuItemViewModel(
-                                Resources.Add_Above,
+                                Properties.Resources.Add_Above,
                                 "Add above",
                                 "AddAbove",
                                 ApplicationCommand.Create(AddCommandBehaviors.AddAbove),
@@ -59,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     viewModel.Children.Add(
                         new NodeViewModel<ContextMenuItemViewModel>(
                             new ContextMenuItemViewModel(
-                                Resources.Add_Below,
+                                Properties.Resources.Add_Below,
                                 "Add below",
                                 "AddBelow",
                                 ApplicationCommand.Create(AddCommandBehaviors.AddBelow),
@@ -76,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     viewModel.Children.Add(
                         new NodeViewModel<ContextMenuItemViewModel>(
                             new ContextMenuItemViewModel(
-                                Resources.ContextMenu_Edit,
+                                Properties.Resources.ContextMenu_Edit,
                                 "Switch pdb visiblity on",
                                 "Edit",
                                 ApplicationCommand.Create(AddCommandBehaviors.ShowProjectExplorerTool),
@@ -242,7 +236,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                 viewModel.Children.Add(
                         new NodeViewModel<ContextMenuItemViewModel>(
-                            new ContextMenuItemViewModel(Resources.ContextMenuItem_StereoPointPair_ViewImageObservations,
+                            new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_StereoPointPair_ViewImageObservations,
                                                             "View Image Observations",
                                                             "View",
                                                             ApplicationCommand.Create(TechnicalPointsCommandBehaviors.ViewImageObservations),
@@ -255,7 +249,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // thing that sets the two entries apart.
                 viewModel.Children.Add(
                         new NodeViewModel<ContextMenuItemViewModel>(
-                            new ContextMenuItemViewModel(Resources.ContextMenuItem_StereoPointPair_EditImageObservations,
+                            new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_StereoPointPair_EditImageObservations,
                                                             "Edit Image Observations",
                                                             "Edit",
                                                             ApplicationCommand.Create(TechnicalPointsCommandBehaviors.ViewImageObservations),

@@ -6,10 +6,8 @@ using System.Windows.Input;
 
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Geometry;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Linework;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
@@ -76,7 +74,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                 if (road is not null && roadElement is not null)
                 {
-                    contextMenu.Children.AddIfNotNull(GetSetAsCenterlineContextMenu(Resources.ContextMenu_SetAsCenterline, "SetAsCenterlineContextMenu", stringLine, road, roadElement));
+                    contextMenu.Children.AddIfNotNull(GetSetAsCenterlineContextMenu(Properties.Resources.ContextMenu_SetAsCenterline, "SetAsCenterlineContextMenu", stringLine, road, roadElement));
 
                     // Only elements that carry an IExcludeFromMaterialSurface component get the
                     // use / do-not-use toggle.
@@ -88,8 +86,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         // current ExcludeFromSurface state, so the item offers the opposite of
                         // what is set: an excluded line shows "Use", an included one "Do not use".
                         contextMenu.Children.AddIfNotNull(GetExcludeFromMaterialSurfaceContextMenu(excludeFromMaterialSurfaceContextMenu.ExcludeFromSurface()
-                                                                                                                ? Resources.ContextMenu_Use
-                                                                                                                : Resources.ContextMenu_DoNotUse,
+                                                                                                                ? Properties.Resources.ContextMenu_Use
+                                                                                                                : Properties.Resources.ContextMenu_DoNotUse,
                                                                                                           excludeFromMaterialSurfaceContextMenu.ExcludeFromSurface()
                                                                                                                 ? "UseSurfaceContextMenu"
                                                                                                                 : "NotUseSurfaceContextMenu",
@@ -141,12 +139,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // objects.
             if (!isLibraryObject)
             {
-                var copySurfaceContextMenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyFromCad, "ToLibrary", GraphicsResources.CopyToLibrary_ImageSource));
+                var copySurfaceContextMenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyFromCad, "ToLibrary", GraphicsResources.CopyToLibrary_ImageSource));
 
-                copySurfaceContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyToLibrary, "CopyCommand", Icons.CopyCommand, (ICommand)ApplicationCommand.Create("CopyToLibraryCommand", false), new CommandParameters.CopyFeatureToLibraryParameters(documentContext, surface))));
-                copySurfaceContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyPointsToLibrary, "CopyPointsCommand", Icons.CopyCommand, (ICommand)ApplicationCommand.Create("CopyPointsToLibraryCommand", false), new CommandParameters.CopyFeaturePointsToLibraryParameters(documentContext, surface))));
-                copySurfaceContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyAllFromLayerToLibrary, "CopyAllCommand", Icons.CopyAllCommand, (ICommand)ApplicationCommand.Create("CopyAllFromLayerToLibraryCommand", false), new CommandParameters.CopyAllFromLayerToLibraryParameters(documentContext, surface))));
-                copySurfaceContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary, "CopyAllPointsFromLayerToLibraryCommand", Icons.CopyAllCommand, (ICommand)ApplicationCommand.Create("CopyAllPointsFromLayerToLibraryCommand", false), new CommandParameters.CopyAllPointsFromLayerToLibraryParameters(documentContext, surface))));
+                copySurfaceContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyToLibrary, "CopyCommand", Icons.CopyCommand, (ICommand)ApplicationCommand.Create("CopyToLibraryCommand", false), new CommandParameters.CopyFeatureToLibraryParameters(documentContext, surface))));
+                copySurfaceContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyPointsToLibrary, "CopyPointsCommand", Icons.CopyCommand, (ICommand)ApplicationCommand.Create("CopyPointsToLibraryCommand", false), new CommandParameters.CopyFeaturePointsToLibraryParameters(documentContext, surface))));
+                copySurfaceContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyAllFromLayerToLibrary, "CopyAllCommand", Icons.CopyAllCommand, (ICommand)ApplicationCommand.Create("CopyAllFromLayerToLibraryCommand", false), new CommandParameters.CopyAllFromLayerToLibraryParameters(documentContext, surface))));
+                copySurfaceContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary, "CopyAllPointsFromLayerToLibraryCommand", Icons.CopyAllCommand, (ICommand)ApplicationCommand.Create("CopyAllPointsFromLayerToLibraryCommand", false), new CommandParameters.CopyAllPointsFromLayerToLibraryParameters(documentContext, surface))));
 
                 contextMenu.Children.Add(copySurfaceContextMenu);
 

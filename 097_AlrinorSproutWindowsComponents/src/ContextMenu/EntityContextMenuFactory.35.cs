@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
   using System.Windows;
   using System.Windows.Input;
 
-  using Caliburn.Aspects;
 
   using Alrinor.Sprout.Dom;
   using Alrinor.Sprout.Dom.Cogo;
@@ -20,12 +19,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
   using Alrinor.Sprout.Dom.Stakeout;
   using Alrinor.Sprout.Dom.Stakeout.Applications;
   using Alrinor.Sprout.Dom.Tps;
-  using Alrinor.Sprout.Dom.Windows.TechnicalCode;
-  using Alrinor.Sprout.Dom.Xyz;
   using Alrinor.Sprout.Extensions;
   using Alrinor.Sprout.Geometry.Contracts;
   using Alrinor.Sprout.Licensing;
-  using Alrinor.Sprout.Math.Statistics.Regression;
   using Alrinor.Sprout.Math.Units;
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Persistence.Contracts;
@@ -34,19 +30,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
   using Alrinor.Sprout.Windows.Components.Properties;
   using Alrinor.Sprout.Windows.Components.Contracts;
   using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-  using Alrinor.Sprout.Windows.Components.Contracts.GeoModelBuilder;
-  using Alrinor.Sprout.Windows.Extensions;
-  using Alrinor.Sprout.Windows.GeoModelBuilder;
   using Alrinor.Sprout.Windows.ViewModels;
   using Alrinor.Sprout.Workspace;
   using Alrinor.Sprout.Workspace.Project;
   using Alrinor.Sprout.Branding;
-  using Alrinor.Sprout.Windows.Components.Export;
-  using Alrinor.Sprout.Model.Collections;
-  using Alrinor.Sprout.Windows.Components.RoadImporter;
   using Alrinor.Sprout.Dom.Windows;
-  using Alrinor.Sprout.Windows.Dom;
-  using Alrinor.Sprout.Windows.Components.Stakeout.Pipes;
+  using Alrinor.Sprout.Geometry.Shapes;
 
   public sealed partial class EntityContextMenuFactory
   {

@@ -2,27 +2,24 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using Alrinor.Sprout.Caliburn.Metro;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Dom.Stakeout.Survey;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.ContextMenu.Factories;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Windows.ViewModels;
 using Telerik.Windows.Data;
 using Telerik.Windows.Controls.GridView;
+using Alrinor.Sprout.Configuration;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
     public sealed partial class EntityContextMenuFactory
     {
-        private readonly IDocumentContext documentContext;
 
         /// <summary>
         /// Collects the persisted points for the report. Transient points are skipped. A group
@@ -71,7 +68,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // The root stays childless when no point qualifies or in the early-return case, which
             // leaves an empty submenu.
-            var rootNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.Undo, string.Empty, default(ICommand)));
+            var rootNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Undo, string.Empty, default(ICommand)));
 
             if (technicalPoints.Count == 0)
             {
@@ -116,7 +113,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             if (technicalPoints.Any(CogoShiftHelper.CanBeRestored))
             {
                 rootNode.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(
-                    new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Recover,
+                    new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Recover,
                                                  $"{PackUriMacroSprout}/Resources/60X60.Grey/apply.weatherconditions.png",
                                                  $"{PackUriComponents}/images/Ribbon.large/apply.weatherconditions.png",
                                                  ApplicationCommand.Create(Constants.UndeleteTechnicalPointCommand),
@@ -164,7 +161,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // The technical point being renamed can be part of a group of 1 .. n technical points
             // belonging to a time series
             rootNode.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(
-                new ContextMenuItemViewModel(Resources.Ribbon_Rename,
+                new ContextMenuItemViewModel(Properties.Resources.Ribbon_Rename,
                                              Constants.Icons.RenameSmall,
                                              Constants.Icons.RenameLarge,
                                              ApplicationCommand.Create(Constants.RenameToolCommand),
@@ -184,7 +181,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
             else
             {
-                var reportNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ReportPoints,
+                var reportNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ReportPoints,
                                                        $"{PackUriMacroSprout}/Resources/60X60.Grey/bettemplate.finechart.png",
                                                        $"{PackUriComponents}/images/Ribbon.large/bettemplate.finechart.png"));
 
@@ -288,13 +285,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // The adjustment submenu appears only when every point allows automatic
                 // correction. Each child then needs just one point that allows its specific mode,
                 // and every child command receives the whole list.
-                var aC = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Adjustment,
+                var aC = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Adjustment,
                                                      $"{PackUriMacroSprout}/Resources/60X60.Grey/simplechart.png",
                                                      $"{PackUriComponents}/images/Ribbon.large/simplechart.png"));
 
                 if (technicalPoints.Any(p => p.CanAssignAutomaticCorrectionPosition()))
                 {
-                    aC.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Fix_position,
+                    aC.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Fix_position,
                                          $"{PackUriComponents}/Images/60X60.Grey/simplechart.markerstyle2.png",
                                          $"{PackUriComponents}/Images/Ribbon.large/simplechart.markerstyle2.png",
                                          ApplicationCommand.Create(Constants.AlterTechnicalPointsToAutomaticCorrectionPositionCommand),
@@ -304,7 +301,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 if (technicalPoints.Any(p => p.CanAssignAutomaticCorrectionHeight()))
                 {
                     // apply cetc only when height can change
-                    aC.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Fix_height,
+                    aC.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Fix_height,
                                         $"{PackUriComponents}/Images/60X60.Grey/apply.changecolor.png",
                                         $"{PackUriComponents}/Images/Ribbon.large/apply.changecolor.png",
                                         ApplicationCommand.Create(Constants.AlterTechnicalPointsToAutomaticCorrectionHeightCommand),
@@ -313,7 +310,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                 if (technicalPoints.Any(p => p.CanAssignAutomaticCorrectionHeightAndPosition()))
                 {
-                    aC.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Fix_position___height,
+                    aC.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Fix_position___height,
                                                                    $"{PackUriComponents}/Images/60X60.Grey/apply.changemode.element.png",
                                                                    $"{PackUriComponents}/Images/Ribbon.large/apply.changemode.element.png",
                                                                    ApplicationCommand.Create(Constants.AlterTechnicalPointsToAutomaticCorrectionPositionAndHeightCommand), technicalPoints))
@@ -322,7 +319,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                 if (technicalPoints.Any(p => p.CanAssignUnfixedAutomaticCorrection()))
                 {
-                    aC.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Don_t_fix,
+                    aC.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Don_t_fix,
                                          $"{PackUriComponents}/Images/60X60.Grey/edit.clearall.png",
                                          $"{PackUriComponents}/Images/Ribbon.large/edit.clearall.png",
                                          ApplicationCommand.Create(Constants.AlterTechnicalPointsToUnfixedAutomaticCorrectionCommand), technicalPoints))

@@ -4,20 +4,22 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     using System.Collections.Generic;
     using Caliburn.Micro;
     using Alrinor.Sprout.Data;
-    using Alrinor.Sprout.Dom.Contracts;
-    using Alrinor.Sprout.Dom.Extended.Entities.Infrastructure;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Media;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Geometry;
     using Alrinor.Sprout.Operations.Mvs;
     using Alrinor.Sprout.Telemetry.Contracts;
-    using Alrinor.Sprout.Windows.Utility;
     using Alrinor.Sprout.Windows.ViewModels;
-    using Alrinor.Sprout.Windows.Viewables;
-    using Alrinor.Sprout.Windows.Viewables.GeometryGraphics;
     using Alrinor.Sprout.Workspace;
     using Telerik.Windows.Controls;
+    using Alrinor.Sprout.Dom;
+    using Alrinor.Sprout.Dom.Analysis;
+    using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
+    using Alrinor.Sprout.Dom.Features;
+    using Alrinor.Sprout.Dom.Imaging.Applications;
+    using Alrinor.Sprout.Dom.Infrastructure;
+    using Alrinor.Sprout.Dom.Infrastructure.Road;
+    using Alrinor.Sprout.Dom.Properties;
 
     /// <summary>
     /// Entity context menu factory.

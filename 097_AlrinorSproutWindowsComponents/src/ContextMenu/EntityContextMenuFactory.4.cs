@@ -11,11 +11,9 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Reporting;
-using Alrinor.Sprout.Windows.Commands;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Operations.Reporting;
 using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
@@ -47,7 +45,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         // carried over, so the label and icon stay the generic ones for this action.
         gnssDownloadVirtualRinexItemNode = new NodeViewModel<ContextMenuItemViewModel>(
           new ContextMenuItemViewModel(
-            Resources.ContextMenuItem_CreateGNSSVRS,
+            Properties.Resources.ContextMenuItem_CreateGNSSVRS,
             @"Ribbon_GNSS_VirtualReferenceStation",
             @"ContextMenu_CreateGNSSVRS",
             gnssDownloadVirtualRinexItems[0].Value.Command,
@@ -60,7 +58,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         // second argument, in the same position as in the flat case above.
         gnssDownloadVirtualRinexItemNode = new NodeViewModel<ContextMenuItemViewModel>(
           new ContextMenuItemViewModel(
-            Resources.ContextMenuItem_CreateGNSSVRS,
+            Properties.Resources.ContextMenuItem_CreateGNSSVRS,
             @"Ribbon_GNSS_VirtualReferenceStation_Header",
             @"ContextMenu_CreateGNSSVRS"));
 
@@ -79,7 +77,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
       // The intervals sequence is captured by the lambda, not copied. The report description is
       // built from it only when the lambda runs, so later changes to the sequence are seen.
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSIntervals", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_GNSSIntervals, @"ContextMenu_TreeElement_Report_GNSSIntervals", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.GNSSIntervals(gnssIntervals)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSIntervals", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSIntervals, @"ContextMenu_TreeElement_Report_GNSSIntervals", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.GNSSIntervals(gnssIntervals)), ReportCatalogCommandClient.Instance));
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewGNSSPlanningsReportMenuItem(IDocumentContext documentContext, IEnumerable<IGNSSPlanning> gnssPlannings)
@@ -89,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"documentContext");
       }
 
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSPlannings", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_GNSSPlannings, @"ContextMenu_TreeElement_Report_GNSSPlannings", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.GNSSPlannings(gnssPlannings)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSPlannings", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSPlannings, @"ContextMenu_TreeElement_Report_GNSSPlannings", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.GNSSPlannings(gnssPlannings)), ReportCatalogCommandClient.Instance));
     }
 
     /// <summary>
@@ -134,9 +132,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       if (gnssProcessingItems.Count() > 1)
       {
         var gnssProcessingItemNode = new NodeViewModel<ContextMenuItemViewModel>(
-          CreateContextMenuItemId(Resources.Process, @"ContextMenu_GNSSProcessing"),
+          CreateContextMenuItemId(Properties.Resources.Process, @"ContextMenu_GNSSProcessing"),
           new ContextMenuItemViewModel(
-          Resources.Process,
+          Properties.Resources.Process,
           @"ContextMenu_GNSSProcessing",
           @"ContextMenu_GNSSProcessing"));
 
@@ -154,7 +152,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     {
       // The first lambda argument is the one whose report catalog is used. The command parameter
       // carries the processing result and the selected items along with the report description.
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_GNSSBaselinesResult, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, domainItemViewModels), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSBaselinesResult, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, domainItemViewModels), ReportCatalogCommandClient.Instance));
     }
     
     /// <summary>
@@ -163,17 +161,17 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     /// </summary>
     public static NodeViewModel<ContextMenuItemViewModel> NewGNSSProcessingReportMenuItem(IDocumentContext documentContext, IGNSSProcessingResult gnssProcessingResult, IEnumerable<IGNSSPosition> gnssPositions)
     {
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_GNSSBaselinesResult, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, gnssPositions), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSBaselinesResult, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, gnssPositions), ReportCatalogCommandClient.Instance));
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewGNSSProcessingBaselinesReportMenuItem(IDocumentContext documentContext, GNSSProcessingResult gnssProcessingResult, IEnumerable<IDomainItemViewModel> domainItemViewModels)
     {
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSResultsPerBaseline", (adc, context) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_GNSSResultsPerBaseline, @"ContextMenu_TreeElement_Report_GNSSResultsPerBaseline", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, domainItemViewModels), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSResultsPerBaseline", (adc, context) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSResultsPerBaseline, @"ContextMenu_TreeElement_Report_GNSSResultsPerBaseline", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, domainItemViewModels), ReportCatalogCommandClient.Instance));
     }
 
     public static NodeViewModel<ContextMenuItemViewModel> NewImagePointsReportMenuItem(IDocumentContext documentContext, IEnumerable<ITechnicalPoint> technicalPoints)
     {
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_ImagePoints", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_ImagePoints, @"ContextMenu_TreeElement_Report_ImagePoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.ImagePoints(technicalPoints)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_ImagePoints", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_ImagePoints, @"ContextMenu_TreeElement_Report_ImagePoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.ImagePoints(technicalPoints)), ReportCatalogCommandClient.Instance));
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewLevelApplicationReportMenuItem(IDocumentContext documentContext, IEnumerable<IApplication> applications)
@@ -183,7 +181,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"documentContext");
       }
 
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LevelResult", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_LevelResults, @"ContextMenu_TreeElement_Report_LevelResult", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.LevelResult(applications)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LevelResult", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_LevelResults, @"ContextMenu_TreeElement_Report_LevelResult", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.LevelResult(applications)), ReportCatalogCommandClient.Instance));
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewLineAreaReportMenuItem(IDocumentContext documentContext, IEnumerable<IFeature> features)
@@ -193,7 +191,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"documentContext");
       }
 
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LinesAndAreas", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_LinesAndAreas, @"ContextMenu_TreeElement_Report_LinesAndAreas", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.LinesAndAreas(features)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LinesAndAreas", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_LinesAndAreas, @"ContextMenu_TreeElement_Report_LinesAndAreas", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.LinesAndAreas(features)), ReportCatalogCommandClient.Instance));
     }
     
     /// <summary>
@@ -202,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     /// </summary>
     public static NodeViewModel<ContextMenuItemViewModel> NewLinkImageMenuItem(IDocumentContext documentContext, IImage image)
     {
-      var linkImageMenuItemNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetContextMenu_Image_Link, @"ContextMenu_Image_Link", @"ContextMenu_Image_Link"));
+      var linkImageMenuItemNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Image_Link, @"ContextMenu_Image_Link", @"ContextMenu_Image_Link"));
 
       // The point entry is added first, so it appears above the lines-and-areas entry.
       var linkPointImageMenuItemNode = new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewLinkToPointImageMenuItem(documentContext, image));
@@ -239,7 +237,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"adjustmentResult");
       }
 
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityLoop", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_AdjustmentPointQualityLoop, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityLoop", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.AdjustmentPointQualityLoop(adjustmentResult)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityLoop", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_AdjustmentPointQualityLoop, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityLoop", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.AdjustmentPointQualityLoop(adjustmentResult)), ReportCatalogCommandClient.Instance));
     }
     
     /// <summary>
@@ -295,7 +293,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       }
 
       // Reached only when both kinds are present, so the header always has a reason to exist.
-      NodeViewModel<ContextMenuItemViewModel> measurementReportNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_Reports, @"ContextMenu_TreeElement_Report_Header"));
+      NodeViewModel<ContextMenuItemViewModel> measurementReportNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_Reports, @"ContextMenu_TreeElement_Report_Header"));
      
       // Guards against either helper returning null, so no empty slot ends up in the submenu.
       measurementReportNode.Children.AddIfNotNull(tpsMeasurementsReportNode);
@@ -308,14 +306,14 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     {
       // The format's placeholder is filled with an empty string, so the label shows the format
       // text without any inserted name.
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_MvsProcessing", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, string.Format(Resources.ContextMenuItem_MvsProcessingDataReportFormat, ""), @"ContextMenu_TreeElement_Report_MvsProcessing", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.MvsProcessingData(mvsProcessingResults)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_MvsProcessing", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, string.Format(Properties.Resources.ContextMenuItem_MvsProcessingDataReportFormat, ""), @"ContextMenu_TreeElement_Report_MvsProcessing", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.MvsProcessingData(mvsProcessingResults)), ReportCatalogCommandClient.Instance));
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewMvsProcessingReportMenuItem(IDocumentContext documentContext, IEnumerable<IImageGroup> imageGroups)
     {
       // This overload differs from the previous one only in building the report description from
       // image groups instead of processing results.
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_MvsProcessing", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, string.Format(Resources.ContextMenuItem_MvsProcessingDataReportFormat, ""), @"ContextMenu_TreeElement_Report_MvsProcessing", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.MvsProcessingData(imageGroups)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_MvsProcessing", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, string.Format(Properties.Resources.ContextMenuItem_MvsProcessingDataReportFormat, ""), @"ContextMenu_TreeElement_Report_MvsProcessing", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.MvsProcessingData(imageGroups)), ReportCatalogCommandClient.Instance));
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewNetworkAdjustmentReportMenuItem(IDocumentContext documentContext, IAdjustmentResult adjustmentResult)
@@ -330,12 +328,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"adjustmentResult");
       }
 
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityNet", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_AdjustmentPointQualityNet, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityNet", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.AdjustmentPointQualityNet(adjustmentResult)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityNet", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_AdjustmentPointQualityNet, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityNet", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.AdjustmentPointQualityNet(adjustmentResult)), ReportCatalogCommandClient.Instance));
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewPointsReportMenuItem(IDocumentContext documentContext, IEnumerable<ITechnicalPoint> technicalPoints)
     {
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_Points", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_Points, @"ContextMenu_TreeElement_Report_Points", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.Points(technicalPoints)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_Points", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_Points, @"ContextMenu_TreeElement_Report_Points", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.Points(technicalPoints)), ReportCatalogCommandClient.Instance));
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewPreAnalysisAdjustmentReportMenuItem(IDocumentContext documentContext, IAdjustmentResult adjustmentResult)
@@ -350,7 +348,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"adjustmentResult");
       }
 
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityAdjustment", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_AdjustmentPointQualityPre, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityAdjustment", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.AdjustmentPointQualityAdjustment(adjustmentResult)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityAdjustment", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_AdjustmentPointQualityPre, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityAdjustment", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.AdjustmentPointQualityAdjustment(adjustmentResult)), ReportCatalogCommandClient.Instance));
     }
 
     /// <summary>
@@ -368,7 +366,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
     public static NodeViewModel<ContextMenuItemViewModel> NewRoadSurveyPointsReportMenuItem(IDocumentContext documentContext, IEnumerable<ITechnicalPoint> technicalPoints)
     {
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_RoadSurveyPoints", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_RoadSurveyPoints, @"ContextMenu_TreeElement_Report_RoadSurveyPoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.RoadSurveyPoints(technicalPoints)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_RoadSurveyPoints", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_RoadSurveyPoints, @"ContextMenu_TreeElement_Report_RoadSurveyPoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.RoadSurveyPoints(technicalPoints)), ReportCatalogCommandClient.Instance));
     }
     
     /// <summary>
@@ -379,7 +377,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     {
       return new NodeViewModel<ContextMenuItemViewModel>(
         new ContextMenuItemViewModel(
-          Resources.ContextMenuItem_ShowImageViewer,
+          Properties.Resources.ContextMenuItem_ShowImageViewer,
           @"ShowImageViewer",
           @"ContextMenu_ShowImageViewer",
           ApplicationCommand.Create(@"ShowImageViewer", false),
@@ -389,12 +387,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     
     public static NodeViewModel<ContextMenuItemViewModel> NewStakedPointsReportMenuItem(IDocumentContext documentContext, IEnumerable<ITechnicalPoint> technicalPoints)
     {
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_StakedPoints", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_StakedPoints, @"ContextMenu_TreeElement_Report_StakedPoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.StakedPoints(technicalPoints)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_StakedPoints", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_StakedPoints, @"ContextMenu_TreeElement_Report_StakedPoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.StakedPoints(technicalPoints)), ReportCatalogCommandClient.Instance));
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewStakedRoadPointsReportMenuItem(IDocumentContext documentContext, IEnumerable<ITechnicalPoint> technicalPoints)
     {
-      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_StakedRoadPoints", (context, report) => new ContextMenuItemViewModel(Resources.ContextMenuItem_Reports, Resources.ContextMenuItem_StakedRoadPoints, @"ContextMenu_TreeElement_Report_StakedRoadPoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.StakedRoadPoints(technicalPoints)), ReportCatalogCommandClient.Instance));
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_StakedRoadPoints", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_StakedRoadPoints, @"ContextMenu_TreeElement_Report_StakedRoadPoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.StakedRoadPoints(technicalPoints)), ReportCatalogCommandClient.Instance));
     }
   }
 }

@@ -22,7 +22,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
-using Alrinor.Sprout.Dom.Ifc;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Dom.Tps;
@@ -31,17 +30,9 @@ using Alrinor.Sprout.Service.Clients;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Services;
-using Alrinor.Sprout.Windows.UserControls.IMaging;
-using Alrinor.Sprout.Windows.UserControls.TechnicalPoints;
 using Alrinor.Sprout.Windows.ViewModels;
 
-using LongReferenceStationAccesProxy = Alrinor.Sprout.Service.Clients.LongReferenceStationAccesProxy;
-using ShortReferenceStationAccesProxy = Alrinor.Sprout.Service.Clients.ShortReferenceStationAccesProxy;
-using Alrinor.Sprout.Dom.Gnss.Windows.UserControls;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Operations.Gnss.Pcl;
-using Alrinor.Sprout.Windows.Components.Contracts.Gnss;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {

@@ -10,6 +10,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
    using Alrinor.Sprout.Windows.Components.Contracts;
    using Alrinor.Sprout.Windows.ViewModels;
    using Alrinor.Sprout.Workspace;
+   using Alrinor.Sprout.Dom.Bim;
    
    /// <summary>
    /// Creates context menus for entities.
@@ -171,10 +172,6 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
       #endregion
 
-      /// <summary>
-      /// True once at least one item has been collected; an empty selection gives false.
-      /// </summary>
-      public bool HasItems => this.menuItems.Count != 0;
 
       #endregion
 

@@ -4,11 +4,9 @@ using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Model.Cloud;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.PropertyBag.ViewModels;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
@@ -101,7 +99,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					yield return new NodeViewModel<ContextMenuItemViewModel>(
 						new ContextMenuItemViewModel(
 							string.Format(
-								Resources.ContextMenuItem_N_more,
+								Properties.Resources.ContextMenuItem_N_more,
 								menuItems.Count() - maxItems),
 							"$" + (menuItems.Count - maxItems),
 							DisabledCommand));

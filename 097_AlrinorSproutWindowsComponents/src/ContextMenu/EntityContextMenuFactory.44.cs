@@ -1,5 +1,4 @@
 namespace Alrinor.Sprout.Windows.Components.ContextMenu {
-    using Alrinor.Sprout.Core.Modularity.Contracts;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Cogo.Applications;
     using Alrinor.Sprout.Dom.Coding;
@@ -10,9 +9,6 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Operations;
-    using Alrinor.Sprout.Operations.Adjustment.Dom.Leveling;
-    using Alrinor.Sprout.Operations.Adjustment.Dom.Network;
-    using Alrinor.Sprout.Operations.Adjustment.Dom.Survey;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.ViewModels;
     using Alrinor.Sprout.Workspace;

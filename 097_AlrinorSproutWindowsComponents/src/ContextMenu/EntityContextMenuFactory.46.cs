@@ -7,8 +7,6 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     using System.Windows;
     using System.Windows.Controls;
 
-    using Alrinor.Common.Contracts.Forms;
-    using Alrinor.Sprout.Commands;
     using Alrinor.Sprout.Core;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Features;
@@ -16,30 +14,17 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     using Alrinor.Sprout.Dom.Imaging;
     using Alrinor.Sprout.Dom.Level;
     using Alrinor.Sprout.Dom.Level.Applications;
-    using Alrinor.Sprout.Dom.Operations.Contracts.LevelMeasurements;
     using Alrinor.Sprout.Extensions;
-    using Alrinor.Sprout.Measurement.Contracts.MinimumInformations;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
-    using Alrinor.Sprout.Windows.Components.Commands;
-    using Alrinor.Sprout.Windows.Components.Commands.Surfaces;
-    using Alrinor.Sprout.Windows.Components.Commands.Lines;
-    using Alrinor.Sprout.Windows.Components.Commands.Points;
-    using Alrinor.Sprout.Windows.Components.ContextMenu.Features;
-    using Alrinor.Sprout.Windows.Components.ContextMenu.Gnss;
-    using Alrinor.Sprout.Windows.Components.ContextMenu.Images;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.MultiEdits;
-    using Alrinor.Sprout.Windows.Controls.Telerik.Contextmenu;
-    using Alrinor.Sprout.Operations.Contracts.Adjustments;
-    using Alrinor.Sprout.Caliburn;
-    using Alrinor.Sprout.Operations.LevelMeasurements;
-    using Alrinor.Sprout.Operations.Contracts.Gnss;
+    using System.Data;
 
     using Image = Alrinor.Sprout.Dom.Imaging.Image;
     using RadMenuItem = Telerik.Windows.Controls.RadMenuItem;
 
-    public sealed class EntityContextMenuFactory
+    public sealed partial class EntityContextMenuFactory
     {
         #region Gnss
 

@@ -8,13 +8,8 @@ using Alrinor.Sprout.Dom.Analysis;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Meshes;
-using Alrinor.Sprout.Dom.Operations;
-using Alrinor.Sprout.Dom.Scan;
-using Alrinor.Sprout.Dom.Surfaces;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Model.Surfaces;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
@@ -23,7 +18,6 @@ using Alrinor.Sprout.Workspace;
 
 using Telerik.Windows.Controls;
 
-using IStationing = Alrinor.Sprout.Dom.Infrastructure.Road.IStationing;
 using Resources = Alrinor.Sprout.Windows.Components.Properties.Resources;
 
 

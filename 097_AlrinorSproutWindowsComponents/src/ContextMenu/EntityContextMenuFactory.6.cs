@@ -1,20 +1,10 @@
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Generic;
-using Alrinor.Sprout.Dom.Images;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Dom.Plotting.Plots;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Cache;
-using Alrinor.Sprout.Model.Element;
-using Alrinor.Sprout.Utility.IoC;
-using Alrinor.Sprout.Utility.Observable;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Elements;
-using Alrinor.Sprout.Windows.Components.Elements.Controls;
-using Alrinor.Sprout.Windows.Components.Elements.Database;
-using Alrinor.Sprout.Windows.Components.Elements.Views;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
@@ -34,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             ICollectionCacheRule<ImageGroup> imageGroupCache = documentContext.QueryCache.ImageGroups;
 
             var contextMenu = new NodeViewModel<ContextMenuItemViewModel>(
-                new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetContextMenu_Add_To_ImageGroup, "GroupDocument"));
+                new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Add_To_ImageGroup, "GroupDocument"));
 
             // Groups are sorted with a natural comparer so that names with numbers read in numeric
             // order, for example "Group 2" before "Group 10".
@@ -63,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // when no existing group qualifies. The image goes in the images slot of
             // ImageGroupParameters and the setups slot is left null.
             contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                Resources.EntityContextMenuFactory_GetContextMenu_New_ImageGroup, null, "AddNew", ApplicationCommand.Create(WindowsCommandConstants.New, false),
+                Properties.Resources.EntityContextMenuFactory_GetContextMenu_New_ImageGroup, null, "AddNew", ApplicationCommand.Create(WindowsCommandConstants.New, false),
                 new ImageGroupParameters(null, new[] { ObjectProvider<Image>.TryCreate(image) }, null, documentContext))));
 
             return contextMenu;
@@ -74,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             ICollectionCacheRule<ImageGroup> imageGroupCache = documentContext.QueryCache.ImageGroups;
 
             var contextMenu = new NodeViewModel<ContextMenuItemViewModel>(
-                new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetContextMenu_Add_To_ImageGroup, "GroupDocument"));
+                new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Add_To_ImageGroup, "GroupDocument"));
 
             // The selection is materialised once because it is enumerated for every group and
             // again for the new-group parameters. Re-running a lazy sequence could yield different
@@ -100,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                Resources.EntityContextMenuFactory_GetContextMenu_New_ImageGroup, null, "AddNew", ApplicationCommand.Create(WindowsCommandConstants.New, false),
+                Properties.Resources.EntityContextMenuFactory_GetContextMenu_New_ImageGroup, null, "AddNew", ApplicationCommand.Create(WindowsCommandConstants.New, false),
                 new ImageGroupParameters(null, imagesList.Select(ObjectProvider<Image>.TryCreate), null, documentContext))));
 
             return contextMenu;
@@ -116,7 +106,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             ICollectionCacheRule<ImageGroup> imageGroupCache = documentContext.QueryCache.ImageGroups;
 
             var contextMenu = new NodeViewModel<ContextMenuItemViewModel>(
-                new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetContextMenu_Add_To_ImageGroup, "GroupDocument"));
+                new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Add_To_ImageGroup, "GroupDocument"));
 
             // Only images that pass IsValidForImageGroup count when deciding which groups to
             // offer. The images themselves are not passed on; the menu item and the new-group
@@ -145,7 +135,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // Unlike the image overloads, the setup goes in the third, setups slot of
             // ImageGroupParameters and the images slot is null.
             contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                Resources.EntityContextMenuFactory_GetContextMenu_New_ImageGroup, null, "AddNew", ApplicationCommand.Create(WindowsCommandConstants.New, false),
+                Properties.Resources.EntityContextMenuFactory_GetContextMenu_New_ImageGroup, null, "AddNew", ApplicationCommand.Create(WindowsCommandConstants.New, false),
                 new ImageGroupParameters(null, null, new[] { ObjectProvider<TPSInstrumentSetup>.TryCreate(tpsInstrumentSetup) }, documentContext))));
 
             return contextMenu;
@@ -156,7 +146,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             ICollectionCacheRule<ImageGroup> imageGroupCache = documentContext.QueryCache.ImageGroups;
 
             var contextMenu = new NodeViewModel<ContextMenuItemViewModel>(
-                new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetContextMenu_Add_To_ImageGroup, "GroupDocument"));
+                new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Add_To_ImageGroup, "GroupDocument"));
 
             // The list is materialised so that the image lookup, each menu item and the new-group
             // parameters all see the same setups.
@@ -196,7 +186,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                Resources.EntityContextMenuFactory_GetContextMenu_New_ImageGroup, null, "AddNew", ApplicationCommand.Create(WindowsCommandConstants.New, false),
+                Properties.Resources.EntityContextMenuFactory_GetContextMenu_New_ImageGroup, null, "AddNew", ApplicationCommand.Create(WindowsCommandConstants.New, false),
                 new ImageGroupParameters(null, null, setups.Select(ObjectProvider<TPSInstrumentSetup>.TryCreate), documentContext))));
 
             return contextMenu;
@@ -206,7 +196,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         private NodeViewModel<ContextMenuItemViewModel> GetAddToMaterialSurfaceContextMenu(IFeature feature)
         {
             var contextMenu = new NodeViewModel<ContextMenuItemViewModel>(
-                new ContextMenuItemViewModel(Resources.ContextMenu_AddToMaterialSurface, "MaterialSurface"));
+                new ContextMenuItemViewModel(Properties.Resources.ContextMenu_AddToMaterialSurface, "MaterialSurface"));
 
             // The single feature is wrapped in an array so that one-feature and many-feature menus
             // share the same item builder.
@@ -218,7 +208,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         private NodeViewModel<ContextMenuItemViewModel> GetAddToMaterialSurfaceContextMenu(IEnumerable<IFeature> features)
         {
             var contextMenu = new NodeViewModel<ContextMenuItemViewModel>(
-                new ContextMenuItemViewModel(Resources.ContextMenu_AddToMaterialSurface, "MaterialSurface"));
+                new ContextMenuItemViewModel(Properties.Resources.ContextMenu_AddToMaterialSurface, "MaterialSurface"));
 
             contextMenu.Children.AddRange(NewAddToMaterialSurfaceMenuItems(documentContext, features));
 

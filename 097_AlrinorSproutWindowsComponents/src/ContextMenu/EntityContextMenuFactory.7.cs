@@ -8,9 +8,6 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Infrastructure;
     using Alrinor.Sprout.Dom.Infrastructure.Road;
-    using Alrinor.Sprout.Dom.Surface;
-    using Alrinor.Sprout.Dom.Survey;
-    using Alrinor.Sprout.Dom.Survey.Observations;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;

@@ -1,97 +1,19 @@
 using Caliburn.Micro;
-using Alrinor.Sprout.Branding.Product;
+using static Alrinor.Sprout.Branding.Product;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Road;
-using Alrinor.Sprout.Dom.Road.Data;
-using Alrinor.Sprout.Dom.RoadBoundaryInfo.Data;
-using Alrinor.Sprout.Dom.RoadStrategyInfo.Data;
-using Alrinor.Sprout.Dom.Surface;
-using Alrinor.Sprout.Dom.Surface.Display;
-using Alrinor.Sprout.Dom.Surface.Transformation;
-using Alrinor.Sprout.Dom.Surface.Triangulation.Data;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geomatics.Networks;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations.Adjustment;
-using Alrinor.Sprout.Operations.Contracts.Surface.Triangulation;
-using Alrinor.Sprout.Operations.Gnss.Post.Processing.DynamicGnssRaw;
-using Alrinor.Sprout.Operations.Mvs.ComputeGnssStatistics;
-using Alrinor.Sprout.Operations.Mvs.ProcessMask;
 using Alrinor.Sprout.Operations.Pcl;
-using Alrinor.Sprout.Operations.Tps;
-using Alrinor.Sprout.Operations.Tps.Dynamic.Checking;
-using Alrinor.Sprout.Operations.Tps.Modeling;
-using Alrinor.Sprout.Operations.Tps.Setout;
 using Alrinor.Sprout.Reporting;
-using Alrinor.Sprout.Windows.Commands;
-using Alrinor.Sprout.Windows.Components.Commands.AddToMaterialSurface;
-using Alrinor.Sprout.Windows.Components.Commands.AddToMaterialSurface.Densify;
-using Alrinor.Sprout.Windows.Components.Commands.ArchiveAuditLogEntry;
-using Alrinor.Sprout.Windows.Components.Commands.ArchiveAuditLogEntryBatch;
-using Alrinor.Sprout.Windows.Components.Commands.CadStandard;
-using Alrinor.Sprout.Windows.Components.Commands.ConnectAligningMaterialSurface;
-using Alrinor.Sprout.Windows.Components.Commands.Element.Edit.BackgroundComputationInfo;
-using Alrinor.Sprout.Windows.Components.Commands.ExcludeFromMaterialSurface;
-using Alrinor.Sprout.Windows.Components.Commands.Features.ColorCode;
-using Alrinor.Sprout.Windows.Components.Commands.Features.ColorCode.Empty;
-using Alrinor.Sprout.Windows.Components.Commands.Features.ColorCode.Red;
-using Alrinor.Sprout.Windows.Components.Commands.Folders.EnterPassword;
-using Alrinor.Sprout.Windows.Components.Commands.HideDesignReferenceEntity;
-using Alrinor.Sprout.Windows.Components.Commands.MouldIntegrityScan.RemoveStationStack;
-using Alrinor.Sprout.Windows.Components.Commands.MouldIntegrityScan.SelectActiveEpoch;
-using Alrinor.Sprout.Windows.Components.Commands.MouldIntegrityScan.SelectReferenceEpoch;
-using Alrinor.Sprout.Windows.Components.Commands.OpenSurfaceFilteringMap;
-using Alrinor.Sprout.Windows.Components.Commands.OpenSurveyToSurfaceFilteringMap;
-using Alrinor.Sprout.Windows.Components.Commands.PointCloud.BackgroundProgress;
-using Alrinor.Sprout.Windows.Components.Commands.ProcessMask;
-using Alrinor.Sprout.Windows.Components.Commands.RemoveFromMaterialSurface;
-using Alrinor.Sprout.Windows.Components.Commands.Sample;
-using Alrinor.Sprout.Windows.Components.Commands.SaveVariation;
-using Alrinor.Sprout.Windows.Components.Commands.SelectRoadStrategyElement;
-using Alrinor.Sprout.Windows.Components.Commands.SetBlueColorCode;
-using Alrinor.Sprout.Windows.Components.Commands.SetGammaUnitRelation;
-using Alrinor.Sprout.Windows.Components.Commands.SetGreenColorCode;
-using Alrinor.Sprout.Windows.Components.Commands.SetOrangeColorCode;
-using Alrinor.Sprout.Windows.Components.Commands.SetPurpleColorCode;
-using Alrinor.Sprout.Windows.Components.Commands.SetReferenceEpoch;
-using Alrinor.Sprout.Windows.Components.Commands.SetSubPointColorCode;
-using Alrinor.Sprout.Windows.Components.Commands.SetSurfaceTransformationParameters;
-using Alrinor.Sprout.Windows.Components.Commands.SetTimeZone;
-using Alrinor.Sprout.Windows.Components.Commands.SetUsingMultipleAlphaShapes;
-using Alrinor.Sprout.Windows.Components.Commands.ShowROBReport;
-using Alrinor.Sprout.Windows.Components.Commands.ShowSelectedPileIds;
-using Alrinor.Sprout.Windows.Components.Commands.ShowTransformationParameters;
-using Alrinor.Sprout.Windows.Components.Commands.SplitGnssRawData;
-using Alrinor.Sprout.Windows.Components.Commands.TransformToLocalCoordinateSystem;
-using Alrinor.Sprout.Windows.Components.Commands.Triangulation;
-using Alrinor.Sprout.Windows.Components.Commands.Triangulation.Delete;
-using Alrinor.Sprout.Windows.Components.Commands.Triangulation.Retriangulate;
-using Alrinor.Sprout.Windows.Components.Commands.ValidateMaterial;
-using Alrinor.Sprout.Windows.Components.Commands.ValidateMaterialSurface;
-using Alrinor.Sprout.Windows.Components.Commands.VariationOperation;
-using Alrinor.Sprout.Windows.Components.Commands.VerifyGnssContinuousDataEpochs;
-using Alrinor.Sprout.Windows.Components.Commands.VerifyGnssRaw;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.ObjectUtility;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Components.ViewModels.Contracts;
-using Alrinor.Sprout.Windows.Components.ViewModels.CreateExternalPointLinks.DesignReference;
-using Alrinor.Sprout.Windows.Components.ViewModels.CreateExternalPointLinks.Region;
-using Alrinor.Sprout.Windows.Components.ViewModels.EditCentreLineShotsPostProcessSelectionWizard;
-using Alrinor.Sprout.Windows.Components.ViewModels.EditCreateALSPostProcessSelectionWizard;
-using Alrinor.Sprout.Windows.Components.ViewModels.EditPageWizard;
-using Alrinor.Sprout.Windows.Components.ViewModels.GnssBaseLineProcessing;
-using Alrinor.Sprout.Windows.Components.ViewModels.GnssRlr;
-using Alrinor.Sprout.Windows.Components.ViewModels.MaterialValidationCriteria;
-using Alrinor.Sprout.Windows.Components.ViewModels.ROBReport;
-using Alrinor.Sprout.Windows.Extensions;
-using Alrinor.Sprout.Windows.Services;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using System;
@@ -99,8 +21,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows;
-using IStationStack = Alrinor.Sprout.Windows.Components.Contracts.IStationStack;
-using StatisticsEntity = Alrinor.Sprout.Dom.Infrastructure.GnssStatistics.GnssStatistics;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu {
     public sealed partial class EntityContextMenuFactory {
@@ -181,7 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
             if (appliedMaterialSurfaces.Count > 0) {
                 doNotUseMenuItem = new NodeViewModel<ContextMenuItemViewModel>(
                     new ContextMenuItemViewModel(
-                        Resources.ContextMenu_DoNotUse,
+                        Properties.Resources.ContextMenu_DoNotUse,
                         "SkinIconExcludeFromMaterial16",
                         "AppBar_ExcludeFromMaterial_CommandLabel",
                         ApplicationCommand.Create(InterfaceNames.ExcludeFromMaterialSurfaceIName, false),
@@ -208,7 +128,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
             if (excludedMaterialSurfaces.Count > 0) {
                 useMenuItem = new NodeViewModel<ContextMenuItemViewModel>(
                     new ContextMenuItemViewModel(
-                        Resources.ContextMenu_Use,
+                        Properties.Resources.ContextMenu_Use,
                         "SkinIconIncludeInMaterial16",
                         "AppBar_IncludeInMaterial_CommandLabel",
                         ApplicationCommand.Create(InterfaceNames.ExcludeFromMaterialSurfaceIName, false),
@@ -234,7 +154,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
 
             var root = new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(
-                    Resources.ContextMenu_PositionCalculated,
+                    Properties.Resources.ContextMenu_PositionCalculated,
                     "SkinIconOption16",
                     null
                 )
@@ -280,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
         {
             var root = new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(
-                    Resources.ContextMenu_ShowReport,
+                    Properties.Resources.ContextMenu_ShowReport,
                     "SkinIconOption16",
                     null
                 )
@@ -353,7 +273,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
             // applies to one entry at a time.
             return new NodeViewModel<ContextMenuItemViewModel>(
                     new ContextMenuItemViewModel(
-                        Resources.ContextMenu_ShowReport,
+                        Properties.Resources.ContextMenu_ShowReport,
                         "SkinIconOption16",
                         null))
             {

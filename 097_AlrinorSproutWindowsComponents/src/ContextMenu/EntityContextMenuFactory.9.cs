@@ -12,18 +12,10 @@ using Alrinor.Sprout.Model.Cache;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Contracts;
-using Alrinor.Sprout.Windows.Contracts.Commands;
-using Alrinor.Sprout.Windows.Contracts.EventArgs;
-using Alrinor.Sprout.Windows.Contracts.Tools;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Dom.Extended.Features;
-using Alrinor.Sprout.Extensions.Primitives;
 using Alrinor.Sprout.Workspace.Project;
-using ApplicationControl=Alrinor.Sprout.Windows.Contracts.ApplicationControl;
-using Alrinor.Sprout.Extensions.Internal;
-using Alrinor.Sprout.Dom.Calculations;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Service;
 using MenuNode = Alrinor.Sprout.Windows.ViewModels.NodeViewModel<Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel>;
@@ -40,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		private MenuNode GetAreaContextMenu(Area area, Ray3? ray)
 		{
 			ProjectPerspective perspective = (ProjectPerspective) documentContext.Perspective;
-			MenuNode areaContextMenu = new MenuNode(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_NewAreaContextMenu, "ContextMenu/Area_32", (ICommand)null));
+			MenuNode areaContextMenu = new MenuNode(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_NewAreaContextMenu, "ContextMenu/Area_32", (ICommand)null));
 
 			ICollectionCacheRule<Surface> librarySurfaces = documentContext.QueryCache.LibrarySurfaces;
 			if (librarySurfaces.Any() && LicenseMonitor.Instance.TryCheckOut(Product.Features.SurfaceVolumes))
@@ -50,7 +42,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				var containingSurfaces = documentContext.QueryCache.AreaToSurface[area].OrderBy(surface => surface.Name).ToList();
 				if (containingSurfaces.Any())
 				{
-					var removeFromSurfaceMenu = new MenuNode(new ContextMenuItemViewModel(Resources.ContextMenuItem_Remove_from, "ContextMenu/Surface_Boundary_All_16", "ApplyButton_16.png"));
+					var removeFromSurfaceMenu = new MenuNode(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Remove_from, "ContextMenu/Surface_Boundary_All_16", "ApplyButton_16.png"));
 					foreach (var containingSurface in containingSurfaces)
 					{
 						var surfaceRepresentation = perspective.RepresentationProvider.GetRepresentation(containingSurface);
@@ -100,9 +92,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				// Both submenus list the same surfaces in the same name order, but the boundary
 				// submenu only gets surfaces that have no overall boundary yet.
 				var addToSurfaceMenu = 
-					new MenuNode(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetAreaContextMenu_Add_to_surface, "ContextMenu/Surface_Boundary_All_16", "AddButton_16.png"));
+					new MenuNode(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetAreaContextMenu_Add_to_surface, "ContextMenu/Surface_Boundary_All_16", "AddButton_16.png"));
 				var addBoundarySurfaceMenu = 
-					new MenuNode(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetAreaContextMenu_Assign_to_Surface_as_boundary, "ContextMenu/Surface_Boundary_All_16", "AddButton_16.png"));
+					new MenuNode(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetAreaContextMenu_Assign_to_Surface_as_boundary, "ContextMenu/Surface_Boundary_All_16", "AddButton_16.png"));
 				// Surfaces are compared by entity id, not by reference, when excluding the
 				// containing ones; for example, five library surfaces with two containing the area
 				// give three entries here.
@@ -138,7 +130,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					// item needs a click position.
 					areaContextMenu.Children.Add(new MenuNode(
 						new ContextMenuItemViewModel(
-							Resources.ContextMenuItem_Add_point_to_area,
+							Properties.Resources.ContextMenuItem_Add_point_to_area,
 							"ContextMenu/Area_32",
 							"AddButton_16.png",
 							ApplicationCommand.Create(ApplicationCommands.AddPointLabel),
@@ -147,7 +139,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				}
 
 				areaContextMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(
-					Resources.ContextMenuItem_SplitArea, 
+					Properties.Resources.ContextMenuItem_SplitArea, 
 					"ContextMenu/Area_32",
 					"AreaSplitter_16",
 					ApplicationCommand.Create(ApplicationCommands.SplitFeatures), 
@@ -155,7 +147,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				));
 					
 				areaContextMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(
-					Resources.ContextMenuItem_ReversShape, 
+					Properties.Resources.ContextMenuItem_ReversShape, 
 					"ContextMenu/Area_32",
 					"Reverse_16",
 					ApplicationCommand.Create(ApplicationCommands.ReverseFeatureGeometry),
@@ -163,12 +155,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				));
 					
 				var convertingMenu = new MenuNode(new ContextMenuItemViewModel(
-					Resources.ContextMenuItem_ConvertTo, 
+					Properties.Resources.ContextMenuItem_ConvertTo, 
 					"ContextMenu/Area_32",
 					(ICommand)null));
 
 				convertingMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(
-					Resources.ContextMenuItem_ConvertToLine, 
+					Properties.Resources.ContextMenuItem_ConvertToLine, 
 					"ContextMenu/Line_32",
 					"ContextMenu/Line_16",
 					ApplicationCommand.Create(ApplicationCommands.ConvertToLine), 
@@ -176,7 +168,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				));
 					
 				convertingMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(
-					Resources.ContextMenuItem_ConvertToSpline, 
+					Properties.Resources.ContextMenuItem_ConvertToSpline, 
 					"ContextMenu/Spline_32",
 					"ContextMenu/Spline_16",
 					ApplicationCommand.Create(ApplicationCommands.ConvertToSpline), 
@@ -190,12 +182,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					// Segment conversion uses the same commands as whole-area conversion; only
 					// passing the ray narrows them to the clicked segment.
 					var convertingSegmentMenu = new MenuNode(new ContextMenuItemViewModel(
-						Resources.ContextMenuItem_ConvertSegmentTo,
+						Properties.Resources.ContextMenuItem_ConvertSegmentTo,
 						"ContextMenu/Area_32",
 						(ICommand)null));
 
 					convertingSegmentMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(
-						Resources.ContextMenuItem_ConvertSegmentToLine,
+						Properties.Resources.ContextMenuItem_ConvertSegmentToLine,
 						"ContextMenu/Line_32",
 						"ContextMenu/Line_16",
 						ApplicationCommand.Create(ApplicationCommands.ConvertToLine),
@@ -203,7 +195,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					));
 					
 					convertingSegmentMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(
-                        Resources.ContextMenuItem_ConvertSegmentToSpline,
+                        Properties.Resources.ContextMenuItem_ConvertSegmentToSpline,
 	                    "ContextMenu/Spline_32",
 						"ContextMenu/Spline_16",
                         ApplicationCommand.Create(ApplicationCommands.ConvertToSpline),
@@ -220,12 +212,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			else
 			{
 				var copyMenu = new MenuNode(new ContextMenuItemViewModel(
-					Resources.ContextMenuItem_CopyFromCad, 
+					Properties.Resources.ContextMenuItem_CopyFromCad, 
 					"ContextMenu/Area_32",
 					"CopyToLibrary_16"));
 
 				copyMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(
-					Resources.ContextMenuItem_CopyToLibrary, 
+					Properties.Resources.ContextMenuItem_CopyToLibrary, 
 					"ContextMenu/Area_32",
 					"CopyToLibrary_16", 
 					ApplicationCommand.Create(ApplicationCommands.CopyFeatureToLibrary), 
@@ -233,7 +225,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				));
 					
 				copyMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(
-					 Resources.ContextMenuItem_CopyPointsToLibrary,
+					 Properties.Resources.ContextMenuItem_CopyPointsToLibrary,
 					 "ContextMenu/Area_32",
 					 "CopyPointsToLibrary_16",
 					 ApplicationCommand.Create(ApplicationCommands.CopyFeaturePointsToLibrary),
@@ -241,7 +233,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				 ));
 					
 				copyMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(
-					Resources.ContextMenuItem_CopyAllFromLayerToLibrary, 
+					Properties.Resources.ContextMenuItem_CopyAllFromLayerToLibrary, 
 					"ContextMenu/Area_32",
 					"CopyAllToLibrary_16",
 					ApplicationCommand.Create(ApplicationCommands.CopyAllFromLayerToLibrary), 
@@ -249,7 +241,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				));
 					
 				copyMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(
-					 Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary,
+					 Properties.Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary,
 					 "ContextMenu/Area_32",
 					 "CopyAllPointsToLibrary_16",
 					 ApplicationCommand.Create(ApplicationCommands.CopyAllPointsFromLayerToLibrary),
@@ -270,8 +262,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			if (area.IsLibraryObject())
 			{
 				// Code editing and renaming are only offered for library areas.
-				areaContextMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(Resources.ContextMenu_Edit_code, "ContextMenu/Edit_32", "Edit_16", new DelegateCommand(EditCode))));
-				areaContextMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(Resources.Ribbon_Rename, "DataMaintenance/Rename_32","Data_MaintenanceRename_16", ApplicationCommand.Create(ApplicationCommands.Rename,enableParametersDiscovery: false ),new RenameToolParameters(documentContext, new SelectedItem(area)))));
+				areaContextMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_code, "ContextMenu/Edit_32", "Edit_16", new DelegateCommand(EditCode))));
+				areaContextMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(Properties.Resources.Ribbon_Rename, "DataMaintenance/Rename_32","Data_MaintenanceRename_16", ApplicationCommand.Create(ApplicationCommands.Rename,enableParametersDiscovery: false ),new RenameToolParameters(documentContext, new SelectedItem(area)))));
 			}
 
 			// The report item may be null and is then skipped.

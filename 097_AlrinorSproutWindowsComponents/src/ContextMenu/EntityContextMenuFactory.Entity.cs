@@ -3,23 +3,21 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     using System.Collections.Generic;
     using System.Linq;
     using Caliburn;
-    using Commands;
     using ComponentModel;
     using Contracts;
     using Contracts.CommandParameters;
     using Data;
     using Dom;
     using Dom.Analysis;
-    using Dom.Targets;
     using Dom.Tps;
-    using Extensions;
+    using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Dom.Imaging;
     using Math;
     using Model;
-    using Treatments;
     using Windows.ViewModels;
-    using ApplicationCommand = Caliburn.ApplicationCommand;
+    using ApplicationCommand = Alrinor.Sprout.Windows.ApplicationCommand;
     using Properties;
+    using Alrinor.Sprout.Windows.Controls;
 
     public sealed partial class EntityContextMenuFactory
     {

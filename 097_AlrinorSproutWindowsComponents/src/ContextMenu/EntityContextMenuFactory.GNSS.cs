@@ -5,7 +5,6 @@ using System.Windows;
 using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Maps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Contracts;

@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     using System.Windows;
     using System.Windows.Input;
     using Alrinor.Sprout.Core.Modularity;
-    using Alrinor.Sprout.Core.Modularity.Exports;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Model;
@@ -16,6 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     using Alrinor.Sprout.Windows.ViewModels;
     using Alrinor.Sprout.Workspace;
     using Telerik.Windows.Controls;
+    using Alrinor.Sprout.Geometry.Shapes;
 
     /// <summary>
     ///     Provides a means to build a context menu using instances of <see cref="Entity" />, <see cref="ContextMenuItemViewModel" />

@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
-using Alrinor.Sprout.Dom.Entities;
-using Alrinor.Sprout.Windows.Components.Infrastructure;
+using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Windows.Components.Converter
 {

@@ -18,9 +18,9 @@ namespace Alrinor.Sprout.Windows.Components.Converter
                 {
 
                     case PointFace.Face1:
-                        return Resources.LabelFaceDescription1;
+                        return Properties.Resources.LabelFaceDescription1;
                     case PointFace.Face2:
-                        return Resources.LabelFaceDescription2;
+                        return Properties.Resources.LabelFaceDescription2;
 
                     // Faces other than Face1 and Face2 show as blank text.
                     default:

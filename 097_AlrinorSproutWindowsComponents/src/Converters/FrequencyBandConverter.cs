@@ -14,18 +14,18 @@ namespace Alrinor.Sprout.Windows.Components.Converters
       {
          if (values == null)
          {
-            return Resources.Dash;
+            return Properties.Resources.Dash;
          }
 
          // Expects exactly two bindings: the band flags first, the satellite system second.
          if (values.Length != 2)
          {
-            return Resources.Dash;
+            return Properties.Resources.Dash;
          }
 
          if (!(values[0] is FrequencyBand))
          {
-            return Resources.Dash;
+            return Properties.Resources.Dash;
          }
 
          FrequencyBand bands = (FrequencyBand)values[0];

@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Converters
                // Only the exact empty string counts; whitespace-only text is returned as is.
                if (sValue == string.Empty)
                {
-                  return Resources.None;
+                  return Properties.Resources.None;
                } 
             }
 
@@ -43,13 +43,13 @@ namespace Alrinor.Sprout.Windows.Components.Converters
                // NaN marks a missing number here; infinities and the default 0 are not replaced.
                if (double.IsNaN(doubleValue))
                {
-                  return Resources.None;
+                  return Properties.Resources.None;
                }
             }
          }
          else
          {
-            return Resources.None;
+            return Properties.Resources.None;
          }
 
          return value;

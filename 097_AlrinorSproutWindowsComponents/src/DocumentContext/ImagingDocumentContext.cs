@@ -2,12 +2,13 @@ using System;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
+using Alrinor.Sprout.Telemetry.Contracts;
 
 namespace Alrinor.Sprout.Windows.Components.DocumentContext {
 	/// <summary>
 	/// Serves only units and coordinate system; positioning settings are not overridden here.
 	/// </summary>
-	public sealed class ImagingDocumentContext : Services.DocumentContext {
+	public sealed class ImagingDocumentContext : DocumentContext {
 		public override ISettingGovernor<CoordinateSystemSettings> CoordinateSystemSettings => coordinateSystemSettings.Value;
 		public override ISettingGovernor<UnitSettings> UnitSettings => unitSettings.Value;
 

@@ -2,13 +2,14 @@ using System;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
+using Alrinor.Sprout.Telemetry.Contracts;
 
 namespace Alrinor.Sprout.Windows.Components.DocumentContext {
 	/// <summary>
 	/// Serves units, coordinate system and positioning settings, chosen once at construction by the
 	/// perspective type; each governor is only created on first access.
 	/// </summary>
-	public sealed class PredefinedDocumentContext : Services.DocumentContext {
+	public sealed class PredefinedDocumentContext : DocumentContext {
 		public PredefinedDocumentContext(IPerspective perspective) : base(perspective) {
 			// A global perspective only has unit settings, taken from the antenna manager
 			// settings; coordinate system and positioning always yield null here.

@@ -4,6 +4,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.Flyouts;
 
@@ -114,6 +115,14 @@ public sealed class FlyoutTreeItem
 		// Copies the sequence, so later changes to the caller's collection do not reach this item;
 		// a null sequence throws.
 		Children = new List<FlyoutTreeItem>(children);
+	}
+
+	/// <summary>
+	/// A leaf item of the entity, without children.
+	/// </summary>
+	public FlyoutTreeItem(IEntity entity)
+		: this(entity, new FlyoutTreeItem[0])
+	{
 	}
 
 	public FlyoutTreeItem(DomainItemViewModel domainItemViewModel, IEnumerable<FlyoutTreeItem> children)

@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts
         /// </summary>
         public static readonly System.Windows.DependencyProperty AzimuthIntervalProperty =
             System.Windows.DependencyProperty.Register(nameof(AzimuthInterval), typeof(double), typeof(GNSSFrequencyCorrectionsEditor),
-                new System.Windows.PropertyMetadata(360.0.ToRawAngle(AngularUnit.Degree)));
+                new System.Windows.PropertyMetadata(360.0.ToRawAngle(AngularUnit.DecimalDegrees)));
 
         /// <summary>
         /// Backing store for the Corrections dependency property.
@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts
         /// </summary>
         public static readonly System.Windows.DependencyProperty ZenithIntervalProperty =
             System.Windows.DependencyProperty.Register(nameof(ZenithInterval), typeof(double), typeof(GNSSFrequencyCorrectionsEditor),
-                new System.Windows.PropertyMetadata(5.0.ToRawAngle(AngularUnit.Degree)));
+                new System.Windows.PropertyMetadata(5.0.ToRawAngle(AngularUnit.DecimalDegrees)));
 
         #endregion
 
@@ -376,13 +376,13 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts
             // offset by one to match.
             for (var i = 1; i < xCount; i++)
             {
-                var x = (i - 1) * (isAzimuthIndependent ? 5.0 : this.AzimuthInterval.ToAngleInUnit(AngularUnit.Degree));
+                var x = (i - 1) * (isAzimuthIndependent ? 5.0 : this.AzimuthInterval.ToAngleInUnit(AngularUnit.DecimalDegrees));
                 for (var j = 0; j < yCount; j++)
                 {
                     // The chart's Y axis is elevation, so the zenith angle is turned into
                     // elevation as 90 degrees minus zenith; with a 5 degree interval, column 2
                     // plots at elevation 80.
-                    var y = (Math.PI / 2.0 - (j * this.ZenithInterval)).ToRawAngleInUnit(AngularUnit.Degree);
+                    var y = (Math.PI / 2.0 - (j * this.ZenithInterval)).ToRawAngleInUnit(AngularUnit.DecimalDegrees);
                     // Stored values are multiplied by 1000 because the chart and the Z axis label
                     // use millimetres.
                     var z = this.values[isAzimuthIndependent ? 0 : i, j] * 1000.0;
@@ -427,7 +427,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts
             // interval.
             for (var x = 1; x < xCount; x++)
             {
-                headersTitle.Add(((x - 1) * this.AzimuthInterval).ToRawAngleString(AngularUnit.Degree, 0));
+                headersTitle.Add(((x - 1) * this.AzimuthInterval).ToRawAngleString(AngularUnit.DecimalDegrees, 0));
             }
 
             this.source = new MatrixItem<double>(this.values, headersTitle);
@@ -455,7 +455,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts
                 var millimeterColumn = new MillimeterColumn
                     {
                         DataMemberBinding = new Binding(yItemTitle),
-                        Header = (y * this.ZenithInterval).ToRawAngleString(AngularUnit.Degree, 0),
+                        Header = (y * this.ZenithInterval).ToRawAngleString(AngularUnit.DecimalDegrees, 0),
                         EditTriggers = GridViewEditTriggers.CurrentCellClick,
                         Precision = 2,
                         IsReadOnly = this.IsReadOnly,

@@ -11,7 +11,6 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
 
     using Alrinor.Sprout.ComponentModel.Contracts;
     using Alrinor.Sprout.Core.Modularity;
-    using Alrinor.Sprout.Windows.Components.Runtime;
 
     #endregion
 

@@ -52,7 +52,7 @@ internal class ConfigViewModel : Screen
         // list in the new default order.
         this.gridColumnSettings = gridColumnSettings.OrderBy(s => s.Position);
         this.parentNodeType = parentNodeType;
-        DisplayName = Resources.GridConfigViewMode_DialogHeader_SelectColumns;
+        DisplayName = Properties.Resources.GridConfigViewMode_DialogHeader_SelectColumns;
     }
 
     /// <summary>
@@ -67,7 +67,7 @@ internal class ConfigViewModel : Screen
         this.defaultHiddenColumns = defaultHiddenColumns;
         this.defaultColumnPositions = defaultColumnPositions;
         this.gridColumnSettings = gridColumnSettings.OrderBy(s => s.Position);
-        DisplayName = Resources.GridConfigViewMode_DialogHeader_SelectColumns;
+        DisplayName = Properties.Resources.GridConfigViewMode_DialogHeader_SelectColumns;
     }
 
     public bool AllowZeroColumns

@@ -11,7 +11,6 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
     using System.Windows;
     using System.Windows.Threading;
     using Caliburn.Micro;
-    using Alrinor.Sprout.Common.Commanding;
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.ComponentModel.Contracts;
     using Alrinor.Sprout.Core.Modularity;
@@ -24,7 +23,6 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
     using Alrinor.Sprout.Windows.Components.ContextMenu;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Properties;
-    using Alrinor.Sprout.Windows.Customization.Styles.Behaviors;
     using Alrinor.Sprout.Windows.ViewModels;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Session;
@@ -33,7 +31,6 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
     using Telerik.Windows.Controls;
     using Telerik.Windows.Controls.GridView;
     using Telerik.Windows.Data;
-    using Telerik.Windows.Data.Selection;
     internal sealed class GridConfigurationComponent
     {
         /// <summary>

@@ -81,11 +81,11 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
         public void Export()
         {
             var dialog = new SaveFileLocationPicker();
-            dialog.FileSystemTreeCustomizer = new FileSystemTreeCustomizer(Resources.GridConfigurationComponent_SaveAs);
-            dialog.DialogHeader = Resources.GridConfigurationComponent_SaveAs;
+            dialog.FileSystemTreeCustomizer = new FileSystemTreeCustomizer(Properties.Resources.GridConfigurationComponent_SaveAs);
+            dialog.DialogHeader = Properties.Resources.GridConfigurationComponent_SaveAs;
             ((FileSystemTreeCustomizer)dialog.FileSystemTreeCustomizer).SetProjectDirectoryAsStartup(@"E:\test");
-            dialog.ExtensionFilters.Add(new ExtensionFilter(Resources.ExtensionFilter_CSV_Name, Resources.ExtensionFilter_CSV_Extension));
-            dialog.ExtensionFilters.Add(new ExtensionFilter(Resources.ExtensionFilter_TXT_Name, Resources.ExtensionFilter_TXT_Extension));
+            dialog.ExtensionFilters.Add(new ExtensionFilter(Properties.Resources.ExtensionFilter_CSV_Name, Properties.Resources.ExtensionFilter_CSV_Extension));
+            dialog.ExtensionFilters.Add(new ExtensionFilter(Properties.Resources.ExtensionFilter_TXT_Name, Properties.Resources.ExtensionFilter_TXT_Extension));
 
             string targetDirectory = UserFileSystemCache.Default.Get(CachingKeys.ExportCurrentTargetDirectory) as string;
             if ((targetDirectory != null) && (File.Exists(targetDirectory)))
@@ -113,7 +113,7 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
 
                     // The format stays Text unless the picked file's extension is a suffix of the
                     // CSV extension resource; a file with no extension is exported as text.
-                    if ((!string.IsNullOrEmpty(fileExtension)) && Resources.ExtensionFilter_CSV_Extension.EndsWith(fileExtension))
+                    if ((!string.IsNullOrEmpty(fileExtension)) && Properties.Resources.ExtensionFilter_CSV_Extension.EndsWith(fileExtension))
                     {
                         exportFormat = ExportFormat.Csv;
 
@@ -283,7 +283,7 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
             // Empty cells are written as a dash rather than left blank.
             if (e.Value == null)
             {
-                e.Value = Resources.Dash;
+                e.Value = Properties.Resources.Dash;
                 return;
             }
 

@@ -302,7 +302,7 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
             associatedObject.OnHideOrAutomaticVisibilityChanged(gridColumn);
         }
 
-        private void AssociatedObjectFrozenColumnsChanged(object sender, GridView.FrozenColumnsChangedEventArgs e)
+        private void AssociatedObjectFrozenColumnsChanged(object sender, Telerik.Windows.Controls.GridView.FrozenColumnsChangedEventArgs e)
         {
             var currentValue = this.AssociatedObject.FrozenColumnCount;
             // This returns early when the count already matches, so the assignment below, which

@@ -1,4 +1,3 @@
-using Alrinor.Sprout.ComponentModel.Interfaces;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;

@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
         {
             // The display name is set before the flag is stored; neither step depends on the
             // other.
-            this.DisplayName = Resources.ContextMenu_Edit_Accuracy;
+            this.DisplayName = Properties.Resources.ContextMenu_Edit_Accuracy;
             // Both default properties read this flag on every access, so they pick up whatever
             // DefaultAdjustmentSettings holds at that moment.
             this.isReference = isReference;

@@ -5,12 +5,8 @@ using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Execution;
-using Alrinor.Sprout.Dom.Query;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Data;
 using Alrinor.Sprout.Windows;
-using Alrinor.Sprout.Windows.Interactivity;
 using System.Linq.Expressions;
 
 namespace Alrinor.Sprout.Windows.Components.MultiEdits
@@ -44,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 
         public ChangeLevelApplicationQualityViewModel()
         {
-            this.DisplayName = Resources.MultiEdit_EditStandardDeviation;
+            this.DisplayName = Properties.Resources.MultiEdit_EditStandardDeviation;
         }
 
         #endregion

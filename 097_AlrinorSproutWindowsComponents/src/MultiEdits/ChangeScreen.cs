@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Alrinor.Sprout.ComponentModel.Interfaces;
 using Alrinor.Sprout.ComponentModel.Validation;
 using System;
 using System.Collections;

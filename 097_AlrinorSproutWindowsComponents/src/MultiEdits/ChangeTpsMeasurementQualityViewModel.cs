@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 
         public ChangeTpsMeasurementQualityViewModel()
         {
-            this.DisplayName = Resources.ContextMenu_Edit_Accuracy;
+            this.DisplayName = Properties.Resources.ContextMenu_Edit_Accuracy;
         }
 
         #endregion

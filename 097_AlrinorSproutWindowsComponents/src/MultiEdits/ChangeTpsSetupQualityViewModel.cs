@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 
         public ChangeTpsSetupQualityViewModel()
         {
-            DisplayName = Resources.ContextMenu_Edit_Accuracy;
+            DisplayName = Properties.Resources.ContextMenu_Edit_Accuracy;
         }
 
         public double CenteringHeightAccuracy
@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             {
                 if (!HasInstrumentInfo)
                 {
-                    return Resources.ChangeTpsSetupQualityViewModel_MissingInstrumentInfoTooltip;
+                    return Properties.Resources.ChangeTpsSetupQualityViewModel_MissingInstrumentInfoTooltip;
                 }
 
                 return null;

@@ -36,12 +36,12 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			// NaN marks the extra offset as unset; AntennaHeight and the other getters treat a NaN
 			// part as 0.
 			antennaHeightOffset = double.NaN;
-			applyToTrackLabel = Resources.GNSSTrackAntennaHeightFlyout_ApplyToTrack_Moving;
+			applyToTrackLabel = Properties.Resources.GNSSTrackAntennaHeightFlyout_ApplyToTrack_Moving;
 			showApplyToAutoPoints = true;
 			showApplyToEvents = true;
 			showApplyToTrack = true;
 
-			DisplayName = Resources.ContextMenuItem_EditAntennaHeight;
+			DisplayName = Properties.Resources.ContextMenuItem_EditAntennaHeight;
 		}
 
 		#endregion
@@ -175,8 +175,8 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 				// Switching between static and moving intervals swaps the track checkbox label;
 				// the label setter raises its own notification.
 				ApplyToTrackLabel = isStaticInterval
-										? Resources.GNSSTrackAntennaHeightFlyout_ApplyToTrack_Static
-										: Resources.GNSSTrackAntennaHeightFlyout_ApplyToTrack_Moving;
+										? Properties.Resources.GNSSTrackAntennaHeightFlyout_ApplyToTrack_Static
+										: Properties.Resources.GNSSTrackAntennaHeightFlyout_ApplyToTrack_Moving;
 
 				NotifyOfPropertyChange("IsStaticInterval");
 			}

@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 
 		public EditAntennaViewModel()
 		{
-			DisplayName = Resources.ContextMenuItem_EditAntenna;
+			DisplayName = Properties.Resources.ContextMenuItem_EditAntenna;
 		}
 
 		#endregion

@@ -1,12 +1,8 @@
-using Alrinor.Sprout.Climate;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Flyouts.Services;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
-using Alrinor.Sprout.Windows.Contracts.Preview;
-using Alrinor.Sprout.Windows.Preview;
 
 namespace Alrinor.Sprout.Windows.Components.MultiEdits
 {

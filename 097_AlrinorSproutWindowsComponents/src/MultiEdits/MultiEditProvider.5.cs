@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 
             var vm = new ChangeTimeOffsetViewModel(singleSelection.DateTime, singleSelection.TimeOffset)
             {
-                DisplayName = Resources.MultiEditProvider_EditTimeOffset
+                DisplayName = Properties.Resources.MultiEditProvider_EditTimeOffset
             };
 
             // ShowRadWindow returns a nullable bool. Closing or cancelling gives false or null,
@@ -269,7 +269,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 
             var vm = new EditAntennaHeightViewModel
             {
-                DisplayName = Resources.MultiEditProvider_Edit_Antenna_Height,
+                DisplayName = Properties.Resources.MultiEditProvider_Edit_Antenna_Height,
                 HeightReading = antennaHeightReading,
                 AntennaHeightOffset = antennaHeightOffset,
                 IsAntennaHeightOffsetVisible = !double.IsNaN(antennaHeightOffset),

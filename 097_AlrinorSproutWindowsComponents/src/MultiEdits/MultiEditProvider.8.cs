@@ -3,14 +3,10 @@ using System.Linq;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Dom.Common;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Controls.Telerik;
-using Alrinor.Sprout.Windows.Components.Contracts.MultiEdits;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Dialogs;
-using Alrinor.Sprout.Dom.Survey;
 
 namespace Alrinor.Sprout.Windows.Components.MultiEdits
 {

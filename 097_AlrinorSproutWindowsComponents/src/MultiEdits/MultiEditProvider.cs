@@ -10,7 +10,6 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
     using Alrinor.Sprout.ComponentModel.Contracts;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Gnss;
-    using Alrinor.Sprout.Dom.Gnss.Queries;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Windows.Gnss;
     using Alrinor.Sprout.Extensions;
@@ -21,7 +20,6 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Utility.Comparer;
     using Alrinor.Sprout.Windows.Components.Contracts;
-    using Alrinor.Sprout.Windows.Components.Gnss.Views.Controllers;
 
     /// <summary>
     /// Represents the multiple edits provider.

@@ -8,10 +8,6 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
     using Alrinor.Sprout.Media;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Windows.Controls;
-    using Alrinor.Sprout.Windows.Controls.Mouse;
-    using Alrinor.Sprout.Windows.Graphics;
-    using Alrinor.Sprout.Windows.Graphics.Elements;
-    using Alrinor.Sprout.Windows.Graphics.Layers;
 
     using Telerik.Windows.Controls.RibbonView;
 

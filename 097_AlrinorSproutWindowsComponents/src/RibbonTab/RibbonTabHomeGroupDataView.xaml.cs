@@ -7,14 +7,8 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Media;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.IO;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Windows.Controls;
-    using Alrinor.Sprout.Windows.Controls.Mouse;
-    using Alrinor.Sprout.Windows.Graphics;
-    using Alrinor.Sprout.Windows.Graphics.Elements;
-    using Alrinor.Sprout.Windows.Graphics.Layers;
-    using Alrinor.Sprout.Windows.IO;
 
     using Telerik.Windows.Controls;
     using Telerik.Windows.Controls.RibbonView;

@@ -6,15 +6,13 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Components.Wizard;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Dialogs;
 using Alrinor.Sprout.Windows.Components.Converter;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Core.Modularity;
-using Alrinor.Sprout.Windows.Factories;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Windows.Components.Operations;
+using Alrinor.Sprout.Windows.Components.ContextMenu;
+using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.RibbonTab
 {
@@ -49,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
 
         }
 
-        public IList<MenuItem> Reports { get; private set; }
+        public IList<Alrinor.Sprout.Windows.Controls.Telerik.MenuItem> Reports { get; private set; }
 
         /// <summary>
         /// Called through IHandle when a project is closed, so report state can follow the project.

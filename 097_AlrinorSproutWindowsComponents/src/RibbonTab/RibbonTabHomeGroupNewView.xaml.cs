@@ -6,12 +6,6 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Windows;
     using Alrinor.Sprout.Reporting;
-    using Alrinor.Sprout.Reporting.Assembling;
-    using Alrinor.Sprout.Reporting.Factory;
-    using Alrinor.Sprout.Reporting.Interface;
-    using Alrinor.Sprout.Reporting.Settings;
-    using Alrinor.Sprout.Windows.DesignResources;
-    using Alrinor.Sprout.Windows.Graphics.Layers;
 
     using NLog;
 

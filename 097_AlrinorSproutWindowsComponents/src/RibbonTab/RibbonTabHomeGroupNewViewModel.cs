@@ -6,12 +6,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Utility;
-    using Alrinor.Sprout.DomainCommand;
     using Alrinor.Sprout.Operations;
-    using Alrinor.Sprout.Windows.Components.EventModel;
-    using Alrinor.Sprout.Windows.Components.Operations;
-    using Alrinor.Sprout.Windows.Components.Operations.Create.Project;
-    using Alrinor.Sprout.Windows.Components.RibbonGroup;
     using Alrinor.Sprout.Windows.Components.UserControls;
     using Alrinor.Sprout.Windows.Controls;
     using Alrinor.Sprout.Windows.Controls.Primitives;

@@ -2,7 +2,6 @@ using System.ComponentModel.Composition;
 using System.Windows;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Windows.Controls.Primitives;
-using Alrinor.Sprout.Windows.Interactivity.Behaviors;
 using Alrinor.Sprout.Windows.Components.Converter;
 
 

@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
     using System.Windows.Controls;
 
     using Alrinor.Sprout.Windows;
-    using Alrinor.Sprout.Windows.Components.RibbonTab.Home;
     using Alrinor.Sprout.Windows.Controls;
 
     /// <summary>

@@ -6,9 +6,6 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Licensing;
     using Alrinor.Sprout.Operations;
-    using Alrinor.Sprout.Windows.Components.EventModel;
-    using Alrinor.Sprout.Windows.Components.Operations;
-    using Alrinor.Sprout.Windows.Components.RibbonGroup;
 
     /// <summary>
     /// Represents the processing ribbon group tps.

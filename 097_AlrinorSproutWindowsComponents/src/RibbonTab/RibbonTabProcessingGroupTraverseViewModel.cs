@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
    using Alrinor.Sprout.Dom.Features;
    using Alrinor.Sprout.Dom.Windows;
    using Alrinor.Sprout.Windows.Components.Contracts;
-   using Alrinor.Sprout.Windows.Components.RibbonTab.Processings.Sets.SelectedSet;
    using Telerik.Windows.Controls;
 
    /// <summary>

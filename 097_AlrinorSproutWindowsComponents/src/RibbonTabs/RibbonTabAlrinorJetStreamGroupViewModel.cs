@@ -2,7 +2,6 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
 {
     using Caliburn.Micro;
     using Alrinor.Sprout.Core.Modularity;
-    using Alrinor.Sprout.Windows.Components.Commands;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
     using Alrinor.Sprout.Windows.Components.Properties;

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Caliburn.Micro;
-using Alrinor.Sprout.Commands;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Contracts;
 using Alrinor.Sprout.Dom;
@@ -35,7 +34,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
 		private const string TelematicsProjectImageKey = "TelematicsProject";
 		private const string IdFormat = "D";
 
-		private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+		private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 		private readonly ContextMenuItemViewModel exportAllMenu;
 		private readonly ContextMenuItemViewModel exportSelectionMenu;
 		private readonly ISettingGovernor<ServiceSettings> settingsGovernor;
@@ -88,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
 			telematicsService.IntegrationTokens.Clear();
 			telematicsService.IntegrationTokens.AddRange(integrationTokens);
 
-			Text = Resources.Telematics_Title;
+			Text = Properties.Resources.Telematics_Title;
 			ImageKey = TelematicsImageKey;
 
 			Bind();
@@ -104,8 +103,8 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
 
 			logout = new DelegateCommand(OnLogout);
 
-			exportAllMenu = new ContextMenuItemViewModel(Resources.RibbonTabHomeGroupDataViewModel_Export_All, "ExportAll", "ExportAllImage", ApplicationCommand.Create("Export", false));
-			exportSelectionMenu = new ContextMenuItemViewModel(Resources.RibbonTabHomeGroupDataViewModel_Export_Selection, "ExportSelection", "ExportSelectionImage", ApplicationCommand.Create("ExportSelection", false));
+			exportAllMenu = new ContextMenuItemViewModel(Properties.Resources.RibbonTabHomeGroupDataViewModel_Export_All, "ExportAll", "ExportAllImage", ApplicationCommand.Create("Export", false));
+			exportSelectionMenu = new ContextMenuItemViewModel(Properties.Resources.RibbonTabHomeGroupDataViewModel_Export_Selection, "ExportSelection", "ExportSelectionImage", ApplicationCommand.Create("ExportSelection", false));
 
 			exportItems = new List<ContextMenuItemViewModel> { exportAllMenu, exportSelectionMenu };
 		}

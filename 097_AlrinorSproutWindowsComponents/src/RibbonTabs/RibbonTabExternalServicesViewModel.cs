@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
 
 		public RibbonTabExternalServicesViewModel()
 		{
-			Text = Resources.RibbonTab_ExternalServices;
+			Text = Properties.Resources.RibbonTab_ExternalServices;
 			AccessKey = "X";
 		}
 

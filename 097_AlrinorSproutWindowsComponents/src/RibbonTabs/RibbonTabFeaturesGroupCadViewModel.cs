@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
     using Alrinor.Sprout.Windows.Components.Properties;
     using Alrinor.Sprout.Windows.ViewModels;
     using Alrinor.Sprout.Workspace;
-    using Alrinor.Sprout.Workspace.Contracts;
+    using Alrinor.Sprout.Windows.Controls;
 
     public sealed class RibbonTabFeaturesGroupCadViewModel : RibbonGroupWithDocumentContextViewModel
     {

@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
 
         public RibbonTabFeaturesGroupEditViewModel()
         {
-            this.Text = Resources.RibbonTab_Features_Group_Edit;
+            this.Text = Properties.Resources.RibbonTab_Features_Group_Edit;
             ImageKey = LookUp.Group_Small_Image_A;
             // Called once at construction; the selection handler is attached later, when a
             // document context is assigned.

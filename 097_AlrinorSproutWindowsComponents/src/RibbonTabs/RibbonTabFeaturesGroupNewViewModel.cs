@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
         {
             // The features tab group carries the point/line/area caption, not a "new" caption,
             // despite the class name.
-            Text = Resources.RibbonTab_Features_Group_PointLineArea;
+            Text = Properties.Resources.RibbonTab_Features_Group_PointLineArea;
             ImageKey = @"/Alrinor.Sprout.Windows.Components;component/Images/16x16/ImageRibbonScript16.png";
 
             // Bind after Text and ImageKey are assigned so it picks them up.

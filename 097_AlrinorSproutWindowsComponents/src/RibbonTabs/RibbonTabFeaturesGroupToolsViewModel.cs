@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
         /// </summary>
         public RibbonTabFeaturesGroupToolsViewModel()
         {
-            this.Text = Resources.RibbonTab_Features_Group_Tools;
+            this.Text = Properties.Resources.RibbonTab_Features_Group_Tools;
 
             this.ImageKey = StyleResourceKeys.IconNameForNewMessageGroup;
 

@@ -9,7 +9,6 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs {
     using Contracts;
     using Contracts.CommandParameters;
     using Core.Modularity;
-    using Interactivity;
     using Properties;
     using Workspace;
     using Workspace.Project;

@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
         public RibbonTabProcessingGroupTPSViewModel(Caliburn.Micro.IEventAggregator eventAggregator)
             : base(eventAggregator)
         {
-            Text = Resources.RibbonTab_Processing_Group_TPS;
+            Text = Properties.Resources.RibbonTab_Processing_Group_TPS;
             ImageKey = @"/Alrinor.Sprout.Windows.Components;component/Images/16x16/ImageRibbonGroupProcessing16.png";
 
             // Bind runs last so it sees the Text and ImageKey set above.

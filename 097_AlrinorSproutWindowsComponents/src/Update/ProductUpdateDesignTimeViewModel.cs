@@ -1,7 +1,6 @@
 using System.Windows;
 
 using Alrinor.Sprout.Diagnostics;
-using Alrinor.Sprout.Windows.Commands;
 using Alrinor.Sprout.Windows.Components.Contracts;
 namespace Alrinor.Sprout.Windows.Components.Update
 {

@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.Update
 {
     public class ProductUpdateViewModel : Screen
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly DateTime? maintenanceEndDate;
         private readonly IProductUpdateInfo productUpdateInfo;
         private readonly IProductUpdateLoading productUpdateLoader;

@@ -12,6 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.UserControls
   using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 
   using Caliburn.Micro;
+  using Alrinor.Sprout.Dom.Features;
 
   /// <summary>
   /// Interaction logic for PointPickerControl.xaml

@@ -4,6 +4,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using System.Collections.Generic;
 
     using Properties;
+    using JetBrains.Annotations;
 
     /// <summary>
     /// Wraps a name and an image key for filtering the CAD settings.
@@ -93,7 +94,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// Gets the items.
         /// </summary>
         /// <value>The filters.</value>
-        [ImplicitUse]
+        [UsedImplicitly]
         [NotNull]
         public static List<CADSettingsFilter> AllFilters
         {

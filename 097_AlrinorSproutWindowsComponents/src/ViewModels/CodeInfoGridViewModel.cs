@@ -7,6 +7,7 @@ using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {

@@ -3,12 +3,10 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.ViewModel;
 using Alrinor.Sprout.Dom.Windows.Features;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Persistence.Contracts;
 
-using GlobalCoordinates = Alrinor.Sprout.Geomatics.Contracts.IGlobalCoordinates;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {

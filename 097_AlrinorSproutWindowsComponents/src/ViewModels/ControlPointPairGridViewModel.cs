@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Dom.CoordinateSystems.Transformations;
     using Dom.Persistence.Settings;
 
-    using Extensions;
+    using Alrinor.Sprout.Extensions;
 
     using Math;
 

@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
   using Dom.Infrastructure;
   using Dom.Infrastructure.Road;
   using Dom.Persistence.Settings;
-  using Extensions;
+  using Alrinor.Sprout.Extensions;
   using Math;
   using Math.Units;
   using Model;
@@ -22,6 +22,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
   using Utility;
   using Utility.Collections;
   using Utility.Comparer;
+  using Alrinor.Sprout.Dom.Features;
 
   /// <summary>
   /// View model that represents a single instance of the <see cref="ICrossSectionConstructionPoint"/>.

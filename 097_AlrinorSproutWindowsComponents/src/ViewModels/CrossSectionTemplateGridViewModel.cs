@@ -5,6 +5,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {   

@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// Updates the CSCS model with new one.
         /// </summary>
         /// <param name="modifiedCscsModel">The modified CSCS model.</param>
-        public void UpdateCscsModel(CscsModel modifiedCscsModel, Alrinor.Sprout.Dom.EntityRepresentation entityRepresentation)
+        public void UpdateCscsModel(CscsModel modifiedCscsModel, Alrinor.Sprout.Dom.Features.EntityRepresentation entityRepresentation)
         {
             this.ReplaceDomainObject(modifiedCscsModel, entityRepresentation);
         }

@@ -3,6 +3,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Dom.Features;
 
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels

@@ -11,6 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Workspace;
+    using Alrinor.Sprout.Dom.Features;
 
     /// <summary>
     /// Wraps a domain object for tree or list display, giving it an id that stays fixed while the

@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             this.downloadPath = path;
             // Each new item starts in the pending state with the normal download icon until
             // SetStatus reports otherwise.
-            this.Status = Resources.Download_Pending;
+            this.Status = Properties.Resources.Download_Pending;
             this.ImageKey = "Downloads";
         }
 

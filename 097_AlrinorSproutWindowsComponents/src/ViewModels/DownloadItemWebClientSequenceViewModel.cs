@@ -106,17 +106,17 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             }
             catch (OperationCanceledException)
             {
-                this.SetStatus(Resources.Download_Cancelled, string.Empty);
+                this.SetStatus(Properties.Resources.Download_Cancelled, string.Empty);
             }
             catch (WebException e)
             {
-                this.SetStatus(Resources.Download_Error, e.Message);
+                this.SetStatus(Properties.Resources.Download_Error, e.Message);
                 DownloadItemBaseViewModel.Logger.Error(e);
             }
             catch (Exception e)
             {
                 this.DownloadProgress = 0;
-                this.SetStatus(Resources.Download_Error, Resources.Download_Error);
+                this.SetStatus(Properties.Resources.Download_Error, Properties.Resources.Download_Error);
                 DownloadItemBaseViewModel.Logger.Error(e);
             }
             finally
@@ -137,19 +137,19 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             if (e.Cancelled)
             {
                 this.DownloadProgress = 0;
-                this.SetStatus(Resources.Download_Cancelled, string.Empty);
+                this.SetStatus(Properties.Resources.Download_Cancelled, string.Empty);
                 return;
             }
 
             if (e.Error != null)
             {
                 this.DownloadProgress = 0;
-                this.SetStatus(Resources.Download_Error, Resources.Download_Error);
+                this.SetStatus(Properties.Resources.Download_Error, Properties.Resources.Download_Error);
                 return;
             }
 
             this.DownloadProgress = this.DownloadProgressMaximum;
-            this.SetStatus(Resources.Download_Completed, string.Empty);
+            this.SetStatus(Properties.Resources.Download_Completed, string.Empty);
             this.IsDownloaded = true;
         }
 

@@ -5,14 +5,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using System.Linq;
     using System.Threading.Tasks;
     using Caliburn.Micro;
-    using Extensions;
+    using Alrinor.Sprout.Extensions;
     using Geomatics.Contracts.CoordinateSystems;
     using Dom;
     using Dom.Analysis;
     using Dom.Persistence;
     using Flyouts.ViewModels;
     using Geomatics.Math;
-    using LifeCycle;
     using Model;
     using Operations;
     using Operations.Contracts;
@@ -20,7 +19,6 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Properties;
     using Contracts;
     using Contracts.CommandParameters;
-    using Windows.UserControls.Contracts;
     using Windows.UserControls.TaskDialog;
     using Workspace;
 

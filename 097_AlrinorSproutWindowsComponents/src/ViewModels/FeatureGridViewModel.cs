@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Dom.Codes;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {

@@ -7,6 +7,7 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Windows.Controls.Telerik;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {
@@ -299,7 +300,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             AbsoluteDateTime = freeCode.AbsoluteDateTime();
             TimeOffset = freeCode.TimeOffset;
-            Type = Resources.FreeCode;
+            Type = Properties.Resources.FreeCode;
         }
 
         /// <summary>
@@ -323,7 +324,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // Points use TimeSpan.MinValue, not the Zero that Reset sets, so a point's offset
             // stays distinguishable from a free code with a real zero offset.
             TimeOffset = TimeSpan.MinValue;
-            Type = Resources.Point;
+            Type = Properties.Resources.Point;
             // The position is built on first read of any ordinate or WGS84 value, using the
             // perspective current at that moment, and is then reused until the next reset.
             extendedPosition = new FastLazy<ExtendedPosition>(() => new ExtendedPosition(technicalPoint, Context.DocumentContext.Perspective));

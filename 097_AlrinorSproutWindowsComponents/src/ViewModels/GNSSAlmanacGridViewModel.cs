@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.ComponentModel.Extensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Contracts;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {
@@ -289,7 +288,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 foreach (var gpsAlmanac in gpsAlmanacs)
                 {
-                    this.AddAlmanac(gpsAlmanac, SatelliteSystem.Gps, 0, gpsSatellites);
+                    this.AddAlmanac(gpsAlmanac, SatelliteSystem.GPS, 0, gpsSatellites);
                 }
 
                 // An empty collection gives null rather than an empty string, the same as a
@@ -299,7 +298,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             if (gpsSatellites.Count > 0)
             {
-                satelliteSystems |= SatelliteSystem.Gps;
+                satelliteSystems |= SatelliteSystem.GPS;
             }
 
             var glonassSatellites = new HashSet<string>();
@@ -362,7 +361,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 foreach (var qzssAlmanac in qzssAlmanacs)
                 {
-                    this.AddAlmanac(qzssAlmanac, SatelliteSystem.Qzss, 0, qzssSatellites);
+                    this.AddAlmanac(qzssAlmanac, SatelliteSystem.QZSS, 0, qzssSatellites);
                 }
 
                 this.QzssSatellites = qzssSatellites.Count > 0 ? string.Join(", ", qzssSatellites) : null;
@@ -370,7 +369,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             if (qzssSatellites.Count > 0)
             {
-                satelliteSystems |= SatelliteSystem.Qzss;
+                satelliteSystems |= SatelliteSystem.QZSS;
             }
 
             // The total is the sum of the per-system sets, so each count is already free of

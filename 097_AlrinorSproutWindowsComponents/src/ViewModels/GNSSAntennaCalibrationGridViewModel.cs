@@ -552,7 +552,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
       {
         this.Type = Resources.None;
       }
-      else if (!double.IsNaN(this.GNSSAntennaCalibration.AzimuthInterval) && this.GNSSAntennaCalibration.AzimuthInterval.ToAngleInUnit(AngularUnit.Deg) > 0.0)
+      else if (!double.IsNaN(this.GNSSAntennaCalibration.AzimuthInterval) && this.GNSSAntennaCalibration.AzimuthInterval.ToAngleInUnit(AngularUnit.DecimalDegrees) > 0.0)
       {
         this.Type = Resources.Flyout_GNSSAntennaCalibration_ElevationAndAzimuth;
       }

@@ -3,13 +3,11 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Caliburn.Micro;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended.GNSS;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Windows;
-using Alrinor.Sprout.Extensions.Math;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
@@ -22,6 +20,8 @@ using Alrinor.Sprout.Windows.Components.Misc;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.Controls.Converters;
 using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Windows.Controls.Telerik;
 using QualityDisplayManager = Alrinor.Sprout.Dom.Windows.QualityDisplayManager;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
@@ -396,7 +396,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 if (string.IsNullOrEmpty(this.tiltStatus))
                 {
                     string display = EnumTranslationProvider.GetTranslation(this.tiltStatusValue);
-                    this.tiltStatus = string.IsNullOrEmpty(display) ? Resources.Dash : display;
+                    this.tiltStatus = string.IsNullOrEmpty(display) ? Properties.Resources.Dash : display;
                 }
 
                 return this.tiltStatus;
@@ -555,8 +555,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             this.tdop = FastLazy.Dash;
             this.RoverHeightType = null;
             this.StartTime = DateTime.MinValue;
-            this.ReceiverName = Resources.Dash;
-            this.ReceiverSerialNumber = Resources.Dash;
+            this.ReceiverName = Properties.Resources.Dash;
+            this.ReceiverSerialNumber = Properties.Resources.Dash;
             this.NetworkOperator = null;
             this.Gpuid = null;
             this.Port = string.Empty;
@@ -588,7 +588,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     {
                         if (double.IsNaN(gnssDOP[dopKind]))
                         {
-                            return Resources.Dash;
+                            return Properties.Resources.Dash;
                         }
 
                         return FastConvert.ToString(gnssDOP[dopKind], 1);
@@ -598,7 +598,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     // absent, and both ends must exist.
                     if (minGNSSDOP == null || maxGNSSDOP == null)
                     {
-                        return Resources.Dash;
+                        return Properties.Resources.Dash;
                     }
 
                     double minDop = minGNSSDOP[dopKind];
@@ -616,7 +616,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     // "NaN".
                     if (double.IsNaN(minDop))
                     {
-                        return Resources.Dash;
+                        return Properties.Resources.Dash;
                     }
 
                     return FastConvert.ToString(maxDop, 1);
@@ -759,9 +759,9 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                         this.Context.DocumentContext.Perspective));
 
                 this.RoverHeightType = gnssInstrumentSetup.AntennaHeightKind == AntennaHeightKind.Vertical
-                    ? Resources.RoverHeightType_Vertical
+                    ? Properties.Resources.RoverHeightType_Vertical
                     : gnssInstrumentSetup.AntennaHeightKind == AntennaHeightKind.Slope
-                        ? Resources.RoverHeightType_Slope
+                        ? Properties.Resources.RoverHeightType_Slope
                         : null;
 
                 // An occupation start on the baseline overrides the instrument setup's own time
@@ -822,7 +822,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 () =>
                 {
                     string systems = EnumTranslationProvider.GetFlagsTranslation(gnssBaseline.SystemUsed);
-                    return string.IsNullOrEmpty(systems) ? Resources.Dash : systems;
+                    return string.IsNullOrEmpty(systems) ? Properties.Resources.Dash : systems;
                 });
 
             this.Dx = gnssBaseline.DX;

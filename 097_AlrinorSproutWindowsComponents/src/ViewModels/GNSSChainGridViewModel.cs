@@ -12,6 +12,7 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {
@@ -289,7 +290,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // the default value (no system) is shown as a dash, as in the reset state.
                 satelliteSystem = new FastLazy<string>(
                     () => SystemUsed == default
-                                ? Resources.Dash
+                                ? Properties.Resources.Dash
                                 : EnumTranslationProvider.GetFlagsTranslation(SystemUsed));
 
                 StartTime = gnssChain.Positions.Front()?.StartOfOccupation.ToDateTime(DateTimeKind.Local) ?? default;

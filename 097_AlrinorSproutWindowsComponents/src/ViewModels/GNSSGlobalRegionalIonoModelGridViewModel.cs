@@ -7,6 +7,7 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using System;
 using System.Linq;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {

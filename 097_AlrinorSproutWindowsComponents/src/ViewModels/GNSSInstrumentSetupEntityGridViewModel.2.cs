@@ -11,7 +11,6 @@ using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Utility.Services;
 using Alrinor.Sprout;
 #endregion
 

@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Resources;
 
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Events;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Extended.GNSS;
 using Alrinor.Sprout.Dom.Gnss;

@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 // TryAdd keeps any entry already built from the input, so only bands absent from
                 // this satellite system get a dash and every grid column ends up with a value.
-                gnssObservationStatisticInfo.TryAdd(item, Resources.Dash);
+                gnssObservationStatisticInfo.TryAdd(item, Properties.Resources.Dash);
             }
 
             return gnssObservationStatisticInfo;
@@ -88,7 +88,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // A band with zero used observations shows a dash even when available observations
             // exist, so 0 of 12 displays as a dash rather than 0/12; otherwise 3 used of 12
             // displays as 3/12.
-            return (usedObservations == 0) ? Resources.Dash : $"{usedObservations}/{availableObservations}";
+            return (usedObservations == 0) ? Properties.Resources.Dash : $"{usedObservations}/{availableObservations}";
         }
 
         #endregion

@@ -8,6 +8,7 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {
@@ -203,10 +204,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                         gpsSatelliteSet.Add(ephemeris.SatelliteId.ToString());
                         gnssType |= SatelliteSystem.GPS;
                         break;
-                    case SatelliteSystem.GLONASS:
+                    case SatelliteSystem.Glonass:
                         {
                             glonassSatelliteSet.Add(ephemeris.SatelliteId.ToString());
-                            gnssType |= SatelliteSystem.GLONASS;
+                            gnssType |= SatelliteSystem.Glonass;
                             break;
                         }
 
@@ -217,10 +218,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                             break;
                         }
 
-                    case SatelliteSystem.BeiDou:
+                    case SatelliteSystem.Beidou:
                         {
                             beidouSatelliteSet.Add(ephemeris.SatelliteId.ToString());
-                            gnssType |= SatelliteSystem.BeiDou;
+                            gnssType |= SatelliteSystem.Beidou;
                             break;
                         }
 

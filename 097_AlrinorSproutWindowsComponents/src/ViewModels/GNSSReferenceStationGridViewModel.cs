@@ -9,6 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Utility;
   using Alrinor.Sprout.Windows.Components.Contracts;
+  using Alrinor.Sprout.Dom.Features;
 
   /// <summary>
   /// GNSSReferenceStation grid view model.

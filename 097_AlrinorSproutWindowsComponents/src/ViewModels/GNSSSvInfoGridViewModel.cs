@@ -1,6 +1,5 @@
 using System;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Windows.Styles.Resources;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels

@@ -7,6 +7,7 @@ using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Properties;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {
@@ -53,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // SetGeoidModel is reached only through a later replacement.
             if (geoidModel == null)
             {
-                throw new ArgumentNullException(Resources.ProjectItemTreeViewModel_ErrorMessage_NullItem);
+                throw new ArgumentNullException(Properties.Resources.ProjectItemTreeViewModel_ErrorMessage_NullItem);
             }
 
             this.SetGeoidModel(geoidModel);
@@ -204,7 +205,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     // A field file with no ellipsoid shows the translated "None" text, whereas a
                     // model with no field file shows an empty string, so the two cases stay
                     // distinguishable in the grid.
-                    this.EllipsoidName = geoidFieldFileInfo.Ellipsoid != null ? geoidFieldFileInfo.Ellipsoid.Name : Resources.None;
+                    this.EllipsoidName = geoidFieldFileInfo.Ellipsoid != null ? geoidFieldFileInfo.Ellipsoid.Name : Properties.Resources.None;
                     this.ApplyOnLocalSide = geoidFieldFileInfo.ApplyOnLocalSide;
                     this.interpolationMethod = EnumTranslationProvider.GetLazyTranslation(geoidFieldFileInfo.InterpolationKind);
                 }

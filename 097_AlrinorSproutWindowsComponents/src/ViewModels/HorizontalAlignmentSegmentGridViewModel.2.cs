@@ -3,16 +3,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
-    using Infrastructure;
     using Dom.Infrastructure;
     using Dom.Infrastructure.Road;
     using Geomatics.Infrastructure;
     using ComponentModel.Validation;
-    using Validation;
     using Contracts;
     using Telemetry;
     using Dom.Persistence.Settings;
-    using Geomatics.Contracts.Settings;
     using Model;
     using Geometry.Contracts;
     using Workspace;
@@ -152,10 +149,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // east-north order. NaN stands for a missing point or an unknown order.
                 return this.CoordinateOrder switch
                 {
-                    CoordinateOrder.NorthEast => this.horizontalSegmentConstructionData.StartPoint == null
+                    CoordinateOrder.NorthingEasting => this.horizontalSegmentConstructionData.StartPoint == null
                         ? double.NaN
                         : this.horizontalSegmentConstructionData.StartPoint.Y,
-                    CoordinateOrder.EastNorth => this.horizontalSegmentConstructionData.StartPoint == null
+                    CoordinateOrder.EastingNorthing => this.horizontalSegmentConstructionData.StartPoint == null
                         ? double.NaN
                         : this.horizontalSegmentConstructionData.StartPoint.X,
                     _ => double.NaN,
@@ -184,8 +181,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     ? double.NaN
                     : this.CoordinateOrder switch
                 {
-                    CoordinateOrder.NorthEast => this.horizontalSegmentConstructionData.StartPoint.X,
-                    CoordinateOrder.EastNorth => ((IPoint2)this.horizontalSegmentConstructionData.StartPoint).GetY(),
+                    CoordinateOrder.NorthingEasting => this.horizontalSegmentConstructionData.StartPoint.X,
+                    CoordinateOrder.EastingNorthing => ((IPoint2)this.horizontalSegmentConstructionData.StartPoint).GetY(),
                     _ => double.NaN,
                 };
             }
@@ -215,7 +212,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 }
                 else
                 {
-                    return CoordinateOrder.NorthEast;
+                    return CoordinateOrder.NorthingEasting;
                 }
             }
         }
@@ -241,7 +238,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             return result;
         }
 
-        public IEnumerable<ValidationRuleContainer> GetValidationRules()
+        private IEnumerable<ValidationRuleContainer> GetChainageDifferenceValidationRules()
         {
             // The cascade stop halts the aggregate at the first failing rule for StartChainage.
             var aggregateRule = new AggregateValidationRule()

@@ -1,12 +1,10 @@
 using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Extended.OpenDocument.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geomatics.Contracts.Infrastructure.Horizontal;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
@@ -14,7 +12,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Controls.Telerik.DataFilters;
 using System;
 using System.Globalization;
 
@@ -86,7 +83,7 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 					    InfrastructureSettings.KinkTolerance.HasValue &&
 					    difference > InfrastructureSettings.KinkTolerance.Value)
 					{
-						Message = string.Format(Resources.ToolTip_Kink_Before,
+						Message = string.Format(Properties.Resources.ToolTip_Kink_Before,
 							UnitConversion.ConvertToStringPrecision(difference, UnitSettings.AngularUnit,
 								UnitSettings.AngularUnitPrecision));
 					}
@@ -94,7 +91,7 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 			}
 			else
 			{
-				Message = string.Format(Resources.ToolTip_Gap_Before,
+				Message = string.Format(Properties.Resources.ToolTip_Gap_Before,
 					StringParser.FormatValue(
 						Alignment.StartDistanceAlong +
 						HorizontalAlignmentSegment.DeltaStartDistanceAlong, InfrastructureSettings,
@@ -121,7 +118,7 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 
 		if (HorizontalAlignmentSegmentKind != HorizontalAlignmentSegmentKind.Polyline)
 		{
-			throw new InvalidOperationException(Resources.ValueRefusedBecausHorizontalAlignmentIdNull);
+			throw new InvalidOperationException(Properties.Resources.ValueRefusedBecausHorizontalAlignmentIdNull);
 		}
 
 		StartPoint.SetX(((IPoint2)point).GetX());
@@ -284,7 +281,7 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 
 		if (double.IsNaN(value))
 		{
-			return Resources.Value_must_not_be_empty;
+			return Properties.Resources.Value_must_not_be_empty;
 		}
 
 		return ValidateAngleRangeValue(value, minValue, maxValue, allowMinValue, allowMaxValue,
@@ -333,7 +330,7 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 
 		if (double.IsNaN(value))
 		{
-			return Resources.Value_must_not_be_empty;
+			return Properties.Resources.Value_must_not_be_empty;
 		}
 
 		return ValidateDistanceMinValue(value, minValue, unitSettings);
@@ -350,7 +347,7 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 			return string.Empty;
 		}
 
-		return string.Format(CultureInfo.CurrentUICulture, Resources.Min_value, UnitConversion.ConvertToStringPrecision(minValue,
+		return string.Format(CultureInfo.CurrentUICulture, Properties.Resources.Min_value, UnitConversion.ConvertToStringPrecision(minValue,
 			((IUnitSettings)unitSettings).LinearUnit,
 			((IUnitSettings)unitSettings).LinearUnitPrecision));
 	}
@@ -368,7 +365,7 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 				return ValidateDistanceRangeValue(value, minValue, maxValue, unitSettings);
 			}
 
-			return Resources.Value_must_not_be_empty;
+			return Properties.Resources.Value_must_not_be_empty;
 		}
 
 		return string.Empty;

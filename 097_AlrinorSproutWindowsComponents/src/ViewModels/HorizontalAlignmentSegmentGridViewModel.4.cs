@@ -8,15 +8,12 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Geomatics.Infrastructure;
-using Alrinor.Sprout.Geomatics.Infrastructure.Helpers;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls.Properties;
-using Alrinor.Sprout.Windows.Controls.Validation;
-using Alrinor.Sprout.Windows.Validation;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {
@@ -31,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             if (value < minValue || value > maxValue)
             {
                 IUnitSettings settings = (IUnitSettings)unitSettings;
-                return string.Format(CultureInfo.CurrentCulture, Resources.ValidRangeIsMinMax, minValue.ToDistanceString(settings.DistanceUnit, settings.DistanceUnitPrecision), maxValue.ToDistanceString(settings.DistanceUnit, settings.DistanceUnitPrecision));
+                return string.Format(CultureInfo.CurrentCulture, Properties.Resources.ValidRangeIsMinMax, minValue.ToDistanceString(settings.DistanceUnit, settings.DistanceUnitPrecision), maxValue.ToDistanceString(settings.DistanceUnit, settings.DistanceUnitPrecision));
             }
 
             // An empty string means the value is valid.
@@ -47,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 if (double.IsNaN(value))
                 {
-                    return Resources.ValueIsRequired;
+                    return Properties.Resources.ValueIsRequired;
                 }
             }
 
@@ -244,7 +241,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 val => HorizontalAlignmentSegmentKind.Undefined != (HorizontalAlignmentSegmentKind)val);
             }
 
-            filterName = new FastLazy<string>(() => Resources.HorizontalAlignmentSegments);
+            filterName = new FastLazy<string>(() => Properties.Resources.HorizontalAlignmentSegments);
             horizontalSegmentConstructionData.StartChainage = distanceAlong;
             // For example, a start of 100 with a length of 25 gives an end chainage of 125; a NaN
             // length gives a NaN end.

@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             catch (ArithmeticException)
             {
                 MessageImageKey = "Error";
-                Message = Resources.HorizontalAlignment_InvalidElement;
+                Message = Properties.Resources.HorizontalAlignment_InvalidElement;
 
                 // An empty property name tells bindings that every property may have changed.
                 // Items is raised separately so the grid refreshes its rows.
@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 // The rule is attached to the property that was being edited. An empty name
                 // attaches it to the whole object.
-                InjectValidationRule(this, () => Resources.HorizontalAlignmentSegment_InvalidElement, propertyName);
+                InjectValidationRule(this, () => Properties.Resources.HorizontalAlignmentSegment_InvalidElement, propertyName);
 
                 throw;
             }
@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             }
 
             return this.DirectionKind == default(DirectionKind) 
-                ? Resources.Value_must_not_be_defined
+                ? Properties.Resources.Value_must_not_be_defined
                 : string.Empty;
         }
 
@@ -323,7 +323,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // The angle is normalized in radians before the range check, so equivalent angles are
             // judged alike. Allowed values lie between 0 and pi. The two flags set whether each
             // bound is included, as defined by ValidateAngleRangeValue.
-            return this.ValidateAngleRangeValue(AngleUtility.Normalize(this.DeltaAzimuth, AngularUnit.Radian), this.IsDeltaAzimuthReadOnly, 0d, System.Math.PI, false, true, this.UnitSettings);
+            return this.ValidateAngleRangeValue(AngleUtility.Normalize(this.DeltaAzimuth, AngularUnit.Radians), this.IsDeltaAzimuthReadOnly, 0d, System.Math.PI, false, true, this.UnitSettings);
         }
 
         private string ValidateCenterPointFirstValue()

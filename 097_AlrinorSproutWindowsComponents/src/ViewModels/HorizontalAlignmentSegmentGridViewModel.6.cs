@@ -11,9 +11,8 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.Controls.Properties;
-using Alrinor.Sprout.Windows.Styles.Themes;
 using Telerik.Windows.Controls;
-using Point3 = Alrinor.Sprout.Geometry.Point3;
+using Point3 = Alrinor.Sprout.Geometry.Shapes.Point3;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 

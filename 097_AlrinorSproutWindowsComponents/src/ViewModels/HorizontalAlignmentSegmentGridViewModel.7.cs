@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.ComponentModel.Command;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure;
@@ -9,11 +8,7 @@ using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Windows.Caliburn;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Workspace;
-using Alrinor.Sprout.Windows.Interactivity;
-using Alrinor.Sprout.Windows.Controls.Telerik.GridViewHelper;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 
@@ -45,6 +40,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             yield return ValidationRuleContainer.Simple(this, () => EndChainage, ValidateEndChainage);
             yield return ValidationRuleContainer.Simple(this, () => EndFirstValue, ValidateEndFirstValue);
             yield return ValidationRuleContainer.Simple(this, () => EndSecondValue, ValidateEndSecondValue);
+            foreach (var rule in GetChainageDifferenceValidationRules())
+            {
+                yield return rule;
+            }
         }
 
         #endregion

@@ -1,8 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Alrinor.Sprout.Collections;
-using Alrinor.Sprout.ComponentModel.DependencyInjection;
-using Alrinor.Sprout.ComponentModel.Extensions;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom;
@@ -15,16 +12,11 @@ using Alrinor.Sprout.Geomatics;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Extensions;
-using Alrinor.Sprout.Model.Infrastructure;
-using Alrinor.Sprout.Model.Repositories;
-using Alrinor.Sprout.Resources;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.Windows.Components.Contracts.Validation;
-using Alrinor.Sprout.Windows.Components.Models.Filtering;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {

@@ -16,6 +16,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
   using System.Windows.Controls;
   using Alrinor.Sprout.Windows.Components.Contracts;
   using Alrinor.Sprout.Utility;
+  using Alrinor.Sprout.Dom.Features;
 
   /// <summary>
   /// IfcCategoryGridViewModel.

@@ -4,6 +4,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
    using Dom.Bim;
    using Alrinor.Sprout.Model;
    using Alrinor.Sprout.Utility;
+   using Alrinor.Sprout.Dom.Features;
 
    /// <summary>
    /// Represents a single object in the IfcObjectGrid.

@@ -8,6 +8,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Workspace;
+    using Alrinor.Sprout.Dom.Features;
 
     /// <summary>
     ///  Class for storing measurement items of level booking sheet and binding the data in ui.

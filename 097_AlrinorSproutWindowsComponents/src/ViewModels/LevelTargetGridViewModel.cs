@@ -6,6 +6,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Workspace;
+    using Alrinor.Sprout.Dom.Features;
 
     public sealed class LevelTargetGridViewModel : LevelBookingSheetGridViewModel
     {

@@ -2,7 +2,6 @@
 
 using System;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Windows.Components.Contracts.ViewModels;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Model;
 

@@ -5,6 +5,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
+    using Alrinor.Sprout.Dom.Features;
 
     /// <summary>
     /// The base view model for all measurement type grids

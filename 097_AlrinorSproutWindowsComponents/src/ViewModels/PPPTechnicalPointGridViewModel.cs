@@ -268,7 +268,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 				() =>
 				{
 					var satelliteSystem = EnumTranslationProvider.GetFlagsTranslation(ppp.SystemUsed);
-					return string.IsNullOrEmpty(satelliteSystem) ? (string)Resources.Dash : satelliteSystem;
+					return string.IsNullOrEmpty(satelliteSystem) ? (string)Properties.Resources.Dash : satelliteSystem;
 				});
 		}
 
@@ -280,7 +280,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 		private static FastLazy<string> GetDOPInfo(object gnssDOP, DOPKind dopKind)
 		{
 			var dop = (GNSSDOP)gnssDOP;
-			return new FastLazy<string>(() => dop != null && !double.IsNaN(dop[dopKind]) ? (string)FastConvert.ToString(dop[dopKind], 1) : (string)Resources.Dash);
+			return new FastLazy<string>(() => dop != null && !double.IsNaN(dop[dopKind]) ? (string)FastConvert.ToString(dop[dopKind], 1) : (string)Properties.Resources.Dash);
 		}
 
 		#endregion
@@ -310,8 +310,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			EndTime = DateTime.MinValue;
 			occupationKind = FastLazy.Empty;
 			gnssType = FastLazy.Dash;
-			ReceiverName = (string)Resources.Dash;
-			ReceiverSerialNumber = (string)Resources.Dash;
+			ReceiverName = (string)Properties.Resources.Dash;
+			ReceiverSerialNumber = (string)Properties.Resources.Dash;
 			AntennaType = string.Empty;
 		}
 		#endregion

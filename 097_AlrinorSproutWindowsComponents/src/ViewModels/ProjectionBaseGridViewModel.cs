@@ -8,6 +8,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 	using Alrinor.Sprout.Dom.Persistence;
 	using Alrinor.Sprout.Model;
 	using Alrinor.Sprout.Workspace;
+	using Alrinor.Sprout.Dom.Features;
 
 	/// <summary>
 	/// Base grid view models for Projection

@@ -3,6 +3,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 	using Alrinor.Sprout.Dom;
 	using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 	using System;
+	using Alrinor.Sprout.Dom.Features;
 			
 	/// <summary>
 	/// A view model for grid displaying the data of a cassini soldner type projection.

@@ -3,7 +3,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
   using System;
   using Alrinor.Sprout.Dom;
   using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
-  using Alrinor.Sprout.Windows.Components.Contracts.ViewModels;
+  using Alrinor.Sprout.Dom.Features;
 
   /// <summary>
   /// Grid view model to handle customized projections.

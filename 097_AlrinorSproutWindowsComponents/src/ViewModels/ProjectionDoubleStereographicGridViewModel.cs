@@ -3,6 +3,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using System;
+    using Alrinor.Sprout.Dom.Features;
 
     /// <summary>
     /// Grid row for a double stereographic projection; its parameter object must implement
@@ -80,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 // A projection of another kind is rejected instead of leaving the fields
                 // unchanged.
-                throw new ArgumentException(Resources.DomainStrings.ViewModel_Projection_InvalidType, "Projection");
+                throw new ArgumentException(Properties.Resources.DomainStrings.ViewModel_Projection_InvalidType, "Projection");
             }
         }
     }

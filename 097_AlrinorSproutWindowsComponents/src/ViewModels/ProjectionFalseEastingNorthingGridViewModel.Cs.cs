@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         ///  The entity representation.
         /// </param>
         protected ProjectionFalseEastingNorthingGridViewModel(
-            DomainItemViewModelContext context, IProjection projection, Dom.EntityRepresentation entityRepresentation)
+            DomainItemViewModelContext context, IProjection projection, Alrinor.Sprout.Dom.Features.EntityRepresentation entityRepresentation)
             : base(context, projection, entityRepresentation)
         {
         }

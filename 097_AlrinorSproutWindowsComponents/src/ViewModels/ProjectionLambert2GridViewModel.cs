@@ -3,6 +3,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using System;
+    using Alrinor.Sprout.Dom.Features;
 
     /// <summary>
     /// Grid row for a Lambert projection with two standard parallels, Phi1 and Phi2; its parameter
@@ -88,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 // A projection of another kind is rejected rather than shown with mismatched
                 // parameters.
-                throw new ArgumentException(Resources.DomainStrings.ViewModel_Projection_InvalidType, "Projection");
+                throw new ArgumentException(Properties.Resources.DomainStrings.ViewModel_Projection_InvalidType, "Projection");
             }
         }
     }

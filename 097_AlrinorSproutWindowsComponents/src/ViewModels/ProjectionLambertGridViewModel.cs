@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			SetProjection(projection);
 		}
 
-		public ProjectionLambertGridViewModel(DomainItemViewModelContext context, IProjection projection, Alrinor.Sprout.Dom.EntityRepresentation entityRepresentation)
+		public ProjectionLambertGridViewModel(DomainItemViewModelContext context, IProjection projection, Alrinor.Sprout.Dom.Features.EntityRepresentation entityRepresentation)
 			: base(context, projection, entityRepresentation)
 		{
 			SetProjection(projection);

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			SetProjection(projection);
 		}
 
-		public ProjectionMercatorGridViewModel(DomainItemViewModelContext context, IProjection projection, Alrinor.Sprout.Dom.EntityRepresentation entityRepresentation)
+		public ProjectionMercatorGridViewModel(DomainItemViewModelContext context, IProjection projection, Alrinor.Sprout.Dom.Features.EntityRepresentation entityRepresentation)
 			: base(context, projection, entityRepresentation)
 		{
 			SetProjection(projection);

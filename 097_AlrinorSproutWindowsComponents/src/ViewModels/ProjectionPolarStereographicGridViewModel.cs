@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			SetProjection(projection);
 		}
 
-		public ProjectionPolarStereographicGridViewModel(DomainItemViewModelContext context, IProjection projection, Alrinor.Sprout.Dom.EntityRepresentation entityRepresentation)
+		public ProjectionPolarStereographicGridViewModel(DomainItemViewModelContext context, IProjection projection, Alrinor.Sprout.Dom.Features.EntityRepresentation entityRepresentation)
 			: base(context, projection, entityRepresentation)
 		{
 			SetProjection(projection);

@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			SetProjection(projection);
 		}
 
-		public ProjectionRectifiedSkewedOrthometricGridViewModel(DomainItemViewModelContext context, IProjection projection, Alrinor.Sprout.Dom.EntityRepresentation entityRepresentation)
+		public ProjectionRectifiedSkewedOrthometricGridViewModel(DomainItemViewModelContext context, IProjection projection, Alrinor.Sprout.Dom.Features.EntityRepresentation entityRepresentation)
 			: base(context, projection, entityRepresentation)
 		{
 			SetProjection(projection);

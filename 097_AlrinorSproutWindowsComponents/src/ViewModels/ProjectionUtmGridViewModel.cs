@@ -2,8 +2,8 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Contracts;
 using System;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {
@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // UTM zones are 6 degrees wide and zone 1 is centred on -177 degrees, for example zone
             // 32 gives 31 * 6 - 177 = 9 degrees. With no projection, zone 1 gives -177 and not an
             // empty value.
-            get { return ((zoneNumber - 1) * 6d - 177d).ToLongitude(AngularUnit.Degree); }
+            get { return ((zoneNumber - 1) * 6d - 177d).ToLongitude(AngularUnit.DecimalDegrees); }
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			SetProjection(projection);
 		}
 
-		public ProjectionjObliqueMercatorGridViewModel(DomainItemViewModelContext context, IProjection projection, Dom.EntityRepresentation entityRepresentation)
+		public ProjectionjObliqueMercatorGridViewModel(DomainItemViewModelContext context, IProjection projection, Alrinor.Sprout.Dom.Features.EntityRepresentation entityRepresentation)
 			: base(context, projection, entityRepresentation)
 		{
 			SetProjection(projection);

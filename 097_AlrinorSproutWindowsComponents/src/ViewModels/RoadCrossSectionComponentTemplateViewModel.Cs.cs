@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Dom;
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Linq;
-using Alrinor.Sprout.Dom.Persistence.BasicActionParameters;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels

@@ -17,7 +17,6 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
    using Alrinor.Sprout.Utility;
    using Alrinor.Sprout.Windows.Components.Contracts;
    using Alrinor.Sprout.Windows.Components.Properties;
-   using Alrinor.Sprout.Windows.Components.ViewModels.Documents;
    using Alrinor.Sprout.Workspace.Project;
 
    #endregion

@@ -1,7 +1,6 @@
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Windows.Dom;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {

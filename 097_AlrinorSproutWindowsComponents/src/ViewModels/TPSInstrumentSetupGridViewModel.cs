@@ -10,6 +10,7 @@ using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Geometry;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {

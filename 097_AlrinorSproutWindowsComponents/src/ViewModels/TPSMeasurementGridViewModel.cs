@@ -10,6 +10,7 @@ using Alrinor.Sprout.Windows.Components.ContextMenu;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Workspace;
 using System;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {
@@ -337,7 +338,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			DataSourceName = String.Empty;
 			dateTime = DateTime.MinValue;
 
-			SetupImageKey = Resources.AppImageSetup;
+			SetupImageKey = Properties.Resources.AppImageSetup;
 			SetupName = String.Empty;
 
 			faceKind = FastLazy.Dash;
@@ -346,7 +347,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			targetPointRole = FastLazy.Empty;
 
 			TargetPointId = String.Empty;
-			ReflectorName = Resources.Dash;
+			ReflectorName = Properties.Resources.Dash;
 
 			HorizontalDistance = Double.NaN;
 			SlopeDistance = Double.NaN;
@@ -436,13 +437,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 				// DefaultMode and Unavailable values show a dash instead of a translated name.
 				faceKind = new FastLazy<string>(() => tpsInstrumentMeasurement.FaceKind != Alrinor.Sprout.Dom.Tps.FaceKind.Unset
 					   ? EnumTranslationProvider.GetTranslation(tpsInstrumentMeasurement.FaceKind)
-					   : Resources.Dash);
+					   : Properties.Resources.Dash);
 				atrMode = new FastLazy<string>(() => tpsInstrumentMeasurement.ATRMode != ATRMode.DefaultMode
 					   ? EnumTranslationProvider.GetTranslation(tpsInstrumentMeasurement.ATRMode)
-					   : Resources.Dash);
+					   : Properties.Resources.Dash);
 				edmMode = new FastLazy<string>(() => tpsInstrumentMeasurement.EDMMode != EDMMode.Unavailable
 					   ? EnumTranslationProvider.GetTranslation(tpsInstrumentMeasurement.EDMMode)
-					   : Resources.Dash);
+					   : Properties.Resources.Dash);
 			}
 
 			HorizontalDistance = newTPSMeasurement.HorizontalDistance;

@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     /// </summary>
     public sealed class TPSReducedMeasurementGridViewModel : TPSMeasurementGridViewModel
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// Dictionary of measurements in the reduced measurement

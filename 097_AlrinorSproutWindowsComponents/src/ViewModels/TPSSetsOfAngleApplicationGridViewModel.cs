@@ -11,7 +11,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Controls.DomainViewModels.Generic;
 using Alrinor.Sprout.Windows.Controls.ViewModels;
 using Alrinor.Sprout.Workspace;
 

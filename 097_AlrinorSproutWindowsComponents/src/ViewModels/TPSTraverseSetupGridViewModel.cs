@@ -10,7 +10,6 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Globalization;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels

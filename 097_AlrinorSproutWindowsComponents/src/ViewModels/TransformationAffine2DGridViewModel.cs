@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 // Any other parameter type is rejected rather than shown with stale or NaN
                 // coefficients.
-                throw new ArgumentException(Resources.DomainStrings.ViewModel_Transformation_InvalidType, "Transformation");
+                throw new ArgumentException(Properties.Resources.DomainStrings.ViewModel_Transformation_InvalidType, "Transformation");
             }
         }
     }

@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         public TransformationAffineCollocation3DGridViewModel(
             DomainItemViewModelContext context,
             Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ITransformation transformation,
-            Sprout.Dom.EntityRepresentation entityRepresentation)
+            Alrinor.Sprout.Dom.Features.EntityRepresentation entityRepresentation)
             : base(context, transformation, entityRepresentation)
         {
             // This view model has only the constructor with an entity representation; wrong

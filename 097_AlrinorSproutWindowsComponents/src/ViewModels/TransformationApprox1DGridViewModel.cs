@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         public TransformationApprox1DGridViewModel(
             DomainItemViewModelContext context,
             Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ITransformation transformation,
-            Alrinor.Sprout.Dom.EntityRepresentation entityRepresentation)
+            Alrinor.Sprout.Dom.Features.EntityRepresentation entityRepresentation)
             : base(context, transformation, entityRepresentation)
         {
             this.SetTransformation(transformation);

@@ -5,6 +5,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Workspace;
     using System;
+    using Alrinor.Sprout.Dom.Features;
 
     /// <summary>
     /// Base grid view model for transformations

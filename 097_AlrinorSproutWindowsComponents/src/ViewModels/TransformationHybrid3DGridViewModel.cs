@@ -6,6 +6,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels {
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Utility;
     using System;
+    using Alrinor.Sprout.Dom.Features;
 
     /// <summary>
     /// Represents a Detail view model that displays the Hybrid3D transformation as a grid.

@@ -8,10 +8,8 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Components.Services;
-using Alrinor.Sprout.Windows.Components.Contracts.PresentationObjectModel;
-using Alrinor.Sprout.Windows.Components.Contracts.PresentationObjectModel.DatumPlane;
 using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Dom.Features;
 
 #endregion Namespaces
 

@@ -11,6 +11,7 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Controls.ViewModels;
 using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Dom.Features;
 
 #endregion
 

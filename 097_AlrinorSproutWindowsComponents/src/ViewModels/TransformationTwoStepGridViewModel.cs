@@ -5,7 +5,8 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using System;
 using Alrinor.Sprout.Workspace;
-using LanguageResources = Sprout.Res.Lng.Lng;
+using Alrinor.Sprout.Dom.Features;
+using LanguageResources = Alrinor.Sprout.Windows.Components.Properties.Resources;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {

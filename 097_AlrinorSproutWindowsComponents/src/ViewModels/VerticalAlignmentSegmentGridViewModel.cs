@@ -448,7 +448,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             if (this.StartChainage < this.Alignment.StartDistanceAlong - 0.001)
             {
                 allMessages.Add(string.Format(
-                    Resources.VerticalAlignment_Inconsistent_With_HorizontalAlignment_StartChainage,
+                    Properties.Resources.VerticalAlignment_Inconsistent_With_HorizontalAlignment_StartChainage,
                     this.Alignment.StartDistanceAlong.ToStationLabelString(
                         this.InfrastructureSettings,
                         this.UnitSettings.DistanceUnit)));
@@ -458,7 +458,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             if (!double.IsNaN(endChainage) && this.EndChainage - 0.001 > endChainage)
             {
                 allMessages.Add(string.Format(
-                    Resources.VerticalAlignment_Inconsistent_With_HorizontalAlignment_EndChainage,
+                    Properties.Resources.VerticalAlignment_Inconsistent_With_HorizontalAlignment_EndChainage,
                     endChainage.ToStationLabelString(
                         this.InfrastructureSettings,
                         this.UnitSettings.DistanceUnit)));
@@ -489,7 +489,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                             grade > this.InfrastructureSettings.RoadSettings.VerticalDeflection.ToSlope(SlopeUnit.Grade))
                         {
                             allMessages.Add(string.Format(
-                                Resources.Vertical_Deflection_Tolerance_Exceeded,
+                                Properties.Resources.Vertical_Deflection_Tolerance_Exceeded,
                                 grade.ToSlopeString(
                                     SlopeUnit.Grade,
                                     this.UnitSettings.AngularUnitPrecision,
@@ -500,7 +500,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     else
                     {
                         allMessages.Add(string.Format(
-                            Resources.ToolTip_Gap_Before,
+                            Properties.Resources.ToolTip_Gap_Before,
                             this.StartChainage.ToStationLabelString(
                                 this.InfrastructureSettings,
                                 this.UnitSettings.DistanceUnit)));
@@ -511,8 +511,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // Messages are joined with new lines, and an empty set gives an empty message.
             this.Message = string.Join(Environment.NewLine, allMessages);
             this.MessageImageKey = string.IsNullOrEmpty(this.Message)
-                ? Resources.Warning_Exclamation_Image_Key
-                : Resources.Warning_Image_Key;
+                ? Properties.Resources.Warning_Exclamation_Image_Key
+                : Properties.Resources.Warning_Image_Key;
 
             this.NotifyOfPropertyChange(nameof(this.Message));
             this.NotifyOfPropertyChange(nameof(this.MessageImageKey));
@@ -681,7 +681,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // before the range check.
             return !isReadOnlyValue
                 ? double.IsNaN(value)
-                    ? Resources.Value_must_not_be_empty
+                    ? Properties.Resources.Value_must_not_be_empty
                     : ValidateDistanceMinValue(value, minValue, unitSettings)
                 : string.Empty;
         }
@@ -705,7 +705,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             return !isReadOnlyValue
                 ? double.IsNaN(value)
-                    ? Resources.Value_must_not_be_empty
+                    ? Properties.Resources.Value_must_not_be_empty
                     : ValidateDistanceRangeValue(
                         value,
                         minValue,
@@ -738,7 +738,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             return !isReadOnlyValue
                 ? double.IsNaN(value)
-                    ? Resources.Value_must_not_be_empty
+                    ? Properties.Resources.Value_must_not_be_empty
                     : ValidateGradeRangeValue(value, minValue, maxValue, unitSettings)
                 : string.Empty;
         }
@@ -762,7 +762,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             return !isReadOnlyValue
                 ? double.IsNaN(value)
-                    ? Resources.Value_must_not_be_empty
+                    ? Properties.Resources.Value_must_not_be_empty
                     : ValidateMinValue(value, minValue)
                 : string.Empty;
         }
@@ -781,7 +781,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             return !isReadOnlyValue
                 ? double.IsNaN(value)
-                    ? Resources.Value_must_not_be_empty
+                    ? Properties.Resources.Value_must_not_be_empty
                     : string.Empty
                 : string.Empty;
         }
@@ -1175,7 +1175,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // A curve kind must be chosen whenever the field is editable.
             if (this.VerticalCurveKind == VerticalCurveKind.Undefined && !this.IsVerticalCurveKindReadOnly)
             {
-                return Resources.Value_must_not_be_defined;
+                return Properties.Resources.Value_must_not_be_defined;
             }
 
             return string.Empty;

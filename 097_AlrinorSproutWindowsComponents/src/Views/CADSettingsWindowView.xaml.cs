@@ -4,6 +4,7 @@ using System.Windows.Media;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.Controls.Converters;
 using Telerik.Windows.Controls;
+using Alrinor.Sprout.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.Views
 {

@@ -95,6 +95,15 @@ namespace Alrinor.Sprout.Windows.ViewModels
     }
 
     /// <summary>
+    /// Initializes a new instance of the <see cref="ContextMenuItemViewModel"/> class with a text alone (a menu's root or a heading).
+    /// </summary>
+    /// <param name="text"></param>
+    public ContextMenuItemViewModel(string text)
+      : this(text, null, (ICommand)null)
+    {
+    }
+
+    /// <summary>
     /// Initializes a new instance of the <see cref="ContextMenuItemViewModel"/> class.
     /// </summary>
     /// <param name="text"></param>

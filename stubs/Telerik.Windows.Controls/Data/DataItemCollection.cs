@@ -15,6 +15,11 @@ namespace Telerik.Windows.Data
         /// </summary>
         public Type ItemType { get; set; }
 
+        /// <summary>
+        /// Gets the count of the items, as the grid's paging and filtering see it.
+        /// </summary>
+        public int ItemCount => this.Count;
+
         internal void SetSource(IEnumerable newSource)
         {
             if (this.source is INotifyCollectionChanged oldNotifier)

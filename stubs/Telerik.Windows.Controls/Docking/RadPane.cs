@@ -1,16 +1,17 @@
-// Stands in for Telerik.Windows.Controls.RadPane: one dockable pane with a header and hidden/active state.
+// Stands in for Telerik.Windows.Controls.RadPane: one dockable pane (a tab of its pane group) with a header and hidden/active state.
+using System;
 using System.Windows;
 using System.Windows.Controls;
 
 namespace Telerik.Windows.Controls
 {
-    public class RadPane : HeaderedContentControl
+    public class RadPane : RadTabItem
     {
         public static readonly DependencyProperty IsHiddenProperty =
             DependencyProperty.Register("IsHidden", typeof(bool), typeof(RadPane), new PropertyMetadata(false, OnStateChanged));
 
         public static readonly DependencyProperty IsActiveProperty =
-            DependencyProperty.Register("IsActive", typeof(bool), typeof(RadPane), new PropertyMetadata(false));
+            DependencyProperty.Register("IsActive", typeof(bool), typeof(RadPane), new PropertyMetadata(false, OnIsActiveChanged));
 
         public static readonly DependencyProperty IsFloatingProperty =
             DependencyProperty.Register("IsFloating", typeof(bool), typeof(RadPane), new PropertyMetadata(false));
@@ -23,6 +24,23 @@ namespace Telerik.Windows.Controls
             add => this.AddHandler(StateChangedEvent, value);
             remove => this.RemoveHandler(StateChangedEvent, value);
         }
+
+        /// <summary>
+        /// Raised when the pane becomes the active pane.
+        /// </summary>
+        public event EventHandler Activated;
+
+        /// <summary>
+        /// Raised when the pane stops being the active pane.
+        /// </summary>
+        public event EventHandler Deactivated;
+
+        public bool CanUserClose { get; set; } = true;
+
+        /// <summary>
+        /// The pane group that holds this pane, if any.
+        /// </summary>
+        public RadPaneGroup PaneGroup => ItemsControl.ItemsControlFromItemContainer(this) as RadPaneGroup ?? this.Parent as RadPaneGroup;
 
         public bool IsHidden
         {
@@ -40,6 +58,19 @@ namespace Telerik.Windows.Controls
         {
             get => (bool)this.GetValue(IsActiveProperty);
             set => this.SetValue(IsActiveProperty, value);
+        }
+
+        private static void OnIsActiveChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var pane = (RadPane)d;
+            if ((bool)e.NewValue)
+            {
+                pane.Activated?.Invoke(pane, EventArgs.Empty);
+            }
+            else
+            {
+                pane.Deactivated?.Invoke(pane, EventArgs.Empty);
+            }
         }
 
         private static void OnStateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

@@ -18,6 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
     using Telerik.Windows;
     using Telerik.Windows.Controls;
     using Telerik.Windows.Controls.GridView;
+    using Alrinor.Sprout.Windows.Controls;
     using Button = Alrinor.Sprout.Windows.Controls.Primitives.Button;
     using ButtonSize = Alrinor.Sprout.Windows.Controls.Primitives.ButtonSize;
     using EnhancedFlyout = Alrinor.Sprout.Windows.Controls.EnhancedFlyout;

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Windows.Components.Coding.Converter;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
@@ -41,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
                 // class.
                 switch (attributeType)
                 {
-                    case CodeAttributeType.Integer:
+                    case CodeAttributeType.Int:
                         {
                             // The full int range is allowed, so an entry is not limited beyond
                             // what the type itself can hold.
@@ -52,7 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
                             return elementInt;
                         }
 
-                    case CodeAttributeType.Double:
+                    case CodeAttributeType.Real:
                         {
                             FrameworkElement elementDouble = AttributeValueControlFactory.GetEditControlForDouble(CreateBindingCopy(), double.MinValue, double.MaxValue);
                             elementDouble.HorizontalAlignment = HorizontalAlignment.Right;
@@ -100,8 +99,8 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
 
                 switch (attributeType)
                 {
-                    case CodeAttributeType.Integer:
-                    case CodeAttributeType.Double:
+                    case CodeAttributeType.Int:
+                    case CodeAttributeType.Real:
                         {
                             result = HorizontalAlignment.Right;
                             break;

@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
       {
         // Only Integer and Double attributes align right; all other types and non-attribute rows
         // stay left.
-        if (vm.AttributeType == CodeAttributeType.Integer || vm.AttributeType == CodeAttributeType.Double)
+        if (vm.AttributeType == CodeAttributeType.Int || vm.AttributeType == CodeAttributeType.Real)
           textBlockAlignment = HorizontalAlignment.Right;
       }
 

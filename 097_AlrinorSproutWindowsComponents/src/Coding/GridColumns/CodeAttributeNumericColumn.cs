@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
         return base.CreateCellElement(cell, dataItem);
 
       var codeAttributeType = vm.AttributeType;
-      if (codeAttributeType == CodeAttributeType.Double)
+      if (codeAttributeType == CodeAttributeType.Real)
       {
         // Binding errors from INotifyDataErrorInfo are not shown here; the binding is two-way so
         // edits flow back to the bound property.
@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
       }
 
       // Types other than Double and Integer get the base column's display cell as the editor.
-      if (codeAttributeType != CodeAttributeType.Integer)
+      if (codeAttributeType != CodeAttributeType.Int)
         return base.CreateCellElement(cell, dataItem);
 
       Binding path = new Binding(((Binding) DataMemberBinding).Path.Path) {ValidatesOnNotifyDataErrors = false, Mode = BindingMode.TwoWay};

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
-using Alrinor.Sprout.Common.Styles;
 using Alrinor.Sprout.Windows.Components.Coding.ViewModels;
 using Alrinor.Sprout.Windows.Controls;
 using Telerik.Windows.Controls;

@@ -7,7 +7,7 @@ using System.Windows.Input;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.ClassificationRules;
 using Alrinor.Sprout.Windows.Components.Coding.ViewModels;
-using Alrinor.Sprout.Windows.Components.Extensions;
+using static Alrinor.Sprout.Windows.Components.Extensions;
 using Alrinor.Sprout.Windows.Controls.Behaviors;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;

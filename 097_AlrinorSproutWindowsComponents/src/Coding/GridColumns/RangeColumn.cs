@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
                 // Handling the code attributes of type Double:
                 // While editing the cell, we are adding a custom Double edit control
                 // validating the input data.
-                if (codeAttributeType == CodeAttributeType.Double)
+                if (codeAttributeType == CodeAttributeType.Real)
                 {
                     return
                         AttributeValueControlFactory.GetEditControlForDouble(

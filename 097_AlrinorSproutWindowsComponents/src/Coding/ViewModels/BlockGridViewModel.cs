@@ -194,7 +194,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             // Whitespace-only names count as empty, e.g. "  " fails the same as "".
             if (string.IsNullOrWhiteSpace(attributeDefinitionGridViewModel.Name))
             {
-                return Resources.ToolTip_Field_Name_Is_Empty;
+                return Properties.Resources.ToolTip_Field_Name_Is_Empty;
             }
 
             // Null means no error for this attribute's name.

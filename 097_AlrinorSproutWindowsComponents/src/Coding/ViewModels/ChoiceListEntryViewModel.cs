@@ -146,14 +146,14 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             // entry itself is excluded by reference.
             if (Parent.Items.Any(i => i != this && string.Equals(i.ChoiceListKey, ChoiceListKey, StringComparison.OrdinalIgnoreCase)))
             {
-                return Resources.ChoiceListEntryViewModel_IDataErrorInfo_this_Entry_already_exists_in_list;
+                return Properties.Resources.ChoiceListEntryViewModel_IDataErrorInfo_this_Entry_already_exists_in_list;
             }
 
             var value = Value;
             var val = value?.ToString();
             if (string.IsNullOrEmpty(val))
             {
-                return Resources.ChoiceListEntryViewModel_IDataErrorInfo_this_Value_must_not_be_empty;
+                return Properties.Resources.ChoiceListEntryViewModel_IDataErrorInfo_this_Value_must_not_be_empty;
             }
 
             return null;

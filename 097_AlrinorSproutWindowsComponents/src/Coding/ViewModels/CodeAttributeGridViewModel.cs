@@ -7,7 +7,6 @@ using Caliburn.Micro;
 
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Coding.Extensions;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.ClassificationRules;
 using Alrinor.Sprout.Model;
@@ -108,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
                     if (currentAttributeType == CodeAttributeType.String)
                     {
                         var list = new List<object>();
-                        if (value == CodeAttributeType.Integer)
+                        if (value == CodeAttributeType.Int)
                         {
                             foreach (var choice in this.Choicelist)
                             {
@@ -132,7 +131,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
 
                         this.Choicelist = list;
                     }
-                    else if (currentAttributeType == CodeAttributeType.Float && value == CodeAttributeType.Integer)
+                    else if (currentAttributeType == CodeAttributeType.Float && value == CodeAttributeType.Int)
                     {
                         var list = new List<object>();
                         foreach (var choice in this.Choicelist)
@@ -144,7 +143,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
 
                         this.Choicelist = list;
                     }
-                    else if (currentAttributeType == CodeAttributeType.Integer && value == CodeAttributeType.Float)
+                    else if (currentAttributeType == CodeAttributeType.Int && value == CodeAttributeType.Float)
                     {
                         List<object> list = new List<Object>();
                         foreach (var choice in this.Choicelist)
@@ -162,7 +161,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
                     // Range bounds are stored boxed, so the conversions test the runtime type.
                     // Converting a double to int truncates toward zero, so 2.9 becomes 2 and -2.9
                     // becomes -2.
-                    if (value == CodeAttributeType.Integer)
+                    if (value == CodeAttributeType.Int)
                     {
                         if (this.RangeFrom is double)
                         {
@@ -409,7 +408,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             // An empty list is an error only in the Between1And99 region.
             bool isListEmpty = Choicelist == null || !this.Choicelist.Any();
             if (isListEmpty)
-                return Resources.CodeAttributeViewModel_CheckErrors_Choice_list_is_empty;
+                return Properties.Resources.CodeAttributeViewModel_CheckErrors_Choice_list_is_empty;
 
             return null;
         }
@@ -448,7 +447,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
                     if (def > rangeTo)
                         return true;
                 }
-                else if (this.AttributeType == CodeAttributeType.Integer)
+                else if (this.AttributeType == CodeAttributeType.Int)
                 {
                     if (!(this.RangeFrom is int) || !(this.RangeTo is int))
                         return true;
@@ -478,7 +477,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
         private string ValidateRanges()
         {
             if (this.IsRangeInvalid())
-                return Resources.CodeAttributeViewModel_Error_Invalid_Range;
+                return Properties.Resources.CodeAttributeViewModel_Error_Invalid_Range;
 
             return null;
         }

@@ -614,19 +614,19 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
 
                 if (codeClassification == null)
                 {
-                    return Resources.NoTypeExclusion;
+                    return Properties.Resources.NoTypeExclusion;
                 }
 
                 if (!codeClassification.HasRules)
                 {
-                    return Resources.NoTypeExclusion;
+                    return Properties.Resources.NoTypeExclusion;
                 }
 
                 var codeKindFilter = codeClassification.Rules.OfType<CodeKindFilter>().FirstOrDefault();
 
                 if (codeKindFilter == null)
                 {
-                    return Resources.NoTypeExclusion;
+                    return Properties.Resources.NoTypeExclusion;
                 }
 
                 // None, Group and Free are always excluded on top of the classification's own
@@ -675,7 +675,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             CodeAttribute codeAttribute = codeClassification == null ? (CodeAttribute)CodeClassification.CreateDefaultCodeAttribute() : (CodeAttribute)codeClassification.CodeAttributeFactory();
 
             // Set the name of the new code attribute. If a name already exists in the attributes, append a number to it.
-            var newAttributeName = NumberedNameBuilder.AppendNumberIfNameExits(Resources.NewObjectinCodeManager_Attribute, Attributes.Select(c => c.Name).ToHashSet());
+            var newAttributeName = NumberedNameBuilder.AppendNumberIfNameExits(Properties.Resources.NewObjectinCodeManager_Attribute, Attributes.Select(c => c.Name).ToHashSet());
             codeAttribute.Name = newAttributeName;
 
             var newCodeAttribute = new CodeAttributeGridViewModel(this.Context, this, codeAttribute);
@@ -881,7 +881,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
         {
             if (string.IsNullOrWhiteSpace(codeAttributeGridViewModel.Name))
             {
-                return Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
+                return Properties.Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
             }
 
             // The name is compared with the other attributes, found by Id, using trimmed
@@ -891,7 +891,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
                     .Select(c => c.Name)
                     .ContainsTrimmed(codeAttributeGridViewModel.Name, StringComparison.CurrentCulture))
             {
-                return Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
+                return Properties.Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
             }
 
             return null;

@@ -19,7 +19,6 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.ComponentModel.ViewModels;
 
 #endregion
 
@@ -42,8 +41,8 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
         {
             this.CodeTableDomainViewModel = new CodeTable();
             this.CodeTableDomainViewModel.Name = this.IsNoCodeTable
-                ? Resources.CodeTableViewModel_CodeTableViewModel_No_Code_Table
-                : Resources.CodeTableViewModel_FieldCodes;
+                ? Properties.Resources.CodeTableViewModel_CodeTableViewModel_No_Code_Table
+                : Properties.Resources.CodeTableViewModel_FieldCodes;
             this.Blocks = new BindableCollection<BlockGridViewModel>(
                 this.CodeTableDomainViewModel.Blocks.Select(b => new BlockGridViewModel(this.Context, b)));
             this.CodeGroups = new BindableCollection<CodeGroupGridViewModel>(this.CodeTableDomainViewModel.CodeGroups.Select(cg => new CodeGroupGridViewModel(this.Context, cg, this)));
@@ -159,7 +158,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             // The base name gets a number when it is already taken, so a new group starts with a
             // name that is not a duplicate.
             string name = NumberedNameBuilder.AppendNumberIfNameExits(
-                Resources.NewObjectinCodeManager_Group,
+                Properties.Resources.NewObjectinCodeManager_Group,
                 this.CodeGroups.Select(
                     g => g.Name).ToHashSet());
             var dbObject = new Dom.Coding.CodeGroup(name);
@@ -283,13 +282,13 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             // skips the group's own Id, trims the names and compares them with the current
             // culture, so "Group" and " Group " clash.
             return codeGroupGridViewModel.Name.IsNullOrWhiteSpace()
-                ? Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists
+                ? Properties.Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists
                 : this.CodeGroups.Where(
                     b =>
                             b.Id != codeGroupGridViewModel.Id)
                     .Select(b => b.Name)
                     .ContainsTrimmed(codeGroupGridViewModel.Name, StringComparison.CurrentCulture)
-                    ? Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists
+                    ? Properties.Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists
                     : null;
         }
 

@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             /// </summary>
             static AttributeViewModel()
             {
-                NoneAttributeName = Resources.EditBlockScalingViewModel_NoneAttributeName;
+                NoneAttributeName = Properties.Resources.EditBlockScalingViewModel_NoneAttributeName;
                 None = new AttributeViewModel();
             }
 
@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
 
         #region Fields
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly CodeGridViewModel codeGridViewModel;
         private readonly IDocumentContext documentContext;
         private double? referenceDistance;
@@ -231,7 +231,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
 
             if( referenceDistance.HasValue == false )
             {
-                Logger.Error( Resources.EditBlockScalingViewModel_AcceptError );
+                Logger.Error( Properties.Resources.EditBlockScalingViewModel_AcceptError );
                 return;
             }
 
@@ -280,7 +280,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             // Only Integer and Double attributes are offered, since the scale factor must be read
             // as a number.
             Attributes = codeGridViewModel.Attributes
-                                          .Where( a => a.AttributeType == CodeAttributeType.Integer || a.AttributeType == CodeAttributeType.Double )
+                                          .Where( a => a.AttributeType == CodeAttributeType.Int || a.AttributeType == CodeAttributeType.Real )
                                           .Select( a => new AttributeViewModel( a ) )
                                           .ToList();
 
@@ -376,10 +376,10 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             var i = e + arrowLength * f;
             var j = e - arrowLength * f;
 
-            yield return new LineSegment( new Vector3D( b, 0 ), new Vector3D( g, 0 ), DimensionKind.Dimension3D );
-            yield return new LineSegment( new Vector3D( b, 0 ), new Vector3D( h, 0 ), DimensionKind.Dimension3D );
-            yield return new LineSegment( new Vector3D( a, 0 ), new Vector3D( i, 0 ), DimensionKind.Dimension3D );
-            yield return new LineSegment( new Vector3D( a, 0 ), new Vector3D( j, 0 ), DimensionKind.Dimension3D );
+            yield return new LineSegment( new Vector3D( b, 0 ), new Vector3D( g, 0 ), DimensionKind.XYZ );
+            yield return new LineSegment( new Vector3D( b, 0 ), new Vector3D( h, 0 ), DimensionKind.XYZ );
+            yield return new LineSegment( new Vector3D( a, 0 ), new Vector3D( i, 0 ), DimensionKind.XYZ );
+            yield return new LineSegment( new Vector3D( a, 0 ), new Vector3D( j, 0 ), DimensionKind.XYZ );
         }
 
         /// <summary>
@@ -464,18 +464,18 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             var p = currentBoundingBox.Center;
             // The arrow starts at the bounding-box centre and ends at the drawn vertex farthest
             // from it, so its length is the largest centre-to-outline distance of the block.
-            var furthest = GetFurthestPoint2D( new Point3( p, DimensionKind.Dimension3D ), lineSegments );
+            var furthest = GetFurthestPoint2D( new Point3( p, DimensionKind.XYZ ), lineSegments );
             LineSegment xAxis;
 
             if( scalingMode == BlockScalingMode.XyzUniformScaling )
-                xAxis = new LineSegment( new Point3( p, DimensionKind.Dimension3D ), new Point3( furthest ), DimensionKind.Dimension3D );
+                xAxis = new LineSegment( new Point3( p, DimensionKind.XYZ ), new Point3( furthest ), DimensionKind.XYZ );
             else if( scalingMode == BlockScalingMode.XOnlyScaling )
             {
                 // The second farthest point is measured from the first, which gives roughly the
                 // widest span across the block; that span becomes the reference length in this
                 // mode.
                 IPoint2 furthestY = GetFurthestPoint2D( new Point3( furthest ), lineSegments );
-                xAxis = new LineSegment( new Point3( furthest ), new Point3( furthestY ), DimensionKind.Dimension3D );
+                xAxis = new LineSegment( new Point3( furthest ), new Point3( furthestY ), DimensionKind.XYZ );
             }
             else
                 return null;

@@ -3,10 +3,8 @@ using System.Windows.Controls;
 using Alrinor.Sprout.Graphics.Xna.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Commands;
 using Alrinor.Sprout.Windows.Components.Coding.ViewModels;
 using Alrinor.Sprout.Windows.Controls.Contracts;
-using Alrinor.Sprout.Windows.Services;
 using Telerik.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.Coding.Views

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
     using Dom;
     using Dom.Extended;
-    using Extensions;
+    using Alrinor.Sprout.Extensions;
     using Geometry;
     using Geomatics.Contracts.CoordinateSystems;
     using Math;

@@ -10,6 +10,8 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
     /// </summary>
     public class ComputeScaleByDistancesFlyoutViewModel : Caliburn.Micro.Screen, IFlyoutItemViewModel
     {
+        public string ImageKey { get; set; }
+
         private readonly IUnitSettings unitSettings;
 
         private double currentDistance;
@@ -61,7 +63,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             }
         }
 
-        public virtual string Name => Resources.Flyout_ComputeScaleByDistance;
+        public virtual string Name => Properties.Resources.Flyout_ComputeScaleByDistance;
 
         /// <summary>
         /// Gets or sets a value indicating the scale.

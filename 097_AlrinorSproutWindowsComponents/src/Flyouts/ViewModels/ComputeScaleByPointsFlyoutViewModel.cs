@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 		{
 			get
 			{
-				return Resources.Flyout_ComputeScaleByPoints;
+				return Properties.Resources.Flyout_ComputeScaleByPoints;
 			}
 		}
 

@@ -108,12 +108,12 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
 		public string FirstHeaderShift
 		{
-			get { return ordinateProvider.CoordinateOrder == CoordinateOrder.NorthEast ? Resources.Flyout_ComputeShift_DeltaNorthing : Resources.Flyout_ComputeShift_DeltaEasting; }
+			get { return ordinateProvider.CoordinateOrder == CoordinateOrder.NorthingEasting ? Properties.Resources.Flyout_ComputeShift_DeltaNorthing : Properties.Resources.Flyout_ComputeShift_DeltaEasting; }
 		}
 
 		public double FirstValueShift
 		{
-			get { return ordinateProvider.CoordinateOrder != CoordinateOrder.NorthEast ? DeltaEasting : DeltaNorthing; }
+			get { return ordinateProvider.CoordinateOrder != CoordinateOrder.NorthingEasting ? DeltaEasting : DeltaNorthing; }
 		}
 
 		public ExtendedPosition FromPointExtendedPosition
@@ -134,12 +134,12 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
 		public string SecondHeaderShift
 		{
-			get { return ordinateProvider.CoordinateOrder == CoordinateOrder.NorthEast ? Resources.Flyout_ComputeShift_DeltaEasting : Resources.Flyout_ComputeShift_DeltaNorthing; }
+			get { return ordinateProvider.CoordinateOrder == CoordinateOrder.NorthingEasting ? Properties.Resources.Flyout_ComputeShift_DeltaEasting : Properties.Resources.Flyout_ComputeShift_DeltaNorthing; }
 		}
 
 		public double SecondValueShift
 		{
-			get { return ordinateProvider.CoordinateOrder != CoordinateOrder.NorthEast ? DeltaNorthing : DeltaEasting; }
+			get { return ordinateProvider.CoordinateOrder != CoordinateOrder.NorthingEasting ? DeltaNorthing : DeltaEasting; }
 		}
 
 		public FlyoutTreeItem SelectedFromPoint

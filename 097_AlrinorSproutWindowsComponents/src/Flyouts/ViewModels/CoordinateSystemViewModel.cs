@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Caliburn.Micro;
 using Contracts;
 using Dom;
-using Dom.Geometry;
 using Dom.Tps;
 using Geomatics.Contracts.CoordinateSystems;
 using Geomatics.Math;
@@ -12,6 +11,8 @@ using Workspace;
 using System;
 
 public partial class CoordinateSystemViewModel : Screen, IFlyoutItemViewModel {
+  public string ImageKey { get; set; }
+
   private readonly IDocumentContext documentContext;
   private readonly ITPSMeasurement measurement;
   private readonly ITransformationSetProvider transformationSetProvider;

@@ -14,10 +14,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Runtime.Caching;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Runtime.Caching;
 namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 {
     public sealed partial class CscsModelFlyoutViewModel : Screen, IConditionalAcceptFlyoutViewModel, IDataErrorInfo
@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             // that the tooltip also depends on.
             acceptCommand = new DelegateCommand(OnOk, (object obj) => IsValid);
             cancellationCommand = new DelegateCommand(OnCancel);
-            DisplayName = Resources.CscsFieldFile_SelectTitle;
+            DisplayName = Properties.Resources.CscsFieldFile_SelectTitle;
         }
         public ICommand AcceptCommand => acceptCommand;
         public ICommand CancellationCommand => cancellationCommand;
@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             {
                 if (!IsValid)
                 {
-                    return Resources.CscsFieldFile_InvalidToolTip;
+                    return Properties.Resources.CscsFieldFile_InvalidToolTip;
                 }
 
                 return null;
@@ -142,7 +142,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
                 if (string.IsNullOrEmpty(Name) || !IsNameUnique())
                 {
-                    return Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
+                    return Properties.Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
                 }
 
                 return result;
@@ -152,13 +152,13 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
         {
             var openFileLocationPicker = new OpenFileLocationPicker
             {
-                FileSystemTreeCustomizer = new FileSystemTreeCustomizer(Resources.FieldFilesFolderName)
+                FileSystemTreeCustomizer = new FileSystemTreeCustomizer(Properties.Resources.FieldFilesFolderName)
             };
-            openFileLocationPicker.ExtensionFilters.Add(new ExtensionFilter(Resources.CscsFieldFile_FilterName, new[] { "*" + Resources.CscsFieldFile_FileExtension }));
+            openFileLocationPicker.ExtensionFilters.Add(new ExtensionFilter(Properties.Resources.CscsFieldFile_FilterName, new[] { "*" + Properties.Resources.CscsFieldFile_FileExtension }));
             var userFileSystemCache = UserFileSystemCache.Default;
             // The last chosen file is stored under the field-files folder key and preselected only
             // if it still exists.
-            var v = userFileSystemCache.Get(Resources.FieldFilesFolderName) as string;
+            var v = userFileSystemCache.Get(Properties.Resources.FieldFilesFolderName) as string;
             if (v != null && File.Exists(v))
             {
                 openFileLocationPicker.SelectedFile = v;
@@ -179,7 +179,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
             // Stored with no expiry so the choice is remembered across later openings of the
             // flyout.
-            userFileSystemCache.Set(Resources.FieldFilesFolderName, openFileLocationPicker.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
+            userFileSystemCache.Set(Properties.Resources.FieldFilesFolderName, openFileLocationPicker.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
             IsReadOnly = false;
             // The cached name set depends on IsReadOnly and the current model, so it is cleared
             // before revalidating against the newly picked file.
@@ -268,7 +268,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
         {
             base.OnActivate();
             // The busy ticket is held while the query cache is read during initialization.
-            using (BusyManager.Instance.GetTicket(typeof(CscsModelFlyoutViewModel), Resources.ActiveQueryCache))
+            using (BusyManager.Instance.GetTicket(typeof(CscsModelFlyoutViewModel), Properties.Resources.ActiveQueryCache))
             {
                 Initialize();
             }

@@ -2,7 +2,6 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Averaging;
 using Alrinor.Sprout.Dom.Windows;
-using Alrinor.Sprout.Dom.Windows.Averaging;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
     using Alrinor.Sprout.Dom.Level;
     using Alrinor.Sprout.Dom.Level.Applications;
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Reporting.Extensions;
     using Alrinor.Sprout.Windows.Components.Contracts;
 
     /// <summary>

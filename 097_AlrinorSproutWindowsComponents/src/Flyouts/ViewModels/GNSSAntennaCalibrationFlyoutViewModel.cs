@@ -31,8 +31,8 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
         static GNSSAntennaCalibrationFlyoutViewModel()
 		{
-			DefaultAzimuthInterval = 360.0.ToRawAngle(AngularUnit.Degree);
-			DefaultZenithInterval = 5.0.ToRawAngle(AngularUnit.Degree);
+			DefaultAzimuthInterval = 360.0.ToRawAngle(AngularUnit.DecimalDegrees);
+			DefaultZenithInterval = 5.0.ToRawAngle(AngularUnit.DecimalDegrees);
 		}
 
         public ICommand AcceptCommand {get{
@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 				}
 				GNSSAntennaFrequencyCalibration gNSSAntennaFrequencyCalibration1 = new GNSSAntennaFrequencyCalibration()
 				{
-					Corrections = new double[(int)System.Math.Ceiling(((double)2 * System.Math.PI) / this.AzimuthInterval) + (MathPrecision.AlmostZero(this.AzimuthInterval.ToAngle(AngularUnit.Radian)) ? 0 : 1), (int)System.Math.Ceiling(System.Math.PI / ((double)2 * this.ZenithInterval)) + 1],
+					Corrections = new double[(int)System.Math.Ceiling(((double)2 * System.Math.PI) / this.AzimuthInterval) + (MathPrecision.AlmostZero(this.AzimuthInterval.ToAngle(AngularUnit.Radians)) ? 0 : 1), (int)System.Math.Ceiling(System.Math.PI / ((double)2 * this.ZenithInterval)) + 1],
 					East = 0,
 					North = 0,
 					Up = 0
@@ -133,14 +133,14 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 		{
 			get
 			{
-				return this.AzimuthInterval.ToRawAngleInUnit(AngularUnit.Degree);
+				return this.AzimuthInterval.ToRawAngleInUnit(AngularUnit.DecimalDegrees);
 			}
 			set
 			{
 				// Azimuth snaps to multiples of 5 degrees. For example, 37 becomes 35 and 38
 				// becomes 40, and 0 is allowed, meaning a single row.
 				double num = System.Math.Round(value / 5) * 5;
-				this.AzimuthInterval = num.ToRawAngle(AngularUnit.Degree);
+				this.AzimuthInterval = num.ToRawAngle(AngularUnit.DecimalDegrees);
 			}
 		}
 
@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 		{
 			get
 			{
-				return this.ZenithInterval.ToRawAngleInUnit(AngularUnit.Degree);
+				return this.ZenithInterval.ToRawAngleInUnit(AngularUnit.DecimalDegrees);
 			}
 			set
 			{
@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                 // 7.5, then 8 would snap to 7.5. This throws if zenithValues is empty.
                 this.zenithSmallChange = this.zenithValues.OrderBy(x => System.Math.Abs(x - value)).First();
 				double num = System.Math.Round(value / this.zenithSmallChange) * this.zenithSmallChange;
-				this.ZenithInterval = num.ToRawAngle(AngularUnit.Degree);
+				this.ZenithInterval = num.ToRawAngle(AngularUnit.DecimalDegrees);
 				// Notified explicitly because the setter below returns early when the snapped
 				// value is unchanged, and the editor must still show the snapped number.
 				this.NotifyOfPropertyChange(() => this.DisplayedZenithInterval);
@@ -316,7 +316,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             // Azimuth rows cover the full circle, plus one so the last row repeats 0 = 360. For
             // example, a 10 degree step gives 36 + 1 = 37 rows. A near-zero step means a single
             // row, with no division by it.
-            int azimuthCount = MathPrecision.AlmostZero(this.GNSSAntennaCalibration.AzimuthInterval.ToAngle(AngularUnit.Radian))
+            int azimuthCount = MathPrecision.AlmostZero(this.GNSSAntennaCalibration.AzimuthInterval.ToAngle(AngularUnit.Radians))
                 ? 1
                 : (int)(System.Math.Ceiling(((double)2 * System.Math.PI) / this.GNSSAntennaCalibration.AzimuthInterval) + 1);
             // Zenith columns run from 0 to 90 degrees (PI/2), both ends included. For example, a 5

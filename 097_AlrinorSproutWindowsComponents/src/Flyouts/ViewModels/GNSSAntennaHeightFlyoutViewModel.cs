@@ -105,12 +105,12 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels {
                 // Both labels follow the interval kind; they are set only when the flag actually
                 // changes, so they stay unset until the first change.
                 this.AntennaHeightLabel = this.isStaticInterval
-                                              ? Resources.GNSSTrackAntennaHeightFlyout_AntennaHeightStatic
-                                              : Resources.GNSSTrackAntennaHeightFlyout_AntennaHeightMoving;
+                                              ? Properties.Resources.GNSSTrackAntennaHeightFlyout_AntennaHeightStatic
+                                              : Properties.Resources.GNSSTrackAntennaHeightFlyout_AntennaHeightMoving;
 
                 this.ApplyToTrackLabel = this.isStaticInterval
-                                             ? Resources.GNSSTrackAntennaHeightFlyout_ApplyToTrack_Static
-                                             : Resources.GNSSTrackAntennaHeightFlyout_ApplyToTrack_Moving;
+                                             ? Properties.Resources.GNSSTrackAntennaHeightFlyout_ApplyToTrack_Static
+                                             : Properties.Resources.GNSSTrackAntennaHeightFlyout_ApplyToTrack_Moving;
 
                 // Raised after the labels so listeners of IsStaticInterval see labels that already
                 // match the new state.

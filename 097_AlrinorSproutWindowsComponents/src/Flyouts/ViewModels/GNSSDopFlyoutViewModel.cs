@@ -171,7 +171,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             base.OnActivate();
             // The busy ticket covers only the synchronous Initialize call and is disposed even if
             // it throws.
-            using (BusyTicket ticket = BusyManager.Instance.GetTicket(this.GetType(), Resources.EnteringTheGnssOverviewModeLabel))
+            using (BusyTicket ticket = BusyManager.Instance.GetTicket(this.GetType(), Properties.Resources.EnteringTheGnssOverviewModeLabel))
             {
                 this.Initialize();
             }
@@ -191,7 +191,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                     return FastConvert.ToString(value, 1);
                 }
 
-                return Resources.Dash;
+                return Properties.Resources.Dash;
             }
 
             // Both bounds must be IGNSSDOP. If either is missing, the result is the dash even when
@@ -205,7 +205,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                 // being NaN counts as equal and falls through to the dash.
                 if (!MathPrecision.AlmostEqualInDecimalPlacesNaNAware(min, max, 1))
                 {
-                    return FastConvert.ToString(min, 1) + Resources.Dash + FastConvert.ToString(max, 1);
+                    return FastConvert.ToString(min, 1) + Properties.Resources.Dash + FastConvert.ToString(max, 1);
                 }
 
                 // Reaching here means min and max agree at one decimal, so min alone stands for
@@ -216,7 +216,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                 }
             }
 
-            return Resources.Dash;
+            return Properties.Resources.Dash;
         }
 
         private void Initialize()

@@ -1,9 +1,6 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Model.Gnss;
-using Alrinor.Sprout.Resources;
-using Alrinor.Sprout.Windows.Components.Base.ViewModels;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls;
 

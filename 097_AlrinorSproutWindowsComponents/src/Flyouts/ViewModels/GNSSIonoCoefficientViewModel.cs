@@ -1,6 +1,4 @@
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Resources;
-using Alrinor.Sprout.Windows.Components.Base.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 {

@@ -26,11 +26,11 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             // relies on this order (GPS, GLONASS, BeiDou, Galileo, QZSS) to lay out the rows.
             orderedSatelliteSystems = new HashSet<SatelliteSystem>
             {
-                SatelliteSystem.Gps,
+                SatelliteSystem.GPS,
                 SatelliteSystem.Glonass,
                 SatelliteSystem.Beidou,
                 SatelliteSystem.Galileo,
-                SatelliteSystem.Qzss,
+                SatelliteSystem.QZSS,
                 
             };
 

@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
             // do not use the using keyword!
             // do not introduce a using statement in this statement block!
-            BusyTicket busyTicket = BusyManager.Instance.GetTicket(this.GetType(), Resources.EnteringRTKOverview);
+            BusyTicket busyTicket = BusyManager.Instance.GetTicket(this.GetType(), Properties.Resources.EnteringRTKOverview);
             // The try/finally disposes the busy ticket even when Initialize throws, and the
             // null-conditional call tolerates GetTicket returning null.
             try

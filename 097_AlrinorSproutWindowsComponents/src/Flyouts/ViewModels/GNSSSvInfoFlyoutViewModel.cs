@@ -138,12 +138,12 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                 // Clearing first keeps repeated activations from adding duplicate rows.
                 appender.Clear();
                 //the user could have changed the satellites shown in the SurveyView settings.
-                if (availableSatelliteSystem.HasFlag(SatelliteSystem.Gps))
+                if (availableSatelliteSystem.HasFlag(SatelliteSystem.GPS))
                 {
                     // A null baseline means this instance was built for a PPP measurement; the
                     // same choice is repeated for each system below.
                     IGNSSSvInfo info = gnssBaseline == null ? gnssPppMeasurementInfo.GpsSvInfo : gnssBaseline.GpsSvInfo;
-                    appender.Add(new GNSSSvInfoGridViewModel(info, Utility.EnumTranslationProvider.GetFlagsTranslation(SatelliteSystem.Gps)));
+                    appender.Add(new GNSSSvInfoGridViewModel(info, Utility.EnumTranslationProvider.GetFlagsTranslation(SatelliteSystem.GPS)));
                 }
 
                 if (availableSatelliteSystem.HasFlag(SatelliteSystem.Glonass))
@@ -164,10 +164,10 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                     appender.Add(new GNSSSvInfoGridViewModel(info, Utility.EnumTranslationProvider.GetFlagsTranslation(SatelliteSystem.Galileo)));
                 }
 
-                if (availableSatelliteSystem.HasFlag(SatelliteSystem.Qzss))
+                if (availableSatelliteSystem.HasFlag(SatelliteSystem.QZSS))
                 {
                     IGNSSSvInfo info = gnssBaseline == null ? gnssPppMeasurementInfo.QzssSvInfo : gnssBaseline.QzssSvInfo;
-                    appender.Add(new GNSSSvInfoGridViewModel(info, Utility.EnumTranslationProvider.GetFlagsTranslation(SatelliteSystem.Qzss)));
+                    appender.Add(new GNSSSvInfoGridViewModel(info, Utility.EnumTranslationProvider.GetFlagsTranslation(SatelliteSystem.QZSS)));
                 }
             }
         }

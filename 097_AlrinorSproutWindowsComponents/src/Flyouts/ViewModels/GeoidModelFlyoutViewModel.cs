@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Runtime.Caching;
 using System.Windows;
 using System.Windows.Input;
 
@@ -24,6 +23,7 @@ using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
+using System.Runtime.Caching;
 
 namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 {
@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                 throw new ArgumentNullException(nameof(transformationSet));
             }
 
-            DisplayName = Resources.GeoidFieldFile_SelectTitle;
+            DisplayName = Properties.Resources.GeoidFieldFile_SelectTitle;
             this.documentContext = documentContext;
             // The panel starts read-only and becomes editable only after a file is picked.
             isReadOnly = true;
@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                     return null;
                 }
 
-                return Resources.GeoidFieldFile_InvalidToolTip;
+                return Properties.Resources.GeoidFieldFile_InvalidToolTip;
             }
         }
 
@@ -181,11 +181,11 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                     {
                         if (string.IsNullOrEmpty(Name))
                         {
-                            result = Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
+                            result = Properties.Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
                         }
                         else if (!IsNameUnique())
                         {
-                            result = Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
+                            result = Properties.Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
                         }
                     }
                 }
@@ -205,11 +205,11 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                 FileSystemTreeCustomizer = new FileSystemTreeCustomizer("DBase")
             };
 
-            filePicker.ExtensionFilters.Add(new ExtensionFilter(Resources.GeoidFieldFile_FilterName,
-                $"{Resources.GeoidFieldFile_FileExtension}"));
+            filePicker.ExtensionFilters.Add(new ExtensionFilter(Properties.Resources.GeoidFieldFile_FilterName,
+                $"{Properties.Resources.GeoidFieldFile_FileExtension}"));
 
             var settings = UserFileSystemCache.Default;
-            var initialDirectory = settings.Get(Resources.GeoidFieldFile_RegistryIdentifier) as string;
+            var initialDirectory = settings.Get(Properties.Resources.GeoidFieldFile_RegistryIdentifier) as string;
             // The remembered path is preselected only if the file still exists.
             if (initialDirectory != null && File.Exists(initialDirectory))
             {
@@ -232,7 +232,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
             // The chosen path is kept without expiry, so it is offered again the next time the
             // picker opens.
-            settings.Set(Resources.GeoidFieldFile_RegistryIdentifier, filePicker.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
+            settings.Set(Properties.Resources.GeoidFieldFile_RegistryIdentifier, filePicker.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
 
             // This must happen before the name cache is cleared, so the rebuilt set includes the
             // current model's own name.
@@ -347,7 +347,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
             // The busy ticket is released in finally, so an exception during initialisation does
             // not leave the busy indicator showing.
-            var bsTicket = BusyManager.Instance.GetTicket(typeof(TransformationSetViewModel), Resources.GeoidFieldFile_Initializing);
+            var bsTicket = BusyManager.Instance.GetTicket(typeof(TransformationSetViewModel), Properties.Resources.GeoidFieldFile_Initializing);
             try
             {
                 Initialize();

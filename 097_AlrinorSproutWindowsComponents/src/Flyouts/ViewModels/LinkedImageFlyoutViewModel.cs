@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
     using Alrinor.Sprout.Dom.Imaging;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Windows.Components.Contracts;
-    using Alrinor.Sprout.Windows.UserControl.Wizards.ViewModels;
 
     using Caliburn.Micro;
 

@@ -14,6 +14,8 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 	/// </summary>
 	public class ProjectionAndHeightViewModel : Screen, IFlyoutItemViewModel
 	{
+		public string ImageKey { get; set; }
+
 		#region Fields
 
 		private readonly ITPSMeasurement measurement;
@@ -107,7 +109,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 		{
 			get
 			{
-				return Resources.Flyout_EditGeometricPPM_ProjectionAndHeight;
+				return Properties.Resources.Flyout_EditGeometricPPM_ProjectionAndHeight;
 			}
 		}
 

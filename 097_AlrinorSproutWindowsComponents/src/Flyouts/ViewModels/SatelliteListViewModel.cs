@@ -10,6 +10,8 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 {
     public sealed class SatelliteListViewModel : Screen, IFlyoutItemViewModel
     {
+        public string ImageKey { get; set; }
+
         private bool ignoreSatelliteUsageChanges;
         private bool? useAllSatellites;
         private string satelliteSystemName;

@@ -3,7 +3,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 	using Caliburn.Micro;
 	using Dom.Gnss;
 	using Dom.Persistence.Settings;
-	using Extensions;
+	using Alrinor.Sprout.Extensions;
 	using Alrinor.Sprout.Windows.Components.Contracts;
 	using Properties;
 	using System.Collections.Generic;
@@ -44,13 +44,13 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 				Resources.GnssSettings_Satellites_GPS);
 			glonassListViewModel = new SatelliteListViewModel(
 				satellites
-					.Where(s => s.SatelliteId.System == SatelliteSystem.GLONASS)
+					.Where(s => s.SatelliteId.System == SatelliteSystem.Glonass)
 					.OrderBy(sat => sat.SatelliteLabel)
 					.ToList(),
 				Resources.GnssSettings_Satellites_GLONASS);
 			beidouListViewModel = new SatelliteListViewModel(
 				satellites
-					.Where(s => s.SatelliteId.System == SatelliteSystem.BeiDou)
+					.Where(s => s.SatelliteId.System == SatelliteSystem.Beidou)
 					.OrderBy(sat => sat.SatelliteLabel)
 					.ToList(),
 				Resources.GnssSettings_Satellites_BeiDou);
@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 			{
 				Items.Add(gpsListViewModel);
 			}
-			if (satSystems.HasFlag(SatelliteSystem.GLONASS) && glonassListViewModel.AvailableSatellites.Count > 0)
+			if (satSystems.HasFlag(SatelliteSystem.Glonass) && glonassListViewModel.AvailableSatellites.Count > 0)
 			{
 				Items.Add(glonassListViewModel);
 			}
@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 			{
 				Items.Add(galileoListViewModel);
 			}
-			if (satSystems.HasFlag(SatelliteSystem.BeiDou) && beidouListViewModel.AvailableSatellites.Count > 0)
+			if (satSystems.HasFlag(SatelliteSystem.Beidou) && beidouListViewModel.AvailableSatellites.Count > 0)
 			{
 				Items.Add(beidouListViewModel);
 			}

@@ -91,10 +91,10 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             {
                 if (this.isExpanded)
                 {
-                    return Resources.SelectColorFlyout_HideCustomColor;
+                    return Properties.Resources.SelectColorFlyout_HideCustomColor;
                 }
 
-                return Resources.SelectColorFlyout_ShowCustomColor;
+                return Properties.Resources.SelectColorFlyout_ShowCustomColor;
             }
         }
 

@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
     using Alrinor.Sprout.Utility.Comparer;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.ViewModels;
-    using Alrinor.Sprout.Windows.UserControl.Wizards.ViewModels;
     using Alrinor.Sprout.Workspace;
     using Telerik.Windows.Controls;
 

@@ -8,6 +8,8 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
 	public sealed class UserEnteredViewModel : Screen, IFlyoutItemViewModel
 	{
+		public string ImageKey { get; set; }
+
 		private readonly ITPSMeasurement measurement;
 		private double geometricPPM;
 

@@ -1,0 +1,9 @@
+// Stands in for Telerik.Windows.Controls.Docking.ToolWindow of Telerik UI for WPF: the floating window that holds undocked panes.
+using System.Windows.Controls;
+
+namespace Telerik.Windows.Controls.Docking
+{
+    public class ToolWindow : ContentControl
+    {
+    }
+}
