@@ -1,6 +1,7 @@
 using NLog;
 using System;
 using System.IO;
+using Alrinor.Sprout.Reporting.Properties;
 
 namespace Alrinor.Sprout.Reporting
 {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Microsoft.Win32;
 using System.Web;
+using Alrinor.Sprout.Reporting.Properties;
 
 namespace Alrinor.Sprout.Reporting
 {

@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Reporting
         {
             // Callers may replace this before creating archivers; the factory reads it on every
             // call.
-            DefaultArchiverType = typeof(Alrinor.Sprout.Reporting.ReportArchiver);
+            DefaultArchiverType = typeof(HtmlReportArchiver);
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace Alrinor.Sprout.Reporting
             Process process = new Process();
             process.StartInfo = new ProcessStartInfo();
             process.StartInfo.FileName = Path.Combine(installationDirectory, "Converter.exe");
-            process.StartInfo.Arguments = string.Format(ReportStrings.ReportArchiver_ConversionArguments, reportUri.LocalPath, tempPath);
+            process.StartInfo.Arguments = string.Format(Properties.Resources.ReportArchiver_ConversionArguments, reportUri.LocalPath, tempPath);
             process.StartInfo.CreateNoWindow = true;
             process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
@@ -198,7 +198,7 @@ namespace Alrinor.Sprout.Reporting
         {
             // The escaped code base is used so that paths with spaces or special characters
             // resolve to the real installation folder.
-            return new FileInfo(new Uri(Assembly.GetExecutingAssembly().EscapedCodeBase).LocalPath).DirectoryName;
+            return new FileInfo(new Uri(System.Reflection.Assembly.GetExecutingAssembly().EscapedCodeBase).LocalPath).DirectoryName;
         }
     }
 }

@@ -20,8 +20,10 @@ namespace Alrinor.Sprout.Reporting
 
     // Fields have short names to achieve small binary format size
 
-    private static readonly EqualsBuilder<ReportResult> EqualsBuilder;
-    private static readonly HashCodeBuilder<ReportResult> HashCodeBuilder;
+    private static readonly EqualsBuilder<ReportResult> EqualsBuilder = Utility.EqualsBuilder.ForFinalClass<ReportResult>()
+      .Include(r => r.dateTime).Include(r => r.fileName).Include(r => r.name).Include(r => r.path).Include(r => r.template);
+    private static readonly HashCodeBuilder<ReportResult> HashCodeBuilder = Utility.HashCodeBuilder.ForFinalClass<ReportResult>()
+      .Include(r => r.dateTime).Include(r => r.fileName).Include(r => r.name).Include(r => r.path).Include(r => r.template);
 
     /// <summary>
     /// date and time when this report was created
@@ -87,6 +89,14 @@ namespace Alrinor.Sprout.Reporting
       this.path = path.TrimEnd('/', '\\');
       this.fileName = fileName;
       this.template = template;
+    }
+
+    /// <summary>
+    /// A result for the produced file <paramref name="file"/>.
+    /// </summary>
+    public ReportResult(FileInfo file, string template)
+      : this(file.DirectoryName, file.Name, template)
+    {
     }
 
     #endregion Constructors
@@ -193,7 +203,7 @@ namespace Alrinor.Sprout.Reporting
                               Properties = new Dictionary<string, object>
                                              {
                                                { "DisplayName", reportResult.Name },
-                                               { "BinaryData", reportResult.ToByteArray(PersistenceSerializerEncoding.Binary) }
+                                               { "BinaryData", reportResult.ToByteArray(PersistenceSerializerEncoding.None) }
                                              }
                             };
 
@@ -237,7 +247,7 @@ namespace Alrinor.Sprout.Reporting
 
     public override int GetHashCode()
     {
-      return HashCodeBuilder.ComputeHashCode(this);
+      return HashCodeBuilder.GetResult(this);
     }
 
     /// <summary>

@@ -17,5 +17,12 @@ namespace Alrinor.Sprout.Reporting
     protected ReportTemplateBase()
     {
     }
+
+    // The names of the templates that the reports include.
+    public const string BasicStyleSheet = "BasicStyleSheet";
+    public const string ReportHeader = "ReportHeader";
+    public const string ProjectInformationTable = "ProjectInformationTable";
+    public const string ShiftRotateScaleResultXYH = "ShiftRotateScaleResultXYH";
+    public const string ShiftRotateScaleResult3D = "ShiftRotateScaleResult3D";
   }
 }

@@ -7,9 +7,12 @@ using System.Threading;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;
+using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Project;
+using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using Xunit;
@@ -34,6 +37,11 @@ namespace Alrinor.Sprout.Reporting.Tests
             var shipped = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             WritePackage(reports, "ReportSectionLayers", "CodeTableReport", shipped, "<Parameter Name=\"Layers\" Type=\"IEnumerable`1\" Required=\"true\" />");
             WritePackage(reports, "ProjectInformation", "ProjectInformation", shipped, string.Empty);
+            WritePackage(reports, "ReportSectionPoint3Table", "PointsReport", shipped, "<Parameter Name=\"Points\" Required=\"true\" />");
+            WritePackage(reports, "ReportSectionLocalGridPointsWithQualityInformation", "PointsReport", shipped,
+                "<Parameter Name=\"Points\" Required=\"true\" /><Parameter Name=\"UnitSettings\" Required=\"true\" />");
+            WritePackage(reports, "ReportSectionWGS84PointsWithQualityInformation", "PointsReport", shipped,
+                "<Parameter Name=\"Points\" Required=\"true\" /><Parameter Name=\"UnitSettings\" Required=\"true\" />");
             WritePackage(reports, "ReportSectionStakeoutTolerances", "StakeoutPointsReport", shipped,
                 "<Parameter Name=\"Source\" Required=\"true\" /><Parameter Name=\"StakeoutSettings\" Required=\"true\" /><Parameter Name=\"UnitSettings\" Required=\"true\" />");
             // Priority must be an integer (report.xsd).
@@ -86,6 +94,11 @@ namespace Alrinor.Sprout.Reporting.Tests
         // built before the equality builders that its constructor uses).
         private static string Generate(string name, IDictionary<string, object> parameters, string projectName = "Survey")
         {
+            return Generate(name, context => parameters, projectName);
+        }
+
+        private static string Generate(string name, Func<DataContext, IDictionary<string, object>> parameters, string projectName = "Survey")
+        {
             using (var workspace = new TempWorkspace())
             {
                 var session = workspace.Open();
@@ -101,7 +114,7 @@ namespace Alrinor.Sprout.Reporting.Tests
                     Lazy(() => project.AdjustmentSettings.Current), Lazy<InfrastructureSettings>(() => null), Lazy(() => project.CutFillMapSettings.Current),
                     Lazy(() => project.CogoSettings.Current), Lazy(() => project.ProjectMetadata),
                     new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
-                return Generate(context, name, parameters);
+                return Generate(context, name, parameters(context));
             }
         }
 
@@ -162,6 +175,53 @@ namespace Alrinor.Sprout.Reporting.Tests
             var html = Generate("ProjectInformation", new Dictionary<string, object>(), "Bridge survey");
             Assert.Contains("<td>Bridge survey</td>", html);
             Assert.Contains("<td>Sprout 1.0</td>", html);
+        }
+
+        [Fact]
+        public void RendersPointTablesOfTheNewlyBuiltReports()
+        {
+            var point = new TechnicalPoint { AbstractPoint = new AbstractPoint("P100") };
+            var units = new UnitSettings();
+
+            var table = Generate("ReportSectionPoint3Table", new Dictionary<string, object> { { "Points", new IPoint3[] { point } } });
+            var localGrid = Generate("ReportSectionLocalGridPointsWithQualityInformation", context => new Dictionary<string, object>
+            {
+                { "Points", new[] { new ExtendedTechnicalPoint(point, context.OrdinateProvider, context.TransformationSetProvider) } },
+                { "UnitSettings", units },
+            });
+            var wgs84 = Generate("ReportSectionWGS84PointsWithQualityInformation", context => new Dictionary<string, object>
+            {
+                { "Points", new[] { new ExtendedTechnicalPoint(point, context.OrdinateProvider, context.TransformationSetProvider) } },
+                { "UnitSettings", units },
+            });
+
+            foreach (var html in new[] { table, localGrid, wgs84 })
+            {
+                Assert.DoesNotContain("Razor Error", html);
+                Assert.Contains("P100", html);
+            }
+        }
+
+        [Fact]
+        public void ArchivesARenderedReport()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "archive-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            var rendered = Path.Combine(folder, "rendered.html");
+            File.WriteAllText(rendered, Generate("ProjectInformation", new Dictionary<string, object>(), "Bridge survey"));
+
+            var archiver = ReportArchiverFactory.CreateReportArchiver(new Uri(Path.Combine(folder, "Bridge.htm")), "ProjectInformation");
+            var result = archiver.Archive(new Uri(rendered));
+
+            Assert.Equal("Bridge.htm", result.FileName);
+            Assert.Equal(folder, result.Path);
+            Assert.Equal("ProjectInformation", result.Template);
+            Assert.Contains("<td>Bridge survey</td>", File.ReadAllText(Path.Combine(result.Path, result.FileName)));
+            // The project history keeps the result as bytes (ReportResult.CreateAuditLogEntry); they read back equal.
+            Assert.Equal(result, result.ToByteArray().FromByteArray<ReportResult>());
+
+            // A report that is not there is not archived.
+            Assert.Null(archiver.Archive(new Uri(Path.Combine(folder, "missing.html"))));
         }
     }
 }

@@ -136,6 +136,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         Combined = 26,
 
         // Name that 056 (Alrinor.Sprout.Data.ShapeFile) uses.
-        ProjectToLocal = 27
+        ProjectToLocal = 27,
+
+        // Name that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Empty = 28
     }
 }

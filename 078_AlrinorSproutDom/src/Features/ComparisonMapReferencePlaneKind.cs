@@ -25,5 +25,8 @@ namespace Alrinor.Sprout.Dom.Features {
         /// A any plane.
         /// </summary>
         Free = 3,
+
+        // Name that 081 (Alrinor.Sprout.Reporting) uses.
+        ThreePoints = 4,
     }
 }

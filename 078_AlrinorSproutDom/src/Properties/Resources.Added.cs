@@ -159,5 +159,9 @@ namespace Alrinor.Sprout.Dom.Properties {
         public static string StereoPair_CheckPoint => ResourceManager.GetString("StereoPair_CheckPoint", resourceCulture);
         
         public static string TPSSetupMethod_Unknown => ResourceManager.GetString("TPSSetupMethod_Unknown", resourceCulture);
+        
+        public static string UnitsNames_Length => ResourceManager.GetString("UnitsNames_Length", resourceCulture);
+        
+        public static string Angles_Name => ResourceManager.GetString("Angles_Name", resourceCulture);
     }
 }

@@ -9,10 +9,16 @@ namespace Alrinor.Sprout.Reporting.Charts
 	{
 		#region Fields
 
-		/// <summary>
-		/// This field is never assigned here, so ComparisonMap always returns null.
-		/// </summary>
 		private readonly IComparisonMap comparisonMap;
+		#endregion
+
+		#region Constructors and Destructors
+
+		public ComparisonMapHistogramChartDefinition(IComparisonMap comparisonMap)
+		{
+			this.comparisonMap = comparisonMap;
+		}
+
 		#endregion
 
 		#region Public Properties

@@ -7,10 +7,12 @@ namespace Alrinor.Sprout.Reporting.Charts
     /// </summary>
     public sealed class GNSSObstructionChartDefinition : IChartDefinition
     {
-        /// <summary>
-        /// Nothing in this class assigns this field, so the property returns null.
-        /// </summary>
         private readonly IGNSSObstruction gnssObstruction;
+
+        public GNSSObstructionChartDefinition(IGNSSObstruction gnssObstruction)
+        {
+            this.gnssObstruction = gnssObstruction;
+        }
 
         /// <summary>
         /// Gets the GNSS obstruction that is used for the chart

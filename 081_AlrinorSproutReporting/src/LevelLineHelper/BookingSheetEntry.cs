@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Reporting.LevelLineHelper
                         // be strictly greater than the minimum, so a reading equal to it is
                         // flagged.
                         bookingSheetEntry.BacksightInTolerance = !parameter.UseGroundClearance ||
-                            (Math.Abs(bookingSheetEntry.Backsight) > parameter.MinGroundClearance);
+                            (System.Math.Abs(bookingSheetEntry.Backsight) > parameter.MinGroundClearance);
                     }
                     break;
 
@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Reporting.LevelLineHelper
                     if (parameter != null)
                     {
                         bookingSheetEntry.ForesightInTolerance = !parameter.UseGroundClearance ||
-                            (Math.Abs(bookingSheetEntry.Foresight) > parameter.MinGroundClearance);
+                            (System.Math.Abs(bookingSheetEntry.Foresight) > parameter.MinGroundClearance);
                     }
                     break;
 
@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Reporting.LevelLineHelper
                         // The same rule as for backsights and foresights: a reading exactly at
                         // MinGroundClearance counts as out of tolerance.
                         bookingSheetEntry.IntermediateInTolerance = !parameter.UseGroundClearance ||
-                            (Math.Abs(bookingSheetEntry.Intermediate) > parameter.MinGroundClearance);
+                            (System.Math.Abs(bookingSheetEntry.Intermediate) > parameter.MinGroundClearance);
                     }
                     break;
             }
@@ -146,7 +146,7 @@ namespace Alrinor.Sprout.Reporting.LevelLineHelper
             }
             else
             {
-                bookingSheetEntry.Fall = Math.Abs(levelMeasurement.SequentialHeightDifference);
+                bookingSheetEntry.Fall = System.Math.Abs(levelMeasurement.SequentialHeightDifference);
             }
 
             return bookingSheetEntry;

@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Reporting.LevelLineHelper
 		/// </summary>
 		public static bool IsAdjusted(this ILevelLineApplication levelLineApplication)
 		{
-			return levelLineApplication.Result != null && levelLineApplication.Result.UsedBalanceMethod != LevelLineBalanceMethod.Unknown;
+			return levelLineApplication.Result != null && levelLineApplication.Result.UsedBalanceMethod != LevelLineBalanceMethod.Undefined;
 		}
 
 		/// <summary>

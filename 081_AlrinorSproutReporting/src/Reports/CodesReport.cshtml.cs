@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 WriteLiteral("<div style=\"height:");
                 Write(string.Format("{0}px", lineHeight));
                 WriteLiteral(";width:40px;background-color:black\"></div></td>\r\n");
-                Write(Include("LineStyle", Model.WithParameters(new Pair<IFeatureStyle, ICodeTable>(codeStyle, codeTable))));
+                Write(Include("LineStyle", Model.WithParameters(new Alrinor.Sprout.Utility.Pair<IFeatureStyle, ICodeTable>(codeStyle, codeTable))));
             }
 
             if (!showShading)

@@ -29,7 +29,6 @@ namespace Alrinor.Sprout.Reporting.Reports {
     #line hidden
     
     #line 6 "/code/smp/Reporting/Templates/ForesightsReport.cshtml"
-    using Alrinor.Sprout.Dom.Observations;
     
     #line default
     #line hidden
@@ -41,7 +40,6 @@ namespace Alrinor.Sprout.Reporting.Reports {
     #line hidden
     
     #line 8 "/code/smp/Reporting/Templates/ForesightsReport.cshtml"
-    using Alrinor.Sprout.Dom.Workspaces;
     
     #line default
     #line hidden

@@ -14,7 +14,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Alrinor.Sprout.Dom.Cache;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Level.Applications;
-    using Alrinor.Sprout.Dom.Points;
     using Alrinor.Sprout.Dom.Properties;
     using Alrinor.Sprout.Utility;
     

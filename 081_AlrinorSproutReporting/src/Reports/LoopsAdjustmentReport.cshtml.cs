@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             this.WriteLiteral("");
 
             string dimension = Format.AsEnum(dimensionKind);
-            if (dimensionKind == DimensionKind.TwoDimensional
+            if (dimensionKind == DimensionKind.XY
                 && result.Statistics.NumberOfGNSSCoordinateDifferencesObservations > 0)
             {
                 dimension = dimension + "";

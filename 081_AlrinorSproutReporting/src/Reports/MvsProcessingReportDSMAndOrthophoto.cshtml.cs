@@ -1,6 +1,5 @@
 using System.CodeDom.Compiler;
 using System.Web;
-using RazorEngine.Compilation.ImpromptuInterface.Dynamic;
 using Alrinor.Sprout.Reporting;
 using Alrinor.Sprout.Data.Template;
 
@@ -14,17 +13,14 @@ using Alrinor.Sprout.Extensions;
 #line default
 #line hidden
 #line 3 "MvsProcessingReportDSMAndOrthophoto.cshtml"
-using Alrinor.Sprout.Utility.Log;
 
 #line default
 #line hidden
 #line 4 "MvsProcessingReportDSMAndOrthophoto.cshtml"
-using Alrinor.Sprout.Dom.Workspace;
 
 #line default
 #line hidden
 #line 5 "MvsProcessingReportDSMAndOrthophoto.cshtml"
-using Alrinor.Sprout.Model.Modules;
 
 #line default
 #line hidden
@@ -33,7 +29,6 @@ using Alrinor.Sprout.Model.Modules;
 #line default
 #line hidden
 #line 512 "MvsProcessingReportDSMAndOrthophoto.cshtml"
-using Alrinor.Sprout.Dom.Apps.Report;
 
 #line default
 #line hidden

@@ -26,33 +26,9 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line hidden
     ;
 
-    #line 4 "MvsProcessingReportOrientation.cshtml"
-    using Alrinor.Sprout.Reporting.Sources
-    
-    #line default
-    #line hidden
-    ;
 
-    #line 5 "MvsProcessingReportOrientation.cshtml"
-    using Alrinor.Sprout.Reporting.Elements
-    
-    #line default
-    #line hidden
-    ;
 
-    #line 6 "MvsProcessingReportOrientation.cshtml"
-    using Alrinor.Sprout.Reporting.Templates
-    
-    #line default
-    #line hidden
-    ;
 
-    #line 7 "MvsProcessingReportOrientation.cshtml"
-    using Alrinor.Sprout.Reporting.Variables
-    
-    #line default
-    #line hidden
-    ;
     
     #line 8 "MvsProcessingReportOrientation.cshtml"
     using Alrinor.Sprout.Reporting.Properties;

@@ -2,10 +2,8 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.Windows.Dynamic;
 using Alrinor.Sprout.Reporting.Properties;
 using Alrinor.Sprout.Reporting.Reports;
-using Alrinor.Sprout.Utility.Windows;
 using Alrinor.Sprout.Workspace;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,13 +43,13 @@ List<Alrinor.Sprout.Dom.Imaging.Applications.MvsProcessingResult> images = null;
       images = Model.Content.MvsProcessingResults.Where((r) => (r.ProcessingTask == Alrinor.Sprout.Dom.Imaging.Applications.MvsProcessingTask.Orientation || r.ProcessingTask == Alrinor.Sprout.Dom.Imaging.Applications.MvsProcessingTask.DensePointCloud) && imageGroup.MvsApplication.ContainsMvsProcessingResult(r)).ToList();
       if (images.Count > 0)
       {
-          bundleResult = images.FirstOrDefault((r) => r.State != Alrinor.Sprout.Dom.JobResultState.Finished || r.Statistics == null || r.Statistics.NumberOfCameraPoses == 0);
+          bundleResult = images.FirstOrDefault((r) => r.State != Alrinor.Sprout.Dom.JobResultState.Completed || r.Statistics == null || r.Statistics.NumberOfCameraPoses == 0);
       }
 
       images = Model.Content.MvsProcessingResults.Where((r) => r.ProcessingTask == Alrinor.Sprout.Dom.Imaging.Applications.MvsProcessingTask.DenseMatching && imageGroup.MvsApplication.ContainsMvsProcessingResult(r)).ToList();
       if (images.Count > 0)
       {
-          denseResult = images.FirstOrDefault((r) => r.State != Alrinor.Sprout.Dom.JobResultState.Finished || r.Statistics == null || r.Statistics.NumberOfCameraPoses == 0);
+          denseResult = images.FirstOrDefault((r) => r.State != Alrinor.Sprout.Dom.JobResultState.Completed || r.Statistics == null || r.Statistics.NumberOfCameraPoses == 0);
       }
   }
 

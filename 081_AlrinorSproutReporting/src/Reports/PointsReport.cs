@@ -27,7 +27,6 @@ namespace Alrinor.Sprout.Reporting.Reports {
     #line hidden
     
     #line 6 "/code/smp/Reporting/Templates/PointsReport.cshtml"
-    using Alrinor.Sprout.Dom.Observations;
     
     #line default
     #line hidden
@@ -39,7 +38,6 @@ namespace Alrinor.Sprout.Reporting.Reports {
     #line hidden
     
     #line 8 "/code/smp/Reporting/Templates/PointsReport.cshtml"
-    using Alrinor.Sprout.Dom.Workspaces;
     
     #line default
     #line hidden

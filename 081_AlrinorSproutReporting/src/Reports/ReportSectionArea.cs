@@ -194,7 +194,7 @@
             
             #line default
             #line 70 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"
-              Write(this.Format.AsDistance(extendedArea.Perimeter, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, normalizeNegativeZero : true));
+              Write(this.Format.AsDistance(extendedArea.Perimeter, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
             
             #line default
             #line 71 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"
@@ -210,7 +210,7 @@
             
             #line default
             #line 76 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"
-             Write(Format.AsDistance(extendedArea.Perimeter2D, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, normalizeNegativeZero : true));
+             Write(Format.AsDistance(extendedArea.Perimeter2D, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
             
             #line default
             #line 77 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"
@@ -226,7 +226,7 @@
             
             #line default
             #line 80 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"
-               Write(Format.AsArea(extendedArea.Area, unitSettings.AreaUnit, unitSettings.AreaUnitPrecision, normalizeNegativeZero : true));
+               Write(Format.AsArea(extendedArea.Area, unitSettings.AreaUnit, unitSettings.AreaUnitPrecision));
             
             #line default
             #line 81 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"
@@ -242,7 +242,7 @@
             
             #line default
             #line 84 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"
-               Write(Format.AsArea(extendedArea.Area2D, unitSettings.AreaUnit, unitSettings.AreaUnitPrecision, normalizeNegativeZero : true));
+               Write(Format.AsArea(extendedArea.Area2D, unitSettings.AreaUnit, unitSettings.AreaUnitPrecision));
             
             #line default
             #line 85 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"
@@ -258,7 +258,7 @@
             
             #line default
             #line 89 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"
-             Write(Format.AsDistance(extendedArea.MaxElev, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, normalizeNegativeZero : true));
+             Write(Format.AsDistance(extendedArea.MaxElev, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
             
             #line default
             #line 91 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"
@@ -274,7 +274,7 @@
             
             #line default
             #line 94 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"
-             Write(Format.AsDistance(extendedArea.MinElev, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, normalizeNegativeZero : true));
+             Write(Format.AsDistance(extendedArea.MinElev, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
             
             #line default
             #line 96 "..\..\Templates\Reporting\Reports\ReportSectionArea.cshtml"

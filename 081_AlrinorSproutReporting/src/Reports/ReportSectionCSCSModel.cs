@@ -55,7 +55,7 @@ WriteLiteral("\r\n");
 
      if (cscsModel != null
         && (cscsModel.ModelKind == CscsModelKind.ProjectionBased
-            || cscsModel.ModelKind == CscsModelKind.GeoDetic
+            || cscsModel.ModelKind == CscsModelKind.Geodetic
             || cscsModel.ModelKind == CscsModelKind.GeoCentric))
     {
 Write(Include("/Report/CoordinateSystems/SubSections/SubSection_CscsModel_GeoDetic.cshtml", Model.WithParameters(new { TransformationSetSettings = transformationSetSettings, UnitSettings = settings })));

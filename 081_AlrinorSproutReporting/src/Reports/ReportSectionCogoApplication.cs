@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Alrinor.Sprout.Dom.Cogo.Applications;
     using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.Extensions;
-    using Alrinor.Sprout.Utility.Resources;
+    using Alrinor.Sprout.Reporting.Properties;
 
 #line default
 

@@ -13,12 +13,9 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Alrinor.Sprout.Dom.Extended;
     using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.Dom.Tps;
-    using Alrinor.Sprout.Dom.Tps.Extended;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
-    using Alrinor.Sprout.Geomatics.Math.Utility;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.Statistics;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Persistence.Contracts;
     using Alrinor.Sprout.Reporting.Properties;
@@ -50,7 +47,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 			double easting = double.NaN;
 			double height = double.NaN;
 			if (position.LocalGridPosition != null && position.LocalGridPosition.Quality != null)
-				position.LocalGridPosition.Quality.ComputeStandardDeviations(ref northing, ref easting, ref height);
+				position.LocalGridPosition.Quality.ComputeStandardDeviations(out northing, out easting, out height);
 
 WriteLiteral("<section class=\"pointData\">\r\n<table>\r\n\t<tr>\r\n\t\t<th>");
 Write(Resources.PointsReport_PointId);

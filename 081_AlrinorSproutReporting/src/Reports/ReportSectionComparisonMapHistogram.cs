@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Reporting.Reports
 using System;
 using System.Collections.Generic;
 using Alrinor.Sprout.Reporting.Charts;
-using Alrinor.Sprout.Reporting.Resources;
     
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     public class ReportSectionComparisonMapHistogram : ReportTemplateBase<ReportTemplateModel>

@@ -1,7 +1,5 @@
 using RazorEngine;
 using RazorEngine.Templating;
-using Alrinor.Sprout.Reporting.Templates;
-using Alrinor.Sprout.Reporting.Models;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
@@ -32,7 +30,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             {
                 return value;
             }
-            else if (Model.OrdinateProvider.CoordinateOrder == Dom.Persistence.Settings.CoordinateOrder.EastNorthHeight)
+            else if (Model.OrdinateProvider.CoordinateOrder == Dom.Persistence.Settings.CoordinateOrder.EastingNorthing)
             {
                 value = point.GetX();
             }
@@ -54,7 +52,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             {
                 return value;
             }
-            else if (Model.OrdinateProvider.CoordinateOrder == Dom.Persistence.Settings.CoordinateOrder.EastNorthHeight)
+            else if (Model.OrdinateProvider.CoordinateOrder == Dom.Persistence.Settings.CoordinateOrder.EastingNorthing)
             {
                 value = point.GetY();
             }
@@ -100,9 +98,9 @@ WriteLiteral("\r\n");
     IPoint3 firstPoint = null;
     IPoint3 secondPoint = null;
     IPoint3 thirdPoint = null;
-    comparisonMapReference.TryGetFirstPoint(ref firstPoint);
-    comparisonMapReference.TryGetSecondPoint(ref secondPoint);
-    comparisonMapReference.TryGetThirdPoint(ref thirdPoint);
+    comparisonMapReference.TryGetFirstPoint(out firstPoint);
+    comparisonMapReference.TryGetSecondPoint(out secondPoint);
+    comparisonMapReference.TryGetThirdPoint(out thirdPoint);
     var firstTechnicalPoint = firstPoint is ITechnicalPoint
         ? new ExtendedTechnicalPoint((ITechnicalPoint)firstPoint, Model.OrdinateProvider, Model.TransformationSetProvider)
         : null;
@@ -216,10 +214,10 @@ WriteLiteral("}\r\n");
         string inspectionDirection = Reporting.Properties.Resources.ComparisonMapReport_InspectionDirection_AlongHeight;
         if (comparisonMap.IsInspectionDirectionPerpendicular)
         {
-            var firstNormal = Model.OrdinateProvider.CoordinateOrder == Dom.Persistence.Settings.CoordinateOrder.EastNorthHeight
+            var firstNormal = Model.OrdinateProvider.CoordinateOrder == Dom.Persistence.Settings.CoordinateOrder.EastingNorthing
                 ? comparisonMapReference.Plane.Value.Normal.X
                 : comparisonMapReference.Plane.Value.Normal.Y;
-            var secondNormal = Model.OrdinateProvider.CoordinateOrder == Dom.Persistence.Settings.CoordinateOrder.EastNorthHeight
+            var secondNormal = Model.OrdinateProvider.CoordinateOrder == Dom.Persistence.Settings.CoordinateOrder.EastingNorthing
                 ? comparisonMapReference.Plane.Value.Normal.Y
                 : comparisonMapReference.Plane.Value.Normal.X;
             inspectionDirection = string.Format(Reporting.Properties.Resources.ComparisonMapReport_InspectionDirection_Perpendicular,

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-    public class ReportSectionCoordinateSystemSummary : ReportTemplateBase<Alrinor.Sprout.Data.Template.ReportTemplateModel>
+    public class ReportSectionCoordinateSystemSummary : ReportTemplateBase<Alrinor.Sprout.Reporting.ReportTemplateModel>
     {
 #line hidden
 #pragma warning disable 1591
@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings unitSettings = Model.DynamicParameters.CoordinateSystemUnits;
             Alrinor.Sprout.Dom.CoordinateSystems.TransformationSetKind transformationSetKind = transformationSet.TransformationSetKind;
             string transformationTypeString = transformationSet.DatumTransformation != null || transformationSet.ProjectedTransformation != null
-                    ? Alrinor.Sprout.Utility.EnumTranslationProvider.GetTranslation<Alrinor.Sprout.Dom.CoordinateSystems.TransformationSetKind>(transformationSet.TransformationSetKind)
+                    ? Alrinor.Sprout.Utility.EnumTranslationProvider.GetTranslation(transformationSet.TransformationSetKind)
                     : Alrinor.Sprout.Reporting.Properties.Resources.CoordinateSystemsReport_None;
             string transformationName = Alrinor.Sprout.Reporting.Properties.Resources.CoordinateSystemsReport_None;
             switch (transformationSetKind)

@@ -34,8 +34,8 @@ namespace Alrinor.Sprout.Reporting.Reports
 
             bool isSubSection = (bool)pt.IsSubSection;
             
-            Settings.ProjectSettings projectSettings = (Settings.ProjectSettings)Model.ProjectSettings;
-            Settings.UnitSettings unitSettings = projectSettings.UnitSettings;
+            Alrinor.Sprout.Dom.Persistence.Settings.ProjectSettings projectSettings = (Alrinor.Sprout.Dom.Persistence.Settings.ProjectSettings)Model.ProjectSettings;
+            Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings unitSettings = projectSettings.UnitSettings;
             
             Dictionary<string, ProcessingTool> processingSelection = (Model.GNSSSettings as GNSSSettings)?.ProcessingConfiguration?.ProcessingSelection;
             DateTimeFormat dateTimeFormat = (Model.GNSSSettings as GNSSSettings)?.DateTimeFormat ?? DateTimeFormat.Default;

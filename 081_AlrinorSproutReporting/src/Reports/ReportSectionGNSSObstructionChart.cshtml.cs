@@ -30,7 +30,7 @@ settings = (Alrinor.Sprout.Reporting.Charts.ChartSettings)Model.Parameters["Char
 }
 else
 {
-settings = new Alrinor.Sprout.Reporting.Charts.ChartSettings(300, 300);
+settings = new Alrinor.Sprout.Reporting.Charts.ChartSettings(300, 300, Model.ProjectSettings.UnitSettings);
 }
 
 var chartDefinition = new Alrinor.Sprout.Reporting.Charts.GNSSObstructionChartDefinition(obstruction);

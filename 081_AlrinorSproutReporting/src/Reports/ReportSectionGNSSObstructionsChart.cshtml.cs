@@ -32,7 +32,7 @@ settings = (Alrinor.Sprout.Reporting.Charts.ChartSettings)Model.Parameters["Char
 }
 else
 {
-settings = new Alrinor.Sprout.Reporting.Charts.ChartSettings(300, 300);
+settings = new Alrinor.Sprout.Reporting.Charts.ChartSettings(300, 300, Model.ProjectSettings.UnitSettings);
 }
 
 if (site != null && planningSite != null && planningSite.Obstructions != null && planningSite.Obstructions.Count > 0)

@@ -1,8 +1,6 @@
 namespace Alrinor.Sprout.Reporting.Reports
 {
-    using Alrinor.Sprout.Data.Template.ReportGenerator;
     using Alrinor.Sprout.Extensions;
-    using Alrinor.Sprout.Geomatics.CoordinateSystems.Persistence;
     using Alrinor.Sprout.Geomatics.Contracts;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Model;
@@ -10,8 +8,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Alrinor.Sprout.Persistence.Contracts;
     using NLog;
     using RazorEngine;
-    using ISO19111;
-    using ReportTemplateModels;
     
     [System.CodeDom.Compiler.GeneratedCode("RazorGenerator", "2.0.0.0")]
     public partial class ReportSectionGNSSProcessingBaseline : ReportTemplateBase<ReportTemplateModel>

@@ -48,12 +48,10 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line hidden
     
     #line 4 "..\..\Reports\ReportSectionGNSSProcessingBaseline.cshtml"
-    using Alrinor.Sprout.Dom.Gnss.Processing;
     
     #line default
     #line hidden
     
-    [GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     public partial class ReportSectionGNSSProcessingBaseline : ReportTemplateBase<ReportTemplateModel>
     {
     }

@@ -91,7 +91,7 @@ WriteLiteral("\r\n        </th>\r\n        <td>\r\n");
 
 WriteLiteral("                ");
 
-           Write(this.Format.AsDistance(GNSSKernelResult.UsedProcessingParameters.HeightOfSingleLayer, unitSettings.DistanceUnit.ToBaseMultipleUnit()));
+           Write(this.Format.AsDistance(GNSSKernelResult.UsedProcessingParameters.HeightOfSingleLayer, unitSettings.DistanceUnit.ToBaseMultipleUnit(), unitSettings.DistanceUnitPrecision));
 
 WriteLiteral("\r\n");
 

@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             if (cycleSlipFlag.HasFlag(CycleSlipFlag.CycleSlipUndetectable))
                 return CycleSlipFlag.CycleSlipUndetectable;
 
-            return CycleSlipFlag.None;
+            return CycleSlipFlag.Unknown;
         }
 
         public override void Execute()

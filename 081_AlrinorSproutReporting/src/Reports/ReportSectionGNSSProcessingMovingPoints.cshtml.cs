@@ -115,7 +115,7 @@ WriteLiteral("\r\n");
     IGNSSInstrumentSetup referenceSetup = baselineSPP ? null : firstPosition.SourceGNSSInstrumentSetup();
     IGNSSInstrumentSetup instrumentSetup = baselineSPP ? firstPosition.SourceGNSSInstrumentSetup() : firstPosition.TargetGNSSInstrumentSetup();
 
-    string unitNameByUnit = Abbreviation.Get(unitSettings.DistanceUnit);
+    string unitNameByUnit = Alrinor.Sprout.Math.Units.Abbreviation.Get(unitSettings.DistanceUnit);
 
     Dictionary<IGNSSAntenna, List<IGNSSAntenna>> antennas = GNSSAntenna.CreateAntennaLookup(((IQueryCache)Model.Content).GNSSAntennas);
 

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
             IGNSSKernelResult ignssKernelResult = base.Model.DynamicParameters.KernelResult;
             Dictionary<GNSSSatelliteId, Dictionary<FrequencyBand, GNSSObservationNumeration>> observationStatistic = ignssKernelResult.ObservationStatistic;
-            List<SatelliteSystem> satelliteSystems = new List<SatelliteSystem>() { SatelliteSystem.GPS, SatelliteSystem.GLONASS, SatelliteSystem.Galileo, SatelliteSystem.BeiDou, SatelliteSystem.QZSS };
+            List<SatelliteSystem> satelliteSystems = new List<SatelliteSystem>() { SatelliteSystem.GPS, SatelliteSystem.Glonass, SatelliteSystem.Galileo, SatelliteSystem.Beidou, SatelliteSystem.QZSS };
 
             WriteLiteral("\r\n");
             if (observationStatistic != null)

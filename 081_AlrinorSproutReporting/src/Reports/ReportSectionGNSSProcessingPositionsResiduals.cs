@@ -95,7 +95,7 @@ if (showCoordinates)
     orthometricHeightValue = Format.AsDistance(extendedPosition.OrthometricHeight, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision);
 }
 
-string distanceUnitAbbreviation = Abbreviation.Get(unitSettings.DistanceUnit);
+string distanceUnitAbbreviation = Alrinor.Sprout.Math.Units.Abbreviation.Get(unitSettings.DistanceUnit);
 
 string commonStdDeviationEastingValue = Format.AsDistance(residualsStatistics.StandardDeviationEasting, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false);
 string commonStdDeviationNorthingValue = Format.AsDistance(residualsStatistics.StandardDeviationNorthing, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false);

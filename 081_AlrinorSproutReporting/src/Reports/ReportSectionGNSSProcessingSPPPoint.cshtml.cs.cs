@@ -53,19 +53,19 @@ namespace Alrinor.Sprout.Reporting.Reports
     if ( !((IGNSSMeasurement)measurement).BaselineFlags.HasFlag( GNSSBaselineFlags.Rejected ) )
     {
         var coordinateReferenceSystem = new CoordinateReferenceSystem( CoordinateReferenceSystem.WGS84Cartesian);
-        var cartesianPosition = new Position( coordinateReferenceSystem, measurement.X, measurement.Y, measurement.Z, Alrinor.Sprout.Geometry.Contracts.DimensionKind.ThreeD );
+        var cartesianPosition = new Position( coordinateReferenceSystem, measurement.X, measurement.Y, measurement.Z, Alrinor.Sprout.Geometry.Contracts.DimensionKind.XYZ );
         cartesianPosition.Quality = new Quality( ((IGNSSMeasurement)measurement).Quality );
         position = cartesianPosition;
 
-        if (position.Quality != null) position.Quality.ComputeStandardDeviations(ref s_x, ref s_y, ref s_z);
+        if (position.Quality != null) position.Quality.ComputeStandardDeviations(out s_x, out s_y, out s_z);
 
         dps = new Position(position);
         if ( !dps.ConvertWGS84CartesianToEllipsoidal() ) dps = null;
 
         if (dps != null && dps.Quality != null) 
         {
-            dps.Quality.ComputeStandardDeviations(ref s_n, ref s_e, ref s_h);
-            dps.Quality.ComputeCoordinateQuality(ref p, ref s, ref t);
+            dps.Quality.ComputeStandardDeviations(out s_n, out s_e, out s_h);
+            dps.Quality.ComputeCoordinateQuality(out p, out s, out t);
         }
     }
 

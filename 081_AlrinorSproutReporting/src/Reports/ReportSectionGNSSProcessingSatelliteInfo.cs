@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Data;
-using Alrinor.Sprout.Data.Entity;
 using Alrinor.Sprout.Data.Template;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Math.Units;
@@ -100,8 +99,8 @@ WriteLiteral("\r\n        </p>\r\n");
                 List<SatelliteSystem> lst = new List<SatelliteSystem>
                 {
                     SatelliteSystem.GPS, 
-                    SatelliteSystem.GLONASS,
-                    SatelliteSystem.BeiDou,
+                    SatelliteSystem.Glonass,
+                    SatelliteSystem.Beidou,
                     SatelliteSystem.Galileo,
                     SatelliteSystem.QZSS
                 };

@@ -124,7 +124,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             }
             else if (gnssKernelResult != null && gnssKernelResult.Positions.Count > 0)
             {
-                GNSSKernelResultViewModel.AggregateProcessingInformation(gnssKernelResult, ref positionKindText, ref frequencyBandText, ref satelliteSystemText, ref ephemerisKindText, ref solutionKindText);
+                GNSSKernelResultViewModel.AggregateProcessingInformation(gnssKernelResult, out positionKindText, out frequencyBandText, out satelliteSystemText, out ephemerisKindText, out solutionKindText);
                 foreach (var kernelPosition in gnssKernelResult.Positions)
                 {
                     allPositionsIonoFree = (kernelPosition.BaselineFlags & GNSSBaselineFlags.IonoFree) == GNSSBaselineFlags.IonoFree;
@@ -192,13 +192,13 @@ namespace Alrinor.Sprout.Reporting.Reports
             WriteLiteral("</th>\r\n</tr>\r\n<tr class=\"reportDataTableRow\">\r\n<td class=\"reportDataTableCellLeft\">");
             Write(Properties.Resources.GnssProcessingReport_CutOffAngle);
             WriteLiteral("</td>\r\n<td class=\"reportDataTableCellRight\">");
-            Write(Format.AsAngle(processedParameters.CutOffAngle, AngularUnit.Deg, 0, true));
+            Write(Format.AsAngle(processedParameters.CutOffAngle, AngularUnit.DecimalDegrees, 0, true));
             WriteLiteral("</td>\r\n");
 
             if (!processingParametersAreEqual)
             {
                 WriteLiteral("<td class=\"reportDataTableCellRight\">");
-                Write(Format.AsAngle(usedParameters.CutOffAngle, AngularUnit.Deg, 0, true));
+                Write(Format.AsAngle(usedParameters.CutOffAngle, AngularUnit.DecimalDegrees, 0, true));
                 WriteLiteral("</td>\r\n");
             }
             else
@@ -403,7 +403,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 else
                 {
                     WriteLiteral("<td class=\"reportDataTableCellRight\">");
-                    Write(usedParameters.SolutionKind.ToUsedParameterString());
+                    Write(Alrinor.Sprout.Utility.EnumTranslationProvider.GetTranslation(usedParameters.SolutionKind));
                     WriteLiteral("</td>\r\n");
                 }
             }

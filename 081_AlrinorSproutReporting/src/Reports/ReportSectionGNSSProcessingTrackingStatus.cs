@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Reporting.Reports {
     /// <returns>A string representation of the tracking status.</returns>
     private static string GetTrackingStatus(Dom.Gnss.TrackingStatus trackingStatus)
     {
-        if (trackingStatus.HasFlag(Dom.Gnss.TrackingStatus.UsedForPositioning))
+        if (trackingStatus.HasFlag(Dom.Gnss.TrackingStatus.Used))
         {
             return Properties.Resources.GnssProcessingReport_TrackingStatus_Used;
         }
@@ -147,7 +147,7 @@ WriteLiteral("</th>\r\n        </tr>\r\n    </thead>\r\n    <tbody>\r\n");
                             var isFirst = true;
                             foreach (var trackingStatusForFrequency in trackingStatusesForFrequency.Value)
                             {
-                                var cellClass = trackingStatusForFrequency.Status.HasFlag(Dom.Gnss.TrackingStatus.UsedForPositioning)
+                                var cellClass = trackingStatusForFrequency.Status.HasFlag(Dom.Gnss.TrackingStatus.Used)
                                     || trackingStatusForFrequency.Status.HasFlag(Dom.Gnss.TrackingStatus.MaxCoverage)
                                     ? string.Empty
                                     : "unused";

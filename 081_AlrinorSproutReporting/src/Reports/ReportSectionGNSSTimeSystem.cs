@@ -31,7 +31,7 @@ else if (dateTimeFormat.Precision == 1)
 else
     timeFormat = "hh:mm:ss.ss";
 
-string timeSystem = Alrinor.Sprout.Utility.EnumTranslationProvider.GetTranslation<Alrinor.Sprout.Math.Units.TimeSystemKind>(dateTimeFormat.TimeSystemKind);
+string timeSystem = Alrinor.Sprout.Utility.EnumTranslationProvider.GetTranslation(dateTimeFormat.TimeSystemKind);
 string leapSeconds = this.Format.GetLeapSeconds(((dynamic)this.Model.DynamicParameters).TimeOfValidity as DateTime?);
 
 

@@ -38,7 +38,6 @@ using System.Collections.Generic;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Dom.Extended;
-    using Alrinor.Sprout.Dom.Extended.Sampling;
     using Alrinor.Sprout.Workspace.Project;
     using Resources = Alrinor.Sprout.Reporting.Properties.Resources;
     using WorkspaceResources = Alrinor.Sprout.Workspace.Properties.Resources;
@@ -235,7 +234,7 @@ Write("-");
                 }
                 else
                 {
-Write(Format.AsDistance(trueVerticalAntennaHeight, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, localized: true));
+Write(Format.AsDistance(trueVerticalAntennaHeight, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
                 }
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading right\"></th>\r\n                </tr>\r\n");
@@ -256,7 +255,7 @@ Write(WorkspaceResources.OrdinateProvider_WGS84_Latitude);
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading center\">");
 
-Write(Format.AsLatitude(position.WGS84Latitude, unitSettings.LatLongUnit, unitSettings.LatLongUnitPrecision, localized: true, useDirectionSymbol: true));
+Write(Format.AsLatitude(position.WGS84Latitude, unitSettings.LatLongUnit, unitSettings.LatLongUnitPrecision));
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading right\"></th>\r\n                </tr>\r\n");
 
@@ -266,7 +265,7 @@ Write(WorkspaceResources.OrdinateProvider_WGS84_X);
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading center\">");
 
-Write(Format.AsDistance(position.WGS84CartesianX, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, localized: true));
+Write(Format.AsDistance(position.WGS84CartesianX, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading right\"></th>\r\n                </tr>\r\n");
 
@@ -276,7 +275,7 @@ Write(provider.FirstHeader);
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading center\">");
 
-Write(Format.AsDistance(provider.GetFirstValue(point), unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, localized: true));
+Write(Format.AsDistance(provider.GetFirstValue(point), unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading right\"></th>\r\n                </tr>\r\n");
 
@@ -286,7 +285,7 @@ Write(WorkspaceResources.OrdinateProvider_WGS84_Longitude);
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading center\">");
 
-Write(Format.AsLongitude(position.WGS84Longitude, unitSettings.LatLongUnit, unitSettings.LatLongUnitPrecision, localized: true, useDirectionSymbol: true));
+Write(Format.AsLongitude(position.WGS84Longitude, unitSettings.LatLongUnit, unitSettings.LatLongUnitPrecision));
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading right\"></th>\r\n                </tr>\r\n");
 
@@ -296,7 +295,7 @@ Write(WorkspaceResources.OrdinateProvider_WGS84_Y);
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading center\">");
 
-Write(Format.AsDistance(position.WGS84CartesianY, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, localized: true));
+Write(Format.AsDistance(position.WGS84CartesianY, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading right\"></th>\r\n                </tr>\r\n");
 
@@ -306,7 +305,7 @@ Write(provider.SecondHeader);
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading center\">");
 
-Write(Format.AsDistance(provider.GetSecondValue(point), unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, localized: true));
+Write(Format.AsDistance(provider.GetSecondValue(point), unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading right\"></th>\r\n                </tr>\r\n");
 
@@ -316,7 +315,7 @@ Write(Resources.ReportSection_GNSSBaselines_EllipHgt_Abbreviated);
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading center\">");
 
-Write(Format.AsDistance(position.WGS84EllipsoidalHeight, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, localized: true));
+Write(Format.AsDistance(position.WGS84EllipsoidalHeight, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading right\"></th>\r\n                </tr>\r\n");
 
@@ -326,7 +325,7 @@ Write(WorkspaceResources.OrdinateProvider_WGS84_Z);
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading center\">");
 
-Write(Format.AsDistance(position.WGS84CartesianZ, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, localized: true));
+Write(Format.AsDistance(position.WGS84CartesianZ, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading right\"></th>\r\n                </tr>\r\n");
 
@@ -336,7 +335,7 @@ Write(WorkspaceResources.OrdinateProvider_Orthometric_Height);
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading center\">");
 
-Write(Format.AsDistance(provider.GetThirdValue(point), unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, localized: true));
+Write(Format.AsDistance(provider.GetThirdValue(point), unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision));
 
 WriteLiteral("</th>\r\n                    <th scope=\"col\" colspan=\"1\" class=\"test_attributes_heading right\"></th>\r\n                </tr>\r\n");
 

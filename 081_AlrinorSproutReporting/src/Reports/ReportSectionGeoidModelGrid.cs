@@ -6,7 +6,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
-    using System.Web.WebPages.Html;
 
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;

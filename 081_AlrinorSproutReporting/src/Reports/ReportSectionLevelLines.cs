@@ -5,13 +5,11 @@ namespace Alrinor.Sprout.Reporting.Reports
     using System.Collections.Generic;
     using System.CodeDom.Compiler;
     using Alrinor.Sprout.Data.Template;
-    using Alrinor.Sprout.Dom.LevelLine;
     using Alrinor.Sprout.Dom.Level;
     using Alrinor.Sprout.Dom.Level.Applications;
 
 #line 1 "ReportSectionLevelLines.cshtml"
     using Alrinor.Sprout.Dom;
-    using Csv;
 
 #line default
 #line hidden

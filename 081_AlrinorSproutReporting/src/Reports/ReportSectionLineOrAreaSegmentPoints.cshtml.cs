@@ -10,7 +10,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     using System.Web.WebPages;
     using System.Runtime.CompilerServices;
     using System.CodeDom.Compiler;
-    using RazorEngine.Compilation.ImpromptuInterface;
     using RazorEngine.Templating;
     using Alrinor.Sprout.Data.Template;
     using Alrinor.Sprout.Dom;
@@ -29,7 +28,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     
     #line default
     #line hidden
-    using Annotation = Alrinor.Sprout.Dom.Annotation;
     
     [GeneratedCode("RazorGenerator", "2.0.0.0")]
     public class ReportSectionLineOrAreaSegmentPoints : ReportTemplateBase<ReportTemplateModel>

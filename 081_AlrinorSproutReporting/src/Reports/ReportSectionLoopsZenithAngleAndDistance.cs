@@ -10,7 +10,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     using System.Web.UI;
     using System.Web.WebPages;
     using Alrinor.Sprout.Data.Template;
-    using Alrinor.Sprout.Persistence.Contracts.Dao;
     using RazorEngine;
     using RazorEngine.Templating; 
     #line 2 "..\..\Reports\ReportSectionLoopsZenithAngleAndDistance.cshtml"

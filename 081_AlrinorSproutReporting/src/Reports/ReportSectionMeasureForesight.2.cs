@@ -7,13 +7,9 @@ namespace Alrinor.Sprout.Reporting.Reports {
    using Alrinor.Sprout.Geomatics.Contracts;
    using Alrinor.Sprout.Geomatics.CoordinateSystems;
    using Alrinor.Sprout.Extensions;
-   using Alrinor.Sprout.Geomatics.Tps.Numerics;
    using Alrinor.Sprout.Math;
    using Alrinor.Sprout.Math.Units;
    using Alrinor.Sprout.Dom.Extended;
-   using Alrinor.Sprout.Ordinates.Contracts;
-   using Alrinor.Sprout.Transformations;
-   using Alrinor.Sprout.Data.Settings;
    using Resources = global::Alrinor.Sprout.Reporting.Properties.Resources;
     
     public partial class ReportSectionMeasureForesight : ReportTemplateBase<ReportTemplateModel> {

@@ -23,13 +23,11 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line hidden
     
     #line 5 "..\..\Tps\Reporting\Reports\ReportSectionMeasureForesight.cshtml"
-    using Alrinor.Sprout.Data.Template.Tps.SurveyJob;
     
     #line default
     #line hidden
     
     #line 6 "..\..\Tps\Reporting\Reports\ReportSectionMeasureForesight.cshtml"
-    using Alrinor.Sprout.Data.Workspace;
     
     #line default
     #line hidden
@@ -53,7 +51,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line hidden
     
     #line 10 "..\..\Tps\Reporting\Reports\ReportSectionMeasureForesight.cshtml"
-    using Alrinor.Sprout.Persistence.Contracts.Tps;
     
     #line default
     #line hidden
@@ -65,7 +62,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line hidden
     
     #line 12 "..\..\Tps\Reporting\Reports\ReportSectionMeasureForesight.cshtml"
-    using Alrinor.Sprout.Reporting.Reports.Components;
     
     #line default
     #line hidden

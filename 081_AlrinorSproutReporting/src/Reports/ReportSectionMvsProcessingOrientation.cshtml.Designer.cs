@@ -3,20 +3,16 @@ using Alrinor.Sprout.Data.Template;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Extensions;
-using Alrinor.Sprout.Dom.Extensions.CoordinateSystems;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
-using Alrinor.Sprout.Dom.Imaging.Cameras;
 using Alrinor.Sprout.Geomatics;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Statistics;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Pcl.Shapes;
 using Alrinor.Sprout.Reporting.Properties;
 using RazorEngine.Templating;
-using COMPARISON_KIND=Alrinor.Sprout.Dom.COMPARISON_KIND;
 
 namespace Alrinor.Sprout.Reporting.Reports
 {

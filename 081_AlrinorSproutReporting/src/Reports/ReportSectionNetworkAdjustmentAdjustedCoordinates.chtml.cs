@@ -254,7 +254,7 @@ WriteLiteral("</td>\r\n");
                     if (isGridCrs && position.LocalGridPosition != null)
                     {
                         if (position.LocalGridPosition.HasXY() && showPosition
-                            && (dimensionKind == DimensionKind.Horizontal || dimensionKind == DimensionKind.Spatial))
+                            && (dimensionKind == DimensionKind.XY || dimensionKind == DimensionKind.XYZ))
                         {
                             if (isEastingFirst)
                             {
@@ -286,7 +286,7 @@ WriteLiteral("</td>\r\n");
                         }
 
                         if (position.LocalGridPosition.HasZ() && showHeight
-                            && (dimensionKind == DimensionKind.Vertical || dimensionKind == DimensionKind.Spatial))
+                            && (dimensionKind == DimensionKind.Vertical || dimensionKind == DimensionKind.XYZ))
                         {
                             if (hasOrthometricHeight)
                             {
@@ -330,7 +330,7 @@ WriteLiteral("</td>\r\n");
                     else if (isLocalEllipsoidalCrs && position.LocalEllipsoidalPosition != null)
                     {
                         if (position.LocalEllipsoidalPosition.HasXY() && showPosition
-                            && (dimensionKind == DimensionKind.Horizontal || dimensionKind == DimensionKind.Spatial))
+                            && (dimensionKind == DimensionKind.XY || dimensionKind == DimensionKind.XYZ))
                         {
 WriteLiteral("                <td class=\"txt_right\">");
                             Write(Format.AsLatitude(position.Latitude, unitSettings.LatLongUnit, unitSettings.LatLongUnitPrecision, true, true, null));
@@ -350,7 +350,7 @@ WriteLiteral("</td>\r\n");
                         }
 
                         if (position.LocalEllipsoidalPosition.HasZ() && showHeight
-                            && (dimensionKind == DimensionKind.Vertical || dimensionKind == DimensionKind.Spatial))
+                            && (dimensionKind == DimensionKind.Vertical || dimensionKind == DimensionKind.XYZ))
                         {
                             if (hasOrthometricHeight)
                             {
@@ -382,7 +382,7 @@ WriteLiteral("</td>\r\n");
                     else if (isWgs84EllipsoidalCrs && position.WGS84EllipsoidalPosition != null)
                     {
                         if (position.WGS84EllipsoidalPosition.HasXY() && showPosition
-                            && (dimensionKind == DimensionKind.Horizontal || dimensionKind == DimensionKind.Spatial))
+                            && (dimensionKind == DimensionKind.XY || dimensionKind == DimensionKind.XYZ))
                         {
 WriteLiteral("                <td class=\"txt_right\">");
                             Write(Format.AsLatitude(position.WGS84Latitude, unitSettings.LatLongUnit, unitSettings.LatLongUnitPrecision, true, true, null));
@@ -402,7 +402,7 @@ WriteLiteral("</td>\r\n");
                         }
 
                         if (position.WGS84EllipsoidalPosition.HasZ() && showHeight
-                            && (dimensionKind == DimensionKind.Vertical || dimensionKind == DimensionKind.Spatial))
+                            && (dimensionKind == DimensionKind.Vertical || dimensionKind == DimensionKind.XYZ))
                         {
 WriteLiteral("                <td class=\"txt_right\">");
                             Write(Format.AsDistance(position.WGS84EllipsoidalHeight, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false, null));
@@ -564,7 +564,7 @@ WriteLiteral("            <tr>\r\n                <td class=\"txt_left\">");
 WriteLiteral("</td>\r\n");
 
                 if (position.LocalGridPosition.HasXY() && showPosition
-                    && (dimensionKind == DimensionKind.Horizontal || dimensionKind == DimensionKind.Spatial))
+                    && (dimensionKind == DimensionKind.XY || dimensionKind == DimensionKind.XYZ))
                 {
                     if (isEastingFirst)
                     {
@@ -598,7 +598,7 @@ WriteLiteral("</td>\r\n");
 WriteLiteral("\r\n");
 
                 if (position.LocalGridPosition.HasZ() && showHeight
-                    && (dimensionKind == DimensionKind.Vertical || dimensionKind == DimensionKind.Spatial))
+                    && (dimensionKind == DimensionKind.Vertical || dimensionKind == DimensionKind.XYZ))
                 {
 WriteLiteral("                <td class=\"txt_right\">");
                     Write(Format.AsDistance(position.OrthometricHeight, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false, null));

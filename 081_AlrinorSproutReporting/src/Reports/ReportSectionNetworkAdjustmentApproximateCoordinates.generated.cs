@@ -4,15 +4,12 @@ namespace Alrinor.Sprout.Reporting.Reports
 {
     using System.Linq;
     using Alrinor.Sprout.Data.Template;
-    using Alrinor.Sprout.Reporting.Html;
     using Alrinor.Sprout.Reporting.Properties;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Adjustment;
     using Alrinor.Sprout.Dom.Extended;
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Dom.Styles;
-    using Alrinor.Sprout.Dom.Units;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Model;
     using WorkspaceResources = Alrinor.Sprout.Workspace.Properties.Resources;
@@ -31,8 +28,8 @@ namespace Alrinor.Sprout.Reporting.Reports
             var crs = ((ICoordinateSystemParameter)previousAdjustmentResult.Parameter.CoordinateSystemParameter).CRS;
             var isLocalGrid = crs.GeodeticDatum == GeodeticDatumKind.Local && crs.CoordinateSystem == CoordinateSystemKind.Projected;
             var isOrthometric = crs.HeightKind == HeightKind.Orthometric;
-            var isLocalGeodetic = crs.GeodeticDatum == GeodeticDatumKind.Local && crs.CoordinateSystem == CoordinateSystemKind.Geodetic;
-            var isWGS84 = crs.GeodeticDatum == GeodeticDatumKind.WGS84 && crs.CoordinateSystem == CoordinateSystemKind.Geodetic;
+            var isLocalGeodetic = crs.GeodeticDatum == GeodeticDatumKind.Local && crs.CoordinateSystem == CoordinateSystemKind.Ellipsoidal;
+            var isWGS84 = crs.GeodeticDatum == GeodeticDatumKind.WGS84 && crs.CoordinateSystem == CoordinateSystemKind.Ellipsoidal;
             var eastingFirst = Model.ProjectSettings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastingNorthing;
 
             WriteLiteral("\r\n<div>\r\n    <h3>");
@@ -155,65 +152,65 @@ namespace Alrinor.Sprout.Reporting.Reports
                         if (eastingFirst)
                         {
                             WriteLiteral("        <td class=\"number cl-last\">");
-                            Write(Format.AsDistance(extPoint.Position.Easting, settings.DistanceUnit, settings.DistanceUnitPrecision, showUnit: false));
+                            Write(Format.AsDistance(extPoint.Position.Easting, settings.DistanceUnit, settings.DistanceUnitPrecision, showAbbreviation: false));
                             WriteLiteral("</td>\r\n");
                             WriteLiteral("        <td class=\"number cl-last\">");
-                            Write(Format.AsDistance(extPoint.Position.Northing, settings.DistanceUnit, settings.DistanceUnitPrecision, showUnit: false));
+                            Write(Format.AsDistance(extPoint.Position.Northing, settings.DistanceUnit, settings.DistanceUnitPrecision, showAbbreviation: false));
                             WriteLiteral("</td>\r\n");
                         }
                         else
                         {
                             WriteLiteral("        <td class=\"number cl-last\">");
-                            Write(Format.AsDistance(extPoint.Position.Northing, settings.DistanceUnit, settings.DistanceUnitPrecision, showUnit: false));
+                            Write(Format.AsDistance(extPoint.Position.Northing, settings.DistanceUnit, settings.DistanceUnitPrecision, showAbbreviation: false));
                             WriteLiteral("</td>\r\n");
                             WriteLiteral("        <td class=\"number cl-last\">");
-                            Write(Format.AsDistance(extPoint.Position.Easting, settings.DistanceUnit, settings.DistanceUnitPrecision, showUnit: false));
+                            Write(Format.AsDistance(extPoint.Position.Easting, settings.DistanceUnit, settings.DistanceUnitPrecision, showAbbreviation: false));
                             WriteLiteral("</td>\r\n");
                         }
                         if (isOrthometric)
                         {
                             WriteLiteral("        <td class=\"number cl-last\">");
-                            Write(Format.AsDistance(extPoint.Position.OrthometricHeight, settings.DistanceUnit, settings.DistanceUnitPrecision, showUnit: false));
+                            Write(Format.AsDistance(extPoint.Position.OrthometricHeight, settings.DistanceUnit, settings.DistanceUnitPrecision, showAbbreviation: false));
                             WriteLiteral("</td>\r\n");
                         }
                         else
                         {
                             WriteLiteral("        <td class=\"number cl-last\">");
-                            Write(Format.AsDistance(extPoint.Position.EllipsoidalHeight, settings.DistanceUnit, settings.DistanceUnitPrecision, showUnit: false));
+                            Write(Format.AsDistance(extPoint.Position.EllipsoidalHeight, settings.DistanceUnit, settings.DistanceUnitPrecision, showAbbreviation: false));
                             WriteLiteral("</td>\r\n");
                         }
                     }
                     else if (isLocalGeodetic && extPoint.Position.LocalEllipsoidalPosition != null)
                     {
                         WriteLiteral("        <td class=\"number cl-last\">");
-                        Write(Format.AsLatitude(extPoint.Position.Latitude, settings.LatLongUnit, settings.LatLongUnitPrecision, showCardinal: true, friendlyFormat: true));
+                        Write(Format.AsLatitude(extPoint.Position.Latitude, settings.LatLongUnit, settings.LatLongUnitPrecision, showHemisphere: true));
                         WriteLiteral("</td>\r\n");
                         WriteLiteral("        <td class=\"number cl-last\">");
-                        Write(Format.AsLongitude(extPoint.Position.Longitude, settings.LatLongUnit, settings.LatLongUnitPrecision, showCardinal: true, friendlyFormat: true));
+                        Write(Format.AsLongitude(extPoint.Position.Longitude, settings.LatLongUnit, settings.LatLongUnitPrecision, showHemisphere: true));
                         WriteLiteral("</td>\r\n");
                         if (isOrthometric)
                         {
                             WriteLiteral("        <td class=\"number cl-last\">");
-                            Write(Format.AsDistance(extPoint.Position.OrthometricHeight, settings.DistanceUnit, settings.DistanceUnitPrecision, showUnit: false));
+                            Write(Format.AsDistance(extPoint.Position.OrthometricHeight, settings.DistanceUnit, settings.DistanceUnitPrecision, showAbbreviation: false));
                             WriteLiteral("</td>\r\n");
                         }
                         else
                         {
                             WriteLiteral("        <td class=\"number cl-last\">");
-                            Write(Format.AsDistance(extPoint.Position.EllipsoidalHeight, settings.DistanceUnit, settings.DistanceUnitPrecision, showUnit: false));
+                            Write(Format.AsDistance(extPoint.Position.EllipsoidalHeight, settings.DistanceUnit, settings.DistanceUnitPrecision, showAbbreviation: false));
                             WriteLiteral("</td>\r\n");
                         }
                     }
                     else if (isWGS84 && extPoint.Position.WGS84EllipsoidalPosition != null)
                     {
                         WriteLiteral("        <td class=\"number cl-last\">");
-                        Write(Format.AsLatitude(extPoint.Position.WGS84Latitude, settings.LatLongUnit, settings.LatLongUnitPrecision, showCardinal: true, friendlyFormat: true));
+                        Write(Format.AsLatitude(extPoint.Position.WGS84Latitude, settings.LatLongUnit, settings.LatLongUnitPrecision, showHemisphere: true));
                         WriteLiteral("</td>\r\n");
                         WriteLiteral("        <td class=\"number cl-last\">");
-                        Write(Format.AsLongitude(extPoint.Position.WGS84Longitude, settings.LatLongUnit, settings.LatLongUnitPrecision, showCardinal: true, friendlyFormat: true));
+                        Write(Format.AsLongitude(extPoint.Position.WGS84Longitude, settings.LatLongUnit, settings.LatLongUnitPrecision, showHemisphere: true));
                         WriteLiteral("</td>\r\n");
                         WriteLiteral("        <td class=\"number cl-last\">");
-                        Write(Format.AsDistance(extPoint.Position.WGS84EllipsoidalHeight, settings.DistanceUnit, settings.DistanceUnitPrecision, showUnit: false));
+                        Write(Format.AsDistance(extPoint.Position.WGS84EllipsoidalHeight, settings.DistanceUnit, settings.DistanceUnitPrecision, showAbbreviation: false));
                         WriteLiteral("</td>\r\n");
                     }
 

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Reporting.Reports
         {
             switch (reason)
             {
-                case global::Alrinor.Sprout.Dom.Adjustment.ExternalReliabilityReason.ExternalReliabilityReason_NotSet:
+                case global::Alrinor.Sprout.Dom.Adjustment.ExternalReliabilityReason.None:
                 case global::Alrinor.Sprout.Dom.Adjustment.ExternalReliabilityReason.ExternalReliabilityReason_PointO1InSourceDataFile:
                 case global::Alrinor.Sprout.Dom.Adjustment.ExternalReliabilityReason.ExternalReliabilityReason_PointO2InSourceDataFile:
                 case global::Alrinor.Sprout.Dom.Adjustment.ExternalReliabilityReason.ExternalReliabilityReason_PointO3InSourceDataFile:
@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                     return Sprout.Utility.EnumTranslationProvider.GetTranslation(reason);
                 case global::Alrinor.Sprout.Dom.Adjustment.ExternalReliabilityReason.ExternalReliabilityReason_EastingWithDDDedm:
 
-                    if ((Sprout.Dom.GeodeticDatumKind)crs == Sprout.Dom.GeodeticDatumKind.GaussBoaga && (Sprout.Dom.CoordinateSystemKind)crs == Sprout.Dom.CoordinateSystemKind.CartesianCoordinateSystem)
+                    if ((Sprout.Dom.GeodeticDatumKind)crs == Sprout.Dom.GeodeticDatumKind.GaussBoaga && (Sprout.Dom.CoordinateSystemKind)crs == Sprout.Dom.CoordinateSystemKind.Cartesian)
                     {
                         return Sprout.Reporting.Properties.Resources.AdjustmentReport_Northing;
                     }
@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
                 case global::Alrinor.Sprout.Dom.Adjustment.ExternalReliabilityReason.ExternalReliabilityReason_NorthingWithDDDedmu:
 
-                    if ((Sprout.Dom.GeodeticDatumKind)crs == Sprout.Dom.GeodeticDatumKind.GaussBoaga && (Sprout.Dom.CoordinateSystemKind)crs == Sprout.Dom.CoordinateSystemKind.CartesianCoordinateSystem)
+                    if ((Sprout.Dom.GeodeticDatumKind)crs == Sprout.Dom.GeodeticDatumKind.GaussBoaga && (Sprout.Dom.CoordinateSystemKind)crs == Sprout.Dom.CoordinateSystemKind.Cartesian)
                     {
                         return Sprout.Reporting.Properties.Resources.AdjustmentReport_Easting;
                     }

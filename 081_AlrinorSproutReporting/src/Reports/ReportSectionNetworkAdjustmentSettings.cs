@@ -10,9 +10,7 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Dom.Extended;
-    using Alrinor.Sprout.Geometry.Contracts.Extensions;
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Reporting.Report_Library;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
     public class ReportSectionNetworkAdjustmentSettings : ReportTemplateBase<ReportTemplateModel>
@@ -82,7 +80,7 @@ WriteLiteral("</td>\r\n                            </tr>\r\n                    
 WriteLiteral("\r\n");
 
             dim = Format.AsEnum(dimension);
-            if (dimension == DimensionKind.Three && adjustment.Statistics.NumberOfGNSSCoordinateDifferencesObservations > 0)
+            if (dimension == DimensionKind.XYZ && adjustment.Statistics.NumberOfGNSSCoordinateDifferencesObservations > 0)
             {
                 dim = dim + " (";
                 dim += Resources.AdjustmentReport_3D_For_GNSS_Part;

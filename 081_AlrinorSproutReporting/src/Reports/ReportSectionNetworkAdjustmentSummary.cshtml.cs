@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Alrinor.Sprout.Data;
     using System.Web.WebPages;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorGenerator", "2.0.0.0")]
-    public class ReportSectionNetworkAdjustmentSummary : Alrinor.Sprout.Data.Template.ReportTemplateBase<Alrinor.Sprout.Data.Template.ReportTemplateModel>
+    public class ReportSectionNetworkAdjustmentSummary : Alrinor.Sprout.Reporting.ReportTemplateBase<Alrinor.Sprout.Reporting.ReportTemplateModel>
     {
         #line hidden
 

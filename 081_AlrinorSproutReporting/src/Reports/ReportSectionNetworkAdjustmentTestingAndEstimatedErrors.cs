@@ -2,10 +2,7 @@ using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Geomatics;
 using Alrinor.Sprout.Geomatics.Adjustment;
-using Alrinor.Sprout.Geomatics.Adjustment.Indicators;
-using Alrinor.Sprout.Persistence.Dependency;
 using Alrinor.Sprout.Reporting;
-using Alrinor.Sprout.Threading.TaskExecution;
 #line hidden
 
 namespace Alrinor.Sprout.Reporting.Reports
@@ -40,13 +37,11 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line hidden
     
     #line 6 "..\..\Reports\ReportSectionNetworkAdjustmentTestingAndEstimatedErrors.cshtml"
-    using Alrinor.Sprout.Geomatics.Adjustment.Indicators;
     
     #line default
     #line hidden
     
     #line 7 "..\..\Reports\ReportSectionNetworkAdjustmentTestingAndEstimatedErrors.cshtml"
-    using Alrinor.Sprout.Persistence.Dependency;
     
     #line default
     #line hidden
@@ -58,7 +53,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line hidden
     
     #line 9 "..\..\Reports\ReportSectionNetworkAdjustmentTestingAndEstimatedErrors.cshtml"
-    using Alrinor.Sprout.Threading.TaskExecution;
     
     #line default
     #line hidden

@@ -50,7 +50,6 @@ using Resources = Alrinor.Sprout.Reporting.Properties.Resources;
     #line hidden
     
     #line 7 "ReportSection_Point3Table.cshtml"
-using RazorEngine.Languages;
     
     #line default
     #line hidden

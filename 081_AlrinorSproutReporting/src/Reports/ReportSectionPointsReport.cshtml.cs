@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Dom.Cogo;
     using Dom.Cogo.Applications;
     using Geomatics.Math;
-    using Geomatics.Math.References;
     using Utility.Comparer;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;

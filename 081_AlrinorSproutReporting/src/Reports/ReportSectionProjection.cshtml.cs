@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line 1 "ReportSectionProjection.cshtml"        
 using System; 
 			  using Alrinor.Sprout.Dom.CoordinateSystems.Projections; 
-			  using Alrinor.Sprout.Utility.Resources; 
 			  using Alrinor.Sprout.Dom.Persistence.Settings;
 			  using Alrinor.Sprout.Dom.CoordinateSystems;
 			  using TS = Alrinor.Sprout.Dom;

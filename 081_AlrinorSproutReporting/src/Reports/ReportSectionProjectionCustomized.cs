@@ -1,6 +1,5 @@
 using RazorEngine.Templating;
 using Alrinor.Sprout.Data.Template;
-using Alrinor.Sprout.Dom.IO.Generic;
 using Alrinor.Sprout.Reporting.Properties;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 namespace Alrinor.Sprout.Reporting.Reports
@@ -40,7 +39,6 @@ using Alrinor.Sprout.Data.Template;
 #line hidden
 
 #line 7 "ReportSectionProjectionCustomized.cshtml"
-using Alrinor.Sprout.Dom.IO.Generic;
 
 #line default
 #line hidden

@@ -1,7 +1,6 @@
 using RazorEngine.Templating;
 using Alrinor.Sprout.Data.Template;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Reporting.Utility;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.Persistence.Settings;
@@ -15,7 +14,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line default
     
     #line 2 "Reports/ReportSectionProjection.DoublePole.cshtml"
-    using Alrinor.Sprout.Reporting.Utility;
     
     #line default
     
@@ -35,7 +33,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line default
     
     #line 6 "Reports/ReportSectionProjection.DoublePole.cshtml"
-    using Alrinor.Sprout.Reporting.Utility;
     
     #line default
     
@@ -45,7 +42,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line default
     
     #line 8 "Reports/ReportSectionProjection.DoublePole.cshtml"
-    using Alrinor.Sprout.Reporting.ViewModels;
 
     #line default
     #line hidden

@@ -20,7 +20,7 @@ WriteLiteral("\r\n<th");
 	IUnitSettings settings = Model.DynamicParameters.Settings;
 	Utm projectionUtm = transformationSet.Projection.ProjectionParam as Utm;
 	var centralMeridian = (projectionUtm.ZoneNumber - 1) * 6.0 - 177;
-	var centralMeridianValue = centralMeridian.ToLongitude(AngularUnit.Degree);
+	var centralMeridianValue = centralMeridian.ToLongitude(AngularUnit.DecimalDegrees);
 
     
 WriteLiteral("</th>\r\n<th");

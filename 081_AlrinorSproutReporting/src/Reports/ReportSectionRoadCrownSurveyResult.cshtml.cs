@@ -134,7 +134,7 @@ WriteLiteral("    <tbody>\r\n");
 
                 if (tp.AbstractPoint != null)
                 {
-                    var info = new Alrinor.Sprout.Dom.Coding.CodeInfo();
+                    Alrinor.Sprout.Dom.Coding.CodeInfo info;
                     bool codeResolved = ((Alrinor.Sprout.Dom.Coding.CodeLookupTable)codeLT).TryGet(tp.AbstractPoint, out info);
 
                     if (codeResolved)

@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             // written before this point.
             this.WriteLiteral(">");
             #line 287 "Reports\ReportSectionSetsOfAngles.cshtml"
-                Write(FormatHelper.With(Model).AsRawAngle(value, false));
+                Write(Format.AsRawAngle(value, false));
 
         #line default
         #line hidden

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             bool showHinge = (bool)((dynamic)Model.DynamicParameters).ShowHinge;
             bool useDefaultCoordFormat = (Model.OrdinateProvider == null) ? true : false;
             Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder coordinateOrder = (!useDefaultCoordFormat) ? Model.OrdinateProvider.CoordinateOrder : default(Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder);
-            EntitySet<Alrinor.Sprout.Dom.ITechnicalPoint> stakedPoints = points.ToEntitySet();
+            EntitySet<Alrinor.Sprout.Dom.ITechnicalPoint> stakedPoints = Alrinor.Sprout.Dom.DomExtensions.ToEntitySet(points);
 
             List<Alrinor.Sprout.Dom.Stakeout.Applications.IPointStakeoutResult> res = new List<Alrinor.Sprout.Dom.Stakeout.Applications.IPointStakeoutResult>();
             foreach (var result in stakeoutApplication.Results.OfType<Alrinor.Sprout.Dom.Stakeout.Applications.IPointStakeoutResult>())

@@ -31,7 +31,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line hidden
     
     #line 5 "..\..\Reports\ReportSectionStakeoutReferenceLine.cshtml"
-    using Alrinor.Sprout.Generic;
     
     #line default
     #line hidden
@@ -66,7 +65,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 if (lineSegment != null && lineSegment.StartPosition != null && lineSegment.EndPosition != null)
                 {
 
-                    var line = new Sprout.Geometry.Shapes.LineSegment(Geometry.Contracts.DimensionKind.Three)
+                    var line = new Sprout.Geometry.Shapes.LineSegment(Geometry.Contracts.DimensionKind.XYZ)
                     {
                         Start = new TechnicalPoint
                         {
@@ -115,7 +114,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                     return new Alrinor.Sprout.Dom.Features.Line
                     {
                         FeatureId = arc.FeatureId,
-                        Shape = new Geometry.Shapes.Arc(start, mid, end, Geometry.Contracts.DimensionKind.Three),
+                        Shape = new Geometry.Shapes.Arc(start, mid, end, Geometry.Contracts.DimensionKind.XYZ),
                         DateTime = ((Alrinor.Sprout.Dom.IApplication)stakeoutApplication).DateTime
                     };
                 }

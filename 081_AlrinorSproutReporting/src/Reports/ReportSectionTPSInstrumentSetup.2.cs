@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
     using Alrinor.Sprout.Dom.Extended;
-    using Alrinor.Sprout.Dom.Mapping;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Dom.Windows;

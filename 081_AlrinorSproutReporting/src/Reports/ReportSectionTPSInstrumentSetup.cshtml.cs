@@ -10,44 +10,37 @@ namespace Alrinor.Sprout.Reporting.Reports
     #line default
     #line hidden
     using System.Web;
-    using System.Web.Helpers;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using RazorEngine.Text;
     
     #line 3 "../../Reports/ReportSectionTPSInstrumentSetup.cshtml"
-    using Alrinor.Sprout.CoordinateSystems;
     
     #line default
     #line hidden
     
     #line 4 "../../Reports/ReportSectionTPSInstrumentSetup.cshtml"
-    using Alrinor.Sprout.CoordinateSystems.Services;
     
     #line default
     #line hidden
     
     #line 5 "../../Reports/ReportSectionTPSInstrumentSetup.cshtml"
-    using Alrinor.Sprout.Tps4xx;
     
     #line default
     #line hidden
     
     #line 6 "../../Reports/ReportSectionTPSInstrumentSetup.cshtml"
-    using Alrinor.Sprout.Tps4xx.Extensions;
     
     #line default
     #line hidden
     
     #line 7 "../../Reports/ReportSectionTPSInstrumentSetup.cshtml"
-    using Alrinor.Sprout.Tps4xx.Services;
     
     #line default
     #line hidden
     
     #line 8 "../../Reports/ReportSectionTPSInstrumentSetup.cshtml"
-    using Alrinor.Sprout.Eim.Data;
     
     #line default
     #line hidden

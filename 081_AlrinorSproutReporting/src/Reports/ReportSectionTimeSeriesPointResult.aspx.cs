@@ -22,8 +22,8 @@ namespace Alrinor.Sprout.Reporting.Reports
             var unitSettings = Model.DynamicParameters.UnitSettings as IUnitSettings;
             var coOrder = Model.OrdinateProvider != null
                 ? ((OrdinateProvider)Model.OrdinateProvider).CoordinateOrder
-                : CoordinateOrder.GridEastingNorthing;
-            var distanceUnit = Abbreviation.Get(unitSettings.DistanceUnit);
+                : CoordinateOrder.EastingNorthing;
+            var distanceUnit = Alrinor.Sprout.Math.Units.Abbreviation.Get(unitSettings.DistanceUnit);
 
             if (result == null || kernelResult == null)
             {
@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
             WriteLiteral("    </tr>\r\n    <tr>\r\n        <th>");
 
-            if (coOrder == CoordinateOrder.GridEastingNorthing)
+            if (coOrder == CoordinateOrder.EastingNorthing)
             {
                 Write(Workspace.Properties.Resources.OrdinateProvider_Easting);
             }
@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
             if (orderedPositions != null && orderedPositions.LocalGridPosition != null)
             {
-                if (coOrder == CoordinateOrder.GridEastingNorthing && !double.IsNaN(orderedPositions.Easting))
+                if (coOrder == CoordinateOrder.EastingNorthing && !double.IsNaN(orderedPositions.Easting))
                 {
                     WriteLiteral("        <td>");
                     Write(Format.AsDistance(orderedPositions.Easting, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, true));
@@ -212,7 +212,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
             WriteLiteral("    </tr>\r\n    <tr>\r\n        <th>");
 
-            if (coOrder == CoordinateOrder.GridEastingNorthing)
+            if (coOrder == CoordinateOrder.EastingNorthing)
             {
                 Write(Workspace.Properties.Resources.OrdinateProvider_Northing);
             }
@@ -225,7 +225,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
             if (orderedPositions != null && orderedPositions.LocalGridPosition != null)
             {
-                if (coOrder == CoordinateOrder.GridEastingNorthing && !double.IsNaN(orderedPositions.Northing))
+                if (coOrder == CoordinateOrder.EastingNorthing && !double.IsNaN(orderedPositions.Northing))
                 {
                     WriteLiteral("        <td>");
                     Write(Format.AsDistance(orderedPositions.Northing, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, true));
@@ -344,7 +344,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             Write(Resources.TimeSeriesPointReport_Statistics);
             WriteLiteral("</h3>\r\n<table class=\"grid-report-table\">\r\n    <thead>\r\n        <tr>\r\n            <th></th>\r\n");
 
-            if (coOrder == CoordinateOrder.GridEastingNorthing)
+            if (coOrder == CoordinateOrder.EastingNorthing)
             {
                 WriteLiteral("            <th>");
                 Write(Resources.SetupReport_Header_DeltaEasting);
@@ -357,7 +357,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 WriteLiteral("</th>\r\n");
             }
 
-            if (coOrder == CoordinateOrder.GridEastingNorthing)
+            if (coOrder == CoordinateOrder.EastingNorthing)
             {
                 WriteLiteral("            <th>");
                 Write(Resources.SetupReport_Header_DeltaNorthing);
@@ -380,7 +380,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
             if (statistics != null)
             {
-                if (coOrder == CoordinateOrder.GridEastingNorthing)
+                if (coOrder == CoordinateOrder.EastingNorthing)
                 {
                     WriteLiteral("            <td>");
                     Write(Format.AsDistance(statistics.StandardDeviation.Y, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false));
@@ -424,7 +424,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
             if (statistics != null)
             {
-                if (coOrder == CoordinateOrder.GridEastingNorthing)
+                if (coOrder == CoordinateOrder.EastingNorthing)
                 {
                     WriteLiteral("            <td>");
                     Write(Format.AsDistance(statistics.Average.Y, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false));
@@ -468,7 +468,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
             if (statistics != null)
             {
-                if (coOrder == CoordinateOrder.GridEastingNorthing)
+                if (coOrder == CoordinateOrder.EastingNorthing)
                 {
                     WriteLiteral("            <td>");
                     Write(Format.AsDistance(statistics.RootMeanSquareError.Y, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false));
@@ -520,7 +520,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             Write(Resources.ReportSection_DateTime);
             WriteLiteral("</th>\r\n");
 
-            if (coOrder == CoordinateOrder.GridEastingNorthing)
+            if (coOrder == CoordinateOrder.EastingNorthing)
             {
                 WriteLiteral("            <th>");
                 Write(Resources.SetupReport_Header_DeltaEasting);
@@ -537,7 +537,7 @@ namespace Alrinor.Sprout.Reporting.Reports
                 WriteLiteral(")</th>\r\n");
             }
 
-            if (coOrder == CoordinateOrder.GridEastingNorthing)
+            if (coOrder == CoordinateOrder.EastingNorthing)
             {
                 WriteLiteral("            <th>");
                 Write(Resources.SetupReport_Header_DeltaNorthing);
@@ -572,7 +572,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
                 if (positionDifference != null)
                 {
-                    if (coOrder == CoordinateOrder.GridEastingNorthing)
+                    if (coOrder == CoordinateOrder.EastingNorthing)
                     {
                         WriteLiteral("            <td>");
                         Write(Format.AsDistance(positionDifference.DY, unitSettings.DistanceUnit, unitSettings.DistanceUnitPrecision, false));

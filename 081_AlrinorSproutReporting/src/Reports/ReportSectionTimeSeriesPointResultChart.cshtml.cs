@@ -1,7 +1,7 @@
 namespace Alrinor.Sprout.Reporting.Reports {
     using Alrinor.Sprout.Dom.Analysis;
     using Alrinor.Sprout.Reporting.Charts;
-    using R = Alrinor.Sprout.Reporting.Reports.Resources;
+    using R = Alrinor.Sprout.Reporting.Properties.Resources;
     using System;
     using System.Linq;
     using System.Web;

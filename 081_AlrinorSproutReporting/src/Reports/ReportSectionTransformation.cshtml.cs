@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             var kindText = string.Empty;
             switch (set.TransformationSetKind)
             {
-                case TransformationSetKind.Classical3D
+                case TransformationSetKind.Classic3D
                     :
                     kindText = Reporting.Properties.Resources.TransformationReport_Classical3D;
                     break;
@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             this.WriteLiteral("<div class=\"level-holder\">\r\n    <div class=\"level-item\">\r\n        <h4>");
             this.Write(value);
             this.WriteLiteral("</h4>\r\n    </div>\r\n    <div class=\"");
-            if (set.TransformationSetKind == TransformationSetKind.Classical3D)
+            if (set.TransformationSetKind == TransformationSetKind.Classic3D)
             {
             this.Write(this.Include("ReportSectionTransformationClassical", this.Model.WithParameters(new { Transformation = transformation, TransformationSet = set, UnitSettings = units })));
             }

@@ -11,7 +11,6 @@ using System.Diagnostics.CodeAnalysis;
 
 #nullable restore
 #line 2 "..\..\Reports\ReportSectionTraverseAdjustment.cshtml"
-using Alrinor.Sprout.Reporting.Reports.Section;
 #line default
 #line hidden
 #nullable disable
@@ -26,13 +25,11 @@ namespace Alrinor.Sprout.Reporting.Reports {
     
     #nullable restore
 #line 3 "..\..\Reports\ReportSectionTraverseAdjustment.cshtml"
-using Alrinor.Sprout.Reporting.Reports.Section.Base;
 
 #line default
 #line hidden
 #nullable disable
 
-    [GeneratedCode("RazorGenerator", "2.0.0.0")]
     public partial class ReportSectionTraverseAdjustment : ReportTemplateBase<ReportTemplateModel> {
         #line hidden
         

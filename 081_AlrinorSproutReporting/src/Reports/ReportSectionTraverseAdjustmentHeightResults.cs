@@ -102,7 +102,7 @@ WriteLiteral("            ");
 
 
 
-Write(traverseSetup.PointId());
+Write(Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(traverseSetup.StationSource));
 
 WriteLiteral("\r\n");
 

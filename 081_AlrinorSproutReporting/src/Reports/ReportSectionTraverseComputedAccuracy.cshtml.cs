@@ -22,19 +22,16 @@ using System.Web;
 #line hidden
 
 #line 5 ".\Reports\ReportSectionTraverseComputedAccuracy.cshtml"
-using Alrinor.Sprout.Data.Persistence.Contracts;
 
 #line default
 #line hidden
 
 #line 6 ".\Reports\ReportSectionTraverseComputedAccuracy.cshtml"
-using Alrinor.Sprout.Common;
 
 #line default
 #line hidden
 
 #line 7 ".\Reports\ReportSectionTraverseComputedAccuracy.cshtml"
-using Alrinor.Sprout.Reporting.Common;
 
 #line default
 #line hidden
@@ -43,7 +40,6 @@ using RazorEngine.Text;
     /// <summary>
     /// The template for the ReportSectionTraverseComputedAccuracy report.
     /// </summary>
-    [System.CodeDom.Compiler.GeneratedCode("RazorGenerator", "2.0.0.0")]
     public partial class ReportSectionTraverseComputedAccuracy : ReportTemplateBase<ReportTemplateModel>
     {
         #region Fields

@@ -928,7 +928,7 @@ WriteLiteral("</th>\r\n            </tr>\r\n        </thead>\r\n        <tbody>\
 
     var traverseClosed = TPSTraverseNumerics.IsTraverseClosedBySetups(traverseApp) || TPSTraverseNumerics.IsTraverseClosedByAngles(traverseApp);
     IList<double> meanLegs = null;
-    TPSTraverseNumerics.GetMeanTraverseLegs(TPSTraverseNumerics.GetTraverseLegs(traverseApp, false, true), ref meanLegs);
+    TPSTraverseNumerics.GetMeanTraverseLegs(TPSTraverseNumerics.GetTraverseLegs(traverseApp, false, true), out meanLegs);
     var scaleFactor = ((ITPSTraverseResult)traverseApp.Result).ScaleFactor;
 
     for (var iterations = 0; iterations < traverseSetups.Count; iterations++)

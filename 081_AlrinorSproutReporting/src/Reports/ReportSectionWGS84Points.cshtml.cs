@@ -14,7 +14,6 @@ namespace Alrinor.Sprout.Reporting.Reports
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Reporting.Properties;
-    using Alrinor.Sprout.Reporting.Utility;
     using RazorEngine.Templating;
     
     
@@ -129,11 +128,11 @@ WriteLiteral("</td>\r\n");
 
 WriteLiteral("        <td>");
 
-Write(Format.AsLatitude(extendedPoint.Position.WGS84Latitude, unitSettings.LatLongUnit, unitSettings.LatLongUnitPrecision, considerRoundingMode:false, useDefaultUnitAbbreviations: true));
+Write(Format.AsLatitude(extendedPoint.Position.WGS84Latitude, unitSettings.LatLongUnit, unitSettings.LatLongUnitPrecision));
 
 WriteLiteral("</td>\r\n        <td>");
 
-Write(Format.AsLongitude(extendedPoint.Position.WGS84Longitude, unitSettings.LatLongUnit, unitSettings.LatLongUnitPrecision, considerRoundingMode: false, useDefaultUnitAbbreviations: true));
+Write(Format.AsLongitude(extendedPoint.Position.WGS84Longitude, unitSettings.LatLongUnit, unitSettings.LatLongUnitPrecision));
 
 WriteLiteral("</td>\r\n        <td>");
 

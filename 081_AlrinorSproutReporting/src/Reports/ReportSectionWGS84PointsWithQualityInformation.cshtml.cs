@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Reporting.Reports {
                 string codeGroup = string.Empty;
                 string codeDescription = string.Empty;
                 string codeAttributes = string.Empty;
-                var annotations = TechnicalPointExtensions.Annotations(tp, ", ");
+                var annotations = Alrinor.Sprout.Dom.TechnicalPointExtensions.Annotations(tp, ", ");
 
                 if (this.Model.CodeLookupTable.TryGet(tp.AbstractPoint, out CodeInfo code)) {
                     codeName = code.Code.Name;
@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Reporting.Reports {
                 this.WriteLiteral("        <tr>\r\n            <td>");
                 this.Write(rowNumber++);
                 this.WriteLiteral("</td>\r\n            <td>");
-                this.Write(TechnicalPointExtensions.PointId(tp));
+                this.Write(Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(tp));
                 this.WriteLiteral("</td>\r\n");
 
                 if (tp.IsTiltCompensated()) {

@@ -10,6 +10,10 @@ namespace Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems
 		// Token: 0x04000055 RID: 85
 		Linear2x2,
 		// Token: 0x04000056 RID: 86
-		GrowingRegion
+		GrowingRegion,
+
+		// Names that 127 (Alrinor.Sprout.Interactivity) uses.
+		Bicubic,
+		SpiralInterpolation
 	}
 }

@@ -86,7 +86,25 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         DecaturCountyMO,
         AlbertCountyNBNAD27,
         AlbertCountyNBSPF,
-        BorneoRSO
+        BorneoRSO,
+        // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
+        Swiss1903,
+        Swiss1903_LV03,
+        Krovak,
+        KrovakModified,
+        KrovakModifiedNorth,
+        UtmBessel1841,
+        UtmNonFinite,
+        GaussKruegerNonFinite,
+        LambertCylindricalEqualAreaNonFinite,
+        WebMercator,
+        WebMercatorAuxiliarySphere,
+        Utm,
+        GaussKruger,
+        LambertCylindricalEqualArea,
+        UtmLegacy,
+        NTv2Correction,
+        Pulkovo1942
     }
 
     /// <summary>
