@@ -9,11 +9,13 @@ namespace Alrinor.Sprout.Utility.Reporting.Functions
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
+    using Alrinor.Sprout.Dom.Extended.Tps;
     using Alrinor.Sprout.Geomatics.Tps;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Persistence;
     using Alrinor.Sprout.Utility.Reporting.Extended;
+    using Alrinor.Sprout.Workspace.Project;
     using Telerik.Reporting.Expressions;
 
     /// <summary>

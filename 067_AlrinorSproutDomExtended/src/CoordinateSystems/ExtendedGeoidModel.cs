@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Dom.Extended.CoordinateSystems
         IEnumerable<ValidationRuleContainer> IValidationRuleProvider.GetValidationRules()
         {
             {
-                var targetPath = new ValidationTargetPath();
+                var targetPath = new ValidationTargetPath(ObjectPath.Create<ExtendedGeoidModel, ExtendedGeoidModel>(arg => arg));
                 // model level
                 targetPath.AddProperty(() => geoidModel);
                 yield return new ValidationRuleContainer(this, () => this.ValidateName(), targetPath);

@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
         /// Gets a value which describes if the inspection direction is perpendicular or not.
         /// </summary>
         public bool IsInspectionDirectionPerpendicular
-            => comparisonMap.DirectionKind() == ComparisonMapDirectionKind.Perpendicular;
+            => comparisonMap.DirectionKind() == ComparisonMapDirectionKind.Perpendicualr;
 
         /// <summary>
         /// Gets the measured objects count.
@@ -275,7 +275,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
             }
 
             var referenceKind = comparisonMapReference.ReferenceKind;
-            if (referenceKind == ComparisonMapReferenceKind.Undefined)
+            if (referenceKind == ComparisonMapReferenceKind.Unknown)
             {
                 return string.Empty;
             }
@@ -288,7 +288,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
                 label = referenceKind.GetTranslation();
             }
 
-            if (referenceKind == ComparisonMapReferenceKind.Model)
+            if (referenceKind == ComparisonMapReferenceKind.IfcModel)
             {
                 var ifcModel = comparisonMapReference.GetItem<IfcModel>(queryCache);
                 if (!string.IsNullOrEmpty(ifcModel?.Name))
@@ -322,7 +322,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
             // The path targets the wrapped map's Name so that validation errors attach to that
             // property.
             var path = new ValidationTargetPath(ObjectPath.Create<ExtendedComparisonMap, IComparisonMap>(x => x.comparisonMap));
-            path.AddProperty(nameof(ComparisonMap.Name));
+            path.AddProperty(nameof(ComparisonMap.FeatureId));
 
             yield return new ValidationRuleContainer(
                 this,

@@ -16,7 +16,7 @@ using Alrinor.Sprout.ComponentModel.Validation;
 
 namespace Alrinor.Sprout.Dom.Extended.Features
 {
-    public sealed class ExtendedCutFillMap : ExtendedDomainObject, IValidationRuleProvider
+    public sealed partial class ExtendedCutFillMap : ExtendedDomainObject, IValidationRuleProvider
     {
         private readonly Lazy<double> adjustedCutVolume;
         private readonly Lazy<double> adjustedCutVolumeByTolerance;
@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
                 // value. If Current is null the comparison fails and the map's own cut volume is
                 // used.
                 return projectPerspective != null
-                    ? projectPerspective.ProjectSettings.Current?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated
+                    ? projectPerspective.ProjectSettings.Current?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference
                         ? this.cutFillMap.AdjustedFillVolume()
                         : this.cutFillMap.AdjustedCutVolume()
                     : double.NaN;
@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
                 var projectPerspective = Perspective as ProjectPerspective;
 
                 return projectPerspective != null
-                    ? projectPerspective.ProjectSettings.Current?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated
+                    ? projectPerspective.ProjectSettings.Current?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference
                         ? this.cutFillMap.AdjustedFillVolumeByTolerance()
                         : this.cutFillMap.AdjustedCutVolumeByTolerance()
                     : double.NaN;
@@ -115,7 +115,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
                 var projectPerspective = Perspective as ProjectPerspective;
 
                 return projectPerspective != null
-                    ? projectPerspective.ProjectSettings.Current?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated
+                    ? projectPerspective.ProjectSettings.Current?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference
                         ? this.cutFillMap.AdjustedCutVolume()
                         : this.cutFillMap.AdjustedFillVolume()
                     : double.NaN;
@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
                 var projectPerspective = Perspective as ProjectPerspective;
 
                 return projectPerspective != null
-                    ? projectPerspective.ProjectSettings.Current?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated
+                    ? projectPerspective.ProjectSettings.Current?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference
                         ? this.cutFillMap.AdjustedCutVolumeByTolerance()
                         : this.cutFillMap.AdjustedFillVolumeByTolerance()
                     : double.NaN;
@@ -148,13 +148,13 @@ namespace Alrinor.Sprout.Dom.Extended.Features
         /// All area, volume and factor getters follow one rule: under a reference-related
         /// convention cut reads the map's fill side and fill reads its cut side.
         /// </summary>
-        public double CutArea => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated ? cutFillMap.FillArea : cutFillMap.CutArea;
+        public double CutArea => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference ? cutFillMap.FillArea : cutFillMap.CutArea;
 
-        public double CutAreaByTolerance => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated ? cutFillMap.FillAreaByTolerance : cutFillMap.CutAreaByTolerance;
+        public double CutAreaByTolerance => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference ? cutFillMap.FillAreaByTolerance : cutFillMap.CutAreaByTolerance;
 
         public double CutFactor
         {
-            get => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated ? cutFillMap.FillFactor : cutFillMap.CutFactor;
+            get => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference ? cutFillMap.FillFactor : cutFillMap.CutFactor;
             // The setter mirrors the getter's swap, so a value written here reads back through
             // CutFactor. Outside a ProjectPerspective the write is silently dropped.
             set
@@ -166,7 +166,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
 
                 var current = this.projectSettings.CutFillDefinitionKind;
 
-                if (current == CutFillDefinitionKind.CutFillReferenceRelated)
+                if (current == CutFillDefinitionKind.BelowReference)
                 {
                     cutFillMap.FillFactor = value;
                 }
@@ -177,17 +177,17 @@ namespace Alrinor.Sprout.Dom.Extended.Features
             }
         }
 
-        public double CutVolume => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated ? cutFillMap.FillVolume : cutFillMap.CutVolume;
+        public double CutVolume => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference ? cutFillMap.FillVolume : cutFillMap.CutVolume;
 
-        public double CutVolumeByTolerance => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated ? cutFillMap.FillVolumeByTolerance : cutFillMap.CutVolumeByTolerance;
+        public double CutVolumeByTolerance => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference ? cutFillMap.FillVolumeByTolerance : cutFillMap.CutVolumeByTolerance;
 
-        public double FillArea => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated ? cutFillMap.CutArea : cutFillMap.FillArea;
+        public double FillArea => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference ? cutFillMap.CutArea : cutFillMap.FillArea;
 
-        public double FillAreaByTolerance => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated ? cutFillMap.CutAreaByTolerance : cutFillMap.FillAreaByTolerance;
+        public double FillAreaByTolerance => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference ? cutFillMap.CutAreaByTolerance : cutFillMap.FillAreaByTolerance;
 
         public double FillFactor
         {
-            get => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated ? cutFillMap.CutFactor : cutFillMap.FillFactor;
+            get => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference ? cutFillMap.CutFactor : cutFillMap.FillFactor;
             // Same swap and same silent drop as CutFactor's setter, in the other direction.
             set
             {
@@ -198,7 +198,7 @@ namespace Alrinor.Sprout.Dom.Extended.Features
 
                 var current = projectSettings.CutFillDefinitionKind;
 
-                if (current == CutFillDefinitionKind.CutFillReferenceRelated)
+                if (current == CutFillDefinitionKind.BelowReference)
                 {
                     cutFillMap.CutFactor = value;
                 }
@@ -209,9 +209,9 @@ namespace Alrinor.Sprout.Dom.Extended.Features
             }
         }
 
-        public double FillVolume => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated ? cutFillMap.CutVolume : cutFillMap.FillVolume;
+        public double FillVolume => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference ? cutFillMap.CutVolume : cutFillMap.FillVolume;
 
-        public double FillVolumeByTolerance => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.CutFillReferenceRelated ? cutFillMap.CutVolumeByTolerance : cutFillMap.FillVolumeByTolerance;
+        public double FillVolumeByTolerance => projectSettings?.CutFillDefinitionKind == CutFillDefinitionKind.BelowReference ? cutFillMap.CutVolumeByTolerance : cutFillMap.FillVolumeByTolerance;
 
         public ISurface ReferenceSurface => referenceSurface?.Value;
         public ISurface TargetSurface => targetSurface?.Value;

@@ -399,7 +399,7 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS
 			// This is a percentage from 0 to 100, not a fraction. For example, 3 fixed positions
 			// out of 4 give 75. The empty case returns NaN above, so the division never has a zero
 			// count.
-			return 100.0 * ((IGNSSKernelResult)kernelResult).Positions.Count(p => p.PositionKind == PositionKind.Fixed) / ((IGNSSKernelResult)kernelResult).Positions.Count;
+			return 100.0 * ((IGNSSKernelResult)kernelResult).Positions.Count(p => p.PositionKind == PositionKind.PhaseFixed) / ((IGNSSKernelResult)kernelResult).Positions.Count;
 		}
 
 		#endregion
@@ -491,10 +491,10 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS
 			sourcePoint = new FastLazy<ExtendedTechnicalPoint>(this.GetExtendedSourcePoint);
 			targetPoint = new FastLazy<ExtendedTechnicalPoint>(GetExtendedTargetPoint);
 			extendedPosition = new FastLazy<ExtendedPosition>(GetExtendedPosition);
-			sourceSetup = new FastLazy<IGNSSInstrumentSetup>(() => this.position.SourceSetup);
-			targetSetup = new FastLazy<IGNSSInstrumentSetup>(() => this.position.TargetSetup);
+			sourceSetup = new FastLazy<IGNSSInstrumentSetup>(() => this.position.SourceGNSSInstrumentSetup());
+			targetSetup = new FastLazy<IGNSSInstrumentSetup>(() => this.position.TargetGNSSInstrumentSetup());
 			wgs84EllipsoidalDeltas = new FastLazy<(double, double, double)>(GetWGS84EllipsoidalDeltas);
-			slopeDistance = new FastLazy<double>(() => position.CalculateSlopeDistance());
+			slopeDistance = new FastLazy<double>(() => position.CalculateLength());
 			standardDeviationSlopeDistance = new FastLazy<double>(GetStandardDeviationLength);
 		}
 

@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Dom.Extended.Imaging {
     /// <summary>
     /// Values are computed lazily on first access; anything that cannot be computed reads as NaN.
     /// </summary>
-    public sealed class ExtendedCameraPose : ExtendedDomainObject {
+    public sealed partial class ExtendedCameraPose : ExtendedDomainObject {
         private readonly Lazy<ExtendedPosition> extendedPosition;
 
         private readonly Lazy<ExtendedPosition> sourceExtendedPosition;
@@ -113,7 +113,7 @@ namespace Alrinor.Sprout.Dom.Extended.Imaging {
                 if (!this.CameraPose.IsCartesianAttitude())
                     return this.CameraPose.OmegaPhiKappa;
 
-                Alrinor.Sprout.Geomatics.Imaging.Numerics.ConvertWGS84CartesianAttitudeToLocalGrid(this.TransformationSetProvider, this.CameraPose.Attitude, ((IGroupable) this.CameraPose).DataSource, this.CameraPose.CameraPosePosition(), this.CameraPose.AttitudeQuality, out _, out var localGridOmegaPhiKappa, out _);
+                var localGridOmegaPhiKappa = LocalGridOmegaPhiKappa(Numerics.ConvertWGS84CartesianAttitudeToLocalGrid(this.TransformationSetProvider, this.CameraPose.Attitude, ((IGroupable) this.CameraPose).DataSource, this.CameraPose.CameraPosePosition(), this.CameraPose.AttitudeQuality, out _, out _, out _));
 
                 return localGridOmegaPhiKappa;
             });
@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Dom.Extended.Imaging {
                     // A Cartesian source attitude goes through the same WGS84 to local grid
                     // conversion as the current pose, so both sets of angles are in one frame.
                     if (this.CameraPose.SourceAttitudeCRS is not null && this.CameraPose.SourceAttitudeCRS.IsCartesian()) {
-                        Alrinor.Sprout.Geomatics.Imaging.Numerics.ConvertWGS84CartesianAttitudeToLocalGrid(this.TransformationSetProvider, this.CameraPose.SourceAttitude, ((IGroupable) this.CameraPose).DataSource, this.CameraPose.SourcePosition, this.CameraPose.SourceAttitudeQuality, out _, out var sourceOmegaPhiKappa, out _);
+                        var sourceOmegaPhiKappa = LocalGridOmegaPhiKappa(Numerics.ConvertWGS84CartesianAttitudeToLocalGrid(this.TransformationSetProvider, this.CameraPose.SourceAttitude, ((IGroupable) this.CameraPose).DataSource, this.CameraPose.SourcePosition, this.CameraPose.SourceAttitudeQuality, out _, out _, out _));
                         sourceOmega = sourceOmegaPhiKappa.X;
                         sourcePhi = sourceOmegaPhiKappa.Y;
                         sourceKappa = sourceOmegaPhiKappa.Z;

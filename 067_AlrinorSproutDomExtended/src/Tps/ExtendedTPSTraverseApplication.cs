@@ -293,9 +293,9 @@ namespace Alrinor.Sprout.Dom.Extended.Tps
         {
             // Null when the application has no linked adjustment result id. The statistic and
             // parameter properties then fall back to their defaults.
-            if (!string.IsNullOrEmpty(this.tpsTraverseApplication.AdjustedResult?.Result))
+            if (!string.IsNullOrEmpty(this.tpsTraverseApplication.AdjustedTraverseResult?.Result))
             {
-                return this.queryCache.AdjustmentResults.Find(this.tpsTraverseApplication.AdjustedResult.Result);
+                return this.queryCache.AdjustmentResults.Find(this.tpsTraverseApplication.AdjustedTraverseResult.Result);
             }
 
             return null;
@@ -388,7 +388,7 @@ namespace Alrinor.Sprout.Dom.Extended.Tps
                 return double.NaN;
             }
 
-            return Numerics.ComputeAzimuth(((ISetup)lastSetup.InstrumentSetup).Position(), technicalPoint.Position);
+            return Alrinor.Sprout.Geomatics.Math.Numerics.ComputeAzimuth(((ISetup)lastSetup.InstrumentSetup).Position(), technicalPoint.Position);
         }
 
         private string GetMisclosurePointLabel()
@@ -457,7 +457,7 @@ namespace Alrinor.Sprout.Dom.Extended.Tps
                 return double.NaN;
             }
 
-            return Numerics.ComputeAzimuth(((ISetup)firstSetup.InstrumentSetup).Position(), technicalPoint.Position);
+            return Alrinor.Sprout.Geomatics.Math.Numerics.ComputeAzimuth(((ISetup)firstSetup.InstrumentSetup).Position(), technicalPoint.Position);
         }
 
         private double GetStartTraverseAzimuthBeforeAdjustment()
@@ -510,7 +510,7 @@ namespace Alrinor.Sprout.Dom.Extended.Tps
             Traverse traverse = new Traverse(new Lazy<ITransformationSetProvider>(() => this.TransformationSetProvider), tpsTraverseApplication, startTechnicalPoint?.Position, endTechnicalPoint?.Position, startBacksightTechnicalPoint?.Position, endForesightTechnicalPoint?.Position);
             // The before-adjustment view is always an Euler calculation, whatever adjustment
             // method the stored application uses. Null is returned when the calculation fails.
-            if (!traverse.TryCalculate(TPSTraverseAdjustmentMethod.Euler))
+            if (!traverse.TryCalculate(TPSTraverseAdjustmentMethod.None))
             {
                 return null;
             }
@@ -535,7 +535,7 @@ namespace Alrinor.Sprout.Dom.Extended.Tps
             ITPSTraverseResult sourceResult = tpsTraverseApplication.Result;
             TPSTraverseResult tPSTraverseResult = new TPSTraverseResult();
             // Euler results carry their own error statistics, so they are copied as stored.
-            if (parameter.AdjustmentMethod == TPSTraverseAdjustmentMethod.Euler)
+            if (parameter.AdjustmentMethod == TPSTraverseAdjustmentMethod.None)
             {
                 tPSTraverseResult.Accuracy2D = sourceResult.Accuracy2D;
                 tPSTraverseResult.AngularMisclosure = sourceResult.AngularMisclosure;
@@ -569,7 +569,7 @@ namespace Alrinor.Sprout.Dom.Extended.Tps
             // Height values are copied for Euler, or when heights are balanced by neither the
             // stationwise nor the sideshot method. Otherwise the 1D accuracy is NaN and the height
             // error is 0.
-            if (parameter.AdjustmentMethod == TPSTraverseAdjustmentMethod.Euler
+            if (parameter.AdjustmentMethod == TPSTraverseAdjustmentMethod.None
                 || (parameter.HeightBalanceMethod != TPSTraverseBalanceMethod.Stationwise && parameter.HeightBalanceMethod != TPSTraverseBalanceMethod.Sideshot))
             {
                 tPSTraverseResult.Accuracy1D = sourceResult.Accuracy1D;
