@@ -330,7 +330,12 @@ namespace Alrinor.Sprout.Graphics.Xna.Geometry
 			All =
 					Points | Labels | Symbols | Curves | CurveStrips | CurvesUnicolored | CurvesEclusive
 					| Faces | FacesN | FacesUnicolored | FacesUnicoloredN | IndexedFaces | IndexedFacesN
-					| IndexedFacesUnicolored | IndexedFacesUnicoloredN | IndexedSolids | Text | Sprite | ImageTiles
+					| IndexedFacesUnicolored | IndexedFacesUnicoloredN | IndexedSolids | Text | Sprite | ImageTiles,
+
+					// Names that 127 (Alrinor.Sprout.Interactivity) uses.
+					SolidDrawable = 0x00080000U,
+					WireframeDrawable = 0x00100000U,
+					SnappingTarget = 0x00200000U
 		}
 
 		#endregion

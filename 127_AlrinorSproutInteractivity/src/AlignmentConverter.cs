@@ -244,7 +244,7 @@ namespace Alrinor.Sprout.Interactivity
 			documentContext.Catalog.History.Do(op, _ =>
 			{
 				succeeded?.Invoke(newEntities);
-			}, OperationNotificationOptions.SuppressNotification);
+			}, OperationNotificationOptions.None);
 		}
 
 		/// <summary>
@@ -367,7 +367,7 @@ namespace Alrinor.Sprout.Interactivity
 					case DimensionKind.Z:
 						dimensionCounter[0]++;
 						break;
-					case DimensionKind.Dim2:
+					case DimensionKind.XY:
 						dimensionCounter[1]++;
 						minimumHeight = System.Math.Min(minimumHeight, vertex.GetZ());
 						maximumHeight = System.Math.Max(maximumHeight, vertex.GetZ());
@@ -389,7 +389,7 @@ namespace Alrinor.Sprout.Interactivity
 			}
 			else if (dimensionCounter[1] > dimensionCounter[2])
 			{
-				((Shape)shape).Dimension = DimensionKind.Dim2;
+				((Shape)shape).Dimension = DimensionKind.XY;
 			}
 			else if (dimensionCounter[2] > 0)
 			{
@@ -453,7 +453,7 @@ namespace Alrinor.Sprout.Interactivity
 			{
 				newFeature.Alignment3D = new Alignment3D
 				{
-					Shape = CurveUtils.DistinctCollinear(curve, 0.001, ShapeBuilder.MaxCollinearityError, 5)
+					Shape = CurveUtils.DistinctCollinear2D(curve, 0.001, ShapeBuilder.MaxCollinearityError, 5)
 				};
 			}
 
@@ -702,7 +702,7 @@ namespace Alrinor.Sprout.Interactivity
 			for (var i = 0; i < 4; i++)
 			{
 				var point = new Vector3D();
-				arcEvaluator.Evaluate((System.Math.PI / 2) * i, ref point);
+				arcEvaluator.Evaluate((System.Math.PI / 2) * i, out point);
 				vertices.Add(new Point3(point, DimensionKind.XYZ));
 			}
 
@@ -827,22 +827,22 @@ namespace Alrinor.Sprout.Interactivity
 		private static void RegisterCommands()
 		{
 			ProjectCommandEnforcer.CreateAndRegister(
-				Resources.CopyFeaturesToAlignmentLibraryCommand_Title,
+				Properties.Resources.CopyFeaturesToAlignmentLibraryCommand_Title,
 				CopyFeatureToAlignmentLibrary,
 				CanCopyFeatureToAlignmentLibrary);
 
 			ProjectCommandEnforcer.CreateAndRegister(
-				Resources.CopyAllFromLayerToLibraryCommand_Title,
+				Properties.Resources.CopyAllFromLayerToLibraryCommand_Title,
 				CopyAllFromLayerToAlignmentLibrary,
 				CanCopyAllFromLayerToAlignmentLibrary);
 
 			ProjectCommandEnforcer.CreateAndRegister(
-				Resources.CopyFeaturesToRoadLibraryCommand_Title,
+				Properties.Resources.CopyFeaturesToRoadLibraryCommand_Title,
 				CopyFeatureToRoadLibrary,
 				CanCopyFeatureToRoadLibrary);
 
 			ProjectCommandEnforcer.CreateAndRegister(
-				Resources.AddPointsOfInterestFromAlignmentToLibraryCommand_Title,
+				Properties.Resources.AddPointsOfInterestFromAlignmentToLibraryCommand_Title,
 				AddPointsOfInterestFromAlignmentToLibrary,
 				CanAddPointsOfInterestFromAlignmentToLibrary);
 		}
@@ -903,10 +903,10 @@ namespace Alrinor.Sprout.Interactivity
 		private static void UnregisterCommands()
 		{
 			// Commands are unregistered by the same titles used to register them.
-			CommandProvider.Instance.UnregisterCommand(Resources.CopyFeaturesToAlignmentLibraryCommand_Title);
-			CommandProvider.Instance.UnregisterCommand(Resources.CopyAllFromLayerToLibraryCommand_Title);
-			CommandProvider.Instance.UnregisterCommand(Resources.CopyFeaturesToRoadLibraryCommand_Title);
-			CommandProvider.Instance.UnregisterCommand(Resources.AddPointsOfInterestFromAlignmentToLibraryCommand_Title);
+			CommandProvider.Instance.UnregisterCommand(Properties.Resources.CopyFeaturesToAlignmentLibraryCommand_Title);
+			CommandProvider.Instance.UnregisterCommand(Properties.Resources.CopyAllFromLayerToLibraryCommand_Title);
+			CommandProvider.Instance.UnregisterCommand(Properties.Resources.CopyFeaturesToRoadLibraryCommand_Title);
+			CommandProvider.Instance.UnregisterCommand(Properties.Resources.AddPointsOfInterestFromAlignmentToLibraryCommand_Title);
 		}
 
         private static void ApplyCodeAttributes(CodeInfo code, ICodeInstance ci, IDictionary<string, object> configuredCodeAttributes)

@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Interactivity
             var maximumError = ComputeMaximumError(documentContext.UnitSettings.Current.DistanceUnitPrecision, documentContext.UnitSettings.Current.DistanceUnit);
             var pointNameTemplate = conversionSettings.PointNameTemplate;
 
-            var existingPointNames = documentContext.QueryCache.AbstractPoints.Select(point => point.Name).ToHashSet();
+            var existingPointNames = documentContext.QueryCache.AbstractPoints.Select(point => point.PointId).ToHashSet();
 
             var operations = new List<Alrinor.Sprout.Operations.Operation>();
 
@@ -164,7 +164,7 @@ namespace Alrinor.Sprout.Interactivity
             }
 
             // Runs even when no shape produced points, so the operation list may be empty.
-            documentContext.Catalog.History.Do(Alrinor.Sprout.Operations.Operation.Factory.NewSingleOrCompositeOperation(operations), operation => onOperationFinished?.Invoke(points?.ToArray()), Alrinor.Sprout.Operations.Contracts.OperationNotificationOptions.AllPropagatingNotifications);
+            documentContext.Catalog.History.Do(Alrinor.Sprout.Operations.Operation.Factory.NewSingleOrCompositeOperation(operations), operation => onOperationFinished?.Invoke(points?.ToArray()), Alrinor.Sprout.Operations.Contracts.OperationNotificationOptions.Always);
         }
 
         public static void CopyFeaturesToLibrary(Alrinor.Sprout.Windows.Components.Contracts.IDocumentContext documentContext, IEnumerable<Alrinor.Sprout.Geometry.Contracts.IContainsShape> originalFeatures)
@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Interactivity
             var originalFeature = CreateFeature(containsShape);
             var conversionSettings = ((Alrinor.Sprout.Workspace.Project.ProjectPerspective)documentContext.Perspective).CADConversionSettings.Current;
             var maximumError = ComputeMaximumError(documentContext.UnitSettings.Current.DistanceUnitPrecision, documentContext.UnitSettings.Current.DistanceUnit);
-            var nameProvider = new NameProvider(documentContext.QueryCache.AbstractPoints.Select(point => point.Name).ToHashSet(), conversionSettings.PointNameTemplate, conversionSettings.PointNamingScheme);
+            var nameProvider = new NameProvider(documentContext.QueryCache.AbstractPoints.Select(point => point.PointId).ToHashSet(), conversionSettings.PointNameTemplate, conversionSettings.PointNamingScheme);
 
             var newFeature = ConvertFeature(conversionSettings, nameProvider, originalFeature, containsShape, maximumError, out var newPointGeometry);
             newFeature.FeatureId = GenerateConvertedFeatureId(documentContext, newFeature.GetType());
@@ -236,7 +236,7 @@ namespace Alrinor.Sprout.Interactivity
 
             // The callback receives the full input collection once the history has applied the
             // operation.
-            documentContext.Catalog.History.Do(operation, _ => succeeded(newFeatures), Alrinor.Sprout.Operations.Contracts.OperationNotificationOptions.AllPropagatingNotifications);
+            documentContext.Catalog.History.Do(operation, _ => succeeded(newFeatures), Alrinor.Sprout.Operations.Contracts.OperationNotificationOptions.Always);
         }
 
         /// <summary>

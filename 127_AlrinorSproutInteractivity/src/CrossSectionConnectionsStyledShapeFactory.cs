@@ -409,7 +409,7 @@ namespace Alrinor.Sprout.Interactivity
             var transform = default(Matrix4D);
             // The translation is applied before the rotation, so the rotation happens about the
             // already centered shapes.
-            Matrix4D.Multiply(ref alignOriginTransform, ref rotationTransform, ref transform);
+            Matrix4D.Multiply(ref alignOriginTransform, ref rotationTransform, out transform);
 
             var transformationContext = new TransformationContext();
             foreach (var layeredShape in result)

@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Interactivity
 
             var currentFeatureId = ((FeatureEntity)feature).FeatureId;
 
-            var featureNames = documentContext.GetQueryCache()
+            var featureNames = documentContext.QueryCache
                 .LibraryLines.Select(f => f.FeatureId)
                 .ToHashSet();
             // A Line clone keeps its original id. A non-Line copy gets a numbered name, and that
@@ -210,7 +210,7 @@ namespace Alrinor.Sprout.Interactivity
 
             var currentFeatureId = ((FeatureEntity)feature).FeatureId;
 
-            var featureNames = documentContext.GetQueryCache()
+            var featureNames = documentContext.QueryCache
                 .LibraryLines.Select(f => f.FeatureId)
                 .ToHashSet();
             if (feature is not Line)

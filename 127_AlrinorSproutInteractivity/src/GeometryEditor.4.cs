@@ -202,7 +202,7 @@ namespace Alrinor.Sprout.Interactivity
                 return;
             }
 
-            IDocumentContext documentContext = documentContextManager.ActiveDocument;
+            IDocumentContext documentContext = documentContextManager.GetProjectDocumentContext();
             var anchor = addBetweenParameters.Feature.GetObject(documentContext.Resolver);
 
             if (anchor == null || !anchor.IsEditable)
@@ -210,7 +210,7 @@ namespace Alrinor.Sprout.Interactivity
                 return;
             }
 
-            var shape = ShapeManager.GetShapes(anchor).FirstOrDefault();
+            var shape = ProjectDisplayManager.ShapeManager.GetShapes(anchor).FirstOrDefault();
 
             if (shape == null)
             {
@@ -219,14 +219,14 @@ namespace Alrinor.Sprout.Interactivity
 
             // Switching to modify mode first cancels any pending property grid edit when that
             // command allows it.
-            if (ModeManager.ActiveMode != GraphicalViewMode.ModifyFeature)
+            if (ProjectGraphicalViewModeManager.Instance.ActiveMode != GraphicalViewMode.ModifyFeature)
             {
                 if (cancelPropertyGridCommand.CanExecute(null))
                 {
                     cancelPropertyGridCommand.Execute(null);
                 }
 
-                ModeManager.ActiveMode = GraphicalViewMode.ModifyFeature;
+                ProjectGraphicalViewModeManager.Instance.ActiveMode = GraphicalViewMode.ModifyFeature;
             }
 
             EnsureSelected(anchor);
@@ -248,7 +248,7 @@ namespace Alrinor.Sprout.Interactivity
 
             if (anchor.Shape is Spline)
             {
-                CurrentShapeMutator = new SplineMutator(anchor.Shape);
+                CurrentShapeMutator = new SplineMutator(anchor.Shape, null);
             }
             else if (shape is Polygon poly)
             {
@@ -266,11 +266,11 @@ namespace Alrinor.Sprout.Interactivity
 
                     if (spline != null)
                     {
-                        CurrentShapeMutator = new AreaMutator(new SplineMutator(poly2d, null, spline.FitPoints));
+                        CurrentShapeMutator = new AreaMutator(new SplineMutator(poly2d, null, spline.FitPoints), null);
                     }
                     else
                     {
-                        CurrentShapeMutator = new AreaMutator(anchor.Shape);
+                        CurrentShapeMutator = new AreaMutator(anchor.Shape, null);
                     }
                 }
                 else
@@ -279,11 +279,11 @@ namespace Alrinor.Sprout.Interactivity
 
                     if (spline != null)
                     {
-                        CurrentShapeMutator = new AreaMutator(new SplineMutator(poly2d, null, spline.FitPoints));
+                        CurrentShapeMutator = new AreaMutator(new SplineMutator(poly2d, null, spline.FitPoints), null);
                     }
                     else
                     {
-                        CurrentShapeMutator = new AreaMutator(anchor.Shape);
+                        CurrentShapeMutator = new AreaMutator(anchor.Shape, null);
                     }
                 }
             }
@@ -297,25 +297,25 @@ namespace Alrinor.Sprout.Interactivity
                 }
                 else
                 {
-                    CurrentShapeMutator = new LineMutator(anchor.Shape);
+                    CurrentShapeMutator = new LineMutator(anchor.Shape, null);
                 }
             }
             else
             {
-                CurrentShapeMutator = new LineMutator(anchor.Shape);
+                CurrentShapeMutator = new LineMutator(anchor.Shape, null);
             }
 
             // Adding to the end needs no insertion position; only an insert between points sets
             // the index and part.
             if (mutateToEnd)
             {
-                CurrentShapeMutator.Reference = ShapeMutator.MutationReference.Last;
+                CurrentShapeMutator.Reference = ShapeMutator.MutationReference.End;
             }
             else
             {
-                CurrentShapeMutator.Reference = ShapeMutator.MutationReference.First;
+                CurrentShapeMutator.Reference = ShapeMutator.MutationReference.Start;
                 CurrentShapeMutator.InsertionIndex = index;
-                CurrentShapeMutator.ShapeIndex = geometryIndex;
+                CurrentShapeMutator.InsertionCurveIndex = geometryIndex;
             }
         }
 
@@ -332,7 +332,7 @@ namespace Alrinor.Sprout.Interactivity
                 return;
             }
 
-            var documentContext = documentContextManager.ActiveDocument;
+            var documentContext = documentContextManager.GetProjectDocumentContext();
             var anchor = addToEndParameters.Feature.GetObject(documentContext.Resolver);
 
             if (anchor == null || !anchor.IsEditable)
@@ -340,21 +340,21 @@ namespace Alrinor.Sprout.Interactivity
                 return;
             }
 
-            if (ModeManager.ActiveMode != GraphicalViewMode.ModifyFeature)
+            if (ProjectGraphicalViewModeManager.Instance.ActiveMode != GraphicalViewMode.ModifyFeature)
             {
                 if (cancelPropertyGridCommand.CanExecute(null))
                 {
                     cancelPropertyGridCommand.Execute(null);
                 }
 
-                ModeManager.ActiveMode = GraphicalViewMode.ModifyFeature;
+                ProjectGraphicalViewModeManager.Instance.ActiveMode = GraphicalViewMode.ModifyFeature;
             }
 
             EnsureSelected(anchor);
 
             // The reversed shape is only used to choose the mutator type; the mutator itself is
             // always built on the unreversed shape.
-            var shape = (IShape)anchor.Shape.GetReversed(true);
+            var shape = (IShape)((anchor.Shape as ICurve)?.GetReversed() ?? anchor.Shape);
             var lineShape = shape as Spline;
             if (lineShape != null)
             {
@@ -362,18 +362,18 @@ namespace Alrinor.Sprout.Interactivity
             }
             else
             {
-                CurrentShapeMutator = new LineMutator(anchor.Shape);
+                CurrentShapeMutator = new LineMutator(anchor.Shape, null);
             }
 
             // Shapes that are neither a strip nor a spline get the mutator wrapped around its own
             // shape before editing.
             if (!(shape is LineSegmentStrip) && !(shape is Spline))
             {
-                CurrentShapeMutator = (ShapeMutator)CurrentShapeMutator.Wrap(CurrentShapeMutator.Shape);
+                CurrentShapeMutator = ShapeMutator.FromExisting(CurrentShapeMutator.Shape);
             }
 
             // New vertices from this command always go after the last point of the feature.
-            CurrentShapeMutator.Reference = ShapeMutator.MutationReference.Last;
+            CurrentShapeMutator.Reference = ShapeMutator.MutationReference.End;
         }
     }
 }

@@ -63,11 +63,11 @@ namespace Alrinor.Sprout.Interactivity
                     existingSpline.FitPoints, DimensionKind.XYZ);
                 // Start reference makes later points go before the first point instead of after
                 // the last.
-                CurrentShapeMutator.SetPointMutationReference (ShapeMutator.MutationReference.Start);
+                CurrentShapeMutator.Reference = ShapeMutator.MutationReference.Start;
                 return;
             }
             CurrentShapeMutator = new LineMutator (feature.Shape, null, DimensionKind.XYZ);
-            CurrentShapeMutator.SetPointMutationReference (ShapeMutator.MutationReference.Start);
+            CurrentShapeMutator.Reference = ShapeMutator.MutationReference.Start;
         }
 
         private void BeginCreateArc (object arg)
@@ -210,7 +210,7 @@ namespace Alrinor.Sprout.Interactivity
                 if (lastShapeMutator != null && lastShapeMutator.IsValid)
                     switch (lastShapeMutator.Reference)
                     {
-                        case ShapeMutator.MutationReference.Between:
+                        case ShapeMutator.MutationReference.Before:
                             return;
                         case ShapeMutator.MutationReference.Start:
                             var startPoint = lastShapeMutator.GetStartPoint ();
@@ -311,7 +311,7 @@ namespace Alrinor.Sprout.Interactivity
             if (Alrinor.Sprout.Geometry.ShapeUtils.GetSurface (feature.Shape) != null)
                 return true;
 
-            ShapeManager service = ShapeManager.Instance;
+            ShapeManager service = ProjectDisplayManager.ShapeManager;
 
             // Only the first shape of the feature is hit tested; a feature with no shapes cannot
             // take a point between.

@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Interactivity
 
 		void CancelShapeEditing(object obj) => AbortEditing();
 
-		bool CanCloseCurrentShape(object arg) => CurrentShapeMutator != null && CurrentShapeMutator.CanClose;
+		bool CanCloseCurrentShape(object arg) => CurrentShapeMutator != null && CurrentShapeMutator.CanCloseShape;
 
 		bool CanConvertToArc(object arg)
 		{
@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Interactivity
 			// a spline.
 			if (closedCurve == null && openCurve == null)
 				return feature.Shape is Spline;
-			var shape = ShapeManager.GetShapes(feature).FirstOrDefault();
+			var shape = ProjectDisplayManager.ShapeManager.GetShapes(feature).FirstOrDefault();
 			if (shape == null)
 				return false;
 			int curveIndex = 0, segmentIndex = 0;
@@ -144,7 +144,7 @@ namespace Alrinor.Sprout.Interactivity
 			// A single non-polyline shape qualifies only when it reads as a line segment strip.
 			if (openCurve == null && closedCurve == null)
 				return feature.Shape.AsLineSegmentStrip() != null;
-			var shape = ShapeManager.GetShapes(feature).FirstOrDefault();
+			var shape = ProjectDisplayManager.ShapeManager.GetShapes(feature).FirstOrDefault();
 			if (shape == null)
 				return false;
 			int curveIndex = 0, segmentIndex = 0;

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             if (arg is Windows.Components.Contracts.CommandParameters.JoinFeaturesParameters param)
             {
-                var documentContext = this.documentContextManager.CurrentDocumentContext();
+                var documentContext = this.documentContextManager.GetProjectDocumentContext();
 
                 var featuresToJoin = param.Features.Select(provider => provider.GetObject(documentContext.Resolver))
                     .Where(feature => feature.IsOverlay()).ToList();
@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Interactivity
         private bool CanRemoveFromFeature(object obj)
         {
             if (!(obj is Windows.Components.Contracts.CommandParameters.RemoveFromFeatureParameters param)) return false;
-            var documentContext = this.documentContextManager.CurrentDocumentContext();
+            var documentContext = this.documentContextManager.GetProjectDocumentContext();
 
             var feature = param.Feature.GetObject(documentContext.Resolver);
 
@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Interactivity
         private bool CanReverseShape(object arg)
         {
             if (!(arg is Windows.Components.Contracts.CommandParameters.ReverseShapeParameters param)) return false;
-            var documentContext = this.documentContextManager.CurrentDocumentContext();
+            var documentContext = this.documentContextManager.GetProjectDocumentContext();
             var feature = param.Feature.GetObject(documentContext.Resolver);
             if (feature == null) return false;
             // Only library objects can be reversed, unlike the other commands here, which require
@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Interactivity
             // The type is checked on the provider before resolving, so features that are neither
             // polylines nor polygons are rejected without a lookup.
             if (!typeof(PolylineFeature).IsAssignableFrom(param.Feature.ObjectType) && !typeof(PolygonFeature).IsAssignableFrom(param.Feature.ObjectType)) return false;
-            var documentContext = this.documentContextManager.CurrentDocumentContext();
+            var documentContext = this.documentContextManager.GetProjectDocumentContext();
             var feature = param.Feature.GetObject(documentContext.Resolver);
             if (feature == null) return false;
             if (!feature.IsOverlay()) return false;
@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Interactivity
         private void ConvertToArc(object arg)
         {
             if (!(arg is Windows.Components.Contracts.CommandParameters.ConvertToArcParameters param)) return;
-            var documentContext = this.documentContextManager.CurrentDocumentContext();
+            var documentContext = this.documentContextManager.GetProjectDocumentContext();
 
             var feature = param.Feature.GetObject(documentContext.Resolver);
             if (feature == null)

@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Interactivity
                 return;
 
             var projectDocumentContext = documentContextManager.GetProjectDocumentContext();
-            var feature = ctp.Feature.GetObject(projectDocumentContext);
+            var feature = ctp.Feature.GetObject(projectDocumentContext.Resolver);
             if (feature == null)
                 return;
 
@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Interactivity
             {
                 // Hit testing uses the shape the manager shows for the feature, while the
                 // conversion is applied to the feature's own shape.
-                var morphableShapes = ((ShapeManager) ShapeManager.Instance).GetShapes(feature);
+                var morphableShapes = ProjectDisplayManager.ShapeManager.GetShapes(feature);
                 IShape morphableShape = morphableShapes.FirstOrDefault();
                 if (morphableShape == null)
                     return;
@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Interactivity
 
                 // Finds which part (outer index) and which segment within it (inner index) the ray
                 // hits. A miss leaves the feature unchanged.
-                if (!ShapeUtils.GetIntersectedShapePosition(morphableShape, ctp.Ray.Value, ref outerIndex, ref innerIndex))
+                if (!ShapeUtils.GetIntersectedShapePosition(morphableShape, ctp.Ray.Value, out outerIndex, out innerIndex))
                     return;
 
                 if (feature is Line)
@@ -97,8 +97,8 @@ namespace Alrinor.Sprout.Interactivity
             // and the original stays untouched until the catalog runs it.
             var fe = feature.Clone();
             fe.Shape = shape;
-            var operation = OperationFactory.Instance.NewModifyOperation(feature, fe);
-            projectDocumentContext.Catalog.Do(operation);
+            var operation = Alrinor.Sprout.Operations.Operation.Factory.NewModifyOperation(feature, fe);
+            projectDocumentContext.Catalog.History.Do(operation);
         }
 
         private void ConvertToSpline(object obj)
@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Interactivity
                 return;
 
             var projectDocumentContext = documentContextManager.GetProjectDocumentContext();
-            var feature = ctp.Feature.GetObject(projectDocumentContext);
+            var feature = ctp.Feature.GetObject(projectDocumentContext.Resolver);
             if (feature == null)
                 return;
 
@@ -121,13 +121,13 @@ namespace Alrinor.Sprout.Interactivity
                 var vertices = GetConversionVertices(feature.Shape);
 
                 if (feature is Line)
-                    shape = new Spline(InterpolationKind.CubicHermit, vertices, ((IShape) feature.Shape).GetDimension());
+                    shape = new Spline(InterpolationKind.Hermite, vertices, ((IShape) feature.Shape).GetDimension());
                 else if (feature is Area)
-                    shape = new Polygon(new[] { new Spline(InterpolationKind.CubicHermit, vertices, DimensionKind.XYZ) }, feature.Shape.GetDimension());
+                    shape = new Polygon(new[] { new Spline(InterpolationKind.Hermite, vertices, DimensionKind.XYZ) }, feature.Shape.GetDimension());
             }
             else
             {
-                var morphableShapes = ((ShapeManager)ShapeManager.Instance).GetShapes(feature);
+                var morphableShapes = ProjectDisplayManager.ShapeManager.GetShapes(feature);
                 IShape morphableShape = morphableShapes.FirstOrDefault();
                 if (morphableShape == null)
                     return;
@@ -135,7 +135,7 @@ namespace Alrinor.Sprout.Interactivity
                 int outerIndex = 0;
                 int innerIndex = 0;
 
-                if (!ShapeUtils.GetIntersectedShapePosition(morphableShape, ctp.Ray.Value, ref outerIndex, ref innerIndex))
+                if (!ShapeUtils.GetIntersectedShapePosition(morphableShape, ctp.Ray.Value, out outerIndex, out innerIndex))
                     return;
 
                 if (feature is Line)
@@ -163,8 +163,8 @@ namespace Alrinor.Sprout.Interactivity
 
             var fe = feature.Clone();
             fe.Shape = shape;
-            var operation = OperationFactory.Instance.NewModifyOperation(feature, fe);
-            projectDocumentContext.Catalog.Do(operation);
+            var operation = Alrinor.Sprout.Operations.Operation.Factory.NewModifyOperation(feature, fe);
+            projectDocumentContext.Catalog.History.Do(operation);
         }
 
         private void EnsureSelected(object obj)
@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             var current = CurrentShapeMutator;
 
-            while (current != null && current.IsDegenerated)
+            while (current != null && current.IsDegeneratedShape)
                 current = current.Previous;
 
             return current;
@@ -205,7 +205,7 @@ namespace Alrinor.Sprout.Interactivity
 
             // Items that no longer resolve are dropped, and the rest are keyed by Id so each
             // joined result can be matched back to the feature it replaces.
-            var features = jfp.Features.Select(f => f.GetObject(projectDocumentContext)).Where(f => f != null).ToEntityDictionary();
+            var features = jfp.Features.Select(f => f.GetObject(projectDocumentContext.Resolver)).Where(f => f != null).ToEntityDictionary();
 
             var operations = new List<Operation>();
             List<FeatureEntity> newFeatures;
@@ -218,20 +218,20 @@ namespace Alrinor.Sprout.Interactivity
                 foreach (var feature in oldFeatures)
                 {
                     var f = feature;
-                    operations.Add(OperationFactory.Instance.NewDeleteOperation(f));
+                    operations.Add(Alrinor.Sprout.Operations.Operation.Factory.NewDeleteOperation(f));
                 }
 
                 foreach (var feature in newFeatures)
                 {
                     // A joined feature keeps the Id of one of the inputs and is written as a
                     // change to that input. An Id missing from the dictionary would throw here.
-                    operations.Add(OperationFactory.Instance.NewModifyOperation(features[feature.Id], feature));
+                    operations.Add(Alrinor.Sprout.Operations.Operation.Factory.NewModifyOperation(features[feature.Id], feature));
                 }
 
                 // All deletions and changes go through as one operation, so a single undo restores
                 // every input feature.
-                var op = OperationFactory.Instance.NewSingleOrCompositeOperation(operations);
-                projectDocumentContext.Catalog.Do(op);
+                var op = Alrinor.Sprout.Operations.Operation.Factory.NewSingleOrCompositeOperation(operations);
+                projectDocumentContext.Catalog.History.Do(op);
             }
         }
         #endregion

@@ -93,14 +93,14 @@ namespace Alrinor.Sprout.Interactivity
             {
                 // The property grid is cancelled and the mode set only on entry, so repeated calls
                 // while already in this mode just retarget the feature.
-                if (ProjectGraphicalViewModeManager.Instance.Mode != GraphicalViewMode.RemovePoint)
+                if (ProjectGraphicalViewModeManager.Instance.ActiveMode != GraphicalViewMode.RemovePoint)
                 {
                     if (cancelPropertyGridCommand != null)
                     {
                         cancelPropertyGridCommand.Execute(null);
                     }
 
-                    ProjectGraphicalViewModeManager.Instance.Mode = GraphicalViewMode.RemovePoint;
+                    ProjectGraphicalViewModeManager.Instance.ActiveMode = GraphicalViewMode.RemovePoint;
                 }
                 FeatureToRemoveFrom = feature;
                 return;
@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Interactivity
                 // EndEdit must run before the update operation is built, so that the operation
                 // captures the committed view model state.
                 lineViewModel.EndEdit();
-                var editLineOperation = Operation.Factory.NewUpdateOperation(lineViewModel);
+                var editLineOperation = Operation.Factory.NewModifyOperation(lineViewModel);
                 if (editLineOperation != null)
                 {
                     documentContext.Catalog.History.Do(editLineOperation, Operation.LogFailedOperation, OperationNotificationOptions.ElideFailureNotification);
@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Interactivity
                         var polygon = new Polygon(polyline, originalPolygon.Closed);
                         areaViewModel.Shape = polygon;
                         areaViewModel.EndEdit();
-                        var editArea = Operation.Factory.NewUpdateOperation(areaViewModel);
+                        var editArea = Operation.Factory.NewModifyOperation(areaViewModel);
                         if (editArea != null)
                         {
                             documentContext.Catalog.History.Do(editArea, Operation.LogFailedOperation, OperationNotificationOptions.ElideFailureNotification);
@@ -245,7 +245,7 @@ namespace Alrinor.Sprout.Interactivity
             }
             var context = documentContextManager.GetProjectDocumentContext();
             FeatureToSplit = parameters.Feature.GetObject(context.Resolver);
-            if (ProjectGraphicalViewModeManager.Instance.Mode == GraphicalViewMode.SplitFeature)
+            if (ProjectGraphicalViewModeManager.Instance.ActiveMode == GraphicalViewMode.SplitFeature)
             {
                 return;
             }
@@ -256,7 +256,7 @@ namespace Alrinor.Sprout.Interactivity
                 cancelPropertyGridCommand.Execute(null);
             }
 
-            ProjectGraphicalViewModeManager.Instance.Mode = GraphicalViewMode.SplitFeature;
+            ProjectGraphicalViewModeManager.Instance.ActiveMode = GraphicalViewMode.SplitFeature;
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Interactivity
             }
         }
 
-        private readonly IDocumentContextManager documentContextManager = Alrinor.Sprout.Extensions.Contracts.ContractExtensions.GetContract<IDocumentContextManager>();
+        private readonly IDocumentContextManager documentContextManager = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
 
         /// <summary>
         /// A feature that was selected in the graphical view, and shall be used for a feature split.
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Interactivity
             if (CurrentShapeMutator == null)
                 return;
 
-            switch (CurrentShapeMutator.MutationReferenceType)
+            switch (CurrentShapeMutator.Reference)
             {
                 case ShapeMutator.MutationReference.LastPointIterate:
                     {
@@ -110,10 +110,10 @@ namespace Alrinor.Sprout.Interactivity
                         if (GeometryConstants.PointComparer2D.Equals(point, last))
                             return;
 
-                        CurrentShapeMutator = (ShapeMutator)CurrentShapeMutator.GetIterator(point);
+                        CurrentShapeMutator = (ShapeMutator)CurrentShapeMutator.InsertPoint(point);
                         return;
                     }
-                case ShapeMutator.MutationReference.FirstPoint:
+                case ShapeMutator.MutationReference.Start:
                     {
                         // Prepending a point equal to the current last construction vertex is
                         // ignored. With no shape, LastOrDefault yields null and the comparison
@@ -121,17 +121,17 @@ namespace Alrinor.Sprout.Interactivity
                         if (PointComparer.Instance.Equals(point, CurrentShapeMutator.Shape?.GetConstructionVertices().LastOrDefault()))
                             return;
 
-                        CurrentShapeMutator = (ShapeMutator)CurrentShapeMutator.PreviousMutator(point);
+                        CurrentShapeMutator = (ShapeMutator)CurrentShapeMutator.PrependPoint(point);
                         return;
                     }
-                case ShapeMutator.MutationReference.LastPoint:
+                case ShapeMutator.MutationReference.End:
                     {
                         // Appending a point equal to the current first construction vertex is
                         // ignored, mirroring the FirstPoint case.
                         if (PointComparer.Instance.Equals(point, CurrentShapeMutator.Shape?.GetConstructionVertices().FirstOrDefault()))
                             return;
 
-                        CurrentShapeMutator = (ShapeMutator)CurrentShapeMutator.NextMutator(point);
+                        CurrentShapeMutator = (ShapeMutator)CurrentShapeMutator.AppendPoint(point);
                         return;
                     }
                 default:
@@ -152,23 +152,23 @@ namespace Alrinor.Sprout.Interactivity
                 return;
             }
 
-            switch (CurrentShapeMutator.MutationReferenceType)
+            switch (CurrentShapeMutator.Reference)
             {
                 case ShapeMutator.MutationReference.LastPointIterate:
                     {
                         // The trial mutator is only previewed and never stored, so hovering leaves
                         // the edit state unchanged.
-                        PreviewShape((ShapeMutator)CurrentShapeMutator.GetIterator(point));
+                        PreviewShape((ShapeMutator)CurrentShapeMutator.InsertPoint(point));
                         return;
                     }
-                case ShapeMutator.MutationReference.FirstPoint:
+                case ShapeMutator.MutationReference.Start:
                     {
-                        PreviewShape((ShapeMutator)CurrentShapeMutator.PreviousMutator(point));
+                        PreviewShape((ShapeMutator)CurrentShapeMutator.PrependPoint(point));
                         return;
                     }
-                case ShapeMutator.MutationReference.LastPoint:
+                case ShapeMutator.MutationReference.End:
                     {
-                        PreviewShape((ShapeMutator)CurrentShapeMutator.NextMutator(point));
+                        PreviewShape((ShapeMutator)CurrentShapeMutator.AppendPoint(point));
                         return;
                     }
                 default:
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Interactivity
             // notifying a shape that is being discarded.
             CurrentShapeMutator = null;
             ProjectGraphicalViewModeManager.Instance.SetDefaultMode();
-            ProjectDisplayManager.ShapeManager.Clear();
+            ProjectDisplayManager.ShapeManager.ClearTemporaryShapes();
 
             // Initialize must have run before this point, because the command fields are null
             // until then.
@@ -199,12 +199,12 @@ namespace Alrinor.Sprout.Interactivity
         {
             // An area is closed only when the mutator reports a valid end; otherwise the shape is
             // accepted as it stands.
-            if (CurrentShapeMutator is AreaMutator && CurrentShapeMutator.EndEditIsValid())
+            if (CurrentShapeMutator is AreaMutator && CurrentShapeMutator.CanFinish)
             {
-                CurrentShapeMutator = (ShapeMutator)CurrentShapeMutator.CloseArea();
+                CurrentShapeMutator = (ShapeMutator)CurrentShapeMutator.CloseShape();
             }
 
-            ProjectDisplayManager.ShapeManager.Clear();
+            ProjectDisplayManager.ShapeManager.ClearTemporaryShapes();
 
             // The accept command runs while the mutator is still set, so whatever handles it can
             // still read the final shape.
@@ -247,9 +247,9 @@ namespace Alrinor.Sprout.Interactivity
 
         private void PreviewShape(ShapeMutator shapeMutator)
         {
-            if (!shapeMutator.HasShape())
+            if (!shapeMutator.IsValid)
             {
-                ProjectDisplayManager.ShapeManager.Clear();
+                ProjectDisplayManager.ShapeManager.ClearTemporaryShapes();
                 return;
             }
 
@@ -257,13 +257,13 @@ namespace Alrinor.Sprout.Interactivity
             // shape has to stay in its edit coordinates.
             var shape = shapeMutator.Shape.Clone();
 
-            var transformationSetProvider = documentContextManager.ActiveDocumentContext.TransformationSetProvider();
+            var transformationSetProvider = documentContextManager.GetProjectDocumentContext().Perspective.TransformationSetProvider;
             // The preview is converted from user-entered local-grid coordinates; if that
             // transformation fails, no stale preview is left on screen.
             var sourceTransform = new ShapeTransform(DataSource.UserEntered, CoordinateReferenceSystem.LocalGrid, transformationSetProvider);
-            if (!shape.TryTransform(sourceTransform))
+            if (!shape.Transform(sourceTransform, null))
             {
-                ProjectDisplayManager.ShapeManager.Clear();
+                ProjectDisplayManager.ShapeManager.ClearTemporaryShapes();
                 return;
             }
 
@@ -277,7 +277,7 @@ namespace Alrinor.Sprout.Interactivity
 
             // The first predefined layer supplies both the style and the layer for the preview, so
             // at least one such layer has to exist.
-            var predefinedLayers = ProjectDisplayManager.ShapeManager.ShapeLayerManager.PredefinedLayers.FirstOrDefault();
+            var predefinedLayers = ProjectDisplayManager.ShapeManager.PredefinedLayers.COGO;
             var style = (IFeatureStyle)predefinedLayers.Style;
             var previewShapes = new List<LayeredStyledShape>
             {
@@ -286,8 +286,8 @@ namespace Alrinor.Sprout.Interactivity
 
             var styledShapes = ProjectDisplayManager.ShapeManager.StyledShapeFactory.Value.GetLayeredStyledGuidingShapes(
                 shape,
-                shapeMutator.MutationReferenceType,
-                shapeMutator.CurveDimension(),
+                shapeMutator.Reference,
+                shapeMutator.InsertionCurveIndex,
                 shapeMutator.InsertionIndex);
 
             // The factory may return null when there are no guides for this reference type and
@@ -331,7 +331,7 @@ namespace Alrinor.Sprout.Interactivity
 
         internal void SplitFeature(TechnicalPoint anchor)
         {
-            var documentContext = documentContextManager.ActiveDocumentContext;
+            var documentContext = documentContextManager.GetProjectDocumentContext();
             // An anchor that belongs to no feature cannot split anything and leaves the mode and
             // state as they are.
             if (documentContext.QueryCache.TechnicalPointToFeature[anchor].Count == 0)
@@ -357,9 +357,9 @@ namespace Alrinor.Sprout.Interactivity
                 else
                 {
                     operations.Add(Operation.Factory.NewDeleteOperation(feature));
-                    operations.Add(Operation.Factory.NewAddOperation(result.ModifiedFeature));
+                    operations.Add(Operation.Factory.NewCreateOperation(result.ModifiedFeature));
                 }
-                operations.Add(Operation.Factory.NewAddOperation(result.NewFeature));
+                operations.Add(Operation.Factory.NewCreateOperation(result.NewFeature));
             }
 
             // An invalid split leaves the list empty; the null check relies on the factory
@@ -368,13 +368,12 @@ namespace Alrinor.Sprout.Interactivity
             if (operation == null)
                 return;
 
-            // The operations are queued as uncommitted rather than applied here, and the composite
-            // is undone as a single step.
-            documentContext.UncommittedOperations.Push(operation);
+            // The composite is done, and undone, as a single step.
+            documentContext.Catalog.History.Do(operation);
 
             CurrentShapeMutator = null;
             ProjectGraphicalViewModeManager.Instance.SetDefaultMode();
-            ProjectDisplayManager.ShapeManager.Clear();
+            ProjectDisplayManager.ShapeManager.ClearTemporaryShapes();
             FeatureToSplit = null;
         }
     }

@@ -229,9 +229,9 @@ namespace Alrinor.Sprout.Interactivity
             bottomLeft.Z = z;
             bottomRight.Z = z;
 
-            topLeft.Dimension = bottomRight.Dimension = bottomLeft.Dimension = topRight.Dimension = DimensionKind.ThreeDimensional;
+            topLeft.Dimension = bottomRight.Dimension = bottomLeft.Dimension = topRight.Dimension = DimensionKind.XYZ;
 
-            var imageTile = new ImageTile(topLeft, bottomLeft, bottomRight, topRight, DimensionKind.ThreeDimensional);
+            var imageTile = new ImageTile(topLeft, bottomLeft, bottomRight, topRight, DimensionKind.XYZ);
 
             // An undefined or local grid reference system needs no transformation
             var crs = transformation.CRS;

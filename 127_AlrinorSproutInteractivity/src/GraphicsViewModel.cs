@@ -492,7 +492,7 @@ namespace Alrinor.Sprout.Interactivity
             Invalidate();
         }
 
-        internal void UpdateShapes(IEnumerable<LayeredStyledShape> newShapes, IEnumerable<LayeredStyledShape> modifiedShapes, IEnumerable<LayeredStyledShape> removedShapes, CancellationToken? cancellationToken)
+        internal void UpdateShapes(IEnumerable<LayeredStyledShape> newShapes, IEnumerable<LayeredStyledShape> modifiedShapes, IEnumerable<LayeredStyledShape> removedShapes, CancellationToken? cancellationToken = null)
         {
             ThrowIfDisposed();
 
@@ -500,7 +500,7 @@ namespace Alrinor.Sprout.Interactivity
             Invalidate();
         }
 
-        internal void UpdateShapeVisibility(IEnumerable<LayeredStyledShape> shapesToShow, IEnumerable<LayeredStyledShape> shapesToHide, CancellationToken? cancellationToken)
+        internal void UpdateShapeVisibility(IEnumerable<LayeredStyledShape> shapesToShow, IEnumerable<LayeredStyledShape> shapesToHide, CancellationToken? cancellationToken = null)
         {
             var shapesByLayerToShow = ToDictionary(shapesToShow);
             var shapesByLayerToHide = ToDictionary(shapesToHide);

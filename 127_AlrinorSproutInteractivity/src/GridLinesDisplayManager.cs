@@ -215,7 +215,7 @@ namespace Alrinor.Sprout.Interactivity
         /// </summary>
         void IWeakEventListener<ISettingsChangedEventArgs<ProjectSettings>>.Listen(object sender, ISettingsChangedEventArgs<ProjectSettings> message)
         {
-            if (message.ModifiedProperties.Contains(UnitSettings.DistanceUnit))
+            if (message.ModifiedProperties.Contains(nameof(UnitSettings.DistanceUnit)))
             {
                 unitSettings = message.Settings.UnitSettings;
 
@@ -332,7 +332,7 @@ namespace Alrinor.Sprout.Interactivity
                     return false;
                 }
 
-                if (activeProject.LayerProvider.IsLayerVisible(PredefinedLayerId.GridLinesLayerId))
+                if (activeProject.LayerProvider.IsLayerVisible(Workspace.PredefinedLayers.GridLinesLayerId))
                 {
                     return !gridLines.IsEmpty;
                 }
@@ -423,7 +423,7 @@ namespace Alrinor.Sprout.Interactivity
             if (persistenceCatalogEventArgs.ModifiedSettings != null)
             {
                 List<DomainObjectDifference> value;
-                if (persistenceCatalogEventArgs.ModifiedSettings.TryGetValue(ReferenceEqualityComparer.Instance, out value))
+                if (persistenceCatalogEventArgs.ModifiedSettings.TryGetValue(Alrinor.Sprout.Workspace.GeneralSettings.LayerVisibility, out value))
                 {
                     IPredefinedLayer predefinedLayer = null;
                     foreach (DomainObjectDifference current in value)
@@ -439,7 +439,7 @@ namespace Alrinor.Sprout.Interactivity
                         }
                         // predefinedLayer keeps the last layer seen, so an entry with no layer is
                         // judged by the previous one.
-                        if (predefinedLayer != null && String.Equals(PredefinedLayerId.GridLinesLayerId, predefinedLayer.Id))
+                        if (predefinedLayer != null && String.Equals(Workspace.PredefinedLayers.GridLinesLayerId, predefinedLayer.Id))
                         {
                             return true;
                         }
@@ -520,7 +520,7 @@ namespace Alrinor.Sprout.Interactivity
             // grid.
             var currentMarker = System.Threading.Interlocked.Increment(ref refreshMarker);
 
-            if (activeProject == null || !activeProject.LayerProvider.IsLayerVisible(PredefinedLayerId.GridLinesLayerId) || Camera == null)
+            if (activeProject == null || !activeProject.LayerProvider.IsLayerVisible(Workspace.PredefinedLayers.GridLinesLayerId) || Camera == null)
             {
                 Reset();
                 return;

@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Interactivity {
 	/// Picks a ground control icon for a technical point. Points with no matching ground control
 	/// entry fall back to the base factory's icon.
 	/// </summary>
-	public sealed class GroundControlWizardStyledShapeFactory : StyledShapeFactory
+	public sealed partial class GroundControlWizardStyledShapeFactory : StyledShapeFactory
 	{
 		private static readonly Point2 PointKindSymbolInsertionPoint;
 

@@ -197,7 +197,7 @@ namespace Alrinor.Sprout.Interactivity
             // A height kind is only inferred when automatic detection is on and the system has
             // none. A geoid model takes precedence and gives orthometric heights. An ellipsoid
             // alone gives ellipsoidal heights. Otherwise the system is returned unchanged.
-            if (((CADConversionSettings)settings).AutomaticCoordRefSysDetection && coordReferenceSystem.HeightKind == HeightKind.None)
+            if (((CADConversionSettings)settings).AutomaticCoordRefSysDetection && coordReferenceSystem.HeightKind == HeightKind.Undefined)
             {
                 if (coordReferenceSystem.HasGeoidModel)
                 {

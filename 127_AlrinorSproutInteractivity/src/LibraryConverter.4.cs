@@ -185,11 +185,11 @@ namespace Alrinor.Sprout.Interactivity
 				ICoordinateReferenceSystem coordinateReferenceSystem = this.coordinateReferenceSystem;
 				// A point without height must not carry a CRS that claims a height kind, so a copy
 				// with HeightKind.None is used and the shared CRS stays unchanged.
-				if (processedPoint.Dimension == DimensionKind.XY && coordinateReferenceSystem.HeightKind != HeightKind.None)
+				if (processedPoint.Dimension == DimensionKind.XY && coordinateReferenceSystem.HeightKind != HeightKind.Undefined)
 				{
 					coordinateReferenceSystem = new CoordinateReferenceSystem(coordinateReferenceSystem)
 					{
-						HeightKind = HeightKind.None
+						HeightKind = HeightKind.Undefined
 					};
 				}
 				TechnicalPoint technicalPoint2 = new TechnicalPoint

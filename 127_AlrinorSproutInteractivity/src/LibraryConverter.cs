@@ -52,11 +52,11 @@ namespace Alrinor.Sprout.Interactivity
 				{
 					switch (dimension)
 					{
-						case DimensionKind.Dimension1D:
+						case DimensionKind.Z:
 							++count1D;
 							break;
 
-						case DimensionKind.Dimension2D:
+						case DimensionKind.XY:
 							++count2D;
 							break;
 
@@ -69,11 +69,11 @@ namespace Alrinor.Sprout.Interactivity
 				// Use the dimension that most of the vertices have
 				if (count1D > count2D + count3D)
 				{
-					((Shape)shape).Dimension = DimensionKind.Dimension1D;
+					((Shape)shape).Dimension = DimensionKind.Z;
 				}
 				else if (count2D > count3D)
 				{
-					((Shape)shape).Dimension = DimensionKind.Dimension2D;
+					((Shape)shape).Dimension = DimensionKind.XY;
 				}
 				else if (count3D > 0)
 				{
@@ -269,7 +269,7 @@ namespace Alrinor.Sprout.Interactivity
 			Dom.Coding.CodeInfo codeInfo;
 			// The source code id is looked up only as a point code. Ids that match no point code
 			// leave the points uncoded.
-			if (!string.IsNullOrEmpty((string)sourceCodeId) && project.CodeLookupTable.TryGet((string)sourceCodeId, CodeKind.PointCode, out codeInfo))
+			if (!string.IsNullOrEmpty((string)sourceCodeId) && project.CodeLookupTable.TryGet((string)sourceCodeId, CodeKind.Point, out codeInfo))
 			{
 				foreach (var t in newTechnicalPoints)
 				{
@@ -334,14 +334,14 @@ namespace Alrinor.Sprout.Interactivity
 				layerName = currentCadConversionSettings.LineLayer;
 				configuredCodeName = currentCadConversionSettings.LineCode;
 				configuredCodeAttributes = currentCadConversionSettings.LineCodeAttributes;
-				codeKind = CodeKind.LineCode;
+				codeKind = CodeKind.Line;
 			}
 			else if (newFeature is Area)
 			{
 				layerName = currentCadConversionSettings.AreaLayer;
 				configuredCodeName = currentCadConversionSettings.AreaCode;
 				configuredCodeAttributes = currentCadConversionSettings.AreaCodeAttributes;
-				codeKind = CodeKind.AreaCode;
+				codeKind = CodeKind.Area;
 			}
 			else if (newFeature is Surface)
 			{

@@ -235,7 +235,7 @@ namespace Alrinor.Sprout.Interactivity
       }
 
       // "Continue with" is not offered when the mutation reference is the last point.
-      if (this.geometryEditor.CurrentShapeMutator.Reference != Alrinor.Sprout.Geometry.Mutators.ShapeMutator.MutationReference.LastPoint)
+      if (this.geometryEditor.CurrentShapeMutator.Reference != Alrinor.Sprout.Geometry.Mutators.ShapeMutator.MutationReference.End)
       {
         // For curves the separator was already added before Close, so a second one is skipped
         // here.

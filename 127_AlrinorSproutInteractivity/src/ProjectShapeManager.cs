@@ -163,7 +163,7 @@ namespace Alrinor.Sprout.Interactivity
 
                     // Only the first Position shape of the point is used as the anchor for its
                     // highlight.
-                    position = GetShapes(technicalPoint).OfType<Position>().FirstOrDefault();
+                    position = GetShapes((Identifyable)technicalPoint).OfType<Position>().FirstOrDefault();
                 }
                 else if (item.SelectionExtension is IPoint3)
                 {

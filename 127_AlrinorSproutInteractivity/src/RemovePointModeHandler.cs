@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             // Set first so no further pick is accepted once the edit is being committed.
             isConfirmed = true;
-            UpdatePreviewPickPosition(null);
+            UpdatePreviewPickPosition(null, null, null);
             geometryEditor.ConfirmEditing();
         }
 
@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             // Clearing the flag re-enables picking, while the pending edit is aborted.
             isConfirmed = false;
-            UpdatePreviewPickPosition(null);
+            UpdatePreviewPickPosition(null, null, null);
             geometryEditor.AbortEditing();
         }
 

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Interactivity
     /// <summary>
     /// Specifies optional properties to narrow a selection search.
     /// </summary>
-    public sealed class SelectionOptions
+    public sealed partial class SelectionOptions
     {
         /// <summary>
         /// Only used when a hit test has x and y screen coordinates but no depth.

@@ -16,7 +16,7 @@ using System.Linq;
 
 namespace Alrinor.Sprout.Interactivity
 {
-    internal sealed class ShapeEntityMap
+    internal sealed partial class ShapeEntityMap
     {
         /// <summary>
         /// Shapes drawn for one root entity, plus the id of the data source they came from;
@@ -344,7 +344,7 @@ namespace Alrinor.Sprout.Interactivity
         public bool TryGetDataSourceId(IObjectReference entityReference, out string dataSourceId)
         {
             if (entityReference == null)
-                throw new ArgumentNullException(Strings.entityReference);
+                throw new ArgumentNullException(nameof(entityReference));
 
             lock (syncRoot)
             {
@@ -369,7 +369,7 @@ namespace Alrinor.Sprout.Interactivity
         public bool TryGetDataSourceId(IEntity entity, out string dataSourceId)
         {
             if (entity == null)
-                throw new ArgumentNullException(Strings.entity);
+                throw new ArgumentNullException(nameof(entity));
 
             lock (syncRoot)
             {
@@ -393,7 +393,7 @@ namespace Alrinor.Sprout.Interactivity
         public bool TryGetDataSourceShapes(IObjectReference entityReference, out HashSet<LayeredStyledShape> shapes)
         {
             if (entityReference == null)
-                throw new ArgumentNullException(Strings.entityReference);
+                throw new ArgumentNullException(nameof(entityReference));
 
             return TryGetDataSourceShapes((string)entityReference.RootId, out shapes);
         }
@@ -401,7 +401,7 @@ namespace Alrinor.Sprout.Interactivity
         public bool TryGetDataSourceShapes(string entityId, out HashSet<LayeredStyledShape> shapes)
         {
             if (string.IsNullOrEmpty(entityId))
-                throw new ArgumentNullException(Strings.dataSourceId);
+                throw new ArgumentNullException("dataSourceId");
 
             lock (syncRoot)
             {
@@ -422,7 +422,7 @@ namespace Alrinor.Sprout.Interactivity
         public bool TryGetDataSourceShapes(IEntity entity, out HashSet<LayeredStyledShape> shapes)
         {
             if (entity == null)
-                throw new ArgumentNullException(Strings.entity);
+                throw new ArgumentNullException(nameof(entity));
 
             return TryGetDataSourceShapes((string)entity.Id, out shapes);
         }
@@ -430,7 +430,7 @@ namespace Alrinor.Sprout.Interactivity
         public bool TryGetShapes(IObjectReference entityReference, out IList<LayeredStyledShape> shapes)
         {
             if (entityReference == null)
-                throw new ArgumentNullException(Strings.entityReference);
+                throw new ArgumentNullException(nameof(entityReference));
 
             bool v;
 
@@ -483,7 +483,7 @@ namespace Alrinor.Sprout.Interactivity
         public bool TryGetShapes(Identifyable entity, out IList<LayeredStyledShape> shapes)
         {
             if (entity == null)
-                throw new ArgumentNullException(Strings.entity);
+                throw new ArgumentNullException(nameof(entity));
 
             lock (syncRoot)
             {

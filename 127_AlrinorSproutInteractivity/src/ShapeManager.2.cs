@@ -118,7 +118,7 @@ namespace Alrinor.Sprout.Interactivity
             // is visible.
             var shapePredicate = new Func<StyledShape, SelectionOptions, bool>( ( shape, selection ) =>
                                                                                 {
-                                                                                    if (shape.Shape.Dimension ==
+                                                                                    if (shape.Shape.GetDimension() ==
                                                                                         DimensionKind.Linear)
                                                                                     {
                                                                                         return SelectionPredicateHelpers
@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Interactivity
                                                                                     }
 
                                                                                     return !selection.OnlyVisible ||
-                                                                                           shape.Visible;
+                                                                                           (shape as LayeredStyledShape)?.Visible != false;
                                                                                 } );
 
             Func<StyledShape, bool> selectionPredicate;
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Interactivity
                                        objRef => objRef )
                 .Select( objRef => new IntersectionResult( objRef ) )
                 .Concat( shapesWithRay
-                             .Where( result => result.IsEndPointOnly )
+                             .Where( result => result.IsEndPointOnly() )
                              .Select( result => new IntersectionResult( ( (LayeredStyledShape)result.Parent ).ObjectReference ) ) )
                 .ToList();
         }
@@ -239,8 +239,8 @@ namespace Alrinor.Sprout.Interactivity
                         // Only spherical and ball scan points get a point result. The cast of the
                         // intersected shape to IPoint3 relies on these leaf types being drawn as
                         // points.
-                        if (typeof( SphericalScanPoint ).IsAssignableFrom( reference.LeafType ) ||
-                            typeof( BallScanPoint ).IsAssignableFrom( reference.LeafType ))
+                        if (TypeOfScan.IsAssignableFrom( reference.RootType ) &&
+                            intersection.Item.Shape is IPoint3)
                         {
                             results.Add( new ScanPointIntersectionResult( reference,
                                                                           (IPoint3)intersection.Item.Shape,
@@ -258,13 +258,13 @@ namespace Alrinor.Sprout.Interactivity
 
             if (selectionOptions.OnlyVisible)
             {
-                shapeResults = shapeResults.Where( result => result.IsAvailable );
+                shapeResults = shapeResults.Where( result => result.Reference != null );
             }
 
             // Set semantics apply here, so a result whose reference is already present is ignored.
             foreach (IntersectionResult result in DistinctScanGroups( shapeResults,
                                                                       intersection =>
-                                                                          intersection.ObjectReference ))
+                                                                          intersection.Reference ))
             {
                 results.Add( result );
             }
@@ -392,7 +392,7 @@ namespace Alrinor.Sprout.Interactivity
             // Members whose ObjectReference carries an AuditDescription are left out, so only
             // shapes without one, or with no reference at all, count as visible here.
             return shapes.GroupBy( o => o.ObjectReference )
-                         .Where( grp => grp.Key == null || grp.Key.AuditDescription == null )
+                         .Where( grp => grp.Key == null || grp.Key.Tag == null )
                          .SelectMany( loss => loss )
                          .Where( loss => loss.Visible )
                          .Select( dss => dss.Shape )
@@ -412,7 +412,7 @@ namespace Alrinor.Sprout.Interactivity
             foreach (IShape shape in
                 entityShapeMap.GetShapes()
                               .GroupBy( x => x.ObjectReference )
-                              .Where( grp => grp.Key == null || grp.Key.AuditDescription == null )
+                              .Where( grp => grp.Key == null || grp.Key.Tag == null )
                               .SelectMany( styledShapes => styledShapes )
                               .Where( shape => shape.Visible )
                               .Select( styledShape => styledShape.Shape ) )
@@ -463,11 +463,11 @@ namespace Alrinor.Sprout.Interactivity
 
             // The SharpDX colour is copied channel by channel into a System.Drawing colour with
             // the same alpha.
-            var style = new ShapeStyle { StrokeColor = System.Drawing.Color.FromArgb( color.A, color.R, color.G, color.B ) };
-            style.SetLineWidth( 5 );
+            var style = new ShapeStyle { StrokeColor = Alrinor.Sprout.Media.Color.FromArgb( color.A, color.R, color.G, color.B ) };
+            style.StrokeThickness = 5;
 
             // The overlay is placed on the local group's layer, not on a model layer.
-            var overlayShape = new LayeredStyledShape( shape, style, Context.LocalGroup.Layer );
+            var overlayShape = new LayeredStyledShape( shape, style, Context.PredefinedLayers.Highlighting );
 
             HighlightShapes( new List<LayeredStyledShape>( new[] { overlayShape } ) );
         }
@@ -497,7 +497,7 @@ namespace Alrinor.Sprout.Interactivity
             // An entity with no shapes in the map counts as outside. If the map returns an empty
             // list, All gives true, so such an entity counts as inside.
             return entityShapeMap.TryGetShapes( entity, out IList<LayeredStyledShape> shapes ) &&
-                   shapes.Select( shape => shape.Shape.ViewBoundingBox ).All( frustum.Contains );
+                   shapes.Select( shape => shape.Shape.GetBoundingBox() ).All( box => frustum.Contains( box ) == ContainmentKind.Contains );
         }
     }
 }

@@ -49,8 +49,8 @@ namespace Alrinor.Sprout.Interactivity
                 // Only the axis-aligned boxes are tested, so a shape whose box touches the frustum
                 // counts as intersecting even when its true geometry does not.
                 return shapes
-                    .Select((shape) => shape.Shape.AxisAlignedBox)
-                    .Any((box) => frustum.Intersects(box));
+                    .Select((shape) => shape.Shape.GetBoundingBox())
+                    .Any((box) => frustum.Contains(box) != ContainmentKind.Disjoint);
             }
 
             return false;
@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Interactivity
             }
 
             this.ThrowIfDisposed();
-            return this.IsEntityVisible((IObjectReference)entity.Id);
+            return this.IsEntityVisible(ObjectReference.Create(entity));
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Alrinor.Sprout.Interactivity
             string key;
             // Image symbols are keyed by their data-source ID; other entities take the key stored
             // in the shape map, which may be left null or empty.
-            if (typeof(ImageSymbol).IsAssignableFrom(entityReference.ObjectType))
+            if (typeof(Alrinor.Sprout.Dom.Imaging.IImage).IsAssignableFrom(entityReference.LeafType))
             {
                 key = DataSourceRef.ToDataSourceId(entityReference);
             }
@@ -234,7 +234,7 @@ namespace Alrinor.Sprout.Interactivity
 
                 // An image symbol whose data source exists but has no shapes is shown as
                 // HiddenLayer when the image symbol layer is off, and as Hidden otherwise.
-                if (typeof(ImageSymbol).IsAssignableFrom(entityReference.ObjectType)
+                if (typeof(Alrinor.Sprout.Dom.Imaging.IImage).IsAssignableFrom(entityReference.LeafType)
                     && queryCache.DataSources.Find(DataSourceRef.ToDataSourceId(entityReference)) != null)
                 {
                     if (!this.Context.PredefinedLayers.ImageSymbol.IsVisible)
@@ -326,7 +326,7 @@ namespace Alrinor.Sprout.Interactivity
             if (this.StyledShapeFactory != null)
             {
                 var factory = this.StyledShapeFactory.Value;
-                return factory.IsTechnicalPointVisible(technicalPoint);
+                return factory.IsVisible(technicalPoint);
             }
 
             return false;
@@ -491,7 +491,7 @@ namespace Alrinor.Sprout.Interactivity
                 }
 
                 // Listeners are told before the invalidation that rebuilds the shapes.
-                this.ast(this, EventArgs.Empty);
+                this.VirtualShapesModified(this, EventArgs.Empty);
                 this.Invalidate();
             }
         }
@@ -513,7 +513,7 @@ namespace Alrinor.Sprout.Interactivity
             // The draw transformation writes its result into this vector, which is then copied
             // into the double-precision type.
             SharpDX.Vector3 vector = default;
-            this.graphicsViewModel.DrawTransformation.Apply(point, ref vector);
+            this.graphicsViewModel.DrawTransformation.Apply(point, out vector);
             return new Vector3D(vector.X, vector.Y, vector.Z);
         }
 

@@ -216,11 +216,11 @@ namespace Alrinor.Sprout.Interactivity
 							// When the data source was itself hidden, un-hiding it hides its fully
 							// opaque shapes rather than showing them; only when it was not hidden
 							// but was named directly are all its shapes shown.
-							shapesToHide.AddOrUpdateRange(set.Where(_ => _.StyleAttributes.StyleColor.Color.Alpha == 0xFF));
+							shapesToHide.UnionWith(set.Where(_ => _.ShapeStyle.StrokeColor.A == 0xFF));
 						}
 						else if (newShownEntityIds.Contains(dataSourceId))
 						{
-							shapesToShow.AddOrUpdateRange(set);
+							shapesToShow.UnionWith(set);
 						}
 
 						StringIdSet newLayerIds;
@@ -267,7 +267,7 @@ namespace Alrinor.Sprout.Interactivity
 				// Also, highlight selected entities if any of their visibility has been changed.
 				if (layersToHide.Count > 0 || layersToShow.Count > 0 || shapesToShow.Count > 0 || shapesToHide.Count > 0)
 				{
-					HighlightEntities(selectionManger.SelectedItems);
+					HighlightEntities(selectionManger.SelectedItems, null);
 				}
 			}
 		}
@@ -347,7 +347,7 @@ namespace Alrinor.Sprout.Interactivity
 		protected void FireShapesCleared()
 		{
 			// Do an extra clear just in case.
-			Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => Clear(), Messages.ShapeManager_FireShapesCleared, Logger, LogLevel.Info);
+			Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => Clear(), "Shapes cleared", Logger, LogLevel.Info);
 		}
 
 		protected void LoadSettings()
@@ -432,19 +432,19 @@ namespace Alrinor.Sprout.Interactivity
 
 		private static string GetVisibilityLeafId(IObjectReference reference, Identifyable root, IObjectReferenceResolver queryCache)
 		{
-			if (reference == null || reference.IsRoot)
+			if (reference == null || reference.IsTrivial)
 			{
 				return null;
 			}
 
-			if (typeof(IQueryDataSource).IsAssignableFrom(reference.LeafType))
+			if (typeof(Alrinor.Sprout.Dom.IDataSource).IsAssignableFrom(reference.LeafType))
 			{
-				if (reference.DataSourceId != null)
+				if (reference.LeafId != null)
 				{
 					// Data-source leaves are keyed as "root:dataSource"; without a data source id
 					// the key is the root id followed by the entry-key constant, so each form
 					// identifies the whole data source.
-					return $"{reference.RootId}:{reference.DataSourceId}";
+					return $"{reference.RootId}:{reference.LeafId}";
 				}
 
 				return reference.RootId + Constants.ObjectReferenceEntryKey;
@@ -454,17 +454,17 @@ namespace Alrinor.Sprout.Interactivity
 			// then against the query cache; with none of them, or when resolution yields nothing,
 			// no id is produced and the reference is left out of the hidden set.
 			string result = null;
-			if (reference.Target != null)
+			if (reference.Tag != null)
 			{
-				result = reference.Target.ToString();
+				result = reference.Tag.ToString();
 			}
 			else if (root != null)
 			{
-				reference.TryGetLeafId(root, ref result);
+				reference.TryGetLeafId(root, out result);
 			}
 			else if (queryCache != null)
 			{
-				reference.TryGetLeafId(queryCache, ref result);
+				reference.TryGetLeafId(queryCache, out result);
 			}
 			else
 			{
@@ -486,13 +486,13 @@ namespace Alrinor.Sprout.Interactivity
 		private static bool IsVisibilitySubGroup(IObjectReference reference)
 		{
 			bool above;
-			if (reference is null || reference.IsRoot)
+			if (reference is null || reference.IsTrivial)
 			{
 				above = false;
 			}
 			else
 			{
-				above = typeof(IQueryDataSource).IsAssignableFrom(reference.LeafType);
+				above = typeof(Alrinor.Sprout.Dom.IDataSource).IsAssignableFrom(reference.LeafType);
 			}
 
 			return above;

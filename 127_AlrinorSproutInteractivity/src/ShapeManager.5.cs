@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Interactivity
 
             // A GNSS setup counts as RTK reference when it has a reference setup itself, or when
             // it has no reference setup but appears in at least one GNSS baseline.
-            if (gnssInstrumentSetup.GetReferenceSetup() == null)
+            if (gnssInstrumentSetup.RtkReferenceInfo == null)
             {
                 if (Context.QueryCache.SetupToGNSSBaseline[setup].Any())
                 {
@@ -236,18 +236,18 @@ namespace Alrinor.Sprout.Interactivity
         private XnaDrawTransformation CreateDrawTransformation(AxisAlignedBox boundingBox,
                                                                out AxisAlignedBox viewBoundingBox)
         {
-            var drawTransformation = boundingBox.CreateDrawTransformation();
+            var drawTransformation = XnaDrawTransformation.CreateFromBoundingBox(boundingBox);
             // ENU coordinate systems swap X and Y. The view box is derived after the swap but
             // before the flip scale is set, so flipping does not change ViewBoundingBox.
-            drawTransformation.SwapXY = Context.ApplicationSettings.ViewSettings.CoordinateSystemCode == "ENU";
+            drawTransformation.SwapXY = Context.SwapXY;
             viewBoundingBox = boundingBox;
             drawTransformation.Apply(ref viewBoundingBox);
             var scale = Vector3D.One;
-            if (Context.ApplicationSettings.ViewSettings.FlipHeight)
+            if (Context.ReverseNorthing)
             {
                 scale.Y = -1;
             }
-            if (Context.ApplicationSettings.ViewSettings.FlipEasting)
+            if (Context.ReverseEasting)
             {
                 scale.X = -1;
             }
@@ -255,13 +255,13 @@ namespace Alrinor.Sprout.Interactivity
             return drawTransformation;
         }
 
-        private IEnumerable<T> DistinctScanGroups<T>(IEnumerable<T> items, Func<T, IObjectReference> provider) where T : Identifyable
+        private IEnumerable<T> DistinctScanGroups<T>(IEnumerable<T> items, Func<T, IObjectReference> provider)
         {
             foreach (var group in items.GroupBy(provider))
             {
                 // Of all items that share one object reference, only the item with the smallest id
                 // is returned. The result is the same whatever order the input comes in.
-                yield return group.OrderBy(x => x.Id).First();
+                yield return group.OrderBy(x => provider(x)?.RootId).First();
             }
         }
 
@@ -335,7 +335,7 @@ namespace Alrinor.Sprout.Interactivity
                                                                     entities.OfType<TechnicalPoint>().SelectMany(
                                                                         tp => queryCache
                                                                                  .TechnicalPointToSetup[tp]))
-                                           .ToEntitySet())
+                                           .ToHashSet())
             {
                 var technicalPoint = entity.TechnicalPoint as Identifyable;
                 if (technicalPoint != null)
@@ -383,9 +383,10 @@ namespace Alrinor.Sprout.Interactivity
                 var instrumentSetup = entity as IGNSSInstrumentSetup;
                 if (instrumentSetup != null)
                 {
-                    // Camera pose images are included only when they have interpolated image data.
+                    // Camera pose images are included only when their pose is interpolated from a GNSS
+                    // setup.
                     result.AddRange(queryCache.GNSSInstrumentSetupToCameraPoseImages[instrumentSetup]
-                                              .Where(x => x.InterpolatedImageData.Count > 0));
+                                              .Where(x => x.InstrumentSetup is ICameraPose pose && pose.GNSSInstrumentSetup != null));
 
                     var tp = entity.TechnicalPoint as TechnicalPoint;
                     // The duplicated-antenna twins of a GNSS setup's point are pulled in so that
@@ -419,15 +420,15 @@ namespace Alrinor.Sprout.Interactivity
             // On return, modifiedSettingProperties holds the generic settings differences when any
             // exist, and null otherwise. Each layer is kept when any one of the requested checks
             // reports a change.
-            if (message.ModifiedSettings != null && message.ModifiedSettings.TryGetValue(ApplicationSettings.GenericTypeId, out modifiedSettingProperties))
+            if (message.ModifiedSettings != null && message.ModifiedSettings.TryGetValue(Alrinor.Sprout.Workspace.GeneralSettings.LayerVisibility, out modifiedSettingProperties))
             {
-                modifiedLayers.AddRange(modifiedSettingProperties.Select(x => x.Owner).OfType<IPredefinedLayer>().Where(layer => (checkVisibility && layer.VisibilityChanged()) || (checkLocking && layer.LockedChanged()) || (checkStyle && layer.StyleChanged())));
+                modifiedLayers.AddRange(modifiedSettingProperties.Where(x => (x.NewInstance ?? x.OldInstance) is IPredefinedLayer && ((checkVisibility && x.ModifiedProperty.Property.Name == nameof(ILayer.IsVisible)) || (checkLocking && x.ModifiedProperty.Property.Name == nameof(ILayer.IsLocked)) || (checkStyle && x.ModifiedProperty.Property.Name == nameof(ILayer.Style)))).Select(x => (IPredefinedLayer)(x.NewInstance ?? x.OldInstance)));
             }
 
             // When the UI generic settings are removed, every predefined layer they held is
             // treated as modified, whatever the check flags say. Only layers the LayerProvider
             // still resolves are kept.
-            var removedGenericSettings = message.RemovedEntities?.OfType<GenericSettings>().FirstOrDefault(x => x.Id == UISettings.Id);
+            var removedGenericSettings = message.RemovedEntities?.OfType<GenericSettings>().FirstOrDefault(x => x.Id == Alrinor.Sprout.Workspace.GeneralSettings.LayerVisibility);
             if (removedGenericSettings != null)
             {
                 foreach (var layerId in removedGenericSettings.Properties.Values.OfType<IPredefinedLayer>().Select(x => x.Id))

@@ -146,9 +146,9 @@ namespace Alrinor.Sprout.Interactivity
                     {
                         entityReferences.Add(selectedItem.ObjectReference);
                     }
-                    else if (selectedItem.Shape is ITriangle)
+                    else if (selectedItem.SelectionExtension is Alrinor.Sprout.Geometry.Shapes.Triangle)
                     {
-                        entityShapes.Add(selectedItem.Shape);
+                        entityShapes.Add((IShape)selectedItem.SelectionExtension);
                     }
 
                     token?.ThrowIfCancellationRequested();
@@ -166,7 +166,7 @@ namespace Alrinor.Sprout.Interactivity
             task.ContinueWithErrorLogging();
         }
 
-        private void HighlightShapes(IReadOnlyCollection<LayeredStyledShape> shapes, CancellationToken? cancellationToken)
+        private void HighlightShapes(IReadOnlyCollection<LayeredStyledShape> shapes, CancellationToken? cancellationToken = null)
         {
             // Nothing is highlighted until a model is loaded, and no invalidation happens either.
             if (!modelLoaded)
@@ -192,7 +192,7 @@ namespace Alrinor.Sprout.Interactivity
         }
 
         private void OnPointCloudLoaded(object sender, PointCloudLoadedEventArgs arg)
-            => aso.Invoke(sender, arg);
+            => PointCloudLoaded.Invoke(sender, arg);
 
         private bool IsWithinExistingBounds(AxisAlignedBox boundingBox)
         {
@@ -490,7 +490,7 @@ namespace Alrinor.Sprout.Interactivity
                     }
 
                     // querying panoramas
-                    foreach (var panorama in queryCache.SetupToPanorama[setup].Select(p => p as IImage).OfType<Image>())
+                    foreach (var panorama in queryCache.SetupToPanorama[setup].Select(p => p.Image).OfType<Image>())
                     {
                         if (!shapeOk && entityShapeMap.TryGetShapes(panorama, out var panoramaShapes))
                         {
@@ -575,9 +575,9 @@ namespace Alrinor.Sprout.Interactivity
                     // Traverse setups without a shape are skipped; each remaining instrument setup
                     // is queried recursively with the same callbacks, then the generic lookup
                     // below still runs for the traverse itself.
-                    foreach (var tpsTraverseSetup in tpsTraverse.TraverseSetups.Where(ts => ts.InstrumentSetup.HasShape()))
+                    foreach (var tpsTraverseSetup in tpsTraverse.TraverseSetups.Where(ts => ts.InstrumentSetup?.TechnicalPoint != null))
                     {
-                        QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create(tpsTraverseSetup.InstrumentSetup), entities, layers, shapes);
+                        QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create((Identifyable)tpsTraverseSetup.InstrumentSetup), entities, layers, shapes);
                     }
                 }
             }
@@ -594,7 +594,7 @@ namespace Alrinor.Sprout.Interactivity
                     {
                         if (image != null)
                         {
-                            QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create(image), entities, layers, shapes);
+                            QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create((Identifyable)image), entities, layers, shapes);
                         }
                     }
 
@@ -603,19 +603,19 @@ namespace Alrinor.Sprout.Interactivity
                     {
                         if (mvs.SparsePointCloud != null)
                         {
-                            QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create(mvs.SparsePointCloud), entities, layers, shapes);
+                            QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create((Identifyable)mvs.SparsePointCloud), entities, layers, shapes);
                         }
                         if (mvs.DensePointCloud != null)
                         {
-                            QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create(mvs.DensePointCloud), entities, layers, shapes);
+                            QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create((Identifyable)mvs.DensePointCloud), entities, layers, shapes);
                         }
                         if (mvs.DSM != null)
                         {
-                            QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create(mvs.DSM), entities, layers, shapes);
+                            QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create((Identifyable)mvs.DSM), entities, layers, shapes);
                         }
                         if (mvs.Orthophoto != null)
                         {
-                            QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create(mvs.Orthophoto), entities, layers, shapes);
+                            QueryLayersAndShapes(layerProvider, queryCache, ObjectReference.Create((Identifyable)mvs.Orthophoto), entities, layers, shapes);
                         }
                     }
                 }
@@ -686,7 +686,7 @@ namespace Alrinor.Sprout.Interactivity
             graphicsViewModel.Load(newShapes, newDrawTransformation, boundingBox, cancellationToken);
 
             timer.Stop();
-            Logger.Info(() => $"reload and set {graphicsViewModel.Count} shapes took {timer.Elapsed} {Environment.NewLine}now {GC.GetTotalMemory(false)}");
+            Logger.Info(() => $"reload and set {newShapes.Count} shapes took {timer.Elapsed} {Environment.NewLine}now {GC.GetTotalMemory(false)}");
 
             cancellationToken.ThrowIfCancellationRequested();
 

@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Interactivity
             {
                 if (entity is IGNSSBaseline baseline)
                 {
-                    if (IsGNSSRtkReferenceSetup(baseline.Station))
+                    if (IsGNSSRtkReferenceSetup(baseline.Source))
                     {
                         nonBoundingBoxExtending.Add(entity.Id);
                         return false;
@@ -181,7 +181,7 @@ namespace Alrinor.Sprout.Interactivity
                     // A layer keeps its data source referenced until the last layer pointing at it
                     // is removed. The data source's entry is dropped when its id set becomes
                     // empty. Predefined data sources are never tracked.
-                    foreach (var groupable in removedLayers.Where(layer => layer.DataSource != null).OfType<IGroupable>())
+                    foreach (var groupable in removedLayers.Where(layer => layer.DataSource() != null).OfType<IGroupable>())
                     {
                         var dataSource = groupable.DataSource;
                         if (dataSource != null && !dataSource.IsPredefined() &&

@@ -41,29 +41,29 @@ namespace Alrinor.Sprout.Interactivity
             // Shapes on these layers are left out when the view's bounding box is computed, so
             // cross sections, point clouds and alignment overlays cannot stretch the extent.
             var nonBoundingBoxExtendingLayerIds = new StringIdSet();
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.CrossSectionPlan);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.CrossSectionCenterlineGrid);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.MaterialLayer);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.CrossSectionContructionPoint);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.CrossSectionActiveVerticalOrdinate);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.CrossSectionActiveHorizontalOrdinate);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.TrackingTargetPositions);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.TrackingAllTelescopePositions);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.CrossSection);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.NominalHeights);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.MvsSparsePointCloud);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.MvsDensePointCloud);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.ActiveRoadElement);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.AlignmentGeometry);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.STP3DAlignmentGeometry);
-            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayers.STP2DAlignmentGeometry);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.CrossSectionPlan);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.CrossSectionCenterlineGrid);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.MaterialLayer);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.CrossSectionContructionPoint);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.CrossSectionActiveVerticalOrdinate);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.CrossSectionActiveHorizontalOrdinate);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.TrackingTargetPositions);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.TrackingAllTelescopePositions);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.CrossSection);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.NominalHeights);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.MvsSparsePointCloud);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.MvsDensePointCloud);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.ActiveRoadElement);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.AlignmentGeometry);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.STP3DAlignmentGeometry);
+            nonBoundingBoxExtendingLayerIds.Add(PredefinedLayerIds.STP2DAlignmentGeometry);
             NonBoundingBoxExtendingLayerIds = nonBoundingBoxExtendingLayerIds;
             
             // Shapes on these layers are shown whatever the visibility state of their owning
             // entity.
             var nonEntityVisibleLayerIds = new StringIdSet();
-            nonEntityVisibleLayerIds.Add(PredefinedLayers.Scan);
-            nonEntityVisibleLayerIds.Add(PredefinedLayers.TrackingAllTelescopePositions);
+            nonEntityVisibleLayerIds.Add(PredefinedLayerIds.Scan);
+            nonEntityVisibleLayerIds.Add(PredefinedLayerIds.TrackingAllTelescopePositions);
             NonEntityVisibleLayerIds = nonEntityVisibleLayerIds;
 
             TypeOfRoad = typeof(Road);
@@ -83,11 +83,11 @@ namespace Alrinor.Sprout.Interactivity
         /// Visibility of a group is decided by its key entity alone, not by the shapes inside it.
         /// </summary>
         private bool IsGroupVisible(IGrouping<IObjectReference, LayeredStyledShape> g) => IsEntityVisible(g.Key) == EntityVisibilityState.Visible;
-        private bool IsParentVisible(LayeredStyledShape lss) => this.graphicsViewModel.IsEntityVisible(lss) == EntityVisibilityState.Visible;
+        private bool IsParentVisible(LayeredStyledShape lss) => this.graphicsViewModel.IsShapeVisible(lss) == EntityVisibilityState.Visible;
 
         private bool IsGroupEntityVisible(IGrouping<IObjectReference, LayeredStyledShape> g) => IsEntityVisible(g.Key) == EntityVisibilityState.Visible;
 
-        private bool IsLayeredShapeVisible(LayeredStyledShape lss) => this.graphicsViewModel.IsEntityVisible(lss) == EntityVisibilityState.Visible;
+        private bool IsLayeredShapeVisible(LayeredStyledShape lss) => this.graphicsViewModel.IsShapeVisible(lss) == EntityVisibilityState.Visible;
 
         private IEnumerable<TPSTraverseApplication> GetTraverseApplicationFromMeasurement(TPSMeasurement m)
         {
@@ -110,12 +110,12 @@ namespace Alrinor.Sprout.Interactivity
 
         private void OnShapesCleared()
         {
-            asp.Invoke(this, new ShapesClearedEventArgs());
+            ShapesCleared.Invoke(this, new ShapesClearedEventArgs());
         }
 
         private void OnShapesHighlighted()
         {
-            this.asq.Invoke(this, new ShapesHighlightedEventArgs());
+            this.ShapesHighlighted.Invoke(this, new ShapesHighlightedEventArgs());
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Interactivity
             // shapes skip that check and rely on the layer setting alone.
             if (lss.Shape is CompositeShape)
             {
-                if (this.graphicsViewModel.IsEntityVisible(lss) != EntityVisibilityState.Visible)
+                if (this.graphicsViewModel.IsShapeVisible(lss) != EntityVisibilityState.Visible)
                     return false;
             }
             // A layer flagged to ignore highlighting excludes all its shapes, even visible ones.

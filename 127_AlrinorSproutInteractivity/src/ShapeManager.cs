@@ -35,8 +35,8 @@ namespace Alrinor.Sprout.Interactivity
         /// <summary>
         /// Shapes on these predefined layers are kept out of the bounds computation.
         /// </summary>
-        private static readonly ISet<string> NonBoundingBoxExtendingLayerIds = new StringIdSet(PredefinedLayers.DefaultParameters.Select(l => l.Id));
-        private static readonly ISet<string> NonEntityVisibleLayerIds = new StringIdSet(Alrinor.Sprout.Workspace.RoadEvaluationLayers.DefaultParameters.Select(l => l.Id));
+        private static readonly ISet<string> NonBoundingBoxExtendingLayerIds;
+        private static readonly ISet<string> NonEntityVisibleLayerIds;
         private static readonly Type TypeOfRoad = typeof(Road);
         private static readonly Type TypeOfRoadElement = typeof(RoadElement);
         private static readonly Type TypeOfScan = typeof(Scan);

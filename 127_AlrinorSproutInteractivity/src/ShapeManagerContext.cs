@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Interactivity
 	using Alrinor.Sprout.Workspace.Cache;
 	using Alrinor.Sprout.Workspace.Project;
 
-	public sealed class ShapeManagerContext
+	public sealed partial class ShapeManagerContext
 	{
 		#region Fields
 

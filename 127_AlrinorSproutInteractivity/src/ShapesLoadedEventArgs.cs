@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Interactivity
     /// <summary>
     /// This event is raised when shapes have been loaded and the camera should be reset.
     /// </summary>
-    public sealed class ShapesLoadedEventArgs : EventArgs
+    public sealed partial class ShapesLoadedEventArgs : EventArgs
     {
         #region attributes declaration section
 

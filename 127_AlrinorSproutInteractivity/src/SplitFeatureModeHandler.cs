@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             // Set first so no further pick is accepted once the split is being committed.
             isConfirmed = true;
-            UpdatePreviewPickPosition(null);
+            UpdatePreviewPickPosition(null, null, null);
             geometryEditor.ConfirmEditing();
         }
 
@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             // Clearing the flag re-enables picking, while the pending split is aborted.
             isConfirmed = false;
-            UpdatePreviewPickPosition(null);
+            UpdatePreviewPickPosition(null, null, null);
             geometryEditor.AbortEditing();
         }
 

@@ -39,9 +39,9 @@ namespace Alrinor.Sprout.Interactivity
 {
     public partial class StyledShapeFactory : IStyledShapeFactory
     {
-        protected internal ShapeManagerContext Context => qg;
+        protected internal ShapeManagerContext Context => shapeManagerContext;
 
-        protected internal Dictionary<Type, Func<Identifyable, ILayer, IList<LayeredStyledShape>>> LayeredStyledShapeFactory => qh;
+        protected internal Dictionary<Type, Func<Identifyable, ILayer, IList<LayeredStyledShape>>> LayeredStyledShapeFactory => layeredStyledShapeFactory;
         public IList<LayeredStyledShape> GetLayeredStyledShapes(Identifyable entity)
         {
             if (entity != null)
@@ -102,13 +102,13 @@ namespace Alrinor.Sprout.Interactivity
                             var compositeShape = new CompositeShape();
                             foreach (var crossSectionComponent in crossSection.Components)
                             {
-                                compositeShape.Add(new StyledShape(new LineSegmentStrip(crossSectionComponent.Points, Dimension.XYZ), crossSectionLayerStyle), true);
+                                compositeShape.Add(new StyledShape(new LineSegmentStrip(crossSectionComponent.Points, DimensionKind.XYZ), crossSectionLayerStyle), true);
                             }
                             results.Add(new LayeredStyledShape(domainObjectReference, compositeShape, crossSectionLayerStyle, crossSectionLayer));
                         }
                         else if (crossSection.Components.Count == 1)
                         {
-                            results.Add(new LayeredStyledShape(domainObjectReference, new LineSegmentStrip(crossSection.Components[0].Points, Dimension.XYZ), crossSectionLayerStyle, crossSectionLayer));
+                            results.Add(new LayeredStyledShape(domainObjectReference, new LineSegmentStrip(crossSection.Components[0].Points, DimensionKind.XYZ), crossSectionLayerStyle, crossSectionLayer));
                         }
 
                         var alignment = crossSection.LocatedAlong;
@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Interactivity
                             if (!crossSection.PointAlong.IsNaN && labelOverlay.IsVisible)
                             {
                                 var adjustedDistanceAlong = alignment.AdjustedDistanceAlong(crossSection.DistanceAlong);
-                                var text = new Text(ToFormattedChainage(Context, adjustedDistanceAlong), new Point3(crossSection.PointAlong, Dimension.XYZ), offset);
+                                var text = new Text(ToFormattedChainage(Context, adjustedDistanceAlong), new Point3(crossSection.PointAlong, DimensionKind.XYZ), offset);
                                 results.Add(new LayeredStyledShape(domainObjectReference, text, labelStyle, labelOverlay));
                             }
                         }
@@ -203,7 +203,7 @@ namespace Alrinor.Sprout.Interactivity
 
         public StyledShapeFactory(ShapeManagerContext context, Func<XnaDrawTransformation> drawTransformationProvider)
         {
-            qg = context;
+            shapeManagerContext = context;
             this.drawTransformationProvider = drawTransformationProvider;
             codeInfoFactory = context.CodeInfoFactory;
             layerFactory = context.LayerFactory;
@@ -220,8 +220,8 @@ namespace Alrinor.Sprout.Interactivity
             // overlay settings are read at that point rather than at construction.
             forwardIntersection = new FastLazy<ForwardIntersection>(() =>
             {
-                var imageAdjustment = context.ForwardIntersectionAlgorithmFactory.GetImageAdjustment(context.PredefinedOverlays.ExteriorOrientationParameters.LengthUnit);
-                var result = new ForwardIntersection(imageAdjustment, context.PredefinedOverlays.PointAdjustmentIItem, context.ProposedPointIndex);
+                var imageAdjustment = new Lazy<Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems.ITransformationSetProvider>(() => context.TransformationSetProvider);
+                var result = new ForwardIntersection(imageAdjustment, context.ImagingSettings.MaxAccuracy3D);
                 return result;
             });
 
@@ -239,10 +239,10 @@ namespace Alrinor.Sprout.Interactivity
             LayeredStyledShapeFactory.Add(typeof(ComparisonMap), GetComparisonMapShapes);
             LayeredStyledShapeFactory.Add(typeof(Scan), GetScanShapes);
             LayeredStyledShapeFactory.Add(typeof(BlockReference), GetBlockReferenceShapes);
-            LayeredStyledShapeFactory.Add(typeof(MeasuredPoint), GetPointShapes);
+            LayeredStyledShapeFactory.Add(typeof(TechnicalPoint), GetPointShapes);
             LayeredStyledShapeFactory.Add(typeof(TPSMeasurement), GetTPSMeasurementShapes);
-            LayeredStyledShapeFactory.Add(typeof(MeasurementGroup), GetTPSMeasurementShapes);
-            LayeredStyledShapeFactory.Add(typeof(TpsTraverseApplication), GetTPSTraverseApplicationShapes);
+            LayeredStyledShapeFactory.Add(typeof(TPSInstrumentMeasurement), GetTPSMeasurementShapes);
+            LayeredStyledShapeFactory.Add(typeof(Alrinor.Sprout.Dom.Tps.Applications.TPSTraverseApplication), GetTPSTraverseApplicationShapes);
             LayeredStyledShapeFactory.Add(typeof(GNSSBaseline), GetGNSSBaselineShapes);
             LayeredStyledShapeFactory.Add(typeof(GNSSProposedBaseline), GetGNSSProposedBaselineShapes);
             LayeredStyledShapeFactory.Add(typeof(GNSSChain), GetGNSSChainShapes);
@@ -250,9 +250,9 @@ namespace Alrinor.Sprout.Interactivity
             LayeredStyledShapeFactory.Add(typeof(IfcModel), GetIfcModelShapes);
             LayeredStyledShapeFactory.Add(typeof(Alignment), GetAlignmentShapes);
             LayeredStyledShapeFactory.Add(typeof(Road), GetRoadShapes);
-            LayeredStyledShapeFactory.Add(typeof(Image), GetImageShapes);
-            LayeredStyledShapeFactory.Add(typeof(Alrinor.Sprout.Dom.Evaluation.PointToPointResult), GetPointToPointResultShapes);
-            LayeredStyledShapeFactory.Add(typeof(Alrinor.Sprout.Dom.Evaluation.ComputePointResult), GetComputePointResult);
+            LayeredStyledShapeFactory.Add(typeof(Alrinor.Sprout.Dom.Imaging.Image), GetImageShapes);
+            LayeredStyledShapeFactory.Add(typeof(Cogo.PointToPointResult), GetPointToPointResultShapes);
+            LayeredStyledShapeFactory.Add(typeof(Cogo.ComputePointResult), GetComputePointResult);
             LayeredStyledShapeFactory.Add(typeof(CogoApplication), GetCogoApplicationShapes);
         }
 
@@ -267,7 +267,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             var unit = context.UnitSettings.AngularUnit;
 
-            var text = angle.ToAngleString(unit, context.UnitSettings.AngularUnitPrecision, false);
+            var text = Math.Units.UnitFormatExtensions.ToAngleString(angle, unit, context.UnitSettings.AngularUnitPrecision, false);
             if (unit != Math.Units.AngularUnit.GONSexagesimal)
             {
                 // The trailing zero and separator trim is skipped for sexagesimal gon, whose text
@@ -279,12 +279,12 @@ namespace Alrinor.Sprout.Interactivity
             if (!includeAbbreviation)
                 return text;
             // The unit abbreviation is appended with no space between it and the number.
-            return text + unit.ToShortString();
+            return text + Math.Units.Abbreviation.Get(unit);
         }
 
         internal static string ToFormattedDistance(ShapeManagerContext context, double distance, bool includeAbbreviation = true)
         {
-            var distanceText = distance.ToDistanceString(context.UnitSettings.DistanceUnit, context.UnitSettings.DistancePrecision, false);
+            var distanceText = Math.Units.Distance.ToString(distance, context.UnitSettings.DistanceUnit, context.UnitSettings.DistanceUnitPrecision, false);
             // Zeros are trimmed before the separator, so 25.000 becomes 25, not 25. (with a
             // trailing separator). Reversing the two trims would leave 25. on screen. A value with
             // no decimal part would lose real digits, so 100 becomes 1.
@@ -292,7 +292,7 @@ namespace Alrinor.Sprout.Interactivity
             distanceText = distanceText.TrimEnd(Math.MathNumberFormat.Default.DecimalSeparator);
             if(!includeAbbreviation)
                 return distanceText;
-            return distanceText + context.UnitSettings.DistanceUnit.ToShortString();
+            return distanceText + Math.Units.Abbreviation.Get(context.UnitSettings.DistanceUnit);
 
         }
 

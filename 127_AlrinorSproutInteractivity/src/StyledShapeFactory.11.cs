@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             // A layer-styled solid with no shading colour would render without a fill, so it is
             // filled with its stroke colour. Styles from any other source are returned unchanged.
-            if (feature.Geometry is ISolid && style.ShadingColor.IsEmpty() && featureStyleSource == FeatureStyleSource.Layer)
+            if (feature.Shape is ISolid && style.ShadingColor.IsTransparent() && featureStyleSource == FeatureStyleSource.Layer)
             {
                 var styleColor = style.StrokeColor;
                 // The style is copied so that the shared layer style is not modified.
@@ -104,19 +104,19 @@ namespace Alrinor.Sprout.Interactivity
             IFeatureStyle layerStyle = null;
             if (layer != null)
             {
-                layerStyle = layer.GetStylePropertyOrDefault();
+                layerStyle = layer.Style;
             }
 
             if (layerStyle == null)
             {
-                var blockLayer = blockReference.Layer();
+                var blockLayer = blockReference.Layer;
                 if (blockLayer != null)
                 {
-                    layerStyle = blockLayer.GetStylePropertyOrDefault();
+                    layerStyle = blockLayer.Style;
                 }
             }
 
-            IFeatureStyle blockStyle = blockReference.GetStylePropertyOrDefault();
+            IFeatureStyle blockStyle = blockReference.Style;
 
             // With neither a layer style nor a block style there is nothing to resolve against, so
             // every style keeps its ByBlock and ByLayer markers.
@@ -134,9 +134,9 @@ namespace Alrinor.Sprout.Interactivity
             // ByBlockOrDefault on the block itself has no outer block to inherit from, so it falls
             // back to Default. ByLayer takes the layer colour only when a layer style was found;
             // otherwise it stays ByLayer.
-            if (strokeColor.Equals(Color.ByBlockOrDefault))
+            if (strokeColor.Equals(Color.ByBlock))
             {
-                strokeColor = Color.Default;
+                strokeColor = Color.White;
             }
             else if (layerStrokeColor.HasValue && strokeColor.Equals(Color.ByLayer))
             {
@@ -145,9 +145,9 @@ namespace Alrinor.Sprout.Interactivity
 
             Color shadingColor = blockStyle != null ? blockStyle.ShadingColor : Color.ByLayer;
 
-            if (shadingColor.Equals(Color.ByBlockOrDefault))
+            if (shadingColor.Equals(Color.ByBlock))
             {
-                shadingColor = Color.Default;
+                shadingColor = Color.White;
             }
             else if (layerShadingColor.HasValue && shadingColor.Equals(Color.ByLayer))
             {
@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Interactivity
                 // A child marked ByBlockOrDefault takes the block's resolved colour, which may
                 // itself be the layer colour. A child marked ByLayer takes the layer colour
                 // directly. Any other colour is kept.
-                if (color.Equals(Color.ByBlockOrDefault))
+                if (color.Equals(Color.ByBlock))
                 {
                     nStyle.Value.StrokeColor = strokeColor;
                 }
@@ -178,7 +178,7 @@ namespace Alrinor.Sprout.Interactivity
 
                 var shadColor = style.ShadingColor;
 
-                if (shadColor.Equals(Color.ByBlockOrDefault))
+                if (shadColor.Equals(Color.ByBlock))
                 {
                     nStyle.Value.ShadingColor = shadingColor;
                 }
@@ -309,7 +309,7 @@ namespace Alrinor.Sprout.Interactivity
             }
 
             return this.ToLocalGrid(
-                image.Collection()?.DataSource,
+                (image as Alrinor.Sprout.Dom.IGroupable)?.DataSource,
                 globalPosition,
                 out localGridPosition);
         }

@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Interactivity
 			if (levelSetup.Measurements.Count == 0)
 				return false;
 
-			var beginningSetup = levelSetup.Measurements.FirstOrDefault(m => m.IsSetup);
+			var beginningSetup = levelSetup.Measurements.FirstOrDefault(m => m.Kind == Alrinor.Sprout.Dom.Level.LevelMeasurementKind.BacksightOne);
 
 			if (beginningSetup == null)
 				return false;
@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Interactivity
 				return false;
 				}
 
-			var groundMeasurement = levelSetup.Measurements.FirstOrDefault(m => m.IsGround);
+			var groundMeasurement = levelSetup.Measurements.FirstOrDefault(m => m.Kind == Alrinor.Sprout.Dom.Level.LevelMeasurementKind.ForesightOne);
 
 			if (groundMeasurement == null)
 				return false;
@@ -155,9 +155,9 @@ namespace Alrinor.Sprout.Interactivity
 			if (wgs84CartesianPosition.IsWGS84Cartesian())
 				return true;
 
-			// Unlike the local-grid path, this conversion is passed only the data source, not the
-			// position.
-			wgs84CartesianPosition = transformationSetProvider.Convert(setup.SourceDataSource()).WGS84CartesianPosition;
+			// Otherwise the setup's own position is converted through the transformation set of its
+			// data source.
+			wgs84CartesianPosition = transformationSetProvider.Convert(setup.SourceDataSource(), wgs84CartesianPosition).WGS84CartesianPosition;
 
 			return wgs84CartesianPosition != null;
 			}

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Interactivity
     /// <inheritdoc/>
     public IShape CreateDirectionIndicatorSymbol(DynamicSprite<LineSegment> sprite)
     {
-      return new CachedImageGlyph(index: (int)DirectionIndicatorSymbol.ArrowRight, insertionPoint: s => DirectionIndicatorSymbolInsertionPoint, sourceRectangle: s => DirectionIndicatorSymbolSourceRectangle, backgroundColor: s => Color.Transparent);
+      return new DynamicSprite<LineSegment>(sprite.Value, null, GetMeasurementDirectionIndicatorPosition, DirectionIndicatorInsertionPoint, DirectionIndicatorSourceRectangle, s => Color.Transparent);
     }
 
     /// <inheritdoc/>

@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Interactivity
 						// only horizontally, by the layer's OffsetX, from the image position.
 						Text geometry = new Text(
 							string.Format(CultureInfo.CurrentUICulture,
-								Resource.String.TechnicalPointOverlayFormat,
+								Properties.Resources.OrdinatesForDisplay,
 								this.ordinateProvider.FirstHeaderShort,
 								this.ToFormattedDistance(firstOrdinate, true),
 								this.ordinateProvider.SecondHeaderShort,
@@ -104,7 +104,7 @@ namespace Alrinor.Sprout.Interactivity
 					// header and value come out empty.
 					Text geometry = new Text(
 						string.Format(CultureInfo.CurrentUICulture,
-							Resource.String.TechnicalPointOverlayFormat,
+							Properties.Resources.OrdinatesForDisplay,
 							this.ordinateProvider.ThirdHeader,
 							this.ToFormattedDistance(thirdOrdinate, true),
 							null,
@@ -160,10 +160,10 @@ namespace Alrinor.Sprout.Interactivity
 					shape,
 					new ShapeStyle
 					{
-						FillColor = this.Context.AdjustmentSettings.ReliabilityDiagramBoxFillColor,
-						StrokeColor = this.Context.AdjustmentSettings.ReliabilityDiagramBoxStrokeColor,
+						ShadingColor = this.predefinedLayers.Reliability.Style.ShadingColor,
+						StrokeColor = this.predefinedLayers.Reliability.Style.StrokeColor,
 					},
-					this.predefinedOverlays.EllipseOrErrorBox);
+					this.predefinedLayers.Reliability);
 		}
 
 		/// <summary>
@@ -225,10 +225,10 @@ namespace Alrinor.Sprout.Interactivity
 					shape,
 					new ShapeStyle
 					{
-						FillColor = this.Context.AdjustmentSettings.ErrorEllipsesDiagramFillColor,
-						StrokeColor = this.Context.AdjustmentSettings.ErrorEllipsesDiagramStrokeColor,
+						ShadingColor = this.predefinedLayers.AbsoluteErrorEllipse.Style.ShadingColor,
+						StrokeColor = this.predefinedLayers.AbsoluteErrorEllipse.Style.StrokeColor,
 					},
-					this.predefinedOverlays.EllipseOrErrorBox);
+					this.predefinedLayers.AbsoluteErrorEllipse);
 		}
 	}
 }

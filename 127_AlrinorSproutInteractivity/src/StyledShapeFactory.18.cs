@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Interactivity
             var contourShape = new CompositeShape();
             var labelShape = new CompositeShape();
             // Cut contours label on the cut overlay; every other kind falls to the fill overlay.
-            IPredefinedLayer labelLayer = contour.ContourKind == ContourKind.Cut
+            IPredefinedLayer labelLayer = contour.ContourKind == ContourKind.CutContour
                                               ? this.predefinedOverlays.CutContourLabel
                                               : this.predefinedOverlays.FillContourLabel;
             IShapeStyle labelStyle = contourStyle;
@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Interactivity
             // The sprite is positioned from the segment through the provider, so it tracks the
             // segment rather than a fixed point.
             var sprite = new DynamicSprite<LineSegment>(
-                shape, null, spritePositionProvider, g => g.Anchor, l => l.WorldBounds, g => g.Color);
+                shape, null, spritePositionProvider, DirectionIndicatorInsertionPoint, DirectionIndicatorSourceRectangle, _ => layer.Style.StrokeColor);
             yield return new LayeredStyledShape(objectReference, sprite, layer.Style, layer);
         }
     }

@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Interactivity
             var composite = new CompositeShape();
             var labelComposite = new CompositeShape();
 
-            var predefinedLayer = contour.ContourKind == ContourKind.Minor
+            var predefinedLayer = contour.ContourKind == ContourKind.MinorContour
                 ? predefinedOverlays.MinorContourLabel
                 : predefinedOverlays.MajorContourLabel;
 

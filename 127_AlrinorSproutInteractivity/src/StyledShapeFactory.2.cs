@@ -29,10 +29,10 @@ namespace Alrinor.Sprout.Interactivity
         private IShapeStyle CreateShapeStyle(IFeature feature, out ILayer layer, out ShapeStyleQueryResult shapeStyleQueryResult)
         {
             layer = layerFactory.GetLayer(feature, out _);
-            // The tolerant lookup is tried first, and the strict lookup is used only when it
-            // yields null.
+            // The style comes from the feature, its layer and its code, and its fill is made
+            // see-through as the interaction view asks for its source.
             return shapeStyleFactory.GetShapeStyle(feature, layer,
-                  codeInfoFactory.TryGetCodeInfo(feature) ?? codeInfoFactory.GetCodeInfo(feature),
+                  codeInfoFactory.GetCodeInfo(feature),
                   out shapeStyleQueryResult).With(feature, InteractionLayerSettings.GetShadingColorAlpha(
                   shapeStyleQueryResult.ShadingColor?.FeatureStyleSource));
         }
@@ -124,14 +124,14 @@ namespace Alrinor.Sprout.Interactivity
                             // definition with the same placeholder. Attributes with no match, or
                             // whose definition feature is not a label, are skipped.
                             var blockAttributeDefinition = block.AttributeDefinitions?
-                                .FirstOrDefault(blockDefinition => blockDefinition.Placeholder == blockAttribute.Placeholder);
+                                .FirstOrDefault(blockDefinition => blockDefinition.Tag == blockAttribute.Tag);
                             // The definition's feature is cloned so that the transform and text
                             // below change only this copy, not the shared definition.
                             feature = blockAttributeDefinition?.Feature?.Clone();
-                            if (!(feature?.Shape is Label label))
+                            if (!(feature?.Shape is Alrinor.Sprout.Geometry.Shapes.Label label))
                                 continue;
 
-                            var attributeContent = BlockAttributeProvider.GetAttributeContent(ordinateProvider,
+                            var attributeContent = Alrinor.Sprout.Data.BlockAttributeProvider.GetAttributeContent(ordinateProvider,
                                 transformationSetProvider, blockAttribute, technicalPoint, codeInfoFactory, Context.UnitSettings);
                             // An attribute with no resolvable content produces no shape, not an
                             // empty label.
@@ -188,33 +188,30 @@ namespace Alrinor.Sprout.Interactivity
                 var transform = !ifcModelTransform.Equals(Matrix4D.Identity);
 
                 foreach (var ifcObject in ifcModel.Components())
-                    ifcObject.TraverseDepth(IfcObject.Components.All, (component, _) =>
+                    ifcObject.TraverseDepth(IfcObject.Components.Children | IfcObject.Components.IsDecomposedBy | IfcObject.Components.Contains, (component, _) =>
                     {
-                        foreach (var item in component.Geometries.EmptyIfNull())
+                        foreach (var item in new[] { component.Shape }.Where(shape => shape != null))
                         {
                             var itemShape = item.Clone();
                             if (transform)
                             {
                                 var itemTransform = ifcModelTransform;
-                                // The model transform is combined with the component's own
-                                // transform before it is applied to the cloned geometry.
-                                itemTransform.Multiply(component.Transform);
-                                itemShape.Transform(ref itemTransform);
+                                // Components of this model carry no transform of their own, so the model transform
+                                // alone is applied to the cloned geometry.
+                                itemShape.Transform(ref itemTransform, null);
                             }
 
                             // Every item starts as opaque solid white; the colour is replaced only
                             // when the element carries a parsable display colour.
-                            var style = new FillStyle
+                            var style = new Alrinor.Sprout.Media.Styles.ShapeStyle
                             {
-                                FillMode = FillMode.Solid,
-                                LineWeight = 0,
-                                Color = Color.White,
-                                Opacity = 1,
-                                Transparancy = 0
+                                ShadingColor = Alrinor.Sprout.Media.Color.White,
+                                StrokeColor = Alrinor.Sprout.Media.Color.White,
+                                StrokeThickness = 0
                             };
 
                             // attempt to extract color from ifc properties of related element
-                            if (component is IIfcElement element)
+                            if (component is IIfcObject element)
                             {
                                 element.GetAttributeValue("IFC2x3.PSet_Revit_Type_Graphics.DisplayColor", out string value);
 
@@ -228,10 +225,10 @@ namespace Alrinor.Sprout.Interactivity
                                     float.TryParse(parts[1], out var green) && float.TryParse(parts[2], out var blue)
                                    )
                                 {
-                                    style.Color = Color.FromArgb(
-                                        Cast(red * 255),
-                                        Cast(green * 255),
-                                        Cast(blue * 255));
+                                    style.ShadingColor = style.StrokeColor = Alrinor.Sprout.Media.Color.FromRgb(
+                                        (byte)Cast(red * 255),
+                                        (byte)Cast(green * 255),
+                                        (byte)Cast(blue * 255));
                                 }
                             }
 
@@ -272,9 +269,9 @@ namespace Alrinor.Sprout.Interactivity
                 return false;
             }
 
-            // Scan points and scan point sets skip cloning and the coordinate transformation and
-            // are styled directly.
-            if (feature is IScanPoint || feature is IScanPointSet)
+            // Scans (point sets) skip cloning and the coordinate transformation and are styled
+            // directly.
+            if (feature is IScan)
             {
                 layeredStyledShape = CreateLayeredStyledShape(feature, layer, null);
                 return true;

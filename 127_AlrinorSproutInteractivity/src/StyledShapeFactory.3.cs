@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Interactivity
 
         private LayeredStyledShape GetCameraFrustum(IObjectReference objectReference, Dom.Imaging.IImage image, Dom.Imaging.ICameraPose cameraPose, IPosition position, Dom.Features.ILayer layer)
         {
-            var layer1 = layer ?? predefinedLayers.CameraPose;
+            var layer1 = layer ?? predefinedLayers.CameraFrustum;
             var style = layer1.Style.Clone();
             var color = style.StrokeColor;
 
@@ -35,18 +35,18 @@ namespace Alrinor.Sprout.Interactivity
             if (!image.IsViewAngleAvailable())
             {
                 color.A = 100;
-                style.FillColor = color;
+                style.ShadingColor = color;
             }
             else
             {
-                style.FillColor = Color.Transparent;
+                style.ShadingColor = Color.Transparent;
             }
 
             var factor = image.ImageKind == Dom.Imaging.ImageKind.PanoramaTile ? 0.2 : 2.0;
             // The depth places the image plane so the frustum keeps roughly the same size whatever
             // the resolution; the panorama tile factor is a tenth of the single image factor, so
             // tile frustums are drawn much smaller.
-            var z = factor / (0.5 * System.Math.Max(image.Width, image.Height) * image.FocalLength / image.Diagonal);
+            var z = factor / (0.5 * System.Math.Max(image.Width, image.Height) * image.FocalLength() / image.Diagonal());
 
             var cameraMatrix = cameraPose.GetCameraMatrix();
 
@@ -195,7 +195,7 @@ namespace Alrinor.Sprout.Interactivity
                 // when its half-extent vector is at least the visualisation threshold long.
                 if (a * a + b * b + height * height >= imagingSettings.VisualisationThreshold * imagingSettings.VisualisationThreshold)
                 {
-                    IStyledShapePainter painter = Context.Map.Painter;
+                    StyledShapeFactory painter = this;
                     var vector3 = Point3.ToVector3(imagePosition);
                     // The ellipsoid mesh is created lazily, only when the shape is first needed.
                     var shape = new FastLazy<IShape>(() =>
@@ -240,20 +240,20 @@ namespace Alrinor.Sprout.Interactivity
                 return layeredStyledShape;
             }
 
-            if (predefinedLayers.ImageLabel.IsVisible)
+            if (((PredefinedLayer)predefinedOverlays.ImageId).IsVisible)
             {
-                StringSprite spr = new StringSprite(image.CoverageName, localPosition, StringSprite.CaptionAlignment.Diagonal, 11.3f, imagingSettings.ImageLabelOffset, 2f);
+                StringSprite spr = new StringSprite(image.Name, localPosition, StringSprite.CaptionAlignment.Diagonal, 11.3f, ImageLabelOffset, 2f);
 
-                yield return AddLayeredStyledShape(ref spr, predefinedLayers.ImageLabel, ref addons);
+                yield return AddLayeredStyledShape(ref spr, ((PredefinedLayer)predefinedOverlays.ImageId), ref addons);
             }
 
-            if (predefinedLayers.ImageReliability.IsVisible)
+            if (((PredefinedLayer)predefinedLayers.Reliability).IsVisible)
             {
-                StringSprite spr = new StringSprite(image.ImageReliability.ToString(), localPosition, StringSprite.CaptionAlignment.RightDown, 9.6f, imagingSettings.ImageReliabilityOffset);
-                yield return AddLayeredStyledShape(ref spr, predefinedLayers.ImageReliability, ref addons);
+                StringSprite spr = new StringSprite(((image.InstrumentSetup as Dom.Imaging.ICameraPose)?.RMSReprojectionError ?? double.NaN).ToString(), localPosition, StringSprite.CaptionAlignment.RightDown, 9.6f, ImageReliabilityOffset);
+                yield return AddLayeredStyledShape(ref spr, ((PredefinedLayer)predefinedLayers.Reliability), ref addons);
             }
 
-            if (predefinedLayers.MVSProcessingResult.IsVisible && !string.IsNullOrWhiteSpace(image.MvsProcessingResult?.Result))
+            if (((PredefinedLayer)predefinedLayers.Image).IsVisible && !string.IsNullOrWhiteSpace(image.MvsProcessingResult?.Result))
             {
                 var localPosition2 = image.GetMVSPositionParts().LocalPosition1;
 
@@ -261,12 +261,12 @@ namespace Alrinor.Sprout.Interactivity
                 // also fails the label sits at the image position.
                 if (localPosition2 == null)
                 {
-                    transformationSetProvider.ToLocalGrid(image.MvsProcessingResult.CameraPositionParts.GNSSReference, out localPosition2);
+                    transformationSetProvider.ToLocalGrid(image.GetMVSPositionParts().GNSSReference, out localPosition2);
                 }
 
-                StringSprite spr = new StringSprite(image.MvsProcessingResult.Result, localPosition2 ?? localPosition, StringSprite.CaptionAlignment.Left, 11.3f, imagingSettings.MVSProcessingResultOffset, 2f);
+                StringSprite spr = new StringSprite(image.MvsProcessingResult.Result, localPosition2 ?? localPosition, StringSprite.CaptionAlignment.Left, 11.3f, MVSProcessingResultOffset, 2f);
 
-                yield return AddLayeredStyledShape(ref spr, predefinedLayers.MVSProcessingResult, ref addons);
+                yield return AddLayeredStyledShape(ref spr, ((PredefinedLayer)predefinedLayers.Image), ref addons);
             }
         }
 

@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Interactivity
             {
                 // When the measurement layer is hidden, a setup point is hidden as soon as any one
                 // of its TPS instrument setups is filtered. An empty setup list never hides it.
-                if (!this.predefinedLayers.MeasurementLayer.IsVisible &&
+                if (!this.predefinedLayers.TPSObservation.IsVisible &&
                     this.queryCache.TechnicalPointToTPSInstrumentSetup[technicalPoint].Any(IsFilteredSetup))
                     return false;
                 if (technicalPoint.PointRole == PointRole.PositioningCross)
@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Interactivity
             }
             // Non-setup points follow the same rule as setups, but it looks at the point's
             // measurements instead of its instrument setups.
-            if (!this.predefinedLayers.MeasurementLayer.IsVisible &&
+            if (!this.predefinedLayers.TPSObservation.IsVisible &&
                 this.queryCache.TechnicalPointToMeasurement[technicalPoint].Any(IsFilteredMeasurement))
                 return false;
             // Only fictitious and base points can still be hidden past this step. Every other role
@@ -84,7 +84,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             switch (pointRole)
             {
-                case PointRole.MeasuredPoint:
+                case PointRole.Measured:
                     return new Rectangle2(0.0, 0.0, 12.0, 12.0);
                 case PointRole.DerivedPoint:
                     return new Rectangle2(12.0, 0.0, 12.0, 12.0);
@@ -100,7 +100,7 @@ namespace Alrinor.Sprout.Interactivity
                     return new Rectangle2(72.0, 0.0, 12.0, 12.0);
                 case PointRole.PointOnLine:
                     return new Rectangle2(84.0, 0.0, 12.0, 12.0);
-                case PointRole.TotalStationSetup:
+                case PointRole.TPSSetup:
                     return new Rectangle2(96.0, 0.0, 12.0, 12.0);
                 case PointRole.TemperatureMeasurement:
                     return new Rectangle2(108.0, 0.0, 12.0, 12.0);
@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Interactivity
                     return new Rectangle2(144.0, 0.0, 12.0, 12.0);
                 case PointRole.TunnelMeasurement:
                     return new Rectangle2(156.0, 0.0, 12.0, 12.0);
-                case PointRole.LevelingSetup:
+                case PointRole.LevelSetup:
                     return new Rectangle2(168.0, 0.0, 12.0, 12.0);
                 case PointRole.LevelingMeasurement:
                     return new Rectangle2(180.0, 0.0, 12.0, 12.0);
@@ -193,8 +193,8 @@ namespace Alrinor.Sprout.Interactivity
         {
             return new LayeredStyledShape(objectReference, (IShape) new StaticSprite<PointRole>(
                                                                                                 technicalPoint.PointRole, (IComparer<PointRole>) PointRoleComparer.Instance, (IPoint3) position, true,
-                                                                                                (IPoint2) StyledShapeFactory.PointSymbolInsertionPoint, this.GetPointSymbolSourceRectangle(technicalPoint),
-                                                                                                0.0f, Color.White), (IShapeStyle) this.predefinedLayers.ReferenceLayer.Style, (ILayer) this.predefinedLayers.ReferenceLayer);
+                                                                                                (IPoint2) StyledShapeFactory.PointSymbolInsertionPoint, GetPointSymbolSourceRectangle(technicalPoint.PointRole),
+                                                                                                0.0f, Color.White), (IShapeStyle) this.predefinedLayers.Point.Style, (ILayer) this.predefinedLayers.Point);
         }
 
         /// <summary>

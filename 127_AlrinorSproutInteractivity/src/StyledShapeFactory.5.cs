@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Interactivity
             // lookup only runs when none is given.
             if (layer == null)
             {
-                layer = layerFactory.GetLayer(technicalPoint, ref layerSource);
+                layer = layerFactory.GetLayer(technicalPoint, out layerSource);
             }
             if (visible )
             {
@@ -131,8 +131,8 @@ namespace Alrinor.Sprout.Interactivity
                 }
 
                 // The image marker appears when the entity has linked images of its own. It also
-                // appears when any of its TPS instrument setups has at least one image reference.
-                if (predefinedLayers.LinkedImage.IsVisible && (queryCache.EntityToImage[entity].Any() || queryCache.TechnicalPointToTPSInstrumentSetup[technicalPoint].Any( qk => qk.ImageReferences != null && qk.ImageReferences.Count > 0)))
+                // appears when any of its TPS instrument setups has at least one linked image.
+                if (predefinedLayers.LinkedImage.IsVisible && (queryCache.EntityToImage[entity].Any() || queryCache.TechnicalPointToTPSInstrumentSetup[technicalPoint].Any( qk => queryCache.EntityToImage[qk].Any())))
                 {
                     returnValue.Add(
                         new LayeredStyledShape(
@@ -192,7 +192,7 @@ namespace Alrinor.Sprout.Interactivity
                         // Points adjusted horizontally and in height as one role get a flat
                         // ellipse with zero height radius. Otherwise a NaN height becomes 0 so the
                         // threshold sum and the ellipsoid stay finite.
-                        heightRadius = technicalPoint.PointRole == PointRole.HorizonalHightAdjusted ? 0 : heightRadius.ValueNaNAware(0);
+                        heightRadius = technicalPoint.PointRole == PointRole.AdjustedLeastSquare2D_1D ? 0 : heightRadius.ValueNaNAware(0);
 
                         // This uses the same squared-length threshold as the reliability arrow.
                         // Radii 0.003, 0.004 and 0 against a threshold of 0.005 just reach it.
@@ -229,7 +229,7 @@ namespace Alrinor.Sprout.Interactivity
         private IEnumerable<LayeredStyledShape> GetPointTexts(IObjectReference objectReference, ITechnicalPoint technicalPoint, IPosition localPosition)
         {
             // Returning early here skips the parameter lookup when text is not shown.
-            if (predefinedLayers.Text.IsVisible == false)
+            if (predefinedOverlays.PointId.IsVisible == false)
             {
                 yield break;
             }
@@ -264,9 +264,9 @@ namespace Alrinor.Sprout.Interactivity
                         parameters.Offset,
                         1,
                         labelCollisionDetection,
-                        adjustmentSettings.TechnicalPointLabelLeaderLineAnchor, adjustmentSettings.TechnicalPointLabelLeaderLineCount),
-                    predefinedLayers.Text.Style,
-                    predefinedLayers.Text);
+                        parameters.Anchor, 1),
+                    predefinedOverlays.PointId.Style,
+                    predefinedOverlays.PointId);
         }
 
         private IList<LayeredStyledShape> GetCutFillMapShapes(Identifyable entity, ILayer layer)

@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Interactivity
 
       FeatureStyle ddXylindictorStyle, dyDzLindictorStyle;
 
-      if (Context.OrdinateProvider.CoordinateOrder == CoordinateOrder.LatitudeFirst)
+      if (Context.OrdinateProvider.CoordinateOrder == CoordinateOrder.NorthingEasting)
       {
         ddXylindictorStyle = new FeatureStyle { StrokeColor = Color.Red, StrokeThickness = LineThickness };
         dyDzLindictorStyle = new FeatureStyle { StrokeColor = Color.Blue, StrokeThickness = LineThickness };
@@ -85,9 +85,9 @@ namespace Alrinor.Sprout.Interactivity
           lineSegment,
           null,
           GetMeasurementDirectionIndicatorPosition,
-          segment => segment.Position,
-          segment => segment.BoundingBox,
-          segment => segment.DisplayStyle.StrokeColor),
+          DirectionIndicatorInsertionPoint,
+          DirectionIndicatorSourceRectangle,
+          _ => layer.Style.StrokeColor),
         layer.Style,
         layer);
 
@@ -124,7 +124,7 @@ namespace Alrinor.Sprout.Interactivity
       // With latitude first, the leg along X is shown as the second ordinate and the leg along Y
       // as the first, so the two segments trade places while the styles above already trade
       // colors.
-      if (Context.OrdinateProvider.CoordinateOrder == CoordinateOrder.LatitudeFirst) // Swap first and second line since first and second member of the point are swyped
+      if (Context.OrdinateProvider.CoordinateOrder == CoordinateOrder.NorthingEasting) // Swap first and second line since first and second member of the point are swyped
       {
         var lindictorBuffer = dyDzLindictor;
         dyDzLindictor = ddxylindictor;
@@ -143,9 +143,9 @@ namespace Alrinor.Sprout.Interactivity
             ddxylindictor,
             null,
             GetMeasurementDirectionIndicatorPosition,
-            segment => segment.Position,
-            segment => segment.BoundingBox,
-            segment => segment.DisplayStyle.StrokeColor),
+            DirectionIndicatorInsertionPoint,
+            DirectionIndicatorSourceRectangle,
+            _ => ddXylindictorStyle.StrokeColor),
           ddXylindictorStyle,
           layer);
 
@@ -163,9 +163,9 @@ namespace Alrinor.Sprout.Interactivity
             dyDzLindictor,
             null,
             GetMeasurementDirectionIndicatorPosition,
-            segment => segment.Position,
-            segment => segment.BoundingBox,
-            segment => segment.DisplayStyle.StrokeColor),
+            DirectionIndicatorInsertionPoint,
+            DirectionIndicatorSourceRectangle,
+            _ => dyDzLindictorStyle.StrokeColor),
           dyDzLindictorStyle,
           layer);
 
@@ -184,9 +184,9 @@ namespace Alrinor.Sprout.Interactivity
             zLindictor,
             null,
             GetMeasurementDirectionIndicatorPosition,
-            segment => segment.Position,
-            segment => segment.BoundingBox,
-            segment => segment.DisplayStyle.StrokeColor),
+            DirectionIndicatorInsertionPoint,
+            DirectionIndicatorSourceRectangle,
+            _ => lineSegmentStyle.StrokeColor),
           lineSegmentStyle,
           layer);
 
@@ -229,7 +229,7 @@ namespace Alrinor.Sprout.Interactivity
         }
 
         var pointSymbolShape = new LayeredStyledShape(
-          new StaticSprite<PointRole>(PointRole.None, 
+          new StaticSprite<PointRole>(PointRole.Unknown, 
             PointRoleComparer.Instance, 
             localPosition, 
             true,
@@ -309,9 +309,9 @@ namespace Alrinor.Sprout.Interactivity
         lineSegment,
         null,
         GetTargetPosition,
-        segment => segment.BoundingBox.ReferencePoint,
-        segment => segment.BoundingBox,
-        segment => segment.DisplayStyle.StrokeColor);
+        DirectionIndicatorInsertionPoint,
+        DirectionIndicatorSourceRectangle,
+        _ => layer.Style.StrokeColor);
 
       yield return new LayeredStyledShape(lineSegment, layer.Style, layer);
       yield return new LayeredStyledShape(dynamicSprite, layer.Style, layer);
@@ -338,7 +338,7 @@ namespace Alrinor.Sprout.Interactivity
         return;
       }
 
-      double interval = contour.Interval;
+      double interval = contour.Level;
       if (double.IsNaN(interval))
       {
         return;

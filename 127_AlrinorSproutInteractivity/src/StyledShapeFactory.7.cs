@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Interactivity
       // the frustum test, so the test and the projection match what is drawn.
       if (camera.CameraMode.IsClampToGround())
       {
-        var z = camera.RelativeTarget.Z;
+        var z = camera.LookAt.Z;
         start.Z = z;
         end.Z = z;
       }
@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Interactivity
 
       var arrowPosition = start + 2.0/3.0 * direction;
       rotation = (float)Math.Atan2(direction.Y, direction.X);
-      return new Point3(arrowPosition.X, arrowPosition.Y, arrowPosition.Z, DimensionKind.Cartesian3D);
+      return new Point3(arrowPosition.X, arrowPosition.Y, arrowPosition.Z, DimensionKind.XYZ);
     }
 
     private IList<LayeredStyledShape> GetGNSSBaselineShapes(Identifyable entity, ILayer layer)
@@ -286,13 +286,13 @@ namespace Alrinor.Sprout.Interactivity
 
               if (j++ == 0)
               {
-                Point3.ToVector3(localGridPosition, ref p0);
+                Point3.ToVector3(localGridPosition, out p0);
                 distances.Add(0);
               }
               else
               {
                 var p1 = Vector3D.Zero;
-                Point3.ToVector3(localGridPosition, ref p1);
+                Point3.ToVector3(localGridPosition, out p1);
 
                 var direction = p1 - p0;
                 var length = direction.Length();
@@ -347,15 +347,15 @@ namespace Alrinor.Sprout.Interactivity
                   // point j.
                   while ((d2 - d1) >= step)
                   {
-                    Point3.ToVector3(positions[i1], ref p0);
+                    Point3.ToVector3(positions[i1], out p0);
                     d1 += step;
                     p0 += (d1 - distances[i1])*directions[i1];
 
                     arrows.Add(new StyledShape(new DynamicSprite<LineSegment>(new LineSegment(new Point3(p0, DimensionKind.XYZ), positions[j], DimensionKind.XYZ),
                       null, GetGNSSChainDirectionIndicatorPosition,
-                      s => s.SimpleLabel(LabelAnchor.North),
-                      s => s.SimpleLabelBoundingRectangle(LabelAnchor.North),
-                      s => s.SimpleLabelColor(LabelAnchor.North,
+                      DirectionIndicatorInsertionPoint,
+                      DirectionIndicatorSourceRectangle,
+                      _ => Invert(style.StrokeColor,
                         color => color.Invert())
                       ), style), true);
                   }
@@ -438,9 +438,9 @@ namespace Alrinor.Sprout.Interactivity
         {
           shapes.Add(new LayeredStyledShape(reference,
             new DynamicSprite<LineSegment>(shape, null, GetMeasurementDirectionIndicatorPosition,
-              s => s.SimpleLabel(LabelAnchor.IndicatorUsedBySummary),
-              s => s.SimpleLabelBoundingRectangle(LabelAnchor.IndicatorUsedBySummary),
-              s => s.SimpleLabelColor(LabelAnchor.IndicatorUsedBySummary,
+              DirectionIndicatorInsertionPoint,
+              DirectionIndicatorSourceRectangle,
+              _ => Invert(style.StrokeColor,
                 col => col.Invert(), col => col.Invert())),
             style, layer3));
         }

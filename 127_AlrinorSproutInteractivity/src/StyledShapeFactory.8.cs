@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Interactivity
 			// Direction indicator of line
 			var lineSegment1 = new LayeredStyledShape(reference,
 				new DynamicSprite<LineSegment>(lineSegment, null, this.GetMeasurementDirectionIndicatorPosition,
-					s => s.Source.TntExtent.TopRight, s => s.Source.TntExtent, s => s.Style.ShadingColor), lineStyle, layer);
+					DirectionIndicatorInsertionPoint, DirectionIndicatorSourceRectangle, _ => lineStyle.StrokeColor), lineStyle, layer);
 
 			// Do line
 			if (la.LevelSetups.Count == 0)
@@ -127,7 +127,7 @@ namespace Alrinor.Sprout.Interactivity
 					{
 						lineSegments.Add(new LayeredStyledShape(reference,
 							new DynamicSprite<LineSegment>(segment, null, this.GetMeasurementDirectionIndicatorPosition,
-								s => s.Source.TntExtent.TopRight, s => s.Source.TntExtent, s => s.Style.ShadingColor), lineStyle, layer));
+								DirectionIndicatorInsertionPoint, DirectionIndicatorSourceRectangle, _ => lineStyle.StrokeColor), lineStyle, layer));
 					}
 				}
 			}
@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Interactivity
 				{
 					shapes.Add(new LayeredStyledShape(reference,
 						new DynamicSprite<LineSegment>(lineSegment, null, this.GetMeasurementDirectionIndicatorPosition,
-							s => s.Source.TntExtent.TopRight, s => s.Source.TntExtent, s => s.Style.ShadingColor), style, layer));
+							DirectionIndicatorInsertionPoint, DirectionIndicatorSourceRectangle, _ => style.StrokeColor), style, layer));
 				}
 
 				if (measurement.AdjustedResult != null)
@@ -202,9 +202,9 @@ namespace Alrinor.Sprout.Interactivity
 								// at half alpha.
 								shapes.Add(new LazyLayeredStyledShape(reference, new FastLazy<IShape>(() =>
 								{
-									var transform = Transform.CreateTranslation(midpoint);
-									transform.RotateZ(phi);
-									var shape = new Ellipsoid(majorRadius, minorRadius, heightRadius, transform);
+									var transform = Matrix4D.CreateScale(majorRadius, minorRadius, heightRadius) * Matrix4D.CreateRotationZ(phi);
+									// The unit sphere is scaled to the radii, turned by phi and moved to the midpoint.
+									var shape = Solid.CreateSphere(Alrinor.Sprout.Geometry.Contracts.FaceKind.Spherical, p => new Point3N(midpoint + Vector3D.Transform(new Vector3D(p.GetX(), p.GetY(), p.GetZ()), transform), p.Normal, DimensionKind.XYZ));
 									return shape;
 								}), new FeatureStyle(ellipseLayer.Style)
 								{
@@ -230,7 +230,7 @@ namespace Alrinor.Sprout.Interactivity
 			var tpsMeasurement = (TPSMeasurement) entity;
 			// Hide sidesight measurements that are only referenced by traverse applications
 			if (!this.predefinedLayers.TPSTraverseApplication.IsVisible && this.queryCache
-					.TPSInstrumentSetupToTPSTraverseApplication[tpsMeasurement.Source].Count > 0)
+					.TPSInstrumentSetupToTPSTraverseApplication[(TPSInstrumentSetup)tpsMeasurement.Source].Count > 0)
 			{
 				return new List<LayeredStyledShape>(0);
 			}
@@ -379,7 +379,7 @@ namespace Alrinor.Sprout.Interactivity
 					// Add the chainage if needed
 					if (isMajor && drawExtra)
 					{
-						var distAlong = horizontal.AdjustedDistanceAlong(p.DistanceAlong);
+						var distAlong = alignment != null ? alignment.AdjustedDistanceAlong(p.DistanceAlong) : p.DistanceAlong;
 						var chainage = new Text(ToFormattedChainage(context, distAlong),
 							new Point3(upper - normal, DimensionKind.Z), labelOffset);
 						textOverlayComposite.Add(new StyledShape(chainage, textOverlayStyle), true);
@@ -388,7 +388,7 @@ namespace Alrinor.Sprout.Interactivity
 			}
 			else if (alignment.Shape is ICurve shape)
 			{
-				var length = shape.GetLength(DimensionKind.X);
+				var length = shape.GetLength(DimensionKind.XY);
 				Math.Vector3D tangent = default;
 				// Here lp is measured from the start of the shape, not in chainage. The chainage
 				// below adds StartDistanceAlong back before it is adjusted.
@@ -397,7 +397,7 @@ namespace Alrinor.Sprout.Interactivity
 					var isMajor = staticIncrement++ % nextStation == 0;
 
 					// Align perpendicular to the tangent
-					var upper = Point3.ToVector3(shape.GetPointAtLength(lp, DimensionKind.X, out tangent));
+					var upper = Point3.ToVector3(shape.GetPointAtLength(lp, DimensionKind.XY, out tangent));
 					tangent = tangent.ValueNaNAware(0);
 					// Z is dropped before Normalize so that on a graded curve the tick stays
 					// horizontal and has full length in plan.

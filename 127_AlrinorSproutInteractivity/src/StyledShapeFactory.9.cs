@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Interactivity
                 // to its own ordinate.
                 var pointLocationSwapOrdinates = ordinateProvider.CoordinateOrder == CoordinateOrder.EastingNorthing;
                 var labelOffset = new Vector2D(predefinedOverlays.AlignmentLabel.OverlayStyle.OffsetX, 0.0);
-                var pointOfInterestLabel = PointOfInterest.PointOfIntersection.ToHorizontalPointOfInterestLabelString(infrastructureSettings);
+                var pointOfInterestLabel = PointOfInterest.PI.ToHorizontalPointOfInterestLabelString(infrastructureSettings);
 
                 foreach (var tangencyIntersectionPoint in ShapeBuilder.CreateTangencyIntersectionPoints(horizontal, vertical, alignment.StartDistanceAlong))
                 {
@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Interactivity
                         spriteLayerStyle,
                         spriteLayer));
 
-                    sprites.Add(new StyledShape(new StaticSprite<PointRole>(PointRole.TangencyIntersection, PointRoleComparer.Instance, tangencyIntersectionPosition, true, PointSymbolInsertionPoint, pointLocationSourceRectangle), spritesStyle), true);
+                    sprites.Add(new StyledShape(new StaticSprite<PointRole>(PointRole.TangencyIntersection, PointRoleComparer.Instance, tangencyIntersectionPosition, true, PointSymbolInsertionPoint, pointLocationSourceRectangle, 0f, Color.White), spritesStyle), true);
 
                     if (predefinedOverlays.AlignmentGeometry.IsVisible)
                     {
@@ -205,7 +205,7 @@ namespace Alrinor.Sprout.Interactivity
                         spriteLayerStyle,
                         spriteLayer));
 
-                    sprites.Add(new StyledShape(new StaticSprite<PointRole>(PointRole.TangencyIntersection, PointRoleComparer.Instance, tangencyPoint.Position, true, PointSymbolInsertionPoint, pointLocationSourceRectangle), spritesStyle), true);
+                    sprites.Add(new StyledShape(new StaticSprite<PointRole>(PointRole.TangencyIntersection, PointRoleComparer.Instance, tangencyPoint.Position, true, PointSymbolInsertionPoint, pointLocationSourceRectangle, 0f, Color.White), spritesStyle), true);
 
                     // The label text depends on each point's own role, so it is built inside the
                     // loop. This differs from the intersection marks, where one label is shared.
@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Interactivity
 
                         if (predefinedOverlays.AlignmentGeometry.IsVisible)
                         {
-                            if (tangencyPoint.PointOfInterest != PointOfInterest.EndOfAlignment)
+                            if (tangencyPoint.PointOfInterest != PointOfInterest.POE)
                             {
                                 // The outgoing element's geometry is placed 0.2 units ahead along
                                 // the tangent. It is skipped at the end of the alignment, because
@@ -290,7 +290,7 @@ namespace Alrinor.Sprout.Interactivity
                             // The incoming element's geometry is placed 0.2 units behind and
                             // top-aligned, so it does not overlap the outgoing label. It is
                             // skipped at the start, because no element precedes there.
-                            if (tangencyPoint.PointOfInterest != PointOfInterest.StartOfAlignment)
+                            if (tangencyPoint.PointOfInterest != PointOfInterest.POB)
                             {
                                 if (tangencyPoint.PredecessorFlatness.HasValue)
                                 {
@@ -346,14 +346,14 @@ namespace Alrinor.Sprout.Interactivity
         /// </summary>
         internal static string ToFormattedChainage(ShapeManagerContext context, double distanceAlong)
         {
-            return distanceAlong.ToFormattedChainage( context.UnitSettings.HorizontalRoundingDigits, context.UnitSettings );
+            return Alrinor.Sprout.Math.Units.UnitFormatExtensions.ToStationLabelString( distanceAlong, context.InfrastructureSettings.StationLabelFormat, context.InfrastructureSettings.StationLabelCharacter, context.InfrastructureSettings.StationLabelPrecision, context.UnitSettings.DistanceUnit );
         }
 
         private static IHorizontalAlignment GetHorizontalAlignment(object alignment)
         {
             // An IAlignment supplies its stored horizontal alignment. Any other feature whose
             // shape is a curve gets one derived from the curve. Anything else gives null.
-            var horizontal = (alignment as Alrinor.Sprout.Dom.Infrastructure.IAlignment)?.HorizontalAlignment ?? (((alignment as Alrinor.Sprout.Dom.Features.IFeature)?.Shape) as Alrinor.Sprout.Geometry.Contracts.ICurve)?.CreateHorizontalAlignmentStationingCurve();
+            var horizontal = (alignment as Alrinor.Sprout.Dom.Infrastructure.IAlignment)?.Horizontal ?? (((alignment as Alrinor.Sprout.Dom.Features.IFeature)?.Shape is Alrinor.Sprout.Geometry.Contracts.ICurve curve) ? Alrinor.Sprout.Geomatics.Infrastructure.InfrastructureBuilder.CreateHorizontalAlignment(curve) : null);
             return horizontal;
         }
 
@@ -361,7 +361,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             // If the object is not an IAlignment, it is cast to IFeature without a null check, so
             // a non-feature throws here.
-            var vertical = (alignment as IAlignment)?.VerticalAlignment ?? (alignment as IFeature).Shape.CreateVerticalAlignment();
+            var vertical = (alignment as IAlignment)?.Vertical ?? Alrinor.Sprout.Geomatics.Infrastructure.InfrastructureBuilder.CreateVerticalAlignment(0.0, (Alrinor.Sprout.Geometry.Contracts.ICurve)(alignment as IFeature).Shape);
             return vertical;
         }
 
@@ -392,9 +392,9 @@ namespace Alrinor.Sprout.Interactivity
                 shapes.Add(style);
                 var roads = queryCache.AlignmentToFacilityPart[alignment].OfType<Alrinor.Sprout.Dom.Infrastructure.Road.Road>().ToList();
                 // Tangency marks are drawn when no road uses the alignment, or when any road has
-                // horizontal geometry or has no plan. Stationing receives the same flag as
+                // a horizontal centerline geometry or no centerline. Stationing receives the same flag as
                 // drawExtra.
-                var facilityLayoutIsHorizontal = roads.Count == 0 || roads.Any(r => r.Geometry.Type == Alrinor.Sprout.Dom.Approach.GeometryType.Horizontal || r.PlanId == default);
+                var facilityLayoutIsHorizontal = roads.Count == 0 || roads.Any(r => r.Centerline?.Horizontal != null || r.Centerline == null);
                 // The new shape's object reference is passed on, so all marks point back to the
                 // same alignment shape.
                 shapes.AddRange(GetAlignmentStationingMarks(alignment, horizontal, vertical, drawExtra: facilityLayoutIsHorizontal, layer, style.ObjectReference));

@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Interactivity
                 // Only the first three points are used; the third argument is the point moving
                 // with the mouse, and the insert flag tells the label builder that a vertex is
                 // being placed between two others.
-                return GetLayeredShapesFor3Points(this.Context, points.ElementAt(0), points.ElementAt(1), points.ElementAt(2), previousLineIsCurved, currentLineIsCurved, position == ShapeMutator.MutationReference.Insert);
+                return GetLayeredShapesFor3Points(this.Context, points.ElementAt(0), points.ElementAt(1), points.ElementAt(2), previousLineIsCurved, currentLineIsCurved, position == ShapeMutator.MutationReference.Before);
             }
 
             return null;
@@ -359,7 +359,7 @@ namespace Alrinor.Sprout.Interactivity
                         originalPointList = secondLineSegment.GetConstructionVertices().Skip(1).ToList();
                     }
                 }
-                else if (position == ShapeMutator.MutationReference.Insert)
+                else if (position == ShapeMutator.MutationReference.Before)
                 {
                     // An index out of range leaves geometry as the shape itself, which is null for
                     // a polyline, so no list is built.
@@ -403,7 +403,7 @@ namespace Alrinor.Sprout.Interactivity
                     // vertex ends up last, in the moving point position.
                     pointList = shapeVertices.Take(System.Math.Min(3, shapeVertices.Count())).Reverse().ToList();
                 }
-                else if (position == ShapeMutator.MutationReference.Insert)
+                else if (position == ShapeMutator.MutationReference.Before)
                 {
                     // An inserted vertex needs a neighbour on each side, so the first and last
                     // index are rejected and the result is null.
@@ -453,32 +453,50 @@ namespace Alrinor.Sprout.Interactivity
         /// <param name="spacing">The label spacing.</param>
         /// <param name="layer">The comparison map layer</param>
         /// <returns>The contour shapes.</returns>
-        private IEnumerable<LayeredStyledShape> CreateContourShapes(IComparisonMap comparisonMap, int contourIndex, double spacing, ILayer layer)
+        private IEnumerable<LayeredStyledShape> CreateContourShapes(IContainsContours comparisonMap, int contourIndex, double spacing, ILayer layer)
         {
-            ShapeStyleQueryResult styleQueryResult;
-            var contourColorScheme = new ContourColorScheme(comparisonMap.Contours, comparisonMap.Group);
-            // Contour lines are grouped by the color shown, so each color makes one shape and is
-            // drawn in one batch.
-            foreach (var group in comparisonMap.Contours[contourIndex].ContourLines.GroupBy(contourColorScheme.GetPerceivableColor))
+            // The contour lines make one shape on the contour's layer; their labels make one more
+            // on the cut or fill contour label overlay, yielded only when both are visible.
+            IContour contour = comparisonMap.Contours[contourIndex];
+            IShapeStyle style;
+            // With no layer passed in, both the layer and the style come from the factories; with
+            // a layer, its own style is used.
+            if (layer == null)
             {
-                // Create a separate shape for each color so that the same colors are written inside the same batch
-                Surface.SurfaceStyle substyle;
-                var shapeFactory = Surface.CreateShapesFor(group, spacing, out substyle);
-                IContour contourLineSet = null;
-                foreach (IContourLine contourLine in group)
-                {
-                    contourLineSet = contourLine.LineSet;
-                    foreach (var shapeFactories in contourLine.GetContourLabelFactories())
-                    {
-                        // Label shapes are given the substyle from the shape builder and the layer
-                        // that comes with each label factory.
-                        yield return new LayeredStyledShape(shapeFactories.Value(contourLine, contourLineSet), substyle, shapeFactories.Key);
-                    }
-                }
+                layer = this.layerFactory.GetLayer(contour, out _);
+                style = this.shapeStyleFactory.GetShapeStyle(contour, out _);
+            }
+            else
+            {
+                style = (IShapeStyle)layer.Style;
+            }
 
-                // contourLineSet holds the set of the last line in the group. The layer parameter
-                // is overwritten by the style query here.
-                yield return new LayeredStyledShape(new LineStringShape(shapeFactory), MakeTransient(this.CreateShapeStyle(comparisonMap, out layer, out styleQueryResult)), MakeTransient(this.layerFactory.Create(layer, comparisonMap.Contours[contourLineSet.Index], ref styleQueryResult)));
+            var isLayerVisible = layer.IsVisible;
+            var contourShape = new CompositeShape();
+            var labelShape = new CompositeShape();
+            IPredefinedLayer labelLayer = contour.ContourKind == ContourKind.CutContour ? this.predefinedOverlays.CutContourLabel : this.predefinedOverlays.FillContourLabel;
+            // Without an overlay style the labels reuse the contour style; with one, a fresh style
+            // carries only the overlay's brush colour as its stroke colour.
+            IShapeStyle labelStyle = labelLayer.OverlayStyle == null
+                ? style
+                : new Alrinor.Sprout.Media.Styles.ShapeStyle { StrokeColor = labelLayer.OverlayStyle.BrushColor };
+            foreach (ICurve contourLine in contour.ContourLines)
+            {
+                contourShape.Add(new StyledShape((IShape)contourLine, style), true);
+                if (isLayerVisible && labelLayer.IsVisible)
+                {
+                    this.CreateContourLabels(contour, contourLine, spacing, labelShape, labelStyle);
+                }
+            }
+
+            // Only the concrete map type can create an object reference; the contour shape and its
+            // labels share it.
+            var map = comparisonMap as ComparisonMap;
+            IObjectReference contourReference = map == null ? null : map.CreateObjectReference(contourIndex);
+            yield return new LayeredStyledShape(contourReference, (IShape)contourShape, style, layer);
+            if (isLayerVisible && labelLayer.IsVisible)
+            {
+                yield return new LayeredStyledShape(contourReference, (IShape)labelShape, labelStyle, labelLayer);
             }
         }
 
@@ -539,14 +557,9 @@ namespace Alrinor.Sprout.Interactivity
         /// <returns>The reference plane shapes.</returns>
         private IEnumerable<LayeredStyledShape> GetReferencePlaneShapes(IComparisonMap comparisonMap, ILayer layer)
         {
-            if (comparisonMap.ReferencePlane != null)
-            {
-                var shape = new LineStringShape(comparisonMap.ReferencePlane.CreateShapeFactory());
-                // The plane takes only its color from the map's layer.
-                shape.Style.CopyToLayer(layer, DrawStyleChannels.Color);
-                shape.Style["Visibility", "DrawInGapGroup"] = true;
-                yield return new LayeredStyledShape(shape, shape.Style, layer);
-            }
+            // The planes of the map's references, sized to the map, with the points they were
+            // measured through.
+            return this.GetShapes(comparisonMap, layer);
         }
 
         /// <summary>Creates a layered styled shape.</summary>

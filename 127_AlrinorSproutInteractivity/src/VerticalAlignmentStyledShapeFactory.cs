@@ -191,7 +191,7 @@ namespace Alrinor.Sprout.Interactivity
                         // e.g. a 2000 m alignment is sampled every 4 m.
                         ICurve targetSurfaceGeometry = targetSurfaceIntersections.GetOrAdd(
                             alignment.Horizontal.Shape,
-                            s => s.CreateVerticalIntersectionAlong(mesh, (s.GetLength() / 500d)));
+                            s => ShapeBuilder.CreateVerticalIntersectionAlong(s, mesh, (s.GetLength() / 500d)));
 
                         if (targetSurfaceGeometry != null)
                         {
@@ -264,7 +264,7 @@ namespace Alrinor.Sprout.Interactivity
                 Rectangle2 tangencyIntersectionPointSymbolRect=GetPointSymbolSourceRectangle(PointRole.TangencyIntersectionPoint);
                 Vector2D offsetLabel = new Vector2D(Context.PredefinedOverlays.AlignmentLabel.OverlayStyle.OffsetX, 0d);
 
-                string tangencyPointOfInterestText = Conversion.ToVerticalPointOfInterestLabelString(PointOfInterest.TangencyIntersectionPoint, Context.InfrastructureSettings);
+                string tangencyPointOfInterestText = Conversion.ToVerticalPointOfInterestLabelString(PointOfInterest.PI, Context.InfrastructureSettings);
 
                 foreach (TangencyIntersectionPoint tangencyPoint in ShapeBuilder.CreateVerticalTangencyIntersectionPoints(alignment.Vertical))
                 {

@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Interactivity
     /// <summary>
     /// Carries the new view mode and its handler. Both setters are private.
     /// </summary>
-    public sealed class ViewModeChangedEventArgs : EventArgs
+    public sealed partial class ViewModeChangedEventArgs : EventArgs
     {
         public GraphicalViewMode ViewMode { get; private set; }
 

@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Interactivity
 				{
 					return null;
 				}
-				return tileDefintion.Id;
+				return $"{tileDefintion.ZoomLevel}/{tileDefintion.X}/{tileDefintion.Y}";
 			}
 		}
 

@@ -17,6 +17,12 @@ namespace Alrinor.Sprout.Model
                 this.resolvers.Add(resolver);
         }
 
+        public void UnregisterResolver(IObjectReferenceResolver resolver)
+        {
+            lock (this.resolvers)
+                this.resolvers.Remove(resolver);
+        }
+
         public T Find<T>(IObjectReference objectReference)
         {
             foreach (var resolver in this.Snapshot())

@@ -9,7 +9,18 @@ namespace SevenZip
 {
     public enum OutArchiveFormat
     {
-        SevenZip
+        SevenZip,
+        Zip
+    }
+
+    public enum CompressionMethod
+    {
+        Deflate
+    }
+
+    public enum CompressionLevel
+    {
+        Fast
     }
 
     public enum CompressionMode
@@ -26,6 +37,14 @@ namespace SevenZip
         public bool PreserveDirectoryRoot { get; set; }
 
         public bool DirectoryStructure { get; set; }
+
+        // The archive is always written in the zip format with deflate; these settings are kept as set.
+        public CompressionMethod CompressionMethod { get; set; }
+
+        public CompressionLevel CompressionLevel { get; set; }
+
+        // Directory.GetFiles lists files only, so empty directories are never stored.
+        public bool IncludeEmptyDirectories { get; set; }
 
         public void CompressFiles(Stream archiveStream, params string[] fileFullNames)
         {

@@ -24,6 +24,10 @@ namespace SevenZip
         public IEnumerable<ArchiveFileInfo> ArchiveFileData =>
             archive.Entries.Select(e => new ArchiveFileInfo(e.Key.Replace('/', Path.DirectorySeparatorChar), e.IsDirectory)).ToList();
 
+        public IList<string> ArchiveFileNames => ArchiveFileData.Select(f => f.FileName).ToList();
+
+        public long PackedSize => new FileInfo(FileName).Length;
+
         public void ExtractArchive(string directory)
         {
             Directory.CreateDirectory(directory);

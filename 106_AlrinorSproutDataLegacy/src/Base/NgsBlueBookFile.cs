@@ -10,6 +10,8 @@ namespace Alrinor.Sprout.Data.Legacy.Base
 	/// </summary>
 	internal class NgsBlueBookFile : ILegacyFile, IDisposable
 	{
+		internal const string Extension = ".G";
+
 		internal const string GFileExtension = ".gfl";
 
 		internal const string StationNameFileExtension = ".lst";

@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Data.Legacy.Contracts;
 using Alrinor.Sprout.Data.Legacy.Export.TrimbleDC;
 using Alrinor.Sprout.Data.Legacy.Import.TrimbleDC;
 using Alrinor.Sprout.Dom;

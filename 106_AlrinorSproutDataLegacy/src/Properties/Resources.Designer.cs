@@ -174,6 +174,18 @@ namespace Alrinor.Sprout.Data.Legacy.Properties {
             }
         }
         
+        internal static string MandatoryFileNameNullOrEmpty {
+            get {
+                return ResourceManager.GetString("MandatoryFileNameNullOrEmpty", resourceCulture);
+            }
+        }
+        
+        internal static string FolderNotExisting {
+            get {
+                return ResourceManager.GetString("FolderNotExisting", resourceCulture);
+            }
+        }
+        
         internal static string SupportedFileTypeNGSBlueBook_Name {
             get {
                 return ResourceManager.GetString("SupportedFileTypeNGSBlueBook_Name", resourceCulture);

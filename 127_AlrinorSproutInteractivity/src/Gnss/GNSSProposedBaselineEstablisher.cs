@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Interactivity.Gnss
                 if (x.ProcessingTool != y.ProcessingTool)
                 {
                     var xProcessingTool = x.ProcessingTool;
-                    if (xProcessingTool == ProcessingTool.None)
+                    if (xProcessingTool == ProcessingTool.Unknown)
                     {
                         return 1;
                     }
@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Interactivity.Gnss
 
                     if (xProcessingTool == ProcessingTool.BAE)
                     {
-                        if (y.ProcessingTool == ProcessingTool.None)
+                        if (y.ProcessingTool == ProcessingTool.Unknown)
                         {
                             return -1;
                         }
@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Interactivity.Gnss
         {
             get
             {
-                return this.perspective.LayerProvider.IsLayerVisible(nameof(PredefinedLayer.GNSSLayer));
+                return this.perspective.LayerProvider.IsLayerVisible(Workspace.PredefinedLayers.GNSSChainLayerId);
             }
         }
 
@@ -173,9 +173,9 @@ namespace Alrinor.Sprout.Interactivity.Gnss
             if (modifiedSettings != null)
             {
                 List<DomainObjectDifference> added;
-                if (modifiedSettings.TryGetValue(nameof(IProject.Settings), out added))
+                if (modifiedSettings.TryGetValue("Settings", out added))
                 {
-                    return added.Any(s => s.ModifiedProperty.Property.Name == nameof(IProject.Settings.GNSSSettings));
+                    return added.Any(s => s.ModifiedProperty.Property.Name == "GNSSSettings");
                 }
             }
 
@@ -191,7 +191,7 @@ namespace Alrinor.Sprout.Interactivity.Gnss
             if (modifiedSettings != null)
             {
                 List<DomainObjectDifference> added;
-                if (modifiedSettings.TryGetValue(nameof(IControlCatalog.Layers), out added))
+                if (modifiedSettings.TryGetValue("Layers", out added))
                 {
                     foreach (var domainObjectDifference in added)
                     {
@@ -203,8 +203,8 @@ namespace Alrinor.Sprout.Interactivity.Gnss
                             continue;
                         }
 
-                        if (string.Equals(nameof(PredefinedLayer.GNSSLayer), layer.Id) ||
-                            string.Equals(nameof(PredefinedLayer.GNSSProposedBaselineLayer), layer.Id))
+                        if (string.Equals(Workspace.PredefinedLayers.GNSSChainLayerId, layer.Id) ||
+                            string.Equals(Workspace.PredefinedLayers.GNSSProposedBaselinesLayerId, layer.Id))
                         {
                             return true;
                         }
@@ -221,9 +221,9 @@ namespace Alrinor.Sprout.Interactivity.Gnss
             if (modifiedSettings != null)
             {
                 List<DomainObjectDifference> added;
-                if (modifiedSettings.TryGetValue(nameof(IProject.Settings), out added))
+                if (modifiedSettings.TryGetValue("Settings", out added))
                 {
-                    return added.Any(s => s.ModifiedProperty.Property.Name == nameof(IProject.Settings.GNSSSettings));
+                    return added.Any(s => s.ModifiedProperty.Property.Name == "GNSSSettings");
                 }
             }
 
@@ -234,7 +234,7 @@ namespace Alrinor.Sprout.Interactivity.Gnss
         {
             // All tools are reset first, so a setup that was dropped from the selection does not
             // keep its old tool.
-            this.proposedBaselines.ForEach(kv => kv.Value.ProcessingTool = ProcessingTool.None);
+            this.proposedBaselines.ForEach(kv => kv.Value.ProcessingTool = ProcessingTool.Unknown);
 
             var referencedInstrumentSetups = new Dictionary<ProcessingTool, EntitySet<IGNSSInstrumentSetup>>();
             var processingSelection = this.GNSSSettings?.ProcessingConfiguration?.ProcessingSelection;
@@ -252,7 +252,7 @@ namespace Alrinor.Sprout.Interactivity.Gnss
                     var instrumentSetup = queryCache.GNSSInstrumentSetups.Find(processingEntry.Key);
                     if (instrumentSetup != null)
                     {
-                        referencedInstrumentSetups.Add(tool, t => new EntitySet<IGNSSInstrumentSetup>(), instrumentSetup);
+                        referencedInstrumentSetups.Add(tool, t => new EntitySet<IGNSSInstrumentSetup>(), (IGNSSInstrumentSetup)instrumentSetup);
                         continue;
                     }
 
@@ -293,7 +293,7 @@ namespace Alrinor.Sprout.Interactivity.Gnss
                             continue;
                         }
 
-                        foreach (var baseline in setupBaselines.Where(bl => bl.ProcessingTool == ProcessingTool.None))
+                        foreach (var baseline in setupBaselines.Where(bl => bl.ProcessingTool == ProcessingTool.Unknown))
                         {
                             var sourceSetup = baseline.Position.SourceGNSSInstrumentSetup();
                             var targetSetup = baseline.Position.TargetGNSSInstrumentSetup();
@@ -329,7 +329,7 @@ namespace Alrinor.Sprout.Interactivity.Gnss
                             continue;
                         }
 
-                        foreach (var baseline in setupBaselines.Where(bl => bl.ProcessingTool == ProcessingTool.None))
+                        foreach (var baseline in setupBaselines.Where(bl => bl.ProcessingTool == ProcessingTool.Unknown))
                         {
                             var sourceSetup = baseline.Position.SourceGNSSInstrumentSetup();
                             var targetSetup = baseline.Position.TargetGNSSInstrumentSetup();
@@ -428,7 +428,7 @@ namespace Alrinor.Sprout.Interactivity.Gnss
             // the a-priori points are keyed by setup.
             var positionCache = new Dictionary<string, Point3KdTree<ITechnicalPoint>>();
             var aprioriPositions = new EntityDictionary<ISetup, ITechnicalPoint>();
-            var matchingIntervalPairs = new HashSet<Pair<string>>(Comparer.SymmetricPairComparer<string>.Instance);
+            var matchingIntervalPairs = new HashSet<Pair<string>>(Alrinor.Sprout.Utility.Comparer.SymmetricPairComparer<string>.Instance);
 
             // Create a list of interval pairs which already have a computed baseline
             var baselines = queryCache.GNSSBaselines.Where(bl => bl.Source is GNSSInstrumentSetupEntity &&
@@ -790,7 +790,7 @@ namespace Alrinor.Sprout.Interactivity.Gnss
         #region Instance members
 
         // any access to the proposedBaselines map and the IGNSSInstrumentSetup keys should be protected by this synRoot object.
-        private readonly Dictionary<Pair<string>, GNSSProposedBaseline> proposedBaselines = new Dictionary<Pair<string>, GNSSProposedBaseline>(Comparer.SymmetricPairComparer<string>.Instance);
+        private readonly Dictionary<Pair<string>, GNSSProposedBaseline> proposedBaselines = new Dictionary<Pair<string>, GNSSProposedBaseline>(Alrinor.Sprout.Utility.Comparer.SymmetricPairComparer<string>.Instance);
         private readonly List<GNSSProposedBaseline> orderedProposedBaselines = new List<GNSSProposedBaseline>();
         private readonly object syncRoot = new object();
         

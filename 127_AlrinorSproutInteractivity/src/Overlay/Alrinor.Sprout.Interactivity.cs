@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Interactivity.Overlay
             this.group = new System.Collections.Generic.List<OverlayShape>();
         }
         public OverlayGroup(Alrinor.Sprout.Geometry.Contracts.IPoint3 position) : 
-                base(position)
+                base(position, null)
         {
             this.group = new System.Collections.Generic.List<OverlayShape>();
         }

@@ -30,15 +30,15 @@ namespace Alrinor.Sprout.Interactivity.Overlay
       // racing threads each run the factory, but only one result is kept.
       this.brush = new Lazy<Brush>(() => {
         // Opacity is set on a copy of the layer brush, so the layer's own brush is not altered.
-        Brush brush = (Brush) predefinedLayer.Brush.CreateFrozenCopy();
+        Brush brush = LayerBrushes.Fill(predefinedLayer);
         brush.Opacity = 0.5;
         return brush;
       }, System.Threading.LazyThreadSafetyMode.PublicationOnly);
       this.pen = new Lazy<Pen>(() => {
-        Pen pen = (Pen) predefinedLayer.EffectivePen.CreateFrozenCopy();
+        Pen pen = LayerBrushes.Stroke(predefinedLayer);
         // The pen's brush is copied as well, so setting its opacity to full does not reach the
         // layer's pen brush.
-        pen.Brush = (Brush) pen.Brush.CreateFrozenCopy();
+        pen.Brush = pen.Brush.Clone();
         pen.Brush.Opacity = 1.0;
         // The stroke is a third of the layer pen's thickness, with a floor of 1/128. A thickness
         // of 3 gives 1, and 0.003 gives 0.0078125.

@@ -251,5 +251,87 @@ namespace Alrinor.Sprout.Interactivity.Properties {
                 return ResourceManager.GetString("TileDisplayManager_ClipAndSaveImage_Created_from", resourceCulture);
             }
         }
+    
+
+        /// <summary>
+        ///   Looks up a localized string similar to  .
+        /// </summary>
+        internal static string Space {
+            get {
+                return ResourceManager.GetString("Space", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0} {1}  {2} {3}.
+        /// </summary>
+        internal static string OrdinatesForDisplay {
+            get {
+                return ResourceManager.GetString("OrdinatesForDisplay", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0} {1}.
+        /// </summary>
+        internal static string AbsoluteHeightForDisplay {
+            get {
+                return ResourceManager.GetString("AbsoluteHeightForDisplay", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0} {1}  {2} {3}.
+        /// </summary>
+        internal static string HorizontalAlignment_Label1 {
+            get {
+                return ResourceManager.GetString("HorizontalAlignment_Label1", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Applying the pending operation took {0} ms..
+        /// </summary>
+        internal static string MessageApplyGenericPendingOperation {
+            get {
+                return ResourceManager.GetString("MessageApplyGenericPendingOperation", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Copy to Alignment Library.
+        /// </summary>
+        internal static string CopyFeaturesToAlignmentLibraryCommand_Title {
+            get {
+                return ResourceManager.GetString("CopyFeaturesToAlignmentLibraryCommand_Title", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Copy All from Layer to Library.
+        /// </summary>
+        internal static string CopyAllFromLayerToLibraryCommand_Title {
+            get {
+                return ResourceManager.GetString("CopyAllFromLayerToLibraryCommand_Title", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Copy to Road Library.
+        /// </summary>
+        internal static string CopyFeaturesToRoadLibraryCommand_Title {
+            get {
+                return ResourceManager.GetString("CopyFeaturesToRoadLibraryCommand_Title", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Add Points of Interest to Library.
+        /// </summary>
+        internal static string AddPointsOfInterestFromAlignmentToLibraryCommand_Title {
+            get {
+                return ResourceManager.GetString("AddPointsOfInterestFromAlignmentToLibraryCommand_Title", resourceCulture);
+            }
+        }
     }
 }

@@ -18,6 +18,9 @@ namespace Alrinor.Sprout.Math.Units
         /// <summary>
         /// Degrees, minutes and seconds written as one number DDD.MMSS.
         /// </summary>
-        H360
+        H360,
+
+        // Names that 127 (Alrinor.Sprout.Interactivity) uses.
+        GONSexagesimal
     }
 }

@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.NGS
                     // An empty catalog is not an error: the result returned here carries only file
                     // name, folder and data format, with no exception and no exported data, so no
                     // audit entry is written.
-                    if (!ctx.Any(typeof (ILegacyRootObject)))
+                    if (!ctx.Any(typeof (Alrinor.Sprout.Dom.Gnss.GNSSBaseline)))
                     {
                         return result;
                     }

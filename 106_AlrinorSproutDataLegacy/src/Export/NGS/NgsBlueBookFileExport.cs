@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.NGS
 					JobCode = @"999",
 					ProcessingAgencyCode = @"NP",
 					ProcessingDateTime   = DateTime.Now,
-					StationNameKind      = NgsStationNameKind.SerialNumber
+					StationNameKind      = NgsStationNameKind.Numbered
 				};
 			}
 
@@ -302,7 +302,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.NGS
 						TimeSpan utcOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
 						double utcOffsetMinutes = utcOffset.TotalMinutes;
 
-						if (Conversion.ConvertToNgsBf1(
+						if (Alrinor.Sprout.Tools.Converter.Ngs.Conversion.ConvertToNgsBf1(
 							options.JobCode,
 							options.ProcessingAgencyCode,
 							options.ProcessingDateTime.ToString(@"yyyyMMdd", CultureInfo.InvariantCulture),
@@ -526,10 +526,10 @@ namespace Alrinor.Sprout.Data.Legacy.Export.NGS
 
 			// The occupation key is the station name or serial number followed by the start of the
 			// occupation. It decides whether the DAT file gets a new equipment line.
-			string dataIdentifierForBaseStation = options.StationNameKind == NgsStationNameKind.Eastings
+			string dataIdentifierForBaseStation = options.StationNameKind == NgsStationNameKind.PointId
 				                                      ? sourceTechnicPoint.PointId()
 				                                      : string.Format(@"{0:D4}", sourceStation.SerialNumber);
-			string dataIdentifierForRoverStation = options.StationNameKind == NgsStationNameKind.Eastings
+			string dataIdentifierForRoverStation = options.StationNameKind == NgsStationNameKind.PointId
 				                                       ?  targetTechnicalPoint.PointId()
 				                                       : string.Format(@"{0:D4}", targetStation.SerialNumber);
 			// The interval start uses the current culture's format, while the fallback uses the
@@ -630,7 +630,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.NGS
 		/// </summary>
 		private static EphemerisKind GetEphemerisUsed(GNSSBaseline gnssBaseline)
 		{
-			EphemerisKind referenced = EphemerisKind.Undefined;
+			EphemerisKind referenced = EphemerisKind.Unknown;
 			if (gnssBaseline != null)
 			{
 				var referenceIGpsSvInfoList = new List<IGNSSSvInfo>();
@@ -643,7 +643,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.NGS
 				referenced = GetEphemerisUsed(referenceIGpsSvInfoList);
 			}
 
-			return referenced != EphemerisKind.Undefined ? referenced : EphemerisKind.Broadcast;
+			return referenced != EphemerisKind.Unknown ? referenced : EphemerisKind.Broadcast;
 		}
 
 		/// <summary>
@@ -652,12 +652,12 @@ namespace Alrinor.Sprout.Data.Legacy.Export.NGS
 		/// </summary>
 		private static EphemerisKind GetEphemerisUsed(IList<IGNSSSvInfo> gnssSvInfos)
 		{
-			var referenced = EphemerisKind.Undefined;
+			var referenced = EphemerisKind.Unknown;
 			if (gnssSvInfos != null)
 			{
 				foreach (var gnssSvInfo in gnssSvInfos)
 				{
-					if (referenced == EphemerisKind.Undefined)
+					if (referenced == EphemerisKind.Unknown)
 					{
 						referenced = gnssSvInfo.EphemerisUsed;
 						continue;
@@ -665,7 +665,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.NGS
 
 					if (referenced != gnssSvInfo.EphemerisUsed)
 					{
-						referenced = EphemerisKind.Undefined;
+						referenced = EphemerisKind.Unknown;
 						break;
 					}
 				}
@@ -707,7 +707,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.NGS
 			{
 				int serialNumberToUse = stationSerialNumbers.Count + 1;
 				string stationName = null;
-				if (options.StationNameKind == NgsStationNameKind.Eastings)
+				if (options.StationNameKind == NgsStationNameKind.PointId)
 				{
 					// The name is cut or padded to four characters: "AB" gives "AB__" and "ABCDEF"
 					// gives "ABCD".
@@ -827,12 +827,12 @@ namespace Alrinor.Sprout.Data.Legacy.Export.NGS
 			string observationKind;
 			switch (tp.PointRole)
 			{
-				case PointRole.GnssStatic:
+				case PointRole.GNSSPhaseMeasuredPP:
 					solutionType    = ToSolutionTypeCode(l3, l2, l1);
 					observationKind = @"GC";
 					break;
 
-				case PointRole.GnssStaticFloat:
+				case PointRole.GNSSFloatMeasuredPP:
 					// Float solutions are always reported as "CL", whatever frequencies were used.
 					solutionType    = @"CL";
 					observationKind = @"GC";
@@ -858,12 +858,12 @@ namespace Alrinor.Sprout.Data.Legacy.Export.NGS
 					observationKind = @"COSR";
 					break;
 
-				case PointRole.GnssKinematicDgps:
+				case PointRole.GNSSCodeMeasuredPP:
 					solutionType    = @"RM";
 					observationKind = @"COSR";
 					break;
 
-				case PointRole.GnssRtkFixed:
+				case PointRole.GNSSPhaseMeasuredRTK:
 					solutionType    = @"RS";
 					observationKind = @"COSR";
 					break;

@@ -6,39 +6,19 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Dom.Vertical;
-using Alrinor.Sprout.Math.PointCloud;
 using Alrinor.Sprout.Math.Units;
 using NLog;
-using Tools.Utility;
 
 namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
 {
     using System.Diagnostics;
     using Alrinor.Sprout.Data.Legacy.Base;
     using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums;
-    using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Utility;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.EDM;
-    using Alrinor.Sprout.Dom.Serialization;
-    using Alrinor.Sprout.Geomatics.Contracts.Responses;
-    using Alrinor.Sprout.Geomatics.Level.Execution;
-    using Alrinor.Sprout.Geomatics.Tps.Operations;
-    using Alrinor.Sprout.Geomatics.Tps.Operations.Parameters;
-    using Alrinor.Sprout.Geomatics.Utilities;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.DataStructures;
     using Alrinor.Sprout.Model.Extensions;
-    using Alrinor.Sprout.Model.Keypad;
-    using Alrinor.Sprout.Model.Module;
-    using Alrinor.Sprout.Model.Ngs;
-    using Alrinor.Sprout.Model.SurveyData;
-    using Alrinor.Sprout.Model.TimingStatistical;
-    using Alrinor.Sprout.Tools.Converter.Gsi;
-    using Alrinor.Sprout.Tools.Converter.Gsi.Geodimeter;
     using Alrinor.Sprout.Tools.Converter.Ngs;
     using Alrinor.Sprout.Utility;
-    using PoleHeightMeasuringMethod = Alrinor.Sprout.Dom.EDM.PoleHeightMeasuringMethod;
     using Unit = Alrinor.Sprout.Math.Units.AngularUnit;
 
     /// <summary>

@@ -14,7 +14,6 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
     using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC;
     using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums;
     using Alrinor.Sprout.Dom.CoordinateSystems;
-    using Alrinor.Sprout.Dom.CoordinateSystems.Lego;
     using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
     using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
     using Alrinor.Sprout.Dom.Coding;
@@ -24,7 +23,6 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
 
     using NLog;
 
-    using Record = Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records.DcRecord;
 
     internal sealed partial class TrimbleDcFileImport : TrimbleDcFile
     {

@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
     using System.Collections.Generic;
 
     using Base;
-    using Modularity;
 
     using Dom;
     using Dom.CoordinateSystems;

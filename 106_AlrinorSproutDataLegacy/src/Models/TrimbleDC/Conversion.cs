@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC
     /// <summary>
     ///     Library functions being used for reading and writing the dc and rwk files.
     /// </summary>
-    internal abstract class Conversion
+    internal abstract class Conversion : Base.Conversion
     {
         /// <summary>
         ///     Empty 16 values used for output of dc records.

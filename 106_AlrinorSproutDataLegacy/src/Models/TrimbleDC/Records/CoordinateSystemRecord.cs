@@ -1,7 +1,6 @@
 using System.Text;
 using Alrinor.Sprout.Data.Legacy.Base;
 using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums;
-using Alrinor.Sprout.Data.Models.TrimbleDC.Records.Base;
 
 namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
 {
@@ -11,6 +10,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
     /// <since>1.11.4</since>
     internal sealed class CoordinateSystemRecord : IDcRecord
     {
+        internal const string Keyword = TypeCodes.CoordinateSystemTypeCode;
         #region Private Fields
 
         private CoordSystemOption coordSystemOption;

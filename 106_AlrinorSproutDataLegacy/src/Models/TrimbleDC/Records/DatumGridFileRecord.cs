@@ -11,6 +11,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
 	/// </summary>
 	internal sealed class DatumGridFileRecord : IDcRecord
 	{
+		internal const string Keyword = StringConstants.RecordTypeDatumGridFile;
 		private string derivationCode;
 		private string fileSystemName;
 		private string name;

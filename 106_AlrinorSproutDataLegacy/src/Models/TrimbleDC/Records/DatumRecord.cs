@@ -15,6 +15,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
    /// </summary>
    internal sealed class DatumRecord : IDcRecord
    {
+       internal const string Keyword = "JC";
 
       #region Properties
       // Datum type code identifier for JC datum record (order number 5)

@@ -10,8 +10,9 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records;
 /// <summary>
 /// Provides the information about legacy extended projection data.
 /// </summary>
-internal sealed class ExtendedProjectionRecord : ProjectionRecord
+internal sealed partial class ExtendedProjectionRecord : ProjectionRecord
 {
+	internal const string Keyword = RecordConstants.TypeCode;
 	/// <summary>
 	/// Gets or sets the azimuth format.
 	/// </summary>

@@ -14,6 +14,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
    /// </summary>
    internal sealed class GpsAntennaHeightRecord : IDcRecord
    {
+       internal const string Keyword = "DH";
 
       #region Properties
       // GPS antenna measuring method (order number 21)

@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
 {
     using Legacy.Base;
+    using Conversion = Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Conversion;
     using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums;
     using System;
     using System.Globalization;
@@ -14,6 +15,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
     /// </remarks>
     internal sealed class GpsCalibrationPointRecord : IDcRecord
     {
+        internal const string Keyword = "KF";
         private string derivationCode;
         private string destinationPointName;
         private Dimensions dimensions;

@@ -11,6 +11,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
     /// </summary>
     internal sealed class GpsPositionRecord : IDcRecord
     {
+        internal const string Keyword = "52";
         #region Private data members
         /// <summary>Classification.</summary>
         private Classification classification;
@@ -122,7 +123,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
         }
 
         /// <summary> Gets Type Code </summary>
-        public string TypeCode => "OM";
+        public string TypeCode => Keyword;
 
         /// <summary> Gets or sets Vertical Precision </summary>
         public double VerticalPrecision

@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
 {
     using Alrinor.Sprout.Data.Legacy.Base;
+    using Conversion = Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Conversion;
     using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums;
     using System;
     using System.Text;
@@ -13,6 +14,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
     /// </remarks>
     internal sealed class GridPositionRecord : IDcRecord
     {
+        internal const string Keyword = "KP";
         private Classification classification;
         private string derivationCode;
         private double easting;

@@ -9,6 +9,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
 {
 	internal sealed class HeaderRecord : IDcRecord
 	{
+		internal const string Keyword = "11";
 		private AngleDirection angleDirection;
 
 		private AngleUnits angleUnits;

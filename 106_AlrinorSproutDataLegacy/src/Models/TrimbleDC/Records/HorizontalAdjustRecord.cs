@@ -3,6 +3,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
     using System;
     using Enums;
     using Alrinor.Sprout.Data.Legacy.Base;
+    using Conversion = Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Conversion;
 
     /// <summary>
     /// One fixed-width "DC" line holding a horizontal adjustment: a 2-character type code, a
@@ -11,6 +12,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
     /// </summary>
     internal sealed class HorizontalAdjustRecord : IDcRecord
     {
+        internal const string Keyword = "80";
 
         DatumType _datumType;
         string _derivationCode;
@@ -150,7 +152,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
         {
             get
             {
-                return "DC";
+                return Keyword;
             }
         }
 

@@ -3,12 +3,14 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
     using System;
     using Enums;
     using Alrinor.Sprout.Data.Legacy.Base;
+    using Conversion = Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Conversion;
 
     /// <summary>
     /// A DC Job Code
     /// </summary>
     internal sealed class JobRecord : IDcRecord
     {
+        internal const string Keyword = "DC";
 
         AtmosCorrection _atmosCorrection;
         CurvatureAndRefractionCorrection _curvatureAndRefractionCorrection;

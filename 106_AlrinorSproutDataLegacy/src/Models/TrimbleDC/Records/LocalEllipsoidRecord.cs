@@ -11,6 +11,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
 	/// </summary>
 	internal sealed class LocalEllipsoidRecord : IDcRecord
 	{
+		internal const string Keyword = StringConstants.RecordTypeLocalEllipsoid;
 		private string derivationCode;
 		private double inverseFlattening;
 		private double radius;

@@ -7,6 +7,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
 {
     internal sealed class LocalPositionRecord : IDcRecord
     {
+        internal const string Keyword = "53";
         private long m_recordId;
         private Classification m_classification;
         private string m_derivationCode;

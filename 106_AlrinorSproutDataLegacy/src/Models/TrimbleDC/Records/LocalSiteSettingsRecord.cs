@@ -11,6 +11,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
 	/// </summary>
 	internal sealed class LocalSiteSettingsRecord : IDcRecord
 	{
+		internal const string Keyword = StringConstants.RecordTypeLocalSiteSettings;
 		private string derivationCode;
 		private double falseEastingOffset;
 		private double falseNorthingOffset;

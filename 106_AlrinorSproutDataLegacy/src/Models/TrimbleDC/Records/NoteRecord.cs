@@ -11,6 +11,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
     /// </summary>
     internal sealed class NoteRecord : IDcRecord
     {
+        internal const string Keyword = "OM";
         #region Private data members
         /// <summary>Derivation code for this record.</summary>
         private string derivationCode;

@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
 {
     using Alrinor.Sprout.Data.Legacy.Base;
+    using Conversion = Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Conversion;
     using Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums;
     using System.Text;
 
@@ -10,6 +11,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
     /// <seealso cref="Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records.IDcRecord" />
     internal class ProjectionRecord : IDcRecord
     {
+        internal const string Keyword = "82";
         /// <summary>
         /// The derivation code
         /// </summary>

@@ -7,8 +7,9 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records;
 /// <summary>
 /// Provides the information about legacy record data.
 /// </summary>
-internal sealed class ProjectionShiftGridFileRecord : IDcRecord
+internal sealed partial class ProjectionShiftGridFileRecord : IDcRecord
 {
+	internal const string Keyword = RecordConstants.TypeCode;
 	/// <summary>
 	/// Gets or sets the derivation code.
 	/// </summary>

@@ -7,6 +7,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records;
 /// <summary>Obsolete station data record</summary>
 internal sealed class StationObsoleteRecord : IDcRecord
 {
+    internal const string Keyword = "79";
     private string derivationCode;
 
     private string description;

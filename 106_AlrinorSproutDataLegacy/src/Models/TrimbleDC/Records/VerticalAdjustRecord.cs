@@ -8,6 +8,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records;
 /// <summary>Parser for vertical adjustment record</summary>
 internal sealed class VerticalAdjustRecord : IDcRecord
 {
+    internal const string Keyword = "81";
     /// <summary>
     /// Numeric fields start as NaN so that a field missing from the line is written back as blank
     /// columns rather than as zero.

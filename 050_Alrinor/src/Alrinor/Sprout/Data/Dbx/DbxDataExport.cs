@@ -1,6 +1,5 @@
 using Converters;
 using Alrinor.Exchange.Services.ServiceInterface;
-using Alrinor.Sprout.Data.Dbx.Properties;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Features;
@@ -21,7 +20,6 @@ using System.IO;
 using System.Linq;
 using System.Resources;
 using System.Text.RegularExpressions;
-using Unit = Alrinor.Sprout.Math.Unit;
 
 namespace Alrinor.Sprout.Data.Dbx
 {
@@ -314,8 +312,7 @@ namespace Alrinor.Sprout.Data.Dbx
             // Only planning roads are kept. With infrastructure included the roads themselves are
             // exported; otherwise, when alignments are requested, the road's alignments are
             // exported instead.
-            var entities = dataContext.GetFiltered(workUnit.Get<Entity>(new Type[] { typeof(Alignment), typeof(Road) }))
-                                .ToEntitySet();
+            var entities = DomExtensions.ToEntitySet(dataContext.GetFiltered(workUnit.Get<Entity>(new Type[] { typeof(Alignment), typeof(Road) })));
 
             var roadsInExport = entities.OfType<Road>();
 
@@ -418,7 +415,7 @@ namespace Alrinor.Sprout.Data.Dbx
                     result.HasDataExported = true;
 
                     AddTransferItem(lxMessage, dbxPath, Alrinor.Sprout.Web.DataType.DtmJob, ((FeatureEntity)item).FeatureId, cache);
-                    Module1.AddDbxAggregatedExport(result, path, fileName);
+                    AddDbxAggregatedExport(result, path, fileName);
                 }
                 catch (Exception ex)
                 {
@@ -467,7 +464,7 @@ namespace Alrinor.Sprout.Data.Dbx
 
                     result.HasDataExported = true;
                     AddTransferItem(lxMessage, dbxPath, Alrinor.Sprout.Web.DataType.RoadJob, string.Concat(roadrunnerPrefix, ((FeatureEntity)item).FeatureId), cache);
-                    Module1.AddDbxAggregatedExport(result, path, fileName);
+                    AddDbxAggregatedExport(result, path, fileName);
                 }
                 catch (Exception ex)
                 {
@@ -513,7 +510,7 @@ namespace Alrinor.Sprout.Data.Dbx
 
                     result.HasDataExported = true;
                     AddTransferItem(lxMessage, dbxPath, Alrinor.Sprout.Web.DataType.RoadJob, ((FacilityPart)road).Name, cache);
-                    Module1.AddDbxAggregatedExport(result, path, fileName);
+                    AddDbxAggregatedExport(result, path, fileName);
                 }
                 catch (Exception ex)
                 {
@@ -565,7 +562,7 @@ namespace Alrinor.Sprout.Data.Dbx
                     result.HasDataExported = true;
 
                     AddTransferItem(lxMessage, dbxPath, Alrinor.Sprout.Web.DataType.DtmJob, ((FacilityPart)road).Name, cache);
-                    Module1.AddDbxAggregatedExport(result, path, fileName);
+                    AddDbxAggregatedExport(result, path, fileName);
                 }
                 catch (Exception ex)
                 {

@@ -1,6 +1,5 @@
 using Alrinor.Exchange.Services.ServiceInterface;
 using Alrinor.Sprout;
-using Alrinor.Sprout.Data.Dbx.Properties;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Features;

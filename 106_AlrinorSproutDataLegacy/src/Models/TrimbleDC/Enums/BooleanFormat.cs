@@ -1,0 +1,11 @@
+namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums
+{
+    /// <summary>
+    /// A one-digit yes/no field.
+    /// </summary>
+    internal enum BooleanFormat
+    {
+        No,
+        Yes
+    }
+}

@@ -1,0 +1,10 @@
+namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
+{
+    /// <summary>
+    /// A record kind that Conversion.Read knows and skips; only its keyword is read.
+    /// </summary>
+    internal static class DirectionSetRecord
+    {
+        internal const string Keyword = "28";
+    }
+}
