@@ -182,7 +182,7 @@ namespace Alrinor.Sprout.Data.ShapeFile
       {
         if (String.Equals(".shp", extension, System.StringComparison.InvariantCultureIgnoreCase))
         {
-          using (var shapefile = new Base.ShapeFile((DataContext)context, (string)fileName))
+          using (var shapefile = new Base.ShapeFile((DataContext)context, (string)fileName, Path.GetDirectoryName((string)fileName)))
             result = shapefile.Import();
         }
         // Import from a ZIP file containing a shapefile(s).
@@ -216,7 +216,7 @@ namespace Alrinor.Sprout.Data.ShapeFile
 
               foreach (var sourceFromZip in files.Where(f => String.Equals(".shp", Path.GetExtension(f), System.StringComparison.InvariantCultureIgnoreCase)))
               {
-                using (var shapefile = new Base.ShapeFile((DataContext)context, sourceFromZip))
+                using (var shapefile = new Base.ShapeFile((DataContext)context, sourceFromZip, directory))
                 {
                   ImportResult importResult = shapefile.Import(connector);
                   if (importResult != null && importResult.HasDataImported)

@@ -29,6 +29,7 @@ namespace Alrinor.Sprout.Data.ShapeFile
   using Math.Units;
   using Persistence.Contracts;
   using Utility;
+  using Area = Dom.Features.Area;
 
   /// <summary>
   /// Represents shape file import.

@@ -9,5 +9,10 @@ namespace DotSpatial.Projections
         }
 
         public Spheroid Spheroid { get; }
+
+        public string Name { get; set; }
+
+        /// <summary>The seven parameters to WGS84 (dx, dy, dz in m, rotations in arc seconds, scale in ppm), if given.</summary>
+        public double[] ToWGS84 { get; set; }
     }
 }

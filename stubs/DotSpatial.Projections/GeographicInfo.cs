@@ -9,5 +9,7 @@ namespace DotSpatial.Projections
         }
 
         public Datum Datum { get; }
+
+        public string Name { get; set; }
     }
 }

@@ -9,5 +9,11 @@ namespace DotSpatial.Projections
         }
 
         public double EquatorialRadius { get; }
+
+        public string Name { get; set; }
+
+        public double InverseFlattening { get; set; } = double.NaN;
+
+        public double PolarRadius { get; set; } = double.NaN;
     }
 }

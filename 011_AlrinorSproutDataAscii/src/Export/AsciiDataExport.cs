@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Data.Ascii.Export
                         return;
                     }
 
-                    if (catalogOperation != CatalogOperation.Read)
+                    if (catalogOperation != CatalogOperation.Get)
                     {
                         return;
                     }

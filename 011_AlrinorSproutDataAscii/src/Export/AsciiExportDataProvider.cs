@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Data.Ascii.Export
     /// Formats point values into strings keyed by column kind. Each setter overwrites its keys in
     /// the given dictionary, so a later call for the same column wins.
     /// </summary>
-    internal sealed class AsciiExportDataProvider : IAsciiExportDataProvider
+    internal sealed partial class AsciiExportDataProvider : IAsciiExportDataProvider
     {
         private const string CurrentCultureName = "CURRENT_CULTURE";
 
@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Data.Ascii.Export
         private readonly DateTimeFormat dateTimeFormat;
         private readonly MathNumberFormat numberFormat;
         private readonly LineworksCodeNameBuilder specialCodeBuilder;
-        private readonly FeatureCodingSettings featureCodingSettings;
+        private readonly IFeatureCodingSettings featureCodingSettings;
         private readonly CultureInfo exportCulture;
         private readonly DataContext dataContext;
         private readonly IAsciiExportTemplate template;
@@ -118,30 +118,30 @@ namespace Alrinor.Sprout.Data.Ascii.Export
 
         private void SetLocalCartesianPositionValues(Dictionary<ColumnContentKind, string> list, IPosition position)
         {
-            SetLinearValue(list, position.X, ColumnContentKind.LocalCartesianX);
-            SetLinearValue(list, position.Y, ColumnContentKind.LocalCartesianY);
-            SetLinearValue(list, position.Z, ColumnContentKind.LocalCartesianZ);
+            SetLinearValue(list, position.X, ColumnContentKind.X);
+            SetLinearValue(list, position.Y, ColumnContentKind.Y);
+            SetLinearValue(list, position.Z, ColumnContentKind.Z);
         }
 
         private void SetLocalCartesianStandardDeviationValues(IDictionary<ColumnContentKind, string> list, ExtendedQuality extendedQuality)
         {
-            SetLinearValue(list, extendedQuality.StandardDeviationXLocalCartesianPosition, ColumnContentKind.StandardDeviationLocalCartesianX);
-            SetLinearValue(list, extendedQuality.StandardDeviationYLocalCartesianPosition, ColumnContentKind.StandardDeviationLocalCartesianY);
-            SetLinearValue(list, extendedQuality.StandardDeviationZLocalCartesianPosition, ColumnContentKind.StandardDeviationLocalCartesianZ);
+            SetLinearValue(list, extendedQuality.StandardDeviationXLocalCartesianPosition, ColumnContentKind.StandardDeviationX);
+            SetLinearValue(list, extendedQuality.StandardDeviationYLocalCartesianPosition, ColumnContentKind.StandardDeviationY);
+            SetLinearValue(list, extendedQuality.StandardDeviationZLocalCartesianPosition, ColumnContentKind.StandardDeviationZ);
         }
 
         private void SetLocalEllipsoidalPositionValues(Dictionary<ColumnContentKind, string> list, IPosition position)
         {
             // Latitude goes to Northing and longitude to Easting, so X holds latitude and Y
-            // longitude here. Sprout style prints the plain number in the unit with four more
-            // decimals than LatLongPrecision, None style with two more; any other DmsKind prints a
+            // longitude here. Degrees style prints the plain number in the unit with four more
+            // decimals than LatLongPrecision, Undefined style with two more; any other DmsKind prints a
             // degree string at LatLongPrecision. A NaN coordinate leaves the column empty.
-            list[ColumnContentKind.Northing] = double.IsNaN(position.X) ? string.Empty : template.DmsKind == DMSKind.Sprout ? MathFc.ToString(position.X.ToLatitudeInUnit(template.LatLongUnit), defaultPrecision: template.LatLongPrecision + 4, numberFormat: numberFormat) :
-                                                                               template.DmsKind == DMSKind.None ? MathFc.ToString(position.X.ToLatitudeInUnit(template.LatLongUnit), defaultPrecision: template.LatLongPrecision + 2, numberFormat: numberFormat) :
-                                                                                                                  position.X.ToLatitudeString(template.LatLongUnit, template.LatLongPrecision, numberFormat: numberFormat, dmsTrailingZeros: template.DmsKind == DMSKind.TrailingZeroes);
-            list[ColumnContentKind.Easting] = double.IsNaN(position.Y) ? string.Empty : template.DmsKind == DMSKind.Sprout ? MathFc.ToString(position.Y.ToLongitudeInUnit(template.LatLongUnit), defaultPrecision: template.LatLongPrecision + 4, numberFormat: numberFormat) :
-                                                                              template.DmsKind == DMSKind.None ? MathFc.ToString(position.Y.ToLongitudeInUnit(template.LatLongUnit), defaultPrecision: template.LatLongPrecision + 2, numberFormat: numberFormat) :
-                                                                                                              position.Y.ToLongitudeString(template.LatLongUnit, template.LatLongPrecision, numberFormat: numberFormat, dmsTrailingZeros: template.DmsKind == DMSKind.TrailingZeroes);
+            list[ColumnContentKind.Northing] = double.IsNaN(position.X) ? string.Empty : template.DmsKind == DMSKind.Degrees ? MathFc.ToString(position.X.ToLatitudeInUnit(template.LatLongUnit), precision: template.LatLongPrecision + 4, numberFormat: numberFormat) :
+                                                                               template.DmsKind == DMSKind.Undefined ? MathFc.ToString(position.X.ToLatitudeInUnit(template.LatLongUnit), precision: template.LatLongPrecision + 2, numberFormat: numberFormat) :
+                                                                                                                  position.X.ToLatitudeString(template.LatLongUnit, template.LatLongPrecision, false, true, numberFormat);
+            list[ColumnContentKind.Easting] = double.IsNaN(position.Y) ? string.Empty : template.DmsKind == DMSKind.Degrees ? MathFc.ToString(position.Y.ToLongitudeInUnit(template.LatLongUnit), precision: template.LatLongPrecision + 4, numberFormat: numberFormat) :
+                                                                              template.DmsKind == DMSKind.Undefined ? MathFc.ToString(position.Y.ToLongitudeInUnit(template.LatLongUnit), precision: template.LatLongPrecision + 2, numberFormat: numberFormat) :
+                                                                                                              position.Y.ToLongitudeString(template.LatLongUnit, template.LatLongPrecision, false, true, numberFormat);
         }
 
         private void SetLocalEllipsoidalStandardDeviationValues(IDictionary<ColumnContentKind, string> list, ExtendedQuality extendedQuality)
@@ -156,16 +156,16 @@ namespace Alrinor.Sprout.Data.Ascii.Export
         {
             // Grid easting is taken from Y and grid northing from X, so swapping the arguments
             // would swap the exported columns.
-            SetLinearValue(list, position.Y, ColumnContentKind.GridEasting);
-            SetLinearValue(list, position.X, ColumnContentKind.GridNorthing);
+            SetLinearValue(list, position.Y, ColumnContentKind.Easting);
+            SetLinearValue(list, position.X, ColumnContentKind.Northing);
         }
 
         private void SetLocalGridStandardDeviationValues(IDictionary<ColumnContentKind, string> list, ExtendedQuality extendedQuality)
         {
             // A null quality passes null, which SetLinearValue turns into NaN and writes as an
             // empty column.
-            SetLinearValue(list, extendedQuality?.StandardDeviationYLocalGridPosition, ColumnContentKind.StandardDeviationGridEasting);
-            SetLinearValue(list, extendedQuality?.StandardDeviationXLocalGridPosition, ColumnContentKind.StandardDeviationGridNorthing);
+            SetLinearValue(list, extendedQuality?.StandardDeviationYLocalGridPosition, ColumnContentKind.StandardDeviationEasting);
+            SetLinearValue(list, extendedQuality?.StandardDeviationXLocalGridPosition, ColumnContentKind.StandardDeviationNorthing);
         }
 
         private void SetLinearValue(IDictionary<ColumnContentKind, string> list, double? linearValue, ColumnContentKind columnContentKind)
@@ -174,54 +174,54 @@ namespace Alrinor.Sprout.Data.Ascii.Export
             var value = linearValue ?? double.NaN;
             // Every linear column, coordinate or deviation, uses the template's linear unit and
             // precision and the export culture's separators.
-            list[columnContentKind] = double.IsNaN(value) ? string.Empty : value.ToDistanceString(template.LinearUnit, template.LinearPrecision, numberFormat: numberFormat);
+            list[columnContentKind] = double.IsNaN(value) ? string.Empty : value.ToDistanceString(template.LinearUnit, template.LinearPrecision, false, numberFormat);
         }
 
         private void SetWgs84CartesianPositionValues(Dictionary<ColumnContentKind, string> list, IPosition position)
         {
-            SetLinearValue(list, position.X, ColumnContentKind.Wgs84CartesianX);
-            SetLinearValue(list, position.Y, ColumnContentKind.Wgs84CartesianY);
-            SetLinearValue(list, position.Z, ColumnContentKind.Wgs84CartesianZ);
+            SetLinearValue(list, position.X, ColumnContentKind.WGS84CartesianX);
+            SetLinearValue(list, position.Y, ColumnContentKind.WGS84CartesianY);
+            SetLinearValue(list, position.Z, ColumnContentKind.WGS84CartesianZ);
         }
 
         private void SetWgs84CartesianStandardDeviationValues(IDictionary<ColumnContentKind, string> list, ExtendedQuality extendedQuality)
         {
             // No null check here, so callers must pass a non-null quality.
-            SetLinearValue(list, extendedQuality.StandardDeviationXWGS84CartesianPosition, ColumnContentKind.Wgs84StandardDeviationCartesianX);
-            SetLinearValue(list, extendedQuality.StandardDeviationYWGS84CartesianPosition, ColumnContentKind.Wgs84StandardDeviationCartesianY);
-            SetLinearValue(list, extendedQuality.StandardDeviationZWGS84CartesianPosition, ColumnContentKind.Wgs84StandardDeviationCartesianZ);
+            SetLinearValue(list, extendedQuality.StandardDeviationXWGS84CartesianPosition, ColumnContentKind.StandardDeviationWGS84CartesianX);
+            SetLinearValue(list, extendedQuality.StandardDeviationYWGS84CartesianPosition, ColumnContentKind.StandardDeviationWGS84CartesianY);
+            SetLinearValue(list, extendedQuality.StandardDeviationZWGS84CartesianPosition, ColumnContentKind.StandardDeviationWGS84CartesianZ);
         }
         
         private void SetWgs84EllipsoidalPosition1DValues(Dictionary<ColumnContentKind, string> list, IPosition position)
         {
             // Only the height is taken from Z. Latitude and longitude are written by the 2D
             // setter.
-            SetLinearValue(list, position.Z, ColumnContentKind.Wgs84EllipsoidalHeight);
+            SetLinearValue(list, position.Z, ColumnContentKind.WGS84EllipsoidalHeight);
         }
         
         private void SetWgs84EllipsoidalPosition2DValues(Dictionary<ColumnContentKind, string> list, IPosition position)
         {
-            // Same three-way choice as the local ellipsoidal columns: Sprout adds four decimals,
-            // None adds two, and the remaining kinds build a degree string whose trailing zeros
-            // are kept only for DMSKind.TrailingZeroes. With LatLongPrecision 3, Sprout gives 7
-            // decimals and None gives 5.
-            list[ColumnContentKind.Wgs84EllipsoidalLatitude] = double.IsNaN(position.X) ? string.Empty : template.DmsKind == DMSKind.Sprout ? MathFc.ToString(position.X.ToLatitudeInUnit(template.LatLongUnit), defaultPrecision: template.LatLongPrecision + 4, numberFormat: numberFormat) :
-                                                                                                                                       template.DmsKind == DMSKind.None ? MathFc.ToString(position.X.ToLatitudeInUnit(template.LatLongUnit), defaultPrecision: template.LatLongPrecision + 2, numberFormat: numberFormat) :
-                                                                                                                                                                          position.X.ToLatitudeString(template.LatLongUnit, template.LatLongPrecision, numberFormat: numberFormat, dmsTrailingZeros: template.DmsKind == DMSKind.TrailingZeroes);
-            list[ColumnContentKind.Wgs84EllipsoidalLongitude] = double.IsNaN(position.Y) ? string.Empty : template.DmsKind == DMSKind.Sprout ? MathFc.ToString(position.Y.ToLongitudeInUnit(template.LatLongUnit), defaultPrecision: template.LatLongPrecision + 4, numberFormat: numberFormat) :
-                                                                                                                                       template.DmsKind == DMSKind.None ? MathFc.ToString(position.Y.ToLongitudeInUnit(template.LatLongUnit), defaultPrecision: template.LatLongPrecision + 2, numberFormat: numberFormat) :
-                                                                                                                                                                          position.Y.ToLongitudeString(template.LatLongUnit, template.LatLongPrecision, numberFormat: numberFormat, dmsTrailingZeros: template.DmsKind == DMSKind.TrailingZeroes);
+            // Same three-way choice as the local ellipsoidal columns: Degrees adds four decimals,
+            // Undefined adds two, and the remaining kinds build a degree string with its
+            // hemisphere. With LatLongPrecision 3, Degrees gives 7
+            // decimals and Undefined gives 5.
+            list[ColumnContentKind.WGS84Latitude] = double.IsNaN(position.X) ? string.Empty : template.DmsKind == DMSKind.Degrees ? MathFc.ToString(position.X.ToLatitudeInUnit(template.LatLongUnit), precision: template.LatLongPrecision + 4, numberFormat: numberFormat) :
+                                                                                                                                       template.DmsKind == DMSKind.Undefined ? MathFc.ToString(position.X.ToLatitudeInUnit(template.LatLongUnit), precision: template.LatLongPrecision + 2, numberFormat: numberFormat) :
+                                                                                                                                                                          position.X.ToLatitudeString(template.LatLongUnit, template.LatLongPrecision, false, true, numberFormat);
+            list[ColumnContentKind.WGS84Longitude] = double.IsNaN(position.Y) ? string.Empty : template.DmsKind == DMSKind.Degrees ? MathFc.ToString(position.Y.ToLongitudeInUnit(template.LatLongUnit), precision: template.LatLongPrecision + 4, numberFormat: numberFormat) :
+                                                                                                                                       template.DmsKind == DMSKind.Undefined ? MathFc.ToString(position.Y.ToLongitudeInUnit(template.LatLongUnit), precision: template.LatLongPrecision + 2, numberFormat: numberFormat) :
+                                                                                                                                                                          position.Y.ToLongitudeString(template.LatLongUnit, template.LatLongPrecision, false, true, numberFormat);
         }
 
         private void SetWgs84EllipsoidalStandardDeviation1DValues(IDictionary<ColumnContentKind, string> list, ExtendedQuality extendedQuality)
         {
-            SetLinearValue(list, extendedQuality.StandardDeviationZWGS84EllipsoidalPosition, ColumnContentKind.Wgs84StandardDeviationEllipsoidalHeight);
+            SetLinearValue(list, extendedQuality.StandardDeviationZWGS84EllipsoidalPosition, ColumnContentKind.StandardDeviationWGS84EllipsoidalHeight);
         }
 
         private void SetWgs84EllipsoidalStandardDeviation2DValues(IDictionary<ColumnContentKind, string> list, ExtendedQuality extendedQuality)
         {
-            SetLinearValue(list, extendedQuality.StandardDeviationXWGS84EllipsoidalPosition, ColumnContentKind.Wgs84StandardDeviationEllipsoidalLatitude);
-            SetLinearValue(list, extendedQuality.StandardDeviationYWGS84EllipsoidalPosition, ColumnContentKind.Wgs84StandardDeviationEllipsoidalLongitude);
+            SetLinearValue(list, extendedQuality.StandardDeviationXWGS84EllipsoidalPosition, ColumnContentKind.StandardDeviationWGS84Latitude);
+            SetLinearValue(list, extendedQuality.StandardDeviationYWGS84EllipsoidalPosition, ColumnContentKind.StandardDeviationWGS84Longitude);
         }
     }
 }

@@ -53,13 +53,13 @@ namespace Alrinor.Sprout.Data.ShapeFile.Base
     public ImportResult Import()
     {
       // Imports with no connector; the overload below passes one through.
-      ShapeFileImport import = new ShapeFileImport(DataContext, FileName, null);
+      ShapeFileImport import = new ShapeFileImport(DataContext, Path.Combine(Folder, FileName + ShapeFileExtension), null);
       return import.Import();
     }
 
     public ImportResult Import(ZenoConnector zenoConnector)
     {
-      ShapeFileImport import = new ShapeFileImport(DataContext, FileName, zenoConnector);
+      ShapeFileImport import = new ShapeFileImport(DataContext, Path.Combine(Folder, FileName + ShapeFileExtension), zenoConnector);
       return import.Import();
     }
 

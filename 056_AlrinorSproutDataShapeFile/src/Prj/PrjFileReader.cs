@@ -13,6 +13,7 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
 using AngularUnit = Alrinor.Sprout.Math.Units.AngularUnit;
 using LinearUnit = Alrinor.Sprout.Math.Units.LinearUnit;
+using Hemisphere = Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere;
 
 namespace Alrinor.Sprout.Data.ShapeFile.Prj
 {
@@ -34,7 +35,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
         /// </summary>
         public PrjFileReader(string shpFileName)
         {
-            angularUnit = AngularUnit.Degree;
+            angularUnit = AngularUnit.DecimalDegrees;
             crs = CoordinateReferenceSystem.LocalGrid;
             linearUnit = LinearUnit.Meter;
             projectionInfo = new ProjectionInfo { NoDefs = true };
@@ -93,7 +94,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
                         }
                         else if (upperLinearUnitName == "US FOOT")
                         {
-                            linearUnit = LinearUnit.USSurveyFoot;
+                            linearUnit = LinearUnit.UsSurveyFoot;
                         }
                         else
                         {
@@ -119,11 +120,11 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
                         string upperAngularUnitName = angularUnitProperty.Name.ToUpperInvariant();
                         if (upperAngularUnitName == "DEGREES")
                         {
-                            angularUnit = AngularUnit.Degree;
+                            angularUnit = AngularUnit.DecimalDegrees;
                         }
                         else
                         {
-                            angularUnit = AngularUnit.Radian;
+                            angularUnit = AngularUnit.Radians;
                         }
                     }
 
@@ -263,7 +264,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
                                     Ellipsoid = ellipsoid,
                                     Projection = projection,
                                     TransformationSetKind = TransformationSetKind.ProjectToLocal,
-                                    TargetDatum = GeodeticDatumKind.Datum2
+                                    TargetDatum = GeodeticDatumKind.Local2
                                 };
 
             return projectionSet;
@@ -585,7 +586,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
                                                        Phi0 = projectionInfo.LatitudeOfOrigin.HasValue ? projectionInfo.LatitudeOfOrigin.Value.ToLatitude(angularUnit) : double.NaN,
                                                        Lambda0 = projectionInfo.LongitudeOfCenter.HasValue ? projectionInfo.LongitudeOfCenter.Value.ToLongitude(angularUnit) : projectionInfo.CentralMeridian.HasValue ? projectionInfo.CentralMeridian.Value.ToLongitude(angularUnit) : double.NaN,
                                                        Angle = projectionInfo.alpha.HasValue ? projectionInfo.alpha.Value.ToRawAngle(angularUnit) : double.NaN,
-                                                       AngleKind = AngleKind.Azimuth,
+                                                       AngleKind = AngleKind.AlphaC,
                                                        Scale = projectionInfo.ScaleFactor
                                                    };
 
@@ -599,8 +600,8 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
                                                    {
                                                        FalseE = projectionInfo.FalseEasting.HasValue ? projectionInfo.FalseEasting.Value.ToDistance(linearUnit) : double.NaN,
                                                        FalseN = projectionInfo.FalseNorthing.HasValue ? projectionInfo.FalseNorthing.Value.ToDistance(linearUnit) : double.NaN,
-                                                       Phi0 = projectionInfo.LatitudeOfOrigin.HasValue ? projectionInfo.LatitudeOfOrigin.Value.ToLatitude(AngularUnit.Degree) : double.NaN,
-                                                       Lambda0 = projectionInfo.LongitudeOfCenter.HasValue ? projectionInfo.LongitudeOfCenter.Value.ToLongitude(AngularUnit.Degree) : projectionInfo.CentralMeridian.HasValue ? projectionInfo.CentralMeridian.Value.ToLongitude(AngularUnit.Degree) : double.NaN,
+                                                       Phi0 = projectionInfo.LatitudeOfOrigin.HasValue ? projectionInfo.LatitudeOfOrigin.Value.ToLatitude(AngularUnit.DecimalDegrees) : double.NaN,
+                                                       Lambda0 = projectionInfo.LongitudeOfCenter.HasValue ? projectionInfo.LongitudeOfCenter.Value.ToLongitude(AngularUnit.DecimalDegrees) : projectionInfo.CentralMeridian.HasValue ? projectionInfo.CentralMeridian.Value.ToLongitude(AngularUnit.DecimalDegrees) : double.NaN,
                                                        Scale = projectionInfo.ScaleFactor
                                                    };
 
@@ -684,13 +685,13 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
             transformationParameters.Shift = new Vector3D(parameters[0], parameters[1], parameters[2]);
             transformationParameters.Rotation = Vector3D.Zero;
             transformationParameters.RotationOrigin = Vector3D.Zero;
-            transformationParameters.ModelKind = TransformationModelKind.GaussianHelmert;
+            transformationParameters.ModelKind = TransformationModelKind.BursaWolf;
             transformationParameters.Scale = 1.0;
             if (parameters.Length == 7)
             {
                 // Rotations are in arc-seconds and are divided by 3600 to get degrees. For
                 // example, 1.5" becomes 0.000416667°.
-                transformationParameters.Rotation = new Vector3D((parameters[3] / 3600.0).ToRawAngle(AngularUnit.Degree), (parameters[4] / 3600.0).ToRawAngle(AngularUnit.Degree), (parameters[5] / 3600.0).ToRawAngle(AngularUnit.Degree));
+                transformationParameters.Rotation = new Vector3D((parameters[3] / 3600.0).ToRawAngle(AngularUnit.DecimalDegrees), (parameters[4] / 3600.0).ToRawAngle(AngularUnit.DecimalDegrees), (parameters[5] / 3600.0).ToRawAngle(AngularUnit.DecimalDegrees));
                 // The seventh value is a scale difference in parts per million.
                 transformationParameters.Scale = PPM.PPMToScale(parameters[6]);
             }
@@ -738,7 +739,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Prj
 
             // Angles are always passed as degrees here, independent of the AngularUnit detected
             // from the file.
-            IProjectionParam projectionParameters = CreateProjectionParameters(ProjectionInfo, LinearUnit, AngularUnit.Degree);
+            IProjectionParam projectionParameters = CreateProjectionParameters(ProjectionInfo, LinearUnit, AngularUnit.DecimalDegrees);
             if (projectionParameters == null)
             {
                 return null;

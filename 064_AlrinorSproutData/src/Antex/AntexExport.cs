@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Data.Antex
     /// 60-column data field followed by a 20-column label, so each Write before WriteLine must add
     /// up to exactly 60 characters.
     /// </summary>
-    internal sealed class AntexExport : AntexFileBase
+    internal sealed partial class AntexExport : AntexFileBase
     {
         #region Constants
 
@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Data.Antex
                 //Azimuth dependent lines
                 if (gnssAntennaFrequencyCalibration.Value.Corrections.GetLength(0) > 1)
                 {
-                    WriteAzimuthDependentCorrections(streamWriter, gnssAntennaCalibration.ZenithInterval, gnssAntennaFrequencyCalibration.Value);
+                    WriteAzimuthDependentCorrections(streamWriter, gnssAntennaCalibration.AzimuthInterval, gnssAntennaFrequencyCalibration.Value);
                 }
 
                 //END OF FREQUENCY
@@ -225,9 +225,9 @@ namespace Alrinor.Sprout.Data.Antex
         private void WriteKeyDazi(StreamWriter streamWriter, double azimuthInterval)
         {
             streamWriter.Write(Whitespace2);
-            // The interval is converted to the unit with the Gon argument and written with one
+            // The interval is converted to the unit in degrees and written with one
             // decimal in 6 columns; 2+6+52 = 60.
-            streamWriter.Write(String.Format(CultureInfo.InvariantCulture, "{0:F1}", AntexConversion.ToAngleInUnit(azimuthInterval, Alrinor.Sprout.Math.Units.AngularUnit.Gon)).PadLeft(6));
+            streamWriter.Write(String.Format(CultureInfo.InvariantCulture, "{0:F1}", AntexConversion.ToAngleInUnit(azimuthInterval, Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees)).PadLeft(6));
             streamWriter.Write(Whitespace52);
             
             streamWriter.WriteLine(KeyDazi.PadRight(20));
@@ -237,12 +237,12 @@ namespace Alrinor.Sprout.Data.Antex
         {
             streamWriter.Write(Whitespace2);
             //min Zenith can be Nan if nothing set
-            var minZenithAntex = Double.IsNaN(minZenith) ? 0 : AntexConversion.ToAngleInUnit(minZenith, Alrinor.Sprout.Math.Units.AngularUnit.Gon);
+            var minZenithAntex = Double.IsNaN(minZenith) ? 0 : AntexConversion.ToAngleInUnit(minZenith, Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees);
             streamWriter.Write(String.Format(CultureInfo.InvariantCulture, "{0:F1}", minZenithAntex).PadLeft(6));
             //max Zenith can be Nan if nothing set
-            var maxZenithAntex = Double.IsNaN(maxZenith) ? 90 : AntexConversion.ToAngleInUnit(maxZenith, Alrinor.Sprout.Math.Units.AngularUnit.Gon);
+            var maxZenithAntex = Double.IsNaN(maxZenith) ? 90 : AntexConversion.ToAngleInUnit(maxZenith, Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees);
             streamWriter.Write(String.Format(CultureInfo.InvariantCulture, "{0:F1}", maxZenithAntex).PadLeft(6));
-            streamWriter.Write(String.Format(CultureInfo.InvariantCulture, "{0:F1}", AntexConversion.ToAngleInUnit(zenithInterval, Alrinor.Sprout.Math.Units.AngularUnit.Gon)).PadLeft(6));
+            streamWriter.Write(String.Format(CultureInfo.InvariantCulture, "{0:F1}", AntexConversion.ToAngleInUnit(zenithInterval, Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees)).PadLeft(6));
             streamWriter.Write(Whitespace40);
             
             streamWriter.WriteLine(KeyZen1Zen2Dzen.PadRight(20));
@@ -324,8 +324,8 @@ namespace Alrinor.Sprout.Data.Antex
             for (var i = 1; i < rowCount; i++)
             {
                 // The first azimuth row i=1 is written at azimuth 0, row i at (i-1) steps. The
-                // zenith interval is used as the azimuth step.
-                streamWriter.Write(String.Format(CultureInfo.InvariantCulture, "{0:F1}", AntexConversion.ToRawAngleInUnit((i - 1) * zenithInterval, Alrinor.Sprout.Math.Units.AngularUnit.Gon)).PadLeft(8));
+                // step is the azimuth interval the caller passes.
+                streamWriter.Write(String.Format(CultureInfo.InvariantCulture, "{0:F1}", AntexConversion.ToRawAngleInUnit((i - 1) * zenithInterval, Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees)).PadLeft(8));
 
                 for (var j = 0; j < zenithCount; j++)
                 {

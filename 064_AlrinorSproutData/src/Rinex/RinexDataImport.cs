@@ -169,7 +169,7 @@ namespace Alrinor.Sprout.Data.Rinex
 
 		public SupportedFileType[] SupportedFileTypes => new SupportedFileType[1]
 		{
-			new SupportedFileType(resourceManager.GetString("SupportedFileType_RINEX"), supportsBatch: true, new string[6]
+			new SupportedFileType(resourceManager.GetString("SupportedFileType_RINEX"), true, new string[6]
 			{
 				"^\\.[0-9]{2}[o|d|n|g|l|f|q|p]$",
 				"^\\.rx[d|g|n|o]$",

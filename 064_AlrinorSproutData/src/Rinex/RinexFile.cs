@@ -116,16 +116,16 @@ namespace Alrinor.Sprout.Data.Rinex
 
             switch (rinexVersion)
             {
-                case Dom.Data.RinexVersions.RinexVersion2_00:
-                case Dom.Data.RinexVersions.RinexVersion2_01:
-                case Dom.Data.RinexVersions.RinexVersion2_10:
-                case Dom.Data.RinexVersions.RinexVersion2_11:
-                case Dom.Data.RinexVersions.RinexVersion2_12:
-                case Dom.Data.RinexVersions.RinexVersion3_00:
-                case Dom.Data.RinexVersions.RinexVersion3_01:
-                case Dom.Data.RinexVersions.RinexVersion3_02:
-                case Dom.Data.RinexVersions.RinexVersion3_03:
-                case Dom.Data.RinexVersions.RinexVersion3_04:
+                case Dom.Data.RinexVersions.Version200:
+                case Dom.Data.RinexVersions.Version201:
+                case Dom.Data.RinexVersions.Version210:
+                case Dom.Data.RinexVersions.Version211:
+                case Dom.Data.RinexVersions.Version212:
+                case Dom.Data.RinexVersions.Version300:
+                case Dom.Data.RinexVersions.Version301:
+                case Dom.Data.RinexVersions.Version302:
+                case Dom.Data.RinexVersions.Version303:
+                case Dom.Data.RinexVersions.Version304:
                     return true;
             }
             return false;

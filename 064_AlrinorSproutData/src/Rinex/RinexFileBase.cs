@@ -260,10 +260,10 @@ namespace Alrinor.Sprout.Data.Rinex
                 string targetRinexVersionString;
                 switch (targetRinexVersion)
                 {
-                    case RinexVersions.RinexVersion2_11:
+                    case RinexVersions.Version211:
                         targetRinexVersionString = RinexConversion.Convbin_ParameterTargetRinexVersion211;
                         break;
-                    case RinexVersions.RinexVersion3_02:
+                    case RinexVersions.Version302:
                         targetRinexVersionString = RinexConversion.Convbin_ParameterTargetRinexVersion302;
                         break;
                     default:
@@ -419,15 +419,15 @@ namespace Alrinor.Sprout.Data.Rinex
         {
             byte rinexMajorVersion = 0x00;
 
-            if ((int)version > (int)RinexVersions.NotSet)
+            if ((int)version > (int)RinexVersions.Unknown)
             {
-                if ((int)version <= (int)RinexVersions.RinexVersion2_12)
+                if ((int)version <= (int)RinexVersions.Version212)
                 {
                     rinexMajorVersion = 0x02;
                 }
                 else
                 {
-                    if ((int)version <= (int)RinexVersions.RinexVersion3_04)
+                    if ((int)version <= (int)RinexVersions.Version304)
                     {
                         rinexMajorVersion = 0x03;
                     }
@@ -447,30 +447,30 @@ namespace Alrinor.Sprout.Data.Rinex
 
             switch (version)
             {
-                case RinexVersions.RinexVersion2_00:
-                case RinexVersions.RinexVersion3_00:
+                case RinexVersions.Version200:
+                case RinexVersions.Version300:
                     rinexMinorVersion = 0x00;
                     break;
-                case RinexVersions.RinexVersion2_01:
-                case RinexVersions.RinexVersion3_01:
+                case RinexVersions.Version201:
+                case RinexVersions.Version301:
                     rinexMinorVersion = 0x01;
                     break;
-                case RinexVersions.RinexVersion2_10:
+                case RinexVersions.Version210:
                     rinexMinorVersion = 0x0a;
                     break;
-                case RinexVersions.RinexVersion2_11:
+                case RinexVersions.Version211:
                     rinexMinorVersion = 0x0b;
                     break;
-                case RinexVersions.RinexVersion2_12:
+                case RinexVersions.Version212:
                     rinexMinorVersion = 0x0c;
                     break;
-                case RinexVersions.RinexVersion3_02:
+                case RinexVersions.Version302:
                     rinexMinorVersion = 0x02;
                     break;
-                case RinexVersions.RinexVersion3_03:
+                case RinexVersions.Version303:
                     rinexMinorVersion = 0x03;
                     break;
-                case RinexVersions.RinexVersion3_04:
+                case RinexVersions.Version304:
                     rinexMinorVersion = 0x04;
                     break;
             }
@@ -487,7 +487,7 @@ namespace Alrinor.Sprout.Data.Rinex
         /// </summary>
         private static RinexVersions ToRinexVersions(byte majorVersion, byte minorVersion)
         {
-            RinexVersions version = RinexVersions.NotSet;
+            RinexVersions version = RinexVersions.Unknown;
 
             switch (majorVersion)
             {
@@ -496,19 +496,19 @@ namespace Alrinor.Sprout.Data.Rinex
                         switch (minorVersion)
                         {
                             case 0x00:
-                                version = RinexVersions.RinexVersion2_00;
+                                version = RinexVersions.Version200;
                                 break;
                             case 0x01:
-                                version = RinexVersions.RinexVersion2_01;
+                                version = RinexVersions.Version201;
                                 break;
                             case 0x0a:
-                                version = RinexVersions.RinexVersion2_10;
+                                version = RinexVersions.Version210;
                                 break;
                             case 0x0b:
-                                version = RinexVersions.RinexVersion2_11;
+                                version = RinexVersions.Version211;
                                 break;
                             case 0x0c:
-                                version = RinexVersions.RinexVersion2_12;
+                                version = RinexVersions.Version212;
                                 break;
                         }
                         break;
@@ -518,19 +518,19 @@ namespace Alrinor.Sprout.Data.Rinex
                         switch (minorVersion)
                         {
                             case 0x00:
-                                version = RinexVersions.RinexVersion3_00;
+                                version = RinexVersions.Version300;
                                 break;
                             case 0x01:
-                                version = RinexVersions.RinexVersion3_01;
+                                version = RinexVersions.Version301;
                                 break;
                             case 0x02:
-                                version = RinexVersions.RinexVersion3_02;
+                                version = RinexVersions.Version302;
                                 break;
                             case 0x03:
-                                version = RinexVersions.RinexVersion3_03;
+                                version = RinexVersions.Version303;
                                 break;
                             case 0x04:
-                                version = RinexVersions.RinexVersion3_04;
+                                version = RinexVersions.Version304;
                                 break;
                         }
                         break;

@@ -448,7 +448,6 @@ namespace Alrinor.Sprout.Data.Sp3
 		private readonly DataContext context;
 
 		private DataSource dataSource;
-		private unsafe global::NativeContext* ppi;
 		private bool hasDataImported;
 
 		private List<IGNSSMessageGroup> existingGNSSMessageGroups;
