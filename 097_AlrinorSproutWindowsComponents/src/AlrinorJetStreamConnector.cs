@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components
 
 			// Only the first exported factory is used; with no export or no factory the client
 			// stays null and every Connect returns false.
-			var factories = ServiceProvider.Current.GetExports<IJetStreamClientFactory>()?.ToList();
+			var factories = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExports<IJetStreamClientFactory>()?.ToList();
 			var factory = factories?.FirstOrDefault()?.Value;
 			this.jetStreamClient = factory?.Create(LicenseManager.Instance.LicenseServerHosts);
 		}

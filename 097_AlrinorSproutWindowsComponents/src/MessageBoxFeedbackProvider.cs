@@ -78,12 +78,12 @@ namespace Alrinor.Sprout.Windows.Components
                 // it was.
                 if (state != OperationState.Confirming)
                 {
-                    if (ShowMessage(title, message, string.Empty, messageId, taskDialogKind) == UserControls.TaskDialog.TaskDialogResult.Primary)
+                    if (ShowMessage(title, message, string.Empty, messageId, taskDialogKind) == Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogResult.Primary)
                     {
-                        feedback.State = taskDialogKind == UserControls.TaskDialog.TaskDialogKind.Question ? FeedbackState.Accepted : FeedbackState.Rejected;
+                        feedback.State = taskDialogKind == Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind.Question ? FeedbackState.Accepted : FeedbackState.Rejected;
                     }
                 }
-                else if (ShowMessage(title, message, string.Empty, messageId, taskDialogKind) == UserControls.TaskDialog.TaskDialogResult.Secondary)
+                else if (ShowMessage(title, message, string.Empty, messageId, taskDialogKind) == Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogResult.Secondary)
                 {
                     feedback.State = FeedbackState.Accepted;
                 }
@@ -142,12 +142,12 @@ namespace Alrinor.Sprout.Windows.Components
             // caller blocks here until the Closed handler signals, so the feedback state is set
             // before GetFeedback returns.
             var messageBoxClosed = new ManualResetEventSlim(false);
-            var result = UserControls.TaskDialog.TaskDialogResult.None;
+            var result = Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogResult.None;
             // If this is called on a thread that is neither the UI thread nor one the dialog can
             // close from, the Wait below does not return until the dialog is closed.
             Execute.OnUIThread(() =>
                                    {
-                                       var taskDialogParameters = new UserControls.TaskDialog.TaskDialogParameters
+                                       var taskDialogParameters = new Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogParameters
                                            {
                                                Owner = WindowUtils.ActiveWindow,
                                                DialogStartupLocation = System.Windows.WindowStartupLocation.CenterOwner,
@@ -338,10 +338,10 @@ namespace Alrinor.Sprout.Windows.Components
                 // errors are shown as warnings.
                 if (ae.AdjustmentErrorKind == AdjustmentErrorKind.Critical)
                 {
-                    return UserControls.TaskDialog.TaskDialogKind.Question;
+                    return Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind.Question;
                 }
 
-                return UserControls.TaskDialog.TaskDialogKind.Warning;
+                return Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind.Warning;
             }
 
             var mvsProcessing = feedback as MvsProcessingFeedback;
@@ -354,11 +354,11 @@ namespace Alrinor.Sprout.Windows.Components
                     case MvsProcessingFeedback.ReasonKind.BundleAdjustmentMissingGCPs:
                     case MvsProcessingFeedback.ReasonKind.OrientationMismatch:
                     case MvsProcessingFeedback.ReasonKind.CudaDriverVersionInsufficient:
-                        return UserControls.TaskDialog.TaskDialogKind.Warning;
+                        return Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind.Warning;
                     case MvsProcessingFeedback.ReasonKind.AibotMissingCameraCalibration:
-                        return UserControls.TaskDialog.TaskDialogKind.Info;
+                        return Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind.Info;
                     default:
-                        return UserControls.TaskDialog.TaskDialogKind.Question;
+                        return Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind.Question;
                 }
             }
 
@@ -367,11 +367,11 @@ namespace Alrinor.Sprout.Windows.Components
             if (state == OperationState.Confirming)
             {
                 return feedback.State == FeedbackState.Accepted
-                           ? UserControls.TaskDialog.TaskDialogKind.Question
-                           : UserControls.TaskDialog.TaskDialogKind.Warning;
+                           ? Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind.Question
+                           : Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind.Warning;
             }
 
-            return UserControls.TaskDialog.TaskDialogKind.Info;
+            return Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind.Info;
         }
 
         private string GetTitle(Feedback feedback, OperationContext operationContext)

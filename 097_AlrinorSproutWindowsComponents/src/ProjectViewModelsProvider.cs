@@ -192,7 +192,7 @@ namespace Alrinor.Sprout.Windows.Components
                                         availableProjects.Length);
             }
 
-            if (TaskDialog.ShowWarning(Application.Current.MainWindow, message,
+            if (TaskDialog.ShowWarning(System.Windows.Application.Current.MainWindow, message,
                                        Properties.Resources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine
                                        + Properties.Resources.Press_OK_to_continue) != TaskDialogResult.Yes)
             {
@@ -355,7 +355,7 @@ namespace Alrinor.Sprout.Windows.Components
                 new ExtensionFilter(filter, string.Format("*{0}", Product.ProjectFileExtension)));
 
             FeedbackProvider.AttachFeedback(openFileLocationDialog);
-            bool result = openFileLocationDialog.ShowDialog(Application.Current.MainWindow, this) == true;
+            bool result = openFileLocationDialog.ShowDialog(System.Windows.Application.Current.MainWindow, this) == true;
             if (!result)
             {
                 return;

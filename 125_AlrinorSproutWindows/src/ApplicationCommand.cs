@@ -111,5 +111,50 @@ namespace Alrinor.Sprout.Windows
 
             this.destinationObject.SetBinding(this.destinationProperty, this.CreateBinding());
         }
+
+        /// <summary>
+        /// Keys of the commands that the components register and invoke.
+        /// </summary>
+        public static class Names
+        {
+            public const string HandleMarkedGroundControlPoints = "HandleMarkedGroundControlPoints";
+            public const string OpenDocument = "OpenDocument";
+            public const string OpenFolder = "OpenFolder";
+            public const string OpenReport = "OpenReport";
+            public const string ReduceClouds = "ReduceClouds";
+            public const string RemoveRelativeOrientation = "RemoveRelativeOrientation";
+            public const string SaveReportAs = "SaveReportAs";
+            public const string StartMvsProcessing = "StartMvsProcessing";
+            public const string RemoveFromImageGroup = "Remove_From_ImageGroup";
+        }
+
+        /// <summary>
+        /// Image keys of the command menu items.
+        /// </summary>
+        public static class Strings
+        {
+            public const string OpenDocument = "OpenDocument";
+            public const string OpenFolder = "OpenFolder";
+            public const string ReduceClouds = "ReduceClouds";
+            public const string RemoveRelativeOrientation = "RemoveRelativeOrientation";
+            public const string SaveReportAs = "SaveReportAs";
+            public const string ShowNetworkAdjustmentResult = "ShowNetworkAdjustmentResult";
+            public const string ShowPreAnalysisResult = "ShowPreAnalysisResult";
+            public const string ShowProcessingResult = "ShowProcessingResult";
+        }
+
+        /// <summary>
+        /// Image keys of the processing-step menu items.
+        /// </summary>
+        public static class Tooltips
+        {
+            public const string HandleMarkedGroundControlPoints = "HandleMarkedGroundControlPoints";
+            public const string StartMvsProcessing_BundleAdjustment = "StartMvsProcessing_BundleAdjustment";
+            public const string StartMvsProcessing_CreateOrthophoto = "StartMvsProcessing_CreateOrthophoto";
+            public const string StartMvsProcessing_DensePointCloudCreation = "StartMvsProcessing_DensePointCloudCreation";
+            public const string StartMvsProcessing_DensePointCloudFiltering = "StartMvsProcessing_DensePointCloudFiltering";
+            public const string StartMvsProcessing_OrientateImages = "StartMvsProcessing_OrientateImages";
+        }
+
     }
 }

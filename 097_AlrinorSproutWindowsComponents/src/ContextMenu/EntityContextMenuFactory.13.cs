@@ -30,7 +30,7 @@ public sealed partial class EntityContextMenuFactory
 {
     NodeViewModel<ContextMenuItemViewModel> GetComparisonMapContextMenu(MenuItem menuItem)
     {
-        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_ComparisonMaps, default, default));
+        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_ComparisonMaps, default, (string)null));
         // A menu item without a comparison map gets a titled menu with no children.
         if (menuItem.MetadataProvider is not IComparisonMap comparisonMap)
         {
@@ -56,7 +56,7 @@ public sealed partial class EntityContextMenuFactory
 
     NodeViewModel<ContextMenuItemViewModel> GetComparisonMapReferenceContextMenu(MenuItem menuItem)
     {
-        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_ComparisonMapReferences, default, default));
+        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_ComparisonMapReferences, default, (string)null));
         // Only a comparison map reference gets the select entry; its menu has no delete or rename.
         if (menuItem.MetadataProvider is not IComparisonMapReference comparisonMapReference)
         {
@@ -69,7 +69,7 @@ public sealed partial class EntityContextMenuFactory
 
     NodeViewModel<ContextMenuItemViewModel> GetComparisonMapContextMenu(IEnumerable<MenuItem> arg)
     {
-        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_ComparisonMaps, default, default));
+        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_ComparisonMaps, default, (string)null));
         // Only items whose metadata provider is a comparison map take part; others in the
         // selection are dropped silently.
         var menuItems = arg.Where(o => o.MetadataProvider as IComparisonMap is not null).ToList();
@@ -102,7 +102,7 @@ public sealed partial class EntityContextMenuFactory
 
     NodeViewModel<ContextMenuItemViewModel> GetDataSourceContextMenu(IDataSource dataSource)
     {
-        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_DataSources, default, default));
+        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_DataSources, default, (string)null));
         // User-entered data sources, and sources that are not entities, get no centre, zoom,
         // report, rename, attribute table or delete items; only the select entry is added.
         if (dataSource is IEntity entity && !dataSource.IsUserEntered())
@@ -164,7 +164,7 @@ public sealed partial class EntityContextMenuFactory
             return GetDataSourceContextMenu(dataSources[0]);
         }
 
-        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_DataSources, default, default));
+        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_DataSources, default, (string)null));
         // The report item is offered when at least one source supports a report, and then receives
         // all sources, including those that do not.
         if (dataSources.Where(ReportFactory.CanGenerateDataSourceReport).ToList().Count > 0)
@@ -193,7 +193,7 @@ public sealed partial class EntityContextMenuFactory
 
     NodeViewModel<ContextMenuItemViewModel> GetEllipsoidContextMenu(IEllipsoid ellipsoid)
     {
-        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_Ellipsoids, default, default));
+        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_Ellipsoids, default, (string)null));
         // Delete is offered only for ellipsoids that are not predefined and that no transformation
         // set in the query cache references; the menu is otherwise left empty, apart from the
         // select entry.
@@ -219,7 +219,7 @@ public sealed partial class EntityContextMenuFactory
             return GetEllipsoidContextMenu(ellipsoids[0]);
         }
 
-        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_Ellipsoids, default, default));
+        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_Ellipsoids, default, (string)null));
         // Same rule as the single-ellipsoid menu: only non-predefined ellipsoids with no
         // referencing transformation sets, and only those that are entities, go into the delete
         // command. If none qualify, no delete entry appears.
@@ -258,7 +258,7 @@ public sealed partial class EntityContextMenuFactory
 
     NodeViewModel<ContextMenuItemViewModel> GetFigureContextMenu(IFigure figure)
     {
-        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_Figures, default, default));
+        var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ComponentResources.ContextMenu_Figures, default, (string)null));
         // Copy to library is offered only for figures not already in the library, and a separator
         // follows it only when it is added.
         if (!figure.IsLibraryObject())

@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			{
 				return new MenuItem
 				{
-					Value = domainObjectContainer.DomainObject,
+					MetadataProvider = domainObjectContainer.DomainObject,
 					DomainItemViewModel = domainObjectContainer,
 					SelectionExtension = selectionExtension,
 					Parent = nodeViewModel.Parent != null
@@ -214,8 +214,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				{
 					MenuItem menuItem = new MenuItem
 					{
-						Value = domainObjectContainer.DomainObject,
-						ERef = domainObjectContainer.ERef,
+						MetadataProvider = domainObjectContainer.DomainObject,
+						ObjectReference = domainObjectContainer.ERef,
 						DomainItemViewModel = domainObjectContainer,
 						SelectionExtension = selectionExtension,
 						Parent = nodeViewModel.Parent != null

@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             if (levelLineApplications.Count == 1)
                 return GetLevelLineApplicationContextMenu(levelLineApplications[0]);
 
-            var nodeViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Mehre Level-Linien", "SoftwareObject", null));
+            var nodeViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Mehre Level-Linien", "SoftwareObject", (string)null));
 
             // Join and reverse need the leveling processing feature; without a checkout they are
             // left out and the rest of the menu is still built.
@@ -97,7 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
         private NodeViewModel<ContextMenuItemViewModel> GetLevelMeasureApplicationContextMenu(ILevelMeasureApplication levelMeasureApplication)
         {
-            var nodeViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Nivellement-Messung", "SoftwareObject", null));
+            var nodeViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Nivellement-Messung", "SoftwareObject", (string)null));
             nodeViewModel.Children.AddIfNotNull(NewLevelApplicationReportMenuItem(documentContext, new[] { levelMeasureApplication }));
 
             // Delete is offered only when the measurement is also an Entity; otherwise the menu
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             if (levelMeasureApplications.Count == 1)
                 return GetLevelMeasureApplicationContextMenu(levelMeasureApplications[0]);
 
-            var nodeViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Nivellement-Messung", "SoftwareObject", null));
+            var nodeViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Nivellement-Messung", "SoftwareObject", (string)null));
             // Here the report item gets every selected measurement; a null item from the factory
             // is skipped.
             nodeViewModel.Children.AddIfNotNull(NewLevelApplicationReportMenuItem(documentContext, levelMeasureApplications));

@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// </summary>
         private NodeViewModel<ContextMenuItemViewModel> GetLevelMeasurementContextMenu(ILevelMeasurement levelMeasurement)
         {
-            var contextMenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel($"{nameof(Alrinor.Sprout.Windows.Components)}.{nameof(Alrinor.Sprout.Windows.Components.ContextMenu)}.{nameof(Alrinor.Sprout.Windows.Components.ContextMenu.EntityContextMenuFactory)}.{nameof(GetLevelMeasurementContextMenu)}", $"{nameof(Alrinor.Sprout.Windows.Components)}.{nameof(Alrinor.Sprout.Windows.Components.ContextMenu)}.{nameof(Alrinor.Sprout.Windows.Components.ContextMenu.EntityContextMenuFactory)}.{nameof(GetLevelMeasurementContextMenu)}", null));
+            var contextMenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel($"{nameof(Alrinor.Sprout.Windows.Components)}.{nameof(Alrinor.Sprout.Windows.Components.ContextMenu)}.{nameof(Alrinor.Sprout.Windows.Components.ContextMenu.EntityContextMenuFactory)}.{nameof(GetLevelMeasurementContextMenu)}", $"{nameof(Alrinor.Sprout.Windows.Components)}.{nameof(Alrinor.Sprout.Windows.Components.ContextMenu)}.{nameof(Alrinor.Sprout.Windows.Components.ContextMenu.EntityContextMenuFactory)}.{nameof(GetLevelMeasurementContextMenu)}", (string)null));
 
             IObjectReference objectReference = null;
             ILevelLineApplication levelLineApplication = null;

@@ -217,7 +217,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             Properties.Resources.ContextMenuItem_AddToLibraryPoints,
                             "Ctrl + Shift + L",
                             "AddLibraryPoints",
-                            ApplicationCommand.Create(CommandName.AddSpatialObjectToLibrary, isEditCommand: false),
+                            ApplicationCommand.Create(CommandName.AddSpatialObjectToLibrary, false),
                             new LevelLineApplicationParameters(documentContext, null, null, levelMeasurementReferences))));
             }
 
@@ -329,7 +329,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                     Properties.Resources.ContextMenuItem_SplitLevelLine,
                                     CommandName.SplitLevelLine,
                                     "SplitLevelLine",
-                                    ApplicationCommand.Create(CommandName.SplitLevelLine, isEditCommand: false),
+                                    ApplicationCommand.Create(CommandName.SplitLevelLine, false),
                                     new LevelLineApplicationParameters(
                                         documentContext,
                                         null,
@@ -346,7 +346,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                     Properties.Resources.ContextMenuItem_AddToLibraryPoints,
                                     "Ctrl + Shift + L",
                                     "AddLibraryPoints",
-                                    ApplicationCommand.Create(CommandName.AddSpatialObjectToLibrary, isEditCommand: false),
+                                    ApplicationCommand.Create(CommandName.AddSpatialObjectToLibrary, false),
                                     new LevelLineApplicationParameters(
                                         documentContext,
                                         null,

@@ -11,6 +11,7 @@ using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.ViewModels;

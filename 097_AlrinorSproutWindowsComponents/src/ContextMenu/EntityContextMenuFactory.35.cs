@@ -372,7 +372,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
           }
           else
           {
-            if (featureEntity is Line || featureEntity is Area)
+            if (featureEntity is Line || featureEntity is Alrinor.Sprout.Dom.Features.Area)
             {
               if (featuresCountMoreThanOne == 1)
               {
@@ -518,7 +518,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       {
         if (technicalPoint.PointRole == PointRole.Image)
         {
-          var triangulatedPointsReportMenuItem = this.NewCogoResultsReportMenuItem(this.documentContext, null);
+          var triangulatedPointsReportMenuItem = NewCogoResultsReportMenuItem(this.documentContext, null);
           reportNode.Children.AddIfNotNull(triangulatedPointsReportMenuItem);
         }
 
@@ -581,7 +581,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       {
         if (cogoApplication.Parameter is ICogoForwardIntersectionParameter)
         {
-          result.Children.AddIfNotNull(this.NewCogoComputeForwardIntersectionMenuItem(this.documentContext, technicalPoint));
+          result.Children.AddIfNotNull(NewCogoComputeForwardIntersectionMenuItem(this.documentContext, technicalPoint));
         }
       }
       else if (
@@ -592,7 +592,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         if (this.documentContext.QueryCache.TPSMeasurements.Where(
           a => a.ToPoint.IsIdentical(technicalPoint)).Count() > 1)
         {
-          result.Children.AddIfNotNull(this.NewCogoComputeForwardIntersectionMenuItem(this.documentContext, technicalPoint));
+          result.Children.AddIfNotNull(NewCogoComputeForwardIntersectionMenuItem(this.documentContext, technicalPoint));
         }
       }
 

@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var result = new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(
                     Properties.Resources.ContextMenuItem_Text_ContextMenuHeader,
-                    DevIconMoonspoon.Context_image, null
+                    DevIconMoonspoon.Context_image, (string)null
                 ));
 
             // A null set yields a menu holding only the header, with no commands.
@@ -100,7 +100,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var result = new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(
                     Properties.Resources.ContextMenuItem_Text_ContextMenuHeader,
-                    DevIconMoonspoon.Context_image, null
+                    DevIconMoonspoon.Context_image, (string)null
                 ));
 
             // Aggiunge il comando Visualizza report
@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var result = new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(
                     Properties.Resources.ContextMenuItem_Text_ContextMenuHeader,
-                    DevIconMoonspoon.Context_image, null
+                    DevIconMoonspoon.Context_image, (string)null
                 ));
 
             // Metadata menu items (DescriptionString, UserString)
@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 new NodeViewModel<ContextMenuItemViewModel>(
                     new ContextMenuItemViewModel(
                         Properties.Resources.ContextMenuItem_Text_ContextMenuHeader,
-                        DevIconMoonspoon.Context_image, null));
+                        DevIconMoonspoon.Context_image, (string)null));
 
             // The explicit object reference wins; the view model's reference is the fallback. With
             // neither, only the header is returned.
@@ -246,7 +246,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 new NodeViewModel<ContextMenuItemViewModel>(
                     new ContextMenuItemViewModel(
                         Properties.Resources.ContextMenuItem_Text_ContextMenuHeader,
-                        DevIconMoonspoon.Context_image, null
+                        DevIconMoonspoon.Context_image, (string)null
                     ));
 
             // Aggiunge il comando Zoom to
@@ -313,7 +313,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var result = new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(
                     Properties.Resources.ContextMenuItem_Text_ContextMenuHeader,
-                    DevIconMoonspoon.Context_image, null));
+                    DevIconMoonspoon.Context_image, (string)null));
 
             // An empty or unusable selection still returns a header-only menu rather than null.
             if (items.Count == 0)

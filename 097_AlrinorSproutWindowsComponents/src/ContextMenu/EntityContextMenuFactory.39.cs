@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             this.contextMenuFactories = new Dictionary<Type, Func<MenuItem, Ray3?, NodeViewModel<ContextMenuItemViewModel>>>
             {
-                { typeof(Feature), (menuItem, nearestPick) => this.GetFeatureContextMenu(menuItem, true, nearestPick) },
+                { typeof(Alrinor.Sprout.Dom.Features.Feature), (menuItem, nearestPick) => this.GetFeatureContextMenu(menuItem, true, nearestPick) },
                 { typeof(Superelevation), (menuItem, nearestPick) => this.GetAlignmentElementSuperelevationContextMenu(menuItem, nearestPick) },
                 { typeof(Surface), (menuItem, nearestPick) => this.GetSurfaceContextMenu(menuItem, nearestPick) },
                 { typeof(DigitalTerrainModel), (menuItem, nearestPick) => this.GetDigitalTerrainModelContextMenu(menuItem) },
@@ -84,7 +84,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             this.contextMenuMultiFactories = new Dictionary<Type, Func<IEnumerable<MenuItem>, NodeViewModel<ContextMenuItemViewModel>>>
             {
-                { typeof(Feature), this.GetFeatureContextMenu },
+                { typeof(Alrinor.Sprout.Dom.Features.Feature), this.GetFeatureContextMenu },
                 { typeof(Superelevation), this.GetAlignmentElementSuperelevationContextMenu },
                 { typeof(TechnicalPoint), this.GetTechnicalPointsContextMenu },
                 { typeof(RecordingFeature), this.GetRecordingFeaturesContextMenu },

@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var contextMenuItemViewModel = new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ShowChart,
                                                                         "Commands.OpenChart",
                                                                         "Icons.TimeSeriesPointChart",
-                                                                        ApplicationCommand.Create("Commands.OpenChart", isEnabled: false),
+                                                                        ApplicationCommand.Create("Commands.OpenChart", false),
                                                                         timeSeriesPointChartParameters);
 
             return new NodeViewModel<ContextMenuItemViewModel>(contextMenuItemViewModel);
@@ -362,7 +362,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // The menu item id is built from the display name. For a name "Base", the id is
             // "Commands.AddToMaterialSurface.MenuItem.Base", so two entries with the same name get
             // the same id.
-            return new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel((string)name, "Commands.AddToMaterialSurface.MenuItem."+(string)name, (string)imageKey, ApplicationCommand.Create("Commands.AddToMaterialSurface", isEnabled: false), new AddToMaterialSurfaceParameters((IDocumentContext)documentContext, features.Select(ObjectProvider<IFeature>.TryCreate), ObjectProvider<IRoadElement>.TryCreate((IRoadElement)roadElement), ObjectProvider<IRoad>.TryCreate((IRoad)road))), Array.Empty<string>());
+            return new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel((string)name, "Commands.AddToMaterialSurface.MenuItem."+(string)name, (string)imageKey, ApplicationCommand.Create("Commands.AddToMaterialSurface", false), new AddToMaterialSurfaceParameters((IDocumentContext)documentContext, features.Select(ObjectProvider<IFeature>.TryCreate), ObjectProvider<IRoadElement>.TryCreate((IRoadElement)roadElement), ObjectProvider<IRoad>.TryCreate((IRoad)road))), Array.Empty<string>());
         }
 
         /// <summary>
@@ -392,7 +392,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             // Both GNSS process entries use "Commands.GNSSProcess" as the image key and in their
             // ids. Their ids stay distinct only because the resource names differ.
-            return new NodeViewModel<ContextMenuItemViewModel>(CreateContextMenuItemId(Alrinor.Sprout.Windows.Components.Properties.Resources.GNSSProcess_Standard, "Commands.GNSSProcess"), new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.GNSSProcess_Standard, "Commands.GNSSProcessStandard", "Commands.GNSSProcess", ApplicationCommand.Create("Commands.ContextMenu.GNSSProcessStandard", isEnabled: false), documentContext)
+            return new NodeViewModel<ContextMenuItemViewModel>(CreateContextMenuItemId(Alrinor.Sprout.Windows.Components.Properties.Resources.GNSSProcess_Standard, "Commands.GNSSProcess"), new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.GNSSProcess_Standard, "Commands.GNSSProcessStandard", "Commands.GNSSProcess", ApplicationCommand.Create("Commands.ContextMenu.GNSSProcessStandard", false), documentContext)
             {
                 ToolTip = Alrinor.Sprout.Windows.Components.Properties.Resources.GNSSProcess_Standard_ToolTip
             });
@@ -400,7 +400,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
         private static NodeViewModel<ContextMenuItemViewModel> NewGNSSProcessAndAnalyseMenuItem(object documentContext)
         {
-            return new NodeViewModel<ContextMenuItemViewModel>(CreateContextMenuItemId(Alrinor.Sprout.Windows.Components.Properties.Resources.GNSSProcess_Advanced, "Commands.GNSSProcess"), new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.GNSSProcess_Advanced, "Commands.GNSSProcessAndAnalyse", "Commands.GNSSProcess", ApplicationCommand.Create("Commands.ContextMenu.GNSSProcessAndAnalyse", isEnabled: false), documentContext)
+            return new NodeViewModel<ContextMenuItemViewModel>(CreateContextMenuItemId(Alrinor.Sprout.Windows.Components.Properties.Resources.GNSSProcess_Advanced, "Commands.GNSSProcess"), new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.GNSSProcess_Advanced, "Commands.GNSSProcessAndAnalyse", "Commands.GNSSProcess", ApplicationCommand.Create("Commands.ContextMenu.GNSSProcessAndAnalyse", false), documentContext)
             {
                 ToolTip = Alrinor.Sprout.Windows.Components.Properties.Resources.GNSSProcess_Advanced_ToolTip
             });
@@ -416,10 +416,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 Children = 
                 {
-                    new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Volume_Stockpile, "Commands.ContextMenu.ComputeVolume.Stock", "Icons.ComputeVolume", ApplicationCommand.Create("Commands.ContextMenu.ComputeVolume.Stock", isEnabled: false), documentContext)),
-                    new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Volume_ToPoint, "Commands.ContextMenu.ComputeVolume.ToPoint", "Commands.ContextMenu.ComputeVolume", ApplicationCommand.Create("Commands.ContextMenu.ComputeVolume.ToPoint", isEnabled: false), documentContext)),
-                    new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Volume_ToHeight, "Commands.ContextMenu.ComputeVolume.ToElevation", "Commands.ContextMenu.ComputeVolume", ApplicationCommand.Create("Commands.ContextMenu.ComputeVolume.ToElevation", isEnabled: false), documentContext)),
-                    new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Volume_ToSurface, "Commands.ContextMenu.ComputeVolume.ToSurface", "Commands.ContextMenu.ComputeVolume", ApplicationCommand.Create("Commands.ContextMenu.ComputeVolume.ToSurface", isEnabled: false), documentContext))
+                    new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Volume_Stockpile, "Commands.ContextMenu.ComputeVolume.Stock", "Icons.ComputeVolume", ApplicationCommand.Create("Commands.ContextMenu.ComputeVolume.Stock", false), documentContext)),
+                    new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Volume_ToPoint, "Commands.ContextMenu.ComputeVolume.ToPoint", "Commands.ContextMenu.ComputeVolume", ApplicationCommand.Create("Commands.ContextMenu.ComputeVolume.ToPoint", false), documentContext)),
+                    new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Volume_ToHeight, "Commands.ContextMenu.ComputeVolume.ToElevation", "Commands.ContextMenu.ComputeVolume", ApplicationCommand.Create("Commands.ContextMenu.ComputeVolume.ToElevation", false), documentContext)),
+                    new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Volume_ToSurface, "Commands.ContextMenu.ComputeVolume.ToSurface", "Commands.ContextMenu.ComputeVolume", ApplicationCommand.Create("Commands.ContextMenu.ComputeVolume.ToSurface", false), documentContext))
                 }
             };
         }

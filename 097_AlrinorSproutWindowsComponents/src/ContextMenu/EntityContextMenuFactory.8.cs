@@ -156,7 +156,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
                 new ContextMenuItemViewModel(
                     Properties.Resources.ContextMenu_PositionCalculated,
                     "SkinIconOption16",
-                    null
+                    (string)null
                 )
             );
             
@@ -202,7 +202,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
                 new ContextMenuItemViewModel(
                     Properties.Resources.ContextMenu_ShowReport,
                     "SkinIconOption16",
-                    null
+                    (string)null
                 )
             );
 
@@ -275,7 +275,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
                     new ContextMenuItemViewModel(
                         Properties.Resources.ContextMenu_ShowReport,
                         "SkinIconOption16",
-                        null))
+                        (string)null))
             {
                 Children =
                 {

@@ -265,7 +265,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             this.items.Add(new MenuItem
                                 {
-                                    Entity = metadataProvider,
+                                    MetadataProvider = metadataProvider,
                                     ObjectReference = objectReference
                                 });
 
@@ -316,7 +316,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                                .Take(this.maxItems)
                                                .Select(entity => new MenuItem
                                                                         {
-                                                                            Entity = entity,
+                                                                            MetadataProvider = entity,
                                                                             ObjectReference = references[entity]
                                                                         }));
             }
@@ -340,7 +340,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // maxItems cap, unlike the IEnumerable overload.
             this.items.Add(new MenuItem
                                 {
-                                    Entity = metadataProvider
+                                    MetadataProvider = metadataProvider
                                 });
 
             return this;
@@ -372,7 +372,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                                .Take(this.maxItems)
                                                .Select(entity => new MenuItem
                                                                         {
-                                                                            Entity = entity
+                                                                            MetadataProvider = entity
                                                                         }));
             }
 
@@ -398,7 +398,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 this.items.Add(new MenuItem
                                     {
-                                        Entity = domainItemViewModel.Entity,
+                                        MetadataProvider = domainItemViewModel.Entity,
                                         DomainItemViewModel = domainItemViewModel
                                     });
             }
@@ -406,7 +406,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 this.items.Add(new MenuItem
                                     {
-                                        Entity = domainItemViewModel.Context,
+                                        MetadataProvider = domainItemViewModel.Context,
                                         DomainItemViewModel = domainItemViewModel
                                     });
             }
@@ -428,7 +428,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // resolves, and it throws when it does not.
                 this.items.Add(new MenuItem
                                     {
-                                        Entity = domainItemViewModel.DomainObject,
+                                        MetadataProvider = domainItemViewModel.DomainObject,
                                         ObjectReference = domainItemViewModel.ObjectReference,
                                         DomainItemViewModel = domainItemViewModel
                                     });
@@ -616,7 +616,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     // Every item's Entity is taken, including plain commands and separators whose
                     // Entity is null. The set is built by identity so that each entity is asked
                     // for its links only once.
-                    var entities = new IdentitySet<IMetadataProvider>(this.items.Select(i => i.Entity));
+                    var entities = new IdentitySet<IMetadataProvider>(this.items.Select(i => i.MetadataProvider));
 
                     // The linked entities go through the IMetadataProvider overload, so they are
                     // filtered, ordered and capped at maxItems by the perspective. They are not

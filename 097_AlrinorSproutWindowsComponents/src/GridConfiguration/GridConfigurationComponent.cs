@@ -730,7 +730,7 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
                 { "MinWidth", 400 },
                 { "MaxWidth", 600 },
                 { "WindowStartupLocation", WindowStartupLocation.CenterOwner },
-                { "Owner", Application.Current.MainWindow },
+                { "Owner", System.Windows.Application.Current.MainWindow },
             }, true);
             if (result != true)
             {

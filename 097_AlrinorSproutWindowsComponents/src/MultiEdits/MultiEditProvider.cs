@@ -222,7 +222,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 
             // The carrier offset shown comes from the first track only; this throws when no track
             // is passed.
-            viewModel.CarrierOffset = this.GetAntennaCarrierOffset(documentContext, domainTracks.First());
+            viewModel.CarrierOffset = GetAntennaCarrierOffset(documentContext, domainTracks.First());
             var dialogResult = this.windowManager
                 .ShowRadWindow(viewModel);
             if (dialogResult != true)
@@ -410,8 +410,8 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
                 domainTracks.First(),
                 documentContext.QueryCache.GNSSTrackToGNSSIntervals[domainTracks.First()]);
             viewModel.HeightReading =
-                this.GetAntennaHeightReading(documentContext, domainTracks.First());
-            viewModel.CarrierOffset = this.GetAntennaCarrierOffset(documentContext, domainTracks.First());
+                GetAntennaHeightReading(documentContext, domainTracks.First());
+            viewModel.CarrierOffset = GetAntennaCarrierOffset(documentContext, domainTracks.First());
             viewModel.ShowApplyToTrack = false;
             if (trackKind == GNSSTrackKind.StaticSetup)
             {
@@ -428,7 +428,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
                 {
                     // The out values are overwritten on every call, so the final flags reflect the
                     // last track examined, not an accumulation across tracks.
-                    this.HasAutoPointsOrEvents(documentContext, track, out anyAutoPoints, out anyAutoEvents);
+                    HasAutoPointsOrEvents(documentContext, track, out anyAutoPoints, out anyAutoEvents);
                     if (anyAutoPoints && anyAutoEvents)
                     {
                         break;
@@ -451,10 +451,10 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             switch (trackKind)
             {
                 case GNSSTrackKind.StaticSetup:
-                    this.UpdateAntennaHeightStatic(documentContext, domainTracks, viewModel.HeightReading);
+                    UpdateAntennaHeightStatic(documentContext, domainTracks, viewModel.HeightReading);
                     break;
                 case GNSSTrackKind.KinematicRun:
-                    this.UpdateAntennaHeightMoving(
+                    UpdateAntennaHeightMoving(
                         documentContext,
                         domainTracks,
                         viewModel.HeightReading,

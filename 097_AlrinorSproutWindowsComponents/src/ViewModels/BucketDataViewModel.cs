@@ -452,7 +452,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // The total count is the number of cut/fill values, or zero when there are none. It is
             // passed on as MaxCount, so each bucket's percentage is relative to all values rather
             // than to the largest bucket.
-            return GetHistogramData(forceUpdate ? CutFillMapExtensions.Histogram(cutFillMap) : cutFillMap.Histogram, cutFillMap.CutFillValues?.Length ?? 0,
+            return GetHistogramData(forceUpdate ? Alrinor.Sprout.Dom.CutFillMapExtensions.Histogram(cutFillMap) : cutFillMap.Histogram, cutFillMap.CutFillValues?.Length ?? 0,
                 cutFillMap.ColorMode, cutFillMap.ColorDistributionKind, colorRamp, linearUnit, linearUnitPrecision);
         }
 

@@ -131,13 +131,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     // Both checks in this block use the same minimum, the square root of 0.0001
                     // times Length. A parameter A passes only when A*A/Length is at least 0.0001.
                     // For Length 100, A must be at least sqrt(0.01) = 0.1.
-                    return this.ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(this.Length * 0.0001), this.UnitSettings);
+                    return ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(this.Length * 0.0001), this.UnitSettings);
                 }
                 
                 // Check epsilon for zero length
                 if (this.Parameter * this.Parameter / this.Length < 0.0001)
                 {
-                    return this.ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(this.Length * 0.0001), this.UnitSettings);
+                    return ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(this.Length * 0.0001), this.UnitSettings);
                 }
             }
 
@@ -149,13 +149,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 if (this.Parameter < 0)
                 {
-                    return this.ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(parameter * 0.0001), this.UnitSettings);
+                    return ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(parameter * 0.0001), this.UnitSettings);
                 }
 
                 // Check epsilon for zero length
                 if (this.Parameter * this.Parameter / parameter < 0.0001)
                 {
-                    return this.ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(parameter * 0.0001), this.UnitSettings);
+                    return ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(parameter * 0.0001), this.UnitSettings);
                 }
             }
 
@@ -165,13 +165,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 {
                     // With an unnormalized parameter, Radius is the divisor. For Radius 2500, A
                     // must be at least sqrt(0.25) = 0.5.
-                    return this.ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(this.Radius * 0.0001), this.UnitSettings);
+                    return ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(this.Radius * 0.0001), this.UnitSettings);
                 }
 
                 // Check epsilon for zero length
                 if (this.Parameter * this.Parameter / this.Radius < 0.0001)
                 {
-                    return this.ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(this.Radius * 0.0001), this.UnitSettings);
+                    return ValidateDistanceMinValue(this.Parameter, System.Math.Sqrt(this.Radius * 0.0001), this.UnitSettings);
                 }
             }
 
@@ -284,38 +284,38 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         private string ValidateStartChainage()
         {
             // Start chainage is limited to the range from -2e8 to 2e8 in distance units.
-            return this.ValidateDistanceRangeValue(this.StartChainage, this.IsStartChainageReadOnly, -2e8, 2e8, this.UnitSettings);
+            return ValidateDistanceRangeValue(this.StartChainage, this.IsStartChainageReadOnly, -2e8, 2e8, this.UnitSettings);
         }
 
         private string ValidateStartFirstValue()
         {
-            return this.ValidateValueNotEmpty(this.StartFirstValue, this.IsStartFirstValueReadOnly);
+            return ValidateValueNotEmpty(this.StartFirstValue, this.IsStartFirstValueReadOnly);
         }
 
         private string ValidateStartSecondValue()
         {
-            return this.ValidateValueNotEmpty(this.StartSecondValue, this.IsStartSecondValueReadOnly);
+            return ValidateValueNotEmpty(this.StartSecondValue, this.IsStartSecondValueReadOnly);
         }
 
         private string ValidateLength()
         {
             // Lengths and radii below 0.0001 are rejected whenever the field is editable.
-            return this.ValidateDistanceMinValue(this.Length, this.IsLengthReadOnly, 0.0001, this.UnitSettings);
+            return ValidateDistanceMinValue(this.Length, this.IsLengthReadOnly, 0.0001, this.UnitSettings);
         }
 
         private string ValidateRadius()
         {
-            return this.ValidateDistanceMinValue(this.Radius, this.IsRadiusReadOnly, 0.0001, this.UnitSettings);
+            return ValidateDistanceMinValue(this.Radius, this.IsRadiusReadOnly, 0.0001, this.UnitSettings);
         }
 
         private string ValidateRadiusIn()
         {
-            return this.ValidateDistanceMinValue(this.RadiusIn, this.IsRadiusInReadOnly, 0.0001, this.UnitSettings);
+            return ValidateDistanceMinValue(this.RadiusIn, this.IsRadiusInReadOnly, 0.0001, this.UnitSettings);
         }
 
         private string ValidateRadiusOut()
         {
-            return this.ValidateDistanceMinValue(this.RadiusOut, this.IsRadiusOutReadOnly, 0.0001, this.UnitSettings);
+            return ValidateDistanceMinValue(this.RadiusOut, this.IsRadiusOutReadOnly, 0.0001, this.UnitSettings);
         }
 
         private string ValidateDeltaAzimuth()
@@ -328,29 +328,29 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         private string ValidateCenterPointFirstValue()
         {
-            return this.ValidateValueNotEmpty(this.CenterPointFirstValue, this.IsCenterPointFirstValueReadOnly);
+            return ValidateValueNotEmpty(this.CenterPointFirstValue, this.IsCenterPointFirstValueReadOnly);
         }
 
         private string ValidateCenterPointSecondValue()
         {
-            return this.ValidateValueNotEmpty(this.CenterPointSecondValue, this.IsCenterPointSecondValueReadOnly);
+            return ValidateValueNotEmpty(this.CenterPointSecondValue, this.IsCenterPointSecondValueReadOnly);
         }
 
         private string ValidateEndChainage()
         {
             // End chainage must not be less than the start chainage. The span used by
             // ValidateParameter is therefore never negative once this passes.
-            return this.ValidateDistanceRangeValue(this.EndChainage, this.IsEndChainageReadOnly, this.StartChainage, 2e8, this.UnitSettings);
+            return ValidateDistanceRangeValue(this.EndChainage, this.IsEndChainageReadOnly, this.StartChainage, 2e8, this.UnitSettings);
         }
 
         private string ValidateEndFirstValue()
         {
-            return this.ValidateValueNotEmpty(this.EndFirstValue, this.IsEndFirstValueReadOnly);
+            return ValidateValueNotEmpty(this.EndFirstValue, this.IsEndFirstValueReadOnly);
         }
 
         private string ValidateEndSecondValue()
         {
-            return this.ValidateValueNotEmpty(this.EndSecondValue, this.IsEndSecondValueReadOnly);
+            return ValidateValueNotEmpty(this.EndSecondValue, this.IsEndSecondValueReadOnly);
         }
 
         private string GetCaption()

@@ -383,7 +383,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
          // no range message and shows the check mark icon.
          if (Distance < Alignment.StartDistanceAlong || Distance > endChainage)
          {
-            Message = string.Format(Resources.StationChainage_Back_Valid_Range, Conversion.ToStationLabelString(Alignment.StartDistanceAlong, InfrastructureSettings, UnitSettings.DistanceUnit), Conversion.ToStationLabelString(endChainage, InfrastructureSettings, UnitSettings.DistanceUnit));
+            Message = string.Format(Resources.StationChainage_Back_Valid_Range, Alrinor.Sprout.Geomatics.Infrastructure.Conversion.ToStationLabelString(Alignment.StartDistanceAlong, InfrastructureSettings, UnitSettings.DistanceUnit), Alrinor.Sprout.Geomatics.Infrastructure.Conversion.ToStationLabelString(endChainage, InfrastructureSettings, UnitSettings.DistanceUnit));
          }
          // The icon follows the message: the check mark means the back chainage lies within range,
          // and the warning icon means a range message is shown.

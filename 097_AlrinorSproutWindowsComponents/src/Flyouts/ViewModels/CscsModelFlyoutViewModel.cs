@@ -164,7 +164,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                 openFileLocationPicker.SelectedFile = v;
             }
             FeedbackProvider.AttachFeedback(openFileLocationPicker);
-            var num = openFileLocationPicker.ShowDialog(Application.Current.MainWindow);
+            var num = openFileLocationPicker.ShowDialog(System.Windows.Application.Current.MainWindow);
             var num2 = true;
             // ShowDialog returns a nullable bool; only an explicit true means the user confirmed.
             if (!(num == num2))

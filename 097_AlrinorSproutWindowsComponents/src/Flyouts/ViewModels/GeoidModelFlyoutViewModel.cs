@@ -217,7 +217,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             }
 
             TaskDialog.FeedbackProvider.AttachFeedback(filePicker);
-            var dialogResult = filePicker.ShowDialog(Application.Current.MainWindow);
+            var dialogResult = filePicker.ShowDialog(System.Windows.Application.Current.MainWindow);
             // Anything other than true, including a dialog closed without a choice, leaves the
             // panel unchanged.
             if (dialogResult != true)

@@ -1065,7 +1065,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits.ViewModels
             this.CameraDistortionViewModel = new EnumViewModel(
                 typeof(CameraDistortionModel),
                 this.CameraCalibration.DistortionModel,
-                this.FilterDistortionModel);
+                FilterDistortionModel);
             // The maker list is created lazily here, not in the constructor.
             // PredefinedCameraMakers and the default in SelectedPredefinedCameraMaker therefore
             // need OnInitialize to have run first.
