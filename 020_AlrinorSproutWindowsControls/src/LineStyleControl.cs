@@ -356,7 +356,7 @@ namespace Alrinor.Sprout.Windows.Controls
 
       if (!string.IsNullOrEmpty(customDefinition))
       {
-        var extendedDefinitions = Regex.Matches(customDefinition, Model.LineStyle.LabelExtendedDefinition);
+        var extendedDefinitions = Regex.Matches(customDefinition, Dom.Features.LineStyle.LabelExtendedDefinition);
 
         if (extendedDefinitions.Count > 0)
         {
@@ -427,7 +427,7 @@ namespace Alrinor.Sprout.Windows.Controls
 
       // Labels that name a predefined pattern are hidden rather than shown as text.
       if (!string.IsNullOrEmpty(label) &&
-          !Media.StrokePattern.IsPredefinedPattern(label))
+          !Sprout.Media.StrokePattern.IsPredefinedPattern(label))
       {
         this.label.Text = label;
         this.label.Visibility = Visibility.Visible;

@@ -4,11 +4,12 @@ namespace Alrinor.Sprout.Dom.Utility
 	using System.Collections.Generic;
 	using Alrinor.Sprout.Persistence;
 	using Alrinor.Sprout.Model;
+	using Alrinor.Sprout.Utility.Comparer;
 
 	/// <summary>
 	/// Compares domain objects by reference.
 	/// </summary>
-	public sealed class EntityAwareDomainObjectComparer : IEqualityComparer<ISproutDomainObject>
+	public sealed class EntityAwareDomainObjectComparer : IEqualityComparer<IDomainObject>
 	{
 		#region Construction
 
@@ -29,10 +30,10 @@ namespace Alrinor.Sprout.Dom.Utility
 		}
 
 		#endregion
-		#region IEqualityComparer<ISproutDomainObject> members
+		#region IEqualityComparer<IDomainObject> members
 
 		/// <inheritdoc/>
-		public bool Equals(ISproutDomainObject x, ISproutDomainObject y)
+		public bool Equals(IDomainObject x, IDomainObject y)
 		{
 			// Two nulls compare equal; any two distinct instances are unequal even when their ids
 			// match.
@@ -40,11 +41,11 @@ namespace Alrinor.Sprout.Dom.Utility
 		}
 
 		/// <inheritdoc/>
-		public int GetHashCode(ISproutDomainObject obj)
+		public int GetHashCode(IDomainObject obj)
 		{
 			// Hashes by identity so that it agrees with Equals and ignores any overridden
 			// GetHashCode.
-			return ReferenceEqualityComparer<ISproutDomainObject>.Default.GetHashCode(obj);
+			return IdentityComparer<IDomainObject>.Instance.GetHashCode(obj);
 		}
 
 		#endregion

@@ -21,6 +21,8 @@ namespace Alrinor.Sprout.Dom
         // Name that 094 (Alrinor.Sprout.Data) uses.
         AbsoluteHeight = 5,
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
-        GeocentricHeight = 6
+        GeocentricHeight = 6,
+        // Name that 065 (Alrinor.Sprout.Data.Oda) uses.
+        ProjectLocal = 7
     }
 }

@@ -168,6 +168,12 @@ namespace Alrinor.Sprout.Dom
         FixedPosition = 2085,
         FullyFixed = 2086,
         Image = 2087,
-        Plain = 2088
+        Plain = 2088,
+
+        // Zeno survey roles that 056 (Alrinor.Sprout.Data.ShapeFile) uses.
+        Combined = 2089,
+        MeasuredIsa = 2090,
+        MeasuredIsaRtk = 2091,
+        Unprogressed = 2092
     }
 }

@@ -6,6 +6,8 @@ namespace Alrinor.Sprout.ComponentModel
     public enum DialogStyle
     {
         Default,
-        SizeToContent
+        SizeToContent,
+        // Name that 073 (Alrinor.Sprout.Windows.UserControls) uses.
+        Modal
     }
 }

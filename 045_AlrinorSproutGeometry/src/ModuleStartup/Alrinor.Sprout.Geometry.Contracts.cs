@@ -103,7 +103,10 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         /// <summary>
         /// A spherical billboard.
         /// </summary>
-        Spherical
+        Spherical,
+
+        // Name that 065 (Alrinor.Sprout.Data.Oda) uses.
+        ParallelToScreenX
     }
 
     /// <summary>
@@ -1116,7 +1119,10 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         Averaged,
 
         // Names that 127 (Alrinor.Sprout.Interactivity) uses.
-        Plane
+        Plane,
+
+        // Name that 056 (Alrinor.Sprout.Data.ShapeFile) uses for imported multipatch solids.
+        PreferPlanarity
     }
 
     /// <summary>

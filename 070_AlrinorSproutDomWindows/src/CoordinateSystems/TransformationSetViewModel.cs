@@ -1003,7 +1003,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems
                     var validationContext = BoxingContext?.ValidationContext;
                     if (validationContext != null)
                     {
-                        foreach (var item in projections.OfType<ProjectionViewModel>())
+                        foreach (var item in projections.OfType<Projections.ProjectionViewModel>())
                         {
                             validationContext.ClearValidationsOnTarget(item);
                         }
@@ -1222,7 +1222,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems
 
         private EnumViewModel CreateTargetDatumViewModel()
         {
-            var result = new EnumViewModel(typeof(global::Alrinor.Sprout.Dom.CoordinateSystems.GeodeticDatumKind), targetDatum);
+            var result = new EnumViewModel(typeof(global::Alrinor.Sprout.Dom.GeodeticDatumKind), targetDatum);
             result.PropertyChanged += UpdateTargetDatum;
             return result;
         }
@@ -1232,7 +1232,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems
         /// </summary>
         void UpdateTargetDatum(object sender, PropertyChangedEventArgs e)
         {
-            targetDatum = (Alrinor.Sprout.Dom.CoordinateSystems.GeodeticDatumKind)targetDatumViewModel.Value.Value;
+            targetDatum = (Alrinor.Sprout.Dom.GeodeticDatumKind)targetDatumViewModel.Value.Value;
             RaisePropertyChangedEvent("TargetDatum");
         }
 
@@ -1533,12 +1533,12 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems
                     }
                     else
                     {
-                        return EnumTranslationProvider.GetTranslation<TransformationSetKind>(TransformationSetKind);
+                        return EnumTranslationProvider.GetTranslation(TransformationSetKind);
                     }
                 }
                 else
                 {
-                    return EnumTranslationProvider.GetTranslation<TransformationSetKind>(TransformationSetKind);
+                    return EnumTranslationProvider.GetTranslation(TransformationSetKind);
                 }
             }
         }

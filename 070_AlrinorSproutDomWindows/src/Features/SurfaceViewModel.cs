@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
             {
                 if (!contourSmoothingIntensityKind.HasValue)
                 {
-                    contourSmoothingIntensityKind = Enum.IsDefined(typeof(ContourSmoothingIntensityKind), contourSmoothingIntensity) ? (ContourSmoothingIntensityKind) contourSmoothingIntensity : ContourSmoothingIntensityKind.ExtraStrong;
+                    contourSmoothingIntensityKind = Enum.IsDefined(typeof(ContourSmoothingIntensityKind), contourSmoothingIntensity) ? (ContourSmoothingIntensityKind) contourSmoothingIntensity : ContourSmoothingIntensityKind.Max;
                 }
 
                 return contourSmoothingIntensityKind.Value;
@@ -382,7 +382,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
         /// </summary>
         public Dom.Features.SurfaceColorMode SurfaceColorMode
         {
-            get { return this.surfaceColorMode ?? (this.surfaceColorMode = this.ColorSchema?.ColorMode ?? SurfaceColorMode.Invalid).Value; }
+            get { return this.surfaceColorMode ?? (this.surfaceColorMode = this.ColorSchema?.ColorMode ?? SurfaceColorMode.Undefined).Value; }
             set
             {
                 var newMode = value;
@@ -412,7 +412,7 @@ namespace Alrinor.Sprout.Dom.Windows.Features
                             var extendedSurface = this.Extended as ExtendedSurface;
                             return extendedSurface != null
                                 ? extendedSurface.IsApplicable((SurfaceColorMode)o)
-                                : (SurfaceColorMode)o == SurfaceColorMode.Invalid;
+                                : (SurfaceColorMode)o == SurfaceColorMode.Undefined;
                         }
                     });
                 }

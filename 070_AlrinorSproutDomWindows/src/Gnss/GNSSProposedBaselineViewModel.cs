@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Dom.Windows.Gnss
     /// </summary>  
 	[MetadataType(typeof(GNSSProposedBaselineMetadata))]
 	[GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public class GNSSProposedBaselineViewModel : SproutDomainViewModel, IGNSSProposedBaseline
+    public partial class GNSSProposedBaselineViewModel : SproutDomainViewModel, IGNSSProposedBaseline
 	{
 		#region inner types and fields
 

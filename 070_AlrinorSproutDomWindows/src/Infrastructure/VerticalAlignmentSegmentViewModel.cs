@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure
 		{
 			get
 			{
-				return ConstructionData.K;
+				return ConstructionData.SlopeChangeRate;
 			}
 		}
 		public double GradeIn
@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure
 		{
 			get
 			{
-				return ConstructionData.P;
+				return ConstructionData.CurvatureParameter;
 			}
 		}
 		public double Radius

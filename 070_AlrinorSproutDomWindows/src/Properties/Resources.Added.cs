@@ -30,5 +30,9 @@ namespace Alrinor.Sprout.Dom.Windows.Properties {
         internal static string ArgumentNullException => ResourceManager.GetString("ArgumentNullException", resourceCulture);
 
         internal static string St_Error => ResourceManager.GetString("St_Error", resourceCulture);
+
+        internal static string ExceptionProjectionNull => ResourceManager.GetString("ExceptionProjectionNull", resourceCulture);
+
+        internal static string RP_MvsResultChanged => ResourceManager.GetString("RP_MvsResultChanged", resourceCulture);
     }
 }

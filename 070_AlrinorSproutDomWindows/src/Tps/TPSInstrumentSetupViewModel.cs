@@ -223,13 +223,13 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
                 var dimension = TPSSetupApplicationMetadata.GetMinimumTargetDimension(this.SetupApplication.SetupMethod);
                 switch (dimension)
                 {
-                    case DimensionKind.Zero:
+                    case DimensionKind.Undefined:
                         return true;
-                    case DimensionKind.One:
+                    case DimensionKind.Z:
                         return this.TechnicalPoint.Position.HasZ();
-                    case DimensionKind.Two:
+                    case DimensionKind.XY:
                         return this.TechnicalPoint.Position.HasXY();
-                    case DimensionKind.Three:
+                    case DimensionKind.XYZ:
                         return this.TechnicalPoint.Position.HasXYZ();
                     case DimensionKind.OneOrTwo:
                         return this.TechnicalPoint.Position.HasXYZ();
@@ -379,9 +379,9 @@ namespace Alrinor.Sprout.Dom.Windows.Tps
 
         IEnumerable<ValidationRuleContainer> IValidationRuleProvider.GetValidationRules()
         {
-            yield return ValidationRuleContainer.NotNaN(this, () => this.Orientation, new ValidationTargetPath(ObjectPath.Self).AddProperty("Orientation"));
+            yield return ValidationRuleContainer.NotNaN(this, () => this.Orientation);
 
-            yield return ValidationRuleContainer.NotNaN(this, () => this.InstrumentHeight, new ValidationTargetPath(ObjectPath.Self).AddProperty("InstrumentHeight"));
+            yield return ValidationRuleContainer.NotNaN(this, () => this.InstrumentHeight);
 
             yield return new ValidationRuleContainer(this, this.ValidateTechnicalPoint, new ValidationTargetPath(ObjectPath.Self));
         }

@@ -23,21 +23,22 @@ namespace Alrinor.Sprout.Windows.UserControls.TaskDialog
             // Kinds not listed here leave Result unchanged.
             switch (e.Kind)
             {
-                case UserFeedbackKind.Confirmation:
+                case UserFeedbackKind.AskForDelete:
+                case UserFeedbackKind.AskForOverwrite:
                     // Only an explicit Yes confirms; any other way of closing the dialog counts as
                     // a refusal.
-                    e.Result = TaskDialog.ShowQuestion(window, string.Empty, e.Message) == TaskDialogResult.Yes;
+                    e.Result = TaskDialog.ShowQuestion(window, string.Empty, e.Message, null) == TaskDialogResult.Yes;
                     break;
                 case UserFeedbackKind.Warning:
-                    e.Result = TaskDialog.ShowWarning(window, string.Empty, e.Message) == TaskDialogResult.Ok;
+                    e.Result = TaskDialog.ShowWarning(window, string.Empty, e.Message, null) == TaskDialogResult.Ok;
                     break;
                 case UserFeedbackKind.Error:
-                    TaskDialog.ShowError(window, string.Empty, e.Message);
+                    TaskDialog.ShowError(window, string.Empty, e.Message, null);
                     // Nothing to decide here, so the prompt always reports success.
                     e.Result = true;
                     break;
-                case UserFeedbackKind.Information:
-                    TaskDialog.ShowError(window, string.Empty, e.Message);
+                case UserFeedbackKind.ErrorWithoutException:
+                    TaskDialog.ShowError(window, string.Empty, e.Message, null);
                     e.Result = true;
                     break;
             }

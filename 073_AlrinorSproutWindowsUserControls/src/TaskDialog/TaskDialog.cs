@@ -106,9 +106,9 @@ namespace Alrinor.Sprout.Windows.UserControls.TaskDialog
 
                 // The result is read right after this call, so the call must return only once the
                 // modal dialog has closed; a non-modal style would leave Result unset here.
-                IoC.Get<ISproutWindowManager>().ShowRadWindow(
+                IoC.Get<ComponentModel.Contracts.ISproutWindowManager>().ShowRadWindow(
                     viewModel,
-                    DialogStyle.Modal,
+                    ComponentModel.DialogStyle.Modal,
                     new Dictionary<string, object>
                     {
                         { "IsResizable", true }

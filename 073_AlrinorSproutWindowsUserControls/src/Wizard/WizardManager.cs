@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Windows.UserControls.Wizard
         {
             // The window manager is resolved from the IoC container on each call; it must be
             // registered before any wizard is shown, or IoC.Get fails.
-            IoC.Get<ISproutWindowManager>().ShowRadWindow(model, DialogStyle.Default, null, true);
+            IoC.Get<ComponentModel.Contracts.ISproutWindowManager>().ShowRadWindow(model, ComponentModel.DialogStyle.Default, null, true);
         }
     }
 }

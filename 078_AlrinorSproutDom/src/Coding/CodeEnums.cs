@@ -63,7 +63,13 @@ namespace Alrinor.Sprout.Dom.Coding
         FieldCode,
         FieldLabel,
         Group,
-        NonFeature
+        NonFeature,
+
+        // Name that 056 (Alrinor.Sprout.Data.ShapeFile) uses for multipatch solids.
+        Figure,
+
+        // Name that 136 (Alrinor.Sprout.Data.Gml) uses: the code of technical points (ArcGIS import).
+        TechnicalPoint
     }
 
     /// <summary>
@@ -100,7 +106,10 @@ namespace Alrinor.Sprout.Dom.Coding
         Automatic,
         Manual,
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
-        User
+        User,
+
+        // Name that 136 (Alrinor.Sprout.Data.Gml) uses: a value computed from the geometry, not edited.
+        DerivedFromGeometry
     }
     /// <summary>
     /// Undefined comes first and is 0, so an unset field of this type reads as Undefined.

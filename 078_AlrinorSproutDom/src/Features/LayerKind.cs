@@ -39,6 +39,12 @@ namespace Alrinor.Sprout.Dom.Features
         GridLines = 11,
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
         Geometry = 12,
-        Normal = 13
+        Normal = 13,
+
+        // Name that 056 (Alrinor.Sprout.Data.ShapeFile) uses: the layer of an imported file.
+        DataSource = 14,
+
+        // Name that 136 (Alrinor.Sprout.Data.Gml) uses: the layer of an ArcGIS feature layer or table.
+        Feature = 15
     } // LayerKind
 } // Alrinor.Sprout.Dom.Features

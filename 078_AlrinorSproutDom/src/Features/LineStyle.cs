@@ -24,6 +24,11 @@ namespace Alrinor.Sprout.Dom.Features
 		private IDictionary<string, byte[]> shapeFiles;
 		#endregion
 
+		/// <summary>
+		/// Matches one label of an extended Definition: a bracketed ["text",font family] between the dash lengths.
+		/// </summary>
+		public const string LabelExtendedDefinition = @"\[[^\[\]]*\]";
+
 		#region Constructors
 		public LineStyle()
 		{

@@ -11,6 +11,9 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.FileSystemTree
 
 		Error,
 
-		ErrorWithoutException
+		ErrorWithoutException,
+
+		// Name that 073 (Alrinor.Sprout.Windows.UserControls) uses.
+		Warning
 	}
 }

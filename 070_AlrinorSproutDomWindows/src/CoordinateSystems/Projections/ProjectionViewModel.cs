@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections {
     /// </value>
     public ProjectionKind ProjectionKind {
       get {
-        if (this.projectionKind == ProjectionKind.Undefined && this.projectionParam != null) {
+        if (this.projectionKind == ProjectionKind.Unknown && this.projectionParam != null) {
           this.projectionKind = this.GetProjectionKind(this.projectionParam);
           this.UpdateEnumDisplayPredicate();
         }
@@ -231,7 +231,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections {
         return false;
       }
 
-      return kind != ProjectionKind.Undefined;
+      return kind != ProjectionKind.Unknown;
     }
 
     /// <summary>

@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections
     /// <summary>
     /// The RectifiedSkewedOrthometric is a dom Windows implementation for the <see cref="RectifiedSkewedOrthometric"/>.
     /// </summary>
-    [MetadataType(typeof(RectifiedSkewedOrthometricMetadata))]
+    [Alrinor.Sprout.Model.MetadataType(typeof(RectifiedSkewedOrthometricMetadata))]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT" )]
     public class RectifiedSkewedOrthometricViewModel : ProjectionParamViewModel, IValidationRuleProvider, IRectifiedSkewedOrthometric
     {
@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections
               
         
 		[AllowedEnumRange(new object[] { AngleKind.DirectionX, AngleKind.DirectionY })]
-		[Display(ResourceType = typeof(Model.Properties.Resources), Name = "UnitsNames_Length")]  
+		[Display(ResourceType = typeof(Dom.Properties.Resources), Name = "UnitsNames_Length")]  
 		public EnumViewModel RectifyKindViewModel
 		{ 
 		    get 
@@ -246,7 +246,7 @@ namespace Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections
         }
               
         
-		[Display(ResourceType = typeof(Model.Properties.Resources), Name = "Angles_Name")]  
+		[Display(ResourceType = typeof(Dom.Properties.Resources), Name = "Angles_Name")]  
 		public EnumViewModel AngleKindViewModel
 		{ 
 		    get { return angleKindViewModel.Value; }		        

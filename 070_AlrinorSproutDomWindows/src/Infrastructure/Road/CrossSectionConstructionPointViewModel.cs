@@ -14,21 +14,21 @@ namespace Alrinor.Sprout.Dom.Windows.Infrastructure.Road
 	public class CrossSectionConstructionPointViewModel : SproutDomainViewModel, ICrossSectionConstructionPoint {
 		/// <summary>
 		/// Classification order matters: attached construction data wins, then a cut or fill slope
-		/// (either one) means ToDesign, then offset plus slope means ToSlope. Only when both
-		/// offsets are known is the point an Offset point; a missing offset gives None.
+		/// (either one) means CutFillSlope, then offset plus slope means OffsetAndSlope. Only when both
+		/// offsets are known is the point an Offsets point; a missing offset gives Undefined.
 		/// </summary>
 		public CrossSectionPointConstructionKind ConstructionKind {
 			get {
 				if (constructionData != null) {
 					return constructionData.ConstructionKind;
 				}else if (!Double.IsNaN(CutSlope) || !double.IsNaN(FillSlope)){
-					return CrossSectionPointConstructionKind.ToDesign;
+					return CrossSectionPointConstructionKind.CutFillSlope;
 				}else if (!Double.IsNaN(HorizontalOffset) && !double.IsNaN(Slope)){
-					return CrossSectionPointConstructionKind.ToSlope;
+					return CrossSectionPointConstructionKind.OffsetAndSlope;
 				}else if (Double.IsNaN(HorizontalOffset) || double.IsNaN(VerticalOffset)){
-					return CrossSectionPointConstructionKind.None;
+					return CrossSectionPointConstructionKind.Undefined;
 				}
-				return CrossSectionPointConstructionKind.Offset;
+				return CrossSectionPointConstructionKind.Offsets;
 			}
 		}
 

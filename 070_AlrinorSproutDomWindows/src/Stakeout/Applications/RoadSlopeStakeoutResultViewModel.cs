@@ -46,14 +46,14 @@ namespace Alrinor.Sprout.Dom.Windows.Stakeout.Applications
                 if (value != designPosition)
                 {
                     designPosition = value;
-                    RaisePropertyChangedEvent(Names.DesignPosition);
+                    RaisePropertyChangedEvent(nameof(DesignPosition));
                 }
             }
         }
         
-        /// <inheritdoc cref="ViewModelModelExtensions.Equals(IRoadStakeoutResult,object)"/>
-        public bool Equals(IRoadStakeoutResult other) => this.Equals<IRoadStakeoutResult>(other);
-        /// <inheritdoc cref="ViewModelModelExtensions.Equals(IRoadSlopeStakeoutResult,object)"/>
-        public bool Equals(IRoadSlopeStakeoutResult other) => this.Equals<IRoadSlopeStakeoutResult>(other);
+        /// <inheritdoc cref="RoadStakeoutResultMetadata.AreEqual"/>
+        public bool Equals(IRoadStakeoutResult other) => RoadStakeoutResultMetadata.AreEqual(this, other);
+        /// <inheritdoc cref="RoadSlopeStakeoutResultMetadata.AreEqual"/>
+        public bool Equals(IRoadSlopeStakeoutResult other) => RoadSlopeStakeoutResultMetadata.AreEqual(this, other);
     }
 }

@@ -813,7 +813,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
             this.horizontalAngleReduction = double.NaN;
 
             int setId = 0;
-            this.setNumber = this.TryGetSetId(ref setId) ? (setId + 1).ToString(CultureInfo.InvariantCulture) : null;
+            this.setNumber = this.TryGetSetId(out setId) ? (setId + 1).ToString(CultureInfo.InvariantCulture) : null;
 
             if (this.TPSSetsOfAnglesApplication != null)
             {
@@ -829,24 +829,24 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
             this.horizontalAngleFaceDifferenceCalculated = this.HorizontalAngleFaceDifference;
             if (!double.IsNaN(this.horizontalAngleReduction))
             {
-                this.horizontalAngle = Angle.Subtract(TPSSetsOfAnglesNumerics.ReduceHorizontalAngle(this, faceTwoIsAvailable, ref this.horizontalAngleFaceDifferenceCalculated), this.horizontalAngleReduction);
+                this.horizontalAngle = Angle.Subtract(TPSSetsOfAnglesNumerics.ReduceHorizontalAngle(this, faceTwoIsAvailable, out this.horizontalAngleFaceDifferenceCalculated), this.horizontalAngleReduction);
                 this.horizontalAngleResidualCalculated = Angle.RelativeDifferenceWithSign(this.reducedHorizontalAngle, Angle.Add(this.horizontalAngle, this.horizontalAngleReduction));
             }
             else
             {
-                this.horizontalAngle = TPSSetsOfAnglesNumerics.ReduceHorizontalAngle(this, faceTwoIsAvailable, ref this.horizontalAngleFaceDifferenceCalculated);
+                this.horizontalAngle = TPSSetsOfAnglesNumerics.ReduceHorizontalAngle(this, faceTwoIsAvailable, out this.horizontalAngleFaceDifferenceCalculated);
             }
 
             double horizontalDistanceFaceDifferenceCalculated = 0;
-            this.horizontalDistance = TPSSetsOfAnglesNumerics.ReduceHorizontalDistance(this, faceTwoIsAvailable, ref horizontalDistanceFaceDifferenceCalculated);
+            this.horizontalDistance = TPSSetsOfAnglesNumerics.ReduceHorizontalDistance(this, faceTwoIsAvailable, out horizontalDistanceFaceDifferenceCalculated);
 
             this.slopeDistanceFaceDifferenceCalculated = this.SlopeDistanceFaceDifference;
-            this.slopeDistance = TPSSetsOfAnglesNumerics.ReduceSlopeDistance(this, faceTwoIsAvailable, ref this.slopeDistanceFaceDifferenceCalculated);
+            this.slopeDistance = TPSSetsOfAnglesNumerics.ReduceSlopeDistance(this, faceTwoIsAvailable, out this.slopeDistanceFaceDifferenceCalculated);
             this.slopeDistanceResidualCalculated = this.slopeDistance - this.reducedSlopeDistance;
 
             // Vertical angle
             this.verticalAngleFaceDifferenceCalculated = this.VerticalDistanceFaceDifference;
-            this.verticalAngle = TPSSetsOfAnglesNumerics.ReduceVerticalAngle(this, faceTwoIsAvailable, ref this.verticalAngleFaceDifferenceCalculated);
+            this.verticalAngle = TPSSetsOfAnglesNumerics.ReduceVerticalAngle(this, faceTwoIsAvailable, out this.verticalAngleFaceDifferenceCalculated);
             this.verticalAngleResidualCalculated = Angle.RelativeDifferenceWithSign(this.reducedVerticalAngle, this.verticalAngle);
 
             this.hasResults = true;

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
     
     [MetadataType(typeof(TPSTraverseApplicationMetadata))]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public class TPSTraverseApplicationViewModel: ApplicationEntityViewModel, IValidationRuleProvider, ITPSTraverseApplication
+    public partial class TPSTraverseApplicationViewModel: ApplicationEntityViewModel, IValidationRuleProvider, ITPSTraverseApplication
     {
         #region declarations
 

@@ -184,7 +184,7 @@ namespace Alrinor.Sprout.Dom.Windows.Tps.Applications
 
 			switch (method)
 			{
-				case TPSTraverseBalanceMethod.EqualWeight:
+				case TPSTraverseBalanceMethod.Equally:
 					return false;
 				case TPSTraverseBalanceMethod.DownhillStationFirst:
 					return false;
