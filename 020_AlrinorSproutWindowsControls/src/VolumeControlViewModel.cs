@@ -1,8 +1,8 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.Configuration;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Persistence.Settings;
-using Alrinor.Sprout.Windows.Settings;
+using Alrinor.Sprout.Dom.Persistence.Settings;
+using Alrinor.Sprout.Windows.Controls.UnitAwareControls;
 
 namespace Alrinor.Sprout.Windows.Controls
 {

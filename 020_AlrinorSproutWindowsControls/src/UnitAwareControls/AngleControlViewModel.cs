@@ -2,7 +2,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 {
     using Alrinor.Sprout.Configuration;
     using Alrinor.Sprout.Math.Units;
-    using Alrinor.Sprout.Persistence.Settings;
+    using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.Utility;
 
     using Caliburn.Micro;
@@ -83,6 +83,8 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             {
                 return this.unit;
             }
+
+            protected set { this.unit = value; }
         }
 
         /// <summary>
@@ -99,11 +101,11 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             var refreshed = false;
             // All three calls share one flag, so a change in any of unit, precision or DMS
             // visibility causes one full view refresh.
-            Refresh(ref this.unit, projectSettings.AngleSettings.AngularUnit, ref refreshed);
-            Refresh(ref this.precision, projectSettings.AngleSettings.Precision, ref refreshed);
+            Refresh(ref this.unit, projectSettings.UnitSettings.AngularUnit, ref refreshed);
+            Refresh(ref this.precision, projectSettings.UnitSettings.AngularUnitPrecision, ref refreshed);
             // DMS visibility is derived from the same angular unit as the unit above it. It only
             // flips when that unit moves between sexagesimal and non-sexagesimal kinds.
-            Refresh(ref this.isDMSVisible, AngularUnitHelpers.IsSexagesimal(projectSettings.AngleSettings.AngularUnit), ref refreshed);
+            Refresh(ref this.isDMSVisible, AngularUnitHelpers.IsSexagesimal(projectSettings.UnitSettings.AngularUnit), ref refreshed);
 
             return refreshed;
         }

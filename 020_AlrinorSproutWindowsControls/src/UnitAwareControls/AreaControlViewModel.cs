@@ -1,7 +1,7 @@
 namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 {
     using Alrinor.Sprout.Math.Units;
-    using Alrinor.Sprout.Persistence.Settings;
+    using Alrinor.Sprout.Dom.Persistence.Settings;
 
     /// <summary>
     /// Area values take their unit and precision from the project's length settings, because there
@@ -53,10 +53,10 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             var refreshed = false;
             // The area unit follows the length unit. Changing the length unit in the project
             // settings therefore changes the unit this control shows.
-            Refresh(ref this.unit, projectSettings.LengthSettings.ToAreaUnit(), ref refreshed);
+            Refresh(ref this.unit, projectSettings.UnitSettings.AreaUnit, ref refreshed);
             // Area shares the length precision, so areas display with the same number of decimals
             // as lengths.
-            Refresh(ref this.precision, projectSettings.LengthSettings.Precision, ref refreshed);
+            Refresh(ref this.precision, projectSettings.UnitSettings.AreaUnitPrecision, ref refreshed);
 
             return refreshed;
         }

@@ -1,7 +1,7 @@
 namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 {
     using Alrinor.Sprout.Math.Units;
-    using Alrinor.Sprout.Persistence.Settings;
+    using Alrinor.Sprout.Dom.Persistence.Settings;
 
     /// <summary>
     /// Provides properties and methods for formatting a distance value for displaying it in an distance input control.
@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // Both setters are private, so this override is the only place in the class that
             // changes Precision and Unit. A null projectSettings throws here before either value
             // changes.
-            this.Precision = projectSettings.OutputPrecisionSettings.SelectedDistancePrecision;
+            this.Precision = projectSettings.UnitSettings.DistanceUnitPrecision;
             // If this read throws, Precision is already updated while Unit still holds the
             // previous value.
             this.Unit = projectSettings.UnitSettings.DistanceUnit;

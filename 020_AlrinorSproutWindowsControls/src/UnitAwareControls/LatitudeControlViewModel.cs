@@ -1,7 +1,7 @@
 namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 {
     using Alrinor.Sprout.Math.Units;
-    using Alrinor.Sprout.Persistence.Settings;
+    using Alrinor.Sprout.Dom.Persistence.Settings;
 
     /// <summary>
     /// Provides properties and methods for formatting an latitude value for displaying it in an latitude control.
@@ -19,8 +19,8 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // The unit and the precision both come from the active project. A change to the
             // latitude settings shows only after this refresh runs again. A null projectSettings
             // throws on this first access.
-            this.Unit = projectSettings.UnitSettings.LatitudeUnit;
-            this.Precision = projectSettings.OutputPrecisionSettings.SelectedLatitudePrecision;
+            this.Unit = projectSettings.UnitSettings.LatLongUnit;
+            this.Precision = projectSettings.UnitSettings.LatLongUnitPrecision;
             // Always true, because neither read can fail a lookup.
             return true;
         }

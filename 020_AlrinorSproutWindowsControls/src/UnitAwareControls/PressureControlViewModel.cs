@@ -1,7 +1,7 @@
 namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 {
     using Alrinor.Sprout.Math.Units;
-    using Alrinor.Sprout.Persistence.Settings;
+    using Alrinor.Sprout.Dom.Persistence.Settings;
 
     /// <summary>
     /// Provides properties and methods for formatting a pressure value for displaying it in an pressure input control.
@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // Only the precision comes from the active project. A null projectSettings throws here
             // because OutputPrecisionSettings is read without a check. No unit is looked up in
             // this method.
-            this.Precision = projectSettings.OutputPrecisionSettings.SelectedPressurePrecision;
+            this.Precision = projectSettings.UnitSettings.PressureUnitPrecision;
             // Always returns true, because nothing read here can fail a lookup, so the false case
             // in the contract never happens.
             return true;

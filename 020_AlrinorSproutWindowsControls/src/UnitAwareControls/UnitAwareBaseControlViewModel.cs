@@ -3,18 +3,16 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
     using System;
     using System.Diagnostics;
     using System.Diagnostics.CodeAnalysis;
-    using Alrinor.Sprout.Configuration;
-    using Alrinor.Sprout.Persistence;
-    using Alrinor.Sprout.Persistence.Settings;
+    using Alrinor.Sprout.Dom.Persistence.Settings;
+    using Alrinor.Sprout.Workspace.Session;
     using Alrinor.Sprout.Utility.Events;
-    using Alrinor.Sprout.Windows.Helpers;
 
     using Caliburn.Micro;
 
     /// <summary>
     /// Base model for view models representing angle, area or length values.
     /// </summary>
-    public abstract class UnitAwareBaseControlViewModel : PropertyChangedBase, IWeakEventListener<SettingsSavedEventArgs<ProjectSettings>>, IDisposable
+    public abstract class UnitAwareBaseControlViewModel : PropertyChangedBase, IWeakEventListener<ISettingsChangedEventArgs<ProjectSettings>>, IDisposable
     {
         /// <summary>
         /// The project session.
@@ -60,7 +58,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
             // The session is captured once, at construction. A later change to Session.Current
             // does not affect this instance, and IsReadOnly keeps reading settings from the
             // captured session.
-            this.session = Session.Current;
+            this.session = SessionManager.Instance.ActiveSession;
         }
 
         /// <summary>
@@ -102,7 +100,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
                         // No property notification is raised for IsReadOnly itself. Bindings only
                         // see the new state when RefreshControl finds a unit or precision change
                         // and refreshes every property.
-                        this.RefreshControl(this.session.RetrieveSettings<ProjectSettings>());
+                        this.RefreshControl(this.session.ProjectManager.ActiveProject.ProjectSettings.Current);
                     }
                 }
             }
@@ -176,7 +174,7 @@ namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 
         /// <inheritdoc/>
         [DebuggerStepThrough]
-        public void Listen(object sender, SettingsSavedEventArgs<ProjectSettings> message)
+        public void Listen(object sender, ISettingsChangedEventArgs<ProjectSettings> message)
         {
             // Each save applies the new settings. The view only refreshes when a unit or precision
             // actually changed.

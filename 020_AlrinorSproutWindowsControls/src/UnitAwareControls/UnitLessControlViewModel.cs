@@ -1,6 +1,6 @@
 namespace Alrinor.Sprout.Windows.Controls.UnitAwareControls
 {
-    using Alrinor.Sprout.Persistence.Settings;
+    using Alrinor.Sprout.Dom.Persistence.Settings;
 
     /// <summary>
     /// Provides properties and methods for formatting an uniteless number i.e. number input or "pure" numbers.
