@@ -7,6 +7,8 @@ using Alrinor.Sprout.Interactivity.Events;
 using Alrinor.Sprout.Persistence;
 using NLog;
 using System.ComponentModel.Composition;
+using Alrinor.Sprout.Workspace.Project;
+using Alrinor.Sprout.Windows.Components.Contracts;
 
 namespace Alrinor.Sprout.Windows.Adjustment.RibbonTab
 {
