@@ -19,7 +19,6 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
     using NLog;
 
-    using ValidationException = Alrinor.Sprout.Data.Legacy.AlrinorXml.V10.ValidationException;
 
     /// <summary>
     /// A data reader for AlrinorXml Import data.

@@ -10,14 +10,10 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Geomatics.Tps;
-using Alrinor.Sprout.Geomatics.Tps.Extensions;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Geomatics.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
-using Alrinor.Sprout.Dom.Level.Extensions;
-using Alrinor.Sprout.Dom.Level.LE.Extensions;
-using Alrinor.Sprout.Model.Querying;
 using Alrinor.Sprout.Utility.Collections;
 
 namespace Alrinor.Sprout.Data.Legacy.Import

@@ -1,14 +1,10 @@
 using Alrinor.Sprout.Data.Legacy;
 using Alrinor.Sprout.Data.Legacy.Base;
-using Alrinor.Sprout.Data.Legacy.Extensions;
 using Alrinor.Sprout.Data.Legacy.AlrinorXml.V10;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Level;
-using Alrinor.Sprout.Dom.Survey;
-using Alrinor.Sprout.Dom.TPS;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geomatics.Level.Contracts;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
@@ -18,22 +14,15 @@ using System.Linq;
 
 namespace Alrinor.Sprout.Data.Legacy.Import
 {
-    internal sealed class AlrinorXmlFileImport : AlrinorXmlFile
+    internal sealed partial class AlrinorXmlFileImport : AlrinorXmlFile
     {
         /// <summary>
         /// Holds entities that already existed and were changed during import, so they can be
         /// stored again together with the new ones.
         /// </summary>
-        private readonly Model.EntitySet<Model.Entity> modifiedExistingEntities = 
-            new Model.EntitySet<Model.Entity>();
-        private CodeLookupTable codeLookupTable;
-        private CodeTableBuilder codeTableBuilder;
-        private IList<FreeCode> freeCodes;
         /// <summary>
         /// Kept in a set keyed by identity, so the same technical point object is stored only once.
         /// </summary>
-        private readonly IdentitySet<ITechnicalPoint> independentTechnicalPoints = 
-            new IdentitySet<ITechnicalPoint>();
 
 
         /// <summary>

@@ -3,26 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Data.Legacy.Base;
 using Alrinor.Sprout.Data.Legacy.AlrinorXml.V10;
-using Alrinor.Sprout.Data.Legacy.AlrinorXml.V10.Tps.Extended;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Geometry;
-using Alrinor.Sprout.Dom.Geometry.Maintenance;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
-using Alrinor.Sprout.Dom.SetZero.Applications;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Geomatics.Level;
-using Alrinor.Sprout.Geomatics.Level.Contracts;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geomatics.Tps.Contracts;
-using Alrinor.Sprout.Geometry.Contracts.Extensions;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using JetBrains.Annotations;
-using Measurement = Alrinor.Sprout.Data.Legacy.AlrinorXml.V10.Tps.Extended.Measurement;
 
 namespace Alrinor.Sprout.Data.Legacy.Import
 {

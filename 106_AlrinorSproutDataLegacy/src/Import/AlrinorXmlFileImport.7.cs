@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Core.Modularity.Events;
 using Alrinor.Sprout.Data.Legacy.Base;
 using Alrinor.Sprout.Data.Legacy.AlrinorXml.V10;
 using Alrinor.Sprout.Dom;

@@ -8,7 +8,6 @@ using Alrinor.Sprout.Data.Legacy.Base;
 using Alrinor.Sprout.Data.Legacy.AlrinorXml.V10;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Geometry;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Dom.Persistence.Settings;
@@ -21,7 +20,6 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
 using NLog;
 using Code = Alrinor.Sprout.Dom.Coding.Code;
-using Point = Alrinor.Sprout.Dom.Point;
 
 namespace Alrinor.Sprout.Data.Legacy.Import {
     internal sealed partial class AlrinorXmlFileImport : AlrinorXmlFile {
@@ -31,7 +29,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import {
         private readonly string fileName;
         private readonly EntitySet<Entity> modifiedExistingEntities;
         
-        private readonly AlrinorXml rawAlrinorXml;
+        private readonly AlrinorXml.V10.AlrinorXml rawAlrinorXml;
         
         private CodeLookupTable codeLookupTable;
         
@@ -67,7 +65,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import {
         /// Throws for a null parsed file or an empty file name. All collections start empty and
         /// fill during Import.
         /// </summary>
-        public AlrinorXmlFileImport(AlrinorXml rawAlrinorXml, string fileName) {
+        public AlrinorXmlFileImport(AlrinorXml.V10.AlrinorXml rawAlrinorXml, string fileName) {
             if (rawAlrinorXml == null) {
                 throw new ArgumentNullException("rawAlrinorXml");
             }
@@ -388,7 +386,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import {
             }
             
             ICatalogOperationUnit operationUnit = dataContext.BeginCatalog();
-            ICollection<Entity> entities = operationUnit.Get<Entity>(typeof(Point), typeof(TriangleObservation), typeof(LineObservation));
+            ICollection<Entity> entities = operationUnit.Get<Entity>(typeof(AbstractPoint), typeof(CodeLookupTable), typeof(TPSReflector));
             
             // Existing points are keyed by Nument. Dictionary.Add throws if two stored points
             // share a Nument or if this runs twice on one instance.
