@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Interactivity
 
             var curve = containsShape.Shape as Alrinor.Sprout.Geometry.Contracts.ICurve;
             if (curve != null)
-                return IsCopyableCurve(curve);
+                return CanCopyCurve(curve);
 
             // A polygon is copyable only if every outer boundary is; an empty boundary set counts
             // as copyable.

@@ -65,8 +65,7 @@ namespace Alrinor.Sprout.Interactivity
             {
                 // Adjacent curves share endpoints, so repeated vertices in the sequence are
                 // dropped.
-                return polyline.Curves.SelectMany(GetConversionVertices)
-                    .GetSequenceWithoutDuplicates();
+                return Shape.GetSequenceWithoutDuplicates(polyline.Curves.SelectMany(GetConversionVertices));
             }
 
             if (shape is Polygon polygon)

@@ -127,7 +127,7 @@ namespace Alrinor.Sprout.Interactivity
             // When the anchor sits exactly on a segment's end point, the polyline is cut between
             // whole curves and no curve is split; curves up to and including this one stay, the
             // rest go to the new feature.
-            if (anchor.AreEqual(curveToSplit.GetEndPoint()))
+            if (Point3.AreEqual(anchor, curveToSplit.GetEndPoint()))
             {
                 var curves = ((Polyline) polyLine).Curves.Take(curvePointCumulative + 1).ToList();
                 var curves2 = ((Polyline) polyLine).Curves.Skip(curvePointCumulative + 1).ToList();
@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             if (shape is LineSegmentStrip)
             {
-                return SplitLineStrip((LineSegmentStrip) shape, context);
+                return SplitLineSegmentStrip((LineSegmentStrip) shape, context);
             }
 
             if (shape is Spline)

@@ -205,7 +205,7 @@ namespace Alrinor.Sprout.Interactivity
             IDocumentContext documentContext = documentContextManager.GetProjectDocumentContext();
             var anchor = addBetweenParameters.Feature.GetObject(documentContext.Resolver);
 
-            if (anchor == null || !anchor.IsEditable)
+            if (anchor == null || !Alrinor.Sprout.Dom.FeatureExtensions.IsLibraryObject(anchor))
             {
                 return;
             }
@@ -236,7 +236,7 @@ namespace Alrinor.Sprout.Interactivity
 
             // Finds which segment (geometryIndex) and which point (index) along it lie under the
             // picked point; nothing happens when no segment is hit.
-            if (!ShapeUtils.GetIntersectedShapePosition(shape, addBetweenParameters.Point, ref index, ref geometryIndex))
+            if (!ShapeUtils.GetIntersectedShapePosition(shape, addBetweenParameters.Ray, out index, out geometryIndex))
             {
                 return;
             }
@@ -335,7 +335,7 @@ namespace Alrinor.Sprout.Interactivity
             var documentContext = documentContextManager.GetProjectDocumentContext();
             var anchor = addToEndParameters.Feature.GetObject(documentContext.Resolver);
 
-            if (anchor == null || !anchor.IsEditable)
+            if (anchor == null || !Alrinor.Sprout.Dom.FeatureExtensions.IsLibraryObject(anchor))
             {
                 return;
             }

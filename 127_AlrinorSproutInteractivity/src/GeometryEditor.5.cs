@@ -56,7 +56,8 @@ namespace Alrinor.Sprout.Interactivity
 
             // A spline is rebuilt from its fit points so new points extend the same curve; every
             // other shape is edited as a line.
-            var existingSpline = EnsureSelected (feature) as Spline;
+            EnsureSelected (feature);
+            var existingSpline = feature.Shape as Spline;
             if (existingSpline != null)
             {
                 CurrentShapeMutator = new SplineMutator (feature.Shape, null,
@@ -78,13 +79,13 @@ namespace Alrinor.Sprout.Interactivity
             // settings.
             if (documentContext != null)
             {
-                var project = documentContext.Unit as ProjectPerspective;
+                var project = documentContext.Perspective as ProjectPerspective;
                 if (project != null && project.ProjectSettings.Current != null)
                     dimensionKind = project.ProjectSettings.Current.ArcDimensionKind;
             }
             BeginCreateCurve (arg as BeginCreateFeatureParameters,
                 (shape, additionalShapeMutator) => {
-                    return new ArcMutator (shape, null, dimensionKind).SetAdditionalMutator (additionalShapeMutator);
+                    return new ArcMutator (shape, additionalShapeMutator, dimensionKind);
                 });
         }
 
@@ -109,11 +110,11 @@ namespace Alrinor.Sprout.Interactivity
             var newAreaMutator = new AreaMutator (DimensionKind.XYZ);
             CurrentShapeMutator = newAreaMutator;
 
-            if (parameters.ExistingArea == null)
+            if (parameters.StartItem == null)
                 return;
 
-            var technicalPoint = documentContext.QueryCache.TechnicalPoints.Find (parameters.ExistingArea.RootId);
-            CurrentShapeMutator = newAreaMutator.OpenRingAt (technicalPoint);
+            var technicalPoint = documentContext.QueryCache.TechnicalPoints.Find (parameters.StartItem.RootId);
+            CurrentShapeMutator = newAreaMutator.AppendPoint (technicalPoint);
         }
 
         /// <summary>
@@ -240,7 +241,7 @@ namespace Alrinor.Sprout.Interactivity
         private void BeginCreateLine (object arg)
         {
             BeginCreateCurve (arg as BeginCreateFeatureParameters, (shape, additionalShapeMutator) => {
-                return new LineMutator (shape, null, DimensionKind.XYZ).SetAdditionalMutator (additionalShapeMutator);
+                return new LineMutator (shape, additionalShapeMutator, DimensionKind.XYZ);
             });
         }
 
@@ -251,7 +252,7 @@ namespace Alrinor.Sprout.Interactivity
         private void BeginCreateSpline (object arg)
         {
             BeginCreateCurve (arg as BeginCreateFeatureParameters, (shape, additionalShapeMutator) => {
-                return new SplineMutator (shape, null, DimensionKind.XYZ).SetAdditionalMutator (additionalShapeMutator);
+                return new SplineMutator (shape, additionalShapeMutator, DimensionKind.XYZ);
             });
         }
 
@@ -272,7 +273,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             // Despite the method name, this runs the AddToStart behavior with null, which
             // AddToStart itself ignores because it needs AddToStartParameters.
-            var command = (System.Windows.Input.ICommand) DefaultBehavior.Create ("AddToStart", true);
+            var command = (System.Windows.Input.ICommand) ApplicationCommand.Create ("AddToStart", true);
             if (command.CanExecute (null))
                 command.Execute (null);
         }
@@ -308,7 +309,7 @@ namespace Alrinor.Sprout.Interactivity
             if (feature.Shape is Spline)
                 return true;
 
-            if (Alrinor.Sprout.Geometry.ShapeUtils.GetSurface (feature.Shape) != null)
+            if (feature.Shape is TinMesh)
                 return true;
 
             ShapeManager service = ProjectDisplayManager.ShapeManager;
@@ -323,7 +324,7 @@ namespace Alrinor.Sprout.Interactivity
             int segmentIndex;
 
             // The point must lie on the shape; a click away from every segment returns false.
-            if (Alrinor.Sprout.Geometry.ShapeUtils.GetIntersectedShapePosition (shape, parameters.Point, out segmentPosition, out segmentIndex))
+            if (Alrinor.Sprout.Geometry.ShapeUtils.GetIntersectedShapePosition (shape, parameters.Ray, out segmentPosition, out segmentIndex))
             {
                 ICurve curve;
 
@@ -334,9 +335,9 @@ namespace Alrinor.Sprout.Interactivity
                     // An index past the last segment of the outer boundary is accepted without a
                     // segment lookup. For a boundary with 4 segments, indexes 0 to 3 are checked
                     // and 4 returns true.
-                    if (segmentIndex <= polyline.GetSegmentCount () - 1)
+                    if (segmentIndex <= polyline.Count - 1)
                     {
-                        curve = (ICurve) polyline.Segments[segmentIndex];
+                        curve = (ICurve) polyline[segmentIndex];
                     }
                     else
                     {
@@ -354,7 +355,7 @@ namespace Alrinor.Sprout.Interactivity
                 {
                     // Unlike the polygon case, the index is not range checked here, so it relies
                     // on GetIntersectedShapePosition returning an index inside Segments.
-                    ICurve b = (ICurve) polyline2.Segments[segmentIndex];
+                    ICurve b = (ICurve) polyline2[segmentIndex];
 
                     if (b != null)
                     {
@@ -443,7 +444,7 @@ namespace Alrinor.Sprout.Interactivity
             if (parameters == null)
                 return false;
 
-            return CanBeginCreateGeometry (parameters);
+            return CanBeginCreateCurve (parameters);
         }
     }
 }

@@ -14,8 +14,8 @@ namespace Alrinor.Sprout.Interactivity
 	public sealed partial class GeometryEditor
 	{
 		/// <summary>
-		/// Allowed with no existing feature (a fresh curve); an existing one must be a linear,
-		/// non-circular library curve whose shape may be modified.
+		/// Allowed with no existing feature (a fresh curve); an existing one must be a line
+		/// library feature whose shape may be modified.
 		/// </summary>
 		bool CanBeginCreateCurve(object arg)
 		{
@@ -25,11 +25,7 @@ namespace Alrinor.Sprout.Interactivity
 			var existingFeature = beginCreateFeatureParameters.ExistingFeature;
 			if (existingFeature == null)
 				return true;
-			if (!typeof(LinearCurveFeature).IsAssignableFrom(existingFeature.GetObjectType()))
-				return false;
-			// Checked after the linear test, so circular curves are refused even where they derive
-			// from LinearCurveFeature.
-			if (typeof(CircularCurveFeature).IsAssignableFrom(existingFeature.GetObjectType()))
+			if (!typeof(Line).IsAssignableFrom(existingFeature.ObjectType))
 				return false;
 			var documentContext = documentContextManager.GetProjectDocumentContext();
 			var feature = existingFeature.GetObject(documentContext.Resolver);
@@ -71,9 +67,9 @@ namespace Alrinor.Sprout.Interactivity
 			var curve = feature.Shape as Curve;
 			var closedCurve = feature.Shape as Polygon;
 			if (curve != null)
-				return ((ICurve)feature.Shape).ConvertToArc(midPoint) != null;
+				return ShapeUtils.ConvertToArc((ICurve)feature.Shape, midPoint) != null;
 			if (closedCurve != null)
-				return closedCurve.OuterBoundaries.First().ConvertToArc(midPoint) != null;
+				return ShapeUtils.ConvertToArc(closedCurve.OuterBoundaries.First(), midPoint) != null;
 			return false;
 		}
 
@@ -112,7 +108,7 @@ namespace Alrinor.Sprout.Interactivity
 			int curveIndex = 0, segmentIndex = 0;
 			// The ray picks one segment; a miss disables the command. curveIndex is filled but
 			// only segmentIndex is used.
-			if (!shape.GetIntersectedShapePosition(parameters.Ray.Value, ref curveIndex, ref segmentIndex))
+			if (!ShapeUtils.GetIntersectedShapePosition(shape, parameters.Ray.Value, out curveIndex, out segmentIndex))
 				return false;
 			if (openCurve != null)
 				return openCurve[segmentIndex] is Spline;
@@ -148,7 +144,7 @@ namespace Alrinor.Sprout.Interactivity
 			if (shape == null)
 				return false;
 			int curveIndex = 0, segmentIndex = 0;
-			if (!shape.GetIntersectedShapePosition(parameters.Ray.Value, ref curveIndex, ref segmentIndex))
+			if (!ShapeUtils.GetIntersectedShapePosition(shape, parameters.Ray.Value, out curveIndex, out segmentIndex))
 				return false;
 			// The picked segment must be straight to become a spline; segmentIndex indexes the
 			// polyline or the first outer boundary.

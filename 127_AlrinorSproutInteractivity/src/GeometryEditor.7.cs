@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Interactivity
                 var documentContext = this.documentContextManager.GetProjectDocumentContext();
 
                 var featuresToJoin = param.Features.Select(provider => provider.GetObject(documentContext.Resolver))
-                    .Where(feature => feature.IsOverlay()).ToList();
+                    .Where(feature => feature.Layer.IsOverlayLayer()).ToList();
                 // Joining needs at least two overlay features; features that are not overlays are
                 // dropped before counting.
                 if (featuresToJoin.Count >= 2)
@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Interactivity
                     // Working copy of the candidates; each feature is removed before its inner
                     // loop, so every unordered pair is compared once and a feature is never
                     // compared with itself.
-                    var featuresToCheck = featuresToJoin.ToEntitySet();
+                    var featuresToCheck = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(featuresToJoin);
                     foreach (var feature in featuresToJoin)
                     {
                         featuresToCheck.Remove(feature);
@@ -91,11 +91,11 @@ namespace Alrinor.Sprout.Interactivity
 
             if (feature == null) return false;
 
-            if (!feature.IsOverlay()) return false;
+            if (!feature.Layer.IsOverlayLayer()) return false;
 
-            if (!feature.Shape.IsValid()) return false;
+            if (!feature.IsValidShape(feature.Shape)) return false;
 
-            return feature.CanRemovePoint(param.Point);
+            return feature.IsValidWithoutPoint(param.Point);
         }
 
         private bool CanReverseShape(object arg)
@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Interactivity
             // an overlay.
             if (feature.IsLibraryObject())
             {
-                if (!feature.Shape.IsValid()) return false;
+                if (!feature.IsValidShape(feature.Shape)) return false;
                 if (feature.Shape is ICurve) return true;
                 // Besides curves, only a Polygon counts as reversible; any other valid shape
                 // returns false.
@@ -129,12 +129,12 @@ namespace Alrinor.Sprout.Interactivity
             if (!(arg is Windows.Components.Contracts.CommandParameters.SplitFeaturesParameters param)) return false;
             // The type is checked on the provider before resolving, so features that are neither
             // polylines nor polygons are rejected without a lookup.
-            if (!typeof(PolylineFeature).IsAssignableFrom(param.Feature.ObjectType) && !typeof(PolygonFeature).IsAssignableFrom(param.Feature.ObjectType)) return false;
+            if (!typeof(Line).IsAssignableFrom(param.Feature.ObjectType) && !typeof(Area).IsAssignableFrom(param.Feature.ObjectType)) return false;
             var documentContext = this.documentContextManager.GetProjectDocumentContext();
             var feature = param.Feature.GetObject(documentContext.Resolver);
             if (feature == null) return false;
-            if (!feature.IsOverlay()) return false;
-            return feature.Shape.IsValid();
+            if (!feature.Layer.IsOverlayLayer()) return false;
+            return feature.IsValidShape(feature.Shape);
         }
 
         private void CloseCurrentShape(object obj)
@@ -167,20 +167,20 @@ namespace Alrinor.Sprout.Interactivity
             var poly = feature.Shape as Polygon;
             if (feature.Shape is Curve curve)
             {
-                newShape = ((ICurve)curve).ConvertToArc(techPoint);
+                newShape = ShapeUtils.ConvertToArc((ICurve)curve, techPoint);
             }
             else if (poly != null)
             {
                 // Only the first outer boundary is converted; the new polygon is built from that
-                // curve alone and keeps the original LocalOrigin.
+                // curve alone and keeps the original dimension.
                 var outerCurve =
-                    (ICurve)poly.OuterBoundaries.First().ConvertToArc(techPoint);
+                    (ICurve)ShapeUtils.ConvertToArc(poly.OuterBoundaries.First(), techPoint);
                 // A Polyline result goes to the Polyline constructor; any other non-null curve is
                 // wrapped in a one-element array.
                 if (outerCurve is Polyline polyline)
-                    newShape = new Polygon(polyline, (feature.Shape as LibraryGeometry).LocalOrigin);
+                    newShape = new Polygon(polyline, poly.Dimension);
                 else if (outerCurve != null)
-                    newShape = new Polygon(new ICurve[] { outerCurve }, (feature.Shape as LibraryGeometry).LocalOrigin);
+                    newShape = new Polygon(new ICurve[] { outerCurve }, poly.Dimension);
             }
 
             // No shape was produced, either because the shape type is unsupported or the
@@ -192,8 +192,8 @@ namespace Alrinor.Sprout.Interactivity
             // stays unchanged until the operation runs.
             var newFeature = feature.Clone();
             newFeature.Shape = newShape;
-            Operation operation = ChangeFeatureOperation.Create(Resources.ConvertToArc, feature, newFeature);
-            documentContext.Catalog.GetOperationService().PostOperation(operation);
+            Operation operation = Operation.Factory.NewModifyOperation(feature, newFeature);
+            documentContext.Catalog.History.Do(operation);
         }
         #endregion
     }

@@ -205,7 +205,7 @@ namespace Alrinor.Sprout.Interactivity
 
             // Items that no longer resolve are dropped, and the rest are keyed by Id so each
             // joined result can be matched back to the feature it replaces.
-            var features = jfp.Features.Select(f => f.GetObject(projectDocumentContext.Resolver)).Where(f => f != null).ToEntityDictionary();
+            var features = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(jfp.Features.Select(f => f.GetObject(projectDocumentContext.Resolver)).Where(f => f != null));
 
             var operations = new List<Operation>();
             List<FeatureEntity> newFeatures;

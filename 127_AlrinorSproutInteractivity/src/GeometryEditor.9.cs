@@ -134,9 +134,9 @@ namespace Alrinor.Sprout.Interactivity
                 // The edited shape is simplified before it is assigned, so the update operation
                 // records the reduced curve and not the raw result.
                 lineViewModel.Shape = ShapeUtils.Simplified((ICurve)geometry);
-                // EndEdit must run before the update operation is built, so that the operation
+                // Commit must run before the update operation is built, so that the operation
                 // captures the committed view model state.
-                lineViewModel.EndEdit();
+                lineViewModel.Commit();
                 var editLineOperation = Operation.Factory.NewModifyOperation(lineViewModel);
                 if (editLineOperation != null)
                 {
@@ -157,11 +157,11 @@ namespace Alrinor.Sprout.Interactivity
                         // the polygon are not carried into the new polygon.
                         var firstBoundary = originalPolygon.OuterBoundaries.First();
                         // Every vertex equal to the removed point is filtered out, so duplicates
-                        // of that point are all removed; the boundary keeps its own closed flag.
-                        var polyline = new Polyline(firstBoundary.GetVertices().Where(vertex => vertex != pointToRemove), firstBoundary.Closed);
-                        var polygon = new Polygon(polyline, originalPolygon.Closed);
+                        // of that point are all removed; the boundary keeps its own dimension.
+                        var polyline = new Polyline(firstBoundary.GetVertices().Where(vertex => vertex != pointToRemove), firstBoundary.Dimension);
+                        var polygon = new Polygon(polyline, originalPolygon.Dimension);
                         areaViewModel.Shape = polygon;
-                        areaViewModel.EndEdit();
+                        areaViewModel.Commit();
                         var editArea = Operation.Factory.NewModifyOperation(areaViewModel);
                         if (editArea != null)
                         {
@@ -200,7 +200,7 @@ namespace Alrinor.Sprout.Interactivity
                 // through the history operation and can be undone.
                 var oldCurve = Alrinor.Sprout.Utility.CloneFactoryExtensions.Clone(feature);
                 oldCurve.Shape = curve.GetReversed();
-                var operation = Operation.Factory.NewUpdateOperation(feature, oldCurve);
+                var operation = Operation.Factory.NewModifyOperation(feature, oldCurve);
                 documentContext.Catalog.History.Do(operation);
                 return;
             }
@@ -208,13 +208,13 @@ namespace Alrinor.Sprout.Interactivity
             if (polygon != null)
             {
                 // Only the first outer boundary is reversed; the polygon is rebuilt from it with
-                // the original polygon's closed flag.
+                // the original polygon's dimension.
                 var polylineClone = Alrinor.Sprout.Dom.ShapeExtensions.AsReversed(polygon.OuterBoundaries.First());
 
                 var polygonClone = Alrinor.Sprout.Utility.CloneFactoryExtensions.Clone(feature);
-                polygonClone.Shape = new Polygon(polylineClone, polygon.Closed);
+                polygonClone.Shape = new Polygon(polylineClone, polygon.Dimension);
 
-                var op = Operation.Factory.NewUpdateOperation(feature, polygonClone);
+                var op = Operation.Factory.NewModifyOperation(feature, polygonClone);
                 documentContext.Catalog.History.Do(op);
             }
         }

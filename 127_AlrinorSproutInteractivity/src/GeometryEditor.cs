@@ -345,7 +345,7 @@ namespace Alrinor.Sprout.Interactivity
             var feature = FeatureToSplit;
             context.Feature = feature;
 
-            var result = GeometrySplitHelper.SplitFeature(context);
+            var result = SplitShape(context);
             if (result.IsValid)
             {
                 // When the split changes the feature's type, an in-place modify cannot apply, so

@@ -157,24 +157,24 @@ namespace Alrinor.Sprout.Interactivity
                 if (featureProviders != null)
                 {
                     featureProviders.Select(f => f.GetObject(documentContext.Resolver))
-                        .Where(f => f != null)
-                        .ForEach(f => layerNames.UnionWith(f.Filters));
+                        .Where(f => f?.Layer != null)
+                        .ForEach(f => layerNames.Add(f.Layer.Name));
                 }
 
                 var ifcObjectProviders = parameters.IfcObjects;
                 if (ifcObjectProviders != null)
                 {
                     ifcObjectProviders.Select(i => i.GetObject(documentContext.Resolver))
-                        .Where(i => i != null)
-                        .ForEach(i => layerNames.UnionWith(i.Filters));
+                        .Where(i => i?.Layer != null)
+                        .ForEach(i => layerNames.Add(i.Layer.Name));
                 }
 
                 var technicalPointProviders = parameters.TechnicalPoints;
                 if (technicalPointProviders != null)
                 {
                     technicalPointProviders.Select(t => t.GetObject(documentContext.Resolver))
-                        .Where(p => p != null)
-                        .ForEach(p => layerNames.UnionWith(p.Filters));
+                        .Where(p => p?.AbstractPoint?.Layer != null)
+                        .ForEach(p => layerNames.Add(p.AbstractPoint.Layer.Name));
                 }
             }
 
@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Interactivity
             var layerCache = new Dictionary<string, Layer>();
             // Only features that implement IContainsShape are carried over; other matches are
             // dropped here.
-            var features = documentContext.Catalog.GetCacheToken().Features.Where(fe => fe.Filters.Any(filter => layerNames.Contains(filter))).OfType<IContainsShape>()
+            var features = documentContext.QueryCache.Features.Where(fe => fe.Layer != null && layerNames.Contains(fe.Layer.Name)).OfType<IContainsShape>()
                 .ToList();
 
             // Each matching building model is added through its own unit of work and executed at
@@ -215,7 +215,7 @@ namespace Alrinor.Sprout.Interactivity
                         .Select(Operation.Factory.NewCreateOperation));
             var operations = Operation.Factory.NewSingleOrCompositeOperation(operation);
 
-            documentContext.Catalog.Execute(operations);
+            documentContext.Catalog.History.Do(operations);
         }
     }
 }

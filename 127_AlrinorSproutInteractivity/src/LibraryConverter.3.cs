@@ -50,19 +50,19 @@ namespace Alrinor.Sprout.Interactivity
             {
                 if (parameters.Features != null)
                 {
-                    parameters.Features.Select(o => o.Object).Where(x => x.Layer != null).ForEach(x => layerNames.Add(x.Layer.Name));
+                    parameters.Features.Select(o => o.GetObject(documentContext.Resolver)).Where(x => x.Layer != null).ForEach(x => layerNames.Add(x.Layer.Name));
                 }
 
                 if (parameters.IfcObjects != null)
                 {
-                    parameters.IfcObjects.Select(ifcObj => ifcObj.Object).Where(obj => obj.Layer != null)
+                    parameters.IfcObjects.Select(ifcObj => ifcObj.GetObject(documentContext.Resolver)).Where(obj => obj.Layer != null)
                         .ForEach(obj => layerNames.Add(obj.Layer.Name));
                 }
 
                 if (parameters.TechnicalPoints != null)
                 {
-                    parameters.TechnicalPoints.Select(p => p.Object).Where(p => p.Layer != null)
-                        .ForEach(p => layerNames.Add(p.Layer.Name));
+                    parameters.TechnicalPoints.Select(p => p.GetObject(documentContext.Resolver)).Where(p => p.AbstractPoint?.Layer != null)
+                        .ForEach(p => layerNames.Add(p.AbstractPoint.Layer.Name));
                 }
             }
 
@@ -80,10 +80,10 @@ namespace Alrinor.Sprout.Interactivity
 
             // The IFC objects of every model are searched, and models without object lists are
             // skipped.
-            documentContext.QueryCache.IfcModels.Where(x => x.IfcObjects != null)
-                .ForEach(i => i.IfcObjects.Where(o => layerNames.Contains(o.Layer.Name)).ForEach(features.Add));
+            documentContext.QueryCache.IfcModels.Where(x => x.Objects != null)
+                .ForEach(i => i.Objects.Where(o => layerNames.Contains(o.Layer.Name)).OfType<IContainsShape>().ForEach(features.Add));
 
-            features.AddRange(documentContext.QueryCache.TechnicalPoints.Where(f => layerNames.Contains(f.Layer.Name))
+            features.AddRange(documentContext.QueryCache.TechnicalPoints.Where(f => f.AbstractPoint?.Layer != null && layerNames.Contains(f.AbstractPoint.Layer.Name))
                 .WhereNotNull());
 
             // Points that already exist with the same name are replaced by the copied ones.
@@ -104,12 +104,12 @@ namespace Alrinor.Sprout.Interactivity
             // Point names are taken from the points themselves, with their error attachments
             // removed, so that a point carrying attachments does not block or duplicate a plain
             // name.
-            var existingPointNames = ((IDocumentContext)documentContext).QueryCache.AbstractPoints.Select(a => a.WithErrorAttachments.WithoutErrorAttachments.Name)
+            var existingPointNames = ((IDocumentContext)documentContext).QueryCache.AbstractPoints.Select(a => a.PointId)
                                                                         .ToHashSet();
 
-            var existingLineNames = ((IDocumentContext)documentContext).QueryCache.LibraryLines.Select(f => f.Name).ToHashSet();
-            var existingAreaNames = ((IDocumentContext)documentContext).QueryCache.LibraryAreas.Select(f => f.Name).ToHashSet();
-            var existingSurfaceNames = ((IDocumentContext)documentContext).QueryCache.LibrarySurfaces.Select(f => f.Name).ToHashSet();
+            var existingLineNames = ((IDocumentContext)documentContext).QueryCache.LibraryLines.Select(f => f.FeatureId).ToHashSet();
+            var existingAreaNames = ((IDocumentContext)documentContext).QueryCache.LibraryAreas.Select(f => f.FeatureId).ToHashSet();
+            var existingSurfaceNames = ((IDocumentContext)documentContext).QueryCache.LibrarySurfaces.Select(f => f.FeatureId).ToHashSet();
 
             var pattern = settings.PointNameTemplate;
             // One name provider serves the whole conversion, so the points created for different
@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Interactivity
                         var strip = new LineSegmentStrip(DimensionKind.XYZ) { new Point3(transform.Translation, DimensionKind.XYZ) };
                         var visitor = new PointConvertingVisitor(nameProvider, settings, true, GetCoordinateReferenceSystem(settings, entity), maximumError);
                         visitor.Visit(strip);
-                        SetCodeAndLayer(documentContext, visitor.NewTechnicalPoints, entity.Layer, newLayers);
+                        SetCodeAndLayer((IDocumentContext)documentContext, visitor.NewTechnicalPoints, entity.Layer, newLayers);
                         technicalPointsToCreate.AddRange(visitor.NewTechnicalPoints);
                     }
 
@@ -155,13 +155,13 @@ namespace Alrinor.Sprout.Interactivity
                 if (!string.IsNullOrEmpty(entity.DataSource?.DataFormat) &&
                     ImmutableCodeAndLayerDataSources.Contains(entity.DataSource.DataFormat))
                 {
-                    SetLayerFromSource(documentContext, entity, newFeature, newLayers);
-                    SetLayerFromSource(documentContext, newPoints, entity.Layer, newLayers);
+                    SetLayerFromSource((IDocumentContext)documentContext, entity, newFeature, newLayers);
+                    SetLayerFromSource((IDocumentContext)documentContext, newPoints, entity.Layer, newLayers);
                 }
                 else
                 {
-                    SetCodeAndLayer(documentContext, entity, newFeature, newLayers);
-                    SetCodeAndLayer(documentContext, newPoints, entity.Layer, newLayers);
+                    SetCodeAndLayer((IDocumentContext)documentContext, entity, newFeature, newLayers);
+                    SetCodeAndLayer((IDocumentContext)documentContext, newPoints, entity.Layer, newLayers);
                 }
 
                 convertedFeatures.Add(newFeature);
@@ -172,11 +172,11 @@ namespace Alrinor.Sprout.Interactivity
 
         private static ICoordinateReferenceSystem GetCoordinateReferenceSystem(object settings, object containsShape)
         {
-            ICoordinateReferenceSystem coordReferenceSystem = CoordinateReferenceSystem.Temporary;
+            ICoordinateReferenceSystem coordReferenceSystem = CoordinateReferenceSystem.LocalGrid;
 
             if (containsShape is ITechnicalPoint tpCoordSys)
             {
-                var tpSys = (ICoordinateReferenceSystem)tpCoordSys.Projection;
+                var tpSys = (ICoordinateReferenceSystem)tpCoordSys.Position?.CRS;
                 if (tpSys != null)
                 {
                     coordReferenceSystem = tpSys;
@@ -184,10 +184,10 @@ namespace Alrinor.Sprout.Interactivity
             }
 
             // A feature's system overrides the projection taken from a technical point. When
-            // neither is set, the temporary system is used.
+            // neither is set, the local grid is used.
             if (containsShape is IFeature featureCoordSys)
             {
-                var fSys = (ICoordinateReferenceSystem)featureCoordSys.CoordinateReferenceSystem;
+                var fSys = (ICoordinateReferenceSystem)featureCoordSys.CRS;
                 if (fSys != null)
                 {
                     coordReferenceSystem = fSys;
@@ -285,9 +285,9 @@ namespace Alrinor.Sprout.Interactivity
         /// </summary>
         private static string GenerateConvertedFeatureId(object documentContext, Type entityType)
         {
-            var layerNames = ((IDocumentContext)documentContext).QueryCache.LibraryLines.Select(f => f.Name).ToHashSet();
-            var areaNames = ((IDocumentContext)documentContext).QueryCache.LibraryAreas.Select(f => f.Name).ToHashSet();
-            var surfaceNames = ((IDocumentContext)documentContext).QueryCache.LibrarySurfaces.Select(f => f.Name).ToHashSet();
+            var layerNames = ((IDocumentContext)documentContext).QueryCache.LibraryLines.Select(f => f.FeatureId).ToHashSet();
+            var areaNames = ((IDocumentContext)documentContext).QueryCache.LibraryAreas.Select(f => f.FeatureId).ToHashSet();
+            var surfaceNames = ((IDocumentContext)documentContext).QueryCache.LibrarySurfaces.Select(f => f.FeatureId).ToHashSet();
 
             return GenerateConvertedFeatureId(entityType, documentContext, layerNames, areaNames, surfaceNames);
         }
@@ -296,7 +296,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             // This casts to FeatureEntity without checking the type, so any non-null argument that
             // is not a FeatureEntity raises an exception.
-            return feature != null && !((FeatureEntity)feature).IsLibraryFeature;
+            return feature != null && !((FeatureEntity)feature).IsLibraryObject();
         }
 
         private static void RegisterCommands()

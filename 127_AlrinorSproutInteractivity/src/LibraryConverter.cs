@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Interactivity
 
 			// A closed curve becomes an Area. Only a partial copy of the source feature is taken,
 			// because the source may be a Line. The polygon keeps the dimension decided above.
-			if (settings.ConvertClosedLinesToAreas && shape is ICurve curve && curve.IsClosed)
+			if (settings.ConvertClosedLineToArea && shape is ICurve curve && curve.IsClosed)
 			{
 				importedFeature = new Area();
 				CloneFactory.Default.PartialCopyFrom(new CloningContext(), importedFeature, (FeatureEntity)feature);
@@ -108,8 +108,8 @@ namespace Alrinor.Sprout.Interactivity
 				surface.ClearReferences();
 			}
 
-			// A new id keeps the imported feature distinct from the source it was cloned from.
-			importedFeature.Id = Guid.NewGuid();
+			// Made transient, so it gets a new id and the imported feature distinct from the source it was cloned from.
+			importedFeature.MakeTransient();
 			importedFeature.DataSource = DataSource.UserEntered;
 			importedFeature.Shape = shape;
 
@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Interactivity
 			{
 				// Features forced to 3D always get the local CRS, whatever reference system the
 				// visitor was given.
-				importedFeature.CRS = (ICoordinateReferenceSystem)CoordinateReferenceSystem.Local;
+				importedFeature.CRS = (ICoordinateReferenceSystem)CoordinateReferenceSystem.LocalGrid;
 			}
 
 			if (surface != null)

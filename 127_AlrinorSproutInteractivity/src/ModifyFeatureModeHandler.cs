@@ -1,3 +1,6 @@
+
+using CommandParameters = Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
+
 namespace Alrinor.Sprout.Interactivity
 {
   using System;
@@ -320,7 +323,7 @@ namespace Alrinor.Sprout.Interactivity
         if (imageTileIntersection != null)
         {
           point = imageTileIntersection.Point;
-          var wgs84Position = new ExtendedPosition(new Position(CoordinateReferenceSystem.LocalGrid, point), (IDataSource)null, perspective).WGS84EllipsoidalPosition;
+          var wgs84Position = new ExtendedPosition(new Position(CoordinateReferenceSystem.LocalGrid, point), (IDataSource)null, perspective.OrdinateProvider, perspective.TransformationSetProvider).WGS84EllipsoidalPosition;
           // Terrain elevation is applied only when relief is enabled and the local grid position
           // converts to WGS84. If it does not, the image point keeps its own height.
           if (wgs84Position != null && SettingGovernor.Get<UserSettings>().Current.ReliefEnabled)
@@ -328,12 +331,12 @@ namespace Alrinor.Sprout.Interactivity
             var verticalDatum = default(VerticalDatum);
             var elevation = 0d;
             // If no elevation is available at this position, the unchanged image point is used.
-            if (SRTM.Instance.TryGetElevation(wgs84Position.GetX(), wgs84Position.GetY(), DEMInterpolationKind.Bicubic, default(CancellationToken), ref verticalDatum, ref elevation))
+            if (SRTM.Instance.TryGetElevation(wgs84Position.GetX(), wgs84Position.GetY(), DEMInterpolationKind.Bicubic, default(CancellationToken), out verticalDatum, out elevation))
             {
               var elevatedPosition = new ExtendedPosition(
                 new Position(CoordinateReferenceSystem.WGS84, wgs84Position.GetX(), wgs84Position.GetY(), elevation, DimensionKind.Vertical),
                 (IDataSource)null,
-                perspective);
+                perspective.OrdinateProvider, perspective.TransformationSetProvider);
               var height = elevatedPosition.OrthometricHeight;
               // If no orthometric height can be derived, the ellipsoidal height is used as a
               // fallback, so the point still gets a height.

@@ -36,6 +36,13 @@ namespace Alrinor.Sprout.Interactivity
 
         private Cursor? cursor;
 
+        public RemovePointModeHandler(GeometryEditor geometryEditor)
+        {
+            documentContextManager = ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
+            this.geometryEditor = geometryEditor;
+            Caliburn.Micro.Execute.OnUIThreadAsync(LoadCursor);
+        }
+
         public override Cursor? Cursor => cursor;
 
         public override bool NeedsPickPreview => false;
