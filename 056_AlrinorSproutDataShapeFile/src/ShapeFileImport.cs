@@ -13,7 +13,6 @@ namespace Alrinor.Sprout.Data.ShapeFile
   using Dom.CoordinateSystems.Transformations;
   using Dom.Features;
   using Dom.Imaging;
-  using Dom.ModelSpace;
   using Dom.Persistence;
   using Extensions;
   using Geomatics.Contracts.CoordinateSystems;
@@ -700,11 +699,11 @@ namespace Alrinor.Sprout.Data.ShapeFile
 
       if (double.IsNaN(z))
       {
-        dimensionKind = DimensionKind.Two;
+        dimensionKind = DimensionKind.XY;
       }
       else
       {
-        dimensionKind = DimensionKind.Three;
+        dimensionKind = DimensionKind.XYZ;
       }
 
       var coordinateSystem = this.crs.CoordinateSystem;
@@ -713,10 +712,10 @@ namespace Alrinor.Sprout.Data.ShapeFile
       // Point3(200, 500, ...). A CRS that is neither Euclidean nor geodetic throws.
       switch (coordinateSystem)
       {
-        case CoordinateSystemKind.Euclidean:
-          return new Point3(y.ToDistance(this.linearUnit), x.ToDistance(this.linearUnit), dimensionKind == DimensionKind.Two ? double.NaN : z.ToDistance(this.linearUnit), dimensionKind);
-        case CoordinateSystemKind.Geodetic:
-          return new Point3(y.ToLatitude(this.angularUnit), x.ToLongitude(this.angularUnit), dimensionKind == DimensionKind.Two ? double.NaN : z.ToDistance(this.linearUnit), dimensionKind);
+        case CoordinateSystemKind.Grid:
+          return new Point3(y.ToDistance(this.linearUnit), x.ToDistance(this.linearUnit), dimensionKind == DimensionKind.XY ? double.NaN : z.ToDistance(this.linearUnit), dimensionKind);
+        case CoordinateSystemKind.Ellipsoidal:
+          return new Point3(y.ToLatitude(this.angularUnit), x.ToLongitude(this.angularUnit), dimensionKind == DimensionKind.XY ? double.NaN : z.ToDistance(this.linearUnit), dimensionKind);
         default:
           throw new InvalidDataException(ExceptionMessages.InvalidCoordinateSystem);
       }
@@ -862,7 +861,7 @@ namespace Alrinor.Sprout.Data.ShapeFile
 
       // Normals are computed only after all faces and edges are added, so they reflect the
       // complete mesh.
-      solid.CalculateNormals(MeshNormalCalculationMethod.PreFerPlanarity);
+      solid.CalculateNormals(MeshNormalCalculationMethod.PreferPlanarity);
 
       return solid;
     }

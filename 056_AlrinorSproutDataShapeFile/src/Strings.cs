@@ -12,6 +12,7 @@ namespace Alrinor.Sprout.Data.ShapeFile
     {
         internal const string InvalidPartNumber = "The part number is out of range.";
         internal const string PartParameter = "part";
+        internal const string InvalidCoordinateSystem = "The coordinate system of the shapefile is neither a grid nor an ellipsoidal system.";
     }
 }
 

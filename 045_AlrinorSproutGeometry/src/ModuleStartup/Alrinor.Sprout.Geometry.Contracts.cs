@@ -188,7 +188,10 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         // Names that 127 (Alrinor.Sprout.Interactivity) uses.
         PointCloud,
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
-        Box
+        Box,
+        // Names that 065 (Alrinor.Sprout.Data.Oda) uses.
+        Group,
+        Wireframe
     }
 
     /// <summary>
@@ -1122,7 +1125,10 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         Plane,
 
         // Name that 056 (Alrinor.Sprout.Data.ShapeFile) uses for imported multipatch solids.
-        PreferPlanarity
+        PreferPlanarity,
+
+        // Name that 136 (Alrinor.Sprout.Data.Gml) uses for file geodatabase multipatch solids: one normal per triangle.
+        PerTriangle
     }
 
     /// <summary>

@@ -261,14 +261,14 @@ internal sealed class ZenoConnector
         return (string)positionType switch
         {
             "MEASCONTROLPOINT" => PointRole.Control,
-            "MEASRTKGPS" => PointRole.MeasuredRtk,
-            "MEASGPS" => PointRole.MeasuredPostProcessed,
+            "MEASRTKGPS" => PointRole.GNSSMeasuredRTK,
+            "MEASGPS" => PointRole.GNSSMeasuredPP,
             "MEASCOMBO" => PointRole.Combined,
             "MEASISARTLATLONGPS" => PointRole.Navigated,
-            "MEASISARTUTMGPS" => PointRole.Undefined,
+            "MEASISARTUTMGPS" => PointRole.Unknown,
             "MEASISARTGPS" => PointRole.MeasuredIsa,
             "MEASISARTKGPS" => PointRole.MeasuredIsaRtk,
-            _ => PointRole.Undefined,
+            _ => PointRole.Unknown,
         };
     }
 
@@ -276,14 +276,14 @@ internal sealed class ZenoConnector
     {
         return solutionType switch
         {
-            Alrinor.Sprout.Data.ShapeFile.Models.ZenoGNSSPostProcessingData.SolutionType.Unknown => PointRole.Undefined,
-            Alrinor.Sprout.Data.ShapeFile.Models.ZenoGNSSPostProcessingData.SolutionType.Automatic => PointRole.MeasuredAutomatic,
+            Alrinor.Sprout.Data.ShapeFile.Models.ZenoGNSSPostProcessingData.SolutionType.Unknown => PointRole.Unknown,
+            Alrinor.Sprout.Data.ShapeFile.Models.ZenoGNSSPostProcessingData.SolutionType.Automatic => PointRole.Automatic,
             Alrinor.Sprout.Data.ShapeFile.Models.ZenoGNSSPostProcessingData.SolutionType.Navigated => PointRole.Navigated,
             Alrinor.Sprout.Data.ShapeFile.Models.ZenoGNSSPostProcessingData.SolutionType.Code => PointRole.Control,
-            Alrinor.Sprout.Data.ShapeFile.Models.ZenoGNSSPostProcessingData.SolutionType.PhaseFloat => PointRole.MeasuredPostProcessed,
+            Alrinor.Sprout.Data.ShapeFile.Models.ZenoGNSSPostProcessingData.SolutionType.PhaseFloat => PointRole.GNSSMeasuredPP,
             Alrinor.Sprout.Data.ShapeFile.Models.ZenoGNSSPostProcessingData.SolutionType.XRTK => PointRole.Unprogressed,
             Alrinor.Sprout.Data.ShapeFile.Models.ZenoGNSSPostProcessingData.SolutionType.PhaseFixed => PointRole.Combined,
-            _ => PointRole.Undefined,
+            _ => PointRole.Unknown,
         };
     }
 
@@ -319,8 +319,8 @@ internal sealed class ZenoConnector
                         // latitude, longitude and ellipsoidal height.
                         technicalPoint.Position.CRS = CoordinateReferenceSystem.WGS84;
 
-                        technicalPoint.Position.X = position.WGS84Latitude.ToLatitude(AngularUnit.Degree);
-                        technicalPoint.Position.Y = position.WGS84Longitude.ToLongitude(AngularUnit.Degree);
+                        technicalPoint.Position.X = position.WGS84Latitude.ToLatitude(AngularUnit.DecimalDegrees);
+                        technicalPoint.Position.Y = position.WGS84Longitude.ToLongitude(AngularUnit.DecimalDegrees);
                         technicalPoint.Position.Z = position.WGS84Height;
 
                         if (position.WGS84EllipsoidalStochastics is { } stochastics)
@@ -342,7 +342,7 @@ internal sealed class ZenoConnector
 
                         // An Undefined solution type keeps the role already taken from the row, so
                         // an unknown solution never hides a known measurement kind.
-                        if (pointRole != PointRole.Undefined)
+                        if (pointRole != PointRole.Unknown)
                         {
                             technicalPoint.PointRole = pointRole;
                         }
@@ -388,7 +388,7 @@ internal sealed class ZenoConnector
         technicalPoint.AbstractPoint = abstractPoint;
         // Navigated is the role kept when the row has no POSITION_TYPE column.
         technicalPoint.PointRole = PointRole.Navigated;
-        technicalPoint.Position = new Position(CoordinateReferenceSystem.WGS84, riRho, riRieu, ht, DimensionKind.ThreeD);
+        technicalPoint.Position = new Position(CoordinateReferenceSystem.WGS84, riRho, riRieu, ht, DimensionKind.XYZ);
 
         if (columns.Contains("RD_RHO") && columns.Contains("RD_RHO_METRE2"))
         {

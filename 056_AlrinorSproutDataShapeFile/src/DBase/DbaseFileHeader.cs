@@ -8,7 +8,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.DBase
     /// Header of a dBase table (.dbf): record count, header and record sizes, and the field
     /// descriptors; the text encoding comes from the .cpg file beside the table, if there is one.
     /// </summary>
-    internal sealed class DbaseFileHeader
+    internal sealed partial class DbaseFileHeader
     {
         public Encoding Encoding { get; private set; }
 
@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.DBase
 
         public int NumFields => Fields?.Length ?? 0;
 
-        public int NumRecords { get; private set; }
+        public int NumRecords { get; set; }
 
         public int RecordLength { get; private set; }
 

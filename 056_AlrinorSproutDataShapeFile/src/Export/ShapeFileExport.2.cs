@@ -7,7 +7,7 @@ using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.IO;
+
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
     using Dom.Extended.Features;
     using Dom.Features;
     using Dom.Persistence.Settings;
-    using Dom.ValueTypes;
+
     using Math.Units;
     using Geometry.Contracts;
     using Geomatics.Contracts.CoordinateSystems;
@@ -17,12 +17,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
     internal partial class ShapeFileExport
     {
-        private readonly CoordinateOrder coordinateOrder;
-        private readonly IShapeFileExportOptions shapeFileExportOptions;
-        private readonly ITransformationSetProvider transformationSetProvider;
-        private CodeLookupTable codeLookupTable;
 
-        public LinearUnit LinearUnit { get; }
 
         /// <summary>
         /// Builds the code-related cells of one row. The number and order of values must match the

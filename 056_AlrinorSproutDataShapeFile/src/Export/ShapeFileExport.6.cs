@@ -6,7 +6,7 @@ using Alrinor.Sprout.Data.ShapeFile.DBase;
 using Alrinor.Sprout.Data.ShapeFile.Records;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Coordinates;
+
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Extended.Features;
 using Alrinor.Sprout.Dom.Features;
@@ -20,7 +20,7 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Services;
+
 using NLog;
 using Point = Alrinor.Sprout.Data.ShapeFile.Records.Point;
 using Polygon = Alrinor.Sprout.Data.ShapeFile.Records.Polygon;

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
     using Alrinor.Sprout.Dom.Persistence.Settings;
     using NLog;
     using Feature = Alrinor.Sprout.Dom.Features.Feature;
-    using Copy = Alrinor.Sprout.Dom.Copy;
+
 
     /// <summary>
     /// Class that supports export of SHP files.
@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
         /// <value>
         /// The linear unit.
         /// </value>
-        public LinearUnit LinearUnit => this.unitSettings.LinearUnit;
+        public Alrinor.Sprout.Math.Units.LinearUnit LinearUnit => this.unitSettings.LinearUnit;
 
         /// <summary>
         /// Does an export of all reasonable geometry to an ESRI shape file.

@@ -5,7 +5,7 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
-using Alrinor.Sprout.Dom.CoordinateSystems.Helpers;
+
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Persistence;
@@ -53,8 +53,8 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
             {
                 FalseE = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseEasting),
                 FalseN = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseNorthing),
-                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.Degree),
-                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.Degree),
+                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.DecimalDegrees),
+                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.DecimalDegrees),
             };
         /// <summary>
         /// Predefined national grids carry only a kind. When the kind is missing or not mapped
@@ -77,8 +77,8 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
             {
                 FalseE = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseEasting),
                 FalseN = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseNorthing),
-                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.Degree),
-                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.Degree),
+                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.DecimalDegrees),
+                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.DecimalDegrees),
                 Scale = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Scale),
             };
         /// <summary>
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
                 Name = ((ZenoBaseType)geoid).Name,
                 FileName = fileName,
                 CoordinateSystem = geoidFieldFileInfo.SystemKind,
-                GeodeticDatum = geoidFieldFileInfo.SystemKind == CoordinateSystemKind.PLH ? GeodeticDatumKind.WGS1984 : GeodeticDatumKind.Local,
+                GeodeticDatum = geoidFieldFileInfo.SystemKind == CoordinateSystemKind.Ellipsoidal ? GeodeticDatumKind.WGS84 : GeodeticDatumKind.Local,
             };
         }
         /// <summary>
@@ -149,10 +149,10 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
                     ToDouble(transformationParameters, TransformationParametersItemsChoiceType2.YShift, 0.0),
                     ToDouble(transformationParameters, TransformationParametersItemsChoiceType2.ZShift, 0.0)),
                 Rotation = new Vector3D(
-                    (ToDouble(transformationParameters, TransformationParametersItemsChoiceType2.XRotation, 0.0) / 3600.0).ToRawAngle(AngularUnit.Degree),
-                    (ToDouble(transformationParameters, TransformationParametersItemsChoiceType2.YRotation, 0.0) / 3600.0).ToRawAngle(AngularUnit.Degree),
-                    (ToDouble(transformationParameters, TransformationParametersItemsChoiceType2.ZRotation, 0.0) / 3600.0).ToRawAngle(AngularUnit.Degree)),
-                Scale = scaleInPPM.PPMToScale(),
+                    (ToDouble(transformationParameters, TransformationParametersItemsChoiceType2.XRotation, 0.0) / 3600.0).ToRawAngle(AngularUnit.DecimalDegrees),
+                    (ToDouble(transformationParameters, TransformationParametersItemsChoiceType2.YRotation, 0.0) / 3600.0).ToRawAngle(AngularUnit.DecimalDegrees),
+                    (ToDouble(transformationParameters, TransformationParametersItemsChoiceType2.ZRotation, 0.0) / 3600.0).ToRawAngle(AngularUnit.DecimalDegrees)),
+                Scale = PPM.PPMToScale(scaleInPPM),
                 RotationOrigin = new Vector3D(
                     ToDouble(transformationParameters, TransformationParametersItemsChoiceType2.XOrigin, 0.0),
                     ToDouble(transformationParameters, TransformationParametersItemsChoiceType2.YOrigin, 0.0),
@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
                 if (result.ModelKind == TransformationModelKind.MolodenskyBadekas && result.RotationOrigin == Vector3D.Zero)
                     return null;
 
-                if (result.ModelKind == TransformationModelKind.Helmert)
+                if (result.ModelKind == TransformationModelKind.BursaWolf)
                     return null;
             }
 
@@ -178,19 +178,19 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
             {
                 FalseE = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseEasting),
                 FalseN = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseNorthing),
-                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.Degree),
-                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.Degree),
-                Phi1 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Parallel1).ToRawAngle(AngularUnit.Degree),
-                Phi2 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Parallel2).ToRawAngle(AngularUnit.Degree),
+                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.DecimalDegrees),
+                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.DecimalDegrees),
+                Phi1 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Parallel1).ToRawAngle(AngularUnit.DecimalDegrees),
+                Phi2 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Parallel2).ToRawAngle(AngularUnit.DecimalDegrees),
             };
         private static IProjectionParam CreateLambertProjectionParameters(object parameters) =>
             new Lambert
             {
                 FalseE = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseEasting),
                 FalseN = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseNorthing),
-                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.Degree),
-                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.Degree),
-                Phi = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Parallel).ToRawAngle(AngularUnit.Degree),
+                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.DecimalDegrees),
+                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.DecimalDegrees),
+                Phi = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Parallel).ToRawAngle(AngularUnit.DecimalDegrees),
                 Scale = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Scale),
             };
         private static IProjectionParam CreateMercatorProjectionParameters(object parameters) =>
@@ -198,17 +198,17 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
             {
                 FalseE = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseEasting),
                 FalseN = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseNorthing),
-                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.Degree),
+                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.DecimalDegrees),
             };
         private static IProjectionParam CreateObliqueMercatorProjectionParameters(object parameters) =>
             new ObliqueMercator
             {
                 FalseE = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseEasting),
                 FalseN = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseNorthing),
-                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.Degree),
-                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.Degree),
+                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.DecimalDegrees),
+                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.DecimalDegrees),
                 Scale = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Scale),
-                Angle = ToRectifyValue(parameters, ProjectionParametersItemsChoiceType1.Angle).ToRawAngle(AngularUnit.Degree),
+                Angle = ToRectifyValue(parameters, ProjectionParametersItemsChoiceType1.Angle).ToRawAngle(AngularUnit.DecimalDegrees),
                 AngleKind = ToAngleKind(parameters, ProjectionParametersItemsChoiceType1.Angle),
             };
         private static IProjectionParam CreatePolarStereographicProjectionParameters(object parameters) =>
@@ -216,8 +216,8 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
             {
                 FalseE = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseEasting),
                 FalseN = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseNorthing),
-                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.Degree),
-                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.Degree),
+                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.DecimalDegrees),
+                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.DecimalDegrees),
                 Scale = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Scale),
             };
         /// <summary>
@@ -293,11 +293,11 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
             {
                 FalseE = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseEasting),
                 FalseN = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseNorthing),
-                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.Degree),
-                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.Degree),
+                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.DecimalDegrees),
+                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.DecimalDegrees),
                 Scale = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Scale),
                 Rectify = ToRectifyState(parameters, ProjectionParametersItemsChoiceType1.Angle),
-                Angle = ToRectifyValue(parameters, ProjectionParametersItemsChoiceType1.Angle).ToRawAngle(AngularUnit.Degree),
+                Angle = ToRectifyValue(parameters, ProjectionParametersItemsChoiceType1.Angle).ToRawAngle(AngularUnit.DecimalDegrees),
                 AngleKind = ToAngleKind(parameters, ProjectionParametersItemsChoiceType1.Angle),
             };
         /// <summary>
@@ -337,7 +337,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
             switch (transformationKind)
             {
                 case Data.ShapeFile.ZenoCoordinateSystems.transformationType.BursaWolf:
-                    transformationParameters = CreateHelmert3DTransformationParameters(((Data.ShapeFile.ZenoCoordinateSystems.Transformation)transformation).Parameters, TransformationModelKind.Helmert, HeightKind.Ellipsoidal);
+                    transformationParameters = CreateHelmert3DTransformationParameters(((Data.ShapeFile.ZenoCoordinateSystems.Transformation)transformation).Parameters, TransformationModelKind.BursaWolf, HeightKind.Ellipsoidal);
                     break;
 
                 case Data.ShapeFile.ZenoCoordinateSystems.transformationType.MolodenskyBadekas:
@@ -443,10 +443,10 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
             {
                 FalseE = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseEasting),
                 FalseN = ToDouble(parameters, ProjectionParametersItemsChoiceType1.FalseNorthing),
-                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.Degree),
-                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.Degree),
+                Lambda0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.CentralMeridian).ToRawAngle(AngularUnit.DecimalDegrees),
+                Phi0 = ToDouble(parameters, ProjectionParametersItemsChoiceType1.LatitudeOfOrigin).ToRawAngle(AngularUnit.DecimalDegrees),
                 Scale = ToDouble(parameters, ProjectionParametersItemsChoiceType1.Scale),
-                ZoneWidth = 6.0.ToAngle(AngularUnit.Degree),
+                ZoneWidth = 6.0.ToAngle(AngularUnit.DecimalDegrees),
             };
         /// <summary>
         /// A missing or non-integer zone number gives 0, and a missing hemisphere gives the default
@@ -527,9 +527,9 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
                 return default;
 
             if (value.Type == rectifyType.Azimuth)
-                return AngleKind.Azimuth;
+                return AngleKind.AlphaC;
 
-            return AngleKind.Angle;
+            return AngleKind.Gamma0;
         }
         /// <summary>
         /// A missing or non-numeric parameter gives NaN, so absent projection values pass through
@@ -561,7 +561,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
         /// North maps to North; any other hemisphere value maps to South. A missing or mistyped
         /// element gives the default hemisphere.
         /// </summary>
-        private static Hemisphere ToHemisphere(object projectionParameters, ProjectionParametersItemsChoiceType1 type)
+        private static Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere ToHemisphere(object projectionParameters, ProjectionParametersItemsChoiceType1 type)
         {
             var value = ChoiceElement<object, ProjectionParametersItemsChoiceType1>(((ProjectionParameters)projectionParameters).Items, ((ProjectionParameters)projectionParameters).ItemsElementName, type);
             if (value == null)
@@ -571,9 +571,9 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
                 return default;
 
             if (((hemisphereType)value) == hemisphereType.North)
-                return Hemisphere.North;
+                return Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.North;
 
-            return Hemisphere.South;
+            return Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.South;
         }
         /// <summary>
         /// A missing value or one that is not an int gives 0.
@@ -612,10 +612,10 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
             switch (predefinedProjectionType)
             {
                 case Data.ShapeFile.ZenoCoordinateSystems.predefinedProjectionType.BerlinSoldner:
-                    return CustomizedProjectionKind.BerlinSoldner;
+                    return CustomizedProjectionKind.SoldnerBerlin;
 
                 case Data.ShapeFile.ZenoCoordinateSystems.predefinedProjectionType.CzechJTSK:
-                    return CustomizedProjectionKind.CzechJTSK;
+                    return CustomizedProjectionKind.SKCzechJTSK;
 
                 case Data.ShapeFile.ZenoCoordinateSystems.predefinedProjectionType.DenmarkBornholm:
                     return CustomizedProjectionKind.DenmarkBornholm;
@@ -639,7 +639,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
                     return CustomizedProjectionKind.Dutch;
 
                 case Data.ShapeFile.ZenoCoordinateSystems.predefinedProjectionType.FinnishKKJ:
-                    return CustomizedProjectionKind.FinnishKKJ;
+                    return CustomizedProjectionKind.FinishKKJ;
 
                 case Data.ShapeFile.ZenoCoordinateSystems.predefinedProjectionType.Hungarian:
                     return CustomizedProjectionKind.Hungarian;
@@ -654,7 +654,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.ZenoCoordinateSystems
                     return CustomizedProjectionKind.RomaniaStereo70;
 
                 case Data.ShapeFile.ZenoCoordinateSystems.predefinedProjectionType.SlovakKrovak:
-                    return CustomizedProjectionKind.SlovakKrovak;
+                    return CustomizedProjectionKind.SKKrovak;
 
                 case Data.ShapeFile.ZenoCoordinateSystems.predefinedProjectionType.Swiss:
                     return CustomizedProjectionKind.Swiss;

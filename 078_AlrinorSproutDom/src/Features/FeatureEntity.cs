@@ -163,9 +163,9 @@ namespace Alrinor.Sprout.Dom.Features
             set
             {
                 ThrowIfReadOnly();
-                // The value is checked against the Layer type before storing. On failure the
+                // The value is checked against the RootLayer type before storing. On failure the
                 // current layer is left unchanged.
-                IsNotOfTypeConstraint.ThrowIfNotSatisfied(value, typeof(Layer));
+                IsNotOfTypeConstraint.ThrowIfNotSatisfied(value, typeof(RootLayer));
 
                 this.layer = value;
             }

@@ -38,5 +38,7 @@ namespace Alrinor.Sprout.Dom.Features
 		// Names that 081 (Alrinor.Sprout.Reporting) uses.
 		Linear = 7,
 		Delaunay = 8,
+		// Name that 065 (Alrinor.Sprout.Data.Oda) uses.
+		FlatShading = 9,
 	} // MeshingMethod
 } // Alrinor.Sprout.Dom.Features

@@ -26,6 +26,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         Oscu1D = 5,
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
         Parallel = 6,
-        Similarity = 7
+        Similarity = 7,
+
+        // Name that 056 (Alrinor.Sprout.Data.ShapeFile) uses: the seven-parameter shift about an origin point.
+        MolodenskyBadekas = 8
     }
 }
