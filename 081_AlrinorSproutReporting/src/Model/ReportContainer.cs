@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using Alrinor.Sprout.Persistence;
+using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Utility.Reporting;
 
 namespace Alrinor.Sprout.Reporting.Model
