@@ -13,5 +13,7 @@ namespace Alrinor.Sprout.Media
     RightDiagonal,
     Cross,
     Diacross,
+    // Name that 136 (Alrinor.Sprout.Data.Gml) uses.
+    Stipple,
   }
 }

@@ -21,6 +21,7 @@ namespace Alrinor.Sprout.Data.Esri
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Persistence.Contracts;
     using NLog;
+    using Area = Alrinor.Sprout.Dom.Features.Area;
     using ArcGISFeature = global::Esri.ArcGISRuntime.Data.ArcGISFeature;
     using Attachment = global::Esri.ArcGISRuntime.Data.Attachment;
     using Feature = global::Esri.ArcGISRuntime.Data.Feature;
@@ -229,7 +230,7 @@ namespace Alrinor.Sprout.Data.Esri
 
                             // Owners are the entities made from this feature only, e.g. all points
                             // of a multipoint.
-                            Dom.ImageExtensions.AddOwners(valueTuple.image, list);
+                            valueTuple.image.Owners.AddRange(list);
                         }
                     }
 
@@ -350,7 +351,7 @@ namespace Alrinor.Sprout.Data.Esri
             {
                 var codeAttributeType = ToCodeAttributeType(field.FieldType);
 
-                if (codeAttributeType != CodeAttributeType.Unknown)
+                if (codeAttributeType != CodeAttributeType.Undefined)
                 {
                     CodeAttribute codeAttribute = new CodeAttribute(field.Name, codeAttributeType);
 
@@ -397,7 +398,7 @@ namespace Alrinor.Sprout.Data.Esri
                     object value = null;
                     switch (codeAttribute.AttributeType)
                     {
-                        case CodeAttributeType.N:
+                        case CodeAttributeType.Int:
                             // Boxed int and long are kept as they are; other values are parsed,
                             // e.g. the string "42" becomes 42, and values that do not parse are
                             // dropped.
@@ -415,7 +416,7 @@ namespace Alrinor.Sprout.Data.Esri
                             }
 
                             break;
-                        case CodeAttributeType.F:
+                        case CodeAttributeType.Real:
                             // Boxed double and float are kept; other values are parsed with
                             // invariant culture, so "3.5" parses but a comma decimal does not
                             // parse as 3.5.
@@ -485,7 +486,7 @@ namespace Alrinor.Sprout.Data.Esri
 
                     // Y is passed first, so the entity's first coordinate is latitude and the
                     // second longitude; a missing Z becomes NaN, giving a 2D point.
-                    return new[] { CreateTechnicalPoint(mapPoint.Y.ToRawAngle(AngularUnit.Degree), mapPoint.X.ToRawAngle(AngularUnit.Degree), mapPoint.HasZ ? mapPoint.Z : double.NaN, entityDataSource, entityLayer, entityCodeInstance) };
+                    return new[] { CreateTechnicalPoint(mapPoint.Y.ToRawAngle(AngularUnit.DecimalDegrees), mapPoint.X.ToRawAngle(AngularUnit.DecimalDegrees), mapPoint.HasZ ? mapPoint.Z : double.NaN, entityDataSource, entityLayer, entityCodeInstance) };
 
                 case GeometryType.Multipoint:
                     var multipoint = arcGisGeometry as Multipoint;
@@ -497,8 +498,8 @@ namespace Alrinor.Sprout.Data.Esri
                     // The result is lazy and builds new points on each enumeration; callers that
                     // keep references must materialize it once.
                     return multipoint.Points.Select(p => CreateTechnicalPoint(
-                        p.Y.ToRawAngle(AngularUnit.Degree),
-                        p.X.ToRawAngle(AngularUnit.Degree),
+                        p.Y.ToRawAngle(AngularUnit.DecimalDegrees),
+                        p.X.ToRawAngle(AngularUnit.DecimalDegrees),
                         multipoint.HasZ ? p.Z : double.NaN,
                         entityDataSource,
                         entityLayer,
@@ -518,7 +519,7 @@ namespace Alrinor.Sprout.Data.Esri
                     foreach (ReadOnlyPart part in esriPolygon.Parts.Where(p => !p.IsEmpty))
                     {
                         // Each ring is wrapped as XYZ whatever the polygon's own dimension.
-                        polygon.AddOuter(new Alrinor.Sprout.Geometry.Shapes.Polyline(new LineSegmentStrip(part.Points.Select(p => CreatePoint3(p.Y.ToRawAngle(AngularUnit.Degree), p.X.ToRawAngle(AngularUnit.Degree), esriPolygon.HasZ ? p.Z : double.NaN)), polygon.Dimension), DimensionKind.XYZ));
+                        polygon.AddOuter(new Alrinor.Sprout.Geometry.Shapes.Polyline(new LineSegmentStrip(part.Points.Select(p => CreatePoint3(p.Y.ToRawAngle(AngularUnit.DecimalDegrees), p.X.ToRawAngle(AngularUnit.DecimalDegrees), esriPolygon.HasZ ? p.Z : double.NaN)), polygon.Dimension), DimensionKind.XYZ));
                     }
 
                     return new[] { CreateArea(polygon, entityDataSource, entityLayer, entityCodeInstance) };
@@ -534,7 +535,7 @@ namespace Alrinor.Sprout.Data.Esri
 
                     foreach (ReadOnlyPart part in esriPolyline.Parts.Where(p => !p.IsEmpty))
                     {
-                        polyline.Add(new LineSegmentStrip(part.Points.Select(p => CreatePoint3(p.Y.ToRawAngle(AngularUnit.Degree), p.X.ToRawAngle(AngularUnit.Degree), esriPolyline.HasZ ? p.Z : double.NaN)), polyline.Dimension));
+                        polyline.Add(new LineSegmentStrip(part.Points.Select(p => CreatePoint3(p.Y.ToRawAngle(AngularUnit.DecimalDegrees), p.X.ToRawAngle(AngularUnit.DecimalDegrees), esriPolyline.HasZ ? p.Z : double.NaN)), polyline.Dimension));
                     }
 
                     return new[] { CreateLine(polyline, entityDataSource, entityLayer, entityCodeInstance) };
@@ -788,7 +789,9 @@ namespace Alrinor.Sprout.Data.Esri
                 // per geometry kind.
                 if (!((ICodeGroup)codeGroup).Codes.Any(c => string.Equals(c.Name, jointCode.Name) && c.CodeKind == codeType))
                 {
-                    ((ICodeGroup)codeGroup).Codes.Add(new Code(jointCode) { CodeKind = codeType });
+                    Code kindCode = jointCode.CreateWritableClone();
+                    kindCode.CodeKind = codeType;
+                    ((ICodeGroup)codeGroup).Codes.Add(kindCode);
                 }
 
                 ((ICatalogOperationUnit)catalogOperationUnit).Put<TEntity>(geoCollectionEntities, false);
@@ -807,15 +810,15 @@ namespace Alrinor.Sprout.Data.Esri
                 case FieldType.Text:
                 case FieldType.Oid:
                 case FieldType.GlobalId:
-                    return CodeAttributeType.A;
+                    return CodeAttributeType.Text;
                 case FieldType.Int16:
                 case FieldType.Int32:
-                    return CodeAttributeType.N;
+                    return CodeAttributeType.Int;
                 case FieldType.Float32:
                 case FieldType.Float64:
-                    return CodeAttributeType.F;
+                    return CodeAttributeType.Real;
                 default:
-                    return CodeAttributeType.Unknown;
+                    return CodeAttributeType.Undefined;
             }
         }
 
@@ -826,7 +829,7 @@ namespace Alrinor.Sprout.Data.Esri
         {
             if (type == typeof(Area))
             {
-                return CodeKind.Surface;
+                return CodeKind.Area;
             }
 
             if (type == typeof(TechnicalPoint))
@@ -842,10 +845,10 @@ namespace Alrinor.Sprout.Data.Esri
 
             if (type == typeof(Line))
             {
-                return CodeKind.Curve;
+                return CodeKind.Line;
             }
 
-            return CodeKind.Unknown;
+            return CodeKind.Undefined;
         }
 
         /// <summary>The ToColor.</summary>
@@ -864,13 +867,13 @@ namespace Alrinor.Sprout.Data.Esri
             switch (simpleFillSymbolStyle)
             {
                 case SimpleFillSymbolStyle.BackwardDiagonal:
-                    return ShadingPattern.BackwardDiagonal;
+                    return ShadingPattern.LeftDiagonal;
                 case SimpleFillSymbolStyle.Cross:
                     return ShadingPattern.Cross;
                 case SimpleFillSymbolStyle.DiagonalCross:
-                    return ShadingPattern.DiagonalCross;
+                    return ShadingPattern.Diacross;
                 case SimpleFillSymbolStyle.ForwardDiagonal:
-                    return ShadingPattern.ForwardDiagonal;
+                    return ShadingPattern.RightDiagonal;
                 case SimpleFillSymbolStyle.Horizontal:
                     return ShadingPattern.Horizontal;
                 case SimpleFillSymbolStyle.Null:

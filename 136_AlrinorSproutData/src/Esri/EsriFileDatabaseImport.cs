@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Data.Esri
 
             IList<IPoint3> points;
             IList<IndexedTriangle> indexedTriangles;
-            if (Polygon.TryTessellate(outerPoints, innerPoints, DimensionKind.XAndYOnly | DimensionKind.ZOnly, out points, out indexedTriangles))
+            if (Polygon.TryTessellate(outerPoints, innerPoints, DimensionKind.XYZ, out points, out indexedTriangles))
             {
                 // Tessellated points are appended after existing vertices, so triangle indices are
                 // shifted by the old vertex count; for example with 10 vertices already stored,
@@ -169,7 +169,7 @@ namespace Alrinor.Sprout.Data.Esri
             {
                 var name = fieldInfo.GetFieldName(i);
                 var codeAttributeType = ToCodeAttributeType(fieldInfo.GetFieldType(i));
-                if (codeAttributeType == Alrinor.Sprout.Dom.Coding.CodeAttributeType.Unknown)
+                if (codeAttributeType == Alrinor.Sprout.Dom.Coding.CodeAttributeType.Undefined)
                 {
                     continue;
                 }
@@ -206,7 +206,7 @@ namespace Alrinor.Sprout.Data.Esri
                         {
                             if (codedValueDomain.CodedValues != null)
                             {
-                                codeAttribute.ValueRegion = Alrinor.Sprout.Dom.Coding.CodeAttributeRegion.Values;
+                                codeAttribute.ValueRegion = Alrinor.Sprout.Dom.Coding.CodeAttributeRegion.Choicelist;
                                 codeAttribute.Choicelist = codedValueDomain.CodedValues.Select(cv => cv.Code).ToList();
                             }
 
@@ -338,7 +338,7 @@ namespace Alrinor.Sprout.Data.Esri
                 // start are skipped because no strip exists yet.
                 if (i < multiPartShapeBuffer.NumParts && j == multiPartShapeBuffer.Parts[i])
                 {
-                    lineSegmentStrip = new LineSegmentStrip(is3D ? DimensionKind.ZOnly : DimensionKind.XAndYOnly);
+                    lineSegmentStrip = new LineSegmentStrip(is3D ? DimensionKind.XYZ : DimensionKind.XY);
                     allLineSegmentSets.Add(lineSegmentStrip);
                     i++;
                 }
@@ -461,8 +461,8 @@ namespace Alrinor.Sprout.Data.Esri
             {
                 if (isGeodetic)
                 {
-                    x = x.ToLatitude(AngularUnit.SignedDegrees);
-                    y = y.ToLongitude(AngularUnit.SignedDegrees);
+                    x = x.ToLatitude(AngularUnit.DecimalDegrees);
+                    y = y.ToLongitude(AngularUnit.DecimalDegrees);
                 }
                 else
                 {
@@ -470,15 +470,15 @@ namespace Alrinor.Sprout.Data.Esri
                     y = esriPoint.x;
                 }
             }
-            else if (!converter.TryConvert(new Point3(x, y, z, DimensionKind.XAndYOnly | DimensionKind.ZOnly), Direction.To, out var target))
+            else if (!converter.TryConvert(new Point3(x, y, z, DimensionKind.XYZ), Direction.Forward, out var target))
             {
                 return null;
             }
             else if (converter.IsTargetGeodetic)
             {
                 // expected WGS84 dd
-                x = ((IPoint2)target).GetY().ToLatitude(AngularUnit.SignedDegrees);
-                y = ((IPoint2)target).GetX().ToLongitude(AngularUnit.SignedDegrees);
+                x = ((IPoint2)target).GetY().ToLatitude(AngularUnit.DecimalDegrees);
+                y = ((IPoint2)target).GetX().ToLongitude(AngularUnit.DecimalDegrees);
                 z = target.GetZ();
             }
             else
@@ -488,7 +488,7 @@ namespace Alrinor.Sprout.Data.Esri
                 z = target.GetZ();
             }
 
-            return new Point3(x, y, double.IsNaN(sourceZ) ? double.NaN : z, double.IsNaN(sourceZ) ? DimensionKind.XAndYOnly : DimensionKind.XAndYOnly | DimensionKind.ZOnly);
+            return new Point3(x, y, double.IsNaN(sourceZ) ? double.NaN : z, double.IsNaN(sourceZ) ? DimensionKind.XY : DimensionKind.XYZ);
         }
 
         private static global::Esri.FileGDB.ShapeBuffer CreateShapeBuffer(esriGeometryType esriGeometryType)
@@ -757,15 +757,15 @@ namespace Alrinor.Sprout.Data.Esri
             {
                 case global::Esri.FileGDB.FieldType.SmallInteger:
                 case global::Esri.FileGDB.FieldType.Integer:
-                    return Alrinor.Sprout.Dom.Coding.CodeAttributeType.TextEntry;
+                    return Alrinor.Sprout.Dom.Coding.CodeAttributeType.Int;
                 case global::Esri.FileGDB.FieldType.Single:
                 case global::Esri.FileGDB.FieldType.Double:
-                    return Alrinor.Sprout.Dom.Coding.CodeAttributeType.NumericEntry;
+                    return Alrinor.Sprout.Dom.Coding.CodeAttributeType.Real;
                 case global::Esri.FileGDB.FieldType.String:
                 case global::Esri.FileGDB.FieldType.Date:
-                    return Alrinor.Sprout.Dom.Coding.CodeAttributeType.Options;
+                    return Alrinor.Sprout.Dom.Coding.CodeAttributeType.Text;
                 default:
-                    return Alrinor.Sprout.Dom.Coding.CodeAttributeType.Unknown;
+                    return Alrinor.Sprout.Dom.Coding.CodeAttributeType.Undefined;
             }
         }
 
@@ -773,22 +773,22 @@ namespace Alrinor.Sprout.Data.Esri
         {
             if (featureClass == null)
             {
-                return Alrinor.Sprout.Dom.Coding.CodeKind.Unknown;
+                return Alrinor.Sprout.Dom.Coding.CodeKind.Undefined;
             }
 
             switch (featureClass.ShapeType)
             {
                 case esriGeometryType.esriGeometryPoint:
                 case esriGeometryType.esriGeometryMultipoint:
-                    return Alrinor.Sprout.Dom.Coding.CodeKind.PointFeature;
+                    return Alrinor.Sprout.Dom.Coding.CodeKind.Point;
                 case esriGeometryType.esriGeometryPolyline:
-                    return Alrinor.Sprout.Dom.Coding.CodeKind.LinearFeature;
+                    return Alrinor.Sprout.Dom.Coding.CodeKind.Line;
                 case esriGeometryType.esriGeometryPolygon:
-                    return Alrinor.Sprout.Dom.Coding.CodeKind.AreaFeature;
+                    return Alrinor.Sprout.Dom.Coding.CodeKind.Area;
                 case esriGeometryType.esriGeometryMultiPatch:
-                    return Alrinor.Sprout.Dom.Coding.CodeKind.VolumeFeature;
+                    return Alrinor.Sprout.Dom.Coding.CodeKind.Figure;
                 default:
-                    return Alrinor.Sprout.Dom.Coding.CodeKind.Unknown;
+                    return Alrinor.Sprout.Dom.Coding.CodeKind.Undefined;
             }
         }
 
@@ -978,10 +978,10 @@ namespace Alrinor.Sprout.Data.Esri
                         var codeTableBuilder = new Alrinor.Sprout.Dom.Coding.CodeTableBuilder();
                         // Entities are stored before the lookup table that refers to their data
                         // source's codes.
-                        catalog.Put(entities, createAuxiliaryEntities: false);
+                        catalog.Put(entities, false);
                         codeTableBuilder.AddCodeGroup(codeGroup);
                         codeLookupTable.AddFieldCodeTable(importResult.DataSource, codeTableBuilder, true);
-                        catalog.Put(codeLookupTable, isSparse: true);
+                        catalog.Put(codeLookupTable, true);
                         importResult.HasDataImported = true;
                     }
                 }

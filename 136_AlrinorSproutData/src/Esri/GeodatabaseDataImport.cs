@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Geomatics.CoordinateSystems.Projections.Base;
 
 namespace Alrinor.Sprout.Data.Esri
 {
@@ -9,7 +8,6 @@ namespace Alrinor.Sprout.Data.Esri
   using System.IO;
   using System.Linq;
   using System.Threading.Tasks;
-  using Alrinor.Sprout.Data.Base;
   using Alrinor.Sprout.Data.Gml.Base;
   using Alrinor.Sprout.Data.Gml.Properties;
   using Alrinor.Sprout.Persistence.Contracts;
@@ -21,9 +19,9 @@ namespace Alrinor.Sprout.Data.Esri
   using Extensions;
   using global::Esri.ArcGISRuntime.Data;
   using global::Esri.ArcGISRuntime.Geometry;
+  using Area = Alrinor.Sprout.Dom.Features.Area;
   using Math.Units;
   using Workspace;
-  using Data.Base.Interfaces;
   using Utility;
 
   #endregion

@@ -10,5 +10,12 @@ namespace Esri.ArcGISRuntime.Geometry
         }
 
         public SpatialReference SpatialReference { get; }
+
+        public virtual GeometryType GeometryType => GeometryType.Unknown;
+
+        public virtual bool HasZ => false;
+
+        /// <summary>The bounding envelope; null for an empty geometry.</summary>
+        public abstract Envelope Extent { get; }
     }
 }

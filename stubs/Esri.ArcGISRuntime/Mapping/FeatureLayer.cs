@@ -9,8 +9,14 @@ namespace Esri.ArcGISRuntime.Mapping
         public FeatureLayer(FeatureTable featureTable)
         {
             this.FeatureTable = featureTable;
+            if (featureTable != null)
+            {
+                featureTable.FeatureLayer = this;
+            }
         }
 
         public FeatureTable FeatureTable { get; }
+
+        public Esri.ArcGISRuntime.Symbology.Renderer Renderer { get; set; }
     }
 }

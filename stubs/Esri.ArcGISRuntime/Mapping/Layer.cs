@@ -13,9 +13,11 @@ namespace Esri.ArcGISRuntime.Mapping
 
         public string Attribution { get; set; }
 
-        public LoadStatus LoadStatus { get; private set; } = LoadStatus.NotLoaded;
+        public LoadStatus LoadStatus { get; protected set; } = LoadStatus.NotLoaded;
 
-        public Task LoadAsync()
+        public virtual Esri.ArcGISRuntime.Geometry.Envelope FullExtent => null;
+
+        public virtual Task LoadAsync()
         {
             this.LoadStatus = LoadStatus.FailedToLoad;
             return Task.FromResult(0);

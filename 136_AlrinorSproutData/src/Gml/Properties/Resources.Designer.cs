@@ -34,6 +34,13 @@ namespace Alrinor.Sprout.Data.Gml.Properties
 			}
 		}
 
+		internal static string EsriFileGeodatabase => ResourceManager.GetString("EsriFileGeodatabase", resourceCulture);
+		internal static string DirName_Text => ResourceManager.GetString("DirName_Text", resourceCulture);
+		internal static string LastModifiedDate_Text => ResourceManager.GetString("LastModifiedDate_Text", resourceCulture);
+		internal static string Size_Text => ResourceManager.GetString("Size_Text", resourceCulture);
+		internal static string Argument_CatalogNull => ResourceManager.GetString("Argument_CatalogNull", resourceCulture);
+		internal static string Argument_FileNameIsNullOrEmpty => ResourceManager.GetString("Argument_FileNameIsNullOrEmpty", resourceCulture);
+		internal static string ArgumentNullException_Message => ResourceManager.GetString("ArgumentNullException_Message", resourceCulture);
 		internal static string ArcGIS_DefaultTableName_Areas => ResourceManager.GetString("ArcGIS_DefaultTableName_Areas", resourceCulture);
 
 		internal static string ArcGIS_DefaultTableName_Lines => ResourceManager.GetString("ArcGIS_DefaultTableName_Lines", resourceCulture);

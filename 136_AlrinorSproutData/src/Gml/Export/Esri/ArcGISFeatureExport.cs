@@ -23,6 +23,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri {
         using Alrinor.Sprout.Extensions;
         using Alrinor.Sprout.Utility;
     using Feature = global::Esri.ArcGISRuntime.Data.Feature;
+    using Symbol = global::Esri.ArcGISRuntime.Symbology.Symbol;
     using Polygon = global::Esri.ArcGISRuntime.Geometry.Polygon;
     using Polyline = global::Esri.ArcGISRuntime.Geometry.Polyline;
     using ShapePolygon = Alrinor.Sprout.Geometry.Shapes.Polygon;
@@ -362,7 +363,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri {
                         // A name already taken gets a numbered suffix joined by "_" before it is
                         // recorded.
                         if (fieldNames.Contains(codeAttributeName)) {
-                            codeAttributeName = NumberedNameBuilder.GetSequentialNameWithPrefix(codeAttributeName, fieldNames, "_");
+                            codeAttributeName = NumberedNameBuilder.GetSequentialNameWithPrefix(codeAttributeName + "_", fieldNames);
                         }
 
                         fieldNames.Add(codeAttributeName);
@@ -407,7 +408,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri {
 
                         // attributeValue is reused across attributes by ref. Lookups that fail or
                         // return null are skipped, so no stale or null value is written.
-                        if (!CodeLookupTable.TryGetAttributeValue(codeInstance, codeKind, attribute.Name, ref attributeValue) || attributeValue == null) {
+                        if (!CodeLookupTable.TryGetAttributeValue(codeInstance, codeKind, attribute.Name, out attributeValue) || attributeValue == null) {
                          continue;
                         }
 
@@ -445,8 +446,8 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri {
 
             // Angles are converted to raw degrees because the WGS84 MapPoint expects decimal
             // degrees. Z is taken as stored, with no unit conversion.
-            double x = geodeticPosition.GetX().ToRawAngleInUnit(AngularUnit.Degree);
-            double y = geodeticPosition.GetY().ToRawAngleInUnit(AngularUnit.Degree);
+            double x = geodeticPosition.GetX().ToRawAngleInUnit(AngularUnit.DecimalDegrees);
+            double y = geodeticPosition.GetY().ToRawAngleInUnit(AngularUnit.DecimalDegrees);
             double z = geodeticPosition.GetZ();
 
             // The geodetic Y is passed as the map x (longitude) and the geodetic X as the map y
@@ -611,9 +612,9 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri {
             switch (codeAttributeType) {
             case CodeAttributeType.String:
                 return FieldType.Text;
-            case CodeAttributeType.Integer:
+            case CodeAttributeType.Int:
                 return FieldType.Int32;
-            case CodeAttributeType.Double:
+            case CodeAttributeType.Real:
                 return FieldType.Float64;
             }
 
@@ -640,19 +641,19 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri {
 
         private static SimpleFillSymbolStyle ToSimpleFillSymbolStyle(ShadingPattern shadingPattern) {
             switch (shadingPattern) {
-            case ShadingPattern.SolidFill:
+            case ShadingPattern.Solid:
                 return SimpleFillSymbolStyle.Solid;
-            case ShadingPattern.HorizontalLines:
+            case ShadingPattern.Horizontal:
                 return SimpleFillSymbolStyle.Horizontal;
-            case ShadingPattern.VerticalLines:
+            case ShadingPattern.Vertical:
                 return SimpleFillSymbolStyle.Vertical;
-            case ShadingPattern.BackwardDiagonals:
+            case ShadingPattern.LeftDiagonal:
                 return SimpleFillSymbolStyle.BackwardDiagonal;
-            case ShadingPattern.ForwardDiagonals:
+            case ShadingPattern.RightDiagonal:
                 return SimpleFillSymbolStyle.ForwardDiagonal;
             case ShadingPattern.Stipple:
                 return SimpleFillSymbolStyle.Cross;
-            case ShadingPattern.DiagonalCrossHatch:
+            case ShadingPattern.Diacross:
                 return SimpleFillSymbolStyle.DiagonalCross;
             }
 

@@ -18,7 +18,7 @@ using NLog;
 
 namespace Alrinor.Sprout.Data.Gml.Export.Esri
 {
-    public abstract class EsriDataExport
+    public abstract partial class EsriDataExport
     {
         internal static readonly Regex FieldNameRegex = new("[^0-9a-zA-Z]+", RegexOptions.Compiled);
         internal static readonly Logger Logger = LogManager.GetCurrentClassLogger();

@@ -1,0 +1,13 @@
+// Stand-in for the Esri ArcGIS Runtime SDK (not served on NuGet here): only the members that this repository
+// calls. It holds no map engine and reaches no ArcGIS server: loading, querying and sign-in answer with nothing.
+using System.Collections.Generic;
+
+namespace Esri.ArcGISRuntime.Data
+{
+    public interface GeoElement
+    {
+        IDictionary<string, object> Attributes { get; }
+
+        Geometry.Geometry Geometry { get; }
+    }
+}
