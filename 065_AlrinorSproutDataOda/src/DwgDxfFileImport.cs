@@ -3,6 +3,8 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using Alrinor.Sprout.Data.Oda.Properties;
 using Alrinor.Sprout.Dom.Data;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Data.Oda
 {

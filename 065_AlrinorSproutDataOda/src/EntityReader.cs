@@ -4,6 +4,7 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
+using Label = Alrinor.Sprout.Geometry.Shapes.Label;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
@@ -115,7 +116,7 @@ namespace Alrinor.Sprout.Data.Oda
 
             if (attribute.isVerifiable())
             {
-                blockAttribute.Mode |= BlockAttributeMode.Verifiable;
+                blockAttribute.Mode |= BlockAttributeMode.Verification;
             }
 
             if (attribute.isConstant())
@@ -133,7 +134,7 @@ namespace Alrinor.Sprout.Data.Oda
             var feature = new Feature { CRS = (ICoordinateReferenceSystem)this.entityReaderContext.CoordinateReferenceSystem };
             var styledShape = this.ReadText(attribute, blockReference, false);
             feature.Shape = styledShape.Shape;
-            feature.Style = styledShape.ShapeStyle;
+            feature.Style = styledShape.Style;
             feature.StylePicker = styledShape.StylePicker;
             blockAttribute.Feature = feature;
             return blockAttribute;
@@ -150,7 +151,7 @@ namespace Alrinor.Sprout.Data.Oda
 
             if (attributeDefinition.isVerifiable())
             {
-                blockAttributeDefinition.Mode |= BlockAttributeMode.Verifiable;
+                blockAttributeDefinition.Mode |= BlockAttributeMode.Verification;
             }
 
             if (attributeDefinition.isConstant())
@@ -166,7 +167,7 @@ namespace Alrinor.Sprout.Data.Oda
             var feature = new Feature { CRS = (ICoordinateReferenceSystem)this.entityReaderContext.CoordinateReferenceSystem };
             var styledShape = this.ReadText(attributeDefinition, null, false);
             feature.Shape = styledShape.Shape;
-            feature.Style = styledShape.ShapeStyle;
+            feature.Style = styledShape.Style;
             feature.StylePicker = styledShape.StylePicker;
             blockAttributeDefinition.Feature = feature;
             return blockAttributeDefinition;
@@ -335,12 +336,12 @@ namespace Alrinor.Sprout.Data.Oda
 
                             if (stylePicker != null)
                             {
-                                if (stylePicker.StrokeColorSource == FeatureStyleSource.ByLayer)
+                                if (stylePicker.StrokeColorSource == FeatureStyleSource.Layer)
                                 {
                                     styledShape.Style.StrokeColor = Color.ByLayer;
                                 }
 
-                                if (stylePicker.ShadingColorSource == FeatureStyleSource.ByLayer)
+                                if (stylePicker.ShadingColorSource == FeatureStyleSource.Layer)
                                 {
                                     styledShape.Style.ShadingColor = Color.ByLayer;
                                 }
@@ -398,7 +399,7 @@ namespace Alrinor.Sprout.Data.Oda
             switch (this.entityReaderContext.CoordinateReferenceSystem.CoordinateSystem)
             {
                 case CoordinateSystemKind.Geographic: return new Point3(y.ToLatitude(this.entityReaderContext.AngularUnit), x.ToLongitude(this.entityReaderContext.AngularUnit), dimensionKind != DimensionKind.XYZ ? z : z.ToDistance(this.entityReaderContext.LinearUnit), dimensionKind);
-                case CoordinateSystemKind.Topocentric: return new Point3(((this.entityReaderContext.ReverseNorthAxis ? -y : y)).ToDistance(this.entityReaderContext.LinearUnit), ((this.entityReaderContext.ReverseEastAxis ? -x : x)).ToDistance(this.entityReaderContext.LinearUnit), dimensionKind != DimensionKind.XYZ ? z : z.ToDistance(this.entityReaderContext.LinearUnit), dimensionKind);
+                case CoordinateSystemKind.Local: return new Point3(((this.entityReaderContext.ReverseNorthAxis ? -y : y)).ToDistance(this.entityReaderContext.LinearUnit), ((this.entityReaderContext.ReverseEastAxis ? -x : x)).ToDistance(this.entityReaderContext.LinearUnit), dimensionKind != DimensionKind.XYZ ? z : z.ToDistance(this.entityReaderContext.LinearUnit), dimensionKind);
                 default: throw new InvalidDataException("Unknown coordinate system");
             }
         }
@@ -526,7 +527,7 @@ namespace Alrinor.Sprout.Data.Oda
 
                                         if (sp == null)
                                         {
-                                            sp = new Spline();
+                                            sp = new Spline(InterpolationKind.Hermite);
                                         }
 
                                         sp.Add(this.CreatePoint3(pos));
@@ -640,7 +641,7 @@ namespace Alrinor.Sprout.Data.Oda
 
                                         if (sp == null)
                                         {
-                                            sp = new Spline();
+                                            sp = new Spline(InterpolationKind.Hermite);
                                         }
 
                                         sp.Add(this.CreatePoint3(pos));
@@ -1059,7 +1060,7 @@ namespace Alrinor.Sprout.Data.Oda
         {
             var odaEntity = (OdDbPolyFaceMesh)entity;
             var style = this.entityReaderContext.EntityStyleReader.Read(odaEntity, blockReference, out var pick);
-            pick.ShadingColorSource = FeatureStyleSource.ByLayer;
+            pick.ShadingColorSource = FeatureStyleSource.Layer;
             var vertices = new List<IPoint3>();
             var s0 = odaEntity.numVertices();
 
@@ -1151,7 +1152,7 @@ namespace Alrinor.Sprout.Data.Oda
                         {
                             var quadMesh = new QuadMesh();
                             quadMesh.Add(vertices, faces);
-                            quadMesh.CalculateNormals();
+                            quadMesh.CalculateNormals(MeshNormalCalculationMethod.Automatic);
                             shape = quadMesh;
                         }
                         else
@@ -1159,7 +1160,7 @@ namespace Alrinor.Sprout.Data.Oda
                             var tinMesh = new TinMesh();
                             tinMesh.Add(vertices, faces.SelectMany(f => f.GetFaces()));
                             tinMesh.RemoveDuplicatedFaces();
-                            tinMesh.CalculateNormals();
+                            tinMesh.CalculateNormals(MeshNormalCalculationMethod.Automatic);
                             shape = tinMesh;
                         }
                     }
@@ -1210,7 +1211,7 @@ namespace Alrinor.Sprout.Data.Oda
                             solid.Add(new Point3N(vertices[i], normals[i]));
                         }
 
-                        solid.IsSurfaceClosed = Solid.CheckIsSurfaceClosed(solid);
+                        solid.IsSurfaceClosed = Solid.CheckIsSurfaceClosed(solid, MathPrecision.DefaultEpsilon);
                         shape = solid;
 
                         // An open surface whose averaged normal is longer than 0.3 has its faces
@@ -1236,7 +1237,7 @@ namespace Alrinor.Sprout.Data.Oda
                                     var tinMesh = new TinMesh();
                                     tinMesh.Add(solid.Vertices.Select(p => new Point3(p)), solid.Faces);
                                     tinMesh.RemoveDuplicatedFaces();
-                                    tinMesh.CalculateNormals();
+                                    tinMesh.CalculateNormals(MeshNormalCalculationMethod.Automatic);
                                     shape = tinMesh;
                                 }
                             }
@@ -1290,14 +1291,14 @@ namespace Alrinor.Sprout.Data.Oda
             if (vertices.Count > 2)
             {
                 var style = this.entityReaderContext.EntityStyleReader.Read(odaEntity, blockReference, out var pick);
-                pick.ShadingColorSource = FeatureStyleSource.ByLayer;
+                pick.ShadingColorSource = FeatureStyleSource.Layer;
 
                 if (odaEntity.mSize() > 1 && odaEntity.nSize() > 1)
                 {
                     if (vertices.Count == odaEntity.mSize() * odaEntity.nSize())
                     {
                         var gridMesh = new GridMesh(odaEntity.mSize(), odaEntity.nSize(), vertices) { IsXClosed = odaEntity.isMClosed(), IsYClosed = odaEntity.isNClosed() };
-                        gridMesh.CalculateNormals();
+                        gridMesh.CalculateNormals(MeshNormalCalculationMethod.Automatic);
                         return new OdaStyledShape(gridMesh, style, pick);
                     }
 
@@ -1448,7 +1449,7 @@ namespace Alrinor.Sprout.Data.Oda
 
             primitive.Add(ls);
             var style = this.entityReaderContext.EntityStyleReader.Read(odaEntity, blockReference, out var pick);
-            pick.ShadingColorSource = FeatureStyleSource.ByLayer;
+            pick.ShadingColorSource = FeatureStyleSource.Layer;
             return new OdaStyledShape(new Polygon(primitive), style, pick);
         }
 
@@ -1509,11 +1510,11 @@ namespace Alrinor.Sprout.Data.Oda
             {
                 if (n0 > 0)
                 {
-                    spline = new Spline(fitPoints);
+                    spline = new Spline(InterpolationKind.Hermite, fitPoints);
                 }
                 else if (n1 > 0)
                 {
-                    spline = new Spline();
+                    spline = new Spline(InterpolationKind.Hermite);
 
                     using (var cv = new OdGePoint3d())
                     {
@@ -1617,9 +1618,9 @@ namespace Alrinor.Sprout.Data.Oda
                         }
 
                         var style = this.entityReaderContext.EntityStyleReader.Read(odaEntity, blockReference, out var pick);
-                        pick.ShadingColorSource = FeatureStyleSource.ByLayer;
+                        pick.ShadingColorSource = FeatureStyleSource.Layer;
                         // Without any four-sided face the mesh is converted to a TinMesh.
-                        IMesh shape = quadFacesCount > 0 ? mesh : (IMesh)new TinMesh(mesh);
+                        IMesh shape = quadFacesCount > 0 ? mesh : (IMesh)new TinMesh(mesh.GetTriangles());
                         return new OdaStyledShape(shape, style, pick);
                     }
                 }

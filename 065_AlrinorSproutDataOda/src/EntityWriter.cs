@@ -10,6 +10,7 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
+using Label = Alrinor.Sprout.Geometry.Shapes.Label;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media.Contracts;
@@ -464,7 +465,7 @@ namespace Alrinor.Sprout.Data.Oda
                             context.UnitSettings.DistanceUnit,
                             context.ReverseNorthAxis,
                             context.ReverseEastAxis),
-                    (context.DimensionKind == DimensionKind.D2
+                    (context.DimensionKind == DimensionKind.XY
                             ? new Vector3D(ellipse.MajorAxis.X, ellipse.MajorAxis.Y)
                             : ellipse.MajorAxis)
                         .ToOdGeVector3d(
@@ -498,7 +499,7 @@ namespace Alrinor.Sprout.Data.Oda
                             context.UnitSettings.DistanceUnit,
                             context.ReverseNorthAxis,
                             context.ReverseEastAxis),
-                    (context.DimensionKind == DimensionKind.D2
+                    (context.DimensionKind == DimensionKind.XY
                             ? new Vector3D(ellipticalArc.MajorAxis.X, ellipticalArc.MajorAxis.Y)
                             : ellipticalArc.MajorAxis)
                         .ToOdGeVector3d(
@@ -756,21 +757,21 @@ namespace Alrinor.Sprout.Data.Oda
                     quadElement.setDatabaseDefaults(context.Database);
                     quadElement.setLayer(layerId);
                     quadElement.setVertexAt(0,
-                        quad.A.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.D3,
+                        quad.A.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.XYZ,
                             context.ReverseNorthAxis, context.ReverseEastAxis));
                     if (quad.IsEdgeVisible(0))
                         quadElement.makeEdgeVisibleAt(0);
                     else
                         quadElement.makeEdgeInvisibleAt(0);
                     quadElement.setVertexAt(1,
-                        quad.B.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.D3,
+                        quad.B.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.XYZ,
                             context.ReverseNorthAxis, context.ReverseEastAxis));
                     if (quad.IsEdgeVisible(1))
                         quadElement.makeEdgeVisibleAt(1);
                     else
                         quadElement.makeEdgeInvisibleAt(1);
                     quadElement.setVertexAt(2,
-                        quad.C.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.D3,
+                        quad.C.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.XYZ,
                             context.ReverseNorthAxis, context.ReverseEastAxis));
                     if (quad.IsEdgeVisible(2))
                         quadElement.makeEdgeVisibleAt(2);
@@ -779,7 +780,7 @@ namespace Alrinor.Sprout.Data.Oda
                     if (quad.D != null)
                     {
                         quadElement.setVertexAt(3,
-                            quad.D.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.D3,
+                            quad.D.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.XYZ,
                                 context.ReverseNorthAxis, context.ReverseEastAxis));
                         if (quad.IsEdgeVisible(3))
                             quadElement.makeEdgeVisibleAt(3);
@@ -789,7 +790,7 @@ namespace Alrinor.Sprout.Data.Oda
                     else
                     {
                         quadElement.setVertexAt(3,
-                            quad.C.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.D3,
+                            quad.C.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.XYZ,
                                 context.ReverseNorthAxis, context.ReverseEastAxis));
                         if (quad.IsEdgeVisible(2))
                             quadElement.makeEdgeVisibleAt(3);
@@ -844,7 +845,7 @@ namespace Alrinor.Sprout.Data.Oda
             // Strips of two or fewer points skip the polyline path and fall through to the later
             // type checks.
             if (shape is LineSegmentStrip strip && strip.Count > 2)
-                return strip.Dimension == DimensionKind.D2
+                return strip.Dimension == DimensionKind.XY
                     ? AddPolyline2D(blockTableRecord, layerId, strip, strip.IsClosed, style)
                     : AddPolyline3D(blockTableRecord, layerId, strip, strip.IsClosed, style);
 
@@ -1010,7 +1011,7 @@ namespace Alrinor.Sprout.Data.Oda
                         context.ReverseEastAxis),
                     3,
                     1e-6,
-                    (context.DimensionKind == DimensionKind.D2
+                    (context.DimensionKind == DimensionKind.XY
                             ? new Vector3D(tangentIn.X, tangentIn.Y)
                             : tangentIn)
                         .ToOdGeVector3d(
@@ -1018,7 +1019,7 @@ namespace Alrinor.Sprout.Data.Oda
                             context.ReverseNorthAxis,
                             context.ReverseEastAxis)
                         .normalize(),
-                    (context.DimensionKind == DimensionKind.D2
+                    (context.DimensionKind == DimensionKind.XY
                             ? new Vector3D(tangentOut.X, tangentOut.Y)
                             : tangentOut)
                         .ToOdGeVector3d(
@@ -1126,7 +1127,7 @@ namespace Alrinor.Sprout.Data.Oda
                         foreach (var vertex in vertices)
                             subDMeshPoints.Add(vertex.ToOdGePoint3d(
                                 context.UnitSettings.DistanceUnit,
-                                DimensionKind.D3,
+                                DimensionKind.XYZ,
                                 context.ReverseNorthAxis,
                                 context.ReverseEastAxis));
                         foreach (var face in faces)
@@ -1161,7 +1162,7 @@ namespace Alrinor.Sprout.Data.Oda
                         foreach (var vertex in vertices)
                             subDMeshPoints.Add(vertex.ToOdGePoint3d(
                                 context.UnitSettings.DistanceUnit,
-                                DimensionKind.D3,
+                                DimensionKind.XYZ,
                                 context.ReverseNorthAxis,
                                 context.ReverseEastAxis));
                         foreach (var face in faces)
@@ -1215,15 +1216,15 @@ namespace Alrinor.Sprout.Data.Oda
                     quadElement.setDatabaseDefaults(context.Database);
                     quadElement.setLayer(layerId);
                     quadElement.setVertexAt(0,
-                        triangle.A.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.D3,
+                        triangle.A.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.XYZ,
                             context.ReverseNorthAxis, context.ReverseEastAxis));
                     quadElement.makeEdgeVisibleAt(0);
                     quadElement.setVertexAt(1,
-                        triangle.B.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.D3,
+                        triangle.B.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.XYZ,
                             context.ReverseNorthAxis, context.ReverseEastAxis));
                     quadElement.makeEdgeVisibleAt(1);
                     var triangleCvertex = triangle.C.ToOdGePoint3d(context.UnitSettings.DistanceUnit,
-                        DimensionKind.D3,
+                        DimensionKind.XYZ,
                         context.ReverseNorthAxis, context.ReverseEastAxis);
                     quadElement.setVertexAt(2, triangleCvertex);
                     quadElement.makeEdgeVisibleAt(2);
@@ -1272,7 +1273,7 @@ namespace Alrinor.Sprout.Data.Oda
                 vertexElement.setDatabaseDefaults(mesh.database());
                 vertexElement.setLayer(layerId);
                 vertexElement.setPosition(
-                    vertex.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.D3,
+                    vertex.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.XYZ,
                         context.ReverseNorthAxis, context.ReverseEastAxis));
                 mesh.appendVertex(vertexElement);
             }
@@ -1285,7 +1286,7 @@ namespace Alrinor.Sprout.Data.Oda
                 faceMeshVertex.setDatabaseDefaults(mesh.database());
                 faceMeshVertex.setLayer(layerId);
                 faceMeshVertex.setPosition(
-                    vertex.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.D3,
+                    vertex.ToOdGePoint3d(context.UnitSettings.DistanceUnit, DimensionKind.XYZ,
                         context.ReverseNorthAxis, context.ReverseEastAxis));
                 mesh.appendVertex(faceMeshVertex);
             }
@@ -1329,16 +1330,16 @@ namespace Alrinor.Sprout.Data.Oda
             text.setVerticalMode(label.VerticalAlign.ToTextVertMode());
             text.setHorizontalMode(label.HorizontalAlign.ToTextHorzMode());
 
-            if (stylePicker is not null && stylePicker.StrokeColorSource == FeatureStyleSource.Group)
+            if (stylePicker is not null && stylePicker.StrokeColorSource == FeatureStyleSource.Layer)
                 text.setColorIndex(256);
             else
                 text.setColorIndex(style?.ToColorIndex() ?? 256);
 
-            if (stylePicker is not null && stylePicker.StrokeThicknessSource == FeatureStyleSource.Group)
+            if (stylePicker is not null && stylePicker.StrokeThicknessSource == FeatureStyleSource.Layer)
                 text.setLineWeight(LineWeight.kLnWtByLayer);
             else
                 text.setLineWeight(style?.ToLineWeight() ?? LineWeight.kLnWtByLayer);
-            if (stylePicker is not null && stylePicker.StrokePatternSource == FeatureStyleSource.Group)
+            if (stylePicker is not null && stylePicker.StrokePatternSource == FeatureStyleSource.Layer)
                 text.setLinetype(context.LineTypeByLayer);
             else
                 text.setLinetype(style.ToLineType(context));
@@ -1353,7 +1354,7 @@ namespace Alrinor.Sprout.Data.Oda
         {
             var up = Vector3D.UnitZ;
 
-            if (context.DimensionKind != DimensionKind.D2)
+            if (context.DimensionKind != DimensionKind.XY)
                 return normal;
 
             return Vector3D.AreParallel(ref normal, ref up, double.Epsilon) ? normal : Vector3D.UnitZ;
@@ -1370,7 +1371,7 @@ namespace Alrinor.Sprout.Data.Oda
                 attributeDefinitionElement.setPrompt(attributeDefinition.Prompt);
                 attributeDefinitionElement.setTextString(attributeDefinition.Default);
                 attributeDefinitionElement.setConstant(attributeDefinition.Mode.HasFlag(BlockAttributeMode.Constant));
-                attributeDefinitionElement.setVerifiable(attributeDefinition.Mode.HasFlag(BlockAttributeMode.Verifiable));
+                attributeDefinitionElement.setVerifiable(attributeDefinition.Mode.HasFlag(BlockAttributeMode.Verification));
                 attributeDefinitionElement.setInvisible(attributeDefinition.Mode.HasFlag(BlockAttributeMode.Invisible));
                 attributeDefinitionElement.setPreset(attributeDefinition.Mode.HasFlag(BlockAttributeMode.Preset));
                 if (attributeDefinition.Feature != null)
@@ -1397,7 +1398,7 @@ namespace Alrinor.Sprout.Data.Oda
 
             foreach (var lines in contour.ContourLines.WhereNotNull())
             {
-                var shape = new LineSegmentStrip(lines.GetVertices(), DimensionKind.D25);
+                var shape = new LineSegmentStrip(lines.GetVertices(), DimensionKind.XYH);
                 AddShape(blockTableRecord, layerId, shape, style);
             }
 
@@ -1486,7 +1487,7 @@ namespace Alrinor.Sprout.Data.Oda
                     return OdDbObjectId.kNull;
             }
 
-            return AddShape(blockTableRecord, layerId, new LineSegment(sourcePosition, targetPosition, DimensionKind.D3), style);
+            return AddShape(blockTableRecord, layerId, new LineSegment(sourcePosition, targetPosition, DimensionKind.XYZ), style);
         }
 
         /// <summary>

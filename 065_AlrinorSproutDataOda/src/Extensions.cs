@@ -16,6 +16,7 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Media.Contracts;
 using Alrinor.Sprout.Model;
+using DwgVersion = Teigha.Core.DwgVersion;
 
 namespace Alrinor.Sprout.Data.Oda
 {
@@ -78,11 +79,11 @@ namespace Alrinor.Sprout.Data.Oda
         internal static AngularUnit ToAngularUnit(this short value) {
             switch (value) {
                 case 0:
-                    return AngularUnit.Grad;
+                    return AngularUnit.Grads;
                 case 1:
-                    return AngularUnit.Radian;
+                    return AngularUnit.Radians;
                 case 2:
-                    return AngularUnit.Degree;
+                    return AngularUnit.DecimalDegrees;
                 default:
                     return AngularUnit.Turn;
             }
@@ -125,7 +126,7 @@ namespace Alrinor.Sprout.Data.Oda
         /// is mapped, and an undefined value defaults to metres.
         /// </summary>
         internal static LinearUnit ToLinearUnit(this UnitsValue value, OdaImportOptions importOptions, IUnitSettings targetUnits) {
-            if (importOptions != null && importOptions.LinearUnit != LinearUnit.None) {
+            if (importOptions != null && importOptions.LinearUnit != LinearUnit.Undefined) {
                 return importOptions.LinearUnit;
             }
             var linearUnit = LinearUnit.Meter;
@@ -401,7 +402,7 @@ namespace Alrinor.Sprout.Data.Oda
             var height = point3.GetZ();
             // In 2D mode, or when the height is NaN, z is written as 0 so that no NaN reaches the
             // drawing.
-            return new OdGePoint3d((reverseEastAxis ? -easting : easting).ToDistanceInUnit(linearUnit), (reverseNorthAxis ? -northing : northing).ToDistanceInUnit(linearUnit), dimensionKind == DimensionKind.TwoD || double.IsNaN(height) ? 0.0 : height.ToDistanceInUnit(linearUnit));
+            return new OdGePoint3d((reverseEastAxis ? -easting : easting).ToDistanceInUnit(linearUnit), (reverseNorthAxis ? -northing : northing).ToDistanceInUnit(linearUnit), dimensionKind == DimensionKind.XY || double.IsNaN(height) ? 0.0 : height.ToDistanceInUnit(linearUnit));
         }
 
         internal static OdGePoint3d ToOdGePoint3d(this Vector3D vector, LinearUnit linearUnit, Boolean reverseNorthAxis, Boolean reverseEastAxis) {
@@ -435,7 +436,7 @@ namespace Alrinor.Sprout.Data.Oda
             var northing = point3.GetX();
             var easting = point3.GetY();
             var height = point3.GetZ();
-            return new OdGeVector3d((reverseEastAxis ? -easting : easting).ToDistanceInUnit(linearUnit), (reverseNorthAxis ? -northing : northing).ToDistanceInUnit(linearUnit), dimensionKind == DimensionKind.TwoD || double.IsNaN(height) ? 0.0 : height.ToDistanceInUnit(linearUnit));
+            return new OdGeVector3d((reverseEastAxis ? -easting : easting).ToDistanceInUnit(linearUnit), (reverseNorthAxis ? -northing : northing).ToDistanceInUnit(linearUnit), dimensionKind == DimensionKind.XY || double.IsNaN(height) ? 0.0 : height.ToDistanceInUnit(linearUnit));
         }
 
         internal static OdGeVector3d ToOdGeVector3d(this Vector3D vector, LinearUnit linearUnit, Boolean reverseNorthAxis, Boolean reverseEastAxis) {
@@ -447,18 +448,18 @@ namespace Alrinor.Sprout.Data.Oda
         /// those themselves.
         /// </summary>
         internal static Point3 ToPoint3(this OdGePoint3d p) {
-            return new Point3(p.x, p.y, p.z, DimensionKind.ThreeD);
+            return new Point3(p.x, p.y, p.z, DimensionKind.XYZ);
         }
 
         internal static Point3 ToPoint3(this OdGeVector3d vector3D) {
-            return new Point3(vector3D.x, vector3D.y, vector3D.z, DimensionKind.ThreeD);
+            return new Point3(vector3D.x, vector3D.y, vector3D.z, DimensionKind.XYZ);
         }
 
         /// <summary>
         /// Returns the point offset by the vector, for example a base point plus a translation.
         /// </summary>
         internal static Point3 ToPoint3(this OdGePoint3d p, OdGeVector3d vector3D) {
-            return new Point3(p.x + vector3D.x, p.y + vector3D.y, p.z + vector3D.z, DimensionKind.ThreeD);
+            return new Point3(p.x + vector3D.x, p.y + vector3D.y, p.z + vector3D.z, DimensionKind.XYZ);
         }
 
         /// <summary>
@@ -525,11 +526,11 @@ namespace Alrinor.Sprout.Data.Oda
                 case TextHorzMode.kTextCenter:
                     return HorizontalAlign.Center;
                 case TextHorzMode.kTextAlign:
-                    return HorizontalAlign.Justified;
+                    return HorizontalAlign.Aligned;
                 case TextHorzMode.kTextFit:
-                    return HorizontalAlign.Fitted;
+                    return HorizontalAlign.Fit;
                 case TextHorzMode.kTextLeft:
-                    return HorizontalAlign.Default;
+                    return HorizontalAlign.Left;
                 case TextHorzMode.kTextMid:
                     return HorizontalAlign.Middle;
                 default:
@@ -541,11 +542,11 @@ namespace Alrinor.Sprout.Data.Oda
             switch (horizontalAlign) {
                 case HorizontalAlign.Center:
                     return TextHorzMode.kTextCenter;
-                case HorizontalAlign.Justified:
+                case HorizontalAlign.Aligned:
                     return TextHorzMode.kTextAlign;
-                case HorizontalAlign.Fitted:
+                case HorizontalAlign.Fit:
                     return TextHorzMode.kTextFit;
-                case HorizontalAlign.Default:
+                case HorizontalAlign.Left:
                     return TextHorzMode.kTextLeft;
                 case HorizontalAlign.Middle:
                     return TextHorzMode.kTextMid;
@@ -560,7 +561,7 @@ namespace Alrinor.Sprout.Data.Oda
         internal static VerticalAlign ToTextVerticalAlign(this TextVertMode textVertMode) {
             switch (textVertMode) {
                 case TextVertMode.kTextBase:
-                    return VerticalAlign.Default;
+                    return VerticalAlign.Base;
                 case TextVertMode.kTextTop:
                     return VerticalAlign.Top;
                 case TextVertMode.kTextVertMid:
@@ -568,7 +569,7 @@ namespace Alrinor.Sprout.Data.Oda
                 case TextVertMode.kTextBottom:
                     return VerticalAlign.Bottom;
                 default:
-                    return VerticalAlign.Default;
+                    return VerticalAlign.Base;
             }
         }
 
@@ -578,7 +579,7 @@ namespace Alrinor.Sprout.Data.Oda
         /// </summary>
         internal static TextVertMode ToTextVertMode(this VerticalAlign verticalAlign) {
             switch (verticalAlign) {
-                case VerticalAlign.Default:
+                case VerticalAlign.Base:
                     return TextVertMode.kTextBase;
                 case VerticalAlign.Top:
                     return TextVertMode.kTextTop;
@@ -632,7 +633,7 @@ namespace Alrinor.Sprout.Data.Oda
         /// <summary>
         /// Several version ids share one label. Unknown ids get a generic label and never throw.
         /// </summary>
-        internal static String ToVersionString(this DwgVersion version) {
+        internal static String ToVersionString(this Teigha.Core.DwgVersion version) {
             switch (version) {
                 case DwgVersion.kDHL_MC0_0:
                     return Resources.FileVersion_AutoCad1_0;

@@ -3,6 +3,7 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using Alrinor.Sprout.Data.Oda.Properties;
 using Alrinor.Sprout.Dom.Data;
+using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Data.Oda
 {

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Data.Oda
     /// <summary>
     /// Sprout module that integrates Teigha functionality.
     /// </summary>
-    [ModuleCompositionLayer(CompositionLayer.Application), SproutModule("Alrinor.Sprout.Data.Oda")]
+    [ModuleCompositionLayer(CompositionLayer.Default), SproutModule("Alrinor.Sprout.Data.Oda")]
     internal sealed class Module : ISproutModule
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Data.Oda
     /// <summary>
     /// Data export to AutoCAD 2007 DWG format using the ODA SDK.
     /// </summary>
-    [SproutDataExport("AutoCAD 2007 - (*.dwg)")]
+    [SproutDataExport("AutoCAD 2007 - (*.dwg)", 1)]
     internal sealed class OdaDataExportDwg : OdaDataExport
     {
         /// <summary>

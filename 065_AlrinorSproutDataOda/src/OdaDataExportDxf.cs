@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Data.Oda
     /// <summary>
     /// Data export to AutoCAD 2007 DXF format using the ODA SDK.
     /// </summary>
-    [SproutDataExport("AutoCAD 2007 - (*.dxf)")]
+    [SproutDataExport("AutoCAD 2007 - (*.dxf)", 1)]
     internal sealed class OdaDataExportDxf : OdaDataExport
     {
         /// <summary>

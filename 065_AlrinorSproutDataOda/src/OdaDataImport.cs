@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Data.Oda
             {
                 ((ICatalogOperationUnitProvider)context.Catalog).Gatherer = (unit, catalogOperation, obj) =>
                 {
-                    if (catalogOperation == CatalogOperation.SubmitChanges)
+                    if (catalogOperation == CatalogOperation.Put || catalogOperation == CatalogOperation.PutOverwrite)
                     {
                         importResult.HasDataImported = true;
                         // The first submit is enough, so the unit stops reporting back after it.

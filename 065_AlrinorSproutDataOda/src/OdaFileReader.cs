@@ -22,6 +22,8 @@ namespace Alrinor.Sprout.Data.Oda
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Utility.Collections;
 
+    using Area = Alrinor.Sprout.Dom.Features.Area;
+
     using NLog;
 
     using Teigha.Core;
@@ -76,8 +78,8 @@ namespace Alrinor.Sprout.Data.Oda
 
             this.layerZero = new Layer
                                  {
-                                     Name = Alrinor.Sprout.Resources.Strings.DefaultLayerName, 
-                                     LayerKind = LayerKind.Usual, 
+                                     Name = Strings.DefaultLayerName, 
+                                     LayerKind = LayerKind.Normal, 
                                      Style = Settings.Instance.LayerZeroStyle, 
                                      DataSource = this.DataSource
                                  };
@@ -104,10 +106,10 @@ namespace Alrinor.Sprout.Data.Oda
             string fileSize = FileSizeConverter.ToDisplayString(fileInfo.Length);
             var info = new Dictionary<string, string>
                            {
-                               { Resources.Strings.FileName, Path.GetFileName(fileName) }, 
-                               { Resources.Strings.FileSize, fileSize }, 
+                               { Strings.FileName, Path.GetFileName(fileName) }, 
+                               { Strings.FileSize, fileSize }, 
                                {
-                                   Resources.Strings.LastModified, 
+                                   Strings.LastModified, 
                                    DateTimeFormatter.Default.ToString(fileInfo.LastWriteTime)
                                }, 
                            };
@@ -135,9 +137,9 @@ namespace Alrinor.Sprout.Data.Oda
                         {
                             if (database != null)
                             {
-                                info.Add(Resources.Strings.FileVersion, database.originalFileVersion().ToVersionString());
+                                info.Add(Strings.FileVersion, database.originalFileVersion().ToVersionString());
                                 info.Add(
-                                    Resources.Strings.InsUnit, 
+                                    Strings.InsUnit, 
                                     EnumTranslationProvider.GetTranslation(database.getINSUNITS().ToLinearUnit(null, null)));
                             }
                         }
@@ -146,7 +148,7 @@ namespace Alrinor.Sprout.Data.Oda
                     {
                         Logger.Error(
                             CultureInfo.InvariantCulture, 
-                            Resources.Strings.FileLoadError + hostAppServices.getErrorDescription((uint)error.code()));
+                            Strings.FileLoadError + hostAppServices.getErrorDescription((uint)error.code()));
                         // The original OdError is kept as the inner exception.
                         throw new InvalidDataException(hostAppServices.getErrorDescription((uint)error.code()), error);
                     }
@@ -267,14 +269,14 @@ namespace Alrinor.Sprout.Data.Oda
         /// </summary>
         private static IEnumerable<IShape> CreateFromQuads(IEnumerable<Quad> quads)
         {
-            var mesh = new QuadMesh(DimensionKind.Three);
+            var mesh = new QuadMesh(DimensionKind.XYZ);
             foreach (Quad quad in quads)
             {
                 mesh.Add(quad);
             }
 
-            Mesh result = mesh.GetMeshKind() != MeshKind.ParametricOrNormal ? mesh : new TinMesh(mesh);
-            result.CalculateNormals(MeshNormalCalculationMethod.Face);
+            Mesh result = mesh.GetMeshKind() != MeshKind.Triangle ? mesh : new TinMesh(mesh.GetTriangles());
+            result.CalculateNormals(MeshNormalCalculationMethod.Plane);
             yield return result;
         }
 
@@ -361,7 +363,7 @@ namespace Alrinor.Sprout.Data.Oda
         /// </summary>
         private Block GetBlock(OdDbBlockTableRecord blockTableRecord)
         {
-            var compositeShape = new CompositeShape { CompositeShapeKind = CompositeShapeKind.Unspecified };
+            var compositeShape = new CompositeShape { CompositeShapeKind = CompositeShapeKind.Undefined };
             var blockSurfaceQuadLists = new Dictionary<string, QuadList>();
             var attributeDefinitions = new List<IBlockAttributeDefinition>();
             using (var iterator = blockTableRecord.newIterator())
@@ -668,7 +670,7 @@ namespace Alrinor.Sprout.Data.Oda
                     {
                         Logger.Error(
                             CultureInfo.InvariantCulture, 
-                            Resources.Strings.FileLoadError
+                            Strings.FileLoadError
                             + hostAppServices.getErrorDescription((uint)error.code()));
                         throw new InvalidDataException(hostAppServices.getErrorDescription((uint)error.code()), error);
                     }
@@ -684,7 +686,7 @@ namespace Alrinor.Sprout.Data.Oda
                         {
                             Logger.Error(
                                 CultureInfo.InvariantCulture, 
-                                Resources.Strings.FileLoadError
+                                Strings.FileLoadError
                                 + hostAppServices.getErrorDescription((uint)e.code()));
                         }
                     }
@@ -838,14 +840,14 @@ namespace Alrinor.Sprout.Data.Oda
                                 // import.
                                 Logger.Warn(
                                     CultureInfo.InvariantCulture, 
-                                    Resources.Strings.FileLoadErrorMissingBlock, 
+                                    Strings.FileLoadErrorMissingBlock, 
                                     blockTableRecord.getName(), 
                                     blockTableRecord.xrefStatus());
                                 break;
                             case XrefStatus.kXrfFileNotFound:
                                 Logger.Error(
                                     CultureInfo.InvariantCulture, 
-                                    Resources.Strings.FileLoadErrorMissingBlock, 
+                                    Strings.FileLoadErrorMissingBlock, 
                                     blockTableRecord.getName(), 
                                     blockTableRecord.xrefStatus());
                                 break;
@@ -1027,7 +1029,7 @@ namespace Alrinor.Sprout.Data.Oda
 
             Logger.Debug(
                 CultureInfo.InvariantCulture, 
-                Resources.Strings.ImportingFileMessage + database.getFilename() + " v"
+                Strings.ImportingFileMessage + database.getFilename() + " v"
                 + database.originalFileVersion().ToVersionString() + "...");
 
             var unitSettings = this.DataContext.ProjectSettings?.UnitSettings;
@@ -1137,7 +1139,7 @@ namespace Alrinor.Sprout.Data.Oda
                 string layerName = face.layer();
                 Layer layer = this.GetEntityLayer(layerName);
                 // The list for a layer is created the first time a face on that layer is seen.
-                QuadList quadListForLayer = quadLists.GetOrAdd(layerName, s => new QuadList(DimensionKind.Three));
+                QuadList quadListForLayer = quadLists.GetOrAdd(layerName, s => new QuadList(DimensionKind.XYZ));
                 quadListForLayer.Add(this.entityReader.ReadFace(face, blockReference, layer?.Style));
                 return null;
             }
@@ -1182,7 +1184,7 @@ namespace Alrinor.Sprout.Data.Oda
                                             var layer = new Layer
                                                             {
                                                                 Name = layerTableRecord.getName(), 
-                                                                LayerKind = LayerKind.Usual, 
+                                                                LayerKind = LayerKind.Normal, 
                                                                 Style =
                                                                     this.entityStyleReader.Read(layerTableRecord), 
                                                                 IsVisible = !layerTableRecord.isOff(), 
@@ -1441,7 +1443,7 @@ namespace Alrinor.Sprout.Data.Oda
                                                 {
                                                     Logger.Warn(
                                                         CultureInfo.InvariantCulture,
-                                                        Resources.Strings.NoSuitableShapeOrPatternFileFound,
+                                                        Strings.NoSuitableShapeOrPatternFileFound,
                                                         shapeFileInfo[1]);
                                                 }
                                             }
@@ -1495,7 +1497,7 @@ namespace Alrinor.Sprout.Data.Oda
                     catch (Exception e)
                     {
                         Logger.Info(
-                            Resources.Strings.InvalidLineType, 
+                            Strings.InvalidLineType, 
                             lineStyle.Key, 
                             lineStyle.Value?.Description, 
                             lineStyle.Value?.Definition);

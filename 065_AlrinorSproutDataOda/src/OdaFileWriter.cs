@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Data.Oda
 
 		private readonly OdaExportOptions odaExportOptions;
 
-		private readonly Project.OrdinateProvider ordinateProvider;
+		private readonly Workspace.Project.OrdinateProvider ordinateProvider;
 
 		private readonly PredefinedLayers predefinedLayers;
 
@@ -271,55 +271,55 @@ namespace Alrinor.Sprout.Data.Oda
 		{
 			switch (version)
 			{
-				case Dom.Data.DwgVersion.V1_2:
+				case Dom.Data.DwgVersion.AC12:
 					return Teigha.Core.DwgVersion.kDHL_AC1_2;
 
-				case Dom.Data.DwgVersion.V1_40:
+				case Dom.Data.DwgVersion.AC14:
 					return Teigha.Core.DwgVersion.kDHL_AC1_40;
 
-				case Dom.Data.DwgVersion.V1_50:
+				case Dom.Data.DwgVersion.AC150:
 					return Teigha.Core.DwgVersion.kDHL_AC1_50;
 
-				case Dom.Data.DwgVersion.V2_10:
+				case Dom.Data.DwgVersion.AC210:
 					return Teigha.Core.DwgVersion.kDHL_AC2_10;
 
-				case Dom.Data.DwgVersion.V2_5:
+				case Dom.Data.DwgVersion.AC1002:
 					return Teigha.Core.DwgVersion.kDHL_1002;
 
-				case Dom.Data.DwgVersion.V2_6:
+				case Dom.Data.DwgVersion.AC1003:
 					return Teigha.Core.DwgVersion.kDHL_1003;
 
-				case Dom.Data.DwgVersion.R9:
+				case Dom.Data.DwgVersion.AC1004:
 					return Teigha.Core.DwgVersion.kDHL_1004;
 
-				case Dom.Data.DwgVersion.R10:
+				case Dom.Data.DwgVersion.AC1006:
 					return Teigha.Core.DwgVersion.kDHL_1006;
 
-				case Dom.Data.DwgVersion.R12:
+				case Dom.Data.DwgVersion.AC1009:
 					return Teigha.Core.DwgVersion.kDHL_1009;
 
-				case Dom.Data.DwgVersion.R13:
+				case Dom.Data.DwgVersion.AC1012:
 					return Teigha.Core.DwgVersion.kDHL_1012;
 
-				case Dom.Data.DwgVersion.R14:
+				case Dom.Data.DwgVersion.AC1014:
 					return Teigha.Core.DwgVersion.kDHL_1014;
 
-				case Dom.Data.DwgVersion.R2000:
+				case Dom.Data.DwgVersion.AC1015:
 					return Teigha.Core.DwgVersion.kDHL_1015;
 
-				case Dom.Data.DwgVersion.R2004:
+				case Dom.Data.DwgVersion.AC1018:
 					return Teigha.Core.DwgVersion.kDHL_1800;
 
-				case Dom.Data.DwgVersion.R2007:
+				case Dom.Data.DwgVersion.AC1021:
 					return Teigha.Core.DwgVersion.kDHL_1021;
 
-				case Dom.Data.DwgVersion.R2010:
+				case Dom.Data.DwgVersion.AC1024:
 					return Teigha.Core.DwgVersion.kDHL_1024;
 
-				case Dom.Data.DwgVersion.R2013:
+				case Dom.Data.DwgVersion.AC1027:
 					return Teigha.Core.DwgVersion.kDHL_1027;
 
-				case Dom.Data.DwgVersion.R2018:
+				case Dom.Data.DwgVersion.AC1032:
 					return Teigha.Core.DwgVersion.kDHL_1032;
 
 				default:
@@ -431,7 +431,7 @@ namespace Alrinor.Sprout.Data.Oda
 
 			// create registered application record for custom data
 
-			database.newRegApp(StringResources.FileExportRegisteredApp);
+			database.newRegApp(Strings.FileExportRegisteredApp);
 
 			// summary information
 
@@ -587,7 +587,7 @@ namespace Alrinor.Sprout.Data.Oda
 					}
 					else
 					{
-						Logger.Warn(StringResources.BlockAttributeTransformation_ScaleReset, sourcePoint.PointId());
+						Logger.Warn(Strings.BlockAttributeTransformation_ScaleReset, sourcePoint.PointId());
 					}
 
 					Double rotation = blockReference.AttributeTransformations.GetRotation(codeInfo.Code, codeInstance).Z;
@@ -595,7 +595,7 @@ namespace Alrinor.Sprout.Data.Oda
 					hostBlockReference.setRotation(rotation);
 
 
-					Point3 shift = new Point3(blockReference.AttributeTransformations.GetShift(codeInfo.Code, codeInstance), DimensionKind._3D);
+					Point3 shift = new Point3(blockReference.AttributeTransformations.GetShift(codeInfo.Code, codeInstance), DimensionKind.XYZ);
 
 					blockTransformationTranslation += shift.ToOdGeVector3d(this.unitSettings.DistanceUnit, this.odaExportOptions.DimensionKind, this.odaExportOptions.ReverseNorthAxis, this.odaExportOptions.ReverseEastAxis);
 				}
@@ -661,7 +661,7 @@ namespace Alrinor.Sprout.Data.Oda
 
 			foreach (IContour contour in contours)
 			{
-				ILayer layer = this.layerFactory.GetLayer(contour, ref layerSource);
+				ILayer layer = this.layerFactory.GetLayer(contour, out layerSource);
 
 				if (!layer.IsExportable)
 				{
@@ -678,19 +678,19 @@ namespace Alrinor.Sprout.Data.Oda
 
 				switch (contour.ContourKind)
 				{
-					case ContourKind.Major:
+					case ContourKind.MajorContour:
 						contourLabelLayer = this.predefinedOverlays.MajorContourLabel;
 						break;
 
-					case ContourKind.Minor:
+					case ContourKind.MinorContour:
 						contourLabelLayer = this.predefinedOverlays.MinorContourLabel;
 						break;
 
-					case ContourKind.Cut:
+					case ContourKind.CutContour:
 						contourLabelLayer = this.predefinedOverlays.CutContourLabel;
 						break;
 
-					case ContourKind.Fill:
+					case ContourKind.FillContour:
 						contourLabelLayer = this.predefinedOverlays.FillContourLabel;
 						break;
 				}
@@ -833,7 +833,7 @@ namespace Alrinor.Sprout.Data.Oda
 																									// type, -1 is ByLayer and -2 is ByBlock. Styles that
 																									// set StrokePattern = -1 further down resolve
 																									// through this table to ByLayer.
-																									this.lineTypeIdContinuous = this.lineTypeStrokePatterns.GetOrAdd(0, key => lineTypeTable.getAt(StringResources.FileExportLineTypeContinuous));
+																									this.lineTypeIdContinuous = this.lineTypeStrokePatterns.GetOrAdd(0, key => lineTypeTable.getAt(Strings.FileExportLineTypeContinuous));
 																									this.lineTypeStrokePatterns.GetOrAdd(-1, key => lineTypeTable.getLinetypeByLayerId());
 																									this.lineTypeStrokePatterns.GetOrAdd(-2, key => lineTypeTable.getLinetypeByBlockId());
 
@@ -858,10 +858,10 @@ namespace Alrinor.Sprout.Data.Oda
 																									OdDbObjectId normalStyle;
 																									using (OdDbTextStyleTableRecord styleTableRecord = OdDbTextStyleTableRecord.createObject())
 																									{
-																										styleTableRecord.setName(StringResources.FileExportTextId);
+																										styleTableRecord.setName(Strings.FileExportTextId);
 
 																										styleTableRecord.setTextSize(12);
-																										styleTableRecord.setFont(StringResources.FileExportTextId, false, false, 0, 0);
+																										styleTableRecord.setFont(Strings.FileExportTextId, false, false, 0, 0);
 
 																										normalStyle = textStyleTable.add(styleTableRecord);
 																									}
@@ -902,11 +902,11 @@ namespace Alrinor.Sprout.Data.Oda
 
 																										if (featureEntity != null)
 																										{
-																											layer = this.layerFactory.GetLayer(featureEntity, ref featureLayerSource);
+																											layer = this.layerFactory.GetLayer(featureEntity, out featureLayerSource);
 																										}
 																										else if ((tp = e as ITechnicalPoint) != null)
 																										{
-																											layer = this.layerFactory.GetLayer(tp, ref pointLayerSource);
+																											layer = this.layerFactory.GetLayer(tp, out pointLayerSource);
 																										}
 																										else if (e is IMeasurement measurement)
 																										{
@@ -937,7 +937,7 @@ namespace Alrinor.Sprout.Data.Oda
 																											}
 
 
-																											ILayer ifcModelLayer = this.layerFactory.GetLayer(ifcModel, ref ifcModelLayerSource);
+																											ILayer ifcModelLayer = this.layerFactory.GetLayer(ifcModel, out ifcModelLayerSource);
 
 																											ifcModel.Transform(ifcObject =>
 																											{
@@ -1055,7 +1055,7 @@ namespace Alrinor.Sprout.Data.Oda
 																													this.WriteContours(featureEntity, contoursContainer.Contours);
 																												}
 
-																												blockShapeStyle = this.shapeStyleFactory.GetShapeStyle(featureEntity, ref shapeStyleQueryResult);
+																												blockShapeStyle = this.shapeStyleFactory.GetShapeStyle(featureEntity, out shapeStyleQueryResult);
 
 																												// A stroke colour that is ByLayer, or unset while
 																												// the default is ByLayer, is written as ByLayer so

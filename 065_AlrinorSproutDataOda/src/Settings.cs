@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Data.Oda
             {
                 // Imported data is always placed in project-local coordinates, datum and height;
                 // no source georeferencing is applied.
-                return CoordinateSystemKind.ProjectLocal;
+                return CoordinateSystemKind.Local;
             }
         }
 
@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Data.Oda
         {
             get
             {
-                return GeodeticDatumKind.ProjectLocal;
+                return GeodeticDatumKind.Local;
             }
         }
 

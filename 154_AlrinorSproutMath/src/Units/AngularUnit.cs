@@ -21,6 +21,9 @@ namespace Alrinor.Sprout.Math.Units
         H360,
 
         // Names that 127 (Alrinor.Sprout.Interactivity) uses.
-        GONSexagesimal
+        GONSexagesimal,
+
+        // Name that 065 (Alrinor.Sprout.Data.Oda) uses.
+        Turn
     }
 }

@@ -1,0 +1,15 @@
+// Stand-in for OdRxObjectPtrArray from the ODA (Teigha) CAD engine, which no registry serves: the drawing engine
+// is not rebuilt, so this type only lets the callers compile and run up to the engine, which refuses plainly.
+namespace Teigha.Core
+{
+    public class OdRxObjectPtrArray : System.Collections.Generic.List<OdRxObject>, System.IDisposable
+    {
+        public OdRxObjectPtrArray(params object[] args)
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,45 @@
+// Stand-in for OdDbEllipse from the ODA (Teigha) CAD engine, which no registry serves: the drawing engine
+// is not rebuilt, so this type only lets the callers compile and run up to the engine, which refuses plainly.
+namespace Teigha.TD
+{
+    using Teigha.Core;
+
+    public class OdDbEllipse : OdDbEntity
+    {
+        public OdDbEllipse(params object[] args)
+        {
+        }
+
+        public OdGeVector3d normal(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public OdGePoint3d center(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public OdGeVector3d majorAxis(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public OdGeVector3d minorAxis(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public bool isClosed(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public dynamic getStartPoint(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public dynamic getEndPoint(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public static OdDbEllipse createObject(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setDatabaseDefaults(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setLayer(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public dynamic set(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setColorIndex(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setLineWeight(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setLinetype(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setStartAngle(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setEndAngle(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+    }
+}

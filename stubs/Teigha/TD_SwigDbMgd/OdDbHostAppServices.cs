@@ -1,0 +1,15 @@
+// Stand-in for OdDbHostAppServices from the ODA (Teigha) CAD engine, which no registry serves: the drawing engine
+// is not rebuilt, so this type only lets the callers compile and run up to the engine, which refuses plainly.
+namespace Teigha.TD
+{
+    using Teigha.Core;
+
+    public class OdDbHostAppServices : OdRxObject
+    {
+        public OdDbHostAppServices(params object[] args)
+        {
+        }
+
+        public dynamic createDatabase(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+    }
+}

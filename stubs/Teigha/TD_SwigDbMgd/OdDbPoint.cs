@@ -1,0 +1,29 @@
+// Stand-in for OdDbPoint from the ODA (Teigha) CAD engine, which no registry serves: the drawing engine
+// is not rebuilt, so this type only lets the callers compile and run up to the engine, which refuses plainly.
+namespace Teigha.TD
+{
+    using Teigha.Core;
+
+    public class OdDbPoint : OdDbEntity
+    {
+        public OdDbPoint(params object[] args)
+        {
+        }
+
+        public OdGePoint3d position(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public static OdDbPoint createObject(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setDatabaseDefaults(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setLayer(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setPosition(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setColorIndex(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setLineWeight(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public void setLinetype(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+    }
+}

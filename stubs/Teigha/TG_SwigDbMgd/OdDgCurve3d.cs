@@ -1,0 +1,21 @@
+// Stand-in for OdDgCurve3d from the ODA (Teigha) CAD engine, which no registry serves: the drawing engine
+// is not rebuilt, so this type only lets the callers compile and run up to the engine, which refuses plainly.
+namespace Teigha.TG
+{
+    using Teigha.Core;
+
+    public class OdDgCurve3d : OdDgGraphicsElement
+    {
+        public OdDgCurve3d(params object[] args)
+        {
+        }
+
+        public dynamic isClosed(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public dynamic getVerticesCount(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public dynamic getVertexAt(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public dynamic getDistAtPoint(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for OdDgEllipse2d from the ODA (Teigha) CAD engine, which no registry serves: the drawing engine
+// is not rebuilt, so this type only lets the callers compile and run up to the engine, which refuses plainly.
+namespace Teigha.TG
+{
+    using Teigha.Core;
+
+    public class OdDgEllipse2d : OdDgGraphicsElement
+    {
+        public OdDgEllipse2d(params object[] args)
+        {
+        }
+
+        public dynamic getEllipArc(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for OdDgLine2d from the ODA (Teigha) CAD engine, which no registry serves: the drawing engine
+// is not rebuilt, so this type only lets the callers compile and run up to the engine, which refuses plainly.
+namespace Teigha.TG
+{
+    using Teigha.Core;
+
+    public class OdDgLine2d : OdDgGraphicsElement
+    {
+        public OdDgLine2d(params object[] args)
+        {
+        }
+
+        public dynamic getStartPoint(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public dynamic getEndPoint(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+    }
+}

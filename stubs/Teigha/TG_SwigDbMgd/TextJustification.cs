@@ -1,0 +1,28 @@
+// Stand-in for TextJustification from the ODA (Teigha) CAD engine, which no registry serves: the drawing engine
+// is not rebuilt, so this type only lets the callers compile and run up to the engine, which refuses plainly.
+namespace Teigha.TG
+{
+    using Teigha.Core;
+
+    public enum TextJustification
+    {
+        kLeftTop,
+        kLeftMarginTop,
+        kLeftCenter,
+        kLeftMarginCenter,
+        kLeftBottom,
+        kLeftMarginBottom,
+        kCenterTop,
+        kCenterCenter,
+        kCenterBottom,
+        kRightMarginTop,
+        kRightTop,
+        kRightMarginCenter,
+        kRightCenter,
+        kRightMarginBottom,
+        kRightBottom,
+        kLeftDescender,
+        kCenterDescender,
+        kRightDescender,
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for VerticesArray from the ODA (Teigha) CAD engine, which no registry serves: the drawing engine
+// is not rebuilt, so this type only lets the callers compile and run up to the engine, which refuses plainly.
+namespace Teigha.TG
+{
+    using Teigha.Core;
+
+    public class VerticesArray : System.IDisposable
+    {
+        public VerticesArray(params object[] args)
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+
+        public dynamic Count(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+    }
+}
