@@ -11,6 +11,7 @@ namespace Alrinor.Sprout.Interactivity
 		HiddenLayer,
 		HiddenUnshaped,
 		VisibleLockedLayer,
-		Unavailable
+		Unavailable,
+		Mixed
 	}
 }

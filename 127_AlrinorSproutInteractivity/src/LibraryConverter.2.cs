@@ -193,6 +193,7 @@ namespace Alrinor.Sprout.Interactivity
 
             // Each matching building model is added through its own unit of work and executed at
             // once, separately from the composite operation below.
+#if OTHER_DOMAIN_VERSION
             documentContext.Catalog.GetCacheToken().IfcModels.Where(model => model != null).ForEach(model =>
             {
                 if (model.Filters.Any(filter => layerNames.Contains(filter)))
@@ -202,6 +203,7 @@ namespace Alrinor.Sprout.Interactivity
                         .Execute();
                 }
             });
+#endif
 
             // layerCache is shared so library layers are created or looked up once per name during
             // conversion.

@@ -199,6 +199,7 @@ namespace Alrinor.Sprout.Interactivity
             // alone gives ellipsoidal heights. Otherwise the system is returned unchanged.
             if (((CADConversionSettings)settings).AutomaticCoordRefSysDetection && coordReferenceSystem.HeightKind == HeightKind.Undefined)
             {
+#if OTHER_DOMAIN_VERSION
                 if (coordReferenceSystem.HasGeoidModel)
                 {
                     // A copy is modified rather than the source system, so the feature's or
@@ -211,6 +212,7 @@ namespace Alrinor.Sprout.Interactivity
                     coordReferenceSystem2.HeightKind = HeightKind.Ellipsoidal;
                     coordReferenceSystem = coordReferenceSystem2;
                 }
+#endif
             }
 
             return coordReferenceSystem;

@@ -34,7 +34,11 @@ namespace Alrinor.Sprout.Interactivity
 			NameProvider nameProvider, object feature, IContainsShape containsShape, double excludeHeightMaximumError,
 			out ICollection<TechnicalPoint> newTechnicalPoints)
 		{
+#if OTHER_DOMAIN_VERSION
 			bool is3D = IsFeatureForced3D(feature);
+#else
+			bool is3D = false;
+#endif
 
 			var visitor = new PointConvertingVisitor(nameProvider, settings, is3D,
 				GetCoordinateReferenceSystem(settings, containsShape), excludeHeightMaximumError);
@@ -48,7 +52,7 @@ namespace Alrinor.Sprout.Interactivity
 			{
 				int count1D = 0, count2D = 0, count3D = 0;
 
-				foreach (var dimension in shape.GetConstructionVertices().Select(p => p.Dimension))
+				foreach (var dimension in shape.GetConstructionVertices().Select(p => p.GetDimension()))
 				{
 					switch (dimension)
 					{
@@ -88,8 +92,8 @@ namespace Alrinor.Sprout.Interactivity
 			if (settings.ConvertClosedLineToArea && shape is ICurve curve && curve.IsClosed)
 			{
 				importedFeature = new Area();
-				CloneFactory.Default.PartialCopyFrom(new CloningContext(), importedFeature, (FeatureEntity)feature);
-				shape = new Polygon(new[] { curve }, shape.Dimension);
+				CloneFactory.Default.PartialCopyFrom(importedFeature, (FeatureEntity)feature);
+				shape = new Polygon(new[] { curve }, shape.GetDimension());
 			}
 			else
 			{
