@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Windows.Components
             IPerspective perspective;
             if (editTimeSeriesPointParameters.TryGetPerspective(out perspective))
             {
-                SproutWindowManager.Value.ShowRadWindow(new EditTimeSeriesViewModel(editTimeSeriesPointParameters), DialogStyle.Standard, null, true);
+                SproutWindowManager.Value.ShowRadWindow(new EditTimeSeriesViewModel(editTimeSeriesPointParameters), global::Alrinor.Sprout.ComponentModel.DialogStyle.Default, null, true);
             }
         }
 

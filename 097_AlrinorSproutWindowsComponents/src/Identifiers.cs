@@ -369,4 +369,32 @@ namespace Alrinor.Sprout.Windows.Components
         public const string ZoomIn = "ZoomIn";
         public const string ZoomOut = "ZoomOut";
     }
+
+    /// <summary>Icon keys that this assembly's menus and filters name; each value is its own name.</summary>
+    internal static class Icons
+    {
+        public const string ComputeVolume = "ComputeVolume";
+        public const string CopyAllCommand = "CopyAllCommand";
+        public const string CopyCommand = "CopyCommand";
+        public const string DoNotUse = "DoNotUse";
+        public const string Edit = "Edit";
+        public const string LayerTree_Alignments = "LayerTree_Alignments";
+        public const string LayerTree_Areas = "LayerTree_Areas";
+        public const string LayerTree_Lines = "LayerTree_Lines";
+        public const string LayerTree_Points = "LayerTree_Points";
+        public const string LayerTree_Roads = "LayerTree_Roads";
+        public const string LayerTree_Surfaces = "LayerTree_Surfaces";
+        public const string Reset = "Reset";
+        public const string TimeSeriesPointChart = "TimeSeriesPointChart";
+        public const string Use = "Use";
+    }
+
+    /// <summary>Command names of the Command kind that this assembly's callers use; each value is its own name.</summary>
+    internal static class Command
+    {
+        public const string CopyCsCoordinateComponents = "CopyCsCoordinateComponents";
+        public const string PasteCsCoordinateComponents = "PasteCsCoordinateComponents";
+        public const string RenameTool = "RenameTool";
+        public const string ToggleInfrastructure = "ToggleInfrastructure";
+    }
 }

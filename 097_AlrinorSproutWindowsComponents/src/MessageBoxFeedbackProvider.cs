@@ -251,7 +251,7 @@ namespace Alrinor.Sprout.Windows.Components
                 var offsetE = positionDifference.DY.ToDistanceString(this.settings.UnitSettings.DistanceUnit, this.settings.UnitSettings.DistanceUnitPrecision, true);
                 var offsetH = positionDifference.DZ.ToDistanceString(this.settings.UnitSettings.DistanceUnit, this.settings.UnitSettings.DistanceUnitPrecision, true);
                 sb.Append(
-                    this.settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastNorthHeight
+                    this.settings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.EastingNorthingHeightOrder
                         ? string.Format(CultureInfo.CurrentUICulture, Resources.FeedbackProvider_Delta_ENH, offsetE, offsetN, offsetH)
                         : string.Format(CultureInfo.CurrentUICulture, Resources.FeedbackProvider_Delta_NEH, offsetN, offsetE, offsetH));
             }

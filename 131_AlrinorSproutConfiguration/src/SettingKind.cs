@@ -12,5 +12,6 @@ public enum SettingKind
 	PersistenceCatalog,
 	System,
 	Runtime,
-	Default
+	Default,
+	EnumerableEntries
 }

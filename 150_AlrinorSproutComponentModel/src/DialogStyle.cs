@@ -8,6 +8,11 @@ namespace Alrinor.Sprout.ComponentModel
         Default,
         SizeToContent,
         // Name that 073 (Alrinor.Sprout.Windows.UserControls) uses.
-        Modal
+        Modal,
+        // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Modeless,
+        OkCancel,
+        CancelOK,
+        WithCancel
     }
 }

@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 }
 
                 // Cancel or closing the window (false or null) leaves every line unchanged.
-                bool? result = IoC.Get<ISproutWindowManager>().ShowRadWindow(dialog, DialogStyle.OkCancel, null, true);
+                bool? result = IoC.Get<ISproutWindowManager>().ShowRadWindow(dialog, global::Alrinor.Sprout.ComponentModel.DialogStyle.OkCancel, null, true);
                 if (result != true)
                 {
                     return;

@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     /// </summary>
     private NodeViewModel<ContextMenuItemViewModel> GetCrossSectionContextMenu(MenuItem menuItem)
     {
-      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(header: Resources.ContextMenu_LocateObject));
+      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(text: Resources.ContextMenu_LocateObject));
       // Falls back to the view model's reference when the menu item carries none. Both may be
       // null, and that case is handled just below.
       var reference = menuItem.ObjectReference ?? menuItem.DomainItemViewModel?.ERef;
@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         return GetCrossSectionContextMenu(infrastructureMenuItem[0]);
       }
 
-      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(header: Resources.ContextMenu_LocateObject));
+      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(text: Resources.ContextMenu_LocateObject));
       // Only ObjectReference is read here, not the view model fallback used for a single item.
       // Items that have only a view model reference are left out of the combined delete.
       var references = infrastructureMenuItem.Select(it => it.ObjectReference).WhereNotNull().ToList();
@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     /// </summary>
     private NodeViewModel<ContextMenuItemViewModel> GetCrossSectionTemplateContextMenu(ICrossSectionTemplate crossSectionTemplate)
     {
-      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(header: Resources.ContextMenu_LocateObject));
+      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(text: Resources.ContextMenu_LocateObject));
 
       // Edit and delete need the template to also be an IEntity. Select is added either way.
       var entity = crossSectionTemplate as IEntity;
@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     /// </summary>
     private NodeViewModel<ContextMenuItemViewModel> GetCscsModelContextMenu(ICscsModel cscsModel)
     {
-      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(header: Resources.ContextMenu_LocateObject));
+      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(text: Resources.ContextMenu_LocateObject));
       var entity = cscsModel as IEntity;
       if (entity != null)
       {
@@ -207,7 +207,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         return GetCscsModelContextMenu(arr[0]);
       }
 
-      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(header: Resources.ContextMenu_LocateObject));
+      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(text: Resources.ContextMenu_LocateObject));
     List<IEntity> cscsModels = arr.Where(it => !CscsModelManager.Instance.IsPredefinedCscsModel(it)).OfType<IEntity>().ToList();
       if (cscsModels.Count > 0)
       {
@@ -237,7 +237,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
     private NodeViewModel<ContextMenuItemViewModel> GetCutFillMapContextMenu(MenuItem menuItem)
     {
-      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(header: Resources.ContextMenu_LocateObject));
+      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(text: Resources.ContextMenu_LocateObject));
 
       // Only items whose metadata provider is a cut/fill map get entries. Anything else gets an
       // empty root.
@@ -270,7 +270,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
     private NodeViewModel<ContextMenuItemViewModel> GetCutFillMapContextMenu(IEnumerable<MenuItem> arg)
     {
-      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(header: Resources.ContextMenu_LocateObject));
+      var contextMenuItemViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(text: Resources.ContextMenu_LocateObject));
 
     // Items that are not cut/fill maps are dropped before counting. No maps gives an empty root,
     // and one map gives the full single-item menu.

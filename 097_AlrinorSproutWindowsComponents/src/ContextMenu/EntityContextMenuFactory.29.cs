@@ -6,19 +6,15 @@ using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
-using Alrinor.Sprout.Dom.CoordinateSystems.Datums;
-using Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoids;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Dom.Persistence.AlrinorSprout;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Interactivity;
-using Alrinor.Sprout.Licenses;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Reporting;
@@ -26,15 +22,11 @@ using Alrinor.Sprout.Service.Clients;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Web;
-using Alrinor.Sprout.Windows.Caliburn.Actions;
-using Alrinor.Sprout.Windows.Components.Commands;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Media;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
-using Alrinor.Sprout.Workspace.Project.Perspectives;
 
 namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {

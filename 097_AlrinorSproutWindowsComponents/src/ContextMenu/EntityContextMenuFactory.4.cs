@@ -306,14 +306,22 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     {
       // The format's placeholder is filled with an empty string, so the label shows the format
       // text without any inserted name.
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_MvsProcessing", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, string.Format(Properties.Resources.ContextMenuItem_MvsProcessingDataReportFormat, ""), @"ContextMenu_TreeElement_Report_MvsProcessing", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.MvsProcessingData(mvsProcessingResults)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_MvsProcessing", (context, report) => ContextMenuItemFactory.NewMvsProcessingReportMenuItem(context, report, mvsProcessingResults));
+#endif
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewMvsProcessingReportMenuItem(IDocumentContext documentContext, IEnumerable<IImageGroup> imageGroups)
     {
       // This overload differs from the previous one only in building the report description from
       // image groups instead of processing results.
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_MvsProcessing", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, string.Format(Properties.Resources.ContextMenuItem_MvsProcessingDataReportFormat, ""), @"ContextMenu_TreeElement_Report_MvsProcessing", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.MvsProcessingData(imageGroups)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_MvsProcessing", (context, report) => ContextMenuItemFactory.NewMvsProcessingReportMenuItem(context, report, imageGroups));
+#endif
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewNetworkAdjustmentReportMenuItem(IDocumentContext documentContext, IAdjustmentResult adjustmentResult)
@@ -328,12 +336,20 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"adjustmentResult");
       }
 
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityNet", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_AdjustmentPointQualityNet, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityNet", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.AdjustmentPointQualityNet(adjustmentResult)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityNet", (context, report) => ContextMenuItemFactory.NewNetworkAdjustmentReportMenuItem(context, report, adjustmentResult));
+#endif
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewPointsReportMenuItem(IDocumentContext documentContext, IEnumerable<ITechnicalPoint> technicalPoints)
     {
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_Points", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_Points, @"ContextMenu_TreeElement_Report_Points", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.Points(technicalPoints)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_Points", (context, report) => ContextMenuItemFactory.NewPointsReportMenuItem(context, report, technicalPoints));
+#endif
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewPreAnalysisAdjustmentReportMenuItem(IDocumentContext documentContext, IAdjustmentResult adjustmentResult)
@@ -348,7 +364,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"adjustmentResult");
       }
 
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityAdjustment", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_AdjustmentPointQualityPre, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityAdjustment", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.AdjustmentPointQualityAdjustment(adjustmentResult)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityAdjustment", (context, report) => ContextMenuItemFactory.NewPreAnalysisAdjustmentReportMenuItem(context, report, adjustmentResult));
+#endif
     }
 
     /// <summary>
@@ -366,7 +386,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
     public static NodeViewModel<ContextMenuItemViewModel> NewRoadSurveyPointsReportMenuItem(IDocumentContext documentContext, IEnumerable<ITechnicalPoint> technicalPoints)
     {
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_RoadSurveyPoints", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_RoadSurveyPoints, @"ContextMenu_TreeElement_Report_RoadSurveyPoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.RoadSurveyPoints(technicalPoints)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_RoadSurveyPoints", (context, report) => ContextMenuItemFactory.NewRoadSurveyPointsReportMenuItem(context, report, technicalPoints));
+#endif
     }
     
     /// <summary>
@@ -387,12 +411,20 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     
     public static NodeViewModel<ContextMenuItemViewModel> NewStakedPointsReportMenuItem(IDocumentContext documentContext, IEnumerable<ITechnicalPoint> technicalPoints)
     {
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_StakedPoints", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_StakedPoints, @"ContextMenu_TreeElement_Report_StakedPoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.StakedPoints(technicalPoints)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_StakedPoints", (context, report) => ContextMenuItemFactory.NewStakedPointsReportMenuItem(context, report, technicalPoints));
+#endif
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewStakedRoadPointsReportMenuItem(IDocumentContext documentContext, IEnumerable<ITechnicalPoint> technicalPoints)
     {
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_StakedRoadPoints", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_StakedRoadPoints, @"ContextMenu_TreeElement_Report_StakedRoadPoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.StakedRoadPoints(technicalPoints)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_StakedRoadPoints", (context, report) => ContextMenuItemFactory.NewStakedRoadPointsReportMenuItem(context, report, technicalPoints));
+#endif
     }
   }
 }

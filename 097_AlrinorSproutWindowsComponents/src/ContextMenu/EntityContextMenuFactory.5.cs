@@ -35,6 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             return CreateReportMenuItem(documentContext, "Reports.Surfaces", (dc, description) =>
+#if OTHER_DOMAIN_VERSION
                {
                    // Technical points take precedence. If the selection holds even one
                    // ITechnicalPoint, only the points are reported and any material surfaces in
@@ -62,6 +63,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                        service.GenerateReport(dc, description, points);
                    }
                });
+#else
+                   ContextMenuItemFactory.NewSurfaceReportMenuItem(dc, description, features));
+#endif
         }
 
 
@@ -92,9 +96,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // There is no null check on the document context in this method, unlike the other
             // report items.
             return CreateReportMenuItem(documentContext, "Reports.TimeSeriesPoints", (dc, description) =>
+#if OTHER_DOMAIN_VERSION
                 {
                     service.GenerateReport(dc, description, timeSeriesPointResults);
                 });
+#else
+                    ContextMenuItemFactory.NewTimeSeriesPointReportMenuItem(dc, description, timeSeriesPointResults));
+#endif
         }
 
 
@@ -106,9 +114,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             return CreateReportMenuItem(documentContext, "Reports.TPSInstrumentSetup", (dc, description) =>
+#if OTHER_DOMAIN_VERSION
                 {
                     service.GenerateReport(dc, description, setups);
                 });
+#else
+                    ContextMenuItemFactory.NewTPSInstrumentSetupReportMenuItem(dc, description, setups));
+#endif
         }
 
 
@@ -120,6 +132,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             return CreateReportMenuItem(documentContext, "Reports.TPSMeasureForesightApplicaton", (dc, description) =>
+#if OTHER_DOMAIN_VERSION
             {
                 service.GenerateReport(dc, description, applications);
 
@@ -143,6 +156,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 IEnumerable<ITPSTargetOffsetPart> targetOffsetParts = applications.Select(foresightApplication => foresightApplication.TargetOffsetPart);
                 service.GenerateReport(dc, description, targetOffsetParts);
             });
+#else
+                ContextMenuItemFactory.NewTPSMeasureForesightApplicationReportMenuItem(dc, description, applications));
+#endif
         }
 
 
@@ -154,6 +170,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             return CreateReportMenuItem(documentContext, "Reports.TPSMeasurement", (dc, description) =>
+#if OTHER_DOMAIN_VERSION
             {
                 // The input is materialised once so that the type filters below and the main
                 // report all see the same snapshot of the measurements.
@@ -176,6 +193,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // report, not one report per measurement.
                 service.GenerateReport(dc, description, singleDistanceMeasurements.Select(sdm => sdm.EffectiveMeasurement));
             });
+#else
+                ContextMenuItemFactory.NewTPSMeasurementsReportMenuItem(dc, description, tpsMeasurements));
+#endif
         }
 
 
@@ -187,6 +207,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             return CreateReportMenuItem(documentContext, "Reports.TPSSetsOfAngles", (dc, description) =>
+#if OTHER_DOMAIN_VERSION
             {
                 service.GenerateReport(dc, description, applications);
                         
@@ -212,6 +233,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     service.GenerateReport(dc, description, application.TargetPoints);
                 }
             });
+#else
+                ContextMenuItemFactory.NewTPSSetsOfAnglesApplicationReportMenuItem(dc, description, applications));
+#endif
         }
 
 
@@ -223,6 +247,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             return CreateReportMenuItem(documentContext, "Reports.TPSTraverseApplication", (dc, description) =>
+#if OTHER_DOMAIN_VERSION
             {
                 service.GenerateReport(dc, description, applications);
     
@@ -240,6 +265,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // reports.
                 service.GenerateReport(dc, description, qualityControlParts.Where(p => p != null).Select(p => p.Properties));
             });
+#else
+                ContextMenuItemFactory.NewTPSTraverseApplicationReportMenuItem(dc, description, applications));
+#endif
         }
 
 
@@ -251,6 +279,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             return CreateReportMenuItem(documentContext, "Reports.TransformationSets", (dc, description) =>
+#if OTHER_DOMAIN_VERSION
                {
                    service.GenerateReport(dc, description, transformationSets);
 
@@ -259,6 +288,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                    IEnumerable<object> pairings = transformationSets.SelectMany(tSet => tSet.CoordinateSystemPairings);
                    service.GenerateReport(dc, description, pairings);
                });
+#else
+                   ContextMenuItemFactory.NewTransformationSetReportMenuItem(dc, description, transformationSets));
+#endif
         }
         #region TinFilter
 

@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 				editViewModel.ShowApplyToEvents = showApplyToEvents;
 			}
 
-			var result = windowManager.ShowRadWindow(editViewModel, DialogStyle.WithCancel);
+			var result = windowManager.ShowRadWindow(editViewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.WithCancel);
 			if (result != true)
 			{
 				return;
@@ -116,7 +116,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			{
 				DisplayName = Properties.Resources.MultiEditProvider_Edit_Atmospheric_PPM
 			};
-			var result = windowManager.ShowRadWindow(editViewModel, DialogStyle.WithCancel);
+			var result = windowManager.ShowRadWindow(editViewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.WithCancel);
 			if (result != true)
 			{
 				return;
@@ -236,7 +236,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			}
 			// Codes are listed in natural order, so a name such as "P2" comes before "P10".
 			var viewModel = new ChangeCodeViewModel(codeInfoViewModels.OrderBy(codeInfoViewModel => codeInfoViewModel.Name, NaturalStringComparer.DefaultInstance), currentCodeInfo, sourceFeature);
-			var result = windowManager.ShowRadWindow(viewModel, DialogStyle.WithCancel);
+			var result = windowManager.ShowRadWindow(viewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.WithCancel);
 			// A confirmed dialog without a selected code changes nothing.
 			if (result != true || viewModel.SelectedCode == null)
 			{
@@ -316,7 +316,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			}
 			var viewModel = new ChangeCodeViewModel(codeInfoViewModels.OrderBy(codeInfoViewModel => codeInfoViewModel.Name, NaturalStringComparer.DefaultInstance), currentCodeInfo, sourceFreeCode);
 
-			var result = windowManager.ShowRadWindow(viewModel, DialogStyle.WithCancel);
+			var result = windowManager.ShowRadWindow(viewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.WithCancel);
 			if (result != true || viewModel.SelectedCode == null)
 			{
 				return;

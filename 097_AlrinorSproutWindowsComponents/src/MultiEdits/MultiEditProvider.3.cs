@@ -20,7 +20,6 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.MultiEdits.ViewModels;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Controls.UserControls;
 
 #endregion
 
@@ -58,7 +57,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			viewModel.DisplayName = Resources.MultiEditProvider_Edit_Geometric_PPM;
 			
 			// The dialog result is a nullable bool; both false and null count as cancel.
-			if (windowManager.ShowRadWindow(viewModel, DialogStyle.Modeless) != true)
+			if (windowManager.ShowRadWindow(viewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.Modeless) != true)
 			{
 				return;
 			}
@@ -134,7 +133,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			viewModel.Precision = ProjectSettingsViewModel.Instance.Settings.UnitSettings.DistanceUnitPrecision;
 			viewModel.Unit = ProjectSettingsViewModel.Instance.Settings.UnitSettings.DistanceUnit;
 			
-			if (windowManager.ShowRadWindow(viewModel, DialogStyle.Modeless) != true)
+			if (windowManager.ShowRadWindow(viewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.Modeless) != true)
 			{
 				return;
 			}
@@ -189,7 +188,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			viewModel.Precision = ProjectSettingsViewModel.Instance.Settings.UnitSettings.DistanceUnitPrecision;
 			viewModel.Unit = ProjectSettingsViewModel.Instance.Settings.UnitSettings.DistanceUnit;
 
-			if (windowManager.ShowRadWindow(viewModel, DialogStyle.Modeless) != true)
+			if (windowManager.ShowRadWindow(viewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.Modeless) != true)
 			{
 				return;
 			}
@@ -242,7 +241,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 				viewModel.SelectedReflector = currentReflectorTypes[0];
 			}
 
-			if (windowManager.ShowRadWindow(viewModel, DialogStyle.Modeless) != true)
+			if (windowManager.ShowRadWindow(viewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.Modeless) != true)
 			{
 				return;
 			}
@@ -283,7 +282,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			
 			// Both a cancelled dialog and a dialog closed with no setup selected leave the
 			// measurements unchanged.
-			if (windowManager.ShowRadWindow(viewModel, DialogStyle.Modeless) != true || viewModel.SelectedTPSInstrumentSetup == null)
+			if (windowManager.ShowRadWindow(viewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.Modeless) != true || viewModel.SelectedTPSInstrumentSetup == null)
 			{
 				return;
 			}

@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits {
             // the history.
             if (windowManager.ShowRadWindow(
                 editViewModel,
-                DialogStyle.CancelOK) != true)
+                global::Alrinor.Sprout.ComponentModel.DialogStyle.CancelOK) != true)
                 return;
 
             // When user edit only part of all camera calibration properties, camera calibration
@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits {
             // The dialog edits a clone, so cancelling leaves the live correction untouched.
             var original = selected.Clone();
             var editViewmodel = new EditLevelStaffCorrectionViewModel(documentContext, original, levelLineParameter) { DisplayName = Properties.Resources.MultiEditProvider_EditStaffCorrection };
-            if (windowManager.ShowRadWindow(editViewmodel, DialogStyle.CancelOK) != true)
+            if (windowManager.ShowRadWindow(editViewmodel, global::Alrinor.Sprout.ComponentModel.DialogStyle.CancelOK) != true)
                 return;
 
             // Dialog values are written into the clone, which is then used as the source for every
@@ -263,7 +263,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits {
                 DisplayName = Properties.Resources.MultiEditProvider_EditStaffCorrection
             };
 
-            if (windowManager.ShowRadWindow(editViewModel, DialogStyle.CancelOK) != true) {
+            if (windowManager.ShowRadWindow(editViewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.CancelOK) != true) {
                 return;
             }
 
@@ -367,7 +367,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits {
                 Unit = ProjectSettingsViewModel.Instance.Settings.UnitSettings.DistanceUnit
             };
     
-            if (windowManager.ShowRadWindow(changeDoubleValueViewModel, DialogStyle.CancelOK) != true) {
+            if (windowManager.ShowRadWindow(changeDoubleValueViewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.CancelOK) != true) {
                 return;
             }
 

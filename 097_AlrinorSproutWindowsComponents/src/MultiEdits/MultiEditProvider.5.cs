@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 
             // ShowRadWindow returns a nullable bool. Closing or cancelling gives false or null,
             // and only an explicit true applies the edit.
-            var result = windowManager.ShowRadWindow(vm, DialogStyle.Modal, null, true);
+            var result = windowManager.ShowRadWindow(vm, global::Alrinor.Sprout.ComponentModel.DialogStyle.Modal, null, true);
             if (result != true)
             {
                 return;
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
                 vm.VerticalAngleAccuracy = verticalAngleAccuracy;
             }
 
-            var result = windowManager.ShowRadWindow(vm, DialogStyle.Modal, null, true);
+            var result = windowManager.ShowRadWindow(vm, global::Alrinor.Sprout.ComponentModel.DialogStyle.Modal, null, true);
             if (result != true)
             {
                 return;
@@ -206,7 +206,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             vm.AbsDistanceAccuracy = absError;
             vm.RelDistanceAccuracy = relError;
 
-            var result = windowManager.ShowRadWindow(vm, DialogStyle.Modal, null, true);
+            var result = windowManager.ShowRadWindow(vm, global::Alrinor.Sprout.ComponentModel.DialogStyle.Modal, null, true);
             if (result != true)
             {
                 return;
@@ -279,7 +279,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
                 ShowApplyToEvents = false
             };
 
-            var result = windowManager.ShowRadWindow(vm, DialogStyle.Modal, null, true);
+            var result = windowManager.ShowRadWindow(vm, global::Alrinor.Sprout.ComponentModel.DialogStyle.Modal, null, true);
             if (result != true)
             {
                 return;

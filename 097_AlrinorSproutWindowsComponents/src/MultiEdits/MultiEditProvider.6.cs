@@ -237,7 +237,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
                 currentModel = pointCodes.FirstOrDefault((CodeInfoViewModel el) => string.Equals(el.Name, currentCodeName, StringComparison.InvariantCultureIgnoreCase));
             }
             ChangeCodeViewModel viewModel = new ChangeCodeViewModel(pointCodes.OrderBy((CodeInfoViewModel el) => el.Name, (IComparer<string>)NaturalStringComparer.DefaultInstance), currentModel, first);
-            bool? val = windowManager.ShowRadWindow((object)viewModel, DialogStyle.Modal, (IDictionary<string, object>)null, true);
+            bool? val = windowManager.ShowRadWindow((object)viewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.Modal, (IDictionary<string, object>)null, true);
             bool flag = true;
             if (!(val.GetValueOrDefault() == flag && val.HasValue) || viewModel.SelectedCode == null)
             {

@@ -7,8 +7,6 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
    using Alrinor.Sprout.Dom.Features;
    using Alrinor.Sprout.Dom.Windows;
    using Alrinor.Sprout.Interactivity;
-   using Alrinor.Sprout.Windows.Components.RibbonTab.Processings.Sets.SelectedSet;
-   using Alrinor.Sprout.Windows.UserControls.ProcessingSets;
    using Telerik.Windows.Controls;
 
    /// <summary>

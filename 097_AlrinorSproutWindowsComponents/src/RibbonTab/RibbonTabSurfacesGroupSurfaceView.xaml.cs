@@ -8,6 +8,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
    using Caliburn.Micro;
    using Alrinor.Sprout.Dom;
    using Alrinor.Sprout.Dom.Features;
+   using Alrinor.Sprout.Model;
    using Alrinor.Sprout.Extensions;
    using Alrinor.Sprout.Interactivity.Events;
    using Telerik.Windows.Controls;

@@ -3,17 +3,12 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTab
     using System.ComponentModel.Composition;
 
     using Alrinor.Sprout.Configuration;
-    using Alrinor.Sprout.Controls;
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Licensing;
-    using Alrinor.Sprout.Logging;
     using Alrinor.Sprout.Operations;
     using Alrinor.Sprout.Windows.Controls;
-    using Alrinor.Sprout.Windows.Graphics.Layers;
-    using Alrinor.Sprout.Windows.Operations;
-    using Alrinor.Sprout.Windows.Operations.Blocking;
 
     using NLog;
 

@@ -2,7 +2,6 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 {
     using System.Windows;
     using Caliburn.Micro;
-    using Alrinor.Sprout.Caliburn;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Coding;
     using Alrinor.Sprout.Dom.Persistence.Settings;

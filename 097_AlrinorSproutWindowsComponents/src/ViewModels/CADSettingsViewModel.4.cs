@@ -11,7 +11,6 @@ using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Metadata;
 using Alrinor.Sprout.Windows.Controls.UnitAwareControls;
 using System;
 using System.Collections.Generic;

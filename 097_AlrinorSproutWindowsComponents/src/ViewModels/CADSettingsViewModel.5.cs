@@ -6,24 +6,18 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using System.Windows.Controls;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Coding;
-    using Alrinor.Sprout.Dom.Persistence.ComponentModel;
     using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.Utility.Comparer;
-    using Alrinor.Sprout.Windows.ComponentModel;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Views;
-    using Alrinor.Sprout.Windows.Editors;
     using Alrinor.Sprout.Workspace.Project;
 
-    using DomainDescriptionViewModelItem = Alrinor.Sprout.Windows.Documents.DomainDescriptionViewModelItem;
 
     using Alrinor.Sprout.Interactivity;
     using Caliburn.Micro;
 
     using IValueConverter = System.Windows.Data.IValueConverter;
-    using Alrinor.Sprout.UserControls;
-    using Alrinor.Sprout.Operations.Model;
 
     /// <summary>
     /// Represents CAD conversion settings viewmodel

@@ -30,6 +30,11 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             }
         }
 
+        /// <summary>
+        /// Gets the image key of the pane; the CAD settings pane shows no icon.
+        /// </summary>
+        public string ImageKey => null;
+
         #endregion Properties
 
         #region Methods

@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Coding;
-    using Alrinor.Sprout.Dom.Coding.Model;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.Extensions;
@@ -16,7 +15,6 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.DocumentContext;
-    using Alrinor.Sprout.Windows.Components.WindowsManager;
     using Alrinor.Sprout.Windows.Controls.Primitives;
     using Alrinor.Sprout.Workspace;
     using NLog;
@@ -27,7 +25,6 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     /// </summary>
     public sealed partial class CADSettingsViewModel : Screen, IHandle<ModelChangedEventArgs>
     {
-        private static readonly Logger Logger;
 
         static CADSettingsViewModel()
         {
@@ -150,7 +147,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             this.Layers.AddRange(stringLayers);
         }
 
-        private void SaveAndNotify<T>(ActiveProjectSettingMediator<T> settingsMediator, Lazy<T> setting, string propertyName)
+        private void SaveAndNotify<T>(ActiveProjectSettingMediator<T> settingsMediator, Lazy<T> setting, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
             where T : PersistenceSettings, new()
         {
             // With no active settings nothing is persisted, but the view is still notified.

@@ -274,7 +274,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 				// the segment back into the construction data, so the grid shows whatever the
 				// segment derived from the new azimuth. The property change is raised even when no
 				// segment is attached.
-				if (Math.Abs(this.horizontalSegmentConstructionData.EndAzimuth - value) > 1E-07)
+				if (System.Math.Abs(this.horizontalSegmentConstructionData.EndAzimuth - value) > 1E-07)
 				{
 					IHorizontalAlignmentSegment horizontalAlignmentSegment = this.HorizontalAlignmentSegment;
 					if (horizontalAlignmentSegment != null)

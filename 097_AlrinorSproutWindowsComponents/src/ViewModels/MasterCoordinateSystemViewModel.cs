@@ -10,9 +10,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Extensions;
     using Alrinor.Sprout.Operations.Contracts;
-    using Alrinor.Sprout.Resources.Interfaces;
     using Alrinor.Sprout.Windows.Components.Contracts;
-    using Alrinor.Sprout.Windows.Components.Extensions;
     using Alrinor.Sprout.Windows.Components.Properties;
     using Alrinor.Sprout.Windows.UserControls.TaskDialog;
     using NLog;

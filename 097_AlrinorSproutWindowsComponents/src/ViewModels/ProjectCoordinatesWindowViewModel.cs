@@ -190,7 +190,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// Gets first shift header.
         /// </summary>
         public string FirstShiftHeader =>
-            this.coordinateOrder == CoordinateOrder.North
+            this.coordinateOrder == CoordinateOrder.NorthingEasting
                 ? Resources.ProjectCoordiantesWindow_PropertyItem_NorthingShift
                 : Resources.ProjectCoordiantesWindow_PropertyItem_EastingShift;
 
@@ -199,10 +199,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public double FirstShiftValue
         {
-            get => this.coordinateOrder == CoordinateOrder.North ? this.northingShift : this.eastingShift;
+            get => this.coordinateOrder == CoordinateOrder.NorthingEasting ? this.northingShift : this.eastingShift;
             set
             {
-                if (this.coordinateOrder == CoordinateOrder.North)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     if (!MathPrecision.AlmostEqual(this.northingShift, value))
                     {
@@ -324,7 +324,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// Gets second shift header.
         /// </summary>
         public string SecondShiftHeader =>
-            this.coordinateOrder == CoordinateOrder.North
+            this.coordinateOrder == CoordinateOrder.NorthingEasting
                 ? Resources.ProjectCoordiantesWindow_PropertyItem_EastingShift
                 : Resources.ProjectCoordiantesWindow_PropertyItem_NorthingShift;
 
@@ -333,10 +333,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public double SecondShiftValue
         {
-            get => this.coordinateOrder == CoordinateOrder.North ? this.eastingShift : this.northingShift;
+            get => this.coordinateOrder == CoordinateOrder.NorthingEasting ? this.eastingShift : this.northingShift;
             set
             {
-                if (this.coordinateOrder == CoordinateOrder.North)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     if (!MathPrecision.AlmostEqual(this.eastingShift, value))
                     {

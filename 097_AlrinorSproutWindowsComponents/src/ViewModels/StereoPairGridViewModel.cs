@@ -304,11 +304,11 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // that axis and moves on to the next.
             if (IsMvsApplicationVerificationGroundControlPoint)
             {
-                if (!double.IsNaN(extendedStereoPair.ErrorEasting) && Math.Abs(extendedStereoPair.ErrorEasting) > imagingSettings.RMSEastingIndividualError)
+                if (!double.IsNaN(extendedStereoPair.ErrorEasting) && System.Math.Abs(extendedStereoPair.ErrorEasting) > imagingSettings.RMSEastingIndividualError)
                     tolerances.Add(Properties.Resources.EastingOutOfTolerance);
-                else if (!double.IsNaN(extendedStereoPair.ErrorNorthing) && Math.Abs(extendedStereoPair.ErrorNorthing) > Math.Abs(imagingSettings.RMSNorthingIndividualError))
+                else if (!double.IsNaN(extendedStereoPair.ErrorNorthing) && System.Math.Abs(extendedStereoPair.ErrorNorthing) > System.Math.Abs(imagingSettings.RMSNorthingIndividualError))
                     tolerances.Add(Properties.Resources.NorthingOutOfTolerance);
-                else if (!double.IsNaN(extendedStereoPair.ErrorThirdOrdinate) && Math.Abs(extendedStereoPair.ErrorThirdOrdinate) > Math.Abs(imagingSettings.RMSHeightIndividualError))
+                else if (!double.IsNaN(extendedStereoPair.ErrorThirdOrdinate) && System.Math.Abs(extendedStereoPair.ErrorThirdOrdinate) > System.Math.Abs(imagingSettings.RMSHeightIndividualError))
                     tolerances.Add(Properties.Resources.HeightOutOfTolerance);
             }
             // A NaN mean reprojection error means no value was loaded, either because Reset left
@@ -329,9 +329,9 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     // above 1.1 are flagged. Ground control points are checked against the ground
                     // control statistics and verification points against the verification
                     // statistics, and at most one warning is added.
-                    if (isMvsApplicationGroundControlPoint && Math.Abs(MeanReprojectionError - groundControlPointMedian) > 3 * groundControlPointDeviation)
+                    if (isMvsApplicationGroundControlPoint && System.Math.Abs(MeanReprojectionError - groundControlPointMedian) > 3 * groundControlPointDeviation)
                         tolerances.Add(Properties.Resources.MeanReprojectionErrorOutOfTolerance);
-                    else if (IsMvsApplicationVerificationGroundControlPoint && Math.Abs(MeanReprojectionError - verificationPointMedian) > 3 * verificationPointDeviation)
+                    else if (IsMvsApplicationVerificationGroundControlPoint && System.Math.Abs(MeanReprojectionError - verificationPointMedian) > 3 * verificationPointDeviation)
                         tolerances.Add(Properties.Resources.MeanReprojectionErrorOutOfTolerance);
                 }
             }

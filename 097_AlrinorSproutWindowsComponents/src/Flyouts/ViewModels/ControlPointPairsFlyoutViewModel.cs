@@ -247,12 +247,12 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             // headers keep their previous text.
             var coordinateOrder = coordinateSystemSettings.GetValueOrDefault();
 
-            if (coordinateOrder == CoordinateOrder.NorthEastUp)
+            if (coordinateOrder == CoordinateOrder.NorthingEasting)
             {
                 this.DestinationResidualFirstHeader = Properties.Resources.Flyout_ControlPointPairs_Header_ResidualNorthing;
                 this.DestinationResidualSecondHeader = Properties.Resources.Flyout_ControlPointPairs_Header_ResidualEasting;
             }
-            else if (coordinateOrder == CoordinateOrder.EastNorthUp)
+            else if (coordinateOrder == CoordinateOrder.EastingNorthing)
             {
                 this.DestinationResidualFirstHeader = Properties.Resources.Flyout_ControlPointPairs_Header_ResidualEasting;
                 this.DestinationResidualSecondHeader = Properties.Resources.Flyout_ControlPointPairs_Header_ResidualNorthing;

@@ -26,6 +26,13 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
     private bool useTemperature;
     private double wetTemperature;
 
+    public EditAtmosphericPpmFlyoutViewModel(ITPSMeasurement measurement)
+    {
+        this.measurement = measurement;
+        // No height read yet: OnActivate takes it from the source point or the pressure.
+        this.elevation = double.NaN;
+    }
+
     public double AtmosphericPpm
     {
         get => this.atmosphericPpm;
@@ -66,17 +73,17 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
             // temperature is kept as entered and the humidity is derived from it instead.
             if (this.useHumidity)
             {
-                Numerics.ComputeWetTemperature(this.pressure, this.dryTemperature, this.humidity, out this.wetTemperature);
+                this.wetTemperature = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeWetTemperature(this.pressure, this.dryTemperature, this.humidity);
             }
             else
             {
-                Numerics.ComputeHumidity(this.dryTemperature, this.wetTemperature, this.pressure, out this.humidity);
+                this.humidity = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeRelativeHumidity(this.pressure, this.dryTemperature, this.wetTemperature);
             }
 
             // The ppm is computed last because it reads the wet temperature and pressure that were
             // just updated above.
-            Numerics.ComputeAtmosphericPPM(this.dryTemperature, this.wetTemperature, this.pressure, this.edmWaveLength,
-                out this.atmosphericPpm);
+            this.atmosphericPpm = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeAtmosphericPPM(this.pressure, this.dryTemperature,
+                this.humidity);
             this.NotifyOfPropertyChange(string.Empty);
         }
     }
@@ -98,15 +105,15 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
 
             if (this.useHumidity)
             {
-                Numerics.ComputeWetTemperature(this.pressure, this.dryTemperature, this.humidity, out this.wetTemperature);
+                this.wetTemperature = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeWetTemperature(this.pressure, this.dryTemperature, this.humidity);
             }
             else
             {
-                Numerics.ComputeHumidity(this.dryTemperature, this.wetTemperature, this.pressure, out this.humidity);
+                this.humidity = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeRelativeHumidity(this.pressure, this.dryTemperature, this.wetTemperature);
             }
 
-            Numerics.ComputeAtmosphericPPM(this.dryTemperature, this.wetTemperature, this.pressure, this.edmWaveLength,
-                out this.atmosphericPpm);
+            this.atmosphericPpm = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeAtmosphericPPM(this.pressure, this.dryTemperature,
+                this.humidity);
             this.NotifyOfPropertyChange(string.Empty);
         }
     }
@@ -131,9 +138,9 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
             }
 
             // Setting humidity always derives the wet temperature, whatever UseHumidity holds.
-            Numerics.ComputeWetTemperature(this.pressure, this.dryTemperature, this.humidity, out this.wetTemperature);
-            Numerics.ComputeAtmosphericPPM(this.dryTemperature, this.wetTemperature, this.pressure, this.edmWaveLength,
-                out this.atmosphericPpm);
+            this.wetTemperature = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeWetTemperature(this.pressure, this.dryTemperature, this.humidity);
+            this.atmosphericPpm = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeAtmosphericPPM(this.pressure, this.dryTemperature,
+                this.humidity);
             this.NotifyOfPropertyChange(string.Empty);
         }
     }
@@ -152,15 +159,15 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
             this.elevation = Numerics.ComputeElevation(this.pressure);
             if (this.useHumidity)
             {
-                Numerics.ComputeWetTemperature(this.pressure, this.dryTemperature, this.humidity, out this.wetTemperature);
+                this.wetTemperature = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeWetTemperature(this.pressure, this.dryTemperature, this.humidity);
             }
             else
             {
-                Numerics.ComputeHumidity(this.dryTemperature, this.wetTemperature, this.pressure, out this.humidity);
+                this.humidity = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeRelativeHumidity(this.pressure, this.dryTemperature, this.wetTemperature);
             }
 
-            Numerics.ComputeAtmosphericPPM(this.dryTemperature, this.wetTemperature, this.pressure, this.edmWaveLength,
-                out this.atmosphericPpm);
+            this.atmosphericPpm = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeAtmosphericPPM(this.pressure, this.dryTemperature,
+                this.humidity);
             this.NotifyOfPropertyChange(string.Empty);
         }
     }
@@ -182,8 +189,8 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
                 // Turning the flag on makes elevation the source for pressure. Turning it off
                 // changes no values.
                 this.pressure = Numerics.ComputePressure(this.elevation);
-                Numerics.ComputeAtmosphericPPM(this.dryTemperature, this.wetTemperature, this.pressure, this.edmWaveLength,
-                    out this.atmosphericPpm);
+                this.atmosphericPpm = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeAtmosphericPPM(this.pressure, this.dryTemperature,
+                    this.humidity);
             }
 
             this.NotifyOfPropertyChange(string.Empty);
@@ -205,9 +212,9 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
             {
                 // Turning the flag on recomputes the wet temperature from the current humidity.
                 // Turning it off keeps the current wet temperature.
-                Numerics.ComputeWetTemperature(this.pressure, this.dryTemperature, this.humidity, out this.wetTemperature);
-                Numerics.ComputeAtmosphericPPM(this.dryTemperature, this.wetTemperature, this.pressure, this.edmWaveLength,
-                    out this.atmosphericPpm);
+                this.wetTemperature = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeWetTemperature(this.pressure, this.dryTemperature, this.humidity);
+                this.atmosphericPpm = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeAtmosphericPPM(this.pressure, this.dryTemperature,
+                    this.humidity);
             }
 
             this.NotifyOfPropertyChange(string.Empty);
@@ -230,8 +237,8 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
             {
                 // Turning the flag on makes pressure the source for elevation.
                 this.elevation = Numerics.ComputeElevation(this.pressure);
-                Numerics.ComputeAtmosphericPPM(this.dryTemperature, this.wetTemperature, this.pressure, this.edmWaveLength,
-                    out this.atmosphericPpm);
+                this.atmosphericPpm = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeAtmosphericPPM(this.pressure, this.dryTemperature,
+                    this.humidity);
             }
 
             this.NotifyOfPropertyChange(string.Empty);
@@ -251,8 +258,8 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
             this.useTemperature = value;
             if (this.useTemperature)
             {
-                Numerics.ComputeAtmosphericPPM(this.dryTemperature, this.wetTemperature, this.pressure, this.edmWaveLength,
-                    out this.atmosphericPpm);
+                this.atmosphericPpm = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeAtmosphericPPM(this.pressure, this.dryTemperature,
+                    this.humidity);
             }
 
             this.NotifyOfPropertyChange(string.Empty);
@@ -272,9 +279,9 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
             this.wetTemperature = value;
             // An entered wet temperature is always the input here, so the humidity is derived from
             // it.
-            Numerics.ComputeHumidity(this.dryTemperature, this.wetTemperature, this.pressure, out this.humidity);
-            Numerics.ComputeAtmosphericPPM(this.dryTemperature, this.wetTemperature, this.pressure, this.edmWaveLength,
-                out this.atmosphericPpm);
+            this.humidity = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeRelativeHumidity(this.pressure, this.dryTemperature, this.wetTemperature);
+            this.atmosphericPpm = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeAtmosphericPPM(this.pressure, this.dryTemperature,
+                this.humidity);
             this.NotifyOfPropertyChange(string.Empty);
         }
     }
@@ -332,7 +339,8 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
         this.pressure = this.measurement.Correction.Pressure;
         // If the humidity cannot be derived from the stored readings, it falls back to 1, which is
         // 100 %.
-        if (!Numerics.ComputeHumidity(this.dryTemperature, this.wetTemperature, this.pressure, out this.humidity))
+        this.humidity = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeRelativeHumidity(this.pressure, this.dryTemperature, this.wetTemperature);
+        if (double.IsNaN(this.humidity))
         {
             this.humidity = 1;
         }
@@ -346,8 +354,8 @@ public sealed class EditAtmosphericPpmFlyoutViewModel : Screen, IFlyoutViewModel
         }
 
         // The ppm is recomputed from the loaded readings rather than read from the measurement.
-        Numerics.ComputeAtmosphericPPM(this.dryTemperature, this.wetTemperature, this.pressure, this.edmWaveLength,
-            out this.atmosphericPpm);
+        this.atmosphericPpm = global::Alrinor.Sprout.Geomatics.Tps.MeteoNumerics.ComputeAtmosphericPPM(this.pressure, this.dryTemperature,
+            this.humidity);
         this.NotifyOfPropertyChange(string.Empty);
     }
 }
