@@ -152,6 +152,7 @@ namespace Alrinor.Sprout.Shell
 
             Alrinor.Sprout.Geomatics.Imaging.Assembly.Initialize();
             Alrinor.Sprout.Geomatics.CoordinateSystems.Assembly.Initialize();
+            Alrinor.Sprout.Service.Clients.Assembly.Initialize();
 
             SettingGovernor.Register<UserSettings>("user");
             PendingJobResultObserver.Instance.Initialize();
