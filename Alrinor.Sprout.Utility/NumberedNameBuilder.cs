@@ -83,6 +83,14 @@ namespace Alrinor.Sprout.Utility
             return GetSequentialName(template, existingNames, "{1}{0}");
         }
 
+        /// <summary>
+        /// The template, the separator and the lowest number from 1 ("Name_1") that gives a name not in use.
+        /// </summary>
+        public static string GetSequentialNameWithPrefix(string template, IEnumerable<string> existingNames, string separator)
+        {
+            return GetSequentialName(template, existingNames, "{0}" + separator + "{1}");
+        }
+
         private static string GetSequentialName(string template, IEnumerable<string> existingNames, string format)
         {
             var names = new HashSet<string>(existingNames ?? Enumerable.Empty<string>(), StringComparer.Ordinal);

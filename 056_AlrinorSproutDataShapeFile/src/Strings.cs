@@ -6,6 +6,8 @@ namespace Alrinor.Sprout.Data.ShapeFile
     internal static class Strings
     {
         internal const string binaryReaderIsNull = "binaryReader";
+        internal const string shapeFile = "shapeFile";
+        internal const string checkFieldName = "";
     }
 
     internal static class ExceptionMessages

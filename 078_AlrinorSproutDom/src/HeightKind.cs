@@ -23,6 +23,7 @@ namespace Alrinor.Sprout.Dom
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
         GeocentricHeight = 6,
         // Name that 065 (Alrinor.Sprout.Data.Oda) uses.
-        ProjectLocal = 7
+        ProjectLocal = 7,
+        NormalHeight = 8
     }
 }

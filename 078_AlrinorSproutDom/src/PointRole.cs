@@ -174,6 +174,8 @@ namespace Alrinor.Sprout.Dom
         Combined = 2089,
         MeasuredIsa = 2090,
         MeasuredIsaRtk = 2091,
-        Unprogressed = 2092
+        Unprogressed = 2092,
+        Construction = 2093,
+        Interpolated = 2094
     }
 }

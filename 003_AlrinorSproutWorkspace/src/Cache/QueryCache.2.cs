@@ -294,7 +294,7 @@ namespace Alrinor.Sprout.Workspace.Cache {
         /// <summary>
         /// Property for <see cref="Alrinor.Sprout.Dom.Infrastructure.Alignment"/> cache.
         /// </summary>
-        public ICollectionCacheRule<Alignment> Alignments { get; private set; }
+        public ICollectionCacheRule<Alignment> Alignments => this.alignments;
 
         /// <summary>
         /// Property for <see cref="Alrinor.Sprout.Dom.Infrastructure.IAlignment"/> to <see cref="Alrinor.Sprout.Dom.Infrastructure.FacilityPart"/> cache.

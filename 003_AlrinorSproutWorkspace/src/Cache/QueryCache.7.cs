@@ -106,6 +106,7 @@ namespace Alrinor.Sprout.Workspace.Cache
 			LibraryAreas = RegisterCollectionCacheRule(areas, FeatureExtensions.IsLibraryObject);
 			LibraryLines = RegisterCollectionCacheRule(lines, FeatureExtensions.IsLibraryObject);
 			LibrarySurfaces = RegisterCollectionCacheRule(surfaces, FeatureExtensions.IsLibraryObject);
+			StringLines = RegisterCollectionCacheRule(alignments, AlignmentExtensions.IsStringLine);
 			Roads = this.RegisterCollectionCacheRule<Road, FacilityPart>(facilityParts, false);
 			Scans = this.RegisterCollectionCacheRule<Scan, FeatureEntity>(features, true);
 			Sites = this.RegisterCollectionCacheRule<Site, FeatureEntity>(features, false);

@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.DBase
         /// <summary>
         /// The dbase field descriptor name regex.
         /// </summary>
-        internal static readonly Regex DbaseFieldDescriptorNameRegex;
+        internal static readonly Regex DbaseFieldDescriptorNameRegex = new Regex("[^A-Za-z0-9_]");
 
         #endregion
 

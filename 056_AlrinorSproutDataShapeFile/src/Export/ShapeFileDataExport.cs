@@ -10,6 +10,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
     using Alrinor.Sprout.Data.ShapeFile.DBase;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Coding;
+    using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Persistence.Contracts;
 
@@ -203,7 +204,11 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
             // The presence of any one of these types enables the export. SpatialPointSampleIndex
             // is written with the line field layout (see GetFieldDescriptors).
+#if OTHER_DOMAIN_VERSION
             ExportableTypes = new List<Type> { typeof(TechnicalPoint), typeof(Area), typeof(Line), typeof(SpatialPointSampleIndex) };
+#else
+            ExportableTypes = new List<Type> { typeof(TechnicalPoint), typeof(Area), typeof(Line) };
+#endif
         }
 
         /// <summary>
@@ -261,7 +266,11 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                 // other type yields no fields rather than an error.
                 return this.type == typeof(TechnicalPoint)
                            ? this.exporter.GetTechnicalPointFieldDescriptors(this.codeId, this.codeKind)
+#if OTHER_DOMAIN_VERSION
                            : this.type == typeof(Line) || this.type == typeof(SpatialPointSampleIndex)
+#else
+                           : this.type == typeof(Line)
+#endif
                            ? this.exporter.GetLineFieldDescriptors(this.codeId, this.codeKind)
                            : this.type == typeof(Area)
                            ? this.exporter.GetAreaFieldDescriptors(this.codeId, this.codeKind)

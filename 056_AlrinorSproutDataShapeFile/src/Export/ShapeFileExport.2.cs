@@ -152,7 +152,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
         return;
       }
 
-      if (polygon1.OuterBoundaries.Count <= 0)
+      if (polygon1.OuterBoundaries.Count() <= 0)
       {
         return;
       }
@@ -162,7 +162,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
         this.AddCurve(outerBoundary, dataSource, sourceCRS, PartOrientation.Clockwise, ref polygonRecord);
       }
 
-      if (polygon1.InnerBoundaries.Count <= 0)
+      if (polygon1.InnerBoundaries.Count() <= 0)
       {
         return;
       }

@@ -16,6 +16,7 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using NLog;
+using IPoint = Alrinor.Sprout.Dom.IAbstractPoint;
 
 namespace Alrinor.Sprout.Data.ShapeFile.Export
 {
@@ -46,9 +47,9 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 				Directory.CreateDirectory(exportPath);
 			}
 
-			string shapefilePath = this.GetFullFilePath(fileId, exportPath, FormatVersion.ShapefileExtension);
-			string shapeIndexFilePath = this.GetFullFilePath(fileId, exportPath, FormatVersion.ShapeIndexFileExtension);
-			string dbaseFilePath = this.GetFullFilePath(fileId, exportPath, FormatVersion.DbaseFileExtension);
+			string shapefilePath = GetFullFilePath(fileId, exportPath, FormatVersion.ShapefileExtension);
+			string shapeIndexFilePath = GetFullFilePath(fileId, exportPath, FormatVersion.ShapeIndexFileExtension);
+			string dbaseFilePath = GetFullFilePath(fileId, exportPath, FormatVersion.DbaseFileExtension);
 
 			// The result is built before the files are opened so that it can carry the exception
 			// if opening or writing fails.
@@ -138,13 +139,14 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 		/// </summary>
 		private ExportResult Export(ICatalogOperationUnit catalogOperationUnit, string codeId, IEnumerable<TechnicalPoint> technicalPoints)
 		{
-			return this.Export(typeof(TechnicalPoint), codeId, CodeKind.Point, Resources.Point, this.shapeFileExportOptions.DimensionKind == DimensionKind.TwoDimensions ? ShapeType.Point : ShapeType.PointZ, (shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, shapefileHeader, dbaseFileHeader) =>
+			return this.Export(typeof(TechnicalPoint), codeId, CodeKind.Point, Resources.Point, this.shapeFileExportOptions.DimensionKind == DimensionKind.XY ? ShapeType.Point : ShapeType.PointZ, (shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, shapefileHeader, dbaseFileHeader) =>
 				{
 					if (!technicalPoints.Any())
 					{
 						return false;
 					}
 
+#if OTHER_DOMAIN_VERSION
 					// The transformation set is fetched once per exported set, not once per point.
 					var firstLambToMeter = this.DataContext.TransformationSetProvider.GetTransformationSet<IFirstLambToMeter>(Alrinor.Sprout.Dom.Data.PersistenceLocation.TechnicalPoint);
 
@@ -159,6 +161,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 						}
 					}
 					// End transformations
+#endif
 
 					foreach (var technicalPoint in technicalPoints)
 					{
@@ -186,12 +189,15 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 						values.Add(this.shapeFileExportOptions.NameBuilder.GetName(technicalPoint)); // Name
 
 
+#if OTHER_DOMAIN_VERSION
 						values.Add(point?.IsFixed); // Alias: Fix
+#endif
 						// Every image id linked to the point becomes an extra column value, so the
 						// number of values varies with the point's image count.
-						values.AddRange(this.pointIdToImage.Value.GetValueOrDefault(technicalPoint.Id)?.Select(p => (DbaseField)p.Id) ?? new DbaseField[] { });
+						values.AddRange(this.pointIdToImage.Value.GetValueOrDefault(technicalPoint.PointId())?.Select(p => (DbaseField)p.Id) ?? new DbaseField[] { });
 
 
+#if OTHER_DOMAIN_VERSION
 						// Attributes of the code instance of the point
 						foreach (var codeInstanceAttribute in codeInstance?.Attributes ?? Enumerable.Empty<ICodeAttribute>())
 						{
@@ -214,6 +220,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 							}
 							values.Add(codeInstanceAttribute);
 						}
+#endif
 
 						dbaseFileWriter.Write(values);
 
@@ -235,7 +242,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 				.Concat(this.DataContext.QueryCache.StringLines))
 				.ToList();
 
-			var alignments = entities.OfType<Alignment>().ToEntitySet();
+			var alignments = DomExtensions.ToEntitySet(entities.OfType<Alignment>());
 
 			// filter out lines which are alignments, or elevation (Print()?.SectionList()?.OfType<Vertical>() != null) lines of roads
 			entities.RemoveWhere(entity =>
@@ -247,6 +254,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 					return true;
 				}
 
+#if OTHER_DOMAIN_VERSION
 				// Only entities whose print object has vertical sections are candidates; they are
 				// removed only if some parent print object is a Road.
 				if (entity.Print()?.SectionList()?.OfType<Vertical>().Any() != true)
@@ -263,6 +271,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 					}
 					road = (road as IPrintObject)?.ParentAsPrintObject;
 				}
+#endif
 
 				return false;
 			});
@@ -287,10 +296,10 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
 		private void ExportImage(ICatalogOperationUnit catalogOperationUnit, IEntity entity)
 		{
-			var images = this.DataContext.QueryCache.EntityToImage[entity].ToEntitySet();
+			var images = DomExtensions.ToEntitySet(this.DataContext.QueryCache.EntityToImage[entity]);
 			if (entity is ITechnicalPoint technicalPoint)
 			{
-				string pointId = technicalPoint.Id;
+				string pointId = technicalPoint.PointId();
 				if (!string.IsNullOrEmpty(pointId) && this.pointIdToImage.Value.TryGetValue(pointId, out var imageForPoint))
 				{
 					images.AddRange(imageForPoint);
@@ -303,7 +312,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 				// checked last.
 				foreach (string folder in new[] { this.Folder, this.Folder + "\\png_files" })
 				{
-					string filePath = System.IO.Path.Combine(folder, img.FilePath);
+					string filePath = System.IO.Path.Combine(folder, img.FileName);
 					if (System.IO.File.Exists(filePath))
 					{
 						fileName = filePath;
@@ -313,7 +322,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 				// bare file name.
 				if (fileName == null) // img.FilePath not relative to export folder for some reason, or missing
 				{
-					fileName = System.IO.Path.Combine(this.Folder, System.IO.Path.GetFileName(img.FilePath));
+					fileName = System.IO.Path.Combine(this.Folder, System.IO.Path.GetFileName(img.FileName));
 				}
 
 				const CodeKind codeKind = CodeKind.Image;
@@ -343,7 +352,11 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
 			var packed = new Dictionary<Tuple<string, CodeKind>, IList<Line>>();
 			// Only lines without a print object are exported here.
+#if OTHER_DOMAIN_VERSION
 			foreach (Line line in lines.Where(line => line.Print() == null)) // filter for minimal print lines
+#else
+			foreach (Line line in lines)
+#endif
 			{
 				var codeId = string.Empty;
 				var codeInstance = GetCodeInstance(line, out CodeKind codeKind);
@@ -363,7 +376,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 		/// </summary>
 		private ExportResult ExportPolygons(ICatalogOperationUnit catalogOperationUnit, string codeId, CodeKind codeKind, IList<IFeature> features)
 		{
-			return this.Export(typeof(IFeature), codeId, codeKind, Resources.Polygon, this.shapeFileExportOptions.DimensionKind == DimensionKind.TwoDimensions ? ShapeType.Polygon : ShapeType.PolygonZ, (shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, shapefileHeader, dbaseFileHeader) =>
+			return this.Export(typeof(IFeature), codeId, codeKind, Resources.Polygon, this.shapeFileExportOptions.DimensionKind == DimensionKind.XY ? ShapeType.Polygon : ShapeType.PolygonZ, (shapefileWriter, shapeIndexFileWriter, dbaseFileWriter, shapefileHeader, dbaseFileHeader) =>
 				{
 					if (!features.Any())
 					{
@@ -372,15 +385,19 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
 					// Feature coordinates are transformed in place with the technical point
 					// transformation set before their records are written.
+#if OTHER_DOMAIN_VERSION
 					var firstLambToMeter = this.DataContext.TransformationSetProvider.GetTransformationSet<IFirstLambToMeter>(Alrinor.Sprout.Dom.Data.PersistenceLocation.TechnicalPoint);
+#endif
 
 					foreach (var feature in features)
 					{
+#if OTHER_DOMAIN_VERSION
 						foreach (var coordinate in feature.Coordinates)
 						{
 							// Lambda-to-meter transformations of all coordinates of the feature
 							coordinate.Values.Value = firstLambToMeter.Transform(coordinate).Values.Value;
 						}
+#endif
 
 						shapefileWriter.Write(new PolygonRecord(feature));
 
@@ -389,7 +406,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 						shapeIndexFileWriter.Write(((FormatVersion.DbaseHeaderSize + 1) + ((dbaseFileHeader.RecordCount - 1) * dbaseFileHeader.BytesPerRecord)) / 2);
 
 						var values = new List<DbaseField>();
-						values.Add(feature.Id);					 // Alias: ID
+						values.Add(feature.Id());					 // Alias: ID
 
 						var codeInstance =
 							GetCodeInstance(feature, out CodeKind _);
@@ -404,10 +421,12 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 						
 						// Unlike points, polygon attributes are added without any name filtering
 						// or column de-duplication.
+#if OTHER_DOMAIN_VERSION
 						foreach (ICodeAttribute codeInstanceAttribute in codeInstance?.Attributes ?? Enumerable.Empty<ICodeAttribute>())
 						{
 							values.Add(codeInstanceAttribute);
 						}
+#endif
 
 						dbaseFileWriter.Write(values);
 
@@ -463,7 +482,9 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 			if (this.DataContext.EntityFilter != null || this.DataContext.ObjectReferenceFilter != null)
 			{
 				// With a filter, technical points without an assigned reference are added as well.
+#if OTHER_DOMAIN_VERSION
 				technicalPoints.AddRange(this.DataContext.GetFiltered(this.DataContext.QueryCache.TechnicalPoints.Where(p => !p.HasAssignedReference)));
+#endif
 			}
 			// With no points at all, no files are written and the result is empty.
 			if (technicalPoints.Count == 0)

@@ -120,9 +120,9 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
             // set. Attribute columns differ from one code to the next.
             if (!fieldDescriptors.TryGetValue(new Tuple<Type, string, CodeKind>(type, codeId, codeKind), out descriptors))
             {
-                // GetOrAdd only runs when the lookup missed. The factory builds area columns
-                // whatever type is in the key.
-                descriptors = fieldDescriptors.GetOrAdd(new Tuple<Type, string, CodeKind>(type, codeId, codeKind), tuple => GetAreaFieldDescriptors(codeId, codeKind));
+                // GetOrAdd only runs when the lookup missed. The selector builds the point, line or
+                // area columns for the type in the key.
+                descriptors = fieldDescriptors.GetOrAdd(new Tuple<Type, string, CodeKind>(type, codeId, codeKind), new FieldDescriptorSelector { type = type, codeId = codeId, codeKind = codeKind, exporter = this }.GetFieldDescriptors);
             }
 
             return descriptors;
@@ -136,24 +136,24 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
             var values = new List<object>
             {
-                technicalPoint.GetId(),
-                EnumTranslationProvider.GetTranslation(technicalPoint.GetRole())
+                technicalPoint.PointId(),
+                EnumTranslationProvider.GetTranslation(technicalPoint.PointRole)
             };
 
             if (shapeFileExportOptions.IncludePointsDateTime)
             {
-                values.Add(MetricProvider.Date.ToString(technicalPoint.GetDateTime()));
+                values.Add(DateTimeFormatter.Default.ToString(technicalPoint.DateTime));
             }
 
-            var abstractPoint = technicalPoint.GetAbstractPoint();
+            var abstractPoint = technicalPoint.AbstractPoint;
             // Only the first code instance of the point is exported.
             values.AddRange(GetFieldDescriptorsValues(abstractPoint?.CodeInstances?.FirstOrDefault(), CodeKind.Code, CodeKind.Code));
 
             if (technicalPoint.Info != null)
             {
-                if (shapeFileExportOptions.IncludePointsDescription)
+                if (shapeFileExportOptions.IncludePointsCodeInformation)
                 {
-                    values.Add(string.IsNullOrEmpty(technicalPoint.Info.Description) ? empty : technicalPoint.Info.Description);
+                    values.Add(string.IsNullOrEmpty(technicalPoint.Info.Note) ? empty : technicalPoint.Info.Note);
                 }
 
                 if (shapeFileExportOptions.IncludePointsAnnotations)
@@ -166,7 +166,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
             }
             else
             {
-                if (shapeFileExportOptions.IncludePointsDescription)
+                if (shapeFileExportOptions.IncludePointsCodeInformation)
                 {
                     values.Add(empty);
                 }
@@ -194,7 +194,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                 values.Add(double.IsNaN(secondCoordinate) ? null : (object)secondCoordinate);
 
                 // A position without Z gets NaN for its height, which is then written as null.
-                var height = localGridPosition.HasZ ? localGridPosition.Z.ToDistanceInUnit(LinearUnit) : double.NaN;
+                var height = localGridPosition.HasZ() ? localGridPosition.Z.ToDistanceInUnit(LinearUnit) : double.NaN;
                 values.Add(double.IsNaN(height) ? null : (object)height);
             }
             else
@@ -204,14 +204,14 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                 values.Add(null);
             }
 
-            if (shapeFileExportOptions.IncludePointsPositionsAccuracies)
+            if (shapeFileExportOptions.IncludePointsStandardDeviation)
             {
                 // These start at zero but are written only when ComputeStandardDeviations returns
                 // true. Otherwise three nulls are written.
                 double sigmaX = 0, sigmaY = 0, sigmaZ = 0;
                 var quality = localGridPosition?.Quality;
 
-                if (quality != null && quality.ComputeStandardDeviations(ref sigmaX, ref sigmaY, ref sigmaZ))
+                if (quality != null && quality.ComputeStandardDeviations(out sigmaX, out sigmaY, out sigmaZ))
                 {
                     // The sigmas follow the same YX or XY order as the coordinates, so each
                     // accuracy sits next to its coordinate.
@@ -232,7 +232,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                 double positionQuality = 0, horizontalQuality = 0, heightQuality = 0;
                 var quality = localGridPosition?.Quality;
 
-                if (quality != null && quality.ComputeCoordinateQuality(ref positionQuality, ref horizontalQuality, ref heightQuality))
+                if (quality != null && quality.ComputeCoordinateQuality(out positionQuality, out horizontalQuality, out heightQuality))
                 {
                     // The order is horizontal, then position, then height. This does not match the
                     // order of the out parameters.
@@ -260,7 +260,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
             if (shapeFileExportOptions.IncludeLinesAreasDateTime)
             {
-                values.Add(MetricProvider.Date.ToString(area.GetDateTime()));
+                values.Add(DateTimeFormatter.Default.ToString(area.DateTime));
             }
 
             if (shapeFileExportOptions.IncludeLinesAreasPointCount)
@@ -278,9 +278,9 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                     ? (double.IsNaN(extendedArea.Area2D) ? 0d : extendedArea.Area2D.ToAreaInUnit(AreaUnit))
                     : extendedArea.Area.ToAreaInUnit(AreaUnit));
                 // The perimeter falls back the same way: 3D first, then 2D, then 0.
-                values.Add(double.IsNaN(extendedArea.Perimeter3D)
+                values.Add(double.IsNaN(extendedArea.Perimeter)
                     ? (double.IsNaN(extendedArea.Perimeter2D) ? 0d : extendedArea.Perimeter2D.ToDistanceInUnit(LinearUnit))
-                    : extendedArea.Perimeter3D.ToDistanceInUnit(LinearUnit));
+                    : extendedArea.Perimeter.ToDistanceInUnit(LinearUnit));
             }
 
             CodeKind codeKind;

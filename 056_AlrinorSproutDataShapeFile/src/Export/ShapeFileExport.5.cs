@@ -76,15 +76,15 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                                         codeInstance,
                                         codeKind,
                                         attribute.Name,
-                                        ref attribValue) && attribValue != null)
+                                        out attribValue) && attribValue != null)
                         {
                             switch (attribute.AttributeType)
                             {
                                 // Numbers are kept as numbers only when the runtime type matches
                                 // the declared attribute type, such as an int or long for Integer;
                                 // a mismatch falls through to its string form.
-                                case CodeAttributeType.Integer when attribValue is int || attribValue is long:
-                                case CodeAttributeType.Double when attribValue is double:
+                                case CodeAttributeType.Int when attribValue is int || attribValue is long:
+                                case CodeAttributeType.Real when attribValue is double:
                                     list.Add(attribValue);
                                     break;
 
@@ -196,9 +196,9 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                 // both are NaN.
                 list.Add(
                     double.IsNaN(extendedAlignment.Length)
-                        ? (double.IsNaN(extendedAlignment.HorizontalAxisLength)
+                        ? (double.IsNaN(extendedAlignment.Length2D)
                             ? 0
-                            : extendedAlignment.HorizontalAxisLength.ToDistanceInUnit(this.LinearUnit))
+                            : extendedAlignment.Length2D.ToDistanceInUnit(this.LinearUnit))
                         : extendedAlignment.Length.ToDistanceInUnit(this.LinearUnit));
             }
 
@@ -317,7 +317,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
             var gridPosition = new Position(point);
             // The CRS tells the provider what frame the raw coordinates are in; the result of the
             // attempt is not checked, so a rejected CRS still goes on to conversion.
-            gridPosition.TrySetCoordinateReferenceSystem(crs);
+            gridPosition.CRS = crs;
 
             if (this.transformationSetProvider == null)
             {
@@ -447,13 +447,13 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
             // Horizontal and vertical parts are checked separately: a position with only a
             // horizontal component returns true with z still at the sentinel.
-            if (localGridPosition.HasHorizontal())
+            if (localGridPosition.HasXY())
             {
                 x = localGridPosition.GetX().ToDistanceInUnit(this.LinearUnit);
                 y = localGridPosition.GetY().ToDistanceInUnit(this.LinearUnit);
             }
 
-            if (localGridPosition.HasVertical())
+            if (localGridPosition.HasZ())
             {
                 z = localGridPosition.GetZ().ToDistanceInUnit(this.LinearUnit);
             }

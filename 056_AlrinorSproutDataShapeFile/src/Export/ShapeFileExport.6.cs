@@ -26,6 +26,7 @@ using Point = Alrinor.Sprout.Data.ShapeFile.Records.Point;
 using Polygon = Alrinor.Sprout.Data.ShapeFile.Records.Polygon;
 using PolyLine = Alrinor.Sprout.Data.ShapeFile.Records.PolyLine;
 using Record = Alrinor.Sprout.Data.ShapeFile.Records.Record;
+using Area = Alrinor.Sprout.Dom.Features.Area;
 
 namespace Alrinor.Sprout.Data.ShapeFile.Export
 {
@@ -137,7 +138,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
               out IPosition data))
         {
           var record = (this.shapeFileExportOptions.DimensionKind == DimensionKind.XY)
-                         ? new Point { X = x, Y = y }
+                         ? new Records.Point { X = x, Y = y }
                          : new PointZ { X = x, Y = y, Z = z, Measure = -1.01e+39 };
 
           recordNumber = this.Write(record, recordNumber, shpBinaryWriter, shxBinaryWriter, ref shpFileHeader);
@@ -168,7 +169,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
       var recordHeader = new RecordHeader
                          {
                            RecordNumber = recordNumber,
-                           ContentLength = record.GetLength()
+                           ContentLength = record.GetRequiredContentLength()
                          };
 
       // Send the record header information to the SHP file.
@@ -208,7 +209,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
       foreach (var feature in features)
       {
         IArea area = null;
-        var codeKind = CodeKind.NotDef;
+        var codeKind = CodeKind.Undefined;
 
         var areaFeature = feature as IArea;
         if (areaFeature != null)

@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
     internal static double ToDistanceInUnit(double value, Alrinor.Sprout.Math.Units.LinearUnit unit)
     {
-      return Alrinor.Sprout.Math.Units.Extensions.ToDistanceInUnit(value, unit);
+      return Alrinor.Sprout.Math.Units.UnitExtensions.ToDistanceInUnit(value, unit);
     }
 
     internal static bool IsNaN(double value)
@@ -172,7 +172,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
 
     internal static double ToAreaInUnit(double value, Alrinor.Sprout.Math.Units.AreaUnit unit)
     {
-      return Alrinor.Sprout.Math.Units.Extensions.ToAreaInUnit(value, unit);
+      return Alrinor.Sprout.Math.Units.UnitExtensions.ToAreaInUnit(value, unit);
     }
 
     internal static double GetArea2D(object area)

@@ -97,19 +97,23 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
             // Project settings may be absent; the unit settings then fall back to a default
             // UnitSettings and the coordinate order to the enum's default value, so the export
             // never fails for want of settings.
-            var localSettings = (ProjectSettings)shapeFile.DataContext.GetProjectSettings();
+            var localSettings = (ProjectSettings)shapeFile.DataContext.ProjectSettings;
             this.transformationSetProvider = shapeFile.DataContext.TransformationSetProvider;
             this.unitSettings = localSettings?.UnitSettings ?? new UnitSettings();
-            this.coordinateOrder = localSettings?.CoordinatesSettings?.CoordinateOrder ?? default(CoordinateOrder);
+            this.coordinateOrder = localSettings?.CoordinateSystemSettings?.CoordinateOrder ?? default(CoordinateOrder);
             // Without stored options a fresh ShapeFileExportOptions is used, so the flags read in
             // Export always have a value.
-            this.shapeFileExportOptions = shapeFile.DataContext.GetOption<IShapeFileExportOptions>() ?? new ShapeFileExportOptions();
+            this.shapeFileExportOptions = shapeFile.DataContext.Options as IShapeFileExportOptions ?? new ShapeFileExportOptions();
 
             // get mapping of points to images
+#if OTHER_DOMAIN_VERSION
             this.pointIdToImage = new Lazy<IDictionary<string, EntitySet<Image>>>(() =>
                 (from image in this.DataContext.Get<Image>()
                  from pointId in image.ConstructionPoints.OfType<IWorkingPoint>().Select(x => x.Id)
                  group image by pointId).ToDictionary(g => g.Key, g => new EntitySet<Image>(g)));
+#else
+            this.pointIdToImage = new Lazy<IDictionary<string, EntitySet<Image>>>(this.GetImages);
+#endif
         }
 
         /// <summary>
@@ -155,7 +159,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
         /// <value>
         /// The linear unit.
         /// </value>
-        public Alrinor.Sprout.Math.Units.LinearUnit LinearUnit => this.unitSettings.LinearUnit;
+        public Alrinor.Sprout.Math.Units.LinearUnit LinearUnit => this.unitSettings.DistanceUnit;
 
         /// <summary>
         /// Does an export of all reasonable geometry to an ESRI shape file.
@@ -169,26 +173,28 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
             // attached below as an aggregated child, and it stays unaggregated when nothing was
             // written.
             ExportResult result = new ExportResult(this.Folder, this.FileName);
+#if OTHER_DOMAIN_VERSION
             result.Description = this.DataContext.GetText(XYZText.Lines);
+#endif
             // The catalog operation unit is taken first and disposed at the end of the export;
             // First throws if the data context offers none, so a context without a catalog unit
             // cannot be exported.
-            using (var catalogOperationUnit = (ICatalogOperationUnit)this.DataContext.GetOperationUnits(OperationUnitType.CatalogOperationUnit).First())
+            using (var catalogOperationUnit = (ICatalogOperationUnit)this.DataContext.Catalog.BeginRead())
             {
                 // The code lookup table is optional; when the catalog has none it stays null and
                 // every later use must tolerate that.
                 this.codeLookupTable = catalogOperationUnit.Get<CodeLookupTable>().FirstOrDefault();
-                this.codeLookupTable?.Initialize();
+                this.codeLookupTable?.Synchronize();
 
                 List<ExportResult> exportResults = new List<ExportResult>();
-                if (this.shapeFileExportOptions.ExportPoints)
+                if (this.shapeFileExportOptions.IncludePoints)
                 {
                     exportResults.AddRange(this.ExportTechnicalPoints(catalogOperationUnit));
                 }
 
                 // Lines, alignments and polygons share one option, so turning off lines also drops
                 // alignments and polygons.
-                if (this.shapeFileExportOptions.ExportLines)
+                if (this.shapeFileExportOptions.IncludeLinesAreas)
                 {
                     exportResults.AddRange(this.ExportLines(catalogOperationUnit));
                     exportResults.AddRange(this.ExportAlignments());
@@ -207,7 +213,9 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                     }
 
                     result.AggregatedExportResults.Add(exportResult);
+#if OTHER_DOMAIN_VERSION
                     result.IsAggregated = true;
+#endif
                 }
             }
 
@@ -241,7 +249,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                     decimalPlaces = 0;
                     break;
 
-                case CodeAttributeType.WholeNumber:
+                case CodeAttributeType.Int:
                     type = 'N';
                     // A width of 10 holds any positive 32-bit whole number, which has at most 10
                     // digits; a negative one at the lower bound needs one more place for the sign.
@@ -249,7 +257,7 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                     decimalPlaces = 0;
                     break;
 
-                case CodeAttributeType.RealNumber:
+                case CodeAttributeType.Real:
                     type = 'N';
                     // A width of 18 with 8 decimals leaves 9 places before the point once the
                     // decimal point is counted, e.g. 123456789.12345678.
@@ -261,9 +269,9 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
             return new DbaseFieldDescriptor
             {
                 Name = DbaseFieldDescriptor.DbaseFieldDescriptorNameRegex.Replace((string)name, Strings.checkFieldName),
-                Type = type,
+                DbaseType = type,
                 Length = length,
-                DecimalPlaces = decimalPlaces
+                DecimalCount = decimalPlaces
             };
         }
 
@@ -300,16 +308,20 @@ namespace Alrinor.Sprout.Data.ShapeFile.Export
                 result = iFeature.CodeInstances.FirstOrDefault();
                 if (result != null)
                 {
-                    codeKind = iFeature.CodeKind;
+                    codeKind = iFeature.CodeKind();
                     return result;
                 }
             }
 
-            var shape = (feature as IPosition)?.Shape;
+            var shape = (feature as IContainsShape)?.Shape;
             var position = shape?.GetConstructionVertices().OfType<ITechnicalPoint>().FirstOrDefault();
             if (position != null)
             {
+#if OTHER_DOMAIN_VERSION
                 var point = (position as IPositionValue<IPoint>)?.Value;
+#else
+                var point = position.AbstractPoint;
+#endif
                 // A construction vertex that is not a point value ends the lookup with null rather
                 // than trying further vertices.
                 if (point == null)

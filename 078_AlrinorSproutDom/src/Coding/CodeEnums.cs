@@ -69,7 +69,14 @@ namespace Alrinor.Sprout.Dom.Coding
         Figure,
 
         // Name that 136 (Alrinor.Sprout.Data.Gml) uses: the code of technical points (ArcGIS import).
-        TechnicalPoint
+        TechnicalPoint,
+
+        // Names that 056 (Alrinor.Sprout.Data.ShapeFile) export uses: line/area and alignment rows, the image folder,
+        // a code taken from a construction point.
+        LineArea,
+        Alignment,
+        Image,
+        ConstructionPoint
     }
 
     /// <summary>

@@ -49,7 +49,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
 
         MultiQuadratic,
 
-        InverseHeight
+        InverseHeight,
+
+        TransformationSetControlPointPairs
     }
 
     /// <summary>

@@ -60,6 +60,10 @@ namespace Alrinor.Sprout.Dom.Features {
         PointCloud = 10,
 
         // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
-        None = 11
+        None = 11,
+
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        Point = 12,
+        Mesh = 13
     }
 }

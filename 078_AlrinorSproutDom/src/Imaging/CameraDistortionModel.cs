@@ -69,6 +69,13 @@ namespace Alrinor.Sprout.Dom.Imaging
         AffineOrtho = 23,
         BrownAffine = 24,
         CanonRational = 25,
-        Hd = 26
+        Hd = 26,
+
+        // Names that 081 (Alrinor.Sprout.Reporting) uses.
+        Model1 = 27,
+        Model2 = 28,
+        Model3 = 29,
+        Model4 = 30,
+        Model5 = 31
     }
 }

@@ -25,7 +25,8 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         Auto,
         Reference,
         DirectionX,
-        DirectionY
+        DirectionY,
+        NaturalOrigin
     }
 
     /// <summary>
@@ -104,7 +105,14 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         LambertCylindricalEqualArea,
         UtmLegacy,
         NTv2Correction,
-        Pulkovo1942
+        Pulkovo1942,
+        Lambert2,
+        MercatorWorld1sp,
+        MercatorWorld2sp,
+        ObliqueMercatorHotine,
+        RectifiedSkewedOrthometric,
+        TransverseMercator1sp,
+        TransverseMercator2sp
     }
 
     /// <summary>

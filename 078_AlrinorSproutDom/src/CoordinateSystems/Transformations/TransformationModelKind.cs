@@ -29,6 +29,7 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         Similarity = 7,
 
         // Name that 056 (Alrinor.Sprout.Data.ShapeFile) uses: the seven-parameter shift about an origin point.
-        MolodenskyBadekas = 8
+        MolodenskyBadekas = 8,
+        Position3 = 9
     }
 }
