@@ -15,6 +15,8 @@ namespace Alrinor.Sprout.Media
     // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
     FillTolerance,
     // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-    Distance
+    Distance,
+    // Names that 081 (Alrinor.Sprout.Reporting) uses.
+    Relative
   }
 }

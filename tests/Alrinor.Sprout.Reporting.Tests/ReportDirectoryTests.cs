@@ -44,6 +44,9 @@ namespace Alrinor.Sprout.Reporting.Tests
                 "<Parameter Name=\"Points\" Required=\"true\" /><Parameter Name=\"UnitSettings\" Required=\"true\" />");
             WritePackage(reports, "ReportSectionStakeoutTolerances", "StakeoutPointsReport", shipped,
                 "<Parameter Name=\"Source\" Required=\"true\" /><Parameter Name=\"StakeoutSettings\" Required=\"true\" /><Parameter Name=\"UnitSettings\" Required=\"true\" />");
+            WritePackage(reports, "ReportSectionFlightGeneral", "FlightReport", shipped,
+                "<Parameter Name=\"FlightInformation\" Required=\"true\" /><Parameter Name=\"Description\" Required=\"true\" />" +
+                "<Parameter Name=\"GnssIntervals\" Required=\"true\" /><Parameter Name=\"NumberOfEvents\" Required=\"true\" />");
             // Priority must be an integer (report.xsd).
             File.WriteAllText(Path.Combine(reports, "Broken.cshtml"), "<p>broken</p>");
             File.WriteAllText(Path.Combine(reports, "Broken.xml"),
@@ -200,6 +203,13 @@ namespace Alrinor.Sprout.Reporting.Tests
                 Assert.DoesNotContain("Razor Error", html);
                 Assert.Contains("P100", html);
             }
+
+            var flight = Generate("ReportSectionFlightGeneral", new Dictionary<string, object>
+            {
+                { "FlightInformation", new List<object>() }, { "Description", "Flight P100" }, { "GnssIntervals", 2 }, { "NumberOfEvents", 5 },
+            });
+            Assert.DoesNotContain("Razor Error", flight);
+            Assert.Contains("Flight P100", flight);
         }
 
         [Fact]

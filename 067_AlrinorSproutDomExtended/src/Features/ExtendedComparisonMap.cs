@@ -68,6 +68,18 @@ namespace Alrinor.Sprout.Dom.Extended.Features
         }
 
         /// <summary>
+        /// A comparison map read without a perspective (as the reports do): its references come from the query cache,
+        /// and the cut/fill convention from the given project settings.
+        /// </summary>
+        public ExtendedComparisonMap(IComparisonMap comparisonMap, Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems.ITransformationSetProvider transformationSetProvider, IQueryCache queryCache, IProjectSettings projectSettings)
+            : base((OrdinateProvider)null, transformationSetProvider)
+        {
+            this.comparisonMap = comparisonMap ?? throw new ArgumentNullException(nameof(comparisonMap));
+            this.projectSettings = projectSettings ?? new ProjectSettings();
+            Initialize(queryCache);
+        }
+
+        /// <summary>
         /// Gets the area of the cut.
         /// </summary>
         public double CutArea

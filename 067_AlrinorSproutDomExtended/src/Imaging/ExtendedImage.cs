@@ -37,6 +37,23 @@ namespace Alrinor.Sprout.Dom.Extended.Imaging
 
         private readonly IImage image;
 
+        /// <summary>
+        /// The parameterless form the class had before the report constructor below (ExtendedGeoreferencedImage uses it).
+        /// </summary>
+        public ExtendedImage()
+        {
+        }
+
+        /// <summary>
+        /// An image read without a perspective (as the reports do): its groups come from the query cache.
+        /// </summary>
+        public ExtendedImage(IImage image, OrdinateProvider ordinateProvider, Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems.ITransformationSetProvider transformationSetProvider, IQueryCache queryCache)
+            : base(ordinateProvider, transformationSetProvider)
+        {
+            this.image = image ?? throw new ArgumentNullException(nameof(image));
+            Initialize(queryCache);
+        }
+
         public AcquisitionKind AcquisitionKind
         {
             get

@@ -64,7 +64,7 @@ WriteLiteral("\" data-can-be-deleted=\"true\" data-print-can-expand=\"true\">\r\
 Write(Resources.GraphicalView_2DPlaneView);
 WriteLiteral("</b></p>\r\n");
 
-    var imageContent = Convert.ToBase64String(Graphics.GetImageData(new IEntity[] { cutFillMap }, 600, 600, new DataCameraModel { IsOrthometric = true, ViewingDirection = DataCameraModel.PredefinedViewingDirection.Top, }, Color.White));
+    var imageContent = Convert.ToBase64String(Graphics.GetImageData(new IEntity[] { (IEntity)cutFillMap }, 600, 600, new DataCameraModel { IsOrthometric = true, ViewingDirection = DataCameraModel.PredefinedViewingDirection.Top, }, Color.White));
     var imageSource = "data:image/png;base64," + imageContent;
 
 #line default

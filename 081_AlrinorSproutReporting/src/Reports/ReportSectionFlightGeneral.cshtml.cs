@@ -1,7 +1,6 @@
 namespace Alrinor.Sprout.Reporting.Reports
 {
     using System;
-    using Alrinor.Sprout.Reporting.Helpers;
     using System.Web;
 
     [System.CodeDom.Compiler.GeneratedCode("RazorGenerator", "2.0.0.0")]
@@ -18,7 +17,7 @@ WriteLiteral("\r\n");
 WriteLiteral("\r\n");
 
     var flights = Model.DynamicParameters.FlightInformation;
-    var description = Format.Name(Model.DynamicParameters.Description);
+    var description = Format.AsText(Model.DynamicParameters.Description);
     var gnssIntervals = Model.DynamicParameters.GnssIntervals;
     var numberOfEvents = Model.DynamicParameters.NumberOfEvents;
     string startTime = "", endTime = "";
@@ -27,12 +26,12 @@ WriteLiteral("\r\n");
     if (flights.Count > 0)
     {
         var flight = flights[0];
-        startTime = Format.DateTime(flight.StartTime);
-        endTime = Format.DateTime(flight.EndTime);
+        startTime = Format.AsDateTime(flight.StartTime);
+        endTime = Format.AsDateTime(flight.EndTime);
         gnssTracks = flight.GnssTracks.Count;
-        sensor = Format.Name(flight.Sensor);
-        serialID = Format.Name(flight.SerialNumber);
-        firmwareVersion = Format.Name(flight.Firmware.Version);
+        sensor = Format.AsText(flight.Sensor);
+        serialID = Format.AsText(flight.SerialNumber);
+        firmwareVersion = Format.AsText(flight.Firmware.Version);
     }
 
 WriteLiteral("<div class=\"h1_heading\">");

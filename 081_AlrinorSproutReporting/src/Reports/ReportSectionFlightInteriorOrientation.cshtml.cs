@@ -70,7 +70,7 @@ using Alrinor.Sprout.Math.Units;
                     return global::Alrinor.Sprout.Reporting.Properties.Resources.ReportSection_FlightInteriorOrientation_CameraCalibrationSource_PreCalibrated;
                 case CameraCalibrationSource.Synthetic:
                     return global::Alrinor.Sprout.Reporting.Properties.Resources.ReportSection_FlightInteriorOrientation_CameraCalibrationSource_Synthetic;
-                case CameraCalibrationSource.Computed:
+                case CameraCalibrationSource.Calculated:
                     return global::Alrinor.Sprout.Reporting.Properties.Resources.ReportSection_FlightInteriorOrientation_CameraCalibrationSource_Computed;
                 case CameraCalibrationSource.UserEntered:
                     return global::Alrinor.Sprout.Reporting.Properties.Resources.ReportSection_FlightInteriorOrientation_CameraCalibrationSource_UserEntered;
