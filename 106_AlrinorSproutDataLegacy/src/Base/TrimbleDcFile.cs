@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Data.Legacy.Base
 
 			if (!File.Exists(fileName))
 			{
-				throw new ArgumentException(trimbleDC.file_file_does_not_exist, nameof(fileName));
+				throw new ArgumentException("File does not exist", nameof(fileName));
 			}
 
 			return new TrimbleDcFileImport(fileName);

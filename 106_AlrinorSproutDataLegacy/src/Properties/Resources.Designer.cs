@@ -233,5 +233,41 @@ namespace Alrinor.Sprout.Data.Legacy.Properties {
                 return ResourceManager.GetString("SupportedFileTypeTrimbleTTM_Name", resourceCulture);
             }
         }
+        
+        internal static string TrimbleRecordDerivationCode_Job_ {
+            get {
+                return ResourceManager.GetString("TrimbleRecordDerivationCode_Job_", resourceCulture);
+            }
+        }
+        
+        internal static string TrimbleRecordDerivationCode_ANi_ {
+            get {
+                return ResourceManager.GetString("TrimbleRecordDerivationCode_ANi_", resourceCulture);
+            }
+        }
+        
+        internal static string TrimbleRecordDerivationCode_DATum_ {
+            get {
+                return ResourceManager.GetString("TrimbleRecordDerivationCode_DATum_", resourceCulture);
+            }
+        }
+        
+        internal static string TrimbleRecordDerivationCode_RF_ {
+            get {
+                return ResourceManager.GetString("TrimbleRecordDerivationCode_RF_", resourceCulture);
+            }
+        }
+        
+        internal static string TrimbleRecordDerivationCode_RGrid_ {
+            get {
+                return ResourceManager.GetString("TrimbleRecordDerivationCode_RGrid_", resourceCulture);
+            }
+        }
+        
+        internal static string TrimbleRecordDerivationCode_RGps_ {
+            get {
+                return ResourceManager.GetString("TrimbleRecordDerivationCode_RGps_", resourceCulture);
+            }
+        }
     }
 }

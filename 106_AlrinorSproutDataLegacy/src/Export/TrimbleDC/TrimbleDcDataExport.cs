@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
                 // file is created and no audit entry is written.
                 using (var operationUnit = context.Catalog.BeginRead())
                 {
-                    if (!operationUnit.Any(typeof(SensorSystem)))
+                    if (!operationUnit.Any(typeof(TransformationSet)))
                     {
                         return exportResult;
                     }
@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         {
             get
             {
-                return new SupportedFileType[] { new SupportedFileType(Alrinor.Sprout.Data.Legacy.Properties.Resources.SupportedFileTypeTrimbleDC_Name, SupportedFileType.TrimbleDcDxFileExtension)};
+                return new SupportedFileType[] { new SupportedFileType(Alrinor.Sprout.Data.Legacy.Properties.Resources.SupportedFileTypeTrimbleDC_Name, "*.dc")};
             }
         }
 
@@ -181,7 +181,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         {
             if (((TransformationSet)transformationSet).CscsModel != null)
             {
-                return new DataPrerequisite(Alrinor.Sprout.Data.Legacy.Properties.Resources.DataPrerequisite_CscsModel_Info, DataPrerequisiteLevel.NotRelevant);
+                return new DataPrerequisite(Alrinor.Sprout.Data.Legacy.Properties.Resources.DataPrerequisite_CscsModel_Info, DataPrerequisiteLevel.Info);
             }
             return null;
         }
@@ -192,13 +192,13 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         {
             if (((TransformationSet)transformationSet).GeoidModel != null )
             {
-                return new DataPrerequisite(Alrinor.Sprout.Data.Legacy.Properties.Resources.DataPrerequisite_GeoidModel_Info, DataPrerequisiteLevel.NotRelevant);
+                return new DataPrerequisite(Alrinor.Sprout.Data.Legacy.Properties.Resources.DataPrerequisite_GeoidModel_Info, DataPrerequisiteLevel.Info);
             }
             return null;
         }
         private static DataPrerequisite GetProjectionDataPrerequisite(object transformationSet)
         {
-            var prerequisite = new DataPrerequisite(Alrinor.Sprout.Data.Legacy.Properties.Resources.DataPrerequisite_Projection_Info, DataPrerequisiteLevel.NotRelevant);
+            var prerequisite = new DataPrerequisite(Alrinor.Sprout.Data.Legacy.Properties.Resources.DataPrerequisite_Projection_Info, DataPrerequisiteLevel.Info);
             IProjectionParam projection = null;
  
             var projectedTransformation = ((TransformationSet)transformationSet).Projection;

@@ -281,7 +281,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
 
       // The rotation origin is folded into the parameters here, so the shift and rotation written
       // below are relative to the geocentric origin.
-      helmert3D = Conversion.RemoveRotationOrigin(helmert3D);
+      helmert3D = Base.Conversion.RemoveRotationOrigin(helmert3D);
 
       rotation = helmert3D.Rotation;
       if (!rotation.IsNaN)
@@ -406,7 +406,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
 
       // The plane parameters are converted from parallel to sequential form using the Helmert, so
       // they apply after the horizontal adjustment.
-      approx1D = Conversion.FromParallelToSequential(helmert2D, approx1D);
+      approx1D = Base.Conversion.FromParallelToSequential(helmert2D, approx1D);
 
       var barycentre = approx1D.Barycentre;
 
@@ -511,13 +511,13 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
 
       switch (customized.ProjectionKind)
       {
-        case CustomizedProjectionKind.NewZealandMapGrid:
+        case CustomizedProjectionKind.NewZealand:
           projectionRecord.Type = ProjectionType.NewZealandMapGrid;
           return projectionRecord;
         case CustomizedProjectionKind.Hungarian:
           projectionRecord.Type = ProjectionType.Hungarian;
           return projectionRecord;
-        case CustomizedProjectionKind.RDStereographic:
+        case CustomizedProjectionKind.Dutch:
           projectionRecord.Type = ProjectionType.RDStereographic;
           return projectionRecord;
         case CustomizedProjectionKind.DenmarkBornholm:
@@ -527,14 +527,14 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
             Type = ProjectionType.Denmark,
             ProjectionArea = ProjectionArea.Bornholm
           };
-        case CustomizedProjectionKind.DenmarkJutland:
+        case CustomizedProjectionKind.DenmarkJylland:
           return new ExtendedProjectionRecord
           {
             DerivationCode = Resources.TrimbleRecordDerivationCode_DATum_,
             Type = ProjectionType.Denmark,
             ProjectionArea = ProjectionArea.Jutland
           };
-        case CustomizedProjectionKind.DenmarkZeeland:
+        case CustomizedProjectionKind.DenmarkSjelland:
           return new ExtendedProjectionRecord
           {
             DerivationCode = Resources.TrimbleRecordDerivationCode_DATum_,
@@ -557,11 +557,11 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         Type = ProjectionType.RectifiedSkewOrthomorphic,
         OriginEast = projectionParam.FalseE.ToDistanceInUnit(linearUnit),
         OriginNorth = projectionParam.FalseN.ToDistanceInUnit(linearUnit),
-        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.Degrees),
-        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.Degrees),
+        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.DecimalDegrees),
+        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.DecimalDegrees),
         Orientation1 = projectionParam.Angle.ToRawAngleInUnit(angularUnit),
         ScaleFactor = projectionParam.Scale,
-        OriginCenter = projectionParam.AngleKind == AngleKind.NaturalOrigin ? OriginCenter.NaturalOrigin : OriginCenter.ProjectionCenter,
+        OriginCenter = projectionParam.AngleKind == AngleKind.NaturalOrigin ? OriginCenter.Equator : OriginCenter.ProjectionCenter,
         AzimuthFormat = AzimuthFormat.Grid,
         Rectify = projectionParam.Rectify ? BooleanFormat.Yes : BooleanFormat.No
       };
@@ -575,8 +575,8 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         Type = ProjectionType.StereographicDouble,
         OriginEast = projectionParam.FalseE.ToDistanceInUnit(linearUnit),
         OriginNorth = projectionParam.FalseN.ToDistanceInUnit(linearUnit),
-        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.Degrees),
-        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.Degrees),
+        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.DecimalDegrees),
+        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.DecimalDegrees),
         ScaleFactor = projectionParam.Scale
       };
     }
@@ -589,8 +589,8 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         Type = ProjectionType.CassiniSoldner,
         OriginEast = projectionParam.FalseE.ToDistanceInUnit(linearUnit),
         OriginNorth = projectionParam.FalseN.ToDistanceInUnit(linearUnit),
-        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.Degrees),
-        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.Degrees)
+        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.DecimalDegrees),
+        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.DecimalDegrees)
       };
     }
 
@@ -602,8 +602,8 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         Type = ProjectionType.PolarStereographic,
         OriginEast = projectionParam.FalseE.ToDistanceInUnit(linearUnit),
         OriginNorth = projectionParam.FalseN.ToDistanceInUnit(linearUnit),
-        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.Degrees),
-        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.Degrees),
+        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.DecimalDegrees),
+        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.DecimalDegrees),
         ScaleFactor = projectionParam.Scale
       };
     }
@@ -624,8 +624,8 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
       projectionRecord.Type = ProjectionType.ObliqueMercatorAngle;
       projectionRecord.OriginEast = projectionParam.FalseE.ToDistanceInUnit(linearUnit);
       projectionRecord.OriginNorth = projectionParam.FalseN.ToDistanceInUnit(linearUnit);
-      projectionRecord.Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.Degrees);
-      projectionRecord.Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.Degrees);
+      projectionRecord.Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.DecimalDegrees);
+      projectionRecord.Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.DecimalDegrees);
       projectionRecord.Orientation1 = projectionParam.Angle.ToRawAngleInUnit(angularUnit);
       projectionRecord.ScaleFactor = projectionParam.Scale;
       return projectionRecord;
@@ -639,8 +639,8 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         Type = ProjectionType.LambertConformalConic1Parallel,
         OriginEast = projectionParam.FalseE.ToDistanceInUnit(linearUnit),
         OriginNorth = projectionParam.FalseN.ToDistanceInUnit(linearUnit),
-        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.Degrees),
-        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.Degrees),
+        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.DecimalDegrees),
+        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.DecimalDegrees),
         ScaleFactor = projectionParam.Scale
       };
     }
@@ -653,8 +653,8 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         Type = ProjectionType.LambertConformalConic2Parallel,
         OriginEast = projectionParam.FalseE.ToDistanceInUnit(linearUnit),
         OriginNorth = projectionParam.FalseN.ToDistanceInUnit(linearUnit),
-        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.Degrees),
-        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.Degrees),
+        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.DecimalDegrees),
+        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.DecimalDegrees),
         Orientation1 = projectionParam.Phi1.ToLatitudeInUnit(angularUnit),
         Orientation2 = projectionParam.Phi2.ToLatitudeInUnit(angularUnit)
       };
@@ -668,8 +668,8 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         Type = ProjectionType.TransverseMercator,
         OriginEast = projectionParam.FalseE.ToDistanceInUnit(linearUnit),
         OriginNorth = projectionParam.FalseN.ToDistanceInUnit(linearUnit),
-        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.Degrees),
-        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.Degrees),
+        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.DecimalDegrees),
+        Latitude = projectionParam.Phi0.ToLatitudeInUnit(AngularUnit.DecimalDegrees),
         ScaleFactor = projectionParam.Scale
       };
     }
@@ -686,8 +686,8 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         DerivationCode = Resources.TrimbleRecordDerivationCode_DATum_,
         Type = ProjectionType.TransverseMercator,
         OriginEast = 500000d.ToDistanceInUnit(linearUnit),
-        OriginNorth = projectionParam.Hemisphere == Hemisphere.South ? 1e+07.ToDistanceInUnit(linearUnit) : 0d,
-        Longitude = ((projectionParam.ZoneNumber - 1) * 6d - 177d).ToLongitude(AngularUnit.Degrees).ToLongitudeInUnit(AngularUnit.Degrees),
+        OriginNorth = projectionParam.Hemisphere == Alrinor.Sprout.Dom.CoordinateSystems.Projections.Hemisphere.South ? 1e+07.ToDistanceInUnit(linearUnit) : 0d,
+        Longitude = ((projectionParam.ZoneNumber - 1) * 6d - 177d).ToLongitude(AngularUnit.DecimalDegrees).ToLongitudeInUnit(AngularUnit.DecimalDegrees),
         ScaleFactor = 0.9996
       };
     }
@@ -700,7 +700,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         Type = ProjectionType.Mercator,
         OriginEast = projectionParam.FalseE.ToDistanceInUnit(linearUnit),
         OriginNorth = projectionParam.FalseN.ToDistanceInUnit(linearUnit),
-        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.Degrees),
+        Longitude = projectionParam.Lambda0.ToLongitudeInUnit(AngularUnit.DecimalDegrees),
         ScaleFactor = 1d
       };
     }
@@ -713,7 +713,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
     {
       linearUnit = GetValidUnit(unitSettings.DistanceUnit);
       // Angles are always written in degrees, whatever the project setting.
-      angularUnit = AngularUnit.Degrees;
+      angularUnit = AngularUnit.DecimalDegrees;
       temperatureUnit = GetValidUnit(unitSettings.TemperatureUnit);
       pressureUnit = GetValidUnit(unitSettings.PressureUnit);
 
@@ -722,7 +722,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
         DerivationCode = Resources.TrimbleRecordDerivationCode_Job_,
         VersionNumber = "<version>",
         Created = DateTime.Now,
-        CoordinateOrder = CoordinateOrder.NorthEastElevation,
+        CoordinateOrder = Models.TrimbleDC.Enums.CoordinateOrder.NorthEastElevation,
         AngleDirection = AngleDirection.Clockwise,
         DistanceUnits = ToDistanceUnits(linearUnit),
         AngleUnits = ToAngleUnits(angularUnit),
@@ -752,10 +752,10 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
     /// </summary>
     private static AngularUnit GetValidUnit(AngularUnit angularUnit)
     {
-      if (angularUnit == AngularUnit.Degrees || angularUnit == AngularUnit.DegreesMinutesSeconds)
-        return AngularUnit.Degrees;
+      if (angularUnit == AngularUnit.DecimalDegrees || angularUnit == AngularUnit.DecimalDMS)
+        return AngularUnit.DecimalDegrees;
 
-      return AngularUnit.Gon;
+      return AngularUnit.Grads;
     }
 
     /// <summary>
@@ -766,14 +766,12 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
     {
       switch (linearUnit)
       {
-        case LinearUnit.InternationalFeetAndInches:
-        case LinearUnit.InternationalFeet:
-        case LinearUnit.InternationalInches:
-        case LinearUnit.InternationalYards:
-          return LinearUnit.InternationalFeet;
-        case LinearUnit.UsSurveyFeet:
-        case LinearUnit.UsSurveyFeetAndInches:
-          return LinearUnit.UsSurveyFeet;
+        case LinearUnit.Foot:
+        case LinearUnit.Inch:
+        case LinearUnit.Yard:
+          return LinearUnit.Foot;
+        case LinearUnit.UsSurveyFoot:
+          return LinearUnit.UsSurveyFoot;
         default:
           return LinearUnit.Meter;
       }
@@ -781,15 +779,15 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
 
     private static AngleUnits ToAngleUnits(AngularUnit angularUnit)
     {
-      return angularUnit == AngularUnit.Degrees ? AngleUnits.Degrees : AngleUnits.Grads;
+      return angularUnit == AngularUnit.DecimalDegrees ? AngleUnits.Degrees : AngleUnits.Grads;
     }
 
     private static DistanceUnits ToDistanceUnits(LinearUnit linearUnit)
     {
-      if (linearUnit == LinearUnit.InternationalFeet)
+      if (linearUnit == LinearUnit.Foot)
         return DistanceUnits.Feet;
 
-      if (linearUnit == LinearUnit.UsSurveyFeet)
+      if (linearUnit == LinearUnit.UsSurveyFoot)
         return DistanceUnits.UsFeet;
 
       return DistanceUnits.Meters;
@@ -843,7 +841,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
 
       double horizontalPrecision = 0, verticalPrecision = 0, positionPrecision = 0;
       // If quality cannot be computed, the precisions are written as zero.
-      if (!position.Quality.ComputeCoordinateQuality(ref horizontalPrecision, ref verticalPrecision, ref positionPrecision))
+      if (!position.Quality.ComputeCoordinateQuality(out horizontalPrecision, out verticalPrecision, out positionPrecision))
       {
         horizontalPrecision = 0;
         verticalPrecision = 0;
@@ -853,8 +851,8 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
       {
         DerivationCode = Resources.TrimbleRecordDerivationCode_RGps_,
         PointName = pointId,
-        Latitude = position.X.ToLatitudeInUnit(AngularUnit.Degrees),
-        Longitude = position.Y.ToLongitudeInUnit(AngularUnit.Degrees),
+        Latitude = position.X.ToLatitudeInUnit(AngularUnit.DecimalDegrees),
+        Longitude = position.Y.ToLongitudeInUnit(AngularUnit.DecimalDegrees),
         EllipsoidalHeight = position.Z.ToDistanceInUnit(linearUnit),
         FeatureCode = codeId,
         GpsMethod = GpsMethod.UserInput,
@@ -949,10 +947,10 @@ namespace Alrinor.Sprout.Data.Legacy.Export.TrimbleDC
     {
       var classificaiton = ToClassification(pointRole);
 
-      if (technicalPointFlags.HasFlag(TechnicalPointFlags.Setout))
+      if (technicalPointFlags.HasFlag(TechnicalPointFlags.Staked))
         classificaiton = Classification.Stakeout;
 
-      if (!technicalPointFlags.HasFlag(TechnicalPointFlags.Deleted))
+      if (!technicalPointFlags.HasFlag(TechnicalPointFlags.RawDataDeleted))
         return classificaiton;
 
       switch (classificaiton)

@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
         /// </summary>
         public int OrderIndex
         {
-            get { return (int)Sorting.OrderIndex.TrimbleDC; }
+            get { return 110; }
         }
 
         /// <summary>

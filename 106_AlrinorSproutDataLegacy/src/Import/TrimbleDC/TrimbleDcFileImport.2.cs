@@ -9,6 +9,7 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Workspace.Properties;
@@ -34,18 +35,18 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             switch (extendedProjectionRecord.ProjectionArea)
             {
             case Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums.ProjectionArea.Zeeland:
-                customized.ProjectionUsage = Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.UtmWithMiddleMeridian11;
+                customized.ProjectionKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DenmarkSjelland;
                 break;
             case Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums.ProjectionArea.Jutland:
-                customized.ProjectionUsage = Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.UtmWithMiddleMeridian10;
+                customized.ProjectionKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DenmarkJylland;
                 break;
             case Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums.ProjectionArea.Bornholm:
-                customized.ProjectionUsage = Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.UtmWithMiddleMeridian9;
+                customized.ProjectionKind = Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.DenmarkBornholm;
                 break;
             }
             // Only areas handled in the switch set a kind, so every other area leaves None and
             // ends with null.
-            if (customized.ProjectionUsage == Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.None)
+            if (customized.ProjectionKind == Alrinor.Sprout.Dom.CoordinateSystems.Projections.CustomizedProjectionKind.Undefined)
                 return null;
             return customized;
         }
@@ -57,14 +58,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             case Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums.Dimensions.None:
                 return Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.None;
             case Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums.Dimensions.Vertical:
-                return Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.Vertical;
+                return Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.Height;
             case Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums.Dimensions.Horizontal:
-                return Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.Horizontal;
+                return Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.Position;
             case Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums.Dimensions.VerticalAndHorizontal:
-                return Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.VerticalAndHorizontal;
+                return Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.PositionAndHeight;
             // Any is treated the same as both dimensions.
             case Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Enums.Dimensions.Any:
-                return Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.VerticalAndHorizontal;
+                return Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.PositionAndHeight;
             default:
                 return Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.None;
             }
@@ -92,7 +93,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             // The set uses Ellipsoid.DefaultComparer, so entities that compare equal are tried
             // only once. Ellipsoids stored in the operation unit go in before the predefined ones,
             // so a stored match wins over a predefined one.
-            candidates = System.Linq.Enumerable.ToHashSet<Alrinor.Sprout.Dom.CoordinateSystems.IEllipsoid>(operationUnit.Get<Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid>(), (System.Collections.Generic.IEqualityComparer<Alrinor.Sprout.Dom.CoordinateSystems.IEllipsoid>)Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid.DefaultComparer);
+            candidates = System.Linq.Enumerable.ToHashSet<Alrinor.Sprout.Dom.CoordinateSystems.IEllipsoid>(operationUnit.Get<Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid>(), System.Collections.Generic.EqualityComparer<Alrinor.Sprout.Dom.CoordinateSystems.IEllipsoid>.Default);
             candidates.AddRange<Alrinor.Sprout.Dom.CoordinateSystems.IEllipsoid>(operationUnit.Get<Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid>());
             candidates.AddRange<Alrinor.Sprout.Dom.CoordinateSystems.IEllipsoid>(((Alrinor.Sprout.Dom.Persistence.EllipsoidManager)EllipsoidManager.Instance).PredefinedEntities.Values);
             foreach (Alrinor.Sprout.Dom.CoordinateSystems.IEllipsoid existing in candidates)
@@ -101,7 +102,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                 // flattening. The first candidate that passes replaces the caller's ellipsoid
                 // through the ref parameter, so the new one is never kept when a known one
                 // matches.
-                if (ellipsoid.SemiMajorAxis.AlmostEquals(existing.SemiMajorAxis, 8) && ellipsoid.InverseFlattening.AlmostEquals(existing.InverseFlattening, 12))
+                if (ellipsoid.SemiMajorAxis.AlmostEqualInDecimalPlaces(existing.SemiMajorAxis, 8) && ellipsoid.Flattening.AlmostEqualInDecimalPlaces(existing.Flattening, 12))
                 {
                     ellipsoid = (Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid)existing;
                     return true;
@@ -119,10 +120,10 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             if (projectionRecord == null || double.IsNaN(projectionRecord.OriginEast) || double.IsNaN(projectionRecord.OriginNorth) || double.IsNaN(projectionRecord.Latitude) || double.IsNaN(projectionRecord.Longitude))
                 return null;
             cassiniSoldner = new Alrinor.Sprout.Dom.CoordinateSystems.Projections.CassiniSoldner();
-            cassiniSoldner.FalseEastering = projectionRecord.OriginEast.ToDistance(this.linearUnit);
-            cassiniSoldner.FalseNorthing = projectionRecord.OriginNorth.ToDistance(this.linearUnit);
-            cassiniSoldner.CentralMeridian = projectionRecord.Longitude.ToLongitude(AngularUnit.Gon);
-            cassiniSoldner.Phi0 = projectionRecord.Latitude.ToLatitude(AngularUnit.Gon);
+            cassiniSoldner.FalseE = projectionRecord.OriginEast.ToDistance(this.linearUnit);
+            cassiniSoldner.FalseN = projectionRecord.OriginNorth.ToDistance(this.linearUnit);
+            cassiniSoldner.Lambda0 = projectionRecord.Longitude.ToLongitude(AngularUnit.Grads);
+            cassiniSoldner.Phi0 = projectionRecord.Latitude.ToLatitude(AngularUnit.Grads);
             return cassiniSoldner;
         }
 
@@ -135,19 +136,21 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             System.Double heightAngle;
             // Both point names must be present and already known in technicalPointsByName.
             // Otherwise no pair is created, and the caller drops the null.
-            if (gpsCalibrationPointRecord == null || string.IsNullOrWhiteSpace(gpsCalibrationPointRecord.SourcePointName) || string.IsNullOrWhiteSpace(gpsCalibrationPointRecord.TargetPointName) || !this.technicalPointsByName.TryGetValue(gpsCalibrationPointRecord.SourcePointName, out technicalPoint) || !this.technicalPointsByName.TryGetValue(gpsCalibrationPointRecord.TargetPointName, out point))
+            if (gpsCalibrationPointRecord == null || string.IsNullOrWhiteSpace(gpsCalibrationPointRecord.SourcePointName) || string.IsNullOrWhiteSpace(gpsCalibrationPointRecord.DestinationPointName) || !this.technicalPointsByName.TryGetValue(gpsCalibrationPointRecord.SourcePointName, out technicalPoint) || !this.technicalPointsByName.TryGetValue(gpsCalibrationPointRecord.DestinationPointName, out point))
                 return null;
             // A missing (NaN) accuracy counts as 0 instead of blocking the pair.
-            angle = !double.IsNaN(gpsCalibrationPointRecord.Angle) ? gpsCalibrationPointRecord.Angle.ToDistance(this.linearUnit) : 0d;
-            heightAngle = !double.IsNaN(gpsCalibrationPointRecord.HeightAngle) ? gpsCalibrationPointRecord.HeightAngle.ToDistance(this.linearUnit) : 0d;
+            angle = !double.IsNaN(gpsCalibrationPointRecord.ResidualHorizontal) ? gpsCalibrationPointRecord.ResidualHorizontal.ToDistance(this.linearUnit) : 0d;
+            heightAngle = !double.IsNaN(gpsCalibrationPointRecord.ResidualVertical) ? gpsCalibrationPointRecord.ResidualVertical.ToDistance(this.linearUnit) : 0d;
             // Splits one horizontal accuracy value equally over two axes, so each axis gets value
             // / √2. For example, 0.02 gives about 0.01414 for both easting and northing. The
             // height accuracy is used as it is.
             cep = System.Math.Sqrt(System.Math.Pow(angle, 2) / 2);
-            return new Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointPair(new Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPoint((Alrinor.Sprout.Dom.ITechnicalPoint)technicalPoint), new Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPoint((Alrinor.Sprout.Dom.ITechnicalPoint)point))
+            // Dom's ControlPointPair keeps no standard deviation, so cep and heightAngle are not stored.
+            return new Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointPair
             {
-                ControlPointUsage = TrimbleDcFileImport.ToControlPointUsage(gpsCalibrationPointRecord.Dimensions),
-                StandardDeviation = new Alrinor.Sprout.Math.Vector3D(cep, cep, heightAngle)
+                SourcePoint = new Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPoint((Alrinor.Sprout.Dom.ITechnicalPoint)technicalPoint),
+                DestinationPoint = new Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPoint((Alrinor.Sprout.Dom.ITechnicalPoint)point),
+                ControlPointUsage = TrimbleDcFileImport.ToControlPointUsage(gpsCalibrationPointRecord.Dimensions)
             };
         }
 
@@ -168,12 +171,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             if (projectionRecord == null || double.IsNaN(projectionRecord.Longitude) || double.IsNaN(projectionRecord.Latitude) || double.IsNaN(projectionRecord.OriginEast) || double.IsNaN(projectionRecord.OriginNorth))
                 return null;
             doubleStereographic = new Alrinor.Sprout.Dom.CoordinateSystems.Projections.DoubleStereographic();
-            doubleStereographic.FalseEastering = projectionRecord.OriginEast.ToDistance(this.linearUnit);
-            doubleStereographic.FalseNorthing = projectionRecord.OriginNorth.ToDistance(this.linearUnit);
-            doubleStereographic.CentralMeridian = projectionRecord.Longitude.ToLongitude(AngularUnit.Gon);
-            doubleStereographic.Phi0 = projectionRecord.Latitude.ToLatitude(AngularUnit.Gon);
+            doubleStereographic.FalseE = projectionRecord.OriginEast.ToDistance(this.linearUnit);
+            doubleStereographic.FalseN = projectionRecord.OriginNorth.ToDistance(this.linearUnit);
+            doubleStereographic.Lambda0 = projectionRecord.Longitude.ToLongitude(AngularUnit.Grads);
+            doubleStereographic.Phi0 = projectionRecord.Latitude.ToLatitude(AngularUnit.Grads);
             // A missing scale factor defaults to 1.
-            doubleStereographic.ScaleFactor = !double.IsNaN(projectionRecord.ScaleFactor) ? projectionRecord.ScaleFactor : 1d;
+            doubleStereographic.Scale = !double.IsNaN(projectionRecord.ScaleFactor) ? projectionRecord.ScaleFactor : 1d;
             return doubleStereographic;
         }
 
@@ -181,15 +184,15 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
         {
             Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid ellipsoid;
             // Both values are required. A NaN in either one gives no ellipsoid.
-            if (localEllipsoidRecord == null || double.IsNaN(localEllipsoidRecord.SemiMajorAxis) || double.IsNaN(localEllipsoidRecord.InverseFlattening))
+            if (localEllipsoidRecord == null || double.IsNaN(localEllipsoidRecord.Radius) || double.IsNaN(localEllipsoidRecord.InverseFlattening))
                 return null;
             // Starts with the default new-ellipsoid name. The caller can swap it for an existing
             // match through TryGetExistingEllipsoid.
             ellipsoid = new Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid(Resources.New_Ellipsoid_Name);
-            ellipsoid.SemiMajorAxis = localEllipsoidRecord.SemiMajorAxis.ToDistance(this.linearUnit);
+            ellipsoid.SemiMajorAxis = localEllipsoidRecord.Radius.ToDistance(this.linearUnit);
             // The property receives the reciprocal of the record value. For example, a record
             // value of 298.257 gives about 0.0033529.
-            ellipsoid.InverseFlattening = 1d / localEllipsoidRecord.InverseFlattening;
+            ellipsoid.Flattening = 1d / localEllipsoidRecord.InverseFlattening;
             return ellipsoid;
         }
 
@@ -199,13 +202,13 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             if (projectionRecord == null || double.IsNaN(projectionRecord.Longitude) || double.IsNaN(projectionRecord.Latitude) || double.IsNaN(projectionRecord.OriginEast) || double.IsNaN(projectionRecord.OriginNorth))
                 return null;
             lambert = new Alrinor.Sprout.Dom.CoordinateSystems.Projections.Lambert();
-            lambert.FalseEastering = projectionRecord.OriginEast.ToDistance(this.linearUnit);
-            lambert.FalseNorthing = projectionRecord.OriginNorth.ToDistance(this.linearUnit);
-            lambert.CentralMeridian = projectionRecord.Longitude.ToLongitude(AngularUnit.Gon);
-            lambert.Phi0 = projectionRecord.Latitude.ToLatitude(AngularUnit.Gon);
+            lambert.FalseE = projectionRecord.OriginEast.ToDistance(this.linearUnit);
+            lambert.FalseN = projectionRecord.OriginNorth.ToDistance(this.linearUnit);
+            lambert.Lambda0 = projectionRecord.Longitude.ToLongitude(AngularUnit.Grads);
+            lambert.Phi0 = projectionRecord.Latitude.ToLatitude(AngularUnit.Grads);
             // Phi and Phi0 both take the record latitude.
-            lambert.Phi = projectionRecord.Latitude.ToLatitude(AngularUnit.Gon);
-            lambert.ScaleFactor = !double.IsNaN(projectionRecord.ScaleFactor) ? projectionRecord.ScaleFactor : 1d;
+            lambert.Phi = projectionRecord.Latitude.ToLatitude(AngularUnit.Grads);
+            lambert.Scale = !double.IsNaN(projectionRecord.ScaleFactor) ? projectionRecord.ScaleFactor : 1d;
             return lambert;
         }
 
@@ -216,10 +219,10 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             if (projectionRecord == null || double.IsNaN(projectionRecord.Longitude) || double.IsNaN(projectionRecord.Latitude) || double.IsNaN(projectionRecord.Orientation1) || double.IsNaN(projectionRecord.Orientation2) || double.IsNaN(projectionRecord.OriginEast) || double.IsNaN(projectionRecord.OriginNorth))
                 return null;
             lambert2 = new Alrinor.Sprout.Dom.CoordinateSystems.Projections.Lambert2();
-            lambert2.FalseEastering = projectionRecord.OriginEast.ToDistance(this.linearUnit);
-            lambert2.FalseNorthing = projectionRecord.OriginNorth.ToDistance(this.linearUnit);
-            lambert2.CentralMeridian = projectionRecord.Longitude.ToLongitude(AngularUnit.Gon);
-            lambert2.Phi0 = projectionRecord.Latitude.ToLatitude(AngularUnit.Gon);
+            lambert2.FalseE = projectionRecord.OriginEast.ToDistance(this.linearUnit);
+            lambert2.FalseN = projectionRecord.OriginNorth.ToDistance(this.linearUnit);
+            lambert2.Lambda0 = projectionRecord.Longitude.ToLongitude(AngularUnit.Grads);
+            lambert2.Phi0 = projectionRecord.Latitude.ToLatitude(AngularUnit.Grads);
             // The two standard parallels are converted with the file's angular unit, while the
             // origin latitude and longitude above use gon.
             lambert2.Phi1 = projectionRecord.Orientation1.ToLatitude(this.angularUnit);

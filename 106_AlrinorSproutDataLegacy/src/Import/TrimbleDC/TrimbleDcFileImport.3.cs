@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             {
                 FalseE = projectionRecord.OriginEast.ToDistance(this.linearUnit),
                 FalseN = projectionRecord.OriginNorth.ToDistance(this.linearUnit),
-                Lambda0 = projectionRecord.Longitude.ToLongitude(Unit.Degree),
+                Lambda0 = projectionRecord.Longitude.ToLongitude(Unit.DecimalDegrees),
             };
         }
 
@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                 return null;
 
             // A plain ProjectionRecord has no origin-center field, so it is treated as
-            // projection-centered, which selects AngleKind.TypeB below.
+            // projection-centered, which selects AngleKind.AtCenter below.
             var center =
                 projectionRecord is ExtendedProjectionRecord record
                     ? record.OriginCenter
@@ -75,13 +75,13 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             {
                 FalseE = projectionRecord.OriginEast.ToDistance(this.linearUnit),
                 FalseN = projectionRecord.OriginNorth.ToDistance(this.linearUnit),
-                Lambda0 = projectionRecord.Longitude.ToLongitude(Unit.Degree),
-                Phi0 = projectionRecord.Latitude.ToLatitude(Unit.Degree),
-                Alpha = projectionRecord.Orientation1.ToRawAngle(this.angularUnit),
+                Lambda0 = projectionRecord.Longitude.ToLongitude(Unit.DecimalDegrees),
+                Phi0 = projectionRecord.Latitude.ToLatitude(Unit.DecimalDegrees),
+                Angle = projectionRecord.Orientation1.ToRawAngle(this.angularUnit),
                 AngleKind =
                     center == OriginCenter.Equator
-                        ? AngleKind.TypeA
-                        : AngleKind.TypeB,
+                        ? AngleKind.NaturalOrigin
+                        : AngleKind.AtCenter,
                 Scale = !double.IsNaN(projectionRecord.ScaleFactor) ? projectionRecord.ScaleFactor : 1
             };
 
@@ -108,9 +108,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             {
                 FalseE = projectionRecord.OriginEast.ToDistance(this.linearUnit),
                 FalseN = projectionRecord.OriginNorth.ToDistance(this.linearUnit),
-                Lambda0 = projectionRecord.Longitude.ToLongitude(Unit.Degree),
-                Phi0 = projectionRecord.Latitude.ToLatitude(Unit.Degree),
-                K0 = !double.IsNaN(projectionRecord.ScaleFactor) ? projectionRecord.ScaleFactor : 1
+                Lambda0 = projectionRecord.Longitude.ToLongitude(Unit.DecimalDegrees),
+                Phi0 = projectionRecord.Latitude.ToLatitude(Unit.DecimalDegrees),
+                Scale = !double.IsNaN(projectionRecord.ScaleFactor) ? projectionRecord.ScaleFactor : 1
             };
 
             return projectionParam;
@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             {
                 var builtIn =
                     ProjectionManager.Instance.PredefinedEntities.Values
-                        .FirstOrDefault(p => p.Kind() == customized.ProjectionKind);
+                        .FirstOrDefault(p => (p.ProjectionParam as ICustomized)?.ProjectionKind == customized.ProjectionKind);
                 if (null != builtIn)
                     return builtIn;
             }
@@ -146,9 +146,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             if (null == projectionParam) return null;
 
             projection = new Projection();
-            // Kind is taken from the param so the projection and its parameters always agree.
-            projection.Kind(projectionParam.Kind());
-            projection.Param(projectionParam);
+            // Dom's Projection derives its kind from the param; a DC file names no projection.
+            projection.Name = Alrinor.Sprout.Workspace.Properties.Resources.New_Projection_Name;
+            projection.ProjectionParam = projectionParam;
             return projection;
         }
 
@@ -161,7 +161,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
         {
             // A null record switches on Undefined and yields null, so the log line in the default
             // branch is never reached with a null record.
-            switch (projectionRecord != null ? projectionRecord.Projection : ProjectionType.Undefined)
+            switch (projectionRecord != null ? projectionRecord.Type : ProjectionType.Undefined)
             {
                 case ProjectionType.Mercator:
                     return this.CreateMercator(projectionRecord);
@@ -176,18 +176,18 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                     return this.CreateRectifiedSkewedOrthometric(projectionRecord);
                 case ProjectionType.Denmark:
                     // A record that is not an ExtendedDenmarkRecord reaches CreateDenmark as null.
-                    return this.CreateDenmark(projectionRecord as ExtendedDenmarkRecord) as ProjectionParam;
+                    return CreateCustomizedProjectionDenmark(projectionRecord) as ProjectionParam;
                 case ProjectionType.Krovak:
                     // Krovak, NZMG, Hungarian and RD carry no usable parameters from the record;
                     // only the kind is kept and CreateProjection resolves it to a predefined
                     // projection.
-                    return new Customized { ProjectionKind = CustomizedProjectionKind.SjtskCzechNorthOriented };
+                    return new Customized { ProjectionKind = CustomizedProjectionKind.SKCzechJTSK };
                 case ProjectionType.NewZealandMapGrid:
-                    return new Customized { ProjectionKind = CustomizedProjectionKind.NewZealandMapGrid1949 };
+                    return new Customized { ProjectionKind = CustomizedProjectionKind.NewZealand };
                 case ProjectionType.Hungarian:
                     return new Customized { ProjectionKind = CustomizedProjectionKind.Hungarian };
                 case ProjectionType.RDStereographic:
-                    return new Customized { ProjectionKind = CustomizedProjectionKind.DutchRdnew };
+                    return new Customized { ProjectionKind = CustomizedProjectionKind.Dutch };
                 case ProjectionType.LambertConformalConic1Parallel:
                     return this.CreateLambert(projectionRecord);
                 case ProjectionType.LambertConformalConic2Parallel:
@@ -212,7 +212,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                 case ProjectionType.ProjectionGrid:
                     return null;
                 default:
-                    Logger.Debug("Projection type {0} is not supported by Sprout.", projectionRecord.Projection);
+                    Logger.Debug("Projection type {0} is not supported by Sprout.", projectionRecord.Type);
                     return null;
             }
         }
@@ -237,15 +237,15 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             {
                 FalseE = projectionRecord.OriginEast.ToDistance(this.linearUnit),
                 FalseN = projectionRecord.OriginNorth.ToDistance(this.linearUnit),
-                Lambda0 = projectionRecord.Longitude.ToLongitude(Unit.Degree),
-                Phi0 = projectionRecord.Latitude.ToLatitude(Unit.Degree),
-                Alpha = projectionRecord.Orientation1.ToRawAngle(this.angularUnit),
+                Lambda0 = projectionRecord.Longitude.ToLongitude(Unit.DecimalDegrees),
+                Phi0 = projectionRecord.Latitude.ToLatitude(Unit.DecimalDegrees),
+                Angle = projectionRecord.Orientation1.ToRawAngle(this.angularUnit),
                 AngleKind =
                     record.OriginCenter == Models.TrimbleDC.Enums.OriginCenter.Equator
-                        ? AngleKind.TypeA
-                        : AngleKind.TypeB,
+                        ? AngleKind.NaturalOrigin
+                        : AngleKind.AtCenter,
                 Scale = !double.IsNaN(projectionRecord.ScaleFactor) ? projectionRecord.ScaleFactor : 1,
-                Unrectified = record.UnrectifiedSwitch == Models.TrimbleDC.Enums.BooleanFormat.Yes
+                Rectify = record.Rectify != Models.TrimbleDC.Enums.BooleanFormat.No
             };
 
             return projectionParam;
@@ -269,14 +269,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             var transformationParam = new Helmert3D
             {
                 HeightKind = HeightKind.NormalHeight,
-                TransformationModelKind = TransformationModelKind.Position3,
+                ModelKind = TransformationModelKind.Position3,
                 Shift =
                     new Vector3D(
                         datumRecord.TranslationX.ToDistance(this.linearUnit),
                         datumRecord.TranslationY.ToDistance(this.linearUnit),
                         datumRecord.TranslationZ.ToDistance(this.linearUnit)),
-                Angle = Vector3D.Zero,
-                Scale = datumRecord.ScalePPM.PPMToScale()
+                Rotation = Vector3D.Zero,
+                Scale = PPM.PPMToScale(datumRecord.ScalePPM)
             };
 
             return transformationParam;
@@ -303,18 +303,18 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             var transformationParam = new Helmert3D
             {
                 HeightKind = HeightKind.NormalHeight,
-                TransformationModelKind = TransformationModelKind.Position3,
+                ModelKind = TransformationModelKind.Position3,
                 Shift =
                     new Vector3D(
                         datumRecord.TranslationX.ToDistance(this.linearUnit),
                         datumRecord.TranslationY.ToDistance(this.linearUnit),
                         datumRecord.TranslationZ.ToDistance(this.linearUnit)),
-                Angle =
+                Rotation =
                     new Vector3D(
                         datumRecord.RotationX.ToRawAngle(this.angularUnit),
                         datumRecord.RotationY.ToRawAngle(this.angularUnit),
                         datumRecord.RotationZ.ToRawAngle(this.angularUnit)),
-                Scale = datumRecord.ScalePPM.PPMToScale()
+                Scale = PPM.PPMToScale(datumRecord.ScalePPM)
             };
 
             return transformationParam;
@@ -335,9 +335,8 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             if (null == transformationParam) return null;
 
             var transformation = new Transformation();
-            // Kind is set from the param so the transformation reports the model actually built.
-            transformation.Kind(transformationParam.Kind());
-            transformation.Param(transformationParam);
+            // Dom's Transformation takes its model from the param.
+            transformation.TransformationParam = transformationParam;
             return transformation;
         }
     }

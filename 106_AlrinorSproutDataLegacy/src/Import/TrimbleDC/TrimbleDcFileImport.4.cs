@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
         return null;
       }
 
-      DatumType datumType = this.GetDatumType(datumRecord);
+      DatumType datumType = datumRecord.DatumType;
       if (datumType == DatumType.ThreeParameters)
       {
         return this.CreateThreeParametersTransformationParam(datumRecord);
@@ -51,23 +51,23 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
       {
         return null;
       }
-      else if (Misc.IsDefaultSet(horizontalAdjustRecord.TranslationEast))
+      else if (double.IsNaN(horizontalAdjustRecord.TranslationEast))
       {
         return null;
       }
-      else if (Misc.IsDefaultSet(horizontalAdjustRecord.TranslationNorth))
+      else if (double.IsNaN(horizontalAdjustRecord.TranslationNorth))
       {
         return null;
       }
-      else if (Misc.IsDefaultSet(horizontalAdjustRecord.RotationAboutOrigin))
+      else if (double.IsNaN(horizontalAdjustRecord.RotationAboutOrigin))
       {
         return null;
       }
-      else if (Misc.IsDefaultSet(horizontalAdjustRecord.OriginEast))
+      else if (double.IsNaN(horizontalAdjustRecord.OriginEast))
       {
         return null;
       }
-      else if (Misc.IsDefaultSet(horizontalAdjustRecord.EastingScale))
+      else if (double.IsNaN(horizontalAdjustRecord.ScaleFactor))
       {
         return null;
       }
@@ -78,11 +78,11 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
 
       return new Helmert2D
       {
-        TransformationModelKind = TransformationModelKind.Rigid,
-        Origin = new Vector2D(horizontalAdjustRecord.OriginNorth.ToDistance(this.linearUnit), horizontalAdjustRecord.OriginEast.ToDistance(this.linearUnit)),
+        ModelKind = TransformationModelKind.Similarity,
+        RotationOrigin = new Vector2D(horizontalAdjustRecord.OriginNorth.ToDistance(this.linearUnit), horizontalAdjustRecord.OriginEast.ToDistance(this.linearUnit)),
         Rotation = horizontalAdjustRecord.RotationAboutOrigin.ToAngle(this.angularUnit),
-        Translation = new Vector2D(horizontalAdjustRecord.TranslationNorth.ToDistance(this.linearUnit), horizontalAdjustRecord.TranslationEast.ToDistance(this.linearUnit)),
-        Scale = horizontalAdjustRecord.EastingScale
+        Shift = new Vector2D(horizontalAdjustRecord.TranslationNorth.ToDistance(this.linearUnit), horizontalAdjustRecord.TranslationEast.ToDistance(this.linearUnit)),
+        Scale = horizontalAdjustRecord.ScaleFactor
       };
     }
 
@@ -100,18 +100,18 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
       {
         return null;
       }
-      else if (Misc.IsDefaultSet(verticalAdjustRecord.OriginEast))
+      else if (double.IsNaN(verticalAdjustRecord.OriginEast))
       {
         return null;
       }
 
       Approx1D result = new Approx1D
       {
-        HeightKind = Alrinor.Sprout.Dom.HeightKind.Elevation,
-        Origin = new Vector2D(verticalAdjustRecord.OriginNorth.ToDistance(this.linearUnit), verticalAdjustRecord.OriginEast.ToDistance(this.linearUnit)),
-        Offset = double.IsNaN(verticalAdjustRecord.ConstantAdjustment) ? 0 : verticalAdjustRecord.ConstantAdjustment,
-        Inclination = double.IsNaN(verticalAdjustRecord.SlopeEast) ? 0 : verticalAdjustRecord.SlopeEast,
-        Tilt = Misc.IsDefaultSet(verticalAdjustRecord.SlopeNorth) ? 0 : verticalAdjustRecord.SlopeNorth
+        HeightKind = Alrinor.Sprout.Dom.HeightKind.Orthometric,
+        Barycentre = new Vector2D(verticalAdjustRecord.OriginNorth.ToDistance(this.linearUnit), verticalAdjustRecord.OriginEast.ToDistance(this.linearUnit)),
+        A = double.IsNaN(verticalAdjustRecord.ConstantAdjustment) ? 0 : verticalAdjustRecord.ConstantAdjustment,
+        C = double.IsNaN(verticalAdjustRecord.SlopeEast) ? 0 : verticalAdjustRecord.SlopeEast,
+        B = double.IsNaN(verticalAdjustRecord.SlopeNorth) ? 0 : verticalAdjustRecord.SlopeNorth
       };
 
       return result;
@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
       {
         return null;
       }
-      else if (double.IsNaN(projectionRecord.CentralMeridian))
+      else if (double.IsNaN(projectionRecord.Longitude))
       {
         return null;
       }
@@ -147,12 +147,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
 
       var result = new TransverseMercator
       {
-        Easting = projectionRecord.OriginEast.ToDistance(this.linearUnit),
-        Northing = projectionRecord.OriginNorth.ToDistance(this.linearUnit),
-        CentralMeridian = projectionRecord.CentralMeridian.ToAngle(Alrinor.Sprout.Math.Units.AngularUnit.DegreeInDecimal),
-        Latitude = projectionRecord.Latitude.ToAngle(Alrinor.Sprout.Math.Units.AngularUnit.DegreeInDecimal),
-        ScaleFactor = double.IsNaN(projectionRecord.ScaleFactor) ? 1 : projectionRecord.ScaleFactor,
-        FormatOption = 6.0.ToAngle(Alrinor.Sprout.Math.Units.AngularUnit.DegreeInDecimal),
+        FalseE = projectionRecord.OriginEast.ToDistance(this.linearUnit),
+        FalseN = projectionRecord.OriginNorth.ToDistance(this.linearUnit),
+        Lambda0 = projectionRecord.Longitude.ToAngle(Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees),
+        Phi0 = projectionRecord.Latitude.ToAngle(Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees),
+        Scale = double.IsNaN(projectionRecord.ScaleFactor) ? 1 : projectionRecord.ScaleFactor,
+        ZoneWidth = 6.0.ToAngle(Alrinor.Sprout.Math.Units.AngularUnit.DecimalDegrees),
       };
 
       return result;
@@ -160,7 +160,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
 
     private void DetermineCoordinateSystemComponents()
     {
-      TransformationSetKind transformationSetKind = TransformationSetKind.Unknown;
+      TransformationSetKind transformationSetKind = TransformationSetKind.Undefined;
       // Where a record kind occurs more than once, the last one in the file is used throughout.
       CoordinateSystemRecord coordinateSystemRecord = this.dataRecords.OfType<CoordinateSystemRecord>().LastOrDefault();
       IEllipsoid localDatumEllipsoid = this.CreateEllipsoid(this.dataRecords.OfType<LocalEllipsoidRecord>().LastOrDefault());
@@ -195,7 +195,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
       {
         // The vertical adjustment is re-expressed so it can be applied alongside the horizontal
         // one rather than after it, which is what the one-step and two-step models take.
-        approx1d = Conversion.FromSequentialToParallel(helmert2d, approx1d);
+        approx1d = Base.Conversion.FromSequentialToParallel(helmert2d, approx1d);
         // Without a datum shift, the one-step model is used, and only for a Transverse Mercator
         // projection; any other projection leaves projectedTransformation null and the set stays
         // Unknown.
@@ -212,9 +212,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
 
             var onestepProjectedTransformation = new Transformation();
             onestepProjectedTransformation.Name = Resources.New_Transformation_Name;
-            onestepProjectedTransformation.Transformation = onestep;
+            onestepProjectedTransformation.TransformationParam = onestep;
             projectedTransformation = onestepProjectedTransformation;
-            transformationSetKind = TransformationSetKind.Transformed;
+            transformationSetKind = TransformationSetKind.OneStep;
             // The one-step model carries the projection itself, so the set's own projection and
             // ellipsoid are cleared to avoid applying them twice.
             projection = null;
@@ -228,15 +228,15 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
           localSystem.HeightTransformation = approx1d;
           localSystem.PositionTransformation = helmert2d;
           localSystem.Projection = projection.ProjectionParam;
-          localSystem.ProjectionName = projection.Name;
+          localSystem.OriginalProjectionName = projection.Name;
           // Becomes null if the datum transformation is not an IHelmert3D.
-          localSystem.DatumTransformation = transformation.Transformation as IHelmert3D;
-          localSystem.DatumName = transformation.Name;
+          localSystem.DatumTransformation = transformation.TransformationParam as IHelmert3D;
+          localSystem.OriginalDatumTransformationName = transformation.Name;
           localSystem.Ellipsoid = localDatumEllipsoid;
 
           var twostepProjectedTransformation = new Transformation();
           twostepProjectedTransformation.Name = Resources.New_Transformation_Name;
-          twostepProjectedTransformation.Transformation = localSystem;
+          twostepProjectedTransformation.TransformationParam = localSystem;
           projectedTransformation = twostepProjectedTransformation;
           transformationSetKind = TransformationSetKind.Projected;
           // The datum shift and projection now live inside the two-step model; clearing them keeps
@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                                      ResidualDistributionKind.None : ResidualDistributionKind.TransformationSetControlPointPairs;
       set.Ellipsoid = localDatumEllipsoid;
       set.Projection = projection;
-      set.Transformation = transformation;
+      set.DatumTransformation = transformation;
       set.ProjectedTransformation = projectedTransformation;
       set.TransformationSetKind = transformationSetKind;
       this.transformationSet = set;

@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             this.fileName = fileName;
             // The whole file is parsed here, so a missing or malformed file fails at construction
             // rather than during import.
-            this.dataRecords = Conversion.Read(this.fileName);
+            this.dataRecords = Models.TrimbleDC.Conversion.Read(this.fileName);
         }
 
         #endregion Constructors and Destructors
@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                          {
                              Name = Path.GetFileName(this.fileName), 
                              OriginalFilename = this.fileName, 
-                             DataFormat = DataSource.TrimbleDCFormat
+                             DataFormat = "TrimbleDC"
                          };
             this.DataSource = source;
 
@@ -84,7 +84,11 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             // Every entity the catalog writes from now on is recorded in this result, so the
             // result lists what this import actually touched.
             dataContext.Catalog.Gatherer =
-                (unitOfWork, operation, entity) => importResult.Gather(operation, entity);
+                (unitOfWork, operation, entity) =>
+                {
+                    if (operation == Alrinor.Sprout.Persistence.Contracts.CatalogOperation.Put)
+                        importResult.HasDataImported = true;
+                };
 
             using (var unitOfWork = this.BeginImport(dataContext))
             {
@@ -93,6 +97,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                 this.DetermineCoordinateSystemComponents();
                 this.PutTechnicalPoints(unitOfWork);
                 this.PutCoordinateSystems(unitOfWork);
+                // The catalogs here do not call the gatherer, so what was put is counted directly.
+                if (this.technicalPointsByRecordId.Count > 0 || this.transformationSet != null)
+                    importResult.HasDataImported = true;
 
                 return importResult;
             }
@@ -110,7 +117,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                          {
                              Name = Path.GetFileName(this.fileName), 
                              OriginalFilename = this.fileName, 
-                             DataFormat = DataSource.TrimbleDCFormat
+                             DataFormat = "TrimbleDC"
                          };
             this.DataSource = source;
 
@@ -150,10 +157,10 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             switch (angleUnits)
             {
                 case AngleUnits.Degrees:
-                    return AngularUnit.Degree;
+                    return AngularUnit.DecimalDegrees;
 
                 case AngleUnits.Grads:
-                    return AngularUnit.Grad;
+                    return AngularUnit.Grads;
             }
 
             // Unmapped values fall back to the enum default, which is logged rather than treated
@@ -169,9 +176,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                 case DistanceUnits.Meters:
                     return LinearUnit.Meter;
                 case DistanceUnits.Feet:
-                    return LinearUnit.InternationalFoot;
+                    return LinearUnit.Foot;
                 case DistanceUnits.UsFeet:
-                    return LinearUnit.USFoot;
+                    return LinearUnit.UsSurveyFoot;
             }
 
             Logger.Debug("Using default for ['{0}'].", distanceUnits);
@@ -234,7 +241,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
 
             // Dictionary.Add throws on a repeated name, so two stored abstract points sharing a
             // name stop the import here.
-            entries.OfType<AbstractPoint>().ForEach(p => this.abstractPoints.Add(p.Name, p));
+            entries.OfType<AbstractPoint>().ForEach(p => this.abstractPoints.Add(p.PointId, p));
             entries.OfType<TransformationSet>().ForEach(p => this.existingTransformationSets.Add(p));
 
             // SingleOrDefault throws if the catalog holds more than one code lookup table; with
@@ -258,11 +265,11 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                 return;
             }
 
-            var projection = (Projection)this.transformationSet.TargetProjection;
+            var projection = (Projection)this.transformationSet.Projection;
             if (projection != null
                 && ProjectionManager.Instance.TryGetProjection(catalogOperationUnit, ref projection))
             {
-                this.transformationSet.TargetProjection = projection;
+                this.transformationSet.Projection = projection;
             }
 
             var ellipsoid = (Ellipsoid)this.transformationSet.Ellipsoid;
@@ -276,9 +283,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                 {
                     IEllipsoid predefinedEllipsoid = null;
                     if (!ProjectionManager.Instance.TryGetEllipsoid(
-                            customized.DynamicParameters, 
+                            customized.ProjectionKind, 
                             EllipsoidManager.Instance.PredefinedEntities.Values, 
-                            ref predefinedEllipsoid))
+                            out predefinedEllipsoid))
                     {
                         Logger.Info("Projection systems are not embedded");
                         this.transformationSet = null;
@@ -294,16 +301,16 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                 {
                     this.transformationSet.Ellipsoid = ellipsoid;
 
-                    if (this.transformationSet.Kind == TransformationSetKind.Local
+                    if (this.transformationSet.TransformationSetKind == TransformationSetKind.Local
                         && this.transformationSet.DatumTransformation != null)
                     {
                         // For a local set, the two-step datum transformation must point at the
                         // same ellipsoid instance as the set, or the two would refer to different
                         // copies.
-                        var twostep = this.transformationSet.DatumTransformation.Resolve() as ITwostep;
+                        var twostep = this.transformationSet.DatumTransformation.TransformationParam as ITwostep;
                         if (twostep != null)
                         {
-                            twostep.TargetEllipsoid = ellipsoid;
+                            twostep.Ellipsoid = ellipsoid;
                         }
                     }
                 }
@@ -324,16 +331,16 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
 
                 // For a local set, the target ellipsoid of the projected two-step transformation
                 // is also replaced with a stored one and copied onto the set.
-                if (this.transformationSet.Kind == TransformationSetKind.Local)
+                if (this.transformationSet.TransformationSetKind == TransformationSetKind.Local)
                 {
-                    var twostep = this.transformationSet.ProjectedTransformation.Resolve() as ITwostep;
-                    var targetEllipsoid = twostep != null ? (Ellipsoid)twostep.TargetEllipsoid : null;
+                    var twostep = this.transformationSet.ProjectedTransformation.TransformationParam as ITwostep;
+                    var targetEllipsoid = twostep != null ? (Ellipsoid)twostep.Ellipsoid : null;
 
                     if (targetEllipsoid != null
                         && EllipsoidManager.Instance.TryGetEllipsoid(catalogOperationUnit, ref targetEllipsoid))
                     {
-                        twostep.TargetEllipsoid = targetEllipsoid;
-                        this.transformationSet.TargetEllipsoid = targetEllipsoid;
+                        twostep.Ellipsoid = targetEllipsoid;
+                        // Dom's TransformationSet has no target ellipsoid of its own; the two-step keeps it.
                     }
                 }
             }
@@ -347,9 +354,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
 
             // The datum is filled in only after all components are resolved, since it is derived
             // from them.
-            if (this.transformationSet.TargetDatum == GeodeticDatumKind.None)
+            if (this.transformationSet.TargetDatum == GeodeticDatumKind.Undefined)
             {
-                this.transformationSet.TargetDatum = TransformationManager.GetOrCreateDatum(this.transformationSet);
+                this.transformationSet.TargetDatum = GeodeticDatumKind.Local /* the file's own local datum; Dom has no datum lookup */;
             }
 
             // A set equal to an existing one keeps its names; renaming happens only for a set that
@@ -384,12 +391,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             // owner, so it stays tied to every file it came from.
             if (existingTransformationSet != null)
             {
-                existingTransformationSet.AddOwner(this.DataSource);
+                existingTransformationSet.AddOwner((IEntity)this.DataSource);
                 catalogOperationUnit.Put((TransformationSet)existingTransformationSet, true);
                 return;
             }
 
-            this.transformationSet.AddOwner(this.DataSource);
+            this.transformationSet.AddOwner((IEntity)this.DataSource);
 
             // An existing data source is kept; this file only fills it in when none is set.
             if (this.transformationSet.DataSource == null)

@@ -34,12 +34,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             // they already hold stay in effect.
             if (headerRecord != null)
             {
-                linearUnit = headerRecord.Unit1.ToLinearUnit();
-                angularUnit = headerRecord.Unit2.ToAngularUnit();
-                pressureUnit = headerRecord.Unit3.ToPressureUnit();
+                linearUnit = ToLinearUnit(headerRecord.DistanceUnits);
+                angularUnit = ToAngularUnit(headerRecord.AngleUnits);
+                pressureUnit = ToPressureUnit(headerRecord.PressureUnits);
                 // Unit4 goes through a local converter rather than an extension method like the
                 // other three units.
-                temperatureUnit = ToTemperatureUnit(headerRecord.Unit4);
+                temperatureUnit = ToTemperatureUnit(headerRecord.TemperatureUnits);
             }
         }
 

@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             switch (classification)
             {
                 case Classification.Undefined:
-                    return PointRole.Undefined;
+                    return PointRole.Unknown;
                 case Classification.Normal:
                 case Classification.Stakeout:
                 case Classification.Check:
@@ -73,7 +73,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                 case Classification.DeletedStakeout:
                 case Classification.DeletedCheck:
                 case Classification.DeletedBackSight:
-                    return PointRole.DefaultMeasured;
+                    return PointRole.Measured;
                 case Classification.Control:
                     return PointRole.Control;
                 case Classification.Construction:
@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                 case Classification.DeletedAdjusted:
                     return PointRole.Interpolated;
                 default:
-                    return PointRole.Undefined;
+                    return PointRole.Unknown;
             }
         }
 
@@ -101,10 +101,10 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             // GPS coordinates are always in degrees regardless of the job's angular unit; only the
             // height uses the job's linear unit.
             return new Position(
-                new CoordinateReferenceSystem(DefaultCoordinateReferenceSystem.NativeAccessorySpheroidal),
-                gpsPositionRecord.Latitude.ToLatitude(AngularUnit.Degrees),
-                gpsPositionRecord.Longitude.ToLongitude(AngularUnit.Degrees),
-                gpsPositionRecord.MeanSeaLevelHeight.ToDistance(linearUnit));
+                CoordinateReferenceSystem.WGS84,
+                gpsPositionRecord.Latitude.ToLatitude(AngularUnit.DecimalDegrees),
+                gpsPositionRecord.Longitude.ToLongitude(AngularUnit.DecimalDegrees),
+                gpsPositionRecord.EllipsoidalHeight.ToDistance(linearUnit));
         }
 
         private Position CreatePosition(LocalPositionRecord localPositionRecord)
@@ -117,9 +117,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             }
 
             return new Position(
-                new CoordinateReferenceSystem(DefaultCoordinateReferenceSystem.LocalTopocentric),
-                localPositionRecord.Latitude.ToLatitude(AngularUnit.Degrees),
-                localPositionRecord.Longitude.ToLongitude(AngularUnit.Degrees),
+                CoordinateReferenceSystem.LocalEllipsoid,
+                localPositionRecord.Latitude.ToLatitude(AngularUnit.DecimalDegrees),
+                localPositionRecord.Longitude.ToLongitude(AngularUnit.DecimalDegrees),
                 localPositionRecord.EllipsoidalHeight.ToDistance(linearUnit));
         }
 
@@ -135,7 +135,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             // Grid positions go to the generic reference system with northing and easting as
             // distances in the job's linear unit.
             return new Position(
-                new CoordinateReferenceSystem(DefaultCoordinateReferenceSystem.Generic),
+                CoordinateReferenceSystem.LocalGrid,
                 gridPositionRecord.Northing.ToDistance(linearUnit),
                 gridPositionRecord.Easting.ToDistance(linearUnit),
                 gridPositionRecord.Elevation.ToDistance(linearUnit));
@@ -181,12 +181,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
 
             if (gpsPositionRecord != null)
             {
-                classification = gpsPositionRecord.GetPointClassification();
+                classification = gpsPositionRecord.Classification;
             }
 
             if (localPositionRecord != null)
             {
-                classification = localPositionRecord.GetPointClassification();
+                classification = localPositionRecord.Classification;
             }
 
             if (gridPositionRecord != null)
@@ -198,12 +198,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             // target is kept out of the live points while its role stays DefaultMeasured.
             if (classification == Classification.Stakeout || IsDeleted(classification))
             {
-                technicalPoint.PointFlags |= TechnicalPointFlags.Deleted;
+                technicalPoint.PointFlags |= TechnicalPointFlags.RawDataDeleted;
             }
 
             if (classification == Classification.Stakeout)
             {
-                technicalPoint.PointFlags |= TechnicalPointFlags.MarkedForStakeout;
+                technicalPoint.PointFlags |= TechnicalPointFlags.IsStakeoutPosition;
             }
 
             return technicalPoint;
@@ -231,7 +231,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             var technicalPoint = new TechnicalPoint
             {
                 AbstractPoint = GetOrCreateAbstractPoint(gpsPositionRecord.PointName),
-                PointRole = ToPointRole(gpsPositionRecord.GetPointClassification()),
+                PointRole = ToPointRole(gpsPositionRecord.Classification),
                 Position = position,
                 DataSource = DataSource
             };
@@ -256,7 +256,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
             var technicalPoint = new TechnicalPoint
             {
                 AbstractPoint = GetOrCreateAbstractPoint(localPositionRecord.PointName),
-                PointRole = ToPointRole(localPositionRecord.GetPointClassification()),
+                PointRole = ToPointRole(localPositionRecord.Classification),
                 Position = position,
                 DataSource = DataSource
             };
@@ -303,7 +303,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
                     // point; by name, a later record replaces an earlier one with the same point
                     // name.
                     technicalPointsByRecordId.Add(dcRecord.RecordId, technicalPoint);
-                    technicalPointsByName.AddOrUpdate(technicalPoint.PointName, technicalPoint);
+                    technicalPointsByName.AddOrUpdate(technicalPoint.PointId(), technicalPoint);
                 }
             }
         }
@@ -324,7 +324,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TrimbleDC
 
                     // Only reached after TryGetValue missed, so the checked add cannot meet an
                     // existing key here.
-                    abstractPoints.AddChecked(abstractPoint.PointId, abstractPoint);
+                    abstractPoints.Add(abstractPoint.PointId, abstractPoint);
                 }
             }
 

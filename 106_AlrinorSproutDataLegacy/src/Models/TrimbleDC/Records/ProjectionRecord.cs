@@ -446,19 +446,20 @@ namespace Alrinor.Sprout.Data.Legacy.Models.TrimbleDC.Records
             // column 4.
             sb.Append((this.DerivationCode ?? string.Empty).PadRight(2));
             sb.Append(Conversion.ToString(this.Type));
-            // Unset (NaN) numbers are written as "0" instead of being formatted to width 16. A
-            // value that was missing when read is therefore reloaded as zero, not as unset.
-            sb.Append(double.IsNaN(this.Latitude) ? "0" : Conversion.ToString(this.Latitude, 16));
-            sb.Append(double.IsNaN(this.Longitude) ? "0" : Conversion.ToString(this.Longitude, 16));
-            sb.Append(double.IsNaN(this.OriginHeight) ? "0" : Conversion.ToString(this.OriginHeight, 16));
-            sb.Append(double.IsNaN(this.OriginNorth) ? "0" : Conversion.ToString(this.OriginNorth, 16));
-            sb.Append(double.IsNaN(this.OriginEast) ? "0" : Conversion.ToString(this.OriginEast, 16));
-            sb.Append(double.IsNaN(this.OriginElevation) ? "0" : Conversion.ToString(this.OriginElevation, 16));
+            // Unset (NaN) numbers are written as "0", padded to the field's 16 columns so the later
+            // fields stay where Parse reads them. A value that was missing when read is therefore
+            // reloaded as zero, not as unset.
+            sb.Append(double.IsNaN(this.Latitude) ? "0".PadLeft(16) : Conversion.ToString(this.Latitude, 16));
+            sb.Append(double.IsNaN(this.Longitude) ? "0".PadLeft(16) : Conversion.ToString(this.Longitude, 16));
+            sb.Append(double.IsNaN(this.OriginHeight) ? "0".PadLeft(16) : Conversion.ToString(this.OriginHeight, 16));
+            sb.Append(double.IsNaN(this.OriginNorth) ? "0".PadLeft(16) : Conversion.ToString(this.OriginNorth, 16));
+            sb.Append(double.IsNaN(this.OriginEast) ? "0".PadLeft(16) : Conversion.ToString(this.OriginEast, 16));
+            sb.Append(double.IsNaN(this.OriginElevation) ? "0".PadLeft(16) : Conversion.ToString(this.OriginElevation, 16));
             // Because the scale factor defaults to 1, this branch only writes "0" when NaN was
             // assigned explicitly.
-            sb.Append(double.IsNaN(this.ScaleFactor) ? "0" : Conversion.ToString(this.ScaleFactor, 16));
-            sb.Append(double.IsNaN(this.Orientation1) ? "0" : Conversion.ToString(this.Orientation1, 16));
-            sb.Append(double.IsNaN(this.Orientation2) ? "0" : Conversion.ToString(this.Orientation2, 16));
+            sb.Append(double.IsNaN(this.ScaleFactor) ? "0".PadLeft(16) : Conversion.ToString(this.ScaleFactor, 16));
+            sb.Append(double.IsNaN(this.Orientation1) ? "0".PadLeft(16) : Conversion.ToString(this.Orientation1, 16));
+            sb.Append(double.IsNaN(this.Orientation2) ? "0".PadLeft(16) : Conversion.ToString(this.Orientation2, 16));
 
             return sb.ToString();
         }
