@@ -1,6 +1,7 @@
 // Stand-in for Esri's File Geodatabase API (Esri.FileGDB, a .NET wrapper over the native FileGDBAPI library, not
-// served here): only the members that this repository calls. The native storage engine is not here, so opening a
-// geodatabase refuses with a FileGDBException; the shape buffers are plain holders of the decoded geometry.
+// served here): only the members that this repository calls. The native storage engine is not here, so opening or
+// creating a geodatabase refuses with a FileGDBException; rows and shape buffers are plain holders of their values and
+// geometry.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -53,7 +54,15 @@ namespace Esri.FileGDB
         GeneralPolyline = 50,
         GeneralPolygon = 51,
         GeneralMultipoint = 53,
-        GeneralMultiPatch = 54
+        GeneralMultiPatch = 54,
+
+        // The names the geodatabase export uses.
+        esriShapePoint = 1,
+        esriShapePointZ = 9,
+        esriShapePolyline = 3,
+        esriShapePolylineZ = 10,
+        esriShapePolygon = 5,
+        esriShapePolygonZ = 19
     }
 
     public class Geodatabase
@@ -66,6 +75,23 @@ namespace Esri.FileGDB
         {
             throw new FileGDBException("The Esri File Geodatabase API stand-in has no native engine; cannot open " + path);
         }
+
+        public static Geodatabase Create(string path)
+        {
+            throw new FileGDBException("The Esri File Geodatabase API stand-in has no native engine; cannot create " + path);
+        }
+
+        public string[] Domains => new string[0];
+
+        public void CreateFeatureDataset(string featureDatasetDefinition) => throw Refusal();
+
+        public Table CreateTable(string tableDefinition, string parent) => throw Refusal();
+
+        public void CreateDomain(string domainDefinition) => throw Refusal();
+
+        public void Dispose() => this.Close();
+
+        private static FileGDBException Refusal() => new FileGDBException("The Esri File Geodatabase API stand-in has no native engine.");
 
         public string[] GetChildDatasets(string parentPath, string datasetType) => new string[0];
 
@@ -90,6 +116,18 @@ namespace Esri.FileGDB
         }
 
         public RowCollection Search(string subFields, string whereClause, RowInstance rowInstance) => new RowCollection(new Row[0]);
+
+        public void SetWriteLock()
+        {
+        }
+
+        public void FreeWriteLock()
+        {
+        }
+
+        public Row CreateRowObject() => new Row(this.FieldInformation, new object[this.FieldInformation.Count], null);
+
+        public void Insert(Row row) => throw new FileGDBException("The Esri File Geodatabase API stand-in has no native engine; cannot insert a row.");
 
         public void Close()
         {
@@ -143,7 +181,29 @@ namespace Esri.FileGDB
 
         public FieldInfo FieldInformation { get; }
 
-        private ShapeBuffer Geometry { get; }
+        private ShapeBuffer Geometry { get; set; }
+
+        public void SetGeometry(ShapeBuffer geometry) => this.Geometry = geometry;
+
+        public void SetInteger(string field, int value) => this.Set(field, value);
+
+        public void SetDouble(string field, double value) => this.Set(field, value);
+
+        public void SetString(string field, string value) => this.Set(field, value);
+
+        private void Set(string field, object value)
+        {
+            for (int i = 0; i < this.FieldInformation.Count; i++)
+            {
+                if (string.Equals(this.FieldInformation.GetFieldName(i), field, StringComparison.OrdinalIgnoreCase))
+                {
+                    this.values[i] = value;
+                    return;
+                }
+            }
+
+            throw new FileGDBException("No field " + field);
+        }
 
         public bool IsNull(int index) => this.values[index] == null;
 
@@ -252,9 +312,26 @@ namespace Esri.FileGDB
 
     public class PointShapeBuffer : ShapeData
     {
-        public Point point => this.Points != null && this.Points.Length > 0 ? this.Points[0] : null;
+        public Point point
+        {
+            get => this.Points != null && this.Points.Length > 0 ? this.Points[0] : null;
+            set => this.Points = new[] { value };
+        }
 
         public double z => this.Zs != null && this.Zs.Length > 0 ? this.Zs[0] : double.NaN;
+
+        public double Z
+        {
+            get => this.z;
+            set => this.Zs = new[] { value };
+        }
+
+        public void Setup(ShapeType shapeType)
+        {
+            this.shapeType = shapeType;
+            this.Points = new Point[1];
+            this.Zs = null;
+        }
 
         public static implicit operator PointShapeBuffer(ShapeBuffer buffer) => Copy(buffer, new PointShapeBuffer());
 
@@ -270,6 +347,29 @@ namespace Esri.FileGDB
 
     public class MultiPartShapeBuffer : ShapeData
     {
+        /// <summary>The bounding box of the points (xmin, ymin, xmax, ymax) that CalculateExtent gives.</summary>
+        public double[] Extent { get; private set; }
+
+        public void Setup(ShapeType shapeType, int numParts, int numPoints)
+        {
+            this.shapeType = shapeType;
+            this.Parts = new int[numParts];
+            this.Points = new Point[numPoints];
+            this.Zs = null;
+        }
+
+        public void CalculateExtent()
+        {
+            this.Extent = new[] { double.MaxValue, double.MaxValue, double.MinValue, double.MinValue };
+            foreach (var p in this.Points)
+            {
+                this.Extent[0] = Math.Min(this.Extent[0], p.x);
+                this.Extent[1] = Math.Min(this.Extent[1], p.y);
+                this.Extent[2] = Math.Max(this.Extent[2], p.x);
+                this.Extent[3] = Math.Max(this.Extent[3], p.y);
+            }
+        }
+
         public static implicit operator MultiPartShapeBuffer(ShapeBuffer buffer) => Copy(buffer, new MultiPartShapeBuffer());
 
         public static implicit operator ShapeBuffer(MultiPartShapeBuffer buffer) => Copy(buffer, new ShapeBuffer());

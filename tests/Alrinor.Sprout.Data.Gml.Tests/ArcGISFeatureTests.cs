@@ -6,15 +6,14 @@ using Alrinor.Sprout.Data.Gml.Export.Esri;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Workspace.Project;
+using Alrinor.Sprout.Workspace.Session;
 using Esri.ArcGISRuntime.Data;
 using Esri.ArcGISRuntime.Geometry;
 using Esri.ArcGISRuntime.Mapping;
 using Esri.ArcGISRuntime.Portal;
 using Xunit;
-using TempWorkspace = Alrinor.Sprout.Workspace.Tests.Workspace;
+using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
 
 namespace Alrinor.Sprout.Data.Gml.Tests
 {
@@ -56,9 +55,8 @@ namespace Alrinor.Sprout.Data.Gml.Tests
         {
             using (var workspace = new TempWorkspace())
             {
-                var session = workspace.Open();
-                var reference = session.ProjectManager.Create(new ProjectMetadata { Name = "Survey" }, StorageReference.CreateFromFilename(workspace.File("Survey.db")));
-                var project = session.OpenAndActivate(reference);
+                var session = SessionManager.Instance.ActiveSession;
+                var project = workspace.Project;
                 var technicalPoint = new TechnicalPoint
                 {
                     AbstractPoint = new AbstractPoint("P1"),

@@ -1,9 +1,9 @@
 using System.IO;
+using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Data.Esri;
-using Alrinor.Sprout.Dom.Project;
-using Alrinor.Sprout.Workspace.Project;
+using Alrinor.Sprout.Workspace.Session;
 using Xunit;
-using TempWorkspace = Alrinor.Sprout.Workspace.Tests.Workspace;
+using TempWorkspace = Alrinor.Sprout.Operations.Tests.Workspace;
 
 namespace Alrinor.Sprout.Data.Gml.Tests
 {
@@ -14,7 +14,10 @@ namespace Alrinor.Sprout.Data.Gml.Tests
         {
             using (var workspace = new TempWorkspace())
             {
-                string folder = Path.Combine(workspace.Folder, "roads.gdb");
+                var project = workspace.Project;
+                var context = new DataContext(SessionManager.Instance.ActiveSession, project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
+                string root = Path.GetDirectoryName(context.DatabaseLocation);
+                string folder = Path.Combine(root, "roads.gdb");
                 Directory.CreateDirectory(folder);
                 string entry = Path.Combine(folder, "a00000001.sde");
                 File.WriteAllText(entry, string.Empty);
@@ -23,12 +26,8 @@ namespace Alrinor.Sprout.Data.Gml.Tests
                 var check = import.CheckFile(entry);
                 Assert.True(check.IsSupported);
                 Assert.Contains(folder, check.FileDetails.Values);
-                Assert.False(import.CheckFile(Path.Combine(workspace.Folder, "a00000001.sde")).IsSupported);
+                Assert.False(import.CheckFile(Path.Combine(root, "a00000001.sde")).IsSupported);
 
-                var session = workspace.Open();
-                var reference = session.ProjectManager.Create(new ProjectMetadata { Name = "Survey" }, StorageReference.CreateFromFilename(workspace.File("Survey.db")));
-                var project = session.OpenAndActivate(reference);
-                var context = new DataContext(session, project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
 
                 // The native File Geodatabase engine is not here (stubs/Esri.FileGDB refuses to open), so the import
                 // carries that failure in its result instead of throwing.

@@ -18,5 +18,8 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
         /// The linked <see cref="IRoadElementComponent.Feature"/> is maybe visualized but will not be processed, i.e. replaced.
         /// </summary>
         ExcludeFromSurface = 1 << 1,
+
+        // Name that 136 (Alrinor.Sprout.Data.Gml) sets on interior top-surface string lines of imported roads.
+        ImmuneToLoadingAssignment = 1 << 2,
     }
 }

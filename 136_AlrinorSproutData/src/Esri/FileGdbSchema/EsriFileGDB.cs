@@ -34,11 +34,8 @@ namespace EsriFileGDB
 
     [XmlRoot("DEFeatureClass", Namespace = "http://www.esri.com/schemas/ArcGIS/10.3")]
     [XmlType(Namespace = "http://www.esri.com/schemas/ArcGIS/10.3")]
-    public partial class DEFeatureClass
+    public partial class DEFeatureClass : DEDataset
     {
-        [XmlElement(Namespace = "")]
-        public string Name { get; set; }
-
         [XmlElement(Namespace = "")]
         public esriGeometryType ShapeType { get; set; }
 

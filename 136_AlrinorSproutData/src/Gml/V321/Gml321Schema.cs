@@ -10,13 +10,13 @@ namespace Alrinor.Sprout.Data.Gml.V321
         [XmlAttribute("id", Namespace = Gml.Ns, Form = System.Xml.Schema.XmlSchemaForm.Qualified, DataType = "ID")]
         public string id;
 
-        [XmlElement("description")]
+        [XmlElement("description", Order = 0)]
         public StringOrRefType description;
 
-        [XmlElement("identifier")]
+        [XmlElement("identifier", Order = 1)]
         public CodeType identifier;
 
-        [XmlElement("name")]
+        [XmlElement("name", Order = 2)]
         public string name;
     }
 
@@ -69,8 +69,8 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("Point", Namespace = Gml.Ns)]
     public partial class PointType : AbstractGeometryType
     {
-        [XmlElement("pos", typeof(DirectPositionType))]
-        [XmlElement("coordinates", typeof(CoordinatesType))]
+        [XmlElement("pos", typeof(DirectPositionType), Order = 0)]
+        [XmlElement("coordinates", typeof(CoordinatesType), Order = 0)]
         public object Item;
     }
 
@@ -85,11 +85,11 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("LineString", Namespace = Gml.Ns)]
     public partial class LineStringType : AbstractCurveType
     {
-        [XmlElement("pos", typeof(DirectPositionType))]
-        [XmlElement("posList", typeof(DirectPositionListType))]
-        [XmlElement("coordinates", typeof(CoordinatesType))]
-        [XmlElement("pointProperty", typeof(PointPropertyType))]
-        [XmlElement("pointRep", typeof(PointPropertyType))]
+        [XmlElement("pos", typeof(DirectPositionType), Order = 0)]
+        [XmlElement("posList", typeof(DirectPositionListType), Order = 0)]
+        [XmlElement("coordinates", typeof(CoordinatesType), Order = 0)]
+        [XmlElement("pointProperty", typeof(PointPropertyType), Order = 0)]
+        [XmlElement("pointRep", typeof(PointPropertyType), Order = 0)]
         [XmlChoiceIdentifier("ItemsElementName")]
         public object[] Items;
 
@@ -101,14 +101,14 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("Curve", Namespace = Gml.Ns)]
     public partial class CurveType : AbstractCurveType
     {
-        public CurveSegmentArrayPropertyType segments;
+        [XmlElement(Order = 0)] public CurveSegmentArrayPropertyType segments;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     [XmlRoot("CompositeCurve", Namespace = Gml.Ns)]
     public partial class CompositeCurveType : AbstractCurveType
     {
-        [XmlElement("curveMember")]
+        [XmlElement("curveMember", Order = 0)]
         public CurvePropertyType[] curveMember;
     }
 
@@ -116,10 +116,10 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("MultiCurve", Namespace = Gml.Ns)]
     public partial class MultiCurveType : AbstractGeometryType
     {
-        [XmlElement("curveMember")]
+        [XmlElement("curveMember", Order = 0)]
         public CurvePropertyType[] curveMember;
 
-        [XmlElement("curveMembers")]
+        [XmlElement("curveMembers", Order = 1)]
         public CurveArrayPropertyType curves;
     }
 
@@ -127,29 +127,29 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("MultiPoint", Namespace = Gml.Ns)]
     public partial class MultiPointType : AbstractGeometryType
     {
-        [XmlElement("pointMember")]
+        [XmlElement("pointMember", Order = 0)]
         public PointPropertyType[] pointMember;
 
-        public PointArrayPropertyType pointMembers;
+        [XmlElement(Order = 1)] public PointArrayPropertyType pointMembers;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     [XmlRoot("MultiSurface", Namespace = Gml.Ns)]
     public partial class MultiSurfaceType : AbstractGeometryType
     {
-        [XmlElement("surfaceMember")]
+        [XmlElement("surfaceMember", Order = 0)]
         public SurfacePropertyType[] surfaceMember;
 
-        public SurfaceArrayPropertyType surfaceMembers;
+        [XmlElement(Order = 1)] public SurfaceArrayPropertyType surfaceMembers;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     [XmlRoot("Polygon", Namespace = Gml.Ns)]
     public partial class PolygonType : AbstractSurfaceType
     {
-        public AbstractRingPropertyType exterior;
+        [XmlElement(Order = 0)] public AbstractRingPropertyType exterior;
 
-        [XmlElement("interior")]
+        [XmlElement("interior", Order = 1)]
         public AbstractRingPropertyType[] interior;
     }
 
@@ -157,17 +157,17 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("Surface", Namespace = Gml.Ns)]
     public partial class SurfaceType : AbstractSurfaceType
     {
-        public SurfacePatchArrayPropertyType patches;
+        [XmlElement(Order = 0)] public SurfacePatchArrayPropertyType patches;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     [XmlRoot("Tin", Namespace = Gml.Ns)]
     public partial class TinType : SurfaceType
     {
-        [XmlElement("stopLines")]
+        [XmlElement("stopLines", Order = 0)]
         public LineStringSegmentArrayPropertyType[] stopLines;
 
-        [XmlElement("breakLines")]
+        [XmlElement("breakLines", Order = 1)]
         public LineStringSegmentArrayPropertyType[] breakLines;
     }
 
@@ -180,11 +180,11 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("LinearRing", Namespace = Gml.Ns)]
     public partial class LinearRingType : AbstractRingType
     {
-        [XmlElement("pos", typeof(DirectPositionType))]
-        [XmlElement("posList", typeof(DirectPositionListType))]
-        [XmlElement("coordinates", typeof(CoordinatesType))]
-        [XmlElement("pointProperty", typeof(PointPropertyType))]
-        [XmlElement("pointRep", typeof(PointPropertyType))]
+        [XmlElement("pos", typeof(DirectPositionType), Order = 0)]
+        [XmlElement("posList", typeof(DirectPositionListType), Order = 0)]
+        [XmlElement("coordinates", typeof(CoordinatesType), Order = 0)]
+        [XmlElement("pointProperty", typeof(PointPropertyType), Order = 0)]
+        [XmlElement("pointRep", typeof(PointPropertyType), Order = 0)]
         [XmlChoiceIdentifier("ItemsElementName")]
         public object[] Items;
 
@@ -196,7 +196,7 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("Ring", Namespace = Gml.Ns)]
     public partial class RingType : AbstractRingType
     {
-        [XmlElement("curveMember")]
+        [XmlElement("curveMember", Order = 0)]
         public CurvePropertyType[] curveMember;
     }
 
@@ -204,11 +204,11 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("LineStringSegment", Namespace = Gml.Ns)]
     public partial class LineStringSegmentType : AbstractCurveSegmentType
     {
-        [XmlElement("pos", typeof(DirectPositionType))]
-        [XmlElement("posList", typeof(DirectPositionListType))]
-        [XmlElement("coordinates", typeof(CoordinatesType))]
-        [XmlElement("pointProperty", typeof(PointPropertyType))]
-        [XmlElement("pointRep", typeof(PointPropertyType))]
+        [XmlElement("pos", typeof(DirectPositionType), Order = 0)]
+        [XmlElement("posList", typeof(DirectPositionListType), Order = 0)]
+        [XmlElement("coordinates", typeof(CoordinatesType), Order = 0)]
+        [XmlElement("pointProperty", typeof(PointPropertyType), Order = 0)]
+        [XmlElement("pointRep", typeof(PointPropertyType), Order = 0)]
         [XmlChoiceIdentifier("ItemsElementName")]
         public object[] Items;
 
@@ -220,11 +220,11 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("ArcString", Namespace = Gml.Ns)]
     public partial class ArcStringType : AbstractCurveSegmentType
     {
-        [XmlElement("pos", typeof(DirectPositionType))]
-        [XmlElement("posList", typeof(DirectPositionListType))]
-        [XmlElement("coordinates", typeof(CoordinatesType))]
-        [XmlElement("pointProperty", typeof(PointPropertyType))]
-        [XmlElement("pointRep", typeof(PointPropertyType))]
+        [XmlElement("pos", typeof(DirectPositionType), Order = 0)]
+        [XmlElement("posList", typeof(DirectPositionListType), Order = 0)]
+        [XmlElement("coordinates", typeof(CoordinatesType), Order = 0)]
+        [XmlElement("pointProperty", typeof(PointPropertyType), Order = 0)]
+        [XmlElement("pointRep", typeof(PointPropertyType), Order = 0)]
         [XmlChoiceIdentifier("ItemsElementName")]
         public object[] Items;
 
@@ -251,21 +251,21 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("ArcStringByBulge", Namespace = Gml.Ns)]
     public partial class ArcStringByBulgeType : AbstractCurveSegmentType
     {
-        [XmlElement("pos", typeof(DirectPositionType))]
-        [XmlElement("posList", typeof(DirectPositionListType))]
-        [XmlElement("coordinates", typeof(CoordinatesType))]
-        [XmlElement("pointProperty", typeof(PointPropertyType))]
-        [XmlElement("pointRep", typeof(PointPropertyType))]
+        [XmlElement("pos", typeof(DirectPositionType), Order = 0)]
+        [XmlElement("posList", typeof(DirectPositionListType), Order = 0)]
+        [XmlElement("coordinates", typeof(CoordinatesType), Order = 0)]
+        [XmlElement("pointProperty", typeof(PointPropertyType), Order = 0)]
+        [XmlElement("pointRep", typeof(PointPropertyType), Order = 0)]
         [XmlChoiceIdentifier("ItemsElementName")]
         public object[] Items;
 
         [XmlIgnore]
         public ItemsChoiceType3[] ItemsElementName;
 
-        [XmlElement("bulge")]
+        [XmlElement("bulge", Order = 1)]
         public string bulge;
 
-        [XmlElement("normal")]
+        [XmlElement("normal", Order = 2)]
         public DirectPositionType[] vectorAtStart;
 
         [XmlAttribute]
@@ -282,22 +282,22 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("ArcByCenterPoint", Namespace = Gml.Ns)]
     public partial class ArcByCenterPointType : AbstractCurveSegmentType
     {
-        [XmlElement("pos", typeof(DirectPositionType))]
-        [XmlElement("posList", typeof(DirectPositionListType))]
-        [XmlElement("coordinates", typeof(CoordinatesType))]
-        [XmlElement("pointProperty", typeof(PointPropertyType))]
-        [XmlElement("pointRep", typeof(PointPropertyType))]
+        [XmlElement("pos", typeof(DirectPositionType), Order = 0)]
+        [XmlElement("posList", typeof(DirectPositionListType), Order = 0)]
+        [XmlElement("coordinates", typeof(CoordinatesType), Order = 0)]
+        [XmlElement("pointProperty", typeof(PointPropertyType), Order = 0)]
+        [XmlElement("pointRep", typeof(PointPropertyType), Order = 0)]
         [XmlChoiceIdentifier("ItemElementName")]
         public object Item;
 
         [XmlIgnore]
         public ItemChoiceType1 ItemElementName;
 
-        public LengthType radius;
+        [XmlElement(Order = 1)] public LengthType radius;
 
-        public AngleType startAngle;
+        [XmlElement(Order = 2)] public AngleType startAngle;
 
-        public AngleType endAngle;
+        [XmlElement(Order = 3)] public AngleType endAngle;
 
         [XmlAttribute]
         public CurveInterpolationType interpolation = CurveInterpolationType.circularArcCenterPointWithRadius;
@@ -313,13 +313,13 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlRoot("Clothoid", Namespace = Gml.Ns)]
     public partial class ClothoidType : AbstractCurveSegmentType
     {
-        public ClothoidTypeRefLocation refLocation;
+        [XmlElement(Order = 0)] public ClothoidTypeRefLocation refLocation;
 
-        public double scaleFactor;
+        [XmlElement(Order = 1)] public double scaleFactor;
 
-        public double startParameter;
+        [XmlElement(Order = 2)] public double startParameter;
 
-        public double endParameter;
+        [XmlElement(Order = 3)] public double endParameter;
 
         [XmlAttribute]
         public CurveInterpolationType interpolation = CurveInterpolationType.clothoid;
@@ -328,21 +328,21 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlType(AnonymousType = true, Namespace = Gml.Ns)]
     public partial class ClothoidTypeRefLocation
     {
-        public AffinePlacementType AffinePlacement;
+        [XmlElement(Order = 0)] public AffinePlacementType AffinePlacement;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class AffinePlacementType
     {
-        public DirectPositionType location;
+        [XmlElement(Order = 0)] public DirectPositionType location;
 
-        [XmlElement("refDirection")]
+        [XmlElement("refDirection", Order = 1)]
         public VectorType[] refDirection;
 
-        [XmlElement(DataType = "positiveInteger")]
+        [XmlElement(DataType = "positiveInteger", Order = 2)]
         public string inDimension;
 
-        [XmlElement(DataType = "positiveInteger")]
+        [XmlElement(DataType = "positiveInteger", Order = 3)]
         public string outDimension;
     }
 
@@ -356,19 +356,19 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlType(Namespace = Gml.Ns)]
     public partial class PolygonPatchType : AbstractSurfacePatchType
     {
-        public AbstractRingPropertyType exterior;
+        [XmlElement(Order = 0)] public AbstractRingPropertyType exterior;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class RectangleType : AbstractSurfacePatchType
     {
-        public AbstractRingPropertyType exterior;
+        [XmlElement(Order = 0)] public AbstractRingPropertyType exterior;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class TriangleType : AbstractSurfacePatchType
     {
-        public AbstractRingPropertyType exterior;
+        [XmlElement(Order = 0)] public AbstractRingPropertyType exterior;
     }
 
     [XmlType(Namespace = Gml.Ns)]
@@ -419,88 +419,88 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlType(Namespace = Gml.Ns)]
     public partial class PointPropertyType
     {
-        public PointType Point;
+        [XmlElement(Order = 0)] public PointType Point;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class PointArrayPropertyType
     {
-        [XmlElement("Point")]
+        [XmlElement("Point", Order = 0)]
         public PointType[] Point;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class CurvePropertyType
     {
-        [XmlElement("LineString", typeof(LineStringType))]
-        [XmlElement("Curve", typeof(CurveType))]
-        [XmlElement("CompositeCurve", typeof(CompositeCurveType))]
+        [XmlElement("LineString", typeof(LineStringType), Order = 0)]
+        [XmlElement("Curve", typeof(CurveType), Order = 0)]
+        [XmlElement("CompositeCurve", typeof(CompositeCurveType), Order = 0)]
         public AbstractCurveType AbstractCurve;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class CurveArrayPropertyType
     {
-        [XmlElement("LineString", typeof(LineStringType))]
-        [XmlElement("Curve", typeof(CurveType))]
-        [XmlElement("CompositeCurve", typeof(CompositeCurveType))]
+        [XmlElement("LineString", typeof(LineStringType), Order = 0)]
+        [XmlElement("Curve", typeof(CurveType), Order = 0)]
+        [XmlElement("CompositeCurve", typeof(CompositeCurveType), Order = 0)]
         public AbstractCurveType[] AbstractCurve;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class CurveSegmentArrayPropertyType
     {
-        [XmlElement("LineStringSegment", typeof(LineStringSegmentType))]
-        [XmlElement("ArcString", typeof(ArcStringType))]
-        [XmlElement("Arc", typeof(ArcType))]
-        [XmlElement("Circle", typeof(CircleType))]
-        [XmlElement("ArcStringByBulge", typeof(ArcStringByBulgeType))]
-        [XmlElement("ArcByBulge", typeof(ArcByBulgeType))]
-        [XmlElement("ArcByCenterPoint", typeof(ArcByCenterPointType))]
-        [XmlElement("CircleByCenterPoint", typeof(CircleByCenterPointType))]
-        [XmlElement("Clothoid", typeof(ClothoidType))]
+        [XmlElement("LineStringSegment", typeof(LineStringSegmentType), Order = 0)]
+        [XmlElement("ArcString", typeof(ArcStringType), Order = 0)]
+        [XmlElement("Arc", typeof(ArcType), Order = 0)]
+        [XmlElement("Circle", typeof(CircleType), Order = 0)]
+        [XmlElement("ArcStringByBulge", typeof(ArcStringByBulgeType), Order = 0)]
+        [XmlElement("ArcByBulge", typeof(ArcByBulgeType), Order = 0)]
+        [XmlElement("ArcByCenterPoint", typeof(ArcByCenterPointType), Order = 0)]
+        [XmlElement("CircleByCenterPoint", typeof(CircleByCenterPointType), Order = 0)]
+        [XmlElement("Clothoid", typeof(ClothoidType), Order = 0)]
         public AbstractCurveSegmentType[] AbstractCurveSegment;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class LineStringSegmentArrayPropertyType
     {
-        [XmlElement("LineStringSegment")]
+        [XmlElement("LineStringSegment", Order = 0)]
         public LineStringSegmentType[] LineStringSegment;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class AbstractRingPropertyType
     {
-        [XmlElement("LinearRing", typeof(LinearRingType))]
-        [XmlElement("Ring", typeof(RingType))]
+        [XmlElement("LinearRing", typeof(LinearRingType), Order = 0)]
+        [XmlElement("Ring", typeof(RingType), Order = 0)]
         public AbstractRingType AbstractRing;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class SurfacePropertyType
     {
-        [XmlElement("Polygon", typeof(PolygonType))]
-        [XmlElement("Surface", typeof(SurfaceType))]
-        [XmlElement("Tin", typeof(TinType))]
+        [XmlElement("Polygon", typeof(PolygonType), Order = 0)]
+        [XmlElement("Surface", typeof(SurfaceType), Order = 0)]
+        [XmlElement("Tin", typeof(TinType), Order = 0)]
         public AbstractSurfaceType AbstractSurface;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class SurfaceArrayPropertyType
     {
-        [XmlElement("Polygon", typeof(PolygonType))]
-        [XmlElement("Surface", typeof(SurfaceType))]
-        [XmlElement("Tin", typeof(TinType))]
+        [XmlElement("Polygon", typeof(PolygonType), Order = 0)]
+        [XmlElement("Surface", typeof(SurfaceType), Order = 0)]
+        [XmlElement("Tin", typeof(TinType), Order = 0)]
         public AbstractSurfaceType[] AbstractSurface;
     }
 
     [XmlType(Namespace = Gml.Ns)]
     public partial class SurfacePatchArrayPropertyType
     {
-        [XmlElement("PolygonPatch", typeof(PolygonPatchType))]
-        [XmlElement("Rectangle", typeof(RectangleType))]
-        [XmlElement("Triangle", typeof(TriangleType))]
+        [XmlElement("PolygonPatch", typeof(PolygonPatchType), Order = 0)]
+        [XmlElement("Rectangle", typeof(RectangleType), Order = 0)]
+        [XmlElement("Triangle", typeof(TriangleType), Order = 0)]
         public AbstractSurfacePatchType[] AbstractSurfacePatch;
     }
 
@@ -587,16 +587,16 @@ namespace Alrinor.Sprout.Data.Gml.V321
     [XmlType(Namespace = Gml.Ns)]
     public partial class GeometryPropertyType
     {
-        [XmlElement("Point", typeof(PointType))]
-        [XmlElement("LineString", typeof(LineStringType))]
-        [XmlElement("Curve", typeof(CurveType))]
-        [XmlElement("CompositeCurve", typeof(CompositeCurveType))]
-        [XmlElement("Polygon", typeof(PolygonType))]
-        [XmlElement("Surface", typeof(SurfaceType))]
-        [XmlElement("Tin", typeof(TinType))]
-        [XmlElement("MultiPoint", typeof(MultiPointType))]
-        [XmlElement("MultiCurve", typeof(MultiCurveType))]
-        [XmlElement("MultiSurface", typeof(MultiSurfaceType))]
+        [XmlElement("Point", typeof(PointType), Order = 0)]
+        [XmlElement("LineString", typeof(LineStringType), Order = 0)]
+        [XmlElement("Curve", typeof(CurveType), Order = 0)]
+        [XmlElement("CompositeCurve", typeof(CompositeCurveType), Order = 0)]
+        [XmlElement("Polygon", typeof(PolygonType), Order = 0)]
+        [XmlElement("Surface", typeof(SurfaceType), Order = 0)]
+        [XmlElement("Tin", typeof(TinType), Order = 0)]
+        [XmlElement("MultiPoint", typeof(MultiPointType), Order = 0)]
+        [XmlElement("MultiCurve", typeof(MultiCurveType), Order = 0)]
+        [XmlElement("MultiSurface", typeof(MultiSurfaceType), Order = 0)]
         public AbstractGeometryType AbstractGeometry;
     }
 }

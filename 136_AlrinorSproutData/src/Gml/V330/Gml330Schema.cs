@@ -62,30 +62,30 @@ namespace Alrinor.Sprout.Data.Gml.V330
     [XmlRoot("TIN", Namespace = Tin.Ns)]
     public partial class TINType : V321.TinType
     {
-        [XmlElement("tinElement")]
+        [XmlElement("tinElement", Order = 30)]
         public TINElementPropertyType[] tinElement;
     }
 
     [XmlType(Namespace = Tin.Ns)]
     public partial class TINElementPropertyType
     {
-        public TINElementType TINElement;
+        [XmlElement(Order = 30)] public TINElementType TINElement;
     }
 
     [XmlType(Namespace = Tin.Ns)]
     public partial class TINElementType : V321.AbstractFeatureType
     {
-        public string elementType;
+        [XmlElement(Order = 30)] public string elementType;
 
-        public V321.GeometryPropertyType elementGeometry;
+        [XmlElement(Order = 31)] public V321.GeometryPropertyType elementGeometry;
     }
 
     [XmlType(Namespace = Tin.Ns)]
     public partial class SimpleTrianglePatchType : V321.AbstractSurfacePatchType
     {
-        [XmlElement("pos", typeof(V321.DirectPositionType), Namespace = V321.Gml.Ns)]
-        [XmlElement("posList", typeof(V321.DirectPositionListType), Namespace = V321.Gml.Ns)]
-        [XmlElement("pointProperty", typeof(V321.PointPropertyType), Namespace = V321.Gml.Ns)]
+        [XmlElement("pos", typeof(V321.DirectPositionType), Namespace = V321.Gml.Ns, Order = 30)]
+        [XmlElement("posList", typeof(V321.DirectPositionListType), Namespace = V321.Gml.Ns, Order = 30)]
+        [XmlElement("pointProperty", typeof(V321.PointPropertyType), Namespace = V321.Gml.Ns, Order = 30)]
         public object[] Item;
     }
 

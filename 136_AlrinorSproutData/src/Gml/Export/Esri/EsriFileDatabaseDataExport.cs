@@ -7,18 +7,13 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
     using System.IO;
     using System.Linq;
     using System.Runtime.CompilerServices;
-    using CoordinateSystems.Operations;
     using Geometry;
-    using Infrastructure;
     using Alrinor.Sprout.Data;
     using Alrinor.Sprout.Data.Gml.Properties;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Data;
-    using Alrinor.Sprout.Data.Extensions;
     using Alrinor.Sprout.Persistence.Contracts;
     using Model;
-    using Model.Dxf;
-    using Model.Dynamics;
     using NLog;
     using SevenZip;
     using Utility;

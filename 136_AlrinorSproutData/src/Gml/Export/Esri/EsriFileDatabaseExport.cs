@@ -42,11 +42,9 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
     using EsriFgdbPointShapeBuffer = global::Esri.FileGDB.PointShapeBuffer;
     using EsriFgdbRangeDomain = EsriFileGDB.RangeDomain;
     using EsriFgdbRow = global::Esri.FileGDB.Row;
-    using EsriFgdbRowIterator = global::Esri.FileGDB.RowIterator;
     using EsriFgdbSpatialReference = EsriFileGDB.SpatialReference;
     using EsriFgdbSplitPolicyType = EsriFileGDB.esriSplitPolicyType;
     using EsriFgdbTable = global::Esri.FileGDB.Table;
-    using EsriFgdbTopologicalCoordinateSystem = EsriFileGDB.TopologicalCoordinateSystem;
     using IAbstractPoint = Alrinor.Sprout.Dom.IAbstractPoint;
     using ICoordinateReferenceSystem = Alrinor.Sprout.Dom.ICoordinateReferenceSystem;
     using IDataSource = Alrinor.Sprout.Dom.IDataSource;
@@ -66,7 +64,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
     /// feature code, all in WGS84. Owns the geodatabase handle, which Dispose releases; Export is
     /// meant to run once per instance because it creates the geodatabase at a fixed path.
     /// </summary>
-    internal sealed class EsriFileDatabaseExport : EsriDataExport, IDisposable
+    internal sealed partial class EsriFileDatabaseExport : EsriDataExport, IDisposable
     {
         #region Static Fields
 
@@ -128,9 +126,9 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
         /// </summary>
         public ExportResult Export()
         {
-            var exportResult = new ExportResult(folder: (string)this.folder, fileName: FileUtils.TryAddFileExtension(targetPath: (string)this.fileName, extensions: FileExtensions.FileGeodatabase))
+            var exportResult = new ExportResult(path: (string)this.folder, fileName: FileUtils.TryAddFileExtension(targetPath: (string)this.fileName, extensions: DataSourceMetadata.DataFormatExtension.EsriFileGeodatabase))
                 {
-                    DataFormat = Resources.ArcGIS_FileGeodatabaseDataFormat
+                    DataFormat = Resources.EsriGeodatabase_FileGDB_DataFormat
                 };
 
             // A single catalog read unit covers all three passes, so points, lines and areas are
@@ -290,7 +288,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
                 case CodeAttributeType.Text:
 
                     return esriFieldType.esriFieldTypeString;
-                case CodeAttributeType.Integer:
+                case CodeAttributeType.Int:
 
                     return esriFieldType.esriFieldTypeInteger;
                 case CodeAttributeType.Real:
@@ -381,7 +379,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
             // The Z flag follows the export options. Whether each row actually gets Z values is
             // decided per shape in the buffer builders.
             featureClass.HasZ = ((IEsriFileGeodatabaseExportOptions)this.exportOptions)
-                                   .DimensionKind == DimensionKind.ThreeDimensions;
+                                   .DimensionKind == DimensionKind.XYZ;
             featureClass.HasZSpecified = true;
             featureClass.CanVersion = false;
             featureClass.CanVersionSpecified = true;
@@ -562,7 +560,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
                         // sequence suffix before it is truncated.
                         if (fieldNames.Contains(codeAttributName))
                         {
-                            codeAttributName = codeAttributName.GetSequentialNameWithPrefix(fieldNames, "_");
+                            codeAttributName = NumberedNameBuilder.GetSequentialNameWithPrefix(codeAttributName, fieldNames, "_");
                         }
 
                         fieldNames.Add(codeAttributName);
@@ -640,7 +638,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
             // shape 2D, because TryCreatePoints leaves NaN heights out of the list.
             buffer.Setup(
                 heights.Count == points.Count && ((IEsriFileGeodatabaseExportOptions)this.exportOptions)
-                    .DimensionKind == DimensionKind.ThreeDimensions
+                    .DimensionKind == DimensionKind.XYZ
                     ? shapeTypeZ
                     : shapeType,
                 pointCounts.Count,
@@ -650,7 +648,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
             buffer.Parts = pointCounts.ToArray();
 
             if (heights.Count == points.Count
-                && ((IEsriFileGeodatabaseExportOptions)this.exportOptions).DimensionKind == DimensionKind.ThreeDimensions)
+                && ((IEsriFileGeodatabaseExportOptions)this.exportOptions).DimensionKind == DimensionKind.XYZ)
             {
                 buffer.Zs = heights.ToArray();
             }
@@ -685,7 +683,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
             // Note: definition is required since shape data type might only be determined at this point
             //
             if (!double.IsNaN(height)
-                && ((IEsriFileGeodatabaseExportOptions)this.exportOptions).DimensionKind == DimensionKind.ThreeDimensions)
+                && ((IEsriFileGeodatabaseExportOptions)this.exportOptions).DimensionKind == DimensionKind.XYZ)
             {
                 pointBuffer.Setup(ShapeType.esriShapePointZ);
                 pointBuffer.Z = height;
@@ -726,7 +724,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
                                       {
                                           SpatialReference = (EsriFgdbSpatialReference)
                                                              WGS84SpatialReference,
-                                          HasZ = ((IEsriFileGeodatabaseExportOptions)this.exportOptions).DimensionKind == DimensionKind.ThreeDimensions,
+                                          HasZ = ((IEsriFileGeodatabaseExportOptions)this.exportOptions).DimensionKind == DimensionKind.XYZ,
                                           HasM = false
                                       };
 
@@ -935,7 +933,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
                                 // Inner rings are reversed so they run the opposite way to the
                                 // outer rings. This is how the polygon buffer tells holes apart
                                 // from outer parts.
-                                curveList.Add(item: new Polyline(curves: innerRing.Curves.Select(x => x.GetReversed()), DimensionKind.ThreeDimensions));
+                                curveList.Add(item: new Polyline(curves: innerRing.Curves.Select(x => x.GetReversed()), DimensionKind.XYZ));
                             }
 
                             break;
@@ -993,7 +991,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
         {
             var exportOccurred = false;
 
-            foreach (var codeLink in this.GetExportableAreas(unit: unit))
+            foreach (var codeLink in this.GetExportableAreas(catalogOperationUnit: unit))
             {
                 if (this.Export(codeId: codeLink.Key.Item1, codeKind: codeLink.Key.Item2, features: codeLink.Value, parentPath: parentPath))
                 {
@@ -1008,7 +1006,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
         {
             var exportOccurred = false;
 
-            foreach (var codeLink in this.GetExportableLines(unit: unit))
+            foreach (var codeLink in this.GetExportableLines(catalogOperationUnit: unit))
             {
                 if (this.Export(codeId: codeLink.Key.Item1, codeKind: codeLink.Key.Item2, lines: codeLink.Value, parentPath: parentPath))
                 {
@@ -1026,7 +1024,7 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
         {
             var exportOccurred = false;
 
-            foreach (var keyValue in this.GetExportableTechnicalPoints(unit: catalogOperationUnit))
+            foreach (var keyValue in this.GetExportableTechnicalPoints(catalogOperationUnit: catalogOperationUnit))
             {
                 if (this.Export(codeId: keyValue.Key, technicalPoints: keyValue.Value, parentPath: parentPath))
                 {
@@ -1051,14 +1049,13 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
                 if (codeInfo.Code?.Attributes != null)
                 {
                     var attributes = codeInstance.Attributes;
-                    // The value is shared across loop passes and passed by ref. It is not reset
-                    // between attributes, so each TryGetAttributeValue call has to set it for that
-                    // attribute.
+                    // The value is shared across loop passes and passed as out, so each
+                    // TryGetAttributeValue call sets it for that attribute.
                     object value = null;
 
                     foreach (var codeAttribute in codeInfo.Code.Attributes)
                     {
-                        if (attributes != null && CodeLookupTable.TryGetAttributeValue(codeInstance, codeKind, codeAttribute.Name, ref value) && value != null && fields.TryGetValue(codeAttribute.Name, out var esriFgdbField) && esriFgdbField.Type == ToFieldType(value))
+                        if (attributes != null && CodeLookupTable.TryGetAttributeValue(codeInstance, codeKind, codeAttribute.Name, out value) && value != null && fields.TryGetValue(codeAttribute.Name, out var esriFgdbField) && esriFgdbField.Type == ToFieldType(value))
                         {
                             attributeValues.Add(new KeyValuePair<string, object>(key: esriFgdbField.Name, value: value));
                         }
@@ -1095,8 +1092,8 @@ namespace Alrinor.Sprout.Data.Gml.Export.Esri
 
             // The geodetic X is read as latitude and Y as longitude, then written as Esri x =
             // longitude and y = latitude, so that x is east and y is north.
-            var latitude = geodeticPoint.GetX().ToRawAngleInUnit(AngularUnit.DecimalDegree);
-            var longitude = geodeticPoint.GetY().ToRawAngleInUnit(AngularUnit.DecimalDegree);
+            var latitude = geodeticPoint.GetX().ToRawAngleInUnit(AngularUnit.DecimalDegrees);
+            var longitude = geodeticPoint.GetY().ToRawAngleInUnit(AngularUnit.DecimalDegrees);
 
             esriPoint = new EsriFgdbPoint(x: longitude, y: latitude);
             height = geodeticPoint.GetZ();

@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
         {
             foreach (var road in roads.Values)
             {
-                foreach (var element in road.RoadElements.Where(t => t.Components.Any(c => c is ISurfaceAssignment)))
+                foreach (var element in road.RoadElements.Where(t => t.Components.Any(c => c.Feature is IAlignment)))
                 {
                     // When the ordered top-surface string lines can't be resolved, no component is
                     // flagged, but the surface id is still set below.
@@ -32,11 +32,11 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                     {
                         // Matches by reference identity, so a component is flagged only when it
                         // holds the very same string line instance.
-                        var interiorStringLines = new IdentitySet<IFeature>(stringLines.Where(t => t.Purpose == StringLineAssignmentPurpose.Interior).Select(t => t.StringLine));
+                        var interiorStringLines = new IdentitySet<IFeature>(stringLines.Skip(1).Take(stringLines.Count - 2).Select(t => t.Feature));
 
                         foreach (var component in element.Components)
                         {
-                            if (interiorStringLines.Contains(component.StringLine))
+                            if (interiorStringLines.Contains(component.Feature))
                             {
                                 component.RoadElementComponentFlags |= RoadElementComponentFlags.ImmuneToLoadingAssignment;
                             }
@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                     // id untouched.
                     if (roadElementToSurface.TryGetValue(element, out surface) && !string.IsNullOrEmpty(surface.FeatureId))
                     {
-                        element.SurfaceId = surface.FeatureId;
+                        element.Surface = surface.FeatureId;
                     }
                 }
 

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Area = Alrinor.Sprout.Dom.Features.Area;
 using IBoundary = Alrinor.Sprout.Dom.Features.IBoundary;
-using Infragml = Alrinor.Sprout.Data.InfraGml.V100;
 using Line = Alrinor.Sprout.Dom.Features.Line;
 
 namespace Alrinor.Sprout.Data.Gml.Import.Infragml
@@ -15,6 +14,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
   #region Using Directives
 
   using Base.Infragml;
+  using Infragml = Alrinor.Sprout.Data.InfraGml.V100;
   using Extensions;
   using Gml.V321;
   using Gml.V330;
@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
 
       foreach (var landInfraFeature in landInfraFeatures)
       {
-        var spatialRepresentations = landInfraFeature.spatialRepresentation?.Select(r => r.Item as AbstractGeometryType).WhereNotNull();
+        var spatialRepresentations = landInfraFeature.spatialRepresentation?.Select(r => r.SpatialRepresentation?.geometry?.AbstractGeometry).WhereNotNull();
         // Features without any spatial representation produce nothing.
         if (spatialRepresentations == null)
         {
@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             if (position != null)
             {
               // Imported points carry no role and DateTime.MinValue as their time.
-              technicalPoints.AddIfNotNull(CreateTechnicalPoint(name, position, PointRole.None, DateTime.MinValue));
+              technicalPoints.AddIfNotNull(CreateTechnicalPoint(name, position, PointRole.Unknown, DateTime.MinValue));
             }
 
             continue;
@@ -84,7 +84,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
           {
             var positions = ((Gml321Import) gmlImport).CreatePositions(multiPointType, converter);
 
-            positions?.ForEach(p => technicalPoints.AddIfNotNull(CreateTechnicalPoint(name, p, PointRole.None, DateTime.MinValue)));
+            positions?.ForEach(p => technicalPoints.AddIfNotNull(CreateTechnicalPoint(name, p, PointRole.Unknown, DateTime.MinValue)));
 
             continue;
           }
@@ -102,7 +102,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
 
           if (spatialRepresentation is MultiCurveType multiCurve)
           {
-            lines.AddIfNotNull(CreateLine(name, ((Gml321Import) gmlImport).CreateMultiCurve(multiCurve, converter)));
+            lines.AddIfNotNull(CreateLine(name, ((Gml321Import) gmlImport).CreateCurve(multiCurve, converter)));
           }
 
           if (spatialRepresentation is SurfaceType surfaceType)
@@ -164,7 +164,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
     /// </summary>
     private Line CreateLine(string featureId, IShape shape)
     {
-      if (shape.IsNull())
+      if (shape == null)
       {
         return null;
       }
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
     private Surface CreateSurface(string featureId, IShape shape, IList<IBoundary> boundaries = null, IList<IBreakline> breaklines = null,
                                   IList<IContour> contours = null)
     {
-      if (shape.IsNull())
+      if (shape == null)
       {
         return null;
       }
@@ -220,7 +220,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
     /// </summary>
     private TechnicalPoint CreateTechnicalPoint(string pointId, IPosition position, PointRole pointRole, DateTime dateTime)
     {
-      if (position.IsNull())
+      if (position == null)
       {
         return null;
       }
@@ -255,14 +255,14 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
       result = new AbstractPoint(pointId);
 
       // This is only reached after the lookup missed, so the key is new here.
-      abstractPoints.AddChecked(result.PointId, result);
+      abstractPoints.Add(result.PointId, result);
 
       return result;
     }
 
     private void PutAreas(ICatalogOperationUnit unit)
     {
-      areas.ForEach(a => unit.PutAreaChecked(a));
+      areas.ForEach(a => Base.Extensions.Put(unit, dataSource, a));
     }
     #endregion
   }

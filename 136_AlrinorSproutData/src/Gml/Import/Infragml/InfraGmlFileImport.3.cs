@@ -26,17 +26,17 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
     {
         private void PutLines(ICatalogOperationUnit unit)
         {
-            lines.ForEach(line => unit.AddFeature(line));
+            lines.ForEach(line => Base.Extensions.Put(unit, dataSource, line));
         }
 
         private void PutSurfaces(ICatalogOperationUnit unit)
         {
-            surfaces.ForEach(surface => unit.AddFeature(surface));
+            surfaces.ForEach(surface => Base.Extensions.Put(unit, dataSource, surface));
         }
 
         private void PutTechnicalPoints(ICatalogOperationUnit unit)
         {
-            technicalPoints.ForEach(point => unit.AddTechnicalPoint(point));
+            technicalPoints.ForEach(point => Base.Extensions.Put(unit, dataSource, point));
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                     {
                         // These types have no dedicated class and share the general transition
                         // curve.
-                        return new TransitionCurve(Vector3D.UnitZ, item, unitX, startRadius, endRadius, length, item.GetDimension());
+                        return new Bloss(Vector3D.UnitZ, item, unitX, startRadius, endRadius, length, item.GetDimension());
                     }
                 case "clothoid":
                     {
@@ -123,7 +123,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                     }
                 case "cubicspline":
                     {
-                        return new CubicSpline(Vector3D.UnitZ, item, unitX, startRadius, endRadius, length, item.GetDimension());
+                        return new CubicParabola(Vector3D.UnitZ, item, unitX, startRadius, endRadius, length, item.GetDimension());
                     }
                 default:
                     {
@@ -202,7 +202,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             var quadMesh = new QuadMesh(DimensionKind.XYZ);
             quadMesh.Add(point3s, chunkedCollection, 0);
             // Normals are computed only after the points and faces have been added.
-            quadMesh.ComputeNormals(MeshNormalCalculationMethod.MaxRadius);
+            quadMesh.CalculateNormals(MeshNormalCalculationMethod.Averaged);
             return quadMesh;
         }
 
@@ -292,7 +292,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                 HorizontalLength = horizontalLength,
                 StartGradient = startGradient,
                 StartHeight = startHeight,
-                Radius = ((Alignment2DVertSegmentType)alignment2DVertSegmentType).lefthand ? -System.Math.Abs(item) : System.Math.Abs(item)
+                K = ((Alignment2DVertSegmentType)alignment2DVertSegmentType).lefthand ? -System.Math.Abs(item) : System.Math.Abs(item)
             };
             return verticalParabolicArcSegment;
         }

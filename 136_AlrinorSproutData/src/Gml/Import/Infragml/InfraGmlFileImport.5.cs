@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Geospatial;
+using Alrinor.Sprout.Geomatics.Infrastructure;
 namespace Alrinor.Sprout.Data.Gml.Import.Infragml
 {
   internal sealed partial class InfraGmlFileImport : InfraGmlFile
@@ -26,8 +27,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
       var horizontalAlignment = new HorizontalAlignment()
                                   {
                                     Name = string.IsNullOrEmpty(name) ? _noneString : name,
-                                    Identifier = !string.IsNullOrEmpty(alignment2DHorizontalType.id) ? alignment2DHorizontalType.id : alignment2DHorizontalType.description?.Value,
-                                    Srid = _currentSrid
+                                    Description = alignment2DHorizontalType.description1
                                   };
 
       var horizontalAlignmentSegments = new List<IHorizontalAlignmentSegment>();
@@ -45,9 +45,9 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
 
         horizontalAlignmentSegments.Add(new HorizontalAlignmentSegment()
                                         {
-                                          Name = geometryPart.name,
-                                          StartChainage = 0d,
-                                          HorizontalCurve = horizontalCurve
+                                          TangentialContinuity = geometryPart.tangentialContinuity,
+                                          DeltaStartDistanceAlong = 0d,
+                                          Geometry = horizontalCurve
                                         });
       }
 
@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
 
       // Each segment was added with a start chainage of 0, so the chainages are recalculated here
       // from the alignment's start chainage once every segment is in place.
-      horizontalAlignment.UpdateChainages(horizontalAlignment.StartChainage);
+      horizontalAlignment.Shape = ShapeBuilder.CreateCurve(horizontalAlignment);
       return horizontalAlignment;
     }
 
@@ -77,7 +77,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
       // throwing here.
       ICurve curve = CreateCurve(alignment2DHorSegmentType?.geometry, converter);
 
-      return curve != null ? new HorizontalCurveSegment() { Curve = curve } : null;
+      return curve != null ? new HorizontalCurveSegment() { Shape = curve } : null;
     }
   }
 }

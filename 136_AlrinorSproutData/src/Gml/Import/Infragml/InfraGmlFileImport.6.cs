@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                     }
 
                     alignments.Add(alignment);
-                    roadElement.Components.Add(new RoadElementComponent { Alignment = alignment });
+                    roadElement.Components.Add(new RoadElementComponent { Feature = alignment });
                     // Adding again is harmless because the identity set holds each element once.
                     roadElements.Add(roadElement);
                 }
@@ -126,12 +126,12 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                 // Loose string lines join an element with an empty name, reusing one already in
                 // the set before creating a new one.
                 var defaultRoadElement = roadElements.FirstOrDefault(element => string.IsNullOrEmpty(element.Name)) ?? GetOrCreateRoadElement(string.Empty);
-                looseAlignments.ForEach(alignment => defaultRoadElement.Components.Add(new RoadElementComponent { Alignment = alignment }));
+                looseAlignments.ForEach(alignment => defaultRoadElement.Components.Add(new RoadElementComponent { Feature = alignment }));
                 roadElements.Add(defaultRoadElement);
             }
 
             // Only the first name is used; a blank one falls back to the preset name.
-            roadName = roadType.name?.FirstOrDefault()?.Value;
+            roadName = roadType.name;
             if (string.IsNullOrWhiteSpace(roadName))
             {
                 roadName = GetPredefinedRoadName();

@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             if (!roadElements.ContainsKey(roadElementId))
             {
                 // apply common properties
-                roadElement.Name = roadElementType.name.GetName();
+                roadElement.Name = roadElementType.name;
                 // A missing description yields a null Description.
                 roadElement.Description = roadElementType.description?.Value;
                 roadElements.Add(roadElementId, roadElement);
@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             }
 
             // spatial on road element level
-            var spatialRepresentation = roadElementType.spatial?.Select(s => s.Item).WhereNotNull().FirstOrDefault();
+            var spatialRepresentation = roadElementType.spatialRepresentation?.Select(s => s.SpatialRepresentation).WhereNotNull().FirstOrDefault();
             // Only the first non-null spatial representation is used; without a geometry the
             // element is returned with no surface.
             var geometry = spatialRepresentation?.geometry?.AbstractGeometry;

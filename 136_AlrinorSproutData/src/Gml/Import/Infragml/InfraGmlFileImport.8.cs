@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             // lines are built against one shared alignment. Cross sections with a null alignment
             // form their own group.
             foreach (IGrouping<IAlignment, ICrossSection> crossSectionGroup in from i in list
-                                                                               group i by i.Alignment)
+                                                                               group i by i.LocatedAlong)
             {
                 IEnumerable<StringLineBuilder.StringLineResult> stringLineResults = StringLineBuilder.CreateStringLines(crossSectionGroup.ToList(), crossSectionGroup.Key, null, null);
                 if (stringLineResults == null)
@@ -89,21 +89,20 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                     {
                         value.Components.Add(new RoadElementComponent
                         {
-                            Geometry = stringLine
+                            Feature = stringLine
                         });
                     }
                 }
             }
             // The road ID from the file takes precedence. The predefined name is used only when it
             // is missing or empty.
-            string text = roadWithCrossSectionType.roadID?.ID?.Value;
+            string text = roadWithCrossSectionType.roadID?.ID?.identifier;
             if (string.IsNullOrEmpty(text))
             {
                 text = GetPredefinedRoadName();
             }
             Road road = new Road();
             road.Name = text;
-            road.TypeId = StaticInformation.UndefinedTypeId;
             road.DataSource = dataSource;
             road.Description = roadWithCrossSectionType.description?.Value;
             AddRoadComponents(road, null, null, list, stringLines, null);
@@ -122,7 +121,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             {
                 return null;
             }
-            string name = alignment2DVerticalType.name.Value;
+            string name = alignment2DVerticalType.name;
             string name2;
             if (!string.IsNullOrEmpty(name))
             {
@@ -136,8 +135,6 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             result.Name = name2;
             // The Description property wins over the description element when both are present.
             result.Description = !string.IsNullOrEmpty(alignment2DVerticalType.Description) ? alignment2DVerticalType.Description : alignment2DVerticalType.description?.Value;
-            result.TypeId = StaticInformation.UndefinedTypeId;
-            result.CantPolylines = CreateCantPolylines(alignment2DVerticalType.cant, converter);
             List<IVerticalAlignmentSegment> list = new List<IVerticalAlignmentSegment>();
             foreach (Alignment2DVertSegmentType item5 in from s in alignment2DVerticalType.segments
                                                           select s.Segment2D into segment2D
@@ -148,8 +145,8 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                 if (curveSegment != null)
                 {
                     VerticalAlignmentSegment segment = new VerticalAlignmentSegment();
-                    segment.Segment = curveSegment;
-                    segment.TypeId = TypeIdMap(item5);
+                    segment.Geometry = curveSegment;
+                    segment.TangentialContinuity = item5.tangentialContinuity;
                     list.AddIfNotNull(segment);
                 }
             }
@@ -164,7 +161,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             result.Segments.AddRange(VerticalAlignmentSegmentBuilder.Assemble(list, 0.001, 1.5707963267948967E-06, 5.0));
             // The curve is created after the segments are added, because it is derived from the
             // populated alignment.
-            result.Curve = ShapeBuilder.CreateCurve(result);
+            result.Shape = ShapeBuilder.CreateCurve(result);
             return result;
         }
     }

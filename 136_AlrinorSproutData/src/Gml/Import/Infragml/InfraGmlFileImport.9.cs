@@ -226,7 +226,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
 
       // A road element that was not found in the dictionary is returned new but not added to it,
       // so repeated calls with the same unknown id each return a separate instance.
-      return new RoadElement { FeatureId = roadElementId };
+      return new RoadElement { Name = roadElementId };
     }
     #endregion
 
@@ -392,7 +392,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
         var entity = entry.Value;
 
         // Set new name if required.
-        entity.Name = NumberedNameBuilder.GetNextName(entity.Name.Trim(), ids, Resources.EntityLabel_Alignment);
+        entity.FeatureId = NumberedNameBuilder.GetThisOrNextName(entity.FeatureId.Trim(), ids);
         // Update names already used.
         ids.Add(entity.FeatureId);
 

@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
         /// <summary>
         /// The WGS84 projection info.
         /// </summary>
-        private static readonly ProjectionInfo WGS84ProjectionInfo = KnownCoordinateSystems.Geographic.World.WGS1984;
+        private static readonly ProjectionInfo WGS84ProjectionInfo = ProjectionInfo.FromEpsgCode(4326);
 
         /// <summary>
         /// The coordinate converters.
@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             // areas created later take their coordinate system from this setting.
             this.gmlImport = new Gml321Import
                 {
-                    NativeCoordinateSystemKind = Dom.CoordinateSystemKind.Infra2D
+                    NativeCoordinateSystemKind = Dom.CoordinateSystemKind.Grid
                 };
         }
 
@@ -269,8 +269,8 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             this.dataSource = new DataSource
                 {
                     Name = !string.IsNullOrEmpty(this.landInfraDatasetType.name1) ? this.landInfraDatasetType.name1 : Path.GetFileName(this.fileName),
-                    FileName = this.fileName,
-                    Format = "DATA_SOURCE_FORMAT",
+                    OriginalFilename = this.fileName,
+                    DataFormat = "DATA_SOURCE_FORMAT",
                     Version = new VersionInfo(1, 0),
                     Creator = (string)this.landInfraDatasetType.author,
                     Description = this.landInfraDatasetType.description1
@@ -278,15 +278,18 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
 
             var result = new ImportResult { DataSource = this.dataSource };
             var dataContextInternal = (ICatalogOperationUnitProvider)dataContext.Catalog;
-            // The gatherer runs later, when the catalog commits, so it reads the data source back
-            // from the result and writes the code table before the data source. The code table and
-            // builder are set only in BeginImport, so this relies on an import unit having been
-            // begun.
+            // The catalog unit calls the gatherer on each of its operations; it acts once, at the
+            // first write of the import unit, so it reads the data source back from the result and
+            // writes the code table before the data source. The code table and builder are set only
+            // in BeginImport, whose reads it passes over.
             dataContextInternal.Gatherer = (catalogUnit, catalogOperation, fileNameObject) =>
             {
+                if (catalogOperation == CatalogOperation.Get) return;
+                catalogUnit.Gatherer = null;
+                result.HasDataImported = true;
                 this.dataSource = (DataSource)result.DataSource;
                 this.PutCodeLookupTable(catalogUnit);
-                catalogUnit.Put(this.dataSource, false, null, CatalogOperationMergeMode.IgnoreRevisionLatest);
+                catalogUnit.Put(this.dataSource, false);
             };
 
             // A dataset with no feature that carries an item returns a result with its data source
@@ -356,7 +359,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                 this.codeTableBuilder.Build();
                 // The merge records the data source as the origin of the codes added by this
                 // import.
-                this.codeLookupTable.Merge(this.dataSource, this.codeTableBuilder, true);
+                this.codeLookupTable.AddFieldCodeTable(this.dataSource, this.codeTableBuilder, true);
                 unit.Put(this.codeLookupTable, true);
             }
         }
@@ -399,7 +402,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             }
 
             int epsgCode;
-            if (!Converter.TryGetEpsgCode(crsName, out epsgCode))
+            if (!Base.Extensions.TryGetSrsCode(crsName, out epsgCode))
             {
                 return null;
             }
@@ -425,7 +428,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
                                                                       });
             // Points already in the catalog are loaded first so that imported geometries can reuse
             // them by identifier instead of creating duplicates.
-            existingPointsAndCodeLookupTables.OfType<AbstractPoint>().ForEach(this.AddExistingPoint);
+            existingPointsAndCodeLookupTables.OfType<AbstractPoint>().ForEach(this.Add);
             this.codeLookupTable =
                 existingPointsAndCodeLookupTables.OfType<CodeLookupTable>().SingleOrDefault() ?? new CodeLookupTable();
 
@@ -449,12 +452,12 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
             }
 
             var area = new Area();
-            area.Label = featureId;
+            area.FeatureId = featureId;
 
-            area.UpdateContent(shape);
+            area.Shape = shape;
             // The coordinate system is set after the content, using the native kind fixed in the
             // constructor as 2D infrastructure coordinates.
-            area.SetCoordinateSystemByKind(this.gmlImport.NativeCoordinateSystemKind);
+            area.CRS = this.gmlImport.NativeCoordinateReferenceSystem;
 
             return area;
         }

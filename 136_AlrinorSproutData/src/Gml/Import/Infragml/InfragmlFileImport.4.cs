@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
       {
         // Cross sections are appended in ascending station order, whatever order they were read
         // in.
-        road.CrossSections.AddRange(newCrossSections.OrderBy(x => x.Station));
+        road.CrossSections.AddRange(newCrossSections.OrderBy(x => x.DistanceAlong));
       }
 
       // StringLines.
@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
 
       // Alignments of all road elements are merged in; the identity set keeps each alignment once
       // even when several elements share it.
-      alignments.AddRange(road.RoadElements.Select(x => x.Alignment).WhereNotNull());
+      alignments.AddRange(road.RoadElements.Select(x => x.LocatedBy).WhereNotNull());
 
       foreach (var alignment in alignments)
       {
@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
 
     private void CreateAlignments()
     {
-      foreach (var alignmentType in landInfraDatasetType.OfType<FeaturePropertyType1>().Select(item => item.Content as AlignmentType).WhereNotNull())
+      foreach (var alignmentType in landInfraDatasetType.Items.OfType<FeaturePropertyType1>().Select(item => item.Item as AlignmentType).WhereNotNull())
       {
         CreateAlignment(alignmentType);
       }
@@ -156,9 +156,8 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
       }
 
       var template = new CrossSectionComponentTemplate();
-      template.SetId(id);
-      template.SetName(id);
-      template.LateralOffset = 0.0;
+      template.Name = id;
+      template.VerticalOrigin = 0.0;
 
       // Close the cross-sections if they're closed in Model Studio terms.
       if (crossSectionComponentType.IsClosed() && points.Count > 2
@@ -181,7 +180,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
 
       if (alignment2DHorSegmentTypeGeometry.Item is LineStringSegmentType lineSegment)
       {
-        return (ICurve)gmlImport.ReadCurve(lineSegment, converter);
+        return ((Gml321Import)gmlImport).CreateCurve(lineSegment, converter);
       }
 
       if (alignment2DHorSegmentTypeGeometry.Item is TransitionCurveType sprialCurve)
@@ -191,7 +190,7 @@ namespace Alrinor.Sprout.Data.Gml.Import.Infragml
 
       if (alignment2DHorSegmentTypeGeometry.Item is ClothoidType clothoid)
       {
-        return (ICurve)gmlImport.ReadTransitionCurve(clothoid, converter);
+        return ((Gml321Import)gmlImport).CreateCurve(clothoid, converter);
       }
 
       // Any other segment geometry type yields null.
