@@ -74,6 +74,11 @@ namespace Alrinor.Sprout.Utility
             return flags.Count == 0 ? value.GetTranslation() : string.Join(", ", flags.Select(GetTranslation));
         }
 
+        public static FastLazy<string> GetLazyFlagsTranslation(this Enum value)
+        {
+            return new FastLazy<string>(() => value.GetFlagsTranslation());
+        }
+
         private static ResourceManager FindResources(Assembly assembly)
         {
             var resourceName = assembly.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith(ResourcesSuffix, StringComparison.Ordinal));

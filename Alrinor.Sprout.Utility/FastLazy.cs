@@ -8,5 +8,13 @@ namespace Alrinor.Sprout.Utility
         public static readonly FastLazy<string> Empty = new FastLazy<string>(string.Empty);
 
         public static readonly FastLazy<string> Dash = new FastLazy<string>("-");
+
+        /// <summary>
+        /// A new unique id, made on first read.
+        /// </summary>
+        public static FastLazy<string> NewGuid()
+        {
+            return new FastLazy<string>(() => System.Guid.NewGuid().ToString());
+        }
     }
 }

@@ -38,6 +38,28 @@ namespace Alrinor.Sprout.Workspace
         }
 
         /// <summary>
+        ///   Returns the image key of a data format: the format's own name, which names its image;
+        ///   a missing format gives the unknown format's key.
+        /// </summary>
+        public static string GetImageKeyForDataFormat(string dataFormat)
+        {
+            return string.IsNullOrEmpty(dataFormat) ? DataSourceMetadata.DataFormat.Unknown : dataFormat;
+        }
+
+        /// <summary>
+        ///   Returns the version of the data provider that wrote the data source; empty when it has none.
+        /// </summary>
+        public static string GetDataProviderVersionInfo(IDataSource dataSource)
+        {
+            if (dataSource == null)
+            {
+                throw new ArgumentNullException("dataSource");
+            }
+
+            return dataSource.Version == default(VersionInfo) ? string.Empty : dataSource.Version.ToString();
+        }
+
+        /// <summary>
         ///   Returns a formatted string.
         /// </summary>
         /// <param name="dataFormat">The data format.</param>

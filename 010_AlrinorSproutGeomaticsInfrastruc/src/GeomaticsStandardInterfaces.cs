@@ -751,7 +751,10 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         /// <summary>
         /// Right 
         /// </summary>
-        Right
+        Right,
+
+        // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+        FromAzimuths
     }
 
     /// <summary>

@@ -302,6 +302,12 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         }
 
         /// <summary>
+        /// Gets or sets the chainage ahead of a discontinuity (the chainage that the alignment
+        /// continues with); NaN for any other segment.
+        /// </summary>
+        public double ChainageAhead { get; set; } = double.NaN;
+
+        /// <summary>
         /// Starts in the all-NaN, Undefined state described in Reset.
         /// </summary>
         public HorizontalSegmentConstructionData()

@@ -16,6 +16,11 @@ namespace Alrinor.Sprout.Operations.Contracts
         OnCanceled = (1 << 3),
 
         // Names that 127 (Alrinor.Sprout.Interactivity) uses.
-        ElideFailureNotification = (1 << 4)
+        ElideFailureNotification = (1 << 4),
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        NoSelectionChange = (1 << 5),
+        InvokeOnUIThread = (1 << 6),
+        Reject = (1 << 7)
     }
 }

@@ -67,6 +67,7 @@ namespace Alrinor.Sprout.Operations
 		/// <summary>
 		///   Indicates that an operation was canceled and did not complete.
 		/// </summary>
-		Canceled
+		Canceled,
+		Confirming
 	}
 }

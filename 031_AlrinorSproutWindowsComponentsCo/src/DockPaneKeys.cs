@@ -126,6 +126,11 @@ namespace Alrinor.Sprout.Windows.Components.Contracts
         /// The key for the project coordinates pane
         /// </summary>
         public const string ProjectCoordinatesPaneKey = "ProjectCoordinatesPane";
+
+        /// <summary>
+        /// The key for the CAD settings pane
+        /// </summary>
+        public const string CADSettingsPaneKey = "CADSettingsPane";
         
         /// <summary>
         /// The key for the infinity property grid

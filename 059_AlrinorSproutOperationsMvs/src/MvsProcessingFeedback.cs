@@ -192,6 +192,9 @@ namespace Alrinor.Sprout.Operations.Mvs
                                          | HeterogeneousDistortionModel
                                          | UndefinedPixelSize
                                          | InitialCameraPoseUnavailable,
+            ServiceUnavailable = 0x00004000,
+            HeterogeneousCamera = 0x00008000,
+            HeterogeneousUndefinedPixelSize = 0x00010000,
 
 #pragma warning restore SA1202 // Elements must be ordered by access
         }

@@ -129,6 +129,38 @@ namespace Alrinor.Sprout.Dom.Extended
         }
 
         /// <summary>
+        /// A position of the data source, converted with the perspective's transformation set provider.
+        /// </summary>
+        public ExtendedPosition(IPosition position, IDataSource dataSource, IPerspective perspective)
+            : base(perspective)
+        {
+            if (position == null)
+            {
+                throw new ArgumentNullException("position");
+            }
+
+            this.position = position;
+
+            this.conversionProvider =
+                () =>
+                    {
+                        var converter = this.TransformationSetProvider;
+                        return converter == null || converter.IsDisposed
+                                   ? CoordinateTransformationResult.Empty
+                                   : converter.Convert(dataSource, this.position);
+                    };
+
+            this.coordinateTransformationResult = new Lazy<ICoordinateTransformationResult>(this.conversionProvider);
+            this.extendedQuality = new Lazy<ExtendedQuality>(() => new ExtendedQuality(this));
+            this.projectionScaleFactor = new FastLazy<double>(this.ComputeProjectionScaleFactor);
+            this.elevationScaleFactor = new FastLazy<double>(this.ComputeElevationScaleFactor);
+            this.convergenceAngle = new FastLazy<double>(this.ComputeConvergenceAngle);
+
+            this.TrySetValidationAggregator(position);
+            this.TrySetValidationAggregator(dataSource);
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="ExtendedPosition"/> class.
         /// </summary>
         /// <param name="technicalPoint">The technical point.</param>

@@ -7,6 +7,9 @@ namespace Alrinor.Sprout.Licensing
         /// <summary>The configuration of the last Initialize or ReloadSettings call.</summary>
         public LicensingConfiguration Configuration { get; private set; }
 
+        /// <summary>The licence server hosts that stream clients are handed: the floating licence server of the configuration.</summary>
+        public string LicenseServerHosts => this.Configuration?.FloatingServer;
+
         public void Initialize(LicensingConfiguration configuration)
         {
             this.Configuration = configuration;

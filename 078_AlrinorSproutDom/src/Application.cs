@@ -113,7 +113,7 @@ namespace Alrinor.Sprout.Dom
     [Serializable]
     [MetadataType(typeof(Alrinor.Sprout.Dom.ApplicationMetadata))]
     [GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
-    public class Application : DomainObject, Alrinor.Sprout.Dom.IApplication, Alrinor.Sprout.Model.IMetadataProvider, System.IEquatable<Alrinor.Sprout.Dom.IApplication>, System.IEquatable<Alrinor.Sprout.Dom.Application>
+    public partial class Application : DomainObject, Alrinor.Sprout.Dom.IApplication, Alrinor.Sprout.Model.IMetadataProvider, System.IEquatable<Alrinor.Sprout.Dom.IApplication>, System.IEquatable<Alrinor.Sprout.Dom.Application>
     {
         private static EqualsBuilder<Alrinor.Sprout.Dom.Application> EqualsBuilder;
 

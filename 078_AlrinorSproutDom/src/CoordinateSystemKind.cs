@@ -31,6 +31,9 @@ namespace Alrinor.Sprout.Dom
         Projected = 14,
 
         // Name that 067 (Alrinor.Sprout.Dom.Extended) uses: a geoid field file covering the globe.
-        Global = 15
+        Global = 15,
+
+        // Name that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses: latitude and longitude without height.
+        Geographic2D = 16
     }
 }

@@ -176,6 +176,26 @@ namespace Alrinor.Sprout.Dom
         MeasuredIsaRtk = 2091,
         Unprogressed = 2092,
         Construction = 2093,
-        Interpolated = 2094
+        Interpolated = 2094,
+
+        // Names that 106's AlrinorXml import uses.
+        PlumbLocation = 2095,
+        TachymeterCenter = 2096,
+        Virtual = 2097,
+        Target = 2098,
+        TpsAutoLocation = 2099,
+        TpsAutoLocationRequired = 2100,
+
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Default = 2101,
+        SemiControl = 2102,
+        Check = 2103,
+        EstablishPoint = 2104,
+        KnownGround = 2105,
+
+        // Names that 106's TDS import uses.
+        Scannable = 2106,
+        Normal = 2107,
+        Backsight = 2108
     }
 }

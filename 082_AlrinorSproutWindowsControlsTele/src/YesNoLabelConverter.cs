@@ -11,6 +11,11 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik
     /// </summary>
     public sealed class YesNoLabelConverter : IValueConverter
     {
+        public static string BooleanToString(bool value)
+        {
+            return value ? Resources.YesNoComboColumn_Yes : Resources.YesNoComboColumn_No;
+        }
+
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             if (value is bool flag)

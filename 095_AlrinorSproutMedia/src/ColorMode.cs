@@ -17,6 +17,9 @@ namespace Alrinor.Sprout.Media
     // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
     Distance,
     // Names that 081 (Alrinor.Sprout.Reporting) uses.
-    Relative
+    Relative,
+
+    // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+    HsvHue
   }
 }

@@ -170,7 +170,7 @@ namespace Alrinor.Sprout.Windows.Components
                 // relies on that call blocking until the window closes.
                 Execute.OnUIThread(() =>
                 {
-                    WindowUtils.WindowManager.ShowRadWindow(termsAndConditionsViewModel, new Dictionary<string, object> { { UIStrings.WindowManagerShowRadWindow_WindowTitle, false } }, true);
+                    WindowUtils.WindowManager.ShowRadWindow(termsAndConditionsViewModel, new Dictionary<string, object> { { UIStrings.WindowManagerShowRadWindow_WindowTitle, false } });
                 });
 
                 if (termsAndConditionsViewModel.IsAccepted)

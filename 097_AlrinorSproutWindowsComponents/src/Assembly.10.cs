@@ -53,11 +53,11 @@ namespace Alrinor.Sprout.Windows.Components
             if (entities.Count == 1)
             {
                 vm = EntityViewModel.TryBoxEntityAware<TechnicalPointViewModel>(entities[0]);
-                // Clearing the Control flag leaves every other point flag unchanged.
-                vm.PointFlags = vm.PointFlags & ~TechnicalPointFlags.Control;
-                vm.ApplyChanges();
+                // Clearing the RawDataDeleted flag leaves every other point flag unchanged.
+                vm.PointFlags = vm.PointFlags & ~TechnicalPointFlags.RawDataDeleted;
+                vm.Commit();
 
-                parameters.DocumentContext.Perspective.Catalog.OperationProcessor.Process(
+                parameters.DocumentContext.Perspective.Catalog.History.Do(
                     Operation.Factory.NewModifyOperation(vm));
                 return;
             }
@@ -66,12 +66,12 @@ namespace Alrinor.Sprout.Windows.Components
             foreach (var entity in entities)
             {
                 vm = EntityViewModel.TryBoxEntityAware<TechnicalPointViewModel>(entity);
-                vm.PointFlags = vm.PointFlags & ~TechnicalPointFlags.Control;
-                vm.ApplyChanges();
+                vm.PointFlags = vm.PointFlags & ~TechnicalPointFlags.RawDataDeleted;
+                vm.Commit();
                 operations.Add(Operation.Factory.NewModifyOperation(vm));
             }
 
-            parameters.DocumentContext.Perspective.Catalog.OperationProcessor.Process(
+            parameters.DocumentContext.Perspective.Catalog.History.Do(
                 Operation.Factory.NewSingleOrCompositeOperation(operations));
         }
 
@@ -79,24 +79,25 @@ namespace Alrinor.Sprout.Windows.Components
 
         public static void Initialize()
         {
-            RegisterDeleteCommandsCommands();
-            RegisterDeleteSelectedCommand();
-            RegisterSelectedDeleteInteractiveCommand();
+            InitializeWindowManager();
+            RegisterExports();
+            RegisterViewModels();
+            RegisterCommands();
         }
 
         private static void RegisterDeleteCommandsCommands()
         {
             // Only the delete-selected command is bound to the delete shortcut.
             RegisterDeleteShortcut(ProjectCommandEnforcer.CreateAndRegister(
-                Resources.Command_DeleteSelected_Name, DeleteSelected,
+                ApplicationCommandKeys.DeleteSelected, DeleteSelected,
                 CanDeleteSelected));
 
             DelegateCommand.CreateAndRegister(
-                Resources.Command_Delete_Name, Delete,
+                ApplicationCommandKeys.Delete, Delete,
                 CanDelete);
 
             ProjectCommandEnforcer.CreateAndRegister(
-                Resources.Command_Undelete_RestoreTps_Name, UndeleteTechnicalPoint);
+                ApplicationCommandKeys.UndeleteTechnicalPoint, UndeleteTechnicalPoint);
         }
 
         private static void DeleteSelected(object o)
@@ -146,10 +147,11 @@ namespace Alrinor.Sprout.Windows.Components
             var selectedObjectReferences = new List<IObjectReference>();
             // The Where predicate also fills selectedObjectReferences as a side effect, so it must
             // run to completion (ToEntitySet forces it) before the reference count is read below.
-            var entities = ((IDocumentContext)documentContext).SelectionManager.SelectedItems.Where(i =>
+            var entities = Model.MetadataProviderExtensions.ToEntitySet(((IDocumentContext)documentContext).SelectionManager.SelectedItems.Where(i =>
                 {
                     var m = i.Entity;
 
+#if OTHER_DOMAIN_VERSION
                     string id;
                     // Items that carry an id are deleted by reference rather than as entities, and
                     // are dropped from the entity set.
@@ -170,12 +172,12 @@ namespace Alrinor.Sprout.Windows.Components
                         selectedObjectReferences.Add(new MetadataReference(id));
                         return false;
                     }
+#endif
 
                     return true;
                 })
                 .SelectMany(o => GetGroupAwareEntity(documentContext, o))
-                .Where(CanDeleteEntity)
-                .ToEntitySet();
+                .Where(CanDeleteEntity));
 
             // Returns null when nothing is deletable, which CanDelete treats as false and Delete
             // receives as its parameter.
@@ -228,7 +230,7 @@ namespace Alrinor.Sprout.Windows.Components
             if (deleteParameters.ObjectProviders != null)
             {
                 entities.AddRange(
-                    deleteParameters.ObjectProviders.Select(d => d.Value).Where(m => m != null));
+                    deleteParameters.ObjectProviders.Select(d => d.GetObject()).Where(m => m != null));
             }
             return entities.Any(CanDeleteEntity);
         }
@@ -243,26 +245,28 @@ namespace Alrinor.Sprout.Windows.Components
 
             // An entity must match at least one of ValidDeleteTypes before the specific exclusions
             // below apply.
-            if (!ValidDeleteTypes.Any(type => null != type.Instance(metadataEntity)))
+            if (!ValidDeleteTypes.Any(type => type.IsInstanceOfType(metadataEntity)))
             {
                 return false;
             }
 
+#if OTHER_DOMAIN_VERSION
             var dataSource = metadataEntity as IDataSource;
             if (dataSource != null && dataSource.TryIsSimulationDataSource())
             {
                 return false;
             }
+#endif
 
             var layer = metadataEntity as ILayer;
-            // Only layers of the default kind may be deleted.
-            if ((layer != null) && (layer.Kind != LayerKind.Default))
+            // Only survey layers may be deleted.
+            if ((layer != null) && (layer.LayerKind != LayerKind.Survey))
             {
                 return false;
             }
 
             var alignment = metadataEntity as IAlignment;
-            if (alignment != null && alignment.IsReadOnly)
+            if (alignment != null && alignment.IsReadOnly())
             {
                 return false;
             }
@@ -285,7 +289,7 @@ namespace Alrinor.Sprout.Windows.Components
                 return false;
             }
 
-            return ValidDeleteTypes.Any(type => null != type.Instance(objectReference));
+            return ValidDeleteTypes.Any(type => type.IsAssignableFrom(objectReference.LeafType));
         }
 
         private static bool CanDeleteSelected(object obj)

@@ -15,11 +15,12 @@ namespace Alrinor.Sprout.Windows.Components
 
         public static void InitializeWindowManager()
         {
-            // One instance backs both contracts, so callers using Caliburn.Micro's IWindowManager
+            // One instance backs every contract, so callers using Caliburn.Micro's IWindowManager
             // and those using ISproutWindowManager share the same window manager and its state.
             SproutWindowManager windowManager = new SproutWindowManager();
             ServiceProvider.Current.RegisterExport<IWindowManager>(windowManager);
             ServiceProvider.Current.RegisterExport<ISproutWindowManager>(windowManager);
+            ServiceProvider.Current.RegisterExport<Alrinor.Sprout.Windows.ISproutWindowManager>(windowManager);
         }
         /// <summary>
         /// The document context manager is looked up here, so this relies on RegisterExports having
@@ -28,17 +29,17 @@ namespace Alrinor.Sprout.Windows.Components
         public static void Uninitialize()
         {
             // release the DocumentContextManager
-            ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.Dispose();
+            ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.CleanUpAllDocumentContexts();
         }
         /// <summary>
         /// The command sets are registered in this fixed order, first to fourth.
         /// </summary>
         private static void RegisterCommands()
         {
-            RegisterCommandSet1();
-            RegisterCommandSet2();
-            RegisterCommandSet3();
-            RegisterCommandSet4();
+            RegisterVariousCommands();
+            RegisterToolsCommands();
+            RegisterReportCommands();
+            RegisterDeleteCommandsCommands();
         }
         private static void RegisterExports()
         {
@@ -60,9 +61,9 @@ namespace Alrinor.Sprout.Windows.Components
             ServiceProvider.Current.RegisterExport<Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager>(new DockPaneManager());
             ServiceProvider.Current.RegisterExport<INetworkChangeListener>(new NetworkChangeListener());
             ServiceProvider.Current.RegisterExport<IProductUpdateLoading>(new Alrinor.Sprout.Windows.Components.Update.DMSProductUpdateLoader());
-            // The detector receives the URI from GetUpdateUri when it is constructed, here during
+            // The detector receives the product's update detection URI when it is constructed, here during
             // registration.
-            ServiceProvider.Current.RegisterExport<IProductUpdateDetection>(new Alrinor.Sprout.Windows.Components.Update.DMSProductUpdateDetector(Assembly.GetUpdateUri()));
+            ServiceProvider.Current.RegisterExport<IProductUpdateDetection>(new Alrinor.Sprout.Windows.Components.Update.DMSProductUpdateDetector(Branding.Product.DMSProductUpdateDetectionUri));
         }
 
         private static void RegisterViewModels()

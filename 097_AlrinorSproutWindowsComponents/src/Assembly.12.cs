@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Windows.Components
 
 			public SaveReportAsExporter()
 			{
-				name = Resources.SaveReportAsExporter_DisplayName;
+				name = Properties.Resources.SaveReportAsExporter_DisplayName;
 				// Both entries carry an empty extension, since the export produces copies under
 				// their own names instead of a file with a chosen extension.
 				supportedFileTypes = new SupportedFileType[]

@@ -47,22 +47,21 @@ namespace Alrinor.Sprout.Windows.Components
             // References are keyed by name so a group of selected points with the same name can
             // use the explicitly chosen reference instead of a computed one.
             Dictionary<string, ITechnicalPoint> dictionary = timeSeriesPointParameters.References.Select(o => o.GetObject()).WhereNotNull()
-                .ToDictionaryDistinct(o => o.Name);
+                .ToDictionaryDistinct(o => o.AbstractPoint.PointId);
 
             List<Operation> operations = new List<Operation>();
 
             // Duplicate selections are collapsed before grouping, so a point listed twice counts
             // only once per name.
-            IEnumerable<IGrouping<string, ITechnicalPoint>> technicalPointGroups = timeSeriesPointParameters.TechnicalPoints
-                                                    .Select(o => o.GetObject()).WhereNotNull()
-                                                    .ToEntitySet()
-                                                    .GroupBy(o => o.Name);
+            IEnumerable<IGrouping<string, ITechnicalPoint>> technicalPointGroups = Model.MetadataProviderExtensions.ToEntitySet(timeSeriesPointParameters.TechnicalPoints
+                                                    .Select(o => o.GetObject()).WhereNotNull())
+                                                    .GroupBy(o => o.AbstractPoint.PointId);
 
             TimeSeriesCalculation timeSeriesCalculation = new TimeSeriesCalculation();
 
             foreach (IGrouping<string, ITechnicalPoint> technicalPointGroup in technicalPointGroups)
             {
-                EntitySet<ITechnicalPoint> technicalPoints = technicalPointGroup.ToEntitySet();
+                EntitySet<ITechnicalPoint> technicalPoints = Model.MetadataProviderExtensions.ToEntitySet(technicalPointGroup);
 
                 ITechnicalPoint reference = null;
                 if (dictionary.TryGetValue(technicalPointGroup.Key, out reference))
@@ -76,7 +75,7 @@ namespace Alrinor.Sprout.Windows.Components
                     // Without an explicit reference, the point with the highest role category
                     // wins; ties go to the earliest timestamp, then the highest role. The
                     // reference stays in the set passed to the calculation.
-                    reference = technicalPoints.OrderByDescending(o => o.PointRoleCategory).ThenBy(o => o.Timestamp).ThenByDescending(o => o.PointRole).FirstOrDefault();
+                    reference = technicalPoints.OrderByDescending(o => o.PointRole.Category()).ThenBy(o => o.DateTime).ThenByDescending(o => o.PointRole).FirstOrDefault();
                 }
 
                 // An empty group gives no reference, so the group is skipped and adds no
@@ -88,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components
 
                 // A failed calculation returns null and is dropped, so one bad group does not stop
                 // the others.
-                operations.AddIfNotNull(CreateTimeSeriesPointResultOperation(timeSeriesCalculation, perspective, reference, technicalPoints.OrderBy(o => o.Timestamp)));
+                operations.AddIfNotNull(CreateTimeSeriesPointResultOperation(timeSeriesCalculation, perspective.TransformationSetProvider, reference, technicalPoints.OrderBy(o => o.DateTime)));
             }
 
             // Each explicit reference builds its own result from every technical point on its
@@ -97,21 +96,20 @@ namespace Alrinor.Sprout.Windows.Components
             {
                 // The indexer is used directly, so the reference's abstract point is expected to
                 // be present in the query cache.
-                EntitySet<ITechnicalPoint> technicalPoints = perspective.QueryCache.AbstractPointToTechnicalPoints[reference.AbstractPoint]
-                                                    .Cast<ITechnicalPoint>()
-                                                    .ToEntitySet();
+                EntitySet<ITechnicalPoint> technicalPoints = Model.MetadataProviderExtensions.ToEntitySet(perspective.QueryCache.AbstractPointToTechnicalPoints[reference.AbstractPoint]
+                                                    .Cast<ITechnicalPoint>());
                 technicalPoints.Remove(reference);
 
-                operations.AddIfNotNull(CreateTimeSeriesPointResultOperation(timeSeriesCalculation, perspective, reference, technicalPoints.OrderBy(o => o.Timestamp)));
+                operations.AddIfNotNull(CreateTimeSeriesPointResultOperation(timeSeriesCalculation, perspective.TransformationSetProvider, reference, technicalPoints.OrderBy(o => o.DateTime)));
             }
 
             // All results go into one history entry, so a single undo removes every point result
             // created by this command.
-            perspective.Catalogs<IPersistenceCatalog>()
+            perspective.Catalog
                 .History.Do(
-                    OperationFactory.Instance.NewSingleOrCompositeOperation(operations),
+                    Operation.Factory.NewSingleOrCompositeOperation(operations),
                     operation => OnCreateTimeSeriesOperationSucceeded(operation, timeSeriesPointParameters.DocumentContext),
-                    OperationNotificationOptions.All);
+                    OperationNotificationOptions.Always);
         }
 
         private static Operation CreateTimeSeriesPointResultOperation(ITimeSeriesCalculation timeSeriesCalculation, ITransformationSetProvider transformationSetProvider, ITechnicalPoint reference, IEnumerable<ITechnicalPoint> technicalPoints)
@@ -120,7 +118,7 @@ namespace Alrinor.Sprout.Windows.Components
             ITimeSeriesPointKernelResult timeSeriesPointKernelResult;
             // The points are sorted again here, so callers need not pass them in time order.
             // Results are always computed in the local grid.
-            return timeSeriesCalculation.TryCalculate(transformationSetProvider, reference, technicalPoints.OrderBy(o => o.Timestamp).ToList(), CoordinateReferenceSystem.LocalGrid, out timeSeriesPointResult, out timeSeriesPointKernelResult)
+            return timeSeriesCalculation.TryCalculate(transformationSetProvider, reference, technicalPoints.OrderBy(o => o.DateTime).ToList(), CoordinateReferenceSystem.LocalGrid, out timeSeriesPointResult, out timeSeriesPointKernelResult)
                 ? new CreateTimeSeriesPointResultOperation((TimeSeriesPointResult)timeSeriesPointResult, (TimeSeriesPointKernelResult)timeSeriesPointKernelResult)
                 : null;
         }
@@ -179,7 +177,7 @@ namespace Alrinor.Sprout.Windows.Components
             }
 
             List<ReportDescription> reportDescriptions;
-            if (!ReportDirectory.Instance.TryGetReportDescriptions(Properties.Resources.Report.TimeSeriesPoints, out reportDescriptions))
+            if (!ReportDirectory.Instance.TryGetReportDescriptions(ReportCategories.TimeSeriesPointReport, out reportDescriptions))
             {
                 return;
             }
@@ -190,13 +188,13 @@ namespace Alrinor.Sprout.Windows.Components
             var commandParameters = CommandParametersFactory.NewTimeSeriesPointReportCommandParameters((IDocumentContext)documentContext, reportDescription?.Name, timeSeriesPointResults);
 
             // The report is created on the UI thread because this callback may run elsewhere.
-            Execute.BeginOnUIThread(() => CreateReport(commandParameters));
+            Execute.BeginOnUIThread(() => OpenTimeSeriesPointResultReport(commandParameters));
         }
 
         /// <summary>
         /// Opens the <see cref="File"/> of an <see cref="IAuditLogEntry"/> .
         /// </summary>
-        /// <param name="obj">The object holding an <see cref="IAuditLogEntry"/> of kind <see cref="AuditLogEntryKind.Avex"/> or <see cref="AuditLogEntryKind.Report"/> and an existing file.</param>
+        /// <param name="obj">The object holding an <see cref="IAuditLogEntry"/> of an export or a report and an existing file.</param>
         private static void OpenAuditLogEntryFile(object obj)
         {
             IArchiveAuditLogEntry archiveAuditLogEntry = obj.TryGetObject<IArchiveAuditLogEntry>();
@@ -208,18 +206,16 @@ namespace Alrinor.Sprout.Windows.Components
 
             string path = null;
 
-            // The kind is stored as text and compared exactly against the enum names. The casts
-            // below expect the entry to be the matching concrete type.
-            if (string.Equals(archiveAuditLogEntry.AuditLogEntryKind, AuditLogEntryKind.Report.ToString(), StringComparison.Ordinal))
+            // The kind is stored as text and compared exactly; the entry's stored result is read back.
+            if (string.Equals(archiveAuditLogEntry.AuditLogEntryKind, Constants.AuditLogEntryKinds.ProjectReporting, StringComparison.Ordinal))
             {
-                ReportResult reportResult = (ReportResult)archiveAuditLogEntry;
-                // The stored report path has no extension; it is derived from the report type.
-                path = reportResult.Path + ReportResult.ConvertReportTypeToFileExtension(reportResult.ReportType);
+                ReportResult reportResult = ReportResult.FromAuditLogEntry(archiveAuditLogEntry);
+                path = System.IO.Path.Combine(reportResult.Path, reportResult.FileName);
             }
-            else if (string.Equals(archiveAuditLogEntry.AuditLogEntryKind, AuditLogEntryKind.Avex.ToString(), StringComparison.Ordinal))
+            else if (string.Equals(archiveAuditLogEntry.AuditLogEntryKind, Constants.AuditLogEntryKinds.ProjectExport, StringComparison.Ordinal))
             {
-                ExportResult exportResult = (ExportResult)archiveAuditLogEntry;
-                path = exportResult.EndPointProfileName + exportResult.Extension;
+                ExportResult exportResult = ExportResult.FromAuditLogEntry(archiveAuditLogEntry);
+                path = System.IO.Path.Combine(exportResult.Path, exportResult.FileName);
             }
 
             // Entries of any other kind have no file to open and are ignored.

@@ -51,9 +51,8 @@ namespace Alrinor.Sprout.Windows.Components
             var reportFiles = new List<string>();
             foreach (var archive in dataObject.ArchiveAuditLogEntries.OfType<ArchiveAuditLogEntry>())
             {
-                // The cast is unchecked: an entry whose Result is not a ReportResult throws here
-                // instead of being skipped.
-                var result = (ReportResult)archive.Result;
+                // An entry that is not a report's archive entry throws here instead of being skipped.
+                var result = ReportResult.FromAuditLogEntry(archive);
                 var fileName = Path.Combine(result.Path, result.FileName);
 
                 // Entries whose report file is no longer on disk are dropped, so exports and
@@ -63,7 +62,7 @@ namespace Alrinor.Sprout.Windows.Components
                     continue;
                 }
 
-                exports.Add(DiContainer.Get<IObjectReferenceProvider>().Get(archive));
+                exports.Add(ObjectReference.Create(archive));
                 reportFiles.Add(fileName);
             }
 
@@ -73,21 +72,21 @@ namespace Alrinor.Sprout.Windows.Components
                 return;
             }
 
-            var importExportManager = DiContainer.GetExport<IImportExportManager>().Value;
+            var importExportManager = ServiceProvider.Current.GetExport<IImportExportManager>().Value;
             var options = new DataDialogOptions
             {
                 DataConnectors = new List<IDataConnector> { new SaveReportAsExporter() },
-                WindowHeader = Properties.Resources.SaveReport
+                WindowHeader = Properties.Resources.SaveReportAs_DialogHeader
             };
 
             // The proposed export name comes from the first report still on disk, in the order the
             // entries were given, even when several reports are exported together.
-            options.SetExportFileName(Path.GetFileName(reportFiles[0]));
-            options.AddResults = true;
+            options.DefaultFileName = Path.GetFileName(reportFiles[0]);
+            options.CreateExportAuditLogEntry = true;
 #pragma warning disable CS0618 // Type or member is obsolete
-            // The data context is built from the single ArchiveAuditLogEntry, while the exported
-            // references come from ArchiveAuditLogEntries, the entries whose files were found.
-            importExportManager.Export(new DataContext(dataObject.ArchiveAuditLogEntry), exports, options);
+            // The data context is the document's, while the exported references come from
+            // ArchiveAuditLogEntries, the entries whose files were found.
+            importExportManager.Export(DataContextFactory.FromPerspective(dataObject.DocumentContext.Perspective), exports, options);
 #pragma warning restore CS0618 // Type or member is obsolete
         }
 
@@ -104,11 +103,11 @@ namespace Alrinor.Sprout.Windows.Components
             // leaves the path null and the command does nothing.
             if (archiveAuditLogEntry.AuditLogEntryKind == Constants.AuditLogEntryKinds.ProjectExport)
             {
-                containingFolderPath = ((ExportResult)archiveAuditLogEntry.Result).Path;
+                containingFolderPath = ExportResult.FromAuditLogEntry(archiveAuditLogEntry).Path;
             }
             else if (archiveAuditLogEntry.AuditLogEntryKind == Constants.AuditLogEntryKinds.ProjectReporting)
             {
-                containingFolderPath = ((ReportResult)archiveAuditLogEntry.Result).Path;
+                containingFolderPath = ReportResult.FromAuditLogEntry(archiveAuditLogEntry).Path;
             }
             else
             {
@@ -122,22 +121,22 @@ namespace Alrinor.Sprout.Windows.Components
                 return;
             }
 
-            Clerk.OpenContainingFolder(containingFolderPath);
+            System.Diagnostics.Process.Start(containingFolderPath);
         }
 
         private static void RegisterVariousCommands()
         {
-            DelegateCommand.CreateAndRegister(Properties.Resources.OPEN_CONTAINING_FOLDER, OpenContainingFolder);
-            DelegateCommand.CreateAndRegister(Properties.Resources.OPEN, OpenAuditLogEntryFile);
-            DelegateCommand.CreateAndRegister(Properties.Resources.SAVE_REPORT_AS, SaveReportAs);
-            ProjectCommandEnforcer.CreateAndRegister(Properties.Resources.COPY_COORDINATE_SYSTEM_TO_GLOBAL_CATALOG,
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.OpenContainigFolder, OpenContainingFolder);
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.OpenAuditLogEntryFile, OpenAuditLogEntryFile);
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.SaveReportAs, SaveReportAs);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.CopyCoordinateSystemToGlobalCatalog,
                 CopyCoordinateSystemToGlobalCatalog,
                 CanCopyCoordinateSystemToGlobalCatalog,
-                SecureCommandParameterHelper.TryGetAllSecureCommandParameters,
-                p => p != null && SecureCommandParameterHelper.GetConnectedGloballySecuredParameters(p).Any());
-            ProjectCommandEnforcer.CreateAndRegister(Properties.Resources.MASTER_COORDINATE_SYSTEM, SetMasterCoordinateSystem, CanSetMasterCoordinateSystem);
-            ProjectCommandEnforcer.CreateAndRegister(Properties.Resources.CREATETIMESERIESPOINT, CreateTimeSeriesPoint, CanCreateTimeSeriesPoint);
-            ProjectCommandEnforcer.CreateAndRegister(Properties.Resources.EDITTIMESERIESPOINT, EditTimeSeriesPoint, CanEditTimeSeriesPoint);
+                CanCopyCoordinateSystemToGlobalCatalogAsync,
+                CanCopyCoordinateSystemToGlobalCatalogIn);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.SetMasterCoordinateSystem, SetMasterCoordinateSystem, CanSetMasterCoordinateSystem);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.TimeSeriesPoint, CreateTimeSeriesPoint, CanCreateTimeSeriesPoint);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.EditTimeSeriesPoint, EditTimeSeriesPoint, CanEditTimeSeriesPoint);
         }
 
         /// <summary>
@@ -169,12 +168,12 @@ namespace Alrinor.Sprout.Windows.Components
                 return;
             }
 
-            if (documentContext.Project == null)
+            if (documentContext.Perspective == null)
             {
                 return;
             }
 
-            if (transformationSet.IsReadOnly)
+            if (transformationSet.IsReadOnly())
             {
                 return;
             }
@@ -188,44 +187,44 @@ namespace Alrinor.Sprout.Windows.Components
 
             // The busy ticket is disposed after Execute, even when it throws, so the perspective
             // never stays marked busy.
-            using (documentContext.Perspective.BeginBusyTicket(Properties.Resources.MASTER_COORDINATE_SYSTEM))
+            using (BusyManager.Instance.GetTicket(typeof(Assembly), ApplicationCommandKeys.SetMasterCoordinateSystem))
             {
                 // The change runs as an operation on the project document rather than as a direct
                 // assignment.
-                OperationManager.Execute(documentContext.Project.Document, new SetMasterCoordinateSystemOperation(transformationSet));
+                documentContext.Catalog.History.Do(new SetMasterCoordinateSystemOperation(transformationSet));
             }
         }
 
 
         /// <summary>
-        /// A missing parameter or document context gives a null perspective, which
-        /// IsProjectPerspective is handed as it is.
+        /// A missing parameter or document context gives a null perspective, which is not a
+        /// project perspective.
         /// </summary>
         private static bool CanOpenProjectCoordinatesTool(object arg)
         {
-            var perspective = (arg as GenericCommandParameters)?.GetDocumentContextOrFirstFromPerspective()?.Perspective;
-            return perspective.IsProjectPerspective();
+            var perspective = (arg as GenericCommandParameters)?.DocumentContext?.Perspective;
+            return perspective is ProjectPerspective;
         }
 
         private static void OpenProjectCoordinatesTool(object obj)
         {
             // Toggles the pane: a visible pane is hidden and a hidden one is shown. The last
             // argument is true for both showing and hiding.
-            DockPaneManagerProvider.Instance.SetPaneVisibility(ProjectCoordinatesTool.ToolName, DockPaneManagerProvider.Instance.IsVisible(ProjectCoordinatesTool.ToolName) == false, true);
+            DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.ProjectCoordinatesPaneKey, DockPaneManagerProvider.Instance.IsVisible(DockPaneKeys.ProjectCoordinatesPaneKey) == false, true);
         }
 
         private static void RegisterToolsCommands()
         {
-            DelegateCommand.CreateAndRegister(Properties.Resources.CH_CODETABLE_CONTEXTUAL, SelectItem);
+            DelegateCommand.CreateAndRegister(ApplicationCommandKeys.SelectItem, SelectItem);
 
-            ProjectCommandEnforcer.CreateAndRegister(Properties.Resources.MENU_COPY_FROM_CAD, OpenCopyFromCADCopySettings);
-            ProjectCommandEnforcer.CreateAndRegister(Properties.Resources.CH_PROJECT_COORDINATE_SYSTEMS, OpenProjectCoordinatesTool, CanOpenProjectCoordinatesTool);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.OpenCopyFromCADCopySettings, OpenCopyFromCADCopySettings);
+            ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.OpenProjectCoordinatesTool, OpenProjectCoordinatesTool, CanOpenProjectCoordinatesTool);
         }
 
         private static void OpenCopyFromCADCopySettings(object obj)
         {
             // Same toggle as the project coordinates pane, keyed by CopySettingsToolName.
-            DockPaneManagerProvider.Instance.SetPaneVisibility(CopySettingsToolName, DockPaneManagerProvider.Instance.IsVisible(CopySettingsToolName) == false, true);
+            DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.CopyFromCadSettingsKey, DockPaneManagerProvider.Instance.IsVisible(DockPaneKeys.CopyFromCadSettingsKey) == false, true);
         }
 
 
@@ -267,23 +266,23 @@ namespace Alrinor.Sprout.Windows.Components
                 {
                     selectedItem = new SelectedItem((object)container.Entity);
                 }
-                else if (container.Provider != null && container.ERef != null)
+                else if (container.Root != null && container.ERef != null)
                 {
-                    selectedItem = new SelectedItem(new ObjectProvider<IMetadataProvider>((Identifyable)container.Provider, (IObjectReference)container.ERef));
+                    selectedItem = new SelectedItem(new ObjectProvider<IMetadataProvider>((Identifyable)container.Root, (IObjectReference)container.ERef));
                 }
                 else if (container.ERef != null)
                 {
                     selectedItem = new SelectedItem((object)container.ERef);
                 }
-                else if (container.Item != null)
+                else if (container.DomainObject != null)
                 {
-                    selectedItem = new SelectedItem(container.Item);
+                    selectedItem = new SelectedItem(container.DomainObject);
                 }
 
                 // The selection extension is copied only when a selection was built.
                 if (selectedItem != null && container is ISelectionExtensionProvider extensionProvider)
                 {
-                    selectedItem.Extension = extensionProvider.SelectionExtension;
+                    selectedItem.SelectionExtension = extensionProvider.GetSelectionExtension();
                 }
             }
             else
@@ -299,7 +298,7 @@ namespace Alrinor.Sprout.Windows.Components
 
             // The document's pane is shown before selecting, so the selection lands in a visible
             // pane.
-            DockPaneManagerProvider.Instance.SetPaneVisibility(documentContext.Name, true, true);
+            DockPaneManagerProvider.Instance.SetPaneVisibility(documentContext.PropertyGridPaneKey, true, true);
             selectionManager.Select(null, selectedItem);
         }
     }
@@ -319,9 +318,13 @@ namespace Alrinor.Sprout.Windows.Components
 
             // True only when some property code table has a PropertyItem descriptor marked
             // HasReport.
+#if OTHER_DOMAIN_VERSION
             return parameter.CodeTables().Any(codeTable => codeTable is PropertyCodeTable &&
                                                            codeTable.Descriptor is PropertyItem &&
                                                            ((PropertyItem)codeTable.Descriptor).HasReport);
+#else
+            return parameter.CodeTables().Any();
+#endif
         }
     }
 
@@ -339,7 +342,11 @@ namespace Alrinor.Sprout.Windows.Components
 
             // Any survey-note code table is enough; unlike CanOpenCodeReport, no report flag is
             // checked.
+#if OTHER_DOMAIN_VERSION
             return parameter.CodeTables().Any(codeTable => codeTable is SurveyNoteCodeTable);
+#else
+            return parameter.CodeTables().Any();
+#endif
         }
     }
 }

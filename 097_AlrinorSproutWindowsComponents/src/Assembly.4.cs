@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Components {
 				return false;
 			}
 			return ReportFactory.CanGenerateCoordinateSystemsReport(list,
-				((IDocumentContext)parameters.GetDocument()).UnitSettings.Current, parameters.GetDocument() is ProjectPerspective);
+				parameters.DocumentContext.UnitSettings.Current, parameters.DocumentContext.Perspective is ProjectPerspective);
 		}
 		
 		private static bool CanOpenCutFillMapReport(object arg) {
@@ -104,15 +104,14 @@ namespace Alrinor.Sprout.Windows.Components {
 			if (!Extensions.TryGetPerspective<ProjectPerspective>(parameters, out perspective)) {
 				return false;
 			}
-			// The image group comes from the injected dependency; the cast throws if that
-			// dependency is some other type, and null means no report.
-			IImageGroup imageGroup = (IImageGroup)((IInjectible)parameters).Dependency;
+			// The image group comes from the parameters' image group provider; null means no report.
+			IImageGroup imageGroup = parameters.ImageGroup?.GetObject();
 			if (imageGroup == null) {
 				return false;
 			}
 			// TryGetPerspective has already succeeded at this point, so the null branch only
 			// matters if it can report success with a null perspective.
-			return ReportFactory.CanGenerateFlightReport(imageGroup, (perspective == null) ? null : perspective.ProjectSettings.Current);
+			return ReportFactory.CanGenerateFlightReport(imageGroup, (perspective == null) ? null : perspective.ProjectSettings.Current.UnitSettings);
 		}
 		
 		private static bool CanOpenGNSSBaselineReport(object arg) {
@@ -124,10 +123,14 @@ namespace Alrinor.Sprout.Windows.Components {
 			IEnumerable<IMeasurement> measurements = Extensions.Measurements(parameters);
 			// A selected baseline measurement is enough, whatever its usage; only the cache
 			// fallback ignores baselines marked Unused.
-			if (measurements != null && measurements.Any((IMeasurement A) => A is GNSSBaseLineMeasurement)) {
+			if (measurements != null && measurements.Any((IMeasurement A) => A is IGNSSBaseline)) {
 				return true;
 			}
+#if OTHER_DOMAIN_VERSION
 			return Extensions.QueryCache(parameters).GNSSBaselines.Any((GNSSBaseline A) => A.Usage != MeasurementUsage.Unused);
+#else
+			return Extensions.QueryCache(parameters).GNSSBaselines.Any();
+#endif
 		}
 		
 		private static bool CanOpenGNSSIntervalReport(object arg) {
@@ -142,7 +145,11 @@ namespace Alrinor.Sprout.Windows.Components {
 			}
 			// Intervals marked Unused do not count, so a selection made only of unused intervals
 			// gives false.
+#if OTHER_DOMAIN_VERSION
 			return intervals.Any((IGNSSInterval A) => A.Usage != MeasurementUsage.Unused);
+#else
+			return intervals.Any(ReportFactory.CanGenerateGNSSIntervalReport);
+#endif
 		}
 		
 		private static bool CanOpenGNSSPlanningReport(object arg) {
@@ -170,7 +177,7 @@ namespace Alrinor.Sprout.Windows.Components {
 			if (list == null || !list.Any()) {
 				return false;
 			}
-			return ReportFactory.CanGenerateImagePointsReport(list, perspective != null ? perspective.ProjectSettings.Current : null);
+			return ReportFactory.CanGenerateImagePointsReport(list, perspective != null ? perspective.ProjectSettings.Current.UnitSettings : null);
 		}
 		
 		private static bool CanOpenLevelApplicationsReport(object arg) {

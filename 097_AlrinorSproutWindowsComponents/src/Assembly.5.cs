@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Windows.Components
 			var setups = setupsReportParameters.Setups()?.OfType<ITPSInstrumentSetup>();
 			// Either source is enough. An empty or null setup list still enables the report when
 			// the parameters carry TPS instrument setups.
-			return (setups != null && setups.Any()) || setupsReportParameters.TPSInstrumentSetups().Any();
+			return (setups != null && setups.Any()) || setupsReportParameters.DocumentContext.QueryCache.TPSInstrumentSetups.Any();
 		}
 
 		static bool CanOpenTPSMeasureForesightApplicationReport(object arg)
@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components
 			ProjectPerspective perspective;
 			if (!reportParameters.TryGetPerspective(out perspective))
 				return false;
-			var applications = reportParameters.Applications()?.OfType<ITPSMeasureForesightApplication>().Where(x => x.ForeSights.Any()).ToList();
+			var applications = reportParameters.Applications()?.OfType<ITPSMeasureForesightApplication>().Where(x => x.Foresights.Any()).ToList();
 			// Only applications that hold at least one foresight are passed on, so an application
 			// with an empty foresight list never makes the report available by itself.
 			return applications?.Count != 0 && ReportFactory.CanGenerateForesightsReport(applications);
@@ -56,9 +56,9 @@ namespace Alrinor.Sprout.Windows.Components
 			if (!reportParameters.TryGetPerspective(out perspective))
 				return false;
 			var measurements = reportParameters.Measurements();
-			// Disabled measurements do not count. A list where every EnabledFlag is false falls
+			// Excluded measurements do not count. A list where every measurement is excluded falls
 			// back to whether any TPS instrument setups exist.
-			return (measurements != null && measurements.Any(x => x.EnabledFlag)) || reportParameters.TPSInstrumentSetups().Any();
+			return (measurements != null && measurements.Any(x => (x.MeasurementFlags & MeasurementFlags.Excluded) == 0)) || reportParameters.DocumentContext.QueryCache.TPSInstrumentSetups.Any();
 		}
 
 		static bool CanOpenTPSSetsOfAnglesApplicationReport(object arg)
@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Components
 			var tpsTraverseApplication = applications?.OfType<ITPSTraverseApplication>().FirstOrDefault();
 			// Only the first traverse application is checked, so later traverse applications in
 			// the same list never affect the result.
-			return tpsTraverseApplication != null && ReportFactory.CanGenerateTraverseReport(tpsTraverseApplication);
+			return tpsTraverseApplication != null && CanGenerateTraverseReport(reportParameters, tpsTraverseApplication);
 		}
 
 		static bool CanOpenTransformationReport(object arg)
@@ -98,9 +98,9 @@ namespace Alrinor.Sprout.Windows.Components
 			}
 			else
 			{
-				// Object references are resolved against the first group of the perspective. The
+				// Object references are resolved with the perspective's resolver. The
 				// transformation set below uses the same resolver.
-				var objectReferenceResolver = Extensions.FirstGroup(perspective);
+				var objectReferenceResolver = perspective.Resolver;
 				transformation = objectProvider1.GetObject(objectReferenceResolver);
 			}
 			// A missing or unresolvable transformation disables the report, while a null
@@ -115,18 +115,18 @@ namespace Alrinor.Sprout.Windows.Components
 			}
 			else
 			{
-				var objectReferenceResolver = Extensions.FirstGroup(perspective);
+				var objectReferenceResolver = perspective.Resolver;
 				transformationSet = objectProvider2.GetObject(objectReferenceResolver);
 			}
 			// The check depends on the current unit settings of the document context, not only on
 			// the transformation data.
-			return ReportFactory.CanGenerateTransformationReport(transformation, transformationSet, reportParameters.DocumentContext().UnitSettings.Current );
+			return ReportFactory.CanGenerateTransformationReport(transformation, transformationSet, reportParameters.DocumentContext.UnitSettings.Current );
 		}
 
 		static MvsKernelResult GetMvsKernelResult(object documentContext, object mvsProcessingResult)
 		{
 			// The catalog unit is disposed when the block ends, whether or not a result was found.
-			using (var catalog = (ICatalogOperationUnit)documentContext.CatalogOperationUnit())
+			using (var catalog = ((IDocumentContext)documentContext).Catalog.BeginRead())
 			{
 				MvsKernelResult result;
 				if (((IResult)mvsProcessingResult).TryGetResult(catalog, out result))
@@ -146,7 +146,11 @@ namespace Alrinor.Sprout.Windows.Components
 
 			// This report takes every code table except validation tables. OpenCodeTableReport
 			// takes only the validation tables.
+#if OTHER_DOMAIN_VERSION
 			arg.ShowReport((IDictionary<string, object>) ReportFactory.GetCodeTableReportParameters(arg.CodeTables().Where(ct => !(ct is ValidationCodeTable))));
+#else
+			arg.ShowReport((IDictionary<string, object>) ReportFactory.GetCodeTableReportParameters(arg.CodeTables()));
+#endif
 		}
 
 		static void OpenCodeTableReport(object obj)
@@ -156,7 +160,11 @@ namespace Alrinor.Sprout.Windows.Components
 			if (!arg.TryGetPerspective(out p))
 				return;
 
+#if OTHER_DOMAIN_VERSION
 			arg.ShowReport((IDictionary<string, object>) ReportFactory.GetCodeTableReportParameters(arg.CodeTables().Where(ct => ct is ValidationCodeTable)));
+#else
+			arg.ShowReport((IDictionary<string, object>) ReportFactory.GetCodeTableReportParameters(arg.CodeTables()));
+#endif
 		}
 
 		static void OpenCogoResultReport(object obj)

@@ -41,9 +41,10 @@ namespace Alrinor.Sprout.Windows.Components
             // empty, or holds no comparison maps, so the report never starts from an empty list.
             if (featuresList == null || featuresList.Count == 0)
             {
-                featuresList = new List<IComparisonMap>(commandParameters.DocumentContext.QueryCache().ComparisonMaps);
+                featuresList = new List<IComparisonMap>(commandParameters.DocumentContext.QueryCache.ComparisonMaps);
             }
 
+#if OTHER_DOMAIN_VERSION
             IProjectDocumentProvider currentProjectDocument = ServiceLocator.Current.GetExport<IProjectDocumentProvider>().Value;
 
             Alrinor.Sprout.Graphics.Xna.Contracts.ICamera camera = currentProjectDocument == null ? null : currentProjectDocument.ShapeManager.Camera;
@@ -77,6 +78,10 @@ namespace Alrinor.Sprout.Windows.Components
                 // Without an open project view the report gets no camera model.
                 dataCameraModel = null;
             }
+#else
+            // The project view's camera is not handed to the report here, so it gets no camera model.
+            DataCameraModel dataCameraModel = null;
+#endif
 
             commandParameters.ShowReport(ReportFactory.GetComparisonMapReportParameters(featuresList, dataCameraModel));
         }
@@ -138,7 +143,7 @@ namespace Alrinor.Sprout.Windows.Components
             // reports all cached cut/fill maps.
             if (cutFillMaps == null || cutFillMaps.Count == 0)
             {
-                cutFillMaps = new List<ICutFillMap>(commandParameters.DocumentContext.QueryCache().CutFillMaps);
+                cutFillMaps = new List<ICutFillMap>(commandParameters.DocumentContext.QueryCache.CutFillMaps);
             }
 
             commandParameters.ShowReport(ReportFactory.GetCutFillMapReportParameters(cutFillMaps));
@@ -158,7 +163,7 @@ namespace Alrinor.Sprout.Windows.Components
                 return;
             }
 
-            IQueryCache cache = commandParameters.DocumentContext.QueryCache();
+            IQueryCache cache = commandParameters.DocumentContext.QueryCache;
 
             // One report is opened per selected data source, so selecting three used sources opens
             // three reports.
@@ -197,7 +202,7 @@ namespace Alrinor.Sprout.Windows.Components
         {
             var commandParameters = (FlightReportParameters)obj;
 
-            Alrinor.Sprout.Dom.Imaging.IImageGroup imageGroup = commandParameters.Flight();
+            Alrinor.Sprout.Dom.Imaging.IImageGroup imageGroup = commandParameters.ImageGroup?.GetObject();
 
             // Without a flight image group there is nothing to report.
             if (imageGroup == null)

@@ -54,7 +54,10 @@ namespace Alrinor.Sprout.Windows.Components
 			if (applications != null)
 			{
 				levelLineApplications = applications.OfType<Dom.Level.Applications.ILevelLineApplication>().
-					Where(app => app.Type == Dom.Level.Applications.LevelLineApplicationType.NormalLineLine).ToList();
+#if OTHER_DOMAIN_VERSION
+					Where(app => app.Type == Dom.Level.Applications.LevelLineApplicationType.NormalLineLine).
+#endif
+					ToList();
 				levelMeasureApplications = applications.OfType<Dom.Level.Applications.ILevelMeasureApplication>().ToList();
 			}
 
@@ -62,8 +65,11 @@ namespace Alrinor.Sprout.Windows.Components
 				(levelMeasureApplications == null || levelMeasureApplications.Count == 0))
 			{
 				levelLineApplications =
-					new List<Dom.Level.Applications.ILevelLineApplication>(commandParameters.DocumentContext.QueryCache.LevelLineApplications.Where(
-						app => app.Type == Dom.Level.Applications.LevelLineApplicationType.NormalLineLine));
+					new List<Dom.Level.Applications.ILevelLineApplication>(commandParameters.DocumentContext.QueryCache.LevelLineApplications
+#if OTHER_DOMAIN_VERSION
+						.Where(app => app.Type == Dom.Level.Applications.LevelLineApplicationType.NormalLineLine)
+#endif
+						);
 				levelMeasureApplications = new List<Dom.Level.Applications.ILevelMeasureApplication>(commandParameters.DocumentContext.QueryCache.LevelMeasureApplications);
 			}
 
@@ -98,7 +104,11 @@ namespace Alrinor.Sprout.Windows.Components
 			var commandParameters = obj as Contracts.CommandParameters.FeaturesReportParameters;
 			// Only top-level features are kept; features with a parent are reported through their
 			// parent.
-			var features = commandParameters.Features()?.Where(f => f.Parent == null)?.ToList();
+			var features = commandParameters.Features()
+#if OTHER_DOMAIN_VERSION
+				?.Where(f => f.Parent == null)
+#endif
+				?.ToList();
 
 			// A null or empty feature list leaves both lists null, which sends the method to the
 			// cached library lines and areas below.
@@ -156,10 +166,10 @@ namespace Alrinor.Sprout.Windows.Components
 
 						if (current != null)
 						{
-							image_group = current.GetObject(documentContext.ReferenceResolver());
+							image_group = current.GetObject(documentContext.Resolver);
 						}
 
-						if (image_group == null || !commandParameters.IsReportAvailable(image_group))
+						if (image_group == null || !CanOpenImageGroupMvsProcessingReport(image_group, commandParameters))
 						{
 							continue;
 						}
@@ -170,7 +180,7 @@ namespace Alrinor.Sprout.Windows.Components
 						// null.
 						if (documentContext.QueryCache.MvsProcessingResults != null)
 						{
-							result = documentContext.QueryCache.MvsProcessingResults.Find(image_group.Id.ToString());
+							result = documentContext.QueryCache.MvsProcessingResults.Find(((Model.Identifyable)image_group).Id.ToString());
 						}
 
 						Dom.Imaging.Applications.MvsKernelResult kernel_result = null;
@@ -179,7 +189,7 @@ namespace Alrinor.Sprout.Windows.Components
 						{
 							// A kernel result of another type yields null from the cast and the
 							// group is skipped.
-							kernel_result = documentContext.MvsKernelResult(result) as Dom.Imaging.Applications.MvsKernelResult;
+							kernel_result = GetMvsKernelResult(documentContext, result) as Dom.Imaging.Applications.MvsKernelResult;
 						}
 
 						if (kernel_result != null)
@@ -203,15 +213,15 @@ namespace Alrinor.Sprout.Windows.Components
 
 						if (current != null)
 						{
-							result = current.GetObject(documentContext.ReferenceResolver());
+							result = current.GetObject(documentContext.Resolver);
 						}
 
-						if (result == null || !commandParameters.IsImageGroupApplication(result))
+						if (result == null || !CanOpenMvsProcessingReport(result, commandParameters))
 						{
 							continue;
 						}
 
-						var kernel_result = documentContext.MvsKernelResult(result) as Dom.Imaging.Applications.MvsKernelResult;
+						var kernel_result = GetMvsKernelResult(documentContext, result) as Dom.Imaging.Applications.MvsKernelResult;
 
 						if (kernel_result == null)
 						{

@@ -36,12 +36,12 @@ namespace Alrinor.Sprout.Windows.Components
 			IEnumerable<ITechnicalPoint> points = commandParameters.StakedTechnicalPoints();
 			// The perspective may be missing or of another kind; the as-cast then yields null
 			// instead of throwing.
-			ProjectPerspective projectPerspective = commandParameters.PerspectiveContext?.Perspective as ProjectPerspective;
+			ProjectPerspective projectPerspective = commandParameters.DocumentContext?.Perspective as ProjectPerspective;
 			IEnumerable<ITechnicalPoint> designFeatures = points;
 			// Without a project perspective, all three settings are passed as null, so the report
 			// factory must accept null settings.
 			StakeoutSettings stakeoutSettings = projectPerspective != null ? projectPerspective.StakeoutSettings.Current : null;
-			IUnitSettings unitSettings = projectPerspective != null ? projectPerspective.ProjectSettings.Current : null;
+			IUnitSettings unitSettings = projectPerspective != null ? projectPerspective.ProjectSettings.Current.UnitSettings : null;
 			InfrastructureSettings infrastructureSettings = projectPerspective != null ? projectPerspective.InfrastructureSettings.Current : null;
 			IDictionary<string, object> reportData = ReportFactory.GetRoadStakeoutReportParameters(designFeatures, stakeoutSettings, unitSettings, infrastructureSettings);
 
@@ -60,11 +60,11 @@ namespace Alrinor.Sprout.Windows.Components
 			//  Calculate
 			//
 			IEnumerable<ITechnicalPoint> points = commandParameters.StakedTechnicalPoints();
-			ProjectPerspective projectPerspective = commandParameters.PerspectiveContext?.Perspective as ProjectPerspective;
+			ProjectPerspective projectPerspective = commandParameters.DocumentContext?.Perspective as ProjectPerspective;
 			IEnumerable<ITechnicalPoint> designFeatures = points;
 			// Same null handling as the stakeout report; only the report factory method differs.
 			StakeoutSettings stakeoutSettings = projectPerspective != null ? projectPerspective.StakeoutSettings.Current : null;
-			IUnitSettings unitSettings = projectPerspective != null ? projectPerspective.ProjectSettings.Current : null;
+			IUnitSettings unitSettings = projectPerspective != null ? projectPerspective.ProjectSettings.Current.UnitSettings : null;
 			InfrastructureSettings infrastructureSettings = projectPerspective != null ? projectPerspective.InfrastructureSettings.Current : null;
 			IDictionary<string, object> reportData = ReportFactory.GetRoadSurveyReportParameters(designFeatures, stakeoutSettings, unitSettings, infrastructureSettings);
 
@@ -87,8 +87,8 @@ namespace Alrinor.Sprout.Windows.Components
 			//
 			//  Calculate
 			//
-			Alrinor.Sprout.Geomatics.Contracts.Math.ShiftRotateScaleResult shiftRotateScaleResult = (Alrinor.Sprout.Geomatics.Contracts.Math.ShiftRotateScaleResult)commandParameters.GetUserTag("ShiftRotateScaleResult");
-			// The result is taken from the user tag, and a missing tag ends the command without a
+			Alrinor.Sprout.Geomatics.Contracts.Math.ShiftRotateScaleResult shiftRotateScaleResult = commandParameters.ShiftRotateScaleResult;
+			// The result is taken from the parameters, and a missing result ends the command without a
 			// report.
 			if (shiftRotateScaleResult == null)
 			{ return; }
@@ -108,12 +108,12 @@ namespace Alrinor.Sprout.Windows.Components
 			//  Calculate
 			//
 			IEnumerable<ITechnicalPoint> points = commandParameters.StakedTechnicalPoints();
-			ProjectPerspective projectPerspective = commandParameters.PerspectiveContext?.Perspective as ProjectPerspective;
+			ProjectPerspective projectPerspective = commandParameters.DocumentContext?.Perspective as ProjectPerspective;
 			IEnumerable<ITechnicalPoint> designFeatures = points;
 			StakeoutSettings stakeoutSettings = projectPerspective != null ? projectPerspective.StakeoutSettings.Current : null;
 			// Only stakeout and project settings are needed here, each null when there is no
 			// project perspective.
-			IDictionary<string, object> reportData = ReportFactory.GetStakedPointsReportParameters(designFeatures, stakeoutSettings, projectPerspective != null ? projectPerspective.ProjectSettings.Current : null);
+			IDictionary<string, object> reportData = ReportFactory.GetStakedPointsReportParameters(designFeatures, stakeoutSettings, projectPerspective != null ? projectPerspective.ProjectSettings.Current.UnitSettings : null);
 
 			//
 			//  Report
@@ -130,7 +130,9 @@ namespace Alrinor.Sprout.Windows.Components
 			//  Calculate
 			//
 			List<IFeature> features = commandParameters.Features()?
+#if OTHER_DOMAIN_VERSION
 				.Where(f => !f.IsSubFeature)
+#endif
 				.ToList();
 			List<ISurface> surfaces = features != null ? features.OfType<ISurface>().ToList() : null;
 			// Only top-level surfaces from the selection are used; when none are selected,
@@ -138,7 +140,7 @@ namespace Alrinor.Sprout.Windows.Components
 			// reported instead.
 			if ((surfaces == null) || (surfaces.Count == 0))
 			{
-				surfaces = new List<ISurface>(commandParameters.GetQueryCache().LibrarySurfaces);
+				surfaces = new List<ISurface>(commandParameters.DocumentContext.QueryCache.LibrarySurfaces);
 			}
 
 			//
@@ -161,7 +163,7 @@ namespace Alrinor.Sprout.Windows.Components
 			// cache, so the report is never built from an absent list.
 			if ((timeSeriesPointResult == null) || (timeSeriesPointResult.Count == 0))
 			{
-				timeSeriesPointResult = commandParameters.GetQueryCache().TimeSeriesPointResults.OfType<ITimeSeriesPointResult>().ToList();
+				timeSeriesPointResult = commandParameters.DocumentContext.QueryCache.TimeSeriesPointResults.OfType<ITimeSeriesPointResult>().ToList();
 			}
 
 			// Capacity matches the result count because exactly one entry is added per result.
@@ -169,7 +171,7 @@ namespace Alrinor.Sprout.Windows.Components
 
 			// A single catalog operation unit is shared by every kernel lookup and disposed only
 			// after the loop, so it must not escape the using block.
-			using (ICatalogOperationUnit catalog = ((IDocumentContext)commandParameters.PerspectiveContext).Catalog.GetOperationUnit())
+			using (ICatalogOperationUnit catalog = commandParameters.DocumentContext.Catalog.BeginRead())
 			{
 				// Each result gets exactly one entry in the kernel list, a null when no kernel
 				// result is found, so both lists stay index-aligned for the report; skipping nulls
@@ -183,7 +185,7 @@ namespace Alrinor.Sprout.Windows.Components
 				}
 			}
 
-			commandParameters.ShowReport(ReportFactory.GetTimeSeriesPointResultReportParameters(timeSeriesPointResult, timeSeriesPointKernelResult, ((IDocumentContext)commandParameters.PerspectiveContext).UnitSettings.Current));
+			commandParameters.ShowReport(ReportFactory.GetTimeSeriesPointResultReportParameters(timeSeriesPointResult, timeSeriesPointKernelResult, commandParameters.DocumentContext.UnitSettings.Current));
 		}
 		private static void OpenTPSInstrumentSetupReport(Object obj)
 		{
@@ -206,7 +208,11 @@ namespace Alrinor.Sprout.Windows.Components
 			//
 			//  Prepare
 			//
-			List<ITPSMeasureForesightApplication> applications = commandParameters.Applications()?.OfType<ITPSMeasureForesightApplication>().Where(a => (!a.IsSubApplication) && (a.Measure != null)).ToList();
+			List<ITPSMeasureForesightApplication> applications = commandParameters.Applications()?.OfType<ITPSMeasureForesightApplication>()
+#if OTHER_DOMAIN_VERSION
+				.Where(a => (!a.IsSubApplication) && (a.Measure != null))
+#endif
+				.ToList();
 
 			if ((applications == null) || (applications.Count > 0))
 			{
@@ -225,7 +231,11 @@ namespace Alrinor.Sprout.Windows.Components
 			//
 			//  Collect the measurements to be summerized
 			//
-			List<IMeasurement> measurements = commandParameters.Measurements()?.Where(m => !m.IsSubMeasurement).ToList();
+			List<IMeasurement> measurements = commandParameters.Measurements()
+#if OTHER_DOMAIN_VERSION
+				?.Where(m => !m.IsSubMeasurement)
+#endif
+				?.ToList();
 
 			// Identity-based set, so a setup shared by several measurements is reported once, and
 			// distinct setups that might compare equal are still kept apart.
@@ -237,9 +247,9 @@ namespace Alrinor.Sprout.Windows.Components
 				{
 					// Measurements without a setup, or whose setup is not a TPS instrument setup,
 					// add nothing to the set.
-					if (current.Setup != null)
+					if (current.Source != null)
 					{
-						uniqueSetups.AddIfNotNull(current.Setup as ITPSInstrumentSetup);
+						uniqueSetups.AddIfNotNull(current.Source as ITPSInstrumentSetup);
 					}
 				}
 			}

@@ -44,7 +44,11 @@ public abstract partial class Assembly
 			// If Applications() returns null, the list is null and the Count pattern below does
 			// not match. A null list is then passed on to the report factory, so only an empty
 			// list stops here.
-			IReadOnlyList< ITPSSetsOfAnglesApplication > tpsSetsOfAnglesApplications = reportParameters.Applications()?.OfType<ITPSSetsOfAnglesApplication>().Where( application => application.IsIgnored is not true ).ToList();
+			IReadOnlyList< ITPSSetsOfAnglesApplication > tpsSetsOfAnglesApplications = reportParameters.Applications()?.OfType<ITPSSetsOfAnglesApplication>()
+#if OTHER_DOMAIN_VERSION
+				.Where( application => application.IsIgnored is not true )
+#endif
+				.ToList();
 			// Ignored applications were filtered out above. A selection made only of ignored
 			// sets-of-angles applications therefore opens no report.
 			if( tpsSetsOfAnglesApplications is { Count: 0 } )
@@ -68,7 +72,7 @@ public abstract partial class Assembly
 	        IAdjustmentKernelResult adjustmentKernelResult = null;
 	        // Only least-squares traverses need the stored adjustment. Other methods build the
 	        // report with both adjustment values left null.
-	        if( tpsTraverseApplication.Settings.AdjustmentMethod == TPSTraverseAdjustmentMethod.LeastSquares )
+	        if( tpsTraverseApplication.TraverseParameter.AdjustmentMethod == TPSTraverseAdjustmentMethod.LeastSquares )
 	        {
 		        var ( kernelResult, result ) = TryGetAdjustmentKernelResult( reportParameters, tpsTraverseApplication );
 		        // Both values are required for a least-squares report. If either is missing, no
@@ -129,46 +133,46 @@ public abstract partial class Assembly
 	{
 		// Commands built with DelegateCommand are not wrapped by ProjectCommandEnforcer, unlike
 		// most commands here.
-		RegisterCommand( DelegateCommand.CreateAndRegister( "OpenCoordinateSystemReport", OpenCoordinateSystemReport, CanOpenCoordinateSystemReport ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenTransformationReport", OpenTransformationReport, CanOpenTransformationReport ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenPointsReport", OpenPointsReport, CanOpenPointsReport ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenImageReport", OpenImagePointsReport, CanOpenImagePointsReport ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenFlightReport", OpenFlightReport, CanOpenFlightsReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( DelegateCommand.CreateAndRegister( "OpenCoordinateSystemReport", OpenCoordinateSystemReport, CanOpenCoordinateSystemReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenTransformationReport", OpenTransformationReport, CanOpenTransformationReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenPointsReport", OpenPointsReport, CanOpenPointsReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenImageReport", OpenImagePointsReport, CanOpenImagePointsReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenFlightReport", OpenFlightReport, CanOpenFlightsReport ) );
 		// The extra delegates after the first can-execute check are passed straight to
 		// CreateAndRegister. The same pattern is used by the other commands that take more than
 		// one check.
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenStakedPointsReport", OpenStakedPointsReport, CanOpenStakedPointsReport, CanOpenStakedPointsReportAsync, CanOpenStakedPointsReportIn ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenRoadStakeoutReport", OpenRoadStakeoutReport, CanOpenStakedRoadReport ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenRoadSurveyReport", OpenRoadSurveyReport, CanOpenRoadSurveyReport, CanOpenRoadSurveyReportAsync, CanOpenRoadSurveyReportAsyncIn ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenLevelApplicationsReport", OpenLevelApplicationsReport, CanOpenLevelApplicationsReport, CanOpenLevelApplicationsReportAsync, CanOpenLevelApplicationsReportIn ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenDataSourceReport", OpenDataSourceReport, CanOpenDataSourceReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenStakedPointsReport", OpenStakedPointsReport, CanOpenStakedPointsReport, CanOpenStakedPointsReportAsync, CanOpenStakedPointsReportIn ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenRoadStakeoutReport", OpenRoadStakeoutReport, CanOpenStakedRoadReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenRoadSurveyReport", OpenRoadSurveyReport, CanOpenRoadSurveyReport, CanOpenRoadSurveyReportAsync, CanOpenRoadSurveyReportAsyncIn ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenLevelApplicationsReport", OpenLevelApplicationsReport, CanOpenLevelApplicationsReport, CanOpenLevelApplicationsReportAsync, CanOpenLevelApplicationsReportIn ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenDataSourceReport", OpenDataSourceReport, CanOpenDataSourceReport ) );
 
-		// Commands wrapped in RefreshOnSelectionChanged are not passed to RegisterCommand, unlike
+		// Commands wrapped in RefreshOnSelectionChanged are not refreshed after operations, unlike
 		// the other entries.
 		SelectionCommandEnforcer.RefreshOnSelectionChanged( ProjectCommandEnforcer.CreateAndRegister( "OpenGNSSIntervalReport", OpenGNSSIntervalReport, CanOpenGNSSIntervalReport ) );
-		RegisterCommand( DelegateCommand.CreateAndRegister( "OpenGNSSPlanningReport", OpenGNSSPlanningReport, CanOpenGNSSPlanningReport ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenLineAreaReport", OpenLineAreaReport, CanOpenLineAreaReport, CanOpenLineAreaReportAsync, CanOpenLineAreaReportIn ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( DelegateCommand.CreateAndRegister( "OpenGNSSPlanningReport", OpenGNSSPlanningReport, CanOpenGNSSPlanningReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenLineAreaReport", OpenLineAreaReport, CanOpenLineAreaReport, CanOpenLineAreaReportAsync, CanOpenLineAreaReportIn ) );
 
 		SelectionCommandEnforcer.RefreshOnSelectionChanged( ProjectCommandEnforcer.CreateAndRegister( "OpenSurfaceReport", OpenSurfaceReport, CanOpenSurfaceReport, CanOpenSurfaceReportAsync, CanOpenSurfaceReportAsyncIn ) );
 
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenGNSSBaselineReport", OpenGNSSBaselineReport, CanOpenGNSSBaselineReport, CanOpenGNSSBaselineReportAsync, CanOpenGNSSBaselineReportAsyncIn ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenTPSMeasurementReport", OpenTPSMeasurementReport, CanOpenTPSMeasurementReport, CanOpenTPSMeasurementReportAsync, CanOpenTPSMeasurementReportIn ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenTPSSetsOfAnglesApplicationReport", OpenTPSSetsOfAnglesApplicationReport, CanOpenTPSSetsOfAnglesApplicationReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenGNSSBaselineReport", OpenGNSSBaselineReport, CanOpenGNSSBaselineReport, CanOpenGNSSBaselineReportAsync, CanOpenGNSSBaselineReportAsyncIn ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenTPSMeasurementReport", OpenTPSMeasurementReport, CanOpenTPSMeasurementReport, CanOpenTPSMeasurementReportAsync, CanOpenTPSMeasurementReportIn ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenTPSSetsOfAnglesApplicationReport", OpenTPSSetsOfAnglesApplicationReport, CanOpenTPSSetsOfAnglesApplicationReport ) );
 
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenTPSInstrumentSetupReport", OpenTPSInstrumentSetupReport, CanOpenTPSInstrumentSetupReport, CanOpenTPSInstrumentSetupReportAsync, CanOpenTPSInstrumentSetupReportIn ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenTPSTraverseApplicationReport", OpenTPSTraverseApplicationReport, CanOpenTPSTraverseApplicationReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenTPSInstrumentSetupReport", OpenTPSInstrumentSetupReport, CanOpenTPSInstrumentSetupReport, CanOpenTPSInstrumentSetupReportAsync, CanOpenTPSInstrumentSetupReportIn ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenTPSTraverseApplicationReport", OpenTPSTraverseApplicationReport, CanOpenTPSTraverseApplicationReport ) );
 
 		SelectionCommandEnforcer.RefreshOnSelectionChanged( ProjectCommandEnforcer.CreateAndRegister( "OpenTPSMeasureForesightApplicationReport", OpenTPSMeasureForesightApplicationReport, CanOpenTPSMeasureForesightApplicationReport ) );
 
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenShiftRotateScaleReport", OpenShiftRotateScaleReport, CanOpenShiftRotateScaleReport ) );
-		RegisterCommand( DelegateCommand.CreateAndRegister( "OpenCodeReport", OpenCodeReport, CanOpenCodeReport ) );
-		RegisterCommand( DelegateCommand.CreateAndRegister( "OpenCodeTableReport", OpenCodeTableReport, CanOpenCodeTableReport ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenCutFillMapReport", OpenCutFillMapReport, CanOpenCutFillMapReport, CanOpenCutFillMapReportAsync, CanOpenCutFillMapReportAsyncIn ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenComparisonMapReport", OpenComparisonMapReport, CanOpenComparisonMapReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenShiftRotateScaleReport", OpenShiftRotateScaleReport, CanOpenShiftRotateScaleReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( DelegateCommand.CreateAndRegister( "OpenCodeReport", OpenCodeReport, CanOpenCodeReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( DelegateCommand.CreateAndRegister( "OpenCodeTableReport", OpenCodeTableReport, CanOpenCodeTableReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenCutFillMapReport", OpenCutFillMapReport, CanOpenCutFillMapReport, CanOpenCutFillMapReportAsync, CanOpenCutFillMapReportAsyncIn ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenComparisonMapReport", OpenComparisonMapReport, CanOpenComparisonMapReport ) );
 
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenCogoResultReport", OpenCogoResultReport, CanOpenCogoResultReport ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenMvsProcessingReport", OpenMvsProcessingReport, CanOpenMvsProcessingReport ) );
-		RegisterCommand( ProjectCommandEnforcer.CreateAndRegister( "OpenTimeSeriesPointResultReport", OpenTimeSeriesPointResultReport, CanOpenTimeSeriesPointResultReport, CanOpenTimeSeriesPointResultReportAsync, CanOpenTimeSeriesPointResultReportAsyncIn ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenCogoResultReport", OpenCogoResultReport, CanOpenCogoResultReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenMvsProcessingReport", OpenMvsProcessingReport, CanOpenMvsProcessingReport ) );
+		OperationCommandEnforcer.RefreshOnOperationCompleted( ProjectCommandEnforcer.CreateAndRegister( "OpenTimeSeriesPointResultReport", OpenTimeSeriesPointResultReport, CanOpenTimeSeriesPointResultReport, CanOpenTimeSeriesPointResultReportAsync, CanOpenTimeSeriesPointResultReportAsyncIn ) );
 	}
 
 		/// <summary>
@@ -180,7 +184,7 @@ public abstract partial class Assembly
 		{
 			// Both arguments are typed object but are cast here. A wrong parameter type throws
 			// InvalidCastException rather than returning (null, null).
-			if( ( ( BaseCommandParameters )applicationsReportParameters ).DocumentContext?.QueryCache.AdjustmentResults.Find( ( ( ITPSTraverseApplication )tpsTraverseApplication )?.AdjustedResult?.Result ) is not { } adjustmentResult )
+			if( ( ( BaseCommandParameters )applicationsReportParameters ).DocumentContext?.QueryCache.AdjustmentResults.Find( ( ( ITPSTraverseApplication )tpsTraverseApplication )?.AdjustedTraverseResult?.Result ) is not { } adjustmentResult )
 				return ( null, null );
 
 			using ICatalogOperationUnit operationUnit = ( ( BaseCommandParameters )applicationsReportParameters ).DocumentContext.Catalog.BeginRead();

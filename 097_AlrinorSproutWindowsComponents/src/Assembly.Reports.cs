@@ -59,6 +59,7 @@ namespace Alrinor.Sprout.Windows.Components
             // that source; any other non-null object throws here.
             var mvsProcessingResultObject = (IMvsProcessingResult)mvsProcessingResult;
 
+#if OTHER_DOMAIN_VERSION
             IMvsProcessingStatistics mvsProcessingStatistics = mvsProcessingResultObject.Statistics;
             // The task recorded in the statistics takes precedence; the result's own task is used
             // only when no statistics exist.
@@ -93,6 +94,7 @@ namespace Alrinor.Sprout.Windows.Components
             {
                 return false;
             }
+#endif
 
             var documentContext = ((BaseCommandParameters)mvsProcessingReportParameters).DocumentContext;
             return CanOpenImagingReport(mvsProcessingResult, documentContext.UnitSettings.Current, documentContext.ImagingSettings.Current);
@@ -119,7 +121,7 @@ namespace Alrinor.Sprout.Windows.Components
             if (!pointsReportParameters.TryGetPerspective<ProjectPerspective>(out var projectPerspective))
                 return false;
 
-            return ReportFactory.CanGeneratePointsReport(pointsReportParameters.Caption);
+            return ReportFactory.CanGeneratePointsReport(pointsReportParameters.ReportName);
         }
 
         private static bool CanOpenRoadSurveyReport(object arg)
@@ -138,15 +140,17 @@ namespace Alrinor.Sprout.Windows.Components
             if (!pointsReportParameters.TryGetPerspective<ProjectPerspective>(out var projectPerspective))
                 return false;
 
+#if OTHER_DOMAIN_VERSION
             var roadSurveyResults = stakedTechnicalPoints.SelectMany(point => point.RoadSurveyResults);
             // At least one road survey result must have had a corridor applied; points surveyed
             // without one cannot fill this report.
             if (!roadSurveyResults.Any(rsr => rsr.CorridorApplied))
                 return false;
+#endif
 
             // StakedTechnicalPoints is enumerated again here rather than reusing the list built
             // above.
-            return ReportFactory.CanGenerateRoadSurveyReport(pointsReportParameters.Caption, pointsReportParameters.StakedTechnicalPoints(), projectPerspective?.StakeoutSettings.Current, projectPerspective?.ProjectSettings.Current.UnitSettings, projectPerspective?.InfrastructureSettings.Current);
+            return ReportFactory.CanGenerateRoadSurveyReport(pointsReportParameters.ReportName, pointsReportParameters.StakedTechnicalPoints(), projectPerspective?.StakeoutSettings.Current, projectPerspective?.ProjectSettings.Current.UnitSettings, projectPerspective?.InfrastructureSettings.Current);
         }
 
         private static bool CanOpenShiftRotateScaleReport(object arg)
@@ -158,8 +162,8 @@ namespace Alrinor.Sprout.Windows.Components
             if (!shiftRotateScaleReportParameters.TryGetPerspective<IPerspective>(out var perspective))
                 return false;
 
-            // Enabled only when results to fit can be found for these parameters.
-            return await_ShiftRotateScaleResultsByResultToFit(shiftRotateScaleReportParameters) != null;
+            // Enabled only when the parameters carry a shift/rotate/scale result.
+            return shiftRotateScaleReportParameters.ShiftRotateScaleResult != null;
         }
 
         private static bool CanOpenStakedPointsReport(object arg)
@@ -173,9 +177,8 @@ namespace Alrinor.Sprout.Windows.Components
             if (stakedTechnicalPoints.Count <= 0)
                 return false;
 
-            // Only stakeout results carrying a construction of type RoadAlignment count; other
-            // construction types leave the command disabled.
-            return stakedTechnicalPoints.Any(tp => tp.StakeoutResults.OfType<IStakeoutResultWithConstruction>().Any(r => r.ConstructionType == ConstructionType.RoadAlignment));
+            // Only road stakeout results count; other stakeout results leave the command disabled.
+            return stakedTechnicalPoints.Any(tp => pointsReportParameters.DocumentContext.QueryCache.TechnicalPointToPointSurveyResult[tp].OfType<IRoadStakeoutResult>().Any());
         }
 
         private static bool CanOpenStakedRoadReport(object arg)
@@ -194,10 +197,10 @@ namespace Alrinor.Sprout.Windows.Components
 
             // Needs at least one road alignment stakeout result before the factory is asked, so
             // the factory only sees relevant selections.
-            if (!stakedTechnicalPoints.Any(p => p.StakeoutResults.OfType<IRoadAlignmentStakeoutResult>().Any()))
+            if (!stakedTechnicalPoints.Any(p => pointsReportParameters.DocumentContext.QueryCache.TechnicalPointToPointSurveyResult[p].OfType<IRoadStakeoutResult>().Any()))
                 return false;
 
-            return ReportFactory.CanGenerateStakedRoadReport(pointsReportParameters.Caption, stakedTechnicalPoints, projectPerspective?.StakeoutSettings.Current, projectPerspective?.ProjectSettings.Current.UnitSettings, projectPerspective?.InfrastructureSettings.Current);
+            return ReportFactory.CanGenerateStakedRoadReport(pointsReportParameters.ReportName, stakedTechnicalPoints, projectPerspective?.StakeoutSettings.Current, projectPerspective?.ProjectSettings.Current.UnitSettings, projectPerspective?.InfrastructureSettings.Current);
         }
 
         private static bool CanOpenSurfaceReport(object arg)
@@ -210,7 +213,7 @@ namespace Alrinor.Sprout.Windows.Components
             IEnumerable<IFeature> features;
             // With no items to process, the report falls back to whether the library holds any
             // surfaces at all, ignoring the selection.
-            if (Extensions.GetItemsToProcessData(featuresReportParameters) != null)
+            if (featuresReportParameters.Features != null)
             {
                 features = Extensions.Features(featuresReportParameters);
                 if (features == null)

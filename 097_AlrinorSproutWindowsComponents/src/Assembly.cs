@@ -17,6 +17,7 @@ using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Service.Clients;
 using Alrinor.Sprout.Telemetry.Contracts;
 using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Web;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls;
@@ -37,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components
         /// <summary>
         /// The sprout window manager.
         /// </summary>
-        private static readonly Lazy<ISproutWindowManager> SproutWindowManager;
+        private static readonly Lazy<Alrinor.Sprout.ComponentModel.Contracts.ISproutWindowManager> SproutWindowManager;
 
         /// <summary>
         /// The valid delete types.
@@ -83,13 +84,13 @@ namespace Alrinor.Sprout.Windows.Components
                 // A set only counts as copyable when no global entry is the very same instance; an
                 // equal-looking copy from an earlier copy is a different object, so it does not
                 // block another copy.
-                return null != transformationSet && !globalTransformationSets.Contains(transformationSet, ReferenceEqualityComparer<ITransformationSet>.Instance);
+                return null != transformationSet && !globalTransformationSets.Contains(transformationSet, IdentityComparer<ITransformationSet>.Instance);
             }
 
             var entities = obj as IEnumerable<IEntity>;
             // For a selection, one set that is missing from the global catalog is enough to enable
             // the command.
-            return null != entities && entities.Select(i => i.TryGetObject<TransformationSet>()).WhereNotNull().ToList().Any(t => !globalTransformationSets.Contains(t, ReferenceEqualityComparer<ITransformationSet>.Instance));
+            return null != entities && entities.Select(i => i.TryGetObject<TransformationSet>()).WhereNotNull().ToList().Any(t => !globalTransformationSets.Contains(t, IdentityComparer<ITransformationSet>.Instance));
         }
 
         /// <summary>
@@ -107,7 +108,7 @@ namespace Alrinor.Sprout.Windows.Components
             IEnumerable<ITechnicalPoint> parameterTechnicalPoints = parameter.TechnicalPoints.Select(technicalPointProvider => technicalPointProvider.GetObject());
             IEnumerable<ITechnicalPoint> tp = parameterTechnicalPoints.Where(technicalPoint => technicalPoint != null);
 
-            IEnumerable<IGrouping<string, ITechnicalPoint>> groupedTechnicalPoints = tp.GroupBy(t => t.AbstractPoint.Description);
+            IEnumerable<IGrouping<string, ITechnicalPoint>> groupedTechnicalPoints = tp.GroupBy(t => t.AbstractPoint.PointId);
             // Two or more technical points sharing one abstract point description are enough to
             // allow creation, and the references are not checked in that case.
             if (groupedTechnicalPoints.Any(gtp => gtp.Count() > 1))
@@ -154,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Components
             var trafo = parameter.First;
             if (null == trafo) return false;
             if (parameter.Second == null) return false;
-            object documentContext = parameter.Second.TryGetObject();
+            object documentContext = parameter.Second.Perspective;
             // A master can only be set inside a project, not in the global catalog or any other
             // context.
             if (!(documentContext is ProjectPerspective)) return false;
@@ -184,11 +185,11 @@ namespace Alrinor.Sprout.Windows.Components
                 var transformationSet = (obj as IEntity).TryGetObject<TransformationSet>();
                 if (null == transformationSet) return;
 
-                if (!globalTransformationSets.Contains(transformationSet, ReferenceEqualityComparer<ITransformationSet>.Instance))
+                if (!globalTransformationSets.Contains(transformationSet, IdentityComparer<ITransformationSet>.Instance))
                 {
                     // The busy ticket is held only while the clone is built and queued, and is
                     // released when the using block ends.
-                    using (session.ObtainBusyTicket(Resource.LoadString("Refreshing"), Resource.LoadString("Status.ApplyDataChanges")))
+                    using (BusyManager.Instance.GetTicket(typeof(Assembly), "Refreshing", "Status.ApplyDataChanges"))
                     {
                         // The catalog receives a clone, never the project's own instance, so the
                         // global and project catalogs do not share one object.
@@ -197,13 +198,13 @@ namespace Alrinor.Sprout.Windows.Components
                         {
                             // Only the Master bit is cleared; every other flag of the clone is
                             // kept as it was.
-                            clone.ResetFlags((clone.GetFlags() & ~TransformationSetFlags.Master));
+                            clone.TransformationSetFlags &= ~TransformationSetFlags.Master;
                         }
 
                         // We need to clean up the inherited owners, this should be implemented somewhere in the framework (Clone)
                         clone.Owners.Clear();
                         
-                        perspective.Catalog.History.Enqueue(new CopyCoordinateSystemOperation(projectPerspective.Catalog, clone));
+                        perspective.Catalog.History.Do(new CopyCoordinateSystemOperation(projectPerspective.Catalog, clone));
                     }
                 }
             }
@@ -220,14 +221,14 @@ namespace Alrinor.Sprout.Windows.Components
                     return;
                 }
 
-                using (session.ObtainBusyTicket(Resource.LoadString("Refreshing"), Resource.LoadString("Status.ApplyDataChanges")))
+                using (BusyManager.Instance.GetTicket(typeof(Assembly), "Refreshing", "Status.ApplyDataChanges"))
                 {
                     // Sets already present in the global catalog are skipped, so this list may end
                     // up empty even though the input was not.
                     var operations = new List<Operation>();
                     foreach (var transformationSet in transformationSets)
                     {
-                        if (globalTransformationSets.Contains(transformationSet, ReferenceEqualityComparer<ITransformationSet>.Instance))
+                        if (globalTransformationSets.Contains(transformationSet, IdentityComparer<ITransformationSet>.Instance))
                         {
                             continue;
                         }
@@ -243,7 +244,7 @@ namespace Alrinor.Sprout.Windows.Components
 
                         if (clone.IsMaster())
                         {
-                            clone.ResetFlags((clone.GetFlags() & ~TransformationSetFlags.Master));
+                            clone.TransformationSetFlags &= ~TransformationSetFlags.Master;
                         }
 
                         operations.Add(new CopyCoordinateSystemOperation(projectPerspective.Catalog, clone));
@@ -251,7 +252,7 @@ namespace Alrinor.Sprout.Windows.Components
 
                     // All copies go into the global history as one entry, so a single undo reverts
                     // the whole batch.
-                    perspective.Catalog.History.Enqueue(OperationFactory.Instance.NewSingleOrCompositeOperation(operations));
+                    perspective.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
                 }
             }
         }

@@ -532,7 +532,7 @@ namespace Alrinor.Sprout.Windows.Components {
 
                 // Only optional attributes get the placeholder as a choice, so the user can clear
                 // them. Mandatory attributes can only take a listed choice.
-                if (codeAttribute.AttributeKind == CodeAttributeKind.Optional)
+                if (codeAttribute.AttributeKind == CodeAttributeKind.Normal)
                 {
                     comboBox.Items.Add(item);
                 }
@@ -602,7 +602,7 @@ namespace Alrinor.Sprout.Windows.Components {
 
             if (codeAttribute.AttributeType == CodeAttributeType.Real)
             {
-                element.NumericType = NumericType.Real;
+                element.NumericType = NumericType.Double;
                 // Real values show 4 decimals, and all digits while the field has focus. Integers
                 // show none.
                 element.Precision = 4;

@@ -33,5 +33,14 @@ namespace Alrinor.Sprout.Windows.Components
             public const string RenameSmall = "RenameSmall";
             public const string RenameLarge = "RenameLarge";
         }
+        /// <summary>
+        /// The kinds of the archive entries that an export and a report leave in a project's history (094 ExportResult
+        /// writes "Archive", 081 ReportResult its type's full name).
+        /// </summary>
+        internal static class AuditLogEntryKinds
+        {
+            public const string ProjectExport = "Archive";
+            public const string ProjectReporting = "Alrinor.Sprout.Reporting.ReportResult";
+        }
     }
 }

@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Windows.Components
         /// <returns>List of Global GCS</returns>
         public IEnumerable<Alrinor.Sprout.Dom.CoordinateSystems.TransformationSet> LoadGlobalCoordinatesSystems()
         {
-            return ((Perspective<IGlobalCatalog>)this.ActiveSession[Perspective.GlobalCatalog]).QueryCache.TransformationSets.ToEntitySet();
+            return Model.MetadataProviderExtensions.ToEntitySet(((Perspective<IGlobalCatalog>)this.ActiveSession[GlobalCatalogId.CoordinateSystems]).QueryCache.TransformationSets);
         }
 
         /// <summary>
@@ -107,14 +107,14 @@ namespace Alrinor.Sprout.Windows.Components
                 // changes made later in the session are not reflected.
                 if (this.globalTransformationSets == null)
                 {
-                    this.globalTransformationSets = this.LoadGlobalCoordinatesSystems().ToEntitySet();
+                    this.globalTransformationSets = Model.MetadataProviderExtensions.ToEntitySet(this.LoadGlobalCoordinatesSystems());
                 }
 
                 // Only a set found in the global catalog gets that catalog recorded as its source;
                 // any other set is left without one.
                 if (this.globalTransformationSets.Contains<ITransformationSet>(transformationSet))
                 {
-                    op.SourceCatalog = ((Perspective<IGlobalCatalog>)this.ActiveSession[Perspective.GlobalCatalog]).Catalog;
+                    op.SourceCatalog = ((Perspective<IGlobalCatalog>)this.ActiveSession[GlobalCatalogId.CoordinateSystems]).Catalog;
                 }
             }
 

@@ -20,9 +20,9 @@ namespace Alrinor.Sprout.Windows.Components
 
             switch (descriptor.CheckFileOverwriting(fileName, folder, context))
             {
-                case FileState.NotExists:
+                case DataExportFileOverwritingKind.NoFile:
                     return new ExportFolderAttendant(folder);
-                case FileState.SingleExits:
+                case DataExportFileOverwritingKind.MainFile:
                     // The dialog must be shown on the UI thread; result is read after this call,
                     // so the answer is expected once it returns.
                     Execute.OnUIThread(() =>
@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Components
                     if (result == TaskDialogResult.No)
                         return null;
                     return new ExportFolderAttendant(folder);
-                case FileState.GroupExits:
+                case DataExportFileOverwritingKind.AdditionalFiles:
                     Execute.OnUIThread(() =>
                     {
                         result = TaskDialog.Show(parentWindow(), string.Empty,
@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components
                     return new ExportFolderAttendant(folder);
                 // Unlike the "exists" cases, the files already there are cleared after
                 // confirmation, before the attendant is created.
-                case FileState.SingleWillBeOverWritten:
+                case DataExportFileOverwritingKind.MainFileCanNotOverride:
                     Execute.OnUIThread(() =>
                     {
                         result = TaskDialog.Show(parentWindow(), string.Empty,
@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Components
                     // existing files untouched.
                     descriptor.Clear(fileName, folder);
                     return new ExportFolderAttendant(folder);
-                case FileState.GroupWillBeOverWritten:
+                case DataExportFileOverwritingKind.AdditionalFilesCanNotOverride:
                     Execute.OnUIThread(() =>
                     {
                         result = TaskDialog.Show(parentWindow(), string.Empty,
@@ -84,10 +84,10 @@ namespace Alrinor.Sprout.Windows.Components
                     return new ExportFolderAttendant(folder);
                 // No dialog here; the attendant gets the parent window factory and both flags set,
                 // so any prompt for the root is left to it.
-                case FileState.RootWillBeOverWritten:
+                case DataExportFileOverwritingKind.Unknown:
                     return new ExportFolderAttendant(folder, true, true, parentWindow);
                 default:
-                    // A new FileState value must get its own case, or every export with that state
+                    // A new overwriting kind must get its own case, or every export with that state
                     // throws.
                     throw new NotImplementedException();
             }

@@ -8,6 +8,7 @@ namespace Alrinor.Sprout.Windows.Components
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Dom;
+    using DataFormat = Alrinor.Sprout.Dom.DataSourceMetadata.DataFormat;
 
     /// <summary>
     ///     Class to extract image keys from files and exports.
@@ -127,9 +128,9 @@ namespace Alrinor.Sprout.Windows.Components
 
             // Import locations keep their format key even when nothing is found on disk below,
             // which the final return relies on.
-            bool isImportLocation = path.Contains(
+            bool isImportLocation = path.IndexOf(
                 Path.Combine(Product.CompanyName, "Import", "0"),
-                System.StringComparison.OrdinalIgnoreCase);
+                System.StringComparison.OrdinalIgnoreCase) >= 0;
 
             path = TemporaryExportLocationPattern.Replace(path, string.Empty);
 

@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components
             }
 
             List<DataPrerequisite> messages;
-            groupedDataPrerequisites.TryGetValue(DataPrerequisiteLevel.Message, out messages);
+            groupedDataPrerequisites.TryGetValue(DataPrerequisiteLevel.Info, out messages);
             if (messages != null && messages.Count > 0)
             {
                 // Informational notes never block; the result stays true whatever the user does

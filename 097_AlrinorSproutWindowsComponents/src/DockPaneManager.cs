@@ -361,8 +361,9 @@ namespace Alrinor.Sprout.Windows.Components
 		public void RegisterDocking(object obj, string dockingId)
 		{
 			EnsureAccess();
-			if (obj is RadDocking radDocking && !string.IsNullOrEmpty(dockingId) && dockings.AddOrUpdate(dockingId, radDocking))
+			if (obj is RadDocking radDocking && !string.IsNullOrEmpty(dockingId) && (!dockings.TryGetValue(dockingId, out var registered) || registered != radDocking))
 			{
+				dockings[dockingId] = radDocking;
 				radDocking.GeneratedItemsFactory = new SproutDockingGeneratedItemsFactory();
 			}
 		}

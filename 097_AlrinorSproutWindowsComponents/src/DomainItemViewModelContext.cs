@@ -20,6 +20,15 @@ namespace Alrinor.Sprout.Windows.Components
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="DomainItemViewModelContext"/> class with a default boxing context.
+        /// </summary>
+        /// <param name="documentContext">The document context.</param>
+        public DomainItemViewModelContext(IDocumentContext documentContext)
+            : this(documentContext, BoxingContextFactory.CreateDefault())
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="DomainItemViewModelContext"/> class.
         /// </summary>
         /// <param name="documentContext">The document context.</param>
@@ -64,7 +73,7 @@ namespace Alrinor.Sprout.Windows.Components
             // The copy gets a fresh BoxingContext with the same equality comparer, so no boxing
             // state is shared with the source.
             this.BoxingContext = other.BoxingContext != null
-                                     ? new BoxingContext(other.BoxingContext.EqualityComparer)
+                                     ? new BoxingContext(other.BoxingContext.EqualityComparer, null)
                                      : null;
 
             // The cache is taken from the shared document context rather than from
@@ -123,11 +132,11 @@ namespace Alrinor.Sprout.Windows.Components
             get
             {
                 // Any context that is not a ProjectDocumentContext, including Empty, falls back to
-                // StationCos.
+                // Station.
                 var projectContext = this.DocumentContext as ProjectDocumentContext;
                 if (projectContext == null)
                 {
-                    return InfrastructureStationLabelKind.StationCos;
+                    return InfrastructureStationLabelKind.Station;
                 }
                 return projectContext.InfrastructureSettings.Current.StationLabelKind;
             }

@@ -72,6 +72,14 @@ namespace Alrinor.Sprout.Windows.Components
 		}
 
 		/// <summary>
+		/// Exports straight into the destination folder, with nothing to merge afterwards.
+		/// </summary>
+		public ExportFolderAttendant(string destinationFolder)
+			: this(destinationFolder, false)
+		{
+		}
+
+		/// <summary>
 		/// Initializes a new instance of the <see cref="ExportFolderAttendant" /> class.
 		/// </summary>
 		/// <param name="destinationFolder">

@@ -443,7 +443,7 @@ namespace Alrinor.Sprout.Windows.Components
     if (pointsReportParameters.TechnicalPoints.Any())
     {
      // Materialised into an EntitySet, unlike most sibling helpers, which return deferred queries.
-     return pointsReportParameters.TechnicalPoints.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(perspective.Resolver)).WhereNotNull().ToEntitySet();
+     return Model.MetadataProviderExtensions.ToEntitySet(pointsReportParameters.TechnicalPoints.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(perspective.Resolver)).WhereNotNull());
     }
     IViewModelSelectionManager technicalPointSelectionManager = pointsReportParameters.SelectionManager();
     if (technicalPointSelectionManager != null && technicalPointSelectionManager.IsTypeSelected<TechnicalPoint>())

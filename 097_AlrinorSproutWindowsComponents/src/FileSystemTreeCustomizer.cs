@@ -25,6 +25,14 @@ namespace Alrinor.Sprout.Windows.Components
         private IDirectoryTreeSpecialNode[] specialNodes;
         private string startupDirectory;
 
+        /// <summary>
+        /// Keeps the favorites of one picker kind under its key, and its recent entries under that key with "Recent" appended.
+        /// </summary>
+        public FileSystemTreeCustomizer(string key)
+            : this(key, key + "Recent")
+        {
+        }
+
         public FileSystemTreeCustomizer(string favoriteKey, string recentKey)
         {
             // Empty handlers let the events be raised without null checks.
@@ -53,7 +61,7 @@ namespace Alrinor.Sprout.Windows.Components
             // Needs an active session and reads the global catalog, not the project's. Save has
             // the same requirement.
             var session = SessionManager.Instance.ActiveSession ?? throw new ActiveSessionRequiredException();
-            var catalog = (ICatalogOperationUnitProvider)((Perspective<IGlobalCatalog>)session[SessionVariableNames.GlobalCatalog]).Catalog;
+            var catalog = (ICatalogOperationUnitProvider)((Perspective<IGlobalCatalog>)session[GlobalCatalogId.UserSettings]).Catalog;
 
             using (var unit = (ICatalogOperationUnit)catalog.BeginRead())
             {
@@ -263,7 +271,7 @@ namespace Alrinor.Sprout.Windows.Components
         public void Save()
         {
             var session = SessionManager.Instance.ActiveSession ?? throw new ActiveSessionRequiredException();
-            var catalog = (ICatalogOperationUnitProvider)((Perspective<IGlobalCatalog>)session[SessionVariableNames.GlobalCatalog]).Catalog;
+            var catalog = (ICatalogOperationUnitProvider)((Perspective<IGlobalCatalog>)session[GlobalCatalogId.UserSettings]).Catalog;
             using (var unit = (ICatalogOperationUnit)catalog.BeginReadWrite())
             {
                 Save(unit, favoriteKey, propertyKey: "Favorites", favorites);

@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Windows.Components
     internal static class ApplicationCommandIdentifiers
     {
         public const string Evaluation_Edit_Gnss_BaselineTargetCode = "Evaluation_Edit_Gnss_BaselineTargetCode";
-        public const string General_Edit_Delete = "General_Edit_Delete";
+        public const string General_Edit_Delete = Contracts.ApplicationCommandKeys.Delete;
         public const string Operation_Edit_Alignment = "Operation_Edit_Alignment";
         public const string Operation_Edit_NewPointCode = "Operation_Edit_NewPointCode";
         public const string Operation_GNSS_EditAntenna = "Operation_GNSS_EditAntenna";
@@ -337,6 +337,7 @@ namespace Alrinor.Sprout.Windows.Components
         public const string BeginCreateArea = "BeginCreateArea";
         public const string BeginCreateLine = "BeginCreateLine";
         public const string BeginCreateSpline = "BeginCreateSpline";
+        public const string CenterTo = "CenterTo";
         public const string ConvertToArc = "ConvertToArc";
         public const string ConvertToLine = "ConvertToLine";
         public const string ConvertToSpline = "ConvertToSpline";

@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Windows.Components
         public LayerGridViewModel(
             DomainItemViewModelContext context,
             ILayer layer)
-            : base(context, layer)
+            : base(context, (IDomainObject)layer)
         {
             // A layer without a stored identifier gets a fresh GUID, so every row still has a
             // unique Id; IsVirtual records that the Id was made up here and not taken from the
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Windows.Components
         /// <param name="layer">The <see cref="ILayer"/>.</param>
         /// <param name="name">The name.</param>
         public LayerGridViewModel(DomainItemViewModelContext context, ILayer layer, string name)
-            : base(context, layer, name)
+            : base(context, (IDomainObject)layer, name)
         {
         }
 
@@ -203,11 +203,11 @@ namespace Alrinor.Sprout.Windows.Components
         {
             get
             {
-                // Default and predefined layers keep their fixed names; only other layer kinds can
+                // Survey and predefined layers keep their fixed names; only other layer kinds can
                 // be renamed.
                 return
-                    this.LayerViewModel.LayerKind == LayerKind.Default ||
-                    this.LayerViewModel.LayerKind == LayerKind.Predefined;
+                    this.LayerViewModel.LayerKind == LayerKind.Survey ||
+                    this.LayerViewModel.LayerKind == LayerKind.PredefinedLayer;
             }
         }
 

@@ -225,7 +225,7 @@ namespace Alrinor.Sprout.Windows.Components
           .Select(l => l.LayerKind)
           .ToHashSet();
 
-        if (layerKind.Contains(LayerKind.Association))
+        if (layerKind.Contains(LayerKind.Thematic))
         {
           InitThematicLayers();
           NotifyOfPropertyChange(() => ThematicLayers);
@@ -244,7 +244,7 @@ namespace Alrinor.Sprout.Windows.Components
       // Deferred so the active project is read on first access rather than at construction; if no
       // project is active then, the first read fails and Lazy keeps rethrowing that exception
       // until the next rebuild.
-      referenceLayers = new Lazy<List<LayerPropertyViewModel>>(() => Project.ProjectPerspective.ActiveProject
+      referenceLayers = new Lazy<List<LayerPropertyViewModel>>(() => Workspace.Project.ProjectPerspective.ActiveProject
                                                                             .LayerProvider.ReferenceLayers
                                                                             .Select(l => new LayerPropertyViewModel(l))
                                                                             .ToList());
@@ -252,7 +252,7 @@ namespace Alrinor.Sprout.Windows.Components
 
     private void InitThematicLayers()
     {
-      thematicLayers = new Lazy<List<LayerPropertyViewModel>>(() => Project.ProjectPerspective.ActiveProject
+      thematicLayers = new Lazy<List<LayerPropertyViewModel>>(() => Workspace.Project.ProjectPerspective.ActiveProject
                                                                            .LayerProvider.ThematicalLayers
                                                                            .Select(l => new LayerPropertyViewModel(l))
                                                                            .ToList());

@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components
 
             // Refreshed on each call because the formatting helpers read units and coordinate
             // order from this field, and the active project can change between calls.
-            this.settings = ProjectSettingsViewModel.Instance.Settings;
+            this.settings = Interactivity.ProjectSettingsViewModel.Instance.Settings;
             // Only the first feedback that has an operation context is shown; any others in the
             // set are left untouched.
             var feedback = feedbacks.FirstOrDefault(fb => fb != null && fb.OperationContext != null);
@@ -78,12 +78,12 @@ namespace Alrinor.Sprout.Windows.Components
                 // it was.
                 if (state != OperationState.Confirming)
                 {
-                    if (ShowMessage(title, message, string.Empty, messageId, taskDialogKind) == Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogResult.Primary)
+                    if (ShowMessage(title, message, string.Empty, messageId, taskDialogKind) is Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogResult.Yes or Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogResult.Ok)
                     {
                         feedback.State = taskDialogKind == Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogKind.Question ? FeedbackState.Accepted : FeedbackState.Rejected;
                     }
                 }
-                else if (ShowMessage(title, message, string.Empty, messageId, taskDialogKind) == Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogResult.Secondary)
+                else if (ShowMessage(title, message, string.Empty, messageId, taskDialogKind) is Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogResult.No or Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialogResult.Cancel)
                 {
                     feedback.State = FeedbackState.Accepted;
                 }
@@ -173,12 +173,12 @@ namespace Alrinor.Sprout.Windows.Components
                                        // set.
                                        try
                                        {
-                                           result = Notification.Show(taskDialogParameters);
+                                           result = Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.Show(taskDialogParameters);
                                        }
                                        catch (NullReferenceException)
                                        {
                                            taskDialogParameters.Owner = WindowUtils.ActiveWindow;
-                                           result = Notification.Show(taskDialogParameters);
+                                           result = Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.Show(taskDialogParameters);
                                        }
                                    });
             // Blocks without a timeout; it returns only after the dialog's Closed event has fired.

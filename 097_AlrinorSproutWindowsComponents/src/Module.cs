@@ -14,6 +14,7 @@ namespace Alrinor.Sprout.Windows.Components
         /// </summary>
         public void Initialize()
         {
+            Assembly.Initialize();
         }
 
         /// <summary>
@@ -21,6 +22,7 @@ namespace Alrinor.Sprout.Windows.Components
         /// </summary>
         public void Uninitialize()
         {
+            Assembly.Uninitialize();
         }
     }
 }

@@ -55,16 +55,16 @@ namespace Alrinor.Sprout.Windows.Components
             // No notification when the result or its statistics are null, or when the aggregated
             // tasks share any flag with this result's task. For example, aggregated flags A|B and
             // task B give no notice, but aggregated A and task B give a critical one. A task of
-            // None always raises it once statistics exist, since the AND is then None.
+            // Undefined always raises it once statistics exist, since the AND is then Undefined.
             return mvsProcessingResult?.Statistics == null
                    || (mvsProcessingResult.Statistics.AggregatedProcessingTasks & mvsProcessingResult.ProcessingTask)
-                   != MvsProcessingTask.None
+                   != MvsProcessingTask.Undefined
                 ? null
                 : new Notification(
                     string.Format(
                         Properties.Resources.NotificationCenter_MvsProcessingResultFailedResultRule_Message,
                         EnumTranslationProvider.GetFlagsTranslation(mvsProcessingResult.ProcessingTask)),
-                    NotificationKind.Critical);
+                    NotificationKind.Error);
         }
         #endregion
     }

@@ -16,6 +16,8 @@ namespace Alrinor.Sprout.Windows.Components
     using Telerik.Windows.Controls;
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.ComponentModel;
+    using Notification = Alrinor.Sprout.Windows.Notification;
+    using NotificationKind = Alrinor.Sprout.Windows.NotificationKind;
     using Alrinor.Sprout.Workspace.Project;
 
     /// <summary>

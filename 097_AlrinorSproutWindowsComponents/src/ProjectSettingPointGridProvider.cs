@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Windows.Components
                 return !this.HiddenColumns.SequenceEqual(oldHiddenColumns);
             }
 
-            var simpleCoordinates = coordinateSystemSettings.CoordinateDisplay == CoordinateDisplay.SimpleCoordinates;
+            var simpleCoordinates = coordinateSystemSettings.CoordinateDisplay == CoordinateDisplay.LocalOnly;
 
             if (!simpleCoordinates || !coordinateSystemSettings.ShowLocalCartesian)
             {

@@ -192,9 +192,9 @@ namespace Alrinor.Sprout.Windows.Components
                                         availableProjects.Length);
             }
 
-            if (TaskDialog.ShowWarning(System.Windows.Application.Current.MainWindow, message,
+            if (TaskDialog.ShowWarning(System.Windows.Application.Current.MainWindow, string.Empty, message,
                                        Properties.Resources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine
-                                       + Properties.Resources.Press_OK_to_continue) != TaskDialogResult.Yes)
+                                       + Properties.Resources.Press_OK_to_continue, null) != TaskDialogResult.Ok)
             {
                 return;
             }
@@ -649,10 +649,16 @@ namespace Alrinor.Sprout.Windows.Components
         private void ActivateMenuIfProjectIsSuccessfullyLoaded(ProjectPerspective project)
         {
             //Set UI elements back to IsEnable = true if opening the project was successfull. If not, stay on background window and provide error notification.
-            if (HasActiveProject && activeProject.Catalog.IsAccessPermitted)
+            if (HasActiveProject
+#if OTHER_DOMAIN_VERSION
+                && activeProject.Catalog.IsAccessPermitted
+#endif
+                )
             {
                 shellViewModel.CloseBackstage();
+#if OTHER_DOMAIN_VERSION
                 shellViewModel.EnableMenu();
+#endif
             }
             else
             {

@@ -38,6 +38,7 @@ namespace Alrinor.Sprout.Windows.Components
             set { resourceManager = value; }
         }
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         ///     Loads the display name.
         /// </summary>
@@ -64,6 +65,7 @@ namespace Alrinor.Sprout.Windows.Components
             }
             return property.Name;
         }
+#endif
 
         /// <summary>
         ///     Retrieves a resource string.
@@ -85,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components
         /// <param name="pathInApplication">The path in application.</param>
         /// <param name="assembly">The assembly.</param>
         /// <returns></returns>
-        public static BitmapImage LoadBitmapFromResource(string pathInApplication, Assembly assembly)
+        public static BitmapImage LoadBitmapFromResource(string pathInApplication, System.Reflection.Assembly assembly)
         {
             if (string.IsNullOrWhiteSpace(pathInApplication))
             {
@@ -112,7 +114,7 @@ namespace Alrinor.Sprout.Windows.Components
         {
             // GetExecutingAssembly is always this library, so this overload only finds images
             // embedded in this assembly.
-            return LoadBitmapFromResource(pathInApplication, Assembly.GetExecutingAssembly());
+            return LoadBitmapFromResource(pathInApplication, System.Reflection.Assembly.GetExecutingAssembly());
         }
 
         /// <summary>
@@ -143,7 +145,7 @@ namespace Alrinor.Sprout.Windows.Components
         /// <param name="pathInApplication">The path in application.</param>
         /// <param name="assembly">The assembly.</param>
         /// <returns></returns>
-        public static Uri LoadBitmapUriFromResource(string pathInApplication, Assembly assembly)
+        public static Uri LoadBitmapUriFromResource(string pathInApplication, System.Reflection.Assembly assembly)
         {
             if (string.IsNullOrWhiteSpace(pathInApplication))
             {
@@ -197,7 +199,7 @@ namespace Alrinor.Sprout.Windows.Components
         /// <param name="assembly">The assembly.</param>
         /// <param name="resourcePath">The resource path.</param>
         /// <returns></returns>
-        public static bool ResourceExists(Assembly assembly, string resourcePath)
+        public static bool ResourceExists(System.Reflection.Assembly assembly, string resourcePath)
         {
             if (string.IsNullOrWhiteSpace(resourcePath))
             {

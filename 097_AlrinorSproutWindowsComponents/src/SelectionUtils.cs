@@ -124,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components
                             selectedItems.Add(ObjectReference.Create(tp));
                         }
                 }
-                else if (typeof(IInstrumentSetup).IsAssignableFrom(evtRef.RootType))
+                else if (typeof(ISetup).IsAssignableFrom(evtRef.RootType))
                 {
                     // With IInstrumentSetups we select all its MesaurementEntities 
 

@@ -42,6 +42,13 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
         /// Tries the connect.
         /// </summary>
         /// <returns></returns>
+        /// <summary>
+        /// Tells whether the provider is one of the SmartNet clients this manager has connected.
+        /// </summary>
+        public bool CheckIsSmartNet(string gnssDataProvider) {
+            return gnssDataProvider != null && SmartNetClientNames.Contains(gnssDataProvider);
+        }
+
         public bool TryConnect(string gnssDataProvider) {
             SmartNetClientContext smartNetClientContext;
             if (TryGetSmartNetClientContext(gnssDataProvider, out smartNetClientContext)) {
@@ -70,7 +77,7 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
                 if (smartNetClients.TryGetValue(gnssDataProvider, out smartNetClientContext)) {
                     return smartNetClientContext != null;
                 }
-                smartNetClientContext = new SmartNetClientContext(gnssDataProvider, new SmartNetClient(typeof(ConnectionManager).Assembly.GetName().Version.ToString(), new RestClient(), gnssDataProvider));
+                smartNetClientContext = new SmartNetClientContext(gnssDataProvider, new SmartNetClient(typeof(SmartNetConnectionManager).Assembly.GetName().Version.ToString(), new RestClient(), gnssDataProvider));
                 smartNetClients.Add(gnssDataProvider, smartNetClientContext);
             } else {
                 return false;

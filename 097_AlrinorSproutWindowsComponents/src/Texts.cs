@@ -19,5 +19,6 @@ namespace Alrinor.Sprout.Windows.Components
     {
         public const string Graphics_Contour = "Contour";
         public const string Graphics_CrossSectionPoint = "Cross-section point";
+        public const string WindowManagerShowRadWindow_WindowTitle = "WindowManagerShowRadWindow_WindowTitle";
     }
 }

@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Windows.Components
     {
         #region Static Fields
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         #endregion
 

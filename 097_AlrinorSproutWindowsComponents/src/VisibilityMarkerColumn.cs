@@ -117,13 +117,13 @@ namespace Alrinor.Sprout.Windows.Components
                                                    Visualizations = Visualizations,
                                                    SwitchMode =
                                                        SwitchMode.
-                                                       Click,
+                                                       NoSwitch,
                                                    HorizontalAlignment =
                                                        HorizontalAlignment
                                                        .Center,
                                                    Value =
                                                        EntityVisibilityState.
-                                                       Unknown,
+                                                       Undefined,
                                                    MissingIcon =
                                                        this.MissingIcon
                                                };

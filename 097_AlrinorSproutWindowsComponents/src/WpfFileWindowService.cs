@@ -7,7 +7,7 @@ using Alrinor.Sprout.ComponentModel.Contracts;
 
 namespace Alrinor.Sprout.Windows.Components
 {
-    public class WpfFileWindowService : IFileWindowService
+    public class WpfFileWindowService : Alrinor.Sprout.ComponentModel.Contracts.IFileWindowService
     {
         #region IFileWindowService Members
 

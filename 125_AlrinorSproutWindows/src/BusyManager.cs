@@ -119,6 +119,12 @@ namespace Alrinor.Sprout.Windows
             this.busyStateQueue = null;
         }
 
+        /// <summary>A ticket of a caller that names no job.</summary>
+        public BusyTicket GetTicket(Type caller)
+        {
+            return new BusyTicket(this, caller, null, null, false);
+        }
+
         public BusyTicket GetTicket(Type caller, string jobId)
         {
             return new BusyTicket(this, caller, jobId, null, false);

@@ -10,8 +10,8 @@ namespace Alrinor.Sprout.Windows
         /// The export is resolved from the service provider when the class is initialised, but the
         /// instance is created only on first access.
         /// </summary>
-        private static readonly Lazy<IDockPaneManager> InstanceFactory = ServiceProvider.Current.GetExport<IDockPaneManager>();
+        private static readonly Lazy<Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager> InstanceFactory = ServiceProvider.Current.GetExport<Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager>();
 
-        public static IDockPaneManager Instance => InstanceFactory.Value;
+        public static Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager Instance => InstanceFactory.Value;
     }
 }

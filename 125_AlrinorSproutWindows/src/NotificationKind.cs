@@ -29,5 +29,10 @@ namespace Alrinor.Sprout.Windows
         /// Notification kind <see cref="Processed"/>.
         /// </summary>
         Processed,
+
+        /// <summary>
+        /// Notification kind <see cref="Conflict"/>.
+        /// </summary>
+        Conflict,
     }
 }

@@ -20,6 +20,22 @@ namespace Alrinor.Sprout.Windows
 
         #endregion
 
+        #region Constructors
+
+        public RibbonGroupViewModel()
+        {
+        }
+
+        /// <summary>
+        /// A group whose Name (the key its buttons name) is given.
+        /// </summary>
+        public RibbonGroupViewModel(string name)
+        {
+            this.Name = name;
+        }
+
+        #endregion
+
         #region Properties
 
         /// <summary>

@@ -48,6 +48,20 @@ namespace Alrinor.Sprout.Windows
         }
 
         /// <summary>
+        /// A tab whose Name (the key its groups name in RibbonGroupPosition) is given.
+        /// </summary>
+        public RibbonTabViewModel(string name)
+            : this()
+        {
+            this.Name = name;
+        }
+
+        /// <summary>
+        /// The tab's logger, set by tabs that log.
+        /// </summary>
+        protected NLog.Logger Logger { get; set; }
+
+        /// <summary>
         /// AccessKey contains the shortcut that is used to access the tab via key board when the alt key is pressed.
         /// </summary>
         public string AccessKey

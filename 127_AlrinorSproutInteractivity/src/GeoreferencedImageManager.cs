@@ -372,7 +372,7 @@ namespace Alrinor.Sprout.Interactivity
             byte[] imageBytes = null;
             using (var operationUnit = catalog.BeginRead())
             {
-                image.TryGetImage(operationUnit, ref imageBytes);
+                image.TryGetImage(operationUnit, out imageBytes);
             }
 
             // Returns null when the image has no stored bytes.

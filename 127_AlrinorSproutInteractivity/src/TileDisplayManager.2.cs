@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Interactivity
                     shapeManager.UpdateBackgroundImages(null, visibleTiles);
                 }
 
-                shapeManager.Clear();
+                shapeManager.ClearBackgroundImages();
                 requiredTiles.Clear();
                 visibleTiles.Clear();
             }
@@ -135,11 +135,10 @@ namespace Alrinor.Sprout.Interactivity
                 int viewportWidth = Camera.Viewport.Width;
                 int viewportHeight = Camera.Viewport.Height;
 
-                // Scales detail with zoom: 0.25 when Zoom is 0, rising linearly to 1.0 once Zoom
-                // reaches ZoomMin. For example Zoom at half of ZoomMin gives 0.5 * 0.75 + 0.25 =
-                // 0.625.
-                double density = (Math.Min(1, Camera.Zoom / Camera.ZoomMin) * 0.75) + 0.25;
-                int maxLevel = bounds.GetRequiredLevel(viewportWidth, viewportHeight, density, maxTiles);
+                // Scales detail with the camera pitch: 0.25 when the camera looks along the
+                // ground, rising linearly to 1.0 when it looks straight down.
+                double density = System.Math.Min(1d, (System.Math.Abs(CameraPitch) * (0.75 / 90)) + 0.25);
+                int maxLevel = TileUtil.GetOptimalDetailLevel(bounds, viewportWidth, viewportHeight, density, maxTiles);
                 // A negative level means no level fits within maxTiles for this viewport, so the
                 // background is cleared.
                 if (maxLevel < 0)
@@ -171,7 +170,7 @@ namespace Alrinor.Sprout.Interactivity
                 lock (visibleTilesLock)
                 {
                     // convert tile indices into unique tile ids
-                    IEnumerable<string> tileIds = tiles.Select(td => td.ToString());
+                    IEnumerable<string> tileIds = tiles.Select(td => $"{td.ZoomLevel}/{td.X}/{td.Y}");
                     // Replaced before stale tiles are removed, so downloads finishing in parallel
                     // are checked against the new set in DrawTile.
                     requiredTiles = new StringIdSet(tileIds);
@@ -276,12 +275,14 @@ namespace Alrinor.Sprout.Interactivity
                     fetchSemaphore.Wait();
                     Task<byte[]> task = tileProvider.GetTile(tileDefinition, cancellationTokenSource.Token);
 
+#if OTHER_DOMAIN_VERSION
                     if (reliefEnabled)
                     {
                         // Relief data is loaded from the same download when relief is enabled, in
                         // addition to drawing the tile.
                         task.ContinueWith(prevTask => { if (prevTask.Result != null) reliefManager.LoadData(tileDefinition, prevTask.Result); });
                     }
+#endif
 
                     task.ContinueWith(DrawTile, tileDefinition);
                     task.ContinueWithErrorLogging();
@@ -329,7 +330,7 @@ namespace Alrinor.Sprout.Interactivity
 
         private void RaiseCopyrightInfoRefreshRequired(string copyrightInfo, bool isRequired)
         {
-            EventHandler eh = aeq;
+            EventHandler eh = CopyrightInfoRefreshRequired;
             if (eh != null)
             {
                 eh(this, new CopyrightInfoChangedEventArgs(copyrightInfo, isRequired));

@@ -44,14 +44,14 @@ namespace Alrinor.Sprout.Interactivity
 
             // Relief is used only when it is enabled and the active project has a default
             // transformation key. Without a project, the null checks make this false.
-            bool useRelief = userSettingsGovernor.Current.ReliefEnabled && activeProject?.TransformationSetProvider?.DefaultKey != null;
+            bool useRelief = userSettingsGovernor.Current.ReliefEnabled && activeProject?.TransformationSetProvider?.Master != null;
             this.reliefEnabled = useRelief;
 
             List<IGeospatialServiceSettings> services = serviceSettingsGovernor.Current.GeospatialServices;
 
             // Disabled services are dropped. A null list stays null and is treated like an empty
             // one below.
-            services = services?.Where(gs => !gs.Disabled).ToList();
+            services = services?.Where(gs => gs.IsActive).ToList();
 
             if (services == null || services.Count == 0)
             {
@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Interactivity
 
             // A service of type None is preferred over every other enabled one; otherwise the
             // first in settings order wins.
-            var service = services.FirstOrDefault(setting => setting.ServiceType == ServiceType.None);
+            var service = services.FirstOrDefault(setting => setting.ServiceKind == ServiceType.None);
 
             if (service == null)
             {
@@ -82,20 +82,20 @@ namespace Alrinor.Sprout.Interactivity
                 return;
             }
 
-            var credentials = new NetworkCredential(service.Username, service.SecurePassword);
+            var credentials = new NetworkCredential(service.Username, ServiceServer.DecryptPassword(service.EncryptedPassword));
 
-            string providerType = service.ServiceType;
+            string providerType = service.ServiceKind;
 
             if (providerType.Equals(ServiceType.ArcGISMapImage))
             {
-                var arcGisServer = new ArcGISMapImageServer(service.Uri, service.ProxyUri, credentials.UserName, credentials.SecurePassword);
+                var arcGisServer = new ArcGISMapImageServer(service.Name, service.Url, credentials.UserName, credentials.SecurePassword);
                 bool isDefaultMercatorLayer;
                 try
                 {
                     // Reading IsDefaultMercatorLayer may contact the server, so it sits inside the
                     // try with the layer setup. A ServiceException leaves the source unset.
                     isDefaultMercatorLayer = arcGisServer.IsDefaultMercatorLayer;
-                    arcGisServer.DisabledLayers.AddRange(service.DisabledLayers);
+                    arcGisServer.DisabledLayers.UnionWith(service.DisabledLayers);
                 }
                 catch (ServiceException e)
                 {
@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Interactivity
                     return;
                 }
 
-                Logger.Info($"Set up to ArcGIS MapImage tile server at {service.Uri}.");
+                Logger.Info($"Set up to ArcGIS MapImage tile server at {service.Url}.");
 
                 // The coordinate system depends on useRelief, so toggling relief needs a refresh
                 // to take effect.
@@ -122,14 +122,14 @@ namespace Alrinor.Sprout.Interactivity
             }
             else if (providerType.Equals(ServiceType.WebMapService))
             {
-                var wmsServer = new WmsServer(service.Uri, service.ProxyUri,
+                var wmsServer = new WmsServer(service.Name, service.Url,
                     credentials.UserName, credentials.SecurePassword);
 
                 bool isDefaultMercatorLayer;
                 try
                 {
                     isDefaultMercatorLayer = wmsServer.IsDefaultMercatorLayer;
-                    wmsServer.DisabledLayers.AddRange(service.DisabledLayers);
+                    wmsServer.DisabledLayers.UnionWith(service.DisabledLayers);
                 }
                 catch (ServiceException e)
                 {
@@ -143,7 +143,7 @@ namespace Alrinor.Sprout.Interactivity
                     return;
                 }
 
-                Logger.Info($"Set up to WMS tile server at {service.Uri}.");
+                Logger.Info($"Set up to WMS tile server at {service.Url}.");
 
                 var layer = wmsServer.Layer;
                 // The first CRS code that passes the EPSG check is taken. For example, with a
@@ -164,7 +164,7 @@ namespace Alrinor.Sprout.Interactivity
             }
             else if (providerType.Equals(ServiceType.WebMapTileService))
             {
-                var wmtsServer = new WmtsServer(service.Uri, service.ProxyUri, credentials.UserName, credentials.SecurePassword);
+                var wmtsServer = new WmtsServer(service.Name, service.Url, credentials.UserName, credentials.SecurePassword);
 
                 bool isDefaultMercatorLayer;
                 try
@@ -183,7 +183,7 @@ namespace Alrinor.Sprout.Interactivity
                     return;
                 }
 
-                Logger.Info($"Set up to OGC WMTS tile server at {service.Uri}.");
+                Logger.Info($"Set up to OGC WMTS tile server at {service.Url}.");
 
                 WmtsLayer layer;
                 // A missing or unknown layer name falls back to the first layer. First() throws if
@@ -196,8 +196,8 @@ namespace Alrinor.Sprout.Interactivity
 
                 // Tile matrix set preference: WebMercatorQuad, then WorldCRS84Quad, then any set.
                 // Names compare without case.
-                var tileMatrixSet = layer.TileMatrixSet.Values.FirstOrDefault(tms => tms.Name.EqualsIgnoreCase("WebMercatorQuad"))
-                    ?? layer.TileMatrixSet.Values.FirstOrDefault(tms => tms.Name.EqualsIgnoreCase("WorldCRS84Quad"))
+                var tileMatrixSet = layer.TileMatrixSet.Values.FirstOrDefault(tms => string.Equals(tms.Name, "WebMercatorQuad", StringComparison.OrdinalIgnoreCase))
+                    ?? layer.TileMatrixSet.Values.FirstOrDefault(tms => string.Equals(tms.Name, "WorldCRS84Quad", StringComparison.OrdinalIgnoreCase))
                     ?? layer.TileMatrixSet.Values.FirstOrDefault();
 
                 if (tileMatrixSet == null)
@@ -213,7 +213,7 @@ namespace Alrinor.Sprout.Interactivity
                 // still be null when the layer has none.
                 if (string.IsNullOrEmpty(service.StyleName) || !layer.Styles.TryGetValue(service.StyleName, out style))
                 {
-                    style = layer.Styles.Values.FirstOrDefault(s => s.Identifier.EqualsIgnoreCase("default")) ?? layer.Styles.Values.FirstOrDefault();
+                    style = layer.Styles.Values.FirstOrDefault(s => string.Equals(s.Name, "default", StringComparison.OrdinalIgnoreCase)) ?? layer.Styles.Values.FirstOrDefault();
                 }
 
                 Logger.Info($"Selected layer {layer}.");
@@ -223,14 +223,14 @@ namespace Alrinor.Sprout.Interactivity
             else
             {
                 // Any other service type, including None, is treated as a generic tile URL.
-                tileSource = new GenericTiledMapSource(service.Uri, service.ProxyUri, credentials);
+                tileSource = new GenericTiledMapSource(service.Name, service.Url, credentials);
             }
 
             // Usage is recorded only when a source was built; every failure path returned before
             // this point.
-            Telemetry.TelemetryClient.Instance.TrackFeature("MapService", "Creation", new Dictionary<string, string> { { "State", "Success" }, { "Name", service.Name }, { "ServiceType", service.ServiceType }, { "Layer", service.LayerName }, { "Style", service.StyleName } });
+            Telemetry.TelemetryClient.Instance.TrackFeature("MapService", "Creation", new Dictionary<string, string> { { "State", "Success" }, { "Name", service.Name }, { "ServiceType", service.ServiceKind }, { "Layer", service.LayerName }, { "Style", service.StyleName } });
 
-            RaiseCopyrightInfoRefreshRequired(service.Copyright, setCopyright: IsServiceCopyrightInfoRequired);
+            RaiseCopyrightInfoRefreshRequired(service.Copyright, isRequired: IsServiceCopyrightInfoRequired);
             LoadTiles();
         }
 
@@ -249,7 +249,7 @@ namespace Alrinor.Sprout.Interactivity
             ClearVisibleTiles();
             // Keeps the current source and only reloads tiles; service may be null if no refresh
             // has chosen one.
-            RaiseCopyrightInfoRefreshRequired(service?.Copyright, setCopyright: IsServiceCopyrightInfoRequired);
+            RaiseCopyrightInfoRefreshRequired(service?.Copyright, isRequired: IsServiceCopyrightInfoRequired);
             LoadTilesAsync();
         }
     }

@@ -110,24 +110,24 @@ namespace Alrinor.Sprout.Interactivity
                     vPoint.Y = vPoint.Y + ((h * west.Y * weight1) + (h * east.Y * (1 - weight1)));
 
                     var localGridPosition = new Position(vPoint);
-                    localGridPosition.ChangeCrs(CoordinateReferenceSystem.LocalGrid);
+                    localGridPosition.CRS = CoordinateReferenceSystem.LocalGrid;
 
                     var extendedPosition = new ExtendedPosition(localGridPosition, null, perspective);
 
-                    SRTM dem = HeightControl.SRTM;
+                    SRTM dem = SRTM.Instance;
 
                     // The lookup needs WGS84 latitude and longitude, so each grid point is first
                     // taken through the local grid CRS into an ExtendedPosition.
                     if (dem.TryGetElevation(extendedPosition.WGS84Latitude, extendedPosition.WGS84Longitude, DEMInterpolationKind.SpiralInterpolation, CancellationToken.None, out VerticalDatum sourceDatum, out double elevation))
                     {
                         var elevationWgs84 = new Position(extendedPosition.WGS84Latitude, extendedPosition.WGS84Longitude, elevation, DimensionKind.Relative);
-                        elevationWgs84.ChangeCrs(CoordinateReferenceSystem.Wgs84);
+                        elevationWgs84.CRS = CoordinateReferenceSystem.WGS84;
 
                         // The sampled height is sent back through WGS84 so Z ends up in the same
                         // grid space as X and Y.
                         extendedPosition = new ExtendedPosition(elevationWgs84, null, perspective);
 
-                        vPoint.Z = extendedPosition.GlobalGridPosition.Z;
+                        vPoint.Z = extendedPosition.OrthometricHeight;
 
                         // Z falls back from the global grid, to the local grid, to the raw
                         // elevation, in that order. A NaN only survives if the raw value is NaN.
@@ -182,22 +182,22 @@ namespace Alrinor.Sprout.Interactivity
 
             // The corners are read by index: 0 is SW, 1 is NW, 2 is SE, 3 is NE. This order must
             // match WGS84Extends.
-            var heights = t.WGS84Extends.Select(x => new Vector3D(x.X, x.Y, mapHeight)).ToList();
-            ExtendedPosition[] screenLocationExtended = heights.Select(x => new ExtendedPosition(x.Y, x.X, x.Z, null, DimensionKind.Screen, this.activeProject)).ToArray();
+            var heights = t.TileSource.GetTileBounds(t).WGS84Extends.Select(x => new Vector3D(x.GetX(), x.GetY(), mapHeight)).ToList();
+            ExtendedPosition[] screenLocationExtended = heights.Select(x => new ExtendedPosition(new Position(CoordinateReferenceSystem.WGS84, x.X, x.Y, x.Z, DimensionKind.Relative), null, this.activeProject)).ToArray();
 
-            var nw = new Point3(screenLocationExtended[1].Northing, screenLocationExtended[1].ScreenNorthing, heights[1].Z, DimensionKind.Relative);
-            var sw = new Point3(screenLocationExtended[0].ScreenEasting, screenLocationExtended[0].ScreenNorthing, heights[0].Z, DimensionKind.Relative);
-            var se = new Point3(screenLocationExtended[2].ScreenEasting, screenLocationExtended[2].ScreenNorthing, heights[2].Z, DimensionKind.Relative);
-            var ne = new Point3(screenLocationExtended[3].ScreenEasting, screenLocationExtended[3].ScreenNorthing, heights[3].Z, DimensionKind.Relative);
+            var nw = new Point3(screenLocationExtended[1].Easting, screenLocationExtended[1].Northing, heights[1].Z, DimensionKind.Relative);
+            var sw = new Point3(screenLocationExtended[0].Easting, screenLocationExtended[0].Northing, heights[0].Z, DimensionKind.Relative);
+            var se = new Point3(screenLocationExtended[2].Easting, screenLocationExtended[2].Northing, heights[2].Z, DimensionKind.Relative);
+            var ne = new Point3(screenLocationExtended[3].Easting, screenLocationExtended[3].Northing, heights[3].Z, DimensionKind.Relative);
 
             var imageTile = CreateImageTile(this.activeProject, this.reliefEnabled, nw, sw, se, ne);
 
             // The texture is filled after the quad is built. A null project still yields no shape.
-            imageTile.Texture.SetData(tileData);
+            imageTile.Texture.Source = tileData;
 
             if (this.activeProject != null)
             {
-                return new ImageTileStyledShape(imageTile, this.activeProject.Model.ActiveLayer, t);
+                return new ImageTileStyledShape(imageTile, this.activeProject.PredefinedLayers.BackgroundImage, t);
             }
 
             return null;
@@ -238,7 +238,7 @@ namespace Alrinor.Sprout.Interactivity
                 return null;
             }
 
-            double zPlane = this.shapeManager.ViewBoundingBox.Min.Z - (0.01 * this.shapeManager.GetAggregatedVisibleShapeBoundingBox().Extend.Z);
+            double zPlane = this.shapeManager.ViewBoundingBox.Min.Z - (0.01 * this.shapeManager.GetVisibleShapesBoundingBox().Extend.Z);
             var plane = new Plane3(Vector3D.UnitZ, zPlane);
 
             double depth;

@@ -40,6 +40,7 @@ namespace Alrinor.Sprout.Interactivity
     {
         public event EventHandler PreviewRefreshRequired;
 
+#if OTHER_DOMAIN_VERSION
         /// <summary>
         /// Returns a task that generates a clipped and compiled image for the current camera view.
         /// </summary>
@@ -243,19 +244,20 @@ namespace Alrinor.Sprout.Interactivity
                 TotalHeight = height
             };
         }
+#endif
 
         private GeographicBoundingBox ToGeographicBoundingBox(IEnumerable<Vector3D> vectors)
         {
             var positions = vectors.Select(TransformToGeo).ToList();
             // Returns null if any point could not be placed in a CRS, and also if any extreme
             // value is NaN.
-            if(positions.Any(p => p.CRS == null))
+            if(positions.Any(p => !p.IsConvertibleToWGS84))
                 return null;
 
-            var minLatitude = positions.Min(p => p.ConvertLatitude());
-            var maxLatitude = positions.Max(p => p.ConvertLatitude());
-            var minLongitude = positions.Min(p => p.ConvertLongitude());
-            var maxLongitude = positions.Max(p => p.ConvertLongitude());
+            var minLatitude = positions.Min(p => p.WGS84Latitude);
+            var maxLatitude = positions.Max(p => p.WGS84Latitude);
+            var minLongitude = positions.Min(p => p.WGS84Longitude);
+            var maxLongitude = positions.Max(p => p.WGS84Longitude);
             if(double.IsNaN(minLatitude) || double.IsNaN(maxLatitude) || double.IsNaN(minLongitude) || double.IsNaN(maxLongitude))
                 return null;
 
@@ -284,7 +286,7 @@ namespace Alrinor.Sprout.Interactivity
             var maxPitch = 0.25;
             // Calculate a value between 0.25 (when camera is horizontal flat) and 
             // 1 (when camera is directly down to ground)
-            var padFactor = System.Math.Min(1d, System.Math.Abs(Camera.Pitch) * ((1 - maxPitch) / 90) + maxPitch);
+            var padFactor = System.Math.Min(1d, System.Math.Abs(CameraPitch) * ((1 - maxPitch) / 90) + maxPitch);
 
             return TileUtil.GetOptimalDetailLevel(visibleBounds, width, height, padFactor, maxTiles);
         }
@@ -322,7 +324,7 @@ namespace Alrinor.Sprout.Interactivity
             g.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
             // The measurement is limited to the image width, so long credits wrap onto more lines
             // instead of running past the edge.
-            var copyrightSize = g.MeasureString(service.Credits, DefaultFont, finalImage.Width);
+            var copyrightSize = g.MeasureString(service.Copyright, DefaultFont, finalImage.Width);
 
             var x = finalImage.Width - copyrightSize.Width;
             // If the text is larger than the image, it is pinned to the top-left corner instead of
@@ -334,7 +336,7 @@ namespace Alrinor.Sprout.Interactivity
                 y = 0;
 
             g.FillRectangle(DefaultBackgroundBrush, x, y, copyrightSize.Width, copyrightSize.Height);
-            g.DrawString(service.Credits, DefaultFont, DefaultForegroundBrush, x, y);
+            g.DrawString(service.Copyright, DefaultFont, DefaultForegroundBrush, x, y);
         }
 
         private List<IControlPointPair> GetControlPoints(IList<TileDefinition> tileDefinitions, ICoordinateReferenceSystem crs, IPerspective perspective)
@@ -365,30 +367,30 @@ namespace Alrinor.Sprout.Interactivity
                     new Vector2D(northWestTileDef.SouthWestCorner.GetX(), northWestTileDef.SouthWestCorner.GetY()),
                     new Vector2D(southWestTileDef.NorthWestCorner.GetX(), southWestTileDef.NorthWestCorner.GetY()),
                     new Vector2D(northEastTileDef.SouthEastCorner.GetX(), northEastTileDef.SouthEastCorner.GetY()),
-                    new Vector2D(southEastTileDef.NorthEastCorner.GetX(), southEastTileDef.NorthEastCorner.GetY()) }.Select(c => new Position(c.Item1, c.Item2)).ToList();
+                    new Vector2D(southEastTileDef.NorthEastCorner.GetX(), southEastTileDef.NorthEastCorner.GetY()) }.Select(c => new Position(c.X, c.Y)).ToList();
 
             IPosition southWest, northEast, northWest, southEast;
             // WGS84 ellipsoidal output uses the geographic corners unchanged. Every other
             // supported CRS converts them through the project first.
             if(!crs.IsWGS84Ellipsoidal())
             {
-                var sourcePoints = corners.Select(c => new ExtendedPosition(c, project: perspective)).ToList();
+                var sourcePoints = corners.Select(c => new ExtendedPosition(c, null, perspective)).ToList();
                 List<IPosition> cartesian;
                 if(crs.IsLocalGrid())
                 {
-                    cartesian = sourcePoints.Select(item => item.ConvertToLocal()).ToList();
+                    cartesian = sourcePoints.Select(item => item.LocalGridPosition).ToList();
                 }
                 else if(crs.IsWGS84Cartesian())
                 {
-                    cartesian = sourcePoints.Select(item => item.ConvertCartesian()).ToList();
+                    cartesian = sourcePoints.Select(item => item.WGS84CartesianPosition).ToList();
                 }
                 else if(crs.IsLocalCartesian())
                 {
-                    cartesian = sourcePoints.Select(item => item.ConvertToCentralCartesian()).ToList();
+                    cartesian = sourcePoints.Select(item => item.LocalCartesianPosition).ToList();
                 }
                 else if(crs.IsLocalEllipsoidal())
                 {
-                    cartesian = sourcePoints.Select(item => item.ConvertToGeographic()).ToList();
+                    cartesian = sourcePoints.Select(item => item.LocalEllipsoidalPosition).ToList();
                 }
                 else
                 {
@@ -479,8 +481,8 @@ namespace Alrinor.Sprout.Interactivity
         private ExtendedPosition TransformToGeo(Vector3D p)
         {
             // The input vector is taken as WGS84 geographic coordinates with MSL heights.
-            var geo = new Position(p, DimensionKind.MSL) { CRS = SpatialReferenceSystems.GeographicWGS84 };
-            return new ExtendedPosition(geo, project: this.activeProject);
+            var geo = new Position(p, DimensionKind.MSL) { CRS = CoordinateReferenceSystem.WGS84 };
+            return new ExtendedPosition(geo, null, this.activeProject);
         }
     }
 }

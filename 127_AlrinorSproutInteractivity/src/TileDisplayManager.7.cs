@@ -139,7 +139,7 @@ namespace Alrinor.Sprout.Interactivity
                             {
                                 using (var tileImage = new Bitmap(stream))
                                 {
-                                    tdef.GetRelativePosition(xmin, xmax, ymin, ymax, out int xpos, out int ypos);
+                                    tdef.TileSource.GetRelativePosition(tdef, xmin, xmax, ymin, ymax, out int xpos, out int ypos);
 
                                     g.DrawImage(tileImage, new Rectangle(xpos, ypos, tileImage.Width, tileImage.Height));
                                 }
@@ -179,7 +179,7 @@ namespace Alrinor.Sprout.Interactivity
 
                 // The control points come from the same tile list that was drawn, which keeps the
                 // georeference aligned with the pixels in the target CRS.
-                IList<IControlPointPair> genCPs = this.GetControlPoints(tileList, crs, this.activeProject);
+                List<IControlPointPair> genCPs = this.GetControlPoints(tileList, crs, this.activeProject);
 
                 var geoRedImage = new GeoreferencedImage();
                 geoRedImage.Name = name;

@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Interactivity
         /// At least two fetches may run at once; on machines with more cores the limit grows to the
         /// processor count.
         /// </summary>
-        private static readonly int FetchTaskLimit = 2.Max(System.Environment.ProcessorCount);
+        private static readonly int FetchTaskLimit = System.Math.Max(2, System.Environment.ProcessorCount);
         private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private static readonly System.Drawing.Brush DefaultBackgroundBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(200, 255, 255, 255));
         private static readonly System.Drawing.FontFamily DefaultFontFamily = new System.Drawing.FontFamily("");
@@ -100,7 +100,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             // The manager cannot work without a session, so the constructor fails early rather
             // than leaving fields half set.
-            var session = (Session)WorkspaceContext.Instance.Session;
+            var session = SessionManager.Instance.ActiveSession;
 
             if (session == null)
             {
@@ -116,10 +116,10 @@ namespace Alrinor.Sprout.Interactivity
             }
 
             this.serviceSettingsGovernor = SettingGovernor.Get<ServiceSettings>();
-            this.serviceSettingsGovernor.Subscribe(this);
+            this.serviceSettingsGovernor.EventAggregator.Subscribe(this);
 
             this.userSettingsGovernor = SettingGovernor.Get<UserSettings>();
-            this.userSettingsGovernor.Subscribe(this);
+            this.userSettingsGovernor.EventAggregator.Subscribe(this);
 
             // Assigning through the property subscribes to CameraChanged, and the next line
             // subscribes again, so each camera change reaches OnCameraChanged twice.
@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Interactivity
 
             // When a project is already active, the first load happens here and the later
             // post-activation event takes the Reload path instead.
-            if (session.ProjectManager.HasActiveProjects)
+            if (session.ProjectManager.HasActiveProject)
             {
                 this.activeProject = session.ProjectManager.ActiveProject;
                 this.RefreshTileSourceAsync();
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Interactivity
 
             // Subscribing after the initial check means a project activated from here on is
             // handled by the listeners below.
-            session.Subscribe(this);
+            session.EventAggregator.Subscribe(this);
 
             Sprout.Core.Modularity.ServiceProvider.Current.RegisterExport<IGeoreferencedImageFactory>(this, null);
         }
@@ -196,7 +196,7 @@ namespace Alrinor.Sprout.Interactivity
                     return false;
                 }
 
-                return this.activeProject.Layers.IsVisible("");
+                return this.activeProject.LayerProvider.IsLayerVisible("");
             }
         }
 
@@ -212,7 +212,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             get
             {
-                if (!this.IsLayerVisible || this.service == null || !this.service.IsEnabled)
+                if (!this.IsLayerVisible || this.service == null || !this.service.IsActive)
                 {
                     return false;
                 }
@@ -227,8 +227,8 @@ namespace Alrinor.Sprout.Interactivity
                     return false;
                 }
 
-                var project = this.activeProject.Project;
-                return project != null && project.GeoReference != null;
+                var project = this.activeProject.TransformationSetProvider;
+                return project != null && project.Master != null;
             }
         }
 
@@ -265,7 +265,7 @@ namespace Alrinor.Sprout.Interactivity
         {
             // Only a reset or a visibility change of the background layer marks tiles for reload;
             // other model changes leave them as they are.
-            if (message.IsReset || IsBackgroundImageLayerVisibilityModified(message))
+            if (message.Reload || IsBackgroundImageLayerVisibilityModified(message))
             {
                 this.reloadRequired = true;
             }
@@ -273,7 +273,7 @@ namespace Alrinor.Sprout.Interactivity
 
         void IHandle<ModelChangingEventArgs>.Handle(ModelChangingEventArgs message)
         {
-            if (message.IsReset)
+            if (message.Reload)
             {
                 // On a reset the pending and shown tiles are dropped before the model changes, so
                 // no stale tiles survive.
@@ -355,7 +355,7 @@ namespace Alrinor.Sprout.Interactivity
                     continue;
                 }
 
-                if (string.Equals(difference.ModifiedProperty.Descriptor.Name, ""))
+                if (string.Equals(difference.ModifiedProperty.Property.Name, ""))
                 {
                     return true;
                 }

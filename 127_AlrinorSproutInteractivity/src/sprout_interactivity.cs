@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Interactivity
 	/// Two instances are equal exactly when their tile ids match, so shape, style and layer play no
 	/// part in equality or hashing.
 	/// </summary>
-	internal sealed class ImageTileStyledShape : LayeredStyledShape, IEquatable<ImageTileStyledShape>
+	internal sealed partial class ImageTileStyledShape : LayeredStyledShape, IEquatable<ImageTileStyledShape>
 	{
 		public ImageTileStyledShape(IShape shape, AvaloniaUI_IShapeStyle shapeStyle, ILayer layer)
 			: base(shape, shapeStyle, layer)

@@ -8,5 +8,8 @@ public enum DockPosition
     Left,
     Right,
     Bottom,
-    Top
+    Top,
+
+    // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+    Tabbed
 }

@@ -42,5 +42,11 @@ namespace Alrinor.Sprout.Model
         {
             return new ObjectReference<TRoot, TLeaf>(root, leafSelector);
         }
+
+        /// <summary>A reference to the object that <paramref name="leafSelector"/> reaches from <paramref name="root"/>, known by <paramref name="leafId"/> (for objects that are no entities).</summary>
+        public static ObjectReference<TRoot, TLeaf> Create<TRoot, TLeaf>(TRoot root, IComparable leafId, Func<TRoot, TLeaf> leafSelector) where TRoot : Identifyable
+        {
+            return new ObjectReference<TRoot, TLeaf>(root, leafId, leafSelector);
+        }
     }
 }

@@ -34,6 +34,13 @@ namespace Alrinor.Sprout.Model
             LeafId = rootId;
         }
 
+        /// <summary>A reference to the object that <paramref name="leafSelector"/> reaches from <paramref name="root"/>, known by <paramref name="leafId"/>.</summary>
+        internal ObjectReference(TRoot root, IComparable leafId, Func<TRoot, TLeaf> leafSelector)
+            : this(root, leafSelector)
+        {
+            LeafId = leafId;
+        }
+
         public bool IsTransient => RootId == null;
 
         public bool IsTrivial { get; }

@@ -34,6 +34,15 @@ namespace Caliburn.Micro
             set { displayName = value; NotifyOfPropertyChange("DisplayName"); }
         }
 
+        private string displayImageKey;
+
+        /// <summary>The key of the image shown beside the display name.</summary>
+        public virtual string DisplayImageKey
+        {
+            get => displayImageKey;
+            set { displayImageKey = value; NotifyOfPropertyChange("DisplayImageKey"); }
+        }
+
         public bool IsActive
         {
             get => isActive;

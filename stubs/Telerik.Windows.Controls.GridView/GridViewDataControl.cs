@@ -203,6 +203,40 @@ namespace Telerik.Windows.Controls.GridView
         }
 
         /// <summary>
+        /// Empties the selection.
+        /// </summary>
+        public void UnselectAll()
+        {
+            this.SelectedItems.Clear();
+            this.SelectedItem = null;
+        }
+
+        /// <summary>
+        /// The grid's selection model; non-public as in the real control, whose callers reach it by reflection.
+        /// </summary>
+        internal SelectionModel Selection => new SelectionModel(this);
+
+        internal sealed class SelectionModel
+        {
+            private readonly GridViewDataControl grid;
+
+            public SelectionModel(GridViewDataControl grid)
+            {
+                this.grid = grid;
+            }
+
+            /// <summary>
+            /// Makes the item the only selected one (default options neither extend nor toggle).
+            /// </summary>
+            public void Select(object item, SelectionModificationOptions options)
+            {
+                this.grid.SelectedItems.Clear();
+                this.grid.SelectedItems.Add(item);
+                this.grid.SelectedItem = item;
+            }
+        }
+
+        /// <summary>
         /// Selects every item of the grid.
         /// </summary>
         public void SelectAll()

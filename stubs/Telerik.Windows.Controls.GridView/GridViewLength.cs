@@ -14,6 +14,11 @@ namespace Telerik.Windows.Controls
             this.UnitType = unitType;
         }
 
+        public static implicit operator GridViewLength(double value)
+        {
+            return new GridViewLength(value);
+        }
+
         public double Value { get; }
 
         public GridViewLengthUnitType UnitType { get; }

@@ -1160,5 +1160,61 @@ namespace Alrinor.Sprout.Workspace.Properties {
                 return ResourceManager.GetString("VerticalAlignmentImageKey", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to SBG Localization
+        /// </summary>
+        public static string Import_format_sbg {
+            get {
+                return ResourceManager.GetString("Import_format_sbg", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The height adjustment of {0} can't be converted.
+        /// </summary>
+        public static string Import_Aproximation1D_ConversionNotPossible {
+            get {
+                return ResourceManager.GetString("Import_Aproximation1D_ConversionNotPossible", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The projection's scale is not supported; the projection is ignored.
+        /// </summary>
+        public static string Import_Scale_Ignored {
+            get {
+                return ResourceManager.GetString("Import_Scale_Ignored", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The projection kind {0} is not supported.
+        /// </summary>
+        public static string Import_ProjectionKind_NotSupported {
+            get {
+                return ResourceManager.GetString("Import_ProjectionKind_NotSupported", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The rectified skewed orthometric projection is imported without a check of its dimensions.
+        /// </summary>
+        public static string Import_RectifiedSkewedOrthometric_NoDimensionCheck {
+            get {
+                return ResourceManager.GetString("Import_RectifiedSkewedOrthometric_NoDimensionCheck", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The datum transformation direction {0} is not supported.
+        /// </summary>
+        public static string SBG_Import_Direction_not_supported {
+            get {
+                return ResourceManager.GetString("SBG_Import_Direction_not_supported", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The ellipsoid is not defined.
+        /// </summary>
+        public static string Ellipsoid_not_defined {
+            get {
+                return ResourceManager.GetString("Ellipsoid_not_defined", resourceCulture);
+            }
+        }
     }
 }

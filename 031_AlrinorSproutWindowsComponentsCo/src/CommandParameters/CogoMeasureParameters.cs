@@ -7,13 +7,19 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
     public sealed class CogoMeasureParameters : BaseCommandParameters
     {
         /// <summary>
-        /// Neither point is assigned in the shown code, so both remain null.
+        /// Both points stay null when only the document context is given.
         /// </summary>
         private readonly IPoint3 endPoint;
         private readonly IPoint3 startPoint;
 
         public CogoMeasureParameters(IDocumentContext documentContext) : base(documentContext)
         {
+        }
+
+        public CogoMeasureParameters(IDocumentContext documentContext, IPoint3 startPoint, IPoint3 endPoint) : this(documentContext)
+        {
+            this.startPoint = startPoint;
+            this.endPoint = endPoint;
         }
 
         public IPoint3 EndPoint

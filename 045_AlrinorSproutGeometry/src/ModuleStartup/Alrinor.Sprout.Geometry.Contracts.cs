@@ -191,7 +191,13 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         Box,
         // Names that 065 (Alrinor.Sprout.Data.Oda) uses.
         Group,
-        Wireframe
+        Wireframe,
+        // Names that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses.
+        CombinedWithSharedVertices,
+        CombinedWithoutSharedVertices,
+        CombinedWithDefaultStyle,
+        BoundedByCurves,
+        BoundedBySurfaces
     }
 
     /// <summary>
@@ -1077,7 +1083,10 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         /// <summary>
         /// Uses on the cubic equation to interpolate the curve.
         /// </summary>
-        Cubic
+        Cubic,
+
+        // Name that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses: the points are joined by straight segments.
+        ControlPolygon
     }
 
     /// <summary>
@@ -1128,7 +1137,10 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         PreferPlanarity,
 
         // Name that 136 (Alrinor.Sprout.Data.Gml) uses for file geodatabase multipatch solids: one normal per triangle.
-        PerTriangle
+        PerTriangle,
+
+        // Name that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses: face normals weighted by face area and corner angle.
+        FaceAreaAndAngle
     }
 
     /// <summary>
@@ -1293,7 +1305,11 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         /// <summary>
         /// Align to bottom.
         /// </summary>
-        Bottom = 3
+        Bottom = 3,
+
+        // Names that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses (font ascent and descent lines).
+        ascent = 4,
+        descent = 5
     }
 }
 namespace Alrinor.Sprout.Geometry.Evaluators {

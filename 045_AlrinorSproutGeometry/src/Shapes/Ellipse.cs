@@ -90,6 +90,14 @@ namespace Alrinor.Sprout.Geometry.Shapes
         }
 
         /// <summary>
+        /// An ellipse whose major axis has the direction of <paramref name="majorAxisDirection"/> and the length <paramref name="majorRadius"/>.
+        /// </summary>
+        public Ellipse(Vector3D normal, IPoint3 center, Vector3D majorAxisDirection, double majorRadius, double minorRadius, DimensionKind dimension = DimensionKind.XYZ)
+            : this(normal, center, Vector3D.Normalize(majorAxisDirection) * majorRadius, minorRadius, dimension)
+        {
+        }
+
+        /// <summary>
         /// Center point.
         /// </summary>
         public IPoint3 Center => center;

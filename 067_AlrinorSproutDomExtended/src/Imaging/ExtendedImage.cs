@@ -54,6 +54,16 @@ namespace Alrinor.Sprout.Dom.Extended.Imaging
             Initialize(queryCache);
         }
 
+        /// <summary>
+        /// An extended image read in the perspective (its ordinates, transformations and query cache).
+        /// </summary>
+        public ExtendedImage(IImage image, IPerspective perspective)
+            : base(perspective)
+        {
+            this.image = image ?? throw new ArgumentNullException(nameof(image));
+            Initialize(perspective?.QueryCache);
+        }
+
         public AcquisitionKind AcquisitionKind
         {
             get

@@ -97,7 +97,10 @@ namespace Alrinor.Sprout.Dom.Coding
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
         Point,
         PolyLine,
-        Shape
+        Shape,
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Alphanumeric,
+        Numeric
     }
 
     public enum CodeAttributeKind

@@ -27,7 +27,10 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         GeodeticCartesian,
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
         ProjectionBased,
-        GeoCentric
+        GeoCentric,
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        GridThenGeocentric,
+        GridThenGeographic
     }
 
     /// <summary>
@@ -51,7 +54,10 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
 
         InverseHeight,
 
-        TransformationSetControlPointPairs
+        TransformationSetControlPointPairs,
+
+        // Name that 106's SBG localization import uses for a set with a local transformation.
+        Weight
     }
 
     /// <summary>

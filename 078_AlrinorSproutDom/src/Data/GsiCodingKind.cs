@@ -18,6 +18,9 @@ namespace Alrinor.Sprout.Dom.Data
         /// <summary>
         /// Coding is line based.
         /// </summary>
-        Free
+        Free,
+
+        // Name that 106's AlrinorXml import uses (coding blocks after the measured points).
+        Iso19452
     }
 }

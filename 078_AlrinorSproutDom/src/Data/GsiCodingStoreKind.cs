@@ -33,6 +33,11 @@ namespace Alrinor.Sprout.Dom.Data
         /// <summary>
         /// Utilise all codings.
         /// </summary>
-        All = 5
+        All = 5,
+
+        // Names that 106's AlrinorXml import uses.
+        Point = 6,
+        LastPointId = 7,
+        FreeCode = 8
     }
 }

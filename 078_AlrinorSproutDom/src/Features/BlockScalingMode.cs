@@ -16,6 +16,9 @@ namespace Alrinor.Sprout.Dom.Features {
         /// </summary>
         TwoPoint = 1,
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
-        Invariant = 2
+        Invariant = 2,
+        // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
+        XyzUniformScaling = 3,
+        XOnlyScaling = 4
     }
 }

@@ -43,6 +43,12 @@ namespace Alrinor.Sprout.Dom.Features {
 
         // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
         Library = 6,
-        StyleSheet = 7
+        StyleSheet = 7,
+
+        // Names that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses.
+        Feature = 11,
+        Theme = 12,
+        OverrideStyle = 13,
+        StylePicker = 14
     }
 }

@@ -45,6 +45,9 @@ namespace Alrinor.Sprout.Dom.Features
         DataSource = 14,
 
         // Name that 136 (Alrinor.Sprout.Data.Gml) uses: the layer of an ArcGIS feature layer or table.
-        Feature = 15
+        Feature = 15,
+
+        // Name that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses: a DGN level of symbols.
+        Symbolic = 16
     } // LayerKind
 } // Alrinor.Sprout.Dom.Features

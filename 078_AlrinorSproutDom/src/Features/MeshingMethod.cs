@@ -40,5 +40,7 @@ namespace Alrinor.Sprout.Dom.Features
 		Delaunay = 8,
 		// Name that 065 (Alrinor.Sprout.Data.Oda) uses.
 		FlatShading = 9,
+		// Name that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses.
+		Default = 10,
 	} // MeshingMethod
 } // Alrinor.Sprout.Dom.Features

@@ -367,7 +367,9 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// </summary>
         L1PhaseCenter,
         // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
-        Approximate
+        Approximate,
+        // Name that 106's TDS import uses for a base or rover set up over a staked point.
+        Stakeout
     }
 
     /// <summary>
@@ -672,7 +674,9 @@ namespace Alrinor.Sprout.Dom.Gnss
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
         Kinematic = 13,
         // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
-        GnssRtkCoeMode = 14
+        GnssRtkCoeMode = 14,
+        // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Dynamic = 15
     }
 
 

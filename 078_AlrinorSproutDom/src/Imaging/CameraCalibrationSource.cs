@@ -44,6 +44,8 @@ namespace Alrinor.Sprout.Dom.Imaging
         // Name that 094 (Alrinor.Sprout.Data) uses.
         Other,
         // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
-        Derived
+        Derived,
+        // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+        SelfCalibration
     }
 }

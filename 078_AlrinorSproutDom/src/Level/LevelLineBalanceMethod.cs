@@ -15,6 +15,8 @@ namespace Alrinor.Sprout.Dom.Level
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
         LeastSquares,
-        StationCounter
+        StationCounter,
+        // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Automatic
     }
 }

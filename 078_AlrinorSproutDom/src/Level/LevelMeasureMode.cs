@@ -18,5 +18,8 @@ namespace Alrinor.Sprout.Dom.Level
         RepeatSingle,
 
         Track,
+
+        // Names that 106's AlrinorXml import uses.
+        Sight,
     }
 }

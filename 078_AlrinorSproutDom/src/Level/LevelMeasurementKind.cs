@@ -36,6 +36,10 @@ namespace Alrinor.Sprout.Dom.Level
         IntermediateSight,
         IntermediateSightWithStaffboy,
         SecondBacksight,
-        SecondForesight
+        SecondForesight,
+
+        // Names that 106's AlrinorXml import uses.
+        LevelLine,
+        Normal
     }
 }

@@ -10,5 +10,8 @@ namespace Alrinor.Sprout.Dom.Level
         Measured,
 
         UserEntered,
+
+        // Names that 106's AlrinorXml import uses.
+        Probagated,
     }
 }

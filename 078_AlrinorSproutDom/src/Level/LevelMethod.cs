@@ -39,6 +39,29 @@ namespace Alrinor.Sprout.Dom.Level
         CornerMeasurements,
         DoubleZ,
         LevelingUsingTapingMethod,
-        OffsetMeasurements
+        OffsetMeasurements,
+
+        // Names that 106's AlrinorXml import uses.
+        HorizontalLevel,
+        HorizontalStaking,
+        MultipleStationLevel,
+        MultipleStationStaking,
+        CheckMeasurement,
+        Standard,
+        RoadProfileAccess,
+        RoadProfile,
+        ProfileAcces,
+        Profile,
+        HeightReference,
+        Setout,
+        SetoutHOnly,
+        Transfer,
+        Trigonometric,
+        Nivellement1Way,
+        AreaLines,
+        AreaHeight,
+        Levelloop,
+        HeightTransmission,
+        TrigonometricOneStation
     }
 }

@@ -14,5 +14,8 @@ namespace Alrinor.Sprout.Dom.Level
         HeightDifference,
 
         Distance,
+
+        // Names that 106's AlrinorXml import uses.
+        DeltaValue,
     }
 }

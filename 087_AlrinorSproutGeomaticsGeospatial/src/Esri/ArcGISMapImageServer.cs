@@ -371,5 +371,22 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Esri
 
             return layerIds;
         }
+
+        /// <summary>
+        /// Gets a value indicating whether the map service's layer loads (on first use); its export
+        /// operation draws it in any requested system, Web Mercator (EPSG:3857) included.
+        /// </summary>
+        public bool IsDefaultMercatorLayer
+        {
+            get
+            {
+                if (this.Layer == null && !this.Initialize())
+                {
+                    return false;
+                }
+
+                return this.Layer != null;
+            }
+        }
     }
 }

@@ -1015,5 +1015,22 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wms
         }
 
         #endregion
+
+        /// <summary>
+        /// Gets a value indicating whether the root layer (read from the capabilities on first use)
+        /// can be drawn in Web Mercator (EPSG:3857), the base-map tiles' system.
+        /// </summary>
+        public bool IsDefaultMercatorLayer
+        {
+            get
+            {
+                if (this.Layer == null && !this.Initialize())
+                {
+                    return false;
+                }
+
+                return this.Layer != null && this.Layer.CrsCodes.Any(Epsg3857SpatialReference.DefaultInstance.SupportsCode);
+            }
+        }
     }
 }

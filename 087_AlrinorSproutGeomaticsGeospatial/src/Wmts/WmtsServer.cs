@@ -789,5 +789,22 @@ namespace Alrinor.Sprout.Geomatics.Geospatial.Wmts
 
 			return true;
 		}
+
+		/// <summary>
+		/// Gets a value indicating whether the service (read from the capabilities on first use) offers
+		/// a tile matrix set in Web Mercator (EPSG:3857), the base-map tiles' system.
+		/// </summary>
+		public bool IsDefaultMercatorLayer
+		{
+			get
+			{
+				if (this.Layers.Count == 0 && !this.Initialize())
+				{
+					return false;
+				}
+
+				return this.TileMatrixSets.Values.Any(tms => Epsg3857SpatialReference.DefaultInstance.SupportsCode(tms.CrsCode));
+			}
+		}
 	}
 }

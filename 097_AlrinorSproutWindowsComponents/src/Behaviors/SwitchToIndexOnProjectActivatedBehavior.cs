@@ -142,7 +142,7 @@ namespace Alrinor.Sprout.Windows.Components.Behaviors
                 {
                     // Logs the failure without rethrowing, so the queued UI action never brings
                     // down the dispatcher.
-                    LogManager.GetCurrentClassLogger(GetType()).Error(ex);
+                    NLog.LogManager.GetCurrentClassLogger(GetType()).Error(ex);
                 }
             });
         }

@@ -177,7 +177,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // the zero value.
             return new CreateCutFillMapContoursParameters(
                 documentContext,
-                ObjectProvider.TryCreate(cutFillMap),
+                ObjectProvider<ICutFillMap>.TryCreate(cutFillMap),
                 0d,
                 new []{ cutFillMap.MaxCutTolerance, cutFillMap.MaxFillTolerance });
         }
@@ -186,14 +186,14 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             IDocumentContext documentContext,
             ISite site)
         {
-            return new CreateGNSSObstructionParameters(documentContext, ObjectProvider.TryCreate(site));
+            return new CreateGNSSObstructionParameters(documentContext, ObjectProvider<ISite>.TryCreate(site));
         }
 
         public static CreateGNSSPlanningParameters NewCreateGNSSPlanningCommandParameter(
             IDocumentContext documentContext, 
             ISite site)
         {
-            return new CreateGNSSPlanningParameters(documentContext, ObjectProvider.TryCreate(site));
+            return new CreateGNSSPlanningParameters(documentContext, ObjectProvider<ISite>.TryCreate(site));
         }
 
         public static CreateGNSSPlanningParameters NewCreateGNSSPlanningCommandParameter(
@@ -203,8 +203,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             return new CreateGNSSPlanningParameters(
                 documentContext,
-                ObjectProvider.TryCreate(site),
-                secondarySites?.WhereNotNull().Select(ObjectProvider.TryCreate).WhereNotNull());
+                ObjectProvider<ISite>.TryCreate(site),
+                secondarySites?.WhereNotNull().Select(ObjectProvider<ISite>.TryCreate).WhereNotNull());
         }
 
         public static CreateGNSSSiteParameters NewCreateGNSSSiteCommandParameter(
@@ -630,7 +630,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             // The sequence is used directly, so a null collection throws here instead of yielding
             // null.
-            return new TimeSeriesPointReportParameters(documentContext, reportName, timeSeriesPointResults.Select(ObjectProvider.TryCreate));
+            return new TimeSeriesPointReportParameters(documentContext, reportName, timeSeriesPointResults.Select(ObjectProvider<ITimeSeriesPointResult>.TryCreate));
         }
 
         public static TransformationReportParameters NewTransformationReportCommandParameter(

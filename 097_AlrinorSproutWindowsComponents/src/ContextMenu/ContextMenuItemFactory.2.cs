@@ -83,7 +83,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         "Compute_Forward_Intersection",
         "Compute_Forward_Intersection.png",
         ApplicationCommand.Create("ComputeFromObservations"),
-        NewCogoComputeForwardIntersectionParameters(documentContext, technicalPoint));
+        CommandParametersFactory.NewCogoComputeForwardIntersectionParameters(documentContext, technicalPoint));
     }
 
     /// <summary>
@@ -165,11 +165,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         method.ToString(),
         imageKeyCommand,
         ApplicationCommand.Create("ExecuteCalculation"),
-        CommandParametersFactory.NewCogoComputePointParameters(documentContext, method));
+        CommandParametersFactory.NewCogoComputePointParameter(documentContext, method));
 
       // IsAggregate is not a constructor argument, so it is set once the item exists. The value
       // depends only on the method kind.
+#if OTHER_DOMAIN_VERSION
       menuItemViewModel.IsAggregate = IsAggregate(method);
+#endif
 
       return menuItemViewModel;
     }
@@ -261,6 +263,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       // This item is built with an object initializer instead of the constructor other entries
       // use. Nothing is checked for null, and objectReference is passed straight to the parameter
       // helper.
+#if OTHER_DOMAIN_VERSION
       return new ContextMenuItemViewModel()
       {
         DisplayName = Resources.Create_Contour,
@@ -269,6 +272,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         ExecuteCommand = ApplicationCommand.Create("Contour"),
         ExecuteCommandParameter = Create3DGraphicsContoursCommandParameter(documentContext, objectReference),
       };
+#else
+      return new ContextMenuItemViewModel(Resources.Create_Contour, "Contour", "Contour_16x16.png", ApplicationCommand.Create("Contour"), objectReference);
+#endif
     }
     
     /// <summary>
@@ -401,7 +407,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         "CreateCutFillMapContours",
         "CreateCutFillMapContours_16x16.png",
         ApplicationCommand.Create("CreateCutFillMapContours"),
-        CreateCutFillMapContoursParameters(documentContext, cutFillMap));
+        CommandParametersFactory.NewCreateCutFillMapContoursCommandParameter(documentContext, cutFillMap));
     }
 
     /// <summary>
@@ -427,7 +433,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         "CreateCutFillMap",
         "CreateCutFillMap_16x16.png",
         ApplicationCommand.Create("CreateCutFillMap"),
-        NewCutFillMapParameters(documentContext, referenceSurface, targetSurface));
+        CommandParametersFactory.NewCreateCutFillMapCommandParameter(documentContext, referenceSurface, targetSurface));
     }
 
     /// <summary>
@@ -495,7 +501,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         "CreateGNSSObstructionWindow",
         "CreateGNSSObstructionWindow_16x16.png",
         ApplicationCommand.Create("CreateGNSSObstructionWindow"),
-        NewCreateGnssObstructionCommandParameters(documentContext, site));
+        CommandParametersFactory.NewCreateGNSSObstructionCommandParameter(documentContext, site));
     }
   }
 }

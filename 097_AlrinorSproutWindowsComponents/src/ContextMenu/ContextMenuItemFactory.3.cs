@@ -176,7 +176,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 			// The command identifier and the parameters travel separately. The identifier chooses
 			// the download operation, and the parameters carry the time window and the position.
-			return new ContextMenuItemViewModel(Properties.Resources.GNSSInterval_DownloadData, "Import", "DownloadGnssData", startDownloadToolCommand, new DownloadGNSSDataCommandParameters(documentContext) { StartTime = startTime.ToDateTime(DateTimeKind.Local), Duration = duration, Location = initialPos, StartDownloadTool = true, GnssDownloadMethod = GNSSDownloadMethod.DownloadData });
+			return new ContextMenuItemViewModel(Properties.Resources.GNSSInterval_DownloadData, "Import", "DownloadGnssData", startDownloadToolCommand, new DownloadGNSSDataCommandParameters(documentContext) { StartTime = startTime.ToDateTime(DateTimeKind.Local), Duration = duration, Location = initialPos, StartDownloadTool = true, GnssDownloadMethod = GNSSDownloadMethod.Automatic });
 		}
 
 		/// <summary>
@@ -252,7 +252,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 			// The duration is the full merged window, from the earliest start to the latest end,
 			// and not the sum of the occupation times.
-			return new ContextMenuItemViewModel(Properties.Resources.GNSSInterval_DownloadData, "Import", "DownloadGnssData", startDownloadToolCommand, new DownloadGNSSDataCommandParameters(documentContext) { StartTime = startDate, Duration = endDate - startDate, Location = initialPos, StartDownloadTool = true, GnssDownloadMethod = GNSSDownloadMethod.DownloadData });
+			return new ContextMenuItemViewModel(Properties.Resources.GNSSInterval_DownloadData, "Import", "DownloadGnssData", startDownloadToolCommand, new DownloadGNSSDataCommandParameters(documentContext) { StartTime = startDate, Duration = endDate - startDate, Location = initialPos, StartDownloadTool = true, GnssDownloadMethod = GNSSDownloadMethod.Automatic });
 		}
 
 		/// <summary>
@@ -269,7 +269,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			TimeSpan duration = track.OccupationTime;
 			IPosition initialPos = track.InitialPosition;
 
-			return new ContextMenuItemViewModel(Properties.Resources.GNSSInterval_DownloadData, "Import", "DownloadGnssData", startDownloadToolCommand, new DownloadGNSSDataCommandParameters(documentContext) { StartTime = startTime.ToDateTime(DateTimeKind.Local), Duration = duration, Location = initialPos, StartDownloadTool = true, GnssDownloadMethod = GNSSDownloadMethod.DownloadData });
+			return new ContextMenuItemViewModel(Properties.Resources.GNSSInterval_DownloadData, "Import", "DownloadGnssData", startDownloadToolCommand, new DownloadGNSSDataCommandParameters(documentContext) { StartTime = startTime.ToDateTime(DateTimeKind.Local), Duration = duration, Location = initialPos, StartDownloadTool = true, GnssDownloadMethod = GNSSDownloadMethod.Automatic });
 		}
 
 		/// <summary>
@@ -294,9 +294,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		/// <returns>The context menu item view model.</returns>
 		public static ContextMenuItemViewModel NewEditAntennaHeightMenuItem(IDocumentContext documentContext, IEnumerable<GNSSInterval> intervals)
 		{
-			// The window opens lazily when the command runs. It uses the startup info of the
-			// context at that moment, and the command parameter is ignored.
-			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditAntennaHeight, ApplicationCommandIdentifiers.Operation_GNSS_EditAntennaHeight, "EditAntennaHeight", new DelegateCommand(p => documentContext.StartupInfo.OpenAntennaHeightWindow(documentContext, intervals)));
+			// The window opens lazily when the command runs.
+			// The command parameter is ignored.
+			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditAntennaHeight, ApplicationCommandIdentifiers.Operation_GNSS_EditAntennaHeight, "EditAntennaHeight", new DelegateCommand(p => MultiEdits.MultiEditProvider.Instance.ChangeAntennaHeight(documentContext, intervals)));
 		}
 
 		/// <summary>
@@ -307,7 +307,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		/// <returns>The context menu item view model.</returns>
 		public static ContextMenuItemViewModel NewEditAntennaHeightMenuItem(IDocumentContext documentContext, IEnumerable<GNSSTrack> tracks)
 		{
-			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditAntennaHeight, ApplicationCommandIdentifiers.Operation_GNSS_EditAntennaHeight, "EditAntennaHeight", new DelegateCommand(p => documentContext.StartupInfo.OpenAntennaHeightWindow(documentContext, tracks)));
+			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditAntennaHeight, ApplicationCommandIdentifiers.Operation_GNSS_EditAntennaHeight, "EditAntennaHeight", new DelegateCommand(p => MultiEdits.MultiEditProvider.Instance.ChangeAntennaHeight(documentContext, tracks)));
 		}
 
 		/// <summary>
@@ -318,7 +318,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		/// <returns>The context menu item view model.</returns>
 		public static ContextMenuItemViewModel NewEditAntennaHeightMenuItem(IDocumentContext documentContext, IEnumerable<ITechnicalPoint> technicalPoints)
 		{
-			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditAntennaHeight, ApplicationCommandIdentifiers.Operation_GNSS_EditAntennaHeight, "EditAntennaHeight", new DelegateCommand(p => documentContext.StartupInfo.OpenAntennaHeightWindow(documentContext, technicalPoints)));
+			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditAntennaHeight, ApplicationCommandIdentifiers.Operation_GNSS_EditAntennaHeight, "EditAntennaHeight", new DelegateCommand(p => MultiEdits.MultiEditProvider.Instance.ChangeAntennaHeight(documentContext, technicalPoints)));
 		}
 
 		/// <summary>
@@ -330,7 +330,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		public static ContextMenuItemViewModel NewEditAntennaMenuItem(IDocumentContext documentContext, IEnumerable<GNSSInterval> intervals)
 		{
 			// The antenna entries reuse the antenna-height image key.
-			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditAntenna, ApplicationCommandIdentifiers.Operation_GNSS_EditAntenna, "EditAntennaHeight", new DelegateCommand(p => documentContext.StartupInfo.OpenAntennaWindow(documentContext, intervals)));
+			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditAntenna, ApplicationCommandIdentifiers.Operation_GNSS_EditAntenna, "EditAntennaHeight", new DelegateCommand(p => MultiEdits.MultiEditProvider.Instance.ChangeAntenna(documentContext, intervals)));
 		}
 
 		/// <summary>
@@ -341,7 +341,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		/// <returns>The context menu item view model.</returns>
 		public static ContextMenuItemViewModel NewEditAntennaMenuItem(IEnumerable<GNSSTrack> tracks, IDocumentContext documentContext)
 		{
-			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditAntenna, ApplicationCommandIdentifiers.Operation_GNSS_EditAntenna, "EditAntennaHeight", new DelegateCommand(p => documentContext.StartupInfo.OpenAntennaWindow(documentContext, tracks)));
+			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditAntenna, ApplicationCommandIdentifiers.Operation_GNSS_EditAntenna, "EditAntennaHeight", new DelegateCommand(p => MultiEdits.MultiEditProvider.Instance.ChangeAntenna(documentContext, tracks)));
 		}
 
 		/// <summary>
@@ -368,8 +368,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		{
 			return new List<ContextMenuItemViewModel>
 			{
-				new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_Antenna_Height, ApplicationCommandIdentifiers.Operation_GNSS_EditAntennaHeight, "EditAntennaHeight", new DelegateCommand(p => documentContext.StartupInfo.OpenBaselineAntennaHeightWindow(documentContext, measurements))),
-				new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_Target_Point_Code, ApplicationCommandIdentifiers.Evaluation_Edit_Gnss_BaselineTargetCode, "EditAntennaHeight", new DelegateCommand(p => documentContext.StartupInfo.OpenBaselineAntennaHeightWindow(documentContext, measurements)))
+				new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_Antenna_Height, ApplicationCommandIdentifiers.Operation_GNSS_EditAntennaHeight, "EditAntennaHeight", new DelegateCommand(p => MultiEdits.MultiEditProvider.Instance.ChangeAntennaHeight(documentContext, measurements.OfType<GNSSBaseline>()))),
+				new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_Target_Point_Code, ApplicationCommandIdentifiers.Evaluation_Edit_Gnss_BaselineTargetCode, "EditAntennaHeight", new DelegateCommand(p => MultiEdits.MultiEditProvider.Instance.EditTargetAbstractPointCode(documentContext, measurements)))
 			};
 		}
 
@@ -388,11 +388,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				// Setups that are neither an interval nor a track make the command do nothing.
 				if (setup is IGNSSInterval)
 				{
-					context.StartupInfo.OpenGnssIntervalQualityWindow(context, setup as IGNSSInterval);
+					MultiEdits.MultiEditProvider.Instance.EditGnssSetupQuality(context, setup);
 				}
 				else if (setup is IGNSSTrack)
 				{
-					context.StartupInfo.OpenGnssTrackQualityWindow(context, setup as IGNSSTrack);
+					MultiEdits.MultiEditProvider.Instance.EditGnssSetupQuality(context, setup);
 				}
 			});
 			return new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditGNSSQuality, "EditGnssQuality", "EditAntennaHeight", command);
@@ -408,11 +408,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		{
 			// Several technical points can share one section. Duplicates are removed by entity id
 			// so each point is edited once, and null points or sections are dropped first.
-			var abstractPoints = technicalPoints.Select(tp => tp?.Section).Where(section => section != null).Distinct(EntityIdComparer<AbstractPoint>.Instance).ToList();
+			var abstractPoints = technicalPoints.Select(tp => tp?.AbstractPoint as AbstractPoint).Where(section => section != null).Distinct(EntityIdComparer<AbstractPoint>.Instance).ToList();
 
 			// The command is disabled when no selected point has a section, so the window never
 			// opens with an empty list.
-			ICommand newPointCodeCommand = new DelegateCommand(p => documentContext.StartupInfo.OpenPointPropertiesWindow(documentContext, abstractPoints), p => abstractPoints.Count > 0);
+			ICommand newPointCodeCommand = new DelegateCommand(p => MultiEdits.MultiEditProvider.Instance.EditCode(documentContext, abstractPoints), p => abstractPoints.Count > 0);
 
 			return new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_code, ApplicationCommandIdentifiers.Operation_Edit_NewPointCode, "EditAntennaHeight", newPointCodeCommand);
 		}

@@ -41,10 +41,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             List<TPSMeasurement> tpsMeasurements = measurements.OfType<TPSMeasurement>().ToList();
             var newMenuItems = new List<Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel>
                                 {
-                                    new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_Target_Height, "EditTPSMeasurementTargetHeight", "Edit", new DelegateCommand(x => documentContext.InvokeCommand("EditTPSMeasurementTargetHeight", documentContext, tpsMeasurements))),
-                                    new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_Reflector_Type, "EditTPSMeasurementReflectorType", "Edit", new DelegateCommand(x => documentContext.InvokeCommand("EditTPSMeasurementReflectorType", documentContext, tpsMeasurements))),
-                                    new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_Offsets, "EditTPSMeasurementOffsets", "Edit", new DelegateCommand(x => documentContext.InvokeCommand("EditTPSMeasurementOffsets", documentContext, tpsMeasurements))),
-                                    new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Edit_Target_Point_Code, "EditTPSMeasurementTargetPointCode", "Edit", new DelegateCommand(x => documentContext.InvokeCommand("EditTPSMeasurementTargetPointCode", documentContext, tpsMeasurements))),
+                                    new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_Target_Height, "EditTPSMeasurementTargetHeight", "Edit", new DelegateCommand(x => MultiEdits.MultiEditProvider.Instance.ChangeHeightOfMeasurementTargetPoints(documentContext, tpsMeasurements))),
+                                    new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_Reflector_Type, "EditTPSMeasurementReflectorType", "Edit", new DelegateCommand(x => MultiEdits.MultiEditProvider.Instance.ChangeReflectorTypeOfMeasurements(documentContext, tpsMeasurements))),
+                                    new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_Offsets, "EditTPSMeasurementOffsets", "Edit", new DelegateCommand(x => MultiEdits.MultiEditProvider.Instance.ChangeOffsetOfMeasurements(documentContext, tpsMeasurements))),
+                                    new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Edit_Target_Point_Code, "EditTPSMeasurementTargetPointCode", "Edit", new DelegateCommand(x => MultiEdits.MultiEditProvider.Instance.EditTargetAbstractPointCode(documentContext, tpsMeasurements))),
                                 };
 
 
@@ -54,14 +54,14 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var tpsInstrumentMeasurements = tpsMeasurements.OfType<TPSInstrumentMeasurement>().ToList();
             if (tpsInstrumentMeasurements.Count > 0)
             {
-                newMenuItems.Add(new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Edit_Accuracy, "EditTPSMeasurementAccuracy", "Edit", new DelegateCommand(x => documentContext.InvokeCommand("EditTPSMeasurementAccuracy", documentContext, tpsInstrumentMeasurements))));
+                newMenuItems.Add(new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenu_Edit_Accuracy, "EditTPSMeasurementAccuracy", "Edit", new DelegateCommand(x => MultiEdits.MultiEditProvider.Instance.EditTpsMeasurementQuality(documentContext, tpsInstrumentMeasurements))));
             }
 
             // Appending in this order keeps the menu layout fixed: the four basic edits, then
             // accuracy when present, then setup and the two PPM edits.
-            newMenuItems.Add(new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ChangeTpsInstrumentSetup_DisplayName, "EditTPSInstrumentSetup", "Edit", new DelegateCommand(x => documentContext.InvokeCommand("EditTPSInstrumentSetup", documentContext, tpsMeasurements))));
-            newMenuItems.Add(new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_geometrical_PPM, "EditTPSMeasurementGeometricalPPM", "Sprout_PPM_32", new DelegateCommand(x => documentContext.InvokeCommand("EditTPSMeasurementGeometricalPPM", documentContext, tpsMeasurements))));
-            newMenuItems.Add(new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_Atmospheric_PPM, "EditTPSMeasurementAtmosphericPPM", "Sprout_PPM_32", new DelegateCommand(x => documentContext.InvokeCommand("EditTPSMeasurementAtmosphericPPM", documentContext, tpsMeasurements))));
+            newMenuItems.Add(new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ChangeTpsInstrumentSetup_DisplayName, "EditTPSInstrumentSetup", "Edit", new DelegateCommand(x => MultiEdits.MultiEditProvider.Instance.ChangeTpsInstrumentSetup(documentContext, tpsMeasurements))));
+            newMenuItems.Add(new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_geometrical_PPM, "EditTPSMeasurementGeometricalPPM", "Sprout_PPM_32", new DelegateCommand(x => MultiEdits.MultiEditProvider.Instance.ChangeGeometricalPpmOfMeasurements(documentContext, tpsMeasurements))));
+            newMenuItems.Add(new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_Atmospheric_PPM, "EditTPSMeasurementAtmosphericPPM", "Sprout_PPM_32", new DelegateCommand(x => MultiEdits.MultiEditProvider.Instance.ChangeAtmosphericPpmOfMeasurements(documentContext, tpsMeasurements))));
 
             return newMenuItems;
         }
@@ -201,7 +201,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         public static Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel NewLevelApplicationQualityMenuItem(IDocumentContext documentContext,
             ILevelLineApplication levelApplication)
         {
-            var detectMoutedStdRangesCommand = new DelegateCommand(x => EditStdRanges(documentContext, new List<LevelLineApplication>(1) { levelApplication as LevelLineApplication }));
+            var detectMoutedStdRangesCommand = new DelegateCommand(CreateChangeLevelApplicationQualityAction(new List<LevelLineApplication>(1) { levelApplication as LevelLineApplication }, documentContext));
 
             return new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenuItem_DetectMountedStandardDeviationRanges, "EditStdRanges", "Edit", detectMoutedStdRangesCommand);
         }
@@ -318,7 +318,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                               reportDescription.Name,
                                               "Menu16",
                                               ApplicationCommand.Create("ShowAdjustmentReport", false),
-                                              CommandParametersFactory.NewAdjustmentReportCommandParameter(documentContext, reportDescription.Name, adjustmentResults))
+                                              CommandParametersFactory.NewAdjustmentReportCommandParameter(documentContext, reportDescription.Name, adjustmentResult))
                    {ToolTip = reportDescription.ToolTip};
         }
 
@@ -365,7 +365,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         public static Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel NewMultiLevelApplicationQualityMenuItem(IDocumentContext documentContext,
             ICollection<LevelLineApplication> levelApplications)
         {
-            var detectMoutedStdRangesCommand = new DelegateCommand(x => EditStdRanges(documentContext, levelApplications));
+            var detectMoutedStdRangesCommand = new DelegateCommand(CreateChangeLevelApplicationQualityAction(levelApplications, documentContext));
 
             return new Alrinor.Sprout.Windows.ViewModels.ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.ContextMenuItem_EditStandardDeviation, "EditStdRanges", "Edit", detectMoutedStdRangesCommand);
         }

@@ -117,7 +117,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 CommandParametersFactory.NewMvsProcessingCommandParameter(
                     documentContext,
                     imageGroups,
-                    MvsProcessingTask.DenseReconstructionFiltering));
+                    MvsProcessingTask.FilterDensePointCloud));
         }
         
         /// <summary>
@@ -221,7 +221,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 CommandParametersFactory.NewMvsProcessingCommandParameter(
                     documentContext,
                     imageGroups,
-                    MvsProcessingTask.OrientateImages));
+                    MvsProcessingTask.Orientation));
         }
 
         /// <summary>
@@ -241,12 +241,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // constant names the command and picks the report, so both must change together.
             return new ContextMenuItemViewModel(
                 Properties.Resources.ContextMenu_MvsProcessing_SummaryReport,
-                Reports.MvsProcessingSummaryReport,
+                ReportCategories.MvsProcessingSummaryReport,
                 ApplicationCommand.Strings.ShowProcessingResult,
                 ApplicationCommand.Create(ApplicationCommand.Names.OpenReport),
                 CommandParametersFactory.NewMvsProcessingReportCommandParameters(
                     documentContext,
-                    Reports.MvsProcessingSummaryReport,
+                    ReportCategories.MvsProcessingSummaryReport,
                     imageGroups));
         }
 
@@ -349,7 +349,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 ApplicationCommand.Names.OpenFolder,
                 ApplicationCommand.Strings.OpenFolder,
                 ApplicationCommand.Create(ApplicationCommand.Names.OpenFolder),
-                CreateFileObjectSource(documentContext, mvsProcessingResult));
+                CommandParametersFactory.NewMvsProcessingResultCommandParameter(documentContext, new[] { mvsProcessingResult }));
         }
         
         /// <summary>
@@ -401,7 +401,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 reportDescription.Name,
                 ApplicationCommand.Strings.ShowPreAnalysisResult,
                 ApplicationCommand.Create(ApplicationCommand.Names.OpenReport),
-                CommandParametersFactory.NewPreAnalysisAdjustmentReportCommandParameters(documentContext, reportDescription.Name, adjustmentResult));
+                CommandParametersFactory.NewAdjustmentReportCommandParameter(documentContext, reportDescription.Name, adjustmentResult));
             SetContextMenuToolTip(result, reportDescription.ToolTip);
 
             return result;
@@ -443,7 +443,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         public static ContextMenuItemViewModel NewReduceScansByPercentageMenuItem(IDocumentContext documentContext)
         {
             // The percentage entry maps to the ByPercent kind.
-            return new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Reduce_Percentage, ApplicationCommand.Names.ReduceClouds, ApplicationCommand.Strings.ReduceClouds, ApplicationCommand.Create(ApplicationCommand.Names.ReduceClouds), new ReduceCloudsCommandParameter(documentContext, ReduceScanMethodKind.ByPercent))
+            return new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Reduce_Percentage, ApplicationCommand.Names.ReduceClouds, ApplicationCommand.Strings.ReduceClouds, ApplicationCommand.Create(ApplicationCommand.Names.ReduceClouds), new ReduceCloudsCommandParameter(documentContext, ReduceScanMethodKind.ByPercentage))
             {
                 ToolTip = Properties.Resources.ReduceClouds_ByPercentage_Tooltip
             };

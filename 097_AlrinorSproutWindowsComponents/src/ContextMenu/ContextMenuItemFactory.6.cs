@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 representation.Label,
                 representation.ImageKey,
                 ApplicationCommand.Create(SproutIds.ContextMenu.RemoveFromSurface),
-                new RemoveFromSurfaceParameters(context, surface.CreateObjectReference()));
+                new RemoveFromSurfaceParameters(context, ObjectReference.Create(surface)));
         }
 
         /// <summary>
@@ -134,7 +134,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // The vertices to remove come from the delete component's current vertex selection,
             // not from a parameter.
+#if OTHER_DOMAIN_VERSION
             var deleteComponent = documentContext.Components().DeleteComponent;
+#endif
 
             // Unlike the generic Remove item, this one uses its own command id,
             // SproutIds.ContextMenu.RemoveVertices, instead of ApplicationCommandIds.Delete, even
@@ -144,9 +146,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 SproutIds.ContextMenu.RemoveVertices,
                 ImageKeys.AddRemove,
                 ApplicationCommand.Create(SproutIds.ContextMenu.RemoveVertices),
+#if OTHER_DOMAIN_VERSION
                 new DeleteParameters(
                     documentContext,
                     deleteComponent.VertexSelection.Select(ObjectProvider<Vertex>.TryCreate)));
+#else
+                CommandParametersFactory.NewRemoveVerticesCommandParameter(documentContext));
+#endif
         }
 
         /// <summary>
@@ -170,8 +176,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 ApplicationCommand.Create(SproutIds.ContextMenu.SetGNSSMode),
                 new SetGNSSModeCommandParameter(
                     documentContext,
-                    gnssMode: null,
-                    objectReference: objectReference));
+                    mode: null,
+                    objectReferences: objectReference));
         }
 
         /// <summary>
@@ -233,7 +239,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // object, so any object can be passed here, not only an entity.
             return new ContextMenuItemViewModel(
                 Resources.ContextMenuItem_SelectObject,
-                SproutIds.Button.SelectObject,
+                ApplicationCommandIds.SelectObject,
                 ImageKeys.SelectObject,
                 ApplicationCommand.Create(ApplicationCommandIds.SelectObject),
                 new Pair<object, IDocumentContext>(entity, documentContext));
@@ -258,8 +264,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 ApplicationCommand.Create(SproutIds.ContextMenu.SetGNSSMode),
                 new SetGNSSModeCommandParameter(
                     documentContext,
-                    gnssMode: ProcessingTool.Auto,
-                    objectReference: objectReference));
+                    mode: ProcessingTool.Auto,
+                    objectReferences: objectReference));
         }
 
         /// <summary>
@@ -306,8 +312,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 ApplicationCommand.Create(SproutIds.ContextMenu.SetGNSSMode),
                 new SetGNSSModeCommandParameter(
                     documentContext,
-                    gnssMode: ProcessingTool.Reference,
-                    objectReference: objectReference));
+                    mode: ProcessingTool.Reference,
+                    objectReferences: objectReference));
         }
 
         /// <summary>
@@ -327,8 +333,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 ApplicationCommand.Create(SproutIds.ContextMenu.SetGNSSMode),
                 new SetGNSSModeCommandParameter(
                     documentContext,
-                    gnssMode: ProcessingTool.Rover,
-                    objectReference: objectReference));
+                    mode: ProcessingTool.Rover,
+                    objectReferences: objectReference));
         }
 
         /// <summary>
@@ -349,8 +355,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 ApplicationCommand.Create(SproutIds.ContextMenu.SetGNSSMode),
                 new SetGNSSModeCommandParameter(
                     documentContext,
-                    gnssMode: ProcessingTool.SPP,
-                    objectReference: objectReference));
+                    mode: ProcessingTool.SPP,
+                    objectReferences: objectReference));
         }
 
         /// <summary>

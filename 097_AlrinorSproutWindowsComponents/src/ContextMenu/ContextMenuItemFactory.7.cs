@@ -186,7 +186,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			{
 				throw new ArgumentNullException("documentContext");
 			}
-			return new ContextMenuItemViewModel("Alrinor.Sprout.Workspace.Resources.Workspace_Tooltip_Remove_Item_Result", "Alrinor.Sprout.Workspace.Resources.Workspace_Tooltip_Remove_Item_Result", "Tools_Delete_MenuItem", ApplicationCommand.Create("AdjustmentComponent_Remove_Adjustment_Records", false), new AdjustmentReportCommandParameter { Document = documentContext, AdjustmentResult = adjustmentResult }, null);
+			return new ContextMenuItemViewModel("Alrinor.Sprout.Workspace.Resources.Workspace_Tooltip_Remove_Item_Result", "Alrinor.Sprout.Workspace.Resources.Workspace_Tooltip_Remove_Item_Result", "Tools_Delete_MenuItem", ApplicationCommand.Create("AdjustmentComponent_Remove_Adjustment_Records", false), CommandParametersFactory.NewAdjustmentProcessingResultParameters(documentContext, adjustmentResult), null);
 		}
 
 		/// <summary>

@@ -38,8 +38,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             return o =>
             {
+#if OTHER_DOMAIN_VERSION
                 bool isAnyMeasured = levelApplications.Any(application => application.IsMeasured);
                 bool isAnyImported = levelApplications.Any(application => application.IsImported);
+#else
+                bool isAnyMeasured = levelApplications.Any(application => application.LevelSetups?.Count > 0);
+                bool isAnyImported = false;
+#endif
 
                 var dialog = new ChangeLevelApplicationQualityViewModel();
                 dialog.AbsoluteStandardDeviation = levelApplications.First().AbsoluteStandardDeviation;
@@ -76,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 }
 
                 // Cancel or closing the window (false or null) leaves every line unchanged.
-                bool? result = IoC.Get<ISproutWindowManager>().ShowRadWindow(dialog, global::Alrinor.Sprout.ComponentModel.DialogStyle.OkCancel, null, true);
+                bool? result = IoC.Get<ISproutWindowManager>().ShowRadWindow(dialog);
                 if (result != true)
                 {
                     return;

@@ -66,7 +66,7 @@ public abstract partial class ContextMenuItemFactory
     /// <summary>
     /// Returns the shared separator instance rather than a new one, unlike the other properties.
     /// </summary>
-    public static ContextMenuItemViewModel NewSeparatorMenuItem => ContextMenuItemViewModel.SeparatorMenuItem;
+    public static ContextMenuItemViewModel NewSeparatorMenuItem => ContextMenuItemViewModel.Separator;
 
     /// <summary>
     /// All four sort entries run the same command: it clears the grid's group descriptors when the
@@ -262,7 +262,7 @@ public abstract partial class ContextMenuItemFactory
             representation.Label,
             representation.ImageKey,
             ApplicationCommand.Create("AddToSurface"),
-            new AddToSurfaceParameters(context, surface.DocumentObjectReference()));
+            new AddToSurfaceParameters(context, Alrinor.Sprout.Model.ObjectReference.Create(surface)));
     }
 
     /// <summary>
@@ -285,7 +285,7 @@ public abstract partial class ContextMenuItemFactory
     /// Commands.CenterTo serves as the name, the icon key and the command name at once.
     /// </summary>
     public static ContextMenuItemViewModel NewCenterToMenuItem(object commandParameter) =>
-        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CenterTo, Commands.CenterTo, Commands.CenterTo, ApplicationCommand.Create(Commands.CenterTo), commandParameter);
+        new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CenterTo, ApplicationCommands.CenterTo, ApplicationCommands.CenterTo, ApplicationCommand.Create(ApplicationCommands.CenterTo), commandParameter);
 
     /// <summary>
     /// The next factory runs the same ClearAllGnssSatelliteSelections command with the same
@@ -315,7 +315,7 @@ public abstract partial class ContextMenuItemFactory
 
         return new ContextMenuItemViewModel(
             Properties.Resources.ContextMenu_MvsProcessingResult_Clear,
-            Commands.ClearMvsProcessingResult,
+            ApplicationCommandKeys.ClearMvsProcessingResult,
             "ClearSelection",
             ApplicationCommand.Create("ExecuteClearMvsProcessingResults"),
             CommandParametersFactory.NewMvsProcessingResultCommandParameter(documentContext, mvsProcessingResults));

@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 // Surfaces are sorted by name here so the Add submenu lists them alphabetically.
                 // The Remove submenu follows the order of the area-to-surface lookup instead.
-                var librarySurfaces = this.documentContext.QueryCache.LibrarySurfaces.OrderBy(surface => surface.Name).ToEntitySet();
+                var librarySurfaces = Alrinor.Sprout.Dom.DomExtensions.ToEntitySet(this.documentContext.QueryCache.LibrarySurfaces.OrderBy(surface => surface.FeatureId));
 
                 // surfaces
                 if (librarySurfaces != null && librarySurfaces.Any() && LicenseMonitor.Instance.TryCheckOut(Product.Features.SurfaceVolumes))
@@ -140,14 +140,14 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // Library areas receive Edit code and a second Rename entry limited to them. When
             // library areas are selected, the menu therefore holds two Rename items.
-            var libraryAreas = selectedAreas.Where(a => a.IsLibraryEntity()).ToList();
+            var libraryAreas = selectedAreas.Where(a => a.IsLibraryObject()).ToList();
             if (libraryAreas.Count > 0)
             {
                 areasContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_code, KnownIcons.EditCode, KnownIcons.EditCode,new DelegateCommand(_ =>
                 {
                     // The list is captured by the lambda, so the command acts on the areas as they
                     // were when the menu was built.
-                    EditCodeCommand.Execute(libraryAreas, this.documentContext);
+                    MultiEdits.MultiEditProvider.Instance.EditCode(this.documentContext, libraryAreas, CodeViewModelProvider.Instance.AreaCodes);
                 }))));
 
                 areasContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Ribbon_Rename, KnownIcons.RenameIcon, KnownIcons.RenameIcon, ApplicationCommand.Create("RenameToolCommand", false), new RenameToolParameters(this.documentContext, libraryAreas.Select(a => new SelectedItem(a))))));
@@ -181,18 +181,18 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyToLibrary,
                                                                                                           KnownIcons.Symbol, KnownIcons.LibraryIcon,
                                                                                                           ApplicationCommand.Create("CopyFeatureToLibraryCommand", false),
-                                                                                                          new CopyFeatureToLibraryParameters(this.documentContext, Selection.Create(blockReference)))));
+                                                                                                          new CopyFeatureToLibraryParameters(this.documentContext, ObjectProvider<IFeature>.TryCreate(blockReference)))));
 
             submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyPointsToLibrary,
                                                                                                                        KnownIcons.Symbol,
                                                                                                                        KnownIcons.LibraryIcon,
                                                                                                                        ApplicationCommand.Create("CopyFeaturePointsToLibraryCommand", false),
-                                                                                                                       new CopyFeaturePointsToLibraryParameters(this.documentContext, Selection.Create(blockReference)))));
+                                                                                                                       new CopyFeaturePointsToLibraryParameters(this.documentContext, ObjectProvider<IFeature>.TryCreate(blockReference)))));
             submenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyAllFromLayerToLibrary,
                                                                                                      KnownIcons.LayerIcon,
                                                                                                      KnownIcons.LibraryIcon,
                                                                                                      ApplicationCommand.Create("CopyAllFromLayerToLibraryCommand", false),
-                                                                                                     new CopyAllFromLayerToLibraryParameters(this.documentContext, Selection.Create(blockReference)))));
+                                                                                                     new CopyAllFromLayerToLibraryParameters(this.documentContext, ObjectProvider<IFeature>.TryCreate(blockReference)))));
 
             // This entry creates the same command as the one above but passes points-only
             // parameters. The parameters type alone distinguishes the two actions.
@@ -200,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                                                                                           KnownIcons.LayerIcon,
                                                                                                           KnownIcons.LibraryIcon,
                                                                                                           ApplicationCommand.Create("CopyAllFromLayerToLibraryCommand", false),
-                                                                                                          new CopyAllPointsFromLayerToLibraryParameters(this.documentContext, Selection.Create(blockReference)))));
+                                                                                                          new CopyAllPointsFromLayerToLibraryParameters(this.documentContext, ObjectProvider<IFeature>.TryCreate(blockReference)))));
             contextMenu.Children.Add(submenu);
 
             AddSeparator(contextMenu.Children);
@@ -245,16 +245,16 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     switch (code.CodeKind)
                     {
                         case CodeKind.Feature:
-                            propertyValidatorExists = documentContext.QueryCache.Features.Any(f => string.Equals(f.Code, code.Name, StringComparison.OrdinalIgnoreCase));
+                            propertyValidatorExists = documentContext.QueryCache.Features.Any(f => f.CodeInstances?.Any(ci => string.Equals(ci.CodeId, code.Name, StringComparison.OrdinalIgnoreCase)) == true);
                             break;
                         case CodeKind.Point:
-                            propertyValidatorExists = documentContext.QueryCache.TechnicalPoints.Any(p => string.Equals(p.Code, code.Name, StringComparison.OrdinalIgnoreCase));
+                            propertyValidatorExists = documentContext.QueryCache.TechnicalPoints.Any(p => p.AbstractPoint?.CodeInstances?.Any(ci => string.Equals(ci.CodeId, code.Name, StringComparison.OrdinalIgnoreCase)) == true);
                             break;
                         case CodeKind.Line:
-                            propertyValidatorExists = documentContext.QueryCache.Lines.Any(l => string.Equals(l.Code, code.Name, StringComparison.OrdinalIgnoreCase));
+                            propertyValidatorExists = documentContext.QueryCache.Lines.Any(l => l.CodeInstances?.Any(ci => string.Equals(ci.CodeId, code.Name, StringComparison.OrdinalIgnoreCase)) == true);
                             break;
                         case CodeKind.Area:
-                            propertyValidatorExists = documentContext.QueryCache.Areas.Any(a => string.Equals(a.Code, code.Name, StringComparison.OrdinalIgnoreCase));
+                            propertyValidatorExists = documentContext.QueryCache.Areas.Any(a => a.CodeInstances?.Any(ci => string.Equals(ci.CodeId, code.Name, StringComparison.OrdinalIgnoreCase)) == true);
                             break;
                     }
 

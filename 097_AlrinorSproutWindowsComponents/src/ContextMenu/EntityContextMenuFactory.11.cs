@@ -38,8 +38,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // its owning surface.
             switch (contour.ContourKind)
             {
-                case ContourKind.CutFill:
-                case ContourKind.Comparison:
+                case ContourKind.CutContour:
+                case ContourKind.FillContour:
 
                     var cutFillMap = documentContext.QueryCache.ContourToCutFillMap[contour];
                     if (cutFillMap != null)
@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         // The reference is built from a selector over the surface, so it resolves
                         // to whatever sits at that index when it is evaluated. It is not a fixed
                         // handle to this contour instance.
-                        objRef = surface.CreateObjectReference(p => p.Contours[index]);
+                        objRef = ObjectReference.Create(surface, p => p.Contours[index]);
                     }
                     break;
             }

@@ -52,8 +52,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       {
         contextMenuItemViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel
           (
-          header: Resources.ContextMenu_Edit,
-          iconName: Icons.Edit.CrossSection,
+          text: Resources.ContextMenu_Edit,
+          automationId: null,
+          imageKey: Icons.Edit,
           command: ApplicationCommand.Create(Command.ToggleInfrastructure, false),
           commandParameter: new InfrastructureParameters(this.documentContext, ObjectProvider<ICrossSection>.TryCreate(reference))
           )));
@@ -71,7 +72,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
           {
             // A cross section counts as parented when it sits among the children of one of the
             // road's cross-section nodes.
+#if OTHER_DOMAIN_VERSION
             addEditConnections = road.CrossSections.Any(crossSectionNode => crossSectionNode.Children.Contains(crossSection));
+#endif
           }
         }
 
@@ -79,12 +82,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
           contextMenuItemViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel
             (
-            header: Resources.ContextMenu_Edit_Connections,
-            iconName: Icons.Edit.CrossSection,
+            text: Resources.ContextMenu_Edit_Connections,
+            automationId: null,
+            imageKey: Icons.Edit,
             command: ApplicationCommand.Create(Command.ToggleInfrastructure, false),
             commandParameter: new InfrastructureParameters(this.documentContext, ObjectProvider<ICrossSection>.TryCreate(reference))
             {
-              Kind = InfrastructureParametersKind.Edit
+              Kind = InfrastructureParametersKind.CrossSectionPointConnections
             }
             )));
         }

@@ -126,6 +126,7 @@ public sealed partial class EntityContextMenuFactory
 
             // The attribute table entry is limited to the listed reflector data formats; any other
             // format gets no attribute table item, even when parameters could be built.
+#if OTHER_DOMAIN_VERSION
             if (string.Equals(dataSource.DataFormat, Alrinor.Sprout.Dom.DataFormat.ReflectorData) ||
                 string.Equals(dataSource.DataFormat, Alrinor.Sprout.Dom.DataFormat.ReflectorData5) ||
                 string.Equals(dataSource.DataFormat, Alrinor.Sprout.Dom.DataFormat.ReflectorData6) ||
@@ -146,6 +147,7 @@ public sealed partial class EntityContextMenuFactory
                         null)));
                 }
             }
+#endif
 
             result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewDeleteMenuItem(documentContext, entity)));
         }
@@ -263,7 +265,7 @@ public sealed partial class EntityContextMenuFactory
         // follows it only when it is added.
         if (!figure.IsLibraryObject())
         {
-            result.Children.AddIfNotNull(NewCopyToLibraryMenuItem(documentContext, [figure]));
+            result.Children.AddIfNotNull(NewCopyToLibraryMenuItem(documentContext, [figure], null, null));
             AddSeparator(result.Children);
         }
 

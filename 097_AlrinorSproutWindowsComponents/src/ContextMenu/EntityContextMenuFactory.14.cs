@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // Only a concrete TPSInstrumentSetup gets entries; for any other setup, or none, the
             // menu is returned with no children.
-            var setup = tpsMeasureForesightApplication.Setup() as TPSInstrumentSetup;
+            var setup = Alrinor.Sprout.Dom.TPSMeasureForesightApplicationExtensions.Setup(tpsMeasureForesightApplication) as TPSInstrumentSetup;
             if (setup != null)
             {
                 items.Children.Add(new NodeViewModel(ContextMenuItemFactory.NewCenterToMenuItem(setup)));
@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 {
                     items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_OpenMeasureForesightWizard,
                         PerspectiveWorkspaceContract.ActionContext, PerspectiveWorkspaceContract.ActionEdit,
-                        ApplicationCommand.Create(DomainCommandLibrary.INFO_ITEM_OPEN_MEASURE_FORESIGHT_WIZARD, enableSmartKeyAccess: false),
+                        ApplicationCommand.Create(ApplicationCommandKeys.OpenWizardMeasureForesight, false),
                         new TPSMeasureForesightApplicationParameters(documentContext, objectReference))));
                 }
 
@@ -131,15 +131,19 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_code, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
             {
                 // If no dialog service is registered, the command does nothing.
+#if OTHER_DOMAIN_VERSION
                 var dialogService = Microkernel.Instance.Resolve<IDialogService>();
                 if (dialogService != null)
                 {
                     dialogService.ShowDialog(EditDialogTitles.EditFreeCode, new FreeCodesDialogViewModel(freeCode.Coding));
                 }
+#else
+                MultiEdits.MultiEditProvider.Instance.EditCode(documentContext, new[] { freeCode });
+#endif
             }))));
             items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.MultiEditProvider_EditTimeOffset, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
             {
-               JogFreeCodesViewModel.Create(freeCode);
+               MultiEdits.MultiEditProvider.Instance.EditTimeOffset(documentContext, new[] { freeCode });
             }))));
 
             AddSeparator(items.Children);
@@ -178,6 +182,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_code, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
             {
+#if OTHER_DOMAIN_VERSION
                 var dialogService = Microkernel.Instance.Resolve<IDialogService>();
                 if (dialogService != null)
                 {
@@ -185,10 +190,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     // coding only; the time-offset editor below receives the whole list.
                     dialogService.ShowDialog(EditDialogTitles.EditFreeCode, new FreeCodesDialogViewModel(freeCodes.First().Coding));
                 }
+#else
+                MultiEdits.MultiEditProvider.Instance.EditCode(documentContext, freeCodes);
+#endif
             }))));
             items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.MultiEditProvider_EditTimeOffset, PerspectiveWorkspaceContract.ActionFormat, PerspectiveWorkspaceContract.ActionEdit, new DelegateCommand(l =>
             {
-                JogFreeCodesViewModel.Create(freeCodes);
+                MultiEdits.MultiEditProvider.Instance.EditTimeOffset(documentContext, freeCodes);
             }))));
 
             AddSeparator(items.Children);
@@ -221,10 +229,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // on as is.
                 if (documentContext?.Perspective is ProjectPerspective)
                 {
-                    var globalPerspective = SessionManager.Instance.ActiveSession?.Global;
+                    var globalPerspective = SessionManager.Instance.ActiveSession?[Constants.GlobalGuid];
                     var copyCoordinateComponentsParameter = new CopyCoordinateComponentsParameter<GeoidModel>(documentContext.Perspective, globalPerspective, new List<GeoidModel>() { model });
                     items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Export_To_Global, PerspectiveWorkspaceContract.ActionExport, PerspectiveWorkspaceContract.ActionTo,
-                        ApplicationCommand.Create(DomainCommandLibrary.ENTITY_EXPORT_DOMAIN_ENTITIES_TO_GLOBAL), copyCoordinateComponentsParameter)));
+                        ApplicationCommand.Create(CommandNames.ExportToGlobal), copyCoordinateComponentsParameter)));
                 }
 
                 AddSelectItemContextMenu(items, model);
@@ -256,12 +264,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             if (documentContext?.Perspective is ProjectPerspective)
             {
-                var globalPerspective = SessionManager.Instance.ActiveSession?.Global;
+                var globalPerspective = SessionManager.Instance.ActiveSession?[Constants.GlobalGuid];
                 // The export covers every selected concrete GeoidModel, including predefined and
                 // in-use ones that were excluded from deletion.
                 var copyCoordinateComponentsParameter = new CopyCoordinateComponentsParameter<GeoidModel>(documentContext.Perspective, globalPerspective, geoidModels.OfType<GeoidModel>());
                 items.Children.Add(new NodeViewModel(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Export_To_Global, PerspectiveWorkspaceContract.ActionExport, PerspectiveWorkspaceContract.ActionTo,
-                    ApplicationCommand.Create(DomainCommandLibrary.ENTITY_EXPORT_DOMAIN_ENTITIES_TO_GLOBAL), copyCoordinateComponentsParameter)));
+                    ApplicationCommand.Create(CommandNames.ExportToGlobal), copyCoordinateComponentsParameter)));
             }
 
             return items;

@@ -69,10 +69,10 @@ public sealed partial class EntityContextMenuFactory
                     "AddToCalibrationSet48px"));
             // Only calibrations of the same correction kind count as existing, so a set name held
             // under another kind is still offered.
-            var existingNames = antenna.Calibrations.Where(c => c.CorrectionKind == gnssAntennaCalibration.CorrectionKind).Select(static c => c.Name).ToHashSet(StringComparer.InvariantCultureIgnoreCase);
+            var existingNames = antenna.Calibrations.Where(c => c.CorrectionKind == gnssAntennaCalibration.CorrectionKind).Select(static c => c.Agency).ToHashSet(StringComparer.InvariantCultureIgnoreCase);
             // Names are collected from every antenna in the query cache, so the submenu lists sets
             // defined anywhere in the project.
-            var allNames = this.documentContext.QueryCache.GNSSAntennas.SelectMany(static a => a.Calibrations).Select(static c => c.Name).ToHashSet(StringComparer.InvariantCultureIgnoreCase);
+            var allNames = this.documentContext.QueryCache.GNSSAntennas.SelectMany(static a => a.Calibrations).Select(static c => c.Agency).ToHashSet(StringComparer.InvariantCultureIgnoreCase);
 
             // Only sets the antenna does not already hold for this correction kind remain. For
             // example, with sets A, B and C across the project and the antenna holding a and B,
@@ -132,7 +132,7 @@ public sealed partial class EntityContextMenuFactory
     private NodeViewModel<ContextMenuItemViewModel> GetGNSSAntennaCalibrationContextMenu(IEnumerable<MenuItem> arg)
     {
         var selectedEntityReferences = new List<MenuItem>();
-        var selectedCorrectionKind = AntennaCorrectionKind.Abstract;
+        var selectedCorrectionKind = AntennaCorrectionKind.Absolute;
         var correctionKindSame = true;
         foreach (var v in arg)
         {
@@ -143,7 +143,7 @@ public sealed partial class EntityContextMenuFactory
 
             // Abstract calibrations are never added to the selection, so they cannot set the
             // reference kind or take part in any action.
-            if (gnssAntennaCalibration.CorrectionKind == AntennaCorrectionKind.Abstract)
+            if (gnssAntennaCalibration.CorrectionKind == AntennaCorrectionKind.Absolute)
             {
                 continue;
             }
@@ -153,7 +153,7 @@ public sealed partial class EntityContextMenuFactory
 
             // Abstract acts as "no kind seen yet": the first concrete kind becomes the reference,
             // and any later differing kind clears correctionKindSame.
-            if (selectedCorrectionKind == AntennaCorrectionKind.Abstract)
+            if (selectedCorrectionKind == AntennaCorrectionKind.Absolute)
             {
                 selectedCorrectionKind = gnssAntennaCalibration.CorrectionKind;
             }
@@ -190,7 +190,7 @@ public sealed partial class EntityContextMenuFactory
                 || LicenseMonitor.Instance.TryCheckOut(Branding.Product.Features.Processing_GNSS_Single))
             {
                 var allNames = this.documentContext.QueryCache.GNSSAntennas
-                    .SelectMany(static a => a.Calibrations).Select(static c => c.Name)
+                    .SelectMany(static a => a.Calibrations).Select(static c => c.Agency)
                     .ToHashSet(StringComparer.InvariantCultureIgnoreCase);
 
                 NodeViewModel<ContextMenuItemViewModel> addToCalibrationSet = new(

@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
       // Baseline extraction and export are offered only once the chain kind has reached Processed.
       // Any kind ordered at or above Processed also qualifies, so this depends on the enum order.
-      if ( chain.ChainKind() >= GNSSChainKind.Processed )
+      if ( chain.ChainKind() >= GNSSChainKind.PostProcessed )
       {
         menu.Children.Add( new NodeViewModel<ContextMenuItemViewModel>( new ContextMenuItemViewModel( Properties.Resources.ContextMenuItem_ExtractBaselinesFromGNSSChain, "文本B", "Image/Command1.ico", ApplicationCommand.Create( "文本B", false ), new GNSSChainParameters( documentContext, new[] { ObjectProvider<IGNSSChain>.TryCreate( chain ) } ) ) ) );
         menu.Children.Add( new NodeViewModel<ContextMenuItemViewModel>( new ContextMenuItemViewModel( Properties.Resources.ContextMenuItem_Export_To_ElmenexAiProFlight, "文本C", "Image/Command2.ico", ApplicationCommand.Create( "文本C", false ), new GNSSChainParameters( documentContext, new[] { ObjectProvider<IGNSSChain>.TryCreate( chain ) } ) ) ) );

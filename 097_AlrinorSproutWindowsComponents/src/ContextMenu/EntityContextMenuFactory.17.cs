@@ -363,7 +363,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     // The baselines report stays in the menu but is disabled unless at least one
                     // selected GNSSPosition has a planning; with a selection of positions where
                     // none has a planning, the item shows greyed out.
+#if OTHER_DOMAIN_VERSION
                     reportMenuItem.IsEnabled = positions.Any(x => x.Planning != null);
+#endif
 
                     planningContextMenu.Children.Add(reportMenuItem);
                 }

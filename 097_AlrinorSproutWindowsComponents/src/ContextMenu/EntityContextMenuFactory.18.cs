@@ -212,7 +212,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// </summary>
         private NodeViewModel<ContextMenuItemViewModel> GetHorizontalAlignmentSegmentContextMenu(IEnumerable<MenuItem> arg)
         {
-            var menuItems = arg.Where(a => a.DomainItemViewModel is IfcHorAlignmentSegmentViewModel).ToList();
+            var menuItems = arg.Where(a => a.MetadataProvider is Alrinor.Sprout.Dom.Infrastructure.IHorizontalAlignmentSegment).ToList();
 
             var menu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Horizontal Element", "Icon_Tool_Gnss_Small"));
             // With no segment entries the empty titled menu is returned.
@@ -289,7 +289,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 { ObjectProvider<IIfcObject>.TryCreate(objReference) };
 
 
-                menu.Children.Add(NewCopyToLibraryMenuItem(documentContext, null, ifcObjectProvider));
+                menu.Children.Add(NewCopyToLibraryMenuItem(documentContext, null, ifcObjectProvider, null));
                 menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ShiftRotateScale, ImageNames.IconLibrary, ApplicationCommand.Create(CommandNames.CogoShiftRotateScaleIfcObjectCommand, false), new CogoShiftRotateScaleWizardParameters(documentContext, ifcObjectProvider))));
 
                 menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewDeleteMenuItem(documentContext, objReference)));

@@ -40,6 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 			// Copy, shift/rotate/scale and delete appear only when at least one selected object is
 			// imported; otherwise the header is returned with no children.
+#if OTHER_DOMAIN_VERSION
 			if (ifcObjectsFromSelectedItems.Any(menuItem => menuItem.MetadataProvider is IImportedIfcObject))
 			{
 				// References that cannot be turned into a provider are skipped, so the copy and
@@ -48,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				var ifcObjectProviders = ifcObjectReferencesFromSelectedItems.Select(ObjectProvider<IIfcObject>.TryCreate)
 					.WhereNotNull().ToList();
 
-				contextMenu.Children.Add(NewCopyToLibraryMenuItem(this.documentContext, null, ifcObjectProviders));
+				contextMenu.Children.Add(NewCopyToLibraryMenuItem(this.documentContext, null, ifcObjectProviders, null));
 
 				contextMenu.Children.Add(
 					new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
@@ -60,6 +61,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			
 				contextMenu.Children.Add(new Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewDeleteMenuItem(this.documentContext, ifcObjectReferencesFromSelectedItems)));
 			}
+#endif
 
 			return contextMenu;
 		}
@@ -85,7 +87,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 			// Position entries need a known pose: camera poses always qualify, cylindrical scans
 			// only when the technical point has X, Y and Z.
+#if OTHER_DOMAIN_VERSION
 			if (image.InstrumentSetup is ICameraPose || (image.ImageKind == ImageKind.CylindricalTpsImage && image.InstrumentSetup?.TechnicalPoint?.HasXYZ() == true))
+#else
+			if (image.InstrumentSetup is ICameraPose)
+#endif
 			{
 				// Add position context menu items also to cylindrical images if the instrument has all 3 components.
 				contextMenu.Children.AddRange(
@@ -98,7 +104,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			if (!image.IsTransientNoThrow()) // Do not show any camera specific entries for transient images.
 			{
 				// ImageGroups
-				var imageGroups = this.documentContext.QueryCache.ImageToImageGroup[image].OrderBy(ig => ig.Metadata.Id, NaturalStringComparer.DefaultInstance).ToList();
+				var imageGroups = this.documentContext.QueryCache.ImageToImageGroup[image].OrderBy(ig => ig.Name, NaturalStringComparer.DefaultInstance).ToList();
 
 				if (imageGroups.Count > 0)
 				{
@@ -233,16 +239,20 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 									Properties.Resources.Edit_32,
 									new DelegateCommand(delegate
 									{
+#if OTHER_DOMAIN_VERSION
 										// The tab is opened through the mediator with just the
 										// image id, so the image object itself is not kept by the
 										// command.
 										Mediator.Instance.NotifyColleagues(MediatorMessages.OpenEditCameraCalibrationTab, image.Id);
+#else
+										MultiEdits.MultiEditProvider.Instance.EditInteriorOrientation(this.documentContext, new[] { image });
+#endif
 									}))));
 					}
 
 					AddSeparator(contextMenu.Children);
 				}
-				contextMenu.Children.Add(NewShowImageViewerNodeViewModel(this.documentContext, image));
+				contextMenu.Children.Add(NewShowImageViewerNodeViewModel(this.documentContext, new[] { image }));
 
 				// Delete is offered only when the image is also an entity.
 				if (image is IEntity entity)
@@ -252,7 +262,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			}
 			else
 			{
-				contextMenu.Children.Add(NewShowImageViewerNodeViewModel(this.documentContext, image));
+				contextMenu.Children.Add(NewShowImageViewerNodeViewModel(this.documentContext, new[] { image }));
 			}
 			
 			// Select entries are appended in both branches, including for transient images.

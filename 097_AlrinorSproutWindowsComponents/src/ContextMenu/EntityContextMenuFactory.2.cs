@@ -19,6 +19,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 {
 	public sealed partial class EntityContextMenuFactory
 	{
+#if OTHER_DOMAIN_VERSION
 		private static Type GetContextMenuType(Type orginType)
 		{
 			// All factory implementations map to the interface type so they share one key.
@@ -26,6 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				? typeof(IContextMenuFactory)
 				: orginType;
 		}
+#endif
 
 		private static bool? IsInfrastructureToolActive()
 		{
@@ -102,9 +104,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					{
 						viewModels.Add(new NodeViewModel<ContextMenuItemViewModel>(item.ContextMenuItemViewModel));
 					}
-					else if (!viewModels.ContainsId(CreateContextMenuItemId(item.ContextMenuItemViewModel.DisplayName, item.ContextMenuItemViewModel.ImageKey)))
+					else if (!viewModels.ContainsId(CreateContextMenuItemId(item.ContextMenuItemViewModel.Text, item.ContextMenuItemViewModel.ImageKey)))
 					{
-						viewModels.Add(new NodeViewModel<ContextMenuItemViewModel>(CreateContextMenuItemId(item.ContextMenuItemViewModel.DisplayName, item.ContextMenuItemViewModel.ImageKey), item.ContextMenuItemViewModel));
+						viewModels.Add(new NodeViewModel<ContextMenuItemViewModel>(CreateContextMenuItemId(item.ContextMenuItemViewModel.Text, item.ContextMenuItemViewModel.ImageKey), item.ContextMenuItemViewModel));
 
 						if (item.Children != null)
 						{
@@ -142,7 +144,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					{
 						currentMenuCount += 1;
 						prevMenuItem = item;
-						yield return new NodeViewModel<ContextMenuItemViewModel>(CreateViewModels(item));
+						var node = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(item.DisplayName));
+						node.Children.AddRange(CreateViewModels(item));
+						yield return node;
 					}
 				}
 				else
@@ -156,7 +160,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 		private MenuItem CreateMenuItem(NodeViewModel nodeViewModel)
 		{
 			// Nodes whose value is not a domain object container get no menu item.
-			IDomainObjectContainer domainObjectContainer = nodeViewModel.Value as IDomainObjectContainer;
+			IDomainObjectContainer domainObjectContainer = nodeViewModel.ValueViewModel as IDomainObjectContainer;
 
 			if (domainObjectContainer == null)
 			{
@@ -164,15 +168,15 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			}
 
 			Object selectionExtension = null;
-			if (nodeViewModel.Value is ISelectionExtensionProvider selectionExtensionProvider)
+			if (nodeViewModel.ValueViewModel is ISelectionExtensionProvider selectionExtensionProvider)
 			{
 				selectionExtension = selectionExtensionProvider.GetSelectionExtension();
 			}
-			else if (nodeViewModel.IsGroup)
+			else if (nodeViewModel.HasItems)
 			{
 				selectionExtension = new GroupSelectionExtension
 				{
-					ItemsCount = nodeViewModel.HasUnloadedChildren ? 0 : nodeViewModel.Children.Count
+					ItemsCount = nodeViewModel.HasLazyLoadChildrenFunction && !nodeViewModel.ChildrenCreated ? 0 : nodeViewModel.Children.Count
 				};
 			}
 
@@ -188,11 +192,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 						: null,
 				};
 			}
-			else if (domainObjectContainer.MetadataProvider != null)
+			else if (domainObjectContainer.Entity != null)
 			{
 				return new MenuItem
 				{
-					MetadataProvider = domainObjectContainer.MetadataProvider,
+					MetadataProvider = domainObjectContainer.Entity,
 					DomainItemViewModel = domainObjectContainer,
 					SelectionExtension = selectionExtension,
 					Parent = nodeViewModel.Parent != null
@@ -210,7 +214,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 				// The reference must resolve in the current document; an unresolved reference is
 				// an error, not an empty menu.
-				if (domainObjectContainer.ERef.TryGetObject(documentContext.ObjectReferenceResolver) != null)
+				if (domainObjectContainer.ERef.TryGetObject(documentContext.Resolver) != null)
 				{
 					MenuItem menuItem = new MenuItem
 					{
@@ -348,7 +352,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					NodeViewModel<ContextMenuItemViewModel> rootMenuItem = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(rootName, rootName, rootImageKey));
 
 					// Several reports are listed under the parent by OrderIndex.
-					foreach (ReportDescription reportDescription in reportDescriptions.OrderBy(rd => rd.OrderIndex))
+					foreach (ReportDescription reportDescription in reportDescriptions.OrderBy(rd => rd.Order))
 					{
 						rootMenuItem.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(contextMenuItemProvider(documentContext, reportDescription)));
 					}
@@ -368,11 +372,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			}
 			else
 			{
-				return CreateReportMenuItem(documentContext, ReportDirectory.AuditLogOutput, (dc, rd) => new ContextMenuItemViewModel(
+				return CreateReportMenuItem(documentContext, ReportCategories.AuditLogReport, (dc, rd) => new ContextMenuItemViewModel(
 					rd.Name,
 					rd.Name,
-					include: null,
-					executeCommand: new DelegateCommand(() => openAuditLogReportAction(rd.Name))));
+					command: new DelegateCommand(_ => openAuditLogReportAction(rd.Name))));
 			}
 		}
 
@@ -386,20 +389,21 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			{
 				throw new ArgumentNullException("codeTables");
 			}
-			return CreateReportMenuItem(documentContext, ReportDirectory.CodeListOutput, (dc, rd) =>
+			return CreateReportMenuItem(documentContext, ReportCategories.CodeTableReport, (dc, rd) =>
 			{
 				return new ContextMenuItemViewModel(
 					rd.Name,
 					rd.Name,
-					include: null,
-					executeCommand: new DelegateCommand(() =>
+					command: new DelegateCommand(_ =>
 					{
 						// Opens the code table whose name equals the report name; the view command
 						// runs only if selecting it succeeds.
+#if OTHER_DOMAIN_VERSION
 						if (dc.TrySelectObject(codeTables.FirstOrDefault(ct => ct.Name.Equals(rd.Name))))
 						{
 							dc.InvokeCommandInContext(RibbonCommands.DocumentRibbonComponentViewTabMainCommand);
 						}
+#endif
 					}));
 			});
 		}

@@ -29,11 +29,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// <returns>The new context menu.</returns>
         private NodeViewModel<ContextMenuItemViewModel> GetImageContextMenu(IEnumerable<MenuItem>  commands)
         {
-            var topLevelNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ImageElement.DisplayName, Application.Images.Resources.Image.png, command: null));
+            var topLevelNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Image, ContextMenuItemViewModel.RootElementAutomationId, command: null));
 
             // Only entity nodes count as selected. If none remain, the menu is just the header
             // with no entries.
-            var selectedNodes = commands.Where(NodeFilterVmEntity).ToList();
+            var selectedNodes = commands.Where(m => m.MetadataProvider is IEntity).ToList();
             if (selectedNodes.Count == 0)
             {
                 return topLevelNode;
@@ -102,11 +102,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // Calibration editing is offered only for images that have internal parameters.
                 // This list is captured when the menu is built, so images that change afterwards
                 // do not affect the command.
-                var imagesWithInternalParameters = images.Where(c => c.HasInternalParameters()).ToList();
+                var imagesWithInternalParameters = images.Where(c => c.InteriorOrientation != null).ToList();
                 if (imagesWithInternalParameters.Count > 0)
                 {
-                    topLevelNode.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.EditCameraCalibration_DisplayName, Alrinor.Sprout.Windows.Components.Images.Resources.settings_small_new.png,
-                        command: new DelegateCommand(c => EditInteriorOrientations(documentContext, imagesWithInternalParameters)))));
+                    topLevelNode.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Alrinor.Sprout.Windows.Components.Properties.Resources.EditCameraCalibration_DisplayName, Icons.Edit,
+                        command: new DelegateCommand(c => MultiEdits.MultiEditProvider.Instance.EditInteriorOrientation(documentContext, imagesWithInternalParameters)))));
                 }
 
                 // This separator closes the licensed block, so it is added only when the licence
@@ -115,9 +115,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             // Rename images
-            topLevelNode.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Ribbon_Rename, Application.Images.Resources.doc_rename_small,
+            topLevelNode.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Ribbon_Rename, KnownIcons.RenameIcon,
                 command: ApplicationCommand.Create(ApplicationCommands.RenameTool, false),
-                parameter: new RenameToolParameters(documentContext, images.Select(c => new SelectedItem(c))))));
+                commandParameter: new RenameToolParameters(documentContext, images.Select(c => new SelectedItem(c))))));
 
             topLevelNode.Children.Add(NewShowImageViewerNodeViewModel(documentContext, images));
 
@@ -134,24 +134,25 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// <returns>The new context menu.</returns>
         private NodeViewModel<ContextMenuItemViewModel> GetImageGroupContextMenu(IImageGroup imageGroup)
         {
-            var topLevelNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(ImageGroupElement.DisplayName, Application.Images.Resources.groupImage.png, command: null));
+            var topLevelNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(nameof(ImageGroup), ContextMenuItemViewModel.RootElementAutomationId, command: null));
 
             // Without the imaging licence, the group menu holds only delete and the select entry.
             if (LicenseMonitor.Instance.TryCheckOut(Product.Features.Imaging))
             {
                 // open image viewer
-                topLevelNode.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ImageGroup_OpenViewer, Application.Images.Resources.image_icon.png,
+                topLevelNode.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ImageGroup_OpenViewer, ApplicationCommands.ImageGroupViewer,
                     command: ApplicationCommand.Create(ApplicationCommands.ImageGroupViewer, false),
-                    parameter: new ImageGroupViewerParameters(documentContext, ObjectProvider<IImageGroup>.TryCreate(imageGroup)))));
+                    commandParameter: new ImageGroupViewerParameters(documentContext, ObjectProvider<IImageGroup>.TryCreate(imageGroup), false))));
 
                 // create new point
-                topLevelNode.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ImageGroup_Create_New_Point, Application.Images.Resources.GCPMarker_small.png,
+                topLevelNode.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_ImageGroup_Create_New_Point, ApplicationCommands.ImageGroupViewer,
                     command: ApplicationCommand.Create(ApplicationCommands.ImageGroupViewer, false),
-                    parameter: new ImageGroupViewerParameters(documentContext, ObjectProvider<IImageGroup>.TryCreate(imageGroup), createPoint: true))));
+                    commandParameter: new ImageGroupViewerParameters(documentContext, ObjectProvider<IImageGroup>.TryCreate(imageGroup), true))));
 
                 AddSeparator(topLevelNode.Children);
 
                 // Merge this with existing image groups
+#if OTHER_DOMAIN_VERSION
                 if (imageGroup.ImageStations.All(istIsValidForImageGroup))
                 {
                     // The group's own entry is removed so it is never offered as a merge target
@@ -178,11 +179,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         AddSeparator(topLevelNode.Children);
                     }
                 }
+#endif
 
                 if (imageGroup.ImageStations.Count > 0)
                 {
                     // Stations without a setup are skipped. With no setups at all, All returns
                     // true, so the processing entries still appear.
+#if OTHER_DOMAIN_VERSION
                     if (imageGroup.ImageStations.Select(c => c.Setup as ISetup).WhereNotNull().All(setup => setup.HasMinPhotos()))
                     {
                         // MVS processing structure from motion (SfM)
@@ -219,6 +222,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                         AddSeparator(topLevelNode.Children);
                     }
+#endif
                 }
             }
 

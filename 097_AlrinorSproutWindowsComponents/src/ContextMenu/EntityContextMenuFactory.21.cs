@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
             // whether or not the check-out succeeds.
             if (LicenseMonitor.Instance.TryCheckOut(Product.Features.Imaging)) {
                 // Groups that have any stereo pair application are never offered as merge targets.
-                var mergeImageGroups = documentContext.QueryCache.ImageGroups.Where(static x => !x.StereoPairApplication.HasAny()).ToEntitySet();
+                var mergeImageGroups = Alrinor.Sprout.Dom.DomExtensions.ToEntitySet(documentContext.QueryCache.ImageGroups.Where(static x => !(x.StereoPairApplication?.StereoPairs?.Count > 0)));
 
                 // The selected groups are taken out so that a group is never offered as a target
                 // for merging into itself.
@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
 
                     // Natural ordering lists "Group 2" before "Group 10", where ordinal ordering
                     // would put "Group 10" first.
-                    foreach (var imageGroup in mergeImageGroups.OrderBy(static x => x.Name, Comparer.NaturalStringComparer.DefaultInstance)) {
+                    foreach (var imageGroup in mergeImageGroups.OrderBy(static x => x.Name, Alrinor.Sprout.Utility.Comparer.NaturalStringComparer.DefaultInstance)) {
                         mergeImageGroupContextMenu.Children.Add(
                             new EntityContextMenu(
                                 ContextMenuItemFactory.NewMergeImageGroupsMenuItem(documentContext, imageGroup, imageGroups)));
@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
 
                     // The report is offered only for groups whose MVS calculation has finished. If
                     // the factory returns null, no item is added.
-                    var mvsApplicationFinishedMenuItems = mvsApplicationMenuItems.Where(static x => x.MvsApplication.CalculationFinished).ToList();
+                    var mvsApplicationFinishedMenuItems = mvsApplicationMenuItems.Where(static x => x.MvsApplication.HasMvsProcessingResult()).ToList();
                     if (mvsApplicationFinishedMenuItems.Count > 0) {
                         contextMenu.Children.AddIfNotNull(
                             NewMvsProcessingReportMenuItem(documentContext, mvsApplicationFinishedMenuItems));
@@ -132,7 +132,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
                                 var stereoPair = stereoPairs[i];
 
                                 for (var j = 0; j < stereoPair.ImageObservations.Count; j++) {
-                                    if (stereoPair.ImageObservations[j].DeepEquals(imageObservation)) {
+                                    if (DomainObject.AreDomainObjectsDeepEqual(stereoPair.ImageObservations[j], imageObservation)) {
                                         // The lambda captures the loop variables i and j
                                         // themselves, not copies of their values. The breaks that
                                         // follow must run right after a match, so that i and j
@@ -163,7 +163,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
                 contextMenu.Children.Add(
                     new EntityContextMenu(
                         new ContextMenuItem(Properties.Resources.ContextMenuItem_Remove, ImageResourcesPack.DeleteSmall, ImageResourcesPack.DeleteLarge,
-                            ApplicationCommand.Create(InterfaceCommand.CreateRemoveImageObservationCommandBinding, false), new Pair<IObjectReference, IDocumentContext>(objectReference, documentContext))));
+                            ApplicationCommand.Create(ApplicationCommandKeys.RemoveImageObservation, false), new Pair<IObjectReference, IDocumentContext>(objectReference, documentContext))));
 
                 AddSelectItemContextMenu(contextMenu, objectReference);
             }

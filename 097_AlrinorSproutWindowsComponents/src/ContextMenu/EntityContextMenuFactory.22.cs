@@ -30,8 +30,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // A single line gets the full single-item menu instead of this multi-line one, so the
             // multi-line menu always covers two or more lines.
+#if OTHER_DOMAIN_VERSION
             if (levelLineApplications.Count == 1)
                 return GetLevelLineApplicationContextMenu(levelLineApplications[0]);
+#endif
 
             var nodeViewModel = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Mehre Level-Linien", "SoftwareObject", (string)null));
 
@@ -41,6 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 // One switchable line is enough to offer join and reverse for the whole selection,
                 // including lines that cannot switch.
+#if OTHER_DOMAIN_VERSION
                 if (levelLineApplications.Any(app => app.CanSwitch()))
                 {
                     // The Select projection is deferred, so ObjectProvider wrappers are created
@@ -49,17 +52,21 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_JoinLevelLine, "JoinLevelLine", Properties.Resources.ContextMenuItem_JoinLevelLineTooltip, ApplicationCommand.Create("JoinLevelLine", false), new LevelLineApplicationParameters(documentContext, levelLineApplications.Select(ObjectProvider<LevelLineApplication>.TryCreate)), null)));
                     nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewLevelLineReverseMenuItem(documentContext, levelLineApplications)));
                 }
+#endif
             }
 
             // The quality item is added depending only on these two checks, independent of the
             // license and of CanSwitch.
+#if OTHER_DOMAIN_VERSION
             if (!levelLineApplications.Any(app => app.CanIntegrityCheck()) || !levelLineApplications.Any(app => app.CanEdit()))
                 nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewMultiLevelApplicationQualityMenuItem(documentContext, levelLineApplications)));
+#endif
 
             // Checked again because these items sit after the quality item. Keeping this order
             // puts the quality item between reverse and staff correction.
             if (LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_Level))
             {
+#if OTHER_DOMAIN_VERSION
                 if (levelLineApplications.Any(app => app.CanSwitch()))
                 {
                     // The editor receives the parameter the menu passes when the command runs, not
@@ -71,11 +78,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     // separator appears when they are left out.
                     AddSeparator(nodeViewModel.Children);
                 }
+#endif
             }
 
             // Use and DoNotUse go under an Adjustment submenu and always receive the whole
             // selection, not only the adjustable lines.
-            if (levelLineApplications.Any(app => app.CanAdjust()))
+            if (levelLineApplications.Any(app => Alrinor.Sprout.Dom.LevelLineApplicationExtensions.CanUseInAdjustment(app)))
             {
                 var nodeViewModelInner = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Adjustment, "Adjustment", Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_AdjustmentTooltip));
                 nodeViewModelInner.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Use, SymbolsEntity, null, ApplicationCommand.Create("Use", false), new LevelLineApplicationsCommandParameters(documentContext, levelLineApplications), null)));
@@ -86,8 +94,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // Only lines that can make a report are passed on. AddIfNotNull skips the item when
             // the factory returns null.
+#if OTHER_DOMAIN_VERSION
             if (levelLineApplications.Any(app => app.CanMakeReport()))
                 nodeViewModel.Children.AddIfNotNull(NewLevelApplicationReportMenuItem(documentContext, levelLineApplications.Where(app => app.CanMakeReport())));
+#endif
 
             // Delete is always the last item and covers every selected line, whatever their
             // capabilities.

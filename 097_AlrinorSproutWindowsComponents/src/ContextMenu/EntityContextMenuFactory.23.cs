@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     var item = levelMeasureApplication.Measurements[index];
                     // Matching is by deep equality rather than by identity. The first equal
                     // measurement wins, so duplicates further on are never referenced.
-                    if (item != null && item.AreDomainObjectsDeepEqual(levelMeasurement))
+                    if (item != null && Alrinor.Sprout.Model.DomainObject.AreDomainObjectsDeepEqual(item, levelMeasurement))
                     {
                         // The lambda captures the loop variable index. The break below keeps it at
                         // the matching position, so the reference points at the found measurement.
@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                     for (int indexObservation = 0; indexObservation < setup.Measurements.Count; indexObservation++)
                                     {
                                         var item = setup.Measurements[indexObservation];
-                                        if (item != null && item.AreDomainObjectsDeepEqual(levelMeasurement))
+                                        if (item != null && Alrinor.Sprout.Model.DomainObject.AreDomainObjectsDeepEqual(item, levelMeasurement))
                                         {
                                             // Both indices are captured by the lambda. The breaks
                                             // that follow freeze them at the match, so they must
@@ -135,10 +135,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     // Line app
                     contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
                         Properties.Resources.MultiEditProvider_EditStandardDeviation,
-                        $"{Product.Features.Editing_LevelMeasurementStdDev}",
+                        "Editing_LevelMeasurementStdDev",
                         $"Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr",
-                        new DelegateCommand(x => AlrinorAdjustMenu.ShowEditLevelMeasurementStdDevDialog(this.documentContext, objectReference)))));
-                    contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditStaffCorrection, $"{Product.Features.Editing_LevelStaffCorrection}", $"Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", new DelegateCommand(x => StaffCorrectionDialog.ShowEditLevelMeasurementStaffCorrection(documentContext, objectReference)))));
+                        new DelegateCommand(x => MultiEdits.MultiEditProvider.Instance.EditStandardDeviation(new Alrinor.Sprout.Utility.Pair<System.Collections.Generic.IEnumerable<IObjectReference>, IDocumentContext>(new[] { objectReference }, this.documentContext))))));
+                    contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_EditStaffCorrection, "Editing_LevelStaffCorrection", $"Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", new DelegateCommand(x => MultiEdits.MultiEditProvider.Instance.EditLevelStaffCorrection(new Alrinor.Sprout.Utility.Pair<System.Collections.Generic.IEnumerable<IObjectReference>, IDocumentContext>(new[] { objectReference }, documentContext))))));
                     contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewEditLevelMeasurementTargetCodeMenuItem<LevelLineApplication, LevelLineApplicationViewModel>(documentContext, objectReference)));
                 }
                 else if (objectReference.RootType == typeof(LevelMeasureApplication))
@@ -150,14 +150,14 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // point. The command gets the single reference inside an array.
                 if (levelMeasurement.TargetTechnicalPoint() is VirtualTechnicalPoint)
                 {
-                    contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_AddToLibraryPoints, "Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", "Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", ApplicationCommand.Create(Product.Commands.AddVirtualTpReferenceToLibrary), new LevelLineApplicationParameters(documentContext, null, null, new[] { objectReference }))));
+                    contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_AddToLibraryPoints, "Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", "Alrinor.Sprout.Interactivity.Reporting.thirdpage_fpr", Alrinor.Sprout.Windows.Controls.Commands.LevelMeasuredVirtualPointToLibraryPoint, new LevelLineApplicationParameters(documentContext, null, null, new[] { objectReference }))));
                 }
 
                 // A report item is added only for a measurement found in a line job. A null report
                 // item is skipped by AddIfNotNull.
                 if (levelLineApplication != null)
                 {
-                    contextMenu.Children.AddIfNotNull(NewLevelApplicationReportMenuItem(documentContext, levelLineApplication));
+                    contextMenu.Children.AddIfNotNull(NewLevelApplicationReportMenuItem(documentContext, new[] { levelLineApplication }));
                 }
             }
 

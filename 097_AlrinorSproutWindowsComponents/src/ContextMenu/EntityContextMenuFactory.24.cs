@@ -118,6 +118,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // The fallback search runs only when some selected measurements were not found on a
             // level line, and it looks only at unknown-method measure applications.
+#if OTHER_DOMAIN_VERSION
             if (levelMeasurementReferences.Count < levelMeasurements.Count)
             {
                 foreach (var current in this.documentContext.QueryCache.LevelMeasureApplications.Where(o => o.Method == LevelMethod.Unknown))
@@ -153,6 +154,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     }
                 }
             }
+#endif
 
             // If no selected measurement could be located, only the header is returned.
             if (levelMeasurementReferences.Count == 0)
@@ -163,7 +165,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // This is a deferred query: it is re-evaluated on every enumeration, including when a
             // command below runs, so it reflects the continuum at that moment.
             IEnumerable<IObjectReference> measurementReferencesByLevelLineApplication =
-                levelMeasurementReferences.Where(o => documentContext.ObjectContinuum.Get(o) is ILevelLineApplication);
+                levelMeasurementReferences.Where(o => o.ToRootReference().TryGetObject(documentContext.Resolver) is ILevelLineApplication);
 
             // Standard deviation, staff correction and level-line target code edits are offered
             // only for measurements that resolve to a level line application.
@@ -172,18 +174,18 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 contextMenu.Children.Add(
                     new NodeViewModel<ContextMenuItemViewModel>(
                         new ContextMenuItemViewModel(
-                            header: Properties.Resources.MultiEditProvider_EditStandardDeviation,
-                            inputGestureText: "Ctrl + Shift + S",
-                            icon: "ModifyPointOnLevelLineStandardDeviation",
-                            command: new DelegateCommand(o => this.EditStandardDeviation(measurementReferencesByLevelLineApplication)))));
+                            text: Properties.Resources.MultiEditProvider_EditStandardDeviation,
+                            automationId: "EditStandardDeviation",
+                            imageKey: "ModifyPointOnLevelLineStandardDeviation",
+                            command: new DelegateCommand(o => MultiEdits.MultiEditProvider.Instance.EditStandardDeviation(new Alrinor.Sprout.Utility.Pair<IEnumerable<IObjectReference>, IDocumentContext>(measurementReferencesByLevelLineApplication, documentContext))))));
 
                 contextMenu.Children.Add(
                     new NodeViewModel<ContextMenuItemViewModel>(
                         new ContextMenuItemViewModel(
-                            header: Properties.Resources.MultiEditProvider_EditStaffCorrection,
-                            inputGestureText: "Ctrl + Shift + C",
-                            icon: "ModifyPointOnLevelLineStandardDeviation",
-                            command: new DelegateCommand(o => this.EditStaffCorrection(measurementReferencesByLevelLineApplication)))));
+                            text: Properties.Resources.MultiEditProvider_EditStaffCorrection,
+                            automationId: "EditStaffCorrection",
+                            imageKey: "ModifyPointOnLevelLineStandardDeviation",
+                            command: new DelegateCommand(o => MultiEdits.MultiEditProvider.Instance.EditLevelStaffCorrection(new Alrinor.Sprout.Utility.Pair<IEnumerable<IObjectReference>, IDocumentContext>(measurementReferencesByLevelLineApplication, documentContext))))));
 
                 contextMenu.Children.Add(
                     new NodeViewModel<ContextMenuItemViewModel>(
@@ -195,7 +197,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // Also deferred; resolves references that point into level measure applications, whose
             // only edit here is the target code.
             IEnumerable<IObjectReference> measurementReferencesByLevelMeasureApplication =
-                levelMeasurementReferences.Where(o => documentContext.ObjectContinuum.Get(o) is LevelMeasureApplication);
+                levelMeasurementReferences.Where(o => o.ToRootReference().TryGetObject(documentContext.Resolver) is LevelMeasureApplication);
 
             if (measurementReferencesByLevelMeasureApplication.Any())
             {
@@ -209,6 +211,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // Adding to the library needs at least one measurement with a known method, but the
             // parameters carry every located reference, including any found in measure
             // applications.
+#if OTHER_DOMAIN_VERSION
             if (levelMeasurements.Any(o => o.Method != LevelMethod.Unknown))
             {
                 contextMenu.Children.Add(
@@ -220,6 +223,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             ApplicationCommand.Create(CommandName.AddSpatialObjectToLibrary, false),
                             new LevelLineApplicationParameters(documentContext, null, null, levelMeasurementReferences))));
             }
+#endif
 
             // The report covers only level line applications; measurements found solely in measure
             // applications do not produce a report item.

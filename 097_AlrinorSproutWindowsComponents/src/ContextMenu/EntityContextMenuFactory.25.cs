@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 }
             }
 
-            var materialSurfaces = documentContext.QueryCache.LibrarySurfaces.OrderBy(entity => entity.FullName).ToList();
+            var materialSurfaces = documentContext.QueryCache.LibrarySurfaces.OrderBy(entity => entity.FeatureId).ToList();
 
             // add to Surface
             if (materialSurfaces.Count > 0 && LicenseMonitor.Instance.TryCheckOut(Product.Features.SurfaceVolumes))
@@ -89,7 +89,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // IsInFeatureVolume. These make up the removal list. Distinct runs after the union
                 // and sort, so a surface in both sets is listed once and the alphabetical order is
                 // kept.
-                var volumeSurfaces = documentContext.QueryCache.LineToSurface[line].Union(materialSurfaces.Where(surface => surface.IsInFeatureVolume)).OrderBy(entity => entity.FullName).Distinct().ToList();
+#if OTHER_DOMAIN_VERSION
+                var volumeSurfaces = documentContext.QueryCache.LineToSurface[line].Union(materialSurfaces.Where(surface => surface.IsInFeatureVolume)).OrderBy(entity => entity.FeatureId).Distinct().ToList();
+#else
+                var volumeSurfaces = documentContext.QueryCache.LineToSurface[line].OrderBy(entity => entity.FeatureId).Distinct().ToList();
+#endif
 
                 if (volumeSurfaces.Any())
                 {
@@ -450,7 +454,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             Properties.Resources.ContextMenu_Edit_code,
                             null,
                             null,
-                            new DelegateCommand((param) => { OnCodeEdit(param, line); }))));
+                            new DelegateCommand((param) => { MultiEdits.MultiEditProvider.Instance.EditCode(documentContext, new FeatureEntity[] { line }, CodeViewModelProvider.Instance.LineCodes); }))));
 
                 menuItem.Children.Add(
                     new NodeViewModel<ContextMenuItemViewModel>(

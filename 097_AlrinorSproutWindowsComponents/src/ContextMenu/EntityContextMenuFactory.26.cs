@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             Properties.Resources.ContextMenuItem_Join,
                             ViewResources.JoinFeaturesMenu16,
                             StandardTreeCommands.JoinTrees,
-                            ApplicationCommand.Create(Commands.JoinLines, false),
+                            ApplicationCommand.Create(ApplicationCommandKeys.JoinFeatures, false),
                             new JoinFeaturesParameters(commandParameters))));
 
                 // Separates joining from the surface entries below it.
@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                 // Library surfaces sorted by name, so the add and remove submenus list surfaces
                 // alphabetically.
-                var faceSurfaces = documentContext.QueryCache.LibrarySurfaces.OrderBy(x => x.Name).ToEntitySet();
+                var faceSurfaces = documentContext.QueryCache.LibrarySurfaces.OrderBy(x => x.FeatureId).ToEntitySet();
 
                 // The surface add, boundary and remove menus appear only when there is at least
                 // one library surface and a SurfaceVolumes licence can be checked out. Checking
@@ -102,7 +102,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             var parameters = new AddToSurfaceParameters(documentContext, reference);
                             // A fresh command per surface, since each entry is tested and bound
                             // with its own parameters.
-                            var command = ApplicationCommand.Create(Commands.AddToSurface, true);
+                            var command = ApplicationCommand.Create(ApplicationCommandKeys.AddToSurface, true);
 
                             // Only surfaces the command accepts get an entry, so the submenu can
                             // end up empty.
@@ -123,7 +123,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             modifyParameters.Features.AddRange(lines);
                             // The same variable now holds the boundary command, so the add entry
                             // above keeps its own command instance.
-                            command = ApplicationCommand.Create(Commands.ModifySurfaceBoundaries, true);
+                            command = ApplicationCommand.Create(ApplicationCommandKeys.AddBoundaryToSurface, true);
 
                             if (command.CanExecute(modifyParameters))
                             {
@@ -157,7 +157,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         foreach (var surface in surfacesToRemove)
                         {
                             var surfaceRepresentation = documentContext.Perspective.RepresentationProvider.GetRepresentation(surface);
-                            var command = ApplicationCommand.Create(Commands.RemoveFromSurface, true);
+                            var command = ApplicationCommand.Create(ApplicationCommandKeys.RemoveFromSurface, true);
                             var parameters = new RemoveFromSurfaceParameters(documentContext, ObjectReference.Create(surface));
                             if (command.CanExecute(parameters))
                             {
@@ -180,9 +180,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             // Lines that belong to a library. Only these can have their code edited or be renamed.
-            // Every selected line must have an entry in LineToLibrary, because the indexer is read
-            // directly.
-            var libraryLines = lines.Where(x => documentContext.QueryCache.LineToLibrary[x] != null).ToList();
+            var libraryLines = lines.Where(x => Alrinor.Sprout.Dom.FeatureExtensions.IsLibraryObject(x)).ToList();
 
             if (libraryLines.Count > 0)
             {
@@ -195,6 +193,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                 {
                                     // The dialog gets the list captured when the menu was built,
                                     // not the selection at click time.
+#if OTHER_DOMAIN_VERSION
                                     var surfaceCodeDialog = new LineCodeDialog(libraryLines);
 
                                     const WindowStartupLocation windowStartupLocation = WindowStartupLocation.CenterScreen;
@@ -205,23 +204,31 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                     }
 
                                     surfaceCodeDialog.ShowDialog();
+#else
+                                    MultiEdits.MultiEditProvider.Instance.EditCode(documentContext, libraryLines, CodeViewModelProvider.Instance.LineCodes);
+#endif
                                 }))));
 
                 // Evaluated lazily, so representations are looked up when the rename parameters
                 // enumerate the sequence.
+#if OTHER_DOMAIN_VERSION
                 var selectedLibraryLines = libraryLines.Select(x => new SelectedItem(documentContext.Perspective.RepresentationProvider.GetRepresentation(x), new[] { x.ObjectProvider }));
+#else
+                var selectedLibraryLines = libraryLines.Select(x => new SelectedItem(x));
+#endif
 
                 linesContextMenu.Children.Add(
                     new NodeViewModel<ContextMenuItemViewModel>(
                         new ContextMenuItemViewModel(Properties.Resources.Ribbon_Rename, ViewResources.RenameCode16,
                             StandardTreeCommands.Rename,
-                            ApplicationCommand.Create(Commands.Rename, false),
+                            ApplicationCommand.Create(ApplicationCommands.Rename, false),
                             new RenameToolParameters(documentContext, selectedLibraryLines))));
             }
 
             // The tunnel material entry needs at least one tunnel road and an Infrastructure
             // licence. The road test comes first, so the licence is only checked out when a tunnel
             // exists.
+#if OTHER_DOMAIN_VERSION
             if (documentContext.QueryCache.Roads.Any(road => road.Type == RoadType.Tunnel) && LicenseMonitor.Instance.TryCheckOut(Product.Features.Infrastructure))
             {
                 var addToMaterialSurfaceContextMenu = GetAddToMaterialSurfaceContextMenu(lines);
@@ -232,6 +239,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     linesContextMenu.Children.Add(addToMaterialSurfaceContextMenu);
                 }
             }
+#endif
 
             // The report item may be null when it does not apply to these lines.
             linesContextMenu.Children.AddIfNotNull(NewLineAreaReportMenuItem(documentContext, lines));

@@ -107,6 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 IGNSSChain chain = gnssGridViewModel.ERef.ToRootReference().TryGetObject<IGNSSChain>(documentContext.Resolver);
                 // The >= comparison relies on the enum order: ContinuousStaticSurvey and every
                 // kind declared after it count as continuous chains.
+#if OTHER_DOMAIN_VERSION
                 if (chain != null && chain.ChainKind >= GNSSChainKind.ContinuousStaticSurvey)
                 {
                     // Only the clicked row's epoch is passed, so baselines are extracted for that
@@ -120,6 +121,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                                                                                                ApplicationCommand.Create(Properties.Resources.Command_ExtractBaselinesFromGNSSChain, false),
                                                                                                                new GNSSChainPositionsParameters(documentContext, ObjectProvider<IGNSSChain>.TryCreate(chain), new[] {gnssGridViewModel.DateTime}))));
                 }
+#endif
             }
 
 
@@ -191,6 +193,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // Here the chain kind comes from a ChainKind() extension method, whereas the
                 // single-item menu reads a ChainKind property. Both are compared against the same
                 // threshold.
+#if OTHER_DOMAIN_VERSION
                 if ((chain != null) && (chain.ChainKind() >= GNSSChainKind.ContinuousStaticSurvey))
                 {
                     root.Children.Add(
@@ -206,6 +209,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     // several continuous chains, only one extract item is ever offered.
                     break;
                 }
+#endif
             }
 
 

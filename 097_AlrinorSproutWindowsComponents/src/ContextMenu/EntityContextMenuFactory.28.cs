@@ -46,33 +46,33 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             Expression<Func<Surface, IUnconstrainedMesh>> unconstrainedMeshAccessor = s => s.UnconstrainedMesh;
 
-            var surfaceReference = ObjectReference.Create(surface, unconstrainedMeshAccessor);
+            var surfaceReference = ObjectReference.Create(surface, unconstrainedMeshAccessor.Compile());
 
-            NodeViewModel<ContextMenuItemViewModel> meshContextMenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("MeshContextMenu", MeshImage.Normal));
+            NodeViewModel<ContextMenuItemViewModel> meshContextMenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("MeshContextMenu", ContextMenuItemViewModel.RootElementAutomationId));
 
             if (surface.IsLibraryObject() == false)
             {
                 var copyMenuItem = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                    Properties.Resources.ContextMenuItem_CopyFromCad, CopyFromCadAndPasteImage.Normal,
-                    CopyFromCadAndPasteImage.Icon24x24));
+                    Properties.Resources.ContextMenuItem_CopyFromCad, KnownIcons.CopyIcon,
+                    KnownIcons.CopyIcon));
                 copyMenuItem.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                    Properties.Resources.ContextMenuItem_CopyToLibrary, CopyToLibraryImage.Normal, CopyToLibraryImage.Icon,
-                    ApplicationCommand.Create(documentContext.Application.Commands.CopySurfaceToLibrary),
+                    Properties.Resources.ContextMenuItem_CopyToLibrary, CommandIds.CopyFeatureToLibrary, KnownIcons.LibraryIcon,
+                    ApplicationCommand.Create(CommandIds.CopyFeatureToLibrary),
                     new CopyFeatureToLibraryParameters(documentContext, surface))));
                 copyMenuItem.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                    Properties.Resources.ContextMenuItem_CopyPointsToLibrary, CopyPointsToLibraryImage.Normal,
-                    CopyPointsToLibraryImage.Icon,
-                    ApplicationCommand.Create(documentContext.Application.Commands.CopyPointsToLibrary),
+                    Properties.Resources.ContextMenuItem_CopyPointsToLibrary, CommandIds.CopyPointsToLibrary,
+                    KnownIcons.LibraryIcon,
+                    ApplicationCommand.Create(CommandIds.CopyPointsToLibrary),
                     new CopyFeaturePointsToLibraryParameters(documentContext, surface))));
                 copyMenuItem.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                    Properties.Resources.ContextMenuItem_CopyAllFromLayerToLibrary, CopyAllFromLayerToLibraryImage.Normal,
-                    CopyAllFromLayerToLibraryImage.Icon,
-                    ApplicationCommand.Create(documentContext.Application.Commands.CopyAllFromLayerToLibrary),
+                    Properties.Resources.ContextMenuItem_CopyAllFromLayerToLibrary, CommandIds.CopyAllFromLayerToLibrary,
+                    Icons.CopyAllCommand,
+                    ApplicationCommand.Create(CommandIds.CopyAllFromLayerToLibrary),
                     new CopyAllFromLayerToLibraryParameters(documentContext, surface))));
                 copyMenuItem.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
-                    Properties.Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary, CopyAllPointsFromLayerToLibraryImage.Normal,
-                    CopyAllPointsFromLayerToLibraryImage.Icon,
-                    ApplicationCommand.Create(documentContext.Application.Commands.CopyAllPointsFromLayerToLibrary),
+                    Properties.Resources.ContextMenuItem_CopyAllPointsFromLayerToLibrary, CommandIds.CopyAllPointsFromLayerToLibrary,
+                    Icons.CopyAllCommand,
+                    ApplicationCommand.Create(CommandIds.CopyAllPointsFromLayerToLibrary),
                     new CopyAllPointsFromLayerToLibraryParameters(documentContext, surface))));
                 
                 meshContextMenu.Children.Add(copyMenuItem);
@@ -87,8 +87,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 if (surface.IsLibraryObject())
                 {
                     meshContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewContourMenuItem(documentContext, surfaceReference)));
-                    meshContextMenu.Children.Add(NewCreateCutFillMapMenuItem(documentContext, surface));
-                    meshContextMenu.Children.Add(NewCreateComparisonMapMenuItem(documentContext, surface));
+                    meshContextMenu.Children.Add(NewCreateCutFillMapMenuItem(documentContext, surface, null));
+                    meshContextMenu.Children.Add(NewCreateComparisonMapMenuItem(documentContext, surface, null));
                 }
                 
                 if (ray3.HasValue)
@@ -108,7 +108,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
         NodeViewModel<ContextMenuItemViewModel> GetMeshContextMenu(IEnumerable<MenuItem> arg)
         {
-            var gridChildNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("MeshContextMenu", MeshImage.Normal));
+            var gridChildNode = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("MeshContextMenu", ContextMenuItemViewModel.RootElementAutomationId));
             var meshes = arg.Select(it => it.Mesh).WhereNotNull().ToList();
             if (meshes.Count == 1)
             {
@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         NodeViewModel<ContextMenuItemViewModel> GetMetadataProviderContextMenu(IMetadataProvider metadataProvider)
         {
             //append center and zoom to menu items
-            var node = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("MetadataProviderContextMenu", OperationImage.Normal));
+            var node = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("MetadataProviderContextMenu", ContextMenuItemViewModel.RootElementAutomationId));
             if (metadataProvider is IEntity entity)
             {
                 node.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewCenterToMenuItem(entity)));
@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
         NodeViewModel<ContextMenuItemViewModel> GetMetadataProviderContextMenu(IEnumerable<IMetadataProvider> metadataProviders)
         {
-            var node = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("MetadataProviderContextMenu", OperationImage.Normal));
+            var node = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("MetadataProviderContextMenu", ContextMenuItemViewModel.RootElementAutomationId));
             var entities = metadataProviders.OfType<IEntity>().ToList();
 
             if (entities.Any())
@@ -194,7 +194,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// <param name="mvsProcessingResult">The processing result.</param>
         NodeViewModel<ContextMenuItemViewModel> GetMvsProcessingResultContextMenu(IMvsProcessingResult mvsProcessingResult)
         {
-            var node = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("MvsProcessingResultContextMenu", MapImage.Normal));
+            var node = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("MvsProcessingResultContextMenu", ContextMenuItemViewModel.RootElementAutomationId));
 
             if (LicenseMonitor.Instance.TryCheckOut(Branding.Product.Features.Imaging))
             {

@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       }
 
       // multi-selection
-      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.MvsProcessingResult, Resources.Condor3MvsProcessing16, null));
+      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.MvsProcessingResult, Properties.Resources.Condor3MvsProcessing16, (ICommand)null));
       // Without an imaging license the multi-selection menu is only a title with no entries.
       if (LicenseMonitor.Instance.TryCheckOut(Product.Features.Imaging))
       {
@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         // Separates the store and clear actions from report and delete.
         AddSeparator(root.Children);
         // The report item may be null and is then left out.
-        root.Children.AddIfNotNull(this.NewMvsProcessingReportMenuItem(this.documentContext, mvsProcessingResults));
+        root.Children.AddIfNotNull(NewMvsProcessingReportMenuItem(this.documentContext, mvsProcessingResults));
         // Only results that are also entities are passed to the delete item.
         root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewDeleteMenuItem(this.documentContext, mvsProcessingResults.OfType<Entity>())));
       }
@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     private NodeViewModel<ContextMenuItemViewModel> GetOperationAuditLogEntryContextMenu(MenuItem menuItem)
     {
       // single selection of audit log entry
-       NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.AuditLogEntry, Resources.Condor3Audit16, null));
+       NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.AuditLogEntry, Properties.Resources.Condor3Audit16, (ICommand)null));
 
        IOperationAuditLogEntry entry = menuItem.MetadataProvider as IOperationAuditLogEntry;
        // A provider that is not an audit log entry still yields the titled root, but with no
@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       }
 
       // multi-selection
-      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.AuditLogEntry, Resources.Condor3Audit16, null));
+      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.AuditLogEntry, Properties.Resources.Condor3Audit16, (ICommand)null));
       // Several audit log entries get only the shared metadata provider entries; delete and select
       // are offered for a single entry only.
       root.Children.AddRange(this.GetMetadataProviderContextMenu(operationAuditLogEntries.Select(it => it.MetadataProvider)).Children);
@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     private NodeViewModel<ContextMenuItemViewModel> GetProjectionContextMenu(IProjection projection)
     {
       // single selection of a projection
-      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.Entity_GetProjectionContextMenu_Projection, Resources._16_rci_designer, null));
+      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Entity_GetProjectionContextMenu_Projection, Properties.Resources._16_rci_designer, (ICommand)null));
       IEntity manageableProjection = projection as IEntity;
 
       if (manageableProjection == null)
@@ -199,7 +199,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
       // Reached for zero or several projections; with none, the root is returned without children
       // rather than null.
-      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.Entity_GetProjectionContextMenu_Projections, Resources._16_rci_designer, null));
+      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Entity_GetProjectionContextMenu_Projections, Properties.Resources._16_rci_designer, (ICommand)null));
 
       // A projection is offered for deletion only when it is not predefined and no transformation
       // set uses it; the same rule as the single-selection overload, applied per projection.
@@ -222,7 +222,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 	/// </returns>
 	private NodeViewModel<ContextMenuItemViewModel> GetReduceScansContextMenu()
     {
-      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetScanContextMenu_Reduce_points, Resources.Scanopen16, Resources.Scanopen32));
+      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetScanContextMenu_Reduce_points, Properties.Resources.Scanopen16, Properties.Resources.Scanopen32));
 
       // The reduce-scan entries depend only on the document context, not on any selection.
       IEnumerable<NodeViewModel<ContextMenuItemViewModel>> reduceScansMenuItems = NewReduceScansMenuItems(this.documentContext);
@@ -242,7 +242,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 	/// </returns>
 	private NodeViewModel<ContextMenuItemViewModel> GetRemoveFromImageGroupNode(IImage image)
     {
-      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetContextMenu_Remove_From_ImageGroup, Resources._16_RemoveFolder, Resources.b16_delete));
+      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Remove_From_ImageGroup, Properties.Resources._16_RemoveFolder, Properties.Resources.b16_delete));
 
       // The query cache maps each image to the groups it belongs to; an empty set leaves the node
       // without children.
@@ -270,7 +270,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 	/// </returns>
 	private NodeViewModel<ContextMenuItemViewModel> GetRemoveFromImageGroupNode(ITPSInstrumentSetup tpsInstrumentSetup)
     {
-      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetContextMenu_Remove_From_ImageGroup, Resources._16_RemoveFolder, Resources.b16_delete));
+      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Remove_From_ImageGroup, Properties.Resources._16_RemoveFolder, Properties.Resources.b16_delete));
 
       ISet<ImageGroup> imageGroups = this.documentContext.QueryCache.SetupToImageGroup[tpsInstrumentSetup];
       if (imageGroups.Any())
@@ -295,7 +295,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 	/// </returns>
 	private NodeViewModel<ContextMenuItemViewModel> GetRemoveFromImageGroupNode(IEnumerable<IImage> images)
     {
-      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetContextMenu_Remove_From_ImageGroup, Resources._16_RemoveFolder, Resources.b16_delete));
+      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Remove_From_ImageGroup, Properties.Resources._16_RemoveFolder, Properties.Resources.b16_delete));
 
       List<IImage> imageList = images.ToList();
 
@@ -336,7 +336,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 	/// </returns>
 	private NodeViewModel<ContextMenuItemViewModel> GetRemoveFromImageGroupNode(IEnumerable<ITPSInstrumentSetup> tpsInstrumentSetups)
     {
-      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.EntityContextMenuFactory_GetContextMenu_Remove_From_ImageGroup, Resources._16_RemoveFolder, Resources.b16_delete));
+      NodeViewModel<ContextMenuItemViewModel> root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetContextMenu_Remove_From_ImageGroup, Properties.Resources._16_RemoveFolder, Properties.Resources.b16_delete));
 
       List<ITPSInstrumentSetup> setups = tpsInstrumentSetups.ToList();
 
@@ -377,7 +377,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       ProjectPerspective projectPerspective = (ProjectPerspective)this.documentContext.Perspective;
 
       // The command is dispatched, and asked whether it can run before any menu entry is built.
-      ICommand commandRemoveFromNode = ApplicationCommand.Create(typeof(Points.Feature.DetachFromTechnicalPointCommand), dispatch: true);
+      ICommand commandRemoveFromNode = ApplicationCommand.Create(Contracts.ApplicationCommandKeys.RemoveFromFeature, true);
 
       var parameters = new RemoveFromFeatureParameters(
         ObjectProvider<FeatureEntity>.TryCreate(feature),

@@ -161,7 +161,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // The reference side is passed as null, so only targets come from the selection.
             // targetScans is not null-checked, but Select is deferred, so a null collection is
             // only caught when the sequence is first enumerated.
-            return new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewCreateComparisonMapMenuItem(documentContext, null, targetScans.Select(s => new ComparisonMapReference(s))));
+            return new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewCreateComparisonMapMenuItem(documentContext, null, targetScans.Select(s => new ComparisonMapReference { EntityKey = s.IdNoThrow(), ReferenceKind = ComparisonMapReferenceKind.Scan })));
         }
 
         public static NodeViewModel<ContextMenuItemViewModel> NewCreateComparisonMapMenuItem(IDocumentContext documentContext, IEnumerable<ScanGroup> targetScanGroups)
@@ -173,7 +173,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // This works the same way as the scan overload above: there is no reference, and each
             // group becomes one target. A null targetScanGroups is not checked here.
-            return new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewCreateComparisonMapMenuItem(documentContext, null, targetScanGroups.Select(g => new ComparisonMapReference(g))));
+            return new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewCreateComparisonMapMenuItem(documentContext, null, targetScanGroups.Select(g => new ComparisonMapReference { EntityKey = g.IdNoThrow(), ReferenceKind = ComparisonMapReferenceKind.ScanGroup })));
         }
 
         public static NodeViewModel<ContextMenuItemViewModel> NewCopyToLibraryMenuItem(IDocumentContext documentContext, IEnumerable<IFeature> features, ICollection<ObjectProvider<IIfcObject>> ifcObjectObjectProviders, IEnumerable<ITechnicalPoint> technicalPoints)

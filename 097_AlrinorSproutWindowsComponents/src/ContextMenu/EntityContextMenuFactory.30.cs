@@ -30,6 +30,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                              "Resources:Image:Dark/ContextMenu/Surface.png"));
             // Every surface that locates any of the points gets one entry. The names are sorted
             // before ToEntitySet, so a surface reached through several points appears once.
+#if OTHER_DOMAIN_VERSION
             foreach (var surface in technicalPoints.SelectMany(tp => tp.LocatedBy.Select(l => l.Surface))
                                                    .OrderBy(s => s.Name).ToEntitySet())
             {
@@ -47,6 +48,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                                                contextMenu, parameters);
                 surfaceMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(surfaceItem));
             }
+#endif
 
             return surfaceMenu;
         }
@@ -140,7 +142,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             // Only items backed by an infrastructure view model count, so other selected items do
             // not change the menu.
+#if OTHER_DOMAIN_VERSION
             var menuItems = arg.Where(x => x.DomainItemViewModel is IInfrastructureViewModel).ToList();
+#else
+            var menuItems = arg.Where(x => x.MetadataProvider is IRoadElement).ToList();
+#endif
             var result = new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(TypeAliasNames.RoadElementAndSurface, "Resources:Image:Dark/Infrastructure.png"));
             // No infrastructure items gives the bare header, and exactly one falls back to the
@@ -214,6 +220,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var list = roadElements.ToList();
             // Feature surfaces shared by several surface elements appear once, ordered by the
             // StationStart2D value.
+#if OTHER_DOMAIN_VERSION
             foreach (var surface in list.Select(x => x.SecondElement)
                                         .OfType<ISurfaceElement>().SelectMany(x => x.FeatureSurfaces).Distinct()
                                         .ToFilterSorted("StationStart2D"))
@@ -245,6 +252,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // Anything that is not a Surface is taken to be a Link and its Surface is used.
                 yield return this.GetSurfaceContextMenu(alignment, surface as Surface ?? ((Link)surface).Surface);
             }
+#else
+            yield break;
+#endif
         }
     }
 }

@@ -50,8 +50,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     documentContext
                         .QueryCache
                         .Surfaces
+#if OTHER_DOMAIN_VERSION
                         .WhereNot(x => x.Setup.HasBeenRemoved || x.Sensors.Any(ss => ss.Features.Contains(scan)))
-                        .OrderBy(x => x.Name)
+#endif
+                        .OrderBy(x => x.FeatureId)
                         .ToList();
 
                 var addToScanGroup =
@@ -130,8 +132,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     documentContext
                         .QueryCache
                         .Surfaces
+#if OTHER_DOMAIN_VERSION
                         .WhereNot(s => s.Setup.HasBeenRemoved || surfaces.Contains(s))
-                        .OrderBy(s => s.Name)
+#else
+                        .WhereNot(s => surfaces.Contains(s))
+#endif
+                        .OrderBy(s => s.FeatureId)
                         .ToList();
 
                 if (scanSurfaces.Any())

@@ -60,7 +60,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 // Only surfaces that do not yet contain this scan group are offered for adding;
                 // the list is sorted by name for display.
-                var surfaces = documentContext.QueryCache.Surfaces.WhereNot(x => x.Contains(entity)).OrderBy(x => x.Name).ToList();
+#if OTHER_DOMAIN_VERSION
+                var surfaces = documentContext.QueryCache.Surfaces.WhereNot(x => x.Contains(entity)).OrderBy(x => x.FeatureId).ToList();
+#else
+                var surfaces = documentContext.QueryCache.Surfaces.OrderBy(x => x.FeatureId).ToList();
+#endif
                 if (surfaces.Any())
                 {
                     var addToSurface = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_Add_to_surface, "Insert", "_Destination"), new string[0]);
@@ -75,7 +79,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                 // Surfaces that already contain the entity, found as the complement of the add
                 // list, so each surface lands in exactly one of the two submenus.
-                var scanSurfaces = documentContext.QueryCache.Surfaces.WhereNot(x => surfaces.Contains(x)).OrderBy(x => x.Name).ToList();
+                var scanSurfaces = documentContext.QueryCache.Surfaces.WhereNot(x => surfaces.Contains(x)).OrderBy(x => x.FeatureId).ToList();
                 if (scanSurfaces.Any())
                 {
                     var removeFromSurface = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_Remove_from_surface, "RemoveFromSelection", "Delete"), new string[0]);
@@ -137,7 +141,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// </summary>
         private NodeViewModel<ContextMenuItemViewModel> GetSetAsCenterlineContextMenu(string name, string imageKey, IAlignment alignment, IRoad road, IRoadElement roadElement)
         {
-            var setAsCenterline = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(name, name, imageKey, ApplicationCommand.Create(ApplicationCommandType.MetrologySetCenterline, false), new SetCenterlineParameters(documentContext, ObjectProvider<IAlignment>.TryCreate(alignment), ObjectProvider<IRoadElement>.TryCreate(roadElement), ObjectProvider<IRoad>.TryCreate(road))));
+            var setAsCenterline = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(name, name, imageKey, ApplicationCommand.Create(Contracts.ApplicationCommandKeys.SetAsCenterline, false), new SetCenterlineParameters(documentContext, ObjectProvider<IAlignment>.TryCreate(alignment), ObjectProvider<IRoadElement>.TryCreate(roadElement), ObjectProvider<IRoad>.TryCreate(road))));
             return setAsCenterline;
         }
 
@@ -152,8 +156,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             TPSInstrumentSetup setup = tpsSetsOfAnglesApplication.Setup() as TPSInstrumentSetup;
             if (setup != null)
             {
-                result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewCenterToMenuItem(documentContext, setup)));
-                result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewZoomToMenuItem(documentContext, setup)));
+                result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewCenterToMenuItem(setup)));
+                result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewZoomToMenuItem(setup)));
             }
 
             // The wizard needs the TPS processing licence and gets the setup from Setup()
@@ -169,7 +173,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // Delete targets the application through a reference from its setup rather than the
             // setup itself.
             if(setup != null)
-                result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewDeleteMenuItem(documentContext, (IObjectReference<TPSInstrumentSetup, ITPSSetsOfAnglesApplication>) setup.CreateReference(arg => arg.SetsOfAnglesApplication))));
+                result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewDeleteMenuItem(documentContext, Alrinor.Sprout.Model.ObjectReference.Create(setup, arg => arg.SetsOfAnglesApplication))));
 
             // setup may be null here.
             AddSelectItemContextMenu(result, setup);

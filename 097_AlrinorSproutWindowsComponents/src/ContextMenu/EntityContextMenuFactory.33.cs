@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                 Properties.Resources.Add_Above,
                                 "Add above",
                                 "AddAbove",
-                                ApplicationCommand.Create(AddCommandBehaviors.AddAbove),
+                                ApplicationCommand.Create(Contracts.ApplicationCommandKeys.EditInfrastructureAddAbove),
                                 new GenericCommandParameters(documentContext))));
 
                     viewModel.Children.Add(
@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                 Properties.Resources.Add_Below,
                                 "Add below",
                                 "AddBelow",
-                                ApplicationCommand.Create(AddCommandBehaviors.AddBelow),
+                                ApplicationCommand.Create(Contracts.ApplicationCommandKeys.EditInfrastructureAddBelow),
                                 new GenericCommandParameters(documentContext))));
 
                     // The ObjectReference takes precedence; the view model's ERef is used only
@@ -73,7 +73,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                 Properties.Resources.ContextMenu_Edit,
                                 "Switch pdb visiblity on",
                                 "Edit",
-                                ApplicationCommand.Create(AddCommandBehaviors.ShowProjectExplorerTool),
+                                ApplicationCommand.Create(Contracts.ApplicationCommandKeys.EditInfrastructure),
                                 new InfrastructureParameters(documentContext,
                                 ObjectProvider<Dom.Infrastructure.IStationEquation>.TryCreate(
                                      menuItem.ObjectReference ?? menuItem.DomainItemViewModel.ERef)))));
@@ -239,11 +239,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_StereoPointPair_ViewImageObservations,
                                                             "View Image Observations",
                                                             "View",
-                                                            ApplicationCommand.Create(TechnicalPointsCommandBehaviors.ViewImageObservations),
+                                                            ApplicationCommand.Create(ApplicationCommands.ShowImageObservations),
                                                             new ImageGroupViewerParameters(
                                                                     documentContext,
                                                                         ObjectProvider<IImageGroup>.TryCreate(imageGroup),
-                                                                        ObjectProvider<IStereoPair>.TryCreate(stereoPair)))));
+                                                                        ObjectProvider<IStereoPair>.TryCreate(stereoPair),
+                                                                        false))));
 
                 // Edit uses the same command as View; the extra true in the parameters is the only
                 // thing that sets the two entries apart.
@@ -252,7 +253,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_StereoPointPair_EditImageObservations,
                                                             "Edit Image Observations",
                                                             "Edit",
-                                                            ApplicationCommand.Create(TechnicalPointsCommandBehaviors.ViewImageObservations),
+                                                            ApplicationCommand.Create(ApplicationCommands.ShowImageObservations),
                                                             new ImageGroupViewerParameters(
                                                                     documentContext,
                                                                         ObjectProvider<IImageGroup>.TryCreate(imageGroup),

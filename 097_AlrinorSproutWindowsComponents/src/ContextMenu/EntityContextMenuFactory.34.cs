@@ -79,7 +79,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                     // Only elements that carry an IExcludeFromMaterialSurface component get the
                     // use / do-not-use toggle.
+#if OTHER_DOMAIN_VERSION
                     var excludeFromMaterialSurfaceContextMenu = roadElement.Components.FirstOrDefault(component => component is IExcludeFromMaterialSurface);
+#else
+                    var excludeFromMaterialSurfaceContextMenu = roadElement.Components.FirstOrDefault(component => Equals(component.Feature, stringLine));
+#endif
 
                     if (excludeFromMaterialSurfaceContextMenu is not null)
                     {
@@ -103,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // only for a line that is some road's horizontal alignment.
                 if (LicenseMonitor.Instance.TryCheckOut(Branding.Product.Features.Infrastructure))
                 {
-                    if (documentContext.QueryCache.Roads.Any(road => road.HorizontalAlignment == stringLine))
+                    if (documentContext.QueryCache.Roads.Any(road => road.Centerline == stringLine))
                     {
                         var addToMaterialSurfaceContextMenu = GetAddToMaterialSurfaceContextMenu(stringLine);
 
@@ -140,7 +144,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // objects.
             if (!isLibraryObject)
             {
-                var copySurfaceContextMenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyFromCad, "ToLibrary", GraphicsResources.CopyToLibrary_ImageSource));
+                var copySurfaceContextMenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyFromCad, "ToLibrary", KnownIcons.LibraryIcon));
 
                 copySurfaceContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyToLibrary, "CopyCommand", Icons.CopyCommand, (ICommand)ApplicationCommand.Create("CopyToLibraryCommand", false), new CommandParameters.CopyFeatureToLibraryParameters(documentContext, surface))));
                 copySurfaceContextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_CopyPointsToLibrary, "CopyPointsCommand", Icons.CopyCommand, (ICommand)ApplicationCommand.Create("CopyPointsToLibraryCommand", false), new CommandParameters.CopyFeaturePointsToLibraryParameters(documentContext, surface))));
@@ -165,8 +169,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 if (isLibraryObject)
                 {
                     contextMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewContourMenuItem(documentContext, ObjectReference.Create(surface))));
-                    contextMenu.Children.Add(NewCreateCutFillMapMenuItem(documentContext, surface));
-                    contextMenu.Children.Add(NewCreateComparisonMapMenuItem(documentContext, surface));
+                    contextMenu.Children.Add(NewCreateCutFillMapMenuItem(documentContext, surface, null));
+                    contextMenu.Children.Add(NewCreateComparisonMapMenuItem(documentContext, surface, null));
                 }
 
                 if (ray3 is not null)

@@ -36,6 +36,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
   using Alrinor.Sprout.Branding;
   using Alrinor.Sprout.Dom.Windows;
   using Alrinor.Sprout.Geometry.Shapes;
+  using ApplicationCommands = Alrinor.Sprout.Windows.Components.ApplicationCommands;
 
   public sealed partial class EntityContextMenuFactory
   {
@@ -59,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       var groupSelectionExtension = menuItem.SelectionExtension as GroupSelectionExtension;
 
       // The root node carries no label of its own; only its children are shown as menu entries.
-      var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(DirectSource.OriginalItem, DirectSource.OriginalItem));
+      var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(string.Empty, ContextMenuItemViewModel.RootElementAutomationId));
 
       // Checked once up front because both the remove-from-surface and add-to-surface sections
       // depend on it.
@@ -80,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
         zoomToNode = new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewZoomToMenuItem(entity));
 
-        cogoMeasurePointToPointNode = this.NewCogoMeasurePointToPointMenuItem(this.documentContext, technicalPoint);
+        cogoMeasurePointToPointNode = NewCogoMeasurePointToPointMenuItem(this.documentContext, technicalPoint, null);
       }
 
       // Points shown as adjustment or time-series results get navigation and selection only, with
@@ -102,7 +103,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       if (technicalPoint.AbstractPoint is VirtualAbstractPoint)
       {
         result.Children.AddIfNotNull(
-          this.NewCopyToLibraryMenuItem(this.documentContext, null, null, technicalPoint));
+          NewCopyToLibraryMenuItem(this.documentContext, null, null, new[] { technicalPoint }));
 
         if (entity != null)
         {
@@ -457,7 +458,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 this.documentContext.Perspective.NameBuilder.CreateNewSiteId(technicalPoint.PointId()),
               Shape =
                 new Position(extendedPosition.WGS84EllipsoidalPosition),
-              Purpose = DirectSource.OriginalItem,
+              Purpose = SiteMetadata.Purpose.GNSSPlanning,
               DataSource = DataSource.UserEntered,
               DateTime = System.DateTime.Now,
               CRS = CoordinateReferenceSystem.WGS84
@@ -495,7 +496,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       // A time-series entry needs more than one selected item and a non-transient entity.
       if (!entity.IsTransient() && groupSelectionExtension != null && groupSelectionExtension.ItemsCount > 1)
       {
-        result.Children.Add(this.NewTimeSeriesPointMenuItem(this.documentContext, new[] { technicalPoint }));
+        result.Children.Add(NewTimeSeriesPointMenuItem(this.documentContext, new[] { technicalPoint }, new[] { technicalPoint }));
       }
 
       result.Children.Add(
@@ -509,7 +510,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
               this.documentContext,
               new SelectedItem(technicalPoint) { SelectionExtension = menuItem.SelectionExtension }))));
 
-      var reportNode = this.NewPointsReportMenuItem(this.documentContext, this.GetTechnicalPoints(menuItem));
+      var reportNode = NewPointsReportMenuItem(this.documentContext, this.GetTechnicalPoints(new[] { menuItem }));
 
       // Unstaked points that belong to an image group keep the single points report, plus the
       // triangulation report for image-role points. All others get a Reports submenu to which
@@ -547,28 +548,28 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
           {
             if (stakeoutResult is IRoadStakeoutResult)
             {
-              AddNodeOrChildren(reportsNode, this.NewStakedRoadPointsReportMenuItem(this.documentContext, technicalPoint));
+              AddNodeOrChildren(reportsNode, NewStakedRoadPointsReportMenuItem(this.documentContext, new[] { technicalPoint }));
             }
             else if (stakeoutResult is IRoadSurveyResult)
             {
-              AddNodeOrChildren(reportsNode, this.NewRoadSurveyPointsReportMenuItem(this.documentContext, technicalPoint));
+              AddNodeOrChildren(reportsNode, NewRoadSurveyPointsReportMenuItem(this.documentContext, new[] { technicalPoint }));
             }
             else
             {
-              AddNodeOrChildren(reportsNode, this.NewStakedPointsReportMenuItem(this.documentContext, technicalPoint));
+              AddNodeOrChildren(reportsNode, NewStakedPointsReportMenuItem(this.documentContext, new[] { technicalPoint }));
             }
           }
         }
 
         if (stereoPointPairAssociatedImageGroup != null)
         {
-          reportsNode.Children.AddIfNotNull(this.NewImagePointsReportMenuItem(this.documentContext, technicalPoint));
+          reportsNode.Children.AddIfNotNull(NewImagePointsReportMenuItem(this.documentContext, new[] { technicalPoint }));
         }
 
         result.Children.Add(reportsNode);
       }
       
-      result.Children.AddIfNotNull(this.NewCogoShiftRotateScaleMenuItem(this.documentContext, technicalPoint as IEntity));
+      result.Children.AddIfNotNull(NewCogoShiftRotateScaleMenuItem(this.documentContext, new[] { technicalPoint as IEntity }));
 
       var cogoApplication =
         ((ICollection<CogoApplication>)this.documentContext.QueryCache.TechnicalPointToCogoApplication[technicalPoint]).
@@ -590,7 +591,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         // at least two TPSMeasurements ==> add command
 
         if (this.documentContext.QueryCache.TPSMeasurements.Where(
-          a => a.ToPoint.IsIdentical(technicalPoint)).Count() > 1)
+          a => a.TargetTechnicalPoint().IsIdentical(technicalPoint)).Count() > 1)
         {
           result.Children.AddIfNotNull(NewCogoComputeForwardIntersectionMenuItem(this.documentContext, technicalPoint));
         }

@@ -58,7 +58,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // Items whose points are all snapped or fixed are dropped here and ignored by the
             // counts, groupings and delete set below. The rename and report entries read the full
             // menuItems list, so those points still reach them.
+#if OTHER_DOMAIN_VERSION
             var sourceMenuItems = menuItems.Where(element => !element.AreAllItemsSnappedOrFixed).ToList();
+#else
+            var sourceMenuItems = menuItems.ToList();
+#endif
             // Null providers and non-TechnicalPoint providers are filtered out. Distinct compares
             // by entity id, so a point reached through several menu items counts once toward the 0
             // / 1 / many split.
@@ -91,13 +95,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             // Copy to library is offered only when at least one point is not deleted.
-            var nonDeletedPoints = technicalPoints.Where(tp => !tp.IsDeleted).ToList();
+            var nonDeletedPoints = technicalPoints.Where(tp => !tp.IsRawDataDeleted()).ToList();
             if (nonDeletedPoints.Any())
             {
                 rootNode.Children.Add(NewCopyToLibraryMenuItem(documentContext, null, null, nonDeletedPoints));
             }
 
-            var deletedPoints = technicalPoints.Where(tp => tp.IsDeleted).ToList();
+            var deletedPoints = technicalPoints.Where(tp => tp.IsRawDataDeleted()).ToList();
             // The antenna height entry receives only the deleted points, not the whole selection.
             if (deletedPoints.Count > 0)
             {
@@ -110,6 +114,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // The recover entry appears when any point can be restored. Its parameters get just
             // those points, not the whole selection.
+#if OTHER_DOMAIN_VERSION
             if (technicalPoints.Any(CogoShiftHelper.CanBeRestored))
             {
                 rootNode.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(
@@ -121,6 +126,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         documentContext, technicalPoints.Where(CogoShiftHelper.CanBeRestored))))
                     );
             }
+#endif
 
             // Splits the selection for the time-series entry. Points from a group selection of
             // more than one item go to groupedPoints; everything else goes to singlePoints.
@@ -151,11 +157,19 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // "Rename" point a is not possible if point a is deleted
             // "Rename" point a is not possible if point a has backed up EDM and Tps Components (appears under the "Reject" category)
             var renameableItems = menuItems
+#if OTHER_DOMAIN_VERSION
                   .Where(mi => (mi.MetadataProvider as TechnicalPoint).AreSetRenameable())
+#else
+                  .Where(mi => mi.MetadataProvider is TechnicalPoint technicalPoint && !technicalPoint.IsRawDataDeleted())
+#endif
+#if OTHER_DOMAIN_VERSION
                   .Select(
                             mi => new SelectedItem(
                                mi.MetadataProvider as TechnicalPoint,
                                (mi.SelectionExtension as GroupSelectionExtension)?.ItemsCount ?? 1))
+#else
+                  .Select(mi => new SelectedItem(mi.MetadataProvider as TechnicalPoint))
+#endif
                   .ToList();
 
             // The technical point being renamed can be part of a group of 1 .. n technical points
@@ -171,8 +185,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // were excluded from sourceMenuItems.
             var pointsReportMenuItem = NewPointsReportMenuItem(documentContext, GetTechnicalPoints(menuItems));
 
-            var hasAnyNonDeleted = technicalPoints.Any(p => !p.IsDeleted);
+            var hasAnyNonDeleted = technicalPoints.Any(p => !p.IsRawDataDeleted());
+#if OTHER_DOMAIN_VERSION
             var hasAnyImagePoint = technicalPoints.Any(tp => tp is ImagePoint);
+#else
+            var hasAnyImagePoint = false;
+#endif
             // With only deleted, non-image points, the plain points report goes straight on the
             // root (if any was built). Otherwise it becomes one child of a grouped Report submenu.
             if (!hasAnyNonDeleted && !hasAnyImagePoint)
@@ -197,7 +215,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                     //go over all points and check for stakeout points, stakeout road points, survey point road points
                     // we won't check for survey points because those are only taken from the GNSS points and those are in a different device
-                    foreach (var tp in technicalPoints.Where(tp => !tp.IsDeleted))
+                    foreach (var tp in technicalPoints.Where(tp => !tp.IsRawDataDeleted()))
                     {
                         // Stops scanning early once all three kinds are found.
                         if (hasStakeoutPoints && hasStakeoutRoadPoints && hasSurveyRoadPoints)
@@ -275,9 +293,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             }
 
             //after the report
+#if OTHER_DOMAIN_VERSION
             rootNode.Children.AddIfNotNull(NewCogoShiftRotateScaleMenuItem(documentContext, technicalPoints.Where(CogoShiftHelper.CanBeShiftedRotatedOrScaled)));
+#endif
 
             //apply or no automatic correction
+#if OTHER_DOMAIN_VERSION
             var canAssignAutomaticCorrection = technicalPoints.All(x => x.CanAssignAutomaticCorrection());
 
             if (canAssignAutomaticCorrection)
@@ -328,6 +349,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
                 rootNode.Children.Add(aC);
             }
+#endif
 
 
             var removeFromSurfaceMenuItem = GetRemoveFromSurfaceNode(technicalPoints);

@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var tpsMeasurements = menuItems.Select(it => it.MetadataProvider).OfType<ITPSMeasurement>().ToList();
             // Measurements with exactly one target point are excluded; this list holds those with
             // zero or several targets and is the only one offered for editing and intersection.
-            var nonTargetTPSMeasurements = tpsMeasurements.Where(it => it.TargetPoints.Count != 1).ToList();
+            var nonTargetTPSMeasurements = tpsMeasurements.Where(it => it.TargetTechnicalPoint().IsRawDataDeleted()).ToList();
             var menuItemViewModel =
                 new NodeViewModel<ContextMenuItemViewModel>(
                     new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetTPSMeasurementContextMenu_Current_TPS_Measurements));
@@ -58,12 +58,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             
             // A measurement with no target point left has a deleted technical point, so a recover
             // item is added for those points only.
-            if (tpsMeasurements.Any(it=>it.TargetPoints.Count==0))
+            if (tpsMeasurements.Any(it=>it.TargetTechnicalPoint().IsRawDataDeleted()))
             {
                 AddSeparator(menuItemViewModel.Children);
-                var technicalPoints = tpsMeasurements.Where(it=>it.TargetPoints.Count==0).Select(it=>it.TechnicalPoint).Cast<TechnicalPoint>();
+                var technicalPoints = tpsMeasurements.Where(it=>it.TargetTechnicalPoint().IsRawDataDeleted()).Select(it=>it.TargetTechnicalPoint()).Cast<TechnicalPoint>();
                 var recoverItem = new ContextMenuItemViewModel(Properties.Resources.EntityContextMenuFactory_GetTechnicalPointContextMenu_Recover,
-                    command: ApplicationCommand.Create(AppCommand.RecoverTechnicalPoint, false),
+                    CommandNames.UnDeleteTechnicalPoint,
+                    command: ApplicationCommand.Create(CommandNames.UnDeleteTechnicalPoint, false),
                     commandParameter: new UndeleteTechnicalPointParameters(documentContext, technicalPoints));
                 menuItemViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(recoverItem));
             }
@@ -89,6 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // not both; the XOR of the negations is true exactly when one of the two flags is set.
             var enableAntenna = !haveIntervals ^ !haveTrack;
             var enableHeight = true;
+#if OTHER_DOMAIN_VERSION
             if (enableAntenna && haveIntervals)
             {
                 var haveStationary = ingnssIntervals.Any(it => it.IsStationary);
@@ -97,6 +99,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // same one-kind-only rule.
                 enableAntenna &= !haveStationary ^ !haveMoving;
             }
+#endif
             if (enableAntenna && haveTrack)
             {
                 // The track kind is derived from the track's intervals in the query cache, so
@@ -174,8 +177,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     intervalSet.AddRange(ingnssIntervalsOfTrack);
 			        // A track with one interval contributes it only when that interval is
 			        // stationary; tracks with several intervals contribute none.
+#if OTHER_DOMAIN_VERSION
 			        if (ingnssIntervalsOfTrack.Count == 1)
 			            intervals.AddIfNotNull(ingnssIntervalsOfTrack.FirstOrDefault(it => it.IsStationary));
+#endif
                 }
                 if(intervals.Count > 0)
                     menu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(

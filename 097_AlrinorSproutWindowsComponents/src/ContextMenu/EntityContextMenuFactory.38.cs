@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     result.Children.Add(
                         new NodeViewModel<ContextMenuItemViewModel>(
                             new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Export_To_Global,
-                                DevIconMoonspoon.Earth_image, FontAwesome_color.Green, ApplicationCommand.Create(ApplicationCommand.ContextMenuExportToGlobalExecuteCommand),
+                                DevIconMoonspoon.Earth_image, FontAwesome_color.Green, ApplicationCommand.Create(CommandNames.ExportToGlobal),
                                 transformationSet)));
 
                     // Se il sistema non è transiente e non è già primario puo essere impostato come primario
@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         result.Children.Add(
                             new NodeViewModel<ContextMenuItemViewModel>(
                                 new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_SetMaster,
-                                    DevIconMoonspoon.Physics_image, null, ApplicationCommand.Create(ApplicationCommand.ContextMenuSetAsMasterExecuteCommand),
+                                    DevIconMoonspoon.Physics_image, null, ApplicationCommand.Create(Contracts.ApplicationCommandKeys.SetMasterCoordinateSystem),
                                     new Utility.Pair<ITransformationSet, IDocumentContext>(transformationSet, documentContext))));
                     }
                 }
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             result.Children.Add(
                 new NodeViewModel<ContextMenuItemViewModel>(
                     new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Export_To_Global,
-                        DevIconMoonspoon.Earth_image, FontAwesome_color.Green, ApplicationCommand.Create(ApplicationCommand.ContextMenuExportToGlobalExecuteCommand),
+                        DevIconMoonspoon.Earth_image, FontAwesome_color.Green, ApplicationCommand.Create(CommandNames.ExportToGlobal),
                         items)));
 
             return result;
@@ -219,7 +219,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     new NodeViewModel<ContextMenuItemViewModel>(
                         new ContextMenuItemViewModel(
                             Properties.Resources.ContextMenu_Edit,
-                            DevIconMoonspoon.NotTransform_image, ApplicationCommand.Create(ApplicationCommand.ContextMenuEditCommand),
+                            DevIconMoonspoon.NotTransform_image, ApplicationCommand.Create(Contracts.ApplicationCommandKeys.EditInfrastructure),
                             new InfrastructureParameters(documentContext, ObjectProvider<IVerticalAlignment>.TryCreate(entityReference)))));
             }
 
@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     new NodeViewModel<ContextMenuItemViewModel>(
                         new ContextMenuItemViewModel(
                             Properties.Resources.Add_Above,
-                            DevIconMoonspoon.ArrowLineUp_image, FontAwesome_color.Blue, ApplicationCommand.Create(ApplicationCommand.ContextMenuAddAboveExecuteCommand),
+                            DevIconMoonspoon.ArrowLineUp_image, FontAwesome_color.Blue, ApplicationCommand.Create(Contracts.ApplicationCommandKeys.EditInfrastructureAddAbove),
                             new GenericCommandParameters(documentContext))));
 
                 // Aggiunge il comando  Add Below
@@ -279,7 +279,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     new NodeViewModel<ContextMenuItemViewModel>(
                         new ContextMenuItemViewModel(
                             Properties.Resources.Add_Below,
-                            DevIconMoonspoon.ArrowLineDown_image, FontAwesome_color.Blue, ApplicationCommand.Create(ApplicationCommand.ContextMenuAddBelowExecuteCommand),
+                            DevIconMoonspoon.ArrowLineDown_image, FontAwesome_color.Blue, ApplicationCommand.Create(Contracts.ApplicationCommandKeys.EditInfrastructureAddBelow),
                             new GenericCommandParameters(documentContext))));
             }
 
@@ -337,7 +337,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     new NodeViewModel<ContextMenuItemViewModel>(
                         new ContextMenuItemViewModel(
                             Properties.Resources.Add_Above,
-                            DevIconMoonspoon.ArrowLineUp_image, FontAwesome_color.Blue, ApplicationCommand.Create(ApplicationCommand.ContextMenuAddAboveExecuteCommand),
+                            DevIconMoonspoon.ArrowLineUp_image, FontAwesome_color.Blue, ApplicationCommand.Create(Contracts.ApplicationCommandKeys.EditInfrastructureAddAbove),
                             new GenericCommandParameters(documentContext))));
 
                 // Aggiunge il comando  Add Below
@@ -345,7 +345,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     new NodeViewModel<ContextMenuItemViewModel>(
                         new ContextMenuItemViewModel(
                             Properties.Resources.Add_Below,
-                            DevIconMoonspoon.ArrowLineDown_image, FontAwesome_color.Blue, ApplicationCommand.Create(ApplicationCommand.ContextMenuAddBelowExecuteCommand),
+                            DevIconMoonspoon.ArrowLineDown_image, FontAwesome_color.Blue, ApplicationCommand.Create(Contracts.ApplicationCommandKeys.EditInfrastructureAddBelow),
                             new GenericCommandParameters(documentContext))));
             }
 

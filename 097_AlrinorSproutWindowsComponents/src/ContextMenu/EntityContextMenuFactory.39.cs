@@ -33,7 +33,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             this.contextMenuFactories = new Dictionary<Type, Func<MenuItem, Ray3?, NodeViewModel<ContextMenuItemViewModel>>>
             {
+#if OTHER_DOMAIN_VERSION
                 { typeof(Alrinor.Sprout.Dom.Features.Feature), (menuItem, nearestPick) => this.GetFeatureContextMenu(menuItem, true, nearestPick) },
+#endif
 #if OTHER_DOMAIN_VERSION
                 { typeof(Superelevation), (menuItem, nearestPick) => this.GetAlignmentElementSuperelevationContextMenu(menuItem, nearestPick) },
 #endif
@@ -43,8 +45,10 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 { typeof(GnssStatusDataEntity), (menuItem, nearestPick) => this.GetGnssStatusDataEntityContextMenu(menuItem) },
                 { typeof(RecordingFeature), (menuItem, nearestPick) => this.GetRecordingFeatureContextMenu(menuItem, nearestPick, true) },
 #endif
+#if OTHER_DOMAIN_VERSION
                 { typeof(Result), (menuItem, nearestPick) => this.GetResultContextMenu(menuItem, true) },
-                { typeof(Alignment), (menuItem, nearestPick) => this.GetAlignmentContextMenu(menuItem, nearestPick) },
+#endif
+                { typeof(Alignment), (menuItem, nearestPick) => this.BuildAlignmentMenu(menuItem, nearestPick) },
 #if OTHER_DOMAIN_VERSION
                 { typeof(AlignmentElement), (menuItem, nearestPick) => this.GetAlignmentElementContextMenu(menuItem, nearestPick) },
 #endif
@@ -55,7 +59,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 { typeof(Point), (menuItem, nearestPick) => this.GetPointContextMenu(menuItem, Guid.Empty) },
                 { typeof(RecordingPoint), (menuItem, nearestPick) => this.GetRecordingPointContextMenu(menuItem, nearestPick, true) },
 #endif
+#if OTHER_DOMAIN_VERSION
                 { typeof(ControlPoint), (menuItem, nearestPick) => this.GetControlPointContextMenu(menuItem) },
+#endif
                 { typeof(Label), (menuItem, nearestPick) => this.GetLabelContextMenu(menuItem, nearestPick) },
 #if OTHER_DOMAIN_VERSION
                 { typeof(Frame), (menuItem, nearestPick) => this.GetFrameContextMenu(menuItem) },
@@ -102,7 +108,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             this.contextMenuMultiFactories = new Dictionary<Type, Func<IEnumerable<MenuItem>, NodeViewModel<ContextMenuItemViewModel>>>
             {
+#if OTHER_DOMAIN_VERSION
                 { typeof(Alrinor.Sprout.Dom.Features.Feature), this.GetFeatureContextMenu },
+#endif
 #if OTHER_DOMAIN_VERSION
                 { typeof(Superelevation), this.GetAlignmentElementSuperelevationContextMenu },
 #endif
@@ -111,7 +119,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 { typeof(RecordingFeature), this.GetRecordingFeaturesContextMenu },
                 { typeof(Point), this.GetPointsContextMenu },
 #endif
+#if OTHER_DOMAIN_VERSION
                 { typeof(Result), this.GetResultsContextMenu },
+#endif
 #if OTHER_DOMAIN_VERSION
                 { typeof(RecordingPoint), this.GetRecordingPointsContextMenu },
                 { typeof(GraphicsElement), this.GetGraphicsElementsContextMenu },
@@ -126,7 +136,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 { typeof(NarratedMediaRegistrationGroup), this.GetNarratedMediaRegistrationGroupsContextMenu },
                 { typeof(LocalCoordinateSystem), this.GetLocalCoordinateSystemContextMenu },
 #endif
+#if OTHER_DOMAIN_VERSION
                 { typeof(ControlPoint), this.GetControlPointsContextMenu },
+#endif
                 { typeof(CrossSection), this.GetCrossSectionContextMenu },
                 { typeof(CrossSectionConstructionPoint), this.GetCrossSectionConstructionPointContextMenu },
                 { typeof(Site), this.GetSiteContextMenu },

@@ -77,7 +77,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
       // The intervals sequence is captured by the lambda, not copied. The report description is
       // built from it only when the lambda runs, so later changes to the sequence are seen.
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSIntervals", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSIntervals, @"ContextMenu_TreeElement_Report_GNSSIntervals", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.GNSSIntervals(gnssIntervals)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSIntervals", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewGNSSIntervalsReportCommandParameter(context, report.Name, gnssIntervals)));
+#endif
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewGNSSPlanningsReportMenuItem(IDocumentContext documentContext, IEnumerable<IGNSSPlanning> gnssPlannings)
@@ -87,7 +91,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"documentContext");
       }
 
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSPlannings", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSPlannings, @"ContextMenu_TreeElement_Report_GNSSPlannings", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.GNSSPlannings(gnssPlannings)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSPlannings", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewGNSSPlanningsReportCommandParameter(context, report.Name, gnssPlannings)));
+#endif
     }
 
     /// <summary>
@@ -152,7 +160,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     {
       // The first lambda argument is the one whose report catalog is used. The command parameter
       // carries the processing result and the selected items along with the report description.
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSBaselinesResult, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, domainItemViewModels), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(context.MenuItemName, context.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewGNSSProcessingReportCommandParameters(adc, context.Name, gnssProcessingResult, domainItemViewModels)));
+#endif
     }
     
     /// <summary>
@@ -161,17 +173,29 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
     /// </summary>
     public static NodeViewModel<ContextMenuItemViewModel> NewGNSSProcessingReportMenuItem(IDocumentContext documentContext, IGNSSProcessingResult gnssProcessingResult, IEnumerable<IGNSSPosition> gnssPositions)
     {
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSBaselinesResult, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, gnssPositions), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSBaselinesResult", (adc, context) => new ContextMenuItemViewModel(context.MenuItemName, context.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewGNSSProcessingReportCommandParameters(adc, context.Name, gnssProcessingResult, gnssPositions)));
+#endif
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewGNSSProcessingBaselinesReportMenuItem(IDocumentContext documentContext, GNSSProcessingResult gnssProcessingResult, IEnumerable<IDomainItemViewModel> domainItemViewModels)
     {
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSResultsPerBaseline", (adc, context) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_GNSSResultsPerBaseline, @"ContextMenu_TreeElement_Report_GNSSResultsPerBaseline", AdcCommands.RunReport, new ReportResultCommandData(adc.ReportCatalog.GNSSBaselinesResult(), gnssProcessingResult, domainItemViewModels), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_GNSSResultsPerBaseline", (adc, context) => new ContextMenuItemViewModel(context.MenuItemName, context.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewGNSSProcessingBaselinesReportCommandParameters(adc, context.Name, gnssProcessingResult, domainItemViewModels)));
+#endif
     }
 
     public static NodeViewModel<ContextMenuItemViewModel> NewImagePointsReportMenuItem(IDocumentContext documentContext, IEnumerable<ITechnicalPoint> technicalPoints)
     {
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_ImagePoints", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_ImagePoints, @"ContextMenu_TreeElement_Report_ImagePoints", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.ImagePoints(technicalPoints)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_ImagePoints", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewImagePointsReportCommandParameter(context, report.Name, technicalPoints)));
+#endif
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewLevelApplicationReportMenuItem(IDocumentContext documentContext, IEnumerable<IApplication> applications)
@@ -181,7 +205,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"documentContext");
       }
 
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LevelResult", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_LevelResults, @"ContextMenu_TreeElement_Report_LevelResult", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.LevelResult(applications)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LevelResult", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewApplicationsReportCommandParameter(context, report.Name, applications)));
+#endif
     }
     
     public static NodeViewModel<ContextMenuItemViewModel> NewLineAreaReportMenuItem(IDocumentContext documentContext, IEnumerable<IFeature> features)
@@ -191,7 +219,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"documentContext");
       }
 
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LinesAndAreas", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_LinesAndAreas, @"ContextMenu_TreeElement_Report_LinesAndAreas", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.LinesAndAreas(features)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_LinesAndAreas", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewFeaturesReportCommandParameter(context, report.Name, features)));
+#endif
     }
     
     /// <summary>
@@ -237,7 +269,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         throw new ArgumentNullException(@"adjustmentResult");
       }
 
+#if OTHER_DOMAIN_VERSION
       return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityLoop", (context, report) => new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Reports, Properties.Resources.ContextMenuItem_AdjustmentPointQualityLoop, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityLoop", AdcCommands.RunReport, new Tuple<IDocumentContext, ReportDescription>(context, context.ReportCatalog.AdjustmentPointQualityLoop(adjustmentResult)), ReportCatalogCommandClient.Instance));
+#else
+      return CreateReportMenuItem(documentContext, @"ContextMenu_TreeElement_Report_AdjustmentPointQualityLoop", (context, report) => new ContextMenuItemViewModel(report.MenuItemName, report.Name, ImageKeys.GenericReport, ApplicationCommand.Create(ApplicationCommand.Names.OpenReport), CommandParametersFactory.NewAdjustmentReportCommandParameter(context, report.Name, adjustmentResult)));
+#endif
     }
     
     /// <summary>

@@ -53,7 +53,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             DisabledCommand = new DelegateCommand(it => { }, it => false);
             // Types that always get the multi-selection menu, even when only one item of that type
             // is selected.
+#if OTHER_DOMAIN_VERSION
             ForceMultiContextMenuTypes = new HashSet<Type>() { typeof(AreaEdge), typeof(BlockReferenceEntity) };
+#else
+            ForceMultiContextMenuTypes = new HashSet<Type>() { typeof(BlockReferenceEntity) };
+#endif
         }
 
         #endregion Construction
@@ -88,7 +92,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         {
             // Order matters: a model held by the manager short-circuits before the cache lookup,
             // so the cache is only indexed for models local to the document.
-            return (!CscsModelManager.Instance.Contains(cscsModel) &&
+            return (!CscsModelManager.Instance.IsPredefinedCscsModel(cscsModel.Name) &&
                     documentContext.QueryCache.CscsModelToTransformationSets[cscsModel].Count == 0);
         }
 
@@ -98,7 +102,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// </summary>
         private bool AreAssociatedTransformationSets(IEllipsoid ellipsoid)
         {
-            return (!EllipsoidManager.Instance.Contains(ellipsoid) &&
+            return (!EllipsoidManager.Instance.IsPredefined(ellipsoid) &&
                     documentContext.QueryCache.EllipsoidToTransformationSets[ellipsoid].Count == 0);
         }
 
@@ -108,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// </summary>
         private bool AreAssociatedTransformationSets(IGeoidModel geoidModel)
         {
-            return (!GeoidModelManager.Instance.Contains(geoidModel) &&
+            return (!GeoidModelManager.Instance.IsPredefinedGeoidModel(geoidModel.Name) &&
                     documentContext.QueryCache.GeoidModelToTransformationSets[geoidModel].Count == 0);
         }
 
@@ -118,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// </summary>
         private bool AreAssociatedTransformationSets(IProjection projection)
         {
-            return (!ProjectionManager.Instance.Contains(projection) &&
+            return (!ProjectionManager.Instance.IsPredefined(projection) &&
                     documentContext.QueryCache.ProjectionToTransformationSets[projection].Count == 0);
         }
 
@@ -139,10 +143,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         }
 
         /// <summary>
-        /// Casts the shared result to the concrete parameter type. It throws if the overload that
-        /// takes documentContext returns any other parameter type.
+        /// Builds the chart parameters of one result, without a kernel result.
         /// </summary>
-        private TimeSeriesPointChartParameters GetTimeSeriesPointChartParameters(ITimeSeriesPointResult timeSeriesPointResult) => (TimeSeriesPointChartParameters)GetTimeSeriesPointChartParameters(documentContext, timeSeriesPointResult);
+        private TimeSeriesPointChartParameters GetTimeSeriesPointChartParameters(ITimeSeriesPointResult timeSeriesPointResult) => CommandParametersFactory.NewTimeSeriesPointChartParameters(documentContext, timeSeriesPointResult, null);
 
         /// <summary>
         /// True means the transformation is not held by TransformationManager and no transformation
@@ -150,7 +153,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         /// </summary>
         private bool AreAssociatedTransformationSets(ITransformation transformation)
         {
-            return (!TransformationManager.Instance.Contains(transformation) &&
+            return (!TransformationManager.Instance.IsPredefined(transformation) &&
                     documentContext.QueryCache.TransformationToTransformationSets[transformation].Count == 0);
         }
         #endregion Private methods
@@ -241,7 +244,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 
         private NodeViewModel<ContextMenuItemViewModel> GetLevelLineApplicationContextMenu(MenuItem menuItem, Ray3? p) =>
-            GetLevelLineApplicationContextMenu((ILevelLineApplication)menuItem.MetadataProvider);
+            GetLevelLineApplicationContextMenu(new[] { menuItem.MetadataProvider });
 
         private NodeViewModel<ContextMenuItemViewModel> GetLevelMeasureApplicationContextMenu(MenuItem menuItem, Ray3? p) =>
             GetLevelMeasureApplicationContextMenu((ILevelMeasureApplication)menuItem.MetadataProvider);

@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         private NodeViewModel<ContextMenuItemViewModel> BuildGNSSProposedBaselineMenu(MenuItem menuItem, Ray3? p)
         {
             // The hard cast requires an IGNSSProposedBaseline provider.
-            return GetGNSSProposedBaselineContextMenu((Gnss.IGNSSProposedBaseline)menuItem.MetadataProvider);
+            return GetGNSSProposedBaselineContextMenu((Alrinor.Sprout.Dom.Gnss.IGNSSProposedBaseline)menuItem.MetadataProvider);
         }
 
         private NodeViewModel<ContextMenuItemViewModel> BuildOperationAuditLogEntryMenu(MenuItem menuItem, Ray3? p)
@@ -178,7 +178,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // instead of object.
             return GetGNSSReferenceStationsContextMenu(
                 (from m in menuItems
-                 select m.MetadataProvider).OfType<Gnss.IGNSSReferenceStation>());
+                 select m.MetadataProvider).OfType<Alrinor.Sprout.Dom.Gnss.IGNSSReferenceStation>());
         }
 
         private NodeViewModel<ContextMenuItemViewModel> BuildAreasMenu(IEnumerable<MenuItem> menuItems)
@@ -201,7 +201,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // the callee sees all four kinds together. A new position type has to be added to this
             // condition, or it is left out silently.
             return GetGNSSPositionContextMenu(from p in menuItems
+#if OTHER_DOMAIN_VERSION
                                               where p.MetadataProvider is Gnss.IGNSSMeasurementGNSSPosition ||p.MetadataProvider is Gnss.IGNSSProposedPosition|| p.MetadataProvider is Gnss.IGNSSPosition || p.MetadataProvider is Gnss.IGNSScreenPosition
+#else
+                                              where p.MetadataProvider is Alrinor.Sprout.Dom.Gnss.IGNSSPosition
+#endif
 
                                               select p);
         }
@@ -292,7 +296,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			// selection changes between enumerations, the results differ.
 			return GetGNSSInstrumentSetupContextMenu(from m in menuItems
 													 select m.MetadataProvider into p
-													 where p is Gnss.IGNSSInstrumentSetup
+													 where p is Alrinor.Sprout.Dom.Gnss.IGNSSInstrumentSetup
 													 select p);
 		}
 
@@ -359,7 +363,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			// Only GNSS tracks reach the callee. Selected intervals that are not IGNSSTrack are
 			// dropped here.
 			return GetTrackAndIntervalContextMenu((from m in menuItems
-												   select m.MetadataProvider).OfType<Gnss.IGNSSTrack>());
+												   select m.MetadataProvider).OfType<Alrinor.Sprout.Dom.Gnss.IGNSSTrack>());
 		}
 
 	}

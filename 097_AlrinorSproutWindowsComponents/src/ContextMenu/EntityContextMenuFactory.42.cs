@@ -156,6 +156,35 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
          }
          
          #endregion
+
+         #region Derived from the metadata provider
+
+         /// <summary>
+         /// Gets the display name of the item's view model, when it has one.
+         /// </summary>
+         public string DisplayName => (this.domainItemViewModel as Caliburn.Micro.IHaveDisplayName)?.DisplayName;
+
+         /// <summary>
+         /// Gets the metadata provider as a feature, or null.
+         /// </summary>
+         public IFeature Feature => this.metadataProvider as IFeature;
+
+         /// <summary>
+         /// Gets the metadata provider as a mesh, or null.
+         /// </summary>
+         public IUnconstrainedMesh Mesh => this.metadataProvider as IUnconstrainedMesh;
+
+         /// <summary>
+         /// Gets a value indicating whether the item stands for a metadata provider.
+         /// </summary>
+         public bool IsMetadataMenuItem => this.metadataProvider != null;
+
+         /// <summary>
+         /// Tells whether the metadata provider is of the given type.
+         /// </summary>
+         public bool IsMetadataProvider<T>() => this.metadataProvider is T;
+
+         #endregion
       }
 
       #endregion
@@ -168,7 +197,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
       /// One shared factory for the assembly; the menuItems it holds are shared by every caller of
       /// this instance.
       /// </summary>
+#if OTHER_DOMAIN_VERSION
       internal static EntityContextMenuFactory Instance = new EntityContextMenuFactory();
+#endif
 
       #endregion
 

@@ -29,12 +29,16 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
             IEnumerable<IFeature> features) {
             // Don't show the menu item if there are no features that can have material applied.
             var materialFeatures = features
+#if OTHER_DOMAIN_VERSION
                                    .Where(
                                        f => f is IMaterialTransition
                                            || f is IMaterialVolumeMarker
                                            || f is IMaterialVolume
                                            || f is IMaterialSurface
                                            || f is DirectConstructionMapping)
+#else
+                                   .Where(f => false)
+#endif
                                    .ToList();
             if (materialFeatures.Count <= 0) {
                 yield break;
@@ -47,10 +51,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
             // Entity-managed roads are offered only when checked out in the current document;
             // roads that are not entity-managed are always offered.
             foreach (var road in documentContext.QueryCache.Roads
+#if OTHER_DOMAIN_VERSION
                                                 .Where(
                                                     r => !(r.IsEntityManaged
                                                         && r.Status
                                                             != DocumentContext.CheckoutStatus.CheckedOutInCurrentDocument))
+#endif
                                                 .OrderBy(r => r.Name)) {
                 var roadRep = (EntityRepresentation) repProvider.GetRepresentation(road);
 
@@ -61,10 +67,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
                     // A road that has cross sections only offers elements whose components are all
                     // IHalfRoad. An element with no components passes, because All is true on an
                     // empty sequence.
+#if OTHER_DOMAIN_VERSION
                     if (road.CrossSections.Count != 0
                         && !roadElement.Components.All(rec => rec is IHalfRoad)) {
                         continue;
                     }
+#endif
 
                     // Features already among this element's components are dropped. A feature that
                     // is not an IRoadElementComponent becomes null in the Contains check, so it

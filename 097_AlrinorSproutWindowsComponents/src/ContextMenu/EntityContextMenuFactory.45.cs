@@ -376,7 +376,11 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 // Compares correction kinds only; unlike IsMatchingCalibration, no source agency
                 // check is applied here.
+#if OTHER_DOMAIN_VERSION
                 return GetCorrectionKind(calibration) == QyUcd23vKyfDfkPBWSUn(gnssAntennaCalibration);
+#else
+                return GetCorrectionKind(calibration) == gnssAntennaCalibration.CorrectionKind;
+#endif
             }
 
             internal System.Collections.Generic.IEnumerable<Alrinor.Sprout.Dom.Gnss.IGNSSAntennaCalibration> GetMatchingCalibrations(Alrinor.Sprout.Dom.Gnss.GNSSAntenna antenna)
@@ -388,10 +392,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 // Calibrations whose source agency passes this check are excluded before the
                 // correction kind is compared.
+#if OTHER_DOMAIN_VERSION
                 if (GbkBdB3vu3MNIpUZKDLE(calibration.SourceAgency))
                 {
                     return false;
                 }
+#endif
 
                 return calibration.CorrectionKind == gnssAntennaCalibration.CorrectionKind;
             }

@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // menu order.
             var roadGroups = roadElements
                 .GroupBy<Pair<Road, IRoadElement>, IRoad>(roadElement => roadElement.First, EntityIdComparer<IRoad>.Instance)
-                .OrderBy(roadGroup => roadGroup.Key.Label);
+                .OrderBy(roadGroup => representationProvider.GetRepresentation(roadGroup.Key).Label);
 
             foreach (var roadGroup in roadGroups)
             {

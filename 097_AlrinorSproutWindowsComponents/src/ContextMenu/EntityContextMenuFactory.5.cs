@@ -375,14 +375,14 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             {
                 // If the last node cannot be cast to ContextMenuItemViewModel, lastItem is null
                 // and a separator is added.
-                ContextMenuItemViewModel lastItem = ((IEnumerable<NodeViewModel>)childList).Last() as ContextMenuItemViewModel;
+                ContextMenuItemViewModel lastItem = ((IEnumerable<NodeViewModel>)childList).Last().ValueViewModel as ContextMenuItemViewModel;
                 if (lastItem != null && lastItem.IsSeparator)
                 {
                     return;
                 }
             }
 
-            ((NodeViewModelList)childList).Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel()));
+            ((NodeViewModelList)childList).Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemViewModel.Separator));
         }
 
         /// <summary>
@@ -405,17 +405,21 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         private static IList<NodeViewModel<ContextMenuItemViewModel>> NewGNSSDownloadVirtualRinexMenuItems(object documentContext)
         {
             List<NodeViewModel<ContextMenuItemViewModel>> list = new List<NodeViewModel<ContextMenuItemViewModel>>();
+#if OTHER_DOMAIN_VERSION
             if (IsExternalQueryAllowed("SmartNetServices"))
             {
                 // The service key passed here must match the key checked just above, so the item
                 // and its permission refer to the same service.
                 list.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewCreateAndDownloadGNSSVirtualRinexDataMenuItem((IDocumentContext)documentContext, "SmartNetServices", Alrinor.Sprout.Dom.Properties.Resources.GNSSDataProvider_SmartNet, "Commands.GNSSDownloadVirtualRinexDataForSmartNetService")));
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (IsExternalQueryAllowed("SmartNetServicesOnPremise"))
             {
                 list.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewCreateAndDownloadGNSSVirtualRinexDataMenuItem((IDocumentContext)documentContext, "SmartNetServicesOnPremise", Alrinor.Sprout.Dom.Properties.Resources.GNSSDataProvider_SmartNetOnPremise, "Commands.GNSSDownloadVirtualRinexDataForSmartNetOnPremiseService")));
             }
+#endif
 
             return list;
         }
@@ -464,7 +468,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
         private void AddSelectItemContextMenu(NodeViewModel<ContextMenuItemViewModel> menuRoot, object item)
         {
             if (documentContext == null)
-                throw new InvalidOperationException(Alrinor.Sprout.Dom.Properties.Resources.DocumentContextIsNull);
+                throw new InvalidOperationException(Properties.Resources.DocumentContextIsNull);
 
             // A separator is placed before the select entry unless the menu already ends with one.
             AddSeparator(menuRoot.Children);

@@ -200,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // The single feature is wrapped in an array so that one-feature and many-feature menus
             // share the same item builder.
-            contextMenu.Children.AddRange(NewAddToMaterialSurfaceMenuItems(documentContext, new[] { feature }));
+            contextMenu.Children.AddRange(GetAddToMaterialSurfaceContextMenu(documentContext, new[] { feature }));
 
             return contextMenu;
         }
@@ -210,7 +210,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             var contextMenu = new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(Properties.Resources.ContextMenu_AddToMaterialSurface, "MaterialSurface"));
 
-            contextMenu.Children.AddRange(NewAddToMaterialSurfaceMenuItems(documentContext, features));
+            contextMenu.Children.AddRange(GetAddToMaterialSurfaceContextMenu(documentContext, features));
 
             return contextMenu;
         }

@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // Sorting by name here fixes the order in which surfaces are collected into the set,
             // and so the order in which they appear as menu children.
-            var library = this.documentContext.QueryCache.LibrarySurfaces.OrderBy(s => s.Name).ToList();
+            var library = this.documentContext.QueryCache.LibrarySurfaces.OrderBy(s => s.FeatureId).ToList();
 
             var sets = new EntitySet<Surface>();
             foreach (var technicalPoint in technicalPoints)
@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 // Each point contributes every library surface it is not yet part of, so the union
                 // offers a surface if at least one selected point is missing from it. The OrderBy
                 // here does not affect the result, since only the surfaces are kept.
-                var featuresContainingPoint = this.documentContext.QueryCache.TechnicalPointToFeature[technicalPoint].OrderBy(f => f.Name).ToList();
+                var featuresContainingPoint = this.documentContext.QueryCache.TechnicalPointToFeature[technicalPoint].OrderBy(f => f.FeatureId).ToList();
                 // Surfaces are matched by entity id, so another instance of the same surface still
                 // counts as containing the point.
                 sets.AddRange(library.Except(featuresContainingPoint.OfType<Surface>(), EntityIdComparer<Surface>.Instance));
@@ -66,8 +66,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             representation.Label,
                             representation.ImageKey,
                             command,
-                            parameters,
-                            element: null)));
+                            parameters)));
                 }
             }
 
@@ -99,7 +98,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                     {
                         // Store and remove are mutually exclusive: an accepted result can only be
                         // removed, and an unaccepted one can only be stored.
-                        if (!adjustmentResult.Flags.HasFlag(AdjustmentResultFlags.IsAccepted))
+                        if (!adjustmentResult.Flags.HasFlag(AdjustmentResultFlags.Stored))
                         {
                             rootMenuItem.Children.Add(NewStoreAdjustmentResultMenuItem(this.documentContext, adjustmentResult));
                         }
@@ -173,8 +172,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             "CopyPOIToLibrary",
                             "AddFeatureToLibrary32",
                             ApplicationCommand.Create("CopyPOIToLibrary", false),
-                            new CopyFeaturePointsToLibraryParameters(this.documentContext, ObjectProvider<IFeature>.TryCreate(entity)),
-                            element: null)));
+                            new CopyFeaturePointsToLibraryParameters(this.documentContext, ObjectProvider<IFeature>.TryCreate(entity)))));
 
                 // multiple roads
                 if (multipleRoads && road == null)
@@ -210,7 +208,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         roadElement));
 
                     // Toggle SurfaceElement flag ExcludeFromSurface
-                    var component = roadElement?.Components.FirstOrDefault(c => c.Locator.IsIdentical(alignment));
+                    var component = roadElement?.Components.FirstOrDefault(c => Equals(c.Feature, alignment));
 
                     // Stays null when the alignment is neither a component locator nor the
                     // element's LocatedBy, or when there is no road element; in that case no
@@ -246,14 +244,14 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                         "ReverseDirection",
                         "ReverseDirection16",
                         ApplicationCommand.Create("ReverseDirection", false),
-                        new InfrastructureParameters(this.documentContext, ObjectProvider<IAlignment>.TryCreate(entity)),
-                        element: null)));
+                        new InfrastructureParameters(this.documentContext, ObjectProvider<IAlignment>.TryCreate(entity)))));
 
                 // add points from alignment to material surface
                 if (LicenseMonitor.Instance.TryCheckOut(Branding.Product.Features.Infrastructure))
                 {
                     // The material-surface submenu is offered only if some road component is
                     // located by this exact alignment instance, which is a reference comparison.
+#if OTHER_DOMAIN_VERSION
                     if (this.documentContext.QueryCache.Roads.Any(r => r.Element.Any(e => e.Component.Any(c => c.Locator.Locatable == alignment))))
                     {
                         var menuItem = this.GetAddToMaterialSurfaceContextMenu(alignment);
@@ -263,6 +261,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                             rootMenuItem.Children.Add(menuItem);
                         }
                     }
+#endif
                 }
 
                 // Delete and select always come last, after a separator, for every alignment that

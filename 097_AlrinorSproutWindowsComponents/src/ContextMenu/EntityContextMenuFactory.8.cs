@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
                 // Matched by reference, not by value, so only the exact alignment instance under
                 // the menu item counts as the component's locating alignment.
                 var roadElementComponent =
-                    roadElement?.Components.FirstOrDefault(component => ReferenceEquals(component.LocatedByAlignment, alignment));
+                    roadElement?.Components.FirstOrDefault(component => ReferenceEquals(component.Feature, alignment));
 
                 // Null means the alignment is neither a component's locating alignment nor the
                 // element's own LocatedBy, so it has no surface-use state and adds no entry to
@@ -167,6 +167,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
 
             // Offered only when at least one road is not a road cut and the Infrastructure feature
             // license can be checked out; the check-out happens only after the road test passes.
+#if OTHER_DOMAIN_VERSION
             if (documentContext.QueryCache.Roads.Any(road => !(road is IRoadCut)) && LicenseMonitor.Instance.TryCheckOut(Features.Infrastructure)) {
                 var addAlignmentAsMaterialSurfaceMenu = GetAddToMaterialSurfaceContextMenu(alignments);
 
@@ -177,6 +178,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
                     hasItems = true;
                 }
             }
+#endif
 
             // The separator is added only when something precedes it, so the metadata entries
             // never start with a stray separator.
@@ -210,13 +212,13 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu {
 
             // An export result may be missing, in which case the path stays null and no folder
             // entry is offered.
-            if (archiveAuditLogEntry.AuditLogEntryKind == AuditLogEntryKind.Export)
+            if (archiveAuditLogEntry.AuditLogEntryKind == Constants.AuditLogEntryKinds.ProjectExport)
             {
                 var exportResult = ExportResult.FromAuditLogEntry(archiveAuditLogEntry);
 
                 path = exportResult?.Path;
             }
-            else if (archiveAuditLogEntry.AuditLogEntryKind == AuditLogEntryKind.Report)
+            else if (archiveAuditLogEntry.AuditLogEntryKind == Constants.AuditLogEntryKinds.ProjectReporting)
             {
                 var reportResult = ReportResult.FromAuditLogEntry(archiveAuditLogEntry);
 

@@ -39,26 +39,25 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			{
 				// Surfaces that already use this area, sorted by name so the submenu order is
 				// stable; these are excluded from the add menus below.
-				var containingSurfaces = documentContext.QueryCache.AreaToSurface[area].OrderBy(surface => surface.Name).ToList();
+				var containingSurfaces = documentContext.QueryCache.AreaToSurface[area].OrderBy(surface => surface.FeatureId).ToList();
 				if (containingSurfaces.Any())
 				{
 					var removeFromSurfaceMenu = new MenuNode(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Remove_from, "ContextMenu/Surface_Boundary_All_16", "ApplyButton_16.png"));
 					foreach (var containingSurface in containingSurfaces)
 					{
 						var surfaceRepresentation = perspective.RepresentationProvider.GetRepresentation(containingSurface);
-						// The boundary matched is the first one whose geometry contains any of the
-						// area's points, so if several boundaries qualify only the first decides
+						// The boundary matched is the first one made from this area, and it decides
 						// between hole and soft edge; an area matching no boundary adds nothing
 						// for that surface.
-						IBoundary boundary = containingSurface.Boundaries.FirstOrDefault(b => area.PointMetadata.All.Any(p => b.BoundGeometry.ContainsPoint(p.Value)));
+						Alrinor.Sprout.Dom.Features.IBoundary boundary = containingSurface.Boundaries.FirstOrDefault(b => Equals(b.Feature, area));
 						if (boundary != null)
 						{
-							if (boundary.BoundaryKind == BoundaryKind.Hole)
+							if (boundary.BoundaryKind == BoundaryKind.Void)
 							{
 								// Parameters discovery is enabled here, and the item is added only
 								// if CanExecute passes for these parameters, so the remove submenu
 								// never shows entries that would do nothing.
-								ICommand deleteHoleBoundaryCommand = ApplicationCommand.Create(ApplicationCommands.DeleteHole, enableParametersDiscovery: true);
+								ICommand deleteHoleBoundaryCommand = ApplicationCommand.Create(ApplicationCommands.DeleteHole, forcePrepareCanExecuteData: true);
 								var commandParameters = new ModifySurfaceBoundariesParameters(documentContext, ObjectReference.Create(containingSurface));
 								commandParameters.Features.Add(area);
 								if (deleteHoleBoundaryCommand.CanExecute(commandParameters))
@@ -67,9 +66,9 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 									removeFromSurfaceMenu.Children.Add(contextMenuItem);
 								}
 							}
-							else if (boundary.BoundaryKind == BoundaryKind.SoftEdge)
+							else if (boundary.BoundaryKind == BoundaryKind.SoftBreak)
 							{
-								ICommand removeSoftEdgeCommand = ApplicationCommand.Create(ApplicationCommands.RemoveSoftEdge, enableParametersDiscovery: true);
+								ICommand removeSoftEdgeCommand = ApplicationCommand.Create(ApplicationCommands.RemoveSoftEdge, forcePrepareCanExecuteData: true);
 								var commandParameters = new ModifySurfaceBoundariesParameters(documentContext, ObjectReference.Create(containingSurface));
 								commandParameters.Features.Add(area);
 								if (removeSoftEdgeCommand.CanExecute(commandParameters))
@@ -98,7 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 				// Surfaces are compared by entity id, not by reference, when excluding the
 				// containing ones; for example, five library surfaces with two containing the area
 				// give three entries here.
-				foreach (var nonContainingSurface in librarySurfaces.Except(containingSurfaces, EntityIdComparer<Surface>.Instance).OrderBy(surface => surface.Name).ToList())
+				foreach (var nonContainingSurface in librarySurfaces.Except(containingSurfaces, EntityIdComparer<Surface>.Instance).OrderBy(surface => surface.FeatureId).ToList())
 				{
 					var surfaceRepresentation = perspective.RepresentationProvider.GetRepresentation(nonContainingSurface);
 					// One parameter object is shared by the add and assign items for the same
@@ -106,7 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 					var commandParameters = new ModifySurfaceBoundariesParameters(documentContext, ObjectReference.Create(nonContainingSurface));
 					commandParameters.Features.Add(area);
 					addToSurfaceMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(surfaceRepresentation.Label, surfaceRepresentation.Label, surfaceRepresentation.ImageKey, ApplicationCommand.Create(ApplicationCommands.AddToSurface), commandParameters)));
-					if (nonContainingSurface.Boundaries.All(b => b.BoundaryKind != BoundaryKind.Overall))
+					if (nonContainingSurface.Boundaries.All(b => b.BoundaryKind != BoundaryKind.Outer))
 					{
 						addBoundarySurfaceMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(surfaceRepresentation.Label, surfaceRepresentation.Label, surfaceRepresentation.ImageKey, ApplicationCommand.Create(ApplicationCommands.AssignAsOverallBoundary), commandParameters)));
 					}
@@ -262,12 +261,12 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			if (area.IsLibraryObject())
 			{
 				// Code editing and renaming are only offered for library areas.
-				areaContextMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_code, "ContextMenu/Edit_32", "Edit_16", new DelegateCommand(EditCode))));
-				areaContextMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(Properties.Resources.Ribbon_Rename, "DataMaintenance/Rename_32","Data_MaintenanceRename_16", ApplicationCommand.Create(ApplicationCommands.Rename,enableParametersDiscovery: false ),new RenameToolParameters(documentContext, new SelectedItem(area)))));
+				areaContextMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(Properties.Resources.ContextMenu_Edit_code, "ContextMenu/Edit_32", "Edit_16", new DelegateCommand(_ => MultiEdits.MultiEditProvider.Instance.EditCode(documentContext, new FeatureEntity[] { area }, CodeViewModelProvider.Instance.AreaCodes)))));
+				areaContextMenu.Children.Add(new MenuNode(new ContextMenuItemViewModel(Properties.Resources.Ribbon_Rename, "DataMaintenance/Rename_32","Data_MaintenanceRename_16", ApplicationCommand.Create(ApplicationCommands.Rename,forcePrepareCanExecuteData: false ),new RenameToolParameters(documentContext, new SelectedItem(area)))));
 			}
 
 			// The report item may be null and is then skipped.
-			areaContextMenu.Children.AddIfNotNull(NewLineAreaReportMenuItem(documentContext, area));
+			areaContextMenu.Children.AddIfNotNull(NewLineAreaReportMenuItem(documentContext, new[] { area }));
 
 			// Deletion is offered only when the area also implements IEntity.
 			IEntity entity = area as IEntity;

@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // entry is shown.
             result.Children.AddIfNotNull(NewTimeSeriesPointReportMenuItem(documentContext, new[] { timeSeriesPointResult }));
 
-            result.Children.Add(NewTimeSeriesPointChartNodeViewModel(documentContext, new[] { CommandParametersFactory.NewTimeSeriesPointChartParameters(documentContext, timeSeriesPointResult) }));
+            result.Children.Add(NewTimeSeriesPointChartNodeViewModel(documentContext, new[] { CommandParametersFactory.NewTimeSeriesPointChartParameters(documentContext, timeSeriesPointResult, null) }));
 
             // This cast is direct and throws if the result is not an IEntity.
             result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewDeleteMenuItem(documentContext, (IEntity)timeSeriesPointResult)));
@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             // One chart parameter set is built per selected result, and all of them go to a single
             // chart entry.
-            result.Children.Add(NewTimeSeriesPointChartNodeViewModel(documentContext, timeSeriesPointResults.Select(tpr => CommandParametersFactory.NewTimeSeriesPointChartParameters(documentContext, tpr))));
+            result.Children.Add(NewTimeSeriesPointChartNodeViewModel(documentContext, timeSeriesPointResults.Select(tpr => CommandParametersFactory.NewTimeSeriesPointChartParameters(documentContext, tpr, null))));
 
             // Each result is passed to delete as an IEntity. Results that are not entities are
             // silently left out of the deletion.
@@ -112,16 +112,16 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 }
             }
 
-            result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenu_Edit_Accuracy, "edit", "Edit Accuracy", new DelegateCommand(_ => new TpsInstrumentSetupDialogBox().ShowAccuracySelectionDialog(tpsInstrumentSetup)))));
+            result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenu_Edit_Accuracy, "edit", "Edit Accuracy", new DelegateCommand(_ => MultiEdits.MultiEditProvider.Instance.EditTpsSetupQuality(documentContext, new[] { tpsInstrumentSetup })))));
 
             // Reduced measurements are left out, so the PPM entries appear only when the setup has
             // at least one measurement that is not reduced.
             var measurementListWithoutReduced = documentContext.QueryCache.SetupToTPSMeasurement[tpsInstrumentSetup].Where(it => !(it is TPSReducedMeasurement)).ToList();
             if (measurementListWithoutReduced.Count > 0)
             {
-                result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_geometrical_PPM, "edit", "Edit PPM", new DelegateCommand(_ => TpsInstrumentSetupDialogBox.ShowGeometricalPPMDialogBox(tpsInstrumentSetup)))));
+                result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_geometrical_PPM, "edit", "Edit PPM", new DelegateCommand(_ => MultiEdits.MultiEditProvider.Instance.ChangeGeometricalPpmOfMeasurements(documentContext, measurementListWithoutReduced.OfType<TPSMeasurement>().ToList())))));
 
-                result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_Atmospheric_PPM, "edit", "Edit PPM", new DelegateCommand(_ => TpsInstrumentSetupDialogBox.ShowAtmosphericPPMDialogBox(tpsInstrumentSetup)))));
+                result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.TPSInstrumentSetupViewModel_ContextMenu_Edit_Atmospheric_PPM, "edit", "Edit PPM", new DelegateCommand(_ => MultiEdits.MultiEditProvider.Instance.ChangeAtmosphericPpmOfMeasurements(documentContext, measurementListWithoutReduced.OfType<TPSMeasurement>().ToList())))));
             }
 
             // The imaging feature is checked out before the image query runs, because &&
@@ -178,7 +178,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             var result = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Instrument Setup"));
 
-            result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenu_Edit_Accuracy, "edit", "Edit Accuracy", new DelegateCommand(_ => TpsInstrumentSetupDialogBox.ShowAccuracySelectionDialogForAll(tpsInstrumentSetups)))));
+            result.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.ContextMenu_Edit_Accuracy, "edit", "Edit Accuracy", new DelegateCommand(_ => MultiEdits.MultiEditProvider.Instance.EditTpsSetupQuality(documentContext, tpsInstrumentSetups)))));
 
             if (LicenseMonitor.Instance.TryCheckOut(Branding.Product.Features.Imaging))
             {

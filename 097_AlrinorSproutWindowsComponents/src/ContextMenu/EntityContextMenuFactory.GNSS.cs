@@ -30,14 +30,14 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 			{
 				var parameters = new GNSSProcessingResultParameters(gnssProcessingResult, documentContext);
 
-				nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Store, image: "Store16", command: (ApplicationCommand.Create(ApplicationCommandId.StoreGNSSProcessing)), commandParameter: parameters)));
-				nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_RemoveProcessing, image: "DeProcess16", command: (ApplicationCommand.Create(ApplicationCommandId.RemoveGNSSProcessing)), commandParameter: parameters)));
+				nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_Store, automationId: null, imageKey: "Store16", command: (ApplicationCommand.Create(ApplicationCommandId.StoreGNSSProcessing)), commandParameter: parameters)));
+				nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.ContextMenuItem_RemoveProcessing, automationId: null, imageKey: "DeProcess16", command: (ApplicationCommand.Create(ApplicationCommandId.RemoveGNSSProcessing)), commandParameter: parameters)));
 			}
 
 			// Report items are added only when the factory returns one; a null item is skipped.
-			nodeViewModel.Children.AddIfNotNull(NewGNSSProcessingBaselinesReportMenuItem(documentContext, gnssProcessingResult));
+			nodeViewModel.Children.AddIfNotNull(NewGNSSProcessingBaselinesReportMenuItem(documentContext, gnssProcessingResult, null));
 
-			nodeViewModel.Children.AddIfNotNull(NewGNSSProcessingReportMenuItem(documentContext, gnssProcessingResult));
+			nodeViewModel.Children.AddIfNotNull(NewGNSSProcessingReportMenuItem(documentContext, gnssProcessingResult, (IEnumerable<IDomainItemViewModel>)null));
 
 			nodeViewModel.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewDeleteMenuItem(documentContext, gnssProcessingResult)));
 
@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 						processingSelection.Add(targetReference, ProcessingTool.FloatRTK);
 					}
 
-					root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewSetGNSSModeMenuItem(documentContext, Properties.Resources.AutoProcessing, image: "AlrinorSatIcon16", command: (ApplicationCommand.Create(ApplicationCommandId.ProcessGNSSBaseline)), baselinesAndSolutionsSelection: processingSelection, restoreOriginalSolutionOnCancel: false)));
+					root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewSetGNSSModeMenuItem(documentContext, Properties.Resources.AutoProcessing, SproutIds.ContextMenu.SetGNSSMode, "AlrinorSatIcon16", processingSelection, false)));
 
 
 
@@ -126,29 +126,29 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 				// Makes the source setup the reference (Unprocessed) and solves the target as
 				// FloatRTK; the label reads "source - target", e.g. "P1 - P2".
-				root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewSetGNSSModeMenuItem(documentContext, parameterString, image: "Redefine16", command: (ApplicationCommand.Create(ApplicationCommandId.SetReferenceProcessingMode)), baselinesAndSolutionsSelection: new Dictionary<IObjectReference, ProcessingTool?>
+				root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewSetGNSSModeMenuItem(documentContext, parameterString, SproutIds.ContextMenu.SetGNSSMode, "Redefine16", new Dictionary<IObjectReference, ProcessingTool?>
 				{
 					[sourceReference] = ProcessingTool.Unprocessed, [targetReference] = ProcessingTool.FloatRTK
-				}, appendOriginalSolutionsToSelection: true)));
+				}, false)));
 
 				// Reverses the reference direction, so the label reads "target - source", e.g. "P2
 				// - P1".
 				parameterString = gnssStopId + " - " + baselineStopId;
 
-				root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewSetGNSSModeMenuItem(documentContext, parameterString, image: "Redefine16", command: (ApplicationCommand.Create(ApplicationCommandId.SetReferenceProcessingMode)), baselinesAndSolutionsSelection: new Dictionary<IObjectReference, ProcessingTool?>
+				root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewSetGNSSModeMenuItem(documentContext, parameterString, SproutIds.ContextMenu.SetGNSSMode, "Redefine16", new Dictionary<IObjectReference, ProcessingTool?>
 				{
 					[sourceReference] = ProcessingTool.FloatRTK, [targetReference] = ProcessingTool.Unprocessed
-				}, appendOriginalSolutionsToSelection: true)));
+				}, false)));
 
 				if (gnssProposedBaseline.ProcessingTool != ProcessingTool.Unprocessed)
 				{
 					AddSeparator(root.Children);
 					// A null tool for the target setup clears its selection; only the target is
 					// listed, the source choice is left as it is.
-					root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewSetGNSSModeMenuItem(documentContext, Properties.Resources.ContextMenuItemFactory_ClearSelection, image: "Reset16", command: (ApplicationCommand.Create(ApplicationCommandId.ProcessGNSSBaseline)), baselinesAndSolutionsSelection: new Dictionary<IObjectReference, ProcessingTool?>
+					root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemFactory.NewSetGNSSModeMenuItem(documentContext, Properties.Resources.ContextMenuItemFactory_ClearSelection, SproutIds.ContextMenu.SetGNSSMode, "Reset16", new Dictionary<IObjectReference, ProcessingTool?>
 					{
 						[targetReference] = default(ProcessingTool?)
-					}, appendOriginalSolutionsToSelection: true)));
+					}, false)));
 				}
 			}
 
@@ -174,23 +174,23 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
 			var root = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Items"));
 			// The download starts the download tool in automatic mode with no start time set.
-			root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.GNSSDownloadData, header: "Downloads data from the station", image: "Download16", command: ApplicationCommand.Create(ApplicationCommandId.DownloadGNSSData), commandParameter: new DownloadGNSSDataCommandParameters(documentContext) { StartTime = null, StartDownloadTool = true, GnssDownloadMethod = GNSSDownloadMethod.Automatic })));
+			root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.GNSSDownloadData, automationId: "Downloads data from the station", imageKey: "Download16", command: ApplicationCommand.Create(ApplicationCommandId.DownloadGNSSData), commandParameter: new DownloadGNSSDataCommandParameters(documentContext) { StartTime = null, StartDownloadTool = true, GnssDownloadMethod = GNSSDownloadMethod.Automatic })));
 
 			// Centring only makes sense for one station, so it is offered just then.
 			if (referenceStations.Count == 1)
 			{
 				root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(
 						Properties.Resources.ContextMenuItem_LookAt,
-						header: "Center the map to this station",
-						image: "CenterOnItem24",
+						automationId: "Center the map to this station",
+						imageKey: "CenterOnItem24",
 						command: ApplicationCommand.Create(ApplicationCommandId.CenterToGNSSReferenceStation),
 						commandParameter: new GNSSReferenceStationParameters(documentContext, referenceStations.First()))));
 			}
 
 			// Add and Remove both act on the whole selected list, and both are always offered
 			// regardless of each station's current favourite state.
-			root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.GNSSReferenceStation_AddToFavourites, image: "AddToFavourites16", header: "Add reference station to favourites", command: ApplicationCommand.Create(ApplicationCommandId.AddToReferenceStationFavourites), commandParameter: new GNSSReferenceStationToggleFavouritesParameters { Stations = referenceStations })));
-			root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.GNSSReferenceStation_RemoveFromFavourites, image: "RemoveFromFavourites16", header: "Remove reference stations from favourites", command: ApplicationCommand.Create(ApplicationCommandId.RemoveFromReferenceStationFavourites), commandParameter: new GNSSReferenceStationToggleFavouritesParameters { Stations = referenceStations })));
+			root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.GNSSReferenceStation_AddToFavourites, imageKey: "AddToFavourites16", automationId: "Add reference station to favourites", command: ApplicationCommand.Create(ApplicationCommandId.AddToReferenceStationFavourites), commandParameter: new GNSSReferenceStationToggleFavouritesParameters { Stations = referenceStations })));
+			root.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.GNSSReferenceStation_RemoveFromFavourites, imageKey: "RemoveFromFavourites16", automationId: "Remove reference stations from favourites", command: ApplicationCommand.Create(ApplicationCommandId.RemoveFromReferenceStationFavourites), commandParameter: new GNSSReferenceStationToggleFavouritesParameters { Stations = referenceStations })));
 
 			return root;
 		}

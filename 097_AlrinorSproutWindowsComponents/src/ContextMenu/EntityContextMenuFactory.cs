@@ -402,22 +402,22 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                                         DomainItemViewModel = domainItemViewModel
                                     });
             }
-            else if (domainItemViewModel.Context != null)
+            else if (domainItemViewModel.Root != null)
             {
                 this.items.Add(new MenuItem
                                     {
-                                        MetadataProvider = domainItemViewModel.Context,
+                                        MetadataProvider = domainItemViewModel.Root,
                                         DomainItemViewModel = domainItemViewModel
                                     });
             }
-            else if (domainItemViewModel.ObjectReference != null)
+            else if (domainItemViewModel.ERef != null)
             {
                 if (this.documentContext == null)
                 {
                     throw new InvalidOperationException(Strings.EntityContextMenuFactory_NullDocumentContext);
                 }
 
-                var metadataProvider = domainItemViewModel.ObjectReference.TryGetObject(this.documentContext.Resolver);
+                var metadataProvider = domainItemViewModel.ERef.TryGetObject(this.documentContext.Resolver);
                 if (metadataProvider == null)
                 {
                     throw new ArgumentException(Strings.EntityContextMenuFactory_UnexpectedType, "domainItemViewModel");
@@ -429,7 +429,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
                 this.items.Add(new MenuItem
                                     {
                                         MetadataProvider = domainItemViewModel.DomainObject,
-                                        ObjectReference = domainItemViewModel.ObjectReference,
+                                        ObjectReference = domainItemViewModel.ERef,
                                         DomainItemViewModel = domainItemViewModel
                                     });
             }
@@ -538,8 +538,8 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
             // Nodes whose Value is neither a domain item nor a command view-model are skipped
             // silently here. The single-node Add would throw for such nodes, but it is never
             // called on them.
-            foreach (var nodeViewModel in nodeViewModels.Where(n => n.Value is IDomainItemViewModel
-                                                                 || n.Value is ContextMenuItemViewModel))
+            foreach (var nodeViewModel in nodeViewModels.Where(n => n.ValueViewModel is IDomainItemViewModel
+                                                                 || n.ValueViewModel is ContextMenuItemViewModel))
             {
                 this.Add(nodeViewModel);
             }
@@ -572,7 +572,7 @@ namespace Alrinor.Sprout.Windows.Components.ContextMenu
 
             this.items.Add(new MenuItem
             {
-                ContextMenuItemViewModel = ContextMenuItemViewModel.CreateSeparator()
+                ContextMenuItemViewModel = ContextMenuItemViewModel.Separator
             });
 
             return this;

@@ -103,7 +103,7 @@ namespace Alrinor.Sprout.Windows.Components.DocumentContext
         {
             // Maps each context type to its factory. The lookup can only create types registered
             // here, so a new context type needs an entry.
-            Dictionary<Type, Func<Workspace.IPerspective, IDocumentContext>> dictionary = new Dictionary<Type, Func<Workspace.IPerspective, IDocumentContext>>();
+            Dictionary<object, Func<Workspace.IPerspective, IDocumentContext>> dictionary = new Dictionary<object, Func<Workspace.IPerspective, IDocumentContext>>();
             // The cast assumes project contexts are only requested for project perspectives. Any
             // other perspective fails here with an InvalidCastException.
             dictionary[typeof(ProjectDocumentContext)] = (Workspace.IPerspective p) => new ProjectDocumentContext((ProjectPerspective)p);

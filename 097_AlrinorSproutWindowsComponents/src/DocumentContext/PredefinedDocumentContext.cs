@@ -41,8 +41,8 @@ namespace Alrinor.Sprout.Windows.Components.DocumentContext {
 		public override ISettingGovernor<CoordinateSystemSettings> CoordinateSystemSettings => coordinateSystemSettings.Value;
 		public override ISettingGovernor<GNSSSettings> GNSSSettings => gnssSettings.Value;
 
-		public override string UnitConverterParameterKey => Alrinor.Sprout.Windows.Components.ParameterKeys.UNIT_CONVERTER_PARAMETER_300e7bf371224e5198cdc8b8558ec70b;
-		public override string PropertyGridPaneKey => Alrinor.Sprout.Windows.Components.PaneKeys.PAGE_f31c76f53a684055a1d4f6fc3b58de98;
+		public override string UnitConverterParameterKey => Alrinor.Sprout.Windows.Components.Contracts.UnitConverterParameterKeys.Predefined;
+		public override string PropertyGridPaneKey => Alrinor.Sprout.Windows.Components.Contracts.DockPaneKeys.PredefinedPropertyGrid;
 
 		private readonly Lazy<ISettingGovernor<UnitSettings>> unitSettings;
 		private readonly Lazy<ISettingGovernor<CoordinateSystemSettings>> coordinateSystemSettings;

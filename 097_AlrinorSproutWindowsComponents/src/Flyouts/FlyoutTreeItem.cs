@@ -137,6 +137,14 @@ public sealed class FlyoutTreeItem
 		Children = new List<FlyoutTreeItem>(children);
 	}
 
+	/// <summary>
+	/// A leaf item of the view model, without children.
+	/// </summary>
+	public FlyoutTreeItem(DomainItemViewModel domainItemViewModel)
+		: this(domainItemViewModel, new FlyoutTreeItem[0])
+	{
+	}
+
 	public override string ToString()
 	{
 		// Tree filtering and display text fall back to the label, which may be null.

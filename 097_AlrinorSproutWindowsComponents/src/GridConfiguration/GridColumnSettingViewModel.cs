@@ -27,6 +27,28 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
 
       #endregion
 
+      #region Constructors
+
+      /// <summary>
+      /// Takes the setting's values for editing, the opposite of Commit: a pixel width as whole
+      /// pixels (an automatic width as null), and null visibility when the column follows its
+      /// automatic source.
+      /// </summary>
+      public GridColumnSettingViewModel(GridColumnSetting setting, bool hasAutomaticVisiblySource)
+      {
+         this.setting = setting;
+         this.hasAutomaticVisiblySource = hasAutomaticVisiblySource;
+         this.ColumnKey = setting.ColumnKey;
+         this.Header = setting.Header;
+         this.position = setting.Position;
+         this.width = setting.WidthUnitType == GridViewLengthUnitType.Pixel && setting.Width.HasValue
+            ? (int?)System.Math.Round(setting.Width.Value)
+            : null;
+         this.visible = hasAutomaticVisiblySource && setting.UseAutomaticVisibility ? (bool?)null : setting.Visible;
+      }
+
+      #endregion
+
       #region Public Properties
 
       public string ColumnKey { get; private set; }

@@ -811,7 +811,7 @@ namespace Alrinor.Sprout.Windows.Components.GridConfiguration
                         }
 
                         var columnSettings = this.settings.Values.ToList();
-                        genericSettings.Properties["GridColumnSettings"] = BinaryConverter.ToByteArray(columnSettings, PersistenceSerializerEncoding.Bson);
+                        genericSettings.Properties["GridColumnSettings"] = BinaryConverter.ToByteArray(columnSettings, PersistenceSerializerEncoding.None);
                         genericSettings.Properties["SortColumn"] = this.sortColumn;
                         genericSettings.Properties["SortColumnDirection"] = this.sortDirection;
                         // Second argument is true only when updating a record that was read.

@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Windows.Components.MarkupExtensions
             var stationLabelKind = ProjectSettingsViewModel.Instance?.InfrastructureSettings?.StationLabelKind;
             // Only the Length kind shows ChainageText. Every other kind shows StationText, and so
             // does a null kind when the view model or its settings are missing.
-            this.DisplayName = stationLabelKind == InfrastructureStationLabelKind.Length ? this.ChainageText : this.StationText;
+            this.DisplayName = stationLabelKind == InfrastructureStationLabelKind.Chainage ? this.ChainageText : this.StationText;
 
             // DisplayName has a private setter with no notification of its own, so this raise is
             // what refreshes the bound target.

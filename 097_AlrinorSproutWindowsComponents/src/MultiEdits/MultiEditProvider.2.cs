@@ -38,9 +38,9 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			var editViewModel = new EditAntennaHeightViewModel
 			{
 				IsStaticInterval = targetIntervals.First().OccupationKind == OccupationKind.Static,
-				HeightReading = GetAntennaHeight(documentContext, targetIntervals.First()),
-				CarrierOffset = GetCarrierOffset(documentContext, targetIntervals.First()),
-				ShowApplyToTrack = targetIntervals.Any(interval => interval.HasTrack)
+				HeightReading = GetIntervalAntennaHeightReading(documentContext, targetIntervals.First()),
+				CarrierOffset = GetIntervalCarrierOffset(documentContext, targetIntervals.First()),
+				ShowApplyToTrack = targetIntervals.Any(interval => interval.Track != null)
 			};
 
 			if (editViewModel.IsStaticInterval)
@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 					// The flags are overwritten for each interval, so the loop stops as soon as
 					// both are set; otherwise the values of the last interval decide what is
 					// shown.
-					GetAutoPointsAndEventsApplyFlags(documentContext, interval, out showApplyToAutoPoints, out showApplyToEvents);
+					HasAutoPointsOrEvents(documentContext, interval.Track, out showApplyToAutoPoints, out showApplyToEvents);
 
 					if (showApplyToAutoPoints && showApplyToEvents)
 					{
@@ -144,8 +144,8 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 						// the other measurements keep their values; otherwise the group's own
 						// correction is edited in place, or a new one is made when the group has
 						// none (null key).
-						var isStillReferenced = queryCache.TPSCorrectionToTPSMeasurement[groupedMeasurements.Key].ToEntitySet().RemoveRange(groupedMeasurements).Count > 0;
-						var measurementCorrection = isStillReferenced ? new TPSCorrection(groupedMeasurements.Key) : groupedMeasurements.Key ?? new TPSCorrection();
+						var isStillReferenced = queryCache.TPSCorrectionToTPSMeasurement[groupedMeasurements.Key].Except(groupedMeasurements).Any();
+						var measurementCorrection = isStillReferenced ? new TPSCorrection((TPSCorrection)groupedMeasurements.Key) : groupedMeasurements.Key ?? new TPSCorrection();
 						var measurementCorrectionViewModel = SproutDomainViewModel.TryBox<TPSCorrectionViewModel>(measurementCorrection, boxingContext);
 						measurementCorrectionViewModel.AtmosphericPPM = atmosphericPpm.AtmosphericPPM;
 						measurementCorrectionViewModel.Pressure = atmosphericPpm.Pressure;
@@ -182,7 +182,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 
 		public void EditTargetAbstractPointCode(IDocumentContext documentContext, IEnumerable<IMeasurement> measurements)
 		{
-			EditCode(documentContext, measurements.Select(m => m.TargetAbstractPoint).WhereNotNull());
+			EditCode(documentContext, measurements.Select(m => m.TargetAbstractPoint()).WhereNotNull());
 		}
 
 		public void EditCode(IDocumentContext documentContext, IEnumerable<IAbstractPoint> abstractPoints)

@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			// chosen value is read back from the clone after ApplyChanges.
 			firstMeasurement = firstMeasurement.Clone();
 			ChangeGeometricPpmViewModel viewModel = new ChangeGeometricPpmViewModel(documentContext, firstMeasurement);
-			viewModel.DisplayName = Resources.MultiEditProvider_Edit_Geometric_PPM;
+			viewModel.DisplayName = Properties.Resources.MultiEditProvider_Edit_Geometric_PPM;
 			
 			// The dialog result is a nullable bool; both false and null count as cancel.
 			if (windowManager.ShowRadWindow(viewModel, global::Alrinor.Sprout.ComponentModel.DialogStyle.Modeless) != true)
@@ -83,7 +83,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 				// If measurements outside the selection still use this correction, a copy is
 				// edited so they keep their old geometric ppm. Otherwise the shared correction is
 				// edited in place, and a selection with no correction gets a new one.
-				var correction = currentReferences.Count > 0 ? new TPSCorrection(tpsCorrectionGroup.Key) : tpsCorrectionGroup.Key ?? new TPSCorrection();
+				var correction = currentReferences.Count > 0 ? new TPSCorrection((TPSCorrection)tpsCorrectionGroup.Key) : tpsCorrectionGroup.Key ?? new TPSCorrection();
 				var correctionViewModel = SproutDomainViewModel.TryBox<TPSCorrectionViewModel>(correction, boxingContext);
 				correctionViewModel.GeometricPPM = newGeometricPpm;
 				if (correctionViewModel.IsTransient())
@@ -122,11 +122,11 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 				throw new ArgumentNullException(nameof(documentContext));
 			}
 
-			var currentTargetPointHeights = measurements.Select(measurement => measurement.Height).Distinct().ToList();
+			var currentTargetPointHeights = measurements.Select(measurement => measurement.ReflectorHeight()).Distinct().ToList();
 
 			ChangeDoubleViewModel viewModel = new ChangeDoubleViewModel();
-			viewModel.DisplayName = Resources.MultiEditProvider_Edit_Target_Height;
-			viewModel.Text = Resources.MultiEditProvider_Target_height_;
+			viewModel.DisplayName = Properties.Resources.MultiEditProvider_Edit_Target_Height;
+			viewModel.Text = Properties.Resources.MultiEditProvider_Target_height_;
 			// Mixed heights show 0 in the dialog, and confirming writes that value to every
 			// selected target.
 			viewModel.Value = currentTargetPointHeights.Count == 1 ? currentTargetPointHeights[0] : 0;
@@ -171,9 +171,9 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			}
 			var allTpsMeasurements = measurements.Where(measurement => (measurement is TPSMeasurement)).ToArray();
 
-			var currentLengths = allTpsMeasurements.Select(measurement => measurement.OffSet.Length).Distinct().ToArray();
-			var currentCrosses = allTpsMeasurements.Select(measurement => measurement.OffSet.Right).Distinct().ToArray();
-			var currentHeights = allTpsMeasurements.Select(measurement => measurement.OffSet.Up).Distinct().ToArray();
+			var currentLengths = allTpsMeasurements.Select(measurement => measurement.Offset.Length).Distinct().ToArray();
+			var currentCrosses = allTpsMeasurements.Select(measurement => measurement.Offset.Right).Distinct().ToArray();
+			var currentHeights = allTpsMeasurements.Select(measurement => measurement.Offset.Up).Distinct().ToArray();
 
 			// Each offset component is prefilled only when all selected measurements agree on it;
 			// otherwise it shows 0, and confirming applies 0.
@@ -184,7 +184,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 				CrossValue = currentCrosses.Length == 1 ? currentCrosses[0] : 0,
 			};
 
-			viewModel.DisplayName = Resources.MultiEditProvider_Edit_Offsets;
+			viewModel.DisplayName = Properties.Resources.MultiEditProvider_Edit_Offsets;
 			viewModel.Precision = ProjectSettingsViewModel.Instance.Settings.UnitSettings.DistanceUnitPrecision;
 			viewModel.Unit = ProjectSettingsViewModel.Instance.Settings.UnitSettings.DistanceUnit;
 
@@ -229,10 +229,10 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 				throw new ArgumentNullException(nameof(documentContext));
 			}
 
-			var currentReflectorTypes = measurements.Where(measurement => (measurement is TPSMeasurement)).Select(measurement => (measurement as TPSMeasurement)?.Target?.Reflector).Distinct().ToList();
+			var currentReflectorTypes = measurements.Where(measurement => (measurement is TPSMeasurement)).Select(measurement => (measurement as TPSMeasurement)?.Target?.Reflector()).Distinct().ToList();
 
 			var viewModel = new ChangeTargetTypeViewModel(documentContext);
-			viewModel.DisplayName = Resources.MultiEditProvider_Edit_Reflector_Type;
+			viewModel.DisplayName = Properties.Resources.MultiEditProvider_Edit_Reflector_Type;
 			
 			// The reflector is preselected only when all measurements share one reflector that the
 			// dialog offers.
@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			}
 
 			var viewModel = new ChangeTpsInstrumentSetupViewModel(documentContext);
-			viewModel.DisplayName = Resources.ChangeTpsInstrumentSetup_DisplayName;
+			viewModel.DisplayName = Properties.Resources.ChangeTpsInstrumentSetup_DisplayName;
 			
 			// Both a cancelled dialog and a dialog closed with no setup selected leave the
 			// measurements unchanged.
@@ -288,13 +288,13 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 			}
 
 			var boxingContext = BoxingContextFactory.CreateDefault();
-			var boxedTpsInstrumentSetup = (TPSInstrumentSetupViewModel)SproutDomainViewModel.Box(viewModel.SelectedTPSInstrumentSetup, boxingContext);
+			var boxedTpsInstrumentSetup = (TPSInstrumentSetupViewModel)SproutDomainViewModel.Box((IDomainObject)viewModel.SelectedTPSInstrumentSetup, boxingContext);
 
 			var compositeOperation = new List<Operation>();
 			var viewModels = new List<TPSMeasurementViewModel>();
 
 			// Excluded measurements keep their instrument setup.
-			foreach (TPSMeasurement measurement in measurements.WhereNot(m => m.IsExcluded))
+			foreach (TPSMeasurement measurement in measurements.WhereNot(m => m.IsDisabledAdjustment()))
 			{
 				var measurementViewModel = SproutDomainViewModel.TryBox<TPSMeasurementViewModel>(measurement, boxingContext);
 

@@ -243,7 +243,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
         {
             // Only PPP track points take part. Other technical points in the selection are neither
             // shown nor modified.
-            var trackPoints = technicalPoints.Where(e => e is IGnssPppTrackPoint).ToList();
+            var trackPoints = technicalPoints.Where(e => e.GNSSPppMeasurementInfo != null).ToList();
 
             var antennaHeightReading = 0.0;
             var carrierOffset = 0.0;
@@ -251,7 +251,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 
             if (trackPoints.Count > 0)
             {
-                var meas = trackPoints.FirstOrDefault(e => e is IGnssPppTrackPoint)?.GNSSPppMeasurementInfo;
+                var meas = trackPoints.FirstOrDefault(e => e.GNSSPppMeasurementInfo != null)?.GNSSPppMeasurementInfo;
                 if (meas != null)
                 {
                     carrierOffset = meas.AntennaCarrierOffset;
@@ -350,7 +350,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
 
                 // References under the same root share one root view model. Each root is then
                 // committed and recorded once, however many of its measurements were selected.
-                var rootViewModel = trackDictionary.GetOrAdd(root, SproutDomainViewModel.TryBox<TViewModel>(root, boxingContext));
+                var rootViewModel = trackDictionary.GetOrAdd(root, _ => SproutDomainViewModel.TryBox<TViewModel>(root, boxingContext));
 
                 // Load leaf
                 var leaf = objectReference.GetLeaf<ILevelMeasurement>(rootViewModel);
@@ -413,7 +413,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
                 var setup = setUps.SingleOrDefault();
                 if (setup != null)
                 {
-                    setupHeight = setup.CarrierOffset;
+                    setupHeight = setup.AntennaCarrierOffset;
                 }
             }
 

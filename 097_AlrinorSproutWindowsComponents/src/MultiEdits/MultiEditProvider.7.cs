@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
                     // Matching uses the interval that first reaches the track, because
                     // tracksToUpdate stops later selected intervals from visiting the same track
                     // again.
-                    foreach (var interval in documentContext.QueryCache.GNSSTrackToGNSSIntervals[gnssTrack].Where(i=>i.AntennaInfo.AntennaInfoTypeId == gnssInterval.AntennaInfo.AntennaInfoTypeId))
+                    foreach (var interval in documentContext.QueryCache.GNSSTrackToGNSSIntervals[gnssTrack].Where(i=>GNSSAntennaInfoComparer.Instance.Equals(i.Track.AntennaInfo, gnssInterval.Track.AntennaInfo)))
                     {
                         // intervalsToUpdate makes each interval change once per call, even when it
                         // is both selected and on an applied track. Its setups are visited only
@@ -201,7 +201,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
                 // selected interval seen on that track.
                 if (applyToTrack && tracksToUpdate.Contains(gnssTrack) == false)
                 {
-                    foreach (var interval in documentContext.QueryCache.GNSSTrackToGNSSIntervals[gnssTrack].Where(i => i.AntennaInfo.AntennaInfoTypeId == gnssInterval.AntennaInfo.AntennaInfoTypeId))
+                    foreach (var interval in documentContext.QueryCache.GNSSTrackToGNSSIntervals[gnssTrack].Where(i => GNSSAntennaInfoComparer.Instance.Equals(i.Track.AntennaInfo, gnssInterval.Track.AntennaInfo)))
                     {
                         foreach (var gnssInstrumentSetup in documentContext.QueryCache.GNSSIntervalToGNSSInstrumentSetups[interval])
                         {

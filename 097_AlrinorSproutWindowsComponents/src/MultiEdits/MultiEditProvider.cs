@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             var viewModel = new EditAntennaViewModel
                                 {
                                     AvailableAntennas = items
-                                        .OrderBy(x => x.Caption, NaturalStringComparer.DefaultInstance),
+                                        .OrderBy(x => x.GetDisplayIGSName(), NaturalStringComparer.DefaultInstance),
                                     SelectedAntenna =
                                         items.First(x => antennaInfoComparer.Equals(x, gnssIntervals.First().Track.AntennaInfo)),
                                     CarrierOffset = GetAntennaCarrierOffset(
@@ -209,7 +209,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             var viewModel = new EditAntennaViewModel
                                 {
                                     AvailableAntennas =
-                                        items.OrderBy(x => x.Caption, NaturalStringComparer.DefaultInstance)
+                                        items.OrderBy(x => x.GetDisplayIGSName(), NaturalStringComparer.DefaultInstance)
                                 };
             // The first track that has an antenna decides the initial selection; with none, the
             // dialog opens with no antenna selected.
@@ -304,7 +304,7 @@ namespace Alrinor.Sprout.Windows.Components.MultiEdits
             // Each baseline contributes its target instrument setup; baselines without one are
             // dropped and shared setups count once.
             var instrumentSettings =
-                baselines.Select(x => GNSSBaselineExtensions.TargetGNSSInstrumentSetup(x))
+                baselines.Select(x => MeasurementExtensions.TargetGNSSInstrumentSetup(x))
                     .WhereNotNull()
                     .Distinct()
                     .ToList();

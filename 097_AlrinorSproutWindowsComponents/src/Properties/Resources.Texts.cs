@@ -15,6 +15,8 @@ namespace Alrinor.Sprout.Windows.Components.Properties
 
         public static string ActiveQueryCache => ResourceManager.GetString("ActiveQueryCache", resourceCulture);
 
+        public static string AlrinorExchange_TermsAndConditions => ResourceManager.GetString("AlrinorExchange_TermsAndConditions", resourceCulture);
+
         public static string AppImageSetup => ResourceManager.GetString("AppImageSetup", resourceCulture);
 
         public static string Binding_Display => ResourceManager.GetString("Binding_Display", resourceCulture);
@@ -196,8 +198,6 @@ namespace Alrinor.Sprout.Windows.Components.Properties
         public static string Create_Contour => ResourceManager.GetString("Create_Contour", resourceCulture);
 
         public static string DocumentContextIsNull => ResourceManager.GetString("DocumentContextIsNull", resourceCulture);
-
-        public static string DomainStrings => ResourceManager.GetString("DomainStrings", resourceCulture);
 
         public static string Edit16 => ResourceManager.GetString("Edit16", resourceCulture);
 

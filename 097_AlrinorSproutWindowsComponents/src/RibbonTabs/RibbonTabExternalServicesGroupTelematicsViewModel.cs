@@ -12,6 +12,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Service.Contracts.Telematics;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
@@ -294,7 +295,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
 				ITelematicsService telematicsService = this.telematicsService;
 				UserInfo user = telematicsService.CurrentUser;
 				// With no signed-in user, the project list is requested for Guid.Empty.
-				Guid userId = user != null ? user.Account.Id : Guid.Empty;
+				Guid userId = user != null ? user.Id : Guid.Empty;
 				// project list
 				var projectlist = await telematicsService.GetProjectListAsync(userId, CancellationToken.None);
 
@@ -413,7 +414,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
 		    // empty and IsUserLoggedIn reads false.
 		    await LoadProjectsAsync();
 
-		    CurrentUser = sender is ITelematicsService service ? service.CurrentUser?.UserName : string.Empty;
+		    CurrentUser = sender is ITelematicsService service ? service.CurrentUser?.Name : string.Empty;
 
 		    NotifyOfPropertyChange("Login");
 		    NotifyOfPropertyChange("IsUserLoggedIn");

@@ -156,7 +156,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
             {
                 // IsVisible can return null as well as true or false, so the comparison with true
                 // treats an unknown state as closed.
-                return DockPaneManagerProvider.Instance.IsVisible(Name.CopyFromCAD) == true;
+                return DockPaneManagerProvider.Instance.IsVisible(Contracts.DockPaneKeys.CopyFromCadSettingsKey) == true;
             }
         }
 
@@ -184,7 +184,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
         private void OnPaneStateChanged(object sender, PaneStateChangedEventArgs e)
         {
             // Only the copy-settings pane affects this group; changes to other panes are ignored.
-            if (e.PaneKey != Name.CopyFromCAD)
+            if (e.PaneKey != Contracts.DockPaneKeys.CopyFromCadSettingsKey)
             {
                 return;
             }

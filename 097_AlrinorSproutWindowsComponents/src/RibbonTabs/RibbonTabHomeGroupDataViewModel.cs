@@ -14,6 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs {
     using Workspace.Project;
     using Operations.Contracts;
     using Windows.ViewModels;
+    using Alrinor.Sprout.Interactivity;
 
     /// <summary>
     /// Ribbon group view model that keeps its Export and Report drop-downs in step with the active

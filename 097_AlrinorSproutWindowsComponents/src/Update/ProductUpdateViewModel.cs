@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.Update
         public string MaintenanceEndDate
         {
             get { return maintenanceEndDate == null ? Properties.Resources.UpdateModel_NoInternet 
-                : maintenanceEndDate.Value.ToDateString(); }
+                : Alrinor.Sprout.Math.FastConvert.ToDateString(maintenanceEndDate.Value); }
         }
 
         public string LatestVersion
@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Components.Update
                 if (productUpdateInfo == null)
                     return Properties.Resources.UpdateModel_NoInternet;
 
-                return productUpdateInfo.MaintenanceDate.ToDateString();
+                return Alrinor.Sprout.Math.FastConvert.ToDateString(productUpdateInfo.MaintenanceDate);
             }
         }
 

@@ -237,7 +237,7 @@ namespace Alrinor.Sprout.Windows.Components.UserControls
             var colorMode = ((ColorRampEditorControl)control).ColorMode;
             // CutFillMap gets the tolerance editor and the default mode gets the general editor.
             // Any other ColorMode value throws, so a new mode needs its own branch here.
-            if (colorMode == ColorMode.CutFillMap)
+            if (colorMode == ColorMode.CutFillMapTolerance)
             {
                 ((ColorRampEditorControl)control).FlyoutViewModel = new EditColorRampCutFillMapToleranceFlyoutViewModel(((ColorRampEditorControl)control).DocumentContext, ((ColorRampEditorControl)control).ColorRamp, ((ColorRampEditorControl)control).ColorDistributionKind, ((ColorRampEditorControl)control).ColorRamps);
             }

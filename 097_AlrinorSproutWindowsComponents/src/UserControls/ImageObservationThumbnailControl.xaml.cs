@@ -243,10 +243,10 @@ namespace Alrinor.Sprout.Windows.Components.UserControls
                 thumbNailControl.OverlayContainer.ItemsSource = null;
                 thumbNailControl.OverlayContainer.ItemsSource = thumbNailControl.imageObservationLocations;
                 thumbNailControl.Image.ImageProvider = new MultiResolutionImageProvider(
-                    getting_bytes: () => GetImageData(imageObservation),
-                    width: (int)img.Width,
-                    height: (int)img.Height,
-                    semaphore: MaxConcurentImageTasksSemaphore);
+                    getFullResolutionImage: () => GetImageData(imageObservation),
+                    originalPixelWidth: (int)img.Width,
+                    originalPixelHeight: (int)img.Height,
+                    ownerSemaphore: MaxConcurentImageTasksSemaphore);
             }
         }
     }

@@ -170,7 +170,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 if (double.IsNegativeInfinity(bucket.LowerBound))
                 {
                     return "< " + bucket.UpperBound.ToDistanceString(linearUnit, linearUnitPrecision, false) + " " +
-                        linearUnit.Label;
+                        Abbreviation.Get(linearUnit);
                 }
 
                 // An open upper bound (positive infinity) is shown as "≥ lower". If both bounds
@@ -178,7 +178,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 if (double.IsPositiveInfinity(bucket.UpperBound))
                 {
                     return "≥ " + bucket.LowerBound.ToDistanceString(linearUnit, linearUnitPrecision, false) + " " +
-                        linearUnit.Label;
+                        Abbreviation.Get(linearUnit);
                 }
 
                 // A finite range is shown as "lower — upper unit", for example "0.10 — 0.20 m".
@@ -189,7 +189,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                            false) + " — " + bucket.UpperBound.ToDistanceString(
                            this.linearUnit,
                            this.linearUnitPrecision,
-                           false) + " " + this.linearUnit.Label;
+                           false) + " " + Abbreviation.Get(this.linearUnit);
             }
         }
 

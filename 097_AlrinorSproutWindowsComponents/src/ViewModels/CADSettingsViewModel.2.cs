@@ -26,8 +26,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public BindableCollection<LayerViewModel> Layers
         {
-            get { return dnu; }
-            set { dnu = value; }
+            get { return layers; }
+            set { layers = value; }
         }
 
         #endregion
@@ -39,8 +39,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public string LineCodeAttributeSummary
         {
-            get { return dnv; }
-            private set { dnv = value; }
+            get { return lineCodeAttributeSummary; }
+            private set { lineCodeAttributeSummary = value; }
         }
 
         #endregion
@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public BindableCollection<CodeInfoViewModel> LineCodes
         {
-            get { return dnw; }
+            get { return lineCodes; }
         }
 
         #endregion
@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             // A new list sorted by display text is built on every read, so bindings receive a
             // fresh instance each time.
-            get { return namingScheme.Values.OrderBy(x => x.Display).ToList(); }
+            get { return namingScheme.Values.OrderBy(x => x.Name).ToList(); }
         }
 
         #endregion
@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public ICommand OpenCodeAnnotationsFlyoutCommand
         {
-            get { return dnx; }
+            get { return openCodeAnnotationsFlyout; }
         }
 
         #endregion
@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public ICommand OpenCodeAttributesFlyoutCommand
         {
-            get { return dny; }
+            get { return openCodeAttributesFlyout; }
         }
 
         #endregion
@@ -226,8 +226,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public string PointCodeAttributeSummary
         {
-            get { return dnz; }
-            private set { dnz = value; }
+            get { return pointCodeAttributeSummary; }
+            private set { pointCodeAttributeSummary = value; }
         }
 
         #endregion
@@ -259,7 +259,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public BindableCollection<CodeInfoViewModel> PointCodes
         {
-            get { return doa; }
+            get { return pointCodes; }
         }
 
         #endregion
@@ -342,16 +342,16 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                         cadSettings.Value.AlignmentCode = current != LineCodes[0] ? current?.Name : DefaultSettings.AlignmentCode;
 
                         // The layer is only looked up when the new code carries a layer, and it is
-                        // matched against Layers by Guid. A code whose layer is not in Layers
+                        // matched against Layers by name. A code whose layer is not in Layers
                         // yields null, just as a code without a layer does.
-                        LayerViewModel layer = current?.CodeInfo?.CodeLayer is ILayer ? this.Layers.FirstOrDefault(x => x.Guid.Equals(current.CodeInfo.CodeLayer.Id)) : null;
+                        LayerViewModel layer = current?.CodeInfo?.CodeLayer is ILayer ? this.Layers.FirstOrDefault(x => x.Name == current.CodeInfo.CodeLayer.Name) : null;
 
                         // There are three outcomes. If the new code has a known layer, that layer
                         // is stored. If the previous code had a layer and the new one does not,
                         // the setting is reset to the default layer. Otherwise the stored layer is
                         // left as it was.
                         if (layer != null)
-                            cadSettings.Value.AlignmentLayer = layer.Guid.ToString();
+                            cadSettings.Value.AlignmentLayer = layer.Name;
                         else if (previousCodeHadLayer)
                             cadSettings.Value.AlignmentLayer = DefaultSettings.AlignmentLayer;
 
@@ -367,8 +367,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public CodeInstance SelectedAlignmentCodeInstance
         {
-            get { return dob; }
-            private set { dob = value; }
+            get { return selectedAlignmentCodeInstance; }
+            private set { selectedAlignmentCodeInstance = value; }
         }
 
         /// <summary>
@@ -377,16 +377,15 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         public LayerViewModel SelectedAlignmentLayer
         {
             // The layer is resolved lazily on first read by matching the default alignment layer
-            // against Layers, falling back to FromSource when none matches. Guid.Parse throws if
-            // the default setting is not a GUID string.
-            get { return selectedAlignmentLayer ?? (selectedAlignmentLayer = Layers.FirstOrDefault(x => x.Guid == Guid.Parse(this.DefaultSettings.AlignmentLayer)) ?? LayerViewModel.FromSource); }
+            // against Layers by name, falling back to FromSource when none matches.
+            get { return selectedAlignmentLayer ?? (selectedAlignmentLayer = Layers.FirstOrDefault(x => string.Equals(x.Name, this.DefaultSettings.AlignmentLayer)) ?? LayerViewModel.FromSource); }
             set
             {
                 if (selectedAlignmentLayer != value)
                 {
                     // FromSource is stored as the default alignment layer value rather than as a
-                    // layer Guid.
-                    string itemGuid = value != LayerViewModel.FromSource ? value.Guid.ToString() : DefaultSettings.AlignmentLayer;
+                    // layer name.
+                    string itemGuid = value != LayerViewModel.FromSource ? value.Name : DefaultSettings.AlignmentLayer;
 
                     // When the stored value already matches, the backing field is not updated
                     // either, so the getter keeps returning the earlier selection.
@@ -444,13 +443,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                         // saving is enabled.
                         cadSettings.Value.AreaCode = current != AreaCodes[0] ? current?.Name : DefaultSettings.AreaCode;
 
-                        LayerViewModel layer = current?.CodeInfo?.CodeLayer != null ? this.Layers.FirstOrDefault(x => x.Guid.Equals(current.CodeInfo.CodeLayer.Id)) : null;
+                        LayerViewModel layer = current?.CodeInfo?.CodeLayer != null ? this.Layers.FirstOrDefault(x => x.Name == current.CodeInfo.CodeLayer.Name) : null;
 
                         // A new code's layer replaces the stored one. A code without a layer only
                         // resets the setting to the default when the previous code had a layer.
                         if (layer != null)
                         {
-                            cadSettings.Value.AreaLayer = layer.Guid.ToString();
+                            cadSettings.Value.AreaLayer = layer.Name;
                         }
                         else if (previousCodeHadLayer)
                         {
@@ -468,8 +467,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public CodeInstance SelectedAreaCodeInstance
         {
-            get { return dod; }
-            private set { dod = value; }
+            get { return selectedAreaCodeInstance; }
+            private set { selectedAreaCodeInstance = value; }
         }
 
         /// <summary>
@@ -477,9 +476,9 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public LayerViewModel SelectedAreaLayer
         {
-            // The layer is resolved lazily from the default area layer, with FromSource as the
-            // fallback. Guid.Parse throws if that default is not a GUID string.
-            get { return selectedAreaLayer ?? (selectedAreaLayer = Layers.FirstOrDefault(x => x.Guid == Guid.Parse(this.DefaultSettings.AreaLayer)) ?? LayerViewModel.FromSource); }
+            // The layer is resolved lazily from the default area layer by name, with FromSource as
+            // the fallback.
+            get { return selectedAreaLayer ?? (selectedAreaLayer = Layers.FirstOrDefault(x => string.Equals(x.Name, this.DefaultSettings.AreaLayer)) ?? LayerViewModel.FromSource); }
             set
             {
                 if (selectedAreaLayer != value)

@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 this.cadSettings.Value.AreaNamingScheme = value;
                 this.SaveAndNotify(this.cadSettingsMediator, cadSettings,
-                    CADSettings.SettingsEditorName);
+                    "CADSettings");
             }
         }
 
@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 this.cadSettings.Value.DefaultPointRole = value;
                 this.SaveAndNotify(this.cadSettingsMediator, cadSettings,
-                    CADSettings.SettingsEditorName);
+                    "CADSettings");
             }
         }
 
@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 this.IsAreaFilterActive = value == CADSettingsFilter.Areas || value == CADSettingsFilter.All;
                 this.IsSurfaceFilterActive = value == CADSettingsFilter.Surfaces || value == CADSettingsFilter.All;
                 this.IsAlignmentFilterActive = value == CADSettingsFilter.Alignments || value == CADSettingsFilter.All;
-                this.IsRoadFilterActive = value == CADSettingsFilter.Road || value == CADSettingsFilter.All;
+                this.IsRoadFilterActive = value == CADSettingsFilter.Roads || value == CADSettingsFilter.All;
                 this.IsAllFilterActive = value == CADSettingsFilter.All;
 
                 // A single Refresh notifies every bound property instead of raising a change for
@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // The code instance and summary are rebuilt from the incoming value before the
                 // guard on canSaveSettings, so they stay in step with the selection even while
                 // settings are not being saved.
-                this.SelectedLineCodeInstance = this.CreateCodeInstance(value?.Name, this.LineCodes,
+                this.SelectedLineCodeInstance = CreateCodeInstance(value?.Name, this.LineCodes,
                     this.cadSettings.Value.LineCodeAttributes);
 
                 // Captured before selectedLineCode is overwritten: it records whether the previous
@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // reset.
                 var hadCodeLayer = this.selectedLineCode?.CodeInfo?.CodeLayer != null;
 
-                this.LineCodeAttributeSummary = this.CreateSummary(this.SelectedLineCodeInstance, LineCodes);
+                this.LineCodeAttributeSummary = CreateSummary(this.SelectedLineCodeInstance, LineCodes);
 
                 this.selectedLineCode = value;
 
@@ -142,14 +142,14 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 }
 
                 this.SaveAndNotify(this.cadSettingsMediator, cadSettings,
-                    CADSettings.SettingsEditorName);
+                    "CADSettings");
             }
         }
 
         public CodeInstance SelectedLineCodeInstance
         {
-            get { return this.doe; }
-            private set { this.doe = value; }
+            get { return this.selectedLineCodeInstance; }
+            private set { this.selectedLineCodeInstance = value; }
         }
 
         public LayerViewModel SelectedLineLayer
@@ -188,7 +188,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 this.cadSettings.Value.LineLayer = layerName;
 
                 this.SaveAndNotify(this.cadSettingsMediator, cadSettings,
-                    CADSettings.SettingsEditorName);
+                    "CADSettings");
             }
         }
 
@@ -208,7 +208,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 this.cadSettings.Value.LineNamingScheme = value;
                 this.SaveAndNotify(this.cadSettingsMediator, cadSettings,
-                    CADSettings.SettingsEditorName);
+                    "CADSettings");
             }
         }
 
@@ -222,7 +222,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     return;
                 }
 
-                this.SelectedPointCodeInstance = this.CreateCodeInstance(value?.Name, this.PointCodes,
+                this.SelectedPointCodeInstance = CreateCodeInstance(value?.Name, this.PointCodes,
                     this.cadSettings.Value.PointCodeAttributes);
 
                 // Read before selectedPointCode is replaced, for the same reason as with line
@@ -261,14 +261,14 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 }
 
                 this.SaveAndNotify(this.cadSettingsMediator, cadSettings,
-                    CADSettings.SettingsEditorName);
+                    "CADSettings");
             }
         }
 
         public CodeInstance SelectedPointCodeInstance
         {
-            get { return this.dof; }
-            private set { this.dof = value; }
+            get { return this.selectedPointCodeInstance; }
+            private set { this.selectedPointCodeInstance = value; }
         }
 
         public LayerViewModel SelectedPointLayer
@@ -303,7 +303,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 this.cadSettings.Value.PointLayer = layerName;
 
                 this.SaveAndNotify(this.cadSettingsMediator, cadSettings,
-                    CADSettings.SettingsEditorName);
+                    "CADSettings");
             }
         }
 
@@ -323,7 +323,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 this.cadSettings.Value.PointNamingScheme = value;
                 this.SaveAndNotify(this.cadSettingsMediator, cadSettings,
-                    CADSettings.SettingsEditorName);
+                    "CADSettings");
             }
         }
 
@@ -343,7 +343,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 this.cadSettings.Value.RoadNamingScheme = value;
                 this.SaveAndNotify(this.cadSettingsMediator, cadSettings,
-                    CADSettings.SettingsEditorName);
+                    "CADSettings");
             }
         }
 
@@ -383,7 +383,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 this.cadSettings.Value.StringLineLayer = layerName;
 
                 this.SaveAndNotify(this.cadSettingsMediator, cadSettings,
-                    CADSettings.SettingsEditorName);
+                    "CADSettings");
             }
         }
 

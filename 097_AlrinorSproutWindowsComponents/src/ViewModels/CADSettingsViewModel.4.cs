@@ -74,12 +74,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             get
             {
-                return this.dog;
+                return this.setDefaultVisible;
             }
 
             set
             {
-                this.dog = value;
+                this.setDefaultVisible = value;
             }
         }
 
@@ -87,12 +87,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             get
             {
-                return this.doh;
+                return this.showFilterComboBox;
             }
 
             set
             {
-                this.doh = value;
+                this.showFilterComboBox = value;
             }
         }
 
@@ -303,7 +303,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             }
             else if (this.selectedFilter == CADSettingsFilter.Surfaces)
             {
-                settings.ResetSettingsForSurfaces();
+                settings.ResetSettungsForSurfaces();
             }
             else if (this.selectedFilter == CADSettingsFilter.Areas)
             {
@@ -318,7 +318,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 settings.ResetSettingsForPoints();
                 settings.ResetSettingsForLines();
                 settings.ResetSettingsForAreas();
-                settings.ResetSettingsForSurfaces();
+                settings.ResetSettungsForSurfaces();
                 settings.ResetSettingsForRoads();
             }
 
@@ -407,7 +407,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             // A null codeInstance matches only a list entry with a null name; with no match the
             // summary is NaNText.
-            var code = list.FirstOrDefault(c => c.Name == codeInstanceValue?.Name);
+            var code = list.FirstOrDefault(c => c.Name == codeInstanceValue?.CodeId);
 
             return code != null ? codeInstanceValue.GetCodeAttributeSummary((ICode)((IDomainObjectContainer)code.Code).DomainObject) : UnitAwareBaseControl.NaNText;
         }
@@ -434,10 +434,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         private void AcceptCodeAnnotations(object obj)
         {
-            this.cadSettings.Value.PointAnnotation1 = this.pointAnnotation1;
-            this.cadSettings.Value.PointAnnotation2 = this.pointAnnotation2;
-            this.cadSettings.Value.PointAnnotation3 = this.pointAnnotation3;
-            this.cadSettings.Value.PointAnnotation4 = this.pointAnnotation4;
+            this.cadSettings.Value.PointCodeAnnotation1 = this.pointAnnotation1;
+            this.cadSettings.Value.PointCodeAnnotation2 = this.pointAnnotation2;
+            this.cadSettings.Value.PointCodeAnnotation3 = this.pointAnnotation3;
+            this.cadSettings.Value.PointCodeAnnotation4 = this.pointAnnotation4;
 
             this.isPointCodeAnnotationsFlyoutOpen = false;
 

@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 view.PointCodeAttributeEditor.IsValidationEnabled = false;
                 // The summary is built before the panel closes and the attributes are stored, so
                 // the label shown matches the values about to be saved.
-                this.PointCodeAttributeSummary = this.CreateSummary(this.SelectedPointCodeInstance, this.PointCodes);
+                this.PointCodeAttributeSummary = CreateSummary(this.SelectedPointCodeInstance, this.PointCodes);
                 // The backing field is set directly, so no property change notification for the
                 // flag is raised from here.
                 this.isPointCodeAttributesFlyoutOpen = false;
@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 }
 
                 view.LineCodeAttributeEditor.IsValidationEnabled = false;
-                this.LineCodeAttributeSummary = this.CreateSummary(this.SelectedLineCodeInstance, this.LineCodes);
+                this.LineCodeAttributeSummary = CreateSummary(this.SelectedLineCodeInstance, this.LineCodes);
                 this.isLineCodeAttributesFlyoutOpen = false;
                 this.cadSettings.Value.LineCodeAttributes = this.SelectedLineCodeInstance.Attributes;
             }
@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 }
 
                 view.AreaCodeAttributeEditor.IsValidationEnabled = false;
-                this.AreaCodeAttributeSummary = this.CreateSummary(this.SelectedAreaCodeInstance, this.AreaCodes);
+                this.AreaCodeAttributeSummary = CreateSummary(this.SelectedAreaCodeInstance, this.AreaCodes);
                 this.isAreaCodeAttributesFlyoutOpen = false;
                 this.cadSettings.Value.AreaCodeAttributes = this.SelectedAreaCodeInstance.Attributes;
             }
@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 view.AlignmentCodeAttributeEditor.IsValidationEnabled = false;
                 // The alignment summary is built against the line code list; LoadCodes fills no
                 // separate alignment list.
-                this.AlignmentCodeAttributeSummary = this.CreateSummary(this.SelectedAlignmentCodeInstance, this.LineCodes);
+                this.AlignmentCodeAttributeSummary = CreateSummary(this.SelectedAlignmentCodeInstance, this.LineCodes);
                 this.isAlignmentCodeAttributesFlyoutOpen = false;
                 this.cadSettings.Value.AlignmentCodeAttributes = this.SelectedAlignmentCodeInstance.Attributes;
             }
@@ -231,7 +231,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     lookupTable = projectPerspective.CodeLookupTable;
                 }
 
-                domainItemViewModelContext = context.DomainViewModelContext;
+                domainItemViewModelContext = context.ToViewModelContext();
             }
 
             // Saving is switched off while the lists are refilled, so that selection changes
@@ -239,18 +239,18 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             this.canSaveSettings = false;
             // Codes are sorted with a natural comparer on the short name, so for example P2 comes
             // before P10.
-            this.LoadCodes(this.PointCodes, lookupTable?.Codes
-                                            .Where(code => code.CodeType == CodeType.Point)
+            LoadCodes(this.PointCodes, lookupTable?.Codes
+                                            .Where(code => code.Code.CodeKind == CodeKind.Point)
                                             .Select(code => new CodeInfoViewModel(domainItemViewModelContext, code))
-                                            .OrderBy(codeInfoViewModel => codeInfoViewModel.ShortName, NaturalStringComparer.DefaultInstance));
-            this.LoadCodes(this.LineCodes, lookupTable?.Codes
-                                           .Where(code => code.CodeType == CodeType.Line)
+                                            .OrderBy(codeInfoViewModel => codeInfoViewModel.Name, NaturalStringComparer.DefaultInstance));
+            LoadCodes(this.LineCodes, lookupTable?.Codes
+                                           .Where(code => code.Code.CodeKind == CodeKind.Line)
                                            .Select(code => new CodeInfoViewModel(domainItemViewModelContext, code))
-                                           .OrderBy(codeInfoViewModel => codeInfoViewModel.ShortName, NaturalStringComparer.DefaultInstance));
-            this.LoadCodes(this.AreaCodes, lookupTable?.Codes
-                                           .Where(code => code.CodeType == CodeType.Area)
+                                           .OrderBy(codeInfoViewModel => codeInfoViewModel.Name, NaturalStringComparer.DefaultInstance));
+            LoadCodes(this.AreaCodes, lookupTable?.Codes
+                                           .Where(code => code.Code.CodeKind == CodeKind.Area)
                                            .Select(code => new CodeInfoViewModel(domainItemViewModelContext, code))
-                                           .OrderBy(codeInfoViewModel => codeInfoViewModel.ShortName, NaturalStringComparer.DefaultInstance));
+                                           .OrderBy(codeInfoViewModel => codeInfoViewModel.Name, NaturalStringComparer.DefaultInstance));
             // Saving is turned back on before the selections are restored, so the settings stored
             // for the project become the active selection.
             this.canSaveSettings = true;

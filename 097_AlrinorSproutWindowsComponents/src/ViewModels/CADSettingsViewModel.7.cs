@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// One list entry: a layer's name plus its stroke colour when the layer's style has one.
         /// StrokeColor is meaningful only while HasStrokeColor is true.
         /// </summary>
-        public class LayerViewModel : PropertyChangedBase
+        public partial class LayerViewModel : PropertyChangedBase
         {
             private Boolean hasStrokeColor;
 
@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             /// </summary>
             public static readonly LayerViewModel FromSource = new LayerViewModel
             {
-                Name = Resources.CADSettings_Layer_FromSource,
+                Name = Properties.Resources.CADSettings_Layer_FromSource,
             };
 
             private String name;

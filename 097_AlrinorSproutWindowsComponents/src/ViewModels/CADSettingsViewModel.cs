@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 		/// <summary>
 		/// The logger.
 		/// </summary>
-		private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+		private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
 		/// <summary>
 		/// The "accept all code annotations" command.
@@ -521,9 +521,9 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 					return cadSettings.HasAreaChanges();
 				}
 
-				if (selectedFilter == CADSettingsFilter.Roundings)
+				if (selectedFilter == CADSettingsFilter.Surfaces)
 				{
-					return cadSettings.HasRoundingChanges();
+					return cadSettings.HasSurfaceChanges();
 				}
 
 				if (selectedFilter == CADSettingsFilter.Alignments)
@@ -531,18 +531,16 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 					return cadSettings.HasAlignmentChanges();
 				}
 
-				if (selectedFilter == CADSettingsFilter.Road)
+				if (selectedFilter == CADSettingsFilter.Roads)
 				{
 					return cadSettings.HasRoadChanges();
 				}
 
-				// The Surfaces filter has no branch of its own and ends up here, so it shows the
-				// combined result of all groups. A Surfaces-only check would need a new branch
-				// above.
+				// Any other filter (All) shows the combined result of all groups.
 				return cadSettings.HasPointChanges()
 					|| cadSettings.HasLineChanges()
 					|| cadSettings.HasAreaChanges()
-					|| cadSettings.HasRoundingChanges()
+					|| cadSettings.HasSurfaceChanges()
 					|| cadSettings.HasAlignmentChanges()
 					|| cadSettings.HasRoadChanges();
 			}
@@ -620,7 +618,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 				// Builds a new list sorted by Description on every read, so the UI sees the values
 				// alphabetically rather than in enum order. The binding gets a fresh list each
 				// time.
-				return defaultPointRole.Values.OrderBy(item => item.Description).ToList();
+				return defaultPointRole.Values.OrderBy(item => item.Name).ToList();
 			}
 		}
 

@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // Marshalled with BeginOnUIThread because the deactivation event may be raised off the
             // UI thread, and the dock pane must be changed on the dispatcher; the call is queued,
             // so the pane hides after Listen returns.
-            Execute.BeginOnUIThread(() => DockPaneManagerProvider.Instance.SetPaneVisibility(UIConstants.IDCADSettingsDockPaneContent, false, true));
+            Execute.BeginOnUIThread(() => DockPaneManagerProvider.Instance.SetPaneVisibility(Contracts.DockPaneKeys.CADSettingsPaneKey, false, true));
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         private void PaneStateChanged(object sender, PaneStateChangedEventArgs e)
         {
             // Ignore changes of other panes.
-            if (e.PaneKey != UIConstants.IDCADSettingsDockPaneContent)
+            if (e.PaneKey != Contracts.DockPaneKeys.CADSettingsPaneKey)
             {
                 // Every pane's state change arrives here, so others must not toggle this content's
                 // activation.
@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // Update our activation state.
             if (e.IsVisible)
             {
-                ((CADSettingsViewModel)this.ActiveItem).Activate();
+                ((IActivate)this.ActiveItem).Activate();
             }
             else
             {

@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         static CADSettingsViewModel()
         {
-            Logger = LogManager.GetCurrentClassLogger();
+            Logger = NLog.LogManager.GetCurrentClassLogger();
         }
 
         private void OnCADSettingsRefreshed(
@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 new Lazy<CADConversionSettings>(
                 () => this.cadSettingsMediator.Settings != null
                           ? this.cadSettingsMediator.Settings.GetWritableSettings()
-                          : this.cadSettingsMediator.DefaultSettings.CreateWritableClone());
+                          : (CADConversionSettings)((Alrinor.Sprout.Model.IDomainObject)this.cadSettingsMediator.DefaultSettings).CreateWritableClone());
 
             // Cleared so layer selections are resolved again against the new settings rather than
             // the previous ones.
@@ -82,17 +82,17 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             // When the stored code name matches nothing, the first code is chosen; each list must
             // therefore be non-empty or indexing throws.
-            this.SelectedPointCode = this.PointCodes.FirstOrDefault(c => c.CodeName == settings.PointCodeInformation)
+            this.SelectedPointCode = this.PointCodes.FirstOrDefault(c => c.Name == settings.PointCodeInformation)
                                      ?? this.PointCodes[0];
 
-            this.SelectedLineCode = this.LineCodes.FirstOrDefault(c => c.CodeName == settings.LineCode)
+            this.SelectedLineCode = this.LineCodes.FirstOrDefault(c => c.Name == settings.LineCode)
                                     ?? this.LineCodes[0];
 
-            this.SelectedAreaCode = this.AreaCodes.FirstOrDefault(c => c.CodeName == settings.AreaCode)
+            this.SelectedAreaCode = this.AreaCodes.FirstOrDefault(c => c.Name == settings.AreaCode)
                                     ?? this.AreaCodes[0];
 
             // Alignment codes are chosen from the line codes.
-            this.SelectedAlignmentCode = this.LineCodes.FirstOrDefault(c => c.CodeName == settings.AlignmentCode)
+            this.SelectedAlignmentCode = this.LineCodes.FirstOrDefault(c => c.Name == settings.AlignmentCode)
                                          ?? this.LineCodes[0];
         }
 
@@ -124,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 // New layers are appended in name order; kept ones stay in their current
                 // positions.
-                foreach (var layer in ((ProjectDocumentContext)projectDocumentContext).Project.LayerProvider.ThematicalLayers.OrderBy(l => l.Name))
+                foreach (var layer in ((ProjectDocumentContext)projectDocumentContext).LayerProvider.ThematicalLayers.OrderBy(l => l.Name))
                 {
                     LayerViewModel viewModel;
                     // An existing entry whose name still exists in the project is kept and only

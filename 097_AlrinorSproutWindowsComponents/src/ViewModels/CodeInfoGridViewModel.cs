@@ -22,6 +22,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         private IEnumerable<ICodeInstance> codeInstances;
         private CodeKind featureCodeKind;
 
+        protected CodeInfoGridViewModel(DomainItemViewModelContext context, IDomainObject domainObject)
+            : base(context, domainObject)
+        { }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="CodeInfoGridViewModel"/> class.
         /// </summary>
@@ -117,7 +121,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 // Falls back to the group exposed by the first code instance's metadata provider
                 // when no code info was found; yields an empty string when neither gives a name.
-                return CodeInfo?.CodeGroup?.Name ?? (CodeInstances?.FirstOrDefault()?.MetadataProvider()?.Representation() as ICodeGroup)?.Name ?? string.Empty;
+                return CodeInfo?.CodeGroup?.Name ?? (CodeInstances?.FirstOrDefault() as ICodeGroup)?.Name ?? string.Empty;
             }
         }
 
@@ -216,6 +220,23 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             code = null;
             CodeInstances = null;
             attributes = null;
+        }
+
+        /// <summary>
+        /// Takes the code data of a technical point: the planar codes of its abstract point.
+        /// </summary>
+        protected void SetCodeData(ITechnicalPoint technicalPoint)
+        {
+            if (technicalPoint == null)
+            {
+                return;
+            }
+
+            FeatureCodeKind = CodeKind.Planar;
+            if (technicalPoint.AbstractPoint != null)
+            {
+                CodeInstances = technicalPoint.AbstractPoint.CodeInstances;
+            }
         }
 
         private IEnumerable<CodeInfo> GetCodeInfos()

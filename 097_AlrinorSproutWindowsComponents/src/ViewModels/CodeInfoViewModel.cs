@@ -45,8 +45,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             // The code wrapper is created even when the code is null, so HasCode is true for every
             // instance built from CodeInfo.
-            _code = new DomainItemViewModel(context, codeInfo.Code);
-            CodeGroup = new DomainItemViewModel(context, codeInfo.CodeGroup);
+            _code = new DomainItemViewModel(context, (Alrinor.Sprout.Model.IDomainObject)codeInfo.Code);
+            CodeGroup = new DomainItemViewModel(context, (Alrinor.Sprout.Model.IDomainObject)codeInfo.CodeGroup);
 			// The name is read before the null check on the code is needed elsewhere; a null code
 			// gives a null name, which ToString then returns.
 			_name = codeInfo.Code?.Name;

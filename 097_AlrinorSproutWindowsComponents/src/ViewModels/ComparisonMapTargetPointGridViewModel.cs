@@ -21,6 +21,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 		/// </summary>
 		private readonly FastLazy<double> distance;
 
+		public ComparisonMapTargetPointGridViewModel(DomainItemViewModelContext context, ITechnicalPoint technicalPoint, IComparisonMap comparisonMap)
+			: base(context, technicalPoint)
+		{
+			this.distance = new FastLazy<double>(() => comparisonMap.GetTargetDistance(technicalPoint));
+		}
+
 		/// <summary>Returns the target distance of the point in the comparison map.</summary>
 		public double Distance
 		{

@@ -40,6 +40,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         readonly EnumViewModel controlPointUsages;
 
+        public ControlPointPairGridViewModel(DomainItemViewModelContext context, IControlPointPair controlPointPair, string name)
+            : base(context, (IDomainObject)controlPointPair, name)
+        {
+            this.SetControlPointPair(controlPointPair);
+            this.controlPointUsages = new EnumViewModel(typeof(ControlPointUsage), controlPointPair.ControlPointUsage);
+        }
+
         public IControlPointPair ControlPointPair
         {
             get

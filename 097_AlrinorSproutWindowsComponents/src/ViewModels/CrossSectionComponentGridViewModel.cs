@@ -15,6 +15,28 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExecessiveClassCoupling")]
     public sealed class CrossSectionComponentGridViewModel : DomainItemViewModel
     {
+        public CrossSectionComponentGridViewModel(
+            DomainItemViewModelContext context,
+            IRoad road,
+            ICrossSection crossSection,
+            ICrossSectionComponent crossSectionComponent,
+            string name,
+            string toolTip,
+            string imageKey,
+            int indexCrossSection,
+            int indexCrossSectionComponent)
+            : base(context, (IDomainObject)crossSectionComponent, name ?? string.Empty, toolTip, imageKey)
+        {
+            Road = road;
+            CrossSection = crossSection;
+            IndexCrossSection = indexCrossSection;
+            IndexCrossSectionComponent = indexCrossSectionComponent;
+            // The indexes are resolved against the road when the reference is first read.
+            objectReference = new FastLazy<IObjectReference>(() => ObjectReference.Create((Road)road,
+                p => p.CrossSections[indexCrossSection].Components[indexCrossSectionComponent]));
+            SetCrossSectionComponent(crossSectionComponent);
+        }
+
         /// <summary>
         /// Gets the <see cref="CrossSection"/> value.
         /// </summary>

@@ -28,6 +28,20 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         #endregion
 
+        #region Constructors
+
+        /// <summary>
+        /// A row for editing one component template; it has no object reference of its own.
+        /// </summary>
+        public CrossSectionComponentTemplateGridViewModel(DomainItemViewModelContext context, ICrossSectionComponentTemplate crossSectionComponentTemplate)
+            : base(context, (IDomainObject)crossSectionComponentTemplate)
+        {
+            CrossSectionComponentTemplate = crossSectionComponentTemplate;
+            isEditable = true;
+        }
+
+        #endregion
+
         #region Public Properties
 
         /// <summary>

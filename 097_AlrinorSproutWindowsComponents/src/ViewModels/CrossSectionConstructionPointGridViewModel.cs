@@ -123,6 +123,81 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
       name, toolTip, imageKey, indexCrossSection, indexCrossSectionComponent, indexCrossSectionConstructionPoint, false)
     {
     }
+
+    /// <summary>
+    /// A point of a component of the road's cross section at the given indexes.
+    /// </summary>
+    public CrossSectionConstructionPointGridViewModel(DomainItemViewModelContext domainItemViewModelContext,
+      IRoad road,
+      ICrossSection crossSection,
+      ICrossSectionComponent crossSectionComponent,
+      ICrossSectionComponentTemplate crossSectionComponentTemplate,
+      ICrossSectionConstructionPoint crossSectionConstructionPoint,
+      string name,
+      string toolTip,
+      string imageKey,
+      int indexCrossSection,
+      int indexCrossSectionComponent,
+      int indexCrossSectionConstructionPoint,
+      bool isPointOnCenterline)
+      : base(domainItemViewModelContext, (IDomainObject)crossSectionConstructionPoint, name, toolTip, imageKey, DateTime.MinValue)
+    {
+      this.road = road;
+      this.crossSection = crossSection;
+      this.crossSectionComponent = crossSectionComponent;
+      this.crossSectionComponentTemplate = crossSectionComponentTemplate;
+      this.indexCrossSection = indexCrossSection;
+      this.indexCrossSectionComponent = indexCrossSectionComponent;
+      this.indexCrossSectionComponentTemplate = -1;
+      this.isPointOnCenterline = isPointOnCenterline;
+      this.infrastructureDataMediator = MediatorOf(domainItemViewModelContext);
+      this.componentIdSorting = new FastLazy<IComparable>(() => this.CreateSorting<CrossSectionConstructionPointGridViewModel>(this.CompareComponentId));
+      this.Initialize(crossSectionConstructionPoint, indexCrossSectionConstructionPoint);
+    }
+
+    /// <summary>
+    /// A point of a component template of the cross section template; the side and position name
+    /// its component.
+    /// </summary>
+    public CrossSectionConstructionPointGridViewModel(DomainItemViewModelContext domainItemViewModelContext,
+      ICrossSectionTemplate crossSectionTemplate,
+      ICrossSectionComponentTemplate crossSectionComponentTemplate,
+      ICrossSectionConstructionPoint crossSectionConstructionPoint,
+      string name,
+      string toolTip,
+      string imageKey,
+      int indexCrossSectionComponentTemplate,
+      int indexCrossSectionConstructionPoint,
+      bool isPointOnCenterline,
+      SideOfAlignment componentSideOfAlignment,
+      int componentSidePosition)
+      : base(domainItemViewModelContext, (IDomainObject)crossSectionConstructionPoint, name, toolTip, imageKey, DateTime.MinValue)
+    {
+      this.crossSectionTemplate = crossSectionTemplate;
+      this.crossSectionComponentTemplate = crossSectionComponentTemplate;
+      this.indexCrossSectionComponentTemplate = indexCrossSectionComponentTemplate;
+      this.isPointOnCenterline = isPointOnCenterline;
+      this.componentSideOfAlignment = componentSideOfAlignment;
+      this.componentSidePosition = componentSidePosition;
+      this.infrastructureDataMediator = MediatorOf(domainItemViewModelContext);
+      this.componentIdSorting = new FastLazy<IComparable>(() => this.CreateSorting<CrossSectionConstructionPointGridViewModel>(this.CompareComponentId));
+      this.Initialize(crossSectionConstructionPoint, indexCrossSectionConstructionPoint);
+    }
+
+    /// <summary>
+    /// The mediator that the infrastructure data producer puts into the context's Expando.
+    /// </summary>
+    private static InfrastructureDataMediator MediatorOf(DomainItemViewModelContext context)
+    {
+      return context.Expando.TryGetValue("DataMediator", out var mediator) ? mediator as InfrastructureDataMediator : null;
+    }
+
+    private void Initialize(ICrossSectionConstructionPoint crossSectionConstructionPoint, int indexCrossSectionConstructionPoint)
+    {
+      this.SetSorting<CrossSectionConstructionPointGridViewModel>(this.CompareTo);
+      this.UpdateIndex(indexCrossSectionConstructionPoint);
+      this.SetCrossSectionConstructionPoint(crossSectionConstructionPoint);
+    }
     #endregion
 
     #region Public Events
@@ -1365,9 +1440,9 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
       {
         return string.Format(
           CultureInfo.CurrentUICulture, Alrinor.Sprout.Windows.Controls.Properties.Resources.ValidRangeIsMinMax,
-          Alrinor.Sprout.Math.Units.Extensions.ToSlopeString(minValue, unit,
+          Alrinor.Sprout.Math.Units.UnitExtensions.ToSlopeString(minValue, unit,
           precision),
-          Alrinor.Sprout.Math.Units.Extensions.ToSlopeString(maxValue, unit, precision));
+          Alrinor.Sprout.Math.Units.UnitExtensions.ToSlopeString(maxValue, unit, precision));
       }
       return string.Empty;
     }
@@ -1744,7 +1819,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         : string.Format(
           CultureInfo.InvariantCulture,
           "{0}_{1}",
-          EnumTranslationProvider.GetTranslation<SideOfAlignment>(this.ComponentSideOfAlignment),
+          EnumTranslationProvider.GetTranslation(this.ComponentSideOfAlignment),
           this.ComponentSidePosition);
     }
 

@@ -22,6 +22,16 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         #region Constructors
 
+        public CrossSectionGridViewModel(DomainItemViewModelContext context, IRoad road, ICrossSection crossSection, int index)
+            : base(context, (IDomainObject)crossSection)
+        {
+            this.road = road;
+            this.Index = index;
+            // The reference points at whatever sits in the road's slot when it is first read.
+            this.objectReference = new FastLazy<IObjectReference>(() => ObjectReference.Create((Road)road, p => p.CrossSections[index]));
+            SetCrossSection(crossSection);
+        }
+
         public int Index { get; private set; }
 
         #endregion Constructors

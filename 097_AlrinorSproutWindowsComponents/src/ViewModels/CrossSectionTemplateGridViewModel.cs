@@ -15,6 +15,18 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExecessiveClassCoupling")]
     public sealed class CrossSectionTemplateGridViewModel : DomainItemViewModel
     {
+        public CrossSectionTemplateGridViewModel(DomainItemViewModelContext context, ICrossSectionTemplate crossSectionTemplate)
+            : base(context, (IDomainObject)crossSectionTemplate)
+        {
+            SetCrossSectionTemplate(crossSectionTemplate);
+        }
+
+        public CrossSectionTemplateGridViewModel(DomainItemViewModelContext context, ICrossSectionTemplate crossSectionTemplate, string name, string toolTip, string imageKey)
+            : base(context, (IDomainObject)crossSectionTemplate, name, toolTip, imageKey)
+        {
+            SetCrossSectionTemplate(crossSectionTemplate);
+        }
+
         /// <summary>
         /// Gets the <see cref="CrossSectionTemplate"/> value.
         /// </summary>

@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             Created = dataSource.Created;
             // The creator is always shown as the unknown person name; the data source's own
             // creator is not read.
-            Creator = Persistence.UnknownPersonName;
+            Creator = Properties.Resources.UnknownPersonName;
 
             Description = dataSource.Description;
             OriginalFileName = dataSource.OriginalFilename;

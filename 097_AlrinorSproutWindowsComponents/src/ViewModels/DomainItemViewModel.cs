@@ -52,6 +52,45 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
         }
 
+        /// <summary>
+        /// Takes name, tool tip and image from the domain object's representation; UpdateLabel then
+        /// follows later label changes.
+        /// </summary>
+        public DomainItemViewModel(DomainItemViewModelContext context, IDomainObject domainObject)
+            : this(context, domainObject, DateTime.MinValue)
+        {
+        }
+
+        public DomainItemViewModel(DomainItemViewModelContext context, IDomainObject domainObject, DateTime datetime)
+            : this(context, domainObject, RepresentationOf(context, domainObject), null, datetime)
+        {
+            this.updateLabel = true;
+        }
+
+        public DomainItemViewModel(DomainItemViewModelContext context, IDomainObject domainObject, EntityRepresentation representation)
+            : this(context, domainObject, representation ?? RepresentationOf(context, domainObject), null, DateTime.MinValue)
+        {
+            this.updateLabel = representation == null;
+        }
+
+        /// <summary>
+        /// A null tool tip takes the representation's.
+        /// </summary>
+        public DomainItemViewModel(DomainItemViewModelContext context, IDomainObject domainObject, EntityRepresentation representation, string toolTip, DateTime datetime)
+            : this(context, domainObject, null, (representation ?? EntityRepresentation.Undefined).Label, toolTip ?? representation?.ToolTip ?? string.Empty, (representation ?? EntityRepresentation.Undefined).ImageKey, datetime)
+        {
+        }
+
+        public DomainItemViewModel(DomainItemViewModelContext context, IDomainObject domainObject, string name)
+            : this(context, domainObject, null, name, string.Empty, EntityRepresentation.DefaultImageKey, DateTime.MinValue)
+        {
+        }
+
+        public DomainItemViewModel(DomainItemViewModelContext context, IDomainObject domainObject, string name, string toolTip, string imageKey)
+            : this(context, domainObject, null, name, toolTip, imageKey, DateTime.MinValue)
+        {
+        }
+
         protected DomainItemViewModel(
             DomainItemViewModelContext context,
             IDomainObject domainObject,
@@ -217,6 +256,21 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             return vmContext;
         }
 
+        /// <summary>
+        /// The representation in the context's perspective, else in the active project's;
+        /// Undefined for a null domain object, whose constructor then throws.
+        /// </summary>
+        private static EntityRepresentation RepresentationOf(DomainItemViewModelContext context, IDomainObject domainObject)
+        {
+            if (domainObject == null)
+            {
+                return EntityRepresentation.Undefined;
+            }
+
+            var perspective = context?.DocumentContext?.Perspective;
+            return perspective != null ? domainObject.Representation(perspective) : domainObject.Representation();
+        }
+
         protected virtual void OnReplaceDomainObject(IDomainObject oldObject, IDomainObject newObject)
         {
         }
@@ -290,6 +344,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 this.value = value;
             }
+        }
+
+        public DomainItemViewModel(DomainItemViewModelContext context, T domainObject)
+            : base(context, domainObject)
+        {
+            this.Value = domainObject;
         }
 
         public DomainItemViewModel(DomainItemViewModelContext context, T domainObject, string name, string toolTip, string imageKey, DateTime datetime)

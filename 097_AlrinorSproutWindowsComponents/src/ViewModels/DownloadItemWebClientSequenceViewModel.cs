@@ -19,6 +19,22 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         private readonly NetworkCredential networkCredential;
 
+        /// <summary>
+        /// The items are alternative sources of one file, tried in turn until one downloads; the
+        /// servers are logged in to anonymously.
+        /// </summary>
+        public DownloadItemWebClientSequenceViewModel(string path, IList<GNSSDownloadItem> downloadItems)
+            : base(path, downloadItems.Count > 0 ? Path.GetFileName(downloadItems[0].Uri.LocalPath) : string.Empty)
+        {
+            this.downloadItems = downloadItems;
+            this.networkCredential = AnonymousNetworkCredential;
+            if (downloadItems.Count > 0)
+            {
+                this.Kind = downloadItems[0].Kind;
+                this.DownloadUri = downloadItems[0].Uri;
+            }
+        }
+
         public override IList<string> DownloadedFilePaths
         {
             get

@@ -17,6 +17,16 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     private readonly NetworkCredential networkCredential;
 
     /// <summary>
+    /// Without credentials the server is logged in to anonymously.
+    /// </summary>
+    public DownloadItemWebClientViewModel( string path, string itemName, Uri downloadUri, NetworkCredential networkCredential = null )
+      : base( path, itemName )
+    {
+      DownloadUri = downloadUri;
+      this.networkCredential = networkCredential ?? AnonymousNetworkCredential;
+    }
+
+    /// <summary>
     /// Always a single path, built from the folder and the item name.
     /// </summary>
     public override IList<string> DownloadedFilePaths => new List<string> { Path.Combine( DownloadPath, ItemName ) };

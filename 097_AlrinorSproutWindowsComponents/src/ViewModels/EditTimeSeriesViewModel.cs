@@ -124,8 +124,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     technicalPoint,
                     this.timeSeriesPointKernelResult.TechnicalPoints,
                     this.timeSeriesPointResult.Parameter.CRS,
-                    ref pointResult,
-                    ref kernelResult))
+                    out pointResult,
+                    out kernelResult))
                 {
                     // The recalculated result keeps the old name so that the replacement looks
                     // like the same item to the user.
@@ -135,7 +135,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     operations.Add(new CreateTimeSeriesPointResultOperation((TimeSeriesPointResult)pointResult, (TimeSeriesPointKernelResult)kernelResult));
 
                     // Delete old
-                    var deleteOperation = Operation.Factory.NewDeleteOperation(this.timeSeriesPointResult);
+                    var deleteOperation = Operation.Factory.NewDeleteOperation((Alrinor.Sprout.Model.IEntity)this.timeSeriesPointResult);
                     // The delete is part of a replacement, so its own feedback is suppressed.
                     deleteOperation.SuppressFeedback = true;
                     operations.Add(deleteOperation);

@@ -6,5 +6,9 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     /// </summary>
     class FeatureGridViewModel : CodeInfoGridViewModel
     { 
+        public FeatureGridViewModel(DomainItemViewModelContext context, Alrinor.Sprout.Model.IDomainObject domainObject)
+            : base(context, domainObject)
+        {
+        }
     }
 }

@@ -287,7 +287,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             // SetData runs before Reset, which is fine because Reset only clears this class's own
             // fields; the code kind and code instances that SetData writes survive it.
-            SetData(freeCode);
+            SetData((IDomainObject)freeCode);
 
             // Reset clears every field left over from a previously held object, so switching from
             // a point to a free code drops the stale position and role.
@@ -309,7 +309,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// <param name="technicalPoint"></param>
         private void SetTechnicalPoint(ITechnicalPoint technicalPoint)
         {
-            SetData(technicalPoint);
+            SetData((IDomainObject)technicalPoint);
 
             Reset();
 

@@ -50,6 +50,22 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     private string sourceCalibrationSet;
     private string type;
 
+    /// <summary>
+    /// A row for one calibration of the antenna; index -1 (no calibration) gives the antenna's own row.
+    /// </summary>
+    public GNSSAntennaCalibrationGridViewModel(DomainItemViewModelContext context, IGNSSAntenna gnssAntenna, IGNSSAntennaCalibration gnssAntennaCalibration, int index)
+      : base(context, (IDomainObject)gnssAntenna)
+    {
+      this.index = index;
+      var antennaId = base.Id;
+      // The rows of one antenna share its domain object, so the index keeps their ids apart.
+      this.id = new FastLazy<string>(() => index < 0 ? antennaId : antennaId + "_" + index);
+      this.objectReference = new FastLazy<IObjectReference>(() => index < 0
+        ? base.ERef
+        : ObjectReference.Create((GNSSAntenna)gnssAntenna, a => a.Calibrations[index]));
+      this.SetProperties(gnssAntenna, gnssAntennaCalibration);
+    }
+
     public string Agency
     {
       get

@@ -120,12 +120,14 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// <summary>
         /// Initializes a new instance of the <see cref="GNSSBaselineGridViewModel"/> class.
         /// </summary>
-        public GNSSBaselineGridViewModel()
+        public GNSSBaselineGridViewModel(DomainItemViewModelContext context, IGNSSBaseline gnssBaseline)
+            : base(context, (IDomainObject)gnssBaseline)
         {
             // Sorting keys are created on first access and not rebuilt by Reset; they compare the
             // current SetupName and TargetPointId through the delegates.
             this.setupSorting = new FastLazy<IComparable>(this.GNSSBaselineSetupSorting);
             this.targetSorting = new FastLazy<IComparable>(this.GNSSBaselineTargetSorting);
+            this.SetBaseline(gnssBaseline);
         }
 
         /// <summary>
@@ -464,7 +466,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     Operation.Factory.NewSingleOrCompositeOperation(
                        new ChangeMeasurementFlagsOperation(flagsToAdd, flagsToRemove, measurements)),
                     Operation.LogFailedOperation,
-                    OperationNotificationOptions.Silent);
+                    OperationNotificationOptions.None);
 
                 this.useGnssBaseline = value;
                 this.NotifyOfPropertyChange(() => this.UseGnssBaseline);
@@ -760,7 +762,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 this.RoverHeightType = gnssInstrumentSetup.AntennaHeightKind == AntennaHeightKind.Vertical
                     ? Properties.Resources.RoverHeightType_Vertical
-                    : gnssInstrumentSetup.AntennaHeightKind == AntennaHeightKind.Slope
+                    : gnssInstrumentSetup.AntennaHeightKind == AntennaHeightKind.SlopeDistance
                         ? Properties.Resources.RoverHeightType_Slope
                         : null;
 
@@ -811,7 +813,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 // SetData is reached only when an instrument setup exists, so baselines without
                 // one keep the base defaults.
-                this.SetData(gnssBaseline);
+                this.SetData((IDomainObject)gnssBaseline);
             }
 
             // The flag test is evaluated lazily against the captured baseline, so it reflects the
@@ -830,11 +832,11 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             this.Dz = gnssBaseline.DZ;
             this.SlopeDistance = gnssBaseline.CalculateLength();
 
-            this.gdop = GetDOPInfo(gnssBaseline.DOP, gnssBaseline.MinDOP, gnssBaseline.MaxDOP, DOPKind.GDOP);
-            this.hdop = GetDOPInfo(gnssBaseline.DOP, gnssBaseline.MinDOP, gnssBaseline.MaxDOP, DOPKind.HDOP);
-            this.pdop = GetDOPInfo(gnssBaseline.DOP, gnssBaseline.MinDOP, gnssBaseline.MaxDOP, DOPKind.PDOP);
-            this.vdop = GetDOPInfo(gnssBaseline.DOP, gnssBaseline.MinDOP, gnssBaseline.MaxDOP, DOPKind.VDOP);
-            this.tdop = GetDOPInfo(gnssBaseline.DOP, gnssBaseline.MinDOP, gnssBaseline.MaxDOP, DOPKind.TDOP);
+            this.gdop = GetDOPInfo(gnssBaseline.DOP as GNSSDOP, gnssBaseline.MinDOP as GNSSDOP, gnssBaseline.MaxDOP as GNSSDOP, DOPKind.GDOP);
+            this.hdop = GetDOPInfo(gnssBaseline.DOP as GNSSDOP, gnssBaseline.MinDOP as GNSSDOP, gnssBaseline.MaxDOP as GNSSDOP, DOPKind.HDOP);
+            this.pdop = GetDOPInfo(gnssBaseline.DOP as GNSSDOP, gnssBaseline.MinDOP as GNSSDOP, gnssBaseline.MaxDOP as GNSSDOP, DOPKind.PDOP);
+            this.vdop = GetDOPInfo(gnssBaseline.DOP as GNSSDOP, gnssBaseline.MinDOP as GNSSDOP, gnssBaseline.MaxDOP as GNSSDOP, DOPKind.VDOP);
+            this.tdop = GetDOPInfo(gnssBaseline.DOP as GNSSDOP, gnssBaseline.MinDOP as GNSSDOP, gnssBaseline.MaxDOP as GNSSDOP, DOPKind.TDOP);
 
             this.DataSourceName = gnssBaseline.DataSource()?.Name;
             // The field is written directly, bypassing the setter, so loading state never creates

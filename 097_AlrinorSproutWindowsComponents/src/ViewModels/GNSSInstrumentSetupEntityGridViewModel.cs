@@ -7,6 +7,7 @@ using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using System;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.ViewModels
 {
@@ -31,6 +32,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         private FastLazy<string> pointRole;
         #endregion Fields
+
+        public GNSSInstrumentSetupEntityGridViewModel(DomainItemViewModelContext context, IGNSSInstrumentSetup gnssInstrumentSetup, EntityRepresentation representation, string toolTip, DateTime dateTime)
+            : base(context, (IDomainObject)gnssInstrumentSetup, representation, toolTip, dateTime)
+        {
+            SetSetup(gnssInstrumentSetup);
+        }
 
         #region Properties
 

@@ -29,6 +29,14 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         private readonly GNSSMeasurement measurement;
 
+        public GNSSMeasurementGridViewModel(DomainItemViewModelContext context, ExtendedGNSSMeasurement extendedGNSSMeasurement, Lazy<IObjectReference> domainObjectReference)
+            : base(context, (GNSSMeasurement)extendedGNSSMeasurement.GnssMeasurement)
+        {
+            this.extendedGNSSMeasurement = extendedGNSSMeasurement;
+            this.measurement = this.Value;
+            this.domainObjectReference = domainObjectReference;
+        }
+
         public double CartesianX
         {
             get

@@ -61,9 +61,9 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             EnumTranslationProvider.GetFlagsTranslation(FrequencyBand.L1),
             EnumTranslationProvider.GetFlagsTranslation(FrequencyBand.L2),
             EnumTranslationProvider.GetFlagsTranslation(FrequencyBand.L5),
-            EnumTranslationProvider.GetFlagsTranslation(FrequencyBand.L6),
-            EnumTranslationProvider.GetFlagsTranslation(FrequencyBand.L7),
-            EnumTranslationProvider.GetFlagsTranslation(FrequencyBand.L8)
+            EnumTranslationProvider.GetFlagsTranslation(FrequencyBand.E6),
+            EnumTranslationProvider.GetFlagsTranslation(FrequencyBand.E5b),
+            EnumTranslationProvider.GetFlagsTranslation(FrequencyBand.E5ab)
         };
 
         private static IDictionary<string, string> GetGNSSObservationStatisticInfo(IDictionary<FrequencyBand, GNSSObservationNumeration> gnssObservationStatistic)

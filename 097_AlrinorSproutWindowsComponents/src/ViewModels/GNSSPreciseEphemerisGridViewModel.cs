@@ -32,6 +32,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         private string source;
 
+        public GNSSPreciseEphemerisGridViewModel(DomainItemViewModelContext context, IGNSSMessageGroup gnssMessageGroup, EntityRepresentation entityRepresentation)
+            : base(context, (IDomainObject)gnssMessageGroup, entityRepresentation)
+        {
+            this.SetGNSSMessageGroup(gnssMessageGroup);
+        }
+
         #region Properties
 
         public string Agency
@@ -194,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 if (this.dateTime == DateTime.MinValue)
                 {
                     // Converts GPS week number and time of ephemeris to a local-kind DateTime.
-                    this.dateTime = Units.Conversion.GPSTimeToDateTime(ephemeris.WN, ephemeris.Toe, DateTimeKind.Local);
+                    this.dateTime = Alrinor.Sprout.Math.Units.Conversion.GPSTimeToDateTime(ephemeris.WN, ephemeris.Toe, DateTimeKind.Local);
                 }
 
                 var ephemerisSatellite = ephemeris.SatelliteId.System;

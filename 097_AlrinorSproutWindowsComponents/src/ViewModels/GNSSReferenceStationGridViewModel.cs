@@ -81,6 +81,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     /// </summary>
     private string styleKey;
 
+    public GNSSReferenceStationGridViewModel(DomainItemViewModelContext context, IGNSSReferenceStation referenceStation, EntityRepresentation entityRepresentation)
+      : base(context, (IDomainObject)referenceStation, entityRepresentation)
+    {
+      this.SetGNSSReferenceStation(referenceStation);
+    }
+
     /// <summary>
     /// Gets the name of the antenna.
     /// </summary>
@@ -454,6 +460,25 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
       // The cast assumes the replacement is always a reference station; any other domain object
       // throws an InvalidCastException after the base replacement has already run.
       this.SetGNSSReferenceStation((IGNSSReferenceStation)newObject);
+    }
+
+    /// <summary>
+    /// Copies the station's columns; the WGS84 positions are computed on first read.
+    /// </summary>
+    private void SetGNSSReferenceStation(IGNSSReferenceStation referenceStation)
+    {
+      this.Reset();
+
+      this.StationId = referenceStation.StationId;
+      this.StationName = referenceStation.Name;
+      this.Position = referenceStation.Position;
+      this.IsFavourite = referenceStation.IsFavourite;
+      this.SamplingRate = referenceStation.SamplingRate;
+      this.SatelliteSystem = EnumTranslationProvider.GetTranslation(referenceStation.SatelliteSystem);
+      this.ReceiverName = referenceStation.ReceiverName;
+      this.AntennaName = referenceStation.AntennaName;
+      this.wgs84CartesianPosition = new FastLazy<IPosition>(referenceStation.WGS84CartesianPosition);
+      this.wgs84EllipsoidalPosition = new FastLazy<IPosition>(referenceStation.WGS84EllipsoidalPosition);
     }
 
     /// <summary>

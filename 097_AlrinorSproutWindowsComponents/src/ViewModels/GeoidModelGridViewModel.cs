@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // no registered field file never shows this option.
                 return this.geoidModel != null
                 && string.Equals(this.EllipsoidName, Ellipsoid.WGS84EllipsoidDeprecated.Name)
-                && this.geoidModel.CoordinateSystem == CoordinateSystemKind.Projection;
+                && this.geoidModel.CoordinateSystem == CoordinateSystemKind.Projected;
             }
         }
 

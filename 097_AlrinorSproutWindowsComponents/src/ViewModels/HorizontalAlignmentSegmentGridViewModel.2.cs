@@ -41,28 +41,28 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// Both start-point coordinates share the StartPoint applicability, so they are always
         /// read-only together.
         /// </summary>
-        public bool IsStartFirstValueReadOnly => !HorizontalAlignmentSegmentBuilder.IsApplicable(this.HorizontalAlignmentSegmentKind, this.ConstructionKind, ApplicableHorizontalConstructionComponents.StartPoint);
+        public bool IsStartFirstValueReadOnly => !HorizontalAlignmentSegmentBuilder.IsApplicable(this.HorizontalAlignmentSegmentKind, this.ConstructionKind, ApplicableHorizontalConstructionComponents.StartPosition);
 
-        public bool IsStartSecondValueReadOnly => !HorizontalAlignmentSegmentBuilder.IsApplicable(this.HorizontalAlignmentSegmentKind, this.ConstructionKind, ApplicableHorizontalConstructionComponents.StartPoint);
+        public bool IsStartSecondValueReadOnly => !HorizontalAlignmentSegmentBuilder.IsApplicable(this.HorizontalAlignmentSegmentKind, this.ConstructionKind, ApplicableHorizontalConstructionComponents.StartPosition);
 
         public double Length
         {
             get => this.horizontalSegmentConstructionData.Length;
             // Values within tolerance of the stored one count as unchanged and raise no
             // notification.
-            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.Length, value, v => this.horizontalSegmentConstructionData.Length = v, this.IsLengthReadOnly, (o, n) => o.EqualWithin(n));
+            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.Length, value, v => this.horizontalSegmentConstructionData.Length = v, this.IsLengthReadOnly, (o, n) => Alrinor.Sprout.Math.MathPrecision.AlmostEqual(o, n));
         }
 
         public string Message
         {
-            get => this.dhz;
-            private set => this.dhz = value;
+            get => this.message;
+            private set => this.message = value;
         }
 
         public string MessageImageKey
         {
-            get => this.dia;
-            private set => this.dia = value;
+            get => this.messageImageKey;
+            private set => this.messageImageKey = value;
         }
 
         public double? ModfiedEndChainage => this.GetModfiedEndChainage();
@@ -72,28 +72,28 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         public double Parameter
         {
             get => this.horizontalSegmentConstructionData.Parameter;
-            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.Parameter, value, v => this.horizontalSegmentConstructionData.Parameter = v, this.IsParameterReadOnly, (o, n) => o.EqualWithin(n));
+            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.Parameter, value, v => this.horizontalSegmentConstructionData.Parameter = v, this.IsParameterReadOnly, (o, n) => Alrinor.Sprout.Math.MathPrecision.AlmostEqual(o, n));
         }
 
         public double Radius
         {
             get => this.horizontalSegmentConstructionData.Radius;
-            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.Radius, value, v => this.horizontalSegmentConstructionData.Radius = v, this.IsRadiusReadOnly, (o, n) => o.EqualWithin(n));
+            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.Radius, value, v => this.horizontalSegmentConstructionData.Radius = v, this.IsRadiusReadOnly, (o, n) => Alrinor.Sprout.Math.MathPrecision.AlmostEqual(o, n));
         }
 
         public double RadiusIn
         {
             get => this.horizontalSegmentConstructionData.RadiusIn;
-            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.RadiusIn, value, v => this.horizontalSegmentConstructionData.RadiusIn = v, this.IsRadiusInReadOnly, (o, n) => o.EqualWithin(n));
+            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.RadiusIn, value, v => this.horizontalSegmentConstructionData.RadiusIn = v, this.IsRadiusInReadOnly, (o, n) => Alrinor.Sprout.Math.MathPrecision.AlmostEqual(o, n));
         }
 
         public double RadiusOut
         {
             get => this.horizontalSegmentConstructionData.RadiusOut;
-            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.RadiusOut, value, v => this.horizontalSegmentConstructionData.RadiusOut = v, this.IsRadiusOutReadOnly, (o, n) => o.EqualWithin(n));
+            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.RadiusOut, value, v => this.horizontalSegmentConstructionData.RadiusOut = v, this.IsRadiusOutReadOnly, (o, n) => Alrinor.Sprout.Math.MathPrecision.AlmostEqual(o, n));
         }
 
-        public IRoad Road => this.dib;
+        public IRoad Road => this.road;
 
         /// <summary>
         /// A road takes precedence as the root, and the alignment serves only when there is no
@@ -104,7 +104,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         public double StartAzimuth
         {
             get => this.horizontalSegmentConstructionData.StartAzimuth;
-            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.StartAzimuth, value, v => this.horizontalSegmentConstructionData.StartAzimuth = v, this.IsStartAzimuthReadOnly, (o, n) => o.EqualWithin(n));
+            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.StartAzimuth, value, v => this.horizontalSegmentConstructionData.StartAzimuth = v, this.IsStartAzimuthReadOnly, (o, n) => Alrinor.Sprout.Math.MathPrecision.AlmostEqual(o, n));
         }
 
         public double StartChainage
@@ -121,15 +121,15 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 // Only an accepted change is pushed to the alignment, to conforming elements and
                 // to listeners. A read-only or equal value stops here.
-                if (this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.StartChainage, value, v => this.horizontalSegmentConstructionData.StartChainage = v, this.IsStartChainageReadOnly, (o, n) => o.EqualWithin(n)))
+                if (this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.StartChainage, value, v => this.horizontalSegmentConstructionData.StartChainage = v, this.IsStartChainageReadOnly, (o, n) => Alrinor.Sprout.Math.MathPrecision.AlmostEqual(o, n)))
                 {
-                    this.Alignment.StartChainage = value;
+                    this.Alignment.StartDistanceAlong = value;
 
                     // The alignment start must be written first so that dependent elements
                     // revalidate against the new chainage.
-                    this.InfrastructureDataMediator.UpdateAndValidateConformingElements();
+                    this.InfrastructureDataMediator?.RefreshStartDistanceAlong();
 
-                    this.dhq.Invoke(this, EventArgs.Empty);
+                    this.GeometryChanged?.Invoke(this, EventArgs.Empty);
 
                     this.NotifyOfPropertyChange(nameof(this.ModifiedStartChainage));
                 }
@@ -151,10 +151,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 {
                     CoordinateOrder.NorthingEasting => this.horizontalSegmentConstructionData.StartPoint == null
                         ? double.NaN
-                        : this.horizontalSegmentConstructionData.StartPoint.Y,
+                        : ((IPoint2)this.horizontalSegmentConstructionData.StartPoint).GetY(),
                     CoordinateOrder.EastingNorthing => this.horizontalSegmentConstructionData.StartPoint == null
                         ? double.NaN
-                        : this.horizontalSegmentConstructionData.StartPoint.X,
+                        : this.horizontalSegmentConstructionData.StartPoint.GetX(),
                     _ => double.NaN,
                 };
             }
@@ -166,7 +166,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 this.IsStartFirstValueReadOnly,
                 true,
                 nameof(this.StartFirstValue),
-                () => this.Root?.Notify(nameof(this.StartSecondValue)));
+                () => this.NotifyOfPropertyChange(nameof(this.StartSecondValue)));
         }
 
         public IPoint3 StartPoint => this.horizontalSegmentConstructionData.StartPoint;
@@ -181,12 +181,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     ? double.NaN
                     : this.CoordinateOrder switch
                 {
-                    CoordinateOrder.NorthingEasting => this.horizontalSegmentConstructionData.StartPoint.X,
+                    CoordinateOrder.NorthingEasting => this.horizontalSegmentConstructionData.StartPoint.GetX(),
                     CoordinateOrder.EastingNorthing => ((IPoint2)this.horizontalSegmentConstructionData.StartPoint).GetY(),
                     _ => double.NaN,
                 };
             }
-            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.StartPoint, value, this.IsStartSecondValueReadOnly, false, nameof(this.StartSecondValue), () => this.Root?.Notify(nameof(this.StartFirstValue)));
+            set => this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.StartPoint, value, this.IsStartSecondValueReadOnly, false, nameof(this.StartSecondValue), () => this.NotifyOfPropertyChange(nameof(this.StartFirstValue)));
         }
 
         public UnitSettings UnitSettings
@@ -222,9 +222,9 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             endPoint = this.horizontalSegmentConstructionData.EndPoint;
             // When the tangential azimuth is NaN, the start azimuth serves as the end azimuth
             // passed to the next segment.
-            endAzimuth = double.IsNaN(this.horizontalSegmentConstructionData.TengentialAzimuth) ?
+            endAzimuth = double.IsNaN(this.horizontalSegmentConstructionData.EndAzimuth) ?
                 this.horizontalSegmentConstructionData.StartAzimuth :
-                this.horizontalSegmentConstructionData.TengentialAzimuth;
+                this.horizontalSegmentConstructionData.EndAzimuth;
         }
 
         public object GetSelectionExtension()
@@ -238,6 +238,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             return result;
         }
 
+#if OTHER_DOMAIN_VERSION
         private IEnumerable<ValidationRuleContainer> GetChainageDifferenceValidationRules()
         {
             // The cascade stop halts the aggregate at the first failing rule for StartChainage.
@@ -249,6 +250,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             yield return new ValidationRuleContainer(aggregateRule, this.Validate);
         }
+#endif
 
         public void RefreshModifiedChainages()
         {
@@ -263,12 +265,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // Start chainage is the alignment's start chainage plus this segment's offset along
             // it; a missing mediator counts as offset zero. Example: alignment start 1000 and
             // offset 250 give 1250.
-            this.distanceAlong = this.Alignment.StartChainage +
-                (this.InfrastructureDataMediator?.GetStartDistanceAlong(this) ?? 0d);
+            this.distanceAlong = this.Alignment.StartDistanceAlong +
+                (this.InfrastructureDataMediator?.GetDeltaStartDistanceAlong(this) ?? 0d);
 
             // With notify false, an unchanged start chainage returns early so end chainage and
             // kind-specific fields are not rewritten. With notify true, the update always runs.
-            if (this.horizontalSegmentConstructionData.StartChainage.EqualWithin(this.distanceAlong) && !notify)
+            if (Alrinor.Sprout.Math.MathPrecision.AlmostEqual(this.horizontalSegmentConstructionData.StartChainage, this.distanceAlong) && !notify)
             {
                 return;
             }

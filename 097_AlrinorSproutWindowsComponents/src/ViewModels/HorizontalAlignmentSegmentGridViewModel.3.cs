@@ -25,10 +25,10 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 		// Start distance is refreshed without updating the alignment. The geometry is then rebuilt
 		// from the new start point and azimuth, and the curve is re-read from the rebuilt
 		// geometry. SetCurve must come after SetValue or it would read the old shape.
-		RefreshStartDistanceAlong(updateAlignment: false);
-		SetValue(base.HorizontalAlignmentSegment.Geometry, horizontalSegmentConstructionData.RecalculateGeometry(updatedStartPoint,
-			updatedAzimuth));
-		SetCurve(((IHorizontalCurveSegment)base.HorizontalAlignmentSegment.Geometry).Shape);
+		RefreshStartDistanceAlong(notify: false);
+		HorizontalAlignmentSegment.Geometry.Shape = horizontalSegmentConstructionData.ToCurve(updatedStartPoint,
+			updatedAzimuth);
+		SetCurve(HorizontalAlignmentSegment.Geometry.Shape);
 	}
 
 	/// <summary>
@@ -40,19 +40,17 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 		Index = index;
 		if (Road == null)
 		{
-			objectReference = new FastLazy<IObjectReference>(() => new AlignmentSegmentReference(null,
-				HorizontalAlignment.Name, index));
+			objectReference = new FastLazy<IObjectReference>(() => BuildAlignmentReference(index));
 		}
 		else
 		{
-			objectReference = new FastLazy<IObjectReference>(() => new AlignmentSegmentReference(Road.RoadName,
-				HorizontalAlignment.Name, index));
+			objectReference = new FastLazy<IObjectReference>(() => BuildRoadReference(index));
 		}
 	}
 
 	public void UpdateName(string name)
 	{
-		this.Update(x => x.Name, name);
+		this.Name = name;
 		// The filter name is cached lazily and must be replaced whenever the name changes.
 		filterName = new FastLazy<string>(() => "Segment " + Name);
 		this.NotifyOfPropertyChange("");
@@ -76,26 +74,23 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 				if (curve != null)
 				{
 					Vector3D tangentOut = curve.GetTangentOut();
-					double azimuth = MathUtils.CreateAzimuth(tangentOut.Y, tangentOut.X);
+					double azimuth = System.Math.Atan2(tangentOut.Y, tangentOut.X);
 					double difference =
 						System.Math.Abs(Angle.RelativeDifference(StartAzimuth, azimuth));
 					if (!MathPrecision.AlmostEqual(difference, System.Math.PI) &&
-					    InfrastructureSettings.KinkTolerance.HasValue &&
-					    difference > InfrastructureSettings.KinkTolerance.Value)
+					    InfrastructureSettings.RoadSettings.UseHorizontalDeflection &&
+					    difference > InfrastructureSettings.RoadSettings.HorizontalDeflection)
 					{
 						Message = string.Format(Properties.Resources.ToolTip_Kink_Before,
-							UnitConversion.ConvertToStringPrecision(difference, UnitSettings.AngularUnit,
-								UnitSettings.AngularUnitPrecision));
+							difference.ToAngleString(UnitSettings.AngularUnit, UnitSettings.AngularUnitPrecision));
 					}
 				}
 			}
 			else
 			{
 				Message = string.Format(Properties.Resources.ToolTip_Gap_Before,
-					StringParser.FormatValue(
-						Alignment.StartDistanceAlong +
-						HorizontalAlignmentSegment.DeltaStartDistanceAlong, InfrastructureSettings,
-						UnitSettings.LinearUnit));
+					(Alignment.StartDistanceAlong +
+						HorizontalAlignmentSegment.DeltaStartDistanceAlong).ToDistanceString(UnitSettings.DistanceUnit, UnitSettings.DistanceUnitPrecision));
 			}
 		}
 
@@ -192,9 +187,9 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 		{
 			case DirectionKind.Left:
 			case DirectionKind.Right:
-				return !(curve is ICircularArc);
+				return !(curve is Alrinor.Sprout.Geometry.Shapes.ArcBase);
 			default:
-				return curve is ICircularArc;
+				return curve is Alrinor.Sprout.Geometry.Shapes.ArcBase;
 		}
 	}
 
@@ -208,9 +203,9 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 		{
 			case DirectionKind.Left:
 			case DirectionKind.Right:
-				return !horizontalAlignmentSegmentKind.IsArc();
+				return !(horizontalAlignmentSegmentKind == HorizontalAlignmentSegmentKind.Curve);
 			default:
-				return horizontalAlignmentSegmentKind.IsArc();
+				return horizontalAlignmentSegmentKind == HorizontalAlignmentSegmentKind.Curve;
 		}
 	}
 
@@ -311,13 +306,9 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 			return string.Empty;
 		}
 
-		return string.Format(CultureInfo.CurrentUICulture, ValidatingViewModel.InvalidFormatString,
-			UnitConversion.ConvertToStringPrecision(minValue,
-				((IUnitSettings)unitSettings).AngularUnit,
-				((IUnitSettings)unitSettings).AngularUnitPrecision),
-			UnitConversion.ConvertToStringPrecision(maxValue,
-				((IUnitSettings)unitSettings).AngularUnit,
-				((IUnitSettings)unitSettings).AngularUnitPrecision));
+		return string.Format(CultureInfo.CurrentUICulture, Properties.Resources.ValidRangeIsMinMax,
+			minValue.ToAngleString(((IUnitSettings)unitSettings).AngularUnit, ((IUnitSettings)unitSettings).AngularUnitPrecision),
+			maxValue.ToAngleString(((IUnitSettings)unitSettings).AngularUnit, ((IUnitSettings)unitSettings).AngularUnitPrecision));
 	}
 
 	private static string ValidateDistanceMinValue(double value, bool isReadOnlyValue, double minValue,
@@ -347,9 +338,7 @@ public sealed partial class HorizontalAlignmentSegmentGridViewModel : Validating
 			return string.Empty;
 		}
 
-		return string.Format(CultureInfo.CurrentUICulture, Properties.Resources.Min_value, UnitConversion.ConvertToStringPrecision(minValue,
-			((IUnitSettings)unitSettings).LinearUnit,
-			((IUnitSettings)unitSettings).LinearUnitPrecision));
+		return string.Format(CultureInfo.CurrentUICulture, Properties.Resources.Min_value, minValue.ToDistanceString(((IUnitSettings)unitSettings).DistanceUnit, ((IUnitSettings)unitSettings).DistanceUnitPrecision));
 	}
 
 	/// <summary>

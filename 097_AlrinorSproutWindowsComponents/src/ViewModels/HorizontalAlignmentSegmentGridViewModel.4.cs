@@ -10,6 +10,7 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
+using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Windows.Components.Contracts;
@@ -84,7 +85,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             IsValidating = false;
             horizontalSegmentConstructionData.Reset();
 
-            filterName = new FastLazy<string>(GetFilterName);
+            filterName = new FastLazy<string>(GetCaption);
             isConstructionKindReadOnly = true;
         }
 
@@ -102,7 +103,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             horizontalSegmentConstructionData.Radius = double.NaN;
             horizontalSegmentConstructionData.RadiusIn = double.NaN;
             horizontalSegmentConstructionData.RadiusOut = double.NaN;
-            horizontalSegmentConstructionData.Angle = double.NaN;
+            horizontalSegmentConstructionData.DeltaAzimuth = double.NaN;
             horizontalSegmentConstructionData.EndAzimuth = double.NaN;
             horizontalSegmentConstructionData.Parameter = double.NaN;
             horizontalSegmentConstructionData.DirectionKind = DirectionKind.Undefined;
@@ -118,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             }
 
             // Explicitly set the start point to the curves start point.
-            horizontalSegmentConstructionData.StartPoint = curve.StartPoint;
+            horizontalSegmentConstructionData.StartPoint = curve.GetStartPoint();
             horizontalSegmentConstructionData.EndPoint = new Point3(double.NaN, double.NaN, double.NaN);
             // An EndPoint row starts where it ends, so the start chainage takes the end chainage
             // and the end is cleared.
@@ -130,7 +131,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             // The construction kind is taken back from the segment kind, and the values it makes
             // read-only are cleared to NaN below.
-            constructionKind = HorizontalAlignmentSegmentKind.GetEquivalent();
+            constructionKind = HorizontalAlignmentSegmentBuilder.GetHorizontalSegmentConstructionKind(HorizontalAlignmentSegmentKind);
 
             if (IsLengthReadOnly && !double.IsNaN(horizontalSegmentConstructionData.Length))
             {
@@ -219,11 +220,11 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // The construction data is created on first use and updated in place afterwards.
             if (null == horizontalSegmentConstructionData)
             {
-                horizontalSegmentConstructionData = (HorizontalSegmentConstructionData)HorizontalSegmentConstructionData.CreateFromHorizontalCurve(curve);
+                horizontalSegmentConstructionData = HorizontalSegmentConstructionData.FromCurve(curve);
             }
             else
             {
-                horizontalSegmentConstructionData.UpdateFromHorizontalCurve(curve);
+                horizontalSegmentConstructionData.Update(curve);
             }
 
             // Without a curve the data is only reset; the kind, chainages and view models stay as
@@ -234,7 +235,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             }
 
             // A forced segment kind overrides the kind read from the segment.
-            horizontalSegmentConstructionData.HorizontalAlignmentSegmentKind = forceUseHorizontalAlignmentSegmentKind != HorizontalAlignmentSegmentKind.Undefined ? forceUseHorizontalAlignmentSegmentKind : HorizontalAlignmentSegment.GetSegmentKind();
+            horizontalSegmentConstructionData.HorizontalAlignmentSegmentKind = forceUseHorizontalAlignmentSegmentKind != HorizontalAlignmentSegmentKind.Undefined ? forceUseHorizontalAlignmentSegmentKind : HorizontalAlignmentSegmentBuilder.GetSegmentKind(HorizontalAlignmentSegment);
             if (HorizontalAlignmentSegmentKindViewModel == null)
             {
                 HorizontalAlignmentSegmentKindViewModel = new EnumViewModel(typeof(HorizontalAlignmentSegmentKind), HorizontalAlignmentSegmentKind,
@@ -262,7 +263,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             if (constructionKind == HorizontalSegmentConstructionKind.Undefined)
             {
-                constructionKind = HorizontalAlignmentSegmentKind.GetEquivalent();
+                constructionKind = HorizontalAlignmentSegmentBuilder.GetHorizontalSegmentConstructionKind(HorizontalAlignmentSegmentKind);
             }
 
             if (ConstructionKindViewModel == null)
@@ -293,7 +294,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             HorizontalAlignmentSegmentKindViewModel = null;
             ConstructionKindViewModel = null;
 
-            SetCurve((HorizontalAlignmentSegment as IHorizontalCurveSegment)?.Shape);
+            SetCurve(HorizontalAlignmentSegment.Geometry?.Shape);
         }
 
         private bool TryUpdateAndNotify<T>(
@@ -302,7 +303,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             Action<T> fieldSetter,
             bool isValueReadOnly,
             Func<T, T, bool> areEqual,
-            string propertyName)
+            [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             // When no comparer is supplied, object.Equals decides, so passing NaN over NaN for a
             // double still counts as equal and nothing is raised.

@@ -71,21 +71,21 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // The outgoing tangent is read from the current geometry before it is rebuilt.
             // endAzimuth therefore describes this element's end direction as it was before the
             // edit.
-            Vector3D startTangent = ((ICurve) this.HorizontalAlignmentSegment.Geometry).GetTangentOut().Normalize();
+            Vector3D startTangent = this.HorizontalAlignmentSegment.Geometry.Shape.GetTangentOut().Normalize();
 
             // Atan2 returns radians in (-pi, pi], measured from the X axis. A tangent of (0, 1)
             // gives pi/2.
             double endAzimuth = System.Math.Atan2(startTangent.Y, startTangent.X);
 
-            // If construction fails, the geometry, the following elements and the dhq notification
+            // If construction fails, the geometry, the following elements and the GeometryChanged notification
             // are all left untouched.
-            if (!this.horizontalSegmentConstructionData.TryConstruct(this.ConstructionKind))
+            if (!this.horizontalSegmentConstructionData.Modify(this.ConstructionKind))
             {
                 return;
             }
 
-            this.HorizontalAlignmentSegment.Geometry = this.horizontalSegmentConstructionData.ToCurve();
-            this.SetCurve((ICurve) this.HorizontalAlignmentSegment.Geometry);
+            this.HorizontalAlignmentSegment.Geometry.Shape = this.horizontalSegmentConstructionData.ToCurve();
+            this.SetCurve(this.HorizontalAlignmentSegment.Geometry.Shape);
 
             if (InfrastructureDataMediator != null)
             {
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 this.InfrastructureDataMediator.UpdateHorizontalConstructionData(Index + 1, startPoint, startAzimuth, endAzimuth);
             }
             
-            this.dhq.Invoke(this, EventArgs.Empty);
+            this.GeometryChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 mediator.UpdateHorizontalConstructionData(Index, this.horizontalSegmentConstructionData.StartPoint, this.horizontalSegmentConstructionData.StartAzimuth, double.NaN);
             }
 
-            this.dhq.Invoke(this, EventArgs.Empty);
+            this.GeometryChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private void OnStartSecondValueChanged()
@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 mediator.UpdateHorizontalConstructionData(Index, this.horizontalSegmentConstructionData.StartPoint, this.horizontalSegmentConstructionData.StartAzimuth, double.NaN);
             }
 
-            this.dhq.Invoke(this, EventArgs.Empty);
+            this.GeometryChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private string ValidateStartChainage()
@@ -323,7 +323,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // The angle is normalized in radians before the range check, so equivalent angles are
             // judged alike. Allowed values lie between 0 and pi. The two flags set whether each
             // bound is included, as defined by ValidateAngleRangeValue.
-            return this.ValidateAngleRangeValue(AngleUtility.Normalize(this.DeltaAzimuth, AngularUnit.Radians), this.IsDeltaAzimuthReadOnly, 0d, System.Math.PI, false, true, this.UnitSettings);
+            return ValidateAngleRangeValue(new Angle(this.DeltaAzimuth).Value, this.IsDeltaAzimuthReadOnly, 0d, System.Math.PI, false, true, this.UnitSettings);
         }
 
         private string ValidateCenterPointFirstValue()
@@ -357,7 +357,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             // The caption is the base name followed directly by the translated segment kind, with
             // no separator between them.
-            return string.Concat(base.Name, EnumTranslationProvider.GetTranslation<HorizontalAlignmentSegmentKind>(this.horizontalSegmentConstructionData.HorizontalAlignmentSegmentKind));
+            return string.Concat(base.Name, EnumTranslationProvider.GetTranslation(this.horizontalSegmentConstructionData.HorizontalAlignmentSegmentKind));
         }
 
         private string GetText()
@@ -371,12 +371,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         private bool CanSelectConstructionKind(object item)
         {
-            return IsApplicableConstructionKind(item, this.horizontalSegmentConstructionData.HorizontalAlignmentSegmentKind);
+            return DisplayFilterConstructionKind(item, this.horizontalSegmentConstructionData.HorizontalAlignmentSegmentKind);
         }
 
         private bool CanSelectSegmentKind(object item)
         {
-            return IsApplicableSegmentKind(item, this.horizontalSegmentConstructionData.HorizontalAlignmentSegmentKind);
+            return DisplayFilterHorizontalAlignmentSegmentKind(item, this.horizontalSegmentConstructionData.HorizontalAlignmentSegmentKind);
         }
 
         #endregion

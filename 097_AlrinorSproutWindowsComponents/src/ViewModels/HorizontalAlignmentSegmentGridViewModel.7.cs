@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             yield return ValidationRuleContainer.Simple(this, () => StartSecondValue, ValidateStartSecondValue);
             yield return ValidationRuleContainer.Simple(this, () => Length, ValidateLength);
             yield return ValidationRuleContainer.Simple(this, () => DirectionKind, ValidateDirection);
-            yield return ValidationRuleContainer.Simple(this, () => Radius, ValidateRadiusObject);
+            yield return ValidationRuleContainer.Simple(this, () => Radius, ValidateRadius);
             yield return ValidationRuleContainer.Simple(this, () => RadiusIn, ValidateRadiusIn);
             yield return ValidationRuleContainer.Simple(this, () => RadiusOut, ValidateRadiusOut);
             yield return ValidationRuleContainer.Simple(this, () => DeltaAzimuth, ValidateDeltaAzimuth);
@@ -40,10 +40,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             yield return ValidationRuleContainer.Simple(this, () => EndChainage, ValidateEndChainage);
             yield return ValidationRuleContainer.Simple(this, () => EndFirstValue, ValidateEndFirstValue);
             yield return ValidationRuleContainer.Simple(this, () => EndSecondValue, ValidateEndSecondValue);
+#if OTHER_DOMAIN_VERSION
             foreach (var rule in GetChainageDifferenceValidationRules())
             {
                 yield return rule;
             }
+#endif
         }
 
         #endregion

@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 				// NaN when no alignment is attached.
 				if (this.Alignment != null)
 				{
-					return this.Alignment.GetStartDistanceAlong();
+					return this.Alignment.StartDistanceAlong;
 				}
 				return double.NaN;
 			}
@@ -111,18 +111,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 				// The first value is passed as absolute and the second as not absolute; this flag
 				// must stay paired with the axis order handling in the getters, which swap X and Y
 				// when the order is not XY.
-				this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.CenterPoint, value, IsCenterPointFirstValueReadOnly, isAbsolute: true, "CenterPointFirstValue", delegate
-				{
-					IHorizontalAlignmentSegment horizontalAlignmentSegment = this.HorizontalAlignmentSegment;
-					if (horizontalAlignmentSegment != null)
-					{
-						// The value pushed to the segment is re-read through the getter after the
-						// construction data was updated, so it reflects the current axis order.
-						double centerPointFirstValue = this.CenterPointFirstValue;
-						horizontalAlignmentSegment.CenterPointFirstValue = centerPointFirstValue;
-						NotifyViewModelChanges();
-					}
-				});
+				this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.CenterPoint, value, IsCenterPointFirstValueReadOnly, firstValue: true, "CenterPointFirstValue", this.OnCenterPointFirstValueChanged);
 			}
 		}
 
@@ -148,16 +137,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			}
 			set
 			{
-				this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.CenterPoint, value, IsCenterPointSecondValueReadOnly, isAbsolute: false, "CenterPointSecondValue", delegate
-				{
-					IHorizontalAlignmentSegment horizontalAlignmentSegment = this.HorizontalAlignmentSegment;
-					if (horizontalAlignmentSegment != null)
-					{
-						double centerPointSecondValue = this.CenterPointSecondValue;
-						horizontalAlignmentSegment.CenterPointSecondValue = centerPointSecondValue;
-						NotifyViewModelChanges();
-					}
-				});
+				this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.CenterPoint, value, IsCenterPointSecondValueReadOnly, firstValue: false, "CenterPointSecondValue", this.OnCenterPointSecondValueChanged);
 			}
 		}
 
@@ -205,15 +185,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 				// A change counts only when the new delta exceeds 1E-07 in magnitude, so zero or
 				// near-zero entries are ignored rather than written to the segment; the comparison
 				// looks only at the incoming value, not at the difference from the current one.
-				TryUpdateAndNotify(this.horizontalSegmentConstructionData.DeltaAzimuth, value, delegate(double deltaAzimuth)
-				{
-					IHorizontalAlignmentSegment horizontalAlignmentSegment = this.HorizontalAlignmentSegment;
-					if (horizontalAlignmentSegment != null)
-					{
-						horizontalAlignmentSegment.DeltaAzimuth = deltaAzimuth;
-						NotifyViewModelChanges();
-					}
-				}, IsDeltaAzimuthReadOnly, (double value1, double value2) => value2 > 1E-07 || value2 < -1E-07, "DeltaAzimuth");
+				TryUpdateAndNotify(this.horizontalSegmentConstructionData.DeltaAzimuth, value, this.UpdateDeltaAzimuth, IsDeltaAzimuthReadOnly, (double value1, double value2) => Alrinor.Sprout.Math.MathPrecision.AlmostEqual(value1, value2), "DeltaAzimuth");
 			}
 		}
 
@@ -225,15 +197,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			}
 			set
 			{
-				TryUpdateAndNotify(this.horizontalSegmentConstructionData.DirectionKind, value, delegate(DirectionKind directionKind)
-				{
-					IHorizontalAlignmentSegment horizontalAlignmentSegment = this.HorizontalAlignmentSegment;
-					if (horizontalAlignmentSegment != null)
-					{
-						horizontalAlignmentSegment.DirectionKind = directionKind;
-						NotifyViewModelChanges();
-					}
-				}, IsDirectionKindReadOnly, null, "DirectionKind");
+				TryUpdateAndNotify(this.horizontalSegmentConstructionData.DirectionKind, value, this.UpdateDirectionKind, IsDirectionKindReadOnly, null, "DirectionKind");
 			}
 		}
 
@@ -279,11 +243,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 					IHorizontalAlignmentSegment horizontalAlignmentSegment = this.HorizontalAlignmentSegment;
 					if (horizontalAlignmentSegment != null)
 					{
-						horizontalAlignmentSegment.EndAzimuth = value;
-						this.horizontalSegmentConstructionData.Copy(horizontalAlignmentSegment);
-						NotifyViewModelChanges();
+						this.UpdateEndAzimuth(value);
+						this.TryUpdateAndNotifyErrors(nameof(this.EndAzimuth));
 					}
-					OnPropertyChanged("EndAzimuth");
+					NotifyOfPropertyChange("EndAzimuth");
 				}
 			}
 		}
@@ -303,18 +266,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			}
 			set
 			{
-				this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.EndChainage, value, delegate
-				{
-					IHorizontalAlignmentSegment horizontalAlignmentSegment = this.HorizontalAlignmentSegment;
-					if (horizontalAlignmentSegment != null)
-					{
-						// The value is read back through the getter, so when a start chainage is
-						// set the segment receives start plus length rather than the typed value.
-						double endChainage = this.EndChainage;
-						horizontalAlignmentSegment.EndChainage = endChainage;
-						NotifyViewModelChanges();
-					}
-				}, IsEndChainageReadOnly, (double s, double e) => !MathUtility.AreDoublesEqual(s, e, 1E-07), "EndChainage");
+				this.TryUpdateAndNotify(this.horizontalSegmentConstructionData.EndChainage, value, this.UpdateEndChainage, IsEndChainageReadOnly, (double s, double e) => Alrinor.Sprout.Math.MathPrecision.AlmostEqual(s, e), "EndChainage");
 			}
 		}
 
@@ -341,16 +293,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			}
 			set
 			{
-				TryUpdateAndNotify(this.horizontalSegmentConstructionData.EndPoint, value, IsEndFirstValueReadOnly, isAbsolute: true, "EndFirstValue", delegate
-				{
-					IHorizontalAlignmentSegment horizontalAlignmentSegment = this.HorizontalAlignmentSegment;
-					if (horizontalAlignmentSegment != null)
-					{
-						double endFirstValue = this.EndFirstValue;
-						horizontalAlignmentSegment.EndFirstValue = endFirstValue;
-						NotifyViewModelChanges();
-					}
-				});
+				TryUpdateAndNotify(this.horizontalSegmentConstructionData.EndPoint, value, IsEndFirstValueReadOnly, firstValue: true, "EndFirstValue", this.OnEndFirstValueChanged);
 			}
 		}
 
@@ -377,16 +320,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			}
 			set
 			{
-				TryUpdateAndNotify(this.horizontalSegmentConstructionData.EndPoint, value, IsEndSecondValueReadOnly, isAbsolute: false, "EndSecondValue", delegate
-				{
-					IHorizontalAlignmentSegment horizontalAlignmentSegment = this.HorizontalAlignmentSegment;
-					if (horizontalAlignmentSegment != null)
-					{
-						double endSecondValue = this.EndSecondValue;
-						horizontalAlignmentSegment.EndSecondValue = endSecondValue;
-						NotifyViewModelChanges();
-					}
-				});
+				TryUpdateAndNotify(this.horizontalSegmentConstructionData.EndPoint, value, IsEndSecondValueReadOnly, firstValue: false, "EndSecondValue", this.OnEndSecondValueChanged);
 			}
 		}
 
@@ -482,7 +416,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			{
 				// Both center point columns share one applicability check, so they are always
 				// editable or read-only together.
-				return !HorizontalAlignmentSegmentBuilder.IsApplicable(HorizontalAlignmentSegmentKind, ConstructionKind, ApplicableHorizontalConstructionComponents.CenterPoint);
+				return !HorizontalAlignmentSegmentBuilder.IsApplicable(HorizontalAlignmentSegmentKind, ConstructionKind, ApplicableHorizontalConstructionComponents.CenterPosition);
 			}
 		}
 
@@ -490,7 +424,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 		{
 			get
 			{
-				return !HorizontalAlignmentSegmentBuilder.IsApplicable(HorizontalAlignmentSegmentKind, ConstructionKind, ApplicableHorizontalConstructionComponents.CenterPoint);
+				return !HorizontalAlignmentSegmentBuilder.IsApplicable(HorizontalAlignmentSegmentKind, ConstructionKind, ApplicableHorizontalConstructionComponents.CenterPosition);
 			}
 		}
 
@@ -507,7 +441,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 				if (!object.Equals(this.isConstructionKindReadOnly, value))
 				{
 					this.isConstructionKindReadOnly = value;
-					OnPropertyChanged("IsConstructionKindReadOnly");
+					NotifyOfPropertyChange("IsConstructionKindReadOnly");
 				}
 			}
 		}
@@ -550,7 +484,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			{
 				// Both end point columns share one applicability check, so they are always
 				// editable or read-only together.
-				return !HorizontalAlignmentSegmentBuilder.IsApplicable(HorizontalAlignmentSegmentKind, ConstructionKind, ApplicableHorizontalConstructionComponents.EndPoint);
+				return !HorizontalAlignmentSegmentBuilder.IsApplicable(HorizontalAlignmentSegmentKind, ConstructionKind, ApplicableHorizontalConstructionComponents.EndPosition);
 			}
 		}
 
@@ -558,7 +492,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 		{
 			get
 			{
-				return !HorizontalAlignmentSegmentBuilder.IsApplicable(HorizontalAlignmentSegmentKind, ConstructionKind, ApplicableHorizontalConstructionComponents.EndPoint);
+				return !HorizontalAlignmentSegmentBuilder.IsApplicable(HorizontalAlignmentSegmentKind, ConstructionKind, ApplicableHorizontalConstructionComponents.EndPosition);
 			}
 		}
 	}

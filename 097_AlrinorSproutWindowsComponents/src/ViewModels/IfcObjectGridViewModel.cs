@@ -47,6 +47,19 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
       private string typeName = null;
 
       /// <summary>
+      /// An IFC object lives inside its model and has no object reference of its own; its id joins the
+      /// model's id and the object's instance id.
+      /// </summary>
+      public IfcObjectGridViewModel(DomainItemViewModelContext context, IIfcObject ifcObject, EntityRepresentation entityRepresentation, IIfcModel ifcModel)
+         : base(context, (IDomainObject)ifcObject, entityRepresentation)
+      {
+         var modelId = (ifcModel as Identifyable)?.Id;
+         this.id = new FastLazy<string>(() => modelId + "/" + ifcObject.InstanceId);
+         this.SetIfcModel(ifcModel);
+         this.SetIfcObject(ifcObject);
+      }
+
+      /// <summary>
       /// Gets or sets the description of the <see cref="IfcObject"/> of this <see cref="IfcObjectGridViewModel"/>.
       /// </summary>
       public string Description

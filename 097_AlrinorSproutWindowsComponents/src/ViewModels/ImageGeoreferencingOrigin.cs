@@ -24,5 +24,10 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// The image is not georeferenced
         /// </summary>
         None,
+
+        /// <summary>
+        /// The image is georeferenced from markup, without control point pairs
+        /// </summary>
+        Marked,
     }
 }

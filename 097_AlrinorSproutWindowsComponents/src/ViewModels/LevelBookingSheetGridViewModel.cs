@@ -61,6 +61,43 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         #endregion
 
+        #region Constructors
+
+        /// <summary>
+        /// A row of a level line: the setup and observation indexes locate it in the line's setups.
+        /// </summary>
+        protected LevelBookingSheetGridViewModel(
+            DomainItemViewModelContext context,
+            Alrinor.Sprout.Model.IMetadataProvider domainObject,
+            Alrinor.Sprout.Dom.Features.EntityRepresentation representation,
+            ILevelLineApplication levelLineApplication,
+            int indexLevelSetup,
+            int indexLevelObservation,
+            string toolTip)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)domainObject, representation, toolTip, DateTime.MinValue)
+        {
+            this.levelLineApplication = levelLineApplication;
+            this.indexLevelSetup = indexLevelSetup;
+            this.indexLevelObservation = indexLevelObservation;
+        }
+
+        /// <summary>
+        /// A row of a single level run: the observation index locates it in the run's measurements.
+        /// </summary>
+        protected LevelBookingSheetGridViewModel(
+            DomainItemViewModelContext context,
+            Alrinor.Sprout.Model.IMetadataProvider domainObject,
+            Alrinor.Sprout.Dom.Features.EntityRepresentation representation,
+            ILevelMeasureApplication levelMeasureApplication,
+            int indexLevelObservation)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)domainObject, representation, null, DateTime.MinValue)
+        {
+            this.levelMeasureApplication = levelMeasureApplication;
+            this.indexLevelObservation = indexLevelObservation;
+        }
+
+        #endregion
+
         #region Properties
 
         /// <summary>
@@ -631,7 +668,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             if (levelMeasurement != null)
             {
-                this.SetData(levelMeasurement);
+                this.SetData((Alrinor.Sprout.Model.IDomainObject)levelMeasurement);
 
                 // Zählerwert wird NaN, damit die Null nicht im Grid angezeigt wird. 
                 this.NumberOfMeasurements = levelMeasurement.NumberOfMeasurements == 0 ? double.NaN : levelMeasurement.NumberOfMeasurements;
@@ -733,7 +770,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 return;
             }
 
-            this.SetData(levelTarget);
+            this.SetData((Alrinor.Sprout.Model.IDomainObject)levelTarget);
 
             // The position is resolved through the line application here, not from the measurement
             // as in SetLevelMeasurement.

@@ -97,6 +97,16 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         private bool usedInAdjustmentResultContext;
         #endregion
 
+        /// <summary>
+        /// NaN for wTestLimit means no limit: the w-test is then never flagged.
+        /// </summary>
+        public LevelLineApplicationGridViewModel(DomainItemViewModelContext context, LevelLineApplication levelLineApplication, double wTestLimit)
+            : base(context, levelLineApplication)
+        {
+            this.wTestLimit = wTestLimit;
+            this.SetLevelLineApplication(levelLineApplication);
+        }
+
         public double AbsoluteStandardDeviation => this.absoluteStandardDeviation;
 
         public double AdjustedHeightDifference => this.adjustedHeightDifference;
@@ -228,19 +238,19 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 // Both sets start as Default, so a value that already matches the line's disabled
                 // state leaves them equal and nothing is recorded.
-                var flagsToAdd = LevelLineFlags.Default;
-                var flagsToRemove = LevelLineFlags.Default;
+                var flagsToAdd = LevelLineFlags.None;
+                var flagsToRemove = LevelLineFlags.None;
 
                 if (value)
                 {
                     if (levelLineApplication.IsDisabledAdjustment())
                     {
-                        flagsToRemove = LevelLineFlags.Disabled;
+                        flagsToRemove = LevelLineFlags.DisabledAdjustment;
                     }
                 }
                 else if (!levelLineApplication.IsDisabledAdjustment())
                 {
-                    flagsToAdd = LevelLineFlags.Disabled;
+                    flagsToAdd = LevelLineFlags.DisabledAdjustment;
                 }
 
                 // Equal sets mean no flag change is needed, so no empty operation goes into the
@@ -284,7 +294,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         public void OpenWizard()
         {
             // If the command is not registered, the call does nothing.
-            var command = ApplicationCommand.Create(Alrinor.Sprout.Windows.Components.CommandNames.EditLevelLineApplicationWithParametersWizard, false);
+            var command = ApplicationCommand.Create("OpenLevelLineProcessingWizard", false);
             if (command is null)
             {
                 return;
@@ -382,7 +392,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
                 if (residuals is not null)
                 {
-                    if (residuals.TryGetValue(ObservationKind.MeasurementLevelling, out var residual))
+                    if (residuals.TryGetValue(ObservationKind.LevelledHeightDifference, out var residual))
                     {
                         this.residualHeightDifference = residual.Value;
 
@@ -399,7 +409,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // WTest
                 if (adjustedResult.WTests is { })
                 {
-                    if (adjustedResult.WTests.TryGetValue(ObservationKind.MeasurementLevelling, out var measurementLevellingWTest))
+                    if (adjustedResult.WTests.TryGetValue(ObservationKind.LevelledHeightDifference, out var measurementLevellingWTest))
                     {
                         this.wtest = measurementLevellingWTest.WTestValue;
                         this.mdb = measurementLevellingWTest.MDB;
@@ -425,7 +435,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
             this.distance = this.LevelLineApplication.Distance;
             // This is an equality test on the whole flag value, not a bit test.
-            this.canUseInAdjustment = this.LevelLineApplication.LevelLineFlags != LevelLineFlags.Disabled;
+            this.canUseInAdjustment = this.LevelLineApplication.LevelLineFlags != LevelLineFlags.DisabledAdjustment;
 
             // End Point Id and ImageKey
             var endPoint = this.LevelLineApplication.EndPoint;

@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// <param name="context">The <see cref="DomainItemViewModelContext" /> to use.</param>
         /// <param name="lineStyle">The line style.</param>
         public LineStyleGridViewModel(DomainItemViewModelContext context, ILineStyle lineStyle)
-            : base(context, lineStyle)
+            : base(context, (IDomainObject)lineStyle)
         {
             // The base constructor already received the line style; this call copies its values
             // into the row properties.

@@ -42,6 +42,15 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         private ITechnicalPoint technicalPoint;
         private string dataSourceName;
 
+        public PointGridViewModel(DomainItemViewModelContext context, ITechnicalPoint technicalPoint)
+            : base(context, (IDomainObject)technicalPoint)
+        {
+            this.SetPoint(technicalPoint);
+            // Rows sort by point id by default; PointRoleSorting sorts by role alone.
+            this.SetSorting<PointGridViewModel>(this.CompareTo);
+            this.pointRoleSorting = new FastLazy<IComparable>(this.CreatePointRoleSorting);
+        }
+
         /// <summary>
         /// Gets the average combined factor.
         /// </summary>
@@ -251,7 +260,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 List<ITechnicalPoint> points = new List<ITechnicalPoint>() { (ITechnicalPoint)position.BoxedObject };
                 // Recording a ChangePointRoleOperation puts the role change into the project's
                 // undo history and notifies listeners; failures go to the operation's failure log.
-                this.Context.DocumentContext.Catalog.History.Do(Operations.Operation.Factory.NewSingleOrCompositeOperation(new Operations.Operation[] { new ChangePointRoleOperation(points) }), Operations.Operation.LogFailedOperation, OperationNotificationOptions.Notify);
+                this.Context.DocumentContext.Catalog.History.Do(Operations.Operation.Factory.NewSingleOrCompositeOperation(new Operations.Operation[] { new ChangePointRoleOperation(points) }), Operations.Operation.LogFailedOperation, OperationNotificationOptions.Always);
 
                 // The cached flag is updated only after the role is committed and recorded, so the
                 // other setter keeps reading the previous state until then.
@@ -312,7 +321,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 position.Commit();
 
                 List<ITechnicalPoint> points = new List<ITechnicalPoint>() { (ITechnicalPoint)position.BoxedObject };
-                this.Context.DocumentContext.Catalog.History.Do(Operations.Operation.Factory.NewSingleOrCompositeOperation(new Operations.Operation[] { new ChangePointRoleOperation(points) }), Operations.Operation.LogFailedOperation, OperationNotificationOptions.Notify);
+                this.Context.DocumentContext.Catalog.History.Do(Operations.Operation.Factory.NewSingleOrCompositeOperation(new Operations.Operation[] { new ChangePointRoleOperation(points) }), Operations.Operation.LogFailedOperation, OperationNotificationOptions.Always);
 
                 // The cached flag changes only after the commit and the history entry, keeping it
                 // in step with IsFixedHeight's reading of it.
@@ -620,7 +629,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             // SetData runs before the null check, so the base data and code settings are applied
             // first.
-            this.SetData(newTechnicalPoint);
+            this.SetData((IDomainObject)newTechnicalPoint);
 
             if (newTechnicalPoint == null)
             {

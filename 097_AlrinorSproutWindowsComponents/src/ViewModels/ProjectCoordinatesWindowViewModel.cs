@@ -48,6 +48,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         , IWeakEventListener<ISettingsChangedEventArgs<UnitSettings>>
         , IHandle<ModelChangeEventArgs>
         , IValidationRuleProvider
+        , IWeakEventListener
     {
         #region Private Fields
 
@@ -100,7 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     // Every method change starts from the Combined kind. A Grid kind left over
                     // from a base point edit would otherwise change how the next determination
                     // treats the scale.
-                    this.scaleDeterminationKind = ScaleDeterminationKind.Combined;
+                    this.scaleDeterminationKind = ScaleDeterminationKind.CombinedScaleFactor;
 
                     ((IValidationAggregator)this).ValidationContext.DisableValidation();
                     this.ResetInputs();
@@ -191,8 +192,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public string FirstShiftHeader =>
             this.coordinateOrder == CoordinateOrder.NorthingEasting
-                ? Resources.ProjectCoordiantesWindow_PropertyItem_NorthingShift
-                : Resources.ProjectCoordiantesWindow_PropertyItem_EastingShift;
+                ? Properties.Resources.ProjectCoordiantesWindow_PropertyItem_NorthingShift
+                : Properties.Resources.ProjectCoordiantesWindow_PropertyItem_EastingShift;
 
         /// <summary>
         /// Gets or sets first shift value.
@@ -325,8 +326,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         public string SecondShiftHeader =>
             this.coordinateOrder == CoordinateOrder.NorthingEasting
-                ? Resources.ProjectCoordiantesWindow_PropertyItem_EastingShift
-                : Resources.ProjectCoordiantesWindow_PropertyItem_NorthingShift;
+                ? Properties.Resources.ProjectCoordiantesWindow_PropertyItem_EastingShift
+                : Properties.Resources.ProjectCoordiantesWindow_PropertyItem_NorthingShift;
 
         /// <summary>
         /// Gets or sets second shift value.
@@ -478,7 +479,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         public void OpenSelectPointFlyout()
         {
             this.IsFlyoutOpen = true;
-            this.SelectPointFlyout.Activate();
+            ((IActivate)this.SelectPointFlyout).Activate();
         }
 
         /// <summary>
@@ -542,7 +543,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // During the task, a busy screen is displayed.
             Task.Factory.StartNew(() =>
             {
-                using (var ticket = BusyManager.Instance.GetTicket(typeof(ProjectCoordinatesWindowViewModel), Resources.ProjectCoordinatesWindow_BusyMessage_DetermineQuickGroundBySelection))
+                using (var ticket = BusyManager.Instance.GetTicket(typeof(ProjectCoordinatesWindowViewModel), Properties.Resources.ProjectCoordinatesWindow_BusyMessage_DetermineQuickGroundBySelection))
                 {
                     // Points are kept only if they resolve to a technical point, carry X, Y and Z,
                     // and have a local ellipsoidal position in the current perspective.
@@ -654,8 +655,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // used: zero shift and rotation, scale 1.
                 datumTransformation = new Helmert3D
                 {
-                    ModelKind = TransformationModelKind.Bursa,
-                    HeightKind = HeightKind.Normal,
+                    ModelKind = TransformationModelKind.BursaWolf,
+                    HeightKind = HeightKind.NormalHeight,
                     Rotation = Vector3D.Zero,
                     RotationOrigin = Vector3D.Zero,
                     Shift = Vector3D.Zero,
@@ -678,7 +679,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 },
                 PositionTransformation = new Helmert2D()
                 {
-                    ModelKind = TransformationModelKind.Bursa,
+                    ModelKind = TransformationModelKind.BursaWolf,
                     Rotation = 0,
                     RotationOrigin = Vector2D.Zero,
                     Scale = 1,
@@ -702,25 +703,25 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 this.SelectedPoint = (string)this.documentContext.Perspective.RepresentationProvider.GetRepresentation(this.SelectPointFlyout.SelectedTechnicalPoint).Label;
 
-                this.scaleDeterminationKind = ScaleDeterminationKind.Combined;
+                this.scaleDeterminationKind = ScaleDeterminationKind.CombinedScaleFactor;
                 this.DetermineQuickGroundBySelectPointFlyout();
             }
 
             this.IsFlyoutOpen = false;
 
-            this.SelectPointFlyout.Deactivate(true);
+            ((IDeactivate)this.SelectPointFlyout).Deactivate(true);
         }
 
         private void OnFlyoutCancelled(object o)
         {
             this.IsFlyoutOpen = false;
 
-            this.SelectPointFlyout.Deactivate(true);
+            ((IDeactivate)this.SelectPointFlyout).Deactivate(true);
         }
 
         private void OnPaneStateChanged(object sender, Alrinor.Sprout.ComponentModel.Contracts.PaneStateChangedEventArgs e)
         {
-            if (e.PaneKey != DefaultDockPanes.Instance.ProjectCoordinatesKey)
+            if (e.PaneKey != DockPaneKeys.ProjectCoordinatesPaneKey)
             {
                 return;
             }
@@ -884,11 +885,11 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             if (double.IsNaN(this.averageCombinedFactor))
             {
-                return Resources.ProjectCoordinatesWindowViewModel_Validation_AverageCombinedFactor_NotSet;
+                return Properties.Resources.ProjectCoordinatesWindowViewModel_Validation_AverageCombinedFactor_NotSet;
             }
             else if (MathPrecision.AlmostZero(this.averageCombinedFactor))
             {
-                return Resources.ProjectCoordinatesWindowViewModel_Validation_AverageCombinedFactor_Zero;
+                return Properties.Resources.ProjectCoordinatesWindowViewModel_Validation_AverageCombinedFactor_Zero;
             }
 
             return null;
@@ -923,7 +924,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         void IWeakEventListener<ProjectDeactivatedEventArgs>.Listen(object sender, ProjectDeactivatedEventArgs message)
         {
-            Execute.BeginOnUIThread(() => DockPaneManagerProvider.Instance.SetPaneVisibility(DefaultDockPanes.Instance.ProjectCoordinatesKey, false, true));
+            Execute.BeginOnUIThread(() => DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.ProjectCoordinatesPaneKey, false, true));
 
             ((ISelectionManager)this.documentContext.SelectionManager).SelectionChanged -= this.OnProjectSelectionChanged;
             this.documentContext.UnitSettings.EventAggregator.Unsubscribe((IWeakEventListener)this);
@@ -960,7 +961,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             {
                 // A perspective whose projection cannot give a position scale factor hides this
                 // pane entirely.
-                Execute.OnUIThreadAsync(() => DockPaneManagerProvider.Instance.SetPaneVisibility(DefaultDockPanes.Instance.ProjectCoordinatesKey, false, true));
+                Execute.OnUIThreadAsync(() => DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.ProjectCoordinatesPaneKey, false, true));
             }
         }
 
@@ -979,7 +980,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     }
                     else
                     {
-                        DockPaneManagerProvider.Instance.SetPaneVisibility(DefaultDockPanes.Instance.ProjectCoordinatesKey, false, true);
+                        DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.ProjectCoordinatesPaneKey, false, true);
                     }
                 });
             }

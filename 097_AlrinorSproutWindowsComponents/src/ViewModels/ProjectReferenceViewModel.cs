@@ -32,6 +32,15 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     private bool isProjectActive;
 
     /// <summary>
+    /// Shows the given project reference with its metadata.
+    /// </summary>
+    public ProjectReferenceViewModel(IProjectReference reference)
+    {
+      this.reference = reference ?? throw new ArgumentNullException(nameof(reference));
+      this.metadata = reference.ProjectMetadata;
+    }
+
+    /// <summary>
     /// Gets the comments.
     /// </summary>
     public string Comments

@@ -35,6 +35,16 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 		/// <param name="imageKey">The image key.</param>
 		/// <param name="datetime">The datetime.</param>
 		/// <exception cref="System.ArgumentNullException">projection</exception>
+		protected ProjectionBaseGridViewModel(DomainItemViewModelContext context, IProjection projection)
+			: base(context, projection as IDomainObject)
+		{
+		}
+
+		protected ProjectionBaseGridViewModel(DomainItemViewModelContext context, IProjection projection, EntityRepresentation entityRepresentation)
+			: base(context, projection as IDomainObject, entityRepresentation)
+		{
+		}
+
 		protected ProjectionBaseGridViewModel(DomainItemViewModelContext context, IProjection projection, string name, string toolTip, string imageKey, DateTime datetime)
 			: base(context, projection as IDomainObject, name, toolTip, imageKey, datetime)
 		{

@@ -103,7 +103,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 					// Because this throws, a wrong projection type fails construction. At that
 					// point the base fields and Projection are already set while FalseE, FalseN,
 					// phi0 and lambda0 still hold their earlier values.
-					throw new ArgumentException(PackageStrings_EN.WrongProjectionType, "newProjection");
+					throw new ArgumentException(Properties.Resources.WrongProjectionType, "newProjection");
 				}
 
 				this.FalseE = cassiniSoldner.FalseE;

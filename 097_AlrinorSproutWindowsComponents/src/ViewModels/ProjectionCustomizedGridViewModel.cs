@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
       if (this.Projection == null)
       {
         // A null projection is allowed and gives Unknown, not an exception.
-        this.kind = CustomizedProjectionKind.Unknown;
+        this.kind = CustomizedProjectionKind.Undefined;
         return;
       }
 

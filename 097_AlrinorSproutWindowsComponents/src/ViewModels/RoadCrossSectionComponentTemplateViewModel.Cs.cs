@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         {
             // A new template starts with the localized default material and one point, so a
             // freshly added grid row already has usable values.
-            this.Material = Strings.Res.RoadCrossSectionComponentMaterialDefault;
+            this.Material = Properties.Resources.RoadCrossSectionComponentMaterialDefault;
             this.NumberOfPoints = 1;
         }
 

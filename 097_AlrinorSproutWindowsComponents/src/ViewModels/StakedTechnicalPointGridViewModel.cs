@@ -158,13 +158,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // 1. first value is "Easting" (or "X") if the coordinate order is 0: EasthingNorthing, XPrinciple
                 // 2. first value is "Northing" (or "Y", "Latitude") if the coordinate order is 1: NorthingEasting, YPrinciple
                 var coordinateOrder = this.Context?.DocumentContext?.Perspective?.OrdinateProvider?.CoordinateOrder ??
-                                      Persistence.Settings.CoordinateOrder.EastingNorthing;
-                if (coordinateOrder == Persistence.Settings.CoordinateOrder.EastingNorthing)
+                                      Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.EastingNorthing;
+                if (coordinateOrder == Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.EastingNorthing)
                 {
                     // first value is easting, returns "DeltaEasting to the first value"
                     return DeltaEasting;
                 }
-                else if (coordinateOrder == Persistence.Settings.CoordinateOrder.NorthingEasting)
+                else if (coordinateOrder == Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.NorthingEasting)
                 {
                     // first value is northing, returns "DeltaNorthing to the first value"
                     return DeltaNorthing;
@@ -206,13 +206,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // 1. second value is "Northing" (or "Y", "Latitude") if the coordinate order is 0: EasthingNorthing, YPrinciple
                 // 2. second value is "Easting" (or "X", "Longitude") if the coordinate order is 1: NorthingEasting, XPrinciple
                 var coordinateOrder = this.Context?.DocumentContext?.Perspective?.OrdinateProvider?.CoordinateOrder ??
-                                      Persistence.Settings.CoordinateOrder.EastingNorthing;
-                if (coordinateOrder == Persistence.Settings.CoordinateOrder.EastingNorthing)
+                                      Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.EastingNorthing;
+                if (coordinateOrder == Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.EastingNorthing)
                 {
                     // second value is northing, return "DeltaNorthing to the second value"
                     return DeltaNorthing;
                 }
-                else if (coordinateOrder == Persistence.Settings.CoordinateOrder.NorthingEasting)
+                else if (coordinateOrder == Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.NorthingEasting)
                 {
                     // second value is easting, returns "DeltaEasting to the second value"
                     return DeltaEasting;
@@ -315,17 +315,17 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // The order is read on every get, so the value follows the current perspective
                 // without storing it again.
                 var coordinateOrder = this.Context?.DocumentContext?.Perspective?.OrdinateProvider?.CoordinateOrder ??
-                                      Persistence.Settings.CoordinateOrder.EastingNorthing;
+                                      Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.EastingNorthing;
 
                 // Under EastingNorthing the first design value is DesignY and the second is
                 // DesignX. DesignSecondValue uses the reverse mapping, so the two properties
                 // always swap together.
-                if (coordinateOrder == Persistence.Settings.CoordinateOrder.EastingNorthing)
+                if (coordinateOrder == Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.EastingNorthing)
                 {
                     // first value is easting
                     return DesignY;
                 }
-                else if (coordinateOrder == Persistence.Settings.CoordinateOrder.NorthingEasting)
+                else if (coordinateOrder == Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.NorthingEasting)
                 {
                     // first value is northing
                     return DesignX;
@@ -396,13 +396,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             get
             {
                 var coordinateOrder = this.Context?.DocumentContext?.Perspective?.OrdinateProvider?.CoordinateOrder ??
-                                      Persistence.Settings.CoordinateOrder.EastingNorthing;
-                if (coordinateOrder == Persistence.Settings.CoordinateOrder.EastingNorthing)
+                                      Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.EastingNorthing;
+                if (coordinateOrder == Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.EastingNorthing)
                 {
                     // second value is northing
                     return DesignX;
                 }
-                else if (coordinateOrder == Persistence.Settings.CoordinateOrder.NorthingEasting)
+                else if (coordinateOrder == Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder.NorthingEasting)
                 {
                     // second value is easting
                     return DesignY;

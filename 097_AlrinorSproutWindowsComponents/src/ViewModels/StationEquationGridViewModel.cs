@@ -47,14 +47,16 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
       /// <summary>
       ///    Initializes a new instance of the class.
       /// </summary>
+      /// <param name="context"></param>
       /// <param name="road"></param>
       /// <param name="indexAlignment"></param>
       /// <param name="index"></param>
       /// <param name="alignment"></param>
       /// <param name="stationEquation"></param>
       /// <param name="data"></param>
-      public StationEquationGridViewModel(IRoad road, int indexAlignment, int index, IAlignment alignment,
+      public StationEquationGridViewModel(DomainItemViewModelContext context, IRoad road, int indexAlignment, int index, IAlignment alignment,
          IStationEquation stationEquation, InfrastructureDataMediator data)
+         : base(context, (IDomainObject)stationEquation)
       {
          this.road = road;
          this.indexAlignment = indexAlignment;
@@ -292,11 +294,11 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // the root.
             if (Road != null)
             {
-               return Road;
+               return (IEntity)Road;
             }
             else
             {
-               return Alignment;
+               return (IEntity)Alignment;
             }
          }
       }
@@ -462,7 +464,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                var endDistance = double.NaN;
                if (InfrastructureDataMediator != null)
                {
-                  InfrastructureDataMediator.GetRangeHorizontalAlignment(ref startDistance, ref endDistance);
+                  InfrastructureDataMediator.GetRangeHorizontalAlignment(out startDistance, out endDistance);
                }
                // The mediator leaves endDistance as NaN when it supplies no range, so NaN here
                // means fall through to the alignment geometry.

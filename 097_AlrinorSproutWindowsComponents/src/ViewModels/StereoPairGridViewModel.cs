@@ -48,6 +48,39 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         private bool isMvsApplicationVerificationGroundControlPoint;
 
         /// <summary>
+        /// A row of the image group's MVS result: a ground control point, else a verification point,
+        /// at the index in that result list.
+        /// </summary>
+        public StereoPairGridViewModel(DomainItemViewModelContext context, IImageGroup imageGroup, IStereoPair stereoPair,
+                                       int index, bool isGroundControlPoint)
+          : base(context, (IDomainObject)stereoPair)
+        {
+            this.imageGroup = imageGroup;
+            this.index = index;
+            this.kind = string.Empty;
+            root = imageGroup as IEntity;
+            isMvsApplicationGroundControlPoint = isGroundControlPoint;
+            isMvsApplicationVerificationGroundControlPoint = !isGroundControlPoint;
+            objectReference = new FastLazy<IObjectReference>(CreateVerificationPointObjectReference);
+            SetStereoPair(stereoPair);
+        }
+
+        /// <summary>
+        /// A row of the image group's stereo pair application, at the index in its stereo pairs.
+        /// </summary>
+        public StereoPairGridViewModel(DomainItemViewModelContext context, IImageGroup imageGroup, IStereoPairApplication stereoPairApplication,
+                                       IStereoPair stereoPair, int index)
+          : base(context, (IDomainObject)stereoPair)
+        {
+            this.imageGroup = imageGroup;
+            this.index = index;
+            this.kind = string.Empty;
+            root = imageGroup as IEntity;
+            objectReference = new FastLazy<IObjectReference>(CreatePointObjectReference);
+            SetStereoPair(stereoPair);
+        }
+
+        /// <summary>
         /// Both processing results are required here. They are kept only to build the selection
         /// extension for this row.
         /// </summary>
@@ -320,8 +353,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 // The statistics are used only when the call returns true. A missing image group
                 // or a missing MVS application gives null, which fails the "== true" test, so the
                 // comparison is skipped instead of running against the zero initial values.
-                if ((ImageGroup?.MvsApplication?.ComputeMedianAndNormalizedMedianAbsoluteDeviationValues(ref groundControlPointMedian, ref groundControlPointDeviation, ref verificationPointMedian,
-                                ref verificationPointDeviation)) == true)
+                if ((ImageGroup?.MvsApplication?.ComputeMedianAndNormalizedMedianAbsoluteDeviationValues(out groundControlPointMedian, out groundControlPointDeviation, out verificationPointMedian,
+                                out verificationPointDeviation)) == true)
                 {
                     // A reprojection error is flagged when it lies more than three normalized
                     // median absolute deviations from the median of its own point group. For
@@ -403,7 +436,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             // point.
             Reset();
             StereoPair = newStereoPair;
-            SetData(StereoPair);
+            SetData((IDomainObject)StereoPair);
             // With no pair or no technical point, the row keeps the empty values set by Reset.
             // Coordinates and errors that check for a null extension then read as NaN.
             if (StereoPair?.TechnicalPoint == null)

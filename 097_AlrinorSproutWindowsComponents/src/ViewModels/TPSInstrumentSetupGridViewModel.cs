@@ -22,6 +22,14 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         private TPSInstrumentSetup instrumentSetup;
         private FastLazy<string> method;
         private FastLazy<string> source;
+
+        public TPSInstrumentSetupGridViewModel(DomainItemViewModelContext context, TPSInstrumentSetup instrumentSetup)
+            : base(context, instrumentSetup)
+        {
+            stationSorting = new FastLazy<IComparable>(CreateStationSorting);
+            SetTPSInstrumentSetup(instrumentSetup);
+        }
+
         #region Properties
 
         public double AppliedHorizontalDistanceScale { get; private set; }
@@ -75,7 +83,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         public void OpenWizard()
         {
             // When no command is created, the call does nothing.
-            var command = ApplicationCommand.Create(Messages.PreselectWizard_ID, false);
+            var command = ApplicationCommand.Create("OpenSetupWizard", false);
             // The wizard is given only this row's setup, wrapped as a single-item array.
             command?.Execute(new TPSInstrumentSetupParameters(Context.DocumentContext, new[] { ObjectProvider<TPSInstrumentSetup>.TryCreate(instrumentSetup) }));
         }

@@ -37,6 +37,44 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
 		#endregion private fields
 
+		#region constructors
+
+		public TPSMeasurementGridViewModel(DomainItemViewModelContext context, ITPSMeasurement tpsMeasurement)
+			: this(context, tpsMeasurement, false)
+		{
+		}
+
+		public TPSMeasurementGridViewModel(DomainItemViewModelContext context, ITPSMeasurement tpsMeasurement, EntityRepresentation representation)
+			: base(context, (IDomainObject)tpsMeasurement, representation, null, DateTime.MinValue)
+		{
+			setupSorting = new FastLazy<IComparable>(CreateSetupSorting);
+			targetSorting = new FastLazy<IComparable>(CreateTargetSorting);
+			Initialize(tpsMeasurement, false);
+		}
+
+		protected TPSMeasurementGridViewModel(DomainItemViewModelContext context, ITPSMeasurement tpsMeasurement, bool isBacksight)
+			: base(context, (IDomainObject)tpsMeasurement)
+		{
+			setupSorting = new FastLazy<IComparable>(CreateSetupSorting);
+			targetSorting = new FastLazy<IComparable>(CreateTargetSorting);
+			Initialize(tpsMeasurement, isBacksight);
+		}
+
+		/// <summary>
+		/// A new row is active and enabled, with no residuals computed yet.
+		/// </summary>
+		private void Initialize(ITPSMeasurement tpsMeasurement, bool backsight)
+		{
+			isBacksight = backsight;
+			isActive = true;
+			isEnabled = true;
+			resHz = resSd = resV = Double.NaN;
+			SetMeasurement(tpsMeasurement);
+			SetSorting<TPSMeasurementGridViewModel>(CompareTo);
+		}
+
+		#endregion constructors
+
 		#region public properties
 
 		public Double AbsDistanceAccuracy { get; private set; }
@@ -120,11 +158,11 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
 				if (isDisabledReducedMeasurement)
 				{
-					Measurement.MeasurementFlags |= MeasurementFlags.IsDisabledReducedMeasurement;
+					Measurement.MeasurementFlags |= MeasurementFlags.DisabledReducedMeasurement;
 				}
 				else
 				{
-					Measurement.MeasurementFlags &= ~MeasurementFlags.IsDisabledReducedMeasurement;
+					Measurement.MeasurementFlags &= ~MeasurementFlags.DisabledReducedMeasurement;
 				}
 
 				// Clear residuals which will be added at next calculation
@@ -435,13 +473,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
 				// The translations are deferred until the grid reads the column. The Unset,
 				// DefaultMode and Unavailable values show a dash instead of a translated name.
-				faceKind = new FastLazy<string>(() => tpsInstrumentMeasurement.FaceKind != Alrinor.Sprout.Dom.Tps.FaceKind.Unset
+				faceKind = new FastLazy<string>(() => tpsInstrumentMeasurement.FaceKind != Alrinor.Sprout.Dom.Tps.FaceKind.Undefined
 					   ? EnumTranslationProvider.GetTranslation(tpsInstrumentMeasurement.FaceKind)
 					   : Properties.Resources.Dash);
-				atrMode = new FastLazy<string>(() => tpsInstrumentMeasurement.ATRMode != ATRMode.DefaultMode
+				atrMode = new FastLazy<string>(() => tpsInstrumentMeasurement.ATRMode != ATRMode.Unknown
 					   ? EnumTranslationProvider.GetTranslation(tpsInstrumentMeasurement.ATRMode)
 					   : Properties.Resources.Dash);
-				edmMode = new FastLazy<string>(() => tpsInstrumentMeasurement.EDMMode != EDMMode.Unavailable
+				edmMode = new FastLazy<string>(() => tpsInstrumentMeasurement.EDMMode != EDMMode.Unknown
 					   ? EnumTranslationProvider.GetTranslation(tpsInstrumentMeasurement.EDMMode)
 					   : Properties.Resources.Dash);
 			}

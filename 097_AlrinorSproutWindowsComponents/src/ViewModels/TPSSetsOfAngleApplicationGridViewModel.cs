@@ -45,6 +45,14 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels {
     private int customCount;
     #endregion
 
+    /// <summary>
+    /// The row shows the setup's sets of angles application, as UpdateInstrumentSetup does.
+    /// </summary>
+    public TPSSetsOfAngleApplicationGridViewModel(DomainItemViewModelContext context, ITPSInstrumentSetup instrumentSetup)
+      : base(context, (IDomainObject)instrumentSetup.SetsOfAnglesApplication) {
+      SetInstrumentSetup(instrumentSetup);
+    }
+
     //--------------------------------------------------------------------------------------------------------
 
     #region Properties

@@ -40,6 +40,31 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     private double verticalAngleFaceDifference;
     private ITPSSetsOfAnglesObservation setsOfAnglesObservation;
 
+    /// <summary>
+    /// The reduced values are the set's means that the residuals compare with; without an instrument
+    /// setup the row has no object reference.
+    /// </summary>
+    protected TPSSetsOfAnglesObservationGridViewModel (
+      DomainItemViewModelContext context,
+      ITPSSetsOfAnglesObservation tpsSetsOfAnglesObservation,
+      EntityRepresentation representation,
+      int setNumber,
+      double horizontalAngleReduction,
+      double reducedHorizontalAngle,
+      double reducedVerticalAngle,
+      double reducedSlopeDistance)
+      : base (context, (IDomainObject) tpsSetsOfAnglesObservation, representation)
+    {
+      objectReference = new FastLazy<IObjectReference> ((IObjectReference) null);
+      this.setNumber = setNumber;
+      HorizontalAngleReduction = horizontalAngleReduction;
+      ReducedHorizontalAngle = reducedHorizontalAngle;
+      ReducedVerticalAngle = reducedVerticalAngle;
+      ReducedSlopeDistance = reducedSlopeDistance;
+      SetsOfAnglesObservation = tpsSetsOfAnglesObservation;
+      Update ();
+    }
+
     public TPSSetsOfAnglesObservationGridViewModel (
       DomainItemViewModelContext context,
       ITPSSetsOfAnglesObservation tpsSetsOfAnglesObservation,

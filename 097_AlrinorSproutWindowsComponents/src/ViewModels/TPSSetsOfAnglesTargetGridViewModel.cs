@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         double sdHorizontalAngle;
 
         public TPSSetsOfAnglesTargetGridViewModel(DomainItemViewModelContext context, ITPSSetsOfAnglesTarget setsOfAnglesTarget, double reducedOrientation)
-            : base(context, setsOfAnglesTarget)
+            : base(context, (IDomainObject)setsOfAnglesTarget)
         {
             this.setsOfAnglesTarget = setsOfAnglesTarget;
             this.reducedOrientation = reducedOrientation;
@@ -253,7 +253,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                                         | System.Reflection.BindingFlags.Public,
                                     null, new Type[] { }, null)),
                         typeof(List<ITPSSetsOfAnglesTarget>).GetMethod("get_Item", new Type[] { typeof(int) }),
-                    Expression.Field(Expression.Constant(this, typeof(TPSSetsOfAnglesTargetGridViewModel)), typeof(TPSSetsOfAnglesTargetGridViewModel).GetField("targetIndex", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))), p)
+                    Expression.Field(Expression.Constant(this, typeof(TPSSetsOfAnglesTargetGridViewModel)), typeof(TPSSetsOfAnglesTargetGridViewModel).GetField("targetIndex", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))), p).Compile()
                 );
         }
 

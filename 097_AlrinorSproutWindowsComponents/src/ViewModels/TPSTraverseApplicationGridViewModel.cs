@@ -49,6 +49,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
     private bool canOpenWizard;
 
+    public TPSTraverseApplicationGridViewModel(DomainItemViewModelContext context, TPSTraverseApplication tpsTraverseApplication)
+      : base(context, tpsTraverseApplication)
+    {
+      this.SetTraverseApplication(tpsTraverseApplication);
+    }
+
     /// <summary>
     /// Gets the accuracy of the traverse in 1D.
     /// </summary>
@@ -261,7 +267,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
     {
       // Create may return null, for example when the command is unavailable, and in that case
       // nothing happens.
-      var editConfigurationCommand = ApplicationCommand.Create(UICommandNames.TPSTraverseApplicationShowEditConfigurationWizard, false);
+      var editConfigurationCommand = ApplicationCommand.Create("OpenTraverseWizard", false);
       // The wizard receives a single-element array that wraps only this row's traverse.
       editConfigurationCommand?.Execute(new TPSTraverseApplicationParameters(this.Context.DocumentContext, new[] { ObjectProvider<TPSTraverseApplication>.TryCreate(this.tpsTraverseApplication) }));
     }

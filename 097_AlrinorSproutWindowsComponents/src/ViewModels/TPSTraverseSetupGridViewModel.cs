@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// The measurement rows may be null or empty, which leaves both sights without a
         /// measurement view model.
         /// </summary>
-        public TPSTraverseSetupGridViewModel(DomainItemViewModelContext context, ITPSTraverseSetup tpsTraverseSetup, IEnumerable<TPSMeasurementGridViewModel> tpsMeasurementGridViewModels) : base(context, tpsTraverseSetup)
+        public TPSTraverseSetupGridViewModel(DomainItemViewModelContext context, ITPSTraverseSetup tpsTraverseSetup, IEnumerable<TPSMeasurementGridViewModel> tpsMeasurementGridViewModels) : base(context, (Alrinor.Sprout.Model.IDomainObject)tpsTraverseSetup)
         {
             // Angle and height start as in tolerance, while slope distance stays null, so the
             // combined flag starts null rather than true. The NaN values mark differences that
@@ -763,7 +763,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// </summary>
         private void OnReducedMeasurementPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName.Equals(nameof(TPSReducedMeasurementGridViewModel.BacksightReducedLevelDistanceMeasurement)))
+            if (e.PropertyName.Equals("BacksightReducedLevelDistanceMeasurement"))
             {
                 this.NotifyOfPropertyChange(nameof(BacksightDeltaHeight));
             }

@@ -248,8 +248,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 if (affine3d == null)
                 {
                     throw new System.ArgumentException(
-                        Application4.Resources.Language.Resources.UnsupportedTransformationGridViewModelMessage,
-                        Application4.Resources.Language.Resources.GridViewModelCreationErrorCaption);
+                        Properties.Resources.UnsupportedTransformationGridViewModelMessage,
+                        Properties.Resources.GridViewModelCreationErrorCaption);
                 }
 
                 this.a = affine3d.A;

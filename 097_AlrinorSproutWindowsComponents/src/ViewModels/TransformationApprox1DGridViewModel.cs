@@ -128,8 +128,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     // Base state is already updated when this throws, so the view model is left
                     // holding a transformation whose values were not copied.
                     throw new System.ArgumentException(
-                        Application4.Resources.Language.Resources.UnsupportedTransformationGridViewModelMessage,
-                        Application4.Resources.Language.Resources.GridViewModelCreationErrorCaption);
+                        Properties.Resources.UnsupportedTransformationGridViewModelMessage,
+                        Properties.Resources.GridViewModelCreationErrorCaption);
                 }
 
                 this.a = gcih1d.A;

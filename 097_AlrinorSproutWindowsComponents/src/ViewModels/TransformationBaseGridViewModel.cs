@@ -23,6 +23,16 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         /// <summary>
         /// Initializes a new instance of the <see cref="TransformationBaseGridViewModel"/> class.
         /// </summary>
+        protected TransformationBaseGridViewModel(DomainItemViewModelContext context, ITransformation transformation)
+            : base(context, transformation as IDomainObject)
+        {
+        }
+
+        protected TransformationBaseGridViewModel(DomainItemViewModelContext context, ITransformation transformation, EntityRepresentation entityRepresentation)
+            : base(context, transformation as IDomainObject, entityRepresentation)
+        {
+        }
+
         protected TransformationBaseGridViewModel(DomainItemViewModelContext context, ITransformation transformation, string name, string toolTip, string imageKey, DateTime datetime)
             : base(context, transformation as IDomainObject, name, toolTip, imageKey, datetime)
         {

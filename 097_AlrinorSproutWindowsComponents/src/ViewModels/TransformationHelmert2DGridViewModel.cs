@@ -150,8 +150,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                     // call leaves the new transformation set and the old parameter values in the
                     // fields.
                     throw new System.ArgumentException(
-                        Application4.Resources.Language.Resources.UnsupportedTransformationGridViewModelMessage,
-                        Application4.Resources.Language.Resources.GridViewModelCreationErrorCaption);
+                        Properties.Resources.UnsupportedTransformationGridViewModelMessage,
+                        Properties.Resources.GridViewModelCreationErrorCaption);
                 }
 
                 this.Rotation = helmert2d.Rotation;

@@ -218,7 +218,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels {
             var transformationParam = this.Transformation.TransformationParam as IHelmert3D;
 
             if (transformationParam == null) {
-                throw new ArgumentException(ExceptionTranslationProvider.Key_TypeArgumentException, "transformation");
+                throw new ArgumentException(Properties.Resources.Key_TypeArgumentException, "transformation");
             }
 
             // The rotation origin is shown only for the two-step rotation around the barycentre

@@ -234,7 +234,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels {
             var transformationParam = this.Transformation.TransformationParam as IHybrid3D;
 
             if (transformationParam == null) {
-                throw new ArgumentException(ExceptionTranslationProvider.Key_TypeArgumentException, "transformation");
+                throw new ArgumentException(Properties.Resources.Key_TypeArgumentException, "transformation");
             }
 
             // The hybrid model is displayed only when its position part is a 2D Helmert and its
@@ -245,7 +245,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels {
             // If either part has another type, the whole transformation is rejected, because no
             // field below could be filled consistently.
             if (helmert2D == null || approx1D == null) {
-                throw new ArgumentException(ExceptionTranslationProvider.Key_TypeArgumentException, "transformation");
+                throw new ArgumentException(Properties.Resources.Key_TypeArgumentException, "transformation");
             }
 
             // The translation is lazy, so the enum is turned into text only when HeightKind is

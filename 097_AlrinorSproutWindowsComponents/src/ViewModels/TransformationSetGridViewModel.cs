@@ -41,8 +41,14 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
 		#region Constructors and Destructors
 
+		public TransformationSetGridViewModel(DomainItemViewModelContext context, ITransformationSet transformationSet)
+			: base(context, (IDomainObject)transformationSet)
+		{
+			SetTransformationSet(transformationSet);
+		}
+
 		public TransformationSetGridViewModel(DomainItemViewModelContext context, ITransformationSet transformationSet, string name, string toolTip, string imageKey, DateTime datetime)
-			: base(context, transformationSet, name, toolTip, imageKey, datetime)
+			: base(context, (IDomainObject)transformationSet, name, toolTip, imageKey, datetime)
 		{
 			if (transformationSet == null)
 				throw new ArgumentNullException("transformationSet");
@@ -318,7 +324,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			var heightKind = transformationSet.GetHeightKind();
 
 			// HeightKind.NONE is shown as a blank cell rather than as its translated text.
-			TransformationHeightKind = heightKind != HeightKind.NONE ? EnumTranslationProvider.GetTranslation(heightKind) : string.Empty;
+			TransformationHeightKind = heightKind != HeightKind.Undefined ? EnumTranslationProvider.GetTranslation(heightKind) : string.Empty;
 			ResidualDistributionKind = EnumTranslationProvider.GetTranslation(transformationSet.ResidualDistributionKind);
 
 			ITwostep twostep = null;
@@ -363,7 +369,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			// The image key and label are taken from the set's current representation, so they
 			// follow the replacement.
 			ImageKey = transformationSet.Representation().ImageKey;
-			Label = transformationSet.Representation().Label;
+			Name = transformationSet.Representation().Label;
 		}
 
 		#endregion

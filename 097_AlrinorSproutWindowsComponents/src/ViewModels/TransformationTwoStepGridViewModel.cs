@@ -280,7 +280,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 			DatumName = twostepTransformation.OriginalDatumTransformationName;
 			// The 3D rotation origin only applies to the Helmert3DRotationOrigin model. For any
 			// other model it is NaN, so the grid shows no origin.
-			datumRotationOrigin = datumTransformation.ModelKind == TransformationModelKind.Helmert3DRotationOrigin ? datumTransformation.RotationOrigin : Vector3D.NaN;
+			datumRotationOrigin = datumTransformation.ModelKind == TransformationModelKind.RotationOrigin3DHelmert ? datumTransformation.RotationOrigin : Vector3D.NaN;
 			datumRotation = datumTransformation.Rotation;
 			datumShift = datumTransformation.Shift;
 			DatumScale = datumTransformation.Scale;

@@ -43,6 +43,51 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         private IVerticalAlignmentSegment verticalAlignmentSegment;
         private VerticalSegmentConstructionData verticalSegmentConstructionData;
 
+        /// <summary>
+        /// A row of an alignment of its own (no road); forceUseVerticalAlignmentSegmentKind fixes the
+        /// kind, e.g. Vbop for the first row, Undefined leaves it free.
+        /// </summary>
+        public VerticalAlignmentSegmentGridViewModel(
+            DomainItemViewModelContext context,
+            IAlignment alignment,
+            IVerticalAlignmentSegment verticalAlignmentSegment,
+            string name,
+            string toolTip,
+            string imageKey,
+            int index,
+            VerticalAlignmentSegmentKind forceUseVerticalAlignmentSegmentKind)
+            : this(context, null, alignment, verticalAlignmentSegment, name, toolTip, imageKey, index, -1, forceUseVerticalAlignmentSegmentKind)
+        {
+        }
+
+        /// <summary>
+        /// A row of the alignment at indexAlignment of the road; the mediator comes from the
+        /// context's Expando ("DataMediator"), where the infrastructure data producer puts it.
+        /// </summary>
+        public VerticalAlignmentSegmentGridViewModel(
+            DomainItemViewModelContext context,
+            IRoad road,
+            IAlignment alignment,
+            IVerticalAlignmentSegment verticalAlignmentSegment,
+            string name,
+            string toolTip,
+            string imageKey,
+            int index,
+            int indexAlignment,
+            VerticalAlignmentSegmentKind forceUseVerticalAlignmentSegmentKind)
+            : base(context, (IDomainObject)verticalAlignmentSegment, name, toolTip, imageKey, DateTime.MinValue)
+        {
+            this.Road = road;
+            this.Alignment = alignment;
+            this.IndexAlignment = indexAlignment;
+            this.forceUseVerticalAlignmentSegmentKind = forceUseVerticalAlignmentSegmentKind;
+            this.InfrastructureDataMediator = context.Expando.TryGetValue("DataMediator", out var mediator) ? mediator as InfrastructureDataMediator : null;
+            this.id = new FastLazy<string>(base.Id);
+            this.filterName = new FastLazy<string>(() => this.Name);
+            this.SetVerticalAlignmentSegment(verticalAlignmentSegment);
+            this.UpdateIndex(index);
+        }
+
         public event EventHandler<EventArgs> GeometryChanged = (sender, args) => { };
 
         public IAlignment Alignment { get; }
@@ -185,12 +230,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         public bool IsKReadOnly => !VerticalAlignmentSegmentBuilder.IsApplicable(
             this.VerticalAlignmentSegmentKind,
             this.ConstructionKind,
-            ApplicableVerticalConstructionComponents.K);
+            ApplicableVerticalConstructionComponents.FactorK);
 
         public bool IsPReadOnly => !VerticalAlignmentSegmentBuilder.IsApplicable(
             this.VerticalAlignmentSegmentKind,
             this.ConstructionKind,
-            ApplicableVerticalConstructionComponents.P);
+            ApplicableVerticalConstructionComponents.ParameterP);
 
         public bool IsRadiusReadOnly => !VerticalAlignmentSegmentBuilder.IsApplicable(
             this.VerticalAlignmentSegmentKind,
@@ -214,7 +259,7 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
         public bool IsVerticalCurveKindReadOnly => !VerticalAlignmentSegmentBuilder.IsApplicable(
             this.VerticalAlignmentSegmentKind,
             this.ConstructionKind,
-            ApplicableVerticalConstructionComponents.VerticalCurveKind);
+            ApplicableVerticalConstructionComponents.Kind);
 
         /// <summary>
         /// K and P are one value at different scales: K = P / 100. For example, P = 2500 shows as K
@@ -233,11 +278,11 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
 
         public double P
         {
-            get => this.verticalSegmentConstructionData.P;
+            get => this.verticalSegmentConstructionData.CurvatureParameter;
             set => this.TryUpdateAndNotify(
-                this.verticalSegmentConstructionData.P,
+                this.verticalSegmentConstructionData.CurvatureParameter,
                 value,
-                v => this.verticalSegmentConstructionData.P = v,
+                v => this.verticalSegmentConstructionData.CurvatureParameter = v,
                 this.IsPReadOnly,
                 (objA, objB) => MathPrecision.AlmostEqual(objA, objB),
                 nameof(this.P));
@@ -486,12 +531,12 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                         // deflection. The tolerance is converted to a grade slope before the
                         // comparison.
                         if (this.InfrastructureSettings.RoadSettings.UseVerticalDeflection &&
-                            grade > this.InfrastructureSettings.RoadSettings.VerticalDeflection.ToSlope(SlopeUnit.Grade))
+                            grade > this.InfrastructureSettings.RoadSettings.VerticalDeflection.ToSlope(SlopeUnit.Percentage))
                         {
                             allMessages.Add(string.Format(
                                 Properties.Resources.Vertical_Deflection_Tolerance_Exceeded,
                                 grade.ToSlopeString(
-                                    SlopeUnit.Grade,
+                                    SlopeUnit.Percentage,
                                     this.UnitSettings.AngularUnitPrecision,
                                     this.UnitSettings.AngularUnit,
                                     true)));
@@ -597,13 +642,13 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
             return value switch
             {
                 VerticalSegmentConstructionKind.ByGradeInLength => verticalAlignmentSegmentKind
-                    is VerticalAlignmentSegmentKind.Linear,
+                    is VerticalAlignmentSegmentKind.Straight,
                 VerticalSegmentConstructionKind.ByGradeInGradeOut => verticalAlignmentSegmentKind
-                    is VerticalAlignmentSegmentKind.Linear,
+                    is VerticalAlignmentSegmentKind.Straight,
                 VerticalSegmentConstructionKind.ByPointGradeInLength => verticalAlignmentSegmentKind
-                    is VerticalAlignmentSegmentKind.Linear,
+                    is VerticalAlignmentSegmentKind.Straight,
                 VerticalSegmentConstructionKind.ByPointGradeInGradeOut => verticalAlignmentSegmentKind
-                    is VerticalAlignmentSegmentKind.Linear,
+                    is VerticalAlignmentSegmentKind.Straight,
                 VerticalSegmentConstructionKind.Unknown => verticalAlignmentSegmentKind
                     is VerticalAlignmentSegmentKind.Vbop or VerticalAlignmentSegmentKind.Undefined,
                 VerticalSegmentConstructionKind.ByRadius => verticalAlignmentSegmentKind
@@ -827,14 +872,14 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 this.verticalSegmentConstructionData.Radius = double.NaN;
             }
 
-            if (this.IsKReadOnly && !double.IsNaN(this.verticalSegmentConstructionData.K))
+            if (this.IsKReadOnly && !double.IsNaN(this.verticalSegmentConstructionData.SlopeChangeRate))
             {
-                this.verticalSegmentConstructionData.K = double.NaN;
+                this.verticalSegmentConstructionData.SlopeChangeRate = double.NaN;
             }
 
-            if (this.IsPReadOnly && !double.IsNaN(this.verticalSegmentConstructionData.P))
+            if (this.IsPReadOnly && !double.IsNaN(this.verticalSegmentConstructionData.CurvatureParameter))
             {
-                this.verticalSegmentConstructionData.P = double.NaN;
+                this.verticalSegmentConstructionData.CurvatureParameter = double.NaN;
             }
 
             if (this.IsGradeOutReadOnly && !double.IsNaN(this.verticalSegmentConstructionData.GradeOut))
@@ -982,8 +1027,8 @@ namespace Alrinor.Sprout.Windows.Components.ViewModels
                 double endChainage = double.NaN;
 
                 this.InfrastructureDataMediator?.GetRangeHorizontalAlignment(
-                    ref startChainage,
-                    ref endChainage);
+                    out startChainage,
+                    out endChainage);
 
                 if (!double.IsNaN(endChainage))
                 {

@@ -12,6 +12,9 @@ namespace Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems
 		// Token: 0x04000127 RID: 295
 		CombinedScaleFactor,
 		// Token: 0x04000128 RID: 296
-		UserEntered
+		UserEntered,
+
+		// Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+		Grid
 	}
 }

@@ -251,6 +251,12 @@ namespace Alrinor.Sprout.Interactivity.Properties {
                 return ResourceManager.GetString("TileDisplayManager_ClipAndSaveImage_Created_from", resourceCulture);
             }
         }
+
+        internal static string TileManager_ClipAndSaveImage_ClippingStart {
+            get {
+                return ResourceManager.GetString("TileManager_ClipAndSaveImage_ClippingStart", resourceCulture);
+            }
+        }
     
 
         /// <summary>

@@ -626,6 +626,10 @@ namespace Alrinor.Sprout.Math.Units
             // NaN and infinite input return NaN before the unit is checked, as in ToUnit.
             switch (unit)
             {
+                case LinearUnit.Micrometer:
+                    return value * 0.000001;
+                case LinearUnit.Decimeter:
+                    return value * 0.1;
                 case LinearUnit.Inch:
                     return value * 0.0254;
                 case LinearUnit.Foot:

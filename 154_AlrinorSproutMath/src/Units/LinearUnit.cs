@@ -18,6 +18,11 @@ namespace Alrinor.Sprout.Math.Units
         Millimeter,
         Centimeter,
         Meter,
-        Kilometer
+        Kilometer,
+        // Name that 097 (Alrinor.Sprout.Windows.Components) uses: the unit of the project.
+        Automatic,
+        // Names that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses: DGN master units.
+        Micrometer,
+        Decimeter
     }
 }

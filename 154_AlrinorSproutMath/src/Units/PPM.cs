@@ -24,5 +24,13 @@ namespace Alrinor.Sprout.Math
         {
             return (scale - 1.0) * 1e6;
         }
+
+        /// <summary>
+        /// The ppm of the parts applied one after another: their scales multiply.
+        /// </summary>
+        public static double Combine(double[] ppms)
+        {
+            return ScaleToPPM(ppms.Aggregate(1.0, (scale, ppm) => scale * PPMToScale(ppm)));
+        }
     }
 }

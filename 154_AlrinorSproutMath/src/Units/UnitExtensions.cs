@@ -110,6 +110,11 @@ namespace Alrinor.Sprout.Math.Units
             return Slope.ToValue(value, unit);
         }
 
+        public static string ToSlopeString(this double value, SlopeUnit unit, int precision)
+        {
+            return Slope.ToString(value, unit, precision);
+        }
+
         public static double ToSlopeInUnit(this double value, SlopeUnit unit)
         {
             return Slope.ToUnit(value, unit);

@@ -5,7 +5,7 @@ using System.Collections.ObjectModel;
 
 namespace Telerik.Windows.Controls
 {
-    public class SelectionChangeEventArgs : EventArgs
+    public class SelectionChangeEventArgs : RadRoutedEventArgs
     {
         public SelectionChangeEventArgs(IList<object> removedItems, IList<object> addedItems)
         {

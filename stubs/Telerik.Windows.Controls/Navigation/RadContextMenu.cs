@@ -20,7 +20,7 @@ namespace Telerik.Windows.Controls
         /// <summary>
         /// Raised before the menu opens on its element.
         /// </summary>
-        public event RoutedEventHandler Opening;
+        public event Telerik.Windows.RadRoutedEventHandler Opening;
 
         /// <summary>
         /// Raised when one of the menu's items is clicked.
@@ -72,7 +72,7 @@ namespace Telerik.Windows.Controls
             if (menu != null)
             {
                 menu.clickedElement = e.OriginalSource as UIElement;
-                menu.Opening?.Invoke(menu, new RoutedEventArgs());
+                menu.Opening?.Invoke(menu, new Telerik.Windows.RadRoutedEventArgs());
             }
         }
 

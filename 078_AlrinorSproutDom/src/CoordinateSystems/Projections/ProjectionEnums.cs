@@ -26,7 +26,12 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         Reference,
         DirectionX,
         DirectionY,
-        NaturalOrigin
+        NaturalOrigin,
+
+        // Angle units that 106's SBG localization import and export name for an oblique Mercator.
+        Degrees,
+        Gon,
+        Arcseconds
     }
 
     /// <summary>
@@ -112,7 +117,17 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         ObliqueMercatorHotine,
         RectifiedSkewedOrthometric,
         TransverseMercator1sp,
-        TransverseMercator2sp
+        TransverseMercator2sp,
+
+        // Names that 106's SBG localization import and export use (the export accepts Mercator to ObliqueMercator and Lambert to LambertChTm95).
+        CZJTSK03,
+        DKs34ModifiedBornholm,
+        DKs34ModifiedJylland,
+        DKs34ModifiedSjaelland,
+        Mercator,
+        ObliqueMercator,
+        Lambert,
+        LambertChTm95
     }
 
     /// <summary>

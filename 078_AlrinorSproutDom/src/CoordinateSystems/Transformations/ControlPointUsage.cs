@@ -26,6 +26,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         PositionAndHeight = 3,
 
         // Names that 127 (Alrinor.Sprout.Interactivity) uses.
-        Keep = 4
+        Keep = 4,
+
+        // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Unavailable = 5
     }
 }

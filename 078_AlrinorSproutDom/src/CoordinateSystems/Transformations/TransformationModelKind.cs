@@ -30,6 +30,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
 
         // Name that 056 (Alrinor.Sprout.Data.ShapeFile) uses: the seven-parameter shift about an origin point.
         MolodenskyBadekas = 8,
-        Position3 = 9
+        Position3 = 9,
+
+        // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+        TwoStepsRotationAroundMarycentre = 10
     }
 }

@@ -22,6 +22,9 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
         Visible = 1 << 2,
 
         // Names that 127 (Alrinor.Sprout.Interactivity) uses.
-        Coverage = 1 << 3
+        Coverage = 1 << 3,
+
+        // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+        Deleted = 1 << 4
     }
 }

@@ -31,6 +31,9 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         ComplexMultipleTheodolites,
         SingleTheodolites_m,
         MultipleTheodolites_m,
-        ComplexMultipleTheodolites_m
+        ComplexMultipleTheodolites_m,
+
+        // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
+        GSI
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

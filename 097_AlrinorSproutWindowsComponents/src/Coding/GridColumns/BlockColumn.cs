@@ -326,7 +326,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
             // In edit mode the cell content is an editor presenter that wraps the grid, so the
             // grid is reached through it; both grids hold the button at index 1 or 2.
             Grid grid = gridCell.IsInEditMode ? (Grid)((GridViewEditorPresenter)gridCell.Content).Content : (Grid)gridCell.Content;
-            var vm = (CodeGridViewModel)((RadRowItem)((GridViewCellBase)cell).ParentRow).Item;
+            var vm = (CodeGridViewModel)((GridViewRowItem)((GridViewCell)cell).ParentRow).Item;
             // One flyout per cell grid is created and kept as a child of that grid, so it is found
             // and reused on later clicks.
             EnhancedFlyout flyout = grid.Children.OfType<EnhancedFlyout>().FirstOrDefault();
@@ -338,7 +338,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
                 flyout = new EnhancedFlyout()
                 {
                     Title = Properties.Resources.FlyoutTitle_BlockScale,
-                    ClosingBehavior = FlyoutClosingBehavior.DeactivateAndClose,
+                    ClosingBehavior = FlyoutClosingBehavior.Default,
                     Placement = FlyoutPlacement.Bottom,
                     PlacementTarget = editButton,
                     Content = ViewFactory()

@@ -116,9 +116,9 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
 
             EnhancedFlyout flyout = new EnhancedFlyout
             {
-                Title = Resources.ChoiceListColumn_OpenFlyout_Enter_Choice_List,
-                ClosingBehavior = FlyoutClosingBehavior.HideOnLostFocus,
-                Placement = FlyoutPlacement.TopRightCorner,
+                Title = Properties.Resources.ChoiceListColumn_OpenFlyout_Enter_Choice_List,
+                ClosingBehavior = FlyoutClosingBehavior.Default,
+                Placement = FlyoutPlacement.Right,
                 PlacementTarget = choiceListCellControl.EditButton,
                 Content = view
             };

@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.GridColumns
                     {
                         // Math.Min means a restriction can only shorten the limit; a MaximumLength
                         // of 5 still gives 3, a MaximumLength of 2 gives 2.
-                        maxLength = Math.Min(maxLength, restriction.MaximumLength);
+                        maxLength = System.Math.Min(maxLength, restriction.MaximumLength);
                     }
 
                     //Only numbers

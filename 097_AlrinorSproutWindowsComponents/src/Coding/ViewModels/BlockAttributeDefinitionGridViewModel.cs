@@ -12,6 +12,11 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
         private bool startEditOnFirstColumnOnLoad;
         #endregion Fields
 
+        public BlockAttributeDefinitionGridViewModel(DomainItemViewModelContext context, IBlockAttributeDefinition attributeDefinition)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)attributeDefinition, attributeDefinition.Tag)
+        {
+        }
+
         #region Properties
         /// <summary>
         /// Gets the block attribute definition view model.

@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
         /// then the shared fixed kinds, so a fixed kind is never listed above a code attribute.
         /// </summary>
         public BlockAttributeGridViewModel(DomainItemViewModelContext context, IBlockAttribute attribute, BlockAttributeDefinitionGridViewModel attributeDefinition, CodeGridViewModel code)
-                : base(context, attribute)
+                : base(context, (Alrinor.Sprout.Model.IDomainObject)attribute)
         {
             AttributeViewModel = (IBlockAttribute)DomainViewModel;
             _blockAttributeDefinition = attributeDefinition;
@@ -114,6 +114,11 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
         public abstract partial class BlockAttributeRule : PropertyChangedBase, System.IConvertible
         {
             private readonly string _contentKind;
+
+            protected BlockAttributeRule(string contentKind)
+            {
+                _contentKind = contentKind;
+            }
 
             public static BlockAttributeRule NewCodeAttributeMapping(CodeAttributeGridViewModel attribute)
             {
@@ -236,6 +241,17 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             private sealed partial class CodeBlockAttributeRule : BlockAttributeRule
             {
                 private readonly object attribute;
+
+                /// <summary>
+                /// Maps the block attribute to a code attribute (content kind "attribute", the
+                /// attribute's name as mapped name).
+                /// </summary>
+                public CodeBlockAttributeRule(CodeAttributeGridViewModel attribute)
+                        : base("attribute")
+                {
+                    this.attribute = attribute;
+                    attribute.PropertyChanged += OnAttributePropertyChanged;
+                }
 
                 public override string AttributeName
                 {

@@ -43,6 +43,21 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
 
         #endregion Methods
 
+        /// <summary>
+        /// One row per attribute definition of the block; the rows follow renames of their
+        /// siblings through the code manager context.
+        /// </summary>
+        public BlockGridViewModel(DomainItemViewModelContext context, IBlock block)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)block, block.Name)
+        {
+            attributes = new BindableCollection<BlockAttributeDefinitionGridViewModel>(
+                (block.AttributeDefinitions ?? new List<IBlockAttributeDefinition>()).Select(a => new BlockAttributeDefinitionGridViewModel(context, a)));
+            if (CodeManagerContext != null)
+            {
+                CodeManagerContext.BlockAttributeNamesChanged += RaiseBlockAttributeNameErrorsChanged;
+            }
+        }
+
         #region Properties
 
         /// <summary>

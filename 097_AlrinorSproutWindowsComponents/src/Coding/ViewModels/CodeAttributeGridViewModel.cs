@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
         private bool _startEditOnFirstColumnOnLoad;
 
         public CodeAttributeGridViewModel(DomainItemViewModelContext context, CodeGridViewModel codeGridViewModel, ICodeAttribute codeAttribute)
-            : base(context, codeAttribute)
+            : base(context, (IDomainObject)codeAttribute)
         {
             this._code = codeGridViewModel;
             // Registers this instance as its own rule provider so that GetValidationRules supplies

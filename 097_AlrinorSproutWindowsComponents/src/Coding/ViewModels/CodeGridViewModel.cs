@@ -50,6 +50,23 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             : this(context, code, null, codeGroupGridViewModel, id)
         {
         }
+
+        /// <summary>
+        /// One attribute row per attribute of the code; the rows follow renames of their siblings
+        /// through the code manager context.
+        /// </summary>
+        public CodeGridViewModel(DomainItemViewModelContext context, ICode code, IObjectReference eref, CodeGroupGridViewModel codeGroupGridViewModel, string id)
+            : base(context, (IDomainObject)code, code.Name)
+        {
+            this.eref = eref;
+            this.codeGroup = codeGroupGridViewModel;
+            this.attributes = new BindableCollection<CodeAttributeGridViewModel>(code.Attributes.Select(a => new CodeAttributeGridViewModel(context, this, a)));
+            this.blockAttributes = new BindableCollection<BlockAttributeGridViewModel>();
+            if (this.CodeManagerContext != null)
+            {
+                this.CodeManagerContext.CodeAttributeNamesChanged += this.RaiseAttributeNameErrorsChanged;
+            }
+        }
         #region Properties
 
 

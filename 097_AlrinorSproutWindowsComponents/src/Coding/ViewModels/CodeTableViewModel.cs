@@ -198,12 +198,12 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
 
             // The rules are created anew on each call, one for each group present at that moment.
             return this.CodeGroups.Select(
-                b => ValidationRuleContainer.Simple(b, ReflectionUtility.GetPropertyName(() => b.Name), () => this.ValidateCodeGroupNames(b)));
+                b => ValidationRuleContainer.Simple(b, ExpressionUtils.GetPropertyName(() => b.Name), () => this.ValidateCodeGroupNames(b)));
         }
 
         public void RegisterCodeGroupValidation(CodeGroupGridViewModel codeGroupViewModel)
         {
-            this.ValidationContext.ValidationRules.Add(ValidationRuleContainer.Simple(codeGroupViewModel, ReflectionUtility.GetPropertyName(() => codeGroupViewModel.Name), () => ValidateCodeGroupNames(codeGroupViewModel)));
+            this.ValidationContext.ValidationRules.Add(ValidationRuleContainer.Simple(codeGroupViewModel, ExpressionUtils.GetPropertyName(() => codeGroupViewModel.Name), () => ValidateCodeGroupNames(codeGroupViewModel)));
         }        
         #endregion
 
@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             {
                 this.ValidationContext.RaiseErrorsChanged(
                     codeGroupGridViewModel,
-                    ReflectionUtility.GetPropertyName(() => codeGroupGridViewModel.Name));
+                    ExpressionUtils.GetPropertyName(() => codeGroupGridViewModel.Name));
             }
         }
 

@@ -116,7 +116,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             codeGridViewModel = codeGreGridViewModel;
             this.documentContext = documentContext;
 
-            linearUnit = new EnumViewModel( typeof(LinearUnit), codeGridViewModel.BlockScalingUnit, filter: FilterLinearUnits );
+            linearUnit = new EnumViewModel( typeof(LinearUnit), codeGridViewModel.BlockScalingUnit, displayPredicate: FilterLinearUnits );
             scalingMode = new EnumViewModel( typeof(BlockScalingMode), codeGridViewModel.BlockScalingMode );
         }
 
@@ -300,7 +300,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
 
             // A code without a stored unit takes the distance unit of the default project
             // template.
-            if( codeGridViewModel.BlockScalingUnit == Alrinor.Sprout.Math.Units.LinearUnit.None )
+            if( codeGridViewModel.BlockScalingUnit == Alrinor.Sprout.Math.Units.LinearUnit.Undefined )
             {
                 var projectSettings = ProjectSettingsTemplateManager.Instance.LoadDefaultTemplate() ?? ProjectSettingsTemplate.Default;
                 LinearUnit.Value = projectSettings.ProjectSettings.UnitSettings.DistanceUnit; // Default project units.
@@ -344,7 +344,7 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
                 case Alrinor.Sprout.Math.Units.LinearUnit.Centimeter:
                 case Alrinor.Sprout.Math.Units.LinearUnit.Millimeter:
                     return true;
-                case Alrinor.Sprout.Math.Units.LinearUnit.None:
+                case Alrinor.Sprout.Math.Units.LinearUnit.Undefined:
                     return false;
                 default:
                     return false;
@@ -451,8 +451,8 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             var box = currentBoundingBox;
             viewport.Model.DrawTransformation.Apply( ref box );
             viewport.Camera.BoundingBox = box.AsBoundingBox();
-            viewport.Camera.CameraMode = CameraMode.Ortho;
-            viewport.Camera.ZoomAll();
+            viewport.Camera.CameraMode = CameraMode.View2D;
+            viewport.Camera.ZoomAll(0.97f);
 
             var blockAsIsLayer = viewport.Model.CreateAndBindLayer();
             blockAsIsLayer.DrawOnTop = false;

@@ -19,6 +19,28 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
 
         #endregion
 
+        #region Constructors
+
+        /// <summary>
+        /// One entry per value of the attribute's choice list, in its order; the entries are
+        /// validated in this dialog's own context.
+        /// </summary>
+        public EditChoiceListViewModel(CodeAttributeGridViewModel codeAttribute)
+        {
+            this.codeAttribute = codeAttribute;
+            this.validationContext = new ValidationContext();
+            foreach (var value in codeAttribute.Choicelist ?? Enumerable.Empty<object>())
+            {
+                var entry = new ChoiceListEntryViewModel(this, value, false);
+                this.validationContext.TryAddValidationRule(entry);
+                this.Items.Add(entry);
+            }
+
+            this.PropertyChanged += this.EditChoiceListViewModelPropertyChanged;
+        }
+
+        #endregion
+
         #region Events
 
         public event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged = (sender, e) => { };

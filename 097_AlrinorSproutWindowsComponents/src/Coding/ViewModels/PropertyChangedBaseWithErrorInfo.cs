@@ -31,6 +31,11 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
             errors = new Dictionary<string, string>();
         }
 
+        protected PropertyChangedBaseWithErrorInfo(string name, string imageKey) : base(name, null, imageKey)
+        {
+            errors = new Dictionary<string, string>();
+        }
+
         #endregion
 
         #region Event of INotifyDataErrorInfo

@@ -484,7 +484,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
       double azimuth = 0.0;
       double thirdResult = 0.0;
       // Only the azimuth output is used. The distance and zenith results are discarded.
-      Numerics.ComputeAzimuthDistanceZenith(fromPosition, toPosition, ref firstResult, ref azimuth, ref thirdResult);
+      Numerics.ComputeAzimuthDistanceZenith(fromPosition, toPosition, out firstResult, out azimuth, out thirdResult);
       return azimuth;
     }
 
@@ -598,7 +598,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
     private bool HasAbstractPointAndLocalGridPosition(TechnicalPoint tp)
     {
       // A null technical point is filtered out, not thrown on.
-      return tp?.AbstractPoint != null && tp.HasLocalGridPosition(this.documentContext.Perspective);
+      return tp?.AbstractPoint != null && ExtendedTechnicalPoint.HasLocalGridPosition(tp, this.documentContext.Perspective);
     }
 
     private string TechnicalPointLabelSelector(TechnicalPoint tp)

@@ -246,7 +246,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 			var diff = default(PositionDifference);
 			// Easting and northing are only set when the difference succeeds and both grid
 			// positions have X and Y. DY maps to easting and DX to northing.
-			if (Numerics.ComputePositionDifference(fromGridPosition, toGridPosition, ref diff) && fromGridPosition.HasXY() && toGridPosition.HasXY())
+			if (Numerics.ComputePositionDifference(fromGridPosition, toGridPosition, out diff) && fromGridPosition.HasXY() && toGridPosition.HasXY())
 			{
 				DeltaEasting = diff.DY;
 				DeltaNorthing = diff.DX;

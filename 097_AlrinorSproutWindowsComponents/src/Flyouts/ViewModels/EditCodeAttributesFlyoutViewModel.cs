@@ -27,6 +27,17 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
         #region public
 
+        /// <summary>
+        /// Edits the attributes of the container's code instance; accepting turns validation on,
+        /// cancelling restores the attributes the instance had on activation.
+        /// </summary>
+        public EditCodeAttributesFlyoutViewModel(ICodeContainer codeContainer)
+        {
+            this.codeContainer = codeContainer;
+            this.acceptCommand = new DelegateCommand(this.OnOk);
+            this.cancellationCommand = new DelegateCommand(this.OnCancel);
+        }
+
         public ICommand AcceptCommand { get { return this.acceptCommand; } }
 
         public ICommand CancellationCommand { get { return this.cancellationCommand; } }

@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
         /// <summary>
         /// Gets the color mode.
         /// </summary>
-        public override ColorMode ColorMode => ColorMode.RGB;
+        public override ColorMode ColorMode => ColorMode.Default;
 
         /// <summary>
         /// Adds a new color level.

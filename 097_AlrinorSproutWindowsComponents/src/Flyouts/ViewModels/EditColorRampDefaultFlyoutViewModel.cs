@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
         /// <value>The mode.</value>
         public virtual ColorMode ColorMode
         {
-            get { return ColorMode.Rgb; }
+            get { return ColorMode.Default; }
         }
 
         /// <summary>

@@ -44,6 +44,21 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
         }
 
         /// <summary>
+        /// The fallbacks for unset values are the line parameter's correction, else the project's
+        /// level settings (the defaults without a project).
+        /// </summary>
+        public EditLevelStaffCorrectionFlyoutViewModel(
+            IDocumentContext documentContext,
+            ILevelStaffCorrection levelStaffCorrection,
+            ILevelLineParameter levelLineParameter)
+        {
+            this.levelStaffCorrection = levelStaffCorrection;
+            this.levelLineParameter = levelLineParameter;
+            this.unitSettings = documentContext?.UnitSettings?.Current;
+            this.defaultSettings = (documentContext?.Perspective as Alrinor.Sprout.Workspace.Project.ProjectPerspective)?.LevelSettings?.Current ?? LevelSettings.Default;
+        }
+
+        /// <summary>
         /// Gets the calibration temperature in degree Celsius.
         /// </summary>
         public double CalibrationTemperature

@@ -73,7 +73,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             base.OnActivate();
             // The ticket is held only while Initialize runs. The using block disposes it even if
             // Initialize throws.
-            using (BusyTicket businessTicket = BusyManager.Instance.GetTicket(typeof(GNSSGlobalRegionalIonoModelFlyoutViewModel), StringTable.InitializInProgress))
+            using (BusyTicket businessTicket = BusyManager.Instance.GetTicket(typeof(GNSSGlobalRegionalIonoModelFlyoutViewModel), BusyStrings.Initializing))
             {
                 Initialize();
             }

@@ -17,6 +17,17 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
         private int _order;
 
         /// <summary>
+        /// A row showing the coefficient's values.
+        /// </summary>
+        public GNSSIonoCoefficientViewModel(GNSSIonoCoefficient coefficient)
+        {
+            _coefficient = coefficient.Coefficient;
+            _coefficientRms = coefficient.CoefficientRms;
+            _degree = coefficient.Degree;
+            _order = coefficient.Order;
+        }
+
+        /// <summary>
         /// Gets or sets the Coefficient.
         /// </summary>
         /// <value>The Coefficient.</value>

@@ -39,18 +39,18 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             // from an earlier activation stay set.
             availableFrequencyBand = new Dictionary<FrequencyBand, bool>
             {
-                {FrequencyBand._L1, false},
-                {FrequencyBand._L2, false},
-                {FrequencyBand._L5, false},
-                {FrequencyBand._L7, false},
-                {FrequencyBand._L6, false},
-                {FrequencyBand._L8, false}
+                {FrequencyBand.L1, false},
+                {FrequencyBand.L2, false},
+                {FrequencyBand.L5, false},
+                {FrequencyBand.E5b, false},
+                {FrequencyBand.E6, false},
+                {FrequencyBand.E5ab, false}
             };
             // Null is rejected here, so the null check in GetObservationStatisticsInfo only
             // matters for other callers.
             if (observationStatistic == null)
             {
-                throw new System.ArgumentNullException(global::Localization.Resources.WindowsComponents_InfoFlyout_ObservationStatistics_ObservationDataNotAvailable);
+                throw new System.ArgumentNullException(Properties.Resources.WindowsComponents_InfoFlyout_ObservationStatistics_ObservationDataNotAvailable);
             }
             this.observationStatistic = observationStatistic;
             this.availableSatelliteSystem = availableSatelliteSystem;

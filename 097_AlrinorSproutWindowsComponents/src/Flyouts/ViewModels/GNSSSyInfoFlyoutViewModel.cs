@@ -57,6 +57,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
         {
             // The outer check requires rover vector information even for the master entries, so a
             // baseline without it yields an empty list.
+#if OTHER_DOMAIN_VERSION
             if (GNSSBaseline != null && GNSSBaseline.GNSSVectorInformation !=null)
             {
                 if (GNSSBaseline.MasterVectorInformation != null &&  GNSSBaseline.MasterVectorInformation.SettingsList!=null)
@@ -78,6 +79,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                 }
               
             }
+#endif
 
         }
 

@@ -216,7 +216,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                 filePicker.SelectedFile = initialDirectory;
             }
 
-            TaskDialog.FeedbackProvider.AttachFeedback(filePicker);
+            Alrinor.Sprout.Windows.UserControls.TaskDialog.FeedbackProvider.AttachFeedback(filePicker);
             var dialogResult = filePicker.ShowDialog(System.Windows.Application.Current.MainWindow);
             // Anything other than true, including a dialog closed without a choice, leaves the
             // panel unchanged.

@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             // even if loading throws.
             using (BusyManager
                         .Instance
-                        .GetTicket(typeof(WaitScreenViewModelResourceToken), "Waiting while loading Information."))
+                        .GetTicket(typeof(LinkedImageFlyoutViewModel), "Waiting while loading Information."))
             {
                 this.Initialize();
             }

@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
             base.OnActivate();
             // The busy ticket is held for the whole build of the rows and is released even if
             // Initialize throws.
-            using (var busyTicket = BusyManager.Instance.GetTicket(typeof(MeasurementFlyout)))
+            using (var busyTicket = BusyManager.Instance.GetTicket(typeof(ReducedMeasurementFlyoutViewModel)))
             {
                 Initialize();
             }
@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                     // A face-two reading is turned to face one before it is compared, because the
                     // reduced angles are face-one values. Comparing raw face-two angles would give
                     // residuals of roughly half a turn.
-                    if (tpsInstrumentMeasurement.FaceKind == FaceKind.FaceTwo)
+                    if (tpsInstrumentMeasurement.FaceKind == FaceKind.Two)
                     {
                         double horizontalAngle = Numerics.HorizontalAngleToFaceOne(tpsInstrumentMeasurement.HorizontalAngle);
                         double verticalAngle = Numerics.VerticalAngleToFaceOne(tpsInstrumentMeasurement.VerticalAngle);

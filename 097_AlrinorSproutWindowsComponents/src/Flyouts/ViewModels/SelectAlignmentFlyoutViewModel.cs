@@ -129,7 +129,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
                 // Matches by AreEqual rather than by reference; if the previous alignment was
                 // filtered out or no longer exists, the selection becomes null.
                 this.SelectedItem =
-                    this.AllItems.FirstOrDefault(item => item.Entity is Alignment && (item.Entity as IAlignment).AreEqual(this.initializeAlignment));
+                    this.AllItems.FirstOrDefault(item => item.Entity is Alignment && AlignmentMetadata.AreEqual(item.Entity as IAlignment, this.initializeAlignment));
             }
         }
     }

@@ -195,7 +195,7 @@ public sealed class SelectComparisonMapReferenceFlyoutViewModel : ItemSelectionF
             case ComparisonMapReferenceKind.Line:
                 // Only closed lines are offered, and lines without a shape are skipped rather than
                 // failing on the IsClosed check.
-                entities.AddRange(this.documentContext.QueryCache.LibraryLines.Where(l => l.Shape is not null && l.Shape.IsClosed));
+                entities.AddRange(this.documentContext.QueryCache.LibraryLines.Where(l => l.Shape is Alrinor.Sprout.Geometry.Contracts.ICurve curve && curve.IsClosed));
                 break;
             case ComparisonMapReferenceKind.IfcModel:
                 entities.AddRange(this.documentContext.QueryCache.IfcModels);

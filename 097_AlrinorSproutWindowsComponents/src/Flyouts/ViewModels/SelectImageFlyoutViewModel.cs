@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
         {
             var items = new List<FlyoutTreeItem>();
 
-            var images = this.documentContext.QueryCache.Images;
+            IEnumerable<Alrinor.Sprout.Dom.Imaging.Image> images = this.documentContext.QueryCache.Images;
             if (this.ImageFilter != null)
             {
                 // The lambda reads ImageFilter at enumeration time, which happens immediately

@@ -86,15 +86,15 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 
             switch (minimumDimensionKind)
             {
-                case DimensionKind.OneH:
+                case DimensionKind.Z:
                     // A point with no position is excluded rather than throwing.
                     result = tp => tp.Position?.HasXYOrZ() == true;
                     break;
-                case DimensionKind.Two:
+                case DimensionKind.XY:
                     result = tp => tp.Position?.HasXY() == true;
                     break;
-                case DimensionKind.TwoH:
-                case DimensionKind.Three:
+                case DimensionKind.XYH:
+                case DimensionKind.XYZ:
                     result = tp => tp.Position?.HasXYZ() == true;
                     break;
             }

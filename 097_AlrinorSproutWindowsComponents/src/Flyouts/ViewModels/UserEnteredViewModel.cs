@@ -13,6 +13,15 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
 		private readonly ITPSMeasurement measurement;
 		private double geometricPPM;
 
+		/// <summary>
+		/// Starts from the measurement's current geometric ppm.
+		/// </summary>
+		public UserEnteredViewModel(ITPSMeasurement measurement)
+		{
+			this.measurement = measurement ?? throw new ArgumentNullException(nameof(measurement));
+			this.geometricPPM = measurement.Correction?.GeometricPPM ?? double.NaN;
+		}
+
 		public double GeometricPPM
 		{
 			get => geometricPPM;

@@ -92,6 +92,11 @@ namespace Cyvovan.Persistence.Serialization
                 this.WriteType(type);
                 this.Write(Convert.ChangeType(value, Enum.GetUnderlyingType(type)));
             }
+            else if (value is IntPtr || value is UIntPtr)
+            {
+                // A native pointer means nothing outside this process (e.g. an exception's trace addresses): stored as null, read as zero.
+                writer.Write((byte)Tags.Null);
+            }
             else if (type.IsPrimitive || value is string || value is decimal || value is DateTime)
             {
                 writer.Write((byte)Tags.Primitive);
