@@ -51,19 +51,13 @@ namespace Alrinor.Sprout.Data.Oda
 
             methods.Add(typeof(ITechnicalPoint), WriteTechnicalPoint);
             methods.Add(typeof(ILine), WriteFeature);
-            methods.Add(typeof(ILine3D), WriteFeature);
             methods.Add(typeof(IArea), WriteFeature);
-            methods.Add(typeof(IArea3D), WriteFeature);
             methods.Add(typeof(Contour), WriteContour);
-            methods.Add(typeof(IPointFeature), WriteFeature);
             methods.Add(typeof(IBlock), WriteBlock);
             methods.Add(typeof(ILabel), WriteLabel);
             methods.Add(typeof(IBlockAttributeDefinition), WriteAttributeDefinition);
             methods.Add(typeof(IIfcObject), WriteIfcObject);
             methods.Add(typeof(IMeasurement), WriteMeasurement);
-            methods.Add(typeof(IMeasurement3D), WriteMeasurement);
-            methods.Add(typeof(IEllipseMeasurement3D), WriteMeasurement);
-            methods.Add(typeof(ICircleMeasurement3D), WriteMeasurement);
         }
 
         #region properties
@@ -466,7 +460,7 @@ namespace Alrinor.Sprout.Data.Oda
                             context.ReverseNorthAxis,
                             context.ReverseEastAxis),
                     (context.DimensionKind == DimensionKind.XY
-                            ? new Vector3D(ellipse.MajorAxis.X, ellipse.MajorAxis.Y)
+                            ? new Vector3D(ellipse.MajorAxis.X, ellipse.MajorAxis.Y, 0)
                             : ellipse.MajorAxis)
                         .ToOdGeVector3d(
                             context.UnitSettings.DistanceUnit,
@@ -500,7 +494,7 @@ namespace Alrinor.Sprout.Data.Oda
                             context.ReverseNorthAxis,
                             context.ReverseEastAxis),
                     (context.DimensionKind == DimensionKind.XY
-                            ? new Vector3D(ellipticalArc.MajorAxis.X, ellipticalArc.MajorAxis.Y)
+                            ? new Vector3D(ellipticalArc.MajorAxis.X, ellipticalArc.MajorAxis.Y, 0)
                             : ellipticalArc.MajorAxis)
                         .ToOdGeVector3d(
                             context.UnitSettings.DistanceUnit,
@@ -1012,7 +1006,7 @@ namespace Alrinor.Sprout.Data.Oda
                     3,
                     1e-6,
                     (context.DimensionKind == DimensionKind.XY
-                            ? new Vector3D(tangentIn.X, tangentIn.Y)
+                            ? new Vector3D(tangentIn.X, tangentIn.Y, 0)
                             : tangentIn)
                         .ToOdGeVector3d(
                             context.UnitSettings.DistanceUnit,
@@ -1020,7 +1014,7 @@ namespace Alrinor.Sprout.Data.Oda
                             context.ReverseEastAxis)
                         .normalize(),
                     (context.DimensionKind == DimensionKind.XY
-                            ? new Vector3D(tangentOut.X, tangentOut.Y)
+                            ? new Vector3D(tangentOut.X, tangentOut.Y, 0)
                             : tangentOut)
                         .ToOdGeVector3d(
                             context.UnitSettings.DistanceUnit,
@@ -1304,7 +1298,7 @@ namespace Alrinor.Sprout.Data.Oda
 
             text.setTextStyle(context.TextStyleId);
             text.setTextString(label.Text);
-            text.setHeight(label.Size.ToDistanceInUnit(context.UnitSettings.DistanceUnit));
+            text.setHeight(((double)label.Size).ToDistanceInUnit(context.UnitSettings.DistanceUnit));
             text.setNormal(
                 GetNormalByDimensionKind(label.Normal)
                     .ToOdGeVector3d(

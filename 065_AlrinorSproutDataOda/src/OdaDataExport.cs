@@ -88,10 +88,10 @@ namespace Alrinor.Sprout.Data.Oda
             // trigger an export on its own.
             ExportableTypes = new List<Type>
             {
-                typeof(Alrinor.Sprout.Model.Factory.SquareProject),
-                typeof(Alrinor.Sprout.Model.Factory.Polygon),
-                typeof(Alrinor.Sprout.Model.Graph.BeaconGraph),
-                typeof(Alrinor.Sprout.Model.Oriented3.DockingArea)
+                typeof(Alrinor.Sprout.Dom.TechnicalPoint),
+                typeof(Alrinor.Sprout.Dom.Features.Area),
+                typeof(Alrinor.Sprout.Dom.Features.Line),
+                typeof(Alrinor.Sprout.Dom.Features.Surface)
             };
             Logger = LogManager.GetCurrentClassLogger();
         }

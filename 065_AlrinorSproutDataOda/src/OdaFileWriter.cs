@@ -185,9 +185,9 @@ namespace Alrinor.Sprout.Data.Oda
 				return null;
 			}
 
-			EntitySet<ISurface> surfaces = entities.OfType<ISurface>().ToEntitySet();
+			EntitySet<ISurface> surfaces = Model.MetadataProviderExtensions.ToEntitySet(entities.OfType<ISurface>());
 
-			EntitySet<IAlignment> alignments = entities.OfType<IAlignment>().ToEntitySet();
+			EntitySet<IAlignment> alignments = Model.MetadataProviderExtensions.ToEntitySet(entities.OfType<IAlignment>());
 
 			// Roads are not written themselves. Each road is removed and replaced by its
 			// alignments, string lines and library surfaces. The sets skip items that are already
@@ -670,7 +670,7 @@ namespace Alrinor.Sprout.Data.Oda
 
 				this.WriteLayer(layer, out OdDbObjectId exportLayerId);
 
-				IShapeStyle shapeStyle = this.shapeStyleFactory.GetShapeStyle(contour, ref shapeStyleQueryResult);
+				IShapeStyle shapeStyle = this.shapeStyleFactory.GetShapeStyle(contour, out shapeStyleQueryResult);
 
 				this.entityWriter.WriteEntity(this.modelSpace, exportLayerId, contour, shapeStyle);
 
@@ -1237,7 +1237,7 @@ namespace Alrinor.Sprout.Data.Oda
 																													// The ordinate variables are reused across points.
 																													// Either one can come back as NaN, which suppresses
 																													// the coordinate label.
-																													this.ordinateProvider.GetOrdinates(tp.DataSource, position, ref firstOrdinate, ref secondOrdinate);
+																													this.ordinateProvider.GetOrdinates(tp.DataSource, position, out firstOrdinate, out secondOrdinate);
 
 																													if (!Double.IsNaN(firstOrdinate) && !Double.IsNaN(secondOrdinate))
 																													{

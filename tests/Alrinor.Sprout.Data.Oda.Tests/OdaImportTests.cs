@@ -32,6 +32,25 @@ namespace Alrinor.Sprout.Data.Oda.Tests
         }
 
         [Fact]
+        public void A_dgn_import_reaches_the_engine_and_reports_its_refusal_with_the_files_data_source()
+        {
+            ManagerConfiguration.IsDisabled = true;
+            using (var workspace = new TempWorkspace())
+            {
+                var context = new DataContext(SessionManager.Instance.ActiveSession, workspace.Project, new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
+                string path = Path.Combine(Path.GetDirectoryName(context.DatabaseLocation), "site.dgn");
+                File.WriteAllBytes(path, new byte[] { 0x08, 0x09, 0xFE, 0x02 });
+
+                var result = new Dgn.Import.OdaDgnFileImport().Import(path, context);
+
+                Assert.IsType<NotSupportedException>(result.Exception);
+                Assert.False(result.HasDataImported);
+                Assert.Equal("site.dgn", result.DataSource.Name);
+                Assert.Equal("DGN", result.DataSource.DataFormat);
+            }
+        }
+
+        [Fact]
         public void A_line_type_import_reaches_the_engine_and_reports_its_refusal()
         {
             ManagerConfiguration.IsDisabled = true;

@@ -250,6 +250,14 @@ namespace Alrinor.Sprout.Data.Oda.Properties
 			}
 		}
 
+		internal static string ImportedFileInTime
+		{
+			get
+			{
+				return ResourceManager.GetString("ImportedFileInTime", resourceCulture);
+			}
+		}
+
 		internal static string FormatName_Autocad
 		{
 			get

@@ -159,6 +159,14 @@ namespace Alrinor.Sprout.Data.Legacy.Base
         }
 
         /// <summary>
+        /// A GSI file carries no transformation sets.
+        /// </summary>
+        public ImportResult ImportTransformationSet(IList<Dom.CoordinateSystems.ITransformationSet> transformationSets, DataContext dataContext)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
         /// Imports gsi data.
         /// </summary>
         /// <param name="dataContext">
@@ -238,14 +246,14 @@ namespace Alrinor.Sprout.Data.Legacy.Base
             // come from the context.
             var gsiImportOptions = dataContext == null ? null : dataContext.Options as IGsiImportOptions;
             // Meter is the default when the options are missing, are not IGsiImportOptions, or
-            // leave the unit Unknown.
-            LinearUnit unit = gsiImportOptions == null || gsiImportOptions.LinearUnit == LinearUnit.Unknown ? LinearUnit.Meter : gsiImportOptions.LinearUnit;
+            // leave the unit Undefined.
+            LinearUnit unit = gsiImportOptions == null || gsiImportOptions.LinearUnit == LinearUnit.Undefined ? LinearUnit.Meter : gsiImportOptions.LinearUnit;
 
             try
             {
                 // When conversion fails, the result carries the data source with no exception set,
                 // and the log file is not written to the logger.
-                if (!Conversion.ConvertToXml(alrinorGsiFileName, dataGsiFilename, dataGslFilename, isGsiFile ? GsiFileType.Level : GsiFileType.Tps, unit))
+                if (!Tools.Converter.Gsi.Conversion.ConvertToXml(alrinorGsiFileName, dataGsiFilename, dataGslFilename, isGsiFile ? GsiFileType.Level : GsiFileType.Tps, unit))
                 {
                     return result;
                 }

@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Data.Legacy.Contracts;
 using Alrinor.Sprout.Data.Legacy.Export.SBG;
 using Alrinor.Sprout.Data.Legacy.Import.SBG;
 using Alrinor.Sprout.Dom;
@@ -72,7 +71,7 @@ namespace Alrinor.Sprout.Data.Legacy.Base
 
 			if (!File.Exists(fileName))
 			{
-				throw new ArgumentException(sbg.file_file_does_not_exist, nameof(fileName));
+				throw new ArgumentException("File does not exist", nameof(fileName));
 			}
 
 			return new SbgLocalizationFileImport(fileName);

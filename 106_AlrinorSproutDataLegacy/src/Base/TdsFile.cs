@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Data.Legacy.Contracts;
 using Alrinor.Sprout.Data.Legacy.Import.TDS;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
@@ -47,7 +46,7 @@ namespace Alrinor.Sprout.Data.Legacy.Base
 
 			if (!File.Exists(fileName))
 			{
-				throw new ArgumentException(fbs.file_file_does_not_exist, nameof(fileName));
+				throw new ArgumentException("File does not exist", nameof(fileName));
 			}
 
 			return new TdsFileImport(fileName);

@@ -154,7 +154,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
         /// </summary>
         internal static DateTime GetMetadataDateTime(IMetadataProvider provider)
         {
-            return MetadataProviderExtensions.DateTime(provider);
+            return Dom.MetadataProviderExtensions.DateTime(provider);
         }
 
         internal static object GetLinePointId(AlrinorXmlJobApplicationLinePoint linePoint)

@@ -30,9 +30,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             CodeInstance codeInstance = null;
             CodeGroup codeGroup = null;
             Code code = null;
-            ProcessPointCodes(CodeKind.Ac, alrinorXmlJobApplicationLineCode, ref codeInstance, ref codeGroup, ref code);
+            ProcessPointCodes(CodeKind.Free, alrinorXmlJobApplicationLineCode, ref codeInstance, ref codeGroup, ref code);
             // A code without text yields no free code.
-            if (null == codeInstance || string.IsNullOrEmpty(codeInstance.Code))
+            if (null == codeInstance || string.IsNullOrEmpty(codeInstance.CodeId))
             {
                 return;
             }
@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 return null;
             }
 
-            DimensionKind dimensionKind = DimensionKind.Point;
+            DimensionKind dimensionKind = DimensionKind.Undefined;
             double easting = double.NaN;
             double northing = double.NaN;
             double height = double.NaN;
@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             {
                 northing = alrinorXmlJobApplicationLinePoint.Northing.ToDistance(linearUnit);
                 easting = alrinorXmlJobApplicationLinePoint.Easting.ToDistance(linearUnit);
-                dimensionKind = DimensionKind.TwoAndHalfD;
+                dimensionKind = DimensionKind.XYZ;
             }
 
             if (alrinorXmlJobApplicationLinePoint.HeightOrthoSpecified)
@@ -75,27 +75,26 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 height = alrinorXmlJobApplicationLinePoint.HeightOrtho.ToDistance(linearUnit);
                 // A height alone gives a one-dimensional position; with a grid pair it stays
                 // two-and-a-half-D.
-                if (dimensionKind == DimensionKind.Point)
+                if (dimensionKind == DimensionKind.Undefined)
                 {
-                    dimensionKind = DimensionKind.OneD;
+                    dimensionKind = DimensionKind.Z;
                 }
             }
 
             // A point with neither grid coordinates nor a height has no position, and the caller
-            // then leaves ObservationPosition unset.
-            if (dimensionKind == DimensionKind.Point)
+            // then leaves Position unset.
+            if (dimensionKind == DimensionKind.Undefined)
             {
                 return null;
             }
 
             // Only a full grid position gets the local grid system; a height-only position is
             // tagged as vertical.
-            var coordinateReferenceSystem = dimensionKind == DimensionKind.TwoAndHalfD
+            var coordinateReferenceSystem = dimensionKind == DimensionKind.XYZ
                 ? new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid)
                 : new CoordinateReferenceSystem(CoordinateReferenceSystem.Vertical);
 
-            var position = new Position(northing, easting, height, dimensionKind);
-            position.SetObjectReferenceSystem(coordinateReferenceSystem);
+            var position = new Position(coordinateReferenceSystem, northing, easting, height, dimensionKind);
 
             return position;
         }
@@ -114,7 +113,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             }
 
             ITechnicalPoint technicalPoint;
-            var pointRole = alrinorXmlJobApplicationLinePoint.GetPointRole(measuredPointRole);
+            var pointRole = ToPointRole(alrinorXmlJobApplicationLinePoint.Type, measuredPointRole);
             // Only these roles produce a real technical point; every other role produces a virtual
             // one.
             if (pointRole == PointRole.Measured || pointRole == PointRole.PlumbLocation || pointRole == PointRole.TachymeterCenter || pointRole == PointRole.PointOnLine)
@@ -131,13 +130,13 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             var pointPosition = this.CreatePosition(alrinorXmlJobApplicationLinePoint);
             if (null != pointPosition)
             {
-                technicalPoint.ObservationPosition = pointPosition;
+                technicalPoint.Position = pointPosition;
             }
 
             technicalPoint.DataSource = this.DataSource;
             // Without both a date and a time the point gets tick zero, so undated points sort
             // before all dated ones.
-            technicalPoint.SetDateTime(alrinorXmlJobApplicationLinePoint.DateSpecified && alrinorXmlJobApplicationLinePoint.TimeSpecified ? ToDateTime(alrinorXmlJobApplicationLinePoint.Date, alrinorXmlJobApplicationLinePoint.Time) : new DateTime(0, DateTimeKind.Local));
+            technicalPoint.DateTime = alrinorXmlJobApplicationLinePoint.DateSpecified && alrinorXmlJobApplicationLinePoint.TimeSpecified ? ToDateTime(alrinorXmlJobApplicationLinePoint.Date, alrinorXmlJobApplicationLinePoint.Time) : new DateTime(0, DateTimeKind.Local);
             return technicalPoint;
         }
 
@@ -149,24 +148,24 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             {
                 // Setups and level line applications go through the measurement-quality service,
                 // while single measurements go through the context's quality provider.
-                dataContext.GetMeasurementQuality().EnsureQuality(tpsInstrumentSetup);
+                qualityProvider.ApplyDefaultErrors(tpsInstrumentSetup);
             }
 
             foreach (var tpsMeasurement in this.tpsMeasurements.OfType<ITPSMeasurement>())
             {
-                qualityProvider.EnsureQuality(tpsMeasurement);
+                qualityProvider.ApplyDefaultErrors(tpsMeasurement);
             }
 
             foreach (var levelLineApplication in this.levelLineApplications.Values)
             {
-                dataContext.GetMeasurementQuality().EnsureQuality(levelLineApplication);
+                qualityProvider.ApplyDefaultErrors(levelLineApplication);
 
                 // Every measurement of every setup in the line gets its quality as well, not only
                 // the line itself.
-                Func<ILevelSetup, IEnumerable<ILevelMeasurement>> lambda = levelSetup => levelSetup.LevelMeasurements;
+                Func<ILevelSetup, IEnumerable<ILevelMeasurement>> lambda = levelSetup => levelSetup.Measurements;
                 foreach (var levelMeasurement in levelLineApplication.LevelSetups.SelectMany(lambda))
                 {
-                    qualityProvider.EnsureQuality(levelMeasurement);
+                    qualityProvider.ApplyDefaultErrors(levelMeasurement);
                 }
             }
         }
@@ -189,7 +188,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 }
 
                 abstractPoint = new AbstractPoint(pointId);
-                this.abstractPoints.AddChecked(abstractPoint.PointId, abstractPoint);
+                this.abstractPoints.Add(abstractPoint.PointId, abstractPoint);
                 return abstractPoint;
             }
 
@@ -207,8 +206,8 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             CodeGroup codeGroup = null;
             Code code = null;
             // Point codes are read as Extended, while free codes above use Ac.
-            ProcessPointCodes(CodeKind.Extended, alrinorXmlJobApplicationLineCode, ref codeInstance, ref codeGroup, ref code);
-            if (null != codeInstance && !string.IsNullOrEmpty(codeInstance.Code))
+            ProcessPointCodes(CodeKind.Point, alrinorXmlJobApplicationLineCode, ref codeInstance, ref codeGroup, ref code);
+            if (null != codeInstance && !string.IsNullOrEmpty(codeInstance.CodeId))
             {
                 var abstractPoint = (AbstractPoint)technicalPoint.AbstractPoint;
                 abstractPoint.GetOrAddCodeInstance(codeInstance);
@@ -227,7 +226,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 return;
             }
 
-            this.codeTableBuilder.TryAdd(codeGroup);
+            this.codeTableBuilder.AddCodeGroup(codeGroup);
         }
     }
 }

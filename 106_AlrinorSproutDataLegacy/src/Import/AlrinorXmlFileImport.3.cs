@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             }
             else
             {
-                codeInstance.Phrase = alrinorXmlJobApplicationLineCode.CodeId;
+                codeInstance.CodeId = alrinorXmlJobApplicationLineCode.CodeId;
             }
 
             if (code == null)
@@ -70,11 +70,11 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             }
             else
             {
-                code.Phrase = alrinorXmlJobApplicationLineCode.CodeId;
+                code.Name = alrinorXmlJobApplicationLineCode.CodeId;
             }
 
             if (codeGroup == null)
-                codeGroup = new CodeGroup();
+                codeGroup = CodeGroup.CreateDefaultCodeGroup();
 
             // The code is added each time this runs, even to a group passed in by the caller.
             codeGroup.Codes.Add(code);
@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             if(catalogOperationUnit == null)
                 return;
 
-            if (codeTableBuilder.FieldValues.Any())
+            if (codeTableBuilder.IsModified)
             {
                 codeLookupTable.AddFieldCodeTable(DataSource, codeTableBuilder, true);
                 catalogOperationUnit.Put(codeLookupTable, true);
@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
         private void PutIndependentTechnicalPoints(ICatalogOperationUnit catalogOperationUnit)
         {
-            independentTechnicalPoints.ForEach(tp => catalogOperationUnit.Put(tp, true));
+            independentTechnicalPoints.OfType<Alrinor.Sprout.Model.Entity>().ForEach(tp => catalogOperationUnit.Put(tp, true));
         }
 
         private void PutModifiedExistingEntities(ICatalogOperationUnit catalogOperationUnit)
@@ -136,12 +136,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             var levelInstrumentInfo = new LevelInstrumentInfo();
             if (!string.IsNullOrEmpty(((AlrinorXmlSensorsystem) alrinorXmlSensorSystem).SensorId))
             {
-                levelInstrumentInfo.DisplayName = ((AlrinorXmlSensorsystem)alrinorXmlSensorSystem).SensorId;
+                levelInstrumentInfo.SerialNumber = ((AlrinorXmlSensorsystem)alrinorXmlSensorSystem).SensorId;
             }
 
             if (!string.IsNullOrEmpty(((AlrinorXmlSensorsystem) alrinorXmlSensorSystem).Model))
             {
-                levelInstrumentInfo.Model = ((AlrinorXmlSensorsystem) alrinorXmlSensorSystem).Model;
+                levelInstrumentInfo.Name = ((AlrinorXmlSensorsystem) alrinorXmlSensorSystem).Model;
             }
 
             if (!string.IsNullOrEmpty(((AlrinorXmlSensorsystem) alrinorXmlSensorSystem).Sensortype))
@@ -165,7 +165,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             // Starts by assuming SingleFast and switches to BackForwardFast only when an F2
             // follows an F1. Example: B1,F1,B1,F1 stays SingleFast, while B1,F1,F2,B2,B1 becomes
             // BackForwardFast.
-            var detectedMethod = LevelMethod.SingleFast;
+            var detectedMethod = LevelMethod.BF;
             measurementType? previous = null;
             // The first measurement is never checked, so a run may start with any type. Later
             // items are judged only against the one just before them.
@@ -175,7 +175,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 {
                     switch (detectedMethod)
                     {
-                        case LevelMethod.SingleFast:
+                        case LevelMethod.BF:
                             switch (previous.Value)
                             {
                                 case measurementType.B1:
@@ -189,7 +189,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                                     switch (m.Type)
                                     {
                                         case measurementType.F2:
-                                            detectedMethod = LevelMethod.BackForwardFast;
+                                            detectedMethod = LevelMethod.BFFB;
                                             break;
                                         case measurementType.B1:
                                             break;
@@ -207,7 +207,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                         // Once the method is BackForwardFast, the cycle must stay B1 to F1 to F2
                         // to B2 and back to B1. A single-pass step such as F1 to B1 is then
                         // rejected.
-                        case LevelMethod.BackForwardFast:
+                        case LevelMethod.BFFB:
                             switch (previous.Value)
                             {
                                 case measurementType.B1:
@@ -250,8 +250,8 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
         /// <summary>
         /// A setup counts as complete only when it has exactly one measurement of the type its
-        /// method needs plus exactly one normal measurement. Single-pass methods need a single
-        /// measurement and return-pass methods need an FCP measurement. Unknown or other methods, a
+        /// method needs plus exactly one first backsight. Single-pass methods need a first
+        /// foresight and return-pass methods a second foresight. Unknown or other methods, a
         /// null setup and an empty list all return false.
         /// </summary>
         private static bool IsCompleted(object levelSetup, LevelMethod levelMethod)
@@ -265,22 +265,22 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
             switch (levelMethod)
             {
-                case LevelMethod.SingleFast:
+                case LevelMethod.BF:
                 case LevelMethod.Trigonometric:
                 case LevelMethod.Nivellement1Way:
-                    if (measurements.Count(m => m is ILevelSingleMeasurement) != 1)
+                    if (measurements.Count(m => m.Kind == LevelMeasurementKind.ForesightOne) != 1)
                         return false;
-                    return measurements.Count(m => m is ILevelNormalMeasurement) == 1;
+                    return measurements.Count(m => m.Kind == LevelMeasurementKind.BacksightOne) == 1;
 
-                case LevelMethod.BackForwardFast:
+                case LevelMethod.BFFB:
                 case LevelMethod.AreaLines:
                 case LevelMethod.AreaHeight:
                 case LevelMethod.Levelloop:
                 case LevelMethod.HeightTransmission:
                 case LevelMethod.TrigonometricOneStation:
-                    if (measurements.Count(m => m is ILevelFcpMeasurement) != 1)
+                    if (measurements.Count(m => m.Kind == LevelMeasurementKind.ForesightTwo) != 1)
                         return false;
-                    return measurements.Count(m => m is ILevelNormalMeasurement) == 1;
+                    return measurements.Count(m => m.Kind == LevelMeasurementKind.BacksightOne) == 1;
 
                 default:
                     return false;

@@ -8,6 +8,7 @@ using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Level.Applications;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
+using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Geomatics.Level;
 using Alrinor.Sprout.Geomatics.Tps;
@@ -53,17 +54,17 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 // If the first setup holds no sight measurement, the start point stays null and
                 // the next setup cannot set it because the count check then sees an added setup
                 // only if this one was completed.
-                var firstMeasurement = ls.Measurements.FirstOrDefault(m => m.Kind == LevelMeasurementKind.Sight);
+                var firstMeasurement = ls.Measurements.FirstOrDefault(m => m.IsSightMeasurement());
                 if (firstMeasurement != null)
                 {
                     lla.StartPoint = firstMeasurement.TargetTechnicalPoint();
                 }
             }
 
-            // The end point is overwritten by every processed setup that has a stake measurement,
-            // so after import it is the last stake of the last such setup, whether or not that
+            // The end point is overwritten by every processed setup that has a first foresight,
+            // so after import it is the last foresight of the last such setup, whether or not that
             // setup was completed.
-            var lastMeasurement = ls.Measurements.LastOrDefault(m => m.Kind == LevelMeasurementKind.Stake);
+            var lastMeasurement = ls.Measurements.LastOrDefault(m => m.Kind == LevelMeasurementKind.ForesightOne);
             if (lastMeasurement != null)
             {
                 lla.EndPoint = lastMeasurement.TargetTechnicalPoint();
@@ -113,21 +114,21 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             switch (measurementType)
             {
                 case measurementType.B1:
-                    return LevelMeasurementKind.BackSight1;
+                    return LevelMeasurementKind.BacksightOne;
                 case measurementType.B2:
-                    return LevelMeasurementKind.BackSight2;
+                    return LevelMeasurementKind.BacksightTwo;
                 case measurementType.F1:
-                    return LevelMeasurementKind.ForeSight1;
+                    return LevelMeasurementKind.ForesightOne;
                 case measurementType.F2:
-                    return LevelMeasurementKind.ForeSight2;
+                    return LevelMeasurementKind.ForesightTwo;
                 case measurementType.Intermediate:
                     return LevelMeasurementKind.Intermediate;
                 case measurementType.SetOut:
-                    return LevelMeasurementKind.Stake;
+                    return LevelMeasurementKind.Setout;
                 case measurementType.MeasureOnly:
-                    return LevelMeasurementKind.Control;
+                    return LevelMeasurementKind.MeasureOnly;
             }
-            return LevelMeasurementKind.None;
+            return LevelMeasurementKind.Unknown;
         }
 
         /// <summary>
@@ -163,7 +164,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 case measureModeType.Track:
                     return LevelMeasureMode.Track;
             }
-            return LevelMeasureMode.None;
+            return LevelMeasureMode.Unknown;
         }
 
         /// <summary>
@@ -191,7 +192,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 case "Profile": return LevelMethod.Profile;
                 case "Transfer": return LevelMethod.Transfer;
             }
-            return LevelMethod.None;
+            return LevelMethod.Unknown;
         }
 
         private static SetoutResultDeltaKind ToSetoutResultDeltaKind(setOutResultType setOutResultType)
@@ -199,13 +200,13 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             switch (setOutResultType)
             {
                 case setOutResultType.DeltaH:
-                    return SetoutResultDeltaKind.DeltaH;
+                    return SetoutResultDeltaKind.Height;
                 case setOutResultType.DeltadH:
-                    return SetoutResultDeltaKind.DeltadH;
+                    return SetoutResultDeltaKind.HeightDifference;
                 case setOutResultType.Distance:
                     return SetoutResultDeltaKind.Distance;
             }
-            return SetoutResultDeltaKind.None;
+            return SetoutResultDeltaKind.Unknown;
         }
 
         /// <summary>
@@ -227,9 +228,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
             // Inside a measure application every measurement that is not a stake is recorded as a
             // control measurement, whatever sight kind the file gave it.
-            if (levelMeasurement.Kind != LevelMeasurementKind.Stake)
+            if (levelMeasurement.Kind != LevelMeasurementKind.Setout)
             {
-                levelMeasurement.Kind = LevelMeasurementKind.Control;
+                levelMeasurement.Kind = LevelMeasurementKind.MeasureOnly;
             }
 
             levelMeasureApplication.Measurements.Add(levelMeasurement);
@@ -241,7 +242,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
         /// </summary>
         private ITechnicalPoint CreateAndAssignTechnicalPoint(IEnumerable<ILevelMeasurement> importedLevelMeasurements, AlrinorXmlJobApplicationLineMeasurement currentAlrinorXmlJobApplicationLineMeasurement, ILevelMeasurement currentLevelMeasurement)
         {
-            var backSightMeasurement = importedLevelMeasurements.FirstOrDefault(m => m.Kind == LevelMeasurementKind.BackSight1);
+            var backSightMeasurement = importedLevelMeasurements.FirstOrDefault(m => m.Kind == LevelMeasurementKind.BacksightOne);
             if (backSightMeasurement == null)
             {
                 return null;
@@ -269,7 +270,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 PointRole = PointRole.Virtual,
                 DateTime = currentAlrinorXmlJobApplicationLineMeasurement.DateSpecified && currentAlrinorXmlJobApplicationLineMeasurement.TimeSpecified ? ToDateTime(currentAlrinorXmlJobApplicationLineMeasurement.Date, currentAlrinorXmlJobApplicationLineMeasurement.Time) : DateTime.MinValue,
                 DataSource = DataSource,
-                Position = new Position(new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid), double.NaN, double.NaN, height, DimensionKind.Height)
+                Position = new Position(new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid), double.NaN, double.NaN, height, DimensionKind.Z)
             };
 
             // Replaces any target the measurement already had with one pointing at the new virtual
@@ -306,7 +307,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                     {
                         // TryAddChecked keys lines by name, so a second line with an existing name
                         // is not added even though true is still returned.
-                        levelLineApplications.TryAddChecked(levelLineApplication.Name, levelLineApplication);
+                        levelLineApplications.TryAdd(levelLineApplication.LineId, levelLineApplication);
                         return true;
                     }
                 }

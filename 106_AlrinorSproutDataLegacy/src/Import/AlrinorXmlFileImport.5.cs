@@ -27,13 +27,13 @@ namespace Alrinor.Sprout.Data.Legacy.Import
         /// </summary>
         private bool CreateApplications(AlrinorXmlJob alrinorXmlJob)
         {
-            if (alrinorXmlJob.Applications == null)
+            if (alrinorXmlJob.Items == null)
             {
                 return false;
             }
 
             var isSaved = false;
-            var applications = (object[]) alrinorXmlJob.Applications;
+            var applications = (object[]) alrinorXmlJob.Items;
 
             for (var i = 0; i < applications.Length; i++)
             {
@@ -73,14 +73,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             {
                 levelLineApplication = new LevelLineApplication
                 {
-                    LineId = alrinorXmlJobApplicationLine.ID,
+                    LineId = alrinorXmlJobApplicationLine.Name,
                     StaffOneId = alrinorXmlJobApplicationLine.Staff1,
-                    PointsOnFirstStaff = ToLandXXTrimbleTps1100PointsOnFirstStaff(alrinorXmlJobApplicationLine.PointsFirst),
                     Method = ToLevelMethod(alrinorXmlJobApplicationLine.Method),
-                    TargetDateTime = alrinorXmlJobApplicationLine.DateSpecified && alrinorXmlJobApplicationLine.TimeSpecified
+                    DateTime = alrinorXmlJobApplicationLine.DateSpecified && alrinorXmlJobApplicationLine.TimeSpecified
                         ? alrinorXmlJobApplicationLine.Date.Date + alrinorXmlJobApplicationLine.Time.TimeOfDay
-                        : new DateTime(0, DateTimeKind.Local),
-                    AcceptanceCriteriaTolerance = levelSettings!.ATRprecisionIndicator
+                        : new DateTime(0, DateTimeKind.Local)
                 };
 
                 if (alrinorXmlJobApplicationLine.Items == null || ((Array) alrinorXmlJobApplicationLine.Items).Length == 0)
@@ -88,7 +86,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                     return false;
                 }
 
-                if (levelLineApplication.Method == LevelMethod.None)
+                if (levelLineApplication.Method == LevelMethod.Unknown)
                 {
                     return false;
                 }
@@ -98,7 +96,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                     return false;
                 }
 
-                levelLineApplications.TryAddChecked(levelLineApplication.LineId!, levelLineApplication);
+                levelLineApplications.TryAdd(levelLineApplication.LineId!, levelLineApplication);
                 return true;
             }
         }
@@ -163,13 +161,13 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                     {
                         var lastMeasurement = levelMeasureApplication.Measurements.LastOrDefault();
                         if (lastMeasurement != null &&
-                            lastMeasurement.Kind == LevelMeasurementKind.SetOut)
+                            lastMeasurement.Kind == LevelMeasurementKind.Setout)
                         {
                             lastMeasurement.SetoutResult = levelSetoutResult;
                             var targetTechnicalPoint = lastMeasurement.TargetTechnicalPoint();
                             if (targetTechnicalPoint != null)
                             {
-                                targetTechnicalPoint.PointFlags |= TechnicalPointFlags.SetOutPoint;
+                                targetTechnicalPoint.PointFlags |= TechnicalPointFlags.Staked;
                             }
                         }
                     }
@@ -206,7 +204,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
             // Every measurement that is neither a level line nor a set-out gets its own virtual
             // setup named after the run. These setups are not shared between measurements.
-            foreach (var measurement in levelMeasureApplication.Measurements.Where(m => m.Kind != LevelMeasurementKind.LevelLine && m.Kind != LevelMeasurementKind.SetOut))
+            foreach (var measurement in levelMeasureApplication.Measurements.Where(m => m.Kind != LevelMeasurementKind.LevelLine && m.Kind != LevelMeasurementKind.Setout))
             {
                 var virtualStation = new VirtualLevelSetup
                 {
@@ -218,7 +216,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 measurement.Source = virtualStation;
             }
 
-            levelMeasureApplications.AddChecked(levelMeasureApplication);
+            levelMeasureApplications.Add(levelMeasureApplication);
             return true;
         }
 
@@ -230,7 +228,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
         {
             var id = alrinorXmlJobApplicationLineMeasurement?.PointId;
 
-            if (id.IsEmpty())
+            if (string.IsNullOrEmpty(id))
             {
                 return null;
             }
@@ -238,17 +236,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             var levelMeasurement = new LevelMeasurement
             {
                 DataSource = DataSource,
-                DateTime = ToDateTime(alrinorXmlJobApplicationLineMeasurement!.Date),
-                Kind = alrinorXmlJobApplicationLineMeasurement.TypeSpecified ? ToLevelMeasurementKind(alrinorXmlJobApplicationLineMeasurement.Type) : LevelMeasurementKind.None,
-                Hz = alrinorXmlJobApplicationLineMeasurement.HzSpecified ? alrinorXmlJobApplicationLineMeasurement.Hz.AngleRadians(linearUnit) : double.NaN,
-                Distance = alrinorXmlJobApplicationLineMeasurement.DistanceSpecified ? alrinorXmlJobApplicationLineMeasurement.Distance.AngleRadians(linearUnit) : double.NaN,
-                ModeOfTargetRecognition = ToLevelMeasurementSourceKind(alrinorXmlJobApplicationLineMeasurement.ATR),
-                ApparentHeightDifference = alrinorXmlJobApplicationLineMeasurement.DHgtSpecified ? alrinorXmlJobApplicationLineMeasurement.DHgt : double.NaN,
+                DateTime = ToDateTime(alrinorXmlJobApplicationLineMeasurement!.Date, alrinorXmlJobApplicationLineMeasurement.Time),
+                Kind = alrinorXmlJobApplicationLineMeasurement.TypeSpecified ? ToLevelMeasurementKind(alrinorXmlJobApplicationLineMeasurement.Type) : LevelMeasurementKind.Unknown,
+                IsActive = alrinorXmlJobApplicationLineMeasurement.Active != boolType.No,
+                HorizontalDistance = alrinorXmlJobApplicationLineMeasurement.DistanceSpecified ? alrinorXmlJobApplicationLineMeasurement.Distance.ToDistance(linearUnit) : double.NaN,
+                SourceKind = ToLevelMeasurementSourceKind(alrinorXmlJobApplicationLineMeasurement.Source),
+                SequentialHeightDifference = alrinorXmlJobApplicationLineMeasurement.DHgtSeqSpecified ? alrinorXmlJobApplicationLineMeasurement.DHgtSeq : double.NaN,
                 StandardDeviation = alrinorXmlJobApplicationLineMeasurement.SDevMeanSpecified ? alrinorXmlJobApplicationLineMeasurement.SDevMean : double.NaN,
-                AcceptanceCriteriaMaxError = alrinorXmlJobApplicationLineMeasurement.RejectionToleranceSpecified ? (alrinorXmlJobApplicationLineMeasurement.RejectionTolerance.AngleRadians(linearUnit)) : double.NaN,
-                NumberOfMeasurements = alrinorXmlJobApplicationLineMeasurement.NSpecified ? (int) alrinorXmlJobApplicationLineMeasurement.N : 0,
-                MeasurementDateTime = alrinorXmlJobApplicationLineMeasurement.DateSpecified && alrinorXmlJobApplicationLineMeasurement.TimeSpecified ? alrinorXmlJobApplicationLineMeasurement.Date.Date + alrinorXmlJobApplicationLineMeasurement.Time.TimeOfDay : new DateTime(0, DateTimeKind.Local),
-                Edges = ToLevelEdgesFromJoints(alrinorXmlJobApplicationLineMeasurement.Joints)
+                NumberOfMeasurements = alrinorXmlJobApplicationLineMeasurement.NSpecified ? (int) alrinorXmlJobApplicationLineMeasurement.N : 0
             };
 
             return levelMeasurement;
@@ -264,9 +259,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             var levelSetoutResult = new LevelSetoutResult
             {
                 DeltaKind = ToSetoutResultDeltaKind(alrinorXmlJobApplicationLineSetOutResult.Method),
-                SetoutHeight = alrinorXmlJobApplicationLineSetOutResult.TargetHeight.AngleRadians(linearUnit),
-                DeltaHeight = alrinorXmlJobApplicationLineSetOutResult.DistToTarget.AngleRadians(linearUnit),
-                DistanceUnit = alrinorXmlJobApplicationLineSetOutResult.DistanceUnit.ToDistance(linearUnit)
+                DeltaHeight = alrinorXmlJobApplicationLineSetOutResult.DeltaHgt.ToDistance(linearUnit),
+                DeltaHeightDifference = alrinorXmlJobApplicationLineSetOutResult.DeltaDHgt.ToDistance(linearUnit),
+                DeltaDistance = alrinorXmlJobApplicationLineSetOutResult.DeltaDist.ToDistance(linearUnit)
             };
 
             return levelSetoutResult;
@@ -286,8 +281,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             var levelSetup = new LevelSetup
             {
                 InstrumentInfo = levelInstrumentInfo,
-                Height = alrinorXmlJobApplicationLineStation.HI,
-                SetupResult = CreateLevelSetupResult(alrinorXmlJobApplicationLineStation),
+                Result = CreateLevelSetupResult(alrinorXmlJobApplicationLineStation),
                 DateTime = alrinorXmlJobApplicationLineStation.DateSpecified && alrinorXmlJobApplicationLineStation.TimeSpecified ? alrinorXmlJobApplicationLineStation.Date.Date + alrinorXmlJobApplicationLineStation.Time.TimeOfDay : new DateTime(0, DateTimeKind.Local),
                 DataSource = DataSource
             };
@@ -304,15 +298,15 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
             var levelSetupResult = new LevelSetupResult
             {
-                Height = alrinorXmlJobApplicationLineStation.DHgtSpecified ? alrinorXmlJobApplicationLineStation.DHgt.AngleRadians(linearUnit) : double.NaN,
-                DistanceFore = alrinorXmlJobApplicationLineStation.DistFrontSpecified ? alrinorXmlJobApplicationLineStation.DistFront.ToDistance(linearUnit) : double.NaN,
-                DistanceRear = alrinorXmlJobApplicationLineStation.DistBackSpecified ? alrinorXmlJobApplicationLineStation.DistBack.ToDistance(linearUnit) : double.NaN,
-                DHz = alrinorXmlJobApplicationLineStation.DHzSpecified ? alrinorXmlJobApplicationLineStation.DHz.AngleRadians(linearUnit) : double.NaN,
-                StationDistance = alrinorXmlJobApplicationLineStation.DistanceStationSpecified ? alrinorXmlJobApplicationLineStation.DistanceStation.AngleRadians(linearUnit) : double.NaN,
-                SummedDistanceFore = alrinorXmlJobApplicationLineStation.DistanceFrontSpecified ? alrinorXmlJobApplicationLineStation.DistanceFront.AngleRadians(linearUnit) : double.NaN,
-                TotalDistance = alrinorXmlJobApplicationLineStation.DistanceTotalSpecified ? alrinorXmlJobApplicationLineStation.DistanceTotal.AngleRadians(linearUnit) : double.NaN,
-                TotalDistanceBalance = alrinorXmlJobApplicationLineStation.ErrDistanceSpecified ? alrinorXmlJobApplicationLineStation.ErrDistance.ToDistance(linearUnit) : double.NaN,
-                TotalDHgt = alrinorXmlJobApplicationLineStation.ErrHeightSpecified ? alrinorXmlJobApplicationLineStation.ErrHeight.AngleRadians(linearUnit) : double.NaN
+                InstrumentHorizon = alrinorXmlJobApplicationLineStation.InstrumentHorizonSpecified ? alrinorXmlJobApplicationLineStation.InstrumentHorizon.ToDistance(linearUnit) : double.NaN,
+                HeightDifference = alrinorXmlJobApplicationLineStation.DHgtSpecified ? alrinorXmlJobApplicationLineStation.DHgt.ToDistance(linearUnit) : double.NaN,
+                StationDistance = alrinorXmlJobApplicationLineStation.DistanceStationSpecified ? alrinorXmlJobApplicationLineStation.DistanceStation.ToDistance(linearUnit) : double.NaN,
+                StationDistanceBalance = alrinorXmlJobApplicationLineStation.DistanceBalanceSpecified ? alrinorXmlJobApplicationLineStation.DistanceBalance.ToDistance(linearUnit) : double.NaN,
+                TotalDistance = alrinorXmlJobApplicationLineStation.DistanceTotalSpecified ? alrinorXmlJobApplicationLineStation.DistanceTotal.ToDistance(linearUnit) : double.NaN,
+                StationDifference = alrinorXmlJobApplicationLineStation.StationDifferenceSpecified ? alrinorXmlJobApplicationLineStation.StationDifference.ToDistance(linearUnit) : double.NaN,
+                TotalStationDifference = alrinorXmlJobApplicationLineStation.StationDifferenceTotalSpecified ? alrinorXmlJobApplicationLineStation.StationDifferenceTotal.ToDistance(linearUnit) : double.NaN,
+                StationBacksigthsDifference = alrinorXmlJobApplicationLineStation.DiffB1B2Specified ? alrinorXmlJobApplicationLineStation.DiffB1B2.ToDistance(linearUnit) : double.NaN,
+                StationForesigthsDifference = alrinorXmlJobApplicationLineStation.DiffF1F2Specified ? alrinorXmlJobApplicationLineStation.DiffF1F2.ToDistance(linearUnit) : double.NaN
             };
 
             return levelSetupResult;
@@ -329,7 +323,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 return null;
             }
 
-            if (alrinorXmlJobApplicationLineMeasurement.PointId.IsEmpty())
+            if (string.IsNullOrEmpty(alrinorXmlJobApplicationLineMeasurement.PointId))
             {
                 return null;
             }
@@ -342,7 +336,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
             var levelTarget = new LevelTarget();
 
-            var technicalPoint = new VirtualTechnicalPoint {AbstractPoint = abstractPoint, PointRole = PointRole.LevelStaff, DateTime = (alrinorXmlJobApplicationLineMeasurement.DateSpecified && alrinorXmlJobApplicationLineMeasurement.TimeSpecified ? alrinorXmlJobApplicationLineMeasurement.Date.Date + alrinorXmlJobApplicationLineMeasurement.Time.TimeOfDay : new DateTime(0, DateTimeKind.Local))};
+            var technicalPoint = new VirtualTechnicalPoint {AbstractPoint = abstractPoint, PointRole = PointRole.LevelMeasured, DateTime = (alrinorXmlJobApplicationLineMeasurement.DateSpecified && alrinorXmlJobApplicationLineMeasurement.TimeSpecified ? alrinorXmlJobApplicationLineMeasurement.Date.Date + alrinorXmlJobApplicationLineMeasurement.Time.TimeOfDay : new DateTime(0, DateTimeKind.Local))};
 
             technicalPoint.DataSource = DataSource;
 

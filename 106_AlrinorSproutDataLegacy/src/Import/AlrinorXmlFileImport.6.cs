@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             {
                 result = new LevelInstrumentInfo(this.levelInstrumentInfo);
                 result.CollimationError = collimationError;
-                this.levelInstrumentInfos.AddChecked(collimationError, result);
+                this.levelInstrumentInfos.Add(collimationError, result);
             }
             return result;
         }
@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
             // The data source is set before the null job check, so even an empty file leaves a
             // data source, while the method then returns null instead of a result.
-            this.DataSource = dataSource ?? this.CreateDataSource(this.fileName, job);
+            this.DataSource = dataSource ?? CreateDataSource(this.fileName, job);
 
             if (job == null)
             {
@@ -48,10 +48,10 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
             if (alrinorXmlSensorsystem != null)
             {
-                this.levelInstrumentInfo = (LevelInstrumentInfo)alrinorXmlSensorsystem;
+                this.levelInstrumentInfo = CreateLevelInstrumentInfo(alrinorXmlSensorsystem);
                 // The base info is stored under NaN as its key, which keeps it apart from any real
                 // collimation error.
-                this.levelInstrumentInfos.AddChecked(double.NaN, this.levelInstrumentInfo);
+                this.levelInstrumentInfos.Add(double.NaN, this.levelInstrumentInfo);
             }
 
             bool hasChanged = false;
@@ -87,8 +87,8 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             }
 
             var result = new ImportResult();
-            result.SetContextCatalog(this.DataSource);
-            result.SetHasChanged(hasChanged);
+            result.DataSource = this.DataSource;
+            result.HasDataImported = hasChanged;
             return result;
         }
 
@@ -217,7 +217,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                         newLevelMeasurement.SetoutResult = setoutResult;
                         var target = newLevelMeasurement.TargetTechnicalPoint();
                         // With a delta value and no target yet, a technical point is created from
-                        // the last raw measurement so the WasSetout flag has a point to mark.
+                        // the last raw measurement so the Staked flag has a point to mark.
                         if (target == null && setoutResult.DeltaKind == SetoutResultDeltaKind.DeltaValue &&
                             lastMeasurement != null)
                         {
@@ -227,7 +227,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
                         if (target != null)
                         {
-                            target.PointFlags |= TechnicalPointFlags.WasSetout;
+                            target.PointFlags |= TechnicalPointFlags.Staked;
                         }
                     }
 
@@ -286,7 +286,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
         {
             LevelMeasurement measurement = this.CreateLevelMeasurement(alrinorXmlJobApplicationLineMeasurement);
 
-            if (measurement != null && measurement.Kind != LevelMeasurementKind.None)
+            if (measurement != null && measurement.Kind != LevelMeasurementKind.Unknown)
             {
                 measurement.ApplyEarthCurvatureCorrection = this.currentApplyEarthCurvatureCorrection;
                 measurement.Mode = currentLevelMeasureMode;
@@ -343,7 +343,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             // measurements, so stale readings never reach the next station.
             if (setup != null && importedLevelMeasurements.Count > 0)
             {
-                this.ProcessLevelSetup(setup, levelLineApplication, this.currentLevelInstrumentInfo,
+                ProcessLevelSetup(setup, levelLineApplication, this.currentLevelInstrumentInfo,
                     importedLevelMeasurements);
 
                 // In discovery mode an incomplete setup keeps its measurements, so they carry over

@@ -32,13 +32,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 TechnicalPoint technicalPoint;
                 if (levelLineApplication.StartPoint is VirtualTechnicalPoint)
                 {
-                    // The start point becomes the target of the first normal height reading across
-                    // the setups; if there is none, FirstOrDefault yields null and reading Target
+                    // The start point becomes the target of the first backsight reading across the
+                    // setups; if there is none, FirstOrDefault yields null and reading its target
                     // throws.
                     technicalPoint = new TechnicalPoint(levelLineApplication.LevelSetups.SelectMany(
-                        levelSetup => levelSetup.Measurements.Where(levelMeasurement => levelMeasurement.Method == LevelMeasurementMethod.Height &&
-                                                                                        levelMeasurement.Kind == LevelMeasurementKind.Normal)).FirstOrDefault(levelMeasurement => true)
-                        .Target);
+                        levelSetup => levelSetup.Measurements.Where(levelMeasurement => levelMeasurement.Kind == LevelMeasurementKind.BacksightOne)).FirstOrDefault(levelMeasurement => true)
+                        .TargetTechnicalPoint());
                     levelLineApplication.StartPoint = technicalPoint;
                 }
                 // Built before the check so a virtual end point is replaced by a real point with
@@ -58,52 +57,10 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                         levelLineApplication.EndPoint = technicalPoint;
                     }
                 }
-                levelLineApplication.UpdateSource(DataSource);
+                levelLineApplication.DataSource = DataSource;
 
-                int index = 0;
-                foreach (var setup in levelLineApplication.LevelSetups)
-                {
-                    Logger.Info("LevelLineApplication {0} LevelSetup #{1}", levelLineApplication, index);
-                    ILevelMeasurement foresightMeasurement;
-                    {
-                        var tmpVar = setup;
-                        foresightMeasurement = tmpVar == null ? null : tmpVar.Measurements.FirstOrDefault(m => m.Method == LevelMeasurementMethod.Height && m.Kind == LevelMeasurementKind.ForeSight);
-                    }
-
-                    ILevelMeasurement backsightMeasurement;
-                    {
-                        // The backsight belongs to the next setup, so the last setup never has
-                        // one.
-                        var tmpVar = index + 1 < levelLineApplication.LevelSetups.Count ? levelLineApplication.LevelSetups[index + 1] : null;
-                        backsightMeasurement = tmpVar == null ? null : tmpVar.Measurements.FirstOrDefault(m => m.Method == LevelMeasurementMethod.Height && m.Kind == LevelMeasurementKind.BackSight);
-                    }
-
-                    var temporaryMeasurements = setup.Measurements.Where(m => m.Kind == LevelMeasurementKind.Temporary).ToList();
-                    if (temporaryMeasurements.Count > 0)
-                    {
-                        if (foresightMeasurement != null)
-                        {
-                            Logger.Info("Transfer temporary points to foresight.");
-                            temporaryMeasurements.ForEach(m => { foresightMeasurement.Target.AddTemporaryTarget(m.Target); });
-                        }
-                        else if (index == levelLineApplication.LevelSetups.Count() - 1 || index == 0)
-                        {
-                            Logger.Info("Use LevelLineAdjustment.StaPoint for temporary points.");
-                        }
-                        else if (backsightMeasurement != null)
-                        {
-                            // Only the last temporary reading moves onto the next backsight;
-                            // earlier ones in this setup are not moved.
-                            backsightMeasurement.Target.AddTemporaryTarget(temporaryMeasurements[temporaryMeasurements.Count - 1].Target);
-                        }
-                    }
-
-                    index++;
-                }
-                // The adjustment runs only after temporary targets are moved onto sights, so it
-                // sees them in place.
                 LevelLineAdjustment levelLineAdjustment = new LevelLineAdjustment(levelLineApplication);
-                levelLineAdjustment.Calculate(LevelLineBalanceMethod.LeastSquares);
+                levelLineAdjustment.TryCalculate(LevelLineBalanceMethod.LeastSquares);
 
                 // Each line is stored after its own adjustment; a throw part way leaves earlier
                 // lines already put.
@@ -118,10 +75,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
             foreach (LevelMeasureApplication levelMeasureApplication in levelMeasureApplications)
             {
-                levelMeasureApplication.UpdateSource(DataSource);
-                // Every measure application gets the data source name as its level id, so all from
-                // one file share it.
-                levelMeasureApplication.LevelId = DataSource.Name;
+                levelMeasureApplication.DataSource = DataSource;
                 catalogOperationUnit.Put(levelMeasureApplication, true);
             }
         }
@@ -150,14 +104,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import
                 return false;
 
             LevelTarget levelTarget = new LevelTarget();
-            levelTarget.PointId = technicalPoint.PointId;
+            levelTarget.TechnicalPoint = technicalPoint;
             levelTarget.DataSource = technicalPoint.DataSource;
-            levelTarget.UpdateSource(DataSource);
+            levelTarget.DataSource = DataSource;
             levelMeasurement.Target = levelTarget;
 
             // Every kind except intermediate sight is stored as Normal, so foresight and backsight
             // kinds from the file are not kept here.
-            if (levelMeasurement.Kind != LevelMeasurementKind.InterMediateSight)
+            if (levelMeasurement.Kind != LevelMeasurementKind.IntermediateSight)
             {
                 levelMeasurement.Kind = LevelMeasurementKind.Normal;
             }
@@ -212,14 +166,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import
             LevelMethod levelMethod = DiscoverLevelMethod(alrinorXmlJobApplicationLineMeasurements);
 
             // A line whose method cannot be worked out from the kept sights is not created.
-            if (levelMethod == LevelMethod.None)
+            if (levelMethod == LevelMethod.Unknown)
                 return false;
 
             // Tick zero is the fallback when no kept reading has a date.
             DateTime dateTime = new DateTime(0, DateTimeKind.Local);
 
             // The date comes from the first kept reading that has one, with its own time.
-            AlrinorXmlJobApplicationLineMeasurement alrinorXmlJobApplicationLineMeasurement1 = alrinorXmlJobApplicationLineMeasurements.FirstOrDefault(o => o.Date.HasObj());
+            AlrinorXmlJobApplicationLineMeasurement alrinorXmlJobApplicationLineMeasurement1 = alrinorXmlJobApplicationLineMeasurements.FirstOrDefault(o => o.DateSpecified);
 
             if (alrinorXmlJobApplicationLineMeasurement1 != null)
             {

@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 					// free code when the coding kind is FreeCode, otherwise it is dropped.
 					if (gsiCodingKind != GsiCodingKind.Iso19452 && string.IsNullOrEmpty(currentAlrinorXmlJobCode.PointId))
 					{
-						if (gsiCodingKind == GsiCodingKind.FreeCode)
+						if (gsiCodingKind == GsiCodingKind.Free)
 						{
 							CreateFreeCode(technicalPoint, currentAlrinorXmlJobCode);
 							currentAlrinorXmlJobCode = null;
@@ -129,8 +129,8 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
 						// The code stays current so the next measured point (NextPointId) or the
 						// collected points (PreviousPointId) can take it.
-						case GsiCodingStoreKind.NextPointId:
-						case GsiCodingStoreKind.PreviousPointId:
+						case GsiCodingStoreKind.FollowingPoint:
+						case GsiCodingStoreKind.PreviousPoint:
 							break;
 
 						case GsiCodingStoreKind.LastPointId:
@@ -200,14 +200,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 						{
 							switch (gsiCodingStoreKind)
 							{
-								case GsiCodingStoreKind.NextPointId:
+								case GsiCodingStoreKind.FollowingPoint:
 								{
 									ProcessPointCodes(technicalPoint, (AlrinorXmlJobApplicationLineCode)currentAlrinorXmlJobCode);
 									currentAlrinorXmlJobCode = null;
 								}
 									break;
 
-								case GsiCodingStoreKind.PreviousPointId:
+								case GsiCodingStoreKind.PreviousPoint:
 								case GsiCodingStoreKind.FreeCode:
 								{
 									skippedTePoints.ForEach(persistentPoint => CreateFreeCode(persistentPoint, (AlrinorXmlJobApplicationLineCode)currentAlrinorXmlJobCode));
@@ -241,7 +241,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 			}
 
 			var stationPointId = alrinorXmlJobTpsStation.PointId;
-			if (stationPointId.IsEmpty())
+			if (string.IsNullOrEmpty(stationPointId))
 			{
 				return null;
 			}
@@ -255,11 +255,11 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 			// The station gets its own technical point with the TPSStation role, separate from
 			// independent points.
 			var technicalPoint = new TechnicalPoint();
-			technicalPoint.CoreInitialize(stationPoint);
-			technicalPoint.SetPointRole(PointRole.TPSStation);
+			technicalPoint.AbstractPoint = stationPoint;
+			technicalPoint.PointRole = PointRole.TPSSetup;
 			// Coordinates absent from the file become NaN rather than zero, so a missing value is
 			// not mistaken for the origin.
-			technicalPoint.SetPosition(new Position(
+			technicalPoint.Position = new Position(
 				new CoordinateReferenceSystem(LocalGrid),
 				alrinorXmlJobTpsStation.NorthingSpecified
 					? alrinorXmlJobTpsStation.Northing
@@ -270,16 +270,16 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 				alrinorXmlJobTpsStation.HeightOrthoSpecified
 					? alrinorXmlJobTpsStation.HeightOrtho
 					: double.NaN,
-				DimensionKind.ThreeD
-			));
+				DimensionKind.XYZ
+			);
 			// Both date and time must be present; otherwise the setup gets tick 0 as its time.
-			technicalPoint.DateTime = alrinorXmlJobTpsStation.StartedOnSpecified && alrinorXmlJobTpsStation.TimeSpecified
-				? ToDateTime(alrinorXmlJobTpsStation.StartedOn, alrinorXmlJobTpsStation.Time)
+			technicalPoint.DateTime = alrinorXmlJobTpsStation.DateSpecified && alrinorXmlJobTpsStation.TimeSpecified
+				? ToDateTime(alrinorXmlJobTpsStation.Date, alrinorXmlJobTpsStation.Time)
 				: new DateTime(0L, DateTimeKind.Local);
-			technicalPoint.SetDataSource(this.DataSource);
+			technicalPoint.DataSource = this.DataSource;
 
 			var tpsInstrumentSetup = new TPSInstrumentSetup();
-			tpsInstrumentSetup.SetDataSource(DataSource);
+			tpsInstrumentSetup.DataSource = DataSource;
 			tpsInstrumentSetup.DateTime = technicalPoint.DateTime;
 
 			tpsInstrumentSetup.InstrumentHeight = alrinorXmlJobTpsStation.InstrumentHeightSpecified
@@ -289,12 +289,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 			tpsInstrumentSetup.CenteringHeightAccuracy = alrinorXmlJobTpsStation.InstrumentHeightAccuracySpecified
 				? alrinorXmlJobTpsStation.InstrumentHeightAccuracy
 				: double.NaN;
-			tpsInstrumentSetup.CenteringPositionAccuracy = alrinorXmlJobTpsStation.InstrumentFaultSpecified
-				? alrinorXmlJobTpsStation.InstrumentFault
+			tpsInstrumentSetup.CenteringPositionAccuracy = alrinorXmlJobTpsStation.CentringPositionAccuracySpecified
+				? alrinorXmlJobTpsStation.CentringPositionAccuracy
 				: double.NaN;
 			// Orientation always starts at zero.
-			tpsInstrumentSetup.SetInstrumentOrientationAngle(0.0);
-			tpsInstrumentSetup.SetStationPoint(technicalPoint);
+			tpsInstrumentSetup.OrientationAzimuth = 0.0;
+			tpsInstrumentSetup.TechnicalPoint = technicalPoint;
 
 			return tpsInstrumentSetup;
 		}

@@ -32,9 +32,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
 			string
 				stationId =
-					alrinorXmlJobTpsMeasurement!.StationPointId;
+					Dom.TechnicalPointExtensions.PointId(tpsInstrumentSetup.TechnicalPoint);
 
-			Dom.AbstractPoint?
+			Dom.IAbstractPoint?
 				station =
 					GetOrCreateAbstractPoint(stationId);
 
@@ -51,16 +51,15 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 				tpsMeasurementTarget =
 					new Dom.Tps.TPSTarget
 					{
-						TargetHeight =
-							alrinorXmlJobTpsMeasurement.TargetHeightSpecified
-								? alrinorXmlJobTpsMeasurement.TargetHeight
+						ReflectorHeight =
+							alrinorXmlJobTpsMeasurement.ReflectorHeightSpecified
+								? alrinorXmlJobTpsMeasurement.ReflectorHeight
 								: double.NaN,
 						Reflector =
 							GetOrCreateTpsReflector(
 								alrinorXmlJobTpsMeasurement
-									.ReflectorH),
-						Target = targetTechnicalPoint,
-						PointId = targetTechnicalPoint.Id,
+									.PrismConst),
+						TechnicalPoint = targetTechnicalPoint,
 						DataSource = targetTechnicalPoint.DataSource
 					};
 
@@ -77,19 +76,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 				tpsMeasurement =
 					new Dom.Tps.TPSInstrumentMeasurement
 					{
-						CreationApp = DataSource,
-						InstrumentHeight =
-							alrinorXmlJobTpsMeasurement.InstrumentHeightSpecified
-								? alrinorXmlJobTpsMeasurement
-									.InstrumentHeight
-								: double.NaN,
-						HorizontalCircle =
+						DataSource = DataSource,
+						HorizontalAngle =
 							alrinorXmlJobTpsMeasurement
-								.HorizontalAngleSpecified
+								.HzCircleSpecified
 								? alrinorXmlJobTpsMeasurement
-									.HorizontalAngle
+									.HzCircle
 								: double.NaN,
-						VerticalCircle =
+						VerticalAngle =
 							alrinorXmlJobTpsMeasurement.VerticalAngleSpecified
 								? alrinorXmlJobTpsMeasurement.VerticalAngle
 								: double.NaN,
@@ -101,25 +95,25 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 								: double.NaN,
 						SlopeDistance =
 							alrinorXmlJobTpsMeasurement
-								.SlantDistanceSpecified
+								.SlopeDistanceSpecified
 								? alrinorXmlJobTpsMeasurement
-									.SlantDistance
+									.SlopeDistance
 								: double.NaN,
 						FaceKind =
 							alrinorXmlJobTpsMeasurement.VerticalAngleSpecified &&
 							alrinorXmlJobTpsMeasurement.VerticalAngle >
 							System.Math.PI
-								? Dom.Tps.FaceKind.CounterFace
-								: Dom.Tps.FaceKind.Normal,
-						MeasurementTime =
+								? Dom.Tps.FaceKind.Two
+								: Dom.Tps.FaceKind.One,
+						DateTime =
 							alrinorXmlJobTpsMeasurement
-								.MeasurementDateSpecified &&
+								.DateSpecified &&
 							alrinorXmlJobTpsMeasurement
-								.MeasurementTimeSpecified
-								? alrinorXmlJobTpsMeasurement
-									.MeasurementDate.Add(
+								.TimeSpecified
+								? ToDateTime(alrinorXmlJobTpsMeasurement
+									.Date,
 										alrinorXmlJobTpsMeasurement
-											.MeasurementTime!)
+											.Time)
 								: new DateTime(0L, DateTimeKind.Local),
 						Correction =
 							alrinorXmlJobTpsMeasurement.PpmCorrectionSpecified
@@ -131,7 +125,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 							= tpsMeasurementTarget
 					};
 
-			tpsMeasurement.InstrumentSetup = tpsInstrumentSetup;
+			tpsMeasurement.Source = tpsInstrumentSetup;
 
 			// Derived distances only fill values that are still NaN, so a horizontal distance read
 			// from the file is kept over the computed one.
@@ -171,7 +165,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 						ppmCorrection,
 						ppm => new Dom.Tps.TPSCorrection
 						{
-							Ppm = ppm
+							AtmosphericPPM = ppm
 						});
 		}
 
@@ -236,7 +230,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 			try
 			{
 				success =
-					CreateTpsData(dataContext.DataOptions);
+					CreateTpsData(dataContext.Options);
 
 				EnsureQualitySet(dataContext);
 
@@ -271,7 +265,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 						DataSource = DataSource
 					};
 
-			importResult.Success = success;
+			importResult.HasDataImported = success;
 
 			return importResult;
 		}
@@ -290,27 +284,22 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 
 				Dom.ITechnicalPoint
 					targetTechnicalPoint =
-						tpsMeasurement.TargetPoint;
+						Dom.MeasurementExtensions.TargetTechnicalPoint(tpsMeasurement);
 
-				// A fixed target with a known position drives the instrument position, and only
-				// for transient setups. Otherwise the target position is derived from the
-				// measurement, if it can be computed.
+				// A control target keeps its known position. Otherwise the target position is
+				// derived from the measurement, if it can be computed.
 				if (targetTechnicalPoint.Position is not null &&
-					targetTechnicalPoint.IsFixed)
+					Dom.TechnicalPointExtensions.IsControl(targetTechnicalPoint))
 				{
-					if (tpsMeasurement.InstrumentSetup.IsTransient)
-					{
-						tpsMeasurement.CalculateInstrumentPosition();
-					}
 				}
 				else if (Dom.TPSMeasurementExtensions.CalculateTargetPosition(
 					tpsMeasurement,
 					out Dom.IPosition targetPosition))
 				{
-					targetTechnicalPoint.PositionToApply = targetPosition;
+					targetTechnicalPoint.Position = targetPosition;
 				}
 
-				measurementEntity.CreationApp = DataSource;
+				measurementEntity.DataSource = DataSource;
 
 				catalogOperationUnit.Put<Dom.MeasurementEntity>(
 					measurementEntity,
@@ -322,7 +311,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 			foreach (Dom.Tps.ITPSInstrumentSetup
 				tpsInstrumentSetup in tpsInstrumentSetups.Values)
 			{
-				if (tpsInstrumentSetup.InstrumentStation is
+				if (tpsInstrumentSetup.TechnicalPoint is
 						Dom.ITechnicalPoint technicalPoint &&
 					Model.MetadataProviderExtensions.IsTransientNoThrow(
 						tpsInstrumentSetup))
@@ -339,7 +328,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import
 				abstractPoint)
 		{
 			// TryAdd keeps the first point registered for an id, so duplicates are ignored.
-			abstractPoints.TryAdd(abstractPoint.Id, abstractPoint);
+			abstractPoints.TryAdd(abstractPoint.PointId, abstractPoint);
 		}
 	}
 

@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import {
             tpsInstrumentSetups = new Dictionary<string, ITPSInstrumentSetup>();
             tpsMeasurements = new ChunkedCollection<ITPSMeasurement>();
             // Reflectors are kept distinct by serial number through ReflectorEqualityComparer.
-            tpsReflectors = new DistinctValueCollection<string, TPSReflector>(reflector => reflector.SerialNumber, new ReflectorEqualityComparer());
+            tpsReflectors = new DistinctValueCollection<string, TPSReflector>(reflector => reflector.Name, TPSReflectorComparer.Instance);
         }
         
         /// <summary>
@@ -176,7 +176,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import {
                 }
                 
                 details.Add("Version", version);
-                details.Add("FileSize", fileInfo.Length.ToDisplayString());
+                details.Add("FileSize", FileSizeConverter.ToDisplayString(fileInfo.Length));
                 details.Add("DateTime", DateTimeFormatter.Default.ToString(fileInfo.LastWriteTime));
                 details.Add("SerialNumber", serialNumber);
                 
@@ -229,8 +229,8 @@ namespace Alrinor.Sprout.Data.Legacy.Import {
             // Path.GetFileName is applied only to a non-empty path; a null or empty path is kept
             // as is. A non-empty job name later replaces it.
             dataSource.Name = string.IsNullOrEmpty(fileName) ? fileName : Path.GetFileName(fileName);
-            dataSource.FilePath = fileName;
-            dataSource.Type = "Alrinor XML";
+            dataSource.OriginalFilename = fileName;
+            dataSource.DataFormat = "Alrinor XML";
             dataSource.Version = Version10;
             
             // With no job element, the record carries only the file-derived name, path, type and
@@ -244,7 +244,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import {
             }
             
             if (alrinorXmlJob.TimeOfCreationSpecified) {
-                dataSource.CreationTime = alrinorXmlJob.TimeOfCreation;
+                dataSource.Created = alrinorXmlJob.TimeOfCreation;
             }
             
             var stringBuilder = new StringBuilder();
@@ -364,15 +364,15 @@ namespace Alrinor.Sprout.Data.Legacy.Import {
                 case pointType.Fixed:
                     return PointRole.Control;
                 case pointType.UserEntered:
-                    return PointRole.User;
+                    return PointRole.UserEntered;
                 case pointType.Measured:
                     return measuredPointRole;
                 case pointType.Adjusted:
                     return PointRole.Adjusted;
                 case pointType.Invalid:
-                    return PointRole.Unspecified;
+                    return PointRole.Unknown;
                 default:
-                    return PointRole.Unspecified;
+                    return PointRole.Unknown;
             }
         }
         
@@ -385,12 +385,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import {
                 throw new ArgumentNullException("dataContext");
             }
             
-            ICatalogOperationUnit operationUnit = dataContext.BeginCatalog();
+            ICatalogOperationUnit operationUnit = dataContext.Catalog.BeginReadWrite();
             ICollection<Entity> entities = operationUnit.Get<Entity>(typeof(AbstractPoint), typeof(CodeLookupTable), typeof(TPSReflector));
             
             // Existing points are keyed by Nument. Dictionary.Add throws if two stored points
             // share a Nument or if this runs twice on one instance.
-            entities.OfType<AbstractPoint>().ForEach(point => { abstractPoints.Add(point.Nument, point); });
+            entities.OfType<AbstractPoint>().ForEach(point => { abstractPoints.Add(point.PointId, point); });
             
             // SingleOrDefault throws when the store holds more than one lookup table. When it
             // holds none, a fresh unsaved table is used.
@@ -401,7 +401,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import {
             // serial number resolve to the existing ones.
             tpsReflectors.AddRange(entities.OfType<TPSReflector>());
             
-            levelSettings = dataContext.GetLevelSettings();
+            levelSettings = dataContext.LevelSettings;
             
             return operationUnit;
         }

@@ -269,5 +269,101 @@ namespace Alrinor.Sprout.Data.Legacy.Properties {
                 return ResourceManager.GetString("TrimbleRecordDerivationCode_RGps_", resourceCulture);
             }
         }
+        
+        internal static string DataTransformationSet {
+            get {
+                return ResourceManager.GetString("DataTransformationSet", resourceCulture);
+            }
+        }
+        
+        internal static string Hgt {
+            get {
+                return ResourceManager.GetString("Hgt", resourceCulture);
+            }
+        }
+        
+        internal static string SupportedFileTypeAlrinorXml_Filter {
+            get {
+                return ResourceManager.GetString("SupportedFileTypeAlrinorXml_Filter", resourceCulture);
+            }
+        }
+        
+        internal static string LegacyConnectorGsiName {
+            get {
+                return ResourceManager.GetString("LegacyConnectorGsiName", resourceCulture);
+            }
+        }
+        
+        internal static string SupportedFileTypeGsi_Filter {
+            get {
+                return ResourceManager.GetString("SupportedFileTypeGsi_Filter", resourceCulture);
+            }
+        }
+        
+        internal static string DataFormatGsi {
+            get {
+                return ResourceManager.GetString("DataFormatGsi", resourceCulture);
+            }
+        }
+        
+        internal static string DetailsProperty_FileName {
+            get {
+                return ResourceManager.GetString("DetailsProperty_FileName", resourceCulture);
+            }
+        }
+        
+        internal static string DetailsProperty_FileSize {
+            get {
+                return ResourceManager.GetString("DetailsProperty_FileSize", resourceCulture);
+            }
+        }
+        
+        internal static string DetailsProperty_ModificationDate {
+            get {
+                return ResourceManager.GetString("DetailsProperty_ModificationDate", resourceCulture);
+            }
+        }
+        
+        internal static string DetailsProperty_Version {
+            get {
+                return ResourceManager.GetString("DetailsProperty_Version", resourceCulture);
+            }
+        }
+        
+        internal static string DetailsProperty_FileType {
+            get {
+                return ResourceManager.GetString("DetailsProperty_FileType", resourceCulture);
+            }
+        }
+        
+        internal static string DetailsProperty_FileTypeLevel_GSI {
+            get {
+                return ResourceManager.GetString("DetailsProperty_FileTypeLevel_GSI", resourceCulture);
+            }
+        }
+        
+        internal static string DetailsProperty_FileTypeTps_GSI {
+            get {
+                return ResourceManager.GetString("DetailsProperty_FileTypeTps_GSI", resourceCulture);
+            }
+        }
+        
+        internal static string CheckFileFilenameString {
+            get {
+                return ResourceManager.GetString("CheckFileFilenameString", resourceCulture);
+            }
+        }
+        
+        internal static string Size {
+            get {
+                return ResourceManager.GetString("Size", resourceCulture);
+            }
+        }
+        
+        internal static string CreationDateString {
+            get {
+                return ResourceManager.GetString("CreationDateString", resourceCulture);
+            }
+        }
     }
 }

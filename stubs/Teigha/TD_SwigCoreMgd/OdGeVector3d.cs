@@ -27,5 +27,7 @@ namespace Teigha.Core
         public dynamic length(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic angleTo(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+
+        public OdGeVector3d normalize(params object[] args) { throw Teigha.Core.Engine.Missing(); }
     }
 }

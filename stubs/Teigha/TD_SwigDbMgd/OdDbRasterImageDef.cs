@@ -12,7 +12,7 @@ namespace Teigha.TD
 
         public static OdDbRasterImageDef createObject(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public void setSourceFileName(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdResult setSourceFileName(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
         public OdDbObjectId objectId(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 

@@ -20,8 +20,8 @@ namespace Teigha.TD
 
         public bool done(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getRecordId(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdDbObjectId getRecordId(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getRecord(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdDbSymbolTableRecord getRecord(params object[] args) { throw Teigha.Core.Engine.Missing(); }
     }
 }

@@ -10,20 +10,20 @@ namespace Teigha.TG
         {
         }
 
-        public dynamic hasFitData(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public bool hasFitData() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getFitData(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdResult getFitData(OdGePoint3dArray fitPoints, out uint degree, out bool isClosed, OdGeVector3d startTangent, OdGeVector3d endTangent, out bool isPeriodic) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getNurbsData(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdResult getNurbsData(out uint degree, out bool isPeriodic, out bool isClosed, OdGePoint3dArray controlPoints, OdGeKnotVector knots, OdGeDoubleArray weights) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic isClosed(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public bool isClosed() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic isPeriodic(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public bool isPeriodic() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getStartParam(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdResult getStartParam(out double parameter) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getFirstDeriv(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdResult getFirstDeriv(double parameter, OdGeVector3d derivative) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getEndParam(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdResult getEndParam(out double parameter) { throw Teigha.Core.Engine.Missing(); }
     }
 }

@@ -12,8 +12,8 @@ namespace Teigha.TG
 
         public dynamic isClosed(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getVerticesCount(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public uint getVerticesCount() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getVertexAt(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdGePoint2d getVertexAt(uint index) { throw Teigha.Core.Engine.Missing(); }
     }
 }

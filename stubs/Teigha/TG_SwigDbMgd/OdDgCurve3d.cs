@@ -12,10 +12,10 @@ namespace Teigha.TG
 
         public dynamic isClosed(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getVerticesCount(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public uint getVerticesCount() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getVertexAt(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdGePoint3d getVertexAt(uint index) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getDistAtPoint(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdResult getDistAtPoint(OdGePoint3d point, ref double distance) { throw Teigha.Core.Engine.Missing(); }
     }
 }

@@ -12,9 +12,9 @@ namespace Teigha.TG
 
         public dynamic getColorTable(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getLineStyleTable(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdDgElement getLineStyleTable(OpenMode mode) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getLevelTable(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdDgElement getLevelTable(OpenMode mode) { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic getMajorVersion(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 

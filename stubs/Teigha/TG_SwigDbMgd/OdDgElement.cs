@@ -12,6 +12,8 @@ namespace Teigha.TG
 
         public dynamic getGeomExtents(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic explodeGeometry(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdResult explodeGeometry(OdRxObjectPtrArray entitySet) { throw Teigha.Core.Engine.Missing(); }
+
+        public dynamic createIterator(params object[] args) { throw Teigha.Core.Engine.Missing(); }
     }
 }

@@ -14,8 +14,11 @@ namespace Teigha.TG
         {
         }
 
-        public dynamic isNull(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public bool isNull() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic safeOpenObject(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdRxObject safeOpenObject() { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public OdDbHandle getHandle() { throw Teigha.Core.Engine.Missing(); }
     }
 }

@@ -17,5 +17,29 @@ namespace Teigha.TG
         public dynamic getElementLineStyleEntryId(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic getElementColorIndex(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public uint getEntryId() { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public string getName() { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public string getDescription() { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public uint getPriority() { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public bool getIsDisplayedFlag() { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public bool getLockedFlag() { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public bool getIsPlotFlag() { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public bool getIsFrozenFlag() { throw Teigha.Core.Engine.Missing(); }
     }
 }

@@ -10,9 +10,9 @@ namespace Teigha.TG
         {
         }
 
-        public dynamic getVerticesCount(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public uint getVerticesCount() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getVertexAt(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdGePoint3d getVertexAt(uint index) { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic isClosed(params object[] args) { throw Teigha.Core.Engine.Missing(); }
     }

@@ -9,5 +9,11 @@ namespace Teigha.TG
         public OdDgLineStyleTableRecord(params object[] args)
         {
         }
+    
+
+        public uint getEntryId() { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public string getName() { throw Teigha.Core.Engine.Missing(); }
     }
 }

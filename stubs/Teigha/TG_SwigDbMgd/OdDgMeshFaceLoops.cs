@@ -4,24 +4,30 @@ namespace Teigha.TG
 {
     using Teigha.Core;
 
-    public class OdDgMeshFaceLoops : System.IDisposable
+    public class OdDgMeshFaceLoops : OdDgGraphicsElement
     {
         public OdDgMeshFaceLoops(params object[] args)
         {
         }
 
-        public void Dispose()
+        public uint getFacesNumber() { throw Teigha.Core.Engine.Missing(); }
+
+        public uint getPointsNumber() { throw Teigha.Core.Engine.Missing(); }
+
+        public bool getUseColorTableIndexesFlag() { throw Teigha.Core.Engine.Missing(); }
+
+        public OdGePoint3d getPoint(uint index) { throw Teigha.Core.Engine.Missing(); }
+
+        public void getFace(uint index, VerticesArray vertices) { throw Teigha.Core.Engine.Missing(); }
+
+        /// <summary>One corner of a face: the point's index, its colour index and whether the edge from it is visible.</summary>
+        public class FacePoint
         {
+            public int m_pointIndex;
+
+            public int m_colorIndex;
+
+            public bool m_impliesVisibleEdge;
         }
-
-        public dynamic getFacesNumber(params object[] args) { throw Teigha.Core.Engine.Missing(); }
-
-        public dynamic getPointsNumber(params object[] args) { throw Teigha.Core.Engine.Missing(); }
-
-        public dynamic getUseColorTableIndexesFlag(params object[] args) { throw Teigha.Core.Engine.Missing(); }
-
-        public dynamic getPoint(params object[] args) { throw Teigha.Core.Engine.Missing(); }
-
-        public dynamic getFace(params object[] args) { throw Teigha.Core.Engine.Missing(); }
     }
 }

@@ -14,6 +14,6 @@ namespace Teigha.TG
 
         public dynamic getColumnsNumber(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getPoint(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdGePoint3d getPoint(uint row, uint column) { throw Teigha.Core.Engine.Missing(); }
     }
 }

@@ -33,7 +33,7 @@ namespace Teigha.TG
 
         public dynamic getMasterUnit(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic createGraphicsElementsIterator(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdDgElementIterator createGraphicsElementsIterator() { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic getGlobalOrigin(params object[] args) { throw Teigha.Core.Engine.Missing(); }
     }

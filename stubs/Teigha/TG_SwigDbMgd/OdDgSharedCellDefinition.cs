@@ -10,7 +10,7 @@ namespace Teigha.TG
         {
         }
 
-        public dynamic getName(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public string getName() { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic getDescription(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 

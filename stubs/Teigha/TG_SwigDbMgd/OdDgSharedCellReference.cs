@@ -14,10 +14,10 @@ namespace Teigha.TG
 
         public dynamic getOrigin(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic findDefinition(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdDgSharedCellDefinition findDefinition() { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic getLevelEntryId(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic elementId(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdDgElementId elementId() { throw Teigha.Core.Engine.Missing(); }
     }
 }

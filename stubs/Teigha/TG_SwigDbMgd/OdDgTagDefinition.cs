@@ -10,6 +10,13 @@ namespace Teigha.TG
         {
         }
 
-        public static dynamic Type { get { throw Teigha.Core.Engine.Missing(); } set { throw Teigha.Core.Engine.Missing(); } }
+        public enum Type
+        {
+            kChar,
+            kInt16,
+            kInt32,
+            kDouble,
+            kBinary,
+        }
     }
 }

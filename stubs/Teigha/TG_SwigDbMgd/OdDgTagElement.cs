@@ -10,21 +10,21 @@ namespace Teigha.TG
         {
         }
 
-        public dynamic getDataType(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdDgTagDefinition.Type getDataType() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getString(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public string getString() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getInt16(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public short getInt16() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getInt32(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public int getInt32() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getDouble(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public double getDouble() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getJustification(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public TextJustification getJustification() { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic getOrigin(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getHeightMultiplier(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public double getHeightMultiplier() { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic getUpsideDownFlag(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
@@ -32,11 +32,11 @@ namespace Teigha.TG
 
         public dynamic getRotation2d(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getAssociatedFlag(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public bool getAssociatedFlag() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getAssociationId(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public OdDgElementId getAssociationId() { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getTagDefinitionId(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public void getTagDefinitionId(OdDgElementId tagDefinitionId, out uint tagNumber) { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic getInvisibleFlag(params object[] args) { throw Teigha.Core.Engine.Missing(); }
     }

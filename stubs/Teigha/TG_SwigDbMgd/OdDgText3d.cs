@@ -12,13 +12,13 @@ namespace Teigha.TG
 
         public dynamic getText(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getJustification(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public TextJustification getJustification() { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic getPosition(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic getRotation(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 
-        public dynamic getHeightMultiplier(params object[] args) { throw Teigha.Core.Engine.Missing(); }
+        public double getHeightMultiplier() { throw Teigha.Core.Engine.Missing(); }
 
         public dynamic getUpsidedownFlag(params object[] args) { throw Teigha.Core.Engine.Missing(); }
 

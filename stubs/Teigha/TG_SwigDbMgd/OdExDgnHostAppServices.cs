@@ -9,5 +9,14 @@ namespace Teigha.TG
         public OdExDgnHostAppServices(params object[] args)
         {
         }
+    
+
+        public void disableProgressMeterOutput(bool disable) { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public OdDgDatabase readFile(string fileName, FileShareMode shareMode, bool partialLoad) { throw Teigha.Core.Engine.Missing(); }
+    
+
+        public string getErrorDescription(uint code) { throw Teigha.Core.Engine.Missing(); }
     }
 }

@@ -4,7 +4,7 @@ namespace Teigha.TG
 {
     using Teigha.Core;
 
-    public class VerticesArray : System.IDisposable
+    public class VerticesArray : System.Collections.Generic.List<OdDgMeshFaceLoops.FacePoint>, System.IDisposable
     {
         public VerticesArray(params object[] args)
         {
@@ -13,7 +13,5 @@ namespace Teigha.TG
         public void Dispose()
         {
         }
-
-        public dynamic Count(params object[] args) { throw Teigha.Core.Engine.Missing(); }
     }
 }

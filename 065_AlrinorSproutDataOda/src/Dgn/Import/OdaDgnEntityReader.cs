@@ -5,13 +5,13 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
     using System.Globalization;
     using System.IO;
     using System.Linq;
-    using Alrinor.Sprout.Data.Oda.Dgn.Import.AptEntity;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Geometry.Shapes;
+    using Label = Alrinor.Sprout.Geometry.Shapes.Label;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
     using NLog;
@@ -489,7 +489,7 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
         {
             horizontalAlign = HorizontalAlign.Left;
             // Unlisted justifications fall through to left/baseline.
-            verticalAlign = VerticalAlign.baseline;
+            verticalAlign = VerticalAlign.Base;
 
             switch (textJustification)
             {
@@ -506,7 +506,7 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
                 case TextJustification.kLeftCenter:
                 case TextJustification.kLeftMarginCenter:
                     horizontalAlign = HorizontalAlign.Left;
-                    verticalAlign = VerticalAlign.baseline;
+                    verticalAlign = VerticalAlign.Base;
                     break;
                 case TextJustification.kLeftBottom:
                 case TextJustification.kLeftMarginBottom:
@@ -519,7 +519,7 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
                     break;
                 case TextJustification.kCenterCenter:
                     horizontalAlign = HorizontalAlign.Center;
-                    verticalAlign = VerticalAlign.baseline;
+                    verticalAlign = VerticalAlign.Base;
                     break;
                 case TextJustification.kCenterBottom:
                     horizontalAlign = HorizontalAlign.Center;
@@ -533,7 +533,7 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
                 case TextJustification.kRightMarginCenter:
                 case TextJustification.kRightCenter:
                     horizontalAlign = HorizontalAlign.Right;
-                    verticalAlign = VerticalAlign.baseline;
+                    verticalAlign = VerticalAlign.Base;
                     break;
                 case TextJustification.kRightMarginBottom:
                 case TextJustification.kRightBottom:
@@ -1550,7 +1550,7 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
 
         private OdaStyledShape ReadOdDgSharedCellReference(OdDgGraphicsElement odDgGraphicsElement, OdDgSharedCellReference odDgSharedCellReference)
         {
-            var shape = this.CreateCompositeShape(odDgGraphicsElement, odDgSharedCellReference, CompositeShapeKind.GroupOfShapes);
+            var shape = this.CreateCompositeShape(odDgGraphicsElement, odDgSharedCellReference, CompositeShapeKind.Group);
             return this.CreateOdaStyledShape(shape, odDgGraphicsElement, odDgSharedCellReference);
         }
 

@@ -10,13 +10,13 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
     /// </summary>
     internal sealed class OdaDgnEntityReaderContext
     {
-        private AngularUnit angularUnit = AngularUnit.Grad;
+        private AngularUnit angularUnit = AngularUnit.Grads;
 
         private CoordinateReferenceSystem coordinateReferenceSystem;
 
         private OdaDgnEntityStyleReader odaDgnEntityStyleReader;
 
-        private LinearUnit linearUnit = LinearUnit.SurveyFoot;
+        private LinearUnit linearUnit = LinearUnit.UsSurveyFoot;
 
         /// <summary>
         /// Both axis flags start off, so coordinates keep the drawing's own east and north

@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
             {
                 ((ICatalogOperationUnitProvider)context.Catalog).Gatherer = (unit, catalogOperation, obj) =>
                 {
-                    if (catalogOperation == CatalogOperation.StoredEntity || catalogOperation == CatalogOperation.StoredEntityAndRelationships)
+                    if (catalogOperation == CatalogOperation.Put || catalogOperation == CatalogOperation.PutOverwrite)
                     {
                         result.HasDataImported = true;
                         unit.Gatherer = null;

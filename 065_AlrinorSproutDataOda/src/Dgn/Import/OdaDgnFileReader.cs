@@ -4,23 +4,19 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using Alrinor.Sprout.Data.Oda.Dgn.Content;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Interpolation;
-using Alrinor.Sprout.Geometry.Meshing;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.Transformations;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Exceptions;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
+using Area = Alrinor.Sprout.Dom.Features.Area;
 using NLog;
 using Teigha.Core;
 using Teigha.TG;
@@ -33,6 +29,20 @@ namespace Alrinor.Sprout.Data.Oda.Dgn.Import
     internal sealed class OdaDgnFileReader : OdaFile
     {
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+
+        /// <summary>
+        /// The kinds of entity that a DGN file is read into.
+        /// </summary>
+        internal static readonly Type[] OdaDgnSupportedFileTypes =
+        {
+            typeof(TechnicalPoint), typeof(Line), typeof(Area), typeof(Figure), typeof(Surface),
+            typeof(Alrinor.Sprout.Dom.Features.Label), typeof(Alrinor.Sprout.Dom.Features.Symbol), typeof(BlockReferenceEntity), typeof(Layer)
+        };
+
+        private OdaDgnFileReader(DataContext dataContext, string fileName)
+            : base(dataContext, fileName, "DGN")
+        {
+        }
 
         /// <summary>
         /// 获取文件信息

@@ -9,7 +9,7 @@ using OdDgModel = Teigha.TG.OdDgModel;
 
 namespace Alrinor.Sprout.Data.Oda.Dgn.Import
 {
-	internal static class OdaDgnUtilities
+	internal static partial class OdaDgnUtilities
 	{
 		private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 

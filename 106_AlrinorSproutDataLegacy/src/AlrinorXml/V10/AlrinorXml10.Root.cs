@@ -16,6 +16,10 @@ namespace Alrinor.Sprout.Data.Legacy.AlrinorXml.V10 {
         [System.Xml.Serialization.XmlElementAttribute("Job")]
         public AlrinorXmlJob Job { get; set; }
 
+        /// <summary>The job's stations, measurements, codes and points in file order (the total station import reads them here).</summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public object[] Items { get { return this.Job == null ? null : this.Job.Items; } }
+
         /// <summary>The program that wrote the file and the kind of its data (a <see cref="coordinateSourceType"/> name).</summary>
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string Source { get; set; }

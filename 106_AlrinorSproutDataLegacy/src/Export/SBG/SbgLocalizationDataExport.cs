@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.SBG
 
         public string Name
         {
-            get { return SupportedFileTypes[0].Type; }
+            get { return SupportedFileTypes[0].UniqueId; }
         }
 
         public int OrderIndex
@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.SBG
         {
             // The extension is added before the result is built, so the result and the file share
             // the final file name.
-            fileName = fileName.TryAddFileExtension(SupportedFileTypes.Select(e => e.PrimaryFileExtension));
+            fileName = fileName.TryAddFileExtension(SupportedFileTypes.Select(e => e.PrimaryFileExtension).ToArray());
             ExportResult result = new ExportResult(fileName, folder);
             result.DataFormat = Alrinor.Sprout.Data.Legacy.Properties.Resources.DataTransformationSet;
             ILegacyFile legacyFile = null;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Alrinor.Sprout.Data.Legacy.Base;
+using Conversion = Alrinor.Sprout.Data.Legacy.Base.Conversion;
 using Alrinor.Sprout.Data.Legacy.Models.SBG;
 using Alrinor.Sprout.Data.Legacy.Models.SBG.Enums;
 using Alrinor.Sprout.Data.Legacy.Models.SBG.Records;
@@ -438,12 +439,12 @@ namespace Alrinor.Sprout.Data.Legacy.Export.SBG
             // listed leaves ProjectionKind at Max.
             switch (projectionParam.ProjectionKind)
             {
-                case CustomizedProjectionKind.NewZealandMapGrid:
+                case CustomizedProjectionKind.NewZealand:
                     mapProjectionRecord.ProjectionKind = ProjectionKind.NewZeeland;
                     mapProjectionRecord.EllipsoidKind = EllipsoidKind.Hayford1910;
                     break;
 
-                case CustomizedProjectionKind.Malayan:
+                case CustomizedProjectionKind.MalayanRSO:
                     mapProjectionRecord.ProjectionKind = ProjectionKind.Malayan;
                     mapProjectionRecord.EllipsoidKind = EllipsoidKind.Everest1830ModifiedEpsg7018;
                     mapProjectionRecord.InverseFalseEasting = -804671.299784;
@@ -460,7 +461,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.SBG
                     mapProjectionRecord.EllipsoidKind = EllipsoidKind.GRS1967Epsg7036;
                     break;
 
-                case CustomizedProjectionKind.RomanianStereo70:
+                case CustomizedProjectionKind.RomaniaStereo70:
                     mapProjectionRecord.ProjectionKind = ProjectionKind.RomanianStereo70;
                     mapProjectionRecord.EllipsoidKind = EllipsoidKind.Krassowsky1940;
                     break;
@@ -470,7 +471,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.SBG
                     mapProjectionRecord.EllipsoidKind = EllipsoidKind.Hayford1910;
                     mapProjectionRecord.Scale = 0.9996;
                     mapProjectionRecord.InverseFalseEasting = -500000.0;
-                    mapProjectionRecord.OriginLongitude = 15.0.ToAngle(AngularUnit.Degree);
+                    mapProjectionRecord.OriginLongitude = 15.0.ToAngle(AngularUnit.DecimalDegrees);
                     break;
 
                 case CustomizedProjectionKind.DKs34ModifiedJylland:
@@ -478,7 +479,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.SBG
                     mapProjectionRecord.EllipsoidKind = EllipsoidKind.Hayford1910;
                     mapProjectionRecord.Scale = 0.9996;
                     mapProjectionRecord.InverseFalseEasting = -500000.0;
-                    mapProjectionRecord.OriginLongitude = 9.0.ToAngle(AngularUnit.Degree);
+                    mapProjectionRecord.OriginLongitude = 9.0.ToAngle(AngularUnit.DecimalDegrees);
                     break;
 
                 case CustomizedProjectionKind.DKs34ModifiedSjaelland:
@@ -486,10 +487,10 @@ namespace Alrinor.Sprout.Data.Legacy.Export.SBG
                     mapProjectionRecord.EllipsoidKind = EllipsoidKind.Hayford1910;
                     mapProjectionRecord.Scale = 0.9996;
                     mapProjectionRecord.InverseFalseEasting = -500000.0;
-                    mapProjectionRecord.OriginLongitude = 9.0.ToAngle(AngularUnit.Degree);
+                    mapProjectionRecord.OriginLongitude = 9.0.ToAngle(AngularUnit.DecimalDegrees);
                     break;
 
-                case CustomizedProjectionKind.CzechJtsk:
+                case CustomizedProjectionKind.SKCzechJTSK:
                     mapProjectionRecord.ProjectionKind = ProjectionKind.CzechJtsk;
                     mapProjectionRecord.EllipsoidKind = EllipsoidKind.Bessel1841;
                     break;
@@ -669,7 +670,7 @@ namespace Alrinor.Sprout.Data.Legacy.Export.SBG
             mapProjectionRecord.InverseFalseNorthing = -10000000.0;
             // This is the zone's central meridian in degrees. For example, zone 32 gives 31·6 −
             // 177 = 9°, and zone 1 gives −177°.
-            mapProjectionRecord.OriginLongitude = ((projectionParam.ZoneNumber - 1) * 6.0 - 177.0).ToLongitude(AngularUnit.Degree);
+            mapProjectionRecord.OriginLongitude = ((projectionParam.ZoneNumber - 1) * 6.0 - 177.0).ToLongitude(AngularUnit.DecimalDegrees);
             mapProjectionRecord.Scale = 0.9996;
         }
 

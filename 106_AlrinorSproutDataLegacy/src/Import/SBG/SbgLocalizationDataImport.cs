@@ -5,7 +5,6 @@ using Alrinor.Sprout.Data.Legacy.Base;
 using Alrinor.Sprout.Data.Legacy.Properties;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
-using Alrinor.Sprout.Dom.Persistence.Base;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 
@@ -110,7 +109,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
             {
                 {"FileName", Path.GetFileName(fullPath)},
                 {"FileSize", FileSizeConverter.ToDisplayString(fileInfo.Length)},
-                {FileDetailsNames.Dom.DateModified, DateTimeFormatter.Default.ToString(fileInfo.LastWriteTime)}
+                {"DateModified", DateTimeFormatter.Default.ToString(fileInfo.LastWriteTime)}
             };
 
             return new CheckFileResult(this, Resources.DataFormat_SBGLocalization) { FileDetails = details };
@@ -236,6 +235,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Without the sets to fill, the localization has nothing to import into.
+        /// </summary>
+        public ImportResult ImportTransformationSet(string fileName, DataContext context)
+        {
+            throw new NotSupportedException();
         }
 
         #endregion

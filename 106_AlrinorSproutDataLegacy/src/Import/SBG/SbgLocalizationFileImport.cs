@@ -17,6 +17,7 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Workspace.Properties;
+using TransformationSetExtensions = Alrinor.Sprout.Dom.TransformationSetExtensions;
 
 using NLog;
 
@@ -125,7 +126,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
       var gatherer = new Action<ICatalogOperationUnit, CatalogOperation, object>(
         (unit, catalogOperation, obj) =>
         {
-          if (catalogOperation != CatalogOperation.Replace && catalogOperation != CatalogOperation.Update)
+          if (catalogOperation != CatalogOperation.PutOverwrite && catalogOperation != CatalogOperation.Update)
           {
             return;
           }
@@ -241,7 +242,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
 
       var approx = new Approx1D
       {
-        HeightKind = HeightKind.Height,
+        HeightKind = HeightKind.Orthometric,
         Barycentre = Vector2D.Zero,
         A = a,
         B = b,
@@ -379,7 +380,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
 
       var helmert = new Helmert2D
       {
-        ModelKind = TransformationModelKind.Full,
+        ModelKind = TransformationModelKind.Similarity,
         RotationOrigin = Vector2D.Zero,
         Rotation = !double.IsNaN(((LocalTransformationRecord)localTransformationRecord).RotationH) ? ((LocalTransformationRecord)localTransformationRecord).RotationH : 1,
         Shift = new Vector2D(((LocalTransformationRecord)localTransformationRecord).P01, ((LocalTransformationRecord)localTransformationRecord).P02),
@@ -595,27 +596,27 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
           {
             ProjectionParam param = new Customized
             {
-              ProjectionKind = CustomizedProjectionKind.HungarianEOVSingle
+              ProjectionKind = CustomizedProjectionKind.Hungarian
             };
             return param;
           }
         case ProjectionKind.DKs34Bornholm:
           return new Customized
           {
-            ProjectionKind = CustomizedProjectionKind.DKs34Bornholm
+            ProjectionKind = CustomizedProjectionKind.DenmarkBornholmS34
           };
         case ProjectionKind.DKs34Jylland:
           {
             ProjectionParam param = new Customized
             {
-              ProjectionKind = CustomizedProjectionKind.DKs34Jylland
+              ProjectionKind = CustomizedProjectionKind.DenmarkJyllandS34
             };
             return param;
           }
         case ProjectionKind.DKs34Sjelland:
           return new Customized
           {
-            ProjectionKind = CustomizedProjectionKind.DKs34Sjelland
+            ProjectionKind = CustomizedProjectionKind.DenmarkSjellandS34
           };
         case ProjectionKind.CzechJtsk:
           {
@@ -629,7 +630,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
           {
             ProjectionParam param = new Customized
             {
-              ProjectionKind = CustomizedProjectionKind.RomanianStereo70
+              ProjectionKind = CustomizedProjectionKind.RomaniaStereo70
             };
             return param;
           }
@@ -637,7 +638,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
           {
             ProjectionParam param = new Customized
             {
-              ProjectionKind = CustomizedProjectionKind.Malayan
+              ProjectionKind = CustomizedProjectionKind.MalayanRSO
             };
             return param;
           }
@@ -742,8 +743,8 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
       }
 
       var param = new Helmert3D();
-      param.HeightKind = HeightKind.Height;
-      param.ModelKind = TransformationModelKind.Full;
+      param.HeightKind = HeightKind.Orthometric;
+      param.ModelKind = TransformationModelKind.BursaWolf;
       param.Shift = new Vector3D(
         ((DatumTransformationRecord)datumTransformationRecord).ShiftX,
         ((DatumTransformationRecord)datumTransformationRecord).ShiftY,
@@ -779,7 +780,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
         Lambda0 = ((MapProjectionRecord)mapProjectionRecord).OriginLongitude,
         Phi0 = ((MapProjectionRecord)mapProjectionRecord).OriginLatitude,
         Scale = !double.IsNaN(((MapProjectionRecord)mapProjectionRecord).Scale) ? ((MapProjectionRecord)mapProjectionRecord).Scale : 1d,
-        ZoneWidth = ((double)6).ToAngle(AngularUnit.Degree)
+        ZoneWidth = ((double)6).ToAngle(AngularUnit.DecimalDegrees)
       };
 
       return projection;
@@ -894,7 +895,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
               TransformationParam = twostep
             };
 
-            kind = TransformationSetKind.Twostep;
+            kind = TransformationSetKind.TwoStep;
             // A Twostep carries its own projection, datum shift and ellipsoid. Clearing the
             // set-level projection and datum transformation keeps them from being stored twice.
             transformation = null;
@@ -921,7 +922,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
                 TransformationParam = onestep
               };
 
-              kind = TransformationSetKind.Onestep;
+              kind = TransformationSetKind.OneStep;
               // A Onestep holds the projection itself and does not use an ellipsoid, so both
               // set-level fields are cleared.
               projection = null;
@@ -1023,7 +1024,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
           customized = projection.ProjectionParam as Customized;
           if (customized != null)
           {
-            if (!ProjectionManager.Instance.TryGetEllipsoid(customized.ProjectionKind, ((EllipsoidManager)EllipsoidManager.Instance).PredefinedEntities.Values, ref predefinedEllipsoid))
+            if (!ProjectionManager.Instance.TryGetEllipsoid(customized.ProjectionKind, ((EllipsoidManager)EllipsoidManager.Instance).PredefinedEntities.Values, out predefinedEllipsoid))
             {
               Logger.Info(Resources.Ellipsoid_not_defined);
               // If a customized projection has no predefined ellipsoid, the whole set is
@@ -1042,7 +1043,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
         {
           this.transformationSet.Ellipsoid = ellipsoid;
 
-          if (this.transformationSet.TransformationSetKind == TransformationSetKind.Twostep && this.transformationSet.ProjectedTransformation != null)
+          if (this.transformationSet.TransformationSetKind == TransformationSetKind.TwoStep && this.transformationSet.ProjectedTransformation != null)
           {
             twostep = this.transformationSet.ProjectedTransformation.TransformationParam as ITwostep;
             if (twostep != null)
@@ -1071,7 +1072,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.SBG
       {
         this.transformationSet.ProjectedTransformation = projectedTransformation;
 
-        if (this.transformationSet.TransformationSetKind == TransformationSetKind.Twostep)
+        if (this.transformationSet.TransformationSetKind == TransformationSetKind.TwoStep)
         {
           twostep = this.transformationSet.ProjectedTransformation.TransformationParam as ITwostep;
           twostepEllipsoid = twostep != null ? (Ellipsoid)twostep.Ellipsoid : null;

@@ -1,9 +1,6 @@
 using Alrinor.Sprout.Data.Legacy.Base;
-using Alrinor.Sprout.Data.Legacy.Converter.Common;
-using Alrinor.Sprout.Data.Legacy.Exceptions;
 using Alrinor.Sprout.Data.Legacy.Models.Tds;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Blob;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Dom.Tps;
@@ -20,64 +17,8 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
     /// <summary>
     /// TDSファイル インポート クラス
     /// </summary>
-    internal sealed class TdsFileImport : TdsFile
+    internal sealed partial class TdsFileImport : TdsFile
     {
-        #region Fields
-        /// <summary>
-        /// 取り込んだ技術点を保持するためのフィールド
-        /// </summary>
-        private readonly List<TechnicalPoint> technicalPoints;
-
-        /// <summary>
-        /// 取り込んだ杭打ち登録情報を保持するためのフィールド
-        /// </summary>
-        private readonly List<StakeoutApplication> stakeoutApplications;
-
-        /// <summary>
-        /// 取り込んだGNSS基準線を保持するためのフィールド
-        /// </summary>
-        private readonly List<GNSSBaseline> gnssBaselines;
-
-        /// <summary>
-        /// 最後に処理したGNSS基準線を保持するためのフィールド
-        /// </summary>
-        private GNSSBaseline lastProcessedGNSSBaseline;
-
-        /// <summary>
-        /// 最後に処理したGNSS機械設置点を保持するためのフィールド
-        /// </summary>
-        private GNSSInstrumentSetupEntity lastProcessedGNSSInstrumentSetupEntity;
-
-        /// <summary>
-        /// 最後に処理した固定局アンテナ高を保持するためのフィールド
-        /// </summary>
-        private double lastProcessedReferenceAntennaHeight;
-
-        /// <summary>
-        /// 最後に処理した移動局アンテナ高を保持するためのフィールド
-        /// </summary>
-        private double lastProcessedRoverAntennaHeight;
-
-        /// <summary>
-        /// TPS 補正値を保持するためのフィールド
-        /// </summary>
-        private readonly TPSCorrection tpsCorrection;
-
-        /// <summary>
-        /// TPS 反射鏡を保持するためのフィールド
-        /// </summary>
-        private readonly DistinctValueCollection<string, TPSReflector> tpsReflectors;
-
-        /// <summary>
-        /// 角度の単位を保持するフィールド
-        /// </summary>
-        private AngularUnit angularUnit;
-
-        /// <summary>
-        /// 長さの単位を保持するフィールド
-        /// </summary>
-        private LinearUnit linearUnit;
-        #endregion
 
         #region private method
 
@@ -126,7 +67,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
                 return null;
             }
             //楕円体高が指定されていない場合
-            if (double.IsNaN(targetPosition.EllipsoidHeight)) {
+            if (double.IsNaN(targetPosition.Z)) {
                 //戻り値を返す
                 return null;
             }
@@ -166,7 +107,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
                 return null;
             }
             //楕円体高が指定されていない場合
-            if (double.IsNaN(targetPosition.EllipsoidHeight)) {
+            if (double.IsNaN(targetPosition.Z)) {
                 //戻り値を返す
                 return null;
             }
@@ -253,14 +194,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
                     , setBaseReceiverPosition.Latitude.ToLatitude(angularUnit)
                     , setBaseReceiverPosition.Longitude.ToLongitude(angularUnit)
                     , setBaseReceiverPosition.EllipsoidHeight.ToDistance(linearUnit)
-                    , DimensionKind.Dimension3
+                    , DimensionKind.XYZ
                     )
                 , string.Empty
                 );
             //技術点がnullでない場合
             if (null != technicalPoint) {
                 //PointRole設定
-                technicalPoint.PointRole = PointRole.BaseStation;
+                technicalPoint.PointRole = PointRole.GNSSBaseStation;
                 //技術点をリストに追加
                 technicalPoints.Add(technicalPoint);
             } else {
@@ -272,7 +213,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
                 DataSource = this.DataSource
                   , TechnicalPoint = technicalPoint
                   , AntennaHeight = 0.0
-                  , PositionReference = PositionReferenceKind.Stakeout
+                  , PositionReferenceKind = PositionReferenceKind.Stakeout
             };
         }
 
@@ -310,7 +251,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
                 return;
             }
             //終点の点名が空白の場合
-            if (string.IsNullOrWhiteSpace(gpsBaseLine.ToPointID)) {
+            if (string.IsNullOrWhiteSpace(gpsBaseLine.PointName)) {
                 //処理を終わる
                 return;
             }
@@ -325,7 +266,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
             //目標位置を算出する
             targetPosition = CalculateTargetPosition(
-                lastProcessedGNSSInstrumentSetupEntity.CalculatedPosition
+                lastProcessedGNSSInstrumentSetupEntity.SetupPosition
                 , deltaX
                 , deltaY
                 , deltaZ
@@ -338,14 +279,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
                 return;
             }
             //技術点を作成する
-            toPoint = CreateTechnicalPoint(gpsBaseLine.ToPointID
+            toPoint = CreateTechnicalPoint(gpsBaseLine.PointName
                                                 , targetPosition
                                                 , string.Empty
                                                 );
             //技術点がnullではない
             if (null != toPoint) {
                 //技術点リストに追加
-                toPoint.PointRole = PointRole.RoverPositioning;
+                toPoint.PointRole = PointRole.GNSSRover;
                 // The rover point is added to the shared point list before the setup and baseline
                 // objects are built. This is consistent because nothing after this line can return
                 // early, so every point added here also gets a baseline. The baseline's From is
@@ -362,16 +303,16 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             //機械設置点を作成する
             gNSSInstrumentSetup = new GNSSInstrumentSetup() {
                 AntennaHeight = double.IsNaN(lastProcessedRoverAntennaHeight) ? 0.0 : lastProcessedRoverAntennaHeight
-                , AntennaHeightKind = AntennaHeightKind.SlantHeight
+                , AntennaHeightKind = AntennaHeightKind.SlopeDistance
                 , TechnicalPoint = toPoint
-                , PositionReference = PositionReferenceKind.Stakeout
+                , PositionReferenceKind = PositionReferenceKind.Stakeout
             };
             //gnss基線の作成
             lastProcessedGNSSBaseline = new GNSSBaseline() {
-                DeltaX = deltaX
-              , DeltaY = deltaY
-              , DeltaZ = deltaZ
-              , From = lastProcessedGNSSInstrumentSetupEntity
+                DX = deltaX
+              , DY = deltaY
+              , DZ = deltaZ
+              , Source = lastProcessedGNSSInstrumentSetupEntity
               , Target = gNSSInstrumentSetup
               , DataSource = this.DataSource
             };
@@ -402,13 +343,13 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             }
             //測位品質を追加する
             lastProcessedGNSSBaseline.Quality = new Quality() {
-                ErrorScale = double.IsNaN(rmsCovarianceOfGpsBaseLine.ErrorScale) ? 1.0 : rmsCovarianceOfGpsBaseLine.ErrorScale
+                MeanError = double.IsNaN(rmsCovarianceOfGpsBaseLine.ErrorScale) ? 1.0 : rmsCovarianceOfGpsBaseLine.ErrorScale
                 , Q11 = rmsCovarianceOfGpsBaseLine.VarianceX
                 , Q22 = rmsCovarianceOfGpsBaseLine.VarianceY
                 , Q33 = rmsCovarianceOfGpsBaseLine.VarianceZ
-                , Q12 = rmsCovarianceOfGpsBaseLine.VarianceXy
-                , Q23 = rmsCovarianceOfGpsBaseLine.VarianceYz
-                , Q31 = rmsCovarianceOfGpsBaseLine.VarianceZx
+                , Q12 = rmsCovarianceOfGpsBaseLine.CovarianceXY
+                , Q23 = rmsCovarianceOfGpsBaseLine.CovarianceYZ
+                , Q13 = rmsCovarianceOfGpsBaseLine.CovarianceXZ
             };
         }
 
@@ -463,11 +404,11 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             }
 
             //技術点を作成する
-            technicalPoint = CreateTechnicalPoint(pointId, new Position(new CoordinateReferenceSystem(new CoordinateReferenceSystem()), DimensionKind.Dimension3), recordDescription);
+            technicalPoint = CreateTechnicalPoint(pointId, new Position(DimensionKind.XYZ), recordDescription);
             //技術点がnullでない場合
             if (null != technicalPoint) {
                 //TPS点種類を設定する
-                technicalPoint.PointRole = PointRole.TpsMeasurement;
+                technicalPoint.PointRole = PointRole.TPSMeasured;
                 //技術点リストに追加
                 technicalPoints.Add(technicalPoint);
             }
@@ -485,29 +426,23 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             tpsInstrumentMeasurement = new TPSInstrumentMeasurement() {
                 DataSource = DataSource,
                 //機械設置点
-                InstrumentSetup = tpsInstrumentSetup,
+                Source = tpsInstrumentSetup,
                 //水平角
                 HorizontalAngle = horizontalAngle,
                 //平均鉛直角
-                Zenith = zenith,
+                VerticalAngle = zenith,
                 //斜距離
                 SlopeDistance = slopeDistance,
                 //水平距離
                 HorizontalDistance = horizontalDistance,
                 //垂直距離
-                ChangeOfElevation = changeElevation,
+                VerticalDistance = changeElevation,
                 //器械高
                 //Shp file内のInstrHeight 不要のため計算しない
                 //補正情報
                 Correction = tpsCorrection,
-                //反射鏡
-                Reflector = tpsReflectors.GetOrAdd(
-                    new TPSReflector(string.Empty, 0.0,
-                    DataSource
-                    ))
-                ,
                 //Face種別を設定する
-                FaceKind = (double.IsNaN(zenith) || zenith <= System.Math.PI) ? FaceKind.F1 : FaceKind.F2
+                FaceKind = (double.IsNaN(zenith) || zenith <= System.Math.PI) ? Dom.Tps.FaceKind.One : Dom.Tps.FaceKind.Two
                   ,
                 //ターゲット
                 Target = new TPSTarget() {
@@ -519,20 +454,20 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
                     ))
                       ,
                     //ターゲットの高さ
-                    HeightOfRod = heightOfRod,
+                    ReflectorHeight = heightOfRod,
                     //技術点
                     TechnicalPoint = technicalPoint
                 }
             };
             //垂直距離を算出する
-            if (TPSMeasurementExtensions.CalculateHorizontalAndVerticalDistance(tpsInstrumentMeasurement, ref horizontalDistance, ref vericalDistance)) {
+            if (TPSMeasurementExtensions.CalculateHorizontalAndVerticalDistance(tpsInstrumentMeasurement, out horizontalDistance, out vericalDistance)) {
                 //tpsミジュメント垂直距離を設定する
                 tpsInstrumentMeasurement.VerticalDistance = vericalDistance;
             }
             //ターゲットの楕円体高位置を算出する
-            if (TPSMeasurementExtensions.CalculateTargetPosition(tpsInstrumentMeasurement, ref ellipsoidHeightPosition)) {
+            if (TPSMeasurementExtensions.CalculateTargetPosition(tpsInstrumentMeasurement, out ellipsoidHeightPosition)) {
                 //ターゲットの高位置を技術点座標に設定する
-                technicalPoint.CorrectedValues = ellipsoidHeightPosition;
+                technicalPoint.Position = ellipsoidHeightPosition;
             }
             //TPSミジュメントを返す
             return tpsInstrumentMeasurement;

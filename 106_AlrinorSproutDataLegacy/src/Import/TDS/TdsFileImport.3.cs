@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Alrinor.Sprout.Data.Legacy.Base;
-using Alrinor.Sprout.Data.Legacy.Configuration;
 using Alrinor.Sprout.Data.Legacy.Models.Tds;
-using Alrinor.Sprout.Data.Legacy.Models.Tds.Types;
 using Alrinor.Sprout.Data.Legacy.Properties;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
@@ -34,7 +32,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 			// occupy record are not applied.
 			if (!technicalPointsByPointId.TryGetValue(occupyPointRecord.PointNumber, out var technicalPoint))
 			{
-				technicalPoint = CreateTechnicalPoint(occupyPointRecord.PointNumber, new Position(new CoordinateReferenceSystem(CoordinateReferenceSystem.Default), occupyPointRecord.Northing.ToLinearSI(linearUnit), occupyPointRecord.Easting.ToLinearSI(linearUnit), occupyPointRecord.Elevation.ToLinearSI(linearUnit), Geometry.Contracts.DimensionKind.Explicit3D), occupyPointRecord.CodeString);
+				technicalPoint = CreateTechnicalPoint(occupyPointRecord.PointNumber, new Position(new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid), occupyPointRecord.Northing.ToDistance(linearUnit), occupyPointRecord.Easting.ToDistance(linearUnit), occupyPointRecord.Elevation.ToDistance(linearUnit), Geometry.Contracts.DimensionKind.XYZ), occupyPointRecord.Description);
 
 				if (technicalPoint == null)
 				{
@@ -69,9 +67,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 			setup.SetupApplication = new TPSSetupApplication { SetupMethod = TPSSetupMethod.Resection };
 			setup.SetupApplication.SetupObservations.AddRange(resectionSetupObservations);
 
-			setup.UpdateOrientationFromApplication();
-
-			if (technicalPoint.PointRole == PointRole.Normal || technicalPoint.PointRole == PointRole.Backsight || technicalPoint.PointRole == PointRole.ControlPoint)
+			if (technicalPoint.PointRole == PointRole.Normal || technicalPoint.PointRole == PointRole.Backsight || technicalPoint.PointRole == PointRole.Control)
 			{
 				technicalPoint.PointRole = PointRole.Scannable;
 			}
@@ -103,14 +99,11 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 			// Circle reading is subtracted from the known backsight direction to give the
 			// orientation, e.g. a backsight of 90° read at a circle of 30° gives 60°; a missing
 			// value on either side counts as zero.
-			double orientationAzimuth = (angularValue - observedBacksight).ToAngle(AngularUnit.Radian);
+			double orientationAzimuth = (angularValue - observedBacksight).ToAngle(AngularUnit.Radians);
 
 			if (backsighSetup.SetupApplication == null)
 			{
 				backsighSetup.OrientationAzimuth = orientationAzimuth;
-				// The correction is the negated backsight value, independent of the circle
-				// reading.
-				backsighSetup.OrientationCorrection = -angularValue;
 
 				var setupApplication = new TPSSetupApplication();
 
@@ -119,13 +112,13 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 				// entered directly.
 				if (!string.IsNullOrWhiteSpace(backsightRecord.BackPoint) && technicalPointsByPointId.TryGetValue(backsightRecord.BackPoint, out var backsightTechnicalPoint))
 				{
-					setupApplication.SetupMethod = TPSSetupMethod.ControlPointFromStationInitialized;
+					setupApplication.SetupMethod = TPSSetupMethod.KnownBacksight;
 
 					var backsight =
 						new TPSInstrumentMeasurement
 						{
 							DataSource = DataSource,
-							ReducedHorizontalAngle = angularValue,
+							HorizontalAngle = angularValue,
 							Source = backsighSetup,
 							Target = new TPSTarget
 							{
@@ -133,17 +126,17 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 								Reflector = tpsReflectors.GetOrAdd(new TPSReflector(string.Empty, 0.0, DataSource)), // use default reflector here
 								TechnicalPoint = new TechnicalPoint(backsightTechnicalPoint) { PointRole = PointRole.Target, DataSource = DataSource }
 							},
-							Face = FaceKind.Face1,
+							FaceKind = Dom.Tps.FaceKind.One,
 							Correction = tpsCorrection
 						};
 
-					var setupObservation = new TPSSetupObservation { TpsMeasurement = backsight, TechnicalPoint = backsightTechnicalPoint };
+					var setupObservation = new TPSSetupObservation(backsight) { TargetSource = backsightTechnicalPoint };
 
 					setupApplication.SetupObservations.Add(setupObservation);
 				}
 				else
 				{
-					setupApplication.SetupMethod = TPSSetupMethod.SetAzimuth;
+					setupApplication.SetupMethod = TPSSetupMethod.SetOrientation;
 					setupApplication.UserEnteredAzimuth = backsightRecord.Backsight.ToAngle(angularUnit);
 				}
 
@@ -164,7 +157,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
 			// Resection measurements receive the station as their source and the current rod
 			// height, then get their distances and target positions recomputed.
-			foreach (var measurement in from observation in backsighSetup.SetupApplication.SetupObservations select observation.TpsMeasurement)
+			foreach (var measurement in from observation in backsighSetup.SetupApplication.SetupObservations select observation.Measurement)
 			{
 				if (measurement.Source == null)
 				{
@@ -179,7 +172,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 				// Distances are recomputed only when one of them is missing and the calculation
 				// succeeds; measured values are left as read.
 				if ((double.IsNaN(measurement.HorizontalDistance) || double.IsNaN(measurement.VerticalDistance))
-					&& measurement.CalculateHorizontalAndVerticalDistance(ref horizontalDistance, ref verticalDistance))
+					&& measurement.CalculateHorizontalAndVerticalDistance(out horizontalDistance, out verticalDistance))
 				{
 					measurement.HorizontalDistance = horizontalDistance;
 					measurement.VerticalDistance = verticalDistance;
@@ -188,7 +181,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 				var targetPoint = measurement.Target.TechnicalPoint;
 
 				// A target whose position cannot be calculated keeps its previous position.
-				if (!measurement.CalculateTargetPosition(ref position))
+				if (!measurement.CalculateTargetPosition(out position))
 				{
 					continue;
 				}
@@ -213,9 +206,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 				return;
 			}
 
-			lastProcessedTpsInstrumentSetup.HeightOfInstrument = double.IsNaN(lineOfSightRecord.HeightOfInstrument) ? 0.0 : lineOfSightRecord.HeightOfInstrument.ToDistance(linearUnit);
+			lastProcessedTpsInstrumentSetup.InstrumentHeight = double.IsNaN(lineOfSightRecord.HeightOfInstrument) ? 0.0 : lineOfSightRecord.HeightOfInstrument.ToDistance(linearUnit);
 
-			lastProcessedReflectorHeight = double.IsNaN(lineOfSightRecord.HeightOfRod) ? 0.0 : lineOfSightRecord.HeightOfRod.ToLinearSI(linearUnit);
+			lastProcessedReflectorHeight = double.IsNaN(lineOfSightRecord.HeightOfRod) ? 0.0 : lineOfSightRecord.HeightOfRod.ToDistance(linearUnit);
 		}
 
 		private void ProcessDataRecord(SideshotRecord sideshotRecord)
@@ -225,7 +218,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 				return;
 			}
 
-			if (string.IsNullOrWhiteSpace(sideshotRecord.IdentifierString))
+			if (string.IsNullOrWhiteSpace(sideshotRecord.ForesightPoint))
 			{
 				return;
 			}
@@ -238,15 +231,15 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 			TPSInstrumentMeasurement tpsInstrumentMeasurement =
 				CreateTpsInstrumentMeasurement(
 					tpsInstrumentSetup,
-					sideshotRecord.IdentifierString,
-					sideshotRecord.ObservedDirection.ToAngle(angularUnit),
+					sideshotRecord.ForesightPoint,
+					sideshotRecord.AngleLeft.ToAngle(angularUnit),
 					sideshotRecord.AngleRight.ToAngle(angularUnit),
-					sideshotRecord.VerticalCircle.ToAngle(angularUnit),
-					sideshotRecord.SlopeDistance.ToLinearSI(linearUnit),
-					sideshotRecord.HorizontalDistance.ToLinearSI(linearUnit),
-					sideshotRecord.TargetHeight.ToDistance(linearUnit),
+					sideshotRecord.Zenith.ToAngle(angularUnit),
+					sideshotRecord.SlopeDistance.ToDistance(linearUnit),
+					sideshotRecord.HorizontalDistance.ToDistance(linearUnit),
+					sideshotRecord.ChangeElevation.ToDistance(linearUnit),
 					ReferenceEquals(lastProcessedTpsInstrumentSetup, tpsInstrumentSetup) ? lastProcessedReflectorHeight : 0,
-					sideshotRecord.StringField);
+					sideshotRecord.Description);
 
 			// Measurements that could not be built or are not valid are dropped without notice.
 			if (tpsInstrumentMeasurement != null && tpsInstrumentMeasurement.IsValid)

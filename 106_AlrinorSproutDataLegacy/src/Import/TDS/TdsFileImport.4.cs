@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             tpsInstrumentSetups = new List<TPSInstrumentSetup>();
             tpsInstrumentSetupsByPointId = new Dictionary<string, TPSInstrumentSetup>();
             tpsMeasurements = new List<TPSMeasurement>();
-            tpsReflectors = new DistinctValueCollection<string, TPSReflector>(reflector => reflector.Name, TPSReflector.EqualityComparer);
+            tpsReflectors = new DistinctValueCollection<string, TPSReflector>(reflector => reflector.Name, TPSReflectorComparer.Instance);
             modifiedExistingEntities = new EntitySet<Entity>();
 
             // An empty name is rejected the same way as null.
@@ -64,12 +64,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
             TPSInstrumentMeasurement tpsInstrumentMeasurement = CreateTpsInstrumentMeasurement(
                 tpsInstrumentSetup, observationRecord.ForesightPoint,
-                observationRecord.UncorrectedHorizontalHorizontalAngle.ToAngle(angularUnit),
-                observationRecord.UncorrectedHorizontalVerticalAngle.ToAngle(angularUnit),
-                observationRecord.UncorrectedHorizontalZenithAngle.ToAngle(angularUnit),
+                observationRecord.AngleLeft.ToAngle(angularUnit),
+                observationRecord.AngleRight.ToAngle(angularUnit),
+                observationRecord.Zenith.ToAngle(angularUnit),
                 observationRecord.SlopeDistance.ToDistance(linearUnit),
-                observationRecord.UncorrectedSlopeDistance.ToDistance(linearUnit),
-                observationRecord.UncorrectedHorizontalDistance.ToDistance(linearUnit),
+                observationRecord.HorizontalDistance.ToDistance(linearUnit),
+                observationRecord.ChangeElevation.ToDistance(linearUnit),
                 ReferenceEquals(lastProcessedTpsInstrumentSetup, tpsInstrumentSetup) ? lastProcessedReflectorHeight : 0,
                 observationRecord.Description);
 
@@ -81,10 +81,10 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             // For a resection setup, a backsight to the first setup target attaches this
             // measurement to that target, so the setup observation is not left without a
             // measurement.
-            if (observationRecord.IsBacksight && tpsInstrumentSetup.Application != null &&
-                tpsInstrumentSetup.Application.SetupMethod == TPSSetupMethod.Resection)
+            if (observationRecord.IsBacksight && tpsInstrumentSetup.SetupApplication != null &&
+                tpsInstrumentSetup.SetupApplication.SetupMethod == TPSSetupMethod.Resection)
             {
-                ITPSSetupObservation referencePoint = ((ITPSSetupApplication)tpsInstrumentSetup.Application).SetupObservations.FirstOrDefault();
+                ITPSSetupObservation referencePoint = ((ITPSSetupApplication)tpsInstrumentSetup.SetupApplication).SetupObservations.FirstOrDefault();
 
                 if (referencePoint != null)
                 {
@@ -125,12 +125,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
             TPSInstrumentMeasurement tpsInstrumentMeasurement = CreateTpsInstrumentMeasurement(
                 tpsInstrumentSetup, traverseRecord.ForesightPoint,
-                traverseRecord.HorizontalHorizontalAngle.ToAngle(angularUnit),
-                traverseRecord.HorizontalVerticalAngle.ToAngle(angularUnit),
-                traverseRecord.HorizontalZenithAngle.ToAngle(angularUnit),
+                traverseRecord.AngleLeft.ToAngle(angularUnit),
+                traverseRecord.AngleRight.ToAngle(angularUnit),
+                traverseRecord.Zenith.ToAngle(angularUnit),
                 traverseRecord.SlopeDistance.ToDistance(linearUnit),
-                traverseRecord.UncorrectedSlopeDistance.ToDistance(linearUnit),
-                traverseRecord.UncorrectedHorizontalDistance.ToDistance(linearUnit),
+                traverseRecord.HorizontalDistance.ToDistance(linearUnit),
+                traverseRecord.ChangeElevation.ToDistance(linearUnit),
                 ReferenceEquals(lastProcessedTpsInstrumentSetup, tpsInstrumentSetup) ? lastProcessedReflectorHeight : 0,
                 traverseRecord.Description);
 
@@ -156,7 +156,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
                 return;
             }
 
-            if (String.IsNullOrEmpty(repeatForesight.OccupiedPoint) || String.IsNullOrEmpty(repeatForesight.ForesightPointNumber))
+            if (String.IsNullOrEmpty(repeatForesight.OccupiedPoint) || String.IsNullOrEmpty(repeatForesight.ForesightPoint))
             {
                 return;
             }
@@ -167,12 +167,12 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             }
 
             TPSInstrumentMeasurement tpsInstrumentMeasurement = CreateTpsInstrumentMeasurement(
-                tpsInstrumentSetup, repeatForesight.ForesightPointNumber, double.NaN,
-                repeatForesight.HorizontalRepetitionAngle.ToAngle(angularUnit),
-                repeatForesight.VerticalRepetitionHalfSetAngle.ToAngle(angularUnit),
-                repeatForesight.RepetitionSlopeDistance.ToDistance(linearUnit),
+                tpsInstrumentSetup, repeatForesight.ForesightPoint, double.NaN,
+                repeatForesight.AngleRight.ToAngle(angularUnit),
+                repeatForesight.ZenithAngle.ToAngle(angularUnit),
+                repeatForesight.SlopeDistance.ToDistance(linearUnit),
                 double.NaN, double.NaN,
-                repeatForesight.CorrectedRepetitionHorizontalDistance.ToDistance(linearUnit), repeatForesight.Description);
+                repeatForesight.HeightOfRodAtTheForesight.ToDistance(linearUnit), repeatForesight.Description);
 
             if (tpsInstrumentMeasurement == null || !tpsInstrumentMeasurement.IsValid)
             {
@@ -204,16 +204,16 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             TPSInstrumentMeasurement tpsInstrumentMeasurement = new TPSInstrumentMeasurement
             {
                 DataSource = DataSource,
-                HorizontalAngle = resectionRecord.HorizontalAngleOfConstructionPoint.ToAngle(angularUnit),
-                VerticalAngle = resectionRecord.VerticalAngleOfConstructionPoint.ToAngle(angularUnit),
-                SlopeDistance = resectionRecord.HorizontalDistanceOfConstructionPoint.ToDistance(linearUnit),
+                HorizontalAngle = resectionRecord.CircularReading.ToAngle(angularUnit),
+                VerticalAngle = resectionRecord.Zenith.ToAngle(angularUnit),
+                SlopeDistance = resectionRecord.SlopeDistance.ToDistance(linearUnit),
                 Target = new TPSTarget
                 {
                     DataSource = DataSource,
                     Reflector = tpsReflectors.GetOrAdd(new TPSReflector(String.Empty, 0.0, DataSource)),
-                    Source = new TechnicalPoint(technicalPoint)
+                    TechnicalPoint = new TechnicalPoint(technicalPoint)
                     {
-                        PointRole = PointRole.None,
+                        PointRole = PointRole.Unknown,
                         DataSource = DataSource,
                     }
                 },
@@ -222,10 +222,10 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
             // Face one is taken when the vertical angle is at most pi radians or missing, face two
             // otherwise; e.g. a reading of 3.3 rad counts as face two.
-            tpsInstrumentMeasurement.FaceOfTelescope = (double.IsNaN(tpsInstrumentMeasurement.VerticalAngle) ||
+            tpsInstrumentMeasurement.FaceKind = (double.IsNaN(tpsInstrumentMeasurement.VerticalAngle) ||
                                                     tpsInstrumentMeasurement.VerticalAngle <= System.Math.PI)
-                ? FaceKind.FaceOne
-                : FaceKind.FaceTwo;
+                ? Dom.Tps.FaceKind.One
+                : Dom.Tps.FaceKind.Two;
 
             // The list is created on first use, so it stays null when a file has no resection
             // records.
@@ -238,7 +238,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             {
                 Measurement = tpsInstrumentMeasurement,
                 TargetSource = technicalPoint,
-                FreeStationTargetUsage = FreeStationTargetUsage.Both
+                FreeStationTargetUsage = FreeStationTargetUsage.PositionAndHeight
             });
         }
 
@@ -254,14 +254,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
                 // A target that already has a valid position is only checked against the
                 // measurement, never moved.
-                if (targetPoint.Position != null && targetPoint.HasValidPosition)
+                if (targetPoint.Position != null && targetPoint.HasXY())
                 {
                     if (tpsMeasurement.TargetPosition().IsValid)
                     {
                         tpsMeasurement.VerifyTargetPoint();
                     }
                 }
-                else if (tpsMeasurement.CalculateTargetPosition(ref position))
+                else if (tpsMeasurement.CalculateTargetPosition(out position))
                 {
                     targetPoint.Position = position;
                 }

@@ -8,6 +8,7 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Tps;
+using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Math.Units;
@@ -49,67 +50,23 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             // return below also leaves through the dispose.
             using (var importOperationUnit = this.BeginImport(dataContext))
             {
-                var importResult = new ImportResult() { DataSource = dataSource };
+                // The entities read below are tied to this source, the file's unless the caller
+                // names one.
+                this.DataSource = dataSource ?? new DataSource { Name = System.IO.Path.GetFileName(this.fileName), OriginalFilename = this.fileName, DataFormat = "TDS" };
+                var importResult = new ImportResult() { DataSource = this.DataSource };
 
-                ((ICatalogOperationUnitProvider)dataContext).Gatherer = (operationUnit, operation, arg3) =>
+                // The unit reports every entity this import puts, so a put marks data as imported.
+                importOperationUnit.Gatherer = (operationUnit, operation, arg3) =>
                 {
-                    if (operation == CatalogOperation.Delete && arg3 is Station)
+                    if (operation == CatalogOperation.Put || operation == CatalogOperation.PutOverwrite)
                     {
-                        importResult.StationsRemoved++;
-                    }
-                    else if (operation == CatalogOperation.Delete && arg3 is AbstractPoint)
-                    {
-                        importResult.PointsRemoved++;
-                    }
-                    else if (operation == CatalogOperation.Insert && arg3 is AbstractPoint)
-                    {
-						//result is already incremented
-                    }
-                    else if (operation == CatalogOperation.Insert && arg3 is Watchpoint)
-                    {
-                        importResult.WatchpointsCreated++;
-                    }
-                    else if (operation == CatalogOperation.Insert && arg3 is StakedOutPoint)
-                    {
-                        importResult.StakedOutPointsCreated++;
-                    }
-                    else if (operation == CatalogOperation.Insert && arg3 is CalculatedPoint)
-                    {
-                        importResult.CalculatedPointsCreated++;
-                    }
-                    else if (operation == CatalogOperation.Insert && arg3 is Station)
-                    {
-                        importResult.StationsCreated++;
-                    }
-                    else if (operation == CatalogOperation.Insert && arg3 is DirectionSet)
-                    {
-                        importResult.DirectionSetsCreated++;
-                    }
-                    else if (operation == CatalogOperation.Insert && arg3 is DistanceMeasurement)
-                    {
-                        importResult.DistanceMeasurementsCreated++;
-                    }
-                    else if (operation == CatalogOperation.Insert && arg3 is DualPointEdmMeasurement)
-                    {
-                        importResult.DualPointEdmMeasurementsCreated++;
-                    }
-                    else if (operation == CatalogOperation.Insert && arg3 is GnssMeasurement)
-                    {
-                        importResult.GnssMeasurementsCreated++;
-                    }
-                    else if (operation == CatalogOperation.Insert && arg3 is GnssBaseline)
-                    {
-                        importResult.GnssBaselinesCreated++;
-                    }
-                    else if (operation == CatalogOperation.Insert && arg3 is StakeoutApplication)
-                    {
-                        importResult.StakeoutApplicationsCreated++;
+                        importResult.HasDataImported = true;
                     }
                 };
 
                 // Every record is read into memory up front; the loop below only runs over this
                 // finished list.
-                var records = Conversion.Read(this.fileName);
+                var records = Models.Tds.Conversion.Read(this.fileName);
 
                 // An empty file returns a result with no counts. Disposing the unit still ends the
                 // operation, but no Put step runs.
@@ -128,13 +85,13 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
                         // Attribute and feature code records are kept only when the options name
                         // this file as the coding source; otherwise they are skipped and take no
                         // part in the import.
-                        if (this.tdsImportOptions.CodingSourceKind == TdsCodingSourceKind.TdsFile) { this.ProcessDataRecord(record as Attributes); }
+                        if (this.tdsImportOptions.CodingSourceKind == TdsCodingSourceKind.FeatureCode) { this.ProcessDataRecord(record as Attributes); }
                     }
                     else if (record is BacksightRecord){ this.ProcessDataRecord(record as BacksightRecord); }
                     else if (record is DeletedPointRecord){ this.ProcessDataRecord(record as DeletedPointRecord); }
                     else if (record is FeatureCode)
                     {
-                        if (this.tdsImportOptions.CodingSourceKind == TdsCodingSourceKind.TdsFile) { this.ProcessDataRecord(record as FeatureCode); }
+                        if (this.tdsImportOptions.CodingSourceKind == TdsCodingSourceKind.FeatureCode) { this.ProcessDataRecord(record as FeatureCode); }
                     }
 					else if (record is LineOfSightRecord) { this.ProcessDataRecord(record as LineOfSightRecord); }
                     else if (record is OccupyPointRecord){ this.ProcessDataRecord(record as OccupyPointRecord); }
@@ -189,9 +146,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             switch (angleUnit)
             {
                 case AngleUnit.Degrees:
-                    return AngularUnit.Sexagesimal;
+                    return AngularUnit.DecimalDMS;
                 case AngleUnit.Grads:
-                    return AngularUnit.GradianSexagesimal;
+                    return AngularUnit.GONSexagesimal;
                 default:
                     throw new ArgumentOutOfRangeException("angleUnit", angleUnit, null);
             }
@@ -211,11 +168,11 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
                 // Plain feet are mapped to international feet. US survey feet keep their own unit,
                 // because the two differ by about 2 ppm, which is about 2 mm over 1 km.
                 case DistanceUnit.Feet:
-                    return LinearUnit.International;
+                    return LinearUnit.Foot;
                 case DistanceUnit.Meter:
                     return LinearUnit.Meter;
                 case DistanceUnit.UsSurveyFeet:
-                    return LinearUnit.UsSurvey;
+                    return LinearUnit.UsSurveyFoot;
                 default:
                     throw new ArgumentOutOfRangeException("distanceUnit", distanceUnit, null);
             }
@@ -235,7 +192,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
 			// The returned unit is not committed here. The caller has to dispose it to write the
 			// changes.
-			var operationUnit = dataContext.CatalogOperationUnitProvider();
+			var operationUnit = dataContext.Catalog.BeginReadWrite();
 
 			// load entities for TDS related usage
 
@@ -259,19 +216,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 			// (situation: station was deleted and the measurements must be shown).
 			// => In case of station missing this points have to be used by the appended measurements.
 
-			entities.OfType<AbstractPoint>().ForEach(point =>
-			{
-				var instrumentIndependentName = point.InstrumentIndependentName;
-
-				if (instrumentIndependentName != null)
-				{
-					// Every loaded point with an instrument-independent name is registered, so
-					// measurements in the file can still attach to points whose station was
-					// deleted. Add throws on a duplicate key, so two existing points that share
-					// such a name stop the import here.
-					this.instrumentIndependentPointDictionary.Add(new DeviceIndependentPointNameDouble(instrumentIndependentName), point);
-				}
-			});
+			entities.OfType<AbstractPoint>().ForEach(this.TryAddAbstractPoint);
 
 			return operationUnit;
 		}

@@ -16,7 +16,6 @@ using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using NLog;
 using System.Collections.Generic;
-using SpecialFiles = Alrinor.Sprout.Data.Legacy.Base.SpecialFiles;
 
 namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 {
@@ -25,7 +24,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
         static TdsFileImport()
         {
-            Logger = LogHelper.GetLogger();
+            Logger = LogManager.GetCurrentClassLogger();
         }
 
         private void TryAddAbstractPoint(AbstractPoint e)
@@ -42,17 +41,17 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             // data context.
             foreach (var tpsInstrumentSetup in tpsInstrumentSetups)
             {
-                SetTpsSetupQuality(dataContext.QualityProvider, tpsInstrumentSetup);
+                dataContext.QualityProvider.ApplyDefaultErrors(tpsInstrumentSetup);
             }
 
             foreach (var tpsMeasurement in tpsMeasurements)
             {
-                SetTpsMeasurementQuality(dataContext.QualityProvider, tpsMeasurement);
+                dataContext.QualityProvider.ApplyDefaultErrors(tpsMeasurement);
             }
 
             foreach (var gnssBaseline in gnssBaselines)
             {
-                SetGnssBaselineQuality(dataContext.QualityProvider, gnssBaseline);
+                dataContext.QualityProvider.ApplyDefaultErrors(gnssBaseline);
             }
         }
 
@@ -62,18 +61,18 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             if (modeSetupRecord == null) return;
             // Both units are replaced together from the same record, so a later mode setup record
             // overrides values set by an earlier one.
-            linearUnit = ToLinearUnit(modeSetupRecord.LinearUnits);
-            angularUnit = ToAngularUnit(modeSetupRecord.AngularUnits);
+            linearUnit = ToLinearUnit(modeSetupRecord.DistanceUnit);
+            angularUnit = ToAngularUnit(modeSetupRecord.AngleUnit);
         }
 
         private void ProcessDataRecord(JobRecord jobRecord)
         {
             if (jobRecord == null) return;
-            // A null or empty job name leaves any existing PileId unchanged instead of clearing
+            // A null or empty job name leaves any existing name unchanged instead of clearing
             // it.
             if (string.IsNullOrEmpty(jobRecord.JobName)) return;
             if (DataSource == null) return;
-            DataSource.PileId = jobRecord.JobName;
+            DataSource.Name = jobRecord.JobName;
         }
 
         private void PutModifiedExistingEntities(ICatalogOperationUnit catalogOperationUnit)

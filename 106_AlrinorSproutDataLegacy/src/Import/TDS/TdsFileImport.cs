@@ -18,7 +18,6 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Persistence.Contracts;
     using Alrinor.Sprout.Utility.Collections;
-    using Alrinor.Sprout.Utility.Exceptions;
     using NLog;
 
     internal sealed partial class TdsFileImport : TdsFile
@@ -85,22 +84,22 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
         #region Methods
 
         /// <summary>
-        /// Each code goes into its own group for the table builder. A point that already existed
+        /// Each code goes into the default group for the table builder. A point that already existed
         /// before this import is recorded as modified so that its new code instance is saved with
         /// it.
         /// </summary>
         private void AddCode(AbstractPoint abstractPoint, Code code, CodeInstance codeInstance)
         {
-            var codeGroup = new CodeGroup();
+            var codeGroup = CodeGroup.CreateDefaultCodeGroup();
             codeGroup.Codes.Add(code);
-            abstractPoint.AddCodeInstance(codeInstance);
+            abstractPoint.GetOrAddCodeInstance(codeInstance);
 
-            if (!abstractPoint.IsNew)
+            if (!abstractPoint.IsTransient())
             {
                 this.modifiedExistingEntities.Add(abstractPoint);
             }
 
-            this.codeTableBuilder.Add(codeGroup);
+            this.codeTableBuilder.AddCodeGroup(codeGroup);
         }
 
         /// <summary>
@@ -109,7 +108,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
         /// </summary>
         private new void ProcessDataRecord(Attributes attributes)
         {
-            if (attributes != null && !string.IsNullOrEmpty(attributes.AttributeId))
+            if (attributes != null && !string.IsNullOrEmpty(attributes.AttributeName))
             {
                 if (this.lastProcessedCodeInstance != null && this.lastProcessedCode != null)
                 {
@@ -120,8 +119,8 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
                     // Dictionary.Add throws if the same attribute id appears twice for one code
                     // instance.
-                    this.lastProcessedCodeInstance.Attributes.Add(attributes.AttributeId, attributes.AttributeValue);
-                    this.lastProcessedCode.Attributes.Add(new CodeAttribute(attributes.AttributeId, CodeAttributeType.String));
+                    this.lastProcessedCodeInstance.Attributes.Add(attributes.AttributeName, attributes.AttributeValue);
+                    this.lastProcessedCode.Attributes.Add(new CodeAttribute(attributes.AttributeName, CodeAttributeType.String));
                 }
             }
         }
@@ -163,9 +162,9 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
         {
             if (catalogOperationUnit != null)
             {
-                if (this.codeTableBuilder.Any())
+                if (this.codeTableBuilder.IsModified)
                 {
-                    this.codeLookupTable.Update(this.DataSource, this.codeTableBuilder, true);
+                    this.codeLookupTable.AddFieldCodeTable(this.DataSource, this.codeTableBuilder, true);
                     catalogOperationUnit.Put(this.codeLookupTable, true);
                 }
             }
@@ -198,15 +197,15 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
             // With coordinate coding, a non-empty description becomes a field code instead of
             // point info, so PointInfo stays unset on that path.
-            if (this.tdsImportOptions.CodingSource == TdsCodingSourceKind.Coordinates && !string.IsNullOrEmpty(description))
+            if (this.tdsImportOptions.CodingSourceKind == TdsCodingSourceKind.Description && !string.IsNullOrEmpty(description))
             {
                 this.AddCode(abstractPoint, new Code(description, CodeKind.FieldCode), new CodeInstance(description, this.DataSource));
                 return technicalPoint;
             }
 
-            technicalPoint.PointInfo = new PointInfo
+            technicalPoint.Info = new PointInfo
             {
-                Description = description
+                Note = description
             };
             return technicalPoint;
         }
@@ -222,7 +221,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             else if (!this.abstractPoints.TryGetValue(pointId, out abstractPoint))
             {
                 abstractPoint = new AbstractPoint(pointId);
-                this.abstractPoints.AddChecked(abstractPoint.Name, abstractPoint);
+                this.abstractPoints.Add(abstractPoint.PointId, abstractPoint);
             }
 
             return abstractPoint;
@@ -242,7 +241,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
             // Here the first coordinate passed to Position is the easting, then the northing.
             // Stored points below pass them in the opposite order.
-            var technicalPoint = this.CreateTechnicalPoint(adjustedPointRecord.PointName, new Position(new CoordinateReferenceSystem(CoordinateReferenceSystem.Unspecified3D), adjustedPointRecord.Easting.ApplyLinearUnit(this.linearUnit), adjustedPointRecord.Northing.ApplyLinearUnit(this.linearUnit), adjustedPointRecord.Height.ApplyLinearUnit(this.linearUnit), DimensionKind.Three), adjustedPointRecord.Description);
+            var technicalPoint = this.CreateTechnicalPoint(adjustedPointRecord.PointName, new Position(new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid), adjustedPointRecord.AdjustedEasting.ToDistance(this.linearUnit), adjustedPointRecord.AdjustedNorthing.ToDistance(this.linearUnit), adjustedPointRecord.AdjustedElevation.ToDistance(this.linearUnit), DimensionKind.XYZ), adjustedPointRecord.Description);
 
             if (technicalPoint == null)
             {
@@ -250,7 +249,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             }
 
             // Adjusted points always count as design points, whatever the import options say.
-            technicalPoint.PointRole = PointRole.DesignPoint;
+            technicalPoint.PointRole = PointRole.Design;
             this.technicalPoints.Add(technicalPoint);
             // A later record with the same name replaces the lookup entry, but both points stay in
             // the list and are all saved.
@@ -270,14 +269,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             }
 
             var technicalPoint = this.CreateTechnicalPoint(storePointRecord.PointNumber,
-                new Position(new CoordinateReferenceSystem(CoordinateReferenceSystem.Unspecified3D), storePointRecord.Northing.ApplyLinearUnit(this.linearUnit), storePointRecord.Easting.ApplyLinearUnit(this.linearUnit), storePointRecord.Height.ApplyLinearUnit(this.linearUnit), DimensionKind.Three), storePointRecord.Description);
+                new Position(new CoordinateReferenceSystem(CoordinateReferenceSystem.LocalGrid), storePointRecord.Northing.ToDistance(this.linearUnit), storePointRecord.Easting.ToDistance(this.linearUnit), storePointRecord.Elevation.ToDistance(this.linearUnit), DimensionKind.XYZ), storePointRecord.Description);
 
             if (technicalPoint == null)
             {
                 return;
             }
 
-            technicalPoint.PointRole = this.tdsImportOptions.PointRoleForStoredPoints;
+            technicalPoint.PointRole = this.tdsImportOptions.PointRole;
             this.technicalPoints.Add(technicalPoint);
             this.technicalPointsByPointId.AddOrUpdate(storePointRecord.PointNumber, technicalPoint);
         }
@@ -297,7 +296,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
                 // registered under that name. A name with no earlier point is ignored.
                 if (this.technicalPointsByPointId.TryGetValue(deletedPointRecord.PointName, out technicalPoint))
                 {
-                    technicalPoint.PointFlags |= TechnicalPointFlags.Deleted;
+                    technicalPoint.PointFlags |= TechnicalPointFlags.RawDataDeleted;
                 }
             }
         }
@@ -340,14 +339,14 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             // The reflector height is reused only if this setup is the one processed last. For any
             // other setup it is taken as 0. The NaN arguments are values this record does not
             // carry.
-            var tpsInstrumentMeasurement = this.CreateTpsInstrumentMeasurement(tpsInstrumentSetup, stakeOutRecord.ForesightPoint, double.NaN, stakeOutRecord.StationHorz.ApplyAngularUnit(this.angularUnit), stakeOutRecord.ForesightHorz.ApplyAngularUnit(this.angularUnit), stakeOutRecord.SlopeDistance.ApplyLinearUnit(this.linearUnit), double.NaN, double.NaN, this.lastProcessedTpsInstrumentSetup == tpsInstrumentSetup ? this.lastProcessedReflectorHeight : 0.0, null);
+            var tpsInstrumentMeasurement = this.CreateTpsInstrumentMeasurement(tpsInstrumentSetup, stakeOutRecord.ForesightPoint, double.NaN, stakeOutRecord.AngleRight.ToAngle(this.angularUnit), stakeOutRecord.Zenith.ToAngle(this.angularUnit), stakeOutRecord.SlopeDistance.ToDistance(this.linearUnit), double.NaN, double.NaN, this.lastProcessedTpsInstrumentSetup == tpsInstrumentSetup ? this.lastProcessedReflectorHeight : 0.0, null);
 
             if (tpsInstrumentMeasurement == null)
             {
                 return;
             }
 
-            if (!tpsInstrumentMeasurement.HasTarget())
+            if (tpsInstrumentMeasurement.Target == null)
             {
                 return;
             }
@@ -362,7 +361,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             }
 
             this.tpsMeasurements.Add(tpsInstrumentMeasurement);
-            measuredTechnicalPoint.PointFlags |= TechnicalPointFlags.StakeOut;
+            measuredTechnicalPoint.PointFlags |= TechnicalPointFlags.Staked;
 
             var pointStakeoutResult = new PointStakeoutResult
             {
@@ -375,7 +374,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
             // measured point and the design id, with no deltas.
             if (this.technicalPointsByPointId.TryGetValue(stakeOutRecord.ForesightPoint, out targetTechnicalPoint))
             {
-                pointStakeoutResult.IdealPosition = new Position(targetTechnicalPoint.Position);
+                pointStakeoutResult.DesignPosition = new Position(targetTechnicalPoint.Position);
                 // Deltas are design minus measured. For example, a design point 3 m east and 4 m
                 // north of the measured point gives DeltaEasting 3 and DeltaNorthing 4.
                 pointStakeoutResult.DeltaEasting = targetTechnicalPoint.GetY() - measuredTechnicalPoint.GetY();
@@ -387,7 +386,7 @@ namespace Alrinor.Sprout.Data.Legacy.Import.TDS
 
                 // Spatial distance that also uses the height delta. With 3, 4 and a height
                 // difference of 12 this gives 13.
-                pointStakeoutResult.Distance = (float)System.Math.Sqrt((pointStakeoutResult.DeltaEasting * pointStakeoutResult.DeltaEasting) + (pointStakeoutResult.DeltaNorthing * pointStakeoutResult.DeltaNorthing) + (pointStakeoutResult.DeltaHeight * pointStakeoutResult.DeltaHeight));
+                pointStakeoutResult.SlopeDistance = (float)System.Math.Sqrt((pointStakeoutResult.DeltaEasting * pointStakeoutResult.DeltaEasting) + (pointStakeoutResult.DeltaNorthing * pointStakeoutResult.DeltaNorthing) + (pointStakeoutResult.DeltaHeight * pointStakeoutResult.DeltaHeight));
             }
 
             // Each stake-out record gets its own application holding a single result, timed by the

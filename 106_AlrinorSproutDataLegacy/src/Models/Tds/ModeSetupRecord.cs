@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.Tds
             var modeSetup = new ModeSetupRecord();
 
             // Each enum setting is stored as its integer value.
-            if (headers.TryGetValue("ANGLE.UNIT", out var angleUnitValue))
+            if (headers.TryGetValue("AU", out var angleUnitValue))
             {
                 if (int.TryParse(angleUnitValue, NumberStyles.Any, CultureInfo.InvariantCulture, out var angleUnitIndex))
                 {
@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.Tds
                 }
             }
 
-            if (headers.TryGetValue("AZIMUTH.DIRECTION", out var azimuthDirectionValue))
+            if (headers.TryGetValue("AD", out var azimuthDirectionValue))
             {
                 if (int.TryParse(azimuthDirectionValue, NumberStyles.Any, CultureInfo.InvariantCulture, out var azimuthDirectionIndex))
                 {
@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.Tds
                 }
             }
 
-            if (headers.TryGetValue("DISTANCE.UNIT", out var distanceUnitValue))
+            if (headers.TryGetValue("UN", out var distanceUnitValue))
             {
                 if (int.TryParse(distanceUnitValue, NumberStyles.Any, CultureInfo.InvariantCulture, out var distanceUnitIndex))
                 {
@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.Tds
                 }
             }
 
-            if (headers.TryGetValue("EARTH.CURVATURE", out var earthCurvatureValue))
+            if (headers.TryGetValue("EC", out var earthCurvatureValue))
             {
                 if (int.TryParse(earthCurvatureValue, NumberStyles.Any, CultureInfo.InvariantCulture, out var earthCurvatureIndex))
                 {
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.Tds
 
             // NumberStyles.Any with the invariant culture accepts signs, exponents, thousands
             // separators and a period as the decimal mark.
-            if (headers.TryGetValue("EDM.OFFSET", out var edmOffsetValue))
+            if (headers.TryGetValue(Keys.Eho, out var edmOffsetValue))
             {
                 if (double.TryParse(edmOffsetValue, NumberStyles.Any, CultureInfo.InvariantCulture, out var edmOffset))
                 {
@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Data.Legacy.Models.Tds
                 }
             }
 
-            if (headers.TryGetValue("SCALE.FACT", out var scaleFactorValue))
+            if (headers.TryGetValue("SF", out var scaleFactorValue))
             {
                 if (double.TryParse(scaleFactorValue, NumberStyles.Any, CultureInfo.InvariantCulture, out var scaleFactor))
                 {

@@ -28,21 +28,21 @@ namespace Alrinor.Sprout.Data.Legacy.Models.Tds
             if (fields == null) return null;
 
             var record = new StorePointRecord();
-            if (fields.TryGetValue("PointID", out var pointNumber)) record.PointNumber = pointNumber;
+            if (fields.TryGetValue(GsiKeyword.PointName, out var pointNumber)) record.PointNumber = pointNumber;
 
-            if (fields.TryGetValue("Description", out var description)) record.Description = description;
+            if (fields.TryGetValue(GsiKeyword.Description, out var description)) record.Description = description;
 
             // InvariantCulture keeps the period as the decimal separator whatever the machine's
             // locale; a value that fails to parse leaves the coordinate NaN instead of throwing.
-            if (fields.TryGetValue("X", out var easting) &&
+            if (fields.TryGetValue(GsiKeyword.Easting, out var easting) &&
                 double.TryParse(easting, NumberStyles.Any, CultureInfo.InvariantCulture, out var value1))
                 record.Easting = value1;
 
-            if (fields.TryGetValue("Y", out var northing) &&
+            if (fields.TryGetValue(GsiKeyword.Northing, out var northing) &&
                 double.TryParse(northing, NumberStyles.Any, CultureInfo.InvariantCulture, out var value2))
                 record.Northing = value2;
 
-            if (fields.TryGetValue("Z", out var elevation) &&
+            if (fields.TryGetValue(GsiKeyword.Elevation, out var elevation) &&
                 double.TryParse(elevation, NumberStyles.Any, CultureInfo.InvariantCulture, out var value3))
                 record.Elevation = value3;
 
