@@ -110,7 +110,7 @@ namespace Alrinor.Sprout.Windows.Components.Level
             }
 
             // Simple level trough lines never take part in a join.
-            EntitySet<LevelLineApplication> levelLineApplications = levelLineApplicationParameters.ObjectProviders.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(documentContext.Resolver)).Where(l => l != null && l.Method != LevelMethod.SimpleLevelTrough).ToEntitySet();
+            EntitySet<LevelLineApplication> levelLineApplications = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(levelLineApplicationParameters.ObjectProviders.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(documentContext.Resolver)).Where(l => l != null && l.Method != LevelMethod.SimpleLevelTrough));
             if (levelLineApplications == null || levelLineApplications.Count == 0)
             {
                 return false;
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.Level
                 return false;
             }
 
-            if (levelLineApplication.Method == LevelMethod.NotSpecified)
+            if (levelLineApplication.Method == LevelMethod.Unknown)
             {
                 return false;
             }
@@ -199,7 +199,7 @@ namespace Alrinor.Sprout.Windows.Components.Level
             }
 
             // ReSharper disable once SuggestVarOrType_SimpleTypes
-            EntitySet<LevelLineApplication>? levelLineApplications = levelLineApplicationParameters.ObjectProviders.WhereNotNull().Select(dop => dop.GetObject(documentContext.Resolver)).Where(l => l != null && l.Method != LevelMethod.SimpleLevelTrough && l.Method != LevelMethod.NotSpecified && !l.IsLoop()).ToEntitySet();
+            EntitySet<LevelLineApplication>? levelLineApplications = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(levelLineApplicationParameters.ObjectProviders.WhereNotNull().Select(dop => dop.GetObject(documentContext.Resolver)).Where(l => l != null && l.Method != LevelMethod.SimpleLevelTrough && l.Method != LevelMethod.Unknown && !l.IsLoop()));
 
             return levelLineApplications != null && levelLineApplications.Count > 0;
         }
@@ -326,7 +326,7 @@ namespace Alrinor.Sprout.Windows.Components.Level
                 return;
             }
 
-            ICollection<LevelLineApplication> levelLineApplications = domainObjectProviders.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(documentContext1.Resolver)).Where(l => l != null && l.Method != LevelMethod.SimpleLevelTrough).ToEntitySet();
+            ICollection<LevelLineApplication> levelLineApplications = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(domainObjectProviders.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(documentContext1.Resolver)).Where(l => l != null && l.Method != LevelMethod.SimpleLevelTrough));
 
             IQueryCache queryCache = documentContext1.QueryCache;
 
@@ -621,7 +621,7 @@ namespace Alrinor.Sprout.Windows.Components.Level
                 }
 
                 // ReSharper disable once SuggestVarOrType_SimpleTypes
-                EntitySet<LevelLineApplication> levelLineApplications = commandParameters.ObjectProviders.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(documentContext.Resolver)).Where(l => l != null && l.Method != LevelMethod.SimpleLevelTrough).ToEntitySet();
+                EntitySet<LevelLineApplication> levelLineApplications = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(commandParameters.ObjectProviders.WhereNotNull().Select(domainObjectProvider => domainObjectProvider.GetObject(documentContext.Resolver)).Where(l => l != null && l.Method != LevelMethod.SimpleLevelTrough));
 
                 if (levelLineApplications.Count == 0)
                 {
@@ -638,14 +638,14 @@ namespace Alrinor.Sprout.Windows.Components.Level
         {
             // Each command is refreshed on selection change, so its enabled state follows the
             // current selection.
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ProjectCommands.ConvertTurningPointsCommand, ConvertTurningPoints, CanConvertTurningPoints));
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ProjectCommands.ResetHeightsCommand, ResetHeightsLevelLines, CanResetHeightsLevelLines));
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ProjectCommands.ReverseLevelLinesCommand, ReverseLevelLines, CanReverseLevelLines));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.ConvertTurningPointsToLibraryPoints, ConvertTurningPoints, CanConvertTurningPoints));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.ResetHeightsLevelLine, ResetHeightsLevelLines, CanResetHeightsLevelLines));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ApplicationCommandKeys.ReverseLevelLine, ReverseLevelLines, CanReverseLevelLines));
             // Join and split are enabled only after the project's level line cache has been built,
             // because CanJoinLevelLines and CanSplitLevelLine read
             // QueryCache.LevelLineApplications. The async step triggers that build, and the second
             // delegate reports whether it is ready.
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister("JoinLevelLines", JoinLevelLines, CanJoinLevelLines, async (o, c) => await AsyncCommandParametersHelper.PrepareCanExecute(o, c, q => q.LevelLineApplications.Any()), o => AsyncCommandParametersHelper.IsCanExecutePrepared(o, q => q.LevelLineApplications.IsCreated)));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister("JoinLevelLine", JoinLevelLines, CanJoinLevelLines, async (o, c) => await AsyncCommandParametersHelper.PrepareCanExecute(o, c, q => q.LevelLineApplications.Any()), o => AsyncCommandParametersHelper.IsCanExecutePrepared(o, q => q.LevelLineApplications.IsCreated)));
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister("SplitLevelLine", SplitLevelLine, CanSplitLevelLine, async (o, c) => await AsyncCommandParametersHelper.PrepareCanExecute(o, c, q => q.LevelLineApplications.Any()), o => AsyncCommandParametersHelper.IsCanExecutePrepared(o, q => q.LevelLineApplications.IsCreated)));
         }
 
@@ -671,7 +671,7 @@ namespace Alrinor.Sprout.Windows.Components.Level
                 }
 
                 // ReSharper disable once SuggestVarOrType_SimpleTypes
-                EntitySet<LevelLineApplication>? levelLineApplications = commandParameters.ObjectProviders.WhereNotNull().Select(dop => dop.GetObject(documentContext.Resolver)).Where(l => l != null && l.Method != LevelMethod.SimpleLevelTrough && l.Method != LevelMethod.NotSpecified && !l.IsLoop()).ToEntitySet();
+                EntitySet<LevelLineApplication>? levelLineApplications = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(commandParameters.ObjectProviders.WhereNotNull().Select(dop => dop.GetObject(documentContext.Resolver)).Where(l => l != null && l.Method != LevelMethod.SimpleLevelTrough && l.Method != LevelMethod.Unknown && !l.IsLoop()));
 
                 if (levelLineApplications == null || levelLineApplications.Count <= 0)
                 {
@@ -707,7 +707,7 @@ namespace Alrinor.Sprout.Windows.Components.Level
                 return;
             }
 
-            EntitySet<LevelLineApplication>? levelLineApplications = commandParameters.ObjectProviders.WhereNotNull().Select(dop => dop.GetObject(documentContext.Resolver)).Where(application => application?.Result != null && application.Result.UsedBalanceMethod.IsAdjusted() && application.LevelSetups.Count > 0).ToEntitySet();
+            EntitySet<LevelLineApplication>? levelLineApplications = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(commandParameters.ObjectProviders.WhereNotNull().Select(dop => dop.GetObject(documentContext.Resolver)).Where(application => application?.Result != null && application.Result.UsedBalanceMethod.IsAdjusted() && application.LevelSetups.Count > 0));
 
             if (levelLineApplications.Count <= 0)
             {

@@ -21,6 +21,13 @@ namespace Alrinor.Sprout.Operations.Contracts
         // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
         NoSelectionChange = (1 << 5),
         InvokeOnUIThread = (1 << 6),
-        Reject = (1 << 7)
+        Reject = (1 << 7),
+        // Name that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        LogAndDisplay = (1 << 8),
+        // Names that 121 (Alrinor.Sprout.Windows.Components.Cogo) uses.
+        ExecuteEventImmediately = (1 << 9),
+        SetDirty = (1 << 10),
+        // Name that 120 (Alrinor.Sprout.Windows.Components.Meshing) uses.
+        Synchronized = (1 << 11)
     }
 }

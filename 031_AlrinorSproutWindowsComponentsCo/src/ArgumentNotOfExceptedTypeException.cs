@@ -32,6 +32,14 @@ namespace Alrinor.Sprout.Windows.Components.Contracts
             : base(message, inner) { }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="ArgumentNotOfExceptedTypeException"/> class for an argument that is not of the expected type.
+        /// </summary>
+        /// <param name="paramName">The name of the argument.</param>
+        /// <param name="expectedType">The type the argument was expected to have.</param>
+        public ArgumentNotOfExceptedTypeException(string paramName, Type expectedType)
+            : base("The argument is not of the expected type " + expectedType + ".", paramName) { }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="ArgumentNotOfExceptedTypeException"/> class.
         /// </summary>
         /// <param name="info">The <see cref="SerializationInfo"/> that holds the serialized object data about the exception being thrown.</param>

@@ -1,17 +1,10 @@
 using System.Linq;
-using Alrinor.Sprout.BuildingBlocks;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Scanning.CloudProcessing;
-using Alrinor.Sprout.Windows.Components.Scanning.Persistence.Readers;
-using Alrinor.Sprout.Windows.Components.Scanning.Persistence.Writers;
-using Alrinor.Sprout.Windows.Components.Scanning.PreProcessing;
-using Alrinor.Sprout.Windows.Components.Scanning.Scanning;
-using Alrinor.Sprout.Windows.Components.Scanning.ViewModels;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Scanning
@@ -85,7 +78,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning
         {
             // Caliburn.Micro resolves views and view models from registered assemblies, so this
             // must run before any scanning view model is located.
-            Caliburn.Micro.AssemblySource.Instance.Add(typeof(IViewModelsMarkerInterface).Assembly);
+            Caliburn.Micro.AssemblySource.Instance.Add(typeof(Assembly).Assembly);
         }
 
         private static void ToggleApplyClippings(object obj)

@@ -256,11 +256,11 @@ namespace Alrinor.Sprout.Windows.Components.Scanning
                     SetIntensityColorMode(scans, colorModeCommandParameter);
                     break;
 
-                case PointCloudColorMode.Single:
+                case PointCloudColorMode.SingleColor:
                     SetSingleColorMode(scans, colorModeCommandParameter);
                     break;
 
-                case PointCloudColorMode.StandardDeviation:
+                case PointCloudColorMode.Snr:
                     SetSnrColorMode(scans, colorModeCommandParameter);
                     break;
             }

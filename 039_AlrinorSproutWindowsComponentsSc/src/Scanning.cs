@@ -20,6 +20,7 @@ using Alrinor.Sprout.Model;
 
 namespace Alrinor.Sprout.Windows.Components.Scanning
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Scanning.Properties.Resources;
     /// <summary>
     /// Containing provided commands for scanning component.
     /// </summary>
@@ -106,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning
                     // Selecting the new group runs on the UI thread, because the completion
                     // callback of the history may run on another thread.
                     Execute.OnUIThread(() => parameter.DocumentContext.SelectionManager.Select(null, new SelectedItem(newScanGroup)));
-                });
+                }, Operations.Contracts.OperationNotificationOptions.OnSuccess);
         }
 
         private static void AddItemsToScanGroup(object obj)
@@ -146,7 +147,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning
             }
 
             /* create operation with the new scan group as operation */
-            var operation = Operation.Factory.NewModifyOperation(parameter.ScanGroup, newScanGroup);
+            var operation = Operation.Factory.NewModifyOperation((IEntity)parameter.ScanGroup, (IEntity)newScanGroup);
 
             /* run the operation in history */
             parameter.DocumentContext.Catalog.History.Do(operation);
@@ -294,7 +295,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning
                 // Selecting the new group runs on the UI thread, because the completion callback
                 // of the history may run on another thread.
                 Execute.OnUIThread(() => context.SelectionManager.Select(null, new SelectedItem(newScanGroup)));
-            });
+            }, Operations.Contracts.OperationNotificationOptions.OnSuccess);
         }
 
         private static void RemoveItemsFromScanGroup(object obj)
@@ -332,7 +333,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning
                 return;
             }
 
-            var operation = Operation.Factory.NewModifyOperation(scanGroup, newScanGroup);
+            var operation = Operation.Factory.NewModifyOperation((IEntity)scanGroup, (IEntity)newScanGroup);
             parameter.DocumentContext?.Catalog.History.Do(operation);
         }
 
@@ -372,7 +373,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning
             // operation is run in the history.
             using (var unit = context.Catalog.BeginRead())
             {
-                entityDict = unit.GetMany<ScanGroup, string>(selectedScansDic.Keys.Select(er => er.RootId)).ToEntityDictionary();
+                entityDict = DomExtensions.ToEntityDictionary(unit.GetMany<ScanGroup, string>(selectedScansDic.Keys.Select(er => er.RootId)));
             }
 
             foreach (var scanGroupWithScans in selectedScansDic)

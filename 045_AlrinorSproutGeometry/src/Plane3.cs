@@ -97,6 +97,13 @@ namespace Alrinor.Sprout.Geometry
             D = -D;
         }
 
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Plane3"/> struct from three points (039 Scanning clip adapters).
+        /// </summary>
+        public Plane3(IPoint3 point1, IPoint3 point2, IPoint3 point3)
+            : this(Point3.ToVector3(point1), Point3.ToVector3(point2), Point3.ToVector3(point3))
+        {
+        }
         #endregion
 
         #region Equality and ToString Methods

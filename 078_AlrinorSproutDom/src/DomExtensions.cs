@@ -14,7 +14,19 @@ namespace Alrinor.Sprout.Dom
             where TKey : class, IMetadataProvider
             where TValue : class, IMetadataProvider
         {
-            return null;
+            var result = new EntityDictionary<TKey, EntitySet<TValue>>();
+            foreach (var item in enumerable)
+            {
+                var key = keySelector(item);
+                if (!result.TryGetValue(key, out var set))
+                {
+                    result.Add(key, set = CreateEntitySetForKey<TKey, TValue>(key));
+                }
+
+                set.Add(item);
+            }
+
+            return result;
         }
 
         /// <summary>
@@ -25,12 +37,24 @@ namespace Alrinor.Sprout.Dom
             where TKey : class, IMetadataProvider
             where TValue : class, IMetadataProvider
         {
-            return null;
+            var result = new EntityDictionary<TKey, EntitySet<TValue>>();
+            foreach (var item in enumerable)
+            {
+                var key = keySelector(item);
+                if (!result.TryGetValue(key, out var set))
+                {
+                    result.Add(key, set = CreateEntitySetForSelectedKey<T, TKey, TValue>(key));
+                }
+
+                set.Add(valueSelector(item));
+            }
+
+            return result;
         }
 
         public static EntityDictionary<T> ToEntityDictionary<T>(this IEnumerable<T> enumerable) where T : class, IMetadataProvider
         {
-            return null;
+            return MetadataProviderExtensions.ToEntityDictionary(enumerable);
         }
 
         /// <summary>
@@ -40,18 +64,18 @@ namespace Alrinor.Sprout.Dom
         public static EntityDictionary<TKey, TValue> ToEntityDictionary<TKey, TValue>(this IEnumerable<TValue> enumerable, Func<TValue, TKey> keySelector)
        where TKey : class, IMetadataProvider
         {
-            return null;
+            return MetadataProviderExtensions.ToEntityDictionary(enumerable, keySelector);
         }
 
         public static EntityDictionary<TKey, TValue> ToEntityDictionary<T, TKey, TValue>(this IEnumerable<T> enumerable, Func<T, TKey> keySelector, Func<T, TValue> valueSelector)
             where TKey : class, IMetadataProvider
         {
-            return null;
+            return MetadataProviderExtensions.ToEntityDictionary(enumerable, keySelector, valueSelector);
         }
 
         public static EntitySet<T> ToEntitySet<T>(this IEnumerable<T> enumerable) where T : class, IMetadataProvider
         {
-            return null;
+            return MetadataProviderExtensions.ToEntitySet(enumerable);
         }
 
         /// <summary>
@@ -61,14 +85,14 @@ namespace Alrinor.Sprout.Dom
             where TKey : class, IMetadataProvider 
             where TValue : class, IMetadataProvider
         {
-            return null;
+            return new EntitySet<TValue>();
         }
 
         private static EntitySet<TValue> CreateEntitySetForSelectedKey<T, TKey, TValue>(TKey a) 
             where TKey : class, IMetadataProvider 
             where TValue : class, IMetadataProvider
         {
-            return null;
+            return new EntitySet<TValue>();
         }
     }
 }

@@ -20,6 +20,9 @@ namespace Alrinor.Sprout.Media
     Relative,
 
     // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
-    HsvHue
+    HsvHue,
+
+    // Name that 120 (Alrinor.Sprout.Windows.Components.Meshing) uses.
+    Fixed
   }
 }

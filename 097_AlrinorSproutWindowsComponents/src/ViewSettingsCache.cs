@@ -29,6 +29,15 @@ namespace Alrinor.Sprout.Windows.Components
 
             this.viewSetting = settingsCacheProvider();
         }
+
+        /// <summary>
+        /// Settings kept under the given key (the component parts' view caches name theirs), with
+        /// the given ShowDetail default, fetched lazily on first access.
+        /// </summary>
+        public ViewSettingsCache(string viewSettingKey, bool showDetailDefault)
+        {
+            this.viewSetting = new Lazy<ViewSetting>(() => (ViewSetting)ViewSettingsManager.Instance.GetViewSetting(viewSettingKey, showDetailDefault));
+        }
         
         public double RowHeight
         {

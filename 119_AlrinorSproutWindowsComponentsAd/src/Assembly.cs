@@ -27,7 +27,7 @@ using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.Adjustment.ViewModels;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Contracts.ViewModels;
+using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
 using Alrinor.Sprout.Workspace.Project;
@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
                     var tpsMeasurements = cache.TPSMeasurements.Any(m => m.AdjustedResult != null);
                     var gnssBaselines = cache.GNSSBaselines.Any(b => b.AdjustedResult != null);
                     var levelLineApplicationsAny = cache.LevelLineApplications.Any(la => la.AdjustedResult != null);
-                    var adjustmentResults = cache.AdjustmentResults.Any(ar => ar.Flags.HasFlag(AdjustmentResultFlags.Valid));
+                    var adjustmentResults = cache.AdjustmentResults.Any(ar => ar.Flags.HasFlag(AdjustmentResultFlags.Latest));
 
                     return technicalPoints || tpsMeasurements || gnssBaselines || levelLineApplicationsAny || adjustmentResults;
                 }
@@ -244,7 +244,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
                 {
                     // Only a valid network result is passed to the operation; otherwise the
                     // operation is built without a result.
-                    if (network.Flags.HasFlag(AdjustmentResultFlags.Valid))
+                    if (network.Flags.HasFlag(AdjustmentResultFlags.Latest))
                     {
                         dc.Catalog.History.Do(new ClearNetworkResultOperation(network));
                         return;
@@ -291,7 +291,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
         /// </summary>
         private static void ComputeLoops1D(object arg)
         {
-            var dimension = DimensionKind.OneDimensional;
+            var dimension = DimensionKind.Z;
             var parameters = arg as AdjustmentProcessingParameters;
             var dc = parameters?.DocumentContext;
             if (dc == null)
@@ -325,7 +325,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
 
         private static void ComputeLoops2D(object arg)
         {
-            var dimension = DimensionKind.TwoDimensional;
+            var dimension = DimensionKind.XY;
             if (!(arg is AdjustmentProcessingParameters parameters))
             {
                 return;
@@ -358,7 +358,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
 
         private static void ComputeLoops3D(object arg)
         {
-            const DimensionKind dimension = DimensionKind.ThreeDimensional;
+            const DimensionKind dimension = DimensionKind.XYZ;
             if (!(arg is AdjustmentProcessingParameters parameters))
             {
                 return;
@@ -428,7 +428,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
         /// </summary>
         private static void ComputeNetwork1D(object arg)
         {
-            var dimension = DimensionKind.OneDimensional;
+            var dimension = DimensionKind.Z;
             if (!(arg is AdjustmentProcessingParameters parameters))
             {
                 return;
@@ -465,7 +465,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
 
         private static void ComputeNetwork2D(object arg)
         {
-            const DimensionKind dimension = DimensionKind.TwoDimensional;
+            const DimensionKind dimension = DimensionKind.XY;
             if (!(arg is AdjustmentProcessingParameters parameters))
             {
                 return;
@@ -502,7 +502,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
 
         private static void ComputeNetwork3D(object arg)
         {
-            const DimensionKind dimension = DimensionKind.ThreeDimensional;
+            const DimensionKind dimension = DimensionKind.XYZ;
             if (!(arg is AdjustmentProcessingParameters parameters) || parameters.DocumentContext == null)
             {
                 return;
@@ -546,8 +546,8 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
                 return;
             }
 
-            // Setting the role None releases every selected control point from being held fixed.
-            SetFixed(technicalPoints, PointRole.None);
+            // Setting the plain Control role releases every selected control point from being held fixed.
+            SetFixed(technicalPoints, PointRole.Control);
         }
 
         private static void ExcludeLevelLines(object obj)
@@ -561,13 +561,13 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
             var levelLineApplications =
                 parameters.LevelLineApplications
                 .Select(ll => string.IsNullOrEmpty(ll?.Id()) ? null : parameters.DocumentContext.QueryCache.LevelLineApplications.Find(ll.Id()))
-                .Where(ll => ll != null && (ll.LevelLineFlags & LevelLineFlags.Inactive) != LevelLineFlags.Inactive);
+                .Where(ll => ll != null && (ll.LevelLineFlags & LevelLineFlags.DisabledAdjustment) != LevelLineFlags.DisabledAdjustment);
 
             // The first flag argument is set and the second cleared, so this marks the lines
             // inactive; failures are logged and shown to the user.
             parameters.DocumentContext.Catalog.History.Do(
                 Operation.Factory.NewSingleOrCompositeOperation(
-                new ChangeLevelLineFlagsOperation(LevelLineFlags.Inactive, LevelLineFlags.None, levelLineApplications)),
+                new ChangeLevelLineFlagsOperation(LevelLineFlags.DisabledAdjustment, LevelLineFlags.None, levelLineApplications)),
                 Operation.LogFailedOperation,
                 OperationNotificationOptions.LogAndDisplay);
         }
@@ -582,11 +582,11 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
             var measurements =
                 parameter.MeasurementEntities
                 .Select(m => string.IsNullOrEmpty(m?.Id) ? null : parameter.DocumentContext.QueryCache.Measurements.Find(m.Id))
-                .Where(m => m != null && (m.MeasurementFlags & MeasurementFlags.Inactive) != MeasurementFlags.Inactive);
+                .Where(m => m != null && (m.MeasurementFlags & MeasurementFlags.DisabledAdjustment) != MeasurementFlags.DisabledAdjustment);
 
             parameter.DocumentContext.Catalog.History.Do(
                 Operation.Factory.NewSingleOrCompositeOperation(
-                new ChangeMeasurementFlagsOperation(MeasurementFlags.Inactive, MeasurementFlags.None, measurements)),
+                new ChangeMeasurementFlagsOperation(MeasurementFlags.DisabledAdjustment, MeasurementFlags.None, measurements)),
                 Operation.LogFailedOperation,
                 OperationNotificationOptions.LogAndDisplay);
         }
@@ -601,7 +601,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
             // Only points with a height can be held fixed in height; the others are left out
             // without notice.
             var usableHeight = technicalPoints.Where(t => t.HasZ());
-            SetFixed(usableHeight, PointRole.ControlHeight);
+            SetFixed(usableHeight, PointRole.ControlFixed1D);
         }
 
         private static void FixPosition(object obj)
@@ -613,7 +613,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
 
             // Only points with a horizontal position can be held fixed in position.
             var usablePosition = technicalPoints.Where(t => t.HasXY());
-            SetFixed(usablePosition, PointRole.ControlPosition);
+            SetFixed(usablePosition, PointRole.ControlFixed2D);
         }
 
         private static void FixPositionAndHeight(object obj)
@@ -623,7 +623,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
 
             // Holding both position and height needs all three coordinates.
             var usableXYZ = technicalPoints.Where(t => t.HasXYZ());
-            SetFixed(usableXYZ, PointRole.Control);
+            SetFixed(usableXYZ, PointRole.ControlFixed3D);
         }
 
         private static void IncludeLevelLines(object obj)
@@ -636,12 +636,12 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
             var levelLineApplications =
                 parameters.LevelLineApplications
                 .Select(ll => string.IsNullOrEmpty(ll?.Id()) ? null : parameters.DocumentContext.QueryCache.LevelLineApplications.Find(ll.Id()))
-                .Where(ll => ll != null && (ll.LevelLineFlags & LevelLineFlags.Inactive) == LevelLineFlags.Inactive);
+                .Where(ll => ll != null && (ll.LevelLineFlags & LevelLineFlags.DisabledAdjustment) == LevelLineFlags.DisabledAdjustment);
 
             // The flag arguments are swapped from the exclude case: Inactive is cleared here.
             parameters.DocumentContext.Catalog.History.Do(
                 Operation.Factory.NewSingleOrCompositeOperation(
-                new ChangeLevelLineFlagsOperation(LevelLineFlags.None, LevelLineFlags.Inactive, levelLineApplications)),
+                new ChangeLevelLineFlagsOperation(LevelLineFlags.None, LevelLineFlags.DisabledAdjustment, levelLineApplications)),
                 Operation.LogFailedOperation,
                 OperationNotificationOptions.LogAndDisplay);
         }
@@ -655,11 +655,11 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
             var measurements =
                 parameter.MeasurementEntities
                 .Select(m => string.IsNullOrEmpty(m?.Id) ? null : parameter.DocumentContext.QueryCache.Measurements.Find(m.Id))
-                .Where(m => m != null && (m.MeasurementFlags & MeasurementFlags.Inactive) == MeasurementFlags.Inactive);
+                .Where(m => m != null && (m.MeasurementFlags & MeasurementFlags.DisabledAdjustment) == MeasurementFlags.DisabledAdjustment);
 
             parameter.DocumentContext.Catalog.History.Do(
                 Operation.Factory.NewSingleOrCompositeOperation(
-                new ChangeMeasurementFlagsOperation(MeasurementFlags.None, MeasurementFlags.Inactive, measurements)),
+                new ChangeMeasurementFlagsOperation(MeasurementFlags.None, MeasurementFlags.DisabledAdjustment, measurements)),
                 Operation.LogFailedOperation, 
                 OperationNotificationOptions.LogAndDisplay);
         }
@@ -676,11 +676,11 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
 
             switch (dimensionKind)
             {
-                case DimensionKind.OneDimensional:
+                case DimensionKind.Z:
                     return adjustment1DAvailable || adjustment3DAvailable;
-                case DimensionKind.TwoDimensional:
-                case DimensionKind.TwoAndHalfDimensional:
-                case DimensionKind.ThreeDimensional:
+                case DimensionKind.XY:
+                case DimensionKind.XYH:
+                case DimensionKind.XYZ:
                     return adjustment3DAvailable;
                 default:
                     return false;
@@ -787,7 +787,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
 
         private static void PreAnalysis1D(object arg)
         {
-            const DimensionKind dimension = DimensionKind.OneDimensional;
+            const DimensionKind dimension = DimensionKind.Z;
             if (!(arg is AdjustmentProcessingParameters parameters))
             {
                 return;
@@ -825,7 +825,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
                 return;
             }
             var dc = parameters.DocumentContext;
-            const DimensionKind dimension = DimensionKind.TwoDimensional;
+            const DimensionKind dimension = DimensionKind.XY;
             if (dc == null || !IsValidLicenseAvailable(dimension))
             {
                 return;
@@ -854,7 +854,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
 
         private static void PreAnalysis3D(object arg)
         {
-            const DimensionKind dimension = DimensionKind.ThreeDimensional;
+            const DimensionKind dimension = DimensionKind.XYZ;
             if (!(arg is AdjustmentProcessingParameters parameters))
             {
                 return;
@@ -886,37 +886,37 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
         }
 
         /// <summary>
-        /// The command names come from nameof, so the strings are the last member names of the
-        /// paths.
+        /// The command ids are the constants of Unity and CommandYieldClassReportAdjustment; the loop and
+        /// pre-analysis ids are the ones that the tools group's menu items invoke.
         /// </summary>
         private static void RegisterCommands()
         {
             // Settings
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Settings.General), o => OpenAdjustmentSettingsGeneral());
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Settings.AdvancedTerrestrialParameters), o => OpenAdjustmentSettingsAdvancedTerrestrialParameters());
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Settings.StandardDeviationTPS), o => OpenAdjustmentSettingsStandardDeviationTPS());
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Settings.StandardDeviationGNSS), o => OpenAdjustmentSettingsStandardDeviationGNSS());
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Settings.StandardDeviationLevel), o => OpenAdjustmentSettingsStandardDeviationLevel());
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Settings.TestingCriteria), o => OpenAdjustmentSettingsTestingCriteria());
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Settings.CoordinateSystem), o => OpenAdjustmentSettingsCoordinateSystem());
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Settings.General, o => OpenAdjustmentSettingsGeneral());
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Settings.AdvancedTerrestrialParameters, o => OpenAdjustmentSettingsAdvancedTerrestrialParameters());
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Settings.StandardDeviationTPS, o => OpenAdjustmentSettingsStandardDeviationTPS());
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Settings.StandardDeviationGNSS, o => OpenAdjustmentSettingsStandardDeviationGNSS());
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Settings.StandardDeviationLevel, o => OpenAdjustmentSettingsStandardDeviationLevel());
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Settings.TestingCriteria, o => OpenAdjustmentSettingsTestingCriteria());
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Settings.CoordinateSystem, o => OpenAdjustmentSettingsCoordinateSystem());
 
             // Network
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Network.Compute), ComputeNetwork, CanComputeNetwork);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Network.Compute1D), ComputeNetwork1D, CanComputeNetwork1D);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Network.Compute2D), ComputeNetwork2D, CanComputeNetwork2D);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Network.Compute3D), ComputeNetwork3D, CanComputeNetwork3D);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Network.Compute, ComputeNetwork, CanComputeNetwork);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Network.Compute1D, ComputeNetwork1D, CanComputeNetwork1D);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Network.Compute2D, ComputeNetwork2D, CanComputeNetwork2D);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Network.Compute3D, ComputeNetwork3D, CanComputeNetwork3D);
 
             // Loops
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Loops.Compute), ComputeLoops, CanComputeLoops);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Loops.Compute1D), ComputeLoops1D, CanComputeLoops1D);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Loops.Compute2D), ComputeLoops2D, CanComputeLoops2D);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Loops.Compute3D), ComputeLoops3D, CanComputeLoops3D);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Loops.Compute, ComputeLoops, CanComputeLoops);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Loops.Compute1D, ComputeLoops1D, CanComputeLoops1D);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Loops.Compute2D, ComputeLoops2D, CanComputeLoops2D);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Loops.Compute3D, ComputeLoops3D, CanComputeLoops3D);
 
             // Pre Analysis
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.PreAnalysis.Analyze), PreAnalysis, CanPreAnalysis);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.PreAnalysis.Analysis1D), PreAnalysis1D, CanPreAnalysis1D);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.PreAnalysis.Analysis2D), PreAnalysis2D, CanPreAnalysis2D);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.PreAnalysis.Analysis3D), PreAnalysis3D, CanPreAnalysis3D);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.PreAnalysis.Analyze, PreAnalysis, CanPreAnalysis);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.PreAnalysis.Analysis1D, PreAnalysis1D, CanPreAnalysis1D);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.PreAnalysis.Analysis2D, PreAnalysis2D, CanPreAnalysis2D);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.PreAnalysis.Analysis3D, PreAnalysis3D, CanPreAnalysis3D);
 
             // Network Report
             ProjectCommandEnforcer.CreateAndRegister(
@@ -926,7 +926,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
 
             // Network Result
             ProjectCommandEnforcer.CreateAndRegister(
-                    nameof(Unity.DataAdjustment.Adjustment.Purge),
+                    Unity.DataAdjustment.Adjustment.Purge,
                     ClearNetworkResult,
                     CanClearNetworkResult,
                     (o, c) => AsyncCommandParametersHelper.PrepareCanExecute(
@@ -941,21 +941,21 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
                         q => q.TPSMeasurements.IsCreated,
                         q => q.GNSSBaselines.IsCreated,
                         q => q.AdjustmentResults.IsCreated));
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Network.Store), StoreNetworkResult, CanStoreNetworkResult);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Network.Store, StoreNetworkResult, CanStoreNetworkResult);
 
             // Technical Points Roles
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.PointRoles.FixPosition), FixPosition);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.PointRoles.FixHeight), FixHeight);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.PointRoles.FixPositionAndHeight), FixPositionAndHeight);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.PointRoles.CancelFixing), DontFix);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.PointRoles.FixPosition, FixPosition);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.PointRoles.FixHeight, FixHeight);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.PointRoles.FixPositionAndHeight, FixPositionAndHeight);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.PointRoles.CancelFixing, DontFix);
 
             // Active Measurements
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Measurements.Include), IncludeObservations);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.Measurements.Exclude), ExcludeObservations);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Measurements.Include, IncludeObservations);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.Measurements.Exclude, ExcludeObservations);
 
             // Active Level Lines
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.LevelLines.Include), IncludeLevelLines);
-            ProjectCommandEnforcer.CreateAndRegister(nameof(Unity.DataAdjustment.LevelLines.Exclude), ExcludeLevelLines);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.LevelLines.Include, IncludeLevelLines);
+            ProjectCommandEnforcer.CreateAndRegister(Unity.DataAdjustment.LevelLines.Exclude, ExcludeLevelLines);
 
             // Open Reports
             SelectionCommandEnforcer.RefreshOnSelectionChanged(
@@ -1010,7 +1010,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment
         /// </summary>
         private static void ShowFixedSizeWindow(object viewModel, int width = 500)
         {
-            ServiceProvider.Current.GetExport<ISproutWindowManager>().Value.ShowRadWindow(viewModel, DialogStyle.SimpleMessage,
+            Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<Alrinor.Sprout.ComponentModel.Contracts.ISproutWindowManager>().Value.ShowRadWindow(viewModel, Alrinor.Sprout.ComponentModel.DialogStyle.SimpleMessage,
                 new Dictionary<string, object>
                 {
                     {SproutDialogParameters.Width, width},

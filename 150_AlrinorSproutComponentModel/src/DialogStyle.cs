@@ -13,6 +13,8 @@ namespace Alrinor.Sprout.ComponentModel
         Modeless,
         OkCancel,
         CancelOK,
-        WithCancel
+        WithCancel,
+        // Name that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        SimpleMessage
     }
 }

@@ -30,6 +30,11 @@ namespace Alrinor.Sprout.Math
         /// <summary>True when at least one component is NaN.</summary>
         public bool IsPartialNaN => double.IsNaN(X) || double.IsNaN(Y);
 
+        /// <summary>
+        /// The direction of the vector, in radians counterclockwise from the X axis.
+        /// </summary>
+        public double Angle => System.Math.Atan2(Y, X);
+
         public double Length()
         {
             return System.Math.Sqrt(LengthSquared());

@@ -18,7 +18,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Level.Properties;
-using Alrinor.Sprout.Windows.Components.Level.View;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
@@ -57,10 +56,10 @@ namespace Alrinor.Sprout.Windows.Components.Level.RibbonTab
             // session.
             if (SessionManager.Instance.ActiveSession == null) throw new ActiveSessionRequiredException();
 
-            Text = Resources.RibbonTab_Processing_Group_Level;
-            ImageKey = ImageResourceKeys.View_Svg_Processing_Level;
+            Text = Properties.Resources.RibbonTab_Processing_Group_Level;
+            ImageKey = Assets.Contracts.ImageKeys.RibbonTabProcessingGroupLevelIcon32;
 
-            joinLevelLineCommand = ApplicationCommand.Create(ApplicationCommands.LevelLine.JoinToLevelLine, false);
+            joinLevelLineCommand = ApplicationCommand.Create(ApplicationCommandKeys.JoinLevelLine, false);
 
             this.eventAggregator = eventAggregator;
             eventAggregator.Subscribe(this);
@@ -189,7 +188,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.RibbonTab
             Execute.DeferOnUIThread(
                                     () =>
                                         levelLineApplications =
-                                        DocumentContext?.QueryCache.LevelLineApplications.Where(l => l.Method != LevelMethod.InstrumentTransfer).ToEntitySet());
+                                        Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(DocumentContext?.QueryCache.LevelLineApplications.Where(l => l.Method != LevelMethod.InstrumentTransfer)));
         }
 
         [CanBeNull]
@@ -200,7 +199,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.RibbonTab
             // document context.
             return DocumentContext.SelectionManager.SelectedObjectReferences.Where(
                                                                                    objectReference =>
-                                                                                   typeof(IPoint).IsAssignableFrom(
+                                                                                   typeof(ITechnicalPoint).IsAssignableFrom(
                                                                                                                    objectReference.RootType) &&
                                                                                    typeof(ILevelMeasurement).IsAssignableFrom(
                                                                                                                               objectReference.LeafType));
@@ -218,7 +217,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.RibbonTab
         {
             return DocumentContext?.SelectionManager.SelectedObjectReferences.Where(
                                                                                     objectReference =>
-                                                                                    typeof(IPoint).IsAssignableFrom(
+                                                                                    typeof(ITechnicalPoint).IsAssignableFrom(
                                                                                                                     objectReference.RootType) &&
                                                                                     typeof(ILevelTarget).IsAssignableFrom(
                                                                                                                           objectReference.LeafType));
@@ -272,7 +271,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.RibbonTab
                                                                                     !EntityIdComparer.Instance.Equals(selectedLevelLineApplication, l))
                                                                        .OrderBy(l => l.LineId))
                 {
-                    EntityRepresentation representation = l.Representation();
+                    Dom.Features.EntityRepresentation representation = l.Representation();
 
                     ContextMenuItemViewModel joinToLevelLine = new ContextMenuItemViewModel(representation.Label,
                                                                                             ", " + representation.Label,

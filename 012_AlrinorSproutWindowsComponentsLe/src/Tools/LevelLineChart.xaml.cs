@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
         /// </summary>
         public const int DefaultPrecision = 6;
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly DelegateCommand chartCopyCommand;
         private readonly DelegateCommand chartSaveCommand;
@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
             Unloaded += OnUnloaded;
             SizeChanged += OnSizeChanged;
             panningCursor = Cursors.Arrow;
-            eventAggregator = ServiceProvider.Current.EventAggregator;
+            eventAggregator = ServiceProvider.Current.GetExport<IEventAggregator>().Value;
             DataContextChanged += OnLevelChartDataContextChanged;
         }
         #endregion
@@ -483,7 +483,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
 
             try
             {
-                linearUnit = linearUnit == LinearUnit.None ? LinearUnit.Meter : linearUnit;
+                linearUnit = linearUnit == LinearUnit.Undefined ? LinearUnit.Meter : linearUnit;
                 // With no setups, only the start and end points can be plotted.
                 if (((ILevelLineApplication) levelLineApplication).LevelSetups.Count == 0)
                 {
@@ -869,7 +869,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
                }
            }
            FeedbackProvider.AttachFeedback(imageFileDialog);
-           var dialogResult = imageFileDialog.ShowDialog(Application.Current.MainWindow);
+           var dialogResult = imageFileDialog.ShowDialog(System.Windows.Application.Current.MainWindow);
            if (dialogResult == true)
             {
                 try
@@ -1327,7 +1327,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
 
             // The title is set only when both the line id and the date exist. Otherwise the
             // previous title stays in place.
-            if (!string.IsNullOrEmpty(levelLineApplication.LineId) && !levelLineApplication.DateTime.IsUndefined())
+            if (!string.IsNullOrEmpty(levelLineApplication.LineId) && !DateTimeFormatter.IsUndefined(levelLineApplication.DateTime))
             {
                 Title = string.Format(CultureInfo.InvariantCulture, "{0}{1}",
                      levelLineApplication.LineId,
@@ -1351,7 +1351,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
 
             // A unit of None falls back to metres here as well as in GetLevelChartData, so labels
             // and data agree.
-            UpdateChartView(Unit == LinearUnit.None ? LinearUnit.Meter : Unit);
+            UpdateChartView(Unit == LinearUnit.Undefined ? LinearUnit.Meter : Unit);
         }
 
         private void UpdateLevelLineApplication(DependencyPropertyChangedEventArgs e)
@@ -1421,7 +1421,7 @@ namespace Alrinor.Sprout.Windows.Components.Level.Tools
                 return;
             }
 
-            UpdateChartView(linearUnit == LinearUnit.None ? LinearUnit.Meter : linearUnit);
+            UpdateChartView(linearUnit == LinearUnit.Undefined ? LinearUnit.Meter : linearUnit);
         }
 
         private void UpdateVerticalAxisMajorStep(double minValue, double maxValue)

@@ -86,6 +86,20 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
         ParallelCurve = 24,
         Radial = 25,
         RightAngle = 26,
-        Transit = 27
+        Transit = 27,
+        // Names that 121 (Alrinor.Sprout.Windows.Components.Cogo) uses.
+        Arc = 28,
+        BySequence = 29,
+        Known = 30,
+        KnownReversed = 31,
+        ByAzimuth = 32,
+        ByLine = 33,
+        ByLineReverse = 34,
+        AbsoluteBearing = 35,
+        IntersectBearings = 36,
+        IntersectBearingsDistance = 37,
+        IntersectDistances = 38,
+        IntersectLineAndCircle = 39,
+        IntersectTwoCircles = 40
     }
 }

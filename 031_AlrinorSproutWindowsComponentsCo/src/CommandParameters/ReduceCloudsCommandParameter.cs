@@ -21,6 +21,12 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
             this.reduceScanMethod = reduceScanMethod;
 		}
 
+		public ReduceCloudsCommandParameter(IDocumentContext documentContext, int reductionFactor, bool displayOnly) : base(documentContext)
+		{
+			this.displayOnly = displayOnly;
+			this.reductionFactor = reductionFactor;
+		}
+
 		public bool DisplayOnly
 		{
 			get

@@ -432,10 +432,10 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 
             // The intersection results are not checked; if a ray misses the top plane, the corner
             // keeps its default value.
-            topPlane.Intersects(result.BottomFrontRight, result.BottomFrontRight + direction, ref topFrontRight);
-            topPlane.Intersects(result.BottomFrontLeft, result.BottomFrontLeft + direction, ref topFrontLeft);
-            topPlane.Intersects(result.BottomBackRight, result.BottomBackRight + direction, ref topBackRight);
-            topPlane.Intersects(result.BottomBackLeft, result.BottomBackLeft + direction, ref topBackLeft);
+            topPlane.Intersects(result.BottomFrontRight, result.BottomFrontRight + direction, out topFrontRight);
+            topPlane.Intersects(result.BottomFrontLeft, result.BottomFrontLeft + direction, out topFrontLeft);
+            topPlane.Intersects(result.BottomBackRight, result.BottomBackRight + direction, out topBackRight);
+            topPlane.Intersects(result.BottomBackLeft, result.BottomBackLeft + direction, out topBackLeft);
 
             result.TopFrontRight = topFrontRight;
             result.TopFrontLeft = topFrontLeft;
@@ -705,7 +705,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
         /// <param name="setTransparency">Indicates whether the shading color is to be set with transparency.</param>
         /// <param name="featureStyle">The style of the display shapes. If null, the layer style will be used.</param>
         /// <returns>Display shapes.</returns>
-        public IEnumerable<LayeredStyledShape> GetDisplayShapes(ILayer layer, bool showPrimaryDirections, bool setTransparency = true, IFeatureStyle featureStyle = null)
+        public IEnumerable<LayeredStyledShape> GetDisplayShapes(ILayer layer, bool showPrimaryDirections = false, bool setTransparency = true, IFeatureStyle featureStyle = null)
         {
             #region Shading color
 
@@ -723,51 +723,51 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
             // Shading
             yield return new LayeredStyledShape(new Polygon(new Point3[]
                     {
-                        new(this.BottomFrontLeft, DimensionKind.Local3D),
-                        new(this.BottomFrontRight, DimensionKind.Local3D),
-                        new(this.BottomBackRight, DimensionKind.Local3D),
-                        new(this.BottomBackLeft, DimensionKind.Local3D)
-                    }, DimensionKind.Local3D), shadingColor, layer);
+                        new(this.BottomFrontLeft, DimensionKind.XYZ),
+                        new(this.BottomFrontRight, DimensionKind.XYZ),
+                        new(this.BottomBackRight, DimensionKind.XYZ),
+                        new(this.BottomBackLeft, DimensionKind.XYZ)
+                    }, DimensionKind.XYZ), shadingColor, layer);
 
             yield return new LayeredStyledShape(new Polygon(new Point3[]
                     {
-                        new(this.TopFrontRight, DimensionKind.Local3D),
-                        new(this.TopFrontLeft, DimensionKind.Local3D),
-                        new(this.TopBackLeft, DimensionKind.Local3D),
-                        new(this.TopBackRight, DimensionKind.Local3D)
-                    }, DimensionKind.Local3D), shadingColor, layer);
+                        new(this.TopFrontRight, DimensionKind.XYZ),
+                        new(this.TopFrontLeft, DimensionKind.XYZ),
+                        new(this.TopBackLeft, DimensionKind.XYZ),
+                        new(this.TopBackRight, DimensionKind.XYZ)
+                    }, DimensionKind.XYZ), shadingColor, layer);
 
             yield return new LayeredStyledShape(new Polygon(new Point3[]
                     {
-                        new(this.BottomFrontLeft, DimensionKind.Local3D),
-                        new(this.BottomBackLeft, DimensionKind.Local3D),
-                        new(this.TopBackLeft, DimensionKind.Local3D),
-                        new(this.TopFrontLeft, DimensionKind.Local3D)
-                    }, DimensionKind.Local3D), shadingColor, layer);
+                        new(this.BottomFrontLeft, DimensionKind.XYZ),
+                        new(this.BottomBackLeft, DimensionKind.XYZ),
+                        new(this.TopBackLeft, DimensionKind.XYZ),
+                        new(this.TopFrontLeft, DimensionKind.XYZ)
+                    }, DimensionKind.XYZ), shadingColor, layer);
 
             yield return new LayeredStyledShape(new Polygon(new Point3[]
                     {
-                        new(this.BottomFrontRight, DimensionKind.Local3D),
-                        new(this.BottomBackRight, DimensionKind.Local3D),
-                        new(this.TopBackRight, DimensionKind.Local3D),
-                        new(this.TopFrontRight, DimensionKind.Local3D)
-                    }, DimensionKind.Local3D), shadingColor, layer);
+                        new(this.BottomFrontRight, DimensionKind.XYZ),
+                        new(this.BottomBackRight, DimensionKind.XYZ),
+                        new(this.TopBackRight, DimensionKind.XYZ),
+                        new(this.TopFrontRight, DimensionKind.XYZ)
+                    }, DimensionKind.XYZ), shadingColor, layer);
 
             yield return new LayeredStyledShape(new Polygon(new Point3[]
                     {
-                        new(this.BottomFrontRight, DimensionKind.Local3D),
-                        new(this.BottomFrontLeft, DimensionKind.Local3D),
-                        new(this.TopFrontLeft, DimensionKind.Local3D),
-                        new(this.TopFrontRight, DimensionKind.Local3D)
-                    }, DimensionKind.Local3D), shadingColor, layer);
+                        new(this.BottomFrontRight, DimensionKind.XYZ),
+                        new(this.BottomFrontLeft, DimensionKind.XYZ),
+                        new(this.TopFrontLeft, DimensionKind.XYZ),
+                        new(this.TopFrontRight, DimensionKind.XYZ)
+                    }, DimensionKind.XYZ), shadingColor, layer);
 
             yield return new LayeredStyledShape(new Polygon(new Point3[]
                     {
-                        new(this.BottomBackRight, DimensionKind.Local3D),
-                        new(this.BottomBackLeft, DimensionKind.Local3D),
-                        new(this.TopBackLeft, DimensionKind.Local3D),
-                        new(this.TopBackRight, DimensionKind.Local3D)
-                    }, DimensionKind.Local3D), shadingColor, layer);
+                        new(this.BottomBackRight, DimensionKind.XYZ),
+                        new(this.BottomBackLeft, DimensionKind.XYZ),
+                        new(this.TopBackLeft, DimensionKind.XYZ),
+                        new(this.TopBackRight, DimensionKind.XYZ)
+                    }, DimensionKind.XYZ), shadingColor, layer);
             #endregion
 
             #region Primary directions
@@ -792,19 +792,19 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
                 yield return new LayeredStyledShape(new LineSegment(
                     this.BottomFrontLeft,
                     this.BottomFrontRight,
-                    DimensionKind.Local3D), widthStyle, layer);
+                    DimensionKind.XYZ), widthStyle, layer);
 
                 // Depth
                 yield return new LayeredStyledShape(new LineSegment(
                     this.BottomFrontRight,
                     this.BottomBackRight,
-                    DimensionKind.Local3D), depthStyle, layer);
+                    DimensionKind.XYZ), depthStyle, layer);
 
                 // Height
                 yield return new LayeredStyledShape(new LineSegment(
                     this.BottomFrontRight,
                     this.TopFrontRight,
-                    DimensionKind.Local3D), heightStyle, layer);
+                    DimensionKind.XYZ), heightStyle, layer);
             }
             #endregion
         }

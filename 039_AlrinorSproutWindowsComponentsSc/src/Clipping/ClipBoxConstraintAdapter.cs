@@ -18,6 +18,23 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
         private readonly ClipBox clipBox;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="ClipBoxConstraintAdapter"/> class from the bottom front left, bottom front
+        /// right and bottom back right corners and the height, as <see cref="ToClipConstraint"/> stores them.
+        /// </summary>
+        public ClipBoxConstraintAdapter(Math.Vector3D firstPoint, Math.Vector3D secondPoint, Math.Vector3D thirdPoint, double height)
+        {
+            this.clipBox = ClipBox.CreateFromPointsAndHeight(firstPoint, secondPoint, thirdPoint, height);
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ClipBoxConstraintAdapter"/> class from three picked corners and the height.
+        /// </summary>
+        public ClipBoxConstraintAdapter(IPoint3 firstPoint, IPoint3 secondPoint, IPoint3 thirdPoint, double height)
+            : this(Point3.ToVector3(firstPoint), Point3.ToVector3(secondPoint), Point3.ToVector3(thirdPoint), height)
+        {
+        }
+
+        /// <summary>
         /// Gets the box.
         /// </summary>
         /// <value>

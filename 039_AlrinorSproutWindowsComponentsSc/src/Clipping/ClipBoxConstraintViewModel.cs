@@ -452,7 +452,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
             return;
          }
 
-         var tempPoint = new Point3(this.PickPosition, DimensionKind.ThreeDimensional);
+         var tempPoint = new Point3(this.PickPosition, DimensionKind.XYZ);
          var layeredShapes = new List<LayeredStyledShape>();
          var clippingLayer = this.ClipPlaneManager.ShapeManager.PredefinedLayers.Clippings;
          var style = ClipBox.UpdateShadingColorTransparency(clippingLayer.Style);

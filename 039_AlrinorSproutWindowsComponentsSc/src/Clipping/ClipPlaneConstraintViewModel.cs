@@ -6,7 +6,6 @@ using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Windows.Controls.Primitives;
-using Alrinor.Sprout.Windows.Graphics.Xna;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -450,7 +449,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
                 invertedFromCamera = Vector3D.Dot(camera, plane) > 0;
                 // Invert is combined with the camera flip by XOR, so Invert always reverses
                 // whatever side the camera would choose.
-                var clipPlaneManager = new ClipPlaneConstraintAdapter(new Point3(PickPosition, DimensionKind.Three), Axis, Invert ^ invertedFromCamera);
+                var clipPlaneManager = new ClipPlaneConstraintAdapter(new Point3(PickPosition, DimensionKind.XYZ), Axis, Invert ^ invertedFromCamera);
                 var displayPlane = DisplayPlane.CreateOnePoint(clipPlaneManager.GetPlanes().First().Normal, PickPosition, this.ClipPlaneManager.Camera, this.ClipPlaneManager.ShapeManager);
                 shapes.AddRange(GetPlaneDisplayShapes(this.ClipPlaneManager.Camera, this.ClipPlaneManager.ShapeManager, displayPlane));
                 this.ClipPlaneManager.ActivePreviewPlanes = clipPlaneManager.GetPlanes().ToList();
@@ -463,7 +462,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
             if (SecondPoint.IsPartiallyNaN)
             {
                 // With only the first point set, the preview is a line from it to the cursor.
-                shapes.AddRange(GetLineDisplayShapes(new LineSegment(FirstPoint.AsPoint3(), new Point3(PickPosition, DimensionKind.Three), DimensionKind.Three),
+                shapes.AddRange(GetLineDisplayShapes(new LineSegment(FirstPoint.AsPoint3(), new Point3(PickPosition, DimensionKind.XYZ), DimensionKind.XYZ),
                     this.ClipPlaneManager.Camera, this.ClipPlaneManager.ShapeManager));
             }
             else if (IsThreePoint)
@@ -471,7 +470,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
                 // Once all three points are set the constraint is created, so this return is only
                 // reached in an inconsistent state.
                 if (!ThirdPoint.IsPartiallyNaN) return;
-                var normalToPlane = new ClipPlaneConstraintAdapter(FirstPoint.AsPoint3(), SecondPoint.AsPoint3(), new Point3(PickPosition, DimensionKind.Three),
+                var normalToPlane = new ClipPlaneConstraintAdapter(FirstPoint.AsPoint3(), SecondPoint.AsPoint3(), new Point3(PickPosition, DimensionKind.XYZ),
                     this.Invert).GetPlanes().First();
                 var displayPlane = DisplayPlane.CreateThreePoint(normalToPlane.Normal, FirstPoint.AsVector3D(), SecondPoint.AsVector3D(), PickPosition);
 

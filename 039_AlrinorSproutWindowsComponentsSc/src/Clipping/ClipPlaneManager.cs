@@ -18,6 +18,7 @@ using Alrinor.Sprout.Workspace.Session;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 
 namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 {
@@ -341,7 +342,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
             }
 
             // If in ortho mode, we need to display the controls after activation
-            if (ProjectGraphicalViewModeManager.Instance.ActiveMode == GraphicalViewMode.OrthoTop)
+            if (ProjectGraphicalViewModeManager.Instance.ActiveMode == GraphicalViewMode.TwoDimensional)
             {
                 ShapeManager.ClearTemporaryShapes();
 

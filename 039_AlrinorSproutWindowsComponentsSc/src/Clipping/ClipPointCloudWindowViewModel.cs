@@ -19,6 +19,7 @@ using Alrinor.Sprout.Workspace.Session;
 
 namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Scanning.Properties.Resources;
 	/// <summary>Clip Point Cloud Window View Model</summary>
 	public sealed class ClipPointCloudWindowViewModel : Screen, IDockableProvider,
 		IHandle<ProjectPostActivatedEventArgs>, IHandle<ProjectDeactivatingEventArgs>,
@@ -109,7 +110,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 		/// <summary>The initial position of this pane.</summary>
 		public DockPosition InitialPosition
 		{
-			get { return DockPosition.DockRight; }
+			get { return DockPosition.Right; }
 		}
 
 		/// <summary>Gets the Clipping Methods.</summary>
@@ -142,7 +143,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 			get
 			{
 				var projectDocumentProvider = ServiceProvider.Current.GetExport<IProjectDocumentProvider>().Value;
-				return projectDocumentProvider == null ? null : projectDocumentProvider.ClipPlaneManager;
+				return projectDocumentProvider == null ? null : projectDocumentProvider.ClipPlaneManager as ClipPlaneManager;
 			}
 		}
 
@@ -195,7 +196,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 
 			// Hiding the pane raises OnPaneStateChanged, which calls Cancel. Clips is already
 			// empty by then, so Cancel only resets the view mode.
-			Execute.BeginOnUIThread(() => { DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneState.Clip, false, true); });
+			Execute.BeginOnUIThread(() => { DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.ClipPointCloudPaneKey, false, true); });
 		}
 
 		/// <summary>
@@ -232,7 +233,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 		{
 			// Clearing Context disables Create until the next project activation sets it again.
 			Context = null;
-			Execute.BeginOnUIThread(() => DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneState.Clip, false, true));
+			Execute.BeginOnUIThread(() => DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.ClipPointCloudPaneKey, false, true));
 			NotifyOfPropertyChange(nameof(CanCreate));
 		}
 
@@ -269,7 +270,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 
 		private void AddNewClip(PointCloudClippingMethod method)
 		{
-			ProjectGraphicalViewModeManager.Instance.ActiveMode = GraphicalViewMode.ClipShape;
+			ProjectGraphicalViewModeManager.Instance.ActiveMode = GraphicalViewMode.Clip;
 			// Clearing first keeps at most one preview clip. Choosing a new method throws away the
 			// clip that was being shaped.
 			Clips.Clear();
@@ -307,7 +308,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 			}
 			// The pane is shown before the clip is added, so the new preview appears in a visible
 			// pane.
-			DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneState.Clip, true, true);
+			DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.ClipPointCloudPaneKey, true, true);
 			AddNewClip(parameters.ClippingMethod);
 		}
 
@@ -321,7 +322,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 
 			// The pane manager raises this event for every pane, and only the clip pane is of
 			// interest here.
-			if (!string.Equals(args.PaneKey, DockPaneState.Clip))
+			if (!string.Equals(args.PaneKey, DockPaneKeys.ClipPointCloudPaneKey))
 			{
 				return;
 			}

@@ -71,6 +71,29 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="ClipSliceConstraintAdapter"/> class from a stored
+        /// <see cref="ClipSliceConstraint"/> plane and width, with the same width handling as the other constructors.
+        /// </summary>
+        public ClipSliceConstraintAdapter(Plane3 plane, double sliceWidth)
+        {
+            this.firstPlane = plane;
+            if (sliceWidth > 0.0)
+            {
+                this.secondPlane.Normal = -this.firstPlane.Normal;
+                this.secondPlane.D = -this.firstPlane.D + sliceWidth;
+            }
+            else
+            {
+                this.firstPlane.Normal = -this.firstPlane.Normal;
+                this.firstPlane.D = -this.firstPlane.D;
+
+                this.secondPlane.Normal = -this.firstPlane.Normal;
+                this.secondPlane.D = -this.firstPlane.D - sliceWidth;
+            }
+            this.sliceWidth = sliceWidth;
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="ClipSliceConstraintAdapter"/> class.
         /// <param name="singlePoint">The single Point.</param>
         /// <param name="axis">The <see cref="ClipConstraintAdapter.ClipPlaneAxis">axis</see> aligning the clip plane with either easting, northing or height axis.</param>

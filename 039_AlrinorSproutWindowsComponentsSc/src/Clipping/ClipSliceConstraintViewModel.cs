@@ -14,6 +14,7 @@ using Alrinor.Sprout.Windows.Components.Scanning.Properties;
 
 namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Scanning.Properties.Resources;
     public sealed class ClipSliceConstraintViewModel: ClipConstraintViewModel
     {
         public ClipSliceConstraintViewModel(ClipPointCloudWindowViewModel owner): base(owner)

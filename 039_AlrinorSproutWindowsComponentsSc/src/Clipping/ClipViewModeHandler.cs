@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
     /// </summary>
     public ClipViewModeHandler(ClipPointCloudWindowViewModel owner)
     {
-      this.viewModes = new[] { GraphicalViewMode.MeasureClipping };
+      this.viewModes = new[] { GraphicalViewMode.Clip };
 
       this.owner = owner;
       ProjectGraphicalViewModeManager.Instance.RegisterHandler(this);
@@ -354,7 +354,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
         double ratio = 0;
         // 0.3 is passed through as the intersection tolerance; ratio is required by the call but
         // not used.
-        double? intersection = intersectionResult.Intersectable.Intersects(ref ray, 0.3, ref ratio);
+        double? intersection = intersectionResult.Intersectable.Intersects(ref ray, 0.3, out ratio);
         if (intersection.HasValue)
         {
           // Point along the ray at the hit distance, e.g. position (0,0,0), direction (1,0,0),

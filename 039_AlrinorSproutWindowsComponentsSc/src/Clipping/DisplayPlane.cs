@@ -170,11 +170,11 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
             // cross itself.
             return new Polygon(new Point3[]
             {
-                new Point3(this.Center + PlaneRight * (Width / 2) + (Height / 2) * PlaneUp, DimensionKind.Three),
-                    new Point3((this.Center + PlaneRight * (Width / 2)) - (Height / 2) * PlaneUp, DimensionKind.Three),
-                    new Point3((this.Center - PlaneRight * (Width / 2)) - (Height / 2) * PlaneUp, DimensionKind.Three),
-                    new Point3((this.Center - PlaneRight * (Width / 2)) + (Height / 2) * PlaneUp, DimensionKind.Three)
-            }, DimensionKind.Three);
+                new Point3(this.Center + PlaneRight * (Width / 2) + (Height / 2) * PlaneUp, DimensionKind.XYZ),
+                    new Point3((this.Center + PlaneRight * (Width / 2)) - (Height / 2) * PlaneUp, DimensionKind.XYZ),
+                    new Point3((this.Center - PlaneRight * (Width / 2)) - (Height / 2) * PlaneUp, DimensionKind.XYZ),
+                    new Point3((this.Center - PlaneRight * (Width / 2)) + (Height / 2) * PlaneUp, DimensionKind.XYZ)
+            }, DimensionKind.XYZ);
         }
         public void InvertNormal()
         {
@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
         /// </summary>
         public void Transform(ref Matrix4D transform)
         {
-            Point3 center = new Point3(Center, DimensionKind.Three);
+            Point3 center = new Point3(Center, DimensionKind.XYZ);
             ((Shape)center).Transform(ref transform);
             Center = Point3.ToVector3(center);
         }

@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Clipping
 
         public IPoint3 AsPoint3()
         {
-            return new Point3(this.northing, this.easting, this.height, DimensionKind.ThreeDimensional);
+            return new Point3(this.northing, this.easting, this.height, DimensionKind.XYZ);
         }
 
         public Vector3D AsVector3D()

@@ -659,5 +659,23 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.Properties
                 return ((string)(ResourceManager.GetString("Slice_ClipPlaneMethod_TwoPoints", resourceCulture)));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No reduce scans tool is active..
+        /// </summary>
+        public static string NoReduceScansViewModelExceptionMessage {
+            get {
+                return ((string)(ResourceManager.GetString("NoReduceScansViewModelExceptionMessage", resourceCulture)));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to S.
+        /// </summary>
+        public static string RibbonTabScanning_Access {
+            get {
+                return ((string)(ResourceManager.GetString("RibbonTabScanning_Access", resourceCulture)));
+            }
+        }
     }
 }

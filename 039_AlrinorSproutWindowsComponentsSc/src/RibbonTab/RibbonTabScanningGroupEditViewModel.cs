@@ -7,7 +7,6 @@ using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Scanning;
 using Alrinor.Sprout.Interactivity;
-using Alrinor.Sprout.Lifetime;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ContextMenu;

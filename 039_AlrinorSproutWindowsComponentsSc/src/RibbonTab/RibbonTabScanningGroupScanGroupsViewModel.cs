@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.RibbonTab
             Bind();
 
             // Initialize the ToolBar commands.
-            addToScanGroupCommand = ApplicationCommand.Create(ApplicationCommands.AddToScanGroup, false);
+            addToScanGroupCommand = ApplicationCommand.Create(ApplicationCommandKeys.AddToScanGroup, false);
         }
 
         #endregion

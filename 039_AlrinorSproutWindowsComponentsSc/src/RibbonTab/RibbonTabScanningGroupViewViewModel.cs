@@ -27,6 +27,7 @@ using Alrinor.Sprout.Workspace.Session;
 
 namespace Alrinor.Sprout.Windows.Components.Scanning.RibbonTab
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Scanning.Properties.Resources;
     public sealed class RibbonTabScanningGroupViewViewModel : RibbonGroupWithDocumentContextViewModel,
                                                               IHandle<ModelChangedEventArgs>,
                                                               IHandle<SetPointSizeEventArgs>,
@@ -68,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.RibbonTab
 
             // The group starts in RGB mode with no reduction (100 %) until the user picks
             // otherwise.
-            this.colorMode = PointCloudColorMode.RGB;
+            this.colorMode = PointCloudColorMode.Rgb;
 
             this.currentFilterValue = 100;
 
@@ -186,7 +187,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.RibbonTab
 
                 // A ramp applies only to Norm and Intensity colouring. RGB and SingleColor take
                 // their colours elsewhere, and nothing is selectable without loaded clouds.
-                return this.colorMode == PointCloudColorMode.Norm
+                return this.colorMode == PointCloudColorMode.Snr
                        || this.colorMode == PointCloudColorMode.Intensity;
             }
         }
@@ -675,7 +676,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.RibbonTab
         {
             switch (colorMode)
             {
-                case PointCloudColorMode.Norm:
+                case PointCloudColorMode.Snr:
                     return "ColorRamps";
 
                 case PointCloudColorMode.SingleColor:
@@ -684,7 +685,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.RibbonTab
                 case PointCloudColorMode.Intensity:
                     return "Intensity";
 
-                case PointCloudColorMode.RGB:
+                case PointCloudColorMode.Rgb:
                     return "RGB";
             }
 
@@ -696,7 +697,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.RibbonTab
         {
             switch (colorMode)
             {
-                case PointCloudColorMode.Norm:
+                case PointCloudColorMode.Snr:
                     return "SNR_16";
 
                 case PointCloudColorMode.SingleColor:
@@ -705,7 +706,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.RibbonTab
                 case PointCloudColorMode.Intensity:
                     return "Intensity_16";
 
-                case PointCloudColorMode.RGB:
+                case PointCloudColorMode.Rgb:
                     return "RGB_16";
             }
 
@@ -716,7 +717,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.RibbonTab
         {
             switch (colorMode)
             {
-                case PointCloudColorMode.Norm:
+                case PointCloudColorMode.Snr:
                     return Resources.RibbonTab_Scanning_View_ColorMode_SNR;
 
                 case PointCloudColorMode.SingleColor:
@@ -725,7 +726,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.RibbonTab
                 case PointCloudColorMode.Intensity:
                     return Resources.RibbonTab_Scanning_View_ColorMode_Intensity;
 
-                case PointCloudColorMode.RGB:
+                case PointCloudColorMode.Rgb:
                     return Resources.RibbonTab_Scanning_View_ColorMode_RGB;
             }
 

@@ -265,7 +265,9 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         Curve = 13,
 
         // Name that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        OneOrTwo = 14
+        OneOrTwo = 14,
+        // Name that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        DimensionGeneric = 15
     }
 
     /// <summary>

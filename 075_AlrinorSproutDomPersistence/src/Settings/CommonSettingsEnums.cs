@@ -50,7 +50,13 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         /// <summary>
         /// Cut is below the reference.
         /// </summary>
-        BelowReference = 1
+        BelowReference = 1,
+
+        // Names that 120 (Alrinor.Sprout.Windows.Components.Meshing) uses.
+        Geometry = 2,
+        SpecificationCtmGsm = 3,
+        Coherent = 4,
+        PlanimetricFill = 5
     }
 
     /// <summary>

@@ -21,6 +21,8 @@ namespace Alrinor.Sprout.Dom.Adjustment
         Use = 2,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        TotalUncertainty = 3
+        TotalUncertainty = 3,
+        // Name that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        Minimum = 4
     }
 }

@@ -26,6 +26,10 @@ namespace Alrinor.Sprout.Dom.Adjustment
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
         AlwaysUse,
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
-        UserDefined
+        UserDefined,
+        // Names that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        Introduce,
+        UseTargetAndInstrumentSetupErrors,
+        Automatic
     }
 }

@@ -29,7 +29,14 @@ public enum KnownStationStochasticsKind
         Weighted = 3,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        KnownStationsFreeAdjustment = 4
+        KnownStationsFreeAdjustment = 4,
+        // Names that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        RequireUnchangedKnownStations = 5,
+        Datum = 6,
+        NA = 7,
+        None = 8,
+        PornouStochastics = 9,
+        FullStochastics = 10
 
 }
 

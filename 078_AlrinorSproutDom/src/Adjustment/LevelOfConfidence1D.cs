@@ -27,6 +27,10 @@ public enum LevelOfConfidence1D
         /// value="Percent99"
         /// </summary>
         Percent99 = 3,
+        // Names that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        _39 = 4,
+        Undefined = 5,
+        Confidence100 = 6
 
 }
 

@@ -27,6 +27,10 @@ public enum LevelOfConfidence2D
         /// value="Percent99"
         /// </summary>
         Percent99 = 3,
+        // Names that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        _39393 = 4,
+        Undefined = 5,
+        Confidence100 = 6
 
 }
 

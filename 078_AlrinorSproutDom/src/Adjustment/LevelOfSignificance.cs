@@ -29,7 +29,9 @@ public enum LevelOfSignificance
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
         LevelOfSignificance_0_1_percent = 4,
         LevelOfSignificance_1_percent = 5,
-        LevelOfSignificance_5_percent = 6
+        LevelOfSignificance_5_percent = 6,
+        // Name that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        Minimum = 7
 
 }
 

@@ -24,7 +24,11 @@ public enum ParameterUsage
         Use = 2,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        FixedToZero = 3
+        FixedToZero = 3,
+        // Names that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        Fixed = 4,
+        Weighted = 5,
+        Approximate = 6
 
 }
 

@@ -26,7 +26,9 @@ public enum PowerOfTest
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
         PointOrTwoTailed = 3,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        Percent0010
+        Percent0010,
+        // Name that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        Minimum
 
 }
 

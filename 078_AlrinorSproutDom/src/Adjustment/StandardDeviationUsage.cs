@@ -20,6 +20,13 @@ public enum StandardDeviationUsage
 
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
         Control = 2,
+        // Names that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
+        Estimated = 3,
+        Baseline = 4,
+        UseFixedValue = 5,
+        UseRelativeValueLevelling = 6,
+        UseStandardDeviations = 7,
+        DoNotUseStandardDeviations = 8
 
 }
 

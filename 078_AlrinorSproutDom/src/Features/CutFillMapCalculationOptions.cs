@@ -21,5 +21,8 @@ namespace Alrinor.Sprout.Dom.Features {
         /// Setting value null whether distance is bigger than max distance.
         /// </summary>
         UseMaxDistance = 2,
+
+        // Name that 120 (Alrinor.Sprout.Windows.Components.Meshing) uses.
+        Cut = 4,
     }
 }

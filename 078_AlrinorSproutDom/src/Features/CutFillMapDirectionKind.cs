@@ -32,6 +32,10 @@ namespace Alrinor.Sprout.Dom.Features {
         Custom = 4,
 
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
-        Elevation = 5
+        Elevation = 5,
+
+        // Names that 120 (Alrinor.Sprout.Windows.Components.Meshing) uses.
+        TopToBottom = 6,
+        Default = 7
     }
 }

@@ -49,6 +49,9 @@ namespace Alrinor.Sprout.Dom.Features {
         Feature = 11,
         Theme = 12,
         OverrideStyle = 13,
-        StylePicker = 14
+        StylePicker = 14,
+
+        // Name that 039 (Alrinor.Sprout.Windows.Components.Scanning) uses.
+        Inherited = 15
     }
 }

@@ -76,6 +76,14 @@ namespace Alrinor.Sprout.Dom.Imaging
         Model2 = 28,
         Model3 = 29,
         Model4 = 30,
-        Model5 = 31
+        Model5 = 31,
+
+        // Names that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses.
+        ASPRS = 32,
+        LFT = 33,
+        OpenCVZero = 34,
+        RadialTangential = 35,
+        RadialTangentialD34 = 36,
+        Gooley = 37
     }
 }

@@ -52,6 +52,8 @@ namespace Alrinor.Sprout.Dom.Imaging
         OpticalCenterFixed = 32,
         FocalLengthFree = 64,
         PrincipalPointFree = 128,
-        DistortionCoefficient1Free = 256
+        DistortionCoefficient1Free = 256,
+        // Name that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses.
+        SensorAngleOptimisation = 512
     }
 }

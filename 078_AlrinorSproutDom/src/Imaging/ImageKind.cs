@@ -66,6 +66,8 @@ namespace Alrinor.Sprout.Dom.Imaging
         // Names that 127 (Alrinor.Sprout.Interactivity) uses.
         PanoramaTile,
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
-        Metric
+        Metric,
+        // Name that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses: a panorama's low-resolution mask image.
+        LowResolutionMask
     }
 }

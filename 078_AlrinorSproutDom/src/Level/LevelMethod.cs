@@ -62,6 +62,10 @@ namespace Alrinor.Sprout.Dom.Level
         AreaHeight,
         Levelloop,
         HeightTransmission,
-        TrigonometricOneStation
+        TrigonometricOneStation,
+
+        // Names that 012 (Alrinor.Sprout.Windows.Components.Level) uses.
+        SimpleLevelTrough,
+        InstrumentTransfer
     }
 }

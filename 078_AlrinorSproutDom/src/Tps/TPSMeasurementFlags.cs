@@ -12,5 +12,10 @@ namespace Alrinor.Sprout.Dom.Tps
         DisabledSlopeDistance = 4,
         DisabledHorizontalDistance = 8,
         DisabledVerticalDistance = 16,
+        // Names that 121 (Alrinor.Sprout.Windows.Components.Cogo) uses.
+        UseHorizontal = 32,
+        UseVertical = 64,
+        IgnoreAzimuth = 128,
+        IgnoreHeight = 256,
     }
 }

@@ -1,7 +1,7 @@
 namespace Alrinor.Sprout.Windows.Components.Adjustment.Properties {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
-        public class Resources {
+        public partial class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
         /// <summary>
         /// The manager is resolved on first use, not when the type loads.
         /// </summary>
-        private static readonly Lazy<IDocumentContextManager> DocumentContextManager = new Lazy<IDocumentContextManager>(() => ServiceProvider.Current.GetExport<IDocumentContextManager>().Value);
+        private static readonly Lazy<IDocumentContextManager> DocumentContextManager = new Lazy<IDocumentContextManager>(() => Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value);
 
         private readonly ActiveProjectSettingMediator<AdjustmentSettings> adjustmentSettingMediator;
         private readonly IEventAggregator eventAggregator;
@@ -72,11 +72,11 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
             // settings refresh has passed through the setter yet.
             if (isAdjustment1DLicenseAvailable && !isAdjustment3DLicenseAvailable)
             {
-                currentDimensionKind = DimensionKind.OneDimensional;
+                currentDimensionKind = DimensionKind.Z;
             }
 
             // Ribbonelement-Daten belegen
-            Text = Resources.RibbonTab_Adjustments_Group_Adjustment;
+            Text = Properties.Resources.RibbonTab_Adjustments_Group_Adjustment;
             ImageKey = ResourcesKeys.RibbonGroups.NetworkAdjustment;
 
             // Grundlegende Elemente initialisieren
@@ -128,17 +128,17 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                 // Any dimension other than one- or two-dimensional gets the full-adjustment
                 // description.
                 var dimensionKind = this.currentDimensionKind;
-                if (dimensionKind == DimensionKind.OneDimensional)
+                if (dimensionKind == DimensionKind.Z)
                 {
-                    return Resources.RibbonTab_Adjustments_Group_Adjustment_Button_Run1DAdjustment_ScreenTip_Description;
+                    return Properties.Resources.RibbonTab_Adjustments_Group_Adjustment_Button_Run1DAdjustment_ScreenTip_Description;
                 }
 
-                if (dimensionKind == DimensionKind.TwoDimensional)
+                if (dimensionKind == DimensionKind.XY)
                 {
-                    return Resources.RibbonTab_Adjustments_Group_Adjustment_Button_Run2DAdjustment_ScreenTip_Description;
+                    return Properties.Resources.RibbonTab_Adjustments_Group_Adjustment_Button_Run2DAdjustment_ScreenTip_Description;
                 }
 
-                return Resources.RibbonTab_Adjustments_Group_Adjustment_Button_RunFullAdjustment_ScreenTip_Description;
+                return Properties.Resources.RibbonTab_Adjustments_Group_Adjustment_Button_RunFullAdjustment_ScreenTip_Description;
             }
         }
 
@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                 // asking for TwoDimensional still yield OneDimensional.
                 if (this.isAdjustment1DLicenseAvailable && !this.isAdjustment3DLicenseAvailable)
                 {
-                    value = DimensionKind.OneDimensional;
+                    value = DimensionKind.Z;
                 }
 
                 if (this.currentDimensionKind != value)
@@ -185,12 +185,12 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                 // Any dimension other than one- or two-dimensional shows the 3D image.
                 var dimensionKind = this.currentDimensionKind;
 
-                if (dimensionKind == DimensionKind.OneDimensional)
+                if (dimensionKind == DimensionKind.Z)
                 {
                     return ResourcesKeys.RibbonGroups.AdjustmentRun1D;
                 }
 
-                if (dimensionKind == DimensionKind.TwoDimensional)
+                if (dimensionKind == DimensionKind.XY)
                 {
                     return ResourcesKeys.RibbonGroups.AdjustmentRun2D;
                 }
@@ -208,12 +208,12 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
             {
                 // Any dimension other than one- or two-dimensional shows the 3D icon.
                 var dimensionKind = this.currentDimensionKind;
-                if (dimensionKind == DimensionKind.OneDimensional)
+                if (dimensionKind == DimensionKind.Z)
                 {
                     return ResourcesKeys.SizeBased.Size16.Adjustment1D;
                 }
 
-                if (dimensionKind == DimensionKind.TwoDimensional)
+                if (dimensionKind == DimensionKind.XY)
                 {
                     return ResourcesKeys.SizeBased.Size16.Adjustment2D;
                 }
@@ -231,17 +231,17 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
             {
                 // Any dimension other than one- or two-dimensional gets the full-adjustment title.
                 var dimensionKind = this.currentDimensionKind;
-                if (dimensionKind == DimensionKind.OneDimensional)
+                if (dimensionKind == DimensionKind.Z)
                 {
-                    return Resources.RibbonTab_Adjustments_Group_Adjustment_Button_Run1DAdjustment_ButtonText;
+                    return Properties.Resources.RibbonTab_Adjustments_Group_Adjustment_Button_Run1DAdjustment_ButtonText;
                 }
 
-                if (dimensionKind == DimensionKind.TwoDimensional)
+                if (dimensionKind == DimensionKind.XY)
                 {
-                    return Resources.RibbonTab_Adjustments_Group_Adjustment_Button_Run2DAdjustment_ButtonText;
+                    return Properties.Resources.RibbonTab_Adjustments_Group_Adjustment_Button_Run2DAdjustment_ButtonText;
                 }
 
-                return Resources.RibbonTab_Adjustments_Group_Adjustment_Button_RunFullAdjustment_ButtonText;
+                return Properties.Resources.RibbonTab_Adjustments_Group_Adjustment_Button_RunFullAdjustment_ButtonText;
             }
         }
 
@@ -376,25 +376,25 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                         // licences were checked out. Each entry carries the current document
                         // context and its own dimension as the command parameter.
                         collectionAppender.Add(new ContextMenuItemViewModel(
-                            Resources.RibbonTab_Adjustments_Group_Adjustment_AdjustmentMethod_3D,
+                            Properties.Resources.RibbonTab_Adjustments_Group_Adjustment_AdjustmentMethod_3D,
                             ResourcesKeys.SizeBased.Size32.Adjustment3D,
                             ResourcesKeys.SizeBased.Size16.Adjustment3D,
                             ApplicationCommand.Create(ResourcesKeys.ApplicationCommands.AdjustmentRun3D),
-                            new AdjustmentProcessingParameters(DocumentContext, DimensionKind.ThreeDimensional)));
+                            new AdjustmentProcessingParameters(DocumentContext, DimensionKind.XYZ)));
 
                         collectionAppender.Add(new ContextMenuItemViewModel(
-                            Resources.RibbonTab_Adjustments_Group_Adjustment_AdjustmentMethod_2D,
+                            Properties.Resources.RibbonTab_Adjustments_Group_Adjustment_AdjustmentMethod_2D,
                             ResourcesKeys.SizeBased.Size32.Adjustment2D,
                             ResourcesKeys.SizeBased.Size16.Adjustment2D,
                             ApplicationCommand.Create(ResourcesKeys.ApplicationCommands.AdjustmentRun2D),
-                            new AdjustmentProcessingParameters(DocumentContext, DimensionKind.TwoDimensional)));
+                            new AdjustmentProcessingParameters(DocumentContext, DimensionKind.XY)));
 
                         collectionAppender.Add(new ContextMenuItemViewModel(
-                            Resources.RibbonTab_Adjustments_Group_Adjustment_AdjustmentMethod_1D,
+                            Properties.Resources.RibbonTab_Adjustments_Group_Adjustment_AdjustmentMethod_1D,
                             ResourcesKeys.SizeBased.Size32.Adjustment1D,
                             ResourcesKeys.SizeBased.Size16.Adjustment1D,
                             ApplicationCommand.Create(ResourcesKeys.ApplicationCommands.AdjustmentRun1D),
-                            new AdjustmentProcessingParameters(DocumentContext, DimensionKind.OneDimensional)));
+                            new AdjustmentProcessingParameters(DocumentContext, DimensionKind.Z)));
                     }
 
                     // Raised after the using block, so bindings re-read the collection only once

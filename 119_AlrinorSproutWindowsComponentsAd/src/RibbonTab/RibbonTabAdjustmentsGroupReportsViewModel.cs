@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                 throw new ArgumentNullException(nameof(eventAggregator));
             }
 
-            Text = Resources.RibbonTab_Adjustments_Group_Reports;
+            Text = Properties.Resources.RibbonTab_Adjustments_Group_Reports;
             ImageKey = "KX.Geo.Reports.Common.Icon_2430.png";
 
             Bind();

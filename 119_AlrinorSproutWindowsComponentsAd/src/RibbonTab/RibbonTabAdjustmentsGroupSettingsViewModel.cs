@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
     {
         public RibbonTabAdjustmentsGroupSettingsViewModel()
         {
-            Text = Resources.RibbonTab_Adjustments_Group_Settings;
+            Text = Properties.Resources.RibbonTab_Adjustments_Group_Settings;
             ImageKey = "KX.Geo.Reports.Adjustments.Icon_5300.png";
             Bind();
         }

@@ -18,6 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
     using Properties;
     using Utility.Events;
     using ViewModels;
+    using Windows.ViewModels;
     using Workspace;
     using Workspace.Project;
 
@@ -37,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
         /// Provides access to the document context manager for the whole application.
         /// </summary>
         private static readonly Lazy<IDocumentContextManager> DocumentContextManager =
-            new Lazy<IDocumentContextManager>(() => ServiceProvider.Current.GetExport<IDocumentContextManager>().Value);
+            new Lazy<IDocumentContextManager>(() => Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value);
 
         #endregion
 
@@ -137,7 +138,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
             // directly because no view is bound yet, so no change notifications are needed.
             if (this.isAdjustment1DLicenseAvailable && !this.isAdjustment3DLicenseAvailable)
             {
-                this.currentDimensionKind = DimensionKind.Levelling;
+                this.currentDimensionKind = DimensionKind.Z;
             }
 
             this.Text = Resources.RibbonTab_Adjustments_Group_Tools;
@@ -190,7 +191,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                 // still shows levelling images.
                 if (this.isAdjustment1DLicenseAvailable && !this.isAdjustment3DLicenseAvailable)
                 {
-                    value = DimensionKind.Levelling;
+                    value = DimensionKind.Z;
                 }
 
                 // Equal values return early so that repeated settings refreshes do not re-raise
@@ -231,12 +232,12 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
 
                 // Planar maps to the plain icon names, Levelling to the 1D names, and any other
                 // kind, including Spatial, falls through to the 3D names.
-                if (dimensionKind == DimensionKind.Planar)
+                if (dimensionKind == DimensionKind.XY)
                 {
                     return "AdjustmentLoopsGroupToolsIcon_Square";
                 }
 
-                if (dimensionKind == DimensionKind.Levelling)
+                if (dimensionKind == DimensionKind.Z)
                 {
                     return "Adjustment1DLoopsGroupToolsIcon_Square";
                 }
@@ -254,12 +255,12 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
             {
                 var dimensionKind = this.currentDimensionKind;
 
-                if (dimensionKind == DimensionKind.Planar)
+                if (dimensionKind == DimensionKind.XY)
                 {
                     return "AdjustmentLoopsGroupToolsIcon";
                 }
 
-                if (dimensionKind == DimensionKind.Levelling)
+                if (dimensionKind == DimensionKind.Z)
                 {
                     return "Adjustment1DLoopsGroupToolsIcon";
                 }
@@ -277,12 +278,12 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
             {
                 var dimensionKind = this.currentDimensionKind;
 
-                if (dimensionKind == DimensionKind.Planar)
+                if (dimensionKind == DimensionKind.XY)
                 {
                     return "AdjustmentPreAnalysisGroupToolsIcon_Square";
                 }
 
-                if (dimensionKind == DimensionKind.Levelling)
+                if (dimensionKind == DimensionKind.Z)
                 {
                     return "Adjustment1DPreAnalysisGroupToolsIcon_Square";
                 }
@@ -300,12 +301,12 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
             {
                 var dimensionKind = this.currentDimensionKind;
 
-                if (dimensionKind == DimensionKind.Planar)
+                if (dimensionKind == DimensionKind.XY)
                 {
                     return "AdjustmentPreAnalysisGroupToolsIcon";
                 }
 
-                if (dimensionKind == DimensionKind.Levelling)
+                if (dimensionKind == DimensionKind.Z)
                 {
                     return "Adjustment1DPreAnalysisGroupToolsIcon";
                 }
@@ -500,7 +501,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                                 Resources.RibbonTab_Adjustments_Group_Tools_Loops_3D_ScreenTip_Description,
                                 "Adjustment3DLoopsGroupToolsIcon",
                                 ApplicationCommand.Create("CalculateLoop3DCommand", false),
-                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.Spatial)));
+                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.XYZ)));
 
                         loopComputationMenuItems.Add(
                             new ContextMenuItemViewModel(
@@ -508,7 +509,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                                 Resources.RibbonTab_Adjustments_Group_Tools_Loops_2D_ScreenTip_Description,
                                 "AdjustmentLoopsGroupToolsIcon",
                                 ApplicationCommand.Create("CalculateLoopCommand", false),
-                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.Planar)));
+                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.XY)));
 
                         loopComputationMenuItems.Add(
                             new ContextMenuItemViewModel(
@@ -516,7 +517,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                                 Resources.RibbonTab_Adjustments_Group_Tools_Loops_1D_ScreenTip_Description,
                                 "Adjustment1DLoopsGroupToolsIcon",
                                 ApplicationCommand.Create("CalculateLoop1DCommand", false),
-                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.Levelling)));
+                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.Z)));
                     }
 
                     // The collection instance does not change, so this notification only prompts
@@ -549,7 +550,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                                 Resources.RibbonTab_Adjustments_Group_Tools_PreAnalysis_3D_ScreenTip_Description,
                                 "Adjustment3DLoopsGroupToolsIcon",
                                 ApplicationCommand.Create("CalculatePreAnalysis3DCommand", false),
-                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.Spatial)));
+                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.XYZ)));
 
                         preAnalysisMenuItems.Add(
                             new ContextMenuItemViewModel(
@@ -557,7 +558,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                                 Resources.RibbonTab_Adjustments_Group_Tools_PreAnalysis_2D_ScreenTip_Description,
                                 "AdjustmentLoopsGroupToolsIcon",
                                 ApplicationCommand.Create("CalculatePreAnalysisCommand", false),
-                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.Planar)));
+                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.XY)));
 
                         preAnalysisMenuItems.Add(
                             new ContextMenuItemViewModel(
@@ -565,7 +566,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
                                 Resources.RibbonTab_Adjustments_Group_Tools_PreAnalysis_1D_ScreenTip_Description,
                                 "Adjustment1DLoopsGroupToolsIcon",
                                 ApplicationCommand.Create("CalculatePreAnalysis1DCommand", false),
-                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.Levelling)));
+                                new AdjustmentProcessingParameters(this.DocumentContext, DimensionKind.Z)));
                     }
 
                     // This notification names LoopComputationMenuItems, not PreAnalysisMenuItems,

@@ -22,8 +22,8 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.RibbonTab
 		/// </summary>
 		public RibbonTabAdjustmentsViewModel()
 		{
-			base.AccessKey = Resources.RibbonTab_Adjustments_AccessKey;
-			base.Text = Resources.RibbonTab_Adjustments;
+			base.AccessKey = Properties.Resources.RibbonTab_Adjustments_AccessKey;
+			base.Text = Properties.Resources.RibbonTab_Adjustments;
 		}
 	}
 }

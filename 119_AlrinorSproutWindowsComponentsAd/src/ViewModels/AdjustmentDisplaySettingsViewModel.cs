@@ -11,11 +11,11 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.Adjustment.Properties;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Contracts;
+using Alrinor.Sprout.Windows.Components.Contracts;
 using NLog;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Windows.Contracts.ViewModels;
+using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace.Project;
 
 using Alrinor.Sprout.Windows.Components.Adjustment;
@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
     /// </summary>
     public sealed class AdjustmentDisplaySettingsViewModel : Screen, IHaveDisplayName
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly ActiveProjectSettingMediator<AdjustmentSettings> _adjustmentSettingMediator;
 
@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
                 // neither kind is chosen.
                 _adjustmentSettings.KnownStationStochasticsKind = value
                     ? KnownStationStochasticsKind.RequireUnchangedKnownStations
-                    : KnownStationStochasticsKind.WeightedKnownStation;
+                    : KnownStationStochasticsKind.Weighted;
                 // Both flags change together, so both are notified. This keeps paired radio
                 // buttons in step with each other.
                 NotifyOfPropertyChange(nameof(IsWeightedConstrainedAdjustment));
@@ -132,13 +132,13 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
         /// </summary>
         public bool IsWeightedConstrainedAdjustment
         {
-            get { return _adjustmentSettings.KnownStationStochasticsKind == KnownStationStochasticsKind.WeightedKnownStation; }
+            get { return _adjustmentSettings.KnownStationStochasticsKind == KnownStationStochasticsKind.Weighted; }
             set
             {
                 // Mirror of IsConstrainedAdjustment. Clearing this flag selects fixed control
                 // stations.
                 _adjustmentSettings.KnownStationStochasticsKind = value
-                    ? KnownStationStochasticsKind.WeightedKnownStation
+                    ? KnownStationStochasticsKind.Weighted
                     : KnownStationStochasticsKind.RequireUnchangedKnownStations;
                 NotifyOfPropertyChange(nameof(IsConstrainedAdjustment));
                 NotifyOfPropertyChange(nameof(IsWeightedConstrainedAdjustment));

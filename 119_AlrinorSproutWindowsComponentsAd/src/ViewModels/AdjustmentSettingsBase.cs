@@ -53,6 +53,14 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
         }
 
         /// <summary>
+        /// Edits the settings of whichever project is active.
+        /// </summary>
+        protected AdjustmentSettingsBase()
+            : this(ActiveProjectSettingMediator.Create(p => p.ProjectSettings), ActiveProjectSettingMediator.Create(p => p.AdjustmentSettings))
+        {
+        }
+
+        /// <summary>
         /// Read-only mode for showing fixed settings: the mediators stay null, so
         /// DefaultAdjustmentSettings throws here and Store never writes.
         /// </summary>
@@ -78,6 +86,13 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
         public AdjustmentSettings DefaultAdjustmentSettings => this.adjustmentSettingsMediator.DefaultSettings;
 
         public ProjectSettings ProjectSettings => this.projectSettings.Value;
+
+        /// <summary>
+        /// True when the edited adjustment settings differ from the ones they were copied from
+        /// (the active project's, else the defaults); always false in read-only mode.
+        /// </summary>
+        public bool IsSettingsChanged => !this.isReadOnly
+            && !this.AdjustmentSettings.Equals(this.adjustmentSettingsMediator.CurrentSettings ?? this.DefaultAdjustmentSettings);
 
         public void OnCancel()
         {

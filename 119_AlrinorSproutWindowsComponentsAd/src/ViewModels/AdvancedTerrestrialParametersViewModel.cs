@@ -195,7 +195,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
 
         protected override void Initialize(bool lazy = true)
         {
-            this.DisplayName = Resources.AdjustmentParameterView_Advanced_Terrestrial_Parameters;
+            this.DisplayName = Properties.Resources.AdjustmentParameterView_Advanced_Terrestrial_Parameters;
             this.DisplayImageKey = "GSI16_AdjustmentSettings";
 
             // When lazy, return before the enum lists are created. Only the display fields are

@@ -308,7 +308,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
                 // A local datum supports only Normal heights. This runs on every selection, not
                 // only on a change, so a stale height kind is corrected when the page opens.
                 if (AdjustmentSettings.GeodeticDatum == GeodeticDatumKind.Local)
-                    SelectedHeightKind = HeightKind.Normal;
+                    SelectedHeightKind = HeightKind.NormalHeight;
 
                 NotifyOfPropertyChange("CanSelectHeightKind");
                 NotifyOfPropertyChange("CanSelectParameters");
@@ -363,7 +363,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
                 {
                     RotationX = 0;
                 }
-                else if (AdjustmentSettings.RotationXUsage == ParameterUsage.Estimated &&
+                else if (AdjustmentSettings.RotationXUsage == ParameterUsage.Compute &&
                          !double.IsNaN(AdjustmentSettings.RotationX))
                 {
                     RotationX = double.NaN;
@@ -398,7 +398,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
                 {
                     RotationY = 0;
                 }
-                else if (AdjustmentSettings.RotationYUsage == ParameterUsage.Estimated &&
+                else if (AdjustmentSettings.RotationYUsage == ParameterUsage.Compute &&
                          !double.IsNaN(AdjustmentSettings.RotationY))
                 {
                     RotationY = double.NaN;
@@ -433,7 +433,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
                 {
                     RotationZ = 0;
                 }
-                else if (AdjustmentSettings.RotationZUsage == ParameterUsage.Estimated &&
+                else if (AdjustmentSettings.RotationZUsage == ParameterUsage.Compute &&
                          !double.IsNaN(AdjustmentSettings.RotationZ))
                 {
                     RotationZ = double.NaN;
@@ -469,7 +469,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
                 {
                     ScaleFactor = 0;
                 }
-                else if (AdjustmentSettings.ScaleFactorUsage == ParameterUsage.Estimated && !double.IsNaN(AdjustmentSettings.ScaleFactor))
+                else if (AdjustmentSettings.ScaleFactorUsage == ParameterUsage.Compute && !double.IsNaN(AdjustmentSettings.ScaleFactor))
                 {
                     ScaleFactor = double.NaN;
                 }
@@ -597,11 +597,11 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
         private static bool FilterHeightKind(object o)
         {
             var kind = (HeightKind)o;
-            if (kind == HeightKind.Normal)
+            if (kind == HeightKind.NormalHeight)
                 return true;
             // The subtraction is cast to uint, so values below Normal wrap to large numbers. Only
             // Normal and the value directly after it pass.
-            if ((uint)(kind - HeightKind.Normal) <= 1U)
+            if ((uint)(kind - HeightKind.NormalHeight) <= 1U)
                 return true;
             return false;
         }
@@ -614,7 +614,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
 
             // Only Estimated and Fixed are listed. Any other ParameterUsage value is hidden as
             // well.
-            return usage == ParameterUsage.Estimated || usage == ParameterUsage.Fixed;
+            return usage == ParameterUsage.Compute || usage == ParameterUsage.Fixed;
         }
 
         /// <summary>
@@ -642,13 +642,13 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
             {
                 // The usage setter already turns values into NaN. The explicit assignment covers
                 // the case where the usage was already Estimated, when the setter returns early.
-                SelectedRotationXUsage = ParameterUsage.Estimated;
+                SelectedRotationXUsage = ParameterUsage.Compute;
                 RotationX = double.NaN;
-                SelectedRotationYUsage = ParameterUsage.Estimated;
+                SelectedRotationYUsage = ParameterUsage.Compute;
                 RotationY = double.NaN;
-                SelectedRotationZUsage = ParameterUsage.Estimated;
+                SelectedRotationZUsage = ParameterUsage.Compute;
                 RotationZ = double.NaN;
-                SelectedScaleFactorUsage = ParameterUsage.Estimated;
+                SelectedScaleFactorUsage = ParameterUsage.Compute;
                 ScaleFactor = double.NaN;
             }
             else

@@ -156,10 +156,10 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
                 // offered in the list.
                 default:
                     return false;
-                case LevelOfConfidence1D._95:
-                case LevelOfConfidence1D._99:
+                case LevelOfConfidence1D.Percent95:
+                case LevelOfConfidence1D.Percent99:
                 case LevelOfConfidence1D._39:
-                case LevelOfConfidence1D._683:
+                case LevelOfConfidence1D.Percent683:
                     return true;
             }
         }
@@ -176,9 +176,9 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
             {
                 default:
                     return false;
-                case LevelOfConfidence2D._95:
-                case LevelOfConfidence2D._99:
-                case LevelOfConfidence2D._39:
+                case LevelOfConfidence2D.Percent95:
+                case LevelOfConfidence2D.Percent99:
+                case LevelOfConfidence2D.Percent394:
                 case LevelOfConfidence2D._39393:
                     return true;
             }

@@ -157,9 +157,9 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
             var dimensionKind = (DimensionKind)o;
             switch (dimensionKind)
             {
-                case DimensionKind.TwoD:
-                case DimensionKind.ThreeD:
-                case DimensionKind.TwoDPlusOneD:
+                case DimensionKind.XY:
+                case DimensionKind.XYZ:
+                case DimensionKind.XYH:
                     return true;
                 default:
                     return false;
@@ -168,7 +168,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
 
         protected override void Initialize(bool lazy = true)
         {
-            this.DisplayName = Resources.Adjustment_General;
+            this.DisplayName = Properties.Resources.Adjustment_General;
             this.DisplayImageKey = KnownImageKeys.Adjustment; 
             if (!lazy)
             {

@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
         // The setting stores the square of the displayed factor, so the square root recovers it. A
         // stored value of 25 shows as 5, and the int cast truncates, so a stored 30 also shows as
         // 5.
-        return (int)Math.Sqrt(this.AdjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.AdjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor);
       }
 
       set
@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
       {
         // Converted the same way as the setting itself, so the default and the current value are
         // shown on the same scale.
-        return (int)Math.Sqrt(this.DefaultAdjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.DefaultAdjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor);
       }
     } 
     
@@ -289,7 +289,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
     {
       get
       {
-        return (int)Math.Sqrt(this.AdjustmentSettings.RelativeErrorEllipseVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.AdjustmentSettings.RelativeErrorEllipseVisualisationScaleFactor);
       }
 
       set
@@ -315,7 +315,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
     {
       get
       {
-        return (int)Math.Sqrt(this.DefaultAdjustmentSettings.RelativeErrorEllipseVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.DefaultAdjustmentSettings.RelativeErrorEllipseVisualisationScaleFactor);
       }
     }
 
@@ -326,7 +326,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
     {
       get
       {
-        return (int)Math.Sqrt(this.AdjustmentSettings.ReliabilityBoxVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.AdjustmentSettings.ReliabilityBoxVisualisationScaleFactor);
       }
 
       set
@@ -353,7 +353,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
     {
       get
       {
-        return (int)Math.Sqrt(this.DefaultAdjustmentSettings.ReliabilityBoxVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.DefaultAdjustmentSettings.ReliabilityBoxVisualisationScaleFactor);
       }
     }
 
@@ -502,19 +502,19 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
       var filterOutValue = (DimensionKind)o;
       switch (filterOutValue)
       {
-        case DimensionKind.Unknown:
+        case DimensionKind.Undefined:
           {
             return false;
           }
-        case DimensionKind.Dimension1D:
+        case DimensionKind.Z:
           {
             return true;
           }
-        case DimensionKind.Dimension2D:
+        case DimensionKind.XY:
           {
             return false;
           }
-        case DimensionKind.Dimension3D:
+        case DimensionKind.XYZ:
           {
             return true;
           }
@@ -541,19 +541,19 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
       var filterOutValue = (DimensionKind)o;
       switch (filterOutValue)
       {
-        case DimensionKind.Unknown:
+        case DimensionKind.Undefined:
           {
             return false;
           }
-        case DimensionKind.Dimension1D:
+        case DimensionKind.Z:
           {
             return true;
           }
-        case DimensionKind.Dimension2D:
+        case DimensionKind.XY:
           {
             return false;
           }
-        case DimensionKind.Dimension3D:
+        case DimensionKind.XYZ:
           {
             return true;
           }
@@ -653,7 +653,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
     protected override void Initialize(bool lazy = true)
     {
       // Display name and image key are set on every call, whether or not it is lazy.
-      this.DisplayName = Resources.Adjustment_General;
+      this.DisplayName = Properties.Resources.Adjustment_General;
       this.DisplayImageKey = "AdjustmentGeneralSetting";
       // Both constructors call this with the default lazy = true, so the four enum view models
       // remain null until Initialize(false) is called. The properties that read them will throw

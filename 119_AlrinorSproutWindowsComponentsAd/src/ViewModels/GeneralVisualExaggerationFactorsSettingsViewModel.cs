@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
 		public int AbsoluteErrorEllipseVisualisationScaleFactor
 		{
 			// The cast truncates, so a stored 30 shows as 5 and saving 5 would write 25.
-			get { return (int)Math.Sqrt(this.AdjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor); }
+			get { return (int)System.Math.Sqrt(this.AdjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor); }
 			set
 			{
 				// Squaring a negative entry gives a positive factor, so -3 stores 9.
@@ -48,12 +48,12 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
 
 		public int AbsoluteErrorEllipseVisualisationScaleFactorDefault
 		{
-			get { return (int)Math.Sqrt(this.DefaultAdjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor); }
+			get { return (int)System.Math.Sqrt(this.DefaultAdjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor); }
 		}
 
 		public int RelativeErrorEllipseVisualisationScaleFactor
 		{
-			get { return (int)Math.Sqrt(this.AdjustmentSettings.RelativeErrorEllipseVisualisationScaleFactor); }
+			get { return (int)System.Math.Sqrt(this.AdjustmentSettings.RelativeErrorEllipseVisualisationScaleFactor); }
 			set
 			{			
 				var val = value * value;
@@ -68,12 +68,12 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
 
 		public int RelativeErrorEllipseVisualisationScaleFactorDefault
 		{
-			get { return (int)Math.Sqrt(this.DefaultAdjustmentSettings.RelativeErrorEllipseVisualisationScaleFactor); }
+			get { return (int)System.Math.Sqrt(this.DefaultAdjustmentSettings.RelativeErrorEllipseVisualisationScaleFactor); }
 		}
 
 		public int ReliabilityBoxVisualisationScaleFactor
 		{
-			get { return (int)Math.Sqrt(this.AdjustmentSettings.ReliabilityBoxVisualisationScaleFactor); }
+			get { return (int)System.Math.Sqrt(this.AdjustmentSettings.ReliabilityBoxVisualisationScaleFactor); }
 			set
 			{
 				var val = value * value;
@@ -88,7 +88,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
 
 		public int ReliabilityBoxVisualisationScaleFactorDefault
 		{
-			get { return (int)Math.Sqrt(this.DefaultAdjustmentSettings.ReliabilityBoxVisualisationScaleFactor); }
+			get { return (int)System.Math.Sqrt(this.DefaultAdjustmentSettings.ReliabilityBoxVisualisationScaleFactor); }
 		}
 
 		/// <summary>
@@ -124,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
 
 		private void Initialize()
 		{
-			DisplayName = Resources.Adjustment_General;			
+			DisplayName = Properties.Resources.Adjustment_General;			
 			DisplayImageKey = "Adjust32";
 		}
 	}

@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
         {
             get
             {
-                return Resources.AdjustmentParameterView_Level_Accuracy_Information;
+                return Properties.Resources.AdjustmentParameterView_Level_Accuracy_Information;
             }
         }
 
@@ -182,7 +182,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
 
         protected override void Initialize(bool lazy = true)
         {
-            this.DisplayName = Resources.AdjustmentParameterView_Level_Accuracy_Information;
+            this.DisplayName = Properties.Resources.AdjustmentParameterView_Level_Accuracy_Information;
             this.DisplayImageKey = KnownImageKeys.Accuracy;
             if (!lazy)
             {

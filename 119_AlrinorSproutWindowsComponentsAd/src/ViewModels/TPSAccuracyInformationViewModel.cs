@@ -434,7 +434,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
         /// <param name="lazy">Load operations in background.</param>
         protected override void Initialize(bool lazy = true)
         {
-            DisplayName = Resources.AdjustmentParameterView_TPS_Accuracy_Information;
+            DisplayName = Properties.Resources.AdjustmentParameterView_TPS_Accuracy_Information;
             // This key is a resource identifier for the page image, and it must match the key used
             // where the image is registered.
             DisplayImageKey = "AdjustmentSettings.TPSAccuracyInformation.Image";

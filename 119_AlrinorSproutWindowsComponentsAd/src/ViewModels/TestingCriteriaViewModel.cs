@@ -260,7 +260,7 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
         {
             // Display name and image key are set before the lazy check, so every constructor gets
             // a title and icon even when the lists are not built.
-            DisplayName = Resources.AdjustmentParameterView_Testing_Criteria;
+            DisplayName = Properties.Resources.AdjustmentParameterView_Testing_Criteria;
             DisplayImageKey = "TestingCriteriaImage";
 
             // Only the constructor taking settings objects passes false, so only that path builds

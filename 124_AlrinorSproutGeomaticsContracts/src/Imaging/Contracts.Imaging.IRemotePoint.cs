@@ -55,5 +55,7 @@ namespace Alrinor.Sprout.Geomatics.Contracts.Imaging
     /// Uses forward intersection.
     /// </summary>
     ForwardIntersection = 3,
+    // Name that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses: the refined geometric calculation, its first mode.
+    RefinedGeometric = 4,
   }
 }

@@ -15,11 +15,12 @@ using Alrinor.Sprout.Operations.Pcl;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Utility;
+using LicenseManager = Alrinor.Sprout.Licensing.LicenseManager;
 
 // ReSharper disable once CheckNamespace
 namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
 {
-    public abstract class MethodBaseViewModel : IDataValidator, INotifyDataErrorInfoEx, INotifyPropertyChanged
+    public abstract class MethodBaseViewModel : IDataValidator, INotifyDataErrorInfoEx, INotifyPropertyChanged, IValidationRuleProvider
     {
         #region INotifyDataErrorInfo
 

@@ -1,5 +1,4 @@
 using System;
-using Alrinor.Sprout.Interactivity.Validation;
 
 namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
 {

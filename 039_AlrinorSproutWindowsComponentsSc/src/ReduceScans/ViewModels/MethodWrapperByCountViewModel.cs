@@ -5,5 +5,9 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
     /// </summary>
     internal class MethodWrapperByCountViewModel : MethodWrapperBaseViewModel
     {
+        public MethodWrapperByCountViewModel(Contracts.IDocumentContextManager documentContextManager)
+            : base(new MethodByCountViewModel(documentContextManager))
+        {
+        }
     }
 }

@@ -5,5 +5,9 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
     /// </summary>
     internal class MethodWrapperByDistanceViewModel : MethodWrapperBaseViewModel
     {
+        public MethodWrapperByDistanceViewModel(Contracts.IDocumentContextManager documentContextManager, ComponentModel.Validation.ValidationContext validationContext)
+            : base(new MethodByDistanceViewModel(documentContextManager, validationContext))
+        {
+        }
     }
 }

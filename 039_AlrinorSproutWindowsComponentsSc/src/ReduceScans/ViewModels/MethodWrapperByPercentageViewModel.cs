@@ -1,9 +1,7 @@
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Interactivity;
-using Alrinor.Sprout.Interactivity.Validation;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Components.Scanning.ViewModels;
-using EnumUtil = Alrinor.Sprout.Utility.EnumUtil;
+using Alrinor.Sprout.Windows.Components.Contracts;
 
 namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
 {
@@ -22,6 +20,11 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
         /// <param name="methodViewModel">The method viewmodel to wrap.</param>
         public MethodWrapperByPercentageViewModel(MethodBaseViewModel methodViewModel)
             : base(methodViewModel)
+        {
+        }
+
+        public MethodWrapperByPercentageViewModel(IDocumentContextManager documentContextManager)
+            : this(new MethodByPercentageViewModel(documentContextManager))
         {
         }
     }

@@ -21,6 +21,7 @@ using Alrinor.Sprout.Dom;
 
 namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Scanning.Properties.Resources;
 	public class ReduceScansToolViewModel : ValidatingScreen, IValidationRuleProvider, IHandle<ProjectPostActivatedEventArgs>, IHandle<ProjectDeactivatingEventArgs>
 	{
 		private readonly FastLazy<EnumViewModel> methodsViewModel;
@@ -37,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
             methodViewModels = new Dictionary<ReduceScanMethodKind, MethodWrapperBaseViewModel>();
 			this.methodsViewModel = new FastLazy<EnumViewModel>(() => new EnumViewModel(
 			    typeof(ReduceScanMethodKind), ReduceScanMethodKind.ByPercentage,
-			    value => (ReduceScanMethodKind)value != ReduceScanMethodKind.None,
+			    value => (ReduceScanMethodKind)value != ReduceScanMethodKind.Undefined,
 			    value => null,
 			    value =>
 			    {

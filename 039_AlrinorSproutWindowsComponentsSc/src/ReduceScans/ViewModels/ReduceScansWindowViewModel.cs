@@ -3,13 +3,11 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.ComponentModel.Contracts;
 using Alrinor.Sprout.ComponentModel.ViewModels;
-using Alrinor.Sprout.Windows.Commands;
-using Alrinor.Sprout.Windows.Components.Contracts.Entities;
-using Alrinor.Sprout.Windows.Media;
 using Alrinor.Sprout.Windows.Components.Scanning.Properties;
 
 namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Scanning.Properties.Resources;
     /// <summary>
     /// The view model for the reduce scans dock window
     /// </summary>
@@ -22,12 +20,22 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
         private ReduceScansToolViewModel toolViewModel;
 
         /// <summary>
+        /// Registers the reduce command that the scan menus execute (it opens this pane on the chosen method) and follows the
+        /// pane's visibility.
+        /// </summary>
+        public ReduceScansWindowViewModel()
+        {
+            Interactivity.ProjectCommandEnforcer.CreateAndRegister(Windows.ApplicationCommand.Names.ReduceClouds, this.OpenReduceScansPane);
+            DockPaneManagerProvider.Instance.PaneStateChanged += this.OnPaneStateChanged;
+        }
+
+        /// <summary>
         /// Cancels the reduce scans process.
         /// </summary>
         public void Cancel()
         {
             // Hide the dockable window
-            DockPaneManagerProvider.Instance.SetPaneVisibility(DockWindowPaneKeys.ReduceScansWindow, false, true);
+            DockPaneManagerProvider.Instance.SetPaneVisibility(Contracts.DockPaneKeys.ReduceScansPaneKey, false, true);
         }
 
         /// <summary>
@@ -62,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
         /// </summary>
         private void OnPaneStateChanged(object sender, PaneStateChangedEventArgs e)
         {
-            if (!DockWindowPaneKeys.ReduceScansWindow.Equals(e.PaneKey))
+            if (!Contracts.DockPaneKeys.ReduceScansPaneKey.Equals(e.PaneKey))
             {
                 return;
             }
@@ -105,7 +113,7 @@ namespace Alrinor.Sprout.Windows.Components.Scanning.ReduceScans.ViewModels
 
             // Shown only after the method is selected, so the pane appears with the preset already
             // applied.
-            DockPaneManagerProvider.Instance.SetPaneVisibility(DockWindowPaneKeys.ReduceScansWindow, true, true);
+            DockPaneManagerProvider.Instance.SetPaneVisibility(Contracts.DockPaneKeys.ReduceScansPaneKey, true, true);
         }
     }
 }

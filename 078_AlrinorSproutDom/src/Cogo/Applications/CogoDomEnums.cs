@@ -31,7 +31,9 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         Cogo,
         CogoApplication,
         ComputePoints,
-        Point
+        Point,
+        // Name that 121 (Alrinor.Sprout.Windows.Components.Cogo) uses.
+        COGOHiddenPoint
     }
 
     /// <summary>
@@ -68,7 +70,9 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         Horizontal,
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
         Geodetic,
-        Ellipsoidal
+        Ellipsoidal,
+        // Name that 121 (Alrinor.Sprout.Windows.Components.Cogo) uses.
+        Normal3D
     }
 }
 
@@ -139,7 +143,14 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         HeightDifferenceAndHeightPoints,
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
         OrthometricToOrthometric,
-        EllipsoidalToEllipsoidal
+        EllipsoidalToEllipsoidal,
+        // Names that 121 (Alrinor.Sprout.Windows.Components.Cogo) uses.
+        GivenValue,
+        ComputedLocalGridPoint,
+        GravimetricHeight,
+        GravimetricHeightWithUncertainty,
+        OrthometricHeight,
+        OrthometricHeightWithUncertainty
     }
 
     /// <summary>
@@ -181,7 +192,11 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
     {
         Undefined,
         Left,
-        Right
+        Right,
+        // Names that 121 (Alrinor.Sprout.Windows.Components.Cogo) uses.
+        InsideClockWise,
+        InsideCounterClockWise,
+        OutsideClockWise
     }
 
     /// <summary>
@@ -220,7 +235,9 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
     public enum CogoArcConstructionKind
     {
         Undefined,
-        ThreePoints
+        ThreePoints,
+        // Name that 121 (Alrinor.Sprout.Windows.Components.Cogo) uses.
+        Trigonometric
     }
 
     /// <summary>

@@ -29,6 +29,9 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
         ColorSIFT,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        Standard
+        Standard,
+        // Names that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses.
+        SIFTGPU,
+        PatchMatching
     }
 }

@@ -54,5 +54,11 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
 		Orientation = 128,
 		DenseMatching = 256,
 		DensePointCloud = 512,
+		// Names that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses.
+		Cameras = 1024,
+		Confidences = 2048,
+		Depths = 4096,
+		Transform = 8192,
+		Laser = 16384,
 	}
 }

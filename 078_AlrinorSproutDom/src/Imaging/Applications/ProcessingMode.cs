@@ -35,6 +35,9 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         Preview,
         // Names that 067 (Alrinor.Sprout.Dom.Extended) uses: the orthophoto's processing source.
         Source,
-        Orthophoto
+        Orthophoto,
+        // Names that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses.
+        Terrestrial,
+        Flight
     }
 }

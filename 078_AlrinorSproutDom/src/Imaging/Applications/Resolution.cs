@@ -35,6 +35,12 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         Fine,
 
         // Name that 094 (Alrinor.Sprout.Data) uses: the factor is TiffResolutionUserDefined.
-        Custom
+        Custom,
+
+        // Names that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses.
+        Automatic,
+        Low,
+        Medium,
+        High
     }
 }

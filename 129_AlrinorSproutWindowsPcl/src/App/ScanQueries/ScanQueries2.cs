@@ -5,6 +5,8 @@ namespace App.ScanQueries
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Interactivity;
+    using Alrinor.Sprout.Model;
+    using Alrinor.Sprout.Windows.Components.Contracts;
 
     internal static class ScanQueries2
     {

@@ -1,0 +1,34 @@
+using Alrinor.Sprout.Geometry.Contracts;
+using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
+using Xunit;
+
+namespace Alrinor.Sprout.Windows.Components.Adjustment.Tests
+{
+    public class AdjustmentCommandsTests
+    {
+        /// <summary>
+        /// The 1D/2D/3D network, loop and pre-analysis commands are registered under the ids that the adjustment and
+        /// tools groups' menus invoke, and stay disabled and do nothing while no adjustment licence can be checked out
+        /// (the licence client here refuses).
+        /// </summary>
+        [Alrinor.Sprout.Data.Imaging.Tests.WpfFact]
+        public void NetworkLoopsAndPreAnalysis_AreRegisteredUnderTheMenuIds_AndRefuseWithoutTheLicence()
+        {
+            Assembly.Initialize();
+            var parameters = new AdjustmentProcessingParameters(null, DimensionKind.XYZ);
+
+            foreach (string id in new[]
+            {
+                ResourcesKeys.ApplicationCommands.AdjustmentRun1D, ResourcesKeys.ApplicationCommands.AdjustmentRun2D, ResourcesKeys.ApplicationCommands.AdjustmentRun3D,
+                "CalculateLoopCommand", "CalculateLoop1DCommand", "CalculateLoop3DCommand",
+                "CalculatePreAnalysisCommand", "CalculatePreAnalysis1DCommand", "CalculatePreAnalysis3DCommand",
+            })
+            {
+                var command = Alrinor.Sprout.ComponentModel.CommandProvider.Instance.GetCommand(id).Command;
+                Assert.NotNull(command);
+                Assert.False(command.CanExecute(parameters));
+                command.Execute(parameters);
+            }
+        }
+    }
+}

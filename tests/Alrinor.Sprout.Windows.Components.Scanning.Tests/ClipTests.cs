@@ -1,0 +1,63 @@
+using System.Linq;
+using Alrinor.Sprout.Dom.Persistence.Settings.ClipConstraints;
+using Alrinor.Sprout.Geometry;
+using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Windows.Components.Scanning.Clipping;
+using Xunit;
+
+namespace Alrinor.Sprout.Windows.Components.Scanning.Tests
+{
+    public class ClipTests
+    {
+        private static bool Keeps(ClipConstraintAdapter clip, Vector3D point) => clip.GetPlanes().All(plane => plane.Distance(point) > 0);
+
+        /// <summary>
+        /// A stored clip box comes back as the six planes that the point-cloud clipping keeps between, and is stored again
+        /// with the same corners and height.
+        /// </summary>
+        [Fact]
+        public void ClipBox_KeepsThePointsInsideItsSixPlanes_AndStoresTheSameBox()
+        {
+            var stored = new ClipBoxConstraint
+            {
+                FirstPoint = new Vector3D(0, 0, 0),
+                SecondPoint = new Vector3D(4, 0, 0),
+                ThirdPoint = new Vector3D(4, 3, 0),
+                Height = 2
+            };
+
+            var clip = ClipConstraintAdapter.FromClipConstraint(stored);
+
+            Assert.Equal(6, clip.GetPlanes().Count());
+            Assert.True(Keeps(clip, new Vector3D(2, 1.5, 1)));
+            Assert.False(Keeps(clip, new Vector3D(2, 1.5, 3)));
+            Assert.False(Keeps(clip, new Vector3D(5, 1.5, 1)));
+            Assert.False(Keeps(clip, new Vector3D(2, -1, 1)));
+
+            var again = (ClipBoxConstraint)clip.ToClipConstraint();
+            Assert.Equal(stored.FirstPoint, again.FirstPoint);
+            Assert.Equal(stored.SecondPoint, again.SecondPoint);
+            Assert.Equal(stored.ThirdPoint, again.ThirdPoint);
+            Assert.Equal(2, again.Height, 9);
+        }
+
+        /// <summary>
+        /// A stored clip slice keeps the band of its width on the normal side of its plane, and on the other side for a
+        /// negative width.
+        /// </summary>
+        [Fact]
+        public void ClipSlice_KeepsTheBandOfItsWidth_OnTheSideTheWidthsSignGives()
+        {
+            var plane = new Plane3(Vector3D.UnitZ, -5);
+
+            var up = ClipConstraintAdapter.FromClipConstraint(new ClipSliceConstraint { Plane = plane, Width = 2 });
+            Assert.True(Keeps(up, new Vector3D(0, 0, 6)));
+            Assert.False(Keeps(up, new Vector3D(0, 0, 8)));
+            Assert.False(Keeps(up, new Vector3D(0, 0, 4)));
+
+            var down = ClipConstraintAdapter.FromClipConstraint(new ClipSliceConstraint { Plane = plane, Width = -2 });
+            Assert.True(Keeps(down, new Vector3D(0, 0, 4)));
+            Assert.False(Keeps(down, new Vector3D(0, 0, 6)));
+        }
+    }
+}
