@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
 					// Identity set: a target counts only when it is the same cross-section point
 					// object, not merely an equal one.
-					var connections = new Utility.Collections.IdentitySet<Dom.Infrastructure.Road.ICrossSectionPoint>(root.Connections.Select(it => it.CrossSectionPoint));
+					var connections = new Utility.Collections.IdentitySet<Dom.Infrastructure.Road.ICrossSectionPoint>(root.Connections.Select(it => it.To));
 					// Only targets on the same road as the source point are checked.
 					using (var point = toPoints.Where(it => GetRoot<Dom.Infrastructure.Road.Road>(it, roads) == root2).GetEnumerator())
 					{
@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 								array[1]++;
 								break;
 							}
-						case Geometry.Contracts.DimensionKind.Three:
+						case Geometry.Contracts.DimensionKind.XYZ:
 							{
 								array[2]++;
 								break;
@@ -127,7 +127,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 			else if (array[1] > array[2])
 				((Geometry.Shapes.Shape)shape).Dimension = Geometry.Contracts.DimensionKind.Two;
 			else if (array[2] > 0)
-				((Geometry.Shapes.Shape)shape).Dimension = Geometry.Contracts.DimensionKind.Three;
+				((Geometry.Shapes.Shape)shape).Dimension = Geometry.Contracts.DimensionKind.XYZ;
 			else
 				return null;
 
@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 							// Any gap wider than 0.001 between consecutive curves is bridged with
 							// a 3D line segment, so the rebuilt polyline is continuous.
 							if (!point.Equals(point2, 0.001))
-								list.Add(new Geometry.Shapes.LineSegment(point, point2, Geometry.Contracts.DimensionKind.Three));
+								list.Add(new Geometry.Shapes.LineSegment(point, point2, Geometry.Contracts.DimensionKind.XYZ));
 						}
 						list.Add(curve);
 						point = point3;
@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 				}
 				// The rebuilt polyline is always 3D, so the voted dimension is replaced here
 				// before the One test below.
-				shape = new Geometry.Shapes.Polyline(list, Geometry.Contracts.DimensionKind.Three);
+				shape = new Geometry.Shapes.Polyline(list, Geometry.Contracts.DimensionKind.XYZ);
 			}
 
 			var alignment = new Dom.Infrastructure.Alignment();

@@ -8,7 +8,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Contracts.Interactivity.CommandParameters;
 
 namespace Alrinor.Sprout.Windows.Components.Infrastructure
 {
@@ -130,7 +129,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 					// its first same-road target, and reused for the rest of that point's targets.
 					if (toPointsSet.Count == 0)
 					{
-						toPointsSet.AddRange(point.Connections.Select((conn) => conn.Point));
+						toPointsSet.AddRange(point.Connections.Select((conn) => conn.To));
 					}
 
 					var otherPoint = toPoint.GetObject(resolver);

@@ -1,12 +1,10 @@
 using Alrinor.Sprout.Model.Cache;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.Documents;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Dom.Surfaces;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;

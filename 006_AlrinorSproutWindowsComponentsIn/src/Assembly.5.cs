@@ -5,26 +5,18 @@ using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.DocumentContext;
 using Alrinor.Sprout.Windows.Components.Infrastructure.Tools;
 using Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels;
-using Alrinor.Sprout.Windows.Components.Internal;
-using Alrinor.Sprout.Caliburn.Windows.Framework;
-using Alrinor.Sprout.Windows.Rendering.Contracts;
 using System;
 using System.Linq;
 using System.Windows;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Media;
-using Alrinor.Sprout.Caliburn;
 using System.Windows.Threading;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Dom.Infrastructure;
-using Alrinor.Sprout.Operations.Infrastructure;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Text;
-using Alrinor.Sprout.Operations.Styles;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Windows.Components.Commands;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 
@@ -172,7 +164,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                 DockPaneManager.Instance.CloseToolWindow(InfrastructureWindowNames.ManagerWindowId, false, true);
                 // Waits until the dispatcher has drained everything down to idle priority, so the
                 // close of the old window finishes before a new one opens under the same id.
-                Application.Current.Dispatcher.Invoke(DispatcherPriority.ApplicationIdle, new Action(() => { }));
+                System.Windows.Application.Current.Dispatcher.Invoke(DispatcherPriority.ApplicationIdle, new Action(() => { }));
             }
 
             DockPaneManager.Instance.ShowToolWindow(new InfrastructureManagerViewModel(documentContext, infrastructureParams), InfrastructureWindowNames.ManagerWindowCaption, InfrastructureWindowNames.ManagerWindowId, false, true, true);

@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                     continue;
                 }
 
-                var otherConnectionSet = new IdentitySet<ICrossSectionPoint>(cp.Connections.Select(x => x.Connected));
+                var otherConnectionSet = new IdentitySet<ICrossSectionPoint>(cp.Connections.Select(x => x.To));
 
                 // Only targets under the same road as the source point are considered, since each
                 // road becomes its own replace operation.
@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
                             // Connections are matched by the clone's point instance, so the target
                             // must resolve inside the same cloned road.
-                            if (changedObject.Connections.RemoveWhere(x => x.Connected == toCrossSectionPoint) > 0)
+                            if (changedObject.Connections.RemoveWhere(x => x.To == toCrossSectionPoint) > 0)
                                 isChanged = true;
                         }
                     }

@@ -102,12 +102,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                     var component1 = kvp.Value[i];
 
                     ICrossSectionComponent component2;
-                    if (component1.SideOfAlignment != default(SideOfAlignment))
+                    if (component1.Side != default(SideOfAlignment))
                     {
                         // A directed side matches the first component of the other list on that
                         // side, not the one at the same index, so order within a side does not
                         // matter here.
-                        component2 = components2.FirstOrDefault(c => c.SideOfAlignment == component1.SideOfAlignment);
+                        component2 = components2.FirstOrDefault(c => c.Side == component1.Side);
 
                         if (component2 == null)
                         {
@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                         // above guarantees index i exists in the other list.
                         component2 = components2[i];
 
-                        if (component2.SideOfAlignment != component1.SideOfAlignment)
+                        if (component2.Side != component1.Side)
                         {
                             matched = false;
                             break;

@@ -5,7 +5,6 @@ using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.Visitors;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Interactivity;
@@ -14,33 +13,16 @@ using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Contracts.Commands;
-using Alrinor.Sprout.Windows.Components.Infrastructure.UserControls.RoadElementComponents;
-using Alrinor.Sprout.Windows.Components.Metadata;
 using Alrinor.Sprout.Windows.UserControls;
-using Alrinor.Sprout.Windows.UserControls.Atm;
-using Alrinor.Sprout.Windows.UserControls.Geometry;
-using Alrinor.Sprout.Windows.UserControls.Road.Geometry;
 using Telerik.Windows.Controls;
 
 using Alrinor.Sprout.Operations.Pcl;
-using Alrinor.Sprout.Windows.Controls.Extensions;
-using Alrinor.Sprout.Dom.Infrastructure.Road.CrossSections;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Windows.Components.Infrastructure.UserControls.Road;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Dom.Infrastructure.Road.RoadElementComponents;
 using Alrinor.Sprout.Dom.Infrastructure;
-using Alrinor.Sprout.Dom.Components;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Cache;
-using Alrinor.Sprout.Dom.Persistence.Model.Features;
 using Alrinor.Sprout.Workspace.Project;
-using Alrinor.Sprout.Windows.Components.Infrastructure.UserControls.ADTF;
-using Alrinor.Sprout.Dom.Features.Primitives.Factories;
-using Alrinor.Sprout.Dom.Features.Primitives;
-using Alrinor.Sprout.Dom.RoadModel.StringLine;
-using Alrinor.Sprout.Dom.RoadModel;
 
 namespace Alrinor.Sprout.Windows.Components.Infrastructure
 {

@@ -126,7 +126,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Controls
             {
                 // The casts assume each partition's shape is an ICurve and that the argument is an
                 // IHorizontalAlignment. Any other type throws InvalidCastException.
-                return lastPortion.First + ((ICurve)lastPortion.Second.Shape).GetLength(DimensionKind.Horizontal);
+                return lastPortion.First + ((ICurve)lastPortion.Second.Shape).GetLength(DimensionKind.XY);
             }
 
             return double.NaN;

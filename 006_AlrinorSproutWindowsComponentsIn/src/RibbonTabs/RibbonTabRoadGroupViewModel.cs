@@ -10,7 +10,6 @@ using Alrinor.Sprout.Windows.Components.Infrastructure.Properties;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Extensions;
-using Alrinor.Sprout.Windows.Extensions;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
@@ -54,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.RibbonTabs
 
 		public RibbonTabRoadGroupViewModel()
 		{
-			Text = Resources.Road;
+			Text = Properties.Resources.Road;
 			// ReSharper disable once LocalizableElement
 			ImageKey = "road";
 

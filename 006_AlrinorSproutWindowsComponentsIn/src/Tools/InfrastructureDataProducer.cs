@@ -4,10 +4,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
     using Dom.Infrastructure;
     using Dom.Infrastructure.Road;
     using Dom.Persistence.Settings;
-    using Extensions;
+    using Sprout.Extensions;
     using Geomatics.Infrastructure;
     using Utility;
     using ViewModels;
+    using Windows.Components.ViewModels;
     using Windows.Components.DocumentContext;
     using Workspace;
 

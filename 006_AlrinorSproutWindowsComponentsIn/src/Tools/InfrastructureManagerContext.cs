@@ -378,7 +378,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
 				alignment2.FeatureId = road.Name;
 				alignment2.Horizontal = new HorizontalAlignment
 				{
-					Name = Resources.EntityLabel_HorizontalAlignment,
+					Name = Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_HorizontalAlignment,
 					DateTime = now
 				};
 				alignment2.DataSource = DataSource.UserEntered;
@@ -411,7 +411,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
 			{
 				return null;
 			}
-			horizontalAlignment.Name = Resources.EntityLabel_HorizontalAlignment;
+			horizontalAlignment.Name = Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_HorizontalAlignment;
 			alignment.Horizontal = horizontalAlignment;
 			isCreated = true;
 			return horizontalAlignment;
@@ -463,7 +463,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
 				verticalAlignment = InfrastructureBuilder.CreateVerticalAlignment(startDistanceAlong, (alignment3D != null) ? alignment3D.Shape : null);
 				if (verticalAlignment != null)
 				{
-					verticalAlignment.Name = Resources.EntityLabel_VerticalAlignment;
+					verticalAlignment.Name = Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_VerticalAlignment;
 					verticalAlignment.MeasuredAlong = alignment.Horizontal;
 					alignment.Vertical = verticalAlignment;
 					// Both the alignment and its 3D form point at the same vertical instance.
@@ -478,7 +478,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
 			}
 			verticalAlignment = new VerticalAlignment
 			{
-				Name = Resources.EntityLabel_VerticalAlignment,
+				Name = Alrinor.Sprout.Workspace.Properties.Resources.EntityLabel_VerticalAlignment,
 				MeasuredAlong = alignment.Horizontal,
 				DateTime = DateTime.Now
 			};

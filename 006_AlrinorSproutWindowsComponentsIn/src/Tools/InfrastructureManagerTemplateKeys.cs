@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Windows.Components.Infrastructure.Tools.Closures;
 
 namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
 {

@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
         protected InfrastructureViewModeHandler(InfrastructureManagerContext context, Func<IGraphicsControlHost> graphicsHost)
         {
             // The order here is the order exposed through ViewModes, with TwoD first.
-            this.viewModes = new[] { GraphicalViewMode.TwoD, GraphicalViewMode.ThreeD };
+            this.viewModes = new[] { GraphicalViewMode.TwoDimensional, GraphicalViewMode.ThreeDimensional };
             this.context = context;
             this.graphicsHost = graphicsHost;
         }

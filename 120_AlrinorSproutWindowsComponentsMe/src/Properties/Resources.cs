@@ -2,7 +2,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.Properties;
 
 [System.Diagnostics.DebuggerNonUserCode]
 [System.CodeDom.Compiler.GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
-public class Resources
+public partial class Resources
 {
     private static System.Resources.ResourceManager resourceMan;
     private static System.Globalization.CultureInfo resourceCulture;

@@ -36,7 +36,7 @@ public abstract class VolumeReportsFactory
 		}
 		if (reportDescription == null)
 		{
-			ReportDirectory.Instance.TryGetReportDescription("VOLUMES_REPORTS", ref reportDescription);
+			ReportDirectory.Instance.TryGetReportDescription("VOLUMES_REPORTS", out reportDescription);
 		}
 		if (reportDescription == null)
 		{
@@ -218,7 +218,7 @@ public abstract class VolumeReportsFactory
 	private static List<ReportDescription> LoadReportSecriptions()
 	{
 		List<ReportDescription> reportDescriptions = null;
-		if (ReportDirectory.Instance.TryGetReportDescriptions("VOLUMES_REPORTS", ref reportDescriptions))
+		if (ReportDirectory.Instance.TryGetReportDescriptions("VOLUMES_REPORTS", out reportDescriptions))
 		{
 			return reportDescriptions;
 		}

@@ -20,6 +20,7 @@ using Alrinor.Sprout.Interactivity;
 
 namespace Alrinor.Sprout.Windows.Components.Meshing.RibbonTab
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Meshing.Properties.Resources;
 	public sealed class RibbonTabSurfacesGroupSurfaceViewModel : RibbonGroupWithDocumentContextViewModel,
 		IHandle<ModelChangedEventArgs>, IHandle<ModelClearingEventArgs>
 	{
@@ -88,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.RibbonTab
 						return Alrinor.Sprout.Windows.Components.Meshing.Properties.Resources.RibbonTab_Surfaces_Group_Surface_ToolTip_Title_Refined;
 					case MeshingMethod.Interpolated:
 						return Alrinor.Sprout.Windows.Components.Meshing.Properties.Resources.RibbonTab_Surfaces_Group_Surface_ToolTip_Title_Interpolated;
-					case MeshingMethod.IrregularTriangulation2D:
+					case MeshingMethod.Triangulate2D:
 						return Alrinor.Sprout.Windows.Components.Meshing.Properties.Resources.RibbonTab_Surfaces_Group_Surface_Triangulate2D;
 				}
 

@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.Meshing.Tools
 {
+    using System.Windows.Media.Imaging;
     using System;
     using System.Collections.Generic;
     using System.Globalization;
@@ -387,8 +388,8 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.Tools
             UserFileSystemCache fileSystemCache = UserFileSystemCache.Default;
             // The last saved path is stored under a fixed key, so every instance of this chart
             // shares one remembered location.
-            var cachedFilePath = fileSystemCache.Get(nameof(CutFillMapCalculationTool)) as string;
-            fileLocationPicker.ExtensionFilters.Add(new ExtensionFilter(Resources.Chart_ImageFormat_PNG, new[] { "png" }));
+            var cachedFilePath = fileSystemCache.Get("CutFillMapCalculationTool") as string;
+            fileLocationPicker.ExtensionFilters.Add(new ExtensionFilter(Properties.Resources.Chart_ImageFormat_PNG, new[] { "png" }));
 
             // A remembered path is only preselected if the file still exists on disk.
             if (cachedFilePath != null)
@@ -407,7 +408,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.Tools
             {
                 // The path is stored before the file is written, so a failed write still leaves it
                 // as the next suggested location.
-                fileSystemCache.Set(nameof(CutFillMapCalculationTool), fileLocationPicker.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
+                fileSystemCache.Set("CutFillMapCalculationTool", fileLocationPicker.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
 
                 try
                 {
@@ -420,9 +421,9 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.Tools
                 {
                     // A failed write is logged and shown to the user but not rethrown, so the
                     // caller is never told the save failed.
-                    Logger.Error(ex, Resources.Chart_CouldNotSaveChartAs);
+                    Logger.Error(ex, Properties.Resources.Chart_CouldNotSaveChartAs);
 
-                    TaskDialog.ShowInfo(string.Format(CultureInfo.CurrentCulture, Resources.Chart_CouldNotSaveChartAs, fileLocationPicker.SelectedFile));
+                    TaskDialog.ShowInfo(string.Format(CultureInfo.CurrentCulture, Properties.Resources.Chart_CouldNotSaveChartAs, fileLocationPicker.SelectedFile));
                 }
             }
         }
@@ -470,8 +471,8 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.Tools
                 // when the control is re-parented. Without the Clear, each load would add the two
                 // entries again.
                 appender.Clear();
-                appender.Add(new ContextMenuItemViewModel(Resources.Chart_Copy, "Chart_Copy", "Chart_Copy_Tooltip", this.chartCopyCommand));
-                appender.Add(new ContextMenuItemViewModel(Resources.Chart_Save, "Chart_Save", "Chart_Save_Tooltip", this.chartSaveCommand));
+                appender.Add(new ContextMenuItemViewModel(Properties.Resources.Chart_Copy, "Chart_Copy", "Chart_Copy_Tooltip", this.chartCopyCommand));
+                appender.Add(new ContextMenuItemViewModel(Properties.Resources.Chart_Save, "Chart_Save", "Chart_Save_Tooltip", this.chartSaveCommand));
             }
 
             return contextMenuItems;

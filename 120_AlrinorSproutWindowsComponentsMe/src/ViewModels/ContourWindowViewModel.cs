@@ -1,8 +1,8 @@
 namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
 {
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
     #region Using Directives
 
-    using Alrinor.Sprout.Caliburn;
     using Alrinor.Sprout.Branding;
     using System;
     using System.Collections;
@@ -34,18 +34,18 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
     using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
     using Alrinor.Sprout.Windows.Controls;
     using Alrinor.Sprout.Windows.Components.Meshing.Properties;
-    using Alrinor.Sprout.Windows.Components.Workflows.ViewModels;
     using Alrinor.Sprout.Licensing;
     using Alrinor.Sprout.Math;
     using NLog;
     using Caliburn.Micro;
     using Color = Alrinor.Sprout.Media.Color;
     using LicenseManager = Alrinor.Sprout.Licensing.LicenseManager;
-    using Alrinor.Sprout.Dom.Names;
     using Alrinor.Sprout.Media;
     using Alrinor.Sprout.Operations;
     using Alrinor.Sprout.Windows;
     using Alrinor.Sprout.Workspace.Project;
+    using DockPosition = Alrinor.Sprout.ComponentModel.DockPosition;
+    using IDockableProvider = Alrinor.Sprout.ComponentModel.IDockableProvider;
 
     #endregion Using Directives
 
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
         /// <summary>
         /// The major color value source.
         /// </summary>
-        private SelectorValueSource majorColorValueSource = SelectorValueSource.Layout;
+        private SelectorValueSource majorColorValueSource = SelectorValueSource.ByLayer;
 
         /// <summary>
         /// The major frequency value.
@@ -132,7 +132,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
         /// <summary>
         /// The major LineStyle value source.
         /// </summary>
-        private SelectorValueSource majorLineStyleValueSource = SelectorValueSource.Layout;
+        private SelectorValueSource majorLineStyleValueSource = SelectorValueSource.ByLayer;
 
         /// <summary>
         /// The major selected color value.
@@ -152,7 +152,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
         /// <summary>
         /// The major thickness value source.
         /// </summary>
-        private SelectorValueSource majorThicknessValueSource = SelectorValueSource.Layout;
+        private SelectorValueSource majorThicknessValueSource = SelectorValueSource.ByLayer;
 
         /// <summary>
         /// The max edge length value.
@@ -182,7 +182,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
         /// <summary>
         /// The minor color value source.
         /// </summary>
-        private SelectorValueSource minorColorValueSource = SelectorValueSource.Layout;
+        private SelectorValueSource minorColorValueSource = SelectorValueSource.ByLayer;
 
         /// <summary>
         /// The minor interval value.
@@ -192,7 +192,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
         /// <summary>
         /// The minor LineStyle value source.
         /// </summary>
-        private SelectorValueSource minorLineStyleValueSource = SelectorValueSource.Layout;
+        private SelectorValueSource minorLineStyleValueSource = SelectorValueSource.ByLayer;
 
         /// <summary>
         /// The minor selected color value.
@@ -212,7 +212,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
         /// <summary>
         /// The minor thickness value source.
         /// </summary>
-        private SelectorValueSource minorThicknessValueSource = SelectorValueSource.Layout;
+        private SelectorValueSource minorThicknessValueSource = SelectorValueSource.ByLayer;
 
         /// <summary>
         /// The smoothing intensity value.
@@ -355,6 +355,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
         /// Gets the initial position of the dock window.
         /// </summary>
         public DockPosition InitialPosition => DockPosition.Right;
+
+        /// <summary>
+        /// Gets the image key of the pane (the DisplayImageKey set in the constructor).
+        /// </summary>
+        public string ImageKey => DisplayImageKey;
 
         /// <summary>
         /// Gets or sets a value indicating whether is surfaceFlyout open.
@@ -1547,14 +1552,14 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
 
             // The value-source properties are typed as object, and their setters cast the value to
             // SelectorValueSource. Assigning any other type throws InvalidCastException.
-            MinorColorValueSource = SelectorValueSource.Layout;
-            MajorColorValueSource = SelectorValueSource.Layout;
+            MinorColorValueSource = SelectorValueSource.ByLayer;
+            MajorColorValueSource = SelectorValueSource.ByLayer;
 
-            MinorThicknessValueSource = SelectorValueSource.Layout;
-            MajorThicknessValueSource = SelectorValueSource.Layout;
+            MinorThicknessValueSource = SelectorValueSource.ByLayer;
+            MajorThicknessValueSource = SelectorValueSource.ByLayer;
 
-            MinorLineStyleValueSource = SelectorValueSource.Layout;
-            MajorLineStyleValueSource = SelectorValueSource.Layout;
+            MinorLineStyleValueSource = SelectorValueSource.ByLayer;
+            MajorLineStyleValueSource = SelectorValueSource.ByLayer;
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
 {
-    using Alrinor.Sprout.Caliburn;
     using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom.Extended.Features;
     using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
@@ -21,6 +20,14 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
     /// </summary>
     public sealed class StockpileVolumeViewModel : VolumeMethodViewModelBase<StockpileVolumeResultViewModel>
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="StockpileVolumeViewModel"/> class for the volume window that lists it.
+        /// </summary>
+        public StockpileVolumeViewModel(VolumeWindowViewModel volumeWindowViewModel)
+            : base(volumeWindowViewModel)
+        {
+        }
+
         /// <summary>
         /// Gets the max height result.
         /// </summary>

@@ -16,6 +16,8 @@ using System;
 
 namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
 {
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
+    using Resources = Alrinor.Sprout.Windows.Components.Meshing.Properties.Resources;
   public sealed class SurfaceSettingsViewModel : Screen
   {
     /// <summary>
@@ -60,7 +62,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
       this.projectSettings = this.projectSettingsMediator.Settings == null ? this.projectSettingsMediator.DefaultSettings.CreateWritableClone<ProjectSettings>() : this.projectSettingsMediator.Settings.GetWritableSettings();
       // The enum view models below read properties backed by the settings copies, so they must be
       // built after the four copies above exist.
-      this.calculationOptions = new EnumViewModel(typeof (CutFillMapCalculationOptions), (object) this.CalculationOptions, (Func<object, bool>) (o => (CutFillMapCalculationOptions) o != CutFillMapCalculationOptions.Default), new Func<object, string>(CutFillMapViewModel.CutFillMapCalculationOptionsNameSelector), new Func<object, string>(SurfaceSettingsViewModel.CutFillMapCalculationOptionsToolTipSelector));
+      this.calculationOptions = new EnumViewModel(typeof (CutFillMapCalculationOptions), (object) this.CalculationOptions, (Func<object, bool>) (o => (CutFillMapCalculationOptions) o != CutFillMapCalculationOptions.None), new Func<object, string>(CutFillMapViewModel.CutFillMapCalculationOptionsNameSelector), new Func<object, string>(SurfaceSettingsViewModel.CutFillMapCalculationOptionsToolTipSelector));
       this.colorModeViewModel = new EnumViewModel(typeof (ColorMode), (object) this.ColorMode, new Func<object, bool>(this.IsColorModeDisplayed), (Func<object, string>) (o => (string) null), new Func<object, string>(SurfaceSettingsViewModel.ColorModeToolTipSelector));
       this.cutFillDefinitionKinds = new EnumViewModel(typeof (CutFillDefinitionKind), (object) this.CutFillDefinitionKind, new Func<object, bool>(this.FilterCutFillDefinitionKind));
       this.smoothingKind = new EnumViewModel(typeof (ContourSmoothingKind), (object) this.SmoothingKind);

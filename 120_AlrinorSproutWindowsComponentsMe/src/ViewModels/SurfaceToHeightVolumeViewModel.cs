@@ -16,6 +16,14 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
 
     public sealed class SurfaceToHeightVolumeViewModel : VolumeMethodViewModelBase<SurfaceToHeightVolumeResultViewModel>
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SurfaceToHeightVolumeViewModel"/> class for the volume window that lists it.
+        /// </summary>
+        public SurfaceToHeightVolumeViewModel(VolumeWindowViewModel volumeWindowViewModel)
+            : base(volumeWindowViewModel)
+        {
+        }
+
         private double height;
 
         public double Height
@@ -30,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
                 // Raised on the UI thread because the setter may run from a background
                 // calculation; CanCalculateAll depends on Height not being NaN.
                 Execute.OnUIThread(
-                    () => this.NotifyOfPropertyChange(() => this.CanCalculateAll));
+                    () => this.NotifyOfPropertyChange(() => this.CanCalculate));
             }
         }
 
@@ -72,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
 
                     // Lazy so the transformation set is fetched only if the calculation needs it.
                     Func<ITransformationSetProvider> provider = () => this.Perspective.TransformationSetProvider;
-                    volumeCalculation.CalculateSurfaceToHeightVolume(unit, new Lazy<ITransformationSetProvider>(provider), this.ReferenceSurface, this.Height, ref cutFill, ref diff);
+                    volumeCalculation.CalculateSurfaceToHeightVolume(unit, new Lazy<ITransformationSetProvider>(provider), this.ReferenceSurface, this.Height, out cutFill, out diff);
                 }
             }
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Caliburn.Micro;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Features;
@@ -22,9 +21,18 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
 {
+    using Strings = Alrinor.Sprout.Windows.Components.Meshing.Properties.Resources;
     public sealed class SurfaceToPointVolumeViewModel : VolumeMethodViewModelBase<SurfaceToPointVolumeResultViewModel>,
         IHandle<ModelChangedEventArgs>
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SurfaceToPointVolumeViewModel"/> class for the volume window that lists it.
+        /// </summary>
+        public SurfaceToPointVolumeViewModel(VolumeWindowViewModel volumeWindowViewModel)
+            : base(volumeWindowViewModel)
+        {
+        }
+
         private ITechnicalPoint kp;
 
         public ITechnicalPoint ToPoint
@@ -120,8 +128,8 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
                         new Lazy<ITransformationSetProvider>(TransformationSetProviderPerspectiveFactories);
 
                     volumeCalculation.CalculateSurfaceToHeightVolume(catalogOperationUnit,
-                        transformationSetProvider, ReferenceSurface, referenceSurfaceHeight, ref cutVolume,
-                        ref fillVolume);
+                        transformationSetProvider, ReferenceSurface, referenceSurfaceHeight, out cutVolume,
+                        out fillVolume);
                 }
             }
 
@@ -209,7 +217,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
                 case Entity _:
                     if (tp.IsInsideMvsTrajectory())
                         return false;
-                    return tp.HasOrthometricHeight(Perspective);
+                    return ExtendedTechnicalPoint.HasOrthometricHeight(tp, Perspective);
                 default:
                     return false;
             }

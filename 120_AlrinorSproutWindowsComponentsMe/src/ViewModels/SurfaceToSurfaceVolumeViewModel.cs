@@ -10,14 +10,10 @@ using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Cache;
-using Alrinor.Sprout.Operations.Contracts.MeshingAndModelling;
 using Alrinor.Sprout.Pcl.Contracts;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Windows.Caliburn;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.Meshing.Reports;
-using Alrinor.Sprout.Windows.Components.Projects;
-using Alrinor.Sprout.Windows.Controls.RibbonView;
 using Alrinor.Sprout.Windows.Controls;
 
 using Telerik.Windows.Controls;
@@ -36,6 +32,14 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels {
     /// Calcualtes the volume betwenn two surfaces.
     /// </summary>
     public sealed class SurfaceToSurfaceVolumeViewModel : VolumeMethodViewModelBase<SurfaceToSurfaceVolumeResultViewModel> {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SurfaceToSurfaceVolumeViewModel"/> class for the volume window that lists it.
+        /// </summary>
+        public SurfaceToSurfaceVolumeViewModel(VolumeWindowViewModel volumeWindowViewModel)
+            : base(volumeWindowViewModel)
+        {
+        }
+
         bool isExecutingCanRunCommand;
         ISurface toSurface;
 
@@ -67,11 +71,11 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels {
             cut = double.NaN;
             if (this.Perspective != null && this.Perspective.IsDisposed == false) {
                 using (var opUnit = this.Perspective.Catalog.BeginRead()) {
-                    this.ReferenceSurface = this.DocumentContext.QueryCache.Surfaces.Find(this.ReferenceSurface.Id);
-                    this.ToSurface = this.DocumentContext.QueryCache.Surfaces.Find(this.ToSurface.Id);
+                    this.ReferenceSurface = this.DocumentContext.QueryCache.Surfaces.Find(this.ReferenceSurface.Id());
+                    this.ToSurface = this.DocumentContext.QueryCache.Surfaces.Find(this.ToSurface.Id());
                     volumeCalculation.CalculateSurfaceToSurfaceVolume(opUnit,
                         new Lazy<ITransformationSetProvider>(this.GetTransformationSetProvider), this.ReferenceSurface, this.ToSurface,
-                        ref diff, ref cut);
+                        out diff, out cut);
                 }
             }
 

@@ -15,25 +15,22 @@ using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Pcl;
 using Alrinor.Sprout.Pcl.Contracts;
-using Alrinor.Sprout.Contracts;
 using Alrinor.Sprout.Core.Modularity;
-using Alrinor.Sprout.Utility.Factories;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Meshing.Models;
 using Alrinor.Sprout.Windows.Components.Meshing.Reports;
-using Alrinor.Sprout.Windows.Services;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
 {
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
     /// <summary>
     ///     Base class for volume methods. It exposes an interface to consumers.
     /// </summary>
     /// <typeparam name="T">Type of the result.</typeparam>
-    public abstract class VolumeMethodViewModelBase<T> : VolumeMethodViewModelBase, IHandle<ModelChangedEventArgs>, IWeakEventListener<ProjectPostActivatedEventArgs>, IWeakEventListener<ProjectDeactivatedEventArgs> where T : class
+    public abstract partial class VolumeMethodViewModelBase<T> : VolumeMethodViewModelBase, IHandle<ModelChangedEventArgs>, IWeakEventListener<ProjectPostActivatedEventArgs>, IWeakEventListener<ProjectDeactivatedEventArgs> where T : class
     {
         private readonly DelegateCommand command;
         private readonly DelegateCommand reportCommand;
@@ -46,7 +43,8 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
         /// <summary>
         ///     Creates a new VolumeMethodViewModelBase.
         /// </summary>
-        protected VolumeMethodViewModelBase()
+        protected VolumeMethodViewModelBase(VolumeWindowViewModel volumeWindowViewModel)
+            : base(volumeWindowViewModel)
         {
             results = new BindableCollection<T>();
 
@@ -58,7 +56,7 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
                     {
                         return;
                     }
-                    volumeWindowViewModel.Activate(this);
+                    VolumeWindowViewModel.Activate(this);
                 },
                 arg =>
                 {

@@ -168,6 +168,17 @@ namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
             private set { extendedSurface = value; }
         }
 
+        /// <summary>
+        /// Initializes a new instance for the volume window that lists this method.
+        /// </summary>
+        protected VolumeMethodViewModelBase(VolumeWindowViewModel volumeWindowViewModel)
+        {
+            this.volumeWindowViewModel = volumeWindowViewModel;
+
+            // Subscribed as the window is, so the method hears the project (de)activations it listens to.
+            Alrinor.Sprout.Workspace.Session.SessionManager.Instance.ActiveSession?.ProjectManager.EventAggregator.Subscribe(this);
+        }
+
         protected VolumeWindowViewModel VolumeWindowViewModel
         {
             get { return volumeWindowViewModel; }

@@ -20,6 +20,8 @@ using Alrinor.Sprout.Workspace.Session;
 
 namespace Alrinor.Sprout.Windows.Components.Meshing.ViewModels
 {
+    using MeshingResources = Alrinor.Sprout.Windows.Components.Meshing.Properties.Resources;
+    using Alrinor.Sprout.Dom.Features;
   /// <summary>
   /// This defines an object for containing and managing VolumeMethodViewModel.
   /// </summary>

@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             // Keys are compared by reference, so two equal but distinct templates each get their
             // own entry.
-            var dictionary = new Dictionary<ICrossSectionComponentTemplate, Tuple<SideOfAlignment, int>>(Comparer.IdentityComparer<ICrossSectionComponentTemplate>.Instance);
+            var dictionary = new Dictionary<ICrossSectionComponentTemplate, Tuple<SideOfAlignment, int>>(Utility.Comparer.IdentityComparer<ICrossSectionComponentTemplate>.Instance);
             var materialDesignCrossSectionMap = new Dictionary<string, DesignCrossSection>();
             var designCrossSectionCrossSectionDetailMap = new IdentityDictionary<DesignCrossSection, List<DesignCrossSectionDetail>>();
 
@@ -94,8 +94,8 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             // other than left or right counts as center.
                             var position = designCrossSectionDetail.Side switch
                             {
-                                SideOfAlignment.LeftOfAlignment => left++,
-                                SideOfAlignment.RightOfAlignment => right++,
+                                SideOfAlignment.Left => left++,
+                                SideOfAlignment.Right => right++,
                                 _ => center++,
                             };
 
@@ -108,10 +108,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             {
                                 switch (designCrossSectionDetail.Side)
                                 {
-                                    case SideOfAlignment.LeftOfAlignment:
+                                    case SideOfAlignment.Left:
                                         left--;
                                         break;
-                                    case SideOfAlignment.RightOfAlignment:
+                                    case SideOfAlignment.Right:
                                         right--;
                                         break;
                                     default:
@@ -127,7 +127,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             dictionary?.TryAdd(
                                 crossSectionComponentTemplate,
                                 new Tuple<SideOfAlignment, int>(
-                                    isClosedByPosition ? designCrossSectionDetail.Side : SideOfAlignment.CenterToAlignment,
+                                    isClosedByPosition ? designCrossSectionDetail.Side : SideOfAlignment.Center,
                                     position));
                         }
                     }

@@ -14,16 +14,11 @@ using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.DocumentContext;
-using Alrinor.Sprout.Windows.Components.Geometry;
-using Alrinor.Sprout.Windows.Components.Infrastructure.Primitives;
-using Alrinor.Sprout.Windows.Components.Infrastructure.ViewModels;
 using Alrinor.Sprout.Windows.Components.UserControls;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Geomatics.Infrastructure;
-using Alrinor.Sprout.Windows.Components.Infrastructure.UserControls;
-using Alrinor.Sprout.Windows.Components.Infrastructure.Geometry;
 using Alrinor.Sprout.Windows.UserControls;
 using Alrinor.Sprout.Workspace;
 

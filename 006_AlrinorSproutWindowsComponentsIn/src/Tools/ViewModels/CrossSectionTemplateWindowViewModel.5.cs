@@ -1,28 +1,16 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.Core.Threading;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Operations.Pcl.Infrastructure;
 using Alrinor.Sprout.Utility.Comparer;
-using Alrinor.Sprout.Windows.Command;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Contracts.DataObject;
-using Alrinor.Sprout.Windows.Components.Contracts.Infrastructure.Serialization;
 using Alrinor.Sprout.Windows.Components.DocumentContext;
-using Alrinor.Sprout.Windows.Components.Infrastructure.Serialization;
-using Alrinor.Sprout.Windows.Components.Infrastructure.Tools.Efov;
-using Alrinor.Sprout.Windows.Components.Infrastructure.ViewModels;
-using Alrinor.Sprout.Windows.Components.Utility.Comparer;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Controls.Primitives.Models;
-using Alrinor.Sprout.Windows.Extensions;
 using Alrinor.Sprout.Windows.UserControls;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Windows.Xaml;
 using Alrinor.Sprout.Workspace;
 using System;
 using System.Collections.Generic;
@@ -30,7 +18,6 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using Command = Alrinor.Sprout.Windows.Command.Command;
 
 namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 {

@@ -18,8 +18,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Infrastructure.Properties;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Controls.Primitives.Trees;
-using Alrinor.Sprout.Windows.Threading;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 
@@ -251,7 +249,7 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
                 crossSectionConstructionPointGridViewModels
                     .Select(viewModel => viewModel.Name)
                     .ToHashSet(),
-                Resources.CrossSection_ConstructionPoint_Centerline),
+                Properties.Resources.CrossSection_ConstructionPoint_Centerline),
             Position = Vector2D.Zero
         };
 

@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // Keeps X and Y in their given order for the cross-section preview.
             ControlHost.ShapeManager.Context.SwapXY = false;
 
-            NotifyOfPropertyChange(nameof(Resources.CrossSectionTemplate));
+            NotifyOfPropertyChange(nameof(Properties.Resources.CrossSectionTemplate));
 
             if (ControlHost != null)
             {
@@ -77,13 +77,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             // Compares by identity, not by value, so an equal but different template instance does
             // not count as selected.
-            return Comparer.IdentityComparer.Instance.Equals(n.Value.CrossSectionTemplate, crossSectionTemplate);
+            return Utility.Comparer.IdentityComparer.Instance.Equals(n.Value.CrossSectionTemplate, crossSectionTemplate);
         }
 
 
         private bool IsObjectProviderSelected(NodeViewModel<CrossSectionTemplateGridViewModel> n)
         {
-            return Comparer.IdentityComparer.Instance.Equals(n.Value.CrossSectionTemplate, crossSectionTemplate);
+            return Utility.Comparer.IdentityComparer.Instance.Equals(n.Value.CrossSectionTemplate, crossSectionTemplate);
         }
         #endregion
 

@@ -42,7 +42,7 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
             SortDirection = ListSortDirection.Ascending
         });
         genericGroupDescriptors = groupDescriptors;
-        NodeViewModel = new(new BaseViewModel(Resources.CrossSectionTemplate), nameof(NodeViewModel.DisplayName));
+        NodeViewModel = new(new BaseViewModel(Properties.Resources.CrossSectionTemplate), nameof(NodeViewModel.DisplayName));
         Initialize();
     }
 
@@ -91,7 +91,7 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
         }
     }
 
-    public override string DefaultDisplayName => Resources.CrossSectionTemplateWindow;
+    public override string DefaultDisplayName => Properties.Resources.CrossSectionTemplateWindow;
 
     public IList<IGroupDescriptor> GenericGroupDescriptors => genericGroupDescriptors;
 
@@ -198,7 +198,7 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
         var newCrossSectionTemplate = new CrossSectionTemplate
                                       {
                                           Name = NumberedNameBuilder.GetNextName(latestCrossSectionTemplate?.Name, existingNames,
-                                                                                 Resources.DefaultCrossSectionTemplateName),
+                                                                                 Properties.Resources.DefaultCrossSectionTemplateName),
                                       };
         newCrossSectionTemplate.SetDataSource(DataSource.UserEntered);
         // UTC time makes the copy the newest template for the next numbered name.

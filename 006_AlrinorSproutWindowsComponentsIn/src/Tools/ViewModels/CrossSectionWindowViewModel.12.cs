@@ -208,7 +208,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                         ((InfrastructureWindowViewModel)crossSectionViewModel).ControlHost.
                             ShapeManager.ShowTemporaryShapes(new List<IShape>()
 							{
-								new LineSegment(first, new Point3(worldPos.Value, DimensionKind.Three), DimensionKind.Three)
+								new LineSegment(first, new Point3(worldPos.Value, DimensionKind.XYZ), DimensionKind.XYZ)
 							});
                     }
                 }

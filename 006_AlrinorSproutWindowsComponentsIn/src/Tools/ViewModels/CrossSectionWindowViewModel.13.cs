@@ -6,13 +6,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
   using Alrinor.Sprout.Extensions;
   using Alrinor.Sprout.Geometry;
   using Alrinor.Sprout.Geometry.Contracts;
-  using Alrinor.Sprout.Graphics.Scene;
   using Alrinor.Sprout.Interactivity;
   using Alrinor.Sprout.Math;
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Utility.Comparer;
   using Alrinor.Sprout.Windows.Components.Contracts;
-  using Alrinor.Sprout.Windows.Components.Contracts.InfrastructureWorld;
   using Alrinor.Sprout.Windows.Components.ViewModels;
   using Alrinor.Sprout.Workspace;
   using System;

@@ -1,16 +1,11 @@
 using System.Collections.Generic;
-using Alrinor.Sprout.ComponentModel.Infrastructure.ViewModels;
-using Alrinor.Sprout.Diagnostics.Core;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Resources.RoadGeneral;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Themes;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Contracts.Infrastructure;
 using Alrinor.Sprout.Model.Extensions;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 

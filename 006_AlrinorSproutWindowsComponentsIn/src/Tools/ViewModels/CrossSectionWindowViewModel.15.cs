@@ -4,17 +4,13 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.CurveUtils;
+using static Alrinor.Sprout.Geometry.CurveUtils;
 using Alrinor.Sprout.Graphics.Xna;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Utility.Comparer;
-using Alrinor.Sprout.Windows.Components.Infrastructure.Commands;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Components.Infrastructure.Importing;
-using Alrinor.Sprout.Windows.Input;
-using Alrinor.Sprout.Windows.PropertyGrid;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Windows.Components.Infrastructure.Properties;
 
@@ -69,13 +65,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             this.isContinuityZone = AreContinuous(this.crossSectionRegionBegin.Value.CrossSection,
                                 this.crossSectionRegionEnd.Value.CrossSection);
                             this.CurrentCrossSectionName = this.isContinuityZone
-                                ? Resources.CrossSection_Region_Continuity
-                                : Resources.CrossSection_Region_Transition;
+                                ? Properties.Resources.CrossSection_Region_Continuity
+                                : Properties.Resources.CrossSection_Region_Transition;
                             this.Reload();
                         }
                         else
                         {
-                            this.CurrentCrossSectionName = Resources.CrossSection_Region_None;
+                            this.CurrentCrossSectionName = Properties.Resources.CrossSection_Region_None;
                         }
 
                         // Between sections there is no next section to pair with, so the point
@@ -94,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             if (!this.ShowPointConnectionsEditor) return;
 
             using (var ticket = BusyManager.Instance.GetTicket(typeof(CrossSectionWindowViewModel),
-                Resources.SprBusyInfo_LoadingInformation))
+                Properties.Resources.SprBusyInfo_LoadingInformation))
             {
                 this.ComponentGridViewModels.Clear();
 

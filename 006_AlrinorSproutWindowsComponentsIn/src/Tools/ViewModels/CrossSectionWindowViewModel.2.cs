@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
     using Alrinor.Sprout.Dom.Infrastructure.Road;
     using Alrinor.Sprout.Geomatics.Infrastructure;
     using Alrinor.Sprout.Utility.Collections;
-    using Alrinor.Sprout.Windows.ApplicationExtensionFramework;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
     using Alrinor.Sprout.Windows.Components.ViewModels;
@@ -21,6 +20,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
     public sealed partial class CrossSectionWindowViewModel : InfrastructureWindowViewModel
     {
+#if OTHER_VERSION // another version of DistanceAlong, built from CrossSectionWindowViewModel.15.cs (with the continuity-zone bounds)
         public double DistanceAlong
         {
             get
@@ -55,6 +55,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 this.Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, new Action(() => this.SelectByDistanceAlong(myValue)));
             }
         }
+#endif
 
         public IList<IGroupDescriptor> GenericGroupDescriptors
         {
@@ -296,7 +297,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             get
             {
-                return this.ShowPointConnectionsEditor ? Resources.CrossSectionWindow_HidePointConnectionsEditor : Resources.CrossSectionWindow_ShowPointConnectionsEditor;
+                return this.ShowPointConnectionsEditor ? Properties.Resources.CrossSectionWindow_HidePointConnectionsEditor : Properties.Resources.CrossSectionWindow_ShowPointConnectionsEditor;
             }
         }
 

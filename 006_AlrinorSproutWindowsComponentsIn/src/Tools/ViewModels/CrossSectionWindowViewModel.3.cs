@@ -5,7 +5,6 @@ using System.Linq;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Geomatics.Infrastructure;
-using Alrinor.Sprout.Windows.Components.Commands;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;

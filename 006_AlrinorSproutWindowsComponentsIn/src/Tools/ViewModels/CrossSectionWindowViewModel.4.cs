@@ -153,7 +153,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // as its connection partner. With A at 10, B at 20 and C at 30, the pairs are A→B and
             // B→C.
             var crossSections = road.CrossSections
-                .Where(x => IdentityComparer.Instance.Equals(x.AlignmentId, alignment))
+                .Where(x => IdentityComparer.Instance.Equals(x.LocatedAlong, alignment))
                 .OrderBy(x => x.Position).ToList();
 
             if (crossSections.Count > 1)
@@ -253,7 +253,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             for (int index = 0; index < road.CrossSections.Count; index++)
             {
                 var crossSection = road.CrossSections[index];
-                if (!IdentityComparer.Instance.Equals(crossSection.AlignmentId, alignment))
+                if (!IdentityComparer.Instance.Equals(crossSection.LocatedAlong, alignment))
                 {
                     continue;
                 }

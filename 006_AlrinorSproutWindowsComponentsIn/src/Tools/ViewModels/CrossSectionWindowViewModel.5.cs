@@ -2,17 +2,12 @@
 
 using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Assets;
-using Alrinor.Sprout.Dom.Features.Component;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
-using Alrinor.Sprout.Operations.Assets;
-using Alrinor.Sprout.Operations.Features.Component;
-using Alrinor.Sprout.Operations.Infrastructure.Road;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ViewModels;
@@ -265,8 +260,8 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
       // refresh.
       if (message.ModifiedProperties.Contains(nameof(UnitSettings.AreaUnit)) ||
         message.ModifiedProperties.Contains(nameof(UnitSettings.DistanceUnit)) ||
-        message.ModifiedProperties.Contains(nameof(UnitSettings.GradientUnit)) ||
-        message.ModifiedProperties.Contains(nameof(UnitSettings.AngleUnit)))
+        message.ModifiedProperties.Contains(nameof(UnitSettings.GradeUnit)) ||
+        message.ModifiedProperties.Contains(nameof(UnitSettings.AngularUnit)))
       {
         this.NotifyOfPropertyChange(() => this.SelectedIndex);
       }

@@ -5,12 +5,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
     using Alrinor.Sprout.Dom.Infrastructure;
     using Alrinor.Sprout.Dom.Persistence;
     using Alrinor.Sprout.Extensions;
-    using Alrinor.Sprout.Geometry.CurveUtils;
+    using static Alrinor.Sprout.Geometry.CurveUtils;
     using Alrinor.Sprout.Geomatics.Infrastructure;
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Utility.Collections.ReadOnly;
     using Alrinor.Sprout.Windows.Components.ViewModels;
     using Alrinor.Sprout.Windows.ViewModels;
     using System;

@@ -5,19 +5,15 @@ using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.CurveUtils;
+using static Alrinor.Sprout.Geometry.CurveUtils;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Collections;
-using Alrinor.Sprout.Windows.ComponentModel;
-using Alrinor.Sprout.Windows.ComponentModel.Properties;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Infrastructure.Properties;
-using Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels.Contracts;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Shell.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 using System;
 using System.Collections.Generic;
@@ -57,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
                 crossSectionConstructionPointConnector.RemovePredecessorsConnections(nextCrossSectionNode);
 
                 currentCrossSection = new CrossSection() { LocatedAlong = alignment };
-                currentCrossSection.PositionAlongtShape = distanceAlong;
+                currentCrossSection.DistanceAlong = distanceAlong;
 
                 // Recording the section as new makes CreatePointAlongCurve place it on the current
                 // alignment instead of oldAlignment.
@@ -114,12 +110,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
 
             // These two fields widen the known span of assigned distances. Each one moves only
             // outward, so removing sections never shrinks it here.
-            if (lastAssignCrossSectionDistanceAlong < crossSection.PositionAlongtShape) {
-                lastAssignCrossSectionDistanceAlong = crossSection.PositionAlongtShape;
+            if (lastAssignCrossSectionDistanceAlong < crossSection.DistanceAlong) {
+                lastAssignCrossSectionDistanceAlong = crossSection.DistanceAlong;
             }
 
-            if (firstAssignCrossSectionDistanceAlong > crossSection.PositionAlongtShape) {
-                firstAssignCrossSectionDistanceAlong = crossSection.PositionAlongtShape;
+            if (firstAssignCrossSectionDistanceAlong > crossSection.DistanceAlong) {
+                firstAssignCrossSectionDistanceAlong = crossSection.DistanceAlong;
             }
         }
 
@@ -199,7 +195,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
                 // A centerline row on a sided component is not shown as a child; it only flags the
                 // component node. Centerline rows with no side are shown.
                 if (crossSectionConstructionPointGridViewModel.IsPointOnCenterline
-                    && crossSectionConstructionPointGridViewModel.CrossSectionComponent.Side != SideOfAlignment.None)
+                    && crossSectionConstructionPointGridViewModel.CrossSectionComponent.Side != SideOfAlignment.Undefined)
                 {
                     var crossSectionComponentViewModel = nodeGroup?.ValueViewModel as CrossSectionComponentGridViewModel;
 
@@ -281,9 +277,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
             // A new section lies on the current alignment, and an older one on oldAlignment. When
             // neither applies, an error is logged and a default PointAlongCurve is returned.
             if (newCrossSections.Contains(crossSection)) {
-                return ShapeBuilder.CreatePoint(alignment.HorizontalAlignment, alignment.VerticalAlignment, alignment.PositionSystem, crossSection.PositionAlongtShape, 0);
+                return ShapeBuilder.CreatePoint(alignment.Horizontal, alignment.Vertical, alignment.PositionSystem, crossSection.DistanceAlong, 0);
             } else if (oldAlignment != null) {
-                return ShapeBuilder.CreatePoint(oldAlignment.HorizontalAlignment, oldAlignment.VerticalAlignment, oldAlignment.PositionSystem, crossSection.PositionAlongtShape, 0);
+                return ShapeBuilder.CreatePoint(oldAlignment.Horizontal, oldAlignment.Vertical, oldAlignment.PositionSystem, crossSection.DistanceAlong, 0);
             } else {
                 Logger.Error($"No alignment is available for the given cross section");
             }
@@ -321,7 +317,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
             // centerline gets a number appended.
             var crossSectionConstructionPoint = new CrossSectionConstructionPoint() {
                 Name = NumberedNameBuilder.AppendNumberIfNameExits(
-                    Resources.CrossSection_ConstructionPoint_Centerline,
+                    Properties.Resources.CrossSection_ConstructionPoint_Centerline,
                     crossSectionConstructionPointGridViewModels.Select(c => c.Name).ToHashSet()),
                 Position = Vector2D.Zero
             };

@@ -7,7 +7,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.CurveUtils;
+using static Alrinor.Sprout.Geometry.CurveUtils;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
@@ -17,7 +17,6 @@ using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.ComponentModel.ViewModels;
-using Alrinor.Sprout.Windows.Components.ViewModels.Road;
 using Alrinor.Sprout.Workspace;
 using RoadEntity = Alrinor.Sprout.Dom.Infrastructure.Road.Road;
 
@@ -31,8 +30,8 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         private void Initialize()
 		{
 			this.currentCrossSection = this.InfrastructureManagerContext.GetCrossSection(out road, out var previousCrossSection);
-			alignment                = currentCrossSection?.Alignment ?? road?.Centerline;
-			oldAlignment             = previousCrossSection?.Alignment;
+			alignment                = currentCrossSection?.LocatedAlong ?? road?.Centerline;
+			oldAlignment             = previousCrossSection?.LocatedAlong;
 
 			crossSectionMediator.Initialize(road, alignment);
 			UpdateCrossSectionTemplates((IDocumentContext)ProjectDocumentContext);

@@ -4,23 +4,16 @@ using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;
-using Alrinor.Sprout.Dom.Commands;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.CurveUtils;
+using static Alrinor.Sprout.Geometry.CurveUtils;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Operations.UseCases;
-using Alrinor.Sprout.UserControls.ViewModels;
 using Alrinor.Sprout.Utility.Comparer;
-using Alrinor.Sprout.Windows.Automation;
-using Alrinor.Sprout.Windows.ComponentModel.ViewModels;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Controls.TreeListControl.ViewModels;
-using Alrinor.Sprout.Windows.Presenters;
 using Alrinor.Sprout.Windows.ViewModels;
 using System;
 using System.Collections.Generic;
@@ -32,9 +25,6 @@ using Alrinor.Sprout.Graphics.Xna;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Math;
 
-using Alrinor.Sprout.Utility.BusyStates;
-using Alrinor.Sprout.Windows.Components.Controls;
-using Alrinor.Sprout.Windows.Settings;
 
 namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 {

@@ -9,9 +9,7 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Algorithm;
 using Alrinor.Sprout.Utility.Collections;
-using Alrinor.Sprout.Utility.Linq;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
@@ -270,7 +268,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
 				// Direct cast: a non-null vertical alignment of another type throws
 				// InvalidCastException instead of disabling the command.
-				var verticalAlignment = (IVerticalAlignment)this.alignment.VerticalAlignment;
+				var verticalAlignment = (IVerticalAlignment)this.alignment.Vertical;
 
 				if (verticalAlignment == null || verticalAlignment.Segments.Count == 0)
 				{
@@ -330,7 +328,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 					return false;
 				}
 
-				var verticalAlignment = (IVerticalAlignment)this.road.Alignment?.VerticalAlignment;
+				var verticalAlignment = (IVerticalAlignment)this.road.Centerline?.VerticalAlignment;
 				// The mediator is readonly and set in the constructor, so in practice only the
 				// road and its vertical segments decide this.
 				return (verticalAlignment?.Segments?.Count ?? 0) > 0 && this.crossSectionMediator != null;
@@ -467,7 +465,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
 				// Also a direct cast after the null-conditional: a vertical alignment of another
 				// type throws rather than returning false.
-				var segments = ((IVerticalAlignment)this.road.Alignment?.VerticalAlignment)?.Segments;
+				var segments = ((IVerticalAlignment)this.road.Centerline?.VerticalAlignment)?.Segments;
 				return (segments?.Count ?? 0) > 0 && this.currentCrossSection != null;
 			}
 		}
@@ -486,7 +484,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
 				// Only sections with a non-negative start chainage count, and at least two are
 				// needed, since connections join points of different sections.
-				return this.road != null && this.road.CrossSections.Count(cs => cs.StartDistanceAlong >= 0) > 1;
+				return this.road != null && this.road.CrossSections.Count(cs => cs.DistanceAlong >= 0) > 1;
 			}
 		}
 

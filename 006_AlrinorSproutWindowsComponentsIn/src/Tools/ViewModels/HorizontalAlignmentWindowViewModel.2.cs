@@ -10,28 +10,11 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Windows.Commands;
-using Alrinor.Sprout.Workspace.NodeView;
-using Alrinor.Sprout.Windows.Components.Infrastructure.Core;
 
 namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 {
     public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureWindowViewModel
     {
-        private readonly IdentitySet<IHorizontalAlignmentSegment>
-            modifiedHorizontalAlignmentSegments;
-
-        private IAlignment alignment;
-
-        private IHorizontalAlignment horizontalAlignment;
-
-        private bool isCreated;
-
-        private IRoad road;
-        public NodeViewModel<IBaseViewModel> GeometryByPointOfInterestNodeViewModel { get; }
-        public NodeViewModel<IBaseViewModel> GeometryBySegmentsNodeViewModel { get; }
-        public NodeViewModel<IBaseViewModel> StationEquationsNodeViewModel { get; }
-
         protected internal override void EditInfrastructureAddAbove(object o)
         {
             EnsureIsValidForEditing();
@@ -141,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                     // Cross sections that point at this alignment keep it, even when no segment
                     // was edited.
-                    if (road != null && road.CrossSections.Any(cs => cs.Alignment == alignment))
+                    if (road != null && road.CrossSections.Any(cs => cs.LocatedAlong == alignment))
                     {
                         isEmpty = false;
                     }

@@ -52,7 +52,7 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
                                                                      {
                                                                          HorizontalCurveSegment = new HorizontalCurveSegment
                                                                              {
-                                                                                 Segment = new LineSegment(DimensionKind.TwoD)
+                                                                                 Segment = new LineSegment(DimensionKind.XY)
                                                                              }
                                                                      },
                                                                  0,
@@ -283,7 +283,7 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
     private NodeViewModel<HorizontalAlignmentSegmentGridViewModel> CreateGeometryBySegmentsNodeViewModel(IHorizontalAlignmentSegment horizontalAlignmentSegment,
                                                                                                          int index,
                                                                                                          HorizontalAlignmentSegmentKind horizontalAlignmentSegmentKind
-                                                                                                             = HorizontalAlignmentSegmentKind.StartTangent)
+                                                                                                             = HorizontalAlignmentSegmentKind.Start)
     {
         var horizontalAlignmentSegmentGridViewModel = road != null
                                                           ? InfrastructureDataProducer.CreateHorizontalAlignmentSegmentGridViewModel(road,

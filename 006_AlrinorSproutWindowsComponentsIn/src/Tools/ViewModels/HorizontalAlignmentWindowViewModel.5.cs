@@ -15,9 +15,6 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
     using Alrinor.Sprout.Windows.ViewModels;
     using Alrinor.Sprout.Windows.Components.Infrastructure.Properties;
     using Alrinor.Sprout.Windows.Components.ViewModels;
-    using Alrinor.Sprout.Windows.Components.Infrastructure.Editing.ViewModels;
-    using Alrinor.Sprout.Windows.Components.Infrastructure.Editing.ViewModels.Road;
-    using Alrinor.Sprout.Windows.Components.Infrastructure.Editing.ViewModels.Rail;
     using Alrinor.Sprout.Workspace;
     using Math = System.Math;
     using System;
@@ -178,7 +175,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         #region Extraction indirection
         private bool IndirBelongToAlignment(ICrossSection cs)
         {
-            return cs.ParentAlignment == this.alignment;
+            return cs.LocatedAlong == this.alignment;
         }
 
         private bool IndirBelongToAlignment(IAlignment a)

@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 				// A single non-polyline shape is wrapped as a one-curve polyline, so curve indices
 				// still count from zero for both kinds of shape.
 				var shape = horizontalAlignment?.Shape != null
-					? horizontalAlignment.Shape as Polyline ?? new Polyline(new[] { horizontalAlignment.Shape }, DimensionKind.Dim2)
+					? horizontalAlignment.Shape as Polyline ?? new Polyline(new[] { horizontalAlignment.Shape }, DimensionKind.XY)
 					: null;
 
 				if (shape != null && item.Reference is ICurve)

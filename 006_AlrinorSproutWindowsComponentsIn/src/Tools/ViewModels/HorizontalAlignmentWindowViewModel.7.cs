@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
                         // cases are walked by the same loop.
                         var horizontalAlignmentShape = horizontalAlignmentViewModel.horizontalAlignment.Shape as Polyline;
                         if (horizontalAlignmentShape == null) {
-                            horizontalAlignmentShape = new Polyline(new[] {horizontalAlignmentViewModel.horizontalAlignment.Shape}, DimensionKind.Xy);
+                            horizontalAlignmentShape = new Polyline(new[] {horizontalAlignmentViewModel.horizontalAlignment.Shape}, DimensionKind.XY);
                         }
 
                         // find shortest distance to alignment geometry
@@ -159,7 +159,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
                                 d = horizontalAlignmentViewModel.alignment.StartDistanceAlong + segment.First;
                                 var polyline = segment.Second.Shape as Polyline;
                                 if (polyline == null) {
-                                    polyline = new Polyline(new[] {segment.Second.Shape}, DimensionKind.Xy);
+                                    polyline = new Polyline(new[] {segment.Second.Shape}, DimensionKind.XY);
                                 }
 
                                 var inserted = false;
@@ -167,7 +167,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
                                     // Curves are matched by reference, so this works only while
                                     // Partition returns the same curve instances as Shape.
                                     if (closestCurve != curve) {
-                                        d += curve.GetLength(DimensionKind.Xy);
+                                        d += curve.GetLength(DimensionKind.XY);
                                     } else {
                                         // found the segment that the worldPos is placed on
                                         if (closestCurve is LineSegment closestSegment) {
@@ -190,7 +190,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
                                                 break;
                                             }
 
-                                            d += lSegment.GetLength(DimensionKind.Xy);
+                                            d += lSegment.GetLength(DimensionKind.XY);
                                         }
 
                                         if (inserted) {
@@ -207,7 +207,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
                             }
 
                             // NaN heights keep the highlight line purely planar.
-                            var shape = new LineSegment(new Vector3D(worldPos2D, double.NaN), new Vector3D(lineOnCurvePos.Value, double.NaN), DimensionKind.Xy);
+                            var shape = new LineSegment(new Vector3D(worldPos2D, double.NaN), new Vector3D(lineOnCurvePos.Value, double.NaN), DimensionKind.XY);
                             var layer = horizontalAlignmentViewModel.ControlHost.ShapeManager.Context.PredefinedLayers.Highlighting;
                             PickLineShapes.Add(new LayeredStyledShape(shape, layer.Style, layer));
 

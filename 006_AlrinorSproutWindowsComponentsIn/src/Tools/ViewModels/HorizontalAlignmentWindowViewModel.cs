@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Alrinor.Sprout.ComponentModel.Commands;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure;
@@ -13,22 +12,13 @@ using Alrinor.Sprout.Geomatics;
 using Alrinor.Sprout.Geomatics.Infrastructure;
 using Alrinor.Sprout.Graphics.Xna;
 using Alrinor.Sprout.Interactivity;
-using Alrinor.Sprout.Interactivity.Drawing;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Model.Persistence;
-using Alrinor.Sprout.Operations.Contracts.Parameters;
 using Alrinor.Sprout.Utility.Collections;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Infrastructure.Shell;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 using SharpDX.Mathematics.Interop;
-using Rtd = Alrinor.Sprout.Resources.Infrastructure.Road.RoadDialogStrings;
-using Rg = Alrinor.Sprout.Resources.Infrastructure.GeometryStrings;
 using ICurve = Alrinor.Sprout.Geometry.Contracts.ICurve;
-using Ri = Alrinor.Sprout.Resources.Infrastructure.InfrastructureStrings;
-using Rm = Alrinor.Sprout.Resources.Infrastructure.MenuStrings;
-using Rip = Alrinor.Sprout.Resources.InteractivityStrings;
 
 namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 {
@@ -79,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 }
 
                 cursorPosition = value;
-                RaisePropertyChanged(Ri.CursorPosition);
+                RaisePropertyChanged(nameof(CursorPosition));
             }
         }
 
@@ -105,7 +95,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         /// </summary>
         public bool HideModifedColumn => !StationEquationNodeViewModel(StationEquationsNodeViewModel).Any();
 
-        public override string ImageKey => Ri.DisplayText;
+        public override string ImageKey => "Infrastructure:Images:HorizontalAlignmentWindow16.png";
 
         public bool IsGeometryByPointOfInterestVisible => !IsGeometryBySegmentsVisible;
 

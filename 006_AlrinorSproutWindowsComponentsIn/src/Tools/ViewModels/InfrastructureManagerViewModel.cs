@@ -33,13 +33,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
     using Alrinor.Sprout.Windows.Components.DocumentContext;
     using Alrinor.Sprout.Windows.Components.Infrastructure.Properties;
-    using Alrinor.Sprout.Windows.Components.Model;
-    using Alrinor.Sprout.Windows.Components.Model.ViewModels;
-    using Alrinor.Sprout.Windows.Components.Model.Visitors;
     using Alrinor.Sprout.Windows.Components.Notifications;
     using Alrinor.Sprout.Windows.Components.ViewModels;
     using Alrinor.Sprout.Windows;
-    using Alrinor.Sprout.Windows.Components.Visitors;
     using Alrinor.Sprout.Windows.UserControls.TaskDialog;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Project;
@@ -229,7 +225,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             return false;
         }
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly IEventAggregator eventAggregator;
 
@@ -706,7 +702,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                 var feedBack = this.CreateFeedback(violatedRules);
 
-                Notification.ShowError(null, Resources.Feedback_Title, Resources.Feedback_Message, feedBack, null);
+                TaskDialog.ShowError(null, Resources.Feedback_Title, Resources.Feedback_Message, feedBack, null);
 
                 Logger.Log(LogLevel.Info, $"{nameof(this.InfrastructureManagerContext)} could not be applied.", this.InfrastructureManagerContext.ValidationContext.HasValidationErrors(), this.InfrastructureManagerContext.ValidationContext.HasViewErrors, string.Join(" + ", violatedRules));
 
@@ -724,7 +720,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 if (!window.CanApply())
                 {
-                    Notification.ShowError(null, Resources.Feedback_Title, Resources.Feedback_Message, null, null);
+                    TaskDialog.ShowError(null, Resources.Feedback_Title, Resources.Feedback_Message, null, null);
 
                     Logger.Log(LogLevel.Info, "{0} could not be applied.", window.DisplayName);
 
@@ -836,7 +832,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 ((IDeactivate)this).Deactivate(true);
 
-                ((IDockPaneManager)DockPaneManagerProvider.Instance).SetPaneVisibility("PropertiesWindow", false, true);
+                ((Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager)DockPaneManagerProvider.Instance).SetPaneVisibility("PropertiesWindow", false, true);
             });
         }
 
@@ -1213,12 +1209,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     // below unreleased.
                     try
                     {
-                        result = Notification.Show(parameters);
+                        result = TaskDialog.Show(parameters);
                     }
                     catch (NullReferenceException)
                     {
                         parameters.Owner = WindowUtils.ActiveWindow;
-                        result = Notification.Show(parameters);
+                        result = TaskDialog.Show(parameters);
                     }
                 });
 

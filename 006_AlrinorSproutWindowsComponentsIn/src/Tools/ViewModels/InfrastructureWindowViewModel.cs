@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                                                           IWeakEventListener<ISettingsChangedEventArgs<InfrastructureSettings>>,
                                                           IWeakEventListener<ISettingsChangedEventArgs<UnitSettings>>
     {
-        protected static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        protected static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly IEventAggregator eventAggregator;
         private bool isSelected;
         private NodeViewModel<IBaseViewModel> nodeViewModel;
@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             this.ClearSelectionCommand = new DelegateCommand(obj => this.ClearSelection());
             // The ESC command publishes through the global aggregator from the service provider,
             // not the context's aggregator.
-            this.eventAggregator = ServiceProvider.Current.GetExport<IEventAggregator>().Value;
+            this.eventAggregator = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IEventAggregator>().Value;
 
             this.escPressedCommand = new DelegateCommand(this.EscPressed);
         }
@@ -279,10 +279,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 if (this.ShowDetail)
                 {
-                    return Resources.ToolTip_HideGrid;
+                    return Properties.Resources.ToolTip_HideGrid;
                 }
 
-                return Resources.ToolTip_ShowGrid;
+                return Properties.Resources.ToolTip_ShowGrid;
             }
         }
 

@@ -62,9 +62,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             this.Initialize();
 
-            this.geometryBySegmentsNodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.VerticalAlignemnt_GeometryBySegments), "Geometry");
-            this.geometryByPointOfInterestNodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.VerticalAlignemnt_GeometryByPointsOfInterest), "Geometry");
-            this.NodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.Vertical_Alignment), "VerticalAlignment");
+            this.geometryBySegmentsNodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.VerticalAlignemnt_GeometryBySegments), "Geometry");
+            this.geometryByPointOfInterestNodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.VerticalAlignemnt_GeometryByPointsOfInterest), "Geometry");
+            this.NodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.Vertical_Alignment), "VerticalAlignment");
 
             this.NodeViewModel.Children.Add(this.GeometryBySegmentsNodeViewModel);
             this.NodeViewModel.Children.Add(this.GeometryByPointOfInterestNodeViewModel);
@@ -126,7 +126,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             }
         }
 
-        public override string DefaultDisplayName => Resources.Vertical_Alignment;
+        public override string DefaultDisplayName => Properties.Resources.Vertical_Alignment;
 
         public INodeViewModelCollectionView GeometryByPointOfInterestChildrenView
         {
@@ -595,9 +595,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
         protected override void Update(ISettingsChangedEventArgs<UnitSettings> message)
         {
-            if (message.ModifiedProperties.Contains(nameof(message.Settings.AngleUnit)) || message.ModifiedProperties.Contains(nameof(message.Settings.AngleUnitPrecision))
+            if (message.ModifiedProperties.Contains(nameof(message.Settings.AngularUnit)) || message.ModifiedProperties.Contains(nameof(message.Settings.AngularUnitPrecision))
             || message.ModifiedProperties.Contains(nameof(message.Settings.DistanceUnit)) || message.ModifiedProperties.Contains(nameof(message.Settings.DistanceUnitPrecision))
-            || message.ModifiedProperties.Contains(nameof(message.Settings.GradientUnit)) || message.ModifiedProperties.Contains(nameof(message.Settings.GradientUnitPrecision)))
+            || message.ModifiedProperties.Contains(nameof(message.Settings.GradeUnit)) || message.ModifiedProperties.Contains(nameof(message.Settings.GradeUnitPrecision)))
             {
                 foreach (var item in this.GeometryBySegmentsNodeViewModel.Children.OfType<NodeViewModel<VerticalAlignmentSegmentGridViewModel>>())
                 {
@@ -606,7 +606,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             }
         }
 
-        private NodeViewModel<VerticalAlignmentSegmentGridViewModel> CreateGeometryBySegmentsNodeViewModel(IVerticalAlignmentSegment verticalAlignmentSegment, int index, VerticalAlignmentSegmentKind verticalAlignmentSegmentKind = VerticalAlignmentSegmentKind.CurveSegment)
+        private NodeViewModel<VerticalAlignmentSegmentGridViewModel> CreateGeometryBySegmentsNodeViewModel(IVerticalAlignmentSegment verticalAlignmentSegment, int index, VerticalAlignmentSegmentKind verticalAlignmentSegmentKind = VerticalAlignmentSegmentKind.Curve)
         {
             var verticalAlignmentSegmentGridViewModel = (this.road != null) ? (this.InfrastructureDataProducer.CreateVerticalAlignmentSegmentGridViewModel(this.road, this.alignment, verticalAlignmentSegment, index, this.indexAlignment, verticalAlignmentSegmentKind)) : (this.InfrastructureDataProducer.CreateVerticalAlignmentSegmentGridViewModel(this.alignment, verticalAlignmentSegment, index, verticalAlignmentSegmentKind));
             if (verticalAlignmentSegmentGridViewModel.VerticalAlignmentSegmentKind == VerticalAlignmentSegmentKind.CrossSection)
@@ -819,7 +819,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // NaN bar position falls back to the start, which gives 0.
             position -= startDistanceAlong;
 
-            var point = item.GetPointAtLength(position, DimensionKind.Horizontal);
+            var point = item.GetPointAtLength(position, DimensionKind.XY);
             var highlighting = this.ControlHost.ShapeManager.Context.PredefinedLayers.Highlighting;
             // The marker's half-height is 1/25 of the curve length, divided by the vertical scale
             // so it looks the same size at any exaggeration. For example, a 500 m curve gives 20
@@ -879,7 +879,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
         private void UpdateVerticalExaggerationDisplay()
         {
-            this.VerticalHeightExaggeration = string.Format(CultureInfo.CurrentCulture, Resources.VerticalAlignmentWindowViewModel_Toolbar_VerticalExaggeration, this.ControlHost.Camera.Scale.Y);
+            this.VerticalHeightExaggeration = string.Format(CultureInfo.CurrentCulture, Properties.Resources.VerticalAlignmentWindowViewModel_Toolbar_VerticalExaggeration, this.ControlHost.Camera.Scale.Y);
             this.NotifyOfPropertyChange(nameof(this.VerticalHeightExaggeration));
         }
 
@@ -912,7 +912,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 Polyline polyLine = null;
                 if (verticalAlignment?.Shape != null)
                 {
-                    polyLine = verticalAlignment.Shape as Polyline ?? new Polyline(new ICurve[] { verticalAlignment.Shape }, DimensionKind.Horizontal);
+                    polyLine = verticalAlignment.Shape as Polyline ?? new Polyline(new ICurve[] { verticalAlignment.Shape }, DimensionKind.XY);
                 }
 
                 if (polyLine != null)
@@ -1031,18 +1031,18 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             // the X direction is 0.
                             var intersectionPoint = polyLinePointStart + ((cursorPointAlignment.X - polyLinePointStart.X) / polyLineVector.X) * polyLineVector;
 
-                            var lineShape = new LineSegment(new Vector3D(cursorPointAlignment, double.NaN), new Vector3D(intersectionPoint, double.NaN), DimensionKind.Horizontal);
+                            var lineShape = new LineSegment(new Vector3D(cursorPointAlignment, double.NaN), new Vector3D(intersectionPoint, double.NaN), DimensionKind.XY);
 
                             var predefinedLayers = verticalAlignmentModel.ControlHost.ShapeManager.Context.PredefinedLayers;
                             this.PickLineShapes.Add(new LayeredStyledShape(lineShape, predefinedLayers.Highlighting.Style, predefinedLayers.Highlighting));
 
-                            verticalAlignmentModel.CursorHeight = string.Format(CultureInfo.CurrentCulture, Resources.VerticalAlignmentWindowViewModel_Toolbar_Height, new Distance(intersectionPoint.Y).ToString(Context.UnitSettings.DistanceUnit, Context.UnitSettings.DistanceUnitPrecision));
+                            verticalAlignmentModel.CursorHeight = string.Format(CultureInfo.CurrentCulture, Properties.Resources.VerticalAlignmentWindowViewModel_Toolbar_Height, new Distance(intersectionPoint.Y).ToString(Context.UnitSettings.DistanceUnit, Context.UnitSettings.DistanceUnitPrecision));
 
                             // The plain chainage shows the raw X, and the modified chainage
                             // applies the alignment's station equations.
                             var chainage = AlignmentExtensions.AdjustedDistanceAlong(verticalAlignmentModel.alignment, intersectionPoint.X);
-                            verticalAlignmentModel.CursorChainage = string.Format(CultureInfo.CurrentCulture, "{0} {1}", ResourceProvider.GetResourceStringByType(InfrastructureStationLabelKind.Chainage.ToString(), typeof(MeasurementUnit)), Conversion.ToStationLabelString(intersectionPoint.X, Context.InfrastructureSettings, Context.UnitSettings.DistanceUnit));
-                            verticalAlignmentModel.CursorModifiedChainage = string.Format(CultureInfo.CurrentCulture, "{0} {1}", verticalAlignmentModel.ModifiedStationLabel, Conversion.ToStationLabelString(chainage, Context.InfrastructureSettings, Context.UnitSettings.DistanceUnit));
+                            verticalAlignmentModel.CursorChainage = string.Format(CultureInfo.CurrentCulture, "{0} {1}", ResourceProvider.GetResourceStringByType(InfrastructureStationLabelKind.Chainage.ToString(), typeof(MeasurementUnit)), Alrinor.Sprout.Geomatics.Infrastructure.Conversion.ToStationLabelString(intersectionPoint.X, Context.InfrastructureSettings, Context.UnitSettings.DistanceUnit));
+                            verticalAlignmentModel.CursorModifiedChainage = string.Format(CultureInfo.CurrentCulture, "{0} {1}", verticalAlignmentModel.ModifiedStationLabel, Alrinor.Sprout.Geomatics.Infrastructure.Conversion.ToStationLabelString(chainage, Context.InfrastructureSettings, Context.UnitSettings.DistanceUnit));
 
                             break;
                         }
