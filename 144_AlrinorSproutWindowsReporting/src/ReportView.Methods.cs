@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Reporting
                     {
                         NativeMethods.WINDOWPOS windowPos = (NativeMethods.WINDOWPOS)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(NativeMethods.WINDOWPOS));
                         RadPane radPane = this.Parent as RadPane;
-                        if ((windowPos.flags & Alrinor.Sprout.Windows.NativeMethods.SetWindowPosFlags.NoActivate) == 0 && radPane != null)
+                        if ((windowPos.flags & NativeMethods.SetWindowPosFlags.NoActivate) == 0 && radPane != null)
                         {
                             // The change is queued on the dispatcher, so the pane is not activated
                             // while the window position message is still being processed.

@@ -5,5 +5,9 @@ namespace Telerik.Windows.Controls.Docking
 {
     public class ToolWindow : ContentControl
     {
+        /// <summary>
+        /// Whether the floating window may be see-through; the stand-in keeps the value.
+        /// </summary>
+        public bool AllowsTransparency { get; set; }
     }
 }
