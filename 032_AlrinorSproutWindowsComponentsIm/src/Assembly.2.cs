@@ -5,20 +5,13 @@ using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
-using Alrinor.Sprout.Dom.Imaging.MultimediaMetadata;
-using Alrinor.Sprout.Dom.JobProcessing;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Common;
 using Alrinor.Sprout.Remoting;
 using Alrinor.Sprout.Remoting.Assets;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Imaging.DockedImageGroupViewer;
-using Alrinor.Sprout.Windows.Components.Imaging.DockedImageViewer;
-using Alrinor.Sprout.Windows.Components.Imaging.Magnifier;
 using Alrinor.Sprout.Windows.Components.Notifications;
-using Alrinor.Sprout.Windows.Controls.Services;
 
 namespace Alrinor.Sprout.Windows.Components.Imaging
 {

@@ -14,11 +14,9 @@ using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Operations.Mvs;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Windows.Commands;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Imaging.Tools;
-using Alrinor.Sprout.Windows.DependencyInjection;
 using Alrinor.Sprout.Workspace;
 using NLog;
 using System;
@@ -57,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
       }
       // All clears go through one history entry, so a single undo restores every result; an empty
       // list is still passed to the factory.
-      docCtx.OperationHistory.Do(Operation.Factory.NewSingleOrCompositeOperation((IEnumerable<Operation>) operationList));
+      docCtx.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation((IEnumerable<Operation>) operationList));
     }
 
     /// <summary>
@@ -109,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
       Operation operation = Operation.Factory.NewCreateAndAddToProject((IGroupable) imageGroup);
       // The callback replaces the local reference with the instance the operation actually added
       // to the project.
-      documentContext1.OperationHistory.Do(operation, (Action<IOperation>) (op =>
+      documentContext1.Catalog.History.Do(operation, (Action<IOperation>) (op =>
       {
         imageGroup = op.Instances.First<IObject>() as ImageGroup;
       }), OperationNotificationOptions.Dispatch);
@@ -179,7 +177,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
       // target.
       if (imageGroupList.Count == 1)
         return;
-      docCtx.OperationHistory.Do((Operation) new MergeImageGroupOperation((IEnumerable<IImageGroup>) imageGroupList));
+      docCtx.Catalog.History.Do((Operation) new MergeImageGroupOperation((IEnumerable<IImageGroup>) imageGroupList));
     }
   }
 }

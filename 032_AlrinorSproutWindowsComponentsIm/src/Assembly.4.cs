@@ -1,77 +1,27 @@
 using Alrinor.Sprout.Branding;
-using Alrinor.Sprout.Catalog;
-using Alrinor.Sprout.Caliburn.Contracts;
 using Alrinor.Sprout.ComponentModel.Contracts;
-using Alrinor.Sprout.Devices;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Applications;
-using Alrinor.Sprout.Dom.Configuration;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
-using Alrinor.Sprout.Dom.Imaging.Configuration;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.SvnSettings;
-using Alrinor.Sprout.DomApi;
-using Alrinor.Sprout.Document;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geomatics.Contracts.BlockAdjustments;
-using Alrinor.Sprout.Geomatics.Contracts.Camera;
-using Alrinor.Sprout.Geomatics.Contracts.Georeference;
-using Alrinor.Sprout.Geomatics.ObjectModel.Camera;
-using Alrinor.Sprout.Geomatics.ObjectModel.Gcp;
-using Alrinor.Sprout.Geomatics.ObjectModel.MeasurementPrograms;
-using Alrinor.Sprout.Geomatics.Photogrammetry.Integration.OpenMvs;
-using Alrinor.Sprout.Geomatics.Propagation.Dsm;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.GraphRenderer.DataSource;
-using Alrinor.Sprout.Labels;
-using Alrinor.Sprout.Layers;
-using Alrinor.Sprout.Layers.Visibility;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Operations.Mvs;
-using Alrinor.Sprout.Persistence.Contracts.Settings;
 using Alrinor.Sprout.Remoting.Assets;
-using Alrinor.Sprout.Remoting.Data;
-using Alrinor.Sprout.Services;
-using Alrinor.Sprout.Theming;
-using Alrinor.Sprout.Windows.Commands;
-using Alrinor.Sprout.Windows.Commands.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Commands;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.HelpManagement;
-using Alrinor.Sprout.Windows.Components.Imaging.Commands.Mvs;
-using Alrinor.Sprout.Windows.Components.Imaging.Services;
 using Alrinor.Sprout.Windows.Components.Imaging.ViewModels;
-using Alrinor.Sprout.Windows.Components.Metadata;
-using Alrinor.Sprout.Windows.Controls.Localization;
-using Alrinor.Sprout.Windows.Controls.LogView;
 using Alrinor.Sprout.Windows.Controls.Media;
-using Alrinor.Sprout.Windows.Controls.Restricted;
-using Alrinor.Sprout.Windows.Controls.Utilities;
-using Alrinor.Sprout.Windows.Converters;
-using Alrinor.Sprout.Windows.Enums;
-using Alrinor.Sprout.Windows.Graphics3D;
-using Alrinor.Sprout.Windows.Helpers;
-using Alrinor.Sprout.Windows.Helpers.RenderingGeometryConfiguration;
-using Alrinor.Sprout.Windows.Imaging;
-using Alrinor.Sprout.Windows.Imaging.Controls;
-using Alrinor.Sprout.Windows.Imaging.Files;
-using Alrinor.Sprout.Windows.Imaging.ManagedHelpers;
-using Alrinor.Sprout.Windows.References;
-using Alrinor.Sprout.Windows.Roles;
-using Alrinor.Sprout.Windows.Services;
-using Alrinor.Sprout.Windows.SettingsManagement;
 using Alrinor.Sprout.Windows.Styles;
 using Alrinor.Sprout.Windows.UserControls.TaskDialog;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Localization;
 using Alrinor.Sprout.Workspace.Project;
 using NLog;
 using System;
@@ -114,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             if (parameters.DocumentContext == null || parameters.DocumentContext.Perspective == null
                 || ((IPerspective)parameters.DocumentContext.Perspective).IsDisposed
                 || parameters.ImageGroups == null
-                || parameters.MvsProcessingTask == MvsProcessingTask.Nothing)
+                || parameters.MvsProcessingTask == MvsProcessingTask.Undefined)
             {
                 return;
             }
@@ -126,7 +76,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             // References that no longer resolve in this document are dropped, so a stale selection
             // only shrinks the list instead of failing.
             var imageGroups = parameters.ImageGroups
-                .Select(io => io.GetObject(documentContext))
+                .Select(io => io.GetObject(documentContext.Resolver))
                 .WhereNotNull()
                 .ToList();
 
@@ -169,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 // A task value without a case here adds nothing for that group.
                 switch (task)
                 {
-                    case MvsProcessingTask.PerformSfmMatching:
+                    case MvsProcessingTask.SfM:
                         operations.Add(new SfmOperation(imagingSettings, imageGroup));
                         break;
 
@@ -177,7 +127,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                         operations.Add(new BundleAdjustmentOperation(imagingSettings, imageGroup));
                         break;
 
-                    case MvsProcessingTask.PerformDenseReconstruction:
+                    case MvsProcessingTask.DenseReconstruction:
                         operations.Add(new DenseReconstructionOperation(imagingSettings, imageGroup));
                         break;
 
@@ -216,7 +166,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             var documentContext = (IDocumentContext)parameters.DocumentContext;
 
             // Unresolved references are skipped, and an empty result leaves the history untouched.
-            var imageGroups = parameters.ImageGroups.Select(io => io.GetObject(documentContext))
+            var imageGroups = parameters.ImageGroups.Select(io => io.GetObject(documentContext.Resolver))
                 .Where(ig => ig != null).ToList();
 
             if (imageGroups.Count == 0)
@@ -262,7 +212,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 return;
             }
 
-            var imageGroup = parameters.ImageGroup.GetObject(documentContext.ReferenceResolver) as ImageGroup;
+            var imageGroup = parameters.ImageGroup.GetObject(documentContext.Resolver) as ImageGroup;
             if (imageGroup == null)
             {
                 return;
@@ -275,7 +225,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             // An image that is absent or no longer resolves still leaves the group open; only the
             // jump to that image is skipped.
-            var imageSource = parameters.Image?.GetObject(parameters.DocumentContext.ReferenceResolver);
+            var imageSource = parameters.Image?.GetObject(parameters.DocumentContext.Resolver);
             if (imageSource == null)
             {
                 return;

@@ -14,30 +14,30 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
         {
             // This is gated only by the general CanUseImaging check and not by a command-specific
             // one, so it does not depend on what is selected.
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.CreateNewImageGroup_KeyName, CreateNewImageGroup, CanUseImaging);
+            ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.CreateObjectImageGroup, CreateNewImageGroup, CanUseImaging);
             // Wrapping a registration in RefreshOnSelectionChanged makes its can-execute re-run
             // whenever the selection changes. Commands registered without it, such as those at 16
             // to 20, get no refresh from this call.
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.RemoveFromImageGroup_KeyName, RemoveFromImageGroup, CanRemoveFromImageGroup));
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.AddItemsToNewImageGroup_KeyName, AddItemsToNewImageGroup, CanAddItemsToNewImageGroup);
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.AddItemsToImageGroup_KeyName, AddItemsToImageGroup, CanAddItemsToImageGroup);
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.RemoveItemsFromImageGroup_KeyName, RemoveItemsFromImageGroup, CanRemoveItemsFromImageGroup);
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.OpenImageGroupViewer_KeyName, OpenImageGroupViewer, CanOpenImageGroupViewer);
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.OpenImageGroupViewerStereoPair_KeyName, OpenImageGroupViewerStereoPair, CanOpenImageGroupViewerStereoPair);
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.OpenJobAssetContainingFolder_KeyName, OpenJobAssetContainingFolder, CanOpenJobAssetContainingFolder));
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.LinkImageToPoints_KeyName, LinkImageToPoints, CanLinkImageToPoints));
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.LinkImageToFeatures_KeyName, LinkImageToFeatures, CanLinkImageToFeatures));
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.UnlinkImages_KeyName, UnlinkImages, CanUnlinkImages));
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.CreateStereoPair_KeyName, CreateStereoPair, CanCreateStereoPair);
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.RemoveFromImageGroup, RemoveFromImageGroup, CanRemoveFromImageGroup));
+            ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.AddItemsToNewImageGroup, AddItemsToNewImageGroup, CanAddItemsToNewImageGroup);
+            ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.AddItemsToImageGroup, AddItemsToImageGroup, CanAddItemsToImageGroup);
+            ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.RemoveItemsFromImageGroup, RemoveItemsFromImageGroup, CanRemoveItemsFromImageGroup);
+            ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.OpenImageGroupViewer, OpenImageGroupViewer, CanOpenImageGroupViewer);
+            ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.OpenImageGroupViewerStereoPair, OpenImageGroupViewerStereoPair, CanOpenImageGroupViewerStereoPair);
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.OpenJobAssetContainingFolder, OpenJobAssetContainingFolder, CanOpenJobAssetContainingFolder));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.LinkImageToPoints, LinkImageToPoints, CanLinkImageToPoints));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.LinkImageToFeatures, LinkImageToFeatures, CanLinkImageToFeatures));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.UnlinkImage, UnlinkImages, CanUnlinkImages));
+            ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.CreateObjectStereoPair, CreateStereoPair, CanCreateStereoPair);
             // The key name and the handler name differ here, so the binding goes by the
             // RemoveOrientations key and not by the method name.
             ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.RemoveOrientations_KeyName, RemoveImageObservation, CanRemoveImageObservation);
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.ClearMvsProcessingResult_KeyName, ClearMvsProcessingResult, CanClearMvsProcessingResult));
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.StoreMvsProcessingResult_KeyName, StoreMvsProcessingResult, CanStoreMvsProcessingResult));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.ClearMvsProcessingResult, ClearMvsProcessingResult, CanClearMvsProcessingResult));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.StoreMvsProcessingResult, StoreMvsProcessingResult, CanStoreMvsProcessingResult));
             // Executing this command only evaluates CanUsePhotogrammetry and discards the result,
             // so it changes nothing and exists to expose that availability check under its own
             // key.
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.UsePhotogrammetry_KeyName, (i) => CanUsePhotogrammetry(), CanUsePhotogrammetry);
+            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.UsePhotogrammetry_KeyName, (i) => CanUsePhotogrammetry(i), CanUsePhotogrammetry);
             // These five keys share one execute and one can-execute delegate, so they are always
             // enabled or disabled together; any difference between them has to come from inside
             // MvsProcessing.
@@ -46,9 +46,9 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.MvsProcessingNoOriChanges_KeyName, MvsProcessing, CanMvsProcessing));
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.MvsProcessingNoChanges_KeyName, MvsProcessing, CanMvsProcessing));
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.MvsProcessingRRM_KeyName, MvsProcessing, CanMvsProcessing));
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.MvsProcessingRemoveOrientation_KeyName, MvsProcessingRemoveOrientation, CanMvsProcessingRemoveOrientation));
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.ShowImageViewer_KeyName, ShowImageViewer, CanShowImageViewer);
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.MergeImageGroups_KeyName, MergeImageGroups, CanMergeImageGroups));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.MvsProcessingRemoveOrientation, MvsProcessingRemoveOrientation, CanMvsProcessingRemoveOrientation));
+            ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.ShowImageViewer, ShowImageViewer, CanShowImageViewer);
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.MergeImageGroups, MergeImageGroups, CanMergeImageGroups));
         }
     }
 }

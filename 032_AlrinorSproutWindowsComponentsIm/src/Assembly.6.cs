@@ -15,7 +15,6 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
     using Alrinor.Sprout.Operations.Contracts;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Model.Windows;
-    using Alrinor.Sprout.Windows.Components.Model;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Project;
     using Alrinor.Sprout.Branding;
@@ -139,11 +138,11 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                     after.ImageObservations.Remove(imageObservation);
                 }
 
-                operations.Add(OperationFactory.Instance.NewModifyOperation(before, after));
+                operations.Add(Operation.Factory.NewModifyOperation(before, after));
             }
 
-            var operation = OperationFactory.Instance.NewSingleOrCompositeOperation(operations);
-            context.Catalog.OperationHistory.Do(operation);
+            var operation = Operation.Factory.NewSingleOrCompositeOperation(operations);
+            context.Catalog.History.Do(operation);
         }
 
         /// <summary>
@@ -255,8 +254,8 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 }
             }
 
-            documentContext.Perspective.Catalog.OperationHistory.Do(
-                OperationFactory.Instance.NewModifyOperation(before, after),
+            documentContext.Perspective.Catalog.History.Do(
+                Operation.Factory.NewModifyOperation(before, after),
                 UpdateImageObservationCoordinator,
                 OperationNotificationOptions.Refresh);
         }

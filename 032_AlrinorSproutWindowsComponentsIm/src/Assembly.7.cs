@@ -8,21 +8,17 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
-using Alrinor.Sprout.Dom.Mvs;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geomatics.Applications;
 using Alrinor.Sprout.Geomatics.Contracts.Imaging;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Operations.Mvs;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Components.Commands;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Imaging.Commands;
 using Alrinor.Sprout.Windows.Components.Imaging.ViewModels;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Workspace;
@@ -53,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 			{
 				return;
 			}
-			var current = imageGroupOperationsParameters.ImageGroup.GetObject(documentContext);
+			var current = imageGroupOperationsParameters.ImageGroup.GetObject(documentContext.Resolver);
 			if (current == null)
 			{
 				return;
@@ -64,13 +60,13 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 			{
 				// Null parameter entries are skipped, but a provider whose GetObject returns null
 				// still adds a null setup to the list.
-				setups.AddRange(imageGroupOperationsParameters.TPSInstrumentSetups.WhereNotNull().Select(d => d.GetObject(documentContext)));
+				setups.AddRange(imageGroupOperationsParameters.TPSInstrumentSetups.WhereNotNull().Select(d => d.GetObject(documentContext.Resolver)));
 			}
 
 			var images = new List<Image>();
 			if (imageGroupOperationsParameters.Images != null)
 			{
-				images.AddRange(imageGroupOperationsParameters.Images.WhereNotNull().Select(d => d.GetObject(documentContext)));
+				images.AddRange(imageGroupOperationsParameters.Images.WhereNotNull().Select(d => d.GetObject(documentContext.Resolver)));
 			}
 
 			var result = false;
@@ -98,7 +94,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 			// so a selection that matches nothing adds no empty step to the history.
 			if (result)
 			{
-				((IOperationHistory)documentContext.Catalog.GetService(typeof(IOperationHistory))).Do(new UpdateImageGroupWithTpsInstrumentSetupOperation(current, clone));
+				documentContext.Catalog.History.Do(new UpdateImageGroupWithTpsInstrumentSetupOperation(current, clone));
 			}
 		}
 
@@ -171,7 +167,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 				while (resultsEnumerator.MoveNext())
 				{
 					var provider = resultsEnumerator.Current;
-					var current = provider?.GetObject(documentContext) as MvsProcessingResult;
+					var current = provider?.GetObject(documentContext.Resolver) as MvsProcessingResult;
 					if (current == null)
 					{
 						continue;
@@ -193,7 +189,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 				}
 			}
 
-			((IOperationHistory)documentContext.Catalog.GetService(typeof(IOperationHistory))).Do(((OperationFactory)Operation.OperationFactory).NewSingleOrCompositeOperation(operations));
+			documentContext.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
 		}
 
 		/// <summary>
@@ -207,13 +203,13 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 			setups = new List<TPSInstrumentSetup>();
 			if (((ImageGroupParameters)imageGroupOperationsParameters).TPSInstrumentSetups != null)
 			{
-				setups.AddRange(((ImageGroupParameters)imageGroupOperationsParameters).TPSInstrumentSetups.WhereNotNull().Select(d => d.GetObject(documentContext)));
+				setups.AddRange(((ImageGroupParameters)imageGroupOperationsParameters).TPSInstrumentSetups.WhereNotNull().Select(d => d.GetObject(documentContext.Resolver)));
 			}
 
 			images = new List<Image>();
 			if (((ImageGroupParameters)imageGroupOperationsParameters).Images != null)
 			{
-				using (var imagesEnumerator = ((ImageGroupParameters)imageGroupOperationsParameters).Images.WhereNotNull().Select(d => d.GetObject(documentContext)).Where(d => d.IsValidForImageGroup()).GetEnumerator())
+				using (var imagesEnumerator = ((ImageGroupParameters)imageGroupOperationsParameters).Images.WhereNotNull().Select(d => d.GetObject(documentContext.Resolver)).Where(d => d.IsValidForImageGroup()).GetEnumerator())
 				{
 					while (imagesEnumerator.MoveNext())
 					{

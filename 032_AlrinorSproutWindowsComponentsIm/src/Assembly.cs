@@ -15,24 +15,13 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
     using Alrinor.Sprout.Licensing;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Windows.Components;
-    using Alrinor.Sprout.Windows.Components.Commands;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-    using Alrinor.Sprout.Windows.Components.Contracts.Providers;
-    using Alrinor.Sprout.Windows.Components.Commands.CompositeCommands;
-    using Alrinor.Sprout.Windows.Components.Imaging.Applications;
-    using Alrinor.Sprout.Windows.Components.Imaging.ToolWindows;
-    using Alrinor.Sprout.Windows.Components.Imaging.ToolWindows.MvsProcessing;
     using Alrinor.Sprout.Windows.Components.Imaging.Tools;
-    using Alrinor.Sprout.Windows.Components.Operations;
     using Alrinor.Sprout.Workspace;
 
-    using ApplicationCommands = Alrinor.Sprout.Windows.Components.Imaging.Commands.ApplicationCommands;
     using Branding = Alrinor.Sprout.Branding.Product;
     using Cache = Alrinor.Sprout.Dom.Cache;
-    using CacheUtility = Alrinor.Sprout.Dom.CacheUtility;
-    using ComponentWindow = Alrinor.Sprout.Windows.Components.Contracts.ComponentWindow;
-    using Imaging = Alrinor.Sprout.Windows.Components.Commands.Imaging;
     using Operations = Alrinor.Sprout.Operations;
 
     ///// <summary>
@@ -53,7 +42,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             // The active project must have a perspective, but the result lookup below runs against
             // the parameters' document context, which may be a different one.
-            IDocumentContext activeProject = (IDocumentContext)parameters.ActiveProject;
+            IDocumentContext activeProject = DocumentContextManager.Value.GetProjectDocumentContext();
 
             if (activeProject?.Perspective == null)
             {
@@ -125,7 +114,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
         {
             // Reads the group shown in the shared image group viewer and ignores the command
             // argument.
-            ImageGroup imageGroup = Tools.ImageGroupViewerViewModel.Instance.ImageGroup;
+            ImageGroup imageGroup = Tools.ImageGroupViewerViewModel.Instance.ActiveImageGroup;
 
             if (imageGroup == null)
             {
@@ -278,7 +267,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 return false;
             }
 
-            IDocumentContext activeProject = (IDocumentContext)mvsProcessingParameters.ActiveProject;
+            IDocumentContext activeProject = DocumentContextManager.Value.GetProjectDocumentContext();
 
             if (activeProject?.Perspective == null)
             {
@@ -292,7 +281,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             }
 
             // A task of None means no processing was chosen, so the command stays disabled.
-            if (mvsProcessingParameters.MvsProcessingTask == MvsProcessingTask.None)
+            if (mvsProcessingParameters.MvsProcessingTask == MvsProcessingTask.Undefined)
             {
                 return false;
             }
@@ -320,7 +309,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 return false;
             }
 
-            IDocumentContext activeProject = (IDocumentContext)mvsProcessingParameters.ActiveProject;
+            IDocumentContext activeProject = DocumentContextManager.Value.GetProjectDocumentContext();
 
             if (activeProject?.Perspective == null)
             {
@@ -372,7 +361,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 return false;
             }
 
-            if (mvsProcessingTask == MvsProcessingTask.None)
+            if (mvsProcessingTask == MvsProcessingTask.Undefined)
             {
                 return false;
             }

@@ -34,6 +34,14 @@ namespace Alrinor.Sprout.Dom
         Global = 15,
 
         // Name that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses: latitude and longitude without height.
-        Geographic2D = 16
+        Geographic2D = 16,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Ellip = 17,
+        EllipsoidalSurface = 18,
+        Geocentric = 19,
+        Lcs = 20,
+        LocalEllipsoidal = 21,
+        LocalGrid = 22,
+        Wgs84 = 23
     }
 }

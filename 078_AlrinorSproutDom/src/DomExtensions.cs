@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Dom
 
         public static EntityDictionary<T> ToEntityDictionary<T>(this IEnumerable<T> enumerable) where T : class, IMetadataProvider
         {
-            return MetadataProviderExtensions.ToEntityDictionary(enumerable);
+            return Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(enumerable);
         }
 
         /// <summary>
@@ -64,18 +64,18 @@ namespace Alrinor.Sprout.Dom
         public static EntityDictionary<TKey, TValue> ToEntityDictionary<TKey, TValue>(this IEnumerable<TValue> enumerable, Func<TValue, TKey> keySelector)
        where TKey : class, IMetadataProvider
         {
-            return MetadataProviderExtensions.ToEntityDictionary(enumerable, keySelector);
+            return Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(enumerable, keySelector);
         }
 
         public static EntityDictionary<TKey, TValue> ToEntityDictionary<T, TKey, TValue>(this IEnumerable<T> enumerable, Func<T, TKey> keySelector, Func<T, TValue> valueSelector)
             where TKey : class, IMetadataProvider
         {
-            return MetadataProviderExtensions.ToEntityDictionary(enumerable, keySelector, valueSelector);
+            return Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntityDictionary(enumerable, keySelector, valueSelector);
         }
 
         public static EntitySet<T> ToEntitySet<T>(this IEnumerable<T> enumerable) where T : class, IMetadataProvider
         {
-            return MetadataProviderExtensions.ToEntitySet(enumerable);
+            return Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(enumerable);
         }
 
         /// <summary>

@@ -24,6 +24,8 @@ namespace Alrinor.Sprout.Dom
         GeocentricHeight = 6,
         // Name that 065 (Alrinor.Sprout.Data.Oda) uses.
         ProjectLocal = 7,
-        NormalHeight = 8
+        NormalHeight = 8,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        MSL = 9
     }
 }

@@ -769,6 +769,26 @@ namespace Alrinor.Sprout.Dom
     }
 
     /// <summary>
+    /// Adds the given entities to the owners of an <see cref="IImage" />, skipping nulls and those
+    /// already among its owners.
+    /// </summary>
+    public static void AddOwners(this IImage image, IEnumerable<IEntity> entities)
+    {
+      if (image == null || entities == null)
+      {
+        return;
+      }
+
+      foreach (IEntity entity in entities)
+      {
+        if (entity != null && !image.Owners.Any((IEntity o) => o != null && o.IsIdentical((Identifyable)entity)))
+        {
+          image.Owners.Add(entity);
+        }
+      }
+    }
+
+    /// <summary>
     /// Computes the scale factor between image coordinates in pixel and film space.
     /// </summary>
     /// <param name="image">The image instance the scale factor should be computed for.</param>

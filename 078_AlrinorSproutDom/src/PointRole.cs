@@ -196,6 +196,16 @@ namespace Alrinor.Sprout.Dom
         // Names that 106's TDS import uses.
         Scannable = 2106,
         Normal = 2107,
-        Backsight = 2108
+        Backsight = 2108,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Internal = 2109,
+        Measurement = 2110,
+        None = 2111,
+        P2P = 2112,
+        Raw = 2113,
+        ReducedObservation = 2114,
+        Reference = 2115,
+        TPSSetupPoint = 2116,
+        TpsOrientationTarget = 2117
     }
 }

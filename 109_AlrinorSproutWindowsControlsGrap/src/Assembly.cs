@@ -390,7 +390,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                             }
                             else
                             {
-                                taskDialogKind = TaskDialogKind.Information;
+                                taskDialogKind = TaskDialogKind.Info;
                                 messageToShow = Resources.ViewData_GoogleEarth_Message_InvalidData;
                             }
                         }
@@ -405,7 +405,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                                 return;
                             }
 
-                            if (taskDialogKind.Value == TaskDialogKind.Information)
+                            if (taskDialogKind.Value == TaskDialogKind.Info)
                             {
                                 TaskDialog.ShowInfo(messageToShow);
                                 return;

@@ -5,7 +5,6 @@ using Alrinor.Sprout.Graphics.Xna;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Media;
-using Alrinor.Sprout.Media.Mmf;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls.Xna;
 using SharpDX;

@@ -13,7 +13,7 @@ using NLog;
 namespace Alrinor.Sprout.Windows.Controls.GraphicalView {
     /// <inheritdoc />
     public sealed class CameraScreenshotProvider : ICameraScreenshotProvider {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly Lazy<IProjectDocumentProvider> projectDocumentManagerLazy;
 
         /// <summary>

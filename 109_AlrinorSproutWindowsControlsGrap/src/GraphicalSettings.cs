@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         [UserScopedSetting()]
         [DebuggerNonUserCode()]
         [DefaultSettingValue("false")]
-        [SettingKind(Alrinor.Sprout.Configuration.SettingKind.User)]
+        [SettingKind(Alrinor.Sprout.Configuration.SettingKind.UserSetting)]
         public virtual bool AxisHelperEnabled
         {
             get { return true; }
@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         [UserScopedSetting()]
         [DebuggerNonUserCode()]
         [DefaultSettingValue("false")]
-        [SettingKind(Alrinor.Sprout.Configuration.SettingKind.User)]
+        [SettingKind(Alrinor.Sprout.Configuration.SettingKind.UserSetting)]
         public virtual bool ShowBoundingBox
         {
             get { return true; }
@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         [UserScopedSetting()]
         [DebuggerNonUserCode()]
         [DefaultSettingValue("3")]
-        [SettingKind(Alrinor.Sprout.Configuration.SettingKind.User)]
+        [SettingKind(Alrinor.Sprout.Configuration.SettingKind.UserSetting)]
         public virtual double OverviewBorderThickness
         {
             get { return 0; }
@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         [UserScopedSetting()]
         [DebuggerNonUserCode()]
         [DefaultSettingValue("false")]
-        [SettingKind(Alrinor.Sprout.Configuration.SettingKind.User)]
+        [SettingKind(Alrinor.Sprout.Configuration.SettingKind.UserSetting)]
         public virtual bool PersistOnLoad
         {
             get { return true; }
@@ -73,7 +73,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         [UserScopedSetting()]
         [DebuggerNonUserCode()]
         [DefaultSettingValue("false")]
-        [SettingKind(Alrinor.Sprout.Configuration.SettingKind.User)]
+        [SettingKind(Alrinor.Sprout.Configuration.SettingKind.UserSetting)]
         public virtual bool ShowMarkers
         {
             get { return true; }

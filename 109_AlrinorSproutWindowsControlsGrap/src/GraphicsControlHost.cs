@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Utility.Extensions;
+    using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Workspace;
 
     using SharpDX;

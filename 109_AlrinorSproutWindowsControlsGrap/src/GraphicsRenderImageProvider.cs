@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
     /// Produces an off-screen image of a project's graphical view; the two wait handles below let
     /// it block until shapes and point clouds have finished loading.
     /// </summary>
-    public sealed class GraphicsRenderImageProvider : IGraphicsRenderImageExport
+    public sealed partial class GraphicsRenderImageProvider : IGraphicsRenderImageExport
     {
         #region Listeners
 

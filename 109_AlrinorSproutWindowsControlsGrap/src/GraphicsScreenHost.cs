@@ -247,9 +247,9 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
             // Each Modify call switches one camera mode flag on or off from the matching setting,
             // so lighting, wireframe and solid rasterization are set independently of each other.
-            camera.CameraMode    = camera.CameraMode.Modify(settings.LightingEnabled, CameraMode.Illumination);
-            camera.CameraMode    = camera.CameraMode.Modify(settings.WireframeEnabled, CameraMode.WireframeRasterization);
-            camera.CameraMode    = camera.CameraMode.Modify(settings.SolidEnabled, CameraMode.SolidRasterization);
+            camera.CameraMode    = camera.CameraMode.Modify(settings.LightingEnabled, CameraMode.Lighting);
+            camera.CameraMode    = camera.CameraMode.Modify(settings.WireframeEnabled, CameraMode.Wireframe);
+            camera.CameraMode    = camera.CameraMode.Modify(settings.SolidEnabled, CameraMode.Solid);
             camera.LightIntensity = settings.LightIntensity;
             camera.PointSize = settings.PointSize;
 

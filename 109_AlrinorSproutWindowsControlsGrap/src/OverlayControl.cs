@@ -13,6 +13,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
     using Alrinor.Sprout.Media.Contracts;
     using Alrinor.Sprout.Windows.Controls.Xna;
     using SharpDX;
+    using Point = System.Windows.Point;
 
     public sealed class OverlayControl : FrameworkElement, IDisposable,
         IHandle<SceneLoadedEventArgs>, IHandle<SceneClearedEventArgs>, IHandle<SceneRefreshedEventArgs>, IHandle<VirtualShapesModifiedEventArgs>

@@ -6,16 +6,14 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.Core.InteropServices;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.Visualization.VisualStyles.Internal;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Graphics.Xna;
-using Alrinor.Sprout.Graphics.Xna.Configuration;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Graphics.Xna.Geometry;
 using Alrinor.Sprout.Interactivity;
@@ -26,8 +24,6 @@ using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Scanning.Clipping;
 using Alrinor.Sprout.Windows.Controls.GraphicalView.Events;
-using Alrinor.Sprout.Windows.Media;
-using Alrinor.Sprout.Windows.Xna;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Workspace.Session;
@@ -582,22 +578,22 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             string cameraModeDefinition = userSettings.CameraMode;
             if (string.Equals(cameraModeDefinition, ProjectionTypes.Planar))
             {
-                camera.CameraMode = camera.CameraMode.Modify(CameraMode.ProjectionBit, CameraMode.Projection2D);
+                camera.CameraMode = camera.CameraMode.Modify(CameraMode.ViewModes, CameraMode.View2D);
             }
             else if (string.Equals(cameraModeDefinition, ProjectionTypes.Orthographic))
             {
-                camera.CameraMode = camera.CameraMode.Modify(CameraMode.ProjectionBit, CameraMode.Orthographic);
+                camera.CameraMode = camera.CameraMode.Modify(CameraMode.ViewModes, CameraMode.Orthographic);
             }
             else
             {
-                camera.CameraMode = camera.CameraMode.Modify(CameraMode.ProjectionBit, CameraMode.Projection3D);
+                camera.CameraMode = camera.CameraMode.Modify(CameraMode.ViewModes, CameraMode.View3D);
             }
 
             // Lighting, wireframe and solid bits are restored one at a time, and the projection
             // bits set above are left as they are.
-            camera.CameraMode = camera.CameraMode.Modify(userSettings.LightingEnabled, CameraMode.LightingBit);
-            camera.CameraMode = camera.CameraMode.Modify(userSettings.WireframeEnabled, CameraMode.WireframeBit);
-            camera.CameraMode = camera.CameraMode.Modify(userSettings.SolidEnabled, CameraMode.SolidEnabledBit);
+            camera.CameraMode = camera.CameraMode.Modify(userSettings.LightingEnabled, CameraMode.Lighting);
+            camera.CameraMode = camera.CameraMode.Modify(userSettings.WireframeEnabled, CameraMode.Wireframe);
+            camera.CameraMode = camera.CameraMode.Modify(userSettings.SolidEnabled, CameraMode.Solid);
 
             camera.LightIntensity = userSettings.LightIntensity;
             camera.PointSize = userSettings.PointSize;
@@ -825,10 +821,10 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // class is stored on its own in ProjectionType. Both sets of strings have to match the
             // ones CreateDefaultCamera compares against, or a saved view comes back in a different
             // projection.
-            var cameraMode = camera.CameraMode & CameraMode.ProjectionBit;
+            var cameraMode = camera.CameraMode & CameraMode.ViewModes;
             switch (cameraMode)
             {
-                case CameraMode.Projection2D:
+                case CameraMode.View2D:
                 {
                     userSettings.CameraMode = ProjectionTypes.Planar;
                     break;

@@ -9,7 +9,6 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Cache;
-    using Alrinor.Sprout.Dom.Filter;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Graphics.Xna.Contracts;
@@ -246,7 +245,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         /// <summary>
         /// Closes and releases the left mouse context menu.
         /// </summary>
-        private void CloseLeftMouseContextMenu()
+        private void DoCloseLeftMouseContextMenu()
         {
             if (this.leftMouseContextMenu != null)
             {

@@ -338,10 +338,10 @@ public partial class Trackball : IDisposable
 
 	internal static object GetCurrentApplication()
 	{
-		return Application.Current;
+		return System.Windows.Application.Current;
 	}
 
-	internal static object GetMainWindow(Application application)
+	internal static object GetMainWindow(System.Windows.Application application)
 	{
 		return application.MainWindow;
 	}
@@ -441,7 +441,7 @@ public partial class Trackball : IDisposable
 		return handler.SelectionTolerance;
 	}
 
-	internal static object GetApplicationMainWindow(Application application)
+	internal static object GetApplicationMainWindow(System.Windows.Application application)
 	{
 		return application.MainWindow;
 	}

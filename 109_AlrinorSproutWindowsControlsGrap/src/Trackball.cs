@@ -14,7 +14,6 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 	using Math;
 	using Dom;
 	using Dom.Tps.Applications;
-	using Extensions;
 	using Geomatics.Contracts;
 	using Graphics.Xna.Geometry;
 	using Model;

@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Windows.Controls.GraphicalView.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 {

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Caliburn.Micro;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Persistence.Settings;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
@@ -104,16 +104,16 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             this.selectedCameraMode = new BaseViewModel<CameraMode>(CameraMode.View3D, Resources.ViewStrip_3D, string.Empty, Resources.ViewStrip_Group_Mode);
             this.CameraModes.Add(new BaseViewModel<CameraMode>(CameraMode.View2D, Resources.ViewStrip_2DPlanView, string.Empty, Resources.ViewStrip_Group_Mode));
             this.CameraModes.Add(this.selectedCameraMode);
-            this.CameraModes.Add(new BaseViewModel<CameraMode>(CameraMode.View3DClamped, Resources.ViewStrip_3DClamped, string.Empty, Resources.ViewStrip_Group_Mode));
+            this.CameraModes.Add(new BaseViewModel<CameraMode>(CameraMode.ViewClampToGround, Resources.ViewStrip_3DClamped, string.Empty, Resources.ViewStrip_Group_Mode));
 
             this.selectedProjection = new BaseViewModel<Projection>(Projection.Perspective, Resources.ViewStrip_Perspective, string.Empty, Resources.ViewStrip_GroupTitle_Projection);
             this.Projections.Add(new BaseViewModel<Projection>(Projection.Orthometric, Resources.ViewStrip_Parallel, string.Empty, Resources.ViewStrip_GroupTitle_Projection));
             this.Projections.Add(this.selectedProjection);
 
-            this.PredefinedDirections.Add(new BaseViewModel<PredefinedDirection>(PredefinedDirection.SW_Isometric, Resources.ViewStrip_SW_Isometric, string.Empty, Resources.ViewStrip_Group_Isometric));
-            this.PredefinedDirections.Add(new BaseViewModel<PredefinedDirection>(PredefinedDirection.SE_Isometric, Resources.ViewStrip_SE_Isometric, string.Empty, Resources.ViewStrip_Group_Isometric));
-            this.PredefinedDirections.Add(new BaseViewModel<PredefinedDirection>(PredefinedDirection.NE_Isometric, Resources.ViewStrip_NE_Isometric, string.Empty, Resources.ViewStrip_Group_Isometric));
-            this.PredefinedDirections.Add(new BaseViewModel<PredefinedDirection>(PredefinedDirection.NW_Isometric, Resources.ViewStrip_NW_Isometric, string.Empty, Resources.ViewStrip_Group_Isometric));
+            this.PredefinedDirections.Add(new BaseViewModel<PredefinedDirection>(PredefinedDirection.SwIsometric, Resources.ViewStrip_SW_Isometric, string.Empty, Resources.ViewStrip_Group_Isometric));
+            this.PredefinedDirections.Add(new BaseViewModel<PredefinedDirection>(PredefinedDirection.SeIsometric, Resources.ViewStrip_SE_Isometric, string.Empty, Resources.ViewStrip_Group_Isometric));
+            this.PredefinedDirections.Add(new BaseViewModel<PredefinedDirection>(PredefinedDirection.NeIsometric, Resources.ViewStrip_NE_Isometric, string.Empty, Resources.ViewStrip_Group_Isometric));
+            this.PredefinedDirections.Add(new BaseViewModel<PredefinedDirection>(PredefinedDirection.NwIsometric, Resources.ViewStrip_NW_Isometric, string.Empty, Resources.ViewStrip_Group_Isometric));
             this.PredefinedDirections.Add(new BaseViewModel<PredefinedDirection>(PredefinedDirection.Top, Resources.ViewStrip_Top, string.Empty, Resources.ViewStrip_Group_Top));
             this.PredefinedDirections.Add(new BaseViewModel<PredefinedDirection>(PredefinedDirection.Front, Resources.ViewStrip_Front, string.Empty, Resources.ViewStrip_Group_Top));
             this.PredefinedDirections.Add(new BaseViewModel<PredefinedDirection>(PredefinedDirection.Right, Resources.ViewStrip_Right, string.Empty, Resources.ViewStrip_Group_Top));
@@ -344,7 +344,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                     return;
                 }
 
-                this.cameraMode = this.cameraMode.Modify(value, CameraMode.UseLighting);
+                this.cameraMode = this.cameraMode.Modify(value, CameraMode.Lighting);
                 this.NotifyOfPropertyChange();
                 this.eventAggregator.Publish(new SetCameraModeEventArgs(this.cameraMode));
             }
@@ -500,7 +500,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                 this.selectedCameraMode = value;
                 // Only the GeneralModes bits are replaced. The style and lighting bits already in
                 // cameraMode survive a mode change.
-                this.cameraMode = this.cameraMode.Modify(CameraMode.GeneralModes, this.selectedCameraMode.Value);
+                this.cameraMode = this.cameraMode.Modify(CameraMode.ViewModes, this.selectedCameraMode.Value);
 
                 this.eventAggregator.Publish(new SetCameraModeEventArgs(this.cameraMode));
 
@@ -787,7 +787,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             this.cameraMode = message.CameraMode;
             // The mode and style are extracted with masks. A mode that is not in the list falls
             // back to the first entry, View2D.
-            this.SelectedCameraMode = this.CameraModes.Find(i => i.Value.Equals(message.CameraMode & CameraMode.GeneralModes)) ?? this.CameraModes.First();
+            this.SelectedCameraMode = this.CameraModes.Find(i => i.Value.Equals(message.CameraMode & CameraMode.ViewModes)) ?? this.CameraModes.First();
             this.SelectedModelView = this.ModelViews.FirstOrDefault(i => i.Value.Equals(message.CameraMode & CameraMode.GeneralStyle)) ?? this.ModelViews.First();
             // Lighting follows from cameraMode, which was just replaced, so only a notification is
             // needed.
@@ -916,7 +916,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // look-around checks until line 810 applies one final check.
             this.isUpdatingCamera = true;
             this.cameraMode = camera.CameraMode;
-            this.SelectedCameraMode = this.CameraModes.Find(i => i.Value.Equals(camera.CameraMode & CameraMode.GeneralModes)) ?? this.CameraModes.First();
+            this.SelectedCameraMode = this.CameraModes.Find(i => i.Value.Equals(camera.CameraMode & CameraMode.ViewModes)) ?? this.CameraModes.First();
             this.SelectedModelView = this.ModelViews.FirstOrDefault(i => i.Value.Equals(camera.CameraMode & CameraMode.GeneralStyle)) ?? this.ModelViews.First();
             // Every projection type other than Orthometric maps to Perspective.
             Projection projection = camera.ProjectionType == ProjectionType.Orthometric ? Projection.Orthometric : Projection.Perspective;

@@ -30,8 +30,8 @@ namespace Alrinor.Sprout.Windows.Components.Cogo
 			{
 				return false;
 			}
-			CommandParameters.CogoComputeForwardIntersectionParameters commandParameters = obj as CommandParameters.CogoComputeForwardIntersectionParameters;
-			if (!(obj is CommandParameters.CogoComputeForwardIntersectionParameters))
+			Contracts.CommandParameters.CogoComputeForwardIntersectionParameters commandParameters = obj as Contracts.CommandParameters.CogoComputeForwardIntersectionParameters;
+			if (!(obj is Contracts.CommandParameters.CogoComputeForwardIntersectionParameters))
 			{
 				return false;
 			}
@@ -48,14 +48,14 @@ namespace Alrinor.Sprout.Windows.Components.Cogo
 			{
 				return;
 			}
-			CommandParameters.CogoComputeForwardIntersectionParameters commandParameters = obj as CommandParameters.CogoComputeForwardIntersectionParameters;
-			if (!(obj is CommandParameters.CogoComputeForwardIntersectionParameters))
+			Contracts.CommandParameters.CogoComputeForwardIntersectionParameters commandParameters = obj as Contracts.CommandParameters.CogoComputeForwardIntersectionParameters;
+			if (!(obj is Contracts.CommandParameters.CogoComputeForwardIntersectionParameters))
 			{
 				return;
 			}
 			if (!(commandParameters.DocumentContext is null))
 			{
-				ServiceProvider.Current.GetExport<ISproutWindowManager>().Value.ShowRadWindow(new ComputeForwardIntersectionWindowViewModel(commandParameters), default(DialogStyle), null, true);
+				ServiceProvider.Current.GetExport<Alrinor.Sprout.ComponentModel.Contracts.ISproutWindowManager>().Value.ShowRadWindow(new ComputeForwardIntersectionWindowViewModel(commandParameters), default(Alrinor.Sprout.ComponentModel.DialogStyle), null, true);
 			}
 		}
 

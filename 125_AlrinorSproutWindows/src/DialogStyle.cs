@@ -13,6 +13,8 @@ namespace Alrinor.Sprout.Windows
         /// <summary>
         /// A size to content dialog style.
         /// </summary>
-        SizeToContent
+        SizeToContent,
+        // Name that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Wizard
     }
 }

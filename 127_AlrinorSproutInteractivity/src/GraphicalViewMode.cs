@@ -21,6 +21,10 @@ namespace Alrinor.Sprout.Interactivity
 		ModifyFeature = 305,
 		SplitFeature = 306,
 		RemovePoint = 307,
-		Clip = 400
+		Clip = 400,
+		// Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+		CreateImageObservation = 401,
+		Details = 402,
+		None = 403
 	}
 }

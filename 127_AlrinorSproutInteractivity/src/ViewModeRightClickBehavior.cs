@@ -10,6 +10,8 @@ namespace Alrinor.Sprout.Interactivity
 		CustomAction,
 		CustomContextMenu,
 		DefaultContextMenu,
-		Nothing
+		Nothing,
+		// Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+		Menu
 	}
 }

@@ -43,11 +43,11 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Internal
 		/// </summary>
 		internal static object GetModules(object a)
 		{
-			return ((Assembly)a).GetModules();
+			return ((System.Reflection.Assembly)a).GetModules();
 		}
 		internal static System.ModuleHandle GetModuleHandle(object a)
 		{
-			return ((Module)a).ModuleHandle;
+			return ((System.Reflection.Module)a).ModuleHandle;
 		}
 	}
 }

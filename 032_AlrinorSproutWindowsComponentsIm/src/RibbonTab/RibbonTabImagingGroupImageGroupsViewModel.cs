@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.RibbonTab
         /// </summary>
         public RibbonTabImagingGroupImageGroupsViewModel()
         {
-            Text = Resources.RibbonTab_Imaging_Group_ImageGroups;
+            Text = Properties.Resources.RibbonTab_Imaging_Group_ImageGroups;
             ImageKey = ImagingCommandKeys.CreateNewImageGroup;
             Bind();
 

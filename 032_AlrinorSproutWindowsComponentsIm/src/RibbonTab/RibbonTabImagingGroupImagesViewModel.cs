@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.RibbonTab
         public RibbonTabImagingGroupImagesViewModel()
         {
             Images = new List<IImage>();
-            Text = Resources.RibbonTab_Imaging_Group_Images;
+            Text = Properties.Resources.RibbonTab_Imaging_Group_Images;
             ImageKey = "Image_Add";
             Bind();
         }

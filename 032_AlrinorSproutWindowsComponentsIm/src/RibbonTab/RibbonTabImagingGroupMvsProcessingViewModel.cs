@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.RibbonTab
         {
             reports = new BindableCollection<NodeViewModel>();
 
-            Text = Resources.RibbonTab_Imaging_Group_MvsProcessing;
+            Text = Properties.Resources.RibbonTab_Imaging_Group_MvsProcessing;
             ImageKey = "/Alrinor.Sprout.Imaging;component/Resources/MultipleViewStereoProcessingSmall.ico";
             Bind();
         }

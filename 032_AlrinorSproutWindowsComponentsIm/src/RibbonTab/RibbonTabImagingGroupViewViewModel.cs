@@ -30,16 +30,16 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.RibbonTab
 		{
 			get
 			{
-				return ImageGroupViewerViewModel.Instance.WindowArrangement == ImageGroupViewerWindowArrangement.FourStationView;
+				return ImageGroupViewerViewModel.Instance.WindowArrangement == ImageGroupViewerWindowArrangement.Quarter;
 			}
 			set
 			{
 				// Setting false never changes the arrangement; only a true value that differs from
 				// the current state switches it. Unchecking the active toggle therefore leaves it
 				// checked after the refresh.
-				if (value != (ImageGroupViewerViewModel.Instance.WindowArrangement == ImageGroupViewerWindowArrangement.FourStationView))
+				if (value != (ImageGroupViewerViewModel.Instance.WindowArrangement == ImageGroupViewerWindowArrangement.Quarter))
 				{
-					ImageGroupViewerViewModel.Instance.WindowArrangement = ImageGroupViewerWindowArrangement.FourStationView;
+					ImageGroupViewerViewModel.Instance.WindowArrangement = ImageGroupViewerWindowArrangement.Quarter;
 					// Refresh is needed because one assignment changes all three toggle
 					// properties, not just this one.
 					this.Refresh();
@@ -79,13 +79,13 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.RibbonTab
 			{
 				// Reads the same arrangement as the other two toggles, so exactly one of the three
 				// is true for the three known arrangements.
-				return ((ImageGroupViewerViewModel)ImageGroupViewerViewModel.Instance).WindowArrangement == ImageGroupViewerWindowArrangement.OneStationView;
+				return ((ImageGroupViewerViewModel)ImageGroupViewerViewModel.Instance).WindowArrangement == ImageGroupViewerWindowArrangement.SingleWindow;
 			}
 			set
 			{
-				if (value != (ImageGroupViewerViewModel.Instance.WindowArrangement == ImageGroupViewerWindowArrangement.OneStationView))
+				if (value != (ImageGroupViewerViewModel.Instance.WindowArrangement == ImageGroupViewerWindowArrangement.SingleWindow))
 				{
-					ImageGroupViewerViewModel.Instance.WindowArrangement = ImageGroupViewerWindowArrangement.OneStationView;
+					ImageGroupViewerViewModel.Instance.WindowArrangement = ImageGroupViewerWindowArrangement.SingleWindow;
 					this.Refresh();
 				}
 			}
@@ -95,13 +95,13 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.RibbonTab
 		{
 			get
 			{
-				return ImageGroupViewerViewModel.Instance.WindowArrangement == ImageGroupViewerWindowArrangement.TwoStationView;
+				return ImageGroupViewerViewModel.Instance.WindowArrangement == ImageGroupViewerWindowArrangement.SplitVertically;
 			}
 			set
 			{
-				if (value != (ImageGroupViewerViewModel.Instance.WindowArrangement == ImageGroupViewerWindowArrangement.TwoStationView))
+				if (value != (ImageGroupViewerViewModel.Instance.WindowArrangement == ImageGroupViewerWindowArrangement.SplitVertically))
 				{
-					ImageGroupViewerViewModel.Instance.WindowArrangement = ImageGroupViewerWindowArrangement.TwoStationView;
+					ImageGroupViewerViewModel.Instance.WindowArrangement = ImageGroupViewerWindowArrangement.SplitVertically;
 					this.Refresh();
 				}
 			}

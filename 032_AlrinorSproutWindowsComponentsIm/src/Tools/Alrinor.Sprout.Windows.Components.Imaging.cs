@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools {
             // Images are tried in list order, and the loop stops at the first one for which the
             // call returns true, so later images are never tried.
             foreach (IImage image in images) {
-                if (await AddReprojectionPosition(stereoPair, image)) {
+                if (await SearchAndAddReprojectionPositionAsync(stereoPair, image)) {
                     break;
                 }
             }

@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
         {
             get 
             { 
-                return DockPaneManagerProvider.Instance.IsVisible(DockPaneNameProvider.ImageGroupViewerPaneName) == true;
+                return DockPaneManagerProvider.Instance.IsVisible(DockPaneKeys.ImageGroupViewerPaneKey) == true;
             }
         }
 
@@ -264,29 +264,29 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
 
         public bool IsOneStation
         {
-            get => windowArrangement == ImageGroupViewerWindowArrangement.Single;
+            get => windowArrangement == ImageGroupViewerWindowArrangement.SingleWindow;
             set
             {
-                if (value == (windowArrangement == ImageGroupViewerWindowArrangement.Single))
+                if (value == (windowArrangement == ImageGroupViewerWindowArrangement.SingleWindow))
                 {
                     return;
                 }
 
-                this.WindowArrangement = ImageGroupViewerWindowArrangement.Single;
+                this.WindowArrangement = ImageGroupViewerWindowArrangement.SingleWindow;
             }
         }
 
         public bool IsTwoStations
         {
-            get => windowArrangement == ImageGroupViewerWindowArrangement.Double;
+            get => windowArrangement == ImageGroupViewerWindowArrangement.SplitVertically;
             set
             {
-                if (value == (windowArrangement == ImageGroupViewerWindowArrangement.Double))
+                if (value == (windowArrangement == ImageGroupViewerWindowArrangement.SplitVertically))
                 {
                     return;
                 }
 
-                this.WindowArrangement = ImageGroupViewerWindowArrangement.Double;
+                this.WindowArrangement = ImageGroupViewerWindowArrangement.SplitVertically;
             }
         }
 
@@ -390,8 +390,8 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
 
         public string ShowAvailableStereoPairsTableTooltip =>
                 ShowAvailableStereoPairsTable
-                    ? Resources.ImageGroupViewer_ClosePointTable
-                    : Resources.ImageGroupViewer_OpenPointTable;
+                    ? Properties.Resources.ImageGroupViewer_ClosePointTable
+                    : Properties.Resources.ImageGroupViewer_OpenPointTable;
 
         public List<IImageStation> Stations
         {
@@ -671,15 +671,15 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
 
             if (imageFilterKind == ImageFilterKind.Reprojection)
             {
-                return Resources.ImageFilterKind_Reprojection;
+                return Properties.Resources.ImageFilterKind_Reprojection;
             }
 
             if (imageFilterKind == ImageFilterKind.Observation)
             {
-                return Resources.ImageFilterKind_Observation;
+                return Properties.Resources.ImageFilterKind_Observation;
             }
 
-            return Resources.ImageFilterKind_None;
+            return Properties.Resources.ImageFilterKind_None;
         }
 
         /// <summary>
@@ -696,9 +696,9 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
             {
                 case ImageGroupViewerWindowArrangement.Quarter:
                     return "FourStations";
-                case ImageGroupViewerWindowArrangement.Double:
+                case ImageGroupViewerWindowArrangement.SplitVertically:
                     return "TwoStations";
-                case ImageGroupViewerWindowArrangement.Single:
+                case ImageGroupViewerWindowArrangement.SingleWindow:
                     return "OneStation";
                 default:
                     throw new ArgumentOutOfRangeException();
@@ -715,11 +715,11 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
             switch (windowArrangement)
             {
                 case ImageGroupViewerWindowArrangement.Quarter:
-                    return Resources.ImageGroupView_Quarter_ScreenTip;
-                case ImageGroupViewerWindowArrangement.Double:
-                    return Resources.ImageGroupView_SplitVertically_ScreenTip;
-                case ImageGroupViewerWindowArrangement.Single:
-                    return Resources.ImageGroupView_Single_ScreenTip;
+                    return Properties.Resources.ImageGroupView_Quarter_ScreenTip;
+                case ImageGroupViewerWindowArrangement.SplitVertically:
+                    return Properties.Resources.ImageGroupView_SplitVertically_ScreenTip;
+                case ImageGroupViewerWindowArrangement.SingleWindow:
+                    return Properties.Resources.ImageGroupView_Single_ScreenTip;
                 default:
                     throw new ArgumentOutOfRangeException();
             }
@@ -830,7 +830,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                 return;
             }
 
-            if (!string.Equals(args.PaneKey, DockPaneNameProvider.ImageGroupViewerPaneName))
+            if (!string.Equals(args.PaneKey, DockPaneKeys.ImageGroupViewerPaneKey))
             {
                 return;
             }
@@ -957,14 +957,14 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
             // are cleared.
             switch (this.windowArrangement)
             {
-                case ImageGroupViewerWindowArrangement.Single:
+                case ImageGroupViewerWindowArrangement.SingleWindow:
                     FirstStation = FirstStation ?? GetAvailableStationViewModel();
                     SecondStation = null;
                     ThirdStation = null;
                     FourthStation = null;
                     Content = this.oneStation;
                     break;
-                case ImageGroupViewerWindowArrangement.Double:
+                case ImageGroupViewerWindowArrangement.SplitVertically:
                     FirstStation = FirstStation ?? GetAvailableStationViewModel();
                     SecondStation = SecondStation ?? GetAvailableStationViewModel();
                     ThirdStation = null;
@@ -1084,7 +1084,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
 
         public void Hide()
         {
-            DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneNameProvider.ImageGroupViewerPaneName, false, true);
+            DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.ImageGroupViewerPaneKey, false, true);
         }
 
         public void PublishImagePointPickEvent(object sender, ImagePointPickedEventArgs pickedEvent)
@@ -1094,7 +1094,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
 
         public void Show()
         {
-            DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneNameProvider.ImageGroupViewerPaneName, true, true);
+            DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.ImageGroupViewerPaneKey, true, true);
         }
 
         public void ShowImage(IImage image)

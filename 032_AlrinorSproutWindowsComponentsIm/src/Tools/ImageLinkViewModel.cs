@@ -17,18 +17,15 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
     using Alrinor.Sprout.Dom.Windows.Imaging;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Applications;
     using Alrinor.Sprout.Operations;
     using Alrinor.Sprout.Operations.Contracts;
     using Alrinor.Sprout.Persistence.Contracts;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Windows;
-    using Alrinor.Sprout.Windows.Applications.Components;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Imaging;
     using Alrinor.Sprout.Windows.Components.Imaging.Properties;
     using Alrinor.Sprout.Windows.Components.ViewModels;
-    using Alrinor.Sprout.Windows.Imaging.Components;
     using Alrinor.Sprout.Windows.ViewModels;
     using Alrinor.Sprout.Workspace;
     using NLog;
@@ -39,7 +36,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
     /// <seealso cref="Caliburn.Micro.Screen" />
     public sealed class ImageLinkViewModel : Screen
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private static readonly Lazy<TechnicalPointByRoleComparer> PointRoleComparerField = new Lazy<TechnicalPointByRoleComparer>();
         private readonly IDictionary<string, NodeViewModel<IDomainItemViewModel>> allItems = new Dictionary<string, NodeViewModel<IDomainItemViewModel>>();
         private readonly IDocumentContext documentContext;
@@ -356,7 +353,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
             // Each finalize pushes one modify operation onto the history, so all link and unlink
             // changes made in this screen become a single undoable step.
             var operation = (Operation)Operation.Factory.NewModifyOperation(entityViewModel);
-            documentContext.Catalog.History.Do(operation, OnOperationSucceeded, OperationNotificationOptions.FinishInActionOnDispatcherThread);
+            documentContext.Catalog.History.Do(operation, OnOperationSucceeded, OperationNotificationOptions.InvokeOnUIThread);
             this.CloseScreen(false);
         }
 
@@ -421,7 +418,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
         {
             // The node starts disabled when the point is already a saved owner of the image, which
             // makes the button offer Unassign.
-            var nodevm = new NodeViewModel<IDomainItemViewModel>(technicalPoint.Id(), new DomainItemViewModel(viewModelContext, technicalPoint, technicalPoint.Representation(documentContext.Perspective), technicalPoint.PointRole.GetTranslation()));
+            var nodevm = new NodeViewModel<IDomainItemViewModel>(technicalPoint.Id(), new DomainItemViewModel(viewModelContext, technicalPoint, technicalPoint.Representation(documentContext.Perspective), technicalPoint.PointRole.GetTranslation(), DateTime.MinValue));
 
             nodevm.IsEnabled = !IsOwner(technicalPoint);
             return nodevm;
@@ -435,7 +432,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                 return null;
             }
 
-            var nodevm = new NodeViewModel<IDomainItemViewModel>(featureEntity.Id(), new DomainItemViewModel(viewModelContext, featureEntity, featureEntity.Representation(documentContext.Perspective), featureEntity.FeatureId));
+            var nodevm = new NodeViewModel<IDomainItemViewModel>(featureEntity.Id(), new DomainItemViewModel(viewModelContext, featureEntity, featureEntity.Representation(documentContext.Perspective), featureEntity.FeatureId, DateTime.MinValue));
 
             nodevm.IsEnabled = !IsOwner(featureEntity);
             return nodevm;
@@ -502,7 +499,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                 {
                     // Areas and lines are listed together in one sequence sorted by FeatureId,
                     // keyed by the node name; a repeated name keeps only the first node.
-                    IEnumerable<FeatureEntity> features = documentContext.QueryCache.LibraryAreas
+                    IEnumerable<FeatureEntity> features = documentContext.QueryCache.LibraryAreas.AsEnumerable<FeatureEntity>()
                         .Concat(documentContext.QueryCache.LibraryLines)
                         .OrderBy(f => f.FeatureId);
                     foreach (var feature in features)

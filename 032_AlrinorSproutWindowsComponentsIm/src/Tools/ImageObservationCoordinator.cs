@@ -37,8 +37,8 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
         {
             this.forwardIntersections = new EntityDictionary<IImageGroup, RefCountDisposable<ForwardIntersectionContext>>();
 
-            ((IServiceLocator) ServiceProvider.Current).GetExport<IEventAggregator>().Value.Subscribe(this);
-            this.documentContextManager = ((IServiceLocator) ServiceProvider.Current).GetExport<IDocumentContextManager>().Value;
+            ((IServiceLocator) Alrinor.Sprout.Core.Modularity.ServiceProvider.Current).GetExport<IEventAggregator>().Value.Subscribe(this);
+            this.documentContextManager = ((IServiceLocator) Alrinor.Sprout.Core.Modularity.ServiceProvider.Current).GetExport<IDocumentContextManager>().Value;
         }
 
         /// <summary>

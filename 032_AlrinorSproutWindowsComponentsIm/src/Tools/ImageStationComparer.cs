@@ -49,7 +49,7 @@ internal sealed class ImageStationComparer : IEqualityComparer<IImageStation>
 
         // Images are matched by entity id, not by their other data; order and duplicates follow
         // ContainsEqualElements.
-        return x.Images.ContainsEqualElements(y.Images, EntityIdComparer<IImage>.Instance);
+        return Sequence.ContainsEqualElements(x.Images, y.Images, EntityIdComparer<IImage>.Instance);
     }
 
     /// <summary>

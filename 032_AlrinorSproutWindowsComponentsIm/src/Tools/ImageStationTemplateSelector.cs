@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Utility.Diagnostics;
 using Alrinor.Sprout.Windows.Components.Imaging.ViewModels;
 namespace Alrinor.Sprout.Windows.Components.Imaging.Tools;
 using static ImageStationTemplateSelector;

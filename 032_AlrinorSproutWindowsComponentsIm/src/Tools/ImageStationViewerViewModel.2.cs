@@ -95,7 +95,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
             // by ShowImage before the view attached is kept.
             if (Panorama == null)
             {
-                ReloadImages();
+                RefreshImagesAsync();
             }
             RefreshImagesStatus();
             SetDefaultCursor();
@@ -110,15 +110,15 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                 double spatialQuality = 0.0;
                 // The label gets a quality line only when the quality can be computed. Otherwise
                 // it is returned unchanged. Only the spatial value is shown.
-                if (QualityExtensions.ComputeCoordinateQuality(technicalPoint.Quality, out horizontalQuality, out verticalQuality, out spatialQuality))
+                if (QualityExtensions.ComputeCoordinateQuality(technicalPoint.Quality(), out horizontalQuality, out verticalQuality, out spatialQuality))
                 {
                     IDocumentContext documentContext = Owner.DocumentContext;
                     UnitSettings unitSettings = documentContext?.UnitSettings?.Current;
                     // Without document unit settings, the value is shown in meters with three
                     // fraction digits.
-                    var unit = unitSettings != null ? unitSettings.LinearUnit : LinearUnit.Meter;
-                    int num = unitSettings != null ? unitSettings.NumberOfFractionDigits : 3;
-                    label = label + Environment.NewLine + string.Format(Resources.ImageGroupViewer_3DQualityLabel, spatialQuality.ToFormattedString(unit, num, true));
+                    var unit = unitSettings != null ? unitSettings.DistanceUnit : LinearUnit.Meter;
+                    int num = unitSettings != null ? unitSettings.DistanceUnitPrecision : 3;
+                    label = label + Environment.NewLine + string.Format(Properties.Resources.ImageGroupViewer_3DQualityLabel, spatialQuality.ToDistanceString(unit, num, true));
                 }
             }
             return label;
@@ -251,7 +251,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                 return;
             }
             // A left click publishes a pick only while the coordinator is in picking mode.
-            if (e.ChangedButton == MouseButton.Left && Owner.Coordinator.IsPicking)
+            if (e.ChangedButton == MouseButton.Left && Owner.Coordinator.IsEditMode)
             {
                 if (eventSource != null)
                 {
@@ -264,7 +264,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                 // The right-click position is stored so that CanRemovePoint can test it, and the
                 // command state is then re-evaluated.
                 contextMenuPosition = e.GetPosition(eventSource);
-                removePointCommand.InvalidateCanExecute();
+                removePointCommand.RaiseCanExecuteChanged();
             }
         }
 

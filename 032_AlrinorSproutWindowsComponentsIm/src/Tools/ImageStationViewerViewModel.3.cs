@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
             // canvas coordinates.
             if (imageCanvas == null)
             {
-                imageCanvas = Telerik.Windows.Controls.ChildrenOfTypeExtensions.FindChildByType<Canvas>(eventSource);
+                imageCanvas = Telerik.Windows.Controls.ParentOfTypeExtensions.FindChildByType<Canvas>(eventSource);
             }
 
             double factor;

@@ -34,13 +34,13 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                 }
 
                 // asynchronously filter single images
-                var singleImageFilteringResult = await FilterContainsImage(SingleImageStations);
+                var singleImageFilteringResult = await GetContainsImageCollectionAsync(SingleImageStations);
 
                 // always update filtered single images (the source of the panel that displays them)
                 FilteredSingleImageStations = singleImageFilteringResult;
 
                 // asynchronously filter panoramas
-                var panoramaFilteringResult = await FilterContainsImage(Panoramas);
+                var panoramaFilteringResult = await GetContainsImageCollectionAsync(Panoramas);
 
                 // Assigned only after both awaits, so the selection checks below always see the
                 // results of this pass.
@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                     // Falls back to the first filtered entry, or null when the filter leaves
                     // nothing.
                     SelectedSingleImageStationViewModel =
-                        FilteredSingleImageStations.FirstOrDefault(IsPreferredSingleImageStation)
+                        FilteredSingleImageStations.FirstOrDefault(HasImage)
                         ?? FilteredSingleImageStations.FirstOrDefault();
                 }
             }

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using Caliburn.Micro;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Windows.Components.Tools;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Workspace.Session;
@@ -53,7 +52,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                 .WhereNotNull()
                 .Select(image => new PanoramaViewModel(this, image, activeProject, usedInComputationImages)));
 
-            this.FilteredPanoramas = await this.FilterContainsImage(this.Panoramas);
+            this.FilteredPanoramas = await this.GetContainsImageCollectionAsync(this.Panoramas);
 
             // Prefer the first filtered panorama that is used in the forward intersection
             // computation; if none is, fall back to the first unfiltered panorama, which may be

@@ -9,11 +9,8 @@ using System.Windows.Input;
 using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
-using Alrinor.Sprout.Interactivity.Undo;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Imaging.Dom;
-using Alrinor.Sprout.Windows.Components.Imaging.Interactivity.Undo;
 using Telerik.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
@@ -76,9 +73,9 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
             // The first entry whose name matches the search key is preselected, and otherwise the
             // first entry. The field is written directly so that the ImageStation setter does not
             // trigger a reload during construction.
-            selectedSingleImageStationViewModel = SingleImageStations?.FirstOrDefault(x => x.ImageStation.Name == searchKey) ?? SingleImageStations?.FirstOrDefault();
+            selectedSingleImageStationViewModel = SingleImageStations?.FirstOrDefault(x => x.Image?.Name == searchKey) ?? SingleImageStations?.FirstOrDefault();
             // The search key becomes the station's index as text.
-            SearchKey = ImageStation.GetIndex().ToString();
+            SearchKey = IndexOnOwner.ToString();
         }
 
         #endregion Constructors
@@ -125,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                 imageStation = value;
                 // Images are reloaded before the change is announced, so bindings to ImageStation
                 // and Setup read the new station's content.
-                ReloadImages();
+                RefreshImagesAsync();
                 NotifyOfPropertyChange("ImageStation");
                 // Setup is derived from ImageStation, so it is announced here as well.
                 NotifyOfPropertyChange("Setup");
@@ -241,8 +238,8 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                 if (imageStation == null)
                     return null;
 
-                // A station's parent is cast to ISetup, so a parent of any other type throws here.
-                return (ISetup)imageStation.Parent;
+                // The station holds its setup itself.
+                return imageStation.Setup;
             }
         }
 
@@ -335,7 +332,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
 
             foreach (MultiResolutionImageViewModel pv in Panorama.Tiles)
             {
-                Rect currentPanoramaSize = pv.Bounds;
+                Rect currentPanoramaSize = pv.ScreenPosition;
 
                 // Only the first tile whose bounds contain the point is reported. Where tiles
                 // overlap, their order in Panorama.Tiles decides which tile wins.
@@ -343,18 +340,18 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
 
                 // The click is turned into a fraction of the tile's on-screen bounds, from 0 to 1
                 // on each axis, so the result does not depend on the current zoom.
-                double relativeRectX = (positon.X - pv.Bounds.X) / pv.Bounds.Width;
-                double relativeRectY = (positon.Y - pv.ScreenPosition.Y) / pv.Bounds.Height;
+                double relativeRectX = (positon.X - pv.ScreenPosition.X) / pv.ScreenPosition.Width;
+                double relativeRectY = (positon.Y - pv.ScreenPosition.Y) / pv.ScreenPosition.Height;
                 Point relativePosition = new Point(relativeRectX, relativeRectY);
 
                 // The fraction is scaled by the tile image's own pixel size. For example, a click
                 // at 0.25 across and 0.5 down on a 4000 by 2000 image gives pixel 1000, 1000.
                 Point realPoistion = new Point(relativePosition.X * pv.Image.Width, relativePosition.Y * pv.Image.Height);
 
-                ImagePointPickedEventArgs eventarguments = new ImagePointPickedEventArgs(ImageGroupViewerViewModel.Instance.ActiveImageGroup, ImageStation, panorama.GetPanorama(), pv.Image, realPoistion.X, realPoistion.Y);
+                ImagePointPickedEventArgs eventarguments = new ImagePointPickedEventArgs(ImageGroupViewerViewModel.Instance.ActiveImageGroup, ImageStation, panorama.Panorama, pv.Image, realPoistion.X, realPoistion.Y);
                 // The pick is reported through the shared ImageGroupViewerViewModel.Instance
                 // rather than through Owner, and only one event is raised per click.
-                ImageGroupViewerViewModel.Instance.OnImagePointPicked(this, eventarguments);
+                ImageGroupViewerViewModel.Instance.PublishImagePointPickEvent(this, eventarguments);
                 return;
             }
         }

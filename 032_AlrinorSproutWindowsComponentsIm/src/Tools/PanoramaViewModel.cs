@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
   /// View model for one panorama: maps its tiles to screen space from the owner's pan and zoom and
   /// picks the resolution each tile should load.
   /// </summary>
-  public sealed class PanoramaViewModel : PropertyChangedBase, IContainsImage
+  public sealed partial class PanoramaViewModel : PropertyChangedBase, IContainsImage
   {
     private readonly ImageStationViewerViewModel owner;
 

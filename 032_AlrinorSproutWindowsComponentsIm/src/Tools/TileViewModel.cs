@@ -8,6 +8,11 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
     private int column;
     private int row;
 
+    internal TileViewModel(ImageProvider imageProvider, IImage image, string automationSuffix)
+      : base(imageProvider, image, automationSuffix)
+    {
+    }
+
     public int Column
     {
       get

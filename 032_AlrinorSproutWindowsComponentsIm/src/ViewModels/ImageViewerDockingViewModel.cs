@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
         /// </summary>
         public ImageViewerDockingViewModel()
         {
-            DisplayName = Resources.ImageViewerDocking_Title;
+            DisplayName = Properties.Resources.ImageViewerDocking_Title;
             // Resolved once here, so the same aggregator is used for both subscribe and
             // unsubscribe.
             eventAggregator = ServiceProvider.Current.GetExport<IEventAggregator>().Value;

@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
             this.image = image ?? throw new ArgumentNullException(nameof(image));
 
             var representation = (this.Image as IMetadataProvider).Representation((this.DocumentContext.Perspective as IPerspective));
-            this.DisplayName = (representation as EntityRepresentation).Label;
+            this.DisplayName = (representation as Alrinor.Sprout.Dom.Features.EntityRepresentation).Label;
         }
 
         /// <summary>

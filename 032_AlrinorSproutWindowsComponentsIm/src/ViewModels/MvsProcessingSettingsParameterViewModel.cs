@@ -7,7 +7,6 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Imaging.Properties;
-using Alrinor.Sprout.Windows.Forms;
 using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
@@ -223,11 +222,11 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
 
                 if (value == Alrinor.Sprout.Dom.Imaging.CameraDistortionModel.None)
                 {
-                    this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.CameraDistortionImageMatching;
+                    this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.Distortion;
                 }
                 else
                 {
-                    this.ImagingSettings.CameraIntrinsicCalibrationMode |= Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.CameraDistortionImageMatching;
+                    this.ImagingSettings.CameraIntrinsicCalibrationMode |= Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.Distortion;
                 }
 
                 if (this.StoreEachUpdate)
@@ -337,20 +336,20 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
                 switch (value)
                 {
                     case ViewModels.FocalLengthComputationKind.One:
-                        this.ImagingSettings.CameraIntrinsicCalibrationMode |= Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationOne;
-                        this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationTwo;
+                        this.ImagingSettings.CameraIntrinsicCalibrationMode |= Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.OneFocalLength;
+                        this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.TwoFocalLength;
                         break;
                     case ViewModels.FocalLengthComputationKind.Two:
-                        this.ImagingSettings.CameraIntrinsicCalibrationMode |= Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationTwo;
-                        this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationOne;
+                        this.ImagingSettings.CameraIntrinsicCalibrationMode |= Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.TwoFocalLength;
+                        this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.OneFocalLength;
                         break;
                     case ViewModels.FocalLengthComputationKind.NoCompute:
-                        this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~(Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationOne | Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationTwo);
+                        this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~(Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.OneFocalLength | Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.TwoFocalLength);
                         break;
                     // Any other value, including Unknown, is treated like Two.
                     default:
-                        this.ImagingSettings.CameraIntrinsicCalibrationMode |= Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationTwo;
-                        this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationOne;
+                        this.ImagingSettings.CameraIntrinsicCalibrationMode |= Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.TwoFocalLength;
+                        this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.OneFocalLength;
                         break;
                 }
 
@@ -584,11 +583,11 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
 
                 // Compute sets the PrincipalPointOptimisation flag and NoCompute clears it. Any
                 // value other than NoCompute counts as Compute.
-                this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.PrincipalPointOptimisation;
+                this.ImagingSettings.CameraIntrinsicCalibrationMode &= ~Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.PrincipalPoint;
 
                 if (value != ViewModels.PrincipalPointComputationKind.NoCompute)
                 {
-                    this.ImagingSettings.CameraIntrinsicCalibrationMode |= Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.PrincipalPointOptimisation;
+                    this.ImagingSettings.CameraIntrinsicCalibrationMode |= Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.PrincipalPoint;
                 }
 
                 if (this.StoreEachUpdate)
@@ -815,7 +814,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
             // If the matching flag is clear, the model is forced to None so that the model and the
             // flag agree. Through the setter, this also stores the change when StoreEachUpdate is
             // on.
-            if (!this.ImagingSettings.CameraIntrinsicCalibrationMode.HasFlag(Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.CameraDistortionImageMatching))
+            if (!this.ImagingSettings.CameraIntrinsicCalibrationMode.HasFlag(Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.Distortion))
             {
                 this.SelectedCameraDistortionModel = Alrinor.Sprout.Dom.Imaging.CameraDistortionModel.None;
             }
@@ -830,8 +829,8 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
             this.OptimisationKindModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(OptimisationKind), ToOptimisationKind(this.ImagingSettings.CameraIntrinsicCalibrationMode), FilterOptimisationKind);
             this.PrincipalPointComputationKind = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(PrincipalPointComputationKind), ToPrincipalPointComputationKind(this.ImagingSettings.CameraIntrinsicCalibrationMode), FilterPrincipalPointComputationKind);
             // Undefined is excluded from both processing-mode lists so the user cannot choose it.
-            this.SfmProcessingModeViewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode), this.ImagingSettings.SfmProcessingMode, p => (Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode)p != Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode.Undefined);
-            this.OrthophotoProcessingModeViewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode), this.ImagingSettings.OrthophotoProcessingMode, p => (Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode)p != Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode.Undefined);
+            this.SfmProcessingModeViewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode), this.ImagingSettings.SfmProcessingMode, p => (Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode)p != Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode.Unknown);
+            this.OrthophotoProcessingModeViewModel = new Alrinor.Sprout.ComponentModel.ViewModels.EnumViewModel(typeof(Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode), this.ImagingSettings.OrthophotoProcessingMode, p => (Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode)p != Alrinor.Sprout.Dom.Imaging.Applications.ProcessingMode.Unknown);
 
             // Refresh notifies every property, so the view picks up the newly created models.
             this.Refresh();
@@ -855,7 +854,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
 
                 if (value == Alrinor.Sprout.Dom.Imaging.CameraDistortionModel.None)
                 {
-                    return Resources.MvsProcessingSettingsParameter_CameraDistortionModel_DoNotCompute;
+                    return Properties.Resources.MvsProcessingSettingsParameter_CameraDistortionModel_DoNotCompute;
                 }
 
                 return Alrinor.Sprout.Utility.EnumTranslationProvider.GetTranslation(value);
@@ -870,12 +869,12 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
         /// </summary>
         private static ViewModels.FocalLengthComputationKind ToFocalLengthComputationKind(Dom.Imaging.CameraIntrinsicCalibrationMode cameraIntrinsicCalibrationMode)
         {
-            if (cameraIntrinsicCalibrationMode.HasFlag(Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationOne))
+            if (cameraIntrinsicCalibrationMode.HasFlag(Dom.Imaging.CameraIntrinsicCalibrationMode.OneFocalLength))
             {
                 return ViewModels.FocalLengthComputationKind.One;
             }
 
-            if (cameraIntrinsicCalibrationMode.HasFlag(Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationTwo))
+            if (cameraIntrinsicCalibrationMode.HasFlag(Dom.Imaging.CameraIntrinsicCalibrationMode.TwoFocalLength))
             {
                 return ViewModels.FocalLengthComputationKind.Two;
             }
@@ -895,7 +894,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
 
         private static PrincipalPointComputationKind ToPrincipalPointComputationKind(Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode cameraIntrinsicCalibrationMode)
         {
-            if (cameraIntrinsicCalibrationMode.HasFlag(Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.PrincipalPointOptimisation))
+            if (cameraIntrinsicCalibrationMode.HasFlag(Alrinor.Sprout.Dom.Imaging.CameraIntrinsicCalibrationMode.PrincipalPoint))
             {
                 return ViewModels.PrincipalPointComputationKind.Compute;
             }
@@ -1045,7 +1044,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
                     // other flag bits are dropped. For Flight the result is exactly
                     // SensorAngleOptimisation, FocalLengthComputationTwo,
                     // PrincipalPointOptimisation and CameraDistortionImageMatching.
-                    this.ImagingSettings.CameraIntrinsicCalibrationMode = Dom.Imaging.CameraIntrinsicCalibrationMode.SensorAngleOptimisation | Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationTwo | Dom.Imaging.CameraIntrinsicCalibrationMode.PrincipalPointOptimisation | Dom.Imaging.CameraIntrinsicCalibrationMode.CameraDistortionImageMatching;
+                    this.ImagingSettings.CameraIntrinsicCalibrationMode = Dom.Imaging.CameraIntrinsicCalibrationMode.SensorAngleOptimisation | Dom.Imaging.CameraIntrinsicCalibrationMode.TwoFocalLength | Dom.Imaging.CameraIntrinsicCalibrationMode.PrincipalPoint | Dom.Imaging.CameraIntrinsicCalibrationMode.Distortion;
                 }
                 else
                 {
@@ -1055,7 +1054,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
                     // Same full overwrite for non-Flight modes, but with FocalLengthComputationOne
                     // in place of Two. SensorAngleOptimisation stays set, so
                     // SelectedOptimisationKind still reads Automatic afterwards.
-                    this.ImagingSettings.CameraIntrinsicCalibrationMode = Dom.Imaging.CameraIntrinsicCalibrationMode.SensorAngleOptimisation | Dom.Imaging.CameraIntrinsicCalibrationMode.FocalLengthComputationOne | Dom.Imaging.CameraIntrinsicCalibrationMode.PrincipalPointOptimisation | Dom.Imaging.CameraIntrinsicCalibrationMode.CameraDistortionImageMatching;
+                    this.ImagingSettings.CameraIntrinsicCalibrationMode = Dom.Imaging.CameraIntrinsicCalibrationMode.SensorAngleOptimisation | Dom.Imaging.CameraIntrinsicCalibrationMode.OneFocalLength | Dom.Imaging.CameraIntrinsicCalibrationMode.PrincipalPoint | Dom.Imaging.CameraIntrinsicCalibrationMode.Distortion;
                 }
             }
 

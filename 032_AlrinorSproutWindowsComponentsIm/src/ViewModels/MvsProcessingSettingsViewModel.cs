@@ -1,7 +1,3 @@
-using Alrinor.Sprout.Dom.Settings;
-using Alrinor.Sprout.Windows.Components.Contracts.ViewModels;
-using Alrinor.Sprout.Windows.Dom.Persistence.Settings;
-using Caliburn.PresentationFramework.Screens;
 namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels;
 using static Alrinor.Sprout.Windows.Components.Imaging.ViewModels.MvsProcessingSettingsViewModel;
 /// <summary>
@@ -15,7 +11,7 @@ public sealed class MvsProcessingSettingsViewModel : MvsProcessingSettingsParame
 {
     /// <inheritdoc />
     public MvsProcessingSettingsViewModel()
-        : base(false, true) { }
+        : base(ActiveProjectSettingMediator.Create(p => p.ImagingSettings), ActiveProjectSettingMediator.Create(p => p.ProjectSettings), false, true) { }
 
     /// <inheritdoc />
     public MvsProcessingSettingsViewModel(

@@ -267,7 +267,14 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         // Name that 070 (Alrinor.Sprout.Dom.Windows) uses.
         OneOrTwo = 14,
         // Name that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
-        DimensionGeneric = 15
+        DimensionGeneric = 15,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        OneD3 = 16,
+        Static3d = 17,
+        Surface = 18,
+        ThreeD3 = 19,
+        ThreeDimensional = 20,
+        TwoD2 = 21
     }
 
     /// <summary>

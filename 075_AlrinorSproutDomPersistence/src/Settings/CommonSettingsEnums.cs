@@ -34,7 +34,17 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         // Name that 081 (Alrinor.Sprout.Reporting) uses.
         XY = 2,
         EastingNorthingHeightOrder = 3,
-        YX = 4
+        YX = 4,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        EastNorthHeight = 5,
+        Easting = 6,
+        Global = 7,
+        Local = 8,
+        Northing = 9,
+        XYH = 10,
+        Xyz = 11,
+        YXH = 12,
+        Yxz = 13
     }
 
     /// <summary>
@@ -77,6 +87,10 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         /// <summary>
         /// GNSS processing mode to process and analyze imported GNSS data.
         /// </summary>
-        ProcessAndAnalyse = 2
+        ProcessAndAnalyse = 2,
+
+        // Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses: the single- and dual-frequency processing profiles.
+        Single = 3,
+        Dual = 4
     }
 }

@@ -233,6 +233,8 @@ namespace Alrinor.Sprout.Dom.Adjustment
         NumberOfCoordinatesAssessmentLessThanExpected = 8,
         NumberOfObservations = 9,
         ToleranceLimitExceeded = 10,
-        ZeroRedundancy = 11
+        ZeroRedundancy = 11,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        AffectedByError = 47
     }
 }

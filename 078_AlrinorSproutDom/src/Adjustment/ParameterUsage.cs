@@ -28,7 +28,9 @@ public enum ParameterUsage
         // Names that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
         Fixed = 4,
         Weighted = 5,
-        Approximate = 6
+        Approximate = 6,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Free = 7
 
 }
 

@@ -26,7 +26,9 @@ public enum StandardDeviationUsage
         UseFixedValue = 5,
         UseRelativeValueLevelling = 6,
         UseStandardDeviations = 7,
-        DoNotUseStandardDeviations = 8
+        DoNotUseStandardDeviations = 8,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        UserDefined = 9
 
 }
 

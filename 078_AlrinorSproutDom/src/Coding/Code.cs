@@ -23,9 +23,9 @@ namespace Alrinor.Sprout.Dom.Coding
 	[global::Alrinor.Sprout.Model.MetadataTypeAttribute(typeof(CodeMetadata))]
     public sealed partial class Code : global::Alrinor.Sprout.Model.DomainObject, global::Alrinor.Sprout.Dom.Features.IContainsLayer, global::Alrinor.Sprout.Dom.Coding.ICode, global::Alrinor.Sprout.Model.IMetadataProvider, System.IEquatable<global::Alrinor.Sprout.Dom.Coding.ICode>, System.IEquatable<global::Alrinor.Sprout.Dom.Coding.Code>
 	{
-        private static Alrinor.Sprout.Utility.EqualsBuilder<global::Alrinor.Sprout.Dom.Coding.Code> EqualsBuilder;
+        private static Alrinor.Sprout.Utility.EqualsBuilder<global::Alrinor.Sprout.Dom.Coding.Code> EqualsBuilder = SproutDataEqualityModel.CreateEqualsBuilder<Code>();
 
-        private static Alrinor.Sprout.Utility.HashCodeBuilder<global::Alrinor.Sprout.Dom.Coding.Code> HashCodeBuilder;
+        private static Alrinor.Sprout.Utility.HashCodeBuilder<global::Alrinor.Sprout.Dom.Coding.Code> HashCodeBuilder = SproutDataEqualityModel.CreateHashCodeBuilder<Code>();
 
 		[DataMember(Name = "n")]
 		private System.String name;

@@ -76,7 +76,9 @@ namespace Alrinor.Sprout.Dom.Coding
         LineArea,
         Alignment,
         Image,
-        ConstructionPoint
+        ConstructionPoint,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        UnknownCode
     }
 
     /// <summary>

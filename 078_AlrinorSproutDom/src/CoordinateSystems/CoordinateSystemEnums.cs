@@ -30,7 +30,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         GeoCentric,
         // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
         GridThenGeocentric,
-        GridThenGeographic
+        GridThenGeographic,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        CartesianShifts
     }
 
     /// <summary>
@@ -57,7 +59,11 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         TransformationSetControlPointPairs,
 
         // Name that 106's SBG localization import uses for a set with a local transformation.
-        Weight
+        Weight,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Direct,
+        MapChange,
+        WeightedControlPoint
     }
 
     /// <summary>
@@ -147,6 +153,11 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         ProjectToLocal = 27,
 
         // Name that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        Empty = 28
+        Empty = 28,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Classical3D = 29,
+        GkAndLocalTransformation = 30,
+        Helmert = 31,
+        IndirectToFixedSet = 32
     }
 }

@@ -17,6 +17,10 @@ namespace Alrinor.Sprout.Dom.Level
         LeastSquares,
         StationCounter,
         // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
-        Automatic
+        Automatic,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        ProportionalToDistance,
+        SectionsEqual,
+        SightsEqual
     }
 }

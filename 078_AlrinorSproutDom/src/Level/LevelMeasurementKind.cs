@@ -40,6 +40,14 @@ namespace Alrinor.Sprout.Dom.Level
 
         // Names that 106's AlrinorXml import uses.
         LevelLine,
-        Normal
+        Normal,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Instrument,
+        None,
+        ShortBacksight,
+        ShortForesight,
+        ShortIntermediate,
+        Stakeout,
+        Target
     }
 }

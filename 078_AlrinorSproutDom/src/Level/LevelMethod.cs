@@ -66,6 +66,8 @@ namespace Alrinor.Sprout.Dom.Level
 
         // Names that 012 (Alrinor.Sprout.Windows.Components.Level) uses.
         SimpleLevelTrough,
-        InstrumentTransfer
+        InstrumentTransfer,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        LevelAndSpiritLevelZero
     }
 }

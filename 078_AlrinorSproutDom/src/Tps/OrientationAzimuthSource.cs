@@ -20,6 +20,14 @@ namespace Alrinor.Sprout.Dom.Tps
         SetByUser = 9,
         SetsOfAngles = 10,
         SingleCorrectionElementsBased = 11,
-        ValueBased = 12
+        ValueBased = 12,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        ApplySourceValue = 13,
+        Computed = 14,
+        DirectlyFromTraverse = 15,
+        EnteredUserAzimuth = 16,
+        External = 17,
+        InitialSetup = 18,
+        Station = 19
     }
 }

@@ -31,6 +31,15 @@ namespace Alrinor.Sprout.Windows.Components.RibbonTabs
         #endregion
 
         /// <summary>
+        /// Listens to the project activations of the active session, and takes the contexts from the exported manager.
+        /// </summary>
+        public RibbonTabHomeGroupCoordinatesViewModel()
+        {
+            this.documentContextManager = ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
+            SessionManager.Instance.ActiveSession?.ProjectManager.EventAggregator.Subscribe(this);
+        }
+
+        /// <summary>
         /// CommandParameter (see RibbonGroupViewModel)
         /// </summary>
         public object CommandParameter

@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.Shapes
     /// Holds the sector angle and component shapes of an azimuth drawing; only this class can
     /// change the angle.
     /// </summary>
-    public class CogoAzimuthShape
+    public partial class CogoAzimuthShape
     {
         private double dh;
 

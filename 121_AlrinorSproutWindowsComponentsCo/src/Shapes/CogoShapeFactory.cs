@@ -63,13 +63,13 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.Shapes
                 case CogoHeightCalculationKind.Average:
                     return positionList.Average(x => x.Z);
 
-                case CogoHeightCalculationKind.None:
+                case CogoHeightCalculationKind.Undefined:
                     return 0;
 
-                case CogoHeightCalculationKind.UseMaximum:
+                case CogoHeightCalculationKind.Max:
                     return positionList.Max(x => x.Z);
 
-                case CogoHeightCalculationKind.UseMinimum:
+                case CogoHeightCalculationKind.Min:
                     return positionList.Min(x => x.Z);
 
                 default:
@@ -132,7 +132,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.Shapes
             return new Circle(Vector3D.UnitZ, localGridPoint, radius);
         }
 
-        public static LineSegment Get2DLine(IDocumentContext documentContext, IPoint3 startPoint, IPoint3 endPoint, double offset, double height)
+        public static LineSegment Get2DLine(IDocumentContext documentContext, IPoint3 startPoint, IPoint3 endPoint, double offset = 0, double height = 0)
         {
             if (documentContext == null)
             {
@@ -310,7 +310,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.Shapes
         /// the arc's angle units. The ray is as long as the scene diagonal, so it spans the view.
         /// With `extend`, it also reaches the same length backwards, through the start point.
         /// </summary>
-        public static LineSegment GetLine(IDocumentContext documentContext, IPoint3 startPoint, double angle, double offset, bool extend)
+        public static LineSegment GetLine(IDocumentContext documentContext, IPoint3 startPoint, double angle, double offset = 0, bool extend = false)
         {
             if (documentContext == null)
             {
@@ -418,7 +418,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.Shapes
             return null;
         }
 
-        public static LineSegment GetLine(IDocumentContext documentContext, IPoint3 startPoint, IPoint3 endPoint, double offset)
+        public static LineSegment GetLine(IDocumentContext documentContext, IPoint3 startPoint, IPoint3 endPoint, double offset = 0)
         {
             if (documentContext == null)
             {
@@ -496,9 +496,9 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.Shapes
 
             // This computes the offset at chainage 0, which is the start. The next call uses the
             // segment's full length, which is the end.
-            CogoLineSegmentCalculation.ComputeLineOffsetPosition(perspective.TransformationSetProvider, new DataSourcedPosition(startDataSource, startPoint), new DataSourcedPosition(endDataSource, endPoint), 0, offset, CogoDistanceKind.Horizontal, ref newStartPoint);
+            CogoLineSegmentCalculation.ComputeLineOffsetPosition(perspective.TransformationSetProvider, new DataSourcedPosition(startDataSource, startPoint), new DataSourcedPosition(endDataSource, endPoint), 0, offset, CogoDistanceKind.Horizontal, out newStartPoint);
 
-            CogoLineSegmentCalculation.ComputeLineOffsetPosition(perspective.TransformationSetProvider, new DataSourcedPosition(startDataSource, startPoint), new DataSourcedPosition(endDataSource, endPoint), segment.GetLength(), offset, CogoDistanceKind.Horizontal, ref newEndPoint);
+            CogoLineSegmentCalculation.ComputeLineOffsetPosition(perspective.TransformationSetProvider, new DataSourcedPosition(startDataSource, startPoint), new DataSourcedPosition(endDataSource, endPoint), segment.GetLength(), offset, CogoDistanceKind.Horizontal, out newEndPoint);
 
             if (newStartPoint == null || newEndPoint == null)
             {

@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
 
         public bool ResetOnOperationComplete => false;
 
-        public ViewModeRightClickBehavior RightClickBehavior => ViewModeRightClickBehavior.Menu;
+        public ViewModeRightClickBehavior RightClickBehavior => ViewModeRightClickBehavior.CustomContextMenu;
 
         public ReportDescription SelectedReport
         {
@@ -187,7 +187,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
         public virtual NodeViewModel<ContextMenuItemViewModel> GetCustomContextMenu(Ray3 position,
             IEnumerable<IIntersectionResult> intersectedItems)
         {
-            return new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("ACC_TEMP_ID", "ACC_TEMP_ID", null));
+            return new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("ACC_TEMP_ID", "ACC_TEMP_ID", (ICommand)null));
         }
 
         /// <summary>

@@ -1,8 +1,6 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cogo.Applications;
-using Alrinor.Sprout.Dom.Cogo.Inputs;
-using Alrinor.Sprout.Dom.Cogo.Parameters;
 using Alrinor.Sprout.Geomatics.Contracts.Math;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
@@ -70,6 +68,11 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
         #endregion
 
         #region Properties
+
+        /// <summary>
+        /// Gets the image key of the method's tab; the methods show no icon.
+        /// </summary>
+        public string ImageKey => null;
 
         /// <summary>
         /// Gets a value indicating whether [command can create cogo application].

@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
             this.documentContext = documentContext ?? throw new ArgumentNullException(nameof(documentContext));
             // The aggregator from the service provider delivers project activation and
             // deactivation, which in turn control the subscription to each project's events.
-            ServiceProvider.Current.GetExport<IEventAggregator>().Value.Subscribe(this);
+            Core.Modularity.ServiceProvider.Current.GetExport<IEventAggregator>().Value.Subscribe(this);
 
             // Settings changes arrive through the perspective's weak aggregator, so this object
             // only receives them when that aggregator is a WeakEventAggregator.

@@ -8,7 +8,6 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
     using Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-    using Alrinor.Sprout.Windows.Components.Localization;
     using System;
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.Core;
@@ -33,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
                 throw new ActiveSessionRequiredException();    
             }
 
-            ProjectCommandEnforcer.CreateAndRegister(AppCommandKeys.Cogo, this.ExecuteCogoMesure);
+            ProjectCommandEnforcer.CreateAndRegister("ExecuteCalculation", this.ExecuteCogoMesure);
 
             SessionManager.Instance.ActiveSession.ProjectManager.EventAggregator.Subscribe(this);
 
@@ -53,6 +52,11 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
             }
         }
 
+        /// <summary>
+        /// Gets the image key of the pane; the COGO pane shows no icon.
+        /// </summary>
+        public string ImageKey => null;
+
         internal ShapeManager ShapeManager
         {
             get
@@ -69,7 +73,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
             // another thread.
             Execute.BeginOnUIThread(() =>
             {
-                DockPaneManagerProvider.Instance.SetPaneVisibility(AppCommandKeys.Cogo, false, true);
+                DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.CogoPaneKey, false, true);
             });
         }
 
@@ -94,7 +98,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
             this.ActiveItem = group;
             this.ActiveItem.HandleParameters(item);
 
-            DockPaneManagerProvider.Instance.SetPaneVisibility(AppCommandKeys.Cogo, true, true);
+            DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.CogoPaneKey, true, true);
         }
 
         private void OnPaneStateChanged(object sender, EventArgs e)
@@ -105,7 +109,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
                 return;
             }
 
-            if (!string.Equals(args.PaneKey, AppCommandKeys.Cogo))
+            if (!string.Equals(args.PaneKey, DockPaneKeys.CogoPaneKey))
             {
                 return;
             }

@@ -3,6 +3,7 @@ using Alrinor.Sprout.Dom.Cogo.Applications;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math;
+using Alrinor.Sprout.ComponentModel;
 
 namespace Alrinor.Sprout.Windows.Components.Cogo.ViewModels
 {

@@ -12,6 +12,16 @@ namespace Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems
 		// Token: 0x04000099 RID: 153
 		Points,
 		// Token: 0x0400009A RID: 154
-		UserEntered
+		UserEntered,
+		// Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+		Azimuths,
+		ByTransformationSet,
+		ByTwoPoints,
+		Coordinate,
+		Fixed,
+		HorizontalOffsetScale,
+		ReferenceAzimuth,
+		TwoPoints,
+		UserDefined
 	}
 }

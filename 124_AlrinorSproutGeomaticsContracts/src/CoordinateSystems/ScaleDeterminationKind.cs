@@ -15,6 +15,23 @@ namespace Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems
 		UserEntered,
 
 		// Name that 097 (Alrinor.Sprout.Windows.Components) uses.
-		Grid
+		Grid,
+		// Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+		ByGroundPoint,
+		ByHeight,
+		ByLocalHeight,
+		ByPoint,
+		Direct,
+		Empty,
+		Fixed,
+		Local,
+		None,
+		NotApplicable,
+		PointScale,
+		ScaleFactor,
+		Specify,
+		TwoPoints,
+		Unit,
+		UserDefined
 	}
 }

@@ -24,6 +24,8 @@ namespace Alrinor.Sprout.Math.Units
         GONSexagesimal,
 
         // Name that 065 (Alrinor.Sprout.Data.Oda) uses.
-        Turn
+        Turn,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Degree
     }
 }

@@ -21,6 +21,7 @@ namespace Alrinor.Sprout.Dom.Windows.Cogo.Applications
 
         protected CogoApplicationViewModel()
         {
+            applicationSourceViewModel = new Lazy<EnumViewModel>(CreateApplicationSourceViewModel);
         }
 
         public CogoApplicationViewModel(CogoApplication boxedObject)

@@ -127,7 +127,25 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Projections
         Mercator,
         ObliqueMercator,
         Lambert,
-        LambertChTm95
+        LambertChTm95,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        AustrianGaussKrueger = 67,
+        BelgianLambert72 = 68,
+        CzechKrovak = 69,
+        DanishSystem34Bornholm = 70,
+        DanishSystem34Jylland = 71,
+        DanishSystem34Sjaelland = 72,
+        DanishSystem45Bornholm = 73,
+        FinnishKkj = 74,
+        HungarianEov = 75,
+        ItalianGaussBoaga = 76,
+        NetherlandsRd = 77,
+        PortugueseHayfordGauss = 78,
+        RectifiedSkewOrthomorphic = 79,
+        RomanianStereo70 = 80,
+        SoldnerCassini = 81,
+        SwedishRt90 = 82,
+        SwissObliqueMercator = 83
     }
 
     /// <summary>

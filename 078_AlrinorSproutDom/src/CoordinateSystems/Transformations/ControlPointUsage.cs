@@ -29,6 +29,19 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         Keep = 4,
 
         // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
-        Unavailable = 5
+        Unavailable = 5,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Check = 6,
+        Default = 7,
+        Excluded = 8,
+        Fixed = 9,
+        Ignored = 10,
+        Target = 11,
+        Transformed = 12,
+        UseAsCheckPoint = 13,
+        UseAsControlPoint = 14,
+        UseAsHeightCheckPoint = 15,
+        UseAsHeightControlPoint = 16,
+        Used = 17
     }
 }

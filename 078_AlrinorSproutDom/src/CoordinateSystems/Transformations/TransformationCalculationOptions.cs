@@ -61,5 +61,28 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         /// The scale should be calculated.
         /// </summary>
         Scale = 1 << 6,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        AutomaticIterations = 128,
+        CalculateBackTransformation = 256,
+        EnableParametersComputation = 512,
+        FirstShift = 1024,
+        Height = 2048,
+        HeightHelmert3DInitialValues = 4096,
+        InitialValues = 8192,
+        NoScale = 16384,
+        ReduceEllipsoidHeight = 32768,
+        Rotation = 65536,
+        RotationFourParameter = 131072,
+        RotationSevenParameter = 262144,
+        SecondShift = 524288,
+        Shift = 1048576,
+        ShiftGeocentric = 2097152,
+        ShiftThreeParameter = 4194304,
+        SolveRotationX = 8388608,
+        SolveRotationY = 16777216,
+        SolveRotationZ = 33554432,
+        ThirdShift = 67108864,
+        UseShiftFromTpsMeasurement = 134217728,
+        UseTransformation = 268435456
     }
 }

@@ -33,6 +33,13 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         Position3 = 9,
 
         // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
-        TwoStepsRotationAroundMarycentre = 10
+        TwoStepsRotationAroundMarycentre = 10,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Affine = 11,
+        BurshaWolf = 12,
+        BurshaWolfWeighted = 13,
+        LowDistortionProjection = 14,
+        Rigid = 15,
+        ShiftOnly = 16
     }
 }

@@ -33,6 +33,13 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         /// The resulting setup scale factor is used to scale all subsequent measurements.
         /// </summary>
         /// <remarks>Applies only to KnownBacksight &amp; MultipleBacksight setup method.</remarks>
-        Scale = 1 << 3
+        Scale = 1 << 3,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        CoordinatesFixed = 16,
+        Default = 32,
+        RetainDirection = 64,
+        RetainScale = 128,
+        RetainScaleAndDirection = 256,
+        SkipZCalculation = 512
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

@@ -17,6 +17,12 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         // Names that 075 (Alrinor.Sprout.Dom.Persistence) uses.
         FaceLeftFaceRight,
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
-        OwnStationOnly
+        OwnStationOnly,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Cyclic,
+        Full,
+        Partial,
+        Path,
+        Through
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

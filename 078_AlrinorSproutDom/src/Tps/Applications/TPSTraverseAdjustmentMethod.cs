@@ -34,6 +34,18 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         ComplexMultipleTheodolites_m,
 
         // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
-        GSI
+        GSI,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Adjusted,
+        ClassicalBruns,
+        ClosureMethod1D,
+        Freebodied,
+        HelmertDilatation,
+        Hypothesis,
+        LeastSquaresWeightedByDistance,
+        OneDMean,
+        OpenTraverse,
+        UniformDistribution,
+        WeightedMean1D
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

@@ -32,6 +32,15 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         UphillStationFirst,
         UphillStation,
         UphillStationPerse,
-        UphillPoint
+        UphillPoint,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Compass,
+        CompensatedAngles,
+        Distributed,
+        NoAngleDistribution,
+        NoHeightDistribution,
+        Proportional,
+        Transit,
+        Weighted
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

@@ -11,6 +11,12 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         PositionAndAngle,
         Position,
         // Name that 067 (Alrinor.Sprout.Dom.Extended) uses.
-        Open
+        Open,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Closed,
+        CongruentTriangle,
+        MeasuredClosingPoint,
+        ScaleCorrectionCalculationMethodEnabledApplyToDistance,
+        View
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

@@ -12,7 +12,6 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Windows.Cogo.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geomatics.Contracts.Settings;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Interactivity.Overlay;
 using Alrinor.Sprout.Media.Contracts;

@@ -821,7 +821,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
 			// OrthoHeight survives into the result; NaN means no height.
 			if (!double.IsNaN(TechnicalPoint.Position.Z))
 			{
-				TechnicalPoint.Position.Dimension = DimensionKind.ThreeD;
+				TechnicalPoint.Position.Dimension = DimensionKind.XYZ;
 			}
 			obj.TechnicalPoint = TechnicalPoint;
 			obj.Commit();
@@ -997,7 +997,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
 		private static bool PointRolePredicate(object arg)
 		{
 			PointRole pointRole = (PointRole)arg;
-			if (pointRole == PointRole.Cogo || pointRole == PointRole.Measured)
+			if (pointRole == PointRole.Calculated || pointRole == PointRole.Measured)
 			{
 				return true;
 			}

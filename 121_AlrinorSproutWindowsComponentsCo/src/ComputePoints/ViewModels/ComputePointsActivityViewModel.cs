@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
     using System.ComponentModel;
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Dom.Cogo.Applications;
-    using Alrinor.Sprout.Dom.Geometry;
     using Alrinor.Sprout.Geomatics.Math;
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.ViewModels;
@@ -47,11 +46,11 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
             ProjectGraphicalViewModeManager.Instance.RegisterHandler(this);
             // The view mode is set after registering with the view mode manager, so the manager
             // already knows this handler when the mode is assigned.
-            this.ViewMode = GraphicalViewMode.CogoComputePointWizardViewMode;
+            this.ViewMode = GraphicalViewMode.ComputePoint;
             this.DisplayName = Properties.Resources.Compute_Points_Header;
 			// Starts on Intersection; the filter leaves the Arc entry out of the offered methods,
 			// while the specific arc methods stay available.
-			MethodsViewModel = new EnumViewModel(typeof(ComputePointsMethodKind), ComputePointsMethodKind.Intersection, s => (ComputePointsMethodKind)s != ComputePointsMethodKind.Arc);
+			MethodsViewModel = new EnumViewModel(typeof(ComputePointsMethodKind), ComputePointsMethodKind.IntersectionBearingAndBearing, s => (ComputePointsMethodKind)s != ComputePointsMethodKind.Arc);
             // Every selection change replaces the active method view model, so inputs entered for
             // the previous method are dropped.
             this.MethodsViewModel.PropertyChanged += this.OnSelectedMethodChanged;
@@ -89,11 +88,11 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
         }
 
         /// <summary>
-        /// Gets the value of <see cref="GraphicalViewMode.CogoComputePointWizardViewMode"/> in the ICollection.
+        /// Gets the value of <see cref="GraphicalViewMode.ComputePoint"/> in the ICollection.
         /// </summary>
         public override ICollection<GraphicalViewMode> ViewModes => new List<GraphicalViewMode>
         {
-            GraphicalViewMode.CogoComputePointWizardViewMode
+            GraphicalViewMode.ComputePoint
         };
 
         /// <summary>
@@ -177,27 +176,27 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
             var calc = new CogoCalculation();
             switch (method)
             {
-                case ComputePointsMethodKind.Intersection:
+                case ComputePointsMethodKind.IntersectionBearingAndBearing:
                     return new IntersectionBearingsMethodViewModel(this.DocumentContext, calc, this.ShapeManager);
-                case ComputePointsMethodKind.IntersectionDistanceToDistance:
+                case ComputePointsMethodKind.IntersectionDistanceAndDistance:
                     return new IntersectionDistanceToDistanceMethodViewModel(this.DocumentContext, calc, this.ShapeManager);
-                case ComputePointsMethodKind.IntersectionDistanceBearing:
+                case ComputePointsMethodKind.IntersectionBearingAndDistance:
                     return new IntersectionDistanceAndBearingViewModel(this.DocumentContext, calc, this.ShapeManager);
-                case ComputePointsMethodKind.IntersectionFourPoints:
+                case ComputePointsMethodKind.IntersectionPoints:
                     return new IntersectionFourPointsMethodViewModel(this.DocumentContext, calc, this.ShapeManager);
-                case ComputePointsMethodKind.IntersectionTps:
+                case ComputePointsMethodKind.IntersectionMeasurements:
                     return new IntersectionTpsObservationsViewModel(this.DocumentContext, calc, this.ShapeManager);
                 case ComputePointsMethodKind.Traverse:
                     return new TraversePointDirectionViewModel(this.DocumentContext, calc, this.ShapeManager);
-                case ComputePointsMethodKind.LineBase:
+                case ComputePointsMethodKind.LineBasePoint:
                     return new LineBasePointViewModel(this.DocumentContext, calc, this.ShapeManager);
                 case ComputePointsMethodKind.LineOffset:
                     return new LineOffsetPointViewModel(this.DocumentContext, calc, this.ShapeManager);
                 case ComputePointsMethodKind.LineSegmentation:
                     return new LineSegmentationViewModel(this.DocumentContext, calc, this.ShapeManager);
-                case ComputePointsMethodKind.ArcOffset:
+                case ComputePointsMethodKind.ArcOffsetPoint:
                     return new ArcOffsetPointViewModel(this.DocumentContext, calc, this.ShapeManager);
-                case ComputePointsMethodKind.ArcBase:
+                case ComputePointsMethodKind.ArcBasePoint:
                     return new ArcBasePointViewModel(this.DocumentContext, calc, this.ShapeManager);
                 case ComputePointsMethodKind.ArcSegmentation:
                     return new ArcSegmentationViewModel(this.DocumentContext, calc, this.ShapeManager);

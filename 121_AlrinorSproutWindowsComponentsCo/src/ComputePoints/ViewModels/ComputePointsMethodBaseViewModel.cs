@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
     {
         #region Fields
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private ComputePointApplicationViewModel application;
         private IPoint3 firstPoint;
@@ -314,7 +314,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
 
             // The default height kind is FirstPoint. DisplayPredicate limits the choices to the
             // four kinds it lists.
-            HeightKindViewModel = new EnumViewModel(typeof(CogoHeightCalculationKind), CogoHeightCalculationKind.FirstPoint);
+            HeightKindViewModel = new EnumViewModel(typeof(CogoHeightCalculationKind), CogoHeightCalculationKind.UseHeightDifferencePoint1);
             HeightKindViewModel.DisplayPredicate = DisplayPredicate;
 
             HeightKindViewModel.PropertyChanged += OnHeightKindViewModelChanged;
@@ -337,8 +337,8 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
             {
                 case CogoHeightCalculationKind.GivenValue:
                 case CogoHeightCalculationKind.ComputedLocalGridPoint:
-                case CogoHeightCalculationKind.FirstPoint:
-                case CogoHeightCalculationKind.SecondPoint:
+                case CogoHeightCalculationKind.UseHeightDifferencePoint1:
+                case CogoHeightCalculationKind.UseHeightDifferencePoint2:
                     return true;
             }
             return false;
@@ -348,7 +348,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
         {
             // Only points that have XY and a local grid position in the current perspective can be
             // selected.
-            return p != null && p.HasXY() && p.HasLocalGridPosition(DocumentContext.Perspective);
+            return p != null && p.HasXY() && ExtendedTechnicalPoint.HasLocalGridPosition(p, DocumentContext.Perspective);
         }
 
         /// <inheritdoc/>
@@ -501,6 +501,11 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
                 return SaveExistingApplication(Application.ApplicationViewModel);
             return SaveNewApplication(Application.GetCogoApplication(false));
         }
+
+        /// <summary>
+        /// Redraws the indicators without a mouse position.
+        /// </summary>
+        protected void UpdateVisualIndicators() => UpdateVisualIndicators(null);
 
         /// <inheritdoc/>
         public override void UpdateVisualIndicators(Vector3D? mousePosition)
@@ -842,7 +847,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
 
             // Shapes are updated only when the selected result has a local grid position.
             // Otherwise the old temporary shapes stay on screen.
-            if (Application.SelectedResult.TechnicalPoint.HasLocalGridPosition(DocumentContext.Perspective))
+            if (ExtendedTechnicalPoint.HasLocalGridPosition(Application.SelectedResult.TechnicalPoint, DocumentContext.Perspective))
             {
                 ShapeManager.UpdateShapes(Application.Results.Select(x => x.GraphicalResult), null, temporaryShapes);
             }
@@ -866,7 +871,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
             if (IsDisplayingExistingObject)
             {
                 result.IsOrthoHeightReadOnly = true;
-                result.ShowLocalPosition = !IsReadOnly && result.TechnicalPoint != null && result.TechnicalPoint.HasLocalGridPosition(DocumentContext.Perspective);
+                result.ShowLocalPosition = !IsReadOnly && result.TechnicalPoint != null && ExtendedTechnicalPoint.HasLocalGridPosition(result.TechnicalPoint, DocumentContext.Perspective);
                 result.ShowGlobalPosition = !IsReadOnly && !result.ShowLocalPosition;
             }
             else
@@ -892,10 +897,10 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels
                 {
                     // Each new point is stamped as user-entered survey control with the current
                     // local time before it is wrapped in a view model.
-                    result.TechnicalPoint.AbstractPoint = new AbstractPoint(pointId).Box();
+                    result.TechnicalPoint.AbstractPoint = (IAbstractPoint)new AbstractPoint(pointId).Box();
                     result.TechnicalPoint.DataSource = DataSource.UserEntered;
                     result.TechnicalPoint.DateTime = DateTime.Now;
-                    result.TechnicalPoint.PointRole = PointRole.SurveyControlPoint;
+                    result.TechnicalPoint.PointRole = PointRole.Control;
 
                     var extendedObj = result.TechnicalPoint as IContainsExtendedDomainObject;
                     // The extended object is prepared before the view model is created, so the

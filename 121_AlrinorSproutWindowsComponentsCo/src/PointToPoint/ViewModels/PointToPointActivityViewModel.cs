@@ -11,7 +11,7 @@ using System.Windows.Input;
 
 namespace Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels
 {
-    public sealed class PointToPointActivityViewModel : CogoActivityViewModel
+    public sealed partial class PointToPointActivityViewModel : CogoActivityViewModel
     {
         private readonly BindableCollection<ICogoResultViewModel> results;
         private readonly ICommand showReportCommand;
@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels
 
         /// <inheritdoc/>
         public override ICollection<GraphicalViewMode> ViewModes =>
-            new List<GraphicalViewMode> { GraphicalViewMode.AnnotationViewMode };
+            new List<GraphicalViewMode> { GraphicalViewMode.MeasurePointToPoint };
 
         #endregion // IViewModelPartApplications
 

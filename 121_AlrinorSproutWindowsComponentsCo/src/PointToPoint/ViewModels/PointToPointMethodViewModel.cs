@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels
             // Accepts scan points, image tile points, anything whose reference root type is an
             // IModel, and plain 2D or 3D intersectables. Null items are rejected because every
             // test fails on null.
-            return item is IScanPointIntersectionResult || item is IImageTilePointIntersectionResult || typeof(IModel).IsAssignableFrom(item?.Reference?.RootType) || intersectable is IPoint2;
+            return item is IScanPointIntersectionResult || item is IImageTilePointIntersectionResult || typeof(ITechnicalPoint).IsAssignableFrom(item?.Reference?.RootType) || intersectable is IPoint2;
         }
 
         public override void PickItem(IIntersectionResult item, Ray3 worldRay, Vector3D worldPos)
@@ -159,7 +159,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels
                     double elevation;
                     if (SRTM.Instance.TryGetElevation(((IPoint2)wgs84Position).GetX(), ((IPoint2)wgs84Position).GetY(), DEMInterpolationKind.Bicubic, default(CancellationToken), out verticalDatum, out elevation))
                     {
-                        var position = new ExtendedPosition(new Position(CoordinateReferenceSystem.WGS84, ((IPoint2)wgs84Position).GetX(), ((IPoint2)wgs84Position).GetY(), elevation, DimensionKind.ThreeD), null, DocumentContext.Perspective);
+                        var position = new ExtendedPosition(new Position(CoordinateReferenceSystem.WGS84, ((IPoint2)wgs84Position).GetX(), ((IPoint2)wgs84Position).GetY(), elevation, DimensionKind.XYZ), null, DocumentContext.Perspective);
 
                         // Orthometric height is preferred. Ellipsoidal height is the fallback when
                         // orthometric is NaN, for example when no geoid model applies, so the
@@ -169,11 +169,11 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels
                             height = position.EllipsoidalHeight;
 
                         var localGridPosition = position.LocalGridPosition;
-                        point3 = new Point3(((IPoint2)localGridPosition).GetX(), ((IPoint2)localGridPosition).GetY(), height, DimensionKind.ThreeD);
+                        point3 = new Point3(((IPoint2)localGridPosition).GetX(), ((IPoint2)localGridPosition).GetY(), height, DimensionKind.XYZ);
                     }
                 }
             }
-            else if (item.Reference != null && typeof(IModel).IsAssignableFrom(item.Reference.RootType))
+            else if (item.Reference != null && typeof(ITechnicalPoint).IsAssignableFrom(item.Reference.RootType))
             {
                 // Model picks resolve to the cached technical point by root id. The cast assumes
                 // the cache returns an IPoint3.
@@ -360,7 +360,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels
             switch (kind)
             {
                 case CogoDistanceKind.Ellipsoidal:
-                case CogoDistanceKind.Ground:
+                case CogoDistanceKind.LocalGround:
                 case CogoDistanceKind.Grid:
                     return true;
                 default:
@@ -382,7 +382,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels
 
                     case CogoDistanceKind.Ellipsoidal:
                         return Resources.DistanceType_Ellipsoidal;
-                    case CogoDistanceKind.Ground:
+                    case CogoDistanceKind.LocalGround:
                         return Resources.DistanceType_Ground;
                     case CogoDistanceKind.Grid:
                         return Resources.MeasurePointToPointMethodViewModel_DistanceTypes_Grid;

@@ -7,7 +7,6 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Interactivity.Cogo;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Windows.Components.Cogo.Commands;
 using Alrinor.Sprout.Windows.Components.Cogo.Properties;
 using Alrinor.Sprout.Windows.Components.Cogo.Shapes;
 using Alrinor.Sprout.Windows.Components.Cogo.ViewModels;
@@ -74,10 +73,10 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels
                 case CogoDistanceKind.Ellipsoidal:
                     this.headerDistanceKind = Resources.DistanceType_Ellipsoidal;
                     break;
-                case CogoDistanceKind.Ellipsoidal2:
+                case CogoDistanceKind.WGS84Ellipsoidal:
                     this.headerDistanceKind = string.Empty;
                     break;
-                case CogoDistanceKind.Ground:
+                case CogoDistanceKind.LocalGround:
                     this.headerDistanceKind = Resources.DistanceType_Ground;
                     break;
                 default:
@@ -116,7 +115,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels
         /// </summary>
         /// <value>The localized and fixed delta East label.</value>
         public string DeltaEastingLabel
-            => parameter.DistanceKind == CogoDistanceKind.Ellipsoidal || parameter.DistanceKind == CogoDistanceKind.Ellipsoidal2
+            => parameter.DistanceKind == CogoDistanceKind.Ellipsoidal || parameter.DistanceKind == CogoDistanceKind.WGS84Ellipsoidal
                 ? Resources.Cogo_MeasurePointToPoint_DeltaEasting_Ellipsoidal
                 : Resources.Cogo_MeasurePointToPoint_DeltaEasting;
 
@@ -149,7 +148,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels
         /// </summary>
         /// <value>The localized and fixed delta north label.</value>
         public string DeltaNorthingLabel
-            => this.parameter.DistanceKind == CogoDistanceKind.Ellipsoidal || this.parameter.DistanceKind == CogoDistanceKind.Ellipsoidal2
+            => this.parameter.DistanceKind == CogoDistanceKind.Ellipsoidal || this.parameter.DistanceKind == CogoDistanceKind.WGS84Ellipsoidal
                 ? Resources.Cogo_MeasurePointToPoint_DeltaNorthing_Ellipsoidal
                 : Resources.Cogo_MeasurePointToPoint_DeltaNorthing;
 
@@ -182,7 +181,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.PointToPoint.ViewModels
         /// Gets a value indicating whether the distance kind is ellipsoidal.
         /// </summary>
         /// <value><see langword="true"/> if the distance kind is ellipsoidal, otherwise <see langword="false"/>.</value>
-        public bool IsEllipsoidal => this.parameter.DistanceKind == CogoDistanceKind.Ellipsoidal2
+        public bool IsEllipsoidal => this.parameter.DistanceKind == CogoDistanceKind.WGS84Ellipsoidal
                                      || this.parameter.DistanceKind == CogoDistanceKind.Ellipsoidal;
 
         /// <summary>

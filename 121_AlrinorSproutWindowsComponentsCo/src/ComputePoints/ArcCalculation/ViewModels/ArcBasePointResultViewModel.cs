@@ -82,7 +82,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
             // dimension as it was.
             if (!double.IsNaN(this.TechnicalPoint.Position.Z))
             {
-                this.TechnicalPoint.Position.Dimension = DimensionKind.ThreeDimensions;
+                this.TechnicalPoint.Position.Dimension = DimensionKind.XYZ;
             }
 
             // The technical point is shared by reference, so the dimension change above is also

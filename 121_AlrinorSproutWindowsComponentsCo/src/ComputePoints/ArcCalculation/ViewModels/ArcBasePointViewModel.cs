@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cogo.Applications;
-using Alrinor.Sprout.Dom.Extended.Cogo;
 using Alrinor.Sprout.Dom.Windows.Cogo.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
@@ -35,7 +34,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
         /// <param name="calculation">The calculation.</param>
         /// <param name="shapeManager">The shape manager.</param>
         public ArcBasePointViewModel(IDocumentContext context, ICogoCalculation calculation, ShapeManager shapeManager)
-            : base(context, calculation, shapeManager, ComputePointsMethodKind.ArcWithOffsetPoint)
+            : base(context, calculation, shapeManager, ComputePointsMethodKind.ArcBasePoint)
         {
         }
         #endregion
@@ -201,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
             // The offset point is stored as the parameter point so a saved calculation can restore
             // it.
             vm.Point = CreateParameterPoint(this.offsetPoint);
-            vm.Method = CogoCurveCalculationMethod.ArcWithOffsetPoint;
+            vm.Method = CogoCurveCalculationMethod.BasePoint;
             return vm;
         }
 

@@ -15,14 +15,12 @@ using Alrinor.Sprout.Geomatics.Contracts.Math;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Windows.Components.Cogo.Commands;
 using Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels;
 using Alrinor.Sprout.Windows.Components.Cogo.Properties;
 using Alrinor.Sprout.Windows.Components.Cogo.Shapes;
 using Alrinor.Sprout.Windows.Components.Cogo.ViewModels;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Contracts.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.ViewModels;
 
@@ -170,7 +168,7 @@ public abstract class ArcCalculationBaseViewModel : ComputePointsMethodBaseViewM
 		// curve.
 		if (FirstPoint != null && SecondPoint != null && ThirdPoint != null)
 		{
-			((CogoCurveCalculationParameterViewModel)obj).Curve = (ICurve)CogoMethodBaseViewModel.CreateParameterCurve(new Arc(FirstPoint, SecondPoint, ThirdPoint, DimensionKind.TwoD));
+			((CogoCurveCalculationParameterViewModel)obj).Curve = (ICurve)CogoMethodBaseViewModel.CreateParameterCurve(new Arc(FirstPoint, SecondPoint, ThirdPoint, DimensionKind.XY));
 		}
 		return obj;
 	}

@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
             ArcBase theArc = (ArcBase)theCurve;
 
             // The two-dimensional length is used, so heights do not change the arc length.
-            this.arcLength = theCurve.GetLength(DimensionKind.TwoDimensions);
+            this.arcLength = theCurve.GetLength(DimensionKind.XY);
             this.radius = theArc.Radius;
         }
 

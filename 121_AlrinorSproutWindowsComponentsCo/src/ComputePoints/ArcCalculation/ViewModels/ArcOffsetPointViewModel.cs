@@ -214,7 +214,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
             // running with them.
             parameter.Distance = this.distanceAlongArc;
             parameter.Offset = this.offset;
-            parameter.Method = CogoCurveCalculationMethod.Offset;
+            parameter.Method = CogoCurveCalculationMethod.OffsetPoint;
             return parameter;
         }
 
@@ -236,7 +236,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
             else
             {
                 // Only arc calculation parameters are accepted; any other parameter type throws.
-                throw new System.ArgumentException(Resources.expectedNotEqual + "InitializeStateOverride", "application.Parameters");
+                throw new System.ArgumentException(Properties.Resources.expectedNotEqual + "InitializeStateOverride", "application.Parameters");
             }
         }
 
@@ -281,7 +281,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
                 new DataSourcedPosition(this.SecondDataSource, position2),
                 new DataSourcedPosition(this.ThirdDataSource, position3),
                 new DataSourcedPosition(DataSource.UserEntered, offsetPosition),
-                CogoDistanceKind.HorizontalDistance,
+                CogoDistanceKind.Horizontal,
                 out resultPosition,
                 out tangentPosition,
                 out tangentDistance,

@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
         private readonly EnumViewModel segmentationKindViewModel;
 
         public ArcSegmentationViewModel(IDocumentContext context, Alrinor.Sprout.Geomatics.Contracts.Math.ICogoCalculation calculation, Alrinor.Sprout.Interactivity.ShapeManager shapeManager)
-            : base(context, calculation, shapeManager, ComputePointsMethodKind.Arc)
+            : base(context, calculation, shapeManager, ComputePointsMethodKind.ArcSegmentation)
         {
             numberOfSegments = 2;
             segmentLength = 2;
@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
             // is always offered.
             this.segmentationKindViewModel = new EnumViewModel(typeof(CogoCurveSegmentationKind), CogoCurveSegmentationKind.NumberOfSegments)
             {
-                DisplayPredicate = value => (CogoCurveSegmentationKind)value != CogoCurveSegmentationKind.None
+                DisplayPredicate = value => (CogoCurveSegmentationKind)value != CogoCurveSegmentationKind.Undefined
             };
             this.segmentationKindViewModel.PropertyChanged += OnSegmentMethodChanged;
 
@@ -228,7 +228,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
                 parameter.SegmentLength = double.NaN;
                 parameter.NumberOfSegments = NumberOfSegments;
             }
-            else if (parameter.CurveSegmentationKind == CogoCurveSegmentationKind.TrueSegmentLength)
+            else if (parameter.CurveSegmentationKind == CogoCurveSegmentationKind.SegmentLength)
             {
                 parameter.SegmentLength = SegmentLength;
                 parameter.NumberOfSegments = 0;
@@ -236,8 +236,8 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
 
             // Heights are not calculated, and the method is fixed to start, center and end,
             // whichever kind is selected.
-            parameter.HeightCalculationKind = CogoHeightCalculationKind.None;
-            parameter.Method = CogoCurveCalculationMethod.StartCenterAndEnd;
+            parameter.HeightCalculationKind = CogoHeightCalculationKind.Undefined;
+            parameter.Method = CogoCurveCalculationMethod.Segmentation;
 
             return parameter;
         }
@@ -247,7 +247,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ArcCalculation.Vi
             CogoArcCalculationParameter parameter = application.Parameter as CogoArcCalculationParameter;
             if (parameter == null)
             {
-                throw new ArgumentException(Resources.ResourceNames.Error_InvalidApplication, Resources.ResourceNames.Error_InvalidApplication_Details);
+                throw new ArgumentException(Properties.Resources.Error_InvalidApplication, Properties.Resources.Error_InvalidApplication_Details);
             }
 
             // The segmentation kind is set before the count and length because its change handler

@@ -2,7 +2,6 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ForwardIntersecti
 {
     using Caliburn.Micro;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Reporting.Errors;
     using Alrinor.Sprout.Windows.Components.Cogo.Properties;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;

@@ -462,7 +462,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ForwardIntersecti
             var calculation = new CogoCalculation();
             CogoForwardIntersectionResult forwardIntersectionResult = null;
 
-            if (calculation.TryCalculate(this.DocumentContext.Perspective.TransformationSetProvider, cogoForwardIntersectionParameter, ref results))
+            if (calculation.TryCalculate(this.DocumentContext.Perspective.TransformationSetProvider, cogoForwardIntersectionParameter, out results))
             {
                 forwardIntersectionResult = results.FirstOrDefault() as CogoForwardIntersectionResult;
             }
@@ -486,7 +486,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ForwardIntersecti
                     // forward intersection result.
                     var technicalPoint = forwardIntersectionResult.TechnicalPoint;
                     technicalPoint.AbstractPoint = abstractPoint;
-                    technicalPoint.PointRole = PointRole.ForwardIntersectionResult;
+                    technicalPoint.PointRole = PointRole.Calculated;
                 }
 
                 residuals = ComputeForwardIntersectionViewModel.GetTPSMeasurementsResiduals(cogoForwardIntersectionParameter, forwardIntersectionResult);
@@ -495,7 +495,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ForwardIntersecti
             var position = forwardIntersectionResult?.TechnicalPoint?.Position;
             // Any failure, including a missing result, resets all three deviations to NaN, so the
             // view never shows values left over from an earlier run.
-            if (position == null || !position.ComputeStandardDeviations(ref standardDeviationX, ref standardDeviationY, ref standardDeviationZ))
+            if (position == null || !position.ComputeStandardDeviations(out standardDeviationX, out standardDeviationY, out standardDeviationZ))
             {
                 standardDeviationX = double.NaN;
                 standardDeviationY = double.NaN;

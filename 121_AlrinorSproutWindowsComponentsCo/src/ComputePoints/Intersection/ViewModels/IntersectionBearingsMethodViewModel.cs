@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
         /// <param name="calculation"></param>
         /// <param name="shapeManager"></param>
         public IntersectionBearingsMethodViewModel(IDocumentContext context, ICogoCalculation calculation, ShapeManager shapeManager)
-            : base(context, calculation, shapeManager, ComputePointsMethodKind.Intersection22)
+            : base(context, calculation, shapeManager, ComputePointsMethodKind.IntersectionBearingAndBearing)
         {
             // Rule 5.3.2.1 Azimuth/Bearing should not default to Zero in input dialogs.
             this.firstAzimuth = double.NaN;
@@ -306,7 +306,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
                             ?? SproutDomainViewModel.TryBox<CogoIntersectionParameterViewModel>(new CogoIntersectionParameter());
 
             parameter.DistanceKind = (CogoDistanceKind)this.SelectedDistanceType.Value;
-            parameter.Method = CogoIntersectionMethod.TwoBearings;
+            parameter.Method = CogoIntersectionMethod.BearingAndBearing;
             parameter.Point1 = this.CreateParameterPoint(this.FirstPoint);
             parameter.Point2 = this.CreateParameterPoint(this.SecondPoint);
             parameter.Offset1 = this.FirstOffset;
@@ -327,7 +327,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             // never starts from a parameter of another method.
             if (!(application.Parameter is CogoIntersectionParameter parameter))
             {
-                throw new ArgumentException(SproutStrings.InvalidCogoParameter, nameof(application));
+                throw new ArgumentException(Properties.Resources.InvalidCogoParameter, nameof(application));
             }
             else
             {

@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
         /// <param name="calculation">The calculation provider.</param>
         /// <param name="shapeManager">The shape manager.</param>
         public IntersectionDistanceAndBearingViewModel(IDocumentContext context, ICogoCalculation calculation, ShapeManager shapeManager)
-            : base(context, calculation, shapeManager, ComputePointsMethodKind.Intersection)
+            : base(context, calculation, shapeManager, ComputePointsMethodKind.IntersectionBearingAndDistance)
         {
             // NaN marks the bearing and distance as not yet entered. Pick order, preview choice
             // and CanCalculate all test for it, so 0 would count as a real value. The offset keeps
@@ -168,10 +168,10 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
                 // Two results are treated as the intersection pair; their midpoint, taken with the
                 // second point, sets the reference direction that the chosen result is measured
                 // against.
-                var pOne = this.Application.Results.First().TechnicalPoint.ToLocalGrid(this.DocumentContext).ToVector3();
-                var p1 = this.Application.Results.Last().TechnicalPoint.ToLocalGrid(this.DocumentContext).ToVector3();
-                var pTwo = this.SecondPoint.ToLocalGrid(this.DocumentContext).ToVector3();
-                var selected = this.Application.SelectedResult.TechnicalPoint.ToLocalGrid(this.DocumentContext).ToVector3();
+                var pOne = CogoShapeFactory.ToLocalGrid(this.DocumentContext, this.Application.Results.First().TechnicalPoint).ToVector3();
+                var p1 = CogoShapeFactory.ToLocalGrid(this.DocumentContext, this.Application.Results.Last().TechnicalPoint).ToVector3();
+                var pTwo = CogoShapeFactory.ToLocalGrid(this.DocumentContext, this.SecondPoint).ToVector3();
+                var selected = CogoShapeFactory.ToLocalGrid(this.DocumentContext, this.Application.SelectedResult.TechnicalPoint).ToVector3();
 
                 // Z is set to zero so that the cross product below depends only on plan position,
                 // and its Z component gives the turn direction from the midpoint ray to the
@@ -217,7 +217,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             // This is built with isPreview false, and only its start point is used. The result is
             // drawn as a flat segment from that start to the computed point, at the local grid
             // height shared with the circle.
-            var line = CogoShapeFactory.GetLine(this.DocumentContext, this.FirstPoint, this.azimuth, this.Offset, isPreview: false);
+            var line = CogoShapeFactory.GetLine(this.DocumentContext, this.FirstPoint, this.azimuth, this.Offset, extend: false);
             var height = this.ComputeLocalGridHeigth();
             var secondLine = CogoShapeFactory.Get2DLine(this.DocumentContext, line.Start, cogoResult.TechnicalPoint, 0, height);
             var circle = CogoShapeFactory.Get2DCircleShape(this.DocumentContext, this.SecondPoint, this.HorizontalDistance, height);
@@ -314,7 +314,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             }
 
             parameter.DistanceKind = (CogoDistanceKind)this.SelectedDistanceType.Value;
-            parameter.Method = CogoIntersectionMethod.DistanceDirectionDistanceDirection;
+            parameter.Method = CogoIntersectionMethod.BearingAndDistance;
             parameter.Point1 = this.CreateParameterPoint(this.FirstPoint);
             // Point2 is cast to IPoint3 while Point1 is assigned without a cast, so the two
             // properties take different types.
@@ -334,7 +334,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             {
                 // Any parameter type other than CogoIntersectionParameter is rejected before any
                 // state is changed.
-                throw new ArgumentException(ComponentResources.ExpectedCogoDistanceAndBearingParameterArgument, nameof(application));
+                throw new ArgumentException(Properties.Resources.ExpectedCogoDistanceAndBearingParameterArgument, nameof(application));
             }
 
             // The points are set before offset, bearing and distance, so every setter's Calculate

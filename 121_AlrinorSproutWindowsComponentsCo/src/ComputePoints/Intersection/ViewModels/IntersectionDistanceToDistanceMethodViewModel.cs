@@ -28,12 +28,12 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
         private double secondHorizontalDistance;
         private readonly EnumViewModel dl;
 
-        public IntersectionDistanceToDistanceMethodViewModel(IDocumentContext context, ICogoCalculation calculation, ShapeManager shapeManager) : base(context, calculation, shapeManager, ComputePointsMethodKind.IntersectionDistanceToDistance)
+        public IntersectionDistanceToDistanceMethodViewModel(IDocumentContext context, ICogoCalculation calculation, ShapeManager shapeManager) : base(context, calculation, shapeManager, ComputePointsMethodKind.IntersectionDistanceAndDistance)
         {
             firstHorizontalDistance = Double.NaN;
             secondHorizontalDistance = Double.NaN;
             // Second is the default side until a saved or computed value replaces it.
-            dl = new EnumViewModel(typeof(CogoResultSelectionMethod), CogoResultSelectionMethod.Second);
+            dl = new EnumViewModel(typeof(CogoResultSelectionMethod), CogoResultSelectionMethod.Right);
             ResultSelectionMethodViewModel.DisplayPredicate = CogoResultSelectionMethodDisplayPredicate;
             ResultSelectionMethodViewModel.PropertyChanged += OnResultSelectionMethodViewModelChanged;
         }
@@ -109,10 +109,10 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
         public CogoResultSelectionMethod GetResultSelectionMethod()
         {
             if (Application == null)
-                return CogoResultSelectionMethod.First;
+                return CogoResultSelectionMethod.Undefined;
 
             if (Application.SelectedResult == null)
-                return CogoResultSelectionMethod.First;
+                return CogoResultSelectionMethod.Undefined;
 
             IPosition p1 = (IPosition)CogoShapeFactory.ToLocalGrid(DocumentContext, FirstPoint);
             IPosition p2 = (IPosition)CogoShapeFactory.ToLocalGrid(DocumentContext, SecondPoint);
@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             Vector3D c = Vector3D.Cross(v1, v2);
 
             // A zero Z, with the result on the line through both points, falls through to Second.
-            return c.Z > 0 ? CogoResultSelectionMethod.Third : CogoResultSelectionMethod.Second;
+            return c.Z > 0 ? CogoResultSelectionMethod.Left : CogoResultSelectionMethod.Right;
         }
 
         public override IEnumerable<LayeredStyledShape> GetResultShapes(ICogoParameter cogoParameter, ICogoPointResult cogoResult)
@@ -227,7 +227,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             parameterVM.Point2 = CreateParameterPoint(SecondPoint);
             parameterVM.Distance1 = FirstHorizontalDistance;
             parameterVM.Distance2 = SecondHorizontalDistance;
-            parameterVM.Method = CogoIntersectionMethod.DistanceToDistance;
+            parameterVM.Method = CogoIntersectionMethod.DistanceAndDistance;
             parameterVM.HeightCalculationKind = (CogoHeightCalculationKind)((EnumValue)HeightKindViewModel.SelectedItem).Value;
 
             // The picker value is stored only for an existing object. For a new one the side is
@@ -280,8 +280,8 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             var resultSelectionMethod = (CogoResultSelectionMethod)o;
             switch (resultSelectionMethod)
             {
-                case CogoResultSelectionMethod.Second:
-                case CogoResultSelectionMethod.Third:
+                case CogoResultSelectionMethod.Right:
+                case CogoResultSelectionMethod.Left:
                     return true;
                 default:
                     return false;

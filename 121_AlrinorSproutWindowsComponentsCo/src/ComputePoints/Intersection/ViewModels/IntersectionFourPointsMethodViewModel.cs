@@ -7,7 +7,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cogo.Applications;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Windows.Cogo.Applications;
-using Alrinor.Sprout.Dom.Windows.DataSource;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
@@ -50,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
         /// Initializes a new instance of the <see cref="IntersectionFourPointsMethodViewModel"/> class.
         /// </summary>
         public IntersectionFourPointsMethodViewModel(IDocumentContext context, ICogoCalculation calculation, ShapeManager shapeManager)
-            : base(context, calculation, shapeManager, ComputePointsMethodKind.IntersectionFourPoints)
+            : base(context, calculation, shapeManager, ComputePointsMethodKind.IntersectionPoints)
         {
         }
 
@@ -364,7 +363,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             parameterVm.Offset2 = SecondOffset;
             // Marks the parameter for the four-point method, because the same parameter type
             // serves other intersection methods.
-            parameterVm.Method = CogoIntersectionMethod.FourPoints;
+            parameterVm.Method = CogoIntersectionMethod.Points;
             parameterVm.HeightCalculationKind = (CogoHeightCalculationKind)((EnumValue)HeightKindViewModel.SelectedItem).Value;
 
             return parameterVm;

@@ -7,8 +7,9 @@ using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels;
-using Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Views;
 using Alrinor.Sprout.Windows.Components.Cogo.Properties;
 using Alrinor.Sprout.Windows.Components.Cogo.Shapes;
 using Alrinor.Sprout.Windows.Components.Cogo.ViewModels;
@@ -42,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
         /// <param name="calculation">The cogo calculation.</param>
         /// <param name="shapeManager">The shape manager.</param>
         public IntersectionTpsObservationsViewModel(IDocumentContext context, Geomatics.Contracts.Math.ICogoCalculation calculation, ShapeManager shapeManager)
-            : base(context, calculation, shapeManager, ComputePointsMethodKind.IntersectionTpsObservations)
+            : base(context, calculation, shapeManager, ComputePointsMethodKind.IntersectionMeasurements)
         {
             // The filters are stored once so that bindings always receive the same delegate
             // instances. Each one reads the current setup at call time.
@@ -151,8 +152,8 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             // reference or null root type is rejected.
             var rootType = item?.Reference?.RootType;
             return rootType != null &&
-                   (typeof(IstTPSMeasurement).IsAssignableFrom(rootType) ||
-                    typeof(IstTPSInstrumentSetup).IsAssignableFrom(rootType));
+                   (typeof(ITPSMeasurement).IsAssignableFrom(rootType) ||
+                    typeof(ITPSInstrumentSetup).IsAssignableFrom(rootType));
         }
 
         /// <summary>
@@ -209,7 +210,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             if (!CanPickItem(item))
                 return;
 
-            if (item.Reference != null && typeof(IstTPSMeasurement).IsAssignableFrom(item.Reference.RootType))
+            if (item.Reference != null && typeof(ITPSMeasurement).IsAssignableFrom(item.Reference.RootType))
             {
                 var measurement = ((QueryCache)DocumentContext.Perspective.QueryCache).TPSMeasurements.Find((string)item.Reference.RootId);
                 if (measurement == null)
@@ -235,7 +236,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
 
             // This is reached even after a measurement pick. For a measurement reference the type
             // check fails here and the method returns, so one pick sets at most one observation.
-            if (item.Reference == null || !typeof(IstTPSInstrumentSetup).IsAssignableFrom(item.Reference.RootType))
+            if (item.Reference == null || !typeof(ITPSInstrumentSetup).IsAssignableFrom(item.Reference.RootType))
                 return;
 
             var setup = ((QueryCache)DocumentContext.Perspective.QueryCache).TPSInstrumentSetups.Find((string)item.Reference.RootId);
@@ -320,14 +321,14 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             // overwritten. A new one is created only when none is present or it is of another
             // type.
             if (!(Application?.ApplicationViewModel?.Parameter is CogoIntersectionParameterViewModel vm))
-                vm = new CogoIntersectionParameter().TryBox<CogoIntersectionParameterViewModel>();
+                vm = Alrinor.Sprout.Model.Windows.SproutDomainViewModel.TryBox<CogoIntersectionParameterViewModel>(new CogoIntersectionParameter());
 
             vm.DistanceKind = (Alrinor.Sprout.Dom.Cogo.Applications.CogoDistanceKind)this.SelectedDistanceType.Value;
             // Measurement1 and Measurement2 follow the first/second order that
             // InitializeStateOverride reads back.
             vm.Measurement1 = CreateParameterMeasurement(this.firstTpsObservation);
             vm.Measurement2 = CreateParameterMeasurement(this.secondTpsObservation);
-            vm.Method = CogoIntersectionMethod.IntersectTwoTPSObservations;
+            vm.Method = CogoIntersectionMethod.Measurements;
             vm.HeightCalculationKind = (Alrinor.Sprout.Dom.Cogo.Applications.CogoHeightCalculationKind)this.HeightKindViewModel.SelectedItem.Value;
             return vm;
         }
@@ -338,7 +339,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Intersection.View
             // Any other parameter type is a setup error for this method, so it throws instead of
             // starting with empty selections.
             if (!(application.Parameter is CogoIntersectionParameter cogoParameter))
-                throw new ArgumentException($"Compute points '{Alrinor.Sprout.Dom.Cogo.CoordinateSystems.Resources.CoordinateSystemsResources.Compute_Points_Method_Intersection_TPS}' requires a '{nameof(CogoIntersectionParameter)}' to be initialized.", nameof(application));
+                throw new ArgumentException($"Compute points '{Properties.Resources.Compute_Points_Method_Intersection_TPS}' requires a '{nameof(CogoIntersectionParameter)}' to be initialized.", nameof(application));
 
             // The observations are set before their setups. Each property setter runs Calculate,
             // so the early calls can see an observation paired with a null or stale setup until

@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
       // A NaN height means no height was computed, so the point is stored as 2D rather than with
       // an undefined Z.
       if (double.IsNaN(TechnicalPoint.Position.Z))
-        TechnicalPoint.Position.Dimension = DimensionKind.Dim2D;
+        TechnicalPoint.Position.Dimension = DimensionKind.XY;
 
       cogoCurveResult.TechnicalPoint = TechnicalPoint;
       cogoCurveResult.DistanceAlong = DistanceAlong;

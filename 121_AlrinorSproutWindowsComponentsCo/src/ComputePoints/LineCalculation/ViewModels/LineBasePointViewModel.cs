@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
     private IPoint3 offsetPoint;
 
     public LineBasePointViewModel(IDocumentContext context, ICogoCalculation calculation, ShapeManager shapeManager)
-      : base(context, calculation, shapeManager, ComputePointsMethodKind.CollinearBasePointOnLine)
+      : base(context, calculation, shapeManager, ComputePointsMethodKind.LineBasePoint)
     {
     }
 
@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
 
       vm.Point = CreateParameterPoint(OffsetPoint);
       // Marks the stored parameter as using the offset point method so it can be restored later.
-      vm.Method = CogoCurveCalculationMethod.SpecifyOffsetPoint;
+      vm.Method = CogoCurveCalculationMethod.BasePoint;
 
       return vm;
     }

@@ -24,7 +24,6 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Contracts;
 using Math = System.Math;
 
 namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.ViewModels
@@ -115,7 +114,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
         {
             get
             {
-                return this.SelectedLineDefinitionMethod == CogoLineSegmentConstructionKind.Distance;
+                return this.SelectedLineDefinitionMethod == CogoLineSegmentConstructionKind.BearingAndDistance;
             }
         }
 
@@ -161,7 +160,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
             {
                 case CogoLineSegmentConstructionKind.TwoPoints:
                     return this.GetTwoPointsPreviewShapes(cogoParameter, mousePosition);
-                case CogoLineSegmentConstructionKind.Distance:
+                case CogoLineSegmentConstructionKind.BearingAndDistance:
                     return this.GetBearingAndDistancePreviewShapes(cogoParameter, mousePosition);
                 default:
                     return base.GetPreviewShapes(cogoParameter, mousePosition);
@@ -189,7 +188,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
                 return;
             }
 
-            if (activePointType == CogoLineSegmentConstructionKind.Distance)
+            if (activePointType == CogoLineSegmentConstructionKind.BearingAndDistance)
             {
                 this.PickDistanceAndBearing(item);
             }
@@ -274,7 +273,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
             var azimuthShape = CogoShapeFactory.GetAzimuthShape(this.DocumentContext, this.FirstPoint, this.SecondPoint) as CogoAzimuthShape;
             if (azimuthShape != null)
             {
-                this.Azimuth = Math.Abs(azimuthShape.SectorAngle);
+                this.Azimuth = System.Math.Abs(azimuthShape.SectorAngle);
             }
 
             base.InitializeStateOverride(application);
@@ -421,7 +420,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
 
                 // The sector angle is made non-negative before use as the azimuth, matching
                 // InitializeStateOverride.
-                this.Azimuth = Math.Abs(cogoUi.SectorAngle);
+                this.Azimuth = System.Math.Abs(cogoUi.SectorAngle);
                 return;
             }
 
@@ -467,7 +466,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
         {
             // Runs only in bearing-and-distance mode with a start point, azimuth and distance all
             // present; any NaN input leaves SecondPoint untouched.
-            if (this.SelectedLineDefinitionMethod != CogoLineSegmentConstructionKind.Distance || this.FirstPoint == null)
+            if (this.SelectedLineDefinitionMethod != CogoLineSegmentConstructionKind.BearingAndDistance || this.FirstPoint == null)
             {
                 return;
             }
@@ -496,7 +495,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
             // The start position is passed as the initial value of result; SecondPoint is replaced
             // only when ComputePosition reports success, so on failure the previous SecondPoint is
             // kept.
-            if (CogoPositionCalculation.ComputePosition(this.DocumentContext.Perspective.TransformationSetProvider, dataSourcePosition, this.Azimuth, this.horizontalDistance, 0, CogoDistanceKind.Horizontal, ref result))
+            if (CogoPositionCalculation.ComputePosition(this.DocumentContext.Perspective.TransformationSetProvider, dataSourcePosition, this.Azimuth, this.horizontalDistance, 0, CogoDistanceKind.Horizontal, out result))
             {
                 this.SecondPoint = result;
             }

@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
 
 
         public LineOffsetPointViewModel(IDocumentContext context, ICogoCalculation calculation, ShapeManager shapeManager)
-            : base(context, calculation, shapeManager, ComputePointsMethodKind.ParallelLineOffsetPoint)
+            : base(context, calculation, shapeManager, ComputePointsMethodKind.LineOffset)
         {
 
             // NaN marks a value not yet entered; CanCalculate refuses to run until both are set.
@@ -85,6 +85,11 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
                 return this.hp;
             }
         }
+
+        /// <summary>
+        /// Gets the calculation method of this view: an offset point on the line.
+        /// </summary>
+        public CogoCurveCalculationMethod CalculationMethod => CogoCurveCalculationMethod.OffsetPoint;
 
         public double Offset
         {
@@ -243,7 +248,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
             bool useFirstPointAsReference = (DistanceStartPointStrategy)this.DistanceStartPointStrategyViewModel.SelectedItem.Value == DistanceStartPointStrategy.FirstPoint;
 
             var vm = (CogoLineSegmentCalculationParameterViewModel)base.GetOrCreateParameterVM();
-            vm.Method = CogoCurveCalculationMethod.Offset;
+            vm.Method = CogoCurveCalculationMethod.OffsetPoint;
             vm.Distance = useFirstPointAsReference ? this.DistanceAlongLine : -this.DistanceAlongLine;
             vm.Offset = this.Offset;
 
@@ -255,7 +260,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
             if (!(application.Parameter is CogoLineSegmentCalculationParameter p))
             {
                 // Only line segment parameters can be restored by this screen.
-                throw new ArgumentException(Alrinor.Sprout.Dom.Properties.Messages.CogoParameterUnassignable, nameof(application.Parameter));
+                throw new ArgumentException(Properties.Resources.CogoParameterUnassignable, nameof(application.Parameter));
             }
 
             // A negative stored distance means it was measured from the second point, for example

@@ -22,16 +22,16 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
     {
       // The parameter must be a line segment parameter, otherwise the cast throws.
       var lineSegmentationParameter = (ICogoLineSegmentCalculationParameter) parameter;
-      isSegmenthLength = lineSegmentationParameter.CurveSegmentationKind == CogoCurveSegmentationKind.ByLength;
+      isSegmenthLength = lineSegmentationParameter.CurveSegmentationKind == CogoCurveSegmentationKind.SegmentLength;
       switch (lineSegmentationParameter.CurveSegmentationKind)
       {
-        case CogoCurveSegmentationKind.ByNumber:
+        case CogoCurveSegmentationKind.NumberOfSegments:
           numberOfSegments = lineSegmentationParameter.NumberOfSegments;
           // Equal split, for example a 100 m line with 4 segments gives 25 m each; zero segments
           // divides by zero.
           segmentLength = LineLength / lineSegmentationParameter.NumberOfSegments;
           break;
-        case CogoCurveSegmentationKind.ByLength:
+        case CogoCurveSegmentationKind.SegmentLength:
           // Rounds up so a shorter remainder still counts as a segment, for example 100 m by 30 m
           // gives 4 segments.
           numberOfSegments = (int) System.Math.Ceiling(LineLength / lineSegmentationParameter.SegmentLength);

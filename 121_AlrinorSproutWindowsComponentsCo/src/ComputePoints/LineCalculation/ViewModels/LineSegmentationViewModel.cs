@@ -15,7 +15,6 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.ViewModels;
-using Alrinor.Sprout.Windows.Components.Cogo.Utilities;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Caliburn.Micro;
@@ -35,14 +34,14 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
         private readonly EnumViewModel hl;
 
         public LineSegmentationViewModel(IDocumentContext context, ICogoCalculation calculation, ShapeManager shapeManager)
-            : base(context, calculation, shapeManager, ComputePointsMethodKind.LineCalculationSegmentation)
+            : base(context, calculation, shapeManager, ComputePointsMethodKind.LineSegmentation)
         {
             ShowOverlayOnSelection = false;
             IsPointIdEditable = false;
             // The selector starts on PointNumber, and the default enum value is never offered as a
             // choice.
             hl = 
-                new EnumViewModel(typeof(CogoCurveSegmentationKind), CogoCurveSegmentationKind.PointNumber)
+                new EnumViewModel(typeof(CogoCurveSegmentationKind), CogoCurveSegmentationKind.NumberOfSegments)
                 {
                     DisplayPredicate = 
                         a => (CogoCurveSegmentationKind) a != default(CogoCurveSegmentationKind)
@@ -60,7 +59,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
 
         public bool IsNumberOfSegmentsActive
         {
-            get { return (CogoCurveSegmentationKind) ((EnumValue) SegmentationKindViewModel.SelectedItem).Value == CogoCurveSegmentationKind.PointNumber; }
+            get { return (CogoCurveSegmentationKind) ((EnumValue) SegmentationKindViewModel.SelectedItem).Value == CogoCurveSegmentationKind.NumberOfSegments; }
         }
 
         public int NumberOfSegments
@@ -124,7 +123,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
         {
             // Results are drawn as the preview shapes of the parameter, so the per-point result is
             // not used here.
-            return GetPreviewShapes(cogoParameter);
+            return GetPreviewShapes(cogoParameter, null);
         }
 
         public override void Reset()
@@ -192,7 +191,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
             // undone together.
             var operation = Operation.Factory.NewCreateOperation(application);
             var history = DocumentContext.Catalog.History;
-            history.Do(operation, OnSaveSucceeded);
+            history.Do(operation, OnSaveSucceeded, Operations.Contracts.OperationNotificationOptions.OnSuccess);
             return application;
         }
 
@@ -208,15 +207,15 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.LineCalculation.V
             // count only in PointNumber mode.
             result.CurveSegmentationKind = (CogoCurveSegmentationKind)((EnumValue)SegmentationKindViewModel.SelectedItem).Value;
             result.SegmentLength = SegmentLength;
-            result.Method = CogoCurveCalculationMethod.ApproximateSolution;
-            result.HeightCalculationKind = CogoHeightCalculationKind.None;
+            result.Method = CogoCurveCalculationMethod.Segmentation;
+            result.HeightCalculationKind = CogoHeightCalculationKind.Undefined;
 
             var sk = result.CurveSegmentationKind;
-            if (sk == CogoCurveSegmentationKind.PointNumber)
+            if (sk == CogoCurveSegmentationKind.NumberOfSegments)
             {
                 result.NumberOfSegments = NumberOfSegments;
             }
-            else if (sk == CogoCurveSegmentationKind.PointDistance)
+            else if (sk == CogoCurveSegmentationKind.SegmentLength)
                 result.SegmentLength = SegmentLength;
 
             return result;

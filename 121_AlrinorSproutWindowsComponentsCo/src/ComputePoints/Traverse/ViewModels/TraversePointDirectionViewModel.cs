@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Traverse.ViewMode
         #region Constructors
 
         public TraversePointDirectionViewModel(IDocumentContext context, ICogoCalculation calculation, ShapeManager shapeManager)
-          : base(context, calculation, shapeManager, ComputePointsMethodKind.TraversePointDirection)
+          : base(context, calculation, shapeManager, ComputePointsMethodKind.Traverse)
         {
             // NaN marks a value as not entered yet. Picking and the previews test for it to decide
             // which value the next click supplies.
@@ -50,9 +50,9 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Traverse.ViewMode
 
             // None is a valid enum member but is hidden from the choices, so the user can only
             // pick BearingDist or AngleRight.
-            this.traverseMethodKind = new EnumViewModel(typeof(CogoTraverseMethod), CogoTraverseMethod.BearingDist)
+            this.traverseMethodKind = new EnumViewModel(typeof(CogoTraverseMethod), CogoTraverseMethod.Bearing)
             {
-                DisplayPredicate = o => ((CogoTraverseMethod)o) != CogoTraverseMethod.None
+                DisplayPredicate = o => ((CogoTraverseMethod)o) != CogoTraverseMethod.Undefined
             };
 
             this.TraverseMethodKind.PropertyChanged += this.OnTraverseMethodKindViewModelChanged;
@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Traverse.ViewMode
 
             switch (this.SelectedMethod)
             {
-                case CogoTraverseMethod.BearingDist:
+                case CogoTraverseMethod.Bearing:
                     layerStyledShapes.AddRange(this.GetBearingAndDistancePreviewShapes(cogoParameter, mousePosition));
                     break;
 
@@ -212,7 +212,7 @@ namespace Alrinor.Sprout.Windows.Components.Cogo.ComputePoints.Traverse.ViewMode
 
             switch (this.SelectedMethod)
             {
-                case CogoTraverseMethod.BearingDist:
+                case CogoTraverseMethod.Bearing:
                     this.PickItemAzimuthMode(item);
                     break;
 
