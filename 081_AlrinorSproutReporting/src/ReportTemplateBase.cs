@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Reporting
     // The names of the templates that the reports include.
     public const string BasicStyleSheet = "BasicStyleSheet";
     public const string ReportHeader = "ReportHeader";
-    public const string ProjectInformationTable = "ProjectInformationTable";
+    public const string ProjectInformationTable = "ProjectInformation";
     public const string ShiftRotateScaleResultXYH = "ShiftRotateScaleResultXYH";
     public const string ShiftRotateScaleResult3D = "ShiftRotateScaleResult3D";
   }

@@ -47,6 +47,10 @@ namespace Alrinor.Sprout.Reporting.Tests
             WritePackage(reports, "ReportSectionFlightGeneral", "FlightReport", shipped,
                 "<Parameter Name=\"FlightInformation\" Required=\"true\" /><Parameter Name=\"Description\" Required=\"true\" />" +
                 "<Parameter Name=\"GnssIntervals\" Required=\"true\" /><Parameter Name=\"NumberOfEvents\" Required=\"true\" />");
+            // The report kinds that 081 ships no package for (its section templates) get one here.
+            var installed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "reports");
+            foreach (var kind in ReportKindsTests.Packages.Where(k => !File.Exists(Path.Combine(installed, k + ".xml"))))
+                WritePackage(reports, kind, kind, shipped, string.Empty);
             // Priority must be an integer (report.xsd).
             File.WriteAllText(Path.Combine(reports, "Broken.cshtml"), "<p>broken</p>");
             File.WriteAllText(Path.Combine(reports, "Broken.xml"),
@@ -54,7 +58,8 @@ namespace Alrinor.Sprout.Reporting.Tests
 
             ReportingConfiguration.UserDataPath = folder;
             ReportingConfiguration.SharedDataPath = folder;
-            ReportingConfiguration.CodeBase = Path.Combine(folder, "code");
+            // The installed report packages and included templates are in <code base>/reports (081 ships them).
+            ReportingConfiguration.CodeBase = AppDomain.CurrentDomain.BaseDirectory;
             ReportingConfiguration.ReportsDirectory = "reports";
 
             var directory = ReportDirectory.Instance;
@@ -92,15 +97,13 @@ namespace Alrinor.Sprout.Reporting.Tests
 
         private static Lazy<T> Lazy<T>(Func<T> value) => new Lazy<T>(value);
 
-        // Generates a report over a project that the test creates in a temp workspace. The road
-        // settings are left out: 075's RoadSettings can't be created yet (its static Default is
-        // built before the equality builders that its constructor uses).
+        // Generates a report over a project that the test creates in a temp workspace.
         private static string Generate(string name, IDictionary<string, object> parameters, string projectName = "Survey")
         {
             return Generate(name, context => parameters, projectName);
         }
 
-        private static string Generate(string name, Func<DataContext, IDictionary<string, object>> parameters, string projectName = "Survey")
+        internal static string Generate(string name, Func<DataContext, IDictionary<string, object>> parameters, string projectName = "Survey")
         {
             using (var workspace = new TempWorkspace())
             {
@@ -114,7 +117,7 @@ namespace Alrinor.Sprout.Reporting.Tests
                     Lazy(() => project.ShapeStyleFactory), Lazy(() => project.TransformationSetProvider), Lazy(() => project.OrdinateProvider),
                     Lazy(() => project.PredefinedLayers), Lazy(() => project.PredefinedOverlays), Lazy(() => project.StakeoutSettings.Current),
                     Lazy(() => project.TPSSettings.Current), Lazy(() => project.GNSSSettings.Current), Lazy(() => project.ProjectSettings.Current),
-                    Lazy(() => project.AdjustmentSettings.Current), Lazy<InfrastructureSettings>(() => null), Lazy(() => project.CutFillMapSettings.Current),
+                    Lazy(() => project.AdjustmentSettings.Current), Lazy(() => project.InfrastructureSettings.Current), Lazy(() => project.CutFillMapSettings.Current),
                     Lazy(() => project.CogoSettings.Current), Lazy(() => project.ProjectMetadata),
                     new ApplicationInformation("Sprout", "1.0", "Alrinor", "http://localhost"));
                 return Generate(context, name, parameters(context));

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Reporting.Reports
         {
 WriteLiteral("\r\n");
 
-    var surfaces = ((IEnumerable<ICutFillMap>)(Model.DynamicParameters.CutFillMaps ?? Model.Content.CutFillMaps)).OrderBy(s => s.FeatureId).ToList();
+    var surfaces = ((IEnumerable<ICutFillMap>)(Model.DynamicParameters.Source ?? Model.Content.CutFillMaps)).OrderBy(s => s.FeatureId).ToList();
 
 WriteLiteral("<html>\r\n<head>\r\n    <meta http-equiv=\"Content-Type\" content=\"text/html; charset=UTF-8\" />" +
 "\r\n    <title>");

@@ -20,7 +20,7 @@ WriteLiteral("<div id=\"report-functions\">\r\n    <script>\r\n        function 
 
             
             #line 10 "..\..\GNSSBaselinesReport.cshtml"
- System.Collections.Generic.IEnumerable<Alrinor.Sprout.Dom.Gnss.IGNSSBaseline> baselines = ((System.Collections.Generic.IDictionary<string, object>)Model.Parameters).ContainsKey("GNSSBaselines") ? Model.DynamicParameters.GNSSBaselines : Model.Content.GNSSBaselines;
+ System.Collections.Generic.IEnumerable<Alrinor.Sprout.Dom.Gnss.IGNSSBaseline> baselines = ((System.Collections.Generic.IDictionary<string, object>)Model.Parameters).ContainsKey("Source") ? Model.DynamicParameters.Source : Model.Content.GNSSBaselines;
     var baselinesSorted = baselines.Where(b => !b.IsHidden()).OrderBy(s => s.DateTime).ToList();
 
             

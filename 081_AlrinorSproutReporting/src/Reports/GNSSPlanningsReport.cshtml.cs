@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Reporting.Reports
         {
             WriteLiteral(" \r\n");
 
-            IEnumerable<IGNSSPlanning> plans = (Model.DynamicParameters.Plannings as IEnumerable<IGNSSPlanning>) ?? Model.Content.GNSSPlannings;
+            IEnumerable<IGNSSPlanning> plans = (Model.DynamicParameters.Source as IEnumerable<IGNSSPlanning>) ?? Model.Content.GNSSPlannings;
 
             IUnitSettings usett = Model.DynamicParameters.UnitSettings as IUnitSettings;
 

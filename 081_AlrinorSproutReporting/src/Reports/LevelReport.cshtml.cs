@@ -31,7 +31,7 @@ WriteLiteral("\r\n");
 List<ILevelLineApplication> levelLineApplications = new List<ILevelLineApplication>();
 List<ILevelMeasureApplication> levelMeasureApplications = new List<ILevelMeasureApplication>();
 
-var enumerable = Model.DynamicParameters.levelLineApplications as IEnumerable<IApplication>;
+var enumerable = Model.DynamicParameters.Source as IEnumerable<IApplication>;
 if (enumerable != null)
 {
 	levelLineApplications.AddRange(enumerable.OfType<ILevelLineApplication>());

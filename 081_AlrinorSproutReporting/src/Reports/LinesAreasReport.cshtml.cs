@@ -29,9 +29,9 @@ WriteLiteral("<html>\r\n");
 
 WriteLiteral("\r\n");
 
-List<ILine> lines = ((IEnumerable<ILine>)(((IDictionary<string, object>)Model.Parameters).ContainsKey("lines") ? Model.DynamicParameters.lines : Model.Content.Lines)).OrderBy(l => l.DateTime).ToList();
+List<ILine> lines = ((IEnumerable<ILine>)(((IDictionary<string, object>)Model.Parameters).ContainsKey("Lines") ? Model.DynamicParameters.Lines : Model.Content.Lines)).OrderBy(l => l.DateTime).ToList();
 
-List<IArea> areas = ((IEnumerable<IArea>)(((IDictionary<string, object>)Model.Parameters).ContainsKey("areas") ? Model.DynamicParameters.areas : Model.Content.Areas)).OrderBy(a => a.DateTime).ToList();
+List<IArea> areas = ((IEnumerable<IArea>)(((IDictionary<string, object>)Model.Parameters).ContainsKey("Areas") ? Model.DynamicParameters.Areas : Model.Content.Areas)).OrderBy(a => a.DateTime).ToList();
 
 WriteLiteral("<head>\r\n");
 

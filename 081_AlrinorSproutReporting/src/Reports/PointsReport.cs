@@ -57,9 +57,9 @@ WriteLiteral("\r\n");
             
             #line 18 "/code/smp/Reporting/Templates/PointsReport.cshtml"
 IEnumerable<ITechnicalPoint> points;
-if (Model.Parameters.ContainsKey("SelectedOnly"))
+if (Model.Parameters.ContainsKey("Source"))
 {
-    points = Model.DynamicParameters.SelectedOnly;
+    points = Model.DynamicParameters.Source;
 }
 else
 {
@@ -79,7 +79,7 @@ Write(Include("Header"));
 
 WriteLiteral("\r\n<br />\r\n");
 
-Write(Include("ProjectInformationReport", Model.WithParameters(new { Title = Alrinor.Sprout.Reporting.Properties.Resources.PointsReport_Title })));
+Write(Include("ProjectInformation", Model.WithParameters(new { Title = Alrinor.Sprout.Reporting.Properties.Resources.PointsReport_Title })));
 
 WriteLiteral("\r\n");
 
@@ -87,7 +87,7 @@ Write(Include("Footer"));
 
 WriteLiteral("\r\n");
 
-Write(Include("PointsReportRows", Model.WithParameters(new { Points = points })));
+Write(Include("ReportSectionPoint3Table", Model.WithParameters(new { Points = points })));
 
 WriteLiteral("\r\n<br />\r\n");
         }

@@ -21,7 +21,7 @@ WriteLiteral(Alrinor.Sprout.Reporting.Properties.Resources.ReportPage);
             
             #line 3 "Reports/ReportSectionLevelMeasureApplication.cshtml"
  
-    var application = Model.DynamicParameters as Alrinor.Sprout.Dom.Level.Applications.ILevelMeasureApplication;
+    var application = Model.DynamicParameters.LevelMeasureApplication as Alrinor.Sprout.Dom.Level.Applications.ILevelMeasureApplication;
     var settings = (Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings)Model.ProjectSettings.UnitSettings;
 
             

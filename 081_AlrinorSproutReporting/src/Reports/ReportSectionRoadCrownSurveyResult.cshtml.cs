@@ -464,7 +464,7 @@ WriteLiteral("]</th>\r\n            <td>");
 
 WriteLiteral("</td>\r\n        </tr>\r\n");
 
-                Write(Include("ReportSectionRoadSurveyResultExtra", Model.WithParameters(new { Result = crownResult })));
+                Write(Include("ReportSectionRoadSurveyResultExtraLineAndDTMFragment", Model.WithParameters(new { Result = crownResult })));
             }
 
 WriteLiteral("    </tbody>\r\n</table>\r\n");

@@ -12,9 +12,9 @@ namespace Alrinor.Sprout.Reporting.Reports
         {
 WriteLiteral("\n");
 
-            var vUnitSettings = Model.DynamicParameters as Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings;
-            var vInfrastructureSettings = Model.DynamicParameters as Alrinor.Sprout.Dom.Persistence.Settings.IInfrastructureSettings;
-            var vRoadSurveyResult = Model.DynamicParameters as Alrinor.Sprout.Dom.Stakeout.Applications.IRoadSurveyResult;
+            var vUnitSettings = Model.DynamicParameters.UnitSettings as Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings;
+            var vInfrastructureSettings = Model.DynamicParameters.InfrastructureSettings as Alrinor.Sprout.Dom.Persistence.Settings.IInfrastructureSettings;
+            var vRoadSurveyResult = Model.DynamicParameters.Result as Alrinor.Sprout.Dom.Stakeout.Applications.IRoadSurveyResult;
 
             if (vRoadSurveyResult == null)
             {

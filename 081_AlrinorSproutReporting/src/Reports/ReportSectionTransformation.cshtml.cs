@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             this.WriteLiteral("</h4>\r\n    </div>\r\n    <div class=\"");
             if (set.TransformationSetKind == TransformationSetKind.Classic3D)
             {
-            this.Write(this.Include("ReportSectionTransformationClassical", this.Model.WithParameters(new { Transformation = transformation, TransformationSet = set, UnitSettings = units })));
+            this.Write(this.Include("ReportSectionTransformationClassical3D", this.Model.WithParameters(new { Transformation = transformation, TransformationSet = set, UnitSettings = units })));
             }
             this.WriteLiteral("\r\n");
             if (set.TransformationSetKind == TransformationSetKind.OneStep)

@@ -26,7 +26,7 @@ WriteLiteral(@"
             
             #line 6 "Reports\SetsOfAnglesReport.cshtml"
   
-    var appList = Model.DynamicParameters.Selection as IEnumerable<ITPSSetsOfAnglesApplication>;
+    var appList = Model.DynamicParameters.Source as IEnumerable<ITPSSetsOfAnglesApplication>;
     if (appList == null)
     {
         return;

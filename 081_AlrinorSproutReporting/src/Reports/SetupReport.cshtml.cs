@@ -25,8 +25,8 @@ WriteLiteral(@"
 
             
             #line 7 "Reports\SetupReport.cshtml"
- IEnumerable<ITPSInstrumentSetup> src = ((IDictionary<string, object>)Model.Parameters).ContainsKey("Selection")
-     ? Model.DynamicParameters.Selection
+ IEnumerable<ITPSInstrumentSetup> src = ((IDictionary<string, object>)Model.Parameters).ContainsKey("Source")
+     ? Model.DynamicParameters.Source
      : ((IQueryCache)Model.Content).TPSInstrumentSetups;  
 
             

@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Reporting.Reports
         {
 WriteLiteral("\r\n");
 
-    ShiftRotateScaleResult result = this.Model.DynamicParameters.CalculateTransformationResult;
+    ShiftRotateScaleResult result = this.Model.DynamicParameters.Source;
     var transformParameters = result.TransformationParameters;
     var pairs = result.ControlPointPairs;
 

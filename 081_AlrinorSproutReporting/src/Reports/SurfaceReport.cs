@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
             WriteLiteral("\n\n");
 
-            surfaces = ( ( IEnumerable<ISurface> ) ( ( ( Model.Parameters.ContainsKey( "Surfaces" ) ) ? ( Model.DynamicParameters.Surfaces ) : ( Model.Content.Surfaces ) ) ) ).OrderBy( s => s.DateTime ).ToList();
+            surfaces = ( ( IEnumerable<ISurface> ) ( ( ( Model.Parameters.ContainsKey( "Source" ) ) ? ( Model.DynamicParameters.Source ) : ( Model.Content.Surfaces ) ) ) ).OrderBy( s => s.DateTime ).ToList();
 
             WriteLiteral("\n");
 
@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
             WriteLiteral("\n");
 
-            Write(Include("_ResultsTable.cshtml", Model.WithParameters(new { Surfaces = surfaces })));
+            Write(Include("ReportSectionSurfaces", Model.WithParameters(new { Surfaces = surfaces })));
 
             WriteLiteral("\n");
         }

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Reporting.Reports
         {
             WriteLiteral("\n\n");
 
-            List<ITPSInstrumentSetup> instrumentSetups = ( ( IEnumerable<ITPSInstrumentSetup> ) ( ( ( Model.Parameters.ContainsKey( "TPSInstrumentSetups" ) ) ? ( Model.DynamicParameters.TPSInstrumentSetups ) : ( Model.Content.TPSInstrumentSetups ) ) ) ).OrderBy( s => s.DateTime ).ToList();
+            List<ITPSInstrumentSetup> instrumentSetups = ( ( IEnumerable<ITPSInstrumentSetup> ) ( ( ( Model.Parameters.ContainsKey( "Source" ) ) ? ( Model.DynamicParameters.Source ) : ( Model.Content.TPSInstrumentSetups ) ) ) ).OrderBy( s => s.DateTime ).ToList();
 
             WriteLiteral("\n");
 

@@ -13,7 +13,7 @@ WriteLiteral("\r\n");
             
             #line 5 "Transformation.cshtml"
   
-	Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ITransformation transformation = Model.DynamicParameters.Transformation;
+	Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ITransformation transformation = Model.DynamicParameters.Source;
 	Alrinor.Sprout.Dom.CoordinateSystems.ITransformationSet transformationSet = Model.DynamicParameters.TransformationSet;
 	Alrinor.Sprout.Dom.Persistence.Settings.IUnitSettings unitSettings = Model.DynamicParameters.UnitSettings;
 
@@ -51,7 +51,7 @@ WriteLiteral("\r\n");
 
             
             #line 13 "Transformation.cshtml"
-Write(Include("Transformation_TS.cshtml", Model.WithParameters(new { Transformation = transformation, TransformationSet = transformationSet, UnitSettings = unitSettings })));
+Write(Include("ReportSectionTransformation", Model.WithParameters(new { Transformation = transformation, TransformationSet = transformationSet, UnitSettings = unitSettings })));
 
             
             #line default

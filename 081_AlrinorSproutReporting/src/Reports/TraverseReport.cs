@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Reporting.Reports
             WriteLiteral("\r\n");
             // Read into typed locals so the body include receives them under the same names it
             // expects.
-            TPSTraverseApplication tpsTraverse = Model.DynamicParameters.TraverseApplication;
+            TPSTraverseApplication tpsTraverse = Model.DynamicParameters.Source;
             AdjustmentResult adjustmentResult = Model.DynamicParameters.AdjustmentResult;
             AdjustmentKernelResult adjustmentKernelResult = Model.DynamicParameters.AdjustmentKernelResult;
 
