@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
         /// </summary>
         private static readonly Lazy<EntityVisibilityManager> InstanceField =
             new Lazy<EntityVisibilityManager>(() => new EntityVisibilityManager());
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         #endregion
 
@@ -189,7 +189,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
                     var isLocked = node.VisibilityMarkerValue != null &&
                         (!(node.VisibilityMarkerValue is EntityVisibilityState) ||
                          (EntityVisibilityState)node.VisibilityMarkerValue ==
-                         EntityVisibilityState.NotVisibleForEdit);
+                         EntityVisibilityState.Unavailable);
 
                     if (isLocked == false)
                     {
@@ -243,20 +243,20 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
             // marker.
             if (childStates.Count == 0)
             {
-                state = EntityVisibilityState.NotVisibleForEdit;
+                state = EntityVisibilityState.Unavailable;
                 return false;
             }
             // When every child is locked, the parent counts as locked too.
             if (childStates.Count == 1 &&
-                childStates.First() == EntityVisibilityState.NotVisibleForEdit)
+                childStates.First() == EntityVisibilityState.Unavailable)
             {
-                state = EntityVisibilityState.NotVisibleForEdit;
+                state = EntityVisibilityState.Unavailable;
                 return true;
             }
 
             // Locked children are ignored once other states are present. For example, {Visible,
             // NotVisibleForEdit} gives Visible.
-            childStates.Remove(EntityVisibilityState.NotVisibleForEdit);
+            childStates.Remove(EntityVisibilityState.Unavailable);
 
             if (childStates.Count == 1)
             {
@@ -266,9 +266,9 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
             // A mix that contains Visible or Partial is reported as Partial, e.g. {Visible,
             // Hidden} gives Partial.
             if (childStates.Contains(EntityVisibilityState.Visible) ||
-                childStates.Contains(EntityVisibilityState.Partial))
+                childStates.Contains(EntityVisibilityState.Mixed))
             {
-                state = EntityVisibilityState.Partial;
+                state = EntityVisibilityState.Mixed;
                 return true;
             }
             // With neither Visible nor Partial left, the lowest-ordered remaining enum value wins.
@@ -285,7 +285,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
             // their own marker.
             if (node == null)
             {
-                state = EntityVisibilityState.Partial;
+                state = EntityVisibilityState.Mixed;
                 return false;
             }
 
@@ -296,7 +296,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
                 {
                     return TryGetChildrenVisibilityState(nvm, out state);
                 }
-                state = EntityVisibilityState.Partial;
+                state = EntityVisibilityState.Mixed;
                 return false;
             }
 
@@ -304,14 +304,14 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
                 ProjectDisplayManager.ShapeManager.IsEntityVisible(
                     node.ObjectReference);
 
-            if (entityState == EntityVisibilityState.NotVisibleForEdit)
+            if (entityState == EntityVisibilityState.Unavailable)
             {
-                state = EntityVisibilityState.NotVisibleForEdit;
+                state = EntityVisibilityState.Unavailable;
                 return true;
             }
             // Partial, or a node whose children are not considered, is taken directly from the
             // shape manager.
-            if (entityState == EntityVisibilityState.Partial ||
+            if (entityState == EntityVisibilityState.Mixed ||
                 node.ShowHideChildEntities == false ||
                 nvm.HasItems == false)
             {
@@ -330,9 +330,9 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
                 state = entityState;
                 return true;
             }
-            if (childState == EntityVisibilityState.Partial)
+            if (childState == EntityVisibilityState.Mixed)
             {
-                state = EntityVisibilityState.Partial;
+                state = EntityVisibilityState.Mixed;
                 return true;
             }
 
@@ -351,7 +351,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
             else
             {
                 // One side is visible and the other is not, so the node is partly visible.
-                state = EntityVisibilityState.Partial;
+                state = EntityVisibilityState.Mixed;
             }
             return true;
         }
@@ -383,7 +383,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
             // for it. Errors are logged by the continuation.
             Task.Run((Action)(() =>
             {
-                Diagnostics.ExecuteAndLogTime(() =>
+                Sprout.Utility.Diagnostics.ExecuteAndLogTime(() =>
                 {
                     NodeViewModel[] array;
 

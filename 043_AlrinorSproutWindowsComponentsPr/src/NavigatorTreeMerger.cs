@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator
 
             List<NodeViewModel> nodesToAdd = new List<NodeViewModel>();
 
-            using (var newNodeEnumerator = newNode.Children.GetEnumerator())
+            using (var newNodeEnumerator = ((IEnumerable<NodeViewModel>)newNode.Children).GetEnumerator())
             {
                 while (newNodeEnumerator.MoveNext())
                 {

@@ -15,9 +15,15 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Archive
     /// </summary>
     public sealed class ArchiveDataViewModel : NavigatorCategoryBase
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly ArchiveTreeBuilder archiveTreeBuilder;
         private Predicate<object> filter;
+
+        public ArchiveDataViewModel()
+            : base(Properties.Resources.Navigator_Header_Archive)
+        {
+            this.archiveTreeBuilder = new ArchiveTreeBuilder();
+        }
 
         public RootContainerViewModel ArchiveRoot => this.archiveTreeBuilder.ArchiveRoot;
 
@@ -61,7 +67,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Archive
                         };
 
                     // The time is logged at Info level, labelled with the message's Reload value.
-                    Diagnostics.ExecuteAndLogTime(treeBuild, $"{message.Reload} reload", Logger, LogLevel.Info);
+                    Sprout.Utility.Diagnostics.ExecuteAndLogTime(treeBuild, $"{message.Reload} reload", Logger, LogLevel.Info);
                 })
                 .ContinueWithErrorLogging();
         }

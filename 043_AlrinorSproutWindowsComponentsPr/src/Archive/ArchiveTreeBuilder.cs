@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Archive
 
             this.archiveNode = new NodeViewModel<Sprout.ComponentModel.ViewModels.BaseViewModel>(
                 new Sprout.ComponentModel.ViewModels.BaseViewModel(Resources.Navigator_Header_Archive),
-                Sprout.ComponentModel.SortKind.Alphanumeric,
+                SortKind.Name,
                 "ArchiveRoot");
             this.archiveRoot = new RootContainerViewModel(this.archiveNode, "NodesTreeViewLevel1");
 
@@ -45,13 +45,13 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Archive
                     Resources.ArchiveDataViewModel_ExportedFiles,
                     string.Empty,
                     "ExportFiles"),
-                Sprout.ComponentModel.SortKind.Alphanumeric);
+                SortKind.Name);
             this.reportsNode = new NodeViewModel<Sprout.ComponentModel.ViewModels.BaseViewModel>(
                 new Sprout.ComponentModel.ViewModels.BaseViewModel(
                     Resources.ArchiveDataViewModel_Reports,
                     string.Empty,
                     "Reports"),
-                Sprout.ComponentModel.SortKind.Alphanumeric);
+                SortKind.Name);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Archive
                 auditLogEntry.Id(),
                 new NavigatorItemViewModel(
                     context,
-                    auditLogEntry,
+                    (IDomainObject)auditLogEntry,
                     EntityRepresentationProvider.GetDataFormatLabel(archivedFilesInfo.DataFormat) + " - " + "\"" +
                     DateTimeFormatter.Default.ToString(((AuditLogEntry)auditLogEntry).Created) + "\"",
                     string.Empty,
@@ -174,7 +174,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Archive
                auditLogEntry.Id(),
                new NavigatorItemViewModel(
                context,
-               auditLogEntry,
+               (IDomainObject)auditLogEntry,
                archivedFilesInfo.Name,
                string.Empty,
                "Reports",
@@ -261,7 +261,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Archive
             // New entries are filtered to the Export kind, but modified entries below are not;
             // they are matched by id instead, so only ids already in this group are updated.
             foreach (var auditLogEntry in ((PersistenceCatalogEventArgs)modelChangedEventArgs).NewEntitiesOfType<ArchiveAuditLogEntry>().Where(
-                auditLogEntry => auditLogEntry.AuditLogEntryKind == AuditLogEntryKind.Export))
+                auditLogEntry => auditLogEntry.AuditLogEntryKind == AuditLogEntryMetadata.ArchiveAuditLogEntryKind.Export))
             {
                 this.exportsNode.Children.Add(CreateExportNode(context, auditLogEntry));
             }
@@ -291,7 +291,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Archive
             this.exportsNode.Children.Clear(true, false);
 
             var auditLogEntries = vmContext.DocumentContext.QueryCache.ArchiveAuditLogEntries.Where(
-                auditLogEntry => auditLogEntry.AuditLogEntryKind == AuditLogEntryKind.Export);
+                auditLogEntry => auditLogEntry.AuditLogEntryKind == AuditLogEntryMetadata.ArchiveAuditLogEntryKind.Export);
             foreach (var auditLogEntry in auditLogEntries)
             {
                 this.exportsNode.Children.Add(CreateExportNode(vmContext, auditLogEntry));
@@ -312,7 +312,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Archive
 
             // This is the same scheme as UpdateExports, restricted to the Report kind.
             foreach (var auditLogEntry in ((PersistenceCatalogEventArgs)modelChangedEventArgs).NewEntitiesOfType<ArchiveAuditLogEntry>().Where(
-                auditLogEntry => auditLogEntry.AuditLogEntryKind == AuditLogEntryKind.Report))
+                auditLogEntry => auditLogEntry.AuditLogEntryKind == AuditLogEntryMetadata.ArchiveAuditLogEntryKind.Report))
             {
                 this.reportsNode.Children.Add(CreateReportNode(context, auditLogEntry));
             }
@@ -338,7 +338,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Archive
             this.reportsNode.Children.Clear(true, false);
 
             var auditLogEntries = context.DocumentContext.QueryCache.ArchiveAuditLogEntries.Where(
-                auditLogEntry => auditLogEntry.AuditLogEntryKind == AuditLogEntryKind.Report);
+                auditLogEntry => auditLogEntry.AuditLogEntryKind == AuditLogEntryMetadata.ArchiveAuditLogEntryKind.Report);
             foreach (var auditLogEntry in auditLogEntries)
             {
                 this.reportsNode.Children.Add(CreateReportNode(context, auditLogEntry));

@@ -27,6 +27,12 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Library
         private readonly LibraryTreeBuilder libraryTreeBuilder;
         private Predicate<object> filter;
         #endregion
+
+        public LibraryDataViewModel()
+            : base(Properties.Resources.Navigator_Header_Library)
+        {
+            this.libraryTreeBuilder = new LibraryTreeBuilder();
+        }
         #region Public Properties
 
         /// <summary>
@@ -90,7 +96,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Library
 
                 // The log entry names the message's Reload value, so timings of different kinds of
                 // change can be told apart.
-                Diagnostics.ExecuteAndLogTime(changedModelAction, $"Creation of data trees after {message.Reload}", Logger, LogLevel.Info);
+                Sprout.Utility.Diagnostics.ExecuteAndLogTime(changedModelAction, $"Creation of data trees after {message.Reload}", Logger, LogLevel.Info);
             })
                .ContinueWithErrorLogging();
         }

@@ -3,16 +3,12 @@ using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
-using Alrinor.Sprout.Enumerations;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels;
-using Alrinor.Sprout.Windows.Components.Resources;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Extensions;
 using Alrinor.Sprout.Windows.Properties;
-using Alrinor.Sprout.Windows.Shared.Naming;
 using System;
 using System.Collections.Generic;
 

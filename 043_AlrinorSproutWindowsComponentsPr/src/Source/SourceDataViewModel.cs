@@ -21,6 +21,13 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
         private readonly SourceTreeBuilder sourceTreeBuilder;
 
         private Predicate<object> filter;
+
+        public SourceDataViewModel()
+            : base(Properties.Resources.Navigator_Header_Source)
+        {
+            this.sourceTreeBuilder = new SourceTreeBuilder();
+        }
+
         public Predicate<object> Filter
         {
             get { return filter; }
@@ -54,7 +61,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
             // updated; failures are only logged, never rethrown to the caller.
             Task.Factory
                 .StartNew(() => Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => sourceTreeBuilder.CreateOrUpdateTrees(message, context),
-                    $"{nameof(Reload)} {Alrinor.Sprout.Windows.Components.ProjectNavigator.Properties.Resources.Navigator_Header_Source}: {message.Reload}",
+                    $"{nameof(message.Reload)} {Alrinor.Sprout.Windows.Components.ProjectNavigator.Properties.Resources.Navigator_Header_Source}: {message.Reload}",
                     Logger, LogLevel.Info))
                 .ContinueWithErrorLogging();
         }

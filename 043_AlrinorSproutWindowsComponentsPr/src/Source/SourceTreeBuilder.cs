@@ -19,7 +19,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Cache;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.ProjectNavigator.Extensions;
 using Alrinor.Sprout.Windows.Components.ProjectNavigator.Properties;
 using Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;
@@ -39,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
         /// <summary>
         /// Root container node of whole source tree
         /// </summary>
-        private readonly NodeViewModel<BaseViewModel> sourceNode = new NodeViewModel<BaseViewModel>(FastConvert.ToString(Guid.NewGuid()), new BaseViewModel(Resources.Navigator_Header_Source), ComponentModel.SortKind.Normal, Navigator.Sort_Source);
+        private readonly NodeViewModel<BaseViewModel> sourceNode = new NodeViewModel<BaseViewModel>(FastConvert.ToString(Guid.NewGuid()), new BaseViewModel(Properties.Resources.Navigator_Header_Source), SortKind.Name, SourceTreeTemplateKeys.SourceRootNodeDataTemplate);
 
         /// <summary>
         /// Thread synchronization for source tree
@@ -61,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
         /// </summary>
         public SourceTreeBuilder()
         {
-            this.sourceRoot = new RootContainerViewModel(this.sourceNode, Navigator.RootId_Source);
+            this.sourceRoot = new RootContainerViewModel(this.sourceNode, "NodesTreeViewLevel1");
             // The root is registered once, in the constructor, so later rebuilds only change its
             // children and never need to register it again.
             EntityVisibilityManager.Instance.RegisterRootNode(this.sourceNode);
@@ -667,7 +666,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
                                 .FirstOrDefault(c => c.ChainKind == GNSSChainKind.DirectFromTPS || c.ChainKind == GNSSChainKind.DirectFromGNSS);
                             if (chain != null)
                             {
-                                chainNode = (NavigatorItemNode)NavigatorItemNode.Create(context, (IDomainObject)chain, default(ComponentModel.SortKind), true, false, false, false);
+                                chainNode = (NavigatorItemNode)NavigatorItemNode.Create(context, (IDomainObject)chain, default(SortKind), true, false, false, false);
                                 break;
                             }
                         }
@@ -697,10 +696,10 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
                         // baseline.
                         if (setup != null && context.QueryCache.SetupToGNSSBaseline[(ISetup)setup].Count > 0)
                         {
-                            chainNode.Children.Add(NavigatorItemNode.Create(context, (IDomainObject)setup, ComponentModel.SortKind.Normal, true, false, false, false));
+                            chainNode.Children.Add(NavigatorItemNode.Create(context, (IDomainObject)setup, SortKind.Name, true, false, false, false));
                         }
 
-                        var groupNode = new NavigatorGroupNode(Resources.Images, RootDescriptors.MvsAerialTrajectoryCameraPosesGroupPostfix, false);
+                        var groupNode = new NavigatorGroupNode(Properties.Resources.Images, RootDescriptors.MvsAerialTrajectoryCameraPosesGroupPostfix, false);
 
                         // Every image of the trajectory is listed here, not just the images of
                         // this interval group, and they are ordered by plain name.
@@ -735,11 +734,11 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
         {
             // Measurements are grouped by their setup entity, with setups compared by id. Each
             // distinct setup gets one paged node.
-            var measurementsBySetup = this.GetMeasurementsForDataSource(context, source).GroupBy(m => m.Source, EntityIdComparer<SetupEntity>.Instance);
+            var measurementsBySetup = this.GetMeasurementsForDataSource(context, source).GroupBy(m => (SetupEntity)m.Source, EntityIdComparer<SetupEntity>.Instance);
 
             foreach (var setupMeasurements in measurementsBySetup)
             {
-                var setupNode = (NavigatorItemNode)NavigatorItemNode.Create(context, (IDomainObject)setupMeasurements.Key, ComponentModel.SortKind.Normal, true, true, true, false);
+                var setupNode = (NavigatorItemNode)NavigatorItemNode.Create(context, (IDomainObject)setupMeasurements.Key, SortKind.Name, true, true, true, false);
                 setupNode.HasPager = true;
 
                 this.BuildSetupNode(context, setupNode, setupMeasurements.Key, setupMeasurements.ToList());
@@ -772,7 +771,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
                 {
                     // Get the TPS observation type measurements
                     var observationSetupMeasurements = tpsInstrumentSetup.SetupApplication?.SetupObservations != null
-                                                           ? tpsInstrumentSetup.SetupApplication.SetupObservations.Select(so => so.Measurement).ToEntitySet()
+                                                           ? Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(tpsInstrumentSetup.SetupApplication.SetupObservations.Select(so => (IMeasurement)so.Measurement))
                                                            : null;
 
                     rootViewModelNodes.AddRange(measurements.Select(
@@ -830,7 +829,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
                 return new NavigatorItemNode(
                     context, 
                     (IDomainObject)image, 
-                    ComponentModel.SortKind.Normal, 
+                    SortKind.Name, 
                     representation.Label, 
                     representation.ImageKey, 
                     image.DateTime, 
@@ -888,7 +887,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
             var node = new NavigatorItemNode(
                 context, 
                 dataSource, 
-                ComponentModel.SortKind.Normal, 
+                SortKind.Name, 
                 representation.Label, 
                 representation.ImageKey, 
                 dataSource.Created, 
@@ -940,7 +939,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Source
                     parent = new NavigatorItemNode(
                         context,
                         (IDomainObject)g.Key,
-                        ComponentModel.SortKind.Normal,
+                        SortKind.Name,
                         string.Concat(
                             EntityRepresentationProvider.GetDataFormatLabel(g.Value.First()),
                             NativeLoader.DecryptResourceText(1046),

@@ -11,6 +11,19 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels
         private string imageKey;
         private bool imageKeyAccesed;
 
+        public FileBasedNavigatorItemViewModel(
+            Alrinor.Sprout.Windows.Components.DomainItemViewModelContext context,
+            Alrinor.Sprout.Dom.IAuditLogEntry auditLogEntry,
+            string name,
+            string toolTip,
+            ExportResult exportResult,
+            System.DateTime dateTime)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)auditLogEntry, name, toolTip, string.Empty, dateTime)
+        {
+            this.exportResult = exportResult;
+            this.SetImage();
+        }
+
         public string ImageKey
         {
             get

@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels
                                                   IHandle<ModelClearingEventArgs>,
                                                   IHandle<ModelClearedEventArgs>
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly IDocumentContextManager documentContextManager;
         private readonly string title;

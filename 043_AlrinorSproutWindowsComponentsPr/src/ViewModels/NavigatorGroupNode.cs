@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels
         /// <param name="showVisibilityMarker">A value indicating whether visibility marker should be shown for this node.</param>
         /// <param name="index">The sorted position of the group node among other group nodes.</param>
         public NavigatorGroupNode(string id, string name, string imageKey, bool showVisibilityMarker, int index)
-          : this(id, name, imageKey, showVisibilityMarker, SortKind.String, index)
+          : this(id, name, imageKey, showVisibilityMarker, SortKind.Name, index)
         {
         }
 
@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels
         /// <param name="showVisibilityMarker">A value indicating whether visibility marker should be shown for this node.</param>
         /// <param name="index">The sorted position of the group node among other group nodes.</param>
         public NavigatorGroupNode(string name, string imageKey, bool showVisibilityMarker, int index)
-          : this(name, imageKey, showVisibilityMarker, showVisibilityMarker, SortKind.String, index)
+          : this(name, imageKey, showVisibilityMarker, showVisibilityMarker, SortKind.Name, index)
         {
         }
 
@@ -88,7 +88,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels
         /// <param name="imageKey">The key to associated image.</param>
         /// <param name="showVisibilityMarker">A value indicating whether visibility marker should be shown for this node.</param>
         public NavigatorGroupNode(string id, string name, string imageKey, bool showVisibilityMarker)
-            : this(id, name, imageKey, showVisibilityMarker, SortKind.String)
+            : this(id, name, imageKey, showVisibilityMarker, SortKind.Name)
         {
         }
 
@@ -97,9 +97,9 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels
         /// public constructor ties the two together. The index defaults differ by path. The
         /// name-based constructor that takes a SortKind passes index 0, so such groups all share
         /// the first sort position unless ordered by name. The id-based constructor without an
-        /// index passes SortKind.String to a four-argument overload that does not appear among the
+        /// index passes SortKind.Name to a four-argument overload that does not appear among the
         /// constructors here, so check its index default before relying on ordering. The
-        /// constructors that take an index always use SortKind.String.
+        /// constructors that take an index always use SortKind.Name.
         /// </summary>
         private NavigatorGroupNode(string id, string name, string imageKey, bool showVisibilityMarker, SortKind sortKind, int index)
             : this(id, name, imageKey, showVisibilityMarker, showVisibilityMarker, sortKind, index)

@@ -8,6 +8,12 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels
     /// </summary>
     public class NavigatorGroupViewModel : BaseViewModel
     {
+        public NavigatorGroupViewModel(string name, string imageKey, int index)
+            : base(name, string.Empty, imageKey)
+        {
+            this.Index = index;
+        }
+
         /// <summary>
         /// Gets the index of the group this viewmodel represents.
         /// </summary>

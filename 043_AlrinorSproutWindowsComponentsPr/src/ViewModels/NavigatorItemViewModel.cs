@@ -3,6 +3,7 @@ using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ViewModels;
@@ -32,6 +33,11 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels
 
         public NavigatorItemViewModel(DomainItemViewModelContext context, Alrinor.Sprout.Model.IDomainObject domainObject, EntityRepresentation representation) :
             base(context, domainObject, representation)
+        {
+        }
+
+        public NavigatorItemViewModel(DomainItemViewModelContext context, Alrinor.Sprout.Model.IDomainObject domainObject, EntityRepresentation representation, DateTime dateTime) :
+            base(context, domainObject, representation, null, dateTime)
         {
         }
 

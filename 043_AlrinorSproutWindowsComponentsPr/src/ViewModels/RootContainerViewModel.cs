@@ -5,7 +5,6 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ProjectNavigator.Archive;
-using Alrinor.Sprout.Windows.Extensions;
 using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels
@@ -14,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.ViewModels
     /// Tab that shows one tree rooted at a given node and passes its selection changes on to the
     /// project document context.
     /// </summary>
-    public sealed class RootContainerViewModel : Screen, ITabItemViewModel
+    public sealed class RootContainerViewModel : Screen, Alrinor.Sprout.ComponentModel.ViewModels.ITabItemViewModel
     {
         #region Fields
 

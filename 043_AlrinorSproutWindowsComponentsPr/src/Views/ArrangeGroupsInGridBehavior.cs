@@ -9,6 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.ProjectNavigator.Views
     using Caliburn.Micro;
 
     using Alrinor.Sprout.Windows.Controls.Primitives;
+    using GroupBox = Alrinor.Sprout.Windows.Controls.Primitives.GroupBox;
 
     using Telerik.Windows.Controls;
 

@@ -265,7 +265,29 @@ namespace Alrinor.Sprout.Dom.Gnss
         // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
         Auto = 16,
         FloatRTK = 17,
-        Unprocessed = 18
+        Unprocessed = 18,
+
+        // Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
+        Skyplot = 19,
+        SingleBaseRTK = 20,
+        Relative = 21,
+        NetworkAdjustment = 22,
+        Cml = 23,
+        Ppp = 24,
+        GrafNav = 25,
+        Excluded = 26,
+        Csrs = 27,
+        CorrectionServices = 28,
+        Single = 29,
+        Rtk = 30,
+        OrbitCharacterization = 31,
+        Kalman = 32,
+        Fusion = 33,
+        Dynamic = 34,
+        AlrinorInfinity = 35,
+        AlrinorInfinityNoPostProcessing = 36,
+        AlrinorInfinitySdStaticPpSolution = 37,
+        Alrinor = 38
     }
 
     /// <summary>
@@ -676,7 +698,14 @@ namespace Alrinor.Sprout.Dom.Gnss
         // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
         GnssRtkCoeMode = 14,
         // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
-        Dynamic = 15
+        Dynamic = 15,
+        // Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
+        KinematicBase = 16,
+        StaticReference = 17,
+        Reference = 18,
+        Roving = 19,
+        Operational = 20,
+        Dummy = 21
     }
 
 

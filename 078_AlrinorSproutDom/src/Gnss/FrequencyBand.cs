@@ -57,6 +57,11 @@ namespace Alrinor.Sprout.Dom.Gnss
         L4 = 1 << 11,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
         L2C = 1 << 2,
-        E5a = 1 << 3
+        E5a = 1 << 3,
+        // Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses: the S band (RINEX band 9) and the ionosphere-free and
+        // geometry-free combinations its residual charts plot.
+        F9 = 1 << 12,
+        IonoFree = 1 << 13,
+        GeomFree = 1 << 14
     } // FrequencyBand
 } // Alrinor.Sprout.Dom.Gnss

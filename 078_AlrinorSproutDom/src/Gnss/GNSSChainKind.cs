@@ -37,6 +37,9 @@ namespace Alrinor.Sprout.Dom.Gnss
 
         // Names that 127 (Alrinor.Sprout.Interactivity) uses.
         GNSSBy5BandsInstrument = 10,
-        GNSSBy5BandsINSInstrument = 11
+        GNSSBy5BandsINSInstrument = 11,
+        // Names that 043 (Alrinor.Sprout.Windows.Components.ProjectNavigator) uses.
+        DirectFromTPS = 12,
+        DirectFromGNSS = 13
     } // GNSSChainKind
 } // Alrinor.Sprout.Dom.Gnss
