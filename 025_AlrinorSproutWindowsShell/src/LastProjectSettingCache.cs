@@ -1,3 +1,5 @@
+using Alrinor.Sprout.Dom.Persistence.Settings;
+using Alrinor.Sprout.Workspace;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Windows.Shell.Instancing
         /// </summary>
         private static readonly Lazy<ApplicationCommandLineChecker> instance = new Lazy<ApplicationCommandLineChecker>(() => new ApplicationCommandLineChecker());
 
-        private static readonly NLog.Logger log = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger log = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly Dictionary<string, Action<string>> commandCallbacks;
 
@@ -262,7 +262,7 @@ namespace Alrinor.Sprout.Windows.Shell.Instancing
                 return;
             }
 
-            using (var busyTicket = BusyManager.Instance.GetTicket(typeof(MainView), Resources.ProjectIsOpening))
+            using (var busyTicket = BusyManager.Instance.GetTicket(typeof(Views.ShellView), Resources.ProjectIsOpening))
             {
                 var now = DateTime.Now;
                 var metaData = new ProjectMetadata();
@@ -297,7 +297,7 @@ namespace Alrinor.Sprout.Windows.Shell.Instancing
                 }
                 finally
                 {
-                    activeSession.ProjectManager.EventAggregator.Unsubscribe<ProjectPostActivatedEventArgs>(onProjectActivated);
+                    activeSession.ProjectManager.EventAggregator.Unsubscribe(onProjectActivated.Target);
                 }
 
                 // Gives activation a further second after the event before importing.
@@ -347,7 +347,7 @@ namespace Alrinor.Sprout.Windows.Shell.Instancing
                 {
                     // With no id, reopens the project last remembered in the user cache; nothing
                     // happens if none is stored.
-                    projectId = ObjectCache.Get("OpenFileInformation", null) as string;
+                    projectId = ObjectCache.Get("OpenFileInformation") as string;
                     if (projectId == null)
                     {
                         return;

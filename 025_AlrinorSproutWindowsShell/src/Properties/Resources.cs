@@ -1037,5 +1037,52 @@ namespace Alrinor.Sprout.Windows.Shell.Properties {
                 return ResourceManager.GetString("Window_Title_ReadOnly", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Command_New.
+        /// </summary>
+        public static string New_project {
+            get {
+                // The id of the command that shows the new project page; the command line import runs it before importing.
+                return ResourceManager.GetString("New_project", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Project is opening....
+        /// </summary>
+        public static string ProjectIsOpening {
+            get {
+                return ResourceManager.GetString("ProjectIsOpening", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Trying to open '{0}' ({1}) from command line.
+        /// </summary>
+        public static string Trying_to_open_0_from_command_line {
+            get {
+                // {0} takes the project id, {1} the project name.
+                return ResourceManager.GetString("Trying_to_open_0_from_command_line", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Local.
+        /// </summary>
+        public static string DisplayNameLocal {
+            get {
+                return ResourceManager.GetString("DisplayNameLocal", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Network.
+        /// </summary>
+        public static string DisplayNameNetwork {
+            get {
+                return ResourceManager.GetString("DisplayNameNetwork", resourceCulture);
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Windows.Shell.ViewModels
 {
+    using Alrinor.Sprout.ComponentModel.ViewModels;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -12,12 +13,10 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
     using Alrinor.Sprout.Dom.Adjustment;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Operations;
-    using Alrinor.Sprout.Persistence.Settings;
+    using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.Properties;
     using Alrinor.Sprout.Windows.Adjustment.ViewModels;
 
-    using AdjustmentSettings = Alrinor.Sprout.Persistence.Settings.AdjustmentSettings;
-    using Alrinor.Sprout.Windows.Adjustment.Adapters;
 
     /// <summary>
     /// Settings screen for the adjustment. It keeps no values of its own: every editable property

@@ -3,7 +3,7 @@ using System.Linq.Expressions;
 using Alrinor.Sprout.Configuration;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Persistence.Settings;
+using Alrinor.Sprout.Dom.Persistence.Settings;
 
 namespace Alrinor.Sprout.Windows.Shell.ViewModels
 {

@@ -1,14 +1,13 @@
+using Alrinor.Sprout.Operations.Contracts;
+using Alrinor.Sprout.Workspace;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using Caliburn.Micro;
 using Alrinor.Sprout.Operations;
-using Alrinor.Sprout.Operations.Reflection;
-using Alrinor.Sprout.Persistence.Operations;
 using Alrinor.Sprout.Windows.Components.Tools.Specification;
 using Alrinor.Sprout.Windows.UserControls;
-using Alrinor.Sprout.Windows.UserControls.ViewModels;
 using NLog;
 using Telerik.Windows.Controls;
 using Alrinor.Sprout.Windows.Components.Tools.CodeManager;

@@ -1,5 +1,7 @@
 #region Using Directives
 
+using Alrinor.Sprout.ComponentModel.ViewModels;
+using Alrinor.Sprout.Workspace.Session;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,11 +9,10 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using Alrinor.Sprout.Configuration;
-using Alrinor.Sprout.Core.Text;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence;
-using Alrinor.Sprout.Persistence.Settings;
+using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 using Enum = System.Enum;

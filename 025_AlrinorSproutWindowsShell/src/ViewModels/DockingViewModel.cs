@@ -11,10 +11,8 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
   using Interactivity;
   using Alrinor.Sprout.ComponentModel.Contracts;
   using Alrinor.Sprout.Core.Modularity;
-  using Alrinor.Sprout.Event.Model;
   using Alrinor.Sprout.Extensions;
   using Alrinor.Sprout.Persistence;
-  using Alrinor.Sprout.Persistence.File;
   using Alrinor.Sprout.Utility;
   using Alrinor.Sprout.Utility.Events;
   using Alrinor.Sprout.Windows.Components.Cogo.ViewModels;

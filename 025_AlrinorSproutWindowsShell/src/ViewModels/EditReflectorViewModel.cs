@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
     using Caliburn.Micro;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Windows.Tps;
-    using Alrinor.Sprout.Windows.Resources.Localization;
 
     /// <summary>
     ///   Definies the view model for editing a TPS reflector.

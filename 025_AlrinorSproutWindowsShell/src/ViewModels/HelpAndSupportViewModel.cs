@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
     using System.Diagnostics.CodeAnalysis;
     using Caliburn.Micro;
     using Alrinor.Sprout.Licensing;
-    using Alrinor.Sprout.Windows.Resources.Localization;
 
     /// <summary>
     ///   Defines the view model for the "Help and support" view.

@@ -1,3 +1,5 @@
+using Alrinor.Sprout.Workspace.Project;
+using Alrinor.Sprout.Workspace.Session;
 using NLog;
 
 namespace Alrinor.Sprout.Windows.Shell.ViewModels

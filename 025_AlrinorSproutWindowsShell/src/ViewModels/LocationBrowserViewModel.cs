@@ -5,6 +5,7 @@ using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Workspace.Session;
+using Alrinor.Sprout.Windows.Shell.Properties;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using Alrinor.Sprout.ComponentModel.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -12,13 +13,12 @@ using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence;
-using Alrinor.Sprout.Persistence.Settings;
+using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 using MessageBox = System.Windows.MessageBox;
 using Screen = Caliburn.Micro.Screen;
-using Alrinor.Sprout.Resources;
 
 namespace Alrinor.Sprout.Windows.Shell.ViewModels
 {

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom.Windows;
-using Alrinor.Sprout.Dom.Windows.Model.Tps;
 using Alrinor.Sprout.Dom.Windows.Tps;
 using Caliburn.Micro;
-using Alrinor.Sprout.Windows.Shell.Resources.Language;
 using System.ComponentModel;
 using Alrinor.Sprout.Extensions;
 using System.Windows;

@@ -1,6 +1,5 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.Utility.Events;
-using Alrinor.Sprout.Windows.Modularity;
 using System;
 
 namespace Alrinor.Sprout.Windows.Shell.ViewModels

@@ -3,12 +3,10 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Linq;
-    using Alrinor.Sprout.Dom.Measurement.Utility;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;
-    using Alrinor.Sprout.Windows.Components.Utility;
     using Alrinor.Sprout.Windows.Components.ViewModels;
     using Alrinor.Sprout.Windows.Components.Wizards.Extensions;
     using Alrinor.Sprout.Windows.Controls;

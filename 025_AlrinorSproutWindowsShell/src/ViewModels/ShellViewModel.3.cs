@@ -1,7 +1,6 @@
 namespace Alrinor.Sprout.Windows.Shell.ViewModels
 {
     using global::Caliburn.Micro;
-    using global::Alrinor.Sprout.Alignment;
     using global::Alrinor.Sprout.Automation.Contracts;
     using global::Alrinor.Sprout.ComponentModel;
     using global::Alrinor.Sprout.ComponentModel.Contracts;
@@ -11,20 +10,15 @@ namespace Alrinor.Sprout.Windows.Shell.ViewModels
     using global::Alrinor.Sprout.Operations;
     using global::Alrinor.Sprout.Operations.Contracts;
     using global::Alrinor.Sprout.Persistence.Contracts;
-    using global::Alrinor.Sprout.Storage;
-    using global::Alrinor.Sprout.Storage.Contracts;
     using global::Alrinor.Sprout.Telemetry.Contracts;
     using global::Alrinor.Sprout.Utility;
     using global::Alrinor.Sprout.Utility.Caching;
     using global::Alrinor.Sprout.Utility.Events;
-    using global::Alrinor.Sprout.Windows.Caliburn;
     using global::Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels;
     using global::Alrinor.Sprout.Windows.Components.Contracts;
-    using global::Alrinor.Sprout.Windows.Components.Contracts.Cogo;
     using global::Alrinor.Sprout.Windows.Components.Tools;
     using global::Alrinor.Sprout.Windows.ViewModels;
     using global::Alrinor.Sprout.Workspace;
-    using global::Alrinor.Sprout.Workspace.Mvvm;
     using global::Alrinor.Sprout.Workspace.Project;
     using global::Alrinor.Sprout.Workspace.Session;
     using global::NLog;

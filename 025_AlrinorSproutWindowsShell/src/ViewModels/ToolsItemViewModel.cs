@@ -7,7 +7,6 @@ using Caliburn.Micro;
 
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.XmlBinding;
 
 using Telerik.Windows.Controls;
 

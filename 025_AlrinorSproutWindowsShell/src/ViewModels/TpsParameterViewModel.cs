@@ -1,25 +1,15 @@
+using Alrinor.Sprout.ComponentModel.ViewModels;
 using System;
 using System.Linq.Expressions;
 using Caliburn.Micro;
 using Alrinor.Sprout.Configuration;
 using Alrinor.Sprout.Dom.Data;
-using Alrinor.Sprout.Dom.Tps.Adjustment;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Persistence.Settings;
-using Alrinor.Sprout.Storage;
-using Alrinor.Sprout.Utility.Extensions;
-using Alrinor.Sprout.Windows.Interactivity.Controls.Commands;
-using Alrinor.Sprout.Windows.Interactivity.Mvvm;
-using Alrinor.Sprout.Windows.Themes;
+using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Windows.UserControls;
 using NLog;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Tps.Measurements;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Persistence.Settings.Design;
-using Alrinor.Sprout.Windows.Interactivity;
-using Alrinor.Sprout.Windows.Interactivity.Controls.Overlays;
-using Alrinor.Sprout.Windows.Shell.ViewModels.Application;
 
 namespace Alrinor.Sprout.Windows.Shell.ViewModels
 {

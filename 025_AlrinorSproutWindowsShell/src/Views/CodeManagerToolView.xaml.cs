@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
-using Alrinor.Sprout.Application;
 using Alrinor.Sprout.Configuration;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Operations;
@@ -10,7 +9,6 @@ using Alrinor.Sprout.Windows.UserControls;
 using NLog;
 using Telerik.Windows.Controls;
 using Alrinor.Sprout.Dom.Extensions;
-using Alrinor.Sprout.Dom.Linq;
 using Binding = System.Windows.Data.Binding;
 
 namespace Alrinor.Sprout.Windows.Shell.Views

@@ -96,7 +96,7 @@ public class DockingView : UserControl, IComponentConnector
 			RadPane paneFromKey = e.AffectedElement as RadPane;
 			if (paneFromKey != null)
 			{
-				DockPaneManagerProvider.Instance.RegisterPane(paneFromKey, e.AffectedElementSerializationTag, dynamicId: false, !resetPanes.ContainsKey(e.AffectedElementSerializationTag));
+				DockPaneManagerProvider.Instance.RegisterPane(paneFromKey, e.AffectedElementSerializationTag, createConductor: false, !resetPanes.ContainsKey(e.AffectedElementSerializationTag));
 			}
 		}
 	}
@@ -109,7 +109,7 @@ public class DockingView : UserControl, IComponentConnector
 		}
 		foreach (KeyValuePair<string, object> resetPane in resetPanes)
 		{
-			DockPaneManagerProvider.Instance.RegisterPane(resetPane.Value, resetPane.Key, dynamicId: false, false);
+			DockPaneManagerProvider.Instance.RegisterPane(resetPane.Value, resetPane.Key, createConductor: false, false);
 		}
 	}
 

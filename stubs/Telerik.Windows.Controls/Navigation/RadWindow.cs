@@ -28,6 +28,17 @@ namespace Telerik.Windows.Controls
         /// </summary>
         public bool CanClose { get; set; } = true;
 
+        public double Top { get; set; }
+
+        public double Left { get; set; }
+
+        public WindowState WindowState { get; set; }
+
+        /// <summary>
+        /// Raised when the WPF window that hosts this window is created; the stand-in creates none.
+        /// </summary>
+        public event EventHandler<HostWindowCreatedEventArgs> HostCreated;
+
         /// <summary>
         /// Opens the window modally; the stand-in shows no window, so it returns at once with the dialog result.
         /// </summary>

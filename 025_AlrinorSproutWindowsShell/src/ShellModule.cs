@@ -1,0 +1,47 @@
+using Alrinor.Sprout.Core.Modularity;
+using Alrinor.Sprout.Interactivity;
+using Alrinor.Sprout.Shell;
+using Components = Alrinor.Sprout.Windows.Components;
+
+namespace Alrinor.Sprout.Windows.Shell
+{
+    /// <summary>
+    /// The desktop program's main module: the domain start of <see cref="DomainModule"/>, then the registrations of every
+    /// component part the shell composes.
+    /// </summary>
+    [SproutMainModule("Alrinor.Sprout.Windows.Shell")]
+    public sealed class ShellModule : DomainModule
+    {
+        public override void Initialize()
+        {
+            base.Initialize();
+
+            // The graphical view modes listen to the session opened above; the geometry editor registers its handlers there.
+            ProjectGraphicalViewModeManager.Instance.Initialize();
+            GeometryEditor.Instance.Initialize();
+            LibraryConverter.Initialize();
+            AlignmentConverter.Initialize();
+
+            Components.Assembly.Initialize();
+            Components.Level.Assembly.Initialize();
+            Components.Scanning.Assembly.Initialize();
+            Components.Adjustment.Assembly.Initialize();
+            Components.Cogo.Assembly.Initialize();
+        }
+
+        public override void Uninitialize()
+        {
+            Components.Cogo.Assembly.Uninitialize();
+            Components.Adjustment.Assembly.Uninitialize();
+            Components.Scanning.Assembly.Uninitialize();
+            Components.Level.Assembly.Uninitialize();
+            Components.Assembly.Uninitialize();
+
+            AlignmentConverter.Uninitialize();
+            LibraryConverter.Uninitialize();
+            GeometryEditor.Instance.Uninitialize();
+
+            base.Uninitialize();
+        }
+    }
+}
