@@ -4,14 +4,14 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Caliburn;
+//using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Web;
-using Alrinor.Sprout.Web.AlrinorExchangeClient;
+using static Alrinor.Sprout.Web.AlrinorExchangeClient;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Documents;
+// using Alrinor.Sprout.Windows.Components.Documents;
 using Alrinor.Exchange.Services.ServiceInterface;
 using NLog;
 using Caliburn.Micro;
@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
     internal class AlrinorExchangeMessageViewModel : PropertyChangedBase
     {
         #region Private Fields
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly CancellationTokenSource cancellationTokenSource = new();
         private readonly IAlrinorExchangeManager alrinorExchangeManager;
         private readonly LexMessage message;

@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
                 IDocumentContext initialContext = null;
                 // The portable device node prefers the open project's context. Without a project,
                 // it falls back to the global predefined context, so it always gets a context.
-                if (!ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.TryGetProjectDocumentContext(ref initialContext))
+                if (!ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.TryGetProjectDocumentContext(out initialContext))
                     initialContext = ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.GetGlobalPredefinedDocumentContext();
                 // The factory's data argument must be a PortableDeviceWrapper, or the cast throws.
                 return new PortableDeviceNode(initialContext, (global::Alrinor.Sprout.Windows.Controls.Telerik.FileSystemTree.Wpd.PortableDeviceWrapper)data);

@@ -5,11 +5,12 @@ namespace Alrinor.Sprout.Windows.Components.Data
   using System.Linq;
 
   using Alrinor.Sprout.Math.Units;
+  using Alrinor.Sprout.Windows.Components.Data.ViewModels;
 
   /// <summary>
   /// Detail entries shown in detail layer of file datasource.
   /// </summary>
-  public sealed class FileDetail
+  public sealed partial class FileDetail
   {
     /// <summary>
     /// Maps a FileViewModel property name to the localized label shown for that entry. The

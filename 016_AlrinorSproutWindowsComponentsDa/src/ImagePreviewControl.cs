@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
 
     using Caliburn.Micro;
 
-    using Alrinor.Common.PropertyDump;
+    // using Alrinor.Common.PropertyDump;
     using Alrinor.Sprout.Windows.Components.Data.ViewModels;
     using Alrinor.Sprout.Windows.Controls.Telerik;
 

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Caliburn.Micro;
 using Alrinor.Sprout.Branding;
-using Alrinor.Sprout.Branding.Product;
+using static Alrinor.Sprout.Branding.Product;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Contracts;
 using Alrinor.Sprout.Core.Modularity;
@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
         #region Fields
 
         private static readonly Lazy<ImportExportManager> InstanceField = new Lazy<ImportExportManager>(() => new ImportExportManager());
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly ISproutWindowManager windowsManager;
 
         #endregion
@@ -373,15 +373,15 @@ namespace Alrinor.Sprout.Windows.Components.Data
         {
             switch (dataAuditInfoLevel)
             {
-                case DataAuditInfoLevel.None:
-                case DataAuditInfoLevel.Information:
-                    return TaskDialogKind.Informational;
+                case DataAuditInfoLevel.Undefined:
+                case DataAuditInfoLevel.Info:
+                    return TaskDialogKind.Info;
                 case DataAuditInfoLevel.Warning:
                     return TaskDialogKind.Warning;
                 case DataAuditInfoLevel.Error:
                     return TaskDialogKind.Error;
                 default:
-                    return TaskDialogKind.Informational;
+                    return TaskDialogKind.Info;
             }
         }
 
@@ -424,7 +424,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
                         // occupation kind.
                         foreach (var track in context.QueryCache.GNSSTracks.Where(t => t.Observations != null &&
                             t.DataSource.IsIdentical(gnssDataSource) &&
-                            context.QueryCache.GNSSTrackToGNSSIntervals[t].Any(i => i.OccupationKind == OccupationKind.Undefined)))
+                            context.QueryCache.GNSSTrackToGNSSIntervals[t].Any(i => i.OccupationKind == OccupationKind.Unknown)))
                         {
                             solutions.ProcessingSelection.Add(track.Id, ProcessingTool.PostProcessing);
                         }
@@ -814,7 +814,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
                                 + GetCustomizedErrorMessage(r));
 
             var message = string.Empty;
-            var dataAuditInfoLevel = DataAuditInfoLevel.None;
+            var dataAuditInfoLevel = DataAuditInfoLevel.Undefined;
             StringBuilder sb = null;
 
             foreach (var result in importResults.EmptyImportResults.Concat(

@@ -177,7 +177,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
                                         // For example, a 3000-byte file adds 3000 bytes and a 1 MB
                                         // file adds only its first 8192; an empty file adds no
                                         // content bytes, only its extension and timestamp.
-                                        var num = (int)Math.Min(item.Length, 8192L);
+                                        var num = (int)System.Math.Min(item.Length, 8192L);
                                         if (num > 0)
                                         {
                                             fileStream.Read(buffer, 0, num);

@@ -6,7 +6,7 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Data.ViewModels;
 using Alrinor.Sprout.Windows.Components.Data.Views;
 using Alrinor.Sprout.Windows.Controls.Telerik;
-using Alrinor.Sprout.Utility.Diagnostics;
+using static Alrinor.Sprout.Utility.Diagnostics;
 using Alrinor.Sprout.Service.Contracts.Procore;
 
 namespace Alrinor.Sprout.Windows.Components.Data

@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Data
         /// <summary>
         /// The Logger for this class
         /// </summary>
-        protected static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        protected static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         
         /// <summary>
         /// Fields are set once in the constructor. GroupHeader and HideFromRecent are not stored;

@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.Properties {
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class Resources {
+    public partial class Resources {
         /// <summary>
         /// Created on first use by ResourceManager and kept for the life of the process; null until
         /// then.

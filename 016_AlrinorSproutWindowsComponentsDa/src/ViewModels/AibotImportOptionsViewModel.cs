@@ -103,7 +103,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             var options = new AibotImportOptions
             {
                 ImageDataDirectoryName = this.imageDataDirectoryName,
-                StoreKind = this.importImageData ? ImageDataStoreKind.Original : ImageDataStoreKind.None
+                StoreKind = this.importImageData ? ImageDataStoreKind.Original : ImageDataStoreKind.Undefined
             };
 
             // The options are saved under the viewmodel's type name, which is the same key

@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
     public class AlrinorExchangeExportNodeViewModel : Screen, ISpecialExportDestination, INotifyPropertyChanged
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly string instancePath;
 

@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
     internal class AlrinorExchangeNodeViewModel : Screen, INavigateToPathEmitter, ISpecialImportAction
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly DelegateCommand downloadOrOpenCommand;
         private readonly IAlrinorExchangeManager alrinorExchangeManager;
         private string downloadOrOpenText;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using Caliburn.Micro;
-using Alrinor.Sprout.Caliburn;
+//using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Data;
@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     {
         #region Fields
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private bool isLoadingContent;
         private bool isServiceAvailable;
         private IAlrinorJetStreamSettings alrinorJetStreamSettings;
@@ -358,7 +358,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 bool isAssetNameValid = false;
 
                 // Test if the content can be uploaded.
-                this.JetStreamClient.VerifyProjectName(projectName, targetAssetName, ref isProjectNameValid, ref isAssetNameValid);
+                this.JetStreamClient.VerifyProjectName(projectName, targetAssetName, out isProjectNameValid, out isAssetNameValid);
 
                 if (!isProjectNameValid || !isAssetNameValid)
                 {

@@ -204,7 +204,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 				+ Resources.Message_PressOKToContinue, null, null);
 			// Any result other than OK, including closing the dialog, leaves the template in
 			// place.
-			if (result != TaskDialogResult.OK) return;
+			if (result != TaskDialogResult.Ok) return;
 
 			// The row is removed from the bound list before the delete is recorded, so the view
 			// updates even though InitializeTemplates is not called again.

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     /// </summary>
     public class BentleyProjectWiseExportNodeViewModel : BentleyProjectWiseServiceViewModel, ISpecialExportDestination, INotifyPropertyChanged
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly IDocumentContext documentContext;
 

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     {
         public const string ParentDirectoryGridName = "..";
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly BindableCollection<FileSystemItemViewModel> fileSystemItems;
         private readonly IImporterSource importerSource;
         private readonly object loadSyncRoot;

@@ -172,12 +172,12 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
             var linearUnit = (LinearUnit)enumValue;
 
-            if (linearUnit == LinearUnit.Meter || linearUnit == LinearUnit.USSurveyFoot)
+            if (linearUnit == LinearUnit.Meter || linearUnit == LinearUnit.UsSurveyFoot)
             {
                 return true;
             }
 
-            return linearUnit == LinearUnit.Feet;
+            return linearUnit == LinearUnit.Foot;
         }
 
         private void LoadOptions()

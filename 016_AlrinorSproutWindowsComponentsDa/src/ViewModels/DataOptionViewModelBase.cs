@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         /// <summary>
         /// The logger
         /// </summary>
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// The global perspective

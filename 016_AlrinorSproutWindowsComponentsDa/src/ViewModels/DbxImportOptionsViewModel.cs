@@ -6,7 +6,7 @@ using System.Xml.Linq;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Data;
-using Alrinor.Sprout.Platform;
+// using Alrinor.Sprout.Platform;
 using Alrinor.Sprout.Windows.Components.Data.Properties;
 using Alrinor.Sprout.Windows.Controls.Telerik;
 using Telerik.Windows.Controls;
@@ -208,7 +208,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 					{
 						// For example, first dates of 3 May and 1 May across two files give a
 						// start of 1 May.
-						minTime = new DateTime(Math.Min(minTime.Ticks, dt.Ticks));
+						minTime = new DateTime(System.Math.Min(minTime.Ticks, dt.Ticks));
 					}
 				}
 				FileDetail lastDataDetail = item.FileDetails.FirstOrDefault(fileDetail => string.Equals(fileDetail.OriginalKey, Keys.LastDataDateKey));
@@ -216,7 +216,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 				{
 					if (DateTime.TryParse(lastDataDetail.OriginalValue, out DateTime dt))
 					{
-						maxTime = new DateTime(Math.Max(maxTime.Ticks, dt.Ticks));
+						maxTime = new DateTime(System.Math.Max(maxTime.Ticks, dt.Ticks));
 					}
 				}
 			}

@@ -22,6 +22,7 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Model;
+using IObjectReference = Alrinor.Sprout.Model.IObjectReference;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Service.Contracts.AutodeskBim360;
 using Alrinor.Sprout.Service.Contracts.BentleyWSG;
@@ -37,7 +38,7 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Data.Properties;
 using Alrinor.Sprout.Windows.Controls.Telerik;
 using Alrinor.Sprout.Windows.UserControls.TaskDialog;
-using Alrinor.Sprout.Windows.Workspace.ViewModels;
+//using Alrinor.Sprout.Windows.Workspace.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Session;
 using NLog;
@@ -776,17 +777,17 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
       // project document context.
       specialNodes.Add(new AlrinorExchangeExportNode());
 
-      specialNodes.Add(new TelematicsExportNode(ServiceProvider.Current.GetExport<ITelematicsService>().Value));
+      specialNodes.Add(new TelematicsExportNode(Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<ITelematicsService>().Value));
 
       IDocumentContext projectContext = null;
 
-      if (ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.TryGetProjectDocumentContext(ref projectContext))
+      if (Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.TryGetProjectDocumentContext(out projectContext))
       {
         var serviceSettings = SettingGovernor.Get<ServiceSettings>();
 
         if (!hideNonGenericServices)
         {
-          var jetStreamClientFactory = ServiceProvider.Current.GetExport<IJetStreamClientFactory>().Value;
+          var jetStreamClientFactory = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IJetStreamClientFactory>().Value;
 
           if (jetStreamClientFactory != null)
           {
@@ -801,7 +802,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             && !string.IsNullOrEmpty(bricsysCredentials.User)
             && !string.IsNullOrEmpty(bricsysCredentials.EncryptedPassword))
         {
-          var bricsysClient = ServiceProvider.Current.GetExport<IBricsys247Client>().Value;
+          var bricsysClient = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IBricsys247Client>().Value;
 
           if (bricsysClient != null)
           {
@@ -815,7 +816,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         if (!string.IsNullOrEmpty(autodeskSettings?.AccessToken)
             && !string.IsNullOrEmpty(autodeskSettings.RefreshToken))
         {
-          var autodeskClient = ServiceProvider.Current.GetExport<IAutodeskBim360Client>().Value;
+          var autodeskClient = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IAutodeskBim360Client>().Value;
 
           if (autodeskClient != null)
           {
@@ -823,7 +824,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
           }
         }
 
-        var pwClient = ServiceProvider.Current.GetExport<IBentleyWSGClient>().Value;
+        var pwClient = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IBentleyWSGClient>().Value;
 
         if (pwClient != null)
         {
@@ -849,7 +850,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         if (!string.IsNullOrEmpty(procoreSettings?.AccessToken)
             && !string.IsNullOrEmpty(procoreSettings.RefreshToken))
         {
-          var procoreClient = ServiceProvider.Current.GetExport<IProcoreClient>().Value;
+          var procoreClient = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IProcoreClient>().Value;
 
           if (procoreClient != null)
           {
@@ -869,7 +870,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     {
       // The level starts at Information, so the dialog kind is never lower than that even if every
       // entry has a lower level.
-      DataAuditInfoLevel highestContainedInfoLevel = DataAuditInfoLevel.Information;
+      DataAuditInfoLevel highestContainedInfoLevel = DataAuditInfoLevel.Info;
 
       // Descriptions are de-duplicated, so repeated findings are shown once.
       HashSet<string> descriptions = new HashSet<string>();

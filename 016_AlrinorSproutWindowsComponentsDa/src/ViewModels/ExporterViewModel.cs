@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     using System.Collections.Generic;
     using System.Linq;
     using Alrinor.Sprout.Data;
-    using Resources.Data;
+    // using Resources.Data;
 
     /// <summary>
     /// Wraps one export format for the selection list: the extension set, display strings and an

@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     /// </summary>
     public abstract class FileSystemItemViewModel : PropertyChangedBase
     {
-        private static readonly DynamicResourceProvider ResourceProvider = new DynamicResourceProvider();
+        private static readonly Alrinor.Sprout.Windows.Controls.DynamicResourceProvider ResourceProvider = new Alrinor.Sprout.Windows.Controls.DynamicResourceProvider();
         private readonly FileSystemSortingProperty<string> extensionSorted;
         private readonly FileSystemName fileSystemName;
         private readonly FileSystemSortingProperty<string> formatSorted;

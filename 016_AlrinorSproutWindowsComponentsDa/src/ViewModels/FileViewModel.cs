@@ -19,10 +19,10 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     /// <summary>
     /// Represents the view model for a denominated file, with name, date and extension.
     /// </summary>
-    public sealed class FileViewModel : FileSystemItemViewModel, ILazyDetail, IGroupSelectionItem
+    public sealed partial class FileViewModel : FileSystemItemViewModel, ILazyDetail, IGroupSelectionItem
     {
         public const double ThumbnailSize = 90;
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         /// <summary>
         /// Both the initial and maximum count equal the processor count.
         /// </summary>

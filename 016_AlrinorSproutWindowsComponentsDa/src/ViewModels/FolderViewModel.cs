@@ -7,8 +7,8 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 using Caliburn.Micro;
-using Alrinor.Sprout.Core.Data;
-using Alrinor.Sprout.Model.Data;
+// using Alrinor.Sprout.Core.Data;
+// using Alrinor.Sprout.Model.Data;
 using Alrinor.Sprout.Windows.UserControls;
 using NLog;
 

@@ -2,6 +2,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
     using Caliburn.Micro;
     using Alrinor.Sprout.Dom.Data;
+    using Alrinor.Sprout.Windows.Components.Data.Properties;
     using Alrinor.Sprout.Reporting;
     using Alrinor.Sprout.Windows.Components;
     using System.Collections.Generic;
@@ -144,7 +145,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             // properties.
             this.ShowDataSourceReport = generalOptions.ShowDataSourceReport;
 
-            if (ReportDirectory.Instance.TryGetReportDescriptions(Resources.ImportReportsNamingkey, ref this.reportDescriptions))
+            if (ReportDirectory.Instance.TryGetReportDescriptions(Resources.ImportReportsNamingkey, out this.reportDescriptions))
             {
                 // The field is set directly, so no notification fires here; the Refresh below
                 // updates all bindings at once.

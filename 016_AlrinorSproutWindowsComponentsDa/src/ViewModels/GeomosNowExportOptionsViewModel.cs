@@ -182,7 +182,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                     if (this.pointRoleCategories.Any(cat => cat.IsChecked))
                         break;
 
-                    var category = this.pointRoleCategories.FirstOrDefault(pointRoleCategoryItem => pointRoleCategoryItem.Value == PointRoleCategory.Other);
+                    var category = this.pointRoleCategories.FirstOrDefault(pointRoleCategoryItem => pointRoleCategoryItem.Value == PointRoleCategory.Others);
                     if (category != null)
                         category.IsChecked = true;
 

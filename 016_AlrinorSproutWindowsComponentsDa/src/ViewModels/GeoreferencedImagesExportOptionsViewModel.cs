@@ -13,7 +13,7 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Math.Units;
 
-using static Alrinor.Sprout.Windows.Components.Contracts.Constants;
+// using static Alrinor.Sprout.Windows.Components.Contracts.Constants;
 
 namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
@@ -67,11 +67,11 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             // Whether the unit can be chosen depends on the coordinate type, so it is re-notified
             // on any change.
             this.CoordinateType.PropertyChanged += (sender, args) => this.NotifyOfPropertyChange(() => this.IsLinearUnitSupported);
-            this.format = new EnumViewModel(typeof(ImageExportOptions.ImageFormat), ImageExportOptions.ImageFormat.Jpg, this.FilterImageFormat);
+            this.format = new EnumViewModel(typeof(ImageExportOptions.ImageFormat), ImageExportOptions.ImageFormat.JPEG, this.FilterImageFormat);
             this.Format.PropertyChanged += this.OnFormatPropertyChanged;
-            this.tiffCompressionKind = new EnumViewModel(typeof(TiffCompressionKind), TiffCompressionKind.Lzw, this.FilterTiffCompressionKind);
+            this.tiffCompressionKind = new EnumViewModel(typeof(TiffCompressionKind), TiffCompressionKind.LZW, this.FilterTiffCompressionKind);
             this.tiffSamplingKind = new EnumViewModel(typeof(TiffSamplingKind), TiffSamplingKind.Full, this.FilterTiffSamplingKind);
-            this.unit = new EnumViewModel(typeof(LinearUnit), LinearUnit.USSurveyFoot, this.IsSupportedUnit);
+            this.unit = new EnumViewModel(typeof(LinearUnit), LinearUnit.UsSurveyFoot, this.IsSupportedUnit);
 
             // load Settings made by user, then refresh all bindings
             Task.Factory.StartNew(() => { this.LoadOptions(); this.Refresh(); });
@@ -154,12 +154,12 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             get
             {
                 // Tif and Tiff are both treated as TIFF.
-                if ((ImageExportOptions.ImageFormat)this.Format.SelectedItem.Value == ImageExportOptions.ImageFormat.Tif)
+                if ((ImageExportOptions.ImageFormat)this.Format.SelectedItem.Value == ImageExportOptions.ImageFormat.TIFF)
                 {
                     return true;
                 }
 
-                return (ImageExportOptions.ImageFormat)this.Format.SelectedItem.Value == ImageExportOptions.ImageFormat.Tiff;
+                return (ImageExportOptions.ImageFormat)this.Format.SelectedItem.Value == ImageExportOptions.ImageFormat.TIFF;
             }
         }
 
@@ -342,13 +342,13 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         public bool FilterImageFormat(object o)
         {
             var value = (ImageExportOptions.ImageFormat)o;
-            return value is ImageExportOptions.ImageFormat.Jpg or ImageExportOptions.ImageFormat.Png or ImageExportOptions.ImageFormat.Tif or ImageExportOptions.ImageFormat.Tiff;
+            return value is ImageExportOptions.ImageFormat.JPEG or ImageExportOptions.ImageFormat.PNG or ImageExportOptions.ImageFormat.TIFF or ImageExportOptions.ImageFormat.TIFF;
         }
 
         public bool FilterTiffCompressionKind(object o)
         {
             var value = (TiffCompressionKind)o;
-            return value is TiffCompressionKind.None or TiffCompressionKind.Lzw;
+            return value is TiffCompressionKind.None or TiffCompressionKind.LZW;
         }
 
         public bool FilterTiffSamplingKind(object o)
@@ -412,9 +412,9 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             enumValue is LinearUnit unit
             && unit switch
             {
-                LinearUnit.Metre => true,
-                LinearUnit.InternationalFoot => true,
-                LinearUnit.USSurveyFoot => true,
+                LinearUnit.Meter => true,
+                LinearUnit.Foot => true,
+                LinearUnit.UsSurveyFoot => true,
                 _ => false
             };
 
@@ -530,7 +530,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         {
             switch (resolution)
             {
-                case Resolution.UserDefined:
+                case Resolution.Custom:
                     // A saved user-defined resolution cannot apply to several images, so Full is
                     // used instead.
                     if (this.isMultiSelection)
@@ -607,7 +607,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 case TiffSamplingKind.Eighth:
                     return Resolution.Eight;
                 case TiffSamplingKind.UserDefined:
-                    return Resolution.UserDefined;
+                    return Resolution.Custom;
                 default:
                     // Unknown kinds export at full resolution.
                     return Resolution.Full; // something went wrong, set to default

@@ -227,12 +227,12 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             // The predicate keeps None out of the selectable formats.
             GsiFormatKindViewModel = new(
                         typeof(GsiFormatKind), loadGsiExpOptions.FormatKind,
-                        value => (GsiFormatKind)value != GsiFormatKind.None
+                        value => (GsiFormatKind)value != GsiFormatKind.Undefined
             );
 
             // The predicate keeps None out of the selectable versions.
             GsiVersionKindViewModel = new(typeof(GsiVersionKind), loadGsiExpOptions.VersionKind,
-                value => (GsiVersionKind)value != GsiVersionKind.None
+                value => (GsiVersionKind)value != GsiVersionKind.Undefined
             );
 
             var observer = new BindableCollectionAppender<CheckStateItem<PointRoleCategory>>(PointRolesCategories);

@@ -1,11 +1,11 @@
-using Alrinor.Sprout.ComponentModel.DataAnnotations;
+// using Alrinor.Sprout.ComponentModel.DataAnnotations;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Windows.Components.Data.Properties;
-using Alrinor.Sprout.Windows.Interactivity;
+// using Alrinor.Sprout.Windows.Interactivity;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

@@ -19,11 +19,11 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         public ImagesExportOptionsViewModel()
         {
             // Tiff is the initial format until saved settings load.
-            this.format = new EnumViewModel(typeof(ImageFormat), ImageFormat.Tiff, FilterImageFormat);
+            this.format = new EnumViewModel(typeof(ImageFormat), ImageFormat.TIFF, FilterImageFormat);
             this.format.PropertyChanged += OnFormatChanged;
 
-            // HeightKind.None is filtered out so a real height value is always offered.
-            this.heightKind = new EnumViewModel(typeof(HeightKind), HeightKind.MaximumValue, o => (HeightKind) o != HeightKind.None);
+            // HeightKind.Undefined is filtered out so a real height value is always offered.
+            this.heightKind = new EnumViewModel(typeof(HeightKind), HeightKind.MaximumValue, o => (HeightKind) o != HeightKind.Undefined);
 
             // Loads off the UI thread, then Refresh updates all bindings.
             Task.Factory.StartNew(() =>
@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         /// Height choice applies only to Tiff; OnFormatChanged re-raises this when the format
         /// changes.
         /// </summary>
-        public bool CanEditHeightMode => (ImageFormat) Format.Value == ImageFormat.Tiff;
+        public bool CanEditHeightMode => (ImageFormat) Format.Value == ImageFormat.TIFF;
 
         public override IDataOptions CreateOptions()
         {

@@ -5,9 +5,9 @@ using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Windows.Components.Catalog;
-using Alrinor.Sprout.Windows.Components.Contracts.Data;
-using Alrinor.Sprout.Windows.Components.Data.Files;
+// using Alrinor.Sprout.Windows.Components.Catalog;
+// using Alrinor.Sprout.Windows.Components.Contracts.Data;
+// using Alrinor.Sprout.Windows.Components.Data.Files;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -38,8 +38,8 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             Units = new List<EnumViewModel>()
             {
                 new EnumViewModel(typeof(LinearUnit), LinearUnit.Foot),
-                new EnumViewModel(typeof(LinearUnit), LinearUnit.International_Foot),
-                new EnumViewModel(typeof(LinearUnit), LinearUnit.US_Foot)
+                new EnumViewModel(typeof(LinearUnit), LinearUnit.Foot),
+                new EnumViewModel(typeof(LinearUnit), LinearUnit.UsSurveyFoot)
             };
 
             // The panel starts with Foot so SelectedUnit is never null before the saved settings
@@ -246,10 +246,10 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 // Fill the combobox with available angular unit options so that the user can switch between units.
                 Units = new List<EnumViewModel>()
                 {
-                    new EnumViewModel(typeof(AngularUnit), AngularUnit.DegreeMinuteSecond),
-                    new EnumViewModel(typeof(AngularUnit), AngularUnit.DecimalDegree),
-                    new EnumViewModel(typeof(AngularUnit), AngularUnit.Grad),
-                    new EnumViewModel(typeof(AngularUnit), AngularUnit.Radian)
+                    new EnumViewModel(typeof(AngularUnit), AngularUnit.DecimalDMS),
+                    new EnumViewModel(typeof(AngularUnit), AngularUnit.DecimalDegrees),
+                    new EnumViewModel(typeof(AngularUnit), AngularUnit.Grads),
+                    new EnumViewModel(typeof(AngularUnit), AngularUnit.Radians)
                 };
 
                 NotifyOfPropertyChange(nameof(IsWgs84CoordinateSystemSelected));
@@ -267,8 +267,8 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 Units = new List<EnumViewModel>()
                 {
                     new EnumViewModel(typeof(LinearUnit), LinearUnit.Foot),
-                    new EnumViewModel(typeof(LinearUnit), LinearUnit.International_Foot),
-                    new EnumViewModel(typeof(LinearUnit), LinearUnit.US_Foot)
+                    new EnumViewModel(typeof(LinearUnit), LinearUnit.Foot),
+                    new EnumViewModel(typeof(LinearUnit), LinearUnit.UsSurveyFoot)
                 };
 
                 NotifyOfPropertyChange(nameof(IsWgs84CoordinateSystemSelected));
@@ -306,10 +306,10 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 // Fill the combobox with available angular unit options so that the user can switch between units.
                 Units = new List<EnumViewModel>()
                 {
-                    new EnumViewModel(typeof(AngularUnit), AngularUnit.DegreeMinuteSecond),
-                    new EnumViewModel(typeof(AngularUnit), AngularUnit.DecimalDegree),
-                    new EnumViewModel(typeof(AngularUnit), AngularUnit.Grad),
-                    new EnumViewModel(typeof(AngularUnit), AngularUnit.Radian)
+                    new EnumViewModel(typeof(AngularUnit), AngularUnit.DecimalDMS),
+                    new EnumViewModel(typeof(AngularUnit), AngularUnit.DecimalDegrees),
+                    new EnumViewModel(typeof(AngularUnit), AngularUnit.Grads),
+                    new EnumViewModel(typeof(AngularUnit), AngularUnit.Radians)
                 };
 
                 // If the stored angular unit is not in the list, the first entry is used instead.

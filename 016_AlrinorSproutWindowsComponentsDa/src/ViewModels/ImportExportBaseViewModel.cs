@@ -1,7 +1,7 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Windows.Controls.Telerik;
-using Alrinor.Sprout.Windows.Resources.Components.Data;
+// using Alrinor.Sprout.Windows.Resources.Components.Data;
 using System;
 using System.Security;
 using Alrinor.Sprout.Utility.Events;

@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
       {
         get
         {
-          var projectName = ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.GetProjectDocumentContext().Perspective.ProjectMetadata.Name;
+          var projectName = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.GetProjectDocumentContext().Perspective.ProjectMetadata.Name;
           return string.Format(CultureInfo.InvariantCulture, Resources.OpenFileControlViewModel_Importing_data_to_0, projectName);
         }
       }
@@ -550,7 +550,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
       }
 
       /// <inheritdoc/>
-      public void OnSelectionChanging(SelectionChangingEventArgs args)
+      public void OnSelectionChanging(Telerik.Windows.Controls.SelectionChangingEventArgs args)
       {
         // A single unselectable item among the added ones cancels the whole change.
         if (args.AddedItems.OfType<FileSystemItemViewModel>().Any(i => !i.Selectable))
@@ -682,12 +682,12 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
         specialNodes.Add(new AlrinorExchangeNode());
 
-        var documentContextManager = ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
+        var documentContextManager = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value;
         if (documentContextManager.TryGetProjectDocumentContext(out IDocumentContext documentContext))
         {
           var settingGovernor = Alrinor.Sprout.Workspace.SettingGovernor.Get<ServiceSettings>();
 
-          var telematicsService = ServiceProvider.Current.GetExport<ITelematicsService>().Value;
+          var telematicsService = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<ITelematicsService>().Value;
           if (telematicsService != null)
             specialNodes.Add(new TelematicsImportNode(documentContext, telematicsService));
 
@@ -696,7 +696,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
               && !string.IsNullOrEmpty(bricsys247Credentials.User)
               && !string.IsNullOrEmpty(bricsys247Credentials.EncryptedPassword))
           {
-            var bricsys247Client = ServiceProvider.Current.GetExport<IBricsys247Client>().Value;
+            var bricsys247Client = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IBricsys247Client>().Value;
             if (bricsys247Client != null)
               specialNodes.Add(new Bricsys247ImportNode(documentContext, bricsys247Client));
           }
@@ -706,12 +706,12 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
               && !string.IsNullOrEmpty(bim360Settings.AccessToken)
               && !string.IsNullOrEmpty(bim360Settings.RefreshToken))
           {
-            var bim360Client = ServiceProvider.Current.GetExport<IAutodeskBim360Client>().Value;
+            var bim360Client = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IAutodeskBim360Client>().Value;
             if (bim360Client != null)
               specialNodes.Add(new AutodeskBim360ImportNode(documentContext, bim360Client));
           }
 
-          var bimWSG = ServiceProvider.Current.GetExport<IBentleyWSGClient>().Value;
+          var bimWSG = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IBentleyWSGClient>().Value;
           if (bimWSG != null)
           {
             var bentleyWebServicesGateway = settingGovernor.Current?.BentleyWebServicesGateway;
@@ -735,7 +735,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
               && !string.IsNullOrEmpty(procoreSettings.AccessToken)
               && !string.IsNullOrEmpty(procoreSettings.RefreshToken))
           {
-            var procoreClient = ServiceProvider.Current.GetExport<IProcoreClient>().Value;
+            var procoreClient = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IProcoreClient>().Value;
             if (procoreClient != null)
               specialNodes.Add(new ProcoreImportNode(documentContext, procoreClient));
           }

@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 {
     using Alrinor.Sprout.Dom.Data;
+    using Alrinor.Sprout.Windows.Components.Data.Properties;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -48,18 +49,18 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             {
                 // DataFilterKind is a flag set, so only the ByDateTime bit is tested and other
                 // filter bits are left untouched.
-                return (this.dataFilterKind & DataFilterKind.ByDateTime) == DataFilterKind.ByDateTime;
+                return (this.dataFilterKind & DataFilterKind.DateTime) == DataFilterKind.DateTime;
             }
 
             set
             {
                 if (value)
                 {
-                    this.dataFilterKind |= DataFilterKind.ByDateTime;
+                    this.dataFilterKind |= DataFilterKind.DateTime;
                 }
                 else
                 {
-                    this.dataFilterKind &= ~DataFilterKind.ByDateTime;
+                    this.dataFilterKind &= ~DataFilterKind.DateTime;
                 }
 
                 // Raised on every set, even when the flag already had that value.
@@ -90,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
             // StartDateTime and EndDateTime are only copied when the time filter is on; otherwise
             // they keep their defaults in the created options.
-            if ((this.dataFilterKind & DataFilterKind.ByDateTime) == DataFilterKind.ByDateTime)
+            if ((this.dataFilterKind & DataFilterKind.DateTime) == DataFilterKind.DateTime)
             {
                 option.StartDateTime = this.StartTime;
                 option.EndDateTime = this.EndTime;

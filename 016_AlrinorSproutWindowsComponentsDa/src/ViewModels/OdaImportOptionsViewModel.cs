@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             // Only None gets a substitute name; null for every other unit.
             switch((LinearUnit)arg)
             {
-                case LinearUnit.None:
+                case LinearUnit.Undefined:
                     return Resources.ImportOptions_From_File;
             }
 
@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
              // Units not listed here, and the three listed below, are hidden from the choice.
              switch((LinearUnit)arg)
             {
-                case LinearUnit.None:
+                case LinearUnit.Undefined:
                 case LinearUnit.Meter:
                 case LinearUnit.Millimeter:
                 case LinearUnit.Fathom:
@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         {
             // With no saved settings the unit falls back to None, which is listed as taken from
             // the file.
-            var options = LoadSettings<OdaImportOptions>(SettingsKey) ?? new OdaImportOptions {LinearUnit = LinearUnit.None};
+            var options = LoadSettings<OdaImportOptions>(SettingsKey) ?? new OdaImportOptions {LinearUnit = LinearUnit.Undefined};
 
             LinearUnit = options.LinearUnit;
             // The fields are set directly, so no change notification fires here;

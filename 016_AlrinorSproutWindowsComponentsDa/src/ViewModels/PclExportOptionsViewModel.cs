@@ -40,7 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             // With no saved setting the unit falls back to metres.
             var options = LoadSettings<Alrinor.Sprout.Dom.Data.PclExportOptions>(PclExportOptionsSettingKey) ?? new Alrinor.Sprout.Dom.Data.PclExportOptions
             {
-                LinearUnit = Math.Units.LinearUnit.Metre
+                LinearUnit = Math.Units.LinearUnit.Meter
             };
             LinearUnit = options.LinearUnit;
 

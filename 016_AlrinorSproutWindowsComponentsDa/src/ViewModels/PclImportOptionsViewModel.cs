@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             // Metres are used when no setting has been saved.
             var options = LoadSettings<PclImportOptions>(PclImportOptionsSettingKey) ?? new PclImportOptions
             {
-                LinearUnit = Math.Units.LinearUnit.Metre
+                LinearUnit = Math.Units.LinearUnit.Meter
             };
             LinearUnit = options.LinearUnit;
             Refresh();

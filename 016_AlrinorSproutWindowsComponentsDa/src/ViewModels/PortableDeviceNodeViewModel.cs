@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     /// </summary>
     internal class PortableDeviceNodeViewModel : PortableDeviceViewModel, INavigateToPathEmitter, ISpecialImportAction, ISpecialExportDestination
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly IDocumentContext documentContext;
 
         private readonly string instancePath;

@@ -166,14 +166,14 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         {
             get
             {
-                return this.selectedSatelliteSystems.HasFlag(SatelliteSystem.Gps);
+                return this.selectedSatelliteSystems.HasFlag(SatelliteSystem.GPS);
             }
 
             set
             {
                 if (value == this.UseGps) return;
 
-                this.InvertSatelliteSystemFlag(SatelliteSystem.Gps);
+                this.InvertSatelliteSystemFlag(SatelliteSystem.GPS);
                 this.NotifyOfPropertyChange();
             }
         }
@@ -230,7 +230,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                     {
                         return false;
                     }
-                case RinexVersions.Invalid:
+                case RinexVersions.Unknown:
                     {
                         return true;
                     }

@@ -126,7 +126,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 // Engineering drops it to None; other height kinds are kept.
                 if (this.coordinateSystem == CoordinateSystemKind.Engineering && this.heightKind == HeightKind.Ellipsoidal)
                 {
-                    this.heightKind = HeightKind.None;
+                    this.heightKind = HeightKind.Undefined;
                     this.NotifyOfPropertyChange(() => this.HeightKind);
                 }
 
@@ -223,7 +223,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 // written directly, and the notifications come after the list is rebuilt.
                 if (this.geodeticDatum == GeodeticDatumKind.Local)
                 {
-                    this.heightKind = HeightKind.None;
+                    this.heightKind = HeightKind.Undefined;
                     if (this.coordinateSystem == CoordinateSystemKind.Geographic)
                     {
                         this.coordinateSystem = CoordinateSystemKind.Projected;
@@ -677,7 +677,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         {
             get
             {
-                return this.Kind == SkiAsciiFileKind.Baseline;
+                return this.Kind == SkiAsciiFileKind.Baselines;
             }
         }
 
@@ -712,7 +712,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         {
             get
             {
-                return this.DataSortKind == DataSortKind.Time;
+                return this.DataSortKind == DataSortKind.DateTime;
             }
         }
 
@@ -739,10 +739,10 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 // A baseline file forces a local datum and no height, the same reductions
                 // GeodeticDatum applies for Local, but via fields so GeodeticDatum's setter does
                 // not run.
-                if (this.skiAsciiFileKind == SkiAsciiFileKind.Baseline)
+                if (this.skiAsciiFileKind == SkiAsciiFileKind.Baselines)
                 {
                     this.geodeticDatum = GeodeticDatumKind.Local;
-                    this.heightKind = HeightKind.None;
+                    this.heightKind = HeightKind.Undefined;
 
                     if (this.coordinateSystem == CoordinateSystemKind.Geographic)
                     {
@@ -966,7 +966,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 return Resources.SkiAsciiExportOptions_SortBy_PointId;
             }
 
-            if (cap == DataSortKind.Time)
+            if (cap == DataSortKind.DateTime)
             {
                 return Resources.SkiAsciiExportOptions_SortBy_Time;
             }
@@ -1003,7 +1003,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             switch (kind)
             {
                 case DataSortKind.PointId:
-                case DataSortKind.Time:
+                case DataSortKind.DateTime:
                     return true;
                 default:
                     return false;
@@ -1035,7 +1035,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             var hKind = (HeightKind)o;
             switch (hKind)
             {
-                case HeightKind.None:
+                case HeightKind.Undefined:
                 case HeightKind.Ellipsoidal:
                     return true;
                 default:

@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         ISpecialExportDestination,
         INotifyPropertyChanged
     {
-        protected static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        protected static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly List<Design> designs = new List<Design>();
         private readonly string instancePath;
@@ -249,7 +249,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 
         public void OnSelectionChanged(RoutedEventArgs args)
         {
-            if (args is SelectionChangedEventArgs selectionChangedEventArgs)
+            if (args is System.Windows.Controls.SelectionChangedEventArgs selectionChangedEventArgs)
             {
                 // Removals are applied before additions so a node that appears in both lists stays
                 // selected.

@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     {
         #region Fields
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private BindableCollection<Design> designs;
         private IDocumentContext documentContext;
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
             ProgressViewModel.IsBusy = isBusyCounter > 0;
             // CanDownload reads IsBusy, so the command state must be re-queried whenever the busy
             // state changes.
-            DownloadCommand.InvalidateCanExecute();
+            DownloadCommand.RaiseCanExecuteChanged();
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                         // Design already downloaded, possibly allow to overwrite
                         string caption = string.Format(CultureInfo.CurrentCulture, ToolsResources.Telematics_DesignAlreadyExists, fileName, exportFolderPath);
                         string content = ToolsResources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine + ToolsResources.Press_OK_to_continue;
-                        if (TaskDialog.ShowWarning(Application.Current.MainWindow, caption, content) != TaskDialogResult.Ok)
+                        if (TaskDialog.ShowWarning(System.Windows.Application.Current.MainWindow, caption, content) != TaskDialogResult.Ok)
                         {
                             // Declining stops the remaining downloads and skips opening the
                             // folder. Designs already written in this run stay on disk, and the
@@ -261,7 +261,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         {
             isBusyCounter--;
             ProgressViewModel.IsBusy = isBusyCounter > 0;
-            DownloadCommand.InvalidateCanExecute();
+            DownloadCommand.RaiseCanExecuteChanged();
         }
 
         /// <summary>
@@ -333,7 +333,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
         private void ListCollectionChanged(object sender, NotifyCollectionChangedEventArgs args)
         {
             // Any add, remove or reset of the selection re-evaluates whether Download is enabled.
-            this.DownloadCommand.InvalidateCanExecute();
+            this.DownloadCommand.RaiseCanExecuteChanged();
         }
 
         #endregion

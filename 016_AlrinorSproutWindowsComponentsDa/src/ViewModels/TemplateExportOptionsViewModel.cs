@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
 	using Alrinor.Sprout.Windows;
 	using Alrinor.Sprout.Windows.Components.Data.Properties;
 	using Alrinor.Sprout.Windows.Controls.Telerik;
-	using Alrinor.Sprout.Windows.Controls.Telerik.Extensions;
+	// using Alrinor.Sprout.Windows.Controls.Telerik.Extensions;
 	using Alrinor.Sprout.Windows.UserControls.TaskDialog;
 	using System;
 	using System.Collections.Generic;

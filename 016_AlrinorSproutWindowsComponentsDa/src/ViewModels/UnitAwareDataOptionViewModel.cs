@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
     using System.Linq;
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Dom.Data;
-    using Alrinor.Sprout.Dom.Rendering.Extensions;
+    // using Alrinor.Sprout.Dom.Rendering.Extensions;
     using Alrinor.Sprout.Math.Units;
 
     /// <summary>
@@ -138,8 +138,8 @@ namespace Alrinor.Sprout.Windows.Components.Data.ViewModels
                 case LinearUnit.Millimeter:
                 case LinearUnit.Centimeter:
                 case LinearUnit.Meter:
-                case LinearUnit.Feet:
-                case LinearUnit.USSurveyFoot:
+                case LinearUnit.Foot:
+                case LinearUnit.UsSurveyFoot:
                 case LinearUnit.International_Foot_5ft:
                     return true;
 

@@ -35,6 +35,17 @@ namespace Alrinor.Sprout.Windows.Controls.Telerik.FileSystemTree
 
         public event EventHandler SelectedGroupChanged;
 
+        /// <summary>
+        /// Raised with SelectedGroupChanged: the special node of the selected group may have changed.
+        /// </summary>
+        public event EventHandler CurrentSpecialNodeChanged { add => SelectedGroupChanged += value; remove => SelectedGroupChanged -= value; }
+
+        /// <summary>
+        /// The customizer's special node whose own view the selected group shows; null for any other group.
+        /// </summary>
+        public IDirectoryTreeSpecialNode CurrentSpecialNode => (SelectedGroup as GroupWithOwnViewViewModel) is GroupWithOwnViewViewModel g
+            ? FileSystemTreeCustomizer?.SpecialNodes?.FirstOrDefault(n => n.GroupView == g.View) : null;
+
         public IEnumerable Groups => this.groups;
 
         public bool HideFavoritesGroup { get; set; }
