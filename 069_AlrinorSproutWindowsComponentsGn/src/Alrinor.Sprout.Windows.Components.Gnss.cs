@@ -17,23 +17,13 @@ using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts;
-using Alrinor.Sprout.Geomatics.Gnss.Kernels;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.ServiceModel.ClientProxy.Core;
-using Alrinor.Sprout.ServiceModel.ClientProxy.Factories;
-using Alrinor.Sprout.ServiceModel.ClientProxy.Server;
-using Alrinor.Sprout.ServiceModel.Contracts.Logging;
-using Alrinor.Sprout.ServiceModel.Contracts.Packages;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Contracts.Rules;
-using Alrinor.Sprout.Windows.Components.Contracts.ViewModels;
-using Alrinor.Sprout.Windows.Components.Persistence.Decorators;
-using Alrinor.Sprout.Windows.Components.Persistence.Providers;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.Components.Views;
 using Alrinor.Sprout.Windows.UserControls.Behaviors;
@@ -44,9 +34,8 @@ using Telerik.Windows.Controls;
 using Microsoft.Win32;
 using NLog;
 
-public abstract class Assembly
+public abstract partial class Assembly
 {
-    private static readonly Logger Logger;
 
     /// <summary>
     /// Uses the argument when it is a document context, otherwise falls back to the project context
@@ -386,7 +375,7 @@ public abstract class Assembly
                     IsFavourite = !gnssReferenceStation.IsFavourite,
                 };
 
-                operations.Add(OperationFactory.Instance.NewUpdateOperation(gnssReferenceStation, newGnssReferenceStation));
+                operations.Add(Operation.Factory.NewModifyOperation(gnssReferenceStation, newGnssReferenceStation));
             }
         }
 
@@ -397,7 +386,7 @@ public abstract class Assembly
 
         // Combining the updates into one operation applies all toggles together instead of one per
         // station.
-        OperationFactory.Instance.NewSingleOrCompositeOperation(operations).Invoke(documentContext.Catalog);
+        Operation.Factory.NewSingleOrCompositeOperation(operations).Invoke(documentContext.Catalog);
     }
 
     /// <summary>

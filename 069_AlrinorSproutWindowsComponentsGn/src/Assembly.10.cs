@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             // Without the dual-frequency feature, a clone is forced to fixed, primary-band
             // settings with advanced PPK turned off. With the feature, the given object itself is
             // returned.
-            if (!Product.Current.HasFeature(Product.Features.Processing_GNSS_Dual))
+            if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Dual))
             {
                 var clonedSettings = ((GNSSSettings)settings).CreateWritableClone();
                 var processingParameters = clonedSettings.ProcessingParameters;

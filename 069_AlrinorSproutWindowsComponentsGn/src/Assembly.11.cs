@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
   #endregion
 
-  public static partial class Assembly
+  public abstract partial class Assembly
   {
     #region Methods
 
@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
       filePicker.AttachFeedback();
 
-      if (filePicker.ShowDialog(Application.Current.MainWindow) != true)
+      if (filePicker.ShowDialog(System.Windows.Application.Current.MainWindow) != true)
         return;
       
       var extension = Path.GetExtension(filePicker.SelectedFile);
@@ -151,7 +151,6 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
       performExportTask.NonBlockingWait();
     }
 
-    [Export(CommandExtensionPoint.ExportToElmenexAiProFlightCommand, TypeIdentifier)]
     private static void ExportToElmenexAiProFlight(object obj)
     {
       var parameters = obj as GNSSChainParameters;
@@ -173,7 +172,6 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
       } 
     }
 
-    [Export(CommandExtensionPoint.ExtractBaselinesFromGNSSChainCommand, TypeIdentifier)]
     private static void ExtractBaselinesFromGNSSChain(object obj)
     {
       var parameters = obj as GNSSChainParameters;

@@ -1,22 +1,19 @@
 using Caliburn.Micro;
-using Alrinor.Sprout.Branding.Product;
+using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Dom.Persistence.Licensing;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Operations.Gnss;
 using Alrinor.Sprout.Service.Clients;
-using Alrinor.Sprout.Service.Contracts.Services;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Gnss.ViewModels;
 using NLog;
 using System;
 using System.Linq;
-using Url = Alrinor.Sprout.Windows.Components.Contracts.Url;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 
@@ -74,9 +71,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         {
             // Either licence lets processing start; only when both Dual and Single are missing
             // does it stop.
-            if (!LicenseMonitor.Default.HasFeature(Product.Features.Processing_GNSS_Dual))
+            if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Dual))
             {
-                if (!LicenseMonitor.Default.HasFeature(Product.Features.Processing_GNSS_Single))
+                if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Single))
                 {
                     Logger.Warn("Licences for GNSS processing feature failed");
                     return;
@@ -91,7 +88,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 return;
             }
 
-            GNSSSettings settings = documentContext.GNSSSettings;
+            GNSSSettings settings = documentContext.GNSSSettings?.Current;
             if (settings == null)
             {
                 Logger.Warn("GNSSSettings are not configured");
@@ -106,7 +103,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             {
                 // create clone of settings for internal use and switch it to Dual
                 config = settings.Clone();
-                config.SetProcessingMode(GNSSProcessingMode.Dual);
+                config.ProcessingMode = GNSSProcessingMode.Dual;
             }
 
             ProcessGNSS(documentContext, settings, config);
@@ -118,9 +115,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         /// <param name="arg">GNSS document context with GNSS data</param>
         private static void ProcessGNSSStandard(object arg)
         {
-            if (!LicenseMonitor.Default.HasFeature(Product.Features.Processing_GNSS_Dual))
+            if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Dual))
             {
-                if (!LicenseMonitor.Default.HasFeature(Product.Features.Processing_GNSS_Single))
+                if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Single))
                 {
                     Logger.Warn("Licences for GNSS processing feature failed");
                     return;
@@ -135,7 +132,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 return;
             }
 
-            GNSSSettings settings = documentContext.GNSSSettings;
+            GNSSSettings settings = documentContext.GNSSSettings?.Current;
             if (settings == null)
             {
                 Logger.Warn("GNSSSettings are not configured");
@@ -150,7 +147,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             {
                 // create clone of settings for internal use and switch it to Single
                 config = settings.Clone();
-                config.SetProcessingMode(GNSSProcessingMode.Single);
+                config.ProcessingMode = GNSSProcessingMode.Single;
             }
 
             // The standard profile clears advanced analysis and residuals on the document's own
@@ -171,10 +168,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             // Unlike the profile handlers, which only test for a feature, this entry point checks
             // a licence out; Dual is preferred and Single is the fallback. Either one is enough to
             // continue.
-            if (!LicenseMonitor.Default.TryCheckOut(Product.Features.Processing_GNSS_Dual))
+            if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Dual))
             {
                 // Dual is not available => try to check Single configuration instead
-                if (!LicenseMonitor.Default.TryCheckOut(Product.Features.Processing_GNSS_Single))
+                if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Single))
                 {
                     // missing license
                     Logger.Warn("Licences for GNSS processing feature failed");
@@ -192,7 +189,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
             GNSSProcessingMode processingMode;
 
-            GNSSSettings documentSettings = documentContext.GNSSSettings;
+            GNSSSettings documentSettings = documentContext.GNSSSettings?.Current;
             if (documentSettings == null)
             {
                 Logger.Warn("GNSSSettings are not configured");

@@ -12,7 +12,6 @@ using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.Persistence.Settings.Gnss;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Model;
@@ -22,18 +21,9 @@ using Alrinor.Sprout.Reporting;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Contracts.DataEntry;
-using Alrinor.Sprout.Windows.Components.Controls;
-using Alrinor.Sprout.Windows.Components.Gnss.Sessions;
 using Alrinor.Sprout.Windows.Components.Gnss.TimeLine;
 using Alrinor.Sprout.Windows.Components.Gnss.ViewModels;
-using Alrinor.Sprout.Windows.Components.Gnss.ViewModels.PropertyForms;
-using Alrinor.Sprout.Windows.Components.Gnss.ViewModels.UserControls;
-using Alrinor.Sprout.Windows.Components.MapCraft;
-using Alrinor.Sprout.Windows.Components.MapCraft.Resources.Colors;
-using Alrinor.Sprout.Windows.DialogGeneration;
 using Alrinor.Sprout.Windows.UserControls;
-using Alrinor.Sprout.Windows.UserControls.ColorPicker;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss
 {
@@ -107,7 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 		{
 			// A single shared governor instance is exported, so every consumer of
 			// ITimelineGovernor gets the same object.
-			ServiceLocator.RegisterExport<ITimelineGovernor>(TimelineGovernor.Instance, null); 
+			ServiceProvider.Current.RegisterExport<ITimelineGovernor>(TimelineGovernor.Instance, null); 
 		}  
 		/// <summary>
 		/// Registers the view models.
@@ -116,7 +106,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 		{
             // This adds the assembly to Caliburn.Micro's search list so its views and view models
             // can be located by convention.
-            AssemblySource.Instance.Add(typeof(GlobalRepresentation).Assembly);
+            AssemblySource.Instance.Add(typeof(Assembly).Assembly);
 		}
 
 		private static void ReportGNSSProcessingBaselinesResult(object obj)
@@ -194,7 +184,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 							// only if that value differs from None.
 							if (!result.TryGetValue(interval.Key.Id(), out var previousMode) || previousMode != ProcessingTool.Cml)
 							{
-								if (previousMode != ProcessingTool.None)
+								if (previousMode != ProcessingTool.Unknown)
 								{
 									deselectId.Add(interval.Key.Track);
 								}

@@ -198,7 +198,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 return;
             }
 
-            var windowManager = ServiceLocator.Default.GetExport<ISproutWindowManager>().Value;
+            var windowManager = ServiceProvider.Current.GetExport<ISproutWindowManager>().Value;
             // Width and MaxWidth are both set to the same value, so the window opens at that width
             // and cannot grow wider even though it is resizable.
             windowManager.ShowRadWindow(
@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             // Existing charts are cleared each time, so the window shows only the charts from this
             // call; a call with no charts empties an open window.
             GNSSChartManagerViewModel.Value.Clear();
-            var windowManagerProvider = ServiceLocator.Default.GetExport<IDockPaneManager>().Value;
+            var windowManagerProvider = ServiceProvider.Current.GetExport<IDockPaneManager>().Value;
             windowManagerProvider.ShowToolWindow(
                 GNSSChartManagerViewModel.Value,
                 GNSSChartManagerViewModel.Value.DefaultContentId,

@@ -21,9 +21,11 @@ using Alrinor.Sprout.ComponentModel.Contracts;
 using System.IO;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Windows;
+using CommandParameters = Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
 	public abstract partial class Assembly
 	{
 		private static void ShowTimeSeriesPointChartManager(Object obj)
@@ -49,11 +51,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
 			// A null result means the manager pane does not exist yet and has to be created. False
 			// means it exists but is hidden, so it is floated back into view.
-			Boolean? flag = DockPaneManager.IsVisible(Id.TimeSeriesPointChartManagerToolPaneId);
+			Boolean? flag = DockPaneManagerProvider.Instance.IsVisible(Id.TimeSeriesPointChartManagerToolPaneId);
 			if (!flag.HasValue)
-				DockPaneManager.ShowToolWindow(TimeSeriesPointChartManagerViewModel.Value, UriToolPaneContentProvider.TimeSeriesPointChartManagerUri, Id.TimeSeriesPointChartManagerToolPaneId, false, false, true, null);
+				DockPaneManagerProvider.Instance.ShowToolWindow(TimeSeriesPointChartManagerViewModel.Value, UriToolPaneContentProvider.TimeSeriesPointChartManagerUri, Id.TimeSeriesPointChartManagerToolPaneId, false, false, true, null);
 			else if (!flag.Value)
-				DockPaneManager.Float(Id.TimeSeriesPointChartManagerToolPaneId, true, true);
+				DockPaneManagerProvider.Instance.Float(Id.TimeSeriesPointChartManagerToolPaneId, true, true);
 
 			// The set compares results by identity, so when several parameters point at the same
 			// result object, only the first one opens a chart.
@@ -66,7 +68,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 				TimeSeriesPointChartViewModel chartVM = new TimeSeriesPointChartViewModel(p);
 
 				TimeSeriesPointChartManagerViewModel.Value.AddToDock(chartVM);
-				DockPaneManager.ShowToolWindow(chartVM, UriToolPaneContentProvider.TimeSeriesPointChartUri, true, true, null);
+				DockPaneManagerProvider.Instance.ShowToolWindow(chartVM, UriToolPaneContentProvider.TimeSeriesPointChartUri, true, true, null);
 				createdCharts.Add(p.Result);
 			}
 		}
@@ -88,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			// are recorded as one history entry, so a single undo reverts the whole store.
 			if (TryHandleGNSSProcessingResultParameters(o, true, (p, m) => operations.Add(p.BuildAdd(documentContext.Resolver))))
 			{
-				documentContext.Perspective.Catalog.History.Do(new OperationFactory().NewSingleOrCompositeOperation(operations));
+				documentContext.Perspective.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
 			}
 		}
 
@@ -239,7 +241,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			// Repository stations and both site lists are combined into one history operation, so
 			// the whole refresh is undone in one step.
 			IEnumerable<Operation> smartNetSiteList = UpdateSmartNetSiteList(documentContext);
-			((IDocumentContext)documentContext).Catalog.History.Do(new OperationFactory().NewSingleOrCompositeOperation(repositoryReferenceStationList.Concat(smartNetSiteList)));
+			((IDocumentContext)documentContext).Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(repositoryReferenceStationList.Concat(smartNetSiteList)));
 		}
 
 		private static List<Operation> UpdateRepositoryReferenceStationsList(object documentContext)

@@ -1,12 +1,9 @@
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Utility.Extensions;
-using Alrinor.Sprout.Windows.Commands;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.UserControls;
 using Alrinor.Sprout.Geomatics.Contracts;
-using Alrinor.Sprout.Windows.Services.Files;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss
 {

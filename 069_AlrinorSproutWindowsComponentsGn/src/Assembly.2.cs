@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             {
                 while (intervalEnumerator.MoveNext())
                 {
-                    var interval = intervalEnumerator.Current.GetObject(parameters.DocumentContext.AsObjectReferenceResolver());
+                    var interval = intervalEnumerator.Current.GetObject(parameters.DocumentContext.Resolver);
 
                     // A single dummy occupation disables the whole command, whatever the other
                     // intervals are.

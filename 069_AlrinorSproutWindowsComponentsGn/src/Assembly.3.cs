@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             // the command.
             int? count = 0;
 
-            if (LicenseMonitor.Current.TryCheckOut(Product.Features.Processing_GNSS_Dual))
+            if (LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Dual))
             {
                 count = documentContext?.QueryCache.GNSSTracks?.Count();
 
@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
             // Reached also when the dual feature is checked out but found nothing, so the same
             // counts are read again under the single feature.
-            if (LicenseMonitor.Current.TryCheckOut(Product.Features.Processing_GNSS_Single))
+            if (LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Single))
             {
                 count = documentContext?.QueryCache.GNSSTracks?.Count();
 

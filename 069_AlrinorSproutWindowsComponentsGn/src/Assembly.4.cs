@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
             int? count = 0;
 
-            if (LicenseMonitor.Current.TryCheckOut(Product.Features.Processing_GNSS_Dual))
+            if (LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Dual))
             {
                 count = documentContext?.QueryCache?.GNSSTracks?.Count();
 
@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
             // Without the single feature nothing more is checked, even when the dual feature was
             // granted.
-            if (!LicenseMonitor.Current.TryCheckOut(Product.Features.Processing_GNSS_Single))
+            if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Single))
                 return false;
 
             count = documentContext?.QueryCache?.GNSSTracks?.Count();

@@ -19,11 +19,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
             // Either processing feature is enough; the single feature is tried only when the dual
             // check-out fails.
-            if (!LicenseMonitor.Current.TryCheckOut(Product.Features.Processing_GNSS_Dual) && !LicenseMonitor.Current.TryCheckOut(Product.Features.Processing_GNSS_Single))
+            if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Dual) && !LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Single))
                 return false;
 
             // The false argument is passed through unchanged to the shared parameter check.
-            return CanHandleGNSSProcessingResultParameters(gnssProcessingResultParameters, false);
+            return CanHandleGNSSProcessingResultParameters(gnssProcessingResultParameters, false, false);
         }
     }
 }

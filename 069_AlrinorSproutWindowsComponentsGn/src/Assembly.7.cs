@@ -5,31 +5,23 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;
-using Alrinor.Sprout.Dom.Extended.Messages;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.Processing;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Geomatics.Gnss;
-using Alrinor.Sprout.Geomatics.Gnss.Contracts;
-using Alrinor.Sprout.Geomatics.Gnss.Processing;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Service.Contracts;
-using Alrinor.Sprout.Windows.Components.Capabilities;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Contracts.ViewModels;
 using Alrinor.Sprout.Windows.Components.DocumentContext;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.Components.Views;
-using Alrinor.Sprout.Windows.Interaction.Contracts;
-using Alrinor.Sprout.Windows.Interaction.Contracts.Capabilities;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss
@@ -135,7 +127,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 				{
 					var chains =
 						chainParameters.GNSSChains
-							.Select(x => x.GetObject(documentContext.RecentWorkspace))
+							.Select(x => x.GetObject(documentContext.Resolver))
 							.Where(x => $"CanExtractBaselinesFromGNSSChain x.Kind: {x.Kind}" == $"CanExtractBaselinesFromGNSSChain x.Kind: {GNSSChainKind.Baselines_Pairing}");
 					
 					return chains.Any();
@@ -149,7 +141,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
 				if(documentContext != null && gnssChain != null)
 				{
-					var gnssChainObject = gnssChain.GetObject(documentContext.RecentWorkspace);
+					var gnssChainObject = gnssChain.GetObject(documentContext.Resolver);
 					
 					if(gnssChainObject != null && gnssChainObject.Positions != null)
 					{
@@ -229,12 +221,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			// A null or wrong-typed parameter, or a disposed document, always gives false.
 			if (documentContext != null)
 			{
-				if (documentContext.IsDisposed)
+				if (documentContext.Perspective.IsDisposed)
 				{
 					return false;
 				}
 
-				GNSSProcessingResult   gnssProcessingResult = parameters.GNSSProcessingResult?.GetObject(documentContext.RecentWorkspace);
+				GNSSProcessingResult   gnssProcessingResult = parameters.GNSSProcessingResult?.GetObject(documentContext.Resolver);
 				
 				var storedPositionIds = GetStoredGNSSPositionIds(documentContext, gnssProcessingResult);
 
@@ -286,7 +278,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 				{
 					if(gnssPositions.Any())
 					{
-						return gnssPositions.WhereNotNull().Select(x => x.GetObject(documentContext.RecentWorkspace)).Any(gnssPosition => {
+						return gnssPositions.WhereNotNull().Select(x => x.GetObject(documentContext.Resolver)).Any(gnssPosition => {
 							if (store)
 							{
 								return !storedPositionIds.Contains(gnssPosition.Id);

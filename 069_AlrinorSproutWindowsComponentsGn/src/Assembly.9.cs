@@ -9,71 +9,33 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 
 using Alrinor.Sprout.Branding;
-using Alrinor.Sprout.Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Core.Modularity;
-using Alrinor.Sprout.DevTools.Logging;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;
-using Alrinor.Sprout.Dom.Geometry;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Gnss.Utilities;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.Utilities;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Gnss;
-using Alrinor.Sprout.Geomatics.Math.Distance;
-using Alrinor.Sprout.Geomatics.Utilities;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geometry.Extensions;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Cache;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
-using Alrinor.Sprout.Operations.Geometry;
 using Alrinor.Sprout.Operations.Gnss;
-using Alrinor.Sprout.ProjectionSystem;
 using Alrinor.Sprout.Service.Clients;
 using Alrinor.Sprout.Service.Contracts;
-using Alrinor.Sprout.Service.Contracts.DataContracts;
-using Alrinor.Sprout.Userinterface.Api;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Windows;
-using Alrinor.Sprout.Windows.Common;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.DocumentContext;
-using Alrinor.Sprout.Windows.Components.DocumentContext.Documents;
-using Alrinor.Sprout.Windows.Components.Gnss.GNSSCalibration;
-using Alrinor.Sprout.Windows.Components.Gnss.GnssExport;
-using Alrinor.Sprout.Windows.Components.Gnss.GNSSUtilities;
-using Alrinor.Sprout.Windows.Components.Gnss.PhysicalTrack;
 using Alrinor.Sprout.Windows.Components.Gnss.TimeLine;
-using Alrinor.Sprout.Windows.Components.GraphicalOverlay;
-using Alrinor.Sprout.Windows.Components.Mapping;
-using Alrinor.Sprout.Windows.Components.OverviewMap;
-using Alrinor.Sprout.Windows.Components.ProcessingResult;
-using Alrinor.Sprout.Windows.Components.ProcessingWorkflow;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Components.Theme;
-using Alrinor.Sprout.Windows.Components.Utilities;
-using Alrinor.Sprout.Windows.Components.Utilities.Dialog;
-using Alrinor.Sprout.Windows.Components.Utilities.Export;
-using Alrinor.Sprout.Windows.Components.Utilities.General;
-using Alrinor.Sprout.Windows.Components.Utilities.Import;
-using Alrinor.Sprout.Windows.Components.Utilities.Menu;
-using Alrinor.Sprout.Windows.Components.Utilities.PropertyGrid;
-using Alrinor.Sprout.Windows.Components.Utilities.TimeSource;
-using Alrinor.Sprout.Windows.Components.Utilities.Validation;
-using Alrinor.Sprout.Windows.Components.Utilities.View;
-using Alrinor.Sprout.Windows.Components.WorkflowItems.ImportV2.Model;
 using Alrinor.Sprout.Windows.UserControls;
-using Alrinor.Sprout.Windows.UserControls.GnssPlotter;
-using Alrinor.Sprout.Workflow;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Environment.Persistence;
 
 using Microsoft.Win32;
 
@@ -188,7 +150,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             {
                 // An interval can only be zoomed to while the timeline is active; a track can be
                 // zoomed to at any time.
-                return TimelineGovernor.Current.IsTimelineActive;
+                return TimelineGovernor.Instance.IsTimelineActive;
             }
 
 
@@ -247,10 +209,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         private static void ClearGNSSProcessingResult(object o)
         {
             IDocumentContext documentContext = (o as GNSSProcessingResultParameters)?.DocumentContext;
-            if (documentContext?.UndoCatalog == null)
+            if (documentContext?.Catalog == null)
                 return;
 
-            if (documentContext.UndoCatalog.IsReadOnly)
+            if (documentContext.Catalog.IsReadOnly)
                 return;
 
             var operations = new List<Operations.Operation>();
@@ -261,7 +223,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             if (TryHandleGNSSProcessingResultParameters(o, false, (result, positions) =>
                 operations.Add(new DeleteDomainObjectCompletelyOperation(result))))
             {
-                documentContext.UndoCatalog.Catalog.Execute(
+                documentContext.Catalog.Catalog.Execute(
                     Sprout.Operations.Operation.Factory.NewSingleOrCompositeOperation(operations));
             }
         }

@@ -16,8 +16,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         {
             // Either processing licence is enough. The command is disabled only when neither the
             // dual nor the single feature can be checked out.
-            if (!((LicenseMonitor)ProductFeatureLicenseMonitor.Get()).TryCheckOut(Product.Features.Processing_GNSS_Dual)
-                && !((LicenseMonitor)ProductFeatureLicenseMonitor.Get()).TryCheckOut(Product.Features.Processing_GNSS_Single))
+            if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Dual)
+                && !LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Single))
             {
                 return false;
             }

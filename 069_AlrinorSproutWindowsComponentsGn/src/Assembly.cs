@@ -1,12 +1,10 @@
 namespace Alrinor.Sprout.Windows.Components.Gnss
 {
     using Alrinor.Sprout.Branding.Properties;
-    using Alrinor.Sprout.Caliburn;
     using Alrinor.Sprout.Data;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Cache;
     using Alrinor.Sprout.Dom.Gnss;
-    using Alrinor.Sprout.Dom.Gnss.Filters;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Licensing;
     using Alrinor.Sprout.Model;
@@ -16,18 +14,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Utility.Collections;
     using Alrinor.Sprout.Windows.Components.Contracts;
-    using Alrinor.Sprout.Windows.Components.Contracts.Calculation;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-    using Alrinor.Sprout.Windows.Components.Contracts.Gnss;
-    using Alrinor.Sprout.Windows.Components.Events;
-    using Alrinor.Sprout.Windows.Components.Gnss.Controls;
-    using Alrinor.Sprout.Windows.Components.Gnss.Controls.TimeSeriesPoint;
-    using Alrinor.Sprout.Windows.Components.Gnss.Internal;
     using Alrinor.Sprout.Windows.Components.Gnss.ViewModels;
     using Alrinor.Sprout.Windows.Controls;
-    using Alrinor.Sprout.Windows.Controls.Extensions;
     using Alrinor.Sprout.Windows.Controls.Primitives;
-    using Alrinor.Sprout.Windows.Controls.Primitives.BreadCrumb;
     using Alrinor.Sprout.Workspace;
     using NLog;
     using System;
@@ -124,7 +114,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
             var operations = new List<Operation>();
             var cloningContext = new CloningContext();
-            var queryCache = documentContext.GetQueryCache();
+            var queryCache = documentContext.QueryCache;
             var gnssAntennas = queryCache.GNSSAntennas;
             // Antenna names are compared ignoring case. Once one antenna with a given name is
             // changed, later references to any antenna of that name are skipped, even if they
@@ -183,12 +173,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 // Flags from the source calibration are cleared on the new one.
                 newGnssAntennaCalibration.Flags = default(GNSSAntennaCalibrationFlags);
                 calibrations.Add(newGnssAntennaCalibration);
-                operations.Add(OperationFactory.Default.NewDomOperation(gnssAntenna, newGnssAntenna));
+                operations.Add(Operation.Factory.NewModifyOperation(gnssAntenna, newGnssAntenna));
             }
 
             // All antenna changes are executed and appended as a single history entry, so one undo
             // reverts them together.
-            documentContext.History.ExecuteAndAppend(OperationFactory.Default.NewSingleOrCompositeOperation(operations));
+            documentContext.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
         }
 
         /// <summary>
@@ -209,7 +199,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             }
 
             var documentContext = gnssIntervalParameters.DocumentContext;
-            var queryCache = documentContext.GetQueryCache();
+            var queryCache = documentContext.QueryCache;
             var mixedGNSSTracks = new StringIdSet();
             var controlCodeToControlPoints = new Dictionary<string, List<TechnicalPoint>>();
             var operations = new List<Operation>();
@@ -218,7 +208,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             foreach (var gnssInterval in gnssIntervalParameters.GNSSIntervals)
             {
                 // Single throws unless the interval maps to exactly one instrument setup.
-                var gnssInstrumentSetup = queryCache.GNSSIntervalToGNSSInstrumentSetups[gnssInterval.GetObject(documentContext)].Single();
+                var gnssInstrumentSetup = queryCache.GNSSIntervalToGNSSInstrumentSetups[gnssInterval.GetObject(documentContext.Resolver)].Single();
                 // Each setup is handled once, even when several selected intervals share it.
                 if (!visited.Add(gnssInstrumentSetup))
                 {
@@ -239,7 +229,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                     controlPoint = new TechnicalPoint();
                     controlPoint.Name = technicalPoint.Name;
                     controlPoint.Position = new Position(technicalPoint.Position);
-                    controlPoint.PointRole = PointRole.GPSReferencePoint;
+                    controlPoint.PointRole = PointRole.GpsReferencePoint;
                     controlPoint.DataSource = DataSource.UserEntered;
                     controlPoint.Code = Code.ControlCode;
                     var position = controlPoint.Position;
@@ -253,7 +243,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                     controlPoints.Add(controlPoint);
                     // The new point is added through an operation, so it becomes part of the same
                     // undo step as the setups that use it.
-                    operations.Add(OperationFactory.Default.NewAddOperation(controlPoint));
+                    operations.Add(Operation.Factory.NewCreateOperation(controlPoint));
                 }
 
                 // The query is lazy and runs inside the loop below. The current setup always
@@ -269,12 +259,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                     // Every dependent setup is linked to the same control point as the current
                     // setup.
                     newGnssInstrumentSetup.ControlPoint = controlPoint;
-                    operations.Add(OperationFactory.Default.NewDomOperation(dependentGnssInstrumentSetup, newGnssInstrumentSetup));
+                    operations.Add(Operation.Factory.NewModifyOperation(dependentGnssInstrumentSetup, newGnssInstrumentSetup));
                 }
             }
 
             // All added points and changed setups become one history entry.
-            documentContext.History.ExecuteAndAppend(OperationFactory.Default.NewSingleOrCompositeOperation(operations));
+            documentContext.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
         }
     }
 }

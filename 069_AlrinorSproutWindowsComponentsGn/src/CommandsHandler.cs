@@ -10,6 +10,7 @@ using Alrinor.Sprout.Dom.Averaging;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Persistence.Settings;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Math;
@@ -27,6 +28,7 @@ using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
     internal abstract class CommandsHandler
     {
         private const string DefaultGnssDataProvider = "Default GNSS data provider";
@@ -98,7 +100,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             // The shortest logging rate of the tracks is used, raised to at least the second
             // allowed rate. Min throws on an empty sequence, so at least one interval must exist
             // when no fixed rate is configured.
-            var userRate = Math.Max(observationRates.Min(), allowedObservationRates[1]);
+            var userRate = System.Math.Max(observationRates.Min(), allowedObservationRates[1]);
 
             // The rate is snapped to the nearest allowed value. When it sits exactly halfway, the
             // larger rate wins because the up difference is compared with <=. For example, with
@@ -280,11 +282,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                                                                                                              position
                                                                                                                 .X
                                                                                                                 .ToLatitudeInUnit(AngularUnit
-                                                                                                                                .DegreesAsDecimal),
+                                                                                                                                .DecimalDegrees),
                                                                                                              position
                                                                                                                 .Y
                                                                                                                 .ToLongitudeInUnit(AngularUnit
-                                                                                                                                .DegreesAsDecimal),
+                                                                                                                                .DecimalDegrees),
                                                                                                              double
                                                                                                                 .IsNaN(position
                                                                                                                             .Z)

@@ -42,6 +42,8 @@ namespace Alrinor.Sprout.Dom
         Lcs = 20,
         LocalEllipsoidal = 21,
         LocalGrid = 22,
-        Wgs84 = 23
+        Wgs84 = 23,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        Engineering = 24
     }
 }

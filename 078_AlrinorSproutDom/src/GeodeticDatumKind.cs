@@ -30,6 +30,11 @@ namespace Alrinor.Sprout.Dom
 
         // Names that 067 (Alrinor.Sprout.Dom.Extended) uses for geoid models (global and local grid files).
         Ntv1 = 13,
-        Ntv2 = 14
+        Ntv2 = 14,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        Ellipsoidal = 15,
+        Grid = 16,
+        Geographic = 17,
+        Geocentric = 18
     }
 }

@@ -14,6 +14,10 @@ namespace Alrinor.Sprout.Dom
         Averaged = 4,
         Setup = 5,
         Adjusted = 6,
-        Control = 7
+        Control = 7,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        None = 8,
+        Instruments = 9,
+        Any = 10
     }
 }

@@ -30,6 +30,11 @@ namespace Telerik.Windows.Controls.GridView
         public event EventHandler<RowEventArgs> RowIsExpandedChanged;
 
         /// <summary>
+        /// Raised before the selection changes; this stand-in lays out no rows, so it raises it for no user click.
+        /// </summary>
+        public event EventHandler<SelectionChangingEventArgs> SelectionChanging;
+
+        /// <summary>
         /// Raised when the user resizes a column; the stand-in lays out no columns, so it never raises it.
         /// </summary>
         public event EventHandler<ColumnWidthChangedEventArgs> ColumnWidthChanged;

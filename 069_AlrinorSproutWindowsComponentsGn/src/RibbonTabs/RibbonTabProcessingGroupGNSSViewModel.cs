@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs
     using Dom;
     using Dom.Gnss;
     using Dom.Persistence.Settings;
-    using Extensions;
     using Geometry;
     using Interactivity;
     using Licensing;
@@ -28,6 +27,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs
     using Workspace.Project;
     using Workspace.Session;
     using LicenseManager = Licensing.LicenseManager;
+    using RibbonGroupViewModel = Alrinor.Sprout.Windows.ViewModels.RibbonGroupViewModel;
+    using CommandParameters = Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
+    using Alrinor.Sprout.Extensions;
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
+    using Alrinor.Sprout.Windows.ViewModels;
 
     /// <summary>
     /// The view model for <see cref="RibbonTabProcessingGroupGNSS"/>.
@@ -108,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs
                     Properties.Resources.RibbonTab_Processing_Group_GNSS_GNSSDownload_Manual,
                     "GNSSDownloadSmall",
                     DownloadDataCommand,
-                    CommandParameters.GNSSDownloadMethod.Fetch);
+                    CommandParameters.GNSSDownloadMethod.Manual);
 
                 this.downloadMethodItems.Value.Add(item);
             }
@@ -118,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs
                         Properties.Resources.RibbonTab_Processing_Group_GNSS_GNSSDownload_Automatic,
                         "GNSSDownloadAndProcessSmall",
                         DownloadDataCommand,
-                        CommandParameters.GNSSDownloadMethod.FetchAfterUpload);
+                        CommandParameters.GNSSDownloadMethod.Automatic);
 
                 this.downloadMethodItems.Value.Add(item);
             }
@@ -212,7 +216,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs
                 if (HasGNSSProcessingSelection && this.DocumentContext?.GNSSSettings?.Current is {} gnssSettings)
                 {
                     return
-                        gnssSettings.ProcessingMode == GNSSProcessingMode.Advanced
+                        gnssSettings.ProcessingMode == GNSSProcessingMode.ProcessAndAnalyse
                             ? Properties.Resources.RibbonTab_Processing_Group_GNSS_Process_Advanced_Description
                             : Properties.Resources.RibbonTab_Processing_Group_GNSS_Process_Standard_Description;
                 }
@@ -228,7 +232,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs
                 if (HasGNSSProcessingSelection && this.DocumentContext?.GNSSSettings?.Current is { } gnssSettings)
                 {
                     return
-                        gnssSettings.ProcessingMode == GNSSProcessingMode.Advanced
+                        gnssSettings.ProcessingMode == GNSSProcessingMode.ProcessAndAnalyse
                             ? Properties.Resources.RibbonTab_Processing_Group_GNSS_Process_Advanced_Title
                             : Properties.Resources.RibbonTab_Processing_Group_GNSS_Process_Standard_Title;
                 }
@@ -578,7 +582,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs
             });
         }
 
-        private static void AddInstanceOrDescendants(BindableCollectionAppender<NodeViewModel> bindableCollectionAppender, object nodeViewModel)
+        private static void AddInstanceOrDescendants(Windows.BindableCollectionAppender<NodeViewModel> bindableCollectionAppender, object nodeViewModel)
         {
             if (nodeViewModel == null)
             {
@@ -632,7 +636,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs
                 ICommand command = ApplicationCommand.Create("DownloadGNSSData", false);
 
                 var commandParameters = new CommandParameters.DownloadGNSSDataCommandParameters(this.DocumentContext);
-                commandParameters.GnssDownloadMethod = CommandParameters.GNSSDownloadMethod.Fetch;
+                commandParameters.GnssDownloadMethod = CommandParameters.GNSSDownloadMethod.Manual;
 
                 command.Execute(commandParameters);
             }
@@ -740,7 +744,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs
             this.SelectedGNSSPositions = positions.Where(pos => !pos.IsPositionGroup());
 
             //   Reports
-            using (var bindableCollectionAppender = new BindableCollectionAppender<NodeViewModel>(this.Reports))
+            using (var bindableCollectionAppender = new Windows.BindableCollectionAppender<NodeViewModel>(this.Reports))
             {
                 bindableCollectionAppender.Clear();
 
@@ -797,7 +801,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.RibbonTabs
             // Antenna Calibration Set
             var antennaCalibrations = new HashSet<IGNSSAntennaCalibration>(GNSSAntennaCalibrationSetNameComparer.Instance);
 
-            using (var bindableCollectionAppender = new BindableCollectionAppender<ContextMenuItemViewModel>(this.AntennaCalibrationSets))
+            using (var bindableCollectionAppender = new Windows.BindableCollectionAppender<ContextMenuItemViewModel>(this.AntennaCalibrationSets))
             {
                 bindableCollectionAppender.Clear();
 

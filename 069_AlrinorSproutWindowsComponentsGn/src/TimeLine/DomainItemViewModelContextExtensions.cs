@@ -1,5 +1,4 @@
 using System.Collections.Concurrent;
-using Alrinor.Sprout.Windows.Components.Contracts.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine

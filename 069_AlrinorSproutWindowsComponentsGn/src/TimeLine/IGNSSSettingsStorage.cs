@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine

@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
         bool CanModifyExclusions { get; }
 
 
-        Alrinor.Sprout.Windows.Components.Gnss.TimeLine.DomainItemViewModelContext Context { get; }
+        Alrinor.Sprout.Windows.Components.DomainItemViewModelContext Context { get; }
 
         TimeSpan Duration { get; }
 

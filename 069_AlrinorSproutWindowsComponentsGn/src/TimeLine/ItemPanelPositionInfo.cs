@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Windows.Components.Contracts.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine

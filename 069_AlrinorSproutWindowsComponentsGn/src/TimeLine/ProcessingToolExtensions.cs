@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
         /// </summary>
         public static Brush GetBrush(this Alrinor.Sprout.Dom.Gnss.ProcessingTool processingTool, bool rawDataAvailable)
         {
-            if (processingTool == Alrinor.Sprout.Dom.Gnss.ProcessingTool.None)
+            if (processingTool == Alrinor.Sprout.Dom.Gnss.ProcessingTool.Unknown)
             {
                 if (!rawDataAvailable)
                 {

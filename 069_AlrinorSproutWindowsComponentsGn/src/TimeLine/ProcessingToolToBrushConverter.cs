@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 Alrinor.Sprout.Dom.Gnss.ProcessingTool processingTool = (Alrinor.Sprout.Dom.Gnss.ProcessingTool)value;
                 // None is drawn transparent here, so the raw-data brushes that GetBrush returns
                 // for None are never reached through this path.
-                if (processingTool == Alrinor.Sprout.Dom.Gnss.ProcessingTool.None)
+                if (processingTool == Alrinor.Sprout.Dom.Gnss.ProcessingTool.Unknown)
                 {
                     return Brushes.Transparent;
                 }

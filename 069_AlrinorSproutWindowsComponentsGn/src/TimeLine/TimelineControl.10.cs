@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using Extensions.Primitives;
     using Math.Units;
 
     public sealed partial class TimelineControl : Control

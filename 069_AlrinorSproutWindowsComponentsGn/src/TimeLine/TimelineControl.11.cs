@@ -9,7 +9,6 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
    using System.Windows.Controls.Primitives;
    using System.Windows.Media;
 
-   using Extensions;
 
    using Telerik.Windows.Controls;
    using Telerik.Windows.Controls.GridView;

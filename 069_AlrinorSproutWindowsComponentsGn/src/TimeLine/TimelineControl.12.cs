@@ -1,27 +1,9 @@
 using JetBrains.Annotations;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.Dom.Extended.GnssObservations;
 using Alrinor.Sprout.Geometry;
-using Alrinor.Sprout.Geomatics.Contracts.Configuration.Import;
-using Alrinor.Sprout.Geomatics.Contracts.Configuration.Import.Formats;
-using Alrinor.Sprout.Geomatics.Contracts.Configuration.Import.Formats.Options;
-using Alrinor.Sprout.Geomatics.Contracts.Data;
-using Alrinor.Sprout.Geomatics.Contracts.Data.TimeSystem;
 using Alrinor.Sprout.Geomatics.Gnss;
-using Alrinor.Sprout.Geomatics.Gnss.Extended.Observations;
 using Alrinor.Sprout.Geomatics.Math;
-using Alrinor.Sprout.Geomatics.Math.Satellite;
-using Alrinor.Sprout.Geomatics.Math.Satellite.Observations;
 using Alrinor.Sprout.Operations.Contracts;
-using Alrinor.Sprout.Operations.Contracts.Services;
-using Alrinor.Sprout.Operations.Gnss.Validations;
-using Alrinor.Sprout.Utility.ValueConverter;
-using Alrinor.Sprout.Windows.Caliburn.Presentation;
-using Alrinor.Sprout.Windows.Components.Contracts.Service;
-using Alrinor.Sprout.Windows.Components.Gnss.Observations;
-using Alrinor.Sprout.Windows.Components.Gnss.Observations.ViewModels;
-using Alrinor.Sprout.Windows.Controls.Primitives.Controls;
-using Alrinor.Sprout.Windows.Controls.Telerik.Helper;
 using NLog;
 using System;
 using System.Collections.Concurrent;
@@ -33,7 +15,6 @@ using System.Windows.Shapes;
 using System.Windows.Threading;
 using Telerik.Windows;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.Chart;
 using Telerik.Windows.Controls.GridView;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine

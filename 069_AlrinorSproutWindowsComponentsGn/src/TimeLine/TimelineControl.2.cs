@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
     using System.Windows;
     using System.Windows.Controls;
 
-    using Abstractions;
 
     using Math;
 

@@ -8,14 +8,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
     using System.Windows.Shapes;
     using Alrinor.Sprout.Data;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Extended.Gnss;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Dom.Persistence;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Operations;
     using Alrinor.Sprout.Operations.Gnss;
-    using Alrinor.Sprout.Operations.Reference;
 
     /// <summary>
     /// <para>

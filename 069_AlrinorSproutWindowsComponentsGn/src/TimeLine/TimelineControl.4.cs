@@ -92,8 +92,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine {
 					double? anchorY = anchor?.TranslatePoint(new Point(0d, 0d), Grid).Y;
 					if (anchorY.HasValue)
 					{
-						var min = Math.Min(anchorY.Value, offset);
-						var max = Math.Max(anchorY.Value, offset);
+						var min = System.Math.Min(anchorY.Value, offset);
+						var max = System.Math.Max(anchorY.Value, offset);
 						foreach (var current in items)
 						{
 							var y = current.TranslatePoint(new Point(0d, 0d), Grid).Y;

@@ -84,7 +84,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
                     // Start and current lines within a pixel: both boxes are centred on the cursor
                     // and overlap.
-                    if (Math.Abs(startX - currentX) < 1)
+                    if (System.Math.Abs(startX - currentX) < 1)
                     {
                         var desiredX = point.X - startTimeIndicatorBox.DesiredSize.Width / 2;
                         CheckPosition(ref desiredX, headerCanvas, startTimeIndicatorBox);
@@ -128,10 +128,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
                 // Min and Abs let the rectangle be dragged in any direction from its anchor, as
                 // Width and Height can't be negative.
-                System.Windows.Controls.Canvas.SetTop(windowingRectangle, Math.Min(startPoint.Y, endPoint.Y));
-                System.Windows.Controls.Canvas.SetLeft(windowingRectangle, Math.Min(startPoint.X, endPoint.X));
-                windowingRectangle.Width = Math.Abs(startPoint.X - endPoint.X);
-                windowingRectangle.Height = Math.Abs(startPoint.Y - endPoint.Y);
+                System.Windows.Controls.Canvas.SetTop(windowingRectangle, System.Math.Min(startPoint.Y, endPoint.Y));
+                System.Windows.Controls.Canvas.SetLeft(windowingRectangle, System.Math.Min(startPoint.X, endPoint.X));
+                windowingRectangle.Width = System.Math.Abs(startPoint.X - endPoint.X);
+                windowingRectangle.Height = System.Math.Abs(startPoint.Y - endPoint.Y);
             }
         }
 

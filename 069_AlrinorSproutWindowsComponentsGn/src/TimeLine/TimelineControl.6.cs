@@ -10,7 +10,6 @@ using Alrinor.Sprout.Math.Units;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.Math.Extensions;
 using Alrinor.Sprout.Windows.Components.Gnss.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 using NLog;

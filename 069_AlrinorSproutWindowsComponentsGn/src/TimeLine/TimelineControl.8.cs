@@ -6,10 +6,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Collections;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Licensing;
@@ -20,21 +18,13 @@ using Alrinor.Sprout.Service.Clients;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.ContextMenu;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.ExclusionTimeWindow;
 using Alrinor.Sprout.Windows.Components.Gnss.Properties;
 using Alrinor.Sprout.Windows.Components.Gnss.ViewModels;
-using Alrinor.Sprout.Windows.Components.Helpers;
-using Alrinor.Sprout.Windows.Components.Reporting;
-using Alrinor.Sprout.Windows.Components.Views.DownloadRefStations;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.ViewModels;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 
-using static Alrinor.Sprout.Windows.Components.Editing.EditAntennaHeightPrompt;
-using static Alrinor.Sprout.Windows.Components.Editing.EditAntennaPrompt;
-using static Alrinor.Sprout.Windows.Components.ExclusionTimeWindow.EditTimeWindowPrompt;
-using static Alrinor.Sprout.Windows.Components.Gnss.GeodesryNotes;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 {

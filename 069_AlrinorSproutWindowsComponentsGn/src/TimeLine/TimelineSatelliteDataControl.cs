@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.UserControls.HitTesting;
 using Telerik.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Windows.Components.Contracts.Settings;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {

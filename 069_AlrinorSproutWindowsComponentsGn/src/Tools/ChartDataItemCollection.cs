@@ -10,6 +10,7 @@ using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
     /// <summary>
     /// Represents a collection of data points
     /// </summary>
@@ -718,7 +719,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // Population standard deviation: the sum of squares is divided by the count, not by
             // count minus one. For values 2, 4 and 6 the mean is 4, the sum of squares is 8, and
             // the result is sqrt(8 / 3), about 1.63.
-            this.StandardDeviation = Math.Sqrt(sumOfSquares / itemList.Count);
+            this.StandardDeviation = System.Math.Sqrt(sumOfSquares / itemList.Count);
         }
         #endregion
     }

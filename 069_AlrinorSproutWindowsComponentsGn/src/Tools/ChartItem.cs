@@ -14,6 +14,7 @@ using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
     /// <summary>
     /// Chart node in a tree of charts; child ChartItems are conducted with one active at a time,
     /// and the node itself owns the data series (DataItemCollection), axis units and ranges, and

@@ -1,20 +1,17 @@
 using System;
 using System.Linq;
-using Alrinor.Sprout.Common;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Geomatics.Contracts.Gnss;
-using Alrinor.Sprout.Geomatics.Math.Gnss;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Operations.Gnss.DataModel;
-using Alrinor.Sprout.Windows.Components.Gnss.Collections;
 using Alrinor.Sprout.Windows.Components.Gnss.Properties;
 using NLog;
 using Telerik.Windows.Controls.ChartView;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools;
+using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
 
 /// <summary>
 ///     Utility class for Gnss charts.
@@ -37,8 +34,8 @@ internal abstract partial class ChartUtility
             GPSTime? currentEpoch = null;
             GPSTime? lastEpoch = null;
             // Visibility does not depend on frequency, so every satellite of one system is counted
-            // under FrequencyBand.None.
-            var gnssFrequency = new GNSSFrequency(satelliteItem.Key.System, FrequencyBand.None);
+            // under FrequencyBand.Unknown.
+            var gnssFrequency = new GNSSFrequency(satelliteItem.Key.System, FrequencyBand.Unknown);
 
             foreach (var azimuthElevation in satelliteItem.Value)
             {

@@ -15,6 +15,7 @@ using NLog;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
     /// <summary>
     /// The chart utility.
     /// </summary>

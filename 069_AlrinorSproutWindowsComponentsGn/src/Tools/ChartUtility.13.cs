@@ -10,9 +10,6 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.UserControls.Chart;
-using Alrinor.Sprout.Windows.Control.Chart;
-using Alrinor.Sprout.Windows.Controls.Telerik.Chart;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {

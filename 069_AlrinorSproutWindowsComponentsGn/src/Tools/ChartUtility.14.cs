@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Alrinor.Sprout.ComponentModel.Charting;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Gnss.Properties;
-using Alrinor.Sprout.Windows.Controls.Charting;
-using Alrinor.Sprout.Windows.Controls.Telerik.Charting;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
     internal abstract partial class ChartUtility
     {
     }
@@ -291,12 +289,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         {
             return new List<FrequencyBand>
             {
-                FrequencyBand.F1,
-                FrequencyBand.F2,
-                FrequencyBand.F5,
+                FrequencyBand.L1,
+                FrequencyBand.L2,
+                FrequencyBand.L5,
                 FrequencyBand.F9,
-                FrequencyBand.F7,
-                FrequencyBand.F8
+                FrequencyBand.E5b,
+                FrequencyBand.E5ab
             };
         }
 
@@ -304,53 +302,53 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         {
             switch (satelliteSystem)
             {
-                case SatelliteSystem.Gps:
+                case SatelliteSystem.GPS:
                     return new List<FrequencyBand>
                     {
-                        FrequencyBand.F1,
-                        FrequencyBand.F2,
-                        FrequencyBand.F5
+                        FrequencyBand.L1,
+                        FrequencyBand.L2,
+                        FrequencyBand.L5
                     };
 
                 case SatelliteSystem.Glonass:
                     return new List<FrequencyBand>
                     {
-                        FrequencyBand.F1,
-                        FrequencyBand.F2
+                        FrequencyBand.L1,
+                        FrequencyBand.L2
                     };
 
                 case SatelliteSystem.Galileo:
                     return new List<FrequencyBand>
                     {
-                        FrequencyBand.F1,
-                        FrequencyBand.F5,
-                        FrequencyBand.F7,
-                        FrequencyBand.F8,
+                        FrequencyBand.L1,
+                        FrequencyBand.L5,
+                        FrequencyBand.E5b,
+                        FrequencyBand.E5ab,
                         FrequencyBand.F9
                     };
 
                 case SatelliteSystem.Beidou:
                     return new List<FrequencyBand>
                     {
-                        FrequencyBand.F1,
-                        FrequencyBand.F2,
-                        FrequencyBand.F5,
-                        FrequencyBand.F8
+                        FrequencyBand.L1,
+                        FrequencyBand.L2,
+                        FrequencyBand.L5,
+                        FrequencyBand.E5ab
                     };
 
-                case SatelliteSystem.Qzss:
+                case SatelliteSystem.QZSS:
                     return new List<FrequencyBand>
                     {
-                        FrequencyBand.F1,
-                        FrequencyBand.F2,
-                        FrequencyBand.F5
+                        FrequencyBand.L1,
+                        FrequencyBand.L2,
+                        FrequencyBand.L5
                     };
 
-                case SatelliteSystem.Sbas:
+                case SatelliteSystem.SBAS:
                     return new List<FrequencyBand>
                     {
-                        FrequencyBand.F1,
-                        FrequencyBand.F5
+                        FrequencyBand.L1,
+                        FrequencyBand.L5
                     };
 
                 // Any system without a list here, including one added to the enum later, gives
@@ -367,11 +365,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         {
             return new List<SatelliteSystem>
             {
-                SatelliteSystem.Gps,
+                SatelliteSystem.GPS,
                 SatelliteSystem.Glonass,
                 SatelliteSystem.Beidou,
                 SatelliteSystem.Galileo,
-                SatelliteSystem.Qzss
+                SatelliteSystem.QZSS
             };
         }
 

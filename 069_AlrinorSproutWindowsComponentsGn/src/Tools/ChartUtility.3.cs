@@ -12,6 +12,7 @@ using Alrinor.Sprout.Windows.Components.Gnss.Properties;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
     internal abstract partial class ChartUtility
     {
         /// <summary>
@@ -58,19 +59,19 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // enabled flag. Missing parameters count as all systems enabled. In planning mode a
             // switched-off system still gets an empty, hidden, editable collection so that it can
             // be switched back on from the chart.
-            if (!mustInit || !enabledSatelliteSystems.HasValue || enabledSatelliteSystems.Value.HasFlag(SatelliteSystem.Gps))
+            if (!mustInit || !enabledSatelliteSystems.HasValue || enabledSatelliteSystems.Value.HasFlag(SatelliteSystem.GPS))
             {
                 // The flag tells the helper whether this result comes from planning mode.
-                AddTrackedSatelliteCountDataItems(satelliteTracking, Resources.TrackingSummaryGpsLabel, SatelliteSystem.Gps, item, mustInit);
+                AddTrackedSatelliteCountDataItems(satelliteTracking, Resources.TrackingSummaryGpsLabel, SatelliteSystem.GPS, item, mustInit);
             }
             else
             {
                 ((ChartItem)item).HiddenChartDataItemCollections.Add(Resources.TrackingSummaryGpsLabel);
                 ((ChartItem)item).Add(new ChartDataItemCollection(Resources.TrackingSummaryGpsLabel, false)
                 {
-                    Color = SatelliteSystemsColors[SatelliteSystem.Gps],
+                    Color = SatelliteSystemsColors[SatelliteSystem.GPS],
                     CanUpdateStatistics = false,
-                    Tag = SatelliteSystem.Gps,
+                    Tag = SatelliteSystem.GPS,
                     IsEditable = true,
                 }, false);
             }
@@ -91,18 +92,18 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 }, false);
             }
 
-            if (!mustInit || !enabledSatelliteSystems.HasValue || enabledSatelliteSystems.Value.HasFlag(SatelliteSystem.Compass))
+            if (!mustInit || !enabledSatelliteSystems.HasValue || enabledSatelliteSystems.Value.HasFlag(SatelliteSystem.Beidou))
             {
-                AddTrackedSatelliteCountDataItems(satelliteTracking, Resources.TrackingSummaryCompassLabel, SatelliteSystem.Compass, item, mustInit);
+                AddTrackedSatelliteCountDataItems(satelliteTracking, Resources.TrackingSummaryCompassLabel, SatelliteSystem.Beidou, item, mustInit);
             }
             else
             {
                 ((ChartItem)item).HiddenChartDataItemCollections.Add(Resources.TrackingSummaryCompassLabel);
                 ((ChartItem)item).Add(new ChartDataItemCollection(Resources.TrackingSummaryCompassLabel, false)
                 {
-                    Color = SatelliteSystemsColors[SatelliteSystem.Compass],
+                    Color = SatelliteSystemsColors[SatelliteSystem.Beidou],
                     CanUpdateStatistics = false,
-                    Tag = SatelliteSystem.Compass,
+                    Tag = SatelliteSystem.Beidou,
                     IsEditable = true,
                 }, false);
             }
@@ -123,18 +124,18 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 }, false);
             }
 
-            if (!mustInit || !enabledSatelliteSystems.HasValue || enabledSatelliteSystems.Value.HasFlag(SatelliteSystem.Qzss))
+            if (!mustInit || !enabledSatelliteSystems.HasValue || enabledSatelliteSystems.Value.HasFlag(SatelliteSystem.QZSS))
             {
-                AddTrackedSatelliteCountDataItems(satelliteTracking, Resources.TrackingSummaryQzssLabel, SatelliteSystem.Qzss, item, mustInit);
+                AddTrackedSatelliteCountDataItems(satelliteTracking, Resources.TrackingSummaryQzssLabel, SatelliteSystem.QZSS, item, mustInit);
             }
             else
             {
                 ((ChartItem)item).HiddenChartDataItemCollections.Add(Resources.TrackingSummaryQzssLabel);
                 ((ChartItem)item).Add(new ChartDataItemCollection(Resources.TrackingSummaryQzssLabel, false)
                 {
-                    Color = SatelliteSystemsColors[SatelliteSystem.Qzss],
+                    Color = SatelliteSystemsColors[SatelliteSystem.QZSS],
                     CanUpdateStatistics = false,
-                    Tag = SatelliteSystem.Qzss,
+                    Tag = SatelliteSystem.QZSS,
                     IsEditable = true,
                 }, false);
             }

@@ -5,7 +5,6 @@ using System.Windows.Media;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Windows.UserControls.Chart;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {

@@ -4,7 +4,6 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Service.Contracts.Gnss;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.UserControls.Chart3D;
@@ -159,10 +158,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
             // One series is added per satellite system, always in this order.
             AddTrackedSatelliteCountDataItems(satelliteTracking, satelliteTracking.GPS, Alrinor.Sprout.Dom.Gnss.SatelliteSystem.GPS, item, false);
-            AddTrackedSatelliteCountDataItems(satelliteTracking, satelliteTracking.Glonass, Alrinor.Sprout.Dom.Gnss.SatelliteSystem.GLO, item, false);
-            AddTrackedSatelliteCountDataItems(satelliteTracking, satelliteTracking.Galileo, Alrinor.Sprout.Dom.Gnss.SatelliteSystem.GAL, item, false);
-            AddTrackedSatelliteCountDataItems(satelliteTracking, satelliteTracking.BeiDou, Alrinor.Sprout.Dom.Gnss.SatelliteSystem.BDS, item, false);
-            AddTrackedSatelliteCountDataItems(satelliteTracking, satelliteTracking.Qzss, Alrinor.Sprout.Dom.Gnss.SatelliteSystem.QZS, item, false);
+            AddTrackedSatelliteCountDataItems(satelliteTracking, satelliteTracking.Glonass, Alrinor.Sprout.Dom.Gnss.SatelliteSystem.Glonass, item, false);
+            AddTrackedSatelliteCountDataItems(satelliteTracking, satelliteTracking.Galileo, Alrinor.Sprout.Dom.Gnss.SatelliteSystem.Galileo, item, false);
+            AddTrackedSatelliteCountDataItems(satelliteTracking, satelliteTracking.BeiDou, Alrinor.Sprout.Dom.Gnss.SatelliteSystem.Beidou, item, false);
+            AddTrackedSatelliteCountDataItems(satelliteTracking, satelliteTracking.Qzss, Alrinor.Sprout.Dom.Gnss.SatelliteSystem.QZSS, item, false);
         }
 
         internal static void AddTrackingStatusDataItems(object gnssKernelResult,

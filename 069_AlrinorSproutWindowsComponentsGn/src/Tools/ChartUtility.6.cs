@@ -7,7 +7,6 @@ using System.Windows.Media;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Windows.Components.Gnss.Resources;
 using Telerik.Charting;
 using Telerik.Windows.Controls.ChartView;
 
@@ -43,8 +42,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         // Items are bound by property name, so each item must expose Category and
                         // Value properties.
                         scatterPointSeries.ItemsSource = (dataItemCollection as ChartDataItemCollection).Items;
-                        scatterPointSeries.XValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object,Object>.Category));
-                        scatterPointSeries.YValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Value));
+                        scatterPointSeries.XValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object,Object>.XValue));
+                        scatterPointSeries.YValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.YValue));
                         series = scatterPointSeries;
                         if (criticalSeverityLabelDefinition.Value != null)
                         {
@@ -55,11 +54,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         var scatterLineSeries = new ScatterLineSeries();
                         InitializeCartesianChartSeries(scatterLineSeries, dataItemCollection);
                         scatterLineSeries.ItemsSource = (dataItemCollection as ChartDataItemCollection).Items;
-                        scatterLineSeries.XValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Category));
+                        scatterLineSeries.XValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.XValue));
                         // Scatter lines get an explicit stroke colour from the collection and a 1
                         // px thickness, so every series keeps its own colour rather than the
                         // palette's.
-                        SetYValueBinding(scatterLineSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Value)));
+                        SetYValueBinding(scatterLineSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.YValue)));
                         SetStroke(scatterLineSeries, GetBrush(GetColor(dataItemCollection)));
                         SetStrokeThickness(scatterLineSeries, 1);
                         series = scatterLineSeries;
@@ -68,8 +67,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         var pointSeries = new PointSeries();
                         InitializeCartesianChartSeries(pointSeries, dataItemCollection);
                         pointSeries.ItemsSource = (dataItemCollection as ChartDataItemCollection).Items;
-                        SetCategoryBinding(pointSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Category)));
-                        SetValueBinding(pointSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Value)));
+                        SetCategoryBinding(pointSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.XValue)));
+                        SetValueBinding(pointSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.YValue)));
                         series = pointSeries;
                         if (criticalSeverityLabelDefinition.Value != null)
                         {
@@ -85,8 +84,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         var barSeries = new BarSeries();
                         InitializeCartesianChartSeries(barSeries, dataItemCollection);
                         barSeries.ItemsSource = (dataItemCollection as ChartDataItemCollection).Items;
-                        SetCategoryBinding(barSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Category)));
-                        SetValueBinding(barSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Value)));
+                        SetCategoryBinding(barSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.XValue)));
+                        SetValueBinding(barSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.YValue)));
                         // Negative values are drawn below the axis rather than clipped.
                         SetShowNegativeRegion(barSeries, true);
                         series = barSeries;
@@ -129,7 +128,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         var rangeBarSeries = new RangeBarSeries();
                         InitializeCartesianChartSeries(rangeBarSeries, dataItemCollection);
                         rangeBarSeries.ItemsSource = (dataItemCollection as ChartDataItemCollection).Items;
-                        SetCategoryBinding(rangeBarSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object,Object>.Category)));
+                        SetCategoryBinding(rangeBarSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object,Object>.XValue)));
                         SetHighBinding(rangeBarSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.High)));
                         SetLowBinding(rangeBarSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Low)));
                         // Range bars are never combined, so overlapping ranges from different
@@ -146,8 +145,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         var lineSeries = new LineSeries();
                         InitializeCartesianChartSeries(lineSeries, dataItemCollection);
                         lineSeries.ItemsSource = (dataItemCollection as ChartDataItemCollection).Items;
-                        SetCategoryBinding(lineSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object,Object>.Category)));
-                        SetValueBinding(lineSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Value)));
+                        SetCategoryBinding(lineSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object,Object>.XValue)));
+                        SetValueBinding(lineSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.YValue)));
                         SetStroke(lineSeries, GetBrush(GetColor(dataItemCollection)));
                         SetStrokeThickness(lineSeries, 1);
                         series = lineSeries;
@@ -160,8 +159,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         var stepAreaSeries = new StepAreaSeries();
                         InitializeCartesianChartSeries(stepAreaSeries, dataItemCollection);
                         stepAreaSeries.ItemsSource = (dataItemCollection as ChartDataItemCollection).Items;
-                        stepAreaSeries.CategoryBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Category));
-                        stepAreaSeries.ValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Value));
+                        stepAreaSeries.CategoryBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.XValue));
+                        stepAreaSeries.ValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.YValue));
                         SetStroke(stepAreaSeries, GetBrush(GetColor(dataItemCollection)));
                         // The fill reuses the stroke colour with alpha 100 of 255, about 39 %
                         // opacity, so stacked areas underneath stay visible.
@@ -178,9 +177,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         var aggregatedLineSeries = new LineSeries();
                         aggregatedLineSeries.ItemsSource = (dataItemCollection as ChartDataItemCollection).Items;
                         InitializeCartesianChartSeries(aggregatedLineSeries, dataItemCollection);
-                        aggregatedLineSeries.CategoryBinding = new GenericDataPointBinding<ChartDataItem<DateTime, double?>, DateTime>() { ValueSelector = x => x.Category };
+                        aggregatedLineSeries.CategoryBinding = new GenericDataPointBinding<ChartDataItem<DateTime, double?>, DateTime>() { ValueSelector = x => x.XValue };
                         // A null value yields an empty point, so the line shows a gap there.
-                        aggregatedLineSeries.ValueBinding = new GenericDataPointBinding<ChartDataItem<DateTime, double?>, double?>() { ValueSelector = x => x.Value };
+                        aggregatedLineSeries.ValueBinding = new GenericDataPointBinding<ChartDataItem<DateTime, double?>, double?>() { ValueSelector = x => x.YValue };
                         SetStroke(aggregatedLineSeries, GetBrush(GetColor(dataItemCollection)));
                         SetStrokeThickness(aggregatedLineSeries, 1);
                         series = aggregatedLineSeries;
@@ -235,8 +234,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         ItemsSource = (dataItemCollection as ChartDataItemCollection).Items,
                         IsClosed = false,
                         AutoSortPoints = false,
-                        AngleBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Category)),
-                        ValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Value)),
+                        AngleBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.XValue)),
+                        ValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.YValue)),
                         Stroke = GetBrush((dataItemCollection as ChartDataItemCollection).Color),
                         StrokeThickness = 1,
                         Fill = GetBrush(Color.FromArgb(120, (dataItemCollection as ChartDataItemCollection).Color.R, (dataItemCollection as ChartDataItemCollection).Color.G, (dataItemCollection as ChartDataItemCollection).Color.B)),
@@ -260,8 +259,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         ItemsSource = (dataItemCollection as ChartDataItemCollection).Items,
                         IsClosed = false,
                         AutoSortPoints = false,
-                        AngleBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Category)),
-                        ValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Value)),
+                        AngleBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.XValue)),
+                        ValueBinding = new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.YValue)),
                         Stroke = GetBrush((dataItemCollection as ChartDataItemCollection).Color),
                         StrokeThickness = 1,
                     };

@@ -24,7 +24,7 @@ using Telerik.Windows.Controls.ChartView;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
-    using Communication = ChartStatisticsUtility.Communication;
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
 
     internal abstract partial class ChartUtility
     {

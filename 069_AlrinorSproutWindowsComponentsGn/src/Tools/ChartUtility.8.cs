@@ -10,7 +10,6 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using Telerik.Windows.Controls.ChartView;
 using Colors = System.Windows.Media.Colors;
-using LayoutMode = Telerik.Windows.Controls.ChartView.LayoutMode;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {

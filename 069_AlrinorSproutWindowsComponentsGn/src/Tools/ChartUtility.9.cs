@@ -5,37 +5,20 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Media;
-using Alrinor.Caliburn.Events;
-using Alrinor.Caliburn.Execution;
-using Alrinor.Sprout.Application;
 using Alrinor.Sprout.Branding;
-using Alrinor.Sprout.Core.Logging;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Geometry;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Gnss.ConstrainedLeastSquares;
-using Alrinor.Sprout.Dom.RawData;
-using Alrinor.Sprout.Dom.Terrestrial;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts.Gnss;
 using Alrinor.Sprout.Geomatics.Gnss;
 using Alrinor.Sprout.Gnss;
-using Alrinor.Sprout.Gnss.Provider;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.EventMessages;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Reporting;
-using Alrinor.Sprout.ServiceClient;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Contracts.Events;
-using Alrinor.Sprout.Windows.Components.Contracts.Extensions;
-using Alrinor.Sprout.Windows.Components.EventMessages;
-using Alrinor.Sprout.Windows.Components.Extensions;
-using Alrinor.Sprout.Windows.Components.Gnss.Converters;
-using Alrinor.Sprout.Windows.Components.Gnss.Providers;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {

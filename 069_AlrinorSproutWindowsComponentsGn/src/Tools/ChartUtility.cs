@@ -7,12 +7,11 @@ using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Windows.Components.Gnss.Properties;
-using Alrinor.Sprout.Windows.Controls.Chart.ViewModel;
-using Alrinor.Sprout.Windows.Controls.Chart.ViewModel.Chart;
 using Logger = NLog.Logger;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
     /// <summary>
     /// Chart utility class.
     /// </summary>
@@ -30,9 +29,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             <SatelliteSystem, Color>
         {
             {SatelliteSystem.GPS, Colors.DarkOrange},
-            {SatelliteSystem.GLONASS, Colors.DarkViolet},
+            {SatelliteSystem.Glonass, Colors.DarkViolet},
             {SatelliteSystem.Galileo, Colors.Blue},
-            {SatelliteSystem.BeiDou, Colors.Green},
+            {SatelliteSystem.Beidou, Colors.Green},
             {SatelliteSystem.QZSS, Colors.DarkRed},
             {SatelliteSystem.IRNSS, Colors.DarkSeaGreen},
             {SatelliteSystem.SBAS, Colors.DarkTurquoise}
@@ -156,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     // Epochs where the satellite is not visible pass a null azimuth, so the
                     // sampler receives a null value for that timestamp instead of a plotted point.
                     double? azim = value.Status == GNSSElevationAzimuth.Visibility.Visible
-                                       ? value.Azimuth.ConvertTo(AngularUnit.Degrees)
+                                       ? value.Azimuth.ConvertTo(AngularUnit.DecimalDegrees)
                                        : (double?) null;
                     generic.AddSample(timestamp, azim, value.Azimuth);
                 }

@@ -1,8 +1,6 @@
 using Caliburn.Micro;
-using Alrinor.Sprout.Dom.Extended.Gnss;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Geomatics.Contracts.Gnss;
-using Alrinor.Sprout.ModelViews;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Gnss.Properties;
 using NLog;
@@ -10,7 +8,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls.ChartView;
-using Alrinor.Sprout.Windows.UserControls.Controllers;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {

@@ -243,7 +243,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 {
                     Source = dataItemCollection,
                     Path = new PropertyPath("IsVisible"),
-                    Converter = new Telerik.Windows.Controls.BooleanToVisibilityConverter(),
+                    Converter = new System.Windows.Controls.BooleanToVisibilityConverter(),
                     Mode = BindingMode.TwoWay
                 };
 

@@ -7,7 +7,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Windows.Components.Gnss.Properties;
-using Alrinor.Sprout.Windows.UserControls.Chart;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {

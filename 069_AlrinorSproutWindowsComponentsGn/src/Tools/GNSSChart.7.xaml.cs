@@ -3,8 +3,6 @@ using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geomatics.Gnss;
-using Alrinor.Sprout.Geomatics.Gnss.Contracts;
-using Alrinor.Sprout.Geomatics.Gnss.Templates;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Windows.ViewModels;
 using System.Collections.Generic;

@@ -202,7 +202,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             {
               Source = data,
               Path = new PropertyPath(IVisibilyScope.VisiblePropertyName),
-              Converter = new Telerik.Windows.Controls.BooleanToVisibilityConverter(),
+              Converter = new System.Windows.Controls.BooleanToVisibilityConverter(),
               Mode = BindingMode.OneWay
             };
 

@@ -10,7 +10,6 @@ using NLog;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.ChartView;
 using Alrinor.Sprout.Windows.Components.Gnss.Properties;
-using Alrinor.Sprout.Windows.Themes;
 using Alrinor.Sprout.Windows.UserControls.Chart3D;
 
 using System.Linq;

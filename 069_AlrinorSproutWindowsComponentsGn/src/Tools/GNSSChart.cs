@@ -1,6 +1,5 @@
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Extensions.Gnss;
 using Alrinor.Sprout.Geomatics.Gnss;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Service.Contracts;
@@ -8,15 +7,12 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Windows.UserControls;
 using Alrinor.Sprout.Windows.UserControls.Chart3D;
-using Alrinor.Sprout.Windows.UserControls.ChartUtilities;
-using Alrinor.Sprout.Windows.UserControls.ColorMaps;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.Navigation;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {

@@ -12,7 +12,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
-using GridLengthExtensions=Alrinor.Sprout.Extensions.GridLengthExtensions;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {

@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             nameof(Unit),
             typeof(AngularUnit),
             typeof(GNSSObstructionControl),
-            new PropertyMetadata(AngularUnit.Gon));
+            new PropertyMetadata(AngularUnit.Grads));
 
         private readonly DelegateCommand addNewPointDataItemCommand;
         private readonly DelegateCommand chartCopyCommand;
@@ -173,8 +173,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // Angles are measured from the chart's StartAngle, so subtract it to get azimuth
             // relative to the polar axis origin rather than to the drawn rotation.
             item2 -= radPolarChart.StartAngle;
-            item1 = item1.ToAngle(AngularUnit.Gon);
-            item2 = item2.ToAngle(AngularUnit.Gon);
+            item1 = item1.ToAngle(AngularUnit.Grads);
+            item2 = item2.ToAngle(AngularUnit.Grads);
 
             // Elevations above a quarter turn (PI / 2 after conversion) lie outside the mask's
             // valid range, so the position is reported as NaN, just like a point that cannot be
@@ -256,7 +256,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     // click at azimuth 0 yields 30, 60, ... 360 degrees, so the last point lies a
                     // full turn from the click azimuth, not on it.
                     items.Add(new GNSSObstructionPointDataItem(rawAzimuth += step, mousePosition.GetY(),
-                        AngularUnit.Radian));
+                        AngularUnit.Radians));
                 } while (items.Count < 12);
 
                 this.GNSSObstructionDataItem.AddItems(items);
@@ -267,7 +267,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // Adds a single point. Duplicate azimuths are screened out earlier by
             // CanAddNewPointDataItem.
             this.GNSSObstructionDataItem.AddItem(
-                new GNSSObstructionPointDataItem(mousePosition.GetX(), mousePosition.GetY(), AngularUnit.Radian));
+                new GNSSObstructionPointDataItem(mousePosition.GetX(), mousePosition.GetY(), AngularUnit.Radians));
         }
 
         /// <summary>

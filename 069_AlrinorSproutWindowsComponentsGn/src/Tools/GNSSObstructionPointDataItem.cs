@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
         private double rawElevation;
         
-        public GNSSObstructionPointDataItem(double rawAzimuth, double rawElevation, AngularUnit angularUnit = AngularUnit.Degree)
+        public GNSSObstructionPointDataItem(double rawAzimuth, double rawElevation, AngularUnit angularUnit = AngularUnit.DecimalDegrees)
         {
             this.rawAzimuth = rawAzimuth.ToAngle(angularUnit);
             this.rawElevation = rawElevation.ToAngle(angularUnit);
@@ -31,13 +31,13 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
         public double Azimuth
         {
-            get => RawAzimuth.ToAngleInUnit(AngularUnit.Gon);
+            get => RawAzimuth.ToAngleInUnit(AngularUnit.Grads);
 
             set
             {
                 // Comparing in radians with a 1e-09 tolerance stops a gon round trip from
                 // recording a spurious edit.
-                var azimuthInRad = value.ToAngle(AngularUnit.Gon);
+                var azimuthInRad = value.ToAngle(AngularUnit.Grads);
                 if (RawAzimuth.AlmostEqual(azimuthInRad, 1e-09))
                     return;
                 RawAzimuth = azimuthInRad;
@@ -46,11 +46,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
         public double Elevation
         {
-            get => RawElevation.ToAngleInUnit(AngularUnit.Gon);
+            get => RawElevation.ToAngleInUnit(AngularUnit.Grads);
 
             set
             {
-                var elevationInRad = value.ToAngle(AngularUnit.Gon);
+                var elevationInRad = value.ToAngle(AngularUnit.Grads);
                 if (RawElevation.AlmostEqual(elevationInRad, 1e-09))
                     return;
                 RawElevation = elevationInRad;

@@ -1,4 +1,3 @@
-using Alrinor.Sprout.Core.Notification;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Model.Measures;
 

@@ -10,6 +10,7 @@ using Alrinor.Sprout.Windows.Components.Gnss.Properties;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
     /// <summary>
     /// Predefined type of satellite residual chart
     /// </summary>
@@ -92,7 +93,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             chartItem.Description =
                 residualChartTemplate.ObservableKind == ObservableKind.NotDefined
                     ? EnumTranslationProvider.GetTranslation(residualChartTemplate.ResidualKind)
-                    : (residualChartTemplate.FrequencyBand != FrequencyBand.NotDefined
+                    : (residualChartTemplate.FrequencyBand != FrequencyBand.Unknown
                         ? GetTranslation(residualChartTemplate.FrequencyBand)
                         : EnumTranslationProvider.GetTranslation(residualChartTemplate.ObservableKind));
             chartItem.Title = GetTitle(residualChartTemplate);

@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 	using Alrinor.Sprout.Model.Measures;
 	using Alrinor.Sprout.Utility;
 	using Alrinor.Sprout.Windows.Components.Gnss.Properties;
-	using Alrinor.Sprout.Windows.Charts;
 	using System;
 	using System.Collections.Generic;
 	using System.Globalization;
@@ -96,7 +95,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 				return Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources.Chart_PositionsResiduals;
 			}
 			// A reference kind with no result kind is titled by the reference kind alone.
-			if (timeSeriesChartTemplate.ResultKind == TimeSeriesResultKind.None)
+			if (timeSeriesChartTemplate.ResultKind == TimeSeriesResultKind.Undefined)
 			{
 				return EnumTranslationProvider.GetTranslation(timeSeriesChartTemplate.ReferenceKind);
 			}
@@ -240,7 +239,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 		/// </summary>
 		private static string GetDescription(object timeSeriesChartTemplate)
 		{
-			if (((TimeSeriesChartTemplate)timeSeriesChartTemplate).ResultKind != TimeSeriesResultKind.None)
+			if (((TimeSeriesChartTemplate)timeSeriesChartTemplate).ResultKind != TimeSeriesResultKind.Undefined)
 			{
 				return EnumTranslationProvider.GetTranslation(((TimeSeriesChartTemplate)timeSeriesChartTemplate).ResultKind);
 			}
@@ -259,7 +258,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 			// kind must be added to this and the two switches below.
 			switch (resultKind)
 			{
-			case TimeSeriesResultKind.None:
+			case TimeSeriesResultKind.Undefined:
 			case TimeSeriesResultKind.WGS84CartesianByTime:
 			case TimeSeriesResultKind.LocalGridByTime:
 				return ChartAxisKind.DateTimeContinous;
@@ -279,7 +278,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 			TimeSeriesResultKind resultKind = ((TimeSeriesChartTemplate)timeSeriesChartTemplate).ResultKind;
 			switch (resultKind)
 			{
-			case TimeSeriesResultKind.None:
+			case TimeSeriesResultKind.Undefined:
 			case TimeSeriesResultKind.WGS84CartesianByTime:
 			case TimeSeriesResultKind.LocalGridByTime:
 				return Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources.Chart_DateTime;
@@ -299,7 +298,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 			TimeSeriesResultKind resultKind = ((TimeSeriesChartTemplate)timeSeriesChartTemplate).ResultKind;
 			switch (resultKind)
 			{
-			case TimeSeriesResultKind.None:
+			case TimeSeriesResultKind.Undefined:
 			case TimeSeriesResultKind.WGS84CartesianByTime:
 			case TimeSeriesResultKind.LocalGridByTime:
 				return new Alrinor.Sprout.Model.Measures.DateTime();
@@ -319,7 +318,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 			TimeSeriesResultKind resultKind = ((TimeSeriesChartTemplate)timeSeriesChartTemplate).ResultKind;
 			switch (resultKind)
 			{
-			case TimeSeriesResultKind.None:
+			case TimeSeriesResultKind.Undefined:
 			case TimeSeriesResultKind.WGS84CartesianByTime:
 			case TimeSeriesResultKind.LocalGridByTime:
 				return Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources.Chart_Residuals;

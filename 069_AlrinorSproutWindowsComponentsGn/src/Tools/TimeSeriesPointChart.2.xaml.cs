@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Analysis;
 using Alrinor.Sprout.Extensions;

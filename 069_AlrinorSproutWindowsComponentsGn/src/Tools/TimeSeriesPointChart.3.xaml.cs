@@ -1,7 +1,6 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Operations.Gnss.Tools;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;

@@ -135,7 +135,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     {
                         Source = collection,
                         Path = new PropertyPath(nameof(ChartDataItemCollection.IsVisible)),
-                        Converter = new Telerik.Windows.Controls.BooleanToVisibilityConverter(),
+                        Converter = new System.Windows.Controls.BooleanToVisibilityConverter(),
                         Mode = BindingMode.OneWay
                     };
                     // The one-way binding lets a collection's IsVisible toggle its series without

@@ -1,15 +1,12 @@
 using Alrinor.Sprout.Branding;
 using static Alrinor.Sprout.Utility.Diagnostics;
 using Alrinor.Sprout.Windows;
-using Alrinor.Sprout.Windows.Components.Gnss.Resources;
-using Alrinor.Sprout.Windows.Extensions;
 using NLog;
 using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls.ChartView;
-using Alrinor.Sprout.Windows.UserControls.Primitives;
 using Telerik.Charting;
 using Alrinor.Sprout.Windows.Components.Gnss.Properties;
 

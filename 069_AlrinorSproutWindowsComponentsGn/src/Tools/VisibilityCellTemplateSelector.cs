@@ -3,7 +3,6 @@ using System.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
-	using Alrinor.Sprout.Windows.Charts;
 	public sealed class VisibilityCellTemplateSelector : DataTemplateSelector
 	{
 		#region Instance Fields

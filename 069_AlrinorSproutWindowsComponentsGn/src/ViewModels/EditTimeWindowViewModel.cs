@@ -9,6 +9,7 @@ using System.Collections.Generic;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
     public sealed class EditTimeWindowViewModel : ValidatingScreen,IValidationRuleProvider
     {
         private readonly GNSSSettings gnssSettings;

@@ -14,6 +14,7 @@ using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
     /// <summary>
     /// Panel view model for the proposed baselines. Rows exist only while active: activation
     /// subscribes to the establisher and loads, deactivation unsubscribes and empties the list.
@@ -146,7 +147,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         {
             this.rootNode.Children.Clear(true, false);
             this.rootNode.Children.AddRange(
-                this.baselineEstablisher.ProposedBaselines.Where(g => g.ProcessingTool != ProcessingTool.Undefined)
+                this.baselineEstablisher.ProposedBaselines.Where(g => g.ProcessingTool != ProcessingTool.Unknown)
                     .Select(pb =>
                             new NodeViewModel<GNSSBaselineGridViewModel>(
                                 new GNSSBaselineGridViewModel(this.context, pb))));

@@ -10,7 +10,6 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Policies;
 using Alrinor.Sprout.Windows.Components.Contracts;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
@@ -81,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             {
                 if (HasGNSSProcessingLicense)
                 {
-                    return ((IGNSSProcessingParameters) GnssSettings.ProcessingParameters).FrequencyBand != FrequencyBand.E5AB_B2A;
+                    return ((IGNSSProcessingParameters) GnssSettings.ProcessingParameters).FrequencyBand != FrequencyBand.E5ab;
                 }
 
                 return false;
@@ -94,7 +93,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             {
                 if (HasGNSSProcessingLicense)
                 {
-                    return GnssSettings.ProcessingParameters.FrequencyBand != FrequencyBand.E5B;
+                    return GnssSettings.ProcessingParameters.FrequencyBand != FrequencyBand.E5b;
                 }
 
                 return false;
@@ -107,7 +106,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             {
                 if (HasGNSSProcessingLicense)
                 {
-                    return GnssSettings.ProcessingParameters.FrequencyBand != FrequencyBand.L1_E1_B1;
+                    return GnssSettings.ProcessingParameters.FrequencyBand != FrequencyBand.L1;
                 }
 
                 return false;
@@ -120,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             {
                 if (HasGNSSProcessingLicense)
                 {
-                    return GnssSettings.ProcessingParameters.FrequencyBand != FrequencyBand.L2_B2;
+                    return GnssSettings.ProcessingParameters.FrequencyBand != FrequencyBand.L2;
                 }
 
                 return false;
@@ -133,7 +132,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             {
                 if (HasGNSSProcessingLicense)
                 {
-                    return GnssSettings.ProcessingParameters.FrequencyBand != FrequencyBand.L5_E5A_B3;
+                    return GnssSettings.ProcessingParameters.FrequencyBand != FrequencyBand.L5;
                 }
 
                 return false;
@@ -277,7 +276,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                 // the display value is passed on.
                 if (frequencyBand == FrequencyBandDisplayEnum.L1)
                 {
-                    GnssSettings.ProcessingParameters.FrequencyBand = FrequencyBand.L1_E1_B1;
+                    GnssSettings.ProcessingParameters.FrequencyBand = FrequencyBand.L1;
                 }
 
                 SetGnssFrequencyBand(frequencyBand);
@@ -452,7 +451,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                 {
                     return true;
                 }
-                return GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E5AB_B2A);
+                return GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E5ab);
             }
 
             set
@@ -464,18 +463,18 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     ResetFrequencyBand();
                 }
 
-                if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E5AB_B2A) == value)
+                if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E5ab) == value)
                 {
                     return;
                 }
 
                 if (value)
                 {
-                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.E5AB_B2A;
+                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.E5ab;
                 }
                 else
                 {
-                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand & ~FrequencyBand.E5AB_B2A;
+                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand & ~FrequencyBand.E5ab;
                 }
 
                 if (StoreEachUpdate)
@@ -502,7 +501,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     return true;
                 }
 
-                return GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E5B);
+                return GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E5b);
             }
 
             set
@@ -514,18 +513,18 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     ResetFrequencyBand();
                 }
 
-                if (((IGNSSProcessingParameters)GnssSettings.ProcessingParameters).FrequencyBand.HasFlag(FrequencyBand.E5B) == value)
+                if (((IGNSSProcessingParameters)GnssSettings.ProcessingParameters).FrequencyBand.HasFlag(FrequencyBand.E5b) == value)
                 {
                     return;
                 }
 
                 if (value)
                 {
-                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.E5B;
+                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.E5b;
                 }
                 else
                 {
-                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand & ~FrequencyBand.E5B;
+                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand & ~FrequencyBand.E5b;
                 }
 
                 if (StoreEachUpdate)
@@ -552,7 +551,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     return true;
                 }
 
-                return GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L1_E1_B1);
+                return GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L1);
             }
 
             set
@@ -564,18 +563,18 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     ResetFrequencyBand();
                 }
 
-                if (((IGNSSProcessingParameters) GnssSettings.ProcessingParameters).FrequencyBand.HasFlag(FrequencyBand.L1_E1_B1) == value)
+                if (((IGNSSProcessingParameters) GnssSettings.ProcessingParameters).FrequencyBand.HasFlag(FrequencyBand.L1) == value)
                 {
                     return;
                 }
 
                 if (value)
                 {
-                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L1_E1_B1;
+                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L1;
                 }
                 else
                 {
-                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand & ~FrequencyBand.L1_E1_B1;
+                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand & ~FrequencyBand.L1;
                 }
 
                 if (StoreEachUpdate)
@@ -602,7 +601,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     return true;
                 }
 
-                return GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L2_B2);
+                return GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L2);
             }
 
             set
@@ -614,18 +613,18 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     ResetFrequencyBand();
                 }
 
-                if (((IGNSSProcessingParameters) GnssSettings.ProcessingParameters).FrequencyBand.HasFlag(FrequencyBand.L2_B2) == value)
+                if (((IGNSSProcessingParameters) GnssSettings.ProcessingParameters).FrequencyBand.HasFlag(FrequencyBand.L2) == value)
                 {
                     return;
                 }
 
                 if (value)
                 {
-                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L2_B2;
+                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L2;
                 }
                 else
                 {
-                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand & ~FrequencyBand.L2_B2;
+                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand & ~FrequencyBand.L2;
                 }
 
                 if (StoreEachUpdate)
@@ -652,7 +651,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     return true;
                 }
 
-                return GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L5_E5A_B3);
+                return GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L5);
             }
 
             set
@@ -664,19 +663,19 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     ResetFrequencyBand();
                 }
 
-                if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L5_E5A_B3) == value)
+                if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L5) == value)
                 {
                     return;
                 }
 
                 if (value)
                 {
-                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L5_E5A_B3;
+                    GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L5;
                 }
                 else
                 {
                     var processingParameters = GnssSettings.ProcessingParameters;
-                    processingParameters.FrequencyBand = processingParameters.FrequencyBand & ~FrequencyBand.L5_E5A_B3;
+                    processingParameters.FrequencyBand = processingParameters.FrequencyBand & ~FrequencyBand.L5;
                 }
 
                 if (StoreEachUpdate)
@@ -793,7 +792,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             // and XRTK to NotUsed, whatever was stored before.
             if (IsSingleBandLicense)
             {
-                SetGnssFrequencyBand(FrequencyBand.L1_E1_B1);
+                SetGnssFrequencyBand(FrequencyBand.L1);
             }
 
             SelectedFrequencyBand = IsSingleBandLicense ? FrequencyBandDisplayEnum.Selection : ToDisplayFrequencyBand(GnssSettings.ProcessingParameters);
@@ -830,9 +829,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         /// </summary>
         private static FrequencyBandDisplayEnum ToDisplayFrequencyBand(object processingParameters)
         {
-            var allSelected = ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.L1_E1_B1) && ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.L2_B2) &&
-                              ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.L5_E5A_B3) && ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.E6) &&
-                              ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.E5B) && ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.E5AB_B2A);
+            var allSelected = ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.L1) && ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.L2) &&
+                              ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.L5) && ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.E6) &&
+                              ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.E5b) && ((IGNSSProcessingParameters) processingParameters).FrequencyBand.HasFlag(FrequencyBand.E5ab);
             if (((IGNSSProcessingParameters) processingParameters).FrequencyBand == 0 || allSelected)
             {
                 return FrequencyBandDisplayEnum.All;
@@ -936,16 +935,16 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         /// </summary>
         private void ResetFrequencyBand()
         {
-            GnssSettings.ProcessingParameters.FrequencyBand = FrequencyBand.L1_E1_B1;
+            GnssSettings.ProcessingParameters.FrequencyBand = FrequencyBand.L1;
 
-            if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L2_B2) == false)
+            if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L2) == false)
             {
-                GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L2_B2;
+                GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L2;
             }
 
-            if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L5_E5A_B3) == false)
+            if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L5) == false)
             {
-                GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L5_E5A_B3;
+                GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L5;
             }
 
             if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E6) == false)
@@ -953,14 +952,14 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                 GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.E6;
             }
 
-            if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E5B) == false)
+            if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E5b) == false)
             {
-                GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.E5B;
+                GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.E5b;
             }
 
-            if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E5AB_B2A) == false)
+            if (GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E5ab) == false)
             {
-                GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.E5AB_B2A;
+                GnssSettings.ProcessingParameters.FrequencyBand = GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.E5ab;
             }
         }
     }

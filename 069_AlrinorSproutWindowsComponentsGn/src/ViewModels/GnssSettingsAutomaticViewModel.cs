@@ -11,6 +11,7 @@ using Alrinor.Sprout.Windows.Components.Gnss.Properties;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources;
     public class GnssSettingsAutomaticViewModel : GnssSettingsBase
     {
         #region ctor

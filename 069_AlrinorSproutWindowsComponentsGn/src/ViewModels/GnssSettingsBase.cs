@@ -45,6 +45,15 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         #region Constructors
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="GnssSettingsBase"/> class on the active project's settings, storing each change
+        /// (the runtime constructor of the ribbon bars and settings pages).
+        /// </summary>
+        protected GnssSettingsBase(IDocumentContext documentContext)
+            : this(documentContext, true, new ActiveProjectSettingMediator<ProjectSettings>(p => p.ProjectSettings), new ActiveProjectSettingMediator<GNSSSettings>(p => p.GNSSSettings))
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="GnssSettingsBase"/> class.
         /// </summary>
         protected GnssSettingsBase(
@@ -84,7 +93,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         {
             get
             {
-                return this.SelectedSolutionKind == SolutionKind.WidelaneIonosphereFree;
+                return this.SelectedSolutionKind == SolutionKind.IonoFree;
             }
         }
 
@@ -269,7 +278,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                 // Any solution kind other than WidelaneIonosphereFree resets the ionosphere-free
                 // combination to Automatic, which clears FrequencyBandIonoFree to None, so a stale
                 // combination is never kept for a solution that cannot use it.
-                if (value != SolutionKind.WidelaneIonosphereFree)
+                if (value != SolutionKind.IonoFree)
                 {
                     this.frequencyBandIonoFree = FrequencyBandIonoFreeDisplayEnum.Automatic;
                     this.SetGnssFrequencyBandIonoFree(this.frequencyBandIonoFree);
@@ -450,7 +459,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             }
             else if (this.IsSingleBandLicense)
             {
-                this.SetGnssFrequencyBand(FrequencyBand.GPS_L1);
+                this.SetGnssFrequencyBand(FrequencyBand.L1);
                 this.GnssSettings.StoreFixedResultsImmediately = false;
             }
 
@@ -516,12 +525,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         {
             // True only when every one of the six bands below is set; a mask with any band missing
             // counts as a partial selection.
-            var allBands = this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.GPS_L1)
-                           && this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.GPS_L2)
-                           && this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.Galileo_E5)
-                           && this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.Galileo_E1)
-                           && this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.GLONASS_L1)
-                           && this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.GLONASS_L2);
+            var allBands = this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L1)
+                           && this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L2)
+                           && this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.E5ab)
+                           && this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L1)
+                           && this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L1)
+                           && this.GnssSettings.ProcessingParameters.FrequencyBand.HasFlag(FrequencyBand.L2);
 
             var processingParameters = this.GnssSettings.ProcessingParameters;
 
@@ -530,7 +539,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             // mask; any other display band leaves FrequencyBand unchanged.
             if (displayBand == FrequencyBandDisplayEnum.All | allBands)
             {
-                processingParameters.FrequencyBand = FrequencyBand.None;
+                processingParameters.FrequencyBand = FrequencyBand.Unknown;
             }
         }
 
@@ -540,45 +549,45 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         protected void SetGnssFrequencyBand(FrequencyBand frequencyBand)
         {
             // Reset
-            this.GnssSettings.ProcessingParameters.FrequencyBand = FrequencyBand.None;
+            this.GnssSettings.ProcessingParameters.FrequencyBand = FrequencyBand.Unknown;
 
             // The mask was already cleared above, so this branch only returns early.
-            if (frequencyBand == FrequencyBand.None)
+            if (frequencyBand == FrequencyBand.Unknown)
             {
-                this.GnssSettings.ProcessingParameters.FrequencyBand = FrequencyBand.None;
+                this.GnssSettings.ProcessingParameters.FrequencyBand = FrequencyBand.Unknown;
                 return;
             }
 
             // Only the six listed bands are copied; any other bit set in the argument is dropped.
             // For example GPS_L1 | GPS_L2 yields exactly those two bits.
-            if (frequencyBand.HasFlag(FrequencyBand.GPS_L1))
+            if (frequencyBand.HasFlag(FrequencyBand.L1))
             {
-                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.GPS_L1;
+                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L1;
             }
 
-            if (frequencyBand.HasFlag(FrequencyBand.GPS_L2))
+            if (frequencyBand.HasFlag(FrequencyBand.L2))
             {
-                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.GPS_L2;
+                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L2;
             }
 
-            if (frequencyBand.HasFlag(FrequencyBand.Galileo_E5))
+            if (frequencyBand.HasFlag(FrequencyBand.E5ab))
             {
-                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.Galileo_E5;
+                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.E5ab;
             }
 
-            if (frequencyBand.HasFlag(FrequencyBand.Galileo_E1))
+            if (frequencyBand.HasFlag(FrequencyBand.L1))
             {
-                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.Galileo_E1;
+                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L1;
             }
 
-            if (frequencyBand.HasFlag(FrequencyBand.GLONASS_L1))
+            if (frequencyBand.HasFlag(FrequencyBand.L1))
             {
-                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.GLONASS_L1;
+                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L1;
             }
 
-            if (frequencyBand.HasFlag(FrequencyBand.GLONASS_L2))
+            if (frequencyBand.HasFlag(FrequencyBand.L2))
             {
-                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.GLONASS_L2;
+                this.GnssSettings.ProcessingParameters.FrequencyBand = this.GnssSettings.ProcessingParameters.FrequencyBand | FrequencyBand.L2;
             }
         }
 
@@ -592,18 +601,18 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             switch (displayBandIonoFree)
             {
                 case FrequencyBandIonoFreeDisplayEnum.Automatic:
-                    this.GnssSettings.ProcessingParameters.FrequencyBandIonoFree = FrequencyBand.None;
+                    this.GnssSettings.ProcessingParameters.FrequencyBandIonoFree = FrequencyBand.Unknown;
                     break;
                 case FrequencyBandIonoFreeDisplayEnum.L1L2:
-                    this.GnssSettings.ProcessingParameters.FrequencyBandIonoFree = FrequencyBand.GPS_L1 | FrequencyBand.GPS_L2;
+                    this.GnssSettings.ProcessingParameters.FrequencyBandIonoFree = FrequencyBand.L1 | FrequencyBand.L2;
                     break;
                 case FrequencyBandIonoFreeDisplayEnum.L1L5:
                     // The L1L5 combination is stored as GPS_L1 with Galileo_E5, and
                     // ToDisplayFrequencyBandIonoFree reads it back through the same bits.
-                    this.GnssSettings.ProcessingParameters.FrequencyBandIonoFree = FrequencyBand.GPS_L1 | FrequencyBand.Galileo_E5;
+                    this.GnssSettings.ProcessingParameters.FrequencyBandIonoFree = FrequencyBand.L1 | FrequencyBand.E5ab;
                     break;
                 case FrequencyBandIonoFreeDisplayEnum.L1L2L5:
-                    this.GnssSettings.ProcessingParameters.FrequencyBandIonoFree = FrequencyBand.GPS_L1 | FrequencyBand.GPS_L2 | FrequencyBand.Galileo_E5;
+                    this.GnssSettings.ProcessingParameters.FrequencyBandIonoFree = FrequencyBand.L1 | FrequencyBand.L2 | FrequencyBand.E5ab;
                     break;
             }
         }
@@ -652,11 +661,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         /// </summary>
         private static FrequencyBandIonoFreeDisplayEnum ToDisplayFrequencyBandIonoFree(object processingParameters)
         {
-            if (((IGNSSProcessingParameters)processingParameters).FrequencyBandIonoFree.HasFlag(FrequencyBand.GPS_L1))
+            if (((IGNSSProcessingParameters)processingParameters).FrequencyBandIonoFree.HasFlag(FrequencyBand.L1))
             {
-                if (((IGNSSProcessingParameters)processingParameters).FrequencyBandIonoFree.HasFlag(FrequencyBand.GPS_L2))
+                if (((IGNSSProcessingParameters)processingParameters).FrequencyBandIonoFree.HasFlag(FrequencyBand.L2))
                 {
-                    if (((IGNSSProcessingParameters)processingParameters).FrequencyBandIonoFree.HasFlag(FrequencyBand.Galileo_E5))
+                    if (((IGNSSProcessingParameters)processingParameters).FrequencyBandIonoFree.HasFlag(FrequencyBand.E5ab))
                     {
                         return FrequencyBandIonoFreeDisplayEnum.L1L2L5;
                     }
@@ -664,7 +673,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     return FrequencyBandIonoFreeDisplayEnum.L1L2;
                 }
 
-                if (((IGNSSProcessingParameters)processingParameters).FrequencyBandIonoFree.HasFlag(FrequencyBand.Galileo_E5))
+                if (((IGNSSProcessingParameters)processingParameters).FrequencyBandIonoFree.HasFlag(FrequencyBand.E5ab))
                 {
                     return FrequencyBandIonoFreeDisplayEnum.L1L5;
                 }
@@ -703,8 +712,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             switch (kind)
             {
                 case SolutionKind.Automatic:
+#if OTHER_DOMAIN_VERSION
                 case SolutionKind.WidelaneSolution:
-                case SolutionKind.WidelaneIonosphereFree:
+#endif
+                case SolutionKind.IonoFree:
                     return true;
             }
 

@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                     return false;
                 }
 
-                if (parameters.PositionKind == PositionKind.Dgps)
+                if (parameters.PositionKind == PositionKind.Code)
                 {
                     return false;
                 }

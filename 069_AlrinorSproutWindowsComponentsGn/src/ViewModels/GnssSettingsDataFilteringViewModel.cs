@@ -5,6 +5,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Dom.Persistence.Settings;
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Math;
@@ -101,14 +102,14 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             {
                 // The stored angle is converted to degrees and rounded up to a whole number for
                 // display, so 10.2 degrees shows as 11 and exactly 10 shows as 10.
-                return (int)Ceiling(this.GnssSettings.ProcessingParameters.CutOffAngle.ToAngleInUnit(AngularUnit.DEG));
+                return (int)Ceiling(this.GnssSettings.ProcessingParameters.CutOffAngle.ToAngleInUnit(AngularUnit.DecimalDegrees));
             }
 
             set
             {
                 // The whole-degree value from the view is turned back into the stored angle form
                 // before comparing, so both sides use the same unit.
-                double valueAsDouble = ((double)value).ToAngle(AngularUnit.DEG);
+                double valueAsDouble = ((double)value).ToAngle(AngularUnit.DecimalDegrees);
                 // An almost-equal stored angle is left alone; this keeps a rounded-up read from
                 // writing back and storing a changed value.
                 if (MathPrecision.AlmostEqual(this.GnssSettings.ProcessingParameters.CutOffAngle, valueAsDouble))
@@ -134,7 +135,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                 if (defaultSettings != null)
                 {
                     object processingParameters = defaultSettings.ProcessingParameters;
-                    result = processingParameters != null ? new double?((double)((IGNSSProcessingParameters)processingParameters).CutOffAngle.ToRawAngleInUnit(AngularUnit.RAD)) : null;
+                    result = processingParameters != null ? new double?((double)((IGNSSProcessingParameters)processingParameters).CutOffAngle.ToRawAngleInUnit(AngularUnit.Radians)) : null;
                 }
                 else
                 {
@@ -480,18 +481,18 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         {
             get
             {
-                return this.GnssSettings.ProcessingParameters.SatelliteSystem.HasFlag(SatelliteSystem.Gps);
+                return this.GnssSettings.ProcessingParameters.SatelliteSystem.HasFlag(SatelliteSystem.GPS);
             }
 
             set
             {
-                bool newValue = this.GnssSettings.ProcessingParameters.SatelliteSystem.HasFlag(SatelliteSystem.Gps);
+                bool newValue = this.GnssSettings.ProcessingParameters.SatelliteSystem.HasFlag(SatelliteSystem.GPS);
                 if (value == newValue)
                 {
                     return;
                 }
 
-                this.InvertFlag(SatelliteSystem.Gps);
+                this.InvertFlag(SatelliteSystem.GPS);
                 if (this.StoreEachUpdate)
                 {
                     this.Store();
@@ -504,18 +505,18 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         {
             get
             {
-                return this.GnssSettings.ProcessingParameters.SatelliteSystem.HasFlag(SatelliteSystem.Qzss);
+                return this.GnssSettings.ProcessingParameters.SatelliteSystem.HasFlag(SatelliteSystem.QZSS);
             }
 
             set
             {
-                bool newValue = this.GnssSettings.ProcessingParameters.SatelliteSystem.HasFlag(SatelliteSystem.Qzss);
+                bool newValue = this.GnssSettings.ProcessingParameters.SatelliteSystem.HasFlag(SatelliteSystem.QZSS);
                 if (value == newValue)
                 {
                     return;
                 }
 
-                this.InvertFlag(SatelliteSystem.Qzss);
+                this.InvertFlag(SatelliteSystem.QZSS);
                 if (this.StoreEachUpdate)
                 {
                     this.Store();

@@ -7,10 +7,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
     using System.Linq;
 
     using Alrinor.Sprout.ComponentModel.ViewModels;
-    using Alrinor.Sprout.Dom.Extensions.Gnss;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Dom.RaDO.ProcessingParameters;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Gnss.Properties;
@@ -57,6 +55,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         /// <param name="gnssSettingsMediator">
         /// The gnss settings mediator.
         /// </param>
+        public GnssSettingsStrategyViewModel(IDocumentContext documentContext)
+            : base(documentContext)
+        {
+            this.Initialize();
+        }
+
         public GnssSettingsStrategyViewModel(
             IDocumentContext documentContext,
             bool storeEachUpdate,
@@ -97,7 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         /// </summary>
         public bool IsL1Only
         {
-            get { return this.GnssSettings.ProcessingParameters.FrequencyBand == FrequencyBand.L1Only; }
+            get { return this.GnssSettings.ProcessingParameters.FrequencyBand == FrequencyBand.L1; }
         }
 
         /// <summary>
@@ -169,7 +173,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                 this.GnssSettings.ProcessingParameters.PositionKind = value;
 
                 // RTK and XRtk is possible at the same time in TI.
-                if (value != PositionKind.RTK)
+                if (value != PositionKind.PhaseFixed)
                 {
                     // Any kind other than RTK clears UseXRtk, so XRtk only stays on while RTK is
                     // selected.
@@ -313,14 +317,16 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             switch (model)
             {
                 // None and Unknown are never offered as choices.
-                case IonosphericModel.None:
+                case IonosphericModel.NoModel:
                 case IonosphericModel.Unknown:
                     return false;
 
-                case IonosphericModel.KloboucharL1:
+                case IonosphericModel.Klobuchar:
+#if OTHER_DOMAIN_VERSION
                 case IonosphericModel.KloboucharL1L2:
+#endif
                 case IonosphericModel.Computed:
-                case IonosphericModel.Global:
+                case IonosphericModel.GlobalRegional:
                 case IonosphericModel.Automatic:
                     return true;
 
@@ -347,9 +353,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
 
             switch (pk)
             {
-                case PositionKind.DGPS:
-                case PositionKind.RTK:
-                case PositionKind.RTKFloat:
+                case PositionKind.Code:
+                case PositionKind.PhaseFixed:
+                case PositionKind.PhaseFloat:
                     return true;
 
                 // Only DGPS, RTK and RTKFloat are offered. Every other position kind is hidden.
@@ -375,16 +381,20 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             switch (model)
             {
                 // None is never offered as a tropospheric choice.
-                case TroposphericModel.None:
+                case TroposphericModel.NoModel:
                     return false;
 
+#if OTHER_DOMAIN_VERSION
                 case TroposphericModel.CoBlenda1:
                 case TroposphericModel.CoBlenda2:
+#endif
                 case TroposphericModel.Hopfield:
+#if OTHER_DOMAIN_VERSION
                 case TroposphericModel.Guo03:
                 case TroposphericModel.Guo03WPUB:
                 case TroposphericModel.Guo10:
                 case TroposphericModel.Guo10WPUB:
+#endif
                 case TroposphericModel.Automatic:
                     return true;
 

@@ -2,7 +2,6 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Resources;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using System.Collections.Generic;
 using System.Linq;

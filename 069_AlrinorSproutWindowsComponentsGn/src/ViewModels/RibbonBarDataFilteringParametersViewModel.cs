@@ -4,10 +4,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
 
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Dom.RaDO.ProcessingParameters;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Windows.Components.Contracts;
-    using Alrinor.Sprout.Dom.Extensions.Gnss;
 
     #endregion
 

@@ -5,11 +5,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Dom.RaDO.ProcessingParameters;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.Gnss.Properties;
-    using Alrinor.Sprout.Dom.Extensions.Gnss;
 
     #endregion
 

@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Views
             // the XAML-created TimeSeriesChartDockingManager exists by this point.
             base.OnInitialized(e);
 
-            ((IDockPaneManager)DockPaneManagerProvider.Instance).RegisterDocking(
+            ((Alrinor.Sprout.ComponentModel.Contracts.IDockPaneManager)DockPaneManagerProvider.Instance).RegisterDocking(
                 TimeSeriesChartDockingManager,
                 "TimeSeriesPointChartManagerDockingManager");
         }

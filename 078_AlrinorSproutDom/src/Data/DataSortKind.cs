@@ -18,6 +18,8 @@ namespace Alrinor.Sprout.Dom.Data
         /// <summary>
         /// The data is sorted by date and time.
         /// </summary>
-        DateTime = 2
+        DateTime = 2,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        PointId = 3
     }
 }

@@ -23,6 +23,8 @@ namespace Alrinor.Sprout.Dom.Data
         /// <summary>
         /// Is the road project application tunnel.
         /// </summary>
-        RoadRunnerTunnel = 3
+        RoadRunnerTunnel = 3,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        None = 4
     }
 }

@@ -13,6 +13,9 @@ namespace Alrinor.Sprout.Dom.Data
         /// <summary>
         /// Uses a custom coding.
         /// </summary>
-        Custom = 1
+        Custom = 1,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        Description = 2,
+        Expression = 3
     }
 }

@@ -21,6 +21,9 @@ namespace Alrinor.Sprout.Dom.Data {
         // Names that 141 (Alrinor.Sprout.Data.Imaging) uses.
         External,
         // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
-        MetaData
+        MetaData,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        Original,
+        Embedded
     }
 }

@@ -94,7 +94,11 @@ namespace Alrinor.Sprout.Dom.Data
             /// <summary>
             /// Export as GeoTIFF image format.
             /// </summary>
-            GeoTIFF
+            GeoTIFF,
+            // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+            Raw,
+            Custom,
+            SurferGrid
         }
 
 	    [DataMember(Name="f")]

@@ -20,5 +20,11 @@ namespace Alrinor.Sprout.Dom.Data {
         /// Manully selected role(s) by <see cref="IPointGroup"/>.
         /// </summary>
         Manual = 2,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        None = 3,
+        Selected = 4,
+        Spectrum = 5,
+        Some = 6,
+        Custom = 7
     }
 }

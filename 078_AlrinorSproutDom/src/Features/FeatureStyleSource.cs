@@ -52,6 +52,9 @@ namespace Alrinor.Sprout.Dom.Features {
         StylePicker = 14,
 
         // Name that 039 (Alrinor.Sprout.Windows.Components.Scanning) uses.
-        Inherited = 15
+        Inherited = 15,
+
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Custom, OwnStyle, Value, Selection, FeatureSet, CollectionStyle, Template, Scan, GeometricEntityCollection, CodeLayer, ByFeature
     }
 }

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 
 namespace Telerik.Windows.Controls.ChartView
 {
-    public abstract class CartesianAxis : Control
+    public abstract partial class CartesianAxis : Control
     {
     }
 }

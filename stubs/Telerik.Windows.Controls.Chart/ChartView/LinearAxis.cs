@@ -3,7 +3,7 @@ using Telerik.Charting;
 
 namespace Telerik.Windows.Controls.ChartView
 {
-    public class LinearAxis : CartesianAxis
+    public class LinearAxis : NumericalAxis
     {
         public double Minimum { get; set; } = double.NegativeInfinity;
 

@@ -8,7 +8,7 @@ using Telerik.Windows.Controls.ChartView;
 namespace Telerik.Windows.Controls
 {
     [ContentProperty("Series")]
-    public class RadCartesianChart : Control
+    public partial class RadCartesianChart : Control
     {
         public static readonly DependencyProperty ZoomProperty =
             DependencyProperty.Register("Zoom", typeof(Size), typeof(RadCartesianChart), new PropertyMetadata(new Size(1, 1)));

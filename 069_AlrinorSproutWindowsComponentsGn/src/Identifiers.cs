@@ -1,0 +1,74 @@
+namespace Alrinor.Sprout.Windows.Components.Gnss
+{
+    /// <summary>Names of the commands this assembly registers and its ribbon invokes; each value is its own name.</summary>
+    internal static class CommandNames
+    {
+        public const string AddGNSSAntennaCalibration = "AddGNSSAntennaCalibration";
+        public const string AddGNSSReferenceStationToFavourites = "AddGNSSReferenceStationToFavourites";
+        public const string AssignControlPointToGNSSInstrumentSetup = "AssignControlPointToGNSSInstrumentSetup";
+        public const string ClearAllGNSSModes = "ClearAllGNSSModes";
+        public const string ClearAllGNSSWindows = "ClearAllGNSSWindows";
+        public const string ClearGNSSProcessingResult = "ClearGNSSProcessingResult";
+        public const string ClearGNSSWindows = "ClearGNSSWindows";
+        public const string CreateGNSSVRS = "CreateGNSSVRS";
+        public const string DownloadGNSSData = "DownloadGNSSData";
+        public const string ExportToElmenexAiProFlight = "ExportToElmenexAiProFlight";
+        public const string ExtractBaselinesFromGNSSChain = "ExtractBaselinesFromGNSSChain";
+        public const string OpenGnssAdvancedSettings = "OpenGnssAdvancedSettings";
+        public const string OpenGnssAutomaticSettings = "OpenGnssAutomaticSettings";
+        public const string OpenGnssDataFilteringSettings = "OpenGnssDataFilteringSettings";
+        public const string OpenGnssStrategySettings = "OpenGnssStrategySettings";
+        public const string ProcessAndAnalyseGNSS = "ProcessAndAnalyseGNSS";
+        public const string ProcessGNSS = "ProcessGNSS";
+        public const string ProcessGNSSStandard = "ProcessGNSSStandard";
+        public const string RemoveGNSSReferenceStationFromFavourites = "RemoveGNSSReferenceStationFromFavourites";
+        public const string ReportGNSSProcessingBaselinesResult = "ReportGNSSProcessingBaselinesResult";
+        public const string ReportGNSSProcessingResult = "ReportGNSSProcessingResult";
+        public const string SetGNSSMode = "SetGNSSMode";
+        public const string ShowGNSSChartManager = "ShowGNSSChartManager";
+        public const string ShowTimeSeriesPointChartManager = "ShowTimeSeriesPointChartManager";
+        public const string StoreGNSSProcessingResult = "StoreGNSSProcessingResult";
+        public const string SuggestedBaselines = "SuggestedBaselines";
+        public const string UpdateGNSSReferenceStations = "UpdateGNSSReferenceStations";
+        public const string UpdateSmartNetOnPremiseStations = "UpdateSmartNetOnPremiseStations";
+        public const string UpdateSmartNetStations = "UpdateSmartNetStations";
+        public const string ViewDataInEllipseNeo = "ViewDataInEllipseNeo";
+        public const string ZoomInGNSSTo = "ZoomInGNSSTo";
+    }
+
+    /// <summary>Ids of tool panes, busy tickets, service endpoints and SmartNet site lists that this assembly's callers use.</summary>
+    internal static class Id
+    {
+        public const string BusyExportSession = "BusyExportSession";
+        public const string BusyUpdateReferenceStations = "BusyUpdateReferenceStations";
+        public const string GNSSReferenceStationRepositoryServiceName = "GNSSReferenceStationRepository";
+        public const string SmartNetSiteListPrimary = "SmartNetSiteListPrimary";
+        public const string SmartNetSiteListSecondary = "SmartNetSiteListSecondary";
+        public const string TimeSeriesPointChartManagerToolPaneId = "TimeSeriesPointChartManagerToolPane";
+    }
+
+    /// <summary>Cache keys, file extensions and separators of the chart exports.</summary>
+    internal static class Constants
+    {
+        public const string ExportSeparatorWhiteSpace = " ";
+
+        internal static class CacheKeys
+        {
+            public const string SelectedExportFilePath = "Gnss.Chart.SelectedExportFilePath";
+        }
+
+        internal static class FileExtensions
+        {
+            public const string Csv = ".csv";
+            public const string Png = ".png";
+            public const string Txt = ".txt";
+        }
+    }
+
+    /// <summary>Label formats of the chart axes.</summary>
+    internal static class StaticStrings
+    {
+        public const string ChartsMeterLabelDateTimeFormat = "HH:mm:ss";
+        public const string StandardsNumberFormatFourDecimals = "0.0000";
+    }
+}
