@@ -155,6 +155,7 @@ namespace Alrinor.Sprout.Shell
             Alrinor.Sprout.Service.Clients.Assembly.Initialize();
 
             SettingGovernor.Register<UserSettings>("user");
+            SettingGovernor.Register<ServiceSettings>("user");
             PendingJobResultObserver.Instance.Initialize();
 
             // delay call before all plugins have registered export of co templates

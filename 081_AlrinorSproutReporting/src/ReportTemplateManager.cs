@@ -85,6 +85,14 @@ namespace Alrinor.Sprout.Reporting
         return new NameOnlyTemplateKey(name, ResolveType.Global, null);
       }
 
+      // An include by file path under a folder ("Parts/CollectedPoint.cshtml") runs the precompiled template of that
+      // file's name.
+      var fileName = System.IO.Path.GetFileNameWithoutExtension(name);
+      if (resolveType == ResolveType.Include && name.IndexOf('/') >= 0 && this.precompiledNames.Contains(fileName))
+      {
+        return new NameOnlyTemplateKey(fileName, ResolveType.Global, null);
+      }
+
       return resolvePathTemplateManager.GetKey(name, resolveType, context);
     }
 

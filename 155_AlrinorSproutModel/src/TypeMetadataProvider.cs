@@ -3,6 +3,7 @@ namespace Alrinor.Sprout.Model
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
+    using System.IO;
     using System.Linq;
     using System.Linq.Expressions;
     using System.Reflection;
@@ -18,6 +19,8 @@ namespace Alrinor.Sprout.Model
         private readonly ConcurrentDictionary<Type, MetadataObject> metadataByType = new ConcurrentDictionary<Type, MetadataObject>();
 
         private readonly ConcurrentDictionary<Type, MetadataObject> metadataByMetadataType = new ConcurrentDictionary<Type, MetadataObject>();
+
+        private readonly ConcurrentDictionary<Type, Tuple<int, Type>> boxingTypes = new ConcurrentDictionary<Type, Tuple<int, Type>>();
 
         public static TypeMetadataProvider Instance => InstanceFactory.Value;
 
@@ -140,11 +143,53 @@ namespace Alrinor.Sprout.Model
         }
 
         /// <summary>
-        /// The bare type the metadata of the type names, or the type itself when it names none.
+        /// The view model type that boxes the type: a loaded class that names the same metadata and
+        /// whose constructor takes the type; else the bare type the metadata names, or the type itself.
+        /// A miss is looked up again once more assemblies are loaded.
         /// </summary>
         public Type GetBoxedType(Type type)
         {
-            return this.GetMetadataForType(type)?.BareType ?? type;
+            var metadata = this.GetMetadataForType(type);
+            if (metadata == null)
+            {
+                return type;
+            }
+
+            var assemblies = AppDomain.CurrentDomain.GetAssemblies();
+            if (!this.boxingTypes.TryGetValue(type, out var found) || (found.Item2 == null && found.Item1 != assemblies.Length))
+            {
+                found = Tuple.Create(assemblies.Length, assemblies.Where(a => !a.IsDynamic).SelectMany(LoadableTypes).FirstOrDefault(t => IsBoxingType(t, type, metadata.GetType())));
+                this.boxingTypes[type] = found;
+            }
+
+            return found.Item2 ?? metadata.BareType ?? type;
+        }
+
+        private static bool IsBoxingType(Type candidate, Type type, Type metadataType)
+        {
+            try
+            {
+                return candidate.IsClass && !candidate.IsAbstract && MetadataTypeOf(candidate) == metadataType
+                    && !candidate.IsAssignableFrom(type) && !type.IsAssignableFrom(candidate)
+                    && candidate.GetConstructors().Any(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsAssignableFrom(type));
+            }
+            catch (Exception e) when (e is TypeLoadException || e is FileNotFoundException || e is FileLoadException)
+            {
+                // A type whose members need an assembly this runtime lacks boxes nothing here.
+                return false;
+            }
+        }
+
+        private static IEnumerable<Type> LoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(t => t != null);
+            }
         }
 
         private static Type ElementType(Type type)

@@ -95,6 +95,17 @@ namespace Alrinor.Sprout.Reporting.Tests
                 return P("Results", new PointSurveyResult[] { result }, "StakeoutSettings", new StakeoutSettings(), "UnitSettings", Units,
                     "InfrastructureSettings", c.InfrastructureSettings);
             }, "RC5", "Main road", "Edge L", "Edge R");
+            yield return Kind("GNSSPlanningsReport", c =>
+            {
+                // As 074's DomainModule registers it when the program starts.
+                Alrinor.Sprout.Workspace.SettingGovernor.Register<ServiceSettings>("user");
+                return F.GetGNSSPlanningReportParameters(new IGNSSPlanning[] { new GNSSPlanning { Site = new Site { FeatureId = "Hill 3" } } }, Units);
+            }, "Hill 3");
+            yield return Kind("SetupReport", c => F.GetSetupReportParameters(new ITPSInstrumentSetup[]
+            {
+                new TPSInstrumentSetup { TechnicalPoint = Point("ST2"), InstrumentHeight = 1.555 },
+                new TPSInstrumentSetup { TechnicalPoint = Point("ST1"), InstrumentHeight = 1.6 },
+            }), "<td>ST2</td><td>1.555</td>", "<td>ST1</td><td>1.600</td>");
             yield return Kind("ReportSectionRoadApplicationResultsTolerances",
                 c => P("StakeoutSettings", new StakeoutSettings { EastingTolerance = 0.025 }, "UnitSettings", Units), "0.025");
         }

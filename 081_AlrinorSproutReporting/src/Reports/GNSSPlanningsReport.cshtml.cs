@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Reporting.Reports
 
                 string mapData = String.Empty;
 
-                var pServices = SettingGovernor.Get<ServiceSettings>().Current.GeospatialServices;
+                var pServices = SettingGovernor.Get<ServiceSettings>().Current.GeospatialServices ?? new List<IGeospatialServiceSettings>();
                 var service = pServices.FirstOrDefault(s => ServiceManager.Instance.IsPredefinedService(s) && s.Name.ToLower().Contains("map"));
                 if (service != null && !string.IsNullOrEmpty(service.ProviderSite))
                 {
