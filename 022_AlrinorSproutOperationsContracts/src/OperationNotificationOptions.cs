@@ -28,6 +28,8 @@ namespace Alrinor.Sprout.Operations.Contracts
         ExecuteEventImmediately = (1 << 9),
         SetDirty = (1 << 10),
         // Name that 120 (Alrinor.Sprout.Windows.Components.Meshing) uses.
-        Synchronized = (1 << 11)
+        Synchronized = (1 << 11),
+        // Name that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Finalized = (1 << 12)
     }
 }

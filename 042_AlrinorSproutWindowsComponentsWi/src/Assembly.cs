@@ -16,10 +16,8 @@ using Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewModel
 using Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard;
 using Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModels;
 using Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels;
-using Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels.TransformationWizard;
 using Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels;
 using Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModels;
-using Alrinor.Sprout.Windows.Interactivity;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
@@ -34,11 +32,11 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Windows.Interactivity.App;
 using Alrinor.Sprout.Branding;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards
 {
+    using Alrinor.Sprout.Model;
     public abstract class Assembly
     {
         /// <summary>

@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard
     /// <summary>
     /// GeoreferencingWizardContext is the context object for the georeferencing wizard.
     /// </summary>
-    public class GeoreferencingWizardContext : DocumentContext
+    public partial class GeoreferencingWizardContext : DocumentContext
     {
         /// <summary>
         /// Both governors are resolved lazily on first access to the matching property.
@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard
                 // With no ordinate provider set, northing-easting order is assumed.
                 if (predefinedSettings == null)
                 {
-                    return CoordinateOrder.NE;
+                    return CoordinateOrder.NorthingEasting;
                 }
 
                 return predefinedSettings.CoordinateOrder;

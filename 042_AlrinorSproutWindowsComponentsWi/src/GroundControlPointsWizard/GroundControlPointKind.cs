@@ -18,6 +18,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard
         /// <summary>
         /// The control point is none of both.
         /// </summary>
-        None = 2
+        None = 2,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        ControlGroundControlPoint = 3
     }
 }

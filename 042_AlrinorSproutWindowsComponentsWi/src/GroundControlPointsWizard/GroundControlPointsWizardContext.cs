@@ -25,7 +25,6 @@ using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
 using Alrinor.Sprout.Windows.UserControls;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
-using Alrinor.Sprout.Windows.UserControls.Wizard.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using NLog;
@@ -33,7 +32,8 @@ using Logger = NLog.Logger;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard
 {
-    public class GroundControlPointsWizardContext : DocumentContext.DocumentContext
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+    public partial class GroundControlPointsWizardContext : DocumentContext.DocumentContext
     {
         private readonly Lazy<DomainItemViewModelContext> domainItemViewModelContext;
         private readonly Lazy<ISettingGovernor<UnitSettings>> unitSettings;

@@ -47,12 +47,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Infrastructure
         /// </summary>
         internal static object GetModules(object assembly)
         {
-            return ((Assembly)assembly).GetModules();
+            return ((System.Reflection.Assembly)assembly).GetModules();
         }
 
         internal static ModuleHandle GetModuleHandle(object module)
         {
-            return ((Module)module).ModuleHandle;
+            return ((System.Reflection.Module)module).ModuleHandle;
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard
     /// <summary>
     /// Holds the data for the whole process model
     /// </summary>
-    public class LevelLineProcessingWizardContext : DocumentContext.DocumentContext
+    public partial class LevelLineProcessingWizardContext : DocumentContext.DocumentContext
     {
         #region Fields
         private readonly Lazy<ISettingGovernor<CoordinateSystemSettings>> coordinateSystemSettings;

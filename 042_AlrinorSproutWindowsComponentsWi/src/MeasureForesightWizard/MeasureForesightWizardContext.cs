@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard
     /// Wizard state for recording a foresight on a total-station setup; settings are resolved
     /// lazily on first read.
     /// </summary>
-    public class MeasureForesightWizardContext : DocumentContext
+    public partial class MeasureForesightWizardContext : DocumentContext.DocumentContext
     {
         private readonly Lazy<ISettingGovernor<CoordinateSystemSettings>> coordinateSystemSettings;
         private readonly Lazy<ISettingGovernor<TPSSettings>> tpsSettings;

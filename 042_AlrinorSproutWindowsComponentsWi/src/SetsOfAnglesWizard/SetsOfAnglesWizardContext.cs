@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard
     /// <summary>
     /// The sets of angles wizard context.
     /// </summary>
-    public class SetsOfAnglesWizardContext : DocumentContext.DocumentContext
+    public partial class SetsOfAnglesWizardContext : DocumentContext.DocumentContext
     {
         #region Fields
 

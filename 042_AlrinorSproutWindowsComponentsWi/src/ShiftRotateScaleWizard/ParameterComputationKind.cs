@@ -23,6 +23,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard
         /// <summary>
         /// None.
         /// </summary>
-        None = 3
+        None = 3,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Compute = 4,
+        Manual = 5
     }
 }

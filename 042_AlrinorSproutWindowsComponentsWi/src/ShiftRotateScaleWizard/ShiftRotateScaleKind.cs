@@ -13,6 +13,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard
         /// <summary>
         /// Point pairs.
         /// </summary>
-        PointPairs = 1
+        PointPairs = 1,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Manual = 2,
+        None = 3
     }
 }

@@ -24,8 +24,10 @@ using Alrinor.Sprout.Dom.Bim;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+    using Alrinor.Sprout.Model;
 	/// <summary>Provides ShiftRotateScale wizard context.</summary>
-	public sealed class ShiftRotateScaleWizardContext : DocumentContext.DocumentContext
+	public sealed partial class ShiftRotateScaleWizardContext : DocumentContext.DocumentContext
 	{
 		/// <summary>Gets the valid shift rotate scale types.</summary>
 		internal static readonly HashSet<Type> ValidShiftRotateScaleTypes = new HashSet<Type> { typeof(IScan), typeof(ITechnicalPoint), typeof(IIfcModel), typeof(ITPSInstrumentSetup) };

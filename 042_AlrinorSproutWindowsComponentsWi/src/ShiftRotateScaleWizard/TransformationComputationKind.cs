@@ -13,6 +13,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard
         /// <summary>
         /// 3d Helmert transformation.
         /// </summary>
-        Helmert3D = 1
+        Helmert3D = 1,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Helmert2D = 2
     }
 }

@@ -13,6 +13,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard
         /// <summary>
         /// Height shift.
         /// </summary>
-        HeightShift = 1
+        HeightShift = 1,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        GpsWithElevation = 2
     }
 }

@@ -23,6 +23,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard
         /// <summary>
         /// Quick-ground.
         /// </summary>
-        QuickGround = 3
+        QuickGround = 3,
+        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
+        Helmert = 4,
+        IndividualHelmert = 5,
+        None = 6,
+        OnePoint = 7,
+        TransformationHelmertAffin3 = 8
     }
 }

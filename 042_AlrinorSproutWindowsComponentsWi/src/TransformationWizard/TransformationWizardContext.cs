@@ -6,7 +6,6 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations.Wrappers;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 using Alrinor.Sprout.Dom.CoordinateSystems;
@@ -28,11 +27,12 @@ using Alrinor.Sprout.Model.Windows;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     ///   Defines the contract of the <see cref = "TransformationWizardWindow" /> window
     ///   and the pages <see cref = "TransformationWizardPageBase" />.
     /// </summary>
-    public class TransformationWizardContext : DocumentContext.DocumentContext
+    public partial class TransformationWizardContext : DocumentContext.DocumentContext
     {
         # region Fields
 

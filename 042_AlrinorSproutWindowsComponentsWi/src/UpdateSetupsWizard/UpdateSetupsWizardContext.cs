@@ -12,6 +12,7 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// Shared state for the update-setups wizard pages: the document, the chosen instrument setups,
     /// the scale option and the report choice.

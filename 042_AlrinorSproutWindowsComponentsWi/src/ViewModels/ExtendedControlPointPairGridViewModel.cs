@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ViewModels
 	/// snapshotted when the pair is set. Only usage, activity and source X/Y write back to the
 	/// domain objects.
 	/// </summary>
-	public sealed class ExtendedControlPointPairGridViewModel : DomainItemViewModel
+	public sealed partial class ExtendedControlPointPairGridViewModel : DomainItemViewModel
 	{
 		private readonly CoordinateOrder coordinateOrder;
 

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 
 using Alrinor.Sprout.Branding;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom;
@@ -34,6 +33,8 @@ using Telerik.Windows.Controls;
 #endregion
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.ViewModels {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+    using Alrinor.Sprout.Model;
   public class TechnicalPointSelectorViewModel : PropertyChangedBase {
     private static readonly Lazy<TechnicalPointByRoleComparer> PointRoleComparerField =
       new Lazy<TechnicalPointByRoleComparer>(() => new TechnicalPointByRoleComparer());

@@ -17,6 +17,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     public sealed class GeoreferencingWizardViewModel : WizardViewModelBase
     {
         private readonly GeoreferencedImageViewModel georeferencedImageViewModel;

@@ -15,7 +15,6 @@ using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Windows.Imaging;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
-using Alrinor.Sprout.Geomatics.Math._2d;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility.Comparer;
@@ -28,6 +27,7 @@ using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     ///   Provides the view model for the calculation page of the georeferencing wizard.
     /// </summary>
@@ -80,10 +80,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
 
             // Residual column headers follow the coordinate order. NE puts northing first;
             // otherwise easting comes first.
-            this.residualFirstHeader = (this.CoordinateOrder == CoordinateOrder.NE)
+            this.residualFirstHeader = (this.CoordinateOrder == CoordinateOrder.NorthingEasting)
                                            ? Resources.Wizard_Georeferencing_Calculation_ResidualNorthing
                                            : Resources.Wizard_Georeferencing_Calculation_ResidualEasting;
-            this.residualSecondHeader = (this.CoordinateOrder == CoordinateOrder.NE)
+            this.residualSecondHeader = (this.CoordinateOrder == CoordinateOrder.NorthingEasting)
                                             ? Resources.Wizard_Georeferencing_Calculation_ResidualEasting
                                             : Resources.Wizard_Georeferencing_Calculation_ResidualNorthing;
             this.viewModelContext = georeferencingWizardContext.ToViewModelContext();

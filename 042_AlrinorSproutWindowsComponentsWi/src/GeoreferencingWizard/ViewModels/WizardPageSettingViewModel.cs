@@ -27,6 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
 {
     using Dom.CoordinateSystems.Transformations;
     using Dom.Windows.CoordinateSystems.Transformations;
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
 
     /// <summary>
     /// Provides the view model for the <see cref="WizardPageSetting"/>.

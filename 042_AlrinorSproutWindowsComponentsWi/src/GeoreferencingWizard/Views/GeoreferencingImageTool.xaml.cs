@@ -15,7 +15,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.Views
     using System.Windows.Media.Imaging;
     using Dom.CoordinateSystems.Transformations;
     using Dom.Persistence.Settings;
-    using Extensions;
+    using Sprout.Extensions;
     using Math;
     using Math.Units;
     using Telerik.Windows.Controls;
@@ -351,7 +351,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.Views
 
                 // Only the order of the two labelled values changes; both use the same format
                 // resource.
-                if (CoordinateOrder == CoordinateOrder.NorthEast)
+                if (CoordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     return string.Format(
                         CultureInfo.InvariantCulture,

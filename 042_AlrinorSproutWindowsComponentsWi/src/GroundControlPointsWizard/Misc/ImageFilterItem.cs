@@ -1,7 +1,6 @@
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Components.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Misc
 {

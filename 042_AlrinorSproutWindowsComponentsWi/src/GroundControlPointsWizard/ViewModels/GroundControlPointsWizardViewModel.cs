@@ -25,6 +25,8 @@ using NLog;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+    using LogManager = NLog.LogManager;
     /// <summary>
     /// Provides the base view-model implementation for the ground control points wizard.
     /// </summary>

@@ -17,6 +17,7 @@ using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// UI representation of a ground control point image observation
     /// </summary>

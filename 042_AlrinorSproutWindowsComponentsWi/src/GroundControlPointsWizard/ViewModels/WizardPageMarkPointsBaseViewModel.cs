@@ -26,13 +26,13 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Misc;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
-using Alrinor.Sprout.Windows.Data;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Windows.ViewModels.MessageBoard.Messages;
 using NLog;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+    using LogManager = NLog.LogManager;
     public abstract class WizardPageMarkPointsBaseViewModel : ValidatingScreen, IValidationRuleProvider
     {
         #region static fields
@@ -84,7 +84,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
             : base(validationAggregator)
         {
             this.m_GroundControlPointsWizardContext = groundControlPointsWizardContext ?? throw new ArgumentNullException("document context");
-            this.m_GraphicsControlFactory = ServiceProvider.Current.GetExport<IGraphicsControlFactory>().Value;
+            this.m_GraphicsControlFactory = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IGraphicsControlFactory>().Value;
 
             this.m_ImageGroupNodeViewModel = imageGroupNodeViewModel;
 

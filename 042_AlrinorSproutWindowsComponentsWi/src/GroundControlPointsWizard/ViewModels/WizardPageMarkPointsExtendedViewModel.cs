@@ -18,6 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
     using Alrinor.Sprout.Windows.Components.Wizards.Properties;
     using Alrinor.Sprout.Windows.ViewModels;
     using NLog;
+    using LogManager = NLog.LogManager;
 
     /// <summary>
     /// Mark-points page that shows one selected technical point across every available image and

@@ -15,15 +15,14 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Rendering.Viewport;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Windows.ViewModels.Drawing;
 using Telerik.Windows.Controls;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// Wizard page that lists every image of the group with the control points observed in it. It
     /// hosts a child view model for the selected marking mode and takes its validation rules from

@@ -26,10 +26,13 @@ using Alrinor.Sprout.Windows.UserControls.Wizard;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
+using Alrinor.Sprout.Dom.Features;
 using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+    using Alrinor.Sprout.Model;
     /// <summary>
     /// Wizard page that moves survey points from the selector tree into this page's control point
     /// tree and keeps the image group's GroundControlPoints and VerificationGroundControlPoints

@@ -17,13 +17,10 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Comparer;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.ViewModels;
-using Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Views.Converters;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.Controls.Converters;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Windows.Controls.ViewModels;
-using Alrinor.Sprout.Windows.Primitives;
-using Alrinor.Sprout.Windows.Validation;
 using Alrinor.Sprout.Windows.ViewModels;
 using Telerik.Windows.Controls;
 #endregion

@@ -10,6 +10,7 @@ using Operations = Alrinor.Sprout.Operations;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
 	/// <summary>
 	/// Wizard over one level line application: settings, calculation and result pages share a
 	/// single context, and finishing commits the edits and records them as an undoable

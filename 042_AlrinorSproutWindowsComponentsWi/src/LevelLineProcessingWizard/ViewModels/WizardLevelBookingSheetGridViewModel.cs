@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.Vi
     /// IsActive and IsTurningPoint can be written from outside, which leaves them as the fields the
     /// grid can change directly.
     /// </summary>
-    public class WizardLevelBookingSheetGridViewModel : Alrinor.Sprout.ComponentModel.ViewModels.BaseViewModel
+    public partial class WizardLevelBookingSheetGridViewModel : Alrinor.Sprout.ComponentModel.ViewModels.BaseViewModel
     {
         private bool applyEarthCurvatureCorrection;
         private string applyEarthCurvatureCorrectionInfo;

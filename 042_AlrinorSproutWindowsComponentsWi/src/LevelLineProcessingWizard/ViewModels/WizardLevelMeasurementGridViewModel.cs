@@ -6,9 +6,11 @@ using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Utility;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.ViewModels
 {
+    using Math = System.Math;
 	/// <summary>
 	/// The view model of a <see cref="ILevelMeasurement"/> in a wizard grid page.
 	/// </summary>

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.Vi
     /// One result row per point. Empty values are DateTime.MinValue for the date and NaN for each
     /// number.
     /// </summary>
-    public sealed class WizardLevelPointResultGridViewModel : BaseViewModel
+    public sealed partial class WizardLevelPointResultGridViewModel : BaseViewModel
     {
         private DateTime dateTime;
         public override DateTime DateTime => dateTime;

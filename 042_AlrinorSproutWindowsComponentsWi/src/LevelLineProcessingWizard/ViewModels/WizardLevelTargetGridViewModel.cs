@@ -5,11 +5,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.Vi
     using Alrinor.Sprout.Dom.Cache;
     using Alrinor.Sprout.Dom.Extended;
     using Alrinor.Sprout.Dom.Level;
-    using Alrinor.Sprout.Dom.Level.Extensions;
     using Alrinor.Sprout.Dom.Persistence;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
-    using Alrinor.Sprout.Geometry.Coordinate;
     using Alrinor.Sprout.Math;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
@@ -21,7 +19,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.Vi
     /// <summary>
     /// Represents a case of a grid view model for level targets handling.
     /// </summary>
-    public sealed class WizardLevelTargetGridViewModel : WizardLevelBookingSheetGridViewModel
+    public sealed partial class WizardLevelTargetGridViewModel : WizardLevelBookingSheetGridViewModel
     {
         private readonly bool hasStatistics;
         private readonly IQueryCache queryCache;
@@ -524,7 +522,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.Vi
                 // each time it runs. Later changes to those values therefore change which points
                 // are eligible, without rebuilding the flyout.
                 return string.Equals(tp.PointId(), LevelLineApplication.TargetTechnicalPoint(LevelTarget).PointId())
-                && tp.HasOrthometricHeight(DocumentContext.Perspective)
+                && ExtendedTechnicalPoint.HasOrthometricHeight(tp, DocumentContext.Perspective)
                 && !IsLevelLineTurningPoint(tp);
             });
         }

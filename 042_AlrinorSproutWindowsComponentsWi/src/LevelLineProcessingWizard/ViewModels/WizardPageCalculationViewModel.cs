@@ -17,9 +17,12 @@ using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
 using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+    using Math = System.Math;
     public sealed class WizardPageCalculationViewModel : WizardPageViewModelBase
     {
         #region Fields

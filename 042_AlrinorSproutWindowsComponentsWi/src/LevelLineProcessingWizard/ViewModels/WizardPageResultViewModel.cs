@@ -8,9 +8,12 @@ using Alrinor.Sprout.Dom.Windows.Level.Applications;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+    using Math = System.Math;
     /// <summary>
     /// ViewModel, which represents the result page of the <see cref="LevelLineProcessingWizardViewModel"/>.
     /// </summary>

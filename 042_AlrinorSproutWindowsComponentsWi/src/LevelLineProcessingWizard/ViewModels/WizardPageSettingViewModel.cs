@@ -15,6 +15,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.LevelLineProcessingWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
 	public sealed class WizardPageSettingViewModel : WizardPageViewModelBase
 	{
 		private readonly EnumViewModel levelLineBalanceMethodViewModel;

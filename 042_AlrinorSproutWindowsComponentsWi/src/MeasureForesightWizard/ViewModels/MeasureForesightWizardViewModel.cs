@@ -10,7 +10,7 @@ using Alrinor.Sprout.Windows.UserControls.Wizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewModels
 {
-  public sealed class MeasureForesightWizardViewModel : WizardViewModelBase
+  public sealed partial class MeasureForesightWizardViewModel : WizardViewModelBase
   {
     #region Fields
 

@@ -14,6 +14,7 @@ using Alrinor.Sprout.Windows.UserControls.Wizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     public sealed class WizardPageCalculationViewModel : WizardPageViewModelBase
 
     {

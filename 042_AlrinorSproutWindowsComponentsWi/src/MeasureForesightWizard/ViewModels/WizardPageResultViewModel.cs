@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
     /// Final wizard page that lists every active foresight target with the reduced orientation so
     /// the user can review the results.
     /// </summary>
-    public sealed class WizardPageResultViewModel : WizardPageViewModelBase
+    public sealed partial class WizardPageResultViewModel : WizardPageViewModelBase
     {
         #region Private fields
 

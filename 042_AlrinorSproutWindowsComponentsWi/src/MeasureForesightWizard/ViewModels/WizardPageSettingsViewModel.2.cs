@@ -6,7 +6,6 @@ using System.Linq;
 
 using Caliburn.Micro;
 
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;

@@ -8,11 +8,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
     using Alrinor.Sprout.Dom.Cache;
     using Alrinor.Sprout.Dom.Tps;
     using Alrinor.Sprout.Dom.Tps.Applications;
-    using Alrinor.Sprout.Dom.Tps.Calculations;
     using Alrinor.Sprout.Geomatics.Contracts.Tps;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Windows.UserControls.Wizard;
-    using Math.Geometry;
     using Math.Units;
 
     /// <summary>

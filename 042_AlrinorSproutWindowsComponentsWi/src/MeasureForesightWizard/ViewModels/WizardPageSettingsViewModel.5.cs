@@ -7,11 +7,8 @@ using System.Windows.Input;
 
 using Caliburn.Micro;
 
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.ComponentModel.Commands;
 using Alrinor.Sprout.ComponentModel.ViewModels;
-using Alrinor.Sprout.Desktop;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Tps;
@@ -25,6 +22,7 @@ using Alrinor.Sprout.Windows.UserControls.Wizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     public sealed partial class WizardPageSettingsViewModel : WizardPageViewModelBase
     {
         #region Private methods

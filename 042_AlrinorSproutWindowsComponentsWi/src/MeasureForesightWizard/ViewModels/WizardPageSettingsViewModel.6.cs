@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 		/// Validation rules for this page, which gate moving on in the wizard. Rules are produced
 		/// lazily by an iterator, so each enumeration yields fresh containers.
 		/// </summary>
-		protected override IEnumerable<ValidationRuleContainer> ValidationRuleContainers {
+		protected IEnumerable<ValidationRuleContainer> ValidationRuleContainers {
 			get {
 				yield return
 					ValidationRuleContainer.NotNull(this, () => TPSInstrumentSetupViewModel);

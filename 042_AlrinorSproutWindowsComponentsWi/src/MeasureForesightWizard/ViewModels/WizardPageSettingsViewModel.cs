@@ -16,6 +16,7 @@ using Alrinor.Sprout.Dom.Windows.Tps.Applications;
 using Alrinor.Sprout.Geomatics.Contracts.Tps;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
+using JetBrains.Annotations;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewModels
 {

@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
   /// <summary>
   /// WizardTPSMeasureForesightMeasurementGridViewModel class.
   /// </summary>
-  public class WizardTPSMeasureForesightMeasurementGridViewModel : BaseViewModel
+  public partial class WizardTPSMeasureForesightMeasurementGridViewModel : BaseViewModel
   {
     #region Fields
 
@@ -718,7 +718,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
       HorizontalDistance = double.NaN;
       isActive = false;
       IsEnabled = false;
-      measurementFaceKind = Alrinor.Sprout.Dom.Tps.FaceKind.Unknown;
+      measurementFaceKind = Alrinor.Sprout.Dom.Tps.FaceKind.Undefined;
       ResidualHorizontalAngle = double.NaN;
       ResidualSlopeDistance = double.NaN;
       ResidualVerticalAngle = double.NaN;
@@ -807,12 +807,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
       }
       else
       {
-        measurementFaceKind = TPSMeasurement.IsFace2() ? Alrinor.Sprout.Dom.Tps.FaceKind.Face2 : Alrinor.Sprout.Dom.Tps.FaceKind.Face1;
+        measurementFaceKind = TPSMeasurement.IsFace2() ? Alrinor.Sprout.Dom.Tps.FaceKind.Two : Alrinor.Sprout.Dom.Tps.FaceKind.One;
       }
 
       // This is the display text for the face, translated from the enum. The enum itself is kept
       // separately in measurementFaceKind.
-      FaceKind = EnumTranslationProvider.GetTranslation<FaceKind>(measurementFaceKind);
+      FaceKind = EnumTranslationProvider.GetTranslation(measurementFaceKind);
 
       if (tpsMeasureForesightObservation != null)
       {

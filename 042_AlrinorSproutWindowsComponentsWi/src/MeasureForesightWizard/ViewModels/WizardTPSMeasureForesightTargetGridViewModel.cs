@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
   /// This is one row of the foresight results grid for a single target. It owns the measurement
   /// rows, one or two per set, and keeps the target's usage and tolerance in step with them.
   /// </summary>
-  public class WizardTPSMeasureForesightTargetGridViewModel : BaseViewModel
+  public partial class WizardTPSMeasureForesightTargetGridViewModel : BaseViewModel
   {
     private readonly ObservationKind observationKind;
     private readonly Dictionary<string, IList<ITPSMeasurement>> toleranceCache;

@@ -9,14 +9,13 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewModels.Data;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewModels
 {
     /// <summary>
     ///     Represents the view model that serves as the model for the Target Information Grid
     /// </summary>
-    public class WizardTPSMeasureForesightTargetInfoGridViewModel : BaseViewModel
+    public partial class WizardTPSMeasureForesightTargetInfoGridViewModel : BaseViewModel
     {
         #region Fields
 

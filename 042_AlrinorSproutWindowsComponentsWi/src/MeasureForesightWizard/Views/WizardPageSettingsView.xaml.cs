@@ -4,9 +4,6 @@ using System.Windows.Controls.Primitives;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Windows.Components.Schemes;
-using Alrinor.Sprout.Windows.Components.Wizards.Contracts;
-using Alrinor.Sprout.Windows.FrameWork;
 using Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.Views

@@ -1,8 +1,7 @@
 using Alrinor.Sprout.Dom.Tps;
-using Alrinor.Sprout.Math.Rx.LinearAlg;
 using Alrinor.Sprout.Persistence;
-using Alrinor.Sprout.Windows.Components.Internals;
 using Alrinor.Sprout.Windows.Controls;
+using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.Reports
 {

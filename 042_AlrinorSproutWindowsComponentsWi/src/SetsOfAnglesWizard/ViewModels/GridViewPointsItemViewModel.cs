@@ -6,6 +6,7 @@ using Alrinor.Sprout.Dom.Tps;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModels
 {
+    using Math = System.Math;
 	/// <summary>
 	///     The grid view points item view model.
 	/// </summary>
@@ -50,8 +51,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 			this.countAllObs = measurements == null ? 0 : measurements.Count();
 			// Only instrument measurements carry a face, so other measurement kinds add to the
 			// total but to neither face count.
-			this.countFaceOne = measurements == null ? 0 : measurements.OfType<ITPSInstrumentMeasurement>().Count(obs => obs.FaceKind == FaceKind.Normal);
-			this.countFaceTwo = measurements == null ? 0 : measurements.OfType<ITPSInstrumentMeasurement>().Count(obs => obs.FaceKind == FaceKind.Reversed);
+			this.countFaceOne = measurements == null ? 0 : measurements.OfType<ITPSInstrumentMeasurement>().Count(obs => obs.FaceKind == FaceKind.One);
+			this.countFaceTwo = measurements == null ? 0 : measurements.OfType<ITPSInstrumentMeasurement>().Count(obs => obs.FaceKind == FaceKind.Two);
 			// A complete set needs one reading in each face, so e.g. 5 face-one and 3 face-two
 			// readings give 3 complete sets; no face-two readings give 0.
 			this.countCompleteSets = Math.Min(this.countFaceOne, this.countFaceTwo);

@@ -4,6 +4,7 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Windows.ViewModels;
+using Alrinor.Sprout.ComponentModel.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModels
 {

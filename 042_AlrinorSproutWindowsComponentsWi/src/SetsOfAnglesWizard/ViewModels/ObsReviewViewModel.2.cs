@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
           }
 
           break;
-        case TPSSetsOfAnglesMethod.Face1Face2:
+        case TPSSetsOfAnglesMethod.FaceLeftFaceRight:
           // In this method the set is activated by the measurement's own TargetId, not its parent
           // target, and every target row is refreshed.
           ActivateSet(obs.TargetId, obs.SetNr);
@@ -200,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
           }
 
           break;
-        case TPSSetsOfAnglesMethod.Face1Face2:
+        case TPSSetsOfAnglesMethod.FaceLeftFaceRight:
           DeactivateSet(obs.ParentTargetId, obs.SetNr);
           foreach (GridViewSoaTargetItemViewModel target in targets)
           {

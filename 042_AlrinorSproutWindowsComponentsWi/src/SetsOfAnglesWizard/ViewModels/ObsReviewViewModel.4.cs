@@ -14,12 +14,11 @@ using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
-using Alrinor.Sprout.Windows.UserControls.Common;
-using Alrinor.Sprout.Windows.UserControls.Common.Dialogs;
 using Alrinor.Sprout.Model.Windows;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     internal sealed partial class ObsReviewViewModel : WizardPageViewModelBase
     {
         /// <summary>
@@ -98,7 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
                 },
                 {
                     Resources.WizardInformationBase_SOA_CalculationMethod,
-                    EnumTranslationProvider.GetTranslation<TPSSetsOfAnglesMethod>(
+                    EnumTranslationProvider.GetTranslation(
                         this.setsOfAnglesWizardContext.Method)
                 },
                 {

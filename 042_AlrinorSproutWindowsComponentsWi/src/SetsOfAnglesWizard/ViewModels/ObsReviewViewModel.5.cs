@@ -54,13 +54,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 
             // Each observation takes only the residual flags of its own face. An observation of
             // any other face kind keeps its residual flags.
-            if (tpsObservation.Face == FaceKind.FaceOne)
+            if (tpsObservation.Face == FaceKind.One)
             {
                 tpsObservation.HzResidualFlagged = qualifiers.IsFaceOneHzResidualFlagged;
                 tpsObservation.VResidualFlagged = qualifiers.IsFaceOneVResidualFlagged;
                 tpsObservation.SlDistResidualFlagged = qualifiers.IsFaceOneSlDistResidualFlagged;
             }
-            else if (tpsObservation.Face == FaceKind.FaceTwo)
+            else if (tpsObservation.Face == FaceKind.Two)
             {
                 tpsObservation.HzResidualFlagged = qualifiers.IsFaceTwoHzResidualFlagged;
                 tpsObservation.VResidualFlagged = qualifiers.IsFaceTwoVResidualFlagged;

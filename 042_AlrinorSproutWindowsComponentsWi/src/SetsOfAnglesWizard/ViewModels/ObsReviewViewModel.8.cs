@@ -7,12 +7,7 @@ using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geomatics.Contracts.Tps;
 using Alrinor.Sprout.Geomatics.Tps;
-using Alrinor.Sprout.Geomatics.Tps.Applications.SetsOfAngles;
-using Alrinor.Sprout.Windows.Components.Contracts.Logging;
-using Alrinor.Sprout.Windows.Components.Wizards.Common;
-using Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.Services;
 using Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.Views;
-using Alrinor.Sprout.Windows.Converters;
 using Alrinor.Sprout.Windows.UserControls;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
 

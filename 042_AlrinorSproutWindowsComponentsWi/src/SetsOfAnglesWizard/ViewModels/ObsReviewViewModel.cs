@@ -6,7 +6,6 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geomatics.Contracts.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Tps;
-using Alrinor.Sprout.Windows.Components.Adjustment.Mapper;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModels

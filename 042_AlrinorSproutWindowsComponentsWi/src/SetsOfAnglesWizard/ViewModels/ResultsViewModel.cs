@@ -6,8 +6,6 @@ using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Windows.Adjustment.ViewModels;
 using Alrinor.Sprout.Windows.Adjustment.Views;
-using Alrinor.Sprout.Windows.Components.Contracts.Logging;
-using Alrinor.Sprout.Windows.Components.Wizards.Common;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 using Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.Views;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
@@ -15,6 +13,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// Review results view model.
     /// </summary>

@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Alrinor.Sprout.Branding.Theming;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.ComponentModel.ViewModels;
@@ -25,7 +24,8 @@ using System.Windows.Input;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModels
 {
-  public class SelectPointsViewModel : WizardPageViewModelBase
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+  public partial class SelectPointsViewModel : WizardPageViewModelBase
   {
     private readonly SetsOfAnglesWizardContext setsOfAnglesWizardContext;
     private readonly EnumViewModel tpsSetsOfAnglesMethodViewModel;
@@ -322,7 +322,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
       {
         // Without a stored series, the defaults are faces one and two with WithoutSkippedPoints.
         this.SelectedType = 1;
-        this.Method = TPSSetsOfAnglesMethod.WithoutSkippedPoints;
+        this.Method = TPSSetsOfAnglesMethod.WihoutSkippedPoints;
         this.SelectedTarget = this.GetNextTarget();
       }
       // The setup picker exists only in create mode and is built once.
@@ -629,7 +629,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
     {
       // WithoutSkippedPoints keeps only points that reach the highest set count for the current
       // face setting.
-      if (selectedMethod == TPSSetsOfAnglesMethod.WithoutSkippedPoints)
+      if (selectedMethod == TPSSetsOfAnglesMethod.WihoutSkippedPoints)
       {
         // The Concat with 1 sets the maximum to at least 1 and keeps Max from throwing on an empty
         // list. Example: set counts 3, 3, 2 give 3, so the point with 2 sets is disabled and taken

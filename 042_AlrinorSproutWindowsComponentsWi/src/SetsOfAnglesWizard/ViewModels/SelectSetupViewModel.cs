@@ -6,13 +6,13 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
-using Alrinor.Sprout.Model.Dom.Tps;
 using Alrinor.Sprout.Persistence;
-using Alrinor.Sprout.Windows.Components.Internals;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.Controls.Converter;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
+using Alrinor.Sprout.Windows.Components.Contracts;
+using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModels
 {
@@ -26,7 +26,6 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 		/// <summary>
 		/// A single converter instance is kept for the lifetime of the view model.
 		/// </summary>
-		readonly DateTimeDisplayConverter dateTimeDisplayConverter = new DateTimeDisplayConverter();
 
 		readonly Dictionary<ITPSInstrumentSetup, NodeViewModel<IDomainItemViewModel>> itemsRegistry;
 		readonly List<NodeViewModel<IDomainItemViewModel>> itemsForWizard;

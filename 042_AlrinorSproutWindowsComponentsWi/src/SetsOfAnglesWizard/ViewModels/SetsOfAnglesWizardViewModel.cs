@@ -19,6 +19,7 @@ using Alrinor.Sprout.Windows.UserControls.Wizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
 	public sealed class SetsOfAnglesWizardViewModel : WizardViewModelBase
 	{
 		private readonly SetsOfAnglesWizardContext setsOfAnglesWizardContext;

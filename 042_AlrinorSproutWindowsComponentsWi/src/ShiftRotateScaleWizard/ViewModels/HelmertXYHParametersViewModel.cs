@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
             {
                 // The view shows values in the chosen coordinate order, so "first" means easting
                 // for EN and northing for every other order.
-                if (CoordinateOrder == CoordinateOrder.EN)
+                if (CoordinateOrder == CoordinateOrder.EastingNorthing)
                 {
                     return this.transformationParamViewModel.OriginE;
                 }
@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
             {
                 // Unlike the getter, the setter writes only for NE or EN; any other order silently
                 // drops the value.
-                if (CoordinateOrder == CoordinateOrder.NE)
+                if (CoordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     if (!object.Equals(this.transformationParamViewModel.OriginN, value))
                     {
@@ -99,7 +99,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
 
                 // A change notification is raised only when the value actually differs, so that
                 // bound views do not refresh needlessly.
-                if (CoordinateOrder == CoordinateOrder.EN && !object.Equals(this.transformationParamViewModel.OriginE, value))
+                if (CoordinateOrder == CoordinateOrder.EastingNorthing && !object.Equals(this.transformationParamViewModel.OriginE, value))
                 {
                     this.transformationParamViewModel.OriginE = value;
                     this.NotifyOfPropertyChange("TransformationParameters");
@@ -115,7 +115,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
         {
             get
             {
-                if (CoordinateOrder == CoordinateOrder.EN)
+                if (CoordinateOrder == CoordinateOrder.EastingNorthing)
                 {
                     return this.transformationParamViewModel.ShiftE;
                 }
@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
 
             set
             {
-                if (CoordinateOrder == CoordinateOrder.NE)
+                if (CoordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     if (!object.Equals(this.transformationParamViewModel.ShiftN, value))
                     {
@@ -136,7 +136,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
                     return;
                 }
 
-                if (CoordinateOrder == CoordinateOrder.EN && !object.Equals(this.transformationParamViewModel.ShiftE, value))
+                if (CoordinateOrder == CoordinateOrder.EastingNorthing && !object.Equals(this.transformationParamViewModel.ShiftE, value))
                 {
                     this.transformationParamViewModel.ShiftE = value;
                     this.NotifyOfPropertyChange("TransformationParameters");
@@ -204,7 +204,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
             get
             {
                 // This mirrors the first value: northing for EN and easting otherwise.
-                if (CoordinateOrder == CoordinateOrder.EN)
+                if (CoordinateOrder == CoordinateOrder.EastingNorthing)
                 {
                     return this.transformationParamViewModel.OriginN;
                 }
@@ -214,7 +214,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
 
             set
             {
-                if (CoordinateOrder == CoordinateOrder.NE)
+                if (CoordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     if (!object.Equals(this.transformationParamViewModel.OriginE, value))
                     {
@@ -225,7 +225,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
                     return;
                 }
 
-                if (CoordinateOrder == CoordinateOrder.EN && !object.Equals(this.transformationParamViewModel.OriginN, value))
+                if (CoordinateOrder == CoordinateOrder.EastingNorthing && !object.Equals(this.transformationParamViewModel.OriginN, value))
                 {
                     this.transformationParamViewModel.OriginN = value;
                     this.NotifyOfPropertyChange("TransformationParameters");
@@ -241,7 +241,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
         {
             get
             {
-                if (CoordinateOrder == CoordinateOrder.EN)
+                if (CoordinateOrder == CoordinateOrder.EastingNorthing)
                 {
                     return this.transformationParamViewModel.ShiftN;
                 }
@@ -251,7 +251,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
 
             set
             {
-                if (CoordinateOrder == CoordinateOrder.NE)
+                if (CoordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     if (!object.Equals(this.transformationParamViewModel.ShiftE, value))
                     {
@@ -262,7 +262,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
                     return;
                 }
 
-                if (CoordinateOrder == CoordinateOrder.EN && !object.Equals(this.transformationParamViewModel.ShiftN, value))
+                if (CoordinateOrder == CoordinateOrder.EastingNorthing && !object.Equals(this.transformationParamViewModel.ShiftN, value))
                 {
                     this.transformationParamViewModel.ShiftN = value;
                     this.NotifyOfPropertyChange("TransformationParameters");
@@ -293,7 +293,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
                 // In EN order the first value maps to StandardDeviationShift.Y; in every other
                 // order it maps to X. This is the opposite of the easting and northing mapping of
                 // the shift values themselves, so keep both in step if either changes.
-                if (CoordinateOrder == CoordinateOrder.EN)
+                if (CoordinateOrder == CoordinateOrder.EastingNorthing)
                 {
                     return this.transformationParamViewModel.StandardDeviationShift.Y;
                 }
@@ -335,7 +335,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
             get
             {
                 // The mapping is the inverse of the first value: X for EN and Y otherwise.
-                if (CoordinateOrder == CoordinateOrder.EN)
+                if (CoordinateOrder == CoordinateOrder.EastingNorthing)
                 {
                     return this.transformationParamViewModel.StandardDeviationShift.X;
                 }

@@ -15,10 +15,10 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using System.Windows.Input;
 using Alrinor.Sprout.Windows;
-using static Alrinor.Sprout.Windows.ApplicationCommands;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// This view model contains the logic of the shift, rotate and scale wizard.
     /// </summary>

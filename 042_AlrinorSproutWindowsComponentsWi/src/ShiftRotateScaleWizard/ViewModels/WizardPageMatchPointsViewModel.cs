@@ -26,6 +26,7 @@ using ProjectReferenceViewModel = Alrinor.Sprout.Windows.Components.ViewModels.P
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     
     /// <summary>
     /// Wizard page that collects control point pairs from system A (left picker) and system B

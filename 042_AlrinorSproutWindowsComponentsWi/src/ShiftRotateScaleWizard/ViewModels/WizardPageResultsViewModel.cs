@@ -15,6 +15,7 @@ using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// Final wizard page that shows the computed parameters and the transformed points. Most of its
     /// state lives in the shared wizard context, so changes made here are seen by the other pages.

@@ -24,7 +24,6 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
   using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
   using Alrinor.Sprout.Windows.UserControls.Wizard;
   using Alrinor.Sprout.Windows.ViewModels;
-  using Alrinor.Sprout.Windows.ViewModels.DiagnosticTools;
   using Alrinor.Sprout.Workspace.Project;
 
   using Helmert3DViewModel = Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations.Helmert3DViewModel;

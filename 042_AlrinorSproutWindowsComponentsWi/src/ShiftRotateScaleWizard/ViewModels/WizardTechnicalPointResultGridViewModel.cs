@@ -304,7 +304,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
             {
                 // EastingNorth shows Y first and X second; the old position is mapped the same way
                 // so each delta subtracts matching axes.
-                case CoordinateOrder.EastingNorth:
+                case CoordinateOrder.EastingNorthing:
                     this.FirstValue = newPosition.Y;
 
                     this.SecondValue = newPosition.X;
@@ -314,7 +314,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
                     y = oldPosition.X;
                     break;
 
-                case CoordinateOrder.NorthEasting:
+                case CoordinateOrder.NorthingEasting:
                     this.FirstValue = newPosition.X;
 
                     this.SecondValue = newPosition.Y;

@@ -8,19 +8,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
   using ComponentModel.ViewModels;
   using Contracts;
   using Dom;
-  using Dom.Communication;
   using Dom.Extended;
-  using Dom.Persistence.Database;
   using Dom.Persistence.Settings;
   using Dom.Tps.Applications;
-  using Dom.Tps.Points;
   using Dom.Windows;
-  using Dom.Windows.Interactivity;
   using Dom.Windows.Tps;
   using Dom.Windows.Tps.Applications;
   using Flyouts.ViewModels;
-  using Geomatics.CoordinateSystems.Tps.Observation;
-  using Geomatics.CoordinateSystems.Tps.Targets;
   using Model;
   using Utility;
   using Workspace;
@@ -44,14 +38,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
     {
       get
       {
-        if (coordinateOrder == CoordinateOrder.EN)
+        if (coordinateOrder == CoordinateOrder.EastingNorthing)
         {
           if (TPSSetupObservationViewModel != null)
             return TPSSetupObservationViewModel.DeltaEasting;
           else
             return Double.NaN;
         }
-        else if (coordinateOrder == CoordinateOrder.NE)
+        else if (coordinateOrder == CoordinateOrder.NorthingEasting)
         {
           if (TPSSetupObservationViewModel != null)
             return TPSSetupObservationViewModel.DeltaNorthing;
@@ -71,14 +65,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
     {
       get
       {
-        if (coordinateOrder == CoordinateOrder.EN)
+        if (coordinateOrder == CoordinateOrder.EastingNorthing)
         {
           if (TPSSetupObservationViewModel != null)
             return TPSSetupObservationViewModel.DeltaNorthing;
           else
             return Double.NaN;
         }
-        else if (coordinateOrder == CoordinateOrder.NE)
+        else if (coordinateOrder == CoordinateOrder.NorthingEasting)
         {
           if (TPSSetupObservationViewModel != null)
             return TPSSetupObservationViewModel.DeltaEasting;
@@ -174,11 +168,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
     {
       get
       {
-        if (coordinateOrder == CoordinateOrder.EN)
+        if (coordinateOrder == CoordinateOrder.EastingNorthing)
         {
           return ToleranceEasting;
         }
-        else if (coordinateOrder == CoordinateOrder.NE)
+        else if (coordinateOrder == CoordinateOrder.NorthingEasting)
         {
           return ToleranceNorthing;
         }
@@ -240,11 +234,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
     {
       get
       {
-        if (coordinateOrder == CoordinateOrder.EN)
+        if (coordinateOrder == CoordinateOrder.EastingNorthing)
         {
           return ToleranceNorthing;
         }
-        else if (coordinateOrder == CoordinateOrder.NE)
+        else if (coordinateOrder == CoordinateOrder.NorthingEasting)
         {
           return ToleranceEasting;
         }
@@ -331,13 +325,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 
       // The flyout closes whether or not a point was selected.
       IsFlyoutOpen = false;
-      SelectTechnicalPointFlyout?.Deactivate(true);
+      (SelectTechnicalPointFlyout as IDeactivate)?.Deactivate(true);
     }
     private void OnCancelSelectPoint(object sender)
     {
       IsFlyoutOpen = false;
 
-      SelectTechnicalPointFlyout?.Deactivate(true);
+      (SelectTechnicalPointFlyout as IDeactivate)?.Deactivate(true);
     }
     private void OnChange(object sender, PropertyChangedEventArgs e)
     {

@@ -20,11 +20,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
   using Alrinor.Sprout.Windows.Components.Wizards.Properties;
   using Alrinor.Sprout.Windows.UserControls.Wizard;
   using Alrinor.Sprout.Workspace;
+  using Caliburn.Micro;
 
   /// <summary>
   /// Station & Method view for the station setup wizard.
   /// </summary>
-  public class StationAndMethodViewModel : WizardPageViewModelBase
+  public partial class StationAndMethodViewModel : WizardPageViewModelBase
   {
     #region Fields
 
@@ -436,7 +437,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
       {
         return;
       }
-      this.SelectTechnicalPointFlyout.Activate();
+      ((IActivate)this.SelectTechnicalPointFlyout).Activate();
     }
 
     /// <summary>
@@ -549,7 +550,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
       {
         return;
       }
-      this.SelectTechnicalPointFlyout.Deactivate(true);
+      ((IDeactivate)this.SelectTechnicalPointFlyout).Deactivate(true);
     }
 
     /// <summary>
@@ -560,7 +561,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
     {
       if (this.SelectTechnicalPointFlyout != null)
       {
-        this.SelectTechnicalPointFlyout.Deactivate(true);
+        ((IDeactivate)this.SelectTechnicalPointFlyout).Deactivate(true);
       }
 
       this.IsFlyoutOpen = false;

@@ -285,9 +285,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 			// When none of position, height or scale is requested, fall back to the defaults for
 			// the setup method, and add orientation for the listed methods once a scale is already
 			// known.
-			if (!setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputePosition)
-				&& !setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeHeight)
-				&& !setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeScale))
+			if (!setupCalculationOptions.HasFlag(SetupCalculationOptions.Position)
+				&& !setupCalculationOptions.HasFlag(SetupCalculationOptions.Height)
+				&& !setupCalculationOptions.HasFlag(SetupCalculationOptions.Scale))
 			{
 				setupCalculationOptions = TPSSetupNumerics.ToSetupComputationParameters(this.parent.TPSSetupMethod);
 
@@ -297,7 +297,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 						|| this.parent.TPSSetupMethod == TPSSetupMethod.AddSetupDeltaToEntered
 						|| this.parent.TPSSetupMethod == TPSSetupMethod.VirtualStationSetting))
 				{
-					setupCalculationOptions |= SetupCalculationOptions.ComputeOrientation;
+					setupCalculationOptions |= SetupCalculationOptions.Orientation;
 				}
 			}
 
@@ -305,7 +305,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 			// application or from the method defaults.
 			if (this.parent.TPSSetupMethod == TPSSetupMethod.HzVvDistance || this.parent.TPSSetupMethod == TPSSetupMethod.KnownAzimuth)
 			{
-				setupCalculationOptions |= SetupCalculationOptions.ComputeOrientation;
+				setupCalculationOptions |= SetupCalculationOptions.Orientation;
 			}
 
 			// Once the parameters panel exists, its selection overrides everything derived above
@@ -401,7 +401,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 		{
 			switch (this.parent.TPSSetupMethod)
 			{
-				case TPSSetupMethod.None: break;
+				case TPSSetupMethod.Unknown: break;
 				case TPSSetupMethod.KnownAzimuth: this.AreParametersVisible = false; this.AreTolerancesVisible = false; this.IsTargetInfoVisible = false; this.IsDeltaDistVisible = false; this.IsDeltaHzVisible = false; this.IsDeltaOrdinateVisible = false; this.IsDeltaHeightVisible = false; break;
 				case TPSSetupMethod.HzVvDistance: this.AreParametersVisible = false; this.AreTolerancesVisible = true; this.IsTargetInfoVisible = true; this.IsDeltaDistVisible = true; this.IsDeltaHzVisible = false; this.IsDeltaOrdinateVisible = false; this.IsDeltaHeightVisible = true; break;
 				case TPSSetupMethod.FreeStationAzRo:
@@ -676,7 +676,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 			tpsSetupObservation.DeltaSlopeDistance = double.NaN;
 
 			if (this.parent.TPSSetupMethod == TPSSetupMethod.SetupDeltas
-				&& !((ITPSSetupApplication)this.parent.TPSInstrumentSetup.SetupApplication).SetupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeHeight))
+				&& !((ITPSSetupApplication)this.parent.TPSInstrumentSetup.SetupApplication).SetupCalculationOptions.HasFlag(SetupCalculationOptions.Height))
 			{
 				return;
 			}

@@ -22,6 +22,7 @@ using Alrinor.Sprout.Windows.UserControls.Wizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// Wizard page where the user picks the observations for the chosen setup method. Allowed
     /// counts, selection mode and which measurements are valid all follow parent.TPSSetupMethod. On
@@ -167,7 +168,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 
                 switch (parent.TPSSetupMethod)
                 {
-                    case TPSSetupMethod.None:
+                    case TPSSetupMethod.Unknown:
                         return 0;
 
                     case TPSSetupMethod.SetOrientation:
@@ -182,7 +183,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
                     case TPSSetupMethod.HeightTransfer:
                         return 10;
 
-                    case TPSSetupMethod.Free:
+                    case TPSSetupMethod.FreeStation:
                         return 2;
 
                     default:
@@ -229,7 +230,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 
                 switch (parent.TPSSetupMethod)
                 {
-                    case TPSSetupMethod.None:
+                    case TPSSetupMethod.Unknown:
                         return 0;
 
                     case TPSSetupMethod.SetOrientation:
@@ -246,7 +247,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
                     case TPSSetupMethod.HeightTransfer:
                         return 1;
 
-                    case TPSSetupMethod.Free:
+                    case TPSSetupMethod.FreeStation:
                         return 2;
 
                     default:
@@ -330,7 +331,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
                     case TPSSetupMethod.Resection:
                     case TPSSetupMethod.ResectionHelmert:
                     case TPSSetupMethod.MultipleBacksights:
-                    case TPSSetupMethod.Free:
+                    case TPSSetupMethod.FreeStation:
                         return SelectionMode.Extended;
 
                     default:
@@ -456,7 +457,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
                 // An observation already on the setup application is matched by entity id and
                 // reused, so settings made on it earlier survive another pass through this page.
                 // Only a missing TargetSource is filled in.
-                var existingObservation = (from obs in ((ITPSSetupApplication)tpsInstrumentSetup.SetupApplication).SetupObservations where obs.Measurement != null select obs).ToList().Find(d => EntityIdComparer.Instance.Equals(d.Measurement, measurementInUse.Entity));
+                var existingObservation = (from obs in ((ITPSSetupApplication)tpsInstrumentSetup.SetupApplication).SetupObservations where obs.Measurement != null select obs).ToList().Find(d => EntityIdComparer.Instance.Equals(d.Measurement as IEntity, measurementInUse.Entity as IEntity));
 
                 if (existingObservation != null)
                 {
@@ -601,7 +602,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
             {
                 return false;
             }
-            if (parent.TPSSetupMethod == TPSSetupMethod.Free)
+            if (parent.TPSSetupMethod == TPSSetupMethod.FreeStation)
             {
                 return false;
             }
@@ -710,32 +711,32 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
             TPSSetupMethod tpsSetupMethod = parent.TPSSetupMethod;
             switch (tpsSetupMethod)
             {
-                case TPSSetupMethod.None:
+                case TPSSetupMethod.Unknown:
                     return false;
 
                 case TPSSetupMethod.SetOrientation:
-                    return tpsInstrumentMeasurement.IsValidForSetOrientation();
+                    return Alrinor.Sprout.Geomatics.Tps.TPSSetupNumerics.IsValidForSetOrientation(tpsInstrumentMeasurement);
 
                 case TPSSetupMethod.KnownBacksight:
-                    return tpsInstrumentMeasurement.IsValidForKnownBacksight();
+                    return Alrinor.Sprout.Geomatics.Tps.TPSSetupNumerics.IsValidForKnownBacksight(tpsInstrumentMeasurement);
 
                 case TPSSetupMethod.Resection:
-                    return tpsInstrumentMeasurement.IsValidForResection();
+                    return Alrinor.Sprout.Geomatics.Tps.TPSSetupNumerics.IsValidForResection(tpsInstrumentMeasurement);
 
                 case TPSSetupMethod.ResectionHelmert:
-                    return tpsInstrumentMeasurement.IsValidForResectionHelmert();
+                    return Alrinor.Sprout.Geomatics.Tps.TPSSetupNumerics.IsValidForResectionHelmert(tpsInstrumentMeasurement);
 
                 case TPSSetupMethod.MultipleBacksights:
-                    return tpsInstrumentMeasurement.IsValidForMultipleBacksights();
+                    return Alrinor.Sprout.Geomatics.Tps.TPSSetupNumerics.IsValidForMultipleBacksights(tpsInstrumentMeasurement);
 
                 case TPSSetupMethod.HeightTransfer:
-                    return tpsInstrumentMeasurement.IsValidForHeightTransfer();
+                    return Alrinor.Sprout.Geomatics.Tps.TPSSetupNumerics.IsValidForHeightTransfer(tpsInstrumentMeasurement);
 
-                case TPSSetupMethod.Free:
+                case TPSSetupMethod.FreeStation:
                     return TPSSetupNumerics.IsValidForResection(tpsInstrumentMeasurement);
 
                 case TPSSetupMethod.OrientToObject:
-                    return tpsInstrumentMeasurement.IsValidForOrientToObject();
+                    return Alrinor.Sprout.Geomatics.Tps.TPSSetupNumerics.IsValidForOrientToObject(tpsInstrumentMeasurement);
 
                 default:
                     return false;

@@ -58,11 +58,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 				{
 					// Going through the property setter also turns on any other Compute field
 					// whose flag is set, and it recalculates the index.
-					this.SelectedSetupCalculationOptions |= SetupCalculationOptions.ComputeHeight;
+					this.SelectedSetupCalculationOptions |= SetupCalculationOptions.Height;
 				}
 				else
 				{
-					this.SelectedSetupCalculationOptions &= ~SetupCalculationOptions.ComputeHeight;
+					this.SelectedSetupCalculationOptions &= ~SetupCalculationOptions.Height;
 				}
 
 				this.NotifyOfPropertyChange(() => this.SelectedSetupCalculationOptions);
@@ -79,11 +79,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 
 				if (value)
 				{
-					this.SelectedSetupCalculationOptions |= SetupCalculationOptions.ComputeOrientation;
+					this.SelectedSetupCalculationOptions |= SetupCalculationOptions.Orientation;
 				}
 				else
 				{
-					this.SelectedSetupCalculationOptions &= ~SetupCalculationOptions.ComputeOrientation;
+					this.SelectedSetupCalculationOptions &= ~SetupCalculationOptions.Orientation;
 				}
 
 				this.NotifyOfPropertyChange(() => this.SelectedSetupCalculationOptions);
@@ -100,11 +100,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 
 				if (value)
 				{
-					this.SelectedSetupCalculationOptions |= SetupCalculationOptions.ComputePosition;
+					this.SelectedSetupCalculationOptions |= SetupCalculationOptions.Position;
 				}
 				else
 				{
-					this.SelectedSetupCalculationOptions &= ~SetupCalculationOptions.ComputePosition;
+					this.SelectedSetupCalculationOptions &= ~SetupCalculationOptions.Position;
 				}
 
 				this.NotifyOfPropertyChange(() => this.SelectedSetupCalculationOptions);
@@ -131,11 +131,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 					// This writes the backing field rather than the property, so the null checks
 					// in the property setter and the index recalculation are skipped. The index
 					// stays valid because the preset lists do not include scale.
-					this.selectedSetupCalculationOptions |= SetupCalculationOptions.ComputeScale;
+					this.selectedSetupCalculationOptions |= SetupCalculationOptions.Scale;
 				}
 				else
 				{
-					this.selectedSetupCalculationOptions &= ~SetupCalculationOptions.ComputeScale;
+					this.selectedSetupCalculationOptions &= ~SetupCalculationOptions.Scale;
 				}
 
 				// Scale input on the station view is enabled only while scale is being computed.
@@ -332,26 +332,26 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 				// Each flag found in the new value turns its matching Compute field on without
 				// going through that property's setter. This avoids setter recursion, and for
 				// scale it skips the early return and the extra recomputation.
-				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeScale))
+				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.Scale))
 				{
 					this.computeScale = true;
 					this.parent.StationSetupComputation.StationViewModel.IsScaleEnabled = true;
 					this.NotifyOfPropertyChange(() => this.ComputeScale);
 				}
 
-				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.ComputePosition))
+				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.Position))
 				{
 					this.computePosition = true;
 					this.NotifyOfPropertyChange(() => this.ComputePosition);
 				}
 
-				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeHeight))
+				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.Height))
 				{
 					this.computeHeight = true;
 					this.NotifyOfPropertyChange(() => this.ComputeHeight);
 				}
 
-				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeOrientation))
+				if (this.selectedSetupCalculationOptions.HasFlag(SetupCalculationOptions.Orientation))
 				{
 					this.computeOrientation = true;
 					this.NotifyOfPropertyChange(() => this.ComputeOrientation);
@@ -397,11 +397,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 				// ComputeOrientation | ComputeScale.
 				if (this.computeScale)
 				{
-					this.selectedSetupCalculationOptions |= SetupCalculationOptions.ComputeScale;
+					this.selectedSetupCalculationOptions |= SetupCalculationOptions.Scale;
 				}
 				else
 				{
-					this.selectedSetupCalculationOptions &= ~SetupCalculationOptions.ComputeScale;
+					this.selectedSetupCalculationOptions &= ~SetupCalculationOptions.Scale;
 				}
 
 				// Recomputation runs only after the final flags, including scale, are in place.
@@ -449,8 +449,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 					this.IsSelectedFreeStationSolutionKind = false;
 					break;
 
-				case TPSSetupMethod.SingleBacksight:
-				case TPSSetupMethod.SetAzimuth:
+				case TPSSetupMethod.KnownBacksight:
+				case TPSSetupMethod.SetOrientation:
 				case TPSSetupMethod.HeightTransfer:
 				case TPSSetupMethod.MeasuredStationCoordinates:
 				case TPSSetupMethod.LocalResection:
@@ -486,25 +486,25 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 				case TPSSetupMethod.Unknown:
 					return SetupCalculationOptions.Default;
 
-				case TPSSetupMethod.SingleBacksight:
-				case TPSSetupMethod.SetAzimuth:
-					return SetupCalculationOptions.ComputeOrientation;
+				case TPSSetupMethod.KnownBacksight:
+				case TPSSetupMethod.SetOrientation:
+					return SetupCalculationOptions.Orientation;
 
 				case TPSSetupMethod.MultipleBacksights:
 					switch (index)
 					{
 						case 0:
-							return SetupCalculationOptions.ComputeHeight | SetupCalculationOptions.ComputeOrientation;
+							return SetupCalculationOptions.Height | SetupCalculationOptions.Orientation;
 						case 1:
-							return SetupCalculationOptions.ComputeOrientation;
+							return SetupCalculationOptions.Orientation;
 						case 2:
-							return SetupCalculationOptions.ComputeHeight;
+							return SetupCalculationOptions.Height;
 					}
 
 					return SetupCalculationOptions.Default;
 
 				case TPSSetupMethod.HeightTransfer:
-					return SetupCalculationOptions.ComputeHeight;
+					return SetupCalculationOptions.Height;
 
 				case TPSSetupMethod.ResectionConstraint:
 				case TPSSetupMethod.ResectionUnconstrained:
@@ -513,12 +513,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 					switch (index)
 					{
 						case 0:
-							return SetupCalculationOptions.ComputePosition | SetupCalculationOptions.ComputeHeight |
-							       SetupCalculationOptions.ComputeOrientation;
+							return SetupCalculationOptions.Position | SetupCalculationOptions.Height |
+							       SetupCalculationOptions.Orientation;
 						case 1:
-							return SetupCalculationOptions.ComputePosition | SetupCalculationOptions.ComputeOrientation;
+							return SetupCalculationOptions.Position | SetupCalculationOptions.Orientation;
 						case 2:
-							return SetupCalculationOptions.ComputePosition | SetupCalculationOptions.ComputeHeight;
+							return SetupCalculationOptions.Position | SetupCalculationOptions.Height;
 					}
 
 					return SetupCalculationOptions.Default;
@@ -540,27 +540,27 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 				case TPSSetupMethod.Unknown:
 					return -1;
 
-				case TPSSetupMethod.SingleBacksight:
-				case TPSSetupMethod.SetAzimuth:
+				case TPSSetupMethod.KnownBacksight:
+				case TPSSetupMethod.SetOrientation:
 					// Fixed methods report a constant index. It points at the orientation-only
 					// entry, or at the height-only entry for height transfer.
 					return 1;
 
 				case TPSSetupMethod.MultipleBacksights:
-					if (setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeOrientation) &&
-					    setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeHeight))
+					if (setupCalculationOptions.HasFlag(SetupCalculationOptions.Orientation) &&
+					    setupCalculationOptions.HasFlag(SetupCalculationOptions.Height))
 					{
 						return 0;
 					}
 
-					if (setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeOrientation) &&
-					    !setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeHeight))
+					if (setupCalculationOptions.HasFlag(SetupCalculationOptions.Orientation) &&
+					    !setupCalculationOptions.HasFlag(SetupCalculationOptions.Height))
 					{
 						return 1;
 					}
 
-					if (!setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeOrientation) &&
-					    setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeHeight))
+					if (!setupCalculationOptions.HasFlag(SetupCalculationOptions.Orientation) &&
+					    setupCalculationOptions.HasFlag(SetupCalculationOptions.Height))
 					{
 						return 2;
 					}
@@ -573,23 +573,23 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 				case TPSSetupMethod.ResectionConstraint:
 				case TPSSetupMethod.ResectionUnconstrained:
 				case TPSSetupMethod.MeasuredStationCoordinates:
-					if (setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputePosition) &&
-					    setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeOrientation) &&
-					    setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeHeight))
+					if (setupCalculationOptions.HasFlag(SetupCalculationOptions.Position) &&
+					    setupCalculationOptions.HasFlag(SetupCalculationOptions.Orientation) &&
+					    setupCalculationOptions.HasFlag(SetupCalculationOptions.Height))
 					{
 						return 0;
 					}
 
-					if (setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputePosition) &&
-					    setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeOrientation) &&
-					    !setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeHeight))
+					if (setupCalculationOptions.HasFlag(SetupCalculationOptions.Position) &&
+					    setupCalculationOptions.HasFlag(SetupCalculationOptions.Orientation) &&
+					    !setupCalculationOptions.HasFlag(SetupCalculationOptions.Height))
 					{
 						return 1;
 					}
 
-					if (setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputePosition) &&
-					    !setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeOrientation) &&
-					    setupCalculationOptions.HasFlag(SetupCalculationOptions.ComputeHeight))
+					if (setupCalculationOptions.HasFlag(SetupCalculationOptions.Position) &&
+					    !setupCalculationOptions.HasFlag(SetupCalculationOptions.Orientation) &&
+					    setupCalculationOptions.HasFlag(SetupCalculationOptions.Height))
 					{
 						return 2;
 					}

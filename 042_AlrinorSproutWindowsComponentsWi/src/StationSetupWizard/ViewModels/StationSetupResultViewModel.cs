@@ -16,6 +16,7 @@ using System.Linq;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     public sealed class StationSetupResultViewModel : PropertyChangedBase
     {
         private readonly TPSInstrumentSetupViewModel invalidInstrumentSetup;
@@ -717,7 +718,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
 
             switch (tpsSetupMethod)
             {
-                case TPSSetupMethod.None:
+                case TPSSetupMethod.Unknown:
                     break;
 
                 case TPSSetupMethod.HelmertTransformation:
@@ -820,9 +821,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
                 != null)
             {
                 SetupExtensions.Position(tpsInstrumentSetupViewModel).ComputeStandardDeviations(
-                    ref this.standardDeviationX,
-                    ref this.standardDeviationY,
-                    ref this.standardDeviationZ);
+                    out this.standardDeviationX,
+                    out this.standardDeviationY,
+                    out this.standardDeviationZ);
             }
             else
             {

@@ -28,6 +28,7 @@ using Alrinor.Sprout.Windows.Components;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     public sealed class StationSetupWizardViewModel : WizardViewModelBase
     {
         #region Fields
@@ -36,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
         private readonly Lazy<ISettingGovernor<UnitSettings>> unitSettings;
 
         private TPSInstrumentSetupViewModel tpsInstrumentSetup;
-        private TPSSetupMethod tpsSetupMethod = TPSSetupMethod.Free;
+        private TPSSetupMethod tpsSetupMethod = TPSSetupMethod.FreeStation;
         private readonly IDocumentContext documentContext;
         private readonly DomainItemViewModelContext domainItemViewModelContext;
         private StationAndMethodViewModel stationAndMethod;
@@ -152,7 +153,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.ViewModel
             }
 
             // Only the free setup method keeps its scale source; every other method resets it.
-            if (tpsInstrumentSetup.SetupApplication.SetupMethod != TPSSetupMethod.Free)
+            if (tpsInstrumentSetup.SetupApplication.SetupMethod != TPSSetupMethod.FreeStation)
             {
                 TPSInstrumentSetupExtensions.ResetScaleSource(tpsInstrumentSetup);
             }

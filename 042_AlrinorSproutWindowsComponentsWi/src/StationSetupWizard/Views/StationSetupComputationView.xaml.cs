@@ -1,5 +1,4 @@
 using System.IO.IsolatedStorage;
-using Alrinor.Sprout.Windows.Navigation;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.Views {
 	// Utilities

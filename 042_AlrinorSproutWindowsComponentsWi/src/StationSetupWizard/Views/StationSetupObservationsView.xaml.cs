@@ -4,10 +4,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.Views {
 	using System.Windows;
 	using System.Windows.Controls;
 	using Alrinor.Sprout.ComponentModel;
-	using Alrinor.Sprout.Dom.Windows.Converters;
 	using Alrinor.Sprout.Geomatics.Tps;
-	using Alrinor.Sprout.Model.Windows.Converters;
-	using Alrinor.Sprout.Windows.CaseStudy;
     using Telerik.Windows;
 
 	/// <summary>

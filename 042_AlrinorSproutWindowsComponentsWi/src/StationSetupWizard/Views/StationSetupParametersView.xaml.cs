@@ -9,10 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.Views {
 
 	// Special Sprout objects
 	using Alrinor.Sprout.Dom.Windows;
-	using Alrinor.Sprout.Dom.Windows.Converters;
 	using Alrinor.Sprout.Geomatics.Tps;
-	using Alrinor.Sprout.Model.Windows.Converters;
-	using Alrinor.Sprout.Windows.CaseStudy;
 	using Alrinor.Sprout.Windows.Components.Wizards;
 	using Alrinor.Sprout.Windows.Controls.Primitives;
     using Alrinor.Sprout.Windows.Controls;

@@ -1,6 +1,4 @@
 using System.Windows.Controls;
-using Alrinor.Sprout.Windows.Interactivity;
-using Alrinor.Sprout.Windows.ViewModel.StationSetupWizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.StationSetupWizard.Views {
 	// Utilities

@@ -12,9 +12,9 @@ using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
-using Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.Steps;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels;
+using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
 
 /// <summary>
 /// Wizard step for the one-step method; reads and writes the Helmert 2D position and Approx 1D

@@ -16,6 +16,7 @@ using Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// View model that is responsible for the logic of the transformation workflow step that allows to set the transformation settings for the two step transformation.
     /// </summary>

@@ -8,7 +8,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Reporting;
-using Alrinor.Sprout.Windows.Components.Adjustment.Resources;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ContextMenu;
 using Alrinor.Sprout.Windows.Components.DocumentContext;
@@ -17,6 +16,7 @@ using Alrinor.Sprout.Windows.UserControls.Wizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// Wizard that creates a new transformation or edits an existing one, and commits it as a
     /// single undoable history entry when finished.

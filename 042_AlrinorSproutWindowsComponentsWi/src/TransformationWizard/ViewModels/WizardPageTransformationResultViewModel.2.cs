@@ -5,12 +5,8 @@ using System.Linq;
 using System.Windows;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Convergence;
 using Alrinor.Sprout.Dom.CoordinateSystems;
-using Alrinor.Sprout.Dom.CoordinateSystems.Convergence;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.Css.ColorDefinitions;
-using Alrinor.Sprout.Dom.Entities;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
@@ -19,20 +15,13 @@ using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Reporting;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Components.Contracts.CoordinateSystems;
-using Alrinor.Sprout.Windows.Components.Wizards.Extensions;
-using Alrinor.Sprout.Windows.Components.Wizards.IntersectionWizard.Resources;
-using Alrinor.Sprout.Windows.Components.Wizards.LevelDifferenceAdjustmentWizard.Resources;
-using Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.Resources.Loc;
-using Alrinor.Sprout.Windows.Components.Wizards.ValueConverters;
 using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
-using Alrinor.Sprout.Windows.Contracts.Command;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
-using Telerik.Windows.Controls.Data.PropertyGrid;
-using Resources = Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.Resources.TransformationWizard;
+using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
   /// <summary>
   /// This class is the viewmodel of the wizard control in the final transformation page which shows the summary of the transformation calculation.
   /// </summary>
@@ -77,7 +66,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
       get
       {
         // The header names whichever axis GroundBaseSecondValue returns for the current order.
-        return this.coordinateOrder == CoordinateOrder.EastingFirst ? Resources.HeadingNorthing : Resources.HeadingEasting;
+        return this.coordinateOrder == CoordinateOrder.EastingNorthing ? Resources.HeadingNorthing : Resources.HeadingEasting;
       }
     }
 
@@ -88,14 +77,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
     {
       get
       {
-        return this.coordinateOrder == CoordinateOrder.EastingFirst ? this.groundBaseNorthing : this.groundBaseEasting;
+        return this.coordinateOrder == CoordinateOrder.EastingNorthing ? this.groundBaseNorthing : this.groundBaseEasting;
       }
 
       set
       {
         // With EastingFirst the second column is northing, otherwise easting; the headers use the
         // same test, so each header and its value stay paired when the order flips.
-        if (this.coordinateOrder == CoordinateOrder.EastingFirst)
+        if (this.coordinateOrder == CoordinateOrder.EastingNorthing)
         {
           if (MathPrecision.AlmostEqual(this.groundBaseNorthing, value))
           {
@@ -127,7 +116,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
       {
         // Must match the branch in GroundShiftFirstValue so the label names the axis actually
         // edited.
-        return (this.coordinateOrder == CoordinateOrder.EastingFirst) ? Resources.HeadingEasting : Resources.HeadingNorthing;
+        return (this.coordinateOrder == CoordinateOrder.EastingNorthing) ? Resources.HeadingEasting : Resources.HeadingNorthing;
       }
     }
 
@@ -138,14 +127,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
     {
       get
       {
-        return (this.coordinateOrder == CoordinateOrder.EastingFirst) ? this.groundShiftEasting : this.groundShiftNorthing;
+        return (this.coordinateOrder == CoordinateOrder.EastingNorthing) ? this.groundShiftEasting : this.groundShiftNorthing;
       }
 
       set
       {
         // Writes to whichever axis is first for the current order; the same input field edits
         // easting or northing depending on it.
-        if (this.coordinateOrder == CoordinateOrder.EastingFirst)
+        if (this.coordinateOrder == CoordinateOrder.EastingNorthing)
         {
           if (MathPrecision.AlmostEqual(this.groundShiftEasting, value))
           {
@@ -176,7 +165,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
       get
       {
         // Must match the branch in GroundShiftSecondValue.
-        return (this.coordinateOrder == CoordinateOrder.EastingFirst) ? Resources.HeadingNorthing : Resources.HeadingEasting;
+        return (this.coordinateOrder == CoordinateOrder.EastingNorthing) ? Resources.HeadingNorthing : Resources.HeadingEasting;
       }
     }
 
@@ -187,12 +176,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
     {
       get
       {
-        return (this.coordinateOrder == CoordinateOrder.EastingFirst) ? this.groundShiftNorthing : this.groundShiftEasting;
+        return (this.coordinateOrder == CoordinateOrder.EastingNorthing) ? this.groundShiftNorthing : this.groundShiftEasting;
       }
 
       set
       {
-        if (this.coordinateOrder == CoordinateOrder.EastingFirst)
+        if (this.coordinateOrder == CoordinateOrder.EastingNorthing)
         {
           if (MathPrecision.AlmostEqual(this.groundShiftNorthing, value))
           {

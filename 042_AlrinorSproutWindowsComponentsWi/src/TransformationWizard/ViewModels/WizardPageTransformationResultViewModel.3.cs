@@ -9,12 +9,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.CoordinateSystems;
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Dom.Persistence.Settings.Windows;
     using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations;
     using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
     using Alrinor.Sprout.Geomatics.CoordinateSystems;
     using Alrinor.Sprout.Windows;
-    using Alrinor.Sprout.Windows.Components.Contracts.Windows.TransformationWizard;
     using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
     using Alrinor.Sprout.Windows.UserControls.Wizard;
 

@@ -23,6 +23,7 @@ using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     public partial class WizardPageTransformationResultViewModel : WizardPageViewModelBase
     {
         /// <summary>
@@ -113,7 +114,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             return StringComparer.InvariantCultureIgnoreCase.Equals(l, CoordinateSystemName);
         }
 
-        public override IEnumerable<ValidationRuleContainer> ValidationRules
+        public IEnumerable<ValidationRuleContainer> ValidationRules
         {
             // This is an iterator, so the rule containers are created anew on each enumeration. An
             // empty string from a validator means the field is valid.

@@ -1,23 +1,16 @@
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.ComponentModel.Attributes;
-using Alrinor.Sprout.ComponentModel.ValidationRules;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Dom.Persistence.CoordinateSystems;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Windows.CoordinateSystems;
 using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
-using Alrinor.Sprout.Operations.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Validation;
 using Alrinor.Sprout.Windows;
-using Alrinor.Sprout.Windows.Components.Contracts.Project;
-using Alrinor.Sprout.Windows.Components.Wizards.Enums;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
@@ -28,6 +21,7 @@ using System.Windows.Input;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     public partial class WizardPageTransformationResultViewModel : WizardPageViewModelBase
     {
         private readonly CoordinateOrder coordinateOrder;

@@ -9,7 +9,6 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Windows.UserControls.Helpers;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {

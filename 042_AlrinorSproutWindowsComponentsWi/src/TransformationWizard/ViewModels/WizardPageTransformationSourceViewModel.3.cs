@@ -6,7 +6,6 @@ using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Dom.Extended.SurveyNetworks;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Extensions;
@@ -20,6 +19,7 @@ using Alrinor.Sprout.Windows.UserControls.Wizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
 	public partial class WizardPageTransformationSourceViewModel : WizardPageViewModelBase
 	{
 		protected override void OnActivate()

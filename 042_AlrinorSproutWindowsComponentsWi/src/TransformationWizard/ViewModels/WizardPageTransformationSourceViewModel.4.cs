@@ -8,19 +8,17 @@ using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geomatics.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Geomatics.Database;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Components.Settings.ViewModels;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// WizardPageTransformationSourceViewModel
     /// </summary>
@@ -325,7 +323,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             var result = new Dictionary<string, object>
             {
                 { Resources.Wizard_Transformation_Settings_ItemHeader_TransformationName, this.TransformationWizardContext.TransformationViewModel.Name },
-                { Resources.Wizard_Transformation_Settings_ItemHeader_TransformationType, EnumTranslationProvider.GetTranslation<TransformationMethod>(this.SelectedTransformationMethod) }
+                { Resources.Wizard_Transformation_Settings_ItemHeader_TransformationType, EnumTranslationProvider.GetTranslation(this.SelectedTransformationMethod) }
             };
 
             return result;

@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows;
 using Caliburn.Micro;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.CoordinateSystems.Projections;
@@ -12,9 +11,7 @@ using Alrinor.Sprout.Dom.Extended.CoordinateSystems;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
-using Alrinor.Sprout.Geomatics.Level.CalculationMvvm.PostProcessing;
 using Alrinor.Sprout.Geomatics.Math;
-using Alrinor.Sprout.Geomatics.NumberHandling.CalculationMvvm.Result;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Reporting;
@@ -24,14 +21,12 @@ using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 using Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels;
 using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.Dialogs.ViewModels;
-using Alrinor.Sprout.Windows.Controls.Dialogs.Views;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
 using NLog;
-using MessageBox = Alrinor.Sprout.Windows.Controls.MessageBox;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     public partial class WizardPageTransformationSourceViewModel : WizardPageViewModelBase
     {
         private bool TryDetermineTransformation()

@@ -3,34 +3,26 @@ using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Calculus.Tps;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.TechnicalLevel;
 using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Eventing;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Imaging;
 using Alrinor.Sprout.Geomatics.Level;
-using Alrinor.Sprout.Geomatics.Level.Export;
 using Alrinor.Sprout.Geomatics.Tps;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Observation.OpticalMeasurement;
-using Alrinor.Sprout.Operations.Mvs.Calculation;
 using Alrinor.Sprout.Reporting;
 using Alrinor.Sprout.Windows.Components.Adjustment;
 using Alrinor.Sprout.Windows.Components.Adjustment.ViewModels;
-using Alrinor.Sprout.Windows.Components.EventAggregation;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
-using Alrinor.Sprout.Windows.Components.Wizards.ViewModels.ValidationRules;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
 using Alrinor.Sprout.Windows.ViewModels;
 using NLog;
@@ -43,6 +35,7 @@ using System.Threading.Tasks;
 
 using LM = Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems.LogMetadataCoordinateSystemSettings;
 using BUSY = Alrinor.Sprout.Windows.BusyManager;
+using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {
@@ -408,7 +401,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             // The log file name is computed before the task starts. The coordinate order flag is
             // true only when the settings explicitly say north-east; missing settings count as not
             // north-east.
-            var actualLogFileNameInformationFileName = logFileNameInformation.GetLogFileName(CoordinateOrder.NorthEast == Settings.Instance?.CoordinateSystemSettings?.CoordinateOrder);
+            var actualLogFileNameInformationFileName = logFileNameInformation.GetLogFileName(CoordinateOrder.NorthingEasting == Settings.Instance?.CoordinateSystemSettings?.CoordinateOrder);
 
             // The projection counts as invalid until a calculation has finished and validated it,
             // so the tooltip and the destination point do not show a stale valid state while the

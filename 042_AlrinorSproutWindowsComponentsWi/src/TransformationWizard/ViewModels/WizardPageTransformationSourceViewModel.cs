@@ -24,6 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 	using Alrinor.Sprout.Windows.UserControls.Wizard;
 	using Alrinor.Sprout.Windows.ViewModels;
 	using NLog;
+	using LogManager = NLog.LogManager;
 	public partial class WizardPageTransformationSourceViewModel : WizardPageViewModelBase
 	{
 		#region Fields

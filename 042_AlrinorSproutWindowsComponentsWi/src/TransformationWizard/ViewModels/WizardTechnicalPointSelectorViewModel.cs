@@ -12,7 +12,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
-using Alrinor.Sprout.Windows.Threading;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels
 {

@@ -14,6 +14,8 @@ using System.Linq;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+    using Math = System.Math;
     /// <summary>
     /// Wizard page that recalculates the traverse with the wizard's current adjustment method and
     /// exposes misclosures, errors and pass/fail flags for binding. All traverse data lives on the
@@ -255,12 +257,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         public string FirstOrdinateHeader
         {
             // With NorthEast order northing comes first; any other order puts easting first.
-            get { return this.coordinateOrder == CoordinateOrder.NorthEast ? Resources.Header_Northing : Resources.Header_Easting; }
+            get { return this.coordinateOrder == CoordinateOrder.NorthingEasting ? Resources.Header_Northing : Resources.Header_Easting; }
         }
 
         public double FirstOrdinateMisclosure
         {
-            get { return this.coordinateOrder == CoordinateOrder.NorthEast ? this.NorthingMisclosure : this.EastingMisclosure; }
+            get { return this.coordinateOrder == CoordinateOrder.NorthingEasting ? this.NorthingMisclosure : this.EastingMisclosure; }
         }
 
         public double HeightMisclosure
@@ -340,7 +342,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 
         public bool? IsFirstOrdinateMisclosureInTolerance
         {
-            get { return this.coordinateOrder == CoordinateOrder.NorthEast ? this.IsNorthingMisclosureInTolerance : this.IsEastingMisclosureInTolerance; }
+            get { return this.coordinateOrder == CoordinateOrder.NorthingEasting ? this.IsNorthingMisclosureInTolerance : this.IsEastingMisclosureInTolerance; }
         }
 
         public bool? IsHeightMisclosureInTolerance
@@ -379,7 +381,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 
         public bool? IsSecondOrdinateMisclosureInTolerance
         {
-            get { return this.coordinateOrder == CoordinateOrder.NorthEast ? this.IsEastingMisclosureInTolerance : this.IsNorthingMisclosureInTolerance; }
+            get { return this.coordinateOrder == CoordinateOrder.NorthingEasting ? this.IsEastingMisclosureInTolerance : this.IsNorthingMisclosureInTolerance; }
         }
 
         public double LengthOfError
@@ -415,12 +417,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 
         public string SecondOrdinateHeader
         {
-            get { return this.coordinateOrder == CoordinateOrder.NorthEast ? Resources.Header_Easting : Resources.Header_Northing; }
+            get { return this.coordinateOrder == CoordinateOrder.NorthingEasting ? Resources.Header_Easting : Resources.Header_Northing; }
         }
 
         public double SecondOrdinateMisclosure
         {
-            get { return this.coordinateOrder == CoordinateOrder.NorthEast ? this.EastingMisclosure : this.NorthingMisclosure; }
+            get { return this.coordinateOrder == CoordinateOrder.NorthingEasting ? this.EastingMisclosure : this.NorthingMisclosure; }
         }
 
         public TPSTraverseBalanceMethod SelectedAngleBalanceMethod

@@ -960,7 +960,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                 // The height misclosure counts as distributed only for non-Compass methods with a
                 // Weighted or Equally height balance. Compass keeps the height misclosure visible
                 // whatever the balance method.
-                return this.parent.CurrentAdjustmentMethod != TPSTraverseAdjustmentMethod.Compass &&
+                return this.parent.CurrentAdjustmentMethod != TPSTraverseAdjustmentMethod.CompassRule &&
                        (this.HeightBalanceMethod == TPSTraverseBalanceMethod.Weighted ||
                         this.HeightBalanceMethod == TPSTraverseBalanceMethod.Equally);
             }
@@ -974,7 +974,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             get
             {
                 // Any adjustment method other than Compass distributes the position misclosure.
-                return !(this.parent.CurrentAdjustmentMethod == TPSTraverseAdjustmentMethod.Compass);
+                return !(this.parent.CurrentAdjustmentMethod == TPSTraverseAdjustmentMethod.CompassRule);
             }
         }
 

@@ -160,7 +160,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
       // The icon key is resolved lazily through the perspective, so the representation lookup runs
       // only when the binding first reads it.
       this.fromPointImageKey = new FastLazy<string>(() => (string)this.Context.DocumentContext.Perspective.RepresentationProvider.GetRepresentation(fromTechnicalPoint).ImageKey);
-      this.fromPointTooltip = EnumTranslationProvider.GetLazyTranslation<PointRole>(fromTechnicalPoint.PointRole);
+      this.fromPointTooltip = EnumTranslationProvider.GetLazyTranslation(fromTechnicalPoint.PointRole);
       this.ToPointId = string.Empty;
 
       // Same precedence as the source point: the row's target point overrides the measurement's
@@ -168,7 +168,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
       ITechnicalPoint toTechnicalPoint = this.targetTechnicalPoint ?? measurement.Target.TechnicalPoint;
 
       this.toPointImageKey = new FastLazy<string>(() => (string)this.Context.DocumentContext.Perspective.RepresentationProvider.GetRepresentation(toTechnicalPoint).ImageKey);
-      this.toPointTooltip = EnumTranslationProvider.GetLazyTranslation<PointRole>(toTechnicalPoint.PointRole);
+      this.toPointTooltip = EnumTranslationProvider.GetLazyTranslation(toTechnicalPoint.PointRole);
 
       // MinValue marks a row that has no measurement; it is replaced only once a measurement is
       // present.
@@ -262,11 +262,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
           DimensionKind dimension = this.dimensionKind;
 
-          if (dimension == DimensionKind.TwoD)
+          if (dimension == DimensionKind.XY)
           {
             this.ResidualHorizontalDistance = residual.Value;
           }
-          else if (dimension == DimensionKind.ThreeD)
+          else if (dimension == DimensionKind.XYZ)
           {
             this.ResidualSlopeDistance = residual.Value;
           }
@@ -308,7 +308,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
           DimensionKind dimension = this.dimensionKind;
 
-          if (dimension == DimensionKind.TwoD)
+          if (dimension == DimensionKind.XY)
           {
             this.WTestHorizontalDistance = wTest.WTestValue;
             this.MdbHorizontalDistance = wTest.MDB;
@@ -320,7 +320,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
               this.EstimatedErrorHorizontalDistance = wTest.WTestEstimatedError;
             }
           }
-          else if (dimension == DimensionKind.ThreeD)
+          else if (dimension == DimensionKind.XYZ)
           {
             this.WTestSlopeDistance = wTest.WTestValue;
             this.MdbSlopeDistance = wTest.MDB;

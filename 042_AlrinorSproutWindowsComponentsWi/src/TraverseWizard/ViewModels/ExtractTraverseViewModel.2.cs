@@ -12,6 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
   using Alrinor.Sprout.Workspace;
   using Alrinor.Sprout.Windows.ViewModels;
   using Alrinor.Sprout.Windows.UserControls.Wizard;
+  using Alrinor.Sprout.Dom.Features;
 
   internal partial class ExtractTraverseViewModel : WizardPageViewModelBase
   {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Caliburn.Micro;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Extended.Tps.Applications;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Operations.Contracts;
@@ -15,13 +13,10 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Contracts;
-using Alrinor.Sprout.Windows.Menus;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using NLog;
-using Telerik.Windows.Controls.Navigation;
 using IdentityComparer = Alrinor.Sprout.Utility.Comparer.IdentityComparer;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels

@@ -8,22 +8,16 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Windows.UserControls;
-using Alrinor.Sprout.Windows.UserControls.ValueBox;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Windows.Commands;
-using Alrinor.Sprout.Windows.UserControls.ValueBox.Span;
-using Alrinor.Sprout.Dom.Operation;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.Res;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Dom.Tps;
 using Telerik.Windows.Controls;
-using Alrinor.Sprout.Dom.Validation;
 
 #endregion
 

@@ -7,7 +7,6 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Utility.Log;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;
@@ -15,9 +14,11 @@ using Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.Views;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     internal partial class ExtractTraverseViewModel : WizardPageViewModelBase
     {
         private readonly TraverseWizardViewModel parent;

@@ -17,6 +17,7 @@ using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// Inner view model for the 2D traverse calculation page.
     /// </summary>
@@ -211,7 +212,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             // The first and second ordinate properties only reorder the east and north values by
             // project coordinate order; with EN the first is east, otherwise the first is north,
             // and the headers swap in step.
-            get { return coordinateOrder == CoordinateOrder.EN ? OriginEast : OriginNorth; }
+            get { return coordinateOrder == CoordinateOrder.EastingNorthing ? OriginEast : OriginNorth; }
         }
 
         /// <summary>
@@ -221,7 +222,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                return coordinateOrder == CoordinateOrder.EN
+                return coordinateOrder == CoordinateOrder.EastingNorthing
                            ? Resources.Wizard_Traverse_OriginEast
                            : Resources.Wizard_Traverse_OriginNorth;
             }
@@ -249,7 +250,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         /// </summary>
         public double OriginSecondOrdinate
         {
-            get { return coordinateOrder == CoordinateOrder.EN ? OriginNorth : OriginEast; }
+            get { return coordinateOrder == CoordinateOrder.EastingNorthing ? OriginNorth : OriginEast; }
         }
 
         /// <summary>
@@ -259,7 +260,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                return coordinateOrder == CoordinateOrder.EN
+                return coordinateOrder == CoordinateOrder.EastingNorthing
                            ? Resources.Wizard_Traverse_OriginNorth
                            : Resources.Wizard_Traverse_OriginEast;
             }
@@ -372,7 +373,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         /// </summary>
         public double ShiftFirstOrdinate
         {
-            get { return coordinateOrder == CoordinateOrder.EN ? ShiftEastValue : ShiftNorthValue; }
+            get { return coordinateOrder == CoordinateOrder.EastingNorthing ? ShiftEastValue : ShiftNorthValue; }
         }
 
         /// <summary>
@@ -382,7 +383,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                return coordinateOrder == CoordinateOrder.EN
+                return coordinateOrder == CoordinateOrder.EastingNorthing
                            ? Resources.Wizard_Traverse_ShiftEast
                            : Resources.Wizard_Traverse_ShiftNorth;
             }
@@ -411,7 +412,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         /// </summary>
         public double ShiftSecondOrdinate
         {
-            get { return coordinateOrder == CoordinateOrder.EN ? ShiftNorthValue : ShiftEastValue; }
+            get { return coordinateOrder == CoordinateOrder.EastingNorthing ? ShiftNorthValue : ShiftEastValue; }
         }
 
         /// <summary>
@@ -421,7 +422,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                return coordinateOrder == CoordinateOrder.EN
+                return coordinateOrder == CoordinateOrder.EastingNorthing
                            ? Resources.Wizard_Traverse_ShiftNorth
                            : Resources.Wizard_Traverse_ShiftEast;
             }
@@ -498,7 +499,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             // Without coordinate system settings the order falls back to east-north.
             coordinateOrder = parent.ProjectSettings.CoordinateSystemSettings != null
                                   ? parent.ProjectSettings.CoordinateSystemSettings.CoordinateOrder
-                                  : CoordinateOrder.EN;
+                                  : CoordinateOrder.EastingNorthing;
 
             ReCalculate();
         }

@@ -17,6 +17,7 @@ using Abbreviation = Alrinor.Sprout.Math.Units.Abbreviation;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// Represent the result view of the 'Compute Transformation' step.
     /// </summary>
@@ -400,7 +401,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             {
                 // In a least-squares adjustment the misclosure is never distributed, whatever
                 // balance method is set.
-                if (this.parent.CurrentAdjustmentMethod == TPSTraverseAdjustmentMethod.LeastSquare)
+                if (this.parent.CurrentAdjustmentMethod == TPSTraverseAdjustmentMethod.LeastSquares)
                 {
                     return false;
                 }

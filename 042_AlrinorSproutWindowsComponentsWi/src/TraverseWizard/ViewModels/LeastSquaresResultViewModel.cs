@@ -19,12 +19,14 @@ using NLog;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+    using LogManager = NLog.LogManager;
     /// <summary>
     /// Screen model for the least-squares result step of the traverse wizard. Report choice and the
     /// show-report flag live on the parent wizard, so this screen reads and writes them through the
     /// parent rather than keeping its own copies.
     /// </summary>
-    internal class LeastSquaresResultViewModel : PropertyChangedBase, IWizardScreen
+    internal partial class LeastSquaresResultViewModel : PropertyChangedBase, IWizardScreen
     {
         private readonly TraverseWizardViewModel parent;
         private double chiSquareTestLowerLimit;
@@ -141,7 +143,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                 // Any level of confidence other than Sigma1, in either dimension, turns the labels
                 // from error ellipse to confidence ellipse. The same test is repeated in each
                 // ellipse text and grid header property, so all of them must change together.
-                if ((LevelOfConfidence1D != LevelOfConfidence1D.Sigma1) || (LevelOfConfidence2D != LevelOfConfidence2D.Sigma1))
+                if ((LevelOfConfidence1D != LevelOfConfidence1D.Percent683) || (LevelOfConfidence2D != LevelOfConfidence2D.Percent394))
                     return Resources.Wizard_Traverse_ConfidenceEllipseHeight;
 
                 return Resources.Wizard_Traverse_ErrorEllipseHeight;
@@ -152,7 +154,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if ((LevelOfConfidence1D != LevelOfConfidence1D.Sigma1) || (LevelOfConfidence2D != LevelOfConfidence2D.Sigma1))
+                if ((LevelOfConfidence1D != LevelOfConfidence1D.Percent683) || (LevelOfConfidence2D != LevelOfConfidence2D.Percent394))
                     return Resources.Wizard_Traverse_AbsoluteConfidenceEllipseMajorAxis;
 
                 return Resources.Wizard_Traverse_AbsoluteErrorEllipseMajorAxis;
@@ -163,7 +165,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if ((LevelOfConfidence1D != LevelOfConfidence1D.Sigma1) || (LevelOfConfidence2D != LevelOfConfidence2D.Sigma1))
+                if ((LevelOfConfidence1D != LevelOfConfidence1D.Percent683) || (LevelOfConfidence2D != LevelOfConfidence2D.Percent394))
                     return Resources.Wizard_Traverse_AbsoluteConfidenceEllipseMinorAxis;
 
                 return Resources.Wizard_Traverse_AbsoluteErrorEllipseMinorAxis;
@@ -174,7 +176,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if ((LevelOfConfidence1D != LevelOfConfidence1D.Sigma1) || (LevelOfConfidence2D != LevelOfConfidence2D.Sigma1))
+                if ((LevelOfConfidence1D != LevelOfConfidence1D.Percent683) || (LevelOfConfidence2D != LevelOfConfidence2D.Percent394))
                     return Resources.Wizard_Traverse_AbsoluteConfidenceEllipseOrientation;
 
                 return Resources.Wizard_Traverse_AbsoluteErrorEllipseOrientation;
@@ -185,7 +187,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if ((LevelOfConfidence1D != LevelOfConfidence1D.Sigma1) || (LevelOfConfidence2D != LevelOfConfidence2D.Sigma1))
+                if ((LevelOfConfidence1D != LevelOfConfidence1D.Percent683) || (LevelOfConfidence2D != LevelOfConfidence2D.Percent394))
                     return Resources.TraverseWizard_AbsoluteConfidenceEllipses_Grid_Header;
 
                 return Resources.TraverseWizard_AbsoluteErrorEllipses_Grid_Header;
@@ -300,9 +302,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                 // empty header.
                 switch (order.GetValueOrDefault())
                 {
-                    case CoordinateOrder.EastNorth:
+                    case CoordinateOrder.EastingNorthing:
                         return Resources.Wizard_Traverse_ExternalReliability_EW;
-                    case CoordinateOrder.NorthEast:
+                    case CoordinateOrder.NorthingEasting:
                         return Resources.Wizard_Traverse_ExternalReliability_NS;
                     default:
                         return string.Empty;
@@ -322,9 +324,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                 // swapped, or the two columns would get the same label.
                 switch (order.GetValueOrDefault())
                 {
-                    case CoordinateOrder.EastNorth:
+                    case CoordinateOrder.EastingNorthing:
                         return Resources.Wizard_Traverse_ExternalReliability_NS;
-                    case CoordinateOrder.NorthEast:
+                    case CoordinateOrder.NorthingEasting:
                         return Resources.Wizard_Traverse_ExternalReliability_EW;
                     default:
                         return string.Empty;
@@ -509,7 +511,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if ((LevelOfConfidence1D != LevelOfConfidence1D.Sigma1) || (LevelOfConfidence2D != LevelOfConfidence2D.Sigma1))
+                if ((LevelOfConfidence1D != LevelOfConfidence1D.Percent683) || (LevelOfConfidence2D != LevelOfConfidence2D.Percent394))
                     return Resources.TraverseWizard_RelativeConfidenceEllipses_Grid_Header;
 
                 return Resources.TraverseWizard_RelativeErrorEllipses_Grid_Header;

@@ -18,11 +18,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
     using System.ComponentModel;
     using System.Globalization;
     using System.Linq;
+    using MeasurementResiduals = Alrinor.Sprout.Geomatics.Tps.MeasurementResiduals;
 
     /// <summary>    
     /// Observation Review view model. 
     /// </summary>
-    internal class ObservationReviewViewModel : WizardPageViewModelBase, IDisposable
+    internal partial class ObservationReviewViewModel : WizardPageViewModelBase, IDisposable
     {
         private readonly IdentitySet<ITPSMeasurement> immutableTpsMeasurements;
         private readonly TraverseWizardViewModel parent;

@@ -17,11 +17,13 @@ using System;
 using System.Windows.Input;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
+using Caliburn.Micro;
 using TPSTraverseNumerics = Alrinor.Sprout.Geomatics.Tps.TPSTraverseNumerics;
 using ComponentResources = Alrinor.Sprout.Windows.Components.Properties.Resources;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     public class ProcessingParameterViewModel : WizardPageViewModelBase
     {
         #region Fields
@@ -237,7 +239,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if (this.coordinateOrder == CoordinateOrder.Northing_Easting)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                     return Resources.Header_Northing;
 
                 return Resources.Header_Easting;
@@ -458,14 +460,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if (this.coordinateOrder == CoordinateOrder.Northing_Easting)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                     return this.maxStationDifferenceNorthing;
 
                 return this.maxStationDifferenceEasting;
             }
             set
             {
-                if (this.coordinateOrder == CoordinateOrder.Northing_Easting)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     this.maxStationDifferenceNorthing = value;
                     this.NotifyOfPropertyChange(() => this.MaxStationDifferenceFirstOrdinate);
@@ -482,7 +484,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if (this.coordinateOrder == CoordinateOrder.Northing_Easting)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                     return ComponentResources.ToolTip_TPS_StationDifferences_Northing;
 
                 return ComponentResources.ToolTip_TPS_StationDifferences_Easting;
@@ -516,14 +518,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if (this.coordinateOrder == CoordinateOrder.Northing_Easting)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                     return this.maxStationDifferenceEasting;
 
                 return this.maxStationDifferenceNorthing;
             }
             set
             {
-                if (this.coordinateOrder == CoordinateOrder.Northing_Easting)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     this.maxStationDifferenceEasting = value;
                     this.NotifyOfPropertyChange(() => this.MaxStationDifferenceSecondOrdinate);
@@ -540,7 +542,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if (this.coordinateOrder == CoordinateOrder.Northing_Easting)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                     return ComponentResources.ToolTip_TPS_StationDifferences_Easting;
 
                 return ComponentResources.ToolTip_TPS_StationDifferences_Northing;
@@ -619,7 +621,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if (this.coordinateOrder == CoordinateOrder.Northing_Easting)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                     return Resources.Header_Easting;
 
                 return Resources.Header_Northing;
@@ -873,7 +875,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if (this.coordinateOrder == CoordinateOrder.Northing_Easting)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                     return this.TPSSettings.MaxStationDifferenceNorthing;
 
                 return this.TPSSettings.MaxStationDifferenceEasting;
@@ -884,7 +886,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             get
             {
-                if (this.coordinateOrder == CoordinateOrder.Northing_Easting)
+                if (this.coordinateOrder == CoordinateOrder.NorthingEasting)
                     return this.TPSSettings.MaxStationDifferenceEasting;
 
                 return this.TPSSettings.MaxStationDifferenceNorthing;
@@ -961,7 +963,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             if (flyout == null)
                 return;
 
-            flyout.Activate();
+            ((IActivate)flyout).Activate();
         }
 
         #endregion Public Methods
@@ -1001,9 +1003,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             // These flags are set directly rather than through SetAdjustmentMethod, so re-entering
             // the page does not reset the closing point or call SetCalculateTraversePageVisibility
             // again.
-            this.CanSetLeastSquaresParameters = this.SelectedAdjustmentMethod == TPSTraverseAdjustmentMethod.LeastSquaresMethod3D;
+            this.CanSetLeastSquaresParameters = this.SelectedAdjustmentMethod == TPSTraverseAdjustmentMethod.LeastSquares_3D;
             this.CanSetTraverseParameters = !this.CanSetLeastSquaresParameters;
-            this.IsNotHelmert2DMethode = (TPSTraverseAdjustmentMethod)this.AdjustmentMethodViewModel.Value != TPSTraverseAdjustmentMethod.TwoDHelmertMethod;
+            this.IsNotHelmert2DMethode = (TPSTraverseAdjustmentMethod)this.AdjustmentMethodViewModel.Value != TPSTraverseAdjustmentMethod.Helmert2D;
             // Raises a change notification for AdjustmentMethodViewModel, not for itself, so
             // bindings pick up the rebuilt selector.
             this.CanChangeAdjustmentMethodViewModel = true;
@@ -1014,7 +1016,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             // With no project or coordinate system settings, the order falls back to
             // Easting_Northing. The ordinate headers, tooltips and First/Second ordinate
             // properties all follow this field.
-            this.coordinateOrder = coordinateSystemSettings == null ? CoordinateOrder.Easting_Northing : coordinateSystemSettings.CoordinateOrder;
+            this.coordinateOrder = coordinateSystemSettings == null ? CoordinateOrder.EastingNorthing : coordinateSystemSettings.CoordinateOrder;
 
             // A new flyout is created on each activation, so the filter always reads the current
             // Perspective.
@@ -1101,10 +1103,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                 case TPSTraverseAdjustmentMethod.OneDMean:
                     return false;
                 case TPSTraverseAdjustmentMethod.ClosureMethod1D:
-                case TPSTraverseAdjustmentMethod.TwoDHelmertMethod:
+                case TPSTraverseAdjustmentMethod.Helmert2D:
                 case TPSTraverseAdjustmentMethod.WeightedMean1D:
-                case TPSTraverseAdjustmentMethod.NoAdjustment:
-                case TPSTraverseAdjustmentMethod.LeastSquaresMethod3D:
+                case TPSTraverseAdjustmentMethod.None:
+                case TPSTraverseAdjustmentMethod.LeastSquares_3D:
                     return true; //No filter
                 default:
                     return false;
@@ -1123,7 +1125,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                 case TPSTraverseAdjustmentMethod.ClosureMethod1D:
                 case TPSTraverseAdjustmentMethod.WeightedMean1D:
                 case TPSTraverseAdjustmentMethod.OneDMean:
-                case TPSTraverseAdjustmentMethod.NoAdjustment:
+                case TPSTraverseAdjustmentMethod.None:
                     return true;
             }
             return false;
@@ -1142,10 +1144,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             {
                 case TPSTraverseAdjustmentMethod.ClosureMethod1D:
                 case TPSTraverseAdjustmentMethod.WeightedMean1D:
-                case TPSTraverseAdjustmentMethod.TwoDHelmertMethod:
-                case TPSTraverseAdjustmentMethod.NoAdjustment:
+                case TPSTraverseAdjustmentMethod.Helmert2D:
+                case TPSTraverseAdjustmentMethod.None:
                     return true;
-                case TPSTraverseAdjustmentMethod.LeastSquaresMethod3D:
+                case TPSTraverseAdjustmentMethod.LeastSquares_3D:
                     return LicenseMonitor.Instance.TryCheckOut(Alrinor.Sprout.Branding.Product.Features.Adjustment3D);
                 default:
                     return false;
@@ -1170,15 +1172,15 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     if (LicenseMonitor.Instance.TryCheckOut(Alrinor.Sprout.Branding.Product.Features.Processing_TPS))
                         return ComponentResources.ToolTip_TPS_Adjustment_Method_TransitRule_Enabled;
                     return ComponentResources.ToolTip_TPS_Adjustment_Method_TransitRule_Disabled;
-                case TPSTraverseAdjustmentMethod.TwoDHelmertMethod:
+                case TPSTraverseAdjustmentMethod.Helmert2D:
                     if (LicenseMonitor.Instance.TryCheckOut(Alrinor.Sprout.Branding.Product.Features.Processing_TPS))
                         return ComponentResources.ToolTip_TPS_Adjustment_Method_2DHelmert_Enabled;
                     return ComponentResources.ToolTip_TPS_Adjustment_Method_2DHelmert_Disabled;
-                case TPSTraverseAdjustmentMethod.NoAdjustment:
+                case TPSTraverseAdjustmentMethod.None:
                     if (LicenseMonitor.Instance.TryCheckOut(Alrinor.Sprout.Branding.Product.Features.Processing_TPS))
                         return ComponentResources.ToolTip_TPS_Adjustment_Method_NoAdjustment_Enabled;
                     return ComponentResources.ToolTip_TPS_Adjustment_Method_NoAdjustment_Disabled;
-                case TPSTraverseAdjustmentMethod.LeastSquaresMethod3D:
+                case TPSTraverseAdjustmentMethod.LeastSquares_3D:
                     if (LicenseMonitor.Instance.TryCheckOut(Alrinor.Sprout.Branding.Product.Features.Adjustment3D))
                         return ComponentResources.ToolTip_TPS_Adjustment_Method_LeastSquares_Enabled;
                     return ComponentResources.ToolTip_TPS_Adjustment_Method_LeastSquares_Disabled;
@@ -1364,7 +1366,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             if (selectClosingPointFlyout == null)
                 return;
 
-            selectClosingPointFlyout.Deactivate(true);
+            ((IDeactivate)selectClosingPointFlyout).Deactivate(true);
         }
 
         /// <summary>
@@ -1384,7 +1386,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             var selectClosingPointFlyout = this.SelectClosingPointFlyout;
 
             if (selectClosingPointFlyout != null)
-                selectClosingPointFlyout.Deactivate(true);
+                ((IDeactivate)selectClosingPointFlyout).Deactivate(true);
 
             this.IsSelectClosingPointFlyoutOpen = false;
         }
@@ -1425,7 +1427,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             this.AdjustmentMethodViewModel.Value = adjustmentMethod;
             switch (adjustmentMethod)
             {
-                case TPSTraverseAdjustmentMethod.NoAdjustment:
+                case TPSTraverseAdjustmentMethod.None:
                 case TPSTraverseAdjustmentMethod.ClosureMethod1D:
                 case TPSTraverseAdjustmentMethod.WeightedMean1D:
                 case TPSTraverseAdjustmentMethod.OneDMean:
@@ -1436,7 +1438,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     // on again, because IsNotHelmert2DMethode(false) had switched them off.
                     this.IsMax2DErrorEnabled = true;
                     break;
-                case TPSTraverseAdjustmentMethod.TwoDHelmertMethod:
+                case TPSTraverseAdjustmentMethod.Helmert2D:
                     this.CanSetLeastSquaresParameters = false;
                     this.CanSetTraverseParameters = true;
                     // Going to false forces CompensatedAngles and turns off the 2D checks. The
@@ -1444,7 +1446,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     this.IsNotHelmert2DMethode = false;
                     this.ResetCalculateByClosingPoint();
                     break;
-                case TPSTraverseAdjustmentMethod.LeastSquaresMethod3D:
+                case TPSTraverseAdjustmentMethod.LeastSquares_3D:
                     this.CanSetTraverseParameters = false;
                     this.CanSetLeastSquaresParameters = true;
                     // Least squares also counts as "not not-Helmert", so the traverse
@@ -1454,7 +1456,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     break;
             }
 
-            this.TraverseWizardViewModel.SetCalculateTraversePageVisibility(adjustmentMethod != TPSTraverseAdjustmentMethod.LeastSquaresMethod3D);
+            this.TraverseWizardViewModel.SetCalculateTraversePageVisibility(adjustmentMethod != TPSTraverseAdjustmentMethod.LeastSquares_3D);
         }
 
         /// <summary>
@@ -1463,8 +1465,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         /// </summary>
         private bool IsClosingPointCandidate(ITechnicalPoint tp)
         {
-            return tp.HasXY() && tp.HasLocalGridPosition(this.TraverseWizardViewModel.Perspective) &&
-                   tp.HasOrthometricHeight(this.TraverseWizardViewModel.Perspective);
+            return tp.HasXY() && ExtendedTechnicalPoint.HasLocalGridPosition(tp, this.TraverseWizardViewModel.Perspective) &&
+                   ExtendedTechnicalPoint.HasOrthometricHeight(tp, this.TraverseWizardViewModel.Perspective);
         }
 
         #endregion Private Methods

@@ -20,6 +20,7 @@ using Alrinor.Sprout.Windows.UserControls.Wizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
   public sealed class TraverseResultViewModel : WizardPageViewModelBase
   {
     #region Fields
@@ -61,7 +62,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
               break;
 
             case TPSTraverseAdjustmentMethod.CompassRule:
-            case TPSTraverseAdjustmentMethod.Transit:
+            case TPSTraverseAdjustmentMethod.TransitRule:
             case TPSTraverseAdjustmentMethod.UniformDistribution:
             case TPSTraverseAdjustmentMethod.LeastSquaresWeightedByDistance:
               this.traverseWizardScreenDictionary.Add(this.parent.Traverse.AdjustmentMethod, new CompassRuleResultViewModel(this.parent));

@@ -26,10 +26,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
   using Reporting;
   using Utility;
   using Utility.Collections;
-  using UserControls.Wizard;
   using Windows;
   using Utility.Comparer;
   using Workspace.Project;
+  using Alrinor.Sprout.Windows.UserControls.Wizard;
 
   /// <summary>
   ///   The view model created when a traverse application is edited or created.

@@ -26,13 +26,15 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModels
 {
+    using Numerics = Alrinor.Sprout.Geomatics.Math.Numerics;
     /// <summary>
     /// Represents a view model for a row in the grid view of the UpdateSetupsWizard.
     /// </summary>
-    public sealed class TPSInstrumentSetupGridViewModel : DomainItemViewModel
+    public sealed partial class TPSInstrumentSetupGridViewModel : DomainItemViewModel
     {
         #region Private Fields
         private readonly Lazy<ITransformationSetProvider> transformationSetProvider;
@@ -171,7 +173,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
                     return double.NaN;
 
                 if ( this.Context.DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder ==
-                     CoordinateOrder.EN )
+                     CoordinateOrder.EastingNorthing )
                 {
                     return shiftAndRotateSetup.Value.Shift.DX;
                 }
@@ -222,7 +224,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
                 // This mirrors DeltaFirstOrdinate, so the two columns always show different
                 // components of the same shift.
                 if ( this.Context.DocumentContext.CoordinateSystemSettings.Current.CoordinateOrder ==
-                     CoordinateOrder.EN )
+                     CoordinateOrder.EastingNorthing )
                 {
                     return shiftAndRotateSetup.Value.Shift.DY;
                 }
@@ -500,7 +502,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
             // activation loads its content.
             IsFlyoutOpen = true;
             if ( SelectTechnicalPointFlyout != null )
-                SelectTechnicalPointFlyout.Activate();
+                ((IActivate)SelectTechnicalPointFlyout).Activate();
         }
 
         /// <summary>
@@ -700,7 +702,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
             }
 
             IsFlyoutOpen = false;
-            SelectTechnicalPointFlyout?.Deactivate( true );
+            (SelectTechnicalPointFlyout as IDeactivate)?.Deactivate(true);
             Refresh();
         }
 
@@ -710,7 +712,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
         /// <param name="sender"></param>
         private void OnCancelSelectTechnicalPoint(object sender)
         {
-            SelectTechnicalPointFlyout?.Deactivate( true );
+            (SelectTechnicalPointFlyout as IDeactivate)?.Deactivate(true);
             IsFlyoutOpen = false;
         }
 

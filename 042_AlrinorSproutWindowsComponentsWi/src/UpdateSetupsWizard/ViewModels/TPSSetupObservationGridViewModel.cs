@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
 
     using Caliburn.Micro;
 
-    using Alrinor.Sprout.ComponentModel.Utility;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Extended;
     using Alrinor.Sprout.Dom.Persistence.Settings;
@@ -27,7 +26,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
     /// <summary>
     /// TPSSetupObservationGridViewModel
     /// </summary>
-    public sealed class TPSSetupObservationGridViewModel : DomainItemViewModel
+    public sealed partial class TPSSetupObservationGridViewModel : DomainItemViewModel
     {
         #region Private Fields
 
@@ -458,11 +457,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
             switch (minimumDimensionKind)
             {
                 case DimensionKind.TwoD2:
-                     return ((ITechnicalPoint)technicalPoint).HasLocalGridXYPosition((IPerspective)perspective);
+                     return ExtendedTechnicalPoint.HasLocalGridXYPosition((ITechnicalPoint)technicalPoint, (IPerspective)perspective);
                 case DimensionKind.ThreeD3:
-                     return ((ITechnicalPoint)technicalPoint).HasLocalGridXYZPosition((IPerspective)perspective);
+                     return ExtendedTechnicalPoint.HasLocalGridXYZPosition((ITechnicalPoint)technicalPoint, (IPerspective)perspective);
                 case DimensionKind.OneD3:
-                     return ((ITechnicalPoint)technicalPoint).HasLocalGridXYOrZPosition((IPerspective)perspective);
+                     return ExtendedTechnicalPoint.HasLocalGridXYOrZPosition((ITechnicalPoint)technicalPoint, (IPerspective)perspective);
             }
 
             return false;

@@ -30,6 +30,8 @@ using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+    using Alrinor.Sprout.Model;
     /// <summary>
     /// Wizard that updates the chosen total-station setups and commits all changes as one history
     /// operation, optionally opening a setup report for the setups that changed.
@@ -122,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
                 }
                 // The scale source is kept only for back-sight setups; every other method resets
                 // it.
-                if (setup.SetupApplication.SetupMethod != TPSSetupMethod.BackSight)
+                if (setup.SetupApplication.SetupMethod != TPSSetupMethod.KnownBacksight)
                 {
                     setup.ResetScaleSource();
                 }
@@ -191,11 +193,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
             }
             switch (setupMethod)
             {
-                case TPSSetupMethod.BackSight:
+                case TPSSetupMethod.KnownBacksight:
                 case TPSSetupMethod.Measure:
                 case TPSSetupMethod.Intersection2D:
                 case TPSSetupMethod.Intersection3D:
-                case TPSSetupMethod.Free  :
+                case TPSSetupMethod.FreeStation  :
                     return true;
                 default:
                     return false;

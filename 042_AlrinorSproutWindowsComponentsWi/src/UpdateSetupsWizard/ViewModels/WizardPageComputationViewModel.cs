@@ -24,6 +24,7 @@ using Alrinor.Sprout.Windows.UserControls.Wizard;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     public sealed class WizardPageComputationViewModel : WizardPageViewModelBase
     {
         private readonly UpdateSetupsWizardContext updateSetupsWizardContext;
@@ -328,7 +329,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModel
 
             // True only when the chosen point differs from the one passed in, so callers reassign
             // only on a real change.
-            return !MetadataProviderExtensions.IsIdentical(highestTechnicalPoint, technicalPoint);
+            return !Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(highestTechnicalPoint, technicalPoint);
         }
 
         /// <summary>

@@ -9,12 +9,7 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Windows.Tps;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geomatics.Level.Parameters;
-using Alrinor.Sprout.Geomatics.Tps.Methods.ControlProperties;
-using Alrinor.Sprout.Geomatics.Tps.Methods.ControlProperties.Contracts;
-using Alrinor.Sprout.Geomatics.Tps.ViewModels;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Windows.ComponentModel;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Wizards.Properties;
 using Alrinor.Sprout.Windows.UserControls.Wizard;
@@ -23,11 +18,12 @@ using Telerik.Windows.Controls.GridView;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.UpdateSetupsWizard.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
     /// <summary>
     /// Wizard page where the user moves instrument setups from the available list into the
     /// context's list of setups to update; the page cannot advance while that list is empty.
     /// </summary>
-    public sealed class WizardPageSettingsViewModel : WizardPageViewModelBase
+    public sealed partial class WizardPageSettingsViewModel : WizardPageViewModelBase
     {
         #region Fields
         private readonly NodeViewModel<BaseViewModel> availableSetupsNode;

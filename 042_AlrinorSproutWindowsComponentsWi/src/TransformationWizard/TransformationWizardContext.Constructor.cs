@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using Caliburn.Micro;
+using Alrinor.Sprout.Dom;
+using Alrinor.Sprout.Dom.Persistence.Settings;
+using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Transformations;
+using Alrinor.Sprout.ComponentModel;
+using Alrinor.Sprout.Windows.Components.Wizards.Properties;
+using Alrinor.Sprout.Dom.CoordinateSystems;
+using IHelmert3D = Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IHelmert3D;
+using IOnestep = Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IOnestep;
+using Transformation = Alrinor.Sprout.Dom.CoordinateSystems.Transformations.Transformation;
+using Helmert3D = Alrinor.Sprout.Dom.CoordinateSystems.Transformations.Helmert3D;
+using ITransformation = Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ITransformation;
+using IControlPoint = Alrinor.Sprout.Dom.CoordinateSystems.Transformations.IControlPoint;
+using TransformationCalculationOptions = Alrinor.Sprout.Dom.CoordinateSystems.Transformations.TransformationCalculationOptions;
+using SprouProjection = Alrinor.Sprout.Dom.CoordinateSystems.Projections.IProjection;
+using Alrinor.Sprout.Reporting;
+using Projection = Alrinor.Sprout.Dom.CoordinateSystems.Projections.Projection;
+using Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewModels;
+using Alrinor.Sprout.Windows.Components.Wizards.ViewModels;
+using Alrinor.Sprout.Windows.Components.Contracts;
+using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Model.Windows;
+
+namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard
+{
+    using Resources = Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources;
+
+    public partial class TransformationWizardContext
+    {
+        /// <summary>
+        /// Wizard context over the document the wizard runs in and the transformation it edits (a new one when null).
+        /// </summary>
+        public TransformationWizardContext(IDocumentContext documentContext, TransformationViewModel transformationViewModel)
+            : base(documentContext.Perspective)
+        {
+            this.unitSettings = new Lazy<ISettingGovernor<UnitSettings>>(() => documentContext.UnitSettings);
+            this.coordinateSystemSettings = new Lazy<ISettingGovernor<CoordinateSystemSettings>>(() => documentContext.CoordinateSystemSettings);
+            this.reportDescriptions = new List<ReportDescription>();
+            this.UnitConverterParameterKey = documentContext.UnitConverterParameterKey;
+            if (transformationViewModel != null)
+            {
+                this.TransformationViewModel = transformationViewModel;
+            }
+        }
+    }
+}
