@@ -12,6 +12,9 @@ namespace Alrinor.Sprout.Windows.Controls
         Undefined,
         ByCode,
         ByLayer,
-        Custom
+        Custom,
+
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Inherited, Default, InLibrary, FeatureStyle, Feature, Specified, Selection, ByEntity, CollectionStyle, ByParentObject, Template, Popup
     }
 }

@@ -9,6 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     using Alrinor.Sprout.Dom.Windows.Adjustment;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
+    using Alrinor.Sprout.Dom.Features;
 
     /// <summary>
     /// Presenter that does data binding between the property view and the underlying model.

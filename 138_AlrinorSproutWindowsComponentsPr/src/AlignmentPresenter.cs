@@ -36,6 +36,8 @@ using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Core.Modularity;
+using LogManager = NLog.LogManager;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {
@@ -404,8 +406,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 case FeatureStyleSource.Custom:
                     SetCustomShadingColor((IFeatureViewModel)alignmentViewModel);
                     break;
-                case FeatureStyleSource.ByCode:
-                    ((FeatureEntityViewModel)alignmentViewModel).ShadingColorValueSource = SelectorValueSource.Code;
+                case FeatureStyleSource.Code:
+                    ((FeatureEntityViewModel)alignmentViewModel).ShadingColorValueSource = SelectorValueSource.ByCode;
                     break;
                 default:
                     ((FeatureEntityViewModel)alignmentViewModel).ShadingColorValueSource = SelectorValueSource.FeatureStyle;
@@ -420,8 +422,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 case FeatureStyleSource.Custom:
                     SetCustomStrokeColor((IFeatureViewModel)alignmentViewModel);
                     break;
-                case FeatureStyleSource.ByCode:
-                    ((FeatureEntityViewModel)alignmentViewModel).StrokeColorValueSource = SelectorValueSource.Code;
+                case FeatureStyleSource.Code:
+                    ((FeatureEntityViewModel)alignmentViewModel).StrokeColorValueSource = SelectorValueSource.ByCode;
                     break;
                 default:
                     ((FeatureEntityViewModel)alignmentViewModel).StrokeColorValueSource = SelectorValueSource.FeatureStyle;
@@ -441,8 +443,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 case FeatureStyleSource.Custom:
                     SetCustomStrokeColor((IFeatureViewModel)alignmentViewModel);
                     break;
-                case FeatureStyleSource.ByCode:
-                    ((FeatureEntityViewModel)alignmentViewModel).StrokeColorValueSource = SelectorValueSource.Code;
+                case FeatureStyleSource.Code:
+                    ((FeatureEntityViewModel)alignmentViewModel).StrokeColorValueSource = SelectorValueSource.ByCode;
                     break;
                 default:
                     ((FeatureEntityViewModel)alignmentViewModel).StrokeColorValueSource = SelectorValueSource.FeatureStyle;
@@ -460,8 +462,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     featureViewModel.LineStyleValueSource = SelectorValueSource.Custom;
                     featureViewModel.SelectedLineStyle = featureViewModel.Style.StrokePattern;
                     break;
-                case FeatureStyleSource.ByCode:
-                    featureViewModel.LineStyleValueSource = SelectorValueSource.Code;
+                case FeatureStyleSource.Code:
+                    featureViewModel.LineStyleValueSource = SelectorValueSource.ByCode;
                     break;
                 default:
                     featureViewModel.LineStyleValueSource = SelectorValueSource.FeatureStyle;
@@ -482,8 +484,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     featureViewModel.LineStyleValueSource = SelectorValueSource.Custom;
                     featureViewModel.SelectedLineStyle = featureViewModel.Style.StrokePattern;
                     break;
-                case FeatureStyleSource.ByCode:
-                    featureViewModel.LineStyleValueSource = SelectorValueSource.Code;
+                case FeatureStyleSource.Code:
+                    featureViewModel.LineStyleValueSource = SelectorValueSource.ByCode;
                     break;
                 default:
                     featureViewModel.LineStyleValueSource = SelectorValueSource.FeatureStyle;
@@ -503,8 +505,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     // thickness selector.
                     featureViewModel.SelectedThickness = featureViewModel.Style.GetStrokeThickness7200Dpi();
                     break;
-                case FeatureStyleSource.ByCode:
-                    featureViewModel.ThicknessValueSource = SelectorValueSource.Code;
+                case FeatureStyleSource.Code:
+                    featureViewModel.ThicknessValueSource = SelectorValueSource.ByCode;
                     break;
                 default:
                     featureViewModel.ThicknessValueSource = SelectorValueSource.FeatureStyle;
@@ -525,8 +527,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                     featureViewModel.ThicknessValueSource = SelectorValueSource.Custom;
                     featureViewModel.SelectedThickness = featureViewModel.Style.GetStrokeThickness7200Dpi();
                     break;
-                case FeatureStyleSource.ByCode:
-                    featureViewModel.ThicknessValueSource = SelectorValueSource.Code;
+                case FeatureStyleSource.Code:
+                    featureViewModel.ThicknessValueSource = SelectorValueSource.ByCode;
                     break;
                 default:
                     featureViewModel.ThicknessValueSource = SelectorValueSource.FeatureStyle;
@@ -625,13 +627,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // into it, with no comparison against the default source.
             if (this.alignmentViewModel.StylePicker != null)
             {
-                if ((SelectorValueSource)this.alignmentViewModel.StrokeColorValueSource == SelectorValueSource.Code)
+                if ((SelectorValueSource)this.alignmentViewModel.StrokeColorValueSource == SelectorValueSource.ByCode)
                 {
-                    this.alignmentViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.ByCode;
+                    this.alignmentViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.Code;
                 }
                 else if ((SelectorValueSource)this.alignmentViewModel.StrokeColorValueSource == SelectorValueSource.FeatureStyle)
                 {
-                    this.alignmentViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.ByLayer;
+                    this.alignmentViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.Layer;
                 }
                 else
                 {
@@ -654,13 +656,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // view model's values for them were never edited.
                 if (this.hasStrokeThickness)
                 {
-                    if ((SelectorValueSource)this.alignmentViewModel.ThicknessValueSource == SelectorValueSource.Code)
+                    if ((SelectorValueSource)this.alignmentViewModel.ThicknessValueSource == SelectorValueSource.ByCode)
                     {
-                        this.alignmentViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.ByCode;
+                        this.alignmentViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Code;
                     }
                     else if ((SelectorValueSource)this.alignmentViewModel.ThicknessValueSource == SelectorValueSource.FeatureStyle)
                     {
-                        this.alignmentViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.ByLayer;
+                        this.alignmentViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Layer;
                     }
                     else
                     {
@@ -672,13 +674,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                 if (this.hasStrokeLineStyle)
                 {
-                    if ((SelectorValueSource)this.alignmentViewModel.LineStyleValueSource == SelectorValueSource.Code)
+                    if ((SelectorValueSource)this.alignmentViewModel.LineStyleValueSource == SelectorValueSource.ByCode)
                     {
-                        this.alignmentViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.ByCode;
+                        this.alignmentViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.Code;
                     }
                     else if ((SelectorValueSource)this.alignmentViewModel.LineStyleValueSource == SelectorValueSource.FeatureStyle)
                     {
-                        this.alignmentViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.ByLayer;
+                        this.alignmentViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.Layer;
                     }
                     else
                     {
@@ -699,15 +701,15 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // object.
             var defaultStyleSource = shapeStyleQueryResult.Default.FeatureStyleSource;
 
-            if ((SelectorValueSource)this.alignmentViewModel.StrokeColorValueSource == SelectorValueSource.Code)
+            if ((SelectorValueSource)this.alignmentViewModel.StrokeColorValueSource == SelectorValueSource.ByCode)
             {
                 // Choosing by code on a feature without a picker pins the other three sources to
                 // the previous default, so the new picker does not change thickness, pattern or
                 // shading as a side effect.
-                if (defaultStyleSource != FeatureStyleSource.ByCode)
+                if (defaultStyleSource != FeatureStyleSource.Code)
                 {
                     this.EnsureStylePickerCreated(defaultStyleSource);
-                    this.alignmentViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.ByCode;
+                    this.alignmentViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.Code;
                     this.alignmentViewModel.StylePicker.ShadingColorSource = defaultStyleSource;
                     this.alignmentViewModel.StylePicker.StrokeThicknessSource = defaultStyleSource;
                     this.alignmentViewModel.StylePicker.StrokePatternSource = defaultStyleSource;
@@ -715,10 +717,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             }
             else if ((SelectorValueSource)this.alignmentViewModel.StrokeColorValueSource == SelectorValueSource.FeatureStyle)
             {
-                if (defaultStyleSource != FeatureStyleSource.ByLayer)
+                if (defaultStyleSource != FeatureStyleSource.Layer)
                 {
                     this.EnsureStylePickerCreated(defaultStyleSource);
-                    this.alignmentViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.ByLayer;
+                    this.alignmentViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.Layer;
                 }
             }
             else if (defaultStyleSource != FeatureStyleSource.Custom
@@ -745,20 +747,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             if (this.hasStrokeThickness)
             {
-                if ((SelectorValueSource)this.alignmentViewModel.ThicknessValueSource == SelectorValueSource.Code)
+                if ((SelectorValueSource)this.alignmentViewModel.ThicknessValueSource == SelectorValueSource.ByCode)
                 {
-                    if (defaultStyleSource != FeatureStyleSource.ByCode)
+                    if (defaultStyleSource != FeatureStyleSource.Code)
                     {
                         this.EnsureStylePickerCreated(defaultStyleSource);
-                        this.alignmentViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.ByCode;
+                        this.alignmentViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Code;
                     }
                 }
                 else if ((SelectorValueSource)this.alignmentViewModel.ThicknessValueSource == SelectorValueSource.FeatureStyle)
                 {
-                    if (defaultStyleSource != FeatureStyleSource.ByLayer)
+                    if (defaultStyleSource != FeatureStyleSource.Layer)
                     {
                         this.EnsureStylePickerCreated(defaultStyleSource);
-                        this.alignmentViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.ByLayer;
+                        this.alignmentViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Layer;
                     }
                 }
                 else if (defaultStyleSource != FeatureStyleSource.Custom
@@ -774,20 +776,20 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             if (this.hasStrokeLineStyle)
             {
-                if ((SelectorValueSource)this.alignmentViewModel.LineStyleValueSource == SelectorValueSource.Code)
+                if ((SelectorValueSource)this.alignmentViewModel.LineStyleValueSource == SelectorValueSource.ByCode)
                 {
-                    if (defaultStyleSource != FeatureStyleSource.ByCode)
+                    if (defaultStyleSource != FeatureStyleSource.Code)
                     {
                         this.EnsureStylePickerCreated(defaultStyleSource);
-                        this.alignmentViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.ByCode;
+                        this.alignmentViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.Code;
                     }
                 }
                 else if ((SelectorValueSource)this.alignmentViewModel.LineStyleValueSource == SelectorValueSource.FeatureStyle)
                 {
-                    if (defaultStyleSource != FeatureStyleSource.ByLayer)
+                    if (defaultStyleSource != FeatureStyleSource.Layer)
                     {
                         this.EnsureStylePickerCreated(defaultStyleSource);
-                        this.alignmentViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.ByLayer;
+                        this.alignmentViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.Layer;
                     }
                 }
                 else if (defaultStyleSource != FeatureStyleSource.Custom
@@ -966,7 +968,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
             // When the code's style is taken by layer and a code layer style exists, that style
             // supplies the by-code preview; otherwise the code's own style does.
-            var codeStyle = shapeStyleQueryResult.Default.CodeStyleSource == FeatureStyleSource.ByLayer && shapeStyleQueryResult.Default.CodeLayerStyle != null
+            var codeStyle = shapeStyleQueryResult.Default.CodeStyleSource == FeatureStyleSource.Layer && shapeStyleQueryResult.Default.CodeLayerStyle != null
                                 ? shapeStyleQueryResult.Default.CodeLayerStyle
                                 : shapeStyleQueryResult.Default.CodeStyle;
             if (codeStyle != null)
@@ -1088,7 +1090,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             shapeStyleFactory.GetShapeStyle(entity, out shapeStyleQueryResult);
             this.alignmentViewModel.CodeInfo = shapeStyleQueryResult.Default.CodeInfo;
 
-            var codeStyle = shapeStyleQueryResult.Default.CodeStyleSource == FeatureStyleSource.ByLayer && shapeStyleQueryResult.Default.CodeLayerStyle != null
+            var codeStyle = shapeStyleQueryResult.Default.CodeStyleSource == FeatureStyleSource.Layer && shapeStyleQueryResult.Default.CodeLayerStyle != null
                                 ? shapeStyleQueryResult.Default.CodeLayerStyle
                                 : shapeStyleQueryResult.Default.CodeStyle;
             if (codeStyle != null)

@@ -6,6 +6,7 @@ using Alrinor.Sprout.Dom.Windows.Coding;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Workspace;
 using Telerik.Windows.Controls.Data.PropertyGrid;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

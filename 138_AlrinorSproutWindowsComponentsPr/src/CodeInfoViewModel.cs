@@ -4,6 +4,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
   using Alrinor.Sprout.Dom.Coding;
   using Alrinor.Sprout.Windows.Components.ViewModels;
+  using Alrinor.Sprout.Windows.Components.Contracts;
 
   /// <summary>
   /// Shows an item's feature code, or a fixed name when the item has no code.

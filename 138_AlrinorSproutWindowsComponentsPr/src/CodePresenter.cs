@@ -10,6 +10,7 @@ using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 using PropertyDefinition = Telerik.Windows.Controls.Data.PropertyGrid.PropertyDefinition;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

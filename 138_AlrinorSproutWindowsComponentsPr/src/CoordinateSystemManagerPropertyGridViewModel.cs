@@ -12,18 +12,11 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Windows.Converters;
-using Alrinor.Sprout.Windows.UserControls.PropertyGrid;
-using Alrinor.Sprout.Windows.UserControls.PropertyGrid.Data;
-using Alrinor.Sprout.Windows.UserControls.PropertyGrid.Editors.Type.Pickers;
-using Alrinor.Sprout.Windows.UserControls.PropertyGrid.Editors.Type.Texts;
-using Alrinor.Sprout.Windows.UserControls.PropertyGrid.Editors.Value.Comboboxes;
-using Alrinor.Sprout.Windows.UserControls.PropertyGrid.Editors.Value.ComparisonControllers;
-using Alrinor.Sprout.Windows.UserControls.PropertyGrid.Editors.Value.Spinners;
-using Alrinor.Sprout.Windows.UserControls.PropertyGrid.Editors.Value.Texts;
 using Alrinor.Sprout.Workspace;
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using Ellipsoid = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

@@ -8,6 +8,7 @@ using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Telerik.Windows.Controls.Data.PropertyGrid;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

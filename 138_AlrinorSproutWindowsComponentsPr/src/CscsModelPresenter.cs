@@ -27,6 +27,7 @@ using Resources = Alrinor.Sprout.Windows.Components.PropertyViewer.Properties.Re
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {
     using GlobalResources = Alrinor.Sprout.Windows.Components.Properties.Resources;
+    using Application = System.Windows.Application;
 
     internal sealed class CscsModelPresenter : EntityPresenter<ICscsModel>
     {

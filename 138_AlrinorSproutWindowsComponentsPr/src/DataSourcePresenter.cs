@@ -27,6 +27,7 @@ using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 using DomainViewModelBase = Alrinor.Sprout.Model.Windows.DomainViewModelBase;
+using Ellipsoid = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

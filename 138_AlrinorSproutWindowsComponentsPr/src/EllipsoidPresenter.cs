@@ -7,8 +7,6 @@ using System.Collections.Generic;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Telerik.Windows.Controls.Data.PropertyGrid;
-using Alrinor.Sprout.Caliburn.PropertyHandling;
-using Alrinor.Sprout.ComponentModel.Entities;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

@@ -33,14 +33,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     using Alrinor.Sprout.Model.Windows;
     using Alrinor.Sprout.Operations;
     using Alrinor.Sprout.Operations.Contracts;
-    using Alrinor.Sprout.Operations.Core;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Utility.Comparer;
     using Alrinor.Sprout.Utility.Events;
-    using Alrinor.Sprout.Windows.Branding;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Controls;
-    using Alrinor.Sprout.Windows.Input;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Project;
 

@@ -10,8 +10,6 @@ using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Windows.Coding;
 using Alrinor.Sprout.Dom.Windows.Features;
-using Alrinor.Sprout.Dom.Windows.Geodetic;
-using Alrinor.Sprout.Dom.Windows.Settings;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
@@ -252,7 +250,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				case FeatureStyleSource.Layer:
 				default:
 					{
-						((IFeatureViewModel)featureViewModel).ShadingColorValueSource = SelectorValueSource.Layer;
+						((IFeatureViewModel)featureViewModel).ShadingColorValueSource = SelectorValueSource.ByLayer;
 						break;
 					}
 
@@ -287,7 +285,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				case FeatureStyleSource.Layer:
 				default:
 					{
-						((IFeatureViewModel)featureViewModel).StrokeColorValueSource = SelectorValueSource.Layer;
+						((IFeatureViewModel)featureViewModel).StrokeColorValueSource = SelectorValueSource.ByLayer;
 						break;
 					}
 
@@ -323,7 +321,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				case FeatureStyleSource.Layer:
 				default:
 					{
-						((IFeatureViewModel)featureViewModel).StrokePatternValueSource = SelectorValueSource.Layer;
+						((IFeatureViewModel)featureViewModel).StrokePatternValueSource = SelectorValueSource.ByLayer;
 						break;
 					}
 
@@ -366,7 +364,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 				case FeatureStyleSource.Layer:
 				default:
 					{
-						((IFeatureViewModel)featureViewModel).ThicknessValueSource = SelectorValueSource.Layer;
+						((IFeatureViewModel)featureViewModel).ThicknessValueSource = SelectorValueSource.ByLayer;
 						break;
 					}
 

@@ -12,7 +12,6 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Model.Windows;
   using Alrinor.Sprout.Properties;
-  using Alrinor.Sprout.UserControls;
   using Alrinor.Sprout.Utility;
   using Alrinor.Sprout.Windows.Components.ViewModels;
   using Alrinor.Sprout.Workspace;
@@ -31,18 +30,6 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
   /// <seealso cref="Caliburn.Micro.IHandle{Alrinor.Sprout.Interactivity.ModelChangedEventArgs}" />
   internal sealed partial class FeaturePresenter : EntityPresenter<IFeature>, IHandle<ModelChangedEventArgs>
   {
-    private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
-
-    private IFeatureViewModel featureViewModel;
-
-    private LayerViewModelProvider.LayerPropertyViewModel lastLayer;
-
-    private IDictionary<string, object> looseCodes;
-
-    private LayerViewModelProvider.LayerPropertyViewModel surveyLayer;
-
-    private PropertyDefinition surfaceShadingColorPropertyDefinition;
-
     /// <summary>
     /// Method for called when [feature property changed].
     /// </summary>

@@ -11,6 +11,7 @@ using Alrinor.Sprout.Utility;
 using Caliburn.Micro;
 using NLog;
 using Point3Comparer = Alrinor.Sprout.Geometry.Point3Comparer;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

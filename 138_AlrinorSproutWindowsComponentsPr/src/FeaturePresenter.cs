@@ -10,13 +10,10 @@ using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Coding.Operations;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Features.Operations;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Dom.Windows.Coding;
 using Alrinor.Sprout.Dom.Windows.Features;
-using Alrinor.Sprout.Dom.Windows.Features.Commands;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Interactivity;
@@ -24,17 +21,15 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
-using Alrinor.Sprout.PropertyTypes.ShapeStyle;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Components.ViewModels.Legend;
 using Alrinor.Sprout.Windows.Controls;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 
 using NLog;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Dom.Windows.TouchUp;
+using LogManager = NLog.LogManager;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Alrinor.Sprout.Geomatics.Infrastructure.Interfaces;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace.Project;
@@ -15,7 +14,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Persistence.Queries;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Dom.Windows.Gnss;
@@ -29,15 +27,12 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Presentation.Resources;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
-using Alrinor.Sprout.Dom.Windows.PropertyEditing;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 using Alrinor.Sprout.Geomatics;
-using Alrinor.Sprout.Dom.Components;
-using Alrinor.Sprout.Dom.Features.Results;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

@@ -18,7 +18,6 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Model;
-    using Alrinor.Sprout.Model.Windows.Model;
     using Alrinor.Sprout.Utility.Comparer;
     using Alrinor.Sprout.Windows.Components.Flyouts;
     using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
@@ -29,6 +28,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     using System.Threading.Tasks;
     using Alrinor.Sprout.Model.Windows;
     using static Alrinor.Sprout.Dom.Windows.CoordinateDisplayManager;
+    using Alrinor.Sprout.Operations;
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 
     internal sealed class GNSSInstrumentSetupPresenter : EntityPresenter<IGNSSInstrumentSetup>, IHandle<ModelChangedEventArgs>
     {

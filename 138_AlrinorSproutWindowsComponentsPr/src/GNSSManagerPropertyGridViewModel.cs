@@ -8,6 +8,7 @@ using NLog;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Windows.Controls.Primitives;
+using LogManager = NLog.LogManager;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

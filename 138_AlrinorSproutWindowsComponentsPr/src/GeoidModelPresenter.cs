@@ -25,6 +25,7 @@ using System.Runtime.Caching;
 using System.Windows;
 using System.Windows.Input;
 using Telerik.Windows.Controls.Data.PropertyGrid;
+using Application = System.Windows.Application;
 #pragma warning disable CS0618
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer

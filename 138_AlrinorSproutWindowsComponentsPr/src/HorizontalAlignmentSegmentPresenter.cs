@@ -15,6 +15,8 @@ using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using System.Collections.Generic;
 using Telerik.Windows.Controls.Data.PropertyGrid;
+using Alrinor.Sprout.Dom.Features;
+using Alrinor.Sprout.Dom;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

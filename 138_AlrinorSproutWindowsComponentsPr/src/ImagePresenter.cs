@@ -25,7 +25,6 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Geomatics.Contracts.CoordinateDisplay;
     using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
     using Alrinor.Sprout.Model;
     using System;

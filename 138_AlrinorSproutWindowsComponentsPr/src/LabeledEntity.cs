@@ -1,7 +1,7 @@
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Windows.Common;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

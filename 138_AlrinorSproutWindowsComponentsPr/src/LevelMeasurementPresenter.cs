@@ -43,6 +43,7 @@ using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 using MathPrecision = Alrinor.Sprout.Math.MathPrecision;
 using LicenseManager = Alrinor.Sprout.Licensing.LicenseManager;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using Caliburn.Micro;
-using Alrinor.Sprout.Branding.DataTemplates;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
@@ -19,24 +18,21 @@ using Alrinor.Sprout.Dom.Windows.Tps;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Media;
-using Alrinor.Sprout.Media.Adapters;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Dom.Persistence.Query;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.UserControls;
-using Alrinor.Sprout.Windows.UserControls.Primitives;
 using Alrinor.Sprout.Workspace.Project;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 using Telerik.Windows.DragDrop;
-using Alrinor.Sprout.Dom.Tps.Validation;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Math;
-using Telerik.Windows.Input;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
+using Alrinor.Sprout.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

@@ -33,6 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     using NLog;
 
     using Telerik.Windows.Controls.Data.PropertyGrid;
+    using LogManager = NLog.LogManager;
 
     /// <summary>
     /// Shows a specific Surface element in a property grid.
@@ -348,11 +349,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             // value source.
             var info = shadingColor == null ? shapeStyleQueryResult.Default : shadingColor.GetValueOrDefault();
 
-            if (info.FeatureStyleSource == FeatureStyleSource.ByParent)
+            if (info.FeatureStyleSource == FeatureStyleSource.Parent)
             {
                 ((IFeatureViewModel)featureViewModel).ShadingColorValueSource = SelectorValueSource.ByParentObject;
             }
-            else if (info.FeatureStyleSource == FeatureStyleSource.FromLibrary)
+            else if (info.FeatureStyleSource == FeatureStyleSource.Library)
             {
                 ((IFeatureViewModel)featureViewModel).ShadingColorValueSource = SelectorValueSource.InLibrary;
             }
@@ -373,11 +374,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var strokeColor = shapeStyleQueryResult.StrokeColor;
             var info = strokeColor == null ? shapeStyleQueryResult.Default : strokeColor.GetValueOrDefault();
 
-            if (info.FeatureStyleSource == FeatureStyleSource.ByParent)
+            if (info.FeatureStyleSource == FeatureStyleSource.Parent)
             {
                 ((IFeatureViewModel)featureViewModel).StrokeColorValueSource = SelectorValueSource.ByParentObject;
             }
-            else if (info.FeatureStyleSource == FeatureStyleSource.FromLibrary)
+            else if (info.FeatureStyleSource == FeatureStyleSource.Library)
             {
                 ((IFeatureViewModel)featureViewModel).StrokeColorValueSource = SelectorValueSource.InLibrary;
             }
@@ -396,11 +397,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var strokeThickness = shapeStyleQueryResult.StrokeThickness;
             var info = strokeThickness == null ? shapeStyleQueryResult.Default : strokeThickness.GetValueOrDefault();
 
-            if (info.FeatureStyleSource == FeatureStyleSource.ByParent)
+            if (info.FeatureStyleSource == FeatureStyleSource.Parent)
             {
                 ((IFeatureViewModel)featureViewModel).ThicknessValueSource = SelectorValueSource.ByParentObject;
             }
-            else if (info.FeatureStyleSource == FeatureStyleSource.FromLibrary)
+            else if (info.FeatureStyleSource == FeatureStyleSource.Library)
             {
                 ((IFeatureViewModel)featureViewModel).ThicknessValueSource = SelectorValueSource.InLibrary;
             }
@@ -420,11 +421,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
             var strokePattern = shapeStyleQueryResult.StrokePattern;
             var info = strokePattern == null ? shapeStyleQueryResult.Default : strokePattern.GetValueOrDefault();
 
-            if (info.FeatureStyleSource == FeatureStyleSource.ByParent)
+            if (info.FeatureStyleSource == FeatureStyleSource.Parent)
             {
                 ((IFeatureViewModel)featureViewModel).LineStyleValueSource = SelectorValueSource.ByParentObject;
             }
-            else if (info.FeatureStyleSource == FeatureStyleSource.FromLibrary)
+            else if (info.FeatureStyleSource == FeatureStyleSource.Library)
             {
                 ((IFeatureViewModel)featureViewModel).LineStyleValueSource = SelectorValueSource.InLibrary;
             }
@@ -461,10 +462,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 {
                     // The library choice needs no picker when the default already comes from the
                     // library.
-                    if (defaultStyleSource != FeatureStyleSource.FromLibrary)
+                    if (defaultStyleSource != FeatureStyleSource.Library)
                     {
                         this.EnsureStylePickerCreated(defaultStyleSource);
-                        this.surfaceViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.FromLibrary;
+                        this.surfaceViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.Library;
                     }
                 }
                 else if (defaultStyleSource != FeatureStyleSource.OwnStyle || !this.surfaceViewModel.Style.StrokeColor.Equals(this.surfaceViewModel.SelectedStrokeColor))
@@ -478,10 +479,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // Shading type snapshot
                 if ((SelectorValueSource)this.surfaceViewModel.ShadingColorValueSource == SelectorValueSource.InLibrary)
                 {
-                    if (defaultStyleSource != FeatureStyleSource.FromLibrary)
+                    if (defaultStyleSource != FeatureStyleSource.Library)
                     {
                         this.EnsureStylePickerCreated(defaultStyleSource);
-                        this.surfaceViewModel.StylePicker.ShadingColorSource = FeatureStyleSource.FromLibrary;
+                        this.surfaceViewModel.StylePicker.ShadingColorSource = FeatureStyleSource.Library;
                     }
                 }
                 else if (defaultStyleSource != FeatureStyleSource.OwnStyle || !this.surfaceViewModel.Style.ShadingColor.Equals(this.surfaceViewModel.SelectedShadingColor))
@@ -495,10 +496,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // Thick-line type snapshot
                 if ((SelectorValueSource)this.surfaceViewModel.ThicknessValueSource == SelectorValueSource.InLibrary)
                 {
-                    if (defaultStyleSource != FeatureStyleSource.FromLibrary)
+                    if (defaultStyleSource != FeatureStyleSource.Library)
                     {
                         this.EnsureStylePickerCreated(defaultStyleSource);
-                        this.surfaceViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.FromLibrary;
+                        this.surfaceViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Library;
                     }
                 }
                 else if (defaultStyleSource != FeatureStyleSource.OwnStyle || this.surfaceViewModel.Style.GetStrokeThickness7200Dpi() != this.surfaceViewModel.SelectedThickness)
@@ -512,10 +513,10 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // Line style type snapshot
                 if ((SelectorValueSource)this.surfaceViewModel.LineStyleValueSource == SelectorValueSource.InLibrary)
                 {
-                    if (defaultStyleSource != FeatureStyleSource.FromLibrary)
+                    if (defaultStyleSource != FeatureStyleSource.Library)
                     {
                         this.EnsureStylePickerCreated(defaultStyleSource);
-                        this.surfaceViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.FromLibrary;
+                        this.surfaceViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.Library;
                     }
                 }
                 else if (defaultStyleSource != FeatureStyleSource.OwnStyle || this.surfaceViewModel.Style.StrokePattern != this.surfaceViewModel.SelectedLineStyle)
@@ -531,7 +532,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // Edge type snapshot
                 if ((SelectorValueSource)this.surfaceViewModel.StrokeColorValueSource == SelectorValueSource.InLibrary)
                 {
-                    this.surfaceViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.FromLibrary;
+                    this.surfaceViewModel.StylePicker.StrokeColorSource = FeatureStyleSource.Library;
                 }
                 else
                 {
@@ -543,7 +544,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // Shading type snapshot
                 if ((SelectorValueSource)this.surfaceViewModel.ShadingColorValueSource == SelectorValueSource.InLibrary)
                 {
-                    this.surfaceViewModel.StylePicker.ShadingColorSource = FeatureStyleSource.FromLibrary;
+                    this.surfaceViewModel.StylePicker.ShadingColorSource = FeatureStyleSource.Library;
                 }
                 else
                 {
@@ -555,7 +556,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // Thick-line type snapshot
                 if ((SelectorValueSource)this.surfaceViewModel.ThicknessValueSource == SelectorValueSource.InLibrary)
                 {
-                    this.surfaceViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.FromLibrary;
+                    this.surfaceViewModel.StylePicker.StrokeThicknessSource = FeatureStyleSource.Library;
                 }
                 else
                 {
@@ -567,7 +568,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                 // Line style type snapshot
                 if ((SelectorValueSource)this.surfaceViewModel.LineStyleValueSource == SelectorValueSource.InLibrary)
                 {
-                    this.surfaceViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.FromLibrary;
+                    this.surfaceViewModel.StylePicker.StrokePatternSource = FeatureStyleSource.Library;
                 }
                 else
                 {

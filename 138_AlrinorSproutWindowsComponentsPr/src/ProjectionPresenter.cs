@@ -5,7 +5,6 @@ using Alrinor.Sprout.Dom.Extended.CoordinateSystems;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Dom.Windows.CoordinateSystems.Projections;
-using Alrinor.Sprout.Dom.Windows.Settings.Internal;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer

@@ -6,6 +6,7 @@ using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Workspace.Session;
+using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

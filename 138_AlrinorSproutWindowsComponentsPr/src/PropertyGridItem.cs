@@ -10,6 +10,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Windows.Components.Contracts;
   using Alrinor.Sprout.Workspace;
+  using Alrinor.Sprout.Dom.Features;
 
   /// <summary>
   ///   PropertyGridItem class for the ProjectPropertyGridView. Used to bind the ComboBox in the view.

@@ -25,6 +25,9 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 using DelegateCommand = Alrinor.Sprout.Windows.DelegateCommand;
 using SelectionChangedEventArgs = Alrinor.Sprout.Windows.Components.Contracts.SelectionChangedEventArgs;
+using PropertyDefinition = Telerik.Windows.Controls.Data.PropertyGrid.PropertyDefinition;
+using IDockableProvider = Alrinor.Sprout.Windows.IDockableProvider;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

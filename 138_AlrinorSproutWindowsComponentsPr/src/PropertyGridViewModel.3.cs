@@ -17,6 +17,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
   using Telerik.Windows.Controls;
   using Telerik.Windows.Controls.Data.PropertyGrid;
+  using IDockableProvider = Alrinor.Sprout.Windows.IDockableProvider;
 
   #endregion
 

@@ -26,6 +26,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     using Windows;
     using Windows.Controls;
     using DelegateCommand = Windows.DelegateCommand;
+    using IDockableProvider = Alrinor.Sprout.Windows.IDockableProvider;
 
     public abstract partial class PropertyGridViewModel : Screen, IDockableProvider
     {

@@ -11,14 +11,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
     using Caliburn.Micro;
 
-    using Alrinor.Sprout.Caliburn;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Licensing;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Controls;
     using Alrinor.Sprout.Windows.Controls.Primitives;
-    using Alrinor.Sprout.Windows.Extensions;
 
     using Model;
 
@@ -29,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
     using ComponentModel;
 
-    using Extensions;
+    using static Extensions;
 
     using Interactivity;
 
@@ -39,6 +37,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     using Utility;
 
     using Workspace.Session;
+    using IDockableProvider = Alrinor.Sprout.Windows.IDockableProvider;
+    using LogManager = NLog.LogManager;
 
     public abstract partial class PropertyGridViewModel : Screen, IDockableProvider,
         IHandle<Interactivity.ModelChangedEventArgs>,
@@ -420,15 +420,6 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
         private void OnPresenterRefresh()
         {
             UpdatePropertyGrid(selectedItem);
-        }
-
-        /// <summary>
-        /// Called when [create operation executed].
-        /// </summary>
-        /// <param name="operation">The operation.</param>
-        private void OnCreateOperationExecuted(IOperation operation)
-        {
-            CreateOperationExecuted(operation, ActivePresenter);
         }
 
         /// <summary>

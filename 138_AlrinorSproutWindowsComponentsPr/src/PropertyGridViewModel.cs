@@ -17,10 +17,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
   using NLog;
   using Operations.Contracts;
   using Properties;
-  using Session;
   using Telerik.Windows.Controls;
   using Workspace;
   using Workspace.Session;
+  using DockPosition = Alrinor.Sprout.Windows.DockPosition;
+  using IDockableProvider = Alrinor.Sprout.Windows.IDockableProvider;
+  using LogManager = NLog.LogManager;
 
   public abstract partial class PropertyGridViewModel : Screen, IDockableProvider, IHandle<ModelChangedEventArgs>, IHandle<GlobalCatalogChangedEventArgs>, IHandle<EscPressedEventArgs>
   {

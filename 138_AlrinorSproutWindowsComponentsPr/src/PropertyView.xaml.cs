@@ -2,7 +2,6 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {
     using System.Diagnostics.CodeAnalysis;
 
-    using Alrinor.Sprout.Windows.Components.Contracts.PropertyViewer;
     using System;
     
     /// <summary>

@@ -10,7 +10,6 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     using global::Caliburn.Micro;
 
     using Alrinor.Sprout.Branding;
-    using Alrinor.Sprout.Caliburn;
     using Alrinor.Sprout.ComponentModel.Validation;
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Core.Modularity;
@@ -32,13 +31,13 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     using Alrinor.Sprout.Pcl;
     using Alrinor.Sprout.Pcl.Shapes;
     using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
-    using Alrinor.Sprout.Windows.Components.Layer;
     using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
     using Alrinor.Sprout.Windows.Controls;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Project;
 
     using Telerik.Windows.Controls.Data.PropertyGrid;
+    using LicenseManager = Alrinor.Sprout.Licensing.LicenseManager;
 
     /// <summary>
     /// An entity presenter for <see cref="IScanGroup"/> entities that lets a user modify the 
@@ -90,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 
                             if (selectedStrokeColorValueSource == SelectorValueSource.ByLayer)
                             {
-                                pointCloud.ColorSchema.SingleColorSource = FeatureStyleSource.ByLayer;
+                                pointCloud.ColorSchema.SingleColorSource = FeatureStyleSource.Layer;
                             }
 
                             // A scan without a style only gets a new one when the group asks for a
@@ -125,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
                                     // colour; IsStyleModified treats any non-null style under
                                     // ByLayer as a change.
                                     scanViewModel.Style = null;
-                                    pointCloud.ColorSchema.SingleColorSource = FeatureStyleSource.ByLayer;
+                                    pointCloud.ColorSchema.SingleColorSource = FeatureStyleSource.Layer;
                                 }
                             }
 

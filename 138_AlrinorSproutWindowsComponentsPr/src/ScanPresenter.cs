@@ -33,6 +33,7 @@ using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Workspace;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 using LicenseManager = Alrinor.Sprout.Licensing.LicenseManager;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

@@ -17,13 +17,13 @@ using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.CommandManagement;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Workspace;
 using Telerik.Windows.Controls.Data.PropertyGrid;
+using LicenseManager = Alrinor.Sprout.Licensing.LicenseManager;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

@@ -26,7 +26,6 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
     using Alrinor.Sprout.Windows.Components.ViewModels;
     using Alrinor.Sprout.Workspace;
 
-    using Point = Alrinor.Sprout.Geometry.Point;
 
     #endregion
 

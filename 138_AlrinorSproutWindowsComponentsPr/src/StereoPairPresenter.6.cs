@@ -17,7 +17,6 @@ using Alrinor.Sprout.Geomatics.Contracts.Imaging;
 using Alrinor.Sprout.Geomatics.Imaging;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Components.Visualization.Coding;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer

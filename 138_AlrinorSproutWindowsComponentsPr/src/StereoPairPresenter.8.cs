@@ -1,13 +1,11 @@
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {
 	using Caliburn.Micro;
-	using Extensions;
+	using static Extensions;
 	using Alrinor.Sprout.Dom;
-	using Alrinor.Sprout.Dom.QualityInformation;
 	using Alrinor.Sprout.Dom.Windows;
 	using Alrinor.Sprout.Dom.Imaging;
 	using Alrinor.Sprout.Dom.Imaging.Applications;
-	using Alrinor.Sprout.Dom.Imaging.Geometry;
 	using Alrinor.Sprout.Extensions;
 	using Alrinor.Sprout.Geometry;
 	using Alrinor.Sprout.Interactivity;

@@ -5,13 +5,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 	using System.Linq.Expressions;
 	using System.Windows;
 	using Caliburn.Micro;
-	using Alrinor.Sprout.Caliburn;
 	using Alrinor.Sprout.ComponentModel;
 	using Alrinor.Sprout.ComponentModel.Validation;
 	using Alrinor.Sprout.ComponentModel.ViewModels;
 	using Alrinor.Sprout.Dom;
 	using Alrinor.Sprout.Dom.Coding;
-	using Alrinor.Sprout.Dom.Criterions;
 	using Alrinor.Sprout.Dom.Extended;
 	using Alrinor.Sprout.Dom.Features;
 	using Alrinor.Sprout.Dom.Imaging;
@@ -34,7 +32,6 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 	using Alrinor.Sprout.Windows;
 	using Alrinor.Sprout.Windows.Components.Contracts;
 	using Alrinor.Sprout.Windows.Components.ViewModels;
-	using Alrinor.Sprout.Windows.Mouse;
 	using Alrinor.Sprout.Windows.UserControls.TaskDialog;
 	using Alrinor.Sprout.Workspace;
 

@@ -1,14 +1,10 @@
 using System.Runtime.CompilerServices;
 using System;
 using Caliburn.Micro;
-using Alrinor.Sprout.Branding.PropertyGrid.Cogo;
-using Alrinor.Sprout.Caliburn;
-using Alrinor.Sprout.Commands;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Cogo.Commands;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Dom.Windows;
@@ -24,21 +20,18 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Cache;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Operations;
-using Alrinor.Sprout.Reporting.Operations;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Commands;
 using Alrinor.Sprout.Windows.Components;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
-using Alrinor.Sprout.Windows.Components.PropertyGridFilters;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.PropertyGrid;
 using NLog;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Input;
 using Telerik.Windows.Controls.Data.PropertyGrid;
+using LogManager = NLog.LogManager;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

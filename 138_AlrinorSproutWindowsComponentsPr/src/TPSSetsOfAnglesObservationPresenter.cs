@@ -6,10 +6,8 @@ using Alrinor.Sprout.Windows.Controls;
 using System.Collections.Generic;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Telerik.Windows.Controls.Data.PropertyGrid;
-using Alrinor.Sprout.Caliburn.PropertyHandling;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Windows;
-using Alrinor.Sprout.ComponentModel.Entities;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

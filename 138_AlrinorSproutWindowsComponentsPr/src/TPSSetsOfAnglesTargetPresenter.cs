@@ -7,11 +7,9 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Controls;
 using Telerik.Windows.Controls.Data.PropertyGrid;
-using Alrinor.Sprout.Caliburn.PropertyHandling;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Windows;
-using Alrinor.Sprout.ComponentModel.Entities;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

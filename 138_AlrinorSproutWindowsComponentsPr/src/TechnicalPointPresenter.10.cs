@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Geomatics.Contracts;
 using Alrinor.Sprout.Interactivity;
-using Alrinor.Sprout.Windows.Components.PropertyViewer.Models;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 
 #endregion

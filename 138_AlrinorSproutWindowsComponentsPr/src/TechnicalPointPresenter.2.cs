@@ -23,14 +23,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer
   using Alrinor.Sprout.Interactivity;
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Windows.Components.Contracts;
-  using Alrinor.Sprout.Windows.Components.Contracts.Events;
   using Alrinor.Sprout.Windows.Components.Flyouts;
   using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
   using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
   using Alrinor.Sprout.Windows.Components.ViewModels;
-  using Alrinor.Sprout.Windows.Compound.PropertyGrid;
   using Alrinor.Sprout.Windows.Controls;
-  using Alrinor.Sprout.Windows.Settings;
 
   /// <summary>
   /// Presenter which handles TechnicalPoint entities.

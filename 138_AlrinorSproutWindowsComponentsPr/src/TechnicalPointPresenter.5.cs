@@ -4,7 +4,6 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Stakeout.Applications;
 using Alrinor.Sprout.Interactivity;
-using Alrinor.Sprout.Windows.Components.AdaptationEditor;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 

@@ -1,6 +1,5 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.Branding;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Contracts;

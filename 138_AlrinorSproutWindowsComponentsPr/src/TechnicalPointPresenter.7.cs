@@ -7,29 +7,20 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Dom.Windows;
-using Alrinor.Sprout.Windows.Components.PropertyViewer.Flyout;
-using Alrinor.Sprout.Utility.Preferences;
-using Alrinor.Sprout.Windows.Components.PropertyViewer.Flyout.ViewModels;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Dom.Computation;
-using Alrinor.Sprout.Windows.Components.Shortcuts;
-using Alrinor.Sprout.Dom.Computation.MeanErrors;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Windows.Coding;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.MeasuredElements;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Comparer;
-using Alrinor.Sprout.Measuring.Preferences;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Dom.Windows.Props;
 
 #nullable disable
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer

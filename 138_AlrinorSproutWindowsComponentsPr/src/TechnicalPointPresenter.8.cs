@@ -9,9 +9,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.CustomProperty;
-using Alrinor.Sprout.Windows.Modularity;
-using Alrinor.Sprout.Dom.Windows.Infastructure;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

@@ -11,6 +11,7 @@ using Alrinor.Sprout.Workspace;
 using System.Collections.Generic;
 using Caliburn.Micro;
 using Telerik.Windows.Controls.Data.PropertyGrid;
+using Alrinor.Sprout.Dom.Features;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer
 {

@@ -9,6 +9,7 @@ namespace Alrinor.Sprout.Core.Modularity
         Core,
         PartDiscovery,
         Default,
-        Business
+        Business,
+        DesignStyles
     }
 }

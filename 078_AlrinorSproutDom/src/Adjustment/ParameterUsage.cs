@@ -30,7 +30,10 @@ public enum ParameterUsage
         Weighted = 5,
         Approximate = 6,
         // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
-        Free = 7
+        Free = 7,
+        // Names that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
+        None = 8,
+        Unknown = 9
 
 }
 

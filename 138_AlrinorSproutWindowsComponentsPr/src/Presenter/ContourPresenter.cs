@@ -284,7 +284,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 				ActiveProject.ShapeStyleFactory.GetShapeStyle(contour, ref shapeStyle);
 			}
 
-			if ((SelectorValueSource)contourStyleViewModel.StrokeColorSource == SelectorValueSource.Layer)
+			if ((SelectorValueSource)contourStyleViewModel.StrokeColorSource == SelectorValueSource.ByLayer)
 			{
 				// A picker is created only when the resolved default source is not already Layer,
 				// so a contour that inherits from its layer gets no extra picker or style just for
@@ -307,7 +307,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 				contour.Style.StrokeColor = contourStyleViewModel.StrokeColor;
 			}
 
-			if ((SelectorValueSource)contourStyleViewModel.StrokeThicknessSource == SelectorValueSource.Layer)
+			if ((SelectorValueSource)contourStyleViewModel.StrokeThicknessSource == SelectorValueSource.ByLayer)
 			{
 				if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Layer)
 				{
@@ -325,7 +325,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 				contour.Style.SetStrokeThickness7200Dpi(contourStyleViewModel.StrokeThickness);
 			}
 
-			if ((SelectorValueSource)contourStyleViewModel.StrokePatternSource == SelectorValueSource.Layer)
+			if ((SelectorValueSource)contourStyleViewModel.StrokePatternSource == SelectorValueSource.ByLayer)
 			{
 				if (shapeStyle.Default.FeatureStyleSource != FeatureStyleSource.Layer)
 				{
@@ -601,7 +601,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 				default:
 					{
-						contourStyleViewModel.StrokeColorSource = SelectorValueSource.Layer;
+						contourStyleViewModel.StrokeColorSource = SelectorValueSource.ByLayer;
 						break;
 					}
 			}
@@ -627,7 +627,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 				default:
 					{
-						contourStyleViewModel.StrokeThicknessSource = SelectorValueSource.Layer;
+						contourStyleViewModel.StrokeThicknessSource = SelectorValueSource.ByLayer;
 						break;
 					}
 			}
@@ -653,7 +653,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 
 				default:
 					{
-						contourStyleViewModel.StrokePatternSource = SelectorValueSource.Layer;
+						contourStyleViewModel.StrokePatternSource = SelectorValueSource.ByLayer;
 						break;
 					}
 			}

@@ -24,6 +24,8 @@ using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Workspace;
 using Telerik.Windows.Controls.Data.PropertyGrid;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
+using Alrinor.Sprout.Dom.Features;
 
 // ReSharper disable PossibleMultipleEnumeration
 

@@ -14,6 +14,7 @@ using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 using Alrinor.Sprout.Windows.Components.Contracts;
+using Alrinor.Sprout.Dom.Features;
 
 #endregion
 

@@ -10,7 +10,6 @@ using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geomatics.Level;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Licensing.Constants;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 {

@@ -33,10 +33,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
     using Alrinor.Sprout.Windows.Controls;
     using Alrinor.Sprout.Windows.Controls.Telerik;
     using Alrinor.Sprout.Windows.Converters;
-    using Alrinor.Sprout.Windows.UserControls.PropertyViewer.Properties;
     using Alrinor.Sprout.Workspace;
 
     using Telerik.Windows.Controls.Data.PropertyGrid;
+    using Alrinor.Sprout.Dom.Features;
+    using PropertyGridItem = Alrinor.Sprout.Windows.Components.PropertyViewer.PropertyGridItem;
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 
     #endregion
 

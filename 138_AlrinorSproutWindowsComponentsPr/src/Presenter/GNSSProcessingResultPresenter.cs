@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using miviLor.Core.Model;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Windows.Dom.Gnss;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 {

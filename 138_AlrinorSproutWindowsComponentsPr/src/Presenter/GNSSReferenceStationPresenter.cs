@@ -10,7 +10,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Windows.CoordinateDisplayManager;
+using static Alrinor.Sprout.Dom.Windows.CoordinateDisplayManager;
 using Alrinor.Sprout.Dom.Windows.Gnss;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Model.Windows;
@@ -22,7 +22,6 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.Primitives.PropertyGridExtensions;
 using Alrinor.Sprout.Workspace;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 
@@ -109,7 +108,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
       context.Catalog.History.Do(operation, modifyOperationCallback, OperationNotificationOptions.DomOnly);
     }
 
-    public override Dom.EntityRepresentation GetEntityRepresentation(PropertyGridItem item, Workspace.IPerspective perspective)
+    public override Dom.Features.EntityRepresentation GetEntityRepresentation(PropertyGridItem item, Workspace.IPerspective perspective)
     {
       IGNSSReferenceStation ellipsoidPoint = item.SelectionItem.Value as IGNSSReferenceStation;
       if (ellipsoidPoint == null)

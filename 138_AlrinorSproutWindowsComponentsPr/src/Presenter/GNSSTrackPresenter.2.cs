@@ -8,38 +8,26 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
     using System.Windows;
     using System.Windows.Input;
 
-    using Alrinor.Sprout.ComponentModel.Metadata;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.CurvedPlanning;
     using Alrinor.Sprout.Dom.Extended;
-    using Alrinor.Sprout.Dom.Geometry;
-    using Alrinor.Sprout.Dom.Geomatics;
     using Alrinor.Sprout.Dom.Gnss;
-    using Alrinor.Sprout.Dom.Model;
     using Alrinor.Sprout.Dom.Persistence.Settings;
-    using Alrinor.Sprout.Dom.Technical;
     using Alrinor.Sprout.Dom.Tps;
-    using Alrinor.Sprout.Dom.Validation.Engines;
-    using Alrinor.Sprout.Dom.Validation.Rules;
     using Alrinor.Sprout.Dom.Windows;
     using Alrinor.Sprout.Dom.Windows.Gnss;
-    using Alrinor.Sprout.Dom.Windows.IO;
-    using Alrinor.Sprout.Dom.Windows.Model;
-    using Alrinor.Sprout.Dom.Windows.Validation.Model;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Media.Resources;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Operations;
     using Alrinor.Sprout.Operations.Contracts;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
     using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
     using Alrinor.Sprout.Windows.Controls;
-    using Alrinor.Sprout.Windows.Controls.Layout.Docking;
 
     using Caliburn.Micro;
     using Alrinor.Sprout.Model.Windows;
+    using Alrinor.Sprout.Dom.Features;
 
     /// <summary>
     /// Presenter of GNSSTrackViewer.xaml.

@@ -2,21 +2,17 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 {
     using System.Collections.Generic;
 
-    using Alrinor.Sprout.Caliburn;
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.Dom.Windows;
-    using Alrinor.Sprout.Dom.Windows.Extensions;
-    using Alrinor.Sprout.Dom.Windows.ViewModel.Gnss;
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Operations;
     using Alrinor.Sprout.Windows.Components.Contracts;
 
     using Caliburn.Micro;
 
-    using Alrinor.Sprout.Windows.Components.PropertyViewer.Model;
 
     using Telerik.Windows.Controls.Data.PropertyGrid;
 

@@ -2,15 +2,13 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Dom.Windows.Gnss;
-using Alrinor.Sprout.Dom.Windows.Gnss.Editors;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Windows.ApplicationModes.Project;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.Commands;
+using static Alrinor.Sprout.Windows.Controls.Commands;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 using Caliburn.Micro;
 

@@ -3,20 +3,17 @@ using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Windows;
-using Alrinor.Sprout.Dom.Windows.Aids;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
-using Alrinor.Sprout.Windows.Components.Interfaces;
-using Alrinor.Sprout.Windows.Components.PropertyViewer.PropertyDefinitions;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
-using Alrinor.Sprout.Windows.Components.PropertyViewer.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Telerik.Windows.Controls.Data.PropertyGrid;
+using Alrinor.Sprout.Windows.Components.Contracts;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 {

@@ -3,7 +3,6 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
     using System;
     using System.Linq;
     using Caliburn.Micro;
-    using Alrinor.Sprout.Caliburn;
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Dom.Cache;
@@ -14,7 +13,6 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
     using Alrinor.Sprout.Dom.Windows.Gnss;
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Math;
-    using Alrinor.Sprout.Math.Geometry;
     using Alrinor.Sprout.Windows.Controls.Telerik;
 #region Telerik
 using Telerik.Windows.Controls.Data.PropertyGrid;

@@ -17,6 +17,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
     using System.Windows;
     using System.Windows.Markup;
     using Telerik.Windows.Controls.Data.PropertyGrid;
+    using PropertyDefinition = Telerik.Windows.Controls.Data.PropertyGrid.PropertyDefinition;
 
     internal sealed class IfcObjectPresenter : EntityPresenter<IIfcObject>, IHandle<ModelChangedEventArgs>
     {

@@ -11,6 +11,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Utility;
+using ISite = Alrinor.Sprout.Dom.Features.ISite;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter
 {

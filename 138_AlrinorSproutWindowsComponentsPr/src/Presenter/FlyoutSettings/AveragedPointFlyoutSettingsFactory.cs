@@ -25,11 +25,11 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Presenter.FlyoutSetti
         }
 
         /// <inheritdoc />
-        public Contracts.FlyoutSettings CreateSettings(IMetadataProvider metadataProvider, IDocumentContext documentContext)
+        public FlyoutSettings CreateSettings(IMetadataProvider metadataProvider, IDocumentContext documentContext)
         {
             // The cast relies on CanCreateSettings having returned true first; any other provider
             // throws InvalidCastException here.
-            var settings = new Contracts.FlyoutSettings
+            var settings = new FlyoutSettings
             {
                 Title = Resources.FlyoutTitle_Compute_Average_Point,
                 FlyoutId = ComputeAveragePointFlyoutViewModel.Id,

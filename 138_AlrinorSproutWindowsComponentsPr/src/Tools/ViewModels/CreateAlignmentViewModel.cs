@@ -40,6 +40,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
     using Alrinor.Sprout.Windows.UserControls;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Project;
+    using SelectorValueSource = Alrinor.Sprout.Windows.Controls.SelectorValueSource;
 
     #endregion
 

@@ -7,26 +7,15 @@ using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.ThreeD;
-using Alrinor.Sprout.Geometry.ThreeD.Meshes;
-using Alrinor.Sprout.Geomatics.Contracts.Level.Operations.CreateComparisonMap;
-using Alrinor.Sprout.Geomatics.Level.Operations.CreateComparisonMap;
 using Alrinor.Sprout.Geomatics.Math;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Interactivity.Overlay;
-using Alrinor.Sprout.Interactivity.Selection;
-using Alrinor.Sprout.Math.LinearAlgebra;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Windows.Components.PropertyViewer;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.Interaction;
-using Alrinor.Sprout.Windows.Controls.Interaction.SingleTarget;
-using Alrinor.Sprout.Windows.Controls.MeshSelection;
 using NLog;
 using System.Collections.Generic;
 using System.Windows;
-using RectangleOverlays2D=Alrinor.Sprout.Windows.Controls.Overlays.TwoD;
-using DimensionArrangement=Alrinor.Sprout.Windows.Controls.Overlays.ThreeD.DimensionArrangement;
 
 internal sealed partial class CreateComparisonMapViewModel : CreateObjectViewModel,
                                                              IHandle<ModelChangedEventArgs>,

@@ -8,64 +8,35 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
     using Caliburn.Micro;
 
-    using Alrinor.Extensions;
-    using Alrinor.Math;
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.ComponentModel.ViewModels;
     using Alrinor.Sprout.Core.Modularity;
-    using Alrinor.Sprout.Data.Fields;
     using Alrinor.Sprout.Dom;
-    using Alrinor.Sprout.Dom.Application;
     using Alrinor.Sprout.Dom.Cache;
-    using Alrinor.Sprout.Dom.Documents;
     using Alrinor.Sprout.Dom.Extended.Features;
     using Alrinor.Sprout.Dom.Features;
-    using Alrinor.Sprout.Dom.Layer;
-    using Alrinor.Sprout.Dom.Layer.Kinds;
-    using Alrinor.Sprout.Dom.Operations;
-    using Alrinor.Sprout.Dom.Transformations;
     using Alrinor.Sprout.Dom.Windows.Features;
-    using Alrinor.Sprout.Dom.Windows.Features.Services;
-    using Alrinor.Sprout.Dom.Windows.Layer.Services;
-    using Alrinor.Sprout.Dom.Windows.Map;
     using Alrinor.Sprout.Extensions;
-    using Alrinor.Sprout.Geomatics.Contracts.Features;
     using Alrinor.Sprout.Geomatics.Math;
-    using Alrinor.Sprout.Geomatics.Math.Extensions;
     using Alrinor.Sprout.Geometry;
-    using Alrinor.Sprout.Geometry.Collections;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Interactivity;
-    using Alrinor.Sprout.Mapping;
-    using Alrinor.Sprout.Math.Collections;
-    using Alrinor.Sprout.Math.Extensions;
     using Alrinor.Sprout.Operations;
     using Alrinor.Sprout.Operations.Pcl;
     using Alrinor.Sprout.Windows.Components.Contracts;
-    using Alrinor.Sprout.Windows.Components.PropertyViewer.Services;
-    using Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.UserControls;
     using Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.Views;
-    using Alrinor.Sprout.Windows.Controls.Map;
-    using Alrinor.Sprout.Windows.Extensions;
 
     using NLog;
 
     using Telerik.Windows.Controls;
 
     using Color = System.Windows.Media.Color;
-    using DocumentKind = Alrinor.Sprout.Dom.Application.DocumentKind;
-    using Document = Alrinor.Sprout.Dom.Documents.Document;
     using Application = System.Windows.Application;
 
     using Properties = Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 
-    using ProxyDocumentContext = Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels.Configuration.ProxyDocumentContext;
-    using BoxedParameterProvider = Alrinor.Sprout.Dom.Operations.BoxedOperationParameterProvider;
-    using IParameterProvider = Alrinor.Sprout.Dom.Operations.IBoxedOperationParameterProvider;
     using Style = System.Windows.Style;
-    using Alrinor.Sprout.Geomatics.Contracts.Meshing;
     using Alrinor.Sprout.Windows.Components.Meshing;
-    using Alrinor.Sprout.Windows.Components.Meshing.Displays.Vis;
     using Alrinor.Sprout.Pcl;
 
     #endregion

@@ -15,7 +15,6 @@ using Alrinor.Sprout.Dom.Windows.Features;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.Spatial;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
@@ -29,7 +28,6 @@ using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.Views;
 using Alrinor.Sprout.Windows.UserControls;
 using Alrinor.Sprout.Workspace.Project;
-using LayerFactory = Alrinor.Sprout.Dom.Features.LayerFactory;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 {

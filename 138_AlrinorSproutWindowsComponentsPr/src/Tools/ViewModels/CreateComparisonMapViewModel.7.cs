@@ -7,7 +7,6 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Semantics;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
@@ -16,17 +15,15 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Windows.Features;
-using Alrinor.Sprout.Geometry.ComparisonMaps;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
-using Alrinor.Sprout.Windows.Components.PickPoint.ViewModels.DataTransferObjects;
-using Alrinor.Sprout.Windows.Controls.Primitives.ViewModels.DataTransferObjects;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using System.Runtime.Caching;
+using Alrinor.Sprout.Media;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 {

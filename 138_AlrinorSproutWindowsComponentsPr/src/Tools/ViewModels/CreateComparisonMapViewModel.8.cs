@@ -3,32 +3,20 @@ using System.Collections.Generic;
 using System.Linq;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.ComponentModel.Commands;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Windows.Features;
-using Alrinor.Sprout.Dom.Windows.Selection;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
-using Alrinor.Sprout.Geometry.Spatial3;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Interactivity.Overlay;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Media.Contracts;
-using Alrinor.Sprout.Model.Configuration;
-using Alrinor.Sprout.Project;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Utility.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels;
-using Alrinor.Sprout.Windows.PropertyViewer;
-using Alrinor.Sprout.Windows.PropertyViewer.DataSources;
-using Alrinor.Sprout.Windows.PropertyViewer.ViewModels.Interfaces;
-using Alrinor.Sprout.Windows.PropertyViewer.ViewModels.Objects;
-using Alrinor.Sprout.Windows.PropertyViewer.ViewModels.Properties;
-using Alrinor.Sprout.Windows.PropertyViewer.Views;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 {

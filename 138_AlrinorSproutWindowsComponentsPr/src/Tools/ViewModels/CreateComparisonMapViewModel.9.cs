@@ -20,7 +20,6 @@ using Alrinor.Sprout.Workspace;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ModelDescribedObject = Alrinor.Sprout.Model.DescribedObject;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 {

@@ -8,15 +8,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 
   using Caliburn.Micro;
 
-  using Alrinor.Sprout.Caliburn;
   using Alrinor.Sprout.ComponentModel;
   using Alrinor.Sprout.ComponentModel.ViewModels;
   using Alrinor.Sprout.Dom;
   using Alrinor.Sprout.Dom.Extended;
   using Alrinor.Sprout.Dom.Features;
-  using Alrinor.Sprout.Dom.Geometry.Properties;
   using Alrinor.Sprout.Dom.Windows.Features;
-  using Alrinor.Sprout.Dom.Windows.Geometry.Properties;
   using Alrinor.Sprout.Geometry;
   using Alrinor.Sprout.Geometry.Contracts;
   using Alrinor.Sprout.Interactivity;

@@ -20,7 +20,6 @@ using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Components.Common;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
@@ -514,7 +513,7 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
             // shading source unless the default is already by-layer.
             if ((SelectorValueSource)selectedRoadElementViewModel.ShadingColorValueSource == SelectorValueSource.ByLayer)
             {
-                if (shapeStyleQueryResult.Default.FeatureStyleSource != FeatureStyleSource.ByLayer)
+                if (shapeStyleQueryResult.Default.FeatureStyleSource != FeatureStyleSource.Layer)
                 {
                     selectedRoadElementViewModel.StylePicker.StrokeColorSource = selectedRoadElementViewModel.StylePicker.ShadingColorSource;
                 }

@@ -9,6 +9,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Project;
+    using IDockableProvider = Alrinor.Sprout.Windows.IDockableProvider;
+    using DockPosition = Alrinor.Sprout.Windows.DockPosition;
 
     /// <summary>
     /// Dock panel that hosts one create-object form at a time; create, cancel, project deactivation

@@ -22,6 +22,7 @@ using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 {

@@ -28,7 +28,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 {
-    internal sealed class CreateRoadViewModel : CreateObjectViewModel,
+    internal sealed partial class CreateRoadViewModel : CreateObjectViewModel,
         Caliburn.Micro.IHandle<Alrinor.Sprout.Interactivity.ModelChangedEventArgs>
     {
         #region Fields

@@ -9,14 +9,12 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Extended;
     using Alrinor.Sprout.Dom.Features;
-    using Alrinor.Sprout.Dom.Persistence.Media;
     using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.Dom.Windows;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Geometry.Contracts;
     using Alrinor.Sprout.Geometry.Shapes;
-    using Alrinor.Sprout.Geometry.Shapes.Extended;
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Media;
     using Alrinor.Sprout.Model;

@@ -4,12 +4,10 @@ using System.Reflection;
 using System.Threading;
 using System.Windows;
 using Caliburn.Micro;
-using Alrinor.Sprout.ComponentModel.Windows.Fields;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.Tools;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Geometry;
@@ -20,24 +18,14 @@ using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Point3 = Alrinor.Sprout.Geometry.Shapes.Point3;
-using Alrinor.Sprout.Windows.Interactivity.ViewInteractions;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.Extensions;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Extensions;
 using NLog;
 using Alrinor.Sprout.Workspace;
-using Telerik.Windows.Controls.Extensions;
-using Alrinor.Sprout.ComponentModel.Windows.Validation;
-using Alrinor.Sprout.Dom.Windows.Extended;
-using Alrinor.Sprout.ComponentModel.Filtering.Where;
-using Alrinor.Sprout.ComponentModel.Windows.Extensions;
-using Alrinor.Sprout.ComponentModel.Operators;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.Views;
-using Alrinor.Sprout.Dom.Cogo.Data;
-using Alrinor.Sprout.Dom.Cogo.Extended;
 
 namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
 {

@@ -16,7 +16,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Windows.Components.Interactions;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.Controls.Primitives;

@@ -16,8 +16,6 @@ using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
 using Alrinor.Sprout.Windows.Components.PropertyViewer.Properties;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Components.Contracts.Dom.Attributes;
-using Alrinor.Sprout.Extensions.Languages;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Workspace.Project;
 using System;

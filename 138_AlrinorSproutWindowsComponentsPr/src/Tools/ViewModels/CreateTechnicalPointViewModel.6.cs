@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using Caliburn.Micro;
-using Alrinor.Sprout.Caliburn.Windows.UserControls;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom;

@@ -12,10 +12,8 @@ namespace Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.ViewModels
     using Alrinor.Sprout.Dom.Windows.Coding;
     using Alrinor.Sprout.Geometry;
     using Alrinor.Sprout.Geometry.Shapes;
-    using Alrinor.Sprout.Geometry.Shapes.Primitives;
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Interactivity.Overlay;
-    using Alrinor.Sprout.Interactivity.Renderer;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Windows;
     using Alrinor.Sprout.Operations;

@@ -3,29 +3,21 @@ using System.Windows.Input;
 
 using Caliburn.Micro;
 
-using Alrinor.Sprout.Core.Logging;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.Exceptions;
 using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Features;
-using Alrinor.Sprout.Dom.Geometries;
-using Alrinor.Sprout.Dom.Layers;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.TechnicalPoints;
-using Alrinor.Sprout.Dom.Visitors;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Dom.Windows.Coding;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Persistence.Contracts;
-using Alrinor.Sprout.Workspace.Events;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
-using Alrinor.Sprout.Windows.Components.PropertyViewer.Tools.Events;
 using Alrinor.Sprout.Workspace;
 using Telerik.Windows;
 
