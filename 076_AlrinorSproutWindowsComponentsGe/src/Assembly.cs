@@ -1,10 +1,10 @@
 using System;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 using System.Linq;
 using System.Windows;
 using Esri.ArcGISRuntime.Portal;
 using Esri.ArcGISRuntime.Security;
 using Alrinor.Sprout.Branding;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel.Contracts;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Data;
@@ -14,29 +14,15 @@ using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Geospatial.Base;
-using Alrinor.Sprout.Windows.Components.Geospatial.Layers;
 using Alrinor.Sprout.Windows.Components.Geospatial.Properties;
-using Alrinor.Sprout.Windows.Components.Geospatial.Utils;
-using Alrinor.Sprout.Windows.Components.Utils;
-using Alrinor.Sprout.Windows.Contracts;
 using Alrinor.Sprout.Windows.Controls.Contracts;
 using Alrinor.Sprout.Windows.Controls.Primitives;
-using Alrinor.Sprout.Windows.Interactivity;
-using Alrinor.Sprout.Windows.Components.Geospatial.Catalog;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Windows.Interactivity.Input;
 using Alrinor.Sprout.Workspace.Project;
 using NLog;
 using Alrinor.Sprout.Windows.UserControls.TaskDialog;
-using Alrinor.Sprout.Windows.Controls.Contracts.Geospatial;
-using Alrinor.Sprout.Windows.Controls.Geospatial;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.WFS.Contracts;
 using System.Collections.Generic;
-using Alrinor.Sprout.Dom.Regular;
-using Alrinor.Sprout.Dom.Regular.Contracts;
-using Alrinor.Sprout.Dom.Controls;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.Components.Geospatial.Tools;
@@ -49,6 +35,7 @@ using System.Runtime.Caching;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
 	/// <summary>
 	/// Provides the assembly entry-point routines.
 	/// </summary>
@@ -167,7 +154,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
 			}
 			// Any configured WFS or OGC API Features service is enough to enable the manager,
 			// whatever the portal settings hold.
-			if (serviceSettings.Current.GeospatialServices.Any(s => s.ServiceKind == KnownGeospatialServiceKinds.Wfs || s.ServiceKind == KnownGeospatialServiceKinds.OgcApiFeatures))
+			if (serviceSettings.Current.GeospatialServices.Any(s => s.ServiceKind == Key.Values.WFS || s.ServiceKind == Key.Values.OgcApiFeatures))
 			{
 				return true;
 			}
@@ -224,7 +211,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
 		{
 			// Adds this assembly to Caliburn.Micro's lookup so its views can be found for the view
 			// models defined here.
-			Caliburn.Micro.AssemblySource.Instance.Add(typeof(Tools.WebServiceDetailViewModel).Assembly);
+			Caliburn.Micro.AssemblySource.Instance.Add(typeof(Tools.WebServiceFeatureInfoViewModel).Assembly);
 		}
 
 		/// <summary>

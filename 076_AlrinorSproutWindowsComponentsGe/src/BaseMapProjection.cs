@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
             // Width uses about 110 km per degree shrunk by cos(latitude), height 60 nautical miles
             // of 1.852 km per degree; at 60° one degree wide is 55 km.
             return new System.Windows.Size(
-                size.Width * (110.0 * Math.Cos(basePoint.Latitude * Math.PI / 180.0)),
+                size.Width * (110.0 * System.Math.Cos(basePoint.Latitude * System.Math.PI / 180.0)),
                 size.Height * 1.852 * 60.0);
         }
 
@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
         public override System.Windows.Size GetSizeInReferenceUnits(Location basePoint, System.Windows.Size size)
         {
             return new System.Windows.Size(
-                size.Width / 110.0 / Math.Cos(basePoint.Latitude * Math.PI / 180.0),
+                size.Width / 110.0 / System.Math.Cos(basePoint.Latitude * System.Math.PI / 180.0),
                 size.Height / 1.852 / 60.0);
         }
 

@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
         /// <summary>
         /// A new projection is built on every read, so callers do not share or alter one instance.
         /// </summary>
-        public override ISpatialReference SpatialReference
+        public override Telerik.Windows.Controls.Map.ISpatialReference SpatialReference
         {
             get
             {

@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
         /// <summary>
         /// Gets the spatial reference based off of this map source.
         /// </summary>
-        public override ISpatialReference SpatialReference 
+        public override Telerik.Windows.Controls.Map.ISpatialReference SpatialReference 
         {
             // A new projection instance is returned on every read.
             get { return new MercatorProjection(); }

@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
     /// <summary>
     /// Image container for generating map thumbnails
     /// </summary>
-    internal sealed class MapRenderImageContainerViewModel : Screen, IDisposable
+    internal sealed partial class MapRenderImageContainerViewModel : Screen, IDisposable
     {
         #region Private Variables
 

@@ -8,7 +8,7 @@ using System.Windows.Media.Imaging;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Windows.WindowUtils;
+using static Alrinor.Sprout.Windows.WindowUtils;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial;
 
@@ -64,8 +64,7 @@ internal sealed class MapRenderImageProvider : IMapRenderImageExport
                 mapRenderImageContainerViewModel.MapLoaded.Wait(TimeSpan.FromSeconds(5.0));
                 mapRenderImageContainerViewModel.CloseScreen(true);
             });
-            // Shown hidden, so the map draws without appearing on screen; the final true argument
-            // is passed through to ShowRadWindow.
+            // Shown hidden, so the map draws without appearing on screen.
             WindowManager.ShowRadWindow(
                 mapRenderImageContainerViewModel,
                 new Dictionary<string, object>
@@ -76,8 +75,7 @@ internal sealed class MapRenderImageProvider : IMapRenderImageExport
                     {
                         "AllowsTransparency", false
                     }
-                },
-                true);
+                });
         }
         finally
         {

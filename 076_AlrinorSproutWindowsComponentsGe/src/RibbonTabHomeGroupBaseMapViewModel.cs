@@ -29,7 +29,6 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial {
 	using Alrinor.Sprout.Workspace;
 	using Alrinor.Sprout.Workspace.Project;
 	using Alrinor.Sprout.Workspace.Session;
-	using Properties = Geospatial.Properties;
 
 	public sealed class RibbonTabHomeGroupBaseMapViewModel
 			: RibbonGroupWithDocumentContextViewModel,
@@ -179,7 +178,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial {
 		public bool IsWebFeatureManagerActive {
 			get {
 				var status = DockPaneManagerProvider.Instance
-						.IsVisible(Sprout.Windows.Key.Panes.WebFeatureManagerPane);
+						.IsVisible(PaneIds.WEB_FEATURE_SERVICE_MANAGER);
 				return status.HasValue && status.Value;
 			}
 		}
@@ -187,7 +186,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial {
 		public bool IsWebServiceFeatureInfoActive {
 			get {
 				var status = DockPaneManagerProvider.Instance
-						.IsVisible(Sprout.Windows.Key.Panes.WebServiceFeatureInfoPane);
+						.IsVisible(PaneIds.WEB_SERVICE_FEATURE_INFO);
 				if (status.HasValue) {
 					return status.Value;
 				}
@@ -313,7 +312,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial {
 		private static string GetImageKey(object serviceName, object serviceKind) {
 
 			if (string.IsNullOrEmpty((string)serviceName)) {
-				return Sprout.Caliburn.Key.Images.Layers;
+				return Key.Images.Layers;
 			}
 
 			switch ((string)serviceName) {
@@ -416,12 +415,12 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial {
 
 			if (argument is not null) {
 
-				if (string.Equals(argument.PaneKey, Sprout.Windows.Key.Panes.WebFeatureManagerPane)) {
+				if (string.Equals(argument.PaneKey, PaneIds.WEB_FEATURE_SERVICE_MANAGER)) {
 
 					NotifyOfPropertyChange(Key.Properties.IsWebFeatureManagerActive);
 
 				}
-				else if (string.Equals(argument.PaneKey, Sprout.Windows.Key.Panes.WebServiceFeatureInfoPane)) {
+				else if (string.Equals(argument.PaneKey, PaneIds.WEB_SERVICE_FEATURE_INFO)) {
 
 					NotifyOfPropertyChange(Key.Properties.IsWebServiceFeatureInfoActive);
 
@@ -557,8 +556,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial {
 							Key.Commands.Download,
 							Key.ToolTips.ExportAllFeatures,
 							ApplicationCommand.Create(
-									CoreKey.Commands.ExportToArcGISOnline,
-									onlyFromRibbon: false),
+									ApplicationCommandKeys.SaveAsArcGISOnlineMap),
 							new ExportParameters(this.DocumentContext),
 							null)
 					);
@@ -567,9 +565,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial {
 							Key.Commands.SelectAsset,
 							Key.ToolTips.ExportSelected,
 							ApplicationCommand.Create(
-									CoreKey.Commands.ExportToArcGISOnline,
-									onlyFromRibbon: false),
-							new ExportParameters(this.DocumentContext, exportSelection: true),
+									ApplicationCommandKeys.SaveAsArcGISOnlineMap),
+							new ExportParameters(this.DocumentContext, exportSelection: true, specialDirectoryKey: string.Empty),
 							null)
 					);
 				}

@@ -56,7 +56,7 @@ public sealed partial class WmsMapSource : BaseMapSource
         // row 0 becomes 3 and row 3 becomes 0.
         tilePositionY = (1 << zoom) - tilePositionY - 1;
         // The request uses the server's WMS version and the fixed 256 pixel tile size.
-        var tileRequest = this.wmsLayer.GetMapRequest(this.wmsServer.WmsVersion, this.tileRequestFormat, TileSize, zoom, tilePositionX, tilePositionY);
+        var tileRequest = WmsLayer.GetMapRequest(this.wmsLayer, this.wmsServer.WmsVersion, this.tileRequestFormat, TileSize, zoom, tilePositionX, tilePositionY);
         // A null or empty request gives a null Uri instead of an exception from the Uri
         // constructor.
         if (string.IsNullOrEmpty(tileRequest))

@@ -72,7 +72,7 @@ public sealed partial class WmtsMapSource : BaseMapSource
         var zoom = this.ConvertTileToZoomLevel(tileLevel) - 1;
         // The operation encoding decides how the layer builds the request text from the format,
         // the zoom and the tile position.
-        var tileRequest = this.wmtsLayer.GetMapRequest(this.wmtsOperationEncoding, this.tileRequestFormat, zoom, tilePositionX, tilePositionY);
+        var tileRequest = WmtsLayer.GetMapRequest(this.wmtsLayer, this.wmtsOperationEncoding, this.tileRequestFormat, zoom, tilePositionX, tilePositionY);
         // A null or empty request gives a null Uri instead of an exception from the Uri
         // constructor.
         if (string.IsNullOrEmpty(tileRequest))

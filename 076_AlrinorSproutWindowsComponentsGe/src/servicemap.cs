@@ -1,4 +1,7 @@
 using System;
+using Application = System.Windows.Application;
+using LogManager = NLog.LogManager;
+using DataFormats = System.Windows.DataFormats;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
@@ -516,8 +519,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
                     }
                     // A rectangle selection starts only with Shift held and ShowSelectionRectangle
                     // on. Without both, a left press only clears the selection.
-                    if (!Keyboard.IsKeyDown(Key.LeftShift) &&
-                        !Keyboard.IsKeyDown(Key.RightShift))
+                    if (!Keyboard.IsKeyDown(System.Windows.Input.Key.LeftShift) &&
+                        !Keyboard.IsKeyDown(System.Windows.Input.Key.RightShift))
                     {
                         break;
                     }
@@ -1114,7 +1117,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
             var position = new Position
             {
                 CRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84),
-                Dimension = DimensionKind.Two,
+                Dimension = DimensionKind.XY,
                 X = location.Latitude.ToLatitude(AngularUnit.Degree),
                 Y = location.Longitude.ToLongitude(AngularUnit.Degree),
                 Z = 0
@@ -1239,7 +1242,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
         {
             switch (e.Key)
             {
-                case Key.C:
+                case System.Windows.Input.Key.C:
                     // The shortcut acts only when Ctrl is the sole modifier, so Ctrl+Shift+C and
                     // Ctrl+Shift+S do nothing here.
                     if (e.KeyboardDevice.Modifiers == ModifierKeys.Control)
@@ -1247,7 +1250,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
                         Copy(PART_Map);
                     }
                     break;
-                case Key.S:
+                case System.Windows.Input.Key.S:
                     if (e.KeyboardDevice.Modifiers == ModifierKeys.Control)
                     {
                         Save(PART_Map);
@@ -1255,7 +1258,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
                     break;
                 // Escape clears the point selection, the rectangle and the selection corners
                 // together.
-                case Key.Escape:
+                case System.Windows.Input.Key.Escape:
                     var mapPoints = SelectedMapPoints;
                     if (mapPoints != null)
                     {
@@ -1278,7 +1281,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial
             var mouseLocation = Location.GetCoordinates(PART_Map, e.GetPosition(PART_Map));
             // Ctrl is read when the button is released, not when it is pressed, and it decides
             // whether the click adds to the selection or replaces it.
-            this.isMultiSelectionMode = new[] { Key.LeftCtrl, Key.RightCtrl }.Any(Keyboard.IsKeyDown);
+            this.isMultiSelectionMode = new[] { System.Windows.Input.Key.LeftCtrl, System.Windows.Input.Key.RightCtrl }.Any(Keyboard.IsKeyDown);
             this.SelectPointAtLocation(mouseLocation);
         }
 

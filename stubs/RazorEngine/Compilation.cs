@@ -1,6 +1,5 @@
-// Stand-in for RazorEngine's compilation contracts. This stand-in compiles no Razor code: the
-// reference resolvers are kept so that configurations can name them, and a template source
-// without code is taken as its literal text (see RazorEngineService).
+// Stand-in for RazorEngine's compilation contracts: the reference resolvers name the assemblies a
+// template compiled at run time is compiled against (see RazorCompiler).
 using System.Collections.Generic;
 using System.Reflection;
 

@@ -1,7 +1,7 @@
 // Stand-in for RazorEngine's template service. It runs templates that were compiled beforehand
-// (precompiled template classes placed in the cache), and it includes templates by name. It has no
-// Razor compiler: a template source that holds no Razor code ('@') is taken as its literal text,
-// any other source is refused.
+// (precompiled template classes placed in the cache), and it includes templates by name. A template
+// source that holds no Razor code ('@') is taken as its literal text; any other source is compiled
+// at run time (see RazorCompiler).
 using System;
 using System.IO;
 using System.Reflection;
@@ -19,6 +19,8 @@ namespace RazorEngine.Templating
         void Compile(ITemplateKey key, Type modelType = null);
 
         void Run(ITemplateKey key, TextWriter writer, Type modelType = null, object model = null);
+
+        void RunCompile(ITemplateSource templateSource, ITemplateKey key, TextWriter writer, Type modelType = null, object model = null);
     }
 
     public sealed class RazorEngineService : IRazorEngineService
@@ -28,15 +30,16 @@ namespace RazorEngine.Templating
         private RazorEngineService(ITemplateServiceConfiguration configuration)
         {
             this.configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
-            if (configuration.TemplateManager == null)
-                throw new ArgumentException("The configuration names no template manager.", nameof(configuration));
         }
+
+        private ITemplateManager TemplateManager =>
+            this.configuration.TemplateManager ?? throw new InvalidOperationException("The configuration names no template manager.");
 
         public static IRazorEngineService Create(ITemplateServiceConfiguration configuration) => new RazorEngineService(configuration);
 
         public ITemplateKey GetKey(string name, ResolveType resolveType = ResolveType.Global, ITemplateKey context = null)
         {
-            return this.configuration.TemplateManager.GetKey(name, resolveType, context);
+            return this.TemplateManager.GetKey(name, resolveType, context);
         }
 
         public bool IsTemplateCached(ITemplateKey key, Type modelType)
@@ -46,10 +49,35 @@ namespace RazorEngine.Templating
 
         public void Compile(ITemplateKey key, Type modelType = null)
         {
-            var source = this.configuration.TemplateManager.Resolve(key);
-            if (source.Template.Replace("@@", string.Empty).IndexOf('@') >= 0)
-                throw new NotSupportedException("Templates with Razor code can't be compiled at run time: " + (source.TemplateFile ?? key.Name));
-            this.configuration.CachingProvider.CacheTemplate(new LiteralCompiledTemplate(key, source, modelType), key);
+            this.Compile(key, this.TemplateManager.Resolve(key), modelType);
+        }
+
+        /// <summary>Compiles the given source under the key, unless a template is cached under it, and runs it.</summary>
+        public void RunCompile(ITemplateSource templateSource, ITemplateKey key, TextWriter writer, Type modelType = null, object model = null)
+        {
+            modelType = modelType ?? model?.GetType();
+            if (!this.IsTemplateCached(key, modelType))
+                this.Compile(key, templateSource, modelType);
+            this.Run(key, writer, modelType, model);
+        }
+
+        private void Compile(ITemplateKey key, ITemplateSource source, Type modelType)
+        {
+            ICompiledTemplate compiled;
+            if (source.Template.Replace("@@", string.Empty).IndexOf('@') < 0)
+            {
+                compiled = new CompiledTemplate(key, source, modelType, typeof(LiteralTemplate));
+            }
+            else
+            {
+                var baseType = this.configuration.BaseTemplateType ?? typeof(TemplateBase<>);
+                if (baseType.IsGenericTypeDefinition)
+                    baseType = baseType.MakeGenericType(modelType ?? typeof(object));
+                var resolver = (this.configuration as TemplateServiceConfiguration)?.ReferenceResolver;
+                compiled = new CompiledTemplate(key, source, modelType, RazorCompiler.Compile(source.Template, source.TemplateFile ?? key.Name, baseType, resolver));
+            }
+
+            this.configuration.CachingProvider.CacheTemplate(compiled, key);
         }
 
         public void Run(ITemplateKey key, TextWriter writer, Type modelType = null, object model = null)
@@ -63,7 +91,7 @@ namespace RazorEngine.Templating
             if (compiled == null)
                 throw new InvalidOperationException("No compiled template " + key.Name + " for the model type " + modelType);
 
-            var template = compiled is LiteralCompiledTemplate literal
+            var template = compiled is CompiledTemplate literal && literal.TemplateType == typeof(LiteralTemplate)
                 ? new LiteralTemplate(literal.Template.Template.Replace("@@", "@"))
                 : this.configuration.CachingProvider.TypeLoader.CreateInstance(compiled.TemplateType);
             template.SetModel(model);
@@ -74,13 +102,14 @@ namespace RazorEngine.Templating
         {
         }
 
-        private sealed class LiteralCompiledTemplate : ICompiledTemplate
+        private sealed class CompiledTemplate : ICompiledTemplate
         {
-            public LiteralCompiledTemplate(ITemplateKey key, ITemplateSource source, Type modelType)
+            public CompiledTemplate(ITemplateKey key, ITemplateSource source, Type modelType, Type templateType)
             {
                 this.Key = key;
                 this.Template = source;
                 this.ModelType = modelType;
+                this.TemplateType = templateType;
             }
 
             public CompilationData CompilationData => null;
@@ -91,9 +120,9 @@ namespace RazorEngine.Templating
 
             public ITemplateSource Template { get; }
 
-            public Assembly TemplateAssembly => typeof(LiteralTemplate).Assembly;
+            public Assembly TemplateAssembly => this.TemplateType.Assembly;
 
-            public Type TemplateType => typeof(LiteralTemplate);
+            public Type TemplateType { get; }
         }
 
         private sealed class LiteralTemplate : TemplateBase<object>
@@ -121,6 +150,15 @@ namespace RazorEngine
             using (var writer = new StringWriter())
             {
                 service.Run(key, writer, modelType, model);
+                return writer.ToString();
+            }
+        }
+
+        public static string RunCompile(this IRazorEngineService service, string templateSource, ITemplateKey key, Type modelType = null, object model = null)
+        {
+            using (var writer = new StringWriter())
+            {
+                service.RunCompile(new LoadedTemplateSource(templateSource), key, writer, modelType, model);
                 return writer.ToString();
             }
         }

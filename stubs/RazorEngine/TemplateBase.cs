@@ -4,6 +4,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using System.Web;
 using RazorEngine.Text;
 
@@ -17,6 +18,13 @@ namespace RazorEngine.Templating
 
         public virtual void Execute()
         {
+        }
+
+        /// <summary>Templates compiled at run time write their output here; precompiled ones override Execute.</summary>
+        public virtual Task ExecuteAsync()
+        {
+            this.Execute();
+            return Task.CompletedTask;
         }
 
         public void WriteLiteral(string literal)
@@ -49,7 +57,7 @@ namespace RazorEngine.Templating
             this.service = service;
             this.key = key;
             this.writer = writer;
-            this.Execute();
+            this.ExecuteAsync().GetAwaiter().GetResult();
         }
 
         internal static void WriteValue(TextWriter writer, object value)

@@ -57,6 +57,11 @@ namespace Telerik.Windows.Controls
             set => this.SetValue(IsReadOnlyProperty, value);
         }
 
+        /// <summary>
+        /// The widest the column may be.
+        /// </summary>
+        public double MaxWidth { get; set; } = double.PositiveInfinity;
+
         public bool IsFilterable
         {
             get => (bool)this.GetValue(IsFilterableProperty);

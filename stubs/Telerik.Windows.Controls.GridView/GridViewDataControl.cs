@@ -69,6 +69,26 @@ namespace Telerik.Windows.Controls.GridView
         /// </summary>
         public event EventHandler<FrozenColumnsChangedEventArgs> FrozenColumnsChanged;
 
+        /// <summary>
+        /// Raised before and after the user drags a column to another place, and for each column the grid generates; the stand-in lays out
+        /// and generates no columns, so it never raises them.
+        /// </summary>
+        public event EventHandler<ColumnReorderingEventArgs> ColumnReordering;
+
+        public event EventHandler<GridViewColumnEventArgs> ColumnReordered;
+
+        public event EventHandler<GridViewAutoGeneratingColumnEventArgs> AutoGeneratingColumn;
+
+        /// <summary>
+        /// Raised before the user resizes a column; the stand-in lays out no columns, so it never raises it.
+        /// </summary>
+        public event EventHandler<ColumnWidthChangingEventArgs> ColumnWidthChanging;
+
+        /// <summary>
+        /// The widest any column may be unless the column sets its own MaxWidth.
+        /// </summary>
+        public double MaxColumnWidth { get; set; } = double.PositiveInfinity;
+
         public SelectionMode SelectionMode { get; set; }
 
         public int FrozenColumnCount { get; set; }

@@ -3,7 +3,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Properties
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
-    public class Resources
+    public partial class Resources
     {
 
         private static global::System.Resources.ResourceManager resourceMan;

@@ -52,12 +52,12 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Runtime
 
         internal static object GetModules(object assembly)
         {
-            return ((Assembly)assembly).GetModules();
+            return ((System.Reflection.Assembly)assembly).GetModules();
         }
 
         internal static ModuleHandle GetModuleHandle(object moduleObject)
         {
-            return ((Module)moduleObject).ModuleHandle;
+            return ((System.Reflection.Module)moduleObject).ModuleHandle;
         }
     }
 }

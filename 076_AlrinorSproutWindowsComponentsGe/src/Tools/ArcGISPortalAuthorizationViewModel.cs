@@ -179,7 +179,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
             }
 
             // The screen closes itself whether sign in worked or failed.
-            this.CloseScreen();
+            this.CloseScreen(null);
         }
 
         /// <summary>

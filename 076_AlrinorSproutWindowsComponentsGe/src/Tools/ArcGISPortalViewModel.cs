@@ -17,6 +17,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
 	/// <summary>
 	/// Lists the signed-in user's portal items one page at a time. Paging is 1-based:
 	/// currentPosition is the start index of the shown page, nextPosition is the start index the
@@ -148,7 +149,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 
 				// Shows "first to last of total". The upper bound is capped at the total, so 81
 				// with pages of 20 out of 95 gives 81 to 95.
-				return string.Format(Resources.CatalogueServiceSearch_ResultsFormat, currentPosition, Math.Min(currentPosition + maxRequestRecords, maxRecords), maxRecords);
+				return string.Format(Resources.CatalogueServiceSearch_ResultsFormat, currentPosition, System.Math.Min(currentPosition + maxRequestRecords, maxRecords), maxRecords);
 			}
 		}
 
@@ -229,7 +230,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 					{ "Height", 700 },
 					{ "Width", 300 },
 					{ "ShowInTaskbar", false }
-				}, true);
+				});
 
 				// Resets paging so the first search after signing in starts at the first page.
 				currentPosition = 1;
@@ -318,7 +319,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 		{
 			// The last page starts maxRequestRecords before the end, but never before 1. For
 			// example, 95 records with pages of 20 gives 75.
-			currentPosition = Math.Max(maxRecords - maxRequestRecords, 1);
+			currentPosition = System.Math.Max(maxRecords - maxRequestRecords, 1);
 
 			SearchInternal();
 		}
@@ -334,7 +335,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 		{
 			// Steps back one page, clamped to 1. For example, from 11 with pages of 20 it goes to
 			// 1.
-			currentPosition = Math.Max(currentPosition - maxRequestRecords, 1);
+			currentPosition = System.Math.Max(currentPosition - maxRequestRecords, 1);
 
 			SearchInternal();
 		}

@@ -12,6 +12,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
     /// <summary>
     /// View model for the legend 
     /// </summary>

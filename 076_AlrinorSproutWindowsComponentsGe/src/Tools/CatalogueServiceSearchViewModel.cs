@@ -7,9 +7,9 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
     using ComponentModel;
     using Geomatics.Geospatial.Csw;
     using Properties;
-    using UserControls.TaskDialog;
     using ViewModels;
     using Windows;
+    using Sprout.Windows.UserControls.TaskDialog;
 
     /// <summary>
     /// Represents a user interface for catalog searches.
@@ -476,13 +476,13 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
                         this.CswServer.GetRecords(this.SearchText,
                             this.currentPosition,
                             this.maxRequestRecords,
-                            ref records,
-                            ref this.nextPosition,
-                            ref this.maxRecords);
+                            out records,
+                            out this.nextPosition,
+                            out this.maxRecords);
 
                         // The appender groups the clear and the adds on Records and finishes them
                         // when it is disposed, before Refresh runs.
-                        using (var appender = new BindableCollectionAppender<CswRecordViewModel>(this.Records))
+                        using (var appender = new Alrinor.Sprout.ComponentModel.BindableCollectionAppender<CswRecordViewModel>(this.Records))
                         {
                             appender.Clear();
 

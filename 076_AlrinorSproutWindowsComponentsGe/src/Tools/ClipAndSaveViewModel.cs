@@ -1,4 +1,5 @@
 using Caliburn.Micro;
+using LogManager = NLog.LogManager;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Contracts;
 using Alrinor.Sprout.ComponentModel.Validation;
@@ -29,6 +30,7 @@ using Color = System.Drawing.Color;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
     public sealed class ClipAndSaveViewModel :
       ValidatingScreen,
       IValidationRuleProvider,

@@ -17,9 +17,7 @@
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.ContextMenu;
     using Alrinor.Sprout.Windows.Components.Geospatial.Properties;
-    using Alrinor.Sprout.Windows.DesignTime;
     using Alrinor.Sprout.Windows.ViewModels;
-    using Alrinor.Sprout.Windows.ViewModels.Contracts;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Project;
 
@@ -36,7 +34,6 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 {
     #region
 
-        using Windows.Contracts.CommandPatterns;
 
     #endregion
 
@@ -359,9 +356,9 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
             {
                 // Only Integer and Double get numeric columns; every other attribute type is
                 // stored as text.
-                if(codeAttributeType == CodeAttributeType.Integer)
+                if(codeAttributeType == CodeAttributeType.Int)
                     return typeof(int);
-                if(codeAttributeType == CodeAttributeType.Double)
+                if(codeAttributeType == CodeAttributeType.Real)
                     return typeof(double);
                 return typeof(string);
             }

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Alrinor.Sprout.Windows.Components.Geospatial.Adhoc;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 {

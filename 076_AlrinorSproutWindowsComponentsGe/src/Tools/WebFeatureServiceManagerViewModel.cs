@@ -1,4 +1,7 @@
 using System;
+using AuthenticationManager = Esri.ArcGISRuntime.Security.AuthenticationManager;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
+using LogManager = NLog.LogManager;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -8,7 +11,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows;
 using Caliburn.Micro;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Data;
@@ -19,7 +21,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Geospatial;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Interactivity.Design;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Operations.Contracts;
@@ -30,7 +31,6 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Geospatial.Properties;
 using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.UserControls.Map;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Workspace.Session;
@@ -39,15 +39,13 @@ using Esri.ArcGISRuntime.Security;
 using Alrinor.Sprout.Windows.Components.Geospatial.Tools;
 using Alrinor.Sprout.Telemetry;
 using Alrinor.Sprout.Telemetry.Contracts;
-using Alrinor.Sprout.Windows.Controls.ArcGIS;
 using Alrinor.Sprout.Windows.Controls.Telerik;
 using NLog;
-using Alrinor.Sprout.Extensions.Windows;
-using Alrinor.Sprout.Windows.Components.Geospatial.Controls;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
     using System;
 
     /// <summary>
@@ -61,7 +59,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
         /// </summary>
         private static readonly IPosition DefaultPosition = new Position {
             CRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84),
-            Dimension = DimensionKind.ThreeD,
+            Dimension = DimensionKind.XYZ,
             X = 47.408734.ToLatitude(AngularUnit.Degree),
             Y = 9.617671.ToLongitude(AngularUnit.Degree),
             Z = 0d
@@ -472,9 +470,9 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
                                                                .OrderBy(s => s.Name, NaturalStringComparer.DefaultInstance);
 
                     foreach (var service in configuredServices) {
-                        if (String.Equals(service.ServiceKind, ProjectConstants.WfsServiceKind)) {
+                        if (String.Equals(service.ServiceKind, Key.Values.WFS)) {
                             mapServicesTempList.Add(new WfsMapServiceViewModel(service, this.serviceSettingsGovernor));
-                        } else if (String.Equals(service.ServiceKind, ProjectConstants.WmsServiceKind)) {
+                        } else if (String.Equals(service.ServiceKind, Key.Values.WMS)) {
                             mapServicesTempList.Add(new ArcGISFeatureServiceViewModel(service, this.serviceSettingsGovernor));
                         }
                     }
@@ -589,7 +587,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
                     return;
                 }
 
-                var wfsServices = predefinedServices.Where(s => String.Equals(s.ServiceKind, ProjectConstants.WfsServiceKind));
+                var wfsServices = predefinedServices.Where(s => String.Equals(s.ServiceKind, Key.Values.WFS));
 
                 foreach (var service in wfsServices) {
 

@@ -16,29 +16,23 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Interactivity.Overlay;
-using Alrinor.Sprout.Interactivity.Rendering.Data;
-using Alrinor.Sprout.Interactivity.Tools;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Geospatial.Messages;
 using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
-using Alrinor.Sprout.Windows.Components.Tools;
-using Alrinor.Sprout.Windows.Services;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.DSL;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Workspace.Session;
 using NLog;
-using TelemetryKeys = Alrinor.Sprout.Windows.Components.Geospatial.Telemetry.Constants.Keys;
 
 
 #pragma warning disable 1591
 namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
     public sealed partial class WebServiceFeatureInfoViewModel : Screen, IViewModeHandler, IWeakEventListener<ISettingsChangedEventArgs<ServiceSettings>>, IWeakEventListener<ProjectDeactivatingEventArgs>, IWeakEventListener<ProjectPostActivatedEventArgs> {
         /// <summary>
         /// With no ids, every virtual overlay shape is cleared; with ids, only those shapes are

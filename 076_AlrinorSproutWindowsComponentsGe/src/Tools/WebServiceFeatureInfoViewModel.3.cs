@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using static Alrinor.Sprout.Windows.Components.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -12,7 +13,6 @@ using Caliburn.Micro;
 using GeoJSON.Net.Feature;
 using GeoJSON.Net.Geometry;
 
-using Alrinor.Sprout.Core.Cryptography;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
 using Alrinor.Sprout.Dom.Extended;
@@ -25,15 +25,9 @@ using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Telemetry.Contracts;
 using Alrinor.Sprout.Utility.Events;
-using Alrinor.Sprout.Windows.Components.Events;
-using Alrinor.Sprout.Windows.Components.Extensions;
-using Alrinor.Sprout.Windows.Components.Geospatial.Actions;
-using Alrinor.Sprout.Windows.Components.Geospatial.UserControls;
 using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Windows.ViewModels;
-using Alrinor.Sprout.Windows.ViewModels.Actions;
-using Alrinor.Sprout.Workspace.Contracts;
 using Alrinor.Sprout.Workspace.Project;
 
 using NLog;
@@ -41,6 +35,8 @@ using NLog;
 #endregion
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools;
+
+using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
 
 /// <summary>
 /// Mouse info for web service feature info layer

@@ -5,7 +5,6 @@ using NLog;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Dom;
@@ -13,20 +12,17 @@ using Alrinor.Sprout.Dom.Extended;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Interactivity;
-using Alrinor.Sprout.Model.Dom.Extended;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Contracts.Commands;
-using Alrinor.Sprout.Windows.Components.Contracts.Utility;
 using Alrinor.Sprout.Windows.Components.Geospatial.Properties;
 using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.Definitions;
 using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
     public sealed partial class WebServiceFeatureInfoViewModel
         : Screen,
             IViewModeHandler,

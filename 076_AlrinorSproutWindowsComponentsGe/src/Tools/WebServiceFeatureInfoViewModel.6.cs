@@ -15,23 +15,13 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.Geospatial;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Utility.Events;
-using Alrinor.Sprout.Windows.Components.Base;
-using Alrinor.Sprout.Windows.Components.BindingAdapters;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Contracts.DataBoundControl;
-using Alrinor.Sprout.Windows.Components.Contracts.Markup;
-using Alrinor.Sprout.Windows.Components.DataBinding;
-using Alrinor.Sprout.Windows.Components.MapView;
-using Alrinor.Sprout.Windows.Components.Markup;
-using Alrinor.Sprout.Windows.Controls.Embedded.Contracts;
-using Alrinor.Sprout.Windows.UserControls.Map;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Windows.Components;
 using NLog;
 using Point = System.Windows.Point;
 using System.Threading.Tasks;
 using System.Net;
-using Alrinor.Sprout.Windows.UserControls.Docking;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 {

@@ -1,6 +1,5 @@
 #region Using Directives
 
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Validation;
@@ -24,20 +23,12 @@ using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Windows;
-using Alrinor.Sprout.Windows.Appearance;
-using Alrinor.Sprout.Windows.ComponentModel;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
-using Alrinor.Sprout.Windows.Components.Geospatial.Views;
-using Alrinor.Sprout.Windows.Contracts;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Windows.Controls.Primitives;
-using Alrinor.Sprout.Windows.Logging;
-using Alrinor.Sprout.Windows.ViewModels.Documents;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Contracts;
-using Alrinor.Sprout.Workspace.Documents;
 using Alrinor.Sprout.Branding;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
@@ -65,8 +56,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using System.Runtime.CompilerServices;
-using Alrinor.Sprout.Geomatics.Geospatial.OpenData;
-using Alrinor.Sprout.Windows.Components.Geospatial.Utilities;
 
 #endregion
 
@@ -118,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
             var arcGISMapImageSubLayers = ArcGISMapImageServer.GetLayers(arcGISMapImageServer.Layer, l => l.IsVisible);
 			foreach (var arcGISMapImageSubLayer in arcGISMapImageSubLayers)
 			{
-				var webFeatureInfoItemViewModel = new WebFeatureInfoItemViewModel(this.DocumentContext, arcGISMapImageSubLayer, tileDefinition, extendedPosition, WebFeatureInfoKind.ArcGIS);
+				var webFeatureInfoItemViewModel = new WebFeatureInfoItemViewModel(this.DocumentContext, arcGISMapImageSubLayer, tileDefinition, extendedPosition, WebFeatureInfoKind.FeatureQueryResult);
 				webFeatureInfoItemViewModel.PropertyChanged += this.OnItemViewModelPropertyChanged;
 				if (await webFeatureInfoItemViewModel.GetFeatureInfo(this.cancellationTokenSource.Token))
 				{

@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
                 // two-dimensional and the WGS84 latitude and longitude depend on the document
                 // perspective.
                 ExtendedPosition point = new ExtendedPosition(
-                    new Position(CoordinateReferenceSystem.LocalGrid, pickedPoint.GetX(), pickedPoint.GetY(), double.NaN, DimensionKind.TwoDimensional),
+                    new Position(CoordinateReferenceSystem.LocalGrid, pickedPoint.GetX(), pickedPoint.GetY(), double.NaN, DimensionKind.XY),
                     DataSource.UserEntered,
                     DocumentContext.Perspective);
 
@@ -64,8 +64,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
                     return;
                 }
 
-                double latitude = point.WGS84Latitude.ToLatitudeInUnit(AngularUnit.Radian);
-                double longitude = point.WGS84Longitude.ToLongitudeInUnit(AngularUnit.Radian);
+                double latitude = point.WGS84Latitude.ToLatitudeInUnit(AngularUnit.Radians);
+                double longitude = point.WGS84Longitude.ToLongitudeInUnit(AngularUnit.Radians);
 
                 // The place name, images and service feature details are fetched one after
                 // another; each await finishes before the next starts, so a failure in an earlier

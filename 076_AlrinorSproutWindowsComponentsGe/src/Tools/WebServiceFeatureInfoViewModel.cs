@@ -5,13 +5,9 @@ using Esri.ArcGISRuntime.Mapping;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Interactivity;
-using Alrinor.Sprout.Model.Constants;
-using Alrinor.Sprout.Windows.Components.Base;
 using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
 using Esri.ArcGISRuntime.Geometry;
-using Esri.ArcGISRuntime.UI.Controls;
 using Alrinor.Sprout.Interactivity.Overlay;
-using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels.MapillaryViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 {
@@ -277,6 +273,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
         {
         }
 
+#if OTHER_DOMAIN_VERSION // Another version of CopyImageToLibrary (built from .5.cs): a WebImageViewModel.MediaSource, WebFeatureHelper and IFileBacked that no part holds.
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes",
             Justification = "Unpredictability of Esri.ArcGISRuntime exceptions.")]
         public async void CopyImageToLibrary()
@@ -365,6 +362,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
                 Logger.Warn(ex);
             }
         }
+#endif
 
         public void CopyToCodeTable(object arg)
         {

@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
     /// <summary>
     /// A view model for downloading the features of an ArcGIS feature layer.
     /// </summary>
-    public sealed class ArcGISFeatureLayerDownloadItemViewModel : DownloadItemBaseViewModel
+    public sealed partial class ArcGISFeatureLayerDownloadItemViewModel : DownloadItemBaseViewModel
     {
         #region Fields
 

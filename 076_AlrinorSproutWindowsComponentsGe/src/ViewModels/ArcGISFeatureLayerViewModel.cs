@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
   /// A downloadable layer from an ArcGIS feature server, listed for the selected area alongside WFS
   /// features.
   /// </summary>
-  public sealed class ArcGISFeatureLayerViewModel : BaseViewModel, IWebFeatureViewModel
+  public sealed partial class ArcGISFeatureLayerViewModel : BaseViewModel, IWebFeatureViewModel
   {
     private readonly ArcGISFeatureServer arcGISFeatureServer;
     private readonly FeatureLayer featureLayer;

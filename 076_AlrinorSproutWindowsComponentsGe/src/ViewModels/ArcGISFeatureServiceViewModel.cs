@@ -9,7 +9,6 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
     using ComponentModel;
     using ComponentModel.Validation;
 
-    using Contracts.Geospatial.Esri;
 
     using Dom.Persistence.Settings;
 
@@ -23,6 +22,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
 
     using Windows.UserControls.TaskDialog;
     using Windows.ViewModels;
+    using Workspace;
     using Windows;
     using Windows.Components.Geospatial.Properties;
 
@@ -149,7 +149,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
         /// </summary>
         public override string ServiceKind
         {
-            get { return Constants.ArcGIS; }
+            get { return Key.Values.ArcGIS; }
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
 
                     // The whole layer list is rebuilt through one appender, so a reconnect
                     // replaces earlier entries instead of adding to them.
-                    using (var appender = new BindableCollectionAppender<NodeViewModel<ArcGISFeatureLayerViewModel>>(this.Features))
+                    using (var appender = new Alrinor.Sprout.ComponentModel.BindableCollectionAppender<NodeViewModel<ArcGISFeatureLayerViewModel>>(this.Features))
                     {
                         appender.Clear();
 

@@ -9,7 +9,7 @@ using Esri.ArcGISRuntime.Mapping;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
 
-public sealed class ArcGISMapImageLayerViewModel : PropertyChangedBase
+public sealed partial class ArcGISMapImageLayerViewModel : PropertyChangedBase
 {
 	private readonly ArcGISMapImageServiceViewModel arcGISMapImageServiceViewModel;
 

@@ -22,6 +22,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
     /// <summary>
     ///   ArcGIS Map Image service view model.
     /// </summary>

@@ -6,6 +6,7 @@ using Alrinor.Sprout.Windows.Components.Geospatial.Properties;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
 
     public sealed class ArcGISPortalItemViewModel
     {

@@ -11,6 +11,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
     public sealed partial class CswRecordResourceViewModel : PropertyChangedBase
     {
         /// <summary>

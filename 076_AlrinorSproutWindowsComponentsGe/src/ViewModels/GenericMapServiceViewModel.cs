@@ -1,6 +1,5 @@
 using System;
 using Alrinor.Sprout.ComponentModel.Validation;
-using Alrinor.Sprout.ComponentModel.Validation.Rules;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
@@ -11,6 +10,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
     /// <summary>
     ///     Class GenericMapServiceViewModel.
     /// </summary>

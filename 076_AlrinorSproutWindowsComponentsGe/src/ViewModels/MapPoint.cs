@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
     ///     Class MapPoint.
     /// </summary>
     /// <seealso cref="Alrinor.Sprout.Windows.Components.Geospatial.ViewModels.MapItem" />
-    public class MapPoint : MapItem
+    public partial class MapPoint : MapItem
     {
         /// <summary>
         ///     The location

@@ -17,6 +17,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
     public abstract class MapServiceViewModel : PropertyChangedBase, IDataValidator,
         INotifyDataErrorInfoEx, INotifyDataErrorInfo, IValidationAggregator, IValidationRuleProvider
     {

@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
     using System.Threading;
     using System.Threading.Tasks;
 
-    public sealed class WebFeatureDownloadItemViewModel : DownloadItemBaseViewModel
+    public sealed partial class WebFeatureDownloadItemViewModel : DownloadItemBaseViewModel
     {
         private readonly IDocumentContext documentContext;
         private readonly WfsFeature wfsFeature;
@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
                         // The importer writes the number of imported features into the local count
                         // through the ref argument; Count is set from it only after the import
                         // returns.
-                        var result = importer.Import(this.wfsFeature, this.selectionSouthWest, this.selectionNorthEast, this.maxNumberOfFeatures, ref count);
+                        var result = importer.Import(this.wfsFeature, this.selectionSouthWest, this.selectionNorthEast, this.maxNumberOfFeatures, out count);
 
                         if (result != null)
                         {

@@ -80,10 +80,10 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
     public bool CanDisplayObject
     {
       // All structured kinds share the object view, which shows the parsed attributes.
-      get => selectedWebFeatureInfoKind == WebFeatureInfoKind.Object ||
-           selectedWebFeatureInfoKind == WebFeatureInfoKind.GeoJSON ||
+      get => selectedWebFeatureInfoKind == WebFeatureInfoKind.FeatureQueryResult ||
+           selectedWebFeatureInfoKind == WebFeatureInfoKind.GeoJson ||
            selectedWebFeatureInfoKind == WebFeatureInfoKind.Gml ||
-           selectedWebFeatureInfoKind == WebFeatureInfoKind.Any;
+           selectedWebFeatureInfoKind == WebFeatureInfoKind.Xml;
     }
 
     public bool CanDisplayText
@@ -316,17 +316,17 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
           case WebFeatureInfoKind.Html:
             Html = ReadText(result as byte[]);
             return !string.IsNullOrEmpty(html);
-          case WebFeatureInfoKind.Object:
+          case WebFeatureInfoKind.FeatureQueryResult:
             ReadFeatureCollection(result as FeatureQueryResult);
             // For the feature kinds, success means the answer held attributes; entities alone do
             // not count.
             return Attributes?.Count > 0;
-          case WebFeatureInfoKind.GeoJSON:
+          case WebFeatureInfoKind.GeoJson:
             ReadGeoJson(result as byte[]);
             return Attributes?.Count > 0;
           case WebFeatureInfoKind.Gml:
           // Any is read as GML/WFS XML, the same as Gml.
-          case WebFeatureInfoKind.Any:
+          case WebFeatureInfoKind.Xml:
             ReadXml(result as byte[]);
             return Attributes?.Count > 0;
           default:
@@ -360,7 +360,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
         switch (attribute.Value)
         {
           case int _:
-            codeAttribute.AttributeType = CodeAttributeType.Number;
+            codeAttribute.AttributeType = CodeAttributeType.Real;
             break;
           case double _:
             codeAttribute.AttributeType = CodeAttributeType.Real;
@@ -385,7 +385,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
       // server supports it; any other such kind is hidden.
       if ((int)kind > 8)
       {
-        if (kind == WebFeatureInfoKind.GeoJSON)
+        if (kind == WebFeatureInfoKind.GeoJson)
         {
           if ((((IServiceServer)serviceServer).WebFeatureInfoKind & kind) != kind)
           {
@@ -395,7 +395,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
           return !(((int)((IServiceServer)serviceServer).WebFeatureInfoKind & 8) == 8);
         }
 
-        if (kind != WebFeatureInfoKind.Object)
+        if (kind != WebFeatureInfoKind.FeatureQueryResult)
         {
           return false;
         }
@@ -405,7 +405,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
 
       // Of the kinds with value 8 or less, only Any and Text are offered, each only when the
       // server's supported kinds contain it.
-      if (kind == WebFeatureInfoKind.Any ||
+      if (kind == WebFeatureInfoKind.Xml ||
           kind == WebFeatureInfoKind.Text)
       {
         return (((IServiceServer)serviceServer).WebFeatureInfoKind & kind) == kind;
@@ -434,7 +434,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
           return CodeKind.Figure;
       }
 
-      return CodeKind.Unknown;
+      return CodeKind.Undefined;
     }
 
     private bool FilterWebFeatureInfoKind(object arg)
@@ -590,8 +590,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
               if (GeoJSONImport.TryCreateEntities(fc,
                                                   Name,
                                                   DataSource.UserEntered,
-                                                  ref entities,
-                                                  ref attributes))
+                                                  out entities,
+                                                  out attributes))
               {
                 ProcessFeatureInfos(attributes, entities);
               }

@@ -13,6 +13,7 @@ using Position = Alrinor.Sprout.Dom.Position;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
 {
+    using Resources = Alrinor.Sprout.Windows.Components.Geospatial.Properties.Resources;
   public sealed partial class WebImageViewModel : PropertyChangedBase
   {
     private readonly Feature feature;

@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
   /// A downloadable feature type from a WFS server, offered for the selected area like the ArcGIS
   /// layers.
   /// </summary>
-  public sealed class WfsFeatureViewModel : BaseViewModel, IWebFeatureViewModel
+  public sealed partial class WfsFeatureViewModel : BaseViewModel, IWebFeatureViewModel
   {
     private readonly WfsFeature wfsFeature;
     private readonly WfsServer wfsServer;

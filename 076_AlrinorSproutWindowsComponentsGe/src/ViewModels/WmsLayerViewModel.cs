@@ -16,7 +16,7 @@ using System.Threading.Tasks;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
 {
-    public sealed class WmsLayerViewModel : PropertyChangedBase
+    public sealed partial class WmsLayerViewModel : PropertyChangedBase
     {
         #region Fields
 

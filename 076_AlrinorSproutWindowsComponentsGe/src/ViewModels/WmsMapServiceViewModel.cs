@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels {
                     HasValidConnection = true;
                 }
             } catch (ServiceException se) {
-                UserControls.TaskDialog.TaskDialog.ShowError(se.Message);
+                Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowError(se.Message);
 
                 using (var appender = new BindableCollectionAppender<WmsLayerViewModel>(Layers)) {
                     appender.Clear();

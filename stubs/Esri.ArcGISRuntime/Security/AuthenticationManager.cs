@@ -12,6 +12,8 @@ namespace Esri.ArcGISRuntime.Security
     {
         private readonly List<Credential> credentials = new List<Credential>();
 
+        private readonly List<ServerInfo> servers = new List<ServerInfo>();
+
         public static AuthenticationManager Current { get; } = new AuthenticationManager();
 
         public IEnumerable<Credential> Credentials => this.credentials;
@@ -19,6 +21,21 @@ namespace Esri.ArcGISRuntime.Security
         public void AddCredential(Credential credential)
         {
             this.credentials.Add(credential);
+        }
+
+        /// <summary>The handler that shows the OAuth sign-in page; nothing calls it here, since no sign-in service answers.</summary>
+        public IOAuthAuthorizeHandler OAuthAuthorizeHandler { get; set; }
+
+        public IEnumerable<ServerInfo> ServerInfos => this.servers;
+
+        public void RemoveAllCredentials()
+        {
+            this.credentials.Clear();
+        }
+
+        public void RegisterServer(ServerInfo serverInfo)
+        {
+            this.servers.Add(serverInfo);
         }
 
         public Task<Credential> GenerateCredentialAsync(Uri serviceUri, string username, string password)

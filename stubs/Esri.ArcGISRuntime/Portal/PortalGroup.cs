@@ -1,0 +1,11 @@
+// Stand-in for the Esri ArcGIS Runtime SDK (not served on NuGet here): only the members that this repository
+// calls. It holds no map engine and reaches no ArcGIS server: loading, querying and sign-in answer with nothing.
+namespace Esri.ArcGISRuntime.Portal
+{
+    public class PortalGroup
+    {
+        public string GroupId { get; set; }
+
+        public string Title { get; set; }
+    }
+}
