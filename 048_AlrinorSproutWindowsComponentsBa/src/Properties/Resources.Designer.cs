@@ -4053,5 +4053,173 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Properties {
                 return ((string)(ResourceManager.GetString((string)("WindowLayoutSettings_ResetLayoutButton"), resourceCulture)));
             }
         }
+        
+        public static string ErrorInvalidHostname {
+            get {
+                return ResourceManager.GetString((string)("ErrorInvalidHostname"), resourceCulture);
+            }
+        }
+        
+        public static string ErrorInvalidResolvedIpForHost {
+            get {
+                return ResourceManager.GetString((string)("ErrorInvalidResolvedIpForHost"), resourceCulture);
+            }
+        }
+        
+        public static string ErrorInvalidServerDefinition {
+            get {
+                return ResourceManager.GetString((string)("ErrorInvalidServerDefinition"), resourceCulture);
+            }
+        }
+        
+        public static string ErrorRenamingNotSupported {
+            get {
+                return ResourceManager.GetString((string)("ErrorRenamingNotSupported"), resourceCulture);
+            }
+        }
+        
+        public static string GNSSAntennaManager_LoadingStatus {
+            get {
+                return ResourceManager.GetString((string)("GNSSAntennaManager_LoadingStatus"), resourceCulture);
+            }
+        }
+        
+        public static string GarrolorContentProgram_FailedToNavigateToUrl {
+            get {
+                return ResourceManager.GetString((string)("GarrolorContentProgram_FailedToNavigateToUrl"), resourceCulture);
+            }
+        }
+        
+        public static string GarrolorContentProgram_FailedToOpenContent_NavigationFailed {
+            get {
+                return ResourceManager.GetString((string)("GarrolorContentProgram_FailedToOpenContent_NavigationFailed"), resourceCulture);
+            }
+        }
+        
+        public static string InfoAndSettings_LastPointID {
+            get {
+                return ResourceManager.GetString((string)("InfoAndSettings_LastPointID"), resourceCulture);
+            }
+        }
+        
+        public static string NewProjectView_ProjectTemplates_DeleteMessageBoxCaption {
+            get {
+                return ResourceManager.GetString((string)("NewProjectView_ProjectTemplates_DeleteMessageBoxCaption"), resourceCulture);
+            }
+        }
+        
+        public static string NewProject_PleaseWait {
+            get {
+                return ResourceManager.GetString((string)("NewProject_PleaseWait"), resourceCulture);
+            }
+        }
+        
+        public static string NewSproutProjectDefaultName {
+            get {
+                return ResourceManager.GetString((string)("NewSproutProjectDefaultName"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_AngleBalance_ByDistance {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_AngleBalance_ByDistance"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_AngleBalance_Equally {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_AngleBalance_Equally"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_AngleBalance_NoDistribution {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_AngleBalance_NoDistribution"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_HeightBalance_ByDistance {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_HeightBalance_ByDistance"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_HeightBalance_Equally {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_HeightBalance_Equally"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_HeightBalance_NoDistribution {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_HeightBalance_NoDistribution"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_Method_2DHelmert_Disabled {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_Method_2DHelmert_Disabled"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_Method_2DHelmert_Enabled {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_Method_2DHelmert_Enabled"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_Method_CompassRule_Disabled {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_Method_CompassRule_Disabled"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_Method_CompassRule_Enabled {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_Method_CompassRule_Enabled"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_Method_LeastSquares_Disabled {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_Method_LeastSquares_Disabled"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_Method_LeastSquares_Enabled {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_Method_LeastSquares_Enabled"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_Method_NoAdjustment_Disabled {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_Method_NoAdjustment_Disabled"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_Method_NoAdjustment_Enabled {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_Method_NoAdjustment_Enabled"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_Method_TransitRule_Disabled {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_Method_TransitRule_Disabled"), resourceCulture);
+            }
+        }
+        
+        public static string ToolTip_TPS_Adjustment_Method_TransitRule_Enabled {
+            get {
+                return ResourceManager.GetString((string)("ToolTip_TPS_Adjustment_Method_TransitRule_Enabled"), resourceCulture);
+            }
+        }
+        
+        public static string Version {
+            get {
+                return ResourceManager.GetString((string)("Version"), resourceCulture);
+            }
+        }
     }
 }

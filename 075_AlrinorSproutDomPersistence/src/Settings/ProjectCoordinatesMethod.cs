@@ -14,6 +14,11 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
     BasePoint = 1,
 
     
-    Selection = 2
+    Selection = 2,
+
+    // Names that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
+    Shift = 3,
+
+    FalseEastingNorthing = 4
   }
 }

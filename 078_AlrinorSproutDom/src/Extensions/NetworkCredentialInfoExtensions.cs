@@ -19,5 +19,14 @@ namespace Alrinor.Sprout.Dom.Extensions
             var password = string.IsNullOrEmpty(credentialInfo.EncryptedPassword) ? string.Empty : credentialInfo.EncryptedPassword.Decrypt(PasswordKey);
             return new NetworkCredential(credentialInfo.User, password);
         }
+
+        /// <summary>
+        /// Stores <paramref name="password"/> encrypted, as <see cref="GetNetworkCredential"/> reads it back; null stores none.
+        /// </summary>
+        public static void SetPassword(this INetworkCredentialInfo credentialInfo, System.Security.SecureString password)
+        {
+            var plain = password == null ? string.Empty : new NetworkCredential(string.Empty, password).Password;
+            credentialInfo.EncryptedPassword = string.IsNullOrEmpty(plain) ? string.Empty : plain.Encrypt(PasswordKey);
+        }
     }
 }

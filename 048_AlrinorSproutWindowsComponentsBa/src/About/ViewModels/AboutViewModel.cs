@@ -10,6 +10,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Caliburn.Micro;
 using Alrinor.Sprout.Branding;
+using LicenseSettings = Alrinor.Sprout.Branding.LicenseSettings;
 using Alrinor.Sprout.ComponentModel.Contracts;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Extensions;
@@ -480,7 +481,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.About.ViewModels
             else
             {
                 // Show the application version
-                var version = Assembly.GetAssembly(typeof(Licensing.Output.IFeatureLicense)).GetName()
+                var version = System.Reflection.Assembly.GetAssembly(typeof(Licensing.Output.IFeatureLicense)).GetName()
                     .Version;
 
                 // When no update info is available, an entry is built from the licensing assembly

@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.HelpAndSupport.ViewModels
     {
         #region fields
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly ILocalizationDataRepository localizationRepository;
         private readonly IAssetsProxyService videosService;
         private bool isBusy;
@@ -156,7 +156,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.HelpAndSupport.ViewModels
         public void LaunchHelp()
         {
             // get the help browser service and call the launch help method;
-            ServiceProvider.Current.GetExport<IHelpBrowser>().Value.Open();
+            ServiceProvider.Current.GetExport<Alrinor.Sprout.ComponentModel.Contracts.IHelpBrowser>().Value.Open();
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Adjustment.ViewModels;
-using Alrinor.Sprout.Windows.Components.Resources;
 using Alrinor.Sprout.Workspace.Project;
 using System;
 using System.Collections.Generic;
@@ -105,7 +104,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
     {
       get
       {
-        return (int)Math.Sqrt(this.adjustmentSettings.Value.AbsoluteErrorEllipseVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.adjustmentSettings.Value.AbsoluteErrorEllipseVisualisationScaleFactor);
       }
 
       set
@@ -140,7 +139,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
     {
       get
       {
-        return (int)Math.Sqrt(this.DefaultAdjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.DefaultAdjustmentSettings.AbsoluteErrorEllipseVisualisationScaleFactor);
       }
     }
 
@@ -547,7 +546,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
     {
       get
       {
-        return (int)Math.Sqrt(this.adjustmentSettings.Value.RelativeErrorEllipseVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.adjustmentSettings.Value.RelativeErrorEllipseVisualisationScaleFactor);
       }
 
       set
@@ -574,7 +573,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
     {
       get
       {
-        return (int)Math.Sqrt(this.DefaultAdjustmentSettings.RelativeErrorEllipseVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.DefaultAdjustmentSettings.RelativeErrorEllipseVisualisationScaleFactor);
       }
     }
 
@@ -586,7 +585,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
     {
       get
       {
-        return (int)Math.Sqrt(this.adjustmentSettings.Value.ReliabilityBoxVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.adjustmentSettings.Value.ReliabilityBoxVisualisationScaleFactor);
       }
 
       set
@@ -611,7 +610,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
     {
       get
       {
-        return (int)Math.Sqrt(this.DefaultAdjustmentSettings.ReliabilityBoxVisualisationScaleFactor);
+        return (int)System.Math.Sqrt(this.DefaultAdjustmentSettings.ReliabilityBoxVisualisationScaleFactor);
       }
     }
 

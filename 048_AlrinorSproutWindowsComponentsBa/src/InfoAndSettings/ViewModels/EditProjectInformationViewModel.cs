@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 	/// </summary>
 	public sealed class EditProjectInformationViewModel : Conductor<Screen>.Collection.AllActive, IEditableObject, ISettingGroup, IHandle<GlobalCatalogChangedEventArgs>
 	{
-		private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+		private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
 		private ProjectInformationViewModel originProjectInformationViewModel;
 

@@ -499,8 +499,8 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             var kind = (DimensionKind)o;
             switch (kind)
             {
-                case DimensionKind.Dimension2D:
-                case DimensionKind.Dimension3D:
+                case DimensionKind.XY:
+                case DimensionKind.XYZ:
                     return true;
                 default:
                     return false;
@@ -563,7 +563,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             base.OnInitialize();
             // The list is built once per view model, with 3D passed to EnumViewModel, and it uses
             // the same filter and name selector shown in this class.
-            this.arcDimensionKindViewModel = new EnumViewModel(typeof(DimensionKind), DimensionKind.Dimension3D, FilterArcDimensionKind, NameSelectorArcDimensionKind);
+            this.arcDimensionKindViewModel = new EnumViewModel(typeof(DimensionKind), DimensionKind.XYZ, FilterArcDimensionKind, NameSelectorArcDimensionKind);
             this.Refresh();
         }
 
@@ -574,12 +574,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
         private static string NameSelectorArcDimensionKind(object o)
         {
             var kind = (DimensionKind)o;
-            if (kind == DimensionKind.Dimension2D)
+            if (kind == DimensionKind.XY)
             {
                 return Resources.FeatureCodingParametersView_Arcs_XYH;
             }
 
-            if (kind == DimensionKind.Dimension3D)
+            if (kind == DimensionKind.XYZ)
             {
                 return Resources.FeatureCodingParametersView_Arcs_XYZ;
             }

@@ -8,6 +8,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
     using Alrinor.Sprout.Utility.Events;
     using Alrinor.Sprout.Dom.Gnss;
     using Alrinor.Sprout.Core.Modularity;
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
     using Alrinor.Sprout.Workspace.Project;
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Utility;
@@ -541,7 +542,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
                     // Only a GNSS single band license is checked out. Ignore other bands:
                     settings.ProcessingParameters.FrequencyBand = FrequencyBand.L1;
                     settings.StoreFixedResultsImmediately = false;
-                    settings.ProcessingParameters.SolutionKind = SolutionKind.SinglePoint;
+                    settings.ProcessingParameters.SolutionKind = SolutionKind.Single;
                     settings.ProcessingParameters.UseXRTK = false;
                 }
             }
@@ -567,7 +568,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
                     // Only a GNSS single band license is checked out. Ignore other bands:
                     settings.StoreFixedResultsImmediately = false;
                     settings.ProcessingParameters.FrequencyBand = FrequencyBand.L1;
-                    settings.ProcessingParameters.SolutionKind = SolutionKind.SinglePoint;
+                    settings.ProcessingParameters.SolutionKind = SolutionKind.Single;
                 }
             }
             else

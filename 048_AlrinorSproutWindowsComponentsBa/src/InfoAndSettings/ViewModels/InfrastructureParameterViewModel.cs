@@ -12,8 +12,6 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Components;
-using Alrinor.Sprout.Workspace.Configuration;
 using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels

@@ -6,7 +6,6 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom.Level;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.Surveying.Reductions.HeightDifference;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace;
 using JetBrains.Annotations;
@@ -387,7 +386,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
                 // Only these two methods are offered for selection. Any other enum value,
                 // including ones added later, is hidden unless it is listed here.
                 case LevelLineBalanceMethod.ByAlrinor:
-                case LevelLineBalanceMethod.Equal:
+                case LevelLineBalanceMethod.Equally:
                     return true;
                 default:
                     return false;
@@ -436,7 +435,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             // The view model is created here and not in the constructor, so the list exists only
             // once the screen is initialized. Before that, LevelLineBalanceMethods returns null.
             // Equal is passed as the initial selection, and the filter limits the offered values.
-            levelLineBalanceMethodsViewModel = new EnumViewModel(typeof(LevelLineBalanceMethod), LevelLineBalanceMethod.Equal, FilterLevelLineBalanceMethod);
+            levelLineBalanceMethodsViewModel = new EnumViewModel(typeof(LevelLineBalanceMethod), LevelLineBalanceMethod.Equally, FilterLevelLineBalanceMethod);
             Refresh();
         }
 

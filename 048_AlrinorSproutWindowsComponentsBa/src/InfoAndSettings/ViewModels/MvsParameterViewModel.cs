@@ -5,16 +5,14 @@ using System.Windows.Controls;
 using Caliburn.Micro;
 using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.Core.Modularity;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Windows.Components.Imaging.ViewModels;
 using Alrinor.Sprout.Windows.Components.Tools;
 using Alrinor.Sprout.Windows.Components.Backstage.Properties;
-using Alrinor.Sprout.Windows.Persistence;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
-using Alrinor.Sprout.Windows.Components.ImageBasedEvaluation;
-using Alrinor.Sprout.Windows.Extensions;
 using Alrinor.Sprout.Windows.Components.Imaging.ViewModels.Bundling;
 
 namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels

@@ -3,6 +3,7 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.Backstage.Misc.ViewModels;
 using Alrinor.Sprout.Windows.Components.Backstage.Properties;
 using Alrinor.Sprout.Workspace;
@@ -145,7 +146,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
                 // The first/second pair follows the project's coordinate order. With NorthEast,
                 // first is northing and second is easting; with any other order, first is easting
                 // and second is northing.
-                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthEast)
+                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     return DefaultStakeoutSettings.NorthingTolerance;
                 }
@@ -163,7 +164,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             {
                 // The header order must match the FirstToleranceValue order, or a label would sit
                 // over the other axis' value.
-                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthEast)
+                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     return Resources.Stakeout_Settings_NorthingTolerance;
                 }
@@ -179,7 +180,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
         {
             get
             {
-                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthEast)
+                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     return NorthingTolerance;
                 }
@@ -191,7 +192,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             {
                 // This goes through the NorthingTolerance/EastingTolerance setters, so the
                 // near-equality guard and the save apply here as well.
-                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthEast)
+                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     NorthingTolerance = value;
                     return;
@@ -367,7 +368,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             {
                 // This is the inverse of FirstToleranceFallbackValue. With NorthEast it gives the
                 // default easting tolerance; otherwise it gives the default northing tolerance.
-                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder != CoordinateOrder.NorthEast)
+                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder != CoordinateOrder.NorthingEasting)
                 {
                     return DefaultStakeoutSettings.NorthingTolerance;
                 }
@@ -384,7 +385,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             get
             {
                 // This is the counterpart of FirstToleranceHeader and uses the same order rule.
-                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthEast)
+                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthingEasting)
                 {
                     return Resources.Stakeout_Settings_EastingTolerance;
                 }
@@ -402,7 +403,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             {
                 // This is the mirror of FirstToleranceValue. It reads northing unless the order is
                 // NorthEast, so both rows together always cover both axes.
-                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder != CoordinateOrder.NorthEast)
+                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder != CoordinateOrder.NorthingEasting)
                 {
                     return NorthingTolerance;
                 }
@@ -414,7 +415,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             {
                 // Routes through the axis setters so the value is saved to the project like a
                 // direct edit.
-                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder != CoordinateOrder.NorthEast)
+                if (ProjectSettings.CoordinateSystemSettings.CoordinateOrder != CoordinateOrder.NorthingEasting)
                 {
                     NorthingTolerance = value;
                     return;

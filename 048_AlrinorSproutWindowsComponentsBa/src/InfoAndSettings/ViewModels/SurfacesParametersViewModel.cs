@@ -2,15 +2,17 @@ using System;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Core.Modularity;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Dom.Windows.Features;
 using Alrinor.Sprout.Math;
+using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Windows.Components.Backstage.Misc.ViewModels;
 using Alrinor.Sprout.Windows.Components.Backstage.Properties;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Elements;
+using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 
 namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels

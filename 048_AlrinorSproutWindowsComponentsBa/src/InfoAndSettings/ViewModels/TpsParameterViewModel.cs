@@ -17,7 +17,6 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
     using Sprout.Dom.Windows.Tps.Applications;
     using Sprout.Workspace;
     using Sprout.Workspace.Project;
-    using Utility.Extensions;
 
     #endregion
 
@@ -235,7 +234,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
                     // max 2D error check off, computed scale on, and no angle distribution. Only
                     // the settings object is changed here, not the AngleBalanceMethods selector,
                     // so the angle selector can keep showing its previous value.
-                    if (value.Equals(TPSTraverseAdjustmentMethod.HelmertMethod2D))
+                    if (value.Equals(TPSTraverseAdjustmentMethod.Helmert2D))
                     {
                         this.tpsSettings.Value.IsMax2DErrorEnabled = false;
                         this.tpsSettings.Value.ApplyComputedScale = true;
@@ -404,7 +403,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             {
                 // This is derived from the current method, so it is not raised on its own.
                 // Bindings to it update only on Refresh.
-                return !TPSTraverseAdjustmentMethod.HelmertMethod2D.Equals(this.CurrentTraverseAdjustmentMethods);
+                return !TPSTraverseAdjustmentMethod.Helmert2D.Equals(this.CurrentTraverseAdjustmentMethods);
             }
         }
 
@@ -717,10 +716,10 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
             TPSTraverseAdjustmentMethod method = (TPSTraverseAdjustmentMethod)o;
             switch (method)
             {
-                case TPSTraverseAdjustmentMethod.NoAdjustment:
+                case TPSTraverseAdjustmentMethod.None:
                 case TPSTraverseAdjustmentMethod.CompassRule:
                 case TPSTraverseAdjustmentMethod.TransitRule:
-                case TPSTraverseAdjustmentMethod.HelmertMethod2D:
+                case TPSTraverseAdjustmentMethod.Helmert2D:
                 case TPSTraverseAdjustmentMethod.LeastSquares:
                     return true;
             }
@@ -846,10 +845,10 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
                 TPSTraverseAdjustmentMethod val = (TPSTraverseAdjustmentMethod)arg;
                 switch (val)
                 {
-                    case TPSTraverseAdjustmentMethod.NoAdjustment:
+                    case TPSTraverseAdjustmentMethod.None:
                     case TPSTraverseAdjustmentMethod.CompassRule:
                     case TPSTraverseAdjustmentMethod.TransitRule:
-                    case TPSTraverseAdjustmentMethod.HelmertMethod2D:
+                    case TPSTraverseAdjustmentMethod.Helmert2D:
                         // The four classic methods need only the Processing_TPS licence feature. A
                         // failed checkout disables the entry rather than hiding it, because the
                         // filter above still offers it.
@@ -892,7 +891,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
                         return Resources.ToolTip_TPS_Adjustment_Method_LeastSquares_Enabled;
                     }
 
-                    case TPSTraverseAdjustmentMethod.NoAdjustment:
+                    case TPSTraverseAdjustmentMethod.None:
                     if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_TPS))
                     {
                         return Resources.ToolTip_TPS_Adjustment_Method_NoAdjustment_Disabled;
@@ -922,7 +921,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
                         return Resources.ToolTip_TPS_Adjustment_Method_TransitRule_Enabled;
                     }
 
-                    case TPSTraverseAdjustmentMethod.HelmertMethod2D:
+                    case TPSTraverseAdjustmentMethod.Helmert2D:
                     if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_TPS))
                     {
                         return Resources.ToolTip_TPS_Adjustment_Method_2DHelmert_Disabled;

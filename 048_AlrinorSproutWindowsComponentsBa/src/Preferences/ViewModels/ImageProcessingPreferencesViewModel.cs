@@ -253,7 +253,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Preferences.ViewModels
                 newSettings = string.Empty;
             }
 
-            var oldSettings = (string)RegistryUtils.GetValue(Constants.RegistryBase, Constants.MvsSettingsKey, string.Empty);
+            var oldSettings = (string)RegistryUtils.GetValue(Constants.MvsSettingsKey, Constants.RegistryBase, string.Empty);
 
             // The registry is written only when the joined value differs from what is already
             // stored.
@@ -262,7 +262,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Preferences.ViewModels
                 return;
             }
 
-            RegistryUtils.SaveValue(Constants.RegistryBase, Constants.MvsSettingsKey, newSettings);
+            RegistryUtils.SaveValue(Constants.MvsSettingsKey, Constants.RegistryBase, newSettings);
         }
 
         /// <summary>

@@ -11,7 +11,6 @@ using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Windows.Components.Backstage.Misc.ViewModels;
 using Alrinor.Sprout.Windows.Components.Backstage.Properties;
-using Alrinor.Sprout.Windows.Components.Contracts.Views;
 using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Backstage.Preferences.ViewModels

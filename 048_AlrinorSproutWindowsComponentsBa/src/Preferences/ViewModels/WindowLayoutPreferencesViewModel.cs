@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Preferences.ViewModels
 
             // Only an OK result resets the layout; any other answer, including closing the dialog,
             // leaves the current arrangement untouched.
-            if (Notification.Show(taskDialogParameters) == TaskDialogResult.OK)
+            if (Notification.Show(taskDialogParameters) == TaskDialogResult.Ok)
             {
                 this.ResetLayout();
             }

@@ -1,6 +1,7 @@
 namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 {
     using System;
+    using Alrinor.Sprout.Windows.Components.Backstage.Properties;
     using System.Linq;
     using System.Net;
     using System.Net.Sockets;
@@ -48,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         // Methods
         static CreateNewServerLocationViewModel()
         {
-            Logger = LogManager.GetCurrentClassLogger();
+            Logger = NLog.LogManager.GetCurrentClassLogger();
         }
         /// <summary>
         /// Two checks: syntax first, then a DNS lookup; a name that fails either leaves the dialog

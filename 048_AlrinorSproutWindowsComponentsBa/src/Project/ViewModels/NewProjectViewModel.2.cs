@@ -14,7 +14,6 @@ using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Extensions.IO;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;

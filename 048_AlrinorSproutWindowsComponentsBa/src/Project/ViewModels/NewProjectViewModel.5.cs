@@ -11,13 +11,11 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 
     using Caliburn.Micro;
 
-    using Alrinor.Exchange.Services.ServiceInterface.Common;
-    using Alrinor.Sprout.Branding.Product;
+    using static Alrinor.Sprout.Branding.Product;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Coding;
     using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.Dom.Project;
-    using Alrinor.Sprout.Dom.Workflow;
     using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Interactivity;
     using Alrinor.Sprout.Math.Units;
@@ -28,21 +26,10 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
     using Alrinor.Sprout.Windows.Components.Backstage.Properties;
     using NLog;
 
-    using Factory = Alrinor.Sprout.Workspace.Project.Factory;
-    using Alrinor.Sprout.Windows.Components.ImportExport.ViewModels;
-    using Alrinor.Sprout.Windows.Components.Backstage.Assets.Interfaces;
-    using Alrinor.Sprout.Windows.Components.Backstage.Assets.ViewModels;
-    using Alrinor.Sprout.Windows.ViewModels.Assets;
-    using Alrinor.Sprout.Windows.Components.Web;
     using Alrinor.Sprout.Web;
-    using Alrinor.Sprout.Windows.Components.Backstage.Interfaces;
-    using Tool = Alrinor.Sprout.Dom.Workflow.Tool;
-    using Alrinor.Sprout.Windows.Components.Workflows.ViewModels;
     using Alrinor.Sprout.Windows.Controls.Telerik;
     using Alrinor.Sprout.Windows.Components.Misc.Backstage;
-    using Alrinor.Sprout.Windows.Components.ViewModels.Sorting;
     using Alrinor.Sprout.ComponentModel.ViewModels;
-    using Alrinor.Sprout.Windows.Components.ViewModels.Settings;
     using Alrinor.Sprout.Workspace;
 
     /// <summary>

@@ -186,7 +186,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         /// </summary>
         internal static object GetCurrentClassLogger()
         {
-            return LogManager.GetCurrentClassLogger();
+            return NLog.LogManager.GetCurrentClassLogger();
         }
 
         /// <summary>

@@ -13,7 +13,6 @@ using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Windows;
-using Alrinor.Sprout.Windows.Components.Backstage.Project.Models;
 using Alrinor.Sprout.Windows.Components.Backstage.Properties;
 using Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels;
 using Alrinor.Sprout.Windows.Components.Contracts;

@@ -19,40 +19,20 @@ using System.Collections.ObjectModel;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using Alrinor.Exchange.Services.ServiceInterface.Messages;
-using Alrinor.Sprout.Component.Contracts;
-using Alrinor.Sprout.Component.Contracts.Services;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Dom.Persistence.Contracts.Settings;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Angles;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Service.Clients;
-using Alrinor.Sprout.Service.Contracts.Server;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.ComponentModel.TypeDescriptors;
-using Alrinor.Sprout.Windows.Components.Backstage.Helpers;
 using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
 using Alrinor.Sprout.Windows.Components.Geospatial.Views;
-using Alrinor.Sprout.Windows.Components.Services.Navigation;
-using Alrinor.Sprout.Windows.Helpers;
-using Alrinor.Sprout.Windows.Services.Navigation;
-using Alrinor.Sprout.Windows.ViewModels.DataEntryViewModels;
 using Alrinor.Sprout.Workspace.Session;
 using NLog;
-using Alrinor.Sprout.Media.Video;
-using Alrinor.Sprout.Component.Contracts.Geospatial;
-using Alrinor.Sprout.Component.Contracts.Points;
 using Alrinor.Sprout.Windows.Components.Backstage.Project;
-using Alrinor.Sprout.Windows.Components.Backstage.Project.Helpers;
-using Alrinor.Sprout.Dom.Persistence.Contracts.Configuration;
-using Alrinor.Sprout.Operations.ProjectFiles;
-using Alrinor.Sprout.Windows.Components.Backstage.Control.Models;
-using Alrinor.Sprout.Windows.Components.Backstage.Control.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 {
@@ -110,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 
 		#region Fields
 
-		private static readonly Logger Logger = LogManager.GetLogger(nameof(NewProjectViewModel));
+		private static readonly Logger Logger = NLog.LogManager.GetLogger(nameof(NewProjectViewModel));
 
 		/// <summary>
 		/// Static fields are read once per type load and shared by all instances. A change to the

@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         IValidationAggregator,
         IValidationRuleProvider
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly Session activeSession;
         private readonly Lazy<BindableCollection<CodeTableViewModel>> codeTables;
         private readonly bool isEditable;

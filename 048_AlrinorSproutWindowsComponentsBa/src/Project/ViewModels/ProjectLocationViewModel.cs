@@ -1,13 +1,13 @@
 namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 {
     using System;
+    using Alrinor.Sprout.Windows.Components.Backstage.Properties;
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using System.Runtime.CompilerServices;
     using Caliburn.Micro;
     using Alrinor.Sprout.Dom.Project;
-    using Alrinor.Sprout.Windows.Components.Backstage.ComponentModel;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Session;
 

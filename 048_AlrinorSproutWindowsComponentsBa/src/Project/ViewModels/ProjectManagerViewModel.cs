@@ -56,10 +56,10 @@ public sealed class ProjectManagerViewModel : Caliburn.Micro.Screen
                 )
             },
             {
-                nameof(ProjectReferenceViewModel.LastUpdate),
+                nameof(ProjectReferenceViewModel.LastAccessedDateTime),
                 new KeyValuePair<string, string>(
                     Res.ProjectManagerViewModel_SortByComboBox_ByLastAccess_Text,
-                    nameof(ProjectReferenceViewModel.LastUpdate))
+                    nameof(ProjectReferenceViewModel.LastAccessedDateTime))
             },
             {
                 nameof(ProjectReferenceViewModel.Created),
@@ -157,10 +157,10 @@ public sealed class ProjectManagerViewModel : Caliburn.Micro.Screen
                 // The first sort key keeps existing projects ahead of missing ones whatever
                 // sorting is chosen; SetSorting relies on this by never removing index 0.
                 this.projectsView.SortDescriptions.Add(
-                    new SortDescription(nameof(ProjectReferenceViewModel.Exists), ListSortDirection.Descending));
+                    new SortDescription(nameof(ProjectReferenceViewModel.IsProjectFileAvailable), ListSortDirection.Descending));
                 // Live sorting on Exists re-sorts a project when its existence flag changes,
                 // without needing a manual Refresh.
-                this.projectsView.LiveSortingProperties.Add(nameof(ProjectReferenceViewModel.Exists));
+                this.projectsView.LiveSortingProperties.Add(nameof(ProjectReferenceViewModel.IsProjectFileAvailable));
                 this.projectsView.IsLiveSortingRequested = true;
 
                 ((INotifyCollectionChanged)this.projectsView.View).CollectionChanged += (s, e) =>

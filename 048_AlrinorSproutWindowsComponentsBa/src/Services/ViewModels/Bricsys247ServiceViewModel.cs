@@ -6,6 +6,7 @@ using System.Security;
 using Caliburn.Micro;
 
 using Alrinor.Sprout.Core.Modularity;
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Persistence.Settings;

@@ -7,7 +7,6 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
     using System.Threading.Tasks;
 
     using Caliburn.Micro;
-    using Caliburn.Micro.Extensions;
 
     using Alrinor.Sprout.Branding;
     using Alrinor.Sprout.Dom.Persistence;
@@ -23,7 +22,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
     public abstract class GeospatialServiceViewModel : ServiceItem
     {
         #region Constants
-        private static readonly NLog.Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         #endregion
 
         #region Fields

@@ -10,13 +10,13 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
     using Alrinor.Sprout.ComponentModel;
     using Alrinor.Sprout.ComponentModel.Contracts;
     using Alrinor.Sprout.Core.Modularity;
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
     using Alrinor.Sprout.Dom.Persistence;
     using Alrinor.Sprout.Dom.Persistence.Settings;
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Utility.Events;
     using Alrinor.Sprout.Windows.Components.Backstage.Properties;
     using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
-    using Alrinor.Sprout.Windows.Components.Services.ViewModels;
     using Alrinor.Sprout.Windows.UserControls.TaskDialog;
     using Alrinor.Sprout.Windows.ViewModels;
     using Alrinor.Sprout.Workspace;
@@ -196,7 +196,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
             }
 
             // Anything other than OK leaves the settings and the list untouched.
-            if (TaskDialog.ShowWarning((System.Windows.Window)Application.Current.MainWindow, message, Resources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine + Resources.Press_OK_to_continue) != TaskDialogResult.OK)
+            if (TaskDialog.ShowWarning((System.Windows.Window)Application.Current.MainWindow, message, Resources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine + Resources.Press_OK_to_continue) != TaskDialogResult.Ok)
             {
                 return;
             }

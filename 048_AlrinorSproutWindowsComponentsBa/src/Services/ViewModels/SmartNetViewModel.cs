@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
     {
         #region Privates
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
         private static readonly SmartNetServerInfo ManualServer = new SmartNetServerInfo { Label = ServiceResources.SmartNet_EnterManually };
 
         private readonly Timer timer;

@@ -10,7 +10,6 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
     using System.Collections.Specialized;
     using System.IO;
     using Caliburn.Micro;
-    using Alrinor.Sprout.Caliburn.Common;
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Windows.Components.Tools.CodeManager;
     using Alrinor.Sprout.Windows.Components.Contracts;
@@ -28,8 +27,6 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
     using Alrinor.Sprout.Windows.UserControls.TaskDialog;
     using Alrinor.Sprout.Utility;
     using NLog;
-    using Alrinor.Sprout.Windows.Components.Backstage.Common;
-    using Alrinor.Sprout.Windows.Components.Backstage.ComponentModel;
     using Alrinor.Sprout.Windows.Components.Backstage.Tools.Views;
     using Alrinor.Sprout.Branding;
     using Alrinor.Sprout.Persistence.Contracts;
@@ -56,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
         /// </summary>
         private static readonly Lazy<CodeManagerToolViewModel> InstanceField = new Lazy<CodeManagerToolViewModel>(() => new CodeManagerToolViewModel());
 
-        private static readonly NLog.Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         #endregion
 

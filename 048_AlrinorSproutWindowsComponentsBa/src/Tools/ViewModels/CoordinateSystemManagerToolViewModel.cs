@@ -16,7 +16,6 @@ using Alrinor.Sprout.Windows.Components.Backstage.Properties;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.ComponentViewModels;
 using Alrinor.Sprout.Windows.UserControls.TaskDialog;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
@@ -30,6 +29,7 @@ using System.Collections.Specialized;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
+using Application = System.Windows.Application;
 using System.Windows.Input;
 
 namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
   /// Backstage tool over the "Globals" catalog's coordinate systems. It stays subscribed to catalog
   /// and project events only between OnActivate and OnDeactivate.
   /// </summary>
-  public sealed class CoordinateSystemManagerToolViewModel : ToolsItem, IHandle<GlobalCatalogChangedEventArgs>, IHandle, IWeakEventListener<ProjectActivatingEventArgs>, IWeakEventListener, IWeakEventListener<ProjectDeactivatedEventArgs>
+  public sealed class CoordinateSystemManagerToolViewModel : ToolsItem, IHandle<GlobalCatalogChangedEventArgs>, IHandle, IWeakEventListener<ProjectActivatingEventArgs>, Alrinor.Sprout.Utility.Events.IWeakEventListener, IWeakEventListener<ProjectDeactivatedEventArgs>
   {
     [NotNull]
     private readonly Session _activeSession;
@@ -59,7 +59,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
     private GlobalPerspective _globalPerspective;
     [CanBeNull]
     private ProjectPerspective _projectPerspective;
-    private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+    private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
     public CoordinateSystemManagerToolViewModel()
     {
@@ -343,7 +343,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
       // Selection changes re-raise the Can* flags. The handler is detached again in OnDeactivate
       // so activations do not stack handlers.
       this.SelectedCoordinateSystems.CollectionChanged += new NotifyCollectionChangedEventHandler(this.OnSelectedCoordinateSystemCollectionChanged);
-      this._activeSession.ProjectManager.EventAggregator.Subscribe((IWeakEventListener) this);
+      this._activeSession.ProjectManager.EventAggregator.Subscribe((Alrinor.Sprout.Utility.Events.IWeakEventListener) this);
       this._eventAggregator.Subscribe((object) this);
       // The currently active project is seeded here because an activation that happened before
       // subscribing would otherwise be missed.
@@ -366,7 +366,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
       // Once the session is disposed, its project manager's aggregator is not touched, but the
       // global aggregator is still unsubscribed.
       if (!this._activeSession.IsDisposed)
-        this._activeSession.ProjectManager.EventAggregator.Unsubscribe((IWeakEventListener) this);
+        this._activeSession.ProjectManager.EventAggregator.Unsubscribe((Alrinor.Sprout.Utility.Events.IWeakEventListener) this);
       this._eventAggregator.Unsubscribe((object) this);
       this.SelectedCoordinateSystems.CollectionChanged -= new NotifyCollectionChangedEventHandler(this.OnSelectedCoordinateSystemCollectionChanged);
     }

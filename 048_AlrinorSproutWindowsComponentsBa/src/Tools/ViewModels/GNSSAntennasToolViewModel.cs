@@ -3,7 +3,6 @@ using Alrinor.Common;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.Core.Localization;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math.Units;
@@ -49,7 +48,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
         /// <summary>
         /// The Logger.
         /// </summary>
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         private readonly Session activeSession;
 

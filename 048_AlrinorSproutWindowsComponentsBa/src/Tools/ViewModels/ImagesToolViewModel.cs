@@ -3,28 +3,24 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
 	using Caliburn.Micro;
 	using Alrinor.Common;
 	using Alrinor.Exchange.Services.ServiceInterface;
-	using Alrinor.Sprout.Caliburn;
 	using Alrinor.Sprout.ComponentModel;
 	using Alrinor.Sprout.Core.Modularity;
 	using Alrinor.Sprout.Dom;
 	using Alrinor.Sprout.Dom.Imaging;
-	using Alrinor.Sprout.Graphics.Data;
 	using Alrinor.Sprout.Interactivity;
 	using Alrinor.Sprout.Media;
 	using Alrinor.Sprout.Model;
 	using Alrinor.Sprout.Operations;
+	using Alrinor.Sprout.Operations.Contracts;
 	using Alrinor.Sprout.Persistence.Contracts;
 	using Alrinor.Sprout.Utility.Events;
 	using Alrinor.Sprout.Windows;
 	using Alrinor.Sprout.Windows.Components.Backstage.Properties;
 	using Alrinor.Sprout.Windows.Components.Contracts;
 	using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-	using Alrinor.Sprout.Windows.Components.Contracts.Commands;
-	using Alrinor.Sprout.Windows.Components.Localization;
 	using Alrinor.Sprout.Windows.Components.Tools.ImageManager;
 	using Alrinor.Sprout.Windows.Components.Tools.ImageManager.ViewModels;
 	using Alrinor.Sprout.Windows.Components.ViewModels;
-	using Alrinor.Sprout.Windows.Contracts;
 	using Alrinor.Sprout.Windows.Controls.Telerik;
 	using Alrinor.Sprout.Windows.UserControls.TaskDialog;
 	using Alrinor.Sprout.Workspace;
@@ -35,6 +31,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
 	using System.Globalization;
 	using System.Linq;
 	using System.Windows;
+	using Application = System.Windows.Application;
 	using System.Windows.Input;
 
 	/// <summary>
@@ -521,7 +518,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
 					Application.Current.MainWindow, message, content, null, null);
 
 				// Any result other than OK, including closing the dialog, cancels the delete.
-				if (result != TaskDialogResult.OK)
+				if (result != TaskDialogResult.Ok)
 				{
 					return;
 				}

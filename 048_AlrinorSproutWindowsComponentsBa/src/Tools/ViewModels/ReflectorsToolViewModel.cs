@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
@@ -11,9 +10,7 @@ using Alrinor.Sprout.Windows.Components.Backstage.Properties;
 using Alrinor.Sprout.Windows.Components.Backstage.Tools;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Components.Views.Adjustment.TpsView;
 using Alrinor.Sprout.Windows.Controls.Primitives;
-using Alrinor.Sprout.Windows.Interactivity;
 using Alrinor.Sprout.Windows.UserControls.TaskDialog;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Cache;
@@ -25,6 +22,7 @@ using System.Collections.Specialized;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
+using Application = System.Windows.Application;
 using System.Windows.Input;
 
 namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
@@ -228,7 +226,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
                 }
 
                 // Any result other than OK, including closing the dialog, cancels the delete.
-                if (TaskDialog.ShowWarning(Application.Current.MainWindow, title, $"{Resources.This_action_cannot_be_undone}{Environment.NewLine}{Environment.NewLine}{Resources.Press_OK_to_continue}", null, null) != TaskDialogResult.OK)
+                if (TaskDialog.ShowWarning(Application.Current.MainWindow, title, $"{Resources.This_action_cannot_be_undone}{Environment.NewLine}{Environment.NewLine}{Resources.Press_OK_to_continue}", null, null) != TaskDialogResult.Ok)
                 {
                     return;
                 }

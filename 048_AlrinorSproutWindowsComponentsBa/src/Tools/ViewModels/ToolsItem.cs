@@ -10,7 +10,7 @@ using Alrinor.Sprout.Windows.Components.Tools.CoordinateSystem;
 using Alrinor.Sprout.Windows.Components.Tools.Reflectors;
 using Alrinor.Sprout.Windows.Components.Tools.Screens;
 using Alrinor.Sprout.Windows.Components.Tools.Users;
-using IWindowManager = Alrinor.Sprout.Windows.IWindowManager;
+using IWindowManager = Caliburn.Micro.IWindowManager;
 
 namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
 {

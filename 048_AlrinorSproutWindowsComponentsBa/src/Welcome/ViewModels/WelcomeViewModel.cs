@@ -10,8 +10,8 @@ using System.Runtime.CompilerServices;
 using System.Windows.Data;
 using System.Windows.Input;
 using Telerik.Windows.Data;
-using IEventAggregator = Alrinor.Sprout.Core.Modularity.IEventAggregator;
-using ProjectViewModel = Alrinor.Sprout.Windows.Components.ViewModels.ProjectViewModel;
+using IEventAggregator = Caliburn.Micro.IEventAggregator;
+using ProjectViewModel = Alrinor.Sprout.Windows.Components.ViewModels.ProjectReferenceViewModel;
 
 namespace Alrinor.Sprout.Windows.Components.Backstage.Welcome.ViewModels
 {
@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Welcome.ViewModels
 			            e.Accepted = ((ProjectReferenceViewModel)e.Item).IsPinned;
 			        };
 			        this.pinnedProjectsView = this.pinnedProjectsViewSource.View;
-			        this.pinnedProjectsView.SortDescriptions.Add(new SortDescription(nameof(ProjectViewModel.LastChanged), ListSortDirection.Descending));
+			        this.pinnedProjectsView.SortDescriptions.Add(new SortDescription(nameof(ProjectViewModel.LastAccessedDateTime), ListSortDirection.Descending));
 			    }
 
 			    return this.pinnedProjectsView;
@@ -156,7 +156,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Welcome.ViewModels
 			        this.recentProjectsView = this.recentProjectsViewSource;
 			        this.recentProjectsViewSource.SortDescriptors.Add(new SortDescriptor
 			        {
-			            Member = nameof(ProjectViewModel.LastChanged),
+			            Member = nameof(ProjectViewModel.LastAccessedDateTime),
 			            SortDirection = ListSortDirection.Descending
 			        });
 			    }
