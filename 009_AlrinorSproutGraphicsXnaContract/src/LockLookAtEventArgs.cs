@@ -9,6 +9,11 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
 	{
 		private bool isLocked;
 
+		public LockLookAtEventArgs(bool isLocked)
+		{
+			this.isLocked = isLocked;
+		}
+
 		public bool IsLocked
 		{
 			get

@@ -11,6 +11,12 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
 
 		private readonly double deltaY;
 
+		public PanChangeRequestEventArgs(double deltaX, double deltaY)
+		{
+			this.deltaX = deltaX;
+			this.deltaY = deltaY;
+		}
+
 		public double DeltaX
 		{
 			get

@@ -27,6 +27,9 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
 
 		Area2D,
 
-		Lasso
+		Lasso,
+
+		// Name that 109 (Alrinor.Sprout.Windows.Controls.GraphicalView) uses.
+		Point
     }
 }

@@ -9,6 +9,11 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
 	{
 		private readonly float lightIntensity;
 
+		public SetLightIntensityEventArgs(float lightIntensity)
+		{
+			this.lightIntensity = lightIntensity;
+		}
+
 		public float LightIntensity
 		{
 			get

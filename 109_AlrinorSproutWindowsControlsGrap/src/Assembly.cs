@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
                 AxisAlignedBox cc = aab.Value;
 
-                return !cc.IsPartiallyUndefined;
+                return !cc.IsNaN;
             }
 
             private static void LookAt(object obj)

@@ -88,7 +88,11 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
         private void Record(CameraFlight cf, Action render, Func<MemoryStream> queryImageData)
         {
+            // The video encoder (frames in, a video file of videoFormat out) is in no part; without it the flight is
+            // rendered frame by frame and nothing is written.
+#if OTHER_DOMAIN_VERSION
             VideoEncoder encoder = null;
+#endif
             try
             {
                 var i = 0;
@@ -119,7 +123,9 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                     {
                         int width, height;
                         buffer = AllocateBuffer(ms, out width, out height);
+#if OTHER_DOMAIN_VERSION
                         encoder = new VideoEncoder(filename, width, height, videoFormat, cf.FramesPerSecond, 64000);
+#endif
                     }
 
                     // The BMP encoding puts its pixel array at the end of the stream, so seeking
@@ -127,18 +133,24 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                     // only pixel data.
                     ms.Position = ms.Length - buffer.Length;
                     ms.Read(buffer, 0, buffer.Length);
+#if OTHER_DOMAIN_VERSION
                     encoder.AddFrame(buffer);
+#endif
 
                     var progress = this.Progress;
                     if (progress != null)
                         progress(this, new CameraFlightRecorderProgressEventArgs(cf, i, cf.FrameCount));
                     i++;
                 }
+#if OTHER_DOMAIN_VERSION
                 encoder.CompleteAdding();
+#endif
             }
             finally
             {
+#if OTHER_DOMAIN_VERSION
                 encoder.Dispose();
+#endif
             }
         }
 

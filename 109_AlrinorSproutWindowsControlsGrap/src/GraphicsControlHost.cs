@@ -246,7 +246,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         {
             // A view-only refresh leaves the content unchanged, so the current viewpoint stays as
             // it is.
-            if (e.Kind == ShapesRefreshedKind.ViewOnly)
+            if (e.Kind == ShapesRefreshedKind.Visibility)
             {
                 return;
             }

@@ -206,7 +206,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // above and zoomFactor 0.5: 100 + 0.5 * (3.125 - 100) = 51.56.
             orthographicCamera.Width = overviewOrgWidth + (zoomFactor * (overviewScaleFactor - overviewOrgWidth));
 
-            OverviewCamera.CameraMode = mainCamera.CameraMode & CameraMode.IsometricAny;
+            OverviewCamera.CameraMode = mainCamera.CameraMode & CameraMode.ViewModes;
 
             // The main view's screen corners are unprojected to world space and then projected
             // into the overview, which gives the marker rectangle in overview canvas pixels.
@@ -474,7 +474,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             OverviewCamera.LookAt = mainCamera.LookAt;
 
             OverviewCamera.UpDirection = mainCamera.UpDirection;
-            OverviewCamera.CameraMode = mainCamera.CameraMode & CameraMode.IsometricAny;
+            OverviewCamera.CameraMode = mainCamera.CameraMode & CameraMode.ViewModes;
             // This pushes the current container size to the camera before RefreshCamera projects
             // with it.
             RefreshViewport();          

@@ -546,7 +546,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
             // Zooming stops here if any coordinate is still undefined after the expansions, so an
             // undefined box never reaches ZoomExtents.
-            if (bBox.IsPartiallyUndefined)
+            if (bBox.IsNaN)
             {
                 return;
             }
@@ -580,10 +580,12 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             {
                 camera.CameraMode = camera.CameraMode.Modify(CameraMode.ViewModes, CameraMode.View2D);
             }
+#if OTHER_DOMAIN_VERSION
             else if (string.Equals(cameraModeDefinition, ProjectionTypes.Orthographic))
             {
                 camera.CameraMode = camera.CameraMode.Modify(CameraMode.ViewModes, CameraMode.Orthographic);
             }
+#endif
             else
             {
                 camera.CameraMode = camera.CameraMode.Modify(CameraMode.ViewModes, CameraMode.View3D);
@@ -829,11 +831,13 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                     userSettings.CameraMode = ProjectionTypes.Planar;
                     break;
                 }
+#if OTHER_DOMAIN_VERSION
                 case CameraMode.Orthographic:
                 {
                     userSettings.CameraMode = ProjectionTypes.Orthographic;
                     break;
                 }
+#endif
                 default:
                 {
                     userSettings.CameraMode = ProjectionTypes.Perspective;

@@ -70,7 +70,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         void IHandle<ResetCameraEventArgs>.Handle(ResetCameraEventArgs message)
         {
             this.Camera.Reset();
-            this.Camera.ZoomAll(this.PaddingFactor);
+            this.Camera.ZoomAll(PaddingFactor);
         }
 
         void IHandle<LookAroundChangeRequestEventArgs>.Handle(LookAroundChangeRequestEventArgs message)
@@ -142,10 +142,10 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                 color.B / 255.0f,
                 0.3f);
 
-            info.SelectionKind = this.InvertSelection ? SelectionKind.Complement : SelectionKind.Inclusion;
+            info.SelectionKind = this.InvertSelection ? SelectionKind.ExcludeRange : SelectionKind.IncludeRange;
 
             var viewProject = default(Matrix);
-            this.Camera.GetScreenWorldViewProjectionMatrix(ref viewProject);
+            this.Camera.GetScreenWorldViewProjectionMatrix(out viewProject);
             info.WorldViewProj = viewProject;
 
             // The bounding box of the normalized polygon lets the highlighting skip points outside

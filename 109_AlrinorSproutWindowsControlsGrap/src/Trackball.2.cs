@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // frustum is passed through unchanged.
             if (frustum != null && isVisible2D && frustum.Near.Normal.Z > 0)
             {
-                frustum = new Frustum(frustum.NearCorners.Reverse().ToArray(), frustum.FarCorners.Reverse().ToArray());
+                frustum = new Frustum(Enumerable.Reverse(frustum.NearCorners).ToArray(), Enumerable.Reverse(frustum.FarCorners).ToArray());
             }
 
             return frustum;
@@ -106,16 +106,16 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // A view size of zero means the camera has not been sized yet. On that first layout it
             // gets a projection and zooms to the extents. Later resizes only refresh the view
             // matrix and keep the current framing.
-            if (this.Camera.ViewSize.Width == 0 && this.Camera.ViewSize.Height == 0)
+            if (this.Camera.Viewport.Width == 0 && this.Camera.Viewport.Height == 0)
             {
                 this.Camera.Viewport = this.viewport;
-                this.Camera.CreatePerspectiveProjectionMatrix();
-                this.Camera.ZoomToExtents(PaddingFactor);
+                this.Camera.NotifyCameraChanged();
+                this.Camera.ZoomAll(PaddingFactor);
                 return;
             }
 
             this.Camera.Viewport = this.viewport;
-            this.Camera.UpdateViewMatrix();
+            this.Camera.NotifyCameraChanged();
         }
 
         private static bool IsAltPressed()
@@ -209,9 +209,9 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             }
 
             this.mousePosition = this.GetPosition(e);
-            var pickRay = this.Camera.GetPickRay(this.mousePosition, this.shapeManager);
+            var pickRay = this.Camera.GetWorldRay(this.mousePosition, this.shapeManager);
             var handler = this.ViewModeManager.ActiveHandler;
-            if (handler.ProvidesCursor)
+            if (handler.HasDynamicCursor)
             {
                 this.eventSource.Cursor = handler.GetCursor(pickRay);
             }
@@ -233,15 +233,15 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             {
                 // A right-button drag starts once, on the first qualifying move, and later moves
                 // only update it. Dragging is skipped while a rotation is in progress.
-                if (!this.isRotating && handler.IsDragEnabled && e.RightButton == MouseButtonState.Pressed && handler.CanDrag(pickRay))
+                if (!this.isRotating && handler.HasCustomDragBehavior && e.RightButton == MouseButtonState.Pressed && handler.CanDrag(pickRay))
                 {
                     if (this.isDragging)
                     {
-                        handler.UpdatePickPosition(pickRay);
+                        handler.Drag(pickRay);
                     }
                     else
                     {
-                        handler.StartDrag(pickRay);
+                        handler.BeginDrag(pickRay);
                         this.isDragging = true;
                     }
                 }
@@ -264,11 +264,15 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                             this.FireRectangularSelection(rectangle);
                         }
                     }
-                    else if (handler.CanRotate && !this.Camera.Constraints.IsRotationLocked)
+                    else if (handler.CanRotate
+#if OTHER_DOMAIN_VERSION
+                        && !this.Camera.Constraints.IsRotationLocked
+#endif
+                        )
                     {
                         this.eventSource.Cursor = this.IsLookAroundEnabled ? this.lookAroundCursor : this.rotationCursor;
                         this.Camera.Rotate(this.previousMousePosition, this.mousePosition);
-                        this.Camera.UpdateViewMatrix();
+                        this.Camera.NotifyCameraChanged();
                         this.isRotating = true;
                     }
                 }
@@ -277,8 +281,8 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                     this.eventSource.Cursor = this.panningCursor;
                     // The last argument is true only on the first pan step. It is false when the
                     // look-at point is fixed or Ctrl is held.
-                    this.Camera.Transform(this.previousMousePosition, this.mousePosition, this.shapeManager, !this.isPanning && !this.IsLookAtPointFixed && !IsCtrlPressed());
-                    this.Camera.UpdateViewMatrix();
+                    this.Camera.Pan(this.previousMousePosition, this.mousePosition, this.shapeManager, !this.isPanning && !this.IsLookAtPointFixed && !IsCtrlPressed());
+                    this.Camera.NotifyCameraChanged();
                     this.isPanning = true;
                 }
             }
@@ -297,11 +301,17 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             bool isInPolygonSelection = this.IsInPolygonSelection;
             bool isMouseDownPositionAvailable = this.mouseDownPositionPoint.HasValue;
             Vector2D mouseDownPosition = this.mouseDownPosition;
-            var pickRay = this.Camera.GetPickRay(this.mousePosition, this.shapeManager);
+            var pickRay = this.Camera.GetWorldRay(this.mousePosition, this.shapeManager);
             // A dimension operation that finishes consumes the release. Dragging and selection are
             // then still reset at the end.
+            // The dimension and drag controllers and the 2D mouse-move option of this view mode manager generation
+            // are in no part (127's GraphicalViewModeManager has none of them); without them the release goes
+            // straight to the click selection below.
+#if OTHER_DOMAIN_VERSION
             if (!this.ViewModeManager.DimensionController.Finish())
+#endif
             {
+#if OTHER_DOMAIN_VERSION
                 var dragController = this.ViewModeManager.DragController;
                 if (this.Camera.IsVisible2D)
                 {
@@ -327,6 +337,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                     this.PublishPickPositionPreview();
                     return;
                 }
+#endif
 
                 if (e.ChangedButton == MouseButton.Left)
                 {
@@ -351,7 +362,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                                     var frustum = this.GetFrustum(new[] { mouseDownPosition });
                                     var selectedShapes = await this.GetSelectedItems(frustum);
                                     await this.SelectItems(selectedShapes);
-                                    eventSource.Cursor = this.ViewModeManager.ActiveHandler?.GetCursorForItemUnderMouseCursor(this.mousePosition, this.shapeManager);
+                                    eventSource.Cursor = this.ViewModeManager.ActiveHandler?.GetCursor(this.Camera.GetWorldRay(this.mousePosition, this.shapeManager));
                                 }
                             }
                         }
@@ -372,7 +383,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
             if (Keyboard.IsKeyDown(Key.I))
             {
-                this.EventAggregator.Publish(new SetLightIntensityEventArgs(this.Camera.DirectionalLightIntensity + 0.05f * e.Delta));
+                this.EventAggregator.Publish(new SetLightIntensityEventArgs(this.Camera.LightIntensity + 0.05f * e.Delta));
             }
             else if (Keyboard.IsKeyDown(Key.K))
             {
@@ -405,7 +416,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                     // Zoom in stops when the field of view is nearly zero, which keeps it from
                     // collapsing. Zoom out is checked separately against CanZoom. A delta of zero
                     // passes both checks.
-                    if (this.Camera.FieldOfView < 0.00005)
+                    if ((this.Camera as Graphics.Xna.PerspectiveCamera)?.FieldOfView < 0.00005)
                     {
                         return;
                     }
@@ -417,7 +428,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                 }
                 else if (e.Delta < 0)
                 {
-                    if (!this.ViewModeManager.ActiveHandler.CanZoom)
+                    if (!this.ViewModeManager.ActiveHandler.CanZoomOut)
                     {
                         return;
                     }
@@ -429,7 +440,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                 return;
             }
 
-            this.Camera.UpdateViewMatrix();
+            this.Camera.NotifyCameraChanged();
         }
 
         private void EventSourceSizeChanged(object sender, SizeChangedEventArgs e)

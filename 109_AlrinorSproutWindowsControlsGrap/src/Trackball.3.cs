@@ -50,9 +50,9 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             {
                 // Walks up the logical parent chain until the first EngineView ancestor, or
                 // eventSource itself, is found and focused. If there is none, nothing gets focus.
-                if (element is Alrinor.Sprout.Windows.Controls.Xna.EngineView)
+                if (element is Alrinor.Sprout.Windows.Controls.Xna.DxRenderTarget)
                 {
-                    ((Alrinor.Sprout.Windows.Controls.Xna.EngineView)element).Focus();
+                    ((Alrinor.Sprout.Windows.Controls.Xna.DxRenderTarget)element).Focus();
                     break;
                 }
                 element = element.Parent as FrameworkElement;
@@ -89,12 +89,16 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
             // Invisible items and fuzzy lines and rings are hit, but mappings and fictive items
             // are not. The tolerance comes from the same screen ray that is used for the test.
-            var intersections = GetIntersectedEntities(r, new SelectionOptions {Tolerance = tolerance, Z=transPos.Z, IncludeMappings =false, IncludeInvisible = true, IncludeFictive=false, AcceptFuzzyLines=true, AcceptFuzzyRings=true});
-            HashSet<IFace> selectedFaces = DocumentContext?.SelectionManager.SelectedItems.Select(selected => selected.Model).OfType<IFace>().ToHashSet();
+            var intersections = shapeManager.GetIntersectedEntities(r, new SelectionOptions {Tolerance = tolerance, DefaultZ=transPos.Z, OnlyVisible = false
+#if OTHER_DOMAIN_VERSION
+                , IncludeMappings =false, IncludeFictive=false, AcceptFuzzyLines=true, AcceptFuzzyRings=true
+#endif
+                }).ToList();
+            HashSet<IFace> selectedFaces = DocumentContext?.SelectionManager.SelectedItems.Select(selected => selected.Value).OfType<IFace>().ToHashSet();
             // Faces that are already selected are dropped from the hits, so the menu and pick only
             // offer other items. With no document context, selectedFaces is null and nothing is
             // removed.
-            intersections.RemoveWhere(intersection => selectedFaces?.Contains(intersection.Target as IFace) ?? false);
+            intersections.RemoveAll(intersection => selectedFaces?.Contains(intersection.Reference as IFace) ?? false);
 
             var handler = (IViewModeHandler)ViewModeManager.ActiveHandler;
 
@@ -105,7 +109,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // applied.
             double dpiX = dpi * source?.CompositionTarget?.TransformToDevice.M11 ?? 96.0;
             double dpiY = dpi * source?.CompositionTarget?.TransformToDevice.M22 ?? 96.0;
-            Point mousePoint = Application.Current.MainWindow.PointToScreen(e.GetPosition(Application.Current.MainWindow));
+            Point mousePoint = System.Windows.Application.Current.MainWindow.PointToScreen(e.GetPosition(System.Windows.Application.Current.MainWindow));
 
             rightMouseContextMenu.Placement = System.Windows.Controls.Primitives.PlacementMode.AbsolutePoint;
             // AbsolutePoint offsets are in device-independent units while PointToScreen returns
@@ -117,53 +121,57 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // Each branch returns after either enabling or disabling the context menu, so a menu
             // from an earlier click never stays set up after a branch that handles the click
             // itself.
-            ViewModeRightClickBehavior behaviorType = handler.GetRightClickBehavior();
+            ViewModeRightClickBehavior behaviorType = handler.RightClickBehavior;
 
             switch (behaviorType)
             {
-                case ViewModeRightClickBehavior.SelectPoint:
+                case ViewModeRightClickBehavior.Select:
                     {
-                        DocumentContext.SelectionManager.Select(this, intersections.Select(intersection => new SelectedItem(intersection.Target)));
+                        DocumentContext.SelectionManager.Select(this, intersections.Select(intersection => new SelectedItem(intersection.Reference)));
                         DisableContextMenu();
                         return;
                     }
-                case ViewModeRightClickBehavior.SelectPointNoMenu:
+                case ViewModeRightClickBehavior.Pick:
                     {
                         PickItems(intersections, mousePoint, false, ray, pos);
                         DisableContextMenu();
                         return;
                     }
-                case ViewModeRightClickBehavior.CustomHandler:
+                case ViewModeRightClickBehavior.CustomAction:
                     {
                         handler.CustomRightClick(pos, intersections);
                         DisableContextMenu();
                         return;
                     }
-                case ViewModeRightClickBehavior.CustomHandlerAndMenu:
+                case ViewModeRightClickBehavior.CustomContextMenu:
                     {
                         var customItems = handler.GetCustomContextMenu(ray, intersections);
                         rightMouseContextMenu.ItemsSource = customItems.Children;
                         EnableContextMenu();
                         return;
                     }
-                case ViewModeRightClickBehavior.ContextMenu:
+                case ViewModeRightClickBehavior.DefaultContextMenu:
                     {
                         EntityContextMenuFactory factory;
 
                         factory = EntityContextMenuFactory.Create(DocumentContext, ray);
                         // Caps the number of entities the factory may list at 50.
-                        factory.MaximumEntityCount = 50;
+                        factory.MaxItems(50);
 
                         // When an object reference is already selected, only hits that can be
                         // referenced are offered, so the menu stays in line with the current
                         // selection.
-                        if (DocumentContext.SelectionManager.SelectedItems.Any(selected => selected.Model is IObjectReference))
+                        if (DocumentContext.SelectionManager.SelectedItems.Any(selected => selected.Value is IObjectReference))
                         {
-                            factory.Add(intersections.Select(intersection => intersection.Target).Where(model => model.IsReferenceableObject()));
+                            factory.Add(intersections.Select(intersection => intersection.Reference)
+#if OTHER_DOMAIN_VERSION
+                                .Where(model => model.IsReferenceableObject())
+#endif
+                                );
                         }
                         else
                         {
-                            factory.Add(intersections.Select(intersection => intersection.Target));
+                            factory.Add(intersections.Select(intersection => intersection.Reference));
                         }
                         // Linked entities are added before HasEntities is checked, so a hit that
                         // only brings linked entities still gets the entity menu.
@@ -172,22 +180,24 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                         // If nothing usable was hit, view actions are shown instead. The
                         // plate-centering item uses the first tie point among the hits, or null if
                         // there is none.
-                        if (!factory.HasEntities)
+                        if (!factory.HasItems)
                         {
                             factory = factory.Add(new ContextMenuItemViewModel[] {
+#if OTHER_DOMAIN_VERSION
                                 ContextMenuItemFactory.NewGoToPointMenuItem(),
                                 ContextMenuItemFactory.NewBackToOriginalPositionMenuItem(),
                                 ContextMenuItemFactory.NewBackToOriginalViewDistanceMenuItem(),
                                 ContextMenuItemFactory.NewRotateToHorizontalMenuItem(),
                                 ContextMenuItemFactory.NewRotateToVerticalMenuItem(),
                                 ContextMenuItemFactory.NewCenterToPlateMenuItem(DocumentContext, intersections.FirstOrDefault(intersection => intersection.Target.IsTiePoint())?.Target as IPoint3, null),
+#endif
                                 ContextMenuItemFactory.NewSeparatorMenuItem,
                                 ContextMenuItemFactory.NewResetCameraMenuItem,
-                                ContextMenuItemFactory.NewOrthographicProjectionMenuItem(),
-                                ContextMenuItemFactory.NewPerspectiveProjectionMenuItem() });
+                                ContextMenuItemFactory.NewOrthometricProjectionMenuItem,
+                                ContextMenuItemFactory.NewPerspectiveProjectionMenuItem });
                         }
 
-                        factory.Populate(rightMouseContextMenu);
+                        factory.Build(rightMouseContextMenu);
                         EnableContextMenu();
                         return;
                     }
@@ -221,8 +231,11 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             Execute.DeferOnUIThread(() => {
                 // append is false, so a new polygon selection is started at the mouse position
                 // rather than added to.
-                FirePolygonSelection(e.MousePosition, false);
-                e.RaiseVisibilityChanged(); });
+                FirePolygonSelection(new Point(mousePosition.X, mousePosition.Y), false);
+#if OTHER_DOMAIN_VERSION
+                e.RaiseVisibilityChanged();
+#endif
+                });
         }
 
         private void PickItem(object obj)
@@ -235,7 +248,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                 var ray = Camera.GetWorldRay(mousePosition, shapeManager);
                 Vector3D pos = Camera.GetWorldPosition(mousePosition, shapeManager);
 
-                ViewModeManager.ActiveHandler.PickItem(new IntersectionResult((IObjectReference)model.Object), ray, pos);
+                ViewModeManager.ActiveHandler.PickItem(new IntersectionResult((IObjectReference)model.GetObjectReference()), ray, pos);
 
                 CloseLeftMouseContextMenu();
             }

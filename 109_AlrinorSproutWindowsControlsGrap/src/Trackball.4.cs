@@ -62,16 +62,16 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             {
                 // Only hits that resolve to a metadata provider are passed to the linked-entity
                 // query; unresolved hits stay in the menu through the original results.
-                var hit = DocumentContext.Resolver.FindMany<IMetadataProvider>(intersectionResults.Select(result => result.Object)).WhereNotNull().ToList();
+                var hit = DocumentContext.Resolver.FindMany<IMetadataProvider>(intersectionResults.Select(result => result.Reference)).WhereNotNull().ToList();
 
                 // The linked entities are appended after the direct hits and are kept only if the
                 // active handler would let them be selected, so the menu never offers an item the
                 // handler would refuse.
                 var intersectionTargets = intersectionResults
                     .Concat(DocumentContext.Perspective.QueryCache.QueryLinkedEntities(hit)
-                        .Select(target => new IntersectionResult { Object = target })
+                        .Select(target => new IntersectionResult((IObjectReference)ObjectReference.Create((Identifyable)target)))
                         .Where(this.IsSelectable))
-                    .Select(result => new ObjectProvider<IMetadataProvider>(result.Object));
+                    .Select(result => new ObjectProvider<IMetadataProvider>(result.Reference));
 
                 // Any menu still open from an earlier click is closed first, so only one pick menu
                 // and one LocationChanged subscription exist at a time.
@@ -103,9 +103,9 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                 this.leftMouseContextMenu.IsOpen = true;
                 // Moving the main window would leave the menu at a stale absolute position, so a
                 // move closes it; CloseLeftMouseContextMenu removes this handler again.
-                if (Application.Current?.MainWindow != null)
+                if (System.Windows.Application.Current?.MainWindow != null)
                 {
-                    Application.Current.MainWindow.LocationChanged += this.CloseLeftMouseContextMenu;
+                    System.Windows.Application.Current.MainWindow.LocationChanged += this.CloseLeftMouseContextMenu;
                 }
 
                 return;
@@ -147,11 +147,11 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             }
 
             var references = domainObjectProviders.WhereNotNull().ToList();
-            var metaProviders = references.Select(reference => DocumentContext.Resolver.FindOne(reference)).OfType<IMetadataProvider>().WhereNotNull().ToList();
+            var metaProviders = references.Select(reference => DocumentContext.Resolver.Find<IMetadataProvider>(reference.GetObjectReference())).OfType<IMetadataProvider>().WhereNotNull().ToList();
             var index = 0;
             
             // Convert to a simple dict, because we're going to use the referred domain objects as key
-            var refToProvider = metaProviders.ToDictionary(e => (object)e, e => references[index++], Comparer.IdentityComparer.Instance);
+            var refToProvider = metaProviders.ToDictionary(e => (object)e, e => references[index++], global::Alrinor.Sprout.Utility.Comparer.IdentityComparer<object>.Instance);
             
             // The perspective decides which entities appear and in what order; entities it filters
             // out get no menu item.
@@ -255,7 +255,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
                 this.leftMouseContextMenu = null;
             }
 
-            var window = Application.Current.MainWindow;
+            var window = System.Windows.Application.Current.MainWindow;
             if (window != null)
             {
                 window.LocationChanged -= this.CloseLeftMouseContextMenu;
@@ -265,6 +265,6 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
         /// <summary>
         /// Determines whether the intersection result is selectable by the active handler.
         /// </summary>
-        private bool IsSelectable(IntersectionResult r) => this.ViewModeManager.ActiveHandler.IsSelectable(r);
+        private bool IsSelectable(IntersectionResult r) => this.ViewModeManager.ActiveHandler.CanPickItem(r);
     }
 }

@@ -276,7 +276,7 @@ public partial class Trackball : IDisposable
 		/// </summary>
 		internal List<SelectedItem> SelectWithLogging()
 		{
-			return Diagnostics.ExecuteAndLogTime(selectionFunc ?? (selectionFunc = SelectContained), "Selection", Trackball.Logger, global::NLog.LogLevel.Info);
+			return Utility.Diagnostics.ExecuteAndLogTime(selectionFunc ?? (selectionFunc = SelectContained), "Selection", Trackball.Logger, global::NLog.LogLevel.Info);
 		}
 
 		/// <summary>
@@ -292,7 +292,7 @@ public partial class Trackball : IDisposable
 				OnlyUnlocked = true,
 				OnlyVisible = true,
 				InvertSelection = trackball.InvertSelection,
-				ObjectReferencePredicate = objectReferencePredicate ?? (objectReferencePredicate = iw)
+				ObjectReferencePredicate = objectReferencePredicate ?? (objectReferencePredicate = CachedLambdas.Instance.IsNotTechnicalPointReference)
 			});
 			return source.Select(CachedLambdas.ToSelectedItemFunc ?? (CachedLambdas.ToSelectedItemFunc = CachedLambdas.Instance.ToSelectedItem)).Concat(new SelectedItem[1]
 			{

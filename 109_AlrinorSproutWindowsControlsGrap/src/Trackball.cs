@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
 			this.SetupPredefined();
 
-			this.EventAggregator = ServiceLocator.Current.GetExport<IEventAggregator>().Value;
+			this.EventAggregator = ServiceProvider.Current.GetExport<IEventAggregator>().Value;
 
 			// MaxDepth of 1 gives the usual 0 to 1 depth range. The two-size constructor passes 0
 			// by 0 until a SizeChanged event supplies the real size.
@@ -111,11 +111,11 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
 			this.UpdateViewport();
 
-			IStyleProvider styleProvider = ServiceLocator.Current.GetExport<IStyleProvider>().Value;
+			IStyleProvider styleProvider = ServiceProvider.Current.GetExport<IStyleProvider>().Value;
 			// If a style is not found, the field stays null and the context menu keeps its default
 			// look.
-			styleProvider.TryGetStyle("RadMenuItemStyle", ref this.radMenuItemStyle);
-			styleProvider.TryGetStyle("RadContextMenuStyle", ref this.radContextMenuStyle);
+			styleProvider.TryGetStyle("RadMenuItemStyle", out this.radMenuItemStyle);
+			styleProvider.TryGetStyle("RadContextMenuStyle", out this.radContextMenuStyle);
 
 			this.activeHandlerPickItemCommand = new DelegateCommand(this.PickItem);
 		}
@@ -230,9 +230,9 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 				// null.
 				return Trackball.GetAxisAlignedBox(((IEnumerable<ITPSTraverseSetup>)
 					tpsTraverseApplication.TraverseSetups)
-					.Where<ITPSTraverseSetup>((Func<ITPSTraverseSetup, bool>)(traverseSetup => traverseSetup.TechnicalPoint != null))
+					.Where<ITPSTraverseSetup>((Func<ITPSTraverseSetup, bool>)(traverseSetup => traverseSetup.Technicalpoint() != null))
 					.Select<ITPSTraverseSetup, ITechnicalPoint>((Func<ITPSTraverseSetup, ITechnicalPoint>)(traverseSetup =>
-						traverseSetup.TechnicalPoint)).OfType<IEntity>().ToList<IEntity>());
+						traverseSetup.Technicalpoint())).OfType<IEntity>().ToList<IEntity>());
 			}
 
 			// This reads the static ShapeManager of ProjectDisplayManager, not this instance's
@@ -299,15 +299,15 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 			this.eventSource.SizeChanged += this.EventSourceSizeChanged;
 
 			this.eventSource.CommandBindings
-				.Add(new CommandBinding(Alrinor.Sprout.Windows.Controls.GraphicalView.Commands.ResetCamera,
+				.Add(new CommandBinding(Alrinor.Sprout.Windows.Controls.Commands.ResetCamera,
 					this.OnResetCamera));
 
 			this.eventSource.CommandBindings
-				.Add(new CommandBinding(Alrinor.Sprout.Windows.Controls.GraphicalView.Commands.OrthometricProjection,
+				.Add(new CommandBinding(Alrinor.Sprout.Windows.Controls.Commands.OrthometricProjection,
 					this.OnOrthometricProjection));
 
 			this.eventSource.CommandBindings
-				.Add(new CommandBinding(Alrinor.Sprout.Windows.Controls.GraphicalView.Commands.PerspectiveProjection,
+				.Add(new CommandBinding(Alrinor.Sprout.Windows.Controls.Commands.PerspectiveProjection,
 					this.OnPerspectiveProjection));
 
 			// The viewport is refreshed here because the size passed to the constructor may be out
@@ -371,13 +371,13 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 			// The array index is the enum's integer value, so every PredefinedDirection value must
 			// be below 11, the length SetupPredefined gives both tables.
 			Vector3D lookDirection = this.faceLookDirections[(int)direction];
-			Vector3D lookAt = this.Camera.LookAtPosition;
+			Vector3D lookAt = this.Camera.LookAt;
 			double num = lookAt.Length();
 			// The camera is placed back along the face direction from the look-at point, at a
 			// distance equal to the look-at point's length from the origin. For example, with
 			// look-at (3, 4, 0) the distance is 5; if that point is the origin, the camera lands
 			// on it.
-			this.Camera.Position = this.Camera.LookAtPosition - (lookDirection * num);
+			this.Camera.Position = this.Camera.LookAt - (lookDirection * num);
 			this.Camera.Rotation = predefinedRotation[(int)direction];
 
 			// Top and bottom views look along the Z axis, so Z cannot serve as the up vector
@@ -385,18 +385,18 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 			// orbiting on.
 			if (direction == PredefinedDirection.Top || direction == PredefinedDirection.Bottom)
 			{
-				this.Camera.UpVector = Vector3D.UnitY;
+				this.Camera.UpDirection = Vector3D.UnitY;
 				this.Camera.OrbitMode = false;
 			}
 			else
 			{
-				this.Camera.UpVector = Vector3D.UnitZ;
+				this.Camera.UpDirection = Vector3D.UnitZ;
 				this.Camera.OrbitMode = true;
 			}
 
 			// UpdateView is called only after position, rotation, up vector and orbit mode are all
 			// set, so the view is rebuilt once from a consistent state.
-			this.Camera.UpdateView();
+			this.Camera.NotifyCameraChanged();
 		}
 
 		#endregion Public methods
@@ -427,7 +427,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 				// The highlight and the document selection are cleared before the polygon event
 				// fires, and the viewport is only redrawn when something visible changed.
 				this.Camera.PointCloudHighlighting.SelectionKind = SelectionKind.None;
-				this.DocumentContext?.Selection.Clear();
+				this.DocumentContext?.SelectionManager.ClearSelection();
 			}
 
 			this.FirePolygonSelection();

@@ -134,9 +134,9 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             this.VerticalExaggerations.Add(new BaseViewModel<double>(0.5, Resources.ViewStrip_VerticalExaggeration_05X, string.Empty, Resources.ViewStrip_GroupTitle_VerticalExaggeration));
             this.VerticalExaggerations.Add(new BaseViewModel<double>(0.25, Resources.ViewStrip_VerticalExaggeration_025X, string.Empty, Resources.ViewStrip_GroupTitle_VerticalExaggeration));
 
-            this.selectedModelView = new BaseViewModel<CameraMode>(CameraMode.ShadedWithEdges, Resources.ViewStrip_Shaded_With_Edges, string.Empty, Resources.ViewStrip_Group_Style);
+            this.selectedModelView = new BaseViewModel<CameraMode>(CameraMode.Solid | CameraMode.Wireframe, Resources.ViewStrip_Shaded_With_Edges, string.Empty, Resources.ViewStrip_Group_Style);
             this.ModelViews.Add(this.selectedModelView);
-            this.ModelViews.Add(new BaseViewModel<CameraMode>(CameraMode.Shaded, Resources.ViewStrip_Shaded, string.Empty, Resources.ViewStrip_Group_Style));
+            this.ModelViews.Add(new BaseViewModel<CameraMode>(CameraMode.Solid, Resources.ViewStrip_Shaded, string.Empty, Resources.ViewStrip_Group_Style));
             this.ModelViews.Add(new BaseViewModel<CameraMode>(CameraMode.Wireframe, Resources.ViewStrip_Wireframe, string.Empty, Resources.ViewStrip_Group_Style));
 
             // This assigns the field, not the property. The property setter publishes on
@@ -316,13 +316,13 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
                 // If the layer already matches, it returns without saving. Saving raises a model
                 // change, and the model-change handler writes back into this property.
-                if(this.activeProject.LayerProvider.IsLayerVisible(Constants.GridLayerName) == this.isGridVisible)
+                if(this.activeProject.LayerProvider.IsLayerVisible(PredefinedLayers.GridLinesLayerId) == this.isGridVisible)
                 {
                     return;
                 }
 
                 ILayer layer;
-                if(this.activeProject.LayerProvider.TryGetLayer(Constants.GridLayerName, out layer))
+                if(this.activeProject.LayerProvider.TryGetLayer(PredefinedLayers.GridLinesLayerId, out layer))
                 {
                     layer.IsVisible = this.isGridVisible;
                     // Only the middle list is filled, so the grid layer is saved as modified;
@@ -547,7 +547,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
                 this.selectedModelView = value;
                 // Only the GeneralStyle bits are replaced, keeping the mode and lighting bits.
-                this.cameraMode = this.cameraMode.Modify(CameraMode.GeneralStyle, value.Value);
+                this.cameraMode = this.cameraMode.Modify((CameraMode.Solid | CameraMode.Wireframe), value.Value);
                 this.NotifyOfPropertyChange(() => this.SelectedModelView);
                 this.eventAggregator.Publish(new SetCameraModeEventArgs(this.cameraMode));
             }
@@ -722,17 +722,17 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // back and does not force it.
             if (message.ChangedEntitiesOfType<GenericSettings>().Any(GenericSettingsExtensions.IsPredefinedLayers))
             {
-                this.IsGridVisible = this.activeProject.LayerProvider.IsLayerVisible(Constants.GridLayerName);
+                this.IsGridVisible = this.activeProject.LayerProvider.IsLayerVisible(PredefinedLayers.GridLinesLayerId);
             }
 
             if (message.ModifiedSettings != null)
             {
                 List<DomainObjectDifference> list;
-                if(message.ModifiedSettings.TryGetValue(Constants.UserSettingContext, out list))
+                if(message.ModifiedSettings.TryGetValue(nameof(UserSettings), out list))
                 {
                     // A switch of unit settings changes the short coordinate headers as well as
                     // the values shown.
-                    if(list.Any(s=>s.ModifiedProperty.Property.Name == nameof(UserSettings.UnitSettingsId)))
+                    if(list.Any(s=>s.ModifiedProperty.Property.Name == nameof(UserSettings.UnitSettings)))
                     {
                         this.UpdateCoordinateTrackingPrefixes();
                         this.UpdateCoordinateTrackingValues();
@@ -788,7 +788,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // The mode and style are extracted with masks. A mode that is not in the list falls
             // back to the first entry, View2D.
             this.SelectedCameraMode = this.CameraModes.Find(i => i.Value.Equals(message.CameraMode & CameraMode.ViewModes)) ?? this.CameraModes.First();
-            this.SelectedModelView = this.ModelViews.FirstOrDefault(i => i.Value.Equals(message.CameraMode & CameraMode.GeneralStyle)) ?? this.ModelViews.First();
+            this.SelectedModelView = this.ModelViews.FirstOrDefault(i => i.Value.Equals(message.CameraMode & (CameraMode.Solid | CameraMode.Wireframe))) ?? this.ModelViews.First();
             // Lighting follows from cameraMode, which was just replaced, so only a notification is
             // needed.
             this.NotifyOfPropertyChange(() => this.IsLightingEnabled);
@@ -883,7 +883,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             // These run after activeProject is assigned. Both the grid layer sync and the
             // master-set scan read the project.
             this.HasMasterTransformationSet = (this.activeProject != null && this.activeProject.TransformationSetProvider.TransformationSets.Any(transformationSet => transformationSet.IsMaster()));
-            this.IsGridVisible = this.activeProject != null && this.activeProject.LayerProvider.IsLayerVisible(Constants.GridLayerName);
+            this.IsGridVisible = this.activeProject != null && this.activeProject.LayerProvider.IsLayerVisible(PredefinedLayers.GridLinesLayerId);
 
             this.documentContext = this.documentContextManager.GetProjectDocumentContext(message.Project);
             this.documentContext.UnitSettings.EventAggregator.Subscribe(this);
@@ -917,7 +917,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
             this.isUpdatingCamera = true;
             this.cameraMode = camera.CameraMode;
             this.SelectedCameraMode = this.CameraModes.Find(i => i.Value.Equals(camera.CameraMode & CameraMode.ViewModes)) ?? this.CameraModes.First();
-            this.SelectedModelView = this.ModelViews.FirstOrDefault(i => i.Value.Equals(camera.CameraMode & CameraMode.GeneralStyle)) ?? this.ModelViews.First();
+            this.SelectedModelView = this.ModelViews.FirstOrDefault(i => i.Value.Equals(camera.CameraMode & (CameraMode.Solid | CameraMode.Wireframe))) ?? this.ModelViews.First();
             // Every projection type other than Orthometric maps to Perspective.
             Projection projection = camera.ProjectionType == ProjectionType.Orthometric ? Projection.Orthometric : Projection.Perspective;
             this.SelectedProjection = this.Projections.Find(i => i.Value.Equals(projection));
@@ -952,7 +952,7 @@ namespace Alrinor.Sprout.Windows.Controls.GraphicalView
 
             // NE order shows Y first. For a position (100, 200), NE gives first 200 and second
             // 100, and any other order gives 100 then 200.
-            if (this.activeProject.ProjectSettings.Current.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NE)
+            if (this.activeProject.ProjectSettings.Current.CoordinateSystemSettings.CoordinateOrder == CoordinateOrder.NorthingEasting)
             {
                 this.CoordinateFirstValue = this.worldPos.Y;
                 this.CoordinateSecondValue = this.worldPos.X;

@@ -25,6 +25,14 @@ namespace Alrinor.Sprout.Interactivity
 		// Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
 		CreateImageObservation = 401,
 		Details = 402,
-		None = 403
+		None = 403,
+		// Names that 109 (Alrinor.Sprout.Windows.Controls.GraphicalView) uses: the click-selection modes its Trackball tells apart.
+		ClickSelection = 404,
+		PickPoint = 405,
+		PickObject = 406,
+		ClickSelectionInverted = 407,
+		ClickMeasurement = 408,
+		// Name that 076 (Alrinor.Sprout.Windows.Components.Geospatial) uses: the web-service feature-info pick tool.
+		WebServiceFeatureInfo = 409
 	}
 }

@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Interactivity
         /// otherwise the new, modified and removed entities, and the predefined layers whose
         /// settings changed, are updated.
         /// </summary>
-        protected void UpdateModelChanged(ModelChangedEventArgs message)
+        public void UpdateModelChanged(ModelChangedEventArgs message)
         {
             if (Context == null || Context.IsEmpty)
             {

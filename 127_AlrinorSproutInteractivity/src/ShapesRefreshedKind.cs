@@ -7,6 +7,8 @@ namespace Alrinor.Sprout.Interactivity
 	{
 		Undefined,
 		Update,
-		Visibility
+		Visibility,
+		// Name that 109 (Alrinor.Sprout.Windows.Controls.GraphicalView) uses.
+		Flush
 	}
 }

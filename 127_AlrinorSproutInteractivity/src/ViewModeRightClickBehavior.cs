@@ -12,6 +12,8 @@ namespace Alrinor.Sprout.Interactivity
 		DefaultContextMenu,
 		Nothing,
 		// Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
-		Menu
+		Menu,
+		// Name that 076 (Alrinor.Sprout.Windows.Components.Geospatial) uses.
+		Undo
 	}
 }

@@ -274,7 +274,10 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         Surface = 18,
         ThreeD3 = 19,
         ThreeDimensional = 20,
-        TwoD2 = 21
+        TwoD2 = 21,
+        // Names that 109 (Alrinor.Sprout.Windows.Controls.GraphicalView) uses.
+        Arc = 22,
+        Point = 23
     }
 
     /// <summary>
