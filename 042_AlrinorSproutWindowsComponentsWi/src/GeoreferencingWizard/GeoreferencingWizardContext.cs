@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard
 
                 // Null when there is no image view model, and the transformation parameters then
                 // read as null too.
-                return documentViewModel?.Transformation;
+                return Alrinor.Sprout.Model.Windows.SproutDomainViewModel.TryBox<ImageTransformationViewModel>(documentViewModel?.Transformation);
             }
         }
 
@@ -154,7 +154,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard
             {
                 var imageTransformationViewModel = this.ImageTransformationViewModel;
 
-                return imageTransformationViewModel?.TransformationParam;
+                return Alrinor.Sprout.Model.Windows.SproutDomainViewModel.TryBox<TransformationParamViewModel>(imageTransformationViewModel?.TransformationParam);
             }
         }
 

@@ -235,7 +235,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard
 
             var vector = new Vector2D();
 
-            if (forwardIntersection.TryProjectPoint(imageObservationGridViewModel.Image, imageObservationGridViewModel.TechnicalPoint.DataSource, imageObservationGridViewModel.LocalGridPosition, ref vector))
+            if (forwardIntersection.TryProjectPoint(imageObservationGridViewModel.Image, imageObservationGridViewModel.TechnicalPoint.DataSource, imageObservationGridViewModel.LocalGridPosition, out vector))
             {
                 imageObservationGridViewModel.ProjectedPosition = vector;
             }

@@ -10,6 +10,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.Properties
 
         public static string Exception_Debug_TraverseWizardViewModel_CreateTraverse_NoPointSelected => ResourceManager.GetString("Exception_Debug_TraverseWizardViewModel_CreateTraverse_NoPointSelected", resourceCulture);
 
+        public static string ExtractTraverseViewModel_StartPointRoleLabel_Format => ResourceManager.GetString("ExtractTraverseViewModel_StartPointRoleLabel_Format", resourceCulture);
+
+        public static string TraverseWizard_ExtractTraverseViewModel_SetupsHeader => ResourceManager.GetString("TraverseWizard_ExtractTraverseViewModel_SetupsHeader", resourceCulture);
+
+        public static string TraverseWizard_ExtractTraverseViewModel_TraverseTechniqueGroupHeader => ResourceManager.GetString("TraverseWizard_ExtractTraverseViewModel_TraverseTechniqueGroupHeader", resourceCulture);
+
         public static string Global_Identifier_Easting => ResourceManager.GetString("Global_Identifier_Easting", resourceCulture);
 
         public static string Global_Identifier_Northing => ResourceManager.GetString("Global_Identifier_Northing", resourceCulture);

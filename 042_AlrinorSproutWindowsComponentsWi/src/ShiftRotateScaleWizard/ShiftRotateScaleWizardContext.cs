@@ -125,7 +125,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard
 
 		/// <summary>Gets the transformation param view model.</summary>
 		/// <value>The transformation param view model.</value>
-		public TransformationParamViewModel TransformationParamViewModel => this.TransformationViewModel?.TransformationParam;
+		public TransformationParamViewModel TransformationParamViewModel => Alrinor.Sprout.Model.Windows.SproutDomainViewModel.TryBox<TransformationParamViewModel>(this.TransformationViewModel?.TransformationParam);
 
 		/// <summary>Gets the transformation.</summary>
 		/// <value>The transformation.</value>

@@ -129,7 +129,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard
                 // Read once into a local so the null check and member access use the same
                 // instance.
                 var viewModel = TransformationViewModel;
-                return viewModel != null ? viewModel.TransformationParam : null;
+                return viewModel != null ? Alrinor.Sprout.Model.Windows.SproutDomainViewModel.TryBox<TransformationParamViewModel>(viewModel.TransformationParam) : null;
             }
         }
 
@@ -141,7 +141,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard
         /// <summary>
         /// Gets the transformation view model.
         /// </summary>
-        public TransformationViewModel TransformationViewModel { get; } = new TransformationViewModel();
+        public TransformationViewModel TransformationViewModel { get; } = new TransformationViewModel(new Alrinor.Sprout.Dom.CoordinateSystems.Transformations.Transformation());
 
         /// <summary>
         /// Gets the unit converter parameter key.

@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ViewModels
                                                    DateTime dateTime,
                                                    CoordinateOrder? coordinateOrder,
                                                    IPerspective perspective = null) :
-            base(context, technicalPoint, name, toolTip, imageKey, dateTime)
+            base(context, (Alrinor.Sprout.Model.IDomainObject)technicalPoint, name, toolTip, imageKey, dateTime)
         {
             isEnabled = true;
 
@@ -568,7 +568,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ViewModels
         /// </summary>
         private void SetPoint(ITechnicalPoint newTechnicalPoint)
         {
-            SetData(newTechnicalPoint);
+            SetData((Alrinor.Sprout.Model.IDomainObject)newTechnicalPoint);
 
             Reset();
 

@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ViewModels
             var project = this.LocalGridTechnicalPointSelectorViewModel.DocumentContext?.Perspective as ProjectPerspective;
             // The project is passed only when none is selected yet, so reopening keeps the current
             // project; selectFirst false leaves the choice to the user.
-            this.LocalGridTechnicalPointSelectorViewModel.Activate(this.LocalGridTechnicalPointSelectorViewModel.SelectedProject == null ? project : null, selectFirst: false);
+            this.LocalGridTechnicalPointSelectorViewModel.Activate(this.LocalGridTechnicalPointSelectorViewModel.SelectedProject == null ? project : null);
         }
 
         protected override void OnDeactivate(bool close)

@@ -422,9 +422,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ViewModels {
         // These types are registered for batch queries on the cache before any points are read
         // from it.
         refPerspective.QueryCache.SetBatchQueryTypes(new[] {
-          typeof(ITechnicalPoint), typeof(ITechnicalPointDescription), typeof(ILocalGridPosition),
-          typeof(IGrid), typeof(IGlobalCoordinate), typeof(IOrthometricHeight), typeof(IAbstractPoint),
-          typeof(IGeoidUndulation), typeof(IGnssLatLonHeight), typeof(IPointMemo)
+          // This domain keeps a point's coordinates, heights and memo in its Position and Info.
+          typeof(ITechnicalPoint), typeof(IPosition), typeof(IAbstractPoint), typeof(IPointInfo)
         });
       }
 

@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
         /// <param name="image">The image.</param>
         /// <exception cref="ArgumentNullException">Thrown when <paramref name="context"/> or <paramref name="image"/> are null.</exception>
         public ImageGridViewModel(DomainItemViewModelContext context, IImage image)
-            : base(context, image)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)image)
         {
             // The base constructor receives the context first, so this check runs only after the
             // base has already used it.

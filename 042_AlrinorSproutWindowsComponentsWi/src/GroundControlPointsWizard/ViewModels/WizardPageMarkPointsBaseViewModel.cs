@@ -877,7 +877,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
 
             public override NodeViewModel<ContextMenuItemViewModel> GetCustomContextMenu(Ray3 position, IEnumerable<IIntersectionResult> intersectedItems)
             {
-                var menuItems = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Wizard_GroundControlPoints_GraphicalViewer_ContextMenu", "Wizard_GroundControlPoints_GraphicalViewer_ContextMenu", null));
+                var menuItems = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel("Wizard_GroundControlPoints_GraphicalViewer_ContextMenu", "Wizard_GroundControlPoints_GraphicalViewer_ContextMenu", (System.Windows.Input.ICommand)null));
                 IList<NodeViewModel<ContextMenuItemViewModel>> customMenuItems = this.Context.GetCustomContextMenu(intersectedItems);
                 // When the click hits no observation, or no kind change applies, the menu offers
                 // Zoom All instead.

@@ -260,7 +260,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
             // activation, so the child can reach it while it activates.
             ActiveItem = GetMarkingModeItem(groundControlPointsWizardContext, this, ImageGroupNodeViewModel, markingMode);
             ActiveItem.Parent = this;
-            ActiveItem.TryActivate();
+            ((Caliburn.Micro.IActivate)ActiveItem).Activate();
         }
 
         /// <summary>
@@ -378,7 +378,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
                 // Otherwise stale errors would keep CanGoNext false.
                 ValidationContext.ClearValidationsOnTarget(ActiveItem);
 
-                ActiveItem.TryDeactivate(true);
+                ((Caliburn.Micro.IDeactivate)ActiveItem).Deactivate(true);
 
                 ActiveItem.Parent = null;
                 ActiveItem = null;

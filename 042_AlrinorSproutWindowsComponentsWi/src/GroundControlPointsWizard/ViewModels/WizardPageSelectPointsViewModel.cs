@@ -435,7 +435,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
             }
             // The copy reuses the same Value, so enabling or disabling the copy also changes the
             // selector's node. Children are sorted by role through the shared comparer.
-            var clonedItem = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(nodeViewModel.Id, nodeViewModel.Value, SortKind.Value, PointRoleVmComparerField.Value);
+            var clonedItem = new NodeViewModel<ExtendedTechnicalPointGridViewModel>(nodeViewModel.Id, nodeViewModel.Value, SortKind.ValueSorted, PointRoleVmComparerField.Value);
 
             foreach (var child in nodeViewModel.Children.OfType<NodeViewModel<ExtendedTechnicalPointGridViewModel>>())
             {
@@ -559,7 +559,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
             gcps.Add(this.CreateStereoPairViewModel(nodeViewModel));
 
             // Marks the page's error as changed so the view asks ValidatePointsNode again.
-            this.NotifyOfErrorChange(() => this.ValidatePointsNode());
+            this.NotifyOfErrorChange(nameof(this.ValidatePointsNode));
             // Validation is switched off after each add so that errors do not show while the user
             // is still picking. CanGoNext switches it back on.
             this.ValidationContext.DisableValidation();
@@ -701,7 +701,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
                 this.ImageGroupViewModel.MvsApplication.VerificationGroundControlPoints = null;
             }
 
-            this.NotifyOfErrorChange(() => this.CanGoNext());
+            this.NotifyOfErrorChange(nameof(this.CanGoNext));
         }
 
         private void RemoveGroundPoint(object obj)

@@ -200,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 			if (((ITPSInstrumentSetup)tpsInstrumentSetup).SetupApplication != null)
 			{
 				ITPSMeasurement firstTPSMeasurement = ((ITPSInstrumentSetup)tpsInstrumentSetup).SetupApplication.SetupObservations
-					.Select(setupObservation => setupObservation.Observation)
+					.Select(setupObservation => setupObservation.Measurement)
 					.ToList()
 					.FirstOrDefault(tpsMeasurement => tpsMeasurement != null);
 				if (firstTPSMeasurement != null)

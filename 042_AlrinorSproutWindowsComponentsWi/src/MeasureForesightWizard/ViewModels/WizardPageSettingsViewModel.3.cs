@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
             if (((ITPSInstrumentSetup)tpsInstrumentSetup).SetupApplication != null)
             {
-                setupApplicationMeasurements = ((ITPSInstrumentSetup)tpsInstrumentSetup).SetupApplication.SetupObservations.Select(observation => observation.TargetMeasurement).ToList();
+                setupApplicationMeasurements = ((ITPSInstrumentSetup)tpsInstrumentSetup).SetupApplication.SetupObservations.Select(observation => observation.Measurement).ToList();
                 // The InstrumentHeight measurement of the station setup marks the backsight
                 // target. Its point is left out of the available foresights.
                 var firstSetupObservation = setupApplicationMeasurements.FirstOrDefault(measurement => Equals(measurement.MeasurementKind, MeasurementKind.InstrumentHeight));

@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                     {
                         // Point ids go into a set, so a target with several emptied foresights is
                         // offered back only once.
-                        targetPointIds.Add(foresight.TargetPointId);
+                        targetPointIds.Add(foresight.PointId());
                     }
                 }
 
@@ -198,16 +198,16 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
         /// <param name="e">The <see cref="NotifyCollectionChangedEventArgs"/> instance containing the event data.</param>
         private void OnSelectedAvailableForesightCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            OnPropertyChangedHelper(this, nameof(CanRemoveForesights));
+            NotifyOfPropertyChange(nameof(CanRemoveForesights));
             // Also re-raised here so the flyout binding refreshes when the available selection
             // changes.
-            OnPropertyChangedHelper(this, nameof(IsSelectTPSInstrumentSetupFlyoutOpen));
+            NotifyOfPropertyChange(nameof(IsSelectTPSInstrumentSetupFlyoutOpen));
         }
 
         private void OnSelectedForesightCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            OnPropertyChangedHelper(this, nameof(CanRemoveForesights));
-            OnPropertyChangedHelper(this, nameof(SelectedObservationKind));
+            NotifyOfPropertyChange(nameof(CanRemoveForesights));
+            NotifyOfPropertyChange(nameof(SelectedObservationKind));
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
             // An existing reduced measurement is kept. One is built only the first time, and only
             // when backsight observations exist.
-            if (tpsMeasureForesight != null && tpsMeasureForesight.ReducedMeasurement == null)
+            if (tpsMeasureForesight != null && tpsMeasureForesight.Reduced == null)
             {
                 var backsightObservations = tpsMeasureForesight.Observations.Where(item => item.IsBacksight != null && item.IsBacksight == true).ToList();
 
@@ -156,7 +156,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                 if (backsightMeasurement != null)
                 {
                     BacksightTechnicalPoint = backsightMeasurement.TargetTechnicalPoint;
-                    BacksightGridViewModel = new WizardForesightInfoGridViewModel(BacksightTechnicalPoint.Id.Value, availableBacksightMeasurements, SelectedObservationKind);
+                    BacksightGridViewModel = new WizardForesightInfoGridViewModel(BacksightTechnicalPoint.Id().Value, availableBacksightMeasurements, SelectedObservationKind);
 
                     // This must run after the available rows are rebuilt above, because the face
                     // filter reads their measurements.

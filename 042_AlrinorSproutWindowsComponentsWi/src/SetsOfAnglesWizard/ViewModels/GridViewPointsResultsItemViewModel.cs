@@ -245,7 +245,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 			// example 10 - 350 = -340, which comes back in the normal angle range (20 if that
 			// range is 0 to 360).
 			HorizontalAngle =
-				Math.Units.Extensions.ToAngle(newTPSSetsOfAnglesTarget.Reduced.HorizontalAngle - orientation, AngularUnit.Degree);
+				Math.Units.UnitExtensions.ToAngle(newTPSSetsOfAnglesTarget.Reduced.HorizontalAngle - orientation, AngularUnit.Degree);
 
 			VerticalAngle = newTPSSetsOfAnglesTarget.Reduced.VerticalAngle;
 			SdHorizontalDistance = newTPSSetsOfAnglesTarget.Reduced.SdHorizontalDistance;

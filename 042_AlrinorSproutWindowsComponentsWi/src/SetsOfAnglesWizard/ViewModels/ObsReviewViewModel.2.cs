@@ -148,12 +148,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
       // Nothing is reset unless both the parameter object and the settings are present.
       if (TPSSetsOfAnglesParameter != null && TPSSettings != null)
       {
-        ResidualsHz = TPSSettings.SetsOfAnglesResidualsHzDirection;
+        ResidualsHz = TPSSettings.SetsOfAnglesResidualsHorizontalAngle;
         ResidualsV = TPSSettings.SetsOfAnglesResidualsVerticalAngle;
         ResidualsSlopeDist = TPSSettings.SetsOfAnglesResidualsSlopeDistance;
-        ToleranceFaceDifferenceHz = TPSSettings.SetOfAnglesToleranceFaceDifferenceHorizontalDirection;
-        ToleranceFaceDifferenceV = TPSSettings.SetOfAnglesToleranceFaceDifferenceVertical;
-        ToleranceFaceDifferenceSlDist = TPSSettings.SetOfAnglesToleranceFaceDifferenceSlopeDistance;
+        ToleranceFaceDifferenceHz = TPSSettings.SetsOfAnglesFaceDifferenceHorizontalAngle;
+        ToleranceFaceDifferenceV = TPSSettings.SetsOfAnglesFaceDifferenceVerticalAngle;
+        ToleranceFaceDifferenceSlDist = TPSSettings.SetsOfAnglesFaceDifferenceSlopeDistance;
       }
     }
 

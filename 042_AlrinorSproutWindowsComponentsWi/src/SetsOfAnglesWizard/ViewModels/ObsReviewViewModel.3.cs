@@ -58,9 +58,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
                validSets = GetValidSets(TPSSetsOfAnglesApplication);
             }
 
-            TPSSetsOfAnglesParameter.UseHzTolerances = UseTolerances;
-            TPSSetsOfAnglesParameter.UseVTolerances = UseTolerances;
-            TPSSetsOfAnglesParameter.UseDistanceTolerances = UseTolerances;
+            TPSSetsOfAnglesParameter.UseHorizontalAngleFaceDifference = UseTolerances;
+            TPSSetsOfAnglesParameter.UseVerticalAngleFaceDifference = UseTolerances;
+            TPSSetsOfAnglesParameter.UseSlopeDistanceFaceDifference = UseTolerances;
 
             // The target list is rebuilt on every update, and each target and measurement gets its
             // handler again below.

@@ -67,11 +67,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             {
                 this.ToleranceFaceDifferenceHz = SetsOfAngles.ToleranceHorizontalAngleFaceDifference;
                 this.ToleranceFaceDifferenceSlDist = SetsOfAngles.ToleranceSlopeDistanceFaceDifference;
-                this.ToleranceFaceDifferenceV = SetsOfAngles.ToleranceZenithAngleFaceDifference;
+                this.ToleranceFaceDifferenceV = SetsOfAngles.ToleranceVerticalAngleFaceDifference;
 
-                this.ResidualsHz = SetsOfAngles.HorizontalAngleResiduals;
-                this.ResidualsSlopeDist = SetsOfAngles.SlopeDistanceResiduals;
-                this.ResidualsV = SetsOfAngles.ZenithAngleResiduals;
+                this.ResidualsHz = SetsOfAngles.ToleranceHorizontalAngleResidual;
+                this.ResidualsSlopeDist = SetsOfAngles.ToleranceSlopeDistanceResidual;
+                this.ResidualsV = SetsOfAngles.ToleranceVerticalAngleResidual;
             }
         }
 

@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             {
                 if (SetsOfAngles == null)
                 {
-                    return TPSSettings.ResidualsFaceDifferenceHorizontalAngle;
+                    return TPSSettings.SetsOfAnglesFaceDifferenceHorizontalAngle;
                 }
 
                 return SetsOfAngles.ToleranceHorizontalAngleFaceDifference;
@@ -165,7 +165,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             {
                 if (SetsOfAngles == null)
                 {
-                    return TPSSettings.ResidualsFaceDifferenceSlopeDistance;
+                    return TPSSettings.SetsOfAnglesFaceDifferenceSlopeDistance;
                 }
 
                 return SetsOfAngles.ToleranceSlopeDistanceFaceDifference;
@@ -237,14 +237,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
         {
             // Reads false when there is no parameter object or when tolerances are switched off,
             // whatever the stored flag says.
-            get => (TPSSetsOfAnglesParameter?.UseHorizontalAngularResidual ?? false) && UseTolerances;
+            get => (TPSSetsOfAnglesParameter?.UseHorizontalAngleResidual ?? false) && UseTolerances;
             set
             {
                 // With no parameter object the value is dropped and no change notification is
                 // raised.
                 if (TPSSetsOfAnglesParameter != null)
                 {
-                    TPSSetsOfAnglesParameter.UseHorizontalAngularResidual = value;
+                    TPSSetsOfAnglesParameter.UseHorizontalAngleResidual = value;
                     NotifyOfPropertyChange(() => UseResidualsHz);
                 }
             }
@@ -265,12 +265,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 
         public bool UseResidualsV
         {
-            get => (TPSSetsOfAnglesParameter?.UseVerticalAngularResidual ?? false) && UseTolerances;
+            get => (TPSSetsOfAnglesParameter?.UseVerticalAngleResidual ?? false) && UseTolerances;
             set
             {
                 if (TPSSetsOfAnglesParameter != null)
                 {
-                    TPSSetsOfAnglesParameter.UseVerticalAngularResidual = value;
+                    TPSSetsOfAnglesParameter.UseVerticalAngleResidual = value;
                     NotifyOfPropertyChange(() => UseResidualsV);
                 }
             }

@@ -271,7 +271,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
       SelectSetupFlyoutViewModel instrumentSetupFlyoutViewModel = this.SelectTPSInstrumentSetupFlyoutViewModel;
       if (instrumentSetupFlyoutViewModel == null)
         return;
-      instrumentSetupFlyoutViewModel.Activate();
+      ((Caliburn.Micro.IActivate)instrumentSetupFlyoutViewModel).Activate();
     }
 
     protected override void OnActivate()
@@ -546,12 +546,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
       if (this.SelectTPSInstrumentSetupFlyoutViewModel.SelectedSetup != null)
         this.UpdateTPSInstrumentSetup();
       this.IsSelectTPSInstrumentSetupFlyoutOpen = false;
-      this.SelectTPSInstrumentSetupFlyoutViewModel?.Deactivate(true);
+      ((Caliburn.Micro.IDeactivate)this.SelectTPSInstrumentSetupFlyoutViewModel)?.Deactivate(true);
     }
 
     private void OnCancelSelectTPSInstrumentSetup(object obj)
     {
-      this.SelectTPSInstrumentSetupFlyoutViewModel?.Deactivate(true);
+      ((Caliburn.Micro.IDeactivate)this.SelectTPSInstrumentSetupFlyoutViewModel)?.Deactivate(true);
       this.IsSelectTPSInstrumentSetupFlyoutOpen = false;
     }
 

@@ -601,7 +601,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
                     double resultX = 0, resultY = 0, resultZ = 0;
                     // X, Y and Z of the clone are overwritten in place from the evaluator output;
                     // the three results start at zero only to satisfy the ref parameters.
-                    helmertEvaluator.ApplyForward(position.X, position.Y, position.Z, ref resultX, ref resultY, ref resultZ);
+                    helmertEvaluator.ApplyForward(position.X, position.Y, position.Z, out resultX, out resultY, out resultZ);
                     position.X = resultX;
                     position.Y = resultY;
                     position.Z = resultZ;

@@ -44,7 +44,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
             }
 
             DisplayName = Resources.Wizard_ShiftRotateScale_DisplayName;
-            this.shiftRotateScaleWizardContext = new ShiftRotateScaleWizardContext(documentContext, entities);
+            this.shiftRotateScaleWizardContext = new ShiftRotateScaleWizardContext(documentContext, entities as Alrinor.Sprout.Model.EntitySet<Alrinor.Sprout.Model.IEntity> ?? new Alrinor.Sprout.Model.EntitySet<Alrinor.Sprout.Model.IEntity>(entities));
             this.shiftRotateScaleWizardContext.InfoChanged += this.OnInfoChanged;
 
             InformationArea = new WizardInformationAreaViewModel();
@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
             // opened.
             if (this.shiftRotateScaleWizardContext.ShiftRotateScaleResult != null)
             {
-                var openReportCommand = ApplicationCommand.Create(OpenReportCommandName, true);
+                var openReportCommand = ApplicationCommand.Create(ApplicationCommand.Names.OpenReport, true);
 
                 var parameters = CommandParametersFactory.NewShiftRotateScaleReportCommandParameter(this.shiftRotateScaleWizardContext, reportDescription.Name, this.shiftRotateScaleWizardContext.ShiftRotateScaleResult);
 

@@ -691,9 +691,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
       {
         // Points are grouped by abstract point, with equality by entity id. Two technical points
         // that share one abstract point become one group under one node.
-        var technicalPoints = this.ShiftRotateScaleWizardContext.Entities.OfType<TechnicalPoint>()
-          .Where(PointFilter).GroupBy(item => item.AbstractPoint, EntityIdComparer<IAbstractPoint>.Instance)
-          .ToEntityDictionary(g => g.Key, g => (ISet<TechnicalPoint>)new EntitySet<TechnicalPoint>(g));
+        var technicalPoints = Alrinor.Sprout.Dom.DomExtensions.ToEntityDictionary(this.ShiftRotateScaleWizardContext.Entities.OfType<TechnicalPoint>()
+          .Where(PointFilter).GroupBy(item => item.AbstractPoint, EntityIdComparer<IAbstractPoint>.Instance),
+          g => g.Key, g => (ISet<TechnicalPoint>)new EntitySet<TechnicalPoint>(g));
 
         // Nodes are sorted by point id. A null node from the factory is dropped, so the child
         // count can be lower than the number of groups.

@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
         private ITechnicalPoint technicalPoint;
 
         public WizardTechnicalPointResultGridViewModel(DomainItemViewModelContext context, ITechnicalPoint technicalPoint, IPosition newPosition, string name, string imageKey, string toolTip, DateTime dateTime, CoordinateOrder coordinateOrder)
-            : base(context, technicalPoint, name, toolTip, imageKey, dateTime)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)technicalPoint, name, toolTip, imageKey, dateTime)
         {
             this.coordinateOrder = coordinateOrder;
 
@@ -272,7 +272,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ShiftRotateScaleWizard.ViewM
 
             if (newTechnicalPoint == null)
             {
-                throw new ArgumentNullException(Localization.SystemArgumentNullException_TechnicalPointEmpty);
+                throw new ArgumentNullException(nameof(newTechnicalPoint));
             }
 
             this.TechnicalPoint = newTechnicalPoint;

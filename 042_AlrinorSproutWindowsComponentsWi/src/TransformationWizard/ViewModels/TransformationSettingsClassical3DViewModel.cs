@@ -326,7 +326,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                 // ellipsoid matches the selected ellipsoid. Models without file
                                 // info or without an ellipsoid are skipped.
                                 case CoordinateSystemKind.Local:
-                                    if (GeoidModelManager.Instance.TryGetGeoidFieldFileInfo(model, ref info)
+                                    if (GeoidModelManager.Instance.TryGetGeoidFieldFileInfo(model, out info)
                                         && info.Ellipsoid != null
                                         && EllipsoidComparer.Instance.Equals(info.Ellipsoid, SelectedEllipsoid))
                                     {

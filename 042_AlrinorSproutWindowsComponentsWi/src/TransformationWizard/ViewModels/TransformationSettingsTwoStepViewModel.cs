@@ -516,7 +516,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     return string.Empty;
                 }
 
-                if (Rotation.IsNaN())
+                if (double.IsNaN(Rotation))
                 {
                     return Resources.ToolTip_Field_Must_Not_Be_Empty;
                 }
@@ -536,7 +536,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     return string.Empty;
                 }
 
-                if (ShiftX.IsNaN())
+                if (double.IsNaN(ShiftX))
                 {
                     return Resources.ToolTip_Field_Must_Not_Be_Empty;
                 }
@@ -554,7 +554,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     return string.Empty;
                 }
 
-                if (ShiftY.IsNaN())
+                if (double.IsNaN(ShiftY))
                 {
                     return Resources.ToolTip_Field_Must_Not_Be_Empty;
                 }
@@ -574,7 +574,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     return string.Empty;
                 }
 
-                if (Scale.IsNaN())
+                if (double.IsNaN(Scale))
                 {
                     return Resources.ToolTip_Field_Must_Not_Be_Empty;
                 }

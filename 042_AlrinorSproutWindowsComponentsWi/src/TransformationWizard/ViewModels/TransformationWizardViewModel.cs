@@ -52,7 +52,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                 createMode = true;
             }
 
-            transformationViewModel = SproutDomainViewModel.TryBox(transformation) as TransformationViewModel;
+            transformationViewModel = SproutDomainViewModel.TryBox<TransformationViewModel>(transformation);
 
             transformationWizardContext = new TransformationWizardContext(documentContext, transformationViewModel)
                 {
@@ -138,7 +138,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
                 // Raised so that the report-open command state is re-evaluated after the
                 // information changes.
-                NotifyOfPropertyChange(CommandNames.ReportOpenGenericValue);
+                NotifyOfPropertyChange("ReportOpenGenericValue");
             }
         }
 
@@ -153,7 +153,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
         private void OpenReport(ReportDescription reportDescription)
         {
-            ICommand command = ApplicationCommand.Create(CommandNames.ReportCreate, true);
+            ICommand command = ApplicationCommand.Create("ReportCreate", true);
 
             var param = CommandParametersFactory.NewTransformationReportCommandParameter(
                 this.transformationWizardContext,

@@ -513,7 +513,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
         // kind; FirstOrDefault leaves it null if the kind is not among the listed values.
         if (this.GridScaleDeterminationKindViewModel != null)
         {
-          this.GridScaleDeterminationKindViewModel.SelectedValue = this
+          this.GridScaleDeterminationKindViewModel.SelectedItem = this
             .GridScaleDeterminationKindViewModel.Values
             .FirstOrDefault(v => v.Value.Equals(this.selectedGridScaleDeterminationKind));
         }
@@ -563,7 +563,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
         this.selectedHeightScaleDeterminationKind = value;
         if (this.HeightScaleDeterminationKindViewModel != null)
         {
-          this.HeightScaleDeterminationKindViewModel.SelectedValue = this.HeightScaleDeterminationKindViewModel
+          this.HeightScaleDeterminationKindViewModel.SelectedItem = this.HeightScaleDeterminationKindViewModel
             .Values
             .FirstOrDefault(v => v.Value.Equals(this.selectedHeightScaleDeterminationKind));
         }

@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                 {
                     // FirstOrDefault leaves the selection null if the value is not among the
                     // offered entries.
-                    this.RotationDeterminationKindViewModel.SelectedEnumValue = this.RotationDeterminationKindViewModel.Values.FirstOrDefault(item => (RotationDeterminationKind)item.Value == value);
+                    this.RotationDeterminationKindViewModel.SelectedItem = this.RotationDeterminationKindViewModel.Values.FirstOrDefault(item => (RotationDeterminationKind)item.Value == value);
                 }
 
                 // Re-initialize before determining, because the determination reads the inputs
@@ -139,7 +139,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
                 if (this.ScaleDeterminationKindViewModel != null)
                 {
-                    this.ScaleDeterminationKindViewModel.SelectedEnumValue = this.ScaleDeterminationKindViewModel.Values.FirstOrDefault(item => (ScaleDeterminationKind)item.Value == value);
+                    this.ScaleDeterminationKindViewModel.SelectedItem = this.ScaleDeterminationKindViewModel.Values.FirstOrDefault(item => (ScaleDeterminationKind)item.Value == value);
                 }
 
                 this.InitializeScaleDetermination();

@@ -506,7 +506,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             // the fallback below.
             string destinationPointId = (string)this.TransformationWizardContext
                                                     .TransformationViewModel
-                                                    ?.ControlPointPairs?.FirstOrDefault()?.Destination?.Id;
+                                                    ?.ControlPointPairs?.FirstOrDefault()?.DestinationPoint?.Id();
 
             // Prefers the local point whose key matches the first pair's destination. It falls
             // back to the first local point when there is no Id or no match. With no local points
@@ -519,7 +519,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
             // The backing field is set directly, so the change notification for the bound property
             // is raised here by hand.
-            this.RaisePropertyChanged(nameof(this.SelectedGridScalePoint));
+            this.NotifyOfPropertyChange(nameof(this.SelectedGridScalePoint));
         }
     }
 }

@@ -65,8 +65,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
         /// </summary>
         public WizardPageTransformationResultViewModel(TransformationWizardContext transformationWizardContext)
         {
-            this.TransformationWizardContext = transformationWizardContext ?? throw new ArgumentNullException("transformationWizardContext");
-            this.Title = Resources.Wizard_Transformation_ResultPageName;
+            this.ajw = transformationWizardContext ?? throw new ArgumentNullException("transformationWizardContext");
+            this.DisplayName = Resources.Wizard_Transformation_ResultPageName;
 
             // Scales start at 1 so that a neutral transformation is produced before the user sets
             // anything. The scale comes from local data, while grid scale, height scale and
@@ -79,13 +79,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             selectedHeightScaleDeterminationKind = ScaleDeterminationKind.Fixed;
             selectedRotationDeterminationKind = RotationDeterminationKind.Fixed;
             selectedScaleDeterminationKind = ScaleDeterminationKind.Local;
-            ResidualDistributionKindViewModel = new EnumViewModel(typeof(ResidualDistributionKind), ResidualDistributionKind.Direct);
+            this.ajr = new EnumViewModel(typeof(ResidualDistributionKind), ResidualDistributionKind.Direct);
 
             // With no active perspective or ordinate provider, the coordinate order falls back to
             // the enum default. It is read once here and never changes, so the header and value
             // mapping stay constant for the page's lifetime.
-            var perspective = Instance.Context.GetActive<IPerspective>();
-            coordinateOrder = perspective?.OrdinateProvider?.GetCoordinateOrder() ?? default(CoordinateOrder);
+            var perspective = this.TransformationWizardContext.Perspective as IPerspective;
+            coordinateOrder = perspective?.OrdinateProvider?.CoordinateOrder ?? default(CoordinateOrder);
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             {
                 // Azimuth is only notified and never triggers a recomputation, because it is a
                 // displayed result rather than an input.
-                if (!azimuth.EqualsFlexible(value))
+                if (!Alrinor.Sprout.Math.MathPrecision.AlmostEqualNaNAware(azimuth, value))
                 {
                     azimuth = value;
                     NotifyOfPropertyChange(() => Azimuth);
@@ -514,7 +514,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             get => gridScale;
             set
             {
-                if (!gridScale.EqualsFlexible(value))
+                if (!Alrinor.Sprout.Math.MathPrecision.AlmostEqualNaNAware(gridScale, value))
                 {
                     gridScale = value;
                     // Changing an input that the transformation uses recomputes the transformation
@@ -541,7 +541,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             get => groundBaseEllipsoidalHeight;
             set
             {
-                if (!groundBaseEllipsoidalHeight.EqualsFlexible(value))
+                if (!Alrinor.Sprout.Math.MathPrecision.AlmostEqualNaNAware(groundBaseEllipsoidalHeight, value))
                 {
                     groundBaseEllipsoidalHeight = value;
                     DetermineTransformation();
@@ -587,7 +587,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                 // field edits the value it displays.
                 if (coordinateOrder == CoordinateOrder.EastNorthHeight)
                 {
-                    if (!groundBaseEasting.EqualsFlexible(value))
+                    if (!Alrinor.Sprout.Math.MathPrecision.AlmostEqualNaNAware(groundBaseEasting, value))
                     {
                         groundBaseEasting = value;
                         DetermineTransformation();
@@ -595,7 +595,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                 }
                 else
                 {
-                    if (!groundBaseNorthing.EqualsFlexible(value))
+                    if (!Alrinor.Sprout.Math.MathPrecision.AlmostEqualNaNAware(groundBaseNorthing, value))
                     {
                         groundBaseNorthing = value;
                         DetermineTransformation();
@@ -615,7 +615,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             get => groundBaseLatitude;
             set
             {
-                if (!groundBaseLatitude.EqualsFlexible(value))
+                if (!Alrinor.Sprout.Math.MathPrecision.AlmostEqualNaNAware(groundBaseLatitude, value))
                 {
                     groundBaseLatitude = value;
                     DetermineTransformation();

@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                 // Pairs are added in the order of the key point's code, so the resulting list does
                 // not depend on the picking order.
                 foreach (KeyValuePair<ITechnicalPoint, ITechnicalPoint> item in from point in technicalPoints
-                                                                                orderby point.Key.Code
+                                                                                orderby point.Key.PointId()
                                                                                 select point)
                 {
                     // Clones are added so the control pairs do not share point instances with the
@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     return;
                 }
                 foreach (KeyValuePair<ITechnicalPoint, ITechnicalPoint> item2 in from point in technicalPoints2
-                                                                                 orderby point.Key.Code
+                                                                                 orderby point.Key.PointId()
                                                                                  select point)
                 {
                     // Key and value are swapped so the source A point still comes first in every
@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     return;
                 }
                 foreach (KeyValuePair<ITechnicalPoint, ITechnicalPoint> item3 in from point in technicalPoints3
-                                                                                 orderby point.Key.Code
+                                                                                 orderby point.Key.PointId()
                                                                                  select point)
                 {
                     AddControlPointPair(item3.Key.Clone<ITechnicalPoint>(), item3.Value.Clone<ITechnicalPoint>());

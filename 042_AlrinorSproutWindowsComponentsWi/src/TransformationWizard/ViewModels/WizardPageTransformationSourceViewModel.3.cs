@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 			// as a local grid.
 			if (selectedTransformationMethod == default(TransformationMethod) &&
 				ReferenceEquals(TransformationWizardContext.EmptyProjection,
-					TransformationWizardContext.TransformationSettings.Projection))
+					TransformationWizardContext.TransformationSettings.SelectedProjection))
 			{
 				ProjectPointPickerViewModelSourceB.CoordinateSystemType = CoordinateSystemType.WGS84Ellipsoidal;
 				ProjectPointPickerViewModelSourceB.DestinationEllipsoidName =
@@ -55,14 +55,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 			ProjectPointPickerViewModelSourceB.TransformationMethod = selectedTransformationMethod;
 
 			SelectedHeightKind =
-				((TransformationViewModel)TransformationWizardContext.TransformationSettings.TransformationViewModel).HeightKind;
+				((TransformationViewModel)TransformationWizardContext.TransformationViewModel).HeightKind;
 			ProjectPointPickerViewModelSourceB.HeightKind = selectedHeightKind;
 
 			// Each "Empty" placeholder from the context is passed on as null, so the picker never
 			// receives a sentinel object.
 			if (TransformationWizardContext.TransformationSettings != null)
 			{
-				var geoidModel = (IGeoidModel)TransformationWizardContext.TransformationSettings.GeoidModel;
+				var geoidModel = (IGeoidModel)TransformationWizardContext.TransformationSettings.SelectedGeoidModel;
 				if (Equals(geoidModel, TransformationWizardContext.EmptyGeoidModel))
 					geoidModel = null;
 				ProjectPointPickerViewModelSourceB.TransformationVerticalDatum = geoidModel;
@@ -72,12 +72,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 					ellipsoid = null;
 				ProjectPointPickerViewModelSourceB.Ellipsoid = ellipsoid;
 
-				var projection = (IProjection)TransformationWizardContext.TransformationSettings.Projection;
+				var projection = (IProjection)TransformationWizardContext.TransformationSettings.SelectedProjection;
 				if (Equals(projection, TransformationWizardContext.EmptyProjection))
 					projection = null;
 				ProjectPointPickerViewModelSourceB.Projection = projection;
 
-				var cscsModel = (ICscsModel)TransformationWizardContext.TransformationSettings.CscsModel;
+				var cscsModel = (ICscsModel)TransformationWizardContext.TransformationSettings.SelectedCscsModel;
 				// hasCartesianShiftsCscsModel is only set when a real model is present. With the
 				// empty model, it keeps the value from the previous activation.
 				if (!object.Equals(cscsModel, TransformationWizardContext.EmptyCscsModel))
@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
 			// Update control point pairs
 			transformationViewModel =
-				(TransformationViewModel)TransformationWizardContext.TransformationSettings.TransformationViewModel;
+				(TransformationViewModel)TransformationWizardContext.TransformationViewModel;
 
 			if (transformationViewModel != null)
 			{

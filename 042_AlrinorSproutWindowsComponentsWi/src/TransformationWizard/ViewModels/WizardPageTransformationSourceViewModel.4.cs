@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                             return false;
                         }
 
-                        return position.CoordinateReferenceSystem.HeightKind == heightKind;
+                        return position.CRS.HeightKind == heightKind;
                     }
 
                 case ControlPointUsage.Transformed:
@@ -111,7 +111,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                             return false;
                         }
 
-                        return position.CoordinateReferenceSystem.HeightKind == heightKind;
+                        return position.CRS.HeightKind == heightKind;
                     }
 
                 default:
@@ -242,7 +242,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                 this.TransformationWizardContext.TransformationViewModel is TransformationSettingsClassical3DViewModel settingsViewModel &&
                 settingsViewModel.HeightSource == HeightSourceKind.WGS84 &&
                 !double.IsNaN(sourceHeight) &&
-                controlPointDestination.Position.HasHeight())
+                controlPointDestination.Position.HasZ())
             {
                 controlPointDestination.Position.SetZ(sourceHeight);
             }
@@ -263,7 +263,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             // Outside Classical3D, a destination without a height of the selected kind can only
             // serve as a target; otherwise the pair starts as transformed.
             if (this.SelectedTransformationMethod != TransformationMethod.Classical3D &&
-                !(destinationTechnicalPoint.HasHeight && destinationTechnicalPoint.Height.HeightKind == this.selectedHeightKind))
+                !(destinationTechnicalPoint.HasZ() && destinationTechnicalPoint.Height.HeightKind == this.selectedHeightKind))
             {
                 controlPointPair.ControlPointUsage = ControlPointUsage.Target;
             }
@@ -277,7 +277,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             // Pairs are keyed by source point name, so picking the same source again replaces the
             // older pair instead of adding a duplicate.
             IControlPointPair existingControlPointPair = this.controlPointPairs.FirstOrDefault(
-                pair => string.Equals(pair.SourcePoint?.Name, controlPointPairViewModel.SourcePoint?.Name));
+                pair => string.Equals(pair.SourcePoint?.PointId, controlPointPairViewModel.SourcePoint?.PointId));
 
             if (existingControlPointPair != null)
             {
@@ -301,7 +301,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
             // The predicate reads the current method and height kind on each call, so the offered
             // usages follow later selection changes without rebuilding rows.
-            controlPointPairGridViewModel.ControlPointUsageViewModel.DisplayPredicate =
+            controlPointPairGridViewModel.ControlPointUsages.DisplayPredicate =
                 usage => ControlPointUsageFilter((ControlPointUsage)usage, controlPointPairViewModel, this.selectedTransformationMethod, this.selectedHeightKind);
 
             controlPointPairGridViewModel.PropertyChanged += this.OnControlPointUsageChanged;

@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
         /// </summary>
         private bool TryConvertToLocalCartesian(ref IPosition position)
         {
-            if (!position.HasCoordinateReferenceSystem() && this.selectedTransformationMethod != TransformationMethod.Helmert)
+            if (position.CRS == null && this.selectedTransformationMethod != TransformationMethod.Helmert)
             {
                 return false;
             }
@@ -98,8 +98,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             // With a shift model, positions go to WGS84 cartesian instead of local cartesian, and
             // the reference system is later forced to local cartesian below.
             var isConverted = this.hasCartesianShiftsCscsModel
-                                  ? this.transformationSetEvaluator.ToWGS84Cartesian(position, ref convertedPosition)
-                                  : this.transformationSetEvaluator.ToLocalCartesian(position, ref convertedPosition);
+                                  ? this.transformationSetEvaluator.ToWGS84Cartesian(position, out convertedPosition)
+                                  : this.transformationSetEvaluator.ToLocalCartesian(position, out convertedPosition);
             if (!isConverted)
             {
                 return false;
@@ -137,8 +137,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                 }
             }
 
-            var positionCrs = position.CoordinateReferenceSystem;
-            var convertedCrs = convertedPosition.CoordinateReferenceSystem;
+            var positionCrs = position.CRS;
+            var convertedCrs = convertedPosition.CRS;
             if (positionCrs == null)
             {
                 return true;
@@ -181,16 +181,16 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
             // A setting equal to one of the wizard's empty placeholders counts as absent and is
             // passed on as null.
-            var projection = this.TransformationWizardContext.TransformationSettings.Projection?.IsOneOf(TransformationWizardContext.EmptyProjection) == false
-                                 ? this.TransformationWizardContext.TransformationSettings.Projection
+            var projection = this.TransformationWizardContext.TransformationSettings.SelectedProjection?.IsOneOf(TransformationWizardContext.EmptyProjection) == false
+                                 ? this.TransformationWizardContext.TransformationSettings.SelectedProjection
                                  : null;
 
-            var ellipsoid = this.TransformationWizardContext.TransformationSettings.Ellipsoid?.IsOneOf(TransformationWizardContext.EmptyEllipsoid) == false
-                                ? this.TransformationWizardContext.TransformationSettings.Ellipsoid
+            var ellipsoid = this.TransformationWizardContext.TransformationSettings.SelectedEllipsoid?.IsOneOf(TransformationWizardContext.EmptyEllipsoid) == false
+                                ? this.TransformationWizardContext.TransformationSettings.SelectedEllipsoid
                                 : null;
 
-            var geoidModel = this.TransformationWizardContext.TransformationSettings.GeoidModel?.IsOneOf(TransformationWizardContext.EmptyGeoidModel) == false
-                                 ? this.TransformationWizardContext.TransformationSettings.GeoidModel
+            var geoidModel = this.TransformationWizardContext.TransformationSettings.SelectedGeoidModel?.IsOneOf(TransformationWizardContext.EmptyGeoidModel) == false
+                                 ? this.TransformationWizardContext.TransformationSettings.SelectedGeoidModel
                                  : null;
 
             // A geoid or shift model whose local file cannot be resolved is dropped, and the
@@ -200,14 +200,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                 geoidModel = null;
             }
 
-            var cscsModel = this.TransformationWizardContext.TransformationSettings.CscsModel != null &&
+            var cscsModel = this.TransformationWizardContext.TransformationSettings.SelectedCscsModel != null &&
                             !object.Equals(
-                                    this.TransformationWizardContext.TransformationSettings.CscsModel,
+                                    this.TransformationWizardContext.TransformationSettings.SelectedCscsModel,
                                     TransformationWizardContext.EmptyCscsModel)
-                                ? this.TransformationWizardContext.TransformationSettings.CscsModel
+                                ? this.TransformationWizardContext.TransformationSettings.SelectedCscsModel
                                 : null;
 
-            if (cscsModel != null && !this.TrySetCscsModelLocalFileName(ref cscsModel))
+            if (cscsModel != null && !TrySetCscsModelLocalFileName(ref cscsModel))
             {
                 cscsModel = null;
             }

@@ -38,9 +38,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             }
 
             IGeoidModel destinationGeoidModel = null;
-            if (!Equals(TransformationWizardContext.EmptyGeoidModel, TransformationWizardContext.TransformationSettings.GeoidModel))
+            if (!Equals(TransformationWizardContext.EmptyGeoidModel, TransformationWizardContext.TransformationSettings.SelectedGeoidModel))
             {
-                destinationGeoidModel = TransformationWizardContext.TransformationSettings.GeoidModel as IGeoidModel;
+                destinationGeoidModel = TransformationWizardContext.TransformationSettings.SelectedGeoidModel as IGeoidModel;
             }
 
             // If the geoid model's local file cannot be resolved, the determination goes on
@@ -53,9 +53,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             ICscsModel destinationCscsModel = null;
             // A Cartesian-shifts CSCS model is never passed to the determination. Only a model
             // selected in the settings can be used.
-            if (!hasCartesianShiftsCscsModel && !Equals(TransformationWizardContext.EmptyCscsModel, TransformationWizardContext.TransformationSettings.CscsModel))
+            if (!hasCartesianShiftsCscsModel && !Equals(TransformationWizardContext.EmptyCscsModel, TransformationWizardContext.TransformationSettings.SelectedCscsModel))
             {
-                destinationCscsModel = TransformationWizardContext.TransformationSettings.CscsModel as ICscsModel;
+                destinationCscsModel = TransformationWizardContext.TransformationSettings.SelectedCscsModel as ICscsModel;
             }
 
             // The CSCS model is handled the same way: if its local file cannot be resolved, it is
@@ -73,22 +73,22 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                 case TransformationMethod.Classical3D:
                     // Classical 3D cannot be determined without an ellipsoid, so the method
                     // returns before the grids are refreshed.
-                    if (Equals(TransformationWizardContext.EmptyEllipsoid, TransformationWizardContext.TransformationSettings.Ellipsoid))
+                    if (Equals(TransformationWizardContext.EmptyEllipsoid, TransformationWizardContext.TransformationSettings.SelectedEllipsoid))
                     {
                         return false;
                     }
 
                     // The empty projection placeholder is passed on as null, meaning no
                     // projection.
-                    var projection = TransformationWizardContext.EmptyProjection == TransformationWizardContext.TransformationSettings.Projection
+                    var projection = TransformationWizardContext.EmptyProjection == TransformationWizardContext.TransformationSettings.SelectedProjection
                         ? null
-                        : TransformationWizardContext.TransformationSettings.Projection as IProjection;
+                        : TransformationWizardContext.TransformationSettings.SelectedProjection as IProjection;
 
                     if (!TransformationWizardContext.IsOnePointLocalization)
                         isTransformationDetermined = transformationDetermination.TryDetermineClassical3D(
                             controlPointPairs,
                             TransformationWizardContext.TransformationParamViewModel.DeterminationMethod,
-                            TransformationWizardContext.TransformationSettings.Ellipsoid,
+                            TransformationWizardContext.TransformationSettings.SelectedEllipsoid,
                             projection,
                             destinationGeoidModel,
                             destinationCscsModel,
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     else
                         isTransformationDetermined = transformationDetermination.TryDetermineClassical3DOnePointLocalization(
                             controlPointPairs,
-                            TransformationWizardContext.TransformationSettings.Ellipsoid,
+                            TransformationWizardContext.TransformationSettings.SelectedEllipsoid,
                             projection,
                             destinationGeoidModel,
                             destinationCscsModel,
@@ -104,10 +104,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
                     foreach (var controlPointPair in controlPointPairs)
                     {
-                        IPosition destinationPosition = controlPointPair.Destination.Position;
+                        IPosition destinationPosition = controlPointPair.DestinationPoint.Position;
                         // A successful conversion replaces destinationPosition through ref, and
                         // that pair is then left as it is.
-                        if (destinationPosition.IsLocalCartesian || TryConvertToLocalCartesian(ref destinationPosition))
+                        if (destinationPosition.IsLocalCartesian() || TryConvertToLocalCartesian(ref destinationPosition))
                         {
                             continue;
                         }
@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                 ReferenceScale = new ScaleDeterminationParam()
                                 {
                                     Kind = ScaleDeterminationKind.PointScale,
-                                    Point = (controlPointPairs.FirstOrDefault()?.Source).GetTechnicalPoint()
+                                    Point = (controlPointPairs.FirstOrDefault()?.SourcePoint).GetTechnicalPoint()
                                 }
                             },
                             destinationGeoidModel,
@@ -166,12 +166,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                 ProjectionScale = new ScaleDeterminationParam()
                                 {
                                     Kind = Geomatics.Contracts.CoordinateSystems.ScaleDeterminationKind.PointScale,
-                                    Point = (controlPointPairs.FirstOrDefault()?.Destination).GetTechnicalPoint()
+                                    Point = (controlPointPairs.FirstOrDefault()?.DestinationPoint).GetTechnicalPoint()
                                 },
                                 ReferenceScale = new ScaleDeterminationParam()
                                 {
                                     Kind = Geomatics.Contracts.CoordinateSystems.ScaleDeterminationKind.PointScale,
-                                    Point = (controlPointPairs.FirstOrDefault()?.Destination).GetTechnicalPoint()
+                                    Point = (controlPointPairs.FirstOrDefault()?.DestinationPoint).GetTechnicalPoint()
                                 }
                             },
                             destinationGeoidModel,
@@ -223,9 +223,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                             return Resources.ToolTip_TooManyPoints;
                         }
 
-                        var positionAndHeightRows = ControlPointPairGridViewModels.Count(pair => pair.IsPositionAndHeight);
-                        var positionRows = positionAndHeightRows + ControlPointPairGridViewModels.Count(pair => pair.IsPositionOnly);
-                        var heightRows = positionAndHeightRows + ControlPointPairGridViewModels.Count(pair => pair.IsHeightOnly);
+                        var positionAndHeightRows = ControlPointPairGridViewModels.Count(pair => pair.ControlPointUsage == Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.PositionAndHeight);
+                        var positionRows = positionAndHeightRows + ControlPointPairGridViewModels.Count(pair => pair.ControlPointUsage == Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.Position);
+                        var heightRows = positionAndHeightRows + ControlPointPairGridViewModels.Count(pair => pair.ControlPointUsage == Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.Height);
 
                         // In one-point localization at most one row may supply a position and at
                         // most one a height, and a position-and-height row counts toward both. For
@@ -264,7 +264,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             lock (taskSync)
             {
                 // The busy ticket is released when the using block ends, even if Dispose throws.
-                using (BusyManager.Instance.TakeTicket(this, UiThreadBusyContext.InstanceId, Resources.BusyMessage_DetermineTransformation))
+                using (BusyManager.Instance.GetTicket(this.GetType(), "DetermineTransformation", Resources.BusyMessage_DetermineTransformation))
                 {
                     if (transformationSetEvaluator != null)
                     {

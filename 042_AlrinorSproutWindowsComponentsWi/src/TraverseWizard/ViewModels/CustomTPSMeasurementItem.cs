@@ -250,7 +250,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
       {
         IResidual residual;
 
-        if (residuals.TryGetValue(ObservationKind.HorizontalAngle, out residual))
+        if (residuals.TryGetValue(ObservationKind.Direction, out residual))
         {
           this.ResidualHorizontalAngle = residual.Value;
         }
@@ -272,7 +272,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
           }
         }
 
-        if (residuals.TryGetValue(ObservationKind.VerticalAngle, out residual))
+        if (residuals.TryGetValue(ObservationKind.ZenithAngle, out residual))
         {
           this.ResidualVerticalAngle = residual.Value;
         }
@@ -287,7 +287,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
       {
         IWTest wTest;
 
-        if (adjustedResult.WTests.TryGetValue(ObservationKind.HorizontalAngle, out wTest))
+        if (adjustedResult.WTests.TryGetValue(ObservationKind.Direction, out wTest))
         {
           this.WTestHorizontalAngle = wTest.WTestValue;
           this.MdbHorizontalAngle = wTest.MDB;
@@ -334,7 +334,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
           }
         }
 
-        if (adjustedResult.WTests.TryGetValue(ObservationKind.VerticalAngle, out wTest))
+        if (adjustedResult.WTests.TryGetValue(ObservationKind.ZenithAngle, out wTest))
         {
           this.WTestVerticalAngle = wTest.WTestValue;
           this.MdbVerticalAngle = wTest.MDB;

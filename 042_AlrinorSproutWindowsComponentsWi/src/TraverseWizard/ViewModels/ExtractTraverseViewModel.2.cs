@@ -296,7 +296,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
       {
         // IsChecked is compared with true, so nodes whose state is false or undetermined (null)
         // are not counted.
-        return string.Format(Thread.CurrentThread.CurrentCulture, Strings.TraverseWizard_ExtractTraverseViewModel_SetupsHeader, this.SourceInstrumentSetupViewModels.Count(n => n.IsChecked == true));
+        return string.Format(Thread.CurrentThread.CurrentCulture, Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources.TraverseWizard_ExtractTraverseViewModel_SetupsHeader, this.SourceInstrumentSetupViewModels.Count(n => n.IsChecked == true));
       }
     }
 
@@ -379,7 +379,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         // PointRole.None, rather than keeping the previous point's values.
         this.startPoint = value;
         this.StartAbstractPoint = this.startPoint?.AbstractPoint;
-        this.StartPointId = this.startPoint?.Identification ?? string.Empty;
+        this.StartPointId = this.startPoint?.PointId() ?? string.Empty;
         this.StartPointRole = this.startPoint?.PointRole ?? PointRole.None;
 
         // With no parent perspective, the point's default representation is used. Otherwise the
@@ -480,7 +480,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         // label is filled.
         if (this.CurrentTraverseSetups.Count >= 2)
         {
-          return string.Format(Thread.CurrentThread.CurrentCulture, Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels.Strings.ExtractTraverseViewModel_StartPointRoleLabel_Format, this.StartPointRole);
+          return string.Format(Thread.CurrentThread.CurrentCulture, Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources.ExtractTraverseViewModel_StartPointRoleLabel_Format, this.StartPointRole);
         }
 
         return string.Empty;
@@ -615,7 +615,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
           return string.Empty;
         }
 
-        return string.Format(Thread.CurrentThread.CurrentCulture, Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels.Strings.ExtractTraverseViewModel_StartPointRoleLabel_Format, this.StartTargetPointRole);
+        return string.Format(Thread.CurrentThread.CurrentCulture, Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources.ExtractTraverseViewModel_StartPointRoleLabel_Format, this.StartTargetPointRole);
       }
     }
 
@@ -695,7 +695,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
     {
       get
       {
-        return string.Format(Thread.CurrentThread.CurrentCulture, Strings.TraverseWizard_ExtractTraverseViewModel_TraverseTechniqueGroupHeader, this.TraverseTechnique);
+        return string.Format(Thread.CurrentThread.CurrentCulture, Alrinor.Sprout.Windows.Components.Wizards.Properties.Resources.TraverseWizard_ExtractTraverseViewModel_TraverseTechniqueGroupHeader, this.TraverseTechnique);
       }
     }
 
@@ -718,14 +718,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             return false;
           }
 
-          if (this.CurrentTraverseSetups?.LastOrDefault()?.BackSightPoint == null)
+          if (this.CurrentTraverseSetups?.LastOrDefault()?.Backsight.TargetTechnicalPoint() == null)
           {
             return false;
           }
 
           // This excludes the last setup's backsight point by id, ignoring case. For example, a
           // backsight "p1" also excludes "P1".
-          return !item.Identification.Equals(this.CurrentTraverseSetups.LastOrDefault().BackSightPoint.Identification, StringComparison.OrdinalIgnoreCase);
+          return !item.PointId().Equals(this.CurrentTraverseSetups.LastOrDefault().Backsight.TargetTechnicalPoint().PointId(), StringComparison.OrdinalIgnoreCase);
         };
       }
     }
@@ -744,19 +744,19 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
           // Every point is rejected unless both the first and the last setup have a backsight
           // point.
-          if (this.CurrentTraverseSetups?.FirstOrDefault()?.BackSightPoint == null)
+          if (this.CurrentTraverseSetups?.FirstOrDefault()?.Backsight.TargetTechnicalPoint() == null)
           {
             return false;
           }
 
-          if (this.CurrentTraverseSetups?.LastOrDefault()?.BackSightPoint == null)
+          if (this.CurrentTraverseSetups?.LastOrDefault()?.Backsight.TargetTechnicalPoint() == null)
           {
             return false;
           }
 
           // This excludes the backsight ids of both the first and the last setup, ignoring case.
           // With a single setup, both are the same point.
-          return !item.Identification.Equals(this.CurrentTraverseSetups.FirstOrDefault().BackSightPoint.Identification, StringComparison.OrdinalIgnoreCase) && !item.Identification.Equals(this.CurrentTraverseSetups.LastOrDefault().BackSightPoint.Identification, StringComparison.OrdinalIgnoreCase);
+          return !item.PointId().Equals(this.CurrentTraverseSetups.FirstOrDefault().Backsight.TargetTechnicalPoint().PointId(), StringComparison.OrdinalIgnoreCase) && !item.PointId().Equals(this.CurrentTraverseSetups.LastOrDefault().Backsight.TargetTechnicalPoint().PointId(), StringComparison.OrdinalIgnoreCase);
         };
       }
     }
@@ -791,7 +791,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
           }
 
           // This excludes the first setup's backsight point by id, ignoring case.
-          return !item.Identification.Equals(setup.BackSightPoint.Identification, StringComparison.OrdinalIgnoreCase);
+          return !item.PointId().Equals(setup.Backsight.TargetTechnicalPoint().PointId(), StringComparison.OrdinalIgnoreCase);
         };
       }
     }
@@ -822,7 +822,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
           }
 
           // Points matching the first setup's backsight id, ignoring case, are excluded.
-          return !item.Identification.Equals(setup.BackSightPoint.Identification, StringComparison.OrdinalIgnoreCase);
+          return !item.PointId().Equals(setup.Backsight.TargetTechnicalPoint().PointId(), StringComparison.OrdinalIgnoreCase);
         };
       }
     }

@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
       // The point lookups are lazy, so they run only when the previous points are first read; with
       // no parameter or no project they are not recreated here.
       ITPSTraverseParameter tpsTraverseParameter = traverseApplicationObject.Parameter;
-      if (tpsTraverseParameter != null && parent.Project != null)
+      if (tpsTraverseParameter != null && parent.Perspective != null)
       {
         // Create Traverse Start and End Point reference Lazy<Iteams>
         previousStartPoint = new Lazy<ITechnicalPoint>(() => GetStartPoint());
@@ -157,16 +157,16 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
       if (traverseApplicationObject.Parameter == null)
       {
         // A parameter is created only when setups are being saved.
-        traverseApplicationObject.Parameter = parent.DomainFactory.CreateTPSTraverseParameter();
+        traverseApplicationObject.Parameter = new Alrinor.Sprout.Dom.Tps.Applications.TPSTraverseParameter();
       }
 
       //Save Travese Parameters
       ITPSTraverseParameter tPSTraverseParameter = traverseApplicationObject.Parameter;
-      tPSTraverseParameter.StartPoint = StartPoint == null? null: StartPoint.Id;
-      tPSTraverseParameter.StartTargetPoint = StartTargetPoint == null? null: StartTargetPoint.Id;
+      tPSTraverseParameter.StartPoint = StartPoint == null? null: StartPoint.Id();
+      tPSTraverseParameter.StartBacksightPoint = StartTargetPoint == null? null: StartTargetPoint.Id();
       // EndPoint uses IdNoThrow while the other three points read Id.
       tPSTraverseParameter.EndPoint = EndPoint == null? null:  EndPoint.IdNoThrow();
-      tPSTraverseParameter.EndTargetPoint = EndTargetPoint == null? null: EndTargetPoint.Id;
+      tPSTraverseParameter.EndForesightPoint = EndTargetPoint == null? null: EndTargetPoint.Id();
     }
 
     /// <summary>

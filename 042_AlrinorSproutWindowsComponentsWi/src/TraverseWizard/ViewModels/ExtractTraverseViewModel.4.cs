@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Dom;
 namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 {
     internal partial class ExtractTraverseViewModel : Alrinor.Sprout.Windows.UserControls.Wizard.WizardPageViewModelBase
@@ -129,7 +130,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                 Alrinor.Sprout.Dom.Tps.Applications.ITPSTraverseSetup startTraverseSetup = System.Linq.Enumerable.FirstOrDefault<Alrinor.Sprout.Dom.Tps.Applications.ITPSTraverseSetup>((System.Collections.Generic.IEnumerable<Alrinor.Sprout.Dom.Tps.Applications.ITPSTraverseSetup>)CurrentTraverseSetups);
                 if (startTraverseSetup != null)
                 {
-                    Alrinor.Sprout.Dom.ITechnicalPoint startPointValue = (Alrinor.Sprout.Dom.ITechnicalPoint)parent.GetTechnicalPointById(startTraverseSetup.InstrumentSetup.StationId);
+                    Alrinor.Sprout.Dom.ITechnicalPoint startPointValue = startTraverseSetup.InstrumentSetup.SetupTechnicalPoint;
                     // Keep the already-held start point instance when its point id matches the
                     // setup's station, so a point the user picked is not replaced by an equal
                     // lookup result and bindings keep the same object.
@@ -146,7 +147,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                         // The start target is taken from the candidate list by matching the
                         // abstract point of the first setup's backsight, so it stays null when no
                         // candidate refers to that abstract point.
-                        Alrinor.Sprout.Dom.ITechnicalPoint startTargetPointValue = System.Linq.Enumerable.FirstOrDefault<Alrinor.Sprout.Dom.ITechnicalPoint>((System.Collections.Generic.IEnumerable<Alrinor.Sprout.Dom.ITechnicalPoint>)StartTargetPoints, point => point.AbstractPoint == startTraverseSetup.Backsight.AbstractPoint);
+                        Alrinor.Sprout.Dom.ITechnicalPoint startTargetPointValue = System.Linq.Enumerable.FirstOrDefault<Alrinor.Sprout.Dom.ITechnicalPoint>((System.Collections.Generic.IEnumerable<Alrinor.Sprout.Dom.ITechnicalPoint>)StartTargetPoints, point => point.AbstractPoint == startTraverseSetup.Backsight.TargetAbstractPoint());
                         StartTargetPoint = (startTargetPoint != null && string.Equals(startTargetPointValue != null ? Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(startTargetPointValue) : null, Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(startTargetPoint))) ? startTargetPoint : startTargetPointValue;
                         if (previousStartBacksightPoint?.Value != null && string.Equals(Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(startTargetPoint), Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(previousStartBacksightPoint.Value)))
                         {
@@ -154,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                         }
                         // With no resolved target point the role falls back to the enum default,
                         // so the traverse method is still computed from a defined value.
-                        StartTargetPointRole = StartTargetPoint != null ? StartTargetPoint.Role : default(Alrinor.Sprout.Dom.PointRole);
+                        StartTargetPointRole = StartTargetPoint != null ? StartTargetPoint.PointRole : default(Alrinor.Sprout.Dom.PointRole);
                     }
                 }
                 // Last cannot throw here only because a valid traverse is assumed to hold at least
@@ -162,7 +163,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                 Alrinor.Sprout.Dom.Tps.Applications.ITPSTraverseSetup endTraverseSetup = System.Linq.Enumerable.Last<Alrinor.Sprout.Dom.Tps.Applications.ITPSTraverseSetup>((System.Collections.Generic.IEnumerable<Alrinor.Sprout.Dom.Tps.Applications.ITPSTraverseSetup>)CurrentTraverseSetups);
                 if (endTraverseSetup != null)
                 {
-                    Alrinor.Sprout.Dom.ITechnicalPoint endPointValue = (Alrinor.Sprout.Dom.ITechnicalPoint)parent.GetTechnicalPointById(endTraverseSetup.InstrumentSetup.StationId);
+                    Alrinor.Sprout.Dom.ITechnicalPoint endPointValue = endTraverseSetup.InstrumentSetup.SetupTechnicalPoint;
                     EndPoint = (endPoint != null && string.Equals(endPointValue != null ? Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(endPointValue) : null, Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(endPoint))) ? endPoint : endPointValue;
                     if (previousEndPoint?.Value != null && string.Equals(Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(endPoint), Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(previousEndPoint.Value)))
                     {
@@ -172,13 +173,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     {
                         // The end target mirrors the start target but follows the last setup's
                         // foresight rather than a backsight.
-                        Alrinor.Sprout.Dom.ITechnicalPoint endTargetPointValue = System.Linq.Enumerable.FirstOrDefault<Alrinor.Sprout.Dom.ITechnicalPoint>((System.Collections.Generic.IEnumerable<Alrinor.Sprout.Dom.ITechnicalPoint>)EndTargetPoints, point => point.AbstractPoint == endTraverseSetup.Foresight.AbstractPoint);
+                        Alrinor.Sprout.Dom.ITechnicalPoint endTargetPointValue = System.Linq.Enumerable.FirstOrDefault<Alrinor.Sprout.Dom.ITechnicalPoint>((System.Collections.Generic.IEnumerable<Alrinor.Sprout.Dom.ITechnicalPoint>)EndTargetPoints, point => point.AbstractPoint == endTraverseSetup.Foresight.TargetAbstractPoint());
                         EndTargetPoint = (endTargetPoint != null && string.Equals(endTargetPointValue != null ? Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(endTargetPointValue) : null, Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(endTargetPoint))) ? endTargetPoint : endTargetPointValue;
                         if (previousEndForesightPoint?.Value != null && string.Equals(Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(endTargetPoint), Alrinor.Sprout.Dom.TechnicalPointExtensions.PointId(previousEndForesightPoint.Value)))
                         {
                             EndTargetPoint = previousEndForesightPoint.Value;
                         }
-                        EndTargetPointRole = EndTargetPoint != null ? EndTargetPoint.Role : default(Alrinor.Sprout.Dom.PointRole);
+                        EndTargetPointRole = EndTargetPoint != null ? EndTargetPoint.PointRole : default(Alrinor.Sprout.Dom.PointRole);
                     }
                 }
                 CheckTraverseType();

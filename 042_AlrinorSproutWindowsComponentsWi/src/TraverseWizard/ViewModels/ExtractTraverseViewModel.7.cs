@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         {
             var lastTraverseSetup = CurrentTraverseSetups.Last();
 
-            var foresightMeasurement = lastTraverseSetup.ForesightMeasurement;
+            var foresightMeasurement = lastTraverseSetup.Foresight;
 
             List<ITechnicalPoint> tempList = new List<ITechnicalPoint>();
 
@@ -41,12 +41,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             {
                 foreach (var targetAbstractPointGroupMeasurements in distinctGroups)
                 {
-                    var stationAbstractPoint = foresightMeasurement?.Setup.TechnicalPoint.AbstractPoint;
+                    var stationAbstractPoint = foresightMeasurement?.Source.TechnicalPoint.AbstractPoint;
 
                     // Skips the group whose target is the point the foresight measurement already
                     // aims at, so it is not offered again as an end target.
                     if (foresightMeasurement != null && stationAbstractPoint != null &&
-                        targetAbstractPointGroupMeasurements.Key.UniqueId == foresightMeasurement.Target.TechnicalPoint.AbstractPoint.UniqueId)
+                        targetAbstractPointGroupMeasurements.Key.Id() == foresightMeasurement.Target.TechnicalPoint.AbstractPoint.Id())
                     {
                         continue;
                     }
@@ -58,13 +58,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                         continue;
                     }
 
-                    var technicalPoint = parent.GetTechnicalPointInProject(targetAbstractPointGroupMeasurements.Key);
+                    var technicalPoint = parent.GetHighestPoint(targetAbstractPointGroupMeasurements.Key);
                     if (technicalPoint == null)
                     {
                         continue;
                     }
 
-                    if (technicalPoint.Role.HasFlag(PointRole.TpsOrientationTarget))
+                    if (technicalPoint.PointRole.HasFlag(PointRole.TpsOrientationTarget))
                     {
                         continue;
                     }
@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 
                         // Observations without a target point fall back to their own technical
                         // point.
-                        setupTechnicalPoints.Add(setupTechnicalPoint ?? (ITechnicalPoint)traverseSetup.TechnicalPoint);
+                        setupTechnicalPoints.Add(setupTechnicalPoint ?? (ITechnicalPoint)traverseSetup.TargetTechnicalPoint());
                     }
                 }
 
@@ -118,7 +118,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                             continue;
                         }
 
-                        tempList.Add(parent.GetTechnicalPointInProject(group.Key));
+                        tempList.Add(parent.GetHighestPoint(group.Key));
                     }
                 }
             }
@@ -126,15 +126,15 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             // Only TPS measurement points without the orientation-target flag survive, sorted by
             // point id.
             EndTargetPoints = tempList.Where(p =>
-                 (!(p.Role.HasFlag(PointRole.TpsOrientationTarget)) && p.PointType == TechnicalPointTypes.TpsMeasurementPoint) && (p.Role & PointRole.TpsOrientationTarget) != PointRole.TpsOrientationTarget).OrderBy(p => p.PointId()).ToList();
+                 (!(p.PointRole.HasFlag(PointRole.TpsOrientationTarget)) && p.PointType == TechnicalPointTypes.TpsMeasurementPoint) && (p.PointRole & PointRole.TpsOrientationTarget) != PointRole.TpsOrientationTarget).OrderBy(p => p.PointId()).ToList();
 
             ITechnicalPoint selectedEndTargetPoint = null;
 
             // An existing foresight point is preferred. Otherwise the first candidate that is not
             // the instrument station is chosen.
-            if (lastTraverseSetup.ForesightPoint != null)
+            if (lastTraverseSetup.Foresight.TargetTechnicalPoint() != null)
             {
-                selectedEndTargetPoint = EndTargetPoints.FirstOrDefault(p => p.UniqueId == lastTraverseSetup.ForesightPoint.UniqueId);
+                selectedEndTargetPoint = EndTargetPoints.FirstOrDefault(p => p.Id() == lastTraverseSetup.Foresight.TargetTechnicalPoint().Id());
             }
             else if (EndTargetPoints.Count > 0)
             {

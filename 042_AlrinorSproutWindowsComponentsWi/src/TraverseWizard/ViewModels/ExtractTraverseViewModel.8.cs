@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     if (mp == null) continue;
 
                     // Points with the Reference role are never offered as start targets.
-                    if (mp.Role.HasFlag(PointRole.Reference)) continue;
+                    if (mp.PointRole.HasFlag(PointRole.Reference)) continue;
 
                     bestTechnicalPoints.Add(mp);
                 }
@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                 {
                     foreach (var setupObservation in setupApplication.SetupObservations)
                     {
-                        var technicalPoint = (ITechnicalPoint)setupObservation.TechnicalPoint;
+                        var technicalPoint = (ITechnicalPoint)setupObservation.TargetTechnicalPoint();
                         bestTechnicalPoints.Add(
                             this.parent.GetHighestPoint(technicalPoint ?? setupObservation.ReferencePoint));
                     }

@@ -297,7 +297,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     // role all follow it back to null, empty and None.
                     EndAbstractPoint = this.endPoint?.CopyRecentTechnicalPoint()?.AbstractPoint;
 
-                    EndPointId = this.endPoint?.GetPointId() ?? string.Empty;
+                    EndPointId = this.endPoint?.PointId() ?? string.Empty;
 
                     // Assigning through the property rather than the field raises the label and
                     // icon notifications tied to the role.

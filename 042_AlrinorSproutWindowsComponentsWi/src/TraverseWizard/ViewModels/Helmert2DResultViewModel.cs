@@ -486,7 +486,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 
                         var item = new CustomTechnicalPointItem(
                             this.parent.ViewModelContext,
-                            setup.InstrumentSetup.TechnicalPoint,
+                            (Alrinor.Sprout.Dom.TechnicalPoint)setup.InstrumentSetup.TechnicalPoint,
                             this.parent.ResultPoints[i],
                             setup.Result?.PreliminaryPosition);
                         item.DeltaThirdOrdinate = deltaThirdOrdinate;

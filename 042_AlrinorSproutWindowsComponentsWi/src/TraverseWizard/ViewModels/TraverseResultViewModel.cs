@@ -166,7 +166,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         // returned when the assembly path has fewer than two parents.
         if (this.reportDictionary == null)
         {
-          string executingAssemblyPath = Assembly.GetExecutingAssembly().Location;
+          string executingAssemblyPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
 
           DirectoryInfo dirInfo = new DirectoryInfo( executingAssemblyPath );
 

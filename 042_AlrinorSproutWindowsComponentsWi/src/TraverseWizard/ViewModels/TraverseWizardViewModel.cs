@@ -792,7 +792,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
 
           if (backsightPosition != null
               && stationPosition != null
-              && Geomatics.Math.Numerics.ComputeAzimuthDistanceZenith(stationPosition, backsightPosition, ref distance, ref azimuth, ref zenith))
+              && Geomatics.Math.Numerics.ComputeAzimuthDistanceZenith(stationPosition, backsightPosition, out distance, out azimuth, out zenith))
           {
             var horizontalAngle = ((ITPSMeasurement)traverseSetup.Backsight).HorizontalAngle;
             // Orientation azimuth is the grid azimuth to the backsight minus the measured
@@ -851,7 +851,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             Execute.OnUIThreadAsync(() => this.OpenReport(newTraverseApplication, this.ReportDescription));
           }
         },
-        OperationNotificationOptions.AfterCompletion);
+        OperationNotificationOptions.Always);
     }
 
     /// <summary>
@@ -1245,7 +1245,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
     {
       var commandParameter = Alrinor.Sprout.Windows.Components.ContextMenu.CommandParametersFactory.NewApplicationsReportCommandParameter(this.DocumentContext, reportDescription.Name, new[] { application });
 
-      var command = ApplicationCommand.Create(nameof(ICommands.OpenApplicationsReport), true);
+      var command = ApplicationCommand.Create("OpenApplicationsReport", true);
 
       // A missing or disabled command leaves the report closed without any error.
       if (command == null)
