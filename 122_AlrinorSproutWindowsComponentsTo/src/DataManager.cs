@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.Tools
 {
+    using Application = System.Windows.Application;
     using System;
     using System.Collections.Generic;
     using System.Globalization;

@@ -6,8 +6,8 @@ using System.Windows.Media;
 using System.Windows.Threading;
 
 using Caliburn.Micro;
-using Alrinor.Sprout.Windows.Components.Tools.Reporting;
-using Alrinor.Sprout.Windows.Controls.GraphicalView;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Tools.Reporting;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Controls.GraphicalView;
 
 namespace Alrinor.Sprout.Windows.Components.Tools
 {

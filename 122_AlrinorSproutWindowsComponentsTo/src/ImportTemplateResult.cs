@@ -1,7 +1,7 @@
 using System.Windows;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.GraphicalView;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Controls.GraphicalView;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Windows.UserControls;
 using System.Windows.Controls;
@@ -24,7 +24,7 @@ using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
-using Alrinor.Sprout.Geometry.Extended;
+// (namespace in no part) using Alrinor.Sprout.Geometry.Extended;
 
 namespace Alrinor.Sprout.Windows.Components.Tools
 {

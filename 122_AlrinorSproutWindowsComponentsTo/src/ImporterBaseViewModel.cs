@@ -230,7 +230,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools
 
             // The all-files resource text is appended with no trailing separator, so the string
             // ends on a complete pair as the dialog filter format requires.
-            sb.Append(Resources.ImporterViewModelBase_BuildFileFilter_AllFiles);
+            sb.Append(Properties.Resources.ImporterViewModelBase_BuildFileFilter_AllFiles);
 
             return sb.ToString();
         }

@@ -13,12 +13,12 @@ using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Dom.Project;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Windows.Components.Geospatial.Util;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Geospatial.Util;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Persistence;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Components.Geospatial.Primitives;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Geospatial.Primitives;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor
 {

@@ -4,10 +4,10 @@ using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Windows.UserControls;
-using Alrinor.Sprout.Windows.Components.Geospatial.Util;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Geospatial.Util;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.Geometry.Extended;
-using Alrinor.Sprout.Windows.Controls.GraphicalView;
+// (namespace in no part) using Alrinor.Sprout.Geometry.Extended;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Controls.GraphicalView;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor
 {

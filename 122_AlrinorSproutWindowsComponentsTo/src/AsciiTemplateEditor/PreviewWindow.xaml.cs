@@ -3,7 +3,7 @@ using System.Windows.Controls.Primitives;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Windows.UserControls;
-using Alrinor.Sprout.Windows.Components.Geospatial.Util;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Geospatial.Util;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Utility;
 

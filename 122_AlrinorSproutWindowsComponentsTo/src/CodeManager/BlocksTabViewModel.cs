@@ -336,7 +336,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 
             {
 
-                return Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
+                return Properties.Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
 
             }
 
@@ -348,7 +348,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 
             {
 
-                return Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
+                return Properties.Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
 
             }
 

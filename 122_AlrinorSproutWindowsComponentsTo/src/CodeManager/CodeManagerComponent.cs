@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
             // With no lookup table or an empty table list, an error is logged and no dialog opens.
             if (codeLookupTable == null || codeLookupTable.CodeTables.Count() < 1)
             {
-                Logger.Error(Resources.NoCodingTableExist_INF_MSG);
+                Logger.Error(Properties.Resources.NoCodingTableExist_INF_MSG);
                 return;
             }
             
@@ -96,7 +96,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
                 var sproutWindowManager = ServiceProvider.Current.GetExport<ISproutWindowManager>().Value;
                 var viewmodel = new CodeManagerViewModel(codeLookupTable, documentContext)
                 {
-                    DisplayName = Resources.WindowsTitle_ProjectCodeManager
+                    DisplayName = Properties.Resources.WindowsTitle_ProjectCodeManager
                 };
 
                 sproutWindowManager.ShowRadWindow(viewmodel, DialogStyle.WindowModal);

@@ -1,5 +1,7 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 {
+	using Application = System.Windows.Application;
+	using LogManager = NLog.LogManager;
 	using System;
 	using System.Collections.Specialized;
 	using System.Collections.Generic;

@@ -37,8 +37,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
         /// </summary>
         public CodeTableImportOrder(ICodeTable codeTable, DataContext dataContext, Action onImportedAction)
         {
-            this.busyMessage = Resources.CodeTableImportOrder_busyMessage_Importing_codetables;
-            this.title = Resources.CodeTableImportOrder_title_Import_Code_Table;
+            this.busyMessage = Properties.Resources.CodeTableImportOrder_busyMessage_Importing_codetables;
+            this.title = Properties.Resources.CodeTableImportOrder_title_Import_Code_Table;
 
             if (codeTable == null)
             {
@@ -89,7 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
         {
             get
             {
-                return Resources.CodeTableImportOrder_AllTypeDisplayName_All_Code_Table_Files;
+                return Properties.Resources.CodeTableImportOrder_AllTypeDisplayName_All_Code_Table_Files;
             }
         }
 

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager {
   /// Edits the wrapped CodeTableViewModel in place: every setter writes straight through to it, so
   /// Cancel does not undo changes already typed.
   /// </summary>
-  public class CodeTablePropertiesViewModel : Screen, Telerik.Windows.Data.INotifyDataErrorInfo, IDataErrorInfo {
+  public class CodeTablePropertiesViewModel : Screen, System.ComponentModel.INotifyDataErrorInfo, IDataErrorInfo {
     private readonly CodeTableViewModel _codeTableViewModel;
     private readonly Dictionary<string, string> _errors;
 
@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager {
     /// </summary>
     private readonly ISet<string> _existingNames;
 
-    private EventHandler<Telerik.Windows.Data.DataErrorsChangedEventArgs> _innerErrorsChanged;
+    private EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> _innerErrorsChanged;
 
     public CodeTablePropertiesViewModel(CodeTableViewModel boxedViewModel, ISet<string> existingNames) {
       if(boxedViewModel == null)
@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager {
       this.PropertyChanged += this.CodeTablePropertiesViewModelPropertyChanged;
     }
 
-    public event EventHandler<Telerik.Windows.Data.DataErrorsChangedEventArgs> ErrorsChanged {
+    public event EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged {
       add { this._innerErrorsChanged += value; }
       remove { this._innerErrorsChanged -= value; }
     }

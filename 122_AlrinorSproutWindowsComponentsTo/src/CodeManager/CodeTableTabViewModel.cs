@@ -38,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
 		{
 			CodeTables = new List<CodeTableViewModel> { new CodeTableViewModel(context, (CodeTable)codeTable) };
 
-			DisplayName = Resources.CodeManagerView_TabHeader_CodeTable;
+			DisplayName = Properties.Resources.CodeManagerView_TabHeader_CodeTable;
 			ImageKey = "/Alrinor.Sprout.Windows.Components.Tools;component/Resources/Code-16.png";
 
 			SelectedCodeAttributes = new List<CodeAttributeGridViewModel>();

@@ -20,10 +20,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
         #region Constructor
         public InfinityCodeTableFileImporter()
         {
-            this.displayName = Resources.InfinityCodeTableFile_Name;
+            this.displayName = Properties.Resources.InfinityCodeTableFile_Name;
             // The Name property always returns the fixed text "Name", whatever the file type.
             this.name = "Name";
-            this.supportedFileTypes = new SupportedFileType[] { new SupportedFileType(Resources.InfinityCodeTableFile_FilterName, Resources.InfinityCodeTableFile_FileExtension) };
+            this.supportedFileTypes = new SupportedFileType[] { new SupportedFileType(Properties.Resources.InfinityCodeTableFile_FilterName, Properties.Resources.InfinityCodeTableFile_FileExtension) };
         }
         #endregion // Constructor
 

@@ -33,10 +33,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
     {
       if (codeTableViewModel == null)
         throw new ArgumentNullException(nameof(codeTableViewModel));
-      this.DisplayName = Resources.LineStyles_Header;
+      this.DisplayName = Properties.Resources.LineStyles_Header;
       this.ImageKey = "Tab_LineStyle_16.png";
       this.groups = new List<String>()
-        { Resources.Capability_FeatureStyle };
+        { Properties.Resources.Capability_FeatureStyle };
       this.selectedLineStyles = new List<LineStyleGridViewModel>();
       this.lineStyles =
         codeTableViewModel.LineStyles;
@@ -71,8 +71,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CodeManager
       get
       {
         if (!this.IsGroupingEnabled)
-          return Resources.LineStyles_Tooltip_ViewBySource;
-        return Resources.LineStyles_Tooltip_ViewAll;
+          return Properties.Resources.LineStyles_Tooltip_ViewBySource;
+        return Properties.Resources.LineStyles_Tooltip_ViewAll;
       }
     }
 

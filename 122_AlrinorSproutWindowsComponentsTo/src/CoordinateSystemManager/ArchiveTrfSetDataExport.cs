@@ -25,8 +25,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
         public ArchiveTrfSetDataExport()
         {
             this.name = "Archive TRF set";
-            this.displayName = Resources.ArchiveTrfSetDataExport_DisplayName;
-            this.supportedFileTypes = new[] { new SupportedFileType(Resources.ArchiveTrfSetDataExport_DisplayName, Resources.ArchiveTrfSetDataExport_Extension) };
+            this.displayName = Properties.Resources.ArchiveTrfSetDataExport_DisplayName;
+            this.supportedFileTypes = new[] { new SupportedFileType(Properties.Resources.ArchiveTrfSetDataExport_DisplayName, Properties.Resources.ArchiveTrfSetDataExport_Extension) };
         }
 
         #region ITransformationSetExport Members

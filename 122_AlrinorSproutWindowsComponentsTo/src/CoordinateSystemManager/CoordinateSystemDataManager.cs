@@ -17,11 +17,11 @@ using Alrinor.Sprout.Dom.CoordinateSystems.Transformations;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
-using Alrinor.Sprout.Geomatics.CoordinateSystems.Geoids;
-using Alrinor.Sprout.Geomatics.CoordinateSystems.Grids.Cscs;
-using Alrinor.Sprout.Geomatics.CoordinateSystems.Grids.Cscs.Contracts.CscsFieldFileParser;
-using Alrinor.Sprout.Geomatics.CoordinateSystems.Transformations;
-using Alrinor.Sprout.Geomatics.CoordinateSystems.Transformations.Direct;
+// (namespace in no part) using Alrinor.Sprout.Geomatics.CoordinateSystems.Geoids;
+// (namespace in no part) using Alrinor.Sprout.Geomatics.CoordinateSystems.Grids.Cscs;
+// (namespace in no part) using Alrinor.Sprout.Geomatics.CoordinateSystems.Grids.Cscs.Contracts.CscsFieldFileParser;
+// (namespace in no part) using Alrinor.Sprout.Geomatics.CoordinateSystems.Transformations;
+// (namespace in no part) using Alrinor.Sprout.Geomatics.CoordinateSystems.Transformations.Direct;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
@@ -216,10 +216,10 @@ public sealed class CoordinateSystemDataManager
             f => TryImportCscsFieldFile(f, perspective),
             new List<ExtensionFilter>
             {
-                new ExtensionFilter(Resources.CscsFieldFile_FilterName, new[] { Resources.CscsFieldFile_FileExtension }),
+                new ExtensionFilter(Properties.Resources.CscsFieldFile_FilterName, new[] { Properties.Resources.CscsFieldFile_FileExtension }),
             },
-            Resources.Dialog_ImportFile_Title_CscsFieldFile,
-            Resources.CoordinateSystemDataManager_ImportCscsModel_BusyIndicator_Message);
+            Properties.Resources.Dialog_ImportFile_Title_CscsFieldFile,
+            Properties.Resources.CoordinateSystemDataManager_ImportCscsModel_BusyIndicator_Message);
     }
 
     /// <summary>
@@ -236,10 +236,10 @@ public sealed class CoordinateSystemDataManager
             f => TryImportGeoidFieldFile(f, perspective),
             new List<ExtensionFilter>
             {
-                new ExtensionFilter(Resources.GeoidFieldFile_FilterName, new[] { Resources.GeoidFieldFile_FileExtension }),
+                new ExtensionFilter(Properties.Resources.GeoidFieldFile_FilterName, new[] { Properties.Resources.GeoidFieldFile_FileExtension }),
             },
-            Resources.CoordinateSystemDataManager_ImportGeoid_Dialog_FilterIndex_GeoidModel,
-            Resources.CoordinateSystemDataManager_ImportGeoidModel_BusyIndicator_Message);
+            Properties.Resources.CoordinateSystemDataManager_ImportGeoid_Dialog_FilterIndex_GeoidModel,
+            Properties.Resources.CoordinateSystemDataManager_ImportGeoidModel_BusyIndicator_Message);
     }
 
     /// <summary>
@@ -265,7 +265,7 @@ public sealed class CoordinateSystemDataManager
 
         var name = Path.GetFileNameWithoutExtension(fileName);
 
-        using (BusyManager.Instance.GetTicket(typeof(CoordinateSystemDataManager), Resources.CoordinateSystemDataManager_ImportCscsModel_BusyIndicator_Message))
+        using (BusyManager.Instance.GetTicket(typeof(CoordinateSystemDataManager), Properties.Resources.CoordinateSystemDataManager_ImportCscsModel_BusyIndicator_Message))
         {
             // The country suffix is added only for a single named country. For None or
             // Multinational the file name alone is used, e.g. "grid" rather than "grid - Country".
@@ -302,7 +302,7 @@ public sealed class CoordinateSystemDataManager
             return false;
         }
 
-        using (BusyManager.Instance.GetTicket(typeof(CoordinateSystemDataManager), Resources.CoordinateSystemDataManager_ImportGeoidModel_BusyIndicator_Message))
+        using (BusyManager.Instance.GetTicket(typeof(CoordinateSystemDataManager), Properties.Resources.CoordinateSystemDataManager_ImportGeoidModel_BusyIndicator_Message))
         {
             var newGeoidModel = new GeoidModel
             {
@@ -350,7 +350,7 @@ public sealed class CoordinateSystemDataManager
                                     ?? new ExportFolderAttendant(Path.GetDirectoryName(savePicker.SelectedFile));
 
         using (exportFolderAttendant)
-        using (BusyManager.Instance.GetTicket(typeof(CoordinateSystemDataManager), Resources.CoordinateSystemManager_BusyIndicator_ExportTransformationSet))
+        using (BusyManager.Instance.GetTicket(typeof(CoordinateSystemDataManager), Properties.Resources.CoordinateSystemManager_BusyIndicator_ExportTransformationSet))
         {
             try
             {
@@ -367,7 +367,7 @@ public sealed class CoordinateSystemDataManager
 
                 if (result.Exception != null)
                 {
-                    Logger.Error(result.Exception, Resources.CoordinateSystemDataManager_Export_CoordinateSystems_failed);
+                    Logger.Error(result.Exception, Properties.Resources.CoordinateSystemDataManager_Export_CoordinateSystems_failed);
                 }
             }
             catch (Exception ex)
@@ -399,7 +399,7 @@ public sealed class CoordinateSystemDataManager
         var selectedDataExport = GetSelectedDataExport(savePicker, exporters);
         if (selectedDataExport == null) return;
 
-        using (BusyManager.Instance.GetTicket(GetType(), Resources.Message_BusyMessage_Exporting))
+        using (BusyManager.Instance.GetTicket(GetType(), Properties.Resources.Message_BusyMessage_Exporting))
         {
             try
             {
@@ -424,7 +424,7 @@ public sealed class CoordinateSystemDataManager
 
                 if (dataExportResult.Exception != null)
                 {
-                    Logger.Error(dataExportResult.Exception, Resources.CoordinateSystemDataManager_Export_CoordinateSystems_failed);
+                    Logger.Error(dataExportResult.Exception, Properties.Resources.CoordinateSystemDataManager_Export_CoordinateSystems_failed);
                 }
 
                 // CompleteExport runs and the audit entry is written even when the result carries
@@ -454,8 +454,8 @@ public sealed class CoordinateSystemDataManager
         return DataManager.Import(
             dataImporters,
             (fileName, dataImporter) => ImportCoordinateSystem(fileName, (ITransformationSetImport)dataImporter, persistenceCatalog),
-            Resources.Dialog_ImportFile_Title,
-            Resources.CoordinateSystemDataManager_Import_CoordinateSystems,
+            Properties.Resources.Dialog_ImportFile_Title,
+            Properties.Resources.CoordinateSystemDataManager_Import_CoordinateSystems,
             SoftwarePaths.CoordinateSystemManager_ExportSelectedPath,
             out selectedFile);
     }
@@ -467,7 +467,7 @@ public sealed class CoordinateSystemDataManager
     {
         ImportResult? importResult = null;
 
-        using (var busyTicket = BusyManager.Instance.GetTicket(GetType(), Resources.Dialog_ImportFile_Title, Resources.CoordinateSystemManager_BusyIndicator_ImportTransformationSet))
+        using (var busyTicket = BusyManager.Instance.GetTicket(GetType(), Properties.Resources.Dialog_ImportFile_Title, Properties.Resources.CoordinateSystemManager_BusyIndicator_ImportTransformationSet))
         {
             try
             {
@@ -540,7 +540,7 @@ public sealed class CoordinateSystemDataManager
         var savePicker =
             new SaveFileLocationPicker
             {
-                FileSystemTreeCustomizer = new FileSystemTreeCustomizer(Resources.Save_Dialog_Title),
+                FileSystemTreeCustomizer = new FileSystemTreeCustomizer(Properties.Resources.Save_Dialog_Title),
             };
 
         // Filters are listed in the exporters' OrderIndex order. A fixed name is registered per
@@ -581,11 +581,11 @@ public sealed class CoordinateSystemDataManager
 
         if (exportFormat == null)
         {
-            Logger.Error(Resources.TransformationsSetDataComponent_Export_failed_Missing_Import_and_Export_provider);
+            Logger.Error(Properties.Resources.TransformationsSetDataComponent_Export_failed_Missing_Import_and_Export_provider);
             return;
         }
 
-        using (BusyManager.Instance.GetTicket(typeof(CoordinateSystemDataManager), Resources.Dialog_ImportFile_Title, Resources.CoordinateSystemManager_BusyIndicator_ExportTransformationSet))
+        using (BusyManager.Instance.GetTicket(typeof(CoordinateSystemDataManager), Properties.Resources.Dialog_ImportFile_Title, Properties.Resources.CoordinateSystemManager_BusyIndicator_ExportTransformationSet))
         {
             try
             {

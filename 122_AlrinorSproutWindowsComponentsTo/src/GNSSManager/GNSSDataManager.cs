@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
 {
+    using Application = System.Windows.Application;
     using System;
     using System.Collections.Generic;
     using System.Globalization;
@@ -7,7 +8,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
     using System.Linq;
     using System.Runtime.Caching;
     using System.Windows;
-    using Alrinor.Sprout.Caliburn.Composition;
+    // (namespace in no part) using Alrinor.Sprout.Caliburn.Composition;
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Data;
     using Alrinor.Sprout.Dom;

@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
         #region Implementation of IDataExport
 
         public string[] DependentFileExtensions => null;
-        public virtual string DisplayName => Resources.Export_GNSSObstructions_Format_Obstruct;
+        public virtual string DisplayName => Properties.Resources.Export_GNSSObstructions_Format_Obstruct;
         public bool IsFixFilename => false;
         public virtual string Name => "ObstructionData";
         public virtual int OrderIndex => 50;
@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
         public string PredefinedFilename => null;
 
         public virtual SupportedFileType[] SupportedFileTypes =>
-            new[] { new SupportedFileType(Resources.Export_GNSSObstructions_Format_Obstruct, "obs") };
+            new[] { new SupportedFileType(Properties.Resources.Export_GNSSObstructions_Format_Obstruct, "obs") };
 
         public bool SupportsMultithreading => false;
 

@@ -1,3 +1,5 @@
+using Application = System.Windows.Application;
+using LogManager = NLog.LogManager;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Data;
@@ -24,10 +26,10 @@ using System.Windows;
 using System.Windows.Controls;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Session;
-using Alrinor.Sprout.Windows.Components.Tools.Map;
-using Alrinor.Sprout.Windows.Presentation.CustomCoordinateSystems;
-using Alrinor.Sprout.Windows.Presentation.SpatialObjectLibrary;
-using Alrinor.Sprout.Windows.Presentation.Terrazo;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Tools.Map;
+// (namespace in no part) using Alrinor.Sprout.Windows.Presentation.CustomCoordinateSystems;
+// (namespace in no part) using Alrinor.Sprout.Windows.Presentation.SpatialObjectLibrary;
+// (namespace in no part) using Alrinor.Sprout.Windows.Presentation.Terrazo;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
 {
@@ -103,7 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
             var filePicker = new OpenFileLocationPicker()
             {
                 FileSystemTreeCustomizer = new FileSystemTreeCustomizer("{201B4122-E869-4D6F-BA4D-33148196E68A}".ToGuid()),
-                ActionButtonText = Resources.Import,
+                ActionButtonText = Properties.Resources.Import,
                 MultiSelection = true
             };
 
@@ -114,7 +116,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager
             // there is more than one importer to merge.
             if (dataImporters.Count > 1)
             {
-                filePicker.ExtensionFilters.Add(new ExtensionFilter(Resources.ImageDataManager_Import_Images, filter));
+                filePicker.ExtensionFilters.Add(new ExtensionFilter(Properties.Resources.ImageDataManager_Import_Images, filter));
             }
 
             // Specific files.

@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
 {
+    using Alrinor.Sprout.Workspace.Project;
     using Dom.Features;
     using Alrinor.Sprout.Persistence;
     using Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels;

@@ -200,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager
 
             // Names come from every registered layer, so the proposed default name does not match
             // any layer shown.
-            return NumberedNameBuilder.AppendNumberIfNameExits(Resources.LayerManager_DefaultNewLayerName, names);
+            return NumberedNameBuilder.AppendNumberIfNameExits(Properties.Resources.LayerManager_DefaultNewLayerName, names);
         }
 
         /// <summary>

@@ -3,15 +3,15 @@ using System.Linq;
 using System.Threading.Tasks;
 using Caliburn.Micro;
 using Alrinor.Sprout.Service.Localization.Contracts.Models;
-using Alrinor.Sprout.Windows.Components.Geospatial;
-using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Components.Geospatial;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Service.Localization.Contracts.Interfaces;
+// (namespace in no part) using Alrinor.Sprout.Service.Localization.Contracts.Interfaces;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Events;
-using Alrinor.Sprout.Windows.Components.Gnss.ViewModels;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Components.Gnss.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData
 {

@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RibbonTab
 
             eventAggregator.Subscribe(this);
 
-            Text = Resources.RibbonTab_Home_Group_Layers;
+            Text = Properties.Resources.RibbonTab_Home_Group_Layers;
             ImageKey = "PlaceholderBitmaps.a_64x64px";
 
             Bind();

@@ -6,7 +6,7 @@ using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Geometry.Shapes;
-using Alrinor.Sprout.Geometry.Shapes.Sprite;
+using static Alrinor.Sprout.Geometry.Shapes.Sprite;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Interactivity.Overlay;
 using Alrinor.Sprout.Math;

@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
 
         public static string ColumnName(int i)
         {
-            return string.Format(Resources.AsciiImportTemplateEditorModel_ColumnName, i);
+            return string.Format(Properties.Resources.AsciiImportTemplateEditorModel_ColumnName, i);
         }
 
         public static int IndexFromColumnName(string columnName)
@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
             // This assumes the name starts with the format string's text and that the number
             // follows right after it. A name shorter than the resource text throws instead of
             // returning -1. A name whose suffix does not parse returns -1.
-            return int.TryParse(columnName.Substring(Resources.AsciiImportTemplateEditorModel_ColumnName.Length), out i) ? i : -1;
+            return int.TryParse(columnName.Substring(Properties.Resources.AsciiImportTemplateEditorModel_ColumnName.Length), out i) ? i : -1;
         }
 
         public static bool IsAsciiFile(string filename)
@@ -177,7 +177,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
                                     result.Add(this.ColumnDefinitionItemDictionary[ColumnContentKind.Northing]);
                                     break;
                                 default:
-                                    throw new ArgumentException(Resources.AsciiImportTemplateEditorModel_GetAsciiItems_Invalid_coordinate_system_kind);
+                                    throw new ArgumentException(Properties.Resources.AsciiImportTemplateEditorModel_GetAsciiItems_Invalid_coordinate_system_kind);
                             }
                         }
                         else if (geodeticDatum == GeodeticDatumKind.Local)
@@ -197,7 +197,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
                                     this.IgnoreHeightKind = true;
                                     break;
                                 default:
-                                    throw new ArgumentException(Resources.AsciiImportTemplateEditorModel_GetAsciiItems_Invalid_coordinate_system_kind);
+                                    throw new ArgumentException(Properties.Resources.AsciiImportTemplateEditorModel_GetAsciiItems_Invalid_coordinate_system_kind);
                             }
                         }
 
@@ -272,13 +272,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
                 // The error message lists the combination expected for this CRS, not the groups
                 // that were actually missing.
                 string typeString = ValidAsciiTypesCombinations(crs);
-                errorString = string.Format(Resources.ValidateAsciiItems_combinations, typeString);
+                errorString = string.Format(Properties.Resources.ValidateAsciiItems_combinations, typeString);
                 return false;
             }
 
             // Every Code check below reuses one message, with the dependent column name first and
             // Code second.
-            resourceString = Resources.ValidateAsciiItems_Code;
+            resourceString = Properties.Resources.ValidateAsciiItems_Code;
 
             if (items.Contains(ColumnContentKind.Feature) && !items.Contains(ColumnContentKind.Code))
             {
@@ -431,7 +431,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
         {
             ICoordinateReferenceSystem coordinateReferenceSystem = (ICoordinateReferenceSystem)crs;
 
-            string resourceString = Resources.ValidAsciiTypesCombinations;
+            string resourceString = Properties.Resources.ValidAsciiTypesCombinations;
 
             GeodeticDatumKind geodeticDatum = coordinateReferenceSystem.GeodeticDatum;
 
@@ -450,7 +450,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
 
                 if (localCoordinateSystem != CoordinateSystemKind.Geodetic)
                 {
-                    return string.Format(Resources.ValidateAsciiItems_coordinates_for_geocentric_geodetic_or_cartesian_type, coordinateReferenceSystem.CoordinateSystem);
+                    return string.Format(Properties.Resources.ValidateAsciiItems_coordinates_for_geocentric_geodetic_or_cartesian_type, coordinateReferenceSystem.CoordinateSystem);
                 }
 
                 if (coordinateReferenceSystem.HeightKind == HeightKind.Orthometric)
@@ -482,7 +482,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
 
             if (geodeticDatum != GeodeticDatumKind.WGS84)
             {
-                return string.Format(Resources.AsciiImportTemplateEditorModel_GetAsciiItems_Invalid_coordinate_system_kind, coordinateReferenceSystem.GeodeticDatum);
+                return string.Format(Properties.Resources.AsciiImportTemplateEditorModel_GetAsciiItems_Invalid_coordinate_system_kind, coordinateReferenceSystem.GeodeticDatum);
             }
 
             CoordinateSystemKind coordinateSystem = coordinateReferenceSystem.CoordinateSystem;
@@ -537,10 +537,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
                 case CoordinateSystemKind.Vertical:
                     // A vertical system needs only a height column, which matches the height-only
                     // case that ValidateAsciiItems accepts.
-                    return string.Format(Resources.ValidAsciiTypesCombinationsVertical, AsciiTemplateEditorModel.DisplayName(ColumnContentKind.Ellipsoidical_Height));
+                    return string.Format(Properties.Resources.ValidAsciiTypesCombinationsVertical, AsciiTemplateEditorModel.DisplayName(ColumnContentKind.Ellipsoidical_Height));
 
                 default:
-                    return string.Format(Resources.ValidateAsciiItems_coordinates_for_geocentric_geodetic_or_cartesian_type, coordinateReferenceSystem.CoordinateSystem);
+                    return string.Format(Properties.Resources.ValidateAsciiItems_coordinates_for_geocentric_geodetic_or_cartesian_type, coordinateReferenceSystem.CoordinateSystem);
             }
         }
 
@@ -611,7 +611,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
             DataRow row = table.NewRow();
             // The row ID is 1-based and taken before the row is added. The first row gets 1 and
             // the tenth gets 10. This relies on rows never being removed while reading.
-            row[Resources.AsciiImportTemplateEditorModel_CreateRow_ID] = table.Rows.Count+1;
+            row[Properties.Resources.AsciiImportTemplateEditorModel_CreateRow_ID] = table.Rows.Count+1;
             return row;
         }
 
@@ -620,7 +620,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.Models
             DataTable dataTable = new DataTable();
             // The ID column is always the first column. Every later index calculation subtracts it
             // by using Columns.Count - 1.
-            dataTable.Columns.Add(Resources.AsciiImportTemplateEditorModel_CreateRow_ID, typeof(int));
+            dataTable.Columns.Add(Properties.Resources.AsciiImportTemplateEditorModel_CreateRow_ID, typeof(int));
             return dataTable;
         }
 

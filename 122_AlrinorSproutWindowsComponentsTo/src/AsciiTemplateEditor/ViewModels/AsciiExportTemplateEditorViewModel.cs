@@ -1,3 +1,5 @@
+using Application = System.Windows.Application;
+using LogManager = NLog.LogManager;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -120,9 +122,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
       // Precision codes 0, 1 and 2 are stored in the template as TimePrecision.
       TimePrecisions = new List<TimePrecisionViewModel>
                          {
-                           new TimePrecisionViewModel(Resources.AsciiExportSettings_TimePrecisions_DropSubseconds_DisplayName, 0),
-                           new TimePrecisionViewModel(Resources.AsciiExportSettings_TimePrecisions_TruncateSubseconds_DisplayName, 1),
-                           new TimePrecisionViewModel(Resources.AsciiExportSettings_TimePrecisions_RoundToNearestState_DisplayName, 2)
+                           new TimePrecisionViewModel(Properties.Resources.AsciiExportSettings_TimePrecisions_DropSubseconds_DisplayName, 0),
+                           new TimePrecisionViewModel(Properties.Resources.AsciiExportSettings_TimePrecisions_TruncateSubseconds_DisplayName, 1),
+                           new TimePrecisionViewModel(Properties.Resources.AsciiExportSettings_TimePrecisions_RoundToNearestState_DisplayName, 2)
                          };
     }
 
@@ -401,17 +403,17 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
                             new CheckStateItem<ColumnContentKind>(
                               ColumnContentKind.PointId)
                               {
-                                ToolTip = Resources.AsciiExportSettings_Header_SortBy_PointId_ToolTip
+                                ToolTip = Properties.Resources.AsciiExportSettings_Header_SortBy_PointId_ToolTip
                               },
                             new CheckStateItem<ColumnContentKind>(
                               ColumnContentKind.DateTime)
                               {
-                                ToolTip = Resources.AsciiExportSettings_Header_SortBy_DateTime_ToolTip
+                                ToolTip = Properties.Resources.AsciiExportSettings_Header_SortBy_DateTime_ToolTip
                               },
                             new CheckStateItem<ColumnContentKind>(
                               ColumnContentKind.FeatureCode)
                               {
-                                ToolTip = Resources.AsciiExportSettings_Header_SortBy_Feature_ToolTip
+                                ToolTip = Properties.Resources.AsciiExportSettings_Header_SortBy_Feature_ToolTip
                               }
                           });
       }
@@ -554,8 +556,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
                      ?? Application.Current.MainWindow;
         if (TaskDialog.ShowWarning(
           window,
-          Resources.TemplateEditor_ExistingTemplateWillBeOverriden_Title,
-          Resources.TemplateEditor_ExistingTemplateWillBeOverriden_Text,
+          Properties.Resources.TemplateEditor_ExistingTemplateWillBeOverriden_Title,
+          Properties.Resources.TemplateEditor_ExistingTemplateWillBeOverriden_Text,
           string.Empty) ==
             TaskDialogResult.Ok)
         {
@@ -782,7 +784,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
       // With no file loaded, the header shows an empty file name.
       var fileName = File?.Name ?? string.Empty;
 
-      DisplayName = string.Format(Resources.DialogHeader_ExportAsciiTemplateEditor, TemplateName, fileName);
+      DisplayName = string.Format(Properties.Resources.DialogHeader_ExportAsciiTemplateEditor, TemplateName, fileName);
     }
 
     private static string
@@ -796,13 +798,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
       switch ((PointRoleSelectionKind) arg)
       {
         case PointRoleSelectionKind.All:
-          return Resources
+          return Properties.Resources
             .AsciiExportSettings_PointRoleSelectionKind_All_ToolTip;
         case PointRoleSelectionKind.Main:
-          return Resources
+          return Properties.Resources
             .AsciiExportSettings_PointRoleSelectionKind_Main_ToolTip;
         case PointRoleSelectionKind.Manual:
-          return Resources
+          return Properties.Resources
             .AsciiExportSettings_PointRoleSelectionKind_Manual_ToolTip;
         default:
           return null;
@@ -1004,7 +1006,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
 
     private void LoadPreview(IAsciiExportTemplate exportTemplate)
     {
-      var ticket = BusyManager.Instance.GetTicket(GetType(), Resources.LoadPreview);
+      var ticket = BusyManager.Instance.GetTicket(GetType(), Properties.Resources.LoadPreview);
 
       // The table is built off the UI thread, so typing in a setting does not block the dialog.
       Task.Factory

@@ -1,5 +1,7 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
 {
+    using Application = System.Windows.Application;
+    using EventHandler = System.EventHandler;
     using System;
     using System.Collections.Generic;
     using System.Data;

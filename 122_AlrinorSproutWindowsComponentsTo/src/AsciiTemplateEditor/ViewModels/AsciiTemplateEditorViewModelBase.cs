@@ -1,3 +1,4 @@
+using LogManager = NLog.LogManager;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -80,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
                 case EditorMode.Create:
                     if (template != null)
                     {
-                        throw new ArgumentException(Resources.Argument_null);
+                        throw new ArgumentException(Properties.Resources.Argument_null);
                     }
 
                     break;
@@ -90,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
                     // non-null means it was stored before, so it is rejected here.
                     if (template == null || template.IdNoThrow() != null)
                     {
-                        throw new ArgumentException(Resources.Argument_null);
+                        throw new ArgumentException(Properties.Resources.Argument_null);
                     }
 
                     break;
@@ -98,7 +99,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
                 default:
                     if (template == null)
                     {
-                        throw new ArgumentException(Resources.Argument_null);
+                        throw new ArgumentException(Properties.Resources.Argument_null);
                     }
 
                     break;
@@ -193,7 +194,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
         {
             get
             {
-                return string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources.ATEMPEditorVM_PositionDescriptionText, this.attributeInnerSeparator, this.attributeSeparator);
+                return string.Format(System.Globalization.CultureInfo.InvariantCulture, Properties.Resources.ATEMPEditorVM_PositionDescriptionText, this.attributeInnerSeparator, this.attributeSeparator);
             }
         }
 
@@ -224,7 +225,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
                 bool isInvalid = this.TemplateNames.Contains(this.TemplateName) || this.TemplateName == string.Empty;
                 // This getter has a side effect: each evaluation also sets or clears CanOkError,
                 // which updates the error tooltip.
-                this.CanOkError = isInvalid ? string.Format(Resources.Template_name_not_valid, this.templateName) : null;
+                this.CanOkError = isInvalid ? string.Format(Properties.Resources.Template_name_not_valid, this.templateName) : null;
                 return !isInvalid;
             }
         }

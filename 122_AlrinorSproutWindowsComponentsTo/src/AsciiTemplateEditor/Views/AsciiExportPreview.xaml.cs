@@ -1,3 +1,4 @@
+using Telerik.Windows.Controls.GridView;
 using System;
 using System.Windows.Controls;
 using System.Windows.Data;

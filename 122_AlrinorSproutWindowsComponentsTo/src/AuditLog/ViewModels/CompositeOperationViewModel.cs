@@ -61,7 +61,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels
             // Distinct keeps first-seen order and drops repeats; child details "A", "B", "A"
             // become "A", "B" joined by the separator. With no children, or none with details, the
             // result is empty.
-            return string.Join(Resources.AuditLog_OperationsSeperator, details.Distinct());
+            return string.Join(Properties.Resources.AuditLog_OperationsSeperator, details.Distinct());
         }
 
         /// <inheritdoc/>
@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels
             // Unlike the details, every child name is kept even when blank, so a blank name still
             // takes part in the join. Repeated names collapse, so three identical child operations
             // show a single name.
-            return string.Join(Resources.AuditLog_OperationsNameSeperator, names.Distinct());
+            return string.Join(Properties.Resources.AuditLog_OperationsNameSeperator, names.Distinct());
         }
 
         #endregion Protected Methods

@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels
         {
             // The dimension kind is translated to readable text before being placed into the
             // localized details template.
-            return string.Format(Resources.AuditLog_ComputeLoopsOperation_Details, this.computeLoopsOperation.DimensionKind.GetTranslation());
+            return string.Format(Properties.Resources.AuditLog_ComputeLoopsOperation_Details, this.computeLoopsOperation.DimensionKind.GetTranslation());
         }
 
         /// <inheritdoc/>
@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels
         {
             // The name is a fixed resource string; unlike the network and pre-analysis entries,
             // the dimension kind appears only in the details, not in the name.
-            return Resources.AuditLog_ComputeLoopsOperation_Name;
+            return Properties.Resources.AuditLog_ComputeLoopsOperation_Name;
         }
 
         #endregion Protected Methods

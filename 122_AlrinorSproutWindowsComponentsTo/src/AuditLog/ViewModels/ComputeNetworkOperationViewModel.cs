@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels
         {
             // Details and name both embed the translated dimension kind, each through its own
             // localized template.
-            return string.Format(Resources.AuditLog_ComputeNetworkOperation_Details, this.computeNetworkOperation.DimensionKind.GetTranslation());
+            return string.Format(Properties.Resources.AuditLog_ComputeNetworkOperation_Details, this.computeNetworkOperation.DimensionKind.GetTranslation());
         }
 
         /// <inheritdoc/>
@@ -50,7 +50,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels
         {
             // The name carries the dimension kind, so network computations on different dimensions
             // produce distinct names, which stay separate when joined inside a composite entry.
-            return string.Format(Resources.AuditLog_ComputeNetworkOperation_Name, this.computeNetworkOperation.DimensionKind.GetTranslation());
+            return string.Format(Properties.Resources.AuditLog_ComputeNetworkOperation_Name, this.computeNetworkOperation.DimensionKind.GetTranslation());
         }
 
         #endregion Protected Methods

@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels
         {
             // The dimension kind is passed through its translation so the details read in the
             // user's language rather than as an enum name.
-            return string.Format(Resources.AuditLog_ComputePreAnalysisOperation_Details, this.computePreAnalysisOperation.DimensionKind.GetTranslation());
+            return string.Format(Properties.Resources.AuditLog_ComputePreAnalysisOperation_Details, this.computePreAnalysisOperation.DimensionKind.GetTranslation());
         }
 
         /// <inheritdoc/>
@@ -51,7 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels
         {
             // The name also carries the translated dimension kind, matching the network
             // computation entry rather than the loops entry.
-            return string.Format(Resources.AuditLog_ComputePreAnalysisOperation_Name, this.computePreAnalysisOperation.DimensionKind.GetTranslation());
+            return string.Format(Properties.Resources.AuditLog_ComputePreAnalysisOperation_Name, this.computePreAnalysisOperation.DimensionKind.GetTranslation());
         }
 
         #endregion Protected Methods

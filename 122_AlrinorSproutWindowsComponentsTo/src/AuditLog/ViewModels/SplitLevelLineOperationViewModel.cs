@@ -39,13 +39,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AuditLog.ViewModels
 
             // Argument order must match the resource template's placeholders: old line id, new
             // line id, then split index.
-            return string.Format(Resources.AuditLog_SplitLevelOperation_Details, levelName, splitLevelLineId, splitPosition);
+            return string.Format(Properties.Resources.AuditLog_SplitLevelOperation_Details, levelName, splitLevelLineId, splitPosition);
         }
 
         /// <inheritdoc />
         protected override string GetOperationName()
         {
-            return Resources.AuditLog_SplitLevelOperation_Name;
+            return Properties.Resources.AuditLog_SplitLevelOperation_Name;
         }
     }
 }

@@ -1,3 +1,4 @@
+using LogManager = NLog.LogManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,7 +58,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
         /// <exception cref="ActiveSessionRequiredException">There is no active session.</exception>
         public AutodeskBim360ServiceViewModel(IAutodeskBim360Client autodeskBim360Client)
         {
-            _rootNodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.AutodeskBim360_DocumentManagement));
+            _rootNodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.AutodeskBim360_DocumentManagement));
 
             _selectedAssets = new BindableCollection<NodeViewModel<AssetViewModel>>();
 
@@ -254,7 +255,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
 
             if (selectedAssets.Count == 0)
             {
-                TaskDialog.ShowInfo(Resources.AutodeskBim360_Message_NoDataWasDownloaded);
+                TaskDialog.ShowInfo(Properties.Resources.AutodeskBim360_Message_NoDataWasDownloaded);
                 return;
             }
 
@@ -262,7 +263,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
             // inside the using block.
             using (BusyManager.Instance.GetTicket(typeof(AutodeskBim360ServiceViewModel),
                                                   "AutodeskBim360",
-                                                  Resources.AutodeskBim360_Message_Downloading))
+                                                  Properties.Resources.AutodeskBim360_Message_Downloading))
             {
                 string downloadDirectory = null;
 
@@ -296,7 +297,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
                                                                                               Path.Combine(downloadDirectory, "CloudData")));
 
                 await AutodeskBim360Client.Download(selectedNodeViewModels,
-                                                    s => TaskDialog.ShowWarning(string.Format(Resources.AutodeskBim360_Message_OverwriteFile, s)) ==
+                                                    s => TaskDialog.ShowWarning(string.Format(Properties.Resources.AutodeskBim360_Message_OverwriteFile, s)) ==
                                                          TaskDialogResult.Yes,
                                                     onDownloadCompleted);
             }
@@ -326,7 +327,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
             {
                 Logger.Error(exception);
 
-                TaskDialog.ShowError(Resources.AutodeskBim360_Message_ErrorReadingAsset);
+                TaskDialog.ShowError(Properties.Resources.AutodeskBim360_Message_ErrorReadingAsset);
             }
 
             IsLoadingContent = false;
@@ -470,7 +471,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AutodeskBIM360.ViewModels
             {
                 Logger.Error(exception);
 
-                TaskDialog.ShowError(Resources.AutodeskBim360_Message_ErrorReadingAsset);
+                TaskDialog.ShowError(Properties.Resources.AutodeskBim360_Message_ErrorReadingAsset);
 
                 // The fallback runs only when the failed node is the one currently selected.
                 // Selection then moves to the node it was drilled into from, or to the root if

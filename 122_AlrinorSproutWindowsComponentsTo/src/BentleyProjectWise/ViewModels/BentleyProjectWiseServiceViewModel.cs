@@ -1,3 +1,4 @@
+using LogManager = NLog.LogManager;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

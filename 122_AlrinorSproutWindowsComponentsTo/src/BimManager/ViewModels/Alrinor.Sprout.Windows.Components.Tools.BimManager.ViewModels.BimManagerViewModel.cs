@@ -6,7 +6,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.BimManager.ViewModels
     using Alrinor.Sprout.Windows.Components.Contracts;
     using Alrinor.Sprout.Windows.Components.DocumentContext;
     using Alrinor.Sprout.Windows.Components.Tools.Properties;
-    using Alrinor.Sprout.Windows.Controls.Primitives.GridView;
+    // (namespace in no part) using Alrinor.Sprout.Windows.Controls.Primitives.GridView;
     using Alrinor.Sprout.Workspace;
     using Alrinor.Sprout.Workspace.Project;
     using System;

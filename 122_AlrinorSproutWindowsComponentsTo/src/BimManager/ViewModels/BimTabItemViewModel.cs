@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.BimManager.ViewModels
 {
+	using ITabItemViewModel = Alrinor.Sprout.ComponentModel.ViewModels.ITabItemViewModel;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;

@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.BimManager.ViewModels
             // The "_TypeId" key groups and sorts the children of the root node.
             NodeViewModel =
                 new NodeViewModel<IBaseViewModel>(
-                    new BaseViewModel(Resources.BimManager_Header_Types), // Displayed in tab header
+                    new BaseViewModel(Properties.Resources.BimManager_Header_Types), // Displayed in tab header
                     "_TypeId"); // Used for grouping and sorting
         }
 

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Caliburn.Micro;
 using Alrinor.Sprout.Core.Modularity;
-using Alrinor.Sprout.Utility.Logging;
+// (namespace in no part) using Alrinor.Sprout.Utility.Logging;
 using Alrinor.Sprout.Windows.Components;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.BimManager.Views

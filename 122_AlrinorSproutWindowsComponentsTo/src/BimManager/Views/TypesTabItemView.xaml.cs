@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.GridView.ListBox;
+// (namespace in no part) using Telerik.Windows.Controls.GridView.ListBox;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.BimManager.Views
 {

@@ -1,3 +1,4 @@
+using LogManager = NLog.LogManager;
 using Telerik.Windows.Controls;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;

@@ -12,9 +12,9 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Components.Workbench.ViewModels;
-using Alrinor.Sprout.Windows.Converter;
-using Alrinor.Sprout.Windows.Converter.CoordinateSystems;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Workbench.ViewModels;
+// (namespace in no part) using Alrinor.Sprout.Windows.Converter;
+// (namespace in no part) using Alrinor.Sprout.Windows.Converter.CoordinateSystems;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 

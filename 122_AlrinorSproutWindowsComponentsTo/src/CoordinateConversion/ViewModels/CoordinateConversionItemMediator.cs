@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.ViewModels;
-using Alrinor.Sprout.Utility.Extensions;
+// (namespace in no part) using Alrinor.Sprout.Utility.Extensions;
 using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModels

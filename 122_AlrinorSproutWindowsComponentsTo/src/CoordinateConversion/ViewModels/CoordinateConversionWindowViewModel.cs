@@ -35,8 +35,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
         #region Private Fields
 
         readonly DomainItemViewModelContext domainItemViewModelContext;
-        readonly NodeViewModel<BaseViewModel> sourcePointsNode = new NodeViewModel<BaseViewModel>(new BaseViewModel(Resources.CoordinateConversion_SourcePoints));
-        readonly NodeViewModel<BaseViewModel> targetPointsNode = new NodeViewModel<BaseViewModel>(new BaseViewModel(Resources.CoordinateConversion_TargetPoints));
+        readonly NodeViewModel<BaseViewModel> sourcePointsNode = new NodeViewModel<BaseViewModel>(new BaseViewModel(Properties.Resources.CoordinateConversion_SourcePoints));
+        readonly NodeViewModel<BaseViewModel> targetPointsNode = new NodeViewModel<BaseViewModel>(new BaseViewModel(Properties.Resources.CoordinateConversion_TargetPoints));
         readonly IList<ITechnicalPoint> points;
 
         NodeViewModel<CoordinateConversionItemViewModel> selectedSourcePointViewModel;
@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateConversion.ViewModel
                 this.points = this.DocumentContext.QueryCache.LibraryTechnicalPoints.OfType<ITechnicalPoint>().ToList();
             }
 
-            this.DisplayName = Resources.CoordinateConversion_DisplayName;
+            this.DisplayName = Properties.Resources.CoordinateConversion_DisplayName;
             this.DisplayImageKey = "Tools/CoordinateConversion/Images/CoordinateConversionWindow.ico";
 
             this.domainItemViewModelContext = this.DocumentContext.ToViewModelContext();

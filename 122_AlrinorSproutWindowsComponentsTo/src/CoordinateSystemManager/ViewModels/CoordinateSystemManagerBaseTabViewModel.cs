@@ -1,3 +1,4 @@
+using ITabItemViewModel = Alrinor.Sprout.ComponentModel.ViewModels.ITabItemViewModel;
 using System;
 using System.Linq;
 using System.Windows;

@@ -2,6 +2,7 @@
 
 namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewModels
 {
+    using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
     using System.Collections.Generic;
     using System.Linq;
 

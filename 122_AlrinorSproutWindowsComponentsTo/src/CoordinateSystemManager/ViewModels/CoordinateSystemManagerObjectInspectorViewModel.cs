@@ -1,3 +1,4 @@
+using ITabItemViewModel = Alrinor.Sprout.ComponentModel.ViewModels.ITabItemViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

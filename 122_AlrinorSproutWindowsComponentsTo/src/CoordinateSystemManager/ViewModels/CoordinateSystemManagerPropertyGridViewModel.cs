@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         /// <summary>
         /// Initializes a new instance of the <see cref="CoordinateSystemManagerPropertyGridViewModel"/> class.
         /// </summary>
-        public CoordinateSystemManagerPropertyGridViewModel(CoordinateSystemManagerContext coordinateSystemManagerContext)
+        internal CoordinateSystemManagerPropertyGridViewModel(CoordinateSystemManagerContext coordinateSystemManagerContext)
             : base(coordinateSystemManagerContext.DocumentContext, coordinateSystemManagerContext.SelectionManger)
         {
         }

@@ -17,9 +17,9 @@ using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.ContextMenu;
-using Alrinor.Sprout.Windows.DockPaneManager;
+using static Alrinor.Sprout.Windows.DockPaneManager;
 using Alrinor.Sprout.Workspace;
-using Alrinor.Sprout.Workspace.Caching;
+// (namespace in no part) using Alrinor.Sprout.Workspace.Caching;
 using Alrinor.Sprout.Workspace.Project;
 using Alrinor.Sprout.Workspace.Session;
 
@@ -175,7 +175,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             // The tab index is set before the command runs, so the editor opens on the matching
             // catalog tab. A command that is not found still leaves the tab switched.
             coordinateSystemManagerContext.SelectedTabIndex = 0;
-            var command = ApplicationCommand.Create(Resources.CoordinateSystemManager_New_CoordinateSystems_Command, false);
+            var command = ApplicationCommand.Create(Properties.Resources.CoordinateSystemManager_New_CoordinateSystems_Command, false);
             if (command == null)
             {
                 return;
@@ -191,7 +191,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         {
             // Tab 5 is the same tab used by CreateCscsFieldFile.
             coordinateSystemManagerContext.SelectedTabIndex = 5;
-            var command = ApplicationCommand.Create(Resources.CoordinateSystemManager_Ribbon_CreateGeometricNetwork, false);
+            var command = ApplicationCommand.Create(Properties.Resources.CoordinateSystemManager_Ribbon_CreateGeometricNetwork, false);
             if (command == null)
             {
                 return;
@@ -206,7 +206,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         public void CreateNewEllipsoid()
         {
             coordinateSystemManagerContext.SelectedTabIndex = 2;
-            var command = ApplicationCommand.Create(Resources.CoordinateSystemManager_New_Datum_Command, false);
+            var command = ApplicationCommand.Create(Properties.Resources.CoordinateSystemManager_New_Datum_Command, false);
             if (command == null)
             {
                 return;
@@ -222,7 +222,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         {
             // Tab 4 is the same tab used by the geoid field file actions.
             coordinateSystemManagerContext.SelectedTabIndex = 4;
-            var command = ApplicationCommand.Create(Resources.CoordinateSystemManager_Ribbon_CreateGeoidModel, false);
+            var command = ApplicationCommand.Create(Properties.Resources.CoordinateSystemManager_Ribbon_CreateGeoidModel, false);
             if (command == null)
             {
                 return;
@@ -237,7 +237,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         public void CreateNewProjection()
         {
             coordinateSystemManagerContext.SelectedTabIndex = 3;
-            var command = ApplicationCommand.Create(Resources.CoordinateSystemManager_New_Projection_Command, false);
+            var command = ApplicationCommand.Create(Properties.Resources.CoordinateSystemManager_New_Projection_Command, false);
             if (command == null)
             {
                 return;
@@ -252,7 +252,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         public void CreateNewTransformation()
         {
             coordinateSystemManagerContext.SelectedTabIndex = 1;
-            var command = ApplicationCommand.Create(Resources.CoordinateSystemManager_New_Transformation_Command, false);
+            var command = ApplicationCommand.Create(Properties.Resources.CoordinateSystemManager_New_Transformation_Command, false);
             if (command == null)
             {
                 return;
@@ -364,15 +364,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         /// </summary>
         private static void UnregisterLocalCommands()
         {
-            CommandProvider.Instance.UnregisterCommand(Resources.Command_ImportCoordinateSystem_File);
-            CommandProvider.Instance.UnregisterCommand(Resources.Command_FromFileImportExportDropdown_ImportCscsFieldFiles);
-            CommandProvider.Instance.UnregisterCommand(Resources.Command_ImportGeoidModel);
-            CommandProvider.Instance.UnregisterCommand(Resources.CoordinateSystemManager_Command_ImportInfinityCoordinateSystems);
-            CommandProvider.Instance.UnregisterCommand(Resources.Command_ExportCoordinateSystems);
-            CommandProvider.Instance.UnregisterCommand(Resources.Command_SelectedCoordinateSystems_Copy_ToProject);
+            CommandProvider.Instance.UnregisterCommand(Properties.Resources.Command_ImportCoordinateSystem_File);
+            CommandProvider.Instance.UnregisterCommand(Properties.Resources.Command_FromFileImportExportDropdown_ImportCscsFieldFiles);
+            CommandProvider.Instance.UnregisterCommand(Properties.Resources.Command_ImportGeoidModel);
+            CommandProvider.Instance.UnregisterCommand(Properties.Resources.CoordinateSystemManager_Command_ImportInfinityCoordinateSystems);
+            CommandProvider.Instance.UnregisterCommand(Properties.Resources.Command_ExportCoordinateSystems);
+            CommandProvider.Instance.UnregisterCommand(Properties.Resources.Command_SelectedCoordinateSystems_Copy_ToProject);
             CommandProvider.Instance.UnregisterCommand(@"CreateCscsFile");
-            CommandProvider.Instance.UnregisterCommand(Resources.Command_CreateGeoidFieldFile);
-            CommandProvider.Instance.UnregisterCommand(Resources.CoordinateSystemManager_Ribbon_CreateGeoidFieldFile);
+            CommandProvider.Instance.UnregisterCommand(Properties.Resources.Command_CreateGeoidFieldFile);
+            CommandProvider.Instance.UnregisterCommand(Properties.Resources.CoordinateSystemManager_Ribbon_CreateGeoidFieldFile);
         }
 
         private bool CanCopyToProject(object arg)
@@ -481,23 +481,23 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
         private void CreateAndRegisterLocalCommands()
         {
-            DelegateCommand.CreateAndRegister(Resources.Command_ImportCoordinateSystem_File, arg =>
+            DelegateCommand.CreateAndRegister(Properties.Resources.Command_ImportCoordinateSystem_File, arg =>
                 CoordinateSystemManager.ImportCoordinateSystems(coordinateSystemManagerContext.Perspective));
 
-            DelegateCommand.CreateAndRegister(Resources.Command_FromFileImportExportDropdown_ImportCscsFieldFiles, arg =>
+            DelegateCommand.CreateAndRegister(Properties.Resources.Command_FromFileImportExportDropdown_ImportCscsFieldFiles, arg =>
                 CoordinateSystemManager.ImportCscsModel(coordinateSystemManagerContext.Perspective));
 
-            DelegateCommand.CreateAndRegister(Resources.Command_ImportGeoidModel, arg =>
+            DelegateCommand.CreateAndRegister(Properties.Resources.Command_ImportGeoidModel, arg =>
                 CoordinateSystemManager.ImportGeoidModel(coordinateSystemManagerContext.Perspective));
 
-            DelegateCommand.CreateAndRegister(Resources.CoordinateSystemManager_Command_ImportInfinityCoordinateSystems, arg =>
+            DelegateCommand.CreateAndRegister(Properties.Resources.CoordinateSystemManager_Command_ImportInfinityCoordinateSystems, arg =>
                 CoordinateSystemManager.ImportInfinityCoordinateSystems(coordinateSystemManagerContext.Perspective));
 
             exportCoordinateSystemsCommand =
-                DelegateCommand.CreateAndRegister(Resources.Command_ExportCoordinateSystems, arg =>
+                DelegateCommand.CreateAndRegister(Properties.Resources.Command_ExportCoordinateSystems, arg =>
                     CoordinateSystemManager.ExportCoordinateSystemDatabase(coordinateSystemManagerContext.Perspective));
             exportSelectedCoordinateSystemsCommand =
-                DelegateCommand.CreateAndRegister(Resources.Command_ExportSelectedCoordinateSystems, param =>
+                DelegateCommand.CreateAndRegister(Properties.Resources.Command_ExportSelectedCoordinateSystems, param =>
                     CoordinateSystemManager.ExportCoordinateSystems(coordinateSystemManagerContext.Perspective,
                         coordinateSystemManagerContext.SelectionManger
                         .SelectedEntities.OfType<TransformationSet>().ToList()), CanExportSelection);
@@ -505,16 +505,16 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             // current. SelectionMangerOnSelectionChanged also raises the change directly.
             SelectionCommandEnforcer.RefreshOnSelectionChanged(exportSelectedCoordinateSystemsCommand);
 
-            DelegateCommand.CreateAndRegister(Resources.Command_CreateGeoidFieldFile, CreateGeoidFieldFile, CanCreateGeoidFieldFile);
+            DelegateCommand.CreateAndRegister(Properties.Resources.Command_CreateGeoidFieldFile, CreateGeoidFieldFile, CanCreateGeoidFieldFile);
 
-            DelegateCommand.CreateAndRegister(Resources.CoordinateSystemManager_Ribbon_CreateGeoidFieldFile, CreateGeoidFile, CanCreateGeoidFieldFile);
+            DelegateCommand.CreateAndRegister(Properties.Resources.CoordinateSystemManager_Ribbon_CreateGeoidFieldFile, CreateGeoidFile, CanCreateGeoidFieldFile);
 
             // This command name is a literal rather than a resource, and the same literal is used
             // when unregistering. Both places must change together.
             DelegateCommand.CreateAndRegister(@"CreateCscsFile", CreateCscsFieldFile, CanCreateCscsFieldFile);
 
             SelectionCommandEnforcer.RefreshOnSelectionChanged(
-                DelegateCommand.CreateAndRegister(Resources.Command_SelectedCoordinateSystems_Copy_ToProject, CopyToProject, CanCopyToProject));
+                DelegateCommand.CreateAndRegister(Properties.Resources.Command_SelectedCoordinateSystems_Copy_ToProject, CopyToProject, CanCopyToProject));
         }
 
         private void CreateCscsFieldFile(object arg)
@@ -552,8 +552,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             {
                 // Clearing first keeps repeated activations from adding duplicate items.
                 helper.Clear();
-                helper.Add(new ContextMenuItemViewModel(Resources.CsysManager_Ribbon_CreateGeoidFieldFile_FromExistingGeoidModel, Resources.CsysManager_Ribbon_CreateGeoidFieldFile_FromExistingGeoidModel_Tooltip, Resources.CsysManager_Ribbon_CreateGeoidFieldFile_FromExistingGeoidModel_Description, ApplicationCommand.Create(Resources.Command_CreateGeoidFieldFile, false)));
-                helper.Add(new ContextMenuItemViewModel(Resources.CsysManager_Ribbon_CreateGeoidFieldFile_FromFile, Resources.CoordinateSystemManager_Geoid_Create_GeoidFieldFile_LarheadTooltip, Resources.CoordinateSystemManager_Geoid_Create_GeoidFieldFile_LarheadDescription, ApplicationCommand.Create(Resources.CoordinateSystemManager_Ribbon_CreateGeoidFieldFile, false)));
+                helper.Add(new ContextMenuItemViewModel(Properties.Resources.CsysManager_Ribbon_CreateGeoidFieldFile_FromExistingGeoidModel, Properties.Resources.CsysManager_Ribbon_CreateGeoidFieldFile_FromExistingGeoidModel_Tooltip, Properties.Resources.CsysManager_Ribbon_CreateGeoidFieldFile_FromExistingGeoidModel_Description, ApplicationCommand.Create(Properties.Resources.Command_CreateGeoidFieldFile, false)));
+                helper.Add(new ContextMenuItemViewModel(Properties.Resources.CsysManager_Ribbon_CreateGeoidFieldFile_FromFile, Properties.Resources.CoordinateSystemManager_Geoid_Create_GeoidFieldFile_LarheadTooltip, Properties.Resources.CoordinateSystemManager_Geoid_Create_GeoidFieldFile_LarheadDescription, ApplicationCommand.Create(Properties.Resources.CoordinateSystemManager_Ribbon_CreateGeoidFieldFile, false)));
             }
         }
 
@@ -568,8 +568,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 using (var helper = new BindableCollectionAppender<ContextMenuItemViewModel>(exportMenuItems.Value))
                 {
                     helper.Clear();
-                    helper.Add(new ContextMenuItemViewModel(Resources.CsysManager_Ribbon_ExportAll, Resources.CsysManager_Ribbon_ExportAll_Tooltip, Resources.CsysManager_Ribbon_Exportall_Description, exportCoordinateSystemsCommand));
-                    helper.Add(new ContextMenuItemViewModel(Resources.CsysManager_Ribbon_ExportSelection, Resources.CsysManager_Ribbon_ExportSelection_Tooltip, Resources.CsysManager_Ribbon_ExportSelection_Description, exportSelectedCoordinateSystemsCommand));
+                    helper.Add(new ContextMenuItemViewModel(Properties.Resources.CsysManager_Ribbon_ExportAll, Properties.Resources.CsysManager_Ribbon_ExportAll_Tooltip, Properties.Resources.CsysManager_Ribbon_Exportall_Description, exportCoordinateSystemsCommand));
+                    helper.Add(new ContextMenuItemViewModel(Properties.Resources.CsysManager_Ribbon_ExportSelection, Properties.Resources.CsysManager_Ribbon_ExportSelection_Tooltip, Properties.Resources.CsysManager_Ribbon_ExportSelection_Description, exportSelectedCoordinateSystemsCommand));
                 }
 
                 NotifyOfPropertyChange("CreateGeoidFileItems");
@@ -581,20 +581,20 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             using (var helper = new BindableCollectionAppender<ContextMenuItemViewModel>(ImportItems))
             {
                 helper.Clear();
-                helper.Add(new ContextMenuItemViewModel(Resources.CoordinateSystemManager_Import_MenuItem_CoordinateSystems,
-                    Resources.CoordinateSystemManager_Import_MenuItem_CoordinateSystems_Tooltip,
-                    Resources.CoordinateSystemManager_Import_MenuItem_CoordinateSystems_Description, ApplicationCommand.Create(Resources.Command_ImportCoordinateSystem_File, false)));
-                helper.Add(new ContextMenuItemViewModel(Resources.CoordinateSystemManager_Import_MenuItem_GeoidFieldFiles,
-                    Resources.CoordinateSystemManager_Import_MenuItem_GeoidFieldFiles_Tooltip,
-                    Resources.CoordinateSystemManager_Import_MenuItem_GeoidFieldFiles_Description, ApplicationCommand.Create(Resources.Command_ImportGeoidModel, false)));
-                helper.Add(new ContextMenuItemViewModel(Resources.CoordinateSystemManager_Import_MenuItem_CscsFieldFiles,
-                    Resources.CoordinateSystemManager_Import_MenuItem_CscsFieldFiles_Tooltip,
-                    Resources.CoordinateSystemManager_Import_MenuItem_CscsFieldFiles_Description,
-                    ApplicationCommand.Create(Resources.Command_FromFileImportExportDropdown_ImportCscsFieldFiles, false)));
-                helper.Add(new ContextMenuItemViewModel(Resources.CoordinateSystemManager_Export_MenuItem_InfinityCoordinateSystems,
-                    Resources.CoordinateSystemManager_Export_MenuItem_InfinityCoordinateSystems_Tooltip,
-                    Resources.CoordinateSystemManager_Export_MenuItem_InfinityCoordinateSystems_Description,
-                    ApplicationCommand.Create(Resources.CoordinateSystemManager_Command_ImportInfinityCoordinateSystems, false)));
+                helper.Add(new ContextMenuItemViewModel(Properties.Resources.CoordinateSystemManager_Import_MenuItem_CoordinateSystems,
+                    Properties.Resources.CoordinateSystemManager_Import_MenuItem_CoordinateSystems_Tooltip,
+                    Properties.Resources.CoordinateSystemManager_Import_MenuItem_CoordinateSystems_Description, ApplicationCommand.Create(Properties.Resources.Command_ImportCoordinateSystem_File, false)));
+                helper.Add(new ContextMenuItemViewModel(Properties.Resources.CoordinateSystemManager_Import_MenuItem_GeoidFieldFiles,
+                    Properties.Resources.CoordinateSystemManager_Import_MenuItem_GeoidFieldFiles_Tooltip,
+                    Properties.Resources.CoordinateSystemManager_Import_MenuItem_GeoidFieldFiles_Description, ApplicationCommand.Create(Properties.Resources.Command_ImportGeoidModel, false)));
+                helper.Add(new ContextMenuItemViewModel(Properties.Resources.CoordinateSystemManager_Import_MenuItem_CscsFieldFiles,
+                    Properties.Resources.CoordinateSystemManager_Import_MenuItem_CscsFieldFiles_Tooltip,
+                    Properties.Resources.CoordinateSystemManager_Import_MenuItem_CscsFieldFiles_Description,
+                    ApplicationCommand.Create(Properties.Resources.Command_FromFileImportExportDropdown_ImportCscsFieldFiles, false)));
+                helper.Add(new ContextMenuItemViewModel(Properties.Resources.CoordinateSystemManager_Export_MenuItem_InfinityCoordinateSystems,
+                    Properties.Resources.CoordinateSystemManager_Export_MenuItem_InfinityCoordinateSystems_Tooltip,
+                    Properties.Resources.CoordinateSystemManager_Export_MenuItem_InfinityCoordinateSystems_Description,
+                    ApplicationCommand.Create(Properties.Resources.CoordinateSystemManager_Command_ImportInfinityCoordinateSystems, false)));
             }
         }
 

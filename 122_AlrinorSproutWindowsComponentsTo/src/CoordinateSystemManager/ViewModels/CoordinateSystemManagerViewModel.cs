@@ -1,7 +1,7 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.Views;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
-using Alrinor.Sprout.Windows.Components.Tools.Ribbon.ViewModels;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Tools.Ribbon.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewModels
 {
@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         /// </summary>
         internal CoordinateSystemManagerViewModel(CoordinateSystemManagerContext coordinateSystemManagerContext)
         {
-            this.DisplayName = Resources.CSysManager_DisplayName;
+            this.DisplayName = Properties.Resources.CSysManager_DisplayName;
 
             /* Footer View */
             this.footerViewModel = new CoordinateSystemManagerFooterViewModel(coordinateSystemManagerContext);

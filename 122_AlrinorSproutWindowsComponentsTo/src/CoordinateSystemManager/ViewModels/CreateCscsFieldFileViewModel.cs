@@ -1,3 +1,4 @@
+using Application = System.Windows.Application;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,7 +22,7 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Dialogs;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Dialogs;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
 using Alrinor.Sprout.Windows.Controls.Telerik;
 using Alrinor.Sprout.Windows.UserControls.TaskDialog;
@@ -550,7 +551,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                         {
                             // The busy ticket is bound to CreatingStarted and shows progress while
                             // the conversion runs.
-                            using (BusyManager.Instance.GetTicket(this.GetType(), PropertyPath.CreateFrom(() => CreatingStarted), Resources.CsysManager_Ribbon_CreateCscsFieldFile))
+                            using (BusyManager.Instance.GetTicket(this.GetType(), PropertyPath.CreateFrom(() => CreatingStarted), Properties.Resources.CsysManager_Ribbon_CreateCscsFieldFile))
                             {
                                 // The parameters read view model properties on the worker thread,
                                 // so the form values must not change while the conversion is
@@ -596,9 +597,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
             fileLocationPicker.FileSystemTreeCustomizer = new FileSystemTreeCustomizer(PropertyPath.CreateFrom(() => this.TargetFileName));
 
-            fileLocationPicker.ActionButtonText = Resources.FieldFile_OK;
-            fileLocationPicker.DefaultExtension = Resources.CscsFieldFile_FileExtension;
-            fileLocationPicker.ExtensionFilters.Add(new ExtensionFilter(Resources.CscsFieldFile_FilterName, new[] { "*" + Resources.CscsFieldFile_FileExtension }));
+            fileLocationPicker.ActionButtonText = Properties.Resources.FieldFile_OK;
+            fileLocationPicker.DefaultExtension = Properties.Resources.CscsFieldFile_FileExtension;
+            fileLocationPicker.ExtensionFilters.Add(new ExtensionFilter(Properties.Resources.CscsFieldFile_FilterName, new[] { "*" + Properties.Resources.CscsFieldFile_FileExtension }));
             FeedbackProvider.AttachFeedback(fileLocationPicker);
 
             // Only the file name is preselected, while the picker handles the folder itself.

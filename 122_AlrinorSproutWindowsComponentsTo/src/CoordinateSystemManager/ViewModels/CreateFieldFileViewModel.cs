@@ -13,7 +13,7 @@ using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Math.Units;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Events;
-using Alrinor.Sprout.Windows.Components.Gnss.ViewModels;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Components.Gnss.ViewModels;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
 using IWeakEventListener = Alrinor.Sprout.Utility.Events.IWeakEventListener;
 using WeakEventAggregator = Alrinor.Sprout.Utility.Events.WeakEventAggregator;
@@ -735,7 +735,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             get
             {
                 var empty = new Ellipsoid();
-                empty.Name = Resources.DefaultValue_None;
+                empty.Name = Properties.Resources.DefaultValue_None;
                 empty.SemiMajorAxis = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid.WGS84Ellipsoid.SemiMajorAxis;
                 empty.Flattening = Alrinor.Sprout.Dom.CoordinateSystems.Ellipsoid.WGS84Ellipsoid.Flattening;
                 return empty;

@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewModels
 {
+    using Application = System.Windows.Application;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -236,14 +236,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
         public void GetSourceFileName()
         {
-            SourceFileName = GetFileName(false, SourceFileName, Resources.CreateGeoidFileViewModelCaption);
+            SourceFileName = GetFileName(false, SourceFileName, Properties.Resources.CreateGeoidFileViewModelCaption);
         }
 
         public void GetTargetFileName()
         {
-            TargetFileName = GetFileName(true, TargetFileName, Resources.GradientGeoidFileViewModelDefaultFileName);
+            TargetFileName = GetFileName(true, TargetFileName, Properties.Resources.GradientGeoidFileViewModelDefaultFileName);
         }
 
+#if OTHER_VERSION // another version of GetValidationRules (ValidationRuleContainer.Create, in no part), built from CreateGeoidFileViewModel.7.cs
         public IEnumerable<ValidationRuleContainer> GetValidationRules()
         {
             yield return ValidationRuleContainer.Create(nameof(TargetFileName),
@@ -268,6 +269,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 ? Resources.GeoidFileControlValidationSpacingNorthSouthLessEqual0
                 : null);
         }
+#endif
 
         public void SetDefinitionItem(int index, ColumnDefinitionItem columnDefinitionItem)
         {

@@ -6,16 +6,16 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Model.Toolbag.Factories;
+// (namespace in no part) using Alrinor.Sprout.Model.Toolbag.Factories;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Service.Localization.Contracts;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor;
-using Alrinor.Sprout.Windows.Components.Tools.Extensions;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Tools.Extensions;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
-using Alrinor.Sprout.Windows.Extensions;
-using Alrinor.Sprout.Windows.UserControls.Services;
-using Alrinor.Sprout.Windows.UserControls.Services.Notifications;
+// (namespace in no part) using Alrinor.Sprout.Windows.Extensions;
+// (namespace in no part) using Alrinor.Sprout.Windows.UserControls.Services;
+// (namespace in no part) using Alrinor.Sprout.Windows.UserControls.Services.Notifications;
 using SevenZip;
 using System;
 using System.Collections.Generic;
@@ -140,33 +140,33 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                     // In projected srs mode, there must be at least either a latitude or a longitude.
                     if (!columnSelections.Values.Contains(ColumnContentKind.Latitude) && !columnSelections.Values.Contains(ColumnContentKind.LeastEasting))
                     {
-                        return Resources.FieldFile_ColumnSelection_Error_LackOfLatitudeOrLongitude;
+                        return Properties.Resources.FieldFile_ColumnSelection_Error_LackOfLatitudeOrLongitude;
                     }
                     break;
                 case CoordinateSystemKind.Geocentric:
                     // In geocentric mode, there must be latitude, longitude and height columns.
                     if (!columnSelections.Values.Contains(ColumnContentKind.Latitude))
                     {
-                        return Resources.FieldFile_ColumnSelection_Error_LackOfLatitude;
+                        return Properties.Resources.FieldFile_ColumnSelection_Error_LackOfLatitude;
                     }
                     if (!columnSelections.Values.Contains(ColumnContentKind.LeastEasting))
                     {
-                        return Resources.FieldFile_ColumnSelection_Error_LackOfLongitude;
+                        return Properties.Resources.FieldFile_ColumnSelection_Error_LackOfLongitude;
                     }
                     if (!columnSelections.Values.Contains(ColumnContentKind.Height))
                     {
-                        return Resources.FieldFile_ColumnSelection_Error_LackOfHeight;
+                        return Properties.Resources.FieldFile_ColumnSelection_Error_LackOfHeight;
                     }
                     break;
                 case CoordinateSystemKind.Geodetic:
                     // In geodetic mode, there must be at least either a latitude or a longitude, and a height.
                     if (!columnSelections.Values.Contains(ColumnContentKind.Latitude) && !columnSelections.Values.Contains(ColumnContentKind.LeastEasting))
                     {
-                        return Resources.FieldFile_ColumnSelection_Error_LackOfLatitudeOrLongitude;
+                        return Properties.Resources.FieldFile_ColumnSelection_Error_LackOfLatitudeOrLongitude;
                     }
                     if (!columnSelections.Values.Contains(ColumnContentKind.Height))
                     {
-                        return Resources.FieldFile_ColumnSelection_Error_LackOfHeight;
+                        return Properties.Resources.FieldFile_ColumnSelection_Error_LackOfHeight;
                     }
                     break;
                 default:
@@ -192,7 +192,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             // requires a real ellipsoid.
             if (selectedEllipsoid == chx)
             {
-                return Resources.RTH_ErrorTx_NoEllipsoidSelected;
+                return Properties.Resources.RTH_ErrorTx_NoEllipsoidSelected;
             }
             return string.Empty;
         }
@@ -203,7 +203,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
             var noEllipsoid = new Ellipsoid()
             {
-                Name = Resources.DefaultValue_None,
+                Name = Properties.Resources.DefaultValue_None,
             };
             // The "none" entry carries WGS84 axes so it stays a usable ellipsoid object. It is
             // recognised by reference comparison, never by its values.
@@ -223,7 +223,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 busyTicket = UserDialogService.StartNotification(
                     CoordinateSystemManagerService,
                     this,
-                    Resources.UserDialog_GeneratingFile,
+                    Properties.Resources.UserDialog_GeneratingFile,
                     string.Empty,
                     PrintProgressKind.Indeterminate,
                     CancellationToken.None);
@@ -312,7 +312,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 return string.Empty;
             }
 
-            return Resources.FieldFile_TargetFilePath_ToolTip;
+            return Properties.Resources.FieldFile_TargetFilePath_ToolTip;
         }
 
         /// <summary>
@@ -323,7 +323,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         {
             if (string.IsNullOrEmpty(SourceFileName))
             {
-                return Resources.FieldFile_SourceFilePath_ToolTip;
+                return Properties.Resources.FieldFile_SourceFilePath_ToolTip;
             }
             // The file's existence is checked on every validation, so a file deleted after
             // selection turns the field invalid.
@@ -331,7 +331,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             {
                 return string.Empty;
             }
-            return Resources.FieldFile_SourceFilePath_ToolTip;
+            return Properties.Resources.FieldFile_SourceFilePath_ToolTip;
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             {
                 return string.Empty;
             }
-            return Resources.Validation_FieldMustNotBeZero;
+            return Properties.Resources.Validation_FieldMustNotBeZero;
         }
 
         private string GetSpacingNorthSouthErrorMessage()
@@ -355,7 +355,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             {
                 return string.Empty;
             }
-            return Resources.Validation_FieldMustNotBeZero;
+            return Properties.Resources.Validation_FieldMustNotBeZero;
         }
     }
 }

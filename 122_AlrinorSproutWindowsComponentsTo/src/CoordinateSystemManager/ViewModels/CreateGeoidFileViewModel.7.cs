@@ -6,7 +6,7 @@ using System.Data;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using System.Windows;
-using Alrinor.Sprout.Caliburn;
+// (namespace in no part) using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.Data;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor;

@@ -7,8 +7,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
     using Alrinor.Sprout.Dom.CoordinateSystems;
     using Alrinor.Sprout.Dom.Windows.CoordinateSystems;
     using Alrinor.Sprout.Geomatics.CoordinateSystems;
-    using Alrinor.Sprout.Resources;
-    using Alrinor.Sprout.Windows.Components.CoordinateSystems;
+    // (namespace in no part) using Alrinor.Sprout.Resources;
+    // (namespace in no part) using Alrinor.Sprout.Windows.Components.CoordinateSystems;
 
     using NLog;
 

@@ -1,3 +1,5 @@
+using Alrinor.Sprout.ComponentModel.ViewModels;
+using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;

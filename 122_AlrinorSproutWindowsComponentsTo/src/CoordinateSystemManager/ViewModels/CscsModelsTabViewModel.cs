@@ -33,7 +33,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         {
             // This single collection node is the parent of every model node that CreateNodes and
             // Reload add or remove.
-            this.cscsModelsNode = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_CscsModelsTab_Title), "Collection");
+            this.cscsModelsNode = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_CscsModelsTab_Title), "Collection");
             this.NavigationTreeItems.Add(this.cscsModelsNode);
         }
         #endregion

@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         internal EllipsoidsTabViewModel(CoordinateSystemManagerContext coordinateSystemManagerContext) : base(coordinateSystemManagerContext)
         {
             ellipsoidsNode = new NodeViewModel<IBaseViewModel>(
-                new BaseViewModel(Resources.CsysManager_Inspector_EllipsoidsTab_Title),
+                new BaseViewModel(Properties.Resources.CsysManager_Inspector_EllipsoidsTab_Title),
                 EllipsoidManager.Instance.NamedTemplate);
             NavigationTreeItems.Add(ellipsoidsNode);
         }

@@ -1,3 +1,4 @@
+using LogManager = NLog.LogManager;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -16,7 +17,7 @@ using Alrinor.Sprout.Dom.Windows.CoordinateSystems;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model.Windows;
-using Alrinor.Sprout.Windows.Commanding;
+// (namespace in no part) using Alrinor.Sprout.Windows.Commanding;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.UserControls;
 
@@ -125,7 +126,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         // neither is set.
         return
           String.Concat(
-            Resources.CoordinateSystemManagerWindow_GeoidFieldFileManagerTabHeader_Title,
+            Properties.Resources.CoordinateSystemManagerWindow_GeoidFieldFileManagerTabHeader_Title,
             ((this.GeoidFieldFileViewModel.IsGeoid) || (this.GeoidFieldFileViewModel.IsDirty)) ? "(" : String.Empty,
             ((this.GeoidFieldFileViewModel.IsGeoid) && (this.GeoidFieldFileViewModel.IsDirty)) ? "G, " : String.Empty,
             (this.GeoidFieldFileViewModel.IsGeoid) && (!this.GeoidFieldFileViewModel.IsDirty) ? "G" : String.Empty,
@@ -305,11 +306,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
       var openFileDialogViewModel = new OpenInputFileDialogViewModel()
       {
         AllowMultiSelect = false,
-        DefaultExt = Resources.CS_GeoidModel_SGO_Extention,
-        Filter = String.Format(Resources.CS_Filter_SGO_FilesFilter, Resources.CS_GeoidModel_SGO_Extention),
-        DialogContext = String.Concat(Resources.CoordinateSystemManagerWindow_Geoid_Title, " - ", this.geoidFieldFileViewModel.Name),
-        Prompt = Resources.CoordinateSystemManagerWindow_GeoidFieldFileManagerWindow_PromptForFieldFile,
-        Title = Resources.CoordinateSystemManagerWindow_GeoidFieldFileManagerWindow_GetFieldFile_Title
+        DefaultExt = Properties.Resources.CS_GeoidModel_SGO_Extention,
+        Filter = String.Format(Properties.Resources.CS_Filter_SGO_FilesFilter, Properties.Resources.CS_GeoidModel_SGO_Extention),
+        DialogContext = String.Concat(Properties.Resources.CoordinateSystemManagerWindow_Geoid_Title, " - ", this.geoidFieldFileViewModel.Name),
+        Prompt = Properties.Resources.CoordinateSystemManagerWindow_GeoidFieldFileManagerWindow_PromptForFieldFile,
+        Title = Properties.Resources.CoordinateSystemManagerWindow_GeoidFieldFileManagerWindow_GetFieldFile_Title
       };
 
       // The handler runs only when the user opens a file, so cancelling the dialog leaves the path

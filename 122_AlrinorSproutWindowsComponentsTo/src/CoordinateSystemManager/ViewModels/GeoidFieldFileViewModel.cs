@@ -1,3 +1,5 @@
+using Alrinor.Sprout.ComponentModel.ViewModels;
+using Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Windows.Controls.Primitives;
@@ -25,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         private string _description;
         private CoordinateSystemKind _coordinateSystemKind;
         private string _ellipsoidName;
-        private InterpolationKind _interpolationKind;
+        private GeoidInterpolationKind _interpolationKind;
 
         private double _southWestCornerX;
         private double _southWestCornerY;
@@ -106,7 +108,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             }
         }
 
-        public InterpolationKind InterpolationKind
+        public GeoidInterpolationKind InterpolationKind
         {
             get { return _interpolationKind; }
 

@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
         {
             // The single root node; every geoid model node is added under it.
             geoidModelsNode = new NodeViewModel<IBaseViewModel>(
-                new BaseViewModel(Resources.CsysManager_Inspector_GeoidModelsTab_Title),
+                new BaseViewModel(Properties.Resources.CsysManager_Inspector_GeoidModelsTab_Title),
                 IconKeys.Measurup
                 );
             NavigationTreeItems.Add(geoidModelsNode);

@@ -18,7 +18,7 @@ using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Service.Contracts;
 using Alrinor.Sprout.Windows.UserControls;
-using Alrinor.Sprout.Windows.Controls.GraphicalView;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Controls.GraphicalView;
 using NLog;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewModels
@@ -46,18 +46,18 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
         internal ProjectionsTabViewModel(CoordinateSystemManagerContext coordinateSystemManagerContext) : base(coordinateSystemManagerContext)
         {
-               cmr = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_CassiniSoldner, string.Empty, "Alrinor16CassiniIcon"),"purehgt");
-               cms = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_Customized, string.Empty, "Alrinor16CustomProjecionIcon"),"split.options.16x16");
-               cmt = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_DoubleStereograhic, string.Empty, "Alrinor16DoubleStereographicIcon"),"Geodetic.16");
-               cmu = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_Lambert2, string.Empty, "Lambert2Icon16"),"split.utilitybar.icon.16x16");
-               cmv = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_Lambert1, string.Empty, "Lambert1Icon16"),"symbol.vintage.stove.16x16");
-               cmw = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_Mercator, string.Empty, "Alrinor16MercatorIcon"),"data.resample.32x32");
-               cmx = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_ObliqueMercator, string.Empty, "Alrinor16ObliqueMercatorIcon"),"3D.size.16x16");
-               cmy = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_PolarStereograhic, string.Empty, "Alrinor16PolarStereographicIcon"),"Symbol.Fleur.de.Lys.16.16x16");
-               cmz = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_RSO, string.Empty, "Alrinor16RectifiedSkewedOrthometricIcon"),"Impulse.Trace.16");
-               cna = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_TransverseMercator, string.Empty, "Alrinor16TransverseMercatorIcon"),"symbol.zigzag.bold");
-               cnb = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_TransverseMercator_Srs, string.Empty, "Alrinor16TransverseMercatorSrsSimple"),"repeat2.16x16");
-               cnc = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.CsysManager_Inspector_Projection_UTM, string.Empty, "Alrinor16UtmIcon"),"Template.Customized.16x16");
+               cmr = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_CassiniSoldner, string.Empty, "Alrinor16CassiniIcon"),"purehgt");
+               cms = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_Customized, string.Empty, "Alrinor16CustomProjecionIcon"),"split.options.16x16");
+               cmt = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_DoubleStereograhic, string.Empty, "Alrinor16DoubleStereographicIcon"),"Geodetic.16");
+               cmu = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_Lambert2, string.Empty, "Lambert2Icon16"),"split.utilitybar.icon.16x16");
+               cmv = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_Lambert1, string.Empty, "Lambert1Icon16"),"symbol.vintage.stove.16x16");
+               cmw = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_Mercator, string.Empty, "Alrinor16MercatorIcon"),"data.resample.32x32");
+               cmx = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_ObliqueMercator, string.Empty, "Alrinor16ObliqueMercatorIcon"),"3D.size.16x16");
+               cmy = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_PolarStereograhic, string.Empty, "Alrinor16PolarStereographicIcon"),"Symbol.Fleur.de.Lys.16.16x16");
+               cmz = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_RSO, string.Empty, "Alrinor16RectifiedSkewedOrthometricIcon"),"Impulse.Trace.16");
+               cna = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_TransverseMercator, string.Empty, "Alrinor16TransverseMercatorIcon"),"symbol.zigzag.bold");
+               cnb = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_TransverseMercator_Srs, string.Empty, "Alrinor16TransverseMercatorSrsSimple"),"repeat2.16x16");
+               cnc = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.CsysManager_Inspector_Projection_UTM, string.Empty, "Alrinor16UtmIcon"),"Template.Customized.16x16");
 
                // The order of this list is the display order of the groups in the tree,
                // independent of the field order above. The first entry is the group selected

@@ -1,9 +1,9 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.Views
 {
-    using Alrinor.Sprout.Windows.Controls.EntityManagement.PathExplorer;
+    // (namespace in no part) using Alrinor.Sprout.Windows.Controls.EntityManagement.PathExplorer;
     using System.Windows;
     using System.Windows.Controls;
-    using Telerik.Windows.Documents.Flow.FormatProviders.Html;
+    // (namespace in no part) using Telerik.Windows.Documents.Flow.FormatProviders.Html;
     using Telerik.Windows.Controls;
 
     /// <summary>

@@ -1,6 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.Views
 {
-    using Alrinor.Sprout.Windows.UserControls.ExtendedContentControl;
+    // (namespace in no part) using Alrinor.Sprout.Windows.UserControls.ExtendedContentControl;
     using System.Windows;
     using System.Windows.Controls;
 

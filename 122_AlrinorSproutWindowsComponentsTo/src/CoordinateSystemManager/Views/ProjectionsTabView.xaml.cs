@@ -1,7 +1,7 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.Views
 {
     using System.Windows.Controls;
-    using Alrinor.Sprout.Dom.Externals.Units;
+    // (namespace in no part) using Alrinor.Sprout.Dom.Externals.Units;
 
     /// <summary>
     /// Interaction logic for ProjectionsTabView.xaml

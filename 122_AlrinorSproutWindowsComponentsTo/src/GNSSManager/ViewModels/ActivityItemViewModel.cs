@@ -1,3 +1,5 @@
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
+using LogManager = NLog.LogManager;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -54,7 +56,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             // The context is required because DocumentContext and UnitSettings read through it.
             if (gnssManagerContext == null)
-                throw new ArgumentNullException(Resources.GNSSManager_View_NullViewModel);
+                throw new ArgumentNullException(Properties.Resources.GNSSManager_View_NullViewModel);
 
             GNSSManagerContext = gnssManagerContext;
 
@@ -119,7 +121,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
         #region Properties
 
-        public virtual string ApplyButtonText => IsCreateMode ? Resources.GNSSManager_Create : Resources.GNSSManager_Apply;
+        public virtual string ApplyButtonText => IsCreateMode ? Properties.Resources.GNSSManager_Create : Properties.Resources.GNSSManager_Apply;
 
         public virtual bool CanApply => true;
 

@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
 			if (ValidationContext.HasAnyErrors)
 			{
-				return new UserFeedbackResult(UserFeedbackKind.Error, Resources.GNSSAntennaImportOptions_ErrorMessage);
+				return new UserFeedbackResult(UserFeedbackKind.Error, Properties.Resources.GNSSAntennaImportOptions_ErrorMessage);
 			}
 
 			return null;
@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 			// is a Lazy value, so it is read once and later calibration changes are not seen.
 			if (OverrideAntennaCalibrationAgency && (string.IsNullOrEmpty(Agency) || gnssAntennaCalibrationSetNames.Value.Contains(Agency)))
 			{
-				return Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
+				return Properties.Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
 			}
 
 			return string.Empty;

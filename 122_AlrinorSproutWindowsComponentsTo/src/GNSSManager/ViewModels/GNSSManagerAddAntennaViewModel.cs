@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
   using Alrinor.Sprout.Model;
   using Alrinor.Sprout.Model.Cache;
   using Alrinor.Sprout.Model.Windows;
-  using Alrinor.Sprout.Model.Windows.Externals;
+  // (namespace in no part) using Alrinor.Sprout.Model.Windows.Externals;
   using Alrinor.Sprout.Operations;
   using Alrinor.Sprout.Math;
   using Alrinor.Sprout.Math.Units;
@@ -31,8 +31,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
   using Alrinor.Sprout.Windows.Components.Contracts;
   using Alrinor.Sprout.Windows.Components.Tools.Properties;
   using Alrinor.Sprout.Windows.Components.ViewModels;
-  using Alrinor.Sprout.Windows.Components.PropertyViewer.Themes.ValidationTooltip;
-  using Alrinor.Sprout.Windows.Components.PropertyViewer.ViewModels;
+  // (namespace in no part) using Alrinor.Sprout.Windows.Components.PropertyViewer.Themes.ValidationTooltip;
+  // (namespace in no part) using Alrinor.Sprout.Windows.Components.PropertyViewer.ViewModels;
   using Alrinor.Sprout.Workspace;
   using Alrinor.Sprout.Workspace.Project;
   using Alrinor.Sprout.ComponentModel.Contracts;

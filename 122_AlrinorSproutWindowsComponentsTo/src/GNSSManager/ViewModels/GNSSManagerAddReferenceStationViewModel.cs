@@ -12,7 +12,7 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Windows;
-using Alrinor.Sprout.Dom.Windows.CoordinateDisplayManager;
+using static Alrinor.Sprout.Dom.Windows.CoordinateDisplayManager;
 using Alrinor.Sprout.Dom.Windows.Gnss;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Geometry.Shapes;
@@ -26,7 +26,7 @@ using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Flyouts.ViewModels;
-using Alrinor.Sprout.Windows.Components.PropertyViewer;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Components.PropertyViewer;
 using Alrinor.Sprout.Windows.Components.Tools;
 using Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Views;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             userEnteredStationsIds = new Dictionary<string, string>();
             userEnteredStationsNames = new Dictionary<string, string>();
 
-            this.Title = Resources.GNSSReferenceStation_NewReferenceStation;
+            this.Title = Properties.Resources.GNSSReferenceStation_NewReferenceStation;
 
             this.AcceptURLFlyoutCommand = new DelegateCommand(this.OnAcceptURLFlyout);
             this.CancelURLFlyoutCommand = new DelegateCommand(this.OnCancelURLFlyout);
@@ -565,7 +565,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // or it has no entity. In each case nothing is selected.
             if (_entity == null)
             {
-                Logger.Error(Resources.GNSSManger_GNSSOperationCreateSucceded);
+                Logger.Error(Properties.Resources.GNSSManger_GNSSOperationCreateSucceded);
                 return;
             }
 
@@ -626,11 +626,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             if (string.IsNullOrWhiteSpace(this.ReferenceStationViewModel.StationId))
             {
-                return string.Format(Resources.GNSSReferenceStation_FieldRequiredError, PropertyViewer.Properties.Resources.PropertyDefinitionName_GnssReferenceStation_StationId);
+                return string.Format(Properties.Resources.GNSSReferenceStation_FieldRequiredError, PropertyViewer.Properties.Resources.PropertyDefinitionName_GnssReferenceStation_StationId);
             }
             else if (userEnteredStationsIds.Values.Any(x => string.Equals(x, this.StationId, StringComparison.InvariantCultureIgnoreCase)))
             {
-                return string.Format(Resources.GNSSReferenceStation_FieldUniqueError, PropertyViewer.Properties.Resources.PropertyDefinitionName_GnssReferenceStation_StationId);
+                return string.Format(Properties.Resources.GNSSReferenceStation_FieldUniqueError, PropertyViewer.Properties.Resources.PropertyDefinitionName_GnssReferenceStation_StationId);
             }
 
             return string.Empty;
@@ -644,11 +644,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             if (string.IsNullOrWhiteSpace(this.ReferenceStationViewModel.Name))
             {
-                return string.Format(Resources.GNSSReferenceStation_FieldRequiredError, PropertyViewer.Properties.Resources.PropertyDefinitionName_GnssReferenceStation_Name);
+                return string.Format(Properties.Resources.GNSSReferenceStation_FieldRequiredError, PropertyViewer.Properties.Resources.PropertyDefinitionName_GnssReferenceStation_Name);
             }
             else if (userEnteredStationsNames.Values.Any(x => string.Equals(x, this.StationName, StringComparison.InvariantCultureIgnoreCase)))
             {
-                return string.Format(Resources.GNSSReferenceStation_FieldUniqueError, PropertyViewer.Properties.Resources.PropertyDefinitionName_GnssReferenceStation_Name);
+                return string.Format(Properties.Resources.GNSSReferenceStation_FieldUniqueError, PropertyViewer.Properties.Resources.PropertyDefinitionName_GnssReferenceStation_Name);
             }
 
             return string.Empty;
@@ -662,7 +662,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             if (string.IsNullOrWhiteSpace(this.ReferenceStationViewModel.DownloadUrl))
             {
-                return string.Format(Resources.GNSSReferenceStation_FieldRequiredError, PropertyViewer.Properties.Resources.PropertyDefinitionName_GnssReferenceStation_URL);
+                return string.Format(Properties.Resources.GNSSReferenceStation_FieldRequiredError, PropertyViewer.Properties.Resources.PropertyDefinitionName_GnssReferenceStation_URL);
             }
 
             return string.Empty;

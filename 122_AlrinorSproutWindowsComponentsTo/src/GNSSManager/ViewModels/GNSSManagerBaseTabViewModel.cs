@@ -1,3 +1,5 @@
+using LogManager = NLog.LogManager;
+using ITabItemViewModel = Alrinor.Sprout.ComponentModel.ViewModels.ITabItemViewModel;
 using System;
 using System.Linq;
 using Caliburn.Micro;

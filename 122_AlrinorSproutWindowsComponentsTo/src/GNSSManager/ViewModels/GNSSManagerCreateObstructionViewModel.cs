@@ -1,3 +1,4 @@
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -19,10 +20,10 @@ using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Gnss.Validation;
-using Alrinor.Sprout.Windows.Components.Tools.Events;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Gnss.Validation;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Tools.Events;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
-using Alrinor.Sprout.Windows.Geospatial.Events;
+// (namespace in no part) using Alrinor.Sprout.Windows.Geospatial.Events;
 using Alrinor.Sprout.Windows.UserControls;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
@@ -30,7 +31,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
     /// <summary>
     /// View Model for GNSSManagerCreateObstructionActivityTool
     /// </summary>
-    internal sealed class GNSSManagerCreateObstructionViewModel : ActivityItemViewModel
+    internal sealed partial class GNSSManagerCreateObstructionViewModel : ActivityItemViewModel
     {
         private const string GNSSManagerPaneName = "GNSSManagerPane";
 
@@ -49,7 +50,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         internal GNSSManagerCreateObstructionViewModel(GNSSManagerContext gnssManagerContext, GNSSManagerActivityToolViewModel conductor, string commandKey)
             : base(gnssManagerContext, conductor, commandKey)
         {
-            this.Title = Resources.GNSSManager_NewGNSSObstruction;
+            this.Title = Properties.Resources.GNSSManager_NewGNSSObstruction;
             // Stays null when no coordinator is exported, so every use below checks for null.
             // SingleOrDefault throws if more than one is exported.
             this.coordinator = ServiceProvider.Current.GetExports<IGNSSObstructionCoordinator>()
@@ -59,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         /// <summary>
         /// Gets the apply button text.
         /// </summary>
-        public override string ApplyButtonText => Resources.GNSSManager_Create;
+        public override string ApplyButtonText => Properties.Resources.GNSSManager_Create;
 
         /// <summary>
         /// Gets or sets the GNSS obstruction name.
@@ -337,7 +338,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             GNSSObstruction gnssObstruction = new GNSSObstruction()
             {
-                Name = name ?? Resources.GNSSManager_NewGNSSObstruction,
+                Name = name ?? Properties.Resources.GNSSManager_NewGNSSObstruction,
                 Description = description,
                 ElevationAzimuth = this.CreateDefaultElevationAzimuthValues()
             };
@@ -355,7 +356,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             if (string.IsNullOrEmpty(this.GNSSObstructionName))
             {
-                return Resources.ToolTip_Field_Name_Is_Empty;
+                return Properties.Resources.ToolTip_Field_Name_Is_Empty;
             }
 
             if (this.SiteViewModel == null)
@@ -367,7 +368,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             // Uniqueness is exact and case-sensitive, following the default string comparer of the
             // hash set. A null obstruction list counts as no conflict.
             return this.SiteViewModel.Obstructions == null || !this.SiteViewModel.Obstructions.Select(o => o.Name).ToHashSet().Contains(this.GNSSObstructionName) ?
-                    string.Empty : Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
+                    string.Empty : Properties.Resources.ToolTip_Field_Name_Is_Empty_Or_Already_Exists;
         }
     }
 }

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Caliburn.Micro;
-using Alrinor.Sprout.Caliburn;
+// (namespace in no part) using Alrinor.Sprout.Caliburn;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Contracts;
 using Alrinor.Sprout.ComponentModel.Validation;

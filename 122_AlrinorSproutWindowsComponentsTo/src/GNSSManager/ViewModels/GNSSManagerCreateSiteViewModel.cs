@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         internal GNSSManagerCreateSiteViewModel(GNSSManagerContext gnssManagerContext, GNSSManagerActivityToolViewModel conductor, string commandKey) : base(gnssManagerContext, conductor, commandKey)
         {
             syncRoot = new object();
-            Title = Resources.GNSSManager_NewSite;
+            Title = Properties.Resources.GNSSManager_NewSite;
         }
 
         /// <inheritdoc/>
@@ -43,7 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         {
             get
             {
-                return Resources.CsysManager_Create;
+                return Properties.Resources.CsysManager_Create;
             }
         }
 
@@ -272,9 +272,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             }
 
             var site = new Site();
-            site.FeatureId = ((IPerspective)DocumentContext.Perspective).NameBuilder.CreateNewSiteId(Resources.GNSSManager_NewSite);
+            site.FeatureId = ((IPerspective)DocumentContext.Perspective).NameBuilder.CreateNewSiteId(Properties.Resources.GNSSManager_NewSite);
             site.Shape = new Position(CoordinateReferenceSystem.WGS84, 0, 0, 0, DimensionKind.XYZ);
-            site.Purpose = Resources.GNSSManager_NameSite_CreatePurpose;
+            site.Purpose = Properties.Resources.GNSSManager_NameSite_CreatePurpose;
             site.DataSource = DataSource.UserEntered;
             site.DateTime = DateTime.Now;
             site.CRS = CoordinateReferenceSystem.WGS84;

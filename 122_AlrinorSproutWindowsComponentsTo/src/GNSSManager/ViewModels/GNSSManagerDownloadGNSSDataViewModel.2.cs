@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Interactivity;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -24,7 +25,7 @@ using NLog;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
-using Alrinor.Sprout.Windows.ViewModels.Features;
+// (namespace in no part) using Alrinor.Sprout.Windows.ViewModels.Features;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 {

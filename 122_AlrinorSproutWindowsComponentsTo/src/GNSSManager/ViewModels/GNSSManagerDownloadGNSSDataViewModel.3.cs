@@ -1,7 +1,7 @@
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Validation;
-using Alrinor.Sprout.Convert;
+// (namespace in no part) using Alrinor.Sprout.Convert;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Data;
 using Alrinor.Sprout.Dom.Extensions;
@@ -10,12 +10,12 @@ using Alrinor.Sprout.Dom.Windows;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.UserControls;
+// (namespace in no part) using Alrinor.Sprout.UserControls;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Windows.Services;
+// (namespace in no part) using Alrinor.Sprout.Windows.Services;
 using Alrinor.Sprout.Windows.ViewModels;
 using System;
 using System.Collections.Generic;
@@ -102,6 +102,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             }
         }
 
+#if OTHER_VERSION // another version of GetValidationRules, built from GNSSManagerDownloadGNSSDataViewModel.cs (the override its base calls)
         private IEnumerable<ValidationRuleContainer> GetValidationRules()
         {
             yield return ValidationRuleContainer.Simple(this, "", ValidateDownloadPath);
@@ -109,6 +110,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
             yield return ValidationRuleContainer.Simple(this, "", ValidateEndTime);
             yield return ValidationRuleContainer.Simple(this, "", ValidateSelection);
         }
+#endif
 
         /// <summary>
         /// True only for stations from the SmartNet provider that were not entered by the user.

@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
   using Alrinor.Sprout.Service.Contracts.GnssInternetDownload;
   using Alrinor.Sprout.Utility;
   using Alrinor.Sprout.Windows.Components.ViewModels;
-  using Alrinor.Sprout.Windows.Components.Geospatial.Views;
+  // (namespace in no part) using Alrinor.Sprout.Windows.Components.Geospatial.Views;
   using System;
   using System.Collections.Generic;
   using System.ComponentModel.Composition;

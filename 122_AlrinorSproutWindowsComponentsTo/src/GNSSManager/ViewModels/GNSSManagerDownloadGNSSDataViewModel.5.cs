@@ -16,7 +16,7 @@ using Alrinor.Sprout.Service.Contracts.GnssInternetDownload;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
-using static Alrinor.Sprout.Service.Clients.SmartNet.SmartNetConnectionManager;
+using static Alrinor.Sprout.Windows.Components.SmartNetConnectionManager;
 using NLog;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels

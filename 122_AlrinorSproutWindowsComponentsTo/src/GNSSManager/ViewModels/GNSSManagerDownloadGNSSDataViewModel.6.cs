@@ -1,24 +1,24 @@
 using Caliburn.Micro;
-using Alrinor.Sprout.Data.Loggers;
+// (namespace in no part) using Alrinor.Sprout.Data.Loggers;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math.Units;
-using Alrinor.Sprout.Model.Workspace;
-using Alrinor.Sprout.Service.Clients.EGNOS;
-using Alrinor.Sprout.Service.Clients.IGS;
+// (namespace in no part) using Alrinor.Sprout.Model.Workspace;
+// (namespace in no part) using Alrinor.Sprout.Service.Clients.EGNOS;
+// (namespace in no part) using Alrinor.Sprout.Service.Clients.IGS;
 using Alrinor.Sprout.Service.Clients.SmartNet;
-using Alrinor.Sprout.Windows.Components.Gnss;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Components.Gnss;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Alrinor.Sprout.Operations.Tools.GNSSManager.Download;
-using Alrinor.Sprout.Windows.Components.Gnss.DataProviders;
+// (namespace in no part) using Alrinor.Sprout.Operations.Tools.GNSSManager.Download;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Gnss.DataProviders;
 using Alrinor.Sprout.Windows.Components.Properties;
-using Alrinor.Sprout.Windows.Components.ViewModels.RegisteredViews;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.ViewModels.RegisteredViews;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Extensions;
+// (namespace in no part) using Alrinor.Sprout.Windows.Extensions;
 using Alrinor.Sprout.Dom.Extensions;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
         /// <summary>
         /// Creates a virtual RINEX file at the given GNSS data provider for the selected position and time span.
         /// </summary>
-        private async Task<DownloadItemBaseViewModel> DownloadVirtualRinex(string gnssDataProvider)
+        private async Task<DownloadItemBaseViewModel> DownloadVirtualRinexData(string gnssDataProvider)
         {
             // Null means no request was sent; otherwise an entry is returned whether the service
             // succeeded or failed.

@@ -16,19 +16,19 @@ using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
-using Alrinor.Sprout.Dom.Gnss.Geophysical;
-using Alrinor.Sprout.Dom.Gnss.Positioning;
+// (namespace in no part) using Alrinor.Sprout.Dom.Gnss.Geophysical;
+// (namespace in no part) using Alrinor.Sprout.Dom.Gnss.Positioning;
 using Alrinor.Sprout.Dom.Windows.Features;
 using Alrinor.Sprout.Graphics.Xna.Contracts;
 using Alrinor.Sprout.Interactivity;
-using Alrinor.Sprout.Model.Catalogs;
+// (namespace in no part) using Alrinor.Sprout.Model.Catalogs;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Caching;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Gnss;
-using Alrinor.Sprout.Windows.Components.Gnss.Views;
-using Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Processes;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Components.Gnss.Views;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Processes;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
 using Alrinor.Sprout.Windows.Controls.Telerik;
 using Alrinor.Sprout.Windows.ViewModels;
@@ -36,7 +36,7 @@ using Alrinor.Sprout.Windows.ViewModels;
 using NLog;
 
 using Enumerable = System.Linq.Enumerable;
-using ModelBaseCatalog = Alrinor.Sprout.Model.Catalogs.BaseCatalog;
+// (namespace in no part, unused) using ModelBaseCatalog = Alrinor.Sprout.Model.Catalogs.BaseCatalog;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 {

@@ -9,7 +9,7 @@ using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Utility.Caching;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ViewModels;
-using Alrinor.Sprout.Workspace.Geotracking;
+// (namespace in no part) using Alrinor.Sprout.Workspace.Geotracking;
 using Alrinor.Sprout.Workspace.Project;
 using NLog;
 using System;

@@ -1,3 +1,4 @@
+using ISite = Alrinor.Sprout.Dom.Features.ISite;
 using Caliburn.Micro;
 
 using Alrinor.Sprout.ComponentModel;
@@ -15,7 +16,7 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.DocumentContext;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
-using Alrinor.Sprout.Windows.Extensions;
+// (namespace in no part) using Alrinor.Sprout.Windows.Extensions;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
@@ -30,7 +31,7 @@ using System.Windows;
 using System.Windows.Input;
 
 using DictionaryExtensions = Alrinor.Sprout.Extensions.DictionaryExtensions;
-using SetExtensions = Alrinor.Sprout.Extensions.SetExtensions;
+using SetExtensions = Alrinor.Sprout.Extensions.CollectionExtensions;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 {
@@ -128,7 +129,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             this.globalPerspective = (GlobalPerspective)activeSession[SproutConstants.GloalProject];
 
-            this.addGNSSAntennaCalibrationSetCommand = ApplicationCommand.Create(Resources.GNSSManager_CommandNew, false);
+            this.addGNSSAntennaCalibrationSetCommand = ApplicationCommand.Create(Properties.Resources.GNSSManager_CommandNew, false);
             this.importGNSSAntennaCommand = new DelegateCommand(this.ExecuteImportGNSSAntennaCommand);
             this.importGNSSAlmanacCommand = new DelegateCommand(this.ExecuteImportGNSSAlmanacCommand);
             this.importGNSSPreciseEphemerisCommand = new DelegateCommand(this.ExecuteImportGNSSPreciseEphemerisSlastCommand);
@@ -682,28 +683,28 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
                 appender.Add(
                     new ContextMenuItemViewModel(
-                        Resources.GNSSManager_Antennas,
+                        Properties.Resources.GNSSManager_Antennas,
                         "Images/ImportGNSSAntenna16x16.png",
                         "Square_Imported_Dark_Large_base",
                         this.importGNSSAntennaCommand));
 
                 appender.Add(
                     new ContextMenuItemViewModel(
-                        Resources.GNSSManager_Almanacs,
+                        Properties.Resources.GNSSManager_Almanacs,
                         "Images/ImportGNSSAntenna16x16.png",
                         "Square_Imported_Dark_Large_base",
                         this.importGNSSAlmanacCommand));
 
                 appender.Add(
                     new ContextMenuItemViewModel(
-                        Resources.GNSSManager_PreciseEphemeris,
+                        Properties.Resources.GNSSManager_PreciseEphemeris,
                         "Images/ImportGNSSAntenna16x16.png",
                         "Square_Imported_Dark_Large_base",
                         this.importGNSSPreciseEphemerisCommand));
 
                 appender.Add(
                     new ContextMenuItemViewModel(
-                        Resources.GNSSManager_IonosphereModel,
+                        Properties.Resources.GNSSManager_IonosphereModel,
                         "Images/ImportGNSSAntenna16x16.png",
                         "Square_Imported_Dark_Large_base",
                         this.importGNSSGlobalRegionalIonoModelCommand));
@@ -832,7 +833,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
                             // Every entry carries the full selection together with the agency and
                             // correction kind that it adds.
                             parameter = new GNSSAntennaCalibrationParameters(this.DocumentContext, this.SelectedGNSSAntennaCalibrations, gnssAntennaCalibration.Agency, this.AntennaCorrectionKind);
-                            appender.Add(new ContextMenuItemViewModel(name, Resources.GNSSManager_CommandAdd_BaseName + name, "Images/IntermodulationClear16x16.png", this.addGNSSAntennaCalibrationSetCommand, parameter));
+                            appender.Add(new ContextMenuItemViewModel(name, Properties.Resources.GNSSManager_CommandAdd_BaseName + name, "Images/IntermodulationClear16x16.png", this.addGNSSAntennaCalibrationSetCommand, parameter));
                         }
                     }
                 }

@@ -2,7 +2,7 @@ using System.Windows.Input;
 using Caliburn.Micro;
 using Alrinor.Sprout.Core.Modularity;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
-using Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Services;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Services;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels

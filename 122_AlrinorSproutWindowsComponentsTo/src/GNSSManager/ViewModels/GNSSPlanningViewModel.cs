@@ -1,8 +1,9 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 {
+    using Alrinor.Sprout.Dom.Features;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Gnss;
-    using Alrinor.Sprout.Dom.Reporting;
+    // (namespace in no part) using Alrinor.Sprout.Dom.Reporting;
     using Alrinor.Sprout.Math.Units;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Utility;

@@ -13,9 +13,9 @@ using Alrinor.Sprout.Geomatics.CoordinateSystems;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Utility.Events;
-using Alrinor.Sprout.Windows.Components.Gnss;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Components.Gnss;
 using Alrinor.Sprout.Windows.Components.Gnss.Tools;
-using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels

@@ -13,7 +13,7 @@ using Alrinor.Sprout.Model.Windows;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.ContextMenu;
-using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 

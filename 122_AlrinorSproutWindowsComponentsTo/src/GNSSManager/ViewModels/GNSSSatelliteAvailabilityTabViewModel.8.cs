@@ -1,3 +1,4 @@
+using ISite = Alrinor.Sprout.Dom.Features.ISite;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.Contracts;
@@ -11,7 +12,7 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility.Events;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
-using Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Services;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Services;
 using Alrinor.Sprout.Windows.ViewModels;
 using System;
 using System.Collections.Generic;

@@ -29,8 +29,8 @@ using Telerik.Windows.Controls.Map;
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 {
     using System.Linq;
-    using Sprout.Windows.Components.Geospatial;
-    using Sprout.Windows.Components.Geospatial.ViewModels;
+    // (namespace in no part) using Sprout.Windows.Components.Geospatial;
+    // (namespace in no part) using Sprout.Windows.Components.Geospatial.ViewModels;
     using Alrinor.Sprout.Utility.Comparer;
     using Alrinor.Sprout.Utility.Events;
 

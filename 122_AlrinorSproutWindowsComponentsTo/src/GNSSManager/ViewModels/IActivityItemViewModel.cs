@@ -1,4 +1,4 @@
-using Alrinor.Sprout.Caliburn.IntermediaryCommand;
+// (namespace in no part) using Alrinor.Sprout.Caliburn.IntermediaryCommand;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 {

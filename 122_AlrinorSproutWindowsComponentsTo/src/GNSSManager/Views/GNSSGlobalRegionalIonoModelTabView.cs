@@ -1,8 +1,8 @@
 using System.Windows.Controls;
 using Alrinor.Sprout.Windows.Components.Tools.GNSSManager;
 using Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels;
-using Alrinor.Sprout.Windows.Controls.GraphicalView;
-using Alrinor.Sprout.Windows.Controls.PropertyViewer.Editors;
+// (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Controls.GraphicalView;
+// (namespace in no part) using Alrinor.Sprout.Windows.Controls.PropertyViewer.Editors;
 using Telerik.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Views

@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.Views
     using Alrinor.Sprout.Model.Windows;
     using Alrinor.Sprout.Windows.Components.ViewModels;
     using Alrinor.Sprout.Windows.Controls.Primitives;
-    using Alrinor.Sprout.Windows.Components.Geospatial;
+    // (unused here; its part is not built yet) using Alrinor.Sprout.Windows.Components.Geospatial;
 
     /// <summary>
     /// Interaction logic for GNSSSatelliteAvailabilityTabView.xaml

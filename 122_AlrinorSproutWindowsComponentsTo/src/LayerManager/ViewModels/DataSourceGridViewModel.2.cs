@@ -1,3 +1,4 @@
+using Alrinor.Sprout.ComponentModel.ViewModels;
 using System.Linq;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Windows.Components.ViewModels;

@@ -1,3 +1,4 @@
+using ITabItemViewModel = Alrinor.Sprout.ComponentModel.ViewModels.ITabItemViewModel;
 using Caliburn.Micro;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Extensions;
@@ -6,9 +7,9 @@ using Alrinor.Sprout.Media;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Windows;
-using Alrinor.Sprout.Windows.Commands;
+// (namespace in no part) using Alrinor.Sprout.Windows.Commands;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
-using Alrinor.Sprout.Windows.Services;
+// (namespace in no part) using Alrinor.Sprout.Windows.Services;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace.Project;
 using System;
@@ -606,7 +607,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
                 // isUpdating must be reset here because no save callback will run to do it.
                 if (itemsInUse.Contains(itemToDelete.Value.Id))
                 {
-                    TaskDialog.ShowError(string.Format(Resources.LayerManager_DeleteLayers_LayerContainsObjects, itemToDelete.Value.Name));
+                    TaskDialog.ShowError(string.Format(Properties.Resources.LayerManager_DeleteLayers_LayerContainsObjects, itemToDelete.Value.Name));
 
                     isUpdating = false;
 

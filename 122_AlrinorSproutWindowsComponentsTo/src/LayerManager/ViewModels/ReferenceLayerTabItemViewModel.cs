@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.LayerManager.ViewModels
             {
                 // The tooltip names the view the button switches to, so it reads "view all" while
                 // details are shown.
-                return this.ShowDetails ? Resources.LayerManager_Tooltip_ViewAll : Resources.LayerManager_Tooltip_ViewBySource;
+                return this.ShowDetails ? Properties.Resources.LayerManager_Tooltip_ViewAll : Properties.Resources.LayerManager_Tooltip_ViewBySource;
             }
         }
 

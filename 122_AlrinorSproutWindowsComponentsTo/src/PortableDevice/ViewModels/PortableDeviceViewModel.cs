@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.PortableDevice.ViewModels
 {
+	using LogManager = NLog.LogManager;
 	using System;
 	using System.Collections.Generic;
 	using System.IO;

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
     using Alrinor.Sprout.Utility;
     using Alrinor.Sprout.Windows.UserControls;
     using Alrinor.Sprout.Workspace;
-    using EPD = Alrinor.Sprout.Windows.Localization.EmbeddedPropertyDisplayNames;
+    // (in no part, unused) using EPD = Alrinor.Sprout.Windows.Localization.EmbeddedPropertyDisplayNames;
     using ERD = Alrinor.Sprout.Windows.Localization.EmbeddedResourceDisplayNames;
     using static System.FormattableString;
 

@@ -1,4 +1,5 @@
 #region using
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
 using System;
 using System.Windows.Navigation;
 using Caliburn.Micro;
@@ -37,7 +38,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
             procoreClient = ServiceProvider.Current.GetExport<IProcoreClient>();
 
             this.DisplayImageKey = ResourceImageKeys.HubService;
-            this.DisplayName = Resources.Procore_AuthorizeApplication_DisplayName;
+            this.DisplayName = Properties.Resources.Procore_AuthorizeApplication_DisplayName;
         }
         #endregion
 
@@ -111,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
                 WebBrowserUtils.ClearCache();
             }
             Uri = procoreClient.Value.GetGrantAppAuthorizationUri();
-            NotifyOfPropertyChange(Resources.Procore_AuthorizeApplicationViewModel_UserMessage);
+            NotifyOfPropertyChange(Properties.Resources.Procore_AuthorizeApplicationViewModel_UserMessage);
         }
     }
 }

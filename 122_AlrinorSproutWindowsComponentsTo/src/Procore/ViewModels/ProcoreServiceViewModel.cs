@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
         public ProcoreServiceViewModel(IProcoreClient procoreClient)
         {
             this.syncRoot = new object();
-            this.rootNodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Resources.Procore_ServiceViewModel));
+            this.rootNodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(Properties.Resources.Procore_ServiceViewModel));
             this.selectedAssets = new BindableCollection<NodeViewModel<AssetViewModel>>();
 
             // The root and the collection are created before the argument checks, but a failed
@@ -228,11 +228,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
             var filesToDownload = this.SelectedAssets.Where(selectedAsset => selectedAsset.Value.Asset.AssetKind == AssetKind.File).ToList();
             if (filesToDownload.Count == 0)
             {
-                TaskDialog.ShowInfo(Resources.Procore_Message_NoDataWasDownloaded);
+                TaskDialog.ShowInfo(Properties.Resources.Procore_Message_NoDataWasDownloaded);
                 return;
             }
 
-            using (BusyManager.Instance.GetTicket(typeof(ProcoreServiceViewModel), "Procore", Resources.Procore_Message_Downloading))
+            using (BusyManager.Instance.GetTicket(typeof(ProcoreServiceViewModel), "Procore", Properties.Resources.Procore_Message_Downloading))
             {
                 string downloadDirectory = null;
 
@@ -273,7 +273,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
                 // Ok answer allows that file to be overwritten.
                 await this.ProcoreClient.Download(assetsToDownload, this.cancellationTokenSource.Token, fileName =>
                 {
-                    var result = TaskDialog.ShowWarning(string.Format(Resources.Procore_Message_OverwriteFile, fileName));
+                    var result = TaskDialog.ShowWarning(string.Format(Properties.Resources.Procore_Message_OverwriteFile, fileName));
                     return result == TaskDialogResult.Yes || result == TaskDialogResult.Ok;
                 });
 
@@ -317,7 +317,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
             catch (Exception exception)
             {
                 Logger.Error(exception);
-                TaskDialog.ShowError(Resources.Procore_Message_ErrorReadingAsset);
+                TaskDialog.ShowError(Properties.Resources.Procore_Message_ErrorReadingAsset);
             }
 
             // This is reached after a failure too, because the catch does not rethrow. A failed
@@ -383,13 +383,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
 
                 // Sign-in succeeded. Without an error message, the generic read error is shown.
                 if (!authorizationResult.HasErrors) return;
-                var error = authorizationResult.ErrorMessage ?? Resources.Procore_Message_ErrorReadingAsset;
+                var error = authorizationResult.ErrorMessage ?? Properties.Resources.Procore_Message_ErrorReadingAsset;
                 TaskDialog.ShowError(error);
             }
             catch (Exception exception)
             {
                 Logger.Error(exception);
-                TaskDialog.ShowError(Resources.Procore_Message_ErrorReadingAsset);
+                TaskDialog.ShowError(Properties.Resources.Procore_Message_ErrorReadingAsset);
             }
         }
 
@@ -425,7 +425,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
             // message.
             if (!serviceResult.HasErrors) return;
 
-            var error = serviceResult.ErrorMessage ?? Resources.Procore_Message_CouldNotUploadData;
+            var error = serviceResult.ErrorMessage ?? Properties.Resources.Procore_Message_CouldNotUploadData;
             TaskDialog.ShowError(error);
         }
         #endregion
@@ -499,7 +499,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
 
                 if (serviceResult.HasErrors)
                 {
-                    var error = serviceResult.ErrorMessage ?? Resources.Procore_Message_ErrorReadingAsset;
+                    var error = serviceResult.ErrorMessage ?? Properties.Resources.Procore_Message_ErrorReadingAsset;
                     TaskDialog.ShowError(error);
                 }
                 else
@@ -513,7 +513,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Procore.ViewModels
             catch (Exception exception)
             {
                 Logger.Error(exception);
-                TaskDialog.ShowError(Resources.Procore_Message_ErrorReadingAsset);
+                TaskDialog.ShowError(Properties.Resources.Procore_Message_ErrorReadingAsset);
 
                 // If the node that failed is the one being shown, it is marked as having no items
                 // so it does not offer to expand again. The view then returns to the node shown

@@ -1,3 +1,4 @@
+using LogManager = NLog.LogManager;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -101,7 +102,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
             {
                 cancellationToken.ThrowIfCancellationRequested();
 
-                Status = Resources.RegionalData_Downloading;
+                Status = Properties.Resources.RegionalData_Downloading;
 
                 // Progress<T> posts each report to the context that was current at creation.
                 // Started from the UI thread, the Progress and Status setters then run there.
@@ -128,7 +129,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
             catch (Exception exception)
             {
                 Progress = 0;
-                Status = Resources.RegionalData_Error;
+                Status = Properties.Resources.RegionalData_Error;
 
                 // ReSharper disable once AssignNullToNotNullAttribute
                 Logger.Error(exception);
@@ -140,7 +141,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
                 // cancelled token, the exception escapes this method and Status stays unchanged.
                 await ExecuteHandlers(HandlerTrigger.OnCancelled, Item, downloadFolder, null, cancellationToken);
 
-                Status = Resources.RegionalData_Cancelled;
+                Status = Properties.Resources.RegionalData_Cancelled;
             }
         }
 

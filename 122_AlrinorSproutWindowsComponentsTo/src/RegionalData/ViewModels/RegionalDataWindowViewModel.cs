@@ -1,3 +1,5 @@
+using Application = System.Windows.Application;
+using LogManager = NLog.LogManager;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.ComponentModel.ViewModels;
@@ -80,12 +82,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
             openFileCommand = new DelegateCommand(obj => this.OpenFile(), obj => this.SelectedFiles.Any(x => x.Completed));
             openContainingFolderCommand = new DelegateCommand(obj => this.OpenContainingFolder(), obj => this.SelectedFiles.Any(x => x.Completed));
 
-            DisplayName = Resources.RegionalData_WindowTitle;
+            DisplayName = Properties.Resources.RegionalData_WindowTitle;
 
-            var containerVM = new RegionalDataContainerViewModel(this.documentContext, Resources.RegionalData_Data, new List<RegionalDataContentViewModel>());
+            var containerVM = new RegionalDataContainerViewModel(this.documentContext, Properties.Resources.RegionalData_Data, new List<RegionalDataContentViewModel>());
             root = new NodeViewModel<RegionalDataContainerViewModel>(containerVM);
 
-            var locationVM = new BaseViewModel(Resources.RegionalData_Data);
+            var locationVM = new BaseViewModel(Properties.Resources.RegionalData_Data);
             rootLocation = new NodeViewModel<BaseViewModel>(locationVM);
 
             files = new BindableCollection<RegionalDataFileViewModel>();
@@ -110,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
 
         public BindableCollection<RegionalDataFileViewModel> Files => files;
 
-        public string FilesSelectedText => string.Format(Resources.RegionalData_SelectedFiles, this.Files.Count());
+        public string FilesSelectedText => string.Format(Properties.Resources.RegionalData_SelectedFiles, this.Files.Count());
 
         public string Filter
         {
@@ -348,7 +350,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
             // handlers are left attached here. CreateContentTree detaches them on the next
             // rebuild.
             RootData.Children.Clear(true, true);
-            RootData.ValueViewModel.Name = Resources.RegionalData_Data;
+            RootData.ValueViewModel.Name = Properties.Resources.RegionalData_Data;
 
             // Cancelling after clearing Files lets a running download end. Start's finally block
             // then resets the token source.
@@ -483,9 +485,9 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels
         private void CreateSelectedFilesContextMenu()
         {
             this.SelectedFilesContextMenuItems = new List<NodeViewModel<ContextMenuItemViewModel>>();
-            this.SelectedFilesContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel($"{Resources.RegionalData_RemoveSelection}", "glyph.returndashed", DeleteSelectedFilesCommand)));
-            this.SelectedFilesContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.RegionalData_Open_Containing_Folder, "eye.open", OpenContainingFolderCommand)));
-            this.SelectedFilesContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.RegionalData_Open_File, "glyph.open24", OpenFileCommand)));
+            this.SelectedFilesContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel($"{Properties.Resources.RegionalData_RemoveSelection}", "glyph.returndashed", DeleteSelectedFilesCommand)));
+            this.SelectedFilesContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.RegionalData_Open_Containing_Folder, "eye.open", OpenContainingFolderCommand)));
+            this.SelectedFilesContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.RegionalData_Open_File, "glyph.open24", OpenFileCommand)));
         }
 
         private void DeleteSelectedFiles()

@@ -257,7 +257,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
             // values.
             if (elementPosition < 0)
             {
-                throw new ArgumentException(Resources.RenameToolAdvancedRename_Error_PerformRename_NegativeArgument);
+                throw new ArgumentException(Properties.Resources.RenameToolAdvancedRename_Error_PerformRename_NegativeArgument);
             }
 
             // The name and part tokens are resolved first. The counter placeholder is then filled

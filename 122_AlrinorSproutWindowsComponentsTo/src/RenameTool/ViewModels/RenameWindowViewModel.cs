@@ -24,9 +24,9 @@ using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
 using Alrinor.Sprout.Windows.Controls.Telerik;
-using Alrinor.Sprout.Windows.Interactivity.CommandEnforcers;
-using Alrinor.Sprout.Windows.Primitives;
-using Alrinor.Sprout.Windows.Utility;
+// (namespace in no part) using Alrinor.Sprout.Windows.Interactivity.CommandEnforcers;
+// (namespace in no part) using Alrinor.Sprout.Windows.Primitives;
+// (namespace in no part) using Alrinor.Sprout.Windows.Utility;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
 using NLog;
@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels
             if (eventAggregator == null)
                 throw new ArgumentNullException(nameof(eventAggregator));
 
-            this.DisplayName = Resources.RenameTool_Title;
+            this.DisplayName = Properties.Resources.RenameTool_Title;
 
             this.advancedTabViewModel = new AdvancedRenameTabViewModel();
             this.searchAndReplaceTabViewModel = new SearchAndReplaceTabViewModel();

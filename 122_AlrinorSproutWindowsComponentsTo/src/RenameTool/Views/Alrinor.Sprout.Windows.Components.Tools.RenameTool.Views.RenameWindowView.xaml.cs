@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Telerik.Windows.Controls.Converters;
+// (namespace in no part) using Telerik.Windows.Controls.Converters;
 using Telerik.Windows.Controls.GridView;
 
 namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.Views

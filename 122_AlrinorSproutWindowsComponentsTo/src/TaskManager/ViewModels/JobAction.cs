@@ -1,8 +1,8 @@
-using Alrinor.Sprout.Windows.Utility;
-using Alrinor.Sprout.Service.Contracts.Models;
+// (namespace in no part) using Alrinor.Sprout.Windows.Utility;
+// (namespace in no part) using Alrinor.Sprout.Service.Contracts.Models;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Extensions;
-using Alrinor.Sprout.MVVM;
+// (namespace in no part) using Alrinor.Sprout.MVVM;
 using System.Windows.Controls;
 using System.Windows;
 using Alrinor.Sprout.Interactivity;

@@ -1,3 +1,5 @@
+using ServiceProvider = Alrinor.Sprout.Core.Modularity.ServiceProvider;
+using LogManager = NLog.LogManager;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -103,7 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 		/// </summary>
 		public TaskManagerViewModel()
 		{
-			this.DisplayName = Resources.TaskManager_DisplayName;
+			this.DisplayName = Properties.Resources.TaskManager_DisplayName;
 			this.DisplayImageKey = "TaskManager";
 			// TryGetProjectDocumentContext may leave this null when no project is open.
 			// Handle(ProjectPostActivatedEventArgs) sets it later.
@@ -199,7 +201,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 				this.isServiceAvailable = value;
 				// The tab title carries the disconnected state, so the user sees it without the
 				// list being visible.
-				this.DisplayName = this.isServiceAvailable ? Resources.TaskManager_DisplayName : $"{Resources.TaskManager_DisplayName} {Resources.TaskManager_Disconnected}";
+				this.DisplayName = this.isServiceAvailable ? Properties.Resources.TaskManager_DisplayName : $"{Properties.Resources.TaskManager_DisplayName} {Properties.Resources.TaskManager_Disconnected}";
 				if (!this.isServiceAvailable)
 				{
 					// Job view models are bound to the view, so they are notified on the UI
@@ -445,13 +447,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.TaskManager.ViewModels
 		/// </summary>
 		private void CreateContextMenuItems()
 		{
-			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.TaskManager_Suspend, "Icons/pause.ico", "Pause", this.ExecuteActionCommand, JobAction.Suspend)));
-			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.TaskManager_Resume, "Icons/play.ico", "Play", this.ExecuteActionCommand, JobAction.Resume)));
+			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.TaskManager_Suspend, "Icons/pause.ico", "Pause", this.ExecuteActionCommand, JobAction.Suspend)));
+			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.TaskManager_Resume, "Icons/play.ico", "Play", this.ExecuteActionCommand, JobAction.Resume)));
 			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemViewModel.Separator));
-			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.TaskManager_Delete, "Halstrup-Walcher/Icons/delete.ico", "DeleteJob", this.DeleteCommand)));
-			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.TaskManager_Refresh, "Icons/refresh.ico", "Refresh", this.RefreshCommand)));
+			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.TaskManager_Delete, "Halstrup-Walcher/Icons/delete.ico", "DeleteJob", this.DeleteCommand)));
+			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.TaskManager_Refresh, "Icons/refresh.ico", "Refresh", this.RefreshCommand)));
 			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemViewModel.Separator));
-			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.TaskManager_OpenContainingFolder, "Icons/folder_open.ico", "OpenContainingFolder", a => ApplicationCommand.Create("SystemOpenUrls", false), a => this.CreateJobAssetParameters())));
+			ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.TaskManager_OpenContainingFolder, "Icons/folder_open.ico", "OpenContainingFolder", a => ApplicationCommand.Create("SystemOpenUrls", false), a => this.CreateJobAssetParameters())));
 		}
 
 		/// <summary>

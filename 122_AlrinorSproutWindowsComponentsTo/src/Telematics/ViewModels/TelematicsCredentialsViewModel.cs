@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
 {
+    using LogManager = NLog.LogManager;
     using Caliburn.Micro;
     using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Extensions;

@@ -1,3 +1,4 @@
+using Application = System.Windows.Application;
 using Caliburn.Micro;
 using Alrinor.Sprout.Branding;
 using Alrinor.Sprout.ComponentModel;
@@ -244,7 +245,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             try
             {
                 this.ProgressViewModel.IsBusy = true;
-                this.ProgressViewModel.BusyContent = Resources.Telematics_Loading;
+                this.ProgressViewModel.BusyContent = Properties.Resources.Telematics_Loading;
 
                 List<Equipment> selectedEquipment = selectedUnits
                     .SelectMany(x => x.Equipment)
@@ -255,7 +256,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                 // skipped.
                 foreach (Design design in this.SelectedDesigns)
                 {
-                    this.ProgressViewModel.BusyContent = string.Format(Resources.Telematics_Assigning, design.Name);
+                    this.ProgressViewModel.BusyContent = string.Format(Properties.Resources.Telematics_Assigning, design.Name);
 
                     // Only equipment ids not already in the design's permissions are added, so
                     // assigning again does not create duplicates. Equipment that appears under two
@@ -284,7 +285,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(Resources.Telematics_Error_Unexpected);
+                TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
             }
             finally
             {
@@ -346,7 +347,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             try
             {
                 this.ProgressViewModel.IsBusy = true;
-                this.ProgressViewModel.BusyContent = Resources.Telematics_Loading;
+                this.ProgressViewModel.BusyContent = Properties.Resources.Telematics_Loading;
 
                 var designs = this.SelectedNodes.OfType<NodeViewModel<BaseViewModel<Design>>>().ToList();
 
@@ -362,7 +363,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                 // design is updated only once.
                 foreach (var design in designs.Distinct().Select(x => x.Value.Value))
                 {
-                    this.ProgressViewModel.BusyContent = string.Format(Resources.Telematics_UnAssigning, design.Name);
+                    this.ProgressViewModel.BusyContent = string.Format(Properties.Resources.Telematics_UnAssigning, design.Name);
 
                     // Every permission matching the collected equipment is removed. Permissions
                     // for other units are left unchanged.
@@ -389,7 +390,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(Resources.Telematics_Error_Unexpected);
+                TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
             }
             finally
             {
@@ -492,21 +493,21 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
         {
             this.ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(
-                    Resources.Telematics_Assign,
+                    Properties.Resources.Telematics_Assign,
                     "pack://application:,,,/Alrinor.Sprout.Windows.Components.Tools;component/Images/Telematics/TelematicsAssign.png",
                     "Assign",
                     this.AssignCommand)));
 
             this.ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(
-                    Resources.Telematics_Delete,
+                    Properties.Resources.Telematics_Delete,
                     "pack://application:,,,/Alrinor.Sprout.Windows.Components.Tools;component/Images/Telematics/TelematicsDelete.png",
                     "Delete",
                     this.DeleteSelectedDesignsCommand)));
 
             this.ContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(
-                    Resources.Telematics_Download,
+                    Properties.Resources.Telematics_Download,
                     "pack://application:,,,/Alrinor.Sprout.Windows.Components.Tools;component/Images/Telematics/TelematicsDownload.png",
                     "Download",
                     this.DownloadSelectedDesignsCommand)));
@@ -515,7 +516,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             // here.
             this.TreeContextMenuItems.Add(new NodeViewModel<ContextMenuItemViewModel>(
                 new ContextMenuItemViewModel(
-                    Resources.Telematics_UnAssign,
+                    Properties.Resources.Telematics_UnAssign,
                     "UnAssign",
                     "pack://application:,,,/Alrinor.Sprout.Windows.Components.Tools;component/Images/Telematics/TelematicsUnassign.png",
                     this.UnAssignCommand)));
@@ -540,15 +541,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
         private async void DeleteSelectedDesigns(object obj)
         {
             string text = string.Concat(
-                Resources.This_action_cannot_be_undone,
+                Properties.Resources.This_action_cannot_be_undone,
                 Environment.NewLine,
                 Environment.NewLine,
-                Resources.Press_OK_to_continue);
+                Properties.Resources.Press_OK_to_continue);
 
             // Nothing is sent to the service unless the user confirms with OK.
             var result = TaskDialog.TaskDialog.ShowWarning(
                 Application.Current.MainWindow,
-                Resources.Telematics_DeleteDesignQuestion,
+                Properties.Resources.Telematics_DeleteDesignQuestion,
                 text);
 
             if (result != TaskDialog.TaskDialogResult.Ok)
@@ -565,13 +566,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                 foreach (var design in this.SelectedDesigns)
                 {
                     this.ProgressViewModel.BusyContent = string.Format(
-                        Resources.Telematics_DeletingDesign,
+                        Properties.Resources.Telematics_DeletingDesign,
                         design.Name);
 
                     await this.TelematicsService.DeleteDesignAsync(this.SelectedProject.Id, design.Id, CancellationToken.None);
                 }
 
-                this.ProgressViewModel.BusyContent = Resources.Telematics_Loading;
+                this.ProgressViewModel.BusyContent = Properties.Resources.Telematics_Loading;
 
                 await this.LoadDesignsAsync();
             }
@@ -583,7 +584,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(Resources.Telematics_Error_Unexpected);
+                TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
             }
             finally
             {
@@ -652,15 +653,15 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                     {
                         string message = string.Format(
                             CultureInfo.CurrentCulture,
-                            Resources.Telematics_DesignAlreadyExists,
+                            Properties.Resources.Telematics_DesignAlreadyExists,
                             design.Name,
                             designsPath);
 
                         string text = string.Concat(
-                            Resources.This_action_cannot_be_undone,
+                            Properties.Resources.This_action_cannot_be_undone,
                             Environment.NewLine,
                             Environment.NewLine,
-                            Resources.Press_OK_to_continue);
+                            Properties.Resources.Press_OK_to_continue);
 
                         var result = TaskDialog.TaskDialog.ShowWarning(
                             Application.Current.MainWindow,
@@ -678,7 +679,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
 
                     this.ProgressViewModel.BusyContent = string.Format(
                         CultureInfo.CurrentCulture,
-                        Resources.Telematics_DownloadingDesign,
+                        Properties.Resources.Telematics_DownloadingDesign,
                         design.Name);
 
                     await this.TelematicsService.DownloadDesignAsync(
@@ -696,7 +697,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(Resources.Telematics_Error_Unexpected);
+                TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
             }
             finally
             {

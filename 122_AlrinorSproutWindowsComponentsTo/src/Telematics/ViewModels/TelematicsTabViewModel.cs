@@ -1,3 +1,4 @@
+using LogManager = NLog.LogManager;
 using System.Threading.Tasks;
 using Caliburn.Micro;
 using Alrinor.Sprout.Service.Contracts.Telematics;

@@ -18,7 +18,7 @@ using Alrinor.Sprout.Windows.Components.Tools.Properties;
 using Alrinor.Sprout.Windows.ViewModels;
 using Alrinor.Sprout.Workspace;
 using Telerik.Windows.Controls.Map;
-using Telerik.Windows.Controls.NavigationView;
+// (namespace in no part) using Telerik.Windows.Controls.NavigationView;
 
 
 namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels

@@ -27,7 +27,7 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.Tools.Interactivity;
+// (namespace in no part) using Alrinor.Sprout.Windows.Components.Tools.Interactivity;
 using Alrinor.Sprout.Windows.Components.Tools.Properties;
 using Alrinor.Sprout.Windows.Controls.Primitives;
 using Alrinor.Sprout.Windows.ViewModels;
@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
         public float SelectionTolerance => 5f;
 
         /// <inheritdoc />
-        public override string ToolTip => Resources.WalkthroughCreator_ByViewPoints_ToolTip;
+        public override string ToolTip => Properties.Resources.WalkthroughCreator_ByViewPoints_ToolTip;
 
         /// <inheritdoc />
         public ICollection<GraphicalViewMode> ViewModes => viewModes;
@@ -538,7 +538,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                     NumberedNameBuilder.GetNextName(
                         names.LastOrDefault(),
                         names,
-                        Resources.WalkthroughCreator_DefaultViewPointName),
+                        Properties.Resources.WalkthroughCreator_DefaultViewPointName),
                     new Point3(cameraFlightTemplate.CameraTrajectory[i]),
                     new Point3(cameraFlightTemplate.LookAtTrajectory[i]));
 
@@ -726,7 +726,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                 NumberedNameBuilder.GetNextName(
                     names.LastOrDefault(),
                     names,
-                    Resources.WalkthroughCreator_DefaultViewPointName),
+                    Properties.Resources.WalkthroughCreator_DefaultViewPointName),
                 position,
                 lookAt);
 

@@ -68,7 +68,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             cameraCameraOffsetUp = 1;
             targetCameraOffsetUp = 1;
 
-            DisplayName = Resources.WalkthroughCreator_FlyAlongSelection_DisplayName;
+            DisplayName = Properties.Resources.WalkthroughCreator_FlyAlongSelection_DisplayName;
             acceptSelectCameraTrajectoryFlyoutCommand = new DelegateCommand(OnAcceptSelectCameraTrajectoryFlyout);
             acceptSelectTargetTrajectoryFlyoutCommand = new DelegateCommand(OnAcceptSelectTargetTrajectoryFlyout);
             cancelSelectCameraTrajectoryFlyoutCommand = new DelegateCommand(OnCancelSelectCameraTrajectoryFlyout);
@@ -408,7 +408,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
         {
             get
             {
-                return Resources.WalkthroughCreator_FlyAlongSelection_ToolTip;
+                return Properties.Resources.WalkthroughCreator_FlyAlongSelection_ToolTip;
             }
         }
 

@@ -104,22 +104,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
             switch ( direction )
             {
                 case PredefinedDirection.HeightClockwise:
-                    return Resources.WalkthroughCreator_RotationAxis_HeightCW;
+                    return Properties.Resources.WalkthroughCreator_RotationAxis_HeightCW;
 
                 case PredefinedDirection.HeightCounterClockwise:
-                    return Resources.WalkthroughCreator_RotationAxis_HeightCCW;
+                    return Properties.Resources.WalkthroughCreator_RotationAxis_HeightCCW;
 
                 case PredefinedDirection.EastClockwise:
-                    return Resources.WalkthroughCreator_RotationAxis_EastingCW;
+                    return Properties.Resources.WalkthroughCreator_RotationAxis_EastingCW;
 
                 case PredefinedDirection.EastCounterClockwise:
-                    return Resources.WalkthroughCreator_RotationAxis_EastingCCW;
+                    return Properties.Resources.WalkthroughCreator_RotationAxis_EastingCCW;
 
                 case PredefinedDirection.NorthClockwise:
-                    return Resources.WalkthroughCreator_RotationAxis_NorthingCW;
+                    return Properties.Resources.WalkthroughCreator_RotationAxis_NorthingCW;
 
                 case PredefinedDirection.NorthCounterClockwise:
-                    return Resources.WalkthroughCreator_RotationAxis_NorthingCCW;
+                    return Properties.Resources.WalkthroughCreator_RotationAxis_NorthingCCW;
 
                 default:
                     return string.Empty;
@@ -690,11 +690,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                 {
                     if ( cameraFlight.IsPlaying && cameraFlight.CurrentFrame != MaxFrameCount )
                     {
-                        return Resources.WalkthroughCreator_Pause;
+                        return Properties.Resources.WalkthroughCreator_Pause;
                     }
                 }
 
-                return Resources.WalkthroughCreator_Play;
+                return Properties.Resources.WalkthroughCreator_Play;
             }
         }
 
@@ -1577,7 +1577,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                 if ( SelectedViewPoint == null )
                 {
                     SelectedViewPoint = new ViewPoint(
-                        Resources.WalkthroughCreator_DefaultViewPointName,
+                        Properties.Resources.WalkthroughCreator_DefaultViewPointName,
                         new Point3(),
                         new Point3() );
                 }
@@ -1613,7 +1613,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.WalkthroughCreator.ViewModels
                 if ( SelectedViewPoint == null )
                 {
                     SelectedViewPoint = new ViewPoint(
-                        Resources.WalkthroughCreator_DefaultViewPointName,
+                        Properties.Resources.WalkthroughCreator_DefaultViewPointName,
                         new Point3(),
                         new Point3() );
                 }

@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels.FileHa
 
         public async Task ProcessAsync(DataItem item, string baseFolder, IProgress<Tuple<double, string>> progress, CancellationToken cancellationToken)
         {
-            progress?.Report(new Tuple<double, string>(0, Resources.RegionalData_DecompressingItem));
+            progress?.Report(new Tuple<double, string>(0, Properties.Resources.RegionalData_DecompressingItem));
 
             await Task.Run(() =>
             {
@@ -39,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels.FileHa
 
                 // Reported whether or not the delete succeeded, because any exception above is
                 // swallowed.
-                progress?.Report(new Tuple<double, string>(100, Resources.RegionalData_DecompressedItem));
+                progress?.Report(new Tuple<double, string>(100, Properties.Resources.RegionalData_DecompressedItem));
             });
 
             foreach (var relatedItem in item.RelatedItems)

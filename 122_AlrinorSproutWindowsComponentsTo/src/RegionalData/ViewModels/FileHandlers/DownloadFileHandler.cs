@@ -18,14 +18,14 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RegionalData.ViewModels.FileHa
 
         public async Task ProcessAsync(DataItem item, string baseFolder, IProgress<Tuple<double, string>> progress, CancellationToken cancellationToken)
         {
-            progress?.Report(new Tuple<double, string>(0, Resources.RegionalData_Downloading));
+            progress?.Report(new Tuple<double, string>(0, Properties.Resources.RegionalData_Downloading));
 
             var fileDownloader = new LocalizationFileDownloader();
             // Progress<T> captures the current synchronization context, so on the WPF UI thread
             // each report is posted back to it.
             var progressHandler = new Progress<double>(downloadProgres =>
             {
-                progress?.Report(new Tuple<double, string>(downloadProgres, Resources.RegionalData_Downloading));
+                progress?.Report(new Tuple<double, string>(downloadProgres, Properties.Resources.RegionalData_Downloading));
             });
 
             // Cancellation and download errors propagate to the caller; nothing is caught here.

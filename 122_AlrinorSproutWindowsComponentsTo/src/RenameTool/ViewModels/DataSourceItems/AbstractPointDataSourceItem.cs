@@ -22,13 +22,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels.DataSour
             this.technicalPoint = item as TechnicalPoint;
             if (this.technicalPoint == null)
             {
-                throw new ArgumentException(string.Format(Resources.ExceptionMsg_AllItemsMustHaveSameType, ExceptionStrings.ItemsMustBeOfTypeTechnicalPoints));
+                throw new ArgumentException(string.Format(Properties.Resources.ExceptionMsg_AllItemsMustHaveSameType, ExceptionStrings.ItemsMustBeOfTypeTechnicalPoints));
             }
 
             this.SourceValue = this.technicalPoint.AbstractPoint.PointId;
         }
 
-        public override string DisplayTypeName => Resources.RenameTool_PointType;
+        public override string DisplayTypeName => Properties.Resources.RenameTool_PointType;
 
         /// <summary>
         /// The item is identified by the point identifier before renaming, not by the entity.

@@ -19,22 +19,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels.DataSour
 			{
 				if (DomainViewModel is ScanViewModel)
 				{
-					return Resources.RenameTool_ScanType;
+					return Properties.Resources.RenameTool_ScanType;
 				}
 
 				if (DomainViewModel is LineViewModel)
 				{
-					return Resources.RenameTool_LineType;
+					return Properties.Resources.RenameTool_LineType;
 				}
 
 				if (DomainViewModel is AreaViewModel)
 				{
-					return Resources.RenameTool_AreaType;
+					return Properties.Resources.RenameTool_AreaType;
 				}
 
 				if (DomainViewModel is CutFillMapViewModel)
 				{
-					return Resources.RenameTool_CutFillMapType;
+					return Properties.Resources.RenameTool_CutFillMapType;
 				}
 
 				// Any other view model type has no display name and shows as empty.

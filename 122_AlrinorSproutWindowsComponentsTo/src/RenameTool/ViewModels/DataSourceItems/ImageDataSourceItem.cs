@@ -19,13 +19,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels.DataSour
             // Non-images fail at construction with the same-type message.
             if (image == null)
             {
-                throw new ArgumentException(string.Format(Resources.ExceptionMsg_AllItemsMustHaveSameType, ExceptionStrings.ItemsMustBeOfTypeImages));
+                throw new ArgumentException(string.Format(Properties.Resources.ExceptionMsg_AllItemsMustHaveSameType, ExceptionStrings.ItemsMustBeOfTypeImages));
             }
 
             this.SourceValue = image.Name;
         }
 
-        public override string DisplayTypeName => Resources.RenameTool_ImageType;
+        public override string DisplayTypeName => Properties.Resources.RenameTool_ImageType;
 
         public override System.Collections.Generic.IEnumerable<Model.Windows.ISproutDomainViewModel> Commit()
         {

@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels.DataSour
 			technicalPoint = item as TechnicalPoint;
 			if (technicalPoint == null)
 			{
-				throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, Resources.RenameTool_InvalidItemType, "item"));
+				throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, Properties.Resources.RenameTool_InvalidItemType, "item"));
 			}
 
 			SourceValue = technicalPoint.AbstractPoint.PointId;
@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.RenameTool.ViewModels.DataSour
 		{
 			get
 			{
-				return Resources.RenameTool_PointType;
+				return Properties.Resources.RenameTool_PointType;
 			}
 		}
 
