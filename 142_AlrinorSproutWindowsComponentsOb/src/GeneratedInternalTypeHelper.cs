@@ -16,7 +16,9 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector {
         {
             // The key is the full type name as given by Type.ToString, so lookups must build their
             // keys the same way.
+#if OTHER_DOMAIN_VERSION
             TriggerKeyToTabKey.Add(typeof(Alrinor.Sprout.Dom.Extended.Persistence.DomUnitCode).ToString(), "TargetTypeTabKey");
+#endif
         }
     }
 }
@@ -139,7 +141,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector {
                 return;
             }
             // During application shutdown no new views are built, and the content is only emptied.
-            if (Alrinor.Sprout.Windows.Extensions.ApplicationExtension.GetIsShutdownStarted(System.Windows.Application.Current)) {
+            if (Alrinor.Sprout.Windows.Components.ApplicationExtension.GetIsShutdownStarted(System.Windows.Application.Current)) {
                 this.Content = null;
                 return;
             }

@@ -11,7 +11,6 @@ using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
 using Alrinor.Sprout.Windows.Components.Coding.ViewModels;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Coding;
-using Alrinor.Sprout.Dom.Coding.Templating;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector
 {

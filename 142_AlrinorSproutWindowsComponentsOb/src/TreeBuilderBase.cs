@@ -100,8 +100,12 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector
                 // FormulaObservationSet and Observation are left out of changeTypes. Changes to
                 // them therefore never count as relevant through this set.
                 foreach (var type in
+#if OTHER_DOMAIN_VERSION
                         interceptor.QueryTypes.Where(
                             t => t != typeof(FormulaObservationSet) && t != typeof(Observation)))
+#else
+                        interceptor.QueryTypes)
+#endif
                 {
                     // Interfaces and non-entity types are stored as they are. Concrete entities
                     // are stored by their metadata interface type, so IsInstanceOfType and

@@ -83,7 +83,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector
 
                     void action()
                     {
-                        Diagnostics.ExecuteAndLogTime(() =>
+                        Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() =>
                         {
                             var context = this.documentContextManager.GetProjectDocumentContext();
                             var modelContext = DomainItemViewModelContextProvider.Instance.GetViewModelContext(context);
@@ -135,7 +135,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector
 
                 void action()
                 {
-                    Diagnostics.ExecuteAndLogTime(() =>
+                    Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() =>
                     {
                         var context = this.documentContextManager.GetProjectDocumentContext();
                         var modelContext = DomainItemViewModelContextProvider.Instance.GetViewModelContext(context);

@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Dom.Features;
 using System;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom;
@@ -45,7 +46,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
     #region IDomainObjectContainer Members
 
     public IDomainObject DomainObject =>
-      gnssBaseline;
+      (Alrinor.Sprout.Model.IDomainObject)gnssBaseline;
 
     #endregion
 
@@ -64,7 +65,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
 
     #region IEntityContainer Members
 
-    public IEntity Root => gnssBaseline;
+    public IEntity Root => (Alrinor.Sprout.Model.IEntity)gnssBaseline;
 
     #endregion
 
@@ -236,17 +237,17 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
       if (adjustmentResult.Residuals is { } residuals)
       {
         if (residuals.TryGetValue(
-          ObservationKind.GnssBaselineDX,
+          ObservationKind.DX,
           out var residual))
           ResidualDx = residual.Value;
 
         if (residuals.TryGetValue(
-          ObservationKind.GnssBaselineDY,
+          ObservationKind.DY,
           out residual))
           ResidualDy = residual.Value;
 
         if (residuals.TryGetValue(
-          ObservationKind.GnssBaselineDZ,
+          ObservationKind.DZ,
           out residual))
           ResidualDz = residual.Value;
       }
@@ -270,7 +271,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
       var tTestFailed =
         !double.IsNaN(tTest3DLimit)
         && !double.IsNaN(TTest)
-        && Math.Abs(TTest) > tTest3DLimit;
+        && System.Math.Abs(TTest) > tTest3DLimit;
 
       if (adjustmentResult.WTests is { } wTests)
       {
@@ -278,10 +279,10 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
         // otherwise all four values for that component stay NaN. For example, a redundancy of
         // 0.000001 hides the DX test even if a value exists.
         if (wTests.TryGetValue(
-          ObservationKind.GnssBaselineDX,
+          ObservationKind.DX,
           out var wTest)
-          && Math.Abs(wTest.RedundancyValue) > 1e-5
-          && Math.Abs(wTest.BNR) < 1000)
+          && System.Math.Abs(wTest.RedundancyValue) > 1e-5
+          && System.Math.Abs(wTest.BNR) < 1000)
         {
           WTestDx = wTest.WTestValue;
           MdbDx = wTest.MDB;
@@ -292,17 +293,17 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
           // the baseline's T test failed. Because && binds tighter than ||, a failed T test shows
           // the error even when wTestLimit is NaN.
           if (!double.IsNaN(wTestLimit)
-            && Math.Abs(WTestDx) > wTestLimit
+            && System.Math.Abs(WTestDx) > wTestLimit
             || tTestFailed)
             EstimatedErrorDx =
               wTest.WTestEstimatedError;
         }
 
         if (wTests.TryGetValue(
-          ObservationKind.GnssBaselineDY,
+          ObservationKind.DY,
           out wTest)
-          && Math.Abs(wTest.RedundancyValue) > 1e-5
-          && Math.Abs(wTest.BNR) < 1000)
+          && System.Math.Abs(wTest.RedundancyValue) > 1e-5
+          && System.Math.Abs(wTest.BNR) < 1000)
         {
           WTestDy = wTest.WTestValue;
           MdbDy = wTest.MDB;
@@ -310,17 +311,17 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
             wTest.RedundancyValue;
           BnrDy = wTest.BNR;
           if (!double.IsNaN(wTestLimit)
-            && Math.Abs(WTestDy) > wTestLimit
+            && System.Math.Abs(WTestDy) > wTestLimit
             || tTestFailed)
             EstimatedErrorDy =
               wTest.WTestEstimatedError;
         }
 
         if (wTests.TryGetValue(
-          ObservationKind.GnssBaselineDZ,
+          ObservationKind.DZ,
           out wTest)
-          && Math.Abs(wTest.RedundancyValue) > 1e-5
-          && Math.Abs(wTest.BNR) < 1000)
+          && System.Math.Abs(wTest.RedundancyValue) > 1e-5
+          && System.Math.Abs(wTest.BNR) < 1000)
         {
           WTestDz = wTest.WTestValue;
           MdbDz = wTest.MDB;
@@ -328,7 +329,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
             wTest.RedundancyValue;
           BnrDz = wTest.BNR;
           if (!double.IsNaN(wTestLimit)
-            && Math.Abs(WTestDz) > wTestLimit
+            && System.Math.Abs(WTestDz) > wTestLimit
             || tTestFailed)
             EstimatedErrorDz =
               wTest.WTestEstimatedError;
@@ -339,15 +340,15 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
         if (wTests.TryGetValue(
           ObservationKind.GnssSlantHeight,
           out wTest)
-          && Math.Abs(wTest.RedundancyValue) > 1e-5
-          && Math.Abs(wTest.BNR) < 1000)
+          && System.Math.Abs(wTest.RedundancyValue) > 1e-5
+          && System.Math.Abs(wTest.BNR) < 1000)
         {
           WTestAntennaHeight = wTest.WTestValue;
           MDBAntenna = wTest.MDB;
           // Unlike the three components, the antenna error ignores the T test and depends only on
           // its own w test.
           if (!double.IsNaN(wTestLimit)
-            && Math.Abs(WTestAntennaHeight) > wTestLimit)
+            && System.Math.Abs(WTestAntennaHeight) > wTestLimit)
             EstimatedErrorAntenna =
               wTest.WTestEstimatedError;
         }

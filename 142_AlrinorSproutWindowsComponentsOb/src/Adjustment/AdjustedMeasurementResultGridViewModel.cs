@@ -222,7 +222,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 // for the icon. Context must be available by then.
                 this.fromPointImageKey = new FastLazy<string>(() => this.Context.DocumentContext.Perspective.RepresentationProvider.GetRepresentation(sourceTechnicalPoint).ImageKey);
                 // The tooltip is the translated point role, not the point id.
-                this.fromPointToolTip = EnumTranslationProvider.GetLazyTranslation<PointRole>(sourceTechnicalPoint.PointRole);
+                this.fromPointToolTip = EnumTranslationProvider.GetLazyTranslation(sourceTechnicalPoint.PointRole);
             }
 
             if (targetTechnicalPoint != null)
@@ -231,7 +231,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 this.ToSorting = this.CreateSorting(this.ToPointId);
 
                 this.toPointImageKey = new FastLazy<string>(() => this.Context.DocumentContext.Perspective.RepresentationProvider.GetRepresentation(targetTechnicalPoint).ImageKey);
-                this.toPointToolTip = EnumTranslationProvider.GetLazyTranslation<PointRole>(targetTechnicalPoint.PointRole);
+                this.toPointToolTip = EnumTranslationProvider.GetLazyTranslation(targetTechnicalPoint.PointRole);
             }
 
             this.RelativeErrorEllipseMajorRadius = this.adjustedMeasurementResult.RelativeErrorEllipseMajorRadius;

@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Dom.Features;
 using System;
 using System.Collections.Generic;
 using Alrinor.Sprout.ComponentModel.ViewModels;
@@ -67,7 +68,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
 
         public double BnrVerticalAngle { get; private set; }
 
-        public IDomainObject DomainObject => tpsMeasurement;
+        public IDomainObject DomainObject => (Alrinor.Sprout.Model.IDomainObject)tpsMeasurement;
 
         public IEntity Entity => null;
 
@@ -118,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 // Slant distance times cosine of the zenith angle, plus instrument height, minus
                 // reflector height. For example, 100 m at cos 0.05, instrument 1.6 m and reflector
                 // 1.5 m gives 5 + 1.6 - 1.5 = 5.1 m.
-                double calculatedHeightDifference = tpsMeasurement.SlopeDistance * Math.Cos(tpsMeasurement.VerticalAngle) + tpsMeasurement.InstrumentHeight() - tpsMeasurement.ReflectorHeight();
+                double calculatedHeightDifference = tpsMeasurement.SlopeDistance * System.Math.Cos(tpsMeasurement.VerticalAngle) + tpsMeasurement.InstrumentHeight() - tpsMeasurement.ReflectorHeight();
                 // This is the measured height difference minus the adjusted height difference, so
                 // it is recomputed from the measurement on every read instead of being stored by
                 // Update. It is NaN whenever the stored trigonometric residual is NaN.
@@ -128,7 +129,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
 
         public double ResidualVerticalAngle { get; private set; }
 
-        public IEntity Root => tpsMeasurement;
+        public IEntity Root => (Alrinor.Sprout.Model.IEntity)tpsMeasurement;
 
         public double StandardDeviationHorizontalAngle { get; private set; }
 
@@ -284,7 +285,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
             residuals = adjustedMeasurementResult.Residuals;
             if (residuals != null)
             {
-                if (residuals.TryGetValue(ObservationKind.HorizontalAngle, out residual))
+                if (residuals.TryGetValue(ObservationKind.Direction, out residual))
                 {
                     ResidualHorizontalAngle = residual.Value;
                 }
@@ -304,7 +305,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                     }
                 }
 
-                if (residuals.TryGetValue(ObservationKind.VerticalAngle, out residual))
+                if (residuals.TryGetValue(ObservationKind.ZenithAngle, out residual))
                 {
                     ResidualVerticalAngle = residual.Value;
                 }
@@ -329,8 +330,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 // bias-to-noise ratio is below 1000. Otherwise the w-test, MDB, redundancy and BNR
                 // for that observation all stay NaN. The same gate is used for every observation
                 // kind below.
-                if (adjustedMeasurementResult.WTests.TryGetValue(ObservationKind.HorizontalAngle, out wTest) &&
-                    Math.Abs(wTest.RedundancyValue) > 0.00001 && Math.Abs(wTest.BNR) < 1000)
+                if (adjustedMeasurementResult.WTests.TryGetValue(ObservationKind.Direction, out wTest) &&
+                    System.Math.Abs(wTest.RedundancyValue) > 0.00001 && System.Math.Abs(wTest.BNR) < 1000)
                 {
                     WTestHorizontalAngle = wTest.WTestValue;
                     MdbHorizontalAngle = wTest.MDB;
@@ -339,14 +340,14 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                     // An estimated error is filled only when a limit was supplied and the absolute
                     // w-test value exceeds it. With the default NaN limit, estimated errors always
                     // stay NaN.
-                    if (!double.IsNaN(wTestLimit) && Math.Abs(WTestHorizontalAngle) > wTestLimit)
+                    if (!double.IsNaN(wTestLimit) && System.Math.Abs(WTestHorizontalAngle) > wTestLimit)
                     {
                         EstimatedErrorHorizontalAngle = wTest.WTestEstimatedError;
                     }
                 }
 
                 if (adjustedMeasurementResult.WTests.TryGetValue(ObservationKind.Distance, out wTest) &&
-                    Math.Abs(wTest.RedundancyValue) > 0.00001 && Math.Abs(wTest.BNR) < 1000)
+                    System.Math.Abs(wTest.RedundancyValue) > 0.00001 && System.Math.Abs(wTest.BNR) < 1000)
                 {
                     if (dimensionKind == DimensionKind.Horizontal)
                     {
@@ -354,7 +355,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                         MdbHorizontalDistance = wTest.MDB;
                         RedundancyHorizontalDistance = wTest.RedundancyValue;
                         BnrHorizontalDistance = wTest.BNR;
-                        if (!double.IsNaN(wTestLimit) && Math.Abs(WTestHorizontalDistance) > wTestLimit)
+                        if (!double.IsNaN(wTestLimit) && System.Math.Abs(WTestHorizontalDistance) > wTestLimit)
                         {
                             EstimatedErrorHorizontalDistance = wTest.WTestEstimatedError;
                         }
@@ -365,34 +366,34 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                         MdbSlopeDistance = wTest.MDB;
                         RedundancySlopeDistance = wTest.RedundancyValue;
                         BnrSlopeDistance = wTest.BNR;
-                        if (!double.IsNaN(wTestLimit) && Math.Abs(WTestSlopeDistance) > wTestLimit)
+                        if (!double.IsNaN(wTestLimit) && System.Math.Abs(WTestSlopeDistance) > wTestLimit)
                         {
                             EstimatedErrorSlopeDistance = wTest.WTestEstimatedError;
                         }
                     }
                 }
 
-                if (adjustedMeasurementResult.WTests.TryGetValue(ObservationKind.VerticalAngle, out wTest) &&
-                    Math.Abs(wTest.RedundancyValue) > 0.00001 && Math.Abs(wTest.BNR) < 1000)
+                if (adjustedMeasurementResult.WTests.TryGetValue(ObservationKind.ZenithAngle, out wTest) &&
+                    System.Math.Abs(wTest.RedundancyValue) > 0.00001 && System.Math.Abs(wTest.BNR) < 1000)
                 {
                     WTestVerticalAngle = wTest.WTestValue;
                     MdbVerticalAngle = wTest.MDB;
                     RedundancyVerticalAngle = wTest.RedundancyValue;
                     BnrVerticalAngle = wTest.BNR;
-                    if (!double.IsNaN(wTestLimit) && Math.Abs(WTestVerticalAngle) > wTestLimit)
+                    if (!double.IsNaN(wTestLimit) && System.Math.Abs(WTestVerticalAngle) > wTestLimit)
                     {
                         EstimatedErrorVerticalAngle = wTest.WTestEstimatedError;
                     }
                 }
 
                 if (adjustedMeasurementResult.WTests.TryGetValue(ObservationKind.TrigonometricHeightDifference, out wTest) &&
-                    Math.Abs(wTest.RedundancyValue) > 0.00001 && Math.Abs(wTest.BNR) < 1000)
+                    System.Math.Abs(wTest.RedundancyValue) > 0.00001 && System.Math.Abs(wTest.BNR) < 1000)
                 {
                     WTestTrigonometricHeightDifference = wTest.WTestValue;
                     MdbTrigonometricHeightDifference = wTest.MDB;
                     RedundancyTrigonometricHeightDifference = wTest.RedundancyValue;
                     BnrTrigonometricHeightDifference = wTest.BNR;
-                    if (!double.IsNaN(wTestLimit) && Math.Abs(WTestTrigonometricHeightDifference) > wTestLimit)
+                    if (!double.IsNaN(wTestLimit) && System.Math.Abs(WTestTrigonometricHeightDifference) > wTestLimit)
                     {
                         EstimatedErrorTrigonometricHeightDifference = wTest.WTestEstimatedError;
                     }
@@ -429,7 +430,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
             {
                 // This is the same computed height difference as in the residual property, minus
                 // the stored residual. It keeps the two columns consistent with each other.
-                AdjustedTrigonometricHeightDifference = tpsMeasurement.SlopeDistance * Math.Cos(tpsMeasurement.VerticalAngle) + tpsMeasurement.InstrumentHeight() - tpsMeasurement.ReflectorHeight() - residualTrigonometricHeightDifference;
+                AdjustedTrigonometricHeightDifference = tpsMeasurement.SlopeDistance * System.Math.Cos(tpsMeasurement.VerticalAngle) + tpsMeasurement.InstrumentHeight() - tpsMeasurement.ReflectorHeight() - residualTrigonometricHeightDifference;
             }
 
             // The filter name is created only at the end of Update. If either early return is

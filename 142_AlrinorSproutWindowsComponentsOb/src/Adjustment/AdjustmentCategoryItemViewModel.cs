@@ -1,3 +1,4 @@
+using Alrinor.Sprout.ComponentModel.ViewModels;
 using System.Windows;
 using Alrinor.Sprout.Windows.ViewModels;
 
@@ -34,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                     IsUsed = (value > 1) ? true : (value == 1) ? (bool?)null : false;
                     // Any non-zero count, including a negative one, counts as having items.
                     HasItems = value != 0;
-                    OnPropertyChanged("CustomCount");
+                    NotifyOfPropertyChange("CustomCount");
                 }
 
             }
@@ -48,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 if (hasItems != value)
                 {
                     hasItems = value;
-                    OnPropertyChanged("HasItems");
+                    NotifyOfPropertyChange("HasItems");
                 }
             }
         }
@@ -64,7 +65,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                 if (isUsed != value)
                 {
                     isUsed = value;
-                    OnPropertyChanged("IsUsed");
+                    NotifyOfPropertyChange("IsUsed");
                 }
             }
         }

@@ -1,5 +1,6 @@
 #region Imports
 
+using Alrinor.Sprout.Dom.Features;
 using System;
 using System.Diagnostics.CodeAnalysis;
 
@@ -132,7 +133,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
                     EntityRepresentation representation = measurement.Representation();
                     TargetPointImageKey = representation.ImageKey;
 
-                    this.targetPointTooltip = EnumTranslationProvider.GetLazyTranslation<PointRole>(technicalPoint.PointRole);
+                    this.targetPointTooltip = EnumTranslationProvider.GetLazyTranslation(technicalPoint.PointRole);
                 }
             }
 

@@ -2,21 +2,14 @@ using System;
 using System.Windows;
 
 using Caliburn.Micro;
-using Alrinor.Geomatics.Computation;
-using Alrinor.Sprout.Collections;
 using Alrinor.Sprout.Dom;
-using Alrinor.Sprout.Dom.EventArgs;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Geomatics.Computation.GeomaticTypes;
 using Alrinor.Sprout.Geometry;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Topo.Computation;
 using Alrinor.Sprout.Windows.Adjustment;
-using Alrinor.Sprout.Windows.Adjustment.Model;
 using Alrinor.Sprout.Windows.Properties;
-using Alrinor.Sprout.Windows.Utility;
 using Alrinor.Sprout.Windows.Components.Properties;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 

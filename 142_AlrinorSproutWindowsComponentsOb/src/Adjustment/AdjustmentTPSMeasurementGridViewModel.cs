@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Dom.Features;
 using System;
 using Caliburn.Micro;
 using Alrinor.Sprout.ComponentModel.ViewModels;

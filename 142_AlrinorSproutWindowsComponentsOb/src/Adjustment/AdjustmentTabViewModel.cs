@@ -17,7 +17,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
     /// Object inspector tab that groups five adjustment grids and, after a loop, network or
     /// pre-analysis computation, brings itself to the front and selects the new result.
     /// </summary>
-    internal sealed class AdjustmentTabViewModel : TabViewModelBase
+    internal sealed partial class AdjustmentTabViewModel : TabViewModelBase
     {
         private readonly AdjustmentTreeBuilder adjustmentTreeBuilder;
 

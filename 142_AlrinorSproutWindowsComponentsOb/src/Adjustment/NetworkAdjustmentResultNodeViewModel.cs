@@ -10,8 +10,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Adjustment
     using Dom.Level.Applications;
     using Dom.Persistence;
     using Dom.Tps;
-    using Extensions;
-    using Geomatics.Tps.Storage;
+    using Alrinor.Sprout.Extensions;
     using Model;
     using NLog;
     using Persistence.Contracts;

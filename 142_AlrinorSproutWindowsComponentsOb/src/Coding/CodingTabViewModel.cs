@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Coding
     /// <summary>
     /// Coding tab that exposes the tree builder's three roots as separate grids.
     /// </summary>
-    internal sealed class CodingTabViewModel : TabViewModelBase
+    internal sealed partial class CodingTabViewModel : TabViewModelBase
     {
         private readonly CodingTreeBuilder treeBuilder;
 

@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Dom.Features;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -458,7 +459,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Coding
 					// A new free code whose data source has no node yet creates that node. This
 					// matches CreateFreeCodes, which only adds data sources that have at least one
 					// free code.
-					if (!this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), ref dataSourceNode))
+					if (!this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), out dataSourceNode))
 					{
 						dataSourceNode = new NodeViewModel<DataSourceGridViewModel>(((IMetadataProvider)dataSource).Id(), new DataSourceGridViewModel(domainItemViewModelContext, dataSource, ((IMetadataProvider)dataSource).Representation(domainItemViewModelContext.DocumentContext.Perspective), string.Empty, dataSource.Created), new string[]
 						{
@@ -477,7 +478,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Coding
 						continue;
 					}
 					NodeViewModel dataSourceNode = null;
-					if (this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), ref dataSourceNode))
+					if (this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), out dataSourceNode))
 					{
 						// When a data source node loses its last child, it is removed, so empty
 						// data sources never stay in the tree.
@@ -501,7 +502,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Coding
 					}
 					NodeViewModel dataSourceNode = null;
 					NodeViewModel freeCodeEntryNode = null;
-					if (!this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), ref dataSourceNode) || !dataSourceNode.Children.TryGetValue(freeCode.Id, ref freeCodeEntryNode))
+					if (!this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), out dataSourceNode) || !dataSourceNode.Children.TryGetValue(freeCode.Id, out freeCodeEntryNode))
 					{
 						continue;
 					}
@@ -522,7 +523,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Coding
 					continue;
 				}
 				NodeViewModel dataSourceNode = null;
-				if (!this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), ref dataSourceNode))
+				if (!this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), out dataSourceNode))
 				{
 					dataSourceNode = new NodeViewModel<DataSourceGridViewModel>(((IMetadataProvider)dataSource).Id(), new DataSourceGridViewModel(domainItemViewModelContext, dataSource, ((IMetadataProvider)dataSource).Representation(domainItemViewModelContext.DocumentContext.Perspective), string.Empty, dataSource.Created), new string[]
 					{
@@ -541,7 +542,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Coding
 					continue;
 				}
 				NodeViewModel dataSourceNode = null;
-				if (this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), ref dataSourceNode))
+				if (this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), out dataSourceNode))
 				{
 					// Same rule as for free codes: a data source node that becomes empty is
 					// removed.
@@ -565,7 +566,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Coding
 				}
 				NodeViewModel dataSourceNode = null;
 				NodeViewModel technicalPointNode = null;
-				if (!this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), ref dataSourceNode) || !dataSourceNode.Children.TryGetValue(technicalPoint.Id, ref technicalPointNode))
+				if (!this.freeCodeNode.Children.TryGetValue(((IMetadataProvider)dataSource).Id(), out dataSourceNode) || !dataSourceNode.Children.TryGetValue(technicalPoint.Id, out technicalPointNode))
 				{
 					continue;
 				}

@@ -27,7 +27,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Columns
     /// Grid column whose cells are visibility toggles for each row's linked entity; refreshes them
     /// when the scene publishes SceneRefreshedEventArgs or the shape manager reloads shapes.
     /// </summary>
-    public sealed class EntityReferenceVisibilityMarkerColumn : GridViewColumn, IHandle<SceneRefreshedEventArgs>
+    public sealed class EntityReferenceVisibilityMarkerColumn : Telerik.Windows.Controls.GridViewColumn, IHandle<SceneRefreshedEventArgs>
     {
         /// <summary>
         /// Holds the object reference a toggle stands for, so handlers can find it from the control
@@ -126,7 +126,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Columns
             Task.Factory.StartNew(
                 () =>
                 {
-                    Diagnostics.ExecuteAndLogTime(this.SetBoxValues, "Scene refresh complete. Box values have been adapted.", Logger, LogLevel.Info);
+                    Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(this.SetBoxValues, "Scene refresh complete. Box values have been adapted.", Logger, LogLevel.Info);
                 }).ContinueWithErrorLogging();
         }
 
@@ -294,7 +294,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Columns
             Task.Factory.StartNew(
                 () =>
                 {
-                    Diagnostics.ExecuteAndLogTime(this.SetBoxValues, "Update complete. Box values have been adapted.", Logger, LogLevel.Info);
+                    Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(this.SetBoxValues, "Update complete. Box values have been adapted.", Logger, LogLevel.Info);
                 }).ContinueWithErrorLogging();
         }
     }

@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

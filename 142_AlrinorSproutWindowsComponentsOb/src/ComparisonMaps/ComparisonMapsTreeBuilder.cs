@@ -5,7 +5,6 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom.Scanning;
-using Alrinor.Sprout.Dom.TransformationGroup;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.Features;

@@ -1,6 +1,5 @@
 using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.CoordinateSystems;
-using Alrinor.Sprout.Windows.Components.ObjectInspector.TreeBuilders;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 

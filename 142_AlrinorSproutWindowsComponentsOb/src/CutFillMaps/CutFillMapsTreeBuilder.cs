@@ -6,7 +6,6 @@ using Alrinor.Sprout.Dom.Cache;
 using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Windows.Components.ObjectInspector.TreeBuilders;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 

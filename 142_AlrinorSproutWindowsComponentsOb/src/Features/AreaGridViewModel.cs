@@ -24,11 +24,11 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
         /// <param name="toolTip">The tool tip.</param>
         /// <param name="dateTime">The date and time.</param>
         public AreaGridViewModel(DomainItemViewModelContext context, IArea area, EntityRepresentation representation, string toolTip, DateTime dateTime)
-            : base(context, area, representation, toolTip, dateTime)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)area, representation, toolTip, dateTime)
         {
             // SetData runs again here, after the base constructor, so the area code kind and code
             // instances are filled for the initial area.
-            SetData(area);
+            SetData((Alrinor.Sprout.Model.IDomainObject)area);
         }
 
         /// <summary>

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Threading;
 using Alrinor.Sprout.ComponentModel.ViewModels;
 using Alrinor.Sprout.Dom.Extended;
-using Alrinor.Sprout.Extensibility.TaskExecution;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Properties;
-using Alrinor.Sprout.Windows.Components.Controls;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.CoordinateSystems;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.CutFillMaps;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.Surfaces;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
-using Alrinor.Sprout.Windows.Components.UserSettings;
 using Resources = Alrinor.Sprout.Windows.Components.ObjectInspector.Properties.Resources;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features

@@ -7,7 +7,7 @@ using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
 {
-    internal sealed class FeaturesTabViewModel : TabViewModelBase
+    internal sealed partial class FeaturesTabViewModel : TabViewModelBase
     {
         private readonly FeatureTreeBuilder featureTreeBuilder;
 

@@ -26,11 +26,11 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
         /// <param name="toolTip">The tool tip.</param>
         /// <param name="dateTime">The date and time.</param>
         public LineGridViewModel(DomainItemViewModelContext context, ILine line, EntityRepresentation representation, string toolTip, DateTime dateTime)
-            : base(context, line, representation, toolTip, dateTime)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)line, representation, toolTip, dateTime)
         {
             // SetData runs again here, after the base constructor, so the line code kind and code
             // instances are filled for the initial line.
-            SetData(line);
+            SetData((Alrinor.Sprout.Model.IDomainObject)line);
         }
 
         #endregion Construction and Destruction

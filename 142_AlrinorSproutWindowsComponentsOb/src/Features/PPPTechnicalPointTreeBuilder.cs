@@ -30,8 +30,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
             => new NodeViewModel<PPPTechnicalPointGridViewModel>(
                 abstractPoint.Id(),
                 context.PointCache().CreatePPPTechnicalPointViewModel(technicalPoint),
-                SortKind.Value,
-                orderValueComparer: PointRoleVmComparerField.Value);
+                Windows.SortKind.Comparer,
+                PointRoleVmComparerField.Value);
 
         /// <inheritdoc />
         protected override NodeViewModel CreateAbstractPointNodeViewModel(
@@ -41,8 +41,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
             => new NodeViewModel<PPPTechnicalPointGridViewModel>(
                 abstractPoint.Id(),
                 (PPPTechnicalPointGridViewModel)this.CreateViewModel(context, technicalPoint),
-                SortKind.Value,
-                orderValueComparer: PointRoleVmComparerField.Value);
+                Windows.SortKind.Comparer,
+                PointRoleVmComparerField.Value);
 
         /// <inheritdoc />
         protected override NodeViewModel CreateNodeViewModel(

@@ -12,7 +12,7 @@ using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
 {
-    internal class PointTreeBuilder : TreeBuilderBase
+    internal partial class PointTreeBuilder : TreeBuilderBase
     {
         protected static readonly Lazy<TechnicalPointByRoleComparer> PointRoleComparerField;
         protected static readonly Lazy<TechnicalPointViewModelByRoleComparer> PointRoleVmComparerField;
@@ -21,12 +21,12 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
 
         protected virtual NodeViewModel CreateAbstractPointGroupNodeViewModel(DomainItemViewModelContext context, IAbstractPoint abstractPoint, ITechnicalPoint technicalPoint)
         {
-            return new NodeViewModel<PointGridViewModel>(abstractPoint.Id(), new PointGridViewModel(context, technicalPoint), SortKind.Numeric, PointRoleVmComparerField.Value);
+            return new NodeViewModel<PointGridViewModel>(abstractPoint.Id(), new PointGridViewModel(context, technicalPoint), SortKind.Comparer, PointRoleVmComparerField.Value);
         }
 
         protected virtual NodeViewModel CreateAbstractPointNodeViewModel(DomainItemViewModelContext context, IAbstractPoint abstractPoint, ITechnicalPoint technicalPoint)
         {
-            return new NodeViewModel<PointGridViewModel>(abstractPoint.Id(), CreateViewModel(context, technicalPoint), SortKind.Numeric, PointRoleVmComparerField.Value);
+            return new NodeViewModel<PointGridViewModel>(abstractPoint.Id(), CreateViewModel(context, technicalPoint), SortKind.Comparer, PointRoleVmComparerField.Value);
         }
 
         protected virtual NodeViewModel CreateNodeViewModel(DomainItemViewModelContext context, ITechnicalPoint technicalPoint)

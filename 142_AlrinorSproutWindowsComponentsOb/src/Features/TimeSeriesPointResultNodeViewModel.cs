@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
                     // The task is not awaited; its failures are caught and logged inside
                     // LoadChildren.
                     _ = Task.Run(
-                        () => Diagnostics.ExecuteAndLogTime(
+                        () => Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(
                             this.LoadChildren, Resources.TimeSeriesPointResultNodeViewModel_LoadChildren_Timestamp, Logger, LogLevel.Info));
                     // The flag is set after the task is queued, but still under the lock, so no
                     // second caller can start another load.
@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Features
                     return;
                 }
 
-                Diagnostics.ExecuteAndLogTime(
+                Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(
                     this.LoadChildren, Resources.TimeSeriesPointResultNodeViewModel_LoadChildren_Timestamp, Logger, LogLevel.Info);
                 this.loadChildrenStarted = true;
             }

@@ -3,7 +3,6 @@ using System.Windows;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
-using Alrinor.Sprout.Windows.Controls.GraphicalView.ViewModels;
 using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS

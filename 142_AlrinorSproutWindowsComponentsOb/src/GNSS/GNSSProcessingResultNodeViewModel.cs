@@ -88,13 +88,13 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 				{
 					// The flag is set only on the async path; the synchronous path runs to
 					// completion under the lock, so a later call may load again.
-					_ = Task.Run(() => Diagnostics.ExecuteAndLogTime(() => this.LoadChildren(), Resources.GNSSProcessing_LoadingChildrenTime, Logger, LogLevel.Info));
+					_ = Task.Run(() => Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => this.LoadChildren(), Resources.GNSSProcessing_LoadingChildrenTime, Logger, LogLevel.Info));
 
 					this.loadChildrenStarted = true;
 				}
 				else
 				{
-					Diagnostics.ExecuteAndLogTime(() => this.LoadChildren(), Resources.GNSSProcessing_LoadingChildrenTime, Logger, LogLevel.Info);
+					Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => this.LoadChildren(), Resources.GNSSProcessing_LoadingChildrenTime, Logger, LogLevel.Info);
 				}
 			}
 		}
@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 			{
 				// The update runs on a background task and the lock only covers scheduling it, so
 				// UpdatePositions can overlap a running LoadChildren or another update.
-				_ = Task.Run(() => Diagnostics.ExecuteAndLogTime(() => this.UpdatePositions(), Resources.GNSSProcessing_UpdatingPositionTime, Logger, LogLevel.Info));
+				_ = Task.Run(() => Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() => this.UpdatePositions(), Resources.GNSSProcessing_UpdatingPositionTime, Logger, LogLevel.Info));
 			}
 		}
 

@@ -267,7 +267,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
         {
             // The system name is translated lazily, so the lookup runs on the first read of
             // SatelliteSystem.
-            satelliteSystem = EnumTranslationProvider.GetLazyTranslation<SatelliteSystem>(Id.System);
+            satelliteSystem = EnumTranslationProvider.GetLazyTranslation(Id.System);
             SatelliteNumber = FastConvert.ToString(Id.SatelliteNumber);
             // Name is taken from the id's text form, so it changes only if the id changes.
             Name = Id.ToString();

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
-using Alrinor.Sprout.Windows.Components.ObjectInspector.OIBehaviors;
 using System;
 using Alrinor.Sprout.Math;
 

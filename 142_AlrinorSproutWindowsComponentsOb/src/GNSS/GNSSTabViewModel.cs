@@ -8,29 +8,22 @@ using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Persistence;
 using Alrinor.Sprout.Dom.Persistence.Settings;
-using Alrinor.Sprout.Dom.QualityControl;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Math.Linear;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Gnss;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Components.CoordinateSystem.ViewModels.Tree;
 using Alrinor.Sprout.Windows.Components.Gnss.TimeLine;
-using Alrinor.Sprout.Windows.Components.ObjectInspector.Validation;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
 using Alrinor.Sprout.Windows.Controls;
-using Alrinor.Sprout.Windows.Controls.Extensions;
-using Alrinor.Sprout.Windows.Dom.ViewModels.GNSS.Filter;
-using Alrinor.Sprout.Windows.Layout;
 using Alrinor.Sprout.Windows.ViewModels;
 using Telerik.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 {
-    internal sealed class GNSSTabViewModel : TabViewModelBase
+    internal sealed partial class GNSSTabViewModel : TabViewModelBase
     {
         private readonly GNSSTreeBuilder treeBuilder;
 

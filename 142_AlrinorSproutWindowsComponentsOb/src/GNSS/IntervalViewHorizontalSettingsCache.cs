@@ -1,7 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.GNSS
 {
     using System;
-    using Alrinor.Sprout.Windows.Workspace;
 
     /// <summary>
     /// Provides a dependent gnss interval view settings cache for splitter size configuration.

@@ -5,7 +5,6 @@ using Caliburn.Micro;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Persistence;
-using Alrinor.Sprout.Dom.Windows.Document;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Persistence.Contracts;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;

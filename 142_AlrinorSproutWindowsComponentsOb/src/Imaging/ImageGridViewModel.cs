@@ -1,5 +1,6 @@
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 {
+    using Alrinor.Sprout.Dom.Extended;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -79,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
         #region Constructors and Destructors
 
         public ImageGridViewModel(DomainItemViewModelContext context, IImage image)
-            : base(context, image)
+            : base(context, (Alrinor.Sprout.Model.IDomainObject)image)
         {
             // The base constructor has already run by now. SetImage below calls Reset, which sets
             // dateTime again, so this only matters if SetImage changes.
@@ -743,7 +744,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
         {
             get
             {
-                return this.Image;
+                return (Alrinor.Sprout.Model.IEntity)this.Image;
             }
         }
 
@@ -1029,7 +1030,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
                     return null;
                 }
 
-                return this.Image;
+                return (Alrinor.Sprout.Model.IEntity)this.Image;
             }
         }
 

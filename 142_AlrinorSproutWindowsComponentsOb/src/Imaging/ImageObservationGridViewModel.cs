@@ -8,7 +8,6 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Math;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Model.Windows.ComponentModel;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 using Alrinor.Sprout.Workspace;
@@ -184,7 +183,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
         {
             get
             {
-                return this.ImageGroup;
+                return (Alrinor.Sprout.Model.IEntity)this.ImageGroup;
             }
         }
 

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
     using Operations;
     using Remoting.Jobs;
 
-    internal sealed class ImagingTabViewModel : TabViewModelBase
+    internal sealed partial class ImagingTabViewModel : TabViewModelBase
     {
         private readonly ImagingTreeBuilder imagingTreeBuilder;
 

@@ -5,15 +5,12 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Alrinor.Sprout.ComponentModel;
-using Alrinor.Sprout.Dom.FeatureExtraction;
 using Alrinor.Sprout.Dom.Gnss;
 using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Interactivity;
 using Alrinor.Sprout.Model;
-using Alrinor.Sprout.Windows.Components.ComponentModel;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
-using Alrinor.Sprout.Windows.ComponentModel.SortingSearching;
 using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging

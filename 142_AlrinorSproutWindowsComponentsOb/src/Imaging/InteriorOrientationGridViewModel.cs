@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Dom.Features;
 using System.Linq.Expressions;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Extended.Imaging;
@@ -283,7 +284,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 		{
 			get
 			{
-				return this.Image;
+				return (Alrinor.Sprout.Model.IEntity)this.Image;
 			}
 		}
 
@@ -493,7 +494,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
 			// distortion model string keeps its empty placeholder from Reset.
 			if (cameraCalibration == null)
 				return;
-			this.cameraDistortionModel = new FastLazy<string>(() => EnumTranslationProvider.GetTranslation<CameraDistortionModel>(cameraCalibration.DistortionModel));
+			this.cameraDistortionModel = new FastLazy<string>(() => EnumTranslationProvider.GetTranslation(cameraCalibration.DistortionModel));
 			// K1 and K2 are forced to NaN when the distortion model is No, so the grid shows them
 			// as unset rather than whatever the calibration reports. K3 and later are always read
 			// from the calibration.

@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Imaging
     using Dom.Imaging;
     using Dom.Imaging.Applications;
     using Dom.Persistence;
-    using Extensions;
+    using Alrinor.Sprout.Extensions;
     using Interactivity;
     using Model;
     using NLog;

@@ -1,8 +1,6 @@
 using System.Linq;
 using System.Linq.Expressions;
-using Alrinor.Sprout.Comparers;
 using Alrinor.Sprout.ComponentModel.ViewModels;
-using Alrinor.Sprout.ComponentModel.ViewModels.Visuals;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Infrastructure;
 using Alrinor.Sprout.Dom.Persistence.Settings;
@@ -10,10 +8,8 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Components.Extensions;
 using Alrinor.Sprout.Windows.Components.ObjectInspector.Properties;
 using Alrinor.Sprout.Windows.Components.Contracts;
-using Alrinor.Sprout.Windows.Primitives;
 using Telerik.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure

@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
 	using System.Linq;
 	using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
 
-	public sealed class InfrastructureTabViewModel : TabViewModelBase
+	public sealed partial class InfrastructureTabViewModel : TabViewModelBase
 	{
 		#region Private fields
 

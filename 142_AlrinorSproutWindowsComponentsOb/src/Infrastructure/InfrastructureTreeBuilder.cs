@@ -20,8 +20,6 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
   using Alrinor.Sprout.Windows.Components.DocumentContext;
   using Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure.Application;
   using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels;
-  using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels.Application;
-  using Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels.Infrastructure;
   using Alrinor.Sprout.Windows.Components.ViewModels;
   using Alrinor.Sprout.Windows.ViewModels;
   using Alrinor.Sprout.Workspace;

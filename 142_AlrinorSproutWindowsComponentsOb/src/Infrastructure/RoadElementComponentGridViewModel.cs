@@ -10,9 +10,6 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.Model.Windows;
     using Alrinor.Sprout.Utility;
-    using Alrinor.Sprout.Windows.Components.Commands.Infrastructure;
-    using Alrinor.Sprout.Windows.Components.Commands.MaterialModeling;
-    using Alrinor.Sprout.Windows.Components.Commands.Road;
     using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
     using Alrinor.Sprout.Windows.Components.ObjectInspector.Features;
     using Alrinor.Sprout.Windows.Components.ViewModels;
@@ -120,7 +117,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
 
         private void SetAlignment(IFeature feature)
         {
-            this.SetData(feature);
+            this.SetData((Alrinor.Sprout.Model.IDomainObject)feature);
             this.Reset();
             this.alignment = feature as IAlignment;
 

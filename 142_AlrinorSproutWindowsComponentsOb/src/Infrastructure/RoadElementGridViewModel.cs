@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using Alrinor.Sprout.Dom.Infrastructure.Road;
 using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Components.Commands;
 using Alrinor.Sprout.Windows.Components.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure

@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure
     using Dom;
     using Dom.Infrastructure;
     using Dom.Windows;
-    using Extensions;
+    using Alrinor.Sprout.Extensions;
     using Alrinor.Sprout.Windows.Components.ViewModels;
     using Model;
     using Telerik.Windows.Controls.GridView;

@@ -7,7 +7,7 @@ using Alrinor.Sprout.Dom.Level.Applications;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Level
 {
-    internal sealed class LevelTabViewModel : TabViewModelBase
+    internal sealed partial class LevelTabViewModel : TabViewModelBase
     {
         #region Properties
         #region grid roots

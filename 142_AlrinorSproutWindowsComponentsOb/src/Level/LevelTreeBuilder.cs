@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Dom.Features;
 using System.Collections.Generic;
 using Alrinor.Sprout.Licensing;
 using Alrinor.Sprout.Utility;

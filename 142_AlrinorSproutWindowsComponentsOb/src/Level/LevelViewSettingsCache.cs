@@ -1,6 +1,5 @@
 using System;
 
-using Alrinor.Sprout.Windows.Components.Navigator;
 using Alrinor.Sprout.Windows.Components.Contracts;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Level

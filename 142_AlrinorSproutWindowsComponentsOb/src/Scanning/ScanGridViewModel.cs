@@ -244,8 +244,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Scanning
             }
             else
             {
-                this.scanMethod = EnumTranslationProvider.GetLazyTranslation<ScanKind>(parameters.ScanKind);
-                this.scanMode = EnumTranslationProvider.GetLazyTranslation<ScanMode>(parameters.ScanMode);
+                this.scanMethod = EnumTranslationProvider.GetLazyTranslation(parameters.ScanKind);
+                this.scanMode = EnumTranslationProvider.GetLazyTranslation(parameters.ScanMode);
                 this.HorizontalResolution = parameters.HorizontalResolution;
                 this.VerticalResolution = parameters.VerticalResolution;
                 // X of the filter range holds the minimum distance and Y holds the maximum.
@@ -284,7 +284,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Scanning
                     {
                         return Resources.Grid_Dash;
                     }
-                    return EnumTranslationProvider.GetTranslation<Resolution>(extendedScan.Resolution);
+                    return EnumTranslationProvider.GetTranslation(extendedScan.Resolution);
                 });
             // The date comes from the MVS processing result's creation time if there is one, then
             // from the data source's creation time, and otherwise is DateTime.MinValue.

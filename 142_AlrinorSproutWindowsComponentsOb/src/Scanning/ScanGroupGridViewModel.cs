@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Scanning
     /// Grid row for one scan group. Its values are copied from the domain object when it is
     /// replaced, so they show a snapshot until the next replacement.
     /// </summary>
-    internal sealed class ScanGroupGridViewModel : DomainItemViewModel
+    internal sealed partial class ScanGroupGridViewModel : DomainItemViewModel
     {
         private DateTime dateTime;
         private string description;

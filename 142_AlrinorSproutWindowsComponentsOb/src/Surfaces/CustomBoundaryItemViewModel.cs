@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Dom.Features;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using Alrinor.Sprout.Dom;

@@ -5,7 +5,6 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Surfaces
     using System.Linq;
     using System.Threading;
 
-    using Caliburn.Extended.Data;
 
     using Geometry.Contracts;
 
@@ -18,7 +17,6 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Surfaces
 
     using ObjectInspector.Features;
     using ObjectInspector.ViewModels;
-    using ObjectInspector.ViewModels.ItemViewModels;
 
     using Properties;
 

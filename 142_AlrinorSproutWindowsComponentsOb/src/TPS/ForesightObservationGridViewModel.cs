@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                 {
                     HorizontalAngle = Angle.Subtract(
                         TPSMeasureForesightNumerics.ReduceHorizontalAngle(observation, observationKind,
-                            ref horizontalClosureAngle), reducedOrientation);
+                            out horizontalClosureAngle), reducedOrientation);
                     // The orientation subtracted above is added back, so the residual compares the
                     // raw reduced direction with the reduced horizontal angle.
                     HorizontalAngleResidual = Angle.RelativeDifferenceWithSign(reducedHorizontalAngle,
@@ -146,7 +146,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                 else
                 {
                     HorizontalAngle = TPSMeasureForesightNumerics.ReduceHorizontalAngle(observation, observationKind,
-                        ref horizontalClosureAngle);
+                        out horizontalClosureAngle);
                     HorizontalAngleResidual = double.NaN;
                 }
 
@@ -156,18 +156,18 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
 
                 var horizontalDistanceDifference = 0.0;
                 HorizontalDistance = TPSMeasureForesightNumerics.ReduceHorizontalDistance(observation, observationKind,
-                    ref horizontalDistanceDifference);
+                    out horizontalDistanceDifference);
 
                 var slopeDistanceDifference = 0.0;
                 SlopeDistance = TPSMeasureForesightNumerics.ReduceSlopeDistance(observation, observationKind,
-                    ref slopeDistanceDifference);
+                    out slopeDistanceDifference);
 
                 SlopeDistanceFaceDifference = System.Math.Abs(slopeDistanceDifference);
                 SlopeDistanceResidual = SlopeDistance - reducedSlopeDistance;
 
                 var verticalAngleDifference = 0.0;
                 VerticalAngle = TPSMeasureForesightNumerics.ReduceVerticalAngle(observation, observationKind,
-                    ref verticalAngleDifference);
+                    out verticalAngleDifference);
 
                 VerticalAngleFaceDifference = System.Math.Abs(verticalAngleDifference);
                 VerticalAngleResidual =

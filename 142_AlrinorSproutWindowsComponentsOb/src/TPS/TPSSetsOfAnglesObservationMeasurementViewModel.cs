@@ -1,3 +1,4 @@
+using Alrinor.Sprout.Dom.Features;
 using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;

@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
 	/// <summary>
 	/// TPS Tab ViewModel
 	/// </summary>
-	internal sealed class TPSTabViewModel : TabViewModelBase
+	internal sealed partial class TPSTabViewModel : TabViewModelBase
 	{
 		#region Fields
 

@@ -115,14 +115,14 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
         /// result gives an empty string.
         /// </summary>
         private string GetAccuracy1D() => (this.tpsTraverseApplication?.Result is { } result)
-            ? string.Format(System.Globalization.CultureInfo.CurrentUICulture, Resources.Strings.TPS_TRAVERSE_FORMAT_FLOAT_PERCENT, Math.Round(1d / result.Accuracy1D))
+            ? string.Format(System.Globalization.CultureInfo.CurrentUICulture, Resources.Strings.TPS_TRAVERSE_FORMAT_FLOAT_PERCENT, System.Math.Round(1d / result.Accuracy1D))
             : string.Empty;
 
         /// <summary>
         /// Same reciprocal rounding as the 1D ratio, applied to the positional accuracy.
         /// </summary>
         private string GetAccuracy2D() => (this.tpsTraverseApplication?.Result is { } result)
-            ? string.Format(System.Globalization.CultureInfo.CurrentUICulture, Resources.Strings.TPS_TRAVERSE_FORMAT_FLOAT_PERCENT, Math.Round(1d / result.Accuracy2D))
+            ? string.Format(System.Globalization.CultureInfo.CurrentUICulture, Resources.Strings.TPS_TRAVERSE_FORMAT_FLOAT_PERCENT, System.Math.Round(1d / result.Accuracy2D))
             : string.Empty;
     }
 }

@@ -46,24 +46,24 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
             this.tpsTraverseApplicationSyncRoot = new object();
             this.tpsInstrumentSetupNode = new NodeViewModel<IBaseViewModel>(
                 new BaseViewModel(Resources.Inspector_Header_Tab_Setup, Resources.Inspector_Header_Tab_Setup_ToolTip),
-                Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
-            this.tpsInstrumentSetupRootContainer = new RootContainerViewModel(this.tpsInstrumentSetupNode, isSelected: false);
+                Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+            this.tpsInstrumentSetupRootContainer = new RootContainerViewModel(this.tpsInstrumentSetupNode, false);
             this.tpsMeasureForesightApplicationNode = new NodeViewModel<IBaseViewModel>(
                 new BaseViewModel(Resources.Inspector_Header_Tab_Foresights, Resources.Inspector_Header_Tab_Foresights_ToolTip),
-                Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
-            this.tpsMeasureForesightApplicationRootContainer = new RootContainerViewModel(this.tpsMeasureForesightApplicationNode, isSelected: false);
+                Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+            this.tpsMeasureForesightApplicationRootContainer = new RootContainerViewModel(this.tpsMeasureForesightApplicationNode, false);
             this.tpsMeasurementNode = new NodeViewModel<BaseViewModel>(
                 new BaseViewModel(Resources.Observations),
-                Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+                Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
             this.tpsMeasurementsRootContainer = new RootContainerViewModel(this.tpsMeasurementNode);
             this.tpsSetsOfAnglesApplicationNode = new NodeViewModel<IBaseViewModel>(
                 new BaseViewModel(Resources.Inspector_Header_Tab_SetsOfAngles, Resources.Inspector_Header_Tab_SetsOfAngles_ToolTip),
-                Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
-            this.tpsSetsOfAnglesApplicationRootContainer = new RootContainerViewModel(this.tpsSetsOfAnglesApplicationNode, isSelected: false);
+                Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+            this.tpsSetsOfAnglesApplicationRootContainer = new RootContainerViewModel(this.tpsSetsOfAnglesApplicationNode, false);
             this.tpsTraverseApplicationNode = new NodeViewModel<IBaseViewModel>(
                 new BaseViewModel(Resources.Inspector_Header_Tab_Traverse, Resources.Inspector_Header_Tab_Traverse_ToolTip),
-                Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
-            this.tpsTraverseApplicationRootContainer = new RootContainerViewModel(this.tpsTraverseApplicationNode, isSelected: false);
+                Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+            this.tpsTraverseApplicationRootContainer = new RootContainerViewModel(this.tpsTraverseApplicationNode, false);
         }
 
         #region Public Properties
@@ -213,7 +213,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                                     hz, v, sd,
                                     targetIndex,
                                     observationIndex),
-                                   Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
+                                   Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
                     }
 
                     // next the face two measurement
@@ -229,7 +229,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                                   hz, v, sd,
                                   targetIndex,
                                   observationIndex),
-                                   Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
+                                   Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
                     }
 
                     // The node key joins the setup id, the application hash code and the set
@@ -244,7 +244,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                           hz, v, sd,
                           targetIndex,
                           observationIndex),
-                      Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+                      Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
 
                     newObsVmChild.Children.AddRange(obsVmListChildren);
                     obsVmList.Add(newObsVmChild);
@@ -307,7 +307,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                                     setNumber,
                                     ((ITPSSetsOfAnglesApplication)tpsSetsOfAnglesApplication).ReducedOrientation,
                                     hz, v, sd),
-                                   Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
+                                   Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
                     }
 
                     // next the face two measurement
@@ -321,7 +321,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                                   setNumber,
                                   ((ITPSSetsOfAnglesApplication)tpsSetsOfAnglesApplication).ReducedOrientation,
                                   hz, v, sd),
-                                   Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
+                                   Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
                     }
 
                     // The set number from GetSetNumber is one-based, and -1 when the observation
@@ -341,7 +341,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                           (TPSInstrumentSetup)tpsInstrumentSetup,
                           targetIndex,
                           observationIndex),
-                      Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+                      Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
                         newObsVmChild.Children.AddRange(obsVmListChildren);
                         obsVmList.Add(newObsVmChild);
                     }
@@ -380,7 +380,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                    tpsTraverseApplication,
                    traverseSetup,
                    traverseSetupIndex,
-                   Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+                   Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
 
                 var childVmList = new List<NodeViewModel>(2);
 
@@ -396,7 +396,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                     NodeViewModel<TPSReducedMeasurementGridViewModel> backSightReducedMeasureParent = CreateReducedMeasurementNodeViewModel(context, traverseSetup.Backsight, setupMeasurements, isBacksight: true);
                     foreach (TPSMeasurementGridViewModel? setupMeasurement in setupMeasurements)
                     {
-                        backSightReducedMeasureParent.Children!.Add(new NodeViewModel<TPSMeasurementGridViewModel>(setupMeasurement, Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
+                        backSightReducedMeasureParent.Children!.Add(new NodeViewModel<TPSMeasurementGridViewModel>(setupMeasurement, Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
                     }
                     childVmList.Add(backSightReducedMeasureParent);
                 }
@@ -411,7 +411,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                     NodeViewModel<TPSReducedMeasurementGridViewModel> foresightReducedMeasureParent = CreateReducedMeasurementNodeViewModel(context, traverseSetup.Foresight, setupForesightMeasurements, isBacksight: false);
                     foreach (TPSMeasurementGridViewModel? setupForesightMeasurement in setupForesightMeasurements)
                     {
-                        foresightReducedMeasureParent.Children!.Add(new NodeViewModel<TPSMeasurementGridViewModel>(setupForesightMeasurement, Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
+                        foresightReducedMeasureParent.Children!.Add(new NodeViewModel<TPSMeasurementGridViewModel>(setupForesightMeasurement, Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab));
                     }
                     childVmList.Add(foresightReducedMeasureParent);
                 }
@@ -431,7 +431,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                 new TPSReducedMeasurementGridViewModel(
                     (DomainItemViewModelContext)context, (ITPSMeasurement)reducedMeasurement, measurements.ToList())
                 { IsBacksight = isBacksight },
-                Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+                Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
         }
 
         private static NodeViewModel<TPSInstrumentSetupGridViewModel> CreateTPSInstrumentSetupNodeViewModel(object context, object tpsInstrumentSetup, bool isTpsLicenseAvailable)
@@ -449,7 +449,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
 
             var result = new NodeViewModel<TPSInstrumentSetupGridViewModel>(
                 viewModel,
-                Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+                Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
             result.Children!.AddRange(
                 domainItemContext.QueryCache.SetupToMeasurement[(TPSInstrumentSetup)tpsInstrumentSetup]
                     .OfType<TPSMeasurement>()
@@ -481,7 +481,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
             int setCount = validSets.Count(set => set.Value);
 
             var appViewModel = new NodeViewModel<TPSSetsOfAngleApplicationGridViewModel>(((TPSInstrumentSetup)tpsInstrumentSetup).Id,
-                new TPSSetsOfAngleApplicationGridViewModel((DomainItemViewModelContext)context, (ITPSInstrumentSetup)tpsInstrumentSetup) { SetCounts = setCount, CanOpenWizard = canOpenWizard }, Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+                new TPSSetsOfAngleApplicationGridViewModel((DomainItemViewModelContext)context, (ITPSInstrumentSetup)tpsInstrumentSetup) { SetCounts = setCount, CanOpenWizard = canOpenWizard }, Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
 
             var reducedMeasurements = new List<NodeViewModel<TPSSetsOfAnglesTargetGridViewModel>>();
             AddReducedMesurementItems(context, ((TPSInstrumentSetup)tpsInstrumentSetup).SetsOfAnglesApplication!, validSets, tpsInstrumentSetup, reducedMeasurements);
@@ -500,7 +500,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                 {
                     CanOpenWizard = isTpsLicenseAvailable,
                 },
-                Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+                Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
 
             AddTPSTraverseApplicationNodeChildren(context, result, tpsTraverseApplication);
 
@@ -634,7 +634,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.TPS
                    (TPSMeasureForesightApplication)tpsMeasureForesightApplication,
                    tpsInstrumentSetup,
                    hasLicense),
-               Products.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
+               Alrinor.Sprout.ComponentModel.DataTemplates.Key.EmbeddedTab);
 
             var targetList = new List<NodeViewModel<ForesightTargetGridViewModel>>();
             AddReducedMesurementItems(context, tpsMeasureForesightApplication, (TPSInstrumentSetup)tpsInstrumentSetup, targetList);

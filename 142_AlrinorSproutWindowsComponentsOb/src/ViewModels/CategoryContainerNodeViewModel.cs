@@ -5,7 +5,7 @@ using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels
 {
-  internal sealed class CategoryContainerNodeViewModel : NodeViewModel<Alrinor.Sprout.ComponentModel.ViewModels.BaseViewModel>
+  internal sealed partial class CategoryContainerNodeViewModel : NodeViewModel<Alrinor.Sprout.ComponentModel.ViewModels.BaseViewModel>
   {
     private bool frozen;
 

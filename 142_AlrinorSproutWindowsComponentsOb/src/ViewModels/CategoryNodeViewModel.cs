@@ -2,7 +2,7 @@ using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels
 {
-  internal class CategoryNodeViewModel : NodeViewModel<SimpleCategoryViewModel>
+  internal partial class CategoryNodeViewModel : NodeViewModel<SimpleCategoryViewModel>
   {
     private readonly bool showChildrenCount;
 

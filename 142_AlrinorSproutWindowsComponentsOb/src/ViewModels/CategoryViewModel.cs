@@ -26,7 +26,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels
         customCount = value;
         // The property name comes from a resource string, so it must match the name the bindings
         // use.
-        this.NotifyOfPropertyChange(Resources.Strings.StrCustomCount);
+        this.NotifyOfPropertyChange(nameof(CustomCount));
       }
     }
 

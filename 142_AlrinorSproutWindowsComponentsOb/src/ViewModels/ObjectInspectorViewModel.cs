@@ -4,7 +4,6 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels
     using Alrinor.Sprout.Core.Modularity;
     using Alrinor.Sprout.Model;
     using Alrinor.Sprout.ComponentModel;
-    using Alrinor.Sprout.Remoting.Automation;
     using Alrinor.Sprout.Utility.Events;
     using Alrinor.Sprout.Windows.Components.ObjectInspector.Coding;
     using Alrinor.Sprout.Workspace;
@@ -160,6 +159,8 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels
                 infrastructureTabViewModel = value;
             }
         }
+
+        public string ImageKey => null;
 
         public DockPosition InitialPosition
         {

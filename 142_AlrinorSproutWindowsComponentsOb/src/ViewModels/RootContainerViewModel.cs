@@ -17,7 +17,7 @@ using Telerik.Windows.Controls;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.ViewModels
 {
-    public sealed class RootContainerViewModel : Screen, ITabItemViewModel
+    public sealed class RootContainerViewModel : Screen, Alrinor.Sprout.Windows.ViewModels.ITabItemViewModel
     {
         private readonly Lazy<IDocumentContextManager> documentContextManager;
         private readonly NodeViewModel st;

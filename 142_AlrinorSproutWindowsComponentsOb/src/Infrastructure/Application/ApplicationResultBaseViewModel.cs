@@ -4,7 +4,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure.Appli
     using ComponentModel.ViewModels;
     using Properties;
 
-    internal class ApplicationResultBaseViewModel : BaseViewModel
+    internal partial class ApplicationResultBaseViewModel : BaseViewModel
     {
         /// <summary>
         /// Each flag below is read-only and has no initializer here, so it keeps its default false

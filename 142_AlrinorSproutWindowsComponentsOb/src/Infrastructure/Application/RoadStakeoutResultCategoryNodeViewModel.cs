@@ -2,10 +2,9 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure.Appli
 {
     using System.Linq;
     using Math;
-    using Operations.ToManualStakeout;
     using Alrinor.Sprout.Windows.ViewModels;
 
-    internal sealed class RoadStakeoutResultCategoryNodeViewModel : NodeViewModel<RoadStakeoutResultCategoryViewModel>
+    internal sealed partial class RoadStakeoutResultCategoryNodeViewModel : NodeViewModel<RoadStakeoutResultCategoryViewModel>
     {
         /// <summary>
         /// Each Any flag rechecks every result child on every read, is false when there are no such

@@ -1,9 +1,5 @@
 using System.Linq;
-using Alrinor.Sprout.DOM;
-using Alrinor.Sprout.Geomatics.Infrastructure.Extension;
 using Alrinor.Sprout.Math;
-using Alrinor.Sprout.Windows.Attributes;
-using Alrinor.Sprout.Windows.Models;
 using Alrinor.Sprout.Windows.ViewModels;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure.Application
@@ -12,7 +8,7 @@ namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure.Appli
     /// Node for a road survey result category; its flags tell the view which result columns to
     /// show, based on the grid rows among its children.
     /// </summary>
-    internal class RoadSurveyResultCategoryNodeViewModel : NodeViewModel<RoadSurveyResultCategoryViewModel>
+    internal partial class RoadSurveyResultCategoryNodeViewModel : NodeViewModel<RoadSurveyResultCategoryViewModel>
     {
         private readonly bool _isAnySlopeMethod;
         private readonly bool _isLineOrLocalLine;

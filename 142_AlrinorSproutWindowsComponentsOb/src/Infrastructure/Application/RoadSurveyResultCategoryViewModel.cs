@@ -1,9 +1,7 @@
 using Alrinor.Sprout.Dom.Stakeout.Applications;
-using Alrinor.Sprout.Dom.Stakeout.Shared;
 using Alrinor.Sprout.Dom.Windows.Stakeout;
 using Alrinor.Sprout.Properties;
 using Alrinor.Sprout.Utility;
-using Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure.Common;
 
 namespace Alrinor.Sprout.Windows.Components.ObjectInspector.Infrastructure.Application;
 
