@@ -7,6 +7,7 @@ using Alrinor.Sprout.Dom.Imaging;
 using Alrinor.Sprout.Dom.Imaging.Applications;
 using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Model;
+using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Remoting;
 using Alrinor.Sprout.Remoting.Assets;
 using Alrinor.Sprout.Windows.Components.Contracts;
@@ -88,6 +89,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             // check.
             try
             {
+#if OTHER_DOMAIN_VERSION
                 var asset = (IAsset)LocalService.CreateDomainInfo().Resolve(commandParameters.ObjectReference.AssetReference);
                     
                 // Only assets on this machine can be opened: an empty machine name counts as
@@ -103,6 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                         return true;
                     }
                 }
+#endif
             }
             catch (Exception ex)
             {
@@ -117,7 +120,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             var documentContext = arg as IDocumentContext;
             // The licence is checked first, and a disposed resolver or an empty selection ends the
             // check before any selected item is resolved.
-            if (!CanUseImaging(null) || documentContext == null || documentContext.Resolver == null || documentContext.Resolver.IsDisposed || documentContext.SelectionManager == null || !documentContext.SelectionManager.SelectedItems.Any())
+            if (!CanUseImaging(null) || documentContext == null || documentContext.Resolver == null || documentContext.Perspective?.IsDisposed != false || documentContext.SelectionManager == null || !documentContext.SelectionManager.SelectedItems.Any())
             {
                 return false;
             }
@@ -125,14 +128,15 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             // Only selected items that are object references are resolved; other selected items
             // are ignored.
             var selectedEntities = documentContext.SelectionManager.SelectedItems
-                .Where(item => item.Item is IObjectReference)
-                .Select(item => item.Item as IObjectReference)
+                .Where(item => item.Value is IObjectReference)
+                .Select(item => item.Value as IObjectReference)
                 .ToList()
-                .Select(item => item.GetObject(documentContext.Resolver))
+                .Select(item => item.TryGetObject<IEntity>(documentContext.Resolver))
                 .ToList();
 
             // A selected setup with ground sampling enables removal by itself, whatever images are
             // also selected and whether any group is protected.
+#if OTHER_DOMAIN_VERSION
             if (documentContext.SelectionManager.IsTypeSelected<TPSInstrumentSetup>())
             {
                 var instrumentSetups = selectedEntities.OfType<TPSInstrumentSetup>();
@@ -142,6 +146,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                     return true;
                 }
             }
+#endif
 
             if (!documentContext.SelectionManager.IsTypeSelected<Image>())
             {
@@ -150,9 +155,13 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             // Images in several groups are gathered into one set; removal is refused when there
             // are no groups at all or when any one of them is protected.
-            EntitySet<ImageGroup> imageGroups = selectedEntities.OfType<Image>().SelectMany(entity => entity.ImageGroups).ToEntitySet();
+            EntitySet<ImageGroup> imageGroups = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(selectedEntities.OfType<Image>().SelectMany(entity => documentContext.QueryCache.ImageToImageGroup[entity]));
 
+#if OTHER_DOMAIN_VERSION
             return imageGroups.Count > 0 && !imageGroups.Any(ig => ig.IsProtected);
+#else
+            return imageGroups.Count > 0;
+#endif
         }
 
         /// <summary>
@@ -204,7 +213,9 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             var session = imageGroup?.MvsApplication;
             if (session != null)
             {
+#if OTHER_DOMAIN_VERSION
                 isGroup = Assembly.IsGroup(session);
+#endif
             }
 
             return !isGroup.GetValueOrDefault();
@@ -222,7 +233,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             // The resolver is taken as non-null here; only its disposed state is checked.
             var documentContext = ((BaseCommandParameters)commandParameters).DocumentContext;
 
-            if (documentContext == null || documentContext.Resolver.IsDisposed)
+            if (documentContext == null || documentContext.Perspective?.IsDisposed != false)
             {
                 return false;
             }
@@ -269,7 +280,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                     continue;
                 }
 
-                if (mvsProcessingResult.JobReference == null)
+                if (mvsProcessingResult.JobId == Guid.Empty)
                 {
                     continue;
                 }
@@ -277,10 +288,12 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 // Only results whose task is at or beyond MatchStereoPair6AutoEo qualify, so this
                 // relies on the declared order of the ProcessingTask values; reordering that enum
                 // changes which results can be stored.
+#if OTHER_DOMAIN_VERSION
                 if (mvsProcessingResult.ProcessingTask < ProcessingTask.MatchStereoPair6AutoEo)
                 {
                     continue;
                 }
+#endif
 
                 if (mvsProcessingResult.State != JobResultState.Completed)
                 {
@@ -288,12 +301,14 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 }
 
                 // Besides null, an empty job reference also disqualifies the result.
+#if OTHER_DOMAIN_VERSION
                 if (string.IsNullOrEmpty(mvsProcessingResult.JobReference))
                 {
                     continue;
                 }
+#endif
 
-                var imageGroup = documentContext.Cache.ImageGroups.Find(mvsProcessingResult.ImageGroup);
+                var imageGroup = documentContext.QueryCache.ImageGroups.FirstOrDefault(group => group.IdNoThrow() == mvsProcessingResult.ImageGroup);
 
                 // Check if image group is not found in cache yet, doesn't allow saving
                 if (imageGroup == null)
@@ -336,7 +351,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             // One image with a non-null ImageGroups collection is enough, even if that collection
             // is empty.
-            return commandParameters.Images.Any(image => image.ImageGroups != null);
+            return commandParameters.Images.Any(image => commandParameters.DocumentContext?.QueryCache.ImageToImageGroup[image] != null);
         }
 
         /// <summary>

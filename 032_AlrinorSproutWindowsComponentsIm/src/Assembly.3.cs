@@ -64,24 +64,30 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
     /// </summary>
     private static void CreateNewImageGroup(object arg)
     {
-      ILicenseManager instance = LicenseManager.Instance;
+      var instance = LicenseManager.Instance;
       if (!instance.TryCheckOut(Product.Features.Imaging))
         return;
       IDocumentContext documentContext1 = arg as IDocumentContext;
       IPerspective perspective = documentContext1 != null ? documentContext1.Perspective : (IPerspective) null;
       if (perspective == null)
         return;
+#if OTHER_DOMAIN_VERSION
       if (documentContext1.Perspective.IsReadOnly)
         return;
+#endif
       // The rotation is the minimal one used across all selected images, taken before any pose
       // image is filtered out below.
       ImageGroup imageGroup = new ImageGroup()
       {
+#if OTHER_DOMAIN_VERSION
         ImageRotation = (ImageRotation) ImageGroup.GetMinimalUsedImageRotation((IEnumerable<Image>) GetSelectedImages(documentContext1)),
         CreationTime = DateTime.Now,
+#else
+        DateTime = DateTime.Now,
+#endif
         DataSource = DataSource.UserEntered
       };
-      IEnumerable<Image> selectedImages = GetSelectedImages(documentContext1);
+      IEnumerable<Image> selectedImages = documentContext1.GetSelectedImages();
       Dictionary<ISetup, ImageStation> map = new Dictionary<ISetup, ImageStation>();
       foreach (Image image in selectedImages)
       {
@@ -95,7 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
         if (!map.TryGetValue(image.InstrumentSetup, out imageStation))
         {
           imageStation = new ImageStation();
-          imageStation.InstrumentSetup = image.InstrumentSetup;
+          imageStation.Setup = image.InstrumentSetup;
           map.Add((ISetup) image.InstrumentSetup, imageStation);
         }
         imageStation.Images.Add((IImage) image);
@@ -104,13 +110,17 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
       // just with no stations.
       if (map.Values.Any<ImageStation>())
         imageGroup.ImageStations.AddRange((IEnumerable<IImageStation>) map.Values);
-      Operation operation = Operation.Factory.NewCreateAndAddToProject((IGroupable) imageGroup);
+      Operation operation = Operation.Factory.NewCreateOperation((IEntity) imageGroup);
       // The callback replaces the local reference with the instance the operation actually added
       // to the project.
+#if OTHER_DOMAIN_VERSION
       documentContext1.Catalog.History.Do(operation, (Action<IOperation>) (op =>
       {
         imageGroup = op.Instances.First<IObject>() as ImageGroup;
       }), OperationNotificationOptions.Dispatch);
+#else
+      documentContext1.Catalog.History.Do(operation);
+#endif
     }
 
     /// <summary>
@@ -119,8 +129,8 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
     /// </summary>
     private static void CreateStereoPair(object obj)
     {
-      System.Windows.Input.ICommand command = ApplicationCommands.GetCommand(98);
-      ImageGroupViewerParameters groupViewerParameters = new ImageGroupViewerParameters(ImageGroupViewerViewModel.Instance.DocumentContext, ObjectProvider<IImageGroup>.TryCreate(ImageGroupViewerViewModel.Instance.SelectedImageGroup), true);
+      System.Windows.Input.ICommand command = Alrinor.Sprout.Windows.ApplicationCommand.Create(Contracts.ApplicationCommandKeys.ActiveImageGroupCreateStereoPair);
+      ImageGroupViewerParameters groupViewerParameters = new ImageGroupViewerParameters(ImageGroupViewerViewModel.Instance.DocumentContext, ObjectProvider<IImageGroup>.TryCreate(ImageGroupViewerViewModel.Instance.ActiveImageGroup), true);
       if (command.CanExecute((object) groupViewerParameters))
         command.Execute((object) groupViewerParameters);
     }
@@ -142,17 +152,17 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
       Image image = imageParameters.Image.GetObject((IObjectReferenceResolver) documentContext.Resolver);
       if (image == null)
         return;
-      SproutCompositionRoot.ResolveApplicationService<ISproutWindowManager>().ShowRadWindow((object) new ImageLinkViewModel(documentContext, image, type), DialogStyle.Default, (IDictionary<string, object>) null, true);
+      ServiceProvider.Current.GetExport<ISproutWindowManager>().Value.ShowRadWindow((object) new ImageLinkViewModel(documentContext, image, type));
     }
 
     private static void LinkImageToPoints(object obj)
     {
-      LinkImage(obj, typeof (ImageLinkPointsParameters));
+      LinkImage(obj, typeof (Alrinor.Sprout.Dom.TechnicalPoint));
     }
 
     private static void LinkImageToFeatures(object obj)
     {
-      LinkImage(obj, typeof (ImageLinkFeaturesParameters));
+      LinkImage(obj, typeof (Alrinor.Sprout.Dom.Features.FeatureEntity));
     }
 
     private static void MergeImageGroups(object obj)

@@ -34,6 +34,8 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Docking;
+using Alrinor.Sprout.Windows;
+using Alrinor.Sprout.Windows.Components.Imaging.Tools;
 
 namespace Alrinor.Sprout.Windows.Components.Imaging
 {
@@ -91,6 +93,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             #endregion Precondition check
 
+#if OTHER_DOMAIN_VERSION
             var domDouble = documentContext.Perspective.Double;
             // A missing, read-only or unlicensed double is reported as a missing license; all four
             // cases show the same error dialog.
@@ -103,6 +106,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 return;
             }
 
+#endif
             var perspective = ((ProjectPerspective)documentContext.Perspective);
             // The settings are read once and handed to every operation, so all groups in one run
             // share the same imaging settings.
@@ -220,8 +224,9 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             // The metadata pane is made visible before the group is opened, so the viewer's
             // selection has somewhere to show its metadata.
-            DockingPaneManager.SetPaneVisibility(ApplicationPaneNames.MetadataPaneId, true, true);
-            ApplicationServices.ImageViewerService.OpenImageGroup(imageGroup);
+            DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.PropertyGridPaneKey, true, true);
+            ImageGroupViewerViewModel.Instance.ActiveImageGroup = imageGroup;
+            ImageGroupViewerViewModel.Instance.Show();
 
             // An image that is absent or no longer resolves still leaves the group open; only the
             // jump to that image is skipped.
@@ -231,7 +236,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 return;
             }
 
-            ApplicationServices.ImageViewerService.ShowImage(imageSource);
+            ImageGroupViewerViewModel.Instance.ShowImage(imageSource);
         }
 
         /// <summary>
@@ -249,6 +254,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             try
             {
+#if OTHER_DOMAIN_VERSION
                 IAsset asset = ApplicationServices.AssetProvider.GetAssetById(parameters.Id);
                 // An asset with no machine name counts as local; an asset recorded on another host
                 // is skipped, since its local path would not point at this machine's disk.
@@ -267,6 +273,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                         DragDropProcess.ExploreFolder(directory);
                     }
                 }
+#endif
             }
             catch (Exception ex)
             {

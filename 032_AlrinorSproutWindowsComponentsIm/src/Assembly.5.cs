@@ -31,21 +31,21 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.CreateObjectStereoPair, CreateStereoPair, CanCreateStereoPair);
             // The key name and the handler name differ here, so the binding goes by the
             // RemoveOrientations key and not by the method name.
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.RemoveOrientations_KeyName, RemoveImageObservation, CanRemoveImageObservation);
+            ProjectCommandEnforcer.CreateAndRegister(ImagingCommandKeys.RemoveOrientations, RemoveImageObservation, CanRemoveImageObservation);
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.ClearMvsProcessingResult, ClearMvsProcessingResult, CanClearMvsProcessingResult));
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.StoreMvsProcessingResult, StoreMvsProcessingResult, CanStoreMvsProcessingResult));
             // Executing this command only evaluates CanUsePhotogrammetry and discards the result,
             // so it changes nothing and exists to expose that availability check under its own
             // key.
-            ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.UsePhotogrammetry_KeyName, (i) => CanUsePhotogrammetry(i), CanUsePhotogrammetry);
+            ProjectCommandEnforcer.CreateAndRegister(ImagingCommandKeys.UsePhotogrammetry, (i) => CanUsePhotogrammetry(i), CanUsePhotogrammetry);
             // These five keys share one execute and one can-execute delegate, so they are always
             // enabled or disabled together; any difference between them has to come from inside
             // MvsProcessing.
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.MvsProcessing_KeyName, MvsProcessing, CanMvsProcessing));
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.MvsProcessingSmallOverlap_KeyName, MvsProcessing, CanMvsProcessing));
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.MvsProcessingNoOriChanges_KeyName, MvsProcessing, CanMvsProcessing));
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.MvsProcessingNoChanges_KeyName, MvsProcessing, CanMvsProcessing));
-            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Resources.Strings.MvsProcessingRRM_KeyName, MvsProcessing, CanMvsProcessing));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ImagingCommandKeys.MvsProcessing, MvsProcessing, CanMvsProcessing));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ImagingCommandKeys.MvsProcessingSmallOverlap, MvsProcessing, CanMvsProcessing));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ImagingCommandKeys.MvsProcessingNoOriChanges, MvsProcessing, CanMvsProcessing));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ImagingCommandKeys.MvsProcessingNoChanges, MvsProcessing, CanMvsProcessing));
+            SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(ImagingCommandKeys.MvsProcessingRRM, MvsProcessing, CanMvsProcessing));
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.MvsProcessingRemoveOrientation, MvsProcessingRemoveOrientation, CanMvsProcessingRemoveOrientation));
             ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.ShowImageViewer, ShowImageViewer, CanShowImageViewer);
             SelectionCommandEnforcer.RefreshOnSelectionChanged(ProjectCommandEnforcer.CreateAndRegister(Contracts.ApplicationCommandKeys.MergeImageGroups, MergeImageGroups, CanMergeImageGroups));

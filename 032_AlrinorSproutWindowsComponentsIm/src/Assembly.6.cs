@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
         /// </summary>
         private static void RemoveFromImageGroup(object arg)
         {
-            if (!LicenseManager.Current.IsFeatureEnabled(Product.Features.Imaging))
+            if (!LicenseManager.Instance.TryCheckOut(Product.Features.Imaging))
             {
                 return;
             }
@@ -43,10 +43,12 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (context.Perspective.IsReadOnly)
             {
                 return;
             }
+#endif
 
             if (context.SelectionManager == null)
             {
@@ -60,15 +62,28 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             // when no observation is selected.
             var selected =
                 context.SelectionManager.SelectedItems.Where(
-                    s => !s.ObjectReference.IsNull() &&
-                         s.ObjectReference.TypeURI.Equals(ImageObservation.TypeURIValue)).ToList();
+                    s => s.ObjectReference != null &&
+                         typeof(ImageObservation).IsAssignableFrom(s.ObjectReference.LeafType)).ToList();
 
             if (selected.Count > 0)
             {
                 foreach (var s in selected)
                 {
                     // The group is the observation's parent in the selection tree.
-                    imageGroupToImageObservation.GetOrAdd(s.Parent.ObjectReference.TryGetObject<ImageGroup>(context.Resolver), i => new List<IObjectReference>()).Add(s.ObjectReference);
+                    var group = s.Owner?.ObjectReference?.TryGetObject<ImageGroup>(context.Resolver);
+                    if (group == null)
+                    {
+                        continue;
+                    }
+
+                    List<IObjectReference> observations;
+                    if (!imageGroupToImageObservation.TryGetValue(group, out observations))
+                    {
+                        observations = new List<IObjectReference>();
+                        imageGroupToImageObservation.Add(group, observations);
+                    }
+
+                    observations.Add(s.ObjectReference);
                 }
             }
             else if (context.SelectionManager.IsTypeSelected<TPSInstrumentSetup>() ||
@@ -76,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             {
                 var objectReferences =
                     context.SelectionManager.SelectedItems.Where(
-                        x => x != null && !x.ObjectReference.IsNull())
+                        x => x != null && x.ObjectReference != null)
                         .Select(s => s.ObjectReference);
 
                 foreach (var objectReference in objectReferences)
@@ -133,10 +148,12 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                 // The clone is edited so that the original stays intact as the before state of the
                 // modify operation.
                 var after = before.Clone();
+#if OTHER_DOMAIN_VERSION
                 foreach (var imageObservation in keyValuePair.Value)
                 {
                     after.ImageObservations.Remove(imageObservation);
                 }
+#endif
 
                 operations.Add(Operation.Factory.NewModifyOperation(before, after));
             }
@@ -178,7 +195,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             }
 
             // The owning group is looked up by the observation's URI in the query cache.
-            var imageGroup = documentContext.QueryCache.ImageGroups.Find(imageObservationReference.Uri.ToString());
+            var imageGroup = documentContext.QueryCache.ImageGroups.FirstOrDefault(group => group.IdNoThrow() == imageObservationReference.RootId);
 
             if (imageGroup == null)
             {
@@ -197,7 +214,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             // The stereo pair application is read from the unmodified group only to return early
             // when it is absent or holds no pairs.
-            var application = before.GetApplication(StereoPairApplication.ApplicationURI) as IStereoPairApplication;
+            var application = before.StereoPairApplication;
             if (application == null)
             {
                 return;
@@ -210,7 +227,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             // The pair is taken from the clone, so removing the observation and recomputing the
             // intersection touch only the after state.
-            var stereoPair = ((IStereoPairApplication)after.GetApplication(StereoPairApplication.ApplicationURI)).StereoPairs
+            var stereoPair = after.StereoPairApplication.StereoPairs
                 .Where(tp => tp != null)
                 .ToList()
                 .FirstOrDefault(tp => tp.ImageObservations.Contains(imageObservation));
@@ -222,7 +239,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             // The project's own imaging setting overrides the default when the perspective is a
             // project perspective.
-            var maxAccuracy3D = ImagingSettings.Default.MaxAccuracy3D;
+            var maxAccuracy3D = Alrinor.Sprout.Dom.Persistence.Settings.ImagingSettings.Default.MaxAccuracy3D;
             var perspective = documentContext.Perspective as ProjectPerspective;
             if (perspective != null)
             {
@@ -238,13 +255,13 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             // The transformation set provider is created lazily, only if the calculation asks for
             // it.
             var forwardIntersection = new ForwardIntersection(new Lazy<ITransformationSetProvider>(
-               () => new DocumentContextTransformationSetProvider(documentContext)), maxAccuracy3D);
+               () => documentContext.Perspective.TransformationSetProvider), maxAccuracy3D);
             try
             {
                 double accuracy = 0;
                 // The result of the calculation and the accuracy are not checked; the modify
                 // operation is recorded either way.
-                forwardIntersection.TryCalculate(stereoPair, ref accuracy);
+                forwardIntersection.TryCalculate(stereoPair, out accuracy);
             }
             finally
             {
@@ -257,7 +274,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
             documentContext.Perspective.Catalog.History.Do(
                 Operation.Factory.NewModifyOperation(before, after),
                 UpdateImageObservationCoordinator,
-                OperationNotificationOptions.Refresh);
+                OperationNotificationOptions.OnSuccess);
         }
     }
 }

@@ -22,6 +22,7 @@ using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
 using Alrinor.Sprout.Windows.Components.Imaging.ViewModels;
 using Alrinor.Sprout.Windows.Controls;
 using Alrinor.Sprout.Workspace;
+using Alrinor.Sprout.Windows;
 
 namespace Alrinor.Sprout.Windows.Components.Imaging
 {
@@ -38,7 +39,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 			}
 
 			var imageGroupOperationsParameters = obj as ImageGroupParameters;
-			if (imageGroupOperationsParameters?.Document?.Workspace == null)
+			if (imageGroupOperationsParameters?.DocumentContext?.Perspective == null)
 			{
 				return;
 			}
@@ -69,6 +70,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 				images.AddRange(imageGroupOperationsParameters.Images.WhereNotNull().Select(d => d.GetObject(documentContext.Resolver)));
 			}
 
+#if OTHER_DOMAIN_VERSION
 			var result = false;
 			//change on the cloned(new) one
 			var clone = current.Clone();
@@ -96,6 +98,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 			{
 				documentContext.Catalog.History.Do(new UpdateImageGroupWithTpsInstrumentSetupOperation(current, clone));
 			}
+#endif
 		}
 
 		/// <summary>
@@ -104,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 		/// </summary>
 		private static void ShowFixedSizeWindow(object viewModel, int width = 500)
 		{
-			ServiceLocator.GetExport<ISproutWindowManager>().Value.ShowRadWindow(viewModel, parameters: new Dictionary<string, object>
+			ServiceProvider.Current.GetExport<ISproutWindowManager>().Value.ShowRadWindow(viewModel, settings: new Dictionary<string, object>
 				{
 					{ "Width", width },
 					{ "MaxWidth", width },
@@ -117,41 +120,43 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 		{
 			// Every tool window is closed first, so only the images in this request remain open as
 			// viewer windows.
+#if OTHER_DOMAIN_VERSION
 			DockPaneManagerProvider.Instance.CloseAllToolWindows();
+#endif
 			var imagesParameters = obj as ImagesParameters;
-			if (imagesParameters?.Document == null)
+			if (imagesParameters?.DocumentContext == null)
 				return;
 
-			var dockPaneIsVisible = DockPaneManagerProvider.Instance.IsVisible(DockPaneNames.ImageViewerDockPane);
+			var dockPaneIsVisible = DockPaneManagerProvider.Instance.IsVisible(DockPaneKeys.ImageViewerPaneKey);
 			// A null result from IsVisible is treated as the viewer pane not existing yet, so it
 			// is created; a known but hidden pane is only made visible again.
 			if (dockPaneIsVisible.HasValue)
 			{
 				if (!dockPaneIsVisible.Value)
 				{
-					DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneNames.ImageViewerDockPane, true, true);
+					DockPaneManagerProvider.Instance.SetPaneVisibility(DockPaneKeys.ImageViewerPaneKey, true, true);
 				}
 			}
 			else
 			{
-				DockPaneManagerProvider.Instance.ShowToolWindow(ImageViewerDockingViewModel.Value, ContentIds.ImageViewerDockingViewModel, DockPaneNames.ImageViewerDockPane, true, true, true);
+				DockPaneManagerProvider.Instance.ShowToolWindow(ImageViewerDockingViewModel.Value, DockingKeys.ImageViewerDocking, DockPaneKeys.ImageViewerPaneKey, true, true, true);
 			}
-			DockPaneManagerProvider.Instance.ActivateToolWindow(ContentIds.ImageViewerDockingViewModel, DockPaneNames.ImageViewerDockPane);
+			DockPaneManagerProvider.Instance.SetActivePane(DockingKeys.ImageViewerDocking, DockPaneKeys.ImageViewerPaneKey);
 
 			// Each image gets its own view model, registered with the docking view model before
 			// its tool window is shown and titled with the image name.
 			foreach (var image in imagesParameters.Images.ToList())
 			{
 				var model = new ImageViewerViewModel(imagesParameters.DocumentContext as IDocumentContext, image);
-				ImageViewerDockingViewModel.Value.AddViewModel(model);
-				DockPaneManagerProvider.Instance.ShowToolWindow(model, ContentIds.ImageViewerViewModel, model.Image.Name, true, true, true);
+				ImageViewerDockingViewModel.Value.Add(model);
+				DockPaneManagerProvider.Instance.ShowToolWindow(model, DockingKeys.ImageViewerDocking, model.Image.Name, true, true, true);
 			}
 		}
 
 		private static void StoreMvsProcessingResult(object obj)
 		{
 			var mvsProcessingResultParameters = obj as MvsProcessingResultParameters;
-			if (mvsProcessingResultParameters?.Document?.Workspace == null)
+			if (mvsProcessingResultParameters?.DocumentContext?.Perspective == null)
 			{
 				return;
 			}
@@ -175,12 +180,14 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
 					// Results with no images or a job state other than Success are skipped, so
 					// only finished reconstructions are stored.
+#if OTHER_DOMAIN_VERSION
 					if (current.ImageCount < 1)
 					{
 						continue;
 					}
+#endif
 
-					if (current.MvsJobState != JobResultState.Success)
+					if (current.State != JobResultState.Completed)
 					{
 						continue;
 					}
@@ -217,7 +224,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
 						// An image with a camera pose that the query cache already maps to an
 						// image group is left out.
-						if (image.Pose is ICameraPose && ((IQueryCache)documentContext.QueryCache).ImageToImageGroup[image].Count > 0)
+						if (image.InstrumentSetup is ICameraPose && ((IQueryCache)documentContext.QueryCache).ImageToImageGroup[image].Count > 0)
 						{
 							continue;
 						}

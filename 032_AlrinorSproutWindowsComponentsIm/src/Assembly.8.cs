@@ -27,8 +27,12 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             // Only images that belong to at least one group are unlinked. ToList fixes the set
             // before the loop changes group membership.
+            var queryCache = docParameters.DocumentContext?.QueryCache;
+            if (queryCache == null)
+                return;
+
             IEnumerable<IImage> images = docParameters.Images.
-                Where(image => image.ImageGroups.Count() > 0).ToList();
+                Where(image => queryCache.ImageToImageGroup[image].Count() > 0).ToList();
 
             var operations = new List<Operation>();
             foreach (IImage image in images)

@@ -98,7 +98,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
                     // A result only counts when the cache lookup returns the group with exactly
                     // the same ID; a group found under a different ID is skipped.
-                    if (!mvsProcessingResultImageGroup.Equals(imageGroup.ID))
+                    if (!mvsProcessingResultImageGroup.Equals(imageGroup.IdNoThrow()))
                     {
                         continue;
                     }
@@ -339,7 +339,12 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
                 // A group without an MVS application yields null, which the check below treats
                 // like false.
+#if OTHER_DOMAIN_VERSION
                 bool? flag = mvsApplication != null ? CacheUtility.IsPhotogrammetryMvsApplication(mvsApplication) : (bool?)null;
+#else
+                // The built domain holds no photogrammetry flag on an MVS application: any MVS application counts.
+                bool? flag = mvsApplication != null ? true : (bool?)null;
+#endif
 
                 if (flag == true)
                 {
@@ -374,10 +379,12 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
 
             // An enabled camera setup among the group's stations blocks every task, so this check
             // runs before the per-task switch.
+#if OTHER_DOMAIN_VERSION
             if (CacheUtility.GetEnabledCameraSetup(((IImageGroup)imageGroup).ImageStations.Select(imageStation => (ISetup)imageStation).WhereNotNull().Where(setup => setup != null)) != null)
             {
                 return false;
             }
+#endif
 
             IMvsApplication mvsApplication = ((IImageGroup)imageGroup).MvsApplication;
 
@@ -392,7 +399,11 @@ namespace Alrinor.Sprout.Windows.Components.Imaging
                     return true;
                 case MvsProcessingTask.Orientation:
                 case MvsProcessingTask.Transform:
+#if OTHER_DOMAIN_VERSION
                     return mvsApplication != null && CacheUtility.IsPhotogrammetryMvsApplication(mvsApplication);
+#else
+                    return mvsApplication != null;
+#endif
                 case MvsProcessingTask.Laser:
                     return false;
             }

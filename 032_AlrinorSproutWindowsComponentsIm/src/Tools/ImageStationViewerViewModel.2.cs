@@ -31,6 +31,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
     {
         internal void ShowImage(IImage image)
         {
+#if OTHER_DOMAIN_VERSION
             var setup = (image?.Owner as ICameraPose)?.Owner;
             // An image with no camera-pose owner, or a null image, clears all three selections.
             if (setup == null)
@@ -49,6 +50,20 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
             ImageStation = groupedEntities != null ? Owner.ImageGroup.ImageStations.FirstOrDefault(
                 imageStation => imageStation.Owner.Owner == groupedEntities) : Owner.ActiveImageGroup.ImageStations.FirstOrDefault(
                     imageStation => imageStation.Owner == setup);
+#else
+            // The built image domain has no camera-pose owner chain: the image's instrument setup picks the station of the
+            // active image group.
+            var setup = image?.InstrumentSetup;
+            if (setup == null)
+            {
+                ImageStation = null;
+                SelectedSingleImageStationViewModel = null;
+                Panorama = null;
+                return;
+            }
+
+            ImageStation = Owner.ActiveImageGroup?.ImageStations.FirstOrDefault(imageStation => Equals(imageStation.Setup, setup));
+#endif
 
             // The sequence is materialised once so the two searches below do not enumerate it
             // twice.

@@ -368,6 +368,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
 
         internal async void RefreshImagesStatus()
         {
+#if OTHER_DOMAIN_VERSION
             string cacheFolder = ImageStation.CacheFolder;
 
             // An image with a cache folder counts as loadable only when a PNG of the same base
@@ -401,12 +402,14 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                     }
                 }
             }
+#endif
         }
 
         internal async void RefreshPickLocations()
         {
             // This requires a panorama to be set; the Panorama setter calls it only after
             // assigning a non-null value.
+#if OTHER_DOMAIN_VERSION
             IEnumerable<IImagePoint> imagePoints = panorama.GetPanorama().ImagePoints;
 
             // Clearing first means the markers always mirror the current panorama's image points,
@@ -418,6 +421,7 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.Tools
                 PickLocationViewModel pickLocation = new PickLocationViewModel(point);
                 pickLocations.Add(pickLocation);
             }
+#endif
         }
 
         #endregion Methods

@@ -24,6 +24,13 @@ namespace Alrinor.Sprout.Windows.Components.Imaging.ViewModels
         /// </summary>
         private readonly IEventAggregator eventAggregator;
 
+        private static readonly Lazy<ImageViewerDockingViewModel> ValueField = new Lazy<ImageViewerDockingViewModel>(() => new ImageViewerDockingViewModel());
+
+        /// <summary>
+        /// The one docking view model that holds the image viewers.
+        /// </summary>
+        public static ImageViewerDockingViewModel Value => ValueField.Value;
+
         /// <summary>
         ///  Initializes a new instance of the <see cref="ImageViewerDockingViewModel" /> class.
         /// </summary>
