@@ -38,6 +38,16 @@ namespace Alrinor.Sprout.Operations {
             this.operations = new List<Operation>();
         }
 
+        /// <summary>
+        /// Creates the traverse application together with its adjustment results (042's traverse wizard), the way
+        /// ModifyTPSTraverseApplicationAdjustmentOperation carries them for a modified one.
+        /// </summary>
+        public CreateTPSTraverseApplicationOperation(IEntity traverseApplication, AdjustmentResult adjustmentResult, AdjustmentKernelResult adjustmentKernelResult)
+            : this(new OperationContext(traverseApplication)) {
+            this.adjustmentResult = adjustmentResult;
+            this.adjustmentKernelResult = adjustmentKernelResult;
+        }
+
 
         /// <summary>
         /// Gets the Audit Log Entry Kind of this Operation.

@@ -206,6 +206,8 @@ namespace Alrinor.Sprout.Dom
         ReducedObservation = 2114,
         Reference = 2115,
         TPSSetupPoint = 2116,
-        TpsOrientationTarget = 2117
+        TpsOrientationTarget = 2117,
+        // Name that 076 (Alrinor.Sprout.Windows.Components.Geospatial) uses for a web image's camera pose point.
+        FoundedPoint = 2118
     }
 }

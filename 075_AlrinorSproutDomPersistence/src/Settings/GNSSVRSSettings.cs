@@ -81,5 +81,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         {
             return base.GetHashCode();
         }
+        // The settings a perspective without project settings uses (069, Alrinor.Sprout.Windows.Components.Gnss).
+        public static GNSSVRSSettings Default { get; } = new GNSSVRSSettings();
     }
 }

@@ -348,5 +348,8 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         }
 
         #endregion Methods
+
+        // Appended for 076: IGeospatialServiceSettings.AssociatedZoomLevel (not persisted).
+        public int? AssociatedZoomLevel { get; set; }
     }
 }

@@ -90,5 +90,8 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         /// Gets or sets a value indicating whether the axis orientation is inverted (NE or EN) 
         /// </summary>
         bool InvertAxisOrientation { get; set; }
+
+        // Appended for 076 (Alrinor.Sprout.Windows.Components.Geospatial): the zoom level whose tiles the feature-info pick tool queries (null: none).
+        int? AssociatedZoomLevel { get; set; }
     }
 }

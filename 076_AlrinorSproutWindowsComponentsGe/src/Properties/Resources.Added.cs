@@ -62,5 +62,11 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Properties
         public static string WebMapService_Kind => ResourceManager.GetString("WebMapService_Kind", resourceCulture);
 
         public static string БазоваКарта => ResourceManager.GetString("БазоваКарта", resourceCulture);
+
+        /// <summary>Menu labels (the feature-info tool's context menu).</summary>
+        public static class Labels
+        {
+            public static string Clear => ResourceManager.GetString("Labels_Clear", resourceCulture);
+        }
     }
 }

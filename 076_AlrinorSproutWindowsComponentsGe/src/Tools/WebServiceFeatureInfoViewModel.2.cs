@@ -54,13 +54,13 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
         }
 
         public NodeViewModel<ContextMenuItemViewModel> GetCustomContextMenu(Ray3 position, IEnumerable<IIntersectionResult> intersectedItems) {
-            return new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.Labels.Clear, Resources.Labels.Clear, null), new string[0]);
+            return new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.Labels.Clear, Resources.Labels.Clear, (System.Windows.Input.ICommand)null), new string[0]);
         }
 
 #pragma warning disable 67
 
         public void PickItem(IIntersectionResult item, Ray3 worldRay, Vector3D worldPos) {
-            PickItem(item);
+            PickedProc(item);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
             // The document context is looked up again only when none exists or its project has
             // been disposed. A disposed project during the lookup ends activation early, before
             // any mode registration or subscriptions.
-            if (DocumentContext?.Project == null || DocumentContext.Project.IsDisposed) {
+            if (!(DocumentContext?.Perspective is ProjectPerspective projectPerspective) || projectPerspective.IsDisposed) {
                 try {
                     if (DocumentContextManager.Value.TryGetProjectDocumentContext(out IDocumentContext documentContext)) {
                         DocumentContext = documentContext;
@@ -146,8 +146,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
 
             // The mode is registered only when no handler for WebFeatureQueryIdentify exists yet,
             // so reactivating the panel does not register it a second time.
-            if (!((GraphicalViewModeManager) ProjectGraphicalViewModeManager.Instance).Handlers.ContainsKey(GraphicalViewMode.WebFeatureQueryIdentify)) {
-                ProjectGraphicalViewModeManager.Instance.SetMode(this);
+            if (!((GraphicalViewModeManager) ProjectGraphicalViewModeManager.Instance).Handlers.ContainsKey(GraphicalViewMode.WebServiceFeatureInfo)) {
+                ProjectGraphicalViewModeManager.Instance.RegisterHandler(this);
             }
 
             DetermineSelectedGeospatialService();
@@ -184,7 +184,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
             // Teardown happens only on close. A plain deactivation keeps subscriptions, mode
             // registration and results so the panel can be shown again without rebuilding them.
             if (close) {
-                Session session = SessionManager.Instance.Session;
+                Session session = SessionManager.Instance.ActiveSession as Session;
 
                 if (session != null) {
                     session.EventAggregator.Unsubscribe(this);
@@ -192,7 +192,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
 
                 serviceSettingsGovernor.EventAggregator.Unsubscribe(this);
 
-                ProjectGraphicalViewModeManager.Instance.RemoveMode(this);
+                ProjectGraphicalViewModeManager.Instance.UnregisterHandler(this);
 
                 ((GraphicalViewModeManager) ProjectGraphicalViewModeManager.Instance).SetDefaultMode();
                 ((GraphicalViewModeManager) ProjectGraphicalViewModeManager.Instance).OnViewModeChanged -= OnViewModeChanged;
@@ -226,7 +226,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
         protected override void OnInitialize() {
             base.OnInitialize();
 
-            Session session = SessionManager.Instance.Session;
+            Session session = SessionManager.Instance.ActiveSession as Session;
 
             // With no session yet, the panel does not hear session events until it is initialized
             // again.
@@ -269,7 +269,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools {
                 return;
             }
 
-            SelectedGeospatialService = geospatialServices.FirstOrDefault(x => x.Selected);
+            SelectedGeospatialService = geospatialServices.FirstOrDefault(x => x.IsActive);
         }
     }
 }

@@ -58,7 +58,7 @@ public sealed partial class WebServiceFeatureInfoViewModel : Screen, IViewModeHa
         if (items is null || items.Count == 0) return null;
 
         using ICatalogOperationUnit catalogOperationUnit =
-         DocumentContext.OperationUnitManager.CreateCatalogOperationUnit();
+         (ICatalogOperationUnit)DocumentContext.Catalog.BeginRead();
 
         // SingleOrDefault throws if the catalog holds more than one lookup table; with none, a
         // fresh table is used instead.
@@ -70,13 +70,13 @@ public sealed partial class WebServiceFeatureInfoViewModel : Screen, IViewModeHa
         CodeTableBuilder codeTableBuilder = new();
 
         // code group
-        CodeGroup codeGroup = (CodeGroup)Resources.UserEnteredCodeGroup.CloneAsUserEntered();
+        CodeGroup codeGroup = CodeGroup.CreateDefaultCodeGroup();
 
-        IEnumerable<ICode> codes = items.Select(item => item.Display?.Code).WhereNotNull();
+        IEnumerable<ICode> codes = items.Select(item => item.Value?.CreateCode()).WhereNotNull();
         // Codes are compared by Value, not by reference, so two selected features carrying the
         // same code value contribute one entry to the group.
         foreach (ICode? code in codes)
-            if (!codeGroup.Codes.Any(c => c.Value.CompareTo(code.Value) == 0))
+            if (!codeGroup.Codes.Any(c => c.Name.CompareTo(code.Name) == 0))
             {
                 codeGroup.Codes.Add(code);
             }
@@ -86,18 +86,17 @@ public sealed partial class WebServiceFeatureInfoViewModel : Screen, IViewModeHa
         if (codeGroup.Codes.Count == 0) return null;
 
         // add the code group to the code table builder
-        codeTableBuilder.Add(codeGroup);
+        codeTableBuilder.AddCodeGroup(codeGroup);
 
-        // The existing table is mutated in place before the operation is built, so it already
-        // holds the user-entered group.
-        CodeLookupTable lookupTable = codeLookupTable;
+        // The change goes into a writable clone of the table, and a modify operation from the old
+        // table to the clone makes it undoable.
+        CodeLookupTable lookupTable = (CodeLookupTable)codeLookupTable.CreateWritableClone();
 
         // user entered code lookup table
-        lookupTable.Add(DataSource.UserEntered, codeTableBuilder);
+        lookupTable.AddFieldCodeTable(DataSource.UserEntered, codeTableBuilder, true);
 
         // terrain classification operation
-        Operation? operation = Resources.ClassificationProperty.
-         GetAddCodeValueOperation(lookupTable, true, codeGroup);
+        Operation? operation = Operation.Factory.NewModifyOperation(codeLookupTable, lookupTable);
         return operation;
     }
 

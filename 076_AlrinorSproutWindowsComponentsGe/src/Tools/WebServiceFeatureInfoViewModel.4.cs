@@ -50,14 +50,14 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 				webFeatureInfoItemViewModel.PropertyChanged -= OnItemViewModelPropertyChanged;
 				// The item's shapes and markers are cleared by its key before the item leaves the
 				// list.
-				ClearTemporaryShapes(new[] { webFeatureInfoItemViewModel.Key });
-				WebFeatureInfoItemViewModels.RemoveWhere(node => node.Item == webFeatureInfoItemViewModel);
+				ClearTemporaryShapes(new[] { webFeatureInfoItemViewModel.Id });
+				WebFeatureInfoItemViewModels.RemoveWhere(node => node.Value == webFeatureInfoItemViewModel);
 				return;
 			}
 
-			if (e.PropertyName == "RequestedWebFeatureInfoKind")
+			if (e.PropertyName == "SelectedWebFeatureInfoKind")
 			{
-				preferedWebFeatureInfoKind = webFeatureInfoItemViewModel.RequestedWebFeatureInfoKind;
+				preferedWebFeatureInfoKind = webFeatureInfoItemViewModel.SelectedWebFeatureInfoKind;
 				return;
 			}
 
@@ -68,13 +68,13 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 				foreach (var feature in webFeatureInfoItemViewModel.Entities.OfType<IFeature>())
 				{
 					var shapeFeature = feature;
-					if (!shapeFeature.IsLocal)
+					if (!shapeFeature.IsLocalGrid())
 					{
 						// The clone is transformed instead of the listed entity, so the item keeps
 						// its original coordinates.
 						shapeFeature = shapeFeature.Clone();
 						var shapeTransform = new ShapeTransform(shapeFeature, ((IPerspective)DocumentContext.Perspective).TransformationSetProvider);
-						if (!shapeFeature.Shape.TryTransform(shapeTransform))
+						if (!shapeFeature.Shape.Transform(shapeTransform))
 						{
 							// Features whose shape cannot be transformed into the local system are
 							// not drawn.
@@ -85,13 +85,13 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 					temporaryShapes.Add(new LayeredStyledShape(shapeFeature.Shape, (IShapeStyle)shapeFeature.Layer.Style, shapeFeature.Layer));
 				}
 
-				var pointLayer = (IPredefinedLayer)shapeManager.Model.TechnicalPointLayer;
+				var pointLayer = (IPredefinedLayer)shapeManager.PredefinedLayers.Point;
 				foreach (var technicalPoint in webFeatureInfoItemViewModel.Entities.OfType<ITechnicalPoint>())
 				{
 					var position = technicalPoint.Position;
-					if (!position.IsLocal)
+					if (!position.IsLocal())
 					{
-						position = ((IPerspective)DocumentContext.Perspective).TransformationSetProvider.Convert(technicalPoint).Position;
+						position = ((IPerspective)DocumentContext.Perspective).TransformationSetProvider.Convert(technicalPoint).LocalGridPosition;
 						if (position == null)
 						{
 							// A null position means the conversion failed, so this point gets no
@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 					var overlayRectangle = new OverlayRectangle(8d, 8d, (IPoint3)position, pointLayer, (IShapeStyle)pointLayer.Style);
 					// The item's key is the same key passed to ClearTemporaryShapes when the item
 					// is removed.
-					overlayRectangle.Key = webFeatureInfoItemViewModel.Key;
+					overlayRectangle.Id = webFeatureInfoItemViewModel.Id;
 					overlayShapes.Add(overlayRectangle);
 				}
 
@@ -139,7 +139,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 		{
 			// After shapes reload, the gathered shapes and markers are shown again, but only while
 			// the web feature info view mode is active.
-			if (ProjectGraphicalViewModeManager.Instance.ActiveMode != GraphicalViewMode.WebFeatureInfo)
+			if (ProjectGraphicalViewModeManager.Instance.ActiveMode != GraphicalViewMode.WebServiceFeatureInfo)
 			{
 				return;
 			}
@@ -171,7 +171,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 
 		private void PaneStateChanged(object sender, PaneStateChangedEventArgs e)
 		{
-			if (string.Equals(e.PaneName, ComponentKey.Pane.QueryWebFeatureInfoModelTree, StringComparison.Ordinal))
+			if (string.Equals(e.PaneKey, PaneIds.WEB_SERVICE_FEATURE_INFO, StringComparison.Ordinal))
 			{
 				// Hiding the query pane deactivates the tool if it is active.
 				if (!e.IsVisible && IsActive)

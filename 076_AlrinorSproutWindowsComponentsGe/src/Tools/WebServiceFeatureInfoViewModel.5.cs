@@ -57,7 +57,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
                 if (imageData == null)
                     return;
 
-                var instrumentImage = new Image() { CameraKind = CameraKind.Standard, ImageKind = ImageKind.Image };
+                var instrumentImage = new Image() { CameraKind = CameraKind.Standard, ImageKind = ImageKind.Photo };
                 instrumentImage.DataSource = new DataSource()
                 {
                     Creator = imageSource.UserName,
@@ -92,13 +92,13 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
                             Position = position
                         });
 
-                    lazyMediaTags.Value.Add(MediaTags.CameraX, position.X);
-                    lazyMediaTags.Value.Add(MediaTags.CameraY, position.Y);
+                    lazyMediaTags.Value.Add(Alrinor.Sprout.Dom.Imaging.ImageMetadata.MediaTags.CameraX, position.X);
+                    lazyMediaTags.Value.Add(Alrinor.Sprout.Dom.Imaging.ImageMetadata.MediaTags.CameraY, position.Y);
 
                     // Height is optional, so a position with only X and Y gives just the two
                     // horizontal tags.
                     if (position.HasZ())
-                        lazyMediaTags.Value.Add(MediaTags.CameraZ, position.Z);
+                        lazyMediaTags.Value.Add(Alrinor.Sprout.Dom.Imaging.ImageMetadata.MediaTags.CameraZ, position.Z);
                 }
 
                 var cameraMake = imageSource.CameraMake;
@@ -107,8 +107,8 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
                 // written.
                 if (!string.IsNullOrEmpty(cameraMake) && !string.IsNullOrEmpty(cameraModel))
                 {
-                    lazyMediaTags.Value.Add(MediaTags.CameraMake, cameraMake);
-                    lazyMediaTags.Value.Add(MediaTags.CameraModel, cameraModel);
+                    lazyMediaTags.Value.Add(Alrinor.Sprout.Dom.Imaging.ImageMetadata.MediaTags.Make, cameraMake);
+                    lazyMediaTags.Value.Add(Alrinor.Sprout.Dom.Imaging.ImageMetadata.MediaTags.Model, cameraModel);
                 }
 
                 if (lazyMediaTags.IsValueCreated)

@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 			var wmsServer = serviceServer as WmsServer;
 			if (wmsServer != null)
 			{
-				var wmsLayers = WmsServer.GetLayers(wmsServer.Layer, l => l.QueryVisible);
+				var wmsLayers = WmsServer.GetLayers(wmsServer.Layer, l => l.IsQueryable);
 				foreach (var wmsLayer in wmsLayers)
 				{
 					// WMS layers use the preferred info kind, while ArcGIS sublayers below are

@@ -22,10 +22,10 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
         #region Fields
 
         private static readonly string DefaultImageName = System.IO.Path.Combine(System.IO.Path.GetTempPath(),
-            Alrinor.Sprout.Branding.Brand.BrandName, nameof(WebServiceFeatureInfoViewModel));
+            Alrinor.Sprout.Branding.Product.Name, nameof(WebServiceFeatureInfoViewModel));
 
         private static readonly System.Lazy<Alrinor.Sprout.Windows.Components.Contracts.IDocumentContextManager>
-            DocumentContextManager = Alrinor.Sprout.Windows.Utility.ComponentServices.CreateWarmUpLazy<Alrinor.Sprout.Windows.Components.Contracts.IDocumentContextManager>();
+            DocumentContextManager = new System.Lazy<Alrinor.Sprout.Windows.Components.Contracts.IDocumentContextManager>(() => Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<Alrinor.Sprout.Windows.Components.Contracts.IDocumentContextManager>().Value);
 
         private new static readonly NLog.Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 
             // A subscription to a static manager event keeps this instance reachable for as long
             // as the handler stays attached.
-            Control.DockPaneManager.PaneStateChanged += PaneStateChanged;
+            Alrinor.Sprout.Windows.DockPaneManagerProvider.Instance.PaneStateChanged += PaneStateChanged;
 
             serviceSettingsGovernor = Alrinor.Sprout.Workspace.SettingGovernor.Get<ServiceSettings>();
 
@@ -86,7 +86,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
 
             // The cursor is loaded synchronously on the UI thread, because WPF cursor objects
             // belong to the dispatcher thread.
-            CommonServices.UIThreadDispatcher.Invoke(new System.Action(LoadCursor));
+            Caliburn.Micro.Execute.OnUIThread(LoadCursor);
         }
 
         #endregion Constructors
@@ -105,12 +105,10 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
         /// nodes, values and objects are skipped, and a null collection gives false.
         /// </summary>
         public bool CanCopyToCodeTable => WebFeatureInfoItemViewModels?.Any(n =>
-            n?.Value?.GeospatialObjectViewModels != null &&
-            n.Value.GeospatialObjectViewModels.Any(g => g != null && g.ExtraProperties != null)) == true;
+            n?.Value?.CanCopyToCodeTable == true) == true;
 
         public bool CanCopyToLibrary => WebFeatureInfoItemViewModels?.Any(n =>
-            n?.Value?.GeospatialObjectViewModels != null &&
-            n.Value.GeospatialObjectViewModels.Any(g => g is WebFeatureInfoGeospatialObjectViewModel vm)) == true;
+            n?.Value?.CanCopyToLibrary == true) == true;
 
         public bool CanPan => true;
 
@@ -180,18 +178,18 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
             // Selecting is not stored in this class. It reflects whether the shared view mode
             // manager has this tool's mode active, and setting it to false restores the default
             // mode.
-            get => DocumentContext.ViewModeManager.ActiveMode ==
+            get => ProjectGraphicalViewModeManager.Instance.ActiveMode ==
                    Alrinor.Sprout.Interactivity.GraphicalViewMode.WebServiceFeatureInfo;
             set
             {
                 if (value)
                 {
-                    DocumentContext.ViewModeManager.ActivateMode(
-                        Alrinor.Sprout.Interactivity.GraphicalViewMode.WebServiceFeatureInfo);
+                    ProjectGraphicalViewModeManager.Instance.ActivateMode(
+                        Alrinor.Sprout.Interactivity.GraphicalViewMode.WebServiceFeatureInfo, null);
                 }
                 else
                 {
-                    DocumentContext.ViewModeManager.SetDefaultMode();
+                    ProjectGraphicalViewModeManager.Instance.SetDefaultMode();
                 }
 
                 NotifyOfPropertyChange(nameof(IsSelecting));
@@ -266,7 +264,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
             // without a zoom level accepts no picks.
             return !(!(item is Alrinor.Sprout.Interactivity.IImageTilePointIntersectionResult imageTilePointItem)
                      || !SelectedGeospatialService.AssociatedZoomLevel.HasValue
-                     || SelectedGeospatialService.AssociatedZoomLevel.Value != imageTilePointItem.ZoomLevel);
+                     || SelectedGeospatialService.AssociatedZoomLevel.Value != imageTilePointItem.TileDefinition.ZoomLevel);
         }
 
         public void Confirm()
@@ -373,7 +371,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
             {
                 // Running the operation through the history makes code creation undoable. When no
                 // operation can be built, nothing happens.
-                DocumentContext.OperationHistory.Do(operation);
+                DocumentContext.Catalog.History.Do(operation);
             }
         }
 
@@ -394,9 +392,7 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
                 System.Collections.Generic.List<Alrinor.Sprout.Windows.ViewModels.NodeViewModel<WebFeatureInfoItemViewModel>>
                     vm = WebFeatureInfoItemViewModels
                         .Where(n =>
-                            n?.Value?.GeospatialObjectViewModels != null &&
-                            n.Value.GeospatialObjectViewModels.Any(g =>
-                                g is WebFeatureInfoGeospatialObjectViewModel)).ToList();
+                            n?.Value?.CanCopyToLibrary == true).ToList();
 
                 if (vm.Count == 0)
                 {
@@ -426,11 +422,11 @@ namespace Alrinor.Sprout.Windows.Components.Geospatial.Tools
                 Alrinor.Sprout.Extensions.CollectionExtensions.AddIfNotNull(entityOperations, GetCreateCodeOperation());
 
                 entityOperations.AddRange(entities.Select(entity =>
-                    Alrinor.Sprout.Operations.OperationFactory.Default.NewAddEntityOperation(entity)));
+                    Alrinor.Sprout.Operations.Operation.Factory.NewCreateOperation(entity)));
 
                 // created operation for adding to library
-                DocumentContext.OperationHistory.Do(
-                    Alrinor.Sprout.Operations.OperationFactory.Default.NewSingleOrCompositeOperation(
+                DocumentContext.Catalog.History.Do(
+                    Alrinor.Sprout.Operations.Operation.Factory.NewSingleOrCompositeOperation(
                         entityOperations));
             }
             catch (Exception e)

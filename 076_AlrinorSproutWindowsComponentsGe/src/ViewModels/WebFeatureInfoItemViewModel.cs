@@ -36,7 +36,7 @@ using FeatureQueryResult = Esri.ArcGISRuntime.Data.FeatureQueryResult;
 
 namespace Alrinor.Sprout.Windows.Components.Geospatial.ViewModels
 {
-  public sealed class WebFeatureInfoItemViewModel : BaseViewModel, Identifyable
+  public sealed partial class WebFeatureInfoItemViewModel : BaseViewModel, Identifyable
   {
     private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
     private readonly IDocumentContext documentContext;

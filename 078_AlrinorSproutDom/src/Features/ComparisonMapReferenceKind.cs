@@ -64,6 +64,8 @@ namespace Alrinor.Sprout.Dom.Features {
 
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
         Point = 12,
-        Mesh = 13
+        Mesh = 13,
+        // Name that 043 (Alrinor.Sprout.Windows.Components.ProjectNavigator) uses: a reference to an as-built survey comparison map.
+        AsBuiltSurvey = 14
     }
 }

@@ -17,6 +17,10 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// <remarks>This mode is not possible with default auto processing.</remarks>
         IndependentSets = 2,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        NonStop = 3
+        NonStop = 3,
+
+        // Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
+        Automatic = 4,
+        PreferRinex = 5
     } // AutoProcessingMode
 } // Alrinor.Sprout.Dom.Gnss

@@ -19,6 +19,9 @@ namespace Alrinor.Sprout.Dom.Gnss
 		/// </summary>
 		ByTime = 2,
 		// Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-		AllFixOrRoughPrefferred = 3
+		AllFixOrRoughPrefferred = 3,
+		// Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
+		AverageOfRaw = 4,
+		AverageOfFixed = 5
 	} // CoordinateSeedingStrategy
 } // Alrinor.Sprout.Dom.Gnss

@@ -480,7 +480,11 @@ namespace Alrinor.Sprout.Dom.Gnss
         /// </summary>
         IonoFree = 3,
         // Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-        Single = 4
+        Single = 4,
+
+        // Name that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
+        ATK = 5,
+        Fixed = 6
     }
 
 
@@ -539,7 +543,12 @@ namespace Alrinor.Sprout.Dom.Gnss
         Reference = 6,
 
         // Name that 081 (Alrinor.Sprout.Reporting) uses.
-        SinglePointPosition = 7
+        SinglePointPosition = 7,
+
+        // Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
+        Phase = 8,
+        CodePhase = 9,
+        SProcessing = 10
     }
 
     /// <summary>

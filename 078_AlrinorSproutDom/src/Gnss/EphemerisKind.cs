@@ -28,6 +28,10 @@ namespace Alrinor.Sprout.Dom.Gnss
 		// Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
 		BroadcastDataError = 1 << 3,
 		PartiallyMissing = 1 << 4,
-		Ultra3 = 1 << 5
+		Ultra3 = 1 << 5,
+		// Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
+		Approx = 1 << 6,
+		Rapid = 1 << 7,
+		Final = 1 << 8
 	} // EphemerisKind
 } // Alrinor.Sprout.Dom.Gnss

@@ -1009,5 +1009,10 @@ namespace Alrinor.Sprout.Dom.Gnss
             return new GNSSProcessingParameters(this);
         }
         #endregion
+
+        // Switches that 069 (Alrinor.Sprout.Windows.Components.Gnss) clears before standard (single) processing.
+        public bool AdvancedAnalysis { get; set; }
+
+        public bool UseAdvancedPpkSettings { get; set; }
     }
 }

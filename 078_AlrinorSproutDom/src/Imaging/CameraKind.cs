@@ -53,6 +53,8 @@ namespace Alrinor.Sprout.Dom.Imaging
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
         Down = 13,
         Free = 14,
-        ThreeHundredSixtyPano = 15
+        ThreeHundredSixtyPano = 15,
+        // Name that 076 (Alrinor.Sprout.Windows.Components.Geospatial) uses for a web (Mapillary) image.
+        Standard = 16
     }
 }

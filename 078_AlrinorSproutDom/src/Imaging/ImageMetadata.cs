@@ -34,6 +34,10 @@ namespace Alrinor.Sprout.Dom.Imaging
          public const string MaxAperture = "MaxAperture";
          public const string Model = "Model";
          public const string ShutterSpeed = "ShutterSpeed";
+         // Camera position tags that 076 (Alrinor.Sprout.Windows.Components.Geospatial) writes for a web image.
+         public const string CameraX = "CameraX";
+         public const string CameraY = "CameraY";
+         public const string CameraZ = "CameraZ";
       };
 
       #region Dynamically Generated Metadata and Construction

@@ -43,6 +43,16 @@ namespace Alrinor.Sprout.Windows.Components.Adjustment.ViewModels
       this.Initialize();
     }
 
+    /// <summary>
+    ///   Initializes a new instance of the GeneralSettingsViewModel class over settings copies (as TPSAccuracyInformationViewModel
+    ///   and TestingCriteriaViewModel do; 042's traverse wizard edits its own copies).
+    /// </summary>
+    public GeneralSettingsViewModel(ProjectSettings projectSettings, AdjustmentSettings adjustmentSettings)
+      : base(projectSettings, adjustmentSettings)
+    {
+      this.Initialize();
+    }
+
 
     #endregion
 

@@ -19,6 +19,9 @@ namespace Esri.ArcGISRuntime.Mapping
 
         public LoadStatus LoadStatus { get; private set; } = LoadStatus.NotLoaded;
 
+        // Appended for 076 (Geospatial): the feature-info tool queries visible sublayers only.
+        public bool IsVisible { get; set; } = true;
+
         public Task LoadAsync()
         {
             this.LoadStatus = LoadStatus.FailedToLoad;

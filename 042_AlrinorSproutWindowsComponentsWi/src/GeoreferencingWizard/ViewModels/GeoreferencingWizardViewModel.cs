@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GeoreferencingWizard.ViewMod
                     // An image that was already georeferenced gets a modify operation on its view
                     // model, while a newly wrapped plain image gets a create operation, so undo
                     // either restores the old state or removes the image.
-                    object operation = !isCreateMode ? Operation.Factory.NewModifyOperation(georeferencedImageViewModel) : (object)new CreateGeoreferencedImageOperation(georeferencedImageViewModel.BoxedObject as IGeoreferencedImage);
+                    object operation = !isCreateMode ? Operation.Factory.NewModifyOperation(georeferencedImageViewModel) : (object)Operation.Factory.NewCreateOperation((Alrinor.Sprout.Model.IEntity)georeferencedImageViewModel.BoxedObject);
                     history.Do((IOperation)operation);
                 }
             }

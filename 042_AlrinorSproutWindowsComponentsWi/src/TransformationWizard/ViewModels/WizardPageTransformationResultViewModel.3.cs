@@ -286,7 +286,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                 if (string.IsNullOrEmpty(this.TransformationWizardContext.TransformationViewModel.Name)
                     || this.TransformationWizardContext.TransformationViewModel.Name.IndexOf(Properties.Resources.Wizard_Transformation_DefaultName, StringComparison.InvariantCultureIgnoreCase) != -1)
                 {
-                    this.CoordinateSystemName = this.TransformationWizardContext.DefaultCoordinateSystemName;
+                    this.CoordinateSystemName = this.TransformationWizardContext.GetDefaultCoordinateSystemName();
                 }
                 else
                 {

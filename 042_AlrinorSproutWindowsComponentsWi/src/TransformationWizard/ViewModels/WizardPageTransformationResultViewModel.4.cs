@@ -92,7 +92,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
             // Direct cast: a transformation set of any other type throws InvalidCastException
             // here. Every method reads only its geoid model.
-            TransformationSet set = (TransformationSet)this.TransformationWizardContext.TransformationSet;
+            TransformationSet set = (TransformationSet)this.TransformationWizardContext.GetTransformationSet();
 
             TransformationDetermination transformationDetermination = new TransformationDetermination();
             TransformationMethod transformationMethod = this.selectedTransformationMethod;
@@ -506,7 +506,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             // the fallback below.
             string destinationPointId = (string)this.TransformationWizardContext
                                                     .TransformationViewModel
-                                                    ?.ControlPointPairs?.FirstOrDefault()?.DestinationPoint?.Id();
+                                                    ?.ControlPointPairs?.FirstOrDefault()?.DestinationPoint?.PointId;
 
             // Prefers the local point whose key matches the first pair's destination. It falls
             // back to the first local point when there is no Id or no match. With no local points
@@ -515,7 +515,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                               ? firstPoint
                                               : this.TransformationWizardContext
                                                     .LocalTechnicalPoints?.FirstOrDefault(
-                                                         po => po.NodeKey == destinationPointId) ?? firstPoint;
+                                                         po => po.PointId == destinationPointId) ?? firstPoint;
 
             // The backing field is set directly, so the change notification for the bound property
             // is raised here by hand.

@@ -196,7 +196,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
         {
             IPosition sourcePosition = sourceTechnicalPoint.Position;
 
-            if (!sourcePosition.IsValid())
+            if (!sourcePosition.IsValid)
             {
                 Logger.Warn("{0} has no valid position and is not added as control point.", sourceTechnicalPoint);
                 return;

@@ -84,7 +84,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                         ? null
                         : TransformationWizardContext.TransformationSettings.SelectedProjection as IProjection;
 
-                    if (!TransformationWizardContext.IsOnePointLocalization)
+                    if (!TransformationWizardContext.UseOnePointLocalizationMethod)
                         isTransformationDetermined = transformationDetermination.TryDetermineClassical3D(
                             controlPointPairs,
                             TransformationWizardContext.TransformationParamViewModel.DeterminationMethod,
@@ -124,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
                     break;
                 case TransformationMethod.OneStep:
-                    if (!TransformationWizardContext.IsOnePointLocalization)
+                    if (!TransformationWizardContext.UseOnePointLocalizationMethod)
                         isTransformationDetermined = transformationDetermination.TryDetermineOneStep(
                             controlPointPairs,
                             TransformationWizardContext.TransformationParamViewModel.DeterminationMethod,
@@ -147,7 +147,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                             TransformationWizardContext.TransformationParamViewModel as IOnestep);
                     break;
                 case TransformationMethod.TwoStep:
-                    if (!TransformationWizardContext.IsOnePointLocalization)
+                    if (!TransformationWizardContext.UseOnePointLocalizationMethod)
                         isTransformationDetermined = transformationDetermination.TryDetermineTwoStep(
                             controlPointPairs,
                             TransformationWizardContext.TransformationParamViewModel.DeterminationMethod,
@@ -202,7 +202,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
         {
             // The one-point limits are checked before the empty-grid check, so a list that is too
             // long reports too many points rather than an invalid transformation.
-            if (TransformationWizardContext.IsOnePointLocalization)
+            if (TransformationWizardContext.UseOnePointLocalizationMethod)
             {
                 var transformationMethod = selectedTransformationMethod;
                 switch (transformationMethod)

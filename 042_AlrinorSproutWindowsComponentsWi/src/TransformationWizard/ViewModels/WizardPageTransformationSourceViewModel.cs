@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 		{
 			get
 			{
-				if (this.TransformationWizardContext.IsSinglePointTransformation)
+				if (this.TransformationWizardContext.UseOnePointLocalizationMethod)
 				{
 					// Single point mode with OnePoint allows only one pair in the grid at all.
 					// Helmert and IndividualHelmert allow only one pair marked IsUsed, so unused
@@ -121,7 +121,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 							break;
 						case TransformationMethod.Helmert:
 						case TransformationMethod.IndividualHelmert:
-							if (this.ControlPointPairGridViewModels.Count(o => o.IsUsed) > 0)
+							if (this.ControlPointPairGridViewModels.Count(o => o.ControlPointUsage != Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ControlPointUsage.None) > 0)
 							{
 								return false;
 							}

@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
       }
 
       // A new traverse gets a default id; an existing one keeps its stored definition.
-      TraverseId = parent.IsNewTraverse ? GetDefaultTraverseId() : traverseApplicationObject.TraverseDefinition;
+      TraverseId = parent.IsNewTraverse ? GetDefaultTraverseId() : traverseApplicationObject.TraverseId;
 
       CurrentTraverseSetups.Clear();
 
@@ -79,7 +79,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         while (tPSTraverseSetups.MoveNext())
         {
           ITPSTraverseSetup tPSTraverseSetup = tPSTraverseSetups.Current;
-          tpsTraversSetupViewModels.Add(TraverseViewModelFactory.CreateTPSTraverseSetupViewModel((DomainItemViewModelContext) parent, tPSTraverseSetup));
+          tpsTraversSetupViewModels.Add(TraverseViewModelFactory.CreateTPSTraverseSetupViewModel(parent.ViewModelContext, tPSTraverseSetup));
         }
       }
 
@@ -143,7 +143,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
       }
 
       // The stored setups are always cleared here, so an empty chain saves as no setups.
-      traverseApplicationObject.TraverseDefinition = (string) traverseId;
+      traverseApplicationObject.TraverseId = (string) traverseId;
       traverseApplicationObject.TraverseSetups.Clear();
 
       // With no setups the parameter's start, end and target points are left unchanged.

@@ -954,7 +954,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     // refreshed from the measurement stored on the setup.
                     if (TPSReducedNumerics.ReduceMeasurements(ref reducedForBacksight, measurements, out measurementResiduals))
                     {
-                        setup.BacksightReducedMeasurementViewModel.UpdateQuality(measurementResiduals, this.MaxResHz, this.MaxResV, this.MaxResSd, this.UseTolerances);
+                        setup.BacksightReducedMeasurementViewModel.UpdateQuality(ToContractResiduals(measurementResiduals), this.MaxResHz, this.MaxResV, this.MaxResSd, this.UseTolerances);
                         setup.BacksightReducedMeasurementViewModel.UpdateMeasurement((ITPSReducedMeasurement)setup.TraverseSetup.Backsight);
 
                         this.NotifyOfPropertyChange(() => this.HasValidMeasurementCount);
@@ -971,7 +971,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     Dictionary<IMeasurement, MeasurementResiduals> measurementResiduals;
                     if (TPSReducedNumerics.ReduceMeasurements(ref reducedForForesight, measurements, out measurementResiduals))
                     {
-                        setup.ForesightReducedMeasurementViewModel.UpdateQuality(measurementResiduals, this.MaxResHz, this.MaxResV, this.MaxResSd, this.UseTolerances);
+                        setup.ForesightReducedMeasurementViewModel.UpdateQuality(ToContractResiduals(measurementResiduals), this.MaxResHz, this.MaxResV, this.MaxResSd, this.UseTolerances);
                         setup.ForesightReducedMeasurementViewModel.UpdateMeasurement((ITPSReducedMeasurement)setup.TraverseSetup.Foresight);
                         this.NotifyOfPropertyChange(() => this.HasValidMeasurementCount);
                     }
