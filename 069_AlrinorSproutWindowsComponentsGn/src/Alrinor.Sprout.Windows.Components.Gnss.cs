@@ -292,7 +292,7 @@ public abstract partial class Assembly
             return null;
         }
 
-        position = (IPosition)new ExtendedPosition((ITechnicalPoint)technicalPoint, ((IDocumentContext)documentContext).Perspective);
+        position = new ExtendedPosition((ITechnicalPoint)technicalPoint, ((IDocumentContext)documentContext).Perspective).WGS84CartesianPosition;
 
         return position;
     }
@@ -357,7 +357,7 @@ public abstract partial class Assembly
         }
 
         List<Operation> operations = new ();
-        IDocumentContext documentContext = IoC.GetAll<IDocumentContextManager>().FirstOrDefault()?.GetCurrentProjectDocumentContext();
+        IDocumentContext documentContext = IoC.GetAll<IDocumentContextManager>().FirstOrDefault()?.GetProjectDocumentContext();
 
         if (documentContext is null)
         {
@@ -386,7 +386,7 @@ public abstract partial class Assembly
 
         // Combining the updates into one operation applies all toggles together instead of one per
         // station.
-        Operation.Factory.NewSingleOrCompositeOperation(operations).Invoke(documentContext.Catalog);
+        documentContext.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
     }
 
     /// <summary>

@@ -39,8 +39,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 return;
             }
 
-            HashSet<string> selectedTracks = documentContext.SelectionManager.SelectedEntities.OfType<GNSSTrack>().Select(c => c.Stem).ToHashSet();
-            EntitySet<GNSSInterval> selectedGNSSIntervals = documentContext.SelectionManager.SelectedEntities.OfType<GNSSInterval>().ToEntitySet();
+            HashSet<string> selectedTracks = documentContext.SelectionManager.SelectedEntities.OfType<GNSSTrack>().Select(c => c.Id).ToHashSet();
+            EntitySet<GNSSInterval> selectedGNSSIntervals = Alrinor.Sprout.Dom.DomExtensions.ToEntitySet(documentContext.SelectionManager.SelectedEntities.OfType<GNSSInterval>());
             // With neither tracks nor intervals selected, the settings are left untouched and no
             // Update is issued.
             if (!selectedTracks.Any() && !selectedGNSSIntervals.Any())
@@ -60,7 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
             foreach (GNSSInterval interval in selectedGNSSIntervals)
             {
-                string stem = interval.Track.Stem;
+                string stem = interval.Track.Id();
 
                 List<GNSSExclusionWindow> exclusions;
                 if(gnssSettings.ProcessingConfiguration.Exclusion.TryGetValue(stem, out exclusions))
@@ -74,7 +74,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                         // Bounds are inclusive on both sides, so a window that only touches the
                         // interval's start or end of occupation also goes. For example, a window
                         // ending at 10:00 is removed for an interval starting at 10:00.
-                        if (exclusion.EndEpoch >= interval.StartEpoch && exclusion.StartEpoch <= interval.EndOfOccupation())
+                        if (exclusion.EndEpoch >= interval.StartOfOccupation && exclusion.StartEpoch <= interval.EndOfOccupation())
                         {
                             exclusions.Remove(exclusion);
                         }
@@ -92,7 +92,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                         for (int i = 0; i < windows.Length; i++)
                         {
                             GNSSExclusionWindow window = windows[i];
-                            if (window.EndEpoch >= interval.StartEpoch && window.StartEpoch <= interval.EndOfOccupation())
+                            if (window.EndEpoch >= interval.StartOfOccupation && window.StartEpoch <= interval.EndOfOccupation())
                             {
                                 satelliteExclusions.Value.Remove(window);
                             }
@@ -118,10 +118,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         private static void ClearSelectionForUnusedReferences(object context, object processingConfiguration)
         {
             var configuration = (IGNSSProcessingConfiguration)processingConfiguration;
-            var intervals = ((IQueryCache)context).GNSSIntervals.Where(g => configuration.ProcessingSelection.ContainsKey(g.Stem)).ToList();
+            var intervals = ((IQueryCache)context).GNSSIntervals.Where(g => configuration.ProcessingSelection.ContainsKey(g.Id)).ToList();
             // Each unselected interval is tested against the intervals that were selected before
             // any removal, so one removal does not affect the next check.
-            foreach (var reference in ((IQueryCache)context).GNSSIntervals.Where(g => !configuration.ProcessingSelection.ContainsKey(g.Stem)))
+            foreach (var reference in ((IQueryCache)context).GNSSIntervals.Where(g => !configuration.ProcessingSelection.ContainsKey(g.Id)))
             {
                 var hasOverlap = false;
 
@@ -144,7 +144,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                     {
                         // Every interval of the track is removed, not just the interval that was
                         // tested.
-                        configuration.ProcessingSelection.Remove(measurement.Stem);
+                        configuration.ProcessingSelection.Remove(measurement.Id);
                     }
                 }
             }
@@ -168,8 +168,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 }
 
                 processingParameters.SolutionKind = SolutionKind.Fixed;
-                processingParameters.FrequencyBand = FrequencyBand.Primary;
-                processingParameters.UseAdvancedPpkSettings = false;
+                processingParameters.FrequencyBand = FrequencyBand.L1;
+                if (processingParameters is GNSSProcessingParameters gnssProcessingParameters)
+                    gnssProcessingParameters.UseAdvancedPpkSettings = false;
                 return clonedSettings;
             }
 

@@ -43,8 +43,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
     {
       var dataExports = ServiceProvider.Current.GetExports<IGNSSChainExport>().Select(lazy => lazy.Value).OfType<IDataExport>().ToList();
 
-      var filePicker = new SaveFileLocationPicker() { FileSystemTreeCustomizer = new Windows.Components.Gnss.FileSystemTreeCustomizer("<file-system-tree-key>") };
-      ((Windows.Components.Gnss.FileSystemTreeCustomizer)filePicker.FileSystemTreeCustomizer).SetProjectDirectoryAsStartup("<component-name>");
+      var filePicker = new SaveFileLocationPicker() { FileSystemTreeCustomizer = new Windows.Components.FileSystemTreeCustomizer("<file-system-tree-key>") };
+      ((Windows.Components.FileSystemTreeCustomizer)filePicker.FileSystemTreeCustomizer).SetProjectDirectoryAsStartup("<component-name>");
 
       foreach (var dataExport in dataExports)
       {

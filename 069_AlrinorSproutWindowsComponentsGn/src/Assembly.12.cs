@@ -153,8 +153,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             // The standard profile clears advanced analysis and residuals on the document's own
             // settings object, not on the clone, so the change persists on the document after
             // processing.
-            if (settings.ProcessingParameters.AdvancedAnalysis)
-                settings.ProcessingParameters.AdvancedAnalysis = false;
+            if (settings.ProcessingParameters is Alrinor.Sprout.Dom.Gnss.GNSSProcessingParameters processingParameters && processingParameters.AdvancedAnalysis)
+                processingParameters.AdvancedAnalysis = false;
 
             // residuals are resolvable only in Dual mode
             if (settings.ProcessingParameters.CalculateResiduals == true)
@@ -246,7 +246,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 else
                 {
                     // Process this layer                
-                    gnssDocumentContext.Document.OperationManager.Execute(processGNSSOperation);
+                    gnssDocumentContext.Catalog.History.Do(processGNSSOperation);
                 }
             }
             finally

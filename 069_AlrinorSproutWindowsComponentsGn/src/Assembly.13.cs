@@ -97,7 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 		{
 			// A single shared governor instance is exported, so every consumer of
 			// ITimelineGovernor gets the same object.
-			ServiceProvider.Current.RegisterExport<ITimelineGovernor>(TimelineGovernor.Instance, null); 
+			Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.RegisterExport<ITimelineGovernor>(TimelineGovernor.Instance, null); 
 		}  
 		/// <summary>
 		/// Registers the view models.
@@ -137,7 +137,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			var parameter = arg as SetGNSSModeCommandParameter;
 			if (arg != null)
 			{
-				OnSetGNSSMode(parameter);
+				SetMode(parameter);
 			}
 		}
 

@@ -43,9 +43,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             // p.Track tool and ObjectReferences are ignored.
             if (selection.Key)
             {
-                tracks =
-                    p.DocumentContext.SelectionManager.SelectedEntities.OfType<IGNSSTrack>()
-                        .ToEntityDictionary(tk => tk, tk => p.Track);
+                tracks = Alrinor.Sprout.Dom.DomExtensions.ToEntityDictionary(
+                    p.DocumentContext.SelectionManager.SelectedEntities.OfType<IGNSSTrack>(), tk => tk, tk => selection.Value);
             }
             else
             {
@@ -72,9 +71,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             IDictionary<IGNSSInterval, ProcessingTool?> intervals;
             if (selection.Key)
             {
-                intervals =
-                    p.DocumentContext.SelectionManager.SelectedEntities.OfType<IGNSSInterval>()
-                        .ToEntityDictionary(inter => inter, inter => p.Interval);
+                intervals = Alrinor.Sprout.Dom.DomExtensions.ToEntityDictionary(
+                    p.DocumentContext.SelectionManager.SelectedEntities.OfType<IGNSSInterval>(), inter => inter, inter => selection.Value);
             }
             else
             {
@@ -246,7 +244,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             }
 
             // Focus should be shifted to ChartManager Tool window only when new charts are being generated
-            windowManager.Show(GNSSChartManagerViewModel.Value.DefaultContentId, false, charts.Count != 0);
+            windowManager.SetPaneVisibility(GNSSChartManagerViewModel.Value.DefaultContentId, true, charts.Count != 0);
             // Existing charts are cleared each time, so the window shows only the charts from this
             // call; a call with no charts empties an open window.
             GNSSChartManagerViewModel.Value.Clear();

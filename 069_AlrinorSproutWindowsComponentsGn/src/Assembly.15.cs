@@ -62,14 +62,14 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			var createdCharts = new IdentitySet<ITimeSeriesPointResult>();
 			foreach (var p in parameters)
 			{
-				if (createdCharts.Contains(p.Result))
+				if (createdCharts.Contains(p.TimeSeriesPointResult))
 					continue;
 
 				TimeSeriesPointChartViewModel chartVM = new TimeSeriesPointChartViewModel(p);
 
 				TimeSeriesPointChartManagerViewModel.Value.AddToDock(chartVM);
 				DockPaneManagerProvider.Instance.ShowToolWindow(chartVM, UriToolPaneContentProvider.TimeSeriesPointChartUri, true, true, null);
-				createdCharts.Add(p.Result);
+				createdCharts.Add(p.TimeSeriesPointResult);
 			}
 		}
 
@@ -88,7 +88,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			var operations = new List<Operation>();
 			// Every processing result that passes the checks adds one operation, and all of them
 			// are recorded as one history entry, so a single undo reverts the whole store.
-			if (TryHandleGNSSProcessingResultParameters(o, true, (p, m) => operations.Add(p.BuildAdd(documentContext.Resolver))))
+			if (TryHandleGNSSProcessingResultParameters(o, true, (p, m) => operations.Add(Operation.Factory.NewCreateOperation(p))))
 			{
 				documentContext.Perspective.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
 			}
@@ -123,7 +123,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
 					// Chain providers that do not resolve in this context are skipped, not
 					// exported.
-					var result = ((IGNSSChainExport)selectedExporter).ExportGNSSChain(fileName, directory, dataContext, gnssChains.Select(item => item.GetObject(dataContext)).WhereNotNull());
+					var result = ((IGNSSChainExport)selectedExporter).ExportGNSSChain(fileName, directory, dataContext, gnssChains.Select(item => item.GetObject(dataContext.Resolver)).WhereNotNull());
 					if (result == null)
 					{
 						return false;
@@ -133,7 +133,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 					{
 						// The export can report an exception and still have exported data, so the
 						// method returns HasDataExported instead of failing outright.
-						Logger.Error(result.Exception, Resources.Strings.ApplicationInformationMessage_GNSSChainExportFailed);
+						Logger.Error(result.Exception, Resources.ApplicationInformationMessage_GNSSChainExportFailed);
 					}
 
 					return result.HasDataExported;
@@ -175,12 +175,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 					// Fixed or BaselineInfoResult rows that are also not stored. A position can
 					// appear in both parts, so duplicates are possible.
 					var positions = grouping
-						.Where(item => item.GNSSPosition != null && !storedPositionIds.Contains(item.GNSSPosition.Id))
+						.Where(item => item.GNSSPosition != null && !storedPositionIds.Contains(item.GNSSPosition.PositionId))
 						.Select(item => item.GNSSPosition)
 						.Concat(grouping
 							.Where(item => item.GNSSPosition != null && (item.GNSSPosition.Status == GNSSSolutionStatus.Fixed || item.GNSSPosition.Status == GNSSSolutionStatus.BaselineInfoResult))
 							.SelectMany(item => item.PropagatedSolutions)
-							.Where(position => position != null && !storedPositionIds.Contains(position.Id)))
+							.Where(position => position != null && !storedPositionIds.Contains(position.PositionId)))
 						.OfType<GNSSPosition>();
 
 					action(processingResult, positions);
@@ -202,7 +202,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 						positions
 						.WhereNotNull()
 						.Select( item=>item.GetObject(documentContext.Resolver))
-						.Where(pos=>pos != null && !storedPositionIds.Contains(pos.Id)));
+						.Where(pos=>pos != null && !storedPositionIds.Contains(pos.PositionId)));
 				}
 				else
 					action(gnssProcessingResult, null);
@@ -220,7 +220,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			BusyTicket ticket = null;
 			try
 			{
-				ticket = BusyManager.Instance.GetTicket(typeof(Assembly), Id.BusyUpdateReferenceStations, Resources.Strings.ApplicationInformationMessage_UpdatingGNSSReferenceStations);
+				ticket = BusyManager.Instance.GetTicket(typeof(Assembly), Id.BusyUpdateReferenceStations, Resources.ApplicationInformationMessage_UpdatingGNSSReferenceStations);
 				// The refresh runs on a pool thread, but this call blocks until it finishes, so
 				// the busy ticket stays held for the whole update and is released in the finally
 				// block even if the refresh throws.

@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
                     // A single dummy occupation disables the whole command, whatever the other
                     // intervals are.
-                    if (interval.Occupation == OccupationKind.Dummy)
+                    if (interval.OccupationKind == OccupationKind.Dummy)
                         return false;
 
                     if (trackIdSet.Contains(interval.Track.Id()))

@@ -62,11 +62,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
 					allSelectedTracks = new HashSet<string>(
 						documentContext.SelectionManager.SelectedEntities
-						.OfType<GNSSTrack>().Select(t => t.Id.Value));
+						.OfType<GNSSTrack>().Select(t => t.Id));
 
 					// Intervals add the id of their parent track, so selecting one interval counts
 					// for its whole track.
-					allSelectedTracks.AddRange(documentContext.SelectionManager.SelectedEntities.OfType<GNSSInterval>().Select(i => i.Track.Value));
+					allSelectedTracks.AddRange(documentContext.SelectionManager.SelectedEntities.OfType<GNSSInterval>().Select(i => i.Track.Id()));
 
 					if (allSelectedTracks.Count == 0) return false;
 
@@ -238,7 +238,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 				{
 					return domainItemViewModels.OfType<Windows.Components.ViewModels.IGNSSPositionGridViewModel>().Any(itemViewModel => 
 					{
-						if (storedPositionIds.Contains(itemViewModel.GNSSPositionId))
+						if (itemViewModel.GNSSPosition != null && storedPositionIds.Contains(itemViewModel.GNSSPosition.PositionId))
 						{
 							if (store)
 							{
@@ -281,11 +281,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 						return gnssPositions.WhereNotNull().Select(x => x.GetObject(documentContext.Resolver)).Any(gnssPosition => {
 							if (store)
 							{
-								return !storedPositionIds.Contains(gnssPosition.Id);
+								return !storedPositionIds.Contains(gnssPosition.PositionId);
 							}
 							else
 							{
-								return storedPositionIds.Contains(gnssPosition.Id);
+								return storedPositionIds.Contains(gnssPosition.PositionId);
 							}
 						});
 					}

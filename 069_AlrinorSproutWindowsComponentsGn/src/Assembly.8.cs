@@ -55,16 +55,22 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			List<ObjectProvider<GNSSPosition>> gnssPositions = parameters.GNSSPositions?.ToList();
 			// An empty position list falls through to the processing result.
 			if (gnssPositions != null && gnssPositions.Any())
-				return gnssPositions.WhereNotNull().Select(p => p.GetObject(perspective)).Any(position => position != null);
+				return gnssPositions.WhereNotNull().Select(p => p.GetObject(perspective.Resolver)).Any(position => position != null);
 
-			return parameters.GNSSProcessingResult?.GetObject(perspective) != null;
+			return parameters.GNSSProcessingResult?.GetObject(perspective.Resolver) != null;
+		}
+
+		// The tool an interval is processed with: the settings' processing selection keyed by the interval's id.
+		private static ProcessingTool ProcessorOf(Dictionary<string, ProcessingTool> processingSelection, IGNSSInterval interval)
+		{
+			return processingSelection.TryGetValue(interval.Id(), out ProcessingTool tool) ? tool : ProcessingTool.Unknown;
 		}
 
 		private static bool CanProcessGNSSStandard(object arg)
 		{
 			// The single-feature license is checked out only when the dual feature is not visible;
 			// with dual visible no license check happens here.
-			if (!Branding.FeatureController.Instance.IsVisible(Branding.Product.Features.Processing_GNSS_Dual))
+			if (!LicenseMonitor.Instance.TryCheckOut(Branding.Product.Features.Processing_GNSS_Dual))
 			{
 				if (!LicenseMonitor.Instance.TryCheckOut(Branding.Product.Features.Processing_GNSS_Single))
 					return false;
@@ -78,7 +84,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			if (!query.GNSSTracks.Any())
 				return false;
 
-			Dictionary<string, ProcessingTool> processingSelection = ctx.GNSSSettings?.Current?.Processing?.ProcessingSelection;
+			Dictionary<string, ProcessingTool> processingSelection = ctx.GNSSSettings?.Current?.ProcessingConfiguration?.ProcessingSelection;
 			if (processingSelection == null)
 				return false;
 
@@ -93,8 +99,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
 			// OrbitCharacterization intervals are paired against Trimble intervals; any pair with
 			// a positive overlap enables processing.
-			var candidates = query.GNSSIntervals.Where(i => i.Processor == ProcessingTool.OrbitCharacterization).ToList();
-			var tracks = query.GNSSIntervals.Where(i => i.Processor == ProcessingTool.Trimble).ToList();
+			var candidates = query.GNSSIntervals.Where(i => ProcessorOf(processingSelection, i) == ProcessingTool.OrbitCharacterization).ToList();
+			var tracks = query.GNSSIntervals.Where(i => ProcessorOf(processingSelection, i) == ProcessingTool.Trimble).ToList();
 			foreach (var cand in candidates)
 			{
 				foreach (var track in tracks)
@@ -112,7 +118,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
 			// Csrs intervals are paired among themselves, so at least two distinct overlapping
 			// Csrs intervals are needed.
-			var rovers = query.GNSSIntervals.Where(i => i.Processor == ProcessingTool.Csrs).ToList();
+			var rovers = query.GNSSIntervals.Where(i => ProcessorOf(processingSelection, i) == ProcessingTool.Csrs).ToList();
 			foreach (var rover in rovers)
 			{
 				foreach (var base_ in rovers)

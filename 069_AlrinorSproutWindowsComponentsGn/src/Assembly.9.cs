@@ -74,16 +74,16 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         /// </summary>
         private static bool CanStoreGNSSProcessingResult(object arg)
         {
-            if (Sprout.Environment.Get<LicenseMonitor>().TryCheckOut(Product.Features.Processing_GNSS_Single))
+            if (LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Single))
             {
                 // Both feature branches validate the parameter in the same way, so the license
                 // decides only whether validation happens at all.
-                return TryHandleGNSSProcessingResultParameters(arg, true, true);
+                return TryHandleGNSSProcessingResultParameters(arg, true, (result, positions) => { });
             }
 
-            if (Sprout.Environment.Get<LicenseMonitor>().TryCheckOut(Product.Features.Processing_GNSS_Dual))
+            if (LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Dual))
             {
-                return TryHandleGNSSProcessingResultParameters(arg, true, true);
+                return TryHandleGNSSProcessingResultParameters(arg, true, (result, positions) => { });
             }         
             return false;
         }
@@ -212,7 +212,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             if (documentContext?.Catalog == null)
                 return;
 
-            if (documentContext.Catalog.IsReadOnly)
+            var project = documentContext.Perspective as Alrinor.Sprout.Workspace.Project.ProjectPerspective;
+            if (project?.Catalog?.ProjectReference != null && Model.MetadataProviderExtensions.IsReadOnly(project.Catalog.ProjectReference))
                 return;
 
             var operations = new List<Operations.Operation>();
@@ -221,9 +222,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             // executes them all as a single undoable step, or as one operation when only one was
             // collected. Nothing runs if the parameter cannot be handled.
             if (TryHandleGNSSProcessingResultParameters(o, false, (result, positions) =>
-                operations.Add(new DeleteDomainObjectCompletelyOperation(result))))
+                operations.Add(Sprout.Operations.Operation.Factory.NewDeleteOperation(result))))
             {
-                documentContext.Catalog.Catalog.Execute(
+                documentContext.Catalog.History.Do(
                     Sprout.Operations.Operation.Factory.NewSingleOrCompositeOperation(operations));
             }
         }

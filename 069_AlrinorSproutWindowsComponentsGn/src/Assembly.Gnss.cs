@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             // track and interval.
             if (parameter.UseSelection.Key)
             {
-                var selectedObjects = selectionManager.SelectedItems.Select(item => item.Instance);
+                var selectedObjects = selectionManager.SelectedItems.Select(item => item.Value);
 
                 foreach (var selectedObject in selectedObjects)
                 {
@@ -86,9 +86,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                             requestedModes.TryAdd(trackInterval, objectReference.Value);
                         }
                     }
-                    else if (typeof(GNSSInterval).IsAssignableFrom(objectReference.Key.Type))
+                    else if (typeof(GNSSInterval).IsAssignableFrom(objectReference.Key.RootType))
                     {
-                        var referencedInterval = parameter.DocumentContext.QueryCache.GNSSIntervals.Find(objectReference.Key.Id);
+                        var referencedInterval = parameter.DocumentContext.QueryCache.GNSSIntervals.Find(objectReference.Key.RootId);
                         if (referencedInterval != null)
                         {
                             requestedModes.TryAdd(referencedInterval, objectReference.Value);
@@ -114,7 +114,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
                 // When the interval already has a tool, a null request (clearing the tool) or a
                 // request for the same tool enables the command.
-                if (currentSelection.TryGetValue(interval.Id, out var currentTool))
+                if (currentSelection.TryGetValue(interval.Id(), out var currentTool))
                 {
                     if (!requestedMode.Value.HasValue)
                     {
@@ -147,7 +147,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                                 // GrafNav is allowed only when no sibling interval in the same
                                 // track already holds a different tool. Siblings with no current
                                 // entry do not block it.
-                                var otherToolInTrack = parameter.DocumentContext.QueryCache.GNSSTrackToGNSSIntervals[interval.GNSSTrack]
+                                var otherToolInTrack = parameter.DocumentContext.QueryCache.GNSSTrackToGNSSIntervals[interval.Track]
                                     .Where(candidate => IsSiblingInterval(requestedMode, candidate))
                                     .Any(sibling => currentSelection.ContainsKey(sibling.Id)
                                                     && currentSelection[sibling.Id] != ProcessingTool.GrafNav);
@@ -187,6 +187,14 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
             // No interval produced a decision, for example because all were inactive.
             return false;
+        }
+
+        /// <summary>
+        /// An interval of the requested interval's track other than the requested interval itself.
+        /// </summary>
+        private static bool IsSiblingInterval(System.Collections.Generic.KeyValuePair<IGNSSInterval, ProcessingTool?> requestedMode, IGNSSInterval candidate)
+        {
+            return !ReferenceEquals(candidate, requestedMode.Key) && candidate.Id() != requestedMode.Key.Id();
         }
     }
 }

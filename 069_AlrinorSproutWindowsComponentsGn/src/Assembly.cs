@@ -235,7 +235,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                     var position = controlPoint.Position;
                     // Heights of kinematic-survey points are not carried over to the control
                     // point.
-                    if (position.Height != null && technicalPoint.PointRole == PointRole.KinematicSurvey)
+                    if (position.Height != null && technicalPoint.PointRole == PointRole.GnssKinematic)
                     {
                         position.Height = null;
                     }

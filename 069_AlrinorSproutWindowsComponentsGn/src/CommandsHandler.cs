@@ -381,7 +381,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                                 {
                                     DataSource = track.DataSource,
                                     Position = technical.Position,
-                                    PointRole = PointRole.SurveyInstrumentSetup
+                                    PointRole = PointRole.Setup
                                 });
                 }
 
@@ -399,7 +399,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                                        {
                                            DataSource = track.DataSource,
                                            Position = initialPosition.WGS84EllipsoidalPosition,
-                                           PointRole = PointRole.SurveyInstrumentSetup
+                                           PointRole = PointRole.Setup
                                        });
                 }
                 else

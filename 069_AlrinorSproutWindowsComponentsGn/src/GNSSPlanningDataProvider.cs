@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 return null;
             }
 
-            return Diagnostics.ExecuteAndLogTime(() =>
+            return Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() =>
             {
                 using (var result = new GNSSSatelliteAvailability())
                 {

@@ -72,3 +72,21 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         public const string StandardsNumberFormatFourDecimals = "0.0000";
     }
 }
+
+namespace Alrinor.Sprout.Windows.Components.Gnss
+{
+    // Node ids of the part's own trees.
+    internal static class IdReferences
+    {
+        public const string Baselines = "Baselines";
+    }
+
+    // Reads the license option names the part keeps in Base64.
+    internal static class EncodeUtility
+    {
+        public static string Base64Decode(string encoded)
+        {
+            return System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(encoded));
+        }
+    }
+}

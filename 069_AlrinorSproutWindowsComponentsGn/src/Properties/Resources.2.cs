@@ -140,5 +140,17 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Properties {
                 return ResourceManager.GetString("TrackingSummaryQzssLabel", resourceCulture);
             }
         }
+
+        public static string ApplicationInformationMessage_GNSSChainExportFailed {
+            get {
+                return ResourceManager.GetString("ApplicationInformationMessage_GNSSChainExportFailed", resourceCulture);
+            }
+        }
+
+        public static string ApplicationInformationMessage_UpdatingGNSSReferenceStations {
+            get {
+                return ResourceManager.GetString("ApplicationInformationMessage_UpdatingGNSSReferenceStations", resourceCulture);
+            }
+        }
     }
 }

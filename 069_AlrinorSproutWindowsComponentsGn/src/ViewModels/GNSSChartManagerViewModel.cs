@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
     /// Conductor of chart tabs, one active at a time; it listens for project deactivation only
     /// while active, and closes when the project deactivates.
     /// </summary>
-    public sealed class GNSSChartManagerViewModel : Conductor<Screen>.Collection.OneActive, IHandle<ProjectDeactivatingEventArgs>
+    public sealed partial class GNSSChartManagerViewModel : Conductor<Screen>.Collection.OneActive, IHandle<ProjectDeactivatingEventArgs>
     {
         #region Fields
 

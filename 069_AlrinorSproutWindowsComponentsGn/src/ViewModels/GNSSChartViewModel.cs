@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
     /// <summary>
     /// One chart tab, titled from its processing result name and the label of its first position.
     /// </summary>
-    public sealed class GNSSChartViewModel : Screen, ISelectable
+    public sealed partial class GNSSChartViewModel : Screen, ISelectable
     {
         #region Fields
 

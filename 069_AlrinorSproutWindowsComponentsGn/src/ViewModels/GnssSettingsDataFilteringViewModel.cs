@@ -532,7 +532,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
         void IHandle<GlobalCatalogChangedEventArgs>.Handle(GlobalCatalogChangedEventArgs message)
         {
             // Only changes to the applied global catalog are relevant here.
-            if (message.GlobalCatalogId != Perspective.AppliedGlobalCatalogId)
+            if (message.GlobalCatalogId != Alrinor.Sprout.Workspace.GlobalCatalogId.Predefined)
             {
                 return;
             }
@@ -741,7 +741,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             if (session != null)
             {
                 // The session's fixed perspective supplies the catalog antennas.
-                var qcQueryCache = (QueryCache)((Perspective<IGlobalCatalog>)session[Resources.PerspectiveFixed]).QueryCache;
+                var qcQueryCache = (QueryCache)((Perspective<IGlobalCatalog>)session[Alrinor.Sprout.Workspace.GlobalCatalogId.Predefined]).QueryCache;
                 if (qcQueryCache != null)
                 {
                     antennaCalibrations.AddRange(qcQueryCache.GNSSAntennas.SelectMany(a => a.Calibrations));

@@ -72,7 +72,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
             var timeSeriesPoint = timeSeriesPointChartParameters.TimeSeriesPointResult.Statistics?.Reference;
             if (timeSeriesPoint != null)
             {
-                EntityRepresentation representation = timeSeriesPoint.Representation(timeSeriesPointChartParameters.DocumentContext.Perspective);
+                Alrinor.Sprout.Dom.Features.EntityRepresentation representation = timeSeriesPoint.Representation(timeSeriesPointChartParameters.DocumentContext.Perspective);
                 this.DisplayName = this.DisplayName + " - " + representation.Label;
             }
 

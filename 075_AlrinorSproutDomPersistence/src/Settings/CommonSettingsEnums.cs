@@ -66,7 +66,9 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         Geometry = 2,
         SpecificationCtmGsm = 3,
         Coherent = 4,
-        PlanimetricFill = 5
+        PlanimetricFill = 5,
+        // Name that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
+        CellDriven = 6
     }
 
     /// <summary>

@@ -24,5 +24,7 @@ namespace Alrinor.Sprout.Dom.Features {
 
         // Name that 120 (Alrinor.Sprout.Windows.Components.Meshing) uses.
         Cut = 4,
+        // Name that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
+        Difference = 8,
     }
 }

@@ -21,6 +21,8 @@ namespace Alrinor.Sprout.Dom.Level
         // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
         ProportionalToDistance,
         SectionsEqual,
-        SightsEqual
+        SightsEqual,
+        // Name that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
+        ByAlrinor
     }
 }

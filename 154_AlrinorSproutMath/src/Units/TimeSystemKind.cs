@@ -12,6 +12,8 @@ namespace Alrinor.Sprout.Math.Units
         Utc,
         Local,
         Gps,
-        LocalGps
+        LocalGps,
+        // Name that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
+        Gpst
     }
 }

@@ -150,7 +150,13 @@ namespace Alrinor.Sprout.Dom.Cogo.Applications
         GravimetricHeight,
         GravimetricHeightWithUncertainty,
         OrthometricHeight,
-        OrthometricHeightWithUncertainty
+        OrthometricHeightWithUncertainty,
+        // Names that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
+        DoNotUse,
+        Manual,
+        Lined,
+        FirstMeasurement,
+        LastMeasurement
     }
 
     /// <summary>

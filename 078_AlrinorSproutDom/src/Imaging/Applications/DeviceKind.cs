@@ -35,5 +35,8 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         /// Slow, outdated code that can only match sparse points, not advisable to use.
         /// </remarks>
         CUDA,
+        // Names that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
+        CudaMultiView,
+        CppMultiView,
     }
 }
