@@ -44,6 +44,18 @@ namespace Alrinor.Sprout.Dom
         LocalGrid = 22,
         Wgs84 = 23,
         // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
-        Engineering = 24
+        Engineering = 24,
+
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        Datum = 25,
+        Geodetic = 26,
+        Box = 27,
+        Default = 28,
+        Cscs = 29,
+        Current = 30,
+        Geodetic2d = 31,
+        Geometric = 32,
+        NotSet = 33,
+        World = 34
     }
 }

@@ -35,6 +35,16 @@ namespace Alrinor.Sprout.Dom
         Ellipsoidal = 15,
         Grid = 16,
         Geographic = 17,
-        Geocentric = 18
+        Geocentric = 18,
+
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        AbsoluteTerrestrial = 19,
+        Default = 20,
+        Earth = 21,
+        Horizontal = 22,
+        None = 23,
+        Unknown = 24,
+        Utm = 25,
+        Vertical = 26
     }
 }

@@ -15,6 +15,8 @@ namespace Alrinor.Sprout.ComponentModel
         CancelOK,
         WithCancel,
         // Name that 119 (Alrinor.Sprout.Windows.Components.Adjustment) uses.
-        SimpleMessage
+        SimpleMessage,
+        // Name that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
+        ModalCanResize
     }
 }

@@ -13,7 +13,10 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         /// <summary>
         /// Local and WGS84 coordinates are displayed.
         /// </summary>
-        LocalAndWGS84 = 1
+        LocalAndWGS84 = 1,
+
+        // Name that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
+        Category = 2
     }
 
     /// <summary>
@@ -44,7 +47,11 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         XYH = 10,
         Xyz = 11,
         YXH = 12,
-        Yxz = 13
+        Yxz = 13,
+
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses: grid ordinate order of the coordinate conversion and CS manager (Normal: Y first).
+        Normal = 14,
+        Reverse = 15
     }
 
     /// <summary>

@@ -23,6 +23,9 @@ namespace Alrinor.Sprout.Dom.Infrastructure
         Right = 1 << 1,
 
         // Names that 127 (Alrinor.Sprout.Interactivity) uses.
-        Center = 1 << 2
+        Center = 1 << 2,
+
+        // Name that 006 (Alrinor.Sprout.Windows.Components.Infrastructure) uses.
+        OnConstructionSurface = 1 << 3
     }
 }

@@ -314,6 +314,17 @@ namespace Alrinor.Sprout.ComponentModel.Validation
 		}
 
 		/// <summary>
+		/// Evaluates every registered rule again and tells the validated targets, so their views show the current errors.
+		/// </summary>
+		public void Validate()
+		{
+			foreach (ValidationRuleContainer rule in this.ValidationRules.ToList())
+			{
+				this.RaiseErrorsChanged(rule);
+			}
+		}
+
+		/// <summary>
 		/// Determines whether this instance has errors.
 		/// </summary>
 		/// <returns><c>true</c> if this instance has errors; otherwise, <c>false</c>.</returns>

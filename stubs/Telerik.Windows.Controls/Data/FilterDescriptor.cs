@@ -19,6 +19,13 @@ namespace Telerik.Windows.Data
             this.MemberType = memberType;
         }
 
+        public FilterDescriptor(string member, FilterOperator filterOperator, object value)
+        {
+            this.Member = member;
+            this.Operator = filterOperator;
+            this.Value = value;
+        }
+
         public string Member { get; set; }
 
         public FilterOperator Operator { get; set; }
@@ -37,6 +44,11 @@ namespace Telerik.Windows.Data
             }
 
             PropertyInfo property = dataItem.GetType().GetProperty(this.Member);
+            if (this.Operator == FilterOperator.IsNotEqualTo)
+            {
+                return !Equals(property?.GetValue(dataItem), this.Value);
+            }
+
             var text = property?.GetValue(dataItem)?.ToString();
             var value = this.Value?.ToString() ?? string.Empty;
             if (text == null)

@@ -4,6 +4,7 @@ namespace Telerik.Windows.Data
     public enum FilterOperator
     {
         StartsWith,
-        Contains
+        Contains,
+        IsNotEqualTo
     }
 }

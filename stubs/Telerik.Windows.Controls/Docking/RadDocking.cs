@@ -120,6 +120,11 @@ namespace Telerik.Windows.Controls
             }
         }
 
+        /// <summary>
+        /// Where the tab strips of the docked pane groups sit; the stand-in only keeps the value.
+        /// </summary>
+        public Dock TabStripPlacement { get; set; } = Dock.Bottom;
+
         private static IEnumerable<RadPane> PanesOf(object item)
         {
             if (item is RadPane pane)

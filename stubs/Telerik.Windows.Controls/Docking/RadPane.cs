@@ -60,6 +60,25 @@ namespace Telerik.Windows.Controls
             set => this.SetValue(IsActiveProperty, value);
         }
 
+        /// <summary>
+        /// The pane's title (the header of its tab).
+        /// </summary>
+        public object Title
+        {
+            get => this.Header;
+            set => this.Header = value;
+        }
+
+        /// <summary>
+        /// The view type the pane shows; the stand-in only keeps it.
+        /// </summary>
+        public Type ContentTypeName { get; set; }
+
+        /// <summary>
+        /// Where the pane prefers to dock; the stand-in only keeps it.
+        /// </summary>
+        public Dock PreferredDockPosition { get; set; } = Dock.Bottom;
+
         private static void OnIsActiveChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var pane = (RadPane)d;

@@ -197,7 +197,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 				}
 				// Modify and delete run as one composite step, so a single undo restores the old
 				// table together with its layers.
-				this.ProjectPerspective.Catalog.History.Do(Operation.Factory.NewCompositeOperation(list), this.OnInventoryCodeTableApplied, OperationNotificationOptions.Notify);
+				this.ProjectPerspective.Catalog.History.Do(Operation.Factory.NewCompositeOperation(list), this.OnInventoryCodeTableApplied, OperationNotificationOptions.Always);
 			}
 			else if (selectedCodeTable == CodeTableViewModel.Empty)
 			{
@@ -221,7 +221,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 					list2.Add(Operation.Factory.NewModifyOperation(o, codeLookupTable));
 					list2.Add(Operation.Factory.NewDeleteOperation(codeTable));
 					list2.Add(Operation.Factory.NewDeleteOperation(codeTable.Layers.OfType<Layer>()));
-					this.ProjectPerspective.Catalog.History.Do(Operation.Factory.NewCompositeOperation(list2), this.OnEmptyCodeTableApplied, OperationNotificationOptions.Notify);
+					this.ProjectPerspective.Catalog.History.Do(Operation.Factory.NewCompositeOperation(list2), this.OnEmptyCodeTableApplied, OperationNotificationOptions.Always);
 				}
 			}
 			// The snapshot is rebuilt from the applied values, so CanApply turns false until the

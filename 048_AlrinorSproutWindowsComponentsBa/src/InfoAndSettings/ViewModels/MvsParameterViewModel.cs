@@ -13,7 +13,6 @@ using Alrinor.Sprout.Windows.Components.Tools;
 using Alrinor.Sprout.Windows.Components.Backstage.Properties;
 using Alrinor.Sprout.Workspace;
 using Alrinor.Sprout.Workspace.Project;
-using Alrinor.Sprout.Windows.Components.Imaging.ViewModels.Bundling;
 
 namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 {

@@ -13,7 +13,6 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Preferences.ViewModels
     using Alrinor.Sprout.Windows.Components.Backstage.Misc.ViewModels;
     using Alrinor.Sprout.Windows.Components.Backstage.Properties;
     using Alrinor.Sprout.Windows.Components.Imaging;
-    using Alrinor.Sprout.Windows.Components.Imaging.Applications;
     using Alrinor.Sprout.Workspace;
     using Resources = Properties.Resources;
 

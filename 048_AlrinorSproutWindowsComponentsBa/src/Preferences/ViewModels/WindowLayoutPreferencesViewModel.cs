@@ -66,11 +66,11 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Preferences.ViewModels
             // stays in front of it.
             taskDialogParameters.Owner = Alrinor.Sprout.Windows.WindowUtils.ActiveWindow;
             taskDialogParameters.DialogStartupLocation = WindowStartupLocation.CenterOwner;
-            taskDialogParameters.Kind = TaskDialogKind.WarningConfirm;
+            taskDialogParameters.Kind = TaskDialogKind.Warning;
 
             // Only an OK result resets the layout; any other answer, including closing the dialog,
             // leaves the current arrangement untouched.
-            if (Notification.Show(taskDialogParameters) == TaskDialogResult.Ok)
+            if (TaskDialog.Show(taskDialogParameters) == TaskDialogResult.Ok)
             {
                 this.ResetLayout();
             }

@@ -66,7 +66,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         /// </summary>
         private void ClearForm()
         {
-            this.ProjectDetails.Clear();
+            this.ProjectDetails.ClearForm();
             // Surveyor details are filled in again after clearing, so a reset form still shows
             // them.
             this.RefreshSurveyorDetails();

@@ -92,7 +92,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             {
                 ProjectDetails.SurveyorEmail = currentUserEmail;
                 ProjectDetails.SurveyorName = currentUserName;
-                ProjectDetails.SurveyorPhoneNumber = currentUserPhoneNumber;
+                ProjectDetails.SurveyorNumber = currentUserPhoneNumber;
             }
             else
             {
@@ -104,13 +104,15 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                 ProjectDetails.CustomerContactNumber = (string)(newProjectTemplate.ProjectMetadata.CustomerContactNumber);
                 ProjectDetails.CustomerContactPerson = newProjectTemplate.ProjectMetadata.CustomerContactPerson;
                 ProjectDetails.CustomerEmail = (string)(newProjectTemplate.ProjectMetadata.CustomerEmail);
+#if OTHER_DOMAIN_VERSION
                 ProjectDetails.CustomerFax = (string)(newProjectTemplate.ProjectMetadata.CustomerFax);
+#endif
                 ProjectDetails.CustomerId = newProjectTemplate.ProjectMetadata.CustomerId;
                 ProjectDetails.CustomerSkype = (string)(newProjectTemplate.ProjectMetadata.CustomerSkype);
                 ProjectDetails.CustomerWebsite = (string)(newProjectTemplate.ProjectMetadata.CustomerWebsite);
                 ProjectDetails.SurveyorEmail = newProjectTemplate.ProjectMetadata.SurveyorEmail;
                 ProjectDetails.SurveyorName = newProjectTemplate.ProjectMetadata.SurveyorName;
-                ProjectDetails.SurveyorPhoneNumber = (string)(newProjectTemplate.ProjectMetadata.SurveyorPhoneNumber);
+                ProjectDetails.SurveyorNumber = (string)(newProjectTemplate.ProjectMetadata.SurveyorNumber);
                 ProjectDetails.Tags = (string)(newProjectTemplate.ProjectMetadata.Tags);
             }
         }
@@ -234,13 +236,15 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             ProjectDetails.CustomerContactNumber = (string)(projectMetadata.CustomerContactNumber);
             ProjectDetails.CustomerContactPerson = projectMetadata.CustomerContactPerson;
             ProjectDetails.CustomerEmail = (string)(projectMetadata.CustomerEmail);
+#if OTHER_DOMAIN_VERSION
             ProjectDetails.CustomerFax = (string)(projectMetadata.CustomerFax);
+#endif
             ProjectDetails.CustomerId = projectMetadata.CustomerId;
             ProjectDetails.CustomerSkype = (string)(projectMetadata.CustomerSkype);
             ProjectDetails.CustomerWebsite = (string)(projectMetadata.CustomerWebsite);
             ProjectDetails.SurveyorEmail = projectMetadata.SurveyorEmail;
             ProjectDetails.SurveyorName = projectMetadata.SurveyorName;
-            ProjectDetails.SurveyorPhoneNumber = (string)(projectMetadata.SurveyorPhoneNumber);
+            ProjectDetails.SurveyorNumber = (string)(projectMetadata.SurveyorNumber);
             ProjectDetails.SurveyorNumber = projectMetadata.SurveyorNumber;
             ProjectDetails.ProjectOwner = projectMetadata.ProjectOwner;
             ProjectDetails.Tags = (string)(projectMetadata.Tags);

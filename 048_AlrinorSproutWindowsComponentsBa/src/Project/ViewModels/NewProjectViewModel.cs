@@ -29,7 +29,6 @@ using Alrinor.Sprout.Service.Clients;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.ComponentModel;
 using Alrinor.Sprout.Windows.Components.Geospatial.ViewModels;
-using Alrinor.Sprout.Windows.Components.Geospatial.Views;
 using Alrinor.Sprout.Workspace.Session;
 using NLog;
 using Alrinor.Sprout.Windows.Components.Backstage.Project;
@@ -48,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 			// item of this conductor even when construction then throws.
 			ProjectDetails = new ProjectInformationViewModel(true, false);
 			this.Items.Add(ProjectDetails);
-			activeSession = ServiceLocator.Get<SessionManager>().ActiveSession;
+			activeSession = SessionManager.Instance.ActiveSession;
 
 			// A new project cannot be set up without an active session, so construction fails here
 			// instead of leaving a half-built screen.
@@ -60,10 +59,10 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 			coordinatSystemsLoaded = new ManualResetEventSlim();
 			// Subscribing registers this instance with the event aggregator, so it receives
 			// GlobalCatalogChangedEventArgs from then on.
-			ServiceLocator.Get<IEventAggregator>().Value.Subscribe(this);
+			Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IEventAggregator>().Value.Subscribe(this);
 
-			DeleteProjectTemplateCommand = new DelegateCommand(DeleteProjectTemplate, CanDeleteProjectTemplate);
-			MoveProjectTemplateToRecycleBinCommand = new DelegateCommand(MoveProjectTemplateToRecycleBin, CanDeleteProjectTemplate);
+			DeleteProjectTemplateCommand = new DelegateCommand(DeleteProjectTemplateExecute, CanDeleteProjectTemplate);
+			MoveProjectTemplateToRecycleBinCommand = new DelegateCommand(DeleteProjectTemplateToRecycleBinExecute, CanDeleteProjectTemplate);
 
 			// The field is set directly so no change notification goes out while the list is being
 			// filled. Only the property setter below notifies, when loading ends.
@@ -212,12 +211,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 				// file name is not checked.
 				if (ProjectDetails.IsCreateFolderStructureActive)
 				{
-					return (!UseFileSystemLocation || !FileSystem.DirectoryExists(NewProjectDirectoryFullName)) && !ProjectDetails.ValidationContext.HasErrors;
+					return (!UseFileSystemLocation || !System.IO.Directory.Exists(NewProjectDirectoryFullName)) && !ProjectDetails.ValidationContext.HasValidationErrors();
 				}
 
 				// Without a folder structure, a file name is required and the file must not
 				// already exist, so an existing project is never overwritten from here.
-				return !NewProjectFileFullName.Empty() && (!UseFileSystemLocation || !System.IO.File.Exists(NewProjectFileFullName)) && !ProjectDetails.ValidationContext.HasErrors;
+				return !string.IsNullOrEmpty(NewProjectFileFullName) && (!UseFileSystemLocation || !System.IO.File.Exists(NewProjectFileFullName)) && !ProjectDetails.ValidationContext.HasValidationErrors();
 			}
 		}
 
@@ -225,7 +224,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 		{
 			get
 			{
-				return (Alrinor.Sprout.Dom.Persistence.Settings.CoordinateDisplay)CoordinateDisplay.Value == Alrinor.Sprout.Dom.Persistence.Settings.CoordinateDisplay.Degrees;
+				return (Alrinor.Sprout.Dom.Persistence.Settings.CoordinateDisplay)CoordinateDisplay.Value == Alrinor.Sprout.Dom.Persistence.Settings.CoordinateDisplay.Category;
 			}
 		}
 
@@ -238,8 +237,8 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 				// Reads the public static fields of CoordinateOrder by reflection, so every
 				// defined order appears in declaration order. The list is built on first read and
 				// cached.
-				return coordinateOrders ?? (coordinateOrders = (from field in typeof (Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public)
-										select field.GetValue(null) into methodOrder
+				return coordinateOrders ?? (coordinateOrders = (from @field in typeof (Alrinor.Sprout.Dom.Persistence.Settings.CoordinateOrder).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public)
+										select @field.GetValue(null) into methodOrder
 										select new EnumValue(methodOrder)).Select(p => p).ToList<EnumValue>());
 			}
 		}
@@ -549,7 +548,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 					// Choosing a location sets the project path from it and switches on
 					// folder-structure mode, so CanCreateNewProject then checks the directory
 					// instead of the file.
-					this.ProjectDetails.Location = ProjectFileSystemHelper.GetPath(this.selectedProjectLocation.Location);
+					this.ProjectDetails.ProjectLocation = this.selectedProjectLocation.FileSystemLocation;
 					this.ProjectDetails.IsCreateFolderStructureActive = true;
 				}
 				else

@@ -431,6 +431,11 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         }
 
         /// <summary>
+        /// The id of the global catalog whose code tables this view model lists (the one UpdateCodeTables follows).
+        /// </summary>
+        internal string GlobalCatalogId => "SampleGlobalCatalog";
+
+        /// <summary>
         /// Assigning always overwrites every form field from the metadata, or with empty strings
         /// when null, and refreshes all bindings.
         /// </summary>

@@ -47,6 +47,19 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
         {
         }
 
+        /// <summary>
+        /// Constructor for a service page that works on the given session.
+        /// </summary>
+        protected ServiceItem(Alrinor.Sprout.Workspace.Session.Session session)
+        {
+            this.Session = session ?? throw new ArgumentNullException(nameof(session));
+        }
+
+        /// <summary>
+        /// The session the page works on; null for pages that need none.
+        /// </summary>
+        protected Alrinor.Sprout.Workspace.Session.Session Session { get; }
+
         #endregion //Constructor
     }
 }

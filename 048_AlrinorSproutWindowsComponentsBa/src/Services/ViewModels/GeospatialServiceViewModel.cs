@@ -254,16 +254,16 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
             var st = this.geospatialServiceSettings.ServiceKind;
             switch (st)
             {
-                case UriProcessing.GeospatialServiceKind.Wmts:
+                case Geospatial.Key.Values.WMTS:
                     this.MapService = new WmtsMapServiceViewModel(this.geospatialServiceSettings, this.settingGovernor);
                     break;
-                case UriProcessing.GeospatialServiceKind.Wms:
+                case Geospatial.Key.Values.WMS:
                     this.MapService = new WmsMapServiceViewModel(this.geospatialServiceSettings, this.settingGovernor);
                     break;
-                case UriProcessing.GeospatialServiceKind.Wfs:
+                case Geospatial.Key.Values.WFS:
                     this.MapService = new WfsMapServiceViewModel(this.geospatialServiceSettings, this.settingGovernor);
                     break;
-                case UriProcessing.GeospatialServiceKind.Generic:
+                case Geospatial.Key.Values.XYZTiles:
                     this.MapService = new GenericMapServiceViewModel(this.geospatialServiceSettings, this.settingGovernor);
                     break;
             }

@@ -196,7 +196,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
             }
 
             // Anything other than OK leaves the settings and the list untouched.
-            if (TaskDialog.ShowWarning((System.Windows.Window)Application.Current.MainWindow, message, Resources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine + Resources.Press_OK_to_continue) != TaskDialogResult.Ok)
+            if (TaskDialog.ShowWarning((System.Windows.Window)Application.Current.MainWindow, message, Resources.This_action_cannot_be_undone + Environment.NewLine + Environment.NewLine + Resources.Press_OK_to_continue, null) != TaskDialogResult.Ok)
             {
                 return;
             }
@@ -552,7 +552,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Services.ViewModels
                         case "WFS":
                             mapServices.Add(new WfsMapServiceViewModel(service, this.settingGovernor));
                             break;
-                        case ServiceKinds.XYZTILES:
+                        case Geospatial.Key.Values.XYZTiles:
                             mapServices.Add(new GenericMapServiceViewModel(service, this.settingGovernor));
                             break;
                         case "ArcGISFeatureService":

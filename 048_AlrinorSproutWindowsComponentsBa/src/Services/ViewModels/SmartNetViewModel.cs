@@ -4,6 +4,7 @@ using Caliburn.Micro;
 
 using Alrinor.Sprout.Dom.Persistence.Settings;
 using Alrinor.Sprout.Extensions;
+using Alrinor.Sprout.Dom.Extensions;
 using Alrinor.Sprout.Service.Clients.SmartNet;
 using Alrinor.Sprout.Utility;
 using Alrinor.Sprout.Windows.UserControls.TaskDialog;
