@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 			// An empty target list means "unlink everything", so any source point with at least
 			// one connection enables the command.
 			var unlinkAll = toPoints.Count == 0;
-			var roads = ((Dom.Cache.IQueryCache)fromDocumentContext.GetRepository<Dom.Cache.IQueryCache>()).Roads;
+			var roads = fromDocumentContext.QueryCache.Roads;
 			using (var enumerator = fromPoints.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
@@ -101,12 +101,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 					var dimensionKind = enumerator.Current;
 					switch (dimensionKind)
 					{
-						case Geometry.Contracts.DimensionKind.One:
+						case Geometry.Contracts.DimensionKind.Z:
 							{
 								array[0]++;
 								break;
 							}
-						case Geometry.Contracts.DimensionKind.Two:
+						case Geometry.Contracts.DimensionKind.XY:
 							{
 								array[1]++;
 								break;
@@ -123,9 +123,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 			// together, e.g. counts 3/1/1 give One, but 2/1/1 falls through to Two. Ties between
 			// Two and Three go to Three. A shape with no counted vertices yields no alignment.
 			if (array[0] > array[1] + array[2])
-				((Geometry.Shapes.Shape)shape).Dimension = Geometry.Contracts.DimensionKind.One;
+				((Geometry.Shapes.Shape)shape).Dimension = Geometry.Contracts.DimensionKind.Z;
 			else if (array[1] > array[2])
-				((Geometry.Shapes.Shape)shape).Dimension = Geometry.Contracts.DimensionKind.Two;
+				((Geometry.Shapes.Shape)shape).Dimension = Geometry.Contracts.DimensionKind.XY;
 			else if (array[2] > 0)
 				((Geometry.Shapes.Shape)shape).Dimension = Geometry.Contracts.DimensionKind.XYZ;
 			else
@@ -168,7 +168,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
 			// Only a shape voted One becomes a horizontal alignment; Two and Three both become a
 			// 3D alignment.
-			if (shape.Dimension == Geometry.Contracts.DimensionKind.One)
+			if (shape.Dimension == Geometry.Contracts.DimensionKind.Z)
 			{
 				var horizontalAlignment = new Dom.Infrastructure.HorizontalAlignment();
 				horizontalAlignment.DateTime = alignment3.DateTime;

@@ -18,7 +18,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 			if (o is InfrastructureParameters)
 			{
 				// The licence is only checked out for parameters of the expected type.
-				return ProductLicenseMonitor.TryCheckOut(Product.Features.Infrastructure);
+				return LicenseMonitor.Instance.TryCheckOut(Product.Features.Infrastructure);
 			}
 			else
 			{
@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
 		private static bool CanExecuteLinkCrossSectionPointsConnections(object obj)
 		{
-			if (!ProductLicenseMonitor.TryCheckOut(Product.Features.Infrastructure))
+			if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Infrastructure))
 			{
 				return false;
 			}

@@ -41,7 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                 return;
             }
             // Only elements that are mesh surfaces are passed on; the others are silently skipped.
-            parameters.DocumentContext.GetOperationHistory().Do(
+            parameters.DocumentContext.Catalog.History.Do(
                 new CreateRoadElementSurfaceOperation(road, roadElements.Where(roadElement => roadElement is IMeshSurface)));
         }
         static void EditInfrastructure(object obj)
@@ -106,12 +106,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                 // effective split add no operation.
                 if (tempVariable)
                 {
-                    operations.Add(OperationFactory.Instance.SwapGeometry(map.Key.Geometry, originalRoad.Geometry));
+                    operations.Add(Operation.Factory.SwapGeometry(map.Key.Geometry, originalRoad.Geometry));
                 }
             }
             // All swaps go into one composite operation, so a single undo reverts every road
             // together.
-            context.GetOperationHistory().Do(OperationFactory.Instance.NewCompositeOperation(operations));
+            context.Catalog.History.Do(Operation.Factory.NewCompositeOperation(operations));
         }
         private static IEntity GetRoot<T>(Object domainObjectProvider,
             ICollectionCacheRule<T> entities) where T : IEntity

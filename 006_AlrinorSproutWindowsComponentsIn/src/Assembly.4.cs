@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 		    var toPoints = cmdParams.ToPoints.ToList();
 		    if (toPoints.Count == 0) return;
 
-		    var roads = context.Cache().Roads;
+		    var roads = context.QueryCache.Roads;
 
 		    var changedConnections = new EntityDictionary<IEntity, IdentityDictionary<IObjectReference, IdentitySet<IObjectReference>>>();
 
@@ -94,12 +94,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 		        // A road is only replaced if at least one connection was actually added to its
 		        // copy.
 		        if (changed)
-		            operations.Add(OperationFactory.Instance.NewReplaceEntityOperation(kvp.Key.Entity(), entityCopy));
+		            operations.Add(Operation.Factory.NewReplaceEntityOperation(kvp.Key.Entity(), entityCopy));
 		    }
 
 		    // All replacements run as one composite operation, so a single undo reverts every
 		    // road.
-		    context.Workspace.OperationManager.Execute(OperationFactory.Instance.NewCompositeOperation(operations));
+		    context.Catalog.History.Do(Operation.Factory.NewCompositeOperation(operations));
 		}
     }
 }

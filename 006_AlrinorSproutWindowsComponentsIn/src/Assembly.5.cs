@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
             var alignments = infrastructureParameters.Alignments.Select(alignmentProvider => alignmentProvider.GetObject(documentContext.Resolver)).ToList();
             if (alignments.Count > 0)
             {
-                documentContext.OperationHistory.Do(new ReverseAlignmentDirectionOperation(alignments));
+                documentContext.Catalog.History.Do(new ReverseAlignmentDirectionOperation(alignments));
             }
         }
 
@@ -107,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                 // source.
                 if (clonedRoad1.SetCenterline(initRoadElement, initAlignment.CloneIfReadOnly(), documentContext.GetPerspectiveIfGeometric()))
                 {
-                    documentContext.OperationHistory.Do(documentContext.OperationFactory.NewModifyOperation(initRoad.Entity(), clonedRoad1.Entity()));
+                    documentContext.Catalog.History.Do(Operation.Factory.NewModifyOperation(initRoad.Entity(), clonedRoad1.Entity()));
                 }
                 return;
             }
@@ -115,7 +115,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
             IRoad clonedRoad = initRoad.Clone();
             if (clonedRoad.SetCenterline(initAlignment.CloneIfReadOnly(), documentContext.GetPerspectiveIfGeometric()))
             {
-                documentContext.OperationHistory.Do(documentContext.OperationFactory.NewModifyOperation(initRoad.Entity(), clonedRoad.Entity()));
+                documentContext.Catalog.History.Do(Operation.Factory.NewModifyOperation(initRoad.Entity(), clonedRoad.Entity()));
             }
         }
 
@@ -151,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                 return;
             }
 
-            if (DockPaneManager.Instance.IsVisible(InfrastructureWindowNames.ManagerWindowId) == true)
+            if (Alrinor.Sprout.Windows.DockPaneManagerProvider.Instance.IsVisible(InfrastructureWindowNames.ManagerWindowId) == true)
             {
                 // An open manager with a non-null OldEntity holds unsaved edits. Closing it
                 // without confirmation would drop them, so declining leaves the current window as
@@ -161,14 +161,14 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                     return;
                 }
 
-                DockPaneManager.Instance.CloseToolWindow(InfrastructureWindowNames.ManagerWindowId, false, true);
+                Alrinor.Sprout.Windows.DockPaneManagerProvider.Instance.SetPaneVisibility(InfrastructureWindowNames.ManagerWindowId, false, true);
                 // Waits until the dispatcher has drained everything down to idle priority, so the
                 // close of the old window finishes before a new one opens under the same id.
                 System.Windows.Application.Current.Dispatcher.Invoke(DispatcherPriority.ApplicationIdle, new Action(() => { }));
             }
 
-            DockPaneManager.Instance.ShowToolWindow(new InfrastructureManagerViewModel(documentContext, infrastructureParams), InfrastructureWindowNames.ManagerWindowCaption, InfrastructureWindowNames.ManagerWindowId, false, true, true);
-            DockPaneManager.Instance.ActivateToolWindow(InfrastructureWindowNames.ManagerWindowCaption, InfrastructureWindowNames.ManagerWindowId);
+            Alrinor.Sprout.Windows.DockPaneManagerProvider.Instance.ShowToolWindow(new InfrastructureManagerViewModel(documentContext, infrastructureParams), InfrastructureWindowNames.ManagerWindowCaption, InfrastructureWindowNames.ManagerWindowId, false, true, true);
+            Alrinor.Sprout.Windows.DockPaneManagerProvider.Instance.SetActivePane(InfrastructureWindowNames.ManagerWindowCaption, InfrastructureWindowNames.ManagerWindowId);
         }
 
         /// <summary>

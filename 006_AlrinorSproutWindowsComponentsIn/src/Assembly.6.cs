@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
             // No target points means every connection of each source point is removed.
             var unlinkAll = toPoints.Count == 0;
 
-            var roads = context.Cache.Roads;
+            var roads = context.QueryCache.Roads;
 
             var toRoadSubTree = new EntityDictionary<IEntity, IdentityDictionary<IObjectReference, IdentitySet<IObjectReference>>>();
 

@@ -100,7 +100,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                     alignments.Add(alignment);
                 }
 
-                List<Operation> operations = roadClones.Select(p => OperationFactory.Instance.NewModifyOperation(p.Key, p.Value)).ToList();
+                List<Operation> operations = roadClones.Select(p => Operation.Factory.NewModifyOperation(p.Key.Entity(), p.Value.Entity())).ToList();
 
                 // The road is modified on a clone; a modify operation for it is added only when
                 // AddToMaterialSurface reports a change, though operations for other roads are
@@ -108,12 +108,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                 IRoad roadClone = road.Clone();
                 if (roadClone.AddToMaterialSurface(roadElement, alignments, false))
                 {
-                    operations.Add(OperationFactory.Instance.NewModifyOperation(road, roadClone));
+                    operations.Add(Operation.Factory.NewModifyOperation(road.Entity(), roadClone.Entity()));
                 }
 
                 // All clones and the target road change go through one single-or-composite
                 // operation, so the whole add is executed as one step.
-                documentContext.Catalog.OperationManager.Execute(OperationFactory.Instance.NewSingleOrCompositeOperation(operations));
+                documentContext.Catalog.OperationManager.Execute(Operation.Factory.NewSingleOrCompositeOperation(operations));
             }
         }
 

@@ -503,7 +503,10 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         EndPoint = 15,
         JapaneseCubic = 16,
         SineHalfWave = 17,
-        Sinusoid = 18
+        Sinusoid = 18,
+
+        // Name that 006 (Alrinor.Sprout.Windows.Components.Infrastructure) uses.
+        PointOfInterest = 19
     }
 
     /// <summary>
@@ -631,7 +634,10 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
         Vbop = 6,
         Circular = 7,
-        Parabolic = 8
+        Parabolic = 8,
+
+        // Name that 006 (Alrinor.Sprout.Windows.Components.Infrastructure) uses.
+        CrossSection = 9
     }
 
     /// <summary>
@@ -786,7 +792,11 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         Bed,
         Body,
         BuildingSite,
-        DefinedByGrid
+        DefinedByGrid,
+
+        // Names that 006 (Alrinor.Sprout.Windows.Components.Infrastructure) uses.
+        FromBelow,
+        Between
     }
 
     /// <summary>

@@ -252,7 +252,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.RibbonTabs
 					.Cast<IFeature>()
 					.ToEntitySet<IFeature>();
 
-				SetExtensions.AddRange<IFeature>(
+				Alrinor.Sprout.Extensions.CollectionExtensions.AddRange<IFeature>(
 					features,
 					this.DocumentContext
 						.QueryCache
@@ -264,7 +264,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.RibbonTabs
 				// Alignment-typed references are queried a second time, here against the
 				// StringLines cache, so string lines selected under an Alignment root type join
 				// the same feature set as the alignments.
-				SetExtensions.AddRange<IFeature>(
+				Alrinor.Sprout.Extensions.CollectionExtensions.AddRange<IFeature>(
 					features,
 					this.DocumentContext
 						.QueryCache

@@ -49,5 +49,45 @@ namespace Alrinor.Sprout.Windows.Components.Contracts.CommandParameters
         /// Station-Equation type.
         /// </summary>
         StationEquation = 8,
+
+        /// <summary>
+        /// HorAlignmentNode type.
+        /// </summary>
+        HorAlignmentNode = 9,
+
+        /// <summary>
+        /// HorAlignmentSegment type.
+        /// </summary>
+        HorAlignmentSegment = 10,
+
+        /// <summary>
+        /// VertAlignmentNode type.
+        /// </summary>
+        VertAlignmentNode = 11,
+
+        /// <summary>
+        /// VertAlignmentSegment type.
+        /// </summary>
+        VertAlignmentSegment = 12,
+
+        /// <summary>
+        /// CrossSectionNode type.
+        /// </summary>
+        CrossSectionNode = 13,
+
+        /// <summary>
+        /// CrossSectionElement type.
+        /// </summary>
+        CrossSectionElement = 14,
+
+        /// <summary>
+        /// EditorStationEquation type.
+        /// </summary>
+        EditorStationEquation = 15,
+
+        /// <summary>
+        /// OverlayTool type.
+        /// </summary>
+        OverlayTool = 16,
     }
 }

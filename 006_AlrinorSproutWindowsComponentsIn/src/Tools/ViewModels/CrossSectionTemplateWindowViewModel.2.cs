@@ -26,11 +26,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         return false;
       // A centerline point is editable only on the Center side. Its copies on the left or right
       // side are refused.
-      if (constructionPoint.IsPointOnCenterline && constructionPoint.SideOfAlignment != SideOfAlignment.Center)
+      if (constructionPoint.IsPointOnCenterline && constructionPoint.ComponentSideOfAlignment != SideOfAlignment.Center)
         return false;
       // A FromBelow point allows Add Above only when it is the last point of its component. For
       // example, with 4 points this needs index 3.
-      if (constructionPoint.PointConstructionKind == CrossSectionPointConstructionKind.FromBelow)
+      if (constructionPoint.ConstructionKind == CrossSectionPointConstructionKind.FromBelow)
         return constructionPoint.IndexCrossSectionConstructionPoint == constructionPoint.CrossSectionComponentTemplate.Points.Count - 1;
       return true;
     }
@@ -45,11 +45,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         return false;
       if (constructionPoint.IsReadOnly)
         return false;
-      if (constructionPoint.IsPointOnCenterline && constructionPoint.SideOfAlignment != SideOfAlignment.Center)
+      if (constructionPoint.IsPointOnCenterline && constructionPoint.ComponentSideOfAlignment != SideOfAlignment.Center)
         return false;
       // A FromBelow point allows Add Below only when it is the first point of its component, at
       // index 0.
-      if (constructionPoint.PointConstructionKind == CrossSectionPointConstructionKind.FromBelow)
+      if (constructionPoint.ConstructionKind == CrossSectionPointConstructionKind.FromBelow)
         return constructionPoint.IndexCrossSectionConstructionPoint == 0;
       return true;
     }
@@ -76,9 +76,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         return false;
       // Unlike Add Above and Add Below, any point off the Center side blocks this, not just
       // centerline points.
-      if (constructionPoint.SideOfAlignment != SideOfAlignment.Center)
+      if (constructionPoint.ComponentSideOfAlignment != SideOfAlignment.Center)
         return false;
-      if (constructionPoint.PointConstructionKind == CrossSectionPointConstructionKind.FromBelow)
+      if (constructionPoint.ConstructionKind == CrossSectionPointConstructionKind.FromBelow)
         return constructionPoint.IndexCrossSectionConstructionPoint == 0;
       return true;
     }

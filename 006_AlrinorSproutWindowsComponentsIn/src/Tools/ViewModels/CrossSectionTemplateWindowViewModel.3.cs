@@ -49,9 +49,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
         // Without construction-point data, the point is only cut from its predecessor chain
         // instead of being removed from the data.
         if (geomatics != null) {
-          geomatics.Remove(constructionPoint.Value.ConstructionPoint);
+          geomatics.Remove(constructionPoint.Value.CrossSectionConstructionPoint);
         } else if (constructionPoint.Value.Predecessor != null) {
-          constructionPoint.Value.ConstructionPoint.Predecessor = null;
+          constructionPoint.Value.CrossSectionConstructionPoint.Predecessor = null;
         }
 
         InfrastructureDataMediator.Remove((ICrossSectionConstructionPointData)constructionPoint.Value);
@@ -66,12 +66,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
       // Inserts above the lowest-indexed selected point; a null result from an empty selection is
       // passed through unchanged.
       var nodeViewModel = AddCrossSectionConstructionPoint(SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().OrderBy(x => x.Value.IndexCrossSectionConstructionPoint).FirstOrDefault()?.Value, true);
-      SelectNode(nodeViewModel);
+      Select(nodeViewModel);
     }
     protected internal override void EditInfrastructureAddBelow(object o) {
       // Inserts below the highest-indexed selected point.
       var nodeViewModel = AddCrossSectionConstructionPoint(SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().OrderBy(x => x.Value.IndexCrossSectionConstructionPoint).LastOrDefault()?.Value, false);
-      SelectNode(nodeViewModel);
+      Select(nodeViewModel);
     }
 
     protected internal override void EditInfrastructureAddNewItem() {
@@ -102,7 +102,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
       }
 
       var newNodeViewModel = AddCrossSectionConstructionPoint(crossSectionConstructionPointGridViewModel, false);
-      SelectNode(newNodeViewModel);
+      Select(newNodeViewModel);
     }
     #endregion
   }

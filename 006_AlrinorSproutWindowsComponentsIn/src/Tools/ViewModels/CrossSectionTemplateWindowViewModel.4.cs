@@ -94,7 +94,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 // A point on the slope axis ends the mirrored run, and that point itself is not
                 // copied.
-                if (childCrossSectionConstructionPoint.CSCPConstructionKind == CrossSectionPointConstructionKind.PointOnSlopeAxis)
+                if (childCrossSectionConstructionPoint.ConstructionKind == CrossSectionPointConstructionKind.PointOnSlopeAxis)
                 {
                     break;
                 }
@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     childCrossSectionConstructionPoint.ParentNodeViewModel,
                     index,
                     false,
-                    childCrossSectionConstructionPoint.CSCPConstructionKind,
+                    childCrossSectionConstructionPoint.ConstructionKind,
                     childCrossSectionConstructionPoint.IsSideConstruction);
 
                 // Each new point is linked to the point created just before it, and the first one
@@ -204,19 +204,19 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         /// </summary>
         protected override void CreateNodes()
         {
-            if (this.InfrastructureManagerContext.Branding == null)
+            if (this.InfrastructureManagerContext.Perspective == null)
                 return;
 
             // A disposed branding perspective can no longer produce entity representations, so no
             // nodes are built from it.
-            if (((Perspective<IProjectCatalog>)this.InfrastructureManagerContext.Branding).IsDisposed)
+            if (((Perspective<IProjectCatalog>)this.InfrastructureManagerContext.Perspective).IsDisposed)
                 return;
 
             if (crossSectionTemplate == null)
                 return;
 
             EntityRepresentation entityRepresentation =
-                crossSectionTemplate.CreateEntityRepresentation(this.InfrastructureManagerContext.Branding);
+                crossSectionTemplate.CreateEntityRepresentation(this.InfrastructureManagerContext.Perspective);
 
             var crossSectionModel = new CrossSectionTemplateGridViewModel(
                 (DomainItemViewModelContext) this.InfrastructureManagerContext.DomainItemViewModelContext,

@@ -309,8 +309,8 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
         return !crossSectionTemplateNodeViewModel.Children
             .OfType<NodeViewModel<CrossSectionComponentTemplateGridViewModel>>()
             .Where(x => x.Value != crossSectionComponentTemplateGridViewModel)
-            .Select(x => x.Value.SelectedMaterial)
-            .ContainsTrimmed(crossSectionComponentTemplateGridViewModel.SelectedMaterial, StringComparison.InvariantCultureIgnoreCase);
+            .Select(x => x.Value.Material)
+            .ContainsTrimmed(crossSectionComponentTemplateGridViewModel.Material, StringComparison.InvariantCultureIgnoreCase);
     }
 
     private void Initialize()

@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             ControlHost =
                 InfrastructureManagerContext.GraphicsControlFactory.Create(
                     InfrastructureManagerContext.ProjectDocumentContext,
-                    () => new IEntity[] { crossSectionTemplate },
+                    () => new IEntity[] { crossSectionTemplate.Entity() },
                     viewModeManager,
                     s =>
                         new CrossSectionTemplateStyledShapeFactory(

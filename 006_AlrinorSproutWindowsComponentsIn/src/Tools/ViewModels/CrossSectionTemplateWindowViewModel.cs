@@ -169,7 +169,7 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
             NotifyOfPropertyChange(nameof(CanDeleteCrossSectionComponentTemplate));
             return;
         }
-        var materialIndex = crossSectionTemplate?.Components.ElementAtOrDefault(nodeViewModel.Value.Index);
+        var materialIndex = crossSectionTemplate?.Components.ElementAtOrDefault(nodeViewModel.Value.IndexCrossSectionComponentTemplate);
         var crossSectionComponentTemplate = nodeViewModel.Value.CrossSectionComponentTemplate;
         // The entry is cleared only when the component at that index still has the same side of
         // alignment, so a stale index does not null out a different component.
@@ -177,7 +177,7 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
         {
             // The slot is set to null rather than removed, so the indices held by the other
             // component rows stay valid.
-            crossSectionTemplate!.Components[nodeViewModel.Value.Index] = null;
+            crossSectionTemplate!.Components[nodeViewModel.Value.IndexCrossSectionComponentTemplate] = null;
         }
         
         // Selection resets to the first row because the deleted row's index may no longer exist.

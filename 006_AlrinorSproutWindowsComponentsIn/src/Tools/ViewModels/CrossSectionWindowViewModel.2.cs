@@ -209,7 +209,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             // restored and nothing else changes.
                             if (this.modifiedCrossSections.Count > 0 || this.road.CrossSections.Any(c => c.State == CrossSectionState.Ghost))
                             {
-                                if (!ConfirmDiscardChanges())
+                                if (!Alrinor.Sprout.Windows.Components.Infrastructure.Assembly.ConfirmDiscardChanges())
                                 {
                                     this.showPointConnectionsEditor = !value;
                                     return;

@@ -155,12 +155,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             List<NodeViewModel<CrossSectionConstructionPointGridViewModel>> all = selected.Children.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().Where(x => x.Value.CrossSectionConstructionPoint.ConstructionKind != CrossSectionPointConstructionKind.Components).ToList();
             // A component with only component-built points has nothing to mirror.
             if (all.Count == 0) return false;
-            int midAssigned = all.Count(x => x.Value.Side == SideOfAlignment.Mid && x.Value.LinkedCrossSectionPoints.Count > 0);
+            int midAssigned = all.Count(x => x.Value.ComponentSideOfAlignment == SideOfAlignment.Center && x.Value.LinkedCrossSectionPoints.Count > 0);
             if (midAssigned == 0) return true;
             // Mirror is allowed when no Mid point is linked, or when every Mid point is linked; a
             // partly linked Mid set blocks it. Example: 3 Mid points with 2 linked gives 2 != 3,
             // so false.
-            return midAssigned == all.Count(x => x.Value.Side == SideOfAlignment.Mid);
+            return midAssigned == all.Count(x => x.Value.ComponentSideOfAlignment == SideOfAlignment.Center);
         }
 
 

@@ -93,9 +93,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
                 // The task is not awaited, so the finally block disposes the busy ticket as soon
                 // as the task is queued, not when the child nodes are built.
                 Task.Run(() => {
-                    CiEnumerableExtensions.AddRange(currentCrossSectionNodeViewModel.Children, crossSectionProducer.CreateCrossSectionComponentNodeViewModels(pointAlong: currentPointAlongCurve.Value.Point,
+                    Alrinor.Sprout.Extensions.CollectionExtensions.AddRange(currentCrossSectionNodeViewModel.Children, crossSectionProducer.CreateCrossSectionComponentNodeViewModels(pointAlong: currentPointAlongCurve.Value.Point,
                         tangentPointAlong: currentPointAlongCurve.Value.Direction,
-                        CiEnumerableExtensions.OfType<NodeViewModel<CrossSectionComponentGridViewModel>>(currentCrossSectionNodeViewModel.Children),
+                        System.Linq.Enumerable.OfType<NodeViewModel<CrossSectionComponentGridViewModel>>(currentCrossSectionNodeViewModel.Children),
                         verticalOffset: 0));
                 });
             } finally {

@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     var handler = new GraphicalViewModeManager(connectionViewModeHandler);
                     connectionAdapter = new CrossSectionConnectionAdapter(crossSectionConstructionPointConnector);
                     ControlHost = ((IGraphicsControlFactory)InfrastructureManagerContext.GraphicsControlFactory)
-                        .Create(this.InfrastructureManagerContext.ProjectDocumentContext, () => new IEntity[] { road }, handler,
+                        .Create(this.InfrastructureManagerContext.ProjectDocumentContext, () => new IEntity[] { road.Entity() }, handler,
                                 s => new CrossSectionConnectionsStyledShapeFactory(s.Context, () => new XnaDrawTransformation(),
                                                                                   () => { return currentCrossSection; },
                                                                                   () => { return NextCrossSection?.Value.CrossSection; },
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 var handler = new GraphicalViewModeManager(new CrossSectionViewModeHandler(this,
                                                                                            () => ControlHost));
                 ControlHost = ((IGraphicsControlFactory)InfrastructureManagerContext.GraphicsControlFactory)
-                    .Create(this.InfrastructureManagerContext.ProjectDocumentContext, () => new IEntity[] { road },
+                    .Create(this.InfrastructureManagerContext.ProjectDocumentContext, () => new IEntity[] { road.Entity() },
                             handler,
                             s => new CrossSectionStyledShapeFactory(((ShapeManagerContext)(((ShapeManager)ControlHost.ShapeManager)).Context)));
                 ((ShapeManagerContext)(((ShapeManager)ControlHost.ShapeManager)).Context).SwapXY = false;

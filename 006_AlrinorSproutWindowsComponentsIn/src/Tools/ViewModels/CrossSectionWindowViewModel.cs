@@ -328,7 +328,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 					return false;
 				}
 
-				var verticalAlignment = (IVerticalAlignment)this.road.Centerline?.VerticalAlignment;
+				var verticalAlignment = (IVerticalAlignment)this.road.Centerline?.Vertical;
 				// The mediator is readonly and set in the constructor, so in practice only the
 				// road and its vertical segments decide this.
 				return (verticalAlignment?.Segments?.Count ?? 0) > 0 && this.crossSectionMediator != null;
@@ -465,7 +465,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
 				// Also a direct cast after the null-conditional: a vertical alignment of another
 				// type throws rather than returning false.
-				var segments = ((IVerticalAlignment)this.road.Centerline?.VerticalAlignment)?.Segments;
+				var segments = ((IVerticalAlignment)this.road.Centerline?.Vertical)?.Segments;
 				return (segments?.Count ?? 0) > 0 && this.currentCrossSection != null;
 			}
 		}

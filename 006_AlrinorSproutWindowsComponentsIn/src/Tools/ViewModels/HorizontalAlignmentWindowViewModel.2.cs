@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 // by kind; with nothing selected the builder gets null.
                 node = CreateHorizontalAlignmentSegment(
                     SelectedItems.OfType<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>>()
-                        .OrderBy(sv => sv.Value.GlobalStartStation)
+                        .OrderBy(sv => sv.Value.StartChainage)
                         .ThenBy(sv => sv.Value.Kind)
                         .FirstOrDefault()?.Value, true);
             }
@@ -56,7 +56,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 // Inserts below the selected segment with the highest start station.
                 node = CreateHorizontalAlignmentSegment(
                     SelectedItems.OfType<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>>()
-                        .OrderBy(sv => sv.Value.GlobalStartStation)
+                        .OrderBy(sv => sv.Value.StartChainage)
                         .LastOrDefault()?.Value, false);
             }
             else if (selectedIndex == 1)
@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 // same way as adding above.
                 node = CreateHorizontalAlignmentSegment(
                     GeometryBySegmentsNodeViewModel.Children.OfType<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>>().
-                        OrderBy(sv => sv.Value.GlobalStartStation)
+                        OrderBy(sv => sv.Value.StartChainage)
                         .ThenBy(sv => sv.Value.Kind)
                         .LastOrDefault()?.Value, false);
             }

@@ -161,7 +161,7 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
         if (road != null)
         {
             ControlHost =
-                this.InfrastructureManagerContext.GraphicsControlFactory.Create(this.InfrastructureManagerContext.DocumentContext,
+                this.InfrastructureManagerContext.GraphicsControlFactory.Create(this.InfrastructureManagerContext.ProjectDocumentContext,
                                                                                 () =>
                                                                                 new IEntity[]
                                                                                 {

@@ -37,9 +37,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 this.modifiedHorizontalAlignmentSegments.AddIfNotNull(horizontalAlignmentSegmentGridViewModel.HorizontalAlignmentSegment);
 
-                if (horizontalAlignmentSegmentGridViewModel.Root != null && horizontalAlignmentSegmentGridViewModel.ObjectReference != null)
+                if (horizontalAlignmentSegmentGridViewModel.Root != null && horizontalAlignmentSegmentGridViewModel.ERef != null)
                 {
-                    this.Select(new ObjectProvider<IHorizontalAlignmentSegment>(horizontalAlignmentSegmentGridViewModel.Root, horizontalAlignmentSegmentGridViewModel.ObjectReference));
+                    this.Select(new ObjectProvider<IHorizontalAlignmentSegment>(horizontalAlignmentSegmentGridViewModel.Root, horizontalAlignmentSegmentGridViewModel.ERef));
                 }
             }
 
@@ -78,9 +78,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             if (sender is StationEquationGridViewModel stationEquationGridViewModel)
             {
-                if (stationEquationGridViewModel.ObjectReference != null && stationEquationGridViewModel.Root != null)
+                if (stationEquationGridViewModel.ERef != null && stationEquationGridViewModel.Root != null)
                 {
-                    this.Select(new ObjectProvider<IStationEquation>(stationEquationGridViewModel.Root, stationEquationGridViewModel.ObjectReference));
+                    this.Select(new ObjectProvider<IStationEquation>(stationEquationGridViewModel.Root, stationEquationGridViewModel.ERef));
                 }
             }
 
@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // characters removed, which drops the "OnS" prefix. The result is
             // "tationEquationCollectionChanged", not the name of any property shown here.
             this.NotifyOfPropertyChange(MethodBase.GetCurrentMethod().Name.Substring(3));
-            this.InfrastructureManagerContext.RaiseStationEquationsCollectionChanged();
+            this.InfrastructureManagerContext.RaiseStationEquationsChanged();
         }
         #endregion
 

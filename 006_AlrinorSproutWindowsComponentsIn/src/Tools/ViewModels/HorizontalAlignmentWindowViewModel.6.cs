@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
 			public override void PickItem(IIntersectionResult item, Ray3 worldRay, Vector3D worldPos)
 			{
-				var selectionManager = this.Context.DocumentContext.SelectionManager;
+				var selectionManager = this.Context.ProjectDocumentContext.SelectionManager;
 
 				// Clicking empty space clears the selection.
 				if (item == null)

@@ -110,12 +110,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 return;
             }
             CommandProvider.Instance.UnregisterCommand(Commands.DeleteInfrastructure);
-            CommandProvider.Instance.UnregisterCommand(Sprout.Windows.Components.Commands.Delete);
-            CommandProvider.Instance.UnregisterCommand(Sprout.Windows.Components.Commands.ZoomTo);
-            CommandProvider.Instance.UnregisterCommand(Sprout.Windows.Components.Commands.CenterTo);
-            CommandProvider.Instance.UnregisterCommand(Sprout.Windows.Components.Commands.Undo);
-            CommandProvider.Instance.UnregisterCommand(Sprout.Windows.Components.Commands.Redo);
-            CommandProvider.Instance.UnregisterCommand(Sprout.Windows.Components.Commands.Reload);
+            CommandProvider.Instance.UnregisterCommand(Commands.Delete);
+            CommandProvider.Instance.UnregisterCommand(Commands.ZoomTo);
+            CommandProvider.Instance.UnregisterCommand(Commands.CenterTo);
+            CommandProvider.Instance.UnregisterCommand(Commands.Undo);
+            CommandProvider.Instance.UnregisterCommand(Commands.Redo);
+            CommandProvider.Instance.UnregisterCommand(Commands.Reload);
             this.areGlobalCommandsRegistered = false;
         }
 
@@ -239,14 +239,14 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // Only the Delete command created here is kept for refresh; the other global commands
             // are registered without a field and never raise CanExecuteChanged from this class.
             this.deleteCommand = DelegateCommand.CreateAndRegister(Commands.DeleteInfrastructure, o => this.Delete(), o => this.CanDelete());
-            DelegateCommand.CreateAndRegister(Sprout.Windows.Components.Commands.Delete, o => this.Delete(), o => this.CanDelete());
-            DelegateCommand.CreateAndRegister(Sprout.Windows.Components.Commands.Undo, o => this.Undo(), o => this.CanUndo());
-            DelegateCommand.CreateAndRegister(Sprout.Windows.Components.Commands.Redo, o => this.Redo(), o => this.CanRedo());
-            DelegateCommand.CreateAndRegister(Sprout.Windows.Components.Commands.Reload, o => this.Reload(), o => this.CanReload());
+            DelegateCommand.CreateAndRegister(Commands.Delete, o => this.Delete(), o => this.CanDelete());
+            DelegateCommand.CreateAndRegister(Commands.Undo, o => this.Undo(), o => this.CanUndo());
+            DelegateCommand.CreateAndRegister(Commands.Redo, o => this.Redo(), o => this.CanRedo());
+            DelegateCommand.CreateAndRegister(Commands.Reload, o => this.Reload(), o => this.CanReload());
             // ZoomTo and CenterTo have no can-execute check, and expect an active item and an
             // IObjectReference parameter.
-            CommandProvider.Instance.RegisterCommand(Sprout.Windows.Components.Commands.ZoomTo, new DelegateCommand(o => this.ActiveItem.ControlHost.ZoomTo((IObjectReference)o)));
-            CommandProvider.Instance.RegisterCommand(Sprout.Windows.Components.Commands.CenterTo, new DelegateCommand(o => this.ActiveItem.ControlHost.CenterTo((IObjectReference)o)));
+            CommandProvider.Instance.RegisterCommand(Commands.ZoomTo, new DelegateCommand(o => this.ActiveItem.ControlHost.ZoomTo((IObjectReference)o)));
+            CommandProvider.Instance.RegisterCommand(Commands.CenterTo, new DelegateCommand(o => this.ActiveItem.ControlHost.CenterTo((IObjectReference)o)));
             this.areGlobalCommandsRegistered = true;
         }
 

@@ -315,7 +315,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             // Deleted segments count as modifications, so Prepare does not treat a created
             // alignment as untouched after a delete.
-            Alrinor.Sprout.Extensions.SetExtensions.AddRange(this.modifiedVerticalAlignmentSegments, list.Select(i => i.Value.VerticalAlignmentSegment));
+            Alrinor.Sprout.Extensions.CollectionExtensions.AddRange(this.modifiedVerticalAlignmentSegments, list.Select(i => i.Value.VerticalAlignmentSegment));
             this.OnGeometryChanged(this, EventArgs.Empty);
         }
 
