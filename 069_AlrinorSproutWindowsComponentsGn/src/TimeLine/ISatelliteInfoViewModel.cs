@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
     /// <summary>
     /// One satellite row under an interval or track; Parent is that row.
     /// </summary>
-    public interface ISatelliteInfoViewModel : ITimelineWindowItem, ITimelineItem
+    public partial interface ISatelliteInfoViewModel : ITimelineWindowItem, ITimelineItem
     {
         string DurationString { get; }
 

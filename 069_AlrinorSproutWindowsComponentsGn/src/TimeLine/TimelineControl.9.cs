@@ -48,7 +48,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
             // The exclusion is applied to the track even when no settings storage exists; it is
             // then only not persisted.
-            item.Track.AddExcludedSatellite(item.PRN, item.StartOfWindow, item.EndOfWindow);
+            item.Track.AddSatelliteExclusionWindow(item.Id, item.StartTime, item.Duration);
 
             var settings = this.SettingsStorage;
 
@@ -106,7 +106,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 	    private void IncludeSatellite(object obj)
 	    {
 	        var item = (ISatelliteInfoViewModel)obj;
-	        item.Track.RemoveSatelliteExclusionWindow(item.PRN, item.StartOfWindow, item.EndOfWindow);
+	        item.Track.RemoveSatelliteExclusionWindow(item.Id, item.StartTime, item.Duration);
 
             var settings = this.SettingsStorage;
             if (settings == null)

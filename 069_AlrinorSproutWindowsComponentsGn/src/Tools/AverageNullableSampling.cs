@@ -13,7 +13,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
   /// samples per point. A null value or a time-span break closes the current run and adds a
   /// null-valued gap point.
   /// </summary>
-  internal sealed class AverageNullableSampling
+  internal sealed partial class AverageNullableSampling
   {
     #region Fields
 

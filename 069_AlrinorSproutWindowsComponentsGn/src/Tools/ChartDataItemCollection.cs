@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     /// <summary>
     /// Represents a collection of data points
     /// </summary>
-    public sealed class ChartDataItemCollection : Caliburn.Micro.PropertyChangedBase
+    public sealed partial class ChartDataItemCollection : Caliburn.Micro.PropertyChangedBase
     {
         #region Fields
         private bool canUpdateStatistics;

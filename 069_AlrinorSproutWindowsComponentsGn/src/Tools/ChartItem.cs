@@ -20,7 +20,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     /// and the node itself owns the data series (DataItemCollection), axis units and ranges, and
     /// the set of hidden series names.
     /// </summary>
-    public sealed class ChartItem : Conductor<ChartItem>.Collection.OneActive, IChartItem
+    public sealed partial class ChartItem : Conductor<ChartItem>.Collection.OneActive, IChartItem
     {
         private readonly DelegateCommand hideCommand;
         private readonly DelegateCommand showAllCommand;

@@ -32,6 +32,18 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         RadarPoint,
         StepLine,
         StepArea,
-        Point
+        Point,
+        Scatter,
+        StackedBar,
+        StackedBar100,
+        StackedColumn,
+        StackedColumn100,
+        StackedSpline,
+        StackedSpline100,
+        StackedArea,
+        StackedArea100,
+        Column,
+        PolarScatter,
+        RadarSpline
     }
 }

@@ -34,7 +34,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         SatelliteCount,
         SatelliteVisibility,
         TimeSeries,
-        Obstructions
+        Obstructions,
+        SignalStrengthAndQuality,
+        SatelliteCountPerElevation
     }
     /// <summary>
     /// Resource keys for the legend data templates. Each value matches its constant name, so

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     {
     }
 
-    internal sealed class GenericNullablePairSampling
+    internal sealed partial class GenericNullablePairSampling
     {
         #region Private Fields
 

@@ -200,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     ((ChartItem)item).Add(new ChartDataItemCollection(dataItemTitle, false)
                     {
                         Color = brush.Color,
-                        TrackGroup = kvp.Key.SatelliteSystem,
+                        TrackGroup = kvp.Key.System,
                         CanUpdateStatistics = false,
                         Tag = kvp.Key,
                         IsEditable = true,
@@ -215,7 +215,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 ChartDataItemCollection dataItem = new ChartDataItemCollection(dataItemTitle)
                 {
                     Color = brush.Color,
-                    TrackGroup = kvp.Key.SatelliteSystem,
+                    TrackGroup = kvp.Key.System,
                     CanUpdateStatistics = false,
                     Tag = kvp.Key,
                 };

@@ -85,7 +85,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             }
 
             FeedbackProvider.AttachFeedback( saveFile );
-            var result = saveFile.ShowDialog( Application.Current.MainWindow );
+            var result = saveFile.ShowDialog( System.Windows.Application.Current.MainWindow );
             try
             {
                 const Boolean expected = true;
@@ -140,7 +140,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             }
 
             FeedbackProvider.AttachFeedback( saveFile );
-            var result = saveFile.ShowDialog( Application.Current.MainWindow );
+            var result = saveFile.ShowDialog( System.Windows.Application.Current.MainWindow );
             try
             {
                 const Boolean expected = true;

@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             var representation = ((IDocumentContext)documentContext).Perspective.RepresentationProvider.GetRepresentation((IMetadataProvider)technicalPoint);
             // Keeps the entity's label and image but replaces its tooltip with the three
             // coordinate differences.
-            representation = new EntityRepresentation(representation.Label, representation.ImageKey, toolTip.ToString());
+            representation = new Alrinor.Sprout.Dom.Features.EntityRepresentation(representation.Label, representation.ImageKey, toolTip.ToString());
 
             var startPointChartDataItem = new DomainObjectChartDataItem<Tx, Ty>()
             {

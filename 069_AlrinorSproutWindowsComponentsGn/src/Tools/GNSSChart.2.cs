@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             {
                 // Prefer the first item that has a chart template and fall back to the first item;
                 // this is null when there are no items.
-                ChartItem activeChartItem = ChartItem.Items.FirstOrDefault(vm => vm.ChartTemplate() != null) ??
+                ChartItem activeChartItem = ChartItem.Items.FirstOrDefault(vm => vm.ChartTemplate != null) ??
                     ChartItem.Items.FirstOrDefault(); // If no template found assumes normal chart.
 
                 ChartItem.ActiveItem = activeChartItem;
@@ -156,7 +156,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         {
             // A line polar chart is drawn as a sky plot: 0 to 90 degrees on the polar axis, with
             // radial labels every 30 degrees, giving 12 spokes.
-            if (item.ChartKind() == ChartKind.PolarLine)
+            if (item.ChartKind == ChartKind.PolarLine)
             {
                 PART_RadPolarChart.StartAngle = -90;
 
@@ -175,7 +175,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     MajorStep = 30
                 };
             }
-            else if (item.ChartKind() == ChartKind.PolarArea)
+            else if (item.ChartKind == ChartKind.PolarArea)
             {
                 // An area polar chart has one radial step per observation statistic entry, for
                 // example 4 entries give a step of 90 degrees.
@@ -194,7 +194,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
                 // The statistics template labels its spokes with a data template taken from the
                 // view resources.
-                if (item.ChartTemplate() != null && item.ChartTemplate().ChartTemplateKind == ChartTemplateKind.ObservationStatistics)
+                if (item.ChartTemplate != null && item.ChartTemplate.Kind == ChartTemplateKind.ObservationStatistics)
                 {
                     PART_RadPolarChart.RadialAxis.LabelTemplate = GNSSChartView.Resources[Properties.Resources.GNSSMenuViewModel_LineStyle] as DataTemplate;
                 }
@@ -232,7 +232,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 }
 
                 polarSeries = ChartUtility.GetPolarChartSeries(
-                    item.ChartKind(),
+                    item.ChartKind,
                     dataItemCollection,
                     i,
                     PART_RadPolarChart);
@@ -344,7 +344,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             if (residualChartTemplate == null ||
                 residualChartTemplate.ResidualKind == ResidualKind.SingleDifferences ||
                 residualChartTemplate.ResidualKind == ResidualKind.Undifferenced ||
-                residualChartTemplate.ResidualKind == ResidualKind.None)
+                residualChartTemplate.ResidualKind == ResidualKind.Undefined)
             {
                 residualReferenceSatellite = chartItem.Title;
             }

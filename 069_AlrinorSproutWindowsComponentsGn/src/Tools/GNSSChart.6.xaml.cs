@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         /// </summary>
         private void ForceReload(ChartItem chart, ChartTemplateKind chartTemplateKind)
         {
-            if (WindowsUtility.TemplateCache.Get<ChartItem>(chart) != null && WindowsUtility.TemplateCache.Get<ChartItem>(chart).ChartKind == chartTemplateKind)
+            if (chart.ChartTemplate != null && chart.ChartTemplate.Kind == chartTemplateKind)
             {
                 ForceReload(chart, true);
             }
@@ -102,12 +102,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
                 if (hasZoomFunctionality)
                 {
-                    _ = appender.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Chart_ZoomAll, "Command_ZoomAllChart:CartesianChart", "icon.tower.validation.ok", chartZoomAllCommand)));
+                    appender.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Chart_ZoomAll, "Command_ZoomAllChart:CartesianChart", "icon.tower.validation.ok", chartZoomAllCommand)));
                 }
 
                 // This separator is added even without the zoom entry, so the menu can start with
                 // a separator.
-                _ = appender.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemViewModel.Separator));
+                appender.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemViewModel.Separator));
 
                 // The chart-kind submenu is shown only when there is a real choice; a null item or
                 // a single kind skips it. Each entry carries its kind as the command parameter.
@@ -118,21 +118,21 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     var chartKindMenu = new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Chart_ChartKind, "Command_ChartKind:CartesianChart", "icon.tools"));
                     foreach (var kind in chartItem.AvailableChartKinds)
                     {
-                        _ = chartKindMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(
+                        chartKindMenu.Children.Add(new NodeViewModel<ContextMenuItemViewModel>(
                                 new ContextMenuItemViewModel(kind.GetTranslation(), $"Command_ChartKind:CartesianChart:{kind}", "icon.tools", chartChangeKindCommand, kind)));
                     }
-                    _ = appender.Add(chartKindMenu);
-                    _ = appender.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemViewModel.Separator)); // separator after chart kind section
+                    appender.Add(chartKindMenu);
+                    appender.Add(new NodeViewModel<ContextMenuItemViewModel>(ContextMenuItemViewModel.Separator)); // separator after chart kind section
                 }
 
-                _ = appender.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Chart_Copy, "Command_CopyChart:CartesianChart", "icon.copy", chartCopyCommand)));
-                _ = appender.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Chart_Save, "Command_SaveChart:CartesianChart", "icon.save", chartSaveCommand)));
+                appender.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Chart_Copy, "Command_CopyChart:CartesianChart", "icon.copy", chartCopyCommand)));
+                appender.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Chart_Save, "Command_SaveChart:CartesianChart", "icon.save", chartSaveCommand)));
 
                 // Exporting data is offered only when the item has data to export; copying and
                 // saving the chart image are always offered.
                 if (chartItem?.ExportData != null)
                 {
-                    _ = appender.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Chart_SaveData, "Command_SaveChartData:CartesianChart", "icon.save", chartSaveDataCommand)));
+                    appender.Add(new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Properties.Resources.Chart_SaveData, "Command_SaveChartData:CartesianChart", "icon.save", chartSaveDataCommand)));
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 return;
             }
 
-            if (WindowsUtility.TemplateCache.Get<ChartItem>(item) is null || WindowsUtility.TemplateCache.Get<ChartItem>(item).ChartKind == ChartTemplateKind.Undefined)
+            if (item.ChartTemplate is null || item.ChartTemplate.Kind == ChartTemplateKind.Undefined)
             {
                 return;
             }
@@ -158,7 +158,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // is missing ends up empty rather than showing stale series.
             item.DataItemCollection.Clear();
 
-            switch (WindowsUtility.TemplateCache.Get<ChartItem>(item).ChartKind)
+            switch (item.ChartTemplate.Kind)
             {
                 case ChartTemplateKind.Azimuth:
                     if (GNSSKernelResultCache.ElevationAzimuth != null)
@@ -200,7 +200,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 case ChartTemplateKind.Residuals:
                     // Residuals need both the residual data and a template of the residual type; a
                     // mismatched template yields an empty chart.
-                    ResidualChartTemplate residualChartTemplate = WindowsUtility.TemplateCache.Get<ChartItem>(item) as ResidualChartTemplate;
+                    ResidualChartTemplate residualChartTemplate = item.ChartTemplate as ResidualChartTemplate;
                     if (GNSSKernelResultCache.Residuals != null && residualChartTemplate != null)
                     {
                         // The reference satellite is picked once and kept across reloads; it is
@@ -246,7 +246,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     break;
 
                 case ChartTemplateKind.AmbiguityStatistics:
-                    AmbiguityStatisticsChartTemplate ambiguityStatisticsChartTemplate = WindowsUtility.TemplateCache.Get<ChartItem>(item) as AmbiguityStatisticsChartTemplate;
+                    AmbiguityStatisticsChartTemplate ambiguityStatisticsChartTemplate = item.ChartTemplate as AmbiguityStatisticsChartTemplate;
                     if (GNSSKernelResultCache.AmbiguityStatistic != null && ambiguityStatisticsChartTemplate != null)
                     {
                         ChartUtility.AddAmbiguityStatisticsDataItems(GNSSKernelResultCache, ambiguityStatisticsChartTemplate, item);
@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         break;
                     }
 
-                    TimeSeriesChartTemplate timeSeriesChartTemplate = WindowsUtility.TemplateCache.Get<ChartItem>(item) as TimeSeriesChartTemplate;
+                    TimeSeriesChartTemplate timeSeriesChartTemplate = item.ChartTemplate as TimeSeriesChartTemplate;
                     if (timeSeriesChartTemplate != null)
                     {
                         // The containing cache goes first and the contained one second. If this

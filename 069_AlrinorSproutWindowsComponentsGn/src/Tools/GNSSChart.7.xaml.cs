@@ -170,7 +170,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         /// </summary>
         private void RemoveChartItem(ChartTemplateKind chartTemplateKind, ChartItem? parent)
         {
-            if (chartTemplateKind == ChartTemplateKind.None)
+            if (chartTemplateKind == ChartTemplateKind.Undefined)
                 return;
             if (parent == null)
                 return;

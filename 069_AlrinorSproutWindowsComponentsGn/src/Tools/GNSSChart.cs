@@ -148,7 +148,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     };
                     // uiRefresh is false so the chart is not redrawn for each satellite inside the
                     // loop.
-                    item.Decorator.Add( cycleSlipCollection, uiRefresh: false );
+                    item.Decorator.Add( cycleSlipCollection, isNotifying: false );
                 }
 
                 AverageNullableSampling dataSource = new( chartDataItemCollection,
@@ -214,7 +214,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     epoch = residual.Epoch.ToDouble();
                 }
 
-                item.Add( dataSource.Collection, uiRefresh: false );
+                item.Add( dataSource.Collection, isNotifying: false );
                 hiddenChartDataItemCount++;
             }
         }

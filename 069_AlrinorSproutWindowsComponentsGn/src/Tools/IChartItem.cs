@@ -3,7 +3,7 @@ using Alrinor.Sprout.Model.Measures;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 {
-    public interface IChartItem
+    public partial interface IChartItem
     {
 
         /// <summary>

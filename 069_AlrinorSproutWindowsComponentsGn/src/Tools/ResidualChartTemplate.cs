@@ -14,7 +14,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     /// <summary>
     /// Predefined type of satellite residual chart
     /// </summary>
-    public sealed class ResidualChartTemplate : ChartTemplate, IEquatable<ResidualChartTemplate>
+    public sealed partial class ResidualChartTemplate : ChartTemplate, IEquatable<ResidualChartTemplate>
     {
         #region Fields
 

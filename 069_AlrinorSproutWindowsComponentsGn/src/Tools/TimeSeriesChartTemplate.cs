@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 	/// Chart description keyed by group name, reference kind and result kind; two templates with
 	/// the same three values compare equal and hash alike.
 	/// </summary>
-	public sealed class TimeSeriesChartTemplate : ChartTemplate, IEquatable<TimeSeriesChartTemplate>
+	public sealed partial class TimeSeriesChartTemplate : ChartTemplate, IEquatable<TimeSeriesChartTemplate>
 	{
 		private string groupName;
 
@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 		{
 			// Checked before the result kind, so a template with no reference kind gets the
 			// generic residuals title whatever its result kind.
-			if (timeSeriesChartTemplate.ReferenceKind == TimeSeriesReferenceKind.None)
+			if (timeSeriesChartTemplate.ReferenceKind == TimeSeriesReferenceKind.Undefined)
 			{
 				return Alrinor.Sprout.Windows.Components.Gnss.Properties.Resources.Chart_PositionsResiduals;
 			}
@@ -243,7 +243,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 			{
 				return EnumTranslationProvider.GetTranslation(((TimeSeriesChartTemplate)timeSeriesChartTemplate).ResultKind);
 			}
-			if (((TimeSeriesChartTemplate)timeSeriesChartTemplate).ReferenceKind != TimeSeriesReferenceKind.None)
+			if (((TimeSeriesChartTemplate)timeSeriesChartTemplate).ReferenceKind != TimeSeriesReferenceKind.Undefined)
 			{
 				return EnumTranslationProvider.GetTranslation(((TimeSeriesChartTemplate)timeSeriesChartTemplate).ReferenceKind);
 			}

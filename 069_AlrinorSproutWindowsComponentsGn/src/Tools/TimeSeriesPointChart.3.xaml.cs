@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
             // Items with no template, or a template of kind None, keep their current data and
             // their ForceReload flag.
-            if (item.ChartTemplate == null || item.ChartTemplate.Kind == ChartTemplateKind.None)
+            if (item.ChartTemplate == null || item.ChartTemplate.Kind == ChartTemplateKind.Undefined)
             {
                 return;
             }

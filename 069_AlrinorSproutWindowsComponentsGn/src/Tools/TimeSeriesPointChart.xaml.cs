@@ -34,7 +34,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     {
         #region Static Fields
 
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// Built once per type and shared by all instances.

@@ -11,6 +11,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
         LocalGridByTime,
 
-        LocalGrid
+        LocalGrid,
+
+        EnuByTime
     }
 }
