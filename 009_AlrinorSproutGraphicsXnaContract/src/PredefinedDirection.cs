@@ -58,6 +58,14 @@ namespace Alrinor.Sprout.Graphics.Xna.Contracts
         /// <summary>
         /// Northwest isometric.
         /// </summary>
-        NwIsometric = 10
+        NwIsometric = 10,
+
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses: the walkthrough camera's rotation axis and sense.
+        HeightClockwise = 11,
+        HeightCounterClockwise = 12,
+        EastClockwise = 13,
+        EastCounterClockwise = 14,
+        NorthClockwise = 15,
+        NorthCounterClockwise = 16
     }
 }

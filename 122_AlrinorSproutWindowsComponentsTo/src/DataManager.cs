@@ -391,13 +391,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools
             {
                 case DataAuditInfoLevel.Success:
                 case DataAuditInfoLevel.Info:
-                    return TaskDialogKind.Information;
+                    return TaskDialogKind.Info;
                 case DataAuditInfoLevel.Warning:
                     return TaskDialogKind.Warning;
                 case DataAuditInfoLevel.Error:
                     return TaskDialogKind.Error;
                 default:
-                    return TaskDialogKind.Information;
+                    return TaskDialogKind.Info;
             }
         }
     }

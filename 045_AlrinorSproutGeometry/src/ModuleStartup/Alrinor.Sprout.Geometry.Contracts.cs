@@ -277,7 +277,12 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         TwoD2 = 21,
         // Names that 109 (Alrinor.Sprout.Windows.Controls.GraphicalView) uses.
         Arc = 22,
-        Point = 23
+        Point = 23,
+
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        D3 = 24,
+        Euclidean2D = 25,
+        TwoD = 26
     }
 
     /// <summary>

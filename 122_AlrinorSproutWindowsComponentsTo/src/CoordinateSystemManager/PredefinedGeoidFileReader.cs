@@ -1063,7 +1063,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
                 case AngularUnit.Semicircle:
                     return double.NaN;
                 case AngularUnit.Degree:
-                case AngularUnit.Rad:
+                case AngularUnit.Radians:
                 case AngularUnit.Sept:
                     if (!double.TryParse(((string[])values)[offset], NumberStyles.Float, CultureInfo.InvariantCulture, out angle))
                     {
@@ -1126,7 +1126,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager
 
             if (data == "")
             {
-                return AngularUnit.Rad;
+                return AngularUnit.Radians;
             }
 
             return AngularUnit.Semicircle;

@@ -541,13 +541,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
                             {
                                 case 360:
                                     {
-                                        unit = AngularUnit.Degrees;
+                                        unit = AngularUnit.Degree;
                                         break;
                                     }
 
                                 case 400:
                                     {
-                                        unit = AngularUnit.GradiansGons;
+                                        unit = AngularUnit.Grads;
                                         break;
                                     }
                             }

@@ -542,8 +542,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager
             var defaultPosition = new Position();
             defaultPosition.CRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84);
             defaultPosition.Dimension = DimensionKind.XY;
-            defaultPosition.X = DefaultLatitudeInDecimalDegrees.ToLatitude(AngularUnit.DecimalDegree);
-            defaultPosition.Y = DefaultLongitudeInDecimalDegrees.ToLongitude(AngularUnit.DecimalDegree);
+            defaultPosition.X = DefaultLatitudeInDecimalDegrees.ToLatitude(AngularUnit.DecimalDegrees);
+            defaultPosition.Y = DefaultLongitudeInDecimalDegrees.ToLongitude(AngularUnit.DecimalDegrees);
             defaultPosition.Z = 0.0;
 
             if (this.PredefinedDocumentContext?.Perspective == null || this.PredefinedDocumentContext.Perspective.IsDisposed)

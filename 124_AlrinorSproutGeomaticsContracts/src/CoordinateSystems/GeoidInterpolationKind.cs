@@ -10,6 +10,15 @@ namespace Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems
 		// Token: 0x04000078 RID: 120
 		Biquadratic,
 		// Token: 0x04000079 RID: 121
-		Spline
+		Spline,
+
+		// Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+		NoneOrCubicTensionSpline,
+		Unknown,
+		Fast,
+		High,
+		None,
+		Precise,
+		LinearByTriangulation
 	}
 }

@@ -26,6 +26,13 @@ namespace Alrinor.Sprout.Math.Units
         // Name that 065 (Alrinor.Sprout.Data.Oda) uses.
         Turn,
         // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
-        Degree
+        Degree,
+
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses beside Degree/Grads in one switch (geoid files, ASCII templates).
+        Sept,
+        Deg,
+        Semicircle,
+        Gon,
+        DegreesMinutesSeconds
     }
 }

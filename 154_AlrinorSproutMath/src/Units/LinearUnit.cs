@@ -23,6 +23,12 @@ namespace Alrinor.Sprout.Math.Units
         Automatic,
         // Names that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses: DGN master units.
         Micrometer,
-        Decimeter
+        Decimeter,
+
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses: the ASCII editors' unit list (beside UsSurveyFoot, Inch, Yard).
+        SurveyFoot,
+        SurveyInch,
+        SurveyYard,
+        BarleyCorn
     }
 }

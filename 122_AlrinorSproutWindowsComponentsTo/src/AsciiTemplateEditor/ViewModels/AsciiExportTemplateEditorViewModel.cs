@@ -891,7 +891,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
       // DegreeMinuteSecond.
       template.LatLongUnit = SelectedDMSKind == DMSKind.DecimalDegrees
                                ? AngularUnit.Degree
-                               : AngularUnit.DegreeMinuteSecond;
+                               : AngularUnit.DegreesMinutesSeconds;
       // Only checked columns are exported. While the preview has columns, a checked key is kept
       // only if the preview also has it. With an empty or missing preview, every checked key is
       // kept.
@@ -919,7 +919,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
 
       // The coordinate-order project setting decides whether easting or northing comes first. The
       // same rule is used for the differences and standard deviations below.
-      if (coordinateOrder == CoordinateOrder.EastFirst)
+      if (coordinateOrder == CoordinateOrder.EastingNorthing)
       {
         columnOrder.Add(ColumnContentKind.Easting.ToString());
         columnOrder.Add(ColumnContentKind.Northing.ToString());
@@ -941,7 +941,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
       columnOrder.Add(ColumnContentKind.Height.ToString());
       columnOrder.Add(ColumnContentKind.GeoidSeparation.ToString());
 
-      if (coordinateOrder == CoordinateOrder.EastFirst)
+      if (coordinateOrder == CoordinateOrder.EastingNorthing)
       {
         columnOrder.Add(ColumnContentKind.EastWestDifferenceFromPrevious.ToString());
         columnOrder.Add(ColumnContentKind.NorthSouthDifferenceFromPrevious.ToString());
@@ -973,7 +973,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
       columnOrder.Add(ColumnContentKind.YStdDev.ToString());
       columnOrder.Add(ColumnContentKind.ZStdDev.ToString());
 
-      if (coordinateOrder == CoordinateOrder.EastFirst)
+      if (coordinateOrder == CoordinateOrder.EastingNorthing)
       {
         columnOrder.Add(ColumnContentKind.EastingStdDev.ToString());
         columnOrder.Add(ColumnContentKind.NorthingStdDev.ToString());

@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
         private List<CRSItem> crsItems;
         private FileInfo fileInfo;
         private DataView gridView;
-        private AngularUnit latLongUnit = AngularUnit.Radian;
+        private AngularUnit latLongUnit = AngularUnit.Radians;
         private List<CultureViewModel> decimalSeparators;
         private readonly EnumViewModel dmsKinds;
         private readonly EnumViewModel heightKinds;
@@ -649,7 +649,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
                     // Decimal degrees imply degree units; every other DMS kind switches the unit
                     // to radian. The unit is set before LoadPreview so the preview uses the
                     // matching unit.
-                    this.SelectedLatLongUnit = value == DMSKind.DecimalDegree ? AngularUnit.Degree : AngularUnit.Radian;
+                    this.SelectedLatLongUnit = value == DMSKind.DecimalDegree ? AngularUnit.Degree : AngularUnit.Radians;
 
                     this.NotifyOfPropertyChange();
 
@@ -882,7 +882,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
         {
             var linerUnit = (LinearUnit)o;
             // Unknown is rejected explicitly. Any unit not in the list below is hidden as well.
-            if (linerUnit == LinearUnit.Unknown)
+            if (linerUnit == LinearUnit.Undefined)
             {
                 return false;
             }
@@ -891,13 +891,13 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
             {
                 case LinearUnit.Meter:
                 case LinearUnit.Centimeter:
-                case LinearUnit.MillimeterSI:
+                case LinearUnit.Millimeter:
                 case LinearUnit.SurveyInch:
-                case LinearUnit.USSurveyFoot:
-                case LinearUnit.InternationalFoot:
+                case LinearUnit.UsSurveyFoot:
+                case LinearUnit.Foot:
                 case LinearUnit.BarleyCorn:
                 case LinearUnit.SurveyFoot:
-                case LinearUnit.InternationalInch:
+                case LinearUnit.Inch:
                 case LinearUnit.SurveyYard:
                     return true;
             }
@@ -1044,12 +1044,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.AsciiTemplateEditor.ViewModels
             switch (item)
             {
                 case AngularUnit.Degree:
-                case AngularUnit.Grad:
-                case AngularUnit.Radian:
+                case AngularUnit.Grads:
+                case AngularUnit.Radians:
                 case AngularUnit.Gon:
                     return true;
 
-                case AngularUnit.Unknown:
+                case AngularUnit.Undefined:
                     break;
             }
 

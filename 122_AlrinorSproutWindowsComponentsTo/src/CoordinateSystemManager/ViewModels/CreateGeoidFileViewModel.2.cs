@@ -379,7 +379,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
 
         private static bool FilterAngularUnit(object o)
         {
-            return (AngularUnit)o != AngularUnit.None;
+            return (AngularUnit)o != AngularUnit.Undefined;
         }
 
         /// <summary>
@@ -423,11 +423,11 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
             var linearUnit = (LinearUnit)o;
 
             if (linearUnit == LinearUnit.Meter ||
-                linearUnit == LinearUnit.International_Foot)
+                linearUnit == LinearUnit.Foot)
             {
                 return true;
             }
-            return linearUnit == LinearUnit.U_S__Survey_Foot;
+            return linearUnit == LinearUnit.UsSurveyFoot;
         }
     }
 }

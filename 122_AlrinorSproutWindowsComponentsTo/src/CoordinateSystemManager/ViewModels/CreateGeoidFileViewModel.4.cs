@@ -32,7 +32,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 case GeoidFileFormatKind.Netherlands:
                 {
-                    this.linearUnit = LinearUnit.Meters;
+                    this.linearUnit = LinearUnit.Meter;
                     this.angularUnit = AngularUnit.DegreesMinutesSeconds;
                     // DMS spacings are written as d.mmss decimals and converted through ToAngle
                     // with the unit set just above, so angularUnit must be assigned before the
@@ -54,7 +54,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 case GeoidFileFormatKind.Norway:
                 {
-                    this.linearUnit = LinearUnit.Meters;
+                    this.linearUnit = LinearUnit.Meter;
                     this.angularUnit = AngularUnit.DegreesMinutesSeconds;
                     this.spacingNorthSouth = 0.03.ToAngle(this.angularUnit);
                     this.spacingEastWest = 0.013.ToAngle(this.angularUnit);
@@ -69,7 +69,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 case GeoidFileFormatKind.Switzerland:
                 {
-                    this.linearUnit = LinearUnit.Meters;
+                    this.linearUnit = LinearUnit.Meter;
                     this.angularUnit = AngularUnit.DegreesMinutesSeconds;
                     // These spacings are raw numbers with no ToAngle conversion, unlike the
                     // angular formats, and this format uses the Current coordinate system kind and
@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 case GeoidFileFormatKind.Italy:
                 {
-                    this.linearUnit = LinearUnit.Meters;
+                    this.linearUnit = LinearUnit.Meter;
                     this.angularUnit = AngularUnit.DegreesMinutesSeconds;
                     this.spacingNorthSouth = 0.02.ToAngle(this.angularUnit);
                     this.spacingEastWest = 0.02.ToAngle(this.angularUnit);
@@ -102,7 +102,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 case GeoidFileFormatKind.LaReunion:
                 {
-                    this.linearUnit = LinearUnit.Meters;
+                    this.linearUnit = LinearUnit.Meter;
                     this.angularUnit = AngularUnit.DegreesMinutesSeconds;
                     // A spacing of zero is set for this format and for NaturalResourcesCanada and
                     // FranceMnt.
@@ -120,7 +120,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 case GeoidFileFormatKind.Norway2011:
                 {
-                    this.linearUnit = LinearUnit.Meters;
+                    this.linearUnit = LinearUnit.Meter;
                     this.angularUnit = AngularUnit.DegreesMinutesSeconds;
                     // In the same d.mmss reading, 0.0224 is 0°02'24" and 0.0112 is 0°01'12".
                     this.spacingNorthSouth = 0.0224.ToAngle(this.angularUnit);
@@ -136,10 +136,10 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 case GeoidFileFormatKind.GrFormat:
                 {
-                    this.linearUnit = LinearUnit.Meters;
+                    this.linearUnit = LinearUnit.Meter;
                     // With plain Degrees the values are decimal degrees, so 1d is a one-degree
                     // spacing and 0.01 in PolandGeoid2011 is a hundredth of a degree.
-                    this.angularUnit = AngularUnit.Degrees;
+                    this.angularUnit = AngularUnit.Degree;
                     this.spacingNorthSouth = 1d.ToAngle(this.angularUnit);
                     this.spacingEastWest = 1d.ToAngle(this.angularUnit);
                     this.pointCode = string.Empty;
@@ -153,8 +153,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 case GeoidFileFormatKind.PolandGeoid2011:
                 {
-                    this.linearUnit = LinearUnit.Meters;
-                    this.angularUnit = AngularUnit.Degrees;
+                    this.linearUnit = LinearUnit.Meter;
+                    this.angularUnit = AngularUnit.Degree;
                     this.spacingNorthSouth = 0.01.ToAngle(this.angularUnit);
                     this.spacingEastWest = 0.01.ToAngle(this.angularUnit);
                     this.pointCode = string.Empty;
@@ -168,7 +168,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 case GeoidFileFormatKind.NaturalResourcesCanada:
                 {
-                    this.linearUnit = LinearUnit.Meters;
+                    this.linearUnit = LinearUnit.Meter;
                     this.angularUnit = AngularUnit.DegreesMinutesSeconds;
                     this.spacingNorthSouth = 0;
                     this.spacingEastWest = 0;
@@ -183,8 +183,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.ViewMo
                 }
                 case GeoidFileFormatKind.FranceMnt:
                 {
-                    this.linearUnit = LinearUnit.Meters;
-                    this.angularUnit = AngularUnit.Degrees;
+                    this.linearUnit = LinearUnit.Meter;
+                    this.angularUnit = AngularUnit.Degree;
                     this.spacingNorthSouth = 0;
                     this.spacingEastWest = 0;
                     this.pointCode = string.Empty;

@@ -61,22 +61,22 @@ namespace Alrinor.Sprout.Windows.Components.Tools.CoordinateSystemManager.Views
 
             // With east-north order the first projection offset is the false easting and the
             // second is the false northing.
-            if ((order == CoordinateOrder.EastNorth) && (RequestedOrdinate == Ordinates.First))
+            if ((order == CoordinateOrder.EastingNorthing) && (RequestedOrdinate == Ordinates.First))
             {
                 return Resources.CsysManager_Inspector_ProjectionParameters_False_Easting;
             }
 
-            if ((order == CoordinateOrder.EastNorth) && (RequestedOrdinate == Ordinates.Second))
+            if ((order == CoordinateOrder.EastingNorthing) && (RequestedOrdinate == Ordinates.Second))
             {
                 return Resources.CsysManager_Inspector_ProjectionParameters_False_Northing;
             }
             // With north-east order the labels swap, so the first offset is the false northing.
-            if ((order == CoordinateOrder.NorthEast) && (RequestedOrdinate == Ordinates.First))
+            if ((order == CoordinateOrder.NorthingEasting) && (RequestedOrdinate == Ordinates.First))
             {
                 return Resources.CsysManager_Inspector_ProjectionParameters_False_Northing;
             }
 
-            if ((order == CoordinateOrder.NorthEast) && (RequestedOrdinate == Ordinates.Second))
+            if ((order == CoordinateOrder.NorthingEasting) && (RequestedOrdinate == Ordinates.Second))
             {
                 return Resources.CsysManager_Inspector_ProjectionParameters_False_Easting;
             }

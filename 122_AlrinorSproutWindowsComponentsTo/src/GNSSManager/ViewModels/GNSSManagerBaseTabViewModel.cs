@@ -489,8 +489,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.GNSSManager.ViewModels
 
             switch (toBaseMultipleUnit)
             {
-                case LinearUnit.Feet:
-                case LinearUnit.USSurveyFoot:
+                case LinearUnit.Foot:
+                case LinearUnit.UsSurveyFoot:
                     this.MapScaleUnit = DistanceUnit.Mile;
                     return;
                 default:

@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.ImageManager.ViewModels
                              {
                                  new EnumViewModel(typeof(LinearUnit), LinearUnit.Meter),
                                  new EnumViewModel(typeof(LinearUnit), LinearUnit.Foot),
-                                 new EnumViewModel(typeof(LinearUnit), LinearUnit.USSurveyFoot)
+                                 new EnumViewModel(typeof(LinearUnit), LinearUnit.UsSurveyFoot)
                                  };
 
             this.selectedUnit = this.units.First();

@@ -280,12 +280,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             catch (TelematicsException ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(ex.Message);
+                global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowError(ex.Message);
             }
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
+                global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
             }
             finally
             {
@@ -385,12 +385,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             catch (TelematicsException ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(ex.Message);
+                global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowError(ex.Message);
             }
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
+                global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
             }
             finally
             {
@@ -547,7 +547,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                 Properties.Resources.Press_OK_to_continue);
 
             // Nothing is sent to the service unless the user confirms with OK.
-            var result = TaskDialog.TaskDialog.ShowWarning(
+            var result = global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowWarning(
                 Application.Current.MainWindow,
                 Properties.Resources.Telematics_DeleteDesignQuestion,
                 text);
@@ -579,12 +579,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             catch (TelematicsException ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(ex.Message);
+                global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowError(ex.Message);
             }
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
+                global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
             }
             finally
             {
@@ -663,7 +663,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                             Environment.NewLine,
                             Properties.Resources.Press_OK_to_continue);
 
-                        var result = TaskDialog.TaskDialog.ShowWarning(
+                        var result = global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowWarning(
                             Application.Current.MainWindow,
                             message,
                             text);
@@ -692,12 +692,12 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             catch (TelematicsException ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(ex.Message);
+                global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowError(ex.Message);
             }
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
+                global::Alrinor.Sprout.Windows.UserControls.TaskDialog.TaskDialog.ShowError(Properties.Resources.Telematics_Error_Unexpected);
             }
             finally
             {

@@ -293,8 +293,8 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
                 {
                     CRS = new CoordinateReferenceSystem(CoordinateReferenceSystem.WGS84),
                     Dimension = Geometry.Contracts.DimensionKind.XY,
-                    X = location.Latitude.ToLatitude(Math.Units.AngularUnit.SexagesimalEncodedDecimalDegree),
-                    Y = location.Longitude.ToLongitude(Math.Units.AngularUnit.SexagesimalEncodedDecimalDegree),
+                    X = location.Latitude.ToLatitude(Math.Units.AngularUnit.DecimalDMS),
+                    Y = location.Longitude.ToLongitude(Math.Units.AngularUnit.DecimalDMS),
                     Z = 0
                 };
             }
@@ -374,7 +374,7 @@ namespace Alrinor.Sprout.Windows.Components.Tools.Telematics.ViewModels
             var baseMultipleUnit = linearUnit.ToBaseMultipleUnit();
             switch (baseMultipleUnit)
             {
-                case Math.Units.LinearUnit.InternationalFoot:
+                case Math.Units.LinearUnit.Foot:
                 case Math.Units.LinearUnit.UsSurveyFoot:
                     this.MapScaleUnit = DistanceUnit.Mile;
                     break;
