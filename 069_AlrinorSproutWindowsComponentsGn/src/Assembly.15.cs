@@ -256,7 +256,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			}
 
 			// SingleOrDefault throws if more than one endpoint has this name.
-			var endpoint = serviceEndpoints.OfType<ServiceEndpointConfiguration>().SingleOrDefault(item => item.Name == Id.GNSSReferenceStationRepositoryServiceName);
+			var endpoint = serviceEndpoints.OfType<ServiceEndpointConfiguration>().SingleOrDefault(item => item.ServiceName == Id.GNSSReferenceStationRepositoryServiceName);
 			if (string.IsNullOrEmpty(endpoint?.EndpointAddress))
 			{
 				Logger.Error("No service endpoint is configured for the GNSS reference station repository.");
@@ -280,7 +280,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			{
 				// Each downloaded station whose id is already cached keeps its favourite flag and
 				// becomes a modify operation. All other stations become create operations.
-				GNSSReferenceStation existingStation = cachedStations.SingleOrDefault(item => item.Id == gnssReferenceStation.Id);
+				GNSSReferenceStation existingStation = cachedStations.SingleOrDefault(item => item.Id == Alrinor.Sprout.Model.MetadataProviderExtensions.Id(gnssReferenceStation));
 				if (existingStation != null)
 				{
 					gnssReferenceStation.IsFavourite = existingStation.IsFavourite;

@@ -122,7 +122,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             var visitedGnssAntennaNames = new HashSet<string>(StringComparer.InvariantCultureIgnoreCase);
             foreach (var objectReference in objectReferences)
             {
-                var gnssAntenna = gnssAntennas.Find(objectReference.Id);
+                var gnssAntenna = gnssAntennas.Find(objectReference.RootId);
                 if (gnssAntenna == null)
                 {
                     continue;

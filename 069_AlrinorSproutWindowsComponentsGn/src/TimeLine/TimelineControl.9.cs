@@ -28,7 +28,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 	    private void EditTimeWindow(object obj)
 	    {
 	        var viewModel = ((Lazy<EditTimeWindowViewModel>)obj).Value;
-	        var dialogCompleted = ServiceLocator.GetExport<ISproutWindowManager>().Value.ShowRadWindow(
+	        var dialogCompleted = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<ISproutWindowManager>().Value.ShowRadWindow(
 	                                                                  viewModel,
 	                                                                  DialogStyle.Modal,
 	                                                                  null,
@@ -90,7 +90,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             var totalSeconds = (this.VisiblePeriodEnd - this.VisiblePeriodStart).TotalMilliseconds;
             var position = this.VisiblePeriodStart.AddMilliseconds(totalSeconds * positionInControl.X / canvas.ActualWidth);
 
-	        return this.GetEditTimeWindow(interval, position, settings);
+	        return GetEditTimeWindow(interval, position, settings);
 	    }
 
 	    private TimeLineItemControl GetTimeLineControl(IIntervalOrTrackViewModel vm)
@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             var contentControls = canvas.ChildrenOfType<ContentControl>().Where(c => c.IsMouseOver);
             ITimelineItem item = contentControls.Select(c => c.DataContext).OfType<ITimelineItem>().FirstOrDefault();
 
-            var projectContext = ServiceLocator.GetExport<IDocumentContextManager>().Value.CurrentOrDefault;
+            var projectContext = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.CurrentOrDefault;
 
             var entityContextMenuFactory = projectContext.GetEntityContextMenuFactory();
 

@@ -262,7 +262,7 @@ internal abstract partial class ChartUtility
         // The distance from the origin is taken as an angle from the zenith. Radius is then HalfPI
         // minus that distance, so the centre maps to HalfPI. Points farther out than HalfPI are
         // clamped to 0.
-        var radius = ConstantsMath.HalfPI - System.Math.Sqrt(point.GetX() * point.GetX() + point.GetY() * point.GetY());
+        var radius = Alrinor.Sprout.Math.MathPrecision.HalfPiAngle - System.Math.Sqrt(point.GetX() * point.GetX() + point.GetY() * point.GetY());
         if (radius < 0)
         {
             radius = 0.0;
@@ -274,7 +274,7 @@ internal abstract partial class ChartUtility
         // [0, 2PI).
         if (angle < 0.0)
         {
-            angle += ConstantsMath.TwoPI;
+            angle += Alrinor.Sprout.Math.MathUtil.TwoPi;
         }
 
         return (angle, radius);

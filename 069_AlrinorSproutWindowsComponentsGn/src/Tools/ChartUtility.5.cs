@@ -229,7 +229,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
                         // FLOAT is tested before FIXED, so FLOAT wins when both bits are set.
                         chartDataItemRange.SetStatus((trackingStatus.Status & TrackingStatus.FLOAT) == TrackingStatus.FLOAT ? TrackingStatus.FLOAT :
-                            (trackingStatus.Status & TrackingStatus.FIXED) == TrackingStatus.FIXED ? TrackingStatus.FIXED : TrackingStatus.Undefined);
+                            (trackingStatus.Status & TrackingStatus.FIXED) == TrackingStatus.FIXED ? TrackingStatus.FIXED : TrackingStatus.Unknown);
 
                         chartDataItemRange.SetLegendItemBrush(brush.Color);
 

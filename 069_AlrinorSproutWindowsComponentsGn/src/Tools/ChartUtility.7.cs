@@ -75,7 +75,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             saveFile.ExtensionFilters.Add( new ExtensionFilter( Resources.Chart_Format_CSV, Constants.FileExtensions.Csv ) );
             saveFile.ExtensionFilters.Add( new ExtensionFilter( Resources.Chart_Format_Txt, Constants.FileExtensions.Txt ) );
 
-            var cache = (UserFileSystemCache)ServiceLocator.Get( typeof( UserFileSystemCache ) );
+            var cache = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<UserFileSystemCache>().Value;
             // The last export path is offered again only while that file still exists. This path
             // is shared with SaveToImage, so a PNG path can be preselected here and the other way
             // round.
@@ -131,7 +131,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             var saveFile = new SaveFileLocationPicker { FileSystemTreeCustomizer = new FileSystemTreeCustomizer( SystemInformation.ExportOutputDirectory ) };
             saveFile.ExtensionFilters.Add( new ExtensionFilter( Resources.Chart_ImageFormat_PNG, Constants.FileExtensions.Png ) );
 
-            var cache = (UserFileSystemCache)ServiceLocator.Get( typeof( UserFileSystemCache ) );
+            var cache = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<UserFileSystemCache>().Value;
             // The path is shared with SaveToData, so it is preselected only while the file exists,
             // whatever its extension.
             if( cache.Get( Constants.CacheKeys.SelectedExportFilePath ) is String filename && File.Exists( filename ) )

@@ -366,12 +366,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 contextMenuItemsAppender.Clear();
 
                 contextMenuItemsAppender.Add(new Sprout.Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-                    new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_New,
-                        GNSSObstructionResources.IconImageSource, GNSSObstructionResources.IconHeaderImageSource,
-                        this.addNewPointDataItemCommand, this.selectedMousePosition)));
+                    new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_New, "GNSSObstructionControl_NewID", "GNSSObstructionControl_NewCommand", this.addNewPointDataItemCommand, this.selectedMousePosition)));
                 contextMenuItemsAppender.Add(new Sprout.Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-                    new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_Delete,
-                        DeleteResources.IconImageSource, DeleteResources.IconHeaderImageSource, this.deleteCommand,
+                    new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_Delete, "GNSSObstructionControl_DeleteID", "GNSSObstructionControl_DeleteCommand", this.deleteCommand,
                         this.selectedItem)));
 
                 contextMenuItemsAppender.Add(
@@ -379,14 +376,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         ContextMenuItemViewModel.Separator));
 
                 contextMenuItemsAppender.Add(new Sprout.Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-                    new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_Reset,
-                        GNSSObstructionResetResources.IconImageSource,
-                        GNSSObstructionResetResources.IconHeaderImageSource, this.resetCommand)));
+                    new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_Reset, "GNSSObstructionControl_ResetID", "GNSSObstructionControl_ResetCommand", this.resetCommand)));
                 contextMenuItemsAppender.Add(
                     new Sprout.Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-                        new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_ClearAll,
-                            ClearAllResources.IconImageSource, GNSSObstructionResetResources.IconHeaderImageSource,
-                            this.clearAllCommand)));
+                        new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_ClearAll, "GNSSObstructionControl_ClearAllID", "GNSSObstructionControl_ClearAllCommand", this.clearAllCommand)));
 
                 contextMenuItemsAppender.Add(
                     new Sprout.Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
@@ -398,9 +391,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 {
                     contextMenuItemsAppender.Add(
                         new Sprout.Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-                            new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_Import,
-                                GNSSObstructionImportResources.IconImageSource,
-                                GNSSObstructionImportResources.IconHeaderImageSource, this.ImportCommand,
+                            new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_Import, "GNSSObstructionControl_ImportID", "GNSSObstructionControl_ImportCommand", this.ImportCommand,
                                 this.GNSSObstructionDataItem)));
                 }
 
@@ -409,9 +400,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 {
                     contextMenuItemsAppender.Add(
                         new Sprout.Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-                            new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_Export,
-                                GNSSObstructionExportResources.IconImageSource,
-                                GNSSObstructionExportResources.IconHeaderImageSource, this.ExportCommand,
+                            new ContextMenuItemViewModel(Properties.Resources.GNSSObstructionControl_Export, "GNSSObstructionControl_ExportID", "GNSSObstructionControl_ExportCommand", this.ExportCommand,
                                 this.GNSSObstructionDataItem?.GNSSObstruction)));
                 }
 
@@ -428,11 +417,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 }
 
                 contextMenuItemsAppender.Add(new Sprout.Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-                    new ContextMenuItemViewModel(Properties.Resources.Chart_Copy, CopyResources.IconImageSource,
-                        CopyResources.IconHeaderImageSource, this.chartCopyCommand)));
+                    new ContextMenuItemViewModel(Properties.Resources.Chart_Copy, "GNSSObstructionControl_ChartCopyID", "GNSSObstructionControl_ChartCopyCommand", this.chartCopyCommand)));
                 contextMenuItemsAppender.Add(new Sprout.Windows.ViewModels.NodeViewModel<ContextMenuItemViewModel>(
-                    new ContextMenuItemViewModel(Properties.Resources.Chart_Save, SaveResources.IconImageSource,
-                        SaveResources.IconHeaderImageSource, this.chartSaveCommand)));
+                    new ContextMenuItemViewModel(Properties.Resources.Chart_Save, "GNSSObstructionControl_ChartSaveID", "GNSSObstructionControl_ChartSaveCommand", this.chartSaveCommand)));
             }
         }
 

@@ -805,7 +805,12 @@ namespace Alrinor.Sprout.Dom.Gnss
         // Names that 151 (Alrinor.Sprout.Data.EllipseNeo) uses; Rejected also 069 and 081.
         NotTracked = 8,
         Rejected = 16,
-        CycleSlip = 32
+        CycleSlip = 32,
+
+        // Names that 069 (GNSS charts' fixed/float ambiguity status and availability ranges) uses.
+        FIXED = 64,
+        FLOAT = 128,
+        NoChange = 256
     }
 
     /// <summary>

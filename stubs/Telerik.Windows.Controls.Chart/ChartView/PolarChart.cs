@@ -77,14 +77,24 @@ namespace Telerik.Windows.Controls.ChartView
         public double Minimum { get; set; }
 
         public double Maximum { get; set; } = 100;
+
+        public bool ShowLabels { get; set; } = true;
+
+        public string LabelFormat { get; set; }
     }
 
     public abstract class RadialAxis : Control
     {
+        public DataTemplate LabelTemplate { get; set; }
     }
 
     public class NumericRadialAxis : RadialAxis
     {
+        public SweepDirection Direction { get; set; } = SweepDirection.Counterclockwise;
+
+        public string LabelFormat { get; set; }
+
+        public double MajorStep { get; set; }
     }
 
     public class ChartPanOffsetChangedEventArgs : EventArgs
