@@ -206,6 +206,24 @@ namespace Alrinor.Sprout.Windows.ViewModels
             }
         }
 
+        private bool? isChecked = false;
+
+        /// <summary>The node's check state in a check-box tree (null = some children checked).</summary>
+        public bool? IsChecked
+        {
+            get { return isChecked; }
+            set
+            {
+                if (isChecked == value)
+                {
+                    return;
+                }
+
+                isChecked = value;
+                NotifyOfPropertyChange(nameof(IsChecked));
+            }
+        }
+
         public bool IsExpanded
         {
             get { return isExpanded; }

@@ -52,6 +52,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
         #region Public Properties
 
+        /// <summary>The foresight point's id, which the constructor passes on as the view model's name.</summary>
+        public string PointId => this.Name;
+
         public ObservationKind ObservationKind
         {
             get => this.observationKind;

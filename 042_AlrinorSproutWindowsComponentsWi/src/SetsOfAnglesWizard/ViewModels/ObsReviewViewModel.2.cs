@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
           if (SetsOfAngles.CountActiveTargets == 1)
           {
             // When we check the first (and therefore the only) target
-            ActivateSet(obs.ParentTargetId, obs.SetNr);
+            ActivateSet(obs.TargetId, obs.SetNr);
             foreach (GridViewSoaTargetItemViewModel target in targets)
             {
               OnUpdateTargetInfo(target, true, true);
@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
           if (SetsOfAngles.CountActiveSets == 1)
           {
             // When we check the first (and therefore the only) set
-            ActivateSet(obs.ParentTargetId, obs.SetNr);
+            ActivateSet(obs.TargetId, obs.SetNr);
             foreach (GridViewSoaTargetItemViewModel target in targets)
             {
               OnUpdateTargetInfo(target, true, true);
@@ -182,7 +182,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
           if (SetsOfAngles.CountActiveSets == 1)
           {
             // There will be no set left, so disable the target.
-            DeactivateSet(obs.ParentTargetId, obs.SetNr);
+            DeactivateSet(obs.TargetId, obs.SetNr);
             foreach (GridViewSoaTargetItemViewModel target in targets)
             {
               OnUpdateTargetInfo(target, true, false);
@@ -201,7 +201,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 
           break;
         case TPSSetsOfAnglesMethod.FaceLeftFaceRight:
-          DeactivateSet(obs.ParentTargetId, obs.SetNr);
+          DeactivateSet(obs.TargetId, obs.SetNr);
           foreach (GridViewSoaTargetItemViewModel target in targets)
           {
             OnUpdateTargetInfo(target, true, false);

@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
             if (this.TransformationWizardContext.TransformationSettings != null)
             {
-                this.CanCreateCoordinateSystem = this.TransformationWizardContext.TransformationSettings.CanBeApplied;
+                this.CanCreateCoordinateSystem = this.TransformationWizardContext.TransformationSettings.CanCreateCoordinateSystem;
 
                 // An empty name, or one still containing the default transformation name
                 // (case-insensitive, invariant culture), is replaced by the proposed coordinate
@@ -361,7 +361,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                         this.groundTransformationSetEvaluator = null;
                     }
 
-                    var transformationSet = (ITransformationSet)this.TransformationWizardContext.TransformationSettings.SelectedGround;
+                    var transformationSet = (ITransformationSet)this.TransformationWizardContext.TransformationSettings.SelectedTransformationSet;
 
                     // Without a selected ground set no evaluator exists, and code using it must
                     // handle null.

@@ -236,11 +236,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                                                                        =
                                                                                        this
                                                                                            .ReferenceAzimuth,
-                                                                                   Angle
+                                                                                   Rotation
                                                                                        =
                                                                                        this
                                                                                            .rotation,
-                                                                                   ExpectedTransformationSet
+                                                                                   TransformationSet
                                                                                        =
                                                                                        this
                                                                                            .SelectedRotationTransformationSet
@@ -388,11 +388,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                                                                    =
                                                                                    this
                                                                                        .ReferenceAzimuth,
-                                                                               Angle
+                                                                               Rotation
                                                                                    =
                                                                                    this
                                                                                        .rotation,
-                                                                               ExpectedTransformationSet
+                                                                               TransformationSet
                                                                                    =
                                                                                    this
                                                                                        .SelectedRotationTransformationSet

@@ -226,9 +226,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     // notifications.
                     if ((TransformationWizardContext.TransformationSettings as TransformationSettingsViewModel) is TransformationSettingsViewModel viewModel)
                     {
-                        if (viewModel.Kind != value)
+                        if (viewModel.CanCreateCoordinateSystem != value)
                         {
-                            viewModel.Kind = value;
+                            viewModel.CanCreateCoordinateSystem = value;
                         }
                     }
 

@@ -181,12 +181,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 				// one node is kept once.
 				TransformationWizardContext.WGS84TechnicalPoints =
 					ProjectPointPickerViewModelSourceA.PointsNode.SelfAndDescendants()
-						.Where(node => node.IsChecked == true).Select(node => node.ViewModel as ExtendedTechnicalPointGridViewModel)
+						.Where(node => node.IsChecked == true).Select(node => node.ValueViewModel as ExtendedTechnicalPointGridViewModel)
 						.WhereNotNull().OrderBy(tpvm => tpvm.Name).ToHashSet(IdentifyableComparer.Instance).OfType<ExtendedTechnicalPointGridViewModel>();
 
 				TransformationWizardContext.LocalTechnicalPoints =
 					ProjectPointPickerViewModelSourceB.PointsNode.SelfAndDescendants().Where(node => node.IsChecked == true)
-						.Select(node => node.ViewModel as ExtendedTechnicalPointGridViewModel).WhereNotNull()
+						.Select(node => node.ValueViewModel as ExtendedTechnicalPointGridViewModel).WhereNotNull()
 						.OrderBy(tpvm => tpvm.Name).ToHashSet(IdentifyableComparer.Instance)
 						.OfType<ExtendedTechnicalPointGridViewModel>();
 			}

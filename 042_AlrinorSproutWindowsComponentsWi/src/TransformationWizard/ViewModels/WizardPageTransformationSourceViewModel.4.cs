@@ -227,7 +227,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             // pair is dropped with a warning instead of being added.
             if (!destinationPosition.IsLocal() &&
                 this.selectedTransformationMethod != TransformationMethod.Classical3D &&
-                TransformationWizardContext.EmptyProjection != this.TransformationWizardContext.TransformationViewModel.Projection)
+                TransformationWizardContext.EmptyProjection != this.TransformationWizardContext.TransformationSettings.SelectedProjection)
             {
                 Logger.Warn("{0} is using projection, but not external points may be used. Pointing.ExternalPoint will be disabled.", destinationTechnicalPoint);
                 return;
@@ -239,7 +239,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             // source's original local height rather than its own.
             if (this.SelectedTransformationMethod == TransformationMethod.Classical3D &&
                 this.TransformationWizardContext.UseOnePointLocalizationMethod &&
-                this.TransformationWizardContext.TransformationViewModel is TransformationSettingsClassical3DViewModel settingsViewModel &&
+                this.TransformationWizardContext.TransformationSettings is TransformationSettingsClassical3DViewModel settingsViewModel &&
                 settingsViewModel.HeightSource == HeightSourceKind.WGS84 &&
                 !double.IsNaN(sourceHeight) &&
                 controlPointDestination.Position.HasZ())
@@ -400,7 +400,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
         {
             // A settings view model that is not a TransformationSettingsViewModel is treated as
             // Classical3D.
-            var method = this.TransformationWizardContext.TransformationViewModel is TransformationSettingsViewModel viewModel ?
+            var method = this.TransformationWizardContext.TransformationSettings is TransformationSettingsViewModel viewModel ?
                 viewModel.TransformationMethod : TransformationMethod.Classical3D;
 
             if (method == TransformationMethod.Classical3D)
