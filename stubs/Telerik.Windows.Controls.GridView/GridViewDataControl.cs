@@ -25,6 +25,11 @@ namespace Telerik.Windows.Controls.GridView
         public GridViewColumnCollection Columns => this.columns;
 
         /// <summary>
+        /// Gets or sets the style of the column header row.
+        /// </summary>
+        public Style HeaderRowStyle { get; set; }
+
+        /// <summary>
         /// Raised when a row's details are expanded or collapsed.
         /// </summary>
         public event EventHandler<RowEventArgs> RowIsExpandedChanged;

@@ -202,7 +202,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 return null;
             }
 
-            return Diagnostics.ExecuteAndLogTime(
+            return Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(
                 () =>
                 {
                     // One availability result per track is shared by all of its intervals. A null
@@ -244,7 +244,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                                 {
                                     // Stops reading once the requested interval is complete. Later
                                     // intervals are left uncached and get built by a later call.
-                                    if (MetadataProviderExtensions.IsIdentical(currentInterval, interval))
+                                    if (Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical(currentInterval, interval))
                                     {
                                         break;
                                     }
@@ -405,7 +405,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 }
             }
 
-            return Diagnostics.ExecuteAndLogTime(() =>
+            return Alrinor.Sprout.Utility.Diagnostics.ExecuteAndLogTime(() =>
             {
                 using (var catalog = this.context.Catalog.BeginRead())
                 using (var availability = new GNSSSatelliteAvailability(this.context.QueryCache, catalog, new Lazy<ITransformationSetProvider>(() => this.context.Perspective.TransformationSetProvider)))

@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 	/// <summary>
 	///  Holds information and Position of the timeline ItemPanel within the ItemPanelViewport
 	/// </summary>
-	internal sealed class ItemPanelPositionInfo
+	internal sealed partial class ItemPanelPositionInfo
 	{
 		/// <summary>
 		/// The witdh of one item

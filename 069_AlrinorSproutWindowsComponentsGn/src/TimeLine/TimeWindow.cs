@@ -4,7 +4,7 @@ using Alrinor.Sprout.Math.Units;
 
 namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 {
-	public sealed class TimeWindow : IEquatable<TimeWindow>
+	public sealed partial class TimeWindow : IEquatable<TimeWindow>
 	{
 		private DateTime endTime;
 

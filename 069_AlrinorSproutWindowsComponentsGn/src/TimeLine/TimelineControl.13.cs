@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                     if (removeWindow)
                     {
                         List<TimeWindow> timeWindowToDelete;
-                        var windows = item.Windows;
+                        var windows = item.ExclusionWindows;
                         if (windows != null && windows.Any())
                         {
                             timeWindowToDelete = windows.Where(w => w.EndTime >= startTime && w.StartTime <= endTime).ToList();
@@ -129,7 +129,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             var settingsStorage = SettingsStorage;
             if (settingsStorage != null)
             {
-                settingsStorage.Save();
+                settingsStorage.SaveExclusion();
             }
             RedrawItems();
         }

@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
             // Markers are computed for the visible period after the time system is applied, so
             // positions and labels follow the displayed time base rather than raw times.
-            var markers = this.GetMarkersForTimeSpan(this.VisiblePeriodStartWithAppliedTimeSystem, this.VisiblePeriodEndWithAppliedTimeSystem).ToList();
+            var markers = GetMarkersForTimeSpan(this.VisiblePeriodStartWithAppliedTimeSystem, this.VisiblePeriodEndWithAppliedTimeSystem).ToList();
 
             TimeWindow[] time;
             if (this.referenceWindows == null)

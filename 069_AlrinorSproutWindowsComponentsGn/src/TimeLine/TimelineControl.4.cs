@@ -23,8 +23,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine {
 
 		// Each side gets a margin of 5% of the item's duration. A 10 minute item gets 30 seconds
 		// on each side, clamped to the full period.
-		var start = tli.Start.Subtract(TimeSpan.FromMilliseconds(tli.Duration.TotalMilliseconds * 0.05));
-		var end = tli.End.Add(TimeSpan.FromMilliseconds(tli.Duration.TotalMilliseconds * 0.05));
+		var start = tli.StartTime.Subtract(TimeSpan.FromMilliseconds(tli.Duration.TotalMilliseconds * 0.05));
+		var end = tli.EndTime.Add(TimeSpan.FromMilliseconds(tli.Duration.TotalMilliseconds * 0.05));
 		if (start < PeriodStart) start = PeriodStart;
 		if (end > PeriodEnd) end = PeriodEnd;
 		VisiblePeriodStart = start;

@@ -287,7 +287,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             {
                 return new Lazy<EditTimeWindowViewModel>(() =>
                 {
-                    var model = new EditTimeWindowViewModel(window, gnssSettings1, timeWindowKind);
+                    var model = new EditTimeWindowViewModel(timelineWindow1, window, gnssSettings1, timeWindowKind);
                     return model;
                 });
             }

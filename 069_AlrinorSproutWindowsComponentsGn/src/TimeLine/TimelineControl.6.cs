@@ -199,7 +199,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             var viewModel = obj as Lazy<EditTimeWindowViewModel>;
 
             return viewModel != null
-                   && viewModel.Value.WindowKind == TimeWindowKind.Exclusion;
+                   && viewModel.Value.TimeWindowType == TimeWindowKind.Exclusion;
         }
 
         private bool CanEditInclusionWindow(object obj)
@@ -207,7 +207,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             var viewModel = obj as Lazy<EditTimeWindowViewModel>;
 
             return viewModel != null
-                   && viewModel.Value.WindowKind == TimeWindowKind.Inclusion;
+                   && viewModel.Value.TimeWindowType == TimeWindowKind.Inclusion;
         }
 
         private bool CanExcludeSatellite(object arg)

@@ -297,7 +297,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
             // Registers this control as the single timeline for the governor; unloading clears it
             // again.
-            TimelineGovernor.Instance.Timeline = this;
+            TimelineGovernor.Instance.ActiveTimeLine = this;
 
             // Unloaded is subscribed on each load and removed in OnUnloaded, so repeated load and
             // unload cycles do not stack handlers.
@@ -322,7 +322,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
 	    private void OnUnloaded(object sender, RoutedEventArgs e)
 	    {
-	        TimelineGovernor.Instance.Timeline = null;
+	        TimelineGovernor.Instance.ActiveTimeLine = null;
 
 	        this.Unloaded -= OnUnloaded;
 	    }

@@ -46,7 +46,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             ((ChartItem)item).ChartKind = ChartKind.Line;
 
             var index = 0;
-            foreach (var valuePair in sortedObservationElevation.OrderBy(i => i.Key, GNSSSatelliteIdComparer.GetInstance()))
+            foreach (var valuePair in sortedObservationElevation.OrderBy(i => i.Key, GNSSSatelliteIdComparer.Instance))
             {
                 // Brushes run from Count down to 1 in sorted order, so each satellite gets its own
                 // step of the colormap.

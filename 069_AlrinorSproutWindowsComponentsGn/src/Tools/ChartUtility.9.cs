@@ -319,7 +319,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
                 // Max throws on an empty list, so every satellite in the dictionary must carry at
                 // least one elevation sample.
-                var maxElevationAngle = pair.Value.Select(p => p.ElevationAngle).Max();
+                var maxElevationAngle = pair.Value.Select(p => p.Elevation).Max();
                 // Strict comparison keeps the first satellite reached on ties, and a satellite
                 // whose highest elevation is zero or negative is never picked, leaving the
                 // undefined id when none rises above the horizon.
@@ -358,7 +358,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 }
 
                 // As in the overload above, Max throws when a satellite has no elevation samples.
-                var maxElevationAngle = pair.Value.Select(p => p.ElevationAngle).Max();
+                var maxElevationAngle = pair.Value.Select(p => p.Elevation).Max();
                 if (maxElevationAngle > result)
                 {
                     result = maxElevationAngle;

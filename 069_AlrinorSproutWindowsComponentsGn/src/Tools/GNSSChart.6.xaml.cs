@@ -305,7 +305,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // Forwards the event only when something was shown or hidden.
             if (e.ShownItems != null || e.HiddenItems != null)
             {
-                agv.Invoke(sender, e);
+                ChartDataItemVisibilityChanged.Invoke(sender, e);
             }
         }
 

@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             }
 
             int hiddenChartDataItemCount = 0;
-            foreach ( KeyValuePair<GNSSSatelliteId, List<GNSSResidual>> keyValuePair in orderedResiduals.OrderBy( _ => _.Key, new GNSSSatelliteIdComparerByConstellationAndPrnNumber() ) )
+            foreach ( KeyValuePair<GNSSSatelliteId, List<GNSSResidual>> keyValuePair in orderedResiduals.OrderBy( _ => _.Key, GNSSSatelliteIdComparer.Instance ) )
             {
                 // Colors are spread over the colormap by position in the sorted order; the first
                 // series gets Count/Count and later ones step down toward zero.

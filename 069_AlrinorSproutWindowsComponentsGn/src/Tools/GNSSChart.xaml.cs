@@ -81,7 +81,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             typeof(string),
             typeof(GNSSChart));
 
-        static readonly NLog.Logger Logger = LogManager.GetCurrentClassLogger();
+        static readonly NLog.Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         readonly DelegateCommand calculateDoubleDifferencesCommand;
         readonly DelegateCommand calculateTripleDifferencesCommand;

@@ -9,7 +9,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     /// Holds one sky obstruction point in radians; the view edits it in gon through Azimuth and
     /// Elevation.
     /// </summary>
-    public sealed class GNSSObstructionPointDataItem : PropertyChangedBase
+    public sealed partial class GNSSObstructionPointDataItem : PropertyChangedBase
     {
         private double previousRawAzimuth;
 

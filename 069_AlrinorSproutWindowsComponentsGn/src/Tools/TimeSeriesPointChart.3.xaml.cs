@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 return;
             }
 
-            zo.Invoke(sender, e);
+            this.chartDataItemVisibilityChangedEventArgs?.Invoke(sender, e);
         }
 
         private void OnChartItemPropertyChanged(object sender, PropertyChangedEventArgs e)

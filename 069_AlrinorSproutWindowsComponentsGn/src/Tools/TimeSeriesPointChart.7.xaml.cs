@@ -97,7 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
                 GC.Collect();
 
-            }, "Prepare OPUS Time Series Chart", log, LogLevel.Info);
+            }, "Prepare OPUS Time Series Chart", Logger, LogLevel.Info);
         }
 
         #endregion Chart methods

@@ -1,0 +1,14 @@
+// Own members written from their callers (TimelineControl.5 GetEditTimeWindow).
+using System;
+
+namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
+{
+    public sealed partial class TimeWindow
+    {
+        /// <summary>The window's start (the callers order windows by it).</summary>
+        public DateTime Start => StartTime;
+
+        /// <summary>Whether the time lies in the window, bounds included.</summary>
+        public bool IsWithin(DateTime time) => time >= StartTime && time <= EndTime;
+    }
+}
