@@ -82,6 +82,11 @@ namespace Alrinor.Sprout.Dom.Imaging
         {
             CloneFrom(other);
         }
+
+        // A georeferenced image made from a plain image (its image data copied); for 042's georeferencing wizard.
+        public GeoreferencedImage(Image image) : base(image)
+        {
+        }
     
         //---methods---
         public bool Equals(GeoreferencedImage other)

@@ -234,7 +234,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
                 // re-sorted and re-filtered whenever the selection changes.
                 this.NotifyOfPropertyChange(nameof(this.SortedImages));
 
-                this.ValidationContext.DisableValidation();
+                ((IValidationAggregator)this).ValidationContext.DisableValidation();
             }
         }
 

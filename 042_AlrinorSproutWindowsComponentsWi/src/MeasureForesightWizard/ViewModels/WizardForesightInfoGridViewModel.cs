@@ -48,9 +48,31 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
             this.SetTPSMeasurements(tpsMeasurements.ToList(), observationKind);
         }
 
+        /// <summary>
+        ///     Initialises a chosen-list row as a copy of an available row; <see cref="Parent" /> keeps
+        ///     the row it was made from (the settings page compares chosen rows against it).
+        /// </summary>
+        public WizardForesightInfoGridViewModel(WizardForesightInfoGridViewModel parent)
+            : this(parent.PointId, parent.TPSMeasurements, parent.ObservationKind)
+        {
+            this.Parent = parent;
+        }
+
         #endregion Constructor
 
         #region Public Properties
+
+        /// <summary>The available row this row was copied from; null for an original row.</summary>
+        public WizardForesightInfoGridViewModel Parent { get; }
+
+        /// <summary>The row's measurements (the same list as <see cref="TPSMeasurements" />).</summary>
+        public IList<ITPSMeasurement> Measurements => this.TPSMeasurements;
+
+        /// <summary>Observations in the direct face (face one).</summary>
+        public int DirectObservationCount => this.TotalFaceOneMeasurements;
+
+        /// <summary>Observations in the indirect face (face two).</summary>
+        public int IndirectObservationCount => this.TotalFaceTwoMeasurements;
 
         /// <summary>The foresight point's id, which the constructor passes on as the view model's name.</summary>
         public string PointId => this.Name;

@@ -194,7 +194,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
           DeactivateSet(obs.SetNr);
           // Otherwise the set number is deactivated across targets, and only the rows still marked
           // active are refreshed.
-          foreach (GridViewSoaTargetItemViewModel target in targets.Where(o => o.IsActive))
+          foreach (GridViewSoaTargetItemViewModel target in targets.Where(o => o.Target.IsActive))
           {
             OnUpdateTargetInfo(target, true, true);
           }

@@ -80,7 +80,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             {
                BindableCollection<TPSMeasurementInSoaViewModel> bcv;
 
-               if (allObservations.TryGetValue(target.Id, out bcv))
+               if (allObservations.TryGetValue(target.TargetId, out bcv))
                {
                   UpdateTargetProperties(target);
                   target.TotalSets = TotalSets;
@@ -281,7 +281,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             .ToList();
          List<string> newTargetIds = setsOfAnglesWizardContext
             .ItemsInSoa
-            .Select(item => item.Id)
+            .Select(item => item.PointId)
             .ToList();
          IEnumerable<string> commonTargetIds = previousTargetIds.Intersect(newTargetIds);
 

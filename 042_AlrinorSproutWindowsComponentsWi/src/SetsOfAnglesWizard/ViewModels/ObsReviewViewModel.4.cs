@@ -31,7 +31,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             {
                 // Only the IsActive of the view models is changed here; the handlers decide what
                 // happens to the underlying observations.
-                foreach (var observation in targetObservation.Value.Where(o => o.Set == setNr))
+                foreach (var observation in targetObservation.Value.Where(o => o.SetNr == setNr))
                 {
                     observation.IsActive = false;
                 }
@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             // An unknown target id is ignored without error.
             if (allObservations.TryGetValue(targetId, out targetObservations))
             {
-                foreach (var observation in targetObservations.Where(o => o.Set == setNr))
+                foreach (var observation in targetObservations.Where(o => o.SetNr == setNr))
                 {
                     observation.IsActive = false;
                 }

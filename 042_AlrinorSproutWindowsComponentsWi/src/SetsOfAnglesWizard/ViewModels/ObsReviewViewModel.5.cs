@@ -32,11 +32,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             // This starts with every flag false, so an observation whose target is not flagged has
             // its earlier flags cleared rather than kept.
             var qualifiers = new TPSSetsOfAnglesObservationQualifier();
-            var target = targets.FirstOrDefault(x => x.BaseGroupMember == tpsObservation.Target);
+            var target = targets.FirstOrDefault(x => x.Target == tpsObservation.Target);
 
             if (IsTargetFlagged(tpsObservation.Target))
             {
-                qualifiers = GetTargetFlags(tpsObservation.Target, tpsObservation.Observation);
+                qualifiers = GetTargetFlags(tpsObservation.Target, tpsObservation.Entity);
             }
 
             // This check runs after the qualifiers are built. When no grid target matches, the
@@ -56,14 +56,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             // any other face kind keeps its residual flags.
             if (tpsObservation.Face == FaceKind.One)
             {
-                tpsObservation.HzResidualFlagged = qualifiers.IsFaceOneHzResidualFlagged;
-                tpsObservation.VResidualFlagged = qualifiers.IsFaceOneVResidualFlagged;
-                tpsObservation.SlDistResidualFlagged = qualifiers.IsFaceOneSlDistResidualFlagged;
+                tpsObservation.IsHzResidualFlagged = qualifiers.IsFaceOneHzResidualFlagged;
+                tpsObservation.IsVResidualFlagged = qualifiers.IsFaceOneVResidualFlagged;
+                tpsObservation.IsSlDistResidualFlagged = qualifiers.IsFaceOneSlDistResidualFlagged;
             }
             else if (tpsObservation.Face == FaceKind.Two)
             {
-                tpsObservation.HzResidualFlagged = qualifiers.IsFaceTwoHzResidualFlagged;
-                tpsObservation.VResidualFlagged = qualifiers.IsFaceTwoVResidualFlagged;
+                tpsObservation.IsHzResidualFlagged = qualifiers.IsFaceTwoHzResidualFlagged;
+                tpsObservation.IsVResidualFlagged = qualifiers.IsFaceTwoVResidualFlagged;
                 tpsObservation.IsSlDistResidualFlagged = qualifiers.IsFaceTwoSlDistResidualFlagged;
             }
         }
