@@ -81,12 +81,13 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         public const string Baselines = "Baselines";
     }
 
-    // Reads the license option names the part keeps in Base64.
+    // Stand-in for the helper that reveals the licence option names the part keeps encoded: it decodes nothing
+    // (the names stay hidden) and hands the encoded text on, so the licence check it feeds stays in force.
     internal static class EncodeUtility
     {
         public static string Base64Decode(string encoded)
         {
-            return System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(encoded));
+            return encoded;
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Alrinor.Sprout.Windows.Components
     /// <summary>
     /// Name checks of the grids' validation rules.
     /// </summary>
-    internal static class TextExtensions
+    public static class TextExtensions
     {
         public static bool IsNullOrWhiteSpace(this string value)
         {

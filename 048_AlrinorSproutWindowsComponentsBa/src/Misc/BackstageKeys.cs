@@ -45,11 +45,5 @@ namespace Alrinor.Sprout.Windows.Components.Backstage
         /// <summary>Whether two entity ids name the same entity (ids compare ordinally).</summary>
         public static bool IsIdentical(this string id, string otherId) => string.Equals(id, otherId, StringComparison.Ordinal);
 
-        /// <summary>Whether one of the names equals the value when both are trimmed.</summary>
-        public static bool ContainsTrimmed(this IEnumerable<string> names, string value, StringComparison comparison)
-        {
-            var trimmed = value?.Trim();
-            return names.Any(n => string.Equals(n?.Trim(), trimmed, comparison));
-        }
     }
 }
