@@ -328,7 +328,9 @@ namespace Alrinor.Sprout.Remoting
             Killed,
             Deleted,
             Stopped,
-            WaitForUser
+            WaitForUser,
+            // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+            Aborted
         }
 
         /// <summary>

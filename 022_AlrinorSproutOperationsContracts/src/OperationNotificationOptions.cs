@@ -30,6 +30,24 @@ namespace Alrinor.Sprout.Operations.Contracts
         // Name that 120 (Alrinor.Sprout.Windows.Components.Meshing) uses.
         Synchronized = (1 << 11),
         // Name that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
-        Finalized = (1 << 12)
+        Finalized = (1 << 12),
+        // Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        NotificationsOnly = (1 << 13),
+        // Name that 138 (GNSSReferenceStationPresenter) uses: notify the domain layer only.
+        DomOnly = (1 << 14),
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        AutoRedoOnConflict = (1 << 15),
+        Executed = (1 << 16),
+        OnCompleted = (1 << 17),
+        ShowChanges = (1 << 18),
+        SuppressVeto = (1 << 19),
+        Undo = (1 << 20),
+        ValidateXml = (1 << 21),
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer create tools) uses.
+        Asynchronous = (1 << 22),
+        Committed = (1 << 23),
+        SelectResult = (1 << 24),
+        NotifyCurrentOperationChanged = (1 << 25),
+        IncludeModelChanges = (1 << 26)
     }
 }

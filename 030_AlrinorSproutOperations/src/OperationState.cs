@@ -68,6 +68,8 @@ namespace Alrinor.Sprout.Operations
 		///   Indicates that an operation was canceled and did not complete.
 		/// </summary>
 		Canceled,
-		Confirming
+		Confirming,
+		// Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+		DoneNoSave
 	}
 }

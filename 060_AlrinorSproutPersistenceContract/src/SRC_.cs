@@ -228,5 +228,8 @@ namespace Alrinor.Sprout.Persistence.Contracts
         /// Remove
         /// </summary>
         Remove,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        Created,
+        Deleted
     }
 }

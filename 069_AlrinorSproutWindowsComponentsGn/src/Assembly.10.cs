@@ -187,6 +187,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
             // Only the Custom method goes through the command provider. Every other method
             // requests the download directly.
+#if OTHER_DOMAIN_VERSION
             if (downloadGnssParam.GnssDownloadMethod != GNSSDownloadMethod.Custom)
             {
                 RequestGNSSDataDownload(downloadGnssParam);
@@ -194,6 +195,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             }
 
             CommandProvider.Instance.Execute(LocalProcessingCommands.DownloadGNSSData, downloadGnssParam);
+#endif
         }
     }
 }

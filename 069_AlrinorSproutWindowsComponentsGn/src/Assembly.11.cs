@@ -111,6 +111,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
       cache.Set(nameof(SaveFileLocationPicker), filePicker.SelectedFile, ObjectCache.InfiniteAbsoluteExpiration);
       var performExportTask = Task.Run(delegate
       {
+#if OTHER_DOMAIN_VERSION
         var progress = PersistenceCatalog.PerformingOperationForFileProgress(selectedExporter.GetType().Name, filePicker.SelectedFile);
 
         try
@@ -144,6 +145,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
           // finishes. The exception still propagates and is logged by the continuation.
           progress.Report(100, String.Empty);
         }
+#else
+        // The built 094 chain export writes by file name, directory and data context (Assembly.15).
+        TryExportGNSSChain(filePicker.SelectedFile, perspective, selectedExporter, gnssChains);
+#endif
       });
 
       performExportTask = performExportTask.ContinueWithErrorLogging();
@@ -189,30 +194,41 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
         // Only main-level chains are considered. This set is then edited while the loop below
         // iterates over a separate ToList copy.
+#if OTHER_DOMAIN_VERSION
         EntitySet<IGNSSChain> _mainGNSSChains = parameters.GNSSChains.Select(chain => chain.GetObject(parametersDocumentContext.Perspective.Resolver)).Where(chain => chain.GNSSChainProcessingLevel == GNSSChainProcessingLevel.MainChain).ToEntitySet();
+#else
+        // 078's chains hold no processing level: every chain counts as a main chain.
+        EntitySet<IGNSSChain> _mainGNSSChains = DomExtensions.ToEntitySet(parameters.GNSSChains.Select(chain => chain.GetObject(parametersDocumentContext.Perspective.Resolver)));
+#endif
 
         // A multi-station chain is replaced by the main chains on its track that have modified
         // positions, and is then removed from the set itself.
-        foreach (IGNSSChain multiStationGNSSChain in _mainGNSSChains.Where(chain => chain.GNSSChainKind == GNSSChainKind.MultiStation).ToList())
+        foreach (IGNSSChain multiStationGNSSChain in _mainGNSSChains.Where(chain => chain.ChainKind == GNSSChainKind.MultiStation).ToList())
         {
           foreach (IGNSSChain mainGNSSChain in parametersDocumentContext.QueryCache.GNSSTrackToGNSSChains[multiStationGNSSChain.Track])
           {
+#if OTHER_DOMAIN_VERSION
             if (mainGNSSChain == null || mainGNSSChain.GNSSChainProcessingLevel != GNSSChainProcessingLevel.MainChain)
+#else
+            if (mainGNSSChain == null)
+#endif
             {
               continue;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (mainGNSSChain.Positions.Any(position => position.Flags.HasFlag(DataFlags.Modified)))
             {
               _mainGNSSChains.Add(mainGNSSChain);
             }
+#endif
           }
 
           _mainGNSSChains.Remove(multiStationGNSSChain);
         }
 
         // All chains go into one history entry, so a single undo reverts every extraction.
-        parametersDocumentContext.Perspective.PersistenceCatalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(_mainGNSSChains.Select(chain => new ExtractBaselinesFromGNSSChainOperation(chain))));
+        parametersDocumentContext.Perspective.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(_mainGNSSChains.Select(chain => new ExtractBaselinesFromGNSSChainOperation(chain))));
         return;
       }
 
@@ -248,12 +264,16 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
       List<ExtractBaselinesFromGNSSChainOperation> extractBaselinesFromGNSSaChainOperationList = new List<ExtractBaselinesFromGNSSChainOperation>();
 
-      if (gnssChain.GNSSChainKind == GNSSChainKind.MultiStation)
+      if (gnssChain.ChainKind == GNSSChainKind.MultiStation)
       {
 
         foreach (IGNSSChain mainGNSSChain in documentContext.QueryCache.GNSSTrackToGNSSChains[gnssChain.Track])
         {
+#if OTHER_DOMAIN_VERSION
           if (mainGNSSChain == null || mainGNSSChain.GNSSChainProcessingLevel != GNSSChainProcessingLevel.MainChain)
+#else
+          if (mainGNSSChain == null)
+#endif
           {
             continue;
           }
@@ -283,7 +303,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         }
       }
 
-      documentContext.Perspective.PersistenceCatalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(extractBaselinesFromGNSSaChainOperationList));
+      documentContext.Perspective.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(extractBaselinesFromGNSSaChainOperationList));
     }
     #endregion
   }

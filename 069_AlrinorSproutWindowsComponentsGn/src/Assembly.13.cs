@@ -46,11 +46,15 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			// The three station update commands share CanUpdateStations, so they are always
 			// enabled or disabled together.
 			DelegateCommand.CreateAndRegister(CommandNames.UpdateGNSSReferenceStations, UpdateGNSSReferenceStations, CanUpdateStations);
+#if OTHER_DOMAIN_VERSION
 			DelegateCommand.CreateAndRegister(CommandNames.UpdateSmartNetStations, UpdateSmartNetStations, CanUpdateStations);
 			DelegateCommand.CreateAndRegister(CommandNames.UpdateSmartNetOnPremiseStations, UpdateSmartNetOnPremiseStations, CanUpdateStations);
+#endif
 			ProjectCommandEnforcer.CreateAndRegister(CommandNames.DownloadGNSSData, DownloadGNSSData);
 			ProjectCommandEnforcer.CreateAndRegister(CommandNames.CreateGNSSVRS, CommandsHandler.CreateGNSSVRS, CommandsHandler.CanCreateGNSSVRS);
+#if OTHER_DOMAIN_VERSION
 			ProjectCommandEnforcer.CreateAndRegister(CommandNames.ViewDataInEllipseNeo, ViewDataInEllipseNeo, CanViewDataInEllipseNeo, (parameter, token) => Task.FromResult(true), parameter => true);
+#endif
 			// Refreshing after each completed operation re-evaluates whether processing is allowed
 			// once a running operation finishes.
 			OperationCommandEnforcer.RefreshOnOperationCompleted(ProjectCommandEnforcer.CreateAndRegister(CommandNames.ProcessGNSSStandard, ProcessGNSSStandard, CanProcessGNSSStandard, (parameter, token) => Task.FromResult(true), parameter => true));
@@ -128,7 +132,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			var viewParameters = GetReportParameters(parameters);
 			// If the document context or its unit settings is null, null is passed as the unit
 			// settings.
-			parameters.ShowReport(ReportFactory.GetGNSSProcessingReportParameters(viewParameters, parameters.DocumentContext?.UnitSettings?.Current, parameters.UsePlannedPointID));
+			parameters.ShowReport(ReportFactory.GetGNSSProcessingReportParameters(viewParameters, parameters.DocumentContext?.UnitSettings?.Current, parameters.StaticAsKinematics));
 		}
 
 		private static void SetGNSSMode(object arg)
@@ -162,7 +166,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			var result = gnssSettings.ProcessingConfiguration.ProcessingSelection;
 			// Only intervals whose IsCached is true are applied; any other entries in the
 			// dictionary are skipped without changing the selection.
+#if OTHER_DOMAIN_VERSION
 			foreach (var interval in intervals.Where(p => p.Key.IsCached))
+#else
+			// 078's intervals hold no cached flag: every interval is applied.
+			foreach (var interval in intervals)
+#endif
 			{
 				var mode = interval.Value;
 				if (mode.HasValue)

@@ -249,11 +249,17 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             // call; a call with no charts empties an open window.
             GNSSChartManagerViewModel.Value.Clear();
             var windowManagerProvider = ServiceProvider.Current.GetExport<IDockPaneManager>().Value;
+#if OTHER_DOMAIN_VERSION
             windowManagerProvider.ShowToolWindow(
                 GNSSChartManagerViewModel.Value,
                 GNSSChartManagerViewModel.Value.DefaultContentId,
                 GNSSChartManagerViewModel.Value.Title,
                 canClose: false);
+#else
+            // The built dock manager places a pane by docking key and pane key: the manager goes into the shell's
+            // main docking (025 registers "MainWindow"), each chart into the docking its view registers ("GNSSChart").
+            windowManagerProvider.ShowToolWindow(GNSSChartManagerViewModel.Value, "MainWindow", GNSSChartManagerViewModel.Value.DefaultContentId, false);
+#endif
 
             // Reference identity, not equality, decides duplicates: only the first parameter for
             // each kernel result object gets a chart.
@@ -268,7 +274,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
                 var gChart = new GNSSChartViewModel(parameter);
                 GNSSChartManagerViewModel.Value.AddGNSSChart(gChart);
+#if OTHER_DOMAIN_VERSION
                 windowManagerProvider.ShowToolWindow(gChart, gChart.Id, canClose: true);
+#else
+                windowManagerProvider.ShowToolWindow(gChart, "GNSSChart", gChart.Id, false);
+#endif
                 results.Add(parameter.GNSSKernelResult);
             }
         }

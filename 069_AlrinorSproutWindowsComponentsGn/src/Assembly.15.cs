@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			if (!flag.HasValue)
 				DockPaneManagerProvider.Instance.ShowToolWindow(TimeSeriesPointChartManagerViewModel.Value, UriToolPaneContentProvider.TimeSeriesPointChartManagerUri, Id.TimeSeriesPointChartManagerToolPaneId, false, false, true, null);
 			else if (!flag.Value)
-				DockPaneManagerProvider.Instance.Float(Id.TimeSeriesPointChartManagerToolPaneId, true, true);
+				DockPaneManagerProvider.Instance.SetPaneVisibility(Id.TimeSeriesPointChartManagerToolPaneId, true, true);
 
 			// The set compares results by identity, so when several parameters point at the same
 			// result object, only the first one opens a chart.
@@ -67,7 +67,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
 				TimeSeriesPointChartViewModel chartVM = new TimeSeriesPointChartViewModel(p);
 
-				TimeSeriesPointChartManagerViewModel.Value.AddToDock(chartVM);
+				TimeSeriesPointChartManagerViewModel.Value.Add(chartVM);
 				DockPaneManagerProvider.Instance.ShowToolWindow(chartVM, UriToolPaneContentProvider.TimeSeriesPointChartUri, true, true, null);
 				createdCharts.Add(p.TimeSeriesPointResult);
 			}
@@ -161,6 +161,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			{
 				// Propagate solutions with Status == Fixed (also referred as SingleFloatedDD) or Status == BaselineInfoResult of the Processing Result if 
 				// possible. It occurs when the Processing Result is a Relative Processing Result
+#if OTHER_DOMAIN_VERSION
 				foreach (var grouping in domainItemViewModels.OfType<IGNSSPositionGridViewModel>().Where(item => item.GetType() != typeof(IGNSSProcessingResultGridViewModel)).GroupBy(p => p.GNSSProcessingResult))
 				{
 					var processingResult = grouping.Key as GNSSProcessingResult;
@@ -185,6 +186,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
 					action(processingResult, positions);
 				}
+#endif
 			}
 			else
 			{

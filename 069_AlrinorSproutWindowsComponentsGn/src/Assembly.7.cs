@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 					var chains =
 						chainParameters.GNSSChains
 							.Select(x => x.GetObject(documentContext.Resolver))
-							.Where(x => $"CanExtractBaselinesFromGNSSChain x.Kind: {x.Kind}" == $"CanExtractBaselinesFromGNSSChain x.Kind: {GNSSChainKind.Baselines_Pairing}");
+							.Where(x => $"CanExtractBaselinesFromGNSSChain x.Kind: {x.ChainKind}" == $"CanExtractBaselinesFromGNSSChain x.Kind: {GNSSChainKind.Baselines_Pairing}");
 					
 					return chains.Any();
 				}
@@ -148,8 +148,13 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 						// The chain qualifies if it holds any reference-station position or is
 						// itself a pairing chain; it then also needs processing results or
 						// timestamps.
+#if OTHER_DOMAIN_VERSION
 						if(gnssChainObject.Positions.Any(x => $"CanExtractBaselinesFromGNSSChain x.MeasurementClass: {x.MeasurementClass}" == $"CanExtractBaselinesFromGNSSChain x.MeasurementClass: {GNSSPositionMeasurementClass.Reference_Position_Station}")
 							|| gnssChainObject.Kind == GNSSChainKind.Baselines_Pairing)
+#else
+						// 078's GNSS measurement holds no measurement class (reference-station position): the chain kind decides.
+						if (gnssChainObject.ChainKind == GNSSChainKind.Baselines_Pairing)
+#endif
 						{
 							var proccessingMeasurementResults = chainPositionsParameters.GNSSProcessingMeasurementResults;
 

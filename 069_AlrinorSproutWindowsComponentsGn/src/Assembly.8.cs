@@ -35,7 +35,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
 		private static bool CanReportGNSSProcessingBaselinesResult(object obj)
 		{
+#if OTHER_DOMAIN_VERSION
 			return GNSSShowResultsTool.CanReport(obj);
+#else
+			// The baselines report is built by the processing report's path (Assembly.13), so it can run when that one can.
+			return CanReportGNSSProcessingResult(obj);
+#endif
 		}
 
 		private static bool CanReportGNSSProcessingResult(object obj)
@@ -50,8 +55,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 			// single processing result. An earlier non-null source decides alone, even when it
 			// yields false.
 			IEnumerable<IDomainItemViewModel> domainItemViewModels = parameters.DomainItemViewModels;
+#if OTHER_DOMAIN_VERSION
 			if (domainItemViewModels != null)
 				return domainItemViewModels.OfType<IGNSSPositionGridViewModel>().Any(gvm => gvm.IsChecked);
+#endif
 			List<ObjectProvider<GNSSPosition>> gnssPositions = parameters.GNSSPositions?.ToList();
 			// An empty position list falls through to the processing result.
 			if (gnssPositions != null && gnssPositions.Any())

@@ -115,6 +115,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             }
 
             // Enabled as soon as any baseline holds a time-series satellite.
+#if OTHER_DOMAIN_VERSION
             if (documentContext.QueryCache.GNSSBaselines.Any(baseline => baseline.Satellites.Exists(satellite => satellite.IsTimeSeries())))
             {
                 return true;
@@ -136,6 +137,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             {
                 return true;
             }
+#endif
 
 
             return false;
@@ -180,7 +182,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
 
             // The license monitor rewrites the processing selection on the clone before it is
             // stored.
+#if OTHER_DOMAIN_VERSION
             LicenseMonitor.Instance.ApplyProcessingSetting(gnssSettings.ProcessingConfiguration.ProcessingSelection);
+#endif
             documentContext.GNSSSettings.Update(gnssSettings);
         }
         private static void ClearAllGNSSWindows(object obj)

@@ -107,10 +107,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             foreach (var requestedMode in requestedModes)
             {
                 var interval = requestedMode.Key;
+#if OTHER_DOMAIN_VERSION
                 if (!interval.IsActive)
                 {
                     continue;
                 }
+#endif
 
                 // When the interval already has a tool, a null request (clearing the tool) or a
                 // request for the same tool enables the command.
@@ -132,7 +134,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                     case OccupationKind.Kinematic:
                         // This is lazy so IsModeLocked runs only for the CorrectionServices and
                         // Ppp cases, which are the only cases that read it.
+#if OTHER_DOMAIN_VERSION
                         var isLocked = new FastLazy<bool>(() => IsModeLocked(parameter, requestedMode));
+#else
+                        // 078's intervals hold no mode lock: no mode counts as locked.
+                        var isLocked = new FastLazy<bool>(() => false);
+#endif
 
                         // A null request on a kinematic interval with no current tool decides
                         // nothing, so the next interval is checked.

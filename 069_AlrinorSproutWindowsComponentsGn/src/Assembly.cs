@@ -47,8 +47,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
         public static void Initialize()
         {
             RegisterContent();
+#if OTHER_DOMAIN_VERSION
             RegisterDefaultSettings();
             RegisterEvents();
+#endif
         }
 
         /// <summary>
@@ -62,12 +64,17 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
             string licenseOptionName = EncodeUtility.Base64Decode("Q2FsY3VsYXRpb24uQWR2YW5jZWRHTlNTQW5hbHlzaXNPcHRpb24uTmVv");
             // With no license loaded the exporter is reported as not installed, rather than
             // failing.
+#if OTHER_DOMAIN_VERSION
             if (License.Default == null)
             {
                 return false;
             }
 
             return !string.IsNullOrEmpty(License.Default.GetInformation(licenseOptionName));
+#else
+            // The built licensing holds no per-option information lookup: the option stays unlicensed.
+            return false;
+#endif
         }
 
         /// <summary>
@@ -101,13 +108,13 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 return;
             }
 
-            if (gnssAntennaCalibrationParameters.CorrectionFileName == null)
+            if (gnssAntennaCalibrationParameters.Agency == null)
             {
                 return;
             }
 
             // The default kind value is treated as "no kind chosen", so the request is ignored.
-            if (gnssAntennaCalibrationParameters.Kind == default(AntennaCorrectionKind))
+            if (gnssAntennaCalibrationParameters.AntennaCorrectionKind == default(AntennaCorrectionKind))
             {
                 return;
             }
@@ -128,12 +135,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                     continue;
                 }
 
-                if (visitedGnssAntennaNames.Contains(gnssAntenna.Name))
+                if (visitedGnssAntennaNames.Contains(gnssAntenna.IGSName))
                 {
                     continue;
                 }
 
-                if (gnssAntenna.Calibrations.Any(x => x.CorrectionKind == gnssAntennaCalibrationParameters.Kind))
+                if (gnssAntenna.Calibrations.Any(x => x.CorrectionKind == gnssAntennaCalibrationParameters.AntennaCorrectionKind))
                 {
                     continue;
                 }
@@ -147,31 +154,31 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 }
 
                 // A calibration that already uses the requested file and kind needs no change.
-                if (gnssAntennaCalibration.CorrectionFileName.IsCaseInsensitiveEqual(gnssAntennaCalibrationParameters.CorrectionFileName) && gnssAntennaCalibration.CorrectionKind == gnssAntennaCalibrationParameters.Kind)
+                if (string.Equals(gnssAntennaCalibration.Agency, gnssAntennaCalibrationParameters.Agency, StringComparison.InvariantCultureIgnoreCase) && gnssAntennaCalibration.CorrectionKind == gnssAntennaCalibrationParameters.AntennaCorrectionKind)
                 {
                     continue;
                 }
 
-                if (gnssAntennaCalibration.CorrectionKind != gnssAntennaCalibrationParameters.Kind)
+                if (gnssAntennaCalibration.CorrectionKind != gnssAntennaCalibrationParameters.AntennaCorrectionKind)
                 {
                     continue;
                 }
 
                 // The name is recorded only here, so antennas skipped by the checks above do not
                 // block later antennas with the same name.
-                visitedGnssAntennaNames.Add(gnssAntenna.Name);
+                visitedGnssAntennaNames.Add(gnssAntenna.IGSName);
                 // The antenna is cloned and changed, and the stored one stays untouched until the
                 // operation runs. One cloning context is shared by every clone in this request.
                 var newGnssAntenna = CloneFactory.Default.Clone<GNSSAntenna>(cloningContext, gnssAntenna);
                 var calibrations = newGnssAntenna.Calibrations;
                 var newGnssAntennaCalibration = new GNSSAntennaCalibration(gnssAntennaCalibration);
-                newGnssAntennaCalibration.Update(gnssAntennaCalibrationParameters.CorrectionFileName);
+                newGnssAntennaCalibration.Agency = gnssAntennaCalibrationParameters.Agency;
                 // The first file name ever used is kept across repeated edits. For example, A
                 // replaced by B, then B replaced by C, still leaves A as the original.
-                newGnssAntennaCalibration.OriginalCorrectionFileName = gnssAntennaCalibration.OriginalCorrectionFileName ?? gnssAntennaCalibration.CorrectionFileName;
+                newGnssAntennaCalibration.SourceAgency = gnssAntennaCalibration.SourceAgency ?? gnssAntennaCalibration.Agency;
                 newGnssAntennaCalibration.DataSource = DataSource.UserEntered;
                 // Flags from the source calibration are cleared on the new one.
-                newGnssAntennaCalibration.Flags = default(GNSSAntennaCalibrationFlags);
+                newGnssAntennaCalibration.CalibrationFlags = default(GNSSAntennaCalibrationFlags);
                 calibrations.Add(newGnssAntennaCalibration);
                 operations.Add(Operation.Factory.NewModifyOperation(gnssAntenna, newGnssAntenna));
             }
@@ -215,6 +222,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                     continue;
                 }
 
+                // Another generation of the point model: 078's technical point holds no code, name or nullable height,
+                // and its GNSS setup no control point.
+#if OTHER_DOMAIN_VERSION
                 var technicalPoint = gnssInstrumentSetup.TechnicalPoint;
                 // Control points are grouped first by point code and then by height.
                 var controlCode = (string)technicalPoint.Code;
@@ -251,7 +261,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                 // abstract point passes only the first time it is seen, and is then marked visited
                 // so later intervals skip it.
                 var dependentGnssInstrumentSetups = queryCache.AbstractPointToTechnicalPoints[gnssInstrumentSetup.AbstractPoint]
-                    .SelectMany(x => queryCache.TechnicalPointToGNSSInstrumentSetups[x])
+                    .SelectMany(x => queryCache.TechnicalPointToGNSSInstrumentSetup[x])
                     .Where(x => x == gnssInstrumentSetup || visited.Add(x));
                 foreach (var dependentGnssInstrumentSetup in dependentGnssInstrumentSetups)
                 {
@@ -261,6 +271,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss
                     newGnssInstrumentSetup.ControlPoint = controlPoint;
                     operations.Add(Operation.Factory.NewModifyOperation(dependentGnssInstrumentSetup, newGnssInstrumentSetup));
                 }
+#endif
             }
 
             // All added points and changed setups become one history entry.

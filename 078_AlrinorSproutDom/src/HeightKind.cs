@@ -26,6 +26,9 @@ namespace Alrinor.Sprout.Dom
         ProjectLocal = 7,
         NormalHeight = 8,
         // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
-        MSL = 9
+        MSL = 9,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        None = 10,
+        Geometric = 11
     }
 }

@@ -208,6 +208,14 @@ namespace Alrinor.Sprout.Dom
         TPSSetupPoint = 2116,
         TpsOrientationTarget = 2117,
         // Name that 076 (Alrinor.Sprout.Windows.Components.Geospatial) uses for a web image's camera pose point.
-        FoundedPoint = 2118
+        FoundedPoint = 2118,
+        // Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses for stereo-pair measured points.
+        Perimeter = 2119,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer ProjectPropertyGridViewModel) uses.
+        Geometric = 2120,
+        StereoPairObject = 2121,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        RefPoint = 2122,
+        SurveyShot = 2123
     }
 }

@@ -18,6 +18,8 @@ namespace Alrinor.Sprout.Dom
         // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
         None = 8,
         Instruments = 9,
-        Any = 10
+        Any = 10,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        Main = 11
     }
 }

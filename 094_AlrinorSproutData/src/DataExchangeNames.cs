@@ -403,7 +403,9 @@ namespace Alrinor.Sprout.Data
         /// <summary>
         /// The audit error
         /// </summary>
-        Error
+        Error,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        Success
     }
 
     /// <summary>
@@ -440,6 +442,9 @@ namespace Alrinor.Sprout.Data
         /// Exporter overwriting state is unknown
         /// </summary>
         Unknown = -1,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        None = 6,
+        Overwrite = 7
     }
 
     /// <summary>

@@ -23,6 +23,9 @@ namespace Alrinor.Sprout.Media
     HsvHue,
 
     // Name that 120 (Alrinor.Sprout.Windows.Components.Meshing) uses.
-    Fixed
+    Fixed,
+
+    // Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer CreateCutFillMapViewModel) uses.
+    ElevationDifference
   }
 }

@@ -24,5 +24,18 @@ namespace Alrinor.Sprout.Windows
         /// Add the views on the top.
         /// </summary>
         Top,
+
+        /// <summary>
+        /// Add the views at the bottom left (138 PropertyGridConductorViewModel).
+        /// </summary>
+        BottomLeft,
+
+        /// <summary>
+        /// Show the views in a floating window (138 CreateObjectConductorViewModel).
+        /// </summary>
+        Floating,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        Tabbed,
+        Maximized
     }
 }

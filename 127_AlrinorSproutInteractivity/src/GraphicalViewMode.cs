@@ -33,6 +33,10 @@ namespace Alrinor.Sprout.Interactivity
 		ClickSelectionInverted = 407,
 		ClickMeasurement = 408,
 		// Name that 076 (Alrinor.Sprout.Windows.Components.Geospatial) uses: the web-service feature-info pick tool.
-		WebServiceFeatureInfo = 409
+		WebServiceFeatureInfo = 409,
+		// Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses: the create-object tools' navigation mode.
+		RotatePan = 410,
+		// Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+		WalkthroughCreateViewPoints = 411
 	}
 }

@@ -19,6 +19,21 @@ namespace Alrinor.Sprout.Interactivity
 
         private GraphicalViewMode activeMode;
 
+        public GraphicalViewModeManager()
+        {
+            handlers = new Dictionary<GraphicalViewMode, IViewModeHandler>();
+        }
+
+        /// <summary>
+        /// Registers the default handler for its view modes and makes it the active handler.
+        /// </summary>
+        public GraphicalViewModeManager(IViewModeHandler defaultHandler) : this()
+        {
+            this.defaultHandler = defaultHandler;
+            RegisterHandler(defaultHandler);
+            ActiveHandler = defaultHandler;
+        }
+
         /// <summary>
         /// Starts with an empty delegate, so raising the event works with no subscribers.
         /// </summary>

@@ -14,6 +14,8 @@ namespace Alrinor.Sprout.Interactivity
 		// Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
 		Menu,
 		// Name that 076 (Alrinor.Sprout.Windows.Components.Geospatial) uses.
-		Undo
+		Undo,
+		// Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+		Click
 	}
 }

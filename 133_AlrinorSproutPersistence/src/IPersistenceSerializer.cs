@@ -29,5 +29,8 @@ namespace Alrinor.Sprout.Persistence
     /// GZip compresses the serialized bytes. Deserialize takes no encoding, so the serializer
     /// itself must handle both forms.
     /// </summary>
-    public enum PersistenceSerializerEncoding { None, GZip }
+    public enum PersistenceSerializerEncoding { None, GZip,
+ // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+ Default,
+ Flatbuffer }
 }

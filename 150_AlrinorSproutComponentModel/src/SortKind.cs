@@ -63,5 +63,9 @@ public enum SortKind
     /// <summary>
     ///     Sort descending using the given comparer.
     /// </summary>
-    ComparerDescending
+    ComparerDescending,
+    // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+    Ascending,
+    Descending,
+    UserTypes
 }

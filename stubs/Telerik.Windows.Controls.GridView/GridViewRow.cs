@@ -12,5 +12,10 @@ namespace Telerik.Windows.Controls.GridView
         /// Gets the grid that shows the row.
         /// </summary>
         public GridViewDataControl GridViewDataControl { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the row's child rows are shown.
+        /// </summary>
+        public bool IsExpanded { get; set; }
     }
 }

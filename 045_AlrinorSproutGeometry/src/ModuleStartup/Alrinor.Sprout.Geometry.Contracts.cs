@@ -1103,7 +1103,9 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         Cubic,
 
         // Name that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses: the points are joined by straight segments.
-        ControlPolygon
+        ControlPolygon,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        None
     }
 
     /// <summary>

@@ -14,6 +14,20 @@ namespace Alrinor.Sprout.Dom.Extended.GNSS
         private readonly string dataSourceName;
         private readonly IGNSSMeasurement gnssMeasurement;
 
+        /// <summary>
+        /// Wraps a chain measurement with its computed position: the point id and the translated point
+        /// role (RTK or post-processed rules) are worked out on first read.
+        /// </summary>
+        public ExtendedGNSSMeasurement(IGNSSMeasurement gnssMeasurement, IPosition position, bool isRTK, IDataSource dataSource, IPerspective perspective)
+            : base(perspective)
+        {
+            this.gnssMeasurement = gnssMeasurement ?? throw new System.ArgumentNullException(nameof(gnssMeasurement));
+            this.dataSourceName = dataSource?.Name;
+            this.extendedPosition = new FastLazy<ExtendedPosition>(() => new ExtendedPosition(position, dataSource, perspective));
+            this.name = new FastLazy<string>(() => gnssMeasurement.CreatePointId());
+            this.pointRole = new FastLazy<string>(() => gnssMeasurement.EstablishPointRole(isRTK).GetTranslation());
+        }
+
         public string DataSourceName => this.dataSourceName;
 
         public IGNSSMeasurement GnssMeasurement => this.gnssMeasurement;

@@ -440,7 +440,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                     var result = availability.CalculateSatelliteAvailability(initialPosition, track.DataSource, EphemerisKind.IGU, this.context.GNSSSettings.Current.ProcessingParameters?.CutOffAngle ?? 0, epochs.Distinct());
 
                     // Only the selected elevation and azimuth entries are kept for display.
-                    result?.ElevationAzimuth?.ForEach(kv => kv.Value.RemoveWhere(e => e.Status != SatelliteAvailabilityStatus.Selected));
+                    result?.ElevationAzimuth?.ForEach(kv => kv.Value.RemoveWhere(e => e.Status != GNSSElevationAzimuth.Visibility.Visible));
 
                     return result;
                 }

@@ -330,7 +330,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
         {
             // Looked up on first access and cached afterwards. The first read must come after the
             // control has been placed in a window, or the lookup has nothing to find.
-            get { return this.busyManager ?? (this.busyManager = BusyManager.GetForCurrentWindow().Find(this)); }
+            get { return this.busyManager ?? (this.busyManager = BusyManager.Instance); }
         }
 
         private bool HasGnssLicense
@@ -339,12 +339,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             {
                 // Either processing feature is enough. The dual feature is checked first, and the
                 // single feature only when dual is absent.
-                if (ProductService.Instance.HasFeature(Product.Features.Processing_GNSS_Dual))
+                if (Alrinor.Sprout.Windows.Components.LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Dual))
                 {
                     return true;
                 }
 
-                return ProductService.Instance.HasFeature(Product.Features.Processing_GNSS_Single);
+                return Alrinor.Sprout.Windows.Components.LicenseMonitor.Instance.TryCheckOut(Product.Features.Processing_GNSS_Single);
             }
         }
 

@@ -10,5 +10,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
         /// <summary>Whether the time lies in the window, bounds included.</summary>
         public bool IsWithin(DateTime time) => time >= StartTime && time <= EndTime;
+
+        /// <summary>Whether the window applies to heights only (TimelineControl.5 skips such windows; nothing here marks one).</summary>
+        public bool IsHeightsOnly { get; set; }
     }
 }

@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             }
 
             // Without a date format the raw value is shown unchanged.
-            VisiblePeriodEndWithAppliedTimeSystem = dateTimeFormat != null ? VisiblePeriodEnd.ToLocalTime(dateTimeFormat.TimeSystemKind) : VisiblePeriodEnd;
+            VisiblePeriodEndWithAppliedTimeSystem = dateTimeFormat != null ? VisiblePeriodEnd.ApplyTimeSystem(dateTimeFormat.TimeSystemKind) : VisiblePeriodEnd;
 
             UpdateRangeAndItems();
         }
@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 return;
             }
 
-            VisiblePeriodStartWithAppliedTimeSystem = dateTimeFormat != null ? VisiblePeriodStart.ToLocalTime(dateTimeFormat.TimeSystemKind) : VisiblePeriodStart;
+            VisiblePeriodStartWithAppliedTimeSystem = dateTimeFormat != null ? VisiblePeriodStart.ApplyTimeSystem(dateTimeFormat.TimeSystemKind) : VisiblePeriodStart;
 
             UpdateRangeAndItems();
         }

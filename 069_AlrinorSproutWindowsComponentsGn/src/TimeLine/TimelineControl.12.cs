@@ -50,7 +50,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 {
                     while (blocks.MoveNext())
                     {
+#if OTHER_DOMAIN_VERSION
                         blocks.Current.IsSelected = false;
+#endif
                     }
                 }
             }

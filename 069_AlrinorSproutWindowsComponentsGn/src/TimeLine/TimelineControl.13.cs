@@ -53,7 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                     startTime = endTime;
                     endTime = t;
                 }
-                var elements = canvas.Children.OfType<ContentControl>().Where(x => x is ISatelliteInfoControl || x is TrackControl).ToList();
+                var elements = canvas.Children.OfType<ContentControl>().Where(x => x.Content is ISatelliteInfoViewModel || x.Content is IIntervalOrTrackViewModel).ToList();
                 // Only vertical overlap with the dragged rectangle decides which rows are
                 // affected; the rectangle's width follows the drag.
                 Rect selectedArea = new Rect(new Point(Canvas.GetLeft(windowingRectangle), Canvas.GetTop(windowingRectangle)), new Size(windowingRectangle.Width, windowingRectangle.ActualHeight));
@@ -145,7 +145,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
         {
             // Keyed by the view model so a grid selection can find its drawn control; a view model
             // drawn by two controls would make ToDictionary throw.
-            var itemstoUpdate = canvas.Children.OfType<ContentControl>().Where(c => c is ISatelliteInfoControl || c is TrackControl).ToDictionary(c => (ITimelineItem)((FrameworkElement)c).DataContext, c => c);
+            var itemstoUpdate = canvas.Children.OfType<ContentControl>().Where(c => c.Content is ISatelliteInfoViewModel || c.Content is IIntervalOrTrackViewModel).ToDictionary(c => (ITimelineItem)((FrameworkElement)c).DataContext, c => c);
             // Existing markers are reused; whatever is left in this dictionary after the loop
             // belongs to deselected rows.
             var borders = canvas.Children.OfType<Border>().Where(IsSelectionMarker).ToDictionary(b => (ITimelineItem)((FrameworkElement)b).DataContext, b => b);

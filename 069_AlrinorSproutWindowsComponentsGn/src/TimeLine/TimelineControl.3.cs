@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 time = this.referenceWindows.Value ?? new TimeWindow[0];
             }
 
-            TimeWindow[] referenceWindows = time.Where(this.IsReferenceWindowVisible).ToArray();
+            TimeWindow[] referenceWindows = time.Where(this.IsWindowInVisiblePeriod).ToArray();
 
             // Get all markers and reference windows currently drawn in the canvas.
             var currentMarkers = this.canvas.Children.OfType<Rectangle>().Where(child => child.DataContext is TimeMarker).ToDictionary(child => (TimeMarker)child.DataContext);
@@ -184,7 +184,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                     label.Padding = new Thickness(2);
                     label.VerticalAlignment = VerticalAlignment.Bottom;
 
+#if OTHER_DOMAIN_VERSION
                     label.ToolTip = string.Format(SproutResources.ToolTipTimeIntervalFormat, Formatter.First.ToString(marker.StartTime), " - ", Formatter.First.ToString(marker.EndTime));
+#endif
 
                     var labelLeft = Canvas.GetLeft(rectangle);
                     if (uniqueLabels2 < 3 && labelLeft < 0)
@@ -247,7 +249,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 {
                     rw = new Rectangle
                     {
-                        Fill = ProcessingTool.Reference.ToBrush(true),
+                        Fill = TimelineBrushes.ReferenceBrush,
                         Opacity = 0.05,
                         DataContext = tw
                     };

@@ -262,7 +262,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             // find out the selected window
             var window = windowCollection.OrderBy(w => w.Start)
                 .FirstOrDefault(w => w.IsWithin(selectedTime1) &&
-                                     !w.IsAlmostEqual(new TimeWindow(timelineWindow1.StartTime,
+                                     !w.Equals(new TimeWindow(timelineWindow1.StartTime,
                                          timelineWindow1.EndTime)) &&
                                      !w.IsHeightsOnly);
 
@@ -278,7 +278,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                     timelineWindow1.EndTime);
                 window = invertCollection.Any()
                     ? invertCollection.FirstOrDefault(w =>
-                        w.IsWithin(selectedTime1) && !w.IsAlmostEqual(new TimeWindow(timelineWindow1.StartTime,
+                        w.IsWithin(selectedTime1) && !w.Equals(new TimeWindow(timelineWindow1.StartTime,
                             timelineWindow1.EndTime)) && !w.IsHeightsOnly)
                     : new TimeWindow(timelineWindow1.StartTime, timelineWindow1.EndTime);
             }

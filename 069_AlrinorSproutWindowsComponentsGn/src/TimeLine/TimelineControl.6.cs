@@ -169,8 +169,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
         private void ApplyCurrentDateTimeFormatOnBoundaryVariables()
         {
-            VisiblePeriodStartWithAppliedTimeSystem = dateTimeFormat != null ? VisiblePeriodStart.InTimeSystem(dateTimeFormat.TimeSystem) : VisiblePeriodStart;
-            VisiblePeriodEndWithAppliedTimeSystem = dateTimeFormat != null ? VisiblePeriodEnd.InTimeSystem(dateTimeFormat.TimeSystem) : VisiblePeriodEnd;
+            VisiblePeriodStartWithAppliedTimeSystem = dateTimeFormat != null ? VisiblePeriodStart.ApplyTimeSystem(dateTimeFormat.TimeSystemKind) : VisiblePeriodStart;
+            VisiblePeriodEndWithAppliedTimeSystem = dateTimeFormat != null ? VisiblePeriodEnd.ApplyTimeSystem(dateTimeFormat.TimeSystemKind) : VisiblePeriodEnd;
         }
 
         private void CalculateReferenceWindows()
@@ -187,10 +187,15 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
         {
             // Only session nodes with satellite readings count; collapse is enabled while any of
             // them is expanded, and an empty grid disables it.
+#if OTHER_DOMAIN_VERSION
             return Grid.Items
                 .OfType<NodeViewModel>()
                 .Where(item => (item.Value as Session).IsNotNull() && (item.Value as Session).SatelliteReadings.IsNotEmpty())
                 .Any(item => item.IsExpanded == true);
+#else
+            // The built rows are nodes with children, as ExpandAllMixedTracks (TimelineControl.9) takes them.
+            return Grid.Items.OfType<NodeViewModel>().Where(item => item.HasItems).Any(item => item.IsExpanded == true);
+#endif
         }
 
         private bool CanEditExclusionWindow(object obj)
@@ -236,10 +241,14 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
         private bool CanExpandAllTracks(object obj)
         {
             // Mirrors CanCollapseAllTracks: enabled while any session with readings is collapsed.
+#if OTHER_DOMAIN_VERSION
             return Grid.Items
                 .OfType<NodeViewModel>()
                 .Where(item => (item.Value as Session).IsNotNull() && (item.Value as Session).SatelliteReadings.IsNotEmpty())
                 .Any(item => item.IsExpanded == false);
+#else
+            return Grid.Items.OfType<NodeViewModel>().Where(item => item.HasItems).Any(item => item.IsExpanded == false);
+#endif
         }
 
         private bool CanIncludeSatellite(object arg)
@@ -253,10 +262,16 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             // Enabled only when at least one exclusion window exists for this satellite id across
             // all window items; duplicates of the id all contribute.
             bool include = true;
+#if OTHER_DOMAIN_VERSION
             return ItemsOfTypeWindow().SelectMany(item => item.SatelliteItems)
                                       .Where(item => item.Id == viewModel.Id)
                                       .SelectMany(item => item.ExclusionWindows)
                                       .Any() == include;
+#else
+            // The built tracks list the satellites that hold exclusion windows.
+            return ItemsOfTypeWindow().OfType<ITrackViewModel>().SelectMany(item => item.SatellitesWithExclusions)
+                                      .Any(id => id.Equals(viewModel.Id)) == include;
+#endif
         }
 
         private bool CanOpenOrCloseSatelliteView(object obj)
@@ -295,11 +310,15 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
         {
             // Only mixed-track nodes are collapsed, so CanCollapseAllTracks may stay true if other
             // expanded sessions remain.
+#if OTHER_DOMAIN_VERSION
             foreach (var node in Grid
                 .Items
                 .OfType<NodeViewModel>()
                 .Where(item => (item.Value as Session).IsNotNull() && (item.Value as Session).SatelliteReadings.IsNotEmpty())
                 .Where(item => item.Value is MixedTrackItemViewModel))
+#else
+            foreach (var node in Grid.Items.OfType<NodeViewModel>().Where(item => item.HasItems))
+#endif
             {
                 node.IsExpanded = false;
             }

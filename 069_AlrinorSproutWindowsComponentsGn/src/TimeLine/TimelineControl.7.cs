@@ -23,8 +23,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
         /// <param name="projectContext">The project context.</param>
         private void CreateContextMenuForBackground(EntityContextMenuFactory factory, IDocumentContext projectContext)
         {
+#if OTHER_DOMAIN_VERSION
             var existingTracks =
                 this.canvas.Children.OfType<Border>().FirstOrDefault(x => x.Child is Canvas && x.Child.CastTo<Canvas>().Tag.ToStringOrDefault() == GnssControl.Track);
+#endif
 
             // Both separators belong to this block, so without a licence the menu starts directly
             // with the reset entry and never with a separator.

@@ -208,6 +208,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 // With none, no report item is added. With one, a single direct item is added.
                 // With more than one, a Reports submenu is added with one entry per description.
                 // Each entry's text is CategoryKey + "." + NameKey, for example "Gnss.Summary".
+                // (Another generation of the report directory: 081 looks reports up by category name, and its
+                // descriptions hold no CategoryKey/NameKey.)
+#if OTHER_DOMAIN_VERSION
                 if (ReportDirectory.Instance.TryGetReportDescriptions(
                     descriptors: GnssIntervalReportDescriptors,
                     reportDescriptions: out var reportDescriptions))
@@ -230,6 +233,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                                 onApply: () => ReportDialogResultHandler.Generate(projectContext: projectContext, report: x, entities: gnssIntervals))));
                     }
                 }
+#endif
 
                 factory.Add(ContextMenuItemFactory.NewSeparatorMenuItem);
 
@@ -325,6 +329,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 // Antenna editing is offered only for uniform selections. If every track is
                 // kinematic base, both antenna and antenna height are editable. If every track is
                 // roving, only the antenna is editable. Any mix gets neither item.
+                // The track view models show the occupation kind as display text (142), not as the enum.
+#if OTHER_DOMAIN_VERSION
                 var allRovingKinematic = trackViewModels.All(track => track.OccupationKind == OccupationKind.Roving);
                 if (trackViewModels.All(track => track.OccupationKind == OccupationKind.KinematicBase))
                 {
@@ -339,6 +345,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
                     factory.Add(ContextMenuItemFactory.NewSeparatorMenuItem);
                 }
+#endif
 
                 // Two collections serve different items. intervals holds candidates for
                 // control-point assignment and comes only from tracks with exactly one interval

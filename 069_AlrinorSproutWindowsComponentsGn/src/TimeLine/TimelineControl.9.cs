@@ -28,11 +28,15 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 	    private void EditTimeWindow(object obj)
 	    {
 	        var viewModel = ((Lazy<EditTimeWindowViewModel>)obj).Value;
+#if OTHER_DOMAIN_VERSION
 	        var dialogCompleted = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<ISproutWindowManager>().Value.ShowRadWindow(
 	                                                                  viewModel,
 	                                                                  DialogStyle.Modal,
 	                                                                  null,
 	                                                                  true);
+#else
+	        var dialogCompleted = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<ISproutWindowManager>().Value.ShowRadWindow(viewModel, DialogStyle.Default);
+#endif
 
             if (dialogCompleted == true)
             {
@@ -62,7 +66,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
 	    private void ExpandAllMixedTracks(object obj)
 	    {
-            var NodeViewModels = Grid.ItemsSource.OfType<NodeViewModel>().Where(item => item.HasChildren).Where(item => !item.IsExpanded);
+            var NodeViewModels = Grid.ItemsSource.OfType<NodeViewModel>().Where(item => item.HasItems).Where(item => !item.IsExpanded);
 
             foreach (var nodeViewModel in NodeViewModels)
             {
@@ -130,9 +134,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
             var contentControls = canvas.ChildrenOfType<ContentControl>().Where(c => c.IsMouseOver);
             ITimelineItem item = contentControls.Select(c => c.DataContext).OfType<ITimelineItem>().FirstOrDefault();
 
-            var projectContext = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.CurrentOrDefault;
+            var projectContext = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value.GetProjectDocumentContext();
 
-            var entityContextMenuFactory = projectContext.GetEntityContextMenuFactory();
+            var entityContextMenuFactory = EntityContextMenuFactory.Create(projectContext);
 
             var timelineItem = item as IIntervalOrTrackViewModel;
 
@@ -156,11 +160,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 
                 // Only tracks and intervals still present in the project query cache are offered
                 // to the menu; stale view models are left out.
-                if (track != null && projectContext.QueryCache.GNSSTracks.Contains(track.DomainItem))
+                if (track != null && projectContext.QueryCache.GNSSTracks.Find(track.Id) != null)
                 {
                     tracks.Add(track);
                 }
-                else if (interval != null && projectContext.QueryCache.GNSSIntervals.Contains(interval.DomainItem))
+                else if (interval != null && projectContext.QueryCache.GNSSIntervals.Find(interval.Id) != null)
                 {
                     intervals.Add(interval);
                 }
@@ -173,12 +177,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 // the mouse.
                 tracks.AddRange(
                     Grid.ItemsSource.OfType<object>().Select(GetTimelineItem).OfType<ITrackViewModel>()
-                        .Where(tvm => projectContext.QueryCache.GNSSTracks.Contains(tvm.DomainItem))
+                        .Where(tvm => projectContext.QueryCache.GNSSTracks.Find(tvm.Id) != null)
                         .Where(tvm => tvm.IsSelected));
 
                 intervals.AddRange(
                     Grid.ItemsSource.OfType<object>().Select(GetTimelineItem).OfType<IIntervalViewModel>()
-                        .Where(ivm => projectContext.QueryCache.GNSSIntervals.Contains(ivm.DomainItem))
+                        .Where(ivm => projectContext.QueryCache.GNSSIntervals.Find(ivm.Id) != null)
                         .Where(ivm => ivm.IsSelected));
 
                 CreateContextMenuForTrackAndIntervals(entityContextMenuFactory, projectContext, tracks, intervals, timeWindow);
@@ -192,7 +196,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
                 CreateContextMenuForBackground(entityContextMenuFactory, projectContext);
             }
 
-            entityContextMenuFactory.PopulateContextMenu(contextMenu);
+            entityContextMenuFactory.Build(contextMenu);
 	    }
 
 	    private void OnDateTimeFormatChanged(DependencyPropertyChangedEventArgs e)
@@ -277,10 +281,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.TimeLine
 	    {
 	        // The busy ticket shows progress while the redraw waits until the dispatcher is idle,
 	        // after the grid has finished re-sorting; it is released only after Update.
-	        var ticket = BusyManagerInstance.GetBusyTicket(this.FindParentActiveView(), "Sprout: Loading Satellites");
+	        var ticket = BusyManagerInstance.GetTicket(typeof(TimelineControl), "Sprout: Loading Satellites");
             Grid.Dispatcher.BeginInvoke(new Action(() =>
             {
-                Update();
+                ForceUpdate();
                 ticket.Dispose();
             }), System.Windows.Threading.DispatcherPriority.ApplicationIdle);
         }

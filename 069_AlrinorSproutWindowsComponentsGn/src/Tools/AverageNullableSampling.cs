@@ -20,8 +20,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     private readonly List<double?> availableRawValues;
     private readonly List<double?> availableValues;
     private readonly ChartDataItemCollection chartDataItemCollection;
-    private readonly Func<DateTime, DateTime, bool> forceAddEmptyValueByTimeSpan;
-    private readonly Func<double, double, bool> forceSkipValue;
+    private Func<DateTime, DateTime, bool> forceAddEmptyValueByTimeSpan;
+    private Func<double, double, bool> forceSkipValue;
     private readonly int samplingThreshold;
     private ChartDataItem<DateTime, double?> availableChartDataItem;
     private int container;

@@ -5,7 +5,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     /// <summary>
     /// Chart point that has a low and a high Y bound, for range series.
     /// </summary>
-    public sealed class ChartDataItemRange<Tx, Ty> : ChartDataItem<Tx, Ty>
+    public sealed partial class ChartDataItemRange<Tx, Ty> : ChartDataItem<Tx, Ty>
     {
         private Ty yValueHigh;
         private Ty yValueLow;

@@ -619,12 +619,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 minValue = 0;
                 // The two bounds use different conversion helpers, ToRawAngleInUnit for azimuth
                 // and ToAngleInUnit for elevation.
-                maxValue = (2 * System.Math.PI).ToRawAngleInUnit(AngularUnit.Sexagesimal);
+                maxValue = (2 * System.Math.PI).ToRawAngleInUnit(AngularUnit.DecimalDegrees);
             }
             else if (measureBase is Alrinor.Sprout.Model.Measures.Elevation)
             {
                 minValue = 0;
-                maxValue = (System.Math.PI / 2).ToAngleInUnit(AngularUnit.Sexagesimal);
+                maxValue = (System.Math.PI / 2).ToAngleInUnit(AngularUnit.DecimalDegrees);
             }
             else
             {

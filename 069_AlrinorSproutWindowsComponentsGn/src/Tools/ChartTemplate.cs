@@ -10,7 +10,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     /// The class defines the default settings of a chart class and generates
     /// a <C>ChartItem</C> object.
     ///</summary>
-    public class ChartTemplate : IChartTemplate
+    public partial class ChartTemplate : IChartTemplate
     {
         #region Members
         /// <summary>

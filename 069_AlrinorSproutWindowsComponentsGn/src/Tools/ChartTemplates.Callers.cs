@@ -25,3 +25,26 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         }
     }
 }
+
+namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
+{
+    // Session 6 (G1): GNSSChart.5 passes the axis units as units (the Y one only for local-grid results).
+    public sealed partial class TimeSeriesChartTemplate
+    {
+        public static ChartItem CreateChartItem(TimeSeriesChartTemplate timeSeriesChartTemplate, Alrinor.Sprout.Math.Units.LinearUnit? defaultYTitle, Alrinor.Sprout.Math.Units.LinearUnit defaultXTitle)
+        {
+            return CreateChartItem(timeSeriesChartTemplate, UnitAbbreviation(defaultXTitle), UnitAbbreviation(defaultYTitle));
+        }
+
+        /// <summary>The unit's abbreviation as the math library words it (m, cm, ft...); null for no unit.</summary>
+        internal static string UnitAbbreviation(Alrinor.Sprout.Math.Units.LinearUnit? linearUnit)
+        {
+            if (linearUnit == null)
+            {
+                return null;
+            }
+
+            return Alrinor.Sprout.Math.Properties.Resources.ResourceManager.GetString("Abbreviation_LinearUnit_" + linearUnit.Value) ?? linearUnit.Value.ToString();
+        }
+    }
+}

@@ -27,7 +27,7 @@ internal abstract partial class ChartUtility
             return null;
         }
 
-        var result = new SatelliteTracking(((IGNSSKernelResult)gnssKernelResult).GetEpochDuration());
+        var result = new SatelliteTracking();
 
         foreach (var satelliteItem in ((IGNSSKernelResult)gnssKernelResult).ElevationAzimuth)
         {
@@ -41,7 +41,7 @@ internal abstract partial class ChartUtility
             {
                 // A visibility interval opens only on a Possible status while no interval is open.
                 // Repeated Possible epochs keep the first start epoch.
-                if (currentEpoch == null && azimuthElevation.Status == GNSSElevationAzimuth.Visibility.Possible)
+                if (currentEpoch == null && azimuthElevation.Status == GNSSElevationAzimuth.Visibility.Visible)
                 {
                     //// start of a visibility interval
                     currentEpoch = azimuthElevation.Epoch;
@@ -56,13 +56,13 @@ internal abstract partial class ChartUtility
                         || azimuthElevation.Status == GNSSElevationAzimuth.Visibility.NotPossible))
                 {
                     //// end of a visibility interval
-                    result.IncrementPossible(gnssFrequency, currentEpoch, azimuthElevation.Epoch);
+                    result.Add(gnssFrequency, currentEpoch, azimuthElevation.Epoch);
                     currentEpoch = null;
                 }
 
                 // Remembers the most recent Possible epoch, so an interval still open after the
                 // loop has an end.
-                if (azimuthElevation.Status == GNSSElevationAzimuth.Visibility.Possible)
+                if (azimuthElevation.Status == GNSSElevationAzimuth.Visibility.Visible)
                 {
                     lastEpoch = azimuthElevation.Epoch;
                 }
@@ -72,7 +72,7 @@ internal abstract partial class ChartUtility
             // closed at the last Possible epoch, so it is not lost.
             if (currentEpoch != null && lastEpoch != null)
             {
-                result.IncrementPossible(gnssFrequency, currentEpoch, lastEpoch);
+                result.Add(gnssFrequency, currentEpoch, lastEpoch);
             }
         }
 
@@ -102,7 +102,7 @@ internal abstract partial class ChartUtility
 
                 foreach (var item in validItems)
                 {
-                    result.IncrementTrackingStatus(gnssFrequency, item);
+                    result.Add(gnssFrequency, item);
                 }
             }
         }
@@ -160,7 +160,7 @@ internal abstract partial class ChartUtility
                         // Adds the number of entries without the full Slot mask. Select(a =>
                         // a.Duration) does not change the count, so only the number of entries
                         // matters here, not their durations.
-                        result = result + frequencyItem.Value.Where(a => ((a.Status & TrackingStatus.Slot) != TrackingStatus.Slot)).Select(a => a.Duration).Count();
+                        result = result + frequencyItem.Value.Where(a => ((a.Status & TrackingStatus.Slot) != TrackingStatus.Slot)).Select(a => a.Validity).Count();
                     }
                 }
             }

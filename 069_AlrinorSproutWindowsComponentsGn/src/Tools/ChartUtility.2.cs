@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         {
             // When the result is not a processing session or has no parameters, no satellite
             // counts as disabled.
-            var disabledSatellites = ((gnssKernelResult as IGNSSProcessingSession)?.ProcessingParameters
+            var disabledSatellites = ((gnssKernelResult as IGNSSKernelResult)?.UsedProcessingParameters
                 as IGNSSProcessingParameters)?.DisabledSatellites ?? new HashSet<GNSSSatelliteId>();
             var isPriori = (gnssKernelResult is IGNSSPlanning);
             var observationElevation = ((IGNSSKernelResult)gnssKernelResult).ElevationAzimuth;
@@ -86,10 +86,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     {
                         // Epochs are marked Local without conversion; samples that are not Visible
                         // add a null value, which leaves a gap in the line.
-                        betweenTwoSamples.AddSample(DateTime.SpecifyKind(sample.Epoch, DateTimeKind.Local), sample.Status == GNSSElevationAzimuth.Visibility.Visible ? (double?)sample.Elevation.ConvertTo(AngularUnit.Degree) : null, sample.Elevation);
+                        betweenTwoSamples.AddSample(sample.Epoch.ToDateTime(DateTimeKind.Local), sample.Status == GNSSElevationAzimuth.Visibility.Visible ? (double?)sample.Elevation.ToAngleInUnit(AngularUnit.DecimalDegrees) : null, sample.Elevation);
                     }
 
-                    var collection = (ChartDataItemCollection)betweenTwoSamples.DataItemCollection;
+                    var collection = (ChartDataItemCollection)betweenTwoSamples.GetSampledChartDataItemCollection();
                     // The legend lists processed satellites only for planning results.
                     collection.ShowInLegend = isPriori;
                     ((ChartItem)item).Add(collection, false);

@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         {
             // The chart kind is set before the early returns, so even an empty result is drawn as
             // a step area chart.
-            item.ChartKind(ChartKind.StepArea);
+            ((ChartItem)item).ChartKind = ChartKind.StepArea;
 
             var satelliteTracking = GetSatelliteCount(gnssKernelResult);
 
@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             }
             else
             {
-                enabledSatelliteSystems = gnssProcessingParameters.EnabledSatelliteSystems;
+                enabledSatelliteSystems = gnssProcessingParameters.SatelliteSystem;
             }
 
             // Only planning results keep switched-off systems as editable entries.
@@ -180,7 +180,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 }
             }
 
-            item.ChartKind(ChartKind.RangeBar);
+            ((ChartItem)item).ChartKind = ChartKind.RangeBar;
 
             int i = 0;
 
@@ -190,7 +190,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             {
                 // The colour index counts down from Count to 1 in sort order. With 3 satellites
                 // the first gets 3, then 2, then 1, all inside the 0..Count range of the map.
-                var brush = (SolidColorBrush)colormapBrush.IndexedConnectedColorBrush(elevationAzimuths.Count - i, 0, elevationAzimuths.Count);
+                var brush = (SolidColorBrush)GetBrush(colormapBrush, elevationAzimuths.Count - i, 0, elevationAzimuths.Count);
 
                 var dataItemTitle = kvp.Key.ToString();
 

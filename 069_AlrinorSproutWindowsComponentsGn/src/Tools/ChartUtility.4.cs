@@ -47,7 +47,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 			{
 				// Colours are taken in reverse sort order: with 4 satellites the first maps to 4
 				// and the last to 1 on the 0..Count scale.
-				SolidColorBrush solidColorBrush = (SolidColorBrush)ChartUtility.MapNumberToBrush(colormapBrush, set2.Count - num, 0.0, (double)set2.Count);
+				SolidColorBrush solidColorBrush = (SolidColorBrush)ChartUtility.GetBrush(colormapBrush, set2.Count - num, 0.0, (double)set2.Count);
 				string text = keyValuePair.Key.ToString();
 				if (isPlanning && set.Contains(keyValuePair.Key))
 				{
@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 					// Only samples with positive visibility supply plotted degree values; other
 					// samples pass null, while the raw radian values still go to the validity and
 					// cut-off checks.
-					genericNullablePairSampling.AddSample((gnsselevationAzimuth.Status == GNSSElevationAzimuth.Visibility.Positive) ? new double?(gnsselevationAzimuth.Azimuth.FromRadian(AngularUnit.Degree)) : default(double?), gnsselevationAzimuth.Azimuth, (gnsselevationAzimuth.Status == GNSSElevationAzimuth.Visibility.Positive) ? new double?(gnsselevationAzimuth.Elevation.FromRadian(AngularUnit.Degree)) : default(double?), gnsselevationAzimuth.Elevation, DateTime.SpecifyKind(gnsselevationAzimuth.Epoch, DateTimeKind.Local));
+					genericNullablePairSampling.AddSample((gnsselevationAzimuth.Status == GNSSElevationAzimuth.Visibility.Visible) ? new double?(gnsselevationAzimuth.Azimuth.ToAngleInUnit(AngularUnit.DecimalDegrees)) : default(double?), gnsselevationAzimuth.Azimuth, (gnsselevationAzimuth.Status == GNSSElevationAzimuth.Visibility.Visible) ? new double?(gnsselevationAzimuth.Elevation.ToAngleInUnit(AngularUnit.DecimalDegrees)) : default(double?), gnsselevationAzimuth.Elevation, gnsselevationAzimuth.Epoch.ToDateTime(DateTimeKind.Local));
 				}
 				ChartDataItemCollection arg = (ChartDataItemCollection)genericNullablePairSampling.Collection;
 				arg.IsEditable = isPlanning;
@@ -105,7 +105,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 					ChartKind = ChartKind.PolarLine
 				};
 				GNSSObstruction gnssobstruction = new GNSSObstruction();
+#if OTHER_DOMAIN_VERSION
 				gnssobstruction.Label = Model.R.Symbols.Horizon;
+#endif
 				gnssobstruction.ElevationAzimuth = new List<GNSSElevationAzimuth>
 				{
 					new GNSSElevationAzimuth(ignssplanning.Parameters.CutOffAngle, 0.0)

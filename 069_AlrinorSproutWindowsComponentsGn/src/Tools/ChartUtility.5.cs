@@ -68,8 +68,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
                 // A point without coordinates or with an uncomputable quality gets NaN values.
                 // Otherwise it would keep the previous point's values.
-                if (technicalPoint.Coordinates == null
-                    || !QualityExtensions.ComputeCoordinateQuality((IQuality)technicalPoint.Coordinates.Quality, ref planimetricShift, ref curvature, ref height))
+                if (technicalPoint.Position == null
+                    || !QualityExtensions.ComputeCoordinateQuality((IQuality)technicalPoint.Position.Quality, out planimetricShift, out curvature, out height))
                 {
                     planimetricShift = double.NaN;
                     curvature = double.NaN;
@@ -101,6 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
                 StringBuilder sb = new StringBuilder();
 
+#if OTHER_DOMAIN_VERSION
                 foreach ((ITechnicalPoint technicalPoint, (IPositionDifference positionDifference, double zValue, double zLegendValue)) in results)
                 {
                     sb.Append($"{technicalPoint.Coordinates.Y.ToString(linearUnit, context.ProjectDocumentContext.ProjectSettings.NumberFormat, true)}\t");
@@ -131,6 +132,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     // while exporting.
                     sb.Append($"{((DateTime)technicalPoint.GetOriginalValue(nameof(IPointSource.UtcDateTime))).ToString(format)}{Environment.NewLine}");
                 }
+#endif
 
                 // Encoding.UTF8.GetBytes writes no byte-order mark.
                 byte[] byteData = Encoding.UTF8.GetBytes(sb.ToString());

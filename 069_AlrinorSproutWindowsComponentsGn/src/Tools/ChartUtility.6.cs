@@ -112,7 +112,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         DataTemplate template = fe.FindResource("CriticalSeverityLabelDefinition") as DataTemplate;
                         if (template != null)
                         {
-                            ((ChartSeries)series).LabelDefinitions.Add(new ChartSeriesLabelDefinition() { Template = template });
+                            ((CategoricalSeriesBase)series).LabelDefinitions.Add(new ChartSeriesLabelDefinition() { Template = template });
                         }
                         // Bars can receive two label definitions: the general critical-severity
                         // one and a bar-specific one. Both are added when both resolve.
@@ -129,8 +129,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                         InitializeCartesianChartSeries(rangeBarSeries, dataItemCollection);
                         rangeBarSeries.ItemsSource = (dataItemCollection as ChartDataItemCollection).Items;
                         SetCategoryBinding(rangeBarSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object,Object>.XValue)));
-                        SetHighBinding(rangeBarSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.High)));
-                        SetLowBinding(rangeBarSeries, new PropertyNameDataPointBinding(nameof(ChartDataItem<Object, Object>.Low)));
+                        SetHighBinding(rangeBarSeries, new PropertyNameDataPointBinding(nameof(ChartDataItemRange<Object, Object>.YValueHigh)));
+                        SetLowBinding(rangeBarSeries, new PropertyNameDataPointBinding(nameof(ChartDataItemRange<Object, Object>.YValueLow)));
                         // Range bars are never combined, so overlapping ranges from different
                         // series draw on top of each other.
                         rangeBarSeries.CombineMode = ChartSeriesCombineMode.None;
@@ -338,7 +338,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     }
                 }
             }
-            referenceSatelliteId = GetReferenceSatelliteId(elevationAzimuth, availableGNSSSatelliteIds);
+            referenceSatelliteId = GetReferenceSatelliteId(elevationAzimuth, (ICollection<GNSSSatelliteId>)availableGNSSSatelliteIds);
             // When sky position yields nothing, the residuals-only overload is the last resort.
             // Its result, possibly undefined, is returned as is.
             return Equals(referenceSatelliteId, UndefinedGNSSSatelliteId) ?

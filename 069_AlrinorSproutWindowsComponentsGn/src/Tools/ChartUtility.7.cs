@@ -71,7 +71,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             }
 
             // reset selected file
-            var saveFile = new SaveFileLocationPicker { FileSystemTreeCustomizer = new FileSystemTreeCustomizer( SystemInformation.ExportOutputDirectory ) };
+            var saveFile = new SaveFileLocationPicker { FileSystemTreeCustomizer = new FileSystemTreeCustomizer( Alrinor.Sprout.Windows.Components.Contracts.FileSystemTreeCustomizerKeys.ExportChartData ) };
             saveFile.ExtensionFilters.Add( new ExtensionFilter( Resources.Chart_Format_CSV, Constants.FileExtensions.Csv ) );
             saveFile.ExtensionFilters.Add( new ExtensionFilter( Resources.Chart_Format_Txt, Constants.FileExtensions.Txt ) );
 
@@ -114,10 +114,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             }
             catch( Exception ex )
             {
-                ((Logger)Logger).Error( ex, StringConstants.LogFormat );
+                ((Logger)Logger).Error( ex, ex.Message );
                 // A failed write is logged and reported, and the method then falls through to
                 // cache the path anyway.
-                ResultMessageDisplay.ShowError( String.Format( CultureInfo.CurrentCulture, Resources.File_FailSave, saveFile.SelectedFile ) );
+                TaskDialog.ShowError( String.Format( CultureInfo.CurrentCulture, Resources.File_FailSave, saveFile.SelectedFile ) );
             }
 
             // This also runs after a failed save, so a path that could not be written can be
@@ -128,7 +128,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         internal static void SaveToImage( Object frameworkElement )
         {
             // reset selected file
-            var saveFile = new SaveFileLocationPicker { FileSystemTreeCustomizer = new FileSystemTreeCustomizer( SystemInformation.ExportOutputDirectory ) };
+            var saveFile = new SaveFileLocationPicker { FileSystemTreeCustomizer = new FileSystemTreeCustomizer( Alrinor.Sprout.Windows.Components.Contracts.FileSystemTreeCustomizerKeys.ExportChartImage ) };
             saveFile.ExtensionFilters.Add( new ExtensionFilter( Resources.Chart_ImageFormat_PNG, Constants.FileExtensions.Png ) );
 
             var cache = Alrinor.Sprout.Core.Modularity.ServiceProvider.Current.GetExport<UserFileSystemCache>().Value;
@@ -159,8 +159,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             }
             catch( Exception ex )
             {
-                ((Logger)Logger).Error( ex, StringConstants.LogFormat );
-                ResultMessageDisplay.ShowError( String.Format( CultureInfo.CurrentCulture, Resources.File_FailSave, saveFile.SelectedFile ) );
+                ((Logger)Logger).Error( ex, ex.Message );
+                TaskDialog.ShowError( String.Format( CultureInfo.CurrentCulture, Resources.File_FailSave, saveFile.SelectedFile ) );
             }
 
             // This runs after a failed save too. Only a cancelled dialog skips it.

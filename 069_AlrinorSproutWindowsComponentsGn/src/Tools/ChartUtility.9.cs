@@ -153,8 +153,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             var scatterSeriesPosition = deltaPositionSampling.GetSampledChartDataItemCollection();
             // The axes are made symmetrical around the data; the horizontal range is doubled, e.g.
             // an X span of -0.5 to 0.5 becomes -1 to 1 before it is applied.
-            SetSymmetricalVerticalAxisRange(minY.ToDistance(linearUnit), maxY.ToDistance(linearUnit), maxDeltaValue: 2, scatterSeriesPosition);
-            SetSymmetricalHorizontalAxisRange((minX.ToDistance(linearUnit) * 2d), (maxX.ToDistance(linearUnit) * 2d), maxDeltaValue: 2, scatterSeriesPosition);
+            SetSymmetricalVerticalAxisRange(minY.ToDistance(linearUnit), maxY.ToDistance(linearUnit), precision: 2, scatterSeriesPosition);
+            SetSymmetricalHorizontalAxisRange((minX.ToDistance(linearUnit) * 2d), (maxX.ToDistance(linearUnit) * 2d), precision: 2, scatterSeriesPosition);
 
             ((ChartItem)item).Add(scatterSeriesPosition, false);
         }
@@ -188,8 +188,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // still be NaN.
             if (scatterSeriesPosition.Items.Count > 0)
             {
-                SetSymmetricalVerticalAxisRange(minY.ToDistance(linearUnit), maxY.ToDistance(linearUnit), maxDeltaValue: 2, scatterSeriesPosition);
-                SetSymmetricalHorizontalAxisRange((minX.ToDistance(linearUnit) * 2d), (maxX.ToDistance(linearUnit) * 2d), maxDeltaValue: 2, scatterSeriesPosition);
+                SetSymmetricalVerticalAxisRange(minY.ToDistance(linearUnit), maxY.ToDistance(linearUnit), precision: 2, scatterSeriesPosition);
+                SetSymmetricalHorizontalAxisRange((minX.ToDistance(linearUnit) * 2d), (maxX.ToDistance(linearUnit) * 2d), precision: 2, scatterSeriesPosition);
 
                 ((ChartItem)item).Add(scatterSeriesPosition, false);
             }

@@ -23,7 +23,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         internal static readonly GNSSSatelliteId UndefinedGNSSSatelliteId = new GNSSSatelliteId("--");
         private static readonly List<Color> AmbiguityGNSSFrequency;
         private static readonly List<Color> AmbiguityNumeration;
-        private static readonly Logger Logger = Infrastructure.Api.Services.Logging.LoggingService.GetLogger(typeof (ChartUtility));
+        private static readonly Logger Logger = NLog.LogManager.GetLogger(typeof (ChartUtility).FullName);
 
         private static readonly Dictionary<SatelliteSystem, Color> SatelliteSystemsColors = new Dictionary
             <SatelliteSystem, Color>
@@ -155,7 +155,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     // Epochs where the satellite is not visible pass a null azimuth, so the
                     // sampler receives a null value for that timestamp instead of a plotted point.
                     double? azim = value.Status == GNSSElevationAzimuth.Visibility.Visible
-                                       ? value.Azimuth.ConvertTo(AngularUnit.DecimalDegrees)
+                                       ? value.Azimuth.ToAngleInUnit(AngularUnit.DecimalDegrees)
                                        : (double?) null;
                     generic.AddSample(timestamp, azim, value.Azimuth);
                 }
@@ -203,7 +203,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     gdopGeneric.AddSample(dop.Epoch.ToDateTime(DateTimeKind.Local), dop.GDOP);
                     pdopGeneric.AddSample(dop.Epoch.ToDateTime(DateTimeKind.Local), dop.PDOP);
                     vdopGeneric.AddSample(dop.Epoch.ToDateTime(DateTimeKind.Local), dop.VDOP);
-                    hdopGeneric.AddSample(dop.Epoch.ToDateTime(DateTimeKind.Local), dop.HDOP2D);
+                    hdopGeneric.AddSample(dop.Epoch.ToDateTime(DateTimeKind.Local), dop.HDOP);
                 }
             }
             // The series are added in the same order as the colormap positions, from GDOP to HDOP.

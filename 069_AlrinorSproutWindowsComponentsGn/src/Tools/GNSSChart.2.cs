@@ -33,11 +33,13 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
             // Skip the reload when the new result is the same instance the cached wrapper already
             // holds, so an unchanged result does not rebuild the charts.
+#if OTHER_DOMAIN_VERSION
             if (containedInGNSSKernelResultCache != null &&
                 ReferenceEquals(containedInGNSSKernelResultCache.ContainedInGNSSKernelResult, newGNSSKernelResult))
             {
                 return;
             }
+#endif
 
             GNSSKernelResultCache = newGNSSKernelResult;
 

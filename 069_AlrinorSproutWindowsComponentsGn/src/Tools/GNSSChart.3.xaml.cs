@@ -109,7 +109,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
         private void ChartSaveData(object obj)
         {
-            ChartUtility.SaveToCsv(this.ActiveItem);
+            ChartUtility.SaveToData(this.ActiveItem);
         }
 
         private void ChartZoomAll(object obj)
@@ -227,7 +227,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             this.CreateOrUpdateChartItem(
                 ChartTemplateKind.ObservationStatistics,
                 this.ChartItem,
-                this.GNSSKernelResultCache.HasObservation());
+                ChartUtility.HasKernelResultStatistics(this.GNSSKernelResultCache));
 
             this.CreateOrUpdateChartsAmbiguityStatistics();
 

@@ -25,6 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
       // Position counts include only fixed solutions; float solutions are excluded. The related
       // count comes from the separate cache when one is set, otherwise from the current result's
       // ContainedIn.
+#if OTHER_DOMAIN_VERSION
       if (containedInGNSSKernelResultCache == null)
       {
         positionCount = GNSSKernelResultCache?.Positions?.Count(x => !x.IsFloatSolution) ?? 0;
@@ -35,6 +36,11 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         containedInPositionCount = containedInGNSSKernelResultCache?.Positions?.Count(x => !x.IsFloatSolution) ?? 0;
         positionCount = GNSSKernelResultCache?.Positions?.Count(x => !x.IsFloatSolution) ?? 0;
       }
+#else
+      // The built IGNSSKernelResult has no ContainedIn link nor a float flag on its positions: the related result is the separate cache.
+      positionCount = GNSSKernelResultCache?.Positions?.Count ?? 0;
+      containedInPositionCount = containedInGNSSKernelResultCache?.Positions?.Count ?? 0;
+#endif
 
       // The time-series tree is built only when both sides hold at least one fixed position.
       // Otherwise the whole tree is removed, even if one side has fixes.
@@ -58,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         // here.
         foreach (var referenceKind in TimeSeriesChartTemplate.GetValidTimeSeriesReferenceKind())
         {
-          var chartItemReference = chartItem.Items.FirstOrDefault(x => x.ChartTemplate.TimeSeriesReferenceKind == referenceKind);
+          var chartItemReference = chartItem.Items.FirstOrDefault(x => (x.ChartTemplate as TimeSeriesChartTemplate)?.TimeSeriesReferenceKind == referenceKind);
 
           if (chartItemReference == null)
           {
@@ -94,7 +100,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             resultKindChartTemplate.ResultKind = resultKind;
 
             // Result nodes are matched by result kind within this plot-type node.
-            var chartResultTitle = chartItemPlotType.Items.FirstOrDefault(x => x.ChartTemplate.TimeSeriesResultKind == resultKindChartTemplate.ResultKind);
+            var chartResultTitle = chartItemPlotType.Items.FirstOrDefault(x => (x.ChartTemplate as TimeSeriesChartTemplate)?.TimeSeriesResultKind == resultKindChartTemplate.ResultKind);
 
             if (chartResultTitle == null)
             {

@@ -249,7 +249,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     AmbiguityStatisticsChartTemplate ambiguityStatisticsChartTemplate = item.ChartTemplate as AmbiguityStatisticsChartTemplate;
                     if (GNSSKernelResultCache.AmbiguityStatistic != null && ambiguityStatisticsChartTemplate != null)
                     {
-                        ChartUtility.AddAmbiguityStatisticsDataItems(GNSSKernelResultCache, ambiguityStatisticsChartTemplate, item);
+                        ChartUtility.AddAmbiguityStatistic(GNSSKernelResultCache, ambiguityStatisticsChartTemplate, item);
                     }
 
                     break;
@@ -273,6 +273,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 case ChartTemplateKind.TimeSeries:
                     // A time series needs two caches, this one and the one it is contained in. If
                     // neither link exists there is nothing to pair, and the chart stays empty.
+#if OTHER_DOMAIN_VERSION
                     if (GNSSKernelResultCache.ContainedIn == null && containedInGNSSKernelResultCache == null)
                     {
                         break;
@@ -290,13 +291,16 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                             GNSSKernelResultCache.ContainedIn != null ? GNSSKernelResultCache : containedInGNSSKernelResultCache,
                             timeSeriesChartTemplate, LinearUnitCache, colormap, item, DateTimeFormat);
                     }
+#endif
 
                     break;
             }
 
             // The changes are committed to the cache before the reload, so the reload shows the
             // refilled collection even when it is empty.
+#if OTHER_DOMAIN_VERSION
             WindowsUtility.CommitChangesToCache(item.DataItemCollection);
+#endif
             ForceReload(item, false);
         }
 

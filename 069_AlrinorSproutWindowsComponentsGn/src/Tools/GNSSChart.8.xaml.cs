@@ -196,12 +196,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
           // otherwise the cached series is added again.
           if (series == null || forceOverride)
           {
-            series = (CartesianSeries)item.ChartTemplate.GetSeries(data, this.PART_RadCartesianChart);
+            series = (CartesianSeries)ChartUtility.GetCartesianChartSeries(item.ChartKind, data, this.PART_RadCartesianChart);
 
             Binding binding = new Binding()
             {
               Source = data,
-              Path = new PropertyPath(IVisibilyScope.VisiblePropertyName),
+              Path = new PropertyPath(nameof(ChartDataItemCollection.IsVisible)),
               Converter = new System.Windows.Controls.BooleanToVisibilityConverter(),
               Mode = BindingMode.OneWay
             };
@@ -301,6 +301,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
       // Only the date order is taken from the new format. The date, separator and scale are fixed
       // for the two-line chart labels.
+#if OTHER_DOMAIN_VERSION
       this.TwoLineDateTimeFormat = new DateTimeFormat()
       {
         Date = DateTimeFormat.DefaultDate,
@@ -308,6 +309,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         DateOrder = newDateTimeFormat.DateOrder,
         MeasurementScale = 0,
       };
+#endif
 
       this.CreateOrUpdateCharts();
     }

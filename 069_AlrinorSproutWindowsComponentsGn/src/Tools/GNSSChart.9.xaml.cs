@@ -98,14 +98,22 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     {
                         // The axis label template and the date-time formats are set before the
                         // display items are added, so the new axes pick them up.
+#if OTHER_DOMAIN_VERSION
                         base.Resources[@"CartesianDateTimeAxisBaselineTemplate"] = base.GetValue( GNSSChart.LabelTemplateProperty ) as DataTemplate;
                         item.ChartTemplate.FirstDateTimeFormat = GNSSChart.GetShowElevationLabelDateTime( base.GetValue( GNSSChart.DisplayLabelDateTimeProperty ) as GNSSChart );
                         item.ChartTemplate.TwoLineDateTimeFormat = TwoLineDateTimeFormat;
                         item.ChartTemplate.LastDateTimeFormat = GNSSChart.GetShowElevationLabelDateTime( base.GetValue( GNSSChart.DisplayLabelDateTimeProperty ) as GNSSChart );
+#endif
                     }
 
+#if OTHER_DOMAIN_VERSION
                     ChartItemCollection.ChartItemRecursive( this.ChartItem
                                                            , ( d, p ) => GNSSChart.AddDisplayItems( item.ChartTemplate, d, p, this, initialize ) );
+#else
+                    // The built chart adds an item's display items as its axes and series (GNSSChart.8 UpdateChartView).
+                    this.UpdateCartesianChartAxis( item );
+                    this.UpdateCartesianChartSeries( item, true );
+#endif
                 }
             } );
         }

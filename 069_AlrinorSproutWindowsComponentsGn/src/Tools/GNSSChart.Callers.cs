@@ -57,3 +57,90 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         }
     }
 }
+
+namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
+{
+    // Session 6 (G1): more members the GNSSChart pieces call, written from their callers.
+    public partial class GNSSChart
+    {
+        /// <summary>Adds the item's series for its (new) chart kind after the old series were cleared (GNSSChart.3 chart-kind switch).</summary>
+        private void AddFeatures(ChartItem item)
+        {
+            this.UpdateCartesianChartSeries(item, true);
+        }
+
+        /// <summary>Unselects every data point of the collection (GNSSChart.7 RemoveSelection).</summary>
+        private static void ClearSelection(ChartDataItemCollection collection, bool isNotifying)
+        {
+            foreach (var dataItem in collection.Items)
+            {
+                dataItem.IsSelected = false;
+            }
+        }
+
+        /// <summary>The fields the residual filter compares a chart item's template with (its compiler-closure piece is in GNSSChart.10).</summary>
+        private partial class ResidualChartFilterPredicate
+        {
+            public ResidualKindScope air;
+            public Alrinor.Sprout.Dom.Gnss.ObservableKind observableKind;
+
+            public sealed class ResidualKindScope
+            {
+                public ResidualKind residualKind;
+            }
+        }
+    }
+
+    /// <summary>Row heights of the chart's detail row.</summary>
+    internal static class GridLengthExtensions
+    {
+        /// <summary>The detail row's shown height: sized to its content, as GNSSChart.xaml declares it.</summary>
+        internal static System.Windows.GridLength GetMinimumSize()
+        {
+            return System.Windows.GridLength.Auto;
+        }
+    }
+
+    /// <summary>Busy/log texts of the chart loading steps (GNSSChart.10).</summary>
+    internal static class AppResources
+    {
+        internal const string Chart_LoadingChartData = "Loading chart data";
+        internal const string Chart_LoadingChartDataItemCollections = "Loading chart data item collections";
+        internal const string Chart_UpdatingCartesianChartSeries = "Updating cartesian chart series";
+        internal const string Chart_UpdatingPolarChartSeries = "Updating polar chart series";
+    }
+
+    internal static class ChartElementExtensions
+    {
+        /// <summary>A chart control is set when it is shown.</summary>
+        internal static bool IsSet(this System.Windows.FrameworkElement chart)
+        {
+            return chart != null && chart.Visibility == System.Windows.Visibility.Visible;
+        }
+
+        /// <summary>A chart item is set once its template is given.</summary>
+        internal static bool IsSet(this ChartItem item)
+        {
+            return item?.ChartTemplate != null;
+        }
+    }
+
+    internal abstract partial class ChartUtility
+    {
+        /// <summary>The chart item's parent item in the chart tree.</summary>
+        internal static ChartItem GetParent(ChartItem item)
+        {
+            return item?.Parent as ChartItem;
+        }
+    }
+}
+
+namespace Alrinor.Sprout.Windows.Components.Gnss.Tools.GNSSResiduals
+{
+    /// <summary>The residual chart title texts GNSSChart.2 formats (plain texts).</summary>
+    internal static class Resources
+    {
+        /// <summary>{0} = chart title, {1} = reference satellite.</summary>
+        internal const string GNSSResiduals_StringFormat_DoubleDifferences = "{0} (reference satellite {1})";
+    }
+}

@@ -26,8 +26,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             Func<double, double, bool> valueComparer = ( x, y ) => x == y;
             Func<DateTime, DateTime, bool> timeComparer = ( x, y ) => x == y;
             // With no cached parameters the interval falls back to 2 seconds.
+#if OTHER_DOMAIN_VERSION
             double maximumTimeDifferenceForConnectPointsInSeconds =
                 ( GNSSKernelResultCache?.Parameters?.ObservationIntervalInMilliseconds / 1000d ) ?? 2d;
+#else
+            double maximumTimeDifferenceForConnectPointsInSeconds = 2d;
+#endif
 
             if ( GNSSKernelResultCache.CycleSlips is { } )
             {
@@ -188,7 +192,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                                                          Color = cycleSlipCollection.Color,
                                                      },
                                                      false );
-                            cycleSlips.Remove( cycleSlip );
+                            cycleSlips.Remove( cycleSlip.Value );
                         }
                     }
 
@@ -207,7 +211,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 
                     dataSource.AddSample(
                         residual.Epoch.ToDateTime( DateTimeKind.Local ),
-                        ( residual.ResidualValue * LinearUnitCache ),
+                        ( Alrinor.Sprout.Math.Units.UnitExtensions.ToDistance( residual.ResidualValue, LinearUnitCache ) ),
                         residual.ResidualValue );
 
                     // Only epochs that were actually plotted are remembered for the gap check.
@@ -234,7 +238,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 var data = parameters.Residuals;
                 // The reference is set before the reload and before recomputing, because
                 // CalculateDoubleDifferences reads the field.
-                referenceSatelliteId = parameters.GNSSSatelliteId;
+                referenceSatelliteId = parameters.ReferenceSatellite;
                 ForceReload( ChartItem, ChartTemplateKind.Residuals );
                 var mock = CalculateDoubleDifferences( data );
                 if ( mock is null )

@@ -91,7 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // against the valid lists. An observable kind outside P3/L3 that is not NotDefined
             // still gets a band or observable-kind description here.
             chartItem.Description =
-                residualChartTemplate.ObservableKind == ObservableKind.NotDefined
+                residualChartTemplate.ObservableKind == ObservableKind.Unknown
                     ? EnumTranslationProvider.GetTranslation(residualChartTemplate.ResidualKind)
                     : (residualChartTemplate.FrequencyBand != FrequencyBand.Unknown
                         ? GetTranslation(residualChartTemplate.FrequencyBand)
@@ -145,9 +145,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         /// </summary>
         public static string GetTranslation(ObservableKind observableKind)
         {
-            if (observableKind == ObservableKind.P3)
+            if (observableKind == ObservableKind.Code)
                 return Resources.Chart_CodeResiduals;
-            if (observableKind == ObservableKind.L3)
+            if (observableKind == ObservableKind.Phase)
                 return Resources.Chart_PhaseResiduals;
             return Resources.Chart_ObservationsResiduals;
         }
@@ -212,8 +212,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // residual kind name for any other observable kind.
             return new List<ObservableKind>
             {
-                ObservableKind.P3,
-                ObservableKind.L3
+                ObservableKind.Code,
+                ObservableKind.Phase
             };
         }
 

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
     /// Time-ordered list of epochs. Each entry holds, per frequency, how many satellites are
     /// tracked from that epoch until the next key.
     /// </summary>
-    public sealed class SatelliteTracking : SortedList<GPSTime, Dictionary<GNSSFrequency, int>>
+    public sealed partial class SatelliteTracking : SortedList<GPSTime, Dictionary<GNSSFrequency, int>>
     {
         /// <summary>
         /// Makes the loop stop one millisecond before the end epoch, so the key at the end epoch is

@@ -226,7 +226,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 					{
 						CoordinateSystem = CoordinateSystemKind.Cartesian,
 						GeodeticDatum = GeodeticDatumKind.WGS84,
-						HeightKind = HeightKind.Cartesian
+						HeightKind = HeightKind.Undefined
 					};
 				default:
 					return CoordinateReferenceSystem.WGS84Cartesian;

@@ -233,8 +233,8 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 				// second.
 				var chartItem = TimeSeriesChartTemplate.CreateChartItem(
 						chartTemplate,
-						resultKind == TimeSeriesResultKind.LocalGrid ? LinearUnitCache.Symbol : null,
-						LinearUnitCache.Symbol
+						resultKind == TimeSeriesResultKind.LocalGrid ? TimeSeriesChartTemplate.UnitAbbreviation(LinearUnitCache) : null,
+						TimeSeriesChartTemplate.UnitAbbreviation(LinearUnitCache)
 					);
 
 				if (resultKind == TimeSeriesResultKind.LocalGrid)

@@ -104,7 +104,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 && item.ChartTemplate is TimeSeriesChartTemplate template)
             {
                 var timeSeriesPointKernelResults = TimeSeriesPointKernelResultCache;
+#if OTHER_DOMAIN_VERSION
                 ChartUtility.LoadChartData(item.DataItemCollection, item.ObjectReferenceCollection, timeSeriesPointKernelResults, template, documentContext, typeof(TimeSeriesPointKernelResult), LinearUnitCache, colormap, item.ChartData, dateTimeFormat);
+#else
+                // The built loader of a time-series point result (ChartUtility.5).
+                ChartUtility.AddTimeSeriesDataItems(timeSeriesPointKernelResults, template, documentContext, LinearUnitCache, colormap, item, dateTimeFormat);
+#endif
             }
 
             // Refresh runs even when nothing was loaded, so the chart shows the cleared state.
@@ -117,8 +122,13 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         {
             // Chart clicks are pushed to the document selection only outside a ResultPerspective
             // and only while a perspective exists.
+#if OTHER_DOMAIN_VERSION
             if (documentContext?.Perspective == null || documentContext.Perspective is ResultPerspective)
                 return;
+#else
+            if (documentContext?.Perspective == null)
+                return;
+#endif
 
             List<SelectedItem> selectedItems = new List<SelectedItem>();
             List<SelectedItem> unselectedItems = new List<SelectedItem>();
@@ -195,7 +205,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             if (item == null)
                 return;
 
-            if (!string.Equals(e.PropertyName, nameof(ChartItem.ChartData)))
+            if (!string.Equals(e.PropertyName, nameof(ChartItem.IsActiveItem)))
             {
                 if (!string.Equals(e.PropertyName, nameof(ChartItem.IsVisible)))
                     return;
@@ -254,8 +264,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // subscription.
             if (documentContext == null && this.documentContext?.Perspective != null)
             {
+#if OTHER_DOMAIN_VERSION
                 if (!(this.documentContext.Perspective is ResultPerspective))
                     return;
+#endif
 
                 if (this.documentContext.SelectionManager != null)
                     this.documentContext.SelectionManager.SelectionChanged -= new EventHandler<Contracts.SelectionChangedEventArgs>(OnSelectionManagerSelectionChanged);

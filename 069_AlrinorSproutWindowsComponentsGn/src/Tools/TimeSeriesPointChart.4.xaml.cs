@@ -78,7 +78,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
         void OnPanOffsetChanged(object sender, ChartPanOffsetChangedEventArgs e)
         {
             // Panning refreshes the statistics but leaves the x axis as it is.
-            UpdateStatistics(ActiveItem, updateXAxis: false);
+            UpdateStatistics(ActiveItem, initialize: false);
         }
 
         void OnSelectionChanged(object sender, ChartDataItemCollectionSelectionChangedEventArgs e)
@@ -116,12 +116,12 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                     {
                         foreach (var dataItem in dataItems)
                         {
-                            SetDataItemStyle(dataItem, selection.ChartItem.Brush, 1d);
+                            SetDataItemStyle(dataItem, ChartUtility.GetBrush(selection.Color), 1d);
                         }
                     }
                     else
                     {
-                        SetDataItemStyle(selection.Data, selection.ChartItem.Brush, 1d);
+                        SetDataItemStyle(selection.Data, ChartUtility.GetBrush(selection.Color), 1d);
                     }
                 }
             }
@@ -149,7 +149,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 {
                     // Items are matched by RootId, so every item sharing the root of the reference
                     // is selected and all others with a reference are deselected.
-                    dataItem.Selected = dataItem.ObjectReference.RootId == reference.RootId;
+                    dataItem.IsSelected = dataItem.ObjectReference.RootId == reference.RootId;
                 }
             }
         }

@@ -130,7 +130,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
                 // one, and the new series replaces it on the collection.
                 if (series == null || forceOverride)
                 {
-                    series = CartesianSeriesActivator.CreateInstance(item.ChartKind, collection, PART_RadCartesianChart); 
+                    series = ChartUtility.GetCartesianChartSeries(item.ChartKind, collection, PART_RadCartesianChart); 
                     Binding visibilityBinding = new Binding
                     {
                         Source = collection,
@@ -165,12 +165,14 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             TimeSeriesChartTemplate template = item.ChartTemplate as TimeSeriesChartTemplate;
 
             // Otherwise, define a title based on the selected measure and the template used
+#if OTHER_DOMAIN_VERSION
             if (template != null && TimeSeriesPointKernelResultCache?.Target != null)
             {
                 // The computed title is written back to the chart item, so later calls without a
                 // kernel result keep showing it.
                 item.Title = string.Format(template.TimeSeriesResultKind == TimeSeriesResultKind.LocalGrid ? Properties.Resources.LocalGridChartTitleFormat : Properties.Resources.DopChartTitleFormat, TimeSeriesPointKernelResultCache.Target.Serialized, DateTimeFormatter.Default.ToString(((ITechnicalPoint)TimeSeriesPointKernelResultCache.Target).DateTime));
             }
+#endif
 
             UpdateChartTitle(item.Title, TitlePrefix, TitleSufix);
         }

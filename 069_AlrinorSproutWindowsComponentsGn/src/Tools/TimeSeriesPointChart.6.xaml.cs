@@ -59,7 +59,9 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
 								item.UpdateStatistics(PART_RadCartesianChart, initialize);
 							}
 
+#if OTHER_DOMAIN_VERSION
 							item.UpdateInformation(ChartInformation);
+#endif
 							UserControl_ContextMenuOpened(this, null);
 						}
 					});

@@ -232,10 +232,10 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // Flood colormap with 128 steps, used for the time colouring.
             this.colormap = new ColormapBrush(128) { ColormapBrushType = ColormapKind.Flood };
 
-            this.chartItem = new ChartItem { ChartTemplate = new ChartTemplate(ChartTemplateKind.Main) };
+            this.chartItem = new ChartItem { ChartTemplate = new ChartTemplate { Kind = ChartTemplateKind.Main } };
             // The axis label format is fixed at construction from format index 0 and does not
             // follow later DateTimeFormat changes.
-            this.labelDateTimeFormat = (string)DateTimeFormats.GetFormat(0);
+            this.labelDateTimeFormat = Alrinor.Sprout.Math.MathTimeFormat.ToFormatStringPattern(Properties.Resources.LabelDateTimeFormat, 0);
 
             // InitializeComponent must run before the PART_ elements below are used; they are null
             // until it has built the XAML tree.
@@ -244,7 +244,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.Tools
             // The panning cursor is read from the shared controls theme; the resource must be a
             // FrameworkElement or the cast throws during construction.
             var sharedDictionary = new SharedResourceDictionary { Source = new Uri(@"/Alrinor.Sprout.Windows.Controls;component/Themes/Generic.xaml") };
-            this.panningCursor = ((FrameworkElement)sharedDictionary[SharedResourceDictionary.Cursor.Panning]).Cursor;
+            this.panningCursor = ((FrameworkElement)sharedDictionary["PanningCursor"]).Cursor;
             // Arrow is set explicitly so the mouse-up handler can restore it after panning.
             this.Cursor = Cursors.Arrow;
 

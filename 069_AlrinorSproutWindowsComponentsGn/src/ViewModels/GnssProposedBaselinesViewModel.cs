@@ -150,7 +150,7 @@ namespace Alrinor.Sprout.Windows.Components.Gnss.ViewModels
                 this.baselineEstablisher.ProposedBaselines.Where(g => g.ProcessingTool != ProcessingTool.Unknown)
                     .Select(pb =>
                             new NodeViewModel<GNSSBaselineGridViewModel>(
-                                new GNSSBaselineGridViewModel(this.context, pb))));
+                                new GNSSBaselineGridViewModel(this.context, pb.Position))));
         }
 
         private void OnProposedBaselinesEstablished(object sender, EventArgs e)

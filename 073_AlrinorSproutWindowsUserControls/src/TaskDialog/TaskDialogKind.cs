@@ -17,6 +17,8 @@ namespace Alrinor.Sprout.Windows.UserControls.TaskDialog
 		// Names that 097 (Alrinor.Sprout.Windows.Components) uses.
 		Ok = 5,
 		YesNo = 6,
-		YesNoCancel = 7
+		YesNoCancel = 7,
+		// Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+		WarningOkCancel = 8
 	}
 }

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
     /// </summary>
     [Serializable, GeneratedCode("Alrinor.Sprout.Tools.CodeGen", "1.0-SNAPSHOT")]
     [MetadataType(typeof(AdjustmentSettingsMetadata))]
-    public class AdjustmentSettings : PersistenceSettings, IAdjustmentSettings, IMetadataProvider, IEquatable<IAdjustmentSettings>, IEquatable<AdjustmentSettings>
+    public partial class AdjustmentSettings : PersistenceSettings, IAdjustmentSettings, IMetadataProvider, IEquatable<IAdjustmentSettings>, IEquatable<AdjustmentSettings>
     {
         #region Fields
         /// <summary>

@@ -16,7 +16,10 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         LocalAndWGS84 = 1,
 
         // Name that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
-        Category = 2
+        Category = 2,
+
+        // Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses: local grid with geoid, geodetic/cartesian and WGS84 views offered.
+        LocalGridGeoid = 3
     }
 
     /// <summary>

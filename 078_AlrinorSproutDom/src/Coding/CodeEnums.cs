@@ -102,7 +102,9 @@ namespace Alrinor.Sprout.Dom.Coding
         Shape,
         // Names that 097 (Alrinor.Sprout.Windows.Components) uses.
         Alphanumeric,
-        Numeric
+        Numeric,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        Arc
     }
 
     public enum CodeAttributeKind

@@ -32,7 +32,11 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         GridThenGeocentric,
         GridThenGeographic,
         // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
-        CartesianShifts
+        CartesianShifts,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        Cscs2005,
+        Default,
+        Projected
     }
 
     /// <summary>
@@ -75,7 +79,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
     {
         None = 0,
         Master = 0x00000001,
-        DefaultHeight = 0x00000002
+        DefaultHeight = 0x00000002,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        ExportedToCts = 4
     }
 
     /// <summary>
@@ -158,6 +164,9 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         Classical3D = 29,
         GkAndLocalTransformation = 30,
         Helmert = 31,
-        IndirectToFixedSet = 32
+        IndirectToFixedSet = 32,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        LocalToGlobal = 33,
+        Ttt = 34
     }
 }

@@ -81,5 +81,7 @@ namespace Alrinor.Sprout.Dom.Features {
         /// All attributes
         /// </summary>
         All = 4294967295U,
+        // Name that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        SourceLocking = 8192U,
     }
 }

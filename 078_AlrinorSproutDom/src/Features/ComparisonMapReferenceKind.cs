@@ -66,6 +66,10 @@ namespace Alrinor.Sprout.Dom.Features {
         Point = 12,
         Mesh = 13,
         // Name that 043 (Alrinor.Sprout.Windows.Components.ProjectNavigator) uses: a reference to an as-built survey comparison map.
-        AsBuiltSurvey = 14
+        AsBuiltSurvey = 14,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Shape = 15,
+        LaserLine = 16,
+        Group = 17
     }
 }

@@ -28,5 +28,9 @@ namespace Alrinor.Sprout.Dom.Features {
 
         // Name that 081 (Alrinor.Sprout.Reporting) uses.
         ThreePoints = 4,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Plane = 5,
+        TheodoliteAxis = 6,
+        Prism = 7,
     }
 }

@@ -48,6 +48,10 @@ namespace Alrinor.Sprout.Dom.Features
         Feature = 15,
 
         // Name that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses: a DGN level of symbols.
-        Symbolic = 16
+        Symbolic = 16,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        Assembly = 17,
+        CodeTable = 18,
+        Codes = 19
     } // LayerKind
 } // Alrinor.Sprout.Dom.Features

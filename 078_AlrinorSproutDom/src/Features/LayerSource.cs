@@ -41,5 +41,7 @@ namespace Alrinor.Sprout.Dom.Features
 		/// The layer of the feature's group code
 		/// </summary>
 		GroupCode = 8,
+		// Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer CreateAlignmentViewModel) uses: the layer was picked by hand.
+		Pick = 9,
 	} // LayerSource
 } // Alrinor.Sprout.Dom.Features

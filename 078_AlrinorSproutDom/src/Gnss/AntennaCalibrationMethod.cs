@@ -29,5 +29,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 		/// The converted
 		/// </summary>
 		Converted = 5,
+		// Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+		Derived = 6
 	} // AntennaCalibrationMethod
 } // Alrinor.Sprout.Dom.Gnss

@@ -19,6 +19,9 @@ namespace Alrinor.Sprout.Dom.Gnss
 		/// </summary>
 		Relative = 2,
 		// Names that 070 (Alrinor.Sprout.Dom.Windows) uses.
-		DepModel = 3
+		DepModel = 3,
+		// Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+		Antenna = 4,
+		None = 5
 	} // AntennaCorrectionKind
 } // Alrinor.Sprout.Dom.Gnss

@@ -287,7 +287,9 @@ namespace Alrinor.Sprout.Dom.Gnss
         AlrinorInfinity = 35,
         AlrinorInfinityNoPostProcessing = 36,
         AlrinorInfinitySdStaticPpSolution = 37,
-        Alrinor = 38
+        Alrinor = 38,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        GrafDown = 39
     }
 
     /// <summary>
@@ -714,7 +716,11 @@ namespace Alrinor.Sprout.Dom.Gnss
         Reference = 18,
         Roving = 19,
         Operational = 20,
-        Dummy = 21
+        Dummy = 21,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        MATCHED = 22,
+        UNMATCHED = 23,
+        GnssTrack = 24
     }
 
 
@@ -810,7 +816,9 @@ namespace Alrinor.Sprout.Dom.Gnss
         // Names that 069 (GNSS charts' fixed/float ambiguity status and availability ranges) uses.
         FIXED = 64,
         FLOAT = 128,
-        NoChange = 256
+        NoChange = 256,
+        // Name that 069's tracked-satellite count uses as a full mask (ChartUtility.10).
+        Slot = 512
     }
 
     /// <summary>

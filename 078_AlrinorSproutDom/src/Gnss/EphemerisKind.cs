@@ -32,6 +32,7 @@ namespace Alrinor.Sprout.Dom.Gnss
 		// Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
 		Approx = 1 << 6,
 		Rapid = 1 << 7,
-		Final = 1 << 8
+		Final = 1 << 8,
+		IGU = 1 << 9
 	} // EphemerisKind
 } // Alrinor.Sprout.Dom.Gnss

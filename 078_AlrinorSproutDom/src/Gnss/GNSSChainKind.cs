@@ -40,6 +40,11 @@ namespace Alrinor.Sprout.Dom.Gnss
         GNSSBy5BandsINSInstrument = 11,
         // Names that 043 (Alrinor.Sprout.Windows.Components.ProjectNavigator) uses.
         DirectFromTPS = 12,
-        DirectFromGNSS = 13
+        DirectFromGNSS = 13,
+        // Names that 069 (Alrinor.Sprout.Windows.Components.Gnss) uses.
+        Baselines_Pairing = 14,
+        MultiStation = 15,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Backsight = 16
     } // GNSSChainKind
 } // Alrinor.Sprout.Dom.Gnss

@@ -70,7 +70,12 @@ namespace Alrinor.Sprout.Dom.Gnss
         {
             Visible = 0,
             BeyondCutOffAngle,
-            Obstructed
+            Obstructed,
+            // Names that 069's GNSS charts use (visibility intervals, rising/setting ranges).
+            Unknown,
+            NotPossible,
+            Setting,
+            Invisible
         }
     }
 }

@@ -68,6 +68,8 @@ namespace Alrinor.Sprout.Dom.Level
         SimpleLevelTrough,
         InstrumentTransfer,
         // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
-        LevelAndSpiritLevelZero
+        LevelAndSpiritLevelZero,
+        // Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        SingleStandard
     }
 }

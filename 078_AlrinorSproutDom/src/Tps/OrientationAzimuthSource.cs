@@ -28,6 +28,8 @@ namespace Alrinor.Sprout.Dom.Tps
         EnteredUserAzimuth = 16,
         External = 17,
         InitialSetup = 18,
-        Station = 19
+        Station = 19,
+        // Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        TraverseMeasurement = 20
     }
 }

@@ -24,6 +24,8 @@ namespace Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems
 		// Token: 0x0400006F RID: 111
 		Switzerland,
 		// The end marker that 067 (Alrinor.Sprout.Dom.Extended) compares against.
-		MaxValue
+		MaxValue,
+		// Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+		Multinational
 	}
 }

@@ -10,6 +10,12 @@ namespace Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems
 		// Token: 0x0400005F RID: 95
 		Spline,
 		// Token: 0x04000060 RID: 96
-		Biquadratic
+		Biquadratic,
+		// Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+		Foursquare,
+		IDW,
+		Linear,
+		NaturalNeighbour,
+		None
 	}
 }

@@ -14,6 +14,8 @@ namespace Alrinor.Sprout.Geomatics.Contracts.CoordinateSystems
 
 		// Names that 127 (Alrinor.Sprout.Interactivity) uses.
 		Bicubic,
-		SpiralInterpolation
+		SpiralInterpolation,
+		// Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+		Linear
 	}
 }

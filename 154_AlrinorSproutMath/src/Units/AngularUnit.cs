@@ -33,6 +33,8 @@ namespace Alrinor.Sprout.Math.Units
         Deg,
         Semicircle,
         Gon,
-        DegreesMinutesSeconds
+        DegreesMinutesSeconds,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        DegreeAsAngle
     }
 }

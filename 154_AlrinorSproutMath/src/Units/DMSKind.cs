@@ -12,6 +12,9 @@ namespace Alrinor.Sprout.Math.Units
         Degrees,
         DegreesMinutes,
         DegreesMinutesSeconds,
-        DecimalDegreesMinutesSeconds
+        DecimalDegreesMinutesSeconds,
+        // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
+        DecimalDegrees,
+        Gon
     }
 }

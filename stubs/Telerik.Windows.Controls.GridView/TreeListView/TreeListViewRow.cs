@@ -3,8 +3,9 @@ using Telerik.Windows.Controls.GridView;
 
 namespace Telerik.Windows.Controls.TreeListView
 {
-    public class TreeListViewRow : GridViewRowItem
+    public class TreeListViewRow : GridViewRow
     {
-        public bool IsExpanded { get; set; }
+        // IsExpanded comes from GridViewRow (the tree row is a grid row, as in the library).
+        public bool IsExpandable { get; set; } = true;
     }
 }

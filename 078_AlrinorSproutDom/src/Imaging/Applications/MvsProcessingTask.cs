@@ -60,5 +60,11 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
 		Depths = 4096,
 		Transform = 8192,
 		Laser = 16384,
+		// Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+		MeshProcessing = 32768,
+		ImageMatching = 65536,
+		TexturePacking = 131072,
+		FlippingProtection = 262144,
+		RectModelCreation = 524288,
 	}
 }

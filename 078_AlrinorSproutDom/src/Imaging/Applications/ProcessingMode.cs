@@ -38,6 +38,10 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         Orthophoto,
         // Names that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses.
         Terrestrial,
-        Flight
+        Flight,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        ShalePipe,
+        GravityCenterTowardsBestNadir,
+        Default
     }
 }

@@ -9,6 +9,9 @@ namespace Alrinor.Sprout.Dom.Infrastructure.Road
 
         Interpolate,
 
-        Continue
+        Continue,
+
+        // Name that 006 (Alrinor.Sprout.Windows.Components.Infrastructure) gives to the links the user draws between cross-section points.
+        Infrastructure
     }
 }

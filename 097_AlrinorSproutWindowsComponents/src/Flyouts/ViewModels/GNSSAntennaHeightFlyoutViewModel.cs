@@ -34,6 +34,15 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels {
         private bool showApplyToTrack;
 
         #endregion
+
+        public GNSSAntennaHeightFlyoutViewModel() {
+        }
+
+        /// <summary>Flyout whose unit settings are read from <paramref name="documentContext"/>.</summary>
+        public GNSSAntennaHeightFlyoutViewModel(IDocumentContext documentContext) {
+            this.documentContext = documentContext;
+        }
+
         public double AntennaHeight {
             // Sum of the two getters, so a NaN reading or offset counts as zero here; for example,
             // a reading of 1.500 with an offset of 0.065 gives 1.565 in the same unit.

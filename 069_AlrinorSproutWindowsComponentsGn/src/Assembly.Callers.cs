@@ -1,0 +1,87 @@
+namespace Alrinor.Sprout.Windows.Components.Gnss
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+
+    using Alrinor.Sprout.Dom;
+    using Alrinor.Sprout.Dom.Gnss;
+    using Alrinor.Sprout.Operations;
+    using Alrinor.Sprout.Windows.Components.Contracts;
+    using Alrinor.Sprout.Windows.Components.Contracts.CommandParameters;
+    using Alrinor.Sprout.Windows.Components.Gnss.TimeLine;
+
+    /// <summary>
+    /// Members the Assembly pieces call and no readable piece holds (written from their callers).
+    /// </summary>
+    public abstract partial class Assembly
+    {
+        /// <summary>
+        /// The add-calibration command can run when the request names an agency and a correction kind,
+        /// the two values AddGNSSAntennaCalibration applies.
+        /// </summary>
+        private static bool CanHandleGNSSAntennaCalibrationParameters(GNSSAntennaCalibrationParameters parameters)
+        {
+            return parameters.Agency != null && parameters.AntennaCorrectionKind != default(AntennaCorrectionKind);
+        }
+
+        /// <summary>
+        /// The processing results of the chain's positions taken at the parameters' timestamps, in chain order.
+        /// </summary>
+        private static List<IGNSSProcessingMeasurementResult> RefreshGNSSProcessingMeasurementResults(IGNSSChain chain, ref GNSSChainPositionsParameters parameters)
+        {
+            var timestamps = parameters.Timestamps;
+            return chain.Positions.Where(position => timestamps.Contains(position.DateTime)).Select(position => position.GNSSProcessingResult).ToList();
+        }
+
+        /// <summary>
+        /// Zooms the active timeline to the given entity (nothing without an active timeline).
+        /// </summary>
+        private static void ZoomInGNSSTo(object obj)
+        {
+            TimelineGovernor.Instance.ActiveTimeLine?.ZoomTo((Alrinor.Sprout.Model.IEntity)obj);
+        }
+
+        /// <summary>
+        /// The operations that bring the cached reference stations of one SmartNet data provider in line with
+        /// that provider's site list: known stations (by StationId) are modified, keeping the local favourite
+        /// flag, new ones created, and cached ones the list no longer holds deleted. Without a client context
+        /// for the provider nothing changes; when reconnecting fails, the provider's cached stations are deleted.
+        /// </summary>
+        private static IEnumerable<Operation> UpdateSmartNetSiteList(object documentContext, string gnssDataProvider)
+        {
+            var operations = new List<Operation>();
+            if (!SmartNetConnectionManager.Instance.TryGetSmartNetClientContext(gnssDataProvider, out var context))
+            {
+                return operations;
+            }
+
+            var cachedStations = ((IDocumentContext)documentContext).QueryCache.GNSSReferenceStations
+                .Where(station => station.DataProvider == gnssDataProvider).ToList();
+            context.SmartNetClient.Logout();
+            if (!SmartNetConnectionManager.Instance.TryConnect(gnssDataProvider))
+            {
+                operations.AddRange(cachedStations.Select(station => Operation.Factory.NewDeleteOperation(station)));
+                return operations;
+            }
+
+            var sites = (context.SmartNetClient.GetSites().Result ?? new List<GNSSReferenceStation>())
+                .GroupBy(station => station.StationId).Select(group => group.First()).ToList();
+            foreach (var site in sites)
+            {
+                var cachedStation = cachedStations.SingleOrDefault(station => string.Equals(site.StationId, station.StationId));
+                if (cachedStation != null)
+                {
+                    site.IsFavourite = cachedStation.IsFavourite;
+                }
+
+                operations.Add(cachedStation != null ? Operation.Factory.NewModifyOperation(cachedStation, site) : Operation.Factory.NewCreateOperation(site));
+            }
+
+            operations.AddRange(cachedStations
+                .Where(station => !sites.Any(site => string.Equals(site.StationId, station.StationId)))
+                .Select(station => Operation.Factory.NewDeleteOperation(station)));
+            return operations;
+        }
+    }
+}
