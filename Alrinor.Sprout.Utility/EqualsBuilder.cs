@@ -81,6 +81,14 @@ namespace Alrinor.Sprout.Utility
         }
 
         /// <summary>
+        /// Includes one member, as <see cref="Include{TProperty}"/> does (a chain of single-member calls).
+        /// </summary>
+        public EqualsBuilder<T> AddMembers<TProperty>(Expression<Func<T, TProperty>> member)
+        {
+            return this.Include(member);
+        }
+
+        /// <summary>
         /// Two instances are equal only where the given comparison says so.
         /// </summary>
         public EqualsBuilder<T> Compare(Func<T, T, bool> equals)

@@ -101,5 +101,24 @@ namespace Alrinor.Sprout.Utility
                     return candidate;
             }
         }
+
+        /// <summary>
+        /// Like <see cref="AppendNumberIfNameExits"/>, but the result has at most <paramref name="maxLength"/>
+        /// characters: the name is cut so that the appended number still fits.
+        /// </summary>
+        public static string AppendNumberIfNameExitsAndCheckLength(string name, IEnumerable<string> existingNames, int maxLength)
+        {
+            var names = new HashSet<string>(existingNames ?? Enumerable.Empty<string>(), StringComparer.Ordinal);
+            string first = name.Length > maxLength ? name.Substring(0, maxLength) : name;
+            if (!names.Contains(first))
+                return first;
+            for (int number = 2; ; number++)
+            {
+                string suffix = string.Format(CultureInfo.InvariantCulture, " ({0})", number);
+                string candidate = (name.Length + suffix.Length > maxLength ? name.Substring(0, Math.Max(0, maxLength - suffix.Length)) : name) + suffix;
+                if (!names.Contains(candidate))
+                    return candidate;
+            }
+        }
     }
 }

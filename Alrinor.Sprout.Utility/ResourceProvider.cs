@@ -16,7 +16,7 @@ namespace Alrinor.Sprout.Utility
 
         private static readonly ConcurrentDictionary<Assembly, ResourceManager> ResourceManagers = new ConcurrentDictionary<Assembly, ResourceManager>();
 
-        public static string GetResourceStringByType(string key, Type type)
+        public static string GetResourceStringByType(this string key, Type type)
         {
             if (type == null)
             {

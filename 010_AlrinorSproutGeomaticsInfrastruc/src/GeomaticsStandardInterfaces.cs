@@ -506,7 +506,13 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         Sinusoid = 18,
 
         // Name that 006 (Alrinor.Sprout.Windows.Components.Infrastructure) uses.
-        PointOfInterest = 19
+        PointOfInterest = 19,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Approach = 20,
+        CurveUsingDeltaAndDistances = 21,
+        Cusp = 22,
+        Parabola = 23,
+        Spiral = 24
     }
 
     /// <summary>
@@ -637,7 +643,12 @@ namespace Alrinor.Sprout.Geomatics.Infrastructure
         Parabolic = 8,
 
         // Name that 006 (Alrinor.Sprout.Windows.Components.Infrastructure) uses.
-        CrossSection = 9
+        CrossSection = 9,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        One = 10,
+        Three = 11,
+        Two = 12,
+        ZeroTangent = 13
     }
 
     /// <summary>

@@ -48,6 +48,9 @@ namespace Alrinor.Sprout.Operations.Contracts
         Committed = (1 << 23),
         SelectResult = (1 << 24),
         NotifyCurrentOperationChanged = (1 << 25),
-        IncludeModelChanges = (1 << 26)
+        IncludeModelChanges = (1 << 26),
+        // Names that 048 (Alrinor.Sprout.Windows.Components.Backstage reflectors tool) uses.
+        Default = (1 << 27),
+        Background = (1 << 28)
     }
 }

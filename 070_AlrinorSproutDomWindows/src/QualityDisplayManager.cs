@@ -21,7 +21,10 @@ namespace Alrinor.Sprout.Dom.Windows
         {
             StandardDeviation,
             CoordinateQuality,
-            Quality
+            Quality,
+            // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+            Confidence,
+            Covariance
         }
 
         public enum CoordinateQualityDisplayKind
@@ -30,7 +33,9 @@ namespace Alrinor.Sprout.Dom.Windows
             LocalCartesian,
             LocalGeodetic,
             WGS84Cartesian,
-            WGS84Geodetic
+            WGS84Geodetic,
+            // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+            NationalGrid1936
         }
 
         private static readonly EnumValue CoordinateQualityQualityDisplayKind

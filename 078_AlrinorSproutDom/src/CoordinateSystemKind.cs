@@ -56,6 +56,9 @@ namespace Alrinor.Sprout.Dom
         Geodetic2d = 31,
         Geometric = 32,
         NotSet = 33,
-        World = 34
+        World = 34,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Fixed = 35,
+        Projection = 36
     }
 }

@@ -29,6 +29,8 @@ namespace Alrinor.Sprout.Dom
         MSL = 9,
         // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
         None = 10,
-        Geometric = 11
+        Geometric = 11,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        NotAvailable = 12
     }
 }

@@ -216,6 +216,14 @@ namespace Alrinor.Sprout.Dom
         StereoPairObject = 2121,
         // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
         RefPoint = 2122,
-        SurveyShot = 2123
+        SurveyShot = 2123,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        AntennaPhaseCenter = 2124,
+        Needed = 2125,
+        NewStationPoint = 2126,
+        POINT_IN_SWINGLINE = 2127,
+        Pillar = 2128,
+        TransformTarget = 2129,
+        Uncontrolled = 2130
     }
 }

@@ -11,6 +11,10 @@ namespace Alrinor.Sprout.Pcl
 
     Intensity = 2,
 
-    Snr = 3
+    Snr = 3,
+    // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+    Feature = 4,
+    FeatureHierarchy = 5,
+    LayerColor = 6
   }
 }

@@ -282,7 +282,9 @@ namespace Alrinor.Sprout.Geometry.Contracts {
         // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
         D3 = 24,
         Euclidean2D = 25,
-        TwoD = 26
+        TwoD = 26,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Volume = 27
     }
 
     /// <summary>
@@ -307,7 +309,12 @@ namespace Alrinor.Sprout.Geometry.Contracts {
 
         // Names that 127 (Alrinor.Sprout.Interactivity) uses.
         Outer,
-        Spherical
+        Spherical,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Mesh_Surface,
+        Mesh_TanDem,
+        Terrains,
+        Triangles
     }
 
     /// <summary>

@@ -19,7 +19,16 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings
         Category = 2,
 
         // Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses: local grid with geoid, geodetic/cartesian and WGS84 views offered.
-        LocalGridGeoid = 3
+        LocalGridGeoid = 3,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Ellipsoidal = 4,
+        EllipsoidalHeight = 5,
+        Geocentric = 6,
+        Geodetic = 7,
+        GeodeticWithGeoidHeight = 8,
+        GridOnly = 9,
+        LocalHeight = 10,
+        Transformed = 11
     }
 
     /// <summary>

@@ -10,6 +10,9 @@ namespace Alrinor.Sprout.Dom.Persistence.Settings {
     Chainage = 2,
 
     // Name that 081 (Alrinor.Sprout.Reporting) uses.
-    Absolute = 3
+    Absolute = 3,
+
+    // Name that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses: the last kind its settings page offers.
+    User = 4
   }
 }

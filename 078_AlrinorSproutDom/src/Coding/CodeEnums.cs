@@ -78,7 +78,10 @@ namespace Alrinor.Sprout.Dom.Coding
         Image,
         ConstructionPoint,
         // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
-        UnknownCode
+        UnknownCode,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Permanent,
+        Rule
     }
 
     /// <summary>
@@ -200,6 +203,12 @@ namespace Alrinor.Sprout.Dom.Coding
         None,
         Open,
         RadianRange,
-        UseRange
+        UseRange,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Graphics,
+        Text,
+        // Names that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
+        Identifier,
+        FieldCode
     }
 }

@@ -36,7 +36,12 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
         Cscs2005,
         Default,
-        Projected
+        Projected,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Cartesian2D,
+        Cartesian3D,
+        Geographic,
+        Map
     }
 
     /// <summary>
@@ -167,6 +172,8 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems
         IndirectToFixedSet = 32,
         // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
         LocalToGlobal = 33,
-        Ttt = 34
+        Ttt = 34,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        HelmertProjection = 35
     }
 }

@@ -24,6 +24,8 @@ namespace Alrinor.Sprout.Dom.Data {
         MetaData,
         // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
         Original,
-        Embedded
+        Embedded,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        None = 4
     }
 }

@@ -32,5 +32,9 @@ namespace Alrinor.Sprout.Dom.Features {
         Plane = 5,
         TheodoliteAxis = 6,
         Prism = 7,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        XY = 8,
+        XZ = 9,
+        YZ = 10
     }
 }

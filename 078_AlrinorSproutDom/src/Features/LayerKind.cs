@@ -52,6 +52,8 @@ namespace Alrinor.Sprout.Dom.Features
         // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
         Assembly = 17,
         CodeTable = 18,
-        Codes = 19
+        Codes = 19,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        MapLayer = 20
     } // LayerKind
 } // Alrinor.Sprout.Dom.Features

@@ -43,5 +43,10 @@ namespace Alrinor.Sprout.Dom.Features
 		GroupCode = 8,
 		// Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer CreateAlignmentViewModel) uses: the layer was picked by hand.
 		Pick = 9,
+		// Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+		Auto = 10,
+		Automatic = 11,
+		LayerSelection = 12,
+		Manual = 13
 	} // LayerSource
 } // Alrinor.Sprout.Dom.Features

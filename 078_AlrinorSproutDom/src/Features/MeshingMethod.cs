@@ -42,5 +42,11 @@ namespace Alrinor.Sprout.Dom.Features
 		FlatShading = 9,
 		// Name that 065's DGN reader (Alrinor.Sprout.Data.Oda) uses.
 		Default = 10,
+		// Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+		Algorithm = 11,
+		ConverterInfinity = 12,
+		TinMesher = 13,
+		UnconstrainedDelaunay = 14,
+		WorkflowAlgorithm = 15
 	} // MeshingMethod
 } // Alrinor.Sprout.Dom.Features

@@ -27,7 +27,15 @@ namespace Alrinor.Sprout.Dom.Features
         Orthophoto = 3,
         // Names that 067 (Alrinor.Sprout.Dom.Extended) uses.
         Mvs = 4,
-        RealColors = 5
+        RealColors = 5,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        ByLayer = 6,
+        ColorSchema = 7,
+        Contour = 8,
+        CurrentColor = 9,
+        Disabled = 10,
+        Fixed = 11,
+        Image = 12
 
     } // SurfaceColorMode
 } // Alrinor.Sprout.Dom.Features

@@ -84,6 +84,12 @@ namespace Alrinor.Sprout.Dom.Imaging
         OpenCVZero = 34,
         RadialTangential = 35,
         RadialTangentialD34 = 36,
-        Gooley = 37
+        Gooley = 37,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Brown1 = 38,
+        Brown2 = 39,
+        Brown3 = 40,
+        Brown5 = 41,
+        Brown7 = 42
     }
 }

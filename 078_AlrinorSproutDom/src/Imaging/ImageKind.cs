@@ -68,6 +68,8 @@ namespace Alrinor.Sprout.Dom.Imaging
         // Names that 101 (Alrinor.Sprout.Data.TrimbleXml) uses.
         Metric,
         // Name that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses: a panorama's low-resolution mask image.
-        LowResolutionMask
+        LowResolutionMask,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Flat
     }
 }

@@ -23,6 +23,8 @@ namespace Alrinor.Sprout.Dom.Level
         SectionsEqual,
         SightsEqual,
         // Name that 048 (Alrinor.Sprout.Windows.Components.Backstage) uses.
-        ByAlrinor
+        ByAlrinor,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        LevelingPoints
     }
 }

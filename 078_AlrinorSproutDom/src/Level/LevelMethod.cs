@@ -70,6 +70,8 @@ namespace Alrinor.Sprout.Dom.Level
         // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
         LevelAndSpiritLevelZero,
         // Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        SingleStandard
+        SingleStandard,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Height
     }
 }

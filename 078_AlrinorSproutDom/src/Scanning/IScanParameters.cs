@@ -36,7 +36,11 @@ namespace Alrinor.Sprout.Dom.Scanning
         None,
         Min,
         Max,
-        MinMax
+        MinMax,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        AlwaysApplyPoints,
+        AlwaysRemovePoints,
+        ApplyPointsBeyond
     }
 
     public enum ScanKind

@@ -30,6 +30,11 @@ namespace Alrinor.Sprout.Dom.Tps
         InitialSetup = 18,
         Station = 19,
         // Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        TraverseMeasurement = 20
+        TraverseMeasurement = 20,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        FirstMeasurement = 21,
+        NorthDeclination = 22,
+        NotAvailable = 23,
+        SetByCurrentWork = 24
     }
 }

@@ -57,5 +57,9 @@ namespace Alrinor.Sprout.Geomatics.Contracts.Imaging
     ForwardIntersection = 3,
     // Name that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses: the refined geometric calculation, its first mode.
     RefinedGeometric = 4,
+    // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+    Calculate = 5,
+    XYZ = 6,
+    Xx = 7
   }
 }

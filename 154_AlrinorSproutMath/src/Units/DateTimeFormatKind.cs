@@ -10,6 +10,7 @@ namespace Alrinor.Sprout.Math.Units
     {
         DateTime,
         Date,
-        Time
+        Time,
+        LocalTime
     }
 }

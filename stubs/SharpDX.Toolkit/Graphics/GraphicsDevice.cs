@@ -43,8 +43,13 @@ namespace SharpDX.Toolkit.Graphics
 
         public static GraphicsDevice New(GraphicsAdapter adapter)
         {
-            return new GraphicsDevice();
+            return new GraphicsDevice { Adapter = adapter };
         }
+
+        /// <summary>
+        /// Gets the adapter the device was created on (null for a device made without one).
+        /// </summary>
+        public GraphicsAdapter Adapter { get; private set; }
 
         /// <summary>
         /// There is no native Direct3D device behind the stand-in.

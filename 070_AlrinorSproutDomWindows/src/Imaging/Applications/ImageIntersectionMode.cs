@@ -17,7 +17,10 @@ namespace Alrinor.Sprout.Dom.Windows.Imaging.Applications
 		/// <summary>
 		/// Set manual image point intersection method 
 		/// </summary>
-		Manual = 1
+		Manual = 1,
+		// Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+		None = 2,
+		RaySpace = 3
 	}
 
 	#endregion

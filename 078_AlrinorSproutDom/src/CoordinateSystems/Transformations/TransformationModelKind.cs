@@ -40,6 +40,8 @@ namespace Alrinor.Sprout.Dom.CoordinateSystems.Transformations
         BurshaWolfWeighted = 13,
         LowDistortionProjection = 14,
         Rigid = 15,
-        ShiftOnly = 16
+        ShiftOnly = 16,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        NotAvailable = 17
     }
 }

@@ -42,6 +42,8 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
         ShalePipe,
         GravityCenterTowardsBestNadir,
-        Default
+        Default,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        None
     }
 }

@@ -86,6 +86,16 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         TotalStation_1Point,
         TotalStation_2Point,
         TwoAngularBasedBacksights,
-        VirtualStationSetting
+        VirtualStationSetting,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        DOT,
+        FromKnownTo,
+        OneBackSight,
+        OrientationAzimuth,
+        ResectionHorizontal,
+        ResectionHorizontalVertical,
+        ResectionHorizontalVerticalOrientToObject,
+        TraverseClosed,
+        TwoBackSights
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications

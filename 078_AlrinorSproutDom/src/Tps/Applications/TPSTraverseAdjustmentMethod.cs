@@ -46,6 +46,8 @@ namespace Alrinor.Sprout.Dom.Tps.Applications
         OneDMean,
         OpenTraverse,
         UniformDistribution,
-        WeightedMean1D
+        WeightedMean1D,
+        // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
+        Helmert3D
     }
 } // namespace Alrinor.Sprout.Dom.Tps.Applications
