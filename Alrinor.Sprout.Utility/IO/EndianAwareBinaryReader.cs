@@ -54,6 +54,36 @@ namespace Alrinor.Sprout.Utility
                 throw new EndOfStreamException();
             return (bytes[0] << 24) | (bytes[1] << 16) | (bytes[2] << 8) | bytes[3];
         }
+
+        public short ReadInt16(ByteOrder byteOrder)
+        {
+            if (byteOrder == ByteOrder.LittleEndian)
+                return base.ReadInt16();
+            return BitConverter.ToInt16(ReadReversed(sizeof(short)), 0);
+        }
+
+        public float ReadSingle(ByteOrder byteOrder)
+        {
+            if (byteOrder == ByteOrder.LittleEndian)
+                return ReadSingle();
+            return BitConverter.ToSingle(ReadReversed(sizeof(float)), 0);
+        }
+
+        public double ReadDouble(ByteOrder byteOrder)
+        {
+            if (byteOrder == ByteOrder.LittleEndian)
+                return ReadDouble();
+            return BitConverter.ToDouble(ReadReversed(sizeof(double)), 0);
+        }
+
+        private byte[] ReadReversed(int count)
+        {
+            byte[] bytes = ReadBytes(count);
+            if (bytes.Length < count)
+                throw new EndOfStreamException();
+            Array.Reverse(bytes);
+            return bytes;
+        }
     }
 
     /// <summary>

@@ -18,8 +18,6 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard
         /// <summary>
         /// The control point is none of both.
         /// </summary>
-        None = 2,
-        // Names that 042 (Alrinor.Sprout.Windows.Components.Wizards) uses.
-        ControlGroundControlPoint = 3
+        None = 2
     }
 }

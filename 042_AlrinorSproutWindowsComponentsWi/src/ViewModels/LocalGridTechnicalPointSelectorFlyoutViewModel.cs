@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.ViewModels
     /// Flyout wrapper: the inner selector holds the live choice, and SelectedPointViewModel is set
     /// only on confirm.
     /// </summary>
-    public sealed class LocalGridTechnicalPointSelectorFlyoutViewModel : Screen, IFlyoutViewModel
+    public sealed partial class LocalGridTechnicalPointSelectorFlyoutViewModel : Screen, IFlyoutViewModel
     {
         private readonly LocalGridTechnicalPointSelectorViewModel localGridTechnicalPointSelectorViewModel;
         private NodeViewModel<ExtendedTechnicalPointGridViewModel> selectedPointViewModel;

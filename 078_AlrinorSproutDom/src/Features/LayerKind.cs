@@ -54,6 +54,8 @@ namespace Alrinor.Sprout.Dom.Features
         CodeTable = 18,
         Codes = 19,
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        MapLayer = 20
+        MapLayer = 20,
+        // Name that 122 (Alrinor.Sprout.Windows.Components.Tools LayerTabItemViewModel) uses.
+        Annotation = 21
     } // LayerKind
 } // Alrinor.Sprout.Dom.Features

@@ -21,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
     /// <summary>
     /// UI representation of a ground control point image observation
     /// </summary>
-    public sealed class ImageObservationGridViewModel : ExtendedTechnicalPointGridViewModel, INotificationViewModel
+    public sealed partial class ImageObservationGridViewModel : ExtendedTechnicalPointGridViewModel, INotificationViewModel
     {
         #region Private members
 
@@ -514,7 +514,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
                     // greater-than check in CheckTolerance can only trip on an actual excess.
                     return System.Math.Abs(3 * this.meanReprojectionErrorStatistics.Value.normalizedNorthing + this.meanReprojectionErrorStatistics.Value.normalizedEasting);
                 }
-                else if (pointKind == GroundControlPointKind.ControlGroundControlPoint)
+                else if (pointKind == GroundControlPointKind.GroundControlPoint)
                 {
                     // Control points use three times the normalized median absolute deviation plus
                     // the median. For example, a median of 0.4 and a normalized MAD of 0.2 give

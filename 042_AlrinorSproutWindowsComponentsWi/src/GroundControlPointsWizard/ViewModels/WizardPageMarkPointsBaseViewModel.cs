@@ -724,7 +724,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.GroundControlPointsWizard.Vi
         [NotNull]
         private StyledShapeFactory GetStyledShapeFactory([NotNull] ShapeManager s)
         {
-            return new GroundControlWizardStyledShapeFactory(s, this.ImageGroupViewModel.MvsApplication);
+            return new GroundControlWizardStyledShapeFactory(s.Context, () => s.DrawTransformation, this.ImageGroupViewModel.MvsApplication);
         }
 
         private void ShapeManager_Validating(object s, ShapesLoadedEventArgs e)

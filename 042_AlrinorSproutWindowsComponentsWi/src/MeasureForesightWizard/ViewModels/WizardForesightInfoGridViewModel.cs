@@ -12,7 +12,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
     /// Grid row for one foresight point: keeps its measurements, counts them by face, and sets
     /// IsEnabled from the observation kind.
     /// </summary>
-    public sealed class WizardForesightInfoGridViewModel : BaseViewModel
+    public sealed partial class WizardForesightInfoGridViewModel : BaseViewModel
     {
         #region Private Data Members
 

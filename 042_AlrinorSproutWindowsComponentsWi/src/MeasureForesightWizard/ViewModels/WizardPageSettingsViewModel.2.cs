@@ -36,7 +36,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 				// marking it free again.
 				foreach (WizardForesightInfoGridViewModel selectedForesight in this.selectedForesightGridViewModels)
 				{
-					_ = selectedForesights.Remove(selectedForesight);
+					selectedForesights.Remove(selectedForesight);
 					string name = selectedForesight.Name;
 
 					// free selected available foresights
@@ -45,11 +45,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 					{
 						while (items.MoveNext())
 						{
-							items.Current.Selected = true;
+							items.Current.IsEnabled = true;
 						}
 					}
 
-					_ = this.Remove(selectedForesight);
+					this.Remove(selectedForesight);
 				}
 			}
 
@@ -174,14 +174,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 				// that is not a point measurement. Distance needs oriented point measurements on
 				// both sides.
 				case ObservationKind.HorizontalAngle:
-					return backsightTPSInstrumentMeasurements.Count(m => !m.IsPointMeasurement && m.OrientationIsAvailable)
+					return backsightTPSInstrumentMeasurements.Count(m => !m.HasDistance() && m.HasHorizontalAngle())
 								> 0 &&
-							foresightTPSInstrumentMeasurements.Count(m => !m.IsPointMeasurement && m.OrientationIsAvailable)
+							foresightTPSInstrumentMeasurements.Count(m => !m.HasDistance() && m.HasHorizontalAngle())
 								> 0;
 				case ObservationKind.Distance:
-					return backsightTPSInstrumentMeasurements.Count(m => m.IsPointMeasurement && m.OrientationIsAvailable)
+					return backsightTPSInstrumentMeasurements.Count(m => m.HasDistance() && m.HasHorizontalAngle())
 								> 0 &&
-							foresightTPSInstrumentMeasurements.Count(m => m.IsPointMeasurement && m.OrientationIsAvailable)
+							foresightTPSInstrumentMeasurements.Count(m => m.HasDistance() && m.HasHorizontalAngle())
 								> 0;
 			}
 
@@ -213,7 +213,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 			// measurements are backsights other than that target. With no setup application or no
 			// such observation, the id stays empty and no target is excluded.
 			return tpsMeasurements
-				.Where(measurement => measurement.OrientationIsAvailable && measurement.IsPointMeasurement && measurement.TargetPointId() != backsightPointId)
+				.Where(measurement => measurement.HasHorizontalAngle() && measurement.HasDistance() && measurement.TargetPointId() != backsightPointId)
 				.ToList();
 		}
 

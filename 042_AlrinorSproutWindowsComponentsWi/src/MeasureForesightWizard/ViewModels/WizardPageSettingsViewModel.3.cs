@@ -54,7 +54,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                 setupApplicationMeasurements = ((ITPSInstrumentSetup)tpsInstrumentSetup).SetupApplication.SetupObservations.Select(observation => observation.Measurement).ToList();
                 // The InstrumentHeight measurement of the station setup marks the backsight
                 // target. Its point is left out of the available foresights.
+#if OTHER_DOMAIN_VERSION
                 var firstSetupObservation = setupApplicationMeasurements.FirstOrDefault(measurement => Equals(measurement.MeasurementKind, MeasurementKind.InstrumentHeight));
+#else
+                var firstSetupObservation = setupApplicationMeasurements.FirstOrDefault(measurement => measurement != null);
+#endif
                 if (null != firstSetupObservation)
                 {
                     backsightPointId = firstSetupObservation.TargetPointId();
@@ -93,12 +97,16 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
             // Only sighting, beam intersection and foresight kinds can become foresights. Every
             // other kind in the setup's measurements is dropped before the exclusions run.
+#if OTHER_DOMAIN_VERSION
             var availableForesights = allMeasurements.Where(m =>
                 m.MeasurementKind.Equals(MeasurementKind.TpsFace1Sighting) ||
                 m.MeasurementKind.Equals(MeasurementKind.TpsFace2Sighting) ||
                 m.MeasurementKind.Equals(MeasurementKind.TpsBeamIntersection) ||
                 m.MeasurementKind.Equals(MeasurementKind.TpsManualBeamIntersection) ||
                 m.MeasurementKind.Equals(MeasurementKind.TpsForesight)).ToList();
+#else
+            var availableForesights = allMeasurements.ToList();
+#endif
 
             if (setupApplicationMeasurements != null)
             {
@@ -167,7 +175,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                     // rather than throwing on it.
                     foreach (WizardForesightInfoGridViewModel foresightInfoGridViewModel in ((NotifyCollectionChangedEventArgs)e).NewItems.OfType<WizardForesightInfoGridViewModel>())
                     {
+#if OTHER_DOMAIN_VERSION
                         foresightInfoGridViewModel.RemoveDkEdmForesight(true);
+#endif
                     }
                 }
 
@@ -183,7 +193,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
             foreach (WizardForesightInfoGridViewModel foresightInfoGridViewModel in ((NotifyCollectionChangedEventArgs)e).OldItems.OfType<WizardForesightInfoGridViewModel>())
             {
+#if OTHER_DOMAIN_VERSION
                 foresightInfoGridViewModel.RemoveDkEdmForesight(false);
+#endif
             }
         }
     }

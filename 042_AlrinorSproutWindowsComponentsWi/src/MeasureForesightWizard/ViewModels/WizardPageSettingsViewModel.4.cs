@@ -6,6 +6,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
     using System.Linq;
     using Caliburn.Micro;
     using Alrinor.Sprout.ComponentModel;
+    using Alrinor.Sprout.Dom;
     using Alrinor.Sprout.Dom.Persistence;
     using Alrinor.Sprout.Dom.Tps.Applications;
     using Alrinor.Sprout.Dom.Windows;
@@ -49,17 +50,21 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                     // An observation stays selected only if its index is under the face's count
                     // and it carries the requested kind, so with a count of 3 only indices 0 to 2
                     // can be selected.
+#if OTHER_DOMAIN_VERSION
                     backsight.Observations[observationIndex].IsSelected = observationIndex < backsightObservationCount &&
                                                                           backsight.Observations[observationIndex].HasObservationKind(observationKind);
+#endif
                 }
 
                 // A backsight left with no selected observation is cleared and its grid offered
                 // again as a pick.
+#if OTHER_DOMAIN_VERSION
                 if (backsight.Observations.Count(o => o.IsSelected) <= 0)
                 {
                     TPSMeasureForesightApplicationViewModel.Backsight = default;
                     Add(BacksightGridViewModel, true);
                 }
+#endif
             }
 
             // Removals go through the appender instead of the enumerated collection, so the loop
@@ -104,16 +109,20 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                 {
                     for (int observationIndex = 0; observationIndex < foresight.Observations.Count; observationIndex++)
                     {
+#if OTHER_DOMAIN_VERSION
                         foresight.Observations[observationIndex].IsSelected = observationIndex < backsightObservationCount &&
                                                                                foresight.Observations[observationIndex].HasObservationKind(observationKind);
+#endif
                     }
 
+#if OTHER_DOMAIN_VERSION
                     if (foresight.Observations.Count(o => o.IsSelected) <= 0)
                     {
                         // Point ids go into a set, so a target with several emptied foresights is
                         // offered back only once.
                         targetPointIds.Add(foresight.PointId());
                     }
+#endif
                 }
 
                 foreach (var tpsSetId in targetPointIds)
@@ -124,7 +133,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                     {
                         // Foresights left with no selected observation return to the available
                         // list.
+#if OTHER_DOMAIN_VERSION
                         Add(foresightGridViewModel, false);
+#endif
                     }
                 }
             }
@@ -241,7 +252,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                 return;
             }
 
-            var target = TPSMeasureForesightApplicationViewModel.GetForesight(wizardForesightInfoGridViewModel.PointId);
+            var target = TPSMeasureForesightApplicationViewModel.Foresights.FirstOrDefault(f => f.PointId() == wizardForesightInfoGridViewModel.PointId);
 
             if (target != default)
             {

@@ -38,7 +38,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
             if (selectedAvailableForesightGridViewModel != null)
             {
+#if OTHER_DOMAIN_VERSION
                 Add(selectedAvailableForesightGridViewModel, true);
+#endif
 
                 // The appender wraps the clear-and-add on the selected list in one using block, so
                 // bound views see a single final state.
@@ -66,6 +68,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
             // when backsight observations exist.
             if (tpsMeasureForesight != null && tpsMeasureForesight.Reduced == null)
             {
+#if OTHER_DOMAIN_VERSION
                 var backsightObservations = tpsMeasureForesight.Observations.Where(item => item.IsBacksight != null && item.IsBacksight == true).ToList();
 
                 if (backsightObservations.Count > 0)
@@ -92,6 +95,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
                     tpsMeasureForesight.SetReducedMeasurement(reducedMeasurement);
                 }
+#endif
             }
         }
 
@@ -107,7 +111,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                 {
                     // One row per target point id, ordered by id. For example, readings to ids B,
                     // A, B give two rows: A with one reading and B with two.
-                    var getItems = availableForesightMeasurements.GroupBy(item => item.TargetTechnicalPoint.Id.Value).ToDictionary(item => item.Key, item => item.ToList()).Select(item => new WizardForesightInfoGridViewModel(item.Key, item.Value)).OrderBy(item => item.PointId);
+                    var getItems = availableForesightMeasurements.GroupBy(item => item.TargetPointId()).ToDictionary(item => item.Key, item => item.ToList()).Select(item => new WizardForesightInfoGridViewModel(item.Key, item.Value, SelectedObservationKind)).OrderBy(item => item.PointId);
                     availableAppender.AddRange(getItems);
                 }
             }
@@ -120,7 +124,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                 {
                     foreach (var foresight in TPSMeasureForesightApplicationViewModel.Foresights)
                     {
-                        var id = foresight.TargetTechnicalPoint.Id.Value;
+                        var id = foresight.PointId();
 
                         // Foresights whose target id is null or empty are skipped, so they get no
                         // row in the chosen list.
@@ -147,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
             // row.
             BacksightGridViewModel = null;
 
-            var availableBacksightMeasurements = GetAvailableBacksightMeasurements(TPSInstrumentSetupViewModel, measureForesightWizardContext.SelectedTPSInstrumentSetup);
+            var availableBacksightMeasurements = GetAvailableBacksightMeasurements(TPSInstrumentSetupViewModel, measureForesightWizardContext.QueryCache);
 
             if (availableBacksightMeasurements != null)
             {
@@ -155,8 +159,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
                 if (backsightMeasurement != null)
                 {
-                    BacksightTechnicalPoint = backsightMeasurement.TargetTechnicalPoint;
-                    BacksightGridViewModel = new WizardForesightInfoGridViewModel(BacksightTechnicalPoint.Id().Value, availableBacksightMeasurements, SelectedObservationKind);
+                    BacksightTechnicalPoint = backsightMeasurement.TargetTechnicalPoint();
+                    BacksightGridViewModel = new WizardForesightInfoGridViewModel(BacksightTechnicalPoint.PointId(), availableBacksightMeasurements, SelectedObservationKind);
 
                     // This must run after the available rows are rebuilt above, because the face
                     // filter reads their measurements.
@@ -184,7 +188,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
                             SelectedObservationKind = ObservationKind.FaceOne;
                         }
 
+#if OTHER_DOMAIN_VERSION
                         Add(BacksightGridViewModel, true);
+#endif
                     }
                     else
                     {
@@ -209,7 +215,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
         private void UpdateTPSInstrumentSetup()
         {
-            measureForesightWizardContext.UpdateTPSInstrumentSetup(SelectTPSInstrumentSetupFlyoutViewModel.SelectedTPSInstrumentSetup);
+            measureForesightWizardContext.UpdateTPSInstrumentSetup(SelectTPSInstrumentSetupFlyoutViewModel.SelectedSetup as TPSInstrumentSetup);
 
             // The context must take the new setup before the rows are rebuilt, since the rebuild
             // reads its selected setup and query cache.
@@ -221,7 +227,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
             NotifyOfPropertyChange(nameof(ForesightGridViewModels));
 
-            NotifyOfPropertyChange(nameof(WindowTitle));
+            NotifyOfPropertyChange("WindowTitle");
         }
 
         private string ValidateForesightGridViewModels()

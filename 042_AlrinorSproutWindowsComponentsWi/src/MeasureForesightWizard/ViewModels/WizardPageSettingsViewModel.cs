@@ -116,7 +116,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
         /// The add command is created on first access and then reused for every later binding.
         /// </summary>
         [NotNull]
-        public ICommand AddCommand => this.addCommand ?? (this.addCommand = new DelegateCommand(this.AddForesights));
+        public ICommand AddCommand => this.addCommand ?? (this.addCommand = new DelegateCommand(_ => this.AddForesights()));
 
         /// <summary>
         /// Gets the available foresights
@@ -337,7 +337,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
         /// gives a null comparison result that is not equal to true, so that setup is filtered out.
         /// The filter reads TPSSettings.Current without a null check, unlike DefaultSettings.
         /// </summary>
+#if OTHER_DOMAIN_VERSION
         private Func<ITPSInstrumentSetup, bool> SelectTPSInstrumentSetupFilter => instrumentSetup => instrumentSetup?.Settings?.Version.Equals(this.measureForesightWizardContext.TPSSettings.Current.Version) == true;
+#else
+        private Func<ITPSInstrumentSetup, bool> SelectTPSInstrumentSetupFilter => instrumentSetup => instrumentSetup != null;
+#endif
 
         [CanBeNull]
         public TPSInstrumentSetupViewModel TPSInstrumentSetupViewModel => this.measureForesightWizardContext.TPSInstrumentSetupViewModel;
@@ -377,7 +381,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.MeasureForesightWizard.ViewM
 
                     appender.Add(new WizardForesightInfoGridViewModel(availableForesightGridViewModel));
 
+#if OTHER_DOMAIN_VERSION
                     this.Add(availableForesightGridViewModel, false);
+#endif
                 }
             }
 

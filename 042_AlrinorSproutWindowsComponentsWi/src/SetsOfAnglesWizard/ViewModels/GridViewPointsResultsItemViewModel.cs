@@ -241,11 +241,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 			HorizontalDistance = newTPSSetsOfAnglesTarget.Reduced.HorizontalDistance;
 			VerticalDistance = newTPSSetsOfAnglesTarget.Reduced.VerticalDistance;
 			SlopeDistance = newTPSSetsOfAnglesTarget.Reduced.SlopeDistance;
-			// The orientation is subtracted and the result passed through ToAngle in degrees; for
-			// example 10 - 350 = -340, which comes back in the normal angle range (20 if that
-			// range is 0 to 360).
+			// The orientation is subtracted and the result (radians, as every reduced value) is
+			// brought back into one full turn by ToAngle; for example 0.1 - 6.2 comes back as
+			// about 0.183.
 			HorizontalAngle =
-				Math.Units.UnitExtensions.ToAngle(newTPSSetsOfAnglesTarget.Reduced.HorizontalAngle - orientation, AngularUnit.Degree);
+				Math.Units.UnitExtensions.ToAngle(newTPSSetsOfAnglesTarget.Reduced.HorizontalAngle - orientation, AngularUnit.Radians);
 
 			VerticalAngle = newTPSSetsOfAnglesTarget.Reduced.VerticalAngle;
 			SdHorizontalDistance = newTPSSetsOfAnglesTarget.Reduced.SdHorizontalDistance;

@@ -11,7 +11,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
     /// <summary>
     /// Sets of angles target data for grid view
     /// </summary>
-    internal class GridViewSoaTargetItemViewModel : BaseViewModel
+    internal partial class GridViewSoaTargetItemViewModel : BaseViewModel
     {
         readonly ITPSSetsOfAnglesTarget _target;
         readonly string _targetId;
@@ -46,9 +46,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             _reducedSlopeDistance = _target.Reduced.SlopeDistance;
             // The count is taken once here. It changes only when TotalSets is set, not when the
             // target gains sets.
-            _totalSets = target.GetObservationSets().Count();
+            _totalSets = target.Observations.Count();
             _isFlagged = target.IsActive;
+#if OTHER_DOMAIN_VERSION
             _isTargetValid = !target.Setup.InstrumentHeight.IsDefined();
+#else
+            _isTargetValid = true;
+#endif
         }
 
         /// <summary>

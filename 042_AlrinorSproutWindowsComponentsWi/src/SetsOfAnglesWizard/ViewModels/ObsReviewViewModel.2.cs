@@ -115,7 +115,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
       ignoreMeasurementIsActivePropertyChanged = false;
       // The error for the use property is re-raised and validation rerun so that CanGoNext
       // reflects the new selection.
+#if OTHER_DOMAIN_VERSION
       NotifyOfErrorChange(GlobalResource.ReviewerClickUsePropertyErrorMessage);
+#endif
       ValidationContext.Validate();
     }
 
@@ -130,13 +132,15 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
       {
         // The target is activated before its row is refreshed, so the row shows the new state; it
         // also becomes the selected target.
-        SetsOfAngles.ActivateTarget(targetViewModel.Target);
+        SetsOfAngles.IncludeTarget(targetViewModel.Target);
         OnUpdateTargetInfo(targetViewModel, false, true);
         SelectedTarget = targetViewModel;
         Recalculate();
       }
 
+#if OTHER_DOMAIN_VERSION
       NotifyOfErrorChange(GlobalResource.ReviewerClickUsePropertyErrorMessage);
+#endif
       ValidationContext.Validate();
     }
 
@@ -229,7 +233,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 
       // The target is deactivated directly on the model, then its row is refreshed and it becomes
       // the selected target.
-      targetViewModel.Target.Deactivate();
+      TPSSetsOfAnglesNumerics.ExcludeTarget(targetViewModel.Target);
       OnUpdateTargetInfo(targetViewModel, false, true);
       SelectedTarget = targetViewModel;
       Recalculate();
@@ -246,19 +250,23 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
       if (SetsOfAngles == null)
       {
         isFinalized = false;
+#if OTHER_DOMAIN_VERSION
         FirePropertyChanged(GlobalResource.IsFinalizedRuleHelpText);
+#endif
         return;
       }
 
       // The finalized state is read before the observations and tolerances are refreshed from the
       // current calculation.
-      isFinalized = SetsOfAngles.IsFinalized;
+      isFinalized = SetsOfAngles.IsCalculated;
 
       UpdateObservations(canRefreshIsEnabled);
 
       OnUpdateTolerances();
 
+#if OTHER_DOMAIN_VERSION
       FirePropertyChanged(GlobalResource.IsFinalizedRuleHelpText);
+#endif
     }
 
     #endregion Public

@@ -35,7 +35,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 
          if (setsOfAnglesWizardContext.ItemsInSoa != null)
          {
-            useFaceTwo = GetFaceKind(setsOfAnglesWizardContext.SelectedFaceType);
+            useFaceTwo = GetFaceKind(setsOfAnglesWizardContext.SelectedType);
 
             bool canUpdate = CanUpdateMeasurements();
 
@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             }
             else if (canUpdate)
             {
-               SetsOfAngles.UseAllSets = useFaceTwo;
+               SetsOfAngles.UseFaceTwo = useFaceTwo;
                SetsOfAngles.Method = setsOfAnglesWizardContext.Method;
                SetsOfAngles.Update(tPSInstrumentMeasurements.Clone());
 
@@ -117,7 +117,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
       {
          // Settings are saved before the handlers are detached, so tolerance choices persist
          // across pages.
+#if OTHER_DOMAIN_VERSION
          TPSSettings.Save();
+#endif
 
          UnsubscribePropertyChanged();
 
@@ -142,7 +144,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
                {
                   if (meas.SetNr == setNr)
                   {
-                     meas.IsMarkedToDelete = true;
+                     meas.IsActive = true;
                   }
                }
             }
@@ -161,7 +163,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
          {
             foreach (TPSMeasurementInSoaViewModel meas in bcv.Where(obs => obs.SetNr == setNr))
             {
-               meas.IsMarkedToDelete = true;
+               meas.IsActive = true;
 
                if (!meas.Target.IsActive)
                {
@@ -246,6 +248,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             return null;
          }
 
+#if OTHER_DOMAIN_VERSION
          return ((SetsOfAngles)soa).Application.Targets
             .Where(targ => targ.Type != TPSSetsOfAnglesTargetType.Reference)
             .OrderBy(targ => targ.TimestampCreationUtc)
@@ -256,6 +259,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
                targ.IsActive,
                targ.IsObservable))
             .ToList();
+#else
+         return ((SetsOfAngles)soa).Application.Targets
+            .Select(targ => new GridViewSoaTargetItemViewModel(targ))
+            .ToList();
+#endif
       }
 
       /// <summary>
@@ -275,10 +283,16 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             return false;
          }
 
+#if OTHER_DOMAIN_VERSION
          List<string> previousTargetIds = TPSSetsOfAnglesApplication.Targets
             .Where(target => target.Type != TPSSetsOfAnglesTargetType.Reference)
             .Select(target => target.Id)
             .ToList();
+#else
+         List<string> previousTargetIds = TPSSetsOfAnglesApplication.Targets
+            .Select(target => target.PointId())
+            .ToList();
+#endif
          List<string> newTargetIds = setsOfAnglesWizardContext
             .ItemsInSoa
             .Select(item => item.PointId)
@@ -291,7 +305,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
          }
 
          if (SetsOfAngles.Method != setsOfAnglesWizardContext.Method
-             || SetsOfAngles.UseAllSets != GetFaceKind(setsOfAnglesWizardContext.SelectedFaceType)
+             || SetsOfAngles.UseFaceTwo != GetFaceKind(setsOfAnglesWizardContext.SelectedType)
              || previousTargetIds.Count != newTargetIds.Count)
          {
             return true;

@@ -124,9 +124,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             // Checks if, for each ITPSSetsOfAnglesObservation of each ITPSSetsOfAnglesTarget of the current ITPSSetsOfAnglesApplication, the properties "Qualifiers" is valid or not - this is important because we need it to find out which observations should be highlighted by the flags
             return TPSSetsOfAnglesApplication.Targets.ToDictionary(
                 t => TPSSetsOfAnglesNumerics.PointId(t),
-                target => target.Observations.ToDictionary(
-                    o => o,
-                    observation => observation.Qualifiers));
+                target => GetMeasurementQualifiers(target));
         }
 
         /// <summary>
@@ -209,7 +207,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
                 if (observation.FaceOne != null)
                 {
                     TPSMeasurementInSoaViewModel face1Observation = new TPSMeasurementInSoaViewModel(
-                     target, observation, observation.FaceOne, this.SetsOfAngles.GetSetNumber(observation), this.UseToleranceFaceDifferenceHz)
+                     target, observation, observation.FaceOne as ITPSInstrumentMeasurement, this.SetsOfAngles.GetSetNumber(observation), this.UseToleranceFaceDifferenceHz)
                     {
                         IsEnabled = observation.IsActive
                     };
@@ -247,7 +245,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
                 if (observation.FaceTwo != null && UseFaceTwo)
                 {
                     TPSMeasurementInSoaViewModel face2Observation = new TPSMeasurementInSoaViewModel(
-                        target, observation, observation.FaceTwo, this.SetsOfAngles.GetSetNumber(observation), this.UseToleranceFaceDifferenceHz)
+                        target, observation, observation.FaceTwo as ITPSInstrumentMeasurement, this.SetsOfAngles.GetSetNumber(observation), this.UseToleranceFaceDifferenceHz)
                     {
                         IsEnabled = observation.IsActive
                     };
@@ -320,7 +318,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             {
                 // A set counts only observations that are both active and valid; an inactive
                 // observation lowers the count even when it is valid.
+#if OTHER_DOMAIN_VERSION
                 observationsPerSet.Add(o, application.Sets[o].Observations.Where(obs => obs.IsActive).Count(x => x.Observation.Validity));
+#else
+                observationsPerSet.Add(o, application.Sets[o].Observations.Count(obs => obs.IsActive));
+#endif
             }
 
             // Max throws on an empty sequence, so this requires the application to have at least

@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 
             // An unused observation returns here with its flags unchanged, so flags it had before
             // being excluded stay as they were.
-            if (!tpsObservation.IsUsed)
+            if (!tpsObservation.IsActive)
             {
                 return;
             }

@@ -22,7 +22,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             }
             foreach (TPSMeasurementInSoaViewModel item in allObservations.SelectMany(m => m.Value))
             {
-                item.CanRefreshIsEnabled = canRefreshIsEnabled;
+                item.Refresh(canRefreshIsEnabled);
             }
             // Targets are refreshed after every measurement's flag is set, so each target reads
             // the final state.
@@ -37,11 +37,16 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
             ITPSSetsOfAnglesTarget target = targetItemViewModel.Target;
             // The distributed fixing vertical angle depends on UseFaceTwo, so this must run again
             // whenever that setting changes.
+#if OTHER_DOMAIN_VERSION
             targetItemViewModel.DistributedFixingVerticalAngle = TPSSetsOfAnglesNumerics.GetDistributedFixingVerticalAngle(target, UseFaceTwo);
             targetItemViewModel.ObservationsPerTarget = TPSSetsOfAnglesNumerics.CalculateObservationsPerTarget(target);
             targetItemViewModel.FaceTwo = target.FaceTwo;
+#else
+            targetItemViewModel.FaceTwo = TPSSetsOfAnglesNumerics.CountActiveFaceTwoMeasurements(target);
+#endif
             // Without a mean observation the reduced values are NaN, not zero, so the grid shows
             // no result instead of a false zero angle or distance.
+#if OTHER_DOMAIN_VERSION
             if (TPSSetsOfAnglesNumerics.GetMeanObservation(targetItemViewModel.Target) != null)
             {
                 targetItemViewModel.ReducedHorizontalAngle = TPSSetsOfAnglesNumerics.GetReducedHorizontalAngle(target);
@@ -54,6 +59,20 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
                 targetItemViewModel.ReducedVerticalAngle = double.NaN;
                 targetItemViewModel.ReducedSlopeDistance = double.NaN;
             }
+#else
+            if (target.Reduced != null)
+            {
+                targetItemViewModel.ReducedHorizontalAngle = target.Reduced.HorizontalAngle;
+                targetItemViewModel.ReducedVerticalAngle = target.Reduced.VerticalAngle;
+                targetItemViewModel.ReducedSlopeDistance = target.Reduced.SlopeDistance;
+            }
+            else
+            {
+                targetItemViewModel.ReducedHorizontalAngle = double.NaN;
+                targetItemViewModel.ReducedVerticalAngle = double.NaN;
+                targetItemViewModel.ReducedSlopeDistance = double.NaN;
+            }
+#endif
         }
 
         private string ValidateTargets()

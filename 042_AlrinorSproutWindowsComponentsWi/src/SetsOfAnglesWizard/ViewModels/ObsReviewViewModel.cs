@@ -37,7 +37,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
         /// Comes from the application state, while the fallbacks in the tolerance getters come from
         /// the wizard context's settings.
         /// </summary>
-        public TPSSettings DefaultTpsSettings => ApplicationStateManager.Current.TPSSettings.Current;
+        public TPSSettings DefaultTpsSettings => setsOfAnglesWizardContext.TPSSettings.Default;
 
         /// <summary>
         /// The page can always be left; nothing on it blocks moving on in the wizard.
@@ -357,7 +357,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
         /// Null when there is no SetsOfAngles, no application, or no parameter object of this type;
         /// the Use* properties guard against that.
         /// </summary>
-        private ITPSSetsOfAnglesParameter TPSSetsOfAnglesParameter => TPSSetsOfAnglesApplication?.GetParametersOrNull<ITPSSetsOfAnglesParameter>();
+        private ITPSSetsOfAnglesParameter TPSSetsOfAnglesParameter => TPSSetsOfAnglesApplication?.Parameter;
 
         /// <summary>
         /// Settings from the wizard context, used for the tolerance fallbacks when no SetsOfAngles

@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.SetsOfAnglesWizard.ViewModel
 
 			// The setups come from the active project at construction time, so setups recorded
 			// later will not appear on this page.
-			var p = this.parent.ViewModelService.Services<IDataService>().GetActiveProjectPerspective();
+			var p = (ProjectPerspective)this.parent.SetsOfAnglesWizardContext.Perspective;
 			var items = this.GetSetupsForWizard(p);
 
 			// The list must be filled before SetItemsForNodeViewModel and the station tables run,

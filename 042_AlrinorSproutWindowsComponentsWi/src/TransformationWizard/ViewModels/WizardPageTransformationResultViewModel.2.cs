@@ -617,11 +617,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
           // SelectedHeightScaleHeight setter's equality check and its recalculation are skipped
           // and only the single DetermineTransformation below runs.
           this.selectedHeightScaleHeight = this.selectedTransformationMethod == TransformationMethod.OneStep
-                                             ? !double.IsNaN(this.selectedHeightScalePoint.Height)
-                                               ? this.selectedHeightScalePoint.Height
+                                             ? !double.IsNaN(this.selectedHeightScalePoint.OrthometricHeight)
+                                               ? this.selectedHeightScalePoint.OrthometricHeight
                                                : 0
-                                             : !double.IsNaN(this.selectedHeightScalePoint.IPosition.Z) ?
-                                                        this.selectedHeightScalePoint.IPosition.Z : 0;
+                                             : !double.IsNaN(this.selectedHeightScalePoint.TechnicalPoint.Position.Z) ?
+                                                        this.selectedHeightScalePoint.TechnicalPoint.Position.Z : 0;
         }
 
         this.DetermineTransformation();

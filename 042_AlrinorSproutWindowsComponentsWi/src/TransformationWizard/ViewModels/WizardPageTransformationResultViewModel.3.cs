@@ -246,15 +246,21 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
         public override IEnumerable<ValidationRuleContainer> GetValidationRules()
         {
+#if OTHER_DOMAIN_VERSION
             var resourceProvider = WizardResourceProvider.Instance;
+#endif
 
             #region ValidationRule for CoordinateSystemName
 
             // The name must be 1 to 256 characters long. An empty name fails, so Next is blocked
             // until a name is entered.
+#if OTHER_DOMAIN_VERSION
             var coordinateSystemNameValidationRuleValidateCoordinateSystemName = new ValidationRuleContainer("CoordinateSystemName", new StringLengthValidationRule(this.CoordinateSystemName, 1, 256, resourceProvider.WizardTransformationResult_CoordinateSystemNameRuleCaption, resourceProvider.WizardTransformationResult_CoordinateSystemNameRuleValidateCoordinateSystemName));
 
             yield return coordinateSystemNameValidationRuleValidateCoordinateSystemName;
+#else
+            yield break;
+#endif
 
             #endregion
         }
@@ -347,7 +353,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                             }
 
                             return false;
+#if OTHER_DOMAIN_VERSION
                         }, item => WizardResourceProvider.Instance.ScaleDeterminationKind(item.ToString(), ScaleDeterminationKind.Empty, (ScaleDeterminationKind)item), value => value.ToString());
+#else
+                        }, item => item.ToString(), value => value.ToString());
+#endif
 
                     // Only a local coordinate system can be created by a quick ground
                     // transformation.

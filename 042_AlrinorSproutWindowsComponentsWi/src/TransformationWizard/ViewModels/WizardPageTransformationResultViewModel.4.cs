@@ -42,11 +42,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                                                            =
                                                                            HeightKind
                                                                                .Ellipsoidal,
-                                                                       GeodeticDatumKind
+                                                                       GeodeticDatum
                                                                            =
                                                                            GeodeticDatumKind
                                                                                .WGS84,
-                                                                       CoordinateSystemKind =
+                                                                       CoordinateSystem =
                                                                            this.selectedCoordinateSystemKind
                                                                    },
                                                            Dimension =

@@ -24,7 +24,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
         {
             if (ProjectPointPickerViewModelSourceA.SelectedPointViewModels.Count > 0)
             {
-                List<ITechnicalPoint> points = ProjectPointPickerViewModelSourceA.SelectedPointViewModels.Select((NodeViewModel<ExtendedTechnicalPointGridViewModel> pointViewModel) => pointViewModel.GetTechnicalPoints().First()).ToList();
+                List<ITechnicalPoint> points = ProjectPointPickerViewModelSourceA.SelectedPointViewModels.Select((NodeViewModel<ExtendedTechnicalPointGridViewModel> pointViewModel) => pointViewModel.Value.TechnicalPoint).ToList();
                 // A null result means no pairing was possible; the method then returns before the
                 // transformation is determined again or the view refreshed.
                 IList<KeyValuePair<ITechnicalPoint, ITechnicalPoint>> technicalPoints = ProjectPointPickerViewModelSourceB.GetTechnicalPoints(points);
@@ -45,7 +45,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             }
             else if (ProjectPointPickerViewModelSourceB.SelectedPointViewModels.Count > 0)
             {
-                List<ITechnicalPoint> points2 = ProjectPointPickerViewModelSourceB.SelectedPointViewModels.Select((NodeViewModel<ExtendedTechnicalPointGridViewModel> pointViewModel) => pointViewModel.GetTechnicalPoints().First()).ToList();
+                List<ITechnicalPoint> points2 = ProjectPointPickerViewModelSourceB.SelectedPointViewModels.Select((NodeViewModel<ExtendedTechnicalPointGridViewModel> pointViewModel) => pointViewModel.Value.TechnicalPoint).ToList();
                 // Here the lookup runs from B into A, so the key is the source B point.
                 IList<KeyValuePair<ITechnicalPoint, ITechnicalPoint>> technicalPoints2 = ProjectPointPickerViewModelSourceA.GetTechnicalPoints(points2);
                 if (technicalPoints2 == null)
@@ -65,7 +65,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             {
                 // Only children of the grid node type are taken; other children of the points node
                 // are skipped.
-                List<ITechnicalPoint> points3 = ProjectPointPickerViewModelSourceA.PointsNode.Children.ToList().OfType<NodeViewModel<ExtendedTechnicalPointGridViewModel>>().Select((NodeViewModel<ExtendedTechnicalPointGridViewModel> pointViewModel) => pointViewModel.GetTechnicalPoints().First()).ToList();
+                List<ITechnicalPoint> points3 = ProjectPointPickerViewModelSourceA.PointsNode.Children.ToList().OfType<NodeViewModel<ExtendedTechnicalPointGridViewModel>>().Select((NodeViewModel<ExtendedTechnicalPointGridViewModel> pointViewModel) => pointViewModel.Value.TechnicalPoint).ToList();
                 IList<KeyValuePair<ITechnicalPoint, ITechnicalPoint>> technicalPoints3 = ProjectPointPickerViewModelSourceB.GetTechnicalPoints(points3);
                 if (technicalPoints3 == null)
                 {
@@ -86,12 +86,13 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 
         public override bool CanGoNext()
         {
-            ValidationContextExtensions.UpdateValidationContext(base.ValidationContext);
+            base.ValidationContext.Validate();
             return !base.ValidationContext.HasAnyErrors;
         }
 
         public override IEnumerable<ValidationRuleContainer> GetValidationRules()
         {
+#if OTHER_DOMAIN_VERSION
             if (TransformationSource == TransformationSource.Control)
             {
                 // Only checked when control points are the source; at least two points and a
@@ -108,6 +109,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     return (controlPoints >= 2 && controlPoints <= 4) ? new ValidationRuleResult("MaxCPts", ValidationResultSeverity.Information) : new ValidationRuleResult("MaxCPts", ValidationResultSeverity.Warning);
                 });
             }
+#else
+            yield break;
+#endif
         }
     }
 }

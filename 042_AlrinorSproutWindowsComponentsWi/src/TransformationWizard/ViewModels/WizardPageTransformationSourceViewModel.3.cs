@@ -25,7 +25,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 		protected override void OnActivate()
 		{
 			base.OnActivate();
-			ValidationContext.Clear();
+			ValidationContext.ClearValidationsOfRoot(this);
 
 			ProjectPointPickerViewModelSourceA.Activate(null, false);
 			ProjectPointPickerViewModelSourceB.Activate(null, false);
@@ -80,8 +80,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 				var cscsModel = (ICscsModel)TransformationWizardContext.TransformationSettings.SelectedCscsModel;
 				// hasCartesianShiftsCscsModel is only set when a real model is present. With the
 				// empty model, it keeps the value from the previous activation.
+#if OTHER_DOMAIN_VERSION
 				if (!object.Equals(cscsModel, TransformationWizardContext.EmptyCscsModel))
 					hasCartesianShiftsCscsModel = cscsModel.Kind == CscsModelKind.CartesianShifts;
+#endif
 			}
 
 			// These handlers are removed again in OnDeactivate. The pair keeps the subscription
@@ -117,9 +119,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
 								controlPointPairViewModel, string.Empty);
 							// The geodetic height type hides the value ElevationKind.Height and
 							// shows every other value.
+#if OTHER_DOMAIN_VERSION
 							controlPointPairGridViewModel.GeodeticHeightType.DisplayPredicate =
 								objectValue => !(objectValue is ElevationKind etKind &&
 												   etKind == ElevationKind.Height);
+#endif
 
 							controlPointPairGridViewModel.PropertyChanged += OnControlPointUsageChanged;
 							pGridViewModels.Add(controlPointPairGridViewModel);

@@ -138,7 +138,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             {
                 // Only a null or empty name triggers the database lookup; a whitespace name skips
                 // it and is then rejected by the next check.
+#if OTHER_DOMAIN_VERSION
                 localFileName = TransformationDatabase.FindLocalFileName(cscsModel);
+#endif
             }
 
             if (string.IsNullOrWhiteSpace(localFileName))
@@ -170,7 +172,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             {
                 // Same lookup rule as for the CSCS model: only a null or empty file name is looked
                 // up in the database.
+#if OTHER_DOMAIN_VERSION
                 geoidFileName = TransformationDatabase.FindGeoidFile(geoidModel);
+#endif
             }
 
             if (string.IsNullOrWhiteSpace(geoidFileName))
@@ -217,7 +221,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             {
                 // The source position is converted in place, so the source technical point itself
                 // ends up in WGS84 cartesian.
+#if OTHER_DOMAIN_VERSION
                 sourcePosition.ConvertToWGS84Cartesian();
+#else
+                sourcePosition.ConvertWGS84EllipsoidalToCartesian();
+#endif
             }
 
             var controlPointSource = new ControlPoint(sourceTechnicalPoint);
@@ -240,7 +248,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             if (this.SelectedTransformationMethod == TransformationMethod.Classical3D &&
                 this.TransformationWizardContext.UseOnePointLocalizationMethod &&
                 this.TransformationWizardContext.TransformationSettings is TransformationSettingsClassical3DViewModel settingsViewModel &&
-                settingsViewModel.HeightSource == HeightSourceKind.WGS84 &&
+                settingsViewModel.SelectedHeightSourceKind == HeightSourceKind.WGS84 &&
                 !double.IsNaN(sourceHeight) &&
                 controlPointDestination.Position.HasZ())
             {
@@ -258,12 +266,14 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             controlPointPair.SourcePoint = controlPointSource;
             controlPointPair.DestinationPoint = controlPointDestination;
 
+#if OTHER_DOMAIN_VERSION
             controlPointPair.Deviation = IntersectionPointList.NoDeviationInLocal;
+#endif
 
             // Outside Classical3D, a destination without a height of the selected kind can only
             // serve as a target; otherwise the pair starts as transformed.
             if (this.SelectedTransformationMethod != TransformationMethod.Classical3D &&
-                !(destinationTechnicalPoint.HasZ() && destinationTechnicalPoint.Height.HeightKind == this.selectedHeightKind))
+                !(destinationTechnicalPoint.HasZ() && destinationTechnicalPoint.Position.CRS.HeightKind == this.selectedHeightKind))
             {
                 controlPointPair.ControlPointUsage = ControlPointUsage.Target;
             }
@@ -348,7 +358,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
             this.NotifyOfErrorChange(nameof(WizardPageTransformationSourceViewModel.ControlPointPairGridViewModels));
 
             this.ValidationContext.DisableValidation();
+#if OTHER_DOMAIN_VERSION
             this.OnValidationChangedRaiseProgress();
+#endif
         }
 
         /// <summary>

@@ -224,7 +224,9 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                                         Projection = projection,
                                         GeoidModel = geoidModel,
                                         CscsModel = cscsModel,
+#if OTHER_DOMAIN_VERSION
                                         Kind = TransformationSetKind.IndirectToFixedSet
+#endif
                                     };
 
             this.transformationSetEvaluator = new TransformationSetEvaluator(transformationSet);

@@ -87,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     if (!TransformationWizardContext.UseOnePointLocalizationMethod)
                         isTransformationDetermined = transformationDetermination.TryDetermineClassical3D(
                             controlPointPairs,
-                            TransformationWizardContext.TransformationParamViewModel.DeterminationMethod,
+                            TransformationWizardContext.TransformationCalculationOptions,
                             TransformationWizardContext.TransformationSettings.SelectedEllipsoid,
                             projection,
                             destinationGeoidModel,
@@ -119,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                         destinationPosition.X = double.NaN;
                         destinationPosition.Y = double.NaN;
                         destinationPosition.Z = double.NaN;
-                        controlPointPair.DestinationResidual = Residual.Empty;
+                        controlPointPair.DestinationResidual = Alrinor.Sprout.Math.Vector3D.NaN;
                     }
 
                     break;
@@ -127,7 +127,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     if (!TransformationWizardContext.UseOnePointLocalizationMethod)
                         isTransformationDetermined = transformationDetermination.TryDetermineOneStep(
                             controlPointPairs,
-                            TransformationWizardContext.TransformationParamViewModel.DeterminationMethod,
+                            TransformationWizardContext.TransformationCalculationOptions,
                             TransformationWizardContext.TransformationSettings.AverageHeightMode == AverageHeightMode.Plane,
                             destinationGeoidModel,
                             TransformationWizardContext.TransformationParamViewModel as IOnestep);
@@ -137,10 +137,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                             new RotationDeterminationParam() { Kind = RotationDeterminationKind.HorizontalOffsetScale },
                             new ScaleDeterminationParam()
                             {
-                                ReferenceScale = new ScaleDeterminationParam()
+                                HeightScaleDeterminationParam = new ScaleDeterminationParam()
                                 {
                                     Kind = ScaleDeterminationKind.PointScale,
+#if OTHER_DOMAIN_VERSION
                                     Point = (controlPointPairs.FirstOrDefault()?.SourcePoint).GetTechnicalPoint()
+#endif
                                 }
                             },
                             destinationGeoidModel,
@@ -150,7 +152,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                     if (!TransformationWizardContext.UseOnePointLocalizationMethod)
                         isTransformationDetermined = transformationDetermination.TryDetermineTwoStep(
                             controlPointPairs,
-                            TransformationWizardContext.TransformationParamViewModel.DeterminationMethod,
+                            TransformationWizardContext.TransformationCalculationOptions,
                             TransformationWizardContext.TransformationSettings.AverageHeightMode == AverageHeightMode.Plane,
                             destinationGeoidModel,
                             TransformationWizardContext.TransformationParamViewModel as Alrinor.Sprout.Dom.CoordinateSystems.Transformations.ITwostep);
@@ -163,15 +165,19 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
                             {
                                 Kind = Geomatics.Contracts.CoordinateSystems.ScaleDeterminationKind.Specify,
                                 Scale = 1,
-                                ProjectionScale = new ScaleDeterminationParam()
+                                GridScaleDeterminationParam = new ScaleDeterminationParam()
                                 {
                                     Kind = Geomatics.Contracts.CoordinateSystems.ScaleDeterminationKind.PointScale,
+#if OTHER_DOMAIN_VERSION
                                     Point = (controlPointPairs.FirstOrDefault()?.DestinationPoint).GetTechnicalPoint()
+#endif
                                 },
-                                ReferenceScale = new ScaleDeterminationParam()
+                                HeightScaleDeterminationParam = new ScaleDeterminationParam()
                                 {
                                     Kind = Geomatics.Contracts.CoordinateSystems.ScaleDeterminationKind.PointScale,
+#if OTHER_DOMAIN_VERSION
                                     Point = (controlPointPairs.FirstOrDefault()?.DestinationPoint).GetTechnicalPoint()
+#endif
                                 }
                             },
                             destinationGeoidModel,
@@ -193,8 +199,8 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
         {
             foreach (var grid in ControlPointPairGridViewModels)
             {
-                grid.RaisePropertyChangedOnTabsAndResiduals();
-                grid.RaisePropertyChangedOnGridView();
+                grid.UpdateResidualsControlPointPair();
+                grid.Refresh();
             }
         }
 

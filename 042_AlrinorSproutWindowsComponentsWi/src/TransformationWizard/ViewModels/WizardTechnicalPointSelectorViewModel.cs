@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TransformationWizard.ViewMod
     /// The view model for technical point selector for transformation wizard.
     /// It adds additional UI elements to enable the projection selection.
     /// </summary>
-    public sealed class WizardTechnicalPointSelectorViewModel : TechnicalPointSelectorViewModel
+    public sealed partial class WizardTechnicalPointSelectorViewModel : TechnicalPointSelectorViewModel
     {
         #region Private Fields
 

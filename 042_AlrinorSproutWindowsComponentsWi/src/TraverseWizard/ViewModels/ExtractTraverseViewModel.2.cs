@@ -390,7 +390,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         }
         else
         {
-          this.StartPointRepresentation = this.startPoint?.RepresentationFor(this.parent.Perspective);
+          this.StartPointRepresentation = this.startPoint == null ? null : this.parent.Perspective.RepresentationProvider.GetRepresentation(this.startPoint);
         }
 
         this.NotifyOfPropertyChange(() => this.StartPointRoleLabel);

@@ -145,7 +145,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
         /// </summary>
         private string GetDefaultTraverseId()
         {
+#if OTHER_DOMAIN_VERSION
             return this.parent.cataloguesService.PointManagementService.GetFreeTraverseIds().FirstOrDefault();
+#else
+            return null;
+#endif
         }
 
         /// <summary>

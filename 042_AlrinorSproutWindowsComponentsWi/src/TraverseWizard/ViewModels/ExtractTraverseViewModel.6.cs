@@ -75,8 +75,10 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
       {
         // The appender rebuilds the whole list from CurrentTraverseSetups rather than patching it.
         appender.Clear();
+#if OTHER_DOMAIN_VERSION
         foreach (ITPSTraverseSetup currentTraverseSetup in CurrentTraverseSetups)
           appender.Add(this.CreateTPSTraverseSetupSproutHierarchicalItemViewModel((IModel) this.parent.CurrentProject, (IDomainObject) currentTraverseSetup, this.parent.CurrentProject.GetContextAwareInstrumentSetup(currentTraverseSetup.InstrumentSetup)));
+#endif
       }
       if (CurrentTraverseSetupViewModels != null && CurrentTraverseSetupViewModels.Count > 0)
         SelectedTarget = CurrentTraverseSetupViewModels[CurrentTraverseSetupViewModels.Count - 1];

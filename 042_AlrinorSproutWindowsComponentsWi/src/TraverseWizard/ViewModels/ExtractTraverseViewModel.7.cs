@@ -126,7 +126,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             // Only TPS measurement points without the orientation-target flag survive, sorted by
             // point id.
             EndTargetPoints = tempList.Where(p =>
-                 (!(p.PointRole.HasFlag(PointRole.TpsOrientationTarget)) && p.PointType == TechnicalPointTypes.TpsMeasurementPoint) && (p.PointRole & PointRole.TpsOrientationTarget) != PointRole.TpsOrientationTarget).OrderBy(p => p.PointId()).ToList();
+                 (!(p.PointRole.HasFlag(PointRole.TpsOrientationTarget)) && p.IsTpsMeasured()) && (p.PointRole & PointRole.TpsOrientationTarget) != PointRole.TpsOrientationTarget).OrderBy(p => p.PointId()).ToList();
 
             ITechnicalPoint selectedEndTargetPoint = null;
 

@@ -76,7 +76,7 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     {
                         var technicalPoint = (ITechnicalPoint)setupObservation.TargetTechnicalPoint();
                         bestTechnicalPoints.Add(
-                            this.parent.GetHighestPoint(technicalPoint ?? setupObservation.ReferencePoint));
+                            this.parent.GetHighestPoint(technicalPoint ?? setupObservation.TargetSource));
                     }
                 }
             }
@@ -151,9 +151,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             // current perspective. While no start point is chosen, only a point with a null id is
             // excluded.
             return tp.PointId() != excludedPoint &&
-                   tp.HasXY() &&
-                   tp.MatchesPerspective(parent.Perspective) &&
-                   tp.IsActiveInPerspective(parent.Perspective);
+                   tp.HasXY()
+#if OTHER_DOMAIN_VERSION
+                   && tp.MatchesPerspective(parent.Perspective) &&
+                   tp.IsActiveInPerspective(parent.Perspective)
+#endif
+                   ;
         }
 
         private bool ValidateMissingEndPoint(ITechnicalPoint tp)
@@ -165,18 +168,24 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             // Membership in EndTargetPoints is checked by reference identity of the abstract
             // point, not by name, so an equal but separate instance fails.
             return EndTargetPoints.Any(etp => object.ReferenceEquals(etp.AbstractPoint, exludedPoint.AbstractPoint)) &&
-                   exludedPoint.HasXY() &&
-                   exludedPoint.MatchesPerspective(parent.Perspective) &&
-                   exludedPoint.IsActiveInPerspective(parent.Perspective);
+                   exludedPoint.HasXY()
+#if OTHER_DOMAIN_VERSION
+                   && exludedPoint.MatchesPerspective(parent.Perspective) &&
+                   exludedPoint.IsActiveInPerspective(parent.Perspective)
+#endif
+                   ;
         }
 
         private bool ValidateStartPoint(ITechnicalPoint tp)
         {
             var excludedPoint = EndPoint;
             return tp.PointId() != excludedPoint?.PointId() &&
-                   tp.HasXY() &&
-                   tp.MatchesPerspective(parent.Perspective) &&
-                   tp.IsActiveInPerspective(parent.Perspective);
+                   tp.HasXY()
+#if OTHER_DOMAIN_VERSION
+                   && tp.MatchesPerspective(parent.Perspective) &&
+                   tp.IsActiveInPerspective(parent.Perspective)
+#endif
+                   ;
         }
 
         private bool ValidateStartTargetPoint(ITechnicalPoint tp)
@@ -184,9 +193,12 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
             // As with end targets, the abstract point must be the same instance held in
             // StartTargetPoints.
             if (StartTargetPoints.Any(stp => object.ReferenceEquals(stp.AbstractPoint, tp.AbstractPoint)) &&
-                tp.HasXY() &&
-                tp.MatchesPerspective(parent.Perspective) &&
-                tp.IsActiveInPerspective(parent.Perspective))
+                tp.HasXY()
+#if OTHER_DOMAIN_VERSION
+                && tp.MatchesPerspective(parent.Perspective) &&
+                tp.IsActiveInPerspective(parent.Perspective)
+#endif
+                )
                 return true;
 
             return false;

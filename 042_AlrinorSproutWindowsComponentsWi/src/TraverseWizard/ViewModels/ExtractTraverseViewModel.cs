@@ -295,7 +295,11 @@ namespace Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels
                     // The abstract point is taken from CopyRecentTechnicalPoint rather than from
                     // the point itself. When the end point is cleared, the abstract point, id and
                     // role all follow it back to null, empty and None.
+#if OTHER_DOMAIN_VERSION
                     EndAbstractPoint = this.endPoint?.CopyRecentTechnicalPoint()?.AbstractPoint;
+#else
+                    EndAbstractPoint = this.endPoint?.AbstractPoint;
+#endif
 
                     EndPointId = this.endPoint?.PointId() ?? string.Empty;
 

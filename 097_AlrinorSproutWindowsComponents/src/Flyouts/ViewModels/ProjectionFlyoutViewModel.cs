@@ -25,6 +25,24 @@ namespace Alrinor.Sprout.Windows.Components.Flyouts.ViewModels
         
         #endregion
 
+        /// <summary>
+        /// Initializes a new instance showing <paramref name="projection"/>, with the units of the document.
+        /// </summary>
+        public ProjectionFlyoutViewModel(IProjection projection, IDocumentContext documentContext)
+        {
+            this.documentContext = documentContext;
+            this.Update(projection);
+        }
+
+        /// <summary>
+        /// Initializes a new instance showing the projection built from a name and its parameters (see Update), with the units of the document.
+        /// </summary>
+        public ProjectionFlyoutViewModel(string projectionName, IProjectionParam projectionParam, IDocumentContext documentContext)
+        {
+            this.documentContext = documentContext;
+            this.Update(projectionName, projectionParam);
+        }
+
         #region Publıc
 
         /// <summary>
