@@ -5,6 +5,8 @@ using Xunit;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
 {
+    using Workspace = Alrinor.Sprout.Windows.Components.Tests.Workspace;
+
     /// <summary>
     /// The station setup and sets of angles wizards need the TPS processing licence: without one they do not open.
     /// </summary>

@@ -12,6 +12,8 @@ using Xunit;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
 {
+    using Workspace = Alrinor.Sprout.Windows.Components.Tests.Workspace;
+
     public sealed class SetsOfAnglesWizardTests : System.IDisposable
     {
         readonly Workspace workspace = new Workspace();

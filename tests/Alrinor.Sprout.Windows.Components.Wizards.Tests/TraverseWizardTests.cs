@@ -3,10 +3,13 @@ using Alrinor.Sprout.Dom.Tps;
 using Alrinor.Sprout.Dom.Tps.Applications;
 using Alrinor.Sprout.Geometry.Contracts;
 using Alrinor.Sprout.Windows.Components.Wizards.TraverseWizard.ViewModels;
+using Alrinor.Sprout.Windows.Components.Tests;
 using Xunit;
 
 namespace Alrinor.Sprout.Windows.Components.Wizards.Tests
 {
+    using Workspace = Alrinor.Sprout.Windows.Components.Tests.Workspace;
+
     public sealed class TraverseWizardTests : System.IDisposable
     {
         readonly Workspace workspace = new Workspace();
