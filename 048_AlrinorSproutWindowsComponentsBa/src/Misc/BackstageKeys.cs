@@ -12,6 +12,19 @@ namespace Alrinor.Sprout.Windows.Components.Backstage
         public const string FeatureCodingParameters_32x32 = nameof(FeatureCodingParameters_32x32);
     }
 
+    /// <summary>Image keys of the tools menu.</summary>
+    internal static class LitImagesKeys
+    {
+        public const string ImageTool = nameof(ImageTool);
+    }
+
+    /// <summary>Application command keys the backstage invokes (registered by the part that owns the command).</summary>
+    internal static class KeyToBeDefined
+    {
+        /// <summary>Registered by 042 (Components.Wizards).</summary>
+        public const string OpenGeoreferencingWizard = nameof(OpenGeoreferencingWizard);
+    }
+
     /// <summary>Image keys of the project info and settings pages.</summary>
     internal static class InfoSettingsSymbols
     {
@@ -42,8 +55,28 @@ namespace Alrinor.Sprout.Windows.Components.Backstage
             return new string(text.Select(c => invalid.Contains(c) ? replacement : c).ToArray());
         }
 
+        /// <summary>The setting under the key, or the default when the key is not set.</summary>
+        public static string GetValueOrDefault(this System.Collections.Specialized.NameValueCollection settings, string key, string defaultValue) => settings[key] ?? defaultValue;
+
         /// <summary>Whether two entity ids name the same entity (ids compare ordinally).</summary>
         public static bool IsIdentical(this string id, string otherId) => string.Equals(id, otherId, StringComparison.Ordinal);
 
+        /// <summary>Whether the node or view model carries the given entity id (a null one never does).</summary>
+        public static bool IsIdentical(this Alrinor.Sprout.Model.Identifyable identifyable, string id) => identifyable != null && identifyable.Id.IsIdentical(id);
+
+    }
+}
+
+namespace Alrinor.Sprout.Workspace.Components
+{
+    /// <summary>
+    /// Station label characters of the German chainage (Kilometrierung) choices that the infrastructure
+    /// settings page offers besides its plain letters; the key's words stand as the text.
+    /// </summary>
+    internal static class PointOfInterestAbbreviations
+    {
+        public const string KileometrierungRefPoint = nameof(KileometrierungRefPoint);
+
+        public const string KileometrierungMasstab = nameof(KileometrierungMasstab);
     }
 }

@@ -8,19 +8,19 @@ namespace Alrinor.Sprout.Windows.Components.Backstage
     {
         public static string CurrentUserName => Environment.UserName;
 
-        public static string CurrentUserEmail => ReadUserPrincipal(p => p.EmailAddress);
+        public static string CurrentUserEmail => ReadUserPrincipal(() => UserPrincipal.Current?.EmailAddress);
 
-        public static string CurrentUserPhoneNumber => ReadUserPrincipal(p => p.VoiceTelephoneNumber);
+        public static string CurrentUserPhoneNumber => ReadUserPrincipal(() => UserPrincipal.Current?.VoiceTelephoneNumber);
 
         /// <summary>
-        /// A directory value of the current user; empty when the machine is not in a domain or the directory can't be reached.
+        /// A directory value of the current user; empty when the machine is not in a domain, the directory can't be reached
+        /// or the directory library is missing (the lambda that names it is compiled only inside the try).
         /// </summary>
-        private static string ReadUserPrincipal(Func<UserPrincipal, string> read)
+        private static string ReadUserPrincipal(Func<string> read)
         {
             try
             {
-                var principal = UserPrincipal.Current;
-                return principal == null ? string.Empty : read(principal) ?? string.Empty;
+                return read() ?? string.Empty;
             }
             catch (Exception)
             {

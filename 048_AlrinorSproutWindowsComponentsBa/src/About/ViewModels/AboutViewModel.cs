@@ -481,7 +481,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.About.ViewModels
             else
             {
                 // Show the application version
-                var version = System.Reflection.Assembly.GetAssembly(typeof(Licensing.Output.IFeatureLicense)).GetName()
+                var version = System.Reflection.Assembly.GetAssembly(typeof(Licensing.LicenseSettings)).GetName()
                     .Version;
 
                 // When no update info is available, an entry is built from the licensing assembly
@@ -538,6 +538,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.About.ViewModels
             // becomes the prefix followed by "host".
             this.floatingServer = this.floatingServer.Trim();
 
+#if OTHER_DOMAIN_VERSION
             if (string.Equals(this.floatingServer, LicenseSettings.TrustedFloatingServerPrefix))
             {
                 this.floatingServer = LicenseSettings.UnsetFloatingServerValue;
@@ -549,6 +550,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.About.ViewModels
                     this.floatingServer = string.Concat(LicenseSettings.TrustedFloatingServerPrefix, this.floatingServer);
                 }
             }
+#endif
 
             this.NotifyOfPropertyChange(() => this.FloatingServer);
 
@@ -567,7 +569,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.About.ViewModels
 
             // Get the application build number
             
-            var assembly = typeof(Licensing.Output.IFeatureLicense).Assembly;
+            var assembly = typeof(Licensing.LicenseSettings).Assembly;
             var version = assembly.GetName()
                 .Version;
 
@@ -674,7 +676,9 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.About.ViewModels
             {
                 // With no entitlement ids at all, the licensing "unknown" text is shown instead of
                 // an empty string.
+#if OTHER_DOMAIN_VERSION
                 this.Entitlements = Licensing.Output.Constants.UnknownFeatureValue;
+#endif
             }
 
             // Clearing IsLoading re-enables the license server command through its own

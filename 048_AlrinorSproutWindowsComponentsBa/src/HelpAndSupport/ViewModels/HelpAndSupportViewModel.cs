@@ -177,7 +177,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.HelpAndSupport.ViewModels
             {
                 // The full bundle set is kept in the field so EnsureServiceData can tell a
                 // completed fetch from one that never finished.
-                tutorialData = await this.localizationRepository.GetBundlesAsync();
+                tutorialData = await this.localizationRepository.GetBundlesAsync(null, true, System.Threading.CancellationToken.None);
 
                 IEnumerable<DataBundle> videoBundle = this.tutorialData.Where(c => c.Name == Constants.TutorialBundle);
                 // A fresh list replaces the old one rather than being cleared, and the binding

@@ -142,12 +142,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalCompoundCurve, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.CC, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalCompoundCurve, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalCompoundCurve");
+				this.SetAbbreviation(PointOfInterest.CC, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalCompoundCurve");
 			}
 		}
 
@@ -155,12 +155,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalCurveToSpiral, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.CS, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalCurveToSpiral, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalCurveToSpiral");
+				this.SetAbbreviation(PointOfInterest.CS, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalCurveToSpiral");
 			}
 		}
 
@@ -168,12 +168,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalPointOfBeginning, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.POB, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalPointOfBeginning, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalPointOfBegining");
+				this.SetAbbreviation(PointOfInterest.POB, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalPointOfBegining");
 			}
 		}
 
@@ -181,12 +181,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalPointOfCurvature, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.PC, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalPointOfCurvature, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalPointOfCurvature");
+				this.SetAbbreviation(PointOfInterest.PC, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalPointOfCurvature");
 			}
 		}
 
@@ -194,12 +194,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalPointOfEnding, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.POE, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalPointOfEnding, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalPointOfEnding");
+				this.SetAbbreviation(PointOfInterest.POE, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalPointOfEnding");
 			}
 		}
 
@@ -207,12 +207,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalPointOfIntersection, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.PI, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalPointOfIntersection, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalPointOfIntersection");
+				this.SetAbbreviation(PointOfInterest.PI, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalPointOfIntersection");
 			}
 		}
 
@@ -220,12 +220,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalPointOfTangency, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.PT, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalPointOfTangency, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalPointOfTangency");
+				this.SetAbbreviation(PointOfInterest.PT, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalPointOfTangency");
 			}
 		}
 
@@ -233,12 +233,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalRadiusPoint, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.RP, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalRadiusPoint, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalRadiusPoint");
+				this.SetAbbreviation(PointOfInterest.RP, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalRadiusPoint");
 			}
 		}
 
@@ -246,12 +246,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalReverseCurve, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.RC, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalReverseCurve, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalReverseCurve");
+				this.SetAbbreviation(PointOfInterest.RC, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalReverseCurve");
 			}
 		}
 
@@ -259,12 +259,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalSpiralToCurve, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.SC, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalSpiralToCurve, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalSpiralToCurve");
+				this.SetAbbreviation(PointOfInterest.SC, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalSpiralToCurve");
 			}
 		}
 
@@ -272,12 +272,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalSpiralToSpiral, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.SS, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalSpiralToSpiral, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalSpiralToSpiral");
+				this.SetAbbreviation(PointOfInterest.SS, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalSpiralToSpiral");
 			}
 		}
 
@@ -285,12 +285,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalSpiralToTangent, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.ST, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalSpiralToTangent, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalSpiralToTangent");
+				this.SetAbbreviation(PointOfInterest.ST, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalSpiralToTangent");
 			}
 		}
 
@@ -298,12 +298,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.HorizontalTangentToSpiral, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.TS, this.infrastructureSettings.Value.HorizontalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.HorizontalTangentToSpiral, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalTangentToSpiral");
+				this.SetAbbreviation(PointOfInterest.TS, value, this.infrastructureSettings.Value.HorizontalPointsOfInterest, InfrastructureSettings.GetDefaultHorizontalPointOfInterestAbbreviation, "HorizontalTangentToSpiral");
 			}
 		}
 
@@ -566,12 +566,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.VerticalHighPoint, this.infrastructureSettings.Value.VerticalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.HP, this.infrastructureSettings.Value.VerticalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.VerticalHighPoint, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalHighPoint");
+				this.SetAbbreviation(PointOfInterest.HP, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalHighPoint");
 			}
 		}
 
@@ -579,12 +579,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.VerticalLowPoint, this.infrastructureSettings.Value.VerticalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.LP, this.infrastructureSettings.Value.VerticalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.VerticalLowPoint, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalLowPoint");
+				this.SetAbbreviation(PointOfInterest.LP, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalLowPoint");
 			}
 		}
 
@@ -592,12 +592,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.VerticalPointOfBeginning, this.infrastructureSettings.Value.VerticalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.POB, this.infrastructureSettings.Value.VerticalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.VerticalPointOfBeginning, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfBeginning");
+				this.SetAbbreviation(PointOfInterest.POB, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfBeginning");
 			}
 		}
 
@@ -605,12 +605,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.VerticalCompoundCurve, this.infrastructureSettings.Value.VerticalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.CC, this.infrastructureSettings.Value.VerticalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.VerticalCompoundCurve, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfCompoundCurvature");
+				this.SetAbbreviation(PointOfInterest.CC, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfCompoundCurvature");
 			}
 		}
 
@@ -618,12 +618,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.VerticalPointOfCurvature, this.infrastructureSettings.Value.VerticalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.PC, this.infrastructureSettings.Value.VerticalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.VerticalPointOfCurvature, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfCurvature");
+				this.SetAbbreviation(PointOfInterest.PC, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfCurvature");
 			}
 		}
 
@@ -631,12 +631,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.VerticalPointOfEnding, this.infrastructureSettings.Value.VerticalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.POE, this.infrastructureSettings.Value.VerticalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.VerticalPointOfEnding, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfEnding");
+				this.SetAbbreviation(PointOfInterest.POE, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfEnding");
 			}
 		}
 
@@ -644,12 +644,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.VerticalPointOfIntersection, this.infrastructureSettings.Value.VerticalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.PI, this.infrastructureSettings.Value.VerticalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.VerticalPointOfIntersection, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfIntersection");
+				this.SetAbbreviation(PointOfInterest.PI, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfIntersection");
 			}
 		}
 
@@ -657,12 +657,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.VerticalPointOfTangency, this.infrastructureSettings.Value.VerticalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.PT, this.infrastructureSettings.Value.VerticalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.VerticalPointOfTangency, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfTangency");
+				this.SetAbbreviation(PointOfInterest.PT, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalPointOfTangency");
 			}
 		}
 
@@ -670,12 +670,12 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 		{
 			get
 			{
-				return this.GetAbbreviation(PointOfInterest.VerticalRadiusPoint, this.infrastructureSettings.Value.VerticalPointsOfInterest);
+				return this.GetAbbreviation(PointOfInterest.RP, this.infrastructureSettings.Value.VerticalPointsOfInterest);
 			}
 
 			set
 			{
-				this.SetAbbreviation(PointOfInterest.VerticalRadiusPoint, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalRadiusPoint");
+				this.SetAbbreviation(PointOfInterest.RP, value, this.infrastructureSettings.Value.VerticalPointsOfInterest, InfrastructureSettings.GetDefaultVerticalPointOfInterestAbbreviation, "VerticalRadiusPoint");
 			}
 		}
 		#endregion
@@ -690,7 +690,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.InfoAndSettings.ViewModels
 
 			NotifyOfPropertyChange("StationLabelFormatItem");
 
-			var settings = DomainObjectExtensions.CreateWritableClone(this.infrastructureSettingsMediator.DefaultSettings);
+			var settings = DomainObjectCloneExtensions.CreateWritableClone(this.infrastructureSettingsMediator.DefaultSettings);
 
 			// The road settings are carried over from the current settings, so restoring the
 			// defaults leaves them unchanged.

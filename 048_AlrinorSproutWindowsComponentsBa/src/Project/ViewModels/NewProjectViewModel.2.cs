@@ -42,13 +42,13 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                 this.NotifyOfPropertyChange(nameof(this.SelectedProjectTemplate));
                 if (this.selectedProjectTemplate == null)
                 {
-                    this.ReadLastProjectSettings(allowServerLocation:true);
+                    this.ReadLastProjectSettings(force:true);
                     return;
                 }
 
-                this.UpdateProjectSettings(this.selectedProjectTemplate.ProjectSettings, this.selectedProjectTemplate.ProjectMetadata);
+                this.UpdateProjectSettings((ProjectSettings)this.selectedProjectTemplate.ProjectSettings, this.selectedProjectTemplate.ProjectMetadata);
                 this.UpdateTransformationSet(this.selectedProjectTemplate?.Name);
-                this.UpdateCodeTable(this.selectedProjectTemplate?.ProjectSettings?.CodeLists?.Values?.Values?.FirstOrDefault());
+                this.UpdateCodeTable(this.selectedProjectTemplate?.CodeTable?.Name);
             }
         }
 
@@ -223,7 +223,9 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             var folderPicker = new FolderPicker
             {
                 SelectedPath = uriString,
+#if OTHER_DOMAIN_VERSION
                 IsCreateNewVisible = true,
+#endif
                 AllowUncPaths = false
             };
 
@@ -251,7 +253,9 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             {
                 SelectedPath = uriString
             };
+#if OTHER_DOMAIN_VERSION
             folderPicker.IsCreateNewVisible = true;
+#endif
             folderPicker.AllowUncPaths = false;
 
             var nullable = folderPicker.ShowDialog(Application.Current.MainWindow);
@@ -276,6 +280,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 
             try
             {
+#if OTHER_DOMAIN_VERSION
                 switch (this.ProjectDetails.FileSystemLocation.Trim())
                 {
                     case ProjectLocationExtensions.LocalDatabaseLocation:
@@ -288,6 +293,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                             this.ProjectDetails.ProjectName.Trim());
                         break;
                 }
+#endif
 
                 this.tokenSource = new CancellationTokenSource();
 
@@ -296,6 +302,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                         async (progress, cancellationToken) =>
                         {
                             // Set the UI blocker to not mute the current and following progress information
+#if OTHER_DOMAIN_VERSION
                             this.CurrentBlockingProgress.DisplayProgressBarOnlyAfterIdleSeconds = 0;
                             try
                             {
@@ -308,17 +315,24 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                             catch (NotSupportedException)
                             {
                             }
+#endif
 
                             projectInformation = this.ProjectDetails.Clone();
+#if OTHER_DOMAIN_VERSION
                             projectInformation.ServerLocation = $"https://{this.SelectedServerLocation.Dns}/{this.SelectedServerLocation.ApiRelativeUri}";
+#endif
+#if OTHER_DOMAIN_VERSION
                             if (this.projectLocations.Count(
                                     p => p.ProjectName.Trim().Equals(projectInformation.ProjectName.Trim())) > 0)
                             {
                                 projectInformation.ProjectName =
                                     $"{projectInformation.ProjectName}{this.projectLocations.Count(p => p.ProjectName.Trim().StartsWith(projectInformation.ProjectName.Trim()))}";
                             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
                             progress.SendProgress(false, -1, -1, progressMessage);
+#endif
                             // Run the project creation method in a background thread to unblock the UI
                             await Task.Run(
                                 () => this.CreateNewProjectProvider(
@@ -333,9 +347,11 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                     this.tokenSource.Token,
                     null).ConfigureAwait(false);
 
+#if OTHER_DOMAIN_VERSION
                 this.ShowStatusMessage(LocalizedStrings.ReadyMessage);
                 this.CurrentBlockingProgress.ProgressBarMaximum = 100;
                 this.CurrentBlockingProgress.Value = 100;
+#endif
                 await this.Dispatcher.InvokeAsync(this.RefreshProjectTemplates, DispatcherPriority.Background).Task.ConfigureAwait(false);
             }
             catch (AggregateException exception)
@@ -347,13 +363,19 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                             if (ex is OperationCanceledException)
                             {
                                 // Dismiss the splash screen
+#if OTHER_DOMAIN_VERSION
                                 this.CurrentBlockingProgress.ProgressBarMaximum = 100;
                                 this.CurrentBlockingProgress.Value = 100;
+#endif
                                 exceptionMessages = ex.Message;
                                 return true;
                             }
 
+#if OTHER_DOMAIN_VERSION
                             if (!(ex is ContractValidationException) && !(ex is InvalidOperationException))
+#else
+                            if (!(ex is InvalidOperationException))
+#endif
                             {
                                 return false;
                             }
@@ -380,10 +402,11 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                 if (!exceptionMessages.Trim().Equals(LocalizedStrings.ProjectCreationCanceledMessage))
                 {
                     // Log the original exception
-                    Log.Error(exception, exceptionMessages.Trim());
+                    Logger.Error(exception, exceptionMessages.Trim());
 
                     if (!string.IsNullOrEmpty(exceptionMessages.Trim()))
                     {
+#if OTHER_DOMAIN_VERSION
                         await this.Dispatcher.InvokeAsync(
                                 () =>
                                     {
@@ -401,23 +424,27 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                                         {
                                         }
                                     }, DispatcherPriority.Background).Task.ConfigureAwait(false);
+#endif
 
                         // Dismiss the splash screen
+#if OTHER_DOMAIN_VERSION
                         this.CurrentBlockingProgress.Value = 100;
                         var messageWindow = MessageBoxAlert.ShowRadWindow(
                             exceptionMessages.Trim(),
                             LocalizedStrings.CreatingNewProjectErrorMessage,
                             MessageBoxAlertButtons.OK) as MessageBoxAlert;
                         messageWindow?.Close();
+#endif
                     }
                 }
             }
             catch (InvalidOperationException exception)
             {
                 // Log the original exception
-                Log.Error(exception, exception.Message);
+                Logger.Error(exception, exception.Message);
 
                 // Set the UI blocker to not mute the current and following progress information
+#if OTHER_DOMAIN_VERSION
                 this.CurrentBlockingProgress.DisplayProgressBarOnlyAfterIdleSeconds = 0;
                 try
                 {
@@ -429,21 +456,25 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                 catch (NotSupportedException)
                 {
                 }
+#endif
 
                 // Dismiss the splash screen
+#if OTHER_DOMAIN_VERSION
                 this.CurrentBlockingProgress.Value = 100;
                 var messageWindow = MessageBoxAlert.ShowRadWindow(
                     exception.Message.Trim(),
                     LocalizedStrings.CreatingNewProjectErrorMessage,
                     MessageBoxAlertButtons.OK) as MessageBoxAlert;
                 messageWindow?.Close();
+#endif
             }
             catch (Exception exception)
             {
                 // Log the original exception
-                Log.Error(exception, exception.Message);
+                Logger.Error(exception, exception.Message);
 
                 // Set the UI blocker to not mute the current and following progress information
+#if OTHER_DOMAIN_VERSION
                 this.CurrentBlockingProgress.DisplayProgressBarOnlyAfterIdleSeconds = 0;
                 try
                 {
@@ -455,14 +486,17 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                 catch (NotSupportedException)
                 {
                 }
+#endif
 
                 // Dismiss the splash screen
+#if OTHER_DOMAIN_VERSION
                 this.CurrentBlockingProgress.Value = 100;
                 var messageWindow = MessageBoxAlert.ShowRadWindow(
                     exception.Message.Trim(),
                     LocalizedStrings.CreatingNewProjectErrorMessage,
                     MessageBoxAlertButtons.OK) as MessageBoxAlert;
                 messageWindow?.Close();
+#endif
             }
         }
 
@@ -472,6 +506,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             var windowManager = Caliburn.Micro.IoC.Get<ISproutWindowManager>()
                                 ?? throw new InvalidOperationException("The window manager is not available.");
             var createNewServerLocationViewModel = new CreateNewServerLocationViewModel();
+#if OTHER_DOMAIN_VERSION
             var createRadWindowResult =
                 windowManager.ShowRadWindow(createNewServerLocationViewModel, DialogStyle.Movable, null, true);
             if (!(createRadWindowResult.GetValueOrDefault() == true & createRadWindowResult.HasValue))
@@ -480,6 +515,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             }
 
             Execute.OnUIThread(() => this.ProjectLocations.Add(new ServerLocation(createNewServerLocationViewModel.ServerLocation.Dns, createNewServerLocationViewModel.ServerLocation.ApiRelativeUri, createNewServerLocationViewModel.ServerLocation.Name)));
+#endif
         }
 
         #endregion
@@ -492,15 +528,19 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                 throw new ArgumentNullException("message");
             }
 
+#if OTHER_DOMAIN_VERSION
             if (message.DomName.Equals("PersistenceGui"))
             {
                 this.ProjectDetails.IsFileSystemLocationVisible = message.ContributionsFound;                
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (message.DomName.Equals("ImportExportCoordinateSystems"))
             {
                 this.UpdateCoordinateSystems(message);
             }
+#endif
         }
 
         /// <summary>
@@ -512,17 +552,23 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             this.ProjectDetails.ValidationContext.DisableValidation();
             if (string.IsNullOrEmpty(this.ProjectDetails.FileSystemLocation))
             {
-                this.ProjectDetails.FileSystemLocation = NewProjectDatabaseLocation;
+                this.ProjectDetails.FileSystemLocation = GetDefaultProjectLocation();
             }
             else
             {
+#if OTHER_DOMAIN_VERSION
                 this.ProjectDetails.IsFileSystemLocationVisible = true;
+#endif
             }
 
             var activationTask = Task.Factory.StartNew(this.RunActivationTask);
+#if OTHER_DOMAIN_VERSION
             activationTask.ContinueWith(this.OnActivationTaskContinued);
+#endif
             activationTask.ContinueWithErrorLogging();
+#if OTHER_DOMAIN_VERSION
             activationTask.ContinueWith(this.OnActivationTaskCompleted);
+#endif
         }
 
         /// <summary>

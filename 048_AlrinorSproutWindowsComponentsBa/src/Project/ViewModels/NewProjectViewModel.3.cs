@@ -58,7 +58,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         private bool CanDeleteProjectTemplate(object obj)
         {
             var projectTemplate = obj as ProjectTemplateViewModel;
-            return projectTemplate != null && !projectTemplate.IsPermanent;
+            return projectTemplate != null && !projectTemplate.IsPredefined;
         }
 
         /// <summary>
@@ -86,14 +86,14 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             var projectTemplate = obj as ProjectTemplateViewModel;
             // A null template or a permanent one is ignored, which matches
             // CanDeleteProjectTemplate.
-            if (projectTemplate == null || projectTemplate.IsPermanent)
+            if (projectTemplate == null || projectTemplate.IsPredefined)
             {
                 return;
             }
 
             // Deletion goes ahead only if the first command button was chosen. Any other answer
             // cancels it.
-            if (TaskDialog.ShowWarning(RadWindowWrapper.SearchActiveWindow(), string.Format(Alrinor.Sprout.Windows.Components.Backstage.Properties.Resources.NewProjectView_ProjectTemplates_DeleteProjectTemplate, projectTemplate.Name), Resources.NewProjectView_ProjectTemplates_DeleteMessageBoxCaption, null, null) != TaskDialogResult.CommandButton1Response)
+            if (TaskDialog.ShowWarning(Application.Current.MainWindow, string.Format(Alrinor.Sprout.Windows.Components.Backstage.Properties.Resources.NewProjectView_ProjectTemplates_DeleteProjectTemplate, projectTemplate.Name), Resources.NewProjectView_ProjectTemplates_DeleteMessageBoxCaption, null, null) != TaskDialogResult.Ok)
             {
                 return;
             }
@@ -119,8 +119,8 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                 // The empty transformation set always comes first, ahead of the name-sorted cached
                 // sets.
                 transformationSystemsAppender.Add(MasterCoordinateSystemViewModel.EmptyTransformationSetGridViewModel);
-                transformationSystemsAppender.AddRange(from transformationSet in this.activeSession.Cache.TransformationSets
-                                                       select new TransformationSetGridViewModel(transformationSet)
+                transformationSystemsAppender.AddRange(from transformationSet in CoordinateSystemHandler.Instance.LoadGlobalCoordinatesSystems()
+                                                       select new TransformationSetGridViewModel(DomainItemViewModelContext.Empty, transformationSet)
                                                                   into tansformationSystem
                                                        orderby tansformationSystem.Name
                                                        select tansformationSystem);
@@ -153,7 +153,9 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         /// </param>
         private void OnCoordinateDisplayChanged(object sender, PropertyChangedEventArgs e)
         {
+#if OTHER_DOMAIN_VERSION
             this.NotifyOfPropertyChange(nameof(this.NewProjectDisplayFormat));
+#endif
         }
 
         /// <summary>
@@ -172,11 +174,11 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         {
             // Reading the settings is queued on the dispatcher. Templates are reloaded only after
             // that queued read has finished.
-            var refreshProjectTemplates = SproutDispatcherService.Instance.Dispatcher.InvokeAsync(() => this.ReadLastProjectSettings(false));
+            var refreshProjectTemplates = Application.Current.Dispatcher.InvokeAsync(() => this.ReadLastProjectSettings(false)).Task;
             refreshProjectTemplates.ContinueWithErrorLogging();
             // This continuation runs even when the read failed. The failure is logged by the
             // continuation above.
-            refreshProjectTemplates.ContinueWith(task => this.LoadProjectTemplates());
+            refreshProjectTemplates.ContinueWith(task => this.RefreshProjectTemplates());
         }
 
         /// <summary>
@@ -192,12 +194,14 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         {
             // Each change made into these properties causes changes on more than one property. 
             // In order for the folder list to be updated, the notification is made for all the properties.
+#if OTHER_DOMAIN_VERSION
             if (e.PropertyName == nameof(ProjectInformationViewModel.IsGrouped) || e.PropertyName == nameof(ProjectInformationViewModel.ReportType) || e.PropertyName == nameof(ProjectInformationViewModel.StoreDataInSubfolders))
             {
                 // An empty property name tells bindings that every property has changed, because
                 // each of these three settings affects several derived values.
                 this.NotifyOfPropertyChange(string.Empty);
             }
+#endif
         }
 
         /// <summary>
@@ -214,30 +218,32 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                 return;
             }
 
-            var defaultSettings = ProjectSettingsTemplateManager.Instance.ProjectSettingsTemplateDefaultScale;
+            var defaultSettings = ProjectSettingsTemplateManager.Instance.LoadDefaultTemplate();
             // The flag is true only when no default-scale template exists and a blank template is
             // made in its place.
             this.isDefaultTemplate = defaultSettings == null;
             this.newProjectTemplate = defaultSettings ?? new Alrinor.Sprout.Dom.Persistence.Settings.ProjectSettingsTemplate
                                                              {
+#if OTHER_DOMAIN_VERSION
                                                                  Name = Resources.NewSproutProjectDefaultName,
+#endif
                                                                  ProjectSettings = new Alrinor.Sprout.Dom.Persistence.Settings.ProjectSettings()
                                                              };
             // The same template is passed as both arguments, so the fresh template is applied
             // against itself.
-            this.UpdateProjectSettings(this.newProjectTemplate, this.newProjectTemplate);
-            this.UpdateTransformationSet(this.newProjectTemplate.TransformationSetId);
-            this.UpdateCodeTable(this.newProjectTemplate.CodeTable);
+            this.UpdateProjectSettings((Alrinor.Sprout.Dom.Persistence.Settings.ProjectSettings)this.newProjectTemplate.ProjectSettings, this.newProjectTemplate.ProjectMetadata);
+            this.UpdateTransformationSet(this.newProjectTemplate.CoordinateSystemName);
+            this.UpdateCodeTable(this.newProjectTemplate.CodeTableName);
 
-            var settings = new RecentNewProjectSettingsProvider();
+            var settings = RecentNewProjectSettingsProvider.Instance;
             // A remembered working folder is used only if it still exists, so the current location
             // is kept when the folder has been deleted.
-            if (!string.IsNullOrEmpty(settings.DefaultWorkingFolder) && Directory.Exists(settings.DefaultWorkingFolder))
+            if (!string.IsNullOrEmpty(settings.StorageDirectory) && Directory.Exists(settings.StorageDirectory))
             {
-                this.ProjectDetails.FileSystemLocation = settings.DefaultWorkingFolder;
+                this.ProjectDetails.FileSystemLocation = settings.StorageDirectory;
             }
 
-            this.ProjectDetails.StoreDataInSubfolders = settings.CreateFolderStructure;
+            this.ProjectDetails.IsCreateFolderStructureActive = settings.CreateFolderStructure;
             // An existing templates location is never overwritten. The stored choice is used only
             // if its folder still exists, and otherwise the default template folder is used.
             if (string.IsNullOrEmpty(this.ProjectTemplatesLocation))
@@ -254,17 +260,22 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1119:StatementMustNotUseUnnecessaryParenthesis", Justification = "Reviewed. Suppression is OK here."), SuppressMessage("StyleCop.CSharp.LayoutRules", "SA1509:OpeningBracesMustNotBePrecededByBlankLine", Justification = "Reviewed. Suppression is OK here."), SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1117:ParametersMustBeOnSameLineOrSeparateLines", Justification = "Reviewed. Suppression is OK here."), SuppressMessage("StyleCop.CSharp.LayoutRules", "SA1510:ElementMustNotBePrecededByBlankLine", Justification = "Reviewed. Suppression is OK here."), SuppressMessage("StyleCop.CSharp.LayoutRules", "SA1507:CodeMustNotContainMultipleBlankLinesInARow", Justification = "Reviewed. Suppression is OK here."), SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1119:StatementMustNotUseUnnecessaryParenthesis", Justification = "Reviewed. Suppression is OK here."), SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1119:StatementMustNotUseUnnecessaryParenthesis", Justification = "Reviewed. Suppression is OK here.")]
         private void RefreshProjectLocations()
         {
-            ((PropertyChangedBase)this.ProjectLocations).IsNotifying = false;
+            this.ProjectLocations.IsNotifying = false;
             // Change notifications are switched off while the list is rebuilt, so bound views see
             // one Refresh at the end and not an event for every Clear and Add.
             this.ProjectLocations.Clear();
 
+#if OTHER_DOMAIN_VERSION
             var inventories = this.activeSession.InventoryDefinitions;
+#endif
             // Definitions count as duplicates when Name and ServerAddress both match, so each
             // server/name pair gets at most one entry here.
+#if OTHER_DOMAIN_VERSION
             var revisedInventories = inventories.ToHashSet(new GenericComparer((s1, s2) => s1.Name == s2.Name && s1.ServerAddress == s2.ServerAddress, s => s.Name.GetHashCode() + s.ServerAddress.GetHashCode()));
+#endif
             // Inventories are grouped by server address, and each non-empty address becomes one
             // location. Inventories with a null or empty address are skipped here.
+#if OTHER_DOMAIN_VERSION
             foreach (var inventory in this.activeSession.Inventories.GroupBy(inventory => inventory.ServerAddress).Where(inventory => !string.IsNullOrEmpty(inventory.Key)))
             {
                 this.ProjectLocations.Add(new ProjectLocationViewModel(new ServerDefinition { ServerAddress = inventory.Key }, inventory));
@@ -272,13 +283,16 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                 // with no matching inventory are left for the loop below.
                 revisedInventories.RemoveRange(inventory.Select(groupedInventory => groupedInventory.Definition));
             }
+#endif
 
             // Each remaining definition gets its own location, even when several of them share a
             // server address.
+#if OTHER_DOMAIN_VERSION
             foreach (var inventory in revisedInventories)
             {
                 this.ProjectLocations.Add(new ProjectLocationViewModel(new ServerDefinition { ServerAddress = inventory.ServerAddress }, inventory));
             }
+#endif
 
             if (this.SelectedProjectLocation != null)
             {
@@ -300,7 +314,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                 }
             }
 
-            ((PropertyChangedBase)this.ProjectLocations).IsNotifying = true;
+            this.ProjectLocations.IsNotifying = true;
             // Notifications are turned back on before Refresh so that this one reset reaches the
             // view.
             this.ProjectLocations.Refresh();

@@ -43,9 +43,9 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             try
             {
                 // The recent settings entry is added before the folder scan, so it leads the list.
-                if (!string.IsNullOrEmpty(recentNewProjectSettingsProvider.ProjectSettingsName))
+                if (!string.IsNullOrEmpty(RecentNewProjectSettingsProvider.Instance.ProjectTemplate))
                 {
-                    result.Add(new ProjectTemplateViewModel(recentNewProjectSettingsProvider.ProjectSettingsName));
+                    result.Add(new ProjectTemplateViewModel(RecentNewProjectSettingsProvider.Instance.ProjectTemplate));
                 }
 
                 if (Directory.Exists(ProjectTemplatesLocation))
@@ -65,16 +65,16 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             {
                 // The appender is disposed in the finally block, so it is released even when
                 // enumerating the template folder throws.
-                result.Dispose();
+                ((IDisposable)result).Dispose();
             }
 
             ProjectTemplateViewModel defaultProjectTemplate = null;
 
-            if (!string.IsNullOrEmpty(recentNewProjectSettingsProvider.ProjectSettingsName))
+            if (!string.IsNullOrEmpty(RecentNewProjectSettingsProvider.Instance.ProjectTemplate))
             {
                 // The recent entry was built from this same ProjectSettingsName, so it is matched
                 // by Location, ignoring case, and is preferred as the default.
-                defaultProjectTemplate = ProjectTemplates.FirstOrDefault(x => x.Location.Equals(recentNewProjectSettingsProvider.ProjectSettingsName, StringComparison.OrdinalIgnoreCase));
+                defaultProjectTemplate = ProjectTemplates.FirstOrDefault(x => x.Location.Equals(RecentNewProjectSettingsProvider.Instance.ProjectTemplate, StringComparison.OrdinalIgnoreCase));
             }
 
             // Falls back to the first listed template, and to null when no recent name is set and
@@ -128,7 +128,9 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
                 // done. Any argument that is not a ProjectLocationViewModel is ignored.
                 Execute.OnUIThread(delegate ()
                 {
+#if OTHER_DOMAIN_VERSION
                     projectLocationViewModel.LocationItems.Remove(projectLocationViewModel.SelectedLocationItem);
+#endif
                 });
             }
         }
@@ -156,11 +158,13 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         {
             // A reset reloads unconditionally, before the type and activation checks below, so it
             // also runs when CoordinateSystems is still null.
+#if OTHER_DOMAIN_VERSION
             if (message.IsReset)
             {
                 Execute.OnUIThread(this.LoadCoordinateSystems);
                 return;
             }
+#endif
 
             // Catalog changes that touch no TransformationSet do not affect the coordinate system
             // list.
@@ -224,13 +228,13 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             newProjectSettings = projectSettings;
 
             var coordinateSystemSettings = newProjectSettings.CoordinateSystemSettings;
-            ShowLocalGeodetic = coordinateSystemSettings.LocalCoordinateSystemSettings.ShowLocalGeodetic;
-            ShowLocalCartesian = coordinateSystemSettings.LocalCoordinateSystemSettings.ShowLocalCartesian;
-            ShowWGS84Geodetic = coordinateSystemSettings.GlobalCoordinateSystemSettings.ShowWGS84Geodetic;
-            ShowWGS84Cartesian = coordinateSystemSettings.GlobalCoordinateSystemSettings.ShowWGS84Cartesian;
-            SelectedCoordinateOrder = newProjectSettings.CoordinateOrder;
-            ReverseEasting = newProjectSettings.ReverseEasting;
-            ReverseNorthing = newProjectSettings.ReverseNorthing;
+            ShowLocalGeodetic = coordinateSystemSettings.ShowLocalGeodetic;
+            ShowLocalCartesian = coordinateSystemSettings.ShowLocalCartesian;
+            ShowWGS84Geodetic = coordinateSystemSettings.ShowWGS84Geodetic;
+            ShowWGS84Cartesian = coordinateSystemSettings.ShowWGS84Cartesian;
+            SelectedCoordinateOrder = coordinateSystemSettings.CoordinateOrder;
+            ReverseEasting = newProjectSettings.ReverseEastAxis;
+            ReverseNorthing = newProjectSettings.ReverseNorthAxis;
 
             ProjectDetails.Comments = projectMetadata.Comments;
             ProjectDetails.CustomerContactNumber = (string)(projectMetadata.CustomerContactNumber);
@@ -251,17 +255,17 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 
             // Each unit lookup yields null when the settings' unit is not among the offered
             // choices, which leaves that selection empty.
-            SelectedLatLongUnit = LatLongUnits.FirstOrDefault(x => x.Unit == newProjectSettings.AngularUnit);
-            SelectedLinearUnit = LinearUnits.FirstOrDefault(x => x.Unit == newProjectSettings.LinearUnit);
-            SelectedAngularUnit = AngularUnits.FirstOrDefault(x => x.Unit == newProjectSettings.AngularUnit);
-            SelectedGradeUnit = SlopeUnits.FirstOrDefault(x => x.Unit == newProjectSettings.SlopeUnit);
-            SelectedSlopeUnit = SlopeUnits.FirstOrDefault(x => x.Unit == newProjectSettings.SlopeUnit);
-            SelectedTemperatureUnit = TemperatureUnits.FirstOrDefault(x => x.Unit == newProjectSettings.TemperatureUnit);
-            SelectedPressureUnit = PressureUnits.FirstOrDefault(x => x.Unit == newProjectSettings.PressureUnit);
-            SelectedAreaUnit = AreaUnits.FirstOrDefault(x => x.Unit == newProjectSettings.AreaUnit);
-            SelectedVolumeUnit = VolumeUnits.FirstOrDefault(x => x.Unit == newProjectSettings.VolumeUnit);
+            SelectedLatLongUnit = LatLongUnits.FirstOrDefault(x => x.Unit == newProjectSettings.UnitSettings.AngularUnit);
+            SelectedLinearUnit = LinearUnits.FirstOrDefault(x => x.Unit == newProjectSettings.UnitSettings.DistanceUnit);
+            SelectedAngularUnit = AngularUnits.FirstOrDefault(x => x.Unit == newProjectSettings.UnitSettings.AngularUnit);
+            SelectedGradeUnit = SlopeUnits.FirstOrDefault(x => x.Unit == newProjectSettings.UnitSettings.SlopeUnit);
+            SelectedSlopeUnit = SlopeUnits.FirstOrDefault(x => x.Unit == newProjectSettings.UnitSettings.SlopeUnit);
+            SelectedTemperatureUnit = TemperatureUnits.FirstOrDefault(x => x.Unit == newProjectSettings.UnitSettings.TemperatureUnit);
+            SelectedPressureUnit = PressureUnits.FirstOrDefault(x => x.Unit == newProjectSettings.UnitSettings.PressureUnit);
+            SelectedAreaUnit = AreaUnits.FirstOrDefault(x => x.Unit == newProjectSettings.UnitSettings.AreaUnit);
+            SelectedVolumeUnit = VolumeUnits.FirstOrDefault(x => x.Unit == newProjectSettings.UnitSettings.VolumeUnit);
             // Matched by value against the metadata; no match sets SelectedValue to null.
-            CoordinateDisplay.SelectedValue = CoordinateDisplay.Values.FirstOrDefault(x => x.Value == projectMetadata.CoordinateDisplay);
+            CoordinateDisplay.SelectedItem = CoordinateDisplay.Values.FirstOrDefault(x => x.Value.Equals(coordinateSystemSettings.CoordinateDisplay));
         }
 
     }

@@ -55,7 +55,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             // The comparison is ordinal and case sensitive, so a name that differs only in case
             // falls back to the first coordinate system.
             var existingTransformation =
-                this.CoordinateSystems.FirstOrDefault(t => String.Equals(t.TransformationSetName, existingName));
+                this.CoordinateSystems.FirstOrDefault(t => String.Equals(t.Name, existingName));
             // An unknown name never leaves the previous selection in place; it always falls back
             // to the first entry.
             this.SelectedCoordinateSystem = existingTransformation ?? this.CoordinateSystems.FirstOrDefault();
@@ -100,7 +100,9 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             // Validation runs before the default template is chosen, so the project details
             // reflect the refreshed template list before a selection is made.
             this.ProjectDetails.ValidationContext.Validate();
+#if OTHER_DOMAIN_VERSION
             this.SetDefaultProjectTemplate();
+#endif
         }
 
         private void ImportSettingsExecute()
@@ -115,7 +117,9 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         /// <param name="task">The completed task.</param>
         private void SetDefaultProjectTemplates(Task task)
         {
+#if OTHER_DOMAIN_VERSION
             SetDefaultProjectTemplate();
+#endif
         }
 
         /// <summary>
@@ -285,7 +289,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
         {
             // The enum value is cast to CoordinateDisplay, so the listed values must hold that
             // enum type or the cast throws.
-            return (CoordinateDisplay)coordinateDisplay.Value == this.newProjectSettings.CoordinateSettings.CoordinateDisplay;
+            return (CoordinateDisplay)coordinateDisplay.Value == this.newProjectSettings.CoordinateSystemSettings.CoordinateDisplay;
         }
     }
 }

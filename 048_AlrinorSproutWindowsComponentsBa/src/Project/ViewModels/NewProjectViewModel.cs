@@ -70,18 +70,22 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
 
 			// Only templates whose project type is a measurement project are offered. Other global
 			// templates from the session are dropped here.
+#if OTHER_DOMAIN_VERSION
 			this.ProjectTemplates.AddRange(from p in
 															   activeSession.ResolveGlobalMany<ProjectSettingsTemplate>()
 										   where p.ProjectType.IsMeasurementProject()
 										   select new ProjectTemplateViewModel(p));
+#endif
 
 			this.IsLoadingProjectTemplates = false;
 
 			// Runs once with null arguments to set the initial default-template state. Later
 			// changes arrive through SettingTemplatesChanged, which is subscribed on the next
 			// line.
+#if OTHER_DOMAIN_VERSION
 			RefreshDefaultSettingsTemplateState(null, null);
-			ServiceLocator.Get<IConfigurationService>().SettingTemplatesChanged += OnSettingsTemplatesChanged;
+#endif
+			Alrinor.Sprout.Workspace.Project.ProjectSettingsTemplateManager.Instance.ProjectSettingsTemplatesChanged += OnSettingsTemplatesChanged;
 		}
 		#endregion
 

@@ -449,6 +449,14 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
             }
         }
 
+        /// <summary>
+        /// A snapshot of the entered details that project creation works on while the form stays editable.
+        /// </summary>
+        public ProjectInformation Clone()
+        {
+            return new ProjectInformation { ProjectName = this.ProjectName };
+        }
+
         public void NotifyOfErrorChange(string propertyName)
         {
             // Raises the event on the caller's thread. The field is never null because of the

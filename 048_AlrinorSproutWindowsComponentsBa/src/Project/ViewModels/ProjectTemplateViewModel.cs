@@ -155,6 +155,14 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Project.ViewModels
       private set { name = value; }
     }
 
+    /// <summary>
+    /// The template file the entry was made from (what the recent new-project settings remember).
+    /// </summary>
+    public string Location
+    {
+      get { return fileName; }
+    }
+
     public IPerspective Perspective
     {
       get

@@ -63,7 +63,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
         /// Resolved on first use, and throws ActiveSessionRequiredException if no session is active
         /// at that moment rather than at construction.
         /// </summary>
-        private readonly Lazy<GlobalPerspective> codeTablePerspective = new Lazy<GlobalPerspective>(() => (SessionManager.Instance.ActiveSession ?? throw new ActiveSessionRequiredException())[ComponentsPerspectives.GlobalPerspectiveKey]);
+        private readonly Lazy<GlobalPerspective> codeTablePerspective = new Lazy<GlobalPerspective>(() => (SessionManager.Instance.ActiveSession ?? throw new ActiveSessionRequiredException())[GlobalCatalogId.CodeTables]);
 
         /// <summary>
         /// Lazy because loading the list also subscribes this instance to catalog messages; see
@@ -257,7 +257,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
             get
             {
                 // Resolved once and cached for later calls.
-                return this.documentContext ?? (this.documentContext = (IDocumentContext)DocumentContextManager.Value.GetGlobalDocumentContext(ComponentsPerspectives.GlobalPerspectiveKey));
+                return this.documentContext ?? (this.documentContext = (IDocumentContext)DocumentContextManager.Value.GetGlobalDocumentContext(GlobalCatalogId.CodeTables));
             }
         }
 
@@ -423,7 +423,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
             }
 
             // Messages for other catalogs are ignored.
-            if (message.GlobalCatalogId != ComponentsPerspectives.GlobalPerspectiveKey)
+            if (message.GlobalCatalogId != GlobalCatalogId.CodeTables)
             {
                 return;
             }

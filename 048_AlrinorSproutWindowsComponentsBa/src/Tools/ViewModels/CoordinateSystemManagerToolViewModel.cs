@@ -307,7 +307,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
             {
               // Single throws if the query cache holds zero or more than one set with this Id. The
               // new set must already be present in the cache when this runs.
-              TransformationSet transformationSet = this.GlobalPerspective.QueryCache.TransformationSets.Single<TransformationSet>((Func<TransformationSet, bool>) (t => EntityExtensions.IsIdentical((IEntity) t, newTransformationSet.Id)));
+              TransformationSet transformationSet = this.GlobalPerspective.QueryCache.TransformationSets.Single<TransformationSet>((Func<TransformationSet, bool>) (t => Alrinor.Sprout.Model.MetadataProviderExtensions.IsIdentical((IEntity) t, newTransformationSet.Id)));
               this._coordinateSystems.Value.Add(CoordinateSystemManagerToolViewModel.CreateNodeViewModel((object) transformationSet));
             }
             foreach (TransformationSet modifiedTransformationSet in message.ModifiedEntitiesOfType<TransformationSet>())

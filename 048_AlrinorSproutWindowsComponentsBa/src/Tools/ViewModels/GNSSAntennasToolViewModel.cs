@@ -62,7 +62,11 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
         /// Rows are grouped by manufacturer and model by default. The view binds to this list, so
         /// entries added here change the grouping.
         /// </summary>
-        private readonly IList<String> groups = new List<String> { Groups.ManufacturerModel };
+        private readonly IList<String> groups = new List<String> {
+#if OTHER_DOMAIN_VERSION
+            Groups.ManufacturerModel
+#endif
+        };
 
         /// <summary>
         /// This is replaced on every Reload, so callers must read it through

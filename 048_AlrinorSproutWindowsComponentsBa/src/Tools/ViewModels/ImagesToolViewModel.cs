@@ -134,7 +134,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
 				}
 
 				// Check whether at least one image is not yet assigned
-				var selecteblImages = selectedImages.Select(vm => vm.Image).ToEntitySet();
+				var selecteblImages = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(selectedImages.Select(vm => vm.Image));
 				// Removes every image the project already holds from the selection set; as soon as
 				// the set is empty all selected images are assigned and the scan stops. Example: 3
 				// selected, 2 already in the project, leaves 1, so the result is true.
@@ -282,7 +282,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
 			}
 
 			ImageManager.Copy(
-				SelectedImages.Select(vm => vm.Image).ToEntitySet(),
+				Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(SelectedImages.Select(vm => vm.Image)),
 				globalPerspective as IPerspective,
 				projectPerspective as IPerspective,
 				OnAssingToProjectCompleted);
@@ -392,7 +392,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
 			else
 			{
 				// Remove images and selected images.
-				var removedImages = message.RemovedEntitiesOfType<Image>().ToEntitySet();
+				var removedImages = Alrinor.Sprout.Model.MetadataProviderExtensions.ToEntitySet(message.RemovedEntitiesOfType<Image>());
 				// Runs on the UI thread because the bound collections may only be changed there.
 				Execute.BeginOnUIThread(() =>
 					{
@@ -544,7 +544,7 @@ namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels
 
 			// Items are added through an appender, presumably so the collection raises its change
 			// notification once when the appender is disposed.
-			using (var appender = new BindableCollectionAppender<ImageGridViewModelBasic>(images))
+			using (var appender = new ComponentModel.BindableCollectionAppender<ImageGridViewModelBasic>(images))
 			{
 				foreach (var image in globalPerspective.QueryCache.Images)
 				{

@@ -4,12 +4,6 @@ using Alrinor.Sprout.Extensions;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Windows.Components.Contracts;
 using Alrinor.Sprout.Windows.Components.Gnss;
-using Alrinor.Sprout.Windows.Components.Tools.Codelist;
-using Alrinor.Sprout.Windows.Components.Tools.Images;
-using Alrinor.Sprout.Windows.Components.Tools.CoordinateSystem;
-using Alrinor.Sprout.Windows.Components.Tools.Reflectors;
-using Alrinor.Sprout.Windows.Components.Tools.Screens;
-using Alrinor.Sprout.Windows.Components.Tools.Users;
 using IWindowManager = Caliburn.Micro.IWindowManager;
 
 namespace Alrinor.Sprout.Windows.Components.Backstage.Tools.ViewModels

@@ -41,7 +41,9 @@ namespace Alrinor.Sprout.Windows.Components.Misc.Backstage
                     {
                         // The copy goes into the governor just created, so the first read already
                         // sees the seeded values.
+#if OTHER_DOMAIN_VERSION
                         SettingGovernor.CopyFrom(new RecentProjectsManager(), recentNewProjectSettings);
+#endif
                     }
 
                     return recentNewProjectSettings;
