@@ -34,14 +34,16 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 		private static bool CanExecuteUnlinkCrossSectionPointsConnections(object obj)
 		{
 			// Unlinking requires the infrastructure license feature and a writable document.
-			if (!LicenseMonitor.Instance.HasFeature(Branding.Product.Features.Infrastructure))
+			if (!LicenseMonitor.Instance.TryCheckOut(Branding.Product.Features.Infrastructure))
 				return false;
 			var parameters = obj as Contracts.CommandParameters.CrossSectionPointConnectionsParameters;
 			var fromDocumentContext = parameters?.DocumentContext;
-			if (fromDocumentContext?.Document == null)
+			if (fromDocumentContext?.Perspective == null)
 				return false;
+#if OTHER_DOMAIN_VERSION
 			if (fromDocumentContext.Document.IsReadOnly)
 				return false;
+#endif
 			var fromPoints = parameters.FromPoints.ToList();
 			if (fromPoints.Count == 0)
 				return false;
@@ -94,7 +96,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 				return null;
 
 			var array = new int[3];
-			using (var enumerator = shape.GetConstructionVertices().Select(it => it.Dimension).GetEnumerator())
+			using (var enumerator = shape.GetConstructionVertices().Select(it => it.GetDimension()).GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -149,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 							var point2 = curve.GetStartPoint();
 							// Any gap wider than 0.001 between consecutive curves is bridged with
 							// a 3D line segment, so the rebuilt polyline is continuous.
-							if (!point.Equals(point2, 0.001))
+							if (!Geometry.PointExtensions.AlmostEqual(point, point2, 0.001))
 								list.Add(new Geometry.Shapes.LineSegment(point, point2, Geometry.Contracts.DimensionKind.XYZ));
 						}
 						list.Add(curve);
@@ -163,23 +165,23 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
 			var alignment = new Dom.Infrastructure.Alignment();
 			alignment.DateTime = DateTime.Now;
-			alignment.SetDataSource(dataSource);
+			alignment.DataSource = (Dom.IDataSource)dataSource;
 			var alignment3 = alignment;
 
 			// Only a shape voted One becomes a horizontal alignment; Two and Three both become a
 			// 3D alignment.
-			if (shape.Dimension == Geometry.Contracts.DimensionKind.Z)
+			if (shape.GetDimension() == Geometry.Contracts.DimensionKind.Z)
 			{
 				var horizontalAlignment = new Dom.Infrastructure.HorizontalAlignment();
 				horizontalAlignment.DateTime = alignment3.DateTime;
-				horizontalAlignment.Set((Geometry.Contracts.ICurve)shape);
-				alignment3.AddInnerItem(horizontalAlignment);
+				horizontalAlignment.Shape = (Geometry.Contracts.ICurve)shape;
+				alignment3.Horizontal = horizontalAlignment;
 			}
 			else
 			{
 				var alignment2 = new Dom.Infrastructure.Alignment3D();
-				alignment2.Set((Geometry.Contracts.ICurve)shape);
-				alignment3.AddInnerItem(alignment2);
+				alignment2.Shape = (Geometry.Contracts.ICurve)shape;
+				alignment3.Alignment3D = alignment2;
 			}
 			return alignment3;
 		}

@@ -38,24 +38,24 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 			// enough to enable the command.
 			for (var i = 0; i < commandParams.RoadElement.Length; i++)
 			{
-				var alignment = commandParams.Alignment[i].GetObject(commandParams.Document.Resolver);
-				var road = commandParams.Road[i].GetObject(commandParams.Document.Resolver);
-				var roadElement = commandParams.RoadElement[i].GetObject(commandParams.Document.Resolver);
+				var alignment = commandParams.Alignment[i].GetObject(commandParams.DocumentContext.Resolver);
+				var road = commandParams.Road[i].GetObject(commandParams.DocumentContext.Resolver);
+				var roadElement = commandParams.RoadElement[i].GetObject(commandParams.DocumentContext.Resolver);
 				if (alignment is Entity && road is Entity && roadElement is DomainObject)
 				{
 					// Test whether rod element is eligible for excluding from material layer
-					var excludeFromMaterialLayerFilter = roadElement.Components.FirstOrDefault(c => c is ExcludeFromMaterialSurface && c.Alignment == alignment);
+					var excludeFromMaterialLayerFilter = roadElement.Components.FirstOrDefault(c => c.Feature == alignment);
 					// An existing exclusion for this alignment enables the command only when it
 					// points at a different material surface. Without one, the element must lie on
 					// the alignment itself.
 					if (excludeFromMaterialLayerFilter != null)
 					{
-						if (excludeFromMaterialLayerFilter.MaterialSurface != commandParams.MaterialSurface)
+						if (excludeFromMaterialLayerFilter.RoadElementComponentFlags.HasFlag(RoadElementComponentFlags.ExcludeFromSurface) != commandParams.Exclude)
 						{
 							return true;
 						}
 					}
-					else if (roadElement.Alignment == alignment)
+					else if (roadElement.LocatedBy == alignment)
 					{
 						return true;
 					}
@@ -73,10 +73,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 			}
 
 			var p = obj as CrossSectionPointConnectionsParameters;
-			var document = p?.Document;
+			var document = p?.DocumentContext;
 			var resolver = document?.Resolver;
 			if (resolver == null ||
-				document.Perspective.IsNull())
+				document.Perspective == null)
 			{
 				return false;
 			}
@@ -93,8 +93,8 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 				return false;
 			}
 
-			var queryCache = document.Perspective.TryGetQueryCache();
-			RoadCollection roads = queryCache.Roads;
+			var queryCache = document.QueryCache;
+			var roads = queryCache.Roads;
 			foreach (var fromPoint in fromPoints)
 			{
 				var point = fromPoint.GetObject(resolver);
@@ -105,7 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
 				// Connections are only considered between points whose root road is the same;
 				// points with no road are skipped.
-				Road root = GetRoot<Road>(fromPoint, roads);
+				Road root = (Road)GetRoot<Road>(fromPoint, roads);
 				if (root is null)
 				{
 					continue;
@@ -169,8 +169,8 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 				return false;
 			}
 
-			var document = parameters.Document;
-			var queryCache = document?.Perspective.TryGetQueryCache();
+			var document = parameters.DocumentContext;
+			var queryCache = document?.QueryCache;
 			if (queryCache is null)
 			{
 				return false;
@@ -185,7 +185,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 					if (!roadSet.Add(road))
 						continue;
 
-					var roadCrossSectionsCount = road.CrossSections?.Count(cs => cs.Alignment == alignment) ?? 0;
+					var roadCrossSectionsCount = road.CrossSections?.Count(cs => cs.LocatedAlong == alignment) ?? 0;
 					if (roadCrossSectionsCount > 0)
 					{
 						return false;

@@ -9,6 +9,7 @@ using Alrinor.Sprout.Model;
 using Alrinor.Sprout.Operations;
 using Alrinor.Sprout.Operations.Contracts;
 using Alrinor.Sprout.Operations.Pcl;
+using Alrinor.Sprout.Dom;
 using Alrinor.Sprout.Workspace;
 using System;
 using System.Linq;
@@ -20,7 +21,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
     {
         static void CreateRoadElementSurface(Object obj)
         {
-            if (!CanExecute(obj))
+            if (!CanExecuteCreateRoadElementSurfaceCommand(obj))
             {
                 return;
             }
@@ -42,11 +43,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
             }
             // Only elements that are mesh surfaces are passed on; the others are silently skipped.
             parameters.DocumentContext.Catalog.History.Do(
-                new CreateRoadElementSurfaceOperation(road, roadElements.Where(roadElement => roadElement is IMeshSurface)));
+                Operation.Factory.NewCompositeOperation(roadElements.Where(roadElement => roadElement is ISurfaceElement).Select(roadElement => (Operation)new CreateRoadElementSurfaceOperation(road, roadElement))));
         }
         static void EditInfrastructure(object obj)
         {
-            if (!CanExecute(obj))
+            if (!CanExecuteInfrastructureCommand(obj))
             {
                 return;
             }
@@ -56,7 +57,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
         static void ExcludeFromMaterialLayer(object obj)
         {
-            if (!CanExecute(obj))
+            if (!CanExecuteExcludeFromMaterialLayerCommand(obj))
             {
                 return;
             }
@@ -71,21 +72,21 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
             // must hold at least as many entries as RoadElement.
             for (int i = 0; i < parameters.RoadElement.Count(); i++)
             {
-                var alignment = parameters.UVComponents[i].GetObject(context.Resolver);
+                var alignment = parameters.Alignment[i].GetObject(context.Resolver);
                 var road = parameters.Road[i].GetObject(context.Resolver);
                 var roadElement = parameters.RoadElement[i].GetObject(context.Resolver);
-                var component = roadElement.Components.FirstOrDefault(uv => uv.Metadata.IsIdentical(alignment));
+                var component = roadElement.Components.FirstOrDefault(uv => uv.Feature.IsIdentical(alignment));
                 // An element with a component matching the alignment is split only when that
                 // component's validity differs from the requested one; without such a component,
                 // only an element whose own metadata matches the alignment is split.
                 bool include = component != null
-                    ? component.Validity != parameters.Validity
-                    : roadElement.Metadata.IsIdentical(alignment);
+                    ? component.RoadElementComponentFlags.HasFlag(RoadElementComponentFlags.ExcludeFromSurface) != parameters.Exclude
+                    : roadElement.LocatedBy.IsIdentical(alignment);
                 if (!include)
                 {
                     continue;
                 }
-                splitElements.GetOrAdd(road, () => new List<Tuple<IRoadElement, IAlignment>>()).Add(new Tuple<IRoadElement, IAlignment>(roadElement, alignment));
+                splitElements.GetOrAdd(road, _ => new List<Tuple<IRoadElement, IAlignment>>()).Add(new Tuple<IRoadElement, IAlignment>(roadElement, alignment));
             }
 
             foreach (var map in splitElements)
@@ -96,7 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                 bool tempVariable = false;
                 foreach (var uvToSplit in map.Value)
                 {
-                    if (SplitRoadElementSurface(originalRoad, uvToSplit.Item1, uvToSplit.Item2, parameters.Validity))
+                    if (originalRoad.ExcludeFromMaterialLayer(uvToSplit.Item1, uvToSplit.Item2, parameters.Exclude))
                     {
                         tempVariable = true;
                     }
@@ -106,7 +107,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                 // effective split add no operation.
                 if (tempVariable)
                 {
-                    operations.Add(Operation.Factory.SwapGeometry(map.Key.Geometry, originalRoad.Geometry));
+                    operations.Add(Operation.Factory.NewModifyOperation(map.Key.Entity(), originalRoad.Entity()));
                 }
             }
             // All swaps go into one composite operation, so a single undo reverts every road

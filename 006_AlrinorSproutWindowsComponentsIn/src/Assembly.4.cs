@@ -20,12 +20,14 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 	{
 		private static void LinkCrossSectionPointsConnections(object obj)
 		{
-		    if (!LicenseMonitor.Instance.IsFeatureEnabled(Product.Features.Infrastructure)) return;
+		    if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Infrastructure)) return;
 
 		    var cmdParams = obj as CommandParameters.CrossSectionPointConnectionsParameters;
 		    IDocumentContext context = cmdParams != null ? cmdParams.DocumentContext : null;
-		    if (context == null || context.Document == null) return;
+		    if (context == null || context.Perspective == null) return;
+#if OTHER_DOMAIN_VERSION
 		    if (context.Document.IsReadOnly) return;
+#endif
 
 		    var fromPoints = cmdParams.FromPoints.ToList();
 		    if (fromPoints.Count == 0) return;
@@ -47,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
 		        // Points already linked to this source are found through each connection's
 		        // FromPoint, so targets in this set are skipped instead of being linked twice.
-		        var existingConnections = new IdentitySet<ICrossSectionPoint>((from.Connections ?? new List<ICrossSectionPointConnection>()).Select(x => x.FromPoint));
+		        var existingConnections = new IdentitySet<ICrossSectionPoint>((from.Connections ?? new List<ICrossSectionPointConnection>()).Select(x => x.To));
 
 		        // Only targets on the same road as the source are used, because each road is
 		        // replaced as a whole below.
@@ -85,7 +87,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 		                if (point.Connections == null) point.Connections = new List<ICrossSectionPointConnection>();
 		                point.Connections.Add(new CrossSectionPointConnection
 		                {
-		                    FromPoint = refPoint,
+		                    To = refPoint,
 		                    ConnectionKind = CrossSectionPointConnectionKind.Infrastructure
 		                });
 		                changed = true;
@@ -94,7 +96,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 		        // A road is only replaced if at least one connection was actually added to its
 		        // copy.
 		        if (changed)
-		            operations.Add(Operation.Factory.NewReplaceEntityOperation(kvp.Key.Entity(), entityCopy));
+		            operations.Add(Operation.Factory.NewModifyOperation(kvp.Key.Entity(), entityCopy));
 		    }
 
 		    // All replacements run as one composite operation, so a single undo reverts every

@@ -49,7 +49,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
         {
             // Exports the single governor instance, so consumers and this class share the same
             // OldEntity state.
-            InternalObjectProvider.Instance.RegisterExport<IInfrastructureToolGovernor>(InfrastructureToolGovernor.Instance);
+            ServiceProvider.Current.RegisterExport<IInfrastructureToolGovernor>(InfrastructureToolGovernor.Instance);
         }
 
         private static void ReverseAlignmentDirection(object obj)
@@ -105,18 +105,22 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                 IRoad clonedRoad1 = initRoad.Clone();
                 // A read-only alignment is cloned so the road can take it without touching the
                 // source.
+#if OTHER_DOMAIN_VERSION
                 if (clonedRoad1.SetCenterline(initRoadElement, initAlignment.CloneIfReadOnly(), documentContext.GetPerspectiveIfGeometric()))
                 {
                     documentContext.Catalog.History.Do(Operation.Factory.NewModifyOperation(initRoad.Entity(), clonedRoad1.Entity()));
                 }
+#endif
                 return;
             }
 
             IRoad clonedRoad = initRoad.Clone();
+#if OTHER_DOMAIN_VERSION
             if (clonedRoad.SetCenterline(initAlignment.CloneIfReadOnly(), documentContext.GetPerspectiveIfGeometric()))
             {
                 documentContext.Catalog.History.Do(Operation.Factory.NewModifyOperation(initRoad.Entity(), clonedRoad.Entity()));
             }
+#endif
         }
 
         private static void ShowInfrastructureManagerToolWindow(object obj)

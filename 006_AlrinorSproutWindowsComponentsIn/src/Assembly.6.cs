@@ -41,8 +41,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
             if (context == null || context.Perspective == null)
                 return;
 
+#if OTHER_DOMAIN_VERSION
             if (context.Perspective.IsReadOnly)
                 return;
+#endif
 
             // Get all cross section points
             var fromPoints = parameters.FromPoints.ToList();
@@ -72,7 +74,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                 if (connections == null || cp.Connections.Count == 0)
                     continue;
 
-                var fromCrossSectionPointReference = (IObjectReference)p.CreateReference();
+                var fromCrossSectionPointReference = (IObjectReference)p.GetObjectReference();
 
                 if (fromCrossSectionPointReference == null)
                     continue;
@@ -109,7 +111,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                     // Fill the dictionary that specifies for every (fromCrossSectionPoint) a list of (toCrossSectionPoints) the (fromCrossSectionPoint) is connected to
                     toRoadSubTree.GetOrAdd(root, key => new IdentityDictionary<IObjectReference, IdentitySet<IObjectReference>>())
                                  .GetOrAdd(fromCrossSectionPointReference, key => new IdentitySet<IObjectReference>())
-                                 .AddIfNotNull((IObjectReference)toPoint.CreateReference());
+                                 .AddIfNotNull((IObjectReference)toPoint.GetObjectReference());
                 }
             }
 
@@ -167,12 +169,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                 if (!isChanged)
                     continue;
 
-                operations.Add(Operation.Factory.NewReplaceOperation(item.Key.CreateReference(), road.CreateReference()));
+                operations.Add(Operation.Factory.NewModifyOperation(item.Key, road));
             }
 
             // All changed roads are applied as one composite operation; when nothing changed, the
             // list is empty and an empty composite is still executed.
-            context.Catalog.Execute(Operation.Factory.NewCompositeOperation(operations));
+            context.Catalog.History.Do(Operation.Factory.NewCompositeOperation(operations));
         }
     }
 }

@@ -534,7 +534,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure {
         /// </summary>
         internal static bool SetLocatedBy(object road, object roadElement, object alignment, object perspective)
         {
+#if OTHER_DOMAIN_VERSION
             return Alrinor.Sprout.Workspace.RoadExtensions.SetLocatedBy((Alrinor.Sprout.Dom.Infrastructure.Road.IRoad)road, (Alrinor.Sprout.Dom.Infrastructure.Road.IRoadElement)roadElement, (Alrinor.Sprout.Dom.Infrastructure.IAlignment)alignment, (Alrinor.Sprout.Workspace.IPerspective)perspective);
+#else
+            // The road model built here has no SetLocatedBy, so nothing is set.
+            return false;
+#endif
         }
 
         /// <summary>
@@ -727,7 +732,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure {
 
             internal string SelectAlignmentText(Alrinor.Sprout.Dom.Infrastructure.Alignment alignment)
             {
-                return (string)xoyiGZM8Y4B92Xg6C8H(alignment);
+                return alignment.FeatureId;
             }
 
             /// <summary>

@@ -17,8 +17,8 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
         /// Resolution is deferred until first use, so the bootstrapper must be able to supply these
         /// services by then.
         /// </summary>
-        private static readonly Lazy<IDocumentContextManager> DocumentContextManager = new Lazy<IDocumentContextManager>(Bootstrapper.ResolveRequired<IDocumentContextManager>);
-        private static readonly Lazy<IWindowPersistence> WindowPersistenceField = new Lazy<IWindowPersistence>(Bootstrapper.ResolveRequired<IWindowPersistence>);
+        private static readonly Lazy<IDocumentContextManager> DocumentContextManager = new Lazy<IDocumentContextManager>(() => Core.Modularity.ServiceProvider.Current.GetExport<IDocumentContextManager>().Value);
+        private static readonly Lazy<IWindowPersistence> WindowPersistenceField = new Lazy<IWindowPersistence>(() => Core.Modularity.ServiceProvider.Current.GetExport<IWindowPersistence>().Value);
 
         internal static Assembly Instance;
 
@@ -29,7 +29,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
         public static void Initialize()
         {
-            RegisterMessages();
+            RegisterAllCommands();
             RegisterGovernor();
         }
 
@@ -44,16 +44,16 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
         /// </summary>
         internal static bool AreContinuous(object first, object second)
         {
-            if (first == null) throw new ArgumentNullException(Messages.first);
+            if (first == null) throw new ArgumentNullException(nameof(first));
             if (second == null) return false;
             if (first == second) return true;
 
             // Two sections with no components at all count as continuous before any alignment test
             // is made.
             if (((ICrossSection)first).Components == null && ((ICrossSection)second).Components == null) return true;
-            if (first.GetAlignment() == null) return false;
+            if (GetLocatedAlong(first) == null) return false;
             if (((ICrossSection)second).LocatedAlong == null) return false;
-            if (first.GetAlignment() != second.GetAlignment()) return false;
+            if (GetLocatedAlong(first) != GetLocatedAlong(second)) return false;
             // Past this point both component lists exist; one missing and one present is a
             // mismatch.
             if (((ICrossSection)first).Components == null || ((ICrossSection)second).Components == null) return false;
@@ -63,12 +63,20 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
             // Only design components with a road element take part; grouping is by element
             // identity, not equality, and keeps source order within each group.
-            foreach (var component in ((ICrossSection)first).Components.Where(c => c.IsDesign && c.RoadElement != null))
+            foreach (var component in ((ICrossSection)first).Components.Where(c => 
+#if OTHER_DOMAIN_VERSION
+                c.IsDesign &&
+#endif
+                c.RoadElement != null))
             {
                 components1LandNear.GetOrAdd(component.RoadElement, k => new List<ICrossSectionComponent>()).Add(component);
             }
 
-            foreach (var component in ((ICrossSection)second).Components.Where(c => c.IsDesign && c.RoadElement != null))
+            foreach (var component in ((ICrossSection)second).Components.Where(c => 
+#if OTHER_DOMAIN_VERSION
+                c.IsDesign &&
+#endif
+                c.RoadElement != null))
             {
                 components2LandFar.GetOrAdd(component.RoadElement, k => new List<ICrossSectionComponent>()).Add(component);
             }
@@ -134,7 +142,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                         // A component without a template gets one built from its alignment and
                         // section, so sections with and without stored templates can still be
                         // compared.
-                        templates1 = InfrastructureBuilder.CreateCrossSectionComponentTemplate((IAlignment)first.GetAlignment(), (ICrossSection) first, component1);
+                        templates1 = InfrastructureBuilder.CreateCrossSectionComponentTemplate((IAlignment)GetLocatedAlong(first), (ICrossSection) first, component1);
                     }
                     var templates2 = component2.Template;
                     if (templates2 == null)
@@ -143,7 +151,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                     }
                     // Both tolerances are switched on, so small offsets between the two templates
                     // still count as similar.
-                    if (!templates1.AreSimilar(templates2, distanceTolerance: true, errorRateTolerance: true))
+                    if (!CrossSectionComponentTemplateComparer.Instance.Equals(templates1, templates2))
                     {
                         matched = false;
                         break;
@@ -161,7 +169,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
         private static void AddPointsOfInterestFromAlignmentToLibrary(object o)
         {
-            AddPointsOfInterest(o);
+            AddPointsOfInterestToLibrary(o);
         }
     }
 }

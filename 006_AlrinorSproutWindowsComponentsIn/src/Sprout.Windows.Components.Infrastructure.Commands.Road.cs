@@ -30,7 +30,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
     {
         private static void AddToMaterialLayer(object obj)
         {
-            if (obj is CommandParameters.AddToMaterialSurfaceParameters parameter)
+            if (obj is Contracts.CommandParameters.AddToMaterialSurfaceParameters parameter)
             {
                 IDocumentContext documentContext = parameter.DocumentContext;
                 IRoad road = parameter.Road.GetObject(documentContext.Resolver);
@@ -43,6 +43,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                     return;
                 }
 
+#if OTHER_DOMAIN_VERSION
                 // Generated ids of all existing alignments and string lines, passed to
                 // GenerateAlignmentId when a feature has no FeatureId.
                 HashSet<string> currentAlignmentGeneratedIds = documentContext.QueryCache.Alignments.Concat(documentContext.QueryCache.StringLines)
@@ -50,6 +51,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                                                                                    .ToHashSet();
 
                 CADConversionSettings cadSettings = documentContext.ActiveProject.CADConversionSettings.Current;
+#endif
 
                 // Lazily resolved; each feature is looked up once during the loop below.
                 IEnumerable<IFeature> features = parameter.Features.Select(f => f.GetObject(documentContext.Resolver));
@@ -63,16 +65,20 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
                     if (alignment == null) {
                         // Plain features are converted against the target road's geometry and
                         // flagged as CAD alignments.
-                        alignment = AlignmentConverter.ToAlignment(feature, road.Geometry);
+                        alignment = ConvertFeature(feature, feature.DataSource);
+#if OTHER_DOMAIN_VERSION
                         alignment.AlignmentFlags |= AlignmentFlags.CadAlignment;
+#endif
                         // A feature without a FeatureId gets a generated name from the CAD
                         // conversion settings and its layer; otherwise it keeps its own name.
+#if OTHER_DOMAIN_VERSION
                         alignment.Name = string.IsNullOrEmpty(feature.FeatureId)
                             ? AlignmentConverter.GenerateAlignmentId(cadSettings,
                                                                      currentAlignmentGeneratedIds,
                                                                      alignment.Generated,
                                                                      feature.Layer)
                             : feature.Name;
+#endif
                     }
                     else {
                         // An existing alignment may already belong to road elements of other
@@ -113,7 +119,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
                 // All clones and the target road change go through one single-or-composite
                 // operation, so the whole add is executed as one step.
-                documentContext.Catalog.OperationManager.Execute(Operation.Factory.NewSingleOrCompositeOperation(operations));
+                documentContext.Catalog.History.Do(Operation.Factory.NewSingleOrCompositeOperation(operations));
             }
         }
 
@@ -121,11 +127,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
         /// Enabled only for the matching parameter type while the Infrastructure licence feature is
         /// checked out.
         /// </summary>
-        private static bool CanAddPointsOfInterestFromAlignmentToLibraryCommand(object o) => o is CommandParameters.AddPointsOfInterestFromAlignmentToLibraryParameters && LicenseMonitor.Instance.IsCheckedOut(Product.Features.Infrastructure);
+        private static bool CanAddPointsOfInterestFromAlignmentToLibraryCommand(object o) => o is Contracts.CommandParameters.CopyFeaturePointsToLibraryParameters && LicenseMonitor.Instance.TryCheckOut(Product.Features.Infrastructure);
 
         private static bool CanExecuteAddToMaterialLayerCommand(object o)
         {
-            if (o is CommandParameters.AddToMaterialSurfaceParameters parameter &&
+            if (o is Contracts.CommandParameters.AddToMaterialSurfaceParameters parameter &&
                 parameter.Road != null &&
                 parameter.RoadElement != null &&
                 parameter.Features != null)
@@ -151,7 +157,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
 
         private static bool CanExecuteCreateRoadElementSurfaceCommand(object o)
         {
-            CommandParameters.CreateRoadElementSurfaceParameters parameter = o as CommandParameters.CreateRoadElementSurfaceParameters;
+            Contracts.CommandParameters.CreateRoadElementSurfaceParameters parameter = o as Contracts.CommandParameters.CreateRoadElementSurfaceParameters;
             // The licence check-out is attempted before any parameter check, so it runs even for
             // unusable parameters.
             if (!LicenseMonitor.Instance.TryCheckOut(Product.Features.Infrastructure))
@@ -183,7 +189,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure
             }
 
             // Enabled only if at least one candidate element has plan-and-profile geometry.
-            return source.Any(r => r.Geometry is PlanAndProfileGeometry);
+            return source.Any(r => r.LocatedBy != null);
         }
     }
 }

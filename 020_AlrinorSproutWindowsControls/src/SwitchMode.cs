@@ -10,6 +10,9 @@ namespace Alrinor.Sprout.Windows.Controls
     {
         ByEnumValues,
         ByVisualizationIndex,
-        NoSwitch
+        NoSwitch,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        All,
+        OpenClosed
     }
 }

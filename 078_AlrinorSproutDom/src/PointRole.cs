@@ -224,6 +224,14 @@ namespace Alrinor.Sprout.Dom
         POINT_IN_SWINGLINE = 2127,
         Pillar = 2128,
         TransformTarget = 2129,
-        Uncontrolled = 2130
+        Uncontrolled = 2130,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        KnownStation = 2131,
+        KnownTarget = 2132,
+        ExcessCoordinate = 2133,
+        CrossingReference = 2134,
+        ConstructedPoint = 2135,
+        BridgeControl = 2136,
+        EccentricReference = 2137
     }
 }

@@ -12,6 +12,8 @@ namespace Alrinor.Sprout.Interactivity
 		HiddenUnshaped,
 		VisibleLockedLayer,
 		Unavailable,
-		Mixed
+		Mixed,
+		// Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+		NoInteraction
 	}
 }

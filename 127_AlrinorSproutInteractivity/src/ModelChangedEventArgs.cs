@@ -10,6 +10,9 @@ namespace Alrinor.Sprout.Interactivity
         /// <summary>
         /// Initializes a new instance of the <see cref="ModelChangedEventArgs"/> class.
         /// </summary>
+        /// <summary>The key under which a tree builder's context keeps the change that triggered its rebuild (142 ObjectInspector).</summary>
+        public const string ModelChangedEventArgsKey = "SourceTB";
+
         public ModelChangedEventArgs() {}
 
         /// <summary>

@@ -11,5 +11,7 @@ public enum DockPosition
     Top,
 
     // Name that 097 (Alrinor.Sprout.Windows.Components) uses.
-    Tabbed
+    Tabbed,
+    // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+    RightBottom
 }

@@ -90,6 +90,13 @@ namespace Telerik.Windows.Controls.GridView
         public event EventHandler<ColumnWidthChangingEventArgs> ColumnWidthChanging;
 
         /// <summary>
+        /// Raised when a row is selected or deselected by the user; the stand-in has no rows of its own, so it never raises them.
+        /// </summary>
+        public event RoutedEventHandler Selected;
+
+        public event RoutedEventHandler Deselected;
+
+        /// <summary>
         /// The widest any column may be unless the column sets its own MaxWidth.
         /// </summary>
         public double MaxColumnWidth { get; set; } = double.PositiveInfinity;

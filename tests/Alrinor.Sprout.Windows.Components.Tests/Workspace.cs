@@ -69,6 +69,17 @@ namespace Alrinor.Sprout.Windows.Components.Tests
 
         internal ProjectDocumentContext Document { get; }
 
+        /// <summary>Puts an entity in the project.</summary>
+        internal T Put<T>(T entity) where T : class, Alrinor.Sprout.Model.IEntity
+        {
+            using (var unit = this.Project.Catalog.BeginReadWrite())
+            {
+                unit.Put(entity);
+            }
+
+            return entity;
+        }
+
         /// <summary>Puts a measured point with a local grid position (northing, easting, height) in the project.</summary>
         internal TechnicalPoint Point(string id, double northing, double easting, double height)
         {
@@ -133,7 +144,7 @@ namespace Alrinor.Sprout.Windows.Components.Tests
         static readonly HashSet<Type> Types = new HashSet<Type>
         {
             typeof(ProjectReference), typeof(InventoryDefinition), typeof(GenericSettings),
-            typeof(AbstractPoint), typeof(TechnicalPoint),
+            typeof(AbstractPoint), typeof(TechnicalPoint), typeof(Alrinor.Sprout.Dom.Infrastructure.Alignment), typeof(Alrinor.Sprout.Dom.Infrastructure.Road.Road),
         };
 
         public override IEntityManagerFactory GetFactory(EntityManagerFactoryKind factoryKind, string connectionString, string path)

@@ -235,8 +235,8 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.RibbonTabs
         using (var appender = new BindableCollectionAppender<NodeViewModel<ContextMenuItemViewModel>>(this.reportMenuItems.Value))
         {
           appender.Clear();
-          appender.Add(EntityContextMenuFactory.NewRoadSurveyPointsReportMenuItem(this.DocumentContext));
-          appender.Add(EntityContextMenuFactory.NewStakedRoadPointsReportMenuItem(this.DocumentContext));
+          appender.Add(EntityContextMenuFactory.NewRoadSurveyPointsReportMenuItem(this.DocumentContext, null));
+          appender.Add(EntityContextMenuFactory.NewStakedRoadPointsReportMenuItem(this.DocumentContext, null));
         }
 
         this.NotifyOfPropertyChange(nameof(this.CanCreateReport));

@@ -64,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.RibbonTabs
 				.Value
 				.Subscribe(this);
 
-			addToMaterialLayerCommand = ApplicationCommand.Create(DocumentCommand.AddToMaterialLayer, true);
+			addToMaterialLayerCommand = ApplicationCommand.Create(InfrastructureJsonCommandNames.AddToMaterialLayer, true);
 
 			Bind();
 		}
@@ -243,14 +243,14 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.RibbonTabs
 
 				// Lines, alignments and string lines are gathered into one entity set, so a
 				// feature reachable through more than one reference is offered only once.
-				var features = this.DocumentContext
+				var features = Alrinor.Sprout.Dom.DomExtensions.ToEntitySet<IFeature>(this.DocumentContext
 					.QueryCache
 					.Lines.FindMany(this.DocumentContext
 						// ReSharper disable once SuspiciousTypeConversion.Global
 						.SelectionManager.SelectedObjectReferences.Where(r => typeof(Line).IsAssignableFrom(r.RootType)).Select(r => (string)r.RootId)
 						.ToHashSet())
-					.Cast<IFeature>()
-					.ToEntitySet<IFeature>();
+					.Cast<IFeature>());
+					
 
 				Alrinor.Sprout.Extensions.CollectionExtensions.AddRange<IFeature>(
 					features,
@@ -281,13 +281,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.RibbonTabs
 				{
 					appender.Clear();
 					appender.AddRange(
-						EntityContextMenuFactory.NewAddToMaterialSurfaceMenuItems(
+						EntityContextMenuFactory.GetAddToMaterialSurfaceContextMenu(
 							this.DocumentContext,
 							features));
 				}
 				finally
 				{
-					appender.Dispose();
+					((IDisposable)appender).Dispose();
 				}
 
 				this.NotifyOfPropertyChange("AddToMaterialLayerItems");

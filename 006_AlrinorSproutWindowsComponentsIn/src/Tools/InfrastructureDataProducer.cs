@@ -263,7 +263,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
 
             // The label is fixed at creation time. A later change to the unit or infrastructure
             // settings does not reformat this row.
-            var viewModel = new StationEquationGridViewModel(context, alignment, stationEquation, Conversion.ToStationLabelString(stationEquation.Distance, infrastructureSettings, unitSettings.DistanceUnit), string.Empty, string.Empty, index);
+            var viewModel = new StationEquationGridViewModel(context, null, -1, index, alignment, stationEquation, infrastructureDataMediator);
 
             // Inserted at index like the alignment segment rows, so equation order in the mediator
             // follows the index given.
@@ -312,7 +312,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
 #pragma warning restore IDE0017 // Simplify object initialization
             unitSettings = settings;
 
-            var viewModel = new StationEquationGridViewModel(context, road, alignment, stationEquation, Conversion.ToStationLabelString(stationEquation.Distance, infrastructureSettings, unitSettings.DistanceUnit), string.Empty, string.Empty, index, indexAlignment);
+            var viewModel = new StationEquationGridViewModel(context, road, indexAlignment, index, alignment, stationEquation, infrastructureDataMediator);
 
             infrastructureDataMediator.Insert(index, viewModel);
 

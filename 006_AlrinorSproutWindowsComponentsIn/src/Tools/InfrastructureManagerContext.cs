@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Linq;
 using Alrinor.Sprout.ComponentModel.Validation;
 using Alrinor.Sprout.Dom;
@@ -231,6 +231,21 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
 			InfrastructureManagerContext.DefaultUnitSettings = new UnitSettings().AsReadOnly<UnitSettings>();
 		}
 
+		/// <summary>
+		/// Loads the entity that the parameters name, with its own validating view-model context, mediator and producer.
+		/// </summary>
+		internal InfrastructureManagerContext(ProjectDocumentContext projectDocumentContext, InfrastructureParameters infrastructureParameters)
+		{
+			this.projectDocumentContext = projectDocumentContext ?? throw new ArgumentNullException(nameof(projectDocumentContext));
+			this.infrastructureParameters = infrastructureParameters ?? throw new ArgumentNullException(nameof(infrastructureParameters));
+			this.graphicsControlFactory = Core.Modularity.ServiceProvider.Current.GetExports<IGraphicsControlFactory>().FirstOrDefault()?.Value;
+			this.eventAggregator = Core.Modularity.ServiceProvider.Current.GetExport<IEventAggregator>().Value;
+			this.domainItemViewModelContext = new ValidatingDomainItemViewModelContext(projectDocumentContext, new ValidationContext());
+			this.infrastructureDataMediator = new InfrastructureDataMediator();
+			this.infrastructureDataProducer = new InfrastructureDataProducer(this.domainItemViewModelContext, this.infrastructureDataMediator);
+			this.Initialize();
+		}
+
 		internal ICrossSection GetCrossSection(out IRoad road, out ICrossSection oldCrossSection)
 		{
 			road = null;
@@ -269,7 +284,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
 					{
 						// The matching cross section in the unedited road is found by identity,
 						// because the writable clone holds different instances.
-						oldCrossSection = oldRoad.CrossSections.FirstOrDefault((ICrossSection cs) => ((Identifyable)cs).IsIdentical((Identifyable)crossSection));
+						oldCrossSection = oldRoad.CrossSections.FirstOrDefault((ICrossSection cs) => ((IMetadataProvider)cs).IsIdentical((IMetadataProvider)crossSection));
 					}
 				}
 				return crossSection;

@@ -42,7 +42,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
         /// Right-click both opens the context menu and cancels the current operation, because the
         /// flags are combined.
         /// </summary>
-        public override ViewModeRightClickBehavior RightClickBehavior => ViewModeRightClickBehavior.ContextMenu | ViewModeRightClickBehavior.CancelCurrentOperation;
+        public override ViewModeRightClickBehavior RightClickBehavior => ViewModeRightClickBehavior.CustomContextMenu;
 
         /// <summary>
         /// This value is taken as given; the unit depends on how the base handler reads
@@ -62,7 +62,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools
         /// </summary>
         public override NodeViewModel<ContextMenuItemViewModel> GetCustomContextMenu(Ray3 position, IEnumerable<IIntersectionResult> intersectedItems)
         {
-            return new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.AlignmentTool_Context_Menu, Resources.AlignmentTool_Context_Menu, null))
+            return new NodeViewModel<ContextMenuItemViewModel>(new ContextMenuItemViewModel(Resources.AlignmentTool_Context_Menu, Resources.AlignmentTool_Context_Menu, (string)null))
                        {
                            Children =
                            {

@@ -24,6 +24,8 @@ namespace Alrinor.Sprout.Dom.Adjustment
         TraverseMethodLeastSquares = 1 << 1,
 
         // Names that 118 (Alrinor.Sprout.Operations.Adjustment) uses: the result that is the latest of its kind.
-        Latest = 1 << 2
+        Latest = 1 << 2,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        IsNetworkInconsistencyAnalysis = 1 << 3
     }
 }

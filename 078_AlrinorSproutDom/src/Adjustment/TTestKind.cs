@@ -27,6 +27,8 @@ public enum TTestKind
         /// value="GNSSBaseline"
         /// </summary>
         GNSSBaseline = 3,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        ok = 4
 
 }
 

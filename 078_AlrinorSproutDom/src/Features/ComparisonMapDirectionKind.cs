@@ -20,5 +20,7 @@ namespace Alrinor.Sprout.Dom.Features {
         /// Perpendicualr to shape or nearest surface normal to reference area.
         /// </summary>
         Perpendicualr = 2,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        Bidirectional = 3
     }
 }

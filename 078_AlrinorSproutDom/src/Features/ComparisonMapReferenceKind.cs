@@ -70,6 +70,8 @@ namespace Alrinor.Sprout.Dom.Features {
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
         Shape = 15,
         LaserLine = 16,
-        Group = 17
+        Group = 17,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        TransformationGroup = 18
     }
 }

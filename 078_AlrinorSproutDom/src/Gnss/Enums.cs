@@ -289,7 +289,10 @@ namespace Alrinor.Sprout.Dom.Gnss
         AlrinorInfinitySdStaticPpSolution = 37,
         Alrinor = 38,
         // Names that 122 (Alrinor.Sprout.Windows.Components.Tools) uses.
-        GrafDown = 39
+        GrafDown = 39,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        PostProcessing = 40,
+        Kinematic = 41
     }
 
     /// <summary>
@@ -361,7 +364,9 @@ namespace Alrinor.Sprout.Dom.Gnss
         Observation = 11,
         // Names that 028 (Alrinor.Sprout.Data.Elmenex) uses.
         Static = 12,
-        Moving = 13
+        Moving = 13,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        AutoPoint = 14
     }
 
 
@@ -657,6 +662,10 @@ namespace Alrinor.Sprout.Dom.Gnss
         ExcludeResetPositions = 256,
         ExcludeVirtualPositions = 512,
         ExcludeBaselines = 1024,
+        // Names that 016 (Alrinor.Sprout.Windows.Components.Data) uses.
+        Fixed = 2048,
+        Kinematic = 4096,
+        Undefined = 8192,
     }
 
     /// <summary>
@@ -720,7 +729,9 @@ namespace Alrinor.Sprout.Dom.Gnss
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
         MATCHED = 22,
         UNMATCHED = 23,
-        GnssTrack = 24
+        GnssTrack = 24,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        Stop = 25
     }
 
 

@@ -33,6 +33,8 @@ namespace Alrinor.Sprout.Dom.Gnss
 		Approx = 1 << 6,
 		Rapid = 1 << 7,
 		Final = 1 << 8,
-		IGU = 1 << 9
+		IGU = 1 << 9,
+		// Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+		Predicted = 1 << 10
 	} // EphemerisKind
 } // Alrinor.Sprout.Dom.Gnss

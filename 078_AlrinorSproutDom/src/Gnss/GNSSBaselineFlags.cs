@@ -55,6 +55,8 @@ namespace Alrinor.Sprout.Dom.Gnss
         // Names that 081 (Alrinor.Sprout.Reporting) uses.
         SinglePointPosition = 1 << 16,
         Rejected = 1 << 17,
-        SlopeDistanceOnly = 1 << 18
+        SlopeDistanceOnly = 1 << 18,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        Motion = 1 << 19
     } // GNSSBaselineFlags
 } // Alrinor.Sprout.Dom.Gnss

@@ -45,6 +45,8 @@ namespace Alrinor.Sprout.Dom.Gnss
         Baselines_Pairing = 14,
         MultiStation = 15,
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        Backsight = 16
+        Backsight = 16,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        Adjusted = 17
     } // GNSSChainKind
 } // Alrinor.Sprout.Dom.Gnss

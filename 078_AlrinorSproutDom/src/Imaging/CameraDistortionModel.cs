@@ -90,6 +90,8 @@ namespace Alrinor.Sprout.Dom.Imaging
         Brown2 = 39,
         Brown3 = 40,
         Brown5 = 41,
-        Brown7 = 42
+        Brown7 = 42,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        Fisheye = 43
     }
 }

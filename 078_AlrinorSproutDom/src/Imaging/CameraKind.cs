@@ -55,6 +55,8 @@ namespace Alrinor.Sprout.Dom.Imaging
         Free = 14,
         ThreeHundredSixtyPano = 15,
         // Name that 076 (Alrinor.Sprout.Windows.Components.Geospatial) uses for a web (Mapillary) image.
-        Standard = 16
+        Standard = 16,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        MVS = 17
     }
 }

@@ -70,6 +70,8 @@ namespace Alrinor.Sprout.Dom.Imaging
         // Name that 032 (Alrinor.Sprout.Windows.Components.Imaging) uses: a panorama's low-resolution mask image.
         LowResolutionMask,
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        Flat
+        Flat,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        Computed
     }
 }

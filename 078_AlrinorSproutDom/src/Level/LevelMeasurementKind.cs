@@ -48,6 +48,9 @@ namespace Alrinor.Sprout.Dom.Level
         ShortForesight,
         ShortIntermediate,
         Stakeout,
-        Target
+        Target,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        Distance,
+        HeightDifference
     }
 }

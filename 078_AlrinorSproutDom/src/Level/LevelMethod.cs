@@ -72,6 +72,8 @@ namespace Alrinor.Sprout.Dom.Level
         // Name that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
         SingleStandard,
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        Height
+        Height,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        Other
     }
 }

@@ -35,6 +35,8 @@ namespace Alrinor.Sprout.Dom.Tps
         FirstMeasurement = 21,
         NorthDeclination = 22,
         NotAvailable = 23,
-        SetByCurrentWork = 24
+        SetByCurrentWork = 24,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        FromPreviousSetup = 25
     }
 }

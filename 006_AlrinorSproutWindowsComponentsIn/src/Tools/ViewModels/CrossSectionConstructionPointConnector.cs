@@ -348,11 +348,13 @@ internal sealed class CrossSectionConstructionPointConnector
                         // agree.
                         if (!crossSectionConstructionPoint.Connections.Any(pc => pc.To == connectedCrossSectionPoint))
                         {
+#if OTHER_DOMAIN_VERSION
                             crossSectionConstructionPoint.Connections.Add(new CrossSectionPointConnection()
                             {
                                 ConnectionKind = CrossSectionPointConnectionKind.PointToPoint,
                                 To = connectedCrossSectionPoint
                             });
+#endif
                         }
 
                         // The grid point id takes precedence over the model point name, on both
@@ -879,6 +881,7 @@ internal sealed class CrossSectionConstructionPointConnector
                 }
 
                 usedConnectedToPoints.Add(secondCrossSectionPoint);
+#if OTHER_DOMAIN_VERSION
                 crossSectionConstructionPoint.Connections = new List<ICrossSectionPointConnection>()
                 {
                     new CrossSectionPointConnection()
@@ -887,6 +890,7 @@ internal sealed class CrossSectionConstructionPointConnector
                         To = secondCrossSectionPoint
                     }
                 };
+#endif
 
                 // The reverse map is kept in step so that RemoveConnections(ICrossSection) can
                 // later find and strip this link from the target's side.
@@ -995,7 +999,12 @@ internal sealed class CrossSectionConstructionPointConnector
             }
 
             // True when at least one point was newly added.
+#if OTHER_DOMAIN_VERSION
             return this.Connections.AddRange(validPoints) > 0;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         public bool IsConnectedWith(CrossSectionConstructionPointGridViewModel point)
@@ -1041,7 +1050,12 @@ internal sealed class CrossSectionConstructionPointConnector
                 return false;
             }
 
+#if OTHER_DOMAIN_VERSION
             return cons.RemoveRange(points) > 0;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         public void RemoveConnections()

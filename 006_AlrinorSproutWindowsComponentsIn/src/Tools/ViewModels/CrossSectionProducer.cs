@@ -18,7 +18,7 @@ using Alrinor.Sprout.Workspace;
 
 namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 {
-    internal sealed class CrossSectionProducer
+    internal sealed partial class CrossSectionProducer
     {
         private readonly CrossSectionMediator crossSectionMediator;
 
@@ -186,16 +186,20 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         internal void ExecuteCreateCrossSectionTemplate(ICrossSection crossSection)
         {
             // When the command cannot be created nothing happens and no template is built.
+#if OTHER_DOMAIN_VERSION
             var command = ApplicationCommand.Create(CrossSectionMediator.CreateCrossSectionTemplateCommandId, false);
             if (command == null)
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             command.Execute(new CrossSectionTemplateParameters(
                 (Windows.Components.Contracts.IDocumentContext) infrastructureManagerContext.ProjectDocumentContext, 
                 ObjectProvider<IRoad>.TryCreate(infrastructureManagerContext.OldEntity as Road),
                 ObjectProvider<ICrossSectionTemplate>.TryCreate(CreateCrossSectionTemplate(crossSection))));
+#endif
         }
 
         internal void ExecuteUpdateCrossSectionTemplate(ICrossSection crossSection)

@@ -22,8 +22,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
       // A point with no component template has nothing to insert into.
       if (constructionPoint?.CrossSectionComponentTemplate == null)
         return false;
+#if OTHER_DOMAIN_VERSION
       if (constructionPoint.IsReadOnly)
         return false;
+#endif
       // A centerline point is editable only on the Center side. Its copies on the left or right
       // side are refused.
       if (constructionPoint.IsPointOnCenterline && constructionPoint.ComponentSideOfAlignment != SideOfAlignment.Center)
@@ -43,8 +45,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
       CrossSectionConstructionPointGridViewModel constructionPoint = constructionPointGridViewModel?.Value;
       if (constructionPoint?.CrossSectionComponentTemplate == null)
         return false;
+#if OTHER_DOMAIN_VERSION
       if (constructionPoint.IsReadOnly)
         return false;
+#endif
       if (constructionPoint.IsPointOnCenterline && constructionPoint.ComponentSideOfAlignment != SideOfAlignment.Center)
         return false;
       // A FromBelow point allows Add Below only when it is the first point of its component, at
@@ -72,8 +76,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
       ICrossSectionComponentTemplate componentTemplate = constructionPoint?.CrossSectionComponentTemplate;
       if (componentTemplate == null)
         return false;
+#if OTHER_DOMAIN_VERSION
       if (constructionPoint.IsReadOnly)
         return false;
+#endif
       // Unlike Add Above and Add Below, any point off the Center side blocks this, not just
       // centerline points.
       if (constructionPoint.ComponentSideOfAlignment != SideOfAlignment.Center)
@@ -93,6 +99,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
       if (!nodeViewModel.HasItems)
         return false;
       // Only points that have a parent are kept here.
+#if OTHER_DOMAIN_VERSION
       List<NodeViewModel<CrossSectionConstructionPointGridViewModel>> constructionPoints = nodeViewModel.Children.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().Where<NodeViewModel<CrossSectionConstructionPointGridViewModel>>((Func<NodeViewModel<CrossSectionConstructionPointGridViewModel>, bool>) (renderingConstructionHolderGridViewModel => renderingConstructionHolderGridViewModel.HasParent)).ToList<NodeViewModel<CrossSectionConstructionPointGridViewModel>>();
       if (constructionPoints.Count == 0)
         return false;
@@ -100,6 +107,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
       if (count == 0)
         return true;
       return count == constructionPoints.Count<NodeViewModel<CrossSectionConstructionPointGridViewModel>>((Func<NodeViewModel<CrossSectionConstructionPointGridViewModel>, bool>) (renderingConstructionHolderGridViewModel => !renderingConstructionHolderGridViewModel.HasParent));
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
     }
 
     /// <summary>

@@ -68,9 +68,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 return;
 
             // points are mirrored to the start of the component if there is no predecessor point
+#if OTHER_DOMAIN_VERSION
             bool isMirroredToStart = csct.Predecessor != null ? csct.Predecessor.IsPointOnCenterline : true;
+#endif
 
             int index;
+#if OTHER_DOMAIN_VERSION
             if (isMirroredToStart)
             {
                 index = 0;
@@ -85,6 +88,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 index = csct.IndexCrossSectionConstructionPoint + 1;
             }
+#endif
 
             CrossSectionConstructionPointGridViewModel childCrossSectionConstructionPoint = null;
             CrossSectionConstructionPointGridViewModel precedingCSCPViewModel = csct;
@@ -94,24 +98,33 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 // A point on the slope axis ends the mirrored run, and that point itself is not
                 // copied.
+#if OTHER_DOMAIN_VERSION
                 if (childCrossSectionConstructionPoint.ConstructionKind == CrossSectionPointConstructionKind.PointOnSlopeAxis)
                 {
                     break;
                 }
+#endif
 
                 // create new point
                 CrossSectionConstructionPoint newCrossSectionConstructionPoint = new CrossSectionConstructionPoint();
+#if OTHER_DOMAIN_VERSION
                 newCrossSectionConstructionPoint.PointId = CreateNewPointId(crossSectionComponentTemplate);
+#endif
                 // Only the horizontal offset changes sign. A point at (2.5, 0.3) becomes (-2.5,
                 // 0.3).
+#if OTHER_DOMAIN_VERSION
                 newCrossSectionConstructionPoint.Position = new Vector2D(-childCrossSectionConstructionPoint.POSITION,
                     childCrossSectionConstructionPoint.ELEVATION);
+#endif
 
                 // When mirroring to the start, index stays 0, so each new point goes in front of
                 // the one inserted before it. Mirroring A, B, C this way gives C', B', A' ahead of
                 // the existing points.
+#if OTHER_DOMAIN_VERSION
                 crossSectionComponentTemplate.Points.Insert(index, newCrossSectionConstructionPoint);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 CrossSectionConstructionPointGridViewModel cscpNode2 = CreateCrossSectionConstructionPointGridViewModel(
                     (ICrossSectionTemplate) childCrossSectionConstructionPoint.CrossSectionTemplate,
                     (ICrossSectionComponentTemplate) childCrossSectionConstructionPoint.CrossSectionComponentTemplate,
@@ -121,17 +134,23 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     false,
                     childCrossSectionConstructionPoint.ConstructionKind,
                     childCrossSectionConstructionPoint.IsSideConstruction);
+#endif
 
                 // Each new point is linked to the point created just before it, and the first one
                 // to the chosen point, so the mirrored points form one chain.
+#if OTHER_DOMAIN_VERSION
                 base.InfrastructureDataMediator.LinkCrossSectionConstructionPoints(cscpNode2, precedingCSCPViewModel, false, isMirroredToStart);
                 base.InfrastructureDataMediator.RaiseCrossSectionConstructionPointCreated(cscpNode2);
+#endif
 
                 // The new tree node is always appended at the end of the children, even when the
                 // point was inserted at index 0 in the component's point list.
+#if OTHER_DOMAIN_VERSION
                 node.Children.Add(new NodeViewModelWithErrorInfo<CrossSectionConstructionPointGridViewModel>(cscpNode2));
                 precedingCSCPViewModel = cscpNode2;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (isMirroredToStart == false)
                 {
                     // When mirroring to the end, index advances so the mirrored points keep their
@@ -139,19 +158,22 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     // to 3, 4, 5.
                     index++;
                 }
+#endif
 
                 // The walk moves away from the centerline: forward through successors when
                 // mirroring to the start, back through predecessors otherwise. It stops when the
                 // chain ends or at a point on the slope axis.
+#if OTHER_DOMAIN_VERSION
                 childCrossSectionConstructionPoint = isMirroredToStart
                     ? childCrossSectionConstructionPoint.Successor as CrossSectionConstructionPointGridViewModel
                     : childCrossSectionConstructionPoint.Predecessor as CrossSectionConstructionPointGridViewModel;
+#endif
             }
 
             // Redraw and dirty flag are raised once after all points are inserted, not once per
             // point.
             OnGeometryChanged(this, EventArgs.Empty);
-            InfrastructureManagerContext.SetModified();
+            InfrastructureManagerContext.RaiseUpdatedEvent();
         }
 
         /// <summary>
@@ -182,6 +204,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // Reset to base state.
             base.Reset();
 
+#if OTHER_DOMAIN_VERSION
             if (IsActive || IsSelected)
             {
                 NodeViewModel<CrossSectionTemplateGridViewModel> nodeViewModelWithErrorInfo
@@ -189,13 +212,16 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                 SetCurrentCrossSectionTemplate(nodeViewModelWithErrorInfo);
             }
+#endif
 
             if (ControlHost == null)
                 return;
 
             // The host may not exist yet before OnInitialize or after a closing deactivate, so the
             // flag is set only when it is present.
+#if OTHER_DOMAIN_VERSION
             ControlHost.RenderConstantsOnce = true;
+#endif
         }
 
         /// <summary>
@@ -215,17 +241,23 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             if (crossSectionTemplate == null)
                 return;
 
+#if OTHER_DOMAIN_VERSION
             EntityRepresentation entityRepresentation =
                 crossSectionTemplate.CreateEntityRepresentation(this.InfrastructureManagerContext.Perspective);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var crossSectionModel = new CrossSectionTemplateGridViewModel(
                 (DomainItemViewModelContext) this.InfrastructureManagerContext.DomainItemViewModelContext,
                 crossSectionTemplate,
                 (string)entityRepresentation.Label,
                 String.Empty,
                 (string)entityRepresentation.ImagePathAtSelectionState);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             NodeViewModel.Children.Add(new NodeViewModel<CrossSectionTemplateGridViewModel>(crossSectionModel));
+#endif
         }
 
         /// <summary>
@@ -252,14 +284,18 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             if (crossSectionTemplate == null)
                 return;
 
+#if OTHER_DOMAIN_VERSION
             if (IsServicesInitialized == false)
                 return;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             CrossSectionTemplate = (
                 from item in NodeViewModel.Children.OfType<NodeViewModel<CrossSectionTemplateGridViewModel>>()
                 where item.Value.DOMOBJ == crossSectionTemplate
                 select item
                 ).FirstOrDefault();
+#endif
         }
 
         /// <summary>
@@ -274,14 +310,18 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             // The size handler is detached before the host is disposed so the control no longer
             // calls back into a disposed host.
+#if OTHER_DOMAIN_VERSION
             ControlHost.Control.SizeChanged -= OnSizeChanged;
+#endif
             ((IDisposable)ControlHost)?.Dispose();
             ControlHost = null;
         }
 
         protected override void OnInitialize()
         {
+#if OTHER_DOMAIN_VERSION
             InitializeServices();
+#endif
             UpdateControlHost();
         }
 
@@ -311,12 +351,18 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 List<IObjectReference> objectReferences = new List<IObjectReference>();
                 foreach (var item in selectedItems)
                 {
+#if OTHER_DOMAIN_VERSION
                     var viewmodel = item.Value as IDomainItemViewModel;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (viewmodel == null)
                         continue;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     objectReferences.AddIfNotNull(viewmodel.ERef);
+#endif
                 }
 
                 if (objectReferences.Count > 0)

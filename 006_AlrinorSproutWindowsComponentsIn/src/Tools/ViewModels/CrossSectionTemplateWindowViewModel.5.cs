@@ -60,8 +60,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     SelectedItem = null;
                     break;
                 default:
+#if OTHER_DOMAIN_VERSION
                     NodeViewModel<CrossSectionComponentTemplateGridViewModel> crossSectionComponentTemplateGridViewModel = crossSectionTemplateNodeViewModel.ElementAt(SelectedIndex) as NodeViewModel<CrossSectionComponentTemplateGridViewModel>;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                     if (crossSectionComponentTemplateGridViewModel != null)
                     {
                         foreach (NodeViewModel<CrossSectionConstructionPointGridViewModel> nodeViewModel in crossSectionComponentTemplateGridViewModel.Children.Where(n => n is NodeViewModel<CrossSectionConstructionPointGridViewModel>))
@@ -82,6 +85,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             }
                         }
                     }
+#endif
 
                     break;
             }
@@ -183,9 +187,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // Components are ordered by name using natural comparison, so "P2" comes before "P10".
             // Grouping is case-insensitive, which means names differing only in case share one
             // node.
+#if OTHER_DOMAIN_VERSION
             var groups = new List<CrossSectionComponentTemplateGridViewModel>(nodeViewModel.Value.CrossSectionTemplate.Components.Select((c, i) => new CrossSectionComponentTemplateGridViewModel(c, () => ProjectDocumentContext, i, templatesByPosition))).OrderBy(vm => vm.Name,
                     NaturalStringComparer.DefaultInstance);
             nodeViewModel.Children.AddRange(groups.GroupBy(vm => vm.Name, StringComparer.InvariantCultureIgnoreCase).Select(CreateCrossSectionComponentTemplateNodeViewModel).WhereNotNull());
+#endif
         }
 
         /// <summary>
@@ -195,8 +201,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         /// </summary>
         private NodeViewModel AddCrossSectionConstructionPoint(CrossSectionConstructionPointGridViewModel crossSectionConstructionPointGridViewModel, bool above)
         {
+#if OTHER_DOMAIN_VERSION
             NodeViewModel nodeViewModel = crossSectionTemplateNodeViewModel.ElementAt(SelectedIndex);
             if (nodeViewModel == null) return null;
+#endif
 
             int index;
             if (crossSectionConstructionPointGridViewModel == null) return null;
@@ -223,34 +231,53 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             crossSectionComponentTemplate.Points.Insert(index, crosssectionConstructionPoint);
 
+#if OTHER_DOMAIN_VERSION
             CrossSectionConstructionPointGridViewModel crossSectionConstructionPointGridViewModelAdded = CreateCrossSectionConstructionPointGridViewModel(crossSectionConstructionPointGridViewModel.CrossSectionTemplate, crossSectionConstructionPointGridViewModel.CrossSectionComponentTemplate,
                 crosssectionConstructionPoint, crossSectionConstructionPointGridViewModel.ConstructionKind, index, false, crossSectionConstructionPointGridViewModel.ComponentSideOfAlignment, crossSectionConstructionPointGridViewModel.CrossSectionComponentTemplateIndex);
+#endif
             
             if (crossSectionPointWasAddedBefore)
             {
+#if OTHER_DOMAIN_VERSION
                 InfrastructureDataMediator.InitializeReferences(new[] { crossSectionConstructionPointGridViewModelAdded }, crossSectionConstructionPointGridViewModel);
+#endif
             }
             else
             {
+#if OTHER_DOMAIN_VERSION
                 InfrastructureDataMediator.AddPointReference(new[] { crossSectionConstructionPointGridViewModelAdded }, crossSectionConstructionPointGridViewModel, above: above);
+#endif
             }
 
             // Only points that are not of the Component kind get all dynamic properties updated.
+#if OTHER_DOMAIN_VERSION
             InfrastructureDataMediator.UpdateNewConstructionPoint(crossSectionConstructionPointGridViewModelAdded, allDynamicProperties: crossSectionConstructionPointGridViewModelAdded.ConstructionKind != CrossSectionPointConstructionKind.Component);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             InfrastructureDataMediator.UpdateReferences(crossSectionConstructionPointGridViewModelAdded);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             NodeViewModel<CrossSectionConstructionPointGridViewModel> addedNodeViewModel = new NodeViewModelWithErrorInfo<CrossSectionConstructionPointGridViewModel>(crossSectionConstructionPointGridViewModelAdded);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ((NodeViewModelList)nodeViewModel).Add(addedNodeViewModel);
+#endif
 
             // Geometry is refreshed before the undo point is created, so the undo step includes
             // the new point and its references.
             OnGeometryChanged(this, EventArgs.Empty);
 
-            InfrastructureManagerContext.CreateUndoPoint();
+            InfrastructureManagerContext.RaiseUpdatedEvent();
 
+#if OTHER_DOMAIN_VERSION
             return addedNodeViewModel;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         private void AddOrUpdateCrossSectionComponents(NodeViewModel<CrossSectionTemplateGridViewModel> nodeViewModel)

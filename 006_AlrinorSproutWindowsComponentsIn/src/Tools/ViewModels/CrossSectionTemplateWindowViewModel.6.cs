@@ -222,7 +222,7 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
             crossSectionComponentTemplate.Points
                 .Select(x => x.Name)
                 .WhereNotNullOrEmpty()
-                .ToHashSet());
+                .ToHashSet(), nextName);
     }
 
     /// <summary>
@@ -301,10 +301,12 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
     /// </summary>
     private bool HasEligibleMaterial(CrossSectionComponentTemplateGridViewModel crossSectionComponentTemplateGridViewModel)
     {
+#if OTHER_DOMAIN_VERSION
         if (string.IsNullOrEmpty(crossSectionComponentTemplateGridViewModel?.Material?.Label))
         {
             return false;
         }
+#endif
 
         return !crossSectionTemplateNodeViewModel.Children
             .OfType<NodeViewModel<CrossSectionComponentTemplateGridViewModel>>()
@@ -317,9 +319,11 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
     {
         crossSectionTemplate = InfrastructureManagerContext.GetCrossSectionTemplate(out _);
 
+#if OTHER_DOMAIN_VERSION
         DisplayName = crossSectionTemplate != null
             ? crossSectionTemplate.Translate(InfrastructureManagerContext).Label
             : DefaultDisplayName;
+#endif
         elligibleMaterialValidator = HasEligibleMaterial;
 
         // The flag is set once any component of the template is referenced by at least one road.
@@ -329,10 +333,12 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
         {
             foreach (var crossSectionComponentTemplate in crossSectionTemplate.Components)
             {
+#if OTHER_DOMAIN_VERSION
                 if (ProjectDocumentContext.CrossSectionComponentTemplateToRoad[crossSectionComponentTemplate].Count <= 0)
                 {
                     continue;
                 }
+#endif
 
                 crossSectionTemplateIsDefault = true;
                 break;
@@ -348,9 +354,11 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
     /// </summary>
     private void OnGeometryChanged(object sender, EventArgs e)
     {
+#if OTHER_DOMAIN_VERSION
         ControlHost.InvalidateVisual(true);
         Refresh("IsDirty");
         Refresh("IsValid");
+#endif
 
         var crossSectionConstructionPointGridViewModel = sender as CrossSectionConstructionPointGridViewModel;
 
@@ -360,9 +368,11 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
             return;
         }
 
+#if OTHER_DOMAIN_VERSION
         Select(new ObjectProvider<ICrossSectionConstructionPoint>(
             crossSectionConstructionPointGridViewModel.CrossSectionConstructionPoint,
             crossSectionConstructionPointGridViewModel.ObjectProvider?.Provider));
+#endif
     }
 
     private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -391,7 +401,9 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
     private void OnSizeChanged(object sender, SizeChangedEventArgs e)
     {
         SetDefaultCamera();
+#if OTHER_DOMAIN_VERSION
         ControlHost.InvalidateVisual(true);
+#endif
     }
 
     /// <summary>
@@ -411,7 +423,9 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
             // Selection events are suppressed while the template itself is selected, so this
             // selection is not handled as a user selection.
             IsSelectionIgnored = true;
+#if OTHER_DOMAIN_VERSION
             Select(new ObjectProvider<ICrossSectionTemplate>(ObjectReference.Create(crossSectionTemplate)));
+#endif
             IsSelectionIgnored = false;
         }
         else
@@ -454,7 +468,9 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
 
         // GetBoundingBox().Value is read without a check, so a bounding box must exist whenever
         // ControlHost is set.
+#if OTHER_DOMAIN_VERSION
         ControlHost.Camera.Extent = ControlHost.CameraHandler.GetBoundingBox().Value.AsBoundingBox();
+#endif
 
         if (ControlHost.Camera.ProjectionType != ProjectionType.Orthographic)
         {
@@ -479,14 +495,18 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
             var crossSectionDefinitionNode =
                 crossSectionTemplateNodeViewModel.Children.ElementAt(index);
 
+#if OTHER_DOMAIN_VERSION
             var materialDefinition =
                 crossSectionDefinitionNode?.Value
                     as CrossSectionComponentTemplateGridViewModel;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (currentRoadElementName != materialDefinition?.Material?.Label)
             {
                 continue;
             }
+#endif
 
             selectedIndex = index;
             return true;

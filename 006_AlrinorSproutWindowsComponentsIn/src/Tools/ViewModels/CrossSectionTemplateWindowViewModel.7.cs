@@ -42,6 +42,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 new GraphicalViewModeManager(
                     new CrossSectionTemplateViewModeHandler(this, () => ControlHost));
 
+#if OTHER_DOMAIN_VERSION
             ControlHost =
                 InfrastructureManagerContext.GraphicsControlFactory.Create(
                     InfrastructureManagerContext.ProjectDocumentContext,
@@ -52,6 +53,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             s.Context,
                             () => new XnaDrawTransformation(),
                             () => SelectedMaterial));
+#endif
 
             // Keeps X and Y in their given order for the cross-section preview.
             ControlHost.ShapeManager.Context.SwapXY = false;

@@ -35,14 +35,18 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
         var groupDescriptors = new List<IGroupDescriptor>();
         // Construction point rows are grouped by component id and the groups ordered by the first
         // item's ComponentIdSorting.
+#if OTHER_DOMAIN_VERSION
         groupDescriptors.Add(new GroupDescriptor<NodeViewModel<CrossSectionConstructionPointGridViewModel?>, string?, IComparable>
         {
             GroupingExpression = item => item.Value.ComponentId,
             GroupSortingExpression = g => g.FirstOrDefault().Value.ComponentIdSorting,
             SortDirection = ListSortDirection.Ascending
         });
+#endif
         genericGroupDescriptors = groupDescriptors;
+#if OTHER_DOMAIN_VERSION
         NodeViewModel = new(new BaseViewModel(Properties.Resources.CrossSectionTemplate), nameof(NodeViewModel.DisplayName));
+#endif
         Initialize();
     }
 
@@ -125,7 +129,7 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
     /// Baseline-related construction points are excluded, so deletion is enabled only if at least
     /// one other point is selected.
     /// </summary>
-    protected internal override bool CanDelete => SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel?>>().Where(vm => !vm.Value.IsBaseLineRelated).ToList().Count > 0;
+    protected internal override bool CanDelete => SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel?>>().Where(vm => !vm.Value.IsPointOnCenterline).ToList().Count > 0;
 
     private string SelectedMaterial
     {
@@ -151,11 +155,13 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
     public void CreateNewMateriaLayer()
     {
         // Material layers can be added only when the context item is a cross-section template.
-        if (InfrastructureManagerContext.Item is not ICrossSectionTemplate currentCrossSectionTemplate)
+        if (InfrastructureManagerContext.NewEntity is not ICrossSectionTemplate currentCrossSectionTemplate)
             return;
+#if OTHER_DOMAIN_VERSION
         if (TryLoadDialog("CreateMaterialLayer", false) is not { } dialog)
             return;
         dialog.Show(new InfrastructureParameters(ProjectDocumentContext, ObjectProvider<ICrossSectionTemplate>.TryCreate(currentCrossSectionTemplate)));
+#endif
     }
 
     public void DeleteCrossSectionComponentTemplate(object? obj)
@@ -173,12 +179,14 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
         var crossSectionComponentTemplate = nodeViewModel.Value.CrossSectionComponentTemplate;
         // The entry is cleared only when the component at that index still has the same side of
         // alignment, so a stale index does not null out a different component.
+#if OTHER_DOMAIN_VERSION
         if (materialIndex is not null && materialIndex.SideOfAlignment==crossSectionComponentTemplate.SideOfAlignment)
         {
             // The slot is set to null rather than removed, so the indices held by the other
             // component rows stay valid.
             crossSectionTemplate!.Components[nodeViewModel.Value.IndexCrossSectionComponentTemplate] = null;
         }
+#endif
         
         // Selection resets to the first row because the deleted row's index may no longer exist.
         SelectedIndex = 0;
@@ -187,13 +195,18 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
 
     public void SaveAsCrossSectionTemplate()
     {
+#if OTHER_DOMAIN_VERSION
         if (TryLoadDialog(nameof(CrossSectionTemplateWindowViewModel), false) is not { } dialog)
             return;
+#endif
         // The newest template by DateTime seeds the numbered name; with no templates the resource
         // default name is used as the base.
+#if OTHER_DOMAIN_VERSION
         var latestCrossSectionTemplate = ProjectDocumentContext.CrossSectionTemplates.OrderByDescending(cst => cst.DateTime).FirstOrDefault();
+#endif
         // Name comparison ignores case, so a new name differing from an existing one only by case
         // is treated as taken.
+#if OTHER_DOMAIN_VERSION
         var existingNames = ProjectDocumentContext.CrossSectionTemplates.Select(c => c.Name).ToHashSet(StringComparer.OrdinalIgnoreCase);
         var newCrossSectionTemplate = new CrossSectionTemplate
                                       {
@@ -201,21 +214,30 @@ public sealed partial class CrossSectionTemplateWindowViewModel : Infrastructure
                                                                                  Properties.Resources.DefaultCrossSectionTemplateName),
                                       };
         newCrossSectionTemplate.SetDataSource(DataSource.UserEntered);
+#endif
         // UTC time makes the copy the newest template for the next numbered name.
+#if OTHER_DOMAIN_VERSION
         newCrossSectionTemplate.DateTime = DateTime.UtcNow;
+#endif
         // This dereferences the current template without a check; callers are gated by
         // CanSaveAsCrossSectionTemplate, which is true only when a template is set.
+#if OTHER_DOMAIN_VERSION
         newCrossSectionTemplate.SetDescription(crossSectionTemplate!.Description);
+#endif
         // The copy shares the component entries of the source template.
+#if OTHER_DOMAIN_VERSION
         newCrossSectionTemplate.Components.AddRange(crossSectionTemplate.Components);
         dialog.Show(new CrossSectionTemplateParameters(ProjectDocumentContext, ObjectProvider<ICrossSectionTemplate>.TryCreate(newCrossSectionTemplate)));
+#endif
     }
 
     protected internal override bool CanCopyCrossSectionTemplate(object? o)
     {
         // Copying is offered only while this window is selected and a template is loaded.
+#if OTHER_DOMAIN_VERSION
         if (IsSelected)
             return CanCopyToNewCrossSectionTemplate;
+#endif
         return false;
     }
 }

@@ -37,8 +37,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // section, the element name and the target surface are read each time it draws, not
             // once here. The transform lambda captures shapeManager so later drawing uses that
             // manager's state.
+#if OTHER_DOMAIN_VERSION
             return new CrossSectionStyledShapeFactory(shapeManager.Context,
                 () => GetXnaDrawingTransform(shapeManager), GetCurrentCrossSection, GetRoadElementName, InfrastructureManagerContext.GetTargetSurface);
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
         /// <summary>
         /// Returns Name of road element for Text on the picture box of Construction Points.

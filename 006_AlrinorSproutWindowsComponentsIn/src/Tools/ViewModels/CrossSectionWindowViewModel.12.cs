@@ -175,10 +175,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 foreach (var provider in providers)
                 {
+#if OTHER_DOMAIN_VERSION
                     if (provider.Tag is CrossSectionConnectionsStyledShapeFactory.CrossSectionConnectionTag)
                     {
                         continue;
                     }
+#endif
                     yield return provider;
                 }
             }
@@ -221,10 +223,14 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             private void LoadCursor()
             {
                 var res = new SharedResourceDictionary();
+#if OTHER_DOMAIN_VERSION
                 res.Source = new Uri(LinkConstants.CURSORS_PATH);
+#endif
                 // The cursor is taken from a framework element in the shared dictionary, so the
                 // resource under that key must be a FrameworkElement.
+#if OTHER_DOMAIN_VERSION
                 linkingCursor = ((FrameworkElement)res[LinkConstants.LINKING_CURSOR_KEY]).Cursor;
+#endif
             }
         }
     }

@@ -62,11 +62,16 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
       {
         foreach (IObjectProvider provider in providers)
         {
+#if OTHER_DOMAIN_VERSION
           if (ObjectProvider.UnwrapProvider(provider.GetObjectReference()).DataSet is Alrinor.Sprout.Dom.Processing.Measurement.RoadInspection.RoadInspectionData)
             yield return (IObjectProvider) new ObjectProvider<IMetadataProvider>((Identifyable) (Alrinor.Sprout.Dom.Infrastructure.Road.Road) ((CrossSectionWindowViewModel) this.crossSectionViewModel).road, (IObjectReference) provider.GetObjectReference());
           else
             yield return provider;
+#endif
         }
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
       }
 
       public override bool NeedsPickPreview => false;
@@ -96,12 +101,14 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
           }
           // A construction hit is selected as its construction point, also without extending the
           // selection.
+#if OTHER_DOMAIN_VERSION
           if (typeof (ICrossSectionConstruction).IsAssignableFrom(item.Reference.LeafType))
           {
             ObjectProvider<ICrossSectionConstructionPoint> sectionConstructionPoint = ObjectProvider.Create<Alrinor.Sprout.Dom.Infrastructure.Road.Road, ICrossSectionConstructionPoint>((Alrinor.Sprout.Dom.Infrastructure.Road.Road) road, item.Reference as ObjectReference<Alrinor.Sprout.Dom.Infrastructure.Road.Road, ICrossSectionConstructionPoint>);
             ((ISelectionManager) selectionManager).Select((object) this, new SelectedItem((object) sectionConstructionPoint));
             return;
           }
+#endif
         }
         // Without a road, or for any other hit, the reference is selected directly; a scan point
         // or point shape rides along as the selection extension.

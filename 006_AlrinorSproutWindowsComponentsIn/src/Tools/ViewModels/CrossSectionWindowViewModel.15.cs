@@ -27,7 +27,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             get { return distanceAlong; }
             set
             {
+#if OTHER_DOMAIN_VERSION
                 this.SetProperty(ref distanceAlong, value);
+#endif
                 // The reload runs on the UI thread because it replaces bound properties and calls
                 // Refresh; the busy ticket is disposed when the block ends, including on the early
                 // return.
@@ -62,7 +64,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                         {
                             // With continuity requested, AreContinuous decides between the
                             // continuity and transition labels.
-                            this.isContinuityZone = AreContinuous(this.crossSectionRegionBegin.Value.CrossSection,
+                            this.isContinuityZone = Assembly.AreContinuous(this.crossSectionRegionBegin.Value.CrossSection,
                                 this.crossSectionRegionEnd.Value.CrossSection);
                             this.CurrentCrossSectionName = this.isContinuityZone
                                 ? Properties.Resources.CrossSection_Region_Continuity
@@ -92,24 +94,34 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             using (var ticket = BusyManager.Instance.GetTicket(typeof(CrossSectionWindowViewModel),
                 Properties.Resources.SprBusyInfo_LoadingInformation))
             {
+#if OTHER_DOMAIN_VERSION
                 this.ComponentGridViewModels.Clear();
+#endif
 
                 // The field is copied to a local before the UI-thread callback so the callback
                 // uses the value read here.
+#if OTHER_DOMAIN_VERSION
                 NodeViewModel<CrossSectionGridViewModel> nextCrossSection = this.nextCrossSection;
+#endif
 
                 // The point along the curve is built lazily and read inside the callback below.
+#if OTHER_DOMAIN_VERSION
                 this.currentPointAlongCurve = new Lazy<PointAlongCurve>(() => this.CreatePointAlongCurve(this.currentCrossSection));
+#endif
                 // Matching is by identity, not equality, so an equal but distinct section object
                 // is not taken as the current one; a miss leaves this null and the dereference in
                 // the callback fails.
+#if OTHER_DOMAIN_VERSION
                 this.currentCrossSectionNodeViewModel = this.GetCrossSections()
                     .FirstOrDefault(n => IdentityComparer.Instance.Equals(n.Value.CrossSection, this.currentCrossSection));
+#endif
 
                 Execute.OnUIThread(() =>
                 {
                     // Default connections are set before the component grids are built.
+#if OTHER_DOMAIN_VERSION
                     this.crossSectionConstructionPointConnector.SetDefaultCrossSectionPointConnections(this.currentCrossSection, nextCrossSection?.Value?.CrossSection);
+#endif
 
                     this.AddCrossSectionComponentGridViewModels(this.currentCrossSectionNodeViewModel,
                         this.currentCrossSectionNodeViewModel.Value.CrossSection,
@@ -148,15 +160,21 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             // Each component gets a grid model carrying its road element name and its position i
             // within DetailByComponent.
+#if OTHER_DOMAIN_VERSION
             var crossSectionComponentGridModels = crossSection.DetailByComponent.Select(CreateCrossSectionComponentGridViewModel);
+#endif
 
             // Components are grouped by road element, one node per element, all placed at the same
             // position and tangent.
+#if OTHER_DOMAIN_VERSION
             var crossSectionComponentNodeModels = from g in crossSectionComponentGridModels.GroupBy(x => x.RoadElement)
                 select this.CreateCrossSectionComponentNodeViewModel(g, pointAlongCurve.Position,
                     pointAlongCurve.Tangent, verticalOffset);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             this.AddComponentGridViewModels(crossSectionNode.Children, crossSectionComponentNodeModels);
+#endif
         }
     }
 }

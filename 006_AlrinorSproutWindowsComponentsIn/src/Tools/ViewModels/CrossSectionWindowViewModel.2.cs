@@ -20,6 +20,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
     public sealed partial class CrossSectionWindowViewModel : InfrastructureWindowViewModel
     {
+        // The backing fields of GenericGroupDescriptors, NextCrossSection and NextCrossSectionSelectedItems.
+        private readonly IList<IGroupDescriptor> qf = new List<IGroupDescriptor>();
+        private NodeViewModel<CrossSectionGridViewModel> qg;
+        private readonly BindableCollection<NodeViewModel> qh = new BindableCollection<NodeViewModel>();
 #if OTHER_VERSION // another version of DistanceAlong, built from CrossSectionWindowViewModel.15.cs (with the continuity-zone bounds)
         public double DistanceAlong
         {
@@ -79,7 +83,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 if (this.SelectedIndex >= 0 && this.currentCrossSectionNodeViewModel != null && this.SelectedIndex <= this.currentCrossSectionNodeViewModel.Children.Count - 1)
                 {
                     var selectedSubNode = this.currentCrossSectionNodeViewModel.Children.ElementAt(this.SelectedIndex) as NodeViewModel<CrossSectionComponentGridViewModel>;
+#if OTHER_DOMAIN_VERSION
                     this.isCurrentCrossSectionGroupingEnabled = selectedSubNode != null && selectedSubNode.Value.CrossSectionComponent != CrossSectionComponent.Undefined; 
+#endif
                 }
                 return this.isCurrentCrossSectionGroupingEnabled;
             }
@@ -102,7 +108,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 if (this.SelectedIndex >= 0 && this.NextCrossSection != null && this.SelectedIndex <= this.NextCrossSection.Children.Count - 1)
                 {
                     var selectedSubNode = this.NextCrossSection.Children.ElementAt(this.SelectedIndex) as NodeViewModel<CrossSectionComponentGridViewModel>;
+#if OTHER_DOMAIN_VERSION
                     this.isNextCrossSectionGroupingEnabled = selectedSubNode != null && selectedSubNode.Value.CrossSectionComponent != CrossSectionComponent.Undefined;
+#endif
                 }
                 return this.isNextCrossSectionGroupingEnabled;
             }
@@ -207,6 +215,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             // Opening the editor with unsaved modifications or ghost cross
                             // sections needs confirmation. If the user declines, the flag is
                             // restored and nothing else changes.
+#if OTHER_DOMAIN_VERSION
                             if (this.modifiedCrossSections.Count > 0 || this.road.CrossSections.Any(c => c.State == CrossSectionState.Ghost))
                             {
                                 if (!Alrinor.Sprout.Windows.Components.Infrastructure.Assembly.ConfirmDiscardChanges())
@@ -225,6 +234,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                                     return;
                                 }
                             }
+#endif
 
                             if (this.CurrentCrossSection == null)
                             {
@@ -253,7 +263,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                         this.UpdateControlHost();
 
+#if OTHER_DOMAIN_VERSION
                         OnPointConnectionsEditorCloseRequest(this);
+#endif
                     }
                 }
             }
@@ -312,7 +324,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 // Deletion is blocked while the point connection editor is open. Otherwise it
                 // needs at least one selected construction point that is not read-only.
+#if OTHER_DOMAIN_VERSION
                 return !this.showPointConnectionsEditor && this.SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().Where(x => x.Value.IsReadOnly == false).Count() > 0;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
             }
         }
 
@@ -345,7 +362,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             // Material layers belong to a road, so the command runs only when the manager context
             // is an IRoad and the command is available.
+#if OTHER_DOMAIN_VERSION
             var road = this.InfrastructureManagerContext as IRoad;
+#endif
 
             if (road == null)
             {
@@ -368,31 +387,43 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // works between stored cross sections. It needs a road and an alignment.
             var crossSection = InfrastructureBuilder.CreateCrossSectionInterpolation(this.distanceAlong, this.road.CrossSections, this.alignment);
 
+#if OTHER_DOMAIN_VERSION
             this.crossSectionProducer.ExtractCrossSectionTemplate(crossSection);
+#endif
         }
 
         public void GoToFirstCrossSection()
         {
+#if OTHER_DOMAIN_VERSION
             this.CurrentCrossSection = ((INodeViewModelCollectionView)((NodeViewModel)this.NodeViewModel).Children).GetItemsSorted().OfType<NodeViewModel<CrossSectionGridViewModel>>().FirstOrDefault();
+#endif
         }
 
         public void GoToLastCrossSection()
         {
+#if OTHER_DOMAIN_VERSION
             this.CurrentCrossSection = ((INodeViewModelCollectionView)((NodeViewModel)this.NodeViewModel).Children).GetItemsSorted().OfType<NodeViewModel<CrossSectionGridViewModel>>().LastOrDefault();
+#endif
         }
 
         public void GoToNextCrossSection()
         {
+#if OTHER_DOMAIN_VERSION
             var sortedChildViewModels = ((INodeViewModelCollectionView)((NodeViewModel)this.NodeViewModel).Children).GetItemsSorted().ToList();
+#endif
             // Without a current cross section, the search starts from the typed distance. For
             // example, at 120 with sections at 100 and 150, the next one is found relative to 120.
+#if OTHER_DOMAIN_VERSION
             this.CurrentCrossSection = this.GetNextCrossSection(sortedChildViewModels, this.currentCrossSectionNodeViewModel != null ? this.currentCrossSectionNodeViewModel.Value.DistanceAlong : this.distanceAlong);
+#endif
         }
 
         public void GoToPreviousCrossSection()
         {
+#if OTHER_DOMAIN_VERSION
             var sortedChildViewModels = ((INodeViewModelCollectionView)((NodeViewModel)this.NodeViewModel).Children).GetItemsSorted().ToList();
             this.CurrentCrossSection = this.GetPreviousCrossSection(sortedChildViewModels, this.currentCrossSectionNodeViewModel != null ? this.currentCrossSectionNodeViewModel.Value.DistanceAlong : this.distanceAlong);
+#endif
         }
     }
 }

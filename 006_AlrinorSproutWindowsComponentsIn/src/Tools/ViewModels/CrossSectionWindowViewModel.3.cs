@@ -52,23 +52,33 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             if (showPointConnectionsEditor) return false;
 
             // first selected construction point
+#if OTHER_DOMAIN_VERSION
             NodeViewModel<CrossSectionConstructionPointGridViewModel> selectedConstructionPoint = SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().OrderBy(x => x.Value.WellKnownDistanceFromAlignmentBegin).FirstOrDefault();
+#endif
             // The lowest-distance selected point decides; a point with no component template
             // cannot take an insert.
+#if OTHER_DOMAIN_VERSION
             if (selectedConstructionPoint?.Value?.CrossSectionComponentTemplate == null) return false;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             CrossSectionConstructionPointGridViewModel constructionPoint = selectedConstructionPoint.Value;
             if (constructionPoint.IsReadOnly) return false;
+#endif
             // Side-dependent points are editable only from the right-hand component; a left-side
             // copy is refused.
+#if OTHER_DOMAIN_VERSION
             if (constructionPoint.IsSideDependent && constructionPoint.CrossSectionComponent.Side != SideOfAlignment.Right) return false;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (constructionPoint.ConstructionKind == CrossSectionPointConstructionKind.Between)
             {
                 // Between-kind points accept an insert above only on the template's last point, so
                 // a point set between others is never split from above.
                 return constructionPoint.IndexCrossSectionConstructionPoint == constructionPoint.CrossSectionComponentTemplate.Points.Count - 1;
             }
+#endif
 
             return true;
         }
@@ -80,20 +90,28 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             if (showPointConnectionsEditor) return false;
 
             // last selected construction point
+#if OTHER_DOMAIN_VERSION
             NodeViewModel<CrossSectionConstructionPointGridViewModel> selectedConstructionPoint = SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().OrderBy(x => x.Value.WellKnownDistanceFromAlignmentBegin).LastOrDefault();
+#endif
             // The highest-distance selected point decides, the opposite end from add above.
+#if OTHER_DOMAIN_VERSION
             if (selectedConstructionPoint?.Value?.CrossSectionComponentTemplate == null) return false;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             CrossSectionConstructionPointGridViewModel constructionPoint = selectedConstructionPoint.Value;
             if (constructionPoint.IsReadOnly) return false;
             if (constructionPoint.IsSideDependent && constructionPoint.CrossSectionComponent.Side != SideOfAlignment.Right) return false;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (constructionPoint.ConstructionKind == CrossSectionPointConstructionKind.Between)
             {
                 // Mirror of the add-above rule: a Between-kind point accepts an insert below only
                 // at template index 0.
                 return constructionPoint.IndexCrossSectionConstructionPoint == 0;
             }
+#endif
 
             return true;
         }
@@ -127,7 +145,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             CrossSectionConstructionPointGridViewModel crossSectionConstructionPointGridViewModel = currentSelectedConstructionPointGridViewModel.Value;
             if (crossSectionConstructionPointGridViewModel == null) return false;
             if (crossSectionConstructionPointGridViewModel.CrossSectionComponentTemplate == null) return false;
+#if OTHER_DOMAIN_VERSION
             if (crossSectionConstructionPointGridViewModel.IsReadOnly) return false;
+#endif
 
             //if crossSectionConstructionPoint has different side, return false
             if (crossSectionConstructionPointGridViewModel.CrossSectionComponent.Side != SideOfAlignment.Right) return false;
@@ -149,18 +169,29 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // range check is needed here.
             NodeViewModel selected = currentCrossSectionNodeViewModel?.Children.ElementAtOrDefault(SelectedIndex);
             if (selected == null) return false;
+#if OTHER_DOMAIN_VERSION
             if (!selected.HasChildren) return false;
+#endif
             // Points built from components are excluded, so they never count toward the Mid-link
             // check.
+#if OTHER_DOMAIN_VERSION
             List<NodeViewModel<CrossSectionConstructionPointGridViewModel>> all = selected.Children.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().Where(x => x.Value.CrossSectionConstructionPoint.ConstructionKind != CrossSectionPointConstructionKind.Components).ToList();
+#endif
             // A component with only component-built points has nothing to mirror.
+#if OTHER_DOMAIN_VERSION
             if (all.Count == 0) return false;
             int midAssigned = all.Count(x => x.Value.ComponentSideOfAlignment == SideOfAlignment.Center && x.Value.LinkedCrossSectionPoints.Count > 0);
             if (midAssigned == 0) return true;
+#endif
             // Mirror is allowed when no Mid point is linked, or when every Mid point is linked; a
             // partly linked Mid set blocks it. Example: 3 Mid points with 2 linked gives 2 != 3,
             // so false.
+#if OTHER_DOMAIN_VERSION
             return midAssigned == all.Count(x => x.Value.ComponentSideOfAlignment == SideOfAlignment.Center);
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
 
@@ -192,7 +223,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         public void NewCrossSectionTemplate()
         {
             // Delegate the operation
+#if OTHER_DOMAIN_VERSION
             crossSectionProducer.StartConstruction(null);
+#endif
         }
 
         /// <summary>
@@ -227,9 +260,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             ICrossSection cs = currentCrossSection;
             // With no current cross section, the region's begin section is saved instead; its
             // value is cast to ICrossSection.
+#if OTHER_DOMAIN_VERSION
             if (cs == null && crossSectionRegionBegin != null)
                 // Fallback: When connecting we default to current
                 cs = (ICrossSection)crossSectionRegionBegin.Value;
+#endif
 
             // Check
             if (cs == null) return;
@@ -240,7 +275,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 return;
 
             // Delegate the operation
+#if OTHER_DOMAIN_VERSION
             crossSectionProducer.StartConstruction(cs);
+#endif
         }
         /// <summary>
         /// Update the selected cross-section template from selected grid's items

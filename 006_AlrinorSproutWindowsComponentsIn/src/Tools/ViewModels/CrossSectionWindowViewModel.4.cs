@@ -28,62 +28,89 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             var nodeViewModel = currentCrossSectionNodeViewModel?.Children.ElementAtOrDefault(SelectedIndex);
 
+#if OTHER_DOMAIN_VERSION
             if (nodeViewModel is null || !nodeViewModel.HasChildren)
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var crossSectionblockNodeViewModel = nodeViewModel.Children.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().FirstOrDefault(x => x.Value == CrossSectionConstructionPointGridViewModel.PointOnCrossSection);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (crossSectionblockNodeViewModel is null)
             {
                 return;
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var crossSectionblock = crossSectionblockNodeViewModel.Value;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (crossSectionblock.CrossSectionComponent.Template is not ICrossSectionComponentTemplate template)
             {
                 return;
             }
+#endif
 
             // With no previous block, the walk goes forward through Next and every copy goes in at
             // index 0. Otherwise it goes backward through Previous.
+#if OTHER_DOMAIN_VERSION
             var isFirst = crossSectionblock.Previous is null;
+#endif
 
             // Backward copies go after the selected block, or at its own index when the block is
             // both mirrored and fixed.
+#if OTHER_DOMAIN_VERSION
             var index = isFirst
                 ? 0
                 : (crossSectionblock.IsMirrored && crossSectionblock.IsFixed ? crossSectionblock.Index : crossSectionblock.Index + 1);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var sourceSectionNode = crossSectionblock;
             var firstSectionNode = crossSectionblock;
+#endif
 
             while (true)
             {
+#if OTHER_DOMAIN_VERSION
                 sourceSectionNode = (isFirst ? sourceSectionNode.Next : sourceSectionNode.Previous) as CrossSectionConstructionPointGridViewModel;
+#endif
 
                 // The walk stops at the first mirror point so that an earlier mirrored run is not
                 // mirrored again. The stop also ends the loop at either end of the list.
+#if OTHER_DOMAIN_VERSION
                 if (sourceSectionNode is null
                     || sourceSectionNode.ConstructionKind == CrossSectionPointConstructionKind.PointOnCrossSectionMirror)
                 {
                     break;
                 }
+#endif
 
                 var currentPoint = new CrossSectionConstructionPoint();
 
+#if OTHER_DOMAIN_VERSION
                 currentPoint.Id = CreateNewPointId(template);
+#endif
                 // Only X is negated, so the mirror axis is X = 0. A source at (3, -1) becomes (-3,
                 // -1).
+#if OTHER_DOMAIN_VERSION
                 currentPoint.Position = new Vector2D(-sourceSectionNode.PositionX, sourceSectionNode.PositionY);
+#endif
 
                 // Going forward, each new point goes in at index 0 and so ends up before the one
                 // inserted just before it. Going backward, the index rises after each insert and
                 // the order is kept.
+#if OTHER_DOMAIN_VERSION
                 template.Points.Insert(index, currentPoint);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 var nestedSectionNode = CreateCrossSectionConstructionPointGridViewModel(
                     sourceSectionNode.CrossSection,
                     sourceSectionNode.CrossSectionComponent,
@@ -93,20 +120,29 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     sourceSectionNode.ComponentConfiguration,
                     index,
                     false);
+#endif
 
                 // Each copy is placed against the one created before it, or against the selected
                 // block for the first copy, so the chain stays connected.
+#if OTHER_DOMAIN_VERSION
                 InfrastructureDataMediator.Arrange(nestedSectionNode, firstSectionNode, false, isFirst);
                 InfrastructureDataMediator.Add(nestedSectionNode);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 nodeViewModel.Children.Add(new NodeViewModelWithErrorInfo<CrossSectionConstructionPointGridViewModel>(nestedSectionNode));
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 firstSectionNode = nestedSectionNode;
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 if (!isFirst)
                 {
                     index++;
                 }
+#endif
             }
 
             // The current cross section is marked as modified before geometry listeners are told,
@@ -114,7 +150,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             modifiedCrossSections.AddIfNotNull(currentCrossSection);
 
             OnGeometryChanged(this, System.EventArgs.Empty);
-            InfrastructureManagerContext.Invalidate();
+            InfrastructureManagerContext.RaiseUpdatedEvent();
         }
 
         protected internal override void ExtractCrossSectionTemplate(object o)
@@ -128,7 +164,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().Select(x => x.Value).ToList(),
                 NextCrossSectionSelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().Select(x => x.Value).ToList());
 
+#if OTHER_DOMAIN_VERSION
             ControlHost.Invalidate(false);
+#endif
         }
 
         /// <summary>
@@ -147,15 +185,20 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             // Cross sections with no points are removed from the road for good, not just filtered
             // from this view.
+#if OTHER_DOMAIN_VERSION
             road.CrossSections.RemoveWhere(x => x.Points.Count is 0);
+#endif
 
             // Sorting by Position means each cross section gets the next one along the alignment
             // as its connection partner. With A at 10, B at 20 and C at 30, the pairs are A→B and
             // B→C.
+#if OTHER_DOMAIN_VERSION
             var crossSections = road.CrossSections
                 .Where(x => IdentityComparer.Instance.Equals(x.LocatedAlong, alignment))
                 .OrderBy(x => x.Position).ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (crossSections.Count > 1)
             {
                 for (int index = 0; index < crossSections.Count - 1; index++)
@@ -163,6 +206,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     crossSectionConstructionPointConnector.SetNextCrossSectionFor(crossSections[index], crossSections[index + 1]);
                 }
             }
+#endif
 
             crossSectionMediator?.Prepare();
 
@@ -171,7 +215,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             // The connector is reset after the next links are set. The links stay and only its
             // working state is cleared.
+#if OTHER_DOMAIN_VERSION
             crossSectionConstructionPointConnector.Reset();
+#endif
         }
 
         protected internal override void Reset()
@@ -183,8 +229,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             modifiedCrossSections.Clear();
             newCrossSections.Clear();
 
+#if OTHER_DOMAIN_VERSION
             crossSectionMediator?.Reset();
             crossSectionConstructionPointConnector.Reset();
+#endif
 
             if (IsActive || IsSelected)
             {
@@ -222,7 +270,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().Select(x => x.Value).ToList(),
                 NextCrossSectionSelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().Select(x => x.Value).ToList());
 
+#if OTHER_DOMAIN_VERSION
             ControlHost.Invalidate(false);
+#endif
         }
 
         protected internal override void UpdateCrossSectionTemplate(object o)
@@ -263,7 +313,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         }
 
         /// <inheritdoc/>
-        protected override bool HasItems() => NodeViewModel.HasChildren;
+        protected override bool HasItems() => NodeViewModel.HasItems;
 
         #endregion
     }

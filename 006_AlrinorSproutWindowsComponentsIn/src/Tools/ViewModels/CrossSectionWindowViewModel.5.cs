@@ -181,11 +181,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
       // whether or not a match is found.
       if (objectProvider.GetObject() is ICrossSectionComponent component)
       {
+#if OTHER_DOMAIN_VERSION
         var name = component.Name;
         if (this.TryGetIndexRoadElementByName(name, out var index))
         {
           this.SelectedIndex = index;
         }
+#endif
 
         return;
       }
@@ -242,6 +244,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
     {
       // Template and matching changes alter how rows are shown, so listeners of SelectedIndex are
       // asked to refresh.
+#if OTHER_DOMAIN_VERSION
       if (message.ModifiedProperties.Contains(nameof(InfrastructureSettings.ActiveSectionTemplate)) ||
           message.ModifiedProperties.Contains(nameof(InfrastructureSettings.ApplyRegexMatching)) ||
           message.ModifiedProperties.Contains(nameof(InfrastructureSettings.BlockElementTemplate)) ||
@@ -250,6 +253,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
       {
         this.NotifyOfPropertyChange(() => this.SelectedIndex);
       }
+#endif
 
       base.Update(message);
     }

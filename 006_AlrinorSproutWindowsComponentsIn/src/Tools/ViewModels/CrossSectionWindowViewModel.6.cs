@@ -22,11 +22,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             base.Update(modelChangedEventArgs);
 
+#if OTHER_DOMAIN_VERSION
             if (modelChangedEventArgs.IsReset)
             {
                 this.UpdateCrossSectionTemplates(
                     this.ProjectDocumentContext);
             }
+#endif
 
             // Template changes are applied step by step as added, modified and removed sets. This
             // runs even after a reset, so a reset that reports template changes updates them
@@ -59,7 +61,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             CrossSectionStyledShapeFactory;
                         if (shapeManager != null)
                         {
+#if OTHER_DOMAIN_VERSION
                             shapeManager.UpdateForModification();
+#endif
                         }
                     }
                 }
@@ -272,6 +276,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             // The list is built before filtering, so rowIndex counts every component, including
             // those without a template that are filtered out afterwards.
+#if OTHER_DOMAIN_VERSION
             IEnumerable<CrossSectionComponentGridViewModel> crossSectionComponentGridViewModels =
                 new List<CrossSectionComponentGridViewModel>(
                     crossSection.Components.Select((crossSectionComponent, rowIndex) =>
@@ -283,17 +288,22 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             pointAlongCurve,
                             verticalOffset)))
                         .Where(x => x.CrossSectionComponentTemplate != null);
+#endif
 
             // A natural sort puts template index "2" before "10".
+#if OTHER_DOMAIN_VERSION
             var orderByValues =
                 crossSectionComponentGridViewModels.OrderBy(x => x.CrossSectionComponentTemplate.Index,
                     new NaturalComparer());
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ((NodeViewModelList)nodeViewModel).AddRange(orderByValues.GroupBy(x => x.RoadElement,
                     IdentifyableComparer<Alrinor.Sprout.Dom.Infrastructure.Road.IRoadElement>.Instance)
                 .Select(currentCrossSectionComponentGrouping =>
                     CreateCrossSectionComponentNodeViewModel(currentCrossSectionComponentGrouping,
                         crossSection, nodeViewModel)).WhereNotNull());
+#endif
         }
 
         private NodeViewModel AddCrossSectionConstructionPoint(
@@ -318,11 +328,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // Inserting at the current index puts the new point before the selected one; a
             // reversed point on the left side is also inserted at its own index, since its row
             // order runs opposite to the template order.
+#if OTHER_DOMAIN_VERSION
             int indexCldr = above ||
                             (crossSectionConstructionPointGridViewModel.IsOnLeftSide &&
                              crossSectionConstructionPointGridViewModel.IsReversed)
                 ? crossSectionConstructionPointGridViewModel.IndexCrossSectionConstructionPoint
                 : crossSectionConstructionPointGridViewModel.IndexCrossSectionConstructionPoint + 1;
+#endif
 
             Alrinor.Sprout.Dom.Infrastructure.Road.ICrossSectionComponentTemplate componentTemplate =
                 crossSectionConstructionPointGridViewModel.CrossSectionComponent.Template as
@@ -333,6 +345,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 return null;
             }
 
+#if OTHER_DOMAIN_VERSION
             var newCrossSectionConstructionPoint =
                 new Alrinor.Sprout.Dom.Infrastructure.Road.CrossSectionConstructionPoint
                 {
@@ -340,11 +353,15 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     Offset = new Vector2D(above ? -0.1 : 0.1,
                         crossSectionConstructionPointGridViewModel.AbsoluteVerticalOffset)
                 };
+#endif
 
             // The template is changed before the grid row is built, so indexCldr must match the
             // new position in Points.
+#if OTHER_DOMAIN_VERSION
             componentTemplate.Points.Insert(indexCldr, newCrossSectionConstructionPoint);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             CrossSectionConstructionPointGridViewModel newCrossSectionConstructionPointGridViewModel =
                 this.CreateCrossSectionConstructionPointGridViewModel(
                     (Alrinor.Sprout.Dom.Infrastructure.Road.ICrossSection)crossSectionConstructionPointGridViewModel
@@ -356,27 +373,38 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     crossSectionConstructionPointGridViewModel.VerticalConstraintGeometry,
                     indexCldr,
                     false);
+#endif
 
             // Points built by slope are initialised without the flag that the other construction
             // kinds pass.
+#if OTHER_DOMAIN_VERSION
             this.InfrastructureDataMediator.InitializeConstructionPoint(
                 newCrossSectionConstructionPointGridViewModel,
                 crossSectionConstructionPointGridViewModel,
                 crossSectionConstructionPointGridViewModel.ConstructionKind != CrossSectionPointConstructionKind.Slope,
                 above);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             this.InfrastructureDataMediator.CopyConstraints(
                 newCrossSectionConstructionPointGridViewModel,
                 crossSectionConstructionPointGridViewModel);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             this.InfrastructureDataMediator.UpdateModificationTimeStamp(
                 newCrossSectionConstructionPointGridViewModel);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             var nodeViewModelWithErrorInfo =
                 new NodeViewModelWithErrorInfo<CrossSectionConstructionPointGridViewModel>(
                     newCrossSectionConstructionPointGridViewModel);
+#endif
 
+#if OTHER_DOMAIN_VERSION
             ((NodeViewModelList)nodeViewModelParent).Add(nodeViewModelWithErrorInfo);
+#endif
 
             // The section is recorded as modified before the geometry event and the save, so later
             // processing sees it.
@@ -385,9 +413,14 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             this.OnGeometryChanged(this, EventArgs.Empty);
 
             // Each inserted point is saved at once instead of being batched.
-            this.InfrastructureManagerContext.SaveChanges();
+            this.InfrastructureManagerContext.RaiseUpdatedEvent();
 
+#if OTHER_DOMAIN_VERSION
             return nodeViewModelWithErrorInfo;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         private void AddOrUpdateCrossSectionComponents(

@@ -38,18 +38,24 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
             if (CurrentCrossSection != null) {
                 crossSectionConstructionPointConnector.RemoveConnections(CurrentCrossSection);
             } else {
+#if OTHER_DOMAIN_VERSION
                 var gridViewModels = NodeViewModel.ItemsCollectionView.GetItemsSorted().ToList();
+#endif
 
                 // Sorting the grid rows first lets the previous and next sections be found around
                 // distanceAlong, so only the links that crossed the gap are removed before the new
                 // section is put in.
+#if OTHER_DOMAIN_VERSION
                 var previousCrossSectionNode = GetPreviousCrossSection(gridViewModels, distanceAlong);
                 nextCrossSectionNode = GetNextCrossSection(gridViewModels, distanceAlong);
+#endif
 
                 // The previous section's successor links and the next section's predecessor links
                 // are cut because the new section now sits between them. Either may be absent when
                 // the section is inserted at an end.
+#if OTHER_DOMAIN_VERSION
                 crossSectionConstructionPointConnector.RemoveSuccesorsConnections(previousCrossSectionNode);
+#endif
                 crossSectionConstructionPointConnector.RemovePredecessorsConnections(nextCrossSectionNode);
 
                 currentCrossSection = new CrossSection() { LocatedAlong = alignment };
@@ -87,21 +93,27 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
             modifiedCrossSections.Add(currentCrossSection);
 
             // Provide a busy ticket that's observed via the busy manager
+#if OTHER_DOMAIN_VERSION
             var busyTicket = BusyManager.GetTicket(typeof(CrossSectionWindowViewModel), "Creating cross section");
+#endif
 
             try {
                 // The task is not awaited, so the finally block disposes the busy ticket as soon
                 // as the task is queued, not when the child nodes are built.
                 Task.Run(() => {
+#if OTHER_DOMAIN_VERSION
                     Alrinor.Sprout.Extensions.CollectionExtensions.AddRange(currentCrossSectionNodeViewModel.Children, crossSectionProducer.CreateCrossSectionComponentNodeViewModels(pointAlong: currentPointAlongCurve.Value.Point,
                         tangentPointAlong: currentPointAlongCurve.Value.Direction,
                         System.Linq.Enumerable.OfType<NodeViewModel<CrossSectionComponentGridViewModel>>(currentCrossSectionNodeViewModel.Children),
                         verticalOffset: 0));
+#endif
                 });
             } finally {
+#if OTHER_DOMAIN_VERSION
                 if (busyTicket != null) {
                     busyTicket.Dispose();
                 }
+#endif
             }
         }
 
@@ -247,22 +259,30 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
 
         private CrossSectionConstructionPointGridViewModel CreateCrossSectionConstructionPointGridViewModel(ICrossSection crossSection, ICrossSectionComponent crossSectionComponent, ICrossSectionComponentTemplate crossSectionComponentTemplate,
             ICrossSectionConstructionPoint crossSectionConstructionPoint, int indexCrossSection, int indexCrossSectionComponent, int indexCrossSectionConstructionPoint, bool isPointOnCenterLine) {
+#if OTHER_DOMAIN_VERSION
             var gridViewModel = InfrastructureDataProducer.CreateAndProjectOnAlignmentCrossSectionComponentConstructionPointGridViewModel(
                 road, crossSection, crossSectionComponent, crossSectionComponentTemplate, crossSectionConstructionPoint,
                 indexCrossSection, indexCrossSectionComponent, indexCrossSectionConstructionPoint, isPointOnCenterLine);
+#endif
 
             // Every row made here is subscribed to this view model's handlers. Nothing shown here
             // unsubscribes them.
+#if OTHER_DOMAIN_VERSION
             gridViewModel.PropertyChanged += OnPropertyChanged;
             gridViewModel.GeometryChanged += OnGeometryChanged;
             return gridViewModel;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         private NodeViewModel CreateCrossSectionNodeViewModel(ICrossSection crossSection, int index) {
+#if OTHER_DOMAIN_VERSION
             var entityRepresentation = crossSection.GetRepresentation(InfrastructureManagerContext.Perspective);
+#endif
 
-            return new NodeViewModel<CrossSectionGridViewModel>(new CrossSectionGridViewModel(InfrastructureManagerContext, road, crossSection, ImageCreator.BitmapSourceFrom(entityRepresentation), string.Empty,
-                entityRepresentation.ImageKey, index));
+            return new NodeViewModel<CrossSectionGridViewModel>(new CrossSectionGridViewModel(InfrastructureManagerContext.DomainItemViewModelContext, road, crossSection, index));
         }
 
         private string CreateNewPointId(ICrossSectionComponentTemplate crossSectionComponentTemplate) {
@@ -277,9 +297,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
             // A new section lies on the current alignment, and an older one on oldAlignment. When
             // neither applies, an error is logged and a default PointAlongCurve is returned.
             if (newCrossSections.Contains(crossSection)) {
+#if OTHER_DOMAIN_VERSION
                 return ShapeBuilder.CreatePoint(alignment.Horizontal, alignment.Vertical, alignment.PositionSystem, crossSection.DistanceAlong, 0);
+#endif
             } else if (oldAlignment != null) {
+#if OTHER_DOMAIN_VERSION
                 return ShapeBuilder.CreatePoint(oldAlignment.Horizontal, oldAlignment.Vertical, oldAlignment.PositionSystem, crossSection.DistanceAlong, 0);
+#endif
             } else {
                 Logger.Error($"No alignment is available for the given cross section");
             }
@@ -295,7 +319,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
 
             RoadElement roadElement = new RoadElement();
             roadElement.Name = name;
+#if OTHER_DOMAIN_VERSION
             roadElement.SetDefaultAlignment(alignment);
+#endif
             return roadElement;
         }
 

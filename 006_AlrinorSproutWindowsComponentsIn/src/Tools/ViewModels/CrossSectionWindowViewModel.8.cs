@@ -36,10 +36,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 			crossSectionMediator.Initialize(road, alignment);
 			UpdateCrossSectionTemplates((IDocumentContext)ProjectDocumentContext);
 
+#if OTHER_DOMAIN_VERSION
 			currentPointAlongCurve   = new FastLazy<PointAlongCurve>(() => alignment != null
 																			   ? alignment.GetPointAlongCurve()
 																			   : null);
 			this.DisplayName         = currentCrossSection != null ? currentCrossSection.GetLabel(this.InfrastructureManagerContext) : DefaultDisplayName;
+#endif
 
 			if (currentCrossSection == null &&
 			    double.IsNaN(distanceAlong))
@@ -47,9 +49,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 				// With nothing to start from, the position comes from the bar. If the bar is NaN,
 				// it falls back to the alignment's start station, or to 0 when there is no
 				// alignment.
+#if OTHER_DOMAIN_VERSION
 				this.distanceAlong = double.IsNaN(this.InfrastructureManagerContext.PositionOnBar)
 						   ? alignment != null ? alignment.StartOfReferenceStation : 0
 						   : this.InfrastructureManagerContext.PositionOnBar;
+#endif
 			}
 
 			if (showPointConnectionsEditor)
@@ -98,23 +102,31 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
 		private void OnGeometryChanged(object sender, EventArgs e)
 		{
+#if OTHER_DOMAIN_VERSION
 			ControlHost.UpdateScene(true);
+#endif
 
 			var crossSectionConstructionPointGridViewModel = sender as CrossSectionConstructionPointGridViewModel;
 			// The parent cross section is recorded as edited. Edits from other senders leave the
 			// set unchanged.
+#if OTHER_DOMAIN_VERSION
 			modifiedCrossSections.AddIfNotNull(crossSectionConstructionPointGridViewModel?.Parent);
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			if (crossSectionConstructionPointGridViewModel      != null &&
 				crossSectionConstructionPointGridViewModel.SourceObject != null)
 			{
 				this.Select(new ObjectProvider<ICrossSectionConstructionPoint>((Identifyable)crossSectionConstructionPointGridViewModel.SourceObject, crossSectionConstructionPointGridViewModel.ERef));
 			}
+#endif
 		}
 
 		private void OnNextCrossSectionSelectedItemsCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
 		{
+#if OTHER_DOMAIN_VERSION
 			RefreshControlHost();
+#endif
 
 			if (e != null &&
 			    e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add) 
@@ -126,14 +138,17 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
 			// While the connections editor is shown, the window owns the selection instead of the
 			// sending collection.
+#if OTHER_DOMAIN_VERSION
 			ProjectDocumentContext.ViewModelSelectionManager.AppendAndRemoveSelection(showPointConnectionsEditor ? this : sender,
 			                                                                          e?.NewItems?.OfType<NodeViewModel>(),
 			                                                                          e?.OldItems?.OfType<NodeViewModel>());
+#endif
 		}
 
 		private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			var crossSectionConstructionPointGridViewModel = sender as CrossSectionConstructionPointGridViewModel;
+#if OTHER_DOMAIN_VERSION
 			if (crossSectionConstructionPointGridViewModel != null &&
 				string.Equals(e.PropertyName, nameof(CrossSectionConstructionPointGridViewModel.Validity)) &&
 				!string.IsNullOrEmpty(crossSectionConstructionPointGridViewModel.Validity))
@@ -141,30 +156,39 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 				// A non-empty Validity value becomes the point id used by default.
 				defaultPointId = crossSectionConstructionPointGridViewModel.Validity;
 			}
+#endif
 		}
 
 		private void OnSizeChanged(object sender, SizeChangedEventArgs e)
 		{
 			SetDefaultCamera();
 
+#if OTHER_DOMAIN_VERSION
             ControlHost.UpdateScene(true);
+#endif
 		}
 
 		private void RemoveCrossSectionAssignment()
 		{
+#if OTHER_DOMAIN_VERSION
 			var index           = this.CurrentCrossSection.Value.GetIndex();
+#endif
 			var distance        = this.CurrentCrossSection.Value.DistanceAlong;
 
 			// The assignment is nulled in place rather than removed, so the indices of the other
 			// cross sections on the road stay the same.
+#if OTHER_DOMAIN_VERSION
 			if (road.CrossSections.Count() < index)
 			{
 				return;
 			}
+#endif
 
 			this.NodeViewModel.Children.RemoveById(CurrentCrossSection.Id);
+#if OTHER_DOMAIN_VERSION
 			road.CrossSections[index] = null;
 			this.InfrastructureManagerContext.ResetPositionOnBar();
+#endif
 			((HashSet<ICrossSection>) modifiedCrossSections).Remove(CurrentCrossSection.Value.CrossSection);
 			crossSectionConstructionPointConnector.RemoveConnections(CurrentCrossSection);
 
@@ -236,10 +260,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 			var nodeList = this.NodeViewModel.Children.ChildrenView.GetItemsSorted().ToList();
 			// Cross sections match when their distances differ by less than 0.0001. For example,
 			// 120.00005 matches a section at 120.0, but 120.0002 does not.
+#if OTHER_DOMAIN_VERSION
 			var crossSection = this.NodeViewModel.Children.ChildrenView.GetItemsSorted().OfType<NodeViewModel<CrossSectionGridViewModel>>().FirstOrDefault(c => Math.Abs(c.Value.DistanceAlong - value) < 0.0001);
+#endif
 			// In the point connections editor a position between two cross sections selects the
 			// one before it. It returns null when there is no next cross section, because the
 			// editor needs a pair.
+#if OTHER_DOMAIN_VERSION
 			if (crossSection == null && showPointConnectionsEditor)
 			{
 				crossSection = this.GetPreviousCrossSection(nodeList, distanceAlong);
@@ -248,8 +275,14 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 					return null;
 				}
 			}
+#endif
 
+#if OTHER_DOMAIN_VERSION
 			return crossSection;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
 		}
 
 		private void SetCurrentCrossSection(NodeViewModel<CrossSectionGridViewModel> nodeViewModel)
@@ -287,9 +320,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
 			CurrentCrossSectionName     = currentCrossSection.Name;
 			distanceAlong               = currentCrossSection.DistanceAlong;
+#if OTHER_DOMAIN_VERSION
 			currentPointAlongCurve      = new FastLazy<PointAlongCurve>(() => alignment != null
 																				   ? alignment.GetPointAlongCurve()
 																				   : null);
+#endif
 			var nodeList                = this.NodeViewModel.Children.ChildrenView.GetItemsSorted().ToList();
 			var nextCrossSectionViewModel = GetNextCrossSection(nodeList, distanceAlong);
 			// Default point connections are set up between this cross section and the next one

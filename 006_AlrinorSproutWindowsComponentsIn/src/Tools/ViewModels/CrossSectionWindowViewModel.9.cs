@@ -44,7 +44,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             if (ControlHost == null)
                 return;
 
+#if OTHER_DOMAIN_VERSION
             ControlHost.Camera.Reset(ControlHost.ShapeManager.Bounds.Extent);
+#endif
 
             // Reset runs first so the look vector length used below is the fitted viewing
             // distance.
@@ -59,16 +61,20 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 var lookVector = ControlHost.Camera.LookVector;
                 var n = lookVector.Length();
                 var direction = new Vector3D(0, 0.8741573, -0.485643);
+#if OTHER_DOMAIN_VERSION
                 ControlHost.Camera.LookVector = new Vector3D(0, -1.0636977789827007, 0);
                 ControlHost.Camera.SetTranslation(ControlHost.Camera.Position + direction * n);
                 ControlHost.Camera.UpVector = Vector3D.UnitZ;
+#endif
             }
             else if (ControlHost.Camera.ProjectionType != ProjectionType.Orthographic)
             {
                 ControlHost.Camera = new OrthographicCamera(ControlHost.Camera);
             }
 
+#if OTHER_DOMAIN_VERSION
             ControlHost.UpdateCamera();
+#endif
         }
 
         /// <summary>
@@ -156,6 +162,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                     connectionViewModeHandler = new CrossSectionConnectionViewModeHandler(this, () => ControlHost);
                     var handler = new GraphicalViewModeManager(connectionViewModeHandler);
+#if OTHER_DOMAIN_VERSION
                     connectionAdapter = new CrossSectionConnectionAdapter(crossSectionConstructionPointConnector);
                     ControlHost = ((IGraphicsControlFactory)InfrastructureManagerContext.GraphicsControlFactory)
                         .Create(this.InfrastructureManagerContext.ProjectDocumentContext, () => new IEntity[] { road.Entity() }, handler,
@@ -164,6 +171,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                                                                                   () => { return NextCrossSection?.Value.CrossSection; },
                                                                                   () => { return SelectedRoadElementName; },
                                                                                   connectionAdapter));
+#endif
                     ((ShapeManagerContext)(((ShapeManager)ControlHost.ShapeManager)).Context).SwapXY = false;
                     NotifyOfPropertyChange(nameof(ControlHost));
                     ControlHost.ShapeManager.ShapesLoaded += OnConnectionsEditorShapesLoaded;
@@ -184,10 +192,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 connectionViewModeHandler = null;
                 var handler = new GraphicalViewModeManager(new CrossSectionViewModeHandler(this,
                                                                                            () => ControlHost));
+#if OTHER_DOMAIN_VERSION
                 ControlHost = ((IGraphicsControlFactory)InfrastructureManagerContext.GraphicsControlFactory)
                     .Create(this.InfrastructureManagerContext.ProjectDocumentContext, () => new IEntity[] { road.Entity() },
                             handler,
                             s => new CrossSectionStyledShapeFactory(((ShapeManagerContext)(((ShapeManager)ControlHost.ShapeManager)).Context)));
+#endif
                 ((ShapeManagerContext)(((ShapeManager)ControlHost.ShapeManager)).Context).SwapXY = false;
                 NotifyOfPropertyChange(nameof(ControlHost));
                 ((FrameworkElement)ControlHost.EventSource).SizeChanged += OnSizeChanged;
@@ -208,9 +218,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 // The list stays empty when there is no query cache or when the primitive
                 // perspective is active. Otherwise it holds only assignable templates, ordered by
                 // name.
+#if OTHER_DOMAIN_VERSION
                 if (documentContext?.QueryCache != null && !documentContext.Perspective.Equals(AlrinorPerspective.InfrastructurePrimitive))
                     crossSectionTemplatesAppender.AddRange(documentContext.QueryCache.CrossSectionTemplates.Where(crossSectionMediator.IsAssignableCrossSectionTemplate)
                                                                           .OrderBy(gp => gp.Name));
+#endif
             }
 
             NotifyOfPropertyChange(nameof(CrossSectionTemplates));
@@ -253,7 +265,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         private bool IsCurrentCrossSection(NodeViewModel<CrossSectionGridViewModel> n) => IdentityComparer.Instance.Equals(n.Value.CrossSection, currentCrossSection);
         private bool IsCurrentCrossSectionNode(NodeViewModel<CrossSectionGridViewModel> n) => IdentityComparer.Instance.Equals(n.Value.CrossSection, currentCrossSection);
         private PointAlongCurve GetpointAlongCurve() => CreatePointAlongCurve(currentCrossSection);
-        private void UpdateDistanceAlongFromDocumentContext() { DistanceAlong = this.InfrastructureManagerContext.EditedDistanceAlong; }
+        private void UpdateDistanceAlongFromDocumentContext() { DistanceAlong = this.InfrastructureManagerContext.PositionOnBar; }
         private PointAlongCurve GetPointAlongCurve() => CreatePointAlongCurve(currentCrossSection);
     }
 }

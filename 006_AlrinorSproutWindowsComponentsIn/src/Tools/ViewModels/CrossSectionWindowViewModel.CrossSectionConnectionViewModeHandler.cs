@@ -47,7 +47,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     // The linking cursor is shown only while a link is pending.
                     if (!isLinking)
                     {
+#if OTHER_DOMAIN_VERSION
                         return (Cursor)ScriptResources.Cursor_SelectClassical;
+#endif
                     }
 
                     return (Cursor)linkingCursor;
@@ -95,6 +97,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                                 "Reloads the cross section",
                                 new DelegateCommand(o => ((CrossSectionWindowViewModel)crossSectionViewModel).Reload()))));
 
+#if OTHER_DOMAIN_VERSION
                     result.Children.Add(
                         new NodeViewModel<ContextMenuItemViewModel>(
                             new ContextMenuItemViewModel(
@@ -102,6 +105,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                                 "Reset camera",
                                 "Sets the camera view to fit everything visible",
                                 new DelegateCommand(o => ((CrossSectionWindowViewModel)crossSectionViewModel).ResetCamera()))));
+#endif
 
                     // One Link command instance is shared by every cross section entry; the
                     // parameter tells them apart.
@@ -128,14 +132,19 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                                     needsSeparator = false;
                                 }
 
+#if OTHER_DOMAIN_VERSION
                                 EntityRepresentation representation = metadata.Representation(((DocumentContext.DocumentContext)((InfrastructureWindowViewModel)crossSectionViewModel).ProjectDocumentContext).Perspective);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                                 NodeViewModel<ContextMenuItemViewModel> crossSectionNode = new NodeViewModel<ContextMenuItemViewModel>(
                                     new ContextMenuItemViewModel(
                                         representation.Label,
                                         representation.Label,
                                         representation.ImageKey));
+#endif
 
+#if OTHER_DOMAIN_VERSION
                                 crossSectionNode.Children.Add(
                                     new NodeViewModel<ContextMenuItemViewModel>(
                                         new ContextMenuItemViewModel(
@@ -144,8 +153,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                                             "Link with another existing object",
                                             linkCommand,
                                             item)));
+#endif
 
+#if OTHER_DOMAIN_VERSION
                                 result.Children.Add(crossSectionNode);
+#endif
                             }
                         }
                         else if (item.Reference.Tag is CrossSectionConnectionsStyledShapeFactory.CrossSectionConnectionTag crossSectionConnectionTag)
@@ -161,17 +173,22 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                                     needsSeparator = false;
                                 }
 
+#if OTHER_DOMAIN_VERSION
                                 EntityRepresentation representationSourceElement = sourceElement.Representation(((DocumentContext.DocumentContext)((InfrastructureWindowViewModel)crossSectionViewModel).ProjectDocumentContext).Perspective);
                                 EntityRepresentation representationTargetElement = targetElement.Representation(((DocumentContext.DocumentContext)((InfrastructureWindowViewModel)crossSectionViewModel).ProjectDocumentContext).Perspective);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                                 NodeViewModel<ContextMenuItemViewModel> crossSectionConnectionNode = new NodeViewModel<ContextMenuItemViewModel>(
                                     new ContextMenuItemViewModel(
                                         representationSourceElement.Label + " to " + representationTargetElement.Label,
                                         "Cross section connection",
                                         "CrossSectionConnection"));
+#endif
 
                                 // The lambda captures this hit's tag, so each Unlink entry removes
                                 // only its own connection.
+#if OTHER_DOMAIN_VERSION
                                 DelegateCommand unlink = new DelegateCommand(o => DisconnectGridViewModel(crossSectionConnectionTag));
                                 crossSectionConnectionNode.Children.Add(
                                     new NodeViewModel<ContextMenuItemViewModel>(
@@ -180,8 +197,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                                             "Unlink",
                                             "CrossSectionConnection",
                                             unlink)));
+#endif
 
+#if OTHER_DOMAIN_VERSION
                                 result.Children.Add(crossSectionConnectionNode);
+#endif
                             }
                         }
                     }

@@ -207,7 +207,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 			this.crossSectionConstructionPointConnector = new CrossSectionConstructionPointConnector();
 			this.modifiedCrossSections = new IdentitySet<ICrossSection>();
 			this.newCrossSections = new IdentitySet<ICrossSection>();
+#if OTHER_DOMAIN_VERSION
 			this.defaultPointId = CultureInfo.GetDefaultPointId();
+#endif
 			// NaN until a chainage is set: every ordered comparison with NaN is false, so the
 			// navigation, assign and extract checks all report false before the first position is
 			// known.
@@ -222,14 +224,18 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 			this.pointConnectionsWidth = 100;
 			this.crossSectionTemplates = new BindableCollection<ICrossSectionTemplate>();
 			var groupByComponentNameDescriptor = new List<IGroupDescriptor>();
+#if OTHER_DOMAIN_VERSION
 			var componentIdGroupDescriptor = new GroupDescriptor<NodeViewModel<CrossSectionConstructionPointGridViewModel>, string, IComparable>();
 			componentIdGroupDescriptor.GroupingExpression = nodeViewModel => nodeViewModel.Value.ComponentId;
+#endif
 			// Groups are ordered by the ComponentIdSorting of their first member, so every node in
 			// one ComponentId group is expected to carry the same sorting key; the grouping
 			// expression keeps groups non-empty, so FirstOrDefault does not yield null here.
+#if OTHER_DOMAIN_VERSION
 			componentIdGroupDescriptor.GroupSortingExpression = nodeViewModels => nodeViewModels.FirstOrDefault().Value.ComponentIdSorting;
 			componentIdGroupDescriptor.SortDirection = ListSortDirection.Ascending;
 			groupByComponentNameDescriptor.Add(componentIdGroupDescriptor);
+#endif
 			this.crossSectionTemplateGroupDescriptors = groupByComponentNameDescriptor;
 			this.nodeViewModels = new BindableCollection<NodeViewModel>();
 			this.crossSectionMediator = new CrossSectionMediator(infrastructureManagerContext);
@@ -240,7 +246,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 			this.Initialize();
 			// The root node shows the default point id as its name, with children sorted in
 			// descending order.
+#if OTHER_DOMAIN_VERSION
 			this.NodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(this.DefaultDisplayName), SortKind.Descending, Comparer<IBaseViewModel>.Default, string.Empty);
+#else
+			// 125's node sorts by a comparer only ascending, and the rows are not comparable, so the rows keep the road's order.
+			this.NodeViewModel = new NodeViewModel<IBaseViewModel>(new BaseViewModel(this.DefaultDisplayName), string.Empty);
+#endif
 		}
 
 		#endregion
@@ -284,10 +295,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 					return false;
 				}
 
+#if OTHER_DOMAIN_VERSION
 				if (this.distanceAlong < curveSegment.StartDistanceAlong)
 				{
 					return false;
 				}
+#endif
 
 				var curveSegment2 = verticalAlignment.Segments.LastOrDefault(segment => segment is IVerticalCurveSegment);
 
@@ -299,7 +312,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 				// Both sides are rounded to three decimals so a chainage that lands on the end of
 				// the last curve despite floating-point error still counts as inside, e.g.
 				// 1250.0004 against an end of 1250.0001 compares 1250.000 <= 1250.000.
+#if OTHER_DOMAIN_VERSION
 				return this.distanceAlong.Round(3) <= (curveSegment2.StartDistanceAlong + curveSegment2.Length).Round(3);
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
 			}
 		}
 

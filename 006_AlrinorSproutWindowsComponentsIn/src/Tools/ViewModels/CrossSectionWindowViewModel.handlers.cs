@@ -35,12 +35,16 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         /// </summary>
         protected internal override void Delete()
         {
+#if OTHER_DOMAIN_VERSION
             var selectedConstructionPoints = SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().Where(v => v.HasValue).ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (selectedConstructionPoints.Count == 0)
             {
                 return;
             }
+#endif
 
             if (currentCrossSectionNodeViewModel == null || !currentCrossSectionNodeViewModel.HasItems)
             {
@@ -56,6 +60,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // Descending index order keeps the lower indices still valid after each RemoveAt; with
             // selected indices 2 and 5, removing 5 first leaves index 2 pointing at the same
             // point.
+#if OTHER_DOMAIN_VERSION
             var sortedCrossSectionConstructionPoints = selectedConstructionPoints.OrderByDescending(v => v.Value.IndexCrossSectionConstructionPoint);
             foreach (var crossSectionConstructionPointNodeViewModel in sortedCrossSectionConstructionPoints)
             {
@@ -111,36 +116,45 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                 modifiedCrossSections.AddIfNotNull(value.CrossSection);
             }
+#endif
 
             // One geometry refresh runs after the whole batch instead of once per deleted point.
             OnGeometryChanged(this, EventArgs.Empty);
 
             // Runs only when the method gets past the early returns, including when every selected
             // point was skipped.
+#if OTHER_DOMAIN_VERSION
             InfrastructureManagerContext.EndIgnoreTransactionBufferChanges();
+#endif
         }
 
         protected internal override void EditInfrastructureAddAbove(object o)
         {
             // Adds above the selected point with the lowest index; with nothing selected, null is
             // passed.
+#if OTHER_DOMAIN_VERSION
             var node = AddCrossSectionConstructionPoint(SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().OrderBy(v => v.Value.IndexCrossSectionConstructionPoint).FirstOrDefault()?.Value, isAddAboveCommand: true);
             Select(node);
+#endif
         }
 
         protected internal override void EditInfrastructureAddBelow(object o)
         {
             // Adds below the selected point with the highest index.
+#if OTHER_DOMAIN_VERSION
             var node = AddCrossSectionConstructionPoint(SelectedItems.OfType<NodeViewModel<CrossSectionConstructionPointGridViewModel>>().OrderBy(v => v.Value.IndexCrossSectionConstructionPoint).LastOrDefault()?.Value, isAddAboveCommand: false);
             Select(node);
+#endif
         }
 
         protected internal override void EditInfrastructureAddNewItem()
         {
+#if OTHER_DOMAIN_VERSION
             if (!HasSelectedCrossSection || showPointConnectionsEditor)
             {
                 return;
             }
+#endif
 
             var node = currentCrossSectionNodeViewModel.Children.ElementAt(SelectedIndex);
 
@@ -152,8 +166,10 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 .LastOrDefault()?
                 .Value;
 
+#if OTHER_DOMAIN_VERSION
             var viewModel = AddCrossSectionConstructionPoint(lastSelectedViewModel, isAddAboveCommand: false);
             Select(viewModel);
+#endif
         }
     }
 }

@@ -27,19 +27,23 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 // Inserts above the earliest selected segment, ordered by start station and then
                 // by kind; with nothing selected the builder gets null.
+#if OTHER_DOMAIN_VERSION
                 node = CreateHorizontalAlignmentSegment(
                     SelectedItems.OfType<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>>()
                         .OrderBy(sv => sv.Value.StartChainage)
                         .ThenBy(sv => sv.Value.Kind)
                         .FirstOrDefault()?.Value, true);
+#endif
             }
             else if (selectedIndex == 1)
             {
                 // Inserts above the selected equation with the lowest back station.
+#if OTHER_DOMAIN_VERSION
                 node = CreateStationEquation(
                     SelectedItems.OfType<NodeViewModel<StationEquationGridViewModel>>()
                         .OrderBy(sv => sv.Value.GlobalStationBack)
                         .FirstOrDefault()?.Value, true);
+#endif
             }
 
             Select(node);
@@ -61,9 +65,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             }
             else if (selectedIndex == 1)
             {
+#if OTHER_DOMAIN_VERSION
                 node = CreateStationEquation(
                     SelectedItems.OfType<NodeViewModel<StationEquationGridViewModel>>()
                         .OrderBy(sv => sv.Value.GlobalStationBack).LastOrDefault()?.Value, false);
+#endif
             }
 
             Select(node);
@@ -72,10 +78,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         protected internal override void EditInfrastructureAddNewItem()
         {
             // Returns quietly when editing is off, before the validity check runs.
+#if OTHER_DOMAIN_VERSION
             if (!IsEditable)
             {
                 return;
             }
+#endif
 
             EnsureIsValidForEditing();
 
@@ -85,19 +93,23 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 // Appends after the last segment in the whole list, not the selection, ordered the
                 // same way as adding above.
+#if OTHER_DOMAIN_VERSION
                 node = CreateHorizontalAlignmentSegment(
                     GeometryBySegmentsNodeViewModel.Children.OfType<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>>().
                         OrderBy(sv => sv.Value.StartChainage)
                         .ThenBy(sv => sv.Value.Kind)
                         .LastOrDefault()?.Value, false);
+#endif
             }
             else if (selectedIndex == 1)
             {
                 // Appends after the equation with the highest back station in the whole list.
+#if OTHER_DOMAIN_VERSION
                 node = CreateStationEquation(
                     StationEquationsNodeViewModel.Children.OfType<NodeViewModel<StationEquationGridViewModel>>()
                         .OrderBy(sv => sv.Value.GlobalStationBack)
                         .LastOrDefault()?.Value, false);
+#endif
             }
 
             Select(node);
@@ -109,8 +121,8 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 // The context element is either an alignment itself or a road whose centerline is
                 // used instead.
-                var centerline = InfrastructureManagerContext.Element as IAlignment;
-                var scenario = InfrastructureManagerContext.Element as IRoad;
+                var centerline = InfrastructureManagerContext.NewEntity as IAlignment;
+                var scenario = InfrastructureManagerContext.NewEntity as IRoad;
                 if (scenario != null)
                 {
                     centerline = scenario.Centerline;
@@ -154,10 +166,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                         road.RoadElements.ForEach(re =>
                         {
+#if OTHER_DOMAIN_VERSION
                             if (re.Alignment == alignment)
                             {
                                 re.Alignment = null;
                             }
+#endif
                         });
 
                         assemble = false;
@@ -174,11 +188,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                     // When nothing was edited, the start point is taken from the context
                     // centerline's horizontal part, if it has one.
+#if OTHER_DOMAIN_VERSION
                     if (modifiedHorizontalAlignmentSegments.Count == 0
                         && centerline?.Horizontal?.StartPoint != null)
                     {
                         horizontalAlignment.StartPoint = centerline.Horizontal.StartPoint;
                     }
+#endif
                 }
             }
 
@@ -198,7 +214,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             var controlHost = ControlHost;
             if (controlHost != null)
             {
+#if OTHER_DOMAIN_VERSION
                 controlHost.IsMouseCaptured = true;
+#endif
             }
 
             // The base reset runs after initialization and mouse capture, and the position display

@@ -32,8 +32,11 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
     {
         // Without a current selection or an alignment there is nothing to list, so the tree stays
         // empty.
-        if (InfrastructureManagerContext.GetCurrentSelection() == null ||
+        if (
+#if OTHER_DOMAIN_VERSION
+            InfrastructureManagerContext.GetCurrentSelection() == null ||
             InfrastructureManagerContext.GetCurrentSelection().IsEmpty ||
+#endif
             alignment == null)
         {
             return;
@@ -50,9 +53,9 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
                 GeometryBySegmentsNodeViewModel.Children.Add(CreateGeometryBySegmentsNodeViewModel(
                                                                  new HorizontalAlignmentSegment
                                                                      {
-                                                                         HorizontalCurveSegment = new HorizontalCurveSegment
+                                                                         Geometry = new HorizontalCurveSegment
                                                                              {
-                                                                                 Segment = new LineSegment(DimensionKind.XY)
+                                                                                 Shape = new LineSegment(DimensionKind.XY)
                                                                              }
                                                                      },
                                                                  0,
@@ -103,6 +106,7 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
         var horizontalAlignmentSegmentGridViewModel = baseViewModel as HorizontalAlignmentSegmentGridViewModel;
         // Point-of-interest and root rows are excluded from selection handling; only actual
         // segment rows and other rows handled by the base class take part.
+#if OTHER_DOMAIN_VERSION
         return base.IgnoreSelection(baseViewModel) ||
                horizontalAlignmentSegmentGridViewModel != null &&
                horizontalAlignmentSegmentGridViewModel.HorizontalAlignmentSegmentKind ==
@@ -110,6 +114,10 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
                horizontalAlignmentSegmentGridViewModel != null &&
                horizontalAlignmentSegmentGridViewModel.HorizontalAlignmentSegmentKind ==
                HorizontalAlignmentSegmentKind.Root;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
     }
 
     /// <inheritdoc />
@@ -126,7 +134,9 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
 
         // The graphics control is deactivated on every deactivation, while it is disposed only
         // when the window closes.
+#if OTHER_DOMAIN_VERSION
         ControlHost?.GraphicsControl.Deactivate();
+#endif
 
         if (close)
         {
@@ -160,6 +170,7 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
         // alignment is shown on its own in the project document context.
         if (road != null)
         {
+#if OTHER_DOMAIN_VERSION
             ControlHost =
                 this.InfrastructureManagerContext.GraphicsControlFactory.Create(this.InfrastructureManagerContext.ProjectDocumentContext,
                                                                                 () =>
@@ -171,9 +182,11 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
                                                                                 graphicalViewModeManager,
                                                                                 infrastructureManager =>
                                                                                 infrastructureManager.CreateDecorationForHorizontalAlignment());
+#endif
         }
         else
         {
+#if OTHER_DOMAIN_VERSION
             ControlHost =
                 this.InfrastructureManagerContext.GraphicsControlFactory.Create(this.InfrastructureManagerContext.ProjectDocumentContext,
                                                                                 () =>
@@ -184,9 +197,12 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
                                                                                 graphicalViewModeManager,
                                                                                 infrastructureManager =>
                                                                                 infrastructureManager.CreateDecorationForHorizontalAlignment());
+#endif
         }
 
+#if OTHER_DOMAIN_VERSION
         this.DisplayName = Texts.TOOLS_WINDOW_HORIZONTALALIGNMENT_TITLE;
+#endif
 
         // Both subscriptions are paired with the removals in OnDeactivate when the window closes.
         ControlHost.EventSource.SizeChanged += OnSizeChanged;
@@ -201,7 +217,9 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
 
         // Selection is forced again after the base handling, so the graphics follow the rows
         // picked in the grid.
+#if OTHER_DOMAIN_VERSION
         ForceSelection();
+#endif
     }
 
     /// <inheritdoc />
@@ -209,6 +227,7 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
     {
         // A change to the point-of-interest abbreviation only renames the single start-point row,
         // so the other refreshes are skipped.
+#if OTHER_DOMAIN_VERSION
         if (message.ModifiedProperties.Contains(InfrastructureSettings.AddPointOfInterestAsPrefixOrSuffix))
         {
             GeometryBySegmentsNodeViewModel.Children
@@ -219,10 +238,12 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
                                                ProjectDocumentContext.InfrastructureSettings.Current.GetHorizontalPointOfInterestAbbreviation(PointOfInterest.Start));
             return;
         }
+#endif
 
         // Chainage-at-start settings affect only station equation rows, whereas decimal places
         // affect only segment rows; the checks form an else-if chain, so a message matching both
         // refreshes only the equations.
+#if OTHER_DOMAIN_VERSION
         if (message.ModifiedProperties.Contains(InfrastructureSettings.ChainageAtStart) ||
             message.ModifiedProperties.Contains(InfrastructureSettings.ChainageAtStartPrefix) ||
             message.ModifiedProperties.Contains(InfrastructureSettings.ChainageAtStartSuffix) ||
@@ -244,6 +265,7 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
                 horizontalAlignmentSegmentGridViewModel.Value.UpdateNotifications();
             }
         }
+#endif
     }
 
     /// <inheritdoc />
@@ -251,6 +273,7 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
     {
         // Length units affect the station equation rows and angle units affect the segment rows;
         // as with the checks above, only the first matching branch runs.
+#if OTHER_DOMAIN_VERSION
         if (message.ModifiedProperties.Contains(UnitSettings.LengthUnit) ||
             message.ModifiedProperties.Contains(UnitSettings.LengthUnitMicroScale))
         {
@@ -271,6 +294,7 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
                 horizontalAlignmentSegmentGridViewModel.Value.UpdateNotifications();
             }
         }
+#endif
     }
 
     /// <summary>
@@ -302,8 +326,10 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
         if (horizontalAlignmentSegmentGridViewModel.HorizontalAlignmentSegmentKind ==
             HorizontalAlignmentSegmentKind.PointOfInterest)
         {
+#if OTHER_DOMAIN_VERSION
             horizontalAlignmentSegmentGridViewModel.UpdateName(
                 ProjectDocumentContext.InfrastructureSettings.Current.GetHorizontalPointOfInterestAbbreviation(PointOfInterest.Start));
+#endif
         }
 
         // Each row reports geometry edits back to this window so that the graphics can be updated.
@@ -378,8 +404,10 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
 
         // Other listeners are told about the change before the grid is refreshed, so rows that
         // depend on neighbouring segments read the updated alignment.
+#if OTHER_DOMAIN_VERSION
         InfrastructureDataMediator.NotifyHorizontalAlignmentChanged();
-        GeometryBySegmentsNodeViewModel.Children.Refresh();
+#endif
+        GeometryBySegmentsNodeViewModel.Refresh();
 
         // The new segment is recorded as modified so that it is treated like a segment the user
         // has edited.
@@ -437,7 +465,9 @@ public sealed partial class HorizontalAlignmentWindowViewModel : InfrastructureW
         var nodeViewModel = CreateStationEquationsNodeViewModel(stationEquation, insertIndex);
         StationEquationsNodeViewModel.Children.Add(nodeViewModel);
 
+#if OTHER_DOMAIN_VERSION
         InfrastructureDataMediator.NotifyStationEquationsChanged();
+#endif
 
         return nodeViewModel;
     }

@@ -21,15 +21,19 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             // Only transient rows among the selection are deleted; an empty selection or an
             // alignment without segments makes this a no-op.
+#if OTHER_DOMAIN_VERSION
             List<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>> segmentsToRemove =
                 SelectedItems.OfType<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>>()
                     .Where(n => n.Value.Transient)
                     .ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (segmentsToRemove.Count == 0)
             {
                 return;
             }
+#endif
 
             if (alignment?.Horizontal?.Segments == null || alignment.Horizontal.Segments.Count == 0)
             {
@@ -37,6 +41,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             }
 
             // Removing segments from last to first that way removing segments after modifications will keep the previous segments intact.
+#if OTHER_DOMAIN_VERSION
             using (IEnumerator<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>> noteViewModels =
                 segmentsToRemove.OrderByDescending(data => data.Value.Index).GetEnumerator())
             {
@@ -66,25 +71,32 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     }
                 }
             }
+#endif
 
             // Construction data is rebuilt once after all removals rather than per segment.
             InfrastructureDataMediator.UpdateHorizontalConstructionData();
             // Segment factories are recorded for every selected row, including ones skipped above.
+#if OTHER_DOMAIN_VERSION
             modifiedHorizontalAlignmentSegments.AddRange(segmentsToRemove.Select(n => n.Value.SegmentFactory()));
+#endif
             OnGeometryChanged(this, EventArgs.Empty);
         }
 
         private void DeleteStationEquations()
         {
+#if OTHER_DOMAIN_VERSION
             List<NodeViewModel<StationEquationGridViewModel>> stationEquationsToRemove =
                 SelectedItems.OfType<NodeViewModel<StationEquationGridViewModel>>()
                     .Where(n => n.Value.Transient)
                     .ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (stationEquationsToRemove.Count == 0)
             {
                 return;
             }
+#endif
 
             if (alignment?.StationEquations == null || alignment.StationEquations.Count == 0)
             {
@@ -93,9 +105,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             // The collection handler is detached while rows are removed so it does not react to
             // each removal; it is reattached after the loop.
+#if OTHER_DOMAIN_VERSION
             StationEquationsNodeViewModel.Children.AsObservable().CollectionChanged -= OnStationEquationCollectionChanged;
+#endif
 
             // Removing segments from last to first that way removing segments after modifications will keep the previous segments intact.
+#if OTHER_DOMAIN_VERSION
             using (IEnumerator<NodeViewModel<StationEquationGridViewModel>> stationEquationGridViewModel =
                 stationEquationsToRemove.OrderByDescending(data => data.Value.Index).GetEnumerator())
             {
@@ -121,8 +136,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     }
                 }
             }
+#endif
 
+#if OTHER_DOMAIN_VERSION
             StationEquationsNodeViewModel.Children.AsObservable().CollectionChanged += OnStationEquationCollectionChanged;
+#endif
 
             InfrastructureDataMediator.UpdateStationEquationData();
 
@@ -138,7 +156,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             }
 
             NotifyOfPropertyChange("<unreadable>");
-            this.InfrastructureManagerContext.Refresh();
+            this.InfrastructureManagerContext.RaiseUpdatedEvent();
         }
 
         private void EnsureIsValidForEditing()
@@ -193,7 +211,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 IEnumerable<IHorizontalAlignmentSegment> horizontalAlignmentSegments = HorizontalAlignmentSegmentBuilder.Decompose(horizontalAlignment);
                 horizontalAlignment.Segments.Clear();
                 horizontalAlignment.Segments.AddRange(horizontalAlignmentSegments);
+#if OTHER_DOMAIN_VERSION
                 horizontalAlignment.StartPoint = horizontalAlignment.GetStartPoint();
+#endif
             }
 
             DisplayName = horizontalAlignment != null ? horizontalAlignment.Name : DefaultDisplayName;

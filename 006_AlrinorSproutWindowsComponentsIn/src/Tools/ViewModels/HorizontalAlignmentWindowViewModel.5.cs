@@ -45,7 +45,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             // The shape is re-evaluated before station equations and the view refresh, because
             // both read the new geometry.
+#if OTHER_DOMAIN_VERSION
             this.horizontalAlignment.Shape = this.horizontalAlignment.Evaluate();
+#endif
 
             // Update station equation values
             foreach (var nodeViewModel in StationEquationsNodeViewModel.Children.OfType<NodeViewModel<StationEquationGridViewModel>>())
@@ -69,7 +71,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         private void OnSizeChanged(object sender, SizeChangedEventArgs e)
         {
             // The view is fitted to the full extent again whenever the window is resized.
+#if OTHER_DOMAIN_VERSION
             this.ControlHost.FullExtent();
+#endif
         }
 
         private void OnStationEquationChanged(object sender, EventArgs e)
@@ -129,7 +133,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             if (curve != null)
             {
                 double medianStationValue = this.InfrastructureManagerContext.PositionOnBar;
-                double startChainage = this.alignment?.StartChainage ?? 0.0;
+                double startChainage = this.alignment?.StartDistanceAlong ?? 0.0;
 
                 // A NaN position is treated as the curve start, so the marker never receives NaN
                 // coordinates.
@@ -149,7 +153,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 var tangentVector = curve.GetTangentAtLength(medianStationValue, DimensionKind.XY);
                 tangentVector.Normalize();
 
+#if OTHER_DOMAIN_VERSION
                 var appBaseLayer = (IPredefinedLayer)this.ControlHost.ShapeManager.Context.ProjectDocumentContext.PredefinedLayers.ApplicationBase;
+#endif
                 // The marker's half-length is a twenty-fifth of the curve length, so it scales
                 // with the alignment. For a 500 long curve it reaches 20 to each side of the
                 // point.
@@ -157,6 +163,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 // The ends are offset along the tangent's perpendicular (Y, -X) and (-Y, X),
                 // giving a short line square to the alignment and centred on the current position.
                 // The tangent is normalized first so the offset equals chainageLength.
+#if OTHER_DOMAIN_VERSION
                 var chainageShape =
                     new LayeredStyledShape(
                         new LineSegment(
@@ -166,6 +173,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                         appBaseLayer.Style,
                         appBaseLayer);
                 currentChainageShapes.Add(chainageShape);
+#endif
             }
 
             this.RefreshTemporaryShapes();
@@ -187,10 +195,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             // The parent link is cleared only when it points to this window's alignment. Elements
             // belonging to other alignments keep theirs.
+#if OTHER_DOMAIN_VERSION
             if (re.ParentAlignment == this.alignment)
             {
                 re.ParentAlignment = null;
             }
+#endif
         }
 
         private IGraphicsControlHost IndirControlHost()
@@ -200,14 +210,24 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
         private IEnumerable<IEntity> IndirOldEntityExtractor()
         {
+#if OTHER_DOMAIN_VERSION
             return new IEntity[] { this.road };
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         private StyledShapeFactory IndirShapeFactoryFactory(ShapeManager s)
         {
             // The index is passed as a getter, so the factory always reads the current
             // indexAlignment rather than the value at creation.
+#if OTHER_DOMAIN_VERSION
             return new HorizontalAlignmentStyledShapeFactory(s.Context, () => Editing.ViewModels.IndirDrawingTransformation.DrawingTransformation(s.Context), this.IndirCurrentAlignmentIndexIndirGetter);
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         private int IndirCurrentAlignmentIndexIndirGetter()
@@ -217,7 +237,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
         private IEnumerable<IEntity> IndirOldAlignmentEntityExtractor()
         {
+#if OTHER_DOMAIN_VERSION
             return new IEntity[] { this.alignment };
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
         #endregion
     }

@@ -19,7 +19,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 	{
 		private sealed partial class HorizontalAlignmentViewModeHandler : InfrastructureViewModeHandler
 		{
-			private readonly object horizontalAlignmentViewModel;
+			private readonly HorizontalAlignmentWindowViewModel horizontalAlignmentViewModel;
 			private readonly List<LayeredStyledShape> pickLineShapes;
 
 			public List<LayeredStyledShape> PickLineShapes
@@ -57,13 +57,20 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 					{
 						// Every pickable curve must carry HorizontalSegmentConstructionData as
 						// UserData; any other UserData makes this cast throw.
+#if OTHER_DOMAIN_VERSION
 						var constructionData = (HorizontalSegmentConstructionData)((ICurve)item.Reference).UserData;
+#endif
 						var extension = new AlignmentSegmentSelectionExtension();
+#if OTHER_DOMAIN_VERSION
 						extension.SetHorizontalSegmentKind(constructionData.SegmentKind);
+#endif
 						// Only a horizontal segment was picked, so the vertical kind is always
 						// None.
+#if OTHER_DOMAIN_VERSION
 						extension.SetVerticalSegmentKind(VerticalAlignmentSegmentKind.None);
+#endif
 
+#if OTHER_DOMAIN_VERSION
 						if (typeof(Road).IsAssignableFrom(item.ObjectReference.RootType))
 						{
 							var road = (Road)((HorizontalAlignmentWindowViewModel)this.horizontalAlignmentViewModel).road;
@@ -84,6 +91,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
 							selectionManager.Select(this, new SelectedItem(objectProvider) { SelectionExtension = extension });
 						}
+#endif
 
 						// A curve pick never falls through to a plain object selection; if the
 						// root is neither a Road nor an Alignment, the selection is left as it
@@ -96,7 +104,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 				IScanPointIntersectionResult result = item as IScanPointIntersectionResult;
 				if (result != null)
 				{
+#if OTHER_DOMAIN_VERSION
 					selection.SelectionExtension = result.GetSelectionExtension();
+#endif
 				}
 				else if (item.Reference is IPoint3)
 				{

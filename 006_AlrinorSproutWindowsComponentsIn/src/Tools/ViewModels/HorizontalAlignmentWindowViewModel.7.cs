@@ -213,9 +213,12 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
 
                             // In north-east order, the first column shows X and the second shows
                             // Y. Otherwise Y is shown first.
+#if OTHER_DOMAIN_VERSION
                             var inverted = Context.OrdinateProvider.CoordinateOrder == CoordinateOrder.NorthEast;
+#endif
                             // The adjusted station is computed even when its column is hidden.
                             var modifiedDistanceAlong = horizontalAlignmentViewModel.alignment.AdjustedDistanceAlong(d);
+#if OTHER_DOMAIN_VERSION
                             var cursorPos = string.Format(CultureInfo.CurrentCulture, "{0}: {1}, {2}: {3}, {4}: {5}",
                                                           Context.OrdinateProvider.FirstHeaderShort,
                                                           new Distance(inverted ? lineOnCurvePos.Value.X : lineOnCurvePos.Value.Y).
@@ -225,13 +228,18 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels {
                                                               ToString(Context.UnitSettings.DistanceUnit, Context.UnitSettings.DistanceUnitPrecision),
                                                           Context.InfrastructureSettings.StationLabel(),
                                                           d.ToStationLabelString(Context.InfrastructureSettings, Context.UnitSettings.DistanceUnit));
+#endif
                             if (!horizontalAlignmentViewModel.HideModifedColumn) {
+#if OTHER_DOMAIN_VERSION
                                 cursorPos += string.Format(CultureInfo.CurrentCulture, ", {0}: {1}",
                                                            horizontalAlignmentViewModel.ModifiedStationLabel,
                                                            modifiedDistanceAlong.ToStationLabelString(Context.InfrastructureSettings, Context.UnitSettings.DistanceUnit));
+#endif
                             }
 
+#if OTHER_DOMAIN_VERSION
                             horizontalAlignmentViewModel.CursorPosition = cursorPos;
+#endif
                         }
                         else {
                             // Clearing the text when no point qualifies keeps the display from

@@ -69,22 +69,22 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 }
 
                 cursorPosition = value;
-                RaisePropertyChanged(nameof(CursorPosition));
+                NotifyOfPropertyChange(nameof(CursorPosition));
             }
         }
 
-        public override string DefaultDisplayName => GetString(9209);
+        public override string DefaultDisplayName => (string)Assembly.GetDecryptedString(9209);
 
         
         /// <summary>
         /// Returns null until the node has a value, so bindings get no collection instead of an
         /// empty one.
         /// </summary>
-        public INodeViewModelCollectionView GeometryByPointOfInterestChildrenView => GeometryByPointOfInterestNodeViewModel?.Value is not null ? (INodeViewModelCollectionView)ToCollection(GeometryByPointOfInterestNodeViewModel.Value) : null;
+        public INodeViewModelCollectionView GeometryByPointOfInterestChildrenView => GeometryByPointOfInterestNodeViewModel?.Value is not null ? GeometryByPointOfInterestNodeViewModel.Children.ChildrenView : null;
         
         public NodeViewModel<IBaseViewModel> GeometryByPointOfInterestNodeViewModel => geometryByPointOfInterestNodeViewModel;
 
-        public INodeViewModelCollectionView GeometryBySegmentsChildrenView => GeometryBySegmentsNodeViewModel?.Value is not null ? (INodeViewModelCollectionView)ToCollection(GeometryBySegmentsNodeViewModel.Value) : null;
+        public INodeViewModelCollectionView GeometryBySegmentsChildrenView => GeometryBySegmentsNodeViewModel?.Value is not null ? GeometryBySegmentsNodeViewModel.Children.ChildrenView : null;
 
         public NodeViewModel<IBaseViewModel> GeometryBySegmentsNodeViewModel => geometryBySegmentsNodeViewModel;
 
@@ -93,7 +93,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         /// <summary>
         /// The modified column is hidden whenever there are no station equations.
         /// </summary>
-        public bool HideModifedColumn => !StationEquationNodeViewModel(StationEquationsNodeViewModel).Any();
+        public bool HideModifedColumn => !StationEquationsNodeViewModel.HasItems;
 
         public override string ImageKey => "Infrastructure:Images:HorizontalAlignmentWindow16.png";
 
@@ -101,7 +101,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
         public bool IsGeometryBySegmentsVisible => true;
 
-        public INodeViewModelCollectionView StationEquationChildrenView => StationEquationsNodeViewModel?.Value is not null ? (INodeViewModelCollectionView)ToCollection(StationEquationsNodeViewModel.Value) : null;
+        public INodeViewModelCollectionView StationEquationChildrenView => StationEquationsNodeViewModel?.Value is not null ? StationEquationsNodeViewModel.Children.ChildrenView : null;
 
         public NodeViewModel<IBaseViewModel> StationEquationsNodeViewModel => stationEquationsNodeViewModel;
 
@@ -120,12 +120,16 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 switch (SelectedIndex)
                 {
                     case 0:
+#if OTHER_DOMAIN_VERSION
                         return SelectedItems.OfType<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>>().Where(n => n.ParentCollection.OfType<NodeViewModel<StationEquationGridViewModel>>().Any(m => m.Parent == n)).ToList().Count > 0;
+#endif
                     case 1:
+#if OTHER_DOMAIN_VERSION
                         return SelectedItems.OfType<NodeViewModel<StationEquationGridViewModel>>()
                             .Where(n => n.ParentCollection.OfType<NodeViewModel<HorizontalAlignmentSegmentGridViewModel>>()
                                 .Any(m => m.Value.Segment == n.Value.Segment))
                             .ToList().Count > 0;
+#endif
                     default:
                         return false;
                 }
@@ -155,12 +159,18 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 return true;
             }
 
+#if OTHER_DOMAIN_VERSION
             IAlignment3D alignment3D = ToIHorizontalAlignmentAlignment3d(alignment) as IAlignment3D;
             return alignment3D?.Shape is not null;
+#endif
+#if !OTHER_DOMAIN_VERSION
+            return default;
+#endif
         }
 
         protected internal override bool CanEditInfrastructureAddAbove(object o)
         {
+#if OTHER_DOMAIN_VERSION
             switch (SelectedIndex)
             {
                 case 0:
@@ -174,12 +184,14 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     NodeViewModel<StationEquationGridViewModel> model = SelectedItems.OfType<NodeViewModel<StationEquationGridViewModel>>().OrderBy(n => n.I).FirstOrDefault();
                     return model?.Value is not null;
             }
+#endif
 
             return false;
         }
 
         protected internal override bool CanEditInfrastructureAddBellow(object o)
         {
+#if OTHER_DOMAIN_VERSION
             switch (SelectedIndex)
             {
                 case 0:
@@ -193,6 +205,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     // Inserting below is allowed on the equation tab even when no row is selected.
                     return true;
             }
+#endif
 
             return false;
         }

@@ -700,9 +700,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             {
                 var violatedRules = this.InfrastructureManagerContext.ValidationContext.GetViolatedRules().Distinct(IdentityComparer.Instance).ToList();
 
+#if OTHER_DOMAIN_VERSION
                 var feedBack = this.CreateFeedback(violatedRules);
+#endif
 
+#if OTHER_DOMAIN_VERSION
                 TaskDialog.ShowError(null, Resources.Feedback_Title, Resources.Feedback_Message, feedBack, null);
+#endif
 
                 Logger.Log(LogLevel.Info, $"{nameof(this.InfrastructureManagerContext)} could not be applied.", this.InfrastructureManagerContext.ValidationContext.HasValidationErrors(), this.InfrastructureManagerContext.ValidationContext.HasViewErrors, string.Join(" + ", violatedRules));
 
@@ -732,6 +736,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             // When the old and new entity are equal there is nothing to record, and the edit is
             // reset with Cancel instead of adding an empty step to the history.
+#if OTHER_DOMAIN_VERSION
             if (Alrinor.Sprout.Model.DomainObject.AreEqual(this.InfrastructureManagerContext.OldEntity, this.InfrastructureManagerContext.NewEntity, null, ref differences))
             {
                 Logger.Log(LogLevel.Info, "Nothing to apply for {0} in {1}.", this.InfrastructureManagerContext.OldEntity, this.DisplayName);
@@ -740,6 +745,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                 return;
             }
+#endif
 
             // This tool's own feedback source is removed before its own apply runs; left in place,
             // IsAffected would match the edited entity and warn the user that their own changes
@@ -750,6 +756,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // recorded in the catalog history and can be undone in one step. The callback
             // registers the feedback source again whatever the outcome, and only refreshes the
             // context and every window when the operation completed.
+#if OTHER_DOMAIN_VERSION
             this.InfrastructureManagerContext.Perspective.Catalog.History.Do(Operation.Factory.NewModifyOperation(this.InfrastructureManagerContext.OldEntity, this.InfrastructureManagerContext.NewEntity), o =>
             {
                 Operation.Scheduler.RegisterFeedbackSource(this.feedbackSource);
@@ -768,6 +775,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     window.Refresh();
                 }
             }, OperationNotificationOptions.ApplyCommonWorkflow);
+#endif
         }
 
 
@@ -897,7 +905,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
                 this.Items.Clear();
 
-                Assembly.WindowPersistence.SaveDockingLayout("InfrastructureLayout");
+                Infrastructure.Assembly.WindowPersistence.SaveDockingLayout("InfrastructureLayout");
 
                 UnregisterLocalCommands();
 
@@ -916,7 +924,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // name when the tool closes.
             base.OnInitialize();
 
-            Assembly.WindowPersistence.LoadDockingLayout("InfrastructureLayout");
+            Infrastructure.Assembly.WindowPersistence.LoadDockingLayout("InfrastructureLayout");
 
             this.eventAggregator.Subscribe(this);
 
@@ -944,13 +952,16 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 this.Items.AddRange(new List<InfrastructureWindowViewModel> { this.HorizontalAlignmentWindow, this.VerticalAlignmentWindow, this.CrossSectionWindow });
             }
 
+#if OTHER_DOMAIN_VERSION
             var roadType = typeof(Road);
+#endif
             var alignmentType = typeof(Alignment);
 
             var selectionManager = this.InfrastructureManagerContext.ProjectDocumentContext.SelectionManager;
 
             // Selected roads and alignments are removed from the shared selection, so they are not
             // acted on from outside while this tool edits them.
+#if OTHER_DOMAIN_VERSION
             var viewsAndSelectedItems = selectionManager.SelectedItems
              .Where(item =>
              {
@@ -959,8 +970,11 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                  return objectReference != null && (roadType.IsAssignableFrom(objectReference.RootType) || alignmentType.IsAssignableFrom(objectReference.RootType));
              })
              .ToList();
+#endif
 
+#if OTHER_DOMAIN_VERSION
             selectionManager.AppendAndRemoveSelection(this, new SelectedItem[] { }, viewsAndSelectedItems);
+#endif
 
             // Falls back to the first window when the kind maps to no window created above, for
             // example a template window in non-template mode. Items is never empty at this point.
@@ -1148,6 +1162,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 return;
             }
 
+#if OTHER_DOMAIN_VERSION
             if (string.Equals(e.PropertyName, nameof(InfrastructureWindowViewModel.DisplayErrorMessages)))
             {
                 if (window.IsSelected && !window.IsActive)
@@ -1157,6 +1172,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     return;
                 }
             }
+#endif
 
             this.RaiseCanExecuteChanged(sender, e);
         }

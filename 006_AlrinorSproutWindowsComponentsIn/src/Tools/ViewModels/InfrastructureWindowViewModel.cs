@@ -325,14 +325,18 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         /// </summary>
         public void OnAddingNewDataItem(EventArgs args)
         {
+#if OTHER_DOMAIN_VERSION
             GridViewAddingNewEventArgs gridViewAddingNewEventArgs = args as GridViewAddingNewEventArgs;
             if (gridViewAddingNewEventArgs == null)
             {
                 return;
             }
+#endif
 
             this.EditInfrastructureAddNewItem();
+#if OTHER_DOMAIN_VERSION
             gridViewAddingNewEventArgs.Cancel = true;
+#endif
             this.InfrastructureManagerContext.RaiseUpdatedEvent();
         }
 

@@ -391,7 +391,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             var controlHost = ControlHost;
             if (controlHost != null)
             {
+#if OTHER_DOMAIN_VERSION
                 controlHost.Reload(forceDeletion: true);
+#endif
             }
 
             base.Reset();
@@ -494,7 +496,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             this.EnsureIsValidForEditing();
             base.OnActivate();
+#if OTHER_DOMAIN_VERSION
             this.GraphicsControl.PreviewMouseWheel += this.OnMouseWheel;
+#endif
 
             this.UpdateCurrentPositionDisplay();
         }
@@ -503,7 +507,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             base.OnDeactivate(close);
 
+#if OTHER_DOMAIN_VERSION
             this.GraphicsControl.PreviewMouseWheel -= this.OnMouseWheel;
+#endif
 
             // Highlighting is cleared on every deactivation. Event handlers and the control host
             // are released only on close, and the host is set to null afterwards.
@@ -583,6 +589,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
         protected override void Update(ISettingsChangedEventArgs<InfrastructureSettings> message)
         {
+#if OTHER_DOMAIN_VERSION
             if (message.ModifiedProperties.Contains(nameof(message.Settings.DefaultVerticalCurveType)) || message.ModifiedProperties.Contains(nameof(message.Settings.VerticalTransitionCurveLength))
             || message.ModifiedProperties.Contains(nameof(message.Settings.VerticalRadius)) || message.ModifiedProperties.Contains(nameof(message.Settings.VerticalGradient) ) || message.ModifiedProperties.Contains(nameof(message.Settings.VerticalCurveMinimumLengthBasedOnDistance)))
             {
@@ -591,6 +598,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                     item.Value.RefreshNotifications(false);
                 }
             }
+#endif
         }
 
         protected override void Update(ISettingsChangedEventArgs<UnitSettings> message)
@@ -611,7 +619,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             var verticalAlignmentSegmentGridViewModel = (this.road != null) ? (this.InfrastructureDataProducer.CreateVerticalAlignmentSegmentGridViewModel(this.road, this.alignment, verticalAlignmentSegment, index, this.indexAlignment, verticalAlignmentSegmentKind)) : (this.InfrastructureDataProducer.CreateVerticalAlignmentSegmentGridViewModel(this.alignment, verticalAlignmentSegment, index, verticalAlignmentSegmentKind));
             if (verticalAlignmentSegmentGridViewModel.VerticalAlignmentSegmentKind == VerticalAlignmentSegmentKind.CrossSection)
             {
+#if OTHER_DOMAIN_VERSION
                 verticalAlignmentSegmentGridViewModel.UpdateName(this.ProjectDocumentContext.InfrastructureSettings.Current.GetVerticalPointOfInterestAbbreviation(PointOfInterest.CrossSection));
+#endif
             }
             verticalAlignmentSegmentGridViewModel.GeometryChanged += this.OnGeometryChanged;
             return new NodeViewModelWithErrorInfo<VerticalAlignmentSegmentGridViewModel>(verticalAlignmentSegmentGridViewModel);
@@ -729,7 +739,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
 
             this.verticalAlignment.Shape = ShapeBuilder.CreateCurve(this.verticalAlignment);
 
+#if OTHER_DOMAIN_VERSION
             ControlHost.Reload(forceDeletion: true);
+#endif
         }
 
         private void OnMouseWheel(object sender, MouseWheelEventArgs e)
@@ -825,7 +837,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             // so it looks the same size at any exaggeration. For example, a 500 m curve gives 20
             // units above and below the point at scale 1.
             double total = item.GetLength() / 25d;
+#if OTHER_DOMAIN_VERSION
             this.currentChainageShapes.Add(new LayeredStyledShape(new LineSegment(new Point3(point.GetX(), point.GetY() - total / this.ControlHost.Camera.Scale.Y), new Point3(point.GetX(), point.GetY() + total / this.ControlHost.Camera.Scale.Y), DimensionKind.Horizontal | DimensionKind.Vertical), highlighting.Style, highlighting));
+#endif
             this.RefreshTemporaryShapes();
         }
 
@@ -838,15 +852,21 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             Vector3D extend;
             double num;
 
+#if OTHER_DOMAIN_VERSION
             var width = this.GraphicsControl.ActualWidth;
             var height = this.GraphicsControl.ActualHeight;
+#endif
             // A control with no measured width or height yet would make the new aspect ratio
             // invalid, so nothing is done.
+#if OTHER_DOMAIN_VERSION
             if (!(width > 0.0))
                 return;
+#endif
 
+#if OTHER_DOMAIN_VERSION
             if (!(height > 0.0))
                 return;
+#endif
 
             Alrinor.Sprout.Geometry.AxisAlignedBox boundingBox = ControlHost.ShapeManager.BoundingBox;
             extend = boundingBox.Extend;
@@ -854,9 +874,13 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
             double y = ControlHost.Camera.Scale.Y;
 
             var renderControlAspectRatio = previousGraphicalControlSize.Width / previousGraphicalControlSize.Height;
+#if OTHER_DOMAIN_VERSION
             var aspectRatio = width / height;
+#endif
             var factor = (float)((extend.X / extend.Y) / renderControlAspectRatio);
+#if OTHER_DOMAIN_VERSION
             var factor2 = (float)((extend.X / extend.Y) / aspectRatio);
+#endif
             num = y / factor;
 
             // Size.Empty, which is passed when shapes load, has no usable ratio. When that makes
@@ -872,7 +896,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                 num = 1.0;
             }
 
+#if OTHER_DOMAIN_VERSION
             this.ControlHost.Camera.Scale = new Vector3D(this.ControlHost.Camera.Scale.X, num * factor2, this.ControlHost.Camera.Scale.Z);
+#endif
             this.ControlHost.Camera.NotifyCameraChanged();
             this.UpdateVerticalExaggerationDisplay();
         }
@@ -887,7 +913,7 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
         {
             private readonly object verticalAlignmentViewModel;
 
-            public VerticalAlignmentViewModeHandler(VerticalAlignmentWindowViewModel verticalAlignmentViewModel, Func<IGraphicsControlHost> GetGraphicsControlHost) : base((InfrastructureWindowViewModel)verticalAlignmentViewModel, GetGraphicsControlHost)
+            public VerticalAlignmentViewModeHandler(VerticalAlignmentWindowViewModel verticalAlignmentViewModel, Func<IGraphicsControlHost> GetGraphicsControlHost) : base(verticalAlignmentViewModel.InfrastructureManagerContext, GetGraphicsControlHost)
             {
                 this.verticalAlignmentViewModel = verticalAlignmentViewModel;
                 this.PickLineShapes = new List<LayeredStyledShape>();
@@ -1041,7 +1067,9 @@ namespace Alrinor.Sprout.Windows.Components.Infrastructure.Tools.ViewModels
                             // The plain chainage shows the raw X, and the modified chainage
                             // applies the alignment's station equations.
                             var chainage = AlignmentExtensions.AdjustedDistanceAlong(verticalAlignmentModel.alignment, intersectionPoint.X);
+#if OTHER_DOMAIN_VERSION
                             verticalAlignmentModel.CursorChainage = string.Format(CultureInfo.CurrentCulture, "{0} {1}", ResourceProvider.GetResourceStringByType(InfrastructureStationLabelKind.Chainage.ToString(), typeof(MeasurementUnit)), Alrinor.Sprout.Geomatics.Infrastructure.Conversion.ToStationLabelString(intersectionPoint.X, Context.InfrastructureSettings, Context.UnitSettings.DistanceUnit));
+#endif
                             verticalAlignmentModel.CursorModifiedChainage = string.Format(CultureInfo.CurrentCulture, "{0} {1}", verticalAlignmentModel.ModifiedStationLabel, Alrinor.Sprout.Geomatics.Infrastructure.Conversion.ToStationLabelString(chainage, Context.InfrastructureSettings, Context.UnitSettings.DistanceUnit));
 
                             break;

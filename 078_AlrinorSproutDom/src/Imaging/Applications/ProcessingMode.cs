@@ -44,6 +44,8 @@ namespace Alrinor.Sprout.Dom.Imaging.Applications
         GravityCenterTowardsBestNadir,
         Default,
         // Names that 138 (Alrinor.Sprout.Windows.Components.PropertyViewer) uses.
-        None
+        None,
+        // Names that 142 (Alrinor.Sprout.Windows.Components.ObjectInspector) uses.
+        Basic
     }
 }

@@ -52,6 +52,23 @@ namespace Alrinor.Sprout.Windows.Components.Coding.ViewModels
                 this.CodeTableDomainViewModel.LineStyles.Select(l => new LineStyleGridViewModel(this.Context, l)));
         }
 
+        /// <summary>
+        /// The view model of a document's code table (142's object inspector, 122's code manager): the rows are built from that table
+        /// in the given context.
+        /// </summary>
+        public CodeTableViewModel(DomainItemViewModelContext context, ICodeTable codeTable)
+        {
+            this.Context = context;
+            this.CodeTableDomainViewModel = codeTable ?? throw new ArgumentNullException(nameof(codeTable));
+            this.Blocks = new BindableCollection<BlockGridViewModel>(
+                this.CodeTableDomainViewModel.Blocks.Select(b => new BlockGridViewModel(this.Context, b)));
+            this.CodeGroups = new BindableCollection<CodeGroupGridViewModel>(this.CodeTableDomainViewModel.CodeGroups.Select(cg => new CodeGroupGridViewModel(this.Context, cg, this)));
+            this.Layers = new BindableCollection<LayerGridViewModel>(
+                this.CodeTableDomainViewModel.Layers.Select(l => new LayerGridViewModel(this.Context, l)));
+            this.LineStyles = new BindableCollection<LineStyleGridViewModel>(
+                this.CodeTableDomainViewModel.LineStyles.Select(l => new LineStyleGridViewModel(this.Context, l)));
+        }
+
         #endregion
 
         #region Public Properties
